@@ -1,0 +1,9 @@
+namespace MIVITIX.Core.BusinessLogic.Enums;
+
+/// <summary>
+/// Billing is the only area so far.
+/// </summary>
+public enum ReportArea
+{
+    Billing
+}

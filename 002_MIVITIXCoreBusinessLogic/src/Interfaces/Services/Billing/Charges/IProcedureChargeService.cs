@@ -1,0 +1,18 @@
+using MIVITIX.Core.DataTransferObjects.Billing.Charges;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
+using System;
+using System.Collections.Generic;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges
+{
+    /// <summary>
+    /// Procedure charges and their HL7 export.
+    /// </summary>
+    public interface IProcedureChargeService : IService<ProcedureChargeDTO>, IDisposable
+    {
+        /// <summary>
+        /// Only charges in the given status are returned.
+        /// </summary>
+        IEnumerable<ChargeExtendedDTO> GetProcedureChargesDftExport(IEnumerable<int> orderIds, BillingChargeStatus status);
+    }
+}

@@ -1,0 +1,13 @@
+using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
+{
+    public interface IClinicalRangeAlphaService : IService<ClinicalRangeAlphaDTO>, IDisposable
+    {
+        /// <summary>
+        /// Picks the single alpha range that best fits the given result text for the test.
+        /// </summary>
+        ClinicalRangeAlphaDTO GetBestAlphaClinicalRange(int testId, string result);
+    }
+}

@@ -1,0 +1,42 @@
+using AutoMapper;
+using AutoMapper.QueryableExtensions;
+using System.Linq;
+using System.Linq.Expressions;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Rules.BillingRules;
+using MIVITIX.Core.Domain.Data.EntityFramework;
+using MIVITIX.Core.Domain.Data.EntityFramework.Services;
+using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+using MIVITIX.Core.Projections;
+
+namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules.BillingRules
+{
+    public partial class BillingRuleServices : IBasicOperationService<BillingRuleDTO>
+    {
+        /// <summary>
+        /// Every instance owns its own unit of work, and Dispose releases it.
+        /// </summary>
+        private readonly IUnitOfWork _context;
+
+        /// <summary>
+        /// The configuration parameter is not used here.
+        /// </summary>
+        public BillingRuleServices(string connectionString, SqlConfiguration configuration)
+        {
+            _context = new EfUnitOfWork(connectionString);
+        }
+
+        public IQueryable<BillingRuleDTO> GetAll()
+        {
+            // The result is a deferred query that is projected through AutoMapper. It must be
+            // enumerated before Dispose is called.
+            return _context.GetRepository<BBillingRule>().GetAll().ProjectTo<BillingRuleDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+        }
+
+        public void Dispose()
+        {
+            _context?.Dispose();
+        }
+    }
+}

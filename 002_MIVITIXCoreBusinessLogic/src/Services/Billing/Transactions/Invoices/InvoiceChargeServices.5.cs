@@ -1,0 +1,146 @@
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing;
+using MIVITIX.Core.Domain.Data.Entities.Billing.ARPayments;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Clients;
+using MIVITIX.Core.Domain.Data.Entities.Client;
+using MIVITIX.Core.Domain.Data.Entities.LIS;
+using MIVITIX.Core.Domain.Data.Entities.LIS.Patients;
+using MIVITIX.Core.Domain.Data.Entities.LIS.Payers;
+using MIVITIX.Core.Domain.Data.Entities.LIS.Providers;
+using MIVITIX.Core.Extensions.Collections.Generic;
+using MIVITIX.Core.Shared.Enums.Billing;
+using MIVITIX.Core.Shared.Enums.Billing.Reports.InvoiceExcelReport;
+using MIVITIX.Core.Shared.Enums.Entities;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
+using MIVITIX.Core.Extensions.Linq;
+using MIVITIX.Core.Shared.Extensions;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using r = MIVITIX.Core.DataTransferObjects.Billing.Reports.InvoiceExcelReport.RosterReport;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Security;
+using MIVITIX.Core.Shared.Enums.Security;
+using MIVITIX.Core.Shared.Enums.Entities.Security;
+using MIVITIX.Core.BusinessLogic.Dto.Integration;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.Domain.Data.Entities.Billing.EClaims;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.BusinessLogic.Dto.Security.SettingsManager;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing;
+
+
+namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
+{
+    public partial class InvoiceChargeServices : IChargeServices, IDisposable
+    {
+        /// <summary>
+        /// Retrieves the list of modifier charges.
+        /// </summary>
+        /// <param name="orderIds">The order ids.</param>
+        /// <param name="IsOnlyForPatientResponsability">Is only for patient responsability</param>
+        private IList<ChargeClientPatientDTO> GetModifierCharges(IEnumerable<int> orderIds, Boolean IsOnlyForPatientResponsability=false)
+        {
+            // Gets the charge modifier repository; the false argument is passed through as the
+            // repository defines it, and filtering happens per batch below.
+            var modifiersCharges = _context.GetRepository<ChargeInsuranceModifier>().GetAll(false);
+            // Order ids are sent in batches of 1000 so each Contains becomes a bounded SQL IN
+            // list; the batch results are concatenated into one in-memory list, so 2500 orders
+            // issue three queries.
+            var modifierCharges = orderIds.Split(1000).SelectMany(t =>
+                modifiersCharges.Where(x => t.Contains(x.OrderId))
+                    .Select(x => new
+                    {
+                        x.Id,
+                        x.CptCodeId,
+                        CptCode = x.CptCode.Code,
+                        x.Pos,
+                        x.Units,
+                        x.Status,
+                        ChargeName = x.CptCode.Code + " (" + x.CptCode.Name + ")",
+                        x.Deductible,
+                        x.CoIns,
+                        x.CoPay,
+                        x.PatientResponsabilityAmount,
+                        x.Price,
+                        x.BillMode,
+                        x.PriceRuleId,
+                        x.OrderId,
+                        x.Modifier1Id,
+                        x.Modifier2Id,
+                        x.Modifier3Id,
+                        x.Modifier4Id,
+                    })).ToList();
+
+            // Gathers every distinct modifier id used in any of the four slots, so a modifier
+            // shared by many lines or slots is fetched once; lines with no modifiers add nothing.
+            var modifierIds = new HashSet<int>(
+                modifierCharges.Where(t => t.Modifier1Id.HasValue).Select(t => t.Modifier1Id.Value).ToList()
+                .Concat(modifierCharges.Where(t => t.Modifier2Id.HasValue).Select(t => t.Modifier2Id.Value).ToList())
+                .Concat(modifierCharges.Where(t => t.Modifier3Id.HasValue).Select(t => t.Modifier3Id.Value).ToList())
+                .Concat(modifierCharges.Where(t => t.Modifier4Id.HasValue).Select(t => t.Modifier4Id.Value).ToList())
+                .ToList()
+                );
+
+            // Preload the referenced modifiers for the lookups below
+            var modifierLookup = _context.GetRepository<BillingModifier>()
+                .GetAll(false)
+                .Where(t => modifierIds.Contains(t.Id))
+                .Select(t => new ItemDTO
+                {
+                    Id = t.Id,
+                    Code = t.Code,
+                    Name = t.Name
+                })
+                .ToList();
+
+            // One charge item is produced per loaded charge line, in query order; an empty set of
+            // order ids yields an empty list.
+            var result = new List<ChargeClientPatientDTO>();
+
+            foreach (var item in modifierCharges)
+            {
+                // With IsOnlyForPatientResponsability set, one unit is billed at the sum of
+                // Deductible, CoPay, CoIns and PatientResponsabilityAmount instead of the list
+                // price; e.g. 10 + 5 + 2 + 3 gives a price of 20 for one unit.
+                result.Add(new ChargeClientPatientDTO
+                {
+                    Modifier1 = item.Modifier1Id.HasValue
+                        ? modifierLookup.Single(t => t.Id == item.Modifier1Id)
+                        : null as ItemDTO,
+                    Modifier2 = item.Modifier2Id.HasValue
+                        ? modifierLookup.Single(t => t.Id == item.Modifier2Id)
+                        : null as ItemDTO,
+                    Modifier3 = item.Modifier3Id.HasValue
+                        ? modifierLookup.Single(t => t.Id == item.Modifier3Id)
+                        : null as ItemDTO,
+                    Modifier4 = item.Modifier4Id.HasValue
+                        ? modifierLookup.Single(t => t.Id == item.Modifier4Id)
+                        : null as ItemDTO,
+                    OrderId = item.OrderId,
+                    Id = item.Id,
+                    CptCodeId = item.CptCodeId,
+                    CptCode = item.CptCode,
+                    Pos = item.Pos.ToString(),
+                    NumberOfUnits = IsOnlyForPatientResponsability?1:item.Units,
+                    ChargeStatus = item.Status,
+                    Charge = item.ChargeName,
+                    Description = item.ChargeName,
+                    Deductible = item.Deductible,
+                    CoIns = item.CoIns,
+                    CoPay = item.CoPay,
+                    PatientResponsabilityAmount = item.PatientResponsabilityAmount,
+                    Price = IsOnlyForPatientResponsability? item.Deductible + item.CoPay + item.CoIns + item.PatientResponsabilityAmount:item.Price,
+                    BillMode = item.BillMode,
+                    PriceRuleId = item.PriceRuleId
+                });
+            }
+
+            // Pos is returned as text and Charge and Description both hold "code (name)" built in
+            // the query.
+            return result;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using MIVITIX.Core.Domain.Data.Entities.LabManagement.Clients;
+
+namespace MIVITIX.LIS.Reports.Express.ReportConfig
+{
+    /// <summary>
+    /// Inputs for the test inquiry report; only the listed tests are covered.
+    /// </summary>
+    public class InquiryTestReportConfig
+    {
+        public IEnumerable<int> TestIds { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments
+{
+    /*
+    * BillingPaymentCash
+    */
+    public class BillingPaymentCash : BillingPaymentMethod
+    {    
+    }
+}

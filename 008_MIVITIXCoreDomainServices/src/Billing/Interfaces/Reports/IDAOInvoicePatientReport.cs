@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using MIVITIX.Core.DataTransferObjects.Billing.Reports;
+using MIVITIX.Core.DataTransferObjects.Billing.Reports.CMS1500;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Reports;
+
+namespace MIVITIX.Core.Domain.Services.Billing.Interfaces.Reports
+{
+    /// <summary>
+    /// Patient invoice report data, fetched by invoice id.
+    /// </summary>
+    public interface IDAOInvoicePatientReport : IDisposable
+    {
+        IEnumerable<InvoicePatientDTO> getInvoices(IEnumerable<int> invoiceIds);
+    }
+}

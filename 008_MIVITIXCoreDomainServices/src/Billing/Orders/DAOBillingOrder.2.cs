@@ -1,0 +1,365 @@
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using System.Linq;
+using MIVITIX.Core.Shared.Enums;
+using System.Collections.Generic;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using System;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using System.Linq.Expressions;
+using MIVITIX.Core.Domain.Services.Billing.Interfaces;
+using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.TestFlags.RuleGroup;
+using MIVITIX.Core.Domain.Data.Views.Billing;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
+using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
+
+namespace MIVITIX.Core.Domain.Services.Billing.Orders
+{
+    public class DAOBillingOrder : DAO<Order>, IDAOBillingOrder
+    {
+        /// <summary>
+        /// Groups the orders by target status and sends one set-based update per distinct status.
+        /// With 500 orders spread over three statuses, that makes three UPDATE statements instead
+        /// of 500. Nothing is committed here, so the caller owns the commit.
+        /// </summary>
+        public void BulkUpdateBillingStatus(IEnumerable<OrderBillingRuleDTO> param)
+        {
+            // Materialized once so the grouping and filters below do not re-enumerate the caller's
+            // sequence.
+            var orders = param.ToList();
+
+            foreach (var billingStatus in orders.Select(x => x.BillingStatus).Distinct().ToList())
+            {
+                var orderIds = orders.Where(x => x.BillingStatus == billingStatus)
+                    .Select(x => x.Id).ToList();
+
+                // An Id listed under two statuses is updated once per status, and the status
+                // processed last wins.
+                _context.Update<Order>(x => orderIds.Contains(x.Id), order => new Order
+                {
+                    BillingStatus = billingStatus
+                });
+            }
+        }
+        /// <summary>
+        /// Sends one update per order and then commits them together. Use BulkUpdateBillingStatus
+        /// when many orders share a status.
+        /// </summary>
+        public void UpdateBillingStatus(IEnumerable<OrderBillingRuleDTO> orders)
+        {
+            foreach (var dto in orders)
+            {
+                _context.Update<Order>(x => x.Id == dto.Id, order => new Order
+                {
+                    BillingStatus = dto.BillingStatus
+                });
+            }
+
+            _context.BulkCommit(true);
+        }
+
+        public void UpdateBillingStatus(OrderBillingRuleDTO dto)
+        {
+            _context.Update<Order>(x => x.Id == dto.Id, order => new Order
+            {
+                BillingStatus = dto.BillingStatus
+            });
+
+            _context.Commit(true);
+        }
+
+        public BillingStatus GetBillingStatus(int orderId)
+        {
+            // GetById returning null for an unknown id would throw here instead of yielding a
+            // default status.
+            return _context.GetRepository<Order>().GetById(orderId).BillingStatus;
+        }
+
+        public IQueryable<int> GetOrderByBillingInfoType(BillingType billTo)
+        {
+            return _context.GetRepository<Order>().GetAll(true).Where(x => x.BillingInfoType == billTo).Select(x => x.Id);
+        }
+
+
+        public IQueryable<int> FilterOrderByBillingInfoType(IEnumerable<int> orderIds, BillingType billTo)
+        {
+            // The ids are passed to GetById with a value of 1000 that shapes how that call looks
+            // them up; the billing-type filter runs on its result.
+            return _context.GetRepository<Order>().GetById(orderIds, false, 1000).Where(x => x.BillingInfoType == billTo).Select(x => x.Id);
+        }
+
+        public IQueryable<vwBillingOrders> GetBillingOrderSearch()
+        {
+            return _context.GetRepository<vwBillingOrders>().GetAll(false);
+        }
+
+        public IQueryable<BillingOrderSearchDTO> GetBillingOrderSearchDTO()
+        {
+            // Returns a query, not results. The projection is composed onto the view query so that
+            // it runs in the database when enumerated.
+            return ProjectionBillingOrderSearch().Invoke(_context.GetRepository<vwBillingOrders>().GetAll(false));
+        }
+
+        public IQueryable<int> GetOrderTestToFilter(Dictionary<int, TestStatus> dictionary)
+        {
+            var query = _context.GetRepository<M2MOrderTest>().GetAll(false);
+
+            Expression<Func<M2MOrderTest, bool>> expBase = t => true;
+
+            for (int i = 0; i < dictionary.Count; i++)
+            {
+                // ElementAt re-enumerates the dictionary on each pass, so the loop is quadratic in
+                // the entry count; copying testId and status into locals gives each clause its own
+                // captured values instead of sharing the loop variable.
+                KeyValuePair<int, TestStatus> item = dictionary.ElementAt(i);
+                int testId = item.Key;
+                TestStatus status = item.Value;
+
+                // A status of TestStatus.None means any status for that test; otherwise the row
+                // matches when it shares at least one flag bit with the requested status. For
+                // example, requesting Status A|B matches a row whose status has only B set.
+                if (i == 0)
+                {
+                    // The first entry replaces the always-true seed instead of being OR-ed onto
+                    // it, which would make the filter match every row. With an empty dictionary
+                    // the seed stays and every order-test row passes.
+                    expBase = t => t.TestId == testId
+                    && (status == TestStatus.None || (t.Status & status) != TestStatus.None);
+                }
+                else
+                {
+                    expBase = expBase.Or(t => t.TestId == testId
+                    && (status == TestStatus.None || (t.Status & status) != TestStatus.None));
+                }
+            }
+
+            query = query.Where(expBase);
+
+            // One OrderId is returned per matching order-test row, so an order with several
+            // matching tests appears more than once; no Distinct is applied here.
+            return query.Select(x => x.OrderId);
+        }
+
+        public IQueryable<int> GetOrderTestTypeToFilter(IEnumerable<TestType> types)
+        {
+            // Only active order-test rows count; Distinct removes repeats when an order has
+            // several tests of the requested types.
+            return _context.GetRepository<M2MOrderTest>().GetActives().Where(t => types.Contains(t.Test.Type)).Select(t => t.OrderId).Distinct();
+        }
+
+        public IQueryable<int> GetOrderFlagsToFilter(IEnumerable<string> flags)
+        {
+            // Tests with a MicroFlag result type are matched on their own MicroFlag; all other
+            // tests are matched on the flag of their valid run.
+            var query1 = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType == ResultType.MicroFlag && flags.Contains(t.MicroFlag)).Select(t => t.OrderId);
+
+            // The ValidRunId check keeps tests without a valid run out of this branch.
+            var query2 = _context.GetRepository<M2MOrderTest>().GetActives().Where(t => t.Test.ResultType != ResultType.MicroFlag && t.ValidRunId != null && flags.Contains(t.ValidRun.Flag)).Select(t => t.OrderId);
+
+            // Concat keeps duplicates, so an order whose tests match through both the micro flag
+            // and the valid run flag, or through several tests, appears once per match.
+            return query1.Concat(query2);
+        }
+
+        public IQueryable<int> GetOrderPhysiciansToFilter(IEnumerable<int> physicianIds)
+        {
+            return _context.GetRepository<Order>().GetActives().Where(t => t.Physicians.Any(p => physicianIds.Contains(p.Id))).Select(t => t.Id).Distinct();
+        }
+
+        public IQueryable<int> GetOrderHoldResultToFilter()
+        {
+            // Counts only active, open cases flagged to hold results.
+            return _context.GetRepository<Order>().GetActives().Where(t => t.Cases.Any(c => c.HoldResult && c.Active && c.Status == CaseStatus.Open)).Select(t => t.Id).Distinct();
+        }
+
+        public IQueryable<int> GetOrderHoldBillingToFilter()
+        {
+            // Counts only active, open cases flagged to hold billing.
+            return _context.GetRepository<Order>().GetActives().Where(t => t.Cases.Any(c => c.HoldBilling && c.Active && c.Status == CaseStatus.Open)).Select(t => t.Id).Distinct();
+        }
+
+        /// <summary>
+        /// Kept as a static delegate so other queries over vwBillingOrders can reuse the same
+        /// projection. Every member must be translatable by Entity Framework, which is why nested
+        /// collections use plain Where and Select with object initializers only.
+        /// </summary>
+        public static Func<IQueryable<vwBillingOrders>, IQueryable<BillingOrderSearchDTO>> ProjectionBillingOrderSearch() =>
+            query => query
+                .Select(t => new BillingOrderSearchDTO
+                {
+                    OrderId = t.Id,
+                    ClosingId = t.ClosingId,
+                    ClosingOrigin = t.ClosingOrigin,
+                    ClosingDate = t.ClosingDate,
+                    ClosingAuthorizationDate = t.ClosingAuthorizationDate,
+                    ClosingBillingStatus = t.ClosingBillingStatus,
+                    ClosingAuthorizedBy = t.ClosingAuthorizedBy,
+                    ClosingBillToType = t.ClosingBillingInfoType,
+                    ExistsBilledResult = t.ExistsBilledResult,
+                    ClosingRefusedBillingStatus = t.ClosingRefusedCodeRule,
+                    ClosingRefusedBillingType = t.ClosingRefusedType,
+                    ClosingRefusedBillingDate = t.ClosingRefusedBillingDate,
+                    MedicalRecord = t.MedicalRecord,
+                    PatientCompleteName = t.PatientCompleteName,
+                    PhysicianFullName = t.Physicians.
+                        Where(p => p.Active)
+                        .Select(k => new PhysicianDTO
+                        {
+                            FullName = k.FullName
+                        }),
+                    IsNeonatal = t.IsNeonatal,
+                    Number = t.Number,
+                    CollectionStatus = t.CollectionStatus,
+                    AdmissionDate = t.AdmissionDate,
+                    CollectionDate = t.CollectionDate,
+                    ReceivedDate = t.ReceivedDate,
+                    CreationDate = t.CreationDate,
+                    Tests = t.Tests.Where(o => o.Active).Select(x => new M2MOrderTestDTO
+                    {
+                        Id = x.Id,
+                        Active = x.Active,
+                        TestId = x.TestId,
+                        BillingInfoPmc = x.BillingInfoPmc,
+                        BillingInfoSigtap = x.BillingInfoSigtap,
+                        BillingInfoCodErr = x.BillingInfoCodErr,
+                        BillingInfoCodRec = x.BillingInfoCodRec,
+                        BillingInfoBillingStatus = x.BillingInfoBillingStatus,
+                        ReadyToRelease = x.ReadyToRelease,
+                        ReleasedForPrint = x.ReleasedForPrint,
+                        ReleasedForResult = x.ReleasedForResult,
+                        HasExpandedResult = x.HasExpandedResult,
+                        UserReceipt = x.UserReceipt,
+                        DateReceipt = x.DateReceipt,
+                        CollectedBy = x.CollectedBy,
+                        CollectionDate = x.CollectionDate,
+                        ContainerId = x.ContainerId,
+                        SecondContainerId = x.SecondContainerId,
+                        ExpandedResult = x.ExpandedResult,
+                        LocalDescription = x.LocalDescription,
+                        LocalMethod = x.LocalMethod,
+                        LocalRefMax = x.LocalRefMax,
+                        LocalRefMin = x.LocalRefMin,
+                        LocalRefSup = x.LocalRefSup,
+                        LocalReferenceDescription = x.LocalReferenceDescription,
+                        LocalSector = x.LocalSector,
+                        LocalSectorId = x.LocalSectorId,
+                        ReportableResult = x.ReportableResult,
+                        NotConsideredReferenceValueDeltaCheck = x.NotConsideredReferenceValueDeltaCheck,
+                        OrderedAt = x.OrderedAt,
+                        PrintedAt = x.PrintedAt,
+                        ProcessedBy = x.ProcessedBy,
+                        ProcessedProperties = x.ProcessedProperties,
+                        ProcessingDate = x.ProcessingDate,
+                        ProcessingPriority = x.ProcessingPriority,
+                        ProcessingStatus = x.ProcessingStatus,
+                        ProgramStatus = x.ProgramStatus,
+                        ProgrammedAt = x.ProgrammedAt,
+                        ProgrammingProperties = x.ProgrammingProperties,
+                        ReadyToProgram = x.ReadyToProgram,
+                        ReferenceValueApplied = x.ReferenceValueApplied,
+                        Result = x.Result,
+                        ResultCalculator = x.ResultCalculator,
+                        AutomaticResult = x.AutomaticResult,
+                        ResultAgency = x.ResultAgency,
+                        ResultBacteria = x.ResultBacteria,
+                        ResultComplete = x.ResultComplete,
+                        ResultInterpretative = x.ResultInterpretative,
+                        ResultRange = x.ResultRange,
+                        RunId = x.RunId,
+                        RunResult = x.RunResult,
+                        ResultStatus = x.ResultStatus,
+                        SentToAgregate = x.SentToAgregate,
+                        Status = x.Status,
+                        TestName = x.TestName,
+                        TestNameTest = x.TestNameTest,
+                        TestType = x.TestType,
+                        TubeReceivedAt = x.TubeReceivedAt,
+                        Valid = x.Valid,
+                        IntcostTestType = x.IntcostTestType,
+                        DateSampleAuth = x.DateSampleAuth,
+                        UserSampleAuth = x.UserSampleAuth,
+                        MicroFlag = x.MicroFlag,
+                        ValidRunId = x.ValidRunId,
+                        ProcessingAttemp = x.ProcessingAttemp,
+                        BillingInfoSituation = x.BillingInfoSituation
+                    }),
+                    AttendingDate = t.AttendingDate,
+                    BillingOrderSource = t.BillingOrderSource,
+                    CanceledDate = t.CanceledDate,
+                    ServiceOrigin = t.ServiceOrigin,
+                    OrderSector = t.OrderSector
+                });
+
+        /// <summary>
+        /// Joins names with "; " and skips the separator while the accumulated text is blank. For
+        /// ["A","B"] this gives "A; B"; a blank first name is dropped, not joined.
+        /// </summary>
+        private string GetPhysicianDtoFullName(IEnumerable<PhysicianDTO> p) => 
+            p.Select(k => k.FullName).Aggregate("", (current, elem) => string.IsNullOrWhiteSpace(current) ? elem : current + "; " + elem);
+
+        /// <summary>
+        /// Returns the payer of the active entry at the given billing position, or an empty string
+        /// when there is none.
+        /// </summary>
+        private string GetBillingInfoPatientDtoByPosition(IEnumerable<PatientBillingInformationDTO> billing, int position) => 
+            billing.Where(t=>t.Active).FirstOrDefault(x => x.BillingOrder == position)?.PayerName ?? string.Empty;
+        /// <summary>
+        /// One "BillType - Payer" line per active entry, in billing order, each ending in CRLF,
+        /// including the last one.
+        /// </summary>
+        private string GetBillingInfoFromPatientDto(IEnumerable<PatientBillingInformationDTO> billing) => billing.Where(t=>t.Active)
+            .OrderBy(t=>t.BillingOrder)
+            .Select(t => $"{t.BillTypeName} - {t.PayerName}").ToList().
+            Aggregate("", (current, s) => current + s + "\r\n");
+
+        private string GetInsuranceOrder(IEnumerable<M2MBillingInformationOrderDTO> b)
+        {
+            if (b == null || !b.Any())
+            {
+                return string.Empty;
+            }
+
+            // The entry with the lowest Position is the primary billing entry; on ties the first
+            // one found is taken.
+            var minPos = b.Min(t => t.Position);
+
+            var x = b.FirstOrDefault(ob => ob.Position == minPos);
+
+            // Only an insurance-type primary entry yields a name. A null entry also falls into
+            // this branch.
+            if (x is not { OrderBillingInfoType: BillingType.Insurance })
+            {
+                return string.Empty;
+            }
+
+            return x.BillTypeName;
+        }
+
+        private string GetPayerOrder(IEnumerable<M2MBillingInformationOrderDTO> b)
+        {
+            if (b == null || !b.Any())
+            {
+                return string.Empty;
+            }
+
+            var minPos = b.Min(t => t.Position);
+
+            var x = b.FirstOrDefault(ob => ob.Position == minPos);
+
+            if (x is not { OrderBillingInfoType: BillingType.Insurance })
+            {
+                return string.Empty;
+            }
+
+            // An insurance entry without a payer id yields an empty string even when a payer name
+            // is present.
+            if (x.PayerId is null)
+            {
+                return string.Empty;
+            }
+
+            return x.PayerName;
+        }
+    }
+}

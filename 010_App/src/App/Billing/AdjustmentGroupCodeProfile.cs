@@ -1,0 +1,15 @@
+using AutoMapper;
+using LIS.Express.ViewModels;
+using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+
+namespace App.Billing
+{
+    class AdjustmentGroupCodeProfile : Profile
+    {
+		public AdjustmentGroupCodeProfile()
+        {
+			// Code and Name are copied only from same-named source members.
+			CreateMap<AdjustmentGroupCodeDTO, AdjustmentGroupCodeGlassDTO>();
+        }
+    }
+}

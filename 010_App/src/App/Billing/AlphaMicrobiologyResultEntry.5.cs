@@ -1,0 +1,102 @@
+using LIS.Express.Core.BarItems;
+using MIVITIX.Core.Shared.Enums;
+
+namespace App.Billing
+{
+    partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
+    {
+        /// <summary>
+        /// Binds resultItems to the grid, adds one column per result property and then the
+        /// context-menu items; columns appear in the order of the AddColumn calls.
+        /// </summary>
+        private void ConfigureColumns(GridEditor2<MicrobiologyTestResult> resultsBindingList)
+        {
+            // Comments and Status pass null as the third argument and supply a text function, so
+            // their cells show the text from GetResultCommentText and GetTestStatusText rather
+            // than the raw value.
+            resultsBindingList
+                .WithDataSource(resultItems)
+                .AddColumn<int>(x => x.Id, ConfigureIdColumn)
+                .AddColumn<string>(x => x.TestCode, ConfigureCommentColumn)
+                .AddColumn<string>(x => x.TestName, ConfigureNotesColumn)
+                .AddColumn<string>(x => x.Result, FormatResultCell, ConfigureCellEditor)
+                .AddColumn<string>(x => x.Flag, ConfigureHiddenColumn)
+                .AddColumn<string>(x => x.MeasuringUnit, ConfigureResultColumn)
+                .AddColumn<string>(x => x.ReferenceRange, ConfigureUnitColumn)
+                .AddColumn<string>(x => x.Comments, ConfigureRangeColumn, null, GetResultCommentText)
+                .AddColumn<TestStatus>(x => x.Status, ConfigureStatusColumn, null, GetTestStatusText)
+                .AddColumn<int>(x => x.OrderId, ConfigureSortableIdColumn)
+                .AddColumn<string>(x => x.OrderCode, ConfigureLabelColumn)
+                .AddColumn<int>(x => x.Sort, ConfigureSortedColumn)
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = "remove",
+                    Caption = "Remove",
+                    Image = LIS.Properties.Resources.Minus,
+                    ClickEvent = OnEditResultClick
+                })
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = "EditResult",
+                    Caption = "Edit Result/Add Comment",
+                    Image = LIS.Properties.Resources.edit_oclimg16,
+                    ClickEvent = OnMinusOrderClick
+                })
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = HeaderText,
+                    Caption = "See Comments",
+                    ClickEvent = OnTestItemClickAsync
+                })
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = EmptyText,
+                    Caption = "See Results History",
+                    ClickEvent = OpenCases
+                })
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = PromptText,
+                    Caption = "Drill Down",
+                    ClickEvent = OnCriticalResultClicked
+                })
+                .AddBarItem(new LISBarItem()
+                {
+                    Name = WarningText,
+                    Caption = "See Order Details",
+                    ClickEvent = OnDocumentsClick
+                });
+        }
+
+        /// <summary>
+        /// Result is the only column here that gets an editor, validation, saving and border rules.
+        /// </summary>
+        private void FormatResultCell(GridColumnBuilder2<MicrobiologyTestResult, string> column)
+        {
+            // The validator is tied to the CriticalParameters property name, and every committed
+            // edit calls SaveSingleResult. The border uses CanAddComment with GetHighlightBrush
+            // and GetMissingCommentsMessage, and IsEditableResult decides when the cell becomes
+            // read-only.
+            column
+                .WithCaption(nameof(MicrobiologyTestResult.Result))
+                .WithAllowEdit(true)
+                .WithReadOnly(false)
+                .WithAllowFocus(true)
+                .WithValidator(ValidateResultComment, nameof(MicrobiologyTestResult.CriticalParameters))
+                .WithPostEdit(SaveSingleResult, true)
+                .WithBorder(
+                    CanAddComment,
+                    GetHighlightBrush, GetMissingCommentsMessage)
+                .WithReadOnlyWhen(IsEditableResult);
+        }
+
+        /// <summary>
+        /// Copies the current preference onto this result. A later change to Preferences does not
+        /// reach the result until this runs again.
+        /// </summary>
+        private void ApplySettings(MicrobiologyTestResult result)
+        {
+            result.AllowCriticalAdditionalInfo = Preferences.AllowCriticalAdditionalInfo;
+        }
+    }
+}

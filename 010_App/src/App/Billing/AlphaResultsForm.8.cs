@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.Shared.Enums;
+
+namespace App.Billing {
+    internal partial class AlphaResultsForm
+        : ScannerForm {
+        #region Accept
+
+        /// <summary>
+        /// Shows the busy splash and locks this form for the whole accept; every path below must
+        /// reach CloseSplash or the form stays locked.
+        /// </summary>
+        private async void btnAccept_Click ( object sender, EventArgs e ) {
+            SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , ResourceStrings.GetString2 ( 267362 ) , false , false , ParentFormState.Locked ) ;
+            // Ids are copied into an array before any await, so the save uses the selection as it
+            // was when the button was pressed.
+            var selectedIds = controlResults.GetSelectedIds ( ).ToArray ( ) ;
+            var selectedResults = alphaResults.GetSelectedResults ( ).Where ( DelegateCache.Instance.HasResultForInstrument ) ;
+            // Export runs before save, so saving happens only after the export call has returned.
+            await ExportResultsAsync ( selectedResults ) ;
+            await SaveResultsAsync ( selectedIds ) ;
+            controlResultGrid.UnSelectAllRow ( ) ;
+            resultGrid.Clear ( ) ;
+            ScheduleRefresh ( ) ;
+            SplashHelper.CloseSplash ( true ) ;
+        }
+        #endregion
+
+        #region Accept Class
+        private async void btnAcceptClass_Click ( object sender, EventArgs e ) {
+            var filter = new FilterState ( ) ;
+            SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , ResourceStrings.GetString2 ( 267362 ) , false , false , ParentFormState.Locked ) ;
+            // Ids are captured before the awaits, so the removal below uses the original
+            // selection.
+            filter.ResultIds = controlResults.GetSelectedIds ( ) ;
+            var selectedResults = alphaResults.GetSelectedResults ( ).Where ( DelegateCache.Instance.HasResultWithInstrument ) ;
+            // Off exports the class; any other state archives it instead.
+            if ( loadState == ToggleState3.Off ) {
+                await ExportResultsAsync ( selectedResults ) ;
+            }
+            else {
+                await ArchiveResultsAsync ( selectedResults ) ;
+            }
+            controlResults.RemoveWhere ( filter.HasResultId ) ;
+            controlResultGrid.UnSelectAllRow ( ) ;
+            resultGrid.Clear ( ) ;
+            ScheduleRefresh ( ) ;
+            SplashHelper.CloseSplash ( true ) ;
+            // Closing comes after CloseSplash so the locked splash is not left open over a
+            // disposed form.
+            if ( loadState == ToggleState3.On ) {
+                Close ( ) ;
+            }
+        }
+        #endregion
+
+        #region Reject
+        private async void btnReject_Click ( object sender, EventArgs e ) {
+            var idFilter = new IdListFilter ( ) ;
+            SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , null , false , true , ParentFormState.Locked ) ;
+            using ( QCControlSelectForm lotFilter = new QCControlSelectForm ( ( QCLotType ) 1 ) ) {
+                // The splash is closed before the modal dialog so the user can work with the
+                // dialog.
+                SplashHelper.CloseSplash ( true ) ;
+                WinFormsHelpers.ShowDialogTracked ( lotFilter , this ) ;
+                idFilter.Ids = lotFilter.SelectedIds.ToList ( ) ;
+                // No controls picked means nothing is removed or reloaded and the splash is
+                // already closed.
+                if ( !idFilter.Ids.Any ( ) ) {
+                    return ;
+                }
+                SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , null , false , true , ParentFormState.Locked ) ;
+                // Removing the picked controls' results first keeps the reload from adding
+                // duplicates.
+                controlResults.RemoveWhere ( idFilter.ContainsId ) ;
+                var list3 = await LoadControlResultsAsync ( idFilter.Ids ) ;
+                controlResults.AddResults ( list3 ) ;
+                controlResultGrid.UnSelectAllRow ( ) ;
+                resultGrid.Clear ( ) ;
+                SplashHelper.CloseSplash ( true ) ;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,64 @@
+namespace App.Billing;
+
+using System;
+using AutoMapper;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Results.General;
+using MIVITIX.Core.DataTransferObjects.Results.Pathology;
+using MIVITIX.Core.DataTransferObjects.Results.Standard;
+using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
+using MIVITIX.Core.Domain.Data.Interfaces;
+using MIVITIX.Core.Domain.Data.Specifications;
+using MIVITIX.Core.DataTransferObjects.Results;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.BusinessLogic.LIS;
+using MIVITIX.Core.DataTransferObjects.BusinessLogic.Pricing;
+using MIVITIX.Core.DataTransferObjects.BusinessLogic.Storage;
+using MIVITIX.Core.Domain.Data.Entities.Users;
+using LIS.Express.ViewModels.Results.Pathology;
+using LIS.Express.ViewModels.DTOValidation;
+
+/// <summary>
+/// Screen model for a pathology prefix, filled from PathologyPrefixDTO by PathologyPrefixProfile.
+/// </summary>
+internal class PathologyPrefix2: LISDTO
+{
+
+    private String code;
+
+    private String name;
+
+
+    public PathologyPrefix2()
+    {
+    }
+
+
+    /// <summary>
+    /// Filled by AutoMapper from the DTO member of the same name, so renaming it breaks the map
+    /// without a compile error.
+    /// </summary>
+    public String Code
+    {
+        get
+        {
+            return this.code;
+        }
+        set
+        {
+            this.code = value;
+        }
+    }
+
+    public String Name
+    {
+        get
+        {
+            return this.name;
+        }
+        set
+        {
+            this.name = value;
+        }
+    }
+}

@@ -1,0 +1,173 @@
+namespace App.Billing
+{
+
+    using System;
+    using System.Linq;
+    using System.Collections.Generic;
+    using DevExpress.Data;
+
+    using MIVITIX.Core.BusinessLogic.Services.Billing;
+    using MIVITIX.Core.BusinessLogic.Utils;
+    using MIVITIX.Core.DataTransferObjects.Billing;
+    using MIVITIX.Core.Domain.Data.Entities.Billing;
+    using MIVITIX.Core.Shared.Enums.MasterFiles;
+
+    internal partial class BillTypeEditor : GridForm {
+        private sealed partial class BillTypeGridHandlers {
+            
+            internal void SortByCode(IDtoQuery2<PayerDTO> query) {
+                // Each delegate is created on first use and cached in its field, so later sorts
+                // reuse the same instance. Both the primary and the secondary keys sort
+                // descending.
+                query.SortBy(CodeSortHandler ?? (CodeSortHandler = Instance.FilterByCodeAndName), ColumnSortOrder.Descending).ThenSortBy(NameSortOrderHandler ?? (NameSortOrderHandler = Instance.SortByCodeThenName), ColumnSortOrder.Descending);
+            }
+            
+            internal void FilterByCodeAndName(GridColumnConfigurator<PayerDTO> configurator) {
+                GridColumnConfigurator<PayerDTO> codeColumn = configurator.AddEditableColumn<string>(p => p.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                // The name column is chained from the configurator returned for the code column,
+                // so it is placed after Code.
+                codeColumn.AddEditableColumn<string>(p => p.Name, NameSortHandler ?? (NameSortHandler = Instance.ApplyNameSortOrder), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+            
+            internal void ApplyNameSortOrder(GridColumnBuilder2<PayerDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(160931));
+            }
+            
+            internal void SortByCodeThenName(GridColumnConfigurator<PayerDTO> configurator) {
+                GridColumnConfigurator<PayerDTO> codeColumn = configurator.AddEditableColumn<string>(p => p.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                // Same layout as FilterByCodeAndName, but with its own cached caption delegate.
+                codeColumn.AddEditableColumn<string>(p => p.Name, NameFilterHandler ?? (NameFilterHandler = Instance.ApplyNameFilterOrder), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+            
+            /// <summary>
+            /// Sets the same caption as ApplyNameSortOrder. Change both together to keep the two
+            /// grids consistent.
+            /// </summary>
+            internal void ApplyNameFilterOrder(GridColumnBuilder2<PayerDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(160931));
+            }
+            
+            internal EnumItem CreatePaymentLevelItem(BillingPaymentLevel i) {
+                return new EnumItem(EnumHelper.ValueToString<BillingPaymentLevel>(i, true), i);
+            }
+            
+            internal EnumItem CreateBillingFormatItem(BillingFormat i) {
+                return new EnumItem(EnumHelper.ValueToString<BillingFormat>(i, true), i);
+            }
+            
+            internal EnumItem CreateClaimIndicatorItem(BillingClaimIndicator i) {
+                // Replace changes every "Form" in the display text, not only the first, so a name
+                // that already contains "Claim Form" becomes "Claim Claim Form".
+                return new EnumItem(EnumHelper.ValueToString<BillingClaimIndicator>(i, true).Replace("Form", "Claim Form"), i);
+            }
+            
+            internal void ApplyClearingHouseNameSort(GridColumnBuilder2<ClearingHouseDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+        }
+        
+        
+        /// <summary>
+        /// All three fields must be set before SaveRequiredInfo runs, because nothing here checks
+        /// them for null.
+        /// </summary>
+        private sealed class RequiredInfoUpdate
+        {
+            public int BillTypeId;
+            public BillTypeDTO BillType;
+            public BillTypeService ServiceInstance;
+            
+            public RequiredInfoUpdate()
+            {
+            }
+            
+            internal void SaveRequiredInfo()
+            {
+                this.ServiceInstance.UpdateRequiredInfo(this.BillTypeId, this.BillType);
+            }
+        }
+
+        private sealed class TravelFeeLoader
+        {
+            public int BillTypeId;
+            public BillTypeService Service;
+
+            public TravelFeeLoader()
+            {
+            }
+
+            internal List<int> LoadTravelFeeIds()
+            {
+                // ToList materializes the ids right away, so the caller gets a list that does not
+                // depend on the service's enumeration.
+                return this.Service.GetTravelFeesByBillTypeId(this.BillTypeId).ToList();
+            }
+        }
+
+        private sealed class TravelFeeSaver
+        {
+            public BillTypeDTO BillType;
+            public TravelFeeLoader TravelFeeContext;
+            
+            public TravelFeeSaver()
+            {
+            }
+            
+            internal void SaveTravelFees()
+            {
+                // The service and bill type id come from the loader, so the fees are saved against
+                // the same bill type they were loaded for. TravelFeeContext must be set before
+                // this is called.
+                this.TravelFeeContext.Service.UpdateTravelFees(this.TravelFeeContext.BillTypeId, this.BillType);
+            }
+        }
+
+        private sealed class PayerLoader
+        {
+            public int BillTypeId;
+            public BillTypeService Service;
+
+            public PayerLoader()
+            {
+            }
+
+            internal List<int> LoadPayerIds()
+            {
+                return this.Service.GetPayersByBillTypeId(this.BillTypeId).ToList();
+            }
+        }
+
+        private sealed class PayerSaver
+        {
+            public BillTypeDTO BillType;
+            public PayerLoader PayerContext;
+            
+            public PayerSaver()
+            {
+            }
+            
+            internal void SavePayers()
+            {
+                // Uses the loader's service and id, so PayerContext must be assigned first;
+                // otherwise this throws NullReferenceException.
+                this.PayerContext.Service.UpdatePayers(this.PayerContext.BillTypeId, this.BillType);
+            }
+        }
+        
+        private sealed partial class BillTypeGridContext
+         {
+            public BillTypeEditor Owner;
+            public IQueryable<BillingBillType> BillTypes;
+            /// <summary>
+            /// The projection from entity query to DTO query is held as a delegate so the grid can
+            /// compose filters before the query is projected.
+            /// </summary>
+            public Func<IQueryable<BillingBillType>, IQueryable<BillTypeDTO>> ProjectToDto;
+            public Action<EntityGrid<BillingBillType, BillTypeDTO>> MapToDto;
+            
+            public BillTypeGridContext()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,241 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Billing.HL7.Model;
+
+namespace App.Billing
+{
+    internal static partial class BillableItemBuilder
+    {
+        private sealed partial class BillableItemIterator : IEnumerable<BilleableItem>, IEnumerable, IEnumerator<BilleableItem>, IDisposable, IEnumerator
+        {
+            bool IEnumerator.MoveNext()
+            {
+                bool handled = false;
+                try
+                {
+                    switch (state)
+                    {
+                        case 0:
+                            state = -1;
+                            closure = new OrderContext3();
+                            closure.order = order;
+                            IQueryable<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge> query;
+                            // ByOrder takes charges with status value 1; every other scope takes
+                            // status value 32. Both are limited to the current order's id.
+                            if (filterMode == BillingScope.ByOrder)
+                            {
+                                query = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge>().GetAll(false)
+                                    .Where(charge => charge.OrderId == closure.order.Id && (int)charge.Status == 1);
+                            }
+                            else
+                            {
+                                var repository = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge>();
+                                query = repository.GetAll(false)
+                                    .Where(charge => charge.OrderId == closure.order.Id && (int)charge.Status == 32);
+                            }
+
+                            // The query runs only here, so the charges are read lazily as the
+                            // caller moves through the items.
+                            charges = query.GetEnumerator();
+                            // State -3 means the charge enumerator is open and must be disposed if
+                            // the iteration ends early or throws.
+                            state = -3;
+                            break;
+
+                        case 1:
+                            state = -3;
+                            break;
+
+                        default:
+                            handled = true;
+                            return false;
+                    }
+
+                    while (charges.MoveNext())
+                    {
+                        MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge procedureCharge = charges.Current;
+                        MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes.BillingCptCode cptCode = procedureCharge.CptCode;
+                        // Charges without a CPT code are skipped, because the item's CPT code,
+                        // price and amount all come from it.
+                        if (cptCode == null)
+                        {
+                            continue;
+                        }
+
+                        // Skips the charge when TryAddProcedureItem returns false for this order,
+                        // procedure and test under the current filter mode, so the same procedure
+                        // is not billed twice.
+                        if (!TryAddProcedureItem(closure.order, procedureCharge.ProcedureId, procedureCharge.TestId, filterMode))
+                        {
+                            continue;
+                        }
+
+                        current = new BilleableItem
+                        {
+                            Code = procedureCharge.Procedure.Code,
+                            Name = procedureCharge.Procedure.Name,
+                            Type = BillableType.Procedure.ToString(),
+                            CptCode = cptCode.Code,
+                            Price = cptCode.Price,
+                            Amount = cptCode.Price * (decimal)procedureCharge.Units,
+                            Units = procedureCharge.Units,
+                            FillerOrderNumber = closure.order.CodeValue,
+                            PerformedByIdentifier = string.Empty,
+                            PerformedByFirstname = string.Empty,
+                            PerformedByLastname = string.Empty
+                        };
+                        // State 1 lets the next MoveNext go straight back into the charge loop
+                        // without building the query again.
+                        state = 1;
+                        handled = true;
+                        return true;
+                    }
+
+                    // Once the charges run out, the enumerator is disposed and cleared so that a
+                    // later Dispose does not dispose it a second time.
+                    ReleaseEnumerator();
+                    charges = null;
+                    handled = true;
+                    return false;
+                }
+                finally
+                {
+                    // An exception inside the body leaves handled false, so Dispose runs and the
+                    // open charge enumerator is released.
+                    if (!handled)
+                    {
+                        ((IDisposable)this).Dispose();
+                    }
+                }
+            }
+
+            private void ReleaseEnumerator()
+            {
+                state = -1;
+                if (charges != null)
+                {
+                    charges.Dispose();
+                }
+            }
+
+            BilleableItem IEnumerator<BilleableItem>.Current
+            {
+                [DebuggerHidden]
+                get
+                {
+                    return current;
+                }
+            }
+
+            [DebuggerHidden]
+            void IEnumerator.Reset()
+            {
+                // The query cannot be rewound, so Reset always throws.
+                throw new NotSupportedException();
+            }
+
+            object IEnumerator.Current
+            {
+                [DebuggerHidden]
+                get
+                {
+                    return current;
+                }
+            }
+
+            [DebuggerHidden]
+            IEnumerator<BilleableItem> IEnumerable<BilleableItem>.GetEnumerator()
+            {
+                BillableItemIterator iterator;
+                // The first enumeration on the creating thread reuses this instance; any other
+                // call gets a new iterator, so separate enumerations never share state.
+                if (state == -2 && initialThreadId == Environment.CurrentManagedThreadId)
+                {
+                    state = 0;
+                    iterator = this;
+                }
+                else
+                {
+                    iterator = new BillableItemIterator(0);
+                }
+
+                // The public fields are copied into the private ones, so every enumeration starts
+                // from the values supplied when it was created.
+                iterator.unitOfWork = UnitOfWork;
+                iterator.order = SourceOrder;
+                iterator.filterMode = FilterMode;
+                return iterator;
+            }
+
+            [DebuggerHidden]
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                return ((IEnumerable<BilleableItem>)this).GetEnumerator();
+            }
+        }
+
+        private sealed partial class CollectOrganismPanelItemsState : IEnumerable<BilleableItem>, IEnumerable, IEnumerator<BilleableItem>, IDisposable, IEnumerator
+        {
+            private int state;
+
+            private BilleableItem current;
+
+            private int initialThreadId;
+
+            private MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order;
+
+            public MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order SourceOrder;
+
+            private BillingScope exportScope;
+
+            public BillingScope ExportScope;
+
+            private MIVITIX.Core.Domain.Data.IUnitOfWork unitOfWork;
+
+            public MIVITIX.Core.Domain.Data.IUnitOfWork UnitOfWork;
+
+            private OrderCapture closure;
+
+            private int itemIndex;
+
+            private IEnumerator<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.SensitivityCharge> chargeEnumerator;
+
+            [DebuggerHidden]
+            public CollectOrganismPanelItemsState(int state)
+            {
+                this.state = state;
+                initialThreadId = Environment.CurrentManagedThreadId;
+            }
+
+            [DebuggerHidden]
+            void IDisposable.Dispose()
+            {
+                // Only states where the charge enumerator may be open (-3, 1 and 2) need cleanup;
+                // every other state returns without doing anything.
+                switch (state)
+                {
+                    case -3:
+                    case 1:
+                    case 2:
+                        break;
+                    default:
+                        return;
+                }
+
+                try
+                {
+                }
+                finally
+                {
+                    // The cleanup sits in a finally block so that DisposeEnumerator still runs if
+                    // Dispose is cut short.
+                    DisposeEnumerator();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,769 @@
+namespace App.Billing
+{
+    using Common;
+    using MIVITIX.LIS.Billing.HL7.Model;
+    using MIVITIX.Core.Domain.Data;
+    using MIVITIX.Core.Domain.Data.Entities.Archive;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+    using MIVITIX.Core.Domain.Data.Entities.Worksheet;
+    using MIVITIX.Core.Shared.Enums;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    /// <summary>
+    /// Static class that implements helper methods for the IUnitOfWork interface
+    /// </summary>
+    internal static class BillableItemBuilder
+    {
+        /// <summary>
+        /// Build the list test to be exported
+        /// </summary>
+        /// <param name="unitOfWork">IUnitOfWork instance</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="exportMode">Indicate the export mode</param>
+        /// <param name="context">Indicate the type of linking for exported items</param>
+        /// <param name="includeInactive">Determine whether the data will be persisted</param>
+        /// <returns>List of BilleableItems</returns>
+        public static IEnumerable<BilleableItem> ExportBillableItems(
+            this IUnitOfWork unitOfWork, 
+            Order order, 
+            HL7BillingTestExportMode exportMode, 
+            ConfirmResult context,
+            bool includeInactive = true)
+        {
+            // This is an iterator, so nothing is collected or recorded until the caller enumerates
+            // the result. Each billing marker is added to order.HL7FT1BilleableItems only as its
+            // item is pulled. Enumerating twice records and yields everything again, and stopping
+            // early leaves the markers only partly added.
+            foreach (var ft in BuildBillableItems(unitOfWork, order, exportMode, context, includeInactive))
+            {
+                yield return ft;
+            }
+        }
+
+        /// <summary>
+        /// Build the list of billable items of the order
+        /// </summary>
+        /// <param name="unitOfWork">IUnitOfWork instance</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="exportMode">Indicate the export mode</param>
+        /// <param name="mode">Indicate the type of linking for exported items</param>
+        /// <param name="filterByRule">Determine whether the data will be persisted</param>
+        /// <returns>List of BilleableItems</returns>
+        internal static IEnumerable<BilleableItem> BuildBillableItems(
+            IUnitOfWork unitOfWork,
+            Order order,
+            HL7BillingTestExportMode exportMode,
+            ConfirmResult mode,
+            bool filterByRule)
+        {
+            // filterByRule is the same flag under another name. It decides whether markers are
+            // added, not which items are yielded.
+            foreach (var ft in CollectBillableItems(unitOfWork, order, exportMode, mode, filterByRule))
+            {
+                yield return ft;
+            }
+        }
+
+        /// <summary>
+        /// Collect the billable items of the order
+        /// </summary>
+        /// <param name="unitOfWork">IUnitOfWork instance</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="billingMode">Indicate the export mode</param>
+        /// <param name="exportScope">Indicate the type of linking for exported items</param>
+        /// <param name="includeAll">Determine whether the data will be persisted</param>
+        /// <returns>List of BilleableItems</returns>
+        internal static IEnumerable<BilleableItem> CollectBillableItems(
+            IUnitOfWork unitOfWork,
+            Order order,
+            HL7BillingTestExportMode billingMode,
+            ConfirmResult exportScope,
+            bool includeAll)
+        {
+           
+            // billing by test
+            if (order.AddTestBillableItem(0, billingMode, exportScope, true))
+            {
+                // This section is gated by a Result marker with TestId 0 for this export mode. Its
+                // gate call always passes persist as true, so the first run adds that marker. With
+                // Confirm, a later run in the same mode finds it and skips every test item. With
+                // any other mode the gate always returns true.
+                var fts = CollectTestItems(0, order, 0, billingMode, exportScope, includeAll, unitOfWork);
+                foreach (var ft in fts)
+                {
+                    yield return ft;
+                }
+            }
+
+            // billing by Batch
+            {
+                // Panel and organism sections have no gate. Their Add helpers always add a marker
+                // when one is missing, whatever the persist flag is.
+                var fts = CollectOrganismPanelItems(unitOfWork, order, exportScope);
+                foreach (var ft in fts)
+                {
+                    yield return ft;
+                }
+            }
+
+            // billing by Organism
+            {
+                var fts = CollectOrganismItems(unitOfWork, order, exportScope);
+                foreach (var ft in fts)
+                {
+                    yield return ft;
+                }
+            }
+            
+            // billing by Additional Fee
+            if (order.AddAdditionalFeeItem(0, exportScope, includeAll))
+            {
+                // The gate uses fee id 0, so it shares one marker for the whole order and ignores
+                // the export mode. With Confirm, additional fees are collected only once per
+                // order.
+                var fts = CollectAdditionalFeeItems(unitOfWork, order, exportScope, includeAll);
+                foreach (var ft in fts)
+                {
+                    yield return ft;
+                }
+            }
+
+            // billing by Travel Fee
+            if (order.AddTravelFeeItem(0, exportScope, includeAll))
+            {
+                // The travel gate also uses id 0, independent of export mode. The additional fee
+                // gate does not stop this section, because the two marker types are separate.
+                var fts = unitOfWork.CollectTravelFeeItems(order, exportScope, includeAll);
+                foreach (var ft in fts)
+                {
+                    yield return ft;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Extract the order testing refereces
+        /// </summary>
+        /// <param name="billingIndex">Billing index</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="testIndex">Test index</param>
+        /// <param name="exportMode">Identify why mode the testing will be extracted</param>
+        /// <param name="context">Indicate the type of linking for exported items</param>
+        /// <param name="filterByRule">Define if this operation will be persisted in LIS</param>
+        /// <param name="unitOfWork">UniOfWork instance</param>
+        /// <returns>List of BilleableItem</returns>
+        internal static IEnumerable<BilleableItem> CollectTestItems(int billingIndex, Order order, int testIndex, HL7BillingTestExportMode exportMode, ConfirmResult context, bool filterByRule, IUnitOfWork unitOfWork)
+        {
+            // The order of these loops fixes the order in which items reach the HL7 output.
+            // Reordering them changes the message even when the set of items stays the same.
+            foreach (var testingTest in order.GetCollectionTest())
+            {
+                // Ensure only save unexported
+                order.AddTestChargeItem(testingTest.EntityKey, exportMode, context, filterByRule);
+
+                // billingIndex and testIndex are never read. The item carries only the test key.
+                yield return new BilleableItem
+                {
+                    TestId = testingTest.EntityKey
+                };
+            }
+
+            foreach (var organismTest in order.GetTest())
+            {
+                order.AddTestChargeItem(organismTest.EntityKey, exportMode, context, filterByRule);
+
+                yield return new BilleableItem
+                {
+                    TestId = organismTest.EntityKey
+                };
+            }
+
+            // Worksheets in collection are marked with their own key as a Test marker. Such a
+            // marker can therefore match a test marker that has the same numeric id.
+            foreach (var worksheetCollect in order.GetWorksheetsInCollection())
+            {
+                // Ensure only save unexported
+                order.AddTestChargeItem(worksheetCollect.EntityKey, exportMode, context, filterByRule);
+
+                // Only WorksheetId is set, so this item reports the worksheet as a whole. In-line
+                // and organism worksheets instead produce one item per contained test.
+                yield return new BilleableItem
+                {
+                    WorksheetId = worksheetCollect.EntityKey
+                };
+            }
+
+            foreach (var worksheetCollect in order.GetWorksheetsInLine())
+            {
+                // A worksheet with no tests yields nothing and adds no marker.
+                var testingTestIds = order.GetTestingsInWorksheet(worksheetCollect.EntityKey);
+                foreach (var testingTestId in testingTestIds)
+                {
+                    // This marker is keyed by test id only. The same test showing up in two
+                    // worksheets produces two items but only one marker.
+                    order.AddTestChargeItem(testingTestId, exportMode, context, filterByRule);
+                    yield return new BilleableItem
+                    {
+                        WorksheetId = worksheetCollect.EntityKey,
+                        TestId = testingTestId
+                    };
+                }
+            }
+
+            foreach (var worksheetCollect in order.GetWorksheetsInOrganism())
+            {
+                var testingTestIds = order.GetTestingsInWorksheet(worksheetCollect.EntityKey);
+                foreach (var testingTestId in testingTestIds)
+                {
+                    order.AddTestChargeItem(testingTestId, exportMode, context, filterByRule);
+                    yield return new BilleableItem
+                    {
+                        WorksheetId = worksheetCollect.EntityKey,
+                        TestId = testingTestId
+                    };
+                }
+            }
+        }
+
+        /// <summary>
+        /// Add testing references
+        /// </summary>
+        /// <param name="extractOrder">Order entity</param>
+        /// <param name="resultId">PK of the result to be extracted</param>
+        /// <param name="exportMode">Identify why mode the testing will be extracted</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <param name="persist">Determine whether the data will be persisted</param>
+        /// <returns>True if the action was successful</returns>
+        private static bool AddTestBillableItem(this Order extractOrder, int resultId, HL7BillingTestExportMode exportMode, ConfirmResult mapping, bool persist)
+        {
+            // Both branches add the same marker. They differ only in the return value when a match
+            // already exists: Confirm reports false so the caller skips the section, and any other
+            // mode reports true.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.TestId == resultId && t.Type == BillableType.Result && t.Mode == exportMode))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // Only for unexported
+                if (persist == true)
+                {
+                    var testing = new HL7FT1BilleableItem
+                    {
+                        TestId = resultId,
+                        Type = BillableType.Result,
+                        Mode = exportMode,
+                        ExportedDatetime = DateTime.Now
+                    };
+                    extractOrder.HL7FT1BilleableItems.Add(testing);
+                }
+            }
+            else
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.TestId == resultId && t.Type == BillableType.Result && t.Mode == exportMode))
+                {
+                    // Outside Confirm, an existing marker counts as success, so export continues
+                    // and may repeat.
+                    return true;
+                }
+
+                if (persist == true)
+                {
+                    var testing = new HL7FT1BilleableItem
+                    {
+                        TestId = resultId,
+                        Type = BillableType.Result,
+                        Mode = exportMode,
+                        ExportedDatetime = DateTime.Now
+                    };
+                    extractOrder.HL7FT1BilleableItems.Add(testing);
+                }
+            }
+
+            // Setting operation success to true
+            return true;
+        }
+
+        /// <summary>
+        /// Add testing references
+        /// </summary>
+        /// <param name="extractOrder">Order entity</param>
+        /// <param name="testId">PK of the test to be extracted</param>
+        /// <param name="exportMode">Identify why mode the testing will be extracted</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <param name="persist">Determine whether the data will be persisted</param>
+        /// <returns>True if the action was successful</returns>
+        private static bool AddTestChargeItem(this Order extractOrder, int testId, HL7BillingTestExportMode exportMode, ConfirmResult mapping, bool persist)
+        {
+            // The duplicate check matches test id, Type Test and the export mode. The same test
+            // exported in another mode is treated as new.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.TestId == testId && t.Type == BillableType.Test && t.Mode == exportMode))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // Only for unexported
+                if (persist == true)
+                {
+                    var testing = new HL7FT1BilleableItem
+                    {
+                        TestId = testId,
+                        Type = BillableType.Test,
+                        Mode = exportMode,
+                        ExportedDatetime = DateTime.Now
+                    };
+                    extractOrder.HL7FT1BilleableItems.Add(testing);
+                }
+            }
+            else
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.TestId == testId && t.Type == BillableType.Test && t.Mode == exportMode))
+                {
+                    // Outside Confirm, finding an existing marker still returns true.
+                    return true;
+                }
+
+                if (persist == true)
+                {
+                    var testing = new HL7FT1BilleableItem
+                    {
+                        TestId = testId,
+                        Type = BillableType.Test,
+                        Mode = exportMode,
+                        ExportedDatetime = DateTime.Now
+                    };
+                    extractOrder.HL7FT1BilleableItems.Add(testing);
+                }
+            }
+
+            // Setting operation success to true
+            return true;
+        }
+
+        /// <summary>
+        /// Return the testing contained in the additional fee list
+        /// </summary>
+        /// <param name="unitOfWork">UnitOfWork instance</param>
+        /// <param name="order">Order to extract</param>
+        /// <param name="mode">Indicate the type of linking for exported items</param>
+        /// <param name="includeAll">Define if this operation will be persisted in LIS</param>
+        /// <returns>List of BilleableItem</returns>
+        internal static IEnumerable<BilleableItem> CollectAdditionalFeeItems(IUnitOfWork unitOfWork, Order order, ConfirmResult mode, bool includeAll)
+        {
+            // HasAdditionalFees is checked first, so the fee table is queried only when the order
+            // claims to have fees.
+            if (order.HasAdditionalFees)
+            {
+                foreach (
+                    var addFee in unitOfWork.Context.AdditionalFees.Where(t => t.OrderId == order.EntityKey))
+                {
+                    // A null TestId compares as false here, so it falls through to the fee-marker
+                    // branch with nothing lifted. TestId values of 0 or below take the same path.
+                    if (addFee.TestId > 0)
+                    {
+                        // Fees tied to a test are recorded as a Test marker in Testing mode, not
+                        // as an AdditionalFee marker. Because of that, they are never deduplicated
+                        // by fee id.
+                        order.AddTestChargeItem(addFee.TestId.Value, HL7BillingTestExportMode.Testing, mode, includeAll);
+
+
+                        // With a linked test, two items are yielded: this test item, then the fee
+                        // item below. That second yield does not depend on any marker check.
+                        yield return new BilleableItem
+                        {
+                            TestId = addFee.TestId
+                        };
+                    }
+                    else
+                    {
+                        // Only with Confirm can this return false. In that case, a fee that was
+                        // already exported is skipped.
+                        if (!order.AddAdditionalFeeItem(addFee.EntityKey, mode, includeAll))
+                        {
+                            continue;
+                        }
+                    }
+                    
+                    yield return new BilleableItem
+                    {
+                        AdditionalFeeId = addFee.EntityKey
+                    };
+                }
+            }
+        }
+
+        /// <summary>
+        /// Add an additional fee reference
+        /// </summary>
+        /// <param name="extractOrder">Order to be extracted</param>
+        /// <param name="additionalFeeId">PK of the additional fee to be exported</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <param name="persist">Determine whether the data will be persisted</param>
+        /// <returns>True is the action was successful</returns>
+        private static bool AddAdditionalFeeItem(this Order extractOrder, int additionalFeeId, ConfirmResult mapping, bool persist)
+        {
+            // AdditionalFee markers carry no Mode, so one marker per fee id blocks it in every
+            // export mode.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Checck if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.AdditionalFeeId == additionalFeeId && t.Type == BillableType.AdditionalFee))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // Only unexported
+                if (persist == true)
+                {
+                    // TestId is left unset, which keeps this marker from matching test lookups.
+                    var additionalFee = new HL7FT1BilleableItem
+                    {
+                        AdditionalFeeId = additionalFeeId,
+                        Type = BillableType.AdditionalFee,
+                        ExportedDatetime = DateTime.Now
+                    };
+
+                    extractOrder.HL7FT1BilleableItems.Add(additionalFee);
+                }
+            }
+            else if (!extractOrder.HL7FT1BilleableItems.Any(t => t.AdditionalFeeId == additionalFeeId && t.Type == BillableType.AdditionalFee))
+            {
+                // Only unexported
+                if (persist == true)
+                {
+                    var additionalFee = new HL7FT1BilleableItem
+                    {
+                        AdditionalFeeId = additionalFeeId,
+                        Type = BillableType.AdditionalFee,
+                        ExportedDatetime = DateTime.Now
+                    };
+
+                    extractOrder.HL7FT1BilleableItems.Add(additionalFee);
+                }
+            }
+
+            // Setting operation success to true
+            return true;
+        }
+
+        /// <summary>
+        /// Return the travel fees of the order as billable items.
+        /// </summary>
+        /// <param name="unitOfWork">UnitOfWork instance</param>
+        /// <param name="order">Order to extract</param>
+        /// <param name="scope">Indicate the type of linking for exported items</param>
+        /// <param name="includeUnbilled">Define if this operation will be persisted in LIS</param>
+        /// <returns>List of BilleableItem</returns>
+        internal static IEnumerable<BilleableItem> CollectTravelFeeItems(this IUnitOfWork unitOfWork, Order order, ConfirmResult scope, bool includeUnbilled)
+        {
+            // order.Travels() is enumerated lazily, so any markers added during this loop happen
+            // while it is being iterated.
+            foreach (var addFee in order.Travels())
+            {
+                // The travel item is built first but yielded last. The test item for a linked test
+                // always comes out before its travel item.
+                var billableItem = new BilleableItem
+                {
+                    TravelFeeId = addFee.EntityKey
+                };
+
+                if (addFee.TestId > 0)
+                {
+                    // As with additional fees, the linked test is recorded as a Test marker in
+                    // Testing mode, and this call's result is ignored.
+                    order.AddTestChargeItem(addFee.TestId.Value, HL7BillingTestExportMode.Testing, scope, includeUnbilled);
+
+                    yield return new BilleableItem
+                    {
+                        TestId = addFee.TestId
+                    };
+                }
+
+                // Only a Confirm duplicate returns false. It suppresses the travel item, but the
+                // linked test item has already been yielded.
+                if (!order.AddTravelFeeItem(addFee.EntityKey, scope, includeUnbilled))
+                {
+                    continue;
+                }
+
+                yield return billableItem;
+            }
+        }
+
+        /// <summary>
+        /// Add a travel fee reference
+        /// </summary>
+        /// <param name="extractOrder">Order to be extracted</param>
+        /// <param name="travelFeeId">PK of the travel fee to be exported</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <param name="persist">Determine whether the data will be persisted</param>
+        /// <returns>True is the action was successful</returns>
+        private static bool AddTravelFeeItem(this Order extractOrder, int travelFeeId, ConfirmResult mapping, bool persist)
+        {
+
+            // Travel markers carry no Mode and are keyed by travel fee id only.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Checck if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.TravelFeeId == travelFeeId && t.Type == BillableType.TravelFee))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // Only unexported
+                if (persist == true)
+                {
+                    var additionalFee = new HL7FT1BilleableItem
+                    {
+                        TravelFeeId = travelFeeId,
+                        Type = BillableType.TravelFee,
+                        ExportedDatetime = DateTime.Now
+                    };
+
+                    extractOrder.HL7FT1BilleableItems.Add(additionalFee);
+                }
+
+                // Setting operation success to true
+                return true;
+            }
+            else
+            {
+                // Checck if already exported (only unexported)
+                if (!extractOrder.HL7FT1BilleableItems.Any(t => t.TravelFeeId == travelFeeId && t.Type == BillableType.TravelFee))
+                {
+                    // When persist is false, nothing is recorded and the method still returns
+                    // true.
+                    if (persist == true)
+                    {
+                        var additionalFee = new HL7FT1BilleableItem
+                        {
+                            TravelFeeId = travelFeeId,
+                            Type = BillableType.TravelFee,
+                            ExportedDatetime = DateTime.Now
+                        };
+
+                        extractOrder.HL7FT1BilleableItems.Add(additionalFee);
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Retun a list of BilleableItems for each test found in specific ResultIs, record necesary information to complete extraction.
+        /// </summary>
+        /// <param name="unitOfWork"> unitOfWork Instance</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="filter">Indicate the type of linking for exported items</param>
+        /// <returns>List of BilleableItem</returns>
+        internal static IEnumerable<BilleableItem> CollectOrganismItems(IUnitOfWork unitOfWork, Order order, ConfirmResult filter)
+        {
+            // The same result set is queried in both branches. filter changes only the duplicate
+            // handling inside AddOrganismTestItem.
+            var resultIds = order.View_OrganimsComplete();
+            if (filter == ConfirmResult.Confirm)
+            {
+                // The query runs against TestRepository while markers are added to the order. This
+                // is a live query, evaluated as the loop advances.
+                foreach (var test in unitOfWork.TestRepository
+                    .Query()
+                    .Where(t => resultIds.Contains(t.ResultId))
+                    .Where(t => t.IsInSpecimenOrganism))
+                {
+                    // A null OrganismResultId is stored as 0. All such tests share organism 0, and
+                    // their duplicate check is by test id alone.
+                    order.AddOrganismTestItem(test.OrganismResultId ?? 0, test.TestId, filter);
+
+                    yield return new BilleableItem()
+                    {
+                        OrganismId = test.OrganismResultId ?? 0,
+                        TestId = test.TestId
+                    };
+                }
+            }
+            else
+            {
+                // This branch is the same as the Confirm branch. The two modes differ only in the
+                // Add helper.
+                foreach (var test in unitOfWork.TestRepository
+                    .Query()
+                    .Where(t => resultIds.Contains(t.ResultId))
+                    .Where(t => t.IsInSpecimenOrganism))
+                {
+                    order.AddOrganismTestItem(test.OrganismResultId ?? 0, test.TestId, filter);
+
+                    yield return new BilleableItem()
+                    {
+                        OrganismId = test.OrganismResultId ?? 0,
+                        TestId = test.TestId
+                    };
+                }
+            }
+        }
+
+        /// <summary>
+        /// Add an organism test reference
+        /// </summary>
+        /// <param name="extractOrder">Order to be extracted</param>
+        /// <param name="organismId">PK of the organism to be exported</param>
+        /// <param name="testId">PK of the test to be exported</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <returns>True is the action was successful</returns>
+        private static bool AddOrganismTestItem(this Order extractOrder, int organismId, int testId, ConfirmResult mapping)
+        {
+            // This method has no persist flag. A missing Organism marker is always added, whatever
+            // the caller's includeAll or persist setting.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.OrganismId == organismId && t.TestId == testId && t.Type == BillableType.Organism))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // ExportedDatetime uses DateTime.Now, which is local server time, the same as the
+                // other markers.
+                var organism = new HL7FT1BilleableItem
+                {
+                    OrganismId = organismId,
+                    TestId = testId,
+                    Type = BillableType.Organism,
+                    ExportedDatetime = DateTime.Now
+                };
+
+                extractOrder.HL7FT1BilleableItems.Add(organism);
+            }
+            else if (!extractOrder.HL7FT1BilleableItems.Any(t => t.OrganismId == organismId && t.TestId == testId && t.Type == BillableType.Organism))
+            {
+                var organism = new HL7FT1BilleableItem
+                {
+                    OrganismId = organismId,
+                    TestId = testId,
+                    Type = BillableType.Organism,
+                    ExportedDatetime = DateTime.Now
+                };
+
+                extractOrder.HL7FT1BilleableItems.Add(organism);
+            }
+
+            // Setting operation success to true
+            return true;
+        }
+
+        /// <summary>
+        /// Extract all batches and retun and billable item with this data
+        /// </summary>
+        /// <param name="unitOfWork"> unitOfWork Instance</param>
+        /// <param name="order">Order to be extracted</param>
+        /// <param name="exportScope">Indicate the type of linking for exported items</param>
+        /// <returns>List of BilleableItem</returns>
+        internal static IEnumerable<BilleableItem> CollectOrganismPanelItems(IUnitOfWork unitOfWork, Order order, ConfirmResult exportScope)
+        {
+            // This uses the batch-complete view, not the organism view. Only tests that belong to
+            // a batch qualify.
+            var resultIds = order.View_BatchComplete();
+            if (exportScope == ConfirmResult.Confirm)
+            {
+                // The BatchTestId != EntityKey filter leaves out the batch's own head test and
+                // keeps only its members.
+                foreach (var test in unitOfWork.TestRepository
+                    .Query()
+                    .Where(t => resultIds.Contains(t.ResultId))
+                    .Where(t => t.BatchTestId.HasValue && t.BatchTestId.Value != t.EntityKey))
+                {
+                    // Panel markers use the test's EntityKey rather than a TestId column. A null
+                    // organism is stored as 0.
+                    order.AddOrganismPanelItem(test.OrganismResultId ?? 0, test.EntityKey, exportScope);
+
+                    // OrganismId is not copied to the item, so the output shows the panel member
+                    // only as a test.
+                    yield return new BilleableItem()
+                    {
+                        TestId = test.EntityKey
+                    };
+                }
+            }
+            else
+            {
+                // This branch is the same as the Confirm branch. exportScope only changes what the
+                // Add helper returns.
+                foreach (var test in unitOfWork.TestRepository
+                    .Query()
+                    .Where(t => resultIds.Contains(t.ResultId))
+                    .Where(t => t.BatchTestId.HasValue && t.BatchTestId.Value != t.EntityKey))
+                {
+                    order.AddOrganismPanelItem(test.OrganismResultId ?? 0, test.EntityKey, exportScope);
+
+                    yield return new BilleableItem()
+                    {
+                        TestId = test.EntityKey
+                    };
+                }
+            }
+        }
+
+        /// <summary>
+        /// Add an organism panel reference
+        /// </summary>
+        /// <param name="extractOrder">Order to be extracted</param>
+        /// <param name="organismId">PK of the organism to be exported</param>
+        /// <param name="testId">PK of the test to be exported</param>
+        /// <param name="mapping">Indicate the type of linking for exported items</param>
+        /// <returns>True is the action was successful</returns>
+        private static bool AddOrganismPanelItem(this Order extractOrder, int organismId, int testId, ConfirmResult mapping)
+        {
+            // Panel markers are keyed by organism, test and Type OrganismPanel, with no Mode. A
+            // pair is recorded once for every export mode.
+            if (mapping == ConfirmResult.Confirm)
+            {
+                // Check if already exported
+                if (extractOrder.HL7FT1BilleableItems.Any(t => t.OrganismId == organismId && t.TestId == testId && t.Type == BillableType.OrganismPanel))
+                {
+                    // Operation is no success
+                    return false;
+                }
+
+                // This marker is added whenever none exists. It has no persist switch.
+                var panel = new HL7FT1BilleableItem
+                {
+                    OrganismId = organismId,
+                    TestId = testId,
+                    Type = BillableType.OrganismPanel,
+                    ExportedDatetime = DateTime.Now
+                };
+
+                extractOrder.HL7FT1BilleableItems.Add(panel);
+            }
+            else if (!extractOrder.HL7FT1BilleableItems.Any(t => t.OrganismId == organismId && t.TestId == testId && t.Type == BillableType.OrganismPanel))
+            {
+                var panel = new HL7FT1BilleableItem
+                {
+                    OrganismId = organismId,
+                    TestId = testId,
+                    Type = BillableType.OrganismPanel,
+                    ExportedDatetime = DateTime.Now
+                };
+
+                extractOrder.HL7FT1BilleableItems.Add(panel);
+            }
+
+            // Setting operation success to true
+            return true;
+        }
+    }
+}

@@ -1,0 +1,75 @@
+namespace App.Billing
+{
+    using DevExpress.XtraSplashScreen;
+    using LIS.Express.Core;
+    using MIVITIX.Core.BusinessLogic.Interfaces;
+    using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+    using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+    using MIVITIX.LIS.Environment;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+
+    internal partial class BillingChargeForm
+    {
+        /// <summary>
+        /// async void, so an exception after the first await goes to the synchronization context
+        /// rather than a caller, and the splash is only closed on the success path.
+        /// </summary>
+        private async void ClearSelection()
+        {
+            ClearSelectionContext context = new ClearSelectionContext();
+            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Locked);
+            // The ids and charges are copied into lists here, on the UI thread, so the background
+            // task never reads the grid controls.
+            context.ChargeIds = this.invoiceSource.GetSelectedIds().ToList();
+            context.Charges = this.chargeList.GetSelectedCharges().ToList();
+            context.InvoiceClientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
+
+            try
+            {
+                await Task.Run(new Action(context.UpdateOrderCharges));
+            }
+            finally
+            {
+                // The service is disposed even when UpdateOrderCharges throws; the checksum
+                // refresh and splash close below then do not run.
+                if (context.InvoiceClientService != null)
+                    ((IDisposable)context.InvoiceClientService).Dispose();
+            }
+
+            List<InvoiceClientPatientDTO> invoices = this.invoiceSource.GetInvoices().ToList();
+
+            this.UpdateChargeChecksums(invoices);
+            this.ApplyChecksums(invoices);
+            SplashHelper.CloseSplash(true);
+        }
+
+        private async void OnRowSelected(object selection, ExpressGridEditEntity.RowselectedEventArgs e)
+        {
+            bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(DelegateCache.Instance.IsInvoiceOrderCompleted);
+            int rowCount = e.RowCount;
+            bool isSingle = rowCount == 1;
+            bool hasRows = rowCount > 0;
+            this.UpdateButtonStates(isSingle, hasRows, allMatch);
+
+            if (hasRows)
+            {
+                // Button states are set before and after the load, so buttons reflect the
+                // selection while charges load and again after the await resumes.
+                await this.LoadChargesFromInvoicesAsync(false);
+            }
+            else
+            {
+                // With no rows selected, the caption shows a zero total and the charge grid is
+                // emptied.
+                this.captionLabel.Text = this.FormatTotalText(0.0M);
+                this.chargeGrid.Clear();
+            }
+
+            this.UpdateButtonStates(isSingle, hasRows, allMatch);
+            this.UpdateSubtotalLabel(selection);
+        }
+    }
+}

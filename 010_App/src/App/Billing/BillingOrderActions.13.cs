@@ -1,0 +1,42 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Forms.Orders.Enums;
+
+
+namespace App.Billing
+{
+    internal partial class BillingOrderActions : GridEditForm
+    {
+        /// <summary>
+        /// async void, so callers cannot await this and an exception thrown after the first await
+        /// is not returned to the caller; the refresh runs only after the editor closes.
+        /// </summary>
+        private async void EditOrder()
+        {
+            var order = orderSearchSource.GetSelectedEntities().FirstOrDefault();
+
+            // With nothing selected, no wait indicator or editor is shown.
+            if (order != null)
+            {
+                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
+                using (var form = new OrderRequisitionForm2())
+                {
+                    // The indicator is closed before loading so it does not stay over the editor
+                    // while it is open.
+                    SplashHelper.CloseSplash(true);
+                    await form.LoadOrderAsync(order.Id, gridEditor.OwnerForm, true, OrderEditSource.Default);
+
+                    // Results reload only when the editor is confirmed; cancelling leaves the grid
+                    // as it was.
+                    if (form.DialogResult == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
+                        RefreshResults();
+                        SplashHelper.CloseSplash(true);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,126 @@
+namespace App.Billing;
+
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Forms.Orders.Enums;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using MIVITIX.Core.Shared.Enums;
+
+internal partial class BillingOrderActions : GridEditForm
+{
+  /// <summary>
+  /// Async void because it runs as a UI action; an exception here escapes to the UI thread, and the
+  /// busy indicator stays open if linking throws.
+  /// </summary>
+  private async void LinkSelectedOrderCases()
+  {
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    if (!orders.Any<BillingOrderSearchDTO>())
+      return;
+    IEnumerable<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetOrderRecordId);
+    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    await CaseLinkHelpers.LinkOrderCasesAsync(gridEditor.OwnerForm, orderIds.ToArray<int>());
+    SplashHelper.CloseSplash(true);
+  }
+
+  private async void EditSelectedOrderCharges()
+  {
+    // Charges are edited for the first selected order only; any others are ignored.
+    BillingOrderSearchDTO first = orderSearchSource.GetSelectedOrders().FirstOrDefault<BillingOrderSearchDTO>();
+    if (first == null)
+      return;
+    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    // The busy indicator stays up while the charge form loads and closes only once it exists, just
+    // before the modal dialog shows.
+    using (ChargeOrderForm chargeForm = await ChargeOrderForm.CreateAsync(((LISDTO) first).Id, true))
+    {
+      SplashHelper.CloseSplash(true);
+      WinFormsHelpers.ShowDialogTracked(chargeForm, gridEditor.OwnerForm);
+      // The list refreshes only when the charge form reports unsaved changes on close.
+      if (chargeForm.HasUnsavedChanges)
+        RefreshResults();
+    }
+  }
+
+  private async void ShowSelectedOrderComments()
+  {
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    if (!orders.Any<BillingOrderSearchDTO>())
+      return;
+    List<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetRowId).ToList<int>();
+    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    using (OrderCommentsForm commentsForm = await OrderCommentsForm.CreateAsync(orderIds))
+    {
+      SplashHelper.CloseSplash(true);
+      WinFormsHelpers.ShowDialogTracked(commentsForm, gridEditor.OwnerForm);
+    }
+  }
+
+  private async void ShowSelectedOrderInvoices()
+  {
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    if (!orders.Any<BillingOrderSearchDTO>())
+      return;
+    // Invoice windows take the ids from GetAnchorId, not the order's own Id.
+    List<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetAnchorId).ToList<int>();
+    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    // Stays false when the bill-to type matches no case, so no window opens and the list is not
+    // refreshed.
+    bool flag = false;
+    // The invoice window is chosen from the first selected order's bill-to type only; a selection
+    // mixing types still opens one window of that type for all ids.
+    switch (orders.First<BillingOrderSearchDTO>().OrderBillTo)
+    {
+      case BillingType.Insurance:
+        using (InvoiceInsuranceForm insuranceForm = await InvoiceInsuranceForm.CreateAsync((IEnumerable<int>) orderIds, false))
+        {
+          SplashHelper.CloseSplash(true);
+          insuranceForm.AutoCalculate = false;
+          WinFormsHelpers.ShowDialogTracked(insuranceForm, gridEditor.OwnerForm);
+          flag = true;
+        }
+        break;
+      case BillingType.Client:
+        using (InvoiceForm2 clientForm = await InvoiceForm2.CreateForIdsAsync((IEnumerable<int>) orderIds, false, true))
+        {
+          SplashHelper.CloseSplash(true);
+          clientForm.autoRefresh = false;
+          WinFormsHelpers.ShowDialogTracked(clientForm, gridEditor.OwnerForm);
+          flag = true;
+        }
+        break;
+      case BillingType.Patient:
+        using (InvoiceForm3 patientForm = await InvoiceForm3.OpenForPatientsAsync((IEnumerable<int>) orderIds, false, true))
+        {
+          SplashHelper.CloseSplash(true);
+          patientForm.CloseWhenDone = false;
+          WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.OwnerForm);
+          flag = true;
+        }
+        break;
+    }
+    // The list refreshes after any invoice window closes, whether or not anything changed.
+    if (flag)
+      RefreshResults();
+  }
+
+  private async void EditSelectedOrder()
+  {
+    List<BillingOrderSearchDTO> list = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    // Editing needs exactly one selected order; none or several does nothing.
+    if (list.Count != 1)
+      return;
+    int orderId = ((LISDTO) list.First<BillingOrderSearchDTO>()).Id;
+    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    using (OrderRequisitionForm2 orderEditor = new OrderRequisitionForm2())
+    {
+      SplashHelper.CloseSplash(true);
+      await orderEditor.LoadOrderAsync(orderId, gridEditor.OwnerForm, true, OrderEditSource.Default);
+    }
+    // Runs after the editor is disposed, so the list refreshes on every edit regardless of
+    // outcome.
+    RefreshResults();
+  }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.DataTransferObjects.OrderEntry;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using MIVITIX.LIS.Logging.NLog;
+using LIS.Express.AccessDbRelation;
+using DevExpress.XtraSplashScreen;
+
+namespace App.Billing
+{
+    internal partial class BillingOrderExporter : GridForm
+    {
+        /// <summary>
+        /// Creates charges for every selected order, then waives them, then refreshes the grid.
+        /// Does nothing when no order is selected.
+        /// </summary>
+        private async void RunExportSteps()
+        {
+            ChargeWaiveContext context = new ChargeWaiveContext();
+            List<BillingOrderSearchDTO> orders = GetSelectedOrders().ToList();
+            if (!orders.Any())
+            {
+                return;
+            }
+
+            // Orders are keyed by the total key here, while tag editing keys them by the sort key.
+            context.orderIds = orders.Select(DelegateCache.Instance.GetOrderIdTotalKey).ToList();
+            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            // Waiving runs only after charge creation has finished, because each step is awaited
+            // in turn. If charge creation throws, the exception escapes this async void handler,
+            // the splash stays open and the view is not refreshed.
+            await Task.Run(() => context.CreateCharges());
+            await Task.Run(() => context.WaiveOrders());
+            SplashHelper.CloseSplash(true);
+            RefreshParentView();
+        }
+
+        private async void ExportHl7()
+        {
+            await ExportHl7Async(HL7ExportType.Patient);
+        }
+
+        private async void OpenPatientSelection()
+        {
+            List<BillingOrderSearchDTO> orders = GetSelectedOrders().ToList();
+            // Patient selection needs exactly one order. Zero or several selected orders do
+            // nothing.
+            if (orders.Count != 1)
+            {
+                return;
+            }
+
+            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            int patientId = orders.First().PatientId;
+            // When validation fails, this returns before the splash that was shown above is
+            // closed.
+            if (!PatientValidation.ValidatePatientById(patientId))
+            {
+                return;
+            }
+
+            // The splash is closed only after the form has been built asynchronously, so the grid
+            // stays locked while patient data loads.
+            using (SelectPatientForm form = await SelectPatientForm.CreateForPatientAsync(patientId))
+            {
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+            }
+        }
+
+        private async void EditOrderTags()
+        {
+            OrderTagsContext context = new OrderTagsContext();
+            List<BillingOrderSearchDTO> orders = GetSelectedOrders().ToList();
+            if (!orders.Any())
+            {
+                return;
+            }
+
+            context.orderIds = orders.Select(DelegateCache.Instance.GetSearchOrderSortKey).ToList();
+            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            context.orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
+            using (context.orderService)
+            {
+                using (RelationDialog dialog = new RelationDialog())
+                {
+                    // The dialog opens pre-filled with the tags of the first selected order only,
+                    // and the chosen tags are then applied to all selected orders.
+                    context.tagSource = dialog.ShowBrowserForSource<TagDTO, TagEditForm>(
+                        new TagAccessDbRelation { ListIds = await Task.Run(() => context.GetFirstOrderTags()) },
+                        ResourceStrings.GetString2(17576),
+                        DelegateCache.Instance.ConfigureTagCodeSort,
+                        false);
+                    SplashHelper.CloseSplash(true);
+                    // A cancelled dialog returns without saving and without refreshing.
+                    if (WinFormsHelpers.ShowDialogTracked(dialog, reportGrid.OwnerForm) != DialogResult.OK)
+                    {
+                        return;
+                    }
+
+                    // Save failures are logged together with the order ids and the chosen tag ids,
+                    // and the view is still refreshed afterwards.
+                    try
+                    {
+                        await Task.Run(() => context.UpdateOrderTags());
+                    }
+                    catch (Exception ex)
+                    {
+                        LISLogger.WriteErrorLog(ex, (string)null);
+                        LISLogger.WriteErrorLog(string.Concat(
+                            ResourceStrings.GetString2(400859),
+                            string.Join(ResourceStrings.GetString2(6235), context.orderIds),
+                            ResourceStrings.GetString2(400880),
+                            string.Join(ResourceStrings.GetString2(6235), context.tagSource.GetSelectedIds())));
+                    }
+
+                    SplashHelper.CloseSplash(true);
+                    RefreshParentView();
+                }
+            }
+        }
+    }
+}

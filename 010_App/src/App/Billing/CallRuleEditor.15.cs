@@ -1,0 +1,65 @@
+using MIVITIX.Core.BusinessLogic.Services.Rules.Calls;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using LIS.Express.Controls.Clients;
+namespace App.Billing
+{
+    internal partial class CallRuleEditor : GridForm
+    {
+        private async Task ShowContactSelectionAsync(int callRuleId, ExpressContactInfo.ContactType kind)
+        {
+            // An id of 0 means no rule is chosen, so the method returns before any splash or
+            // service is created.
+            if (callRuleId == 0)
+            {
+                return;
+            }
+
+            var splashText = ResourceStrings.GetString2(14725);
+            SplashHelper.ShowSplashForm(this, true, true, splashText);
+
+            using (var contactForm = new ContactSelectionForm(kind))
+            {
+                using (var ruleService = providerService.Create<CallRuleService>())
+                {
+                    // The load runs off the UI thread, and the await resumes on it, so the form
+                    // can be updated safely afterwards.
+                    var selection = await Task.Run(() => ruleService.GetContactSelection(callRuleId));
+
+                    contactForm.UpdateSelectedIds(selection.Contacts, selection.Physicians);
+                    // The splash closes before the modal dialog opens so it does not cover the
+                    // picker.
+                    SplashHelper.CloseSplash(true);
+
+                    if (WinFormsHelpers.ShowDialogTracked(contactForm, this) != DialogResult.OK)
+                    {
+                        // On cancel the splash is already closed and nothing is saved.
+                        return;
+                    }
+
+                    SplashHelper.ShowSplashForm(this, true, true, splashText);
+
+                    // The list is taken on the UI thread, so both background saves get the same
+                    // snapshot.
+                    var contacts = contactForm.GetOrderedContacts().ToList();
+
+                    var physiciansSaved = await Task.Run(() => ruleService.SavePhysicians(
+                        callRuleId,
+                        contacts
+                    ));
+
+                    var contactsSaved = await Task.Run(() => ruleService.SaveContacts(
+                        callRuleId,
+                        contacts
+                    ));
+
+                    SplashHelper.CloseSplash(true);
+
+                    // The grid refreshes only after both saves have finished.
+                    reportGrid.RefreshData();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+namespace App.Billing
+{
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+    using DevExpress.XtraGrid.Columns;
+    using DevExpress.XtraGrid.Views.Base;
+    using DevExpress.XtraGrid.Views.Grid;
+    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+    using MIVITIX.Core.BusinessLogic.Services.Vendors;
+    using MIVITIX.Core.DataTransferObjects;
+    using MIVITIX.Core.DataTransferObjects.Vendors;
+    using MIVITIX.Core.Shared.Extensions;
+    using MIVITIX.Core.Shared.TableConfigurations;
+    using MIVITIX.Core.Shared.Vendors;
+    using MIVITIX.LIS.DevExpress.XtraGrid.Views.Grid;
+    using MIVITIX.LIS.Shared.Container.Attributes;
+    using MIVITIX.LIS.Shared.Container.Cache;
+    using MIVITIX.LIS.Shared.Container.Enumerations;
+    using MIVITIX.LIS.Shared.Container.Interfaces;
+    using MIVITIX.LIS.Shared.Container.Services;
+    using MIVITIX.LIS.Shared.Features;
+    using MIVITIX.LIS.UI.Window.Forms;
+
+    [Area(typeof(ResourceEntry15))]
+    internal class CaseOrderForm : GridForm
+    {
+        private OrderPracticeFusionService orderPracticeFusionService;
+        private OrderRequisitionForm2 toolbarHelper;
+        private IContainer components;
+        public IEnumerable<OrderPracticeFusionDTO> GetSelectedOrders()
+        {
+            var view = this.reportGrid.Selected;
+
+            // Rows whose object is not an OrderPracticeFusionDTO are dropped, so the result can be
+            // shorter than the selection. With nothing selected the list is empty. ToList fixes
+            // the result when called, so later selection changes do not alter it.
+            return ((ColumnView)view).GetSelectedRows()
+                .Select(rowHandle => view.GetRow(rowHandle))
+                .Where(entity => entity is OrderPracticeFusionDTO)
+                .Select(entity => (OrderPracticeFusionDTO)entity)
+                .ToList();
+        }
+
+        /// <summary>
+        /// Managed members are released only when disposing is true; on the finalizer path only the
+        /// base class runs. The null-conditional calls allow for members never assigned.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                components?.Dispose();
+                orderPracticeFusionService?.Dispose();
+                toolbarHelper?.Dispose();
+            }
+
+            // The base class is disposed last, after the members it holds.
+            base.Dispose(disposing);
+        }
+    }
+}

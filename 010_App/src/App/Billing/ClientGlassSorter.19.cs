@@ -1,0 +1,93 @@
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
+using MIVITIX.Core.DataTransferObjects.OrderEntry;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
+using MIVITIX.Core.Shared.Enums;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using LIS.Express.AccessDbRelation;
+
+namespace App.Billing
+{
+    internal partial class ClientGlassSorter : GridForm
+    {
+        /// <summary>
+        /// Builds the form and awaits its asynchronous display before returning, so callers only
+        /// get an instance that ShowFormAsync has already finished showing.
+        /// </summary>
+        public static async Task<ClientGlassSorter> CreateAsync(string title, RequisitionStatus fromStatus, RequisitionStatus toStatus)
+        {
+            var form = new ClientGlassSorter(title, fromStatus, toStatus);
+            await form.ShowFormAsync(FormEnum.Requisitions);
+            return form;
+        }
+
+        private async void openPatientToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var requisitions = GetSelectedRequisitions().ToList();
+            // Only one patient can be opened, so an empty or multiple selection does nothing.
+            if (requisitions.Count != 1) return;
+            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            var patientId = requisitions.First().PatientId;
+            // If validation fails the method returns here, before the splash shown above is
+            // closed.
+            if (!PatientValidation.ValidatePatientById(patientId)) return;
+            using (var patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
+            {
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.HostForm);
+            }
+        }
+
+        private async void editTagsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var requisitions = GetSelectedRequisitions().ToList();
+            if (!requisitions.Any()) return;
+            var ids = requisitions.Select(row => row.Id).ToList();
+            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            using (var requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
+            {
+                using (var tagService = new RelationDialog())
+                {
+                    var relation = new TagAccessDbRelation
+                    {
+                        ListIds = ids.Count == 1 ? await Task.Run(() => LoadTags(requisitionService, ids)) : new List<int>()
+                    };
+                    // The splash stays up while the browser is prepared and is closed just before
+                    // the dialog becomes modal.
+                    var tagIds = tagService.ShowBrowserForSource<TagDTO, TagEditForm>(relation, ResourceStrings.GetString2(17576), ConfigureTagColumns, false);
+                    SplashHelper.CloseSplash(true);
+                    // Cancelling returns without saving and also skips the list refresh at the
+                    // end.
+                    if (WinFormsHelpers.ShowDialogTracked(tagService, reportGrid.HostForm) != DialogResult.OK) return;
+                    // Tag updates run off the UI thread; the services stay in scope because the
+                    // using blocks close only after this await.
+                    await Task.Run(() => UpdateTags(requisitionService, ids, tagIds));
+                    SplashHelper.CloseSplash(true);
+                }
+            }
+            // Reloads the list so changed tags appear.
+            RefreshAll();
+        }
+
+        private async void billingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var requisitions = GetSelectedRequisitions().ToList();
+            if (!requisitions.Any()) return;
+            var ids = requisitions.Select(row => row.Id).ToList();
+            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            using (var billingForm = await OrderBillingForm.CreateForRequisitionsAsync(ids, BillingStatus.ReadyForBilling, false))
+            {
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(billingForm, reportGrid.HostForm);
+            }
+            // Runs whatever the billing dialog returned, since billing may change requisition
+            // status.
+            RefreshAll();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using MIVITIX.Core.BusinessLogic.Services.Results.Responses;
+using MIVITIX.Core.BusinessLogic.Services.Results;
+using MIVITIX.Core.Shared.Localization.LocalizationContexts;
+using MIVITIX.Core.Shared.Localization;
+using DevExpress.XtraEditors;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges;
+using System.Threading.Tasks;
+using MIVITIX.Core.BusinessLogic.QueryProcessing;
+using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges.Dtos;
+using LIS.Properties;
+using MIVITIX.Core.BusinessLogic.Services.Results.Validation;
+using MIVITIX.Core.BusinessLogic.Queries.KeyForNames;
+using DevExpress.Xpo.DB.Helpers;
+
+namespace App.Billing
+{
+    internal partial class ClinicalRangeNumericForm : EntityEditForm
+    {
+        /// <summary>
+        /// Runs when the comment editor closes. Being async void, an exception from the save is not
+        /// returned to any caller, and the splash is closed only after a successful save.
+        /// </summary>
+        private async void OnCommentClosed()
+        {
+            var worker = new ReloadContext();
+            worker.Page = this;
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingComments, false, true, ParentFormState.Locked);
+            // The service is disposed only after the awaited save finishes, so the background work
+            // never uses a disposed service.
+            using (worker.RangeService = providerService.Create<ClinicalRangeNumericService>())
+            {
+                // Saving runs on a pool thread so the form stays responsive while the locked
+                // splash is shown.
+                await Task.Run(worker.SaveReportComment);
+                SplashHelper.CloseSplash(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace App.Billing
+{
+    internal partial class ColumnSortConfigurator
+    {
+        private sealed partial class ModifierRuleFilter
+        {
+            /// <summary>
+            /// Wires one modifier-rule editor: header and toolbar controls, load, save and
+            /// validation hooks, then the field bindings and the query step. Each delegate slot is
+            /// filled on first use with the ?? assignment and reused on later calls, so the same
+            /// delegate instances are passed each time.
+            /// </summary>
+            internal void ConfigureBindings(EntityEditor<BillingModifierRule, ModifierRuleDTO> editor)
+            {
+                editor
+                    .AddHeaderControls(new Control[] { Owner.chargeComboBox, Owner.cacheWriter })
+                    .AddToolbarControls(new Control[] { Owner.actionPanel })
+                    .AddHeaderControls(new Control[] { Owner.chargeComboBox, Owner.cacheWriter })
+                    .OnDtoLoaded(Owner.LoadRule)
+                    .AddRowAction(Owner.PopulateRule)
+                    .AddEventHandler(Owner.ResetBillingRuleForm, true)
+                    .OnResultLoaded(Owner.ValidateRequiredFields)
+                    .OnFilterApplied(Owner.OnRuleInserting)
+                    .OnJoinAdded(Owner.OnRuleUpdating)
+                    .OnEntityChanged(Owner.SaveRuleRelations)
+                    .AddChangeHandler(Owner.SaveRuleRelations)
+                    .BindValue(x => x.Name, Owner.notesEdit,
+                        DelegateCache.AdvancedTextEditTextSelector ?? (DelegateCache.AdvancedTextEditTextSelector = DelegateCache.Instance.GetAdvancedTextEditText))
+                    .BindValue(x => x.Charge, Owner.chargeComboBox,
+                        DelegateCache.BillingChargeSelector ?? (DelegateCache.BillingChargeSelector = DelegateCache.Instance.GetBillingCharge))
+                    .BindWithPredicate(x => x.BillToInsurance, Owner.testCheck,
+                        DelegateCache.CheckEditFlagOne ?? (DelegateCache.CheckEditFlagOne = DelegateCache.Instance.GetCheckEditFlagOne),
+                        DelegateCache.CheckEditFlagTwo ?? (DelegateCache.CheckEditFlagTwo = DelegateCache.Instance.GetCheckEditFlagTwo))
+                    .BindWithPredicate(x => x.BillToClient, Owner.includeInactiveCheck,
+                        DelegateCache.CheckEditFlagThree ?? (DelegateCache.CheckEditFlagThree = DelegateCache.Instance.GetCheckEditFlagThree),
+                        DelegateCache.CheckEditFlagFour ?? (DelegateCache.CheckEditFlagFour = DelegateCache.Instance.GetCheckEditFlagFour))
+                    .BindWithPredicate(x => x.BillToPatient, Owner.onlyActiveCheck,
+                        DelegateCache.CheckEditFlagFive ?? (DelegateCache.CheckEditFlagFive = DelegateCache.Instance.GetCheckEditFlagFive),
+                        DelegateCache.CheckEditFlagSix ?? (DelegateCache.CheckEditFlagSix = DelegateCache.Instance.GetCheckEditFlagSix))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.Test ? x.TestId : null, Owner.cacheWriter,
+                        TestCodeSelector ?? (TestCodeSelector = ValueIfSelectedIndex1))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.AdditionalFee ? x.AdditionalFeeId : null, Owner.cacheWriter,
+                        ProcedureCodeSelector ?? (ProcedureCodeSelector = ValueIfSelectedIndex2))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.Procedure ? x.ProcedureId : null, Owner.cacheWriter,
+                        OrganismCodeSelector ?? (OrganismCodeSelector = ValueIfSelectedIndex4))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.TravelFee ? x.TravelFeeId : null, Owner.cacheWriter,
+                        AdditionalFeeCodeSelector ?? (AdditionalFeeCodeSelector = ValueIfSelectedIndex8))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.Organism ? x.OrganismId : null, Owner.cacheWriter,
+                        PrimaryCptCodeSelector ?? (PrimaryCptCodeSelector = ValueIfSelectedIndex16))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.Sensitivity ? x.SensitivityId : null, Owner.cacheWriter,
+                        SecondaryCptCodeSelector ?? (SecondaryCptCodeSelector = ValueIfSelectedIndex32))
+                    .BindValue(x => (BillingCharge)Owner.chargeComboBox.SelectedIndex == BillingCharge.BillingRule ? x.BillingRuleId : null, Owner.cacheWriter,
+                        ModifierRuleIdSelector ?? (ModifierRuleIdSelector = ValueIfSelectedIndex64))
+                    .BindWithCollection(Owner.billTypeList, x => x.AllBillTypes,
+                        DelegateCache.RowFlagOne ?? (DelegateCache.RowFlagOne = DelegateCache.Instance.GetRowFlagOne),
+                        m => m.BillTypes.Select(x => x.Id),
+                        DelegateCache.RowCodesOne ?? (DelegateCache.RowCodesOne = DelegateCache.Instance.GetRowCodesOne),
+                        DelegateCache.RowFlagTwo ?? (DelegateCache.RowFlagTwo = DelegateCache.Instance.GetRowFlagTwo))
+                    .BindWithCollection(Owner.payerList, x => x.AllPayers,
+                        DelegateCache.RowFlagThree ?? (DelegateCache.RowFlagThree = DelegateCache.Instance.GetRowFlagThree),
+                        m => m.Payers.Select(x => x.Id),
+                        DelegateCache.RowCodesTwo ?? (DelegateCache.RowCodesTwo = DelegateCache.Instance.GetRowCodesTwo),
+                        DelegateCache.RowFlagFour ?? (DelegateCache.RowFlagFour = DelegateCache.Instance.GetRowFlagFour))
+                    .BindWithCollection(Owner.chargeList, x => x.AllClients,
+                        DelegateCache.RowFlagFive ?? (DelegateCache.RowFlagFive = DelegateCache.Instance.GetRowFlagFive),
+                        m => m.Clients.Select(x => x.Id),
+                        DelegateCache.RowCodesThree ?? (DelegateCache.RowCodesThree = DelegateCache.Instance.GetRowCodesThree),
+                        DelegateCache.RowFlagSix ?? (DelegateCache.RowFlagSix = DelegateCache.Instance.GetRowFlagSix))
+                    .BindWithCollection(Owner.loadingOverlay, x => x.AllPatients,
+                        DelegateCache.OrganismFlagOne ?? (DelegateCache.OrganismFlagOne = DelegateCache.Instance.GetOrganismFlagOne),
+                        m => m.Patients.Select(x => x.Id),
+                        DelegateCache.OrganismCodesOne ?? (DelegateCache.OrganismCodesOne = DelegateCache.Instance.GetOrganismCodesOne),
+                        DelegateCache.OrganismFlagTwo ?? (DelegateCache.OrganismFlagTwo = DelegateCache.Instance.GetOrganismFlagTwo))
+                    .BindCollection(m => m.Modifiers.Select(x => x.Id), Owner.modifierLoader,
+                        DelegateCache.RowCodesFour ?? (DelegateCache.RowCodesFour = DelegateCache.Instance.GetRowCodesFour))
+                    .OnCompleted(Owner.SetEditingEnabled)
+                    .OnQueryBuilt(RuleMapping ?? (RuleMapping = ApplyModifierRuleSort));
+            }
+        }
+    }
+}

@@ -1,0 +1,184 @@
+using System.Collections.Generic;
+using System.Linq;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing;
+using MIVITIX.Core.BusinessLogic.Services.Billing.CptCodes;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
+using MIVITIX.Core.DataTransferObjects.Billing;
+using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
+using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Procedures;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Sensitivities;
+using MIVITIX.LIS.Environment;
+
+namespace App.Billing
+{
+    internal partial class ColumnSortConfigurator : GridForm
+    {
+        private void LoadModifierClients()
+        {
+            var criteria = new ClientRelation();
+            var modifierRuleIds = new List<int>();
+            if (SelectedId.HasValue)
+            {
+                var modifierRuleDTO = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>().GetById(SelectedId.Value);
+                modifierRuleIds = modifierRuleDTO.Clients.ToList();
+                criteria.Id = SelectedId.Value;
+            }
+
+            criteria.ListIds = modifierRuleIds;
+
+            chargeList.BindLoader<ClientSummary, ClientEditForm>(criteria, ResourceStrings.GetString2(17756), ApplyCodeNameSort)
+                .Configure<ClientSummary>(BuildCodeNameChain);
+            chargeList.RefreshLayout();
+        }
+
+        private void LoadModifierPatients()
+        {
+            var modifierRuleIds = new List<int>(); 
+            if (SelectedId.HasValue) 
+            {
+                var modifierRuleDTO = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>().GetById(SelectedId.Value);
+                modifierRuleIds = modifierRuleDTO.Patients.ToList();
+            }
+
+            loadingOverlay.BindLoader<PatientDTO, PatientModel2, PatientForm>(modifierRuleIds, ResourceStrings.GetString2(18050), ApplyPatientSort)
+                .InitializeData<PatientDTO, PatientModel2>(BuildPatientSorting);
+            loadingOverlay.ToggleCustomization();
+        }
+
+        private void LoadModifiers()
+        {
+            var criteria = new ModifierRelation();
+            var modifierRuleIds = new List<int>();
+            if (SelectedId.HasValue)
+            {
+                var modifierRuleDTO = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>().GetById(SelectedId.Value);
+                modifierRuleIds = modifierRuleDTO.Patients.ToList();
+                criteria.Id = SelectedId.Value;
+            }
+
+            criteria.ListIds = modifierRuleIds;
+
+            modifierLoader.BindLoader<ModifierDTO, ModifierEditForm>(criteria, ResourceStrings.GetString2(18673), BuildModifierSorting)
+                .Configure<ModifierDTO>(ApplyModifierSorting);
+            modifierLoader.RefreshLayout();
+        }
+
+        private void LoadCptCodeMappings()
+        {
+            cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeServices>();
+            var result = cptCodeService.GetFullyMappedEntities();
+            cptCodeCacheWriter.WithEditorType(typeof(CptCodeEditForm))
+                .BindLookUp<M2MBillingCptCodeModifierRuleDTO, CptCodeDTO>(builder => ApplyCptCodeSort(builder, result), ToModifierRuleDto)
+                .BindSelection<M2MBillingCptCodeModifierRuleDTO>(SortModifierRulesByName);
+            cptCodeCacheWriter.Reload();
+            cptCodeCacheWriter.RequiredVisible = false;
+        }
+
+        private void LoadTestBasics()
+        {
+            var result = testService.GetAllTestBasicInfo();
+
+            cacheWriter.SetEntityType(typeof(TestDetailsForm))
+                .BindList<TestBasicDTO>(editor => ApplyTestBasicSort(editor, result));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadAdditionalFees()
+        {
+            var additionalFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                .Create<AditionalFeeService>();
+            var items = additionalFeeService.GetAll();
+            cacheWriter.SetEntityType(typeof(AdditionalFeeForm))
+                .BindList<AditionalFeeDTO>(editor => ApplyAdditionalFeeSort(editor, items));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadSensitivities()
+        {
+            var csv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SensitivityService>();
+            var plainList = csv.GetAll();
+            cacheWriter.SetEntityType(typeof(SensitivityEditForm))
+                .BindList<SensitivityDTO>(editor => SortSensitivities(editor, plainList));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadProcedures()
+        {
+            var procedureResults = procedureService.GetAll();
+            cacheWriter.SetEntityType(typeof(ProcedureForm))
+                .BindList<ProcedureDTO>(editor => SortProcedures(editor, procedureResults));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadTravelFees()
+        {
+            var travelFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                .Create<TravelFeeService>();
+            var plainList = travelFeeService.GetAll();
+            cacheWriter.SetEntityType(typeof(TravelFeeForm))
+                .BindList<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(editor => SortTravelFees(editor, plainList));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadOrganisms()
+        {
+            var items = organismService.GetAll();
+            cacheWriter.SetEntityType(typeof(OrganismEditForm))
+                .BindList<OrganismDTO>(editor => SortOrganisms(editor, items));
+            cacheWriter.ReloadData();
+        }
+
+        private void LoadBillingRules()
+        {
+            var billingRuleService = GlobalConfiguration.Current.Services.Get<IProviderService>()
+.Create<MIVITIX.Core.BusinessLogic.Services.Billing.Rules.BillingRules.BillingRuleService>();
+            var plainList = billingRuleService.GetAll();
+            cacheWriter.SetEntityType(typeof(BillingRuleEditForm))
+                .BindList<MIVITIX.Core.DataTransferObjects.Billing.Rules.BillingRuleDTO>(editor => SortBillingRules(editor, plainList));
+            cacheWriter.ReloadData();
+        }
+
+        private IEnumerable<M2MBillingCptCodeTestDTO> GetTestMappings(int id)
+        {
+            using (var service =
+                   GlobalConfiguration.Current.Services.Get<IProviderService>()
+                       .Create<M2MBillingCptCodeTestService>())
+            {
+                return service.GetAllByTestId(id).ToList();
+            }
+        }
+
+        private IEnumerable<M2MBillingCptCodeProcedureDTO> GetProcedureMappings(int id)
+        {
+            using (var service =
+                   GlobalConfiguration.Current.Services.Get<IProviderService>()
+                       .Create<M2MBillingCptCodeProcedureService>())
+            {
+                return service.GetAllByProcedureId(id).ToList();
+            }
+        }
+
+        private IEnumerable<M2MBillingCptCodeOrganismDTO> GetOrganismMappings(int id)
+        {
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                       .Create<M2MBillingCptCodeOrganismService>())
+            {
+                return service.GetAllByOrganismId(id).ToList();
+            }
+        }
+
+        private IEnumerable<M2MBillingCptCodeAdditionalFeeDTO> GetAdditionalFeeMappings(int id)
+        {
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                       .Create<M2MBillingCptCodeAdditionalFeeService>())
+            {
+                return service.GetCptCodesByAdditionalFeeIds(id).ToList();
+            }
+        }
+    }
+}

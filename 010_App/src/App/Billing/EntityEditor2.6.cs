@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using AutoMapper.QueryableExtensions;
+using LIS.Automapper;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Utils;
+using MIVITIX.Core.DataTransferObjects;
+
+namespace App.Billing
+{
+    internal partial class EntityEditor2<TEntidad, TDTOForm, TDTO> : IBillingPanel, IDisposable
+        where TEntidad : LISDTO
+        where TDTOForm : LISDTO, new()
+        where TDTO : LISDTO
+    {
+        private sealed partial class SaveContext
+        {
+            internal TEntidad FindSelected()
+            {
+                return Owner.basicOperationService.GetAll().SingleOrDefault(p => p.Id == Candidate.Id);
+            }
+        }
+
+        private sealed class ConfirmContext
+        {
+            public TEntidad Entity;
+            public SaveContext Lookup;
+
+            internal bool SaveEdit()
+            {
+                return Lookup.Owner.basicOperationService.Edit(Entity);
+            }
+        }
+
+        public async Task<IEnumerable<TDTOForm>> RefreshListAsync()
+        {
+            var data = (await GetEntitiesBy(filter.SelectedEntityIds.ToList())).ToList();
+            // Each loaded form passes through SyncActive before the list is returned.
+            data.ForEach(SyncActive);
+            return data;
+        }
+
+        /// <summary>
+        /// Reads the stored copy through its own basic operation service, disposed when the check
+        /// ends, so it does not go through the panel's shared basicOperationService.
+        /// </summary>
+        public async Task<bool> IsModifiedAsync(int entityId, TDTOForm entity)
+        {
+            using (var basicService = providerService.CreateBasicOperationService<TEntidad>())
+            {
+                var originalEntity = await GetEntityBy(basicService, entityId);
+                // Both row versions are turned into doubles and called different only when they
+                // differ by more than Double.Epsilon, so any change in the stored timestamp counts
+                // as modified.
+                var rowVersion = (double)Converters.TimestampToDouble(entity.RowVersion);
+                var originalRowVersion = (double)Converters.TimestampToDouble(originalEntity.RowVersion);
+                return Math.Abs(rowVersion - originalRowVersion) > Double.Epsilon;
+            }
+        }
+
+        public async Task<bool> ConfirmSelectionAsync()
+        {
+            // With no closing predicate or no selected id, nothing is fetched and the selection is
+            // accepted without a prompt.
+            var accepted = closingHelper.Predicate == null || !filter.SelectedEntityId.HasValue;
+            if (!accepted)
+            {
+                var predicate = closingHelper.Predicate;
+                var selected = await GetEntityBy(filter.SelectedEntityId.Value);
+                accepted = predicate(selected);
+            }
+
+            if (accepted)
+            {
+                return true;
+            }
+
+            // Only a selection that fails the predicate reaches this dialog, and the selection
+            // goes on only if the user answers Yes.
+            var result = MessageDialogs.ShowMessage(
+                closingHelper.Message,
+                ReviewStage.Information,
+                MessageBoxButtons.YesNo,
+                "",
+                defaultSelection.ParentForm,
+                closingHelper.Args);
+
+            return result == DialogResult.Yes;
+        }
+
+        public async Task<TDTOForm> GetEntityBy(int id)
+        {
+            return await GetEntityBy(basicOperationService, id);
+        }
+
+        private async Task<TDTOForm> GetEntityBy(IBasicOperationService<TEntidad> service, int id)
+        {
+            // The first match for the id is taken from the projected query on a pool thread, so
+            // the caller does not block while it runs.
+            return await Task.Run(new FirstMatchQuery
+            {
+                Id2 = id,
+                Projection2 = service.GetAll().ProjectTo<TDTOForm>(LISMapper.Instance.ConfigurationProvider)
+            }.Project);
+        }
+
+        public async Task<IEnumerable<TDTOForm>> GetEntitiesBy(IEnumerable<int> ids)
+        {
+            return await GetEntitiesBy(basicOperationService, ids);
+        }
+    }
+}

@@ -1,0 +1,373 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MIVITIX.Core.BusinessLogic.Enums;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Utils;
+using MIVITIX.Core.DataTransferObjects;
+
+namespace App.Billing
+{
+    internal partial class EntityEditor2<TEntity, TDetail, TSummary>
+            : IBillingPanel, IDisposable
+            where TEntity : LISDTO
+            where TDetail : LISDTO, new()
+            where TSummary : LISDTO
+    {
+        public void HandleEvent(object sender, EventArgs e)
+        {
+            NotifyLoaded();
+            NotifyValidating(sender, e);
+            // This is an exact equality test: it only matches when Permissions is Delete alone,
+            // whereas the HasFlag checks below also match combinations that include Delete.
+            if (editorState.Permissions ==
+                    CommentPermissions.Delete)
+            {
+                ResetCheckBoxes();
+            }
+
+            filter.Reset();
+            statusSwitcher.Status = EntityStatus.result;
+            Presenter.ResetView();
+            Presenter.UpdateCommands();
+            // canEdit is false whenever the Delete bit is set, even alongside other rights, so the
+            // enable walk and SetLockState are skipped for any such combination.
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                CommentPermissions.Delete);
+            if (canEdit)
+            {
+                // Walks the statusSwitcher control tree breadth-first, applying the cached enable
+                // delegate to every child, before the lock state is applied.
+                TreeWalks.BFS<System.Windows.Forms.Control>(statusSwitcher, DelegateCache.Instance.ListChildControls, DelegateCache.Instance.EnableControl);
+                SetLockState(true);
+            }
+
+            Show();
+            // Focus moves into the content only when the panel is enabled; SelectNextControl with
+            // a null start picks the first tab stop, forward, tab stops only, nested, wrapping.
+            if (isEnabled)
+            {
+                contentControl.SelectNextControl(null, true, true,
+                        true,
+                        true);
+            }
+        }
+        public async void SetEnabled(bool isForced = true)
+        {
+            // With Delete-only rights the entity is fetched without forcing, so GetEntityAsync
+            // returns an empty instance rather than a server load.
+            if (editorState.Permissions == CommentPermissions.Delete)
+            {
+                await GetEntityAsync(false);
+            }
+
+            editorState.IsEditing = false;
+            this.currentEntity = await LoadCurrentAsync();
+            // isForced defaults to true, which puts the switcher in the result state; passing
+            // false opens it in Edit.
+            statusSwitcher.Status = isForced ? EntityStatus.result : EntityStatus.Edit;
+            Presenter.ResetView();
+            Presenter.UpdateCommands();
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                            CommentPermissions.Delete);
+            if (canEdit)
+            {
+                TreeWalks.BFS(
+                        statusSwitcher,
+                        x => x.Controls.Cast<System.Windows.Forms.Control>(),
+                        p =>
+                        {
+                            if (p is CheckBox box)
+                            {
+                                // Each check box is reset to the value stored in its Tag; any Tag
+                                // other than a boxed true, including null, leaves it unchecked.
+                                box.Checked = box.Tag is true;
+                            }
+                        });
+                SetLockState(true);
+            }
+
+            // Show returns early unless the form is dirty, the status is not reference_range and
+            // the Delete flag is absent, so this call can leave control states untouched.
+            Show();
+            NotifySaved(this.currentEntity);
+        }
+        public void Show()
+        {
+            // Any one of these conditions leaves every tracked, cleared and locked control exactly
+            // as it was.
+            if (statusSwitcher.Status == EntityStatus.reference_range ||
+                    !isDirty ||
+                    ((Enum)editorState.Permissions).HasFlag(
+                            CommentPermissions.Delete))
+            {
+                return;
+            }
+            // clearedControls and lockedControls are opposites: one set is enabled only while
+            // editing, the other only while not editing.
+            foreach (var control in clearedControls)
+                {
+                control
+                        .Enabled = editorState.IsEditing;
+                }
+            foreach (var control in lockedControls)
+            {
+                control.Enabled = !editorState.IsEditing;
+            }
+            foreach (var control in trackedControls)
+            {
+                control.Enabled = true;
+            }
+        }
+        public void Clear()
+        {
+            ((IDisposable)basicOperationService)?.Dispose();
+            basicOperationService = providerService.CreateBasicOperationService<TEntity>();
+        }
+        public void SetBusy(bool isBusy)
+        {
+            filter.Refresh();
+        }
+
+        public bool CanSave()
+        {
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                CommentPermissions.Delete);
+            // Returns true without asking the presenter when the Delete flag is set or the panel
+            // is secondary (IsLikeSecondary or isSecondary); only an editable primary panel defers
+            // to Presenter.CanSave.
+            return !(canEdit && !IsLikeSecondary && !isSecondary) || (Presenter.CanSave());
+        }
+
+        public bool CanClose()
+        {
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                CommentPermissions.Delete);
+            return (!canEdit) || (Presenter.CanClose());
+        }
+
+        public void Lock()
+        {
+            Presenter.IsLocked = true;
+            Presenter.ApplyLock();
+        }
+
+        public void Unlock()
+        {
+            Presenter.IsLocked = false;
+        }
+
+        public async Task<bool> ConfirmAsync()
+        {
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                CommentPermissions.Delete);
+            if (canEdit)
+            {
+                // A secondary-like panel discards its current entity without asking; otherwise a
+                // refused discard stops the load and returns false.
+                if (IsLikeSecondary)
+                {
+                    this.currentEntity = null;
+                }
+                else
+                {
+                    var confirmed = Presenter.ConfirmDiscard();
+
+                    if (!confirmed)
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            await LoadFocusedAsync();
+            return true;
+        }
+        private async Task LoadFocusedAsync()
+        {
+            TDetail dataObject = null;
+
+            // With a focused tree node, the focused object is cast directly when its type fits;
+            // otherwise the record is loaded by the node's "ID" value.
+            if (boundControls?.FocusedNode != null)
+            {
+                if (boundControls.SourceDataObjectType?.IsAssignableFrom(focusedObject.GetType()) ?? false)
+                {
+                    dataObject = (TDetail)focusedObject;
+                }
+                else
+                {
+                    // Stays 0 when the node has no "ID" key, and the query is then made with id 0.
+                    int treeId = 0;
+                    if (boundControls.FocusedNode.TryGetValue("ID", out object value))
+                    {
+                        treeId = (int)value;
+                    }
+                    var basicQueryService = providerService.CreateBasicQueryService<TDetail>();
+
+                    // The query service is always released, even if Get throws.
+                    try
+                    {
+                        dataObject = basicQueryService.Get(treeId);
+                    }
+                    finally
+                    {
+                        providerService.Release(basicQueryService);
+                    }
+                }
+            }
+            else
+            {
+                // With no focused node, filter.SelectedId is cast to int; the cast would truncate
+                // or overflow a value outside the int range.
+                dataObject = await FetchAsync((int)filter.SelectedId);
+            }
+            NotifySaved(dataObject);
+        }
+        private void NotifySaved(TDetail entity)
+        {
+            savedHandlers?.Invoke(entity);
+            TreeWalks.BFS<System.Windows.Forms.Control>(statusSwitcher, DelegateCache.Instance.ListChildControlsAlt, DelegateCache.Instance.EnableControlAlt);
+        }
+        private void ResetCheckBoxes()
+        {
+            var element =
+                boundControls
+                        .OfType<CheckBox>().AsEnumerable().Select(DelegateCache.Instance.ReturnCheckBox);
+            foreach (var checkBox in element)
+                {
+                checkBox.CheckState = CheckState.Indeterminate;
+                }
+        }
+        private void CloseEditor()
+        {
+            NotifyClosing();
+            ResetEditor();
+        }
+        private void ResetEditor()
+        {
+            NotifyLoaded();
+            NotifyValidating(null, null);
+            statusSwitcher.Status = EntityStatus.result;
+            Presenter.ResetView();
+            Presenter.UpdateCommands();
+            editorState.IsEditing = false;
+            Show();
+            if (!isDirty)
+            {
+                SetLockState(true);
+            }
+        }
+        private async Task<IEnumerable<TDetail>> RefreshListAsync()
+        {
+            IEnumerable<TDetail> iEnumerable = null;
+
+            // When the bound source already holds TDetail items, it is returned as is, with no
+            // confirmation and no fetch.
+            if (boundControls?.SourceDataObjectType == typeof(TDetail))
+            {
+                iEnumerable = ((IList<TDetail>)boundControls.SourceDataObjects);
+                return iEnumerable;
+            }
+            var confirmed = await ConfirmAsync();
+
+            if (confirmed)
+            {
+                iEnumerable = await FetchAsync(MIVITIX.Core.BusinessLogic.ApplicationContext.RecordIdentifiersFull());
+                return iEnumerable;
+            }
+
+            // Null signals that the user declined to discard changes; callers have to tell this
+            // apart from an empty list.
+            return null;
+        }
+        private void NotifyLoaded()
+        {
+            loadedHandlers?.Invoke();
+        }
+        private void NotifyValidating(object sender, EventArgs e)
+        {
+            validatingHandlers?.Invoke(sender, e);
+        }
+        private void NotifyCancelled()
+        {
+            cancelledHandlers?.Invoke();
+        }
+        private async Task<TDetail> GetEntityAsync(bool isForced)
+        {
+            // The cache is consulted only for Delete-only rights, a positive id and no current
+            // entity; every other case falls through to the same fetch-or-empty result at the end.
+            if (editorState.Permissions ==
+                                CommentPermissions.Delete)
+            {
+                if (filter.SelectedId > 0)
+                {
+                    if (this.currentEntity == null)
+                    {
+                        var cached = lookupCache.Find(filter.EntityType,
+                                    filter.SelectedId);
+                        if (cached == null)
+                        {
+                            var entity = isForced ? await FetchAsync((int)filter.SelectedId) : CreateEmpty();
+
+                            // Only this path releases basicOperationService, and Clear is the
+                            // place where a new one is created.
+                            providerService.Release(basicOperationService);
+                            return entity;
+                        }
+                    }
+                }
+            }
+            return isForced ? await FetchAsync((int)filter.SelectedId) : CreateEmpty();
+        }
+        private async Task<bool> ConfirmDeleteAsync2(TDetail entity)
+        {
+            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+                CommentPermissions.Delete);
+            if (canEdit)
+            {
+                if (IsLikeSecondary)
+                {
+                    this.currentEntity = null;
+                    return true;
+                }
+                var confirmed = Presenter.ConfirmDiscard();
+
+                if (!confirmed)
+                {
+                    return false;
+                }
+            }
+            NotifySaved(entity);
+            this.currentEntity = entity;
+            return true;
+        }
+        private async Task<bool> SearchAsync(string searchText, bool includeInactive, Expression<Func<TEntity, bool>> predicate)
+        {
+            // A search runs only with no Delete flag and includeInactive set; otherwise false is
+            // returned and ApplySearchAsync is never called.
+            bool canSearch = !((Enum)editorState.Permissions).HasFlag(CommentPermissions.Delete) &&
+                        includeInactive;
+            return canSearch && await ApplySearchAsync(ParseSearchText(searchText), predicate);
+        }
+        private async Task<TDetail> FetchAsync(int id)
+        {
+            return await FetchAsync(basicOperationService, id);
+        }
+        private async Task<TDetail> FetchAsync(IBasicOperationService<TEntity> operationService, int id)
+        {
+            return await operationService.GetAsync<TDetail, int>(id);
+        }
+        private async Task<IEnumerable<TDetail>> FetchAsync(IEnumerable<int> ids)
+        {
+            return await FetchAsync(basicOperationService, ids);
+        }
+        private async Task<IEnumerable<TDetail>> FetchAsync(IBasicOperationService<TEntity> operationService, IEnumerable<int> ids)
+        {
+            return await operationService.GetAsync<TDetail, int>(ids);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using MIVITIX.Core.DataTransferObjects;
+
+namespace App.Billing
+{
+    internal partial class EntityGridController<TEntity, CheckData> : IReportableGrid, IDisposable, IGridController<CheckData>
+        where TEntity : LISDTO
+        where CheckData : LISDTO
+    {
+        /// <summary>
+        /// Handler for row events raised by the grid controller; the details arrive as a
+        /// ColumnDescriptor rather than an EventArgs type.
+        /// </summary>
+        public delegate void RowEventHandler(object sender, ColumnDescriptor args);
+    }
+}

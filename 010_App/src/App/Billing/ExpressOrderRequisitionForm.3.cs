@@ -1,0 +1,367 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
+using LIS.Enums;
+using LIS.Express.Common.Controls;
+using LIS.Express.Common.Messaging;
+using LIS.Express.Controls.ExpressAdditionalCopies.ViewModels;
+using LIS.Express.Controls.ExpressBillingTypeChanger;
+using LIS.Express.Controls.ExpressOrderCommentsControl.ViewModels;
+using LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels;
+using LIS.Express.Controls.ExpressOrderRequisitionFeesControl.ViewModels;
+using LIS.Express.Controls.ExpressOrderRequisitionHeader;
+using LIS.Express.Controls.ExpressOrderRequisitionInterpretative.ViewModels;
+using LIS.Express.Controls.ExpressOrderRequisitionMedicalNecessity.ViewModels;
+using LIS.Express.Controls.ExpressTestsTree.ViewModels;
+using LIS.Express.Controls.ORTestGridControl.ViewModels;
+using LIS.Express.Controls.OrderRequisitionAdditionalOptions.ViewModels;
+using LIS.Express.MessageHandling.OrderEntrySubscriptions.Orchestrators;
+using LIS.WinForms.Common;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Common.Cases;
+using MIVITIX.Core.DataTransferObjects.Common.Documents;
+using MIVITIX.Core.DataTransferObjects.Common.Insurance;
+using MIVITIX.Core.DataTransferObjects.Common.LogAndAudit;
+using MIVITIX.Core.DataTransferObjects.OrderEntry;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Settings;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Messages.OrderEntry;
+using MIVITIX.Core.Shared.Messages.Requisition;
+using MIVITIX.LIS.Express.Drive;
+using MIVITIX.LIS.Reports.Express.Common;
+using MIVITIX.LIS.Zebra.Scanners;
+
+namespace App.Billing
+{
+    internal partial class ExpressOrderRequisitionForm
+    {
+        #region order entry
+        
+        /// <summary>
+        /// Gets or sets flag for indicating the requisition has been updated and Print Barcode button will appear enabled.
+        /// </summary>
+        /// <value>
+        /// <c>true</c>, knows that requisition has been updated and print barcode button will appear enabled;
+        /// otherwise, <c>false</c>.
+        /// </value>
+        /// <returns>
+        /// <c>true</c>, knows that requisition has been updated and print barcode button will appear enabled;
+        /// otherwise, <c>false</c>.
+        /// </returns>
+        public bool Updated
+        {
+            // Updated reads and writes the isReadOnly field, so setting Updated changes that same
+            // flag and reading it returns whatever was last stored there by either name.
+            get { return isReadOnly; }
+            set { isReadOnly = value; }
+        }
+
+        /// <summary>
+        /// Determines whether the tests tree holds any test matching the criteria.
+        /// </summary>
+        private bool HasVisibleTests()
+        {
+            var interpretativeTests = testsTree.GetTests();
+            // True only when at least one test is billed to a reference lab and is an assay
+            // without children; an empty tree gives false.
+            return interpretativeTests.Any(x =>
+                x.BillingType == BillingType.ReferenceLab && x.TestType == TestType.AssayWithoutChildren);
+        }
+        /// <summary>
+        /// Selects the tests tab page.
+        /// </summary>
+        /// <param name="sender">
+        /// The sender.
+        /// </param>
+        /// <param name="e">
+        /// The e.
+        /// </param>
+        private void ShowTestsTab(object sender, EventArgs e)
+        {
+            // The page selected here is diagnosisTab.
+            mainTabControl.SelectedTabPage = diagnosisTab;
+        }
+
+        /// <summary> 
+        /// Accepts new tests requested by user
+        /// </summary>
+        /// <param name="ids">A list of new tests ids</param>
+        /// <param name="parentControl">The source of the new tests</param>
+        public async void ApplySelectionAsync(ICollection<int> ids, Control parentControl)
+        {
+            // Don't process orders when any of special tests is added - those will be parts of the set up tree
+            if (expressTestsTreeControl1.View.TestsTree.HasPostprocessedStartTests) return;
+
+            IList<RequisitionTestDTO> physicianQualitySamplingTests = null;
+            
+            if (selectTestsControl1.Tag == parentControl)
+            {
+                // Quality sampling configuration is checked only when the selection came from the
+                // control whose Tag is parentControl; selections from other sources keep their ids
+                // unchanged.
+                physicianQualitySamplingTests = CheckOrderEntryPQSConfigurationsForTests(ids);
+
+                // A null or empty result leaves the user's ids as they are and the tree editable.
+                if (physicianQualitySamplingTests != null && physicianQualitySamplingTests.Any())
+                {
+                    // When sampling tests apply, they replace the user's selection entirely, and
+                    // the tree is locked so the sampled set cannot be edited.
+                    ids = physicianQualitySamplingTests.Select(x => x.Id).ToList();
+                    expressTestsTreeControl1.View.IsReadOnly = true;
+                }
+            }
+
+            // A null or empty selection publishes nothing, so subscribers never receive an empty
+            // NewTestIdsSelectedMessage.
+            if (ids != null && ids.Any())
+            {
+                    // The ids are copied with ToList, and the sampling tests are wrapped
+                    // read-only, so the message does not share the caller's mutable lists.
+                    var newTestsMessage =
+                    new LIS.Express.MessageHandling.OrderEntrySubscriptions.NewTestIdsSelectedMessage(
+                        ids.ToList(),
+                        physicianQualitySamplingTests != null
+                            ? new ReadOnlyCollection<RequisitionTestDTO>(physicianQualitySamplingTests)
+                            : null, // QUALITY SAMPLING
+                        parentControl, // QUALITY SAMPLING
+                        GetSelectTestsSource(parentControl));
+
+                    // This method is async void, so the caller cannot await the publish and any
+                    // exception from it is not returned to the caller.
+                    await _screenFiber.PublishAsync(newTestsMessage);
+            }
+        }
+
+        #region test tree
+        /// <summary>
+        /// Maps a test order requisition to a candidate source.
+        /// </summary>
+        /// <param name="testOrder">
+        /// The test order requisition.
+        /// </param>
+        /// <returns>
+        /// The <see cref="CandidateSource"/>.
+        /// </returns>
+        private CandidateSource MapTestOrder(TestOrderRequisitionDTO testOrder)
+        {
+            // Copies fields one to one; AltNames is assigned to AlternativeNames.
+            return new CandidateSource
+            {
+                Id = testOrder.Id,
+                Code = testOrder.Code,
+                Name = testOrder.Name,
+                Type = testOrder.Type,
+                ReferenceLab = testOrder.ReferenceLab,
+                AlternativeNames = testOrder.AltNames,
+                Active = testOrder.Active
+            };
+        }
+        #endregion
+        #region billing
+        /// <summary>
+        /// Sets RequisitionDetail's BillingType before saving the order requisition.
+        /// </summary>
+        /// <param name="sender">
+        /// The sender.
+        /// </param>
+        /// <param name="billingType">
+        /// <see cref="BillingType"/> object.
+        /// </param>
+        private void OnBillingTypeChanged(object sender, BillingType billingType)
+        {
+            // The header keeps the billing type, so it is in place when the requisition is saved.
+            requisitionHeader.SetBillingType(billingType);
+        }
+
+        /// <summary>
+        /// Selects the tests to show in the grid.
+        /// </summary>
+        /// <param name="requisitionTests">
+        /// The requisition tests.
+        /// </param>
+        /// <returns>
+        /// The <see cref="IEnumerable{TreeTestInfo}"/>.
+        /// </returns>
+        private IEnumerable<TreeTestInfo> BuildTreeTests(IEnumerable<RequisitionTestDTO> requisitionTests)
+        {
+            var listTest = new List<TreeTestInfo>();
+
+            // Sorting by Level puts shallower tests first, so a parent is added to the result
+            // before the tests at deeper levels. The sorted list is also the source searched for
+            // children below.
+            var tests = requisitionTests.OrderBy(t => t.Level).ToList();
+
+            foreach (var t in tests)
+            {
+                var selectedTest = new TreeTestInfo
+                {
+                    Id = t.TestId,
+                    BillingType = t.ReferenceLabBillingType,
+                    Cancelled = t.Cancelled,
+                    CancelledComments = t.CanceledComments,
+                    CancelledDate = t.CancelledDate,
+                    Level = t.Level,
+                    ParentId = t.ParentTestId.GetValueOrDefault(),
+                    TestType = t.TestType,
+                    Code = t.TestCode,
+                    EnteredManually = t.EnteredManually,
+                    TestName = t.TestName,
+                    OrderEntryAlert = t.OrderEntryAlert,
+                    DocumentIds = t.Documents.ToList(),
+                    ReferenceLab = t.ReferenceLabName,
+                    ConfirmatoryMedicationIdOwner = t.ConfirmatoryMedicationOwnerId,
+                    HasABN = t.FrequencyLimitations || t.ResearchOnly,
+                    TestActive = t.TestActive,
+                    HasAOEs = t.HasAOEs
+                };
+                
+                if (t.PhysicianId.HasValue)
+                {
+                    // The physician is looked up among the physicians already in the tests tree;
+                    // if no entry has that id, TreeOrderingPhysicianInfo stays unset rather than
+                    // failing.
+                    var physicianInfo =
+                        testsTree.GetPhysicians().FirstOrDefault(x =>
+                            x.Id == t.PhysicianId.Value);
+
+                    if (physicianInfo != null)
+                    {
+                        selectedTest.TreeOrderingPhysicianInfo = physicianInfo;
+                    }
+                }
+
+                // we should only list children ids for those test types that have children.
+                if (t.TestType == TestType.Profile ||
+                    t.TestType == TestType.Pool)
+                {
+                    // Only direct children are listed, matched on ParentTestId. For example, a
+                    // profile with id 10 and tests whose parent ids are 10, 10 and 11 gets two
+                    // children. The whole list is scanned once for each profile or pool.
+                    selectedTest.ChildrenIds = tests
+                        .Where(x => x.ParentTestId == t.TestId)
+                        .Select(x => x.TestId)
+                        .ToList();
+                }
+
+                listTest.Add(selectedTest);
+            }
+
+            return listTest;
+        }
+
+        #region medcial necessity
+
+        private async Task<TabBillingInfo> GetBillingTabAsync()
+        {
+            // Both DTOs are read from the view models at call time; Task.FromResult wraps a result
+            // built synchronously.
+            var tabBillingInfo = new TabBillingInfo
+            {
+                TestOrderBillingPreviewDto = _testOrderBillingPreviewViewModel.TestOrderBilling,
+                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
+            };
+
+            return await Task.FromResult(tabBillingInfo);
+        }
+
+        private async Task<TabBillingFeesInfo> GetFeesTabAsync()
+        {
+            // The fees preview comes from its own view model, while the requisition DTO is the
+            // same one shared with the other tabs.
+            var tabBillingFeeInfo = new TabBillingFeesInfo
+            {
+                TestOrderBillingPreviewDto = _testOrderBillingFeesPreviewViewModel.TestOrderBillingFees,
+                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
+            };
+
+            return await Task.FromResult(tabBillingFeeInfo);
+        }
+
+        private async Task<TabMedicalNecessityInfo> GetMedicalNecessityTabAsync()
+        {
+            // Medical necessity uses a separate billing preview view model from the billing tab.
+            var tabMedicalNecessityInfo = new TabMedicalNecessityInfo
+            {
+                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO,
+                TestOrderBillingPreviewDto = _testOrderBillingPreviewMedicalNecessityViewModel.TestOrderBilling
+            };
+
+            return await Task.FromResult(tabMedicalNecessityInfo);
+        }
+
+        #endregion medcial necessity
+        #endregion billing
+        #region documents
+        /// <summary>
+        /// Gets the documents order requisition dt os.
+        /// </summary>
+        /// <returns>
+        /// </returns>
+        private async Task<List<DocumentOrderRequisitionDTO>> GetDocumentsAsync()
+        {
+            // A new document object is created on each call, and its rows are returned as they
+            // stand at that moment.
+            var doc = _documentFactory.CreateDocument();
+            var documents = doc.GetOrderRequisitionDocumentsDataRows();
+
+            return await Task.FromResult(documents);
+        }
+        #endregion documents
+
+        #region cases
+        private async Task<List<CaseOrderRequisitionDTO>> GetCasesAsync()
+        {
+            var ca = _caseFactory.CreateCase();
+
+            // The case rows are read before the orchestrator task runs, so the returned list
+            // reflects the state before that step completes.
+            var cases = ca.GetOrderRequisitionCasesDataRows();
+
+            await _caseOrderRequisitionOrchestrator.CompleteOrderRequisitionCaseTaskAsync();
+
+            return cases;
+        }
+
+        #endregion cases
+        #region additional copies
+
+        private async Task<List<AdditionalCopyVM>> GetAdditionalCopiesAsync()
+        {
+            // ToList takes a snapshot, so later changes to AdditionalCopies do not affect the
+            // returned list.
+            return await Task.FromResult(AdditionalCopies.ToList());
+        }
+
+        #endregion additional copies
+        #region additional options
+
+        private async Task<TabAdditionalOptionsVM> GetAdditionalOptionsTabAsync()
+        {
+            // A new, empty options model is returned on every call; nothing from the form is
+            // copied into it.
+            return await Task.FromResult(new TabAdditionalOptionsVM());
+        }
+        #endregion additional options
+       
+        #region Calculate Billing data
+
+        private async Task<TabCommentsInfo> GetCommentsTabAsync()
+        {
+            // Only the requisition DTO is passed; the comments tab gets no billing preview.
+            var tabCommentsInfo = new TabCommentsInfo
+            {
+                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
+            };
+
+            return await Task.FromResult(tabCommentsInfo);
+        }
+        #endregion Calculate Billing data
+        #endregion order entry
+    }
+}

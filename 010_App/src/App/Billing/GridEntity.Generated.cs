@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using LIS.Express.Core.Extensions;
+using LIS.Express.Core.GridEntity2.Enum;
+using LIS.Svc.Reception.Feature.ReceptionBarcodeReport;
+using MIVITIX.LIS.Reports;
+using MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport;
+using MIVITIX.LIS.Svc.Reception.Feature.Variables;
+
+namespace App.Billing
+{
+    #nullable enable
+    internal partial class GridEditor2<TRow> : IReportableGrid, System.IDisposable, LIS.Express.Core.GridEditEntities.IGridIndexable, IGridController<TRow> where TRow : MIVITIX.Core.DataTransferObjects.LISDTO
+    {
+        public void PrintReport(System.Windows.Forms.Form ownerForm, MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, MIVITIX.Core.Shared.Enums.ReportFormat reportFormat, System.Collections.Generic.Dictionary<string, object> parameters, bool allRows = false)
+        {
+            // When the caller asks for selected rows but nothing is selected, the report falls
+            // back to every visible row, so an empty selection never yields an empty report.
+            allRows = allRows || ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SelectedRowsCount == 0;
+            var rowIds = allRows ? this.VisibleRowIds : this.SelectedRowIds; 
+            
+            this.RunReport(ownerForm, rowIds, reportType, reportFormat, parameters);
+
+        }
+        
+        public async void ExportToFile(System.Windows.Forms.Form ownerForm, System.Collections.Generic.IEnumerable<int> selectedIds, string filePath)
+        {
+            // The ids are used as positions into the data source list, not as entity ids, so each
+            // value must be a valid index into that list or the indexer throws.
+            int[] selectedIndexes = selectedIds.ToArray<int>();
+            // This cast assumes the grid is bound to a List of Specimen regardless of TRow; any
+            // other data source type makes the cast throw before the try block.
+            System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> dataSource = ((System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>)this.GridControl.DataSource);
+            System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> selectedSpecimens = new System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>();
+            foreach (int index in selectedIndexes)
+            {
+                selectedSpecimens.Add(dataSource[index]);
+            }
+
+            string layoutname = "";
+            // filePath is treated as a directory and created when missing; CreateDirectory also
+            // creates any missing parent directories.
+            if (!System.IO.Directory.Exists(filePath))
+            {
+                System.IO.Directory.CreateDirectory(filePath);
+            }
+            try
+            {
+                Boolean IsSudo = false;
+                // IsSudo becomes true only when the selected specimens belong to more than one
+                // patient; it later blocks the sample id layout and is passed on to the print
+                // action.
+                System.Collections.Generic.List<int> selectedSpecimensPatientIds = new System.Collections.Generic.List<int>(MIVITIX.Core.BusinessLogic.Queries.Patient.SpecimenPatientQuery.get_patients_ids_by_specimen_ids(LIS.Environment.User.connection_string, selectedSpecimens.Select(s => s.Id).ToList()));
+                if (selectedSpecimensPatientIds.Count > 1)
+                {
+                    IsSudo = true;
+                }
+                Boolean result = false;
+
+                // The "_NoID" layout is chosen only in screening mode and only when the first
+                // selected specimen's identity parses as a number; with no selection
+                // FirstOrDefault yields null, TryParse fails and the default layout is kept.
+                if (Screening_Variables.IsScreening) {
+                    if (double.TryParse(selectedSpecimens.Select(s => s.SpecimenIdentity).FirstOrDefault(), out double parsed))
+                    {
+                        result= true;
+
+                    }
+
+                
+                }
+                
+                if (result)
+                {
+                    layoutname = "BarcodeLabelPatientId_NoID";
+
+                }
+                else
+                {
+                    layoutname = "BarcodeLabelPatientId";
+                }
+
+                // The custom settings are checked in this order and the first one set to 1 wins,
+                // overriding the layout picked above. The sample id layout is skipped for
+                // multi-patient selections, which then fall through to the thermal checks.
+                if (TD.Variables.Custom_Barcode_Label_Sample_Id == 1 && !IsSudo)
+                {
+                    layoutname = "Sample_Id_Barcodes";
+                }
+                else if (TD.Variables.Custom_Barcode_VeriCheck == 1)
+                {
+                    layoutname = "BarcodeLabelPatientId_Thermal_VeriCheck";
+                }else if (TD.Variables.Custom_Barcode_TDH == 1)
+                {
+                    layoutname = "BarcodeLabelPatientId_Thermal_TDH";
+                }
+                else if (TD.Variables.Custom_Barcode_LE == 1)
+                {
+                    layoutname = "BarcodeLabelPatientId_Thermal_LE";
+                }
+                else if (TD.Variables.Custom_Barcode_Temple == 1)
+                {
+                    layoutname = "BarcodeLabelPatientId_Thermal_Temple";
+                }
+               
+
+                MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport.ReceptionBarcodeReportPrintAction receptionBarcodeReportPrintAction = new MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport.ReceptionBarcodeReportPrintAction(LIS.Environment.User, ownerForm, selectedSpecimens, LIS.Environment.User.PreferencesProvider.PrinterCheckinQueueManagerPreferencesProvider.CurrentReceptionBarcodeLabel, LIS.Environment.User.PreferencesProvider.PrinterCheckinQueueManagerPreferencesProvider.CurrentReceptionBarcodeEncode, MIVITIX.Core.Shared.Enums.ReportTypeEnum.SpecimenIndividualLabel_N, false, bIsForSelectedRows: true, isSudo: IsSudo);
+
+                // The chosen layout name is passed here; the print action itself is built with the
+                // user's current label and encoding preferences.
+                receptionBarcodeReportPrintAction.InvokeGeneratePreviewBarcodeReport(PrintActionType.PrintNow,layoutname);
+
+            }
+            catch (System.Exception exception)
+            {
+                // Any failure is rethrown wrapped with a fixed message, keeping the original as
+                // the inner exception. Because the method is async void, the exception goes to the
+                // synchronization context rather than to the caller.
+                throw new System.Exception("GridEntity2.41", exception);
+            }
+        }
+
+        public void SaveLayout()
+        {
+            ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).ClearSelection();
+            ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SelectAll();
+        }
+        public void ResetColumns() { ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).ClearSelection(); }
+
+        /// <summary>
+        /// SingleOrDefault throws when two bar items share the same caption, so captions must be
+        /// unique.
+        /// </summary>
+        public DevExpress.XtraBars.BarItem? FindBarItem(string barItemName) => barItems.SingleOrDefault(bm => bm.Caption == barItemName);
+
+        public void ClearSelection3() { GridControl.RefreshDataSource(); }
+        /// <summary>
+        /// Only a List data source is changed; for any other source type this call does nothing.
+        /// Reassigning DataSource and calling RefreshData make the grid show the inserted row.
+        /// </summary>
+        public void InsertAt2(TRow item, int index)
+        {
+            if (DataSourceType == GridDataSourceType.List)
+            {
+                if (GridControl.DataSource is System.Collections.Generic.List<TRow> list)
+                {
+                    list.Insert(index, item);
+                    GridControl.DataSource = list;
+                    GridView.RefreshData();
+                }
+            }
+        }
+        public void Append2(TRow item)
+        {
+            if (DataSourceType == GridDataSourceType.List)
+            {
+                if (GridControl.DataSource is System.Collections.Generic.List<TRow> list)
+                {
+                    list.Add(item);
+                    GridControl.DataSource = list;
+                    GridView.RefreshData();
+                }
+            }
+        }
+        public System.Collections.Generic.IEnumerable<TRow> GetRows()
+        {
+            if (DataSourceType != LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List) { throw new System.Exception(ResourceStrings.GetString2(362293)); }
+
+            // Rows whose handle does not resolve to a data row are dropped by the null filter
+            // before the cast to TRow.
+            return GridView.GetSelectedDataRows().Select(rowHandle => GetRowByHandle(rowHandle)).Where(row => row != null).Cast<TRow>();
+        }
+        public System.Collections.Generic.IEnumerable<TRow> GetSelectedRows2()
+        {
+            if (DataSourceType != LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List) { throw new System.Exception(ResourceStrings.GetString2(362293)); }
+
+            System.Collections.Generic.IList<TRow> list = GridControl.DataSource as System.Collections.Generic.IList<TRow>;
+            System.Collections.Generic.List<TRow> selectedList = new System.Collections.Generic.List<TRow>();
+
+            // This loop goes over every data row in the view's current order, not only selected
+            // ones, mapping each view row to its position in the data source.
+            for (int i = 0; i < GridView.DataRowCount; i++)
+            {
+                int dataSourceIndex = GridView.GetDataSourceRowIndex(i);
+                TRow rowData = list[dataSourceIndex];
+                selectedList.Add(rowData);
+            }
+
+            return selectedList;
+        }
+        public System.Collections.Generic.IEnumerable<int> GetRowHandles() { return SelectedRowIds; }
+
+        /// <summary>
+        /// it can be used for a nice navigation when you know the previously selected items id's for example after refresh it will select those 
+        /// items passed by ids
+        /// </summary>
+        /// <param name="ids"></param>
+        public void SelectRows(System.Collections.Generic.IEnumerable<int> ids)
+        {
+            // The data source must implement IList of TRow; otherwise list is null and the first
+            // indexer access throws.
+            System.Collections.Generic.IList<TRow> list = GridControl.DataSource as System.Collections.Generic.IList<TRow>;
+            for (int rowHandle = 0; rowHandle < GridView.DataRowCount; rowHandle++)
+            {
+                int dataSourceRowIndex = GridView.GetDataSourceRowIndex(rowHandle);
+
+                // Every matching row is focused in turn, so focus ends on the last match in view
+                // order while all matches become selected.
+                if (ids.Contains(list[dataSourceRowIndex].Id))
+                {
+                    GridView.FocusedRowHandle = rowHandle;
+                    GridView.SelectRow(GridView.FocusedRowHandle);
+                }
+            }
+        }
+
+        public System.Collections.Generic.IEnumerable<TProperty> GetColumnValues<TProperty>(string fieldName)
+            => GridView.GetSelectedRows().Select(rowHandle => GridView.GetRowCellValue(rowHandle, fieldName)).Cast<TProperty>();
+        public void SetEditabilityRule(System.Func<bool> condition) { canSaveConditions.Add(condition); }
+        public void Append2(System.Collections.Generic.IList<TRow> items)
+        {
+            if (DataSourceType == GridDataSourceType.List)
+            {
+                (GridControl.DataSource as System.Collections.Generic.List<TRow>).AddRange(items);
+                GridView.RefreshData();
+            }
+        }
+
+        public void RemoveMatching(System.Predicate<TRow> match)
+        {
+            if (DataSourceType == GridDataSourceType.List)
+            {
+                var removedCount = (GridControl.DataSource as System.Collections.Generic.List<TRow>).RemoveAll(match);
+                GridView.RefreshData();
+            }
+        }
+
+        public void SetColumnFormat(string columnName, string filterString) { GridView.Columns[columnName].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(filterString); }
+
+        public void SetCellValue(string fieldName, object value)
+        {
+            int[] selectedRows = GridView.GetSelectedRows();
+            // The column is looked up before any row is changed, so an unknown field name throws
+            // without changing anything.
+            var column = GridView.Columns[fieldName] ?? throw new System.Exception(ResourceStrings.GetString2(360010));
+
+            foreach (int i in selectedRows) { GridView.SetRowCellValue(i, column, value); }
+        }
+        public void SetColumnProperty(string columnName, string displayText, object value, bool clearExisting = false)
+        {
+            if (clearExisting) { GridView.ClearColumnsFilter(); }
+
+            // The filter string is built from a resource format with the column name and value; a
+            // null displayText is replaced with an empty string.
+            var newFilterInfo = new DevExpress.XtraGrid.Views.Base.ViewColumnFilterInfo(GridView.Columns[columnName], new DevExpress.XtraGrid.Columns.ColumnFilterInfo(string.Format(ResourceStrings.GetString2(360055), columnName, value), displayText ?? ""));
+            var filterIndex = GridView.ActiveFilter.Add(newFilterInfo);
+        }
+
+        public DevExpress.XtraGrid.Views.Grid.GridView GetGridView() { return GridView; }
+        public System.Collections.Generic.IList<TRow> GetRowList() { return DataSourceType == GridDataSourceType.List ? GridControl.DataSource as System.Collections.Generic.List<TRow> : new System.Collections.Generic.List<TRow>(); }
+        public int GetVisibleRowCount() => GridView.SelectedRowsCount;
+
+        public void ClearFilters() { GridView.FocusedRowHandle = System.Int32.MinValue; }
+
+        public void MoveUp()
+        {
+            GridControl.Focus();
+            int index = GridView.FocusedRowHandle;
+            // Focus cannot move above the first row, and a negative handle such as a group row is
+            // ignored as well.
+            if (index <= 0) return;
+
+            LoadRowAt(index, -1);
+        }
+        public void MoveDown()
+        {
+            bool isFocused = GridControl.Focus();
+            int index = GridView.FocusedRowHandle;
+
+            // Focus cannot move below the last data row.
+            if (index >= GridView.DataRowCount - 1) return;
+
+            LoadRowAt(index, 1);
+        }
+
+        public GridEditor2<TRow> AddBarItem(LIS.Express.Core.BarItems.LISBarItem item)
+        {
+            // Items are flattened breadth first: the item itself, then its children level by
+            // level. A leaf item is added alone.
+            if (!item.Children.Any()) { flattenedBarItems.Add(item); }
+            else
+            {
+                flattenedBarItems.Add(item);
+                System.Collections.Generic.Queue<LIS.Express.Core.BarItems.LISBarItem> pending = new System.Collections.Generic.Queue<LIS.Express.Core.BarItems.LISBarItem>();
+                item.Children.ForEach(child => pending.Enqueue(child));
+
+                while (pending.Any())
+                {
+                    var current = pending.Dequeue();
+                    flattenedBarItems.Add(current);
+                    foreach (var child in current.Children) { pending.Enqueue(child); }
+                }
+            }
+
+            return this;
+        }
+
+        public GridEditor2<TRow> AddColumn<TProperty>(System.Linq.Expressions.Expression<System.Func<TRow, TProperty>> field, System.Action<GridColumnBuilder2<TRow, TProperty>> configure = null, System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs> customRowCellEdit=null, System.Func<TProperty, string> displayFormatter = null, System.Func<TRow, string> rowDisplayText = null, System.Func<TRow, string> tooltipProvider = null)
+        #nullable disable
+        {
+            // Only the field, displayFormatter and rowDisplayText are passed to the builder; other
+            // behaviour comes from configure, which runs before the subscriptions below read the
+            // builder.
+            var builder = new GridColumnBuilder2<TRow, TProperty>(field, displayFormatter, null, null, null, null, null, rowDisplayText, true);
+            configure?.Invoke(builder);
+
+            // Each call adds another handler to the view-wide CustomRowCellEdit event, so the
+            // handler fires for every cell, not only this column.
+            if (customRowCellEdit != null) GridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(customRowCellEdit);
+
+            if (tooltipProvider != null) TooltipProviders[ExpressionHelper.GetExpressionPath<TRow, TProperty>(field)] = tooltipProvider;
+            if (displayFormatter != null || rowDisplayText != null) { this.SubscribeCustomDisplayText<TProperty>(builder); }
+            if (builder.Validator != null) { this.SubscribeRowValidation<TProperty>(builder); }
+            if (builder.PostEditAction != null) { this.SubscribeEditorEvents<TProperty>(builder, builder.PostEditImmediately); }
+            if (builder.HighlightFormatter != null) { this.SubscribeRowStyle<TProperty>(builder); }
+            if (builder.BorderFormatter != null) { this.SubscribeCustomDraw<TProperty>(builder); }
+            if (builder.ReadOnlyWhenCondition != null) { this.SubscribeShownEditor<TProperty>(builder); }
+            if (builder.FilterPopupExcelData != null) { this.SubscribeFilterPopup<TProperty>(builder); }
+
+            var existingColumn = GridView.Columns[builder.Column.Name];
+            // Any existing column with the same name is replaced so calling AddColumn twice does
+            // not duplicate it; Remove is given null when no such column exists.
+            GridView.Columns.Remove(existingColumn);
+            int na = GridView.Columns.Add(builder.Column);
+
+            // The default filter is applied after the column is added so it targets the column now
+            // in the view.
+            if (builder.DefaultFilterInfo != null) { ApplyDefaultFilter<TProperty>(builder); }
+            return this;
+        }
+
+
+
+#nullable restore
+        public GridEditor2<TRow> AttachDisabledCellBehavior(System.Action<DevExpress.Utils.Behaviors.Common.DisabledCellBehavior> configure)
+        {
+            var behavior = behaviorManager.Attach<DevExpress.Utils.Behaviors.Common.DisabledCellBehavior>(GridView, configure);
+            return this;
+        }
+
+        public GridEditor2<TRow> RegisterReportAction(MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, System.Action<MIVITIX.Core.Shared.Enums.ReportTypeEnum> action)
+        {
+            // Dictionary.Add throws if an action is already registered for this report type.
+            reportActions.Add(reportType, action);
+            return this;
+        }
+
+        public GridEditor2<TRow> AddRowHighlight(System.Linq.Expressions.Expression<System.Func<TRow, bool>> predicate, System.Nullable<System.Drawing.Color> highlightColor = null)
+        {
+            var painter = new ScrollAnnotationPainter { Predicate = predicate, HighlightColor = highlightColor };
+            // Scroll annotations are switched on view-wide; each call adds another painter
+            // handler.
+            GridView.OptionsScrollAnnotations.ShowCustomAnnotations = DevExpress.Utils.DefaultBoolean.True;
+            GridView.CustomScrollAnnotation += painter.AnnotateMatchingRows;
+            return this;
+        }
+
+        #nullable restore
+        public void SortByColumn(string fieldName, DevExpress.Data.ColumnSortOrder sortOrder = DevExpress.Data.ColumnSortOrder.Ascending)
+        {
+            // Existing sorting is always cleared first, even when the field name matches no
+            // column, leaving the grid unsorted in that case.
+            GridView.ClearSorting();
+            var column = GridView.Columns.SingleOrDefault(gridColumn => gridColumn.FieldName == fieldName);
+            if (column == null) return;
+
+            column.SortOrder = sortOrder;
+            var sortInfo = GridView.SortInfo.Add(column, column.SortOrder);
+            GridControl.RefreshDataSource();
+        }
+
+        public GridEditor2<TRow> AddSourceFilter(System.Linq.Expressions.Expression<System.Func<TRow, bool>> filter)
+        {
+            // A null filter is ignored.
+            if (filter != null) { SourceFilters.Add(filter); }
+            return this;
+        }
+    }
+    #nullable restore
+}

@@ -1,0 +1,13 @@
+namespace App.Billing
+{
+    internal interface IScheduler
+    {
+        void Start();
+
+        void Stop2();
+
+        bool IsRunning();
+
+        void Pause();
+    }
+}

@@ -1,0 +1,10 @@
+namespace App.Billing
+{
+    /// <summary>
+    /// Minimal text-holding editor.
+    /// </summary>
+    internal interface ITextEditor
+    {
+        string Text { get; set; }
+    }
+}

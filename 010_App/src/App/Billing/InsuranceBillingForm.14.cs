@@ -1,0 +1,104 @@
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Core.ExpressGridEditEntity;
+using MIVITIX.Core.Configuration;
+using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
+
+namespace App.Billing;
+
+internal partial class InsuranceBillingForm : ScannerForm
+{
+    private async Task<IList<InvoiceInsuranceDTO>> FetchInvoiceInsurancesAsync(IList<int> invoiceIds)
+    {
+        // All five fetches start here before any await, so they run concurrently and the total
+        // wait is roughly that of the slowest one.
+        Task<IList<InvoiceInsuranceDTO>> getInvoiceInsurancesTaskList = FetchInvoicesAsync(invoiceIds);
+        Task<IList<BasicBillingInfoDTO>> getBillingListTask = FetchBasicBillingInfoAsync(invoiceIds);
+        Task<IList<OrderingPhysicianDTO>> getOrderingPhysiciansListTask = FetchOrderingPhysiciansAsync(invoiceIds);
+        Task<List<DiagnosisDTO>> getDiagnosesListTask = FetchDiagnosesAsync(invoiceIds);
+        Task<IList<CaseOrderDTO>> getOrderListTask = FetchCaseOrdersAsync(invoiceIds);
+
+        var invoiceInsuranceList = await getInvoiceInsurancesTaskList;
+        var billingList = await getBillingListTask;
+        var orderingPhysiciansList = await getOrderingPhysiciansListTask;
+        var diagnosesList = await getDiagnosesListTask;
+        var ordersList = await getOrderListTask;
+
+        foreach (var invoiceInsurance in invoiceInsuranceList)
+        {
+            // Billing stays null for an invoice with no matching billing record.
+            invoiceInsurance.Billing = billingList.FirstOrDefault(x => x.InvoiceId == invoiceInsurance.Id);
+
+            // A fresh list per invoice, so each invoice owns its physicians; it is empty when none
+            // match.
+            List<OrderingPhysicianDTO> physicians = new List<OrderingPhysicianDTO>();
+            physicians.AddRange(orderingPhysiciansList.Where(x => x.InvoiceId == invoiceInsurance.Id));
+
+            invoiceInsurance.OrderingPhysicians = physicians;
+
+            invoiceInsurance.DiagnosisIds = diagnosesList
+                .Select(s => s.Id);
+        }
+
+        return invoiceInsuranceList;
+    }
+
+    private async void OnRefresh()
+    {
+        // Does nothing while IsLoaded is true, before the splash is shown.
+        if (IsLoaded)
+            return;
+
+        SplashHelper.ShowSplashForm(this, true, true,
+            Localization.GetLanguageTerm((int)LanguageTermId.MessageDataRetrieved), null, false, false, ParentFormState.Locked);
+
+        var invoiceIds = invoiceInsurances.GetSelectedIds().ToList();
+        var insuranceChargesList = await FetchChargesAsync(invoiceIds, false);
+
+        var invoiceInsuranceReaderList = invoiceInsurances.GetSelectedItems().ToList();
+
+        foreach (var invoiceInsuranceDTO in invoiceInsuranceReaderList)
+        {
+            // An invoice without charges gets an empty list, not null.
+            var charges = insuranceChargesList
+                .Where(x => x.InvoiceInsuranceId == invoiceInsuranceDTO.Id)
+                .ToList();
+
+            invoiceInsuranceDTO.Charges = charges;
+        }
+
+        LoadCharges(invoiceInsuranceReaderList);
+        // The splash closes only after the grid has been loaded with the new charges.
+        SplashHelper.CloseSplash(true);
+    }
+
+    private async void OnInsuranceListGridViewRowSelected(object sender, RowselectedEventArgs e)
+    {
+        // All returns true for an empty selection, so with no rows selected this flag is true.
+        var invoiceInsuranceListAllSelected = e.ListDto.Cast<InvoiceInsuranceDTO>().All(x => x.IsPlan);
+
+        bool isOneSelected = e.RowCount == 1;
+        bool isAnySelected = e.RowCount > 0;
+
+        if (isAnySelected)
+            await SaveChangesAsync(false);
+        else
+        {
+            // With nothing selected, the total is zeroed and the charge grid is cleared instead of
+            // saving.
+            chargesTotalLabel.Text = FormatChargeTotal(0M);
+            chargeGrid2.Clear();
+            ToggleChargeSelection();
+        }
+
+        // Buttons and footer are updated in both branches.
+        UpdateButtonStates(isOneSelected, isAnySelected, invoiceInsuranceListAllSelected);
+        UpdateFooterTotal(sender);
+    }
+}

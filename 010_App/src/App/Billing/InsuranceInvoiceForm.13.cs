@@ -1,0 +1,126 @@
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.XtraBars;
+using DevExpress.XtraSplashScreen;
+
+
+namespace App.Billing
+{
+
+    internal partial class InsuranceInvoiceForm : ScannerForm
+    {
+
+
+
+
+        private async void barButtonItem9_ItemClick(object sender, ItemClickEventArgs e)
+        {
+
+            #region prompt
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+
+            #endregion prompt
+
+            using (var serviceProxy = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
+            {
+                var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+
+                // The service call runs on a worker thread so the form stays responsive; the
+                // continuation resumes on the UI thread, which LoadCharges then relies on.
+                var invoiceInsurances = await Task.Run(() => serviceProxy.UpdateSmartTAT(orderRequisitionIds));
+
+                var currentInvoiceInsurances = this.invoiceInsurances.GetInvoiceInsurances().ToList();
+                foreach (var invoiceInsurance in currentInvoiceInsurances)
+                {
+                    // Find returns null when the service sends no invoice with this OrderNumber,
+                    // so the Charges read then throws; every listed invoice needs a match in the
+                    // reply.
+                    invoiceInsurance.Charges = invoiceInsurances.Find(c => c.OrderNumber == invoiceInsurance.OrderNumber).Charges;
+                }
+
+                this.LoadCharges(currentInvoiceInsurances);
+
+                // The splash closes only on success; if the call throws, it stays up and the async
+                // void handler lets the exception escape.
+                SplashHelper.CloseSplash(true);
+            }
+
+        }
+
+        private async void ReorderCharges()
+        {
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+
+            var rowKeys = this.invoiceInsurances.GetFilteredInvoiceInsurances().Select(GetInvoiceRowKey).ToArray();
+            await this.QueueReorderChargeIdsAsync(rowKeys);
+
+            SplashHelper.CloseSplash(true);
+        }
+
+        private async Task ReloadSelectedInvoicesAsync()
+        {
+            var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+
+            using (var serviceProxy = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
+            {
+                var updatedInvoiceInsurances = await Task.Run(() => serviceProxy.GetInvoiceInsurancesByOrderRequisitionIds(orderRequisitionIds));
+
+                foreach (var invoiceInsurance in this.invoiceInsurances.GetAllInvoiceInsurances().Where(c => IsOrderSelected(orderRequisitionIds, c)))
+                {
+                    var tempInvoiceInsurance = updatedInvoiceInsurances.FirstOrDefault(c => c.OrderNumber == invoiceInsurance.OrderNumber);
+                    if (tempInvoiceInsurance != null)
+                    {
+                        // Only invoices found in the reply are reset to Pending and given fresh
+                        // charges; the others keep their old status and charges.
+                        invoiceInsurance.JobStatus = OrderRequisitionStatus.Pending;
+                        invoiceInsurance.Charges = tempInvoiceInsurance.Charges;
+                    }
+                }
+
+                // Clearing the selection is marshalled to the UI thread because, once awaited
+                // here, this code is not guaranteed to be on it.
+                this.InvokeOnUiThread3(() => ClearSelection(orderRequisitionIds));
+            }
+        }
+
+        private async void ProcessInvoices()
+        {
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
+
+            var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+            List<InvoiceInsuranceDTO> processedInvoiceInsurances;
+
+            // With no order requisition ids, the slot numbers of every filtered invoice are
+            // submitted instead.
+            if (orderRequisitionIds.Any())
+            {
+                await this.SubmitIdsAsync(orderRequisitionIds);
+                // Only filtered invoices whose ids were submitted count as processed, so hidden
+                // rows are not passed on.
+                processedInvoiceInsurances = this.invoiceInsurances.GetFilteredInvoiceInsurances().Where(c => IsListed(orderRequisitionIds, c)).ToList();
+            }
+            else
+            {
+                var slotNumbers = this.invoiceInsurances.GetFilteredInvoiceInsurances().Select(GetInvoiceSlotNumber).ToArray();
+                await this.SubmitIdsAsync(slotNumbers);
+                processedInvoiceInsurances = this.invoiceInsurances.GetFilteredInvoiceInsurances().ToList();
+            }
+
+            this.QueueChargeLoad();
+            // Only processed invoices still pending review go on for processing; the charge load
+            // is queued first.
+            this.ProcessSelectedInvoices(processedInvoiceInsurances.Where(IsJobPendingReview).ToList());
+
+            SplashHelper.CloseSplash(true);
+        }
+
+    }
+}

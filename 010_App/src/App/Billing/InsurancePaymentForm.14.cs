@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.Shared.Extensions;
+using MIVITIX.LIS.Environment;
+
+namespace App.Billing
+{
+    internal partial class InsurancePaymentForm : ScannerForm
+    {
+        private async Task SavingData(List<PaymentInsuranceDTO> _selectedDataTransferObjects)
+        {
+            using (IPaymentInsuranceService serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
+            {
+                // The method info is read on the UI thread, and the service gets it before saving,
+                // inside the background task.
+                var paymentMethodInfo = paymentMethod.PaymentMethodInfo;
+                await Task.Run(() =>
+                {
+                    serviceReg.PaymentMethodInfo = paymentMethodInfo;
+                    serviceReg.SaveRequestGeneralPaymentsFeedback(_selectedDataTransferObjects);
+                });
+
+                // The chosen method is cleared only after the save has finished.
+                paymentMethod.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Reloads the given payments from the billing service and swaps the fresh copies into
+        /// invoiceTransactions; the splash locks the parent form until the grid refresh is done.
+        /// </summary>
+        private async Task ConfirmPaymentsAsync(IEnumerable<int> _paymentIds)
+        {
+            List<PaymentInsuranceDTO> _selectedDataTransferObjects = invoiceTransactions.GetItems().Where(x => _paymentIds.Contains(x.ObjectProviderIdentifier)).ToList();
+            // Rows both saved and pending for payment count as imported and go through
+            // CheckStatus; every other selected row goes to the cross table, so each id is in
+            // exactly one list.
+            List<int> _importedIds = _selectedDataTransferObjects.Where(x => x.SaveProcess == true && x.IsPendingForPayment == true).Select(x => x.ObjectProviderIdentifier).ToList();
+            List<int> _invoiceIds = _selectedDataTransferObjects.Where(x => !(x.SaveProcess == true && x.IsPendingForPayment == true)).Select(x => x.ObjectProviderIdentifier).ToList();
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            using (IPaymentInsuranceService serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
+            {
+                // Recalculate mode reloads every id as editable data and skips the imported and
+                // invoiced split.
+                if (mode == EditMode.Recalculate)
+                {
+                    PaymentInsuranceEditabledDTO pauments;
+                    pauments = await Task.Run(() => serviceReg.GetEditableDataTransferObjects(_paymentIds));
+
+                    List<PaymentInsuranceDTO> _invoices = pauments.Invoices.ToList();
+                    foreach (var dto in _invoices)
+                    {
+                        // Each stale row is dropped by equality with the returned object before
+                        // the returned rows are appended, so a reloaded payment is not listed
+                        // twice.
+                        invoiceTransactions.RemoveAll(next => next == dto);
+                    }
+                    invoiceTransactions.AddRange(_invoices.ToList());
+                }
+                else
+                {
+                    // Each service call is made only when its list has ids, so an empty selection
+                    // makes no request.
+                    if (_importedIds.Any())
+                    {
+                        List<PaymentInsuranceDTO> _notValidReg;
+                        _notValidReg = await Task.Run(() => serviceReg.CheckStatus(_importedIds));
+
+                        foreach (var dto in _notValidReg)
+                        {
+                            invoiceTransactions.RemoveAll(next => next == dto);
+                        }
+                        invoiceTransactions.AddRange(_notValidReg.ToList());
+                    }
+
+                    if (_invoiceIds.Any())
+                    {
+                        IList<PaymentInsuranceDTO> _dataTransferObjectsCrossTable;
+                        _dataTransferObjectsCrossTable = await Task.Run(() => serviceReg.GetLastPaymentFromCrossTable(_invoiceIds));
+
+                        foreach (var dto in _dataTransferObjectsCrossTable)
+                        {
+                            invoiceTransactions.RemoveAll(next => next == dto);
+                        }
+                        invoiceTransactions.AddRange(_dataTransferObjectsCrossTable.ToList());
+                    }
+                }
+
+                invoiceTransactions.PopulateFeedback();
+                expressGrid.RefreshGrid(false);
+                expressGrid.UnSelectAllRow();
+            }
+            SplashHelper.CloseSplash(true);
+        }
+
+        /// <summary>
+        /// Async void, so exceptions here are not passed back to the caller; it confirms every
+        /// transaction in the list, not just the selected rows.
+        /// </summary>
+        private async void SelectAllDataTransferObjects()
+        {
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            List<int> _ids = invoiceTransactions.GetAll().Select(s => s.ObjectProviderIdentifier).ToList();
+            await this.ConfirmPaymentsAsync(_ids);
+            expressGrid.UnSelectAllRow();
+            chargeGrid.Clear();
+            SplashHelper.CloseSplash(true);
+        }
+    }
+}

@@ -1,0 +1,568 @@
+using AutoMapper;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using LIS.Express.Core;
+using LIS.Express.Core.ExpressGridEditEntity;
+using LIS.Services.Hangfires;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers.Billing.ClaimsLines;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers.Billing.Contracts;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers.Billing.Transactions.Invoices;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers.Billing.Transactions.Invoices.Session;
+using MIVITIX.Core.BusinessLogic.BusinessHandlers.Billing.Transactions.Payments;
+using MIVITIX.Core.BusinessLogic.Enums;
+using MIVITIX.Core.BusinessLogic.ExpressReports.Helpers;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Contract;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Classification;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.Session;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Masters;
+using MIVITIX.Core.BusinessLogic.Utils;
+using MIVITIX.Core.Domain;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Helpers;
+using MIVITIX.Core.Domain.Transactionals;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Billing.Enums;
+using MIVITIX.Core.DataTransferObjects.Billing.Files;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.AgeRangeServices.AgeRanges;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.Priority;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.Services;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.Services.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.Services.SubServices;
+using MIVITIX.Core.DataTransferObjects.Billing.Masters.Contract.Services.Tariff;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Claims;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.ClaimsLines;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Session;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.DataTransferObjects.ClientsandBrancnh.Clients;
+using MIVITIX.Core.DataTransferObjects.Masters;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Results;
+using MIVITIX.Core.Queueing;
+using MIVITIX.Core.Queueing.Enums;
+using MIVITIX.Core.Shared.Constants;
+using MIVITIX.Core.Shared.Configs;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.Billing;
+using MIVITIX.Core.Shared.ExpressReport;
+using MIVITIX.Core.Shared.Models;
+using MIVITIX.Core.Shared.Security;
+using MIVITIX.LIS.Drive;
+using MIVITIX.LIS.Drive.Internals;
+using MIVITIX.LIS.Environment;
+using MIVITIX.LIS.ExpressBasicForm;
+using MIVITIX.LIS.Reports.ObjectEntity.Common.Results;
+using MIVITIX.LIS.ResourcesInternal;
+using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
+using MIVITIX.LIS.System.Server.Services;
+using MIVITIX.LIS.TCP.Base.Scanners;
+using MIVITIX.LIS.TCP.Billing.HL7;
+using MIVITIX.LIS.TCP.Billing.HL7.ORU;
+using MIVITIX.LIS.TCP.HL7;
+using MIVITIX.LIS.TCP.HL7.Enum;
+using MIVITIX.LIS.Tools.ObjectNotification;
+using MIVITIX.WebServices.RealTimeFeedback.Client.Api;
+using MIVITIX.WebServices.RealTimeFeedback.Client.Api.Models.Requests.Billing;
+using MIVITIX.WebServices.RealTimeFeedback.Client.Api.Models.Responses.Results;
+using MIVITIX.WebServices.RealTimeFeedback.Client.Api.Models.Within;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+
+
+namespace App.Billing
+{
+    internal partial class InvoiceBatchProcessor : ScannerForm
+    {
+        /// <summary>
+        /// Keeps invoices that pass invoiceFilter, fills their charges through chargeFilter, then
+        /// resets grid selection and charges for the new list.
+        /// </summary>
+        private List<InvoiceClientPatientDTO> FilterInvoices(List<InvoiceClientPatientDTO> data)
+        {
+            // An empty list returns before selection and grids are touched, so they keep their
+            // current state.
+            if (!data.Any())
+                return data;
+
+            var filteredDataCollection = data
+                .Where(invoiceFilter)
+                .ToList();
+            filteredDataCollection.ForEach(w =>
+            {
+                var chargesinBill = _invoiceSessionService.GetInvoiceChargesByInvoice(w.Id);
+                // A null chargeFilter takes every charge of the invoice.
+                foreach (var charge in chargeFilter is null ? chargesinBill : chargesinBill.Where(chargeFilter))
+                {
+                    var selectedTest = _invoiceSessionService.DetectTest(charge.Test, charge.Procedure, charge.Id);
+
+                    // Charges are appended, so an invoice already holding charges gets them again
+                    // on a repeated call.
+                    w.ChargeClientPatient.Add(selectedTest);
+                }
+            });
+            // Rows filtered out are unselected so the selection never points at hidden invoices.
+            var selectedIds = filteredDataCollection.Select(w => w.Id);
+            fieldAccess.GetSelectedRows3()
+                .Where(w => !selectedIds.Contains(w.Id))
+                .ToList()
+                .ForEach(w => fieldAccess.UnselectRow(w));
+            // The layout is saved before all rows are unselected and the charge grid is cleared.
+            invoiceGrid.SaveLayout(false);
+            invoiceGrid.UnSelectAllRow();
+            chargeGrid.Clear();
+
+            return filteredDataCollection;
+        }
+
+        /// <summary>
+        /// Each order is routed by JobStatus; statuses other than Save, Finalized and Billed are
+        /// ignored.
+        /// </summary>
+        private void ProcessOrderJobs(List<InvoiceClientPatientDTO> data)
+        {
+            foreach (var item in data)
+            {
+                switch(EnumHelper.StringToValue<OrderRequisitionStatus>(item.JobStatus))
+                {
+                    case OrderRequisitionStatus.Save:
+                        // An order with an existing job is reprocessed instead of getting a second
+                        // job.
+                        if(HangfireBackgroundService.ExistOrderJob(item.Id))
+                        {
+                            HangfireBackgroundService.ProcessOrders(new[] { item.Id });
+                        }
+                        else
+                        {
+                            // Without a job, a creation job and a billing job are enqueued
+                            // together; the billing job carries the header billing status read
+                            // from the order main tab.
+                            using (var orderService = GlobalConfiguration.Current.Services
+                                .Get<IProviderService>().Create<OrderService>())
+                            {
+                                var orderMainTab = orderService.GetMainTabDTO(item.Id);
+                                var orderCreationJobData = new OrderCreationParameter
+                                {
+                                    Id = item.Id,
+                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
+                                    OrderMainTab = orderMainTab,
+                                    IsUpdate = false,
+                                    CreateDocument = SettingsStore.GetGeneralSetting().CreateAutomaticOrderDocuments,
+                                    UserId = UserAuthenticator.CurrentUserId
+                                };
+
+                                var orderBillingJobData = new OrderBillingParameter
+                                {
+                                    Id = item.Id,
+                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
+                                    HeaderBillingStatus = orderMainTab.BillingStatus
+                                };
+                                var jobCreated = HangfireBackgroundService.EnqueueOrderJob(orderCreationJobData, orderBillingJobData);
+                            }
+                        }
+                        break;
+                    case OrderRequisitionStatus.Finalized:
+                        if (HangfireBackgroundService.ExistOrderJob(item.Id))
+                        {
+                            HangfireBackgroundService.ProcessOrders(new[] { item.Id });
+                        }
+                        else
+                        {
+                            // Finalized orders without a job get only a billing job, with no
+                            // creation step.
+                            var jobCreated = HangfireBackgroundService.EnqueueOrderBillingJob(new OrderBillingParameter
+                            {
+                                Id = item.Id,
+                                LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString
+                            });
+                        }
+                        break;
+                    // Billed orders always get a new billing job, with no check for an existing
+                    // one.
+                    case OrderRequisitionStatus.Billed:
+                        var jobCreated1 = HangfireBackgroundService.EnqueueOrderBillingJob(new OrderBillingParameter
+                        {
+                            Id = item.Id,
+                            LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                            HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString
+                        });
+                        break;
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Four columns are painted yellow when empty, null or an empty string, and only on
+        /// unselected rows so the selection color still shows.
+        /// </summary>
+        private void ColorEmptyRequiredCells(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
+        {
+            var view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
+            if (e.Column.FieldName == ResourceStrings.GetString2(160717))
+            {
+                bool rowSelected = view.IsRowSelected(e.RowHandle);
+                object fieldValue = view.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(160717));
+                if (!rowSelected) // Evaluate the out conditions only if the row is not selected.
+                {
+                    if (fieldValue == null || string.IsNullOrEmpty(fieldValue.ToString()))
+                    {
+                        e.Appearance.BackColor = System.Drawing.Color.Yellow;
+                    }
+                }
+            }
+            if (e.Column.FieldName == ResourceStrings.GetString2(285799))
+            {
+                bool rowSelected = view.IsRowSelected(e.RowHandle);
+                object fieldValue = view.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(285799));
+                if (!rowSelected) // Evaluate the out conditions only if the row is not selected.
+                {
+                    if (fieldValue == null || string.IsNullOrEmpty(fieldValue.ToString()))
+                    {
+                        e.Appearance.BackColor = System.Drawing.Color.Yellow;
+                    }
+                }
+            }
+            if (e.Column.FieldName == ResourceStrings.GetString2(285700))
+            {
+                bool rowSelected = view.IsRowSelected(e.RowHandle);
+                object fieldValue = view.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(285700));
+                if (!rowSelected) // Evaluate the out conditions only if the row is not selected.
+                {
+                    if (fieldValue == null || string.IsNullOrEmpty(fieldValue.ToString()))
+                    {
+                        e.Appearance.BackColor = System.Drawing.Color.Yellow;
+                    }
+                }
+            }
+            if (e.Column.FieldName == ResourceStrings.GetString2(337845))
+            {
+                bool rowSelected = view.IsRowSelected(e.RowHandle);
+                object fieldValue = view.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(337845));
+                if (!rowSelected) // Evaluate the out conditions only if the row is not selected.
+                {
+                    if (fieldValue == null || string.IsNullOrEmpty(fieldValue.ToString()))
+                    {
+                        e.Appearance.BackColor = System.Drawing.Color.Yellow;
+                    }
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Any value other than OnlyMissing and ExceptMissing falls back to the all-charges filter.
+        /// </summary>
+        private void OnChargesFilterChanged(object arg1, SelectedValueEventArgs arg2)
+        {
+            var value = (ChargesFilters)arg2.SelectedValue;
+            if (value == ChargesFilters.OnlyMissing)
+            {
+                chargeFilter = FilterchargeMissing;
+            }
+            else if (value == ChargesFilters.ExceptMissing)
+            {
+                chargeFilter = FilterChargeWithoutMissing;
+            }
+            else
+            {
+                chargeFilter = FilterChargeWithAll;
+            }
+            ApplyChargeFilter();
+
+        }
+
+        private void ApplyChargeFilter()
+        {
+            // The filter is reapplied on the UI thread, since this can be raised from another
+            // thread.
+            InvokeOnUiThread3(new Action(ClearChargeFilter));
+        }
+
+        private void OnMissingTypeChanged(object arg1, SelectedValueEventArgs arg2)
+        {
+            // Values other than the three listed keep the previous invoiceFilter.
+            switch ((MissingTypes)arg2.SelectedValue)
+            {
+                case MissingTypes.Missing:
+                    // Missing means an open balance and charges both above zero; a zero or
+                    // negative value on either excludes the invoice.
+                    invoiceFilter = w => w.CurrentBalance > 0 && w.TotalCharges > 0;
+                    break;
+                case MissingTypes.Unfixable:
+                    invoiceFilter = FilterCanNotBillable;
+                    break;
+                case MissingTypes.Untreated:
+                    invoiceFilter = FilterUntretedBilled;
+                    break;
+            }
+
+            ApplyInvoiceFilter();
+            // Charges of the previous filter are cleared so they cannot stay next to a changed
+            // invoice list.
+            chargeGrid.Clear();
+            UpdateBalance(arg1);
+        }
+
+        private void ApplyInvoiceFilter()
+        {
+            InvokeOnUiThread3(new Action(ClearInvoiceFilter));
+        }
+
+        private async void OnRowSelected2(object arg1, RowselectedEventArgs arg2)
+        {
+            // Nothing changes when no row has focus.
+            var dr = invoiceGrid.GetFocusedDataRow();
+            if (dr != null)
+            {
+                masterControlChargesInvoice1.Show();
+                chargeListView1.Show();
+                payList.Show();
+                // Processing is offered only when the process box is checked and the focused row
+                // is eligible; otherwise eligibility is passed as false.
+                if (cb_process.Checked)
+                {
+                    if (IsEligibleToBeApplied(dr))
+                    {
+                        // Single selection counts the rows in the event; the general flag needs
+                        // select-all enabled and at least one selected row.
+                        UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, true);
+                    }
+                    else
+                    {
+                        UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, false);
+                    }
+                }
+                else
+                {
+                    UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One column follows the selection alone, the processing columns and the action button
+        /// need selection and eligibility, and the last column also needs exactly one selected row.
+        /// </summary>
+        private void UpdateButtonStates(bool isSingleSelection, bool hasSelection, bool isEligible)
+        {
+            // Both are plain bools, so the non short-circuit & gives the same result as &&.
+            var canProcess = hasSelection & isEligible;
+            fieldAccess.SetColumnsVisibility(hasSelection, new[]
+            {
+                ResourceStrings.GetString2(210373)
+            });
+            fieldAccess.SetColumnsVisibility(canProcess, new[]
+            {
+                ResourceStrings.GetString2(210336),
+                ResourceStrings.GetString2(210307),
+                ResourceStrings.GetString2(337860),
+                ResourceStrings.GetString2(215375),
+                ResourceStrings.GetString2(337919),
+                ResourceStrings.GetString2(337974),
+                ResourceStrings.GetString2(338025),
+                ResourceStrings.GetString2(338072),
+                ResourceStrings.GetString2(338386),
+                ResourceStrings.GetString2(338437),
+                ResourceStrings.GetString2(338474),
+                ResourceStrings.GetString2(338115),
+                ResourceStrings.GetString2(338160),
+                ResourceStrings.GetString2(338223),
+                ResourceStrings.GetString2(338278),
+                ResourceStrings.GetString2(338329),
+                ResourceStrings.GetString2(338513)
+            });
+            fieldAccess.SetColumnsVisibility(isSingleSelection & isEligible, new[]
+            {
+                ResourceStrings.GetString2(215330)
+            });
+            actionButton.Enabled = canProcess;
+        }
+
+        private async Task ReloadAsync(bool shouldReload = false)
+        {
+            var invoices = invoiceGrid.SelectedRowEntities<InvoiceClientPatientDTO>();
+            // Invoices are grouped by client, insurance, site, contract id and the generated
+            // contract, so each group is billed with one filter; a missing BillingContractId
+            // groups as 0.
+            var grouped = invoices.ToLookup(inv =>
+                    new
+                    {
+                        inv.ClientId,
+                        inv.InsuranceId,
+                        inv.SiteId,
+                        BillingContractId = inv.BillingContractId.GetValueOrDefault(),
+                        contract = GenerateClientGridContractFromInvoice(inv),
+                    }
+            ).Select(invGroup => new
+            {
+                Key = invGroup.Key,
+                invoices = invGroup
+            });
+            foreach (var invGroup in grouped)
+            {
+                // The grid is cleared for every group, so after the loop it holds only the last
+                // processed group's tests.
+                grid.ItemSource.Clear();
+                var filter = new TUTRFilterBase()
+                {
+                    Site = new NomenclatureBaseDTO()
+                    {
+                        Id = invGroup.Key.SiteId
+                    },
+                    Client = new ClientBaseDTO()
+                    {
+                        Id = invGroup.Key.ClientId.GetValueOrDefault()
+                    },
+                    Insurance = new PayerBaseDTO()
+                    {
+                        Id = invGroup.Key.InsuranceId
+                    },
+                    Contract = invGroup.Key.contract,
+                    RemoveAdvancePricing = invGroup.Key.contract.RemoveAdvancePricing,
+
+                    IsContractTest = true,
+                    ServiceAgeRanges = new List<int?>(),
+                    ServiceTestPrioritys = new List<int>(),
+                    VolumeLevel = 1,
+                    IsAppliedbyOrder = true,
+                    BillingDate = invGroup.Key.contract.ContractFollowUp == ContractFollowingUps.ExecutedOn ? invGroup.invoices.Min(inv => inv.OrderDate.GetValueOrDefault()) : invGroup.invoices.Min(inv => inv.ResultDatetime.GetValueOrDefault()),
+                    OrderIds = invGroup.invoices.Select(inv => inv.Id).ToList(),
+                    ApplyDisabledContractDiscounts = invGroup.Key.contract.ApplyDisabledContractDiscounts,
+                    ApplyFlagOnClaims = invGroup.Key.contract.ApplyFlagOnClaims,
+                };
+
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ContractService>())
+                using (var serviceTest = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ServicesService>())
+                {
+                    if (shouldReload)
+                    {
+                        // All invoices in the group are checked in parallel against the same two
+                        // service instances; one rejected invoice skips the whole group, so no
+                        // contract tests are loaded for it.
+                        IEnumerable<bool> resultInvoices = await Task.WhenAll(invGroup.invoices.Select(async inv =>
+                        {
+                            bool discoutACcepted = true;
+                            // CalculatedResult and PendingAbnormal are folded into Abnormal here;
+                            // the unfolded value is kept as OriginalResult.
+                            var orderResult = inv.ChargeClientPatient.SelectMany(w =>
+                                    new[] { new { Result = (w.ResultType == OrderResultType.CalculatedResult ||
+                                                          w.ResultType == OrderResultType.PendingAbnormal) ? OrderResultType.Abnormal : w.ResultType, OriginalResult = w.ResultType, w.Status, w.ResultDateTime, ChargeId = w.Id, TestId = w.TestId, ServiceId = w.ContractServiceId } })
+                                .ToList();
+
+                            // testReviewed and discounTest come from identical calls; the first is
+                            // used for the enable and revision flags, the second only to mark an
+                            // automatic discount.
+                            var testReviewed = await serviceTest.GetServicesByContractsIds(
+                                invGroup.Key.contract.ApplyDisabledContractDiscounts, true,
+                                orderResult.Select(w => w.TestId).ToList(), orderResult.Select(w => w.ServiceId).ToList(), false);
+                            var discounTest = await serviceTest.GetServicesByContractsIds(
+                                invGroup.Key.contract.ApplyDisabledContractDiscounts, true,
+                                orderResult.Select(w => w.TestId).ToList(), orderResult.Select(w => w.ServiceId).ToList(), false);
+                            // Key is "TestId-ServiceId", e.g. test 12 with contract service 7
+                            // gives "12-7"; the lookup below builds the same string, so both parts
+                            // must stay in the same order.
+                            var serviceLoopUp = testReviewed.ToLookup(
+                                c => c.TestId + "-" + c.ClientContractServiceId);
+                            foreach (var item in orderResult)
+                            {
+                                var testValue = discounTest.FirstOrDefault(w =>
+                                    w.ClientContractServiceId == item.ServiceId &&
+                                    w.TestId == item.TestId);
+                                var listrev = new List<string>();
+                                if (testValue != null)
+                                {
+                                    listrev.Add(DiscountTypesZones.Automatic.GetDescription());
+                                }
+
+                                var servicesTest = serviceLoopUp[item.TestId + "-" + item.ServiceId].ToList();
+
+                                // Only the first match is checked; a disabled or missing service
+                                // adds no Cleave or Contract entry.
+                                if (servicesTest.Any() && servicesTest.First().IsEnable)
+                                {
+                                    // Cleave discounts count only when the contract applies
+                                    // disabled contract discounts; Contract discounts count
+                                    // regardless.
+                                    if (
+                                        invGroup.Key.contract.ApplyDisabledContractDiscounts && (
+                                            servicesTest
+                                                .First().TestDiscountCleaveRevision
+                                                .Disabled || servicesTest.First().TestDiscountCleaveRevision.NoReview)
+                                    )
+                                    {
+                                        listrev.Add(DiscountTypesZones.Cleave.GetDescription());
+                                    }
+
+                                    if (servicesTest.First().TestDiscountContractRevision.Disabled ||
+                                        servicesTest.First().TestDiscountContractRevision.NoReview)
+                                    {
+                                        listrev.Add(DiscountTypesZones.Contract.GetDescription());
+                                    }
+                                }
+
+                                // The charge is taken from orderResult itself, so First never
+                                // throws; with one row per charge, orderOldest is item itself.
+                                var orderOldest = orderResult.Where(c => c.ChargeId == item.ChargeId).OrderBy(o => o.ResultDateTime).First();
+                                // A charge with any discount entry rejects the invoice unless the
+                                // charge is FullyPaid.
+                                if (listrev.Any())
+                                {
+                                    if ((ChargeStatusTypes)orderOldest.Status != ChargeStatusTypes.FullyPaid)
+                                    {
+                                        discoutACcepted = false;
+                                    }
+                                }
+                            }
+                            return discoutACcepted;
+                        }));
+
+                        if (resultInvoices.Any(w => w == false))
+                            continue;
+                    }
+
+                    var testsList = service.GetContractTestsToBilling(filter);
+                    grid.AddItems(
+                        Mapper.Map<List<ClientsAggregatedTestsClientsDTO>, List<ClientsProcedureTestsDTO>>(testsList)
+                    );
+
+                    // Order ids are joined without spaces, e.g. 5, 8 and 13 become "5,8,13".
+                    var ordersIds = String.Join(",", invGroup.invoices.Select(inv => inv.Id.ToString()).ToList());
+                    BillingSessionHelper.SetExcludedContractServices(service.GetExcludedTestsByOrders(ordersIds));
+
+                }
+
+                // Grid rows whose contract service already appears in an invoice's charges are
+                // locked, selected and tagged with that invoice id; a later invoice in the group
+                // overwrites the tag.
+                foreach (var inv in invGroup.invoices)
+                {
+                    var testInOrder = inv.ChargeClientPatient.Select(ch => ch.ContractServiceId).ToList();
+                    grid.ItemSource
+                        .ForEach(gridItem =>
+                        {
+                            // Rows matching none of the invoice's charge services are left as they
+                            // are.
+                            if (testInOrder.All(id => gridItem.ClientsPayerServices.Id != id)) return;
+
+                            gridItem.IsSelectable = false;
+                            gridItem.MarkFlag = inv.Id + " - " + inv.ProgramTestId.GetDescription();
+                            gridItem.IsSelected = true;
+                        });
+                }
+            }
+        }
+    }
+}

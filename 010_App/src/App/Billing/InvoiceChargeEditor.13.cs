@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+
+namespace App.Billing
+{
+    internal partial class InvoiceChargeEditor : ScannerForm
+    {
+        #region Event Methods
+
+        private async void ApplyCharges()
+        {
+            // Skipped while loading, so the selection being read is not mid-refresh.
+            if (IsLoading) return;
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            var invoiceIds = invoices.GetSelectedIds().ToList();
+            var chargeForInvoices = await GetChargesAsync(invoiceIds, false);
+            var invoiceList = invoices.GetInvoices().ToList();
+            foreach (var invoice in invoiceList)
+                invoice.Charges = chargeForInvoices.Where(charge => charge.ClientId == invoice.ClientId).ToList();
+            LoadCharges(invoiceList);
+            SplashHelper.CloseSplash(true);
+        }
+
+        private async void ProcessClient(int clientId)
+        {
+            // Clients without an invoice for the order are skipped before any charge selection or
+            // status change.
+            if (!HasInvoiceForOrder(clientId)) return;
+
+            await SelectChargesAsync(new[] {clientId});
+            await SetOrderStatusAsync(clientId);
+            await Task.Run(() => LogCount(clientId));
+        }
+
+        private async Task SaveIdsAsync(IEnumerable<int> ids)
+        {
+            // Statuses are applied only after the orders finish processing. The ids are enumerated
+            // again on the next line.
+            await ProcessOrdersAsync(ids);
+            await ApplyStatusesAsync(ids.ToList());
+        }
+
+        private static async Task RunInBackgroundAsync(IEnumerable<int> ids)
+        {
+            await Task.Run(() => CreateCharges(ids));
+        }
+
+        private async void LoadCharges(bool forceRefresh)
+        {
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
+            var invoiceIds = invoices.GetSelectedIds().ToList();
+            if (invoiceIds.Any())
+            {
+                await ProcessIdsAsync(invoiceIds, forceRefresh);
+            }
+            else
+            {
+                // With nothing selected, every invoice is processed, so an empty selection means
+                // all rather than none.
+                var invoiceIdArray = (from invoice in invoices.GetAllInvoices() select invoice.Id).ToArray();
+                await ProcessIdsAsync(invoiceIdArray, forceRefresh);
+            }
+
+            RefreshInvoiceView();
+            SplashHelper.CloseSplash(true);
+        }
+
+        private async Task ProcessIdsAsync(IEnumerable<int> patientIds, bool forceRefresh)
+        {
+            // Materialized once so the caller's sequence is enumerated a single time, even if it
+            // is deferred.
+            IEnumerable<int> resolvedIds = patientIds.ToList();
+            var invoiceList = await FetchInvoicesAsync(resolvedIds.ToList(), forceRefresh);
+            AttachInvoices(resolvedIds, invoiceList);
+        }
+
+        #endregion Event Methods
+    }
+}

@@ -1,0 +1,203 @@
+using System.Collections.Generic;
+using System.Linq.Expressions;
+
+using DevExpress.XtraGrid.Views.Grid;
+
+using LIS;
+using LIS.Express.Core.BarItems;
+using LIS.Express.Core.GridEntity2.Enum;
+
+using LIS.Properties;
+
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+
+namespace App.Billing
+{
+    internal partial class InvoiceChargeEditor : ScannerForm
+    {
+        /// <summary>
+        /// Sets up the invoice grid: one row per client/patient invoice, a toolbar with Delete,
+        /// Edit and case/patient editing, and an Operations menu for the other actions. Rows are
+        /// coloured by HighlightMissingCells, and the row indicator is drawn by DrawRowIndicator.
+        /// </summary>
+        private void ConfigureInvoiceGrid(IGridView<InvoiceClientPatientDTO> client)
+        {
+            // The grid starts bound to an empty typed list, so it has a List source of
+            // InvoiceClientPatientDTO before any invoices are loaded. Each step in this chain
+            // returns the grid view, so the order here is the order in which the settings are
+            // applied. Auto-filter is turned off only for this grid; the charge grid leaves it as
+            // it is.
+            client.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
+                                 .ConfigureGrid(BuildInvoiceFilters)
+                                 .OnDataChanged(RefreshIfIdle)
+                                 .SetShowGroupPanel(true)
+                                 .SetAutoFilter(false)
+                                 .AddBarItem(new LISBarItem() { Name = "btDelete", Caption = LISMessages.Delete, Image = Resources.Minus, ClickEvent = ResetInvoiceSelection })
+                                 .AddBarItem(new LISBarItem() { Name = "btEdit", Caption = LISMessages.Edit, Image = Resources.edit_oclimg16, ClickEvent = OnCommentsItemClick })
+                                 .AddBarItem(new LISBarItem() { Name = "btCasePatient", Caption = LIS.Messages.EditCase_Patient_Data, Image = Resources.Patient_img16, ClickEvent = HandleItemClickAsync4 })
+                                 .AddBarItem(new LISBarItem()
+                                 {
+                                     Name = ResourceStrings.GetString2(339891),
+                                     Caption = LISMessages.Operations,
+                                     Children = new List<LISBarItem>()
+                                     {
+                                         new LISBarItem()
+                                         {
+                                             // This item's Name and Caption, and the Name of the
+                                             // Operations menu, are looked up by number through
+                                             // ResourceStrings.GetString2 when the menu is built.
+                                             // A search for a literal item name will not find them
+                                             // here.
+                                             Name = ResourceStrings.GetString2(210307),
+                                             Caption = ResourceStrings.GetString2(15981),
+                                             Image = Resources.Cases,
+                                             ClickEvent = HandleItemClickAsync1
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "OpenWorkFlow",
+                                             Caption = LISMessages.Folders,
+                                             Image = Resources.Attachment,
+                                             ClickEvent = HandleItemClickAsync2
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "OpenRequisitionEdition",
+                                             Caption = LISMessages.Requisition_ViewRequisition,
+                                             Image = Resources.Physician_icon_16,
+                                             ClickEvent = HandleItemClickAsync3
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "GoToRequisition",
+                                             Caption = LISMessages.GoToRegistration,
+                                             Image = Resources.Locations_16,
+                                             ClickEvent = HandleItemClickAsync13
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "CaptureNoCharge",
+                                             Caption = LIS.Messages.Billing_CaptureNoChargeRoutines + " ...",
+                                             Image = Resources.no_charge,
+                                             ClickEvent = HandleItemClickAsync5
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "btnCaptureAdditionalCharges",
+                                             Caption = LIS.Messages.InvoiceCapture,
+                                             Image = Resources.AdditionalFee,
+                                             ClickEvent = OnSaveItemClick
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "btnCalculateBilling",
+                                             Caption = LIS.Messages.InvoiceCalculatePatientsCharges,
+                                             Image = Resources.CalculatorBilling,
+                                             ClickEvent = HandleItemClickAsync6
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "Rutines__LegacyMenu",
+                                             Caption = LIS.Messages.Rutines__LegacyMenu,
+                                             Children = new List<LISBarItem>()
+                                             {
+                                                 new LISBarItem() { Name = "tsmiProfiles", Caption = LISMessages.Tests, Image = Resources.Test_img16, ClickEvent = HandleItemClickAsync7},
+                                                 new LISBarItem()
+                                                 {
+                                                     Name = "btnCalculateBilling",
+                                                     Caption = LIS.Messages.InvoiceCapture,
+                                                     Image = Resources.AdditionalFee,
+                                                     ClickEvent = HandleItemClickAsync8
+                                                 },
+                                                 new LISBarItem() { Name = "tsmiProcedures", Caption = LISMessages.Procedures, Image = Resources.Procedure_img16, ClickEvent = HandleItemClickAsync9},
+                                                 new LISBarItem()
+                                                 {
+                                                     Name = "tsmiOpenResultEntry",
+                                                     Caption = LISMessages.ResultCaptureCapture,
+                                                     Image = Resources.ResultEntry_img128,
+                                                     ClickEvent = HandleItemClickAsync10
+                                                 },
+                                                 new LISBarItem()
+                                                 {
+                                                     Name = "tsmiAntibiotics",
+                                                     Caption = LISMessages.Antibiotics,
+                                                     Image = Resources.Antibiotic_img16,
+                                                     ClickEvent = HandleItemClickAsync11
+                                                 }
+                                             }
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "btUpdateInvoicingDateTime",
+                                             Caption = LISMessages.RefreshPayordate_Payerdate + " ...",
+                                             Image = Resources.Update_billing_info_by_order_16,
+                                             ClickEvent = OnRefreshItemClick
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "ResultCaptureDiagnosisCode",
+                                             Caption = LISMessages.ResultCaptureDiagnosisCode + "..",
+                                             Image = Resources.Diagnosis_Codes_16,
+                                             ClickEvent = HandleItemClickAsync12
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "btnResultCaptureDiagnosisCodeNumber",
+                                             Caption = LISMessages.ResultCaptureDiagnosisCode + 3,
+                                             Image = Resources.Diagnosis_Codes_16,
+                                             ClickEvent = OnPrintItemClick
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "btClientComment",
+                                             Caption = LISMessages.Billing_ClientComments,
+                                             Image = Resources.Comments_16,
+                                             ClickEvent = OpenInternalComments
+                                         },
+                                         new LISBarItem()
+                                         {
+                                             Name = "OpenInvoceClientPatient",
+                                             Caption = string.Format("{0} {1}", LIS.Messages.Invoices, LISMessages.Client),
+                                             Image = Resources.Service_manager,
+                                             ClickEvent = OnRefreshClicked
+                                         }
+                                     }
+                                 })
+                                 .SetRowStyle(HighlightMissingCells)
+                                 .SetRowIndicatorDraw(DrawRowIndicator)
+                                 .SortBy(d => d.Id, DevExpress.Data.ColumnSortOrder.Descending);
+        }
+        /// <summary>
+        /// Sets up the charge grid for the charges of an invoice. It has its own Delete and Edit
+        /// buttons and an Operations menu for cancelling charges, cancelling no-charges, updating
+        /// test and specimen prices, and recalculating the selected charges. Rows are coloured by
+        /// HighlightZeroCharge.
+        /// </summary>
+        private void ConfigureChargeGrid(IGridView<ChargeClientPatientDTO> client)
+        {
+            // Like the invoice grid, it starts bound to an empty typed list. Unlike the invoice
+            // grid, it registers no OnDataChanged handler, so a change to its data does not
+            // trigger RefreshIfIdle. Rows are sorted by position in ascending order, so charges
+            // appear in their stored order, not in load order.
+            client.SetDataSourceWithType(GridDataSourceType.List, new List<ChargeClientPatientDTO>())
+                                 .ConfigureGrid(ConfigureColumns)
+                                 .SetShowGroupPanel(true)
+                                 .AddBarItem(new LISBarItem() { Name = "btDeleteCharges", Caption = LISMessages.Delete, Image = Resources.Minus, ClickEvent = RemoveUnmatchedCharges })
+                                 .AddBarItem(new LISBarItem() { Name = "btEditCharge", Caption = LISMessages.Edit, Image = Resources.edit_oclimg16, ClickEvent = OpenChargeDetail })
+                                 .AddBarItem(new LISBarItem()
+                                 {
+                                     Name = "opMenu",
+                                     Caption = LISMessages.Operations,
+                                     Children = new List<LISBarItem>()
+                                     {
+                                         new LISBarItem() { Name = "btCancelCharges", Caption = LISMessages.CancelCharges,  Image = Resources.no_charge, ClickEvent = OnBillingItemClick},
+                                         new LISBarItem() { Name = "btCancelNoCharges", Caption = LISMessages.CancelNoCharges,  Image = Resources.Cancel_No_charge, ClickEvent = OnDeleteItemClick},
+                                         new LISBarItem() { Name = "btUpdateTestsSpecimenPricesInChargeSelected", Caption = LIS.Messages.Billing_UpdateTestsSpecimenPricesSelectedCharges,  Image = Resources.PriceLists, ClickEvent = OpenChargeBilling},
+                                         new LISBarItem() { Name = "btnCalculateBillingChargesSelected", Caption = LIS.Messages.Billing_CalculateSelectedCharges,  Image = Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge}
+                                     }
+                                 })
+                                 .SetRowStyle(HighlightZeroCharge)
+                                 .SortBy(d => d.position, DevExpress.Data.ColumnSortOrder.Ascending);
+        }
+    }
+}

@@ -1,0 +1,276 @@
+#region Using Directives
+
+using System;
+
+using System.Collections.Generic;
+
+using System.Linq;
+
+using System.Threading;
+
+using System.Threading.Tasks;
+
+
+
+using DevExpress.XtraSplashScreen;
+
+
+
+using MIVITIX.Core.BusinessLogic.Interfaces;
+
+using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
+
+using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
+
+
+
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+
+using MIVITIX.Core.Shared.Enumerations;
+
+using MIVITIX.LIS.Environment;
+
+
+
+#endregion
+
+
+
+namespace App.Billing
+
+{
+
+    internal partial class InvoiceChargeLoader : ScannerForm
+
+    {
+
+        /// <summary>
+        /// Takes the charges in chargeFilters back out of their owning invoices, then drops any
+        /// invoice left with no charges.
+        /// </summary>
+        private async void btnRemoveUI_ClickAsync(object sender, EventArgs e)
+
+        {
+
+            List<ChargeClientPatientDTO> la = chargeFilters.GetItems().ToList();
+
+            List<InvoiceClientPatientDTO> lc = invoiceClientPatients.GetItems().ToList();
+
+
+
+            foreach (var item in la.Where(x => x != null))
+
+            {
+
+                // First throws if no invoice holds the charge, either as its own id or as its
+                // parent. A charge that is gone from every invoice stops the loop.
+                var _invoice = lc.First(x => x.Charges.Any(c => c.ChargeParentId == item.ChargeId || c.ChargeId == item.ChargeId));
+
+                List<ChargeClientPatientDTO> lcc = new List<ChargeClientPatientDTO>();
+
+                lcc = _invoice.Charges.ToList();
+
+                // Only rows whose own ChargeId matches are removed. Child rows that point at the
+                // charge through ChargeParentId stay on the invoice.
+                lcc.RemoveAll(r => r.ChargeId == item.ChargeId);
+
+
+
+                _invoice.Charges = lcc;
+
+            }
+
+
+
+            chargeFilters.RemoveWhere(x => la.Contains(x));
+
+            RefreshChargeGrid();
+
+
+
+            // ls is deferred, so each use filters lc again. Both uses come after the loop, so both
+            // see the emptied Charges lists.
+            var ls = lc.Where(x => x.Charges.Count == 0).Select(x => x.InvoiceId);
+
+            invoiceClientPatients.RemoveWhere(x => ls.Contains(x.InvoiceId));
+
+
+
+            await this.ValidateIdsAsync(ls);
+
+            //Ajuste para ouullir elementos seleccionados.
+
+            this.invoiceGrid.UnSelectAllRow();
+
+            NotifyRowSelected();
+
+        }
+
+
+
+        /// <summary>
+        /// Refunds the selected charges, then unbills each selected invoice whose charges have no
+        /// unbilled amount left.
+        /// </summary>
+        private async void btn_refund_UI_ClickAsync(object sender, EventArgs e)
+
+        {
+
+            SplashHelper.ShowSplashForm(
+
+                this,
+
+                true,
+
+                true,
+
+                "Processing",
+
+                "v3_0_06_v3_0_06_Refund_InvoiceAndPatientSelectorDialog1_please_wait_message",
+
+                false,
+
+                true,
+
+                ParentFormState.Locked);
+
+
+
+            using (var _chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
+
+            {
+
+                using (var _BillOrdrService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
+
+                {
+
+                    // Holds every charge in chargeFilters, not just the selected ones. The refund
+                    // uses only the selected ids.
+                    List<int> chargesToUpdateBilledPatientList = chargeFilters.GetItems().Select(x => x.ChargeId)?.Distinct().ToList();
+
+
+
+                    List<int> chargesRefundIdList = chargeFilters.GetSelectedIds().ToList();
+
+
+
+                    // The blocking wait runs on a pool thread so the UI thread stays free while
+                    // the splash form is up.
+                    await Task.Run(() => _chargeService.ExecuteChargeRefundAsync(chargesRefundIdList).GetAwaiter().GetResult());
+
+
+
+                    await ApplyExpandedIdsAsync(chargesToUpdateBilledPatientList);
+
+
+
+                    // AmountNotBilled is rounded to two decimals, so a leftover such as 0.004
+                    // counts as zero and the invoice is unbilled.
+                    List<int> invoiceIds = invoiceClientPatients.GetSelectedItems()
+
+                        .Where(x => x.Charges.All(c => Math.Round((decimal)c.AmountNotBilled, 2) == 0))
+
+                        .Select(x => x.InvoiceId)
+
+                        .ToList();
+
+
+
+                    if (invoiceIds.Any())
+
+                    {
+
+                        await Task.Run(() =>
+
+                        {
+
+                            foreach (int invoiceId in invoiceIds)
+
+                            {
+
+                                _BillOrdrService.UpdateBillingOrderChargesAsync(
+
+                                    invoiceId,
+
+                                    true,
+
+                                    EnumBillingAction.UnBilled,
+
+                                    null).GetAwaiter().GetResult();
+
+                            }
+
+                        });
+
+
+
+                        await ValidateIdsAsync(invoiceIds);
+
+                        invoiceClientPatients.RemoveWhere(x => invoiceIds.Contains(x.InvoiceId));
+
+                        chargeGrid.UnSelectAllRow();
+
+                        invoiceGrid.Clear();
+
+                        NotifyRowSelected();
+
+                    }
+
+
+
+                    RefreshInvoiceGrid();
+
+                    SplashHelper.CloseSplash(true);
+
+                }
+
+            }
+
+        }
+
+
+
+        private async void btnCharges_ClickAsync(object sender, EventArgs e)
+
+        {
+
+            List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetItems().ToList();
+
+            SplashHelper.ShowSplashForm(this, true, true, "Processing", null, false, false, ParentFormState.Locked);
+
+            // Cancels the running charge refresh before the editor opens. A new token source is
+            // made after the dialog closes.
+            closeCancellation.Cancel();
+
+
+
+            using (var chargeForm = new BillingChargeForm(invoices))
+
+            {
+
+                SplashHelper.CloseSplash(true);
+
+                WinFormsHelpers.ShowDialogTracked(chargeForm, this);
+
+                closeCancellation = new CancellationTokenSource();
+
+                // This call is not awaited, so the refresh below can run while it is still going.
+                RefreshChargesAsync(closeCancellation.Token);
+
+            }
+
+
+
+            SplashHelper.ShowSplashForm(this, true, true, "Processing", null, false, false, ParentFormState.Locked);
+
+            await ApplyExpandedIdsAsync(invoiceClientPatients.GetSelectedItems().Select(x => x.InvoiceId).ToArray());
+
+            await Task.Run(() => RefreshBillingData());
+
+            SplashHelper.CloseSplash(true);
+
+        }
+
+    }
+
+}

@@ -1,0 +1,58 @@
+namespace App.Billing
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Threading.Tasks;
+    using LIS.Express.Forms.Billing.Enums;
+
+    internal partial class InvoiceForm2 : ScannerForm
+    {
+        /// <summary>
+        /// Opens an existing invoice in Update mode; the id is stored before InitializeAsync runs.
+        /// </summary>
+        internal static async Task<InvoiceForm2> Task_invoicing_form_func(int invoice_id_param)
+        {
+            InvoiceForm2 obj = new InvoiceForm2();
+            obj.invoiceId = invoice_id_param;
+            obj.formStatus = InvoiceFormStatus.Update;
+            await obj.InitializeAsync(invoice_id_param);
+            obj.ResetReloadButton();
+            return obj;
+        }
+
+        /// <summary>
+        /// include_archived chooses RefreshAsync over LoadChargeDataAsync for the same ids.
+        /// </summary>
+        internal static async Task<InvoiceForm2> Task_ctor_with_ids(bool include_archived, IEnumerable<int> ids, bool verbose)
+        {
+            InvoiceForm2 obj = new InvoiceForm2();
+            if (include_archived)
+                await obj.RefreshAsync(ids, verbose);
+            else
+                await obj.LoadChargeDataAsync(ids, verbose);
+            return obj;
+        }
+
+        internal static async Task<InvoiceForm2> Task_ctor_with_invoice(int invoice_id)
+        {
+            InvoiceForm2 obj = new InvoiceForm2();
+            // Charges load only when CanDeleteAsync returns true; otherwise the form comes back
+            // empty.
+            if (await obj.CanDeleteAsync(invoice_id))
+                await obj.LoadChargeDataAsync(new int[] { invoice_id }, false);
+            return obj;
+        }
+
+        /// <summary>
+        /// async void: exceptions from the awaited load are not returned to a caller, and the grids
+        /// are refreshed only after LoadInvoiceDataAsync completes.
+        /// </summary>
+        private async void Reload_invoice_data()
+        {
+            this.RefreshInvoiceRows();
+            this.InvokeOnUiThread3(new Action(this.HideLoadingIndicator));
+            await this.LoadInvoiceDataAsync();
+            this.RefreshGrids();
+        }
+    }
+}

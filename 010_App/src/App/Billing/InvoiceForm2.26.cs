@@ -1,0 +1,163 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MIVITIX.Core.Domain.Data.UnitData.Billing.Enum;
+using DevExpress.XtraBars;
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Forms.Billing.Enums;
+using LIS.Express.Forms.Orders.Enums;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+
+namespace App.Billing
+{
+    internal partial class InvoiceForm2 : ScannerForm
+    {
+        /// <summary>
+        /// Handles the address change for every patient in the selected invoices; the dialog result
+        /// decides whether anything is saved or recalculated.
+        /// </summary>
+        public async void EditPatientAddressesItemClick(object sender, ItemClickEventArgs e)
+        {
+            var rows = invoices.GetSelectedRows();
+
+            // True only when all selected rows share one ClientId; with no rows selected the count
+            // is zero, so this is false.
+            var singleClient = rows.GroupBy(r => new { r.ClientId }).Count() == 1;
+            var patientIds = rows.Select(r => r.PatientId).ToArray();
+
+            using var selection = new PatientAddressForm( patientIds, singleClient );
+
+            if ( WinFormsHelpers.ShowDialogTracked( selection, this ) == DialogResult.OK )
+            {
+                // Picks every loaded row for the chosen patients, not just the selected ones,
+                // since one patient can appear on several invoices.
+                var ids = invoices.GetRows().Where( r => patientIds.Contains( r.PatientId ) ).Select( r => r.Id );
+
+                // An invoice being updated is saved as a whole; otherwise order rules are
+                // re-applied only to the affected rows.
+                if ( this.formStatus == InvoiceFormStatus.Update )
+                {
+                    SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+                    await SaveInvoicesAsync();
+
+                    SplashHelper.CloseSplash( true );
+                }
+                else
+                {
+                    SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+                    await ApplyOrderRulesAsync( ids );
+
+                    this.invoiceEditEntity.UnSelectAllRow();
+
+                    this.chargeEditEntity.Clear();
+
+                    SplashHelper.CloseSplash( true );
+                }
+
+
+            }
+        }
+
+        private async void AssignPhysiciansItemClick( object sender, ItemClickEventArgs e )
+        {
+            var selectedIds = invoices.GetSelectedIds();
+
+            var orderIds = selectedIds.ToArray();
+
+            SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+            // The splash covers construction of the picker form and is closed before the dialog
+            // opens, so it never sits over the modal dialog.
+            using var picker = new PhysicianGridForm();
+
+            SplashHelper.CloseSplash( true );
+
+            if ( WinFormsHelpers.ShowDialogTracked( picker, this ) == DialogResult.OK )
+            {
+                var physicianIds = picker.GetAllIds().ToList();
+
+                // An empty pick leaves the existing physicians untouched instead of clearing them.
+                if ( physicianIds
+                   .Any() )
+                {
+                    SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+                    // Runs off the UI thread in this order: clear, add, update, then save, so each
+                    // order ends up with exactly the picked physicians.
+                    await Task.Run(() => {
+                        invoices.ClearOrderPhysicians(orderIds);
+                        invoices.AddOrderPhysicians(orderIds, physicianIds);
+                        invoices.UpdateOrderPhysicians(orderIds);
+                        invoices.SaveOrderPhysicians(orderIds);
+                    });
+
+                    // Charges are recomputed only after the physician save finishes.
+                    await ApplyChargesAsync( orderIds, false, false );
+
+                    this.invoiceEditEntity.UnSelectAllRow();
+
+                    this.chargeEditEntity.Clear();
+
+                    SplashHelper.CloseSplash( true );
+                }
+            }
+        }
+
+        private async void AddAdditionalFeeItemClick( object sender, ItemClickEventArgs e )
+        {
+            var selectedIds = invoices.GetSelectedIds();
+
+            var patientIds = selectedIds.ToList();
+
+            await OrderFeeWorkflow.ApplyAdditionalFeeAsync( patientIds, this );
+
+            await ApplyOrderRulesAsync( patientIds );
+        }
+
+
+        private async void EditOrderItemClick( object sender, ItemClickEventArgs e )
+        {
+            // Single throws unless exactly one row is selected.
+            var invoice = invoices.GetSelectedRows().Single();
+
+            SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), ResourceStrings.GetString2( 397315 ), false, false, ParentFormState.Unlocked );
+
+            using var editor = new OrderRequisitionForm2();
+
+            SplashHelper.CloseSplash( true );
+
+            // The form's status and invoice id are read after the editor finishes, so either the
+            // invoice is saved or that one invoice's charges are reloaded.
+            await editor.LoadOrderAsync( invoice.Id, this, true, OrderEditSource.Invoice );
+
+            if ( this.formStatus == InvoiceFormStatus.Update && this.invoiceId.HasValue )
+            {
+                SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+                await SaveInvoicesAsync();
+
+                SplashHelper.CloseSplash( true );
+            }
+            else
+            {
+                var invoiceId = invoice.Id;
+
+                SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
+
+                var canDelete = await CanDeleteAsync( invoiceId );
+                // Charge data is reloaded only when CanDeleteAsync returns true for the invoice.
+                if ( canDelete )
+                {
+                    await LoadChargeDataAsync( new[] { invoiceId }, false );
+                }
+
+                SplashHelper.CloseSplash( true );
+            }
+        }
+
+
+    }
+}

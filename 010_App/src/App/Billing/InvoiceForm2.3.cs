@@ -1,0 +1,243 @@
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Core.ExpressGridEditEntity;
+using LIS.Express.Forms.Billing.Enums;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.Core.DataTransferObjects.Common.Comments;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace App.Billing
+{
+    internal partial class InvoiceForm2 : ScannerForm
+    {
+        #region charges
+        /// <summary>
+        /// Recomputes which charge-action columns are visible each time the charge selection
+        /// changes. Every column is set on each call, to true or false, so nothing visible lingers
+        /// from an earlier selection.
+        /// </summary>
+        private void OnChargeRowSelected(object sender, RowselectedEventArgs args)
+        {
+            InvoiceForm2.OrderStatusFilter filter = new InvoiceForm2.OrderStatusFilter();
+            bool singleRow = args.RowCount == 1;
+            IEnumerable<ChargeClientPatientDTO> selectedCharges = args.ListDto as IEnumerable<ChargeClientPatientDTO>;
+            // ListDto of another element type gives an empty list instead of null. All() on an
+            // empty list is true, but canChange then still needs RowCount of at least one.
+            List<ChargeClientPatientDTO> charges = selectedCharges != null ? selectedCharges.ToList() : new List<ChargeClientPatientDTO>();
+            // Distinct keeps the order id list short when several selected charges belong to one
+            // order, for example three charges on orders 5, 5 and 7 give ids 5 and 7.
+            filter.OrderIds = charges.Select(new Func<ChargeClientPatientDTO, int>(DelegateCache.Instance.GetChargeOrderId2)).Distinct().ToList();
+            // An order counts as already invoiced when any row in the invoices grid passes the
+            // filter for the selected order ids. When that is true, every action column below is
+            // hidden, whatever the mode.
+            bool hasActiveInvoice = invoices.GetRows().Any(new Func<InvoiceClientPatientDTO, bool>(filter.IsActiveOrder));
+            UpdateTotal(sender);
+            bool allCancelled = charges.All(new Func<ChargeClientPatientDTO, bool>(DelegateCache.Instance.IsCancelledCharge));
+            bool allPending = charges.All(new Func<ChargeClientPatientDTO, bool>(DelegateCache.Instance.IsPendingCharge));
+
+            // Only the default form status allows changing charges. With any other status, the
+            // three columns below stay hidden even when the selection is valid.
+            bool canChange = formStatus == default(InvoiceFormStatus) && args.RowCount >= 1 && !hasActiveInvoice;
+            // Uses non-short-circuit & on bools. Both sides are already computed, so the result
+            // matches &&. The column shows only when every selected charge is pending.
+            this.charges.SetColumnsVisibility(canChange & allPending, new string[] { ResourceStrings.GetString2(338847) });
+            // Shown only when every selected charge is cancelled. A mixed selection hides both
+            // this column and the pending-only one.
+            this.charges.SetColumnsVisibility(canChange & allCancelled, new string[] { ResourceStrings.GetString2(340273) });
+            this.charges.SetColumnsVisibility(canChange, new string[] { ResourceStrings.GetString2(347757), ResourceStrings.GetString2(338896) });
+
+            // Add mode with exactly one selected row. This flag gates the next column and the
+            // check for a charge that is not a travel fee.
+            bool addingSingleCharge = formStatus == InvoiceFormStatus.Add & singleRow;
+            this.charges.SetColumnsVisibility(addingSingleCharge && !hasActiveInvoice, new string[] { ResourceStrings.GetString2(162639) });
+
+            bool showForOtherCharge = false;
+            if (addingSingleCharge)
+            {
+                // The first element is read from ListDto instead of the charges list, so a row
+                // that does not cast to the charge type gives null here.
+                ChargeClientPatientDTO charge = args.ListDto.FirstOrDefault() as ChargeClientPatientDTO;
+                // A null charge counts as "not a travel fee", so an unreadable single row in Add
+                // mode still shows this column when no active invoice exists.
+                if (charge == null || charge.ChargeType != BillingCharge.TravelFee)
+                {
+                    showForOtherCharge = !hasActiveInvoice;
+                }
+            }
+            this.charges.SetColumnsVisibility(showForOtherCharge, new string[] { ResourceStrings.GetString2(323361) });
+
+            bool showForTravelFee = false;
+            // Unlike the Add-only column above, this one depends only on having a single row, so a
+            // travel fee action can show in any form status.
+            if (singleRow)
+            {
+                ChargeClientPatientDTO charge = args.ListDto.FirstOrDefault() as ChargeClientPatientDTO;
+                // A null charge never shows the travel fee column. This is the reverse of the null
+                // handling in the Add-mode branch.
+                if (charge != null && charge.ChargeType == BillingCharge.TravelFee)
+                {
+                    showForTravelFee = !hasActiveInvoice;
+                }
+            }
+            // Together with the column above, a single selected charge in Add mode shows at most
+            // one of the two, chosen by whether it is a travel fee.
+            this.charges.SetColumnsVisibility(showForTravelFee, new string[] { ResourceStrings.GetString2(338933) });
+        }
+        /// <summary>
+        /// Each toolbar handler below is async void. It creates its state machine with state -1 and
+        /// starts it on the calling UI thread, so work runs synchronously until the first
+        /// incomplete await. Exceptions go to the synchronization context instead of to the caller.
+        /// </summary>
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectCasesStateMachine))]
+        private void OnSaveClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.SelectCasesStateMachine stateMachine = new InvoiceForm2.SelectCasesStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.SelectCasesStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectDocumentsStateMachine))]
+        private void OnPrintClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.SelectDocumentsStateMachine stateMachine = new InvoiceForm2.SelectDocumentsStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.SelectDocumentsStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ShowPatientsStateMachine))]
+        private void OnPostClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ShowPatientsStateMachine stateMachine = new InvoiceForm2.ShowPatientsStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ShowPatientsStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ProcessInvoiceStateMachine))]
+        private void OnVoidClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ProcessInvoiceStateMachine stateMachine = new InvoiceForm2.ProcessInvoiceStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ProcessInvoiceStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.LoadChargesStateMachine2))]
+        private void OnRefundClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // This state machine uses lower-case field names. Builder, owner and state still have
+            // to be set before Start, as in the other handlers.
+            InvoiceForm2.LoadChargesStateMachine2 stateMachine = new InvoiceForm2.LoadChargesStateMachine2 { methodBuilder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), owner = this, state = -1 };
+            stateMachine.methodBuilder.Start<InvoiceForm2.LoadChargesStateMachine2>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TravelFeeFlow))]
+        private void OnCloseClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.TravelFeeFlow stateMachine = new InvoiceForm2.TravelFeeFlow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.TravelFeeFlow>(ref stateMachine);
+        }
+        /// <summary>
+        /// Unlike the button handlers, this one keeps the event args in the state machine. The args
+        /// must stay valid until the flow reads them after an await.
+        /// </summary>
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TravelFeeBatch))]
+        private void OnGridRefreshAsync(StatusEventArgs args)
+        {
+            InvoiceForm2.TravelFeeBatch stateMachine = new InvoiceForm2.TravelFeeBatch { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, Fee = args, State2 = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.TravelFeeBatch>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ConfirmChargesWorkflow))]
+        private void OnApproveClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ConfirmChargesWorkflow stateMachine = new InvoiceForm2.ConfirmChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ConfirmChargesWorkflow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ValidateAndRefreshStateMachine))]
+        private void OnReopenClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ValidateAndRefreshStateMachine stateMachine = new InvoiceForm2.ValidateAndRefreshStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ValidateAndRefreshStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.CheckChargesWorkflow))]
+        private void OnExportClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.CheckChargesWorkflow stateMachine = new InvoiceForm2.CheckChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.CheckChargesWorkflow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ValidateChargesWorkflow))]
+        private void OnEmailClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ValidateChargesWorkflow stateMachine = new InvoiceForm2.ValidateChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ValidateChargesWorkflow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.FilteredChargesWorkflow))]
+        private void OnDiscountClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.FilteredChargesWorkflow stateMachine = new InvoiceForm2.FilteredChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.FilteredChargesWorkflow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ParentFormFlow))]
+        private void OnAuditClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ParentFormFlow stateMachine = new InvoiceForm2.ParentFormFlow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ParentFormFlow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectAndUpdateStateMachine))]
+        private void OnHistoryClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.SelectAndUpdateStateMachine stateMachine = new InvoiceForm2.SelectAndUpdateStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.SelectAndUpdateStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.FilterChargesStateMachine))]
+        private void OnAttachClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.FilterChargesStateMachine stateMachine = new InvoiceForm2.FilterChargesStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.FilterChargesStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ChargeTypeDispatchWorkflow))]
+        private void OnCopyClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.ChargeTypeDispatchWorkflow stateMachine = new InvoiceForm2.ChargeTypeDispatchWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.ChargeTypeDispatchWorkflow>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.RefreshInvoicesStateMachine2))]
+        private void OnSplitClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.RefreshInvoicesStateMachine2 stateMachine = new InvoiceForm2.RefreshInvoicesStateMachine2 { methodBuilder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), owner = this, state = -1 };
+            stateMachine.methodBuilder.Start<InvoiceForm2.RefreshInvoicesStateMachine2>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.EditInvoiceStateMachine))]
+        private void OnMergeClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.EditInvoiceStateMachine stateMachine = new InvoiceForm2.EditInvoiceStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.EditInvoiceStateMachine>(ref stateMachine);
+        }
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TagDialogStateMachine))]
+        private void OnSettleClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            InvoiceForm2.TagDialogStateMachine stateMachine = new InvoiceForm2.TagDialogStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start<InvoiceForm2.TagDialogStateMachine>(ref stateMachine);
+        }
+        /// <summary>
+        /// Opens internal comments for the invoices currently in the grid. With no invoice rows it
+        /// returns before the splash is shown, so no splash is left open.
+        /// </summary>
+        private void OnCommentsClicked(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            IEnumerable<int> invoiceIds = invoices.GetRowIds();
+            if (!invoiceIds.Any())
+            {
+                return;
+            }
+            // The splash locks the parent form while the dialog loads its data. It must be closed
+            // before the modal dialog is shown, or the two would overlap.
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273647), false, false, ParentFormState.Locked);
+            using (CommentDialog dialog = new CommentDialog())
+            {
+                dialog.SetCommentType(LIS.Express.Controls.ButtonComments.TypeComment.TabComment);
+                dialog.LoadForLocation<OrderInternalCommentDTO, LIS.Express.ViewModels.InternalComments.OrderInternalCommentGridDTO>(LocationType.Patient, ResourceStrings.GetString2(310034));
+                // Ids are passed after LoadForLocation so the dialog is already set up for the
+                // patient location when it receives the selection.
+                dialog.SetSelectedIds(invoiceIds);
+                SplashHelper.CloseSplash(true);
+                // The using block disposes the dialog after the modal call returns. If loading
+                // throws before CloseSplash, the splash stays open.
+                WinFormsHelpers.ShowDialogTracked(dialog, this);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,283 @@
+using System;
+using System.Linq;
+
+namespace App.Billing
+{
+    internal partial class InvoicePatientForm : ScannerForm
+    {
+        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(FilterChargesStateMachine))]
+		private void FilterCharges()
+        {
+            FilterChargesStateMachine stateMachine = default;
+            stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+            stateMachine.Form = this;
+            stateMachine.State = -1;
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApplyChargeIdsStateMachine))]
+		private System.Threading.Tasks.Task ApplyChargeIdsAsync(System.Collections.Generic.IEnumerable<int> patientIds)
+		{
+			ApplyChargeIdsStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder.Create();
+			stateMachine.Owner = this;
+			stateMachine.PatientIds = patientIds;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+			return stateMachine.Builder.Task;
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CollectInvoicesStateMachine))]
+		private System.Threading.Tasks.Task CollectInvoicesAsync(System.Collections.Generic.IEnumerable<int> patientIds)
+		{
+			CollectInvoicesStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder.Create();
+			stateMachine.Owner = this;
+			stateMachine.PatientIds = patientIds;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+			return stateMachine.Builder.Task;
+		}
+
+		private void ChargeGridView_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
+		{
+			var view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
+			if(e.Column.FieldName == ResourceStrings.GetString2(170995))
+			{			
+				var isSelected = view.IsRowSelected(e.RowHandle);
+
+				var charge = (MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO)view.GetRow(e.RowHandle);
+				if(!isSelected)
+				{
+					if(charge.ChargeStatus == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.BILLED)
+					{
+						if(charge.Amount == 0)
+						{
+							if(charge.PriceRuleId == null)
+							{
+								e.Appearance.BackColor = System.Drawing.Color.Yellow;
+							}
+						}
+					}
+				}				
+			}
+		}
+
+        private string FormatAmountSummary(decimal value)
+		{
+            return ResourceStrings.GetString2(338751) + value.ToString(ResourceStrings.GetString2(338784));
+		}
+
+		private string FormatSecondarySummary(decimal value)
+		{
+			return ResourceStrings.GetString2(338803) + value.ToString(ResourceStrings.GetString2(338784));
+		}
+		
+		private void UpdateAmountSummary(object sender)
+		{
+			var value  = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns[ResourceStrings.GetString2(170995)].SummaryItem.SummaryValue;
+            c585b3d13ea670458ce4ead2f5ccb96ee.Text = FormatAmountSummary((decimal)value);
+		}
+		
+		private void UpdateSecondarySummary(object sender)
+		{
+			var value  = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns[ResourceStrings.GetString2(338830)].SummaryItem.SummaryValue;
+            c47699178a1702c2958606e64bf658874.Text = FormatSecondarySummary ((decimal)value);
+		}
+		
+		private void ChargeGrid_RowSelected(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
+		{
+		    var singleRow = e.RowCount == 1;
+		    var hasJobInProgress = c0b23ee012eebb4d373366dcc57eddad6.GetRows().Any(DelegateCache.Instance.IsJobInProgress);
+			UpdateAmountSummary(sender);
+            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && e.RowCount >= 1 && !hasJobInProgress, new string[] { ResourceStrings.GetString2(338847), ResourceStrings.GetString2(338896) });
+			c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && singleRow && !hasJobInProgress, new string[] { ResourceStrings.GetString2(162639) });
+
+            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && singleRow && !hasJobInProgress && !(e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO firstCharge && firstCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE), new string[] { ResourceStrings.GetString2(323361) });
+            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(singleRow && (e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO travelFeeCharge && travelFeeCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE && !hasJobInProgress), new string[] { ResourceStrings.GetString2(338933) });
+		}
+
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ExportClickStateMachine))]
+		private void ExportButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ExportClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Owner = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PrintClickStateMachine))]
+		private void PrintButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			PrintClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(EditClickStateMachine))]
+		private void EditButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			EditClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(DeleteClickStateMachine))]
+		private void DeleteButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			DeleteClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ChargeOrderWorkflow))]
+		private void ChargeOrderButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ChargeOrderWorkflow stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CloseClickStateMachine))]
+		private void CloseButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			CloseClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+
+		private void AddTravelFee(StatusEventArgs e)
+		{
+			var request = new TravelFeeRequest();
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
+            request.orderIds = c0b23ee012eebb4d373366dcc57eddad6.GetRowIds().ToList();
+            var billingUnits = e.Code;
+            var travelFeeId = e.Count;
+            request.travelFeeOrders = new System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.M2MBillingTravelFeeOrderDTO>
+            {
+                new MIVITIX.Core.DataTransferObjects.Billing.TravelFees.M2MBillingTravelFeeOrderDTO
+                {
+                    TravelFeeId = travelFeeId,
+                    BillingUnits = billingUnits
+                }
+            };
+            request.travelFeeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>();
+
+			try
+			{
+				System.Threading.Tasks.Task.Run(request.AddTravelFeeToOrders).Wait();
+			}
+			finally
+			{
+				if (request.travelFeeService != null)
+				{
+					((System.IDisposable)request.travelFeeService).Dispose();
+				}
+			}
+
+            SplashHelper.CloseSplash(true);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApproveClickStateMachine))]
+		private void ApproveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ApproveClickStateMachine stateMachine = default;
+			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.owner = this;
+			stateMachine.state = -1;
+			stateMachine.builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ProcessIdsStateMachine))]
+		private void ProcessIdsButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ProcessIdsStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(SendClickStateMachine))]
+		private void SendButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			SendClickStateMachine stateMachine = default;
+			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.owner = this;
+			stateMachine.state = -1;
+			stateMachine.builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PendingStateMachine))]
+		private void PendingButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			PendingStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ArchiveClickStateMachine))]
+		private void ArchiveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ArchiveClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(DiagnosisInvoiceWorkflow))]
+		private void DiagnosisButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			DiagnosisInvoiceWorkflow stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CopyClickStateMachine))]
+		private void CopyButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			CopyClickStateMachine stateMachine = default;
+			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.Form = this;
+			stateMachine.State = -1;
+			stateMachine.Builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PrintPreviewStateMachine))]
+		private void PrintPreviewButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			PrintPreviewStateMachine stateMachine = default;
+			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.owner = this;
+			stateMachine.state = -1;
+			stateMachine.builder.Start(ref stateMachine);
+		}
+		
+		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApplyChargeTypeStateMachine))]
+		private void ApplyChargeTypeButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			ApplyChargeTypeStateMachine stateMachine = default;
+			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
+			stateMachine.owner = this;
+			stateMachine.state = -1;
+			stateMachine.builder.Start(ref stateMachine);
+		}
+    }
+}

@@ -1,0 +1,337 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq.Expressions;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using MIVITIX.Core.DataTransferObjects.Reports.Volume;
+using MIVITIX.Core.Shared.Enums;
+namespace App.Billing
+{
+    [Area(typeof(ResourceEntry10))]
+    internal class LayoutEditForm : EntityEditForm
+    {
+        private FormEnum form;
+        private byte[] layoutData;
+        private CustomLayoutListItem selectedLayout;
+        private IContainer components;
+        private LabeledStatusBox nameCaption;
+        private LabeledStatusBox descriptionCaption;
+        private MaskedTextEditor nameEdit;
+        private LabelControl userNameLabel;
+        private LabeledStatusBox userCaption;
+        private MemoEdit descriptionEdit;
+        public LayoutEditForm(FormEnum form) : base()
+        {
+            this.form = form;
+            InitializeComponent();
+            ConfigureEditor();
+            ((Control)userNameLabel).Text = UserAuthenticator.CurrentUserFullName;
+        }
+        private void ConfigureEditor()
+        {
+            LoadEntities<CustomLayoutDTO, CustomLayoutModel, CustomLayoutListItem>(ConfigureBindings, null, false, true);
+        }
+        private void UpdateSelectedLayout(CustomLayoutModel model)
+        {
+            // The selection is only captured in the close-on-add/update mode, so callers that
+            // never called SetLayoutData get no SelectedLayout.
+            if (CloseOnModalAdd || CloseOnModalUpdate)
+            {
+                SelectedLayout = new CustomLayoutListItem
+                {
+                    Id = model.Id,
+                    Name = model.Name,
+                    Description = model.Description,
+                    Active = model.Active
+                };
+            }
+        }
+        private void FillControls(CustomLayoutModel model)
+        {
+            ((Control)nameEdit).Text = model.Name;
+            ((Control)descriptionEdit).Text = model.Description;
+            // The loaded record's form replaces the one given to the constructor, so later saves
+            // keep the record's own form.
+            form = model.Form;
+            // Only take the stored layout when none is held yet, so bytes passed in through
+            // SetLayoutData before a record loads are kept and saved instead of the stored ones.
+            if (layoutData == null)
+            {
+                layoutData = model.Layout;
+            }
+        }
+        private void FillModel(CustomLayoutModel model, bool option)
+        {
+            model.Name = ((Control)nameEdit).Text.Trim();
+            model.Description = ((Control)descriptionEdit).Text.Trim();
+            model.Layout = layoutData;
+            model.Form = form;
+            // This throws if no user is signed in, because Value is read from a nullable.
+            model.UserId = UserAuthenticator.CurrentUserId.Value;
+        }
+        private void ValidateInput(ValidationState state)
+        {
+            string text = ((Control)nameEdit).Text;
+            // A name of only spaces trims to empty and counts as missing, matching the trimmed
+            // value FillModel stores.
+            string text2 = (text?.Trim()) ?? "";
+            if (string.IsNullOrEmpty(text2))
+            {
+                SetFieldError(nameEdit, ReviewStage.Submitted, null, ErrorIconAlignment.MiddleRight);
+                state.HasErrors = true;
+            }
+            // There is no field for layout bytes, so this error is shown next to the user name
+            // label.
+            if (layoutData == null)
+            {
+                SetFieldError(userNameLabel, ReviewStage.Submitted, ResourceStrings.GetString2(170635), ErrorIconAlignment.MiddleRight);
+                state.HasErrors = true;
+            }
+        }
+        private void ResetForm(object sender, EventArgs e)
+        {
+            ((Control)descriptionEdit).Text = string.Empty;
+            nameEdit.ClearText();
+            // Held layout bytes are cleared on reset except under DialogHost.IsLikeSecondary,
+            // where bytes supplied by the caller must survive the reset.
+            if (!DialogHost.IsLikeSecondary)
+                layoutData = null;
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                components?.Dispose();
+                // Drops the reference to the layout bytes so the form does not keep them alive
+                // after disposal.
+                layoutData = null;
+            }
+            base.Dispose(disposing);
+        }
+        internal CustomLayoutListItem SelectedLayout
+        {
+            get
+            {
+                return selectedLayout;
+            }
+            private set
+            {
+                selectedLayout = value;
+            }
+        }
+        internal void SetLayoutData(byte[] layout)
+        {
+            layoutData = layout;
+            // Setting both flags is what lets UpdateSelectedLayout record the result. Without
+            // SetLayoutData, SelectedLayout stays null.
+            CloseOnModalAdd = true;
+            CloseOnModalUpdate = true;
+        }
+        private void InitializeComponent()
+        {
+            var resources = new ComponentResourceManager(typeof(LayoutEditForm));
+            descriptionCaption = new LabeledStatusBox();
+            nameCaption = new LabeledStatusBox();
+            nameEdit = new MaskedTextEditor();
+            descriptionEdit = new MemoEdit();
+            userCaption = new LabeledStatusBox();
+            userNameLabel = new LabelControl();
+            ((ISupportInitialize)topPanel).BeginInit();
+            ((Control)topPanel).SuspendLayout();
+            ((ISupportInitialize)gridPanel).BeginInit();
+            ((Control)gridPanel).SuspendLayout();
+            ((ISupportInitialize)rightPanel).BeginInit();
+            ((Control)rightPanel).SuspendLayout();
+            ((ISupportInitialize)toolbarPanel).BeginInit();
+            ((Control)toolbarPanel).SuspendLayout();
+            ((ISupportInitialize)statusPanel).BeginInit();
+            ((Control)statusPanel).SuspendLayout();
+            ((ISupportInitialize)RequiredErrorProvider).BeginInit();
+            ((ISupportInitialize)RecommendedErrorProvider).BeginInit();
+            ((ISupportInitialize)HeaderPanel).BeginInit();
+            ((ISupportInitialize)descriptionEdit.Properties).BeginInit();
+            SuspendLayout();
+            // 
+            // topPanel
+            // 
+            ((Control)topPanel).Controls.Add((Control)userNameLabel);
+            ((Control)topPanel).Controls.Add((Control)userCaption);
+            ((Control)topPanel).Controls.Add((Control)descriptionEdit);
+            ((Control)topPanel).Controls.Add((Control)nameEdit);
+            ((Control)topPanel).Controls.Add((Control)nameCaption);
+            ((Control)topPanel).Controls.Add((Control)descriptionCaption);
+            ((Control)topPanel).Size = (new Size(784, 269));
+            ((Control)topPanel).Controls.SetChildIndex((Control)rightPanel, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)descriptionCaption, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)nameCaption, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)nameEdit, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)descriptionEdit, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)userCaption, 0);
+            ((Control)topPanel).Controls.SetChildIndex((Control)userNameLabel, 0);
+            // 
+            // gridPanel
+            // 
+            ((XtraScrollableControl)gridPanel).Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
+            ((XtraScrollableControl)gridPanel).Appearance.Options.UseBackColor = true;
+            ((XtraScrollableControl)gridPanel).Appearance.Options.UseBorderColor = true;
+            ((Control)gridPanel).Location = (new Point(0, 273));
+            ((Control)gridPanel).Size = (new Size(784, 180));
+            // 
+            // rightPanel
+            // 
+            ((Control)rightPanel).Location = (new Point(695, 0));
+            ((Control)rightPanel).Size = (new Size(89, 269));
+            // 
+            // toolbarPanel
+            // 
+            ((Control)toolbarPanel).Size = (new Size(89, 171));
+            // 
+            // statusPanel
+            // 
+            ((Control)statusPanel).Location = (new Point(0, 171));
+            ((Control)statusPanel).Size = (new Size(89, 98));
+            // 
+            // toolbar
+            // 
+            toolbar.Appearance.BackColor = SystemColors.ControlLightLight;
+            toolbar.Appearance.Options.UseBackColor = true;
+            // 
+            // grid
+            // 
+            grid.AutoSizeColumns = true;
+            ((Control)grid).Size = (new Size(784, 176));
+            grid.ShowFooter = true;
+            // 
+            // HeaderPanel
+            // 
+            ((XtraScrollableControl)HeaderPanel).Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
+            ((XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
+            ((Control)HeaderPanel).Size = (new Size(784, 4));
+            // 
+            // descriptionCaption
+            // 
+            descriptionCaption.LabelText = ResourceStrings.GetString2(170730);
+            ((Control)descriptionCaption).Location = (new Point(24, 99));
+            ((Control)descriptionCaption).Name = ResourceStrings.GetString2(170757);
+            descriptionCaption.BadgeVisible = false;
+            descriptionCaption.ShowLabelToolTips = true;
+            ((Control)descriptionCaption).Size = (new Size(74, 20));
+            ((Control)descriptionCaption).TabIndex = 25;
+            ((Control)descriptionCaption).TabStop = false;
+            descriptionCaption.LabelToolTip = "";
+            descriptionCaption.LabelUseMnemonic = false;
+            // 
+            // nameCaption
+            // 
+            nameCaption.LabelText = ResourceStrings.GetString2(170790);
+            ((Control)nameCaption).Location = (new Point(24, 56));
+            ((Control)nameCaption).Name = ResourceStrings.GetString2(170801);
+            nameCaption.BadgeVisible = true;
+            nameCaption.ShowLabelToolTips = true;
+            ((Control)nameCaption).Size = (new Size(52, 20));
+            ((Control)nameCaption).TabIndex = 26;
+            ((Control)nameCaption).TabStop = false;
+            nameCaption.LabelToolTip = "";
+            nameCaption.LabelUseMnemonic = false;
+            // 
+            // nameEdit
+            // 
+            nameEdit.DisabledForeColor = Color.Empty;
+            nameEdit.EditMask = "";
+            nameEdit.MaskKind = DevExpress.XtraEditors.Mask.MaskType.None;
+            ((Control)nameEdit).Location = (new Point(104, 56));
+            ((Control)nameEdit).Name = ResourceStrings.GetString2(163924);
+            nameEdit.ShowPlaceHolderChars = true;
+            ((Control)nameEdit).Size = (new Size(556, 20));
+            ((Control)nameEdit).TabIndex = 0;
+            // 
+            // descriptionEdit
+            // 
+            ((Control)descriptionEdit).Location = (new Point(104, 98));
+            ((Control)descriptionEdit).Name = ResourceStrings.GetString2(170822);
+            ((Control)descriptionEdit).Size = (new Size(556, 96));
+            ((Control)descriptionEdit).TabIndex = 1;
+            // 
+            // userCaption
+            // 
+            userCaption.LabelText = ResourceStrings.GetString2(170851);
+            ((Control)userCaption).Location = (new Point(24, 19));
+            ((Control)userCaption).Name = ResourceStrings.GetString2(158997);
+            userCaption.BadgeVisible = false;
+            userCaption.ShowLabelToolTips = true;
+            ((Control)userCaption).Size = (new Size(52, 20));
+            ((Control)userCaption).TabIndex = 28;
+            ((Control)userCaption).TabStop = false;
+            userCaption.LabelToolTip = "";
+            userCaption.LabelUseMnemonic = false;
+            // 
+            // userNameLabel
+            // 
+            userNameLabel.Appearance.Font = new Font(ResourceStrings.GetString2(89793), 8.25F, FontStyle.Bold);
+            userNameLabel.Appearance.Options.UseFont = true;
+            ((Control)userNameLabel).Location = (new Point(104, 21));
+            ((Control)userNameLabel).Name = ResourceStrings.GetString2(170864);
+            ((Control)userNameLabel).Size = (new Size(75, 13));
+            ((Control)userNameLabel).TabIndex = 29;
+            ((Control)userNameLabel).Text = ResourceStrings.GetString2(160096);
+            // 
+            // LayoutEditForm
+            // 
+            Appearance.BackColor = Color.White;
+            Appearance.ForeColor = Color.Black;
+            Appearance.Options.UseBackColor = true;
+            Appearance.Options.UseFont = true;
+            Appearance.Options.UseForeColor = true;
+            Appearance.Options.UseTextOptions = true;
+            Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            AutoScaleDimensions = (new SizeF(6F, 13F));
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = (new Size(784, 453));
+            IconOptions.Icon = ((Icon)(resources.GetObject(ResourceStrings.GetString2(170885))));
+            IconOptions.ShowIcon = false;
+            MaximumSize = (new Size(818, 515));
+            MinimumSize = (new Size(818, 515));
+            Name = ResourceStrings.GetString2(170952);
+            Text = ResourceStrings.GetString2(169287);
+            ((ISupportInitialize)topPanel).EndInit();
+            ((Control)topPanel).ResumeLayout(false);
+            ((Control)topPanel).PerformLayout();
+            ((ISupportInitialize)gridPanel).EndInit();
+            ((Control)gridPanel).ResumeLayout(false);
+            ((ISupportInitialize)rightPanel).EndInit();
+            ((Control)rightPanel).ResumeLayout(false);
+            ((ISupportInitialize)toolbarPanel).EndInit();
+            ((Control)toolbarPanel).ResumeLayout(false);
+            ((ISupportInitialize)statusPanel).EndInit();
+            ((Control)statusPanel).ResumeLayout(false);
+            ((ISupportInitialize)RequiredErrorProvider).EndInit();
+            ((ISupportInitialize)RecommendedErrorProvider).EndInit();
+            ((ISupportInitialize)HeaderPanel).EndInit();
+            ((ISupportInitialize)descriptionEdit.Properties).EndInit();
+            ResumeLayout(false);
+        }
+        private void ConfigureBindings(EntityEditor2<CustomLayoutDTO, CustomLayoutModel, CustomLayoutListItem> editor)
+        {
+            editor.AddSaved(FillControls)
+                .AddValueChanged(FillModel)
+                .AddValidating(ResetForm, true)
+                .AddDeleted(UpdateSelectedLayout)
+                .AddSaving(UpdateSelectedLayout)
+                .AddLoaded(ValidateInput)
+                .BindControl<string, MaskedTextEditor>(model => model.Name, nameEdit, control => ((Control)control).Text, null)
+                .BindControl<string, MemoEdit>(model => model.Description, descriptionEdit, control => ((Control)control).Text, null)
+                .AddGridLoaded(ConfigureGrid);
+        }
+        private void ConfigureGrid(EntityGridController<CustomLayoutDTO, CustomLayoutListItem> gridController)
+        {
+            gridController.WithMultiSelect(true)
+                .WithFilter(new Expression<Func<CustomLayoutDTO, bool>>[]
+                {
+                    layout => layout.Form == form && layout.UserId == UserAuthenticator.CurrentUserId.Value
+                })
+                .AddColumn<string>(item => item.Name, null, null, null, null, false, Priority2.None, null, false)
+                .AddColumn<string>(item => item.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null, false, Priority2.None, null, false);
+        }
+    }
+}

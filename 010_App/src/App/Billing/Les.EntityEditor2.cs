@@ -1,0 +1,246 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Linq.Expressions;
+using System.Collections.Generic;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.Domain.Data.Entities.Audit;
+using MIVITIX.Core.Shared.Enums;
+using LIS.Express.Controls.AdvancedTextEdit;
+
+#nullable enable
+
+namespace App.Billing
+{
+    internal partial class EntityEditor2<TDto, TEditDto, TResultDto> : IBillingPanel, IDisposable
+        where TDto : LISDTO
+        where TEditDto : LISDTO, new()
+        where TResultDto : LISDTO
+    {
+        /// <summary>
+        /// Returns this so registrations can be chained fluently while the editor is being
+        /// configured.
+        /// </summary>
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddLoaded(Action<ValidationState> onValidatingValue)
+        {
+            // Every Add* method appends to a multicast delegate, so calling it twice registers the
+            // handler twice and it runs twice; null is rejected before the field changes.
+            validator += onValidatingValue ?? throw new System.ArgumentNullException(nameof(onValidatingValue));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddSaved(Action<TEditDto> action)
+        {
+            savedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddBusyChanged(Action<bool> action)
+        {
+            busyChanged += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        /// <summary>
+        /// The parameter is declared nullable, yet a null argument still throws, so callers must
+        /// always pass a handler.
+        /// </summary>
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddValueChanged(Action<TEditDto, bool>? action)
+        {
+            valueChangedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        /// <summary>
+        /// runInitialisation overwrites isEnabled on each call, so the last AddValidating call
+        /// decides the value regardless of earlier calls.
+        /// </summary>
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddValidating(Action<object, EventArgs>? action,
+            bool runInitialisation = true)
+        {
+            this.isEnabled = runInitialisation;
+            validatingHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddRefreshed(Action<ValidationState> action)
+        {
+            extendedValidator += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddCancelled(Action action)
+        {
+            cancelledHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddReset(Action action)
+        {
+            // Reset callbacks are stored in onClosing, so they share that delegate with anything
+            // else added to it.
+            onClosing += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddItemsLoaded(
+            Action<EntityCancelEventData<TEditDto>> action)
+        {
+            itemsLoadedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddDeleted(Action<TEditDto> action)
+        {
+            // Delete callbacks are stored in addedHandler; a handler passed here runs wherever
+            // addedHandler is invoked.
+            addedHandler += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> RegisterFocusControl(Control control)
+        {
+            // The parameter name is passed as a literal, so renaming the parameter will not update
+            // this message.
+            if (control == null) throw new ArgumentNullException("control");
+            // Each registered control's Select method is chained onto closedHandler, so invoking
+            // it selects every registered control in registration order and the last one keeps the
+            // focus.
+            closedHandler += control.Select;
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddAsyncLoader(
+            Func<System.Collections.Generic.List<int>, Task<EntityEditForm>>? preSaveChecks)
+        {
+            // Each loader takes a list of ids and returns a task; with several loaders chained,
+            // invoking the delegate returns only the last loader's task.
+            loadItems += preSaveChecks ?? throw new System.ArgumentNullException(nameof(preSaveChecks));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> WithTitle(string? title)
+        {
+            // The title is kept in searchText; null is accepted and stored unchanged.
+            this.searchText = title;
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddStateChanged(
+            Action<EntityCancelRequestData<TEditDto>> action)
+        {
+            Deleting += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> AddSaving(Action<TEditDto> action)
+        {
+            updatedHandler += action ?? throw new ArgumentNullException(nameof(action));
+            return this;
+        }
+
+        /// <summary>
+        /// Tag the monitor class with the type passed as a parameter
+        /// </summary>
+        /// <typeparam name="TObjectMonitor">A class of type ObjectChangesMonitor</typeparam>
+        /// <typeparam name="TActionLog">A data class representing audit trails</typeparam>
+        /// <param name="locationType"></param>
+        /// <returns>The current editorManager instance</returns>
+        public EntityEditor2<TDto, TEditDto, TResultDto> UseChangeMonitor<TObjectMonitor, TActionLog>(
+            LocationType locationType)
+            where TObjectMonitor : MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
+            .ObjectChangesMonitor<TDto>, new()
+            where TActionLog : ActionLog
+        {
+            // A new monitor instance replaces any earlier one, so only the last UseChangeMonitor
+            // call takes effect, and monitoredType and location are replaced together with it.
+            changesMonitor = new TObjectMonitor();
+            monitoredType = typeof(TActionLog);
+            location = locationType;
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> WithShowStatus(bool showStatus)
+        {
+            ShowStatus = showStatus;
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> WithStatus(
+            MIVITIX.Core.BusinessLogic.Enums.EntityStatus status)
+        {
+            // Writes into the existing defaultSelection, so that object must already exist when
+            // this is called.
+            defaultSelection.EntityStatus = status;
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> BindTextEdits(
+            System.Linq.Expressions.Expression<Func<TEditDto, string>> nameSelector,
+            AdvancedTextEdit nameEditor,
+            System.Linq.Expressions.Expression<Func<TEditDto, string>> codeSelector, AdvancedTextEdit codeEditor)
+        {
+            var context = new BindingContext();
+            context.NameEditor = nameEditor;
+            context.NameSelectorExpression = nameSelector;
+            context.CodeEditor = codeEditor;
+            context.CodeSelectorExpression = codeSelector;
+            // Name and code editors share one TextRangeFilter, so both selectors and editors have
+            // to be assigned before it is built.
+            context.FilterHolder = new TextRangeFilter<TEditDto>(context.NameSelectorExpression, context.NameEditor,
+                context.CodeSelectorExpression, context.CodeEditor);
+            // Each call adds one more filter factory; binding the same pair twice adds a second
+            // filter for the same fields.
+            this.filterFactories.Add(context.GetWhereFilter);
+            // Unlike BindControl, these editors are added without a duplicate check, so rebinding
+            // them leaves repeated entries in boundControls.
+            this.boundControls.Add(context.NameEditor);
+            this.boundControls.Add(context.CodeEditor);
+            // Name and code label getters are added in that order, keeping them lined up with the
+            // two editors added above.
+            this.labelGetters.Add(context.GetNameSelector);
+            this.labelGetters.Add(context.GetCodeSelector);
+            return this;
+        }
+
+        public virtual EntityEditor2<TDto, TEditDto, TResultDto> BindControl<TEntity, TLinkedEntity, TControl>(
+            TControl controlToBind, Expression<Func<TEditDto, TEntity>> fieldToBind, Func<TControl, TEntity> activator,
+            Expression<Func<TEditDto, System.Collections.Generic.IEnumerable<TLinkedEntity>>>? whereCriteria = null,
+            Func<TControl, System.Collections.Generic.IEnumerable<TLinkedEntity>>? atomicValues = null,
+            System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
+        {
+            var binder = new ConditionalOrBuilder<TEntity, TLinkedEntity, TControl>();
+            // A null filter is stored unchanged in ControlPredicate.
+            binder.ControlPredicate = filter;
+            binder.TargetControl = controlToBind;
+            binder.ControlSelector =
+                new ControlFilter2<TEditDto, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+            // whereCriteria and atomicValues default to null and are passed through to
+            // ControlFilter unchanged.
+            binder.ControlMapperField = new ControlFilter<TEditDto, TLinkedEntity, TControl>(binder.TargetControl,
+                whereCriteria,
+                atomicValues);
+            this.filterFactories.Add(binder.GetWhereFilter);
+            // The Contains check keeps one entry per control even when several fields are bound to
+            // it, while every call still adds its own filter factory.
+            if (!this.boundControls.Contains(binder.TargetControl))
+                this.boundControls.Add(binder.TargetControl);
+            return this;
+        }
+
+        public EntityEditor2<TDto, TEditDto, TResultDto> BindControl<TEntity, TControl>(
+            Expression<Func<TEditDto, TEntity>> fieldToBind, TControl controlToBind, Func<TControl, TEntity> activator,
+            System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
+        {
+            var binder = new ConditionalFilterBuilder<TEntity, TControl>();
+            binder.ControlPredicate = filter;
+            binder.TargetControl = controlToBind;
+            binder.ControlSelector =
+                new ControlFilter2<TEditDto, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+            this.filterFactories.Add(binder.GetWhereFilter);
+            if (!this.boundControls.Contains(binder.TargetControl))
+                this.boundControls.Add(binder.TargetControl);
+            return this;
+        }
+    }
+}

@@ -1,0 +1,150 @@
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Forms.Results.Microbiology.InterfaceResults;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Common;
+using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
+using MIVITIX.Core.DataTransferObjects.Common.Documents;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
+using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Procedures;
+using MIVITIX.LIS.Environment;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace App.Billing
+{
+	internal partial class MicrobiologyResultsForm2 : ScannerForm
+	{
+		/// <summary>
+		/// Callers cannot await this method, and the form stays locked by the wait screen until the
+		/// saves end.
+		/// </summary>
+		private async void SaveComments()
+		{
+			// The using block spans the awaits, so the service is disposed only after the last
+			// save completes.
+			using (MicrobiologyResultServices resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>())
+			{
+				MicrobiologyResultTestDTO resultTest = testResults.GetSelectedTests().FirstOrDefault();
+				// This returns before the wait screen is shown, so there is nothing to close.
+				if (resultTest == null)
+				{
+					return;
+				}
+				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+				DetailsTabSelectedPage? currentDetailsTabPage = interfaceDetails.GetCurrentDetailsTabPage();
+				if (currentDetailsTabPage.HasValue)
+				{
+					switch (currentDetailsTabPage.GetValueOrDefault())
+					{
+					case DetailsTabSelectedPage.PreliminaryResult:
+					{
+						FindingMicrobiologyPreliminaryResultsDTO preliminaryFinding = interfaceDetails.GetSelectedPreliminaryResults().FirstOrDefault();
+						if (preliminaryFinding == null)
+						{
+							break;
+						}
+						// The text is read here on the UI thread, before Task.Run, because editor
+						// controls must not be touched from the worker thread.
+						string preliminaryComments = commentEditor.GetCommentText();
+						await Task.Run(() => SavePreliminaryFindingComments(resultServices, preliminaryFinding, preliminaryComments));
+						// The flag is updated only after the save finishes; an empty comment
+						// clears it.
+						preliminaryFinding.HasComment = !string.IsNullOrEmpty(preliminaryComments);
+						break;
+					}
+					case DetailsTabSelectedPage.MicrobiologyWorkflow:
+					{
+						OrderTestProcedureDTO orderProcedure = interfaceDetails.GetSelectedProcedures().FirstOrDefault();
+						if (orderProcedure == null)
+						{
+							break;
+						}
+						// The text is read before Task.Run so the editor is only accessed on the
+						// UI thread.
+						string procedureComments = commentEditor.GetCommentText();
+						await Task.Run(() => SaveProcedureComments(resultServices, orderProcedure, procedureComments));
+						orderProcedure.HasComment = !string.IsNullOrEmpty(procedureComments);
+						break;
+					}
+					case DetailsTabSelectedPage.FinalResult:
+					{
+						string finalComments = commentEditor.GetFinalCommentText(ResourceStrings.GetString2(248654));
+						await Task.Run(() => SaveFinalResultComments(resultServices, resultTest, finalComments));
+						resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
+						List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
+						List<AntibioticOrganismMicrobiologyFinalResultDTO> list2 = interfaceDetails.GetSelectedAntibiotics().ToList();
+						// Only the first selected organism is saved, and only the first selected
+						// antibiotic after it. With no organism selected, only the final result
+						// comment is saved.
+						if (!list.Any())
+						{
+							break;
+						}
+						OrganismMicrobiologyFinalResultDTO organismResult = list.FirstOrDefault();
+						if (organismResult == null)
+						{
+							return;
+						}
+						string organismComments = commentEditor.GetSectionCommentText(ResourceStrings.GetString2(247609));
+						await Task.Run(() => SaveFinalResultOrganismComments(resultServices, organismResult, organismComments));
+						organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
+						if (!list2.Any())
+						{
+							break;
+						}
+						AntibioticOrganismMicrobiologyFinalResultDTO antibioticResult = list2.FirstOrDefault();
+						if (antibioticResult == null)
+						{
+							return;
+						}
+						string antibioticComments = commentEditor.GetSectionCommentText(ResourceStrings.GetString2(248699));
+						// The antibiotic comment is saved together with its organism, so it needs
+						// the organism chosen above.
+						await Task.Run(() => SaveFinalResultAntibioticComments(resultServices, organismResult, antibioticResult, antibioticComments));
+						antibioticResult.HasComment = !string.IsNullOrEmpty(antibioticComments);
+						break;
+					}
+					}
+				}
+				// This is reached after every tab, including when no tab is current or nothing is
+				// selected on it.
+				SplashHelper.CloseSplash(true);
+			}
+		}
+
+		private async Task GetOrderResults(IEnumerable<int> orderIds)
+		{
+			using (MicrobiologyResultServices resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>())
+			{
+				List<OrderMicrobiologyResultDTO> orderResults = await Task.Run(() => LoadOrderResults(resultServices, orderIds));
+				// This resumes on the UI thread after the await, so the loaded results are added
+				// there.
+				AddUniqueOrderResults(orderResults);
+			}
+		}
+
+		private async Task UpdateDocumentAssociations(IEnumerable<MicrobiologyResultTestDTO> tests)
+		{
+			List<OrderTestDocumentDTO> documents = new List<OrderTestDocumentDTO>();
+			foreach (MicrobiologyResultTestDTO test in tests)
+			{
+				documents.Add(new OrderTestDocumentDTO
+				{
+					OrderTestId = test.OrderTestId,
+					Documents = test.DocumentIds.ToList()
+				});
+			}
+			// When there are no tests, no document service is created.
+			if (!documents.Any())
+			{
+				return;
+			}
+			using (DocumentService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
+			{
+				await Task.Run(() => UpdateDocuments(service, documents));
+			}
+		}
+	}
+}

@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.WorkListLogic;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.Shared.Enums;
+using LIS.Express.Helpers;
+namespace App.Billing
+{
+    internal partial class OrderEntryForm2 : GridForm {
+
+        private void ShowPatientOrderSelection(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            // The selection is copied to a list so it is read once. The emptiness check and the id
+            // projection then see the same orders.
+            List<OrderViewDTO> orders = new List<OrderViewDTO>(GetSelectedOrders());if (!orders.Any()) {
+                return;
+            }
+
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            IEnumerable<int> patientIds = orders.Select((OrderViewDTO od) => od.PatientId);
+            // The filter checks each patient against the ids of the orders selected when the
+            // button was clicked. It keeps working if the grid selection changes, because orders
+            // is a copied list.
+            using (PatientForm form = new PatientForm(p => patientIds.Contains(p.Id))) {
+                // The splash stays up while the dialog is built. It is closed before the modal
+                // dialog is shown, so it can't sit over the dialog.
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(form, ParentForm.Owner);
+            }
+        }
+
+        private void ShowOrderIdSelectionDialog(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<OrderViewDTO> source = new List<OrderViewDTO>(GetSelectedOrders());if (!source.Any()) {
+                return;
+            }
+
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            using (OrderAuditForm c = new OrderAuditForm(source.Select((OrderViewDTO od) => od.OrderId).ToList())) {
+                SplashHelper.CloseSplash(true);
+                DialogResult id = WinFormsHelpers.ShowDialogTracked(c, ParentForm.Owner);
+            }
+        }
+
+        private async void OnSelectOrdersClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<OrderViewDTO> orderViewDto = new List<OrderViewDTO>(GetSelectedOrders());if (!orderViewDto.Any()) {
+                return;
+            }
+
+            reportGrid.ShowLoading();
+            // The loading indicator is hidden only after the service call finishes. The document
+            // selection then reopens for the orders selected now.
+            await OMService.metCloseOrdersAsync((from x in orderViewDto
+                                                 select x.OrderId).ToList());
+            reportGrid.HideLoading();
+            OpenOrderDocuments(null, null);
+        }
+
+        private async void OnExportClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<OrderViewDTO> orderViewDto = new List<OrderViewDTO>(GetSelectedOrders());if (!orderViewDto.Any()) {
+                return;
+            }
+
+            reportGrid.ShowLoading();
+            await OMService.metCancelOrdersdAsync((from x in orderViewDto
+                                                   select x.OrderId).ToList());
+            reportGrid.HideLoading();
+            OpenOrderDocuments(null, null);
+        }
+
+        private void OpenOrderDocuments(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            // This sequence is not materialized and is read twice, once for order ids and once for
+            // patient ids.
+            IEnumerable<OrderViewDTO> source = GetSelectedOrders();
+            List<int> source2 = source.Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> patientIds = source.Select((OrderViewDTO od) => od.PatientId).ToList();
+            if (!source2.Any()) {
+                return;
+            }
+
+            // Patient ids are passed in the same order as the order ids, one per selected order.
+            ExpressDocumentHelper.SelectOrdersDocuments(source2, ParentForm.Owner, patientIds);
+        }
+
+        private async void OnOpenDocumentsClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            IEnumerable<OrderViewDTO> orderViewDtos = GetSelectedOrders();
+            List<int> orderIds = orderViewDtos.Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<string> distinctReceptionUrls = await OMService.GetDistinctReceptionUrlByOrderIdsAsync(orderIds);
+            // These ids are the subset of orderIds whose orders use the invoice billing type. They
+            // go to the reception-bills action as the emitted orders.
+            List<int> emitedOrderIds = orderViewDtos.Where((OrderViewDTO x) => x.IsInvoiceBillingType).Select((OrderViewDTO x) => x.OrderId).ToList();
+            // The fallback opens the documents directly when the service finds no reception URLs
+            // or when the new reception-bills action returns false. Only when that action succeeds
+            // is the plain document view skipped.
+            if (distinctReceptionUrls == null || !distinctReceptionUrls.Any() || !NewReceptionBills.ExecuteNewReceptionBillsAction(distinctReceptionUrls, orderIds, emitedOrderIds)) {
+                // ConfigureAwait(false) means the code after this await may run off the UI thread,
+                // so it must not touch controls.
+                await reportGrid.RunAsync(delegate {
+                    OpenOrderDocuments(sender, e);
+                }).ConfigureAwait(continueOnCapturedContext: false);
+            }
+        }
+
+        private void OnRowIndicatorCustomDraw(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e) {
+            RowIndicatorPainter painter = new RowIndicatorPainter();
+            painter.DrawArgs = e;
+            // The painter gets its args before the early return. Only real indicator cells with a
+            // non-negative row handle are drawn.
+            if (!e.Info.IsRowIndicator || e.RowHandle < 0) {
+                return;
+            }
+
+            GridView view = sender as GridView;
+            if (view != null) {
+                // The image is set through a callback, so rows that are not loaded yet get their
+                // indicator once EnsureRowLoaded loads them.
+                view.EnsureRowLoaded(e.RowHandle, painter.SetRowIndicatorImage);
+            }
+        }
+
+        private void ShowOrderDocumentEditor(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            IEnumerable<OrderViewDTO> source = GetSelectedOrders();
+            List<int> list = source.Select((OrderViewDTO od) => od.OrderId).ToList();
+            if (!list.Any()) {
+                return;
+            }
+
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            using (CollectedByDialog c = new CollectedByDialog(list.ToArray(), false)) {
+                SplashHelper.CloseSplash(true);
+                DialogResult id = WinFormsHelpers.ShowDialogTracked(c, ParentForm.Owner);
+                // The grid is reloaded only when the dialog reports that collection details
+                // changed, not on every close.
+                if (c.Updated) {
+                    RefreshView();
+                }
+            }
+        }
+
+        private async void OnRefreshClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            // Orders with an empty path are left out of the copied text. They are also left out of
+            // the drive folder check.
+            IEnumerable<OrderViewDTO> orderViewDtos = from od in GetSelectedOrders()
+                                                      where od.Path != string.Empty
+                                                      select od;
+            // This check is needed because Aggregate throws on an empty sequence. For paths "a"
+            // and "b" the clipboard gets "a @b".
+            if (orderViewDtos.Any()) {
+                List<int> foldersId = orderViewDtos.Select((OrderViewDTO x) => x.DriveFolderId).ToList();
+                // The paths are copied only when the folder check passes for every collected
+                // DriveFolderId.
+                if (await reportGrid.ValidateDriveFoldersAsync(foldersId)) {
+                    ClipboardHelper.Copy(value: (from f in orderViewDtos
+                                                 select f.Path).Aggregate((string a, string b) => a + " @" + b), container: this, localizedMessage: "Pathes has been copied to the clipboard!");
+                }
+            }
+        }
+
+        private void OnOkClicked(object sender, EventArgs e) {
+            // The panel is shown again before the form closes with OK.
+            reportGrid.ShowPanel();
+            base.DialogResult = DialogResult.OK;
+            base.Close();
+        }
+
+        private void OnLoadAddPanel(object sender, EventArgs e) {
+            // reportGrid must be inside gridPanel before ShowPanel runs.
+            gridPanel.Controls.Add((Control)reportGrid);
+            reportGrid.ShowPanel();
+        }
+
+        private async void OnReportClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            if (orderIds.Any()) {
+                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
+                // A null or empty result means the orders belong to no work-list group, and
+                // nothing is shown.
+                if (workListGroupIds != null && workListGroupIds.Any()) {
+                    // Only a positive group id runs the action. Any other value leaves the orders
+                    // untouched.
+                    int num = SelectWorkListGroup(workListGroupIds);
+                    if (num > 0) {
+                        WorkListActions.ShowReport(num, orderIds);
+                    }
+                }
+            }
+        }
+
+        private async void OnBatchActionAAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            if (orderIds.Any()) {
+                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
+                if (workListGroupIds != null && workListGroupIds.Any()) {
+                    int num = SelectWorkListGroup(workListGroupIds);
+                    if (num > 0) {
+                        WorkListActions.RunBatchActionA(num, orderIds);
+                    }
+                }
+            }
+        }
+
+        private async void OnBatchActionBAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            if (orderIds.Any()) {
+                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
+                if (workListGroupIds != null && workListGroupIds.Any()) {
+                    int num = SelectWorkListGroup(workListGroupIds);
+                    if (num > 0) {
+                        WorkListActions.RunBatchActionB(num, orderIds);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The list holds one entry per checked box, in box order. It is empty when no box is
+        /// checked.
+        /// </summary>
+        private IEnumerable<BillingType> GetSelectedBillingTypes(CheckEdit checkEdit) {
+            List<BillingType> list = new List<BillingType>();
+            if (billingNoneCheck.Checked) {
+                list.Add(BillingType.Emitted);
+            }
+            if (billingPrepaidCheck.Checked) {
+                list.Add(BillingType.NoEmitted);
+            }
+            if (billingCreditCheck.Checked) {
+                list.Add(BillingType.Canceled);
+            }
+            return list;
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildTestIdFilter() {
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
+            // Returning null means the test criterion adds no filter. The other Build methods
+            // follow the same rule.
+            if (TestGrid.CheckedIds.Any()) {
+                result = orderService.GetOrdersTestToFilter(TestGrid.CheckedIds);
+            }
+            return result;
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildPendingResultFilter() {
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
+            if (flagCheckThree.Checked) {
+                result = orderService.GetOrderPendingResult();
+            }
+            return result;
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildRefLabsFilter() {
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
+            // A null or empty orderIds list gives no filter.
+            if (orderIds != null && orderIds.Any()) {
+                result = orderService.GetRefLabsFilter(orderIds);
+            }
+            return result;
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildSelectedIdsFilter() {
+            // A null list means no restriction. An empty list yields a filter that matches no
+            // order.
+            if (selectedOrderIds == null) {
+                return null;
+            }
+            // The lambda captures the field, so it reads selectedOrderIds when the query runs, not
+            // when the filter is built.
+            return o => selectedOrderIds.Contains(o.Id);
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildCodeRangeFilter() {
+            string text = codeFromBox.Text.Trim();
+            string text2 = codeToBox.Text.Trim();
+            // A range is applied as soon as either bound has text. Both bounds are trimmed first.
+            if (string.IsNullOrEmpty(text2) && string.IsNullOrEmpty(text)) {
+                return null;
+            }
+
+            // The bounds are passed as (to, from), and either one may be empty.
+            return orderService.GetOrdersCodeRangeToFilter(text2, text);
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildVWOrderFilter() {
+            // Checked combo values are cast to TestType, so every item value in channelCombo must
+            // be a TestType.
+            List<TestType> testTypeIds = channelCombo.Properties.Items.GetCheckedValues().ConvertAll((object value) => (TestType)value);
+            // This filter is always built, even when no test type is checked.
+            return orderService.GetvWOrderFilter(searchFilter, testTypeIds);
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildTestTypeFilter() {
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
+            List<TestType> list = channelCombo.Properties.Items.GetCheckedValues().ConvertAll((object value) => (TestType)value);
+            if (list.Any()) {
+                result = orderService.GetOrdersTestTypeToFilter(list);
+            }
+            return result;
+        }
+
+        private System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> BuildPhysiciansFilter() {
+            System.Linq.Expressions.Expression<Func<MIVITIX.Core.Domain.Data.Views.vwOrders, bool>> result = null;
+            if (PhysicianGrid.CheckedIds.Any()) {
+                result = orderService.GetOrdersPhysiciansToFilter(PhysicianGrid.CheckedIds);
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using LIS.Express.Core.BarItems;
+using LIS.Express.Core.GridEntity2;
+using LIS.Express.Core.GridEntity2.CustomColumns;
+using LIS.Express.Core.GridEntity2.Enum;
+using LIS.Express.Core.GridEntity2.Repository;
+using LIS.Express.ExpressApplication;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+using MIVITIX.Core.Domain.Data.Services;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.BusinessComponents.Main;
+using MIVITIX.LIS.BusinessComponents.PreAnalytics.Register;
+using MIVITIX.LIS.BusinessComponents.Results.Inquiry.Repositories.Inquiry;
+using MIVITIX.LIS.BusinessComponents.SampleCode.Register;
+using MIVITIX.LIS.Express.Entity.Reference.Global;
+using MIVITIX.LIS.Shared;
+using MIVITIX.LIS.Shared.ServiceLocator;
+
+namespace App.Billing
+{
+    internal partial class OrderResultGrid : ScannerForm
+    {
+        /// <summary>
+        /// Defines the columns of the order result grid. Every column except OrderCode is hidden in
+        /// the grid editor, and CallRuleNameFormatted also blocks expressions.
+        /// </summary>
+        private void BuildColumns(GridColumnBuilder5<OrderResultDTO> gridDataSource)
+        {
+            // The Sort column is added but hidden because SortBy in BuildSortedGrid orders rows by
+            // it, so removing it here would leave that sort with no column to bind. Only the
+            // Comments column passes Priority2.Urgent, and only Comments and Status get a
+            // formatter (FormatComments, FormatStatus).
+            gridDataSource
+              .AddTextColumn(x => x.Id, (gridColumn) => gridColumn.WithCaption("CodusEntregado").WithWidth(20).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+
+              .AddTextColumn(x => x.TestCode, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Code)).WithWidth(10).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestName, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Parameter)).WithWidth(30).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestType, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Type)).AsEnum<TestType>().WithWidth(5).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Comments, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Comment)).WithWidth(10).HiddenInGridEditor().WithCustomRenderer(typeof(ProtocolCommentEditorWindow)), null, FormatComments, null, null, false, Priority2.Urgent, null, false)
+
+              .AddTextColumn(x => x.Status, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.TestStatus)).WithWidth(15 ).HiddenInGridEditor(), null, FormatStatus, null, null, false, Priority2.None, null, false)
+
+              .AddTextColumn(x => x.CallRuleNameFormatted, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.CallRule)).HiddenInGridEditor().WithExpressionBlocked(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.OrderCode, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.OrderCode)).WithWidth(10).WithStyleFormatRule(new LIS.Express.Core.Styles.StyleFormatRule()), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Sort, (gridColumn) => gridColumn.HiddenInGridEditor().Hidden(), null, null, null, null, false, Priority2.None, null, false)
+              ;
+
+        }
+
+        /// <summary>
+        /// Configures the grid view: an empty list data source, column sorting, row highlighting,
+        /// the sample register bar button and the group panel.
+        /// </summary>
+        private void BuildSortedGrid(IGridView<OrderResultDTO> grid)
+        {
+            // The grid starts with an empty list, so it shows no rows until data is supplied. The
+            // highlight predicate returns true for every row, so all rows are drawn red. Rows are
+            // then sorted ascending by the hidden Sort value.
+            grid.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
+              .ConfigureGrid(ConfigureColumnSorting)
+
+              .SetRowHighlight(c => true, c => Color.Red)
+              .AddBarItem(new LISBarItem()
+              {
+                  Name = Globals.GenerateGuid(),
+                  Caption = LIS.Labels.GoToSampleRegister,
+                  ClickEvent = OnSelectResultsClick
+              })
+              .SetShowGroupPanel(true)
+
+              .SortBy<int>(x => x.Sort, DevExpress.Data.ColumnSortOrder.Ascending)
+              ;
+
+        }
+    }
+}

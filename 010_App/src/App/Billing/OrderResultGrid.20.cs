@@ -1,0 +1,31 @@
+using System.Threading.Tasks;
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Forms.Orders.Enums;
+
+namespace App.Billing
+{
+	internal partial class OrderResultGrid : ScannerForm
+	{
+		/// <summary>
+		/// Opens the order in a requisition form for editing, then reloads it into the grid and
+		/// clears the row selection. The wait screen covers form construction and the reload.
+		/// </summary>
+		private async Task EditOrderAsync(int orderId)
+		{
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+			using (var editService = new OrderRequisitionForm2())
+			{
+				// Closed before loading so the wait screen is gone while the user edits.
+				SplashHelper.CloseSplash(true);
+				await editService.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+
+				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+				// Not awaited, so the selection is cleared and the wait screen closed without
+				// waiting for the reload to finish.
+				_ = AddToLoadAsync(new[] { orderId });
+				gridEditEntity.UnSelectAllRow();
+				SplashHelper.CloseSplash(true);
+			}
+		}
+	}
+}

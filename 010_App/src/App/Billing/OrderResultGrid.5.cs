@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraSplashScreen;
+using LIS.Properties;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+
+namespace App.Billing
+{
+    internal partial class OrderResultGrid : ScannerForm
+    {
+        private void PopulateResultPages(IList<OrderDTO> orderList)
+        {
+            // Every category list below is filtered from standardResults, so a result failing
+            // IsStandardTest appears on no tab except possibly none; microbiology results come
+            // from a separate collection.
+            var standardResults = orderList.SelectMany(order => order.OrderResults).Where(IsStandardTest).ToList();
+            var specialResults = standardResults.Where(IsSpecialTestType).ToList();
+            var batchResults = standardResults.Where(IsNumericBatchTest).ToList();
+            var microbiologyList = orderList.SelectMany(order => order.OrderMicrobiologyResults).ToList();
+            var qualitativeResults = standardResults.Where(IsQualitativeTest).ToList();
+            var nonTextResults = standardResults.Where(RequiresNonTextResult).ToList();
+            var textResults = standardResults.Where(IsTextResult).ToList();
+            var callOrderResults = standardResults.Where(HasOrderCallRules).ToList();
+            // The call-orders grid mixes standard results with microbiology results converted to
+            // the order-result shape, so it is the only grid holding both kinds.
+            callOrderResults.AddRange(microbiologyList.Where(HasMicrobiologyCallRules).Select(ConvertToOrderResult));
+            bool hasSpecial = specialResults.Any();
+            bool hasMicrobiology = microbiologyList.Any();
+            bool hasBatch = batchResults.Any();
+            bool hasQualitative = qualitativeResults.Any();
+            bool hasNonText = nonTextResults.Any();
+            bool hasText = textResults.Any();
+            // The call-orders page is always shown, even when empty, because it is selected as the
+            // active tab at the end.
+            this.callOrdersPage.PageVisible = true;
+            specialTestsPage.PageVisible = hasSpecial;
+            qualitativeTestsPage.PageVisible = hasQualitative;
+            microbiologyPage.PageVisible = hasMicrobiology;
+            batchTestsPage.PageVisible = hasBatch;
+            nonTextResultsPage.PageVisible = hasNonText;
+            textResultsPage.PageVisible = hasText;
+            reviewedResults.CreateGridViewDataSurface(callOrderResults);
+            callOrdersGrid.SetCheckBoxSelectionVisible(false);
+            callOrdersGrid.UnSelectAllRow();
+            // Each grid is only rebuilt when its page is visible; a hidden page keeps whatever
+            // data surface it had before.
+            if (hasSpecial)
+            {
+                pendingResults.CreateGridViewDataSurface(specialResults);
+                generalResultsGrid.SetCheckBoxSelectionVisible(false);
+                generalResultsGrid.UnSelectAllRow();
+            }
+            if (hasMicrobiology)
+            {
+                microbiologyResults.CreateGridViewDataSurface(microbiologyList);
+                microbiologyGrid.SetCheckBoxSelectionVisible(false);
+                microbiologyGrid.UnSelectAllRow();
+            }
+            if (hasBatch)
+            {
+                archivedResults.CreateGridViewDataSurface(batchResults);
+                toxicologyGrid.SetCheckBoxSelectionVisible(false);
+                toxicologyGrid.UnSelectAllRow();
+            }
+            if (hasQualitative)
+            {
+                releasedResults.CreateGridViewDataSurface(qualitativeResults);
+                pendingResultsGrid.SetCheckBoxSelectionVisible(false);
+                pendingResultsGrid.UnSelectAllRow();
+            }
+            if (hasNonText)
+            {
+                validatedResults.CreateGridViewDataSurface(nonTextResults);
+                standardTestsGrid.SetCheckBoxSelectionVisible(false);
+                standardTestsGrid.UnSelectAllRow();
+            }
+            if (hasText)
+            {
+                amendedResults.CreateGridViewDataSurface(textResults);
+                pathologyGrid.SetCheckBoxSelectionVisible(false);
+                pathologyGrid.UnSelectAllRow();
+            }
+            resultTabs.SelectedTabPage = callOrdersPage;
+        }
+
+        private void RunOnUiThread()
+        {
+            InvokeOnUiThread3(new Action(RefreshSelections));
+        }
+
+        private void ResetPages()
+        {
+            this.destinationPicker.Clear();
+            this.gridEditEntity.UnSelectAllRow();
+            this.ClearPages();
+            this.RunOnUiThread();
+        }
+
+        private void ShowReportSentResult(bool success)
+        {
+            // The report result may arrive after the form starts closing; showing a dialog owned
+            // by a disposed form is avoided by returning early.
+            if (Disposing || IsDisposed)
+            {
+                return;
+            }
+            if (success)
+            {
+                MessageDialogs.ShowMessage(() => Resources.SuccessfulReportSent, ReviewStage.Draft, System.Windows.Forms.MessageBoxButtons.OK, "", this);
+                return;
+            }
+            MessageDialogs.ShowMessage(() => Resources.ReportSendingError, ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", this);
+        }
+
+        /// <summary>
+        /// Text results and call-order results are not included, so selections on those tabs
+        /// contribute no ids.
+        /// </summary>
+        private IEnumerable<int> GetAllSelectedIds()
+        {
+            return pendingResults.GetSelectedIds().Concat(this.releasedResults.GetSelectedIds()).Concat(this.validatedResults.GetSelectedIds()).Concat(this.microbiologyResults.GetSelectedIds()).Concat(this.archivedResults.GetSelectedIds());
+        }
+
+        /// <summary>
+        /// Each grid contributes a different id property per row, so the combined sequence mixes id
+        /// kinds and is not restricted to order-result ids.
+        /// </summary>
+        private IEnumerable<int> GetAllResultIds()
+        {
+            return this.pendingResults.GetSelectedRows().Select(pendingRow => pendingRow.IdApprovedResult).Concat(this.releasedResults.GetSelectedRows().Select(releasedRow => releasedRow.IdFinalResult)).Concat(this.validatedResults.GetSelectedRows().Select(validatedRow => validatedRow.IdAntibioticResult)).Concat(this.microbiologyResults.GetSelectedRows().Select(microbiologyRow => microbiologyRow.IdAntimicrobialResult)).Concat(this.archivedResults.GetSelectedRows().Select(archivedRow => archivedRow.IdOrderResult));
+        }
+
+        private void OnSelectResultsClick(object sender, ItemClickEventArgs e)
+        {
+            var activeGrid = this.GetActiveGrid();
+            if (activeGrid == null)
+            {
+                return;
+            }
+            var selectedIds = activeGrid.SelectedEntityIds.ToList();
+            // Only standard OrderResults are searched, so ids selected on the microbiology grid
+            // match nothing here.
+            var selectedResults = this.orders.SelectMany(order => order.OrderResults).Where(result => selectedIds.Contains(result.IdOrderResult)).ToList();
+            // The splash locks the parent form; every exit after this point must close it,
+            // including the early return when no call rules are found.
+            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);
+            // Distinct prevents opening the editor with the same call rule twice when several
+            // selected results share it.
+            var callRuleIds = selectedResults.SelectMany(result => result.CallOrderResults)
+                .Select(callOrderResult => callOrderResult.Id).Distinct().ToList();
+            if (!callRuleIds.Any())
+            {
+                SplashHelper.CloseSplash(true);
+                return;
+            }
+            var editor = new CallRuleEditor(callRuleIds);
+            editor.Show(ParentForm);
+            // Checkbox selection is re-enabled on the active grid only after an editor has opened;
+            // with no call rules it stays as it was.
+            activeGrid.SetCheckBoxSelectionVisible(true);
+            UpdateOrderBarItems(activeGrid, selectedResults);
+            SplashHelper.CloseSplash(true);
+        }
+    }
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Threading.Tasks;
+
+using LIS.SourceCodeHelpers;
+
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+
+namespace App.Billing
+{
+    using MIVITIX.Core.BusinessLogic.Services.Locations;
+    using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
+    using MIVITIX.Core.DataTransferObjects.Locations;
+    using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+
+    internal partial class PatientForm : GridForm
+    {
+        private sealed partial class ResponsiblePartiesUpdateContext
+        {
+            internal void UpdateResponsibleParties()
+            {
+                // Value throws InvalidOperationException when the owner has no selected patient.
+                // The parties are passed in the order returned by GetOrderedResponsibleParties.
+                PatientService.UpdateResponsibleParties(Owner.SelectedId.Value, Parties.GetOrderedResponsibleParties());
+            }
+        }
+
+        /// <summary>
+        /// This is async void, so the caller cannot await it, and an exception from SaveAsync is
+        /// raised on the form's synchronization context instead of being returned.
+        /// </summary>
+        private async void SaveSelectedRecord()
+        {
+            // With no selected patient, nothing is saved and the busy indicator keeps its page.
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
+
+            // The page index is set before the save starts, so it refers to the patient being
+            // saved.
+            busyIndicator.SetPageIndex(SelectedId.Value);
+
+            await SaveAsync();
+        }
+
+        /// <summary>
+        /// Carrega os dados referente a lista de CountryDTO em um DataSource
+        /// </summary>
+        private async void CountryServiceGetAll()
+        {
+            var ordering = new CountryOrdering();
+
+            var serviceProvider = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+            var service = serviceProvider.Create<CountryService>();
+
+            // GetAll runs synchronously on the calling thread before anything is bound.
+            ordering.Source = service.GetAll();
+
+            // The ordering delegate is bound first, so the later load passes through it.
+            addressSearchField.RemoveSecondButton().BindList<CountryDTO>(ordering.ApplyOrdering);
+
+            addressSearchField.Delete();
+
+            await addressSearchField.LoadAsync();
+        }
+
+        /// <summary>
+        /// Carrega os dados referente a lista de ClientDTO em um DataSource
+        /// </summary>
+        private async void ClientServiceGetAll()
+        {
+            var filter = new ClientFilter();
+
+            var serviceProvider = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+            var service = serviceProvider.Create<ClientService>();
+
+            filter.Clients = service.GetAll();
+
+            clientContext.SetFormType(typeof(ClientEditForm)).BindList<ClientDTO>(filter.ApplyClientFilter);
+
+            clientContext.Delete();
+
+            await clientContext.LoadAsync();
+        }
+
+        /// <summary>
+        /// Carrega os dados referente a lista de GenderIdentityDTO em um DataSource
+        /// </summary>
+        private async void GenderIdentitiesGetAll()
+        {
+            var filter = new GenderIdentityFilter();
+
+            // The service is kept in a field, so it outlives this method.
+            genderIdentityService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<GenderIdentityServices>();
+
+            filter.Identities = genderIdentityService.GetAll();
+
+            commentsField.SetFormType(typeof(GenderIdentityEditForm)).BindList<GenderIdentityDTO>(filter.ApplyOrdering);
+
+            commentsField.Delete();
+
+            await commentsField.LoadAsync();
+        }
+
+        /// <summary>
+        /// Carrega os dados referente a lista de LanguageDTO em um DataSource
+        /// </summary>
+        private async void LanguageServiceGetAll()
+        {
+            var ordering = new LanguageOrdering();
+
+            var serviceProvider = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+            var service = serviceProvider.Create<MIVITIX.Core.BusinessLogic.Services.Common.LanguageService>();
+
+            ordering.Source = service.GetAll();
+
+            insuranceLookup.RemoveSecondButton().BindList<MIVITIX.Core.DataTransferObjects.Common.LanguageDTO>(ordering.ApplyOrdering);
+
+            insuranceLookup.Delete();
+
+            await insuranceLookup.LoadAsync();
+        }
+
+        /// <summary> 
+        /// Carrega os dados referente a lista de SexualOrientationDTO em um DataSource
+        /// </summary>
+        private async void SexualOrientationsGetAll()
+        {
+            var filter = new SexualOrientationFilter();
+
+            // The service is kept in a field, so it outlives this method.
+            sexualOrientationService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SexualOrientationServices>();
+
+            filter.Orientations = sexualOrientationService.GetAll();
+
+            alertsField.SetFormType(typeof(SexualOrientationForm)).BindList<SexualOrientationDTO>(filter.ApplyOrientationFilter);
+
+            alertsField.Delete();
+
+            await alertsField.LoadAsync();
+        }
+
+        private async void RemovePatientBillingInformationItem(MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient patient)
+        {
+            var updater = new BillingInfoUpdater();
+            updater.patient = patient;
+
+            var serviceProvider = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+            updater.billingService = serviceProvider.Create<MIVITIX.Core.BusinessLogic.Services.Billing.BillingInformations.
+                PatientBillingInformationService>();
+
+            // The using block disposes the billing service only after the awaited update and the
+            // message have finished. If the update throws, the service is still disposed and no
+            // message is shown.
+            using (updater.billingService)
+            {
+                // The update runs on a thread-pool thread so the screen stays responsive. The
+                // await then resumes on the form's synchronization context before the grid is
+                // touched.
+                await Task.Run(new Action(updater.UpdateBillingInfo));
+
+                var messages = new string[]
+                {
+                    Language.Translate(nameof(Resources.TRACE_MSG_SUBSCRIBER_BILLING_EMS_REMOVED), this.GetType()),
+                    Language.Translate(nameof(Resources.BASE_MSG_SUBSCRIBER_BILLING_IT_EM_REMOVED), this.GetType()),
+                    Language.Translate(nameof(Resources.BASE_MSG_SUBSCRIBER_BILLING_REMOVED), this.GetType())
+                };
+
+                // When the grid has no current view, the null-conditional call skips the
+                // confirmation and nothing is shown.
+                reportGrid.CurrentView?.ShowMessage(false, messages);
+            }
+        }
+    }
+}

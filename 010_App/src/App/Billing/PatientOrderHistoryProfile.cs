@@ -1,0 +1,16 @@
+using AutoMapper;
+using LIS.Express.ViewModels.History;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
+
+namespace App.Billing
+{
+    internal class PatientOrderHistoryProfile : Profile
+    {
+        public PatientOrderHistoryProfile()
+        {
+            // One-way map only: edits made to a grid row cannot be mapped back to the history
+            // object.
+            CreateMap<PatientOrderHistoryDTO, PatientOrderHistoryGridDTO>();
+        }
+    }
+}

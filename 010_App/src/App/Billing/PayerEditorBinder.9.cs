@@ -1,0 +1,70 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.BillTypes;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Payers;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Billing;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Shared;
+using MIVITIX.LIS.Environment;
+
+namespace App.Billing
+{
+    internal partial class PayerEditorBinder : GridForm, IDtoRepository<BillTypeDTO>
+    {
+        /// <summary>
+        /// Async void event handler: runs on the UI thread, and each await resumes there, so
+        /// buttonBar is only touched on the UI thread after the background load.
+        /// </summary>
+        private async void OnLoadComments(object sender, EventArgs e)
+        {
+            // Loads only when a row is selected; with no selection the form keeps its current
+            // values.
+            if (SelectedId.HasValue)
+            {
+                var results = await Task.Run(GetPayerComments);
+
+                // Clears the previous payer's values before filling in the new ones.
+                buttonBar.Reset();
+
+                buttonBar.SetValue(ResourceStrings.GetString2(281691), results.OrderEntryAlert);
+                buttonBar.SetValue(ResourceStrings.GetString2(17804), results.Comments);
+
+                buttonBar.ApplyChanges();
+            }
+        }
+
+        private async void OnSaveComments(object sender, EventArgs e)
+        {
+            // Shows the busy indicator and locks the parent form for the save; the close call
+            // below must run for the form to unlock.
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Locked);
+
+            // Field values are read here on the UI thread, before the background task starts.
+            var payerCommentsDTO = new PayerCommentsDTO()
+            {
+                Id = SelectedId.Value,
+                Comments = buttonBar.GetValue(ResourceStrings.GetString2(17804)),
+                OrderEntryAlert = buttonBar.GetValue(ResourceStrings.GetString2(281691))
+
+            };
+
+            await Task.Run(() =>
+            {
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PayerService>())
+                {
+                    service.UpdateComments(payerCommentsDTO);
+                }
+            });
+
+
+            SplashHelper.CloseSplash(true);
+        }
+    }
+}

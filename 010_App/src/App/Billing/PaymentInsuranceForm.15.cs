@@ -1,0 +1,159 @@
+using CsvHelper;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Actions;
+using MIVITIX.Core.BusinessLogic.Modules;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
+using MIVITIX.Core.BusinessLogic.Services.EntityMappings;
+using MIVITIX.Core.BusinessLogic.Services.Process;
+using MIVITIX.Core.BusinessLogic.Services.Referrals;
+using MIVITIX.Core.BusinessLogic.Utility;
+using MIVITIX.Core.Criteria.Parameters.Billing.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoice;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.DataTransferObjects.Referrals;
+using MIVITIX.LIS.Billing.HL7.Batches;
+using MIVITIX.LIS.BusinessLogic;
+using MIVITIX.LIS.Constant.Constants;
+using MIVITIX.LIS.Drive.Core;
+using MIVITIX.LIS.Drive.Google;
+using MIVITIX.LIS.ExpressBasicForm;
+using MIVITIX.LIS.HL7.Helper;
+using MIVITIX.LIS.Net.Core.IO;
+using MIVITIX.LIS.Network.Ssh.Batches;
+using MIVITIX.LIS.Network.Ssh.Constants;
+using MIVITIX.LIS.Properties;
+using MIVITIX.LIS.SystemCore.IO.References;
+using MIVITIX.LIS.Zebra.Scanners.Batches;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace App.Billing
+{
+	internal partial class PaymentInsuranceForm : ScannerForm
+	{
+		/// <summary>
+		/// Posts the selected insurance payments. Every path that passes the two checks below ends
+		/// at the shared refresh and save at the bottom, including the Cancel choice.
+		/// </summary>
+		private async void ButtonOkClick(object sender, EventArgs e)
+		{
+			if (!IsPaymentMethodValid())
+			{
+				return;
+			}
+			// Changed invoice ids are captured before any rows are removed from InvoiceList. The
+			// refresh and save at the end therefore still cover invoices whose rows were turned
+			// into charges.
+			var invoiceIds = InvoiceList.GetChangedInvoiceIds().ToList();
+			var valuesExceedsBilledAlert = GetDistinctPayerNames().ToList();
+			
+			// A non-empty list stops the post before the splash or any button change. Nothing is
+			// saved and no state needs restoring.
+			if (valuesExceedsBilledAlert.Any())
+			{
+				// The leading newline puts the first name on its own line under the message text.
+				var invoices = string.Concat(Environment.NewLine, string.Join(Environment.NewLine, valuesExceedsBilledAlert));
+				MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.PaymentExceedsBilled, invoices), ReviewStage.Submitted, MessageBoxButtons.OK, "", this, Array.Empty<object>());
+				return;
+			}
+			SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, null, false, false, ParentFormState.Locked);
+			
+			// Re-enabled near the end, once the save has finished.
+			TitleButton.Enabled = false;
+			if (State == OrderStatus2.Pending)
+			{
+				await ReloadInsurancesAsync();
+			}
+			else
+			{
+				var selectedInvoiceItems = InvoiceList.LoadPayments().ToList();
+				
+				if (!selectedInvoiceItems.Any())
+				{
+					DisableActionButtons();
+				}
+				else
+				{
+					var patientResponsibilityRows = selectedInvoiceItems.Where(wService => wService.IsPatientResponsibility).ToList();
+					// Stays None when no row is patient responsibility, so the switch takes the
+					// default branch.
+					var alertPatientResponsibility = DialogResult.None;
+					if (patientResponsibilityRows.Any())
+					{
+						alertPatientResponsibility = MessageDialogs.ShowMessage(LIS.Properties.Resources.PatientResponsibilityBilledAlert, Resource_Class.CONFIRM, Resource_Class.CONTINUE, Resource_Class.CANCEL, ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, "", this, SwitchState.On);
+					}
+					switch (alertPatientResponsibility)
+					{
+						// Cancel only closes the splash. Execution still continues to the refresh
+						// and save below.
+						case DialogResult.Cancel:
+							SplashHelper.CloseSplash(true);
+							break;
+						case DialogResult.Retry:
+							if (State == OrderStatus2.Completed)
+							{
+								await ProcessInsurancesAsync(selectedInvoiceItems);
+							}
+							else
+							{
+								await LoadChargesAsync(selectedInvoiceItems);
+							}
+
+							SplashHelper.CloseSplash(true);
+
+							// Ids are taken before RemoveAll drops these rows from InvoiceList.
+							var listPaymentInsuranceIds = patientResponsibilityRows.Select(wService => wService.PaymentInsuranceId).ToList();
+							
+							SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, Resource_Class.BILLING_SET_PATIENTRESPONSIBILITY_AMOUNTS, false, false, ParentFormState.Locked);
+							await BuildChargeSummaryAsync(patientResponsibilityRows);
+
+							// The splash is closed before the modal dialog so it does not cover
+							// it. The using block disposes the dialog after it returns.
+							using (var resultPatientResponsibility = await InvoiceForm.CreateChargesAsync(listPaymentInsuranceIds, false))
+							{
+								SplashHelper.CloseSplash(true);
+								WinFormsHelpers.ShowDialogTracked(resultPatientResponsibility, this);
+							}
+
+							InvoiceList.RemoveAll(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId));
+							// Built from selectedInvoiceItems, a separate list made by ToList, so
+							// the RemoveAll above does not empty it.
+							var paymentInsuranceIdsToUpdate = selectedInvoiceItems.Where(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId)).Select(wService => wService.PaymentInsuranceId).ToList();
+							
+							await ShowErrorsAsync(paymentInsuranceIdsToUpdate);
+							ChargeGrid.Clear();
+							break;
+						default:
+							if (State == OrderStatus2.Completed)
+							{
+								await ProcessInsurancesAsync(selectedInvoiceItems);
+							}
+							else
+							{
+								await LoadChargesAsync(selectedInvoiceItems);
+							}
+
+							if (patientResponsibilityRows.Any())
+							{
+								await BuildChargeSummaryAsync(patientResponsibilityRows);
+							}
+
+							DisableActionButtons();
+							break;
+					}
+				}
+			}
+
+			// Reached from every branch, including Pending and an empty selection.
+			SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, null, false, false, ParentFormState.Locked);
+			RefreshChargeTotalsAsync(invoiceIds);
+			await SaveAdjustmentsAsync(invoiceIds);
+			InvoiceGrid.UnSelectAllRow();
+			ChargeGrid.Clear();
+			TitleButton.Enabled = true;
+			SplashHelper.CloseSplash(true);
+		}
+	}
+}

@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using LIS.Express.Controls.AddressControl;
+using LIS.Express.Controls.ExpressPaymentMethod;
+using LIS.Express.Core.ExpressGridEditEntity;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
+using MIVITIX.Core.DataTransferObjects;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.Shared.Enums.Transactions;
+using MIVITIX.Core.Shared.Enums.Transactions.Payments;
+using MIVITIX.LIS.Environment;
+using MIVITIX.LIS.Zebra.Scanners;
+using MIVITIX.LIS.Zebra.Scanners.Enums;
+using Environment = MIVITIX.LIS.Environment.Environment;
+
+namespace App.Billing
+{
+    [Area(typeof(LocaleEntry54))]
+    internal partial class PaymentPostingForm : ScannerForm
+    {
+        private IGridPresenter<PaymentPatientDTO> patients;
+
+        private Func<PaymentPatientDTO, bool> activeFilter;
+
+        private bool isBusy;
+
+        private const string UpdateMode = "Update";
+
+        private bool isAppendMode;
+
+        private string confirmationEmail;
+
+        private int? creditCardId;
+
+        private bool postPayment;
+
+        private string lastChecksum;
+
+        private LockManager paymentState;
+
+        private const string RemoveButtonName = "barButtonRemove";
+
+        private const string EditTransactionButtonName = "barButtonEditTransaction";
+
+        private const string AdjustButtonName = "barButtonAdjust";
+
+        private const string ApplyCreditButtonName = "barButtonApplyCredit";
+
+        private const string MoreOptionMenuName = "barSubItemMoreOption";
+
+        private const string AccountManagementButtonName = "barButtonAccountManagement";
+
+        private const string CasesButtonName = "barButtonCases";
+
+        private const string DocumentsButtonName = "barButtonDocuments";
+
+        private const string CommentsButtonName = "barButtonIComments";
+
+        private const string TransactionsButtonName = "barButtonItemTransactions";
+
+        private IContainer components = null;
+
+        private PanelControl topPanel;
+
+        private SimpleButton saveButton;
+
+        private SimpleButton addButton;
+
+        private PanelControl gridPanel;
+
+        private ExpressGridEditEntity expressGrid;
+
+        private PanelControl contentPanel;
+
+        private PanelControl creditCardPanel;
+
+        private RadioGroup paymentTypeGroup;
+
+        private LabelControl dateLabel;
+
+        private DateEdit expirationDateEdit;
+
+        private ComboBoxEdit cardTypeCombo;
+
+        private MaskedTextEditor securityCodeEdit;
+
+        private MaskedTextEditor cardNumberEdit;
+
+        private MaskedTextEditor cardHolderEdit;
+
+        private LabelControl amountLabel;
+
+        private PanelControl amountPanel;
+
+        private DateEdit checkDateEdit;
+
+        private LabelControl dueDateLabel;
+
+        private MaskedTextEditor checkNumberEdit;
+
+        private LabelControl cardLabel;
+
+        private PanelControl cardPanel;
+
+        private SimpleButton addCommentButton;
+
+        private TextEdit amountEdit;
+
+        private LabelControl paymentAmountLabel;
+
+        private ComboBoxEdit paymentMethodCombo;
+
+        private LabelControl methodLabel;
+
+        private PanelControl addressPanel;
+
+        private ExpressAddressControl addressControl;
+
+        private LabelControl addressLabel;
+
+        private LabeledStatusBox cardInfo;
+
+        private LabeledStatusBox cardHolderInfo;
+
+        private LabeledStatusBox billingAddressInfo;
+
+        private string comment = string.Empty;
+
+        /// <summary>
+        /// A value of -1 means no row is being edited.
+        /// </summary>
+        private int editRowHandle = -1;
+
+        public PaymentPostingForm(bool hideAddButton = false)
+        {
+            InitializeForm(hideAddButton);
+        }
+
+        public PaymentPostingForm(int paidId, bool anesthesiaSubcase = false)
+        {
+            InitializeForm();
+            PaymentPatientService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientService>();
+            PaymentPatientInfoDTO info = (!anesthesiaSubcase) ? service.GetInfoByPaid(paidId) : service.GetInfoByPaid(paidId, true);
+            LoadPaymentInfo(info);
+            BeginEdit(paidId, anesthesiaSubcase);
+            ApplyTransactionType(info);
+            // The checksum is captured once everything has been loaded, so the first comparison
+            // sees no changes.
+            lastChecksum = ComputeChecksum();
+        }
+
+        public bool PostPayment
+        {
+            get
+            {
+                return postPayment;
+            }
+            set
+            {
+                postPayment = value;
+            }
+        }
+
+        public static async Task<PaymentPostingForm> ProcessOnlinePaymentsAsync(IEnumerable<int> paymentIds, bool useCache = false, OnlinePaymentDTO payment = null)
+        {
+            PaymentPostingForm form = new PaymentPostingForm(hideAddButton: true);
+            // The online payment is applied and saved before any patient info is loaded into the
+            // form.
+            form.ApplyOnlinePayment(payment);
+            PaymentPatientService paymentPatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientService>();
+            List<int> opsIds = paymentIds.ToList();
+            // Only the first info record is used even when several payment ids are passed, and an
+            // empty result throws. The useCache flag selects the anesthesia-subcase lookup.
+            PaymentPatientInfoDTO paymentPatientInfoDTO = useCache ? (await paymentPatientService.GetInfoByPaidAsync(opsIds, anesthesiaSubcase: true)).First() : (await paymentPatientService.GetInfoByPaidAsync(opsIds)).First();
+            form.LoadPaymentInfo(paymentPatientInfoDTO);
+            // The patient id stands in as the paid id here, and useCache is passed as the
+            // anesthesia-subcase flag.
+            form.BeginEdit(paymentPatientInfoDTO.CabPatId, useCache);
+            form.ApplyTransactionType(paymentPatientInfoDTO);
+            // The baseline checksum is taken last, after all loading, so pending-change detection
+            // ignores values set while building the form.
+            form.lastChecksum = form.ComputeChecksum();
+            return form;
+        }
+
+        private void ApplyOnlinePayment(OnlinePaymentDTO payment)
+        {
+            if (payment == null)
+            {
+                return;
+            }
+            confirmationEmail = payment.ConfirmationEmail;
+            // The cast reads the card id through the base type; a null card fails here, before the
+            // card fields are loaded.
+            creditCardId = ((LISDTO)payment.InfoCreditCard).Id;
+            LoadOnlineCreditCard(payment.InfoCreditCard);
+            // Invariant culture keeps the decimal separator fixed no matter which regional
+            // settings are active.
+            amountEdit.Text = payment.Amount.ToString(CultureInfo.InvariantCulture);
+            expressGrid.SelectAllRow();
+            // All rows are selected only around the save, so the online amount is posted against
+            // every loaded invoice and the grid is left with nothing selected afterwards.
+            SavePayments(this, new EventArgs());
+            expressGrid.UnSelectAllRow();
+        }
+
+        private void InitializeForm(bool hideAddButton = false)
+        {
+            InitializeComponent();
+            addButton.Visible = !hideAddButton;
+            InitializeGridEvents();
+            LoadPaymentMethods();
+            LoadCreditCardTypes();
+            LockControls();
+            ResetPaymentFields();
+            // The form subscribes to both barcode and plug-and-play scanner events.
+            base.SubscriptionScannerEvents = MIVITIX.LIS.Zebra.Scanners.Enums.SubscriptionEvent.Barcode | MIVITIX.LIS.Zebra.Scanners.Enums.SubscriptionEvent.PnP;
+            expressGrid.UseScannerIndicator = true;
+            paymentState = new LockManager();
+            // The closing handler is attached last, once all controls and the lock manager exist.
+            base.Closing += new CancelEventHandler(OnFormClosing);
+        }
+
+        private async void OnFormClosing(object sender, CancelEventArgs e)
+        {
+            // The prompt appears only once the form is initialized, has pending changes and saving
+            // is allowed; otherwise the close goes ahead.
+            if (!base.IsInitialized || !HasPendingChanges() || !IsSaveAllowed())
+            {
+                return;
+            }
+            // Yes validates and saves before closing; No discards the edit row and closes; any
+            // other answer cancels the close.
+            DialogResult dialogResult = NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this);
+            if (dialogResult != DialogResult.Yes)
+            {
+                if (dialogResult == DialogResult.No)
+                {
+                    // The edit row is reset before closing, so the discarded edit is not kept.
+                    editRowHandle = GridRowHandle.Reset();
+                    Close();
+                }
+                else
+                {
+                    e.Cancel = true;
+                }
+            }
+            else if (PaymentPostingForm.ValidateBeforeClose(this, e))
+            {
+                // The handler is async, so the close event has already been allowed to continue by
+                // the time this await resumes; Close is then called again after the save.
+                await SaveChangesAsync();
+                editRowHandle = GridRowHandle.From(PaymentRows.Current());
+                Close();
+            }
+        }
+
+        protected override async void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            await CheckScannerAsync(ScannerStatus.Create(isConnected: true));
+        }
+
+        protected override async void OnBarcodeScanned(BarCode barcode)
+        {
+            int expectedLength = GetExpectedBarcodeLength();
+            int length = barcode.Text.Length;
+            // The lookup goes company-wide when the scanned text differs in length from the
+            // expected length and either no length is expected (0) or the scan is less than two
+            // characters longer, so a shorter scan also qualifies. With an expected length of 10,
+            // scans of 8 or 11 characters are searched company-wide, while 10 or 12 use the plain
+            // pending lookup.
+            bool useCompanyScope = expectedLength != length && (expectedLength == 0 || length - expectedLength < 2);
+            PaymentPatientService paymentPatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientService>();
+            // The company-scoped lookup passes null where the non-scoped one passes the barcode,
+            // and moves the barcode text after the company id.
+            List<PaymentPatientInfoDTO> list = ((!useCompanyScope) ? (await paymentPatientService.GetPendingPayAsync(MIVITIX.Core.Shared.Enums.Transactions.PaymentAction.PatientAccountEditPayment, MIVITIX.Core.Shared.Enums.Transactions.Payments.FilterInvoiceType.Pending, onlyPending: true, barcode.Text)) : (await paymentPatientService.GetPendingPayAsync(MIVITIX.Core.Shared.Enums.Transactions.PaymentAction.PatientAccountEditPayment, MIVITIX.Core.Shared.Enums.Transactions.Payments.FilterInvoiceType.Pending, onlyPending: true, null, companyId: Environment.Instance.Company.Id, barcode.Text)));
+            if (list == null || !list.Any())
+            {
+                // An empty result also clears any grid rows and patient details already shown, so
+                // stale data is not left on screen.
+                GridHelper.ClearRows(expressGrid);
+                ClearPatientInfo();
+                NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes, this, "No data found.");
+            }
+            else if (PaymentPostingForm.CanLoadPatients(this, useCompanyScope, list.ToList()))
+            {
+                LoadPatients(PatientLoader.Build(list, useCompanyScope));
+            }
+        }
+
+        protected override void OnPnPEvent(PnPEventType eventType, string message)
+        {
+            base.OnPnPEvent(eventType, message);
+            // Redraw happens only on connect-type events; a disconnect leaves the scanner image
+            // untouched.
+            if (eventType == PnPEventType.Disconnected)
+            {
+                return;
+            }
+            InvokeOnUiThread3(delegate
+            {
+                // The on-image is set first and the normal image right after, so the indicator is
+                // refreshed even when the final image is unchanged.
+                ScannerImage = ImageOemScannerOn;
+                ScannerImage = ImageOemScanner;
+                // The gradient is repainted only while this form holds focus.
+                if (base.FindForm() != null && base.FindForm().ContainsFocus)
+                {
+                    CustomizeGradientPaint();
+                }
+            });
+        }
+
+        private void InitializeGridEvents()
+        {
+            patients = expressGrid.CreateGridPresenter<PaymentPatientDTO>(BuildToolbar);
+            List<EnumItem> filterItems = (from type in Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>()
+                select CreateInvoiceTypeOption(type)).ToList();
+            // Filter options are built from every invoice-type value in declaration order, and the
+            // first one is preselected.
+            expressGrid.SetFilterItems(filterItems, 0);
+            expressGrid.RowSelected += OnRowSelected;
+            expressGrid.FilterChanged += OnInvoiceFilterChanged;
+            patients.SetGuard((Func<bool>)delegate
+            {
+                // This parse runs before the checksum test on every guarded grid action, so an
+                // empty or non-numeric amount throws here even when nothing has changed.
+                decimal amount = decimal.Parse(amountEdit.Text);
+                // The guard blocks the grid action only when something changed since the last
+                // checksum and the user answers No; it passes when nothing changed or the answer
+                // is anything else.
+                return HasChecksumChanged() && NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this) == DialogResult.No;
+            });
+        }
+
+        private void LoadPaymentMethods()
+        {
+            paymentMethodCombo.Properties.Items.AddRange(ExpressPaymentMethod.GetPaymentMethodItems());
+        }
+
+        private void LoadCreditCardTypes()
+        {
+            IEnumerable<BillingCreditCardType> cardTypes = Enum.GetValues(typeof(BillingCreditCardType)).Cast<BillingCreditCardType>();
+            cardTypeCombo.Properties.Items.AddRange((from cardType in cardTypes
+                select CreateCreditCardTypeOption(cardType)).ToList());
+        }
+
+        private void OnAmountCellChanged(object sender, CellValueChangedEventArgs e)
+        {
+            GridView gridView = (GridView)sender;
+            decimal amount = (decimal)gridView.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335483));
+            decimal otherAmount = (decimal)gridView.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335498));
+            decimal balance = CalculateBalance(gridView, e.RowHandle);
+            decimal remaining = CalculateRemaining(gridView, e.RowHandle);
+            // When the entered amount plus the other amount exceeds the remaining value, declining
+            // the prompt zeroes the amount and skips the total, balance and amount-due updates
+            // below.
+            if (amount + otherAmount > remaining && MessageDialogs.ShowMessage(ResourceStrings.GetString2(335527), ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this) == DialogResult.No)
+            {
+                gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335483), 0);
+                return;
+            }
+            // The total is written before the balance and the amount due, so the recalculations
+            // that follow can read the updated row.
+            gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335671), amount + otherAmount);
+            gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(334801), balance);
+            gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335696), CalculateAmountDue(gridView, e.RowHandle));
+        }
+
+        private void OnBalanceCellChanged(object sender, CellValueChangedEventArgs e)
+        {
+            GridView gridView = (GridView)sender;
+            gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(334801), CalculateBalance(gridView, e.RowHandle));
+        }
+
+        private QueryOptions ValidateNegativeAmount(object sender, int rowHandle, string fieldName, object value)
+        {
+            QueryOptions result = new QueryOptions();
+            // Zero passes; only values below zero are rejected.
+            if ((decimal)value < 0m)
+            {
+                result.IsEnabled = false;
+                result.SearchText = ResourceStrings.GetString2(335711);
+            }
+            return result;
+        }
+
+        private QueryOptions ValidateAmountAgainstBalance(object sender, int rowHandle, string fieldName, object value)
+        {
+            GridView gridView = (GridView)sender;
+            QueryOptions result = new QueryOptions();
+            // Credit is computed before the sign check, even though a negative amount returns
+            // without using it.
+            decimal credit = CalculateCredit(gridView, rowHandle);
+            decimal amount = (decimal)value;
+            if (amount < 0m)
+            {
+                result.IsEnabled = false;
+                result.SearchText = ResourceStrings.GetString2(335711);
+                return result;
+            }
+            // An amount equal to the available credit is accepted; only a larger amount is
+            // rejected.
+            if (amount > credit)
+            {
+                result.IsEnabled = false;
+                result.SearchText = ResourceStrings.GetString2(335776);
+            }
+            return result;
+        }
+    }
+}

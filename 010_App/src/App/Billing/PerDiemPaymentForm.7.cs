@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.Domain.Entities.Billing.Transactions.Payments;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using LIS.Express.Controls;
+
+namespace App.Billing
+{
+    internal partial class PerDiemPaymentForm : ScannerForm
+    {
+        private async void OnAddInternalComment(object sender, EventArgs eventArgs)
+        {
+            SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+
+            // Client ids are collected before the dialog opens, so the comment goes to the clients
+            // selected at that moment; Distinct keeps a client with several selected payments from
+            // being sent twice.
+            var clientIds = paymentList.GetSelectedRows().Select(x => x.ClientId).Distinct().ToList();
+
+            using (var comment = new CommentDialog())
+            {
+                comment.SetCommentType(ButtonComments.TypeComment.Comment);
+                // The splash is closed before the modal dialog opens so it does not cover the
+                // dialog while the user types.
+                SplashHelper.CloseSplash(true);
+                var dialogResult = WinFormsHelpers.ShowDialogTracked(comment, this);
+                var commentToSave = comment.GetFormattedText();
+                // A cancelled dialog or empty text saves nothing, but ClearComments below still
+                // runs in both cases.
+                if (dialogResult == DialogResult.OK && !string.IsNullOrEmpty(commentToSave))
+                {
+                    SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                    using (var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>())
+                    {
+                        await Task.Run(() => clientService.AddInternalComment(commentToSave, clientIds, LocationType.ClientPayment, UserAuthenticator.CurrentUserId));
+                    }
+                    SplashHelper.CloseSplash(true);
+                }
+                comment.ClearComments();
+            }
+        }
+
+        /// <summary>
+        /// Runs as async void, so an exception from the service surfaces on the UI thread and the
+        /// splash may stay open.
+        /// </summary>
+        private async void OnConfirmPayment(object sender, EventArgs eventArgs)
+        {
+            // With canSave set, every row in the list is confirmed, not only the selected ones.
+            var selectedPayments = canSave ? paymentList.GetAllRows().ToList() : paymentList.GetSelectedRows().ToList();
+
+            if (!canSave)
+            {
+                SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                if (ValidatePaymentForm())
+                {
+                    using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
+                    {
+                        // Settled rows are removed only after the service call returns; if it
+                        // throws, the list and fields stay as they were.
+                        await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiem(selectedPayments.Select(x => x.Id).ToList(), GlobalConfiguration.Current.LoggedUser.Id));
+                        ClearPaymentFields();
+                        // Rows whose balance reached zero are dropped before the reload, so only
+                        // payments still owing stay visible.
+                        paymentList.RemoveRows(x => x.Balance == 0);
+                        await RunPaymentAsync();
+                        UpdateButtonStates();
+                    }
+                }
+                SplashHelper.CloseSplash(true);
+            }
+            else
+            {
+                SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
+                {
+                    await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiemFromSearchBy(selectedPayments.Select(x => x.Id).ToList(), GlobalConfiguration.Current.LoggedUser.Id));
+                }
+                // The form closes before the splash is closed, so the user never sees the form
+                // again between the two.
+                Close();
+                SplashHelper.CloseSplash(true);
+            }
+        }
+
+        private async void OnConfirmPaymentClick(object sender, EventArgs eventArgs)
+        {
+            SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+            // The search lists only transactions whose state is below Confirmed.
+            using (var transactionSearchPerDiem = new PerDiemTransactionsForm(t => t.State < (int)PaymentPerDiemState.Confirmed))
+            {
+                await transactionSearchPerDiem.GenerateReportAsync(true);
+                SplashHelper.CloseSplash(true);
+                var dialogResult = WinFormsHelpers.ShowDialogTracked(transactionSearchPerDiem, this);
+                var selectedIds = transactionSearchPerDiem.GetSelectedIds();
+                // Payments are reloaded only when the user picked at least one transaction; the
+                // dialog result itself is not checked.
+                if (selectedIds.Any())
+                {
+                    await RefreshPaymentsAsync(selectedIds);
+                }
+            }
+        }
+
+        private async Task OnConfirmPaymentFromSearchBy(IEnumerable<int> clientPaymentIds)
+        {
+            await RefreshPaymentsAsync(clientPaymentIds);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+namespace App.Billing;
+
+using System.Collections.Generic;
+using DevExpress.Data;
+using LIS.Express.Core.GridEntity2.Enum;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+
+internal partial class ReportTransmitter : ScannerForm
+{
+  /// <summary>
+  /// Binds the grid to an empty list of OrderResultDTO, so the grid shows no rows until a later
+  /// step supplies data. Columns, highlight, grouping and sort are set up once, before any rows
+  /// exist.
+  /// </summary>
+  private void ConfigureGridWithColumns(IGridView<OrderResultDTO> gridModel)
+  {
+    IGridView<OrderResultDTO> grid = gridModel.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
+                                              .ConfigureGrid(DefineColumns);
+
+    // A row is highlighted when IsReleasedDateFilled holds for its result. Rows are ordered by
+    // Sort ascending, so display order follows Sort rather than code or name.
+    grid.SetRowHighlight(IsReleasedDateFilled, null)
+        .SetShowGroupPanel(true)
+        .SortBy(x => x.Sort, ColumnSortOrder.Ascending);
+  }
+
+  private void DefineColumns(GridColumnBuilder5<OrderResultDTO> columns)
+  {
+    // Columns appear in the order they are added here. Only Comments is given Priority2.Urgent,
+    // and only Comments and Status get a text callback.
+    columns
+      .AddTextColumn(x => x.Id, SortResultQuantityColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.TestCode, BindResultSerialColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.TestName, LimitResultSerialLength, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReportAs, BindResultBatchColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.Unit, null, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.Comments, BindResultLotColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+      .AddTextColumn(x => x.Status, CenterResultStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.OrderCode, ConfigureResultOwnerColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReleasedDate, ConfigureResultShipDateColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReleasedDateFormatted, BindResultSupplierColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.Sort, ConfigureResultPriorityColumn, null, null, null, null, false, Priority2.None, null, false);
+  }
+
+  /// <summary>
+  /// Same setup as ConfigureGridWithColumns, but with ConfigureColumns2 and HasReleaseDate in place
+  /// of DefineColumns and IsReleasedDateFilled.
+  /// </summary>
+  private void ApplyFilterAndSort(IGridView<OrderResultDTO> gridModel)
+  {
+    IGridView<OrderResultDTO> grid = gridModel.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
+                                              .ConfigureGrid(ConfigureColumns2)
+                                              .SetRowHighlight(HasReleaseDate, null)
+                                              .SetShowGroupPanel(true);
+
+    grid.SortBy(x => x.Sort, ColumnSortOrder.Ascending);
+  }
+}

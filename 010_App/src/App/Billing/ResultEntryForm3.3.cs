@@ -1,0 +1,61 @@
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace App.Billing
+{
+	internal partial class ResultEntryForm3 : ScannerForm
+	{
+		/// <summary>
+		/// All returns true for an empty OrderDataSource, so with no orders this reports a match
+		/// for any option.
+		/// </summary>
+		private bool AllOrdersMatchId(int option) => OrderDataSource.All(order => order.IsPreviouslyGained(option));
+
+		private IPreviewResultConfig BuildPreviewConfig(EditableResult result)
+		{
+			return CreatePreviewConfig(result, true);
+		}
+
+		private void ConfigureOrderColumns(GridEditor2<PatientOrder> editor)
+		{
+			// The column list sets the grid order: the hidden IsLoaded flag sits between Id and
+			// Code, and the chain adds columns, then toolbar items, then multi-selection, then the
+			// after-load handler.
+			editor.WithDataSource(OrderDataSource)
+				.AddColumn<int>(dto => dto.Id, SortColumnByIdDesc, null, null, null, null)
+				.AddColumn<bool>(dto => dto.IsLoaded, ConfigureHiddenColumn, null, null, null, null)
+				.AddColumn<string>(dto => dto.Code, ConfigureNameColumn2, null, null, null, null)
+				.AddColumn<string>(dto => dto.Client, null, null, null, null, null)
+				.AddColumn<string>(dto => dto.Unit, ConfigureCaptionColumn, null, null, null, null)
+				.AddColumn<string>(dto => dto.LastName, null, null, null, null, null)
+				.AddColumn<string>(dto => dto.FirstName, null, null, null, null, null)
+				.AddColumn<DateTime?>(dto => dto.BirthDate, ConfigureNullableDateColumn, null, null, null, null)
+				.AddColumn<string>(dto => dto.PatientCode, ConfigureNoteColumn, null, null, null, null)
+				.AddColumn<DateTime>(dto => dto.OrderDate, SetDateValue, null, null, null, null)
+				.AddColumn<string>(dto => dto.MainTests, ConfigureAutoSizeColumn, null, null, null, null)
+				.AddColumn<string>(dto => dto.Comments, ConfigureTitleColumn, null, new Func<string, string>(GetOrderCommentText), null, null)
+				.AddColumn<OrderStatus>(dto => dto.Status, ConfigureStatusColumn, null, new Func<OrderStatus, string>(StatusText), null, null)
+				.AddColumn<DateTime?>(dto => dto.CollectionDate, ConfigureDeadlineColumn2, null, null, null, null)
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_165, Caption = LIS.Express.Properties.Resources.msg_002, Image = LIS.Properties.Resources.Minus, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnMinusResultClick) })
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_167, Caption = LIS.Express.Properties.Resources.msg_004, Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnEditOrderClick) })
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_166, Caption = LIS.Express.Properties.Resources.msg_009, Children = new List<LIS.Express.Core.BarItems.LISBarItem>() { new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_164, Caption = LIS.Express.Properties.Resources.msg_015, Image = LIS.Properties.Resources.Cases, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnCasesClick) }, new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_164, Caption = LIS.Express.Properties.Resources.msg_016, Image = LIS.Properties.Resources.Attachment, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OpenDocuments) } } })
+				.WithMultiSelect(true)
+				.SetAfterLoadHandler(new Action(InitializeAsync));
+		}
+
+		private bool MatchesWorkSheet(EditableResult result)
+		{
+			// A result counts as matching only when its WorkSheetId is among SelectedIds, so an
+			// empty selection matches nothing.
+			return SelectedIds.Contains(result.WorkSheetId);
+		}
+
+		private bool MatchesTest(EditableResult result)
+		{
+			return FilteredIds.Contains(result.TestId);
+		}
+	}
+}

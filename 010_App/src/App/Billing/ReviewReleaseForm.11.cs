@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+
+using DevExpress.Data;
+
+using LIS.Express.Core.BarItems;
+using LIS.Express.Core.GridEntity2.Enum;
+
+using MIVITIX.Core.BusinessLogic.Utils;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+
+namespace App.Billing
+{
+    internal partial class ReviewReleaseForm : ScannerForm
+    {
+        /// <summary>
+        /// Sets up the results grid. It starts empty and typed to OrderResultDTO, gets four toolbar
+        /// actions and a group panel, and is sorted by Sort.
+        /// </summary>
+        private void ConfigureGrid(IGridView<OrderResultDTO> gridView)
+        {
+            // The sort is applied last, so rows always appear in ascending Sort order, whatever
+            // order the list holds them in.
+            gridView
+                .SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
+                .ConfigureGrid(AddColumns)
+                .AddBarItem(new LISBarItem
+                {
+                    Name = firstBarItemName,
+                    Caption = "Test result",
+                    ClickEvent = OnReportItemSevenClick
+                })
+                .AddBarItem(new LISBarItem
+                {
+                    Name = secondBarItemName,
+                    Caption = "Resend result(s) to Middleware",
+                    ClickEvent = OnReportItemNineClick
+                })
+                .AddBarItem(new LISBarItem
+                {
+                    Name = thirdBarItemName,
+                    Caption = "Aliquot(s) worksheet",
+                    ClickEvent = OnReportItemElevenClick
+                })
+                .AddBarItem(new LISBarItem
+                {
+                    Name = "Print History",
+                    Caption = "Print history",
+                    ClickEvent = OnReportItemThreeClick
+                })
+                .SetShowGroupPanel(true)
+                .SortBy(order => order.Sort, ColumnSortOrder.Ascending);
+        }
+
+        /// <summary>
+        /// Columns are added in the order they are listed here. Only Comments, Reviewed and
+        /// Released pass Priority2.Urgent; every other column passes Priority2.None.
+        /// </summary>
+        private void AddColumns(GridColumnBuilder5<OrderResultDTO> columns)
+        {
+            // Four columns pass a converter, so the grid shows converted text, not the raw value.
+            // Reviewed and Released go through BoolToYesNo. Comments goes through
+            // GetResultCommentText and Status through GetTestStatusText. The Sort column here is
+            // the same property the grid sorts on.
+            columns
+                .AddTextColumn(d => d.Id, SortIdColumnDescending,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.TestCode, ResolveTitleColumn,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.TestName, SetTitleColumnWidth,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.ReportAs, TouchLabelColumn,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.Unit, null,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.Comments, ResolveOwnerColumn,
+                    null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(d => d.Reviewed, HideDeletedFlagColumn,
+                    null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(d => d.Released, HideArchivedFlagColumn,
+                    null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(d => d.Status, AlignResultColumn,
+                    null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.OrderCode, HideRemarkColumn,
+                    null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(d => d.Sort, HideRowNumberColumn,
+                    null, null, null, null, false, Priority2.None, null, false);
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Castle.Core.Internal;
+using MIVITIX.Core.BusinessLogic.Services.Results;
+using MIVITIX.Core.BusinessLogic.Services.Results.Pathology;
+using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+
+namespace App.Billing
+{
+    internal partial class ReviewReleaseForm : ScannerForm
+    {
+        /// <summary>
+        /// Does nothing for an empty id set, so ReleaseCasesAsync is only reached with at least one
+        /// id.
+        /// </summary>
+        private async Task TryReleaseCasesAsync(IReadOnlyCollection<int> ids)
+        {
+            if (!ids.Any())
+                return;
+
+            await ReleaseCasesAsync(ids);
+        }
+
+        private async Task ReleaseResultsAsync(IEnumerable<int> orderIds)
+        {
+            // The service is created per call and disposed when the method returns, after the
+            // background release has finished.
+            using var resultServices = providerService.Create<ResultServices>();
+            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+        }
+
+        private async Task ReleasePathologyResultsAsync(IEnumerable<int> orderIds)
+        {
+            using var resultServices = providerService.Create<ResultPathologyServices>();
+            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+        }
+
+        private async Task ReleaseToxicologyResultsAsync(IEnumerable<int> orderIds)
+        {
+            using var resultServices = providerService.Create<ResultToxicologyServices>();
+            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+        }
+
+        private async Task ReloadReviewReleaseOrdersAsync(IList<int> ids)
+        {
+            // Loading runs off the UI thread. When nothing comes back, the existing rows and the
+            // pending-refresh flag stay untouched.
+            var orders = await Task.Run(() => LoadOrdersInBatches(ids));
+
+            if (orders.Any())
+            {
+                isRefreshPending = true;
+                // Only rows whose ids were requested are reset before the fresh orders are applied
+                // on the UI thread.
+                reviewOrders.Where(x => ids.Contains(x.Id)).ForEach(x => ResetLoadedState(x));
+                InvokeOnUiThread3(() => ApplyLoadedOrders(orders));
+            }
+        }
+
+        private async Task ReviewResultsAsync(IEnumerable<int> orderIds)
+        {
+            // Only results already held in reviewOrders are sent, so orders that are not loaded
+            // contribute none.
+            var results = reviewOrders.SelectMany(x => x.Results).Where(x => orderIds.Contains(x.OrderId)).ToList();
+
+            if (results.Any())
+            {
+                using var resultServices = providerService.Create<ResultServices>();
+                await Task.Run(() => resultServices.ReviewResults(results));
+            }
+        }
+    }
+}

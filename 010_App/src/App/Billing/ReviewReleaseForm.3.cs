@@ -1,0 +1,157 @@
+using LIS.Express.Core.ExpressGridEditEntity;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace App.Billing;
+
+internal partial class ReviewReleaseForm : ScannerForm
+{
+	/// <summary>
+	/// Returns the result IDs to act on after checking for rerun-marked results; isRelease only
+	/// changes the prompt wording between release and review.
+	/// </summary>
+	private IEnumerable<int> ResolveReleaseRows(IEnumerable<int> orderTestResultIds, bool isRelease = false)
+	{
+		List<OrderResultDTO> list = reviewOrders.SelectMany((ReviewReleaseOrderDTO order) => GetResultsForMarkedRerun(order))
+			.Where((OrderResultDTO result) => orderTestResultIds.Contains(result.OrderTestResultId))
+			.ToList();
+		// Only these rerun-marked results trigger the prompt; when none are marked, the caller's
+		// IDs pass through unchanged.
+		List<OrderResultDTO> list2 = list.Where((OrderResultDTO result) => IsResultMarkedForReRun(result)).ToList();
+		if (!list2.Any())
+		{
+			return orderTestResultIds;
+		}
+		// Aggregate on an empty sequence would throw, so this is reached only after the Any check
+		// above.
+		string testNames = list2.Select((OrderResultDTO result) => GetResultTestName(result)).Aggregate((string current, string next) => JoinResultKey(current, next));
+		// Plural suffix is added only when more than one result is marked for rerun.
+		string value = ((list2.Count > 1) ? ResourceStrings.GetString(8867) : "");
+		string value2 = (isRelease ? ResourceStrings.GetString(209888) : ResourceStrings.GetString(209869));
+		switch (MessageDialogs.ShowMessage(ResourceStrings.GetString(209907) + value + ResourceStrings.GetString(209944) + testNames + ResourceStrings.GetString(209953) + value2 + ResourceStrings.GetString(210054), ResourceStrings.GetString(137237), ResourceStrings.GetString(210071), ResourceStrings.GetString(210102), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, ResourceStrings.GetString(128173) + value + ResourceStrings.GetString(210123), base.ParentForm, SwitchState.Off))
+		{
+		// Abort keeps every requested ID, including the rerun-marked ones.
+		case DialogResult.Abort:
+			return orderTestResultIds;
+		// Retry drops the rerun-marked results. It also drops any requested ID not matched in the
+		// order results, because this is built from the matched list and not from
+		// orderTestResultIds.
+		case DialogResult.Retry:
+			return list.Except(list2).Select((OrderResultDTO result) => result.OrderTestResultId);
+		// Cancel and any other dialog result mean nothing is processed.
+		case DialogResult.Cancel:
+			return Enumerable.Empty<int>();
+		default:
+			return Enumerable.Empty<int>();
+		}
+	}
+
+	private void BindPrimaryGrid()
+	{
+		// Unlike the other result grids, this loader is not initialized here.
+		editResultsLoader = editResultsGrid.CreateDataSource<OrderResultDTO>(ConfigurePrimaryGrid);
+		editResultsGrid.RowSelected += UpdateNotesTabCaption;
+		editResultsGrid.OnPrintClick(PrintReports);
+	}
+
+	private void BindSecondaryGrid()
+	{
+		casesLoader = editorE.CreateDataSource<OrderResultDTO>(ConfigureSecondaryGrid);
+		casesLoader.Initialize();
+		editorE.RowSelected += UpdateDocumentsTabCaption;
+		editorE.OnPrintClick(PrintReports);
+	}
+
+	private void BindTertiaryGrid()
+	{
+		documentsLoader = editorF.CreateDataSource<OrderResultDTO>(ConfigureGrid);
+		documentsLoader.Initialize();
+		editorF.RowSelected += UpdateSummaryCaption;
+		editorF.OnPrintClick(PrintReports);
+	}
+
+	private void LoadToxicologyStatus()
+	{
+		ResultRulesSettings resultRulesSettings = SettingsStore.GetResultSetting();
+		// Falls back to the built-in label when the setting is null, so these fields are never
+		// null after loading.
+		selectedSection = resultRulesSettings.ConsistentToxicology ?? RxVerificationLabelOne;
+		selectedCategory = resultRulesSettings.InconsistentToxicology ?? RxVerificationLabelTwo;
+	}
+
+	/// <summary>
+	/// Maps a built-in toxicology label to its configured text. Unknown statuses give an empty
+	/// string, and a null status throws.
+	/// </summary>
+	private string GetToxicologyStatus(string status)
+	{
+		if (status.Equals(RxVerificationLabelOne))
+		{
+			return selectedSection;
+		}
+		if (!status.Equals(RxVerificationLabelTwo))
+		{
+			return string.Empty;
+		}
+		return selectedCategory;
+	}
+
+	private void BindQuaternaryGrid()
+	{
+		orderResultsPrimary = casesGrid.CreateDataSource<OrderResultDTO>(BuildBarItems);
+		orderResultsPrimary.Initialize();
+		casesGrid.RowSelected += UpdateOrdersTabCaption;
+		casesGrid.OnPrintClick(PrintReports);
+	}
+
+	private void BindReportGrid()
+	{
+		orderResultsQuinary = editorC.CreateDataSource<OrderResultDTO>(BuildGridMenu);
+		orderResultsQuinary.Initialize();
+		editorC.RowSelected += UpdateMicrobiologyTabCaption;
+		editorC.OnPrintClick(PrintReports);
+	}
+
+	private void BindMicrobiologyGrid()
+	{
+		microbiologyGrid = documentsGrid.CreateDataSource<OrderMicrobiologyResultDTO>(BuildToolbar);
+		documentsGrid.RowSelected += UpdateSelectedCountCaption;
+		documentsGrid.OnPrintClick(PrintReports);
+	}
+
+	private void UpdateMicrobiologyBarItems(IEnumerable<OrderMicrobiologyResultDTO> results)
+	{
+		List<OrderMicrobiologyResultDTO> list = results.ToList();
+		int num = list.Count;
+		bool flag = list.Any((OrderMicrobiologyResultDTO result) => IsMicroReviewed(result));
+		bool flag2 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroNotReviewed(result));
+		bool flag3 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroNotReleased(result));
+		bool flag4 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroReleased(result));
+		// The first item needs only a non-empty selection. The second needs a not-reviewed result.
+		// The third needs a reviewed result and no released result. The fourth needs a
+		// not-released result.
+		documentsGrid.SetBarItemEnabled(num > 0, ResourceStrings.GetString(210158));
+		documentsGrid.SetBarItemEnabled(num > 0 && flag2, firstBarItemName);
+		documentsGrid.SetBarItemEnabled(num > 0 && flag && !flag4, secondBarItemName);
+		documentsGrid.SetBarItemEnabled(num > 0 && flag3, thirdBarItemName);
+	}
+
+	private void UpdateResultBarItems(ExpressGridEditEntity grid, IEnumerable<OrderResultDTO> results)
+	{
+		List<OrderResultDTO> list = results.ToList();
+		int num = list.Count;
+		bool disable = list.Any((OrderResultDTO result) => IsResultReviewed(result));
+		bool disable2 = list.Any((OrderResultDTO result) => IsResultNotReviewed(result));
+		bool flag = list.Any((OrderResultDTO result) => IsResultNotReleased(result));
+		bool flag2 = list.Any((OrderResultDTO result) => IsResultReleased(result));
+		// Same enabling rules as the microbiology bar, applied to whichever result grid is passed
+		// in.
+		grid.SetBarItemEnabled(num > 0, ResourceStrings.GetString(210158));
+		grid.SetBarItemEnabled(num > 0 && disable2, firstBarItemName);
+		grid.SetBarItemEnabled(num > 0 && disable && !flag2, secondBarItemName);
+		grid.SetBarItemEnabled(num > 0 && flag, thirdBarItemName);
+	}
+}

@@ -1,0 +1,442 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
+using LIS.Automapper;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Toxicology;
+using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Helpers;
+using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
+
+namespace App.Billing
+{
+    internal partial class ToxicologyResultsForm : ResultEntryForm3
+    {
+        #region Instance fields
+
+        #region Private
+
+        /// <summary>
+        /// Add further info like specimen integrity to critical comments
+        /// </summary>
+        /// <param name="result">The result.</param>
+        /// <returns>Bool if the operations was successful.</returns>
+        private bool EditCriticalData(ToxicologyResult2 result)
+        {
+            // When additional critical info is disabled, the step is treated as completed so
+            // callers carry on without the dialog.
+            if (!Preferences.AllowCriticalAdditionalInfo)
+            {
+                return true;
+            }
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(214390), false, false, ParentFormState.Locked);
+
+            using (var criticalInfo = new ResultAdditionalInfoForm(new MIVITIX.Core.Domain.Data.ComplexTypes.ResultAdditionalInfo()
+            {
+                SpecimenIntegrity = result.CriticalResultData.SpecimenIntegrity,
+                ConfirmationReason = result.CriticalResultData.ConfirmationReason,
+                ProperlyLabeled = result.CriticalResultData.ProperlyLabeled,
+                Comments = result.CriticalResultData.Comments
+            }))
+            {
+                // The splash is closed after the dialog is built but before it is shown, so the
+                // modal dialog is not covered by the splash.
+                SplashHelper.CloseSplash(true);
+
+                // Cancel leaves the existing CriticalResultData untouched and reports failure; any
+                // other dialog result replaces it completely.
+                if (WinFormsHelpers.ShowDialogTracked(criticalInfo, this) == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    return false;
+                }
+
+                result.CriticalResultData = new MIVITIX.Core.DataTransferObjects.Results.CriticalResultInfoDTO()
+                {
+                    SpecimenIntegrity = criticalInfo.Info.SpecimenIntegrity,
+                    ConfirmationReason = criticalInfo.Info.ConfirmationReason,
+                    ProperlyLabeled = criticalInfo.Info.ProperlyLabeled,
+                    Comments = criticalInfo.Info.Comments
+                };
+
+                //Add CriticalInfo to the Critical Result Comments
+                result.AddComment(result.CriticalResultData.Comments);
+                return true;
+            }
+        }
+
+        private bool EditResultComments(ToxicologyResult2 result)
+        {
+            using (var infoDialog = new CommentsDialog())
+            {
+                infoDialog.LoadComments(new MIVITIX.Core.Domain.Data.ComplexTypes.UpdatedResultAdditionalInfo()
+                {
+                    InternalComments = result.UpdatedResultAdditionalInfo.InternalComments,
+                    ReportComments = result.UpdatedResultAdditionalInfo.ReportComments
+                });
+                string text = result.UpdatedResultAdditionalInfo.InternalComments;
+                if (WinFormsHelpers.ShowDialogTracked(infoDialog, this) == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    // Cancelling counts as success only when corrected results need no comment;
+                    // with CommentCorrectedResults enabled, a cancel stops the caller.
+                    return !Preferences.CommentCorrectedResults;
+                }
+
+                string reportComments = infoDialog.Info.ReportComments;
+                string internalComments = infoDialog.Info.InternalComments;
+                result.AddReportComment(reportComments);
+                // The original internal comment is captured before the dialog opens, so an
+                // order-level internal comment is added only when the text actually changed;
+                // report comments are always appended.
+                if (text != internalComments)
+                {
+                    (from p in orders
+                     where p.Id == result.OrderId
+                     select p).SingleOrDefault()?.AddInternalComment(internalComments, MIVITIX.Core.Shared.Enums.LocationType.QualityOrders, UserAuthenticator.CurrentUserId.GetValueOrDefault());
+                }
+
+                result.UpdatedResultAdditionalInfo = new MIVITIX.Core.DataTransferObjects.Results.UpdatedResultAdditionalInfoDTO()
+                {
+                    ReportComments = infoDialog.Info.ReportComments,
+                    InternalComments = infoDialog.Info.InternalComments
+                };
+                return true;
+            }
+        }
+
+        private bool TryEditComments(IEnumerable<ToxicologyResult2> results, out MIVITIX.Core.DataTransferObjects.Results.UpdatedResultAdditionalInfoDTO additionalInfo)
+        {
+            // With no results there is nothing to comment on, so no dialog is shown and the call
+            // succeeds.
+            if (!results.ToList().Any())
+            {
+                additionalInfo = null;
+                return true;
+            }
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(215809), false, false, ParentFormState.Locked);
+
+            using (var infoDialog = new CommentsDialog())
+            {
+                SplashHelper.CloseSplash(true);
+
+                if (WinFormsHelpers.ShowDialogTracked(infoDialog, this) == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    // On cancel the caller still receives empty comments rather than null; null is
+                    // returned only when there were no results at all.
+                    additionalInfo = new MIVITIX.Core.DataTransferObjects.Results.UpdatedResultAdditionalInfoDTO()
+                    {
+                        ReportComments = string.Empty,
+                        InternalComments = string.Empty
+                    };
+
+                    return !Preferences.CommentCorrectedResults;
+                }
+
+
+                additionalInfo = new MIVITIX.Core.DataTransferObjects.Results.UpdatedResultAdditionalInfoDTO()
+                {
+                    ReportComments = infoDialog.Info.ReportComments,
+                    InternalComments = infoDialog.Info.InternalComments
+                };
+
+                return true;
+            }
+        }
+        #endregion
+
+        #region Protected
+
+        private async Task<IEnumerable<int>> GetRowIndexesAsync(IEnumerable<EditableOrderResult> sourceItems)
+        {
+            var rowIndexes = new List<int>();
+            int total = sourceItems.Count();
+            int processed = 0;
+            foreach (var order in sourceItems)
+            {
+                SplashHelper.SetDescription(true, $"Autorepeating with JCAM Analyser ({order.Id}) and ({order.Barcode}) in progress...");
+                if (await ConfirmCriticalRowAsync(order))
+                {
+                    // The list collects OrderId values for each repeat that succeeded; only its
+                    // count is used by the caller, so the values themselves are not row indexes.
+                    rowIndexes.Add(order.OrderId);
+                }
+
+                // Progress is computed before the counter is incremented, so it reports the share
+                // finished before the current item; the first item shows 0% and 100% is never
+                // reached inside the loop.
+                SplashHelper.SetProgress((double)processed / (double)total * 100.0);
+                processed++;
+            }
+
+            return rowIndexes;
+        }
+
+        private async Task<bool> ConfirmCriticalRowAsync(EditableOrderResult order)
+        {
+            // The result lock is held for the whole repeat request and released by the using block
+            // even when the request throws.
+            using (ResultLock.Acquire(order.ResultId, order.Barcode, order.Id, true))
+            {
+                IAnalyserDataServices analyserDataServices = new MIVITIX.Core.BusinessLogic.Services.Common.Analysers.AnalyserDataServices(order.Id, order.Barcode);
+                return analyserDataServices.RequestRepeat(order.ResultId, MIVITIX.Core.Shared.Enums.ResultType.Positive, MIVITIX.Core.Shared.Enums.MessageType.MaterialDelivered, MIVITIX.Core.Shared.Enums.RepeatType.Automatically);
+            }
+        }
+
+        private async Task<bool> SaveInternalCommentsAsync(IEnumerable<MIVITIX.Core.DataTransferObjects.Common.Comments.OrderInternalCommentDTO> comments)
+        {
+            if (comments != null && comments.ToList().Any())
+            {
+                // The service narrows the list down to comments it flags; the user is asked only
+                // when some remain, and answering No stops the save.
+                comments = await ServiceFactory.CreateOrderCommentServices().IdentifyWrongDossierSampleComments(comments);
+                if (comments != null && comments.ToList().Any())
+                {
+                    return MessageBox.Show($"{ResourceStrings.GetString2(215874)}{Environment.NewLine}{ResourceStrings.GetString2(215954)}{Environment.NewLine}{Environment.NewLine}{string.Join($"{Environment.NewLine}{Environment.NewLine}", from a in comments select a.Comment)}{Environment.NewLine}{Environment.NewLine}{ResourceStrings.GetString2(215949)}", ResourceStrings.GetString2(215902), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes;
+                }
+            }
+
+            return true;
+        }
+
+        private async Task<bool> ConfirmResultsAsync(IEnumerable<ToxicologyResult2> pendingItems)
+        {
+            if (pendingItems != null)
+            {
+                // Only results with critical data need explicit confirmation; when there are none,
+                // or the input is null, confirmation succeeds without a dialog.
+                IEnumerable<ToxicologyResult2> criticalResults = pendingItems.Where(p => p.HasCriticalData);
+                if (criticalResults != null && criticalResults.ToList().Any())
+                {
+                    return CriticalResultsDialog.Confirm(criticalResults) == System.Windows.Forms.DialogResult.OK;
+                }
+            }
+
+            return true;
+        }
+
+        private void ReindexRows()
+        {
+            int index = 0;
+            // Rows are numbered from 0 in descending GroupNumber order, and Index and SourceIndex
+            // are kept equal.
+            foreach (EditableOrderResult row in orders.OrderByDescending(p => p.GroupNumber))
+            {
+                row.Index = row.SourceIndex = index;
+                index++;
+            }
+        }
+        #endregion
+
+        #region Private
+
+        void OnCriticalDataClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // Only the first cached result is edited, and only when it carries critical data.
+            ToxicologyResult2 result = ResultData.GetCachedItems<ToxicologyResult2>().FirstOrDefault();
+
+            if (result == null || !result.HasCriticalData)
+            {
+                return;
+            }
+
+            EditCriticalData(result);
+        }
+
+        protected override async void OpenCases(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                if (!await OpenCasesAsync(sender, e))
+                {
+                    return;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        void SaveToxicologyResults(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // Ratios are refreshed only for results with critical data, taken from the cache when
+            // the cached source is in use, otherwise from the filtered list.
+            List<ToxicologyResult2> results = (from item in (ResultData.UseCachedSource ? ResultData.GetCachedItems<ToxicologyResult2>().ToList() : filteredResults.ToList())
+                                               where item.HasCriticalData
+                                               select item).ToList();
+            if (!results.Any())
+            {
+                return;
+            }
+
+            using (IResultToxicologyServices resultToxicologyServices = ServiceFactory.Create<ResultToxicologyServices>())
+            {
+                MIVITIX.Core.DataTransferObjects.Settings.ResultSetting resultSettings = CreateResultSetting();
+                // Results are grouped per order so each order is mapped to a DTO once and all its
+                // results are refreshed against that single DTO.
+                foreach (var item in from p in results
+                                     group p by p.OrderId)
+                {
+                    IEnumerable<ToxicologyResult2> calibrators = item;
+                    // Groups whose order is not in the loaded list are skipped; a duplicate order
+                    // Id would throw here.
+                    EditableOrderResult analysis = orders.SingleOrDefault((EditableOrderResult p) => p.Id == calibrators.First().OrderId);
+                    if (analysis == null)
+                    {
+                        continue;
+                    }
+
+                    MIVITIX.Core.DataTransferObjects.Results.OrderResultEditableDTO orderResult = LISMapper.Instance.Mapper.Map<PatientOrder, MIVITIX.Core.DataTransferObjects.Results.OrderResultEditableDTO>(analysis);
+                    foreach (ToxicologyResult2 current in calibrators)
+                    {
+                        MIVITIX.Core.DataTransferObjects.Results.Toxicology.ResultToxicologyEditableDTO resultToxicology = LISMapper.Instance.Mapper.Map<ToxicologyResult2, MIVITIX.Core.DataTransferObjects.Results.Toxicology.ResultToxicologyEditableDTO>(current);
+                        MIVITIX.Core.DataTransferObjects.Results.ResultEntryValidationResult dto = new MIVITIX.Core.DataTransferObjects.Results.ResultEntryValidationResult();
+                        resultToxicologyServices.RefreshResultRatio(orderResult, resultToxicology, resultSettings, ref dto);
+                        // Only a refresh without validation errors is copied back into the
+                        // matching result inside the order DTO; a result missing from that DTO is
+                        // left as it is.
+                        if (!dto.HasErrors)
+                        {
+                            MIVITIX.Core.DataTransferObjects.Results.Toxicology.ResultToxicologyEditableDTO resultToxicologyEditableDTO = orderResult.Results.SingleOrDefault((MIVITIX.Core.DataTransferObjects.Results.ResultEditableDTO p) => p.Id == resultToxicology.Id) as MIVITIX.Core.DataTransferObjects.Results.Toxicology.ResultToxicologyEditableDTO;
+                            if (resultToxicologyEditableDTO != null)
+                            {
+                                MIVITIX.Core.DataTransferObjects.Results.Toxicology.ResultToxicologyEditableDTO result = LISMapper.Instance.Mapper.Map(resultToxicology, resultToxicologyEditableDTO);
+                            }
+                        }
+                    }
+
+                    // Validation is triggered once per order, after all of its results are
+                    // refreshed, and runs on the UI thread.
+                    InvokeOnUiThread3(delegate
+                    {
+                        analysis.TriggerValidationProcess();
+                    });
+                }
+            }
+        }
+
+        private async void OnSaveClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                if (!await SaveResultsAsync(sender, e))
+                {
+                    return;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private async void OnFormLoad(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!(await LoadResultsAsync(sender, e)))
+                {
+                    return;
+                }
+
+                SplashHelper.ShowSplashForm(this, true, true, $"{ResourceStrings.GetString2(204065)} ({filteredResults.Count})...", $"{ResourceStrings.GetString2(204126)}...", false, false, ParentFormState.Locked);
+                // Only the newest row per barcode (highest ResultCode) is considered, so a barcode
+                // with several results is requested for repeat at most once, and only when that
+                // latest status requires a retest.
+                IEnumerable<int> source = await GetRowIndexesAsync(from latest in (from p in orders
+                                                                                   group p by p.Barcode).Select((IGrouping<string, EditableOrderResult> g) => g.OrderByDescending((EditableOrderResult p) => p.ResultCode).First())
+                                                                   where RetestHelpers.IsRetestRequired(latest.ResultStatus)
+                                                                   select latest);
+                // The order list is refreshed after the repeats so rows show their new status
+                // before the warning with the count of repeated results appears.
+                buttonRefreshOrderList_Click(null, null);
+                int num = source.Count();
+                if (num > 0)
+                {
+                    ShowWarningMessage(string.Format(ResourceStrings.GetString2(204852), num));
+                }
+            }
+            catch
+            {
+            }
+            finally
+            {
+                // The splash is hidden in finally so it is closed on success, early return and
+                // exceptions alike.
+                SplashHelper.ShowSplashForm(this, false);
+            }
+        }
+
+        private async void OnFormShown(object sender, EventArgs e)
+        {
+            try
+            {
+                // The print offer needs report access and is limited to enabled report print
+                // options; the report opens only when the user answers Yes.
+                if ((await GetAccessService().GetAccessAsync(this)).HasFlag(FormAccess.Report) && PdfOptionsDialog.ShowDialog((await PdfSavingOptions.GetOptionsAsync(convertCheckDto: false)).Filter((IEnumerable<MIVITIX.Core.DataTransferObjects.Common.Pdf.PdfSavingOptionDTO> options) => from p in options
+                                                                                                                                                                                                                                                       where p.PrintOption == MIVITIX.Core.DataTransferObjects.Printing.PrintOption.Report && p.IsEnabled
+                                                                                                                                                                                                                                                       select p), PdfOptionsShowMode.FormActivating) == System.Windows.Forms.DialogResult.Yes)
+                {
+                    // The report is printed only when this check on the displayed results returns
+                    // true.
+                    if (await ServiceFactory.CreateOrderCommentServices().ExistReportCommentsOrSet(null, filteredResults.Select((ToxicologyResult2 p) => p.ResultId), UserAuthenticator.CurrentUserId))
+                    {
+                        buttonReport_Click(sender, null);
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void OnCustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
+        {
+            // Only the DecimalResult column of a CustomGridView2 receives the custom editor, and
+            // only for numeric results.
+            if (e.Column.FieldName != ExpressionHelper.GetExpressionPath<ToxicologyResult2, decimal?>(p => p.DecimalResult) || !(sender is CustomGridView2 view))
+            {
+                return;
+            }
+
+            ResultType? resultType = (view.GetRow(e.RowHandle) as ToxicologyResult2)?.ResultType;
+            if (resultType != ResultType.Numeric)
+            {
+                return;
+            }
+
+            string key = string.Concat(ResourceStrings.GetString2(215842), typeof(RepositoryItemTextEdit).Name);
+            RepositoryItemTextEdit textEdit;
+            // One numeric text editor is created per key and cached, so it is registered with the
+            // grid once and then reused for every cell.
+            if (!repositoryItems.ContainsKey(key))
+            {
+                textEdit = new RepositoryItemTextEdit();
+                textEdit.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+                textEdit.Appearance.BackColor = Color.Transparent;
+                textEdit.Appearance.ForeColor = Color.Black;
+                // Mouse wheel input is turned off so scrolling the grid cannot change a numeric
+                // value by accident.
+                textEdit.AllowMouseWheel = false;
+                textEdit.Click += SelectAllOnEnter;
+                view.GridControl.RepositoryItems.Add(textEdit);
+                repositoryItems[key] = textEdit;
+            }
+            else
+            {
+                textEdit = (RepositoryItemTextEdit)repositoryItems[key];
+            }
+
+            e.RepositoryItem = textEdit;
+        }
+        #endregion
+
+        #endregion
+    }
+}

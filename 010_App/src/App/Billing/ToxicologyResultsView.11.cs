@@ -1,0 +1,104 @@
+using LIS.Properties;
+using MIVITIX.Core.DataTransferObjects.Common.Comments;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace App.Billing
+{
+    internal partial class ToxicologyResultsView : ResultEntryForm3
+    {
+
+        private async Task ExecuteSaveTaskAsync(IList<int> Ids)
+        {
+            // Duplicate ids are removed so each order is processed once.
+            List<int> orderIDs = Ids.Distinct().ToList();
+
+            OrderData.UndoLastInformationalMessage();
+            OrderData.ClearInformationalMessages();
+
+            foreach (int TargetId in orderIDs)
+            {
+                var resultsForOrder = this.OrderDataSource.Where(p1 => p1.oTestResultView.OrderID == TargetId).ToList();
+                foreach (PatientOrder resultRow in resultsForOrder)
+                {
+                    bool Saved = CanEditOrder(resultRow);
+                }
+            }
+
+            List<int> TestResultIDs = SelectedIds.ToList();
+            List<int> TestResultIDs_Influenced = FilteredIds.ToList();
+
+            // Reflex processing runs before RefreshData, so the refreshed view includes its
+            // changes.
+            await this.ResultReflex(orderIDs, TestResultIDs, TestResultIDs_Influenced);
+
+            OrderData.RefreshData();
+        }
+
+        private async Task<IEnumerable<int>> CollectIdsAsync(IEnumerable<OrderResultEntity> Comments)
+        {
+            List<OrderResultEntity> comments = Comments.ToList();
+            // With no comments there is nothing to save, so no progress text or dialog is shown.
+            if (!comments.Any())
+            {
+                return Enumerable.Empty<int>();
+            }
+
+            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397077));
+            List<ResultToxicology> ruleItems = comments.SelectMany(GetChangedRatioResults).ToList();
+            // Union drops duplicates, so a ratio result that is also a plain result item is
+            // checked only once.
+            List<ResultToxicology> changedResults = comments.SelectMany(GetResultItems)
+                .Union<EditableResult>(ruleItems)
+                .Cast<ResultToxicology>()
+                .Where(HasAnyChange)
+                .ToList();
+
+            // The steps run in a fixed order: confirm, validate, save comments, then reflex rules.
+            // Each failure shows its own alert and returns an empty set, so no later step runs.
+            if (!await ConfirmEntriesAsync(changedResults))
+            {
+                MessageDialogs.ShowMessage(Resources.ResultEntryAlertRunSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
+                return Enumerable.Empty<int>();
+            }
+
+            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397100));
+            List<ResultToxicology> updatedResults = comments.SelectMany(SelectResults)
+                .Cast<ResultToxicology>()
+                .Where(IsUpdatedWithResult)
+                .ToList();
+            // Ratio results from the rule items are added even if IsUpdatedWithResult would filter
+            // them out, so they are always validated.
+            updatedResults = updatedResults.Union(ruleItems).ToList();
+
+            if (!await ValidateEntriesAsync(updatedResults))
+            {
+                MessageDialogs.ShowMessage(Resources.ResultEntryAlertResultSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
+                return Enumerable.Empty<int>();
+            }
+
+            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397129));
+            List<OrderInternalCommentDTO> internalComments = comments.SelectMany(SelectInternalComments).ToList();
+
+            if (!await SaveOrderCommentsAsync(internalComments))
+            {
+                MessageDialogs.ShowMessage(Resources.ResultEntryAlertInternalCommentSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
+                return Enumerable.Empty<int>();
+            }
+
+            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397178));
+            // Reflex rules run only when the preference is on, and only after results and internal
+            // comments have been saved.
+            if (Preferences.ApplyReflexRules)
+            {
+                await ProcessOrderDataAsync(comments);
+            }
+
+            // The sequence is lazy, so GetResultGroupId runs only when the caller enumerates it.
+            return comments.Select(GetResultGroupId);
+        }
+    }
+}

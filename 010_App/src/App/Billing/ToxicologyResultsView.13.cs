@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraSplashScreen;
+
+namespace App.Billing
+{
+	internal partial class ToxicologyResultsView : ResultEntryForm3
+	{
+		/// <summary>
+		/// Opens the entry dialog for the selected orders, then processes those same ids once the
+		/// dialog has closed. Nothing happens when no order is selected.
+		/// </summary>
+		private async void OnApplySelectedClick(object sender, EventArgs e)
+		{
+			List<int> indices = OrderData.SelectedIds.ToList();
+			if (!indices.Any())
+			{
+				return;
+			}
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396789), false, false, ParentFormState.Locked);
+			// The splash stays up while the dialog is built and is closed before the modal dialog
+			// is shown, so it never covers the dialog.
+			using (ResultEntryForm3 form = await BuildResultsAsync(indices))
+			{
+				SplashHelper.CloseSplash(true);
+				WinFormsHelpers.ShowDialogTracked(form, this);
+				await ProcessIdsAsync(indices);
+			}
+		}
+
+		private async void OnShowHistoryClick(object sender, EventArgs e)
+		{
+			List<EditableResult> results = ResultData.GetSelectedRows<EditableResult>().ToList();
+			if (!results.Any())
+			{
+				return;
+			}
+			EditableResult firstResult = results.First();
+			// SingleOrDefault throws if two orders share the id. A missing order gives a null
+			// patient, and the method stops without showing anything.
+			PatientOrder order = OrderDataSource.SingleOrDefault(o => o.Id == firstResult.OrderId);
+			int? patientId;
+			if (order == null)
+			{
+				patientId = null;
+			}
+			else
+			{
+				patientId = order.PatientId;
+			}
+			if (!patientId.HasValue)
+			{
+				return;
+			}
+			List<int> testIds = results.Select(r => r.TestId).ToList();
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(212721), false, false, ParentFormState.Locked);
+			// History covers the last 30 days, for the patient of the first selected row and the
+			// tests of every selected row.
+			using (ToxicologyResultHistoryForm historyForm = await ToxicologyResultHistoryForm.CreateAsync(patientId.Value, testIds, new TimeSpan(30, 0, 0, 0)))
+			{
+				SplashHelper.CloseSplash(true);
+				WinFormsHelpers.ShowDialogTracked(historyForm, this);
+			}
+		}
+
+		private async void OnDeleteResultsClick(object sender, EventArgs e)
+		{
+			List<ResultToxicology> results = ResultData.GetSelectedRows<ResultToxicology>().ToList();
+			if (!results.Any())
+			{
+				return;
+			}
+			// Results with unsaved changes need a Yes in the dialog before anything is removed.
+			if (results.Any(r => r.HasChanges) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, this, Array.Empty<object>()) != DialogResult.Yes)
+			{
+				return;
+			}
+			OrderData.BeginUpdate();
+			ResultData.BeginUpdate();
+			// Each order and run pair is handled once, so the entity lookup and re-check happen
+			// per run rather than per row.
+			IEnumerable<IGrouping<OrderRunKey<int, int>, ResultToxicology>> groups = results.GroupBy(r => new OrderRunKey<int, int>(r.OrderId, r.RunNumber));
+			foreach (IGrouping<OrderRunKey<int, int>, ResultToxicology> group in groups)
+			{
+				OrderResultEntity entity = comments.SingleOrDefault(c => c.Id == group.Key.OrderId && c.RunNumber == group.Key.RunNumber);
+				if (entity == null)
+				{
+					continue;
+				}
+				entity.Results.RemoveAll(r => group.Any(a => a.OrderId == r.OrderId && a.RunNumber == r.RunNumber));
+				if (!entity.Results.Any())
+				{
+					// A run left with no results goes through ProcessRunRange.
+					ProcessRunRange(entity.Id, entity.RunNumber);
+				}
+				// Rows are deleted from storage only when their run id no longer appears on any
+				// remaining result.
+				List<int> remainingRunIds = comments.SelectMany(c => c.Results).Select(r => r.RunId).ToList();
+				if (group.Where(a => !remainingRunIds.Contains(a.RunId)).ToList().Any())
+				{
+					await DeleteResultsAsync(group.ToList());
+				}
+				ValidateResults(group.ToList());
+			}
+			// EndUpdate runs in reverse order of BeginUpdate and is skipped if an await above
+			// throws.
+			ResultData.EndUpdate();
+			OrderData.EndUpdate();
+		}
+
+		private async void OnRefreshClick(object sender, EventArgs e)
+		{
+			if (!ResultData.GetSelectedRows<ResultToxicology>().ToList().Any())
+			{
+				return;
+			}
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397272), false, false, ParentFormState.Locked);
+			await RefreshResultsAsync();
+			SplashHelper.CloseSplash(true);
+		}
+	}
+}

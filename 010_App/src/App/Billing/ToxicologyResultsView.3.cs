@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+using AutoMapper;
+using AutoMapper.QueryableExtensions;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using LIS.Automapper;
+using LIS.Express.Controls.ExpressDate;
+using LIS.Express.Forms.Orders;
+using LIS.Properties;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.DataTransferObjects.Results;
+using MIVITIX.Core.Shared;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.ExpressBasicForm;
+using DevExpress.XtraGrid.Views.Base;
+using LinqKit;
+
+namespace App.Billing
+{
+    internal partial class ToxicologyResultsView : ResultEntryForm3
+    {
+        protected override ICollection<PatientOrder> FindOrders(Expression<Func<PatientOrder, bool>> tests)
+        {
+            var testIds = tests;
+            // The caller's predicate is ANDed with this one, so in-progress orders are never
+            // listed whatever the caller passes.
+            var isValid = PredicateBuilder.And<PatientOrder>(testIds, x => x.Status != OrderStatus.InProgress);
+            var filter = LISMapper.Instance.Mapper.Map<Expression<Func<PatientOrder, bool>>, Expression<Func<OrderResultDTO, bool>>>(isValid);
+            using IOrderServices _orderServices = ServiceFactory.Create<OrderServices>();
+            var orders = _orderServices.GetOrderResultsFromView(filter).ProjectTo<OrderResultEntity>(LISMapper.Instance.ConfigurationProvider).ToList();
+            using IResultServices _resultsServices = ServiceFactory.Create<ResultToxicologyServices>();
+            // Only unreleased, uncancelled results count, excluding Nontest and Quality types. Run
+            // numbers are de-duplicated per order, so one order gives one row per run, not one per
+            // result.
+            var runs = _resultsServices.GetResultByOrderId(orders.Select(x => x.Id), result => result.Type != TestType.Nontest && result.Type != TestType.Quality && !result.Released && !result.Cancelled)
+                .GroupBy(x => x.OrderId).Select(x => new { OrderId = x.Key, RunNumbers = x.Select(x => x.RunNumber).Distinct().ToList() }).ToList();
+
+            var list = new List<OrderResultEntity>();
+            foreach (var order in orders)
+            {
+                // Orders with no qualifying runs get no row. An order with runs 1 and 3 gives two
+                // rows.
+                foreach (var runNumber in runs.FirstOrDefault(x => x.OrderId == order.Id)?.RunNumbers ?? new List<int>())
+                {
+                    // Each row is a clone, so setting RunNumber on one row does not change the
+                    // others from the same order.
+                    var test = (OrderResultEntity)order.Clone();
+                    test.RunNumber = runNumber;
+                    list.Add(test);
+                }
+            }
+
+            return list.Cast<PatientOrder>().ToList();
+        }
+
+        protected override bool IsOrderSelectable(PatientOrder item)
+        {
+            if (item is not OrderResultEntity selected)
+            {
+                return false;
+            }
+
+            // A row is refused if its order entry is already selected or the cap is reached; with
+            // a cap of 5, the sixth distinct row is refused. Only accepted rows are added to
+            // comments.
+            if (comments.Any(x => x.IsSameOrderEntry(selected)) || comments.Count >= ReportSettings.ToxicologyMaxAllowedOrdersResultEntry)
+            {
+                return false;
+            }
+
+            comments.Add(selected);
+            return true;
+        }
+
+        protected override bool TryBuildResults(IEnumerable<int> orderIds)
+        {
+            var oldest = false;
+            // The base call runs through InvokeOnUiThread3, and its result comes back through the
+            // captured local. The method returns false if the action never runs.
+            void action()
+            {
+                oldest = base.TryBuildResults(orderIds);
+            }
+
+            InvokeOnUiThread3(action);
+            return oldest;
+        }
+        
+        protected bool ProcessRunRange(int targetId, int runNumber)
+        {
+            var oldest = false;
+            void action()
+            {
+                oldest = base.ProcessRunRange(targetId, runNumber);
+            }
+
+            InvokeOnUiThread3(action);
+            return oldest;
+        }
+
+        protected override OrderEntryForm2 CreateDefaultSearchCriteria()
+        {
+            // The default range runs from midnight 90 days back to 23:59 today.
+            var searchArgs = new DateTimeArgs
+            {
+                OrderDateConfiguration = new DateRangeSelectorConfiguration
+                {
+                    StartDate = DateTime.Today.Subtract(TimeSpan.FromDays(90)),
+                    EndDate = DateTime.Today.Add(TimeSpan.FromHours(23)).Add(TimeSpan.FromMinutes(59)),
+                }
+            };
+
+            var status = OrderStatus.Canceled | OrderStatus.Complete | OrderStatus.InProgress | OrderStatus.Pending;
+            var billingStatus = BillingStatus.NotApplicable | BillingStatus.WriteOffAccepted | BillingStatus.Inreview | BillingStatus.Outstanding | BillingStatus.Rejected | BillingStatus.Resubmitted | BillingStatus.Submitted;
+            var billingType = BillingType.Insurance | BillingType.PatientResponsibility;
+            const TestType testTypes = TestType.Normal | TestType.Serial;
+            // The checkbox picks between performing active tests and LIS complete plus in-progress
+            // orders.
+            var orderFilter = additionalInfoCheckEdit.Checked ? OrderSearchFilter.PerformingActiveTests : OrderSearchFilter.LisCompleteOrders | OrderSearchFilter.LisInProgressOrderTests;
+            const bool missingDataOnly = false;
+            var timeFormat = Resources.InterfaceResults;
+            return new OrderEntryForm2(status, billingStatus, billingType, testTypes, orderFilter, missingDataOnly, searchArgs, timeFormat, null, PermissionFlags2.FullAccess, null);
+        }
+
+        protected override void ConfigureResultView()
+        {
+            var editor = ResultData.CreateEngine<ResultToxicology>(ConfigureColumns).WithMultiSelect(true).WithEditable(false);
+            // ALS rows get their own row style and are also checked in UpdateActionStates.
+            editor.WithRowStyle(x => x.IsAls, null).WithShowButtonMode(ShowButtonModeEnum.ShowAlways);
+
+            // The engine is set up before the base method runs.
+            base.ConfigureResultView();
+        }
+
+        protected override void UpdateActionStates(IEnumerable<EditableResult> list)
+        {
+            var model = list.Cast<ResultToxicology>().ToList();
+            // The base states are set first, so the options below can override them for this
+            // screen.
+            base.UpdateActionStates(model);
+            var itemsSelected = model.Count;
+            var isAls = model.Any(x => x.IsAls);
+
+            ResultData.SetExportOptions(itemsSelected == 1, new[] { ResourceStrings.GetString2(214680) });
+            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.IsUrineDrugScreenTest), new[] { "Is Urine Drug Screen Test" });
+            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.IsShowResetButton), new[] { "Is Show Reset Button" });
+            // Each OrderId/TestId pair may appear only once. Two runs of the same test in the
+            // selection switch this option off.
+            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && !model.Any(x => x.TestDone84) && model.All(x => x.ShowReleaseAndPrint) && model.GroupBy(y => new { y.OrderId, y.TestId }).All(y => y.Count() == 1), new[] { "Busy Threshold" });
+            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.ShouldShowHCG) && model.First().HasCriticalData, new[] { "Critical/Alert Missing Data Only" });
+            // && binds tighter than ||. The option is on when no selected row has Equnoc data, or
+            // when exactly one row is selected and it has that data.
+            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && (!model.Any(x => x.HasEqunocData) || model.All(x => x.HasEqunocData) && model.Count(x => x.HasEqunocData) == 1), new[] { "Critical/Alert Missing Data Only" });
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.XtraSplashScreen;
+using LIS.Express.Helpers;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.LIS.Environment;
+
+namespace App.Billing
+{
+    internal partial class InsuranceInvoiceForm : ScannerForm
+    {
+        #region Apply Changes
+
+        /// <summary>
+        /// SubmitIdsAsync
+        /// </summary>
+        /// <param name="aBilling"></param>
+        private async Task SubmitIdsAsync(IEnumerable<int> aBilling)
+        {
+            using (var aServer = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
+            {
+                // The ID list is materialized here so a lazy sequence is enumerated once, off the
+                // UI thread, while the service call runs on the thread pool.
+                var aInvoices = await Task.Run(() => aServer.GetInvoicesByInvoicetid(aBilling.ToList()));
+
+                // Local invoice objects are bound to the UI, so they are only touched inside this
+                // UI-thread callback.
+                InvokeOnUiThread3(() =>
+                {
+                    foreach (var aInvoice in aInvoices)
+                    {
+                        var aInvoiceDTO = invoiceInsurances.GetInvoices().FirstOrDefault(c => c.ninvoiceinsuranceid == aInvoice.ninvoiceinsuranceid);
+
+                        // Invoices returned by the service that are no longer held locally are
+                        // skipped rather than added.
+                        if (aInvoiceDTO == null)
+                            continue;
+
+                        // Only billing totals, ownership and the lock flag are copied from the
+                        // fetched row onto the local invoice; other local fields stay as they are.
+                        aInvoice.nbillingcompanyid = aInvoiceDTO.nbillingcompanyid;
+                        aInvoice.nbillingpersonid = aInvoiceDTO.nbillingpersonid;
+                        aInvoice.NID_INVOICE_T = aInvoiceDTO.NID_INVOICE_T;
+                        aInvoice.nbillingamount = aInvoiceDTO.nbillingamount;
+                        aInvoice.nbillingratio = aInvoiceDTO.nbillingratio;
+                        aInvoice.nbillingrefundamount = aInvoiceDTO.nbillingrefundamount;
+                        aInvoice.nbillingtotalinternal = aInvoiceDTO.nbillingtotalinternal;
+                        aInvoice.nbillingtotalpatient = aInvoiceDTO.nbillingtotalpatient;
+                        aInvoice.nbillingtotalinsurance = aInvoiceDTO.nbillingtotalinsurance;
+                        aInvoice.nbillingtotalpayment = aInvoiceDTO.nbillingtotalpayment;
+                        aInvoice.nbillingtotalrefunded = aInvoiceDTO.nbillingtotalrefunded;
+                        aInvoice.nbillingtotalbalance = aInvoiceDTO.nbillingtotalbalance;
+                        aInvoice.llocked = aInvoiceDTO.llocked;
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// RefreshAndProcessInvoicesAsync
+        /// </summary>
+        /// <param name="aBilling"></param>
+        private async Task RefreshAndProcessInvoicesAsync(IEnumerable<int> aBilling)
+        {
+            // An empty selection returns early, so no service connection is opened and no charge
+            // load is queued.
+            if (!aBilling.Any())
+                return;
+
+            await SubmitIdsAsync(aBilling);
+
+            // This query is lazy and is only evaluated by the ToList below, after the local
+            // invoices have been refreshed.
+            var aInvoices = invoiceInsurances.GetInvoices().Where(x => aBilling.Contains(x.ninvoiceinsuranceid));
+
+            QueueChargeLoad();
+
+            // Only invoices that pass IsJobPendingApproval are processed; the rest are refreshed
+            // but left alone.
+            ProcessSelectedInvoices(aInvoices.Where(IsJobPendingApproval).ToList());
+        }
+
+        /// <summary>
+        /// SaveSelectionAsync
+        /// </summary>
+        /// <param name="aBilling"></param>
+        private async Task SaveSelectionAsync(IEnumerable<int> aBilling)
+        {
+            if (!aBilling.Any())
+                return;
+
+            // RefreshOrders runs on a worker thread, so it must not touch controls directly.
+            await Task.Run(() => RefreshOrders(aBilling));
+        }
+
+        /// <summary>
+        /// LinkCasesAndRefresh
+        /// </summary>
+        private async void LinkCasesAndRefresh()
+        {
+            var ids = invoiceInsurances.GetSelectedIds().ToList();
+
+            // Cases are linked before the wait screen opens, so the linking step is not covered by
+            // the splash.
+            await CaseLinkHelpers.LinkOrderCasesAsync(this, ids.ToArray());
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+
+            await SubmitIdsAsync(ids);
+
+            // Selection and charges are cleared after the refresh so the charge grid never shows
+            // charges of rows the user no longer has selected.
+            invoiceGrid.UnSelectAllRow();
+            chargeGrid.Clear();
+            SplashHelper.CloseSplash(true);
+        }
+
+        /// <summary>
+        /// SelectOrderDocumentsAndRefresh
+        /// </summary>
+        private async void SelectOrderDocumentsAndRefresh()
+        {
+            var ids = invoiceInsurances.GetSelectedIds().ToList();
+
+            ExpressDocumentHelper.SelectOrdersDocuments(ids, this, null);
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+
+            await SubmitIdsAsync(ids);
+
+            invoiceGrid.UnSelectAllRow();
+            chargeGrid.Clear();
+            SplashHelper.CloseSplash(true);
+        }
+
+        /// <summary>
+        /// EditPatientsAndRefresh
+        /// </summary>
+        private async void EditPatientsAndRefresh()
+        {
+            var ids = invoiceInsurances.GetSelectedIds().ToList();
+            // A set removes duplicates when several invoices share one patient.
+            var patientIds = new HashSet<int>(invoiceInsurances.GetSelectedInvoices().Select(GetInvoicePatientId));
+
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
+
+            OrderSelectionHelper.EditPatientSelection(this, patientIds);
+
+            // The wait screen is shown again with no caption after patient editing, replacing the
+            // one shown before the edit.
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+
+            await SaveSelectionAsync(ids);
+
+            invoiceGrid.UnSelectAllRow();
+            chargeGrid.Clear();
+            SplashHelper.CloseSplash(true);
+        }
+
+        #endregion
+    }
+}

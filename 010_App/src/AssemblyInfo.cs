@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("1.1.8.0")]
+[assembly: AssemblyFileVersion("1.1.8.0")]

@@ -1,0 +1,20 @@
+using MIVITIX.Core.DataTransferObjects;
+using System;
+using System.Collections.Generic;
+
+namespace LIS.Express.Controls.FullRelations
+{
+    /// <summary>
+    /// Carries the items already moved; the list reference is stored as given, so it is not copied
+    /// and may be null.
+    /// </summary>
+    public class MoveElementsEventArgs : EventArgs
+    {
+        public readonly IList<LISDTO> ElementsMoved;
+
+        public MoveElementsEventArgs(IList<LISDTO> elementsMoved)
+        {
+            ElementsMoved = elementsMoved;
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using AutoMapper;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using LIS.Express.Controls.ExpressBackWithHistory.HistoryModels;
+using LIS.Express.Controls.OrderEntry.BiomarkerGrid.Events;
+using LIS.Express.Controls.OrderEntry.BiomarkerGrid.Models;
+using LIS.Express.Controls.OrderEntry.BiomarkerGrid.Tools;
+using LIS.Express.Controls.Patient;
+using LIS.Express.Controls.StandingOrders.Parameters;
+using LIS.Express.Core.BarItems;
+using LIS.Express.Core.BusinessProviders;
+using LIS.Express.Core.Common;
+using LIS.Express.Core.Common.Partials;
+using LIS.Express.Core.GridEntity2;
+using LIS.Express.Core.GridEntity2.Delegates;
+using LIS.Express.Core.GridEntity2.Enum;
+using LIS.Express.Core.Providers;
+using LIS.Express.Core.RepositoryItems.Editors;
+using LIS.Express.Core.Segments;
+using LIS.Express.Core.Tools.EntityFrameworkAction;
+using LIS.Express.Forms.TasksOfStandingOrders;
+using LIS.Express.ViewController.OrderEntry.Common;
+using LIS.Express.ViewController.StandingOrders;
+using LIS.Properties;
+using MIVITIX.Core.BusinessLogic.Billing.BillingInformations;
+using MIVITIX.Core.BusinessLogic.Billing.Panel;
+using MIVITIX.Core.BusinessLogic.Common.Coagulations;
+using MIVITIX.Core.BusinessLogic.Common.Comments;
+using MIVITIX.Core.BusinessLogic.Common.TakingMaterialReasons;
+using MIVITIX.Core.BusinessLogic.OrderEntry.StandingOrders;
+using MIVITIX.Core.BusinessLogic.Warehouses.Materials;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.Core.Shared.Enums;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using MIVITIX.Core.BusinessLogic.Organization.Patients;
+using MIVITIX.Core.Shared.Extensions;
+using LIS.Express.Controls.OrderEntry.Common.Partials;
+using MIVITIX.Core.BusinessLogic.Billing.Diagnosis;
+using MIVITIX.Core.BusinessLogic.Organization.Physicians;
+using MIVITIX.Core.DataTransferObjects.Service.StandingOrder;
+using LIS.Express.Controls.StandingOrders.Models;
+using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
+using MIVITIX.Core.BusinessLogic.Filters;
+using MIVITIX.LIS.Environment.Systems;
+using App.Billing;
+
+namespace LIS.Express.Controls.StandingOrders
+{
+	public partial class StandingOrderControl : ExpressControlBase
+	{
+		/// <summary>
+		/// Builds the grid and its toolbar on the view passed in. The methods return that view for
+		/// chaining, so all configuration lands on segmentCollection. Calling this twice on one
+		/// view would add each bar item again.
+		/// </summary>
+		private void BuildToolbar(IGridView<StandingOrderDTO> segmentCollection)
+		{
+			// The grid binds to standingOrders as a List source. Code that changes which orders
+			// are shown should work through that same collection, because this call does not take
+			// a copy. The group panel is shown so staff can drag columns to group orders.
+			IGridView<StandingOrderDTO> attachment = segmentCollection.SetDataSourceWithType(GridDataSourceType.List, standingOrders).SetShowGroupPanel(true);
+			
+			// ApplyStandingOrderFilters goes in through ConfigureGrid before any bar item is
+			// added. Each AddBarItem returns the same view, so the calls chain. Items appear in
+			// the order they are added: add, view and cancel on the top level, then the
+			// "OtherActions" group, whose Children list makes a submenu.
+			attachment.ConfigureGrid(ApplyStandingOrderFilters).AddBarItem(new LISBarItem
+			{
+				Name = "AddStandingOrder", 
+				Caption = ResourceStrings.GetString2(24113), 
+				Image = Resources.Add, 
+				ClickEvent = OnAddItemClickAsync
+			}).AddBarItem(new LISBarItem
+			{
+				Name = "InfoAboutStandingOrder", 
+				Caption = ResourceStrings.GetString2(377695), 
+				Image = Resources.Task_img16,
+				ClickEvent = OnEditItemClickAsync
+			}).AddBarItem(new LISBarItem
+			{
+				Name = "AnnulledStandingOrders", 
+				Caption = ResourceStrings.GetString2(106295),
+				Image = Resources.CancellationReason_img21,
+				ClickEvent = OnDeleteItemClickAsync
+			}).AddBarItem(new LISBarItem
+			{
+				Name = "OtherActions", 
+				Caption = ResourceStrings.GetString2(186313),
+				Children = new List<LISBarItem>
+				{
+					new LISBarItem
+					{
+						// The Name string identifies each item, and ClickEvent alone decides what
+						// it runs. Handler names here do not follow the item names; for example,
+						// this physician-folder entry runs OnRefreshItemClickAsync. Read the
+						// handler body, not its name, before moving or renaming an entry.
+						Name = "OpenFolderAboutStandingOrder",
+						Caption = ResourceStrings.GetString2(107394),
+						Image = Resources.Physician_icon_16,
+						ClickEvent = OnRefreshItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "OpenFolderPatientAboutStandingOrder",
+						Caption = ResourceStrings.GetString2(321008),
+						Image = Resources.Patient_img16,
+						ClickEvent = OnPrintItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "MarkPrintAllStandingOrders",
+						Caption = ResourceStrings.GetString2(377714),
+						Image = Resources.Service_manager,
+						ClickEvent = OnExportItemClickAsync
+					}, 
+					new LISBarItem
+					{
+						Name = "MarkDontPrintAllStandingOrders",
+						Caption = ResourceStrings.GetString2(377723),
+						Image = Resources.Service_manager,
+						ClickEvent = OnCopyItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "MarkSendToLISAboutStandingOrder",
+						Caption = ResourceStrings.GetString2(377746),
+						Image = Resources.Sent,
+						ClickEvent = OnPasteItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "MarkUnsendToLISAboutStandingOrder",
+						Caption = ResourceStrings.GetString2(377781),
+						Image = Resources.Unsent,
+						ClickEvent = OnApproveItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "OpenCaseAboutStandingOrder",
+						Caption = ResourceStrings.GetString2(15981),
+						Image = Resources.Cases,
+						ClickEvent = OnRejectItemClickAsync
+					},
+					new LISBarItem
+					{
+						Name = "OpenTasksOfStandingOrder",
+						Caption = ResourceStrings.GetString2(16329),
+						Image = Resources.Attachment,
+						ClickEvent = OnCancelItemClickAsync
+					}
+				}
+			});
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace LIS.Express.Forms.Results.Microbiology
+{
+    public partial class MicrobiologyResultDetails
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace MIVITIX.LIS.Network.Http.Headers.Request
+{
+    public enum HttpRequestHeader
+    {
+        XRequestPublickey
+    }
+}

@@ -1,0 +1,8 @@
+namespace MIVITIX.LIS.Network.Http.Headers.Response
+{
+    public enum HttpResponseHeader
+    {
+        XResponseKey,
+        XResponseEncoding
+    }
+}

@@ -1,0 +1,17 @@
+#region
+
+using MIVITIX.Core.Shared.Enums;
+
+#endregion
+
+namespace MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees
+{
+    /// <summary>
+    /// Links an additional fee to an order.
+    /// </summary>
+    public class AdditionalFeeOrderDTO : LISDTO
+    {
+        public int OrderId { get; set; }
+        public AdditionalFeeBasicDTO AditionalFee { get; set; }
+    }
+}

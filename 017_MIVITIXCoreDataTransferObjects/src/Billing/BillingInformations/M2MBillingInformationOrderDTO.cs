@@ -1,0 +1,38 @@
+#region
+
+using MIVITIX.Core.Shared.Enums;
+using System;
+
+#endregion
+
+namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
+{
+    /// <summary>
+    /// Links a billing information record to an order at a given position.
+    /// </summary>
+    [Serializable]
+    public class M2MBillingInformationOrderDTO : LISDTO
+    {
+        public int OrderId { get; set; }
+        public BillingType OrderBillingInfoType { get; set; }
+        public int BillingInformationId { get; set; }
+        public int BillTypeId { get; set; }
+        public string BillTypeName { get; set; }
+        public int Position { get; set; }
+        public int? PayerId { get; set; }
+        public string PayerName { get; set; }
+        public bool ABNCheck { get; set; }
+
+        /// <summary>
+        /// Identity is the order and billing information pair; position, payer and other fields are
+        /// ignored.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            M2MBillingInformationOrderDTO m2M2 = obj as M2MBillingInformationOrderDTO;
+
+            return m2M2 != null && m2M2.BillingInformationId == BillingInformationId 
+                   && m2M2.OrderId == OrderId;
+        }
+    }
+}

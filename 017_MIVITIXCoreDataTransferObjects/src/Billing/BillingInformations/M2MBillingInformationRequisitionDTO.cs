@@ -1,0 +1,38 @@
+#region
+
+using System;
+
+#endregion
+
+namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
+{
+    /// <summary>
+    /// Links a billing information record to a requisition at a given position.
+    /// </summary>
+    [Serializable]
+    public class M2MBillingInformationRequisitionDTO : LISDTO
+    {
+        public int RequisitionId { get; set; }
+        public int BillingInformationId { get; set; }
+        public int Position { get; set; }
+        public int BillTypeId { get; set; }
+        public int? PayerId { get; set; }
+        public bool ABNCheck { get; set; }
+
+        #region Overrides of Object
+
+        /// <summary>
+        /// Identity is the requisition and billing information pair; other fields are ignored.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+
+            M2MBillingInformationRequisitionDTO m2M2 = obj as M2MBillingInformationRequisitionDTO;
+
+            return m2M2 != null && m2M2.BillingInformationId == BillingInformationId
+                   && m2M2.RequisitionId == RequisitionId;
+        }
+
+        #endregion Overrides of Object
+    }
+}

@@ -1,0 +1,21 @@
+#region
+
+using System;
+
+#endregion
+
+namespace MIVITIX.Core.DataTransferObjects.Billing.Charges
+{
+    /// <summary>
+    /// Holds up to four permitted diagnosis ids for a charge, plus the rule that permitted them.
+    /// </summary>
+    [Serializable]
+    public class ChargeInsuranceDiagnosisDTO : LISDTO
+    {
+        public int? PermittedDiagnosis1Id { get; set; }
+        public int? PermittedDiagnosis2Id { get; set; }
+        public int? PermittedDiagnosis3Id { get; set; }
+        public int? PermittedDiagnosis4Id { get; set; }
+        public int? PermittedDiagnosisRuleId { get; set; }
+    }
+}

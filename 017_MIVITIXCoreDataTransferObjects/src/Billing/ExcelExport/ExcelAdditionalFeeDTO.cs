@@ -1,0 +1,14 @@
+namespace MIVITIX.Core.DataTransferObjects.Billing.ExcelExport
+{
+    /// <summary>
+    /// Fee entry shown as "[code] .... name".
+    /// </summary>
+    public class ExcelAdditionalFeeDTO : LISDTO
+    {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+
+        public string EntryDisplay => $"[{this.Code}] .... {this.Name}";
+    }
+}

@@ -1,0 +1,41 @@
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Shared.Enums.Transactions;
+using MIVITIX.Core.Shared.Enums.Transactions.Payments;
+using System;
+using System.Collections.Generic;
+
+namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
+{
+    /// <summary>
+    /// Payment header for a per-diem payment; it uses the per-diem transaction type enum rather
+    /// than BillingTransactionType.
+    /// </summary>
+    public class PaymentPerDiemInfoDTO : LISDTO
+    {
+        public BillingTransactionTypePerDiem TransactionType { get; set; }
+        public PaymentMethod PaymentMethod { get; set; }
+        public string CheckNumber { get; set; }
+        public DateTime? CheckDate { get; set; }
+        public BillingCheckType CheckType { get; set; }
+        public string CreditCardHolder { get; set; }
+        public string CreditCardNumber { get; set; }
+        public BillingCreditCardType CreditCardType { get; set; }
+        public string SecurityCode { get; set; }
+        public DateTime? ExpirationDate { get; set; }
+        public string Address { get; set; }
+        public int? CountryId { get; set; }
+        public virtual Country Country { get; set; }
+        public int? StateId { get; set; }
+        public virtual State State { get; set; }
+        public int? CityId { get; set; }
+        public virtual City City { get; set; }
+        public int? ZipCodeId { get; set; }
+        public virtual ZipCode ZipCode { get; set; }
+        public string ZipCodeExtra { get; set; }
+        /// <summary>
+        /// Each entry carries the amount applied to one per-diem invoice.
+        /// </summary>
+        public IList<PaymentPerDiemDTO> ListInvoices { get; set; }
+
+    }
+}

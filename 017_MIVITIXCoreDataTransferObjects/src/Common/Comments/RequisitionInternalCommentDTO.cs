@@ -1,0 +1,34 @@
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using System;
+
+namespace MIVITIX.Core.DataTransferObjects.Common.Comments {
+    
+    /// <summary>
+    /// Internal comment attached to a requisition.
+    /// </summary>
+    [Serializable]
+    public class RequisitionInternalCommentDTO : InternalCommentDTO
+    {
+        public int RequisitionId { get; set; }
+
+        #region Constructors
+
+        public RequisitionInternalCommentDTO() { }
+
+        /// <summary>
+        /// Copies every stored field except EmployeeName, which stays null.
+        /// </summary>
+        public RequisitionInternalCommentDTO(RequisitionInternalComment o) {
+            this.Id = o.Id;
+            this.RequisitionId = o.RequisitionId;
+            this.Text = o.Text;
+            this.Date = o.Date;
+            this.EmployeeId = o.EmployeeId;
+            this.OtherUser = o.OtherUser;
+            this.Origin = o.Origin;
+            this.Active = o.Active;
+        }
+
+        #endregion Constructors
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MIVITIX.Core.DataTransferObjects.Common.Medications;
+
+[Serializable]
+public class OrderMedicationDTO : LISDTO
+{
+    public int OrderId { get; set; }
+    public int MedicationId { get; set; }
+    public bool Confirm { get; set; }
+    public string Code { get; set; }
+    public string Name { get; set; }
+    public IList<int> ConfirmatoryTestIds { get; set; }
+    public IList<int> Patients { get; set; }
+    
+    public OrderMedicationDTO()
+    {
+    }
+
+    /// <summary>
+    /// Patients is never set here and stays null.
+    /// </summary>
+    public OrderMedicationDTO(Domain.Data.Entities.Common.Medications.M2MMedicationOrder e)
+    {
+        Id = e.Id;
+        OrderId = e.OrderId;
+        // e.Medication is dereferenced here, so the null check below does not protect these lines.
+        Code = e.Medication.Code;
+        Name = e.Medication.Name;
+        MedicationId = e.MedicationId;
+        Confirm = e.Confirm;
+        Active = e.Active;
+        // Without loaded confirmatory tests ConfirmatoryTestIds stays null rather than empty.
+        if (e.Medication != null && e.Medication.ConfirmatoryTests != null)
+        {
+            // ToList takes a snapshot, so later changes to the entity do not change these ids.
+            ConfirmatoryTestIds = e.Medication.ConfirmatoryTests.Select(x => x.Id).ToList();
+        }
+    }
+}

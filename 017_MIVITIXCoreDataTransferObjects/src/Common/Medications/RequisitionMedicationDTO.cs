@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MIVITIX.Core.DataTransferObjects.Common.Medications;
+
+[Serializable]
+public class RequisitionMedicationDTO : LISDTO
+{
+    public int RequisitionId { get; set; }
+    public int MedicationId { get; set; }
+    public bool Confirm { get; set; }
+    public string Code { get; set; }
+    public string Name { get; set; }
+    public IList<int> ConfirmatoryTestIds { get; set; }
+
+    public RequisitionMedicationDTO()
+    {
+    }
+
+    /// <summary>
+    /// Same copy as the order version but for requisitions, with no patient list.
+    /// </summary>
+    public RequisitionMedicationDTO(Domain.Data.Entities.Common.Medications.M2MMedicationRequisition e)
+    {
+        RequisitionId = e.RequisitionId;
+        MedicationId = e.MedicationId;
+        Confirm = e.Confirm;
+        // e.Medication must be loaded; it is used before the null check below.
+        Code = e.Medication.Code;
+        Name = e.Medication.Name;
+        Active = e.Active;
+        Id = e.Id;
+        // ConfirmatoryTestIds stays null when tests are not loaded; callers must treat null and
+        // empty alike.
+        if (e.Medication != null && e.Medication.ConfirmatoryTests != null)
+        {
+            ConfirmatoryTestIds = e.Medication.ConfirmatoryTests.Select(x => x.Id).ToList();
+        }
+    }
+}

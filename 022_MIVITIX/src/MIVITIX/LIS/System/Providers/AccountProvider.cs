@@ -1,0 +1,89 @@
+using System;
+using MIVITIX.LIS.System.Configurations;
+using Newtonsoft.Json;
+
+namespace MIVITIX.LIS.System.Providers
+{
+	public class AccountProvider : SecureRegistryProvider
+	{
+		private static AccountProvider m_Instance;
+
+		private AccountProvider()
+		{
+		}
+
+		public static AccountProvider Instance => m_Instance ?? (m_Instance = new AccountProvider());
+
+		public void ClearCredentials()
+		{
+			SetLastSignedUsername(null);
+			SetLastSignedPassword(null);
+		}
+
+		public string GetLastSignedPassword(Guid profileId)
+		{
+			return null;
+		}
+
+		public string GetLastSignedUsername()
+		{
+			return Configuration?.GetAccount()?.LastSignedUsername ?? string.Empty;
+		}
+
+		public Guid? GetLastUsedProfileId()
+		{
+			Guid? lastProfile = Configuration?.GetAccount()?.LastUsedProfileId;
+			if (lastProfile == Guid.Empty) return null;
+
+			return lastProfile;
+		}
+
+		public bool GetRememberCredentials()
+		{
+			return Configuration?.GetAccount()?.RememberCredentials ?? false;
+		}
+
+		public string GetServiceLogOnPassword(Guid profileId)
+		{
+			return null;
+		}
+
+		public string GetServiceLogOnUsername(Guid profileId)
+		{
+			return null;
+		}
+
+		public void SetLastSignedPassword(string password)
+		{
+		}
+
+		public void SetLastSignedUsername(string username)
+		{
+			LISConfiguration configuration = Configuration;
+			configuration.GetAccount().LastSignedUsername = username;
+			Save(configuration);
+		}
+
+		public void SetLastUsedProfileId(Guid profileId)
+		{
+			LISConfiguration configuration = Configuration;
+			configuration.GetAccount().LastUsedProfileId = profileId;
+			Save(configuration);
+		}
+
+		public void SetRememberCredentials(bool enabled)
+		{
+			LISConfiguration configuration = Configuration;
+			configuration.GetAccount().RememberCredentials = enabled;
+			Save(configuration);
+		}
+
+		public void SetServiceLogOnPassword(Guid profileId, string username)
+		{
+		}
+
+		public void SetServiceLogOnUsername(Guid profileId, string username)
+		{
+		}
+	}
+}

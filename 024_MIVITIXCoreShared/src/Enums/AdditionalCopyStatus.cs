@@ -1,0 +1,15 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Queued is 4, after the other statuses, so adding a member must not renumber the existing
+    /// ones.
+    /// </summary>
+    public enum AdditionalCopyStatus
+    {
+        Pending = 0,
+        Submitted = 1,
+        Failed = 2,
+        Canceled = 3,
+        Queued = 4
+    }
+}

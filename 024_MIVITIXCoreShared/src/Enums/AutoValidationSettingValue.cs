@@ -1,0 +1,13 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// The explicit values keep stored settings stable.
+    /// </summary>
+    public enum AutoValidationSettingValue
+    {
+        DisableAutovalidationRule = 0,
+        EnableAutovalidationRule = 1,
+        EnableAutovalidationRuleWithAlert = 2,
+        EnableAutovalidationRuleWithoutAlert = 3
+    }
+}

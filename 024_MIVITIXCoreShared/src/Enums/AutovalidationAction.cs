@@ -1,0 +1,18 @@
+using System;
+
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// None is 1, not 0, so a zeroed value matches no member and HasFlag(None) depends on that bit
+    /// being set.
+    /// </summary>
+    [Flags]
+    public enum AutovalidationAction
+    {
+        None = 1 << 0,
+        Review = 1 << 1,
+        Release = 1 << 2,
+        Update = 1 << 3,
+        All = Review | Release | Update
+    }
+}

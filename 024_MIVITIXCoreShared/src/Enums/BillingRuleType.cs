@@ -1,0 +1,12 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// The numeric values follow declaration order.
+    /// </summary>
+    public enum BillingRuleType
+    {
+        SpecificTest,
+        TestCount,
+        ClassCount
+    }
+}

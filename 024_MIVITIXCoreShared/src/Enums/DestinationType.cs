@@ -1,0 +1,12 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Email is 0, so an unset field reads as Email, not None.
+    /// </summary>
+    public enum DestinationType
+    {
+        Email = 0,
+        Fax = 1,
+        None = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Normal is 0, the default.
+    /// </summary>
+    public enum MicrobiologyLogType
+    {
+        Normal = 0,
+        Preliminary = 1,
+        Final = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Order is 0, the default.
+    /// </summary>
+    public enum OrderType
+    {
+        Order = 0,
+        Requisition = 1,
+        StandingOrder = 2
+    }
+}

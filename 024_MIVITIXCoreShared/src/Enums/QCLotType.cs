@@ -1,0 +1,11 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Numeric is 0, the default.
+    /// </summary>
+    public enum QCLotType
+    {
+        Numeric=0,
+        Alpha=1
+    }
+}

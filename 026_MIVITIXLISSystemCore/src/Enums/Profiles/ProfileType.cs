@@ -1,0 +1,12 @@
+namespace MIVITIX.LIS.System.Core.Enums.Profiles
+{
+    /// <summary>
+    /// None is zero, the value an unset profile type holds.
+    /// </summary>
+    public enum ProfileType
+    {
+        None,
+        Local,
+        Remote
+    }
+}

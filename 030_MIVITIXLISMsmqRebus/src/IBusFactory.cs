@@ -1,0 +1,26 @@
+using MIVITIX.LIS.Msmq.Rebus.Fluent;
+using MIVITIX.LIS.Msmq.Serializers;
+using Rebus.Config;
+using Rebus.NLog;
+using Rebus.Routing;
+using Rebus.Routing.TypeBased;
+using Rebus.SqlServer;
+using Rebus.SqlServer.Transport;
+using Rebus.Transport.Msmq;
+using Rebus.Serialization.Json;
+using MIVITIX.LIS.Msmq.Rebus;
+
+namespace MIVITIX.LIS.Msmq.Rebus
+{
+    /// <summary>
+    /// Contract for whatever builds the configured bus, letting callers obtain one without knowing
+    /// its setup.
+    /// </summary>
+    public interface IBusFactory
+    {
+        /// <summary>
+        /// Each call returns an IMsmqBus.
+        /// </summary>
+        IMsmqBus CreateBus();
+    }
+}

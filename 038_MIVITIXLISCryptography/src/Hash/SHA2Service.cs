@@ -1,0 +1,20 @@
+using System.Security.Cryptography;
+
+namespace MIVITIX.LIS.Cryptography.Hash
+{
+    /// <summary>
+    /// Servicio para realizar el calculo hash con el algoritmo.
+    /// </summary>
+    /// <remarks>https://msdn.microsoft.com/es-es/library/System.Security.Cryptography.SHA256Managed(v=vs.110).aspx</remarks>
+    public class SHA2Service : HashService
+    {
+        /// <summary>Servicio para realizar el calculo hash.</summary>
+        public SHA2Service() : base(new SHA256Managed())
+        {}
+
+        /// <summary>
+        /// Obtiene el nombre del algoritmo.
+        /// </summary>
+        public override string Name => "SHA-256";
+    }
+}

@@ -1,0 +1,20 @@
+using System.Security.Cryptography;
+
+namespace MIVITIX.LIS.Cryptography.Hash
+{
+    /// <summary>
+    /// Servicio para realizar el calculo hash con el algoritmo.
+    /// </summary>
+    /// <remarks>https://msdn.microsoft.com/es-es/library/System.Security.Cryptography.SHA512Managed(v=vs.110).aspx</remarks>
+    public class SHA5Service : HashService
+    {
+        /// <summary>Servicio para realizar el calculo hash.</summary>
+        public SHA5Service() : base(new SHA512Managed())
+        {}
+
+        /// <summary>
+        /// Obtiene el nombre del algoritmo.
+        /// </summary>
+        public override string Name => "SHA-512";
+    }
+}

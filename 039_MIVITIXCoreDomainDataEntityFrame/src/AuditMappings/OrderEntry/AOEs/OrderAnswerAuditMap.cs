@@ -1,0 +1,41 @@
+using System;
+using System.Data.Entity;
+using MIVITIX.Core.Domain.Data.Entities.Audit;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
+using MIVITIX.Core.Shared.Enums;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.AOEs
+{
+    /// <summary>
+    /// Audits question answers on an order, logged under the order with the Collection category.
+    /// </summary>
+    public class OrderAnswerAuditMap : AuditM2MEntityMap<OrderAnswer, OrderAuditEntry>
+    {
+        public OrderAnswerAuditMap()
+        {
+            IncludeForeignProperty(x => x.Question, question => question.Code + " - " + question.Name);
+        }
+
+        protected override OrderAuditEntry GetAuditEntry(int mainForeignKey)
+        {
+            return new OrderAuditEntry { OrderId = mainForeignKey, LogType = LogType.Collection };
+        }
+
+        protected override Func<OrderAnswer, int> GetMainForeignKeySelector(DbContext context)
+        {
+            return x => x.OrderId;
+        }
+
+        protected override string GetPropertyName()
+        {
+            return "AOE";
+        }
+
+        protected override string GetValue(DbContext context, OrderAnswer entity)
+        {
+            // Question must already be loaded here; unlike the specimen maps there is no lookup
+            // fallback.
+            return entity.Question.Code + " - " + entity.Question.Name;
+        }
+    }
+}

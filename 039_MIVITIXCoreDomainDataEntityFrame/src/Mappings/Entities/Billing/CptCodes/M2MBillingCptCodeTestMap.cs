@@ -1,0 +1,14 @@
+using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Billing.CptCodes
+{
+  class M2MBillingCptCodeTestMap : LISEntityMap<M2MBillingCptCodeTest>
+  {
+    /// <summary>
+    /// This is empty, so the base map and EF conventions supply the whole mapping.
+    /// </summary>
+    public M2MBillingCptCodeTestMap()
+    {
+    }
+  }
+}

@@ -1,0 +1,17 @@
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
+using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.Specimens
+{
+    /// <summary>
+    /// Code and Name are required, but unlike Test there is no unique index on Code.
+    /// </summary>
+    internal class SpecimenTypeMap : LISEntityMap<SpecimenType>
+    {
+        public SpecimenTypeMap()
+        {
+            Property(t => t.Code).IsRequired();
+            Property(t => t.Name).IsRequired();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissions
+{
+    using MIVITIX.Core.Domain.Data.Entities.Transmissions;
+    using System.Data.Entity.ModelConfiguration;
+
+    internal class TransmissionFileGooglestreamMetadataMap : LISEntityMap<TransmissionFileGooglestreamMetadata>
+    {
+        public TransmissionFileGooglestreamMetadataMap()
+        {
+            // Each Google stream file record must carry its FileId.
+            this.Property(m => m.FileId).IsRequired();
+        }
+    }
+}

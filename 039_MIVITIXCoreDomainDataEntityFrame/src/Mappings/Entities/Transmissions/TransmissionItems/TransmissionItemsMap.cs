@@ -1,0 +1,25 @@
+using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
+using MIVITIX.Core.Shared.Enums;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissions.TransmissionItems
+{
+    /// <summary>
+    /// Base mapping for every item-set type; the derived maps add a condition on Type and their own
+    /// tables.
+    /// </summary>
+    internal class TransmissionItemsMap : LISEntityMap<global::MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems.TransmissionItems>
+    {
+        public TransmissionItemsMap()
+        {
+            // The database assigns the key on insert, so a new item set's Id is set only after
+            // saving.
+            Property(t => t.Id)
+                .HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+            // Type is required because the derived mappings use it to decide which class a row
+            // becomes.
+            Property(t => t.Type).IsRequired();
+            ToTable("TransmissionItems");
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.ReferenceLabs
+{
+    using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
+    using System.Data.Entity.ModelConfiguration;
+
+    internal class ReferenceLabProviderConfigurationMap : LISEntityMap<ReferenceLabProviderConfiguration>
+    {
+        public ReferenceLabProviderConfigurationMap()
+        {
+            // Shares its key with the owning configuration, so ConfigurationId is both primary and
+            // foreign key.
+            this.HasKey(m => m.ConfigurationId);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class Iteration118OrderPrefix : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118OrderPrefix));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202008102125063_Iteration.1.1.8.OrderPrefix"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

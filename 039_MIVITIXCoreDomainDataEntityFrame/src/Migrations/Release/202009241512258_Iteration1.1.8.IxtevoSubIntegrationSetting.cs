@@ -1,0 +1,80 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    [System.CodeDom.Compiler.GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public partial class Iteration118IxtevoSubIntegrationSetting : DbMigration
+    {
+        public override void Up()
+        {
+            DropForeignKey("dbo.IntegrationSettings", "SchedulerId", "dbo.Schedules");
+            DropIndex("dbo.IntegrationSettings", new[] { "SchedulerId" });
+            CreateTable(
+                "dbo.IxtevoSubscriberIntegrationSetting",
+                c => new
+                    {
+                        IntegrationId = c.Int(nullable: false),
+                        UseLegacyMllpClient = c.Boolean(nullable: false),
+                    })
+                .PrimaryKey(t => t.IntegrationId)
+                .ForeignKey("dbo.IntegrationSettings", t => t.IntegrationId)
+                .Index(t => t.IntegrationId);
+            
+            CreateTable(
+                "dbo.IxtevoPublisherIntegrationSetting",
+                c => new
+                    {
+                        IntegrationId = c.Int(nullable: false),
+                        GenerateReportForEHR = c.Boolean(nullable: false),
+                        IsProductionProcessingMode = c.Boolean(nullable: false),
+                        IncludePendingResults = c.Boolean(nullable: false),
+                        UseOnlyFinalResults = c.Boolean(nullable: false),
+                        IncludeStandardResults = c.Boolean(nullable: false),
+                        IncludeMicrobiologyResults = c.Boolean(nullable: false),
+                        IncludeToxicologyResults = c.Boolean(nullable: false),
+                        ReportFormat = c.String(),
+                        ReportExport = c.String(),
+                        ReportEncoding = c.String(),
+                    })
+                .PrimaryKey(t => t.IntegrationId)
+                .ForeignKey("dbo.IntegrationSettings", t => t.IntegrationId)
+                .Index(t => t.IntegrationId);
+            
+            DropColumn("dbo.IntegrationSettings", "GenerateReportForEHR");
+            DropColumn("dbo.IntegrationSettings", "IsProductionProcessingMode");
+            DropColumn("dbo.IntegrationSettings", "IncludePendingResults");
+            DropColumn("dbo.IntegrationSettings", "UseOnlyFinalResults");
+            DropColumn("dbo.IntegrationSettings", "IncludeStandardResults");
+            DropColumn("dbo.IntegrationSettings", "IncludeMicrobiologyResults");
+            DropColumn("dbo.IntegrationSettings", "IncludeToxicologyResults");
+            DropColumn("dbo.IntegrationSettings", "ReportFormat");
+            DropColumn("dbo.IntegrationSettings", "ReportExport");
+            DropColumn("dbo.IntegrationSettings", "ReportEncoding");
+            DropColumn("dbo.IntegrationSettings", "SchedulerId");
+        }
+        
+        public override void Down()
+        {
+            AddColumn("dbo.IntegrationSettings", "SchedulerId", c => c.Int());
+            AddColumn("dbo.IntegrationSettings", "ReportEncoding", c => c.String());
+            AddColumn("dbo.IntegrationSettings", "ReportExport", c => c.String());
+            AddColumn("dbo.IntegrationSettings", "ReportFormat", c => c.String());
+            AddColumn("dbo.IntegrationSettings", "IncludeToxicologyResults", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "IncludeMicrobiologyResults", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "IncludeStandardResults", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "UseOnlyFinalResults", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "IncludePendingResults", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "IsProductionProcessingMode", c => c.Boolean());
+            AddColumn("dbo.IntegrationSettings", "GenerateReportForEHR", c => c.Boolean());
+            DropForeignKey("dbo.IxtevoPublisherIntegrationSetting", "IntegrationId", "dbo.IntegrationSettings");
+            DropForeignKey("dbo.IxtevoSubscriberIntegrationSetting", "IntegrationId", "dbo.IntegrationSettings");
+            DropIndex("dbo.IxtevoPublisherIntegrationSetting", new[] { "IntegrationId" });
+            DropIndex("dbo.IxtevoSubscriberIntegrationSetting", new[] { "IntegrationId" });
+            DropTable("dbo.IxtevoPublisherIntegrationSetting");
+            DropTable("dbo.IxtevoSubscriberIntegrationSetting");
+            CreateIndex("dbo.IntegrationSettings", "SchedulerId");
+            AddForeignKey("dbo.IntegrationSettings", "SchedulerId", "dbo.Schedules", "Id");
+        }
+    }
+}

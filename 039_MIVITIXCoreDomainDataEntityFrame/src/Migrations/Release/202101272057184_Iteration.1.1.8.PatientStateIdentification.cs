@@ -1,0 +1,39 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed class Iteration118PatientStateIdentification : DbMigration, IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118PatientStateIdentification));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202101272057184_Iteration.1.1.8.PatientStateIdentification"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        public override void Up()
+        {
+            AddColumn("dbo.Patients", "StateIdentification", c => c.String(maxLength: 25));
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.Patients", "StateIdentification");
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Data.Entity.Migrations;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    public partial class Iteration118BillingDiagnosisCollections_vwWebOrders : DbMigration
+    {
+        #region OVERRIDE From DbMigration
+
+        /// <summary>
+        /// Repoints the view's diagnosis check at the M2MBillingDiagnosisPatients link table. The
+        /// view text is otherwise identical to the one Down restores, so any other column change
+        /// must be made in both methods.
+        /// </summary>
+        public override void Up()
+        {
+            Sql(
+                @"ALTER view [dbo].[vwWebOrders] as
+                                       select Ord.Id                              as Id,
+                                              Ord.Active                          as Active,
+                                              Ord.CreatedDate                     as CreatedDate,
+                                              Ord.LastModifiedDate                as LastModifiedDate,
+                                              Ord.RowVersion                      as RowVersion,
+                                              Ord.CodeValue                       as OrderCode,
+                                              Ord.OrderDate                       as OrderDate,
+                                              Ord.CollectionDate                  as OrderCollectionDate,
+                                              Ord.BillingInfoType                 as OrderBillTo,
+                                              Ord.Status                          as OrderStatus,
+                                              Ord.PatientId                       as PatientId,
+                                              Ord.PatientLastName                 as PatientLastName,
+                                              Ord.PatientMiddleName               as PatientMiddleName,
+                                              Ord.PatientFirstName                as PatientFirstName,
+					                          Ord.PatientAddress                  as PatientAddress,
+                                              Ord.PatientGender                   as PatientGender,
+                                              Patient.BirthDate                   as PatientDoB,
+                                              Ord.PatientBed                      as Bed,
+                                              Room.Name                           as Room,
+                                              Ord.PatientClientId                 as ClientId,
+                                              Client.Name                         as Client,
+                                              Unit.Id                             as UnitId,
+                                              Unit.Code                           as Unit,
+                                              (Select STRING_AGG(cast(Tests.ShortName as NVARCHAR(MAX)), ', ') WITHIN GROUP (ORDER BY Tests.ShortName)
+                                               FROM M2MOrderTest
+                                                        INNER JOIN
+                                                    Tests ON M2MOrderTest.TestId = Tests.Id
+                                               WHERE (M2MOrderTest.OrderId = Ord.Id and M2MOrderTest.Level = 0)
+                                               Group by M2MOrderTest.OrderId)     as TestNames,
+					                           CAST( Case When (Ord.BillingInfoType = 0  and (Ord.BillingStatus = 1 Or Ord.BillingStatus = 2 Or Ord.BillingStatus = 16) And (painfo.PatientId is  Null OR diag.PatientId is null OR Patient.PrimaryPhysicianId IS NULL)) Then 1 Else 0 End AS BIT)  as IsMissing,
+										   CAST (Case When CriticalNormalResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalNormalResult,
+										   CAST (Case When CriticalToxicologyResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalToxicologyResult,
+										   CAST (Case When CriticalMicrobiologyResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalMicrobiologyResult,
+										   Ord.OnlineAckDateTime                  as OnlineAckDateTime,
+										   Ord.OnlineAckUser                      as OnlineAckUser 
+                                from Orders Ord
+                                         left join Patients Patient on Ord.PatientId = Patient.Id
+                                         left join Clients Client on Ord.PatientClientId = Client.Id
+                                         left join Rooms Room on Ord.PatientRoomId = Room.Id
+                                         left join Units Unit on Room.UnitId = Unit.Id
+						                 left join (Select PatientId from PatientBillingInformations 
+										                Where  PatientBillingInformations.InsuredLastName  is not null AND PatientBillingInformations.InsuredLastName <> '' AND
+											                  PatientBillingInformations.InsuredFirstName is not null AND PatientBillingInformations.InsuredFirstName <> '' AND
+											                  PatientBillingInformations.InsuredAddress is not null AND PatientBillingInformations.InsuredAddress <> ''  AND
+											                  PatientBillingInformations.InsuredGender is not null AND PatientBillingInformations.InsuredGender <> '' AND
+											                  PatientBillingInformations.InsuredRelationship is not null AND PatientBillingInformations.InsuredRelationship <> '' AND
+											                  PatientBillingInformations.InsuredBirthDate is not null AND
+											                  PatientBillingInformations.InsuredCityId is not null AND
+											                  PatientBillingInformations.InsuredStateId is not null AND
+											                  PatientBillingInformations.InsuredZipCodeId is not null AND
+											                  PatientBillingInformations.InsuredZipCodeExtra is not null AND PatientBillingInformations.InsuredZipCodeExtra <> ''
+													  AND PatientBillingInformations.Active = 1
+											                  Group by PatientId
+											                  ) painfo on painfo.PatientId = Ord.PatientId
+                                         left join (SELECT M2MBillingDiagnosisPatients.PatientId
+											                FROM BillingDiagnosis INNER JOIN
+																 M2MBillingDiagnosisPatients ON BillingDiagnosis.Id = M2MBillingDiagnosisPatients.DiagnosisId
+											                Group by M2MBillingDiagnosisPatients.PatientId) diag on diag.PatientId = Ord.PatientId    
+                                         left join (SELECT M2MOrderTest.OrderId FROM M2MOrderTest   INNER JOIN Tests  ON M2MOrderTest.TestId = Tests.Id
+													 INNER JOIN TestRuns  on M2MOrderTest.ValidRunId = TestRuns.Id
+													 WHERE  M2MOrderTest.Cancelled = 0 and M2MOrderTest.Released = 1 and
+													TestRuns.Flag LIKE '%CRITICAL%' 
+													Group bY M2MOrderTest.OrderId) CriticalNormalResults ON CriticalNormalResults.OrderId = Ord.Id
+                                         left join (SELECT M2MOrderTest.OrderId FROM M2MOrderTest   INNER JOIN Tests  ON M2MOrderTest.TestId = Tests.Id
+													 INNER JOIN TestRuns  on M2MOrderTest.ValidRunId = TestRuns.Id
+													 WHERE  M2MOrderTest.Cancelled = 0 and M2MOrderTest.Released = 1				
+													 And (Tests.Type = 64 or Tests.Type = 128) and TestRuns.ToxicologyVerificationValue = 'ABNORMAL'
+													 and TestRuns.SpecialResult = 'POSITIVE' and LOWER(TestRuns.ReportAs) NOT LIKE '%presumptive%'
+													 Group bY M2MOrderTest.OrderId) CriticalToxicologyResults ON CriticalToxicologyResults.OrderId = Ord.Id
+                                       left join (SELECT        M2MOrderTest.OrderId
+												FROM            M2MOrderTest INNER JOIN
+																			 MicrobiologyFinalResults ON M2MOrderTest.Id = MicrobiologyFinalResults.Id INNER JOIN
+																			 M2MOrganismMicrobiologyFinalResult ON MicrobiologyFinalResults.Id = M2MOrganismMicrobiologyFinalResult.MicrobiologyFinalResultParentId INNER JOIN
+																			 Organism ON M2MOrganismMicrobiologyFinalResult.OrganismId = Organism.Id
+											WHERE        (Organism.MultiDrugResistant = 1 
+											)
+											Group By M2MOrderTest.OrderId)  CriticalMicrobiologyResults On CriticalMicrobiologyResults.OrderId = Ord.Id
+");
+        }
+        
+        /// <summary>
+        /// Puts back the previous view definition, which reads the link table under its earlier
+        /// name M2MBillingDiagnosisPatient. Rolling back only works once that table carries that
+        /// name again, so this must run while the schema matches that state. Apart from the link
+        /// table name, the text must match Up exactly, or a rollback would silently change other
+        /// columns.
+        /// </summary>
+        public override void Down()
+        {
+            // Full replacement of the view, as in Up. Only the diag subquery differs, so edits to
+            // other columns must be mirrored in Up.
+            Sql(
+                @"ALTER view [dbo].[vwWebOrders] as
+                                       select Ord.Id                              as Id,
+                                              Ord.Active                          as Active,
+                                              Ord.CreatedDate                     as CreatedDate,
+                                              Ord.LastModifiedDate                as LastModifiedDate,
+                                              Ord.RowVersion                      as RowVersion,
+                                              Ord.CodeValue                       as OrderCode,
+                                              Ord.OrderDate                       as OrderDate,
+                                              Ord.CollectionDate                  as OrderCollectionDate,
+                                              Ord.BillingInfoType                 as OrderBillTo,
+                                              Ord.Status                          as OrderStatus,
+                                              Ord.PatientId                       as PatientId,
+                                              Ord.PatientLastName                 as PatientLastName,
+                                              Ord.PatientMiddleName               as PatientMiddleName,
+                                              Ord.PatientFirstName                as PatientFirstName,
+					                          Ord.PatientAddress                  as PatientAddress,
+                                              Ord.PatientGender                   as PatientGender,
+                                              Patient.BirthDate                   as PatientDoB,
+                                              Ord.PatientBed                      as Bed,
+                                              Room.Name                           as Room,
+                                              Ord.PatientClientId                 as ClientId,
+                                              Client.Name                         as Client,
+                                              Unit.Id                             as UnitId,
+                                              Unit.Code                           as Unit,
+                                              (Select STRING_AGG(cast(Tests.ShortName as NVARCHAR(MAX)), ', ') WITHIN GROUP (ORDER BY Tests.ShortName)
+                                               FROM M2MOrderTest
+                                                        INNER JOIN
+                                                    Tests ON M2MOrderTest.TestId = Tests.Id
+                                               WHERE (M2MOrderTest.OrderId = Ord.Id and M2MOrderTest.Level = 0)
+                                               Group by M2MOrderTest.OrderId)     as TestNames,
+					                           CAST( Case When (Ord.BillingInfoType = 0  and (Ord.BillingStatus = 1 Or Ord.BillingStatus = 2 Or Ord.BillingStatus = 16) And (painfo.PatientId is  Null OR diag.PatientId is null OR Patient.PrimaryPhysicianId IS NULL)) Then 1 Else 0 End AS BIT)  as IsMissing,
+										   CAST (Case When CriticalNormalResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalNormalResult,
+										   CAST (Case When CriticalToxicologyResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalToxicologyResult,
+										   CAST (Case When CriticalMicrobiologyResults.OrderId Is NUll Then 0 Else 1 End as BIT ) as CriticalMicrobiologyResult,
+										   Ord.OnlineAckDateTime                  as OnlineAckDateTime,
+										   Ord.OnlineAckUser                      as OnlineAckUser 
+                                from Orders Ord
+                                         left join Patients Patient on Ord.PatientId = Patient.Id
+                                         left join Clients Client on Ord.PatientClientId = Client.Id
+                                         left join Rooms Room on Ord.PatientRoomId = Room.Id
+                                         left join Units Unit on Room.UnitId = Unit.Id
+						                 left join (Select PatientId from PatientBillingInformations 
+										                Where  PatientBillingInformations.InsuredLastName  is not null AND PatientBillingInformations.InsuredLastName <> '' AND
+											                  PatientBillingInformations.InsuredFirstName is not null AND PatientBillingInformations.InsuredFirstName <> '' AND
+											                  PatientBillingInformations.InsuredAddress is not null AND PatientBillingInformations.InsuredAddress <> ''  AND
+											                  PatientBillingInformations.InsuredGender is not null AND PatientBillingInformations.InsuredGender <> '' AND
+											                  PatientBillingInformations.InsuredRelationship is not null AND PatientBillingInformations.InsuredRelationship <> '' AND
+											                  PatientBillingInformations.InsuredBirthDate is not null AND
+											                  PatientBillingInformations.InsuredCityId is not null AND
+											                  PatientBillingInformations.InsuredStateId is not null AND
+											                  PatientBillingInformations.InsuredZipCodeId is not null AND
+											                  PatientBillingInformations.InsuredZipCodeExtra is not null AND PatientBillingInformations.InsuredZipCodeExtra <> ''
+													  AND PatientBillingInformations.Active = 1
+											                  Group by PatientId
+											                  ) painfo on painfo.PatientId = Ord.PatientId
+                                         left join (SELECT M2MBillingDiagnosisPatient.PatientId
+											                FROM BillingDiagnosis INNER JOIN
+																 M2MBillingDiagnosisPatient ON BillingDiagnosis.Id = M2MBillingDiagnosisPatient.DiagnosisId
+											                Group by M2MBillingDiagnosisPatient.PatientId) diag on diag.PatientId = Ord.PatientId    
+                                         left join (SELECT M2MOrderTest.OrderId FROM M2MOrderTest   INNER JOIN Tests  ON M2MOrderTest.TestId = Tests.Id
+													 INNER JOIN TestRuns  on M2MOrderTest.ValidRunId = TestRuns.Id
+													 WHERE  M2MOrderTest.Cancelled = 0 and M2MOrderTest.Released = 1 and
+													TestRuns.Flag LIKE '%CRITICAL%' 
+													Group bY M2MOrderTest.OrderId) CriticalNormalResults ON CriticalNormalResults.OrderId = Ord.Id
+                                         left join (SELECT M2MOrderTest.OrderId FROM M2MOrderTest   INNER JOIN Tests  ON M2MOrderTest.TestId = Tests.Id
+													 INNER JOIN TestRuns  on M2MOrderTest.ValidRunId = TestRuns.Id
+													 WHERE  M2MOrderTest.Cancelled = 0 and M2MOrderTest.Released = 1				
+													 And (Tests.Type = 64 or Tests.Type = 128) and TestRuns.ToxicologyVerificationValue = 'ABNORMAL'
+													 and TestRuns.SpecialResult = 'POSITIVE' and LOWER(TestRuns.ReportAs) NOT LIKE '%presumptive%'
+													 Group bY M2MOrderTest.OrderId) CriticalToxicologyResults ON CriticalToxicologyResults.OrderId = Ord.Id
+                                       left join (SELECT        M2MOrderTest.OrderId
+												FROM            M2MOrderTest INNER JOIN
+																			 MicrobiologyFinalResults ON M2MOrderTest.Id = MicrobiologyFinalResults.Id INNER JOIN
+																			 M2MOrganismMicrobiologyFinalResult ON MicrobiologyFinalResults.Id = M2MOrganismMicrobiologyFinalResult.MicrobiologyFinalResultParentId INNER JOIN
+																			 Organism ON M2MOrganismMicrobiologyFinalResult.OrganismId = Organism.Id
+											WHERE        (Organism.MultiDrugResistant = 1 
+											)
+											Group By M2MOrderTest.OrderId)  CriticalMicrobiologyResults On CriticalMicrobiologyResults.OrderId = Ord.Id
+");
+        }
+        
+        #endregion
+    }
+}

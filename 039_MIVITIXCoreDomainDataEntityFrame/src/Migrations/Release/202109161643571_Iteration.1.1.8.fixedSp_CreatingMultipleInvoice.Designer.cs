@@ -1,0 +1,28 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class Iteration118fixedSp_CreatingMultipleInvoice : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118fixedSp_CreatingMultipleInvoice));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202109161643571_Iteration.1.1.8.fixedSp_CreatingMultipleInvoice"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,180 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed class Iteration118Fixed_PatientFields_vwTransmissions : DbMigration, IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118Fixed_PatientFields_vwTransmissions));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202306301234528_Iteration.1.1.8.Fixed_PatientFields_vwTransmissions"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        public override void Up()
+        {
+            Sql(@"ALTER VIEW [dbo].[vwTransactions]
+                        AS
+                        SELECT  
+                         BillingTransactions.Id,
+                         BillingTransactions.Code,
+                         BillingTransactions.TransactionType AS Type,
+                         BillingTransactions.Amount, BillingTransactions.Date,
+                         BillingTransactions.ParentTransactionId,
+                         BillingTransactions.TransactionBillTypeId AS BillTypeId,
+                         CASE WHEN TransactionBillTypeId IS NOT NULL THEN 0 WHEN TransactionClientId IS NOT NULL THEN 1 ELSE 2 END AS BillTo,
+                         BillingBillTypes.Name AS BillType,
+                         BillingTransactions.TransactionPayerId AS PayerId,
+                         BillingPayers.Name AS Payer,
+						 CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN TransactionClientId WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientClientId WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.PatientClientId WHEN Orders_1.PatientClientId IS NOT NULL THEN Orders_1.PatientClientId ELSE BillingTransactions.TransactionClientId END AS ClientId,
+                         Clients.Name as Client,
+                         BillingTransactions.TransactionClientId,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN NULL WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientId WHEN TransactionPatientId IS NOT NULL THEN TransactionPatientId ELSE Orders_1.PatientId END AS PatientId,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientFirstName  WHEN TransactionPatientId IS NOT NULL THEN Patients_1.FirstName ELSE Orders_1.PatientFirstName END AS PatientFirstName,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientLastName WHEN TransactionPatientId IS NOT NULL THEN Patients_1.LastName ELSE Orders_1.PatientLastName END AS PatientLastName,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN NULL WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Patients.BirthDate WHEN TransactionPatientId IS NOT NULL THEN Patients_1.BirthDate ELSE PatientOrder.BirthDate END AS PatientBirthDate,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.CodeValue WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.CodeValue ELSE Orders_1.CodeValue END AS OrderCode,
+                         BillingInvoices.Status AS InvoiceStatus,
+                         BillingInvoices.SendingStatus AS InvoiceSendingStatus,
+                         CASE WHEN BillingPaymentCash.Id IS NOT NULL THEN 0
+
+                              WHEN BillingPaymentCreditCards.Id IS NOT NULL THEN 2
+
+                              WHEN BillingPaymentChecks.CheckType = 0 THEN 1
+
+                              WHEN BillingPaymentChecks.CheckType = 3 THEN 4
+
+                              WHEN BillingPaymentChecks.CheckType = 2 THEN 3
+
+                              WHEN BillingPaymentChecks.CheckType = 1 THEN 5
+
+							  WHEN ThirdPartyPaymentMethods.ThirdPartyPayment = 0 THEN 6
+
+                              ELSE null END AS PaymentMethod,
+                         BillingInvoices.Balance as Balance,
+                         CAST(CASE WHEN BillingInvoicesPatient.Id IS NOT NULL THEN BillingInvoicesPatient.PatientResponsability ELSE 0 END AS bit) as PatientResponsability,                         
+                         BillingTransactions.CreatedDate,						 
+                         BillingTransactions.LastModifiedDate,
+                         BillingTransactions.RowVersion,
+						 '' AS AdjustmentCodes,
+						 '' AS RemarkCodes,
+						 BillingTransactions.Active,
+						 BillingTransactions.HoldCriteria as HoldCriteria,
+						 CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 0 WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.Id WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.Id ELSE Orders_1.Id END AS OrderId
+
+FROM            BillingBillTypes RIGHT OUTER JOIN
+                         BillingTransactions LEFT OUTER JOIN
+                         BillingInvoices ON BillingTransactions.Id = BillingInvoices.Id LEFT OUTER JOIN
+                         BillingInvoicesClient ON BillingInvoices.Id = BillingInvoicesClient.Id LEFT OUTER JOIN
+                         BillingInvoicesInsuarance ON BillingInvoices.Id = BillingInvoicesInsuarance.Id LEFT OUTER JOIN
+                         BillingInvoicesPatient ON BillingInvoices.Id = BillingInvoicesPatient.Id LEFT OUTER JOIN
+                         BillingPaymentChecks RIGHT OUTER JOIN
+                         BillingPayments LEFT OUTER JOIN
+                         BillingPaymentMethods ON BillingPayments.PaymentMethodId = BillingPaymentMethods.Id ON BillingPaymentChecks.Id = BillingPaymentMethods.Id LEFT OUTER JOIN
+                         BillingPaymentCreditCards ON BillingPaymentMethods.Id = BillingPaymentCreditCards.Id LEFT OUTER JOIN
+						 ThirdPartyPaymentMethods ON BillingPaymentMethods.Id = ThirdPartyPaymentMethods.Id LEFT OUTER JOIN
+                         BillingPaymentCash ON BillingPaymentMethods.Id = BillingPaymentCash.Id ON BillingTransactions.Id = BillingPayments.Id ON BillingBillTypes.Id = BillingTransactions.TransactionBillTypeId LEFT OUTER JOIN
+                         BillingPayers ON BillingTransactions.TransactionPayerId = BillingPayers.Id LEFT OUTER JOIN
+                         BillingInvoices AS BillingInvoices_1 INNER JOIN
+                         vwBillingInvoicePatientInsuranceOrders AS BillingInvoiceOrders_1 ON BillingInvoices_1.Id = BillingInvoiceOrders_1.BillingInvoice_Id INNER JOIN
+                         Orders AS Orders_1 ON BillingInvoiceOrders_1.Order_Id = Orders_1.Id ON BillingTransactions.ParentTransactionId = BillingInvoices_1.Id LEFT JOIN 
+						 Patients AS PatientOrder ON Orders_1.PatientId = PatientOrder.Id LEFT OUTER JOIN
+                         vwBillingInvoicePatientInsuranceOrders AS BillingInvoiceOrders INNER JOIN
+                         Orders ON BillingInvoiceOrders.Order_Id = Orders.Id INNER JOIN
+                         Patients ON Orders.PatientId = Patients.Id ON BillingInvoices.Id = BillingInvoiceOrders.BillingInvoice_Id LEFT OUTER JOIN
+                         Clients ON BillingTransactions.TransactionClientId = Clients.Id LEFT OUTER JOIN
+                         Patients AS Patients_1 ON BillingTransactions.TransactionPatientId = Patients_1.Id
+GO");
+        }
+        
+        public override void Down()
+        {
+            Sql(@"ALTER VIEW [dbo].[vwTransactions]
+                        AS
+                        SELECT  
+                         BillingTransactions.Id,
+                         BillingTransactions.Code,
+                         BillingTransactions.TransactionType AS Type,
+                         BillingTransactions.Amount, BillingTransactions.Date,
+                         BillingTransactions.ParentTransactionId,
+                         BillingTransactions.TransactionBillTypeId AS BillTypeId,
+                         CASE WHEN TransactionBillTypeId IS NOT NULL THEN 0 WHEN TransactionClientId IS NOT NULL THEN 1 ELSE 2 END AS BillTo,
+                         BillingBillTypes.Name AS BillType,
+                         BillingTransactions.TransactionPayerId AS PayerId,
+                         BillingPayers.Name AS Payer,
+						 CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN TransactionClientId WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientClientId WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.PatientClientId WHEN Orders_1.PatientClientId IS NOT NULL THEN Orders_1.PatientClientId ELSE BillingTransactions.TransactionClientId END AS ClientId,
+                         Clients.Name as Client,
+                         BillingTransactions.TransactionClientId,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN NULL WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientId WHEN BillingInvoicesPatient.Id IS NOT NULL THEN TransactionPatientId ELSE Orders_1.PatientId END AS PatientId,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientFirstName  WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Patients_1.FirstName ELSE Orders_1.PatientFirstName END AS PatientFirstName,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.PatientLastName WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Patients_1.LastName ELSE Orders_1.PatientLastName END AS PatientLastName,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN NULL WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Patients.BirthDate WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Patients_1.BirthDate ELSE PatientOrder.BirthDate END AS PatientBirthDate,
+                         CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 'SEE INVOICE' WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.CodeValue WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.CodeValue ELSE Orders_1.CodeValue END AS OrderCode,
+                         BillingInvoices.Status AS InvoiceStatus,
+                         BillingInvoices.SendingStatus AS InvoiceSendingStatus,
+                         CASE WHEN BillingPaymentCash.Id IS NOT NULL THEN 0
+
+                              WHEN BillingPaymentCreditCards.Id IS NOT NULL THEN 2
+
+                              WHEN BillingPaymentChecks.CheckType = 0 THEN 1
+
+                              WHEN BillingPaymentChecks.CheckType = 3 THEN 4
+
+                              WHEN BillingPaymentChecks.CheckType = 2 THEN 3
+
+                              WHEN BillingPaymentChecks.CheckType = 1 THEN 5
+
+							  WHEN ThirdPartyPaymentMethods.ThirdPartyPayment = 0 THEN 6
+
+                              ELSE null END AS PaymentMethod,
+                         BillingInvoices.Balance as Balance,
+                         CAST(CASE WHEN BillingInvoicesPatient.Id IS NOT NULL THEN BillingInvoicesPatient.PatientResponsability ELSE 0 END AS bit) as PatientResponsability,                         
+                         BillingTransactions.CreatedDate,						 
+                         BillingTransactions.LastModifiedDate,
+                         BillingTransactions.RowVersion,
+						 '' AS AdjustmentCodes,
+						 '' AS RemarkCodes,
+						 BillingTransactions.Active,
+						 BillingTransactions.HoldCriteria as HoldCriteria,
+						 CASE WHEN BillingInvoicesClient.Id IS NOT NULL THEN 0 WHEN BillingInvoicesInsuarance.Id IS NOT NULL THEN Orders.Id WHEN BillingInvoicesPatient.Id IS NOT NULL THEN Orders.Id ELSE Orders_1.Id END AS OrderId
+
+FROM            BillingBillTypes RIGHT OUTER JOIN
+                         BillingTransactions LEFT OUTER JOIN
+                         BillingInvoices ON BillingTransactions.Id = BillingInvoices.Id LEFT OUTER JOIN
+                         BillingInvoicesClient ON BillingInvoices.Id = BillingInvoicesClient.Id LEFT OUTER JOIN
+                         BillingInvoicesInsuarance ON BillingInvoices.Id = BillingInvoicesInsuarance.Id LEFT OUTER JOIN
+                         BillingInvoicesPatient ON BillingInvoices.Id = BillingInvoicesPatient.Id LEFT OUTER JOIN
+                         BillingPaymentChecks RIGHT OUTER JOIN
+                         BillingPayments LEFT OUTER JOIN
+                         BillingPaymentMethods ON BillingPayments.PaymentMethodId = BillingPaymentMethods.Id ON BillingPaymentChecks.Id = BillingPaymentMethods.Id LEFT OUTER JOIN
+                         BillingPaymentCreditCards ON BillingPaymentMethods.Id = BillingPaymentCreditCards.Id LEFT OUTER JOIN
+						 ThirdPartyPaymentMethods ON BillingPaymentMethods.Id = ThirdPartyPaymentMethods.Id LEFT OUTER JOIN
+                         BillingPaymentCash ON BillingPaymentMethods.Id = BillingPaymentCash.Id ON BillingTransactions.Id = BillingPayments.Id ON BillingBillTypes.Id = BillingTransactions.TransactionBillTypeId LEFT OUTER JOIN
+                         BillingPayers ON BillingTransactions.TransactionPayerId = BillingPayers.Id LEFT OUTER JOIN
+                         BillingInvoices AS BillingInvoices_1 INNER JOIN
+                         vwBillingInvoicePatientInsuranceOrders AS BillingInvoiceOrders_1 ON BillingInvoices_1.Id = BillingInvoiceOrders_1.BillingInvoice_Id INNER JOIN
+                         Orders AS Orders_1 ON BillingInvoiceOrders_1.Order_Id = Orders_1.Id ON BillingTransactions.ParentTransactionId = BillingInvoices_1.Id LEFT JOIN 
+						 Patients AS PatientOrder ON Orders_1.PatientId = PatientOrder.Id LEFT OUTER JOIN
+                         vwBillingInvoicePatientInsuranceOrders AS BillingInvoiceOrders INNER JOIN
+                         Orders ON BillingInvoiceOrders.Order_Id = Orders.Id INNER JOIN
+                         Patients ON Orders.PatientId = Patients.Id ON BillingInvoices.Id = BillingInvoiceOrders.BillingInvoice_Id LEFT OUTER JOIN
+                         Clients ON BillingTransactions.TransactionClientId = Clients.Id LEFT OUTER JOIN
+                         Patients AS Patients_1 ON BillingTransactions.TransactionPatientId = Patients_1.Id
+GO");
+        }
+    }
+}

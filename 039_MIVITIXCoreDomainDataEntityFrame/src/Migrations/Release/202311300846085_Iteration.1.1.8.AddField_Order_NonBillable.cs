@@ -1,0 +1,38 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed class Iteration118AddField_Order_NonBillable : DbMigration, IMigrationMetadata
+    {
+        string IMigrationMetadata.Id
+        {
+            get { return "202311300846085_Iteration.1.1.8.AddField_Order_NonBillable"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        private readonly System.Resources.ResourceManager Resources = new System.Resources.ResourceManager(typeof(Iteration118AddField_Order_NonBillable));
+        
+        public override void Up()
+        {
+            AddColumn("dbo.Orders", "NonBillable", c => c.Boolean(nullable: false));
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.Orders", "NonBillable");
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
+    public sealed partial class Iteration118AddField_TOS_POS_Charges : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118AddField_TOS_POS_Charges));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202506051840108_Iteration.1.1.8.AddField_TOS_POS_Charges"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class Iteration118CommentsRemoveLimits : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Iteration118CommentsRemoveLimits));
+        
+        string IMigrationMetadata.Id {
+            get { return "201802121322087_Iteration118CommentsRemoveLimits"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Configuration;
+using System.Reflection;
+using Topshelf;
+
+using MIVITIX.LIS.Logging.NLog;
+using MIVITIX.LIS.Service.Configuration;
+using MIVITIX.LIS.Service.Enums;
+
+namespace MIVITIX.LIS.Service.Topshelf
+{
+    public static class HostServiceFactory
+    {
+        public static HostServiceExitCode Run<THostService>()
+            where THostService : TopshelfHostService
+        {
+            // The cast assumes the loader returns a HostServiceConfiguration; a missing section
+            // gives null and stops the host before Topshelf is configured.
+            var configuration = (HostServiceConfiguration)HostServiceConfiguration.LoadFromConfigFile();
+            if (configuration == null) { throw new ConfigurationErrorsException("The section service is not defined on app.config."); }
+
+            var exitCode = HostFactory.New(configurator =>
+            {
+                configurator.OnException(exception => LISLogger.WriteErrorLog(exception));
+                // Without a configured name, the calling assembly's name is used for both the
+                // service name and the display name.
+                configurator.SetServiceName(configuration.Name ?? Assembly.GetCallingAssembly().GetName().Name);
+                configurator.SetDisplayName(configuration.Display ?? Assembly.GetCallingAssembly().GetName().Name);
+                // Any start mode outside the four handled values throws while the host is being
+                // configured.
+                switch (configuration.StartUpMode)
+                {
+                    case StartupMode.Automatic:
+                        configurator.StartAutomatically();
+                        break;
+                    case StartupMode.DelayedAutomatic:
+                        configurator.StartAutomaticallyDelayed();
+                        break;
+                    case StartupMode.Manual:
+                        configurator.StartManually();
+                        break;
+                    case StartupMode.Disabled:
+                        configurator.Disabled();
+                        break;
+                    default:
+                        throw new ArgumentOutOfRangeException();
+                }
+                // Pause and continue requests are accepted only when the configuration enables
+                // them.
+                if (configuration.Pauseable)
+                {
+                    configurator.EnablePauseAndContinue();
+                }
+                configurator.Service<THostService>(sc =>
+                {
+                    // The service type is built through its public parameterless constructor when
+                    // the host asks for an instance.
+                    sc.ConstructUsing(Activator.CreateInstance<THostService>);
+                    sc.WhenStarted(s => s.Start());
+                    sc.WhenStopped(s => s.Stop());
+                    sc.WhenPaused(s => s.Pause());
+                    sc.WhenContinued(s => s.Continue());
+                    sc.WhenShutdown(s => s.Shutdown());
+                });
+            }).Run();
+            // The Topshelf exit code is cast straight to HostServiceExitCode, so both enums must
+            // keep matching numeric values.
+            return (HostServiceExitCode)exitCode;
+        }
+    }
+}
