@@ -40,13 +40,13 @@ namespace MIVITIX.LIS.Network.Ssh.Service
 
                 switch (configuration.StartUpMode)
                 {
-                    case StartupMode.Automatic:
+                    case StartupMode.Automatically:
                         configurator.StartAutomatically();
                         break;
-                    case StartupMode.AutomaticDelayed:
+                    case StartupMode.AutomaticallyDelayed:
                         configurator.StartAutomaticallyDelayed();
                         break;
-                    case StartupMode.Manual:
+                    case StartupMode.Manually:
                         configurator.StartManually();
                         break;
                     case StartupMode.Disabled:

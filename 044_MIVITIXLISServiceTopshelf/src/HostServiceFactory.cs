@@ -19,24 +19,28 @@ namespace MIVITIX.LIS.Service.Topshelf
             var configuration = (HostServiceConfiguration)HostServiceConfiguration.LoadFromConfigFile();
             if (configuration == null) { throw new ConfigurationErrorsException("The section service is not defined on app.config."); }
 
+            // Taken here, in Run's own frame: inside the lambda below the calling assembly is the
+            // host library that invokes it.
+            var callingAssemblyName = Assembly.GetCallingAssembly().GetName().Name;
+
             var exitCode = HostFactory.New(configurator =>
             {
                 configurator.OnException(exception => LISLogger.WriteErrorLog(exception));
                 // Without a configured name, the calling assembly's name is used for both the
                 // service name and the display name.
-                configurator.SetServiceName(configuration.Name ?? Assembly.GetCallingAssembly().GetName().Name);
-                configurator.SetDisplayName(configuration.Display ?? Assembly.GetCallingAssembly().GetName().Name);
+                configurator.SetServiceName(configuration.Name ?? callingAssemblyName);
+                configurator.SetDisplayName(configuration.Display ?? callingAssemblyName);
                 // Any start mode outside the four handled values throws while the host is being
                 // configured.
                 switch (configuration.StartUpMode)
                 {
-                    case StartupMode.Automatic:
+                    case StartupMode.Automatically:
                         configurator.StartAutomatically();
                         break;
-                    case StartupMode.DelayedAutomatic:
+                    case StartupMode.AutomaticallyDelayed:
                         configurator.StartAutomaticallyDelayed();
                         break;
-                    case StartupMode.Manual:
+                    case StartupMode.Manually:
                         configurator.StartManually();
                         break;
                     case StartupMode.Disabled:

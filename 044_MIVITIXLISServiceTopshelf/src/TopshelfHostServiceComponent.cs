@@ -17,14 +17,14 @@ namespace MIVITIX.LIS.Service.Topshelf
         {
             return
                 Task.Run(() => { InvokeStart(); })
-                .ContinueWith(t => (Status != ServiceStatus.Error));
+                .ContinueWith(t => (Status != ServiceStatus.Faulted));
         }
 
         public Task<bool> Stop()
         {
             return
                 Task.Run(() => { InvokeStop(); })
-                .ContinueWith(t => (Status != ServiceStatus.Error));
+                .ContinueWith(t => (Status != ServiceStatus.Faulted));
         }
         
         protected virtual void OnExecuting() { }
@@ -48,13 +48,13 @@ namespace MIVITIX.LIS.Service.Topshelf
                 OnExecuting();
                 OnExecution();
                 // Running is set before OnExecuted, so an error there still changes the status to
-                // Error.
+                // Faulted.
                 Status = ServiceStatus.Running;
                 OnExecuted();
             }
             catch (Exception ex)
             {
-                Status = ServiceStatus.Error;
+                Status = ServiceStatus.Faulted;
                 // The wrapper keeps the message and the original's inner exception, not the caught
                 // exception itself.
                 throw new HostServiceRuntimeException(ex.Message, ex.InnerException);
@@ -76,7 +76,7 @@ namespace MIVITIX.LIS.Service.Topshelf
             }
             catch (Exception ex)
             {
-                Status = ServiceStatus.Error;
+                Status = ServiceStatus.Faulted;
                 throw new HostServiceRuntimeException(ex.Message, ex.InnerException);
             }
         }
