@@ -20,8 +20,15 @@ namespace MIVITIX.LIS.Cryptography.Providers
 
         /// <summary>Constructor</summary>
         public RSAProviderService()
+            : this(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "RSAProvider") ?? "")
         {
-            _storeDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "RSAProvider") ?? "";
+        }
+
+        /// <summary>Constructor</summary>
+        /// <param name="storeDirectory">Carpeta donde se guardan las claves de los contenedores</param>
+        public RSAProviderService(string storeDirectory)
+        {
+            _storeDirectory = storeDirectory;
         }
 
         /// <summary>

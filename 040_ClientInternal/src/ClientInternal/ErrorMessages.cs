@@ -37,5 +37,8 @@ namespace ClientInternal
 
         internal static string PortOutOfRange =>
             ResourceManager.GetString("PortOutOfRange", _culture);
+
+        internal static string ClientBadPipe =>
+            ResourceManager.GetString("ClientBadPipe", _culture);
     }
 }

@@ -607,6 +607,19 @@ namespace ClientInternal
             }
         }
 
+        /// <summary>
+        /// Asynchronous returns list of <see cref="MIVITIX.LIS.Network.Tcp.Core.NetworkMessagePayload"/> by read an incoming buffer from a TCP server.
+        /// </summary>
+        /// <param name="token"><see cref="System.Threading.CancellationToken"/> used to abort long-running asynchronous operations.</param>
+        /// <returns><see cref="System.Threading.Tasks.Task"/> with the payloads read.</returns>
+        public async Task<IEnumerable<NetworkMessagePayload>> ReadAsync(CancellationToken token)
+        {
+            await Task.Yield();
+            token.ThrowIfCancellationRequested();
+
+            return Read().ToList();
+        }
+
         #endregion
     }
 }

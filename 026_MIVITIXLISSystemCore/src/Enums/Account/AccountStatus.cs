@@ -1,12 +1,13 @@
 namespace MIVITIX.LIS.System.Core.Enums.Account
 {
     /// <summary>
-    /// Unknow is zero, so a default or unset value reads as Unknow.
+    /// Unknown is zero, so a default or unset value reads as Unknown.
     /// </summary>
     public enum AccountStatus
     {
-        Unknow,
+        Unknown,
         Active,
-        Blocked
+        Blocked,
+        Invalid
     }
 }

@@ -4,7 +4,7 @@ namespace MIVITIX.LIS.System.Core.Enums.Licenses
 {
     /// <summary>
     /// Each member is a distinct power of two so combinations never overlap; a new one must use
-    /// 256.
+    /// 512.
     /// </summary>
     [Flags]
     public enum LicenseFeature
@@ -17,6 +17,7 @@ namespace MIVITIX.LIS.System.Core.Enums.Licenses
         TechnicalSupport = 16,
         RemoteAccess = 32,
         MultiLocation = 64,
-        InterfaceSupport = 128
+        InterfaceSupport = 128,
+        Hub = 256
     }
 }

@@ -14,6 +14,11 @@ namespace MIVITIX.LIS.System.Core.Enums.Licenses
         InvalidDecryption,
         NotFound,
         UnsupportedFeature,
-        InvalidVersion
+        InvalidVersion,
+        Invalid,
+        Offline,
+        Valid,
+        FeatureNotEnabled,
+        FeatureNotIncluded
     }
 }

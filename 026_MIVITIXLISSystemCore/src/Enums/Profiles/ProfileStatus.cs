@@ -10,6 +10,9 @@ namespace MIVITIX.LIS.System.Core.Enums.Profiles
         NotFound,
         InvalidEncryption,
         InvalidDecryption,
-        InvalidSignature
+        InvalidSignature,
+        Active,
+        Disabled,
+        Invalid
     }
 }

@@ -7,6 +7,13 @@ namespace MIVITIX.LIS.System.Core.Enums.Profiles
     {
         None,
         Local,
-        Remote
+        Remote,
+        Invalid,
+        Sql,
+        Ssh,
+        Hub,
+        Shared,
+        Express,
+        CLIENT
     }
 }
