@@ -4,7 +4,7 @@ using System.Text;
 
 namespace EmbeddedResources
 {
-    class StringPool
+    public class StringPool
     {
         internal static readonly byte[] data;
 
@@ -28,7 +28,7 @@ namespace EmbeddedResources
         /// offset is a byte position in data, not a string index. The length prefix takes 1, 2 or 4
         /// bytes, chosen by the top two bits of the first byte.
         /// </summary>
-        internal static string GetString(int offset)
+        public static string GetString(int offset)
         {
             var num = 0;
             if ((data[offset] & 0x80) == 0)

@@ -1,0 +1,5 @@
+namespace MIVITIX.LIS.Design.Patterns.Factory {
+    public interface IFactoryComponent<TInput, TOutput> {
+        TOutput Build(TInput obj);
+    }
+}

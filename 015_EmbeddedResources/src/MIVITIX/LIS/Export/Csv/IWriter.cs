@@ -1,0 +1,6 @@
+namespace MIVITIX.LIS.Export.Csv
+{
+    public interface IWriter
+    {
+    }
+}
