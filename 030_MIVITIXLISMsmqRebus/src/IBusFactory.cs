@@ -1,11 +1,8 @@
 using MIVITIX.LIS.Msmq.Rebus.Fluent;
-using MIVITIX.LIS.Msmq.Serializers;
 using Rebus.Config;
 using Rebus.NLog;
 using Rebus.Routing;
 using Rebus.Routing.TypeBased;
-using Rebus.SqlServer;
-using Rebus.SqlServer.Transport;
 using Rebus.Transport.Msmq;
 using Rebus.Serialization.Json;
 using MIVITIX.LIS.Msmq.Rebus;

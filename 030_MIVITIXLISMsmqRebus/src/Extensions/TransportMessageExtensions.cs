@@ -2,7 +2,6 @@
 
 using System;
 using MIVITIX.LIS.Msmq.Enum;
-using MIVITIX.LIS.Msmq.Exception;
 using Rebus.Messages;
 
 #endregion
