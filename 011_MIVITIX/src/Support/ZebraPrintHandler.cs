@@ -27,7 +27,7 @@ namespace Support
           using (var printJob = new PrintJob(printersettings))
           {
             printJob.ThermalLabel = label.GetThermalLabel();
-            printJob.PrintOrientation = EnumParser.ParseEnum<PrintOrientation>(settings.Orientation);
+            printJob.PrintOrientation = EnumParser.ParseEnum<Neodynamic.SDK.Printing.PrintOrientation>(settings.Orientation);
             // Total copies multiply: a label with Replicates 2 whose type is configured for 3
             // prints 6 copies.
             printJob.Replicates = label.Replicates * replicates;

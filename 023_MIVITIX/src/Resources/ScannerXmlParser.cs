@@ -6,14 +6,15 @@ using System.Xml.Linq;
 using MIVITIX.LIS.Zebra.Scanners;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
 
-namespace Resources
+namespace MIVITIX.LIS.Zebra.Scanners.Resources
 {
     internal class ScannerXmlParser
     {
         public ScannerXmlParser() { }
 
         /// <summary>
-        /// Expects outArgs as the root element. Throws XmlException when outArgs, scannerInfo or
+        /// Reads outArgs under the arg-xml root, as DecodeHexText and ParseSymbology do with the same
+        /// barcode-event document. Throws XmlException when outArgs, scannerInfo or
         /// scannerIdentification is missing. Id stays 0 when scannerID is absent or not an integer.
         /// </summary>
         internal Scanner ParseScanner(XDocument xml)
@@ -23,7 +24,7 @@ namespace Resources
                 throw new ArgumentNullException(nameof(xml));
             }
             Scanner scanner = new Scanner();
-            XElement outArgsElement = xml.Element("outArgs");
+            XElement outArgsElement = xml.Element("arg-xml")?.Element("outArgs");
             if (outArgsElement == null)
             {
                 throw new XmlException($"Wasn't able to parse 'outArgs' element from given XML '{xml}'");

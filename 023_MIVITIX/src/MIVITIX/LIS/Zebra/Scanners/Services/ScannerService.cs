@@ -2,7 +2,7 @@ using Interop.CoreScanner;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
 using MIVITIX.LIS.Zebra.Scanners.Exceptions;
 using MIVITIX.LIS.Zebra.Scanners.Handlers;
-using Resources;
+using MIVITIX.LIS.Zebra.Scanners.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -54,6 +54,26 @@ namespace MIVITIX.LIS.Zebra.Scanners.Services
         private readonly CCoreScanner coreScanner;
         private readonly ScannerXmlParser parsingService;
 
+        /// <summary>
+        /// Creates the driver wrapper, which throws when the CoreScanner driver is absent, and hands
+        /// every driver event to its handler below.
+        /// </summary>
+        private ScannerService()
+        {
+            coreScanner = new CCoreScanner();
+            parsingService = new ScannerXmlParser();
+
+            coreScanner.ImageEvent += CoreScanner_ImageEvent;
+            coreScanner.VideoEvent += CoreScanner_VideoEvent;
+            coreScanner.BarcodeEvent += CoreScanner_BarcodeEvent;
+            coreScanner.PNPEvent += CoreScanner_PNPEvent;
+            coreScanner.IOEvent += CoreScanner_IOEvent;
+            coreScanner.ScanRMDEvent += CoreScanner_ScanRMDEvent;
+            coreScanner.CommandResponseEvent += CoreScanner_CommandResponseEvent;
+            coreScanner.ScannerNotificationEvent += CoreScanner_NotificationEvent;
+            coreScanner.BinaryDataEvent += CoreScanner_BinaryDataEvent;
+        }
+
         #region Events
         public event ImageEventHandler ImageEvent;
         public event VideoEventHandler VideoEvent;
@@ -71,7 +91,7 @@ namespace MIVITIX.LIS.Zebra.Scanners.Services
         {
             if (!IsSupported) throw new ScannerException(Messages.UnsupportedOperation);
 
-            short[] sts = (scannerTypes ?? scannerTypes.ToList())
+            short[] sts = (scannerTypes ?? Array.Empty<ScannerType>())
                 .Select(s => (short)s)
                 .ToArray();
 
@@ -210,7 +230,7 @@ namespace MIVITIX.LIS.Zebra.Scanners.Services
             string evts = string.Join(",", subs);
 
             string xml = string.Format(ScannerMessages.UnRegisterForEventsTemplate, subs.Count, evts);
-            ExecuteCommand(OpCode.RegisterForEvents, xml);
+            ExecuteCommand(OpCode.UnregisterForEvents, xml);
         }
         #endregion
 
