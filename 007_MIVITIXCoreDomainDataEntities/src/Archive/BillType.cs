@@ -2,9 +2,9 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.ComplexTypes;
     using MIVITIX.Core.Domain.Data.Interfaces;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
 
     /// <summary>
     ///     BillType
@@ -299,7 +299,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
     /// Read-only map from claim indicator code to its display name. Each new instance copies the
     /// same fixed set of 24 entries.
     /// </summary>
-    public class ClaimIndicators : System.Collections.ObjectModel.ReadOnlyDictionary<string, string>
+    public class ClaimIndicators : global::System.Collections.ObjectModel.ReadOnlyDictionary<string, string>
     {
         /// <summary>
         /// Keys must stay unique, or the initializer throws ArgumentException at construction. The

@@ -2,8 +2,8 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// BillingRule

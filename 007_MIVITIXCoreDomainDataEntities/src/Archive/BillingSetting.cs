@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     ///     BillingSetting

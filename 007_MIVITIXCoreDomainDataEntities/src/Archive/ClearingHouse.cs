@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.Interfaces;
-    using System.ComponentModel.DataAnnotations;
-    using System;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System;
 
     /// <summary>
     /// ClearingHouse

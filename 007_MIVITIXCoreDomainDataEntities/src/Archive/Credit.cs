@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     ///     Credit

@@ -1,9 +1,9 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
+    using global::System;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations.Schema;
 
     /// <summary>
     ///     CreditCard

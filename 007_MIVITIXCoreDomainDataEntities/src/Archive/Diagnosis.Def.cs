@@ -6,9 +6,9 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
     using MIVITIX.Core.Shared.Attributes;
     using MIVITIX.Core.Domain.Data.Interfaces;
     using MIVITIX.Core.Shared.Enums;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System;
+    using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System;
 
     /// <summary>
     ///     Diagnosis

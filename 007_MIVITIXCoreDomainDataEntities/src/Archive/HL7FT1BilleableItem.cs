@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     ///     HL7FT1BilleableItem

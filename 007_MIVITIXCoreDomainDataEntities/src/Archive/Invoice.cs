@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     ///     Invoice

@@ -5,7 +5,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
     using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Procedures;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
 
     /// <summary>

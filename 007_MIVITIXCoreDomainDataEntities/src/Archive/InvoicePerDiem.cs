@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// InvoicePerDiem

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
     using MIVITIX.Core.Shared.Enums;
 

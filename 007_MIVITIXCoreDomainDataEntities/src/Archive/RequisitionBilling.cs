@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Join entity linking a requisition to a BillingInformation record. Each row pairs exactly one

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Entities.Departments;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Shared.Enums;
 using System;

@@ -1,7 +1,5 @@
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
-using MIVITIX.Core.Domain.Data.Entities.Results.Alpha;
-using MIVITIX.Core.Domain.Data.Entities.Results.Numeric;
 using MIVITIX.Core.Domain.Data.Interfaces;
 using MIVITIX.Core.Shared.Enums;
 using System;

@@ -12,7 +12,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions
 {
     #region Usings
 
-    using System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations;
 
     #endregion
 

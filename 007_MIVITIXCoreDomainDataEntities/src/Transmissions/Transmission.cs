@@ -5,8 +5,8 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions
 {
     #region Usings
 
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 
     #endregion

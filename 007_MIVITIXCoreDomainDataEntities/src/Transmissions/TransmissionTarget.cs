@@ -4,7 +4,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions
 {
     #region Usings
 
-    using System;
+    using global::System;
 
     #endregion
 

@@ -8,6 +8,11 @@ namespace MIVITIX.Core.Shared.Enums
         None = 0,
         Unsent = 1,
         Sent = 2,
-        Signed = 3
+        Signed = 3,
+        Completed = 4,
+        Missing = 5,
+        NoABN = 6,
+        Pending = 7,
+        Required = 8
     }
 }

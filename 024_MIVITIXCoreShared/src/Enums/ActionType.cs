@@ -7,6 +7,15 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Add,
         Update,
-        None
+        None,
+        AG = 3,
+        Create = 4,
+        Created = 5,
+        Delete = 6,
+        Insert = 7,
+        Modify = 8,
+        Related = 9,
+        Remove = 10,
+        Updated = 11
     }
 }

@@ -10,6 +10,12 @@ namespace MIVITIX.Core.Shared.Enums
         Submitted = 1,
         Failed = 2,
         Canceled = 3,
-        Queued = 4
+        Queued = 4,
+        Complete = 5,
+        NotSent = 6,
+        Ready = 7,
+        Saved = 8,
+        Sending = 9,
+        Sent = 10
     }
 }

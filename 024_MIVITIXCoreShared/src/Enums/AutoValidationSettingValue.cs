@@ -8,6 +8,7 @@ namespace MIVITIX.Core.Shared.Enums
         DisableAutovalidationRule = 0,
         EnableAutovalidationRule = 1,
         EnableAutovalidationRuleWithAlert = 2,
-        EnableAutovalidationRuleWithoutAlert = 3
+        EnableAutovalidationRuleWithoutAlert = 3,
+        ValidateButDontRelease = 4
     }
 }

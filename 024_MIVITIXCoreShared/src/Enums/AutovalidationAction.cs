@@ -13,6 +13,12 @@ namespace MIVITIX.Core.Shared.Enums
         Review = 1 << 1,
         Release = 1 << 2,
         Update = 1 << 3,
-        All = Review | Release | Update
+        All = Review | Release | Update,
+        AcknowledgeOnSave = 1 << 4,
+        Always = 2 << 4,
+        NotSelected = 3 << 4,
+        OnlyOnce = 4 << 4,
+        ValidateIfResultPreviousStatusIsValidated = 5 << 4,
+        ValidateOnSave = 6 << 4
     }
 }

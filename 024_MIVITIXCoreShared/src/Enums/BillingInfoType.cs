@@ -10,6 +10,8 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Insurance = 0,
         Client = 1 << 0,
-        Patient = 1 << 1
+        Patient = 1 << 1,
+        Account = 1 << 2,
+        Case = 2 << 2
     }
 }

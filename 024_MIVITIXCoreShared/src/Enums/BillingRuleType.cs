@@ -7,6 +7,11 @@ namespace MIVITIX.Core.Shared.Enums
     {
         SpecificTest,
         TestCount,
-        ClassCount
+        ClassCount,
+        Accession = 3,
+        Count = 4,
+        From_To = 5,
+        Specific = 6,
+        Tests = 7
     }
 }

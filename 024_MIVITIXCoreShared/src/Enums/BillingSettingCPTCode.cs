@@ -8,6 +8,16 @@ namespace MIVITIX.Core.Shared.Enums
         MultipleInvoices,
         RejectionReport,
         None,
-        AllowRejectionReport
+        AllowRejectionReport,
+        Allow = 4,
+        CodeNotWarned = 5,
+        CreateTwoSeparateCPTCodes = 6,
+        InvoiceTotal = 7,
+        NotAllow = 8,
+        NotAllowWarning = 9,
+        PerBatch = 10,
+        PerOrder = 11,
+        SumSameCPTCodes = 12,
+        TwoSeparateItems = 13
     }
 }

@@ -14,6 +14,13 @@ namespace MIVITIX.Core.Shared.Enums
         Patient,
         Primary,
         Secondary,
-        Tertiary
+        Tertiary,
+        New = 7,
+        RetorePrimary = 8,
+        SameXInsurance = 9,
+        SameXPatient = 10,
+        SwapPrimary = 11,
+        SwapSecondary = 12,
+        Update = 13
     }
 }

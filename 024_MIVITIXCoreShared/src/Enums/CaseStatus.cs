@@ -6,6 +6,11 @@ namespace MIVITIX.Core.Shared.Enums
     public enum CaseStatus
     {
         Open,
-        Closed
+        Closed,
+        Active = 2,
+        Close = 3,
+        Happend = 4,
+        New = 5,
+        Scheduled = 6
     }
 }

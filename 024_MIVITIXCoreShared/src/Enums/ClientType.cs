@@ -22,6 +22,7 @@ namespace MIVITIX.Core.Shared.Enums
         AddictionTreatmentCenter = 13,
         OpioidTreatmentCenter = 14,
         MentalHealthFacility = 15,
-        ReferenceLabCorrelationsValidations = 16
+        ReferenceLabCorrelationsValidations = 16,
+        NoDefinido = 17
     }
 }

@@ -7,6 +7,10 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Refundable,
         NonRefundable,
-        Used
+        Used,
+        CreditToBePaid = 3,
+        CreditToBePaidNonRefundable = 4,
+        FromCredit = 5,
+        None = 6
     }
 }

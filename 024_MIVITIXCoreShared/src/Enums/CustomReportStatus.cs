@@ -7,6 +7,7 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Normal = 0,
         Send = 1,
-
+        Active = 2,
+        Sended = 3
     }
 }

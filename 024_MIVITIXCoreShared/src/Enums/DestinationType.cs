@@ -7,6 +7,13 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Email = 0,
         Fax = 1,
-        None = 2
+        None = 2,
+        All = 3,
+        EMail = Email,
+        EmailAddress = 5,
+        External = 6,
+        FAX = Fax,
+        ForPrint = 8,
+        Printer = 9
     }
 }

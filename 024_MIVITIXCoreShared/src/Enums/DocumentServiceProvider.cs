@@ -7,6 +7,13 @@ namespace MIVITIX.Core.Shared.Enums
     {
         None = 0,
         SharedFolder = 1,
-        GoogleFilestream = 2
+        GoogleFilestream = 2,
+        DataBase = 3,
+        File = 4,
+        Google = 5,
+        GoogleDrive = 6,
+        Googlestream = 7,
+        OnPremiseServer = 8,
+        Unknown = 9
     }
 }

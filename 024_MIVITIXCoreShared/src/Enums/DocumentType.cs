@@ -15,7 +15,12 @@ namespace MIVITIX.Core.Shared.Enums
         DeliveryReceipt = 7,
         ConsentForm = 8,
         AutomaticOrderDocument = 9,
-        Unknown = 10
+        Unknown = 10,
+        Automatic = 11,
+        CertificateOfAnalysis = 12,
+        Consent = 13,
+        General = 14,
+        Request = 15
     }
     
 }

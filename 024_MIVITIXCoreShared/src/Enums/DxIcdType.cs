@@ -7,6 +7,8 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Any = -1,
         Icd9 = 0,
-        Icd10 = 1
+        Icd10 = 1,
+        ICD10 = Icd10,
+        ICD9 = Icd9
     }
 }

@@ -11,6 +11,7 @@ namespace MIVITIX.Core.Shared.Enums
         Pending = 1,
         Processing = 2,
         Error = 8,
-        Done = 16
+        Done = 16,
+        InProcessing = 1 << 5
     }
 }

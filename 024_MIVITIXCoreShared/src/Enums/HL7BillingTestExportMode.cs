@@ -7,6 +7,11 @@ namespace MIVITIX.Core.Shared.Enums
     {
         ExportRoot = 0,
         ExportIndividual = 1,
-        None = 2
+        None = 2,
+        All = 3,
+        ByResult = 4,
+        ByTest = 5,
+        HL7BillingTestWithNumber = 6,
+        Testing = 7
     }
 }

@@ -7,8 +7,8 @@ namespace MIVITIX.Core.Shared.Enums
     {
 
         Requisitions = 0,
-        StandingOrders =1
-       
-
+        StandingOrders =1,
+        Order = 2,
+        StandingOrder = 3
     }
 }

@@ -6,6 +6,8 @@ namespace MIVITIX.Core.Shared.Enums
     public enum InvoicePerDiemType
     {
         PerDiem = 1,
-        AdditionalFee = 2
+        AdditionalFee = 2,
+        ADDITIONAL_FEE = AdditionalFee,
+        Regular = 4
     }
 }

@@ -12,6 +12,11 @@ namespace MIVITIX.Core.Shared.Enums
         Extra = 2,
         Web = 4,
         Requisition = 8,
-        Patient = 16
+        Patient = 16,
+        ALL = 1 << 5,
+        LeftRight = 2 << 5,
+        NONE = 3 << 5,
+        Order = 4 << 5,
+        RootTubes = 5 << 5
     }
 }

@@ -15,6 +15,11 @@ namespace MIVITIX.Core.Shared.Enums
         Cancelled = 16,
         Error = 32,
         Timeout = 64,
-        Confirmed = 128
+        Confirmed = 128,
+        Preparation = 1 << 8,
+        Rejected = 2 << 8,
+        Skipped = 3 << 8,
+        Submitted = 4 << 8,
+        Undelivered = 5 << 8
     }
 }

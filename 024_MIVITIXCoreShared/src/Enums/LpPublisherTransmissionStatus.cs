@@ -10,6 +10,9 @@ namespace MIVITIX.Core.Shared.Enums
         Cancelled = 2,
         Completed = 3,
         Rejected = 4,
-        Error = 5
+        Error = 5,
+        Failed = 6,
+        New = 7,
+        Timeout = 8
     }
 }

@@ -6,6 +6,7 @@ namespace MIVITIX.Core.Shared.Enums
     public enum MailSenderType
     {
         Smtp = 0,
-        GoogleApi = 1
+        GoogleApi = 1,
+        Outlook = 2
     }
 }

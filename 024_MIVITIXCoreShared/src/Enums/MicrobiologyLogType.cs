@@ -8,5 +8,9 @@ namespace MIVITIX.Core.Shared.Enums
         Normal = 0,
         Preliminary = 1,
         Final = 2,
+        AmendedFinalResult = 3,
+        AmendedPreliminaryResult = 4,
+        FinalResult = 5,
+        PreliminaryResult = 6
     }
 }

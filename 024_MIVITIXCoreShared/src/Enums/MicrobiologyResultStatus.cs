@@ -6,6 +6,8 @@ namespace MIVITIX.Core.Shared.Enums
     public enum MicrobiologyResultStatus
     {
         Pending = 0,
-        Final = 1
+        Final = 1,
+        Draft = 2,
+        Released = 3
     }
 }

@@ -12,6 +12,7 @@ namespace MIVITIX.Core.Shared.Enums
         Insurance = 0,
         Client = 1,
         Patient = 2,
-        Any = Insurance | Client |Patient
+        Any = Insurance | Client |Patient,
+        Ignore = 1 << 2
     }
 }

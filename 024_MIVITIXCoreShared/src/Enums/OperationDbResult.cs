@@ -6,7 +6,8 @@ namespace MIVITIX.Core.Shared.Enums
     public enum OperationDbResult
     {
         Ok = 0,
-        ConcurrencyError = 1
-
+        ConcurrencyError = 1,
+        ConcurrencyException = 2,
+        Locked = 3
     }
 }

@@ -7,6 +7,8 @@ namespace MIVITIX.Core.Shared.Enums
     {
         Order = 0,
         Requisition = 1,
-        StandingOrder = 2
+        StandingOrder = 2,
+        BillingPortal = 3,
+        Laboratory = 4
     }
 }

@@ -28,6 +28,10 @@ namespace MIVITIX.Core.Shared.Enums
         StateId,
         StateName,
         CountryId,
-        CountryName
+        CountryName,
+        Firstname = FirstName,
+        Lastname = LastName,
+        Middlename = MiddleName,
+        UniqueId = 26
     }
 }

@@ -9,7 +9,13 @@ namespace MIVITIX.Core.Shared.Enums
         Check = 2,
         CreditCard = 4,
         MoneyOrder = 8,
-        CashierCheck = 16
+        CashierCheck = 16,
+        ACH = 32,
+        Credit = 64,
+        ElectronicCheck = 128,
+        Invoice = 256,
+        OnAccount = 512,
+        WireTransfer = 1024
 
     }
 }

@@ -8,6 +8,7 @@ namespace MIVITIX.Core.Shared.Enums
         Normal = 1,
         Abnormal = 2,
         Low = 3,
-        High = 4
+        High = 4,
+        NotSet = 5
     }
 }

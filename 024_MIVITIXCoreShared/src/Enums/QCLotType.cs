@@ -6,6 +6,11 @@ namespace MIVITIX.Core.Shared.Enums
     public enum QCLotType
     {
         Numeric=0,
-        Alpha=1
+        Alpha=1,
+        Control = 2,
+        N = 3,
+        NUMERIC = Numeric,
+        Quantitative = 5,
+        Routine = 6
     }
 }

@@ -6,6 +6,7 @@ namespace MIVITIX.Core.Shared.Enums
     public enum QCResultType
     {
         Interface=0,
-        Manual=1
+        Manual=1,
+        Numeric = 2
     }
 }

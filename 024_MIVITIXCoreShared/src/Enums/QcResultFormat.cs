@@ -9,6 +9,8 @@ namespace MIVITIX.Core.Shared.Enums
     public enum QcResultFormat
     {
         AbsciexFormat = 1,
-        ShimadzuFormat = 2
+        ShimadzuFormat = 2,
+        ABsCiexQcResult = 1 << 2,
+        ShimadzuQcResult = 2 << 2
     }
 }

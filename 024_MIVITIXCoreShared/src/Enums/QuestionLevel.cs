@@ -6,6 +6,8 @@ namespace MIVITIX.Core.Shared.Enums
     public enum QuestionLevel
     {
         Test=0,
-        TestType=1
+        TestType=1,
+        Order = 2,
+        Reference = 3
     }
 }

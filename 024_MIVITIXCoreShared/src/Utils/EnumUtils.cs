@@ -16,7 +16,7 @@ namespace MIVITIX.Core.Shared.Utils
         /// ignoring case. An unknown name throws ArgumentException. A null name throws before
         /// parsing.
         /// </summary>
-        public static TEnum StringToValue<TEnum>(string name) where TEnum : struct
+        public static TEnum StringToValue<TEnum>(this string name) where TEnum : struct
         {
             var sb = new StringBuilder();
             foreach (var c in name.Where(c => !Char.IsWhiteSpace(c)))

@@ -40,7 +40,7 @@ namespace MIVITIX.Core.Shared.Utils
         /// </summary>
         /// <param name="s">string need format</param>
         /// <returns>Format string</returns>
-        public static string FormatCamelCase(string s)
+        public static string FormatCamelCase(this string s)
         {
             // Inserts a space before every capital, so consecutive capitals are split: "EDIFile"
             // becomes "E D I File".

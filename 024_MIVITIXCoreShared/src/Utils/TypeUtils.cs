@@ -7,7 +7,7 @@ namespace MIVITIX.Core.Shared.Utils
     /// <summary>
     /// Builds property accessors from names at runtime and reads property names back from lambdas.
     /// </summary>
-    public class TypeUtils
+    public static class TypeUtils
     {
         /// <summary>
         /// Builds x =&gt; (object)x.Property. Convert boxes value-type properties so every accessor
@@ -34,7 +34,7 @@ namespace MIVITIX.Core.Shared.Utils
         /// Returns an empty string when the lambda body is not a property access, for example a
         /// field or a method call.
         /// </summary>
-        public static string GetPropertyName<T>(Expression<Func<T, object>> expression)
+        public static string GetPropertyName<T>(this Expression<Func<T, object>> expression)
         {
             var rtn = GetMemberInfo(expression);
             if (rtn == null)

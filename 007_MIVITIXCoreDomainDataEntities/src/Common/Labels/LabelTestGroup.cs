@@ -4,8 +4,8 @@ using MIVITIX.Core.Domain.Data.Interfaces;
 
 namespace MIVITIX.Core.Domain.Data.Entities.Common.Labels
 {
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
+    using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
-using MIVITIX.Core.Domain.Data.Entities.Billing.DemographicInformations;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Eligibility;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Utils;

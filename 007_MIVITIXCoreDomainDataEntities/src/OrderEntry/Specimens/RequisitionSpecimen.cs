@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Entities.Transmissions.LOINC;
 using MIVITIX.Core.Domain.Data.Interfaces;
 
 namespace MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens

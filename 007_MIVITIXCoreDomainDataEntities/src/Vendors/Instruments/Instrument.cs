@@ -4,8 +4,8 @@ namespace MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments
 {
 	#region Usings
 
-	using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
+	using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
     using LabManagement.Employees;
     using QC;
     using Interfaces;

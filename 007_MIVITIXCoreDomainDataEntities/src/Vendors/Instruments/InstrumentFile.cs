@@ -4,7 +4,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments
 {
 	#region Usings
 
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using LabManagement.Employees;
 
     #endregion

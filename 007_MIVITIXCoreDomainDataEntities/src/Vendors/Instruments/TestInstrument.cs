@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments
 {
     #region Usings
 
-    using System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 
     #endregion

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace MIVITIX.Core.Domain.Data.Entities.Vendors.Integrations
 {
-    using System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations;
     using Interfaces;
 
     /// <summary>

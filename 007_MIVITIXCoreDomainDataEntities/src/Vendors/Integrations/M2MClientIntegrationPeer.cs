@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Vendors.Integrations
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
     using Settings;
 

@@ -4,7 +4,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs
 {
     #region Usings
 
-    using System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations;
 
     #endregion
 

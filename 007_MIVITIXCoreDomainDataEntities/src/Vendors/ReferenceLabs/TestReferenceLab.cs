@@ -5,8 +5,8 @@ using MIVITIX.Core.Domain.Data.ComplexTypes;
 namespace MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs
 {
     #region Usings
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
+    using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
     using MIVITIX.Core.Domain.Data.Entities.Common;
     using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
     using MIVITIX.Core.Shared.Enums.ReferenceLab;

@@ -11,7 +11,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments
     {
         public decimal Amount { get; set; }
         public string Code { get; set; }
-        public System.DateTime Date { get; set; }
+        public global::System.DateTime Date { get; set; }
         public string Phone { get; set; }
         public string ConfirmationEmail { get; set; }
         public BillingOnlinePaymentStatus Status { get; set; }

@@ -377,11 +377,11 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
                         break;
 
                     case MonthlySpecificDatePartTwo.Weekday:
-                        yield return days.First().GetPreviousWeekday(0);
+                        yield return days.Last().GetPreviousWeekday(0);
                         break;
 
                     case MonthlySpecificDatePartTwo.WeekendDay:
-                        yield return days.First().GetPreviousWeekendDay(0);
+                        yield return days.Last().GetPreviousWeekendDay(0);
                         break;
 
                     case MonthlySpecificDatePartTwo.Sunday:

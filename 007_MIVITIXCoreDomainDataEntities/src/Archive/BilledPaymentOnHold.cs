@@ -1,0 +1,23 @@
+namespace MIVITIX.Core.Domain.Data.Entities.Archive
+{
+    using global::System;
+    using global::System.Collections.Generic;
+
+    /// <summary>
+    /// The part of a payment on hold that goes to one billed item.
+    /// </summary>
+    [Obsolete("This wont be used anymore.")]
+    public class BilledPaymentOnHold : LISEntity
+    {
+        public int PaymentOnHoldId { get; set; }
+        public virtual PaymentOnHold PaymentOnHold { get; set; }
+
+        public int BilledEntityId { get; set; }
+        public virtual BilledEntity BilledEntity { get; set; }
+
+        public string CptCode { get; set; }
+
+        public virtual ICollection<BilledEntityAdjustmentOnHold> Adjusments { get; set; }
+        public virtual ICollection<BilledEntityRemarkOnHold> Remarks { get; set; }
+    }
+}

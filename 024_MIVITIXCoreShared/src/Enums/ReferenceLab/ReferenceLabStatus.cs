@@ -1,0 +1,14 @@
+namespace MIVITIX.Core.Shared.Enums.ReferenceLab
+{
+    /// <summary>
+    /// Status of a reference lab.
+    /// </summary>
+    public enum ReferenceLabStatus
+    {
+        None,
+        NA,
+        Pending,
+        Requested,
+        Sent
+    }
+}

@@ -1,0 +1,9 @@
+namespace MIVITIX.Core.Shared.Enums.SpecimenStorage
+{
+    /// <summary>
+    /// Order in which the slots of a rack are filled.
+    /// </summary>
+    public enum FillingDirection
+    {
+    }
+}

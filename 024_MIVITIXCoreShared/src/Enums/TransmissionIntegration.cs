@@ -1,0 +1,12 @@
+namespace MIVITIX.Core.Shared.Enums
+{
+    /// <summary>
+    /// Integration used to transmit results.
+    /// </summary>
+    public enum TransmissionIntegration
+    {
+        None,
+        Disabled,
+        FaxBytePairs
+    }
+}
