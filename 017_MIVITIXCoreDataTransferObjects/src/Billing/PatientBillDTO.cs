@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// One patient's bill for a client on a given date, with the patient's name and birth date for

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using MIVITIX.Core.Domain.Data.Entities.Billing;
 
     /// <summary>

@@ -2,6 +2,7 @@ using AutoMapper;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.Audit;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 namespace MIVITIX.Core.Projections.Audit
 {

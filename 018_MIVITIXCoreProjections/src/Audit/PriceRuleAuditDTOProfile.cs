@@ -2,6 +2,7 @@ using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Shared.Enums;
+using PriceRuleCharge = MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge;
 
 namespace MIVITIX.Core.Projections.Audit
 {

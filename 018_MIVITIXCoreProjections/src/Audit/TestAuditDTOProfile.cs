@@ -1,7 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.Patient;
 
 namespace MIVITIX.Core.Projections.Audit
 {

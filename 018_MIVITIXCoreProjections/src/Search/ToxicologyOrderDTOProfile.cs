@@ -1,6 +1,5 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Views;
 
 namespace MIVITIX.Core.Projections.Search

@@ -7,7 +7,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
     /// </summary>
     public class ConsolidatedInvoiceDTO: LISDTO
     {
-        public Common.ClientDTO Client { get; set; }
+        public DataTransferObjects.Reports.Common.ClientDTO Client { get; set; }
 
         public IEnumerable<StatementDTO> Statements { get; set; }
     }

@@ -2,10 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using MIVITIX.Core.DataTransferObjects.Patient.Queries;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
-using MIVITIX.Core.Shared.Base;
-using MIVITIX.Core.DataTransferObjects.Patient;
 
 #endregion
 

@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.Distribution;
 
 #endregion
 

@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
-using MIVITIX.Core.DataTransferObjects.Patient.Queries;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
-using MIVITIX.Core.Shared.Base;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 #endregion

@@ -1,8 +1,6 @@
 #region Using Directives
 
-using MIVITIX.Core.DataTransferObjects.Patient.Queries;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
-using MIVITIX.Core.Shared.Base;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 #endregion

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions
 {
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.Transactions;
 

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.Transactions;
     using MIVITIX.Core.Shared.Enums.Transactions.Payments;

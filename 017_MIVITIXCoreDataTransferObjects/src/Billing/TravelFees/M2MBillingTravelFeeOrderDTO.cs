@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.TravelFees
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
     using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 

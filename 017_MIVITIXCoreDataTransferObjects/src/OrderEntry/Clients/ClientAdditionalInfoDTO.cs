@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Clients
 {

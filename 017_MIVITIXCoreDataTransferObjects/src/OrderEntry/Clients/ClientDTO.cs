@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Shared.Enums;
 

@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Clients

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Clients

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Shared.Enums;
 
     /// <summary>

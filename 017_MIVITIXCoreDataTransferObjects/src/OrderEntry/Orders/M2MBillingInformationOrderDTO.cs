@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Marked serializable so it can go through binary serialization.

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.Shared.Enums;
 
     public class OrderAbnDTO : LISDTO

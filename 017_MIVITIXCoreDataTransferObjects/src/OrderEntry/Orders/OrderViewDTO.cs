@@ -1,5 +1,4 @@
 using System;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
-    using System.Text;
+    using global::System;
+    using global::System.Text;
 
     /// <summary>
     /// Represents an age for patients

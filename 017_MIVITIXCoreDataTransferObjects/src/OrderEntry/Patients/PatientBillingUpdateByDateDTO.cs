@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Patient row for billing updates by date; All and Total are carried as set by the caller.

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
 
     /// <summary>

@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
     using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;

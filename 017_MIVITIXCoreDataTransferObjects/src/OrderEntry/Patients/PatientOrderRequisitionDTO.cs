@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
     using MIVITIX.Core.Shared.Enums;
 

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Compact patient row for pick lists.

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Shared.Enums;
 
     /// <summary>

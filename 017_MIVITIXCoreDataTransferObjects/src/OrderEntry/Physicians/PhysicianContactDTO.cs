@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians
 {
-    using System.Linq.Expressions;
+    using global::System.Linq.Expressions;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Questions
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.ReferenceLab;
@@ -43,7 +43,7 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Questions
 
         /// <summary>
         /// Gets or sets available answers for this question, this is only required if AnswerType is
-        /// <see cref="AnswerType.SELECTIONFROMLIST"/>
+        /// <see cref="AnswerType.Selection"/>
         /// </summary>
         public string AnswerList { get; set; }
 

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Records which user holds the lock on a requisition and when, with client and patient fields

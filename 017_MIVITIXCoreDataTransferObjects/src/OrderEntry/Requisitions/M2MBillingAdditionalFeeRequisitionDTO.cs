@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Links a billing additional fee to a requisition, many to many, with its billing level and

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.Shared.Enums;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// A requisition in the advance notice list, with its requisition, billing and notice statuses

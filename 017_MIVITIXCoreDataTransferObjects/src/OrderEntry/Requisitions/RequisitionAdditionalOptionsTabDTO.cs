@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.DataTransferObjects.Common.Medications;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// The state of the additional options tab on the requisition screen, covering employment, auto

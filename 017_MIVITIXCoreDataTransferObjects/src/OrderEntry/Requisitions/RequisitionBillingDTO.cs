@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Billing settings of a requisition; unlike its neighbours it does not derive from LISDTO, so

@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Groups the comment fields of a requisition; it does not derive from LISDTO either and is

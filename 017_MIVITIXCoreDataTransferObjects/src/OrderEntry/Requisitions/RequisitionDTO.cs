@@ -6,7 +6,6 @@ using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.AOEs;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Diagnosis;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;

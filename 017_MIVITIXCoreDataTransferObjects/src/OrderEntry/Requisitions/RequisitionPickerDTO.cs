@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
-using MIVITIX.Core.DataTransferObjects.Users;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
 {
-	using System;
-	using System.ComponentModel.DataAnnotations;
+	using global::System;
+	using global::System.ComponentModel.DataAnnotations;
 	using MIVITIX.Core.Shared.Enums;
 	using MIVITIX.Core.Shared.Enums.ReferenceLab;
 

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Marked serializable, in the same way as OrderSpecimenDTO.

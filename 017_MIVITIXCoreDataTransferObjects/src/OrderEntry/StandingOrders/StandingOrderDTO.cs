@@ -4,8 +4,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
     using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
     using MIVITIX.Core.Shared.Enums;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// A recurring standing order, with the patient's details flattened onto it so that lists need

@@ -2,8 +2,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders
 {
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
     using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// The patient of a standing order, with contact details, comments, location links and the

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
+    using global::System;
 
     /// <summary>
     /// One row of the standing order picker, with the test and frequency already formatted as text

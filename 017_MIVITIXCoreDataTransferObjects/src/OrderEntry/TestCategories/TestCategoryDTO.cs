@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.TestCategories
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-    using System;
+    using global::System;
 
     /// <summary>
     /// Test Category DTO.

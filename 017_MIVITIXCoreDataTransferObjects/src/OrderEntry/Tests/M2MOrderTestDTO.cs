@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MIVITIX.Core.Shared;
+using Enums = MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests
 {

@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Regions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Interfaces;
 using System;

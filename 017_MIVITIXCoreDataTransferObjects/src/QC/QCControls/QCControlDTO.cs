@@ -62,9 +62,9 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCControls
         /// <summary>
         /// Enum names in upper case; null if the value has no named member.
         /// </summary>
-        public string LevelFormatted => System.Enum.GetName(typeof(QCLevel), Level)?.ToUpperInvariant();
+        public string LevelFormatted => global::System.Enum.GetName(typeof(QCLevel), Level)?.ToUpperInvariant();
 
-        public string TypeFormatted => System.Enum.GetName(typeof(QCResultType), Type)?.ToUpperInvariant();
+        public string TypeFormatted => global::System.Enum.GetName(typeof(QCResultType), Type)?.ToUpperInvariant();
 
         #endregion
     }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.DataTransferObjects.Common.Tests;
 
 namespace MIVITIX.Core.DataTransferObjects.Results.Microbiology
 {

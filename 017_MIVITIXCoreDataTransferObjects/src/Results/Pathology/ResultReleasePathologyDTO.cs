@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.Specimens;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.DataTransferObjects.Results.Pathology

@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.Specimens;
 
 namespace MIVITIX.Core.DataTransferObjects.Results.Standard
 {

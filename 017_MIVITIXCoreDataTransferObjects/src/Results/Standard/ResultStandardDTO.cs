@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.Specimens;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Linq;

@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.Specimens;
 using System;
 using System.Collections.Generic;
 

@@ -14,7 +14,7 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Toxicology
         /// <summary>
         /// Empty rather than null when no path is set.
         /// </summary>
-        public string FileName => string.IsNullOrEmpty(Path) ? string.Empty : System.IO.Path.GetFileName(Path);
+        public string FileName => string.IsNullOrEmpty(Path) ? string.Empty : global::System.IO.Path.GetFileName(Path);
         public DateTime CreationDate { get; set; }
         public IEnumerable<int> OrderIds { get; set; }
         public Employee Employee { get; set; }

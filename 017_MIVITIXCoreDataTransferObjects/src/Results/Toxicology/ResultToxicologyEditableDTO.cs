@@ -2,8 +2,8 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Toxicology
 {
     using Shared.Enums;
 
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Class ResultToxicologyEditableDTO.

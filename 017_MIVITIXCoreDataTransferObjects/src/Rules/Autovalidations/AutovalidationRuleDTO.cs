@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Resources;
-using ValidationResult = MIVITIX.Core.Shared.Messages.ValidationResult;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations
 {

@@ -1,5 +1,3 @@
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Resources;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations
 {

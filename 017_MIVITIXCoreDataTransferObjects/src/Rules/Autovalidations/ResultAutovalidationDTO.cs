@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Resources;
-using ValidationResult = MIVITIX.Core.Shared.Messages.ValidationResult;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations
 {

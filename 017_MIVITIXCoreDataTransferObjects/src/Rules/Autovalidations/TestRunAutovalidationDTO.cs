@@ -1,6 +1,4 @@
 using System;
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Resources;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations
 {

@@ -23,7 +23,7 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             // With no linked destination the type is guessed from the copy's own Email: empty or
             // null means Fax.
             DestinationType = entity.Destination?.Type ??
-                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? DestinationType.Fax : DestinationType.Email);
+                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
             Attention = entity.Attention;
             Comments = ((AdditionalCopy)entity).Body;
             Status = entity.Status;
@@ -37,11 +37,11 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             // Only Email and Fax set EmailFax; any other destination type leaves it null.
             switch (DestinationType)
             {
-                case DestinationType.Email:
+                case Shared.Enums.DestinationType.Email:
                     EmailFax = entity.Email;
                     break;
                 
-                case DestinationType.Fax:
+                case Shared.Enums.DestinationType.Fax:
                     EmailFax = entity.Fax;
                     break;
             }
@@ -55,7 +55,7 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             DestinationName = entity.Destination?.DestinationName;
             // Same fallback as the requisition constructor: no destination and no Email gives Fax.
             DestinationType = entity.Destination?.Type ??
-                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? DestinationType.Fax : DestinationType.Email);
+                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
             Attention = entity.Attention;
             Comments = ((AdditionalCopy)entity).Body;
             Status = entity.Status;
@@ -67,11 +67,11 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
 
             switch (DestinationType)
             {
-                case DestinationType.Email:
+                case Shared.Enums.DestinationType.Email:
                     EmailFax = entity.Email;
                     break;
 
-                case DestinationType.Fax:
+                case Shared.Enums.DestinationType.Fax:
                     EmailFax = entity.Fax;
                     break;
             }

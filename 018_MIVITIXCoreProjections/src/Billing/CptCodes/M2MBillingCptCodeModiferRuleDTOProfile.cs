@@ -4,13 +4,6 @@ using AutoMapper.EquivalencyExpression;
 using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
-using MIVITIX.Core.Domain.Data.Entities.Employees;
-using MIVITIX.Core.DataTransferObjects.Employees;
-using MIVITIX.Core.Domain.Data.Entities.Clients;
-using MIVITIX.Core.DataTransferObjects.Clients;
-using MIVITIX.Core.DataTransferObjects.Base;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Fees;
-using MIVITIX.Core.DataTransferObjects.Billing.Fees;
 using MIVITIX.Core.Shared.Extensions;
 
 

@@ -2,6 +2,7 @@ using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Shared.Enums;
+using PriceRuleChargeTypeEnum = MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge;
 using System.Linq;
 
 namespace MIVITIX.Core.Projections.Billing.Rules
@@ -25,9 +26,9 @@ namespace MIVITIX.Core.Projections.Billing.Rules
                         ? l.AdditionalFee.Name
                         : l.Charge == PriceRuleChargeTypeEnum.Procedure
                         ? l.Procedure.Name
-                        : l.Charge == PriceRuleChargeTypeEnum.Upgrade
+                        : l.Charge == PriceRuleChargeTypeEnum.TravelFee
                         ? l.TravelFee.Name
-                        : l.Charge == PriceRuleChargeTypeEnum.Antibiotic
+                        : l.Charge == PriceRuleChargeTypeEnum.Organism
                         ? l.Organism.Name
                         : l.Charge == PriceRuleChargeTypeEnum.Sensitivity
                         ? l.Sensitivity.Name :

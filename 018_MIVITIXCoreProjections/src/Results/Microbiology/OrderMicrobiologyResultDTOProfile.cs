@@ -4,7 +4,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using OrderStatus = MIVITIX.Core.Shared.Enums.OrderStatus;
-using TestResultType = MIVITIX.Core.Shared.Enums.TestResultType;
+using TestResultType = MIVITIX.Core.Shared.Enums.ResultType;
 using TestType = MIVITIX.Core.Shared.Enums.TestType;
 
 namespace MIVITIX.Core.Projections.Results.Microbiology

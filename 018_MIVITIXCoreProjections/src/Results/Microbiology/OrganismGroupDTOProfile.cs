@@ -1,7 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Levels;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using AutoMapper.EquivalencyExpression;
 

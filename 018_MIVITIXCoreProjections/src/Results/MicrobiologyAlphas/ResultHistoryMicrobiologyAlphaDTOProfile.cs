@@ -1,7 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.MicrobiologyAlphas;
-using MIVITIX.Core.DataTransferObjects.Results.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 
 namespace MIVITIX.Core.Projections.Results.MicrobiologyAlphas

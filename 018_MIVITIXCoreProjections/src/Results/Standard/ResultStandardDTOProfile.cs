@@ -1,4 +1,5 @@
 using AutoMapper;
+using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.Common;
+using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.DataTransferObjects.Billing.Reports.CMS1500

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MIVITIX.Core.DataTransferObjects.Billing.Reports.Common;
+using MIVITIX.Core.DataTransferObjects.Reports.Common;
 
 namespace MIVITIX.Core.DataTransferObjects.Billing.Reports.MissingInformation
 {

@@ -62,7 +62,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
         /// This is a separate collection from the four numbered slots, and the acceptance check
         /// never reads it.
         /// </summary>
-        public System.Collections.Generic.IEnumerable<DiagnosisInsuranceDTO> Diagnosis { get; set; }
+        public global::System.Collections.Generic.IEnumerable<DiagnosisInsuranceDTO> Diagnosis { get; set; }
         public bool HasChange { get; set; }
         public string ChargeTypeFormat { get { return ChargeType.ToString().ToUpper(); } }
         public string Status { get { return ChargeStatus.ToString().ToUpper(); } }

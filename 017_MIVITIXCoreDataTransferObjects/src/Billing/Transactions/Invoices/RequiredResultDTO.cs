@@ -1,7 +1,6 @@
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.EDI;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Orders;
 using System;
 
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Domain.Data.Entities.Locations;
     using MIVITIX.Core.Shared.Enums.Transactions;
 

@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using MIVITIX.Core.Shared.Enums.Transactions.Payments;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Pairs a payment with its optional adjustment on an order.

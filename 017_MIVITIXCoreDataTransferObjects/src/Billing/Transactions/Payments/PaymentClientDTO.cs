@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Client invoice row used when entering a client payment, with the amounts billed, paid,

@@ -1,5 +1,4 @@
 using System;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;

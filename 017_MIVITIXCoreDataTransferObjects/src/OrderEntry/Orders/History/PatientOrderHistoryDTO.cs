@@ -1,5 +1,4 @@
 using System;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Common;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.Microbiology
 {
     using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Wraps the antibiotic groups set up for a microbiology test, so they travel as one object

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.Microbiology
 {
     using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Wraps the organism groups set up for a microbiology test as a single transfer object.

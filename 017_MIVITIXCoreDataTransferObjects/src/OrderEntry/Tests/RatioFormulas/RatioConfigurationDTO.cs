@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.RatioFormulas
 {
     using MIVITIX.Core.Shared.Enums;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Carries a ratio formula both as text and as compiled delegates, so a caller can evaluate it

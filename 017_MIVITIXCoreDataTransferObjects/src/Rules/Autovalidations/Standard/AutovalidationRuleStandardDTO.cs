@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Resources;
-using ValidationResult = MIVITIX.Core.Shared.Messages.ValidationResult;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations.Standard
 {

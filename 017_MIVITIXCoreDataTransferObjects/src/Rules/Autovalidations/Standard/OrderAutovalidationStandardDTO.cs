@@ -1,5 +1,4 @@
 using System.Linq;
-using MIVITIX.Core.Domain.Data.DataModel;
 
 namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations.Standard
 {
@@ -9,12 +8,12 @@ namespace MIVITIX.Core.DataTransferObjects.Rules.Autovalidations.Standard
     /// </summary>
     public class OrderAutovalidationStandardDTO : OrderAutovalidationDTO
     {
-        public System.Collections.Generic.List<ResultAutovalidationStandardDTO> StandardTests { get; set; }
+        public global::System.Collections.Generic.List<ResultAutovalidationStandardDTO> StandardTests { get; set; }
         
         /// <summary>
         /// Returns a fresh list each time, so writes are lost. Throws when StandardTests is null.
         /// </summary>
-        public override System.Collections.Generic.List<ResultAutovalidationDTO> Tests
+        public override global::System.Collections.Generic.List<ResultAutovalidationDTO> Tests
         { 
             get
             {

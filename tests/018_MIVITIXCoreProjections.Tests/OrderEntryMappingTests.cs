@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using Xunit;
+
+namespace MIVITIX.Core.Projections.Tests
+{
+    public class OrderEntryMappingTests
+    {
+        [Fact]
+        public void PatientMapsToItsDtoWithRelatedNamesAndCounts()
+        {
+            var patient = new Patient
+            {
+                Id = 7,
+                Active = false,
+                Code = "P-7",
+                FirstName = "Ann",
+                LastName = "Lee",
+                City = new City { Name = "Springfield" },
+                Client = new Client { Name = "North Clinic", Active = true },
+                ZipCode = new ZipCode { Code = "12345" },
+                Medications = new List<Medication> { new Medication { Id = 3 }, new Medication { Id = 4 } }
+            };
+
+            PatientDTO dto = DataAccessMapper.Instance.Mapper.Map<Patient, PatientDTO>(patient);
+
+            Assert.Equal(7, dto.Id);
+            Assert.Equal("P-7", dto.Code);
+            Assert.Equal("Springfield", dto.CityName);
+            Assert.Equal("North Clinic", dto.ClientName);
+            Assert.True(dto.ClientStatus);
+            Assert.Equal("12345", dto.ZipCode);
+            Assert.Equal(2, dto.MedicationCount);
+            Assert.Equal(new[] { 3, 4 }, dto.Medications);
+            Assert.Equal("INACTIVE", dto.StatusFormatted);
+        }
+    }
+}
