@@ -116,7 +116,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         /// Selects order tests the client marks confidential: tests matched directly, children of a
         /// confidential panel, and children and grandchildren of a confidential super panel.
         /// </summary>
-        public static List<M2MOrderTest> FilterConfidentials(List<Test> clientConfidentialTests, List<M2MOrderTest> m2mOrderTests)
+        public static List<M2MOrderTest> FilterConfidentials(this List<Test> clientConfidentialTests, List<M2MOrderTest> m2mOrderTests)
         {
             // With no confidential tests configured, nothing is confidential, and an empty list is
             // returned rather than null.
@@ -160,7 +160,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         /// Same rules as the order overload, applied to requisition tests, with Parent() used to
         /// walk up one level.
         /// </summary>
-        public static List<RequisitionTest> FilterConfidentials(List<Test> clientConfidentialTests, List<RequisitionTest> RequisitionTests)
+        public static List<RequisitionTest> FilterConfidentials(this List<Test> clientConfidentialTests, List<RequisitionTest> RequisitionTests)
         {
             if (clientConfidentialTests == null || !clientConfidentialTests.Any())
             {

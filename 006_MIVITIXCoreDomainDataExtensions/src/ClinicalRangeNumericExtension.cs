@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
-using MIVITIX.Core.Domain.Data.Entities.Utilities;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.Domain.Data.Extensions

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Entities.Common.MeasuringUnits;
 using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
 
 namespace MIVITIX.Core.Domain.Data.Extensions;

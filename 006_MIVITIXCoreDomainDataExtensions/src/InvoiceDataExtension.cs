@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.CustomerBilling;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.Domain.Data.Extensions;

@@ -8,6 +8,7 @@ using MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators;
 using MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Helpers;
 using MIVITIX.Core.Domain.Data.Entities.Common;
 using MIVITIX.Core.Domain.Data.Enums;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.Domain.Data.Extensions
 {

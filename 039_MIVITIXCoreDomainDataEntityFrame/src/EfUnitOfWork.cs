@@ -32,6 +32,7 @@ using Z.EntityFramework.Extensions;
 using Z.EntityFramework.Plus;
 using ActionType = MIVITIX.Core.Shared.Enums.ActionType;
 using AuditEntry = MIVITIX.Core.Domain.Data.Entities.Audit.AuditEntry;
+using AuditScope = Audit.Core.AuditScope;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework {
   using System.Data.Entity.Core.Objects;

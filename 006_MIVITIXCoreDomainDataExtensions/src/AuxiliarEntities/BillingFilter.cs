@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Entities.Catalogs.Payer;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Enums;

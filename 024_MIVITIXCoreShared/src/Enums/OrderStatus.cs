@@ -99,6 +99,7 @@ namespace MIVITIX.Core.Shared.Enums
         VALIDATED = Validated,
         Validated = 80 << 7,
         Verified = 81 << 7,
-        WITHOUT_RESULT = 82 << 7
+        WITHOUT_RESULT = 82 << 7,
+        Active = 1 << 14
     }
 }

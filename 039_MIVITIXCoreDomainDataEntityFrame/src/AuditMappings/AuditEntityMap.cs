@@ -11,6 +11,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
+using ActionType = MIVITIX.Core.Shared.Enums.ActionType;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings
 {

@@ -19,6 +19,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems
 
         public virtual ICollection<Order> Orders { get; set; }
         public virtual ICollection<Test> Tests { get; set; }
+        public bool UseTestsSelectedJustForFilteringOrders { get; set; }
 
         /// <summary>
         /// The order ids.

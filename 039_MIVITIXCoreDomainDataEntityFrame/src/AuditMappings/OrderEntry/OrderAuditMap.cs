@@ -82,8 +82,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry
                 employee => employee.LastName + ", " + employee.FirstName);
             Include(x => x.ExternalCollectedBy);
             Include(x => x.InjuryDate);
-            Include(x => x.RelatedToAuto, label: "Injury related to Auto");
-            Include(x => x.RelatedToEmployment, label: "Injury related to Employment");
+            Include(x => x.RelatedToAuto, propertyNameValue: "Injury related to Auto");
+            Include(x => x.RelatedToEmployment, propertyNameValue: "Injury related to Employment");
             Include(x => x.LifeStages);
             Include(x => x.AdditionalCopies);
         }

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities
 {
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
     using MIVITIX.Core.Domain.Data.Entities;
 
     /// <summary>

@@ -3,7 +3,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.2.0-61023")]
     public sealed partial class Iteration118AddedTableHl7ExportLog : DbMigration
     {
         public override void Up()

@@ -6,7 +6,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     using System.Data.Entity.Migrations.Infrastructure;
     using System.Resources;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
     public sealed partial class Iteration118RemovingBillingRelationsOrderRequisitionsMedicationM2M : DbMigration, IMigrationMetadata
     {
         public override void Up()

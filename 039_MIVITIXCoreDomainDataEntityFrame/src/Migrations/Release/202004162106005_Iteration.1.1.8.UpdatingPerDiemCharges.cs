@@ -4,7 +4,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     using System.CodeDom.Compiler;
     using System.Data.Entity.Migrations;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
     public sealed partial class Iteration118UpdatingPerDiemCharges : DbMigration
     {
         public override void Up()

@@ -3,7 +3,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
     public partial class Iteration118IxtevoSubIntegrationSetting : DbMigration
     {
         public override void Up()

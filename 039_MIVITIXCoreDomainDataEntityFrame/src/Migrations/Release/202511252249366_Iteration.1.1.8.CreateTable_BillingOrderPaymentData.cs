@@ -10,7 +10,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
         {
             CreateTable(
                 name: "dbo.BillingOrderPaymentData",
-                columns: c => new
+                columnsAction: c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
                         ClientId = c.Int(nullable: false),

@@ -5,7 +5,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     using System.Data.Entity.Migrations;
     using System.Data.Entity.Migrations.Infrastructure;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
     public sealed partial class Iteration118ChangeSP_NonBillable : DbMigration, IMigrationMetadata
     {
         public override void Up()

@@ -1,5 +1,4 @@
 using System.Data.Entity;
-using MIVITIX.Core.Domain.Data.Entities.Organization;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Shared.Enums;

@@ -21,7 +21,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Test
             // The foreign key is also given here, so the label can be built when only
             // BillingCptCodeId is set and the navigation is not loaded.
             IncludeForeignProperty(x => x.CptCode, x => $"{x.Code} - {x.Name}",
-                includeForeignKey: x => x.BillingCptCodeId);
+                foreignKeySelector: x => x.BillingCptCodeId);
             Include(x => x.Quantity);
         }
 

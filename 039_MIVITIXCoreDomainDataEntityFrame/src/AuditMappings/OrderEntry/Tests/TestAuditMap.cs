@@ -65,7 +65,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Test
 
             // ReferenceLab is joined through LaboratoryId, not a key named after the navigation
             // property, so the key selector must stay explicit.
-            IncludeForeignProperty(x => x.ReferenceLab, x => x.Code + " - " + x.Name, displayName: "Reference Lab", foreignKey: x => x.LaboratoryId);
+            IncludeForeignProperty(x => x.ReferenceLab, x => x.Code + " - " + x.Name, propertyNameValue: "Reference Lab", foreignKeySelector: x => x.LaboratoryId);
 
             Include(x => x.RVS);
 

@@ -39,7 +39,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Results.Microbi
 
         protected override string GetPropertyName()
         {
-            return nameof(MicrobiologyPreliminaryResult.Findings);
+            return "Findings";
         }
 
         protected override string GetValue(DbContext context, M2MFindingMicrobiologyPreliminaryResult entity)

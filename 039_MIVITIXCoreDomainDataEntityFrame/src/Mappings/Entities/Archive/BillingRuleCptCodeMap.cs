@@ -10,7 +10,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
         /// <summary>
         /// Initializes a new instance of the <see cref="BillingRuleCptCodeMap"/>
         /// </summary>
-        [System.Obsolete("This wont be used anymore.")]
+        [global::System.Obsolete("This wont be used anymore.")]
         public BillingRuleCptCodeMap()
         {
             // Both sides are required, so a row cannot exist without its rule and its code.

@@ -7,7 +7,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Map for <see cref="BillingRule"/> entity.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class BillingRuleMap : LISEntityMap<BillingRule>
     {
         /// <summary>

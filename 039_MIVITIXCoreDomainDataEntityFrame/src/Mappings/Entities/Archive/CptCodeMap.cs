@@ -5,7 +5,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Map for <see cref="CptCode"/> entity.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class CptCodeMap : LISEntityMap<CptCode>
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
         /// <summary>
         /// Initializes a new instance of the <see cref="CreditInternalCommentMap"/>
         /// </summary>
-        [System.Obsolete("This wont be used anymore.")]
+        [global::System.Obsolete("This wont be used anymore.")]
         public CreditInternalCommentMap()
         {
             // Origin may be left null.

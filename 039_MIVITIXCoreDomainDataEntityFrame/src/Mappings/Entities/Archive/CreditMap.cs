@@ -6,7 +6,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Maps credits as the transaction rows whose TransactionType equals Credit.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class CreditMap : LISEntityMap<Credit>
     {
         /// <summary>

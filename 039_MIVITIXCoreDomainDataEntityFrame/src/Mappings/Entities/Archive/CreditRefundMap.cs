@@ -5,7 +5,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Map for <see cref="CreditRefund"/> entity.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class CreditRefundMap : LISEntityMap<CreditRefund>
     {
         /// <summary>

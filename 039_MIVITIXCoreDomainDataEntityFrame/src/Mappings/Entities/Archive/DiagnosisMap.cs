@@ -6,7 +6,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Map for <see cref="Diagnosis"/> entity.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class DiagnosisMap : LISEntityMap<Diagnosis>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
     /// <summary>
     /// Maps charge items sent out in HL7 FT1 segments.
     /// </summary>
-    [System.Obsolete("This wont be used anymore.")]
+    [global::System.Obsolete("This wont be used anymore.")]
     internal class HL7FT1BilleableItemMapping : LISEntityMap<HL7FT1BilleableItem>
     {
         /// <summary>

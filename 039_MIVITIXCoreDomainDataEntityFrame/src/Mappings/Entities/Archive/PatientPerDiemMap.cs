@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Shared.UnitConvertion;
 using System;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive

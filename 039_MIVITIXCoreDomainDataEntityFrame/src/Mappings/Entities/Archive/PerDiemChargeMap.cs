@@ -11,8 +11,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
 		{
 			Map(t =>
 			{
-				// PerDiemType is the discriminator, and this type matches only the MIVITIX value.
-				t.Requires(m => m.PerDiemType).Equals(InvoicePerDiemType.MIVITIX);
+				// PerDiemType is the discriminator, and this type matches only the PerDiem value.
+				t.Requires(m => m.PerDiemType).Equals(InvoicePerDiemType.PerDiem);
 			});
 		}
 	}

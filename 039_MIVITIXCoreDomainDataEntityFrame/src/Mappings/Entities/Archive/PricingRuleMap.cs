@@ -59,7 +59,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
             // The database fills ItemDescription, so EF reads it back after insert and update and
             // never writes a value set in code.
             Property(t => t.ItemDescription)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Computed);
+                .HasDatabaseGeneratedOption(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Computed);
         }
     }
 }

@@ -1,17 +1,13 @@
 using MIVITIX.Core.Domain.Data.Entities.Common;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Fields;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Units;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Sources;
-using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.StatusCodes;
 using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
-using MIVITIX.Core.Logging;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 

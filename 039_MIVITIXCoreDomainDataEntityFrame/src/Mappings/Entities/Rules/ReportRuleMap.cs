@@ -1,5 +1,4 @@
 using System.Data.Entity.ModelConfiguration.Conventions;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Rules;
 using MIVITIX.Core.Shared.Enums;

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissions
 {
     using MIVITIX.Core.Domain.Data.Entities.Transmissions;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class DestinationMap : LISEntityMap<Destination>
     {

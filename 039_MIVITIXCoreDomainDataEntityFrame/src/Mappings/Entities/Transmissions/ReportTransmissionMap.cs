@@ -4,7 +4,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
     using MIVITIX.Core.Domain.Data.Entities.Transmissions;
     using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
     using MIVITIX.Core.Shared.Enums;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class ReportTransmissionMap : LISEntityMap<ReportTransmission>
     {
@@ -17,7 +17,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
             }).ToTable("TransmissionReports");
 
             // Each report transmission must reference one items record.
-            HasRequired<TransmissionItems>(t => t.Items).WithMany();
+            HasRequired<global::MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems.TransmissionItems>(t => t.Items).WithMany();
 
             // The custom report is optional; deleting it cascades and removes report transmissions
             // that use it.

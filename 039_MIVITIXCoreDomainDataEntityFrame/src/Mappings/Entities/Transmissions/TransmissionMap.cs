@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
 {
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
     using MIVITIX.Core.Domain.Data.Entities.Transmissions;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class TransmissionMap : LISEntityMap<Transmission>
     {

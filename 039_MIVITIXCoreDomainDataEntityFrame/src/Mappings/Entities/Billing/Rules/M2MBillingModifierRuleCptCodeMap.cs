@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Cpt.Modifiers;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Billing.Rules
 {

@@ -1,6 +1,5 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.SignatureImages;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.SignatureImages
 {

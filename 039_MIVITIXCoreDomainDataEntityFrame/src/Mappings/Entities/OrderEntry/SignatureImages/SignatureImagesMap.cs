@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.SignatureImages;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.SignatureImages
 {

@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
 using System.Data.Entity;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.Specimens
 {

@@ -1,6 +1,5 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using System.Data.Entity;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.Specimens

@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using System.Data.Entity;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.OrderEntry.Tests

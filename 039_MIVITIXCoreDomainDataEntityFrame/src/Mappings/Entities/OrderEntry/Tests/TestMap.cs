@@ -8,9 +8,7 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Reflexives;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
-using MIVITIX.Core.Shared.Extentions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 

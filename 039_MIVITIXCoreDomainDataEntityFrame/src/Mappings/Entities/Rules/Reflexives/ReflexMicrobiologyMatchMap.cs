@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Reflexives;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Reflexives;
 
@@ -6,7 +5,6 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Rules.Refle
 {
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 
     /// <summary>

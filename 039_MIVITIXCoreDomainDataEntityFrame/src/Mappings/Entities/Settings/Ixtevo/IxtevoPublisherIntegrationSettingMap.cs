@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Settings.Ixtevo;
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Settings.Ixtevo
 {

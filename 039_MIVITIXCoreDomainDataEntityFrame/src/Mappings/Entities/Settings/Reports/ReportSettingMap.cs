@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Base;
 using MIVITIX.Core.Domain.Data.Entities.Settings.Reports;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Settings.Reports

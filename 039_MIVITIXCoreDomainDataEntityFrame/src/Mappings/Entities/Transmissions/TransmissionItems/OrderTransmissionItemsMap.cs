@@ -16,6 +16,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Transmissio
 
             // Orders and Tests each get their own join table, so the two lists are stored
             // independently of each other.
+            // LaboratoryResultTransmissionItems shares this table and column; both name it, so EF keeps one column.
+            Property(p => p.UseTestsSelectedJustForFilteringOrders).HasColumnName("UseTestsSelectedJustForFilteringOrders");
             HasMany(t => t.Orders)
                 .WithMany();
             HasMany(t => t.Tests)

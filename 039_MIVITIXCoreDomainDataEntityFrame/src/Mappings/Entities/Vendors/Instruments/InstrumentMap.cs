@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Ins
 {
     using MIVITIX.Core.Domain.Data.Entities.LabManagement;
     using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class InstrumentMap : LISEntityMap<Instrument>
     {

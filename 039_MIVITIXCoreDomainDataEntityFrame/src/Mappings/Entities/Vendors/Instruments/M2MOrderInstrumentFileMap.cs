@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Instruments
 {
     using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     /// <summary>
     /// Relies on the base map and conventions only; no extra rules are set here.

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Integrations
 {
     using MIVITIX.Core.Domain.Data.Entities.Vendors.Integrations;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class IntegrationPeerMap : LISEntityMap<IntegrationPeer>
     {

@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Int
 {
     using Domain.Data.Entities.Settings;
     using MIVITIX.Core.Domain.Data.Entities.Vendors.Integrations;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class M2MClientIntegrationPeerMap : LISEntityMap<M2MClientIntegrationPeer>
     {

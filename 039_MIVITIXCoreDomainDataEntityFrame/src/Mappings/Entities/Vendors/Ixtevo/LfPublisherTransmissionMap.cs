@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Ixtevo
 {
     using MIVITIX.Core.Domain.Data.Entities.Vendors.Ixtevo;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class LfPublisherTransmissionMap : LISEntityMap<LfPublisherTransmission>
     {

@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Ref
 {
     using Domain.Data.Entities.OrderEntry.Specimens;
     using Domain.Data.Entities.Vendors.ReferenceLabs;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     /// <summary>
     /// Join between a test reference lab entry and a specimen type; each row needs a specimen type

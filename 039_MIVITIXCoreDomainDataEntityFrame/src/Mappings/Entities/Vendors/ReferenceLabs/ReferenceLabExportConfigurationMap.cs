@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.ReferenceLabs
 {
     using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class ReferenceLabExportConfigurationMap : LISEntityMap<ReferenceLabExportConfiguration>
     {

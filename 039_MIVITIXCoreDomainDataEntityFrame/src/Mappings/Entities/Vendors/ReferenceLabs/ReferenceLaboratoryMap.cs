@@ -2,7 +2,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Vendors.Ref
 {
     using MIVITIX.Core.Domain.Data.Entities.Locations;
     using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
-    using System.Data.Entity.ModelConfiguration;
+    using global::System.Data.Entity.ModelConfiguration;
 
     internal class ReferenceLaboratoryMap : LISEntityMap<ReferenceLaboratory>
     {

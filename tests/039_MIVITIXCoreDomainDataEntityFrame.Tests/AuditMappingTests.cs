@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Linq;
+using Audit.EntityFramework;
+using MIVITIX.Core.Domain.Data.Entities.Audit;
+using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Medications;
+using MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Tests;
+using MIVITIX.Core.Shared.Enums;
+using Xunit;
+
+namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
+{
+    public class AuditMappingTests
+    {
+        private static M2MOrderTest OrderTest(bool withRun)
+        {
+            return new M2MOrderTest
+            {
+                Id = 7,
+                Runs = withRun ? new List<TestRun> { new TestRun() } : new List<TestRun>()
+            };
+        }
+
+        private static EventEntry Update(object entity, params EventEntryChange[] changes)
+        {
+            return new EventEntry { Entity = entity, Action = "Update", Changes = changes.ToList() };
+        }
+
+        [Fact]
+        public void AResultChangeIsAuditedOnlyForColumnsThatReallyChanged()
+        {
+            var audit = new ResultAuditEntry();
+            var entry = Update(OrderTest(withRun: true),
+                new EventEntryChange { ColumnName = "Level", OriginalValue = 1, NewValue = 2 },
+                new EventEntryChange { ColumnName = "Comments", OriginalValue = null, NewValue = "" },
+                new EventEntryChange { ColumnName = "MarkedForRerun", OriginalValue = false, NewValue = false });
+
+            new M2MOrderTestAuditMap().GetMapping()(null, entry, audit);
+
+            Assert.Equal(7, audit.M2MOrderTestId);
+            var change = Assert.Single(audit.Changes);
+            Assert.Equal("Level", change.PropertyName);
+            Assert.Equal("1", change.OldValue);
+            Assert.Equal("2", change.Value);
+            Assert.Equal(ChangeType.Update, change.ChangeType);
+        }
+
+        [Fact]
+        public void AnOrderTestWithoutRunsIsNotAudited()
+        {
+            var map = new M2MOrderTestAuditMap();
+            var audit = new ResultAuditEntry { Active = true };
+            var entry = Update(OrderTest(withRun: false), new EventEntryChange { ColumnName = "Level", OriginalValue = 1, NewValue = 2 });
+
+            map.GetMapping()(null, entry, audit);
+
+            Assert.False(audit.Active);
+            Assert.False(map.GetMapper()(entry));
+        }
+
+        [Fact]
+        public void MedicationsAddedToAnOrderLandInOneOrderAuditPerOrder()
+        {
+            var medication = new Medication { Id = 3, Code = "ASP", Name = "Aspirin" };
+            EventEntry Inserted(int orderId) => new EventEntry
+            {
+                Entity = new M2MMedicationOrder { OrderId = orderId, MedicationId = 3, Medication = medication, Confirm = true },
+                Action = "Insert",
+                ColumnValues = new Dictionary<string, object> { { "OrderId", orderId }, { "MedicationId", 3 }, { "Confirm", true } }
+            };
+
+            var audits = new M2MMedicationOrderAuditMap()
+                .GetAudits(null, new[] { Inserted(5), Inserted(5), Inserted(6) })
+                .Cast<OrderAuditEntry>()
+                .ToList();
+
+            Assert.Equal(new[] { 5, 6 }, audits.Select(a => a.OrderId));
+            var first = audits[0];
+            Assert.Equal(ActionType.Modify, first.Type);
+            Assert.Equal(2, first.Changes.Count);
+            Assert.All(first.Changes, c =>
+            {
+                Assert.Equal(ChangeType.Add, c.ChangeType);
+                Assert.Equal("Medications", c.PropertyName);
+                Assert.Equal("ASP - Aspirin", c.Value);
+            });
+        }
+    }
+}
