@@ -461,6 +461,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
         {
             return form.HelpButton;
         }
+        protected override FormCaptionButtonCollection CreateButtonCollection() => new ButtonCollection(this);
         protected override void DrawBorders(GraphicsCache cache, bool doubleBuffer)
         {
             base.DrawBorders(cache, doubleBuffer);

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace MIVITIX.LIS.Reports.Core
+{
+    /// <summary>
+    /// The report settings handed to report builders: values by key, read with GetValue. A key that was not given
+    /// reads as null.
+    /// </summary>
+    public class ReportParams
+    {
+        public const string ESP001Urine = "ESP001Urine";
+
+        private readonly IDictionary<string, object> _values;
+
+        public ReportParams(IDictionary<string, object> values)
+        {
+            _values = values;
+        }
+
+        public object GetValue(string key)
+        {
+            return _values.TryGetValue(key, out var value) ? value : null;
+        }
+
+        /// <summary>
+        /// The name of the laboratory result report the laboratory uses by default.
+        /// </summary>
+        public string GetLaboratoryResultDefault()
+        {
+            return GetValue(ParameterNames.DefaultLaboratoryResult)?.ToString();
+        }
+    }
+}

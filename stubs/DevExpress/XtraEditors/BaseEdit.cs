@@ -1,0 +1,212 @@
+// Stand-in for DevExpress.XtraEditors editors (DevExpress not served). An editor holds an EditValue and a
+// Properties object (a RepositoryItem), and shows the value in the Windows Forms control that does the same job
+// (TextBox, CheckBox, ComboBox), hosted to fill the editor.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class BaseControl : Control
+    {
+        public BaseControl() { LookAndFeel = new UserLookAndFeel(this); }
+        public UserLookAndFeel LookAndFeel { get; }
+        public BorderStyles BorderStyle { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get => toolTip; set { toolTip = value; foreach (Control c in Controls) (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(c, value); } }
+        private string toolTip;
+    }
+
+    public abstract class BaseEdit : BaseControl
+    {
+        private object editValue;
+        private bool updating;
+
+        protected BaseEdit()
+        {
+            Size = new Size(100, 20);
+        }
+
+        /// <summary>The editor's settings.</summary>
+        public RepositoryItem Properties => PropertiesCore;
+        protected abstract RepositoryItem PropertiesCore { get; }
+
+        protected void HookProperties()
+        {
+            PropertiesCore.PropertiesChanged += (s, e) => { ApplyProperties(); RefreshDisplay(); };
+            ApplyProperties();
+        }
+
+        public object OldEditValue { get; private set; }
+
+        [Bindable(true)]
+        public virtual object EditValue
+        {
+            get => editValue;
+            set
+            {
+                if (Equals(editValue, value)) return;
+                var changing = new ChangingEventArgs(editValue, value);
+                OnEditValueChanging(changing);
+                if (changing.Cancel) { RefreshDisplay(); return; }
+                OldEditValue = editValue;
+                editValue = changing.NewValue;
+                RefreshDisplay();
+                OnEditValueChanged();
+            }
+        }
+
+        public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        protected virtual void OnEditValueChanging(ChangingEventArgs e)
+        {
+            EditValueChanging?.Invoke(this, e);
+            Properties.RaiseEditValueChanging(this, e);
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            Properties.RaiseEditValueChanged(this);
+        }
+
+        /// <summary>Shows the current value in the hosted control.</summary>
+        protected void RefreshDisplay()
+        {
+            if (updating) return;
+            updating = true;
+            try { ShowValue(); } finally { updating = false; }
+        }
+
+        /// <summary>Takes a value the user typed or picked in the hosted control.</summary>
+        protected void TakeValue(object value)
+        {
+            if (updating) return;
+            updating = true;
+            try { EditValue = value; } finally { updating = false; }
+        }
+
+        protected abstract void ShowValue();
+        protected virtual void ApplyProperties() { }
+
+        public virtual void Reset() => EditValue = null;
+        public void RefreshEditValue() => RefreshDisplay();
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        private readonly RepositoryItemTextEdit properties;
+        protected readonly TextBox Box;
+
+        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+        protected TextEdit(RepositoryItemTextEdit properties)
+        {
+            this.properties = properties;
+            Box = CreateBox();
+            Box.Dock = DockStyle.Fill;
+            Box.TextChanged += (s, e) => { if (!Box.Focused || !IsHandleCreated) return; TakeValue(Properties.ParseEditValue(Box.Text)); base.OnTextChanged(e); };
+            Box.Leave += (s, e) => TakeValue(Properties.ParseEditValue(Box.Text));
+            Box.KeyDown += (s, e) => { OnKeyDown(e); Properties.RaiseKeyDown(this, e); };
+            Box.KeyUp += (s, e) => OnKeyUp(e);
+            Box.KeyPress += (s, e) => OnKeyPress(e);
+            Box.Click += (s, e) => { OnClick(e); Properties.RaiseClick(this); };
+            Controls.Add(Box);
+            HookProperties();
+        }
+
+        protected virtual TextBox CreateBox() => new TextBox();
+
+        public new RepositoryItemTextEdit Properties => properties;
+        protected override RepositoryItem PropertiesCore => properties;
+
+        public override string Text
+        {
+            get => Box.Text;
+            set { TakeValue(Properties.ParseEditValue(value)); Box.Text = value ?? string.Empty; }
+        }
+
+        public ErrorProvider ErrorIcon { get; set; }
+
+        public void SelectAll() => Box.SelectAll();
+        public void Clear() => EditValue = null;
+        public override void ResetText() => EditValue = null;
+        public string SelectedText => Box.SelectedText;
+
+        protected override void ShowValue()
+        {
+            string text = Box.Focused ? Convert.ToString(EditValue) : Properties.GetDisplayText(EditValue);
+            if (Box.Text != text) { Box.Text = text; OnTextChanged(EventArgs.Empty); }
+        }
+
+        protected override void ApplyProperties()
+        {
+            Box.ReadOnly = properties.ReadOnly;
+            Box.CharacterCasing = properties.CharacterCasing;
+            if (properties.PasswordChar != '\0') Box.PasswordChar = properties.PasswordChar;
+            if (properties.MaxLength > 0) Box.MaxLength = properties.MaxLength;
+            Box.TextAlign = properties.Appearance.Options.UseTextOptions && properties.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right
+                : properties.Appearance.Options.UseTextOptions && properties.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+            properties.Appearance.ApplyTo(Box);
+            if (properties.ReadOnly && properties.AppearanceReadOnly.Options.UseBackColor) Box.BackColor = properties.AppearanceReadOnly.BackColor;
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (!Enabled && properties.AppearanceDisabled.Options.UseForeColor) Box.ForeColor = properties.AppearanceDisabled.ForeColor;
+            else ApplyProperties();
+        }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() : base(new RepositoryItemMemoEdit()) { }
+        protected override TextBox CreateBox() => new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+        protected override void ApplyProperties() { base.ApplyProperties(); Box.ScrollBars = Properties.ScrollBars; }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+
+        public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
+        protected ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
+        {
+            Controls.Add(buttonPanel);
+            buttonPanel.SendToBack();
+        }
+
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (buttonPanel == null) return;
+            buttonPanel.Controls.Clear();
+            foreach (var button in Properties.Buttons)
+            {
+                if (!button.Visible) continue;
+                var b = new Button { Text = button.Caption ?? GlyphText(button.Kind), Width = 22, Height = Height, Enabled = button.Enabled, Margin = Padding.Empty, Tag = button };
+                b.Click += (s, e) => OnButtonClick((EditorButton)((Button)s).Tag);
+                buttonPanel.Controls.Add(b);
+            }
+            Box.ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
+        }
+
+        protected virtual void OnButtonClick(EditorButton button) => Properties.RaiseButtonClick(this, button);
+
+        private static string GlyphText(ButtonPredefines kind) =>
+            kind == ButtonPredefines.Ellipsis ? "..." : kind == ButtonPredefines.Plus ? "+" : kind == ButtonPredefines.Delete || kind == ButtonPredefines.Clear ? "x"
+            : kind == ButtonPredefines.Combo || kind == ButtonPredefines.DropDown || kind == ButtonPredefines.Down ? "v" : string.Empty;
+    }
+}
