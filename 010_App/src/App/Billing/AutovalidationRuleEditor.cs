@@ -24,6 +24,7 @@ namespace App.Billing
     using System.Linq.Expressions;
     using System.Threading.Tasks;
     using System.Windows.Forms;
+    using LIS.Properties;
 
     [Area(typeof(LocaleEntry26))]
     internal partial class AutovalidationRuleEditor : GridForm

@@ -59,7 +59,7 @@ namespace App.Billing
                         using (BillTypeService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>())
                             if (service.GetPayersByBillTypeId(SelectedId.Value).ToList().Count == 0)
                             {
-                                var result = MessageDialogs.ShowMessage(ResourceStrings.GetString(283766), ReviewStage.Submitted, MessageBoxButtons.OK, "", null);
+                                var result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(283766), ReviewStage.Submitted, MessageBoxButtons.OK, "", null);
                                 configurationHandler.HasErrors = true;
                             }
                     }
@@ -210,14 +210,14 @@ namespace App.Billing
         {
             // The splash locks the parent form while the record loads and is closed once all
             // fields are filled.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (BillTypeService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>())
             {
                 BillTypeDTO c = service.GetByIdProjection(dto.Id);
                 descriptionEditor.Text = c.Code;
                 taxToggle.Text = c.Name;
-                entityGrid.SetText(ResourceStrings.GetString(105570), c.Description);
-                entityGrid.SetText(ResourceStrings.GetString(17804), c.Comments);
+                entityGrid.SetText(ResourceStrings.GetString2(105570), c.Description);
+                entityGrid.SetText(ResourceStrings.GetString2(17804), c.Comments);
                 entityGrid.FillGeneralInformation();
                 // This is the inverse of the casts in ApplyFormToEntity. A stored value of 2
                 // selects the third item, so the item order must match the enum.

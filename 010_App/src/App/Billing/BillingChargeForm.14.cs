@@ -18,7 +18,7 @@ namespace App.Billing
         /// </summary>
         private async void InvoiceWorkflow()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(273647), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273647), false, false, ParentFormState.Locked);
 
             using (var commentDialog = new CommentDialog())
             {
@@ -39,7 +39,7 @@ namespace App.Billing
                 if (string.IsNullOrEmpty(commentAdder.Comment))
                     return;
 
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(304632), false, true, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
                 // Holds client ids, not order ids. Distinct means a client behind several selected
                 // invoices gets the comment once.
@@ -60,14 +60,14 @@ namespace App.Billing
 
         private async void OnBarItemClick8()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(408992), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
             var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
 
             if (OrderSelectionHelper.EditAdditionalFees(this, listIncludes))
             {
                 // Shows the busy indicator again after the editor dialog, this time with no
                 // caption, for as long as the reprocessing runs.
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 await this.ProcessOrderIdsAsync(listIncludes);
                 SplashHelper.CloseSplash(true);
             }
@@ -75,7 +75,7 @@ namespace App.Billing
 
         private async void PrintClick()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(409043), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
 
             // Only the ids of patient-kind charges go to the sensitivity editor. The reprocessing
             // below still works on all the selected orders.
@@ -84,7 +84,7 @@ namespace App.Billing
 
             if (OrderSelectionHelper.EditSensitivitySelection(this, listChargesIdsOfPatients))
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // The order ids are read again after the editor closes, not captured before it
                 // opens as in the sibling actions.
                 await this.ProcessOrderIdsAsync(this.invoiceSource.GetSelectedOrderIds().ToArray());
@@ -94,12 +94,12 @@ namespace App.Billing
 
         private async void RefreshClick()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(409092), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
             var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
 
             if (OrderSelectionHelper.EditOrganismSelection(this, listIncludes))
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 await this.ProcessOrderIdsAsync(listIncludes);
                 SplashHelper.CloseSplash(true);
             }
@@ -107,12 +107,12 @@ namespace App.Billing
 
         private async void PrintInvoice()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(409133), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
             var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
 
             if (OrderSelectionHelper.EditProcedureSelection(this, listIncludes))
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 await this.ProcessOrderIdsAsync(listIncludes);
                 SplashHelper.CloseSplash(true);
             }
@@ -120,12 +120,12 @@ namespace App.Billing
 
         private async void OnBarItemClick7()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(409176), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
             var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
 
             if (OrderSelectionHelper.EditOrderTestSelection(this, listIncludes))
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 await this.ProcessOrderIdsAsync(listIncludes);
                 SplashHelper.CloseSplash(true);
             }

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LIS.Properties;
 
 namespace App.Billing
 {
@@ -22,7 +23,7 @@ namespace App.Billing
         /// </summary>
         private async void LoadBillData()
         {
-            SplashHelper.ShowSplashForm(this, true, true, Resources.wait.GetResource(), Resources.processing_dot.GetResource(), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, Resources.wait, Resources.processing_dot, false, false, ParentFormState.Locked);
             if (billTypeLoader.SelectedValue is int billTypeId)
             {
                 // Initialize the bill type task
@@ -83,7 +84,7 @@ namespace App.Billing
             }
 
             editButton.Enabled = false;
-            SplashHelper.ShowSplashForm(ParentForm, true, true, Resources.wait.GetResource(), Resources.loading_dot.GetResource(), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm, true, true, Resources.wait, Resources.loading_dot, false, false, ParentFormState.Locked);
 
             PriceSearchFilterDTO priceSearchFilterDTO = new PriceSearchFilterDTO
             {

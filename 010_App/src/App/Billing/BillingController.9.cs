@@ -130,7 +130,7 @@ namespace App.Billing
             {
                 return;
             }
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110211), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211), false, false, ParentFormState.Locked);
             context.orderService = providerService.Create<OrderService>();
             // The order service stays alive until the editor closes, and Task.Run uses it through
             // context, so disposing it earlier would break the lookup.
@@ -198,7 +198,7 @@ namespace App.Billing
                 default:
                     throw new ArgumentOutOfRangeException();
             }
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(159683), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
             FirstTransactionFinder finder = new FirstTransactionFinder();
             finder.Matcher = context;
             finder.TransactionService = providerService.Create<TransactionService>();

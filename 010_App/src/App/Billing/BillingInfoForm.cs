@@ -146,9 +146,9 @@ namespace App.Billing
         {
             // The patient form opens only when the answer is Yes. Any other answer just leaves the
             // save cancelled.
-            if (MessageDialogs.ShowMessage(Resources.BillingInformationDuplicateOtherPatientAlert, "", ResourceStrings.GetString(308173), ResourceStrings.GetString(98680), ReviewStage.Approved, MessageBoxButtons.YesNo, Resources.LISCaption + ResourceStrings.GetString(6227) + Resources.CaptionAlert, this, SwitchState.Off) == DialogResult.Yes)
+            if (MessageDialogs.ShowMessage(Resources.BillingInformationDuplicateOtherPatientAlert, "", ResourceStrings.GetString2(308173), ResourceStrings.GetString2(98680), ReviewStage.Approved, MessageBoxButtons.YesNo, Resources.LISCaption + ResourceStrings.GetString2(6227) + Resources.CaptionAlert, this, SwitchState.Off) == DialogResult.Yes)
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(318952), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(318952), false, false, ParentFormState.Locked);
                 PatientForm patientForm = new PatientForm();
                 patientForm.Content.SetSelectedIds(patientIds);
                 // The splash is closed before the modal dialog opens, so it does not stay over the
@@ -257,10 +257,10 @@ namespace App.Billing
         {
             List<EnumItem> choices = new List<EnumItem>
             {
-                new EnumItem(ResourceStrings.GetString(282612)),
-                new EnumItem(ResourceStrings.GetString(282621))
+                new EnumItem(ResourceStrings.GetString2(282612)),
+                new EnumItem(ResourceStrings.GetString2(282621))
             };
-            genderSelector.LoadItems(choices, null, true, ResourceStrings.GetString(6082), ResourceStrings.GetString(160931));
+            genderSelector.LoadItems(choices, null, true, ResourceStrings.GetString2(6082), ResourceStrings.GetString2(160931));
         }
     }
 }

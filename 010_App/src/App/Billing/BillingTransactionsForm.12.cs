@@ -83,9 +83,9 @@ namespace App.Billing {
 						fromSelector, 
 						toSelector, 
 						dateValueSelector, 
-						ResourceStrings.GetString(
+						ResourceStrings.GetString2(
 							16714), 
-						ResourceStrings.GetString(
+						ResourceStrings.GetString2(
 							552));
 				parameterExpression = 
 					Expression.Parameter(typeof(vwTransactions),

@@ -28,7 +28,7 @@ namespace App.Billing {
                         caseIds = Enumerable.Empty<int>();
                     // The splash locks the parent while the case picker loads; it must be closed
                     // before the modal dialog opens, or the dialog would sit behind a locked form.
-                    SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(209842), false, false, ParentFormState.Locked);
+                    SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842), false, false, ParentFormState.Locked);
                     using(CaseGridForm form = await CaseGridForm.CreateAsync(caseIds)) {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(form, ParentForm);
@@ -56,7 +56,7 @@ namespace App.Billing {
             // Rows whose order field holds the invoice or payment placeholder text have no real
             // order behind them, so nothing is opened.
             if(transaction != null && !string.IsNullOrEmpty(transaction.Order) && !transaction.Order.Equals(Resources.EmptyInvoiceFieldText) && !transaction.Order.Equals(Resources.EmptyPaymentFieldText)) {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110211), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211), false, false, ParentFormState.Locked);
                 OrderService service = providerService.Create<OrderService>();
                 try {
                     int orderId = await Task.Run(() => service.GetOrderIdByAccountNumber(transaction.Order));
@@ -64,7 +64,7 @@ namespace App.Billing {
                     // An id of zero means no order matched the account number, and no form is
                     // opened.
                     if(orderId != 0) {
-                        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         ChargeOrderForm form = await ChargeOrderForm.CreateAsync(orderId, true);
                         try {
                             WinFormsHelpers.ShowDialogTracked(form, this);

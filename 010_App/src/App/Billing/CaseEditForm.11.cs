@@ -12,6 +12,7 @@ namespace App.Billing
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.Logging.NLog;
     using MIVITIX.LIS.Shared.Properties;
+    using LIS.Properties;
 
     internal partial class CaseEditForm : GridForm
     {

@@ -13,6 +13,7 @@ using DevExpress.XtraSplashScreen;
 using LIS.Express.Modules.QualityControl.Properties;
 using MIVITIX.Core.DataTransferObjects.QC.QCControls;
 using MIVITIX.Core.DataTransferObjects.QC.QCResult;
+using LIS.Properties;
 
 namespace App.Billing
 {

@@ -19,7 +19,7 @@ namespace App.Billing
             // invoice is shown.
             if (this.invoiceTransactions.GetSelectedIds().Any())
             {
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(this.invoiceTransactions.GetSelectedIds().First()))
                 {
@@ -36,7 +36,7 @@ namespace App.Billing
         {
             CommentWorkItem workItem = new CommentWorkItem();
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(273647), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273647), false, false, ParentFormState.Locked);
 
             using (CommentDialog commentDialog = new CommentDialog())
             {
@@ -58,11 +58,11 @@ namespace App.Billing
                 if (string.IsNullOrEmpty(message))
                     return;
 
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(304632), false, true, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
                 // Order ids come from the selected rows' column values, so one comment goes to
                 // every selected order.
-                workItem.CommentOrderIds = this.invoiceTransactions.GetSelectedValues<int>(ResourceStrings.GetString(343386));
+                workItem.CommentOrderIds = this.invoiceTransactions.GetSelectedValues<int>(ResourceStrings.GetString2(343386));
 
                 int? employeeId = UserAuthenticator.CurrentUserId;
 
@@ -84,7 +84,7 @@ namespace App.Billing
 
         public async void ApplyPayment()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(267362), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
 
             // Reverse is disabled for the whole run, and nothing in this method turns it back on.
             this.reversePaymentButton.Enabled = false;

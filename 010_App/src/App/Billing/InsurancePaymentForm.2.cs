@@ -15,7 +15,7 @@ namespace App.Billing
     {
         private void RemoveSelectedPayments(object sender, ItemClickEventArgs e)
         {
-            if (MessageDialogs.ShowMessage(ResourceStrings.GetString(343964), ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this) == DialogResult.Yes)
+            if (MessageDialogs.ShowMessage(ResourceStrings.GetString2(343964), ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this) == DialogResult.Yes)
             {
                 // Rows are filtered before selections are dropped and the layout is saved, so the
                 // saved layout reflects the reduced row set.
@@ -38,7 +38,7 @@ namespace App.Billing
             // A set is used so each patient is passed once even when it has several payments.
             var patientIds = new HashSet<int>(invoiceTransactions.GetRows().Select(PredicateCache.Instance.GetPatientId));
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111658), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
 
             OrderSelectionHelper.EditPatientSelection(this, patientIds);
         }
@@ -47,7 +47,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one value comes back, so this handler relies on the
             // detail button being used with one payment row.
-            var paymentId = invoiceTransactions.GetColumnValues<int>(ResourceStrings.GetString(343386)).Single();
+            var paymentId = invoiceTransactions.GetColumnValues<int>(ResourceStrings.GetString2(343386)).Single();
 
             OrderSelectionHelper.ShowOrderTransactions(this, paymentId);
         }
@@ -62,16 +62,16 @@ namespace App.Billing
             // exactly one payment.
             invoiceTransactions.SetColumnsVisibility(atLeastOneSelected, new[]
             {
-                ResourceStrings.GetString(210307),
-                ResourceStrings.GetString(210336),
-                ResourceStrings.GetString(210373),
-                ResourceStrings.GetString(215375),
-                ResourceStrings.GetString(342591)
+                ResourceStrings.GetString2(210307),
+                ResourceStrings.GetString2(210336),
+                ResourceStrings.GetString2(210373),
+                ResourceStrings.GetString2(215375),
+                ResourceStrings.GetString2(342591)
             });
             invoiceTransactions.SetColumnsVisibility(onlyOneSelected, new[]
             {
-                ResourceStrings.GetString(342687),
-                ResourceStrings.GetString(342728)
+                ResourceStrings.GetString2(342687),
+                ResourceStrings.GetString2(342728)
             });
 
             removeButton.Enabled = atLeastOneSelected;

@@ -37,8 +37,8 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true,
-                ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(273647), false, false, ParentFormState.Unlocked);
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(273647), false, false, ParentFormState.Unlocked);
 
 			using (var frm = new CommentDialog())
 			{
@@ -47,7 +47,7 @@ namespace App.Billing
 				frm.Height = 600;
 
                 frm.SetCommentType(TypeComment.TabComment);
-				frm.LoadForLocation<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(MIVITIX.Core.Shared.Enums.LocationType.InvoicePatient, ResourceStrings.GetString(310034));
+				frm.LoadForLocation<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(MIVITIX.Core.Shared.Enums.LocationType.InvoicePatient, ResourceStrings.GetString2(310034));
 				// Every current row id is passed, so the comments apply to all of those invoices
 				// together.
 				frm.SetSelectedIds(values);
@@ -72,13 +72,13 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true,
-                ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(273647), false, false, ParentFormState.Unlocked);
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(273647), false, false, ParentFormState.Unlocked);
 
             using (var frm = new CommentDialog())
             {
                 frm.SetCommentType(TypeComment.TabComment);
-				frm.LoadForLocation<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(MIVITIX.Core.Shared.Enums.LocationType.InvoicePatient, ResourceStrings.GetString(310034));
+				frm.LoadForLocation<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(MIVITIX.Core.Shared.Enums.LocationType.InvoicePatient, ResourceStrings.GetString2(310034));
                 frm.SetSelectedIds(values);
 
 
@@ -106,7 +106,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one charge row is returned.
             ChargeClientPatientDTO chargeClientPatientDTO = this.charges.GetRows().Single();
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(339035), false, true, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(339035), false, true, ParentFormState.Unlocked);
 
             var writeOff = OrderSelectionHelper.EditBillingCharge(this, chargeClientPatientDTO.ChargeType, chargeClientPatientDTO.ChargeId, BillingType.BasicBilling);
 
@@ -137,7 +137,7 @@ namespace App.Billing
             {
                 return;
             }
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(339080), false, true, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(339080), false, true, ParentFormState.Unlocked);
 
             using (var frm = new BillingRuleEditForm(chargeClientPatientDTO.ChargeId))
             {
@@ -177,7 +177,7 @@ namespace App.Billing
                     if (IsLoading)
                     {
                         System.Windows.Forms.DialogResult dr = MessageDialogs.ShowMessage(
-                            ResourceStrings.GetString(339129),
+                            ResourceStrings.GetString2(339129),
                             ReviewStage.Approved, MessageBoxButtons.OK, "", this, Array.Empty<object>());
                         e.Cancel = true;
                         return;
@@ -251,7 +251,7 @@ namespace App.Billing
         {
             // Only Modifier, Price and NumberOfUnits feed this checksum. Changes to any other
             // field are not seen as unsaved.
-            return Checksum.GetCheckSum(string.Format(ResourceStrings.GetString(340587),
+            return Checksum.GetCheckSum(string.Format(ResourceStrings.GetString2(340587),
                 current.Modifier, current.Price, current.NumberOfUnits));
         }
 
@@ -268,7 +268,7 @@ namespace App.Billing
             {
                 // Only ChargeId, CptCodeId and OrderId are covered, so price or unit edits do not
                 // change this checksum.
-                chargesCheckSum += string.Format(ResourceStrings.GetString(340636), charge.ChargeId, charge.CptCodeId, charge.OrderId);
+                chargesCheckSum += string.Format(ResourceStrings.GetString2(340636), charge.ChargeId, charge.CptCodeId, charge.OrderId);
             }
             return Checksum.GetCheckSum(chargesCheckSum);
         }

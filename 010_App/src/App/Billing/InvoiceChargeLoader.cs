@@ -151,7 +151,7 @@ namespace App.Billing
         /// </summary>
         public InvoiceChargeLoader(int invoiceId) : this()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
             this.orderId = invoiceId;//for later use
             loadCancellation = new CancellationTokenSource();
@@ -162,7 +162,7 @@ namespace App.Billing
             //reset everything on top
             chargeGrid.UnSelectAllRow();
             cancelLoadButton.Visible = false;
-            saveButton.Text = ResourceStrings.GetString(98680);
+            saveButton.Text = ResourceStrings.GetString2(98680);
             saveButton.Enabled = true;
             // isReadOnly is readonly, so it can only be set in a constructor. It is true only for
             // the single-invoice variant.
@@ -174,7 +174,7 @@ namespace App.Billing
         //then get charges and fill charges grid based on selected order from filled orders grid
         public InvoiceChargeLoader(IEnumerable<int> requestedOrderIds, bool hideCancelButton = false) : this()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             var orderIds = requestedOrderIds.ToList();
             // Requests over the cap are cut to the first MaxSelectableItems ids in the order
             // given, after a warning. For example, 1500 ids give a remaining count of 500 in the

@@ -15,6 +15,7 @@ namespace App.Billing
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using LIS.Properties;
 
     internal partial class InvoiceInsuranceForm2 : ScannerForm
     {

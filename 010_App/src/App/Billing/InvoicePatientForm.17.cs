@@ -27,7 +27,7 @@ namespace App.Billing
             // Single() throws unless exactly one invoice is selected.
             var invoiceClientPatient = this.invoiceActions.GetSelectedInvoices().Single();
 
-            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.PleaseWait, ResourceStrings.GetString(397315), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.PleaseWait, ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
 
             using (var orderDetailsForm = new OrderRequisitionForm2())
             {
@@ -92,7 +92,7 @@ namespace App.Billing
 
                     if (missingInvoiceIds.Count() > 0)
                     {
-                        DialogResult msgDialogResult = MessageDialogs.ShowMessage(LIS.Properties.Resources.DoNotMeetRequirementsForRejectionStopAction, LIS.Properties.Resources.FewOrdersDoesNotMeetRequirements, LIS.Properties.Resources.DoYouWantToReject, ResourceStrings.GetString(106295), ReviewStage.Approved, System.Windows.Forms.MessageBoxButtons.AbortRetryIgnore, "", this.ParentForm, SwitchState.Off);
+                        DialogResult msgDialogResult = MessageDialogs.ShowMessage(LIS.Properties.Resources.DoNotMeetRequirementsForRejectionStopAction, LIS.Properties.Resources.FewOrdersDoesNotMeetRequirements, LIS.Properties.Resources.DoYouWantToReject, ResourceStrings.GetString2(106295), ReviewStage.Approved, System.Windows.Forms.MessageBoxButtons.AbortRetryIgnore, "", this.ParentForm, SwitchState.Off);
 
                         // Abort continues to the batch removal, Retry only reloads, and Ignore
                         // leaves the list as it is.

@@ -22,7 +22,7 @@ namespace App.Billing
 			IHashService service = hashService;
 			if (hashService == null)
 			{
-				throw new ArgumentNullException(ResourceStrings.GetString(15781));
+				throw new ArgumentNullException(ResourceStrings.GetString2(15781));
 			}
 			this.hashService = service;
 		}
@@ -80,7 +80,7 @@ namespace App.Billing
 				if (sqlProviderService == null)
 				{
 					throw new InvalidOperationException(string.Format(
-						ResourceStrings.GetString(15699),
+						ResourceStrings.GetString2(15699),
 						typeof(ISqlProviderService)));
 				}
 
@@ -255,7 +255,7 @@ namespace App.Billing
 					UserAuthenticator.Instance.CurrentUser;
 				return ((user != null)
 					? user.Username
-					: null) == ResourceStrings.GetString(15768);
+					: null) == ResourceStrings.GetString2(15768);
 			}
 		}
 
@@ -477,8 +477,8 @@ namespace App.Billing
 	internal class AccountMenuItem : Area
 	{
 		public AccountMenuItem() : base(
-			ResourceStrings.GetString(15804),
-			ResourceStrings.GetString(15819))
+			ResourceStrings.GetString2(15804),
+			ResourceStrings.GetString2(15819))
 		{
 		}
 	}
@@ -486,8 +486,8 @@ namespace App.Billing
 	internal class SampleMenuItem : Area
 	{
 		public SampleMenuItem() : base(
-			ResourceStrings.GetString(15858),
-			ResourceStrings.GetString(15879))
+			ResourceStrings.GetString2(15858),
+			ResourceStrings.GetString2(15879))
 		{
 		}
 	}
@@ -495,8 +495,8 @@ namespace App.Billing
 	internal class ReagentMenuItem : Area
 	{
 		public ReagentMenuItem() : base(
-			ResourceStrings.GetString(15858),
-			ResourceStrings.GetString(15906))
+			ResourceStrings.GetString2(15858),
+			ResourceStrings.GetString2(15906))
 		{
 		}
 	}
@@ -504,8 +504,8 @@ namespace App.Billing
 	internal class InstrumentMenuItem : Area
 	{
 		public InstrumentMenuItem() : base(
-			ResourceStrings.GetString(15858),
-			ResourceStrings.GetString(15931))
+			ResourceStrings.GetString2(15858),
+			ResourceStrings.GetString2(15931))
 		{
 		}
 	}
@@ -513,8 +513,8 @@ namespace App.Billing
 	internal class UserMenuItem : Area
 	{
 		public UserMenuItem() : base(
-			ResourceStrings.GetString(15948),
-			ResourceStrings.GetString(15981))
+			ResourceStrings.GetString2(15948),
+			ResourceStrings.GetString2(15981))
 		{
 		}
 	}
@@ -522,8 +522,8 @@ namespace App.Billing
 	internal class RoleMenuItem : Area
 	{
 		public RoleMenuItem() : base(
-			ResourceStrings.GetString(15948),
-			ResourceStrings.GetString(15992))
+			ResourceStrings.GetString2(15948),
+			ResourceStrings.GetString2(15992))
 		{
 		}
 	}
@@ -531,8 +531,8 @@ namespace App.Billing
 	internal class ReportMenuItem : Area
 	{
 		public ReportMenuItem() : base(
-			ResourceStrings.GetString(16023),
-			ResourceStrings.GetString(16034))
+			ResourceStrings.GetString2(16023),
+			ResourceStrings.GetString2(16034))
 		{
 		}
 	}
@@ -540,8 +540,8 @@ namespace App.Billing
 	internal class AuditMenuItem : Area
 	{
 		public AuditMenuItem() : base(
-			ResourceStrings.GetString(16057),
-			ResourceStrings.GetString(16078))
+			ResourceStrings.GetString2(16057),
+			ResourceStrings.GetString2(16078))
 		{
 		}
 	}
@@ -549,8 +549,8 @@ namespace App.Billing
 	internal class BackupMenuItem : Area
 	{
 		public BackupMenuItem() : base(
-			ResourceStrings.GetString(16057),
-			ResourceStrings.GetString(16091))
+			ResourceStrings.GetString2(16057),
+			ResourceStrings.GetString2(16091))
 		{
 		}
 	}

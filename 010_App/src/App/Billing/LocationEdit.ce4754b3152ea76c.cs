@@ -128,8 +128,8 @@ namespace App.Billing
 
             // The splash covers the construction of the dialog. It is closed before the current
             // links are loaded and the dialog is shown, so it never sits over the modal window.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(286362), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(286362), false, false, ParentFormState.Unlocked);
             using (var dialog = new RelationDialog())
             {
                 SplashHelper.CloseSplash(true);
@@ -141,12 +141,12 @@ namespace App.Billing
                     ListIds = locationService.GetContacts(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<ContactDTO, ContactEditForm>(relation,
-                    ResourceStrings.GetString(17821), ApplyContactSorting, false);
+                    ResourceStrings.GetString2(17821), ApplyContactSorting, false);
                 // Cancelling the dialog leaves both the stored links and the local list unchanged.
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                        ResourceStrings.GetString(245014), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                        ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);
                     // The whole selection replaces the stored set. An empty selection removes
                     // every contact link and sets the counter to 0.
                     var ids = engine.GetIds();
@@ -167,8 +167,8 @@ namespace App.Billing
             // Same flow as EditContacts, applied to instruments.
             if (!SelectedId.HasValue) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(265017), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(265017), false, false, ParentFormState.Unlocked);
             using (var dialog = new RelationDialog())
             {
                 SplashHelper.CloseSplash(true);
@@ -179,11 +179,11 @@ namespace App.Billing
                 };
                 var engine = dialog.ShowBrowserForSource<InstrumentDTO, InstrumentEditForm>(
                     relation,
-                    ResourceStrings.GetString(17962), SortInstrumentsByCode, false);
+                    ResourceStrings.GetString2(17962), SortInstrumentsByCode, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                        ResourceStrings.GetString(245014), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                        ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);
                     var ids = engine.GetIds();
                     // The stored instrument set is replaced by the dialog selection, and the
                     // counter is set from that same selection.
@@ -200,8 +200,8 @@ namespace App.Billing
             // Same flow as EditContacts, applied to worksheets.
             if (!SelectedId.HasValue) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(290215), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(290215), false, false, ParentFormState.Unlocked);
             using (var dialog = new RelationDialog())
             {
                 SplashHelper.CloseSplash(true);
@@ -211,11 +211,11 @@ namespace App.Billing
                     ListIds = locationService.GetWorksheets(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<WorksheetDTO, WorksheetForm>(relation,
-                    ResourceStrings.GetString(18350), SortWorksheets, false);
+                    ResourceStrings.GetString2(18350), SortWorksheets, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                        ResourceStrings.GetString(245014), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                        ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);
                     var ids = engine.GetIds();
                     locationService.UpdateWorksheets(SelectedId.Value, ids);
                     worksheetIds = ids.ToList();
@@ -231,8 +231,8 @@ namespace App.Billing
             // Same flow as EditContacts, applied to employees.
             if (!SelectedId.HasValue) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(290260), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(290260), false, false, ParentFormState.Unlocked);
             using (var dialog = new RelationDialog())
             {
                 SplashHelper.CloseSplash(true);
@@ -242,11 +242,11 @@ namespace App.Billing
                     ListIds = locationService.GetEmployees(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<EmployeeDto, EmployeeDetailsForm>(relation,
-                    ResourceStrings.GetString(17924), ApplyEmployeeSort, false);
+                    ResourceStrings.GetString2(17924), ApplyEmployeeSort, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                        ResourceStrings.GetString(245014), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                        ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);
                     var ids = engine.GetIds();
                     // The stored employee links are replaced by exactly the ids picked in the
                     // dialog.
@@ -263,8 +263,8 @@ namespace App.Billing
             // Same flow as EditContacts, applied to departments.
             if (!SelectedId.HasValue) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(290303), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(290303), false, false, ParentFormState.Unlocked);
             using (var dialog = new RelationDialog())
             {
                 SplashHelper.CloseSplash(true);
@@ -274,11 +274,11 @@ namespace App.Billing
                     ListIds = locationService.GetDepartments(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<DepartmentDTO, DataGridBindings>(relation,
-                    ResourceStrings.GetString(17857), ApplyDepartmentSorting, false);
+                    ResourceStrings.GetString2(17857), ApplyDepartmentSorting, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                        ResourceStrings.GetString(245014), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                        ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);
                     var ids = engine.GetIds();
                     // The stored department links are replaced by the dialog selection before the
                     // local list and counter change.

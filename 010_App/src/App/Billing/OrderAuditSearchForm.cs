@@ -13,7 +13,7 @@ internal class OrderAuditSearchForm : ResultOrderAuditForm2
 {
     private System.ComponentModel.IContainer components;
 
-    public OrderAuditSearchForm() => Text = ResourceStrings.GetString(253740);
+    public OrderAuditSearchForm() => Text = ResourceStrings.GetString2(253740);
 
     protected override void OnShowDetailsClick(object itemCaption, ItemClickEventArgs e)
     {
@@ -40,8 +40,8 @@ internal class OrderAuditSearchForm : ResultOrderAuditForm2
             this,
             true,
             true,
-            ResourceStrings.GetString(14725),
-            ResourceStrings.GetString(159683),
+            ResourceStrings.GetString2(14725),
+            ResourceStrings.GetString2(159683),
             false,
             false,
             ParentFormState.Locked

@@ -47,7 +47,7 @@ namespace App.Billing
         {
             // The splash locks the parent form while the call order form is built and is closed
             // before that form is shown.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(255501), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(255501), false, false, ParentFormState.Locked);
             CallOrdersForm subscriptionForm = new CallOrdersForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(subscriptionForm, this, false, false);
@@ -111,7 +111,7 @@ namespace App.Billing
 
         private void OnShowCallOrdersClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(256802), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);
             var result = reviewedResults.GetResultDTOs();
             // Unlike the helpers above, there is no null check on CallOrderResults here, so a
             // result with a null collection would throw.

@@ -92,7 +92,7 @@ namespace App.Billing
 
         private async void OnInsertPartsClick(object sender, EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (var partsForm = await PathologyPartsForm.CreateAsync(this.currentPatient.M2MOrderTestId, true))
             {

@@ -13,6 +13,7 @@ namespace App.Billing
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
     using MIVITIX.Core.DataTransferObjects.Locations;
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+    using LIS.Properties;
 
     internal partial class PatientForm : GridForm
     {

@@ -4,6 +4,7 @@ using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using Properties = LIS.Properties;
+using LIS.Properties;
 
 namespace App.Billing
 {

@@ -29,7 +29,7 @@ namespace App.Billing
         private async void AddPayment()
         {
             var closure = new PaymentRunClosure();
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             closure.Payments = insurancePayments.GetSelectedRowList().ToList();
 
@@ -83,7 +83,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110211), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211), false, false, ParentFormState.Unlocked);
             capture.orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
 
             // The order service is disposed only after the charge dialog closes.
@@ -99,7 +99,7 @@ namespace App.Billing
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                 using (ChargeOrderForm form = await ChargeOrderForm.CreateAsync(orderId, true))
                 {

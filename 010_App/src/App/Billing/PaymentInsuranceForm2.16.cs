@@ -21,7 +21,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
             using (var form = await InvoiceInsuranceForm.CreateAsync2(insurancePayments.GetSelectedIds().First()))
@@ -37,8 +37,8 @@ namespace App.Billing
         {
             var context = new CommentPostContext();
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(273647), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(273647), false, false, ParentFormState.Locked);
 
             using (var newComment = new CommentDialog())
             {
@@ -63,8 +63,8 @@ namespace App.Billing
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                    ResourceStrings.GetString(304632), false, true, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                    ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
                 var paymentInsurers = insurancePayments.InsurerList();
 
@@ -93,7 +93,7 @@ namespace App.Billing
         {
             var filter = new ChargeIdFilter();
 
-            if (MessageDialogs.ShowMessage(ResourceStrings.GetString(343964), ReviewStage.Rejected, MessageBoxButtons.YesNo, string.Empty, this) != DialogResult.Yes)
+            if (MessageDialogs.ShowMessage(ResourceStrings.GetString2(343964), ReviewStage.Rejected, MessageBoxButtons.YesNo, string.Empty, this) != DialogResult.Yes)
             {
                 return;
             }
@@ -123,8 +123,8 @@ namespace App.Billing
 
         private async void ButtonResolvedReport_Click(object sender, EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(267362), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
 
             applyButton.Enabled = false;
 

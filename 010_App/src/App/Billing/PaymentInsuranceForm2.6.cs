@@ -1,6 +1,7 @@
 using DevExpress.Data;
 using LIS.Extensions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using LIS.Properties;
 
 namespace App.Billing
 {

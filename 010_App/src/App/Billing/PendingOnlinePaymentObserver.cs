@@ -2,6 +2,7 @@ using DevExpress.XtraSplashScreen;
 using LIS;
 using System;
 using System.Windows.Forms;
+using LIS.Properties;
 
 namespace App.Billing
 {

@@ -64,9 +64,9 @@ namespace App.Billing
                 var billType = BillTypeName;
                 // Each part is added only when its value is non-empty, so a missing payer or
                 // insurance id leaves no stray labels after the bill type name.
-                var payer = !string.IsNullOrEmpty(PayerName) ? ResourceStrings.GetString(105914) + PayerName : ""
+                var payer = !string.IsNullOrEmpty(PayerName) ? ResourceStrings.GetString2(105914) + PayerName : ""
                     ;
-                var insurance = !string.IsNullOrEmpty(InsuranceId) ? ResourceStrings.GetString(105919) + InsuranceId + ResourceStrings.GetString(105926)
+                var insurance = !string.IsNullOrEmpty(InsuranceId) ? ResourceStrings.GetString2(105919) + InsuranceId + ResourceStrings.GetString2(105926)
                     : ""
                     ;
                 return billType + payer + insurance;

@@ -53,7 +53,7 @@ namespace App.Billing
 					this,
 					true,
 					true,
-					ResourceStrings.GetString(14725),
+					ResourceStrings.GetString2(14725),
 					LIS.Properties.Resources.SavingChanges,
 					false,
 					true,

@@ -6,7 +6,7 @@ namespace App.Billing
     {
         private async void OpenBillingTransactions()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Only transactions with BillTo 2 and Type 0 are listed; the splash stays up while the
             // filtered form is built asynchronously.
             using (BillingTransactionsForm form = await BillingTransactionsForm.CreateWithFilterAsync(true, t => (int)t.BillTo == 2 && (int)t.Type == 0, true))
@@ -28,7 +28,7 @@ namespace App.Billing
         /// </summary>
         private async void OpenPerDiemTransactions()
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (PerDiemTransactionsForm form = new PerDiemTransactionsForm(HasOutstandingBalance))
             {
                 form.ReportType = reportType;

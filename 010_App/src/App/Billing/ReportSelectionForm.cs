@@ -98,14 +98,14 @@ namespace App.Billing
             _clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>();
             var clients = _clientService.GetActive();
             this._clientLookupEdit.SetFormType(typeof(ClientEditForm)).BindList<ClientDTO>(lookup =>
-                lookup.SetSource(clients, null, ResourceStrings.GetString(82514))
-                    .SetDisplayMember(ResourceStrings.GetString(160931))
-                    .SetValueMember(ResourceStrings.GetString(82514))
+                lookup.SetSource(clients, null, ResourceStrings.GetString2(82514))
+                    .SetDisplayMember(ResourceStrings.GetString2(160931))
+                    .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn(client => client.Code, null, null, null, null)
                     .AddColumn(client => client.Name,
                         column => column.WithSortOrder(ColumnSortOrder.Ascending).WithWidth(100), null, null, null)
                     .AddColumn(client => client.ActiveDisplay,
-                        column => column.WithCaption(ResourceStrings.GetString(13842)), null, null, null));
+                        column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null));
             this._clientLookupEdit.Delete();
             await this._clientLookupEdit.LoadAsync();
         }
@@ -125,8 +125,8 @@ namespace App.Billing
             }
 
             var clientId = this._clientLookupEdit.SelectedId.Value;
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(180835), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(180835), false, false, ParentFormState.Unlocked);
             using (var settings = new BlankRequisitionSettingsForm(clientId))
             {
                 settings.ReportParameters = this._info;
@@ -158,9 +158,9 @@ namespace App.Billing
                 // Exactly one copy takes the singular wording. Every other count, including zero,
                 // takes the plural.
                 var copiesText = setting.CarbonCopies == 1
-                    ? ResourceStrings.GetString(400084)
-                    : ResourceStrings.GetString(261739);
-                this.InfoLabel.Text = string.Format(ResourceStrings.GetString(400107), setting.CarbonCopies, copiesText);
+                    ? ResourceStrings.GetString2(400084)
+                    : ResourceStrings.GetString2(261739);
+                this.InfoLabel.Text = string.Format(ResourceStrings.GetString2(400107), setting.CarbonCopies, copiesText);
                 this.InfoLabel.Visible = true;
             }
         }
@@ -197,8 +197,8 @@ namespace App.Billing
             {
                 // More than one requisition takes the plural wording. A count of one or zero takes
                 // the singular.
-                this.labelControl2.Text = string.Format(ResourceStrings.GetString(400037), DateHelper.RoundBack(lastDate),
-                    lastCount, lastCount > 1 ? ResourceStrings.GetString(400073) : ResourceStrings.GetString(400064));
+                this.labelControl2.Text = string.Format(ResourceStrings.GetString2(400037), DateHelper.RoundBack(lastDate),
+                    lastCount, lastCount > 1 ? ResourceStrings.GetString2(400073) : ResourceStrings.GetString2(400064));
                 // The label width changes with its text, so the history button is moved to sit 10
                 // pixels to the right of the label's current end.
                 this.InfoButton.Location = new Point(this.labelControl2.Location.X + this.labelControl2.Width + 10,
@@ -394,8 +394,8 @@ namespace App.Billing
             var path = "";
             using (var dialog = new SaveFileDialog())
             {
-                dialog.DefaultExt = ResourceStrings.GetString(261511);
-                dialog.Filter = ResourceStrings.GetString(261518);
+                dialog.DefaultExt = ResourceStrings.GetString2(261511);
+                dialog.Filter = ResourceStrings.GetString2(261518);
                 if (WinFormsHelpers.ShowCommonDialog(dialog, this) == DialogResult.OK)
                 {
                     path = dialog.FileName;
@@ -430,7 +430,7 @@ namespace App.Billing
         private void ResetControls()
         {
             this._clientLookupEdit.CancelEdit();
-            this.m2BrequisitionCount.Text = ResourceStrings.GetString(82413);
+            this.m2BrequisitionCount.Text = ResourceStrings.GetString2(82413);
         }
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace App.Billing
             this._clientLookupEdit.Location = new System.Drawing.Point(98, 21);
             this._clientLookupEdit.MaximumSize = new System.Drawing.Size(1000, 24);
             this._clientLookupEdit.MinimumSize = new System.Drawing.Size(100, 24);
-            this._clientLookupEdit.Name = ResourceStrings.GetString(261565);
+            this._clientLookupEdit.Name = ResourceStrings.GetString2(261565);
             this._clientLookupEdit.Size = new System.Drawing.Size(384, 24);
             this._clientLookupEdit.TabIndex = 9;
             this._clientLookupEdit.ToolTipText = "";
@@ -556,21 +556,21 @@ namespace App.Billing
             this.labelControl1.Appearance.FontSizeDelta = 1;
             this.labelControl1.Appearance.Options.UseFont = true;
             this.labelControl1.Location = new System.Drawing.Point(12, 53);
-            this.labelControl1.Name = ResourceStrings.GetString(160634);
+            this.labelControl1.Name = ResourceStrings.GetString2(160634);
             this.labelControl1.Size = new System.Drawing.Size(78, 14);
             this.labelControl1.TabIndex = 58;
-            this.labelControl1.Text = ResourceStrings.GetString(261588);
+            this.labelControl1.Text = ResourceStrings.GetString2(261588);
             // 
             // m2BrequisitionCount
             // 
-            this.m2BrequisitionCount.EditValue = ResourceStrings.GetString(82413);
+            this.m2BrequisitionCount.EditValue = ResourceStrings.GetString2(82413);
             this.m2BrequisitionCount.Format = TextFormat.Number;
             this.m2BrequisitionCount.Location = new System.Drawing.Point(98, 51);
-            this.m2BrequisitionCount.Name = ResourceStrings.GetString(261615);
+            this.m2BrequisitionCount.Name = ResourceStrings.GetString2(261615);
             this.m2BrequisitionCount.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.m2BrequisitionCount.Properties.EditFormat.FormatString = ResourceStrings.GetString(168454);
+            this.m2BrequisitionCount.Properties.EditFormat.FormatString = ResourceStrings.GetString2(168454);
             this.m2BrequisitionCount.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.m2BrequisitionCount.Properties.Mask.EditMask = ResourceStrings.GetString(183412);
+            this.m2BrequisitionCount.Properties.Mask.EditMask = ResourceStrings.GetString2(183412);
             this.m2BrequisitionCount.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             this.m2BrequisitionCount.SaveLiteral = true;
             this.m2BrequisitionCount.Size = new System.Drawing.Size(57, 20);
@@ -581,20 +581,20 @@ namespace App.Billing
             this.labelControl2.Appearance.FontSizeDelta = 1;
             this.labelControl2.Appearance.Options.UseFont = true;
             this.labelControl2.Location = new System.Drawing.Point(12, 103);
-            this.labelControl2.Name = ResourceStrings.GetString(261638);
+            this.labelControl2.Name = ResourceStrings.GetString2(261638);
             this.labelControl2.Size = new System.Drawing.Size(84, 14);
             this.labelControl2.TabIndex = 59;
-            this.labelControl2.Text = ResourceStrings.GetString(261675);
+            this.labelControl2.Text = ResourceStrings.GetString2(261675);
             // 
             // InfoLabel
             // 
             this.InfoLabel.Appearance.FontSizeDelta = 1;
             this.InfoLabel.Appearance.Options.UseFont = true;
             this.InfoLabel.Location = new System.Drawing.Point(161, 53);
-            this.InfoLabel.Name = ResourceStrings.GetString(261704);
+            this.InfoLabel.Name = ResourceStrings.GetString2(261704);
             this.InfoLabel.Size = new System.Drawing.Size(77, 14);
             this.InfoLabel.TabIndex = 60;
-            this.InfoLabel.Text = ResourceStrings.GetString(261739);
+            this.InfoLabel.Text = ResourceStrings.GetString2(261739);
             this.InfoLabel.Visible = false;
             // 
             // logLabel
@@ -602,41 +602,41 @@ namespace App.Billing
             this.logLabel.Appearance.FontSizeDelta = 1;
             this.logLabel.Appearance.Options.UseFont = true;
             this.logLabel.Location = new System.Drawing.Point(12, 23);
-            this.logLabel.Name = ResourceStrings.GetString(161377);
+            this.logLabel.Name = ResourceStrings.GetString2(161377);
             this.logLabel.Size = new System.Drawing.Size(30, 14);
             this.logLabel.TabIndex = 61;
-            this.logLabel.Text = ResourceStrings.GetString(147337);
+            this.logLabel.Text = ResourceStrings.GetString2(147337);
             // 
             // InfoButton
             // 
             this.InfoButton.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Flat;
             this.InfoButton.ImageOptions.Image = LIS.Properties.Resources.rHistory16;
             this.InfoButton.Location = new System.Drawing.Point(290, 99);
-            this.InfoButton.Name = ResourceStrings.GetString(261766);
+            this.InfoButton.Name = ResourceStrings.GetString2(261766);
             this.InfoButton.Size = new System.Drawing.Size(23, 23);
             this.InfoButton.TabIndex = 62;
             this.InfoButton.Visible = false;
-            this.InfoButton.ToolTip = ResourceStrings.GetString(215237);
+            this.InfoButton.ToolTip = ResourceStrings.GetString2(215237);
             this.InfoButton.Click += new System.EventHandler(this.ButtonInfo_Click);
             // 
             // ButtonGenerate
             // 
             this.ButtonGenerate.ImageOptions.Image = LIS.Properties.Resources.rGenerate16;
             this.ButtonGenerate.Location = new System.Drawing.Point(389, 99);
-            this.ButtonGenerate.Name = ResourceStrings.GetString(261793);
+            this.ButtonGenerate.Name = ResourceStrings.GetString2(261793);
             this.ButtonGenerate.Size = new System.Drawing.Size(122, 23);
             this.ButtonGenerate.TabIndex = 63;
-            this.ButtonGenerate.Text = ResourceStrings.GetString(261822);
+            this.ButtonGenerate.Text = ResourceStrings.GetString2(261822);
             this.ButtonGenerate.Click += new System.EventHandler(this.ButtonGenerate_Click);
             // 
             // ButtonSettings
             // 
             this.ButtonSettings.ImageOptions.Image = LIS.Properties.Resources.rSettings16;
             this.ButtonSettings.Location = new System.Drawing.Point(488, 21);
-            this.ButtonSettings.Name = ResourceStrings.GetString(261841);
+            this.ButtonSettings.Name = ResourceStrings.GetString2(261841);
             this.ButtonSettings.Size = new System.Drawing.Size(23, 23);
             this.ButtonSettings.TabIndex = 64;
-            this.ButtonSettings.ToolTip = ResourceStrings.GetString(15931);
+            this.ButtonSettings.ToolTip = ResourceStrings.GetString2(15931);
             this.ButtonSettings.Click += new System.EventHandler(this.ButtonSettings_Click);
             // 
             // ReportSelectionForm
@@ -663,8 +663,8 @@ namespace App.Billing
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(563, 190);
             this.MinimumSize = new System.Drawing.Size(563, 190);
-            this.Name = ResourceStrings.GetString(261886);
-            this.Text = ResourceStrings.GetString(16779);
+            this.Name = ResourceStrings.GetString2(261886);
+            this.Text = ResourceStrings.GetString2(16779);
             this.Controls.SetChildIndex(this.HeaderPanel, 0);
             this.Controls.SetChildIndex(this._clientLookupEdit, 0);
             this.Controls.SetChildIndex(this.m2BrequisitionCount, 0);

@@ -66,7 +66,7 @@ namespace App.Billing {
             PathologyReportTab page = new PathologyReportTab {
                 TabKind = PermissionFlags.Delete,
             };
-            page.Appearance.Header.Font = new System.Drawing.Font(ResourceStrings.GetString(89793), 8.25f, System.Drawing.FontStyle.Bold);
+            page.Appearance.Header.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 8.25f, System.Drawing.FontStyle.Bold);
             page.Appearance.Header.Options.UseFont = true;
             tabReports.TabPages.Add(page);
         }
@@ -159,11 +159,11 @@ namespace App.Billing {
             int count = tabControl.TabPages.Count();
             var report = new PathologyReportItem {
                 Status = (page.TabKind == PermissionFlags.Delete) ? MIVITIX.Core.Shared.Enums.PathologyReportStatus.Final : MIVITIX.Core.Shared.Enums.PathologyReportStatus.Draft,
-                ReportName = string.Format(ResourceStrings.GetString(6470), page.KindLabel, count),
+                ReportName = string.Format(ResourceStrings.GetString2(6470), page.KindLabel, count),
                 Sort = count,
                 Key = Guid.NewGuid().ToString(),
             };
-            SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             using (var dlg = await PathologyReportForm.CreateAsync(report, currentOrder)) {
                 SplashHelper.CloseSplash(true);
                 if (WinFormsHelpers.ShowDialogTracked(dlg, ((ContainerControl)this).ParentForm) != System.Windows.Forms.DialogResult.OK) {
@@ -190,7 +190,7 @@ namespace App.Billing {
             PathologyReportTab page = (PathologyReportTab)e.ActivePage;
             switch (e.Button.Kind) {
                 case DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph: {
-                    SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
                     using (var dlg = await PathologyReportForm.CreateAsync(page.Report, currentOrder)) {
                         SplashHelper.CloseSplash(true);
                         if (WinFormsHelpers.ShowDialogTracked(dlg, ((ContainerControl)this).ParentForm) == System.Windows.Forms.DialogResult.OK) {
@@ -201,7 +201,7 @@ namespace App.Billing {
                     break;
                 }
                 case DevExpress.XtraEditors.Controls.ButtonPredefines.Right: {
-                    if (MessageDialogs.ShowMessage(string.Format(ReportStrings.NotificationDeletingReport, ResourceStrings.GetString(108106) + ((Control)page).Text + ResourceStrings.GetString(108106)), ReviewStage.Rejected, System.Windows.Forms.MessageBoxButtons.YesNo, "", ControlExtensions.FindParentForm(this)) == System.Windows.Forms.DialogResult.Yes) {
+                    if (MessageDialogs.ShowMessage(string.Format(ReportStrings.NotificationDeletingReport, ResourceStrings.GetString2(108106) + ((Control)page).Text + ResourceStrings.GetString2(108106)), ReviewStage.Rejected, System.Windows.Forms.MessageBoxButtons.YesNo, "", ControlExtensions.FindParentForm(this)) == System.Windows.Forms.DialogResult.Yes) {
                         page.IsDeleted = true;
                     }
                     UpdateHeaderButtons();
@@ -223,10 +223,10 @@ namespace App.Billing {
             var report = new PathologyReportItem {
                 Status = MIVITIX.Core.Shared.Enums.PathologyReportStatus.Addendum,
             };
-            report.ReportName = string.Format(ResourceStrings.GetString(413793), count);
+            report.ReportName = string.Format(ResourceStrings.GetString2(413793), count);
             report.Sort = count;
             report.Key = Guid.NewGuid().ToString();
-            SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(((ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             using (var dlg = await PathologyReportForm.CreateAsync(report, currentOrder)) {
                 SplashHelper.CloseSplash(true);
                 if (WinFormsHelpers.ShowDialogTracked(dlg, ((ContainerControl)this).ParentForm) != System.Windows.Forms.DialogResult.OK) {
@@ -295,7 +295,7 @@ namespace App.Billing {
             panelSave.Controls.Add(buttonSave);
             panelSave.Dock = System.Windows.Forms.DockStyle.Bottom;
             panelSave.Location = new System.Drawing.Point(0, 519);
-            panelSave.Name = ResourceStrings.GetString(381009);
+            panelSave.Name = ResourceStrings.GetString2(381009);
             panelSave.Size = new System.Drawing.Size(721, 30);
             panelSave.TabIndex = 0;
             panelSave.Visible = false;
@@ -303,19 +303,19 @@ namespace App.Billing {
             // buttonSave
             // 
             buttonSave.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            buttonSave.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString(89793), 8.25f, System.Drawing.FontStyle.Bold);
+            buttonSave.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 8.25f, System.Drawing.FontStyle.Bold);
             buttonSave.Appearance.Options.UseFont = true;
             buttonSave.Location = new System.Drawing.Point(641, 5);
-            buttonSave.Name = ResourceStrings.GetString(381036);
+            buttonSave.Name = ResourceStrings.GetString2(381036);
             buttonSave.Size = new System.Drawing.Size(75, 23);
             buttonSave.TabIndex = 0;
-            buttonSave.Text = ResourceStrings.GetString(381059);
+            buttonSave.Text = ResourceStrings.GetString2(381059);
             buttonSave.Click += new System.EventHandler(SaveButton_Click);
             // 
             // tabReports
             // 
             editImageOptions.Image = LIS.Properties.Resources.edit_oclimg16;
-            deleteImageOptions.Image = (System.Drawing.Image)resources.GetObject(ResourceStrings.GetString(381078));
+            deleteImageOptions.Image = (System.Drawing.Image)resources.GetObject(ResourceStrings.GetString2(381078));
             undoImageOptions.Image = LIS.Properties.Resources.reset_oclimg16;
             tabReports.CustomHeaderButtons.AddRange(new DevExpress.XtraTab.Buttons.CustomHeaderButton[] {
                 new DevExpress.XtraTab.Buttons.CustomHeaderButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, false, editImageOptions, editAppearance, "", null, null),
@@ -324,7 +324,7 @@ namespace App.Billing {
                 new DevExpress.XtraTab.Buttons.CustomHeaderButton(DevExpress.XtraEditors.Controls.ButtonPredefines.DropDown, "", -1, true, true, undoImageOptions, undoAppearance, "", null, null)});
             tabReports.Dock = System.Windows.Forms.DockStyle.Fill;
             tabReports.Location = new System.Drawing.Point(0, 0);
-            tabReports.Name = ResourceStrings.GetString(381141);
+            tabReports.Name = ResourceStrings.GetString2(381141);
             tabReports.Size = new System.Drawing.Size(721, 519);
             tabReports.TabIndex = 1;
             tabReports.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(Tabs_SelectedPageChanging);
@@ -337,7 +337,7 @@ namespace App.Billing {
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             Controls.Add(tabReports);
             Controls.Add(panelSave);
-            Name = ResourceStrings.GetString(381174);
+            Name = ResourceStrings.GetString2(381174);
             Size = new System.Drawing.Size(721, 549);
             ((System.ComponentModel.ISupportInitialize)panelSave).EndInit();
             panelSave.ResumeLayout(false);

@@ -27,7 +27,7 @@ namespace App.Billing
         {
         }
 
-        public override string Text => ResourceStrings.GetString(253659);
+        public override string Text => ResourceStrings.GetString2(253659);
 
         /// <summary>
         /// The test list and the audit rows are both filtered on the same result type code, so they
@@ -79,8 +79,8 @@ namespace App.Billing
                 this,
                 true,
                 true,
-                ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(397592),
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(397592),
                 false,
                 false,
                 ParentFormState.Locked

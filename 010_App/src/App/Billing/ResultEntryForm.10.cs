@@ -20,7 +20,7 @@ namespace App.Billing
 			MinusOrderButton.Enabled = false;
 			List<PatientOrder> orders = OrderData.GetSelectedItems<PatientOrder>().ToList();
 			List<TestResultItem> results = orders.SelectMany(order => order.Results).Cast<TestResultItem>().ToList();
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(214342), ResourceStrings.GetString(397227), false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
 			if (!ConfirmCommentRequirements(results))
 			{
 				MinusOrderButton.Enabled = true;
@@ -104,7 +104,7 @@ namespace App.Billing
 				return;
 			}
 			// The splash is shown only when at least one result is selected.
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(396961), false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396961), false, false, ParentFormState.Locked);
 			await Task.Run(() =>
 			{
 				foreach (int testId in testIds)

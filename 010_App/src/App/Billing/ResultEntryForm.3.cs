@@ -26,6 +26,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LIS.Properties;
 
 #pragma warning disable S127
 #pragma warning disable S3776

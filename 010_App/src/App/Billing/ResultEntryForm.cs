@@ -22,6 +22,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
+using LIS.Properties;
 
 namespace App.Billing
 {

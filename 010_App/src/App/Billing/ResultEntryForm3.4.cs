@@ -311,7 +311,7 @@ namespace App.Billing
                     // points and must skip it, or a second form would be created.
                     if ((uint)num > 1u)
                     {
-                        SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         // Order data is reset before the requisition form loads, so that the
                         // reload below works from a fresh state.
                         owner.OrderData.Reset();
@@ -351,7 +351,7 @@ namespace App.Billing
                             taskAwaiter.GetResult();
                             // The splash is shown again while the edited order's results are
                             // reloaded through ProcessIdsAsync, with the single OrderId.
-                            SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+                            SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                             taskAwaiter = owner.ProcessIdsAsync(new int[]
                             {
                                 this.OrderId

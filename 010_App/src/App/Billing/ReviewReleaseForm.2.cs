@@ -14,8 +14,8 @@ namespace App.Billing
                 this,
                 true,
                 true,
-                ResourceStrings.GetString(14725),
-                ResourceStrings.GetString(209842),
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(209842),
                 false,
                 false,
                 ParentFormState.Unlocked);
@@ -54,21 +54,21 @@ namespace App.Billing
                 .Aggregate(JoinMicrobiologyKey);
 
             // The suffix is added only when more than one result is marked.
-            string plural = reRunResults.Count > 1 ? ResourceStrings.GetString(8867) : "";
+            string plural = reRunResults.Count > 1 ? ResourceStrings.GetString2(8867) : "";
 
             string action = isAllMicroOrganisms
-                ? ResourceStrings.GetString(209888)
-                : ResourceStrings.GetString(209869);
+                ? ResourceStrings.GetString2(209888)
+                : ResourceStrings.GetString2(209869);
 
             var result = MessageDialogs.ShowMessage(
-                ResourceStrings.GetString(209907) + plural + ResourceStrings.GetString(209944) + testNames +
-                ResourceStrings.GetString(209953) + action + ResourceStrings.GetString(210054),
-                ResourceStrings.GetString(137237),
-                ResourceStrings.GetString(210071),
-                ResourceStrings.GetString(210102),
+                ResourceStrings.GetString2(209907) + plural + ResourceStrings.GetString2(209944) + testNames +
+                ResourceStrings.GetString2(209953) + action + ResourceStrings.GetString2(210054),
+                ResourceStrings.GetString2(137237),
+                ResourceStrings.GetString2(210071),
+                ResourceStrings.GetString2(210102),
                 ReviewStage.Draft,
                 MessageBoxButtons.AbortRetryIgnore,
-                ResourceStrings.GetString(128173) + plural + ResourceStrings.GetString(210123),
+                ResourceStrings.GetString2(128173) + plural + ResourceStrings.GetString2(210123),
                 ParentForm,
                 SwitchState.Off);
 

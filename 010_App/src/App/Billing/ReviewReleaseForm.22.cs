@@ -67,11 +67,11 @@ internal partial class ReviewReleaseForm : BaseForm
 		List<CaseReleaseDTO> list10 = list8.SelectMany(GetCasesForPrint).Where(IsCaseOnHoldForPrint).ToList();
 		// Each suffix is added only when its list has more than one entry, so the message reads as
 		// plural.
-		string text3 = ((list9.Count() > 1) ? ResourceStrings.GetString(8867) : "");
-		string text4 = ((releaseReviews.Count() > 1) ? ResourceStrings.GetString(8867) : "");
-		string text5 = ((list10.Count() > 1) ? ResourceStrings.GetString(8867) : "");
+		string text3 = ((list9.Count() > 1) ? ResourceStrings.GetString2(8867) : "");
+		string text4 = ((releaseReviews.Count() > 1) ? ResourceStrings.GetString2(8867) : "");
+		string text5 = ((list10.Count() > 1) ? ResourceStrings.GetString2(8867) : "");
 		// The held cases are offered for release, keyed by their case ids.
-		MessageDialogs.ShowMessage(ResourceStrings.GetString(209907) + text3 + ResourceStrings.GetString(209944) + text2 + ResourceStrings.GetString(396548) + text4 + ResourceStrings.GetString(209944) + text + ResourceStrings.GetString(396675) + text5 + ResourceStrings.GetString(396465) + text5 + ResourceStrings.GetString(13297) + list10.Select(GetCasePrintCode).Aggregate(JoinCasePrintKey), ReviewCases, list10.Select(GetCaseId2), ResourceStrings.GetString(396486) + text5, ReviewStage.Deleted, ResourceStrings.GetString(396505), ParentForm);
+		MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + text3 + ResourceStrings.GetString2(209944) + text2 + ResourceStrings.GetString2(396548) + text4 + ResourceStrings.GetString2(209944) + text + ResourceStrings.GetString2(396675) + text5 + ResourceStrings.GetString2(396465) + text5 + ResourceStrings.GetString2(13297) + list10.Select(GetCasePrintCode).Aggregate(JoinCasePrintKey), ReviewCases, list10.Select(GetCaseId2), ResourceStrings.GetString2(396486) + text5, ReviewStage.Deleted, ResourceStrings.GetString2(396505), ParentForm);
 		return orderIds;
 	}
 }

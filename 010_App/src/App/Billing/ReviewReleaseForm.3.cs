@@ -29,9 +29,9 @@ internal partial class ReviewReleaseForm : ScannerForm
 		// above.
 		string testNames = list2.Select((OrderResultDTO result) => GetResultTestName(result)).Aggregate((string current, string next) => JoinResultKey(current, next));
 		// Plural suffix is added only when more than one result is marked for rerun.
-		string value = ((list2.Count > 1) ? ResourceStrings.GetString(8867) : "");
-		string value2 = (isRelease ? ResourceStrings.GetString(209888) : ResourceStrings.GetString(209869));
-		switch (MessageDialogs.ShowMessage(ResourceStrings.GetString(209907) + value + ResourceStrings.GetString(209944) + testNames + ResourceStrings.GetString(209953) + value2 + ResourceStrings.GetString(210054), ResourceStrings.GetString(137237), ResourceStrings.GetString(210071), ResourceStrings.GetString(210102), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, ResourceStrings.GetString(128173) + value + ResourceStrings.GetString(210123), base.ParentForm, SwitchState.Off))
+		string value = ((list2.Count > 1) ? ResourceStrings.GetString2(8867) : "");
+		string value2 = (isRelease ? ResourceStrings.GetString2(209888) : ResourceStrings.GetString2(209869));
+		switch (MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + value + ResourceStrings.GetString2(209944) + testNames + ResourceStrings.GetString2(209953) + value2 + ResourceStrings.GetString2(210054), ResourceStrings.GetString2(137237), ResourceStrings.GetString2(210071), ResourceStrings.GetString2(210102), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, ResourceStrings.GetString2(128173) + value + ResourceStrings.GetString2(210123), base.ParentForm, SwitchState.Off))
 		{
 		// Abort keeps every requested ID, including the rerun-marked ones.
 		case DialogResult.Abort:
@@ -133,7 +133,7 @@ internal partial class ReviewReleaseForm : ScannerForm
 		// The first item needs only a non-empty selection. The second needs a not-reviewed result.
 		// The third needs a reviewed result and no released result. The fourth needs a
 		// not-released result.
-		documentsGrid.SetBarItemEnabled(num > 0, ResourceStrings.GetString(210158));
+		documentsGrid.SetBarItemEnabled(num > 0, ResourceStrings.GetString2(210158));
 		documentsGrid.SetBarItemEnabled(num > 0 && flag2, firstBarItemName);
 		documentsGrid.SetBarItemEnabled(num > 0 && flag && !flag4, secondBarItemName);
 		documentsGrid.SetBarItemEnabled(num > 0 && flag3, thirdBarItemName);
@@ -149,7 +149,7 @@ internal partial class ReviewReleaseForm : ScannerForm
 		bool flag2 = list.Any((OrderResultDTO result) => IsResultReleased(result));
 		// Same enabling rules as the microbiology bar, applied to whichever result grid is passed
 		// in.
-		grid.SetBarItemEnabled(num > 0, ResourceStrings.GetString(210158));
+		grid.SetBarItemEnabled(num > 0, ResourceStrings.GetString2(210158));
 		grid.SetBarItemEnabled(num > 0 && disable2, firstBarItemName);
 		grid.SetBarItemEnabled(num > 0 && disable && !flag2, secondBarItemName);
 		grid.SetBarItemEnabled(num > 0 && flag, thirdBarItemName);

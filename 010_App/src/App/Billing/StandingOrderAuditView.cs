@@ -79,14 +79,14 @@ namespace App.Billing
 				.WithSourceFilter(externalFilter)
 				.AddColumn(row => row.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, BarItemChildrenCaption, false, Priority2.None, null, false)
 				.GroupByColumn(ExpressionHelper.GetExpressionPath<StandingOrderAuditEntryGrid, string>(row => row.Entry), 0)
-				.AddColumn(row => row.DateTime, column => column.WithCaption(ResourceStrings.GetString(395433)), null,
-					date => date.ToLocalTime().ToString(ResourceStrings.GetString(393068)), null, false, Priority2.None, null, false)
-				.AddColumn(row => row.UserName, column => column.WithCaption(ResourceStrings.GetString(160123)), null, null, null, false, Priority2.None, null, false)
-				.AddColumn(row => row.Type, column => column.WithCaption(ResourceStrings.GetString(173193)), null, null, null, false, Priority2.None, null, false)
-				.AddColumn(row => row.TestCode, column => column.WithCaption(ResourceStrings.GetString(172419)), null, null, null, false, Priority2.None, null, false)
-				.AddColumn(row => row.TestName, column => column.WithCaption(ResourceStrings.GetString(6776)), null, null, null, false, Priority2.None, null, false)
-				.AddColumn(row => row.LastName, column => column.WithCaption(ResourceStrings.GetString(151852)), null, null, null, false, Priority2.None, null, false)
-				.AddColumn(row => row.FirstName, column => column.WithCaption(ResourceStrings.GetString(151808)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null,
+					date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
+				.AddColumn(row => row.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.Type, column => column.WithCaption(ResourceStrings.GetString2(173193)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.TestCode, column => column.WithCaption(ResourceStrings.GetString2(172419)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.TestName, column => column.WithCaption(ResourceStrings.GetString2(6776)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.LastName, column => column.WithCaption(ResourceStrings.GetString2(151852)), null, null, null, false, Priority2.None, null, false)
+				.AddColumn(row => row.FirstName, column => column.WithCaption(ResourceStrings.GetString2(151808)), null, null, null, false, Priority2.None, null, false)
 				.AddColumn(row => row.BirthDate, column => column.WithDisplayFormat("yyyy-MM-dd"), null, null, null, false, Priority2.None, null, false)
 				.AddBarItem(new LISBarItem()
 				{
@@ -105,7 +105,7 @@ namespace App.Billing
 				.AddBarItem(new LISBarItem()
 				{
 					Name = BarButtonNames.LIS_Button_CASE,
-					Caption = ResourceStrings.GetString(186313),
+					Caption = ResourceStrings.GetString2(186313),
 					Children = new List<LISBarItem>()
 					{
 						new LISBarItem
@@ -118,7 +118,7 @@ namespace App.Billing
 						new LISBarItem
 						{
 							Name = KnownBarButtonNames.View_All_Sent,
-							Caption = ResourceStrings.GetString(15981),
+							Caption = ResourceStrings.GetString2(15981),
 							Image = Resources.Cases,
 							ClickEvent = OnManageCasesClick
 						},
@@ -173,13 +173,13 @@ namespace App.Billing
 		{
 			// The patient picker starts with no ids checked.
 			caseSelector
-				.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString(18050),
+				.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050),
 					query => query
 						.OrderBy(AddPatientColumns, ColumnSortOrder.Descending)
 						.ThenOrderBy(AddPatientColumns, ColumnSortOrder.Descending))
 				.InitializeData<PatientDTO, PatientModel2>(binder => binder
-					.AddColumn(patient => patient.Code, column => column.WithCaption(ResourceStrings.GetString(160893)), null, null, null)
-					.AddColumn(patient => patient.Name, column => column.WithCaption(ResourceStrings.GetString(160931)), null, null, null));
+					.AddColumn(patient => patient.Code, column => column.WithCaption(ResourceStrings.GetString2(160893)), null, null, null)
+					.AddColumn(patient => patient.Name, column => column.WithCaption(ResourceStrings.GetString2(160931)), null, null, null));
 
 			// Customization is toggled and the check and warning panels hidden after loading, so
 			// the picker shows only its columns.
@@ -191,11 +191,11 @@ namespace App.Billing
 		private static void AddPatientColumns(GridColumnConfigurator<PatientModel2> configurator)
 		{
 			configurator
-				.AddEditableColumn(patient => patient.Code, column => column.WithCaption(ResourceStrings.GetString(160893)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-				.AddEditableColumn(patient => patient.LastName, column => column.WithCaption(ResourceStrings.GetString(151852)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-				.AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(ResourceStrings.GetString(151808)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-				.AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString(106938)).WithDisplayFormat("yyyy-MM-dd"), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-				.AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString(13842)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+				.AddEditableColumn(patient => patient.Code, column => column.WithCaption(ResourceStrings.GetString2(160893)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
+				.AddEditableColumn(patient => patient.LastName, column => column.WithCaption(ResourceStrings.GetString2(151852)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
+				.AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(ResourceStrings.GetString2(151808)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
+				.AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString2(106938)).WithDisplayFormat("yyyy-MM-dd"), null, null, null, null, false, Priority2.None, null, null, null, null, false)
+				.AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
 		}
 
 		// Items of Audit - view the changes of the selected entries
@@ -212,7 +212,7 @@ namespace App.Billing
 			if (!auditIds.Any())
 				return;
 
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(159683), false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
 
 			// Duplicate audit ids are removed before loading, so rows selected twice through a
 			// group and its children load one change list.
@@ -258,7 +258,7 @@ namespace App.Billing
 			if (patientId == 0)
 				return;
 
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(395274), false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395274), false, false, ParentFormState.Locked);
 
 			using var form = await SelectPatientForm.CreateAsync();
 
@@ -291,7 +291,7 @@ namespace App.Billing
 			if (!entries.Any())
 				return;
 
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
 			// The splash stays up until the case selection completes.
 			await CaseHelper.SelectStandingOrderCases(this, entries.Select(entry => entry.StandingOrderId).Distinct().ToArray());

@@ -4,6 +4,7 @@ using LIS.Express.Controls.ExpressDate;
 using LIS.Express.Forms.Orders;
 using System;
 using System.Windows.Forms;
+using LIS.Properties;
 
 namespace App.Billing
 {

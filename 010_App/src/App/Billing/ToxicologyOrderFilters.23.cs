@@ -29,7 +29,7 @@ namespace App.Billing
 
             // The splash locks the parent form so the selection cannot change while processing
             // runs. If processing throws, the close call below is skipped.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
@@ -43,7 +43,7 @@ namespace App.Billing
 
         private async Task createHL7FileForEachInvoiceToolStripMenuItem_Click(HL7ExportType export)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using var hL7ExportLogService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<HL7ExportLogService>();
             using var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();

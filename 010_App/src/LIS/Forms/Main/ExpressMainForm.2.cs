@@ -17,7 +17,7 @@ namespace LIS.Forms.Main
         // splash, then show the window. Any work the window's constructor does runs while the
         // splash is visible. The first text argument is always resource 14725; the second varies
         // per entry and is null where no second line is shown.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110244), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110244), false, false, ParentFormState.Unlocked);
             RequisitionScanForm p = new RequisitionScanForm();
             // The splash is closed before ShowModeless. That way the new window appears without
             // the splash still on screen above it.
@@ -31,7 +31,7 @@ namespace LIS.Forms.Main
         {
         // The splash is shown without a second line of text here, since null replaces the resource
         // string.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             OrderAuditForm m = new OrderAuditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -39,7 +39,7 @@ namespace LIS.Forms.Main
 
         private void OpenThirdReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             OrderEntrySortHelpers m = new OrderEntrySortHelpers();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -47,7 +47,7 @@ namespace LIS.Forms.Main
 
         private void OpenFourthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             StandingOrderAuditForm m = new StandingOrderAuditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -55,7 +55,7 @@ namespace LIS.Forms.Main
 
         private void OpenFifthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110291), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110291), false, false, ParentFormState.Unlocked);
             ExpressOrderRequisitionForm m = new ExpressOrderRequisitionForm();
             SplashHelper.CloseSplash(true);
             // This is the only entry that passes false as the third ShowModeless argument; every
@@ -66,7 +66,7 @@ namespace LIS.Forms.Main
 
         private void OpenSixthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             RequisitionForm m = new RequisitionForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -74,7 +74,7 @@ namespace LIS.Forms.Main
 
         private void OpenSeventhReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             RequisitionSearchForm m = new RequisitionSearchForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -82,7 +82,7 @@ namespace LIS.Forms.Main
 
         private void OpenEighthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // ReportSelectionForm takes a constructor argument, and here it is passed null.
             ReportSelectionForm m = new ReportSelectionForm(null) {};
             SplashHelper.CloseSplash(true);
@@ -91,7 +91,7 @@ namespace LIS.Forms.Main
 
         private void OpenNinthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             RequisitionAuditForm m = new RequisitionAuditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -99,7 +99,7 @@ namespace LIS.Forms.Main
 
         private void OpenTenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110340), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110340), false, false, ParentFormState.Unlocked);
             // SelectionOptions.None is passed here. The microbiology grid and entry windows reuse
             // that value together with the same splash resource, 110340.
             ResultEntryForm p = new ResultEntryForm(SelectionOptions.None);
@@ -109,7 +109,7 @@ namespace LIS.Forms.Main
 
         private void OpenEleventhReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110387), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110387), false, false, ParentFormState.Unlocked);
             ResultEntryForm2 p = new ResultEntryForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -117,7 +117,7 @@ namespace LIS.Forms.Main
 
         private void OpenTwelfthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110444), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110444), false, false, ParentFormState.Unlocked);
             ResultReleaseForm p = new ResultReleaseForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -125,7 +125,7 @@ namespace LIS.Forms.Main
 
         private void OpenTestTypeMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The general-test configurator is created in LoadState.Idle with a null int?
             // argument. OpenTwentyThirdReportMenuItem passes the same values apart from the test
             // type.
@@ -136,7 +136,7 @@ namespace LIS.Forms.Main
 
         private void OpenThirteenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110503), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110503), false, false, ParentFormState.Unlocked);
             // CallOrderForm is created with LaunchMode.ShowMainForm. Other callers of this form
             // can choose a different mode.
             CallOrderForm p = new CallOrderForm(CallOrderForm.LaunchMode.ShowMainForm);
@@ -146,7 +146,7 @@ namespace LIS.Forms.Main
 
         private void OpenFourteenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110550), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110550), false, false, ParentFormState.Unlocked);
             CallOrdersForm m = new CallOrdersForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -154,7 +154,7 @@ namespace LIS.Forms.Main
 
         private void OpenFifteenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The auto-validation rule window is built while the splash is up, so any slow rule
             // loading happens behind it.
             AutovalidationRuleStandardForm m = new AutovalidationRuleStandardForm();
@@ -164,7 +164,7 @@ namespace LIS.Forms.Main
 
         private void OpenSixteenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             ResultOrderAuditForm2 m = new ResultOrderAuditForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -172,7 +172,7 @@ namespace LIS.Forms.Main
 
         private void OpenSeventeenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             ReviewReleaseForm m = new ReviewReleaseForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -182,7 +182,7 @@ namespace LIS.Forms.Main
         {
         // This entry shares splash resource 110340 with the result entry window and the alpha
         // microbiology entry window.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110340), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110340), false, false, ParentFormState.Unlocked);
             MicrobiologyResultsGrid p = new MicrobiologyResultsGrid(SelectionOptions.None);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -190,7 +190,7 @@ namespace LIS.Forms.Main
 
         private void OpenNineteenthReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             MicrobiologyResultsForm2 m = new MicrobiologyResultsForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -199,7 +199,7 @@ namespace LIS.Forms.Main
         private void OpenTwentiethReportMenuItem(object sender, ItemClickEventArgs e)
         {
         // This entry shares splash resource 110444 with both result release windows.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110444), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110444), false, false, ParentFormState.Unlocked);
             MicrobiologyResultForm p = new MicrobiologyResultForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -207,7 +207,7 @@ namespace LIS.Forms.Main
 
         private void OpenTwentyFirstReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110340), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110340), false, false, ParentFormState.Unlocked);
             AlphaMicrobiologyResultEntry m = new AlphaMicrobiologyResultEntry(SelectionOptions.None);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
@@ -215,7 +215,7 @@ namespace LIS.Forms.Main
 
         private void OpenTwentySecondReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110444), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110444), false, false, ParentFormState.Unlocked);
             ResultReleaseForm2 p = new ResultReleaseForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -223,7 +223,7 @@ namespace LIS.Forms.Main
 
         private void OpenTwentyThirdReportMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110591), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, false, ParentFormState.Unlocked);
             // Same configurator class and arguments as OpenTestTypeMenuItem except for
             // TestType.Microbiology. Changing one entry's LoadState or flag will not carry over to
             // the other.
@@ -234,13 +234,13 @@ namespace LIS.Forms.Main
 
         private void OpenTitledTestTypeMenuItem(object sender, ItemClickEventArgs e)
         {
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110614), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110614), false, false, ParentFormState.Unlocked);
             // Unlike the other grid configurator entries, this one starts in LoadState.Active with
             // the third argument true. The Text assignment after construction replaces the window
             // caption. It sits before CloseSplash, so the new caption is already in place when the
             // window first appears.
             OrderResultGridConfigurator x = new OrderResultGridConfigurator(OrderResultGridConfigurator.LoadState.Active, TestType.Microbiology, true, default(int?));
-            ((Control)x).Text = ResourceStrings.GetString(110665);
+            ((Control)x).Text = ResourceStrings.GetString2(110665);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(x, this, true, true);
         }
@@ -248,7 +248,7 @@ namespace LIS.Forms.Main
         private void OpenTwentyFourthReportMenuItem(object sender, ItemClickEventArgs e)
         {
         // This entry shares splash resource 110614 with the titled microbiology configurator.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110614), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110614), false, false, ParentFormState.Unlocked);
             ResultHistoryForm2 p = new ResultHistoryForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);
@@ -257,7 +257,7 @@ namespace LIS.Forms.Main
         private void OpenTwentyFifthReportMenuItem(object sender, ItemClickEventArgs e)
         {
         // Organism editing gets its own splash text, resource 110720, which no other entry uses.
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110720), false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110720), false, false, ParentFormState.Unlocked);
             OrganismEditForm p = new OrganismEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(p, this, true, true);

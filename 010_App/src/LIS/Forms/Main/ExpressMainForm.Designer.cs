@@ -10,7 +10,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel01(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111126), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111126), false, false, ParentFormState.Unlocked);
             ColumnSortConfigurator _form = new ColumnSortConfigurator();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -18,7 +18,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel02(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111179), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111179), false, false, ParentFormState.Unlocked);
             BillingGridFilters _form = new BillingGridFilters();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -26,7 +26,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel03(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111226), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111226), false, false, ParentFormState.Unlocked);
             BillingRuleEditForm _form = new BillingRuleEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -34,7 +34,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel04(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111275), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111275), false, false, ParentFormState.Unlocked);
             BillingGridSortBehavior _form = new BillingGridSortBehavior();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -42,7 +42,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel05(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111338), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111338), false, false, ParentFormState.Unlocked);
             BillingDatesForm _form = new BillingDatesForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -50,7 +50,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel06(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             InvoiceForm2 _form = new InvoiceForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -58,7 +58,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel07(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PaymentEntryForm _form = new PaymentEntryForm(false);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -66,7 +66,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel08(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             AccountManagementClientTransactionsView _form = new AccountManagementClientTransactionsView();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -74,7 +74,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel09(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PerDiemInvoiceForm _form = new PerDiemInvoiceForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -82,7 +82,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel10(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PerDiemPaymentForm _form = new PerDiemPaymentForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -90,7 +90,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel11(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             AccountCreditsForm2 _form = new AccountCreditsForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -98,7 +98,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel12(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             InvoiceForm3 _form = new InvoiceForm3();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -106,7 +106,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel13(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PaymentPostingForm _form = new PaymentPostingForm(false);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -114,7 +114,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel14(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             AccountManagementPatientForm _form = new AccountManagementPatientForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -122,7 +122,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel15(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             InvoiceForm _form = new InvoiceForm();
             _form.ActionButtonVisible = true;
             SplashHelper.CloseSplash(true);
@@ -131,7 +131,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel16(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             AccountCreditsForm _form = new AccountCreditsForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -139,7 +139,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel17(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             InvoiceInsuranceForm _form = new InvoiceInsuranceForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -147,7 +147,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel18(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PaymentInsuranceForm _form = new PaymentInsuranceForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -155,7 +155,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel19(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             PaymentInsuranceForm2 _form = new PaymentInsuranceForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -163,7 +163,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel20(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             TransactionActions _form = new TransactionActions(true, null, false);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -171,7 +171,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel21(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             CollectionLettersForm _form = new CollectionLettersForm(null);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -179,7 +179,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel22(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             InvoiceCollectionLetterForm _form = new InvoiceCollectionLetterForm(null);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -187,7 +187,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel23(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111399), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111399), false, false, ParentFormState.Unlocked);
             AbnOrdersForm _form = new AbnOrdersForm(true, null);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -195,7 +195,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel24(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111446), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111446), false, false, ParentFormState.Unlocked);
             AbnRequisitionForm _form = new AbnRequisitionForm(null);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -203,7 +203,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel25(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111505), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111505), false, false, ParentFormState.Unlocked);
             ClearingHouseForm _form = new ClearingHouseForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);
@@ -211,7 +211,7 @@ namespace LIS.Forms.Main
 
         private void OpenPanel26(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111560), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111560), false, false, ParentFormState.Unlocked);
             TravelFeeForm _form = new TravelFeeForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(_form, this, true, true);

@@ -18,7 +18,7 @@ namespace LIS.Forms.Main
             // The splash opens before the form is constructed, so any work done in the form's
             // constructor happens while the busy splash is visible. 14725 is the splash caption
             // shared by every command here, and 110759 supplies the extra line shown under it.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110759), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110759), false, false, ParentFormState.Unlocked);
             // If this constructor throws, the method exits before CloseSplash runs, so the splash
             // is left open.
             var form = new OrganismGroupForm();
@@ -31,7 +31,7 @@ namespace LIS.Forms.Main
         private void OpenPanelTwo(object sender, ItemClickEventArgs e)
         {
             // A null second text shows the splash with the shared caption only.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new AntibioticEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -39,7 +39,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the antibiotic group form.</summary>
         private void OpenPanelThree(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110810), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110810), false, false, ParentFormState.Unlocked);
             var form = new AntibioticGroupForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -47,7 +47,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the finding edit form.</summary>
         private void OpenManagerOne(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new FindingEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -55,7 +55,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the culture quantity form.</summary>
         private void OpenManagerTwo(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new CultureQuantityForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -63,7 +63,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the source edit form.</summary>
         private void OpenManagerThree(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new SourceEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -71,7 +71,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the procedure form.</summary>
         private void OpenManagerFour(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new ProcedureForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -79,7 +79,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the epidemiology form.</summary>
         private void OpenManagerFive(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new EpidemiologyForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -87,7 +87,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the microbiology autovalidation rule editor.</summary>
         private void OpenReportOne(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new MicrobiologyAutovalidationRuleEditor();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -95,7 +95,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the result order audit form.</summary>
         private void OpenReportTwo(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new ResultOrderAuditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -103,7 +103,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the order audit search form.</summary>
         private void OpenReportThree(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new OrderAuditSearchForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -112,7 +112,7 @@ namespace LIS.Forms.Main
         private void OpenImport(object sender, ItemClickEventArgs e)
         {
             // The splash text for this screen comes from 110340 rather than the shared null text.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110340), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110340), false, false, ParentFormState.Unlocked);
             // SelectionOptions.None is passed explicitly. AdditionalFeesForm below takes the same
             // argument.
             var form = new ToxicologyResultsForm(SelectionOptions.None);
@@ -122,7 +122,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the toxicology results view.</summary>
         private void OpenPanelFour(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110865), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110865), false, false, ParentFormState.Unlocked);
             var form = new ToxicologyResultsView();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -130,7 +130,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the toxicology result review form.</summary>
         private void OpenPanelFive(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110444), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110444), false, false, ParentFormState.Unlocked);
             var form = new ToxicologyResultReviewForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -148,7 +148,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the batch search form.</summary>
         private void OpenListOne(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new BatchSearchForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -156,7 +156,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the batch export form.</summary>
         private void OpenListTwo(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new BatchExportForm();
             SplashHelper.CloseSplash(true);
             // The third argument to ShowModeless is false here, where most commands pass true.
@@ -166,7 +166,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the toxicology rule editor.</summary>
         private void OpenListThree(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new ToxicologyRuleEditor();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -174,7 +174,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the toxicology order filters.</summary>
         private void OpenListFour(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new ToxicologyOrderFilters();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -182,7 +182,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the order audit form.</summary>
         private void OpenListFive(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new OrderAuditForm2();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -190,7 +190,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the additional fees form.</summary>
         private void OpenImportTwo(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new AdditionalFeesForm(SelectionOptions.None);
             SplashHelper.CloseSplash(true);
             // The third argument is false here, matching BatchExportForm,
@@ -200,7 +200,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the pathology result release form.</summary>
         private void OpenExport(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new PathologyResultReleaseForm();
             SplashHelper.CloseSplash(true);
             // The third argument is false here, matching the export and fee screens.
@@ -211,13 +211,13 @@ namespace LIS.Forms.Main
         {
             // This is the only command that builds the grid with the Closed load state and true as
             // the third argument. Its splash text comes from 110614.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110614), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110614), false, false, ParentFormState.Unlocked);
             // The object initializer sets Text right after the constructor returns and before the
             // splash closes, so the window opens with the 110920 title rather than whatever title
             // the constructor set.
             var form = new OrderResultGridConfigurator(OrderResultGridConfigurator.LoadState.Closed, TestType.Serology, true, null)
             {
-                Text = ResourceStrings.GetString(110920),
+                Text = ResourceStrings.GetString2(110920),
             };
             // CloseSplash runs only after the initializer has assigned Text, so construction and
             // retitling both happen under the splash.
@@ -227,7 +227,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the order result grid.</summary>
         private void OpenTestFormNoFlag(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // This uses the Idle load state with false and null, the same as OpenTestForm except
             // that the test type is Serology.
             var form = new OrderResultGridConfigurator(OrderResultGridConfigurator.LoadState.Idle, TestType.Serology, false, null);
@@ -239,7 +239,7 @@ namespace LIS.Forms.Main
         {
             // Unlike the other commands, this one constructs the form inside the ShowModeless call
             // and closes the splash afterwards.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The splash stays open until ShowModeless returns. The third argument is false, as in
             // the export and fee screens.
             WinFormsHelpers.ShowModeless(new PathologyTemplateForm(), this, false, true);
@@ -250,7 +250,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the pathology prefix form.</summary>
         private void OpenSettingsOne(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new PathologyPrefixForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -258,7 +258,7 @@ namespace LIS.Forms.Main
         /// <summary>Opens the result audit details form.</summary>
         private void OpenSettingsTwo(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var form = new ResultAuditDetailsForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -268,7 +268,7 @@ namespace LIS.Forms.Main
         {
             // The splash text for this screen comes from 110969. This opens AdditionalFeeForm,
             // which is a different class from AdditionalFeesForm in OpenImportTwo.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110969), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110969), false, false, ParentFormState.Unlocked);
             var form = new AdditionalFeeForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -278,7 +278,7 @@ namespace LIS.Forms.Main
         {
             // The splash text comes from 111024, and the age selection form is built while the
             // splash is showing.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111024), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111024), false, false, ParentFormState.Unlocked);
             var form = new AgeSelectionForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
@@ -288,7 +288,7 @@ namespace LIS.Forms.Main
         {
             // The splash text comes from 111085, and the modifier edit form is built while the
             // splash is showing.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(111085), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111085), false, false, ParentFormState.Unlocked);
             var form = new ModifierEditForm();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);

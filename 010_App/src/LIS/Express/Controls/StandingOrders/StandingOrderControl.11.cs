@@ -33,7 +33,7 @@ namespace LIS.Express.Controls.StandingOrders
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(413607), false, false,
+            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(413607), false, false,
                                         ParentFormState.Locked);
 
             var dialog = new RelationDialog();
@@ -60,7 +60,7 @@ namespace LIS.Express.Controls.StandingOrders
                     relation.ListIds = await Task.Run(() => selection.GetDiagnoses());
                 }
 
-                var engine = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(relation, ResourceStrings.GetString(151221),
+                var engine = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(relation, ResourceStrings.GetString2(151221),
                                                                                             DelegateCache.Instance.SortDiagnosesByCode, true);
 
                 // Any result other than OK discards the selection without saving anything.
@@ -74,7 +74,7 @@ namespace LIS.Express.Controls.StandingOrders
                     Lookup = selection
                 };
 
-                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(245014), false, false,
+                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false,
                                             ParentFormState.Locked);
 
                 cancel.DiagnosisIds = engine.GetIds().ToList();
@@ -112,7 +112,7 @@ namespace LIS.Express.Controls.StandingOrders
             // The plural suffix string is passed only when more than one order is selected. For
             // one order it is an empty string.
             var confirmation = MessageDialogs.ShowMessage(string.Format(Resources.StandingOrderWarningCancel, concurrency.OrderIds.Count,
-                                                                        concurrency.OrderIds.Count > 1 ? ResourceStrings.GetString(8867) : ""),
+                                                                        concurrency.OrderIds.Count > 1 ? ResourceStrings.GetString2(8867) : ""),
                                                           ReviewStage.Approved,
                                                           MessageBoxButtons.OKCancel, "", this.ParentForm);
 
@@ -121,7 +121,7 @@ namespace LIS.Express.Controls.StandingOrders
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(413648), false, false,
+            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(413648), false, false,
                                         ParentFormState.Locked);
 
             // The cancel runs off the UI thread so the splash stays responsive while the form is
@@ -139,7 +139,7 @@ namespace LIS.Express.Controls.StandingOrders
                                            MessageBoxButtons.OK, "", this.ParentForm);
             }
 
-            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(110591), false, false,
+            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, false,
                                         ParentFormState.Locked);
 
             RaiseRequisitionsModified();
@@ -169,7 +169,7 @@ namespace LIS.Express.Controls.StandingOrders
                 // show.
                 saver.CaseIds = hasOrders ? saver.Orders.First().Cases : Enumerable.Empty<int>();
 
-                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(209842), false, false,
+                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842), false, false,
                                             ParentFormState.Locked);
 
                 using (var caseForm = await CaseGridForm.CreateAsync(saver.CaseIds))
@@ -188,7 +188,7 @@ namespace LIS.Express.Controls.StandingOrders
                     saver.CaseIds = caseForm.GetCaseIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString(14725), ResourceStrings.GetString(393521), false, false,
+                SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(393521), false, false,
                                             ParentFormState.Locked);
 
                 if (hasOrders)
