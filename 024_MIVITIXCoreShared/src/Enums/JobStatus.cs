@@ -10,6 +10,6 @@ namespace MIVITIX.Core.Shared.Enums
         Failed = 2,
         Canceled = 3,
         Completed = 4,
-        Locked = 5
+        Locked = Running
     }
 }

@@ -5,6 +5,7 @@ namespace MIVITIX.Core.Shared.Enums
     /// </summary>
     public enum UserRole
     {
-        Administrator
+        Administrator,
+        PhlebotomistCourier
     }
 }

@@ -6,6 +6,7 @@ namespace MIVITIX.Core.Shared.Enums.Transactions
     public enum BillingHoldCriteria
     {
         None,
+        Active,
         Adjusment,
         AdjustmentQueue,
         AfterReport,
@@ -20,9 +21,12 @@ namespace MIVITIX.Core.Shared.Enums.Transactions
         ImportedAdjusment,
         ImportedPatientResponsability,
         ImportedPayment,
+        ImportModeWizard,
         Initial,
         NoHold,
+        NoMatchedPaymentsNotApplied,
         Non,
+        NoPayment,
         NotOnHold,
         OnCoveyReview,
         OnHold,
@@ -30,10 +34,14 @@ namespace MIVITIX.Core.Shared.Enums.Transactions
         OnHoldCharge,
         OnHoldCredit,
         OnHoldValidateDebit,
+        PartialCharges,
         PaymentOverpayment,
+        PaymentPending,
         Pending,
+        Posted,
         Ready,
         RemittanceReceived,
-        Source
+        Source,
+        Voiding
     }
 }
