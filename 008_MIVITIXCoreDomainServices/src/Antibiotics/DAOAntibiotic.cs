@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace MIVITIX.Core.Domain.Services.Antibiotics
 {
-    public class DAOAntibiotic : Persistence.DAO<Antibiotic>, IDAOAntibiotic
+    public class DAOAntibiotic : DAO<Antibiotic>, IDAOAntibiotic
     {
         public DAOAntibiotic(string connectionString, SqlConfiguration configuration)
             : base(connectionString, configuration)

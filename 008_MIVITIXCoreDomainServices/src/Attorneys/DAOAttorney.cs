@@ -10,7 +10,7 @@ using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties.Attorneys;
 
 namespace MIVITIX.Core.Domain.Services.Attorneys
 {
-    public class DAOAttorney : Persistence.DAO<Attorney>, IDAOAttorney
+    public class DAOAttorney : DAO<Attorney>, IDAOAttorney
     {
         public DAOAttorney(EfUnitOfWork context) : base(context) { }
 

@@ -1,7 +1,5 @@
-using MIVITIX.Core.DataTransferObjects.AdditionalOrderInfo;
 using MIVITIX.Core.DataTransferObjects.Settings.BlankRequisitions;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.AdditionalOrderInformation;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.Settings.BlankRequisitions;
 using System;

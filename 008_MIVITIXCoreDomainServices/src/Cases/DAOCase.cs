@@ -21,6 +21,7 @@ using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 
 namespace MIVITIX.Core.Domain.Services.Cases
 {
+    using Salesman = MIVITIX.Core.Domain.Data.Entities.LabManagement.Salesmen.Salesman;
     public class DAOCase : DAO<Case>, IDAOCase
     {
         public DAOCase(EfUnitOfWork context) : base(context)

@@ -83,7 +83,7 @@ namespace MIVITIX.Core.Domain.Services.Comments
             test.ResultReportComments = comment;
             _context.Update(test);
             // Unlike UpdateComments, this commits right away, so each call is its own save.
-            _context.Commit(softCommit: true);
+            _context.Commit(checkConcurrency: true);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace MIVITIX.Core.Domain.Services.CultureQuantities
         public IQueryable<CultureQuantityDTO> GetAllCultureQuantities()
         {
             // Passing includeDisabled false leaves disabled records out.
-            return Projection(GetAll(includeDisabled: false));
+            return Projection(GetAll(noTracking: false));
         }
 
         public IQueryable<CultureQuantityDTO> GetActiveCultureQuantities()
@@ -49,7 +49,7 @@ namespace MIVITIX.Core.Domain.Services.CultureQuantities
         {
             // SingleOrDefault returns null when no enabled record has this id and throws if more
             // than one matches.
-            return GetAll(includeDisabled: false).Where(t => t.Id == id).Select(t => t.Comments).SingleOrDefault();
+            return GetAll(noTracking: false).Where(t => t.Id == id).Select(t => t.Comments).SingleOrDefault();
         }
 
         public void UpdateComments(int id, string comment)
@@ -63,7 +63,7 @@ namespace MIVITIX.Core.Domain.Services.CultureQuantities
 
         public IQueryable<CultureQuantity> GetAllEntities()
         {
-            return GetAll(includeDisabled: false);
+            return GetAll(noTracking: false);
         }
     }
 }

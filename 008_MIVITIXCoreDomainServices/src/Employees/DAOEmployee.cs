@@ -2,7 +2,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
-using MIVITIX.Core.Domain.Data.Repositories;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 
 namespace MIVITIX.Core.Domain.Services.Employees

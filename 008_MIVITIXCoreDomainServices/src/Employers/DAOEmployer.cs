@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
-using MIVITIX.Core.Domain.Data.Repositories;
 using MIVITIX.Core.Domain.Services.Patients.ContactAttorney;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employers;
 

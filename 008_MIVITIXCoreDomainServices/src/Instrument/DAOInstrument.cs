@@ -42,8 +42,8 @@ namespace MIVITIX.Core.Domain.Services.Instrument
         public IEnumerable<TestInstrumentDTO> GetTestInstruments(int instrumentId)
         {
             var tests = _context.GetRepository<Test>().GetActives()
-                .Where(t => t.Type != Data.Entities.OrderEntry.Tests.TestType.Panel &&
-                            t.Type != Data.Entities.OrderEntry.Tests.TestType.Profile);
+                .Where(t => t.Type != MIVITIX.Core.Shared.Enums.TestType.Panel &&
+                            t.Type != MIVITIX.Core.Shared.Enums.TestType.Profile);
 
             var instrumentTest = _context.GetRepository<TestInstrument>().GetAll(false).Where(t => t.InstrumentId == instrumentId);
 

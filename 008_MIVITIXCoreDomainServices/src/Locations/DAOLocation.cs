@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.DataTransferObjects.CommonObjects;
 using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;

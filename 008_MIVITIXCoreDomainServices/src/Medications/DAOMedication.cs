@@ -1,13 +1,10 @@
 namespace MIVITIX.Core.Domain.Services.Medications
 {
     using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
-    using MIVITIX.Core.Domain.Data.Entities.Common.Microorganisms;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
     using MIVITIX.Core.Domain.Data.EntityFramework;
-    using MIVITIX.Core.Domain.Services.Microorganisms;
     using MIVITIX.Core.Domain.Services.Tests;
     using MIVITIX.Core.DataTransferObjects.Common.Medications;
-    using MIVITIX.Core.DataTransferObjects.Common.Microorganisms;
     using System;
     using System.Collections.Generic;
     using System.Linq;

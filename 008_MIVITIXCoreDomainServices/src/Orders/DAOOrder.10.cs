@@ -1,16 +1,12 @@
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.DataTransferObjects.Results.RouteSheets;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.DataTransferObjects.Settings;
-using MIVITIX.Core.Domain.Data.DAO;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
-using MIVITIX.Core.Domain.Data.Entities.Common.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
-using MIVITIX.Core.Domain.Data.Entities.Vendors.Worksheets;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared;

@@ -1,27 +1,16 @@
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.Entities.Common;
-using MIVITIX.Core.Domain.Data.Entities.Enums.Result;
-using MIVITIX.Core.Domain.Data.Entities.Tests.Controls;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
-using MIVITIX.Core.Domain.Data.Entities.Results.Tests;
 using MIVITIX.Core.Domain.Data.Views;
-using MIVITIX.Core.Shared.Channels;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Enums.Order;
-using MIVITIX.Core.Shared.Enums.Result.Test;
-using MIVITIX.Core.Shared.Enums.Test;
-using MIVITIX.Core.Shared.Extensions.System;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Globalization;
-using MIVITIX.Core.Domain.Data.Entities.Software;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.PatientControls;
-using MIVITIX.Core.Domain.Data.Entities.Enums.Order;
 
 namespace MIVITIX.Core.Domain.Services.Orders
 {
@@ -36,12 +25,12 @@ namespace MIVITIX.Core.Domain.Services.Orders
         {
             var queryMicroRuns = _context.GetRepository<M2MOrderTest>()
                 .GetAll()
-                .Where(t => t.Test.ResultType == MicroResultType.Standard && flags.Contains(t.MicroFlag))
+                .Where(t => t.Test.ResultType == ResultType.Standard && flags.Contains(t.MicroFlag))
                 .Select(t => t.OrderId);
 
             var queryNonMicroRuns = _context.GetRepository<M2MOrderTest>()
                 .GetAll()
-                .Where(t => t.Test.ResultType != MicroResultType.Standard && t.ValidRunId.HasValue && flags.Contains(t.ValidRun.Flag))
+                .Where(t => t.Test.ResultType != ResultType.Standard && t.ValidRunId.HasValue && flags.Contains(t.ValidRun.Flag))
                 .Select(t => t.OrderId);
 
             // The two ID queries are joined, not run, so the returned predicate becomes a single
@@ -253,7 +242,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             var orders = _context.GetRepository<M2MOrderTest>()
                                 .GetAll()
                                 .Where(m => m.Cancelled == false
-                                            && m.Test.ResultType != MicroResultType.Alpha)
+                                            && m.Test.ResultType != ResultType.Alpha)
                                 .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);
         }
@@ -275,7 +264,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             var orders = _context.GetRepository<M2MOrderTest>()
                             .GetAll()
                             .Where(m => m.Cancelled == false
-                                && m.Test.ResultType == MicroResultType.Standard)
+                                && m.Test.ResultType == ResultType.Standard)
                             .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);
         }
@@ -286,7 +275,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                                 .GetAll()
                                 .Where(m => m.Cancelled == false
                                 && m.Released == false
-                                && m.Test.ResultType == MicroResultType.Standard
+                                && m.Test.ResultType == ResultType.Standard
                                 && m.Status != M2MOrderTestStatus.Pending)
                                 .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);
@@ -296,7 +285,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
         {
             var orders = _context.GetRepository<M2MOrderTest>()
                                 .GetAll()
-                                .Where(m => m.Cancelled == false && m.Test.ResultType == MicroResultType.Alpha)
+                                .Where(m => m.Cancelled == false && m.Test.ResultType == ResultType.Alpha)
                                 .Select(t => t.OrderId);
 
             return t => orders.Contains(t.Id);
@@ -308,7 +297,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                                 .GetAll()
                                 .Where(m => m.Cancelled == false
                                 && m.Released == false
-                                && m.Test.ResultType == MicroResultType.Alpha
+                                && m.Test.ResultType == ResultType.Alpha
                                 && !string.IsNullOrEmpty(m.ValidRun.Result))
                                 .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);

@@ -25,14 +25,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies.ESendIts.Messages;
 using MIVITIX.Core.DataTransferObjects.Common.Documents;
-using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies.ESendIts.Messages;
 using System.Data.Entity;
-using MIVITIX.Core.Domain.Data.Entities.Misc.Departments;
-using MIVITIX.Core.Domain.Data.Entities.Accessions;
-using MIVITIX.Core.Domain.Data.Entities.Results.Toxicology.ClassTarget;
-using MIVITIX.Core.Domain.Data.Entities.Results.Toxicology;
 
 namespace MIVITIX.Core.Domain.Services.Orders
 {

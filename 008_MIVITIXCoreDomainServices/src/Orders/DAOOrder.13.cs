@@ -1,9 +1,6 @@
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.Domain.Data.Configurations.Common;
-using MIVITIX.Core.Domain.Data.Configurations.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Tests;
 using MIVITIX.Core.Projections.OrderEntry;
 using System;
 using System.Data.Entity.Infrastructure;

@@ -1,14 +1,10 @@
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Orders;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Indexes.Results;
-using MIVITIX.Core.Domain.Data.Mappings;
-using MIVITIX.Core.Domain.Services.Common;
 using MIVITIX.Core.Shared.Enums;
 using System.Collections.Generic;
 using System.Linq;

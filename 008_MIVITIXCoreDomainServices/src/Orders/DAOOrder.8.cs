@@ -9,31 +9,14 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
-using MIVITIX.Core.DataTransferObjects.Orders.ReportResults;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Catalogs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.Catalogs.Tests;
 using System.Data.Common;
 using System.Data.SqlClient;
-using MIVITIX.Core.DataTransferObjects.Commons.Statistics;
-using MIVITIX.Core.DataTransferObjects.Movement;
-using MIVITIX.Core.DataTransferObjects.Administration;
 using MIVITIX.Core.DataTransferObjects.Security;
 using MIVITIX.Core.DataTransferObjects.Transmissions;
-using MIVITIX.Core.DataTransferObjects.Movement.Exports;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.DataTransferObjects.Transmissions.Results;
-using MIVITIX.Core.Domain.Data.Entities.Transmissions.ResultsCopies;
-using MIVITIX.Core.Domain.Data.Entities.Transmissions.Results;
 using AutoMapper;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Pre;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Pre;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Exams;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Exams;
-using MIVITIX.Core.DataTransferObjects.Commons.Settings;
-using MIVITIX.Core.Domain.Data.Entities.WebApis.Requests;
-using MIVITIX.Core.DataTransferObjects.VISOR;
 
 namespace MIVITIX.Core.Domain.Services.Orders
 {

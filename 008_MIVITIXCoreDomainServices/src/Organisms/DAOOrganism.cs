@@ -20,14 +20,14 @@ namespace MIVITIX.Core.Domain.Services.Organisms
 
         public IQueryable<OrganismDTO> GetAllOrganism()
         {
-            var q = _context.GetRepository<Organism>().GetAll(include_deleted: false);
+            var q = _context.GetRepository<Organism>().GetAll(noTracking: false);
             return Projection(q);
         }
 
         public IQueryable<OrganismDTO> GetActivesOrganism()
         {
             var q = _context.GetRepository<Organism>()
-                .GetAll(include_deleted: false)
+                .GetAll(noTracking: false)
                 .Where(x => x.Active);
 
             return Projection(q);
@@ -38,7 +38,7 @@ namespace MIVITIX.Core.Domain.Services.Organisms
             // testIds is used in Contains, so it becomes an IN list in SQL; an empty list yields
             // no rows.
             var query = _context.GetRepository<Data.Entities.OrderEntry.Tests.M2MOrderTest>()
-                .GetAll(include_deleted: false)
+                .GetAll(noTracking: false)
                 .Where(x => x.OrderId == orderId && testIds.Contains(x.TestId) && x.MicrobiologyFinalResult != null)
                 .Select(x => x.MicrobiologyFinalResult)
                 .SelectMany(x => x.Organisms)
@@ -57,7 +57,7 @@ namespace MIVITIX.Core.Domain.Services.Organisms
         {
             // One entry per organism result, so an organism found on several tests repeats.
             var query = _context.GetRepository<Data.Entities.OrderEntry.Tests.M2MOrderTest>()
-                .GetAll(include_deleted: false)
+                .GetAll(noTracking: false)
                 .Where(x => x.OrderId == orderId && x.MicrobiologyFinalResult != null)
                 .Select(x => x.MicrobiologyFinalResult)
                 .SelectMany(x => x.Organisms)

@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Shared.Exceptions;
 using System;
 using System.Linq;
 using Z.BulkOperations;

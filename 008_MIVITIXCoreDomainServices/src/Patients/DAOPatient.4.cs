@@ -1,10 +1,9 @@
 using AutoMapper;
-using MIVITIX.Core.DataTransferObjects.Common.Physicians;
+using AutoMapper.QueryableExtensions;
+using MIVITIX.Core.Projections;
 using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
-using MIVITIX.Core.Domain.Data.EntityFramework.Context;
-using MIVITIX.Core.Domain.Data.Entities.Common.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Extensions;
@@ -60,6 +59,24 @@ namespace MIVITIX.Core.Domain.Services.Patients
         }
 
         /// <summary>
+        /// Runs the Patient to PatientDTO map of the projections assembly inside the query.
+        /// </summary>
+        public static Func<IQueryable<Patient>, IQueryable<PatientDTO>> Projection()
+        {
+            return (query) => query.ProjectTo<PatientDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+        }
+
+        public static Func<IQueryable<Patient>, IQueryable<PatientDTO>> ProjectionAll()
+        {
+            return Projection();
+        }
+
+        public static Func<IQueryable<Patient>, IQueryable<PatientOrderRequisitionDTO>> ProjectionPatientOrderRequisitionDTO()
+        {
+            return (query) => query.ProjectTo<PatientOrderRequisitionDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+        }
+
+        /// <summary>
         /// Static, and returns a function rather than a query, so any IQueryable of Patient can
         /// reuse the same SQL-translatable projection.
         /// </summary>
@@ -70,9 +87,9 @@ namespace MIVITIX.Core.Domain.Services.Patients
             {
                 Id = x.Id,
                 Code = x.Code,
-                FirstName = x.FirstName,
-                LastName = x.LastName,
-                BirthDate = x.BirthDate,
+                PatientFirstName = x.FirstName,
+                PatientLastName = x.LastName,
+                PatientDob = x.BirthDate,
                 Blocked = x.Blocked,
                 Active = x.Active,
             });

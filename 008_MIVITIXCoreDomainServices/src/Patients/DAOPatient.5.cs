@@ -1,43 +1,11 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects.Common;
-using MIVITIX.Core.DataTransferObjects.Common.Issues;
-using MIVITIX.Core.DataTransferObjects.Common.MedicalOffices;
-using MIVITIX.Core.DataTransferObjects.Common.Referrals.DiagnosticTests;
 using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Encounters.ClinicalDxs;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Encounters.Orders.ICD;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Encounters.Orders.LabOrders.Panels;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Encounters.Orders.LabOrders;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Encounters.Orders.LabOrders.Scripts;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.Contacts;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.InsurancePolicies;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Pathology;
-using MIVITIX.Core.Domain.Data.DataServices.General;
-using MIVITIX.Core.Domain.Data.DataServices.Security;
-using MIVITIX.Core.Domain.Data.Entities.Australia;
 using MIVITIX.Core.Domain.Data.Entities.Common;
-using MIVITIX.Core.Domain.Data.Entities.Common.Addresses;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
-using MIVITIX.Core.Domain.Data.Entities.Configurations.Panels;
-using MIVITIX.Core.Domain.Data.Entities.Configurations.RejectionReasons;
-using MIVITIX.Core.Domain.Data.Entities.Configurations.WebHistoryItems;
-using MIVITIX.Core.Domain.Data.Entities.InsuranceCarriers;
-using MIVITIX.Core.Domain.Data.Entities.Issues;
-using MIVITIX.Core.Domain.Data.Entities.MedicalOffices;
-using MIVITIX.Core.Domain.Data.Entities.Origination;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.ClinicalDxs;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.Orders.ICD;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.Orders.LabOrders;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.Orders.LabOrders.Panels;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.Orders.LabOrders.Scripts;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Encounters.Orders.LabOrders.TestCategories;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Contacts;
-using MIVITIX.Core.Domain.Data.Repositories;
-using MIVITIX.Core.Shared.Configurations;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;
@@ -79,7 +47,17 @@ namespace MIVITIX.Core.Domain.Services.Patients
         {
             // The ids are handled in groups of 1000, and the results of all groups are joined into
             // one sequence.
-            return patientIds.Split(1000).SelectMany(ddd);
+            return patientIds.Split(1000).SelectMany(chunk => GetActives().Where(x => chunk.Contains(x.Id)).SelectMany(x => x.Attorney)
+               .Select(ct => new ResponsiblePartyDTO
+               {
+                   Id = ct.AttorneyId,
+                   Active = ct.Active,
+                   FirstName = ct.Attorney.FirstName,
+                   LastName = ct.Attorney.LastName,
+                   Order = ct.Order,
+                   Phone = ct.Attorney.Phone,
+                   Type = ResponsiblePartyType.Attorney
+               }));
         }
 
         public void UpdateResponsiblePartiesContacts(int patientId, List<ResponsiblePartyDTO> responsiblePartyDtoList)

@@ -1,7 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
-using MIVITIX.Core.DataTransferObjects.Common.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.EntityFramework;
@@ -9,7 +8,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Services.HumanResource.Employees;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
@@ -17,12 +15,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Services.Extensions;
 using Z.EntityFramework.Extensions;
-using AliasClinical = MIVITIX.Core.Shared.Aliases.Clinical;
-using AliasCommon = MIVITIX.Core.Shared.Aliases.Common;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Services.Medications;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
-using MIVITIX.Core.DataTransferObjects.Common.Billing;
 
 namespace MIVITIX.Core.Domain.Services.Patients
 {

@@ -10,7 +10,6 @@ using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
-using MIVITIX.Core.Projections.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.ReportRules
 {

@@ -1,21 +1,15 @@
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.CrossEntity;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.CollectionSites;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
-using MIVITIX.Core.DataTransferObjects.CrossEntity;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
-using MIVITIX.Core.DataTransferObjects.Results.Microbiology.CollectionSites;
-using MIVITIX.Core.Shared.Common.ExceptionHandling;
-using MIVITIX.Core.Shared.OrderEntry;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using MIVITIX.Core.Shared.Common.ProjectionDefinitions;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 

@@ -10,7 +10,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.Requisitions
 {

@@ -26,7 +26,9 @@
 
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 
+using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 
 using MIVITIX.Core.Projections.OrderEntry.Requisitions;
 
@@ -46,7 +48,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 
-using MIVITIX.Core.Shared.Enums.Logistics;
 
 namespace MIVITIX.Core.Domain.Services.Requisitions
 {
@@ -132,6 +133,105 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                     queryRequisitionsByCodeRange = idFrom.HasValue ? queryRequisitionsByCodeRange.And(t => t.Id <= idTo) : queryRequisitionsByCodeRange = (t => t.Id <= idTo);
             }
             return queryRequisitionsByCodeRange;
+        }
+
+        public IQueryable<vwRequisitions> GetAllVwRequisitions()
+        {
+            return _context.GetRepository<vwRequisitions>().GetAll(false);
+        }
+
+        public System.Func<IQueryable<vwRequisitions>, IQueryable<RequisitionViewDTO>> ProjectionRequisitionSearch()
+        {
+            return requisitions => from t in requisitions
+                                   select new RequisitionViewDTO()
+                                   {
+                                       Id = t.Id,
+                                       Active = t.Active,
+                                       Code = t.Code,
+                                       Priority = t.Priority,
+                                       OrderDate = t.OrderDate,
+                                       CollectionDate = t.CollectionDate,
+                                       ReceivedDate = t.ReceivedDate,
+                                       BillTo = t.BillTo,
+                                       Status = t.Status,
+                                       RequisitionStatusJob = t.RequisitionStatusJob,
+                                       PatientId = t.PatientId,
+                                       PatientLastName = t.PatientLastName,
+                                       PatientMiddleName = t.PatientMiddleName,
+                                       PatientFirstName = t.PatientFirstName,
+                                       PatientBirthDate = t.PatientBirthDate,
+                                       PatientAddress = t.PatientAddress,
+                                       PatientCityId = t.PatientCityId,
+                                       PatientCity = t.PatientCity,
+                                       PatientStateId = t.PatientStateId,
+                                       PatientState = t.PatientState,
+                                       PatientZipCodeId = t.PatientZipCodeId,
+                                       PatientZipCode = t.PatientZipCode,
+                                       PatientZipCodeExtra = t.PatientZipCodeExtra,
+                                       PatientGender = t.PatientGender,
+                                       Bed = t.Bed,
+                                       Room = t.Room,
+                                       ClientId = t.ClientId,
+                                       Client = t.Client,
+                                       UnitId = t.UnitId,
+                                       Unit = t.Unit,
+                                       TestNames = t.TestNames,
+                                       Tags = t.Tags,
+                                       CollectedById = t.CollectedById,
+                                       CollectedBy = t.CollectedBy,
+                                       Fasting = t.Fasting,
+                                       CancellationReasons = t.CancellationReasons,
+                                       Employees = t.Employees,
+                                       RequisitionPhysicians = t.RequisitionPhysicians,
+                                       PatientCode = t.PatientCode,
+                                       EligibilityCheckStatus = t.EligibilityCheckStatus
+                                   };
+        }
+
+        public IEnumerable<RequisitionSearchDTO> GetRequisitionSearchById(IEnumerable<int> ids)
+        {
+            // Same batching as GetOrderSearchById: the ids are read in chunks of 1000.
+            return from x in base.GetById(ids, false, 1000)
+                   select new RequisitionSearchDTO
+                   {
+                       Id = x.Id,
+                       Active = x.Active,
+                       Code = x.CodeValue,
+                       Priority = x.Priority,
+                       CollectionDate = x.CollectionDate,
+                       LastName = x.PatientLastName,
+                       FirstName = x.PatientFirstName,
+                       BirthDate = x.Patient.BirthDate,
+                       Client = x.PatientClient.Name,
+                       PatientId = x.PatientId,
+                       Unit = x.PatientRoom.Unit.Code,
+                       Room = x.PatientRoom.Name,
+                       Bed = x.PatientBed,
+                       Tests = from t in x.Tests
+                               select new RequisitionTestSearchDTO
+                               {
+                                   Id = t.Id,
+                                   Active = t.Active,
+                                   ShortName = t.Test.ShortName,
+                                   Level = t.Level,
+                                   Name = t.Test.Name,
+                                   Code = t.Test.Code,
+                                   TypeEnum = t.Test.Type,
+                                   TestStatus = t.Status
+                               },
+                       Status = x.Status,
+                       RequisitionStatusJob = x.RequisitionStatusJob,
+                       CollectedByFirstName = x.CollectedBy.FirstName,
+                       CollectedByLastName = x.CollectedBy.LastName,
+                       ExternalCollectedBy = x.ExternalCollectedBy,
+                       BillingInfoType = x.BillingInfoType,
+                       CancellationReasons = from c in x.CancellationReasons
+                                             select new CancellationReasonDTO
+                                             {
+                                                 Id = c.Id,
+                                                 Name = c.Name
+                                             }
+                   };
         }
     }
 }

@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using MIVITIX.Core.Domain.Services.Base;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using System;
 using System.Threading.Tasks;
@@ -17,7 +16,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
         /// </summary>
         public async Task<List<RequisitionDTO>> GetAllOpenRequisitions()
         {
-            IQueryable<Requisition> requisitions = uow.Set<Requisition>();
+            IQueryable<Requisition> requisitions = _context.GetSet<Requisition>();
             // Projecting inside the query lets Entity Framework fetch only these columns and read
             // the physician and test ids through joins, so no Requisition entities are loaded or
             // tracked.

@@ -1,9 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
-using MIVITIX.Core.DataTransferObjects.LIS.Requisitions;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.OrderEntry.Requisitions;
-using MIVITIX.Core.Shared.Validations;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -20,11 +17,8 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
-using MIVITIX.Core.Domain.Data.Entities.Common.Alerts;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
-using MIVITIX.Core.Domain.Data.Entities.Transmission.Additionalcopies;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.Abn;
 
 namespace MIVITIX.Core.Domain.Services.Requisitions;
 

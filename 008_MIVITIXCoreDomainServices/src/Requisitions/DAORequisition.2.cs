@@ -5,13 +5,9 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
-using MIVITIX.Core.Domain.Data.Entities.Common.PriceLists;
-using MIVITIX.Core.Domain.Data.Entities.Common.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
-using MIVITIX.Core.Domain.Services.OrderEntry.PriceLists.Projections;
-using MIVITIX.Core.Domain.Services.OrderEntry.Requisitions.Projections;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
@@ -21,13 +17,8 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Medications;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
-using MIVITIX.Core.Domain.Data.Entities.Users;
-using MIVITIX.Core.Domain.Services.Employees.Projections;
-using MIVITIX.Core.Domain.Services.Locations.Projections;
 
 namespace MIVITIX.Core.Domain.Services.Requisitions
 {

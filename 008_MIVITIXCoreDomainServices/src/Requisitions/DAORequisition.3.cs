@@ -13,7 +13,6 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
@@ -22,20 +21,9 @@ using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.DataTransferObjects.Lookups;
-using MIVITIX.Core.Domain.Data.Entities.Lookups;
-using MIVITIX.Core.DataTransferObjects.Lookups.DepartmentsOrServices;
-using MIVITIX.Core.Domain.Data.Entities.Lookups.DepartmentsOrServices;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
-using MIVITIX.Core.DataTransferObjects.Transmissions.InternalSpecimens;
-using MIVITIX.Core.DataTransferObjects.Lookups.LabLocations;
-using MIVITIX.Core.DataTransferObjects.Lookups.Physicians;
-using MIVITIX.Core.DataTransferObjects.Lookups.DefaultRequests.Groups;
-using MIVITIX.Core.DataTransferObjects.Lookups.Providers;
-using MIVITIX.Core.Shared.Enums.Lookups;
 using MIVITIX.Core.Domain.Data;
 using Z.EntityFramework.Extensions;
-using MIVITIX.Core.Shared.Constants.OrderAndTestStatus;
 using MIVITIX.Core.Shared.Constants;
 
 namespace MIVITIX.Core.Domain.Services.Requisitions

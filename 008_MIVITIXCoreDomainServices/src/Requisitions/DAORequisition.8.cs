@@ -1,6 +1,4 @@
 using MIVITIX.Core.Domain.Data.EntityFramework;
-using MIVITIX.Core.Domain.Data.Entities.Car;
-using MIVITIX.Core.Domain.Data.Entities.Customers;
 using MIVITIX.Core.Domain.Data.Entities.Inventory;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;

@@ -2,7 +2,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Salesmen;
-using MIVITIX.Core.Domain.Data.Interfaces.LabManagement.Salesmen;
 using MIVITIX.Core.Domain.Services.Contacts;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Salesmen;
 using System;

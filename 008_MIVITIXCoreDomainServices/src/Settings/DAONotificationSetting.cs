@@ -2,7 +2,6 @@ using MIVITIX.Core.Domain.Data.Entities.Settings;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Common;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,6 +1,5 @@
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.EntityFramework;
-using MIVITIX.Core.Domain.Services.Common;
 using System;
 using System.Linq;
 

@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Shared.Auxiliary;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;

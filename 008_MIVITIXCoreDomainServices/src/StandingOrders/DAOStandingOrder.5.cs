@@ -6,29 +6,19 @@ using System.Linq;
 using System.Transactions;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.Domain.Data.Cache;
-using MIVITIX.Core.Domain.Data.Common;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
-using MIVITIX.Core.Domain.Data.Entities.Common.PatientMBs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Data.Views.Common.Cases;
-using MIVITIX.Core.Domain.Data.Views.OrderEntry;
-using MIVITIX.Core.Domain.Services.ReportTypes;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
-using MIVITIX.Core.Projections.OrderEntry.StandingOrders;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Interfaces;
-using MIVITIX.Core.Shared.Utilities;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using System.Collections.Concurrent;
 using ComplexTypes = MIVITIX.Core.Domain.Data.ComplexTypes;
-using HCM350Sessions = MIVITIX.Core.Domain.Data.Views.OrderEntry.HCM350Sessions;
  
 namespace MIVITIX.Core.Domain.Services.StandingOrders
 {

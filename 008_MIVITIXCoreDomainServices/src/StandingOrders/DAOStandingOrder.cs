@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
@@ -23,7 +22,7 @@ using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.Domain.Services.StandingOrders
 {
-    public class DAOStandingOrder : DAO<StandingOrder>, IDAOStandingOrder
+    public partial class DAOStandingOrder : DAO<StandingOrder>, IDAOStandingOrder
     {
         public DAOStandingOrder(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration)
         {

@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.InventoryManagement;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 

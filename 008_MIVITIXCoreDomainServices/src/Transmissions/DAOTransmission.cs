@@ -27,15 +27,15 @@ namespace MIVITIX.Core.Domain.Services.Transmissions
         {
             // Both constructors build the same pair of predicates as expression trees, so they can
             // be translated by Entity Framework and applied on the server with Where.
-            _requisitionTransmissionPredicate = (Transmission x) => x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemType.Requisition;
+            _requisitionTransmissionPredicate = (Transmission x) => x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemsType.Requisition;
             // The exact negation of the requisition predicate, so every transmission falls into
             // exactly one of the two sets; non-report transmissions count as order transmissions.
-            _orderTransmissionPredicate = (Transmission x) => !(x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemType.Requisition);
+            _orderTransmissionPredicate = (Transmission x) => !(x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemsType.Requisition);
         }
         public DAOTransmission(EfUnitOfWork context) : base(context)
         {
-            _requisitionTransmissionPredicate = (Transmission x) => x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemType.Requisition;
-            _orderTransmissionPredicate = (Transmission x) => !(x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemType.Requisition);
+            _requisitionTransmissionPredicate = (Transmission x) => x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemsType.Requisition;
+            _orderTransmissionPredicate = (Transmission x) => !(x is ReportTransmission && (x as ReportTransmission).Items.Type == TransmissionItemsType.Requisition);
         }
         public IQueryable<TransmissionDTO> GetAllTransmissions()
         {

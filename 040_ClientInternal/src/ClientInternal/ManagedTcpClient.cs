@@ -365,6 +365,8 @@ namespace ClientInternal
                 // KeepAliveInterval later has no effect until the next connect.
                 client.Client.SetKeepAlive(KeepAlive,
                                            KeepAliveTime, KeepAliveInterval);
+                // The stream is assigned before the polling task starts, since the task reads it.
+                stream = client.GetStream();
                 // Background polling starts only if at least one handler is registered.
                 if (MessagePayloadHandlers.Any())
                 {
@@ -386,9 +388,6 @@ namespace ClientInternal
                         }
                     }, pollingCancellation.Token);
                 }
-
-                // The stream is assigned after the polling task is started.
-                stream = client.GetStream();
             }
             catch (Exception ex)
             {

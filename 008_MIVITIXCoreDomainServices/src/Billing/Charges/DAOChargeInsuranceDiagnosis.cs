@@ -5,8 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Charges;
-using MIVITIX.Core.Domain.Services.Interfaces;
-using MIVITIX.Core.Domain.Services.Service;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Charges

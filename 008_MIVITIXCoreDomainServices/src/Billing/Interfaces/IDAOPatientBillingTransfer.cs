@@ -7,7 +7,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Interfaces
     /// Contract for moving billing data from one patient record to its duplicate. The Count methods
     /// report how much data a patient holds before a transfer.
     /// </summary>
-    public interface IDAOPatientBillingTransfer : IDAO<Patient>, IDisposable
+    public interface IDAOPatientBillingTransfer : IDAO<Data.Entities.OrderEntry.Patients.Patient>, IDisposable
     {
         int CountPriceRule(int patientId);
 

@@ -4,25 +4,16 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.ChargesJobs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Miscellaneous;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.ChargesJobs;
-using MIVITIX.Core.Domain.Data.Entities.Common.Medications.Supplies;
-using MIVITIX.Core.Domain.Data.Entities.Common.Physician;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.Common.Reports.MultiEntity;
-using MIVITIX.Core.Domain.Data.Entities.Laboratories;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Shared.Report;
-using MIVITIX.Core.Utilities;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {
-    public class DAOInvoiceClient : DAO<BillingInvoiceClient>, IDAOInvoiceClient
+    public partial class DAOInvoiceClient : DAO<BillingInvoiceClient>, IDAOInvoiceClient
     {
         /// <summary>
         /// Returns one DTO per active order on the invoice. Each DTO carries that order's patient,

@@ -55,7 +55,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // insurance and adjustment charges are dropped whatever their kind. ToList fixes the
             // result, so the Parent, Amount and Modifier values set below stay on the same objects
             // that are returned.
-            var charges = GetTestCharges(orderId).Union(GetProcedureCharges(orderId)).Union(GetAdditionalFeeCharges(orderId)).Union(GetTravelFeeCharges(orderId)).Union(GetBillingRuleCharges(orderId)).Union(GetOrganismCharges(orderId)).Union(this.GetSensitivityCharges(orderId)).Where(t => t.BillMode != BillingBillMode.Insurance && t.ChargeStatus != BillingChargeStatus.Adjustment).ToList();
+            var charges = GetTestCharges(orderId).Union(GetProcedureCharges(orderId)).Union(GetAdditionalFeeCharges(orderId)).Union(GetTravelFeeCharges(orderId)).Union(GetBillingRuleCharges(orderId)).Union(GetOrganismCharges(orderId)).Union(this.GetSensitivityCharges(orderId)).Where(t => t.BillMode != BillingChargeBillMode.Insurance && t.ChargeStatus != BillingChargeStatus.Adjustment).ToList();
 
             foreach (var charge in charges)
             {
@@ -143,7 +143,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 // This uses the same insurance and adjustment filter as the order path, restricted
                 // to both the given orders and this group's charge ids. Unlike the order path,
                 // Parent is not set here.
-                var chargeGroup = GetInvoiceTestCharges(orderIds, idGroup).Union(GetInvoiceProcedureCharges(orderIds, idGroup)).Union(GetInvoiceAdditionalFeeCharges(orderIds, idGroup)).Union(GetInvoiceTravelFeeCharges(orderIds, idGroup)).Union(GetInvoiceBillingRuleCharges(orderIds, idGroup)).Union(GetInvoiceOrganismCharges(orderIds, idGroup)).Union(this.GetInvoiceSensitivityCharges(orderIds, idGroup)).Where(t => t.BillMode != BillingBillMode.Insurance && t.ChargeStatus != BillingChargeStatus.Adjustment).ToList();
+                var chargeGroup = GetInvoiceTestCharges(orderIds, idGroup).Union(GetInvoiceProcedureCharges(orderIds, idGroup)).Union(GetInvoiceAdditionalFeeCharges(orderIds, idGroup)).Union(GetInvoiceTravelFeeCharges(orderIds, idGroup)).Union(GetInvoiceBillingRuleCharges(orderIds, idGroup)).Union(GetInvoiceOrganismCharges(orderIds, idGroup)).Union(this.GetInvoiceSensitivityCharges(orderIds, idGroup)).Where(t => t.BillMode != BillingChargeBillMode.Insurance && t.ChargeStatus != BillingChargeStatus.Adjustment).ToList();
                 foreach (var charge in chargeGroup)
                 {
                     // This is the same pricing rule as the order path: cancelled charges get zero,

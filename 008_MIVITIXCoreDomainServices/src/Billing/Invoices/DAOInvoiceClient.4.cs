@@ -1,25 +1,14 @@
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {
-    using EntityFramework.Extensions;
     using MIVITIX.Core.DataTransferObjects.Billing;
-    using MIVITIX.Core.DataTransferObjects.Billing.Invoices;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
     using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-    using MIVITIX.Core.Domain.Data.Entities.Billing.MasterFiles;
-    using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.CounterSales;
     using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-    using MIVITIX.Core.Domain.Data.Entities.Booking.MasterFiles;
-    using MIVITIX.Core.Domain.Services.Booking.Interfaces;
     using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-    using MIVITIX.Core.Domain.Services.Billing.Remittance;
-    using MIVITIX.Core.Shared.Billing.Pagination;
-    using MIVITIX.Core.Shared.Billing.Pagination.Parameters;
     using MIVITIX.Core.Shared.Constants;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
     using MIVITIX.Core.Shared.Enums.Transactions;
-    using MIVITIX.Core.Shared.Utilities;
-    using MIVITIX.Core.Shared.Utilities.Security;
     using System;
     using System.Collections.Generic;
     using System.Linq;

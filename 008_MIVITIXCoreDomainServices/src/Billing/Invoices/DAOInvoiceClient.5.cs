@@ -8,14 +8,10 @@ using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
-using MIVITIX.Core.Domain.Data.Entities.Region;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.IntegrationIncoming;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System.Data.Entity;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Finance.BillingDefinitions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {

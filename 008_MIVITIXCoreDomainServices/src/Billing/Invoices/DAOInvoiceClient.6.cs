@@ -10,11 +10,7 @@ using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Interfaces;
-using MIVITIX.Core.Domain.Data.Interfaces.MasterFiles;
-using MIVITIX.Core.Domain.Data.Interfaces.Transactions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.Payments;
-using MIVITIX.Core.Domain.Services.Shared.Helpers;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
 

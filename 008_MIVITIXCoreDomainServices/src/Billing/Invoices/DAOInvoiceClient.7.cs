@@ -6,7 +6,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Projections.Billing;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Shared.Projections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -20,13 +19,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
     /// Data access for client invoices: reads an order's billable charges per charge type and
     /// creates client invoices through a stored procedure.
     /// </summary>
-    public class DAOInvoiceClient : DAO<BillingInvoiceClient>, IDAOInvoiceClient
+    public partial class DAOInvoiceClient : DAO<BillingInvoiceClient>, IDAOInvoiceClient
     {
-        /// <summary>
-        /// Used only to replace the additional fees attached to an order.
-        /// </summary>
-        private readonly IDAOAditionalFee _daoAditionalFee;
-
         #region Private Methods
         /// <summary>
         /// Returns a deferred query: nothing is read until the caller enumerates it, so it can be

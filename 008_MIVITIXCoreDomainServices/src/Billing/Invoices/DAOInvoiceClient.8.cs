@@ -8,26 +8,14 @@ using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Billing.InsuranceGeneralConfigurations;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.Labs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Validator.Interfaces.Billing;
-using MIVITIX.Core.DataTransferObjects.Billing.TariffCatalog;
-using MIVITIX.Core.Domain.Data.Entities.Login;
-using MIVITIX.Core.Domain.Services.Login.Interfaces;
-using MIVITIX.Core.Shared.Cache;
-using MIVITIX.Core.Shared.Controls;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.Resources;
 using SysDiagnostics = System.Diagnostics;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.Patients;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Data.Validator.Interfaces.Results;
-using SystemResources = MIVITIX.Core.Shared.Resources.SystemResources;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {

@@ -1,39 +1,24 @@
 #region NameSpaces
 
-using Ralleza.IntrAXLab.DependencyInjection.Attributes;
-using Ralleza.IntraXLab.Logging;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.DAOs;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.Common;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.AdditionalFees;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Security;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Services.Interfaces;
-using MIVITIX.Core.Domain.Services.OrderEntry.Interfaces;
-using MIVITIX.Core.Domain.Services.Security.Interfaces;
-using MIVITIX.Core.Projections.Transactions.Invoice;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Billing;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.Core.Shared.Helpers;
-using MIVITIX.Core.Shared.Helpers.Billing;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Linq;
-using static MIVITIX.Core.Domain.Data.Enums.SPDataSet;
 using Z.EntityFramework.Extensions;
 
 #endregion

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Abstractions.Interfaces;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;

@@ -1,13 +1,9 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Billing;
-using MIVITIX.Core.DataTransferObjects.Billing.Claims;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Contracts;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Projections.Queries;
-using MIVITIX.Core.Shared.CallResults;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;

@@ -1,20 +1,14 @@
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Insurance;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.EntityFramework.Repositories;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles;
-using MIVITIX.Core.Domain.Repositories.Billing.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.Common;
-using MIVITIX.Core.Shared.Enums.Billing.Transactions.InvoiceInsurance;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using DataTransferOjects = MIVITIX.Core.DataTransferObjects;
-using InvoiceInsuranceEdiDTO = MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Insurance.InvoiceInsuranceEdiDTO;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {

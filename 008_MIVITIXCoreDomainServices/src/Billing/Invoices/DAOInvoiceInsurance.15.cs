@@ -11,7 +11,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Contracts;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.TestCatalog.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.Projections.OrderEntry;

@@ -5,15 +5,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Remittances;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
-using MIVITIX.Core.Domain.Data.Repositories;
-using MIVITIX.Core.Domain.Services.Billing.Filters;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Billing;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {

@@ -12,7 +12,6 @@ using MIVITIX.Core.Projections;
 using MIVITIX.Core.Domain.Services.Orders;
 
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices.DTO;
 
 
 

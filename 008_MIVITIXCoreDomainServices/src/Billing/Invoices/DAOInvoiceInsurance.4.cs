@@ -3,28 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using AutoMapper;
-using MIVITIX.Core.DataTransferObjects.Billing.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Order;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Rules.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Individual;
-using MIVITIX.Core.Domain.Data.Entities.Insurance;
-using MIVITIX.Core.Domain.Data.Entities.InterfaceSource;
-using MIVITIX.Core.Domain.Data.Entities.Order;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Lab.Fields;
-using MIVITIX.Core.Domain.Data.Entities.Organization;
 using MIVITIX.Core.Domain.Data.Entities.System;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.Projections;
-using MIVITIX.Core.Shared.Domain;
 using MIVITIX.Core.Shared.Enums.Billing;
-using MIVITIX.Core.Shared.Enums.Common;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using Z.EntityFramework.Extensions;
 using OrderingPhysicianDTO = MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.OrderingPhysicianDTO;
@@ -47,7 +35,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // charged, voided or deleted. The other filters compare BillMode as int, and the
             // literal 3 is compared the same way.
             var orderCharges = _context.GetRepository<Charge>().GetAll(false)
-                .Where(t => orderIds.Contains(t.OrderId) && (int)t.BillMode != (int)BillingBillMode.PatientReferral &&
+                .Where(t => orderIds.Contains(t.OrderId) && (int)t.BillMode != (int)BillingChargeBillMode.PatientReferral &&
                     t.Status != BillingChargeStatus.Transferred && t.Status != BillingChargeStatus.NoCharge &&
                     t.Status != BillingChargeStatus.Void && t.Status != BillingChargeStatus.Deleted &&
                     (int)t.BillMode != 3);

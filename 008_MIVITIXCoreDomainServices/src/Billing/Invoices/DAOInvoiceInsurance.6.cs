@@ -1,23 +1,10 @@
 using AutoMapper;
-using MIVITIX.Core.DataTransferObjects.Billing.MasterFiles.BillRules;
-using MIVITIX.Core.DataTransferObjects.Billing.MasterFiles.Charges;
-using MIVITIX.Core.DataTransferObjects.Billing.ServiceInvoiceSummaryProduction;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Common.Signature;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Billing.MasterFiles.BillingRules;
-using MIVITIX.Core.Domain.Data.Entities.Billing.MasterFiles.Services;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Common.ProfessionalRegistrations;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Domain.Services.Administration.MasterFiles.Interfaces;
-using MIVITIX.Core.Domain.Services.Administration.MasterFiles.Interfaces.Organizations;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.MasterFiles.Charges;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.Recurring;
-using MIVITIX.Core.Shared.Data.Entity;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Shared.Enums.Orders;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,32 +41,32 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // Each charge kind is projected to the same anonymous shape so the queries can be
             // combined with Union. Charges whose bill mode is NoChargesInvoice are left out of
             // every kind.
-            var upperR = rep.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingBillMode.NoChargesInvoice)
+            var upperR = rep.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
                 .Select(t => new { ChargeType = BillingCharge.TestCharge, t.Id, ChargeId = t.TestId, ParentId = 0, t.TestId });
 
             // Union also removes rows that are equal in every field, so a row only drops out when
             // its kind, Id, ChargeId, ParentId and TestId all match another row.
-            var charges = upperR.Union(repProcedure.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingBillMode.NoChargesInvoice)
+            var charges = upperR.Union(repProcedure.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
                 .Select(t => new { ChargeType = BillingCharge.ProcedureCharge, t.Id, ChargeId = t.ProcedureId, ParentId = t.TestId, t.TestId }));
 
             // Fee and billing-rule charges carry no parent or test, so ParentId and TestId are
             // zero for them.
             charges = charges.Union(repAddFee.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && 
-                t.BillMode != BillingBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.AdditionalFeeCharge, t.Id, ChargeId = t.AdditionalFeeId, ParentId = 0, TestId = 0 }));
+                t.BillMode != BillingChargeBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.AdditionalFeeCharge, t.Id, ChargeId = t.AdditionalFeeId, ParentId = 0, TestId = 0 }));
 
             charges = charges.Union(repTravelFee.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && 
-                t.BillMode != BillingBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.TravelFeeCharge, t.Id, ChargeId = t.TravelFeeId, ParentId = 0, TestId = 0 }));
+                t.BillMode != BillingChargeBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.TravelFeeCharge, t.Id, ChargeId = t.TravelFeeId, ParentId = 0, TestId = 0 }));
 
             charges = charges.Union(repBillingRule.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && 
-                t.BillMode != BillingBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.BillingRuleCharge, t.Id, ChargeId = t.BillingRuleId, ParentId = 0, TestId = 0 }));
+                t.BillMode != BillingChargeBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.BillingRuleCharge, t.Id, ChargeId = t.BillingRuleId, ParentId = 0, TestId = 0 }));
 
             charges = charges.Union(repOrganism.GetAll(false).Where(t => orderIds.Contains(t.OrderId) && 
-                t.BillMode != BillingBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.OrganismCharge, t.Id, ChargeId = t.OrganismId, ParentId = t.TestId, t.TestId }));
+                t.BillMode != BillingChargeBillMode.NoChargesInvoice).Select(t => new { ChargeType = BillingCharge.OrganismCharge, t.Id, ChargeId = t.OrganismId, ParentId = t.TestId, t.TestId }));
 
             // A sensitivity charge is parented to its organism rather than its test, while TestId
             // still carries the test.
             charges = charges.Union(repSense.GetAll(false)
-                .Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingBillMode.NoChargesInvoice)
+                .Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
                 .Select(t => new{ChargeType = BillingCharge.SensitivityCharge, t.Id,
                         ChargeId = t.SensitivityId, ParentId = t.OrganismId, t.TestId}));
             var results = charges.ToList();

@@ -4,20 +4,15 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Domain.Services.SystemUser;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.BillingPatient;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.DataTransferObjects.Directories;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
-using MIVITIX.Core.Shared.Enums.Audit;
 using MIVITIX.Core.Shared.Enums.Billing;
-using MIVITIX.Core.Shared.Enums.OrderEntry;
 
 
 
@@ -41,7 +36,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // why only the Ids carry explicit null checks.
             var charges = _context.GetRepository<Charge>().GetAll()
                 .Include(t=>t.DiagnosisForInsuranceCharge.PermittedDiagnosisRule.Diagnosis)
-                .Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None && t.Status != BillingChargeStatus.Pending && t.Status != BillingChargeStatus.Included)
+                .Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None && t.Status != BillingChargeStatus.Pending && t.Status != BillingChargeStatus.Included)
                 .Select(t => new ChargeInsuranceDTO
             {
                 OrderId = t.OrderId,
@@ -125,7 +120,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             // Each query below is filtered only by order and bill mode, not by status. Rows for
             // charges excluded above are fetched as well but are never matched.
-            var tests = _context.GetRepository<TestCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var tests = _context.GetRepository<TestCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.Test,
@@ -138,7 +133,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 });
 
             // Panel rows point their parent at the test they belong to.
-            var panels = _context.GetRepository<ProcedureCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var panels = _context.GetRepository<ProcedureCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.Procedure,
@@ -150,7 +145,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     TestId = t.TestId
                 });
 
-            var additionalfee = _context.GetRepository<AdditionalFeeCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var additionalfee = _context.GetRepository<AdditionalFeeCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.AdditionalFee,
@@ -163,7 +158,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 });
 
 
-            var travelfee = _context.GetRepository<TravelFeeCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var travelfee = _context.GetRepository<TravelFeeCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.TravelFee,
@@ -175,7 +170,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     TestId = 0
                 });
 
-            var rules = _context.GetRepository<BillingRuleCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var rules = _context.GetRepository<BillingRuleCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.Rule,
@@ -189,7 +184,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             // Organism rows hang under their test, and sensitivity rows further down hang under
             // their organism through ParentId, while keeping the test in TestId.
-            var organisms = _context.GetRepository<OrganismCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var organisms = _context.GetRepository<OrganismCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.Organism,
@@ -201,7 +196,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     TestId = t.TestId
                 });
 
-            var sensitivity = _context.GetRepository<SensitivityCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillMode.None)
+            var sensitivity = _context.GetRepository<SensitivityCharge>().GetAll().Where(t => orderIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.None)
                 .Select(t => new
                 {
                     ChargeType = BillingCharge.Sensitivity,

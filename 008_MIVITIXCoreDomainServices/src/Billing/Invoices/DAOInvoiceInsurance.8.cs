@@ -14,12 +14,10 @@ using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.Shared.Expressions;
-using T = MIVITIX.Core.Resources.MIVITIXResources;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {
-    using MIVITIX.Resources;
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
 
     /// <summary>
     /// Legacy Implementation - DAO Invoice Insurance

@@ -29,7 +29,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context
                 .GetRepository<Domain.Data.Entities.Billing.Charges.ProcedureCharge>().GetAll(false)
-                 .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                 .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                  .Select(t => new ChargeClientPatientDTO()
                  {
                      OrderId = t.OrderId,
@@ -86,7 +86,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         {
             var ids = data.Select(x => x.ChargeId).ToList();
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.AdditionalFeeCharge>().GetAll(false)
-                   .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                   .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                    .Select(t => new ChargeClientPatientDTO()
                    {
                        OrderId = t.OrderId,
@@ -144,7 +144,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var ids = data.Select(x => x.ChargeId).ToList();
 
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.TravelFeeCharge>().GetAll(false)
-                   .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                   .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                    .Select(t => new ChargeClientPatientDTO()
                    {
                        OrderId = t.OrderId,
@@ -202,7 +202,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var ids = data.Select(x => x.ChargeId).ToList();
 
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.BillingRuleCharge>().GetAll(false)
-                .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                 .Select(t => new ChargeClientPatientDTO()
                 {
                     OrderId = t.OrderId,
@@ -260,7 +260,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var ids = data.Select(x => x.ChargeId).ToList();
 
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.OrganismCharge>().GetAll(false)
-                .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                 .Select(t => new ChargeClientPatientDTO()
                 {
                     OrderId = t.OrderId,
@@ -317,7 +317,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var ids = data.Select(x => x.ChargeId).ToList();
 
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.SensitivityCharge>().GetAll(false)
-                .Where(t => ids.Contains(t.Id) && t.BillMode != BillMode.SelfPay)
+                .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.SelfPay)
                 .Select(t => new ChargeClientPatientDTO()
                 {
                     OrderId = t.OrderId,

@@ -104,7 +104,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // column. Every source must project the same members in the same order for the union
             // to translate. Charges with BillMode NoCharge or status NotAvailable are excluded
             // before any amount is computed.
-            var charges = q1.Union(q2).Union(q3).Union(q4).Union(q5).Union(q6).Union(q7).Where(t => t.BillMode != BillingMode.NoCharge && t.ChargeStatus != BillingChargeStatus.NotAvailable).ToList();
+            var charges = q1.Union(q2).Union(q3).Union(q4).Union(q5).Union(q6).Union(q7).Where(t => t.BillMode != BillingChargeBillMode.NoCharge && t.ChargeStatus != BillingChargeStatus.NotAvailable).ToList();
 
             foreach (var charge in charges)
             {

@@ -6,7 +6,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.EntityFramework.Contexts;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.AccountCredits;
@@ -15,7 +14,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Projections.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
 

@@ -30,7 +30,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     .GetAll(false)
                     .Include(t => t.ModifierForInsuranceCharge)
                     .Include(t => t.DiagnosisForInsuranceCharge)
-                    .Where(x => chunk.Contains(x.OrderId) && x.BillMode != BillMode.SelfPay && x.Status == BillingChargeStatus.Billable))
+                    .Where(x => chunk.Contains(x.OrderId) && x.BillMode != BillingChargeBillMode.SelfPay && x.Status == BillingChargeStatus.Billable))
                 .ToList();
 
             // Any stored billable, non-self-pay charge of these orders whose id is absent from the

@@ -1,16 +1,10 @@
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Billing.InPatientRateOverrides;
-using MIVITIX.Core.Domain.Data.Entities.Billing.NewClients;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Interfaces;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.Patients;
-using MIVITIX.Core.Domain.Services.Billing.Base;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.MasterFiles.Patients;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;

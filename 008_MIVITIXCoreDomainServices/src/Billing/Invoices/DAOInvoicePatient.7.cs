@@ -17,6 +17,7 @@ using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
   public partial class DAOInvoicePatient : DAO<BillingInvoicePatient>, IDAOInvoicePatient
   {
     /// <summary>

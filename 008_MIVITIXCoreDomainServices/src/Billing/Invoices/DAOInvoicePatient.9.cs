@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {
-    public class DAOInvoicePatient : DAO<BillingInvoicePatient>, IDAOInvoicePatient
+    public partial class DAOInvoicePatient : DAO<BillingInvoicePatient>, IDAOInvoicePatient
     {
         public void UpdateStatus(IEnumerable<int> invoiceIds, BillingInvoiceStatus status)
         {

@@ -14,17 +14,12 @@ using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
-using MIVITIX.Core.Projections.Factory;
-using MIVITIX.Core.Domain.Data.Entities.Administration;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using System;
-using MIVITIX.Core.Shared.Enums.Results;
 using System.Data.SqlClient;
 using System.Data.Entity.SqlServer;
 using System.Data.Entity;
 using Z.EntityFramework.Extensions;
-using MIVITIX.Core.Projections.Providers;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
@@ -33,7 +28,6 @@ using MIVITIX.Core.Domain.Services.Billing.Transactions;
 using MIVITIX.Core.Shared.Enums;
 using Z.BulkOperations;
 using System.Data.Entity.Validation;
-using MIVITIX.Core.DataTransferObjects.Administration;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 {

@@ -497,7 +497,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<TestCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -527,7 +527,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<ProcedureCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -556,7 +556,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<AdditionalFeeCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -585,7 +585,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<TravelFeeCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -614,7 +614,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<BillingRuleCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -643,7 +643,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<OrganismCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,
@@ -672,7 +672,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             return _context.GetRepository<SensitivityCharge>()
                            .GetAll()
-                           .Where(t => ids.Contains(t.Id) && t.BillMode != CBMode.NoCharge)
+                           .Where(t => ids.Contains(t.Id) && t.BillMode != BillingChargeBillMode.NoCharge)
                            .Select(t => new ChargeClientPatientDTO()
                            {
                                OrderId = t.OrderId,

@@ -13,7 +13,6 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices {
     using MIVITIX.Core.Domain.Services.Billing.Interfaces.Charges;
     using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
     using MIVITIX.Core.Domain.Services.Billing.Transactions.Payments.PerDiem;
-    using MIVITIX.Core.Domain.Services.Billing.Utils;
     using MIVITIX.Core.Domain.Services.Clients;
     using MIVITIX.Core.Domain.Services.Patients.PatientBill;
     using MIVITIX.Core.Shared.Enums;

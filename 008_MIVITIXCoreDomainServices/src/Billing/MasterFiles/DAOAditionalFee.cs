@@ -8,9 +8,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
-using MIVITIX.Core.Domain.Data.Entities.Billing.BillingGroups;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Requisitions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Orders;
 using MIVITIX.Core.Shared.Enums;
@@ -27,7 +25,6 @@ using System.Data.Entity;
 
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Shared.Enums.Specimen;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
@@ -617,7 +614,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                         BillingLevel = m2M.BillingLevel,
                         Active = m2M.Active
                     };
-                    _ = m2mfrRepo.Insert(m2mOrderAdditionalFee);
+                    m2mfrRepo.Insert(m2mOrderAdditionalFee);
                 }
             }
 
@@ -655,7 +652,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                             BillingLevel = m2M.BillingLevel,
                             Active = true
                         };
-                        _ = m2mfrRepo.Insert(m2mOrderAdditionalFee);
+                        m2mfrRepo.Insert(m2mOrderAdditionalFee);
                     }
                 }
             }

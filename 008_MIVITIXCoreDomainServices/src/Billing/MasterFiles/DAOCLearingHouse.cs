@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.Domain.Data.Constants.Configuration;
-using MIVITIX.Core.Domain.Data.Entities.MasterFile.CptCode;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;

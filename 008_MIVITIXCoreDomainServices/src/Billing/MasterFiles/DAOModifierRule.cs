@@ -14,6 +14,7 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Sensitivities;
 
 namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
     /// <summary>
     /// Data access for billing modifier rules. Reads return projections that stay IQueryable, and
     /// writes keep each rule's many-to-many links in step with the id lists on a ModifierRuleDTO.

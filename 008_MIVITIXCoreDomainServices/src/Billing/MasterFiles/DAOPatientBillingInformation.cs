@@ -10,6 +10,7 @@ using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
     public class DAOPatientBillingInformation : DAO<PatientBillingInformation>, IDAOPatientBillingInformation
     {
         public DAOPatientBillingInformation(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration) { }

@@ -11,7 +11,6 @@ using System.Linq.Expressions;
 using MIVITIX.Core.DataTransferObjects.Billing.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Projections.Hl7;
 
 namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 {

@@ -16,6 +16,7 @@ using System;
 
 namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
     public class DAOPriceRule : DAO<BillingPriceRule>, IDAOPriceRule
     {
         public DAOPriceRule(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration)

@@ -36,7 +36,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 
         public IQueryable<BillingRemarkCode> GetAllRemarkCodeEntities()
         {
-            return this._context.GetRepository<BillingRemarkCode>().GetAll(skipDataValidationForForeignKeys: false).AsQueryable();
+            return this._context.GetRepository<BillingRemarkCode>().GetAll(noTracking: false).AsQueryable();
         }
 
         public IQueryable<RemarkCodeDTO> GetAllRemarkCodes()
@@ -127,7 +127,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             // Only active payment charges whose Id is in paymentChargeIds are used. Unknown or
             // inactive ids are dropped without error, and an empty list gives an empty result.
             var paymentChargesList = _context.GetRepository<BillingPaymentCharges>()
-                .GetAll(skipDataValidationForForeignKeys: false).Where(x => x.Active && paymentChargeIds.Contains(x.Id))
+                .GetAll(noTracking: false).Where(x => x.Active && paymentChargeIds.Contains(x.Id))
                 .Include(x => x.RemarkCodes)
                 .Include(x => x.BillingInvoiceData.Charge.CptCode);
 

@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.StandingOrders;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;

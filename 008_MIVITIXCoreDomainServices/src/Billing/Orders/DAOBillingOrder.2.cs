@@ -9,14 +9,13 @@ using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.TestFlags.RuleGroup;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Orders
 {
-    public class DAOBillingOrder : DAO<Order>, IDAOBillingOrder
+    public partial class DAOBillingOrder : DAO<Order>, IDAOBillingOrder
     {
         /// <summary>
         /// Groups the orders by target status and sends one set-based update per distinct status.

@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
-using MIVITIX.Core.DataTransferObjects.Shared.CountResultCustom;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;

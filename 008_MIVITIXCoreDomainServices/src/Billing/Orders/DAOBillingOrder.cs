@@ -1,16 +1,11 @@
 using AutoMapper;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.Banking;
-using MIVITIX.Core.Domain.Data.Entities.Display;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.WorkList;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
-using MIVITIX.Core.Domain.Services.Exceptions;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums;
@@ -24,7 +19,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Orders
     /// <summary>
     /// Contiene consulas y consultos de datos de una ordenes
     /// </summary>
-    public class DAOBillingOrder : DAO<Order>, IDAOBillingOrder
+    public partial class DAOBillingOrder : DAO<Order>, IDAOBillingOrder
     {
         private readonly IDAOM2MOrderBillingInformation _daoM2MOrderBillingInformation;
         private readonly IDAOM2MBillingTravelFeeOrder _daoTravelFeeOrder;

@@ -1,4 +1,5 @@
 using MIVITIX.Core.Domain.Data.Entities;
+using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.EntityFramework;

@@ -9,6 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
+using MIVITIX.Core.Shared.Enums.Transactions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Patient
 {
@@ -35,7 +36,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Patient
             return _context
                 .GetRepository<BillingTransaction>()
                 .GetActives()
-                .Count(t => t.TransactionPatientId != null && t.TransactionPatientId == patientId && t.TransactionType != BillingTransactionTypes.Invoice);
+                .Count(t => t.TransactionPatientId != null && t.TransactionPatientId == patientId && t.TransactionType != BillingTransactionType.Invoice);
         }
 
         /// <summary>
@@ -47,7 +48,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Patient
             return _context
                 .GetRepository<BillingTransaction>()
                 .GetActives()
-                .Count(t => t.TransactionPatientId != null && t.TransactionPatientId == patientId && t.TransactionType == BillingTransactionTypes.Invoice);
+                .Count(t => t.TransactionPatientId != null && t.TransactionPatientId == patientId && t.TransactionType == BillingTransactionType.Invoice);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;

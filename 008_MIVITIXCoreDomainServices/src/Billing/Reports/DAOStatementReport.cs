@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
-using MIVITIX.Core.Domain.Data.Entities.Identification;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Reports;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -15,6 +14,7 @@ using System.Data.Entity;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Reports
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
     public class DAOStatementReport : IDisposable, IDAOStatementReport
     {
         protected readonly string _connectionString;

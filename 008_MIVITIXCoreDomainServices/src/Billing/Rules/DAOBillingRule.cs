@@ -17,11 +17,11 @@ namespace MIVITIX.Core.Domain.Services.Billing.Rules
 		{ }
 
 		public IQueryable<BBillingRule> GetAllBillingRuleEntities() =>
-			GetAll(active: false);
+			GetAll(noTracking: false);
 
 		public IQueryable<BillingRuleDTO> GetAllBillingRules() =>
 			Projection().Invoke(
-				GetAll(active: false));
+				GetAll(noTracking: false));
 
 		public IQueryable<BillingRuleDTO> GetActiveBillingRules() =>
 			Projection().Invoke(GetActives());
@@ -30,7 +30,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Rules
 
 		public BillingRuleDTO GetProjectedBillingRuleDtoById(int id) =>
 			FullProjection().Invoke(
-				GetAll(active: true).Where(x => x.Id == id)
+				GetAll(noTracking: true).Where(x => x.Id == id)
 			).FirstOrDefault();
 
 		public int InsertBillingRule(BillingRuleDTO p)
@@ -152,7 +152,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Rules
 			var testsC = dto.Tests.Except(testsE.Select(x => x.Id)).ToList(); //obtenemos los ids que no estan guardados de los test recibidos por el dto
 			// Tests are loaded tracked so they attach to the same context as the rule instead of
 			// being inserted as new rows.
-			var testsF = rep.GetById(testsC, asNoTracking: false); // buscamos dichos ids en la tabla de test
+			var testsF = rep.GetById(testsC, split: false); // buscamos dichos ids en la tabla de test
 			foreach (var tt in testsF.ToList())
 			{
 				entity.Tests.Add(tt); //y los guardamos con la billing rule correspondiente

@@ -3,7 +3,6 @@ namespace MIVITIX.Core.Domain.Services.Microbiology.Findings
     using System.Linq;
 
     using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
-    using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Findings;
 
     /// <summary>
     /// Data-access contract for microbiology findings.

@@ -39,6 +39,25 @@ namespace MIVITIX.Core.Domain.Services.Orders.IxteVo
         }
 
         /// <summary>
+        /// Orders of clients with an active link to the integration that were released or
+        /// cancelled after their last publisher transmission (or have none yet).
+        /// </summary>
+        public IEnumerable<OrderIxtevoTransmissionDTO> GetNewTransmissions(int integrationId)
+        {
+            return (from x in GetActives()
+                    where x.PatientClient.IntegrationPeers.Any(i => i.IntegrationPeerId == integrationId && i.Active)
+                          && (x.ReleasedDate != null || x.CancelledDate != null)
+                          && !x.Transmissions.Any(t => t.EventDatetime >= (x.CancelledDate ?? x.ReleasedDate))
+                    select new OrderIxtevoTransmissionDTO
+                    {
+                        Id = x.Id,
+                        Code = x.CodeValue,
+                        ReleasedDate = x.ReleasedDate,
+                        CanceledDate = x.CancelledDate
+                    }).ToList();
+        }
+
+        /// <summary>
         /// Builds a deferred query, so nothing runs against the database until the caller
         /// enumerates it. The integrationCode argument is not used by the projection.
         /// </summary>

@@ -20,6 +20,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 
 namespace MIVITIX.Core.Domain.Services.Patients.PatientTransfer
 {
+    using PatientBill = MIVITIX.Core.Domain.Data.Entities.Billing.Utils.PatientBill;
     public class DAOPatientTransfer : DAO<Patient>,
                                       IDAOPatientTransfer
     {

@@ -22,7 +22,7 @@ namespace MIVITIX.Core.Domain.Services.Patients.Unit
 
         public IQueryable<UnitDTO> GetAllUnit()
         {
-            return Projection().Invoke(GetAll(returnInactive: false));
+            return Projection().Invoke(GetAll(noTracking: false));
         }
 
         public IQueryable<UnitDTO> GetAllUnitByClient(int id)
@@ -32,7 +32,7 @@ namespace MIVITIX.Core.Domain.Services.Patients.Unit
 
         public IQueryable<Data.Entities.OrderEntry.Clients.Unit> GetAllUnitEntities()
         {
-            return GetAll(returnInactive: false);
+            return GetAll(noTracking: false);
         }
 
 

@@ -11,7 +11,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Projections.QC.QCLots;
 
 namespace MIVITIX.Core.Domain.Services.QC.QCAlphaResultLots
 {

@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Common.Documents;
 using MIVITIX.Core.Domain.Data.Entities.QC;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
-using MIVITIX.Core.Domain.Services.Base;
 using MIVITIX.Core.Domain.Services.QC.QCLots;
 using MIVITIX.Core.Domain.Services.QC.QCResults;
 using MIVITIX.Core.Shared.Extensions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.QC;
-using MIVITIX.Core.Domain.Data.Entities.QC.MapperConfig;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects.QC.QCLots;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MIVITIX.Core.Domain.Data.Entities.Task;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;

@@ -332,7 +332,7 @@ namespace MIVITIX.Core.Domain.Services.Reports.Microbiology
             // still alive.
             var query = _context.GetRepository<Data.Entities.OrderEntry.Order>().GetAll(false)
                 .Where(t => ids.Contains(t.Id))
-                .SelectMany(t => t.Tests.Where(x => x.Test.Type == Data.Entities.OrderEntry.Tests.TestBase.TestTypeEnum.MicroBiology && x.Released), (o, t) =>
+                .SelectMany(t => t.Tests.Where(x => x.Test.Type == MIVITIX.Core.Shared.Enums.TestType.Microbiology && x.Released), (o, t) =>
                         new MicrobiologyResultDTO
                         {
                             Id = t.Id,
@@ -382,7 +382,7 @@ namespace MIVITIX.Core.Domain.Services.Reports.Microbiology
                             },
                             TestId = t.TestId,
                             TestName = t.Test.ShortName,
-                            Flag = t.Test.ResultType == MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.TestBase.ResultTypeEnum.Microorganism ? t.ValidRun.Flag : t.MicroFlag,
+                            Flag = t.Test.ResultType == MIVITIX.Core.Shared.Enums.ResultType.Microorganism ? t.ValidRun.Flag : t.MicroFlag,
                             Sources = t.M2MSourceM2MOrderTests.Select(x => x.Source.Name).ToList(),
                             Organims = t.MicrobiologyFinalResult.Organisms.Where(x => !x.Organism.ExcludeFromEpidemiology).Select(x => new OrganismResultDTO
                             {

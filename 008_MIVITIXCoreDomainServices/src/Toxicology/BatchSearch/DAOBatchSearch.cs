@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace MIVITIX.Core.Domain.Services.Toxicology.BatchSearch
 {
+    using Instrument = MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments.Instrument;
     public class DAOBatchSearch : DAO<InstrumentFile>, IDAOBatchSearch
     {
         public DAOBatchSearch(EfUnitOfWork context) : base(context)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.CMS1500;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Reports;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Interfaces.Reports
 {

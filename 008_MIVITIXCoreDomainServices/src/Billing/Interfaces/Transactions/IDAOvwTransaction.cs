@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Others;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions

@@ -9,7 +9,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Procedures;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Sensitivities;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.Utils;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.MissingInformation;
 using MIVITIX.Core.DataTransferObjects.Reports.Common;
 using MIVITIX.Core.Shared.Enums;
@@ -90,7 +89,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
             {
                 var billing = _context
                     .GetRepository<M2MOrderBillingInformation>()
-                    .GetAll(useNoLock: false)
+                    .GetAll(noTracking: false)
                     .Where(t => t.Billing.BillTypeId == config.BillTypeId);
 
                 if (config.PayerId.HasValue && config.PayerId.Value > 0)
@@ -141,7 +140,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
         private IQueryable<MissingInformationRequiredInfoDTO> GetProjection()
         {
             return _context.GetRepository<Order>()
-            .GetAll(useNoLock: false)
+            .GetAll(noTracking: false)
             .Select(
                 o => new MissingInformationRequiredInfoDTO
                 {
@@ -318,7 +317,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
             // This stays an IQueryable, so each GroupJoin that uses it is translated into a single
             // SQL join.
-            var m2mBillings = _context.GetRepository<M2MOrderBillingInformation>().GetAll(useNoLock: false);
+            var m2mBillings = _context.GetRepository<M2MOrderBillingInformation>().GetAll(noTracking: false);
 
             if (config.InsuranceId)
             {

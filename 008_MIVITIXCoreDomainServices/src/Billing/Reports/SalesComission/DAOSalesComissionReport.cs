@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Globalization;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.SalesComission;
 using MIVITIX.Core.Shared.Enums;
@@ -17,6 +16,7 @@ using MIVITIX.Core.Domain.Data.Entities.LabManagement.Salesmen;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission 
 {
+    using Salesman = MIVITIX.Core.Domain.Data.Entities.LabManagement.Salesmen.Salesman;
     /// <summary>
     /// Reads commission report rows for one salesperson. Each instance owns its own EfUnitOfWork,
     /// which Dispose releases, so an instance should be disposed once its queries are done.

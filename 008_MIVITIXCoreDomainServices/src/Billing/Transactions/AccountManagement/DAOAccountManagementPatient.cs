@@ -15,6 +15,8 @@ using System.Linq;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.AccountManagement
 {
+    using Patient = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient;
+
     public class DAOAccountManagementPatient : DAO<BillingTransaction>, IDAOAccountManagementPatient
     {
         private readonly IDAOTransaction _daoTransaction;

@@ -1,8 +1,6 @@
-using MIVITIX.Core.Data;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Extensions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;

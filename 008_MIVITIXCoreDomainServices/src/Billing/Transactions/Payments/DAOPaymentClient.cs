@@ -8,7 +8,6 @@ using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.Domain.Services.Billing.Invoices;
-using MIVITIX.Core.Domain.Services.Common.Utilities;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;

@@ -3,50 +3,16 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.Domain.Data.DAL.EF;
-using MIVITIX.Core.Domain.Data.Entities.Account;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Contracts;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Integration;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Setup;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Setup.BillTypes;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Setup.PayerServices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.CMS;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Statements.PatientStatements;
-using MIVITIX.Core.Domain.Data.Entities.LabOrder;
-using MIVITIX.Core.Domain.Data.Entities.LabOrder.Details;
-using MIVITIX.Core.Domain.Data.Entities.Patient;
-using MIVITIX.Core.Domain.Data.Entities.Patient.Demographic;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Account;
-using MIVITIX.Core.DataTransferObjects.Billing.Invoices;
-using MIVITIX.Core.DataTransferObjects.Billing.Setup.Clients.ClientDictionaries;
-using MIVITIX.Core.DataTransferObjects.Billing.Setup.Clients.LocationDictionaries;
-using MIVITIX.Core.DataTransferObjects.Billing.Setup.Payers;
-using MIVITIX.Core.DataTransferObjects.Billing.Setup.PayerServices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.CMS;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Statements.MonthDate;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Statements.PatientStatements;
-using MIVITIX.Core.DataTransferObjects.LabOrder;
-using MIVITIX.Core.DataTransferObjects.Patient;
-using MIVITIX.Core.DataTransferObjects.Patient.Demographic;
-using MIVITIX.Core.Domain.Services.IIntegrations;
-using MIVITIX.Core.Shared.Culture;
-using MIVITIX.Core.Shared.Enums.Common;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.Core.Shared.Enums.Transactions.CMS;
-using MIVITIX.Core.Shared.Enums.Transactions.Charges;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.Lists;
-using MIVITIX.Core.Shared.Options.Settings;
-using MIVITIX.Core.Projections.Billing.Invoices;
 using MIVITIX.Core.Projections.Billing.Transactions;
-using MIVITIX.Core.Projections.PatientStatements;
 using Z.EntityFramework.Extensions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
@@ -66,7 +32,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
             // Invoice ids are loaded in chunks so each query stays bounded; the hold status of
             // every invoice is set on these entities before the commit.
-            var invoicesToProcess = paymentInvoices.Select(x => x.InvoiceId).Split().SelectMany(y =>  _context.GetRepository<BillingTransaction>().GetById(chunkIds: y, pageSize: 1000).ToList()).ToList();
+            var invoicesToProcess = paymentInvoices.Select(x => x.InvoiceId).Split().SelectMany(y =>  _context.GetRepository<BillingTransaction>().GetById(ids: y, chunkSize: 1000).ToList()).ToList();
 
             var paymentIds = paymentInvoices.SelectMany(p => p.Charges).Where(x => x.EditablePayment != null).Select(c => c.EditablePayment)
                 .Select(p => p.Id).Distinct().ToList();

@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Queries.Criteria.Billing.Transactions.Refunds;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing;

@@ -6,34 +6,17 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.FinalReports;
-using MIVITIX.Core.Pools.References;
 using MIVITIX.Core.Shared;
-using MIVITIX.Core.Shared.Collections;
-using MIVITIX.Core.Shared.Dynamic;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Z.EntityFramework.Extensions;
-using MIVITIX.Core.Domain.Data.Projections.Billing;
-using MIVITIX.Core.Shared.Enums.Organizations;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Payers;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
-using MIVITIX.Core.Projections.Collections.Billing.Claims;
-using MIVITIX.Core.Pools.References.Interfaces;
-using MIVITIX.Core.DataTransferObjects.LIS.Workflows.WorkList.Billing;
-using MIVITIX.Core.Domain.Data.Entities.Projections.Collections.Billing.Claims;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Datasets.Preorder;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Datasets;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.Core.Domain.Data.Entities.LIS.Samples.Workflows.Worklists.Billing.PostedTrackers;
-using MIVITIX.Core.Shared.Enums.Users;
-using MIVITIX.Core.DataTransferObjects.Files;
-using MIVITIX.Core.Shared.Exceptions;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 {

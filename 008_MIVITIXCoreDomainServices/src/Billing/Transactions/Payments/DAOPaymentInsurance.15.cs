@@ -1,10 +1,7 @@
-using MIVITIX.Core.Domain.Data.Entities.Billing.Settings;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Data.Contexts.Mapping;
-using MIVITIX.Core.Domain.Data.Contexts.Mapping.Interfaces;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 {
-    public class DAOPaymentInsurance : DAO<BillingPayment>, IDAOPaymentInsurance
+    public partial class DAOPaymentInsurance : DAO<BillingPayment>, IDAOPaymentInsurance
     {
         /// <summary>
         /// Returns one DTO per billed line, with the totals computed in SQL. Only transactions

@@ -4,19 +4,12 @@ using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Adjustments;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
-using MIVITIX.Core.Projections.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.Core.Shared.Enums.UserActions;
-using MIVITIX.Core.Shared.Utilities;
-using MIVITIX.Core.Shared.Utilities.ExceptionUtilities.Exceptions.General;
-using MIVITIX.Core.Shared.Utilities.ExceptionUtilities.Exceptions.General.Domain;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 {

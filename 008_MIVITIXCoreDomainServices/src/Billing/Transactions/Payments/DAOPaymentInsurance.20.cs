@@ -3,7 +3,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Extensions;

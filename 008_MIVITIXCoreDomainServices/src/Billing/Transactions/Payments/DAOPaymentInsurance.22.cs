@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using MIVITIX.Core.Domain.Data.Contracts.UnitOfWork;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.Exceptions;
 using MIVITIX.Core.Shared;
-using MIVITIX.Core.Shared.Exceptions;
 using MIVITIX.Core.Domain.Data;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments

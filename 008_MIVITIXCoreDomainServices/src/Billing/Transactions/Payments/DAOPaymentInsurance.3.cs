@@ -1,21 +1,17 @@
 using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Charges;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using AutoMapper;
-using MIVITIX.Core.Domain.Services.Utils.General;
 using MIVITIX.Core.Domain.Data.Entities.Inventory;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments

@@ -1,11 +1,7 @@
-using MIVITIX.Core.DataTransferObjects.Billing.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.ProcessesNumbers.Interfaces;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;

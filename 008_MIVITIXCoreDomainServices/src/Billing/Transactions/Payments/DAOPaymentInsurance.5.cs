@@ -1,6 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Data.Entities.Insurances;
-using MIVITIX.Core.Domain.Data.Entities.Mappings;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
@@ -10,7 +8,6 @@ using System.Linq;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using AutoMapper;
-using MIVITIX.Core.Domain.Data.Entities.MasterFiles.Insurance;
 using MIVITIX.Core.Shared;
 
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments

@@ -9,7 +9,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;    
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;    
-using MIVITIX.Core.Shared.Enums.Transactions.Validations;    
 using MIVITIX.Core.Shared.Extensions;
     
 namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments

@@ -2,14 +2,10 @@ using AutoMapper;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Services.Access.Interfaces;
-using MIVITIX.Core.Domain.Services.Administration.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.LogicalEntities.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.Shared;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Extensions;
 using System;
@@ -20,8 +16,6 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 {
     public partial class DAOPaymentInsurance : DAO<BillingPayment>, IDAOPaymentInsurance
     {
-        private readonly IDAOTransaction _daoTransaction;
-
         /// <summary>
         /// Invoices with no charges are skipped entirely, and their hold status is left unchanged.
         /// </summary>

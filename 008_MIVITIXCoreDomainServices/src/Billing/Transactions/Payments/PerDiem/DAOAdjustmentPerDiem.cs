@@ -5,7 +5,6 @@ using System.Data.Entity;
 using System.Linq;
 using System;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.Shared;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments.PerDiem;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
