@@ -8,6 +8,7 @@ namespace MIVITIX.Core.BusinessLogic.Enums
         None,
         StandardResult,
         MicrobiologyResult,
-        ToxicologyResult
+        ToxicologyResult,
+        MicrobiologyAntibioticResult
     }
 }

@@ -1,4 +1,3 @@
-using MIVITIX.Core.Shared.Helpers.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Enums
 {

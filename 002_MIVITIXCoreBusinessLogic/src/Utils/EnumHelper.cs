@@ -84,12 +84,12 @@ namespace MIVITIX.Core.BusinessLogic.Utils
 
             return upperCase ? val.ToUpper() : val;
         }
-        public static string ValueToString<T>(T value, bool upperCase = true)
+        public static string ValueToString<T>(this T value, bool upperCase = true)
         {
             return ValueToString(typeof(T), value, upperCase);
         }
 
-        public static TEnum StringToValue<TEnum>(string name) where TEnum : struct
+        public static TEnum StringToValue<TEnum>(this string name) where TEnum : struct
         {
             StringBuilder sb = new StringBuilder();
             // Strips all whitespace so display names like "GREATER THAN" parse back

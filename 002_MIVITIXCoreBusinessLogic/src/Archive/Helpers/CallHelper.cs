@@ -11,7 +11,6 @@ using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 {

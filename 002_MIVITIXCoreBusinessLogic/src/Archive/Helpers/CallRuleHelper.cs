@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

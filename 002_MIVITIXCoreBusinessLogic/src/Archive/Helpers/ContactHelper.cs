@@ -3,7 +3,6 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
     using MIVITIX.Core.Domain.Data;
     using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
     using MIVITIX.Core.BusinessLogic.Utils;
-    using MIVITIX.Core.BusinessLogic.Collections;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Domain.Data.Entities.LabManagement;

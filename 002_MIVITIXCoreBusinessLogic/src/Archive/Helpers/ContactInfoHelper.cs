@@ -1,10 +1,8 @@
 namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 {
-    using Collections;
     using Domain.Data;
     using Domain.Data.Entities.OrderEntry;
     using Domain.Data.Entities.Rules.Calls;
-    using Domain.Data.Entities.Rules.Validations;
     using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
     using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
     using System;

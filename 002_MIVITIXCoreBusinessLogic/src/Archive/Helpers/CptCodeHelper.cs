@@ -2,9 +2,6 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 {
     using MIVITIX.Core.BusinessLogic.Utils;
     using MIVITIX.Core.Domain.Data;
-    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.CptCodes;
-    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.CptCodes.Bills;
-    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Presets;
     using MIVITIX.Core.Domain.Data.EntityFramework;
     using System.Linq.Expressions;
     using System;

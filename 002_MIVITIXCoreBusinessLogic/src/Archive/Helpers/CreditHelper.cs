@@ -23,7 +23,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             // Deleted rows are excluded. The sum is null when no row matches, so the fallback
             // returns 0 for a patient without credits.
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && (t.Type == CreditType.CreditToBePaid || t.Type == CreditType.CreditToBePaidNonRefundable))
                                                   .Sum(t => t.Available) ?? 0m;
         }
@@ -34,7 +34,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetPatientUsedCredit(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.Type == CreditType.Used)
                                                   .Sum(t => t.Available) ?? 0m;
         }
@@ -44,14 +44,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetPatientRefundableCredit(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId &&  t.Type == CreditType.CreditToBePaid)
                                                   .Sum(t => t.Available) ?? 0.00M;
         }
 
         public static decimal GetPatientNonRefundableCredit(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.Type == CreditType.CreditToBePaidNonRefundable)
                                                   .Sum(t => t.Available) ?? 0.00M;
         }
@@ -61,7 +61,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetPatientRefundedCredits(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Refund>().GetAll(withDeleted: false)
+            return context.GetRepository<Refund>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.RefundType == RefundType.Credit)
                                                   .Sum(t => t.CreditRefunded) ?? 0.00M;
         }
@@ -72,7 +72,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetPatientRefundedPayments(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<TransactionManager>().GetAll(withDeleted: false)
+            return context.GetRepository<TransactionManager>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId)
                                                   .Sum(t => t.RefundValue) ?? 0.00M;
         }
@@ -84,7 +84,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static IQueryable<Credit> GetPatientRefundableCredits(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId &&
                                                               t.Available > 0M &&
                                                               t.Type == CreditType.CreditToBePaid)
@@ -96,7 +96,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static IQueryable<Credit> GetPatientNonRefundableCredits(this IUnitOfWork context, Int32 patientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId &&
                                                               t.Available > 0M &&
                                                               t.Type == CreditType.CreditToBePaidNonRefundable)
@@ -109,27 +109,27 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetClientAvailableCredit(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && (t.Type == CreditType.CreditToBePaid || t.Type == CreditType.CreditToBePaidNonRefundable))
                                                   .Sum(t => t.Available) ?? 0m;
         }
 
         public static decimal GetClientUsedCredit(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.Type == CreditType.Used)
                                                   .Sum(t => t.Available) ?? 0m;
         }
 
         public static decimal GetClientRefundableCredit(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId &&  t.Type == CreditType.CreditToBePaid)
                                                   .Sum(t => t.Available) ?? 0.00M;
         }
         public static decimal GetClientNonRefundableCredit(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.Type == CreditType.CreditToBePaidNonRefundable)
                                                   .Sum(t => t.Available) ?? 0.00M;
         }
@@ -139,7 +139,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetClientRefundedCredits(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Refund>().GetAll(withDeleted: false)
+            return context.GetRepository<Refund>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.RefundType == RefundType.Credit)
                                                   .Sum(t => t.CreditRefunded) ?? 0.00M;
         }
@@ -149,7 +149,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static decimal GetClientRefundedPayments(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<TransactionManager>().GetAll(withDeleted: false)
+            return context.GetRepository<TransactionManager>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId)
                                                   .Sum(t => t.RefundValue) ?? 0.00M;
         }
@@ -160,7 +160,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static IQueryable<Credit> GetClientRefundableCredits(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId &&
                                                               t.Available > 0M && 
                                                               t.Type == CreditType.CreditToBePaid)
@@ -172,7 +172,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static IQueryable<Credit> GetClientNonRefundableCredits(this IUnitOfWork context, Int32 clientId)
         {
-            return context.GetRepository<Credit>().GetAll(withDeleted: false)
+            return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId &&
                                                               t.Available > 0M && 
                                                               t.Type == CreditType.CreditToBePaidNonRefundable)

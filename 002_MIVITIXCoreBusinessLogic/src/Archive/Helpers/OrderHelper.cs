@@ -20,7 +20,6 @@ using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using System.Data.Entity;
 using System.Diagnostics.CodeAnalysis;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.Core.BusinessLogic.Archive.BussinesLogic.Billing.Invoice;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers.AuxiliarEntities;
 using MIVITIX.Core.BusinessLogic.Archive.Invoice;
@@ -1482,7 +1481,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 // The released date is the latest of each single test's released or preliminary
                 // released date.
                 self.ReleasedDate = singleTests.Max(
-                    t => EnumerableExt.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
+                    t => Enumerable.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
             }
             else if (allpendingResults)
             {
@@ -1497,12 +1496,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             else if (hasFollowUp)
             {
                 self.Status = OrderStatus.FollowUp;
-                self.ReleasedDate = singleTests.Max(t => EnumerableExt.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
+                self.ReleasedDate = singleTests.Max(t => Enumerable.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
             }
             else
             {
                 self.Status = OrderStatus.Final;
-                self.ReleasedDate = singleTests.Max(t => EnumerableExt.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
+                self.ReleasedDate = singleTests.Max(t => Enumerable.Max(new[] { t.ReleasedDate, t.PreliminaryReleasedDate }));
             }
 
             // This counts NoResults on any single test, including cancelled ones, unlike

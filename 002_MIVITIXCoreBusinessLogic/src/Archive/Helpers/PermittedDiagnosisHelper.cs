@@ -8,7 +8,6 @@ using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -8,7 +8,6 @@ using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Results.Helpers;
 using MIVITIX.Core.BusinessLogic.Utils;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Helpers

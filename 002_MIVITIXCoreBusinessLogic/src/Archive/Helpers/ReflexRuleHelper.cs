@@ -9,7 +9,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Entities.Rules;
-using MIVITIX.Core.Domain.Data.Entities.Rules.Reflex;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Reflexives;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;

@@ -4,7 +4,6 @@ using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
 using MIVITIX.Core.BusinessLogic.Archive.BussinesLogic.Billing.Invoice;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers.AuxiliarEntities;
-using MIVITIX.Core.BusinessLogic.Https.AbnForms;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.BusinessLogic.Utils.DynamicStrings;
 using MIVITIX.Core.Domain.Data;

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
 using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base;
-using MIVITIX.Core.BusinessLogic.Archive.Diagnoses;
-using MIVITIX.Core.BusinessLogic.Archive.Helpers.Requisitions;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.ComplexTypes;

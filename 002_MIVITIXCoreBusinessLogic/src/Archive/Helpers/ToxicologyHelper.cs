@@ -1,5 +1,4 @@
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Models.Older;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;

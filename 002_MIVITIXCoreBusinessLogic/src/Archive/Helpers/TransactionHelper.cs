@@ -1,11 +1,8 @@
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing;
-using MIVITIX.Core.BusinessLogic.Common.ViewModels;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Models.Older;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.SystemsUsers;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;

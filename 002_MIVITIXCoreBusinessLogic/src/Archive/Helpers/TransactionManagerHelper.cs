@@ -1,8 +1,6 @@
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing;
-using MIVITIX.Core.BusinessLogic.Interfaces.Generic;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
-using MIVITIX.Core.Domain.Data.Entities.Logging;
 using MIVITIX.Core.Shared.Utils;
 using System;
 using System.Collections.Generic;

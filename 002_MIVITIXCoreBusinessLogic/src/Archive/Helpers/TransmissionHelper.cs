@@ -1,17 +1,10 @@
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.Logging;
-using MIVITIX.Core.Domain.Data.Entities.Profile.ClientProfileSection;
-using MIVITIX.Core.Domain.Data.Entities.Reports.ExclusionLists;
 using MIVITIX.Core.Domain.Data.Entities.Results.ClinicalRanges;
-using MIVITIX.Core.Domain.Data.Entities.Reviews.OrderReview;
-using MIVITIX.Core.Domain.Data.Entities.Reviews.WorklistComments;
-using MIVITIX.Core.Domain.Data.Entities.Tests.M2MFiles;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
-using MIVITIX.Core.Shared.Utils.EnumMetadata;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.Attributes;
-using MIVITIX.Core.BusinessLogic.Archive.Comparers;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Utils.Comparer;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Billing;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities;
-using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities.Billing;
 using MIVITIX.Core.Shared.Constants;
 using MIVITIX.Core.Shared.Enums;
 

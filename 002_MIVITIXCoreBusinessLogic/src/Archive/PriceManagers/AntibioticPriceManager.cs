@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using MIVITIX.Core.BusinessLogic.Archive.Comparers;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.Domain.Data.Entities.Archive;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Archive.Comparers;
 using MIVITIX.Core.BusinessLogic.Utils.Comparer;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Extensions;

@@ -7,7 +7,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities;
-using MIVITIX.Core.Domain.Data.Extensions.AuxiliarObjects;
 using MIVITIX.Core.Shared.Constants;
 using MIVITIX.Core.Shared.Enums;
 

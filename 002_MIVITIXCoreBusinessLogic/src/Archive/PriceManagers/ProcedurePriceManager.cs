@@ -44,6 +44,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 
             return _item.Price;
         }
+        /// <summary>
+        /// A procedure is billed as a single unit, so its price with units is its virtual price.
+        /// </summary>
+        public decimal GetVirtualPriceWithUnits(BillingType billTo, int? clientId = default, int? billTypeId = default, int? payerId = default, int? patientId = default, DateTime? date = null)
+        {
+            return GetVirtualPrice(billTo, out _, clientId, billTypeId, payerId, patientId, date);
+        }
+
 
         /// <summary>
         /// Procedures carry no billing codes here, so UpdatePrice always sets their price to 0.

@@ -45,6 +45,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 
             return _test.Price;
         }
+        /// <summary>
+        /// A test is billed as a single unit, so its price with units is its virtual price.
+        /// </summary>
+        public decimal GetVirtualPriceWithUnits(BillingType billTo, int? clientId = default, int? billTypeId = default, int? payerId = default, int? patientId = default, DateTime? date = null)
+        {
+            return GetVirtualPrice(billTo, out _, clientId, billTypeId, payerId, patientId, date);
+        }
+
 
         /// <summary>
         /// Tests return no billing codes, so UpdatePrice resets a test's price to 0.

@@ -46,6 +46,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
 
             return _item.Price;
         }
+        /// <summary>
+        /// A travel fee is billed as a single unit, so its price with units is its virtual price.
+        /// </summary>
+        public decimal GetVirtualPriceWithUnits(BillingType billTo, int? clientId = default, int? billTypeId = default, int? payerId = default, int? patientId = default, DateTime? date = null)
+        {
+            return GetVirtualPrice(billTo, out _, clientId, billTypeId, payerId, patientId, date);
+        }
+
 
         public IList<CptCode> GetCptCodes()
         {

@@ -5,8 +5,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Reports;
 using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities;
-using MIVITIX.Core.Domain.Data.Extensions.AuxiliarObjects;
-using MIVITIX.Core.Domain.Data.Persistence.Repositories;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Report

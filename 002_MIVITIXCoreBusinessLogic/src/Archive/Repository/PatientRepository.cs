@@ -4,7 +4,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Referrings;
 using MIVITIX.Core.Domain.Data.Interfaces;
 using MIVITIX.Core.Shared.Constants;
 using MIVITIX.Core.Shared.Enums;

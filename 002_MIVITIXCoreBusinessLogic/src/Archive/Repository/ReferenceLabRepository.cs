@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities;
-using MIVITIX.Core.Domain.Data.Extensions.AuxiliarEntities.Billing;
 using MIVITIX.Core.Shared.Constants;
 using MIVITIX.Core.Shared.Enums;
 

@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.QC.Results;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels

@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.QC.Results;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using MIVITIX.Core.Domain.Data.Extensions;

@@ -1,16 +1,7 @@
 using System;
-using MIVITIX.Core.BusinessLogic.Archive.Client;
 using MIVITIX.Core.BusinessLogic.Archive.Invoice;
-using MIVITIX.Core.BusinessLogic.Archive.Patients;
-using MIVITIX.Core.BusinessLogic.Common.ClientFax;
-using MIVITIX.Core.BusinessLogic.Medical.Orders;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Domain.Data.Entities.Common.CommonModel;
-using MIVITIX.Core.Domain.Data.Entities.Common.Client;
-using MIVITIX.Core.Domain.Data.Entities.Common.Clients;
-using MIVITIX.Core.Domain.Data.Entities.Medical;
-using MIVITIX.Core.Domain.Data.Entities.Medical.Patient;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;

@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Properties;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 {

@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using MIVITIX.Core.BusinessLogic.Printing;
-using MIVITIX.Core.BusinessLogic.Printing.Formatter;
-using MIVITIX.Core.BusinessLogic.Printing.Formatter.Settings;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 {

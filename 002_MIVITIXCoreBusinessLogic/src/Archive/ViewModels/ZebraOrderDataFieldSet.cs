@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using MIVITIX.Core.BusinessLogic.Printing;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 {

@@ -153,11 +153,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             return _context.GetRepository<AuditEntry>().GetAll()
                 .Select(a => new AuditEntryMetricDTO
                 {
-                    DateTime = System.Data.Entity.DbFunctions.TruncateTime(
-                        System.Data.Entity.DbFunctions.AddHours((DateTime) a.DateTime, utcOffsetHours)).Value,
+                    DateTime = global::System.Data.Entity.DbFunctions.TruncateTime(
+                        global::System.Data.Entity.DbFunctions.AddHours((DateTime) a.DateTime, utcOffsetHours)).Value,
                     Amount = 1, UserName = a.UserName, LogType = a.LogType, Type = a.Type,
-                    Month = System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Month,
-                    Year = System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Year
+                    Month = global::System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Month,
+                    Year = global::System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Year
                 });
         }
 

@@ -23,7 +23,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Operations on BillingRuleAuditDTO are either list-only or throw; entries are written through
     /// the BillingRuleAuditEntryDTO overloads.
     /// </summary>
-    public class BillingRuleAuditEntryServices : AuditEntryServices, IBillingRuleAuditEntryServices
+    public class BillingRuleAuditEntryServices : AuditEntryServices, IBillingRuleAuditEntryServices, IBasicOperationService<BillingRuleAuditDTO>, IBasicOperationService<BillingRuleAuditEntryDTO>
     {
         public BillingRuleAuditEntryServices(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration)
         {

@@ -10,7 +10,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.AuditEntries;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Extensions;
 

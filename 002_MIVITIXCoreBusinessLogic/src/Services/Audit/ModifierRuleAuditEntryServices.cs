@@ -18,7 +18,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Handles two DTO shapes. ModifierRuleAuditDTO is read-only, listing the audited rules;
     /// ModifierRuleAuditEntryDTO supports the write operations.
     /// </summary>
-    public class ModifierRuleAuditEntryServices : AuditEntryServices, IModifierRuleAuditEntryServices
+    public class ModifierRuleAuditEntryServices : AuditEntryServices, IModifierRuleAuditEntryServices, IBasicOperationService<ModifierRuleAuditDTO>, IBasicOperationService<ModifierRuleAuditEntryDTO>
     {
         public ModifierRuleAuditEntryServices(string connectionString, SqlConfiguration configuration) : base(
             connectionString, configuration)

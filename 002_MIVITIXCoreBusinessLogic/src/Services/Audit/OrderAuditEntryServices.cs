@@ -15,7 +15,7 @@ using LisDataAccessMapper = MIVITIX.Core.Projections.DataAccessMapper;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Audit
 {
-    public class OrderAuditEntryServices : AuditEntryServices, IOrderAuditEntryServices
+    public class OrderAuditEntryServices : AuditEntryServices, IOrderAuditEntryServices, IBasicOperationService<OrderAuditEntryDTO>, IBasicOperationService<OrderAuditDTO>
     {
         /// <summary>
         /// Initiates a new instance of the class

@@ -18,7 +18,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Audit entries for panel billing rules. Writes go through the entry-DTO operations; the
     /// rule-level DTO members only read or throw.
     /// </summary>
-    public class PanelBillingRuleAuditEntryServices : AuditEntryServices, IPanelBillingRuleAuditEntryServices, IBasicOperationService<PanelBillingRuleAuditEntryDTO>
+    public class PanelBillingRuleAuditEntryServices : AuditEntryServices, IPanelBillingRuleAuditEntryServices, IBasicOperationService<PanelBillingRuleAuditEntryDTO>, IBasicOperationService<PanelBillingRuleAuditDTO>
     {
         public PanelBillingRuleAuditEntryServices(string connectionString, SqlConfiguration configuration)
             : base(connectionString, configuration) { }

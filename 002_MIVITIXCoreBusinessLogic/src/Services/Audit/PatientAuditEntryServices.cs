@@ -18,7 +18,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Audit entries for patients. Writes use the entry DTO, and the patient-level DTO only lists
     /// patients.
     /// </summary>
-    public class PatientAuditEntryServices : AuditEntryServices, IPatientAuditEntryServices, IBasicOperationService<PatientAuditEntryDTO>
+    public class PatientAuditEntryServices : AuditEntryServices, IPatientAuditEntryServices, IBasicOperationService<PatientAuditEntryDTO>, IBasicOperationService<PatientAuditDTO>
     {
         public PatientAuditEntryServices(string connectionString, SqlConfiguration configuration)
             : base(connectionString, configuration) { }

@@ -53,14 +53,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         public bool Validate(PatientMergeAuditDTO entity, out List<string> messages,
-            out System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, TProperty>> fieldSelector, TProperty propertyValue,
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, TProperty>> fieldSelector, TProperty propertyValue,
             out List<string> messages,
-            out System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<Func<PatientMergeAuditDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }

@@ -14,7 +14,7 @@ using System.Linq.Expressions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Audit
 {
-    public class PermittedDiagnosisRuleAuditEntryServices : AuditEntryServices, IPermittedDiagnosisRuleAuditEntryServices
+    public class PermittedDiagnosisRuleAuditEntryServices : AuditEntryServices, IPermittedDiagnosisRuleAuditEntryServices, IBasicOperationService<PermittedDiagnosisRuleAuditDTO>, IBasicOperationService<PermittedDiagnosisRuleAuditEntryDTO>
     {
         public PermittedDiagnosisRuleAuditEntryServices(string connectionString, SqlConfiguration configuration)
             : base(connectionString, configuration)

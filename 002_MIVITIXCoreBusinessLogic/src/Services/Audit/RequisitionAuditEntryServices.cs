@@ -8,8 +8,6 @@ using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions.Extensions;
-using MIVITIX.LIS.Core.Extensions.Extensions.Predicates;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +15,7 @@ using System.Linq.Expressions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Audit
 {
-    public class RequisitionAuditEntryServices : AuditEntryServices, IRequisitionAuditEntryServices
+    public class RequisitionAuditEntryServices : AuditEntryServices, IRequisitionAuditEntryServices, IBasicOperationService<RequisitionAuditEntryDTO>, IBasicOperationService<RequisitionAuditDTO>
     {
         public RequisitionAuditEntryServices(string connectionString, SqlConfiguration configuration) :
             base(connectionString, configuration)

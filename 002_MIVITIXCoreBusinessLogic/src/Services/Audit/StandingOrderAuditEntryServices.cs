@@ -16,7 +16,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Audit service for standing orders. Entries are handled through StandingOrderAuditEntryDTO;
     /// the StandingOrderAuditDTO members only list audited standing orders, and the rest throw.
     /// </summary>
-    public class StandingOrderAuditEntryServices : AuditEntryServices, IStandingOrderAuditEntryServices
+    public class StandingOrderAuditEntryServices : AuditEntryServices, IStandingOrderAuditEntryServices, MIVITIX.Core.BusinessLogic.Interfaces.IBasicOperationService<StandingOrderAuditEntryDTO>, MIVITIX.Core.BusinessLogic.Interfaces.IBasicOperationService<StandingOrderAuditDTO>
     {
         public StandingOrderAuditEntryServices(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration) { }
 
@@ -42,15 +42,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         {
             // Lists each audited standing order once, reached through its entries, so a standing
             // order with no entries never appears here.
-            return _context.GetRepository<StandingOrderAuditEntry>().GetAll(disableTracking: false).Select(x => x.StandingOrder).Distinct().ProjectTo<StandingOrderAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return _context.GetRepository<StandingOrderAuditEntry>().GetAll(noTracking: false).Select(x => x.StandingOrder).Distinct().ProjectTo<StandingOrderAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
-        public bool Validate(StandingOrderAuditDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, bool>> duplicateExpression)
+        public bool Validate(StandingOrderAuditDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, bool>> duplicateExpression)
         {
             throw new InvalidOperationException("Use IBasicOperationService<StandingOrderAuditEntryDTO>'s functions instead");
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StandingOrderAuditDTO, bool>> duplicateExpression)
         {
             throw new InvalidOperationException("Use IBasicOperationService<StandingOrderAuditEntryDTO>'s functions instead");
         }
@@ -115,13 +115,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
 
         public IQueryable<StandingOrderAuditEntryDTO> GetAll()
         {
-            return _context.GetRepository<StandingOrderAuditEntry>().GetAll(disableTracking: false).ProjectTo<StandingOrderAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return _context.GetRepository<StandingOrderAuditEntry>().GetAll(noTracking: false).ProjectTo<StandingOrderAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         /// <summary>
         /// Checked against the OrderAuditEntry repository, not the StandingOrderAuditEntry one.
         /// </summary>
-        public bool Validate(StandingOrderAuditEntryDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, bool>> duplicateExpression)
+        public bool Validate(StandingOrderAuditEntryDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, bool>> duplicateExpression)
         {
             var validator = new Validator<StandingOrderAuditEntryDTO>();
             return validator.Validate(_context.GetRepository<OrderAuditEntry>(), entity, out messages, out duplicateExpression);
@@ -130,7 +130,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         /// <summary>
         /// Single-field validation always passes and never reports a duplicate.
         /// </summary>
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, bool>> duplicateExpression)
         {
             messages = new List<string>();
             duplicateExpression = x => false;
@@ -147,7 +147,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             // database and outside Commit. An empty list deletes nothing.
             foreach (var chunkIds in standingOrderIds.Split(1_000))
             {
-                _context.BulkDeleteMultiple(_context.GetRepository<StandingOrderAuditEntry>().GetAll(disableTracking: false).Where(x => chunkIds.Contains(x.StandingOrderId)));
+                _context.BulkDeleteMultiple(_context.GetRepository<StandingOrderAuditEntry>().GetAll(noTracking: false).Where(x => chunkIds.Contains(x.StandingOrderId)));
             }
         }
 

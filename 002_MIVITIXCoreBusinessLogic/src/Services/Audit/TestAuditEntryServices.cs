@@ -18,7 +18,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
     /// Audit service for tests. It mirrors the standing order service, but Add and Edit return the
     /// result of the commit.
     /// </summary>
-    public class TestAuditEntryServices : AuditEntryServices, ITestAuditEntryServices
+    public class TestAuditEntryServices : AuditEntryServices, ITestAuditEntryServices, MIVITIX.Core.BusinessLogic.Interfaces.IBasicOperationService<TestAuditEntryDTO>, MIVITIX.Core.BusinessLogic.Interfaces.IBasicOperationService<TestAuditDTO>
     {
         public TestAuditEntryServices(string connectionString, SqlConfiguration configuration) : base(connectionString, configuration)
         {
@@ -46,7 +46,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         {
             // Lists each audited test once, reached through its entries, so a test with no entries
             // never appears here.
-            return _context.GetRepository<TestAuditEntry>().GetAll(disableTracking: false).Select(x => x.Test).Distinct().ProjectTo<TestAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return _context.GetRepository<TestAuditEntry>().GetAll(noTracking: false).Select(x => x.Test).Distinct().ProjectTo<TestAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         public bool Validate(TestAuditDTO entity, out List<string> messages, out Expression<Func<TestAuditDTO, bool>> duplicateExpression)
@@ -115,7 +115,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
 
         public IQueryable<TestAuditEntryDTO> GetAll()
         {
-            return _context.GetRepository<TestAuditEntry>().GetAll(disableTracking: false).ProjectTo<TestAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return _context.GetRepository<TestAuditEntry>().GetAll(noTracking: false).ProjectTo<TestAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         public bool Validate(TestAuditEntryDTO entity, out List<string> messages, out Expression<Func<TestAuditEntryDTO, bool>> duplicateExpression)
@@ -144,7 +144,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             // database and not through Commit. An empty list deletes nothing.
             foreach (var chunkIds in testIds.Split(1_000))
             {
-                _context.BulkDeleteMultiple(_context.GetRepository<TestAuditEntry>().GetAll(disableTracking: false).Where(x => chunkIds.Contains(x.TestId)));
+                _context.BulkDeleteMultiple(_context.GetRepository<TestAuditEntry>().GetAll(noTracking: false).Where(x => chunkIds.Contains(x.TestId)));
             }
         }
         #endregion

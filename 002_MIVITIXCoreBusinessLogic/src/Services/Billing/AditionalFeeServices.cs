@@ -9,10 +9,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.EntityFramework;
-using MIVITIX.Core.Domain.Data.EntityFramework.Billing.Repositories.Extensions;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
-using MIVITIX.LIS.Core.Extensions;
 
 
 
@@ -70,12 +68,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
 
         public bool Add(AdditionalFeeBasicDTO instance)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public bool Edit(AdditionalFeeBasicDTO instance)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public IQueryable<AdditionalFeeBasicDTO> GetAll()
@@ -88,17 +86,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
 
         public bool Validate(AdditionalFeeBasicDTO entity, out List<string> messages, out Expression<Func<AdditionalFeeBasicDTO, bool>> duplicateExpression)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public bool Validate<TProperty>(Expression<Func<AdditionalFeeBasicDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<AdditionalFeeBasicDTO, bool>> duplicateExpression)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public bool Edit(IEnumerable<AdditionalFeeBasicDTO> instance)
         {
-            throw new System.NotImplementedException();
+            throw new global::System.NotImplementedException();
         }
 
         public void Dispose()

@@ -9,7 +9,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.Resources;
 using MIVITIX.Core.Projections;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing
@@ -95,7 +94,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         /// <returns>True if is valid, otherwise false</returns>
         /// <exception cref="NotImplementedException"></exception>
         public bool Validate(AdjusmentCodeDTO entity, out List<string> messages,
-            out System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }
@@ -110,9 +109,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         /// <param name="duplicateExpression">The duplicate expression.</param>
         /// <returns>True if is valid, otherwise false</returns>
         /// <exception cref="NotImplementedException"></exception>
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, TProperty>> fieldSelector,
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, TProperty>> fieldSelector,
             TProperty propertyValue, out List<string> messages,
-            out System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<Func<AdjusmentCodeDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }

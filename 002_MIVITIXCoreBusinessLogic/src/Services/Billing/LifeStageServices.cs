@@ -58,5 +58,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         }
 
         #endregion
+        /// <summary>
+        /// The grids read LifeStageDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<LifeStageDTO>.Add(LifeStageDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<LifeStageDTO>.Edit(LifeStageDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<LifeStageDTO>.Edit(global::System.Collections.Generic.IEnumerable<LifeStageDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<LifeStageDTO>.Validate(LifeStageDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<LifeStageDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<LifeStageDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<LifeStageDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<LifeStageDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

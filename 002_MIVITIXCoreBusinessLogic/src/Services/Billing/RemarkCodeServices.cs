@@ -58,5 +58,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         }
 
         #endregion
+        /// <summary>
+        /// The grids read RemarkCodeDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<RemarkCodeDTO>.Add(RemarkCodeDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<RemarkCodeDTO>.Edit(RemarkCodeDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<RemarkCodeDTO>.Edit(global::System.Collections.Generic.IEnumerable<RemarkCodeDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<RemarkCodeDTO>.Validate(RemarkCodeDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<RemarkCodeDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<RemarkCodeDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<RemarkCodeDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<RemarkCodeDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

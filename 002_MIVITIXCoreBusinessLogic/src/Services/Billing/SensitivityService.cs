@@ -1,5 +1,4 @@
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing;
-using MIVITIX.Core.DataTransferObjects.Billing.Antimicrobials;
 using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Sensitivities;

@@ -10,10 +10,10 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.Projections;
-using MIVITIX.LIS.Core.Extensions.LINQ;
 using System.Data;
 using Z.EntityFramework.Extensions;
 using LinqKit;
+using LinqKit.Core;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing
 {

@@ -6,7 +6,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.CollectionSites;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services;
 using MIVITIX.Core.Domain.Services.CollectionSites;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Common
 {
@@ -54,7 +53,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         /// Returns a function, not a query, so callers can apply it to any collection site query,
         /// even one built elsewhere.
         /// </summary>
-        public static System.Func<IQueryable<CollectionSite>, IQueryable<CollectionSiteDTO>> Projection()
+        public static global::System.Func<IQueryable<CollectionSite>, IQueryable<CollectionSiteDTO>> Projection()
         {
             return collectionSites => collectionSites.Select(l => new CollectionSiteDTO
             {

@@ -71,12 +71,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         /// Throws before the out parameters are assigned, so no messages or duplicate expression
         /// are returned.
         /// </summary>
-        public bool Validate(CollectionSiteDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<CollectionSiteDTO, bool>> duplicateExpression)
+        public bool Validate(CollectionSiteDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<CollectionSiteDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<CollectionSiteDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<CollectionSiteDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<CollectionSiteDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<CollectionSiteDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }

@@ -222,14 +222,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         {
             foreach (var path in paths)
             {
-                if (System.IO.File.Exists(path))
+                if (global::System.IO.File.Exists(path))
                 {
                     try
                     {
                         // Filename is set before the read, so a failed read can leave Filename
                         // from that path while Content keeps its earlier value.
-                        document.Filename = System.IO.Path.GetFileName(path);
-                        document.Content = System.IO.File.ReadAllBytes(path);
+                        document.Filename = global::System.IO.Path.GetFileName(path);
+                        document.Content = global::System.IO.File.ReadAllBytes(path);
                         return true;
                     }
                     catch (Exception)
@@ -247,13 +247,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         /// </summary>
         public static string PathWithDatetime(DocumentDTO document, string documentSettingPath)
         {
-            return System.IO.Path.Combine(documentSettingPath ?? "", GetDocumentFormattedName(document));
+            return global::System.IO.Path.Combine(documentSettingPath ?? "", GetDocumentFormattedName(document));
         }
 
         private static string GetDocumentFormattedName(DocumentDTO document)
         {
-            var extension = System.IO.Path.GetExtension(document.Name);
-            var fileName = System.IO.Path.GetFileNameWithoutExtension(document.Name);
+            var extension = global::System.IO.Path.GetExtension(document.Name);
+            var fileName = global::System.IO.Path.GetFileNameWithoutExtension(document.Name);
             // Date parts are not zero-padded and the format is month-day-year, e.g. "report.pdf"
             // created 2024-03-05 09:07:02 becomes "report (3-5-2024 9h 7m 2s).pdf". A name with no
             // extension gets none appended.
@@ -266,7 +266,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         /// </summary>
         public static string BasicPath(DocumentDTO document, string documentSettingPath)
         {
-            return System.IO.Path.Combine(documentSettingPath ?? "", document.Name);
+            return global::System.IO.Path.Combine(documentSettingPath ?? "", document.Name);
         }
 
         /// <summary>

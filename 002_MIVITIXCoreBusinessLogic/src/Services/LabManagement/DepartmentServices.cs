@@ -26,7 +26,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
         {
             // Deferred no-tracking projection to DepartmentDTO; enumerate it before Dispose
             // releases the context.
-            return this._context.GetRepository<Department>().GetAll(asNoTracking: true).ProjectTo<DepartmentDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return this._context.GetRepository<Department>().GetAll(noTracking: true).ProjectTo<DepartmentDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         public void Dispose()

@@ -12,8 +12,8 @@ using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
-using MIVITIX.Core.Shared.Cache;
 using MIVITIX.Core.Shared.Extensions;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
 {
@@ -159,10 +159,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
         {
             // Only couriers are returned from this view, while the public GetAll returns all
             // roles.
-            return _context.GetRepository<Employee>().GetAll(true).Where(t => t.Role == EmployeeRole.PhlebotomistCourier).ProjectTo<EmployeeWithoutRelationsDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return _context.GetRepository<Employee>().GetAll(true).Where(t => t.Role == UserRole.PhlebotomistCourier).ProjectTo<EmployeeWithoutRelationsDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
-        public bool Validate(EmployeeWithoutRelationsDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, bool>> duplicateExpression)
+        public bool Validate(EmployeeWithoutRelationsDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, bool>> duplicateExpression)
         {
             var validator = new Validator<EmployeeWithoutRelationsDTO>();
             // Code and Username must each be unique among employees in the repository.
@@ -176,7 +176,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
         /// This per-field overload always accepts the value: it returns no messages and a
         /// match-nothing duplicate expression.
         /// </summary>
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<EmployeeWithoutRelationsDTO, bool>> duplicateExpression)
         {
             messages = new List<string>();
             duplicateExpression = (x => false);
@@ -189,7 +189,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
             // Counts active couriers, not counting employeeId itself, and checks the count against
             // maxAmount. For example, with maxAmount 5 and 4 other active couriers the result is
             // true; with 5 it is false. Passing 0 as the id counts every active courier.
-            return _context.GetRepository<Employee>().GetActives().Where(x => x.Id != employeeId).Count(m => m.Role == EmployeeRole.PhlebotomistCourier) < maxAmount;
+            return _context.GetRepository<Employee>().GetActives().Where(x => x.Id != employeeId).Count(m => m.Role == UserRole.PhlebotomistCourier) < maxAmount;
         }
 
         public EmployeeCommentsDTO GetEmployeeComments(int employeeId)
@@ -366,5 +366,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
             // be enumerated.
             _context?.Dispose();
         }
+        /// <summary>
+        /// The grids read EmployeeDto through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<EmployeeDto>.Add(EmployeeDto instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<EmployeeDto>.Edit(EmployeeDto instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<EmployeeDto>.Edit(global::System.Collections.Generic.IEnumerable<EmployeeDto> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<EmployeeDto>.Validate(EmployeeDto entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<EmployeeDto, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<EmployeeDto>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<EmployeeDto, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<EmployeeDto, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

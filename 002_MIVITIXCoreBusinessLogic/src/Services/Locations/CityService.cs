@@ -1,6 +1,5 @@
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.Internals;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Locations;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
@@ -73,16 +72,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Locations
         {
             // No-tracking read projected to CityDTO; the query stays open until enumerated, so it
             // must be consumed before this service is disposed.
-            return  this._context.GetRepository<City>().GetAll(asNoTracking: true).ProjectTo<CityDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return  this._context.GetRepository<City>().GetAll(noTracking: true).ProjectTo<CityDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
-        public bool Validate(CityDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<CityDTO, bool>> duplicateExpression)
+        public bool Validate(CityDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<CityDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<CityDTO, TProperty>> fieldSelector,
-            TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<CityDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<CityDTO, TProperty>> fieldSelector,
+            TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<CityDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }

@@ -1,7 +1,6 @@
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Locations;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Countries;
-using MIVITIX.Core.Domain.Services.Countries.Dtos;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Locations;
 using MIVITIX.Core.Domain.Data.Entities.Locations;

@@ -5,9 +5,7 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Countries.Dtos;
 using MIVITIX.Core.Domain.Services.ZipCodes.States;
-using MIVITIX.Core.Domain.Services.ZipCodes.States.Dtos;
 using MIVITIX.Core.DataTransferObjects.Locations;
 using MIVITIX.Core.Projections;
 using System;
@@ -77,16 +75,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Locations
         {
             // No-tracking projection to StateDTO; enumerate it before Dispose, because the context
             // it reads from is released there.
-            return  this._context.GetRepository<State>().GetAll(asNoTracking: true).ProjectTo<StateDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return  this._context.GetRepository<State>().GetAll(noTracking: true).ProjectTo<StateDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
-        public bool Validate(StateDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<StateDTO, bool>> duplicateExpression)
+        public bool Validate(StateDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StateDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<StateDTO, TProperty>> fieldSelector,
-            TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<StateDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<StateDTO, TProperty>> fieldSelector,
+            TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StateDTO, bool>> duplicateExpression)
         {
             throw new NotImplementedException();
         }

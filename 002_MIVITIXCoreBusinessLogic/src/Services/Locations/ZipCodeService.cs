@@ -6,7 +6,6 @@ using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.ZipCodes;
-using MIVITIX.Core.Domain.Services.ZipCodes.Dtos;
 using MIVITIX.Core.DataTransferObjects.Locations;
 using MIVITIX.Core.Projections;
 using System;
@@ -83,7 +82,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Locations
         {
             // Deferred no-tracking projection to ZipCodeDTO; it must be enumerated while this
             // service is still undisposed.
-            return  this._context.GetRepository<ZipCode>().GetAll(asNoTracking: true).ProjectTo<ZipCodeDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return  this._context.GetRepository<ZipCode>().GetAll(noTracking: true).ProjectTo<ZipCodeDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         public bool Validate(ZipCodeDTO entity, out List<string> messages, out Expression<Func<ZipCodeDTO, bool>> duplicateExpression)

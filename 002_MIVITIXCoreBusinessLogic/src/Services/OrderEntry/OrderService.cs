@@ -23,7 +23,6 @@ using MIVITIX.Core.DataTransferObjects.Settings;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Domain.Data.Views;
-using MIVITIX.LIS.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -84,14 +84,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
         /// translate to SQL.
         /// </summary>
         public IQueryable<OrderResultDTO> GetOrderResults(
-            System.Linq.Expressions.Expression<Func<OrderResultDTO, bool>> filter)
+            global::System.Linq.Expressions.Expression<Func<OrderResultDTO, bool>> filter)
         {
             return _context.GetRepository<Order>().GetAll()
                 .ProjectTo<OrderResultDTO>(DataAccessMapper.Instance.ConfigurationProvider).Where(filter);
         }
 
         public IQueryable<OrderResultDTO> GetOrderResultsFromView(
-            System.Linq.Expressions.Expression<Func<OrderResultDTO, bool>> filter)
+            global::System.Linq.Expressions.Expression<Func<OrderResultDTO, bool>> filter)
         {
             return _context.GetRepository<vwOrders>().GetAll()
                 .ProjectTo<OrderResultDTO>(DataAccessMapper.Instance.ConfigurationProvider).Where(filter);
@@ -136,7 +136,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
                 // chunks flagged.
                 var orderTests = _context.GetRepository<M2MOrderTest>().GetActives()
                     .Where(ot => chunk.Contains(ot.OrderId)
-                                    && (ot.Status == OrderTestStatus.Finalized || ot.Status == OrderTestStatus.ResultReceived)
+                                    && (ot.Status == TestStatus.Finalized || ot.Status == TestStatus.ResultReceived)
                                     && ot.Test.Instruments.Any(i => instrumentIds.Contains(i.InstrumentId)))
                     .ToList();
 

@@ -4,15 +4,12 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
-using MIVITIX.Core.DataTransferObjects.LIS;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
-using MIVITIX.Core.DataTransferObjects.Pages;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.Domain.Data.Entities.Lis;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Extensions;
 

@@ -1,10 +1,10 @@
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Data.SqlTypes;
-    using System.Linq;
-    using Archive.Audit.Changes;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Data.SqlTypes;
+    using global::System.Linq;
+    using ChangesMonitor = Archive.Audit.Changes.ChangesMonitor;
     using Archive.Helpers;
     using Clients;
     using DataTransferObjects.Common.Comments;

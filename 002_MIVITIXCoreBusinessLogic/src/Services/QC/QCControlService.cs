@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.QC;
 using MIVITIX.Core.DataTransferObjects.QC.QCControls;
 using MIVITIX.Core.DataTransferObjects.QC.QCResult;
 using MIVITIX.Core.Domain.Data.EntityFramework;

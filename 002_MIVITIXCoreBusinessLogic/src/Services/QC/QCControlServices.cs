@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.BusinessLogic.Interfaces.Models;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.QC;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.QC;

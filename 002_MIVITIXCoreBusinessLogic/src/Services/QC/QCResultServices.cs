@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Manufacturers;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.QC;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
@@ -17,7 +16,6 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.Shared.Extensions;
 using System.Linq.Expressions;
-using MIVITIX.LIS.Core.Extensions;
 namespace MIVITIX.Core.BusinessLogic.Services.QC
 {
     /// <summary>

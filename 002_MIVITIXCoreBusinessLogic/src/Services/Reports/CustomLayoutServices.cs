@@ -84,15 +84,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports
     }
 
     public bool Validate(CustomLayoutDTO entity, out List<string> messages,
-      out System.Linq.Expressions.Expression<Func<CustomLayoutDTO, bool>> duplicateExpression)
+      out global::System.Linq.Expressions.Expression<Func<CustomLayoutDTO, bool>> duplicateExpression)
     {
       var validator = new Validator<CustomLayoutDTO>();
       return validator.Validate(_context.GetRepository<UserCustomLayout>(), entity, out messages, out duplicateExpression);
     }
 
-    public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<CustomLayoutDTO, TProperty>> fieldSelector,
+    public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<CustomLayoutDTO, TProperty>> fieldSelector,
       TProperty propertyValue, out List<string> messages,
-      out System.Linq.Expressions.Expression<Func<CustomLayoutDTO, bool>> duplicateExpression)
+      out global::System.Linq.Expressions.Expression<Func<CustomLayoutDTO, bool>> duplicateExpression)
     {
       messages = new List<string>();
       // The per-field check always passes and never reports duplicates.

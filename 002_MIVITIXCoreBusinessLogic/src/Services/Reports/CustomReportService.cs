@@ -47,7 +47,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports
       return _dao.GetActiveCustomReports();
     }
 
-    public IEnumerable<CustomReportDTO> GetByFilter(System.Linq.Expressions.Expression<Func<CustomReport, bool>> filter)
+    public IEnumerable<CustomReportDTO> GetByFilter(global::System.Linq.Expressions.Expression<Func<CustomReport, bool>> filter)
     {
       return _dao.GetByFilter(filter);
     }
@@ -56,7 +56,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports
       ReportTypeEnum[] compatibleTypes = { ReportTypeEnum.orres };
       // Only active reports built on the orres template qualify. Add templates to compatibleTypes
       // to widen the selection.
-      System.Linq.Expressions.Expression<Func<CustomReport, bool>> filter = t => compatibleTypes.Contains(t.ReportTemplate) && t.Active;
+      global::System.Linq.Expressions.Expression<Func<CustomReport, bool>> filter = t => compatibleTypes.Contains(t.ReportTemplate) && t.Active;
       return _dao.GetByFilter(filter);
     }
 

@@ -11,7 +11,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
 using Z.EntityFramework.Extensions;
-using MIVITIX.Core.Domain.Data.Repositories;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;
 using System.Collections.Generic;
@@ -82,7 +82,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports
             // Only orders billed to the order are kept. Ids of other orders are dropped here, and
             // no later check sees them.
             var orders = orderIds.Split(1000).SelectMany(chunkIds => _context.GetRepository<Order>().GetAll(false)
-                .Where(t => chunkIds.Contains(t.Id) && t.BillingInfoType == BillingInfoType.Order)
+                .Where(t => chunkIds.Contains(t.Id) && t.BillingInfoType == BillingType.Order)
                 .ProjectTo<OrderMissingInformationDTO>(DataAccessMapper.Instance.ConfigurationProvider)).ToList();
 
             var requiredInformation = new List<RequiredInfo>();
@@ -117,7 +117,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports
         public IEnumerable<int> GetOrderMissingInformation(IEnumerable<int> orderIds)
         {
             var orders = orderIds.Split(1000).SelectMany(chunkIds => _context.GetRepository<Order>().GetAll(false)
-                .Where(t => chunkIds.Contains(t.Id) && t.BillingInfoType == BillingInfoType.Order)
+                .Where(t => chunkIds.Contains(t.Id) && t.BillingInfoType == BillingType.Order)
                 .ProjectTo<OrderMissingInformationDTO>(DataAccessMapper.Instance.ConfigurationProvider)).ToList();
 
             var requiredInformation = new List<RequiredInfo>();

@@ -33,7 +33,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
         {
             RemovingCallWithNoResults();
 
-            System.Linq.Expressions.Expression<Func<Call, bool>> filter = c => c.CallTime == null && c.CallRule.Active;
+            global::System.Linq.Expressions.Expression<Func<Call, bool>> filter = c => c.CallTime == null && c.CallRule.Active;
 
             // Materialised once so the expression captures a fixed array; enumerating the caller's
             // sequence again inside the query could give different values.
@@ -85,7 +85,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
         public IEnumerable<CallOrderResultDTO> GetCalls(IEnumerable<int> callIds)
         {
             var callIdsEnumerable = callIds as int[] ?? callIds.ToArray();
-            System.Linq.Expressions.Expression<Func<Call, bool>> filter = c => callIdsEnumerable.Contains(c.Id);
+            global::System.Linq.Expressions.Expression<Func<Call, bool>> filter = c => callIdsEnumerable.Contains(c.Id);
 
             return _context.GetRepository<Call>().GetActives().Where(filter).SelectMany(c => c.ResultsToCall, (c, r) => new CallOrderResultDTO
             {

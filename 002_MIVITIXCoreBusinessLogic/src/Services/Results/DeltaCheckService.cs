@@ -190,7 +190,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
 
         public void Dispose()
         {
-            ((System.Data.Entity.DbContext)_context)?.Dispose();
+            ((global::System.Data.Entity.DbContext)_context)?.Dispose();
         }
     }
 }

@@ -8,12 +8,12 @@ using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Settings;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Samples;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results
 {

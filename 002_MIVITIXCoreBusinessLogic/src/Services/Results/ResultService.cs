@@ -13,7 +13,7 @@ using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results
 {
-    using System;
+    using global::System;
 
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
     using MIVITIX.Core.DataTransferObjects.Results;

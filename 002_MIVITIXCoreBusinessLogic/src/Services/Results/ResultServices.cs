@@ -153,7 +153,7 @@
              var releaseDate = _context.GetUTCServerTime();
              // All tests of every order touched are loaded, not just the requested ones, because
              // panel and profile statuses depend on sibling tests that may not be in resultIds.
-             var orders = _context.GetRepository<M2MOrderTest>().GetById(resultIds, pageSize: 1000)
+             var orders = _context.GetRepository<M2MOrderTest>().GetById(resultIds, chunkSize: 1000)
                  .Select(x => x.Order)
                  .Distinct()
                  .SelectMany(x => x.Tests)
@@ -268,7 +268,7 @@
              var orders = resultIds
                  .Split()
                  .SelectMany(chunk => _context.GetRepository<M2MOrderTest>()
-                     .GetById(chunk, pageSize: 1000)
+                     .GetById(chunk, chunkSize: 1000)
                      .Select(x => new
                      {
                          x.Id,
@@ -283,7 +283,7 @@
                  // A missing order yields an empty list, so its ids are skipped but the order id
                  // still goes to UpdateOrderStatus.
                  var itemToRelease = _context.GetRepository<Order>()
-                         .GetAll(isNoTracking: false)
+                         .GetAll(noTracking: false)
                          .SingleOrDefault(x => x.Id == groupResultByOrder.Key)?
                          .Tests.Where(x => x.Status != TestStatus.Canceled)
                          .ToList()
@@ -325,7 +325,7 @@
              // Tests are loaded tracked so the changes made by MarkForReRun are saved by its
              // commit.
              var results = resultIds.Split().SelectMany(chunk =>
-                     _context.GetRepository<M2MOrderTest>().GetById(chunk, isNoTracking: false, pageSize: 1000))
+                     _context.GetRepository<M2MOrderTest>().GetById(chunk, split: false, chunkSize: 1000))
                  .ToList();
              if (!results.Any())
              {
@@ -419,7 +419,7 @@
              }
 
              var resultInsertQueryable = toInsert.Split().SelectMany(chunkIds =>
-                 _context.GetRepository<Document>().GetById(chunkIds, isNoTracking: false, pageSize: 1000));
+                 _context.GetRepository<Document>().GetById(chunkIds, split: false, chunkSize: 1000));
              foreach (var resultInsert in resultInsertQueryable)
              {
                  result.Documents.Add(resultInsert);
@@ -432,11 +432,11 @@
          {
              var documentIdsList = documentIds.ToList();
              var documents = documentIdsList.Split().SelectMany(chunkIds =>
-                     _context.GetRepository<Document>().GetById(chunkIds, isNoTracking: false, pageSize: 1000))
+                     _context.GetRepository<Document>().GetById(chunkIds, split: false, chunkSize: 1000))
                  .ToList();
 
              foreach (var result in resultIds.ToList().Split().SelectMany(chunk =>
-                          _context.GetRepository<M2MOrderTest>().GetById(chunk, isNoTracking: false, pageSize: 1000)
+                          _context.GetRepository<M2MOrderTest>().GetById(chunk, split: false, chunkSize: 1000)
                               .Where(x => x != null)))
              {
                  // Adds only documents the result does not hold already; documents are never
@@ -500,7 +500,7 @@
              }
 
              var orders = orderIds.Split().SelectMany(chunk =>
-                     _context.GetRepository<Order>().GetById(chunk, isNoTracking: false, pageSize: 1000)
+                     _context.GetRepository<Order>().GetById(chunk, split: false, chunkSize: 1000)
                          .SelectMany(x => x.InternalComments))
                  .ToList();
 

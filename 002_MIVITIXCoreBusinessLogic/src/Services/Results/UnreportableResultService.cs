@@ -2,11 +2,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results;
 
 using AutoMapper.QueryableExtensions;
 
-using System;
-using System.Collections.Generic;
-using System.Data.Entity;
-using System.Linq;
-using System.Linq.Expressions;
+using global::System;
+using global::System.Collections.Generic;
+using global::System.Data.Entity;
+using global::System.Linq;
+using global::System.Linq.Expressions;
 
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
 using MIVITIX.Core.BusinessLogic.Utils.Validations;

@@ -12,7 +12,8 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;
-using MIVITIX.LIS.Core.Extensions.Dates;using System;
+using MIVITIX.Core.Shared.Enums.Transactions;
+using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
@@ -67,7 +68,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
       // PaymentMethod subtype.
       return _context.GetRepository<BillingPayment>().GetActives()
                      .Where(t => t.TransactionType == BillingTransactionType.Payment)
-                     .Where(t => t.HoldCriteria == HoldCriteria.None)
+                     .Where(t => t.HoldCriteria == BillingHoldCriteria.None)
                      .Where(t => t.Date >= startDate && t.Date < endDate)
                      .Select(t => new { t, t.Code, t.Amount, Date = DbFunctions.TruncateTime(t.Date), t.TransactionPatientId, t.TransactionClientId,
                        BillTypeName = t.TransactionBillType.Name, PayerName = t.TransactionPayer.Name, ClientName = t.TransactionClient.Name,
@@ -142,7 +143,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
       return (from t in _context.GetRepository<BillingPaymentCharges>()
                                 .GetAll(false)
                                 .Where(t => t.BillingPayment.TransactionType == BillingTransactionType.Payment)
-                                .Where(t => t.BillingPayment.HoldCriteria == HoldCriteria.None)
+                                .Where(t => t.BillingPayment.HoldCriteria == BillingHoldCriteria.None)
                                 .SelectMany(t => t.AdjustmentCodes, (pay, adj) => new { pay, adj })
               group t by new
                          {
@@ -184,7 +185,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
       return (from t in _context.GetRepository<BillingPaymentCharges>()
                       .GetAll(false)
                       .Where(t => t.BillingPayment.TransactionType == BillingTransactionType.Payment)
-                      .Where(t => t.BillingPayment.HoldCriteria == HoldCriteria.None)
+                      .Where(t => t.BillingPayment.HoldCriteria == BillingHoldCriteria.None)
                       .SelectMany(t => t.RemarkCodes, (pay, adj) => new { pay, adj })
               group t by new
                          {

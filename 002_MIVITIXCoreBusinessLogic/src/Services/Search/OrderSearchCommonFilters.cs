@@ -2,17 +2,14 @@ using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Clients;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Worksheets;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
 using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.ToDisplay;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -165,7 +162,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Search
         {
             return _context.GetRepository<Charge>()
                .GetActives()
-               .Where(t => t.Order.PatientResponsability && t.BillMode == BillMode.PatientResponsability && t.Status == ChargeStatus.Pending)
+               .Where(t => t.Order.PatientResponsability && t.BillMode == BillingChargeBillMode.PatientResponsability && t.Status == BillingChargeStatus.Pending)
                .Select(t => t.OrderId).Distinct();
 
         }

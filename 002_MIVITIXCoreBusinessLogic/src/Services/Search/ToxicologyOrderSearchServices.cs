@@ -10,7 +10,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Views;
 
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.ToDisplay;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums;
 

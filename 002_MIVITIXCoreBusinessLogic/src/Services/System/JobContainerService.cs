@@ -11,6 +11,8 @@ using MIVITIX.Core.Shared;
 
 namespace MIVITIX.Core.BusinessLogic.Services.System
 {
+    using Enums = MIVITIX.Core.Shared.Enums;
+
     /// <summary>
     /// Job queue over JobContainer rows: Pending jobs, or Locked jobs whose ReleaseDateTime has
     /// passed, can be claimed; a lock is held until ReleaseDateTime and extended by relocking.
@@ -96,9 +98,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.System
             {
                 // bulk -> update all jobs within the container as locked
                 _dao.UpdateJob(
-                    where: x => containerIds.Contains(x.Id) &&
+                    predicate: x => containerIds.Contains(x.Id) &&
                         (x.Status == Enums.JobStatus.Pending || (x.Status == Enums.JobStatus.Locked && x.ReleaseDateTime < lockDateTime)),
-                    toExpression: x => new JobContainer
+                    setExpression: x => new JobContainer
                     {
                         Status = Enums.JobStatus.Locked,
                         LockerIdentifier = locker,
@@ -188,7 +190,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.System
 
         public bool ExistJob(string identifier)
         {
-            return _dao.GetAllJobContainers(where: x => x.Identifier == identifier).Any();
+            return _dao.GetAllJobContainers(predicate: x => x.Identifier == identifier).Any();
         }
     }
 }

@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
+using LinqKit;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Transmissions

@@ -11,7 +11,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Results;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
@@ -297,7 +296,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Transmissions
                 Attention = rule.Attention,
                 AttentionComment = rule.AttentionComment,
                 Orders =
-                    _context.GetRepository<Order>().GetById(ordersIds, includes: 1000).ToList(),
+                    _context.GetRepository<Order>().GetById(ordersIds, chunkSize: 1000).ToList(),
                 UseTestsSelectedJustForFilteringOrders = rule.UseTestsSelectedJustForFilteringOrders
 
             };

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using MIVITIX.Core.DataTransferObjects.Shared;
-using MIVITIX.LIS.Core.Extensions;
 using Refit;
 using System;
 using System.Diagnostics;

@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.BusinessLogic.Pathology;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Pathology

@@ -1,14 +1,10 @@
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
-using MIVITIX.Core.Domain.Data.Entities.Microbiology.Administration;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
-using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antimicrobial;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
-using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.MicrobiologyComments;
-using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.MicrobiologyTestRunResults;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;

@@ -1,4 +1,3 @@
-using MIVITIX.Core.BusinessLogic.Constants;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;

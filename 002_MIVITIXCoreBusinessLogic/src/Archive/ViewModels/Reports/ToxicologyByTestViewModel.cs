@@ -1,10 +1,8 @@
 using System;
-using MIVITIX.Core.BusinessLogic.Constants;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
 

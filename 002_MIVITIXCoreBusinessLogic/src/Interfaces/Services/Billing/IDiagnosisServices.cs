@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
-using MIVITIX.Core.DataTransferObjects.Billing.PermittedDiagnosis;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing

@@ -11,7 +11,6 @@ using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.DataTransferObjects.Settings;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.ReadOnly;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared.Enums;
 using System;

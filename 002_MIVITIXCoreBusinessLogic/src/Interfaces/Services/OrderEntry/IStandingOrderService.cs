@@ -1,4 +1,4 @@
-using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes;
+using ChangesMonitor = MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;

@@ -1,6 +1,5 @@
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Tags;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using System;
 using System.Linq;

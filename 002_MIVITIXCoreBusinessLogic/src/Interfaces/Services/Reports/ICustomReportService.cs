@@ -16,7 +16,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Reports
         /// <summary>
         /// The filter is an expression tree, so it must be translatable by the query provider.
         /// </summary>
-        IEnumerable<CustomReportDTO> GetByFilter(System.Linq.Expressions.Expression<System.Func<CustomReport, bool>> filter);
+        IEnumerable<CustomReportDTO> GetByFilter(global::System.Linq.Expressions.Expression<global::System.Func<CustomReport, bool>> filter);
         IEnumerable<CustomReportDTO> GetLabResultCustomReports();
         IEnumerable<CustomReportDTO> GetRequisitionResultCustomReports();
         IEnumerable<CustomReportDTO> GetIncludedInReportRules();

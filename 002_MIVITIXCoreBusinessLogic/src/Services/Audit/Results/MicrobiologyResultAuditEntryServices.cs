@@ -16,7 +16,7 @@ using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Audit.Results;
 
-public class MicrobiologyResultAuditEntryServices : AuditEntryServices, IMicrobiologyResultAuditEntryServices
+public class MicrobiologyResultAuditEntryServices : AuditEntryServices, IMicrobiologyResultAuditEntryServices, IBasicOperationService<MicrobiologyResultAuditEntryDTO>, IBasicOperationService<MicrobiologyResultOrderAuditDTO>
 {
     public MicrobiologyResultAuditEntryServices(string connectionString, SqlConfiguration configuration)
         : base(connectionString, configuration)
@@ -90,6 +90,12 @@ public class MicrobiologyResultAuditEntryServices : AuditEntryServices, IMicrobi
         return true;
     }
     
+    bool IBasicOperationService<MicrobiologyResultOrderAuditDTO>.Add(MicrobiologyResultOrderAuditDTO instance) => throw new InvalidOperationException("Use IBasicOperationService<MicrobiologyResultAuditEntryDTO>'s functions instead");
+    bool IBasicOperationService<MicrobiologyResultOrderAuditDTO>.Edit(MicrobiologyResultOrderAuditDTO instance) => throw new InvalidOperationException("Use IBasicOperationService<MicrobiologyResultAuditEntryDTO>'s functions instead");
+    bool IBasicOperationService<MicrobiologyResultOrderAuditDTO>.Edit(IEnumerable<MicrobiologyResultOrderAuditDTO> instance) => throw new InvalidOperationException("Use IBasicOperationService<MicrobiologyResultAuditEntryDTO>'s functions instead");
+    bool IBasicOperationService<MicrobiologyResultOrderAuditDTO>.Validate(MicrobiologyResultOrderAuditDTO entity, out List<string> messages, out Expression<Func<MicrobiologyResultOrderAuditDTO, bool>> duplicateExpression) => throw new InvalidOperationException("Use IBasicOperationService<MicrobiologyResultAuditEntryDTO>'s functions instead");
+    bool IBasicOperationService<MicrobiologyResultOrderAuditDTO>.Validate<TProperty>(Expression<Func<MicrobiologyResultOrderAuditDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<MicrobiologyResultOrderAuditDTO, bool>> duplicateExpression) => throw new InvalidOperationException("Use IBasicOperationService<MicrobiologyResultAuditEntryDTO>'s functions instead");
+
     IQueryable<MicrobiologyResultOrderAuditDTO> IBasicOperationService<MicrobiologyResultOrderAuditDTO>.GetAll()
     {
         // Each entry reaches its order by a different path depending on its log type. Amended

@@ -15,7 +15,7 @@ using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Audit.Results
 {
-	public class ResultAuditEntryServices : AuditEntryServices, IResultAuditEntryServices
+	public class ResultAuditEntryServices : AuditEntryServices, IResultAuditEntryServices, IBasicOperationService<ResultAuditEntryDTO>, IBasicOperationService<ResultOrderAuditDTO>
 	{
 		#region constructor
 		public ResultAuditEntryServices(string connectionString, SqlConfiguration configuration)
@@ -97,7 +97,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit.Results
 
 		#region IBasicOperationService<ResultAuditEntryDTO> implementation
 		public IQueryable<ResultAuditEntryDTO> GetAll() =>
-			_context.GetRepository<ResultAuditEntry>().GetAll(asReadOnly: false).ProjectTo<ResultAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+			_context.GetRepository<ResultAuditEntry>().GetAll(noTracking: false).ProjectTo<ResultAuditEntryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
 
 		public bool Validate(ResultAuditEntryDTO entity,
 				out List<string> messages, out Expression<Func<ResultAuditEntryDTO, bool>> duplicateExpression)
@@ -133,7 +133,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit.Results
 		/// has.
 		/// </summary>
 		IQueryable<ResultOrderAuditDTO> IBasicOperationService<ResultOrderAuditDTO>.GetAll() =>
-			_context.GetRepository<ResultAuditEntry>().GetAll(asReadOnly: false).Select(x => x.M2MOrderTest.Order).Distinct().ProjectTo<ResultOrderAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+			_context.GetRepository<ResultAuditEntry>().GetAll(noTracking: false).Select(x => x.M2MOrderTest.Order).Distinct().ProjectTo<ResultOrderAuditDTO>(DataAccessMapper.Instance.ConfigurationProvider);
 
 		public bool Validate(ResultOrderAuditDTO entity,
 				out List<string> messages, out Expression<Func<ResultOrderAuditDTO, bool>> duplicateExpression)
@@ -161,7 +161,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit.Results
 			foreach (var chunkIds in orderIds.Split(1000))
 			{
 				// Not going to log this operation
-				_context.BulkDeleteMultiple(_context.GetRepository<ResultAuditEntry>().GetAll(asReadOnly: false)
+				_context.BulkDeleteMultiple(_context.GetRepository<ResultAuditEntry>().GetAll(noTracking: false)
 					.Where(x => chunkIds.Contains(x.M2MOrderTest.OrderId)));
 			}
 		}

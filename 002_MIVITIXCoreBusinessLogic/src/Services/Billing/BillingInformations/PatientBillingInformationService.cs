@@ -1,19 +1,17 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.BillingInformations;
-using System.Collections.Generic;
-using System.Linq;
+using global::System.Collections.Generic;
+using global::System.Linq;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
-using System;
+using global::System;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
-using MIVITIX.Core.Domain.Data.Services;
-using System.Linq.Expressions;
+using global::System.Linq.Expressions;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.Domain.Data.Services.Billing;
 
 /// <summary>
 /// Service over patient billing entries. Almost every member passes straight through to the

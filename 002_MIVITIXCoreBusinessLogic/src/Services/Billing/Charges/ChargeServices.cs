@@ -16,6 +16,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
@@ -108,7 +109,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 .Split(1000)
                 .SelectMany(chunk =>
                     _context.GetRepository<Charge>()
-                        .GetById(chunk, tracking: false, prefetchsize: 1000))
+                        .GetById(chunk, split: false, chunkSize: 1000))
                 .GetEnumerator())
             {
                 while (t.MoveNext())
@@ -558,7 +559,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 .Where(t => paymentIds.Contains(t.BillingPaymentId) && chargeIds.Contains(t.BillingInvoiceData.ChargeId));
 
             return q.Where(t => t.Deductible > 0 || t.CoPay > 0 || t.CoIns > 0 || t.PatientResponsabilityAmount > 0)
-                .Where(t => t.BillingPayment.TransactionType == PaymentType.Deposit)
+                .Where(t => t.BillingPayment.TransactionType == BillingTransactionType.Deposit)
                 .GroupBy(t => t.BillingInvoiceData.ChargeId)
                 .Select(t => new ChargePatientResponsabilityDTO()
                 {

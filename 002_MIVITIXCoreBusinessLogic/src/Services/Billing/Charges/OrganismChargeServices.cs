@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 {
-    using System.Linq;
+    using global::System.Linq;
     using AutoMapper.QueryableExtensions;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges;
     using MIVITIX.Core.DataTransferObjects.Billing.Charges;

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Domain.Services.Billing.Interfaces.Charges;
@@ -9,7 +9,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
     /// <summary>
     /// Service for the per diem-related message
     /// </summary>
-    public class PerDiemService : System.IDisposable
+    public class PerDiemService : global::System.IDisposable
     {
         /// <summary>
         /// The data access for per diem

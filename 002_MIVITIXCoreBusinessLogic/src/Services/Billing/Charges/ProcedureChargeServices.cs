@@ -95,7 +95,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 }).ToList(),
             };
             _context.Insert(procedureCharge);
-            _context.Commit(autoReconnect: true);
+            _context.Commit(checkConcurrency: true);
 
             // The id is only filled in after Commit has saved the row.
             return procedureCharge.Id;

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
 
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules;

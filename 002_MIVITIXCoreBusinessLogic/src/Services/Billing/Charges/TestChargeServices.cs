@@ -10,7 +10,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Projections;
 
-    using System.Linq;
+    using global::System.Linq;
 
     /// <inheritdoc cref="ITestChargeServices" />
     public class TestChargeServices : ITestChargeServices

@@ -1,4 +1,3 @@
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.EDI;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.EDI;
 using MIVITIX.Core.Domain.Data.Entities.Billing.EDI;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -7,6 +6,7 @@ using MIVITIX.Core.Domain.Services.Billing.Interfaces.EDI;
 using System;
 using System.Linq;
 
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.EDI;
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.EDI
 {
     /// <summary>

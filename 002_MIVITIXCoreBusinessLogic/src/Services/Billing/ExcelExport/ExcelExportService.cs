@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.ExcelExport;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.ExcelExport;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
@@ -16,7 +15,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.ExcelExport
     /// Builds spreadsheet export rows for orders or requisitions, filling each optional section
     /// only when its export setting is on. Owns the DAOs it creates and releases them in Dispose.
     /// </summary>
-    public class ExcelExportService: System.IDisposable
+    public class ExcelExportService: global::System.IDisposable
     {
         private readonly IDAOExcelExport _dao;
         private readonly IDAOPatientBillingInformation _daoBInformation;

@@ -402,7 +402,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry
         /// captured as constants. The comparison is strict. Example: limitDays 0 matches only
         /// pending orders dated before today's midnight.
         /// </summary>
-        public static System.Linq.Expressions.Expression<Func<Order, bool>> OrderWithPendingBillingFilter(int limitDays)
+        public static global::System.Linq.Expressions.Expression<Func<Order, bool>> OrderWithPendingBillingFilter(int limitDays)
         {
             var dateNow = DateTime.Today;
             var dateLimit = dateNow - TimeSpan.FromDays(limitDays);

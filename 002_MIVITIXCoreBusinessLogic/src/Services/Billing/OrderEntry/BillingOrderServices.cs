@@ -71,7 +71,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry
                 var orders = _context.GetRepository<Order>().GetAll()
                     .Where(t => (t.BillingStatus == BillingStatus.Approved
                                 || t.BillingStatus == BillingStatus.NotReviewed)
-                                && t.Status != RequisitionOrderStatus.Canceled
+                                && t.Status != OrderStatus.Canceled
                                 && t.PatientClientId == billingConfig.ClientId
                                 && t.PatientId == patientId
                                 && days.Contains(t.OrderDate.Day)

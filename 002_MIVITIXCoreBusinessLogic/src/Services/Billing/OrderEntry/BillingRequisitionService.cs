@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.DAOs.OrderEntry;
 using MIVITIX.Core.Domain.Services.Billing.Orders;
 using MIVITIX.Core.Shared.Enums;
 using System;

@@ -4,7 +4,6 @@ using MIVITIX.Core.BusinessLogic.Services.Billing.BillingInformations;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.DAOs.OrderEntry;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Orders;
 using System;

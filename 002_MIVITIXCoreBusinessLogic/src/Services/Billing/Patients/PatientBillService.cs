@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Patients
 {
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using MIVITIX.Core.DataTransferObjects.Billing;
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Domain.Services.Patients.PatientBill;

@@ -1,6 +1,6 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Patients
 {
-    using System;
+    using global::System;
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Domain.Services.Billing.Interfaces;
     using MIVITIX.Core.Domain.Services.Billing.Patient;

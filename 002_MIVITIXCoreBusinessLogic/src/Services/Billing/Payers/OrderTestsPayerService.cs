@@ -5,7 +5,9 @@ using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Payers
 {
@@ -23,6 +25,20 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Payers
         }
 
         public void Dispose() => _dao?.Dispose();
+
+        /// <summary>
+        /// Only per-order reads and updates are supported, as in RequisitionTestsPayerService;
+        /// listing payers is not.
+        /// </summary>
+        public IQueryable<PayerDTO> GetAll()
+        {
+            throw new NotSupportedException();
+        }
+
+        public IQueryable<PayerDTO> GetActives()
+        {
+            throw new NotSupportedException();
+        }
 
         /// <summary>
         /// Replaces the payer billing info of the given order's tests with the supplied set through

@@ -1,9 +1,9 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Payers
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Data.SqlClient;
-    using System.Linq;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Data.SqlClient;
+    using global::System.Linq;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Payers;
     using MIVITIX.Core.DataTransferObjects.Billing;
     using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;

@@ -9,8 +9,8 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Shared.Enums.Charges;
 using MIVITIX.Core.Shared.Enums.Transactions;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Reports;
@@ -225,15 +225,15 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
 
         // Get Insurance Payment
         result.TotalPaidByInsurance = _context.GetRepository<BillingTransaction>().GetActives()
-                                              .Where(t => t.TransactionType == BillingTransactionType.Payment && insuranceIds.Contains((int) t.ParentTransactionId!) && t.HoldCriteria == BillingTransactionHoldCriteria.None)
+                                              .Where(t => t.TransactionType == BillingTransactionType.Payment && insuranceIds.Contains((int) t.ParentTransactionId!) && t.HoldCriteria == BillingHoldCriteria.None)
                                               .Sum(t => t.Amount) ??
                                       0;
 
         // PR Boleteo
         result.TotalPatientResponsability = _context.GetRepository<Charge>().GetAll()
                                                     .Where(t => t.OrderId == orderId &&
-                                                                t.BillMode == ChargeBillMode.Patient &&
-                                                                t.Status != ChargeStatus.Canceled)
+                                                                t.BillMode == BillingChargeBillMode.Patient &&
+                                                                t.Status != BillingChargeStatus.Canceled)
                                                     .Sum(t => (decimal?) (t.CoIns + t.CoPay + t.Deductible + t.PatientResponsabilityAmount)) ?? 0;
 
         return result;

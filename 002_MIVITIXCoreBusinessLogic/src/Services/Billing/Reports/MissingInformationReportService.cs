@@ -1,6 +1,5 @@
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.MissingInformation;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.Reports.Operations;
 using System;
 using System.Collections.Generic;
 using MIVITIX.Core.Domain.Data.EntityFramework;

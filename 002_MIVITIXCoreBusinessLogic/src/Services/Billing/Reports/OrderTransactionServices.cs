@@ -113,10 +113,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Reports
             var robustLabs = result.Select(t => t.ClientId).Distinct().ToList();
             // Names are loaded in one query for all distinct client ids rather than one lookup per
             // row.
-            var clients = _context.GetRepository<Client>().GetAll(readOnly: false).Where(t => robustLabs.Contains(t.Id)).Select(t => new {t.Id, t.Name}).ToList();
+            var clients = _context.GetRepository<Client>().GetAll(noTracking: false).Where(t => robustLabs.Contains(t.Id)).Select(t => new {t.Id, t.Name}).ToList();
             // Rows without a payer id are left out here, so their PayerName stays unset.
             var payerIds = dataset.Where(t => t.PayerId.HasValue).Select(t => t.PayerId.Value).Distinct().ToList();
-            var payers = _context.GetRepository<BillingPayer>().GetAll(readOnly: false).Where(t => payerIds.Contains(t.Id)).Select(t => new {t.Id, t.Name}).ToList();
+            var payers = _context.GetRepository<BillingPayer>().GetAll(noTracking: false).Where(t => payerIds.Contains(t.Id)).Select(t => new {t.Id, t.Name}).ToList();
             foreach (var item in result)
             {
                 // Single throws if a row's client id is not in the loaded clients, so every client

@@ -1,12 +1,10 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.SalesComission;
 using MIVITIX.Core.DataTransferObjects.Reports.Common;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Abstracts;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Salesmen;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;

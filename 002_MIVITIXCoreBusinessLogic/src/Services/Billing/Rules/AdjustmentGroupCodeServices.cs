@@ -37,7 +37,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             var newRule = new BillingAdjustmentGroupCode();
             UpdateFromPaymentPostingRule(instance, ref newRule);
             _context.Insert(newRule);
-            _context.Commit(throwIfEmpty: true);
+            _context.Commit(checkConcurrency: true);
             // The key is copied back to the caller's DTO after the commit, when the database has
             // generated it.
             instance.Id = newRule.Id;
@@ -57,7 +57,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             // repository returning a tracked entity.
             var entity = _context.GetRepository<BillingAdjustmentGroupCode>().GetById(instance.Id);
             UpdateFromPaymentPostingRule(instance, ref entity);
-            _context.Commit(throwIfEmpty: true);
+            _context.Commit(checkConcurrency: true);
             return true;
         }
 
@@ -82,7 +82,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             var rulesToUpdateIds = validatedRules.Select(x => x.Id).ToList();
             // Loads the matching entities in pages of 1000 ids. Ids with no stored row are skipped
             // without error.
-            var rulesToUpdate = _context.GetRepository<BillingAdjustmentGroupCode>().GetById(rulesToUpdateIds, pageSize: 1000).ToList();
+            var rulesToUpdate = _context.GetRepository<BillingAdjustmentGroupCode>().GetById(rulesToUpdateIds, chunkSize: 1000).ToList();
 
             foreach (var item in rulesToUpdate)
             {
@@ -95,7 +95,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
             // One bulk commit covers every entity changed in the loop.
-            _context.BulkCommit(throwIfEmpty: true);
+            _context.BulkCommit(checkConcurrency: true);
             return true;
         }
 

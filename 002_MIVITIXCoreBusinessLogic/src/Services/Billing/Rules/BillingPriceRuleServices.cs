@@ -55,7 +55,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             // The rule is committed before its child sets because UpdateCptCodes needs the Id the
             // database assigns on insert.
             _context.Insert(priceRule);
-            _context.Commit(withAudit: true);
+            _context.Commit(checkConcurrency: true);
             // Each of the following calls commits on its own, so a failure part way leaves the
             // rule saved with only some of its child sets updated.
             this.UpdateCptCodes(priceRule.Id, instance.CptCodes);
@@ -82,7 +82,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             var withBilligChange = HasBillingChange(instance, priceRule);
             UpdateFromPriceRule(instance, ref priceRule);
 
-            _context.Commit(withAudit: true);
+            _context.Commit(checkConcurrency: true);
             UpdateBillTypes(priceRule, instance.BillTypes);
             UpdatePayers(priceRule, instance.Payers);
             UpdateClients(priceRule, instance.Clients);
@@ -134,7 +134,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
 
                 // Each rule is committed separately, so rules earlier in the list stay saved if a
                 // later one fails.
-                this._context.Commit(withAudit: true);
+                this._context.Commit(checkConcurrency: true);
                 this.UpdateBillTypes(price, dto.BillTypes);
                 this.UpdatePayers(price, dto.Payers);
                 this.UpdateClients(price, dto.Clients);
@@ -221,7 +221,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             }
 
             // Deletes, inserts and field updates are all saved in this one bulk commit.
-            _context.BulkCommit(withAudit: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         #endregion
@@ -476,7 +476,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
 
             // Each sync saves its own changes, so the membership is stored even if a later sync
             // fails.
-            _context.BulkCommit(withAudit: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         private void UpdatePayers(BillingPriceRule priceRule, IEnumerable<int> payers)
@@ -513,7 +513,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 priceRule.Payers.Add(payer);
             }
 
-            _context.BulkCommit(withAudit: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         private void UpdateClients(BillingPriceRule priceRule, IEnumerable<int> clients)
@@ -550,7 +550,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 priceRule.Clients.Add(client);
             }
 
-            _context.BulkCommit(withAudit: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         private void UpdatePatients(BillingPriceRule priceRule, IEnumerable<int> patients)
@@ -587,7 +587,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 priceRule.Patients.Add(patient);
             }
 
-            _context.BulkCommit(withAudit: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         /// <summary>

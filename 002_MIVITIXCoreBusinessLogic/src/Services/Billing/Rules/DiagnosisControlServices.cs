@@ -66,5 +66,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             // set.
             _context?.Dispose();
         }
+        /// <summary>
+        /// The grids read DiagnosisControlDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<DiagnosisControlDTO>.Add(DiagnosisControlDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<DiagnosisControlDTO>.Edit(DiagnosisControlDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<DiagnosisControlDTO>.Edit(global::System.Collections.Generic.IEnumerable<DiagnosisControlDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<DiagnosisControlDTO>.Validate(DiagnosisControlDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<DiagnosisControlDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<DiagnosisControlDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<DiagnosisControlDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<DiagnosisControlDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

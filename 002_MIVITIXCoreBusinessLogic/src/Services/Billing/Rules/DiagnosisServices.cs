@@ -62,7 +62,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             // Deletes and inserts go out in one bulk commit. When the stored list already matches
             // the request nothing is queued, and throwIfEmpty then decides whether an unchanged
             // list is an error.
-            _context.BulkCommit(throwIfEmpty: true);
+            _context.BulkCommit(checkConcurrency: true);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             }
             // Position edits on already loaded entities are saved together with the queued deletes
             // and inserts.
-            _context.BulkCommit(throwIfEmpty: true);
+            _context.BulkCommit(checkConcurrency: true);
 
         }
 
@@ -153,7 +153,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             _context.Update(item);
             // Comments and Description are always overwritten together, so passing null for one
             // clears it.
-            _context.Commit(throwIfEmpty: true);
+            _context.Commit(checkConcurrency: true);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.Billing.Interfaces.MasterFiles;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;

@@ -43,5 +43,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
         }
 
 
+        /// <summary>
+        /// The grids read ModifierRuleDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<ModifierRuleDTO>.Add(ModifierRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<ModifierRuleDTO>.Edit(ModifierRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<ModifierRuleDTO>.Edit(global::System.Collections.Generic.IEnumerable<ModifierRuleDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<ModifierRuleDTO>.Validate(ModifierRuleDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ModifierRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<ModifierRuleDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<ModifierRuleDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ModifierRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

@@ -93,7 +93,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             var ids = dtos.Select(x => x.Id).ToList();
             // Only the scalar fields are copied for each rule. Bill types, payers, codes and cases
             // are left as they are. Ids with no matching row are ignored.
-            var entities = _context.GetRepository<BillingPaymentPostingRule>().GetById(ids, pageSize: 1000).ToList();
+            var entities = _context.GetRepository<BillingPaymentPostingRule>().GetById(ids, chunkSize: 1000).ToList();
 
             foreach (var item in entities)
             {
@@ -194,7 +194,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             }
 
             // Split(1000) matches the pageSize, so each chunk is fetched in one page.
-            foreach (var billType in validBillTypes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingBillType>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var billType in validBillTypes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingBillType>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.BillTypes.Add(billType);
             }
@@ -235,7 +235,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
 
-            foreach (var payer in validPayers.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingPayer>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var payer in validPayers.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingPayer>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.Payers.Add(payer);
             }
@@ -277,7 +277,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
 
-            foreach (var caseItem in validCases.Split(1000).SelectMany(chunkIds => _context.GetRepository<Domain.Data.Entities.Common.Cases.Case>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var caseItem in validCases.Split(1000).SelectMany(chunkIds => _context.GetRepository<Domain.Data.Entities.Common.Cases.Case>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.Cases.Add(caseItem);
             }
@@ -319,7 +319,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
 
-            foreach (var adjustmentCode in validAdjustmentCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingAdjusmentCode>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var adjustmentCode in validAdjustmentCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingAdjusmentCode>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.AdjustmentCodes.Add(adjustmentCode);
             }
@@ -357,7 +357,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
 
-            foreach (var remarkCode in validRemarkCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingRemarkCode>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var remarkCode in validRemarkCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingRemarkCode>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.RemarkCodes.Add(remarkCode);
             }
@@ -395,7 +395,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 }
             }
 
-            foreach (var groupCode in validGroupCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingAdjustmentGroupCode>().GetById(chunkIds, pageSize: 1000)))
+            foreach (var groupCode in validGroupCodes.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingAdjustmentGroupCode>().GetById(chunkIds, chunkSize: 1000)))
             {
                 rule.GroupCodes.Add(groupCode);
             }

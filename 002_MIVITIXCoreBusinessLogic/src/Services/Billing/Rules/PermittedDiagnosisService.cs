@@ -394,7 +394,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             var relatedPayers = new HashSet<int>();
             // Payers are collected from all of the rule's bill types. Duplicates across bill types
             // are merged by the set.
-            List<Domain.Data.Entities.Billing.BillingBillType> billType = _daoBillType.GetBillTypesMultiplePayers(new HashSet<int>(item.BillTypes));
+            var billType = _daoBillType.GetBillTypesMultiplePayers(new HashSet<int>(item.BillTypes));
             foreach (var bill in billType)
             {
                 foreach (var payer in bill.Payers)

@@ -41,5 +41,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
         {
             _context?.Dispose();
         }
+        /// <summary>
+        /// The grids read PermittedDiagnosisDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<PermittedDiagnosisDTO>.Add(PermittedDiagnosisDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PermittedDiagnosisDTO>.Edit(PermittedDiagnosisDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PermittedDiagnosisDTO>.Edit(global::System.Collections.Generic.IEnumerable<PermittedDiagnosisDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PermittedDiagnosisDTO>.Validate(PermittedDiagnosisDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PermittedDiagnosisDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PermittedDiagnosisDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<PermittedDiagnosisDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PermittedDiagnosisDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

@@ -6,8 +6,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
-using MIVITIX.Core.DataTransferObjects.Billing.Charges.Billing;
-using MIVITIX.Core.DataTransferObjects.Billing.Charges.Billing.Payment;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;

@@ -13,7 +13,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
-using MIVITIX.Core.Shared.Configuration.Settings;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
@@ -103,5 +102,22 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             _context.BulkCommit(true);
         }
         #endregion
+        /// <summary>
+        /// The grids read PriceRuleDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<PriceRuleDTO>.Add(PriceRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleDTO>.Edit(PriceRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleDTO>.Edit(global::System.Collections.Generic.IEnumerable<PriceRuleDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleDTO>.Validate(PriceRuleDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+
+        /// <summary>
+        /// The grids read PriceRuleRelationDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<PriceRuleRelationDTO>.Add(PriceRuleRelationDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleRelationDTO>.Edit(PriceRuleRelationDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleRelationDTO>.Edit(global::System.Collections.Generic.IEnumerable<PriceRuleRelationDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleRelationDTO>.Validate(PriceRuleRelationDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleRelationDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PriceRuleRelationDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleRelationDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PriceRuleRelationDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

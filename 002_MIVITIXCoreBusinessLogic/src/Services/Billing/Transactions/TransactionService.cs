@@ -104,6 +104,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions
             return this._dao.GetActiveTransactions();
         }
 
+        /// <summary>
+        /// The view DAO's projection of vwTransactions rows to TransactionSearchDTO, for grids that
+        /// bind their own vwTransactions query.
+        /// </summary>
+        public Func<IQueryable<vwTransactions>, IQueryable<TransactionSearchDTO>> ProjectionFastTransactionSearch()
+        {
+            return _daoVw.ProjectionTransactionSearch;
+        }
+
         public IQueryable<TransactionSearchDTO> GetAllTransactionSearch()
         {
             return this._dao.GetAllTransactionSearch();

@@ -1,4 +1,3 @@
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.LabelTestGroups;
 using MIVITIX.Core.DataTransferObjects.Common.Labels;
 using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -6,6 +5,7 @@ using MIVITIX.Core.Domain.Services.LabelTestGroups;
 using System.Collections.Generic;
 using System.Linq;
 
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.LabelTestGroups;
 namespace MIVITIX.Core.BusinessLogic.Services.Common.LabelTestGroups
 {
     /// <summary>

@@ -168,4 +168,12 @@ public class ContactService : IContactService
     {
         _dao.UpdateSalesman(id, salesmanIds);
     }
+    /// <summary>
+    /// The grids read ContactDTO through GetAll only; this service adds, edits and validates none.
+    /// </summary>
+    bool IBasicOperationService<ContactDTO>.Add(ContactDTO instance) => throw new global::System.NotSupportedException();
+    bool IBasicOperationService<ContactDTO>.Edit(ContactDTO instance) => throw new global::System.NotSupportedException();
+    bool IBasicOperationService<ContactDTO>.Edit(global::System.Collections.Generic.IEnumerable<ContactDTO> instance) => throw new global::System.NotSupportedException();
+    bool IBasicOperationService<ContactDTO>.Validate(ContactDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ContactDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+    bool IBasicOperationService<ContactDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<ContactDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ContactDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper.QueryableExtensions;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.AOEs;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.AOEs;

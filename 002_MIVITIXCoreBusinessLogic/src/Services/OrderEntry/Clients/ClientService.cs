@@ -7,8 +7,8 @@ using System.Linq;
 
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 {
-	using System;
-	using System.Linq.Expressions;
+	using global::System;
+	using global::System.Linq.Expressions;
 	using BusinessLogic.Services.Vendors.IntegrationPeer;
 	using DataTransferObjects.Common.Comments;
 	using DataTransferObjects.LabManagement.Salesmen;
@@ -61,7 +61,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 		{
 			return _dao.GetByIdClient(ids);
 		}
-		public IEnumerable<ClientDTO> GetByFilter(Expression<System.Func<Client, bool>> filter)
+		public IEnumerable<ClientDTO> GetByFilter(Expression<global::System.Func<Client, bool>> filter)
 		{
 			return _dao.GetByFilter(filter);
 		}

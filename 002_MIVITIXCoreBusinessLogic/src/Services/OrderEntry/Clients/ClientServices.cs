@@ -53,13 +53,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 				.ProjectTo<ClientDTO>(DataAccessMapper.Instance.ConfigurationProvider);
 		}
 
-		public bool Validate(ClientDTO entity, out List<string> messages, out Expression<System.Func<ClientDTO, bool>> duplicateExpression)
+		public bool Validate(ClientDTO entity, out List<string> messages, out Expression<global::System.Func<ClientDTO, bool>> duplicateExpression)
 		{
 			throw new NotImplementedException();
 		}
 
-		public bool Validate<TProperty>(Expression<System.Func<ClientDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages,
-			out Expression<System.Func<ClientDTO, bool>> duplicateExpression)
+		public bool Validate<TProperty>(Expression<global::System.Func<ClientDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages,
+			out Expression<global::System.Func<ClientDTO, bool>> duplicateExpression)
 		{
 			throw new NotImplementedException();
 		}

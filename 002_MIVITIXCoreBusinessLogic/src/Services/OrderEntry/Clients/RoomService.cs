@@ -1,13 +1,13 @@
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 {
-	using System;
+	using global::System;
 	using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 	using MIVITIX.Core.Domain.Services.Patients.Room;
 	using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 	using DataTransferObjects.OrderEntry.Clients;
-	using System.Linq;
+	using global::System.Linq;
 	using LinqKit;
-	using System.Collections.Generic;
+	using global::System.Collections.Generic;
 
 	/// <summary>
 	/// Facade over one IDAORoom that it creates and disposes.

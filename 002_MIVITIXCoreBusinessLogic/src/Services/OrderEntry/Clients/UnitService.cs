@@ -1,14 +1,14 @@
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 {
-	using System;
+	using global::System;
 	using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 	using MIVITIX.Core.Domain.Services.Patients.Unit;
 	using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 	using DataTransferObjects.OrderEntry.Clients;
-	using System.Linq;
+	using global::System.Linq;
 	using LinqKit;
-	using System.Linq.Expressions;
-	using System.Collections.Generic;
+	using global::System.Linq.Expressions;
+	using global::System.Collections.Generic;
 
 	/// <summary>
 	/// Facade over one IDAOUnit that it creates and disposes.
@@ -50,7 +50,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients
 		/// <summary>
 		/// The filter is written against the Unit entity, not UnitDTO.
 		/// </summary>
-		public IEnumerable<UnitDTO> GetByFilter(Expression<System.Func<Unit, bool>> filter)
+		public IEnumerable<UnitDTO> GetByFilter(Expression<global::System.Func<Unit, bool>> filter)
 		{
 			return _dao.GetByFilter(filter);
 		}

@@ -8,12 +8,10 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Statuses;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Projections;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
 using MIVITIX.Core.Domain.Data.Views;
 

@@ -1,8 +1,8 @@
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrdersRequisitions
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using Core.Domain.Data.Entities.OrderEntry.Tests;
     using Core.Domain.Data.EntityFramework.Services;
     using Core.Domain.Services.BlankRequisitions;

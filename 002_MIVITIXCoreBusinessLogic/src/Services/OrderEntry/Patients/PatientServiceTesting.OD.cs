@@ -82,7 +82,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 			return _context.Commit(true);
 		}
 
-		public bool Edit(System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO> instances)
+		public bool Edit(global::System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO> instances)
 		{
 			// ValidatePatient currently accepts every patient, so this filter keeps the whole
 			// input. The check below only returns false when the input is empty.
@@ -162,7 +162,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 			return _context.GetRepository<Domain.Data.Entities.OrderEntry.Patients.Patient>().GetAll(true).ProjectTo<PatientDTO>(DataAccessMapper.Instance.ConfigurationProvider);
 		}
 
-		public bool Validate(MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, bool>> duplicateExpression)
+		public bool Validate(MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, bool>> duplicateExpression)
 		{
 			var validator = new Validator<PatientDTO>();
 
@@ -180,7 +180,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 			return validator.Validate(_context.GetRepository<Domain.Data.Entities.OrderEntry.Patients.Patient>(), entity, out messages, out duplicateExpression);
 		}
 
-		public bool Validate<T>(System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, T>> fieldSelector, T propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, bool>> duplicateExpression)
+		public bool Validate<T>(global::System.Linq.Expressions.Expression<global::System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, T>> fieldSelector, T propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, bool>> duplicateExpression)
 		{
 			var validator = new Validator<PatientDTO>()
 				.AddUniqueConstraint(fieldSelector, x => propertyValue, "", false, "", false);

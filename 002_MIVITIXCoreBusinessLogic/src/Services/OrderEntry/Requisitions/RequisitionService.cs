@@ -1,10 +1,10 @@
 namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Data.Entity;
-    using System.Linq;
-    using System.Linq.Expressions;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Data.Entity;
+    using global::System.Linq;
+    using global::System.Linq.Expressions;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.DataTransferObjects.Common.Cases;
     using MIVITIX.Core.DataTransferObjects.Common.Comments;
@@ -181,7 +181,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions
             // TruncateTime drops the time of day on both sides, so a collection at 08:15 and one
             // at 17:40 on the same date count as a match.
             var requisitions = _daoRequisition?.GetAllRequisitionEntities()
-                .Where(t => t.PatientId == patienId && t.Id != requisitionId && t.Status == (int) RequisitionStatus.Active &&
+                .Where(t => t.PatientId == patienId && t.Id != requisitionId && t.Status == RequisitionStatus.Active &&
                             DbFunctions.TruncateTime(collectionDate) == DbFunctions.TruncateTime(t.CollectionDate))
                 .Select(r => r.Id);
             // Count followed by First sends two queries to the database; the result is the first

@@ -15,7 +15,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions.Base;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.SqlServer;

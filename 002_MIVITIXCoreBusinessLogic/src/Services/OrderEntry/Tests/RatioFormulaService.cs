@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using AutoMapper;
+using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.RatioFormulas;
@@ -120,7 +121,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // cannot raise 0 to a negative power. Example: creatinine 1, age 1, not
                         // female gives 186 x 1 x 1 = 186.
                         return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 1 && int.TryParse(orderFields[PatientAge], out var age) ?
-                            (decimal)(186 * System.Math.Pow((double)results[creatinineSerum], -1.154) * System.Math.Pow(System.Math.Max(age, 1), -0.203) * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
+                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
                     }
                 }
             },
@@ -136,7 +137,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // factor. Example: creatinine 1, age 1, not female gives 186 x 1.212 =
                         // 225.432.
                         return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 1 && int.TryParse(orderFields[PatientAge], out var age) ?
-                            (decimal)(186 * System.Math.Pow((double)results[creatinineSerum], -1.154) * System.Math.Pow(System.Math.Max(age, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
+                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
                     }
                 }
             },
@@ -244,7 +245,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // The ratio is turned positive and then floored, so the sign and any
                         // fraction are dropped. Example: damp 7 and lamp 3 give 233.33, which is
                         // stored as 233; damp -7 gives 233 as well.
-                        return results[lampResult] != 0 ? decimal.Floor(System.Math.Abs((results[dampResult] * 100) / results[lampResult])) : (decimal?)null;
+                        return results[lampResult] != 0 ? decimal.Floor(global::System.Math.Abs((results[dampResult] * 100) / results[lampResult])) : (decimal?)null;
                     }
                 }
             },
@@ -526,7 +527,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
             }
 
             // The positive root is taken, since the other root is negative.
-            var freeTestosteroneM0L = (-b + System.Math.Sqrt(discriminant)) / (2 * a);
+            var freeTestosteroneM0L = (-b + global::System.Math.Sqrt(discriminant)) / (2 * a);
 
             if (double.IsNaN(freeTestosteroneM0L) || double.IsInfinity(freeTestosteroneM0L) || freeTestosteroneM0L < 0)
             {

@@ -3,6 +3,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Services.Requisitions;
+using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -145,7 +145,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
         /// <param name="messages"></param>
         /// <param name="duplicateExpression"></param>
         /// <returns></returns>
-        public bool Validate(ClinicalRangeAlphaMicroDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, bool>> duplicateExpression)
+        public bool Validate(ClinicalRangeAlphaMicroDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, bool>> duplicateExpression)
         {
             var validator = new Validator<ClinicalRangeAlphaMicroDTO>();
             return validator.Validate(_context.GetRepository<ClinicalRangeAlphaMicro>(), entity, out messages, out duplicateExpression);
@@ -155,10 +155,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
         /// This per-field overload always reports valid with no duplicates.
         /// </summary>
         public bool Validate<TProperty>(
-            System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, TProperty>> fieldSelector,
+            global::System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, TProperty>> fieldSelector,
             TProperty propertyValue,
             out List<string> messages,
-            out System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<Func<ClinicalRangeAlphaMicroDTO, bool>> duplicateExpression)
         {
             messages = new List<string>();
             duplicateExpression = x => false;

@@ -54,7 +54,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
         public ClinicalRangeAlphaDTO GetBestAlphaClinicalRange(int testId, string result)
         {
             return DataAccessMapper.Instance.Mapper.Map<ClinicalRangeAlpha, ClinicalRangeAlphaDTO>(
-                _context.GetRepository<ClinicalRangeAlpha>().GetActives().Where(ca => ca.TestId == testId && ca.EffectiveDate <= System.DateTime.Now).OrderByDescending(x => x.EffectiveDate)
+                _context.GetRepository<ClinicalRangeAlpha>().GetActives().Where(ca => ca.TestId == testId && ca.EffectiveDate <= global::System.DateTime.Now).OrderByDescending(x => x.EffectiveDate)
                     .FirstOrDefault(ca => ca.Result == result)
                 );
         }
@@ -68,7 +68,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
         public static ClinicalRangeAlphaDTO GetBestAlphaClinicalRange(IEnumerable<ClinicalRangeAlphaDTO> clinicalRanges,
             string result)
         {
-            var allRanges = clinicalRanges.Where(c => c.EffectiveDate <= System.DateTime.Today && c.Active)
+            var allRanges = clinicalRanges.Where(c => c.EffectiveDate <= global::System.DateTime.Today && c.Active)
                 .OrderByDescending(x => x.EffectiveDate);
             var bestRange = allRanges.FirstOrDefault(ca => ca.Result == result);
 
@@ -179,7 +179,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
 
         #endregion
 
-        public bool Validate(ClinicalRangeAlphaDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<System.Func<ClinicalRangeAlphaDTO, bool>> duplicateExpression)
+        public bool Validate(ClinicalRangeAlphaDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ClinicalRangeAlphaDTO, bool>> duplicateExpression)
         {
             var validator = new Validator<ClinicalRangeAlphaDTO>();
             return validator
@@ -190,9 +190,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
         /// Field-level validation is a no-op that always passes.
         /// </summary>
         public bool Validate<TProperty>(
-            System.Linq.Expressions.Expression<System.Func<ClinicalRangeAlphaDTO, TProperty>> fieldSelector,
+            global::System.Linq.Expressions.Expression<global::System.Func<ClinicalRangeAlphaDTO, TProperty>> fieldSelector,
             TProperty propertyValue, out List<string> messages,
-            out System.Linq.Expressions.Expression<System.Func<ClinicalRangeAlphaDTO, bool>> duplicateExpression)
+            out global::System.Linq.Expressions.Expression<global::System.Func<ClinicalRangeAlphaDTO, bool>> duplicateExpression)
         {
             messages = new List<string>();
             duplicateExpression = x => false;

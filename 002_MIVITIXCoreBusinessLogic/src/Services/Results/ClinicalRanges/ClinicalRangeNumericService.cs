@@ -13,10 +13,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
     using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
     using MIVITIX.Core.Projections;
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Linq.Expressions;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
+    using global::System.Linq.Expressions;
 
     #endregion
 

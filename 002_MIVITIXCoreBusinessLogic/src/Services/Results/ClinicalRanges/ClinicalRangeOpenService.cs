@@ -32,7 +32,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
             // Lazy loading is disabled so ProjectTo builds the DTO within the single SQL query.
             return _context
                 .GetRepository<ClinicalRangeOpen>()
-                .GetAll(enabledLazyLoading: false)
+                .GetAll(noTracking: false)
                 .ProjectTo<ClinicalRangeOpenDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
@@ -53,7 +53,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
             // is projected; null when none qualifies.
             return _context
                 .GetRepository<ClinicalRangeOpen>()
-                .GetAll(enabledLazyLoading: false)
+                .GetAll(noTracking: false)
                 .Where(cr => cr.TestId == testId && cr.EffectiveDate <= DateTime.Now && cr.Active)
                 .OrderByDescending(c => c.EffectiveDate)
                 .ProjectTo<ClinicalRangeOpenDTO>(DataAccessMapper.Instance.ConfigurationProvider)

@@ -28,7 +28,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 using System;
 using System.Collections.Generic;

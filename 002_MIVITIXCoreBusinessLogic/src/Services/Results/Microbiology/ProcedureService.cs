@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
 {
-    using System;
-    using System.Linq;
+    using global::System;
+    using global::System.Linq;
 
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology;

@@ -13,11 +13,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Domain.Services.Results.Microbiology;
     using MIVITIX.Core.Shared.Enums;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
-    using System.Text.RegularExpressions;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations.Schema;
+    using global::System.Linq;
+    using global::System.Text.RegularExpressions;
 
     #endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology;
-using MIVITIX.Core.BusinessLogic.Services.Base;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.EntityFramework;

@@ -3,7 +3,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.Domain.Data;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.BusinessLogic.Services.Base;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Sources;

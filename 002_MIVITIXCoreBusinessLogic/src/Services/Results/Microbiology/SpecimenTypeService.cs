@@ -1,6 +1,5 @@
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology;
-using MIVITIX.Core.BusinessLogic.Services.Base;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;

@@ -9,6 +9,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.Shared.Extensions;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
 {
@@ -47,7 +48,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
             // Each chunk of 1000 ids becomes its own query, which keeps the Contains list short;
             // the results are joined in memory and wrapped as a queryable.
             return ids.Split(chunkSize: 1000).SelectMany(chunk => _context.GetRepository<Order>()
-                .GetAll(track: false)
+                .GetAll(noTracking: false)
                 .Where(x => chunk.Contains(x.Id))
                 .ProjectTo<OrderPathologyXtraDTO>(DataAccessMapper.Instance.ConfigurationProvider)).AsQueryable();
         }
@@ -86,7 +87,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
         private IEnumerable<Order> GetOrdersByIds(IEnumerable<int> chunk)
         {
             return _context.GetRepository<Order>()
-                .GetAll(track: false)
+                .GetAll(noTracking: false)
                 .Where(t => t.PrefixesPathology.Any() == false &&
                             t.Status == OrderStatus.Active)
                 .Where(x => chunk.Contains(x.Id));

@@ -49,7 +49,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
             foreach (var chunkIds in ids.Split(chunkSize: 1000))
             {
                 _context.BulkDeleteMultiple(_context.GetRepository<PathologyPart>()
-                    .GetAll(track: false)
+                    .GetAll(noTracking: false)
                     .Where(x => chunkIds.Contains(x.Id)));
             }
         }
@@ -68,7 +68,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
         {
             var partEntity = _context
                 .GetRepository<PathologyPart>()
-                .GetAll(track: false)
+                .GetAll(noTracking: false)
                 .Single(t => t.Id == part.Id);
 
             partEntity.Description = part.Description;
@@ -156,7 +156,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
             // The part is found by code and order test rather than by id; more than one match
             // throws, and no match passes null on to the delete.
             var existingEntity = _context.GetRepository<PathologyPart>()
-                .GetAll(track: false)
+                .GetAll(noTracking: false)
                 .Where(t => t.Code == part.Code && t.M2MOrderTestId == part.M2MOrderTestId)
                 .SingleOrDefault();
 

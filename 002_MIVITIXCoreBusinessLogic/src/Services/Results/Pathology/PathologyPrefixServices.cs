@@ -112,5 +112,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
 
             _context.BulkCommit(true);
         }
+        /// <summary>
+        /// The grids read PathologyPrefixDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<PathologyPrefixDTO>.Add(PathologyPrefixDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyPrefixDTO>.Edit(PathologyPrefixDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyPrefixDTO>.Edit(global::System.Collections.Generic.IEnumerable<PathologyPrefixDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyPrefixDTO>.Validate(PathologyPrefixDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PathologyPrefixDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyPrefixDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<PathologyPrefixDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PathologyPrefixDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

@@ -9,7 +9,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Pathology;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.Core.Projections;
 using AutoMapper.QueryableExtensions;
 
@@ -109,7 +108,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
         /// Turns prefix entities into grid rows, with StatusFormatted read as ACTIVE or INACTIVE
         /// from the Active flag.
         /// </summary>
-        public System.Func<IQueryable<PathologyPrefix>, IQueryable<PathologyPrefixDTO>> GridProjection = domain => domain.Select(x => new PathologyPrefixDTO
+        public global::System.Func<IQueryable<PathologyPrefix>, IQueryable<PathologyPrefixDTO>> GridProjection = domain => domain.Select(x => new PathologyPrefixDTO
         {
             Id = x.Id,
             Name = x.Name,

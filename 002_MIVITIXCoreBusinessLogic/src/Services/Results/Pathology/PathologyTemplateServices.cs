@@ -54,5 +54,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 .ProjectTo<PathologyTemplateBinaryDTO>(DataAccessMapper.Instance.ConfigurationProvider)
                 .SingleOrDefault();
         }
+        /// <summary>
+        /// The grids read PathologyTemplateDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<PathologyTemplateDTO>.Add(PathologyTemplateDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyTemplateDTO>.Edit(PathologyTemplateDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyTemplateDTO>.Edit(global::System.Collections.Generic.IEnumerable<PathologyTemplateDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyTemplateDTO>.Validate(PathologyTemplateDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PathologyTemplateDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<PathologyTemplateDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<PathologyTemplateDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<PathologyTemplateDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

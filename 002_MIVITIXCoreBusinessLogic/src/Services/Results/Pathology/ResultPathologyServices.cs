@@ -7,12 +7,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
     using MIVITIX.Core.Shared;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Extensions;
-    using System;
-    using System.Collections.Generic;
-    using System.Linq.Expressions;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq.Expressions;
     using Projections;
     using DataTransferObjects.Results.Pathology;
-    using System.Linq;
+    using global::System.Linq;
     using MIVITIX.Core.Domain.Data.Entities.Results;
     using DataTransferObjects.Results;
     using DataTransferObjects.Common.Comments;

@@ -1,10 +1,10 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Globalization;
-    using System.Linq;
-    using System.Text.RegularExpressions;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Globalization;
+    using global::System.Linq;
+    using global::System.Text.RegularExpressions;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
@@ -19,7 +19,6 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
     using MIVITIX.Core.Domain.Data.EntityFramework.Services;
     using MIVITIX.Core.Domain.Services.Results.Standard;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Core.Extensions.Enum;
 
     /// <summary>
     /// Result Standard, Inherits from <see cref="ResultService"/>.

@@ -1,6 +1,7 @@
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges;
+using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.RatioFormulas;
 using MIVITIX.Core.DataTransferObjects.Results;
@@ -30,9 +31,7 @@ using static MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges.Clinical
 using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
-using MIVITIX.Core.DataTransferObjects.Results.Result;
 using MIVITIX.Core.Shared.Constants;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
 {
@@ -378,7 +377,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
         public override IEnumerable<ResultReleaseDTO> GetResultReleaseByOrderId(IEnumerable<int> orderIds, Expression<Func<ResultReleaseDTO, bool>> filter = null)
         {
             Expression<Func<M2MOrderTest, bool>> additionalFilter = x => !x.Cancelled && x.ValidRunId.HasValue && (x.Test.Type == TestType.Standard || x.Test.Type == TestType.Ratio);
-            return GetResultReleaseByOrderId<ResultStandardReleaseDTO>(orderIds, additionalFilter, filter);
+            return GetResultReleaseByOrderId<ResultReleaseStandardDTO>(orderIds, additionalFilter, filter);
         }
 
         public static bool HasCriticalData(ResultCriticalDataDTO result)

@@ -5,9 +5,9 @@ using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Toxicology.BatchSearch;
 
-using System;
-using System.Collections.Generic;
-using System.Linq;
+using global::System;
+using global::System.Collections.Generic;
+using global::System.Linq;
 
 /// <summary>
 ///  The batch search service.

@@ -11,7 +11,6 @@ using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Results.Toxicology;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -332,12 +331,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                     result.ClinicalRangeComment = clinicalRange.InternalComment;
                     result.ValidRun.SpecialResult = EnumHelper.ValueToString(clinicalRange.Result, true);
                     // A range without a flag stores an empty string, never null.
-                    result.ValidRun.Flag = (clinicalRange.Flag.HasValue ? EnumExtensions.ValueToString(clinicalRange.Flag.Value, true) : null) ?? string.Empty;
+                    result.ValidRun.Flag = (clinicalRange.Flag.HasValue ? EnumHelper.ValueToString(clinicalRange.Flag.Value, true) : null) ?? string.Empty;
                     result.ValidRun.ReportAs = ClinicalRangeSpecificCutOffService.FormatResult(clinicalRange, result.DecimalResult.Value, result.ResultScale);
                     result.ValidRun.Cutoff = ClinicalRangeSpecificCutOffService.FormatCuttOff(clinicalRange, result.ResultScale);
                     // The prescription check uses the range's finding for the current value, so it
                     // changes whenever the value moves to a different cut-off.
-                    result.ValidRun.ToxicologyVerificationValue = EnumExtensions.ValueToString(GetRxVerification(result.OrderMedicationIds, result.TestMedicationIds, clinicalRange.Result), true);
+                    result.ValidRun.ToxicologyVerificationValue = EnumHelper.ValueToString(GetRxVerification(result.OrderMedicationIds, result.TestMedicationIds, clinicalRange.Result), true);
                 }
                 else
                 {
@@ -368,7 +367,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                     result.ClinicalRangeComment = clinicalRange.ReportComment;
                     // The matched range id is stored in invariant culture so the code does not
                     // depend on locale formatting.
-                    result.AlphaResultCode = clinicalRange.Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    result.AlphaResultCode = clinicalRange.Id.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {

@@ -1,7 +1,6 @@
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Toxicology;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges;
-using MIVITIX.Core.BusinessLogic.Services.Results.DeltaCheck;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
@@ -49,16 +48,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
         public IQueryable<ResultHistoryToxicologyDTO> GetAll()
         {
             return _context.GetRepository<M2MOrderTest>().GetAll()
-                                                         .Where(x => x.Test.Type == (int)TestType.Ratio || x.Test.Type == (int)TestType.Toxicology)
+                                                         .Where(x => x.Test.Type == TestType.Ratio || x.Test.Type == TestType.Toxicology)
                                                          .ProjectTo<ResultHistoryToxicologyDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
-        public bool Validate(ResultHistoryToxicologyDTO entity, out List<string> messages, out System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, bool>> duplicateExpression)
+        public bool Validate(ResultHistoryToxicologyDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, bool>> duplicateExpression)
         {
             throw new NotSupportedException();
         }
 
-        public bool Validate<TProperty>(System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, bool>> duplicateExpression)
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<ResultHistoryToxicologyDTO, bool>> duplicateExpression)
         {
             throw new NotSupportedException();
         }
@@ -272,8 +271,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
         public IEnumerable<ResultHistoryToxicologyDTO> GetPreviousResultByPatient(int orderId, int patientId, IEnumerable<string> testCodes = null, int maxResultId = 0)
         {
             var testIds = testCodes == null
-                ? _context.GetRepository<M2MOrderTest>().GetAll().Where(t => t.OrderId == orderId).Where(x => x.Test.Type == (int)TestType.Ratio || x.Test.Type == (int)TestType.Toxicology).Select(t => t.TestId).ToArray()
-                : _context.GetRepository<Test>().GetAll().Where(t => testCodes.Contains(t.Code)).Where(x => x.Type == (int)TestType.Ratio || x.Type == (int)TestType.Toxicology).Select(t => t.Id).ToArray();
+                ? _context.GetRepository<M2MOrderTest>().GetAll().Where(t => t.OrderId == orderId).Where(x => x.Test.Type == TestType.Ratio || x.Test.Type == TestType.Toxicology).Select(t => t.TestId).ToArray()
+                : _context.GetRepository<Test>().GetAll().Where(t => testCodes.Contains(t.Code)).Where(x => x.Type == TestType.Ratio || x.Type == TestType.Toxicology).Select(t => t.Id).ToArray();
 
             if (maxResultId == 0)
             {
@@ -367,7 +366,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             return RatioFormulaService.Evaluate(ratioConfiguration, operands, vars);
         }
 
-        public override IEnumerable<ResultDTO> GetResultById(IEnumerable<int> resultIds, System.Linq.Expressions.Expression<Func<ResultDTO, bool>> filter = null)
+        public override IEnumerable<ResultDTO> GetResultById(IEnumerable<int> resultIds, global::System.Linq.Expressions.Expression<Func<ResultDTO, bool>> filter = null)
         {
             return resultIds.Split(1000).SelectMany(chunk =>
             {
@@ -386,18 +385,18 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             });
         }
 
-        public override IEnumerable<ResultDTO> GetResultByOrderId(IEnumerable<int> orderIds, System.Linq.Expressions.Expression<Func<ResultDTO, bool>> filter = null)
+        public override IEnumerable<ResultDTO> GetResultByOrderId(IEnumerable<int> orderIds, global::System.Linq.Expressions.Expression<Func<ResultDTO, bool>> filter = null)
         {
-            System.Linq.Expressions.Expression<Func<M2MOrderTest, bool>> m2mOrderFilter = x => x.Test.Type == (int)TestType.Ratio || x.Test.Type == (int)TestType.Toxicology;
+            global::System.Linq.Expressions.Expression<Func<M2MOrderTest, bool>> m2mOrderFilter = x => x.Test.Type == TestType.Ratio || x.Test.Type == TestType.Toxicology;
             return GetResultByOrderId<ResultToxicologyDTO>(orderIds, m2mOrderFilter, filter);
         }
 
-        public override IEnumerable<ResultReleaseDTO> GetResultReleaseByOrderId(IEnumerable<int> orderIds, System.Linq.Expressions.Expression<Func<ResultReleaseDTO, bool>> filter = null)
+        public override IEnumerable<ResultReleaseDTO> GetResultReleaseByOrderId(IEnumerable<int> orderIds, global::System.Linq.Expressions.Expression<Func<ResultReleaseDTO, bool>> filter = null)
         {
-            System.Linq.Expressions.Expression<Func<M2MOrderTest, bool>> m2mOrderFilter = x => x.Cancelled == false
+            global::System.Linq.Expressions.Expression<Func<M2MOrderTest, bool>> m2mOrderFilter = x => x.Cancelled == false
                                                                                               && x.ValidRunId.HasValue
-                                                                                              && (x.Test.Type == (int)TestType.Ratio
-                                                                                                       || x.Test.Type == (int)TestType.Toxicology);
+                                                                                              && (x.Test.Type == TestType.Ratio
+                                                                                                       || x.Test.Type == TestType.Toxicology);
             return GetResultReleaseByOrderId<ResultReleaseToxicologyDTO>(orderIds, m2mOrderFilter, filter);
         }
 
@@ -841,7 +840,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                 result.ClinicalRangeComment = clinicalRange.InternalComment;
 
                 result.SpecialResult = clinicalRange.Result.ValueToString(true);
-                result.Flag = (clinicalRange.Flag.HasValue ? MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(clinicalRange.Flag.Value, true) : null) ?? string.Empty;
+                result.Flag = (clinicalRange.Flag.HasValue ? EnumHelper.ValueToString(clinicalRange.Flag.Value, true) : null) ?? string.Empty;
                 result.ReportAs = ClinicalRangeSpecificCutOffService.FormatResult(clinicalRange, decimalResult, result.ResultScale);
                 result.CutOff = ClinicalRangeSpecificCutOffService.FormatCuttOff(clinicalRange, result.ResultScale);
             }

@@ -46,7 +46,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
 
         public IQueryable<AutovalidationRuleStandard> GetAllDomain()
         {
-            return _dao.GetAll(false).Where(x => x.Type == ResultType.Standard);
+            return _dao.GetAll(false).Where(x => x.Type == TestType.Standard);
         }
 
         public IQueryable<AutovalidationRuleStandardDTO> GetActives()
@@ -85,7 +85,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
                     // value and the operator are reset.
                     dto.Result = string.Empty;
                     dto.IgnoreDeltaCheck = false;
-                    dto.Expression = ComparisonOperator.Equals;
+                    dto.Expression = ComparisonOperator.IsEqualsTo;
                     dto.Flags = ResultFlagNumeric.NoFlag;
                     dto.FlagSpecificCutOff = SpecificCutOffFlag.Critical;
                     break;
@@ -94,7 +94,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
                 case ResultType.DateWithReportFormat:
                 {
                     dto.IgnoreDeltaCheck = false;
-                    dto.Expression = ComparisonOperator.Equals;
+                    dto.Expression = ComparisonOperator.IsEqualsTo;
                     dto.Flags = ResultFlagNumeric.NoFlag;
                     dto.ClinicalRanges.Clear();
                     dto.FlagSpecificCutOff = SpecificCutOffFlag.Critical;

@@ -18,7 +18,6 @@ using MIVITIX.Core.BusinessLogic.Utils ;
 using MIVITIX.Core.DataTransferObjects.Results ;
 using MIVITIX.Core.Domain.Services.Orders ;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders ;
-using MIVITIX.LIS.Core.Extensions.Enum ;
 using MIVITIX.Core.Domain.Data.EntityFramework  ;
 using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck ;
 
@@ -49,7 +48,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
         }
         public IQueryable<AutovalidationRuleToxicology> GetAllDomain()
         {
-            return _dao.GetAll().Where( x => x.Type == ResultType.Toxicology ) ;
+            return _dao.GetAll().Where( x => x.Type == TestType.Toxicology ) ;
         }
 
         public IQueryable<AutovalidationRuleToxicologyDTO> GetActives()

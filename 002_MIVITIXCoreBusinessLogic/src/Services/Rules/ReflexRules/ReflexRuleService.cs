@@ -1,10 +1,8 @@
 using AutoMapper.QueryableExtensions;
 using LinqKit;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Orders;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Rules;
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.WorkLists.WorkList;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.BusinessLogic.Utils.Validations;

@@ -98,6 +98,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo
 
         #region IService Members
 
+        public IQueryable<LpPublisherTransmissionDTO> GetAll()
+        {
+            return Projection()(_dao.GetAll(false));
+        }
+
+        public IQueryable<LpPublisherTransmissionDTO> GetActives()
+        {
+            return Projection()(_dao.GetActives());
+        }
+
         public void Dispose()
         {
             // The null-conditional call lets Dispose run without error when _dao is null.

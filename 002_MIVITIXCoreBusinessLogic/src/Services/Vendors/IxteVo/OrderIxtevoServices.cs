@@ -39,6 +39,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo
         }
 
         /// <summary>
+        /// The IxteVo order view, untracked; callers filter it with the expressions below.
+        /// </summary>
+        public IQueryable<vwOrderIxtevo> GetAllEntities()
+        {
+            return _context.GetRepository<vwOrderIxtevo>().GetAll(true);
+        }
+
+        /// <summary>
         /// The order-id subquery is not run here; it is embedded in the returned expression, so it
         /// has to be applied to a query from the same context and before this service is disposed.
         /// </summary>

@@ -6,7 +6,6 @@ using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
-using EntityState = Z.EntityFramework.Extensions.EntityState;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor
 {

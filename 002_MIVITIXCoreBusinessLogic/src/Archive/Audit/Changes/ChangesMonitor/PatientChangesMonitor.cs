@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Extensions;
 using System;
-using EntityState = Z.EntityFramework.Extensions.EntityState;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor
 {

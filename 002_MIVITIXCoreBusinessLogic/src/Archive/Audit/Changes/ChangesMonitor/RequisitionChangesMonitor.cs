@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using EntityState = Z.EntityFramework.Extensions.EntityState;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor
 {

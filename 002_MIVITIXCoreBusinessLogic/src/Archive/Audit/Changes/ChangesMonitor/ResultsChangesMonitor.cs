@@ -6,7 +6,6 @@ using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Linq;
-using EntityState = Z.EntityFramework.Extensions.EntityState;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor
 {

@@ -5,7 +5,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.BussinesLogic.Billing.Extensions
 	using System.Linq;
 	using Domain.Data.Entities.Archive;
 	using Domain.Data.Extensions;
-	using LIS.Core.Extensions;
+	using LinqKit;
 	using Shared.Enums;
 	using Billing = MIVITIX.Core.BusinessLogic.Archive.BussinesLogic.Billing;
 

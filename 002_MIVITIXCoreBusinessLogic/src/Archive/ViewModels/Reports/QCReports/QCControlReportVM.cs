@@ -1,4 +1,3 @@
-using MIVITIX.Core.Shared.Enums.QC;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.QCReports

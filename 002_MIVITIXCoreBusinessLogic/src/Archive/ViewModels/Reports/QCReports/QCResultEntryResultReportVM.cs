@@ -1,4 +1,3 @@
-using MIVITIX.Core.Shared.Enums.QC;
 using System;
 using System.Collections.Generic;
 

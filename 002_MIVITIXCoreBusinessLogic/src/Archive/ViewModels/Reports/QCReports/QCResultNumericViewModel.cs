@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data.Extensions;
 
 using System;
 using System.Collections.Generic;
-using MIVITIX.Core.Shared.Enums.QC;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.QCReports
 {

@@ -1,5 +1,4 @@
 using System;
-using MIVITIX.Core.Shared.Enums.QC;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.QCReports
 {

@@ -1,9 +1,7 @@
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
-using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties.Enums;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;

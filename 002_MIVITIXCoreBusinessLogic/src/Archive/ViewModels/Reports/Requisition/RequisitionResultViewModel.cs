@@ -1,21 +1,13 @@
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
-using MIVITIX.Core.BusinessLogic.Microbiology;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
-using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties.Enums;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
-using MIVITIX.Core.Domain.Data.Entities.Microbiology.Finding;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.Toxicology;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Enums.Orders;
-using MIVITIX.Core.Shared.Enums.QC;
-using MIVITIX.Core.Shared.Enums.Reports;
 using System;
 using System.Linq;
 

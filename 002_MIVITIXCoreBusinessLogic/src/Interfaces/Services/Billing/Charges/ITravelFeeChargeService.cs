@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Charges.FeesCharges;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Charges.FeesCharges;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges
 {

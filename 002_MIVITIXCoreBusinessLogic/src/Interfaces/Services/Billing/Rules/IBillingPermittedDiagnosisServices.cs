@@ -20,7 +20,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules
         int GetPermittedDxDiagnosisTotalAmount(int permittedDxId);
         string GetPermittedDxCommentsById(int permittedDxId);
 
-        (IList<int> conflictedCptCodes, IList<int> conflictedTests) GetConflictedPermittedDiagnosis(
+        (IList<int> duplicatesIds, IList<int> overlappingIds) GetConflictedPermittedDiagnosis(
             BillingPermittedDiagnosisDTO permittedDxDto);
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Common.Cases;
-using MIVITIX.Core.DataTransferObjects.Common.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Common;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 

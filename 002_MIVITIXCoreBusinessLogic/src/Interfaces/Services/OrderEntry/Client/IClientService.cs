@@ -1,9 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.Settings.System.ReactionsReferenceRanges;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.DataTransferObjects.Results.ReferenceLab;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Linq;
@@ -15,7 +13,6 @@ using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.Domain.Data.ComplexTypes;
 using MIVITIX.Core.DataTransferObjects.Common.Documents;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
-using MIVITIX.Core.DataTransferObjects.LabManagement.TimeFrames;
 using MIVITIX.Core.DataTransferObjects.Transmissions.Integrations;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Salesmen;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
-using MIVITIX.Core.DataTransferObjects.Results.ReferenceLab;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Client

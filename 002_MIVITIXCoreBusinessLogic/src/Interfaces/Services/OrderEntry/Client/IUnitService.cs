@@ -1,9 +1,7 @@
-using MIVITIX.Core.DataTransferObjects.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.DataTransferObjects.Results.ReferenceLab;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

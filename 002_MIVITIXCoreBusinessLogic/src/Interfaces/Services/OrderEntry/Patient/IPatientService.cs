@@ -1,5 +1,4 @@
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.DataTransferObjects.Results.ReferenceLab;
 using System;
 using System.Linq;
 using System.Collections.Generic;

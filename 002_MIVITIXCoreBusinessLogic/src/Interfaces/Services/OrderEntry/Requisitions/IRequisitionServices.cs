@@ -1,7 +1,6 @@
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using System;
 using System.Collections.Generic;
-using MIVITIX.Core.DataTransferObjects.Common.FilterCriteria;
 using MIVITIX.Core.DataTransferObjects.Results;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Requisitions

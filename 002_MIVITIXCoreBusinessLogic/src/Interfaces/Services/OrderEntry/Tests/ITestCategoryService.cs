@@ -2,7 +2,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.TestCategories;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.DataTransferObjects.Results.ReferenceLab;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

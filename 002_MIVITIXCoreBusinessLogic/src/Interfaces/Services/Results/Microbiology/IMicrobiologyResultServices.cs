@@ -101,10 +101,6 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology
         /// </summary>
         IEnumerable<ResultReleaseDTO> GetResultAlphaReleaseByOrderId(IEnumerable<int> orderIds, Expression<Func<ResultReleaseDTO, bool>> filter = null);
         /// <summary>
-        /// Microbiology alpha results for the given orders.
-        /// </summary>
-        IEnumerable<DataTransferObjects.Results.MicrobiologyAlphas.ResultMicrobiologyAlphaDTO> GetMicrobiologyResultAlphasByOrderId(IEnumerable<int> orderIds);
-        /// <summary>
         /// Overload of Save for alpha result DTOs; the fully qualified type keeps it apart from the
         /// result test overload.
         /// </summary>

@@ -38,5 +38,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules.BillingRules
         {
             _context?.Dispose();
         }
+        /// <summary>
+        /// The grids read BillingRuleDTO through GetAll only; this service adds, edits and validates none.
+        /// </summary>
+        bool IBasicOperationService<BillingRuleDTO>.Add(BillingRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<BillingRuleDTO>.Edit(BillingRuleDTO instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<BillingRuleDTO>.Edit(global::System.Collections.Generic.IEnumerable<BillingRuleDTO> instance) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<BillingRuleDTO>.Validate(BillingRuleDTO entity, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<BillingRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+        bool IBasicOperationService<BillingRuleDTO>.Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<BillingRuleDTO, TProperty>> fieldSelector, TProperty propertyValue, out global::System.Collections.Generic.List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<BillingRuleDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
     }
 }

@@ -1,22 +1,15 @@
 #region
 
 using AutoMapper;
-using MIVITIX.Core.BusinessLogic.Extensions;
-using MIVITIX.Core.BusinessLogic.Helpers.Billing.Transactions.Invoices;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.BusinessLogic.Tools;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Services.DataAccess;
-using MIVITIX.Core.Domain.Services.DataAccess.Billing.Transactions.Charges;
-using MIVITIX.Core.Domain.Services.DataAccess.Extensions;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using Z.EntityFramework.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.Domain.Data.Entities.MasterFile.TestExtension;
 
 #endregion
 

@@ -10,21 +10,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoic
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Repositories;
-using MIVITIX.Core.Domain.Services.Interfaces;
-using MIVITIX.Core.Domain.Services.MasterFiles.Test;
-using MIVITIX.Core.Shared.Enums.Laboratory;
 using MIVITIX.Core.DataTransferObjects.Billing;
-using MIVITIX.Core.Domain.Data.Entities.Test.Charges;
-using MIVITIX.Core.DataTransferObjects.Laboratory.MasterFiles.TestCharge;
-using MIVITIX.Core.DataTransferObjects.Laboratory.MasterFiles.Test;
-using MIVITIX.Core.BusinessLogic.Resources;
-using MIVITIX.Core.Domain.Data.Entities.Test;
-using MIVITIX.Core.BusinessLogic.Services.MasterFiles.Test;
-using MIVITIX.Core.BusinessLogic.ServiceClients.Test;
-using MIVITIX.Core.DataTransferObjects.Laboratory.MasterFiles.Test.Charges;
-using MIVITIX.Core.DataTransferObjects.Laboratory.Tests;
-using MIVITIX.Core.DataTransferObjects.Billing.MasterFiles;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 

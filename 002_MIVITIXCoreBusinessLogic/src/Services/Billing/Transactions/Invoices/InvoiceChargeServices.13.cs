@@ -3,22 +3,11 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using LinqKit;
-using MIVITIX.Core.BusinessLogic.Infra;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.DTO.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.DTO.Billing.Transactions.Charges;
-using MIVITIX.Core.DataTransferObjects.DTO.Billing.Transactions.Matchers;
-using MIVITIX.Core.DataTransferObjects.Helpers;
-using MIVITIX.Core.DataTransferObjects.Helpers.Extensions;
-using MIVITIX.Core.DataTransferObjects.Resources;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Auditing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Entities.Settings.Billing;
 using MIVITIX.Core.Domain.Services;
-using MIVITIX.Core.Projections.Extensions;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 {

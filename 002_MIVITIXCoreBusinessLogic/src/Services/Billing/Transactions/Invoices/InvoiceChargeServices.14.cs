@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
 using MIVITIX.Core.Shared;
-using MIVITIX.Core.Shared.Data;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.BusinessLogic.Dto.Billing.Transactions.Invoices;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Data.Services.Contracts;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices

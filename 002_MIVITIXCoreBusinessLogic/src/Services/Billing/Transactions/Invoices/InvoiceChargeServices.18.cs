@@ -6,7 +6,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Projections.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices

@@ -1,16 +1,11 @@
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Location;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
-using MIVITIX.Core.DataTransferObjects.Search;
-using MIVITIX.Core.DataTransferObjects.Security.Authentication;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
-using MIVITIX.Core.Domain.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,8 +22,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         {
             // These two are kept as queries, not lists, so they join inside each batch query on
             // the server.
-            var diagnosisCharges = _context.GetRepository<ChargeInsuranceDiagnosis>().GetAll(trackChanges: false);
-            var modifiersCharges = _context.GetRepository<ChargeInsuranceModifier>().GetAll(trackChanges: false);
+            var diagnosisCharges = _context.GetRepository<ChargeInsuranceDiagnosis>().GetAll(noTracking: false);
+            var modifiersCharges = _context.GetRepository<ChargeInsuranceModifier>().GetAll(noTracking: false);
 
             // Order ids are sent in chunks of 1000 so each Contains list stays small enough for
             // one SQL IN clause; 2500 ids make three queries. Each batch is materialized before
@@ -86,13 +81,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 
             // These three lookups send a single Contains list without batching, so their size
             // follows the number of distinct ids, not the number of orders.
-            var diagnoses = _context.GetRepository<Core.Domain.Data.Entities.Billing.Diagnosis.BillingDiagnosis>().GetAll(trackChanges: false)
+            var diagnoses = _context.GetRepository<Core.Domain.Data.Entities.Billing.Diagnosis.BillingDiagnosis>().GetAll(noTracking: false)
                              .Where(t => diagnosisIds.Contains(t.Id))
                              .Select(t => new DiagnosisInsuranceDTO { Id = t.Id, Code = t.Code, Name = t.Name }).ToList();
-            var modifiers = _context.GetRepository<Core.Domain.Data.Entities.Billing.BillingModifier>().GetAll(trackChanges: false)
+            var modifiers = _context.GetRepository<Core.Domain.Data.Entities.Billing.BillingModifier>().GetAll(noTracking: false)
                             .Where(t => modifierIds.Contains(t.Id))
                             .Select(t => new ModifierInsuranceDTO { Id = t.Id, Code = t.Code, Name = t.Name }).ToList();
-            var physicians = _context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Physician>().GetAll(trackChanges: false)
+            var physicians = _context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Physician>().GetAll(noTracking: false)
                               .Where(t => physicianIds.Contains(t.Id))
                               .Select(t => new OrderingPhysicianDTO
                               {

@@ -1,15 +1,11 @@
 #region Using
 
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Modifiers;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.LIS.Core.Extensions;
-using MIVITIX.LIS.Core.Extensions.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,6 @@
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Masterfiles;
-using MIVITIX.Core.Domain.Data.Entities.Masterfiles.Contacts;
-using MIVITIX.Core.Domain.Data.Entities.Masterfiles.Organisms;
-using MIVITIX.Core.Domain.Data.Entities.Masterfiles.Patients;
-using MIVITIX.Core.Domain.Data.EntityFramework.Billing.DbContexts.Invoices;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
@@ -22,13 +17,9 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
-using MIVITIX.Core.Domain.Data.Entities.Billing.Orders;
-using MIVITIX.Core.Domain.Data.EntityFramework.Billing.DbContexts.Orders;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.BusinessLogic.Services.Billing.Rules.Validations;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 {

@@ -29,7 +29,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             // Entity filters stay enabled here, so the invoice must pass them to contribute order
             // ids. The query is not run on its own but is composed into the view query below.
             var orderIds = this._context.GetRepository<BillingInvoiceClient>()
-                .GetAll(disabledEntityFilters: false)
+                .GetAll(noTracking: false)
                 .Where(x => x.Id == invoiceId)
                 .SelectMany(t => t.Orders)
                 .Select(t => t.Id);
@@ -99,9 +99,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         /// </summary>
         protected override void GivingBackCredit(IEnumerable<int> invoices)
         {
-            var payments = this._context.GetRepository<BillingPayment>().GetAll(disabledEntityFilters: false).Where(
+            var payments = this._context.GetRepository<BillingPayment>().GetAll(noTracking: false).Where(
                     t => t.ParentTransactionId != null && invoices.Contains(t.ParentTransactionId.Value) &&
-                         t.TransactionType == BillingTransactionTypes.Payment_Adjustment).ToList();
+                         t.TransactionType == BillingTransactionType.Payment_Adjustment).ToList();
             
             // With no adjustment payments there is nothing to credit or delete, so the method
             // returns before any commit.
@@ -114,7 +114,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 
                 // One query loads all affected credit rows up front, so the loop looks them up in
                 // memory instead of querying once per client.
-                var clientCredits = this._context.GetRepository<BillingCreditTotalClient>().GetAll(disabledEntityFilters: false)
+                var clientCredits = this._context.GetRepository<BillingCreditTotalClient>().GetAll(noTracking: false)
                     .Where(t => t.CreditType == BillingCreditType.Total_Client_Credit && clientIds.Contains(t.ClientId)).ToList();
                 
                 foreach (var clientId in clientIds)
@@ -150,7 +150,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             }
             // Runs once after all inserts, updates and deletes, so the credit changes and the
             // payment deletes are saved together.
-            this._context.BulkCommit(overridingRowsWarning:true);
+            this._context.BulkCommit(checkConcurrency:true);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         /// </summary>
         private IEnumerable<InvoiceClientPatientDTO> chg(IEnumerable<int> chunkIds)
         {
-            return this._context.GetRepository<vwBillingOrders>().GetAll(disabledEntityFilters: false)
+            return this._context.GetRepository<vwBillingOrders>().GetAll(noTracking: false)
                 .Where(t=>t.OrderBillTo == BillingType.Client)
                 .Where(t=>t.OrderBillingStatus == BillingStatus.BILLING_NEED_TO_SEND || t.OrderBillingStatus == BillingStatus.BILLING_PARTIAL_SENT || t.OrderBillingStatus == BillingStatus.BILLING_WITHOUT_BILLING)
                 .Where(t => chunkIds.Contains(t.Id))

@@ -1,9 +1,9 @@
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Linq.Expressions;
+using global::System;
+using global::System.Collections.Generic;
+using global::System.Linq;
+using global::System.Linq.Expressions;
 
 using Domain.Data.EntityFramework.Services;
 using Domain.Data.Extensions;

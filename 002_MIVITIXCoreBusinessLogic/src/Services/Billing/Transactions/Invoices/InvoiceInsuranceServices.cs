@@ -20,10 +20,12 @@ using MIVITIX.Core.DataTransferObjects.Billing.Reports.CMS1500;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.Common;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Insurance;
+using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.Projections;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Extensions;
 using LinqKit;
 using AutoMapper;
@@ -706,7 +708,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             List<int> invoicesInsurance = this._context.GetRepository<BillingInvoiceInsurance>().GetAll(false).Where(x => invoicesIds.Contains(x.Id)).Select(x => x.Id).ToList();
             List<int> paymentTransactionsIds = _context.GetRepository<Domain.Data.Entities.Billing.Transactions.BillingTransaction>().GetAll(false)
                 .Where(t => t.ParentTransactionId != null && invoicesInsurance.Contains(t.ParentTransactionId.Value)
-                && t.HoldCriteria == Domain.Data.Entities.Billing.BillingHoldCriteria.Pending)
+                && t.HoldCriteria == BillingHoldCriteria.Pending)
                 .Select(t => t.Id)
                 .ToList();
             RemovePayments(paymentTransactionsIds);

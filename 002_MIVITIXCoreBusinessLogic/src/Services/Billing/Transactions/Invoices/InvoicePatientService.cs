@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MIVITIX.Core.DataTransferObjects.Billing.M2MProviderPrice;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -10,18 +9,11 @@ using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using MIVITIX.Core.BusinessLogic.Services.Billing.Invoice;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Billing.Invoice;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
-using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFee;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
-using MIVITIX.Core.DataTransferObjects.Billing.Insurances;
-using MIVITIX.Core.Domain.Data.Entities.Billing.ProviderPrice;
-using MIVITIX.Core.Domain.Data.Services.BillingM2MInsuranceCharge;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Domain.Data.Entities.Billing.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Utils;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices

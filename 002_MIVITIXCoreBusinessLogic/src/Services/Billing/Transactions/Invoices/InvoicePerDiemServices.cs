@@ -134,7 +134,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             if (
                 !orderIds.Split(1000).Select(shunk =>
                     _context.GetRepository<Charge>().GetAll().Any(
-                        t => t.BillMode == BillingMode.PerDiem
+                        t => t.BillMode == BillingChargeBillMode.PER_DIEM
                              && t.Status == BillingChargeStatus.Charge
                              && shunk.Contains(t.OrderId))).Any(t => t))
             {
@@ -146,7 +146,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             var orders = _context.GetRepository<Charge>()
                 .GetAll()
                 .Where(t =>
-                    t.BillMode == BillingMode.PerDiem &&
+                    t.BillMode == BillingChargeBillMode.PER_DIEM &&
                     t.Status == BillingChargeStatus.Charge &&
                     orderIds.Contains(t.OrderId)
                 )

@@ -12,8 +12,6 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.Core.Domain.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.Projections.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Extensions;
@@ -29,7 +27,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
     public class InvoiceServices : IInvoiceServices
     {
         protected readonly IUnitOfWork _context;
-        private readonly IChargeServices _chargeServices;
+        private readonly Interfaces.Services.Billing.Charges.IChargeServices _chargeServices;
         private readonly IBillingOrderServices _billingOrderServices;
 
         protected InvoiceServices(string connectionString, SqlConfiguration configuration)
@@ -57,7 +55,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         {
             // Returns one id per invoice-order link, so an order on two of the given invoices
             // appears twice.
-            return _context.GetRepository<BillingInvoice>().GetAll(primaryKeyOnly: true).Where(x => invoiceIds.Contains(x.Id)).SelectMany(x => x.Orders).Select(x => x.Id).ToList();
+            return _context.GetRepository<BillingInvoice>().GetAll(noTracking: true).Where(x => invoiceIds.Contains(x.Id)).SelectMany(x => x.Orders).Select(x => x.Id).ToList();
         }
 
         public virtual List<int> ReBillInvoices(IEnumerable<int> invoiceIds)
@@ -106,9 +104,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             var onHoldTransactions = _context.GetRepository<Domain.Data.Entities.Billing.Transactions.BillingTransaction>().GetAll()
                 .Where(t => t.ParentTransactionId.HasValue && invoiceIds.Contains(t.ParentTransactionId.Value) && t.TransactionType == BillingTransactionType.Invoice);
 
-            var hasPaymentsPendingReview = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriterias.PaymentPending);
-            var hasPaymentsOnHold = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriterias.OnHold);
-            var hasPayments = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriterias.None);
+            var hasPaymentsPendingReview = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriteria.PaymentPending);
+            var hasPaymentsOnHold = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriteria.OnHold);
+            var hasPayments = onHoldTransactions.Any(x => x.HoldCriteria == BillingHoldCriteria.None);
 
             return new VoidInvoiceValidationResult
             {
@@ -208,7 +206,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 
         private List<InvoiceOrdersDTO> GetOrdersByInvoice(IEnumerable<int> invoiceIds)
         {
-            var invoices = _context.GetRepository<BillingInvoice>().GetAll(primaryKeyOnly: true).Where(x => invoiceIds.Contains(x.Id));
+            var invoices = _context.GetRepository<BillingInvoice>().GetAll(noTracking: true).Where(x => invoiceIds.Contains(x.Id));
 
             // Grouping by Id and Code yields one entry per invoice even if the query returns
             // repeated rows, and its orders are flattened into one list.
@@ -245,7 +243,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             // give three queries (1000, 1000, 500). Only charges in Billed or Voided status are
             // returned, and the sequence is lazy, so it runs again each time it is enumerated.
             return invoiceIds.Split(1000).SelectMany(
-                chunkIds => _context.GetRepository<BillingInvoiceData>().GetAll(primaryKeyOnly: true)
+                chunkIds => _context.GetRepository<BillingInvoiceData>().GetAll(noTracking: true)
                     .Where(x => chunkIds.Contains(x.InvoiceId) && (x.Charge.Status == BillingChargeStatus.Billed || x.Charge.Status == BillingChargeStatus.Voided))
                     .Select(x => x.ChargeId));
         }
@@ -254,7 +252,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         {
             // Loads invoices in chunks of 1000 ids and sets the status in memory; trackingChanges
             // is false, so the status change is written only by the BulkCommit that follows.
-            foreach (var invoice in invoiceIds.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingInvoice>().GetById(chunkIds, trackingChanges: false, notLoadLimit: 1000)))
+            foreach (var invoice in invoiceIds.Split(1000).SelectMany(chunkIds => _context.GetRepository<BillingInvoice>().GetById(chunkIds, split: false, chunkSize: 1000)))
                 invoice.Status = status;
 
             _context.BulkCommit();

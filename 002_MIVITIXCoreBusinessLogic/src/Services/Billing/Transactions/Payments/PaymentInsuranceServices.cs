@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.Lab.Entities;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;

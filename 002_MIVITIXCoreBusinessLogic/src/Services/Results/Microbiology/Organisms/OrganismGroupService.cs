@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.Comments;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology.Organisms;
-using MIVITIX.Core.BusinessLogic.Services.Base;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;

@@ -9,7 +9,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using MIVITIX.Core.BusinessLogic.Services.Base;
 using MIVITIX.Core.Projections;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.Organisms

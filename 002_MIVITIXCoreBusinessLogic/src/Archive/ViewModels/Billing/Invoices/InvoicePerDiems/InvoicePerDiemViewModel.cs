@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
-using MIVITIX.Core.DataTransferObjects.ViewModels.Billing;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Utils;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.General;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.MasterFiles;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing.Invoices.InvoicePerDiems
 {

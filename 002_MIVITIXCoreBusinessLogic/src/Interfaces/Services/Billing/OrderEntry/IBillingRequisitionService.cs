@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.OrderEntry
+{
+    /// <summary>
+    /// Contract that BillingRequisitionService implements.
+    /// </summary>
+    public interface IBillingRequisitionService : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules
+{
+    /// <summary>
+    /// Contract that M2MBillingPriceRuleCptCodeService implements.
+    /// </summary>
+    public interface IM2MBillingCptCodePriceRulesService : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Common
+{
+    /// <summary>
+    /// Contract that CollectionSiteServices implements.
+    /// </summary>
+    public interface ICollectionSiteServices : IDisposable
+    {
+    }
+}

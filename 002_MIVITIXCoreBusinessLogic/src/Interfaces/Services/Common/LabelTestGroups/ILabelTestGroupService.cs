@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.LabelTestGroups
+{
+    /// <summary>
+    /// Contract that LabelTestGroupService implements.
+    /// </summary>
+    public interface ILabelTestGroupService : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
+{
+    /// <summary>
+    /// Contract that ClinicalRangeTiterService implements.
+    /// </summary>
+    public interface IClinicalRangeTiterService : IDisposable
+    {
+    }
+}

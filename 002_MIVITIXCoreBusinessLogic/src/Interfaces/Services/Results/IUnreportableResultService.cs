@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
+{
+    /// <summary>
+    /// Contract that UnreportableResultService implements.
+    /// </summary>
+    public interface IUnreportableResultService : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology.Antibiotics
+{
+    /// <summary>
+    /// Contract that AntibioticService implements.
+    /// </summary>
+    public interface IAntibioticService : IDisposable
+    {
+    }
+}

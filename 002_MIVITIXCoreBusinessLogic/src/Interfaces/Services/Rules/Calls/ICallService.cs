@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Rules.Calls
+{
+    /// <summary>
+    /// Contract that CallService implements.
+    /// </summary>
+    public interface ICallService : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Settings
+{
+    /// <summary>
+    /// Contract that DocumentSettingService implements.
+    /// </summary>
+    public interface IDocumentSettingService : IDisposable
+    {
+    }
+}

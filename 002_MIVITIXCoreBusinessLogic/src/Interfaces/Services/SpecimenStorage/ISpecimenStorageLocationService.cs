@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.SpecimenStorage
+{
+    /// <summary>
+    /// Contract that SpecimenLocationService implements.
+    /// </summary>
+    public interface ISpecimenStorageLocationService : IDisposable
+    {
+    }
+}

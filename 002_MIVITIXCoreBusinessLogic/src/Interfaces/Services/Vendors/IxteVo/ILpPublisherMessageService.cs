@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Vendors.IxteVo
+{
+    /// <summary>
+    /// Contract that LpPublisherMessageService implements.
+    /// </summary>
+    public interface ILpPublisherMessageService : IDisposable
+    {
+    }
+}

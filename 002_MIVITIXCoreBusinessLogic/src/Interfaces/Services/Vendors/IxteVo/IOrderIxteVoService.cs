@@ -1,0 +1,11 @@
+using System;
+
+namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Vendors.IxteVo
+{
+    /// <summary>
+    /// Contract that OrderIxteVoService implements.
+    /// </summary>
+    public interface IOrderIxteVoService : IDisposable
+    {
+    }
+}
