@@ -39,7 +39,7 @@ namespace MIVITIX.LIS.Service.Topshelf
         {
             foreach (var component in _serviceComponents)
             {
-                component.Stop();
+                component.Stop().Wait();
             }
         }
 

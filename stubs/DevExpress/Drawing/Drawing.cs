@@ -39,6 +39,10 @@ namespace DevExpress.Drawing
         public DXFontAdditionalProperty[] AdditionalProperties { get; }
 
         public Font ToFont() => new Font(string.IsNullOrEmpty(Name) ? FontFamily.GenericSansSerif.Name : Name, Size, (FontStyle)Style, (GraphicsUnit)Unit);
+
+        /// <summary>A Windows Forms font set where a report control takes a DXFont.</summary>
+        public static implicit operator DXFont(Font font) =>
+            font == null ? null : new DXFont(font.Name, font.Size, (DXFontStyle)font.Style, (DXGraphicsUnit)font.Unit);
     }
 
     public class DXImage
@@ -49,6 +53,9 @@ namespace DevExpress.Drawing
         public int Height => Image.Height;
 
         public static DXImage FromStream(Stream stream) => new DXImage(System.Drawing.Image.FromStream(stream));
+
+        /// <summary>The image it carries, where a report control takes a System.Drawing image.</summary>
+        public static implicit operator Image(DXImage image) => image?.Image;
     }
 
     public class DXBitmap : DXImage
@@ -63,5 +70,9 @@ namespace DevExpress.Drawing
         public float Right { get; set; }
         public float Top { get; set; }
         public float Bottom { get; set; }
+
+        /// <summary>Windows Forms print margins set where a report takes DXMargins.</summary>
+        public static implicit operator DXMargins(System.Drawing.Printing.Margins margins) =>
+            margins == null ? null : new DXMargins(margins.Left, margins.Right, margins.Top, margins.Bottom);
     }
 }

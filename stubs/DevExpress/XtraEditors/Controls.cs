@@ -67,6 +67,9 @@ namespace DevExpress.XtraEditors
         internal SimpleButtonImageOptions(Button owner) { this.owner = owner; }
         public Image Image { get => owner.Image; set => owner.Image = value; }
         public bool AllowGlyphSkinning { get; set; }
+        /// <summary>An SVG image is kept; no SVG renderer stands behind it, so the button shows Image only.</summary>
+        public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
+        public Size SvgImageSize { get; set; }
         public ImageLocation Location
         {
             get => location;
