@@ -17,13 +17,13 @@ namespace MIVITIX.Core.Domain.Services
    /// </summary>
    public class DAO<T> : IDAO<T>, IDisposable where T : LISEntity
    {
-      protected readonly string dcy;
+      protected readonly string _connectionString;
       protected readonly SqlConfiguration _configuration;
       protected EfUnitOfWork _context;
 
       public DAO(string connectionString, SqlConfiguration configuration)
       {
-         dcy = connectionString;
+         _connectionString = connectionString;
          _configuration = configuration;
          _context = new EfUnitOfWork(connectionString);
          // With a null configuration the unit of work keeps its own default proxy,

@@ -155,6 +155,7 @@ namespace MIVITIX.Core.Shared.Enums
         WriteOffError = 137 << 7,
         WrittenOff = 138 << 7,
         ZeroBilled = 139 << 7,
+        NotFinished = 140 << 7,
         WaitingOnQuickBill = 1 << 15
     }
 }

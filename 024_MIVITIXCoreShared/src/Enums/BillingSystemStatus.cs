@@ -43,6 +43,7 @@ namespace MIVITIX.Core.Shared.Enums
         TrnItemsChanged = 35,
         Unprocessed = 36,
         Viewed = 37,
-        Yes = 38
+        Yes = 38,
+        NotGenerated = 39
     }
 }

@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace MIVITIX.Core.Shared.Utils
@@ -10,6 +11,18 @@ namespace MIVITIX.Core.Shared.Utils
     /// </summary>
     public static class StringUtils
     {
+        /// <summary>
+        /// SHA-256 of the values joined in order (UTF-8), as 64 lower-case hex digits.
+        /// </summary>
+        public static string getHashSha265(params string[] values)
+        {
+            using (var sha = SHA256.Create())
+            {
+                var hash = sha.ComputeHash(Encoding.UTF8.GetBytes(string.Concat(values)));
+                return string.Concat(hash.Select(b => b.ToString("x2")));
+            }
+        }
+
         /// <summary>
         /// Get value of attribute Name in Display attribute, if missing return field name with camel case format
         /// </summary>

@@ -24,5 +24,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties
         public int Order { get; set; }
 
         public string Relationship { get; set; }
+
+        public int Type { get; set; }
     }
 }

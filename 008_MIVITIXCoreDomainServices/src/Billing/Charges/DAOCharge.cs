@@ -549,7 +549,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
 			// already flagged ToRecalculate are excluded, so repeated rule changes do not rewrite
 			// the same rows.
 			return _context.GetRepository<Order>().GetAll(false)
-				.Where(x => x.BillingStatus == OrderBillingStatus.NotFinished && x.BillingSystemStatus == OrderBillingSystemStatus.NotGenerated && x.OrderStatusJob != OrderRequisitionStatus.ToRecalculate);
+				.Where(x => x.BillingStatus == BillingStatus.NotFinished && x.BillingSystemStatus == BillingSystemStatus.NotGenerated && x.OrderStatusJob != OrderRequisitionStatus.ToRecalculate);
 		}
 		private void UpdateOrderJobStatus(IQueryable<Order> orders, OrderRequisitionStatus status)
 		{
@@ -726,13 +726,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
 		{
 			// Only orders linked to this additional fee that pass the same candidate filters as
 			// GetOrderToRecalculate are marked.
-			var orders = _context.GetRepository<M2MBillingAditionalFeeOrder>().GetAll(true).Where(x => x.AditionalFeeId == additionalFeeId && x.Order.BillingStatus == OrderBillingStatus.NotFinished && x.Order.BillingSystemStatus == OrderBillingSystemStatus.NotGenerated && x.Order.OrderStatusJob != OrderRequisitionStatus.ToRecalculate).Select(x => x.Order);
+			var orders = _context.GetRepository<M2MBillingAditionalFeeOrder>().GetAll(true).Where(x => x.AditionalFeeId == additionalFeeId && x.Order.BillingStatus == BillingStatus.NotFinished && x.Order.BillingSystemStatus == BillingSystemStatus.NotGenerated && x.Order.OrderStatusJob != OrderRequisitionStatus.ToRecalculate).Select(x => x.Order);
 
 			UpdateOrderJobStatus(orders, OrderRequisitionStatus.ToRecalculate);
 		}
 		public void MarkOrderRecalculateByTravelFee(int travelFeeId)
 		{
-			var orders = _context.GetRepository<M2MBillingTravelFeeOrder>().GetAll(true).Where(x => x.TravelFeeId == travelFeeId && x.Order.BillingStatus == OrderBillingStatus.NotFinished && x.Order.BillingSystemStatus == OrderBillingSystemStatus.NotGenerated && x.Order.OrderStatusJob != OrderRequisitionStatus.ToRecalculate).Select(x => x.Order);
+			var orders = _context.GetRepository<M2MBillingTravelFeeOrder>().GetAll(true).Where(x => x.TravelFeeId == travelFeeId && x.Order.BillingStatus == BillingStatus.NotFinished && x.Order.BillingSystemStatus == BillingSystemStatus.NotGenerated && x.Order.OrderStatusJob != OrderRequisitionStatus.ToRecalculate).Select(x => x.Order);
 
 			UpdateOrderJobStatus(orders, OrderRequisitionStatus.ToRecalculate);
 		}

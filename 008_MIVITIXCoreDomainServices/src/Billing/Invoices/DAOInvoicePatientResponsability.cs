@@ -16,6 +16,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -58,7 +59,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         {
             // Step 1 collects the Ids of payment transactions that are children of any invoice,
             // across all invoices.
-            var prPayments = _context.GetRepository<BillingInvoice>().GetAll().SelectMany(t => t.Children).Where(t => t.TransactionType == TransactionType.BillingPayment).Select(x => x.Id).ToList();
+            var prPayments = _context.GetRepository<BillingInvoice>().GetAll().SelectMany(t => t.Children).Where(t => t.TransactionType == BillingTransactionType.BillingPayment).Select(x => x.Id).ToList();
             // Step 2 keeps the payments that have at least one charge line whose charge still has
             // a Billed child charge. These are payments that left billed charges behind.
             var prPaymentChargesPaymentIds = _context.GetRepository<BillingPaymentCharges>().GetAll().Where(p => prPayments.Contains(p.BillingPayment.Id) && p.BillingInvoiceData.Charge.Children.Any(c => c.Status == BillingChargeStatus.Billed)).Select(x => x.BillingPaymentId).ToList();
@@ -76,7 +77,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         /// </summary>
         public IEnumerable<InvoiceClientPatientDTO> GetInvoiceByOrder(IEnumerable<int> ordersIds)
         {
-            var fee = _context.GetRepository<BillingInvoiceInsurance>().GetAll().Where(t => t.Orders.Any(o => ordersIds.Contains(o.Id)) && t.Children.Any(o => o.TransactionType == TransactionType.BillingPayment));
+            var fee = _context.GetRepository<BillingInvoiceInsurance>().GetAll().Where(t => t.Orders.Any(o => ordersIds.Contains(o.Id)) && t.Children.Any(o => o.TransactionType == BillingTransactionType.BillingPayment));
             // Materializes each invoice's charge Ids once, so the loop below can pick them without
             // querying again.
             var result = fee.Select(t => new

@@ -19,6 +19,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices {
     using MIVITIX.Core.Shared.Enums.MasterFiles;
     using MIVITIX.Core.Shared.Enums.Transactions;
     using MIVITIX.Core.Shared.Extensions;
+    using MIVITIX.Core.Shared.Utils;
 
     public class DAOInvoicePerDiem : DAO<BillingInvoicePerDiem>, IDAOInvoicePerDiem {
         private readonly IDAOPatientBill _daoPatientBill;
@@ -216,7 +217,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices {
 
             // Marks the patient bills in the date range for these patients as invoiced, so a later
             // GetPatientDto call for the same range does not list them again.
-            _daoPatientBill.UpdatePatientBill(clientId, patientIds, startDate, endDate);
+            _daoPatientBill.UpdatePatientBill(clientId, patientIds, startDate, endDate, true);
 
             // Only string.Empty is skipped; a null comment is not equal to string.Empty and is
             // passed on to AddInternalComment.

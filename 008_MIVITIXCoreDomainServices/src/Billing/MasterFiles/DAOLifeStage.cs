@@ -205,7 +205,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 orderChanges.Changes.Add(new ChangeEntry()
                 {
                     ChangeType = ChangeType.Removed,
-                    PropertyName = nameof(DataTransferObjects.OrderEntry.OrderDTO.LifeStages),
+                    PropertyName = nameof(DataTransferObjects.OrderEntry.Orders.OrderDTO.LifeStages),
                     Value = $"{item.Code} - {item.Name}"
                 });
             }
@@ -215,7 +215,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 orderChanges.Changes.Add(new ChangeEntry()
                 {
                     ChangeType = ChangeType.Added,
-                    PropertyName = nameof(DataTransferObjects.OrderEntry.OrderDTO.LifeStages),
+                    PropertyName = nameof(DataTransferObjects.OrderEntry.Orders.OrderDTO.LifeStages),
                     Value = $"{item.Code} - {item.Name}"
                 });
             }
@@ -296,7 +296,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 orderChanges.Changes.Add(new ChangeEntry()
                 {
                     ChangeType = ChangeType.Removed,
-                    PropertyName = nameof(DataTransferObjects.OrderEntry.OrderDTO.LifeStages),
+                    PropertyName = nameof(DataTransferObjects.OrderEntry.Orders.OrderDTO.LifeStages),
                     Value = $"{item.Code} - {item.Name}"
                 });
             }
@@ -306,7 +306,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 orderChanges.Changes.Add(new ChangeEntry()
                 {
                     ChangeType = ChangeType.Added,
-                    PropertyName = nameof(DataTransferObjects.OrderEntry.OrderDTO.LifeStages),
+                    PropertyName = nameof(DataTransferObjects.OrderEntry.Orders.OrderDTO.LifeStages),
                     Value = $"{item.Code} - {item.Name}"
                 });
             }

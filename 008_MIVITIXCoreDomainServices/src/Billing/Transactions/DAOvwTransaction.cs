@@ -183,7 +183,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
 
             // An invoice is kept when at least one child is an ImportModeWizard hold of type
             // Transactions and the invoice is not Paid, NonCollectable or WrittenOffInappropriate.
-            query = query.Where(x => x.Transactions.Any(d => (BillingTransactionHoldCriteria)d.HoldCriteria == BillingTransactionHoldCriteria.ImportModeWizard && (BillingTransactionType)d.TransactionType == BillingTransactionType.Transactions)
+            query = query.Where(x => x.Transactions.Any(d => (BillingHoldCriteria)d.HoldCriteria == BillingHoldCriteria.ImportModeWizard && (BillingTransactionType)d.TransactionType == BillingTransactionType.Transactions)
                         && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.Paid
                         && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.NonCollectable
                         && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.WrittenOffInappropriate);
@@ -206,7 +206,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingPaymentCharges>().GetAll(false)
-                .Where(t => t.BillingPayment.HoldCriteria == BillingTransactionHoldCriteria.Voiding
+                .Where(t => t.BillingPayment.HoldCriteria == BillingHoldCriteria.Voiding
                     && t.RemarkCodes.Any(r => r.Id == remarkCodeId))
                 .Select(t => t.BillingPayment.ParentTransactionId);
 
@@ -221,7 +221,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingPaymentCharges>().GetAll(false)
-                .Where(t => t.BillingPayment.HoldCriteria == BillingTransactionHoldCriteria.Voiding
+                .Where(t => t.BillingPayment.HoldCriteria == BillingHoldCriteria.Voiding
                     && t.AdjustmentCodes.Any(r => r.AdjustmentCodeId == adjusmentCodeId))
                 .Select(t => t.BillingPayment.ParentTransactionId);
 
@@ -236,7 +236,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int> query =
                 _context.GetRepository<BillingPaymentCharges>().GetAll(false)
-                .Where(t => t.BillingPayment.HoldCriteria != BillingTransactionHoldCriteria.ImportModeWizard
+                .Where(t => t.BillingPayment.HoldCriteria != BillingHoldCriteria.ImportModeWizard
                     && t.RemarkCodes.Any(r => r.Id == remarkCodeId))
                 .Select(t => t.BillingPayment.Id);
 
@@ -251,7 +251,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int> query =
                 _context.GetRepository<BillingPaymentCharges>().GetAll(false)
-                .Where(t => t.BillingPayment.HoldCriteria != BillingTransactionHoldCriteria.ImportModeWizard
+                .Where(t => t.BillingPayment.HoldCriteria != BillingHoldCriteria.ImportModeWizard
                     && t.AdjustmentCodes.Any(r => r.AdjustmentCodeId == adjusmentCodeId))
                 .Select(t => t.BillingPayment.Id);
 
@@ -266,7 +266,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingTransaction>().GetAll(false)
-                .Where(t => (BillingTransactionHoldCriteria)t.HoldCriteria != BillingTransactionHoldCriteria.ImportModeWizard
+                .Where(t => (BillingHoldCriteria)t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
                         && (BillingTransactionType)t.TransactionType == BillingTransactionType.Transactions
                         && t.ParentTransactionId != null
                         && t.Amount > 0)
@@ -283,7 +283,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingTransaction>().GetAll(false)
-                .Where(t => (BillingTransactionHoldCriteria)t.HoldCriteria != BillingTransactionHoldCriteria.ImportModeWizard
+                .Where(t => (BillingHoldCriteria)t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
                         && (BillingTransactionType)t.TransactionType == BillingTransactionType.Transactions
                         && t.ParentTransactionId != null
                         && t.Amount == 0)

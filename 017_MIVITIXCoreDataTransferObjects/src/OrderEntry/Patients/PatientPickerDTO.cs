@@ -30,5 +30,7 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
         public int? StateId { get; set; }
 
         public string StateName { get; set; }
+
+        public bool Blocked { get; set; }
     }
 }

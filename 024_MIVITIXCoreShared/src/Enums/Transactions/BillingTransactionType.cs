@@ -97,6 +97,7 @@ namespace MIVITIX.Core.Shared.Enums.Transactions
         VoidCharge = 86,
         VoidPayment = 87,
         WRITEOFF = 88,
-        WriteOff = WRITEOFF
+        WriteOff = WRITEOFF,
+        BillingPayment = 89
     }
 }

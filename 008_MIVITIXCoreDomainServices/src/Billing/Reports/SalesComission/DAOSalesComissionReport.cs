@@ -8,6 +8,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.SalesComission;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -86,8 +87,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
             // the date range. An invoice with several such payments appears here more than once.
             // Contains is sent to SQL as an IN list.
             var invoicesIds = _context.GetRepository<BillingPayment>().GetAll(false)
-                .Where(t => (t.HoldCriteria == BillingPaymentHoldCriteria.None)&&
-                            (t.TransactionType == EnBillingTransactionType.Payment))
+                .Where(t => (t.HoldCriteria == BillingHoldCriteria.None)&&
+                            (t.TransactionType == BillingTransactionType.Payment))
                 .Where(dateFilter)
                 .Where(p => p.ParentTransactionId != null)
                 .Select(p => p.ParentTransactionId.Value)
@@ -118,8 +119,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
                     SalesComissionId = config.SalesComissionId,
                     SalesComissionName = sale.LastName + ", " + sale.FirstName,
                     InvoiceBilled = i.Amount,
-                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingPaymentHoldCriteria.None &&
-                                                        t.TransactionType == EnBillingTransactionType.Payment).Sum(t => t.Amount)
+                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingHoldCriteria.None &&
+                                                        t.TransactionType == BillingTransactionType.Payment).Sum(t => t.Amount)
                 })
                 .Where(t => clientIds.Contains(t.ClientId))
                 .ToList();
@@ -147,8 +148,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
                     SalesComissionId = config.SalesComissionId,
                     SalesComissionName = sale.LastName + ", " + sale.FirstName,
                     InvoiceBilled = i.Amount,
-                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingPaymentHoldCriteria.None &&
-                                                        t.TransactionType == EnBillingTransactionType.Payment).Sum(t => t.Amount)
+                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingHoldCriteria.None &&
+                                                        t.TransactionType == BillingTransactionType.Payment).Sum(t => t.Amount)
                 })
                 .Where(t => clientIds.Contains(t.ClientId))
                 .ToArray();
@@ -214,8 +215,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
 
             // Invoice ids can repeat when an invoice has several qualifying payments.
             var invoicesIds = _context.GetRepository<BillingPayment>().GetAll(false)
-                .Where(t => (t.HoldCriteria == BillingPaymentHoldCriteria.None)  &&
-                            (t.TransactionType == EnBillingTransactionType.Payment))
+                .Where(t => (t.HoldCriteria == BillingHoldCriteria.None)  &&
+                            (t.TransactionType == BillingTransactionType.Payment))
                 .Where(dateFilter)
                 .Where(p => p.ParentTransactionId != null)
                 .Select(p => p.ParentTransactionId.Value)
@@ -243,8 +244,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
                     SalesComissionId = config.SalesComissionId,
                     SalesComissionName = sale.LastName + ", " + sale.FirstName,
                     InvoiceBilled = i.Amount,
-                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingPaymentHoldCriteria.None &&
-                                                        t.TransactionType == EnBillingTransactionType.Payment).Sum(t => t.Amount)
+                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingHoldCriteria.None &&
+                                                        t.TransactionType == BillingTransactionType.Payment).Sum(t => t.Amount)
                 })
                 .Where(t => clientIds.Contains(t.ClientId))
                 .ToList();
@@ -271,8 +272,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.SalesComission
                     SalesComissionId = config.SalesComissionId,
                     SalesComissionName = sale.LastName + ", " + sale.FirstName,
                     InvoiceBilled = i.Amount,
-                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingPaymentHoldCriteria.None &&
-                                                        t.TransactionType == EnBillingTransactionType.Payment).Sum(t => t.Amount)
+                    InvoicePaid = i.Children.Where(t => t.HoldCriteria == BillingHoldCriteria.None &&
+                                                        t.TransactionType == BillingTransactionType.Payment).Sum(t => t.Amount)
                 })
                 .Where(t => clientIds.Contains(t.ClientId))
                 .ToArray();

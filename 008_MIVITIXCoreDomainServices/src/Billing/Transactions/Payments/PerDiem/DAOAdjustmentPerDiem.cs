@@ -42,8 +42,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments.PerDiem
             var currentAdjustment = GetById(adjustmentId);
             // Both DAOs share this unit of work and configuration, so they read from the same
             // context.
-            var daoInvoices = new Invoices.DAOInvoicePerDiem(_unitOfWork, _configuration);
-            var DaoPayments = new DAOPaymentPerDiem(_unitOfWork, _configuration);
+            var daoInvoices = new Invoices.DAOInvoicePerDiem(_connectionString, _configuration);
+            var DaoPayments = new DAOPaymentPerDiem(_connectionString, _configuration);
 
             // Results come in a fixed order: the adjustment, then its payment, then that payment's
             // invoice.
