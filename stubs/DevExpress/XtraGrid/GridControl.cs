@@ -6,12 +6,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Security;
-using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.Export.Xl;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -488,25 +486,17 @@ namespace DevExpress.XtraGrid
         {
             var view = View;
             var columns = view?.VisibleColumns ?? new List<GridColumn>();
-            var sheet = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
-            void Row(IEnumerable<string> cells)
+            using (var stream = File.Create(filePath))
+            using (var document = XlExport.CreateExporter(XlDocumentFormat.Xlsx).CreateDocument(stream))
+            using (var sheet = document.CreateSheet())
             {
-                sheet.Append("<row>");
-                foreach (var c in cells) sheet.Append("<c t=\"inlineStr\"><is><t>").Append(SecurityElement.Escape(c ?? string.Empty)).Append("</t></is></c>");
-                sheet.Append("</row>");
-            }
-            Row(columns.Select(c => c.Caption));
-            for (int h = 0; view != null && h < view.RowCount; h++) Row(columns.Select(c => view.GetRowCellDisplayText(h, c)));
-            sheet.Append("</sheetData></worksheet>");
-            if (File.Exists(filePath)) File.Delete(filePath);
-            using (var zip = ZipFile.Open(filePath, ZipArchiveMode.Create))
-            {
-                void Entry(string name, string text) { using (var w = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false))) w.Write(text); }
-                Entry("[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
-                Entry("_rels/.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
-                Entry("xl/workbook.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
-                Entry("xl/_rels/workbook.xml.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
-                Entry("xl/worksheets/sheet1.xml", sheet.ToString());
+                void Row(IEnumerable<string> cells)
+                {
+                    using (var row = sheet.CreateRow())
+                        foreach (var text in cells) using (var cell = row.CreateCell()) cell.Value = text ?? string.Empty;
+                }
+                Row(columns.Select(c => c.Caption));
+                for (int h = 0; view != null && h < view.RowCount; h++) Row(columns.Select(c => view.GetRowCellDisplayText(h, c)));
             }
         }
         #endregion
