@@ -40,7 +40,7 @@ namespace MIVITIX.LIS.Reports.Express
 			int carbonCopies = 0,
 			Dictionary<string, object> oParams = null)
 		{
-			_model = new BlankRequisitionBuilder(items);
+			_model = new BlankRequisitionBuilder(items, currentAmount);
 			_reportType = reportType;
 			_reportParams = reportParams;
 			_sqlProvider = sqlProvider;

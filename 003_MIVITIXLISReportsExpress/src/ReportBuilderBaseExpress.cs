@@ -36,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express
 			if (DomainRestrictions.ContainsKey(typeof(TEntity)))
 			{
 				items = DomainRestrictions[typeof(TEntity)].Aggregate(items,
-					(current, predicate) => current.Where(predicate).ToList());
+					(current, predicate) => current.Where(item => predicate(item)).ToList());
 			}
 			return items;
 		}

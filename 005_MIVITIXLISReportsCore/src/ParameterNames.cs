@@ -31,6 +31,8 @@ namespace MIVITIX.LIS.Reports.Core
         public const string BillingPhone = "BillingPhone";
         public const string BillingFax = "BillingFax";
         public const string CoverPageName = "CoverPageName";
+        public const string CompanyLogoAlignment = "CompanyLogoAlignment";
+        public const string TITLEIMAGEALIGTNAMENT = "TITLEIMAGEALIGTNAMENT";
 
         public const string HeaderAddressAlign = "HeaderAddressAlign";
         public const string LogoBlankrequisition = "LogoBlankrequisition";

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.LIS.Reports.Core
 {
@@ -28,6 +30,20 @@ namespace MIVITIX.LIS.Reports.Core
         public string GetLaboratoryResultDefault()
         {
             return GetValue(ParameterNames.DefaultLaboratoryResult)?.ToString();
+        }
+
+        /// <summary>
+        /// The default laboratory result as a report type (003's builders choose their layout by it); a setting that
+        /// names no report type reads as LaboratoryResult.
+        /// </summary>
+        public ReportTypeEnum GetLaboratoryResultDefaultType()
+        {
+            return Enum.TryParse(GetLaboratoryResultDefault(), out ReportTypeEnum type) ? type : ReportTypeEnum.LaboratoryResult;
+        }
+
+        public byte[] GetLogo()
+        {
+            return GetValue(ParameterNames.Logo) as byte[];
         }
     }
 }

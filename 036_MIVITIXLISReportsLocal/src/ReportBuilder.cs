@@ -13,15 +13,12 @@ using MIVITIX.Core.BusinessLogic;
 
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Domain.Data.Entities;
 
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
-using MIVITIX.LIS.Core.Extensions.Authentication;
 using MIVITIX.LIS.Reports.Local.Builders;
 using Billing;
 

@@ -2,7 +2,6 @@ using Billing;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Core.Builders;
 using MIVITIX.LIS.Reports.Local.Builders;
 
 namespace MIVITIX.LIS.Reports.Local

@@ -271,3 +271,14 @@ public static class DbContextBulkExtensions
         }
     }
 }
+
+/// <summary>The query batch update of Z.EntityFramework.Extensions, reached without a using directive like the bulk
+/// operations above. Done as QueryBatchExtensions.Update: the rows are loaded, changed and saved, so entities this
+/// context already tracks see the new values too.</summary>
+public static class QueryableBatchExtensions
+{
+    public static int UpdateFromQuery<T>(this IQueryable<T> query, Expression<Func<T, T>> updateFactory) where T : class
+    {
+        return QueryBatchExtensions.Update(query, updateFactory);
+    }
+}

@@ -186,7 +186,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive
         {
             get
             {
-                return TransactionManager.InvoiceId;
+                return TransactionManager.InvoiceId.Value;
             }
             set { TransactionManager.InvoiceId = value; }
         }

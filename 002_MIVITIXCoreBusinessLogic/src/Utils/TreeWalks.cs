@@ -20,7 +20,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
         /// <param name="childrenSelector">Determines the way walk a node: from a node to all it's immediate children. Must return an IEnumerable<T>.</param>
         /// <param name="visit">Action performed on a node when visiting it.</param>
         /// <param name="childrenVisitCompleted">Action performed after visiting all children of the given node (optional)</param>
-        public static void DFS<T>(T root, Func<T, IEnumerable<T>> childrenSelector, Func<T, T, int, WalkCommand> visit, Func<T, T, int, WalkCommand> childrenVisitCompleted = null)
+        public static void DFS<T>(this T root, Func<T, IEnumerable<T>> childrenSelector, Func<T, T, int, WalkCommand> visit, Func<T, T, int, WalkCommand> childrenVisitCompleted = null)
         {
             // Each entry holds a node, its parent and a lazily consumed enumerator over its
             // children. One child is taken per pass, so a sibling is fetched only after the
@@ -259,7 +259,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
         /// <param name="visit">Action performed on a node when visiting it.</param>
         /// <param name="childrenVisitCompleted">Action performed after visiting all children of the given node (optional)</param>
         /// <param name="levelVisitCompleted">Action performed after visiting all nodes at a certain depth (optional)</param>
-        public static void BFS<T>(T root, Func<T, IEnumerable<T>> childrenSelector, Action<T, T, int> visit, Action<T, T, int> childrenVisitCompleted = null, Action<int> levelVisitCompleted = null)
+        public static void BFS<T>(this T root, Func<T, IEnumerable<T>> childrenSelector, Action<T, T, int> visit, Action<T, T, int> childrenVisitCompleted = null, Action<int> levelVisitCompleted = null)
         {
             // The void callbacks are wrapped to always return Continue, so the whole tree is
             // always walked.

@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Settings.BlankRequisitions;
-using MIVITIX.Core.Domain.Data.Services;
 using MIVITIX.LIS.Reports.Express.ViewModels.BlankRequisition;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ namespace Aoe {
     using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
     using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Sources;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Reports.Core.DataExpress;
     using MIVITIX.LIS.Reports.Express.DataExpress;
     using MIVITIX.LIS.Reports.Express.ViewModels.Microbiology.Epidemiology;
 

@@ -13,6 +13,7 @@ using MIVITIX.LIS.Reports.Express.DataExpress;
 using MIVITIX.LIS.Reports.Express.Extensions;
 using MIVITIX.LIS.Reports.Express.ViewModels.Order;
 using MIVITIX.LIS.Reports.Express.ViewModels.Requisitions;
+using OrderResultDTO = MIVITIX.LIS.Reports.Express.ViewModels.Order.OrderResultDTO;
 
 namespace Aoe
 {

@@ -1,4 +1,3 @@
-using MIVITIX.Core.ApplicationServices.Utility;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;

@@ -8,7 +8,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using GlobalConfiguration = MIVITIX.LIS.Environment.GlobalConfiguration;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress

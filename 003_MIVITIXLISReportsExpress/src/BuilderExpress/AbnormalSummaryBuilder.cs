@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared;
@@ -37,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The flag is true only for the standard type, so the fax type sends false under the
             // same parameter name.
-            AddParameter(StringTable.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
+            AddParameter(Aoe.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
 
             // The orders are loaded in one query by id before the results are built. The false
             // argument asks the manager for all abnormal results, not only critical ones.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared;
@@ -37,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The fax type passes false under the same parameter name, so the flag separates
             // standard output from fax output.
-            AddParameter(StringTable.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
+            AddParameter(Aoe.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
 
             // False means results are not limited to critical values; the critical builder passes
             // true here instead.

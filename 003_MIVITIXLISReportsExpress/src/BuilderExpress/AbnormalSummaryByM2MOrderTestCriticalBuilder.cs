@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared;
@@ -37,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The flag is true for the standard type and false for the fax type. The fax report
             // receives the same parameter name with false.
-            AddParameter(StringTable.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
+            AddParameter(Aoe.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
 
             // True restricts the manager to critical results; the non-critical variant of this
             // builder passes false instead.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared;
@@ -12,7 +11,6 @@ using MIVITIX.LIS.Reports.Express.DataExpress;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;
 using MIVITIX.LIS.Reports.Express.ViewModels;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
@@ -36,7 +34,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // True for the standard type and false for the fax type, under one shared parameter
             // name.
-            AddParameter(StringTable.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
+            AddParameter(Aoe.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
 
             // False keeps every abnormal result, not just critical ones. The manager receives the
             // orders exactly as supplied.

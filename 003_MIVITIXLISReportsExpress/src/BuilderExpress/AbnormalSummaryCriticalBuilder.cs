@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared;
@@ -37,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Since the constructor admits only the standard type, this parameter is always true
             // in this builder.
-            AddParameter(StringTable.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
+            AddParameter(Aoe.StringLookup.GetString(10030), this.Type == ReportTypeEnum.AbnormalSummary);
             
             // The orders are fetched in one query by id, and ids that match nothing are dropped.
             // True limits the output to critical results.

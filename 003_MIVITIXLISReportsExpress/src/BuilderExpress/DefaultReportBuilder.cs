@@ -1,26 +1,20 @@
 using Aoe;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Microbiology.Helpers;
 using MIVITIX.Core.BusinessLogic.Services.Reports;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Cultures.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Interfaces;
 using MIVITIX.Core.DataTransferObjects.Reports.Microbiology;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Express.Common;
 using MIVITIX.LIS.Reports.Express.DataExpress;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
-using MIVITIX.LIS.Reports.Express.DefinitionsExpress.AntibioticResistance;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using System;
 using MIVITIX.LIS.Reports.Express.DataExpress.Billing;
-using MIVITIX.LIS.Reports.Express.TransactionsExpress;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress

@@ -1,15 +1,7 @@
-using MIVITIX.Core.Shared.Configuration.AppConfiguration;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DataExpress;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
-using Bilingual = MIVITIX.Core.Shared.Localization.Bilingual;
-using Resource = MIVITIX.Core.Shared.Localization.Strings.Resources;
 using MIVITIX.Core.Shared.Configuration;
-using MIVITIX.Core.Shared.Configuration.Environments.Collections;
-using MIVITIX.Core.Shared.Localization.Strings;
-using MIVITIX.LIS.Reports.Express.Export.Configuration;
-using MIVITIX.LIS.Reports.Express.DocumentExpress;
 using MIVITIX.Core.Domain.Data;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress

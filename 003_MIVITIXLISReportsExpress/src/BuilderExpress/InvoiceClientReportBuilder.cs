@@ -1,4 +1,3 @@
-using DevExpress.Utils.Filtering;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.Shared.Enums;
@@ -6,9 +5,7 @@ using MIVITIX.LIS.Reports.Core;
 using System.Collections.Generic;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.Specimens;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.DataExpress;
 using MIVITIX.LIS.Reports.Express.DataExpress.Billing;

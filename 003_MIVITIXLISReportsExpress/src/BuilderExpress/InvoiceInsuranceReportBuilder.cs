@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Archive.Reports;
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
     using MIVITIX.Core.Shared.Enums;

@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Archive.Reports;
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
     using MIVITIX.Core.BusinessLogic.Interfaces;
@@ -7,7 +8,6 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
     using MIVITIX.Core.DataTransferObjects.Billing.Reports;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Environment;
-    using MIVITIX.LIS.Reports.Express.BuilderExpress.ErrorMessage;
     using MIVITIX.LIS.Reports.Express.DataExpress.Billing;
     using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
     using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;

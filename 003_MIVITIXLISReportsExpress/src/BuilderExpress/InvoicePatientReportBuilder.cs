@@ -1,18 +1,15 @@
+using MIVITIX.Core.BusinessLogic.Archive.Reports;
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services;
     using MIVITIX.Core.BusinessLogic.Services.Billing;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Reports;
-    using MIVITIX.Core.BusinessLogic.Services.Billing.Requests.Manager;
-    using MIVITIX.Core.BusinessLogic.Services.Billing.Requests.Reports;
     using MIVITIX.Core.DataTransferObjects.Billing.Reports;
     using MIVITIX.Core.Domain.Data.Entities.Archive;
     using MIVITIX.Core.Domain.Data.Entities.Billing;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.Core.Shared.Interfaces;
     using MIVITIX.LIS.Environment;
-    using MIVITIX.LIS.Reports.Express.BuilderExpress.ErrorMessage;
     using MIVITIX.LIS.Reports.Express.DataExpress.Billing;
     using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
     using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;

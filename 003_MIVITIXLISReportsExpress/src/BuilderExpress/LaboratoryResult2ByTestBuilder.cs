@@ -1,11 +1,11 @@
+using MIVITIX.Core.BusinessLogic.Archive.Reports;
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
     using Aoe;
-    using Core.Domain.Data.Entities.OrderEntry.Tests;
-    using Core.Shared.Enums;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+    using MIVITIX.Core.Shared.Enums;
     using DataExpress;
     using DefinitionsExpress;
-    using ErrorMessage;
     using System.Linq;
     using ViewModels;
 

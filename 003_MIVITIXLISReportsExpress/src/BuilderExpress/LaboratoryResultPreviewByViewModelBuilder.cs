@@ -5,7 +5,6 @@ using Aoe;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Configuration;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DataExpress.LaboratoryResult;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;

@@ -9,7 +9,6 @@ using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DataExpress.LaboratoryResult;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;
-using MIVITIX.LIS.Reports.Express.DocumentExpress;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {

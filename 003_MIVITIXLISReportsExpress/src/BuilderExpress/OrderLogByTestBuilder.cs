@@ -10,7 +10,6 @@ using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;
 using MIVITIX.LIS.Reports.Express.Extensions;
 using MIVITIX.LIS.Reports.Express.Utils;
 using MIVITIX.LIS.Reports.Express.ViewModels.Log;
-using MIVITIX.LIS.Reports.Express.ViewModels.Results;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {

@@ -1,6 +1,5 @@
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Reports;
-using MIVITIX.Core.Parameters;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Core;

@@ -1,5 +1,4 @@
 using MIVITIX.Core.DataTransferObjects.Reports.Statistics;
-using MIVITIX.Core.Parameters;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;

@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data.Entities.Archive;
-using MIVITIX.Core.Parameters;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DataExpress.Billing;

@@ -2,22 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Aoe;
-using MIVITIX.Core.BusinessLogic.Archive.Filters;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Results.ResultCoding;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax;
 using MIVITIX.LIS.Reports.Express.Utils;
-using MIVITIX.LIS.Reports.Express.ViewModels.Result;
 using MIVITIX.LIS.Reports.Express.DataExpress;
 using OrderEntity = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 using System.Collections;
 using DevExpress.XtraReports.UI;
-using MIVITIX.LIS.Environment.ReportSettings;
-using MIVITIX.LIS.Reports.Express.ViewModels.Pathology;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Archive.Filters;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Pathology;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Results.ResultCoding;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
@@ -16,8 +14,6 @@ using MIVITIX.LIS.Reports.Express.ViewModels;
 using System.Collections;
 using DevExpress.XtraReports.UI;
 using MIVITIX.LIS.Reports.Express.DataExpress;
-using MIVITIX.LIS.Reports.Express.DataExpress.Report;
-using MIVITIX.LIS.Reports.Express.ViewModels.QC;
 
 namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Trident.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Results.ResultCoding;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress;

@@ -4,14 +4,10 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
     using DefinitionsExpress;
     using global::MIVITIX.Core.BusinessLogic.Interfaces;
     using global::MIVITIX.Core.BusinessLogic.Services.Billing.Reports;
-    using global::MIVITIX.Core.Domain.Data.Entities.DoctorEntry;
-    using global::MIVITIX.Core.Domain.Data.Entities.Tenants;
     using global::MIVITIX.Core.Shared.Enums;
-    using global::MIVITIX.LIS.Core.Extensions;
     using global::MIVITIX.LIS.Environment;
     using global::MIVITIX.LIS.Reports.Core;
     using global::MIVITIX.LIS.Reports.Express.ReportConfig;
-    using global::MIVITIX.LIS.Reports.Express.Settings;
 
     /// <summary>
     ///     The patient statement report builder

@@ -6,14 +6,11 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
     using DefinitionsExpress;
     using global::MIVITIX.Core.BusinessLogic.Interfaces;
     using global::MIVITIX.Core.BusinessLogic.Services.Reports;
-    using global::MIVITIX.Core.Domain.Data.Entities.DoctorEntry;
-    using global::MIVITIX.Core.Domain.Data.Entities.Tenants;
     using global::MIVITIX.Core.Shared.Enums;
     using global::MIVITIX.LIS.Environment;
     using global::MIVITIX.LIS.Reports.Core;
     using global::MIVITIX.LIS.Reports.Express.Extensions;
     using global::MIVITIX.LIS.Reports.Express.ReportConfig;
-    using global::MIVITIX.LIS.Reports.Express.Settings;
 
     /// <summary>
     ///     The statistic report builder express

@@ -6,13 +6,10 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
     using global::MIVITIX.Core.Domain.Data;
     using global::MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using global::MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-    using global::MIVITIX.Core.Domain.Data.Entities.DoctorEntry;
-    using global::MIVITIX.Core.Domain.Data.Entities.Tenants;
     using Express.DataExpress;
     using Express.DataExpress.Toxicology;
     using Express.ViewModels;
     using ReportConfig;
-    using Settings;
     using global::MIVITIX.LIS.Reports.Core;
     using DefinitionsExpress;
     using global::MIVITIX.Core.Shared.Enums;

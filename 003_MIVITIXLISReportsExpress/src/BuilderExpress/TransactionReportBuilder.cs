@@ -2,12 +2,9 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 {
     using DefinitionsExpress;
     using global::MIVITIX.Core.Domain.Data.Entities.Archive;
-    using global::MIVITIX.Core.Domain.Data.Entities.DoctorEntry;
-    using global::MIVITIX.Core.Domain.Data.Entities.Tenants;
     using global::MIVITIX.Core.Shared.Enums;
     using global::MIVITIX.LIS.Reports.Core;
     using global::MIVITIX.LIS.Reports.Express.DataExpress.Billing;
-    using global::MIVITIX.LIS.Reports.Express.Settings;
 
     /// <summary>
     ///     The transaction report builder

@@ -10,7 +10,6 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
     using MIVITIX.Core.Domain.Data.Extensions;
-    using MIVITIX.LIS.Core.Extensions;
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.Reports.Core;
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;

@@ -2,7 +2,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.BusinessLogic.Utils;
+using EnumHelper = MIVITIX.Core.BusinessLogic.Utils.EnumHelper;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.Extensions;
 using MIVITIX.LIS.Reports.Express.ViewModels.Base;

@@ -36,14 +36,14 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
                 {
                     var location = releasedTest?.ReleasedBy?.Location;
                     var physicians = location?.LabDirectorPhysicians != null
-                        ? string.Join(","+Environment.NewLine, location.LabDirectorPhysicians.Select(x => x.FullNamePrint()))
+                        ? string.Join(","+global::System.Environment.NewLine, location.LabDirectorPhysicians.Select(x => x.FullNamePrint()))
                         : string.Empty;
                     var directors = location?.LabDirectors != null
-                        ? string.Join(","+Environment.NewLine, location.LabDirectors.Select(x => x.GetFullNamePrint()))
+                        ? string.Join(","+global::System.Environment.NewLine, location.LabDirectors.Select(x => x.GetFullNamePrint()))
                         : string.Empty;
                     // The separator is added only when directors exist, so physicians alone never
                     // end with a trailing comma.
-                    labDirector = physicians + (directors.Length > 0 ? ","+Environment.NewLine : string.Empty) + directors;
+                    labDirector = physicians + (directors.Length > 0 ? ","+global::System.Environment.NewLine : string.Empty) + directors;
                 }
                 return new OrderInfoEmployeeViewModel
                 {
@@ -69,12 +69,12 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
             {
                 var labLocation = geo.FirstOrDefault();
                 var physicians = labLocation?.LabDirectorPhysicians != null
-                    ? string.Join(","+Environment.NewLine, labLocation.LabDirectorPhysicians.Select(l => l.FullNamePrint()))
+                    ? string.Join(","+global::System.Environment.NewLine, labLocation.LabDirectorPhysicians.Select(l => l.FullNamePrint()))
                     : string.Empty;
                 var directors = labLocation?.LabDirectors != null
-                    ? string.Join(","+Environment.NewLine, labLocation.LabDirectors.Select(l => l.GetFullNamePrint()))
+                    ? string.Join(","+global::System.Environment.NewLine, labLocation.LabDirectors.Select(l => l.GetFullNamePrint()))
                     : string.Empty;
-                var labDirector =$"{physicians}{(directors.Length>0?","+Environment.NewLine:"")}{directors}";
+                var labDirector =$"{physicians}{(directors.Length>0?","+global::System.Environment.NewLine:"")}{directors}";
                 result = labDirector;
             }
 

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using MIVITIX.Core.Domain.Data.Entities.Results.Pathology;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
-using MIVITIX.Core.BusinessLogic.Utils;
+using EnumHelper = MIVITIX.Core.BusinessLogic.Utils.EnumHelper;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress
 {

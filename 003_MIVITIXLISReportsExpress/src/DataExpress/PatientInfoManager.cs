@@ -75,7 +75,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
         /// Both FullAddress and AddressLine1 take the raw Address. AddressLine2 is built from city,
         /// state and zip.
         /// </summary>
-        public static PatientInfoViewModel Get(Core.Domain.Data.Entities.OrderEntry.Patients.Patient p)
+        public static PatientInfoViewModel Get(MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient p)
         {
             return new PatientInfoViewModel
             {

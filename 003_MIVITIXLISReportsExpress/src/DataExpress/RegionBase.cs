@@ -3,7 +3,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using System;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress
@@ -45,10 +44,10 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
         /// </summary>
         protected string GetPhysicianIdentifier(int orderId, int? physicianId)
         {
-            if(_physicians == null || !physicianId.HasValue || _physicians.ContainsKey(orderId).Not())
+            if(_physicians == null || !physicianId.HasValue || !_physicians.ContainsKey(orderId))
                 return string.Empty;
             
-            if (_physicians[orderId].ContainsKey(physicianId.Value).Not())
+            if (!_physicians[orderId].ContainsKey(physicianId.Value))
                 return string.Empty;
 
             return $" - {_physicians[orderId][physicianId.Value].Identifier}";

@@ -16,7 +16,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// group reprints the logo and patient header above the column headings. The level 0 detail
     /// report lists the items.
     /// </summary>
-    public class AdvanceBeneficiaryNoticeFixed : XtraReport, ILogoReport
+    public class AdvanceBeneficiaryNoticeFixed : XtraReport, ILogoSettable
     {
         private IContainer components;
         private DetailBand Detail;
@@ -104,7 +104,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         }
 
         /// <summary>
-        /// Called through ILogoReport after construction, so the parameter collection already
+        /// Called through ILogoSettable after construction, so the parameter collection already
         /// exists. The alignment is read at call time, so ImageAlignment must be set before
         /// SetLogo, not afterwards.
         /// </summary>

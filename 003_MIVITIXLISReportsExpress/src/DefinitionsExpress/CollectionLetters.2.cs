@@ -16,7 +16,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraPrinting.BarCode;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports;
-using MIVITIX.LIS.Reports.Core.Definitions;
 #endregion
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
@@ -24,15 +23,6 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 	[ReportArea(ReportArea.Billing, true, "Purchase Module")]
 	public partial class CollectionLetters : XtraReport, ILogoSettable
 	{
-		/// <summary>
-		/// Builds the collection letter layout: grouped bands per customer, nested detail reports
-		/// bound to the same object data source, and print handlers wired on bands and controls.
-		/// </summary>
-		public CollectionLetters()
-		{
-			InitializeComponent();
-		}
-
 		/// <summary>
 		/// BeginInit/EndInit bracket all property setup so controls apply settings together; keep
 		/// new assignments between them.

@@ -7,9 +7,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress;
 
 /// <summary>
 /// Cumulative result report with per-physician, patient and test grouping, a trend chart per test
-/// and a detail subreport. It implements Aoe.ILogoReport so callers can supply the header logo.
+/// and a detail subreport. It implements Aoe.ILogoSettable so callers can supply the header logo.
 /// </summary>
-public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoReport
+public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoSettable
 {
     private System.ComponentModel.IContainer components = null;
 

@@ -5,14 +5,13 @@ using Aoe;
 using DevExpress.DataAccess.ObjectBinding;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Helper;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.CummulativeResult)]
-    public class CummulativeResult : DevExpress.XtraReports.UI.XtraReport, ILogoReport
+    public class CummulativeResult : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraReports.UI.DetailBand Detail;
@@ -150,7 +149,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             Detail.HeightF = 0F;
             Detail.MultiColumn.ColumnCount = 2;
-            Detail.Name = StringTable.StringLookup.Get(5809);
+            Detail.Name = Aoe.StringLookup.Get(5809);
             Detail.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             Detail.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
@@ -162,32 +161,32 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrPictureBox1,
             xrLabel10});
             TopMargin.HeightF = 129.875F;
-            TopMargin.Name = StringTable.StringLookup.Get(5822);
+            TopMargin.Name = Aoe.StringLookup.Get(5822);
             TopMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             TopMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // xrLabel27
             // 
-            xrLabel27.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel27.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel27.ForeColor = System.Drawing.Color.SteelBlue;
             xrLabel27.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 113.7917F);
-            xrLabel27.Name = StringTable.StringLookup.Get(5941);
+            xrLabel27.Name = Aoe.StringLookup.Get(5941);
             xrLabel27.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel27.SizeF = new System.Drawing.SizeF(347.3056F, 13.54166F);
             xrLabel27.StylePriority.UseFont = false;
             xrLabel27.StylePriority.UseForeColor = false;
             xrLabel27.StylePriority.UseTextAlignment = false;
-            xrLabel27.Text = StringTable.StringLookup.Get(5960);
+            xrLabel27.Text = Aoe.StringLookup.Get(5960);
             xrLabel27.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
             // xrLabel26
             // 
             xrLabel26.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding(StringTable.StringLookup.Get(5841), StringTable.StringLookup.Get(6057), StringTable.StringLookup.Get(6066))});
-            xrLabel26.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            new DevExpress.XtraReports.UI.ExpressionBinding(Aoe.StringLookup.Get(5841), Aoe.StringLookup.Get(6057), Aoe.StringLookup.Get(6066))});
+            xrLabel26.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel26.ForeColor = System.Drawing.Color.SteelBlue;
             xrLabel26.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 98.58331F);
-            xrLabel26.Name = StringTable.StringLookup.Get(6107);
+            xrLabel26.Name = Aoe.StringLookup.Get(6107);
             xrLabel26.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel26.SizeF = new System.Drawing.SizeF(347.3056F, 15.20834F);
             xrLabel26.StylePriority.UseFont = false;
@@ -199,27 +198,27 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrPictureBox1.Borders = DevExpress.XtraPrinting.BorderSide.None;
             xrPictureBox1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 48.54167F);
-            xrPictureBox1.Name = StringTable.StringLookup.Get(6126);
+            xrPictureBox1.Name = Aoe.StringLookup.Get(6126);
             xrPictureBox1.SizeF = new System.Drawing.SizeF(370.0556F, 50F);
             xrPictureBox1.Sizing = DevExpress.XtraPrinting.ImageSizeMode.Squeeze;
             xrPictureBox1.StylePriority.UseBorders = false;
             // 
             // xrLabel10
             // 
-            xrLabel10.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(6291), 16F);
+            xrLabel10.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(6291), 16F);
             xrLabel10.LocationFloat = new DevExpress.Utils.PointFloat(370.0556F, 81.62502F);
-            xrLabel10.Name = StringTable.StringLookup.Get(6314);
+            xrLabel10.Name = Aoe.StringLookup.Get(6314);
             xrLabel10.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel10.SizeF = new System.Drawing.SizeF(426.9444F, 38.24998F);
             xrLabel10.StylePriority.UseFont = false;
             xrLabel10.StylePriority.UseTextAlignment = false;
-            xrLabel10.Text = StringTable.StringLookup.Get(23647);
+            xrLabel10.Text = Aoe.StringLookup.Get(23647);
             xrLabel10.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // Address
             // 
-            Address.Description = StringTable.StringLookup.Get(2347);
-            Address.Name = StringTable.StringLookup.Get(2347);
+            Address.Description = Aoe.StringLookup.Get(2347);
+            Address.Name = Aoe.StringLookup.Get(2347);
             // 
             // BottomMargin
             // 
@@ -228,43 +227,43 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrPageInfo2,
             xrLabel13});
             BottomMargin.HeightF = 56.20832F;
-            BottomMargin.Name = StringTable.StringLookup.Get(6380);
+            BottomMargin.Name = Aoe.StringLookup.Get(6380);
             BottomMargin.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             BottomMargin.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // xrPageInfo1
             // 
-            xrPageInfo1.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9F);
+            xrPageInfo1.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9F);
             xrPageInfo1.LocationFloat = new DevExpress.Utils.PointFloat(653.2084F, 3.999964F);
-            xrPageInfo1.Name = StringTable.StringLookup.Get(6405);
+            xrPageInfo1.Name = Aoe.StringLookup.Get(6405);
             xrPageInfo1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrPageInfo1.SizeF = new System.Drawing.SizeF(143.7915F, 18.83335F);
             xrPageInfo1.StylePriority.UseFont = false;
             xrPageInfo1.StylePriority.UseTextAlignment = false;
             xrPageInfo1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrPageInfo1.TextFormatString = StringTable.StringLookup.Get(6428);
+            xrPageInfo1.TextFormatString = Aoe.StringLookup.Get(6428);
             // 
             // xrPageInfo2
             // 
-            xrPageInfo2.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9.75F);
+            xrPageInfo2.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9.75F);
             xrPageInfo2.LocationFloat = new DevExpress.Utils.PointFloat(315.7083F, 0F);
-            xrPageInfo2.Name = StringTable.StringLookup.Get(6459);
+            xrPageInfo2.Name = Aoe.StringLookup.Get(6459);
             xrPageInfo2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrPageInfo2.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
             xrPageInfo2.SizeF = new System.Drawing.SizeF(190.8055F, 22.83331F);
             xrPageInfo2.StylePriority.UseFont = false;
             xrPageInfo2.StylePriority.UseTextAlignment = false;
             xrPageInfo2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
-            xrPageInfo2.TextFormatString = StringTable.StringLookup.Get(6482);
+            xrPageInfo2.TextFormatString = Aoe.StringLookup.Get(6482);
             // 
             // xrLabel13
             // 
             xrLabel13.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding(StringTable.StringLookup.Get(5841), StringTable.StringLookup.Get(6057), StringTable.StringLookup.Get(6539))});
-            xrLabel13.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 8F);
+            new DevExpress.XtraReports.UI.ExpressionBinding(Aoe.StringLookup.Get(5841), Aoe.StringLookup.Get(6057), Aoe.StringLookup.Get(6539))});
+            xrLabel13.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 8F);
             xrLabel13.ForeColor = System.Drawing.Color.SteelBlue;
             xrLabel13.LocationFloat = new DevExpress.Utils.PointFloat(1.589457E-05F, 0F);
-            xrLabel13.Name = StringTable.StringLookup.Get(6572);
+            xrLabel13.Name = Aoe.StringLookup.Get(6572);
             xrLabel13.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel13.SizeF = new System.Drawing.SizeF(187.5F, 22.83331F);
             xrLabel13.StylePriority.UseBackColor = false;
@@ -275,18 +274,18 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // Url
             // 
-            Url.Description = StringTable.StringLookup.Get(2380);
-            Url.Name = StringTable.StringLookup.Get(2380);
+            Url.Description = Aoe.StringLookup.Get(2380);
+            Url.Name = Aoe.StringLookup.Get(2380);
             // 
             // Fax
             // 
-            Fax.Description = StringTable.StringLookup.Get(2373);
-            Fax.Name = StringTable.StringLookup.Get(2373);
+            Fax.Description = Aoe.StringLookup.Get(2373);
+            Fax.Name = Aoe.StringLookup.Get(2373);
             // 
             // Phone
             // 
-            Phone.Description = StringTable.StringLookup.Get(2362);
-            Phone.Name = StringTable.StringLookup.Get(2362);
+            Phone.Description = Aoe.StringLookup.Get(2362);
+            Phone.Name = Aoe.StringLookup.Get(2362);
             // 
             // GroupHeader1
             // 
@@ -297,10 +296,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrLabel2,
             xrLabel3});
             GroupHeader1.GroupFields.AddRange(new DevExpress.XtraReports.UI.GroupField[] {
-            new DevExpress.XtraReports.UI.GroupField(StringTable.StringLookup.Get(6591), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
+            new DevExpress.XtraReports.UI.GroupField(Aoe.StringLookup.Get(6591), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
             GroupHeader1.HeightF = 94.79166F;
             GroupHeader1.Level = 2;
-            GroupHeader1.Name = StringTable.StringLookup.Get(6614);
+            GroupHeader1.Name = Aoe.StringLookup.Get(6614);
             GroupHeader1.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
             GroupHeader1.RepeatEveryPage = true;
             // 
@@ -312,7 +311,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrLine1.ForeColor = System.Drawing.Color.FromArgb(189, 217, 247);
             xrLine1.LineWidth = 5F;
             xrLine1.LocationFloat = new DevExpress.Utils.PointFloat(1.589457E-05F, 83.99998F);
-            xrLine1.Name = StringTable.StringLookup.Get(6639);
+            xrLine1.Name = Aoe.StringLookup.Get(6639);
             xrLine1.SizeF = new System.Drawing.SizeF(796.9998F, 9.750015F);
             xrLine1.StylePriority.UseBackColor = false;
             xrLine1.StylePriority.UseBorderColor = false;
@@ -321,50 +320,50 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // xrLabel12
             // 
-            xrLabel12.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel12.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel12.LocationFloat = new DevExpress.Utils.PointFloat(363.6253F, 65.99998F);
-            xrLabel12.Name = StringTable.StringLookup.Get(6654);
+            xrLabel12.Name = Aoe.StringLookup.Get(6654);
             xrLabel12.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel12.SizeF = new System.Drawing.SizeF(433.3747F, 18F);
             xrLabel12.StylePriority.UseFont = false;
             xrLabel12.StylePriority.UseTextAlignment = false;
-            xrLabel12.Text = StringTable.StringLookup.Get(6673);
+            xrLabel12.Text = Aoe.StringLookup.Get(6673);
             xrLabel12.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // xrLabel1
             // 
-            xrLabel1.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 12F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel1.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 12F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel1.LocationFloat = new DevExpress.Utils.PointFloat(363.6253F, 2.000014F);
-            xrLabel1.Name = StringTable.StringLookup.Get(6710);
+            xrLabel1.Name = Aoe.StringLookup.Get(6710);
             xrLabel1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel1.SizeF = new System.Drawing.SizeF(433.3747F, 23F);
             xrLabel1.StylePriority.UseFont = false;
             xrLabel1.StylePriority.UseTextAlignment = false;
-            xrLabel1.Text = StringTable.StringLookup.Get(6727);
+            xrLabel1.Text = Aoe.StringLookup.Get(6727);
             xrLabel1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // xrLabel2
             // 
-            xrLabel2.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 12F, DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel2.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 12F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel2.LocationFloat = new DevExpress.Utils.PointFloat(363.6253F, 25F);
-            xrLabel2.Name = StringTable.StringLookup.Get(6778);
+            xrLabel2.Name = Aoe.StringLookup.Get(6778);
             xrLabel2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel2.SizeF = new System.Drawing.SizeF(433.3747F, 23F);
             xrLabel2.StylePriority.UseFont = false;
             xrLabel2.StylePriority.UseTextAlignment = false;
-            xrLabel2.Text = StringTable.StringLookup.Get(6795);
+            xrLabel2.Text = Aoe.StringLookup.Get(6795);
             xrLabel2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // xrLabel3
             // 
-            xrLabel3.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel3.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel3.LocationFloat = new DevExpress.Utils.PointFloat(363.6253F, 48F);
-            xrLabel3.Name = StringTable.StringLookup.Get(6822);
+            xrLabel3.Name = Aoe.StringLookup.Get(6822);
             xrLabel3.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel3.SizeF = new System.Drawing.SizeF(433.3747F, 18F);
             xrLabel3.StylePriority.UseFont = false;
             xrLabel3.StylePriority.UseTextAlignment = false;
-            xrLabel3.Text = StringTable.StringLookup.Get(6839);
+            xrLabel3.Text = Aoe.StringLookup.Get(6839);
             xrLabel3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // GroupHeader2
@@ -375,58 +374,58 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrLabel6,
             xrLabel8});
             GroupHeader2.GroupFields.AddRange(new DevExpress.XtraReports.UI.GroupField[] {
-            new DevExpress.XtraReports.UI.GroupField(StringTable.StringLookup.Get(6872), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
+            new DevExpress.XtraReports.UI.GroupField(Aoe.StringLookup.Get(6872), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
             GroupHeader2.HeightF = 61.08329F;
             GroupHeader2.Level = 1;
-            GroupHeader2.Name = StringTable.StringLookup.Get(6897);
+            GroupHeader2.Name = Aoe.StringLookup.Get(6897);
             GroupHeader2.RepeatEveryPage = true;
             // 
             // xrLabel9
             // 
-            xrLabel9.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 11F, DevExpress.Drawing.DXFontStyle.Bold);
+            xrLabel9.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 11F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel9.LocationFloat = new DevExpress.Utils.PointFloat(61.29163F, 0F);
-            xrLabel9.Name = StringTable.StringLookup.Get(6922);
+            xrLabel9.Name = Aoe.StringLookup.Get(6922);
             xrLabel9.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel9.SizeF = new System.Drawing.SizeF(445.2222F, 23F);
             xrLabel9.StylePriority.UseFont = false;
             xrLabel9.StylePriority.UseTextAlignment = false;
-            xrLabel9.Text = StringTable.StringLookup.Get(6939);
+            xrLabel9.Text = Aoe.StringLookup.Get(6939);
             xrLabel9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
             // xrLabel5
             // 
-            xrLabel5.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9F, DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel5.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel5.LocationFloat = new DevExpress.Utils.PointFloat(3.999964F, 22.99995F);
-            xrLabel5.Name = StringTable.StringLookup.Get(7016);
+            xrLabel5.Name = Aoe.StringLookup.Get(7016);
             xrLabel5.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel5.SizeF = new System.Drawing.SizeF(366.0556F, 18F);
             xrLabel5.StylePriority.UseFont = false;
             xrLabel5.StylePriority.UseTextAlignment = false;
-            xrLabel5.Text = StringTable.StringLookup.Get(7033);
+            xrLabel5.Text = Aoe.StringLookup.Get(7033);
             xrLabel5.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
             // xrLabel6
             // 
-            xrLabel6.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9F, DevExpress.Drawing.DXFontStyle.Italic);
+            xrLabel6.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel6.LocationFloat = new DevExpress.Utils.PointFloat(4.000028F, 40.99995F);
-            xrLabel6.Name = StringTable.StringLookup.Get(7142);
+            xrLabel6.Name = Aoe.StringLookup.Get(7142);
             xrLabel6.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel6.SizeF = new System.Drawing.SizeF(366.0555F, 18F);
             xrLabel6.StylePriority.UseFont = false;
             xrLabel6.StylePriority.UseTextAlignment = false;
-            xrLabel6.Text = StringTable.StringLookup.Get(7159);
+            xrLabel6.Text = Aoe.StringLookup.Get(7159);
             xrLabel6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
             // xrLabel8
             // 
-            xrLabel8.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 10F, DevExpress.Drawing.DXFontStyle.Bold);
+            xrLabel8.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 10F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel8.LocationFloat = new DevExpress.Utils.PointFloat(3.999964F, 0F);
-            xrLabel8.Name = StringTable.StringLookup.Get(7262);
+            xrLabel8.Name = Aoe.StringLookup.Get(7262);
             xrLabel8.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel8.SizeF = new System.Drawing.SizeF(57.29166F, 23F);
             xrLabel8.StylePriority.UseFont = false;
             xrLabel8.StylePriority.UseTextAlignment = false;
-            xrLabel8.Text = StringTable.StringLookup.Get(7279);
+            xrLabel8.Text = Aoe.StringLookup.Get(7279);
             xrLabel8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
             // GroupHeader3
@@ -434,10 +433,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             GroupHeader3.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
             xrLabel4});
             GroupHeader3.GroupFields.AddRange(new DevExpress.XtraReports.UI.GroupField[] {
-            new DevExpress.XtraReports.UI.GroupField(StringTable.StringLookup.Get(23696), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending),
-            new DevExpress.XtraReports.UI.GroupField(StringTable.StringLookup.Get(22920), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
+            new DevExpress.XtraReports.UI.GroupField(Aoe.StringLookup.Get(23696), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending),
+            new DevExpress.XtraReports.UI.GroupField(Aoe.StringLookup.Get(22920), DevExpress.XtraReports.UI.XRColumnSortOrder.Ascending)});
             GroupHeader3.HeightF = 25F;
-            GroupHeader3.Name = StringTable.StringLookup.Get(7313);
+            GroupHeader3.Name = Aoe.StringLookup.Get(7313);
             GroupHeader3.SubBands.AddRange(new DevExpress.XtraReports.UI.SubBand[] {
             SubBand1});
             // 
@@ -445,10 +444,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrLabel4.BackColor = System.Drawing.Color.Gainsboro;
             xrLabel4.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding(StringTable.StringLookup.Get(5841), StringTable.StringLookup.Get(6057), StringTable.StringLookup.Get(23705))});
-            xrLabel4.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
+            new DevExpress.XtraReports.UI.ExpressionBinding(Aoe.StringLookup.Get(5841), Aoe.StringLookup.Get(6057), Aoe.StringLookup.Get(23705))});
+            xrLabel4.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel4.LocationFloat = new DevExpress.Utils.PointFloat(3.178914E-05F, 0F);
-            xrLabel4.Name = StringTable.StringLookup.Get(7384);
+            xrLabel4.Name = Aoe.StringLookup.Get(7384);
             xrLabel4.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrLabel4.SizeF = new System.Drawing.SizeF(796.9997F, 23F);
             xrLabel4.StylePriority.UseBackColor = false;
@@ -462,12 +461,12 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             xrTable1,
             xrSubreport1});
             SubBand1.HeightF = 102.6667F;
-            SubBand1.Name = StringTable.StringLookup.Get(7570);
+            SubBand1.Name = Aoe.StringLookup.Get(7570);
             // 
             // xrTable1
             // 
             xrTable1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
-            xrTable1.Name = StringTable.StringLookup.Get(7650);
+            xrTable1.Name = Aoe.StringLookup.Get(7650);
             xrTable1.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] {
             xrTableRow5,
             xrTableRow6,
@@ -481,20 +480,20 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrTableRow5.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             xrTableCell5});
-            xrTableRow5.Name = StringTable.StringLookup.Get(11855);
+            xrTableRow5.Name = Aoe.StringLookup.Get(11855);
             xrTableRow5.Weight = 1.2319999531249972D;
             // 
             // xrTableCell5
             // 
             xrTableCell5.BackColor = System.Drawing.Color.Transparent;
-            xrTableCell5.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrTableCell5.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrTableCell5.Multiline = true;
-            xrTableCell5.Name = StringTable.StringLookup.Get(7830);
+            xrTableCell5.Name = Aoe.StringLookup.Get(7830);
             xrTableCell5.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrTableCell5.StylePriority.UseBackColor = false;
             xrTableCell5.StylePriority.UseFont = false;
             xrTableCell5.StylePriority.UseTextAlignment = false;
-            xrTableCell5.Text = StringTable.StringLookup.Get(23726);
+            xrTableCell5.Text = Aoe.StringLookup.Get(23726);
             xrTableCell5.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             xrTableCell5.Weight = 4.5399991342773225D;
             // 
@@ -502,20 +501,20 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrTableRow6.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             xrTableCell6});
-            xrTableRow6.Name = StringTable.StringLookup.Get(11709);
+            xrTableRow6.Name = Aoe.StringLookup.Get(11709);
             xrTableRow6.Weight = 1.2319999531249972D;
             // 
             // xrTableCell6
             // 
             xrTableCell6.BackColor = System.Drawing.Color.Transparent;
-            xrTableCell6.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrTableCell6.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrTableCell6.Multiline = true;
-            xrTableCell6.Name = StringTable.StringLookup.Get(7914);
+            xrTableCell6.Name = Aoe.StringLookup.Get(7914);
             xrTableCell6.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrTableCell6.StylePriority.UseBackColor = false;
             xrTableCell6.StylePriority.UseFont = false;
             xrTableCell6.StylePriority.UseTextAlignment = false;
-            xrTableCell6.Text = StringTable.StringLookup.Get(23749);
+            xrTableCell6.Text = Aoe.StringLookup.Get(23749);
             xrTableCell6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             xrTableCell6.Weight = 4.5399991342773225D;
             // 
@@ -523,20 +522,20 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrTableRow7.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             xrTableCell7});
-            xrTableRow7.Name = StringTable.StringLookup.Get(12659);
+            xrTableRow7.Name = Aoe.StringLookup.Get(12659);
             xrTableRow7.Weight = 1.2319999531249972D;
             // 
             // xrTableCell7
             // 
             xrTableCell7.BackColor = System.Drawing.Color.Transparent;
-            xrTableCell7.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrTableCell7.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrTableCell7.Multiline = true;
-            xrTableCell7.Name = StringTable.StringLookup.Get(7972);
+            xrTableCell7.Name = Aoe.StringLookup.Get(7972);
             xrTableCell7.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrTableCell7.StylePriority.UseBackColor = false;
             xrTableCell7.StylePriority.UseFont = false;
             xrTableCell7.StylePriority.UseTextAlignment = false;
-            xrTableCell7.Text = StringTable.StringLookup.Get(23782);
+            xrTableCell7.Text = Aoe.StringLookup.Get(23782);
             xrTableCell7.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             xrTableCell7.Weight = 4.5399991342773225D;
             // 
@@ -544,42 +543,42 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             xrTableRow8.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             xrTableCell8});
-            xrTableRow8.Name = StringTable.StringLookup.Get(12364);
+            xrTableRow8.Name = Aoe.StringLookup.Get(12364);
             xrTableRow8.Weight = 1.2319999531249972D;
             // 
             // xrTableCell8
             // 
             xrTableCell8.BackColor = System.Drawing.Color.Transparent;
-            xrTableCell8.Font = new DevExpress.Drawing.DXFont(StringTable.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
+            xrTableCell8.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 8F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrTableCell8.Multiline = true;
-            xrTableCell8.Name = StringTable.StringLookup.Get(8026);
+            xrTableCell8.Name = Aoe.StringLookup.Get(8026);
             xrTableCell8.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             xrTableCell8.StylePriority.UseBackColor = false;
             xrTableCell8.StylePriority.UseFont = false;
             xrTableCell8.StylePriority.UseTextAlignment = false;
-            xrTableCell8.Text = StringTable.StringLookup.Get(23797);
+            xrTableCell8.Text = Aoe.StringLookup.Get(23797);
             xrTableCell8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             xrTableCell8.Weight = 4.5399991342773225D;
             // 
             // xrSubreport1
             // 
             xrSubreport1.LocationFloat = new DevExpress.Utils.PointFloat(121.25F, 0.9999593F);
-            xrSubreport1.Name = StringTable.StringLookup.Get(10433);
-            xrSubreport1.ParameterBindings.Add(new DevExpress.XtraReports.UI.ParameterBinding(StringTable.StringLookup.Get(22920), null, StringTable.StringLookup.Get(22920)));
-            xrSubreport1.ParameterBindings.Add(new DevExpress.XtraReports.UI.ParameterBinding(StringTable.StringLookup.Get(21889), null, StringTable.StringLookup.Get(22899)));
+            xrSubreport1.Name = Aoe.StringLookup.Get(10433);
+            xrSubreport1.ParameterBindings.Add(new DevExpress.XtraReports.UI.ParameterBinding(Aoe.StringLookup.Get(22920), null, Aoe.StringLookup.Get(22920)));
+            xrSubreport1.ParameterBindings.Add(new DevExpress.XtraReports.UI.ParameterBinding(Aoe.StringLookup.Get(21889), null, Aoe.StringLookup.Get(22899)));
             xrSubreport1.ReportSource = new subCumulativeResult1();
             xrSubreport1.SizeF = new System.Drawing.SizeF(675.7501F, 101.6667F);
             // 
             // CummulativeResultDataSource
             // 
             CummulativeResultDataSource.DataSource = typeof(CummulativeResultViewModel);
-            CummulativeResultDataSource.Name = StringTable.StringLookup.Get(23557);
+            CummulativeResultDataSource.Name = Aoe.StringLookup.Get(23557);
             // 
             // xrPivotGridField1
             // 
             xrPivotGridField1.Area = DevExpress.XtraPivotGrid.PivotArea.RowArea;
             xrPivotGridField1.AreaIndex = 1;
-            xrPivotGridField1.Name = StringTable.StringLookup.Get(23612);
+            xrPivotGridField1.Name = Aoe.StringLookup.Get(23612);
             // 
             // CummulativeResult
             // 
@@ -601,7 +600,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             Url});
             ReportPrintOptions.PrintOnEmptyDataSource = false;
             SnapGridSize = 6F;
-            Version = StringTable.StringLookup.Get(14244);
+            Version = Aoe.StringLookup.Get(14244);
             BeforePrint += new DevExpress.XtraReports.UI.BeforePrintEventHandler(CummulativeResult_BeforePrint);
             ((System.ComponentModel.ISupportInitialize)xrTable1).EndInit();
             ((System.ComponentModel.ISupportInitialize)CummulativeResultDataSource).EndInit();

@@ -17,7 +17,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using Image = System.Drawing.Image;
-using PageInfo = DevExpress.XtraReports.UI.PageInfo;
+using PageInfo = DevExpress.XtraPrinting.PageInfo;
 using PageOrientation = DevExpress.XtraPrinting.PageOrientation;
 using ReportUnit = DevExpress.XtraPrinting.ReportUnit;
 using TextAlignment = DevExpress.XtraPrinting.TextAlignment;

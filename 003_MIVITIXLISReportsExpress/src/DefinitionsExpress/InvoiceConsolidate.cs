@@ -5,19 +5,15 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Shape;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using MIVITIX.LIS.Reports.Core.Interfaces;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.Enums;
-using MIVITIX.LIS.Reports.Express.Interfaces;
-using MIVITIX.LIS.Resources;
-using MIVITIX.LIS.Utils;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
-    [ReportArea(ReportArea.Billing, loadFromSettings: true, reportGroup: "Purchase Module")]
+    [ReportArea(ReportArea.Billing, needLicense: true, text: "Purchase Module")]
     public class InvoiceConsolidate : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {
         /// <summary>

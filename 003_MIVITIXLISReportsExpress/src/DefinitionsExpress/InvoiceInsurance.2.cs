@@ -1,5 +1,4 @@
 using DevExpress.XtraCharts;
-using MIVITIX.LIS.Reports.Core.Domain.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,7 +8,6 @@ using System.Drawing.Text;
 using System.Text;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports;
 using DevExpress.XtraPrinting;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using DevExpress.Utils;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.Enums;

@@ -23,7 +23,7 @@ using System.Drawing;
 using System.Linq;
 #endregion
 
-    [ReportArea(area: ReportArea.Billing, mission: true, module: "Purchase Module")]
+    [ReportArea(area: ReportArea.Billing, needLicense: true, text: "Purchase Module")]
     [ReportTemplate(ReportTypeEnum.InvoiceReport)]
     public partial class InvoicePatient : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {

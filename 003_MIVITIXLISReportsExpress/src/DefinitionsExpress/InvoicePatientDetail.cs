@@ -21,7 +21,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// Registers the report under the billing area and binds it to the InvoicePatientDetail
     /// template type.
     /// </summary>
-    [ReportArea(ReportArea.Billing, true, module: "Purchase Module")]
+    [ReportArea(ReportArea.Billing, true, text: "Purchase Module")]
     [ReportTemplate(ReportTypeEnum.InvoicePatientDetail)]
     public class InvoicePatientDetail : XtraReport, ILogoSettable
     {

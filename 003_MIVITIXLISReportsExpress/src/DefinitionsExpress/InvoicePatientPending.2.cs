@@ -10,7 +10,6 @@ using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraPrinting.Shape;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ViewModels.Billing;
@@ -22,84 +21,6 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     [ReportArea(ReportArea.Billing,true,"Purchase Module")]
     public partial class InvoicePatientPending : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {
-        public InvoicePatientPending()
-        {
-            InitializeComponent();
-        }
-        
-        /// <summary>
-        /// Copies location, date range and facility from this report into the sender's report
-        /// source before it prints. The sender must be an XRSubreport whose source defines these
-        /// parameter names.
-        /// </summary>
-        private void ResetPageCounter(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-
-            XRSubreport subreport = (XRSubreport)sender;
-            // Each value goes through ToString and then Parse, so the target gets an int or
-            // DateTime whatever type the source parameter holds. A null value, or text that
-            // doesn't parse, throws. Dates are read with the current culture.
-            subreport.ReportSource.Parameters["LocationId"].Value = Int32.Parse(this.Parameters["LocationId"].Value.ToString());
-            subreport.ReportSource.Parameters["FromDate"].Value = DateTime.Parse(this.Parameters["FromDate"].Value.ToString());
-            subreport.ReportSource.Parameters["ToDate"].Value = DateTime.Parse(this.Parameters["ToDate"].Value.ToString());
-            subreport.ReportSource.Parameters["FacilityId"].Value = Int32.Parse(this.Parameters["FacilityId"].Value.ToString());
-
-
-        }
-
-        /// <summary>
-        /// Copies the current row's bill number and all filter parameters into the sender's report
-        /// source.
-        /// </summary>
-        private void IncrementPageCounter(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            XRSubreport subreport = (XRSubreport)sender;
-           
-            // The bill number is taken from the current row unconverted. The values below are
-            // re-parsed from this report's parameters each time a row prints.
-            subreport.ReportSource.Parameters["InvoiceBillNo"].Value = this.GetCurrentColumnValue("InvoiceBillNo");
-            subreport.ReportSource.Parameters["LocationId"].Value = Int32.Parse(this.Parameters["LocationId"].Value.ToString());
-            subreport.ReportSource.Parameters["FromDate"].Value = DateTime.Parse(this.Parameters["FromDate"].Value.ToString());
-            subreport.ReportSource.Parameters["ToDate"].Value = DateTime.Parse(this.Parameters["ToDate"].Value.ToString());
-            subreport.ReportSource.Parameters["FacilityId"].Value = Int32.Parse(this.Parameters["FacilityId"].Value.ToString());
-            subreport.ReportSource.Parameters["PaymentTypeId"].Value = Int32.Parse(this.Parameters["PaymentTypeId"].Value.ToString());
-            subreport.ReportSource.Parameters["DepartmentId"].Value = Int32.Parse(this.Parameters["DepartmentId"].Value.ToString());
-            subreport.ReportSource.Parameters["PatientTypeId"].Value = Int32.Parse(this.Parameters["PatientTypeId"].Value.ToString());
-            subreport.ReportSource.Parameters["ClinicianId"].Value = Int32.Parse(this.Parameters["ClinicianId"].Value.ToString());
-
-
-        }
-
-        private void OnPrintOnPage(object sender, PrintOnPageEventArgs e)
-        {
-
-        }
-
-        private void OnBeforeDetailPrint(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-
-        }
-
-        private void OnDataBeforeBind(object sender, EventArgs e)
-        {
-
-        }
-
-        private void CancelRepeatedPage(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // Only an exact, case-sensitive "OOL" gets the AMOUNT caption. Any other owner gets
-            // EQUIVALENT, including a null or non-string value. Find(..., false) searches only the
-            // direct children of RowsGroupHeader, and [0] throws if no cell has that name.
-            if ((GetCurrentColumnValue("OwnerName") as string) != "OOL")
-            {
-                ((XRTableCell)this.RowsGroupHeader.Controls.Find("xrTableCell23", false)[0]).Text = "INVOICE REF                  EQUIVALENT"; 
-            }
-            else
-            {
-                ((XRTableCell)this.RowsGroupHeader.Controls.Find("xrTableCell23", false)[0]).Text = "INVOICE REF                  AMOUNT"; 
-            }
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

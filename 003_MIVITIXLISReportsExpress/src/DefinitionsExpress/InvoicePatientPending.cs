@@ -1,9 +1,7 @@
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Reports.Core.Utility;
 using MIVITIX.LIS.Reports.Express.Attributes;
-using MIVITIX.LIS.Reports.Express.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

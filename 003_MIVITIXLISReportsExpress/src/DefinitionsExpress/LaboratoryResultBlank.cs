@@ -16,7 +16,7 @@ using Aoe;
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.LaboratoryResultBlank)]
-    public class LaboratoryResultBlank : XtraReport, ILogoReport
+    public class LaboratoryResultBlank : XtraReport, ILogoSettable
     {
         private const string Canceled = "Canceled";
         private Boolean _hideFirstHeader;

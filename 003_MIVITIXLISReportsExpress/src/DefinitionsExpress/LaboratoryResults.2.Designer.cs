@@ -1,6 +1,6 @@
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
     
-    public partial class LaboratoryResults : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoReport {
+    public partial class LaboratoryResults : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoSettable {
         
         private void xrLabel1_PrintOnPage(object sender, DevExpress.XtraReports.UI.PrintOnPageEventArgs e) {
             var obj = sender as DevExpress.XtraReports.UI.XRLabel;
@@ -19,7 +19,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
         private void LaboratoryResults_AfterPrint(object sender, System.EventArgs e) {
             foreach (DevExpress.XtraPrinting.Page page in base.PrintingSystem.Pages) {
                 if (listWatermarks.IndexOf(page.Index) != -1) {
-                    page.AssignWatermark((DevExpress.XtraPrinting.Drawing.PageWatermark)StringTable.ReportHelper.CreateWatermark(StringTable.StringLookup.GetString(36538), System.Drawing.Color.Red));
+                    page.AssignWatermark((DevExpress.XtraPrinting.Drawing.PageWatermark)Aoe.ReportHelper.CreateWatermark(Aoe.StringLookup.GetString(36538), System.Drawing.Color.Red));
                 }
             }
         }

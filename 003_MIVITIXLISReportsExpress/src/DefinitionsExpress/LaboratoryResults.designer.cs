@@ -1,8 +1,4 @@
-using MIVITIX.LIS.Reports.Core.Definitions;
-using MIVITIX.LIS.Reports.Core.Interfaces;
-using MIVITIX.LIS.Reports.Core.Models;
 using MIVITIX.LIS.Reports.Express.Attributes;
-using MIVITIX.LIS.Core.Extensions;
 using System.Collections.Generic;
 using Linq = System.Linq;
 using System.ComponentModel;
@@ -11,18 +7,14 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Reports.Core.Common;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Express.Helpers;
 using MIVITIX.LIS.Reports.Express.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.StringKey;
-using MIVITIX.LIS.Reports.Core.Helpers;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.LaboratoryResults)]
-    public partial class LaboratoryResults : DevExpress.XtraReports.UI.XtraReport, ILogoReport
+    public partial class LaboratoryResults : DevExpress.XtraReports.UI.XtraReport, Aoe.ILogoSettable
     {
         private const string Canceled = "Canceled";
         private bool _hideFirstHeader = false;

@@ -5,7 +5,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     using DevExpress.XtraPrinting;
     using DevExpress.XtraReports.UI;
 
-    public partial class LaboratoryResults2 : XtraReport, ILogoReport {
+    public partial class LaboratoryResults2 : XtraReport, ILogoSettable {
         private void LaboratoryResults_AfterPrint(object sender, System.EventArgs e) {
             // Runs once all pages exist, so every page whose Index appears in listWatermarks gets
             // the red watermark.

@@ -9,25 +9,16 @@ using DevExpress.XtraPrinting;
 using DevExpress;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.Core.Domain.Data.EntityFramework.Infrastructure;
-using MIVITIX.LIS.Core.Extensions.Extenders;
-using MIVITIX.LIS.Environment.DependencyInjection;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Core.DescriptorComponents;
-using MIVITIX.LIS.Reports.Core.DescriptorComponents.Attributes;
-using MIVITIX.LIS.Reports.Core.Extensions;
 using MIVITIX.LIS.Reports.Express.Attributes;
-using MIVITIX.LIS.Reports.Express.Components.CustomParameters;
-using MIVITIX.LIS.Reports.Express.RichText;
 
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.LaboratoryResults)]
-    public partial class LaboratoryResults2 : XtraReport, ILogoReport
+    public partial class LaboratoryResults2 : XtraReport, Aoe.ILogoSettable
     {
         const string Canceled = "Canceled";
         /// <summary>
@@ -433,7 +424,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         }
 
         /// <summary>
-        /// Sets the logo for ILogoReport. The position comes from the report parameter named by
+        /// Sets the logo for Aoe.ILogoSettable. The position comes from the report parameter named by
         /// XtraReportPositions.LogoPositionParameterName, not from an argument, so that parameter
         /// has to hold its value before this call. Calling it again replaces the image and reads
         /// the position again.

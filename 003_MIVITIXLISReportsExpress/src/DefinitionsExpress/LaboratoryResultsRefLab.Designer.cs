@@ -3,7 +3,7 @@ using Aoe;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
-    public partial class LaboratoryResultsRefLab : DevExpress.XtraReports.UI.XtraReport, ILogoReport
+    public partial class LaboratoryResultsRefLab : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {
         public void SetLogo(DevExpress.Drawing.DXImage image)
         {

@@ -9,7 +9,7 @@ using MIVITIX.LIS.Reports.Express.Attributes;
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.RefLabResult)]
-    public partial class LaboratoryResultsRefLab : XtraReport, ILogoReport
+    public partial class LaboratoryResultsRefLab : XtraReport, Aoe.ILogoSettable
     {
         /// <summary>
         /// Compile-time constant, so its text is baked into any code that uses it. Any match

@@ -8,7 +8,7 @@ using MIVITIX.Core.Shared.Enums;
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     [ReportTemplate(ReportTypeEnum.PhlebotomyScheduleDetailed)]
-    public partial class PhlebotomyScheduleDetailed : XtraReport, Aoe.ILogoReport
+    public partial class PhlebotomyScheduleDetailed : XtraReport, Aoe.ILogoSettable
     {
         public PhlebotomyScheduleDetailed()
         {

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraReports.UI;
-using MIVITIX.LIS.Reports.Core.Extensions;
 using MIVITIX.LIS.Reports.Express.ViewModels.Base;
 
 using Aoe;

@@ -7,6 +7,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.DataTransferObjects.Reports;
+using MIVITIX.LIS.Reports.Core;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

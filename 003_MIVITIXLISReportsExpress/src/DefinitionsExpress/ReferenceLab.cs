@@ -23,7 +23,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// Reference-lab requisition report: one client/patient group per page, the ordered tests as a
     /// detail report, and an insurance subreport filled at print time.
     /// </summary>
-    public class ReferenceLab : DevExpress.XtraReports.UI.XtraReport, ILogoReport
+    public class ReferenceLab : DevExpress.XtraReports.UI.XtraReport, ILogoSettable
     {
         private IContainer components;
         private DetailBand Detail;
@@ -149,7 +149,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             InitializeComponent();
         }
         /// <summary>
-        /// Sets the header logo for ILogoReport. Call it after the HeaderAddressAlign parameter has
+        /// Sets the header logo for ILogoSettable. Call it after the HeaderAddressAlign parameter has
         /// its value, since the alignment is read here only once.
         /// </summary>
         public void SetLogo(DXImage image)

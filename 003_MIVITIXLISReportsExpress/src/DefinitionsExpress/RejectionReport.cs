@@ -8,7 +8,6 @@ using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraPrinting;
 using DevExpress.Drawing;
 using DevExpress.DataAccess.ObjectBinding;
-using MIVITIX.LIS.Reports.Core.DataTransferObjects.Enums;
 using MIVITIX.LIS.Reports.Express.ViewModels.MissingInformation;
 using MIVITIX.LIS.Reports.Express.DefinitionsExpress.SubReports;
 using DevExpress.XtraReports.UI;

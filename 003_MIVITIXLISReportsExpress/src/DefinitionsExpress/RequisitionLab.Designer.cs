@@ -9,7 +9,6 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.ViewModels.Base;
 using MIVITIX.LIS.Reports.Express.ViewModels.Requisitions;
-using MIVITIX.Reports.Shared.Interfaces;
 using System;
 using System.Collections;
 using System.Collections.Generic;

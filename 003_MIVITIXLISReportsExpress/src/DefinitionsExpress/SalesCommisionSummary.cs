@@ -8,11 +8,8 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraPrinting;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
-using MIVITIX.Core.Shared.Interfaces;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.Drawing;
-using MIVITIX.LIS.Core.Extensions;
 using Aoe;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress

@@ -2,7 +2,6 @@ using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using System;
 using System.Text.RegularExpressions;
-using MIVITIX.LIS.Reports.Express.Resources;
 
 namespace MIVITIX.LIS.Reports.Express.Extensions
 {
@@ -37,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.Extensions
         /// <summary>
         /// Returns full address with Zipcode extension.
         /// </summary>
-        public static string GetAddressLine2(City city, State state, ZipCode zipcode, string PatientZipCodeExtra)
+        public static string GetAddressLine2(this City city, State state, ZipCode zipcode, string PatientZipCodeExtra)
         {
             // Same layout as PatientAddressLine2, but it takes the parts directly so it works for
             // addresses that are not on an Order.
@@ -52,7 +51,7 @@ namespace MIVITIX.LIS.Reports.Express.Extensions
         /// <summary>
         /// Returns full address with Zipcode extension.
         /// </summary>
-        public static string GetAddressLine2( ZipCode zipcode, string PatientZipCodeExtra)
+        public static string GetAddressLine2(this ZipCode zipcode, string PatientZipCodeExtra)
         {
             // A null zip returns an empty string. The overload with city, state and zip returns
             // two spaces when everything is null.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Clients;
 
 namespace MIVITIX.LIS.Reports.Express.ReportConfig
 {

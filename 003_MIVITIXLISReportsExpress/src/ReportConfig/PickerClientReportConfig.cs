@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Clients;
 
 namespace MIVITIX.LIS.Reports.Express.ReportConfig
 {

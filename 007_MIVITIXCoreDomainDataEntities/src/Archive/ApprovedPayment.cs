@@ -13,5 +13,6 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 
         public int InvoiceId { get; set; }
         public virtual InvoiceBase Invoice { get; set; }
+        public decimal ApprovedPaymentValue { get; set; }
     }
 }

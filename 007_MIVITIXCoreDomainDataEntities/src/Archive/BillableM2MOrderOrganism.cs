@@ -21,5 +21,6 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 
         public int? OrganismTestId { get; set; }
         public virtual M2MOrderTest OrganismTest { get; set; }
+        public int Number { get; set; }
     }
 }

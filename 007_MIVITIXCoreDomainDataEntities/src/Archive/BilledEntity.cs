@@ -33,6 +33,8 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
         public decimal SinglePrice { get; set; }
         public int UnitCount { get; set; }
         public decimal PatientResponsibility { get; set; }
+        public bool IsNativePrice { get; set; }
+        public decimal RebilledPaid { get; set; }
 
         public int? Diagnosis1Id { get; set; }
         public int? Diagnosis2Id { get; set; }

@@ -31,6 +31,8 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
         public decimal Amount { get; set; }
         public string ReasonCode { get; set; }
         public string ReasonDescription { get; set; }
+        public int BilledEntityId { get; set; }
+        public int ReasonCodeId { get; set; }
 
         public int BilledPaymentOnHoldId { get; set; }
         public virtual BilledPaymentOnHold BilledPaymentOnHold { get; set; }

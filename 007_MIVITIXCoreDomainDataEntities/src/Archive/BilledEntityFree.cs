@@ -1,5 +1,6 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
+    using MIVITIX.Core.Shared.Enums;
     using global::System;
 
     /// <summary>
@@ -16,5 +17,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 
         public int? InvoiceId { get; set; }
         public virtual InvoiceOrder Invoice { get; set; }
+        public BillableType BillableType { get; set; }
+        public int ItemId { get; set; }
     }
 }

@@ -3,6 +3,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+    using MIVITIX.Core.Shared.Enums;
     using global::System;
     using global::System.Collections.Generic;
 
@@ -39,5 +40,12 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
         public int FromTestCount { get; set; }
         public int ToTestCount { get; set; }
         public string TestTypesValue { get; set; }
+
+        public string Name { get; set; }
+        public BillingRuleType RuleType { get; set; }
+        public BillingType BillingInfoType { get; set; }
+        public int? FromSpecificTests { get; set; }
+        public int? ToSpecificTests { get; set; }
+        public RemainingType RemainingType { get; set; }
     }
 }

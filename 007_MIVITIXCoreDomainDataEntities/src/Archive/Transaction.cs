@@ -22,7 +22,9 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
 
         public TransactionType TransactionType { get; set; }
 
-        public string Status { get; set; }
+        public InvoiceBillingStatus Status { get; set; }
+
+        public DateTime Date { get; set; }
 
         public int? PatientId { get; set; }
         public virtual Patient Patient { get; set; }

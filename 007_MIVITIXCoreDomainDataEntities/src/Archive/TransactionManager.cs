@@ -1,5 +1,7 @@
 namespace MIVITIX.Core.Domain.Data.Entities.Archive
 {
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
     using global::System;
     using global::System.Collections.Generic;
 
@@ -33,9 +35,14 @@ namespace MIVITIX.Core.Domain.Data.Entities.Archive
         public decimal RefundValue { get; set; }
         public decimal OverpayementCreditAmount { get; set; }
 
+        public decimal AdjustmentValue { get; set; }
+
         public int? PatientId { get; set; }
+        public virtual Patient Patient { get; set; }
         public int? ClientId { get; set; }
+        public virtual Client Client { get; set; }
         public int? BillTypeId { get; set; }
+        public virtual BillType BillType { get; set; }
 
         public virtual ICollection<InsurancePayment> InsurancePayments { get; set; }
     }

@@ -1,4 +1,6 @@
+using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.DataTransferObjects.Settings;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
@@ -110,11 +112,24 @@ namespace MIVITIX.Core.Domain.Services.Orders
                              select new OrderPickerDTO()
                              {
                                  Id = t.Id,
-                                 CaseId = t.CaseId,
                                  BillingStatus = t.BillingStatus,
-                                 CodeValue = t.CodeValue,
-                                 OrderDate = t.OrderDate,
-                                 ReceivedDate = t.ReceivedDate,
+                                 Code = t.CodeValue,
+                                 BillTo = t.BillingInfoType,
+                                 Status = t.Status,
+                                 OrderStatusJob = t.OrderStatusJob,
+                                 Tests = t.Tests.Where(x => x.Level == 0).Select(x => new TestBasicDTO { Id = x.TestId, Code = x.Test.Code, Name = x.Test.Name, ShortName = x.Test.ShortName }),
+                                 Tags = t.Tags.Select(x => new TagDTO { Id = x.Id, Code = x.Code, Name = x.Name }),
+                                 CollectedByFirstName = t.CollectedBy.FirstName,
+                                 CollectedByLastName = t.CollectedBy.LastName,
+                                 ExternalCollectedBy = t.ExternalCollectedBy,
+                                 PatientId = t.PatientId,
+                                 PatientLastName = t.PatientLastName,
+                                 PatientFirstName = t.PatientFirstName,
+                                 PatientDob = t.Patient.BirthDate,
+                                 ClientId = t.PatientClientId,
+                                 ClientName = t.PatientClient.Name,
+                                 Unit = t.PatientUnit.Name,
+                                 Room = t.PatientRoom.Name,
                              };
         }
 
@@ -130,7 +145,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                     && x.BillingStatus != BillingStatus.Validated
                     && x.BillingStatus != BillingStatus.Transmitting
                     && x.BillingStatus != BillingStatus.Closed
-                    && x.BillingInfoType == BillingInfoTypes.Commercial).Select(x => x.Id);
+                    && x.BillingInfoType == BillingType.Insurance).Select(x => x.Id);
         }
 
         public IEnumerable<int> GetOrdersWithTATViolation(TATViolationDTO dto)
@@ -236,33 +251,54 @@ namespace MIVITIX.Core.Domain.Services.Orders
 
         public Func<IQueryable<vwOrders>, IQueryable<OrderViewDTO>> ProjectionOrderViewSearch()
         {
-            // Primary physicians sort first and carry a "* " prefix. Employee falls back to the
-            // free-text external collector when there is no lab employee.
+            // OrderViewDTO carries the view's own columns.
             return orders => from t in orders
                              select new OrderViewDTO()
                              {
                                  Id = t.Id,
-                                 OrderDate = t.OrderDate,
-                                 BillingInfoType = t.BillingInfoType,
-                                 BillingName = t.BillingName,
-                                 BillingStatus = t.BillingStatus,
-                                 Code = t.CodeValue,
-                                 ReceivedDate = t.ReceivedDate,
-                                 Type = t.Type,
-                                 Status = t.Status,
-                                 OrderedFor = t.PatientClient.Code + "-" + t.PatientClient.Name,
-                                 Group = t.TestGroupName,
+                                 Active = t.Active,
+                                 RowVersion = t.RowVersion,
+                                 Code = t.Code,
                                  Priority = t.Priority,
-                                 Physicians = (from p in t.Physicians orderby p.IsPrimary descending select (p.IsPrimary ? "* " : "") + p.FirstName + " " + p.LastName).ToList(),
-                                 Employee = t.CollectedBy != null ? t.CollectedBy.User.FirstName + " " + t.CollectedBy.User.LastName : t.ExternalCollectedBy,
+                                 OrderDate = t.OrderDate,
                                  CollectionDate = t.CollectionDate,
-                                 Patient = t.Patient.FirstName + " " + t.Patient.LastName,
-                                 PatientID = t.Patient.PatientNumber,
-                                 MRN = t.Patient.MedicalRecordNum,
-                                 DOB = t.Patient.DateOfBirth,
-                                 Test = t.Test,
-                                 Service = t.ServiceName,
-                                 FullOrderedFor = (t.PatientClient.Parent == null ? t.PatientClient.Name : t.PatientClient.Parent.Name + " / " + t.PatientClient.Name),
+                                 ReceivedDate = t.ReceivedDate,
+                                 BillTo = t.BillTo,
+                                 Status = t.Status,
+                                 OrderBillingStatus = t.OrderBillingStatus,
+                                 OrderStatusJob = t.OrderStatusJob,
+                                 PatientId = t.PatientId,
+                                 PatientLastName = t.PatientLastName,
+                                 PatientMiddleName = t.PatientMiddleName,
+                                 PatientFirstName = t.PatientFirstName,
+                                 PatientBirthDate = t.PatientBirthDate,
+                                 PatientAddress = t.PatientAddress,
+                                 PatientCityId = t.PatientCityId,
+                                 PatientCity = t.PatientCity,
+                                 PatientStateId = t.PatientStateId,
+                                 PatientState = t.PatientState,
+                                 PatientZipCodeId = t.PatientZipCodeId,
+                                 PatientZipCode = t.PatientZipCode,
+                                 PatientZipCodeExtra = t.PatientZipCodeExtra,
+                                 PatientGender = t.PatientGender,
+                                 Bed = t.Bed,
+                                 Room = t.Room,
+                                 ClientId = t.ClientId,
+                                 Client = t.Client,
+                                 UnitId = t.UnitId,
+                                 Unit = t.Unit,
+                                 TestNames = t.TestNames,
+                                 Tags = t.Tags,
+                                 CollectedById = t.CollectedById,
+                                 CollectedBy = t.CollectedBy,
+                                 Fasting = t.Fasting,
+                                 HasPendingResults = t.HasPendingResults,
+                                 HasWaivedCharges = t.HasWaivedCharges,
+                                 RebillingLevel = t.RebillingLevel,
+                                 CancellationReasons = t.CancellationReasons,
+                                 Employees = t.Employees,
+                                 OrderPhysicians = t.OrderPhysicians,
+                                 EligibilityCheckStatus = t.EligibilityCheckStatus,
                              };
         }
 

@@ -70,7 +70,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             // does not show here.
             var pendings = _context.GetRepository<M2MOrderTest>()
                                 .GetAll()
-                                .Where(t => t.Test.Type != TestType.Pathology && t.Status == M2MOrderTestStatus.Pending)
+                                .Where(t => t.Test.Type != TestType.Pathology && t.Status == TestStatus.Pending)
                                 .Select(t => t.OrderId);
 
             return t => pendings.Contains(t.Id);
@@ -99,7 +99,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             switch (filter)
             {
                 case OrderSearchFilter.AllMicro:
-                    return GetOrdersTestTypeToFilter(TestType.ToxicologyScreen, TestType.ToxicologyConfirmation);
+                    return GetOrdersTestTypeToFilter(new[] { TestType.ToxicologyScreen, TestType.ToxicologyConfirmation });
 
                 case OrderSearchFilter.ToxicologyReviewAndRelease:
                     return ToxicologyReviewAndReleaseFilter();
@@ -114,7 +114,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                     return ExcludeAlphaMicrobiologyResultFilter();
 
                 case OrderSearchFilter.MicrobiologyOrderSubmission:
-                    return GetOrdersTestTypeToFilter(TestType.MicrobiologyOrderSubmission);
+                    return GetOrdersTestTypeToFilter(new[] { TestType.MicrobiologyOrderSubmission });
                 case OrderSearchFilter.MicrobiologyReviewAndRelease:
                     return MicrobiologyReviewAndReleaseFilter();
                 case OrderSearchFilter.MicrobiologyResult:
@@ -254,7 +254,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                                 .Where(m => m.Cancelled == false
                                 && m.Released == false
                                 && m.Test.Type == TestType.MicrobiologyOrderSubmission
-                                && m.Status != M2MOrderTestStatus.Pending)
+                                && m.Status != TestStatus.Pending)
                                 .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);
         }
@@ -276,7 +276,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                                 .Where(m => m.Cancelled == false
                                 && m.Released == false
                                 && m.Test.ResultType == ResultType.Standard
-                                && m.Status != M2MOrderTestStatus.Pending)
+                                && m.Status != TestStatus.Pending)
                                 .Select(t => t.OrderId);
             return t => orders.Contains(t.Id);
         }

@@ -23,9 +23,9 @@ namespace MIVITIX.Core.Domain.Services.Orders
         /// </summary>
         public IQueryable<BatchExportDTO> ExportBatchInfo(IEnumerable<LISDTO> data)
         {
-            // Select(data) narrows the order set first, so the shape below applies only to the
-            // matching orders.
-            return Select(data)
+            // GetById narrows the order set to the ids of data first, so the shape below applies
+            // only to the matching orders.
+            return GetById(data.Select(d => d.Id))
                 .Select(x => new BatchExportDTO
                 {
                     Id = x.Id,

@@ -10,6 +10,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
+using MIVITIX.Core.Domain.Services.Requisitions;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -63,7 +64,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
         /// </summary>
         public static Func<IQueryable<AdditionalCopy>, IQueryable<AdditionalCopyOrderRequisitionDTO>> ProjectionAdditionalCopies()
         {
-            return AdditionalCopyProjection.GetProjection;
+            return DAORequisition.ProjectionAdditionalCopies();
         }
 
         /// <summary>
@@ -71,7 +72,53 @@ namespace MIVITIX.Core.Domain.Services.Orders
         /// </summary>
         public static Func<IQueryable<Order>, IQueryable<OrderDTO>> Projection()
         {
-            return OrderProjection.GetProjection;
+            // The scalar members and id lists that OrderDTO(Order) copies.
+            return data => data.Select(c => new OrderDTO
+            {
+                Id = c.Id,
+                Active = c.Active,
+                RowVersion = c.RowVersion,
+                Sequence = c.Sequence,
+                Code = c.CodeValue,
+                CodeSeed = c.CodeSeed,
+                Priority = c.Priority,
+                CreatedDate = c.CreatedDate,
+                ModifiedDate = c.ModifiedDate,
+                OrderDate = c.OrderDate,
+                CollectionDate = c.CollectionDate,
+                SendNotification = c.SendNotification,
+                NotifiedDate = c.NotifiedDate,
+                Status = c.Status,
+                BillingStatus = c.BillingStatus,
+                PatientId = c.PatientId,
+                PatientClientId = c.PatientClientId,
+                Fasting = c.Fasting,
+                ReceivedDate = c.ReceivedDate,
+                BillingType = c.BillingInfoType,
+                TravelFeeType = c.TravelFeeType,
+                BillingUnits = c.BillingUnits,
+                OrderEntryAlert = c.OrderEntryAlert,
+                ReportComment = c.ReportComment,
+                RequisitionComments = c.RequisitionComments,
+                PatientFirstName = c.PatientFirstName,
+                PatientLastName = c.PatientLastName,
+                PatientPrimaryPhysicianId = c.PatientPrimaryPhysicianId,
+                ConfirmatoryTests = c.ConfirmatoryTests,
+                EmployerId = c.EmployerId,
+                AttorneyId = c.AttorneyId,
+                RequisitionTypeId = c.RequisitionTypeId,
+                RelatedToEmployment = c.RelatedToEmployment,
+                RelatedToAuto = c.RelatedToAuto,
+                InjuryDate = c.InjuryDate,
+                ExternalCollectedBy = c.ExternalCollectedBy,
+                CollectedById = c.CollectedById,
+                CollectionSites = c.CollectionSites.Select(x => x.Id).ToList(),
+                Physicians = c.Physicians.Select(x => x.Id).ToList(),
+                Cases = c.Cases.Select(x => x.Id).ToList(),
+                Documents = c.Documents.Select(x => x.Id).ToList(),
+                CancellationReasons = c.CancellationReasons.Select(x => x.Id).ToList(),
+                OrderStatusJob = c.OrderStatusJob
+            });
         }
 
         /// <summary>
@@ -84,48 +131,12 @@ namespace MIVITIX.Core.Domain.Services.Orders
                            select new OrderHistoryDTO
                            {
                                Id = x.Id,
-                               Description = x.Description,
-                               DateCreated = x.DateCreated,
-                               LastModified = x.LastModified,
-                               CreatedBy = x.CreatedBy,
-                               LastModifiedBy = x.LastModifiedBy,
-                               PatientId = x.PatientId,
-                               OrderNumber = x.OrderNumber,
-                               Type = x.OrderType,
-                               Urgency = x.UrgencyType,
-                               Status = x.OrderStatus,
-                               Notes = x.OrderNotes,
-                               PanelName = x.AssayPanel.Name,
-                               ProfileName = x.AssayPanel.AssayProfile.Name,
-                               EntryMethod = x.EntryMethod,
-                               PhysicianId = x.EmployeedId,
-                               PhysicianType = x.Employee.EmployeeType,
-                               PhysicianLastName = x.Employee.LastName,
-                               PhysicianFirstName = x.Employee.FirstName,
+                               Code = x.CodeValue,
+                               Priority = x.Priority,
+                               BillingStatus = x.BillingStatus,
+                               Status = x.Status,
                                CollectionDate = x.CollectionDate,
-                               CaseId = x.CaseId,
-                               CaseNumber = x.Case.CaseNumber,
-                               Client = (from cl in x.Case.Client
-                                         select new ClientDTO
-                                         {
-                                             Id = cl.Id,
-                                             Description = cl.Description,
-                                             NomenclatureId = cl.NomenclatureId,
-                                             ClientType = cl.ClientType,
-                                             FirstName = cl.FirstName,
-                                             LastName = cl.LastName,
-                                             City = cl.City
-                                         }).FirstOrDefault(),
-                               AssayResults = from a in x.AssayPanel.AssayPanelsAssays
-                                              select new OrderAssayResultHistoryDTO
-                                              {
-                                                  OrderId = x.Id,
-                                                  PanelName = x.AssayPanel.Name,
-                                                  AssayName = a.Assay.Name,
-                                                  AssayNomenclatureId = a.Assay.NomenclatureId,
-                                                  TestCode = a.Assay.Code,
-                                                  TestIsConfirmation = (bool?)a.Assay.IsConfirmation
-                                              }
+                               RelatedEntryCode = x.RelatedEntry.CodeValue
                            };
         }
 
@@ -134,7 +145,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
         /// </summary>
         public static Func<IQueryable<Case>, IQueryable<CaseOrderRequisitionDTO>> ProjectionCases()
         {
-            return CaseProjection.GetProjection;
+            return DAORequisition.ProjectionCases();
         }
 
         /// <summary>
@@ -147,29 +158,15 @@ namespace MIVITIX.Core.Domain.Services.Orders
                            select new OrderDTO
                            {
                                Id = x.Id,
-                               DateCreated = x.DateCreated,
-                               LastModified = x.LastModified,
-                               Category = x.Category,
-                               OrderGenus = x.OrderGenus,
-                               Status = x.OrderStatus,
-                               Urgency = x.UrgencyType,
-                               Comment = x.CancellationComment,
+                               Code = x.CodeValue,
+                               CreationDate = x.CreationDate,
+                               ModifiedDate = x.ModifiedDate,
+                               Status = x.Status,
+                               BillingStatus = x.BillingStatus,
+                               Priority = x.Priority,
+                               ReportComment = x.ReportComment,
                                PatientId = x.PatientId,
-                               PanelName = x.AssayPanel.Name,
-                               PanelNomenclatureId = x.AssayPanel.NomenclatureId,
-                               ProfileName = x.AssayPanel.AssayProfile.Name,
-                               ProfileNomenclateId = x.AssayPanel.AssayProfile.NomenclatureId,
-                               MethodOfEntry = x.EntryMethod,
-                               OrderNumber = x.OrderNumber,
-                               Type = x.OrderType,
-                               CreatedById = x.CreatedBy,
-                               CaseId = x.CaseId,
-                               DrugClasses = (from y in x.AssayPanel.DrugClasses
-                                              select new DrugClassDTO
-                                              {
-                                                  Id = y.Id,
-                                                  Name = y.Name
-                                              }).ToList()
+                               CancelledDate = x.CancelledDate
                            };
         }
 
@@ -182,30 +179,15 @@ namespace MIVITIX.Core.Domain.Services.Orders
             return text => from x in text
                            select new OrderAbnDTO
                            {
-                               PanelName = x.AssayPanel.Name,
-                               PanelNomenclatureId = x.AssayPanel.NomenclatureId,
-                               OrderNumber = x.OrderNumber,
-                               OrderId = x.Id,
-                               ProfileName = x.AssayPanel.AssayProfile.Name,
-                               EmployeeId = x.CreatedBy,
-                               PatientSignature = x.PatientSignature,
-                               UrgencyType = x.UrgencyType,
-                               MethodOfEntry = x.EntryMethod,
-                               DrugClasses = (from y in x.AssayPanel.DrugClasses
-                                              select new DrugClassDTO
-                                              {
-                                                  Name = y.Name,
-                                                  Id = y.Id
-                                              }).ToList(),
-                               OrderActionLogs = (from y in x.OrderActionLogs
-                                                  select new OrderActionLogDTO
-                                                  {
-                                                      Sequence = y.Sequence,
-                                                      DateTime = y.DateTime,
-                                                      Type = y.Type,
-                                                      LocationType = y.LocationType,
-                                                      EmployeeId = y.EmployeeId
-                                                  }).ToList()
+                               Id = x.Id,
+                               Code = x.CodeValue,
+                               FirstName = x.PatientFirstName,
+                               LastName = x.PatientLastName,
+                               ClientName = x.PatientClient.Name,
+                               Tests = x.Tests.Where(t => t.Level == 0).Select(t => t.Test.ShortName),
+                               Status = x.Status,
+                               BillingStatus = x.BillingStatus,
+                               AbnStatus = x.ABNStatus
                            };
         }
 
@@ -217,9 +199,19 @@ namespace MIVITIX.Core.Domain.Services.Orders
             return text => from x in text
                            select new MIVITIX.Core.DataTransferObjects.Results.Toxicology.BatchExportDTO
                            {
-                               OrderId = x.Id,
-                               AccessionNumber = x.OrderNumber,
-                               DateCreated = x.DateCreated
+                               Id = x.Id,
+                               Code = x.CodeValue,
+                               Date = x.OrderDate,
+                               ClientName = x.PatientClient.Name,
+                               Unit = x.PatientUnit.Name,
+                               LastName = x.PatientLastName,
+                               FirstName = x.PatientFirstName,
+                               BirthDate = x.Patient.BirthDate,
+                               PatientCode = x.Patient.Code,
+                               Status = x.Status,
+                               Run = x.Run,
+                               Tests = x.Tests.Where(t => t.Level == 0).Select(t => new MIVITIX.Core.DataTransferObjects.Results.Toxicology.BatchResultTestExportDTO { Name = t.Test.Name }).ToList(),
+                               InstrumentFiles = x.InstrumentFiles.Select(i => new MIVITIX.Core.DataTransferObjects.Results.Toxicology.BatchInstrumentExportDTO { Path = i.InstrumentFile.Path }).ToList()
                            };
         }
 
@@ -232,24 +224,24 @@ namespace MIVITIX.Core.Domain.Services.Orders
             return text => from x in text
                            select new OrderSearchDTO
                            {
-                               CaseId = x.CaseId,
-                               CaseNumber = x.Case.CaseNumber,
-                               Client = (from y in x.Case.Client
-                                         select new ClientDTO
-                                         {
-                                             Description = y.Description
-                                         }).FirstOrDefault(),
-                               DateCreated = x.DateCreated,
-                               PatientDTO = new PatientDTO
-                               {
-                                   DateOfBirth = x.Patient.DateOfBirth,
-                                   LastName = x.Patient.LastName,
-                                   FirstName = x.Patient.FirstName,
-                                   Id = x.Patient.Id
-                               },
-                               OrderId = x.Id,
-                               OrderNumber = x.OrderNumber,
-                               ExpectedCompletionDate = x.ExpectedCompletionDate
+                               Id = x.Id,
+                               Code = x.CodeValue,
+                               CollectionDate = x.CollectionDate,
+                               ReceivedDate = x.ReceivedDate,
+                               LastName = x.PatientLastName,
+                               FirstName = x.PatientFirstName,
+                               BirthDate = x.Patient.BirthDate,
+                               Client = x.PatientClient.Name,
+                               Unit = x.PatientUnit.Name,
+                               Room = x.PatientRoom.Name,
+                               Bed = x.PatientBed,
+                               Status = x.Status,
+                               OrderStatusJob = x.OrderStatusJob,
+                               CollectedByFirstName = x.CollectedBy.FirstName,
+                               CollectedByLastName = x.CollectedBy.LastName,
+                               ExternalCollectedBy = x.ExternalCollectedBy,
+                               BillingInfoType = x.BillingInfoType,
+                               BillingStatus = x.BillingStatus
                            };
         }
     }

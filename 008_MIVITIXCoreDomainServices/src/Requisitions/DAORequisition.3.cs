@@ -234,158 +234,108 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
             return data => data.Select(m => new RequisitionPickerDTO
             {
                 Id = m.Id,
-                RequisitionNumber = m.RequisitionNumber,
-                RequisitionSequence = m.RequisitionSequence,
-                LabLocationId = m.LabLocationId,
-                FullName = !m.IsPanic ? $"{m.PatientLastName}, {m.PatientFirstName}" : $"{Constants.PanicValueProcessing.PanicValueProcessingPrefix}-{m.PatientLastName}, {m.PatientFirstName}"
+                Code = m.CodeValue,
+                CollectionTime = m.CollectionDate,
+                PatientId = m.PatientId,
+                PatientLastName = m.PatientLastName,
+                PatientFirstName = m.PatientFirstName,
+                PatientDob = m.Patient.BirthDate,
+                ClientId = m.PatientClientId,
+                ClientName = m.PatientClient.Name,
+                Unit = m.PatientUnit.Name,
+                Room = m.PatientRoom.Name,
+                Tests = m.Tests.Where(t => t.Level == 0).Select(t => new TestBasicDTO { Id = t.TestId, Code = t.Test.Code, Name = t.Test.Name, ShortName = t.Test.ShortName }),
+                Tags = m.Tags.Select(t => new TagDTO { Id = t.Id, Code = t.Code, Name = t.Name }),
+                CollectedByFirstName = m.CollectedBy.FirstName,
+                CollectedByLastName = m.CollectedBy.LastName,
+                ExternalCollectedBy = m.ExternalCollectedBy,
+                Status = m.Status
             });
         }
 
         public static Func<IQueryable<Requisition>, IQueryable<RequisitionDTO>> Projection()
         {
+            // The scalar members and id lists that RequisitionDTO(Requisition) copies.
             return data => data.Select(m => new RequisitionDTO
             {
                 Active = m.Active,
-                BillingInfoId = m.BillingInfoId,
-                BillingInfoType = m.BillingInfoType,
-                Barcode = m.Barcode,
-                TransactionType = m.TransactionType,
-                CollectionNotes = m.CollectionNotes,
-                Comments = m.Comments,
-                CancellationReasonId = m.CancellationReasonId,
-                InsuranceFirstName = m.InsuranceFirstName,
-                InsuranceMiddleName = m.InsuranceMiddleName,
-                InsuranceLastName = m.InsuranceLastName,
-                DeleteDate = m.DeleteDate,
+                BillingType = m.BillingInfoType,
                 OrderEntryAlert = m.OrderEntryAlert,
-                OrderEntryConsoleNote = m.OrderEntryConsoleNote,
-                CaseAlert = m.CaseAlert,
-                PatientAge = m.PatientAge,
-                PatientDateOfBirth = m.PatientDateOfBirth,
                 PatientFirstName = m.PatientFirstName,
-                PatientMiddleName = m.PatientMiddleName,
                 PatientLastName = m.PatientLastName,
-                PatientMiddleInitial = m.PatientMiddleInitial,
-                PatientTypeId = m.PatientTypeId,
-                PatientTreatmentTypeId = m.PatientTreatmentTypeId,
-                PatientIxtevoId = m.PatientIxtevoId,
-                PatientDemographicInfoId = m.PatientDemographicInfoId,
-                PatientDemographicInfoType = m.PatientDemographicInfoType,
-                PatientGender = m.PatientGender,
-                PatientCountryId = m.PatientCountryId,
-                PatientStateId = m.PatientStateId,
-                PatientCityId = m.PatientCityId,
-                PatientZipCodeId = m.PatientZipCodeId,
-                PatientAddress = m.PatientAddress,
+                PatientBirthDate = m.Patient.BirthDate,
+                PatientId = m.PatientId,
+                ClientId = m.PatientClientId,
+                ClientName = m.PatientClient.Name,
                 PatientPrimaryPhysicianId = m.PatientPrimaryPhysicianId,
-                PatientMedicalRecordId = m.PatientMedicalRecordId,
-                PatientExternalId = m.PatientExternalId,
-                PatientMrn = m.PatientMrn,
-                SpecimensCollected = m.SpecimensCollected,
-                ReportDestinationFax = m.ReportDestinationFax,
                 Fasting = m.Fasting,
                 Status = m.Status,
-                TotalStatus = m.TotalStatus,
+                ABNStatus = m.ABNStatus,
                 RequisitionStatusJob = m.RequisitionStatusJob,
-                RequisitionNumber = m.RequisitionNumber,
-                RequisitionSequence = m.RequisitionSequence,
-                ReportDestinationEmail = m.ReportDestinationEmail,
-                BillTypeCoverageSummaryTransmitted = m.BillTypeCoverageSummaryTransmitted,
-                ABNTransmitted = m.ABNTransmitted,
-                PhysicianRelationshipId = m.PhysicianRelationshipId,
-                ReportTemplateId = m.ReportTemplateId,
-                VendorId = m.VendorId,
-                IsPanel = m.IsPanel,
-                PanicLimit = m.PanicLimit,
-                SrfScanBagNumberIdType = m.SrfScanBagNumberIdType,
-                SrfScanQuestionsCompleted = m.SrfScanQuestionsCompleted,
-                PatientEmail = m.PatientEmail,
-                Guid = m.Guid,
-                SecondLayerBillingInfoId = m.SecondLayerBillingInfoId,
-                AppointmentId = m.AppointmentId,
-                WalkInMpiDto = m.WalkInMpi,
+                Sequence = m.Sequence,
+                Code = m.CodeValue,
+                CodeSeed = m.CodeSeed,
+                Priority = m.Priority,
+                CollectionDate = m.CollectionDate,
+                NotifiedDate = m.NotifiedDate,
+                TravelFeeType = m.TravelFeeType,
+                BillingUnits = m.BillingUnits,
+                ReportComment = m.ReportComment,
+                RequisitionComments = m.RequisitionComments,
+                RefLabRequisitionComments = m.RefLabRequisitionComments,
+                ConfirmatoryTests = m.ConfirmatoryTests,
+                EmployerId = m.EmployerId,
+                AttorneyId = m.AttorneyId,
+                RequisitionTypeId = m.RequisitionTypeId,
+                RelatedToAuto = m.RelatedToAuto,
+                RelatedToEmployment = m.RelatedToEmployment,
+                InjuryDate = m.InjuryDate,
+                ExternalCollectedBy = m.ExternalCollectedBy,
+                CollectedById = m.CollectedById,
+                BillingPriorAuthorization = m.BillingPriorAuthorization,
+                Physicians = m.Physicians.Select(x => x.Id).ToList(),
+                Cases = m.Cases.Select(x => x.Id).ToList(),
+                Documents = m.Documents.Select(x => x.Id).ToList(),
+                CancellationReasons = m.CancellationReasons.Select(x => x.Id).ToList(),
+                CollectionSites = m.CollectionSites.Select(x => x.Id).ToList(),
                 Id = m.Id,
-                RowVersion = m.RowVersion,
-                LabLocationId = m.LabLocationId,
-                IsPanic = m.IsPanic,
-                IsPromoted = m.IsPromoted,
-                IsMpiRow = m.IsMpiRow
+                RowVersion = m.RowVersion
             });
         }
 
         public static Func<IQueryable<Requisition>, IQueryable<RequisitionIxtevoDTO>> ProjectionForIxtevo()
         {
             // Shapes requisitions for the partner refresh. Answers come ordered by their
-            // question's SortOrder.
+            // question (questions carry no sort order here).
             return data => data.Select(r => new RequisitionIxtevoDTO
             {
                 BillingInfoType = r.BillingInfoType,
                 PatientId = r.PatientId,
                 OrderEntryAlert = r.OrderEntryAlert,
                 Id = r.Id,
-                RequisitionStatusJob = r.RequisitionStatusJob,
-                RequisitionNumber = r.RequisitionNumber,
-                RequisitionSequence = r.RequisitionSequence,
-                ABNTransmitted = r.ABNTransmitted,
-                PhysicianRelationshipId = r.PhysicianRelationshipId,
-                ReportTemplateId = r.ReportTemplateId,
-                VendorId = r.VendorId,
-                IsPanel = r.IsPanel,
-                PanicLimit = r.PanicLimit,
-                SrfScanBagNumberIdType = r.SrfScanBagNumberIdType,
-                SrfScanQuestionsCompleted = r.SrfScanQuestionsCompleted,
-                Guid = r.Guid,
-                LabLocationId = r.LabLocationId,
-                ResultsReleaseData = r.ResultsReleaseData,
-                IsPromoted = r.IsPromoted,
-                IsMpiRow = r.IsMpiRow,
+                CodeValue = r.CodeValue,
+                Priority = r.Priority,
+                CollectionDate = r.CollectionDate,
+                ClientId = r.PatientClientId,
+                Physicians = r.Physicians.Select(p => p.Id).ToList(),
+                Medications = r.Medications.Select(x => x.MedicationId).ToList(),
+                Comments = r.InternalComments.Select(c => c.Text).ToList(),
                 Tests = r.Tests.Select(t => new RequisitionTestDTO
                 {
                     Active = t.Active,
-                    Abn = t.Abn,
-                    AbnReasons = t.AbnReasons,
-                    AbnTransmitted = t.AbnTransmitted,
                     TestId = t.TestId,
                     RequisitionId = t.RequisitionId,
-                    AbnReasonText = t.AbnReasonText,
-                    ReportLabel = t.ReportLabel,
                     Cancelled = t.Cancelled,
                     CancelledDate = t.CancelledDate,
-                    CancellationReasonText = t.CancellationReasonText,
-                    ScanReferenceLabIdentifier = t.ScanReferenceLabIdentifier,
-                    TestIdentifierCode = t.TestIdentifierCode,
-                    TestableTypes = t.TestableTypes,
-                    ICD10Code = t.ICD10Code,
-                    BillItemCoverageSummary = t.BillItemCoverageSummary,
-                    MessageType = t.MessageType,
-                    MessageTypeEnum = t.MessageTypeEnum,
-                    CancellationReasonId = t.CancellationReasonId,
-                    IsAppliedFasting = t.IsAppliedFasting,
                     PhysicianId = t.PhysicianId,
-                    FlagAbnormalTransmitted = t.FlagAbnormalTransmitted,
-                    PanicTransmissionStatus = t.PanicTransmissionStatus,
-                    AlreadyReflexed = t.AlreadyReflexed,
                     ParentTestId = t.ParentTestId,
-                    IsSendOut = t.IsSendOut,
-                    IsDisplayed = t.IsDisplayed,
                     Level = t.Level,
-                    ResultsReleaseData = t.ResultsReleaseData,
-                    CancellationReasonData = t.CancellationReasonData,
-                    EnforceMonitoring = t.EnforceMonitoring,
-                    IsBillable = t.IsBillable,
-                    IsRequired = t.IsRequired,
-                    IsSelected = t.IsSelected,
-                    SecondLayer = t.SecondLayer,
-                    SendInJoinedResults = t.SendInJoinedResults,
-                    EnabledToView = t.EnabledToView,
                     PlacerOrderNumber = t.PlacerOrderNumber,
-                    IsProcessed = t.IsProcessed,
-                    IsMpiRow = t.IsMpiRow,
                     EnteredManually = t.EnteredManually,
-                    PackageId = t.PackageId,
+                    Comments = t.Comments,
                     Status = t.Status
                 }).ToList(),
-                AOEs = r.Answers.OrderBy(x => x.Question.SortOrder).Select(t => new RequisitionsAnswerDTO
+                AOEs = r.Answers.OrderBy(x => x.QuestionId).Select(t => new RequisitionsAnswerDTO
                 {
                     QuestionId = t.QuestionId,
                     RequisitionId = t.RequisitionId,
@@ -397,17 +347,18 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
         public static Func<IQueryable<AdditionalCopy>, IQueryable<AdditionalCopyOrderRequisitionDTO>> ProjectionAdditionalCopies()
         {
+            // The members AdditionalCopyOrderRequisitionDTO(AdditionalCopy) copies.
             return data => data.Select(m => new AdditionalCopyOrderRequisitionDTO
             {
-                BarcodeId = m.BarcodeId,
                 Active = m.Active,
-                AdditionalCopyRecipientId = m.AdditionalCopyRecipientId,
-                Fax = m.Fax,
-                Email = m.Email,
-                OrderId = m.OrderId,
-                RequisitionId = m.RequisitionId,
-                SpecimenId = m.SpecimenId,
-                Transmitted = m.Transmitted,
+                DestinationId = m.DestinationId,
+                DestinationName = m.Destination.DestinationName,
+                DestinationType = m.Destination.Type,
+                Attention = m.Attention,
+                Comments = m.Body,
+                Status = m.Status,
+                EmailFax = m.Email,
+                SelectAutomaticallyAllTests = m.SelectAutomaticallyAllTests,
                 Id = m.Id,
                 RowVersion = m.RowVersion
             });
@@ -415,16 +366,20 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
         public static Func<IQueryable<Case>, IQueryable<CaseOrderRequisitionDTO>> ProjectionCases()
         {
+            // The members CaseOrderRequisitionDTO(Case) copies.
             return data => data.Select(m => new CaseOrderRequisitionDTO
             {
                 Active = m.Active,
-                Comments = m.Comments,
-                EnteredManually = m.EnteredManually,
+                Code = m.Code,
                 Status = m.Status,
-                BillTypeCoverageSummaryTransmitted = m.BillTypeCoverageSummaryTransmitted,
-                CaseStatusJob = m.CaseStatusJob,
-                OrderId = m.OrderId,
-                RequisitionId = m.RequisitionId,
+                Priority = m.Priority,
+                LastName = m.Assignee.LastName,
+                FirstName = m.Assignee.FirstName,
+                CreationDate = m.CreationDate,
+                Client = m.Client.Name,
+                Subject = m.Subject,
+                AssigneeId = m.AssigneeId,
+                CreatedById = m.CreatedById,
                 Id = m.Id,
                 RowVersion = m.RowVersion
             });
@@ -434,16 +389,14 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
         {
             return data => data.Select(m => new RequisitionHistoryDTO
             {
-                RequisitionNumber = m.RequisitionNumber,
-                SequenceNumber = m.RequisitionSequence.ToString(),
-                Barcode = m.Barcode,
-                PatientFirstName = m.PatientFirstName,
-                PatientLastName = m.PatientLastName,
-                PatientGender = m.PatientGender,
-                PatientDateOfBirth = m.PatientDateOfBirth,
+                Code = m.CodeValue,
+                Priority = m.Priority,
+                CollectionDate = m.CollectionDate,
+                Client = m.PatientClient.Name,
+                RelatedEntryCode = m.RelatedEntry.CodeValue,
+                RequisitionStatusJob = m.RequisitionStatusJob,
                 Status = m.Status,
-                Id = m.Id,
-                LabLocationId = m.LabLocationId
+                Id = m.Id
             });
         }
 
@@ -455,76 +408,35 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
         {
             return data => data.Select(i => new RequisitionToOrderDTO
             {
-                PatientId = i.Id,
-                PhysicianId = i.PatientPrimaryPhysicianId,
-                Barcode = i.Barcode,
-                CopyToPhysicians = i.Physicians.Select(j =>
-                    new OrderPhysician()
-                    {
-                        PhysicianId = j.Id
-                    }).ToList(),
-                InsuranceCOBFirstName = i.InsuranceFirstName,
-                InsuranceCOBLastName = i.InsuranceLastName,
-                InsuranceCOBMiddleName = i.InsuranceMiddleName,
-                LabPartnerLocationId = i.Tests.FirstOrDefault(tt => tt.Level == 100).Test.LabPartnerLocationId.ToString(),
-                RequisitionId = i.Id,
-                Tests = i.Tests.Where(j => j.Level == 100).Select(j => j.TestId).ToList(),
-                AOEs = (from test in i.Tests.Where(r => r.Level == 100)
-                        from question in test.Test.Questions.Where(q => q.Active)
-                        select new OrderAnswerDTO()
-                        {
-                            // Answer activity follows the requisition's Active flag, not the
-                            // answer's.
-                            Active = i.Active,
-                            TestId = test.TestId,
-                            QuestionId = question.Id,
-                            Text = i.Answers.FirstOrDefault(a => a.QuestionId == question.Id) != null ? i.Answers.FirstOrDefault(a => a.QuestionId == question.Id).Text : null
-                        }).ToList(),
-                IsStatOrClientData = i.TransactionType == TransactionType.STAT || i.TransactionType == TransactionType.ClientData,
-                Diagnoses = i.Diagnoses.Select(d => new OrderDiagnosisDTO() { DiagnosisId = d.DiagnosisId }).ToList(),
-                InsuranceEffectiveDate = i.InsuranceEffectiveDate,
-                Fasting = i.Fasting,
-                ICD10 = i.ICD10,
-                IsSTAT = i.TransactionType == TransactionType.STAT,
-                ExcludeFromResultStatus = i.ExcludeFromResultStatus,
-                InsuranceId = i.InsuranceId,
-                InsuranceScanned = i.InsuranceScanned,
-                InternalComment = string.Join(Environment.NewLine, i.InternalComments.Select(a => a.Text).ToArray()),
-                ExternalComment = i.Comments,
-                ProviderId = i.ProviderId,
-                ProviderIdentifier = i.ProviderIdentifier,
-                ProviderIdentifierType = i.ProviderIdentifierType,
-                PatientAge = i.PatientAge,
-                PatientDateOfBirth = i.PatientDateOfBirth,
-                PatientFirstName = i.PatientFirstName,
-                PatientMiddleName = i.PatientMiddleName,
-                PatientLastName = i.PatientLastName,
-                PatientMiddleInitial = i.PatientMiddleInitial,
-                PatientTypeId = i.PatientTypeId,
-                PatientTreatmentTypeId = i.PatientTreatmentTypeId,
-                AppointmentId = i.AppointmentId,
-                PatientExternalId = i.PatientExternalId,
-                PatientGender = i.PatientGender,
-                PatientMedicalRecordId = i.PatientMedicalRecordId,
-                PatientMrn = i.PatientMrn,
+                Id = i.Id,
+                Code = i.CodeValue,
+                Priority = i.Priority,
+                CollectionDate = i.CollectionDate,
+                LastName = i.PatientLastName,
+                FirstName = i.PatientFirstName,
+                PatientCode = i.Patient.Code,
+                BirthDate = i.Patient.BirthDate,
+                Client = i.PatientClient.Name,
+                Unit = i.PatientUnit.Name,
+                Room = i.PatientRoom.Name,
+                Bed = i.PatientBed,
+                Tests = i.Tests.Where(j => j.Level == 100).Select(j => j.Test.ShortName),
+                HasUnansweredAoes = (from test in i.Tests.Where(r => r.Level == 100)
+                                     from question in test.Test.Questions.Where(q => q.Active)
+                                     select question).Any(q => !i.Answers.Any(a => a.QuestionId == q.Id)),
+                Status = i.Status,
+                RequisitionStatusJob = i.RequisitionStatusJob,
+                CollectedByFirstName = i.CollectedBy.FirstName,
+                CollectedByLastName = i.CollectedBy.LastName,
+                BillingInfoType = i.BillingInfoType,
+                RelatedEntryId = i.RelatedEntryId,
+                PatientId = i.PatientId,
                 OrderEntryAlert = i.OrderEntryAlert,
-                OrderEntryConsoleNote = i.OrderEntryConsoleNote,
-                ReportDestinationEmail = i.ReportDestinationEmail,
-                ReportDestinationFax = i.ReportDestinationFax,
-                ReportTemplateId = i.ReportTemplateId,
-                CollectionNotes = i.CollectionNotes,
-                IsClientRequisition = i.TransactionType == TransactionType.ClientData || i.Barcode.Contains("INT"),
-                PanicLimit = i.PanicLimit,
-                IsPanic = i.IsPanic,
-                WalkInMpiDto = i.WalkInMpi,
-                RequisitionSequence = i.RequisitionSequence,
-                ClientId = i.LabLocation.LISConfiguration.ClientId,
-                SiteCode = i.LabLocation.LISConfiguration.SiteId,
-                PromoteTests = i.PromoteTests,
-                IsOnLineOrder = i.IsOnLineOrder,
-                MedicalPractice = i.MedicalPractice,
-                ICD9 = i.ICD9,
-                LabLocationId = i.LabLocationId
+                PatientOrderEntryAlert = i.Patient.OrderEntryAlert,
+                ClientOrderEntryAlert = i.PatientClient.OrderEntryAlert,
+                ABNStatus = i.ABNStatus,
+                HasABN = i.ABNStatus != ABNStatus.None,
+                InactiveTests = i.Tests.Any(j => !j.Test.Active)
             });
         }
 
@@ -533,15 +445,14 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
             return data => data.Select(m => new RequisitionAbnDTO
             {
                 Active = m.Active,
-                Comments = m.Comments,
-                PatientFirstName = m.PatientFirstName,
-                PatientLastName = m.PatientLastName,
-                PatientGender = m.PatientGender,
-                PatientAge = m.PatientAge,
-                Barcode = m.Barcode,
-                Guid = m.Guid,
-                Id = m.Id,
-                LabLocationId = m.LabLocationId
+                Code = m.CodeValue,
+                FirstName = m.PatientFirstName,
+                LastName = m.PatientLastName,
+                ClientName = m.PatientClient.Name,
+                Tests = m.Tests.Where(t => t.Level == 0).Select(t => t.Test.ShortName),
+                Status = m.Status,
+                AbnStatus = m.ABNStatus,
+                Id = m.Id
             });
         }
         #endregion

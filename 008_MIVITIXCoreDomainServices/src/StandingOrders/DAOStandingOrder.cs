@@ -146,58 +146,48 @@ namespace MIVITIX.Core.Domain.Services.StandingOrders
                         e
                             .Select(x => new StandingOrderDTO
                             {
-                                StandingOrderId = x.Id,                                
+                                Id = x.Id,
+                                Active = x.Active,
+                                RowVersion = x.RowVersion,
                                 PatientId = x.PatientId,
-                                Code = x.Patient.Code,
                                 PatientFirstName = x.PatientFirstName,
                                 PatientMiddleName = x.PatientMiddleName,
                                 PatientLastName = x.PatientLastName,
                                 PatientGender = x.PatientGender,
-                                ClientId = x.PatientClientId,
-                                ClientCode = x.PatientClient.Code,
-                                ClientName = x.PatientClient.Name,
-                                BirthDate= x.Patient.BirthDate,
+                                PatientBirthDate = x.Patient.BirthDate,
+                                PatientMedicalRecordId = x.PatientMedicalRecordId,
+                                PatientClientId = x.PatientClientId,
+                                PatientClientName = x.PatientClient.Name,
                                 Status = x.Status,
+                                LastStatus = x.LastStatus,
+                                LastCancelDate = x.LastCancelDate,
+                                RequisitionComments = x.RequisitionComments,
+                                SpecimenComments = x.SpecimenComments,
+                                SendNotification = x.SendNotification,
+                                DoNotPool = x.DoNotPool,
+                                PhysicianId = x.PhysicianId,
+                                PhysicianName = x.Physician.FirstName + " " + x.Physician.LastName,
+                                Schedule = x.Schedule,
+                                SchedulerId = x.SchedulerId,
+                                ScheduleStartDate = x.Schedule.StartDate,
+                                ScheduleEndDate = x.Schedule.EndDate,
                                 PatientStateId = x.PatientStateId,
-                                PatientState = x.PatientState.Name,
                                 PatientCityId = x.PatientCityId,
-                                PatientCity = x.PatientCity.Name,
                                 PatientZipCodeId = x.PatientZipCodeId,
-                                PatientZipCode = x.PatientZipCode.Code,
                                 PatientZipCodeExtra = x.PatientZipCodeExtra,
                                 PatientCountryId = x.PatientCountryId,
-                                PatientCountry = x.PatientCountry.Name,
                                 PatientAddress = x.PatientAddress,
                                 PatientPrimaryPhysicianId = x.PatientPrimaryPhysicianId,
-                                PatientPrimaryPhysicianName = x.PatientPrimaryPhysician != null ? x.PatientPrimaryPhysician.FirstName + " " + x.PatientPrimaryPhysician.LastName: string.Empty,
                                 PatientBed = x.PatientBed,
                                 PatientRoomId = x.PatientRoomId,
-                                PatientRoom = x.PatientRoom.Name,
                                 PatientUnitId = x.PatientUnitId,
-                                PatientUnit = x.PatientUnit.Name,
+                                PatientUnitName = x.PatientUnit.Name,
                                 PatientCivilStatus = x.PatientCivilStatus,
-                                ClientRating = x.PatientClient.Rating,
-                                Login = x.CreatedByUser.Login,
-                                UserLogin = x.User.Login,
-                                CreatedByUserId = x.CreatedByUserId,
                                 TestId = x.TestId,
+                                TestCode = x.Test.Code,
                                 TestName = x.Test.Name,
-                                PanelId = x.PanelId,
-                                PanelName = x.Panel.Name,
-                                ClientOrderEntryAlert = x.PatientClient.OrderEntryAlert,
-                                PatientOrderEntryAlert = x.Patient.OrderEntryAlert,
-                                Converted = x.Converted,
-                                Cases = x.Cases.Select(c => new CaseDTO
-                                {
-                                    Id = c.Id,
-                                    Folio = c.Folio
-                                }),
-                                Documents = x.Documents.Select(d=> new DocumentDTO
-                                {
-                                    OriginFileName = d.OriginFileName,
-                                    Container = d.Container,
-                                    Type = d.Type
-                                })
+                                Cases = x.Cases.Select(c => c.Id).ToList(),
+                                Documents = x.Documents.Select(d => d.Id).ToList()
                             });
         }
 
@@ -211,18 +201,15 @@ namespace MIVITIX.Core.Domain.Services.StandingOrders
                         e
                             .Select(x => new StandingOrderDTO
                             {
-                                StandingOrderId = x.Id,
+                                Id = x.Id,
                                 PatientId = x.PatientId,
-                                Code = x.Patient.Code,
                                 PatientFirstName = x.PatientFirstName,
                                 PatientMiddleName = x.PatientMiddleName,
                                 PatientLastName = x.PatientLastName,
                                 PatientGender = x.PatientGender,
-                                ClientId = x.PatientClientId,
-                                ClientCode = x.PatientClient.Code,
-                                ClientName = x.PatientClient.Name,
-                                BirthDate = x.Patient.BirthDate,                              
-                                ClientRating = x.PatientClient.Rating
+                                PatientClientId = x.PatientClientId,
+                                PatientClientName = x.PatientClient.Name,
+                                PatientBirthDate = x.Patient.BirthDate
                             });
         }
 
@@ -235,14 +222,17 @@ namespace MIVITIX.Core.Domain.Services.StandingOrders
                         e
                             .Select(x => new StandingOrderHistoryDTO()
                             {
-                                StandingOrderId = x.Id,
+                                Id = x.Id,
                                 CreatedDate = x.CreatedDate,
-                                Day = (int)DbFunctions.AddHours(x.CreatedDate, x.Patient.TimeZone.AdditionalHours == null ? 0 : x.Patient.TimeZone.AdditionalHours).Value.DayOfWeek,
-                                Date = (DateTime)DbFunctions.AddHours(x.CreatedDate, x.Patient.TimeZone.AdditionalHours == null ? 0 : x.Patient.TimeZone.AdditionalHours),
-                                Test = x.PanelId == null ? x.Test.Name : x.Panel.Name,
-                                Station = x.StationId == null ? string.Empty : x.Station.Name,
-                                UserLogin = x.User.Login,
-                                Environment = x.Environment
+                                TestId = x.TestId,
+                                TestName = x.Test.Name,
+                                Status = x.Status,
+                                StartDate = x.Schedule.StartDate,
+                                EndDate = x.Schedule.EndDate,
+                                SeriesInfo = x.Schedule.SeriesInfo,
+                                PhysicianFirstName = x.Physician.FirstName,
+                                PhysicianLastName = x.Physician.LastName,
+                                PatientId = x.PatientId
                             });
         }
 
@@ -289,10 +279,10 @@ namespace MIVITIX.Core.Domain.Services.StandingOrders
             foreach (var standingOrder in standingOrders)
             {
                 // A case is linked only to standing orders created on the same calendar day as the
-                // case's RegistrationDate, comparing the date parts with no time zone shift. For
+                // case's CreationDate, comparing the date parts with no time zone shift. For
                 // example, a case registered at 23:30 is not linked to an order created at 00:10
                 // the next day.
-                foreach (var c in cases.Where(x => x.RegistrationDate.Date.Equals(standingOrder.CreatedDate.Date)).ToList())
+                foreach (var c in cases.Where(x => x.CreationDate.Date.Equals(standingOrder.CreatedDate?.Date)).ToList())
                 {
                     standingOrder.Cases.Add(c);
                 }
@@ -315,7 +305,7 @@ namespace MIVITIX.Core.Domain.Services.StandingOrders
                 // A document is linked only when its CreatedDate falls on the same calendar day as
                 // the order's CreatedDate. Documents with no matching order are loaded but left
                 // unattached.
-                foreach (var d in documents.Where(x => x.CreatedDate.Date.Equals(standingOrder.CreatedDate.Date)).ToList())
+                foreach (var d in documents.Where(x => x.CreatedDate.HasValue && x.CreatedDate.Value.Date.Equals(standingOrder.CreatedDate?.Date)).ToList())
                 {
                     standingOrder.Documents.Add(d);
                 }

@@ -51,7 +51,7 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             }
             catch (Exception ex)
             {
-                LISLogger.WriteErrorLog($"Error executing {GetType().Name} with param(transmissionId:{transmissionId}", ex);
+                LISLogger.WriteErrorLog(ex, $"Error executing {GetType().Name} with param(transmissionId:{transmissionId}");
                 // Rethrowing lets Hangfire mark the run as failed.
                 throw;
             }

@@ -1,14 +1,13 @@
 using Hangfire;
-using MIVITIX.LIS.Messaging.Messages;
 using MIVITIX.LIS.Messaging.Commands;
-using MIVITIX.LIS.Received.DataClass;
+using MIVITIX.LIS.Messaging.Enums;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Enums;
-using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Filters;
 using MIVITIX.LIS.Logging.NLog;
 using System;
 using MIVITIX.LIS.Msmq.Rebus.Fluent;
 using MIVITIX.LIS.Msmq;
 using Rebus.Activation;
+using Rebus.Routing.TypeBased;
 using Rebus.Serialization.Json;
 using System;
 

@@ -4,10 +4,8 @@ using System.Linq;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Shared.Collections;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.HL7Model;
 
 namespace Bindings
 {
@@ -31,7 +29,7 @@ namespace Bindings
                 TreeWalks.BFS( 
                     caTest,
                     test => caOrder.NotCancelledTests().Where(x => x.ParentTestId == test.TestId),
-                    processItem: childTest => {
+                    visit: childTest => {
                         // HasFlag is true when every bit of the child's type is set in the
                         // constant, so a combined type qualifies only if all its bits are
                         // included.
@@ -82,7 +80,7 @@ namespace Bindings
                 TreeWalks.BFS(
                     caTest,
                     test => caOrder.NotCancelledTests().Where(x => x.ParentTestId == test.TestId),
-                    processItem: childTest => {
+                    visit: childTest => {
                         // Only pathology/surgery tests, the root included, contribute observations
                         // here.
                         if (childTest.Test.Type == TestType.PathologySurgery) {

@@ -5,11 +5,9 @@ namespace Bindings
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
     using MIVITIX.Core.Domain.Data.Extensions;
-    using MIVITIX.Core.Shared.DataStructs;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.HL7.Models;
     using MIVITIX.LIS.HL7.Models.Groups;
-    using MIVITIX.LIS.HL7.Models.Resources;
     using System.Linq;
     using MIVITIX.LIS.HL7.Models.Enums;
 

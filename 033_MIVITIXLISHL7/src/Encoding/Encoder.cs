@@ -1,7 +1,6 @@
 namespace MIVITIX.LIS.HL7.Encoding
 {
     using System;
-    using NHapi.Base;
     using NHapi.Base.Model;
     using NHapi.Base.Parser;
     using MIVITIX.LIS.HL7.Encoding.Binding;

@@ -15,6 +15,8 @@ using MIVITIX.LIS.HL7.Models.Enums;
 using MIVITIX.LIS.HL7.PracticeFusion;
 using MIVITIX.LIS.HL7.Properties;
 using ObservationResultStatus = MIVITIX.LIS.HL7.PracticeFusion.ObservationResultStatus;
+using OrderControl = MIVITIX.LIS.HL7.PracticeFusion.OrderControl;
+using ResponseFlag = MIVITIX.LIS.HL7.PracticeFusion.ResponseFlag;
 using ValueType = MIVITIX.LIS.HL7.Models.Enums.ValueType;
 
 namespace MIVITIX.LIS.HL7.Impl
@@ -327,7 +329,7 @@ namespace MIVITIX.LIS.HL7.Impl
                             {
                                 // A flag that does not parse as ResultFlagNumeric, or that has no
                                 // abnormal-flag form, is left out without raising an error.
-                                if (EnumHelper.TryStringToValue(observation.Flag, ref resultFlag))
+                                if (EnumHelper.TryStringToValue(observation.Flag, out resultFlag))
                                 {
                                     var converted = ResultTextHelpers.ToAbnormalFlag(resultFlag);
                                     if (converted != null)

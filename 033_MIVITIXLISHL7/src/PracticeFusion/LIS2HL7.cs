@@ -24,7 +24,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
         /// The ORU_R01 instance only gives NHapi datatypes a message context; the value is built
         /// standalone and the message is discarded.
         /// </summary>
-        public static XPN GetPatientName(Patient patient)
+        public static XPN GetPatientName(this Patient patient)
         {
             var patientName = new XPN(new ORU_R01());
             patientName.FamilyName.Value = patient.LastName;
@@ -32,7 +32,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return patientName;
         }
 
-        public static Gender GetPatientGender(string textualGender)
+        public static Gender GetPatientGender(this string textualGender)
         {
             if (string.IsNullOrEmpty(textualGender))
             {
@@ -54,7 +54,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return Gender.U;
         }
 
-        internal static XAD GetPatientAddress(Order order)
+        internal static XAD GetPatientAddress(this Order order)
         {
             var patientAddress = new XAD(new ORU_R01());
             patientAddress.Country.Value = order.PatientCountryName();
@@ -74,7 +74,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return patientAddress;
         }
 
-        public static string FormatPatientPhone(string patientPhone)
+        public static string FormatPatientPhone(this string patientPhone)
         {
             // Only exactly 10 characters are formatted; "5551234567" gives "555-123-4567". No
             // digit check is made, and any other length returns null.
@@ -89,7 +89,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return string.Format("{0}-{1}-{2}", areaCode, exchangeCode, phone);
         }
 
-        public static ResultStatus GetOrderResultStatus(Order order)
+        public static ResultStatus GetOrderResultStatus(this Order order)
         {
             switch (order.Status)
             {
@@ -113,7 +113,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
         /// Only micro tests can be non-final. Non-micro tests, and micro tests not found on the
         /// order, are always reported F.
         /// </summary>
-        public static ResultStatus GetOrderResultStatus(Order order, Test test)
+        public static ResultStatus GetOrderResultStatus(this Order order, Test test)
         {
             if (test.Type != TestType.Micro)
             {
@@ -153,7 +153,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return ResultStatus.F; // Final results; results stored and verified.
         }
 
-        public static XCN GetAttendingProvider(Physician orderingPhysician)
+        public static XCN GetAttendingProvider(this Physician orderingPhysician)
         {
             if (orderingPhysician == null)
             {
@@ -168,7 +168,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return attendingProvider;
         }
 
-        public static CE GetUniversalServiceId(Test panel)
+        public static CE GetUniversalServiceId(this Test panel)
         {
             var universalServiceId = new CE(new ORU_R01());
             universalServiceId.Identifier.Value = panel.Code;
@@ -176,7 +176,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return universalServiceId;
         }
 
-        public static ValueType GetResultValueType(M2MOrderTest test)
+        public static ValueType GetResultValueType(this M2MOrderTest test)
         {
             switch (test.Test.ResultType)
             {
@@ -204,7 +204,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             }
         }
 
-        public static CE GetObservationIdentifier(Test test)
+        public static CE GetObservationIdentifier(this Test test)
         {
             var observationIdentifier = new CE(new ORU_R01());
             observationIdentifier.Identifier.Value = test.Code.ReplaceInvalidCharacters();
@@ -212,7 +212,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return observationIdentifier;
         }
 
-        public static Varies GetObservationValue(M2MOrderTest orderedTest)
+        public static Varies GetObservationValue(this M2MOrderTest orderedTest)
         {
             var observationValue = new Varies(new ORU_R01());
             IType data;
@@ -298,7 +298,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return observationValue;
         }
 
-        public static CE GetResultUnit(M2MOrderTest orderedTest)
+        public static CE GetResultUnit(this M2MOrderTest orderedTest)
         {
             var resultUnit = orderedTest.MeasuringUnit;
             if (string.IsNullOrEmpty(resultUnit) || resultUnit.Equals("N/A") || resultUnit.Equals("N/d"))
@@ -419,7 +419,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             return null;
         }
 
-        public static ObservationResultStatus GetObservationResultStatus(TestStatus testStatus)
+        public static ObservationResultStatus GetObservationResultStatus(this TestStatus testStatus)
         {
             switch (testStatus)
             {
@@ -437,7 +437,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
             }
         }
 
-        public static CE GetLabSiteInformation(Location location)
+        public static CE GetLabSiteInformation(this Location location)
         {
             if (location == null)
             {

@@ -18,6 +18,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
         SC, // Status changed
         CA, // Cancelled
         DC, // Discontinued
-        OC // Order canceled
+        OC, // Order canceled
+        RE // Observations to follow
     }
 }

@@ -134,7 +134,7 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
                         result.ObservationValue = test.GetObservationValue();
                         result.Units = test.GetResultUnit();
                         result.UnitReferenceRange = LIS2HL7.GetResultUnitReferenceRange(test.ReferenceRange);
-                        result.AbnormalFlags = test.GetFlag();
+                        result.AbnormalFlags = LIS2HL7.GetFlag(test);
                         result.ObservationDateTime = test.GetResultEnteredDate();
                         result.ProducerID = location.GetLabSiteInformation();
                         // Results that fail IsValid are dropped silently, so a group can end up

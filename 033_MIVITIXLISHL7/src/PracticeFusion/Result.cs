@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.BusinessLogic.Hl7;
-using MIVITIX.Core.BusinessLogic.Hl7.EventHandlers;
 using NHapi.Model.V23.Segment;
 using NHapi.Model.V23.Datatype;
 using NHapi.Model.V23.Group;
 using NHapi.Model.V23.Message;
 using NHapi.Base.Parser;
 using NHapi.Base.Model;
-using NHapi.Base.Log;
 
 namespace MIVITIX.LIS.HL7.PracticeFusion
 {

@@ -11,7 +11,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.Domain.Data.Entities.Reports;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Domain.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Local;

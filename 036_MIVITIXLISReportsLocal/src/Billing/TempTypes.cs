@@ -1,7 +1,4 @@
-using MIVITIX.Core.Domain.Data.Entities.Client;
-using MIVITIX.Core.Domain.Data.Entities.Lab;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.Patient;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Local.Builders.CrystalReports;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Core;
 
 namespace MIVITIX.LIS.Reports.Local.Builders

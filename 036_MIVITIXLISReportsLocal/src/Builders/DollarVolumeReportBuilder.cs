@@ -1,12 +1,9 @@
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
-using MIVITIX.Core.BusinessLogic.Specifications.Exams;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Local.Builders.CrystalReports;
 using MIVITIX.LIS.Reports.Local.Data;
-using MIVITIX.LIS.Reports.Local.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Core;
 using System;
 using System.Collections.Generic;

@@ -7,8 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.Reports.Core.Providers;
-using MIVITIX.LIS.Reports.Local.Properties;
 
 namespace MIVITIX.LIS.Reports.Local.Builders {
     public class InvoicePerDiemReportBuilder : ReportBuilder<PatientPerDiemViewModel> {

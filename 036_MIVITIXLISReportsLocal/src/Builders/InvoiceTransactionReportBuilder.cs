@@ -1,6 +1,5 @@
 using Billing;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
-using MIVITIX.Core.BusinessLogic.Barcoding;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Archive;

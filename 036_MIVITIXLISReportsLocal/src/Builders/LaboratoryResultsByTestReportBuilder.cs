@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports.Local.Data;
-using MIVITIX.LIS.Reports.Local.ObjectModel;
 using MIVITIX.LIS.Reports.Local.ViewModels;
 
 
@@ -43,7 +42,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
         public override void ConfigureForGeneric(IList<M2MOrderTest> items, IUnitOfWork context)
         {
             //Also adding other type of tests, such as microbiology, toxicology - unit of measures
-            var result = new List<ViewModels.LaboratoryResultViewModel>();
+            var result = new List<MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.LaboratoryResultViewModel>();
             var pAgeGroup = string.Empty;
             var m2m = ApplyDomainRestrinctions<M2MOrderTest>(items).ToList();
             var labDirector = ToxicologyReportHelpers.GetLabDirector(context);
@@ -53,7 +52,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var normalsABnormals = from o in items
                                    group o by o.Order
                 into gr
-                                   select new ViewModels.LaboratoryResultViewModel(gr.Key, labDirector);
+                                   select new MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.LaboratoryResultViewModel(gr.Key, labDirector);
                 result.AddRange(normalsABnormals);
             result.AddRange(LaboratoryReportHelpers.GetNormalandAbnormalsResults(m2m, _devMode));
             result.AddRange(LaboratoryReportHelpers.GetMicrobiologyResults(m2m));

@@ -1,11 +1,7 @@
-using MIVITIX.Core.BusinessLogic.Archive.Data;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.LaboratoryResult;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Common.AccessionNumbers;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.ProcessingFlow;
-using MIVITIX.Core.Domain.Data.Entities.ProcessingFlow.Instruments;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Core;

@@ -4,7 +4,6 @@ using System.Linq;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.ClientManagement.Phlebotomists;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Shared.Enums;

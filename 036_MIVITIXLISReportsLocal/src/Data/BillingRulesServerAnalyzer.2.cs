@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing;
-using MIVITIX.Core.BusinessLogic.Extenstions;
-using MIVITIX.Core.Domain.Data.Context;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Repositories.Common;
-using MIVITIX.Core.Domain.Data.Repositories.WorkOrder;
 
 namespace MIVITIX.LIS.Reports.Local.Data
 {

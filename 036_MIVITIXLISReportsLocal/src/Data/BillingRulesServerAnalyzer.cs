@@ -1,13 +1,7 @@
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.HMatrix;
-using MIVITIX.Core.Domain.Data.Entities.HMatrix.Exams.Hematology;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Exams;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Profiles;
-using MIVITIX.Core.Domain.Data.Entities.WorkList;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Domain.Data.ComplexTypes;
 using MIVITIX.Core.Shared.Enums;

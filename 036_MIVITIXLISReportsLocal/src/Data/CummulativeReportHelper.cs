@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using System;
 using System.Data.Entity;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.Domain.Data;

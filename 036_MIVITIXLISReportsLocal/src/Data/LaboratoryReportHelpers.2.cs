@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Local.ViewModels;
 
 namespace MIVITIX.LIS.Reports.Local.Data

@@ -1,9 +1,9 @@
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Extensions;
 using MIVITIX.LIS.Reports.Local.ViewModels;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Enums;

@@ -4,8 +4,6 @@ using System.Linq;
 using Billing;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.BusinessLogic.Enums;
-using MIVITIX.Core.BusinessLogic.Extensions;
-using MIVITIX.Core.Domain.Data.Context;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
@@ -220,7 +218,7 @@ order.M2MOrderTests
 p.ResultType == ResultType.Qualitative 
 && p.Test.Type != TestType.Triage 
 && p.Test.Type != TestType.Biochemistry
-&& p.Status == OrderTestStatus.SendToLis);
+&& p.Status == TestStatus.SendToLis);
             var qualitativeResult =
                 qualitativeTestOnOrder.Distinct()
                                       .Select(
@@ -240,7 +238,7 @@ new LISEntities().Medications.Single(m => m.Id == p.Test.Id)));
 p.ResultType == ResultType.Qualitative
 && p.Test.Type != TestType.Triage
 && p.Test.Type != TestType.Biochemistry
-&& p.Status == OrderTestStatus.SendToLis);
+&& p.Status == TestStatus.SendToLis);
             var qualitativeResult =
                 qualitativeTestOnOrder.Distinct()
                                       .Select(
@@ -260,7 +258,7 @@ new List<M2MMedicationOrder>();
             // reached several times, so Distinct runs on the built rows.
             var qualitativeTestOnOrder = medications.Select(m => m.Order)
                                                     .SelectMany(m => m.M2MOrderTests)
-.Where(p => ValidateTestTypeForHistory(p) && p.Status == OrderTestStatus.SendToLis)
+.Where(p => ValidateTestTypeForHistory(p) && p.Status == TestStatus.SendToLis)
 .Select(
 p => new LaboratoryResultViewModel(
 p,
@@ -291,7 +289,7 @@ new List<M2MMedicationOrder>();
 var qualitativeTestOnOrder = medications.Select(m => m.Order)
 .SelectMany(m => m.M2MOrderTests)
 .Where(p => ValidateTestTypeForHistory(p) && p.Status ==
-OrderTestStatus.SendToLis)
+TestStatus.SendToLis)
 .Select(
 p => new LaboratoryResultViewModelPreview(
 p,
@@ -610,14 +608,14 @@ var viewModels = new List<LaboratoryResultViewModel>();
 
             // Qualitative tests sent to the LIS, other than triage, biochemistry or result type
             // 128, give one abnormal row.
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
                 test.ResultType == ResultType.Qualitative &&
                 (test.Test.Type != TestType.Triage &&
                  test.Test.Type != TestType.Biochemistry &&
                  (int) test.ResultType != 128))
                 viewModels.Add(new LaboratoryResultViewModel(test, ReportToxicologyResultType.Abnormal));
 
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
 (test.Test.Type == TestType.Biochemistry ||
  (int)test.ResultType == 128))
 {
@@ -631,7 +629,7 @@ new LaboratoryResultViewModel(test)));
 }
 
             // A sent triage test gives two rows: the plain result, then the abnormal one.
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
 (test.Test.Type == TestType.Triage &&
  (int)test.ResultType != 128))
             {
@@ -649,14 +647,14 @@ GetAllQualitativeTestOnOrder2Preview(M2MOrderTest test)
 {
 var viewModels = new List<LaboratoryResultViewModelPreview>();
 
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
                 test.ResultType == ResultType.Qualitative &&
                 (test.Test.Type != TestType.Triage &&
                  test.Test.Type != TestType.Biochemistry &&
                  (int) test.ResultType != 128))
                 viewModels.Add(new LaboratoryResultViewModelPreview(test, ReportToxicologyResultType.Abnormal));
 
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
 (test.Test.Type == TestType.Biochemistry ||
  (int)test.ResultType == 128))
 {
@@ -667,7 +665,7 @@ viewModels.AddRange(results.Select(t =>
 new LaboratoryResultViewModelPreview(test)));
 }
 
-            if (test.Status == OrderTestStatus.SendToLis &&
+            if (test.Status == TestStatus.SendToLis &&
 (test.Test.Type == TestType.Triage &&
  (int)test.ResultType != 128))
             {

@@ -1,11 +1,8 @@
 namespace MIVITIX.LIS.Reports.Local.Data
 {
-    using Core.Domain.Data.Entities.Approvals;
-    using Core.Domain.Data.Entities.Common.Favorites;
-    using Core.Domain.Data.Entities.Common.Medications;
-    using Core.Domain.Data.Entities.OrderEntry;
-    using Core.Domain.Data.Entities.OrderEntry.Tests;
-    using Core.Domain.Data.Enums.Approval;
+    using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 
     using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
     using MIVITIX.Core.BusinessLogic.Enums;
@@ -16,9 +13,9 @@ namespace MIVITIX.LIS.Reports.Local.Data
     using System.Collections.Generic;
     using System.Linq;
 
-    public static class LaboratoryReportHelpers
+    public static partial class LaboratoryReportHelpers
     {
-        public static IList<MIVITIX.LIS.Reports.Local.ViewModels.LaboratoryResultViewModelPreview> GetViewModelsWithOrder(this IList<M2MOrderTest> n2MOrderTests, IList<ToxicologyByTestViewModel> ToxicologyResults)
+        public static IList<LaboratoryResultViewModelPreview> GetViewModelsWithOrder(this IList<M2MOrderTest> n2MOrderTests, IList<ToxicologyByTestViewModel> ToxicologyResults)
         {            
             // Has one entry per order test, so an OrderId can repeat and its favorite ids are
             // merged by the later SelectMany.

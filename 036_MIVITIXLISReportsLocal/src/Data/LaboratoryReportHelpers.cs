@@ -1,20 +1,17 @@
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Enums;
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
-using MIVITIX.Core.Domain.Data.Entities.Toxicology;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Local.ViewModels;
-using MIVITIX.LIS.Reports.Core.Extensions;
-using MIVITIX.LIS.Reports.Core.Data;
 
 namespace MIVITIX.LIS.Reports.Local.Data
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Reports.Core;
 
 namespace MIVITIX.LIS.Reports.Local.Data

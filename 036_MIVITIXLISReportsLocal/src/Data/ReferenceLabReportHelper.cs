@@ -1,21 +1,20 @@
 namespace MIVITIX.LIS.Reports.Local.Data
 {
-    using Core.Domain.Data;
+    using MIVITIX.Core.Domain.Data;
     using MIVITIX.LIS.Zebra.Thermal;
-    using Core.Domain.Data.Entities.OrderEntry;
-    using Core.Domain.Data.Entities.OrderEntry.Tests;
-    using Core.Shared.Enums;
-    using Core.Shared.Enums.ReferenceLab;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+    using MIVITIX.Core.Shared.Enums;
+    using MIVITIX.Core.Shared.Enums.ReferenceLab;
     using LIS.Reports.Local.Utils;
     using LIS.Reports.Local.ViewModels;
     using System.Collections.Generic;
     using System.Linq;
-    using Core.Domain.Data.Entities.OrderEntry.AOEs;
-    using LIS.Reports.Local.Views;
-    using Core.Domain.Data.Entities.LabManagement;
-    using Core.Domain.Data.Entities.Vendors.ReferenceLabs;
-    using Core.Domain.Data.Entities.OrderEntry.SignatureImages;
-    using Core.Domain.Data.Entities.OrderEntry.Requisitions;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
+    using MIVITIX.Core.Domain.Data.Entities.LabManagement;
+    using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.SignatureImages;
+    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
     using Billing;
 
 

@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -152,6 +152,10 @@ namespace DevExpress.Utils
 
         public StringFormat GetStringFormat() => TextOptions.GetStringFormat();
 
+        /// <summary>Draws the text in this appearance's font, colour and alignment.</summary>
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds) =>
+            cache.DrawString(text, Font, GetForeBrush(cache), bounds, GetStringFormat());
+
         /// <summary>Size of one line of text in this appearance's font.</summary>
         public Size CalcDefaultTextSize(Graphics g)
         {

@@ -12,7 +12,7 @@ namespace DevExpress.Utils
 {
     public enum FlyoutPanelButtonPanelLocation { Top, Bottom }
 
-    public class PeekFormButton
+    public class PeekFormButton : DevExpress.XtraEditors.ButtonPanel.BaseButton
     {
         public PeekFormButton() { }
         public PeekFormButton(string caption, bool useCaption, object imageOptions, ButtonStyle style, string toolTip, int groupIndex, bool enabled,
@@ -21,18 +21,12 @@ namespace DevExpress.Utils
             Caption = caption; UseCaption = useCaption; ImageOptions = imageOptions; Style = style; ToolTip = toolTip; GroupIndex = groupIndex; Enabled = enabled;
             SuperTip = superTip; Visible = visible; Checked = isChecked; UseImage = useImage; Tag = tag; ImageIndex = imageIndex; IsLeft = isLeft;
         }
-        public string Caption { get; set; }
         public bool UseCaption { get; set; } = true;
         public object ImageOptions { get; set; }
-        public ButtonStyle Style { get; set; }
         public string ToolTip { get; set; }
         public int GroupIndex { get; set; } = -1;
-        public bool Enabled { get; set; } = true;
         public SuperToolTip SuperTip { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Checked { get; set; }
         public bool UseImage { get; set; } = true;
-        public object Tag { get; set; }
         public int ImageIndex { get; set; } = -1;
         public bool IsLeft { get; set; }
         internal Image Image => ImageOptions?.GetType().GetProperty("Image")?.GetValue(ImageOptions) as Image;
@@ -41,7 +35,7 @@ namespace DevExpress.Utils
     public class FlyoutPanelButtonCollection : List<PeekFormButton>
     {
         internal event EventHandler Changed;
-        public new void AddRange(IEnumerable<PeekFormButton> buttons) { base.AddRange(buttons); Changed?.Invoke(this, EventArgs.Empty); }
+        public void AddRange(IEnumerable<DevExpress.XtraEditors.ButtonPanel.IBaseButton> buttons) { base.AddRange(System.Linq.Enumerable.Cast<PeekFormButton>(buttons)); Changed?.Invoke(this, EventArgs.Empty); }
         public new void Add(PeekFormButton button) { base.Add(button); Changed?.Invoke(this, EventArgs.Empty); }
     }
 
@@ -78,8 +72,10 @@ namespace DevExpress.Utils
     }
     public delegate void FlyoutPanelButtonClickEventHandler(object sender, FlyoutPanelButtonClickEventArgs e);
 
-    public class FlyoutPanel : Panel
+    public class FlyoutPanel : Panel, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Height = 30, FlowDirection = FlowDirection.RightToLeft, Visible = false };
 
         public FlyoutPanel()
@@ -145,8 +141,10 @@ namespace DevExpress.Utils
         }
     }
 
-    public class FlyoutPanelControl : Panel
+    public class FlyoutPanelControl : Panel, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public FlyoutPanel FlyoutPanel { get; set; }
     }
 }

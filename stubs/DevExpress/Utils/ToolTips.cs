@@ -65,7 +65,10 @@ namespace DevExpress.Utils
         public string ToolTip { get; set; }
         public string Title { get; set; }
         public ToolTipIconType IconType { get; set; }
+        public ToolTipType ToolTipType { get; set; }
     }
+
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
 
     public class ToolTipController : Component
     {
@@ -103,6 +106,30 @@ namespace DevExpress.Utils
 
         public void ShowHint(ToolTipControllerShowEventArgs args, Point screenPoint) => ShowHint(args.ToolTip, args.Title, args.SelectedControl, screenPoint);
         public void ShowHint(string text, Point screenPoint) => ShowHint(text, null, null, screenPoint);
+        /// <summary>Shows the hint at the mouse pointer.</summary>
+        public void ShowHint(ToolTipControllerShowEventArgs args) => ShowHint(args, Control.MousePosition);
+        public void ShowHint(string text) => ShowHint(text, Control.MousePosition);
+        /// <summary>Shows the hint beside the control, at the given corner or side.</summary>
+        public void ShowHint(string text, Control control, ToolTipLocation location)
+        {
+            if (control == null) { ShowHint(text); return; }
+            var b = control.RectangleToScreen(control.ClientRectangle);
+            int centerX = b.Left + b.Width / 2, centerY = b.Top + b.Height / 2;
+            var at = location switch
+            {
+                ToolTipLocation.BottomCenter => new Point(centerX, b.Bottom),
+                ToolTipLocation.BottomRight => new Point(b.Right, b.Bottom),
+                ToolTipLocation.TopLeft or ToolTipLocation.LeftTop => new Point(b.Left, b.Top),
+                ToolTipLocation.TopCenter => new Point(centerX, b.Top),
+                ToolTipLocation.TopRight or ToolTipLocation.RightTop => new Point(b.Right, b.Top),
+                ToolTipLocation.LeftCenter => new Point(b.Left, centerY),
+                ToolTipLocation.LeftBottom => new Point(b.Left, b.Bottom),
+                ToolTipLocation.RightCenter => new Point(b.Right, centerY),
+                ToolTipLocation.RightBottom => new Point(b.Right, b.Bottom),
+                _ => new Point(b.Left, b.Bottom),
+            };
+            ShowHint(text, null, control, at);
+        }
         public void ShowHint(ToolTipControlInfo info, Point screenPoint) => ShowHint(info.Text ?? info.SuperTip?.ToString(), info.Title, info.Object as Control, screenPoint);
 
         private Control shownOn;

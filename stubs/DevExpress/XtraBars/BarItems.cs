@@ -12,17 +12,17 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public class BarItemImageOptions
+    public class BarItemImageOptions : ImageOptions
     {
-        internal event EventHandler Changed;
+        internal new event EventHandler Changed;
         private Image image, largeImage;
-        public Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public override Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public Image LargeImage { get => largeImage; set { largeImage = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public int ImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
         public object SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
     }
 
     public class BarItemAppearance
@@ -407,8 +407,10 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items, shown as a Windows Forms ContextMenuStrip.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         private readonly List<BarItemLink> shownLinks = new List<BarItemLink>();
         private ContextMenuStrip menu;
 

@@ -80,6 +80,8 @@ namespace DevExpress.XtraBars
         private readonly BarManager manager;
         internal BarManagerItems(BarManager manager) { this.manager = manager; }
         public void AddRange(BarItem[] items) { foreach (var item in items) Add(item); }
+        /// <summary>Adds the item and returns its index.</summary>
+        public new int Add(BarItem item) { base.Add(item); return Count - 1; }
         public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
         public BarItem FindById(int id) => this.FirstOrDefault(i => i.Id == id);
         protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Manager = manager; }
@@ -129,7 +131,7 @@ namespace DevExpress.XtraBars
         public AppearanceObject ItemsFont { get; } = new AppearanceObject();
     }
 
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.XtraEditors.Container.ComponentEditorContainer
     {
         private Control form;
         private int initCount;

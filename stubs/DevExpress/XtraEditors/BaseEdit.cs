@@ -20,6 +20,12 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get => toolTip; set { toolTip = value; foreach (Control c in Controls) (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(c, value); } }
         private string toolTip;
+        public ToolTipIconType ToolTipIconType { get; set; }
+        /// <summary>A rich tooltip; shown as its items' text.</summary>
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; ToolTip = value?.ToString(); } }
+        private SuperToolTip superTip;
+        public object MenuManager { get; set; }
+        public object StyleController { get; set; }
     }
 
     public abstract class BaseEdit : BaseControl
@@ -98,6 +104,9 @@ namespace DevExpress.XtraEditors
         protected virtual void ApplyProperties() { }
 
         public virtual void Reset() => EditValue = null;
+        public virtual void SelectAll() { }
+        /// <summary>The registered editor name (EditorRegistrationInfo) whose settings object the editor creates.</summary>
+        public virtual string EditorTypeName => GetType().Name;
         public void RefreshEditValue() => RefreshDisplay();
     }
 
@@ -106,16 +115,17 @@ namespace DevExpress.XtraEditors
         private readonly RepositoryItemTextEdit properties;
         protected readonly TextBox Box;
 
-        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+        public TextEdit() : this(null) { }
 
         protected TextEdit(RepositoryItemTextEdit properties)
         {
-            this.properties = properties;
+            this.properties = properties ?? (DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName) as RepositoryItemTextEdit) ?? new RepositoryItemTextEdit();
             Box = CreateBox();
             Box.Dock = DockStyle.Fill;
             Box.TextChanged += (s, e) => { if (!Box.Focused || !IsHandleCreated) return; TakeValue(Properties.ParseEditValue(Box.Text)); base.OnTextChanged(e); };
             Box.Leave += (s, e) => TakeValue(Properties.ParseEditValue(Box.Text));
             Box.KeyDown += (s, e) => { OnKeyDown(e); Properties.RaiseKeyDown(this, e); };
+            Box.PreviewKeyDown += (s, e) => { if (IsNeededKey(new KeyEventArgs(e.KeyData)) || Properties.IsNeededKey(e.KeyData)) e.IsInputKey = true; };
             Box.KeyUp += (s, e) => OnKeyUp(e);
             Box.KeyPress += (s, e) => OnKeyPress(e);
             Box.Click += (s, e) => { OnClick(e); Properties.RaiseClick(this); };
@@ -136,7 +146,9 @@ namespace DevExpress.XtraEditors
 
         public ErrorProvider ErrorIcon { get; set; }
 
-        public void SelectAll() => Box.SelectAll();
+        public override void SelectAll() => Box.SelectAll();
+        /// <summary>Whether the editor keeps the key (true: the form does not take it, as Enter for AcceptButton).</summary>
+        public virtual bool IsNeededKey(KeyEventArgs e) => false;
         public void Clear() => EditValue = null;
         public override void ResetText() => EditValue = null;
         public string SelectedText => Box.SelectedText;
@@ -188,22 +200,38 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
 
+        public event ButtonPressedEventHandler ButtonClick;
+
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (buttonPanel == null) return;
-            buttonPanel.Controls.Clear();
-            foreach (var button in Properties.Buttons)
-            {
-                if (!button.Visible) continue;
-                var b = new Button { Text = button.Caption ?? GlyphText(button.Kind), Width = 22, Height = Height, Enabled = button.Enabled, Margin = Padding.Empty, Tag = button };
-                b.Click += (s, e) => OnButtonClick((EditorButton)((Button)s).Tag);
-                buttonPanel.Controls.Add(b);
-            }
+            ShowButtons(buttonPanel, Properties, Height, b => true, OnButtonClick);
             Box.ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
         }
 
-        protected virtual void OnButtonClick(EditorButton button) => Properties.RaiseButtonClick(this, button);
+        protected virtual void OnButtonClick(EditorButton button) => RaiseButtonClick(this, button, ButtonClick);
+
+        internal static void RaiseButtonClick(BaseEdit editor, EditorButton button, ButtonPressedEventHandler click)
+        {
+            click?.Invoke(editor, new ButtonPressedEventArgs(button));
+            ((RepositoryItemButtonEdit)editor.Properties).RaiseButtonClick(editor, button);
+        }
+
+        /// <summary>One button per visible editor button (caption, image or glyph), clicking through onClick.</summary>
+        internal static void ShowButtons(FlowLayoutPanel panel, RepositoryItemButtonEdit properties, int height, Func<EditorButton, bool> shown, Action<EditorButton> onClick)
+        {
+            panel.Controls.Clear();
+            foreach (var button in properties.Buttons)
+            {
+                if (!button.Visible || !shown(button)) continue;
+                var image = button.ImageOptions.Image;
+                var b = new Button { Text = image != null ? string.Empty : button.Caption ?? GlyphText(button.Kind), Image = image, Width = button.Width > 0 ? button.Width : 22, Height = height, Enabled = button.Enabled, Margin = Padding.Empty, Tag = button };
+                if (!string.IsNullOrEmpty(button.ToolTip)) ToolTipController.DefaultController.SetToolTip(b, button.ToolTip);
+                b.Click += (s, e) => onClick((EditorButton)((Button)s).Tag);
+                panel.Controls.Add(b);
+            }
+        }
 
         private static string GlyphText(ButtonPredefines kind) =>
             kind == ButtonPredefines.Ellipsis ? "..." : kind == ButtonPredefines.Plus ? "+" : kind == ButtonPredefines.Delete || kind == ButtonPredefines.Clear ? "x"

@@ -20,7 +20,8 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
     }
 
-    public class XtraScrollableControl : ScrollableControl
+    /// <summary>A scrolling panel; panels (XtraPanel, PanelControl) build on it.</summary>
+    public class XtraScrollableControl : Panel
     {
         public XtraScrollableControl()
         {
@@ -30,7 +31,19 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class SimpleButton : Button
+    /// <summary>What buttons and labels share (an interface here: they derive from different Windows Forms controls).</summary>
+    public interface BaseStyleControl
+    {
+        AppearanceObject Appearance { get; }
+    }
+
+    /// <summary>The push button that SimpleButton extends.</summary>
+    public class BaseButton : Button
+    {
+        public BorderStyles ButtonStyle { get; set; }
+    }
+
+    public class SimpleButton : BaseButton, BaseStyleControl
     {
         public SimpleButton()
         {
@@ -44,11 +57,10 @@ namespace DevExpress.XtraEditors
         public SimpleButtonImageOptions ImageOptions { get; }
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; }
-        public BorderStyles ButtonStyle { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
-        public bool ShowFocusRectangle { get; set; } = true;
-        protected override bool ShowFocusCues => ShowFocusRectangle && base.ShowFocusCues;
+        public DefaultBoolean ShowFocusRectangle { get; set; }
+        protected override bool ShowFocusCues => ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues;
         public object StyleController { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
@@ -60,13 +72,13 @@ namespace DevExpress.XtraEditors
 
     public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, BeforeText }
 
-    public class SimpleButtonImageOptions
+    public class SimpleButtonImageOptions : ImageOptions
     {
         private readonly Button owner;
         private ImageLocation location;
         internal SimpleButtonImageOptions(Button owner) { this.owner = owner; }
-        public Image Image { get => owner.Image; set => owner.Image = value; }
-        public bool AllowGlyphSkinning { get; set; }
+        public override Image Image { get => owner.Image; set => owner.Image = value; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
         /// <summary>An SVG image is kept; no SVG renderer stands behind it, so the button shows Image only.</summary>
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
@@ -85,7 +97,7 @@ namespace DevExpress.XtraEditors
 
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
-    public class LabelControl : Label
+    public class LabelControl : Label, BaseStyleControl
     {
         private LabelAutoSizeMode autoSizeMode;
         public LabelControl()
@@ -126,21 +138,31 @@ namespace DevExpress.XtraEditors
 
         private void FitHeight()
         {
-            var size = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak);
+            var size = ViewInfo.MeasureText(Text, UseMnemonic, autoSizeMode, Width, 0);
             Height = size.Height + Padding.Vertical;
         }
+
+        /// <summary>With AutoSize the label takes the size of its text, as its view info measures it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            var size = ViewInfo.MeasureText(Text, UseMnemonic, autoSizeMode, 0, 0);
+            return new Size(size.Width + Padding.Horizontal, size.Height + Padding.Vertical);
+        }
+
+        private DevExpress.XtraEditors.ViewInfo.BaseStyleControlViewInfo viewInfo;
+        private DevExpress.XtraEditors.ViewInfo.BaseStyleControlViewInfo ViewInfo => viewInfo ?? (viewInfo = CreateViewInfo());
+        protected virtual DevExpress.XtraEditors.ViewInfo.BaseStyleControlViewInfo CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.LabelControlViewInfo(this);
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : XtraPanel, System.ComponentModel.ISupportInitialize
     {
         private BorderStyles borderStyle = BorderStyles.Default;
         public PanelControl()
         {
-            Appearance.Changed += (s, e) => { Appearance.ApplyTo(this); Invalidate(); };
+            Appearance.Changed += (s, e) => Invalidate();
             LookAndFeel = new UserLookAndFeel(this);
             base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; }
         public Image ContentImage { get => BackgroundImage; set => BackgroundImage = value; }
 
@@ -154,10 +176,11 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public enum Locations { Default, Top, Bottom, Left, Right }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public GroupControl()
         {
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
@@ -185,5 +208,34 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    /// <summary>Measures a button's or label's text.</summary>
+    public abstract class BaseStyleControlViewInfo
+    {
+        protected BaseStyleControlViewInfo(BaseStyleControl owner) { Owner = owner; }
+        public BaseStyleControl Owner { get; }
+        internal abstract Size MeasureText(string text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth, int predHeight);
+    }
+
+    public class LabelControlViewInfo : BaseStyleControlViewInfo
+    {
+        public LabelControlViewInfo(BaseStyleControl owner) : base(owner) { }
+
+        internal override Size MeasureText(string text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth, int predHeight) =>
+            CalcTextSize(text, useHotkeyPrefix, mode, predWidth, predHeight);
+
+        /// <summary>The text's size in the label's font; Vertical wraps it at the given width.</summary>
+        protected virtual Size CalcTextSize(string text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth, int predHeight)
+        {
+            var flags = useHotkeyPrefix ? TextFormatFlags.Default : TextFormatFlags.NoPrefix;
+            var font = ((Control)Owner).Font;
+            return mode == LabelAutoSizeMode.Vertical && predWidth > 0
+                ? TextRenderer.MeasureText(text ?? string.Empty, font, new Size(predWidth, int.MaxValue), flags | TextFormatFlags.WordBreak)
+                : TextRenderer.MeasureText(text ?? string.Empty, font, Size.Empty, flags);
+        }
     }
 }

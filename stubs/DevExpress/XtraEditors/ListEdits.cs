@@ -20,11 +20,18 @@ namespace DevExpress.XtraEditors.Repository
         public int ColumnIndent { get; set; }
         public Padding Padding { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
+        public RadioGroupItemsLayout ItemsLayout { get => itemsLayout; set { itemsLayout = value; OnPropertiesChanged(); } }
+        private RadioGroupItemsLayout itemsLayout;
+        public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
+        public RadioItemVertAlignment ItemVertAlignment { get; set; }
 
         /// <summary>One item per value of the enum, described by its name.</summary>
-        public void AddEnum(Type enumType)
+        public void AddEnum(Type enumType) => AddEnum(enumType, value => value.ToString());
+
+        /// <summary>One item per value of the enum, described by the converter.</summary>
+        public void AddEnum(Type enumType, Converter<object, string> describe)
         {
-            foreach (var value in Enum.GetValues(enumType)) Items.Add(new RadioGroupItem(value, value.ToString()));
+            foreach (var value in Enum.GetValues(enumType)) Items.Add(new RadioGroupItem(value, describe(value)));
         }
         public void AddEnum<TEnum>() => AddEnum(typeof(TEnum));
     }
@@ -35,13 +42,27 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get => minValue; set { minValue = value; OnPropertiesChanged(); } }
         public DateTime MaxValue { get => maxValue; set { maxValue = value; OnPropertiesChanged(); } }
         public bool ShowClear { get; set; } = true;
+        /// <summary>The time part's settings; with CalendarTimeEditing the editor picks date and time.</summary>
+        public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
+        public DefaultBoolean CalendarTimeEditing { get => calendarTimeEditing; set { calendarTimeEditing = value; OnPropertiesChanged(); } }
+        private DefaultBoolean calendarTimeEditing;
+        public CalendarView CalendarView { get; set; }
+        public DefaultBoolean VistaDisplayMode { get; set; }
         public bool ShowToday { get; set; } = true;
-        public bool ShowOk { get; set; }
+        public DefaultBoolean ShowOk { get; set; }
         public BorderStyles DefaultBorderStyleInGrid { get; set; }
         public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
     }
 
-    public class RepositoryItemTimeEdit : RepositoryItemButtonEdit { }
+    public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+    {
+        public TimeEditStyle TimeEditStyle { get; set; }
+    }
+
+    public enum TimeEditStyle { Default, SpinButtons, TouchUI }
+    public enum CalendarView { Default, Classic, Vista, TouchUI }
+    /// <summary>How a checked combo's EditValue holds the checked values: separated text, or a List of objects.</summary>
+    public enum EditValueTypeCollection { CSV, List }
 
     public class RepositoryItemBaseProgressBar : RepositoryItem
     {
@@ -67,14 +88,20 @@ namespace DevExpress.XtraEditors.Repository
         public char SeparatorChar { get; set; } = ',';
         public bool SelectAllItemVisible { get; set; } = true;
         public bool AllowMultiSelect { get; set; }
-        public bool AllowDropDownWhenReadOnly { get; set; }
-        public Type EditValueType { get; set; }
+        public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
+        public EditValueTypeCollection EditValueType { get; set; }
 
-        /// <summary>The items: Items, or one per row of DataSource when that is set.</summary>
+        private CheckedListBoxItemCollection sourceItems;
+        private object sourceItemsOf;
+
+        /// <summary>The items: Items, or one per row of DataSource when that is set (kept, with their check states,
+        /// while the DataSource stays the same).</summary>
         public CheckedListBoxItemCollection GetItems()
         {
             if (DataSource == null) return Items;
-            var items = new CheckedListBoxItemCollection();
+            if (sourceItems != null && ReferenceEquals(sourceItemsOf, DataSource)) return sourceItems;
+            var items = sourceItems = new CheckedListBoxItemCollection();
+            sourceItemsOf = DataSource;
             foreach (var row in ListBindingHelper.GetList(DataSource) as IEnumerable ?? new object[0])
                 items.Add(new CheckedListBoxItem(RepositoryItemLookUpEditBase.GetMember(row, ValueMember), Convert.ToString(RepositoryItemLookUpEditBase.GetMember(row, DisplayMember))));
             return items;
@@ -99,6 +126,10 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem PropertiesCore => properties;
 
         public event EventHandler SelectedIndexChanged;
+        public bool AutoSizeInLayoutControl { get; set; }
+
+        /// <summary>Where the items lie, for hit tests.</summary>
+        public ViewInfo.RadioGroupViewInfo GetViewInfo() => new ViewInfo.RadioGroupViewInfo(this, panel);
 
         public int SelectedIndex
         {
@@ -117,13 +148,14 @@ namespace DevExpress.XtraEditors
             panel.SuspendLayout();
             panel.Controls.Clear();
             int count = properties.Items.Count;
-            panel.ColumnCount = properties.Columns > 0 ? properties.Columns : Math.Max(1, count);
+            panel.ColumnCount = properties.Columns > 0 ? properties.Columns : properties.ItemsLayout == RadioGroupItemsLayout.Column ? 1 : Math.Max(1, count);
             panel.RowCount = Math.Max(1, (count + panel.ColumnCount - 1) / panel.ColumnCount);
             for (int i = 0; i < count; i++)
             {
                 var item = properties.Items[i];
                 var button = new RadioButton { Text = item.Description, Enabled = item.Enabled && !properties.ReadOnly, AutoSize = true, Tag = item };
                 button.CheckedChanged += (s, e) => { var b = (RadioButton)s; if (b.Checked) TakeValue(((RadioGroupItem)b.Tag).Value); };
+                button.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, PointToClient(((Control)s).PointToScreen(e.Location)).X, PointToClient(((Control)s).PointToScreen(e.Location)).Y, e.Delta));
                 properties.Appearance.ApplyTo(button);
                 panel.Controls.Add(button);
             }
@@ -138,15 +170,19 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public ListBoxControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public int ItemCount => Items.Count;
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         private bool syncing;
 
         public CheckedListBoxControl()
@@ -185,7 +221,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class CheckedComboBoxEdit : ComboBoxEdit
+    public class CheckedComboBoxEdit : ComboBoxEdit, DevExpress.Utils.Win.IPopupControl
     {
         private readonly RepositoryItemCheckedComboBoxEdit checkedProperties;
 
@@ -195,11 +231,13 @@ namespace DevExpress.XtraEditors
             checkedProperties = properties;
             properties.PropertiesChanged += (s, e) => ApplyChecked();
             Combo.DropDownStyle = ComboBoxStyle.DropDownList;
-            Combo.DropDown += (s, e) => { if (!ReadOnly || properties.AllowDropDownWhenReadOnly) ShowCheckList(); };
+            Combo.DropDown += (s, e) => { if (!ReadOnly || properties.AllowDropDownWhenReadOnly == DefaultBoolean.True) ShowCheckList(); };
         }
 
         public new RepositoryItemCheckedComboBoxEdit Properties => checkedProperties;
         public event EventHandler Popup;
+        /// <summary>The open check list (null while closed).</summary>
+        public Form PopupWindow { get; private set; }
 
         protected override object SelectedValueOf(int index) => EditValue;
 
@@ -210,7 +248,8 @@ namespace DevExpress.XtraEditors
         {
             var items = checkedProperties?.GetItems();
             if (items == null) return;
-            var values = Convert.ToString(EditValue).Split(checkedProperties.SeparatorChar).Select(v => v.Trim()).Where(v => v.Length > 0).ToList();
+            var values = EditValue is IEnumerable list && !(EditValue is string) ? list.Cast<object>().Select(Convert.ToString).ToList()
+                : Convert.ToString(EditValue).Split(checkedProperties.SeparatorChar).Select(v => v.Trim()).Where(v => v.Length > 0).ToList();
             foreach (var item in items) item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
             Combo.Items.Clear();
             Combo.Items.Add(string.Join(checkedProperties.SeparatorChar + " ", items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString())));
@@ -222,22 +261,28 @@ namespace DevExpress.XtraEditors
         private void ShowCheckList()
         {
             Combo.DroppedDown = false;
-            Popup?.Invoke(this, EventArgs.Empty);
-            checkedProperties.RaisePopup(this);
             var items = checkedProperties.GetItems();
-            var list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.None };
-            foreach (var item in items) list.Items.Add(item, item.CheckState);
-            using (var popup = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false })
+            var list = new CheckedListBoxControl { Dock = DockStyle.Fill, CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.None };
+            foreach (var item in items) list.Items.Add(new CheckedListBoxItem(item.Value, item.Description, item.CheckState, item.Enabled));
+            using (var popup = new Popup.CheckedPopupContainerForm { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false })
             {
                 popup.Location = PointToScreen(new Point(0, Height));
                 popup.Size = new Size(Width, Math.Min(200, 18 * Math.Max(1, items.Count) + 4));
-                popup.Controls.Add(list);
+                var container = new PopupContainerControl { Dock = DockStyle.Fill };
+                container.Controls.Add(list);
+                popup.Controls.Add(container);
+                popup.ActiveControl = list;
                 popup.Deactivate += (s, e) => popup.Close();
+                PopupWindow = popup;
+                Popup?.Invoke(this, EventArgs.Empty);
+                checkedProperties.RaisePopup(this);
                 popup.ShowDialog(FindForm());
+                var values = list.Items.GetCheckedValues();
+                if (checkedProperties.EditValueType == EditValueTypeCollection.List) EditValue = values;
+                else EditValue = string.Join(checkedProperties.SeparatorChar.ToString(), values.Select(Convert.ToString));
+                checkedProperties.RaiseCloseUp(this, new CloseUpEventArgs(EditValue, true));
+                PopupWindow = null;
             }
-            EditValue = string.Join(checkedProperties.SeparatorChar.ToString(),
-                list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => Convert.ToString(i.Value)));
-            checkedProperties.RaiseCloseUp(this, new CloseUpEventArgs(EditValue, true));
         }
     }
 
@@ -249,7 +294,7 @@ namespace DevExpress.XtraEditors
         public DateEdit()
         {
             picker.ValueChanged += (s, e) => TakeValue(picker.Value);
-            picker.DropDown += (s, e) => properties.RaisePopup(this);
+            picker.DropDown += (s, e) => { Popup?.Invoke(this, EventArgs.Empty); properties.RaisePopup(this); };
             picker.CloseUp += (s, e) => OnCloseUp(new CloseUpEventArgs(picker.Value, true));
             Controls.Add(picker);
             HookProperties();
@@ -260,6 +305,7 @@ namespace DevExpress.XtraEditors
 
         public event CloseUpEventHandler CloseUp;
         public event EventHandler DateTimeChanged;
+        public event EventHandler Popup;
         protected virtual void OnCloseUp(CloseUpEventArgs e) { CloseUp?.Invoke(this, e); properties.RaiseCloseUp(this, e); }
 
         public DateTime DateTime
@@ -280,6 +326,8 @@ namespace DevExpress.XtraEditors
         {
             string format = properties.Mask.EditMask;
             if (string.IsNullOrEmpty(format)) format = properties.DisplayFormat.FormatString;
+            if (string.IsNullOrEmpty(format) && properties.CalendarTimeEditing == DefaultBoolean.True) format = "g";
+            if (format == "g") format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             if (!string.IsNullOrEmpty(format) && format.Length > 1) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = format; }
             if (properties.MinValue > DateTime.MinValue) picker.MinDate = properties.MinValue;
             if (properties.MaxValue > DateTime.MinValue) picker.MaxDate = properties.MaxValue;
@@ -296,16 +344,21 @@ namespace DevExpress.XtraEditors
     {
         private readonly RepositoryItemTimeEdit properties = new RepositoryItemTimeEdit();
         private readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill, Format = DateTimePickerFormat.Time, ShowUpDown = true };
+        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
 
         public TimeEdit()
         {
             picker.ValueChanged += (s, e) => TakeValue(picker.Value);
             Controls.Add(picker);
+            Controls.Add(buttonPanel);
+            buttonPanel.SendToBack();
             HookProperties();
         }
 
         public new RepositoryItemTimeEdit Properties => properties;
         protected override RepositoryItem PropertiesCore => properties;
+
+        public event ButtonPressedEventHandler ButtonClick;
 
         public DateTime Time { get => EditValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
 
@@ -313,6 +366,9 @@ namespace DevExpress.XtraEditors
         {
             if (!string.IsNullOrEmpty(properties.Mask.EditMask)) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = properties.Mask.EditMask; }
             picker.Enabled = !properties.ReadOnly;
+            // The picker's spin buttons stand for the drop-down kinds; the other buttons show beside it.
+            ButtonEdit.ShowButtons(buttonPanel, properties, Height, b => b.Kind != ButtonPredefines.Combo && b.Kind != ButtonPredefines.DropDown,
+                b => ButtonEdit.RaiseButtonClick(this, b, ButtonClick));
         }
 
         protected override void ShowValue()
@@ -402,8 +458,10 @@ namespace DevExpress.XtraEditors
         public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
     }
 
-    public class SeparatorControl : Control
+    public class SeparatorControl : Control, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public SeparatorControl() { SetStyle(ControlStyles.ResizeRedraw, true); Height = 20; }
         public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
         protected override void OnPaint(PaintEventArgs e)
@@ -414,8 +472,9 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class XtraPanel : Panel
+    public class XtraPanel : XtraScrollableControl
     {
+        public XtraPanel() { AutoScroll = false; }
         public new AutoSizeMode AutoSizeMode { get => base.AutoSizeMode; set => base.AutoSizeMode = value; }
     }
 
@@ -424,5 +483,35 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(string text) => XtraMessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => XtraMessageBox.Show(text, caption);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => XtraMessageBox.Show(text, caption, buttons, icon);
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum RadioGroupItemsLayout { Default, Column, Flow }
+    public enum PopupFilterMode { Default, StartsWith, Contains }
+    public enum RadioItemHorzAlignment { Near, Center, Far }
+    public enum RadioItemVertAlignment { Top, Center, Bottom }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    /// <summary>Where a radio group's items lie: hit tests by point in the group's coordinates.</summary>
+    public class RadioGroupViewInfo
+    {
+        private readonly RadioGroup owner;
+        private readonly Control panel;
+        internal RadioGroupViewInfo(RadioGroup owner, Control panel) { this.owner = owner; this.panel = panel; }
+
+        public int SelectedIndex => owner.SelectedIndex;
+        public int HitIndex { get; set; } = -1;
+
+        public int GetItemIndexByPoint(Point point)
+        {
+            foreach (Control button in panel.Controls)
+                if (owner.RectangleToClient(button.RectangleToScreen(button.ClientRectangle)).Contains(point))
+                    return owner.Properties.Items.IndexOf((RadioGroupItem)button.Tag);
+            return -1;
+        }
     }
 }

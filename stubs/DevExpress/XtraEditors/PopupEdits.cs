@@ -61,6 +61,10 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get => Combo.Text; set => EditValue = value; }
 
+        /// <summary>The open drop-down list (null while closed).</summary>
+        public Popup.ComboBoxPopupListBoxForm GetPopupEditForm() => Combo.DroppedDown ? popupForm ?? (popupForm = new Popup.ComboBoxPopupListBoxForm(Combo)) : null;
+        private Popup.ComboBoxPopupListBoxForm popupForm;
+
         public void ShowPopup() => Combo.DroppedDown = true;
         public void ClosePopup() => Combo.DroppedDown = false;
 
@@ -178,6 +182,8 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             box.Text = properties.Caption;
+            box.CheckAlign = properties.ContentAlignment == DevExpress.Utils.HorzAlignment.Far ? ContentAlignment.MiddleRight
+                : properties.ContentAlignment == DevExpress.Utils.HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             box.ThreeState = properties.AllowGrayed;
             box.AutoCheck = !properties.ReadOnly;
             properties.Appearance.ApplyTo(box);

@@ -58,7 +58,7 @@ namespace DevExpress.XtraGrid
 
     public class GridLevelTree : GridLevelNode { }
 
-    public class GridControl : DataGridView
+    public class GridControl : DataGridView, DevExpress.XtraEditors.INavigatableControl, DevExpress.XtraEditors.Container.EditorContainer
     {
         public const int InvalidRowHandle = -2147483648;
         public const int NewItemRowHandle = -2147483647;
@@ -381,9 +381,62 @@ namespace DevExpress.XtraGrid
             if (!applying && View != null && IsCurrentRowDirty && !View.ValidateRowAt(e.RowIndex)) e.Cancel = true;
         }
 
+        #region Navigation (a ControlNavigator moves through the main view's rows)
+        private readonly DevExpress.XtraEditors.NavigatableControlHelper navigators = new DevExpress.XtraEditors.NavigatableControlHelper();
+        void DevExpress.XtraEditors.INavigatableControl.AddNavigator(DevExpress.XtraEditors.INavigatorOwner owner) => navigators.AddNavigator(owner);
+        void DevExpress.XtraEditors.INavigatableControl.RemoveNavigator(DevExpress.XtraEditors.INavigatorOwner owner) => navigators.RemoveNavigator(owner);
+        int DevExpress.XtraEditors.INavigatableControl.Position => View?.FocusedRowHandle >= 0 ? View.FocusedRowHandle : -1;
+        int DevExpress.XtraEditors.INavigatableControl.RecordCount => View?.RowCount ?? 0;
+
+        bool DevExpress.XtraEditors.INavigatableControl.IsActionEnabled(DevExpress.XtraEditors.NavigatorButtonType type)
+        {
+            var view = View;
+            if (view == null) return false;
+            int row = view.FocusedRowHandle, count = view.RowCount;
+            switch (type)
+            {
+                case DevExpress.XtraEditors.NavigatorButtonType.First:
+                case DevExpress.XtraEditors.NavigatorButtonType.PrevPage:
+                case DevExpress.XtraEditors.NavigatorButtonType.Prev: return row > 0;
+                case DevExpress.XtraEditors.NavigatorButtonType.Next:
+                case DevExpress.XtraEditors.NavigatorButtonType.NextPage:
+                case DevExpress.XtraEditors.NavigatorButtonType.Last: return row >= 0 && row < count - 1;
+                case DevExpress.XtraEditors.NavigatorButtonType.Remove:
+                case DevExpress.XtraEditors.NavigatorButtonType.Edit: return row >= 0 && !ReadOnly;
+                default: return !ReadOnly;
+            }
+        }
+
+        void DevExpress.XtraEditors.INavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType type)
+        {
+            var view = View;
+            if (view == null) return;
+            int page = Math.Max(1, DisplayedRowCount(false));
+            switch (type)
+            {
+                case DevExpress.XtraEditors.NavigatorButtonType.First: view.MoveFirst(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.PrevPage: view.FocusedRowHandle = Math.Max(0, view.FocusedRowHandle - page); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Prev: view.MovePrev(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Next: view.MoveNext(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.NextPage: view.FocusedRowHandle = Math.Min(view.RowCount - 1, view.FocusedRowHandle + page); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Last: view.MoveLast(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Append: view.AddNewRow(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Remove: view.DeleteRow(view.FocusedRowHandle); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.Edit: view.ShowEditor(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.EndEdit: EndEdit(); break;
+                case DevExpress.XtraEditors.NavigatorButtonType.CancelEdit: CancelEdit(); break;
+            }
+            navigators.UpdateButtons();
+        }
+
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e) { base.OnRowsAdded(e); navigators.UpdateButtons(); }
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e) { base.OnRowsRemoved(e); navigators.UpdateButtons(); }
+        #endregion
+
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
+            navigators.UpdateButtons();
             var view = View;
             if (applying || view == null || CurrentCell == null) return;
             applying = true;

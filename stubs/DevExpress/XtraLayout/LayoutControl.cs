@@ -30,7 +30,7 @@ namespace DevExpress.XtraLayout
         public bool AllowSelect { get; set; } = true;
     }
 
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
         private LayoutVisibility visibility;
         private string text;
@@ -43,7 +43,7 @@ namespace DevExpress.XtraLayout
         public bool TextVisible { get => textVisible; set { textVisible = value; Owner?.PerformItemsLayout(); } }
         public Size TextSize { get; set; }
         public TextAlignModeItem TextAlignMode { get; set; }
-        public DevExpress.XtraEditors.Locations TextLocation { get; set; }
+        public DevExpress.Utils.Locations TextLocation { get; set; }
         public int TextToControlDistance { get; set; } = 5;
         public Point Location { get; set; }
         public Size Size { get; set; }
@@ -138,7 +138,7 @@ namespace DevExpress.XtraLayout
                 caption.Text = Text;
                 AppearanceItemCaption.ApplyTo(caption);
                 int textWidth = TextSize.Width > 0 ? TextSize.Width : TextRenderer.MeasureText(Text, caption.Font).Width;
-                bool top = TextLocation == DevExpress.XtraEditors.Locations.Top;
+                bool top = TextLocation == DevExpress.Utils.Locations.Top;
                 int textHeight = TextSize.Height > 0 ? TextSize.Height : caption.Font.Height;
                 caption.Bounds = top ? new Rectangle(inner.X, inner.Y, inner.Width, textHeight) : new Rectangle(inner.X, inner.Y, textWidth, Math.Min(inner.Height, Math.Max(textHeight, control?.Height ?? textHeight)));
                 caption.Visible = true;

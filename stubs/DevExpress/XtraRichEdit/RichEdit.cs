@@ -233,7 +233,7 @@ namespace DevExpress.XtraRichEdit
         public DocumentLayoutUnit LayoutUnit { get; set; }
         public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public object MenuManager { get; set; }
-        public object SpellChecker { get; set; }
+        public DevExpress.XtraSpellChecker.SpellChecker SpellChecker { get; set; }
         public bool AcceptsTab2 { get => AcceptsTab; set => AcceptsTab = value; }
         public System.Globalization.CultureInfo Culture { get; set; }
 
@@ -312,14 +312,16 @@ namespace DevExpress.XtraRichEdit
         }
 
         public void CreateNewDocument() => box.Clear();
-        public void LoadDocument(Stream stream, DocumentFormat format)
+        /// <summary>Loads the document; true once it is loaded.</summary>
+        public bool LoadDocument(Stream stream, DocumentFormat format)
         {
             var content = DocumentIO.Read(stream);
             if (format == DocumentFormat.Rtf || (format == DocumentFormat.Undefined && DocumentIO.Detect(content) == DocumentFormat.Rtf)) SetRtf(content);
             else DocumentIO.Load(box, content, format);
+            return true;
         }
-        public void LoadDocument(string fileName, DocumentFormat format) { using (var stream = File.OpenRead(fileName)) LoadDocument(stream, format); }
-        public void LoadDocument(byte[] buffer, DocumentFormat format) { using (var stream = new MemoryStream(buffer)) LoadDocument(stream, format); }
+        public bool LoadDocument(string fileName, DocumentFormat format) { using (var stream = File.OpenRead(fileName)) return LoadDocument(stream, format); }
+        public bool LoadDocument(byte[] buffer, DocumentFormat format) { using (var stream = new MemoryStream(buffer)) return LoadDocument(stream, format); }
 
         public void SaveDocument(Stream stream, DocumentFormat format)
         {

@@ -27,10 +27,10 @@ namespace DevExpress.XtraTreeList
     {
         internal event EventHandler Changed;
         private bool showCheckBoxes;
-        private bool showTreeLines = true;
+        private DefaultBoolean showTreeLines;
         public bool ShowCheckBoxes { get => showCheckBoxes; set { showCheckBoxes = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public DefaultNodeCheckBoxStyle CheckBoxStyle { get; set; }
-        public bool ShowTreeLines { get => showTreeLines; set { showTreeLines = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public DefaultBoolean ShowTreeLines { get => showTreeLines; set { showTreeLines = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool ShowColumns { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
@@ -38,7 +38,7 @@ namespace DevExpress.XtraTreeList
         public bool AutoWidth { get; set; } = true;
         public RowImagesShowMode RowImagesShowMode { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
-        public object WaitAnimationOptions { get; set; }
+        public DevExpress.XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
     }
 
     public class TreeListOptionsBehavior
@@ -147,7 +147,7 @@ namespace DevExpress.XtraTreeList
             NodesIterator = new TreeListNodesIterator(this);
             Selection = new TreeListMultiSelection(this);
             ActiveFilter = new TreeListFilterInfoCollection(this);
-            OptionsView.Changed += (s, e) => { CheckBoxes = OptionsView.ShowCheckBoxes; ShowLines = OptionsView.ShowTreeLines; };
+            OptionsView.Changed += (s, e) => { CheckBoxes = OptionsView.ShowCheckBoxes; ShowLines = OptionsView.ShowTreeLines != DefaultBoolean.False; };
             HideSelection = false;
         }
 
@@ -210,9 +210,18 @@ namespace DevExpress.XtraTreeList
         public void ForceInitialize() => PopulateFromDataSource();
         public void RefreshDataSource() => PopulateFromDataSource();
         public new void Refresh() { RefreshTexts(); base.Refresh(); }
+        /// <summary>Refreshes the texts; with reloadData the nodes are read from the data source again first.</summary>
+        public void Refresh(bool reloadData) { if (reloadData) RefreshDataSource(); Refresh(); }
         public void ClearNodes() => Nodes.Clear();
         public void SelectAll() { if (Nodes.Count > 0) SelectedNode = Nodes[0].ViewNode; }
-        public void MakeNodeVisible(TreeListNode node) => node?.ViewNode?.EnsureVisible();
+        /// <summary>Scrolls the node into view and returns its row's top (-1: not shown).</summary>
+        public int MakeNodeVisible(TreeListNode node)
+        {
+            var shown = node?.ViewNode;
+            if (shown == null) return -1;
+            shown.EnsureVisible();
+            return shown.Bounds.Top;
+        }
         public void ShowFindPanel() { }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);

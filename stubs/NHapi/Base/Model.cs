@@ -13,6 +13,8 @@ namespace NHapi.Base.Model
 
     public interface IMessage : IStructure
     {
+        /// <summary>The HL7 version of the message's model, such as "2.3".</summary>
+        string Version { get; }
     }
 
     public interface IType
@@ -20,10 +22,20 @@ namespace NHapi.Base.Model
         IMessage Message { get; }
     }
 
+    public interface IPrimitive : IType
+    {
+        string Value { get; set; }
+    }
+
+    public interface IComposite : IType
+    {
+        IType[] Components { get; }
+    }
+
     /// <summary>
     /// A single value (string, number, date as text).
     /// </summary>
-    public abstract class AbstractPrimitive : IType
+    public abstract class AbstractPrimitive : IPrimitive
     {
         protected AbstractPrimitive(IMessage message)
         {
@@ -78,7 +90,7 @@ namespace NHapi.Base.Model
     /// <summary>
     /// A value made of components, in HL7 order; each component is created on first use.
     /// </summary>
-    public abstract class AbstractComposite : IType
+    public abstract class AbstractComposite : IComposite
     {
         private readonly IType[] _components;
 
@@ -110,6 +122,8 @@ namespace NHapi.Base.Model
                 }
             }
         }
+
+        IType[] IComposite.Components => (IType[])_components.Clone();
 
         /// <summary>
         /// The component at a 1-based HL7 position.
@@ -229,6 +243,25 @@ namespace NHapi.Base.Model
             _factories[name] = factory;
         }
 
+        /// <summary>
+        /// The number of repetitions of a child created so far.
+        /// </summary>
+        protected int Repetitions(string name) => _children.TryGetValue(name, out var repetitions) ? repetitions.Count : 0;
+
+        /// <summary>
+        /// The repetitions of a child created so far.
+        /// </summary>
+        protected IEnumerable<T> All<T>(string name) where T : IStructure
+        {
+            if (_children.TryGetValue(name, out var repetitions))
+            {
+                foreach (var child in repetitions)
+                {
+                    yield return (T)child;
+                }
+            }
+        }
+
         protected T Structure<T>(string name, int repetition = 0) where T : IStructure
         {
             if (!_children.TryGetValue(name, out var repetitions))
@@ -252,5 +285,10 @@ namespace NHapi.Base.Model
         protected AbstractMessage() : base(null)
         {
         }
+
+        /// <summary>
+        /// The version its model's namespace names: NHapi.Model.V23 gives "2.3", V251 "2.5.1".
+        /// </summary>
+        public string Version => string.Join(".", GetType().Namespace.Split('.')[2].Substring(1).ToCharArray());
     }
 }

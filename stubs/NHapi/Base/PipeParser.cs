@@ -8,14 +8,14 @@ using NHapi.Base.Model;
 
 namespace NHapi.Base.Parser
 {
-    public class PipeParser
+    public class PipeParser : ParserBase
     {
         private const string EncodingCharacters = "^~\\&";
 
         /// <summary>
         /// The message as HL7 v2 text; segments without any value are left out.
         /// </summary>
-        public string Encode(IMessage message)
+        public override string Encode(IMessage message)
         {
             var text = new StringBuilder();
             foreach (var segment in Segments((AbstractGroup)message))

@@ -140,8 +140,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 return null;
             var result = new List<RequiredResult>();
             // This reassigns the shared field, so every later use of _qOrder in this instance sees
-            // only CMS1500 orders.
-            _qOrder = _qOrder.Where(o => (int) o.BillingInfoType == (int) BillType.CMS1500);
+            // only insurance orders (the ones billed on the CMS-1500 claim form).
+            _qOrder = _qOrder.Where(o => o.BillingInfoType == BillingType.Insurance);
 
             // Each enabled flag runs its own database query, and its results are materialized at
             // once with ToList.
@@ -231,7 +231,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         (o, tt) => new {o, tt})
                     .Where(
                         t =>
-                            (int) t.o.BillingInfoType == (int) BillType.CMS1500 && t.tt.Cancelled == false &&
+                            t.o.BillingInfoType == BillingType.Insurance && t.tt.Cancelled == false &&
                             t.tt.Test.Type != TestType.Microbiology && t.tt.Test.Type != TestType.Anatomic &&
                             t.tt.MedicalNecessityType == "Missing Diagnosis")
                     .Select(
@@ -248,7 +248,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         (o, tt) => new {o, tt})
                     .Where(
                         t =>
-                            (int) t.o.BillingInfoType == (int) BillType.CMS1500 && t.tt.Cancelled == false &&
+                            t.o.BillingInfoType == BillingType.Insurance && t.tt.Cancelled == false &&
                             t.tt.Test.Type != TestType.Microbiology && 
                             t.tt.Test.Type != TestType.Anatomic &&
                             t.tt.MedicalNecessityType == "CPT Codes Not Found")
@@ -269,7 +269,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                             (o, tt) => new {o, tt})
                         .Where(
                             t =>
-                                (int) t.o.BillingInfoType == (int) BillType.CMS1500 && t.tt.Cancelled == false &&
+                                t.o.BillingInfoType == BillingType.Insurance && t.tt.Cancelled == false &&
                                 t.tt.Test.Type != TestType.Microbiology && t.tt.Test.Type != TestType.Anatomic &&
                                 t.tt.MedicalNecessityType == "P.B. Rules Not Matched, CPT Codes Not Found")
                         .Select(

@@ -25,7 +25,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             // returns 0 for a patient without credits.
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && (t.Type == CreditType.CreditToBePaid || t.Type == CreditType.CreditToBePaidNonRefundable))
-                                                  .Sum(t => t.Available) ?? 0m;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0m;
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.Type == CreditType.Used)
-                                                  .Sum(t => t.Available) ?? 0m;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0m;
         }
 
         /// <summary>
@@ -46,14 +46,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId &&  t.Type == CreditType.CreditToBePaid)
-                                                  .Sum(t => t.Available) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0.00M;
         }
 
         public static decimal GetPatientNonRefundableCredit(this IUnitOfWork context, Int32 patientId)
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.Type == CreditType.CreditToBePaidNonRefundable)
-                                                  .Sum(t => t.Available) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0.00M;
         }
         
         /// <summary>
@@ -63,7 +63,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<Refund>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId && t.RefundType == RefundType.Credit)
-                                                  .Sum(t => t.CreditRefunded) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.CreditRefunded) ?? 0.00M;
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<TransactionManager>().GetAll(noTracking: false)
                                                   .Where(t => t.PatientId == patientId)
-                                                  .Sum(t => t.RefundValue) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.RefundValue) ?? 0.00M;
         }
 
         /// <summary>
@@ -111,27 +111,27 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && (t.Type == CreditType.CreditToBePaid || t.Type == CreditType.CreditToBePaidNonRefundable))
-                                                  .Sum(t => t.Available) ?? 0m;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0m;
         }
 
         public static decimal GetClientUsedCredit(this IUnitOfWork context, Int32 clientId)
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.Type == CreditType.Used)
-                                                  .Sum(t => t.Available) ?? 0m;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0m;
         }
 
         public static decimal GetClientRefundableCredit(this IUnitOfWork context, Int32 clientId)
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId &&  t.Type == CreditType.CreditToBePaid)
-                                                  .Sum(t => t.Available) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0.00M;
         }
         public static decimal GetClientNonRefundableCredit(this IUnitOfWork context, Int32 clientId)
         {
             return context.GetRepository<Credit>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.Type == CreditType.CreditToBePaidNonRefundable)
-                                                  .Sum(t => t.Available) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.Available) ?? 0.00M;
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<Refund>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId && t.RefundType == RefundType.Credit)
-                                                  .Sum(t => t.CreditRefunded) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.CreditRefunded) ?? 0.00M;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             return context.GetRepository<TransactionManager>().GetAll(noTracking: false)
                                                   .Where(t => t.ClientId == clientId)
-                                                  .Sum(t => t.RefundValue) ?? 0.00M;
+                                                  .Sum(t => (decimal?)t.RefundValue) ?? 0.00M;
         }
         
         /// <summary>

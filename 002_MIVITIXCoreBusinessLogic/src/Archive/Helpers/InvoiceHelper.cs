@@ -623,7 +623,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 .Where(t => t.BilledEntities.Any(b => b.OrderId.HasValue && orderIds.Contains(b.OrderId.Value)))
                 .SelectMany(t => t.TransactionManagers)
                 .Where(tm => tm.PaymentId.HasValue && payments.Contains(tm.PaymentId.Value))
-                .Sum(tm => tm.PaymentValue);
+                .Sum(tm => (decimal?)tm.PaymentValue);
 
             // Per-diem invoices are matched by their own client, while order invoices are matched
             // through the orders' patient client.
@@ -631,7 +631,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 .Where(t => t.ClientId.HasValue && clientIds.Contains(t.ClientId.Value))
                 .SelectMany(t => t.TransactionManagers)
                 .Where(tm => tm.PaymentId.HasValue && payments.Contains(tm.PaymentId.Value))
-                .Sum(tm => tm.PaymentValue);
+                .Sum(tm => (decimal?)tm.PaymentValue);
 
             return (orderPayments ?? 0) + (perDiemPayments ?? 0);
         }

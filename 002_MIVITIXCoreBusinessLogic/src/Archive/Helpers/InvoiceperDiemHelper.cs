@@ -12,7 +12,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// A null patientPerDiemIds means every per-diem on the invoice; an empty list yields no
         /// bill IDs.
         /// </summary>
-        public static List<int> GetPatientBillIds(InvoicePerDiem invoicePerDiem, List<int> patientPerDiemIds = null)
+        public static List<int> GetPatientBillIds(this InvoicePerDiem invoicePerDiem, List<int> patientPerDiemIds = null)
         {
             var patientPerDiems = patientPerDiemIds != null ? invoicePerDiem.PatientPerDiems.Where(t => patientPerDiemIds.Contains(t.Id)).ToList() : (ICollection<PatientPerDiem>)invoicePerDiem.PatientPerDiems;
             var patientBillIds = new List<int>();

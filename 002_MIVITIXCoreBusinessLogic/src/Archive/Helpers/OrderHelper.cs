@@ -470,7 +470,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// Cancelled orders are skipped, so their charges keep their last values. The patient
         /// responsibility level is raised before the refresh so that the charges see it.
         /// </summary>
-        public static void UpdatePrice(Order order, IUnitOfWork context, bool usePatientResponsibility = false)
+        public static void UpdatePrice(this Order order, IUnitOfWork context, bool usePatientResponsibility = false)
         {
             if (order.Status == OrderStatus.Cancelled)
             {
@@ -518,7 +518,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// RebillingLevel is reset first and set to 1 only when something is pending rebill. In
         /// that case the invoice checks below are skipped and the status is forced to Pending.
         /// </summary>
-        public static void UpdateBillingStatus(Order order)
+        public static void UpdateBillingStatus(this Order order)
         {
             order.RebillingLevel = 0;
             var userInfo = new PendingChargesInfo(order);
@@ -577,7 +577,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// <summary>
         /// Unlike UpdatePrice, this runs for cancelled orders too.
         /// </summary>
-        public static void UpdateMicrobiologyPrice(Order order, IUnitOfWork context, bool usePatientResponsibility = false)
+        public static void UpdateMicrobiologyPrice(this Order order, IUnitOfWork context, bool usePatientResponsibility = false)
         {
             var isPatientResponsibilityEnabled = order.IsPatientResponsibilityEnabled(usePatientResponsibility);
             var insuranceInvoice = new InsuranceInvoiceBussinesObject(context);
@@ -1533,7 +1533,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// Reports whether the entity's matching order item is already Billed. A missing item or an
         /// unknown type gives false.
         /// </summary>
-        public static bool CheckIncludedInInvoiceOrder(Order order, BillableEntity billableEntity)
+        public static bool CheckIncludedInInvoiceOrder(this Order order, BillableEntity billableEntity)
         {
             switch (billableEntity.BillableType)
             {

@@ -338,7 +338,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         return null;
                     }
 
-                    return (decimal)(186d * Math.Pow((double)results[creatinineSerum], -1.154) * Math.Pow(Math.Max(order.Patient.Age().Years, 1), -0.203) * (EnumHelper.StringToValue<Gender>(order.PatientGender) == Gender.Female ? 0.742 : 1d));
+                    return (decimal)(186d * Math.Pow((double)results[creatinineSerum], -1.154) * Math.Pow(Math.Max(order.Patient.Age().Years ?? 0, 1), -0.203) * (EnumHelper.StringToValue<Gender>(order.PatientGender) == Gender.Female ? 0.742 : 1d));
                 }
             },
             new RatioConfiguration
@@ -355,7 +355,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         return null;
                     }
 
-                    return (decimal)(186d * Math.Pow((double)results[creatinineSerum], -1.154) * Math.Pow(Math.Max(order.Patient.Age().Years, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(order.PatientGender) == Gender.Female ? 0.742 : 1d));
+                    return (decimal)(186d * Math.Pow((double)results[creatinineSerum], -1.154) * Math.Pow(Math.Max(order.Patient.Age().Years ?? 0, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(order.PatientGender) == Gender.Female ? 0.742 : 1d));
                 }
             },
             new RatioConfiguration

@@ -21,7 +21,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// Returns true only when billing, medication, client and the result value all match; any
         /// missing piece yields false.
         /// </summary>
-        public static bool Match(ReflexRule rule, M2MOrderTest result)
+        public static bool Match(this ReflexRule rule, M2MOrderTest result)
         {
             if (result == null) return false;
             if (!result.HasResult()) return false; //Only applys to Finished test.        

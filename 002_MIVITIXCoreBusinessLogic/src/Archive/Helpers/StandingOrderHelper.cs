@@ -1276,7 +1276,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             standingOrder.Schedule = new StandingOrderRecurrence(recurrence);
             context.Update(standingOrder);
             context.Commit();
-            return (RecurrenceValues)standingOrder.Schedule;
+            return standingOrder.Schedule.Recurrence;
         }
 
         public static Scheduler CopySchedulerData(IRepository<Scheduler> repo, int srcSchedulerId, int dstSchedulerId)

@@ -194,7 +194,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         double raceTransformation = orderedRatioTest.RatioFormula() == RatioFormula.CREATININE_EGFR_29MAY2020 ? 1.212 : 1;
                         // Age is clamped to at least 1 year. Math.Pow(0, -0.203) is infinity, so a
                         // patient younger than one year would otherwise get an infinite result.
-                        int ageYears = Math.Max(age.Years, 1);
+                        int ageYears = Math.Max(age.Years ?? 0, 1);
 
                         // For example, creatinine 1.0, age 50 and male gives 186 × 1 × 50^-0.203 ≈
                         // 186 × 0.452 ≈ 84.1. The same values for a female give about 62.4. The

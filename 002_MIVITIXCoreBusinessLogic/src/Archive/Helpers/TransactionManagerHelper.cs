@@ -41,7 +41,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             var paymentOnHold = new PaymentOnHold
             {
                 BillTypeId = self.Transaction.BillTypeId.Value,
-                InvoiceId = self.Transaction.InvoiceId,
+                InvoiceId = self.Transaction.InvoiceId.Value,
                 CheckNumber = checkNumber,
                 CheckDateTime = self.CheckDateTime,
                 PaymentValue = self.Transaction.PaymentValue,

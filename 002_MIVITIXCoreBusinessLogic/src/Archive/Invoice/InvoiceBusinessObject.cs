@@ -81,8 +81,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Invoice
                 var summary = new AccountSummary
                 {
                     BilledAmount = AmountBilled,
-                    ClientId = transactionBase.ClientId,
-                    PatientId = transactionBase.PatientId
+                    ClientId = _invoiceBase.ClientId,
+                    PatientId = _invoiceBase.PatientId
                 };
                 foreach (var transactionManager in _invoiceBase.TransactionManagers)
                 {

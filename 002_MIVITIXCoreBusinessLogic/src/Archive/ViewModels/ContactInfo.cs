@@ -24,6 +24,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 		[MaxLength(21)]
         public string Phone { get; set; }
 
+        public string Code { get; set; }
+
         public int Order { get; set; }
 
         public char Type { get; set; }

@@ -123,6 +123,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.SpecimenStorage
             return validator.Validate(_unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.SpecimenStorage.SpecimenLocation>(), entity, out messages, out duplicateExpression);
         }
 
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<SpecimenLocationDTO, TProperty>> fieldSelector, TProperty propertyValue,
+            out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<SpecimenLocationDTO, bool>> duplicateExpression)
+        {
+            messages = new List<string>();
+            duplicateExpression = x => false;
+            return true;
+        }
+
         #endregion
 
         #region Privates

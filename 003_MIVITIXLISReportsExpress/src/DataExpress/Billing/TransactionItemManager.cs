@@ -4,7 +4,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.LIS.Reports.Express.ViewModels.Billing;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.Billing;
 

@@ -6,8 +6,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 
 using MIVITIX.LIS.Reports.Express.DataExpress.LaboratoryResult;
-using MIVITIX.LIS.Reports.Express.Services;
-using MIVITIX.LIS.Reports.Express.Services.Messages;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 using MIVITIX.LIS.Reports.Express.ViewModels.Microbiology;
 

@@ -6,7 +6,6 @@ using MIVITIX.LIS.Reports.Express.ViewModels.MissingInformation;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.LIS.Core.Extensions;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.MissingInformation;
 

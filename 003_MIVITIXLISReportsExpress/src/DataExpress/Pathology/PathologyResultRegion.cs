@@ -7,6 +7,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using MIVITIX.Core.BusinessLogic.Utils;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
 {
@@ -90,8 +91,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                     Status = r.Status,
                     TestId = t.TestId,
                     TestName = t.Test.ShortName,
-                    TestStatusFormatted = t.Status == Core.Shared.Enums.TestStatus.WithRun ? 
-                            Core.Shared.Enums.TestStatus.Ordered.ValueToString(true) : t.Status.ValueToString(true),
+                    TestStatusFormatted = t.Status == MIVITIX.Core.Shared.Enums.TestStatus.WithRun ? 
+                            MIVITIX.Core.Shared.Enums.TestStatus.Ordered.ValueToString(true) : t.Status.ValueToString(true),
                 }).ToList();
         }
 
@@ -116,7 +117,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                         OrderId = t.OrderId,
                         TestId = t.TestId,
                         TestName = t.Test.ShortName,
-                        TestStatusFormatted = Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
+                        TestStatusFormatted = MIVITIX.Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
                     });
             }
         }
@@ -126,7 +127,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
             // testIds are matched against the test row Id, not TestId.
             pathResults = GetTestwithoutConfidentials(items.SelectMany(o => o.Tests))
                 .Where(t => t.Test.Type == TestType.Pathology && t.ValidRun != null && testIds.Contains(t.Id))
-                .SelectMany(t => t.ValidRun.ResultComments.Where(r => preview == false ? (r.Status == Core.Shared.Enums.PathologyReportStatus.Current || r.Status == Core.Shared.Enums.PathologyReportStatus.RePublished || r.Status == Core.Shared.Enums.PathologyReportStatus.Removed) : true)
+                .SelectMany(t => t.ValidRun.ResultComments.Where(r => preview == false ? (r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.Current || r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.RePublished || r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.Removed) : true)
                     .Select(r => new { t, r }))
                 .Select(c => new PathologyResultViewModel()
                 {
@@ -150,7 +151,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                         OrderId = t.OrderId,
                         TestId = t.TestId,
                         TestName = t.Test.ShortName,
-                        TestStatusFormatted = Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
+                        TestStatusFormatted = MIVITIX.Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
                     });
             }
         }
@@ -161,7 +162,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
             // state of the orders.
             pathResults = GetTestwithoutConfidentials(items.SelectMany(o => o.Tests))
                 .Where(t => t.Test.Type == TestType.Pathology && t.ValidRun != null)
-                .SelectMany(t => t.ValidRun.ResultComments.Where(r => preview == false ? (r.Status == Core.Shared.Enums.PathologyReportStatus.Current || r.Status == Core.Shared.Enums.PathologyReportStatus.RePublished || r.Status == Core.Shared.Enums.PathologyReportStatus.Removed) : true)
+                .SelectMany(t => t.ValidRun.ResultComments.Where(r => preview == false ? (r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.Current || r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.RePublished || r.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.Removed) : true)
                     .Select(r => new { t, r }))
                 .Select(c => new PathologyResultViewModel()
                 {
@@ -181,7 +182,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                         OrderId = t.OrderId,
                         TestId = t.TestId,
                         TestName = t.Test.ShortName,
-                        TestStatusFormatted = Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
+                        TestStatusFormatted = MIVITIX.Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
                     });
             }
         }
@@ -198,7 +199,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                         OrderId = t.OrderId,
                         TestId = t.TestId,
                         TestName = t.Test.ShortName,
-                        TestStatusFormatted = Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
+                        TestStatusFormatted = MIVITIX.Core.Shared.Enums.TestStatus.Ordered.ValueToString(true),
                     });
             }
         }
@@ -213,10 +214,10 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                     // A test still WithRun is shown as Authorised once any of its reports is
                     // Current, otherwise as Ordered; every other test status passes through
                     // unchanged.
-                    var testStatus = c.t.ValidRun.ResultComments.Any(cda => cda.Status == Core.Shared.Enums.PathologyReportStatus.Current)
-                            && c.t.Status == Core.Shared.Enums.TestStatus.WithRun ? 
-                            Core.Shared.Enums.TestStatus.Authorised : (c.t.Status == Core.Shared.Enums.TestStatus.WithRun ? 
-                            Core.Shared.Enums.TestStatus.Ordered : c.t.Status);
+                    var testStatus = c.t.ValidRun.ResultComments.Any(cda => cda.Status == MIVITIX.Core.Shared.Enums.PathologyReportStatus.Current)
+                            && c.t.Status == MIVITIX.Core.Shared.Enums.TestStatus.WithRun ? 
+                            MIVITIX.Core.Shared.Enums.TestStatus.Authorised : (c.t.Status == MIVITIX.Core.Shared.Enums.TestStatus.WithRun ? 
+                            MIVITIX.Core.Shared.Enums.TestStatus.Ordered : c.t.Status);
                     // The comment text is blanked while the test counts as Ordered, and for
                     // deleted, Draft, Superseded or Unpublished reports, so only released report
                     // text reaches the printed result.
@@ -226,10 +227,10 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
                         Sort = c.r.Sort,
                         ReportId = c.r.Id,
                         ResultTitle = c.r.ReportName,
-                        ResultComment = testStatus != Core.Shared.Enums.TestStatus.Ordered && !c.r.Deleted
-                            && c.r.Status != Core.Shared.Enums.PathologyReportStatus.Draft
-                            && c.r.Status != Core.Shared.Enums.PathologyReportStatus.Superseded
-                            && c.r.Status != Core.Shared.Enums.PathologyReportStatus.Unpublished ?
+                        ResultComment = testStatus != MIVITIX.Core.Shared.Enums.TestStatus.Ordered && !c.r.Deleted
+                            && c.r.Status != MIVITIX.Core.Shared.Enums.PathologyReportStatus.Draft
+                            && c.r.Status != MIVITIX.Core.Shared.Enums.PathologyReportStatus.Superseded
+                            && c.r.Status != MIVITIX.Core.Shared.Enums.PathologyReportStatus.Unpublished ?
                             c.r.ResultComment : string.Empty,
                         Status = c.r.Status,
                         TestId = c.t.TestId,

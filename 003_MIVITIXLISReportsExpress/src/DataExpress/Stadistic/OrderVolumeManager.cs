@@ -20,7 +20,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Stadistic
             this.items = new List<VolumeViewModel>();
             // Active orders are counted here and again for count1, so the database is queried
             // twice and both results can differ if orders change in between.
-            var _count = context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Order>().GetActives().Count();
+            var _count = context.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>().GetActives().Count();
             var item = new VolumeViewModel()
             {
                 Head = new HeadViewModel()
@@ -34,8 +34,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Stadistic
                 {
 
                     Item= "@Volumen.Solicitudes",
-                    count1 = context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Order>().GetActives().Count(),
-                    count2 = context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Order>().GetInactives().Count(),
+                    count1 = context.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>().GetActives().Count(),
+                    count2 = context.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>().GetInactives().Count(),
 
                 }
 

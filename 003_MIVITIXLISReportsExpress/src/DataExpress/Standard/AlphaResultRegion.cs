@@ -3,7 +3,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.LIS.Reports.Express.ViewModels.Standard;
-using MIVITIX.LIS.Reports.Utils;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
 {

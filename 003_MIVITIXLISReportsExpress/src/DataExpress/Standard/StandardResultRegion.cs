@@ -1,6 +1,5 @@
 using DevExpress.DataAccess.Sql;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.Core.DataTransferObjects.Laboratory;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;

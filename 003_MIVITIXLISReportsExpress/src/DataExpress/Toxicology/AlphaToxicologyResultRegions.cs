@@ -1,6 +1,6 @@
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.LIS.Reports.Express.DataExpress.Toxicology.Helper;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 using MIVITIX.LIS.Reports.Express.ViewModels.Standard;
 using System.Collections;

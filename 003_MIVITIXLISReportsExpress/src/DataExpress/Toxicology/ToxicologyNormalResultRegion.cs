@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.LIS.Reports.Express.Helpers.Extensions;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 using MIVITIX.LIS.Reports.Express.ViewModels.Toxicology;

@@ -13,7 +13,6 @@ using MIVITIX.LIS.Reports.Express.ViewModels;
 using MIVITIX.LIS.Reports.Express.ViewModels.Base;
 using MIVITIX.LIS.Reports.Express.ViewModels.Standard;
 using MIVITIX.LIS.Reports.Express.ViewModels.Toxicology;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Toxicology;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology

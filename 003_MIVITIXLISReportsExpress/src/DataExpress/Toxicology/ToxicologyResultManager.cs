@@ -56,7 +56,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
 							.Where(c => c.ClientId == x.PatientClientId)
 							.SelectMany(c => c.Tests)
 							.Any(),
-					InfoComment = StringTable.ReportStrings.CommentConfidentialTests,
+					InfoComment = Aoe.ReportStrings.CommentConfidentialTests,
 				}));
 
 			// Order ids already given a full report row; every order not in this set falls through
@@ -84,7 +84,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
 		/// <summary>
 		/// Returns the internal list itself, so changes by the caller affect this manager's rows.
 		/// </summary>
-		public override IList ToList()
+		public IList ToList()
 		{
 			return _items;
 		}

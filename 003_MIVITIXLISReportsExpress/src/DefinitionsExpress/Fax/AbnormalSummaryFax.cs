@@ -9,13 +9,12 @@ using DevExpress.XtraReports.UI;
 using MIVITIX.LIS.Reports.Express.Attributes;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 using DevExpress.XtraReports.Parameters;
-using MIVITIX.LIS.Reports.Core.Models;
 using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
 {
     [ReportTemplate(ReportTypeEnum.AbnormalSummary)]
-    public class AbnormalSummaryFax : XtraReport, Aoe.ILogoReport
+    public class AbnormalSummaryFax : XtraReport, Aoe.ILogoSettable
     {
         private System.ComponentModel.IContainer components;
         private DetailBand Detail;
@@ -117,7 +116,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
         }
 
         /// <summary>
-        /// ILogoReport requires this method, but the image is ignored because this layout draws no
+        /// ILogoSettable requires this method, but the image is ignored because this layout draws no
         /// logo.
         /// </summary>
         public void SetLogo(DevExpress.Drawing.DXImage image)

@@ -3,26 +3,17 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
     using System.ComponentModel;
     using System.Drawing;
     using DevExpress.XtraReports.UI;
-    using MIVITIX.LIS.Reports.Core.Converters.Culture;
     using MIVITIX.LIS.Reports.Express.Attributes;
-    using MIVITIX.LIS.Reports.Express.Definitions;
-    using MIVITIX.LIS.Reports.Express.DefinitionsExpress.General;
     using MIVITIX.LIS.Reports.Express.Enums;
-    using MIVITIX.LIS.Reports.Core.Definitions.Extension;
     using HorizontalAlignment = DevExpress.XtraPrinting.HorizontalAlignment;
     using DevExpress.XtraPrinting;
     using Color = System.Drawing.Color;
 
     using FontStyle = DevExpress.Drawing.DXFontStyle;
-    using MIVITIX.LIS.Reports.Express.Helpers;
-    using MIVITIX.LIS.Reports.Core.Definitions.Language;
-    using MIVITIX.Core.DataTransferObjects.Companies;
-    using MIVITIX.Core.Services.Extensions;
     using System.Data.Entity;
     using MIVITIX.Core.DataTransferObjects.Billing.Reports;
     using DevExpress.Drawing;
     using DevExpress.XtraPrinting.BarCode;
-    using MIVITIX.LIS.Core.Extensions;
     using Aoe;
 
 

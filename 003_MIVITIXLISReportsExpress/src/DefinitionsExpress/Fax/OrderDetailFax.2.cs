@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraReports.UI;
 using MIVITIX.LIS.Reports.Express.ViewModels.Order;
-using MIVITIX.LIS.Reports.Express.DefinitionsExpress.Sub;
 
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
 {

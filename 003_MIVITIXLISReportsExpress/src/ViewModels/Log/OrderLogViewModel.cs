@@ -1,4 +1,3 @@
-using MIVITIX.LIS.Reports.Core.Utils;
 
 namespace MIVITIX.LIS.Reports.Express.ViewModels.Log
 {

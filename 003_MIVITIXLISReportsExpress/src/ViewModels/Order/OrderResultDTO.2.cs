@@ -1,4 +1,3 @@
-using MIVITIX.Core.Domain.Data.Entities.Billing.Bills;
 using MIVITIX.LIS.Reports.Express.ViewModels.Requisitions;
 using MIVITIX.LIS.Reports.Express.ViewModels.Base;
 using System.Collections.Generic;

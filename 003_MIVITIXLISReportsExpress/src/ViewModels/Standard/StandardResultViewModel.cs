@@ -3,7 +3,6 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.Consts;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
@@ -49,7 +48,7 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Standard
         public StandardResultViewModel(M2MOrderTest ot,StandardPreviewResultConfig config) : base(ot, true)
         {
             _orderTestResult = config.Result;
-            _resultAs = config.ResultType != null && config.ResultType ==  ResultType.NumericRuled ? config.ResultAs: config.Result;
+            _resultAs = config.ResultType != null && config.ResultType ==  MIVITIX.Core.Shared.Enums.ResultType.NumericRuled ? config.ResultAs: config.Result;
             _flag = config.Flag;
             _measuringUnit = config.MeasuringUnit;
             _referenceRange = config.ReferenceRange;
@@ -86,9 +85,9 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Standard
         {
             switch (orderTest.Test.ResultType)
             {
-                case ResultType.Exa:
+                case MIVITIX.Core.Shared.Enums.ResultType.Exa:
                     return _orderTestResult;
-                case ResultType.NumericRuled:
+                case MIVITIX.Core.Shared.Enums.ResultType.NumericRuled:
                     return _resultAsAt;
                 default:
                     return ResultFormatted(orderTest);

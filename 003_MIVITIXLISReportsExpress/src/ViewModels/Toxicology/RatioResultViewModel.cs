@@ -18,7 +18,7 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Toxicology
             // Cancellation wins over both result sources, so a cancelled test always reads "CX".
             resultValue = TestCancelled ? "CX" : forward ? ot.ResultFormatted() : ot.GetReportAs();
             valueReferenceRange = forward ? ot.ReferenceRange : ot.GetCutoff();
-            toxicologyVerificationValue = ot.Test.ResultType == ResultType.isFlag ? ot.GetFlag() : ot.GetToxicologyVerification();
+            toxicologyVerificationValue = ot.Test.ResultType == MIVITIX.Core.Shared.Enums.ResultType.isFlag ? ot.GetFlag() : ot.GetToxicologyVerification();
             ParentTestName = ot.ParentTestName();
         }
 

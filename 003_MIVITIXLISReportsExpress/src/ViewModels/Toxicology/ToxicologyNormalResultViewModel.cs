@@ -27,7 +27,7 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Toxicology
             GroupTestOrder = ot.Test.TestGroup?.OrdinalNumber ?? 99;
             // Flag-type tests show their flag in the verification column instead of the toxicology
             // verification.
-            toxicologyVerificationValue = ot.Test.ResultType == ResultType.isFlag ? ot.GetFlag() : ot.GetToxicologyVerification();
+            toxicologyVerificationValue = ot.Test.ResultType == MIVITIX.Core.Shared.Enums.ResultType.isFlag ? ot.GetFlag() : ot.GetToxicologyVerification();
             reportAs = ot.GetReportAs();
             cutOff = ot.GetCutoff();
         }

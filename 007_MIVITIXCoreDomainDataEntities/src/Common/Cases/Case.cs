@@ -111,6 +111,14 @@ namespace MIVITIX.Core.Domain.Data.Entities.Common.Cases
 
         public bool HoldBilling { get; set; }
 
+        /// <summary>
+        /// The collection site and specimen category a case is opened for; DAORequisition.AddCases links a
+        /// requisition only to cases that match its own.
+        /// </summary>
+        public int? CollectionSiteId { get; set; }
+
+        public int? SpecimenCategoryId { get; set; }
+
         public virtual ICollection<CaseInternalComment> InternalComments { get; set; }
 
         public virtual ICollection<Contact> Contacts { get; set; }

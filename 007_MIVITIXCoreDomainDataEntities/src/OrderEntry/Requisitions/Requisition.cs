@@ -214,6 +214,13 @@ namespace MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions
         public virtual ICollection<RequisitionAnswer> Answers { get; set; }
         public virtual ICollection<RequisitionInternalComment> InternalComments { get; set; }
         public virtual ICollection<CollectionSite> CollectionSites { get; set; }
+
+        /// <summary>
+        /// The collection site and specimen category matched against a case's in DAORequisition.AddCases.
+        /// </summary>
+        public int? CollectionSiteId { get; set; }
+
+        public int? SpecimenCategoryId { get; set; }
         public virtual ICollection<M2MMedicationRequisition> Medications { get; set; }
         public virtual ICollection<Physician> Physicians { get; set; }
         public virtual ICollection<CancellationReason> CancellationReasons { get; set; }

@@ -125,7 +125,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // billing modes and both void statuses, so none of these reaches the amount or
             // modifier steps below.
             Expression<Func<ChargeClientPatientDTO, bool>> chargesfilter =
-             t => t.BillMode != BillingDefinitionMode.AgreementOnly 
+             t => t.BillMode != BillingChargeBillMode.AgreementOnly 
                   && t.ChargeStatus != BillingChargeStatus.Void 
                   && t.ChargeStatus != BillingChargeStatus.VoidPerContract;
             tempResult.AddRange(GetTestCharges(orderIds).Where(chargesfilter).ToList());

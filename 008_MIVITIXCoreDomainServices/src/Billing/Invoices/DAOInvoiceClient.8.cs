@@ -97,7 +97,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 {
                     // Skips fees the invoice already carries, so calling this more than once does
                     // not add duplicate charges.
-                    if (!invoice.Charges.Any(charge => charge.AdditionalFeeId == fee.Id))
+                    if (!invoice.Charges.Any(charge => charge.ChargeId == fee.Id))
                     {
                         var newCharge = new ChargeClientPatientDTO
                         {
@@ -137,7 +137,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 });
                 foreach (var fee in tavelFeesWithOrders)
                 {
-                    if (!invoice.Charges.Any(charge => charge.TravelFeeId == fee.Id))
+                    if (!invoice.Charges.Any(charge => charge.ChargeId == fee.Id))
                     {
                         var newCharge = new ChargeClientPatientDTO
                         {

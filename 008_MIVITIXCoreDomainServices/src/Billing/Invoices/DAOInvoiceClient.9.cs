@@ -58,7 +58,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         /// antibiotics, media and additional fees. pos is passed by ref so numbering carries on
         /// across orders. Charges of any other type are left unnumbered.
         /// </summary>
-        private void ReorderCharge(IEnumerable<ChargeClientPatientDTO> list, ref int pos)
+        internal static void ReorderCharge(IEnumerable<ChargeClientPatientDTO> list, ref int pos)
         {
             foreach (var test in list.Where(t => t.ChargeType == BillingCharge.ORDER_TEST))
             {

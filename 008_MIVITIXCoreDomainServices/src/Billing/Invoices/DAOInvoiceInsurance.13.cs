@@ -184,13 +184,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     {
                         // Billable charges without a rendering physician are skipped here and
                         // never invoiced by this method.
-                        var physicians = chargesByOrderId.Where(t => t.RenderingProviderPhysicianId.HasValue).Select(t => t.RenderingProviderPhysicianId.Value).Distinct();
+                        var physicians = chargesByOrderId.Where(t => t.RenderingProvider.RenderingProviderPhysicianId.HasValue).Select(t => t.RenderingProvider.RenderingProviderPhysicianId.Value).Distinct();
                         foreach (var physicianId in physicians)
                         {
                             // Charges are split per physician first, then into groups that respect
                             // the diagnosis limit; each group becomes one invoice, so an order
                             // with two physicians and three groups each yields six invoices.
-                            var validCharges = GetValidCharges(dxNumber, multipleInvoices, chargesByOrderId.Where(t => t.RenderingProviderPhysicianId == physicianId).ToList());
+                            var validCharges = GetValidCharges(dxNumber, multipleInvoices, chargesByOrderId.Where(t => t.RenderingProvider.RenderingProviderPhysicianId == physicianId).ToList());
                         
                             foreach (var charges in validCharges)
                             {

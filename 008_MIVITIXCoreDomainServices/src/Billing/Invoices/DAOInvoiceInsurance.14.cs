@@ -222,7 +222,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             // Order ids are fetched in chunks, and the charges for each chunk are combined into
             // one sequence.
-            var list = invoices.SelectMany(o => o.Orders).Select(o => o.Id).ToList().Split().SelectMany(chunk => GetChargesFromInvoices(chunk));
+            var list = invoices.SelectMany(o => o.Orders).Select(o => o.Id).ToList().Split().SelectMany(chunk => GetInvoicesDtoFromOrderView(chunk));
 
             var dtos = list.ToList();
             // This stays a deferred query and is evaluated when GetChargesByInvoice enumerates it.
@@ -253,7 +253,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                         .Include(t => t.ModifierForInsuranceCharge)
                         .Include(t => t.DiagnosisForInsuranceCharge)
                         .Where(x => chunk.Contains(x.OrderId)
-                        && x.BillMode != ChargeBillMode.No
+                        && x.BillMode != BillingChargeBillMode.DoNotBill
                         && x.Status == BillingChargeStatus.New)).ToList();
 
             //Eliminamos los cargos
@@ -332,9 +332,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
                 foreach (var fee in fees)
                 {
-                    // Presence is judged by ChargeAdditionalFee on the invoice's charges, matched
-                    // against the fee id.
-                    if (!invoice.Charges.Any(u => u.ChargeAdditionalFee == fee.Id))
+                    // Presence is judged by ChargeId on the invoice's charges (a fee charge carries its
+                    // fee's id there, as set below), matched against the fee id.
+                    if (!invoice.Charges.Any(u => u.ChargeId == fee.Id))
                     {
                         // Adding marks the charge as new, with one unit, so Amount equals Price.
                         ChargeInsuranceDTO charge = new ChargeInsuranceDTO

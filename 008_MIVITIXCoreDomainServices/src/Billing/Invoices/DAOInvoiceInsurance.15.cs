@@ -164,278 +164,75 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         public List<InvoiceBaseEdiDTO> GetInvoiceBaseEdiDtoByInvoiceIds(IEnumerable<int> invoiceIds)
         {
             // Each chunk becomes its own no-tracking query and the results are concatenated. An id
-            // with no invoice yields no row rather than an error.
+            // with no invoice yields no row rather than an error. ISID/IRID are the interchange
+            // sender and receiver ids of the bill type and of its clearing house.
             return invoiceIds.Split()
-                .SelectMany(chunkIds => GetAllWithNoTracking().Where(t => chunkIds.Contains(t.Id))
+                .SelectMany(chunkIds => GetAll(true).Where(t => chunkIds.Contains(t.Id))
                     .Select(t => new InvoiceBaseEdiDTO
                     {
                         Id = t.Id,
-                        Code = t.Code,
-                        Bank = t.Bank.Name,
-                        Account = t.Account.Name,
-                        CheckNumber = t.CheckNumber,
-                        PaymentMethod = t.PaymentMethod,
-                        CreatedAt = t.CreatedAt,
-                        IsCorporate = t.Billing.IsCorporate,
-                        IsFacility = t.Billing.IsFacility,
-                        IsUB04 = t.Billing.BillType.Format == BillTypeFormat.UB04,
-                        IsP = t.Billing.BillType.POS == POS.INN_OtherofficeBuilding,
-                        IsI = t.Billing.BillType.TOS == TOS.InsuranceIndemnity,
-                        BillingMode = t.Computer.Name,
-                        BillingTo = t.Billing.BillTo,
-                        BillingFirstName = t.Billing.FirstName,
-                        BillingLastName = t.Billing.LastName,
-                        BillingCompanyName = t.Billing.CompanyName,
-                        BillingCode = t.Billing.Code,
-                        BillingGender = t.Billing.Gender,
-                        BillingDepartment = t.Billing.Department,
-                        BillingDoB = t.Billing.DoB,
-                        BillingAddress = t.Billing.Address,
-                        BillingAddressExtra = t.Billing.AddressExtra,
-                        BillingCity = t.Billing.City.Name,
-                        BillingState = t.Billing.State.Name,
-                        BillingCountry = t.Billing.Country.Name,
-                        BillingZipCode = t.Billing.ZipCode.Code,
-                        BillingZipCodeExtra = t.Billing.ZipCodeExtra,
-                        BillingContact = t.Billing.Contact,
-                        BillingPhone = t.Billing.Phone,
-                        BillingPhoneExtra = t.Billing.PhoneExtra,
-                        BillingEmail = t.Billing.Email,
-                        BillingCountryCode = t.BillingCountryCode,
-                        BillingCountryCodeExtra = t.BillingCountryCodeExtra,
-                        PatientFirstName = t.Patient.FirstName,
-                        PatientLastName = t.Patient.LastName,
-                        PatientGender = t.Patient.Gender,
-                        PatientAddress = t.Patient.Address,
-                        PatientAddressExtra = t.Patient.AddressExtra,
-                        PatientCity = t.Patient.City.Name,
-                        PatientState = t.Patient.State.Name,
-                        PatientCountry = t.Patient.Country.Name,
-                        PatientZipCode = t.Patient.ZipCode.Code,
-                        PatientZipCodeExtra = t.Patient.ZipCodeExtra,
-                        PatientPhone1 = t.Patient.Phone1,
-                        PatientPhone1Extra = t.Patient.Phone1Extra,
-                        PatientPhone2 = t.Patient.Phone2,
-                        PatientPhone2Extra = t.Patient.Phone2Extra,
-                        PatientDoB = t.Patient.DoB,
-                        PatientCode = t.Patient.Code,
-                        PatientPhone1CountryCode = t.Patient.Phone1CountryCode,
-                        PatientPhone1ContryCodeExtra = t.Patient.Phone1ContryCodeExtra,
-                        PatientPhone2CountryCode = t.Patient.Phone2CountryCode,
-                        PatientPhone2ContryCodeExtra = t.Patient.Phone2ContryCodeExtra,
-                        PatientSsn = t.Patient.SSN,
-                        OrderCode = t.Order.Code,
-                        OrderAdmission = t.Order.A,
-                        OrderTransfer = t.Order.T,
-                        OrderJobId = t.Order.JobId,
-                        OrderCollectionDate = t.Order.CollectionDate,
-                        OrderCollectionTime = t.Order.CollectionTime,
-                        OrderCollectedBy = t.Order.CollectedBy,
-                        OrderDate = t.Order.DateCurrent,
-                        OrderPregnance = t.Order.Pregnancy,
-                        OrderGestationalAge = t.Order.PregnancyGestationalAge,
-                        OrderLmp = t.Order.PregnancyLmp,
-                        OrderPrimaryCondition = t.Order.PrimaryCondition,
-                        OrderSecondaryCondition = t.Order.SecondaryCondition,
-                        OrderOtherCondition = t.Order.OtherCondition,
-                        OrderPatientSignature = t.Order.PatientSignature,
-                        OrderPatientBirthWeight = t.Order.PatientBirthWeight,
-                        OrderPatientDischargeDate = t.Order.PatientDischargeDate,
-                        OrderPatientMedicalHistory = t.Order.PatientMedicalHistory,
-                        OrderPriceCode = t.Order.PriceCode,
-                        OrderPriceCodeOverride = t.Order.PriceCodeOverride,
-                        OrderPriceFacility = t.Order.PriceFacility,
-                        OrderPatientHeight = t.Order.PatientHeight,
-                        OrderPatientWeight = t.Order.PatientWeight,
-                        OrderRoom = t.Order.PatientRoom,
-                        InsurancePlan = t.Order.BillingInformations
-                                            .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                            .Billing.InsurancePlan,
-                        InsuranceId = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuranceId,
-                        InsuranceGroup = t.Order.BillingInformations
-                                            .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                            .Billing.InsuranceGroupId,
-                        InsuredFirstName = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredFirstName,
-                        InsuredLastName = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredLastName,
-                        InsuredGender = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuredGender,
-                        InsuredRelationship = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredRelationship,
-                        InsuredDoB = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuredDoB,
-                        InsuredCompanyName = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredCompanyName,
-                        InsuredAddress = t.Order.BillingInformations
-                                            .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                            .Billing.InsuredAddress,
-                        InsuredAddressExtra = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredAddressExtra,
-                        InsuredCity = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuredCity.Name,
-                        InsuredState = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuredState.Name,
-                        InsuredCountry = t.Order.BillingInformations
-                                            .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                            .Billing.InsuredCountry.Name,
-                        InsuredZipCode = t.Order.BillingInformations
-                                            .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                            .Billing.InsuredZipCode.Code,
-                        InsuredZipCodeExtra = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredZipCodeExtra,
-                        InsuredPhone = t.Order.BillingInformations
-                                        .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                        .Billing.InsuredPhone,
-                        InsuredPhoneExtra = t.Order.BillingInformations
-                                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                                .Billing.InsuredPhoneExtra,
-                        WCDiagnosisDate = t.Order.WCDiagnosisDate,
-                        WCPriorAuthorizationsNumber = t.Order.WCPriorAuthorizationsNumber,
-                        WCNPI = t.Order.WCNPI,
-                        WCOther = t.Order.WCOther,
-                        WCOtherId = t.Order.WCIdOthers,
-                        WCOtherType = t.Order.WCOtherType,
-                        WCOtherLastName = t.Order.WCOtherLastName,
-                        WCOtherFirstName = t.Order.WCOtherFirstName,
-                        WCOtherMiddleIni = t.Order.WCOtherMiddleInitial,
-                        WCInjuryDate = t.Order.WCInjuryDate,
-                        WCInjuryType = t.Order.WCInjuryType,
-                        WCInjuryFacilityType = t.Order.WCInjuryFacilityType,
-                        WCInjuryFacilityName = t.Order.WCInjuryFacilityName,
-                        WCInjuryPurposeVisit = t.Order.WCInjuryPurposeVisit,
-                        WCInjuryAdditionalClaims = t.Order.WCInjuryAdditionalClaims,
-                        WCInjuryNatureDate = t.Order.WCInjuryNatureDate,
-                        WCInjuryNatureNumber = t.Order.WCInjuryNatureNumber,
-                        WCInjuryNatureHospitalized = t.Order.WCInjuryNatureHospitalized,
-                        WCInjuryNatureInjuryCause = t.Order.WCInjuryNatureInjuryCause,
-                        WCInjuryNatureObjectWhich = t.Order.WCInjuryNatureObjectWhich,
-                        WCInjuryNatureDescription = t.Order.WCInjuryNatureDescription,
-                        WCInjuryWorkRelated = t.Order.WCInjuryWorkRelated,
-                        WCInjuryAutoAccident = t.Order.WCInjuryAutoAccident,
-                        WCInjuryOtherAccident = t.Order.WCInjuryOtherAccident,
-                        WCInjuryAutoAccidentState = t.Order.WCInjuryAutoAccidentState,
-                        HeaderOriginalReferenceNumber = t.Order.HeaderOriginalReferenceNumber,
-                        HeaderPayerContactFunctionCode = t.Order.HeaderPayerContactFunctionCode,
-                        HeaderPayerContactName = t.Order.HeaderPayerContactName,
-                        HeaderPayerContactPhone = t.Order.HeaderPayerContactPhone,
-                        HeaderPayerContactFax = t.Order.HeaderPayerContactFax,
-                        HeaderPayerContactEmail = t.Order.HeaderPayerContactEmail,
-                        HeaderSubscriberEmail = t.Order.HeaderSubscriberEmail,
-                        HeaderCompanyCode = t.Order.HeaderCompanyCode,
-                        HeaderCompanyName = t.Order.HeaderCompanyName,
-                        HeaderCompanyPhone = t.Order.HeaderCompanyPhone,
-                        HeaderCompanyPhoneCountryCode = t.Order.HeaderCompanyPhoneCountryCode,
-                        HeaderCompanyFax = t.Order.HeaderCompanyFax,
-                        HeaderCompanyFaxCountryCode = t.Order.HeaderCompanyFaxCountryCode,
-                        HeaderCompanyEmail = t.Order.HeaderCompanyEmail,
-                        HeaderCompanyAddress = t.Order.HeaderCompanyAddress,
-                        HeaderCompanyCity = t.Order.HeaderCompanyCity.Name,
-                        HeaderCompanyState = t.Order.HeaderCompanyState.Name,
-                        HeaderCompanyCountry = t.Order.HeaderCompanyCountry.Name,
-                        HeaderCompanyZipCode = t.Order.HeaderCompanyZipCode.Code,
-                        HeaderCompanyZipCodeExtra = t.Order.HeaderCompanyZipCodeExtra,
-                        HeaderReferringPhysicianLastName = t.Order.HeaderReferringPhysicianLastName,
-                        HeaderReferringPhysicianFirstName = t.Order.HeaderReferringPhysicianFirstName,
-                        HeaderReferringPhysicianNumber = t.Order.HeaderReferringPhysicianNumber,
-                        HeaderReferringPhysicianLicenceNumber = t.Order.HeaderReferringPhysicianLicenceNumber,
-                        HeaderReferringPhysicianIdQualifier = t.Order.HeaderReferringPhysicianIdQualifier,
-                        InvoiceCharges = t.Charges
-                            .Select(y => new InvoiceChargeEdiDTO
-                            {
-                                Id = y.Id,
-                                ItemCode = y.ChargeType == BillingCharge.Any ?
-                                    y.CptCode.Code :
-                                   (y.ChargeType == BillingCharge.Test ?
-                                   y.Test.Code : y.ChargeType == BillingCharge.TravelFee ?
-                                        y.TravelFee.BillingCode : string.Empty),
-                                Price = y.Price,
-                                ContractPercentage = y.ContractPercentage,
-                                Discount = y.Discount,
-                                Modifier1 = y.Modifier1,
-                                Modifier2 = y.Modifier2,
-                                Modifier3 = y.Modifier3,
-                                Modifier4 = y.Modifier4,
-                                ModifierPrice1 = y.ModifierPrice1,
-                                ModifierPrice2 = y.ModifierPrice2,
-                                ModifierPrice3 = y.ModifierPrice3,
-                                ModifierPrice4 = y.ModifierPrice4,
-                                ModifierDescription1 = y.ModifierDescription1,
-                                ModifierDescription2 = y.ModifierDescription2,
-                                ModifierDescription3 = y.ModifierDescription3,
-                                ModifierDescription4 = y.ModifierDescription4,
-                                NumberOfUnits = y.NumberOfUnits,
-                                NumberOfUnitsImported = y.NumberOfUnitsImported,
-                                Charge = y.ChargeType == BillingCharge.Any ?
-                                    y.CptCode.AdministrativeCode :
-                                    (y.ChargeType == BillingCharge.Test ?
-                                    y.Test.AdditionalCode : y.ChargeType == BillingCharge.TravelFee ? y.TravelFee.AdditionalCode : string.Empty),
-                                OrderDate = y.OrderDate,
-                                ServicePeriodFrom = y.ServicePeriodFrom,
-                                ServicePeriodUntil = y.ServicePeriodUntil,
-                                EmergencyIndicator = y.EmergencyIndicator,
-                                DiagnosisCodePointer = y.DiagnosisCodePointer,
-                                OrderNumber = y.OrderNumber,
-                                Comment = y.Comment,
-                                PosService = y.PosService,
-                                New = y.New
-                            }),
-                        InvoiceDiagnosis = t.Order.OrderDiagnoses
-                            .Where(y => y.Position > 0 && y.Position <= 12 && !y.Deleted && y.Active)
-                            .Select(y => new OrderDiagnosisEdiDTO
-                            {
-                                Id = y.Id,
-                                OrderId = y.OrderId,
-                                CodeId = y.CodeId,
-                                Position = y.Position,
-                                Deleted = y.Deleted,
-                                Active = y.Active,
-                                AddedBy = y.AddedBy,
-                                AddedAt = y.AddedAt,
-                                DeletedBy = y.DeletedBy,
-                                DeletedAt = y.DeletedAt,
-                                Code = y.Code.Code
-                            })
-                    })).ToList();
+                        InvoiceStatus = t.Status,
+                        InvoiceCode = t.Code,
+                        PayerId = t.PayerId,
+                        BillTypeFormat = t.BillType.Format,
+                        BillTypePoS = t.BillType.POS,
+                        BillTypeISID = t.BillType.InterchangeSenderId,
+                        BillTypeIRID = t.BillType.InterchangeReceiverId,
+                        ClearingHouseId = t.BillType.ClearingHouseId,
+                        ClearingHouseISID = t.BillType.ClearingHouse.InterchangeSenderId,
+                        ClearingHouseIRID = t.BillType.ClearingHouse.InterchangeReceiverId,
+                        ChargeIds = t.InvoiceData.Select(d => d.ChargeId)
+                    }).ToList()).ToList();
         }
 
         /// <summary>
-        /// Matches invoices by their own Code, chunked like the id lookups. DoB and Gender are the
-        /// insured's values from the first-position, active and not deleted billing information.
-        /// They come back null when the order has none, because the projection is translated to
-        /// SQL.
+        /// Matches orders by their code, chunked like the id lookups, with the patient and client
+        /// data an electronic claim needs. Dates are formatted after the query has run.
         /// </summary>
         public List<InvoiceExtraEdiDTO> GetInvoiceExtraEdiDtoByOrderCodes(IEnumerable<string> codes)
         {
-            // Each chunk of codes runs its own query, and the per-chunk results are flattened into
-            // one list.
             return codes.Split()
                 .SelectMany(orderCodes =>
-                    GetAllWithNoTracking()
-                        .Where(t => orderCodes.Contains(t.Code))
-                        .Select(t => new InvoiceExtraEdiDTO
+                    _context.GetRepository<Order>().GetAll(true)
+                        .Where(t => orderCodes.Contains(t.CodeValue))
+                        .Select(t => new
                         {
-                            OrderId = t.Order.Id,
-                            OrderCode = t.Order.Code,
-                            DoB = t.Order.BillingInformations
-                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                .Billing.InsuredDoB,
-                            Gender = t.Order.BillingInformations
-                                .FirstOrDefault(x => x.Position == BillingInformationPosition.First && x.Active && !x.Deleted)
-                                .Billing.InsuredGender
-                        })).ToList();
+                            t.Id,
+                            t.CodeValue,
+                            t.CollectionDate,
+                            t.BillingPriorAuthorization,
+                            t.PatientLastName,
+                            t.PatientFirstName,
+                            PatientCode = t.Patient.Code,
+                            t.Patient.BirthDate,
+                            t.OrderDate,
+                            PatientPhone = t.Patient.Phone,
+                            Room = t.PatientRoom.Name,
+                            t.PatientBed,
+                            Unit = t.PatientUnit.Name,
+                            Client = t.PatientClient
+                        }).ToList())
+                .Select(t => new InvoiceExtraEdiDTO
+                {
+                    Id = t.Id,
+                    OrderId = t.Id,
+                    OrderCode = t.CodeValue,
+                    OrderCollectionDate = t.CollectionDate,
+                    OrderPriorAuth = t.BillingPriorAuthorization,
+                    PatientFullName = t.PatientLastName + ", " + t.PatientFirstName,
+                    PatientCode = t.PatientCode,
+                    PatientDOB = t.BirthDate?.ToShortDateString(),
+                    OrderDate = t.OrderDate.ToShortDateString(),
+                    PatientPhone = t.PatientPhone,
+                    PatientRoomAndBed = t.Room + " " + t.PatientBed,
+                    PatientUnit = t.Unit,
+                    ClientCode = t.Client.Code,
+                    ClientName = t.Client.Name,
+                    ClientAddress = t.Client.Address,
+                    ClientPhone = t.Client.Phone,
+                    ClientFax = t.Client.Fax,
+                    ClientEmail = t.Client.Email
+                }).ToList();
         }
 
         /// <summary>
@@ -501,7 +298,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             List<BasicBillingInfoDTO> orderBillingInformation = _context.GetRepository<M2MOrderBillingInformation>()
                 .GetActives()
                 .Where(t => orderIds.Contains(t.OrderId))
-                .Where(t => t.Position == BillingInformationPosition.First)
+                .Where(t => t.Position == 0)
                 .Select(t => new BasicBillingInfoDTO
                 {
                     OrderId = t.OrderId,

@@ -11,6 +11,7 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,8 +73,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                            Invoice = invoice,
                            Transactions = transactions.DefaultIfEmpty()
                        })
-                .Where(x => x.Transactions.Any(t => t.HoldCriteria == HoldCriteria.NoPayment && t.TransactionType == TransactionType.Payment)
-                            && x.Invoice.Status != MIVITIXStatus.PendingReview)
+                .Where(x => x.Transactions.Any(t => t.HoldCriteria == BillingHoldCriteria.NoPayment && t.TransactionType == BillingTransactionType.Payment)
+                            && x.Invoice.Status != BillingInvoiceStatus.Review)
                 .Select(x => x.Invoice.Id)
                 .ToList();
         }

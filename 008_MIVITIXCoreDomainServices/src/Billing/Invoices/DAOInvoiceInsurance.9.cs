@@ -1,6 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Invoices;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;

@@ -28,7 +28,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var orderIdgroup = orderCharges.GroupBy(t => t.OrderId).Select(t => t.Key).OrderByDescending(t => t).ToList();
             foreach (var orderid in
                 orderIdgroup)
-                ReorderCharge(orderCharges.Where(t => t.OrderId == orderid), ref newTabPos);
+                DAOInvoiceClient.ReorderCharge(orderCharges.Where(t => t.OrderId == orderid), ref newTabPos);
         }
 
         public void IncreaseCollectionLetterLevel(IEnumerable<int> invoiceIds)

@@ -250,8 +250,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 // The Debit-type row feeds paysDic and the Credit-type row feeds credisDic. The
                 // write-back below uses the same pairing, so each row gets back its own remaining
                 // balance.
-                var credit = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == CreditType.Debit);
-                var pay = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == CreditType.Credit);
+                var credit = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == BillingCreditType.Debit);
+                var pay = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == BillingCreditType.Credit);
 
                 // A patient with no matching row gets 0, so the dictionary lookups below never
                 // miss for any invoice's patient.
@@ -345,8 +345,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // loaded rows. These are written back together with the payments in one commit.
             foreach (var patientId in patientIds)
             {
-                var credit = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == CreditType.Debit);
-                var pay = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == CreditType.Credit);
+                var credit = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == BillingCreditType.Debit);
+                var pay = credits.FirstOrDefault(x => x.PatientId == patientId && x.CreditType == BillingCreditType.Credit);
 
                 if (credit != null)
                 {

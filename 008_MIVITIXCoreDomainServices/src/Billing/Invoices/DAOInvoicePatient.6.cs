@@ -25,11 +25,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         private void AddAdditionalFeeToOrder(IList<ChargeClientPatientDTO> charges)
         {
             var additionalFeeRepo = _context.GetRepository <BillingAditionalFee>();
-            // A null AditionalFeeId becomes 0, so several nulls collapse into a single 0 after
-            // Distinct.
-            var aditionalFeeIds = charges.Select(x => x.AditionalFeeId ?? 0).Distinct();
+            // A fee charge carries its fee's id in ChargeId (as AddAdditionalFeeCharge sets it).
+            var aditionalFeeIds = charges.Select(x => x.ChargeId).Distinct();
 
-            var lstOrderIds = charges.Select(x => x.OrderId ?? 0);
+            var lstOrderIds = charges.Select(x => x.OrderId);
 
             var additionalFees = additionalFeeRepo.GetById(lstOrderIds, false, 1000).ToList();
 
@@ -103,16 +102,16 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
         public void AddTravelFeeToOrder(IList<ChargeClientPatientDTO> charges)
         {
             var travelFeeRepo = _context.GetRepository<BillingTravelFee>();
-            var travelFeeIds = charges.Select(x => x.TravelFeeId ?? 0).Distinct();
+            var travelFeeIds = charges.Select(x => x.ChargeId).Distinct();
 
-            var lstOrderIds = charges.Select(x => x.OrderId ?? 0);
+            var lstOrderIds = charges.Select(x => x.OrderId);
 
             var travelFees = travelFeeRepo.GetById(lstOrderIds, false, 1000).ToList();
 
             foreach (var travelFee in travelFees)
             {
                 // First throws if no incoming charge carries this fee's id.
-                var chargeTravelFee = charges.First(x => x.TravelFeeId == travelFee.Id);
+                var chargeTravelFee = charges.First(x => x.ChargeId == travelFee.Id);
                 var existOrders = travelFee.Orders.Select(x => x.OrderId).ToList();
                 foreach (var orderId in travelFeeIds.Where(x => !existOrders.Contains(x)).ToList())
                 {

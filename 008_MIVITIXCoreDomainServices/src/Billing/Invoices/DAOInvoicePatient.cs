@@ -73,6 +73,30 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 .Select(x => x.Id);
         }
 
+        /// <summary>
+        /// Collection letter rows of patient invoices: the invoice, its first order and its patient.
+        /// </summary>
+        public static Func<IQueryable<BillingInvoicePatient>, IQueryable<InvoiceCollectionLetterDTO>> ProjectionCollectionLetter =>
+            data => data.Select(t => new InvoiceCollectionLetterDTO
+            {
+                Id = t.Id,
+                Active = t.Active,
+                Code = t.Code,
+                Status = t.Status,
+                Amount = t.Amount,
+                Balance = t.Balance,
+                Date = t.Date,
+                BillTo = BillingType.Patient,
+                OrderId = t.Orders.Select(o => o.Id).FirstOrDefault(),
+                Order = t.Orders.Select(o => o.CodeValue).FirstOrDefault(),
+                PatientId = t.PatientId,
+                FirstName = t.Patient.FirstName,
+                LastName = t.Patient.LastName,
+                BirthDate = t.Patient.BirthDate,
+                Client = t.Patient.Client.Name,
+                CollectionLetterLevel = t.CollectionLetterLevel
+            });
+
         public IEnumerable<InvoiceClientPatientDTO> GetInvoiceByID(int InvoiceId)
         {
             // GetById is assumed to return the invoice; a missing id makes invoice null and the
@@ -278,7 +302,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             // Non-billable test charges are left out of the invoice charges entirely, not shown
             // with a zero amount.
-            return _context.GetRepository<TestCharge>().GetAll(false).Where(t => (ids.Contains(t.Id)) && t.BillMode != BillState.NonBillable).Select(t => new ChargeClientPatientDTO
+            return _context.GetRepository<TestCharge>().GetAll(false).Where(t => (ids.Contains(t.Id)) && t.BillMode != BillingChargeBillMode.DoNotBill).Select(t => new ChargeClientPatientDTO
             {
                 OrderId = t.OrderId,
                 ChargeType = BillingCharge.Test,

@@ -4,6 +4,7 @@ using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;
@@ -90,9 +91,43 @@ namespace MIVITIX.Core.Domain.Services.Billing.Orders
 
         public IEnumerable<OrderDftRejectionDTO> GetOrderDftRejectionsBase(IEnumerable<int> orderIds)
         {
-            // Each chunk of at most 1000 ids goes to def, and the results are concatenated lazily,
-            // so nothing runs until the sequence is enumerated.
-            return orderIds.Split(1000).SelectMany(def);
+            // Each chunk of at most 1000 ids goes to GetOrderDftRejections, and the results are
+            // concatenated lazily, so nothing runs until the sequence is enumerated.
+            return orderIds.Split(1000).SelectMany(GetOrderDftRejections);
+        }
+
+        /// <summary>
+        /// The DFT export data of one chunk of orders, with the open cases that hold their billing.
+        /// </summary>
+        private IEnumerable<OrderDftRejectionDTO> GetOrderDftRejections(IEnumerable<int> orderIds)
+        {
+            return _context.GetRepository<Order>().GetAll(false).Where(t => orderIds.Contains(t.Id)).Select(t => new OrderDftRejectionDTO
+            {
+                Id = t.Id,
+                Active = t.Active,
+                Code = t.CodeValue,
+                BillingStatus = t.BillingStatus,
+                BillingType = t.BillingInfoType,
+                ClientCode = t.PatientClient.Code,
+                ClientName = t.PatientClient.Name,
+                OrderDate = t.OrderDate,
+                CollectionDate = t.CollectionDate,
+                PatientCode = t.Patient.Code,
+                PatientBirthDate = t.Patient.BirthDate,
+                PatientPhone = t.Patient.Phone,
+                PatientRoom = t.PatientRoom.Name,
+                PatientFirstName = t.PatientFirstName,
+                PatientLastName = t.PatientLastName,
+                ClientAddress = t.PatientClient.Address,
+                ClientCityName = t.PatientClient.ZipCode.City.Name,
+                ClientState = t.PatientClient.ZipCode.City.State.Name,
+                ClientZipCode = t.PatientClient.ZipCode.Code,
+                ClientPhone = t.PatientClient.Phone,
+                ClientFax = t.PatientClient.Fax,
+                ClientEmail = t.PatientClient.Email,
+                CasesHoldingBilling = t.Cases.Where(c => c.HoldBilling && c.Active && c.Status == CaseStatus.Open)
+                    .Select(c => new CaseDTO { Id = c.Id, Code = c.Code }).ToList()
+            }).ToList();
         }
 
         public IEnumerable<OrderBillingInformationDTO> GetBillingInformation(int orderId)

@@ -17,7 +17,6 @@ using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Helpers;
-using LIS.JALLAREX.Master.Documents;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
 

@@ -16,10 +16,7 @@ namespace App.Billing
     using MIVITIX.LIS.ExpressBasicForm;
     using LIS.Express.Core;
     using LIS.Express.Core.ExpressGridEditEntity;
-    using LIS.Express.Forms.Billing.Account;
-    using LIS.Express.Forms.Billing.AdjustmentManagement;
     using LIS.Express.Forms.Billing.Enums;
-    using LIS.Express.Forms.Billing.Payment;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraSplashScreen;

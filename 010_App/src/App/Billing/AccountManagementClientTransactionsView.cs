@@ -7,7 +7,6 @@ namespace App.Billing
 	[Area(typeof(LocaleEntry41))]
 	internal partial class AccountManagementClientTransactionsView : ScannerForm
 	{
-		private IGridPresenter<AccountManagementClientTransactionsDTO> transactionsBinding;
 		/// <summary>
 		/// These strings are the designer names of toolbar items and must match them exactly, or
 		/// lookups by name find nothing.

@@ -6,23 +6,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using MIVITIX.Core.BusinessLogic.Facility;
-using MIVITIX.Core.BusinessLogic.Provider;
-using MIVITIX.Core.BusinessLogic.UserAdministration;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.AccountManagement;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.PaymentPosting;
-using MIVITIX.Core.Domain.Data.Billing;
-using MIVITIX.Core.Domain.Data.Billing.BillingMasters;
-using MIVITIX.Core.Domain.Data.Billing.Fee;
-using MIVITIX.Core.Domain.Data.Billing.PaymentRules;
-using MIVITIX.Core.Domain.Data.Billing.Rules;
-using MIVITIX.Core.Domain.Data.Billing.Transactions;
-using MIVITIX.Core.Domain.Data.Invoicing;
 using MIVITIX.Core.Shared;
-using MIVITIX.Core.Shared.Common.Helpers;
 using LIS.Express.Core.ExpressGridEditEntity;
-using MIVITIX.Core.Shared.Common;
 using MIVITIX.Core.Shared.Extensions;
 
 namespace App.Billing

@@ -5,8 +5,6 @@ using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
-using MIVITIX.Core.Shared.Cacheable;
-using MIVITIX.Core.Shared.Tools;
 using MIVITIX.LIS.Environment;
 using System.Linq.Expressions;
 using TestEntity = MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestDTO;

@@ -2,7 +2,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Documents;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;

@@ -4,7 +4,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Billings;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.LIS.Environment;
 

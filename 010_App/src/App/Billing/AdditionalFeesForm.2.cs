@@ -28,7 +28,7 @@ namespace App.Billing
             base.OnPnPEvent(pnPEventState.EventType, deviceName);
             // A lost scanner only gets the base handling; the UI scanner state is refreshed only
             // for other event types.
-            if (pnPEventState.EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.LOST)
+            if (pnPEventState.EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Detached)
             {
                 return;
             }

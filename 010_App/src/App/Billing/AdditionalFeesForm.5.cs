@@ -1,21 +1,12 @@
-using Interfaces.Core;
-using MIVITIX.Core.BusinessLogic.DataWrapper;
 using MIVITIX.Core.DataTransferObjects;
 using System;
 using System.Threading.Tasks;
 using System.ComponentModel.DataAnnotations;
-using Interfaces.Models;
-using BusinessLogic.Common;
 using System.Linq;
-using BusinessLogic.ModuleBL;
-using BusinessLogic.ControllersWrapper;
-using DataTransferObjects.Common;
-using DataTransferObjects.Modules.OrderManagement;
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using MIVITIX.Core.Domain.Data.Dynamic;
 
 namespace App.Billing
 {

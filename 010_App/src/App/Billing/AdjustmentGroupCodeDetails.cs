@@ -2,7 +2,6 @@ using AutoMapper;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
-using MIVITIX.Core.DataTransferObjects.Billing.Tables;
 using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing

@@ -4,7 +4,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
 using LIS.Automapper;
 using LIS.Properties;
-using MIVITIX.Core.BusinessLogic.ResultServices.CommentsServices;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.ComplexTypes;

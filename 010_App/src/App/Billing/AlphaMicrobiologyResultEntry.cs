@@ -11,7 +11,6 @@ namespace App.Billing
     using DevExpress.XtraEditors;
     using LIS.Automapper;
     using LIS.Express.Controls;
-    using LIS.Extensions;
     using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
     using MIVITIX.Core.DataTransferObjects.Results;
     using MIVITIX.Core.DataTransferObjects.Results.MicrobiologyAlphas;

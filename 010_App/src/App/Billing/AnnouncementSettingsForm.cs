@@ -12,7 +12,6 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.DataTransferObjects.Settings;
     using MIVITIX.Core.Domain.Data;
-    using MIVITIX.Core.BusinessLogic.Announcement.WebPortal;
 
     [AreaAttribute(typeof(LocaleEntry17))]
     internal partial class AnnouncementSettingsForm : EntityEditForm

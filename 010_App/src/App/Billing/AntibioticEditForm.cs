@@ -16,14 +16,7 @@ using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics;
 using LIS.Properties;
 using LIS.Express.Controls.ButtonComments;
-using MIVITIX.Core.BusinessLogic.Extensions;
-using LIS.Express.Factory;
-using LIS.Express.Controls.ProgressForm;
-using MIVITIX.Core.Shared.Utilities.Helpers.ErrorDisplay;
-using MIVITIX.Core.Shared.Utilities.Helpers;
-using MIVITIX.Core.Shared.Utilities;
 using LIS.Express.Core.GridEntity2.Enum;
-using MIVITIX.LIS.ExpressBasicForm.Formatters;
 using LIS.Express.Controls.AdvancedTextEdit;
 using System.Threading.Tasks;
 

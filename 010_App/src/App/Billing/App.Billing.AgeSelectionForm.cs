@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraEditors;
 using LIS.Express.ViewModels.Rules;
-using MIVITIX.LIS.Environment.WinForms.Interfaces;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.CptCodes;
 
 namespace App.Billing {

@@ -6,21 +6,14 @@ using System.Linq;
 using System.Text;
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Results.General;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Domain.Data.Interfaces;
-using MIVITIX.Core.Domain.Data.Specifications;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.BusinessLogic.LIS;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.Core.DataTransferObjects.BusinessLogic.Pricing;
-using MIVITIX.Core.DataTransferObjects.BusinessLogic.Storage;
-using MIVITIX.Core.Domain.Data.Entities.Users;
 using LIS.Express.ViewModels.Results.Pathology;
-using LIS.Express.ViewModels.DTOValidation;
 
 /// <summary>
 /// Editable pathology result; it reports unsaved edits when the checksum over its reports and

@@ -3,20 +3,13 @@ namespace App.Billing;
 using System;
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Results.General;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Domain.Data.Interfaces;
-using MIVITIX.Core.Domain.Data.Specifications;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.BusinessLogic.LIS;
-using MIVITIX.Core.DataTransferObjects.BusinessLogic.Pricing;
-using MIVITIX.Core.DataTransferObjects.BusinessLogic.Storage;
-using MIVITIX.Core.Domain.Data.Entities.Users;
 using LIS.Express.ViewModels.Results.Pathology;
-using LIS.Express.ViewModels.DTOValidation;
 
 /// <summary>
 /// One row of result history, filled from both standard and toxicology history DTOs by

@@ -1,6 +1,4 @@
 using DevExpress.Utils;
-using DevExpress.Utils.Design;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
@@ -8,7 +6,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Localization;
 using MIVITIX.Core.Shared;
-using MIVITIX.LIS.Reports.SettingProvider.Sql;
 using System;
 using System.Windows.Forms;
 

@@ -2,8 +2,6 @@ namespace App.Billing
 {
     using DevExpress.XtraEditors;
     using LIS.Express.Controls;
-    using LIS.Express.General;
-    using LIS.Express.Resources;
     using LIS.Express.ViewModels;
     using LIS.Express.ViewModels.Physicians;
     using MIVITIX.Core.BusinessLogic.Interfaces;

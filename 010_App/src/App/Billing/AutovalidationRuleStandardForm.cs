@@ -12,7 +12,6 @@ using MIVITIX.Core.DataTransferObjects.Rules.Autovalidations;
 using MIVITIX.Core.DataTransferObjects.Rules.Autovalidations.Standard;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Autovalidations;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Environment;
 using Rebus.Extensions;
 using System;

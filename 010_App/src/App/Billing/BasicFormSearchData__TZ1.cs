@@ -23,8 +23,8 @@ namespace App.Billing
 	/// Classe generica per associare ad un controllo su designer un controllo logico di funzionamento.
 	/// </summary>
 	/// <typeparam name="TEntity">Tipo dell'entità da accedere a record singolo</typeparam>
-	/// <typeparam name="TDTO">Tipo del DTO che rappresenta il TEntity</typeparam>
-	internal partial class EntityEditor<TEntity, TDTO> : IReportPreview, IDisposable where TEntity : LISEntity where TDTO : LISDTO
+	/// <typeparam name="TDto">Tipo del DTO che rappresenta il TEntity</typeparam>
+	internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable where TEntity : LISEntity where TDto : LISDTO
 	{
 		#region Fields
 
@@ -54,8 +54,8 @@ namespace App.Billing
 		private readonly Dictionary<int, Dictionary<Control, string>> fieldNameGroups;
 		private readonly List<QueryBuilder<TEntity>> entityBuilders;
 		private bool isRefreshing;
-		private Action<EntityGrid<TEntity, TDTO>> onQueryChanged;
-		private Action<TDTO> onItemSelected;
+		private Action<EntityGrid<TEntity, TDto>> onQueryChanged;
+		private Action<TDto> onItemSelected;
 		private bool isEditing;
 		private Action<TEntity> onItemAdded;
 		private Action<TEntity, bool> onItemSaved;
@@ -75,7 +75,7 @@ namespace App.Billing
 		private Action onCompleted;
 		private Action<EntityVetoEventArgs<TEntity>> onSelectionChanged;
 		private readonly List<Func<Expression<Func<TEntity, bool>>>> predicates;
-		private EntityGrid<TEntity, TDTO> queryBuilder;
+		private EntityGrid<TEntity, TDto> queryBuilder;
 		private string currentSearchText;
 		private SortingDirection sortDirection;
 		private bool isInitializing;
@@ -102,7 +102,7 @@ namespace App.Billing
 		/// even before the constructor body runs.
 		/// </summary>
 		private readonly Dictionary<int, object[]> argumentCache = new Dictionary<int, object[]>();
-		private Dictionary<GridMode, UpdateNotifierBase<TEntity, TDTO>> viewStates;
+		private Dictionary<GridMode, UpdateNotifierBase<TEntity, TDto>> viewStates;
 		private Action<CommentPermissions> onStatusFlagsChanged;
 		private bool showStatus;
 		private string checkSumClean;
@@ -180,7 +180,7 @@ namespace App.Billing
 			this.pendingFilters = new List<Expression<Func<TEntity, bool>>>(10);
 			this.predicates = new List<Func<Expression<Func<TEntity, bool>>>>();
 			this.labelProviders = new List<Func<Func<string>>>();
-			this.viewStates = new Dictionary<GridMode, UpdateNotifierBase<TEntity, TDTO>>();
+			this.viewStates = new Dictionary<GridMode, UpdateNotifierBase<TEntity, TDto>>();
 
 			this.ShowStatus = true;
 

@@ -63,8 +63,7 @@ namespace App.Billing
 
             InitializeGrid();
 
-            SubscriptionScannerEvents = SubscriptionEvent.HardTriggerScannedData
-                                        | SubscriptionEvent.SoftTriggerScannedData;
+            SubscriptionScannerEvents = SubscriptionEvent.Barcode;
 
             _scannerBatchCodeQueue = new ConcurrentQueue<BackgroundJob>();
         }
@@ -418,13 +417,13 @@ namespace App.Billing
 
             // Removal of a scanner is ignored, so the filter keeps its last state until a scanner
             // appears or another plug-and-play event arrives.
-            if (pnPEventScanned == PnPEventType.ScannerDisappeared)
+            if (pnPEventScanned == PnPEventType.Detached)
             {
                 return;
             }
 
             InvokeOnUiThread3(() =>
-                this._BatchGridView.ActiveFilter = pnPEventScanned == PnPEventType.ScannerAppeared
+                this._BatchGridView.ActiveFilter = pnPEventScanned == PnPEventType.Attached
                     ? SortOrder2.Available
                     : SortOrder2.NoAvailableDevice);
         }

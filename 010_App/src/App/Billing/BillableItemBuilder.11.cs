@@ -4,7 +4,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Billing.HL7.Constants;
 using MIVITIX.LIS.Billing.HL7.Model;
 
 namespace App.Billing;

@@ -8,9 +8,7 @@ namespace App.Billing
     using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
     using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
     using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
-    using MIVITIX.Core.Domain.Data.Entities.Insurance;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-    using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Enum;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Billing.HL7.Model;
     using System;

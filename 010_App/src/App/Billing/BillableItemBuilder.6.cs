@@ -1,4 +1,3 @@
-using MIVITIX.Core.BusinessLogic.Billing.Contracts;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Charges;
 using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;

@@ -1,11 +1,9 @@
 namespace App.Billing
 {
-    using Common;
     using MIVITIX.LIS.Billing.HL7.Model;
     using MIVITIX.Core.Domain.Data;
     using MIVITIX.Core.Domain.Data.Entities.Archive;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-    using MIVITIX.Core.Domain.Data.Entities.Worksheet;
     using MIVITIX.Core.Shared.Enums;
     using System;
     using System.Collections.Generic;

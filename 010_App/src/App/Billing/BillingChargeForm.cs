@@ -6,12 +6,7 @@ namespace App.Billing
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraSplashScreen;
     using LIS.Express.Core.ExpressGridEditEntity;
-    using LIS.Express.Form;
     using LIS.Express.Helpers;
-    using LIS.Express.UserControls;
-    using LIS.Functionalities.Billing.BillPatient;
-    using LIS.Functionalities.Shared;
-    using LIS.Functionalities.Shared.Dialogs;
     using LIS.Properties;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry;

@@ -12,7 +12,6 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.ExpressBasicForm;
 using LIS.Express.Helpers;
-using MIVITIX.Core.Shared.Helpers;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
 using Castle.Core.Internal;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;

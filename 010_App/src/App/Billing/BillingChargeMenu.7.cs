@@ -14,22 +14,11 @@ namespace App.Billing {
 	using DevExpress.Utils;
 	using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 	using MIVITIX.Core.DataTransferObjects.Security;
-	using DevExpress.XtraGrid.Views.BandedGrid;
 	using DevExpress.XtraGrid;
 	using LIS.Express.Core.BarItems;
-	using LIS.Express.Grids;
-	using LIS.Express.Help;
-	using LIS.Express.Core.Grids;
-	using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 	using DevExpress.XtraPivotGrid;
 	using DevExpress.Data.Filtering;
 	using DevExpress.XtraPivotGrid.Localization;
-	using LIS.Utilities;
-	using LIS.Express.Cache;
-	using MIVITIX.Core.Shared.Enumeration;
-	using MIVITIX.Core.Domain.Shared;
-	using LIS.Express.Core.GridEntity2.Interface;
-	using LIS.Express.Core.Adapters;
 	using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Express.Core.GridEntity2;
 	

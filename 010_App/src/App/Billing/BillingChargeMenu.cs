@@ -30,12 +30,10 @@ namespace App.Billing {
 		/// <summary>
 		/// Invoices Grid
 		/// </summary>
-		private IGridPresenter<InvoiceClientPatientDTO> invoiceSource;
 
 		/// <summary>
 		/// Charges Grid
 		/// </summary>
-		private IGridPresenter<ChargeClientPatientDTO> chargeSource;
 
 		private Func<InvoiceClientPatientDTO, bool> invoiceFilter;
 		private Func<ChargeClientPatientDTO, bool> chargeFilter;
@@ -84,7 +82,6 @@ namespace App.Billing {
 		private bool isLoaded;
 		private IContainer components;
 		private PanelControl toolbarPanel;
-		private ExpressGridEditEntity chargeGrid;
 		private PanelControl footerPanel;
 		private LabelControl chargeTotalLabel;
 		private ExpressGridEditEntity invoiceGrid;

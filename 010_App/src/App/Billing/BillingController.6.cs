@@ -1,28 +1,13 @@
 using CsvHelper;
-using MIVITIX.Core.BusinessLogic.Services.Administration.ItemCodes;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
-using MIVITIX.Core.BusinessLogic.Services.Cases;
-using MIVITIX.Core.BusinessLogic.Services.Clients;
-using MIVITIX.Core.BusinessLogic.Services.Clients.PriceLists;
-using MIVITIX.Core.BusinessLogic.Services.Configuration;
-using MIVITIX.Core.BusinessLogic.Services.ReferenceRanges;
-using MIVITIX.Core.DataTransferObjects.Administration.ItemCodes;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.Clients;
-using MIVITIX.Core.DataTransferObjects.Clients.PriceList;
-using MIVITIX.Core.DataTransferObjects.Configuration.Settings;
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.Shared.Constants.Settings;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Enums.Cases;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.LIS.Environment.Localization;
-using MIVITIX.LIS.Patients;
 using System.Linq;
 using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;
-using MIVITIX.LIS.Environment.Security;
 
 namespace App.Billing
 {

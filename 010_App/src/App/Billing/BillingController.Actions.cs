@@ -6,7 +6,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Billing.Insurances.Export;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
 using System;

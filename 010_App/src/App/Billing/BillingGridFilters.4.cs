@@ -11,12 +11,10 @@ using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.ExpressBasicForm.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using static MIVITIX.Core.Shared.Extensions.DataTrasferObjectExtensions;
 
 namespace App.Billing
 {

@@ -7,7 +7,6 @@ namespace App.Billing
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using LIS.Express.Controls.AdvancedLookUpEdit;
-    using LIS.Express.Controls.AdvancedTextEdit.Column;
     using MIVITIX.Core.BusinessLogic.Enums;
     using MIVITIX.Core.BusinessLogic.Utils;
     using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;

@@ -77,7 +77,7 @@ namespace App.Billing
                             // PricelistId; both detailed modes pass null, so they never depend on
                             // a price list.
                             object? obj =
-                                !(exportSettings.WorksheetMode is MIVITIX.Core.Shared.Enums.Billing.ExcelExport.ExcelExportWorksheetModeType.BillingExportDetailed or MIVITIX.Core.Shared.Enums.Billing.ExcelExport.ExcelExportWorksheetModeType.BillingExportDetailedIncludeZeroBalanceOrders)
+                                !(exportSettings.WorksheetMode is MIVITIX.Core.Shared.Enums.ExcelExport.WorksheetMode.BillingExportDetailed or MIVITIX.Core.Shared.Enums.ExcelExport.WorksheetMode.BillingExportDetailedIncludeZeroBalanceOrders)
                                     ? exportService.Get(exportSettings.PricelistId)
                                     : null;
                             return exportService.GetEnumerableForOrderCosts(exportSettings, orderIds, (MIVITIX.Core.Domain.Models.Billing.Pricelists.BillingPricelist?)obj);

@@ -9,19 +9,14 @@ using DevExpress.XtraSplashScreen;
 
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
-using MIVITIX.Core.BusinessLogic.Services.Billing.TravelFees;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
-using MIVITIX.Core.DataTransferObjects.Patients;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Express.Controls;
-using MIVITIX.LIS.Reports.Express.Gui;
-using MIVITIX.LIS.Sharp;
 using SDTO = MIVITIX.Core.DataTransferObjects.Patients.SearchDTO;
 using DTO = MIVITIX.Core.DataTransferObjects.Patients.PatientDTO;
 

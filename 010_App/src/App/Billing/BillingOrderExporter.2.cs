@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 

@@ -13,20 +13,11 @@ using DevExpress.Data;
 
 using LIS.Express.Core.GridEntity2;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Messaging;
 using LIS.Express.Core.BarItems;
 
-using LIS.Express.Core.GridEntity2.Extensions;
-using LIS.Express.Extensions;
-using LIS.Express.BLL.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.Shared.Enums;
 using System.ComponentModel;
-using LIS.Express.Core.Logging;
-using LIS.Express.Core.Bitmaps;
-using LIS.Express.Core.GridEntity.Entities;
-using LIS.Express.Core.GridEntity2.RowStates;
-using LIS.Express.Core.GridEntity2.Users;
 
 namespace App.Billing
 {

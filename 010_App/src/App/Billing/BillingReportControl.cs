@@ -10,18 +10,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
-using LIS.Express.Core.Common;
 using LIS.Express.Core.GridEntities;
 using LIS.Express.Forms.Billing.Enums;
-using LIS.Express.Forms.CaseHistory;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.LIS.Express.BasicForm;
-using LIS.IGCommon;
-using DevExpress.Xpo.DB.Helpers;
 using DevExpress.Utils.Drawing;
-using MIVITIX.LIS.Scheduling.Hangfire.Attributes;
-using MIVITIX.LIS.Drive.Models.DataFormats;
-using DevExpress.XtraGrid.Base;
 using LIS.Express.Controls.ExpressCustomLayoutComBox;
 
 namespace App.Billing {

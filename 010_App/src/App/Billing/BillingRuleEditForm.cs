@@ -13,7 +13,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules.BillingRules;
-using MIVITIX.Core.Domain.Data.Enums.Billings;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 

@@ -7,19 +7,13 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing;
-using MIVITIX.Core.BusinessLogic.Services.WorkSheetResults;
 using MIVITIX.Core.BusinessLogic.Services.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations.Records;
-using MIVITIX.Core.DataTransferObjects.Billing.Views;
-using MIVITIX.Core.BusinessLogic.Statuses.OrderEntry;
 using MIVITIX.LIS.Environment;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
-using MIVITIX.Core.Domain.Data.Entities.Invoicing;
-using MIVITIX.Core.DataTransferObjects.Invoices;
 
 namespace App.Billing
 {

@@ -7,7 +7,6 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Settings.BlankRequisitions;
 using MIVITIX.Core.Domain.Data.Entities.Settings.BlankRequisitions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;

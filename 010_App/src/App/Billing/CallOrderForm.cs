@@ -13,7 +13,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using MIVITIX.Core.DataTransferObjects.Rules.Calls;
 using MIVITIX.Core.DataTransferObjects.Rules.Calls.Results;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing {
     internal partial class CallOrderForm2 : ScannerForm {

@@ -1,7 +1,6 @@
 using MIVITIX.Core.DataTransferObjects.Rules.Calls.Results;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 using System;

@@ -3,10 +3,7 @@ using System.Linq;
 using MIVITIX.Core.Domain.Data;
 using DTO = MIVITIX.Core.DataTransferObjects;
 using DAT = MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.Enums;
-using MIVITIX.LIS.Shared.Exceptions;
 using MIVITIX.LIS.Logging.NLog;
-using MIVITIX.Shared;
 using MIVITIX.Core.BusinessLogic;
 using System.Linq.Expressions;
 

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Repository;
 using LIS.Express.Controls.ButtonComments;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using MIVITIX.Core.BusinessLogic.Services.Rules.Calls;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using LIS.Properties;
 using System;
 using System.Globalization;

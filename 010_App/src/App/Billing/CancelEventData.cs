@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.Shared.Web;
-using DevExpress.Xpo;
 
 namespace App.Billing
 {

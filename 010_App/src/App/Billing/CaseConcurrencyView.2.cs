@@ -7,7 +7,6 @@ using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Results;
 using LIS.Express.Helpers;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Helpers;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 
 namespace App.Billing

@@ -1,6 +1,5 @@
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.BusinessLogic.Enums;
-using MIVITIX.Core.DataTransferObjects.Translators;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;

@@ -10,7 +10,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Core.Extensions;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 
 namespace App.Billing

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MIVITIX.Core.DataTransferObjects.Common.Cases;
-using MIVITIX.Core.Domain.Data.Entities.CallCenter.CaseIssues;
-using MIVITIX.LIS.CommonProviders;
 
 namespace App.Billing
 {

@@ -7,24 +7,15 @@ namespace App.Billing
     using System.Reflection;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using DevExpress.Utils.Extensions;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraGrid.Views.Layout.Events;
-    using LIS.Billing.HL7;
-    using LIS.Cryptography.Services;
     using LIS.Express.Core.BarItems;
     using LIS.Express.Core.Extensions;
-    using LIS.Express.Editors.LookUpEdits;
-    using LIS.Express.Tasks.GridLIS.Presenter.Layout.Grid;
-    using LIS.Express.Tasks.GridLIS.Presenter.Layout.Grid.Buttons;
     using LIS.Properties;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
-    using MIVITIX.LIS.Reports.Express.ReportConfig.Result;
-    using MIVITIX.LIS.Reports.Express.Result.Interfaces;
 
     internal partial class CaseConcurrencyView : ScannerForm
     {

@@ -11,7 +11,6 @@ namespace App.Billing
     using MIVITIX.Core.Domain.Data.Views.Billing;
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.Logging.NLog;
-    using MIVITIX.LIS.Shared.Properties;
     using LIS.Properties;
 
     internal partial class CaseEditForm : GridForm

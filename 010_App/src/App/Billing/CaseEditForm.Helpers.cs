@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
 using System.Threading.Tasks;
-using LIS.Express.Forms.CustomerServices.Cases.Builders;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.Cases;

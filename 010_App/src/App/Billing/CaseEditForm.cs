@@ -7,10 +7,8 @@ namespace App.Billing {
     using LIS.Express.Controls;
     using LIS.Express.Controls.AdvancedTextEdit;
     using LIS.Express.Controls.Button;
-    using LIS.Express.Context;
     using LIS.Express.Forms.CustomerServices.Cases.Enums;
     using LIS.Express.Forms.CustomerServices.Cases.Tabs;
-    using LIS.Express.Shared.Threading;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.Common.Cases;
     using MIVITIX.Core.BusinessLogic.Services.LabManagement;

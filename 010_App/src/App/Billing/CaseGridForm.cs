@@ -19,7 +19,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Common.Cases;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

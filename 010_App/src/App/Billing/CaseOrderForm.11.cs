@@ -18,7 +18,6 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.DataTransferObjects.Vendors;
     using MIVITIX.Core.Shared.Attributes;
-    using MIVITIX.Core.Shared.Resources;
     using LIS.Express.Forms.Orders.Enums;
 
     internal partial class CaseOrderForm : GridForm

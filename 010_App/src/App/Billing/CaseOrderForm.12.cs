@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.DataTransferObjects.Communications;
 
 namespace App.Billing
 {

@@ -13,16 +13,6 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.DataTransferObjects.Vendors;
     using MIVITIX.Core.Shared.Extensions;
-    using MIVITIX.Core.Shared.TableConfigurations;
-    using MIVITIX.Core.Shared.Vendors;
-    using MIVITIX.LIS.DevExpress.XtraGrid.Views.Grid;
-    using MIVITIX.LIS.Shared.Container.Attributes;
-    using MIVITIX.LIS.Shared.Container.Cache;
-    using MIVITIX.LIS.Shared.Container.Enumerations;
-    using MIVITIX.LIS.Shared.Container.Interfaces;
-    using MIVITIX.LIS.Shared.Container.Services;
-    using MIVITIX.LIS.Shared.Features;
-    using MIVITIX.LIS.UI.Window.Forms;
 
     [Area(typeof(ResourceEntry15))]
     internal class CaseOrderForm : GridForm

@@ -7,7 +7,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.Vendors;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,6 @@ using MIVITIX.Core.BusinessLogic.Services.Audit;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Resources;
 using MIVITIX.LIS.Environment;
 using FormState = global::DevExpress.XtraSplashScreen.ParentFormState;
 

@@ -19,7 +19,6 @@ using MIVITIX.LIS.Logging.NLog;
 using LIS.Express.Controls;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraEditors;
-using LIS.Express.BasicForms;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.XtraGrid;

@@ -250,17 +250,14 @@ namespace App.Billing
         /// <summary>
         /// The destinations button
         /// </summary>
-        private ExpressQuantityButton destinationsButton;
 
         /// <summary>
         /// The tests quantity button
         /// </summary>
-        private ExpressQuantityButton quantityButtonOne;
 
         /// <summary>
         /// The physicians quantity button
         /// </summary>
-        private ExpressQuantityButton firstQuantityButton;
 
         /// <summary>
         /// The report rules button
@@ -280,7 +277,6 @@ namespace App.Billing
         /// <summary>
         /// The confidential button
         /// </summary>
-        private ExpressQuantityButton confidentialButton;
 
         /// <summary>
         /// The cancellation rules button
@@ -290,7 +286,6 @@ namespace App.Billing
         /// <summary>
         /// The integrations button
         /// </summary>
-        private ExpressQuantityButton integrationsButton;
 
         /// <summary>
         /// The organisms button
@@ -300,7 +295,6 @@ namespace App.Billing
         /// <summary>
         /// The contacts button
         /// </summary>
-        private ExpressQuantityButton contactsButton;
 
         /// <summary>
         /// The schedule button
@@ -315,7 +309,6 @@ namespace App.Billing
         /// <summary>
         /// The sales representative quantity button
         /// </summary>
-        private ExpressQuantityButton fourthQuantityButton;
 
         /// <summary>
         /// The units and rooms button
@@ -335,7 +328,6 @@ namespace App.Billing
         /// <summary>
         /// The result entry tests quantity button
         /// </summary>
-        private ExpressQuantityButton eighthQuantityButton;
 
         #endregion Field(s)
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
-using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using MIVITIX.Core.BusinessLogic.Agnostic.Helpers;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Vendors;
 using MIVITIX.Core.BusinessLogic.Utils;

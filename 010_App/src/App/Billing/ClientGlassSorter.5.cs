@@ -56,7 +56,7 @@ namespace App.Billing
             // change under it.
             SplashHelper.ShowSplashForm( reportGrid.OwnerForm, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
 
-            using ( RequisitionAuditForm commentForm = new RequisitionAuditForm( overwriteInvalidNumberValues ) )
+            using ( RequisitionAuditPage commentForm = new RequisitionAuditPage( overwriteInvalidNumberValues ) )
             {
                 // The splash stays up while the dialog's constructor loads its data. It must close
                 // before the modal dialog opens, or it would stay above it while the owner form is

@@ -3,7 +3,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

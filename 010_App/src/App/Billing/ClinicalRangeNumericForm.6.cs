@@ -1,18 +1,10 @@
 using System;
-using MIVITIX.Core.BusinessLogic.Services.Results.Responses;
 using MIVITIX.Core.BusinessLogic.Services.Results;
-using MIVITIX.Core.Shared.Localization.LocalizationContexts;
-using MIVITIX.Core.Shared.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges;
 using System.Threading.Tasks;
-using MIVITIX.Core.BusinessLogic.QueryProcessing;
-using MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges.Dtos;
 using LIS.Properties;
-using MIVITIX.Core.BusinessLogic.Services.Results.Validation;
-using MIVITIX.Core.BusinessLogic.Queries.KeyForNames;
-using DevExpress.Xpo.DB.Helpers;
 
 namespace App.Billing
 {

@@ -1,6 +1,5 @@
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Billing.Tables;
 using MIVITIX.Core.Shared.Enums;
 using AutoMapper;
 

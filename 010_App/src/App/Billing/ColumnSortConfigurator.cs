@@ -21,7 +21,6 @@ namespace App.Billing
     using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
     using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.Organisms;
     using MIVITIX.LIS.Environment;
-    using Translator;
     using System.Collections.Generic;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
 

@@ -7,7 +7,6 @@ using LIS.Express.Controls.AddressControl;
 using LIS.Express.Controls.Patient;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Localization.Net.Resources;
 using RestSharp.Extensions;
 
 namespace App.Billing

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
-using LIS.Express.Modules.QualityControl.Properties;
 using MIVITIX.Core.DataTransferObjects.QC.QCControls;
 using MIVITIX.Core.DataTransferObjects.QC.QCResult;
 using LIS.Properties;

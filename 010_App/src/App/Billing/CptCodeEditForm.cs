@@ -3,7 +3,6 @@ using DevExpress.XtraSplashScreen;
 using LIS.Enums;
 using LIS.Express.Controls.ButtonComments;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Extensions;
 using LIS.Properties;
 using LIS.Services.Setting;
 using MIVITIX.Core.BusinessLogic.Enums;

@@ -1,4 +1,3 @@
-using MIVITIX.LIS.Resources;
 
 namespace App.Billing
 {

@@ -7,7 +7,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.DataExpress;
-using MIVITIX.LIS.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

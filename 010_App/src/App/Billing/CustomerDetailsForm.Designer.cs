@@ -10,9 +10,6 @@ namespace App.Billing
     using DevExpress.XtraEditors.Repository;
     using MIVITIX.Core.BusinessLogic;
     using MIVITIX.Core.DataTransferObjects;
-    using MIVITIX.Core.DataTransferObjects.Administration.Profiles;
-    using MIVITIX.Core.DataTransferObjects.Administration.Reports;
-    using MIVITIX.Core.DataTransferObjects.Administration.Users;
     using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 

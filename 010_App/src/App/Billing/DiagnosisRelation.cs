@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using MIVITIX.LIS.Environment;
-using MIVITIX.Core.BusinessLogic.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;

@@ -7,7 +7,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Utility;
 namespace App.Billing {
 internal partial class DocumentEditForm : GridForm {
 		private int CountHeldTransactions(bool onlyActive)

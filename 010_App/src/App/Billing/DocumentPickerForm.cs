@@ -384,7 +384,7 @@ namespace App.Billing
         {
             base.OnPnPEvent(eventType, data);
 
-            if (eventType == PnPEventType.Unknown)
+            if (eventType == PnPEventType.NoChange)
             {
                 return;
             }
@@ -394,7 +394,7 @@ namespace App.Billing
             // disconnected.
             InvokeOnUiThread3(() =>
             {
-                gridEntity.ScannerStatus = eventType == PnPEventType.Add ? SortOrder2.Connected : SortOrder2.Disconnected;
+                gridEntity.ScannerStatus = eventType == PnPEventType.Attached ? SortOrder2.Connected : SortOrder2.Disconnected;
             });
         }
         #endregion

@@ -8,7 +8,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
-using MIVITIX.LIS.Controls.Cptcode;
 using MIVITIX.LIS.Environment;
 
 namespace App.Billing

@@ -11,7 +11,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.LIS.Environment;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.EDI;
 using MIVITIX.Core.Domain.Data.Views.Billing;
-using LIS.Express.Forms.Tools.EDILog.EDISummary;
 using GridDataSourceType = LIS.Express.Core.GridEntity2.Enum.GridDataSourceType;
 using Resources = LIS.Properties.Resources;
 

@@ -8,9 +8,7 @@ using DevExpress.XtraSplashScreen;
 
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.LabManagement;
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.Logging;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
-using MIVITIX.Core.BusinessLogic.Services.Logging;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 

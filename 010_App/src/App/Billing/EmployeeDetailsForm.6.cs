@@ -10,12 +10,9 @@ using DevExpress.XtraSpellChecker;
 
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.ExpressBasicForm;
-using MIVITIX.Core.Domain.Filters;
 
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Services.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
-using MIVITIX.Core.Domain.Entities.LabManagement;
 using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Enumerators;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;

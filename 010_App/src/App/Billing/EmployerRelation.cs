@@ -4,7 +4,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employers;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employers;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.LIS.Environment;
 

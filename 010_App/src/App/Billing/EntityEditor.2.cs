@@ -15,11 +15,11 @@ using DevExpress.XtraEditors;
 
 namespace App.Billing
 {
-	internal partial class EntityEditor<TEntity, TDTO> : IReportPreview, IDisposable 
+	internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable 
 		where TEntity : LISEntity
-		where TDTO : LISDTO
+		where TDto : LISDTO
 	{
-		public EntityEditor<TEntity, TDTO> AddChangeHandler(Action<TEntity> onComplete)
+		public EntityEditor<TEntity, TDto> AddChangeHandler(Action<TEntity> onComplete)
 		{
 			// Handlers combine into one multicast delegate and run in the order they were
 			// registered.
@@ -28,7 +28,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> WithMonitor<TContextMonitor, TContextActionLog>(LocationType locationType) where TContextMonitor : ObjectChangesMonitor<TEntity>, new() where TContextActionLog : ActionLog
+		public EntityEditor<TEntity, TDto> WithMonitor<TContextMonitor, TContextActionLog>(LocationType locationType) where TContextMonitor : ObjectChangesMonitor<TEntity>, new() where TContextActionLog : ActionLog
 		{
 			// Each call replaces any earlier monitor and action-log type.
 			changesMonitor = Activator.CreateInstance<TContextMonitor>();
@@ -40,14 +40,14 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> WithExistFilter(Func<TEntity, bool> filterBy)
+		public EntityEditor<TEntity, TDto> WithExistFilter(Func<TEntity, bool> filterBy)
 		{
 			canDelete = filterBy;
 
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> BindControl<TType, TCtrl>(Expression<Func<TEntity, TType>> propertySelector, TCtrl ctrl, 
+		public EntityEditor<TEntity, TDto> BindControl<TType, TCtrl>(Expression<Func<TEntity, TType>> propertySelector, TCtrl ctrl, 
 			Func<TCtrl, TType> mapping, string fieldName, string ownerMsg, bool allowEmpty, bool allowUpdate, 
 			object[] arguments, bool trimText = false)
 			where TCtrl : Control
@@ -77,27 +77,27 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> BindControl(Expression<Func<TEntity, string>> propertySelector, AdvancedTextEdit ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
+		public EntityEditor<TEntity, TDto> BindControl(Expression<Func<TEntity, string>> propertySelector, AdvancedTextEdit ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
 		{
 			return BindControl<string, AdvancedTextEdit>(propertySelector, ctrl, u => u.Text, fieldName, ownerMsg, allowEmpty, allowUpdate, new object[0], trimText);
 		}
 
-		public EntityEditor<TEntity, TDTO> BindControl(Expression<Func<TEntity, string>> propertySelector, TextEdit ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
+		public EntityEditor<TEntity, TDto> BindControl(Expression<Func<TEntity, string>> propertySelector, TextEdit ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
 		{
 			return BindControl<string, TextEdit>(propertySelector, ctrl, u => u.Text, fieldName, ownerMsg, allowEmpty, allowUpdate, new object[0], trimText);
 		}
 
-		public EntityEditor<TEntity, TDTO> BindControl(Expression<Func<TEntity, string>> propertySelector, TextBoxBase ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
+		public EntityEditor<TEntity, TDto> BindControl(Expression<Func<TEntity, string>> propertySelector, TextBoxBase ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
 		{
 			return BindControl<string, TextBoxBase>(propertySelector, ctrl, u => u.Text, fieldName, ownerMsg, allowEmpty, allowUpdate, new object[0], trimText);
 		}
 
-		public EntityEditor<TEntity, TDTO> BindControl(Expression<Func<TEntity, string>> propertySelector, MaskedTextEditor ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
+		public EntityEditor<TEntity, TDto> BindControl(Expression<Func<TEntity, string>> propertySelector, MaskedTextEditor ctrl, string fieldName = "", bool allowEmpty = false, string ownerMsg = "", bool trimText = false, bool allowUpdate = false)
 		{
 			return BindControl<string, MaskedTextEditor>(propertySelector, ctrl, u => u.Text, fieldName, ownerMsg, allowEmpty, allowUpdate, new object[0], trimText);
 		}
 
-		public EntityEditor<TEntity, TDTO> BindEntityStatusControl<TType, TCtrl, TStatus>(Expression<Func<TEntity, TType>> propertySelector, TCtrl ctrl, 
+		public EntityEditor<TEntity, TDto> BindEntityStatusControl<TType, TCtrl, TStatus>(Expression<Func<TEntity, TType>> propertySelector, TCtrl ctrl, 
 			Func<TCtrl, TType> mapping, string ownerMsg = "", bool allowEmpty = true, bool allowUpdate = false)
 			where TCtrl : Control
 			where TStatus : GridForm
@@ -121,7 +121,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> AddStatusQuery<TStatus>(Action<QueryBuilder<TEntity>> builder, bool allowSameIfControlState = true)
+		public EntityEditor<TEntity, TDto> AddStatusQuery<TStatus>(Action<QueryBuilder<TEntity>> builder, bool allowSameIfControlState = true)
 			where TStatus : GridForm
 		{
 			if (builder == null)
@@ -149,7 +149,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> AddQueryGroup(Action<QueryBuilder<TEntity>> validations)
+		public EntityEditor<TEntity, TDto> AddQueryGroup(Action<QueryBuilder<TEntity>> validations)
 		{
 			if (validations == null)
 			{
@@ -187,7 +187,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public EntityEditor<TEntity, TDTO> BindRange(Expression<Func<TEntity, string>> selector, AdvancedTextEdit editor, 
+		public EntityEditor<TEntity, TDto> BindRange(Expression<Func<TEntity, string>> selector, AdvancedTextEdit editor, 
 			Expression<Func<TEntity, string>> secondSelector, AdvancedTextEdit secondEditor)
 		{
 			var filter = new TextFilterBuilder<TEntity>(selector, editor, secondSelector, secondEditor);

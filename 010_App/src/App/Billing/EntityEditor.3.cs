@@ -14,9 +14,9 @@ namespace App.Billing
     using System.Linq.Expressions;
     using System.Windows.Forms;
 
-    internal partial class EntityEditor<TModel, TModelDTO> : IReportPreview, IDisposable
-        where TModel : LISEntity
-        where TModelDTO : LISDTO
+    internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable
+        where TEntity : LISEntity
+        where TDto : LISDTO
     {
         #region Métodos
         public bool ValidateInput()
@@ -119,7 +119,7 @@ namespace App.Billing
             {
                 if (!CanExport())
                 {
-                    TModel entity = AddRowAction(false);
+                    TEntity entity = AddRowAction(false);
                     // A null entity means the row could not be fetched, so nothing is refreshed.
                     if (entity == null)
                     {
@@ -254,21 +254,21 @@ namespace App.Billing
 
         public void Show(bool forceReload = false, bool activate = true)
         {
-            Action<EntityGrid<TModel, TModelDTO>> attach = AttachSession;
+            Action<EntityGrid<TEntity, TDto>> attach = AttachSession;
             // The grid is rebuilt, so every handler must be attached again to the new queryBuilder
             // instance.
-            queryBuilder = model.LoadGrid<TModel, TModelDTO>(attach);
+            queryBuilder = model.LoadGrid<TEntity, TDto>(attach);
             queryBuilder.CurrentRowProvider += GetMode;
             queryBuilder.EditModeChanged += ResetState;
             queryBuilder.SetRowSelectedHandler(OnRowSelected);
             queryBuilder.LoadCompleted += OnViewModelLoaded;
             queryBuilder.AfterRefresh += OnViewModelChanged;
 
-            foreach (KeyValuePair<GridMode, UpdateNotifierBase<TModel, TModelDTO>> entry in viewStates)
+            foreach (KeyValuePair<GridMode, UpdateNotifierBase<TEntity, TDto>> entry in viewStates)
             {
                 if (entry.Key == GridMode.RowDrag)
                 {
-                    ((GridRowDragController<TModel, TModelDTO>)(object)entry.Value).Initialize(queryBuilder.View, model.BehaviorManager);
+                    ((GridRowDragController<TEntity, TDto>)(object)entry.Value).Initialize(queryBuilder.View, model.BehaviorManager);
                 }
             }
 
@@ -377,7 +377,7 @@ namespace App.Billing
 
             // Only one rule may be active at a time; clearing all flags first leaves just the rule
             // of the control being validated marked active.
-            foreach (KeyValuePair<Control, FieldRule<TModel>> pair in defaultControlFilters)
+            foreach (KeyValuePair<Control, FieldRule<TEntity>> pair in defaultControlFilters)
             {
                 pair.Value.Active = false;
             }
@@ -385,20 +385,20 @@ namespace App.Billing
             // The handler is shared by every control in defaultControlFilters, so the sender is
             // always one of its keys and the indexer lookup does not miss.
             Control control = (Control)sender;
-            FieldRule<TModel> rule = defaultControlFilters[control];
+            FieldRule<TEntity> rule = defaultControlFilters[control];
             if (rule == null)
             {
                 return;
             }
 
             rule.Active = true;
-            Expression<Func<TModel, bool>> existQuery = rule.ExistQuery();
+            Expression<Func<TEntity, bool>> existQuery = rule.ExistQuery();
             if (existQuery == null || !rule.Permitted)
             {
                 return;
             }
 
-            TModel existing = ApplyFilter(repository.GetAll(false)).FirstOrDefault(existQuery);
+            TEntity existing = ApplyFilter(repository.GetAll(false)).FirstOrDefault(existQuery);
             // Read as the source means the form was opened to create a record, so any existing
             // match is a duplicate.
             bool isNew = context.Source == CommentPermissions.Read;
@@ -411,7 +411,7 @@ namespace App.Billing
             }
 
             string message = string.IsNullOrEmpty(rule.OwnerMsg)
-                ? string.Format(rule.AllowUpdate ? Resources.FieldUniqueConstrainConfirmSaveSingle : Resources.FieldUniqueConstrainSingle, StringHelpers.GetClassDisplayName(typeof(TModel)))
+                ? string.Format(rule.AllowUpdate ? Resources.FieldUniqueConstrainConfirmSaveSingle : Resources.FieldUniqueConstrainSingle, StringHelpers.GetClassDisplayName(typeof(TEntity)))
                 : rule.OwnerMsg;
 
             if (rule.AllowUpdate)
@@ -478,7 +478,7 @@ namespace App.Billing
             }
         }
 
-        private void OnEntityChanged(TModel entity)
+        private void OnEntityChanged(TEntity entity)
         {
         }
 

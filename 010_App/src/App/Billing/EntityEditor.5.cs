@@ -15,9 +15,9 @@ namespace App.Billing
     /// Generic editing logic for entities and their DTOs: loads records into the form,
     /// prepares entities for saving, runs registered validations and checks for duplicated records.
     /// </summary>
-    internal partial class EntityEditor<TEntity, TDTO> : IReportPreview, IDisposable
+    internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable
         where TEntity : LISEntity
-        where TDTO : LISDTO
+        where TDto : LISDTO
     {
         private void _onTakeOnUpdated(TEntity pEntity)
         {
@@ -126,7 +126,7 @@ namespace App.Billing
         /// Switches the editing mode unless the permissions include Delete.
         /// </summary>
         /// <param name="pEntity">The updated DTO instance from save/update operation.</param>
-        private void OnEntityUpdated(TDTO pEntity)
+        private void OnEntityUpdated(TDto pEntity)
         {
             MapDtoToControls(pEntity);
             statusSwitcher.Status = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.StatusFromBool(pEntity.Active);
@@ -158,7 +158,7 @@ namespace App.Billing
                 SetEditingMode(active);
         }
 
-        private void MapDtoToControls(TDTO pDto)
+        private void MapDtoToControls(TDto pDto)
         {
             onItemSelected?.Invoke(pDto);
 

@@ -17,9 +17,9 @@ namespace App.Billing {
 	using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 	using MIVITIX.LIS.Environment;
 
-	internal partial class EntityEditor<K, DTO>
-		where K : LISEntity
-		where DTO : LISDTO
+	internal partial class EntityEditor<TEntity, TDto>
+		where TEntity : LISEntity
+		where TDto : LISDTO
 	{
 		/// <summary>
 		///  Resets the check box to a two-state check box.
@@ -223,15 +223,15 @@ namespace App.Billing {
 		/// <param name="order">Entity.</param>
 		/// <param name="orderId">Entity Id.</param>
 		/// <returns></returns>
-		bool HasRowVersionChanged(K order, int orderId)
+		bool HasRowVersionChanged(TEntity order, int orderId)
 		{
-			K orderDb;
+			TEntity orderDb;
 			bool isObjectChanged = false;
 			// The database copy is read in a unit of work of its own, so it comes from the server
 			// and not from any entity already held by the client.
 			using (var uow = GlobalConfiguration
 								.Current.Services.Get<ISqlProviderService>().Create())
-				orderDb = uow.GetRepository<K>().GetById(orderId);
+				orderDb = uow.GetRepository<TEntity>().GetById(orderId);
 
 			var clientTimestamp = Converters.TimestampToDouble(order.RowVersion);
 			var dbTimestamp = Converters.TimestampToDouble(orderDb.RowVersion);
@@ -280,7 +280,7 @@ namespace App.Billing {
 		}
 
 		/// <returns> An IQueryable that represents the current query. </returns>
-		public IQueryable<K> ApplyFilter(IQueryable<K> queryable)
+		public IQueryable<TEntity> ApplyFilter(IQueryable<TEntity> queryable)
 		{
 			return(this.queryFilter.Invoke(queryable));
 		}
@@ -289,7 +289,7 @@ namespace App.Billing {
 		///   Locates the specified identifier number.
 		/// </summary>
 		/// <param name="idNum"> The identifier. </param>
-		public K FindById(int idNum)
+		public TEntity FindById(int idNum)
 		{
 			// The query filter is applied before the id lookup, so an id outside the current
 			// filter gives null instead of the record.
@@ -299,7 +299,7 @@ namespace App.Billing {
 		/// <param name="ids">
 		/// The list of id's.
 		/// </param>
-		public IQueryable<K> FilterByIds(IList<int> ids)
+		public IQueryable<TEntity> FilterByIds(IList<int> ids)
 		{
 			// The id list goes into the query expression; an empty list gives an empty result.
 			return(this.queryFilter.Invoke(this.repository.GetAll(false)).Where(x => ids.Contains(x.Id)));

@@ -10,15 +10,15 @@ using MIVITIX.Core.Domain.Data.Entities;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor<T, T1> : IReportPreview, IDisposable
-        where T : LISEntity
-        where T1 : LISDTO
+    internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable
+        where TEntity : LISEntity
+        where TDto : LISDTO
     {
         /// <summary>
         /// Registers this editor's callbacks on the grid; onQueryChanged fires only after all five
         /// are set, so a subscriber sees a fully wired grid.
         /// </summary>
-        private void AttachSession(EntityGrid<T, T1> grid)
+        private void AttachSession(EntityGrid<TEntity, TDto> grid)
         {
             grid.SetGuard(CanProceed);
             grid.AddPendingAction(ProcessPending);
@@ -31,7 +31,7 @@ namespace App.Billing
             onQueryChanged?.Invoke(grid);
         }
 
-        private void SyncActiveFromStatus(T obj)
+        private void SyncActiveFromStatus(TEntity obj)
         {
             // Active is overwritten from the switch every call, so any value set on obj earlier is
             // discarded.

@@ -6,7 +6,6 @@ namespace App.Billing
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
-    using LIS.DevExpressForms.FormEngine;
     using LIS.Express.Controls.AddressControl;
     using LIS.Express.Controls.AdvancedTextEdit;
     using LIS.Express.Controls.Button;

@@ -7,29 +7,21 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.Core.BusinessLogic.DataNavigation;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.LIS.ExpressBasicForm;
 using DevExpress.LookAndFeel;
-using MIVITIX.Core.BusinessLogic.Helpers;
 using DevExpress.XtraEditors.DXErrorProvider;
-using MIVITIX.Core.Domain.Data.DataProtection;
 using DevExpress.XtraEditors.Mask;
-using MIVITIX.Core.Shared.Settings.Models;
-using MIVITIX.Core.Shared.Settings.Models.Languages;
-using MIVITIX.LIS.ExpressBasicForm.Favorites;
-using MIVITIX.Core.BusinessLogic.Cache;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
-using MIVITIX.LIS.ExpressBasicForm.Note;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data.Filtering;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor<TEntity, CheckData> : IReportPreview, IDisposable where TEntity : LISEntity where CheckData : LISDTO
+    internal partial class EntityEditor<TEntity, TDto> : IReportPreview, IDisposable where TEntity : LISEntity where TDto : LISDTO
     {
         /// <summary>
         /// Returns true when saving may go on: no duplicate was found, or the user answered Yes to

@@ -4,12 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace App.Billing {
-  internal partial class EntityEditor2<TEntity, TModel, TDetail> : IBillingPanel, System.IDisposable where TEntity : MIVITIX.Core.DataTransferObjects.LISDTO where TModel : MIVITIX.Core.DataTransferObjects.LISDTO, new() where TDetail : MIVITIX.Core.DataTransferObjects.LISDTO {
+  internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, System.IDisposable where TEntity : MIVITIX.Core.DataTransferObjects.LISDTO where TModel : MIVITIX.Core.DataTransferObjects.LISDTO, new() where TListItem : MIVITIX.Core.DataTransferObjects.LISDTO {
     /// <summary>
     /// Each Bind method returns this so bindings can be chained while setting up the screen.
     /// </summary>
-    public EntityEditor2<TEntity, TModel, TDetail> BindCollection<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, System.Collections.Generic.IEnumerable<TValue>>> selector, TControl control, System.Func<TControl, TValue> getValue) where TControl : System.Windows.Forms.Control {
-      EntityEditor2<TEntity, TModel, TDetail>.SingleFilterBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TDetail>.SingleFilterBuilder<TValue, TControl>();
+    public EntityEditor2<TEntity, TModel, TListItem> BindCollection<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, System.Collections.Generic.IEnumerable<TValue>>> selector, TControl control, System.Func<TControl, TValue> getValue) where TControl : System.Windows.Forms.Control {
+      EntityEditor2<TEntity, TModel, TListItem>.SingleFilterBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TListItem>.SingleFilterBuilder<TValue, TControl>();
       builder.Filter = new TextContainsFilter<TModel, TValue, TControl>(control, selector, getValue);
       // The filter is wrapped in a factory so its predicate is built from the control's value each
       // time filters are evaluated, not at bind time.
@@ -24,8 +24,8 @@ namespace App.Billing {
       return this;
     }
 
-    public EntityEditor2<TEntity, TModel, TDetail> BindRange<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, TValue>> selector, TControl fromControl, TControl toControl, System.Func<TControl, TValue> getValue, string fromCaption = "", string toCaption = "") where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
-      EntityEditor2<TEntity, TModel, TDetail>.ComparableRangeBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TDetail>.ComparableRangeBuilder<TValue, TControl>();
+    public EntityEditor2<TEntity, TModel, TListItem> BindRange<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, TValue>> selector, TControl fromControl, TControl toControl, System.Func<TControl, TValue> getValue, string fromCaption = "", string toCaption = "") where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
+      EntityEditor2<TEntity, TModel, TListItem>.ComparableRangeBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TListItem>.ComparableRangeBuilder<TValue, TControl>();
       builder.Filter = new RangeFilter2<TModel, TValue, TControl>(fromControl, toControl, selector, getValue, fromCaption, toCaption);
       filterFactories.Add(new System.Func<System.Linq.Expressions.Expression<System.Func<TModel, bool>>>(builder.BuildPredicate));
       boundControls.Add(fromControl);
@@ -33,16 +33,16 @@ namespace App.Billing {
       return this;
     }
 
-    public EntityEditor2<TEntity, TModel, TDetail> BindEach<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, TValue>> selector, TControl control, System.Func<TControl, System.Collections.Generic.IEnumerable<TValue>> getValues) where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
-      EntityEditor2<TEntity, TModel, TDetail>.ComparableOrderBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TDetail>.ComparableOrderBuilder<TValue, TControl>();
+    public EntityEditor2<TEntity, TModel, TListItem> BindEach<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, TValue>> selector, TControl control, System.Func<TControl, System.Collections.Generic.IEnumerable<TValue>> getValues) where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
+      EntityEditor2<TEntity, TModel, TListItem>.ComparableOrderBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TListItem>.ComparableOrderBuilder<TValue, TControl>();
       builder.Filter = new ContainsFilter2<TModel, TValue, TControl>(selector, control, getValues);
       filterFactories.Add(new System.Func<System.Linq.Expressions.Expression<System.Func<TModel, bool>>>(builder.BuildPredicate));
       boundControls.Add(control);
       return this;
     }
 
-    public EntityEditor2<TEntity, TModel, TDetail> BindAll<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, System.Collections.Generic.IEnumerable<TValue>>> selector, TControl control, System.Func<TControl, System.Collections.Generic.IEnumerable<TValue>> getValues) where TControl : System.Windows.Forms.Control {
-      EntityEditor2<TEntity, TModel, TDetail>.SingleSelectorBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TDetail>.SingleSelectorBuilder<TValue, TControl>();
+    public EntityEditor2<TEntity, TModel, TListItem> BindAll<TValue, TControl>(System.Linq.Expressions.Expression<System.Func<TModel, System.Collections.Generic.IEnumerable<TValue>>> selector, TControl control, System.Func<TControl, System.Collections.Generic.IEnumerable<TValue>> getValues) where TControl : System.Windows.Forms.Control {
+      EntityEditor2<TEntity, TModel, TListItem>.SingleSelectorBuilder<TValue, TControl> builder = new EntityEditor2<TEntity, TModel, TListItem>.SingleSelectorBuilder<TValue, TControl>();
       builder.Filter = new ControlFilter<TModel, TValue, TControl>(control, selector, getValues);
       filterFactories.Add(new System.Func<System.Linq.Expressions.Expression<System.Func<TModel, bool>>>(builder.BuildPredicate));
       boundControls.Add(control);
@@ -52,7 +52,7 @@ namespace App.Billing {
     /// <summary>
     /// A null factory is silently skipped rather than rejected.
     /// </summary>
-    public EntityEditor2<TEntity, TModel, TDetail> AddPredicate(System.Func<System.Linq.Expressions.Expression<System.Func<TModel, bool>>> predicate) {
+    public EntityEditor2<TEntity, TModel, TListItem> AddPredicate(System.Func<System.Linq.Expressions.Expression<System.Func<TModel, bool>>> predicate) {
       if (predicate != null) {
         filterFactories.Add(predicate);
       }
@@ -63,7 +63,7 @@ namespace App.Billing {
     /// <summary>
     /// Unlike AddPredicate, a null handler throws here.
     /// </summary>
-    public EntityEditor2<TEntity, TModel, TDetail> AddReadyHandler(System.Action handler) {
+    public EntityEditor2<TEntity, TModel, TListItem> AddReadyHandler(System.Action handler) {
       if (handler == null) {
         throw new System.ArgumentNullException(ResourceStrings.GetString2(363104));
       }

@@ -8,10 +8,10 @@ namespace App.Billing;
 /// <summary>
 /// Editor that links a form's controls to data transfer objects, validates the input and filters the entity grid.
 /// </summary>
-internal partial class EntityEditor2<TDto, TFilterDto, TListDto> : IBillingPanel, IDisposable
-    where TDto : LISDTO
-    where TFilterDto : LISDTO, new()
-    where TListDto : LISDTO
+internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
+    where TEntity : LISDTO
+    where TModel : LISDTO, new()
+    where TListItem : LISDTO
 {
     /// <summary>
     /// Invokes the closing handler, if one is set.

@@ -10,10 +10,10 @@ using System.Windows.Forms;
 
 namespace App.Billing
 {
-internal partial class EntityEditor2<TEntity, TNewEntity, TEditEntity> : IBillingPanel, IDisposable
+internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
     where TEntity : LISDTO
-    where TNewEntity : LISDTO, new()
-    where TEditEntity : LISDTO
+    where TModel : LISDTO, new()
+    where TListItem : LISDTO
 {
     // Event handlers
     private static void ConfigureValidation(Control control) => ScannerForm.WalkControls(control, DelegateCache.Instance.KeepAllControlsSecond, DelegateCache.Instance.ShouldKeepLabelOnly, DelegateCache.Instance.ShouldKeepTextEditControl, new Action<Control>[] { DelegateCache.Instance.DisableControlSecond });
@@ -115,7 +115,7 @@ internal partial class EntityEditor2<TEntity, TNewEntity, TEditEntity> : IBillin
         }
     }
 
-    private void HandleItemAdded(TNewEntity entity)
+    private void HandleItemAdded(TModel entity)
     {
         addedHandler?.Invoke(entity);
 
@@ -146,7 +146,7 @@ internal partial class EntityEditor2<TEntity, TNewEntity, TEditEntity> : IBillin
         return SaveMultipleAsync();
     }
 
-    private void HandleItemUpdated(TNewEntity entity)
+    private void HandleItemUpdated(TModel entity)
     {
         updatedHandler?.Invoke(entity);
 
@@ -190,7 +190,7 @@ internal partial class EntityEditor2<TEntity, TNewEntity, TEditEntity> : IBillin
         addressControl.ClearAll();
     }
 
-    private void NotifyItemRemoved(TNewEntity entity) => removedHandler?.Invoke(entity);
+    private void NotifyItemRemoved(TModel entity) => removedHandler?.Invoke(entity);
 
     private bool CanEdit()
     {

@@ -16,7 +16,7 @@ using Resources = LIS.Properties.Resources;
 
 
 namespace App.Billing {
-    internal partial class EntityEditor2<TEntity, TEditItem, TListItem> : IBillingPanel, IDisposable where TEntity : LISDTO where TEditItem : LISDTO, new() where TListItem : LISDTO {
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable where TEntity : LISDTO where TModel : LISDTO, new() where TListItem : LISDTO {
         private GridExportPanel defaultSelection;
         private EntityGridController<TEntity, TListItem> filter;
         private IBasicOperationService<TEntity> basicOperationService;
@@ -30,7 +30,7 @@ namespace App.Billing {
         private readonly List<Control> editControls;
         private readonly List<Control> actionControls;
         private readonly List<Expression<Func<TEntity, bool>>> filterExpressions;
-        private readonly List<Func<Expression<Func<TEditItem, bool>>>> filterFactories;
+        private readonly List<Func<Expression<Func<TModel, bool>>>> filterFactories;
         private readonly List<Func<Func<string>>> labelGetters;
         private List<Expression<Func<TEntity, bool>>> activeFilters;
         private Action<EntityGridController<TEntity, TListItem>> gridConfigurator;
@@ -71,7 +71,7 @@ namespace App.Billing {
             // Layout is suspended while every bound control is switched, so the panel is laid out
             // once at ResumeLayout rather than once per change.
             this.contentControl.SuspendLayout();
-            EntityEditor2<TEntity, TEditItem, TListItem>.ConfigureValidation(this.contentControl);
+            EntityEditor2<TEntity, TModel, TListItem>.ConfigureValidation(this.contentControl);
             for (int i = 0; i < boundControls.Count; i++)
             {
                 // Controls implementing ISearchModeToggle switch themselves. All others are
@@ -344,7 +344,7 @@ namespace App.Billing {
             gridConfigurator?.Invoke(controller);
         }
 
-        private void SyncActive(TEditItem item)
+        private void SyncActive(TModel item)
         {
             // Active always follows the status switch, whatever value the item had before.
             item.Active = EnumHelper.BoolFromStatus(statusSwitcher.Status);

@@ -11,14 +11,14 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TEntidad, TDTOForm, TDTO> : IBillingPanel, IDisposable
-        where TEntidad : LISDTO
-        where TDTOForm : LISDTO, new()
-        where TDTO : LISDTO
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
+        where TEntity : LISDTO
+        where TModel : LISDTO, new()
+        where TListItem : LISDTO
     {
         private sealed partial class SaveContext
         {
-            internal TEntidad FindSelected()
+            internal TEntity FindSelected()
             {
                 return Owner.basicOperationService.GetAll().SingleOrDefault(p => p.Id == Candidate.Id);
             }
@@ -26,7 +26,7 @@ namespace App.Billing
 
         private sealed class ConfirmContext
         {
-            public TEntidad Entity;
+            public TEntity Entity;
             public SaveContext Lookup;
 
             internal bool SaveEdit()
@@ -35,7 +35,7 @@ namespace App.Billing
             }
         }
 
-        public async Task<IEnumerable<TDTOForm>> RefreshListAsync()
+        public async Task<IEnumerable<TModel>> RefreshListAsync()
         {
             var data = (await GetEntitiesBy(filter.SelectedEntityIds.ToList())).ToList();
             // Each loaded form passes through SyncActive before the list is returned.
@@ -47,9 +47,9 @@ namespace App.Billing
         /// Reads the stored copy through its own basic operation service, disposed when the check
         /// ends, so it does not go through the panel's shared basicOperationService.
         /// </summary>
-        public async Task<bool> IsModifiedAsync(int entityId, TDTOForm entity)
+        public async Task<bool> IsModifiedAsync(int entityId, TModel entity)
         {
-            using (var basicService = providerService.CreateBasicOperationService<TEntidad>())
+            using (var basicService = providerService.CreateBasicOperationService<TEntity>())
             {
                 var originalEntity = await GetEntityBy(basicService, entityId);
                 // Both row versions are turned into doubles and called different only when they
@@ -91,23 +91,23 @@ namespace App.Billing
             return result == DialogResult.Yes;
         }
 
-        public async Task<TDTOForm> GetEntityBy(int id)
+        public async Task<TModel> GetEntityBy(int id)
         {
             return await GetEntityBy(basicOperationService, id);
         }
 
-        private async Task<TDTOForm> GetEntityBy(IBasicOperationService<TEntidad> service, int id)
+        private async Task<TModel> GetEntityBy(IBasicOperationService<TEntity> service, int id)
         {
             // The first match for the id is taken from the projected query on a pool thread, so
             // the caller does not block while it runs.
             return await Task.Run(new FirstMatchQuery
             {
                 Id2 = id,
-                Projection2 = service.GetAll().ProjectTo<TDTOForm>(LISMapper.Instance.ConfigurationProvider)
+                Projection2 = service.GetAll().ProjectTo<TModel>(LISMapper.Instance.ConfigurationProvider)
             }.Project);
         }
 
-        public async Task<IEnumerable<TDTOForm>> GetEntitiesBy(IEnumerable<int> ids)
+        public async Task<IEnumerable<TModel>> GetEntitiesBy(IEnumerable<int> ids)
         {
             return await GetEntitiesBy(basicOperationService, ids);
         }

@@ -14,20 +14,20 @@ using System.Windows.Forms;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TEntity, TDto, TListDto> : IBillingPanel, IDisposable where TEntity : LISDTO where TDto : LISDTO, new() where TListDto : LISDTO
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable where TEntity : LISDTO where TModel : LISDTO, new() where TListItem : LISDTO
     {
         #region Methods
 
-        public virtual async Task<IEnumerable<TDto>> ProjectAllAsync(IEnumerable<int> ids, IBasicOperationService<TEntity> operationService)
+        public virtual async Task<IEnumerable<TModel>> ProjectAllAsync(IEnumerable<int> ids, IBasicOperationService<TEntity> operationService)
         {
-            var projection = operationService.GetAll().ProjectTo<TDto>(LISMapper.Instance.ConfigurationProvider);
+            var projection = operationService.GetAll().ProjectTo<TModel>(LISMapper.Instance.ConfigurationProvider);
             // The filter runs inside Task.Run so the query executes off the UI thread; ToList
             // forces it there rather than on later enumeration.
-            IEnumerable<TDto> result = await Task.Run<IEnumerable<TDto>>(() => projection.Where(dto => ids.Contains(dto.Id)).ToList());
+            IEnumerable<TModel> result = await Task.Run<IEnumerable<TModel>>(() => projection.Where(dto => ids.Contains(dto.Id)).ToList());
             return result;
         }
 
-        public virtual async Task<bool> SaveEntityAsync(TDto entity)
+        public virtual async Task<bool> SaveEntityAsync(TModel entity)
         {
             var mappedEntity = LISMapper.Instance.Mapper.Map<TEntity>(entity);
             var errors = new List<string>();
@@ -56,7 +56,7 @@ namespace App.Billing
             }
 
             // .Result blocks the calling thread until GetEntityAsync finishes.
-            TDto entity = GetEntityAsync(true).Result;
+            TModel entity = GetEntityAsync(true).Result;
 
             if (entity == null)
             {
@@ -78,7 +78,7 @@ namespace App.Billing
 
             try
             {
-                var mappedEntity = LISMapper.Instance.Mapper.Map<TDto, TEntity>(entity);
+                var mappedEntity = LISMapper.Instance.Mapper.Map<TModel, TEntity>(entity);
                 var added = await Task.Run(() => Service.Add(mappedEntity));
                 if (added)
                 {
@@ -119,10 +119,10 @@ namespace App.Billing
             return true;
         }
 
-        public virtual async Task<bool> ConfirmSaveAsync(TDto entity)
+        public virtual async Task<bool> ConfirmSaveAsync(TModel entity)
         {
             isClosing = false;
-            var cancelData = new EntityCancelEventData<TDto>
+            var cancelData = new EntityCancelEventData<TModel>
             {
                 Entity = entity
             };

@@ -5,14 +5,7 @@ using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.Domain.Data.Interfaces.Entities;
-using MIVITIX.Core.Shared.Injections;
 using MIVITIX.LIS.Logging.NLog;
-using MIVITIX.LIS.Shared;
-using MIVITIX.LIS.Shared.Base.Constants;
-using MIVITIX.LIS.Shared.Base.Interfaces;
-using MIVITIX.LIS.Shared.Extensions;
-using MIVITIX.LIS.Shared.Form;
 using System;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
@@ -23,27 +16,27 @@ using System.Windows.Forms;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TMasterModel, TIDetailModel, TDetailModel> : IBillingPanel, IDisposable
-        where TMasterModel : LISDTO
-        where TIDetailModel : LISDTO, new()
-        where TDetailModel : LISDTO
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
+        where TEntity : LISDTO
+        where TModel : LISDTO, new()
+        where TListItem : LISDTO
     {
         /// <summary>
         /// Returns default when editing is requested but no entity is selected; callers must handle
         /// that null result.
         /// </summary>
-        protected async Task<TIDetailModel> OnInitFormAsync(bool isNew)
+        protected async Task<TModel> OnInitFormAsync(bool isNew)
         {
-            TIDetailModel model;
+            TModel model;
             if (isNew)
             {
-                model = new TIDetailModel();
+                model = new TModel();
             }
             else
             {
                 if (!filter.SelectedEntityId.HasValue)
                 {
-                    return default(TIDetailModel);
+                    return default(TModel);
                 }
                 model = await GetDataAsync(filter.SelectedEntityId.Value);
             }

@@ -12,10 +12,10 @@ using MIVITIX.LIS.Logging.NLog;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TEntity, TDto, TDetail> : IBillingPanel, IDisposable
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
         where TEntity : LISDTO
-        where TDto : LISDTO, new()
-        where TDetail : LISDTO
+        where TModel : LISDTO, new()
+        where TListItem : LISDTO
     {
         public async Task<bool> SaveSingleAsync()
         {
@@ -35,7 +35,7 @@ namespace App.Billing
                 return false;
             }
 
-            TDto dto = await GetEntityAsync(false);
+            TModel dto = await GetEntityAsync(false);
             if (dto == null)
             {
                 SplashHelper.CloseSplash(true);
@@ -58,7 +58,7 @@ namespace App.Billing
                 // The stored record is loaded off the UI thread, and the edited values are then
                 // mapped onto it, so the save updates that record instead of creating a new one.
                 TEntity existing = await Task.Run(() => FindSelected(dto));
-                TEntity model = LISMapper.Instance.Mapper.Map<TDto, TEntity>(dto, existing);
+                TEntity model = LISMapper.Instance.Mapper.Map<TModel, TEntity>(dto, existing);
 
                 if (!await Task.Run(() => SaveEdit(model)))
                 {
@@ -68,11 +68,11 @@ namespace App.Billing
 
                 // Detail trackers are pushed only after the main record has saved. Clearing
                 // HasChanged keeps the next save from sending the same detail changes again.
-                foreach (KeyValuePair<GridMode, ChangeTrackerBase<TEntity, TDetail>> pair in TrackedEntities)
+                foreach (KeyValuePair<GridMode, ChangeTrackerBase<TEntity, TListItem>> pair in TrackedEntities)
                 {
                     if (pair.Value != null && pair.Value.HasChanged)
                     {
-                        List<TDetail> items = Selection.GetSelectedItems().ToList();
+                        List<TListItem> items = Selection.GetSelectedItems().ToList();
                         pair.Value.Update(items);
                         pair.Value.HasChanged = false;
                     }
@@ -113,9 +113,9 @@ namespace App.Billing
             return true;
         }
 
-        public async Task<bool> DeleteItemAsync(TDto entity)
+        public async Task<bool> DeleteItemAsync(TModel entity)
         {
-            var request = new EntityCancelRequestData<TDto> { Entity = entity };
+            var request = new EntityCancelRequestData<TModel> { Entity = entity };
             // Listeners share one request object, and any of them can set Cancel. The delete
             // confirmation only runs when none did.
             Deleting?.Invoke(request);
@@ -146,7 +146,7 @@ namespace App.Billing
                 return;
             }
 
-            TDto entity = await GetEntityAsync(false);
+            TModel entity = await GetEntityAsync(false);
             if (entity == null)
             {
                 return;

@@ -11,11 +11,11 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TEntity, TDetail, TSummary>
+    internal partial class EntityEditor2<TEntity, TModel, TListItem>
             : IBillingPanel, IDisposable
             where TEntity : LISDTO
-            where TDetail : LISDTO, new()
-            where TSummary : LISDTO
+            where TModel : LISDTO, new()
+            where TListItem : LISDTO
     {
         public void HandleEvent(object sender, EventArgs e)
         {
@@ -188,7 +188,7 @@ namespace App.Billing
         }
         private async Task LoadFocusedAsync()
         {
-            TDetail dataObject = null;
+            TModel dataObject = null;
 
             // With a focused tree node, the focused object is cast directly when its type fits;
             // otherwise the record is loaded by the node's "ID" value.
@@ -196,7 +196,7 @@ namespace App.Billing
             {
                 if (boundControls.SourceDataObjectType?.IsAssignableFrom(focusedObject.GetType()) ?? false)
                 {
-                    dataObject = (TDetail)focusedObject;
+                    dataObject = (TModel)focusedObject;
                 }
                 else
                 {
@@ -206,7 +206,7 @@ namespace App.Billing
                     {
                         treeId = (int)value;
                     }
-                    var basicQueryService = providerService.CreateBasicQueryService<TDetail>();
+                    var basicQueryService = providerService.CreateBasicQueryService<TModel>();
 
                     // The query service is always released, even if Get throws.
                     try
@@ -227,7 +227,7 @@ namespace App.Billing
             }
             NotifySaved(dataObject);
         }
-        private void NotifySaved(TDetail entity)
+        private void NotifySaved(TModel entity)
         {
             savedHandlers?.Invoke(entity);
             TreeWalks.BFS<System.Windows.Forms.Control>(statusSwitcher, DelegateCache.Instance.ListChildControlsAlt, DelegateCache.Instance.EnableControlAlt);
@@ -261,15 +261,15 @@ namespace App.Billing
                 SetLockState(true);
             }
         }
-        private async Task<IEnumerable<TDetail>> RefreshListAsync()
+        private async Task<IEnumerable<TModel>> RefreshListAsync()
         {
-            IEnumerable<TDetail> iEnumerable = null;
+            IEnumerable<TModel> iEnumerable = null;
 
-            // When the bound source already holds TDetail items, it is returned as is, with no
+            // When the bound source already holds TModel items, it is returned as is, with no
             // confirmation and no fetch.
-            if (boundControls?.SourceDataObjectType == typeof(TDetail))
+            if (boundControls?.SourceDataObjectType == typeof(TModel))
             {
-                iEnumerable = ((IList<TDetail>)boundControls.SourceDataObjects);
+                iEnumerable = ((IList<TModel>)boundControls.SourceDataObjects);
                 return iEnumerable;
             }
             var confirmed = await ConfirmAsync();
@@ -296,7 +296,7 @@ namespace App.Billing
         {
             cancelledHandlers?.Invoke();
         }
-        private async Task<TDetail> GetEntityAsync(bool isForced)
+        private async Task<TModel> GetEntityAsync(bool isForced)
         {
             // The cache is consulted only for Delete-only rights, a positive id and no current
             // entity; every other case falls through to the same fetch-or-empty result at the end.
@@ -323,7 +323,7 @@ namespace App.Billing
             }
             return isForced ? await FetchAsync((int)filter.SelectedId) : CreateEmpty();
         }
-        private async Task<bool> ConfirmDeleteAsync2(TDetail entity)
+        private async Task<bool> ConfirmDeleteAsync2(TModel entity)
         {
             bool canEdit = !((Enum)editorState.Permissions).HasFlag(
                 CommentPermissions.Delete);
@@ -353,21 +353,21 @@ namespace App.Billing
                         includeInactive;
             return canSearch && await ApplySearchAsync(ParseSearchText(searchText), predicate);
         }
-        private async Task<TDetail> FetchAsync(int id)
+        private async Task<TModel> FetchAsync(int id)
         {
             return await FetchAsync(basicOperationService, id);
         }
-        private async Task<TDetail> FetchAsync(IBasicOperationService<TEntity> operationService, int id)
+        private async Task<TModel> FetchAsync(IBasicOperationService<TEntity> operationService, int id)
         {
-            return await operationService.GetAsync<TDetail, int>(id);
+            return await operationService.GetAsync<TModel, int>(id);
         }
-        private async Task<IEnumerable<TDetail>> FetchAsync(IEnumerable<int> ids)
+        private async Task<IEnumerable<TModel>> FetchAsync(IEnumerable<int> ids)
         {
             return await FetchAsync(basicOperationService, ids);
         }
-        private async Task<IEnumerable<TDetail>> FetchAsync(IBasicOperationService<TEntity> operationService, IEnumerable<int> ids)
+        private async Task<IEnumerable<TModel>> FetchAsync(IBasicOperationService<TEntity> operationService, IEnumerable<int> ids)
         {
-            return await operationService.GetAsync<TDetail, int>(ids);
+            return await operationService.GetAsync<TModel, int>(ids);
         }
     }
 }

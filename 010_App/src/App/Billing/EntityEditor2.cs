@@ -22,28 +22,12 @@ namespace App.Billing
         where TListItem : LISDTO
     {
         private EntityEditForm context;
-        private GridExportPanel defaultSelection;
-        private EntityGridController<TEntity, TListItem> filter;
         private IProviderService providerService;
-        private IBasicOperationService<TEntity> basicOperationService;
-        private SearchPanel editorState;
-        private ExpressStatusSwitcher statusSwitcher;
-        private Control contentControl;
-        private readonly List<Control> lockedControls;
-        private readonly List<Control> clearedControls;
-        private readonly List<Control> trackedControls;
         private readonly List<Control> buttonControls;
         private readonly List<Control> boundControls;
-        private readonly List<Control> editControls;
-        private readonly List<Control> actionControls;
-        private readonly List<Expression<Func<TEntity, bool>>> filterExpressions;
-        private readonly List<Func<Expression<Func<TModel, bool>>>> filterFactories;
-        private readonly List<Func<Func<string>>> labelGetters;
         private List<Expression<Func<TEntity, bool>>> activeFilters;
-        private Action<EntityGridController<TEntity, TListItem>> gridConfigurator;
         private Action<TModel> bindingHandler;
         private Action<TModel, bool> creatingHandler;
-        private Action<bool> busyChanged;
         private Action<ValidationState> validator;
         private Action<ValidationState> extendedValidator;
         private Action loadedHandlers;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Helpers;
 using DevExpress.Data.Linq;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
@@ -16,9 +15,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Filter;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.DataTransferObjects;
@@ -30,15 +27,15 @@ namespace App.Billing
     /// </summary>
     /// <typeparam name="TEntity">
     /// </typeparam>
-    /// <typeparam name="TDataTransferObject">
+    /// <typeparam name="TDTO">
     /// </typeparam>
     internal partial class
-        EntityGrid<TEntity, TDataTransferObject> :
+        EntityGrid<TEntity, TDTO> :
         IReportHost,
         IDisposable,
-        IGridPresenter<TDataTransferObject>
+        IGridPresenter<TDTO>
         where TEntity : LISEntity
-        where TDataTransferObject : LISDTO
+        where TDTO : LISDTO
     {
         public GridControl Grid
         {
@@ -210,7 +207,7 @@ namespace App.Billing
             gridView.MouseDown += OnGridMouseDown;
 
             foreach (
-                KeyValuePair<GridMode, UpdateNotifierBase<TEntity, TDataTransferObject>> item in
+                KeyValuePair<GridMode, UpdateNotifierBase<TEntity, TDTO>> item in
                 lookupCache)
             {
                 if (item.Key == GridMode.RowDragDrop)
@@ -219,7 +216,7 @@ namespace App.Billing
                     // the drag controller is handed the view in that order.
                     SortByColumn(listKey, DevExpress.Data.ColumnSortOrder.Ascending);
 
-                    ((GridRowDragController<TEntity, TDataTransferObject>)(object)item.Value).Initialize(gridView, behaviorManager);
+                    ((GridRowDragController<TEntity, TDTO>)(object)item.Value).Initialize(gridView, behaviorManager);
                 }
             }
 
@@ -232,9 +229,9 @@ namespace App.Billing
             }
         }
 
-        public EntityGrid<TEntity, TDataTransferObject> SetDataSource(
+        public EntityGrid<TEntity, TDTO> SetDataSource(
             IQueryable<TEntity> dataSource,
-            Func<IQueryable<TEntity>, IQueryable<TDataTransferObject>> dataSourceFunc,
+            Func<IQueryable<TEntity>, IQueryable<TDTO>> dataSourceFunc,
             GridDataSourceType gridDataSourceType = GridDataSourceType.FeedBack)
         {
             dataSourceType = gridDataSourceType;
@@ -243,21 +240,21 @@ namespace App.Billing
             return this;
         }
 
-        public void BindRows(IList<TDataTransferObject> entityDtoList)
+        public void BindRows(IList<TDTO> entityDtoList)
         {
             dataSourceType = GridDataSourceType.List;
             gridControl.DataSource = entityDtoList;
         }
 
         public void InsertRowAt(
-            TDataTransferObject entityDtoToAdd,
+            TDTO entityDtoToAdd,
             int rowindex)
         {
             if (dataSourceType == GridDataSourceType.List)
             {
                 // Only a List instance is updated; any other IList passed to BindRows fails the
                 // cast and the insert is skipped without notice.
-                List<TDataTransferObject> list = gridControl.DataSource as List<TDataTransferObject>;
+                List<TDTO> list = gridControl.DataSource as List<TDTO>;
 
                 if (list != null)
                 {
@@ -271,11 +268,11 @@ namespace App.Billing
         }
 
         public void RemoveRow(
-            TDataTransferObject entityDtoToAdd)
+            TDTO entityDtoToAdd)
         {
             if (dataSourceType == GridDataSourceType.List)
             {
-                List<TDataTransferObject> list = gridControl.DataSource as List<TDataTransferObject>;
+                List<TDTO> list = gridControl.DataSource as List<TDTO>;
 
                 if (list != null)
                 {
@@ -298,7 +295,7 @@ namespace App.Billing
                 var dataTable = gridControl.DataSource as System.Data.DataTable;
                 if (dataTable != null)
                 {
-                    List<TDataTransferObject> newItems = new()
+                    List<TDTO> newItems = new()
                     {
                         entityDtoToAdd,
                     };
@@ -339,7 +336,7 @@ namespace App.Billing
                             .EntityProperties[0]
                             .Value
                             .GetPropertyName(),
-                    DesignTimeElementType = typeof(TDataTransferObject),
+                    DesignTimeElementType = typeof(TDTO),
                     AreSourceRowsThreadSafe = false,
                 };
 
@@ -362,19 +359,19 @@ namespace App.Billing
 
         #region "AddColumns"
 
-        public EntityGrid<TEntity, TDataTransferObject> MakeReadOnly()
+        public EntityGrid<TEntity, TDTO> MakeReadOnly()
         {
             gridView.OptionsBehavior.ReadOnly = true;
             return this;
         }
 
-        public EntityGrid<TEntity, TDataTransferObject> HideGroupPanel()
+        public EntityGrid<TEntity, TDTO> HideGroupPanel()
         {
             gridView.OptionsView.ShowGroupPanel = false;
             return this;
         }
 
-        public EntityGrid<TEntity, TDataTransferObject> EnableMasterView(
+        public EntityGrid<TEntity, TDTO> EnableMasterView(
             bool enableMasterViewMode = true)
         {
             gridView.OptionsDetail.EnableMasterViewMode = enableMasterViewMode;
@@ -382,18 +379,18 @@ namespace App.Billing
         }
 
 
-        public EntityGrid<TEntity, TDataTransferObject> ConfigureColumn<TColumn>(
-            Expression<Func<TDataTransferObject, TColumn>> columnSetup,
-            Action<GridColumnBuilder2<TDataTransferObject, TColumn>> setupAction = null,
+        public EntityGrid<TEntity, TDTO> ConfigureColumn<TColumn>(
+            Expression<Func<TDTO, TColumn>> columnSetup,
+            Action<GridColumnBuilder2<TDTO, TColumn>> setupAction = null,
             Action<object, CustomRowCellEditEventArgs> customRowCellEdit = null,
             Func<TColumn, string> customColumnDisplayText = null,
-            Func<TDataTransferObject, string> customEditText = null,
+            Func<TDTO, string> customEditText = null,
             bool hideInCustomizationForm = false,
             Priority2 columnRenderType = Priority2.None,
-            Func<TDataTransferObject, string> toolTip = null,
+            Func<TDTO, string> toolTip = null,
             bool useCheckedListFilter = false)
         {
-            var gridColumnBehavior = new GridColumnBuilder2<TDataTransferObject, TColumn>(
+            var gridColumnBehavior = new GridColumnBuilder2<TDTO, TColumn>(
                 columnSetup,
                 customColumnDisplayText,
                 null,

@@ -23,14 +23,14 @@ namespace App.Billing
  /// <summary>
  /// LIS.Express Capable Grid Type
  /// </summary>
- /// <typeparam name="T_ENTITY">Domain Entity Class</typeparam>
- /// <typeparam name="T_DTO">DTO Class</typeparam>
- internal partial class EntityGrid<T_ENTITY, T_DTO> : IReportHost, IDisposable, IGridPresenter<T_DTO>
-	where T_ENTITY : LISEntity
-	where T_DTO : LISDTO
+ /// <typeparam name="TEntity">Domain Entity Class</typeparam>
+ /// <typeparam name="TDTO">DTO Class</typeparam>
+ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGridPresenter<TDTO>
+	where TEntity : LISEntity
+	where TDTO : LISDTO
 {
 
-	public EntityGrid<T_ENTITY, T_DTO> WithMultiSelect(bool multiSelect)
+	public EntityGrid<TEntity, TDTO> WithMultiSelect(bool multiSelect)
 	{
 		gridView.OptionsSelection.MultiSelect = multiSelect;
 		return this;
@@ -41,23 +41,23 @@ namespace App.Billing
 	/// </summary>
 	/// <param name="selected"></param>
 	/// <returns></returns>
-	public EntityGrid<T_ENTITY, T_DTO> WithGroupPanel(bool selected)
+	public EntityGrid<TEntity, TDTO> WithGroupPanel(bool selected)
 	{
 		isExportEnabled = selected;
 		return this;
 	}
 
 
-	public EntityGrid<T_ENTITY, T_DTO> WithFooter()
+	public EntityGrid<TEntity, TDTO> WithFooter()
 	{
 		barsInitialized = true;
 		return this;
 	}
 
-	public EntityGrid<T_ENTITY, T_DTO> AddSummary<T_PROPERTY>(
+	public EntityGrid<TEntity, TDTO> AddSummary<T_PROPERTY>(
 		GridMode gridMode,
-		Expression<Func<T_DTO, T_PROPERTY>> dtoProperty,
-		Action<IList<T_DTO>> onColorChanged = null)
+		Expression<Func<TDTO, T_PROPERTY>> dtoProperty,
+		Action<IList<TDTO>> onColorChanged = null)
 	{
 		// The path is taken from the expression text by dropping the lambda parameter name and the
 		// dot, e.g. "dto.Name" with parameter "dto" gives "Name".
@@ -69,33 +69,33 @@ namespace App.Billing
 
 		if (gridMode == GridMode.Dynamic)
 		{
-			this.lookupCache.Add(gridMode, new GridRowDragController<T_ENTITY, T_DTO>(onColorChanged));
+			this.lookupCache.Add(gridMode, new GridRowDragController<TEntity, TDTO>(onColorChanged));
 		}
 
 		return this;
 	}
 
 
-	public EntityGrid<T_ENTITY, T_DTO> WithAutoColumnWidth(bool size)
+	public EntityGrid<TEntity, TDTO> WithAutoColumnWidth(bool size)
 	{
 		gridView.OptionsView.ColumnAutoWidth = size;
 		return this;
 	}
 
-	public EntityGrid<T_ENTITY, T_DTO> SetGroupBy<T_PROPERTY>(
-		Expression<Func<T_DTO, T_PROPERTY>> dtoProperty)
+	public EntityGrid<TEntity, TDTO> SetGroupBy<T_PROPERTY>(
+		Expression<Func<TDTO, T_PROPERTY>> dtoProperty)
 	{
-		columnName = ExpressionHelper.GetExpressionPath<T_DTO, T_PROPERTY>(dtoProperty);
+		columnName = ExpressionHelper.GetExpressionPath<TDTO, T_PROPERTY>(dtoProperty);
 		return this;
 	}
 
-	public EntityGrid<T_ENTITY, T_DTO> Filter(Expression<Func<T_ENTITY, bool>> predicate)
+	public EntityGrid<TEntity, TDTO> Filter(Expression<Func<TEntity, bool>> predicate)
 	{
 		baseQuery = baseQuery.Where(predicate);
 		return this;
 	}
 
-	public void ApplyFilter(Expression<Func<T_ENTITY, bool>> predicate)
+	public void ApplyFilter(Expression<Func<TEntity, bool>> predicate)
 	{
 		// The query before this filter is kept so RestoreFilter can undo it; a second ApplyFilter
 		// overwrites that saved query, so only one level can be undone.
@@ -116,8 +116,8 @@ namespace App.Billing
 	/// <param name="predicate"></param>
 	/// <param name="color"></param>
 	/// <returns></returns>
-	public EntityGrid<T_ENTITY, T_DTO> HighlightRows(
-		Func<T_DTO, bool> predicate, Func<T_DTO, Color> color = null)
+	public EntityGrid<TEntity, TDTO> HighlightRows(
+		Func<TDTO, bool> predicate, Func<TDTO, Color> color = null)
 	{
 		if (predicate == null)
 		{
@@ -128,7 +128,7 @@ namespace App.Billing
 		{
 			// The row handle is used as a position in the data source, so this relies on handles
 			// matching source order.
-			var dtoObject = ((IEnumerable<T_DTO>)gridView.DataSource).ElementAt(e.RowHandle);
+			var dtoObject = ((IEnumerable<TDTO>)gridView.DataSource).ElementAt(e.RowHandle);
 
 			// While rows are selected and the flag is set, highlighting is skipped so it does not
 			// compete with the selection colours.
@@ -158,15 +158,15 @@ namespace App.Billing
 	/// </summary>
 	/// <param name="color"></param>
 	/// <returns></returns>
-	public EntityGrid<T_ENTITY, T_DTO> WithExportFormatter(
+	public EntityGrid<TEntity, TDTO> WithExportFormatter(
 		Func<string, XlCellFormatting> color)
 	{
 		this.cellFormatter = color;
 		return this;
 	}
 
-	public EntityGrid<T_ENTITY, T_DTO> NotifyOnRowChange(
-		Func<IEnumerable<T_DTO>, bool> bindingFunction,
+	public EntityGrid<TEntity, TDTO> NotifyOnRowChange(
+		Func<IEnumerable<TDTO>, bool> bindingFunction,
 		string onAsync)
 	{
 		// AsyncCompletedEvent happens when async data loading in the grid is complete
@@ -178,7 +178,7 @@ namespace App.Billing
 				return;
 			}
 
-			var canRefreshGridAsync = bindingFunction(view.DataSource as IEnumerable<T_DTO>);
+			var canRefreshGridAsync = bindingFunction(view.DataSource as IEnumerable<TDTO>);
 		};
 
 		gridView.AsyncCompleted += onAsyncCompleted;
@@ -192,7 +192,7 @@ namespace App.Billing
 	/// </summary>
 	/// <param name="editable"></param>
 	/// <returns></returns>
-	public EntityGrid<T_ENTITY, T_DTO> WithEditable(bool editable)
+	public EntityGrid<TEntity, TDTO> WithEditable(bool editable)
 	{
 		gridView.OptionsBehavior.Editable = editable;
 		return this;
@@ -233,7 +233,7 @@ namespace App.Billing
 				return;
 			}
 
-			gridControl.DataSource = DataRowConverter.ConvertToDataTable<T_DTO>(queryModifier(BuildQuery()).ToList());
+			gridControl.DataSource = DataRowConverter.ConvertToDataTable<TDTO>(queryModifier(BuildQuery()).ToList());
 
 			this.gridView.RefreshData();
 		}
@@ -319,7 +319,7 @@ namespace App.Billing
 		var colId = gridView.Columns["Id"];
 		if (colId == null)
 		{
-			Expression<Func<T_DTO, int>> prop = dto => dto.Id;
+			Expression<Func<TDTO, int>> prop = dto => dto.Id;
 			var gridcolumn = this.ConfigureColumn<int>(prop, SortDescendingByKey, null, null, null, false, Priority2.None, null, false);
 			colId = gridView.Columns["Id"];
 

@@ -23,9 +23,9 @@ namespace App.Billing
     using MIVITIX.LIS.Reports;
     using MIVITIX.LIS.Reports.Core;
 
-    internal partial class EntityGrid<TEntity, DTO> : IReportHost, IDisposable, IGridPresenter<DTO>
+    internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGridPresenter<TDTO>
         where TEntity : LISEntity
-        where DTO : LISDTO
+        where TDTO : LISDTO
     {
         private void ShowSelectedReport(Form ownerForm, IEnumerable<int> ids)
         {
@@ -43,7 +43,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
             var sqlProviderService = GlobalConfiguration.Current.Services.Get<ISqlProviderService>();
-            Expression<Func<DTO, bool>> selectWhere = c => true;
+            Expression<Func<TDTO, bool>> selectWhere = c => true;
             if (ids.Any())
             {
                 selectWhere = c => ids.Contains(c.Id);
@@ -51,7 +51,7 @@ namespace App.Billing
             IQueryable filteredSource;
             if (this.dataSourceType == GridDataSourceType.List)
             {
-                if (this.gridControl.DataSource is IList<DTO> list)
+                if (this.gridControl.DataSource is IList<TDTO> list)
                     filteredSource = list.AsQueryable().Where(selectWhere);
                 else
                 {
@@ -67,7 +67,7 @@ namespace App.Billing
                     criteriaConverter, this.gridView.ActiveFilterCriteria);
             }
 
-            var builder = ReportManager.Default.GetBuilderExpress<DTO>(ReportTypeEnum.LabDataExportWord, ReportFormat.Report);
+            var builder = ReportManager.Default.GetBuilderExpress<TDTO>(ReportTypeEnum.LabDataExportWord, ReportFormat.Report);
             try
             {
                 builder.AddOwnerParameter("LabDataExport.Caption", culture);
@@ -91,7 +91,7 @@ namespace App.Billing
 
         public async void ExportReport(Form ownerForm, IEnumerable<int> rowHandles, string sourceName)
         {
-            IList<DTO> selectedItems;
+            IList<TDTO> selectedItems;
             if (rowHandles.Any())
             {
                 selectedItems = GetRows().ToList();
@@ -100,10 +100,10 @@ namespace App.Billing
             {
                 selectedItems = GetVisibleRows().ToList();
             }
-            await ReportGenerateHelper.ExportToXslt<TEntity, DTO>(null, selectedItems, sourceName, () => this.CloseSplashScreenIfVisible());
+            await ReportGenerateHelper.ExportToXslt<TEntity, TDTO>(null, selectedItems, sourceName, () => this.CloseSplashScreenIfVisible());
         }
 
-        public EntityGrid<TEntity, DTO> MarkClean()
+        public EntityGrid<TEntity, TDTO> MarkClean()
         {
             autoLoadEnabled = false;
             return this;
@@ -117,13 +117,13 @@ namespace App.Billing
             }
         }
 
-        public EntityGrid<TEntity, DTO> RegisterReportAction(ReportTypeEnum reportTypeEnum, Action<ReportTypeEnum> reportTypeEnumAction)
+        public EntityGrid<TEntity, TDTO> RegisterReportAction(ReportTypeEnum reportTypeEnum, Action<ReportTypeEnum> reportTypeEnumAction)
         {
             reportActions.Add(reportTypeEnum, reportTypeEnumAction);
             return this;
         }
 
-        public void SetRowSelectedHandler(Action<DTO> action)
+        public void SetRowSelectedHandler(Action<TDTO> action)
         {
             this.RowActivated = action;
         }
@@ -137,13 +137,13 @@ namespace App.Billing
             var rowHandle = gridView.GetSelectedRows().Single();
             if (dataSourceType == GridDataSourceType.DataTable)
             {
-                var row = DataRowConverter.ToDTO<DTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList()).Single();
+                var row = DataRowConverter.ToDTO<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList()).Single();
                 RowActivated?.Invoke(row);
                 return;
             }
             if (dataSourceType == GridDataSourceType.List)
             {
-                var list = gridControl.DataSource as IList<DTO>;
+                var list = gridControl.DataSource as IList<TDTO>;
                 var dataSourceRowIndex = gridView.GetDataSourceRowIndex(rowHandle);
                 var item = list[dataSourceRowIndex];
                 RowActivated?.Invoke(item);
@@ -167,39 +167,39 @@ namespace App.Billing
                 var query = getData(result).AppendWhere(criteriaConverter, gridView.ActiveFilterCriteria);
 
                 var column = gridView.SortInfo[0].Column;
-                var source1 = (IQueryable<DTO>)query
+                var source1 = (IQueryable<TDTO>)query
                     .MakeOrderBy(criteriaConverter, new ServerModeOrderDescriptor(
                         new OperandProperty(column.FieldName), column.SortOrder == ColumnSortOrder.Descending));
                 return source1.Select(c => c.Id);
             }
         }
 
-        public IEnumerable<DTO> GetRows()
+        public IEnumerable<TDTO> GetRows()
         {
             if (dataSourceType == GridDataSourceType.List)
             {
                 var selectedItems = gridView.GetSelectedDataRows()
                     .Select(e => gridView.GetRow(e))
                     .Where(e => e != null)
-                    .Cast<DTO>();
+                    .Cast<TDTO>();
                 return selectedItems;
             }
             else if (dataSourceType == GridDataSourceType.DataTable)
             {
-                return DataRowConverter.ToDTO<DTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList());
+                return DataRowConverter.ToDTO<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList());
             }
             else
                 return gridView.GetSelectedRows().Select(e => gridView.GetRow(e))
                     .Where(e => e != null)
-                    .Cast<DTO>().ToList();
+                    .Cast<TDTO>().ToList();
         }
 
-        public IEnumerable<DTO> GetVisibleRows()
+        public IEnumerable<TDTO> GetVisibleRows()
         {
             if (dataSourceType == GridDataSourceType.List)
             {
-                var list = gridControl.DataSource as IList<DTO>;
-                var result = new List<DTO>();
+                var list = gridControl.DataSource as IList<TDTO>;
+                var result = new List<TDTO>();
                 for (int i = 0; i < gridView.DataRowCount; i++)
                 {
                     var dataSourceRowIndex = gridView.GetDataSourceRowIndex(i);
@@ -211,7 +211,7 @@ namespace App.Billing
             else if (dataSourceType == GridDataSourceType.DataTable)
             {
                 if (gridControl.DataSource is DataTable data)
-                    return DataRowConverter.ToDTO<DTO>(data);
+                    return DataRowConverter.ToDTO<TDTO>(data);
             }
             throw new NotSupportedException();
         }
@@ -223,7 +223,7 @@ namespace App.Billing
 
         public void SelectRows(IEnumerable<int> ids)
         {
-            var items = gridControl.DataSource as IList<DTO>;
+            var items = gridControl.DataSource as IList<TDTO>;
             for (int i = 0; i < gridView.DataRowCount; i++)
             {
                 if (ids.Contains(items[gridView.GetDataSourceRowIndex(i)].Id))
@@ -247,7 +247,7 @@ namespace App.Billing
            MessageBoxButtons.OK, e.WindowCaption, ControlExtensions.FindParentForm(this.gridControl));
         }
 
-        public EntityGrid<TEntity, DTO> AddColumnStatus(string GridField, int GridGroupIndex)
+        public EntityGrid<TEntity, TDTO> AddColumnStatus(string GridField, int GridGroupIndex)
         {
             if (GridStatus == null)
             {

@@ -15,14 +15,13 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data;
 using System.Data;
-using LIS.Express.Core.GridEntity2.Base;
 using LIS.Express.Core.GridEntity2.Enum;
 
 namespace App.Billing
 {
-    internal partial class EntityGrid<T, TDto>
-        where T : LISEntity
-        where TDto : LISDTO
+    internal partial class EntityGrid<TEntity, TDTO>
+        where TEntity : LISEntity
+        where TDTO : LISDTO
     {
         public event SelectionChangedHandler SelectionChanged;
 
@@ -92,10 +91,10 @@ namespace App.Billing
         /// <summary>
         /// Returns the associated data source object.
         /// </summary>
-        private IQueryable<T> BuildQuery()
+        private IQueryable<TEntity> BuildQuery()
         {
             // With no base query, an empty queryable is returned, so callers never receive null.
-            return baseQuery?.Where(filterExpressions) ?? new List<T>().AsQueryable();
+            return baseQuery?.Where(filterExpressions) ?? new List<TEntity>().AsQueryable();
         }
 
         private void ResetState()
@@ -212,9 +211,9 @@ namespace App.Billing
             set => gridView.LoadingPanelVisible = value;
         }
 
-        public List<Expression<Func<T, bool>>> Filters => filterExpressions;
+        public List<Expression<Func<TEntity, bool>>> Filters => filterExpressions;
 
-        public EntityGrid<T, TDto> WithFilter(Expression<Func<T, bool>> whereClause)
+        public EntityGrid<TEntity, TDTO> WithFilter(Expression<Func<TEntity, bool>> whereClause)
         {
             // This value replaces the mandatory clause even when it is null. A null argument
             // therefore removes the clause from later SetFilters calls.
@@ -228,7 +227,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGrid<T, TDto> SetFilters(params Expression<Func<T, bool>>[] clauses)
+        public EntityGrid<TEntity, TDTO> SetFilters(params Expression<Func<TEntity, bool>>[] clauses)
         {
             filterExpressions.Clear();
             // Null clauses are skipped. The mandatory clause is always appended after the caller's
@@ -306,13 +305,13 @@ namespace App.Billing
             ResetState();
         }
 
-        public void RemoveRow(IList<TDto> rangeToInsert)
+        public void RemoveRow(IList<TDTO> rangeToInsert)
         {
             if (dataSourceType == GridDataSourceType.List)
             {
                 // A plain List does not notify the grid of changes, so RefreshData is needed after
                 // AddRange.
-                var source = Grid.DataSource as List<TDto>;
+                var source = Grid.DataSource as List<TDTO>;
 
                 source.AddRange(rangeToInsert);
 
@@ -329,12 +328,12 @@ namespace App.Billing
             }
         }
 
-        public void FilterRows(Predicate<TDto> v)
+        public void FilterRows(Predicate<TDTO> v)
         {
             if (dataSourceType == GridDataSourceType.List)
             {
                 // Only List sources are affected; for a DataTable source this method does nothing.
-                var removed = (Grid.DataSource as List<TDto>).RemoveAll(v);
+                var removed = (Grid.DataSource as List<TDTO>).RemoveAll(v);
 
                 View.RefreshData();
             }
@@ -387,20 +386,20 @@ namespace App.Billing
             var a = gridView.ActiveFilter.Add(vfc);
         }
 
-        public IList<TDto> GetRowList()
+        public IList<TDTO> GetRowList()
         {
             if (dataSourceType == GridDataSourceType.List)
-                return Grid.DataSource as List<TDto>;
+                return Grid.DataSource as List<TDTO>;
 
             if (dataSourceType == GridDataSourceType.DataTable)
             {
                 if (gridControl.DataSource is DataTable dt)
-                    return dt.ToList<TDto>();
+                    return dt.ToList<TDTO>();
             }
 
             // Any other source type, or a DataTable slot holding something else, yields an empty
             // list instead of null.
-            return new List<TDto>();
+            return new List<TDTO>();
         }
 
         public int GetRowCount()

@@ -10,11 +10,11 @@ using MIVITIX.Core.Shared.Utils;
 
 namespace App.Billing
 {
-    internal partial class EntityGrid<TEntity, TDto> : IReportHost, IDisposable, IGridPresenter<TDto>
-        where TDto : LISDTO
+    internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGridPresenter<TDTO>
+        where TDTO : LISDTO
         where TEntity : LISEntity
     {
-        public void SortByColumn<TProp>(System.Linq.Expressions.Expression<Func<TDto, TProp>> property, bool isVisible)
+        public void SortByColumn<TProp>(System.Linq.Expressions.Expression<Func<TDTO, TProp>> property, bool isVisible)
         {
             string propertyName = TypeUtils.GetPropertyName(property);
             gridView.Columns[propertyName].Visible = isVisible;
@@ -26,7 +26,7 @@ namespace App.Billing
             // so their schema and binding stay intact.
             if (dataSourceType == GridDataSourceType.List)
             {
-                Grid.DataSource = new List<TDto>();
+                Grid.DataSource = new List<TDTO>();
                 return;
             }
             else if (dataSourceType == GridDataSourceType.DataTable)
@@ -56,13 +56,13 @@ namespace App.Billing
         /// <summary>
         /// Выделить записи из данных грида по списку Id
         /// </summary>
-        public void SelectRowsWhere(IEnumerable<int> ids, System.Predicate<TDto> filter)
+        public void SelectRowsWhere(IEnumerable<int> ids, System.Predicate<TDTO> filter)
         {
             // Converting the IDs to a set keeps each membership test constant-time, so the loop
             // over rows is linear. Duplicate IDs collapse, and an empty sequence selects nothing.
             var idList = new HashSet<int>(ids);
 
-            IList<TDto> items = gridControl.DataSource as IList<TDto>;
+            IList<TDTO> items = gridControl.DataSource as IList<TDTO>;
             if (items == null)
             {
                 // Only list-bound grids are matched by Id. A DataTable source or no source at all
@@ -81,7 +81,7 @@ namespace App.Billing
                 gridView.OptionsSelection.MultiSelect = true;
                 for (int index = 0; index < items.Count; index++)
                 {
-                    TDto item = items[index];
+                    TDTO item = items[index];
                     if (!idList.Contains(item.Id))
                     {
                         continue;
@@ -130,8 +130,8 @@ namespace App.Billing
             if (row != null)
             {
                 // This cast throws if the row is not an async proxy. A proxy whose original row is
-                // not a TDto raises no event.
-                var dto = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TDto;
+                // not a TDTO raises no event.
+                var dto = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TDTO;
                 if (dto != null)
                 {
                     RowActivated?.Invoke(dto);

@@ -16,16 +16,16 @@ using System.Threading.Tasks;
 
 namespace App.Billing
 {
-    internal partial class EntityGrid<TLISEntity, TLISDTO> : IReportHost, IDisposable, IGridPresenter<TLISDTO>
-        where TLISEntity : LISEntity
-        where TLISDTO : LISDTO
+    internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGridPresenter<TDTO>
+        where TEntity : LISEntity
+        where TDTO : LISDTO
     {
         /// <summary>
         /// Exports the visible grid columns of either the given ids or the rows matching the active
         /// filter; an empty id list means "use the filter", not "export nothing".
         /// </summary>
         private async Task ExportDataAsync(
-            IQueryable<TLISEntity> query,
+            IQueryable<TEntity> query,
             List<int> idList,
             string fileName,
             ICriteriaToExpressionConverter filterConverter)
@@ -34,14 +34,14 @@ namespace App.Billing
             // columns are read off the UI thread here.
             await Task.Run(async () =>
             {
-                IEnumerable<TLISDTO> data;
+                IEnumerable<TDTO> data;
                 if (idList.Any())
                     data = EnumerableHelper.Split(idList, 1000).SelectMany(ids => FilterRows(ids));
                 else
                     data = (await queryModifier(query)
                         .AppendWhere(filterConverter, gridView.ActiveFilterCriteria)
                         .ToListAsync())
-                        .Cast<TLISDTO>();
+                        .Cast<TDTO>();
 
                 // Captions and field names come from the same visible-column filter in the same
                 // order, so each caption stays paired with its field.
@@ -51,7 +51,7 @@ namespace App.Billing
             });
         }
 
-        private void AddCustomDisplayText<TValue>(GridColumnBuilder2<TLISDTO, TValue> column)
+        private void AddCustomDisplayText<TValue>(GridColumnBuilder2<TDTO, TValue> column)
         {
             gridView.CustomColumnDisplayText += (sender, e) =>
             {
@@ -68,14 +68,14 @@ namespace App.Billing
                 {
                     if (dataSourceType == GridDataSourceType.List)
                     {
-                        e.DisplayText = column.FieldValueSelector?.Invoke(row as TLISDTO);
+                        e.DisplayText = column.FieldValueSelector?.Invoke(row as TDTO);
                         return;
                     }
 
                     // In non-list modes the loaded row arrives as a proxy, so the DTO is taken
                     // from its OriginalRow.
                     e.DisplayText = column.FieldValueSelector?.Invoke(
-                        ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as TLISDTO);
+                        ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as TDTO);
                 });
             };
         }

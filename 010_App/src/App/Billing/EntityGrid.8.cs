@@ -10,9 +10,9 @@ using System.Drawing;
 
 namespace App.Billing
 {
-	internal partial class EntityGrid<TGridDomainEntity, TGridDto> : IReportHost, IDisposable, IGridPresenter<TGridDto>
-		where TGridDomainEntity : LISEntity
-		where TGridDto : LISDTO
+	internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGridPresenter<TDTO>
+		where TEntity : LISEntity
+		where TDTO : LISDTO
 	{
 		public delegate void SelectionChangedHandler(object sender, ColumnDescriptor args);
 
@@ -20,16 +20,16 @@ namespace App.Billing
 		{
 			internal void ApplyRowStyle(object row)
 			{
-				TGridDto selectedEntity = default(TGridDto);
+				TDTO selectedEntity = default(TDTO);
 				// List sources hand over the record itself; other sources wrap it in a thread-safe
 				// proxy.
 				if (Parent.Owner.dataSourceType == LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List)
 				{
-					selectedEntity = row as TGridDto;
+					selectedEntity = row as TDTO;
 				}
 				else if (row != null)
 				{
-					selectedEntity = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TGridDto;
+					selectedEntity = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TDTO;
 				}
 
 				if (selectedEntity == null)
@@ -60,15 +60,15 @@ namespace App.Billing
 
 		private sealed class RowChangeClosure
 		{
-			public EntityGrid<TGridDomainEntity, TGridDto> Owner;
-			public Func<IEnumerable<TGridDto>, bool> RowsPredicate;
+			public EntityGrid<TEntity, TDTO> Owner;
+			public Func<IEnumerable<TDTO>, bool> RowsPredicate;
 			public string MessageText;
 
 			internal void CheckVisibleRows(object sender, EventArgs e)
 			{
 				var loadClosure = new RowLoadCallbackClosure();
 				loadClosure.Closure = this;
-				loadClosure.LoadedRows = new List<TGridDto>();
+				loadClosure.LoadedRows = new List<TDTO>();
 				// Only as many handles are gathered as the view has row infos on screen, so the
 				// scan stops early instead of walking every data row.
 				int visibleRowCount = ((List<GridRowInfo>)(Owner.gridView.GetViewInfo() as GridViewInfo).RowsInfo).Count;
@@ -98,14 +98,14 @@ namespace App.Billing
 
 		private sealed class RowLoadCallbackClosure
 		{
-			public List<TGridDto> LoadedRows;
+			public List<TDTO> LoadedRows;
 			public List<int> VisibleHandles;
 			public RowChangeClosure Closure;
 			public OperationCompleted Callback;
 
 			internal void OnRowLoaded(object row)
 			{
-				var entity = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TGridDto;
+				var entity = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TDTO;
 				if (entity == null)
 				{
 					return;

@@ -11,7 +11,7 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class EntityGridController<TEntity, TDto> : IReportableGrid, IDisposable, IGridController<TDto> where TEntity : LISDTO where TDto : LISDTO
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO> where TEntity : LISDTO where TDTO : LISDTO
     {
         // Methods
         public void CollapseAll()
@@ -22,8 +22,8 @@ namespace App.Billing
 
             if (column == null)
             {
-                ParameterExpression parameter = Expression.Parameter(typeof(TDto), ResourceStrings.GetString2(6503));
-                Expression<Func<TDto, int>> idExpression = Expression.Lambda<Func<TDto, int>>(Expression.Property(parameter, typeof(LISDTO).GetProperty(nameof(LISDTO.Id))), parameter);
+                ParameterExpression parameter = Expression.Parameter(typeof(TDTO), ResourceStrings.GetString2(6503));
+                Expression<Func<TDTO, int>> idExpression = Expression.Lambda<Func<TDTO, int>>(Expression.Property(parameter, typeof(LISDTO).GetProperty(nameof(LISDTO.Id))), parameter);
                 AddColumn<int>(idExpression, ApplyIntSort, null, null, null, false, Priority2.None, null, false);
 
                 // The column is looked up again after AddColumn. If it is still missing, the
@@ -75,10 +75,10 @@ namespace App.Billing
             GridControl.RefreshDataSource();
         }
 
-        public void InsertAt2(TDto item, int index)
+        public void InsertAt2(TDTO item, int index)
         {
             // Only List data sources are changed. For any other source type the call does nothing.
-            if (DataSourceType == GridDataSourceType.List && GridControl.DataSource is List<TDto> entities)
+            if (DataSourceType == GridDataSourceType.List && GridControl.DataSource is List<TDTO> entities)
             {
                 entities.Insert(index, item);
 
@@ -89,9 +89,9 @@ namespace App.Billing
             }
         }
 
-        public void Append2(TDto item)
+        public void Append2(TDTO item)
         {
-            if (DataSourceType == GridDataSourceType.List && GridControl.DataSource is List<TDto> entities)
+            if (DataSourceType == GridDataSourceType.List && GridControl.DataSource is List<TDTO> entities)
             {
                 entities.Add(item);
 
@@ -100,28 +100,28 @@ namespace App.Billing
             }
         }
 
-        public IEnumerable<TDto> GetRows()
+        public IEnumerable<TDTO> GetRows()
         {
             if (DataSourceType != GridDataSourceType.List)
             {
                 // For sources other than List, rows are resolved from their selected handles. Null
                 // results are dropped before the cast.
-                return GridView.GetSelectedRows().Select(idx => GetRowByHandle(idx)).Where(x => x != null).Select(x => x as TDto).ToList();
+                return GridView.GetSelectedRows().Select(idx => GetRowByHandle(idx)).Where(x => x != null).Select(x => x as TDTO).ToList();
             }
             return LIS.Express.Core.Extensions.GridViewExtensions.GetSelectedDataRows(GridView)
                    .Select(idx => GetRowAt(idx))
                    .Where(x => x != null)
-                   .Cast<TDto>();
+                   .Cast<TDTO>();
         }
 
-        public IEnumerable<TDto> GetSelectedRows2()
+        public IEnumerable<TDTO> GetSelectedRows2()
         {
             if (DataSourceType != GridDataSourceType.List)
             {
                 throw new Exception("This method is only valid for Lists");
             }
-            var list = GridControl.DataSource as IList<TDto>;
-            List<TDto> list2 = new List<TDto>();
+            var list = GridControl.DataSource as IList<TDTO>;
+            List<TDTO> list2 = new List<TDTO>();
             // DataRowCount covers only the data rows currently in the view, so rows hidden by a
             // filter are skipped and results follow the view's order.
             for (int viewRowHandle = 0; viewRowHandle < GridView.DataRowCount; viewRowHandle++)
@@ -129,7 +129,7 @@ namespace App.Billing
                 // Sorting and filtering reorder the view, so each view handle is mapped back to
                 // its index in the underlying list.
                 int dataSourceIndex = GridView.GetDataSourceRowIndex(viewRowHandle);
-                TDto val = list[dataSourceIndex];
+                TDTO val = list[dataSourceIndex];
                 list2.Add(val);
             }
             return list2;
@@ -142,7 +142,7 @@ namespace App.Billing
 
         public void SelectRows(IEnumerable<int> ids)
         {
-            var list = GridControl.DataSource as IList<TDto>;
+            var list = GridControl.DataSource as IList<TDTO>;
             for (int num = 0; num < GridView.DataRowCount; num++)
             {
                 if (ids.Contains(list[num].Id))
@@ -165,21 +165,21 @@ namespace App.Billing
             guards.Add(rule);
         }
 
-        public void Append2(IList<TDto> items)
+        public void Append2(IList<TDTO> items)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                (GridControl.DataSource as List<TDto>).AddRange(items);
+                (GridControl.DataSource as List<TDTO>).AddRange(items);
 
                 GridView.RefreshData();
             }
         }
 
-        public void RemoveMatching(Predicate<TDto> match)
+        public void RemoveMatching(Predicate<TDTO> match)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                int num = (GridControl.DataSource as List<TDto>).RemoveAll(match);
+                int num = (GridControl.DataSource as List<TDTO>).RemoveAll(match);
 
                 GridView.RefreshData();
             }
@@ -225,13 +225,13 @@ namespace App.Billing
             return GridView;
         }
 
-        public IList<TDto> GetRowList()
+        public IList<TDTO> GetRowList()
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                return GridControl.DataSource as List<TDto>;
+                return GridControl.DataSource as List<TDTO>;
             }
-            return new List<TDto>();
+            return new List<TDTO>();
         }
 
         public int GetVisibleRowCount()
@@ -245,7 +245,7 @@ namespace App.Billing
             GridView.FocusedRowHandle = int.MinValue;
         }
 
-        public EntityGridController<TEntity, TDto> AddBarItem(LISBarItem item)
+        public EntityGridController<TEntity, TDTO> AddBarItem(LISBarItem item)
         {
             if (!item.Children.Any())
             {
@@ -274,7 +274,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TEntity, TDto> RegisterFilter<TValue>(GridMode mode, Expression<Func<TDto, TValue>> expression, Action<IList<TDto>> onChanged = null)
+        public EntityGridController<TEntity, TDTO> RegisterFilter<TValue>(GridMode mode, Expression<Func<TDTO, TValue>> expression, Action<IList<TDTO>> onChanged = null)
         {
             // The lambda parameter name and the dot after it are cut off the body text. For a
             // lambda x => x.Patient.Name, "x.Patient.Name" becomes "Patient.Name".
@@ -284,7 +284,7 @@ namespace App.Billing
             // recorded.
             if (mode == GridMode.Default)
             {
-                entityCache.Add(mode, new GridRowDragTracker<TEntity, TDto>(onChanged));
+                entityCache.Add(mode, new GridRowDragTracker<TEntity, TDTO>(onChanged));
             }
             return this;
         }

@@ -21,15 +21,15 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace App.Billing
 {
-    internal partial class EntityGridController<TEntity, CheckData> : IReportableGrid, System.IDisposable, IGridController<CheckData>
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, System.IDisposable, IGridController<TDTO>
         where TEntity : MIVITIX.Core.DataTransferObjects.LISDTO
-        where CheckData : MIVITIX.Core.DataTransferObjects.LISDTO
+        where TDTO : MIVITIX.Core.DataTransferObjects.LISDTO
     {
-        public EntityGridController<TEntity, CheckData> AddColumn<TValue>(System.Linq.Expressions.Expression<System.Func<CheckData, TValue>> expression, System.Action<GridColumnBuilder2<CheckData, TValue>> configure = default(System.Action<GridColumnBuilder2<CheckData, TValue>>), System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs> customRowCellEdit = default(System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs>), System.Func<TValue, System.String> displayValue = default(System.Func<TValue, System.String>), System.Func<CheckData, System.String> displayText = default(System.Func<CheckData, System.String>), System.Boolean hideInCustomization = false, Priority2 editorKind = Priority2.None, System.Func<CheckData, System.String> tooltipProvider = default(System.Func<CheckData, System.String>), System.Boolean checkedListFilter = false)
+        public EntityGridController<TEntity, TDTO> AddColumn<TValue>(System.Linq.Expressions.Expression<System.Func<TDTO, TValue>> expression, System.Action<GridColumnBuilder2<TDTO, TValue>> configure = default(System.Action<GridColumnBuilder2<TDTO, TValue>>), System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs> customRowCellEdit = default(System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs>), System.Func<TValue, System.String> displayValue = default(System.Func<TValue, System.String>), System.Func<TDTO, System.String> displayText = default(System.Func<TDTO, System.String>), System.Boolean hideInCustomization = false, Priority2 editorKind = Priority2.None, System.Func<TDTO, System.String> tooltipProvider = default(System.Func<TDTO, System.String>), System.Boolean checkedListFilter = false)
         {
             var binding = new ColumnBinding<TValue>();
             binding.Owner = this;
-            binding.ColumnBinding2 = new GridColumnBuilder2<CheckData, TValue>(expression, displayValue, null, null, null, null, null, displayText, true);
+            binding.ColumnBinding2 = new GridColumnBuilder2<TDTO, TValue>(expression, displayValue, null, null, null, null, null, displayText, true);
 
             if (configure != null)
             {
@@ -48,7 +48,7 @@ namespace App.Billing
             {
                 // Providers are keyed by the expression path, so adding a column with the same
                 // path again replaces the earlier tooltip provider.
-                this.ColumnTooltipProviders[ExpressionHelper.GetExpressionPath<CheckData, TValue>(expression)] = tooltipProvider;
+                this.ColumnTooltipProviders[ExpressionHelper.GetExpressionPath<TDTO, TValue>(expression)] = tooltipProvider;
             }
 
             if (displayValue != null || displayText != null)
@@ -100,7 +100,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> AddReportHandler(MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, System.Action<MIVITIX.Core.Shared.Enums.ReportTypeEnum> handler)
+        public EntityGridController<TEntity, TDTO> AddReportHandler(MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, System.Action<MIVITIX.Core.Shared.Enums.ReportTypeEnum> handler)
         {
             this.ReportHandlers.Add(reportType, handler);
             return this;
@@ -129,7 +129,7 @@ namespace App.Billing
             this.GridControl.RefreshDataSource();
         }
 
-        public EntityGridController<TEntity, CheckData> WithSourceFilter(System.Linq.Expressions.Expression<Func<TEntity, System.Boolean>> filter)
+        public EntityGridController<TEntity, TDTO> WithSourceFilter(System.Linq.Expressions.Expression<Func<TEntity, System.Boolean>> filter)
         {
             if (filter != null)
             {
@@ -150,8 +150,8 @@ namespace App.Billing
             var column = this.GridView.Columns[ResourceStrings.GetString2(13842)];
             if (column == null)
             {
-                var parameter = Expression.Parameter(typeof(CheckData), ResourceStrings.GetString2(6503));
-                this.AddColumn<bool>(Expression.Lambda<Func<CheckData, System.Boolean>>(
+                var parameter = Expression.Parameter(typeof(TDTO), ResourceStrings.GetString2(6503));
+                this.AddColumn<bool>(Expression.Lambda<Func<TDTO, System.Boolean>>(
                     Expression.Property(parameter, typeof(LISDTO).GetProperty(nameof(LISDTO.Active))),
                     parameter), ApplyBoolSort, null, null, null, true);
                 column = this.GridView.Columns[ResourceStrings.GetString2(13842)];
@@ -173,9 +173,9 @@ namespace App.Billing
             this.baseFilter = filter;
         }
 
-        public EntityGridController<TEntity, CheckData> WithAutoFillColumn<TValue>(System.Linq.Expressions.Expression<System.Func<CheckData, TValue>> expression)
+        public EntityGridController<TEntity, TDTO> WithAutoFillColumn<TValue>(System.Linq.Expressions.Expression<System.Func<TDTO, TValue>> expression)
         {
-            this.gridColumnName = ExpressionHelper.GetExpressionPath<CheckData, TValue>(expression);
+            this.gridColumnName = ExpressionHelper.GetExpressionPath<TDTO, TValue>(expression);
             return this;
         }
 
@@ -244,7 +244,7 @@ namespace App.Billing
                 if (entry.Key == GridMode.FirstItem)
                 {
                     this.SortBy(this.lastBodyText, ColumnSortOrder.Ascending);
-                    ((GridRowDragTracker<TEntity, CheckData>)entry.Value).Attach(this.GridView, this.behaviorManager);
+                    ((GridRowDragTracker<TEntity, TDTO>)entry.Value).Attach(this.GridView, this.behaviorManager);
                 }
             }
 
@@ -278,13 +278,13 @@ namespace App.Billing
             this.ReloadGridCore();
         }
 
-        public EntityGridController<TEntity, CheckData> WithColumnAutoWidth(System.Boolean columnAutoWidth)
+        public EntityGridController<TEntity, TDTO> WithColumnAutoWidth(System.Boolean columnAutoWidth)
         {
             this.GridView.OptionsView.ColumnAutoWidth = columnAutoWidth;
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> WithoutFirstLoad()
+        public EntityGridController<TEntity, TDTO> WithoutFirstLoad()
         {
             // With this set, InitializeGrid doesn't bind data, and loading is left to a later
             // ReloadGrid.
@@ -292,13 +292,13 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> WithEditable(System.Boolean editable)
+        public EntityGridController<TEntity, TDTO> WithEditable(System.Boolean editable)
         {
             this.GridView.OptionsBehavior.Editable = editable;
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> WithClearSortingOnLoad()
+        public EntityGridController<TEntity, TDTO> WithClearSortingOnLoad()
         {
             this.toolbarReady = true;
             return this;
@@ -315,13 +315,13 @@ namespace App.Billing
             this.GridView.ColumnFilterChanged += OnRefreshRequested;
         }
 
-        public EntityGridController<TEntity, CheckData> HideGroupPanel()
+        public EntityGridController<TEntity, TDTO> HideGroupPanel()
         {
             this.GridView.OptionsView.ShowGroupPanel = false;
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> AddRowStyle(System.Func<CheckData, bool> shouldHighlight, System.Func<CheckData, System.Drawing.Color> highlightColor = null)
+        public EntityGridController<TEntity, TDTO> AddRowStyle(System.Func<TDTO, bool> shouldHighlight, System.Func<TDTO, System.Drawing.Color> highlightColor = null)
         {
             var rowStyle = new RowStyleBinding();
             rowStyle.Owner = this;
@@ -339,13 +339,13 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> WithMultiSelect(System.Boolean multiSelect)
+        public EntityGridController<TEntity, TDTO> WithMultiSelect(System.Boolean multiSelect)
         {
             this.GridView.OptionsSelection.MultiSelect = true;
             return this;
         }
 
-        public EntityGridController<TEntity, CheckData> WithMasterViewMode(System.Boolean enableMasterViewMode = true)
+        public EntityGridController<TEntity, TDTO> WithMasterViewMode(System.Boolean enableMasterViewMode = true)
         {
             this.GridView.OptionsDetail.EnableMasterViewMode = enableMasterViewMode;
             return this;
@@ -366,7 +366,7 @@ namespace App.Billing
             this.onDataLoaded = handler;
         }
 
-        public EntityGridController<TEntity, CheckData> WithPrintWhenSelected(System.Boolean printWhenSelected)
+        public EntityGridController<TEntity, TDTO> WithPrintWhenSelected(System.Boolean printWhenSelected)
         {
             this.PrintWhenSelected = printWhenSelected;
             return this;

@@ -29,8 +29,8 @@ namespace App.Billing
     using MIVITIX.LIS.Reports;
     using MIVITIX.LIS.Reports.Core;
 
-    internal partial class EntityGridController<TDataSource, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
-        where TDataSource : LISDTO
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
+        where TEntity : LISDTO
         where TDTO : LISDTO
     {
         public void MarkModified()
@@ -44,7 +44,7 @@ namespace App.Billing
             this.toolbar = bar;
         }
 
-        public EntityGridController<TDataSource, TDTO> AttachLightningCellStyleSelector(
+        public EntityGridController<TEntity, TDTO> AttachLightningCellStyleSelector(
             Func<string, XlCellFormatting> cellStyleSelector)
         {
             this.cellFormatter = cellStyleSelector;
@@ -52,8 +52,8 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TDataSource, TDTO> SetFilter(
-            params Expression<Func<TDataSource, bool>>[] filters)
+        public EntityGridController<TEntity, TDTO> SetFilter(
+            params Expression<Func<TEntity, bool>>[] filters)
         {
             // Each call replaces the filter list instead of adding to it. Null entries are
             // dropped, so calling this with only nulls clears all filtering.
@@ -67,7 +67,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TDataSource, TDTO> SetGridStatus(string columnName, int groupIndex)
+        public EntityGridController<TEntity, TDTO> SetGridStatus(string columnName, int groupIndex)
         {
             if (this.GridStatus == null)
             {
@@ -88,21 +88,21 @@ namespace App.Billing
             return this;
         }
 
-        public EntityGridController<TDataSource, TDTO> SetGridViewReadOnly()
+        public EntityGridController<TEntity, TDTO> SetGridViewReadOnly()
         {
             this.GridView.OptionsBehavior.ReadOnly = true;
 
             return this;
         }
 
-        public EntityGridController<TDataSource, TDTO> SetSelectRowMouseUp(Action action)
+        public EntityGridController<TEntity, TDTO> SetSelectRowMouseUp(Action action)
         {
             this.listLoader = action;
 
             return this;
         }
 
-        public EntityGridController<TDataSource, TDTO> SetSelectRowAddChecker(
+        public EntityGridController<TEntity, TDTO> SetSelectRowAddChecker(
             Func<IEnumerable<TDTO>, bool> checker,
             string errorMessage)
         {
@@ -245,10 +245,10 @@ namespace App.Billing
             this.IsSelectingRow2 = false;
         }
 
-        private IQueryable<TDTO> GetProjection(IBasicOperationService<TDataSource> service)
+        private IQueryable<TDTO> GetProjection(IBasicOperationService<TEntity> service)
         {
             // The source filters and the user filters are combined before the optional base
-            // filter. All of them apply to the entity before projection, so they see TDataSource
+            // filter. All of them apply to the entity before projection, so they see TEntity
             // members rather than DTO members.
             return this.baseFilter == null
                        ? service.GetAll().Where(
@@ -257,9 +257,9 @@ namespace App.Billing
                            .Where(this.baseFilter).ProjectTo<TDTO>(LISMapper.Instance.ConfigurationProvider);
         }
 
-        private IBasicOperationService<TDataSource> GetService()
+        private IBasicOperationService<TEntity> GetService()
         {
-            return GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<TDataSource>();
+            return GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<TEntity>();
         }
 
         private XtraReport CreateReport()

@@ -22,9 +22,9 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.Shared.Enums;
 
-    internal partial class EntityGridController<TEntityDTO, TEntityElementDTO> : IReportableGrid, IDisposable, IGridController<TEntityElementDTO>
-        where TEntityDTO : LISDTO
-        where TEntityElementDTO : LISDTO
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
+        where TEntity : LISDTO
+        where TDTO : LISDTO
     {
         #region Методы
 
@@ -46,7 +46,7 @@ namespace App.Billing
                 feedbackSource = new EntityInstantFeedbackSource()
                 {
                     KeyExpression = nameof(LISDTO.ID),
-                    DesignTimeElementType = typeof(TEntityElementDTO),
+                    DesignTimeElementType = typeof(TDTO),
                     AreSourceRowsThreadSafe = false
                 };
 
@@ -170,7 +170,7 @@ namespace App.Billing
         /// </summary>
         private void OnDismissQueryable(object sender, GetQueryableEventArgs e)
         {
-            ((IBasicOperationService<TEntityDTO>)e.Tag)?.Dispose();
+            ((IBasicOperationService<TEntity>)e.Tag)?.Dispose();
         }
 
         private void OnRefreshRequested(object sender, EventArgs e)
@@ -218,11 +218,11 @@ namespace App.Billing
                     {
                         // List mode: the grid row handle is mapped to the source list index, since
                         // sorting and filtering make the two differ.
-                        IList<TEntityElementDTO> listSource = this.GridControl.DataSource as IList<TEntityElementDTO>;
+                        IList<TDTO> listSource = this.GridControl.DataSource as IList<TDTO>;
                         if (listSource != null)
                         {
                             int sourceRowIndex = this.GridView.GetDataSourceRowIndex(hitInfo.RowHandle);
-                            TEntityElementDTO entityDTO = listSource[sourceRowIndex];
+                            TDTO entityDTO = listSource[sourceRowIndex];
 
                             string text = this.ColumnTooltipProviders[hitInfo.Column.FieldName]?.Invoke(entityDTO);
                             string s = $"rowHandle = {hitInfo.RowHandle}; column = {hitInfo.Column}";
@@ -237,12 +237,12 @@ namespace App.Billing
                             {
                                 this.GridView.EnsureRowLoaded(hitInfo.RowHandle, row =>
                                 {
-                                    TEntityElementDTO dto = row as TEntityElementDTO;
+                                    TDTO dto = row as TDTO;
                                     if (dto == null)
                                     {
                                         if (row is ReadonlyThreadSafeProxyForObjectFromAnotherThread temp)
                                         {
-                                            dto = temp.OriginalRow as TEntityElementDTO;
+                                            dto = temp.OriginalRow as TDTO;
 
                                             if (dto != null)
                                             {

@@ -7,15 +7,15 @@ namespace App.Billing
     using System.Collections.Generic;
     using System.Drawing;
 
-    internal partial class EntityGridController<TGridEntity, TDto> : IReportableGrid, IDisposable, IGridController<TDto>
-        where TGridEntity : LISDTO
-        where TDto : LISDTO
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
+        where TEntity : LISDTO
+        where TDTO : LISDTO
     {
         /// <summary>
         /// Add custom column that used in grid.
         /// </summary>
         /// <param name="column">Column builder with its value selector.</param>
-        public void AddColumn<TValue>(GridColumnBuilder2<TDto, TValue> column)
+        public void AddColumn<TValue>(GridColumnBuilder2<TDTO, TValue> column)
         {
             // Each call adds one more handler; calling it twice for a column makes both run.
             this.GridView.CustomColumnDisplayText += (s, c) =>
@@ -33,13 +33,13 @@ namespace App.Billing
                 {
                     if (this.DataSourceType == GridDataSourceType.List)
                     {
-                        c.DisplayText = column.FieldValueSelector?.Invoke(val as TDto);
+                        c.DisplayText = column.FieldValueSelector?.Invoke(val as TDTO);
                         return;
                     }
 
                     // In async server mode the loaded value is a thread-safe proxy, so the record
-                    // must be read from OriginalRow; a direct cast to TDto would fail here.
-                    c.DisplayText = column.FieldValueSelector?.Invoke(((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)val)?.OriginalRow as TDto);
+                    // must be read from OriginalRow; a direct cast to TDTO would fail here.
+                    c.DisplayText = column.FieldValueSelector?.Invoke(((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)val)?.OriginalRow as TDTO);
                 });
             };
         }
@@ -48,7 +48,7 @@ namespace App.Billing
         /// Funtion that load data show at grid.
         /// </summary>
         /// <param name="readDataFunctionComplete">Function that load data show at grid.</param>
-        public void RefreshDataRow(Func<IEnumerable<TDto>, bool> readDataFunctionComplete, string title)
+        public void RefreshDataRow(Func<IEnumerable<TDTO>, bool> readDataFunctionComplete, string title)
         {
             // Collection stops after as many handles as the view has row slots, so only rows on
             // screen are requested, not the whole data source.
@@ -67,14 +67,14 @@ namespace App.Billing
                 }
             }
 
-            var objects = new List<TDto>();
+            var objects = new List<TDTO>();
             for (int i = 0; i < rowToLoad.Count; i++)
             {
                 var rowHandleToLoad = rowToLoad[i];
                 this.GridView.EnsureRowLoaded(rowHandleToLoad, (val) =>
                 {
                     var obj = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)val);
-                    if (!(obj.OriginalRow is TDto r))
+                    if (!(obj.OriginalRow is TDTO r))
                     {
                         return;
                     }
@@ -82,7 +82,7 @@ namespace App.Billing
                     objects.Add(r);
                     // The callback fires once per row, possibly later and in any order, so the
                     // completion step runs only when the last visible row has arrived. A row whose
-                    // OriginalRow is not a TDto is skipped and never counted, so completion never
+                    // OriginalRow is not a TDTO is skipped and never counted, so completion never
                     // fires in that case.
                     if (objects.Count == rowToLoad.Count)
                     {
@@ -106,7 +106,7 @@ namespace App.Billing
         /// </summary>
         /// <param name="condition">Condition for apply font color.</param>
         /// <param name="colorHandle">Value for apply font color.</param>
-        public void OverrrideBackColor(Func<TDto, bool> condition, Func<TDto, Color> colorHandle)
+        public void OverrrideBackColor(Func<TDTO, bool> condition, Func<TDTO, Color> colorHandle)
         {
             this.GridView.RowStyle += (sender, e) =>
             {
@@ -119,14 +119,14 @@ namespace App.Billing
                 this.GridView.EnsureRowLoaded(e.RowHandle, model =>
                 {
                     // Check model.OriginalRow
-                    TDto dto = default;
+                    TDTO dto = default;
                     if (this.DataSourceType == GridDataSourceType.List)
                     {
-                        dto = model as TDto;
+                        dto = model as TDTO;
                     }
                     else
                     {
-                        dto = model != null ? ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)model).OriginalRow as TDto : default(TDto);
+                        dto = model != null ? ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)model).OriginalRow as TDTO : default(TDTO);
                     }
 
                     if (dto == null)
@@ -167,7 +167,7 @@ namespace App.Billing
         /// </summary>
         /// <param name="columnName">Column name</param>
         /// <param name="getMess">Handle get tool tip message</param>
-        private void registerToolTip(string columnName, Func<TDto, string> getMess)
+        private void registerToolTip(string columnName, Func<TDTO, string> getMess)
         {
             this.GridView.GridControl.ToolTipController.GetActiveObjectInfo += (s, c) =>
             {
@@ -180,7 +180,7 @@ namespace App.Billing
                     // list mode the info is left unset.
                     if (obj is DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread rs_val)
                     {
-                        var record = rs_val.OriginalRow as TDto;
+                        var record = rs_val.OriginalRow as TDTO;
                         // The tooltip text comes from ColumnTooltipProviders by field name, not
                         // from getMess.
                         var mess = this.ColumnTooltipProviders[hitInfo.Column.FieldName]?.Invoke(record);

@@ -14,9 +14,9 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class EntityGridController<T, T2> : IReportableGrid, IDisposable, IGridController<T2>
-        where T : LISDTO
-        where T2 : LISDTO
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
+        where TEntity : LISDTO
+        where TDTO : LISDTO
     {
         /// <summary>
         /// Runs as async void on the UI thread, so a second selection change can begin before the
@@ -83,7 +83,7 @@ namespace App.Billing
 
             // With no handles given, every record that passes the grid's active filter is
             // exported.
-            Expression<Func<T2, bool>> expression = m => true;
+            Expression<Func<TDTO, bool>> expression = m => true;
 
             if (selectedRowHandles.Any())
             {
@@ -113,7 +113,7 @@ namespace App.Billing
 
                         var bodyColumns = GridView.Columns.Where(c => c.GroupIndex < 0).Select(c => c.FieldName).ToList();
 
-                        OfficeFileApiHelper.ExcelExport<T2>(results, headerColumns, bodyColumns, fileName, 150,
+                        OfficeFileApiHelper.ExcelExport<TDTO>(results, headerColumns, bodyColumns, fileName, 150,
                             cellFormatter);
                     });
                 }

@@ -3,9 +3,9 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class EntityGridController<TEntity, CheckData> : IReportableGrid, IDisposable, IGridController<CheckData>
+    internal partial class EntityGridController<TEntity, TDTO> : IReportableGrid, IDisposable, IGridController<TDTO>
         where TEntity : LISDTO
-        where CheckData : LISDTO
+        where TDTO : LISDTO
     {
         /// <summary>
         /// Handler for row events raised by the grid controller; the details arrive as a

@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MIVITIX.Core.DataTransferObjects.Billing.ExcelExport;
-using MIVITIX.Core.DataTransferObjects.Core;
 using MIVITIX.Core.Shared.Enums.ExcelExport;
 using System.ComponentModel;
 using System.Drawing;

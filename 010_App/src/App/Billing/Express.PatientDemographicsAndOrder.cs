@@ -1,5 +1,4 @@
 using AutoMapper;
-using LIS.Express.Controls.ExpressTestsTree.Enums;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
 using LIS.Express.Helpers;
 using LIS.Properties;
@@ -13,7 +12,6 @@ using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
-using MIVITIX.Core.Shared.Helpers;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;

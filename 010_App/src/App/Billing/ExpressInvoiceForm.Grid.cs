@@ -7,15 +7,11 @@ namespace App.Billing
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
     using LIS.Express.Core.ExpressGridEditEntity;
-    using LIS.Express.Core.Grid;
-    using LIS.Express.Enums;
     using LIS.Express.Forms.Billing.Enums;
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.Core.Shared.Enums.LogicalEnums;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
-    using MIVITIX.Core.Shared.ExtensionMethods;
 
     internal partial class InvoiceForm3 : ScannerForm
     {

@@ -199,7 +199,7 @@ namespace App.Billing
             // being notified.
             base.OnPnPEvent(closure.EventType, closure.EventData);
 
-            if (closure.EventType == PnPEventType.PrintersRemoved)
+            if (closure.EventType == PnPEventType.Detached)
             {
                 return;
             }

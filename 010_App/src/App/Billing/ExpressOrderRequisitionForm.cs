@@ -15,8 +15,6 @@ namespace App.Billing
     using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Core.Extensions.Enum;
-    using MIVITIX.LIS.Express.Controls.Order;
     using MIVITIX.LIS.Zebra.Scanners.Enums;
     using ReferenceLab = MIVITIX.Core.Shared.Enums.ReferenceLab;
 
@@ -83,7 +81,7 @@ namespace App.Billing
 
         private AdditionalCopiesControl attachmentSection;
 
-        private MIVITIX.LIS.Express.Controls.ExpressOrderRequisitionDocuments.ExpressOrderRequisitionDocuments documentsView;
+        private LIS.Express.Controls.ExpressOrderRequisitionDocuments.ExpressOrderRequisitionDocuments documentsView;
 
         private CaseOrderRequisitionControl documentsSection;
 
@@ -335,7 +333,7 @@ namespace App.Billing
             this.testsTree.RowIndexChanged += this.SelectTest;
             this.testsTree.TestsAdded += this.OnPhysiciansChangedAsync;
             // Only scanner events of the Alert kind are subscribed for this form.
-            this.SubscriptionScannerEvents = SubscriptionEvent.Alert;
+            this.SubscriptionScannerEvents = SubscriptionEvent.Barcode;
         }
 
         /// <summary>

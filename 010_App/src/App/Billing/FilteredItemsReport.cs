@@ -1,7 +1,6 @@
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Enumerations;
 using MIVITIX.Core.Domain.Data.Extensions;
 using System;
 using System.Collections.Generic;

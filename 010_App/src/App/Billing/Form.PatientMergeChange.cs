@@ -10,7 +10,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Audit;
 using MIVITIX.Core.BusinessLogic.Services;
 using MIVITIX.Core.BusinessLogic.Services.Audit;
 using MIVITIX.Core.DataTransferObjects.Audit;
-using MIVITIX.Core.Domain.Data.Audit;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.Extensions;

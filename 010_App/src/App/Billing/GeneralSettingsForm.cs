@@ -8,8 +8,6 @@ namespace App.Billing
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Core.Extensions.Enum;
-    using MIVITIX.LIS.Core.Extensions.String;
 
     using LIS.Properties;
 

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using LIS.Controls.DevExpressControls.GridControl;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Services;
-using MIVITIX.Core.BusinessLogic.Tools;
 using MIVITIX.Core.DataTransferObjects;
 using System.Drawing;
 using System.Linq.Expressions;

@@ -1,7 +1,6 @@
 #nullable enable
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Orders.Enums;
-using LIS.Express.Properties;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.Vendors.IxteVo;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

@@ -38,7 +38,6 @@ namespace App.Billing
         private readonly Expression<Func<Order, bool>> orderFilter;
         private OrderIxteVoService ixteVoService;
         private OrderRequisitionForm2 selectionComponent;
-        private IDictionary<int, IxtevoPublisherSettingDTO> publisherSettings;
         #endregion
 
         #region Bar button identifiers

@@ -19,7 +19,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<DTOType> : IReportableGrid, IDisposable, IGridIndexable, IGridController<DTOType> where DTOType : LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TDto> where TDto : LISDTO
     {
         public void ResetColumnGroup()
         {
@@ -29,13 +29,13 @@ namespace App.Billing
                 .Active];
             if (isActiveColumn == null)
             {
-                // The lambda is built by hand because DTOType is only known as a LISDTO subtype,
+                // The lambda is built by hand because TDto is only known as a LISDTO subtype,
                 // so the getter is read through the base type.
-                var param = Expression.Parameter(typeof(DTOType), "m");
+                var param = Expression.Parameter(typeof(TDto), "m");
                 var body = Expression
                     .Property(param, typeof(LISDTO).GetMethod($"get_{nameof(LISDTO.Active)}"));
 
-                var activeProperty = Expression.Lambda<Func<DTOType, bool>>(body, param);
+                var activeProperty = Expression.Lambda<Func<TDto, bool>>(body, param);
                 AddColumn<bool>(activeProperty, ApplyDescendingSort, null, null, null, null);
 
                 // AddColumn may still not produce a column under this key, so the lookup is
@@ -49,15 +49,15 @@ namespace App.Billing
             isActiveColumn.GroupIndex = -1;
         }
 
-        public void SetActiveFilter(Expression<Func<DTOType, bool>> whereClause)
+        public void SetActiveFilter(Expression<Func<TDto, bool>> whereClause)
         {
             activeFilter = whereClause;
         }
 
-        public GridEditor2<DTOType> SetAutoFillColumn<TProperty>(
-            Expression<Func<DTOType, TProperty>> masterPropertyExpression)
+        public GridEditor2<TDto> SetAutoFillColumn<TProperty>(
+            Expression<Func<TDto, TProperty>> masterPropertyExpression)
         {
-            ColumnName = ExpressionHelper.GetExpressionPath<DTOType, TProperty>(masterPropertyExpression);
+            ColumnName = ExpressionHelper.GetExpressionPath<TDto, TProperty>(masterPropertyExpression);
             return this;
         }
 
@@ -134,25 +134,25 @@ namespace App.Billing
             ResetSelection();
         }
 
-        public GridEditor2<DTOType> WithColumnAutoWidth(bool value)
+        public GridEditor2<TDto> WithColumnAutoWidth(bool value)
         {
             GridView.OptionsView.ColumnAutoWidth = value;
             return this;
         }
 
-        public GridEditor2<DTOType> WithoutInitialLoad()
+        public GridEditor2<TDto> WithoutInitialLoad()
         {
             LoadGridDataFirstTime = false;
             return this;
         }
 
-        public GridEditor2<DTOType> WithEditable(bool allowEditing)
+        public GridEditor2<TDto> WithEditable(bool allowEditing)
         {
             GridView.OptionsBehavior.Editable = allowEditing;
             return this;
         }
 
-        public GridEditor2<DTOType> WithClearSortingOnLoad()
+        public GridEditor2<TDto> WithClearSortingOnLoad()
         {
             clearSortingOnLoad = true;
             return this;
@@ -167,14 +167,14 @@ namespace App.Billing
             GridView.ColumnFilterChanged += HandleSuppressSelection;
         }
 
-        public GridEditor2<DTOType> WithoutGroupPanel()
+        public GridEditor2<TDto> WithoutGroupPanel()
         {
             GridView.OptionsView.ShowGroupPanel = false;
             return this;
         }
 
-        public GridEditor2<DTOType> WithRowStyle(Func<DTOType, bool> highlight,
-            Func<DTOType, Color> customHighlight = null)
+        public GridEditor2<TDto> WithRowStyle(Func<TDto, bool> highlight,
+            Func<TDto, Color> customHighlight = null)
         {
             if (highlight == null)
                 return this;
@@ -186,7 +186,7 @@ namespace App.Billing
                     return;
 
                 // Group rows and other non-data handles return null here and are left unstyled.
-                var instance = (DTOType)GridView.GetRow(e.RowHandle);
+                var instance = (TDto)GridView.GetRow(e.RowHandle);
                 if (instance == null)
                     return;
                 if (highlight(instance))
@@ -211,19 +211,19 @@ namespace App.Billing
             return this;
         }
 
-        public GridEditor2<DTOType> WithMultiSelect(bool multiSelect)
+        public GridEditor2<TDto> WithMultiSelect(bool multiSelect)
         {
             GridView.OptionsSelection.MultiSelect = multiSelect;
             return this;
         }
 
-        public GridEditor2<DTOType> WithMasterViewMode(bool show = true)
+        public GridEditor2<TDto> WithMasterViewMode(bool show = true)
         {
             GridView.OptionsDetail.EnableMasterViewMode = show;
             return this;
         }
 
-        public GridEditor2<DTOType> AddRowStyleHandler(RowStyleEventHandler rowStyleEventHandle)
+        public GridEditor2<TDto> AddRowStyleHandler(RowStyleEventHandler rowStyleEventHandle)
         {
             GridView.RowStyle += rowStyleEventHandle;
             return this;
@@ -234,7 +234,7 @@ namespace App.Billing
             beforeClose = action;
         }
 
-        public GridEditor2<DTOType> SetRowAction(Action<DTOType, int> action)
+        public GridEditor2<TDto> SetRowAction(Action<TDto, int> action)
         {
             // Only one row action is allowed; a second call throws instead of replacing the first.
             // A null action is rejected as well.
@@ -255,7 +255,7 @@ namespace App.Billing
             onSaved = action;
         }
 
-        public GridEditor2<DTOType> WithPrintWhenSelected(bool visible)
+        public GridEditor2<TDto> WithPrintWhenSelected(bool visible)
         {
             PrintWhenSelected = visible;
             return this;
@@ -284,7 +284,7 @@ namespace App.Billing
             activeFilter = null;
         }
 
-        public GridEditor2<DTOType> WithEditorShownHandler()
+        public GridEditor2<TDto> WithEditorShownHandler()
         {
             GridView.ShownEditor += HandleDeferredSelectAll;
             return this;
@@ -301,19 +301,19 @@ namespace App.Billing
             bar = myBar;
         }
 
-        public GridEditor2<DTOType> WithCellFormatter(Func<string, XlCellFormatting> xlcellStyle)
+        public GridEditor2<TDto> WithCellFormatter(Func<string, XlCellFormatting> xlcellStyle)
         {
             cellFormatFactory = xlcellStyle;
             return this;
         }
 
-        public GridEditor2<DTOType> WithDataSource(object gridData)
+        public GridEditor2<TDto> WithDataSource(object gridData)
         {
             dataSource = gridData;
             return this;
         }
 
-        public GridEditor2<DTOType> WithFilters(params Expression<Func<DTOType, bool>>[] searchMenuItems)
+        public GridEditor2<TDto> WithFilters(params Expression<Func<TDto, bool>>[] searchMenuItems)
         {
             Filters.Clear();
             // Replaces any earlier filters; null entries are skipped, so an all-null call leaves
@@ -323,7 +323,7 @@ namespace App.Billing
             return this;
         }
 
-        public GridEditor2<DTOType> WithGroupColumn(string columnName, int groupIndex)
+        public GridEditor2<TDto> WithGroupColumn(string columnName, int groupIndex)
         {
             // Group columns recorded here are applied by Initialize, so this must be called before
             // it.
@@ -342,26 +342,26 @@ namespace App.Billing
             return this;
         }
 
-        public GridEditor2<DTOType> WithReadOnly()
+        public GridEditor2<TDto> WithReadOnly()
         {
             GridView.OptionsBehavior.ReadOnly = true;
             return this;
         }
 
-        public GridEditor2<DTOType> SetAfterLoadHandler(Action callback)
+        public GridEditor2<TDto> SetAfterLoadHandler(Action callback)
         {
             afterLoad = callback;
             return this;
         }
 
-        public GridEditor2<DTOType> WithShowButtonMode(ShowButtonModeEnum showButtonMode)
+        public GridEditor2<TDto> WithShowButtonMode(ShowButtonModeEnum showButtonMode)
         {
             GridView.OptionsView.ShowButtonMode = showButtonMode;
             return this;
         }
 
-        public GridEditor2<DTOType> WithAsyncHandler(
-            Func<IEnumerable<DTOType>, bool> scroolableFunc,
+        public GridEditor2<TDto> WithAsyncHandler(
+            Func<IEnumerable<TDto>, bool> scroolableFunc,
             string topRowVariable)
         {
             // One handler serves both async completion and top-row changes, so the scroll check
@@ -375,7 +375,7 @@ namespace App.Billing
         }
 
 
-        public GridEditor2<DTOType> AddRowIndicatorDraw(RowIndicatorCustomDrawEventHandler handler)
+        public GridEditor2<TDto> AddRowIndicatorDraw(RowIndicatorCustomDrawEventHandler handler)
         {
             GridView.CustomDrawRowIndicator += handler;
 
@@ -388,12 +388,12 @@ namespace App.Billing
         /// </summary>
         private class AsyncCompletedHandler
         {
-            private readonly Func<IEnumerable<DTOType>, bool> ResultPredicate;
+            private readonly Func<IEnumerable<TDto>, bool> ResultPredicate;
             private readonly string MessageText;
 
 
             public AsyncCompletedHandler(
-                Func<IEnumerable<DTOType>, bool> scrollableFunc,
+                Func<IEnumerable<TDto>, bool> scrollableFunc,
                 string scrollablePropertyExpressionString)
             {
                 ResultPredicate = scrollableFunc;
@@ -404,7 +404,7 @@ namespace App.Billing
             public void CheckVisibleRows(object sender, EventArgs eventArgs)
             {
                 var gridView = (GridView) sender;
-                var selectedRows = gridView.GetSelectedRows<DTOType>(true);
+                var selectedRows = gridView.GetSelectedRows<TDto>(true);
                 // The predicate decides whether to scroll at all; when it returns false the view
                 // is left where it is.
                 if (!ResultPredicate(selectedRows))

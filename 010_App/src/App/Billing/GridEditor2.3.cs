@@ -14,11 +14,11 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing;
 
-internal partial class GridEditor2<TEntity> :
+internal partial class GridEditor2<TDto> :
     IReportableGrid,
     IDisposable,
     IGridIndexable,
-    IGridController<TEntity> where TEntity : LISDTO
+    IGridController<TDto> where TDto : LISDTO
 {
     #region ProtectedMethods
 
@@ -177,7 +177,7 @@ internal partial class GridEditor2<TEntity> :
     #region ColumnState
 
     // draw custom cell border
-    private void SubscribeCustomDraw<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeCustomDraw<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         // Each call adds another handler, so subscribing the same column twice draws its border
         // twice.
@@ -193,7 +193,7 @@ internal partial class GridEditor2<TEntity> :
     }
 
     // highlight cell style
-    private void SubscribeRowStyle<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeRowStyle<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         GridView.RowCellStyle += (_, e) => StyleRowCell(binding, e);
 
@@ -205,7 +205,7 @@ internal partial class GridEditor2<TEntity> :
     }
 
     // customize excel filter column
-    private void SubscribeFilterPopup<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeFilterPopup<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         GridView.FilterPopupExcelData += (_, e) =>
         {
@@ -214,7 +214,7 @@ internal partial class GridEditor2<TEntity> :
     }
 
     // restore default column filter
-    private static void ApplyDefaultFilter<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private static void ApplyDefaultFilter<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         binding.Column.FilterInfo = binding.DefaultFilterInfo;
     }
@@ -223,7 +223,7 @@ internal partial class GridEditor2<TEntity> :
 
     #region EditCellReadOnlyCondition
 
-    private void SubscribeShownEditor<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeShownEditor<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         GridView.ShownEditor += (_, _) => OnFocusedColumnChanged(binding);
     }
@@ -232,7 +232,7 @@ internal partial class GridEditor2<TEntity> :
 
     #region DisplayTextFormatFunction
 
-    private void SubscribeCustomDisplayText<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeCustomDisplayText<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         GridView.CustomColumnDisplayText += (_, e) =>
             HandleCustomDisplayText(binding, e);
@@ -243,7 +243,7 @@ internal partial class GridEditor2<TEntity> :
     #region CommitOnRowUpdated
 
     // commit changes on row update
-    private void SubscribeEditorEvents<TValue>(GridColumnBuilder2<TEntity, TValue> binding, bool commitOnEditValueChanged)
+    private void SubscribeEditorEvents<TValue>(GridColumnBuilder2<TDto, TValue> binding, bool commitOnEditValueChanged)
     {
         if (commitOnEditValueChanged)
         {
@@ -270,7 +270,7 @@ internal partial class GridEditor2<TEntity> :
     #region ValidateRow
 
     // validate row
-    private void SubscribeRowValidation<TValue>(GridColumnBuilder2<TEntity, TValue> binding)
+    private void SubscribeRowValidation<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
         GridView.ValidateRow += (_, e) => OnValidateRow(binding, e);
         // Ignore mode suppresses the grid's own invalid-row message and lets the focus move on;
@@ -283,10 +283,10 @@ internal partial class GridEditor2<TEntity> :
 
     #region IEditableManager
 
-    private IQueryable<TEntity> BuildQuery()
+    private IQueryable<TDto> BuildQuery()
     {
-        // Any source that is not a sequence of TEntity yields an empty query rather than an error.
-        if (dataSource is System.Collections.Generic.IEnumerable<TEntity> source)
+        // Any source that is not a sequence of TDto yields an empty query rather than an error.
+        if (dataSource is System.Collections.Generic.IEnumerable<TDto> source)
         {
             var query = source.AsQueryable();
             // Union drops filter delegates present in both lists, so a shared filter is applied
@@ -296,18 +296,18 @@ internal partial class GridEditor2<TEntity> :
             return activeFilter == null ? baseQuery : baseQuery.Where(activeFilter);
         }
 
-        return Enumerable.Empty<TEntity>().AsQueryable();
+        return Enumerable.Empty<TDto>().AsQueryable();
     }
 
     #endregion
 
     #region BasicOperationService
 
-    private IBasicOperationService<TEntity> CreateOperationService()
+    private IBasicOperationService<TDto> CreateOperationService()
     {
         // Throws if the provider service is not registered in the global configuration.
         var providerService = GlobalConfiguration.Current.Services.Get<IProviderService>();
-        return providerService.CreateBasicOperationService<TEntity>();
+        return providerService.CreateBasicOperationService<TDto>();
     }
 
     #endregion

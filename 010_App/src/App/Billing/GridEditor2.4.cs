@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.Data.Extensions;
 using DevExpress.Data.Linq;
 using DevExpress.Data.Linq.Helpers;
 using DevExpress.Utils;
@@ -23,8 +22,8 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<TEntity> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TEntity>
-        where TEntity : LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TDto>
+        where TDto : LISDTO
     {
         private void ShowReport(Form owner, IEnumerable<int> ids)
         {
@@ -50,7 +49,7 @@ namespace App.Billing
 
             // An empty id list applies no id restriction, so the report covers every row that
             // passes the grid's active filter.
-            Expression<Func<TEntity, bool>> entityExpression = entity => true;
+            Expression<Func<TDto, bool>> entityExpression = entity => true;
             if (ids.Any())
             {
                 entityExpression = entity => ids.Contains(entity.Id);
@@ -64,7 +63,7 @@ namespace App.Billing
                         .AppendWhere(converter, GridView.ActiveFilterCriteria);
 
             using var builder = MIVITIX.LIS.Reports.ReportManager.Default
-                                    .GetBuilderExpress<TEntity>(ReportTypeEnum.SamplesList, ReportFormat.Pdf);
+                                    .GetBuilderExpress<TDto>(ReportTypeEnum.SamplesList, ReportFormat.Pdf);
             builder.AddOwnerParameter("printer", orderNumbers);
             builder.AddOwnerParameter("sampleNumber", sampleNumbers);
             builder.SetReport(CreateReport);
@@ -78,7 +77,7 @@ namespace App.Billing
             WinFormsHelpers.ShowDialogTracked(previewForm, owner);
         }
 
-        private void LoadFocusedRow<TValue>(GridColumnBuilder2<TEntity, TValue> column)
+        private void LoadFocusedRow<TValue>(GridColumnBuilder2<TDto, TValue> column)
         {
             var handler = new PostEditHandler<TValue> { Rule = column, Grid = this };
             // Post-edit loading happens only when the edited column is the focused one. Otherwise
@@ -249,7 +248,7 @@ namespace App.Billing
         {
             // The service stored in Tag is disposed here. When Tag is null, the disposal is
             // skipped.
-            IDisposable service = (IBasicOperationService<TEntity>)e.Tag;
+            IDisposable service = (IBasicOperationService<TDto>)e.Tag;
             service?.Dispose();
         }
 
@@ -296,12 +295,12 @@ namespace App.Billing
                 return;
             }
 
-            if (GridControl.DataSource is IList<TEntity> rows)
+            if (GridControl.DataSource is IList<TDto> rows)
             {
                 // The row handle is mapped to its index in the source list, because handles change
                 // when the view is sorted or grouped.
                 int index = GridView.GetDataSourceRowIndex(handler.HitInfo.RowHandle);
-                if (rows.TryGetValue(index, out TEntity row))
+                if (rows.TryGetValue(index, out TDto row))
                 {
                     string text = TooltipProviders[handler.HitInfo.Column.FieldName]?.Invoke(row);
                     string key = string.Format(ResourceStrings.GetString2(6451), handler.HitInfo.RowHandle, handler.HitInfo.Column);

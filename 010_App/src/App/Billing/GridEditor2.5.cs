@@ -20,8 +20,8 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<TEntity> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TEntity>
-        where TEntity : LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TDto>
+        where TDto : LISDTO
     {
         private sealed partial class DelegateCache
         {
@@ -38,7 +38,7 @@ namespace App.Billing
             /// The column stays hidden and out of the customization form, but still sorts
             /// descending.
             /// </summary>
-            internal void ApplyDescendingSort(GridColumnBuilder2<TEntity, bool> builder)
+            internal void ApplyDescendingSort(GridColumnBuilder2<TDto, bool> builder)
             {
                 builder.WithCaption(ResourceStrings.GetString2(13842))
                     .WithAllowSort(true)
@@ -67,12 +67,12 @@ namespace App.Billing
                 return column.FieldName;
             }
 
-            internal bool HasFilter(Expression<Func<TEntity, bool>> filter)
+            internal bool HasFilter(Expression<Func<TDto, bool>> filter)
             {
                 return filter != null;
             }
 
-            internal IQueryable<TEntity> ApplyFilter(IQueryable<TEntity> query, Expression<Func<TEntity, bool>> filter)
+            internal IQueryable<TDto> ApplyFilter(IQueryable<TDto> query, Expression<Func<TDto, bool>> filter)
             {
                 return query.Where(filter);
             }
@@ -110,9 +110,9 @@ namespace App.Billing
             }
         }
 
-        private sealed class RowCellValueReader<TValue>
+        private sealed class RowCellValueReader<TField>
         {
-            public GridEditor2<TEntity> Host;
+            public GridEditor2<TDto> Host;
             public string FieldName;
 
             /// <summary>
@@ -137,7 +137,7 @@ namespace App.Billing
 
         private sealed class ScrollAnnotationPainter
         {
-            public Expression<Func<TEntity, bool>> Predicate;
+            public Expression<Func<TDto, bool>> Predicate;
             public Color? HighlightColor;
 
             /// <summary>
@@ -170,9 +170,9 @@ namespace App.Billing
                         continue;
                     }
 
-                    // A row that is not a TEntity is passed to the predicate as null, so the
+                    // A row that is not a TDto is passed to the predicate as null, so the
                     // predicate must accept null.
-                    TEntity item = view.GetRow(dataRowHandle) as TEntity;
+                    TDto item = view.GetRow(dataRowHandle) as TDto;
                     if (Predicate.Invoke(item))
                     {
                         result.Add(dataRowHandle);
@@ -209,9 +209,9 @@ namespace App.Billing
 
         private sealed class RowStyleApplier
         {
-            public GridEditor2<TEntity> Host;
-            public Func<TEntity, bool> RowPredicate;
-            public Func<TEntity, Color> RowColor;
+            public GridEditor2<TDto> Host;
+            public Func<TDto, bool> RowPredicate;
+            public Func<TDto, Color> RowColor;
 
             internal void OnRowStyle(object sender, RowStyleEventArgs e)
             {
@@ -237,19 +237,19 @@ namespace App.Billing
 
             internal void ApplyRowStyle(object row)
             {
-                TEntity item = null;
+                TDto item = null;
                 // List sources hand over the entity itself; other source types hand over a
                 // thread-safe proxy, so the entity has to be taken from OriginalRow.
                 if (Parent.Host.DataSourceType == GridDataSourceType.List)
                 {
-                    item = row as TEntity;
+                    item = row as TDto;
                 }
                 else if (row != null)
                 {
-                    item = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TEntity;
+                    item = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as TDto;
                 }
 
-                // Rows that are not of type TEntity, or not yet loaded, are left with their
+                // Rows that are not of type TDto, or not yet loaded, are left with their
                 // default style.
                 if (item == null)
                 {
@@ -293,8 +293,8 @@ namespace App.Billing
 
         private sealed class AsyncCompletedHandler
         {
-            public GridEditor2<TEntity> Host;
-            public Func<IEnumerable<TEntity>, bool> ResultPredicate;
+            public GridEditor2<TDto> Host;
+            public Func<IEnumerable<TDto>, bool> ResultPredicate;
             public string MessageText;
 
             internal void CheckVisibleRows(object sender, EventArgs e)
@@ -302,7 +302,7 @@ namespace App.Billing
                 var collector = new VisibleRowsCollector
                 {
                     Parent = this,
-                    LoadedRows = new List<TEntity>()
+                    LoadedRows = new List<TDto>()
                 };
                 // The row count of the view info limits collection to about one screen of rows;
                 // the loop stops once that many handles are gathered.
@@ -337,7 +337,7 @@ namespace App.Billing
 
         private sealed class VisibleRowsCollector
         {
-            public List<TEntity> LoadedRows;
+            public List<TDto> LoadedRows;
             public List<int> RowHandles;
             public AsyncCompletedHandler Parent;
             public OperationCompleted Callback;
@@ -350,7 +350,7 @@ namespace App.Billing
             {
                 // The cast assumes the proxy type used by async sources, so this path suits only
                 // non-list data sources.
-                TEntity item = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)rowLoaded).OriginalRow as TEntity;
+                TDto item = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)rowLoaded).OriginalRow as TDto;
                 if (item == null)
                 {
                     return;
@@ -437,11 +437,11 @@ namespace App.Billing
             }
         }
 
-        private sealed partial class BorderCellDrawer<TValue>
+        private sealed partial class BorderCellDrawer<TField>
         {
-            public GridColumnBuilder2<TEntity, TValue> Binding;
-            public GridEditor2<TEntity> Host;
-            public BorderFormatter<TEntity> Formatter;
+            public GridColumnBuilder2<TDto, TField> Binding;
+            public GridEditor2<TDto> Host;
+            public BorderFormatter<TDto> Formatter;
 
             /// <summary>
             /// Only cells of the bound column are custom-drawn; every other column keeps default
@@ -449,7 +449,7 @@ namespace App.Billing
             /// </summary>
             internal void DrawBorder(object sender, RowCellCustomDrawEventArgs e)
             {
-                var closure = new CustomDrawClosure<TValue> { Parent = this, CellDrawArgs = e };
+                var closure = new CustomDrawClosure<TField> { Parent = this, CellDrawArgs = e };
 
                 if (closure.CellDrawArgs.Column != Binding.Column)
                 {

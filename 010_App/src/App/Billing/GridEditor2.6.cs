@@ -14,26 +14,26 @@ using System.Linq;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<TEntity>
-            where TEntity : LISDTO
+    internal partial class GridEditor2<TDto>
+            where TDto : LISDTO
     {
         /// <summary>
-        /// Turns whatever the grid hands back for a row into a TEntity. The result is null when the
+        /// Turns whatever the grid hands back for a row into a TDto. The result is null when the
         /// row is none of the three handled shapes.
         /// </summary>
-        private static TEntity ResolveRowEntity(object row)
+        private static TDto ResolveRowEntity(object row)
         {
             // Rows that an asynchronous or instant-feedback source loads on a background thread
             // come wrapped in a read-only proxy. OriginalRow holds the object the source produced.
             if (row is ReadonlyThreadSafeProxyForObjectFromAnotherThread proxy)
-                return proxy.OriginalRow as TEntity;
+                return proxy.OriginalRow as TDto;
 
             // DataTable-backed sources give a DataRowView, so it is converted through
             // DataRowConverter. An empty conversion yields null rather than throwing.
             if (row is DataRowView rowView)
-                return DataRowConverter.ToEntities<TEntity>(new DataRow[] { rowView.Row }).FirstOrDefault();
+                return DataRowConverter.ToEntities<TDto>(new DataRow[] { rowView.Row }).FirstOrDefault();
 
-            return row as TEntity;
+            return row as TDto;
         }
 
         #region Tooltip
@@ -76,7 +76,7 @@ namespace App.Billing
             {
                 // The row may be null here, so Condition and Brush have to accept a null entity.
                 // Any exception they throw is caught and logged below.
-                TEntity gridRow = ResolveRowEntity(row);
+                TDto gridRow = ResolveRowEntity(row);
 
                 try
                 {
@@ -111,7 +111,7 @@ namespace App.Billing
 
             internal void SetTooltipInfo(object row)
             {
-                TEntity Row = ResolveRowEntity(row);
+                TDto Row = ResolveRowEntity(row);
 
                 try
                 {
@@ -146,9 +146,9 @@ namespace App.Billing
         #region Highlight formatting
         private sealed class RowStyleClosure<TField>
         {
-            public GridColumnBuilder2<TEntity, TField> Binding;
-            public GridEditor2<TEntity> Owner;
-            public HighlightFormatter<TEntity> Formatter;
+            public GridColumnBuilder2<TDto, TField> Binding;
+            public GridEditor2<TDto> Owner;
+            public HighlightFormatter<TDto> Formatter;
 
             internal void StyleRowCell(object sender, RowCellStyleEventArgs e)
             {
@@ -192,7 +192,7 @@ namespace App.Billing
 
             internal void ApplyHighlightColor(object row)
             {
-                TEntity Row = ResolveRowEntity(row);
+                TDto Row = ResolveRowEntity(row);
 
                 try
                 {
@@ -220,7 +220,7 @@ namespace App.Billing
 
             internal void SetHighlightTooltip(object row)
             {
-                TEntity Row = ResolveRowEntity(row);
+                TDto Row = ResolveRowEntity(row);
 
                 try
                 {
@@ -252,7 +252,7 @@ namespace App.Billing
         #region FilterPopup event
         private sealed class FilterExcelContext<TField>
         {
-            public GridColumnBuilder2<TEntity, TField> Binding;
+            public GridColumnBuilder2<TDto, TField> Binding;
 
             internal void HandleFilterPopupData(object sender, FilterPopupExcelDataEventArgs e)
             {
@@ -268,9 +268,9 @@ namespace App.Billing
         #region Read-only
         private sealed class ReadOnlyClosure<TField>
         {
-            public GridEditor2<TEntity> Owner;
-            public GridColumnBuilder2<TEntity, TField> Binding;
-            public Func<TEntity, bool> ReadOnlyCondition;
+            public GridEditor2<TDto> Owner;
+            public GridColumnBuilder2<TDto, TField> Binding;
+            public Func<TDto, bool> ReadOnlyCondition;
             public OperationCompleted RefreshCallback;
 
             internal void OnFocusedColumnChanged(object sender, EventArgs e)
@@ -288,7 +288,7 @@ namespace App.Billing
 
             internal void ApplyReadOnly(object row)
             {
-                TEntity gridRow = ResolveRowEntity(row);
+                TDto gridRow = ResolveRowEntity(row);
 
                 try
                 {
@@ -308,8 +308,8 @@ namespace App.Billing
         #region Display Text Maker
         private sealed class DisplayTextClosure<TField>
         {
-            public GridColumnBuilder2<TEntity, TField> Binding;
-            public GridEditor2<TEntity> Owner;
+            public GridColumnBuilder2<TDto, TField> Binding;
+            public GridEditor2<TDto> Owner;
 
             internal void HandleCustomDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
             {
@@ -335,7 +335,7 @@ namespace App.Billing
 
             internal void ApplyDisplayText(object row)
             {
-                TEntity gridRow = ResolveRowEntity(row);
+                TDto gridRow = ResolveRowEntity(row);
 
                 try
                 {
@@ -353,8 +353,8 @@ namespace App.Billing
         #region Editor commit
         private sealed class EditorCommitHandler<TField>
         {
-            public GridEditor2<TEntity> Owner;
-            public GridColumnBuilder2<TEntity, TField> Binding;
+            public GridEditor2<TDto> Owner;
+            public GridColumnBuilder2<TDto, TField> Binding;
 
             internal void CommitEditorOnFocusLeave(object sender, EventArgs e)
             {

@@ -15,8 +15,8 @@ using MIVITIX.LIS.Logging.NLog;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<T> : IReportableGrid, IDisposable, IGridIndexable, IGridController<T>
-        where T : LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TDto>
+        where TDto : LISDTO
     {
         private sealed class EditorChangeHandler<TValue>
         {
@@ -52,8 +52,8 @@ namespace App.Billing
 
         private sealed class RowValidationHandler<TValue>
         {
-            public GridEditor2<T> Grid;
-            public GridColumnBuilder2<T, TValue> Rule;
+            public GridEditor2<TDto> Grid;
+            public GridColumnBuilder2<TDto, TValue> Rule;
 
             internal void OnValidateRow(object sender, ValidateRowEventArgs e)
             {
@@ -90,22 +90,22 @@ namespace App.Billing
 
             internal void ApplyValidation(object loaded)
             {
-                T row;
+                TDto row;
                 switch (loaded)
                 {
                     case ReadonlyThreadSafeProxyForObjectFromAnotherThread proxy:
                         // A row loaded through the async server-mode source arrives wrapped in a
                         // thread-safe proxy; the entity is its OriginalRow.
-                        row = proxy.OriginalRow as T;
+                        row = proxy.OriginalRow as TDto;
                         break;
                     case DataRowView view:
                         // A DataTable-bound grid hands back a DataRowView, so the underlying
                         // DataRow is converted to the entity type; FirstOrDefault gives null if
                         // conversion yields nothing.
-                        row = DataRowConverter.ConvertRows<T>(new[] { view.Row }).FirstOrDefault();
+                        row = DataRowConverter.ConvertRows<TDto>(new[] { view.Row }).FirstOrDefault();
                         break;
                     default:
-                        row = loaded as T;
+                        row = loaded as TDto;
                         break;
                 }
 
@@ -147,7 +147,7 @@ namespace App.Billing
         {
             public int FromIndex;
             public int Offset;
-            public GridEditor2<T> Grid;
+            public GridEditor2<TDto> Grid;
 
             internal void EnsureTargetRowLoaded(object loaded)
             {
@@ -218,12 +218,12 @@ namespace App.Billing
                 other.Index = index;
 
                 // Each moved row is passed with its new Index so dependent state follows the swap.
-                if (Row is T movedRow)
+                if (Row is TDto movedRow)
                 {
                     Parent.Grid.onRowLoaded(movedRow, Row.Index);
                 }
 
-                if (other is T otherRow)
+                if (other is TDto otherRow)
                 {
                     Parent.Grid.onRowLoaded(otherRow, other.Index);
                 }
@@ -244,23 +244,23 @@ namespace App.Billing
 
         private sealed class PostEditHandler<TValue>
         {
-            public GridColumnBuilder2<T, TValue> Rule;
+            public GridColumnBuilder2<TDto, TValue> Rule;
             public int RowHandle;
-            public GridEditor2<T> Grid;
+            public GridEditor2<TDto> Grid;
 
             internal void RefreshAfterPostEdit(object loaded)
             {
-                T row;
+                TDto row;
                 switch (loaded)
                 {
                     case ReadonlyThreadSafeProxyForObjectFromAnotherThread proxy:
-                        row = proxy.OriginalRow as T;
+                        row = proxy.OriginalRow as TDto;
                         break;
                     case DataRowView view:
-                        row = DataRowConverter.ConvertRows<T>(new[] { view.Row }).FirstOrDefault();
+                        row = DataRowConverter.ConvertRows<TDto>(new[] { view.Row }).FirstOrDefault();
                         break;
                     default:
-                        row = loaded as T;
+                        row = loaded as TDto;
                         break;
                 }
 
@@ -268,7 +268,7 @@ namespace App.Billing
                 {
                     // PostEditAction returns the handles whose displayed values depend on this
                     // edit; each is redrawn so computed cells show current data.
-                    foreach (int rowHandleToRefresh in Rule.PostEditAction(new IndexedItem<T>(row, RowHandle)))
+                    foreach (int rowHandleToRefresh in Rule.PostEditAction(new IndexedItem<TDto>(row, RowHandle)))
                     {
                         Grid.GridView.RefreshRow(rowHandleToRefresh);
                     }
@@ -282,7 +282,7 @@ namespace App.Billing
 
         private sealed class GridTooltipHandler
         {
-            public GridEditor2<T> Grid;
+            public GridEditor2<TDto> Grid;
             public ToolTipControllerGetActiveObjectInfoEventArgs ToolTipArgs;
             public GridHitInfo HitInfo;
 
@@ -292,7 +292,7 @@ namespace App.Billing
                 // leave the tooltip info unset.
                 if (loaded is ReadonlyThreadSafeProxyForObjectFromAnotherThread proxy)
                 {
-                    T row = proxy.OriginalRow as T;
+                    TDto row = proxy.OriginalRow as TDto;
                     // The indexer must find an entry for the column's field name; a null provider
                     // yields null text.
                     string text = Grid.TooltipProviders[HitInfo.Column.FieldName]?.Invoke(row);
@@ -343,7 +343,7 @@ namespace App.Billing
         {
             public IEnumerable<int> Handles;
             public IQueryable Query;
-            public GridEditor2<T> Grid;
+            public GridEditor2<TDto> Grid;
             public string Filter;
         }
     }

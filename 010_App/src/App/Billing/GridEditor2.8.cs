@@ -16,7 +16,7 @@ using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
 {
-    internal partial class GridEditor2<TEntityDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TEntityDto> where TEntityDto : LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, IDisposable, IGridIndexable, IGridController<TDto> where TDto : LISDTO
     {
         public delegate void ExportEventHandler(object sender, ColumnDescriptor args);
 
@@ -30,7 +30,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(413070), false, false, ParentFormState.Unlocked);
 
-            Expression<Func<TEntityDto, bool>> filter = p => true;
+            Expression<Func<TDto, bool>> filter = p => true;
             // An empty selection keeps the always-true filter, so every row matching the grid
             // filter is exported.
             if (selectedIds.Any())
@@ -54,7 +54,7 @@ namespace App.Billing
                         var rows = await query.ToListAsync();
                         var hiddenColumns = GridView.Columns.Where(IsHiddenColumn).Select(GetHiddenColumnName).ToList();
                         var mergeColumns = GridView.Columns.Where(IsMergeColumn).Select(GetMergeColumnName).ToList();
-                        OfficeFileApiHelper.ExcelExport<TEntityDto>(rows, hiddenColumns, mergeColumns, filePath, 150, cellFormatFactory);
+                        OfficeFileApiHelper.ExcelExport<TDto>(rows, hiddenColumns, mergeColumns, filePath, 150, cellFormatFactory);
                     });
                 }
                 catch (IOException)

@@ -16,14 +16,9 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using LIS.Express.BasicForm.GridEdit;
-using MIVITIX.Core.BusinessLogic.Data;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.Domain.Data.EntityFramework.DependencyInjection;
-using MIVITIX.Core.Domain.Data.EntityFramework.RepositoryService;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.PropertyChanged;
 using CommandProperty = LIS.Express.BasicForm.GridEdit.CommandProperty;
 
 namespace App.Billing

@@ -4,15 +4,12 @@ using System.Linq;
 using System.Linq.Expressions;
 using LIS.Express.Core.Extensions;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Svc.Reception.Feature.ReceptionBarcodeReport;
 using MIVITIX.LIS.Reports;
-using MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport;
-using MIVITIX.LIS.Svc.Reception.Feature.Variables;
 
 namespace App.Billing
 {
     #nullable enable
-    internal partial class GridEditor2<TRow> : IReportableGrid, System.IDisposable, LIS.Express.Core.GridEditEntities.IGridIndexable, IGridController<TRow> where TRow : MIVITIX.Core.DataTransferObjects.LISDTO
+    internal partial class GridEditor2<TDto> : IReportableGrid, System.IDisposable, LIS.Express.Core.GridEditEntities.IGridIndexable, IGridController<TDto> where TDto : MIVITIX.Core.DataTransferObjects.LISDTO
     {
         public void PrintReport(System.Windows.Forms.Form ownerForm, MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, MIVITIX.Core.Shared.Enums.ReportFormat reportFormat, System.Collections.Generic.Dictionary<string, object> parameters, bool allRows = false)
         {
@@ -30,7 +27,7 @@ namespace App.Billing
             // The ids are used as positions into the data source list, not as entity ids, so each
             // value must be a valid index into that list or the indexer throws.
             int[] selectedIndexes = selectedIds.ToArray<int>();
-            // This cast assumes the grid is bound to a List of Specimen regardless of TRow; any
+            // This cast assumes the grid is bound to a List of Specimen regardless of TDto; any
             // other data source type makes the cast throw before the try block.
             System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> dataSource = ((System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>)this.GridControl.DataSource);
             System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> selectedSpecimens = new System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>();
@@ -140,11 +137,11 @@ namespace App.Billing
         /// Only a List data source is changed; for any other source type this call does nothing.
         /// Reassigning DataSource and calling RefreshData make the grid show the inserted row.
         /// </summary>
-        public void InsertAt2(TRow item, int index)
+        public void InsertAt2(TDto item, int index)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                if (GridControl.DataSource is System.Collections.Generic.List<TRow> list)
+                if (GridControl.DataSource is System.Collections.Generic.List<TDto> list)
                 {
                     list.Insert(index, item);
                     GridControl.DataSource = list;
@@ -152,11 +149,11 @@ namespace App.Billing
                 }
             }
         }
-        public void Append2(TRow item)
+        public void Append2(TDto item)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                if (GridControl.DataSource is System.Collections.Generic.List<TRow> list)
+                if (GridControl.DataSource is System.Collections.Generic.List<TDto> list)
                 {
                     list.Add(item);
                     GridControl.DataSource = list;
@@ -164,27 +161,27 @@ namespace App.Billing
                 }
             }
         }
-        public System.Collections.Generic.IEnumerable<TRow> GetRows()
+        public System.Collections.Generic.IEnumerable<TDto> GetRows()
         {
             if (DataSourceType != LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List) { throw new System.Exception(ResourceStrings.GetString2(362293)); }
 
             // Rows whose handle does not resolve to a data row are dropped by the null filter
-            // before the cast to TRow.
-            return GridView.GetSelectedDataRows().Select(rowHandle => GetRowByHandle(rowHandle)).Where(row => row != null).Cast<TRow>();
+            // before the cast to TDto.
+            return GridView.GetSelectedDataRows().Select(rowHandle => GetRowByHandle(rowHandle)).Where(row => row != null).Cast<TDto>();
         }
-        public System.Collections.Generic.IEnumerable<TRow> GetSelectedRows2()
+        public System.Collections.Generic.IEnumerable<TDto> GetSelectedRows2()
         {
             if (DataSourceType != LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List) { throw new System.Exception(ResourceStrings.GetString2(362293)); }
 
-            System.Collections.Generic.IList<TRow> list = GridControl.DataSource as System.Collections.Generic.IList<TRow>;
-            System.Collections.Generic.List<TRow> selectedList = new System.Collections.Generic.List<TRow>();
+            System.Collections.Generic.IList<TDto> list = GridControl.DataSource as System.Collections.Generic.IList<TDto>;
+            System.Collections.Generic.List<TDto> selectedList = new System.Collections.Generic.List<TDto>();
 
             // This loop goes over every data row in the view's current order, not only selected
             // ones, mapping each view row to its position in the data source.
             for (int i = 0; i < GridView.DataRowCount; i++)
             {
                 int dataSourceIndex = GridView.GetDataSourceRowIndex(i);
-                TRow rowData = list[dataSourceIndex];
+                TDto rowData = list[dataSourceIndex];
                 selectedList.Add(rowData);
             }
 
@@ -199,9 +196,9 @@ namespace App.Billing
         /// <param name="ids"></param>
         public void SelectRows(System.Collections.Generic.IEnumerable<int> ids)
         {
-            // The data source must implement IList of TRow; otherwise list is null and the first
+            // The data source must implement IList of TDto; otherwise list is null and the first
             // indexer access throws.
-            System.Collections.Generic.IList<TRow> list = GridControl.DataSource as System.Collections.Generic.IList<TRow>;
+            System.Collections.Generic.IList<TDto> list = GridControl.DataSource as System.Collections.Generic.IList<TDto>;
             for (int rowHandle = 0; rowHandle < GridView.DataRowCount; rowHandle++)
             {
                 int dataSourceRowIndex = GridView.GetDataSourceRowIndex(rowHandle);
@@ -219,20 +216,20 @@ namespace App.Billing
         public System.Collections.Generic.IEnumerable<TProperty> GetColumnValues<TProperty>(string fieldName)
             => GridView.GetSelectedRows().Select(rowHandle => GridView.GetRowCellValue(rowHandle, fieldName)).Cast<TProperty>();
         public void SetEditabilityRule(System.Func<bool> condition) { canSaveConditions.Add(condition); }
-        public void Append2(System.Collections.Generic.IList<TRow> items)
+        public void Append2(System.Collections.Generic.IList<TDto> items)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                (GridControl.DataSource as System.Collections.Generic.List<TRow>).AddRange(items);
+                (GridControl.DataSource as System.Collections.Generic.List<TDto>).AddRange(items);
                 GridView.RefreshData();
             }
         }
 
-        public void RemoveMatching(System.Predicate<TRow> match)
+        public void RemoveMatching(System.Predicate<TDto> match)
         {
             if (DataSourceType == GridDataSourceType.List)
             {
-                var removedCount = (GridControl.DataSource as System.Collections.Generic.List<TRow>).RemoveAll(match);
+                var removedCount = (GridControl.DataSource as System.Collections.Generic.List<TDto>).RemoveAll(match);
                 GridView.RefreshData();
             }
         }
@@ -259,7 +256,7 @@ namespace App.Billing
         }
 
         public DevExpress.XtraGrid.Views.Grid.GridView GetGridView() { return GridView; }
-        public System.Collections.Generic.IList<TRow> GetRowList() { return DataSourceType == GridDataSourceType.List ? GridControl.DataSource as System.Collections.Generic.List<TRow> : new System.Collections.Generic.List<TRow>(); }
+        public System.Collections.Generic.IList<TDto> GetRowList() { return DataSourceType == GridDataSourceType.List ? GridControl.DataSource as System.Collections.Generic.List<TDto> : new System.Collections.Generic.List<TDto>(); }
         public int GetVisibleRowCount() => GridView.SelectedRowsCount;
 
         public void ClearFilters() { GridView.FocusedRowHandle = System.Int32.MinValue; }
@@ -285,7 +282,7 @@ namespace App.Billing
             LoadRowAt(index, 1);
         }
 
-        public GridEditor2<TRow> AddBarItem(LIS.Express.Core.BarItems.LISBarItem item)
+        public GridEditor2<TDto> AddBarItem(LIS.Express.Core.BarItems.LISBarItem item)
         {
             // Items are flattened breadth first: the item itself, then its children level by
             // level. A leaf item is added alone.
@@ -307,20 +304,20 @@ namespace App.Billing
             return this;
         }
 
-        public GridEditor2<TRow> AddColumn<TProperty>(System.Linq.Expressions.Expression<System.Func<TRow, TProperty>> field, System.Action<GridColumnBuilder2<TRow, TProperty>> configure = null, System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs> customRowCellEdit=null, System.Func<TProperty, string> displayFormatter = null, System.Func<TRow, string> rowDisplayText = null, System.Func<TRow, string> tooltipProvider = null)
+        public GridEditor2<TDto> AddColumn<TProperty>(System.Linq.Expressions.Expression<System.Func<TDto, TProperty>> field, System.Action<GridColumnBuilder2<TDto, TProperty>> configure = null, System.Action<object, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs> customRowCellEdit=null, System.Func<TProperty, string> displayFormatter = null, System.Func<TDto, string> rowDisplayText = null, System.Func<TDto, string> tooltipProvider = null)
         #nullable disable
         {
             // Only the field, displayFormatter and rowDisplayText are passed to the builder; other
             // behaviour comes from configure, which runs before the subscriptions below read the
             // builder.
-            var builder = new GridColumnBuilder2<TRow, TProperty>(field, displayFormatter, null, null, null, null, null, rowDisplayText, true);
+            var builder = new GridColumnBuilder2<TDto, TProperty>(field, displayFormatter, null, null, null, null, null, rowDisplayText, true);
             configure?.Invoke(builder);
 
             // Each call adds another handler to the view-wide CustomRowCellEdit event, so the
             // handler fires for every cell, not only this column.
             if (customRowCellEdit != null) GridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(customRowCellEdit);
 
-            if (tooltipProvider != null) TooltipProviders[ExpressionHelper.GetExpressionPath<TRow, TProperty>(field)] = tooltipProvider;
+            if (tooltipProvider != null) TooltipProviders[ExpressionHelper.GetExpressionPath<TDto, TProperty>(field)] = tooltipProvider;
             if (displayFormatter != null || rowDisplayText != null) { this.SubscribeCustomDisplayText<TProperty>(builder); }
             if (builder.Validator != null) { this.SubscribeRowValidation<TProperty>(builder); }
             if (builder.PostEditAction != null) { this.SubscribeEditorEvents<TProperty>(builder, builder.PostEditImmediately); }
@@ -344,20 +341,20 @@ namespace App.Billing
 
 
 #nullable restore
-        public GridEditor2<TRow> AttachDisabledCellBehavior(System.Action<DevExpress.Utils.Behaviors.Common.DisabledCellBehavior> configure)
+        public GridEditor2<TDto> AttachDisabledCellBehavior(System.Action<DevExpress.Utils.Behaviors.Common.DisabledCellBehavior> configure)
         {
             var behavior = behaviorManager.Attach<DevExpress.Utils.Behaviors.Common.DisabledCellBehavior>(GridView, configure);
             return this;
         }
 
-        public GridEditor2<TRow> RegisterReportAction(MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, System.Action<MIVITIX.Core.Shared.Enums.ReportTypeEnum> action)
+        public GridEditor2<TDto> RegisterReportAction(MIVITIX.Core.Shared.Enums.ReportTypeEnum reportType, System.Action<MIVITIX.Core.Shared.Enums.ReportTypeEnum> action)
         {
             // Dictionary.Add throws if an action is already registered for this report type.
             reportActions.Add(reportType, action);
             return this;
         }
 
-        public GridEditor2<TRow> AddRowHighlight(System.Linq.Expressions.Expression<System.Func<TRow, bool>> predicate, System.Nullable<System.Drawing.Color> highlightColor = null)
+        public GridEditor2<TDto> AddRowHighlight(System.Linq.Expressions.Expression<System.Func<TDto, bool>> predicate, System.Nullable<System.Drawing.Color> highlightColor = null)
         {
             var painter = new ScrollAnnotationPainter { Predicate = predicate, HighlightColor = highlightColor };
             // Scroll annotations are switched on view-wide; each call adds another painter
@@ -381,7 +378,7 @@ namespace App.Billing
             GridControl.RefreshDataSource();
         }
 
-        public GridEditor2<TRow> AddSourceFilter(System.Linq.Expressions.Expression<System.Func<TRow, bool>> filter)
+        public GridEditor2<TDto> AddSourceFilter(System.Linq.Expressions.Expression<System.Func<TDto, bool>> filter)
         {
             // A null filter is ignored.
             if (filter != null) { SourceFilters.Add(filter); }

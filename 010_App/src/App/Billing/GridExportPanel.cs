@@ -14,11 +14,8 @@ using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Express.Core.Helpers.Extensions;
 using LIS.Express.Core.GridEntities;
-using LIS.Express.Core.GridEntity2.Converters;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Core.GridEntity2.Handlers;
 using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing

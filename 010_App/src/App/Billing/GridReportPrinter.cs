@@ -12,7 +12,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports;
 using MIVITIX.LIS.Reports.Core;
-using MIVITIX.LIS.System.Core.Extensions;
 
 namespace App.Billing
 {

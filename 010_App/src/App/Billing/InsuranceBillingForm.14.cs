@@ -1,6 +1,5 @@
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.ExpressGridEditEntity;
-using MIVITIX.Core.Configuration;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using System.Collections.Generic;

@@ -353,7 +353,7 @@ namespace App.Billing
             // charges can use different lookups.
             this.chargeGrid2.CustomRowCellEdit += new global::DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.HandleCustomRowCellEdit);
 
-            var chargesFilters = EnumItem.GetEnumItems<global::MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters>();
+            var chargesFilters = EnumItem.GetEnumItems<global::LIS.Express.Forms.Billing.Enums.ChargesFilters>();
             this.chargeGrid2.SetRepositoryItems(chargesFilters, 0);
 
             this.chargeGrid2.RowSelected += OnChargeRowSelected;

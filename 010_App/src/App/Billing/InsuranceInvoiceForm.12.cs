@@ -12,16 +12,13 @@ namespace App.Billing
     using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
     using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
-    using MIVITIX.Core.BusinessLogic.Services.Masterfiles.Billing;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-    using MIVITIX.Core.DataTransferObjects.Masterfiles.Billing;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.ExpressBasicForm;
     using MIVITIX.LIS.Messaging;
-    using MIVITIX.LIS.Messaging.CustomMessages;
     internal partial class InsuranceInvoiceForm : ScannerForm
     {
         private sealed partial class PhysicianOrderContext

@@ -7,7 +7,6 @@ using LIS.Express.Forms.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Shared.Helper;
 
 using System.Collections.Generic;
 using System.Linq;

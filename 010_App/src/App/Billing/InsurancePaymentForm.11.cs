@@ -7,12 +7,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.Events;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
-using MIVITIX.Core.BusinessLogic.Services.EntityCacheDependency;
-using MIVITIX.Core.Domain.Data.Models.Billing.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
@@ -20,14 +17,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.LIS.BaseForms;
-using MIVITIX.LIS.BaseForms.Interfaces;
-using MIVITIX.LIS.BaseUserControls;
-using MIVITIX.LIS.BaseUserControls.Integration.Caching.ObjectJournal;
-using MIVITIX.LIS.Common.Helpers;
-using MIVITIX.LIS.Common.Utilities;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Extensions;
 
 
 namespace App.Billing

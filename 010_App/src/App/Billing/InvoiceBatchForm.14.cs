@@ -1,16 +1,12 @@
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Forensics;
-using MIVITIX.Core.DataTransferObjects.Forensics.OrderHeaders;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.BusinessLogic.Requisition.OrderHeaders;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Interfaces.ABSciex;
 using System;

@@ -1,6 +1,5 @@
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Core.ExpressGridEditEntity;
-using LIS.Services.Hangfires;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Utils;

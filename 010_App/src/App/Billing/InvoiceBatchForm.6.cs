@@ -198,7 +198,7 @@ namespace App.Billing {
 
             #endregion
 
-            internal EnumItem CreateChargesFilterOption(MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters filter) {
+            internal EnumItem CreateChargesFilterOption(LIS.Express.Forms.Billing.Enums.ChargesFilters filter) {
                 // Builds a filter option whose display text comes from ValueToString with the flag
                 // set to false, and whose value is the enum itself. Callers should compare on the
                 // value, not on the text.

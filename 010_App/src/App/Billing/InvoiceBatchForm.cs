@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Linq;
 using LIS.Express.Helpers;
-using LIS.Express.UIHelpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

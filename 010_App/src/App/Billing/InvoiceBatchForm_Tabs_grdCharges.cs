@@ -1,14 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.Core.BusinessLogic.Billing.Charges;
-using MIVITIX.Core.BusinessLogic.Messages;
-using MIVITIX.Core.BusinessLogic.Messages.Dispatchers;
-using MIVITIX.Core.DataTransferObjects.Messages.Subscriptions.Update;
 using DevExpress.XtraGrid.Views.Grid;
 using MIVITIX.Core.Shared.Enums;
 using DevExpress.XtraGrid.Views.Base;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Charges;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using DevExpress.XtraGrid.Columns;

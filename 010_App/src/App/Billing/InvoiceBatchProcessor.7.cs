@@ -3,7 +3,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Resources;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@
 
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Orders.Enums;
-using MIVITIX.Core.BusinessLogic.Orders.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using System.Collections.Generic;

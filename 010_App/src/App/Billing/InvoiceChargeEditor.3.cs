@@ -8,7 +8,6 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.LIS.Express.Core.ExpressGridEditEntity;
 
 namespace App.Billing {
     internal partial class InvoiceChargeEditor : ScannerForm {

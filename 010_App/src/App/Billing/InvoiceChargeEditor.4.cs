@@ -15,7 +15,6 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
-using MIVITIX.LIS.System.Core.Utilities.EnumExtensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

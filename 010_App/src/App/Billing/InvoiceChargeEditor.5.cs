@@ -6,7 +6,6 @@ using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;

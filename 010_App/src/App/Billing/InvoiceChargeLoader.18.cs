@@ -26,7 +26,6 @@ using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
 
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 
-using MIVITIX.Core.Shared.Enumerations;
 
 using MIVITIX.LIS.Environment;
 

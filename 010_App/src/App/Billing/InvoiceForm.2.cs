@@ -185,15 +185,15 @@ namespace App.Billing
 
         private void OnChargesFilterChanged(object sender, SelectedValueEventArgs e)
         {
-            var selectedFilter = (MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters)e.SelectedValue;
+            var selectedFilter = (LIS.Express.Forms.Billing.Enums.ChargesFilters)e.SelectedValue;
 
             // Each charge filter option maps to one predicate, and any value other than the first
             // two falls back to free charges.
-            if (selectedFilter == MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters.WithChargeAssociated)
+            if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithChargeAssociated)
             {
                 chargeFilter = AcceptAllCharges;
             }
-            else if (selectedFilter == MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters.WithoutChargeAssociated)
+            else if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithoutChargeAssociated)
             {
                 chargeFilter = IsBillableCharge;
             }

@@ -302,9 +302,9 @@ namespace App.Billing
             /// kept on the item, so the filter list can map a selection back to the ChargesFilters
             /// value.
             /// </summary>
-            internal EnumItem CreateChargesFilterItem(MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters filter)
+            internal EnumItem CreateChargesFilterItem(LIS.Express.Forms.Billing.Enums.ChargesFilters filter)
             {
-                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters>(filter, false), filter);
+                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<LIS.Express.Forms.Billing.Enums.ChargesFilters>(filter, false), filter);
             }
 
             /// <summary>

@@ -6,7 +6,6 @@ namespace App.Billing
     using LIS.Express.Forms.Billing.Enums;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
-    using MIVITIX.LIS.Billing.HL7.Request;
     using DevExpress.XtraSplashScreen;
     using System.Threading.Tasks;
     

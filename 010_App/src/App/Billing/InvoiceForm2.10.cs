@@ -1,11 +1,6 @@
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Billing.Integration.NPS;
-using MIVITIX.Core.DataTransferObjects.Billing.Tools.General;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Shared.Utilities;
 
 using DevExpress.Data;
 using DevExpress.XtraEditors;

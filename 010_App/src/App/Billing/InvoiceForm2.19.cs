@@ -5,15 +5,12 @@ namespace App.Billing {
     using System.Linq;
     using System.Windows.Forms;
     using DevExpress.XtraSplashScreen;
-    using LIS.Express.Controls.Billing;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
     using MIVITIX.Core.BusinessLogic.Services.Reports;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-    using MIVITIX.Core.DataTransferObjects.Common.DataTable;
     using MIVITIX.Core.Shared.Constants;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.Core.Shared.Utils.Extensions;
     using LIS.Express.Forms.Billing.Enums;
     using MIVITIX.LIS.Environment;
     using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MIVITIX.Core.Domain.Data.UnitData.Billing.Enum;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Billing.Enums;

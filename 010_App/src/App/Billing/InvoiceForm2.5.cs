@@ -6,27 +6,15 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AutoMapper;
 using DevExpress.LookAndFeel;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
-using LIS.Core.Billing.Transactions.Invoices;
-using LIS.Express.Core.Code;
 using LIS.Express.Core.ExpressGridEditEntity;
-using LIS.Express.Core.ExpressGridImport;
-using LIS.Express.Core.ExpressGridView;
 using LIS.Properties;
-using MIVITIX.Core.BusinessLogic.Billing.Orders.CaseOrder;
-using MIVITIX.Core.BusinessLogic.Billing.Transactions.PriceJournal;
-using MIVITIX.Core.BusinessLogic.OrderEntry.Orders.Order;
-using MIVITIX.Core.DataTransferObjects.Billing.Clients;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Inventory.Locations.Locations;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
-using MIVITIX.Core.DataTransferObjects.TestOrganization.Tests;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.Core.Shared.Helpers;
 
 
 namespace App.Billing

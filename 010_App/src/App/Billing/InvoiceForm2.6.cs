@@ -2,7 +2,6 @@ using DevExpress.XtraBars;
 using LIS.Express.Forms.Billing.Enums;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
-using MIVITIX.Core.BusinessLogic.Services.Configurations.billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;

@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Core.ExpressGridEditEntity;
-using LIS.Express.Messages;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;

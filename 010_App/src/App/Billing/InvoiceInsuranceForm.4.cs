@@ -1,9 +1,6 @@
 using Castle.Core.Internal;
 using DevExpress.XtraBars;
-using LIS.Framework.ResourcesUtilities;
-using LIS.Interfaces.Properties;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Services.Billing.Orders;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;

@@ -5,29 +5,15 @@ using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using LIS.Express.BasicForm;
 using LIS.Express.Core.BarItems;
-using LIS.Express.Core.Enum;
-using LIS.Express.Core.GridEntity;
 using LIS.Express.Core.GridEntity2;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Core.GridEntity2.Extensions;
 using LIS.Express.Core.Interfaces;
-using LIS.Express.Views;
 using LIS.Properties;
-using MIVITIX.Core.BusinessLogic.Extensions.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.DataExport;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.DataExportDynamic;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.DataTransferObjects.Dictionary.General;
 using MIVITIX.LIS.ExpressBasicForm;
-using MIVITIX.LIS.ExpressBasicForm.Interfaces.CoreGrid2;
-using MIVITIX.LIS.ExpressBasicForm.Interfaces.CoreGrid2.CurrentGrid;
-using MIVITIX.LIS.ExpressBasicForm.Interfaces.CoreGrid2.CurrentGrid.Events;
-using MIVITIX.LIS.ExpressBasicForm.ViewModel;
-using MIVITIX.LIS.System.Core.Grid.DataExportDynamic;
 
 namespace App.Billing
 {

@@ -1,7 +1,5 @@
 #nullable enable
 #pragma warning disable format
-using LIS.Express.FormFactory.ModuleBuilderService.Services;
-using LIS.Express.GridFactory.ModuleBuilderService.Services;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
@@ -9,11 +7,8 @@ using MIVITIX.Core.Shared;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using LIS.Express.Grid.Delegate;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using LIS.Express.Core.Navigation;
-using LIS.Express.Core.Gui;
 using LIS.Express.Core.ExpressGridEditEntity;
 namespace App.Billing {
     partial class InvoiceInsuranceForm : ScannerForm {

@@ -1,6 +1,5 @@
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.ExpressGridEditEntity;
-using LIS.ServiceLayer.Billing.UserDefineds;
 using System;
 using System.Collections.Generic;
 using System.Linq;

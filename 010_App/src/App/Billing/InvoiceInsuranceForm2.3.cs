@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Core.ExpressGridEditEntity;
 using LIS.Express.Forms.Billing.Enums;
-using LIS.Services.Hangfires;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Utils;

@@ -5,7 +5,6 @@ using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Presentation;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;

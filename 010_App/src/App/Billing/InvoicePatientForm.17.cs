@@ -3,7 +3,6 @@ using LIS.Express.Forms.Orders.Enums;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Shared.Dialogs;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using System;

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CoreUtils.Extensions;
 using DevExpress.XtraEditors;
 using LIS.Express.Core.ExpressGridEditEntity;
-using LIS.Services.Hangfires;
-using LIS.UI;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
@@ -17,8 +14,6 @@ using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.LIS.Common.Constants.Counters;
-using MIVITIX.LIS.Configuration.DataTransferObjectsHelpers;
 
 namespace App.Billing
 {

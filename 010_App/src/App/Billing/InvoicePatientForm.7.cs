@@ -76,10 +76,10 @@ namespace App.Billing {
                 column.WithVisible(false).HideFromCustomization();
             }
 
-            internal EnumItem CreateChargesFilterOption(MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters filter) {
+            internal EnumItem CreateChargesFilterOption(LIS.Express.Forms.Billing.Enums.ChargesFilters filter) {
                 // The false argument selects a different text form from the true used in the
                 // JobStatus comparisons. The enum value is boxed as the item's value.
-                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters>(filter, false), (object)filter);
+                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<LIS.Express.Forms.Billing.Enums.ChargesFilters>(filter, false), (object)filter);
             }
 
             internal int GetInvoiceId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {

@@ -10,7 +10,6 @@ namespace App.Billing
     using System.Threading;
     using LIS.Express.Core.ExpressGridEditEntity;
     using MIVITIX.Core.DataTransferObjects.Billing.Enums;
-    using MIVITIX.Core.Localization;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.LIS.Environment;

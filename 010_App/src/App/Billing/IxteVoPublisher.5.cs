@@ -1,16 +1,8 @@
 using System;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Orders;
-using MIVITIX.Core.DataTransferObjects.Compendium.Tests.Test;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.OrderRequisition;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Compendium.Tests.Tests;
-using MIVITIX.Core.Domain.Data.OrderEntry;
-using MIVITIX.Core.Domain.Data.OrderEntry.OrderRequisitions;
-using MIVITIX.LIS.Environment.Extensions;
-using MIVITIX.LIS.Environment.Forms;
 
 namespace App.Billing
 {

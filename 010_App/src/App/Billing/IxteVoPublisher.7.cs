@@ -7,7 +7,6 @@ using LIS.Utils.DateTimes;
 using MIVITIX.Core.DataTransferObjects.Vendors.IxteVo;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

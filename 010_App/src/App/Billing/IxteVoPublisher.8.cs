@@ -2,15 +2,10 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using LIS.Express.Core;
 using LIS.Express.Core.BarItems;
-using LIS.Express.Core.Dialogs;
-using LIS.Express.Core.GridEntity2.DTO;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Core.GridEntity2.Helper;
-using MIVITIX.Core.BusinessLogic.Port.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo;
 using MIVITIX.Core.DataTransferObjects.Vendors.IxteVo;
-using MIVITIX.Core.Domain.Data.Contracts;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared.Enums;
@@ -18,11 +13,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Windows.Forms;
-using MIVITIX.LIS.Environment.Config;
-using MIVITIX.Core.Domain.Data.Utilities;
 using MIVITIX.Core.Shared.Constants;
 using AutoMapper;
-using MIVITIX.LIS.Environment.Logging;
 
 namespace App.Billing
 {

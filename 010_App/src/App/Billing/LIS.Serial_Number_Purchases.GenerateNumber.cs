@@ -14,7 +14,6 @@ namespace App.Billing
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
     using MIVITIX.LIS.Messaging;
-    using MIVITIX.LIS.PresentationLogic.Controls.Buttons;
 
     internal partial class InvoiceForm3 : ScannerForm
     {

@@ -9,9 +9,9 @@ using DevExpress.XtraSplashScreen;
 using LIS.Properties;
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TItem, TEntity, TDetail> : IBillingPanel, System.IDisposable where TItem : MIVITIX.Core.DataTransferObjects.LISDTO where TEntity : MIVITIX.Core.DataTransferObjects.LISDTO, new() where TDetail : MIVITIX.Core.DataTransferObjects.LISDTO
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, System.IDisposable where TEntity : MIVITIX.Core.DataTransferObjects.LISDTO where TModel : MIVITIX.Core.DataTransferObjects.LISDTO, new() where TListItem : MIVITIX.Core.DataTransferObjects.LISDTO
     {
-        private async Task<bool> ConfirmAndLoadAsync(Expression<Func<TItem, bool>> predicate, bool includeInactive, string searchText)
+        private async Task<bool> ConfirmAndLoadAsync(Expression<Func<TEntity, bool>> predicate, bool includeInactive, string searchText)
         {
             FilterClosure closure = new FilterClosure();
             closure.Owner = this;

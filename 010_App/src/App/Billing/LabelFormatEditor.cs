@@ -208,7 +208,7 @@ namespace App.Billing
             ZebraLabel<ZebraOrderDataFieldSet> zebraLabel = new ZebraLabel<ZebraOrderDataFieldSet>(xml, ZebraOrderDataFieldSet.Default);
             // The preview is a PNG rendered at 300. The picture box stretches it to fit its fixed
             // 388x210 area.
-            ZebraImageSettings Settings = new ZebraImageSettings.Builder(ImageFormat.Png, 300).Build();
+            ZebraImageSettings Settings = new ZebraImageSettings.Builder(MIVITIX.LIS.Zebra.Thermal.Printing.ImageFormat.Png, 300).Build();
             MemoryStream newk = new MemoryStream(ZebraExporterFactory.ExportToImage<ZebraOrderDataFieldSet>(zebraLabel, Settings));
             // The Bitmap copy is taken because an image created with Image.FromStream needs its
             // stream for as long as it lives; the copy does not.

@@ -12,16 +12,16 @@ using LIS.Express.Controls.AdvancedTextEdit;
 
 namespace App.Billing
 {
-    internal partial class EntityEditor2<TDto, TEditDto, TResultDto> : IBillingPanel, IDisposable
-        where TDto : LISDTO
-        where TEditDto : LISDTO, new()
-        where TResultDto : LISDTO
+    internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel, IDisposable
+        where TEntity : LISDTO
+        where TModel : LISDTO, new()
+        where TListItem : LISDTO
     {
         /// <summary>
         /// Returns this so registrations can be chained fluently while the editor is being
         /// configured.
         /// </summary>
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddLoaded(Action<ValidationState> onValidatingValue)
+        public EntityEditor2<TEntity, TModel, TListItem> AddLoaded(Action<ValidationState> onValidatingValue)
         {
             // Every Add* method appends to a multicast delegate, so calling it twice registers the
             // handler twice and it runs twice; null is rejected before the field changes.
@@ -29,13 +29,13 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddSaved(Action<TEditDto> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddSaved(Action<TModel> action)
         {
             savedHandlers += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddBusyChanged(Action<bool> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddBusyChanged(Action<bool> action)
         {
             busyChanged += action ?? throw new ArgumentNullException(nameof(action));
             return this;
@@ -45,7 +45,7 @@ namespace App.Billing
         /// The parameter is declared nullable, yet a null argument still throws, so callers must
         /// always pass a handler.
         /// </summary>
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddValueChanged(Action<TEditDto, bool>? action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddValueChanged(Action<TModel, bool>? action)
         {
             valueChangedHandlers += action ?? throw new ArgumentNullException(nameof(action));
             return this;
@@ -55,7 +55,7 @@ namespace App.Billing
         /// runInitialisation overwrites isEnabled on each call, so the last AddValidating call
         /// decides the value regardless of earlier calls.
         /// </summary>
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddValidating(Action<object, EventArgs>? action,
+        public EntityEditor2<TEntity, TModel, TListItem> AddValidating(Action<object, EventArgs>? action,
             bool runInitialisation = true)
         {
             this.isEnabled = runInitialisation;
@@ -63,19 +63,19 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddRefreshed(Action<ValidationState> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddRefreshed(Action<ValidationState> action)
         {
             extendedValidator += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddCancelled(Action action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddCancelled(Action action)
         {
             cancelledHandlers += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddReset(Action action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddReset(Action action)
         {
             // Reset callbacks are stored in onClosing, so they share that delegate with anything
             // else added to it.
@@ -83,14 +83,14 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddItemsLoaded(
-            Action<EntityCancelEventData<TEditDto>> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddItemsLoaded(
+            Action<EntityCancelEventData<TModel>> action)
         {
             itemsLoadedHandlers += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddDeleted(Action<TEditDto> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddDeleted(Action<TModel> action)
         {
             // Delete callbacks are stored in addedHandler; a handler passed here runs wherever
             // addedHandler is invoked.
@@ -98,7 +98,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> RegisterFocusControl(Control control)
+        public EntityEditor2<TEntity, TModel, TListItem> RegisterFocusControl(Control control)
         {
             // The parameter name is passed as a literal, so renaming the parameter will not update
             // this message.
@@ -110,7 +110,7 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddAsyncLoader(
+        public EntityEditor2<TEntity, TModel, TListItem> AddAsyncLoader(
             Func<System.Collections.Generic.List<int>, Task<EntityEditForm>>? preSaveChecks)
         {
             // Each loader takes a list of ids and returns a task; with several loaders chained,
@@ -119,21 +119,21 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> WithTitle(string? title)
+        public EntityEditor2<TEntity, TModel, TListItem> WithTitle(string? title)
         {
             // The title is kept in searchText; null is accepted and stored unchanged.
             this.searchText = title;
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddStateChanged(
-            Action<EntityCancelRequestData<TEditDto>> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddStateChanged(
+            Action<EntityCancelRequestData<TModel>> action)
         {
             Deleting += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> AddSaving(Action<TEditDto> action)
+        public EntityEditor2<TEntity, TModel, TListItem> AddSaving(Action<TModel> action)
         {
             updatedHandler += action ?? throw new ArgumentNullException(nameof(action));
             return this;
@@ -146,10 +146,10 @@ namespace App.Billing
         /// <typeparam name="TActionLog">A data class representing audit trails</typeparam>
         /// <param name="locationType"></param>
         /// <returns>The current editorManager instance</returns>
-        public EntityEditor2<TDto, TEditDto, TResultDto> UseChangeMonitor<TObjectMonitor, TActionLog>(
+        public EntityEditor2<TEntity, TModel, TListItem> UseChangeMonitor<TObjectMonitor, TActionLog>(
             LocationType locationType)
             where TObjectMonitor : MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.Base
-            .ObjectChangesMonitor<TDto>, new()
+            .ObjectChangesMonitor<TEntity>, new()
             where TActionLog : ActionLog
         {
             // A new monitor instance replaces any earlier one, so only the last UseChangeMonitor
@@ -160,13 +160,13 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> WithShowStatus(bool showStatus)
+        public EntityEditor2<TEntity, TModel, TListItem> WithShowStatus(bool showStatus)
         {
             ShowStatus = showStatus;
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> WithStatus(
+        public EntityEditor2<TEntity, TModel, TListItem> WithStatus(
             MIVITIX.Core.BusinessLogic.Enums.EntityStatus status)
         {
             // Writes into the existing defaultSelection, so that object must already exist when
@@ -175,10 +175,10 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> BindTextEdits(
-            System.Linq.Expressions.Expression<Func<TEditDto, string>> nameSelector,
+        public EntityEditor2<TEntity, TModel, TListItem> BindTextEdits(
+            System.Linq.Expressions.Expression<Func<TModel, string>> nameSelector,
             AdvancedTextEdit nameEditor,
-            System.Linq.Expressions.Expression<Func<TEditDto, string>> codeSelector, AdvancedTextEdit codeEditor)
+            System.Linq.Expressions.Expression<Func<TModel, string>> codeSelector, AdvancedTextEdit codeEditor)
         {
             var context = new BindingContext();
             context.NameEditor = nameEditor;
@@ -187,7 +187,7 @@ namespace App.Billing
             context.CodeSelectorExpression = codeSelector;
             // Name and code editors share one TextRangeFilter, so both selectors and editors have
             // to be assigned before it is built.
-            context.FilterHolder = new TextRangeFilter<TEditDto>(context.NameSelectorExpression, context.NameEditor,
+            context.FilterHolder = new TextRangeFilter<TModel>(context.NameSelectorExpression, context.NameEditor,
                 context.CodeSelectorExpression, context.CodeEditor);
             // Each call adds one more filter factory; binding the same pair twice adds a second
             // filter for the same fields.
@@ -203,9 +203,9 @@ namespace App.Billing
             return this;
         }
 
-        public virtual EntityEditor2<TDto, TEditDto, TResultDto> BindControl<TEntity, TLinkedEntity, TControl>(
-            TControl controlToBind, Expression<Func<TEditDto, TEntity>> fieldToBind, Func<TControl, TEntity> activator,
-            Expression<Func<TEditDto, System.Collections.Generic.IEnumerable<TLinkedEntity>>>? whereCriteria = null,
+        public virtual EntityEditor2<TEntity, TModel, TListItem> BindControl<TEntity, TLinkedEntity, TControl>(
+            TControl controlToBind, Expression<Func<TModel, TEntity>> fieldToBind, Func<TControl, TEntity> activator,
+            Expression<Func<TModel, System.Collections.Generic.IEnumerable<TLinkedEntity>>>? whereCriteria = null,
             Func<TControl, System.Collections.Generic.IEnumerable<TLinkedEntity>>? atomicValues = null,
             System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
         {
@@ -214,10 +214,10 @@ namespace App.Billing
             binder.ControlPredicate = filter;
             binder.TargetControl = controlToBind;
             binder.ControlSelector =
-                new ControlFilter2<TEditDto, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+                new ControlFilter2<TModel, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
             // whereCriteria and atomicValues default to null and are passed through to
             // ControlFilter unchanged.
-            binder.ControlMapperField = new ControlFilter<TEditDto, TLinkedEntity, TControl>(binder.TargetControl,
+            binder.ControlMapperField = new ControlFilter<TModel, TLinkedEntity, TControl>(binder.TargetControl,
                 whereCriteria,
                 atomicValues);
             this.filterFactories.Add(binder.GetWhereFilter);
@@ -228,15 +228,15 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TDto, TEditDto, TResultDto> BindControl<TEntity, TControl>(
-            Expression<Func<TEditDto, TEntity>> fieldToBind, TControl controlToBind, Func<TControl, TEntity> activator,
+        public EntityEditor2<TEntity, TModel, TListItem> BindControl<TEntity, TControl>(
+            Expression<Func<TModel, TEntity>> fieldToBind, TControl controlToBind, Func<TControl, TEntity> activator,
             System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
         {
             var binder = new ConditionalFilterBuilder<TEntity, TControl>();
             binder.ControlPredicate = filter;
             binder.TargetControl = controlToBind;
             binder.ControlSelector =
-                new ControlFilter2<TEditDto, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+                new ControlFilter2<TModel, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
             this.filterFactories.Add(binder.GetWhereFilter);
             if (!this.boundControls.Contains(binder.TargetControl))
                 this.boundControls.Add(binder.TargetControl);

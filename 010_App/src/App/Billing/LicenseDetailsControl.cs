@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using LIS.Enums;
 using LIS.Services.Setting;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.System.Core.Enums.Licenses;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.LIS.Shared;
 using System;
 using System.Collections;
 using System.Collections.Generic;

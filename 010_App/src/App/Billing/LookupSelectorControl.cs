@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.Utils.Localization;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils.Win;
 using DevExpress.XtraEditors;

@@ -9,9 +9,7 @@ using System.Net.Mail;
 using System.Reflection;
 using System.Windows.Forms;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Gmail.v1;
 using Google.Apis.Services;
-using Google.Apis.Gmail.v1.Data;
 
 namespace App.Billing
 {

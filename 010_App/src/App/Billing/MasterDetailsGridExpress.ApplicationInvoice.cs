@@ -4,7 +4,6 @@ using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
-using MIVITIX.Core.Shared.Resources;
 namespace App.Billing
 {
     internal partial class InvoiceInsuranceForm2 : ScannerForm

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using MIVITIX.LIS.Environment;
-using MIVITIX.Core.BusinessLogic.Common;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Common;

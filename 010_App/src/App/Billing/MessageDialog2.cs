@@ -1,4 +1,3 @@
-using DevExpress.Data.Utils;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

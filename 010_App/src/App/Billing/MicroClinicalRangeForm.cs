@@ -24,7 +24,7 @@ using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using EnumExtensions = MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions;
+using EnumExtensions = MIVITIX.Core.Shared.Utils.EnumUtils;
 
 namespace App.Billing
 {

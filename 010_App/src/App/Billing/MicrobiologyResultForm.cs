@@ -22,8 +22,6 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
-using MIVITIX.Core.Resources;
-using MIVITIX.Core.Resources.Constants;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;

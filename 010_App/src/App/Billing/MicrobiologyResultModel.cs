@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using LIS.Express.ViewModels.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Common.CollectionSites;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 
 namespace App.Billing

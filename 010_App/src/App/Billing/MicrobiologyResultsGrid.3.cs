@@ -2,8 +2,6 @@ using LIS.Express.Forms.Results.Microbiology;
 using LIS.Express.Forms.Results.Microbiology.InterfaceResults;
 using LIS.Express.ViewModels.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Common.CollectionSites;
-using MIVITIX.LIS.Core.Terminology.Routines;
-using MIVITIX.LIS.Express.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

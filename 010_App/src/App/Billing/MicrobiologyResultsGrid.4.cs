@@ -17,7 +17,6 @@ using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
-using MIVITIX.LIS.Shared.Constants;
 
 namespace App.Billing
 {

@@ -9,7 +9,6 @@ using LIS.Express.ViewModels.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 

@@ -10,42 +10,17 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTab;
 using LIS.Automapper;
-using LIS.Core.BusinessLogic.Utils;
 using LIS.Express.Helpers;
-using LIS.Express.Utils;
 using LIS.Express.ViewModels.Results.Microbiology;
-using LIS.Express.ViewModels.Common.Users;
-using LIS.Express.Windows.Forms.Comments;
-using LIS.Express.Windows.Forms.Common;
-using LIS.Express.Windows.Interfaces.Common;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common;
-using MIVITIX.Core.BusinessLogic.Interfaces.Services.Common.Users;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Services.Common.Comments;
-using MIVITIX.Core.BusinessLogic.Services.Common.Users;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
-using MIVITIX.Core.DataTransferObjects.Common.Users;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
-using MIVITIX.LIS.Filter;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.DesignPatterns.Common;
-using MIVITIX.LIS.Express.ViewModels.Common.DynamicMeasurement;
-using MIVITIX.LIS.Express.ViewModels.Results.Microbiology;
-using MIVITIX.LIS.Labeling;
-using MIVITIX.LIS.Labeling.Utils;
-using MIVITIX.LIS.Labeling.Views;
-using MIVITIX.LIS.Reports.SettingProvider;
-using MIVITIX.LIS.Reports.SettingProvider.Models;
 using MIVITIX.Core.BusinessLogic.Services.Common;
-using MIVITIX.LIS.Automapper;
-using LIS.Core.BusinessLogic.Services.Common.DynamicMeasurement;
-using MIVITIX.LIS.Express.ViewModels.Common.Comments;
-using MIVITIX.Core.DataTransferObjects.Results.DynamicMeasurement;
-using MIVITIX.LIS.Express.ViewModels.Results.DynamicMeasurement;
-using LIS.Express.ViewModels.Results.DynamicMeasurement;
-using MIVITIX.Core.Shared.Cache;
 using MIVITIX.Core.Shared.Constants;
 
 namespace App.Billing;
@@ -131,7 +106,7 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
         //Filter by Status
         if (IncludeOrdersCheck.Checked)
         {
-            predicates.Add(o => o.Status == (int) OrderTestStatus.ResultEntry);
+            predicates.Add(o => o.Status == (int) TestStatus.ResultEntry);
         }
 
         //Filter by Work areas

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using MIVITIX.Core.BusinessLogic.Services.Resources;
 using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects;

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing;
-using MIVITIX.Core.BusinessLogic.Common;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
 
 namespace App.Billing

@@ -14,7 +14,6 @@ using LIS.Express.Core.BarItems;
 using LIS.Express.ViewModels.Audit.ModifierRules;
 using LIS.Properties;
 using LIS.Utils.DateTimes;
-using LIS.Utils.Strings;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;

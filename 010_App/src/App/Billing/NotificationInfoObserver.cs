@@ -28,7 +28,9 @@ namespace App.Billing
         /// <summary>
         /// Method required for Observer Design pattern
         /// </summary>
-        public abstract void OnError(Exception error);
+        // Errors from a provider are ignored unless an observer says otherwise; most observers
+        // do not override this.
+        public virtual void OnError(Exception error) { }
 
         /// <summary>
         /// Method required for Observer Design pattern

@@ -3,7 +3,6 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Domain.Data.Extensions.Mappings;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using System;
@@ -14,7 +13,6 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
-using MIVITIX.LIS.System.Core.BillingManager;
 
 namespace App.Billing
 {

@@ -1,15 +1,10 @@
 using AutoMapper;
 using MIVITIX.Core.BusinessLogic;
-using MIVITIX.Core.BusinessLogic.Facilities;
-using MIVITIX.Core.BusinessLogic.OrderEntry;
-using MIVITIX.Core.BusinessLogic.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.Packages;
-using MIVITIX.Core.Domain.Data.Entities.Requests;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;

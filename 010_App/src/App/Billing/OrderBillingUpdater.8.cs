@@ -9,9 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Shared.Constant;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Extension;
 using MIVITIX.LIS.Environment;
 
 namespace App.Billing

@@ -1,8 +1,5 @@
-using MIVITIX.Core.BusinessLogic.Providers.Pricing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
-using MIVITIX.Core.Domain.Data.Entities.MasterData;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Pricing;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.Shared.Enums;

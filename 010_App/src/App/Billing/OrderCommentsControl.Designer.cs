@@ -7,7 +7,6 @@ namespace App.Billing
     using DevExpress.XtraRichEdit;
     using LIS.Express.Controls;
     using LIS.Express.Controls.ExpressOrderCommentsControl.ViewModels;
-    using LIS.Express.DocumentationService.View;
     using LIS.Express.ViewModels.InternalComments;
     using MIVITIX.Core.DataTransferObjects;
     using MIVITIX.Core.DataTransferObjects.Common.Comments;

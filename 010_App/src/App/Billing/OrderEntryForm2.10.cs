@@ -10,19 +10,10 @@ using MIVITIX.LIS.Reports;
 
 using MIVITIX.Core.BusinessLogic.Services.System;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.BusinessLogic.Services.HumanResources;
 using MIVITIX.Core.BusinessLogic.Services.Common;
 using MIVITIX.LIS.Zebra.Scanners;
-using MIVITIX.Core.Shared.BarcodeScanning;
 using MIVITIX.LIS.Network.Tcp.Core;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
-using MIVITIX.LIS.Billing.HL7.PatientAdmin.A03;
-using MIVITIX.Core.BusinessLogic.Services.Shipping;
-using MIVITIX.LIS.Billing.HL7.PatientAdmin.A28;
-using MIVITIX.LIS.Billing.HL7.PatientAdmin.A04;
-using MIVITIX.Core.DataTransferObjects.DataAccess;
-using MIVITIX.LIS.Billing.HL7.PatientAdmin.A01;
-using MIVITIX.LIS.Billing.HL7.PatientAdmin.A08;
 
 namespace App.Billing
 {

@@ -1,12 +1,9 @@
 using LIS.Utils.DateTimes;
-using LIS.Utils.Generic.Extensions;
-using MIVITIX.Core.BusinessLogic.Logging;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.System.Core.Helpers;
 using System.Linq.Expressions;
 using global::DevExpress.XtraEditors;
 using global::DevExpress.XtraGrid.Columns;

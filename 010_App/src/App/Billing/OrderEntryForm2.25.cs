@@ -1,17 +1,9 @@
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Common.UserInformation;
-using MIVITIX.Core.Domain.Data.Sequences;
-using MIVITIX.Core.Domain.Data.Settings.ConfigurationValues.Devices;
-using MIVITIX.Core.Domain.Data.Vendor.Instruments;
 using MIVITIX.Core.DataTransferObjects.Common;
-using MIVITIX.Core.DataTransferObjects.Sites;
 using MIVITIX.Core.DataTransferObjects.Vendors.Instruments;
-using MIVITIX.Core.DataTransferObjects.Vendors.Instruments.Queues;
-using MIVITIX.Core.DataTransferObjects.Vendors.Manufactures;
 using MIVITIX.Core.BusinessLogic.Services.Vendors;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.ApplicationArhitecture;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,10 +12,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraSplashScreen;
-using MIVITIX.LIS.Reports.Interfaces.Vendors.Instruments.Queues;
-using MIVITIX.LIS.Interfaces.Vendors.Instruments.Queues;
-using MIVITIX.LIS.Reports.Interfaces.Common;
-using MIVITIX.LIS.Reports.Parameters.Common;
 using DevExpress.Export.Xl;
 
 namespace App.Billing

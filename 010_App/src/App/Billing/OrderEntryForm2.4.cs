@@ -13,12 +13,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Shared.Enums;
 using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Express.Forms.Orders;
-using MIVITIX.Core.BusinessLogic.Operations.OrderEntry.InboundsOrderAdvanced;
 using MIVITIX.Core.BusinessLogic.Services;
-using MIVITIX.Core.Shared.Wrappers;
-using MIVITIX.LIS.Environment.Consts;
-using MIVITIX.LIS.Environment.Consts.OrderEntry;
-using MIVITIX.LIS.Environment.Utils;
 
 namespace App.Billing
 {

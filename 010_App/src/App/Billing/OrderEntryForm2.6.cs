@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.WorkListLogic;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Shared.Enums;
 using LIS.Express.Helpers;

@@ -10,7 +10,6 @@ using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static LIS.Express.Resources.Texts.UI.ConstantsTexts;
 
 namespace App.Billing;
 

@@ -14,7 +14,6 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.HL7ExportLogs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Billing.HL7.Interfaces;
 using MIVITIX.LIS.Environment;
 
 namespace App.Billing;

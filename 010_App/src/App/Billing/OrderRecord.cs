@@ -7,7 +7,6 @@ namespace App.Billing {
     using System.Linq;
     using System.Windows.Forms;
     using ava = CsvHelper.Configuration.Attributes;
-    using ix = DevExpress.Xpo;
     using lo = MIVITIX.Core.BusinessLogic;
     using mk = MIVITIX.Core.Domain.Data;
     using mqs = MIVITIX.Core.Domain.Data.Entities;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.ReferentialData;
-using MIVITIX.Core.Domain.Data.Entities.SystemManage.Virtuals;
-using MIVITIX.Core.Domain.Data.Entities.Types;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 

@@ -1,7 +1,5 @@
-using Neodynamic.SDK.ThermalLabel;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Patients.Orders.LabelPrinting;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using System;

@@ -1,10 +1,6 @@
 using DevExpress.XtraEditors;
 using HtmlAgilityPack;
-using MIVITIX.Core.DataTransferObjects.PatientInvestigation;
 using MIVITIX.Core.DataTransferObjects.Results.OrderRequisition;
-using MIVITIX.Core.System.Domain.Data.Entities;
-using MIVITIX.LIS.WinForms.Gateway.ExtendedForms;
-using MIVITIX.LIS.WinForms.Gateway.Infrustructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;

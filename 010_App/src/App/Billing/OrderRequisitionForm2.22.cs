@@ -8,7 +8,6 @@ using LIS.Forms.Main;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
-using MIVITIX.Core.Domain.Data.Entities.Lookups;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.LIS.Environment;
 

@@ -2,7 +2,6 @@ using LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
 using LIS.Forms.LorreDorIntegr.ViewModel;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.ContainerTypes;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;

@@ -46,7 +46,7 @@ namespace App.Billing
 
             // A ScannerConfigured event ends here after the base handling; every other event type
             // goes on to the UI-thread call below.
-            if (eventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.ScannerConfigured)
+            if (eventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.NoChange)
             {
                 return;
             }

@@ -19,7 +19,6 @@ using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
 
 namespace App.Billing
@@ -250,7 +249,7 @@ namespace App.Billing
             orderModel.TestsAdded += OnTestsChangedAsync;
             // The form receives barcode and scanner-selection notifications only for the flags
             // listed here.
-            SubscriptionScannerEvents = SubscriptionEvent.BarcodeSent | SubscriptionEvent.ScannerSelected;
+            SubscriptionScannerEvents = SubscriptionEvent.Barcode | SubscriptionEvent.PnP;
         }
 
         private void StartLoadingOrders()

@@ -5,21 +5,10 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2;
-using LIS.Express.Core.GridEntity2.CustomColumns;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Core.GridEntity2.Repository;
-using LIS.Express.ExpressApplication;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
-using MIVITIX.Core.Domain.Data.Services;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.BusinessComponents.Main;
-using MIVITIX.LIS.BusinessComponents.PreAnalytics.Register;
-using MIVITIX.LIS.BusinessComponents.Results.Inquiry.Repositories.Inquiry;
-using MIVITIX.LIS.BusinessComponents.SampleCode.Register;
-using MIVITIX.LIS.Express.Entity.Reference.Global;
-using MIVITIX.LIS.Shared;
-using MIVITIX.LIS.Shared.ServiceLocator;
 
 namespace App.Billing
 {

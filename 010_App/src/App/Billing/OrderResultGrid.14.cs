@@ -3,11 +3,7 @@ using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.DataTransferObjects.Results;
 using System;
-using MIVITIX.Core.Domain.Data.Repositories.Filters;
-using MIVITIX.Core.Domain.Data.Repositories.Enums;
-using MIVITIX.Core.DataTransferObjects.Filters;
 using System.Linq.Expressions;
-using MIVITIX.Core.Shared.Aspects;
 using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing

@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

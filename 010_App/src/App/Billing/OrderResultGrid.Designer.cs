@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using LIS.Express.Controls;
 using LIS.Express.Controls.AdvancedTextEdit;
-using LIS.Express.Controls.ExpressSingleDestinationPicker;
 using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.Shared.Enums;
 using System;
@@ -471,34 +470,21 @@ namespace App.Billing
         #endregion
 
         private PanelControl topPanel;
-        private SimpleButton refreshButton;
         private LabelControl lblForm;
         private PanelControl mainPanel;
-        private ExpressGridEditEntity gridEditEntity;
         private PanelControl centerPanel;
-        private XtraTabControl resultTabs;
         private XtraTabPage tabPageFlags;
-        private ExpressGridEditEntity generalResultsGrid;
         private XtraTabPage tabPageOrders;
         private ExpressGridEditEntity ordersGrid;
         private PanelControl appointmentPanel;
         private LabelControl lblClinician;
         private XtraTabPage tabPageDevise;
-        private ExpressGridEditEntity microbiologyGrid;
         private XtraTabPage tabPageDepuration;
-        private ExpressGridEditEntity toxicologyGrid;
         private XtraTabPage tabPageFlagsEvolution;
-        private ExpressGridEditEntity standardTestsGrid;
         private XtraTabPage tabPageSocialNumberSecurity;
-        private ExpressGridEditEntity pendingResultsGrid;
         private PanelControl footPanel;
         private LabelControl lblDestination;
-        private ExpressCommentPanel commentPanel;
-        private AdvancedTextEdit commentEdit;
         private LabelControl lblTakingDate;
-        private ExpressSingleDestinationPicker destinationPicker;
         private XtraTabPage tabPageSurvey;
-        private ExpressGridEditEntity pathologyGrid;
-        private SimpleButton sendButton;
     }
 }

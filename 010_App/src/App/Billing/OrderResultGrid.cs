@@ -17,7 +17,6 @@ using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Environment;
 
 namespace App.Billing;

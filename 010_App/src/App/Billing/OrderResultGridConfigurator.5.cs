@@ -4,7 +4,6 @@ using LIS.Express;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using LIS.Properties;
-using LIS.Commands;
 using System.Collections.Generic;
 using ContextMenu = DevExpress.XtraBars.PopupMenu;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;

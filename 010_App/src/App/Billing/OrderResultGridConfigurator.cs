@@ -8,7 +8,6 @@ using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;

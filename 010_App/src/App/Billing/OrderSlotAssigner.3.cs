@@ -7,7 +7,6 @@ using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Express.Forms.SpecimenStorage;
 using LIS.Properties;
-using LIS.TypeInitializer;
 using MIVITIX.Core.Domain.Data.Entities.SpecimenStorage;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
 

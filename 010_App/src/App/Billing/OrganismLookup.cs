@@ -1,8 +1,6 @@
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Microbiologic;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
-using MIVITIX.Core.DataTransferObjects.Result.Microbiology;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Linq;

@@ -3,9 +3,6 @@ namespace App.Billing
     using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
     using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.CollectionSites;
     using MIVITIX.Core.Domain.Data.Entities.Transmissions;
-    using MIVITIX.Core.Domain.Data.Entities.Transmissions.AbstractClasses;
-    using MIVITIX.Core.Shared.Constants.Format;
-    using MIVITIX.Core.Shared.Enums.Common;
     using MIVITIX.Core.Shared.Enums.ReferenceLab;
     using MIVITIX.LIS.Messaging.Enums;
     using System;

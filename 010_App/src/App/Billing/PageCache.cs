@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Doctors;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
-using MIVITIX.Core.Domain.Data.Entities.SystemManage.ClientManage;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Tile;
 

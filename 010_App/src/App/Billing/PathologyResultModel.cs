@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
-using MIVITIX.Core.DataTransferObjects.Results.HL7;
 using MIVITIX.Core.Shared.Enums;
 using LIS.Express.ViewModels.Results;
 

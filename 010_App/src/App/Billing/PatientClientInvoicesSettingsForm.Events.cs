@@ -113,7 +113,7 @@ namespace App.Billing
             public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, string>> SetChargeReference;
             public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge>> SetChargeType;
             public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus>> SetChargeStatus;
-            public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Enums.ChargesFilters, EnumItem> ChargesFilterQuery;
+            public static System.Func<LIS.Express.Forms.Billing.Enums.ChargesFilters, EnumItem> ChargesFilterQuery;
             public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, bool> InvoiceIsActive;
             public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, int> InvoiceSequence;
             public static System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> ChargeIsActive;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 
-using LIS.SourceCodeHelpers;
 
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;

@@ -16,9 +16,7 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Enums;
     using MIVITIX.LIS.Environment;
-    using MIVITIX.LIS.Services.Setting;
 
     /// <summary>
     /// Define the <see cref="PatientForm" />

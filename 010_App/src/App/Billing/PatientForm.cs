@@ -138,8 +138,6 @@ namespace App.Billing
         private CheckEdit allPhysiciansCheck;
         private SearchLookUpControl invoiceAddressField;
         private LabelControl invoiceLabel;
-        private ExpressAddressControl addressControl;
-        private CheckEdit invoiceAddressCheck;
         private LabelControl workPhoneLabel;
         private LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit phoneEdit;
         private LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit faxEdit;

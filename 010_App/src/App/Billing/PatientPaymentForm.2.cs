@@ -9,7 +9,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
-using LIS.Billing.Transactions.Filters.Payments;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using System;

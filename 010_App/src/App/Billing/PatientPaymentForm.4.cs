@@ -14,7 +14,6 @@ using MIVITIX.Core.Shared.Enums.Transactions.Payments;
 using MIVITIX.LIS.Environment;
 using LIS.Express.Controls.ButtonComments;
 using LIS.Express.Core.ExpressGridEditEntity;
-using MIVITIX.LIS.Language;
 using MIVITIX.LIS.Logging.NLog;
 using System;
 using System.ComponentModel;

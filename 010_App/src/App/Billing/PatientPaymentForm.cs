@@ -47,9 +47,7 @@ namespace App.Billing
         private int? creditCardId;
         private bool postPayment;
         private string paymentNote;
-        private LockManager paymentSession;
 
-        private IContainer components;
         private PanelControl topPanel;
         private SimpleButton postButton;
         private SimpleButton addButton;
@@ -59,25 +57,16 @@ namespace App.Billing
         private PanelControl cardPanel;
         private RadioGroup filterRadioGroup;
         private LabelControl filterLabel;
-        private DateEdit expirationDateEdit;
-        private ComboBoxEdit cardTypeCombo;
-        private MaskedTextEditor amountColumn;
-        private MaskedTextEditor cardNumberBox;
-        private MaskedTextEditor balanceColumn;
         private LabelControl fromDateLabel;
         private PanelControl checkPanel;
-        private DateEdit checkDateEdit;
         private LabelControl toDateLabel;
-        private MaskedTextEditor amountEdit;
         private LabelControl amountLabel;
         private PanelControl buttonPanel;
         private SimpleButton cancelButton;
         private TextEdit amountEdit2;
         private LabelControl paymentMethodLabel;
-        private ComboBoxEdit paymentMethodCombo;
         private LabelControl cardTypeLabel;
         private PanelControl addressPanel;
-        private LIS.Express.Controls.AddressControl.ExpressAddressControl addressControl;
         private LabelControl addressLabel;
         private LabeledStatusBox cardHolderField;
         private LabeledStatusBox cardNumberField;
@@ -274,7 +263,7 @@ namespace App.Billing
             base.OnPnPEvent(aPnPEvent, aValue);
             // Insertions are ignored. Any other device event resets the filter to the first option
             // and refocuses the form.
-            if (aPnPEvent == PnPEventType.Insertion) return;
+            if (aPnPEvent == PnPEventType.Attached) return;
 
             // Device events can arrive off the UI thread, so control updates are marshalled to it.
             InvokeOnUiThread3(() =>

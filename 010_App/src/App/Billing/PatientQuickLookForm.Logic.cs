@@ -2,7 +2,6 @@ using DevExpress.Data;
 using LIS.Express.Core;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Core.Resources;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.Shared.Enums;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using MIVITIX.LIS.Environment;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using MIVITIX.Core.Shared.Services.StaticDataImportExport;
 
 namespace App.Billing
 {

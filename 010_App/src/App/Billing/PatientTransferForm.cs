@@ -5,7 +5,6 @@ using MIVITIX.Core.BusinessLogic.Services.Audit;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Patients;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
-using MIVITIX.Core.Domain.Data.Criteria;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.LIS.Environment;
 using System;

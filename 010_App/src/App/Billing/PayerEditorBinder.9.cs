@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Services.Billing.BillTypes;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Payers;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;

@@ -5,7 +5,6 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Localization.Messages.Messages;
 
 namespace App.Billing
 {

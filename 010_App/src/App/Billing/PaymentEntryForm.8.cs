@@ -3,7 +3,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.LIS.Drivers.Constants;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using DevExpress.XtraSplashScreen;
-using MIVITIX.Core.BusinessLogic.Extensions;
-using MIVITIX.Core.BusinessLogic.Managers.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.LIS.Core.Extensions.Schedulers;
 using MIVITIX.LIS.Logging.NLog;

@@ -151,7 +151,7 @@ namespace App.Billing
             LockEditing();
             SetDefaultValues();
             // The form listens for both device plug-and-play events and barcode scans.
-            this.SubscriptionScannerEvents = SubscriptionEvent.PnPEvents | SubscriptionEvent.BarCodeEvent;
+            this.SubscriptionScannerEvents = SubscriptionEvent.PnP | SubscriptionEvent.Barcode;
             this.gridEditor.UseScannerIndicator = true;
             ownedResources = new LockManager();
             // The lock manager is created before the close handler is attached, so the handler
@@ -177,7 +177,7 @@ namespace App.Billing
         {
             base.OnPnPEvent(pnpEventType, deviceName);
             // Device removal is ignored, and only arrival or other events reach the UI update.
-            if (pnpEventType == PnPEventType.Remove)
+            if (pnpEventType == PnPEventType.Detached)
                 return;
 
             Action displayPnPInfo = () =>

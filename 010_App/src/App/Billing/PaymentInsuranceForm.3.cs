@@ -1,11 +1,7 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
-using LIS.CustomControls;
-using LIS.Session.Pack;
-using MIVITIX.Core.BusinessLogic.Billing.Payments;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Utilities.Factories;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,15 +4,12 @@ namespace App.Billing
     using DevExpress.XtraGrid.Views.Base;
     using LIS.Express.Controls.ExpressPaymentMethod;
     using LIS.Express.Core.ExpressGridEditEntity;
-    using LIS.Express.Enumerator;
     using LIS.Properties;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
     using MIVITIX.Core.Shared.Enums.Transactions;
     using MIVITIX.LIS.Environment;
-    using MIVITIX.LIS.Environment.Enums;
-    using MIVITIX.LIS.System.Core.Messages;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

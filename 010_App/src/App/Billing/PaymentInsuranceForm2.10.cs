@@ -15,7 +15,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 
-using LIS.Express.Forms.CustomerServices.Cases.Builders;
 
 namespace App.Billing
 {

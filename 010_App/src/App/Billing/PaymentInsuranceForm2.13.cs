@@ -6,8 +6,6 @@ namespace App.Billing
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using DevExpress.XtraSplashScreen;
-    using LIS.Common;
-    using LIS.Helper;
     using LIS.Properties;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 
-using MIVITIX.Core.Functional.Monads;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;

@@ -1,5 +1,4 @@
 using DevExpress.Data;
-using LIS.Extensions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using LIS.Properties;
 

@@ -2,7 +2,6 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using LIS.Resources.Localization;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using LIS.Express.Controls.AddressControl;
-using MIVITIX.Core.BusinessLogic.BusinessProcess.Billing.Transactions;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;
@@ -11,9 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.DataTransferObjects.DomainEntities.PostalCodes;
-using MIVITIX.Core.DataTransferObjects.DomainEntities.Locations;
-using MIVITIX.Core.DataTransferObjects.DomainEntities.Users;
 using MIVITIX.LIS.Billing;
 
 namespace App.Billing

@@ -58,7 +58,7 @@ namespace App.Billing
             {
                 // A scanner arrival event sets the grid ascending; every other PnP event type sets
                 // it descending.
-                Owner.expressGrid.SortOrder = EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Arrival ? SortOrder2.Ascending : SortOrder2.Descending;
+                Owner.expressGrid.SortOrder = EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Attached ? SortOrder2.Ascending : SortOrder2.Descending;
             }
         }
 

@@ -303,7 +303,7 @@ namespace App.Billing
             base.OnPnPEvent(eventType, message);
             // Redraw happens only on connect-type events; a disconnect leaves the scanner image
             // untouched.
-            if (eventType == PnPEventType.Disconnected)
+            if (eventType == PnPEventType.Detached)
             {
                 return;
             }

@@ -13,8 +13,6 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
     using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
     using MIVITIX.Core.BusinessLogic.Utils;
-    using MIVITIX.Core.DataTransferObjects.Billing.References;
-    using MIVITIX.Core.DataTransferObjects.Shared;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.Core.Shared.Enums.Transactions;
     using MIVITIX.Core.Shared.Enums.Transactions.Payments;

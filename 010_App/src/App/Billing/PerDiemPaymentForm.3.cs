@@ -1,7 +1,5 @@
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.ExpressGridEditEntity;
-using MIVITIX.Core.BusinessLogic.Billing.Facades;
-using MIVITIX.Core.BusinessLogic.Security.Exceptions;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;

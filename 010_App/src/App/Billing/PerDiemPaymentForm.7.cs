@@ -9,7 +9,6 @@ using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using MIVITIX.Core.Domain.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using LIS.Express.Controls;

@@ -4,7 +4,6 @@ namespace App.Billing
     {
         private sealed partial class DiagnosisQueryState
         {
-            public System.Linq.IQueryable<MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis.BillingPermittedDiagnosis> PermittedDiagnoses;
             internal void BuildPermittedDiagnosisGrid(EntityGrid<MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis.BillingPermittedDiagnosis, MIVITIX.Core.DataTransferObjects.Billing.Diagnosis.PermittedDiagnosisDTO> grid)
             {
                 LIS.Express.Core.GridEntity2.Enum.GridDataSourceType dataSourceType;

@@ -14,13 +14,11 @@ namespace App.Billing
             /// Must be set before BindFilters is called, because every control and callback in the
             /// chain is read from it, and a null owner fails on the first access.
             /// </summary>
-            public PermittedDiagnosisForm Owner;
 
             /// <summary>
             /// Filled on the first bind and reused after that, so later binds pass the editor the
             /// same delegate instance instead of creating a new one each time.
             /// </summary>
-            public Action<EntityGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>> BoundHandler;
 
             internal void BindFilters(EntityEditor<BillingPermittedDiagnosis, PermittedDiagnosisDTO> editor)
             {

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.Xpo;
-using DevExpress.Xpo.Metadata;
 using DevExpress.XtraEditors.Controls;
 using System.Text.RegularExpressions;
 using LIS.Express.Controls.AdvancedTextEdit.Enum;

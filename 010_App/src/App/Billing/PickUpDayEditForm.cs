@@ -17,7 +17,6 @@ using LIS.Express.Controls.ButtonComments;
 using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.DataTransferObjects.Common;
 using LIS.Enums;
-using LIS.Express.Core.Enum;
 
 namespace App.Billing
 {

@@ -1,7 +1,6 @@
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Controls.Button;
 using MIVITIX.Core.BusinessLogic.Services.QC;
-using MIVITIX.Core.BusinessLogic.Services.Vendors.Instruments;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.QC.QCLots;
 using MIVITIX.Core.DataTransferObjects.Vendors.Instruments;

@@ -3,9 +3,6 @@ namespace App.Billing
     using DevExpress.LookAndFeel;
     using DevExpress.Utils;
     using DevExpress.Utils.Drawing;
-    using DevExpress.Utils.Frames;
-    using DevExpress.Utils.Internal;
-    using DevExpress.Utils.Text;
     using DevExpress.Utils.Win;
     using DevExpress.XtraCharts;
     using DevExpress.XtraCharts.Printing;
@@ -16,10 +13,8 @@ namespace App.Billing
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
-    using DevExpress.XtraGrid.Views.Base.Handler;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using DevExpress.XtraGrid.Views.Layout.Events;
     using DevExpress.XtraSplashScreen;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.QC;
@@ -33,7 +28,6 @@ namespace App.Billing
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.ExpressBasicForm;
     using MIVITIX.LIS.Logging.NLog;
-    using MIVITIX.LIS.Reports.Core.Forms;
     using MIVITIX.LIS.Reports.Express.ReportConfig;
     using System;
     using System.Collections.Generic;

@@ -285,25 +285,25 @@ namespace App.Billing
                     // Tab Mes
                     MonthlySpecificDatePartTwo monthsOccurence = 0;
                     if (checkEdit48.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Domingo;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Sunday;
                     if (checkEdit49.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Lunes;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Monday;
                     if (checkEdit51.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Martes;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Tuesday;
                     if (checkEdit52.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Miercoles;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Wednesday;
                     if (checkEdit53.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Jueves;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Thursday;
                     if (checkEdit47.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Viernes;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Friday;
                     if (checkEdit50.Checked)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Sabado;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Saturday;
 
                     // With no weekday checked, the plain day flag is used, so the
                     // monthly-by-position mode never needs a weekday and is never blocked for
                     // lacking one.
                     if (monthsOccurence == 0)
-                        monthsOccurence |= MonthlySpecificDatePartTwo.Dia;
+                        monthsOccurence |= MonthlySpecificDatePartTwo.Day;
 
                     if (comboBoxEdit3.SelectedIndex >= 0 && monthRcrSetting is not null)
                         recurrenceValues = monthRcrSetting.GetValues(

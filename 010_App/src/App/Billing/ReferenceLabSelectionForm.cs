@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DevExpress.Utils.Design;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraSplashScreen;
 using LIS.Properties;

@@ -3,7 +3,6 @@ using System.Linq;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Shared.Enums;
 using LIS.Express.Controls;
-using LIS.Utils.Localization;
 
 namespace App.Billing
 {

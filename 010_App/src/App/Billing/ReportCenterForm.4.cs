@@ -7,7 +7,6 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.DataTransferObjects.Reports.CustomReport;
 using MIVITIX.Core.DataTransferObjects.Reports.DefaultReport;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Localizations.Resources;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -9,7 +9,6 @@ using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
-using MIVITIX.LIS.EnvironmentBase.Constants;
 
 namespace App.Billing
 {

@@ -689,74 +689,39 @@ namespace App.Billing {
             this.ResumeLayout(false);
         }
 
-        private global::DevExpress.XtraEditors.SimpleButton exportButton;
 
-        private global::LIS.Express.Controls.ExpressCommentPanel commentPanel;
 
-        private global::DevExpress.XtraEditors.SpinEdit daysEdit;
 
-        private global::DevExpress.XtraEditors.LabelControl daysLabel;
 
-        private global::DevExpress.XtraEditors.ImageComboBoxEdit reportTypeCombo;
 
-        private global::DevExpress.XtraEditors.ComboBoxEdit categoryEdit;
 
-        private global::DevExpress.XtraLayout.LayoutControl layoutControl;
 
-        private global::DevExpress.XtraEditors.RadioGroup reportScopeGroup;
 
-        private global::App.Billing.RelationSelector LayoutEditor;
 
-        private global::App.Billing.RelationSelector FilterEditor;
 
-        private global::App.Billing.RelationSelector RecipientEditor;
 
-        private global::App.Billing.RelationSelector OutputEditor;
 
-        private global::DevExpress.XtraLayout.LayoutControlGroup rootGroup;
 
-        private global::DevExpress.XtraLayout.LayoutControlItem physicianItem;
 
-        private global::DevExpress.XtraLayout.LayoutControlItem sampleItem;
 
-        private global::DevExpress.XtraLayout.LayoutControlItem unitItem;
 
-        private global::DevExpress.XtraLayout.LayoutControlItem testItem;
 
-        private global::DevExpress.XtraLayout.LayoutControlItem formatItem;
 
-        private global::System.Windows.Forms.CheckedListBox columnList;
 
-        private global::DevExpress.XtraEditors.PanelControl infoPanel;
 
-        private global::DevExpress.XtraEditors.LabelControl hintLabel;
 
-        private global::DevExpress.XtraEditors.LabelControl titleLabel;
 
-        private global::DevExpress.XtraEditors.LabelControl descriptionLabel;
 
-        private global::DevExpress.XtraEditors.TextEdit noteEdit;
 
-        private global::App.Billing.LabeledStatusBox physicianEdit;
 
-        private global::App.Billing.LabeledStatusBox orderEdit;
 
-        private global::App.Billing.LabeledStatusBox unitEdit;
 
-        private global::App.Billing.LabeledStatusBox clientEdit;
 
-        private global::DevExpress.XtraEditors.TextEdit nameEdit;
 
-        private global::DevExpress.XtraEditors.TextEdit codeEdit;
 
-        private global::DevExpress.XtraEditors.RadioGroup pendingRadio;
 
-        private global::DevExpress.XtraEditors.PanelControl buttonPanel;
 
-        private global::DevExpress.XtraEditors.SimpleButton configureButton;
 
-        private global::DevExpress.XtraEditors.SimpleButton printButton;
 
-        private DevExpress.XtraEditors.CheckEdit confirmCheck;
     }
 }

@@ -15,7 +15,6 @@ namespace App.Billing
         private readonly MIVITIX.Core.BusinessLogic.Interfaces.IProviderService providerService;
         private MIVITIX.Core.BusinessLogic.Interfaces.Services.Rules.IReportRuleService
             reportRuleService;
-        private readonly int clientId;
 
         private List<ReportDefinition> includedReports;
 

@@ -29,7 +29,6 @@ namespace App.Billing
     using MIVITIX.LIS.Logging.NLog;
     using MIVITIX.LIS.Reports.Core;
     using MIVITIX.LIS.Reports.Express;
-    using MIVITIX.LIS.Reports.Sql;
 
     #endregion
     /// <summary>

@@ -1,8 +1,6 @@
 namespace App.Billing
 {
-    using LIS.Reports.SettingProvider;
     using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
-    using MIVITIX.Core.Shared.Common;
     using MIVITIX.Core.Shared.Enums;
     using System.Collections.Generic;
     using System.Linq;

@@ -5,7 +5,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
-using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionMethods;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
 using MIVITIX.LIS.Scheduling.Hangfire;

@@ -42,6 +42,13 @@ namespace App.Billing
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Shows only the audit entries of the given requisitions.
+        /// </summary>
+        public RequisitionAuditPage(List<int> requisitionIds) : this(entry => requisitionIds.Contains(entry.RequisitionId))
+        {
+        }
+
         #endregion
 
         #region Overrides

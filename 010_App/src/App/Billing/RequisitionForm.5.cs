@@ -7,7 +7,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

@@ -1,11 +1,8 @@
 using DevExpress.Printing;
-using MIVITIX.Core.BusinessLogic.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects;
-using LIS.Express.Core.GridColumn;
 using LIS.Express.Core.GridEntity2;
 using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
-using MIVITIX.Core.Shared.Interfaces.OrderEntry;
 using System;
 using System.Collections.Generic;
 using System.Linq;

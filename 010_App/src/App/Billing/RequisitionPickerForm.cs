@@ -1,17 +1,10 @@
-using MIVITIX.Core.BusinessLogic.Requisitions;
-using MIVITIX.Core.BusinessLogic.Requsitions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.BusinessLogic;
-using MIVITIX.LIS.Core.MoreFunctionsTransferTestTo;
-using MIVITIX.LIS.Express.Base.Strings;
 using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.LIS.ExpressBasicForm;
-using MIVITIX.LIS.Lookups.OrderEntry.Requisitions.Events;
 using MIVITIX.LIS.Reports.Express;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs;
-using MIVITIX.LIS.Transfer.Orders;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,10 +16,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Helpers;
-using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Common;
-using MIVITIX.LIS.Transfer.Common;
-using MIVITIX.LIS.Lookups.Samples;
-using MIVITIX.LIS.Lookups.TravelFee;
 using MIVITIX.LIS.Messaging;
 
 namespace App.Billing
@@ -327,7 +316,7 @@ namespace App.Billing
             // The splash is shown over ParentForm here, while the other handlers show it over this
             // form.
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            using (var lookup = new RequisitionAuditForm(this.SelectedIds.GetRowIds().ToList()))
+            using (var lookup = new RequisitionAuditPage(this.SelectedIds.GetRowIds().ToList()))
             {
                 SplashHelper.CloseSplash(true);
                 var result = WinFormsHelpers.ShowDialogTracked(lookup, this.ParentForm);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Orders.ViewModels;
-using LIS.Services.Hangfires;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.Shared.Enums;

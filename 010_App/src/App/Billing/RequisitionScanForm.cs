@@ -87,7 +87,7 @@ namespace App.Billing
             items = new System.ComponentModel.BindingList<RequisitionSummary>();
             feeService = new LockManager();
             FormHelpSection = new System.Nullable<ErrorCode>(ErrorCode.Code4);
-            SubscriptionScannerEvents = MIVITIX.LIS.Zebra.Scanners.Enums.SubscriptionEvent.Order;
+            SubscriptionScannerEvents = MIVITIX.LIS.Zebra.Scanners.Enums.SubscriptionEvent.Barcode;
             feeGrid.FilterPanelVisible = true;
             InitializeControls();
             // Close handling is attached last, once every control it may touch has been

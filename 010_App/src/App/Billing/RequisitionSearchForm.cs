@@ -14,12 +14,10 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
     using MIVITIX.Core.Shared.Constants;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.LIS.Core.Extensions.Enum;
     using MIVITIX.LIS.Environment;
     using LIS.Express.Core.BarItems;
     using LIS.Express.Core.ExpressGridEditEntity;
     using LIS.Express.Core.GridEntity2.Enum;
-    using LIS.Express.Helpers.Form;
     using LIS.Properties;
 
     [Area(typeof(ResourceEntry35))]

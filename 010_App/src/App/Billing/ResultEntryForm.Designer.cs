@@ -9,7 +9,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Localization;
 using System.Drawing.Printing;
 using MIVITIX.Core.Shared.Enums;
-using DevExpress.Xpo;
 
 namespace App.Billing
 {

@@ -19,7 +19,6 @@ using MIVITIX.Core.BusinessLogic.Services.Results.Standard;
 using MIVITIX.Core.Domain.Data.ComplexTypes;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Results;
-using MIVITIX.Core.DataTransferObjects.Results.Additional;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using LIS.Automapper;
 

@@ -5,7 +5,6 @@ using LIS.Utils.DateTimes;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 namespace App.Billing;
 [AreaAttribute(typeof(ResourceEntry27))]
 internal class ResultHistoryPathologyForm : OrderEntryForm

@@ -23,7 +23,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Reports.Express.DataSource.Standard;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 using System;
 using System.Collections.Generic;

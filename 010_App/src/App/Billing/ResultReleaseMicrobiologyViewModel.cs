@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AutoMapper;
 using LIS.Express.ViewModels.Results.Microbiology;
-using MIVITIX.Core.BusinessLogic.Services.Resources;
 using MIVITIX.Core.DataTransferObjects.Common.CollectionSites;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;

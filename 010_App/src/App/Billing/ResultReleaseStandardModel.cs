@@ -2,8 +2,6 @@ using System.Linq;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
-using MIVITIX.Core.Shared.Resources;
-using MIVITIX.Core.Shared.Utility;
 
 namespace App.Billing
 {

@@ -1,7 +1,6 @@
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using LIS.Express.Core.BarItems;
-using LIS.Express.Core.GridEntity;
 using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Linq;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.LIS.ExpressBasicForm;
-using MIVITIX.LIS.ExpressBasicForm.Entities;
 
 namespace App.Billing
 {

@@ -7,7 +7,6 @@ using LIS.Express.Controls.ExpressDate;
 using LIS.Express.Forms.Orders;
 using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
-using MIVITIX.Core.PersistentData.Enums;
 using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing

@@ -1,7 +1,4 @@
 using DevExpress.XtraEditors;
-using LIS.Express.Forms.Tools.Configuration.DataSourcesConfiguration;
-using LIS.Express.Forms.Tools.DevExpress;
-using LIS.CaldavelCulture;
 using MIVITIX.Core.Shared.Languages;
 
 namespace App.Billing

@@ -13,15 +13,12 @@ using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using LIS.Express.Controls.ExpressCustomLayoutComBox;
-using LIS.Express.Forms.Tools.Configuration.DataSourcesConfiguration;
-using LIS.Express.Forms.Tools.DevExpress;
 using LIS.Express.Forms.Tools.Reports;
 using System.Windows.Forms;
 using DevExpress.Printing.ExportHelpers;
 using DevExpress.XtraPrinting.Export;
 using System.Globalization;
 using DevExpress.Export;
-using LIS.CaldavelCulture;
 using MIVITIX.Core.Shared.Languages;
 using MIVITIX.LIS.Environment;
 

@@ -1,6 +1,5 @@
 using MIVITIX.Core.DataTransferObjects.LabManagement.Salesmen;
 
-using MIVITIX.Core.Shared.Enums.LabManagement;
 
 using AutoMapper;
 

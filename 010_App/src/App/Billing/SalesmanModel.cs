@@ -2,15 +2,9 @@ using AutoMapper;
 
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects;
-using MIVITIX.Core.DataTransferObjects.Assets;
-using MIVITIX.Core.DataTransferObjects.LabManagement.Clients;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Salesmen;
-using MIVITIX.Core.DataTransferObjects.MasterFiles.ChartOfAccounts;
-using MIVITIX.Core.DataTransferObjects.Miscellaneous.ClientsPortal;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Enums.LabManagement;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using MIVITIX.Core.Shared.Enums.Miscellaneous;
 
 
 

@@ -611,7 +611,7 @@ namespace App.Billing
           LISLogger.WriteInfoLog($"Subscribed form on barcode");
         }
 
-        if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PNP))
+        if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PnP))
         {
           ScannerService.Default.PnPEvent += this.OnScannerPnP;
           LISLogger.WriteInfoLog($"Subscribed form on PnP device");
@@ -639,7 +639,7 @@ namespace App.Billing
         LISLogger.WriteInfoLog($"Unsubscribed form on barcode");
       }
 
-      if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PNP))
+      if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PnP))
       {
         ScannerService.Default.PnPEvent -= this.OnScannerPnP;
         LISLogger.WriteInfoLog($"Unsubscribed form on PnP device");
@@ -1102,7 +1102,7 @@ namespace App.Billing
           LISLogger.WriteInfoLog($"Unsubscribed form on barcode");
         }
 
-        if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PNP))
+        if (this.SubscriptionScannerEvents.HasFlag(SubscriptionEvent.PnP))
         {
           ScannerService.Default.PnPEvent -= this.OnScannerPnP;
           LISLogger.WriteInfoLog($"Unsubscribed form on PnP device");

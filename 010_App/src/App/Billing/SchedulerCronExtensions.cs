@@ -1,7 +1,6 @@
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Scheduling.Hangfire;
-using MIVITIX.LIS.Scheduling.Hangfire.Enums;
 using System;
 using DayOfMonth = MIVITIX.LIS.Scheduling.Hangfire.Enums.DayOfMonth;
 using DayOfWeek = MIVITIX.LIS.Scheduling.Hangfire.Enums.DayOfWeek;

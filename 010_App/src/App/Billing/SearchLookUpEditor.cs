@@ -1,39 +1,14 @@
-using DevExpress.Xpo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Controls;
-using LIS.Express.Controls.Extenstions;
 using LIS.Express.Core.GridEntity2;
 using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Express.Core.Interfaces;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Enums;
-using MIVITIX.Core.BusinessLogic.Facility.PercentileBooks;
-using MIVITIX.Core.BusinessLogic.Facility.Specialty;
-using MIVITIX.Core.BusinessLogic.Metadata.Logging;
-using MIVITIX.Core.BusinessLogic.Metadata.Security;
-using MIVITIX.Core.BusinessLogic.Outpatients.Cash;
-using MIVITIX.Core.BusinessLogic.Outpatients.Doctors;
-using MIVITIX.Core.BusinessLogic.LIS;
-using MIVITIX.Core.BusinessLogic.Orders;
-using MIVITIX.Core.BusinessLogic.Pathology.Diagnosis;
-using MIVITIX.Core.BusinessLogic.Pathology.Diagnosis.Category;
-using MIVITIX.Core.BusinessLogic.Pathology.Samples;
-using MIVITIX.Core.BusinessLogic.Pathology.Samples.Division;
-using MIVITIX.Core.BusinessLogic.Pathology.Samples.Type;
-using MIVITIX.Core.BusinessLogic.Results;
-using MIVITIX.Core.BusinessLogic.Results.Comment;
-using MIVITIX.Core.BusinessLogic.Results.Comment.CommentFilter;
-using MIVITIX.Core.BusinessLogic.SetupObjects.Countries;
-using MIVITIX.Core.BusinessLogic.SetupObjects.Nationalities;
-using MIVITIX.Core.BusinessLogic.SetupObjects.Payers.Types;
-using MIVITIX.Core.BusinessLogic.Users;
-using MIVITIX.Core.BusinessLogic.Users.Administrator;
-using MIVITIX.Core.Conf;
-using MIVITIX.Core.Conf.Windows;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Shared;
 using System;
@@ -42,7 +17,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static LIS.Express.Controls.Extenstions.QueryableExtension;
 
 namespace App.Billing
 {

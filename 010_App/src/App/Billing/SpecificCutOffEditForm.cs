@@ -20,7 +20,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.ViewModels.ClinicalRange;
-using EnumExtensions = MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions;
+using EnumExtensions = MIVITIX.Core.Shared.Utils.EnumUtils;
 
 namespace App.Billing
 {

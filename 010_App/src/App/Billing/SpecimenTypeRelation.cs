@@ -7,7 +7,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
-using MIVITIX.Core.Domain.Data.Entities.SetUp;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.LIS.Environment;
 

@@ -139,7 +139,7 @@ namespace App.Billing
                 Task.Factory.StarNew(
                     () =>
                     {
-                        ScannerService.Default.Open(ScannerType.USB);
+                        ScannerService.Default.Open(ScannerType.All);
                         LISLogger.WriteInfoLog(LIS.Properties.Resources.ScannerSDKInitialized);
                     },
                     SingleThreadTaskScheduler.Instance

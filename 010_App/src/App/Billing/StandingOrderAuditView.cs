@@ -3,8 +3,6 @@ using DevExpress.Data.Async.Helpers;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using LIS.Express.Constants;
-using LIS.Express.Core.BarButtons;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Helpers;
 using LIS.Express.ViewModels.Audit.StandingOrders;
@@ -37,6 +35,13 @@ namespace App.Billing
 			this.externalFilter = externalFilter;
 
 			InitializeComponents();
+		}
+
+		/// <summary>
+		/// Shows only the audit entries of the given standing orders.
+		/// </summary>
+		public StandingOrderAuditView(List<int> standingOrderIds) : this(entry => standingOrderIds.Contains(entry.StandingOrderId))
+		{
 		}
 
 		public override string Text => Resources.StandingOrderAuditMenuCaption;

@@ -21,7 +21,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using Windows.Forms.Functionality.Localizations;
 
 namespace App.Billing
 {

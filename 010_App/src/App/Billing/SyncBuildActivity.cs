@@ -1,6 +1,4 @@
 using LIS.Controls.DevExpressControls.GridControl;
-using LIS.Controls.DevExpressControls.GridControl.ColumnMenager;
-using LIS.Extensions;
 using LIS.Utils.DateTimes;
 using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.Shared.Enums;

@@ -13,8 +13,6 @@ using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
-using MIVITIX.Core.Shared.Exceptions;
-using MIVITIX.Core.Shared.Wrappers;
 using MIVITIX.LIS.Environment;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;

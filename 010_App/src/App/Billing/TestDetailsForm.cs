@@ -6,7 +6,6 @@ namespace App.Billing {
     using System.Linq;
     using System.Windows.Forms;
     
-    using Neodynamic.SDK.ThermalLabel;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraGrid.Columns;

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.ComplexTypes;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

@@ -8,7 +8,6 @@ using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

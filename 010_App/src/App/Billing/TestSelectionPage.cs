@@ -15,7 +15,6 @@ using LIS.Express.Controls.ExpressOrderRequisitionHeader;
 using LIS.Express.Controls.ExpressPatientFinder;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
 using LIS.Express.Controls.Order;
-using LIS.Services.Hangfires;
 using LIS.Services.Setting;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
@@ -29,35 +28,6 @@ internal partial class
         IGridSelectionHost,
         IDisposable
 {
-    private bool isBusy;
-    private int? requisitionId;
-    private int patientId;
-    private bool alertOnInactiveTests;
-    private List<TestOrderRequisitionDTO> activeRequisitions;
-    private Task loadTask;
-    private OrderBillingPanel billingControl;
-    private OrderFeesControl labelSection;
-    private OrderCommentsControl orderingSection;
-    private MedicalNecessityTab clientService;
-    private AdditionalOptionsTabControl billingSection;
-    private AdditionalCopiesControl attachmentSection;
-    private ExpressOrderRequisitionDocuments documentsView;
-    private CaseOrderRequisitionControl documentsSection;
-    private ExpressOrderRequisitionTabPatientHistory patientHistoryTab;
-    private SimpleButton saveButton;
-    private ExpressOrderRequisitionHeader requisitionHeader;
-    private XtraTabControl mainTabControl;
-    private XtraTabPage documentsTab;
-    private ExpressPatientFinder patientFinder;
-    private ComboBoxEdit priorityComboBox;
-    private ComboBoxEdit clinicalInfoComboBox;
-    private DateTimeSelector busyState;
-    private TestPickerControl requisitionGrid;
-    private TestTreeControl testsTree;
-    private ExpressBackWithHistory backWithHistory;
-    private SimpleButton closeButton;
-    private LookupSelectorControl physicianList;
-    private CheckEdit urgentCheckBox;
     private readonly string formTitle;
     private readonly int restartIntervalMs;
     /// <summary>

@@ -6,23 +6,12 @@ using System.Windows.Forms;
 using AutoMapper;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
-using MIVITIX.Core.BusinessLogic.Interfaces.Orders;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.BusinessLogic.Utils.Converters;
 using MIVITIX.Core.DataTransferObjects.Common.Labels;
-using MIVITIX.Core.DataTransferObjects.Common.Reports;
 using MIVITIX.Core.Domain.Data.Extensions;
-using MIVITIX.Core.Shared.ApplicationSettings;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Enums.Attachments;
-using MIVITIX.LIS.EntityFramework.ServiceBusinessLogic.Extensions;
 using MIVITIX.LIS.ExpressBasicForm;
-using MIVITIX.LIS.ExpressPriceListMaintenance.Forms;
-using MIVITIX.LIS.Interfaces.ExpressInterfaces;
-using MIVITIX.LIS.Printing;
-using MIVITIX.LIS.Reports.Core.Core.OrderBased;
-using MIVITIX.LIS.Reports.Core.ReportPrinting;
-using SplashScreenManager = MIVITIX.LIS.ExpressBasicForm.SplashScreenManager;
 
 namespace App.Billing
 {

@@ -1,6 +1,4 @@
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.ModuleCore;
-using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Order;
 using MIVITIX.Core.BusinessLogic.Services.Vendors;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Vendors.Instruments;

@@ -23,13 +23,10 @@ namespace App.Billing
     using LIS.Express.Core;
     using LIS.Express.Core.BarItems;
     using LIS.Express.Controls.ExpressCustomLayoutComBox;
-    using LIS.Express.Environment;
-    using LIS.Express.Shared.Core;
     using LIS.Express.Forms.Orders.Enums;
-    using LIS.Express.ViewModels.Results.Toxicology;
     using LIS.Utils.DateTimes;
     using EnumHelper = MIVITIX.Core.BusinessLogic.Utils.EnumHelper;
-    using EnumExtensions = MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions;
+    using EnumExtensions = MIVITIX.Core.Shared.Utils.EnumUtils;
     using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
     [Area(typeof(ResourceEntry03))]

@@ -12,39 +12,15 @@ namespace App.Billing
     using DevExpress.XtraRichEdit.Model;
     using DevExpress.XtraSplashScreen;
     using LIS.Automapper;
-    using LIS.Color.Manager;
     using LIS.Express.Controls;
-    using LIS.Express.Dto;
-    using LIS.Express.TestSetting.ExpressTestSettingProvider;
-    using LIS.Express.TestSetting.ExpressTestSettingProvider.Comparer;
-    using LIS.Express.TestSetting.ExpressTestSettingProvider.Filters;
-    using LIS.Express.Work.GridWorkArea;
-    using LIS.Express.Work.GridWorkArea.Models;
-    using LIS.Express.Work.PopupWorkArea;
-    using LIS.Express.Work.WorkAreaOptions;
-    using LIS.Express.Work.WorkAreaOptions.Toxicology;
-    using LIS.Plugin.Actions;
-    using LIS.Plugin.Forms;
-    using LIS.Plugin.Provider;
-    using LIS.Plugin.Repository;
-    using LIS.Plugin.Work.WorkResults.WorkOrder;
     using MIVITIX.Core.BusinessLogic.Services;
-    using MIVITIX.Core.BusinessLogic.Services.Common.DataProviders;
-    using MIVITIX.Core.BusinessLogic.Services.DictionaryAndDeltaCheck;
-    using MIVITIX.Core.BusinessLogic.Services.DictionaryAndDeltaCheck.Dto;
-    using MIVITIX.Core.BusinessLogic.Services.Orders;
-    using MIVITIX.Core.BusinessLogic.Services.OrdersOptions;
     using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
-    using MIVITIX.Core.Common.Dto.Results.Tests;
     using MIVITIX.Core.DataTransferObjects.OrderEntry;
     using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
     using MIVITIX.Core.DataTransferObjects.Results;
-    using MIVITIX.Core.DataTransferObjects.Results.Chemistry;
     using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
     using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
-    using MIVITIX.Core.Domain.Data.DataLayer.Dictionaries;
     using MIVITIX.Core.Shared.Enums;
-    using MIVITIX.WebServices.RealTimeFeedback.Client.Results.ClientChemistry.DTOs;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -52,10 +28,6 @@ namespace App.Billing
     using System.Linq.Expressions;
     using System.Windows.Forms;
     using DevExpress.XtraGrid;
-    using MIVITIX.Core.BusinessLogic.Services.Tests;
-    using MIVITIX.Core.Domain.Data.DataLayer.DictionarySql;
-    using MIVITIX.Core.Shared.Specifications;
-    using MIVITIX.Core.BusinessLogic.Services.Results.Collections;
 
     internal partial class ToxicologyResultsForm : ResultEntryForm3
     {

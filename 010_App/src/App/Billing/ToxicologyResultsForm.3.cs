@@ -12,7 +12,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Toxicology;
 using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Helpers;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 
 namespace App.Billing

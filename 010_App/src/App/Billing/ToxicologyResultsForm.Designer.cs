@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using LinqKit;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing {
     internal partial class ToxicologyResultsForm : ResultEntryForm3

@@ -6,7 +6,6 @@ using DevExpress.XtraSplashScreen;
 using LIS.Automapper;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
-using MIVITIX.Core.DataTransferObjects.DeltaCheck;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Domain.Data.ComplexTypes;

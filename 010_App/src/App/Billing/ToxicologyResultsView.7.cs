@@ -8,7 +8,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 
 namespace App.Billing
 {

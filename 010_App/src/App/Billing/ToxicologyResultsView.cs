@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using LIS.Automapper;
-using LIS.Core.Extensions;
 using LIS.Express.Controls;
 using LIS.Express.Helpers;
 using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
@@ -8,7 +7,6 @@ using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Settings;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

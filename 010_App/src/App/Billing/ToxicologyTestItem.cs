@@ -14,7 +14,6 @@ using MIVITIX.LIS.Environment;
 using EF_LISEntity = MIVITIX.Core.Domain.Data.Entities.LISEntity;
 using CoreHelper = MIVITIX.Core.BusinessLogic.Archive.Helpers.ToxicologyHelper;
 using System;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Orders;
 
 namespace App.Billing
 {

@@ -6,9 +6,6 @@ namespace App.Billing
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using MIVITIX.Core.BusinessLogic;
-    using MIVITIX.Core.Domain.Data.BusinessLayer;
-    using MIVITIX.Core.Domain.Data.Security;
-    using MIVITIX.Core.DataTransferObjects.LTR;
     using MIVITIX.Core.Domain.Data;
     using MIVITIX.Core.DataTransferObjects;
     

@@ -9,7 +9,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
 using MIVITIX.Core.BusinessLogic.Services.Common;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
-using MIVITIX.Core.Shared.Resources;
 using MIVITIX.LIS.Environment;
 using LIS.Express.Core.GridEntity2.Enum;
 

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using LIS.Enums;
-using LIS.Extensions;
 using LIS.Properties;
 using LIS.Services.Setting;
 using MIVITIX.Core.BusinessLogic.Interfaces;

@@ -20,7 +20,6 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
-using MIVITIX.LIS.Billing.Insurances.Export;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
 

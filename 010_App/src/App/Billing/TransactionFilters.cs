@@ -1,5 +1,4 @@
 using LIS.Utils;
-using MIVITIX.Core.BusinessLogic.Extensions;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Views.Billing;
@@ -59,7 +58,6 @@ namespace App.Billing
         /// <summary>
         /// Current service.
         /// </summary>
-        private readonly MIVITIX.Core.BusinessLogic.Interfaces.IProviderService providerService;
         private System.Linq.Expressions.Expression<Func<vwTransactions, bool>> filterExpression;
         private readonly bool isCompact;
         private readonly bool isEditable;

@@ -11,7 +11,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Transmissions;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Core.Extensions.Enum;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

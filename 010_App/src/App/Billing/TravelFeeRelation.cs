@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.BusinessLogic.Enumerators;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Billings;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.LIS.Environment;
 

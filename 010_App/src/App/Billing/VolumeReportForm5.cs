@@ -25,7 +25,6 @@ namespace App.Billing
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Reports;
     using MIVITIX.Core.BusinessLogic.Services.Results;
     using MIVITIX.Core.DataTransferObjects.Billing.Reports.Volume;
-    using MIVITIX.Core.Domain.Data.Repository.Extensions;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Environment;
 

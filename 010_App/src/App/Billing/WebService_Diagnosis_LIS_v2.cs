@@ -4,13 +4,9 @@ using System.Data.Entity.Infrastructure;
 using System.Linq;
 using AutoMapper;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.ManagementService;
 using MIVITIX.Core.BusinessLogic.Services;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
-using MIVITIX.Core.Domain.Data.Infrastructure;
-using MIVITIX.Core.Domain.Data.Repositories;
-using MIVITIX.Core.Shared.Resources;
 using MIVITIX.LIS.Environment;
 
 namespace App.Billing

@@ -1,5 +1,4 @@
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
-using LIS.Services.Hangfires;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Common.Labels;

@@ -12,23 +12,18 @@ using MIVITIX.Core.BusinessLogic.Services.Settings;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
-using MIVITIX.Core.DataTransferObjects.Services;
 using MIVITIX.Core.DataTransferObjects.Transmissions;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Scheduling.Hangfire.Filters;
-using MIVITIX.LIS.Scheduling.Hangfire.Jobs.FilterAttributes;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Requisitions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MIVITIX.Core.Shared.I18n;
 using MIVITIX.Core.DataTransferObjects.Common.Documents;
-using MIVITIX.LIS.Scheduling.Jobs.Jobs;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.DataTransferObjects.Common.Medications;
-using MIVITIX.Core.DataTransferObjects.FilterTransport;
 
 namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders
 {
@@ -549,46 +544,5 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders
             // set above.
             hangfireClient.Enqueue(parameter.Identifier, () => job.Execute(requisitionCreationParameter));
         }
-    }
-    public class OrderCreationParameter
-    {
-        public HostType HostType { get; set; }
-        public int Id { get; set; }
-        public int UserId { get; set; }
-        public string LISConnectionString { get; set; }
-        public string Identifier { get; set; }
-        public string HangfireConnectionString { get; set; }
-        public bool IsUpdate { get; set; }
-        public bool CreateDocument { get; set; }
-        public bool AllowWebAccessForAutomaticDocuments { get; set; }
-        public bool AllowHl7OrderAutomaticDocuments { get; set; }
-        public OrderMainTabDTO OrderMainTab { get; set; }
-        public bool UseComments { get; set; }
-        public OrderCommentsDTO CommentsInfo { get; set; }
-        public bool UseMedicalNecessity { get; set; }
-        public OrderMedicalNoteDTO MedicalNotes { get; set; }
-        public bool UseBilling { get; set; }
-        public OrderBillingDTO BillingInfoTab { get; set; }
-        public IList<int> Diagnosis { get; set; }
-        public IList<M2MBillingInformationOrderDTO> BillingInformations { get; set; }
-        public bool UseAdditionalOptions { get; set; }
-        public OrderAdditionalOptionsTabDTO AdditionalOptionsInfo { get; set; }
-        public bool UseAdditionalCopies { get; set; }
-        public List<OrderAdditionalCopyDTO> AdditionalCopiesInfo { get; set; }
-        public bool UseDocuments { get; set; }
-        public List<int> DocumentsInfo { get; set; }
-        public bool UseCases { get; set; }
-        public List<int> CasesInfo { get; set; }
-        public bool UseBillingFees { get; set; }
-        public IList<AdditionalFeeDTO>? AdditionalFees { get; set; }
-        public IList<TravelFeeDTO>? TravelFees { get; set; }
-        public bool UseBillingInvoicePreview { get; set; }
-        public BillingSystemStatusDTO BillingSystemStatus { get; set; }
-        public IList<OrderTestBillingInfoDTO>? OrderTestBillingInfo { get; set; }
-        //Cancellation Rules
-        public bool CancellationRule { get; set; }
-        public int CancellationRuleRequisitionId { get; set; }
-        public CancellationRuleDTO CancellationRuleDto { get; set; }
-        public RequisitionMainTabDTO TabMainInfoRequisition { get; set; }
     }
 }

@@ -9,7 +9,6 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Common.Documents;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.LIS.Scheduling.Hangfire.Common;
 using MIVITIX.LIS.Scheduling.Hangfire.Filters;
 using System;
 using System.Linq;

@@ -24,6 +24,7 @@ namespace MIVITIX.Core.Shared.Enums.MasterFiles
         Private,
         SelfPay,
         Suspended,
-        X12
+        X12,
+        AgreementOnly
     }
 }

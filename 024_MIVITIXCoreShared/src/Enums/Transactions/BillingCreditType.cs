@@ -14,6 +14,7 @@ namespace MIVITIX.Core.Shared.Enums.Transactions
         PATIENT,
         Prepayment,
         Refundable,
-        Total_Client_Credit
+        Total_Client_Credit,
+        Debit
     }
 }

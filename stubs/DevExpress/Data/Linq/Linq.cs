@@ -227,8 +227,10 @@ namespace DevExpress.Data.Linq
     }
 
     /// <summary>Hands a grid a query; the grid filters and sorts it on the server and loads the rows.</summary>
-    public class LinqServerModeSource : Component, IListSource
+    public class LinqServerModeSource : Component, IListSource, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         public IQueryable QueryableSource { get; set; }
         public Type ElementType { get; set; }
         public string KeyExpression { get; set; }

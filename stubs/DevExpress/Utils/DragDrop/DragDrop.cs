@@ -82,6 +82,8 @@ namespace DevExpress.Utils.DragDrop
         public event DragDropEventHandler DragDrop;
 
         public static DragDropBehavior Create(Type sourceType) => Create(sourceType, true, true, true, true, null);
+        public static DragDropBehavior Create(Type sourceType, bool previewVisible, bool insertIndicatorVisible, bool allowDrop) =>
+            Create(sourceType, previewVisible, insertIndicatorVisible, allowDrop, true, null);
         public static DragDropBehavior Create(Type sourceType, bool previewVisible, bool insertIndicatorVisible, bool allowDrop, DragDropEvents events) =>
             Create(sourceType, previewVisible, insertIndicatorVisible, allowDrop, true, events);
         public static DragDropBehavior Create(Type sourceType, bool previewVisible, bool insertIndicatorVisible, bool allowDrop, bool allowDrag, DragDropEvents events) =>

@@ -20,6 +20,7 @@ namespace DevExpress.Utils.Drawing
             return brush;
         }
 
+        public void DrawImage(Image image, Point point) { if (image != null) Graphics.DrawImage(image, point); }
         public void FillRectangle(Color color, Rectangle rect) => Graphics.FillRectangle(GetSolidBrush(color), rect);
         public void FillRectangle(Brush brush, Rectangle rect) => Graphics.FillRectangle(brush, rect);
 

@@ -11,5 +11,7 @@ namespace DevExpress.Utils.Svg
         public string Markup { get; set; }
         public static SvgImage FromStream(Stream stream) => new SvgImage(stream);
         public static SvgImage FromFile(string path) { using (var stream = File.OpenRead(path)) return new SvgImage(stream); }
+        /// <summary>An image from its file's bytes (as resources hold SVG files).</summary>
+        public static implicit operator SvgImage(byte[] data) { if (data == null) return null; using (var stream = new MemoryStream(data)) return new SvgImage(stream); }
     }
 }

@@ -25,7 +25,7 @@ namespace DevExpress.Utils.VisualEffects
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         public DefaultBoolean StretchImage { get; set; }
         public DefaultBoolean TrimByParent { get; set; }
-        public BadgePaintStyle PaintStyle { get; set; }
+        public BadgePaintStyle? PaintStyle { get; set; }
     }
 
     public abstract class AdornerElement

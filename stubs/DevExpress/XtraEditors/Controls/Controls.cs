@@ -3,14 +3,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Collections;
 using System.Drawing;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, DropDown, Plus, Minus, Delete, OK, Clear, Search }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum PopupFilterMode { Default, StartsWith, Contains }
     public enum CheckBoxStyle { Default, CheckBox, Radio, SvgCheckBox1 }
     public enum ShowDropDown { SingleClick, DoubleClick, Never }
     public enum ExceptionMode { Default, DisplayError, ThrowException, NoAction, Ignore }
@@ -20,7 +21,20 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool focusable, EditorButtonImageOptions imageOptions,
+            KeyShortcut shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed,
+            AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
+            : this(kind)
+        {
+            Caption = caption; Width = width; Enabled = enabled; Visible = visible; ImageOptions = imageOptions ?? ImageOptions;
+            Shortcut = shortcut; ToolTip = toolTip; Tag = tag; SuperTip = superTip;
+        }
         public ButtonPredefines Kind { get; set; }
+        public int Width { get; set; } = -1;
+        public EditorButtonImageOptions ImageOptions { get; private set; } = new EditorButtonImageOptions();
+        public KeyShortcut Shortcut { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
         public string Caption { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
@@ -29,6 +43,9 @@ namespace DevExpress.XtraEditors.Controls
         public event EventHandler Click;
         internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
     }
+
+    /// <summary>The image an editor button shows.</summary>
+    public class EditorButtonImageOptions : ImageOptions { }
 
     public class EditorButtonCollection : List<EditorButton>
     {
@@ -43,13 +60,30 @@ namespace DevExpress.XtraEditors.Controls
         public override string ToString() => Value?.ToString() ?? string.Empty;
     }
 
-    /// <summary>The items of a combo box; the owning editor shows them.</summary>
-    public class ComboBoxItemCollection : BindingList<object>
+    /// <summary>The items of a combo box; the owning editor shows them (told through ListChanged).</summary>
+    public class ComboBoxItemCollection : CollectionBase, IEnumerable<object>
     {
         private int updates;
-        public void AddRange(object[] items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
-        public void BeginUpdate() { if (updates++ == 0) RaiseListChangedEvents = false; }
-        public void EndUpdate() { if (updates > 0 && --updates == 0) { RaiseListChangedEvents = true; ResetBindings(); } }
+        internal event EventHandler ListChanged;
+
+        public object this[int index] { get => List[index]; set => List[index] = value; }
+        /// <summary>Adds the item and returns its index.</summary>
+        public int Add(object item) => List.Add(item);
+        public void AddRange(IEnumerable items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
+        public void Insert(int index, object item) => List.Insert(index, item);
+        public void Remove(object item) => List.Remove(item);
+        public bool Contains(object item) => List.Contains(item);
+        public int IndexOf(object item) => List.IndexOf(item);
+        public void BeginUpdate() => updates++;
+        public void EndUpdate() { if (updates > 0 && --updates == 0) Changed(); }
+
+        IEnumerator<object> IEnumerable<object>.GetEnumerator() { foreach (var item in InnerList) yield return item; }
+
+        private void Changed() { if (updates == 0) ListChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnInsertComplete(int index, object value) => Changed();
+        protected override void OnRemoveComplete(int index, object value) => Changed();
+        protected override void OnSetComplete(int index, object oldValue, object newValue) => Changed();
+        protected override void OnClearComplete() => Changed();
     }
 
     public class ButtonPressedEventArgs : EventArgs
@@ -107,6 +141,8 @@ namespace DevExpress.XtraEditors.Controls
     public class LookUpColumnInfoCollection : List<LookUpColumnInfo>
     {
         public void AddRange(LookUpColumnInfo[] columns) => base.AddRange(columns);
+        /// <summary>The column of the field (null: none).</summary>
+        public LookUpColumnInfo this[string fieldName] => Find(c => c.FieldName == fieldName);
     }
 }
 

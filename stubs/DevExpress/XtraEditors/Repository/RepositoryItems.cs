@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         private bool readOnly;
         public RepositoryItem()
@@ -26,6 +26,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public string Name { get; set; }
         public object Tag { get; set; }
+        /// <summary>The registered editor name (EditorRegistrationInfo) this settings object belongs to.</summary>
+        public virtual string EditorTypeName => GetType().Name.Replace("RepositoryItem", string.Empty);
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
@@ -81,6 +83,9 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public Padding Padding { get; set; }
 
+        /// <summary>Whether the editor keeps the key rather than letting its container (grid, form) take it.</summary>
+        public virtual bool IsNeededKey(Keys keyData) => false;
+
         public override string GetDisplayText(object value)
         {
             if ((value == null || value is DBNull) && !string.IsNullOrEmpty(NullText)) return NullText;
@@ -120,6 +125,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         public ShowDropDown ShowDropDown { get; set; }
+        /// <summary>The drop-down list's appearance (the Windows Forms list draws in the editor's font).</summary>
+        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public event CloseUpEventHandler CloseUp;
         public event EventHandler Popup;
         internal void RaiseCloseUp(object sender, CloseUpEventArgs e) => CloseUp?.Invoke(sender, e);
@@ -189,14 +196,22 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemCheckEdit : RepositoryItem
+    /// <summary>The check-editor settings that designer lines reach through this type.</summary>
+    public class BaseRepositoryItemCheckEdit : RepositoryItem
     {
         private string caption = string.Empty;
         public string Caption { get => caption; set { caption = value ?? string.Empty; OnPropertiesChanged(); } }
+    }
+
+    public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit
+    {
         public bool AllowGrayed { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public HorzAlignment GlyphAlignment { get; set; }
         public CheckEditCheckBoxOptions CheckBoxOptions { get; } = new CheckEditCheckBoxOptions();
+        /// <summary>Where the check box sits (Far: at the right).</summary>
+        public HorzAlignment ContentAlignment { get => contentAlignment; set { contentAlignment = value; OnPropertiesChanged(); } }
+        private HorzAlignment contentAlignment;
         public event EventHandler CheckedChanged;
         internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
     }

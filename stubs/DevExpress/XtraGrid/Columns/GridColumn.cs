@@ -44,7 +44,7 @@ namespace DevExpress.XtraGrid.Columns
 
     public class OptionsEditForm
     {
-        public bool Visible { get; set; } = true;
+        public DefaultBoolean Visible { get; set; }
     }
 
     /// <summary>A column's filter: a criterion on the column (null: none).</summary>

@@ -4,11 +4,11 @@ namespace DevExpress.XtraGrid.Localization
 {
     public enum GridStringId { MenuColumnSortAscending, MenuColumnSortDescending, MenuColumnRemoveColumn, MenuColumnBestFit, MenuColumnBestFitAllColumns, MenuColumnColumnCustomization }
 
-    public class GridLocalizer
+    public class GridLocalizer : DevExpress.Utils.Localization.XtraLocalizer<GridStringId>
     {
-        public static GridLocalizer Active { get; set; } = new GridLocalizer();
+        public new static GridLocalizer Active { get => (GridLocalizer)DevExpress.Utils.Localization.XtraLocalizer<GridStringId>.Active; set => DevExpress.Utils.Localization.XtraLocalizer<GridStringId>.Active = value; }
 
-        public virtual string GetLocalizedString(GridStringId id)
+        public override string GetLocalizedString(GridStringId id)
         {
             switch (id)
             {

@@ -12,8 +12,10 @@ namespace DevExpress.XtraPrinting.Preview
 {
     public enum PrintPreviewRibbonPageGroupKind { Print, PageSetup, Navigation, Zoom, Background, Export, Close, Document }
 
-    public class DocumentViewerRibbonController : Component
+    public class DocumentViewerRibbonController : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public DocumentViewerRibbonController() { }
         public DocumentViewerRibbonController(IContainer container) { container?.Add(this); }
         public DocumentViewer DocumentViewer { get; set; }

@@ -66,6 +66,11 @@ namespace DevExpress.XtraReports.UI
         public void AddRange(XRControlStyle[] styles) { foreach (var s in styles) Add(s); }
     }
 
+    public class XRCrossBandControlCollection : Collection<XRCrossBandControl>
+    {
+        public void AddRange(XRCrossBandControl[] controls) { foreach (var c in controls) Add(c); }
+    }
+
     public class ComponentCollection : Collection<IComponent>
     {
         public void AddRange(IComponent[] components) { foreach (var c in components) Add(c); }
@@ -82,6 +87,8 @@ namespace DevExpress.XtraReports.UI
         public CalculatedFieldCollection CalculatedFields { get; } = new CalculatedFieldCollection();
         public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
         public ComponentCollection ComponentStorage { get; } = new ComponentCollection();
+        /// <summary>Boxes and lines drawn across bands; they print no text, so the plain document leaves them out.</summary>
+        public XRCrossBandControlCollection CrossBandControls { get; } = new XRCrossBandControlCollection();
         public DXMargins Margins { get; set; } = new DXMargins(100, 100, 100, 100);
         public bool Landscape { get; set; }
         public int PageWidth { get; set; } = 850;

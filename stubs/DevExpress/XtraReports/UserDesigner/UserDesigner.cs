@@ -100,8 +100,10 @@ namespace DevExpress.XtraReports.UserDesigner
         public void AddRange(XRDesignPanelListener[] listeners) { foreach (var l in listeners) Add(l); }
     }
 
-    public class XRDesignMdiController : Component
+    public class XRDesignMdiController : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public XRDesignMdiController() { }
         public XRDesignMdiController(IContainer container) { container?.Add(this); }
 

@@ -4,7 +4,7 @@ using MIVITIX.Core.DataTransferObjects.Audit;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Audit
 {
-    public interface IPatientMergeAuditServices : IDisposable
+    public interface IPatientMergeAuditServices : IBasicOperationService<PatientMergeAuditDTO>, IDisposable
     {
         /// <summary>
         /// Records that deletedPatientId was merged into originalPatientId; userId may be null.

@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.Common.CollectionSites;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Common
@@ -5,7 +6,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Common
     /// <summary>
     /// Contract that CollectionSiteServices implements.
     /// </summary>
-    public interface ICollectionSiteServices : IDisposable
+    public interface ICollectionSiteServices : IBasicOperationService<CollectionSiteDTO>, IDisposable
     {
     }
 }

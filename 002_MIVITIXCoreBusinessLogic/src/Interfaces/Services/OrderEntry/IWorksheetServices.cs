@@ -9,7 +9,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry
     /// <summary>
     /// Returns worksheet DTOs as an IQueryable, so the mapping runs when the query is enumerated.
     /// </summary>
-    public interface IWorksheetServices : IDisposable
+    public interface IWorksheetServices : IBasicOperationService<WorksheetDTO>, IDisposable
     {
         IQueryable<WorksheetDTO> GetFullyMappedEntities();
     }

@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
@@ -5,7 +6,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
     /// <summary>
     /// Contract that DeltaCheckService implements.
     /// </summary>
-    public interface IDeltaCheckService : IDisposable
+    public interface IDeltaCheckService : IBasicOperationService<DeltaCheckDTO>, IDisposable
     {
     }
 }

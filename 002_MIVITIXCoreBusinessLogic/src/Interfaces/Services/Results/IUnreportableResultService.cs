@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.Results;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
@@ -5,7 +6,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
     /// <summary>
     /// Contract that UnreportableResultService implements.
     /// </summary>
-    public interface IUnreportableResultService : IDisposable
+    public interface IUnreportableResultService : IBasicOperationService<UnreportableResultDTO>, IDisposable
     {
     }
 }

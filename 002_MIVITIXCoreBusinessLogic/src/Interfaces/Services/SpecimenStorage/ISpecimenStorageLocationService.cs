@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.SpecimenStorage;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.SpecimenStorage
@@ -5,7 +6,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.SpecimenStorage
     /// <summary>
     /// Contract that SpecimenLocationService implements.
     /// </summary>
-    public interface ISpecimenStorageLocationService : IDisposable
+    public interface ISpecimenStorageLocationService : IBasicOperationService<SpecimenLocationDTO>, IDisposable
     {
     }
 }

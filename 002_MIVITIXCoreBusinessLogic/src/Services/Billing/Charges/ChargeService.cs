@@ -185,7 +185,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
             var filteredTests = order.Tests.Where(x => x.BillStatus == ChargeBillStatus.RecallCharge || (x.Level == 0 && x.BillStatus == ChargeBillStatus.DoNotBill)).ToList();
             
 
-            IEnumerable<TestChargeDTO> testCharges = _testChargeService.GetCharges(order, filteredTests.Select(x => x.Id).ToList());
+            IEnumerable<ChargeDTO> testCharges = _testChargeService.GetCharges(order, filteredTests.Select(x => x.Id).ToList());
             resultCharges.AddRange(testCharges);
             // Organism, procedure and sensitivity charges need a saved order, so a new order (Id
             // 0) gets none.

@@ -8,6 +8,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.ExcelExport;
 using MIVITIX.Core.Domain.Services.Billing.MasterFiles;
+using MIVITIX.Core.Domain.Services.Billing.ExcelExport;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Billing.ExcelExport
 {

@@ -226,7 +226,7 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
         // Get Insurance Payment
         result.TotalPaidByInsurance = _context.GetRepository<BillingTransaction>().GetActives()
                                               .Where(t => t.TransactionType == BillingTransactionType.Payment && insuranceIds.Contains((int) t.ParentTransactionId!) && t.HoldCriteria == BillingHoldCriteria.None)
-                                              .Sum(t => t.Amount) ??
+                                              .Sum(t => (decimal?)t.Amount) ??
                                       0;
 
         // PR Boleteo

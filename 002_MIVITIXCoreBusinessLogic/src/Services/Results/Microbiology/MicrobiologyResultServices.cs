@@ -499,7 +499,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
             catch (Exception e)
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.RunException, e.Message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Exception, e.Message));
             }
 
             return validationResult;
@@ -642,7 +642,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
             if (!ValidationCriticalResult(result, resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.CriticalAdditionalInfoMissing, String.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.CriticalResult, String.Empty));
 
                 validationResultOk = false;
             }
@@ -651,7 +651,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
             if (!ValidationReleasedChanges(result, resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.ReleasedResultWasChanged, String.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.ReleasedChanged, String.Empty));
 
                 validationResultOk = false;
             }

@@ -195,7 +195,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             catch (Exception ex)
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Unknown, ex.Message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Exception, ex.Message));
             }
 
             return validationResult;
@@ -235,7 +235,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             catch (Exception ex)
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Unknown, ex.Message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Exception, ex.Message));
             }
 
             return validationResult;
@@ -1261,7 +1261,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             if (result.ResultType == ResultType.Titer && !_titerMask.IsMatch(resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.InvalidTiter, string.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.TiterMask, string.Empty));
                 isValid = false;
             }
 
@@ -1271,7 +1271,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
                 !ValidateUnreportableResult(result, resultValue, out var alertMessage))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.InvalidResutlRange, alertMessage));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.UnreportableResult, alertMessage));
                 isValid = false;
             }
 
@@ -1279,7 +1279,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             if (setting.AllowCriticalAdditionalInfo && !ValidationCriticalResult(result, resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.InvalidCriticalAdditionalInfo, string.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.CriticalResult, string.Empty));
                 isValid = false;
             }
 
@@ -1287,7 +1287,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             if (result.Type != TestType.Ratio && !ValidationReleasedChanges(result, resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.InvalidReleasedChange, string.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.ReleasedChanged, string.Empty));
                 isValid = false;
             }
 

@@ -173,7 +173,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             catch (Exception ex)
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Unknown, ex.Message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Exception, ex.Message));
             }
 
             return validationResult;
@@ -192,7 +192,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             catch (Exception ex)
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Unknown, ex.Message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.Exception, ex.Message));
             }
 
             return validationResult;
@@ -944,7 +944,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             if (result.ResultType != ResultType.Alpha && !ValidateUnreportableResult(result, resultValue, out var message))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.RestrictiveResult, message));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.UnreportableResult, message));
                 isValid = false;
             }
 
@@ -960,7 +960,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             if (result.Type != TestType.Ratio && !ValidationReleasedChanges(result, resultValue))
             {
                 validationResult.HasErrors = true;
-                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.ReleasedChangedResult, string.Empty));
+                validationResult.Errors.Add((ResultEntryValidationResult.ResultEntryValidationError.ReleasedChanged, string.Empty));
                 isValid = false;
             }
 

@@ -27,6 +27,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
     {
         private readonly IDAOAutovalidationRuleToxicology _dao ;
 
+        // The flags that hold a critical result, as the standard autovalidation reads them.
+        private const ResultFlagAlpha CriticalFlags = ResultFlagAlpha.HigherPanicRange | ResultFlagAlpha.HighPanicRange | ResultFlagAlpha.IncreaseCritical;
+
         #region constructors
 
         public AutovalidationRuleToxicologyService( string connectionString, SqlConfiguration configuration )

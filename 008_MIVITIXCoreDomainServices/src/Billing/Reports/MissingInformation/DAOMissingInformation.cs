@@ -12,6 +12,8 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.MissingInformation;
 using MIVITIX.Core.DataTransferObjects.Reports.Common;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
+using LinqKit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,13 +77,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
             // Both date bounds are inclusive. A missing bound leaves that side of the range open.
             if (config.StartDate.HasValue)
-                filter = ExpressionCombiner.And(filter, o => o.OrderDate >= config.StartDate.Value);
+                filter = filter.And(o => o.OrderDate >= config.StartDate.Value);
             if (config.EndDate.HasValue)
-                filter = ExpressionCombiner.And(filter, o => o.OrderDate <= config.EndDate.Value);
+                filter = filter.And(o => o.OrderDate <= config.EndDate.Value);
             // An order matches when its client has at least one of the requested units. A null or
             // empty list skips the unit filter.
             if (config.Units != null && config.Units.Any())/// filtro de unidade das orders.
-                filter = ExpressionCombiner.And(filter, o => o.PatientClient.Units.Any(u => config.Units.Contains(u.Id)));
+                filter = filter.And(o => o.PatientClient.Units.Any(u => config.Units.Contains(u.Id)));
 
             // The bill type filter applies only for ids greater than zero. The payer filter sits
             // inside this block, so a PayerId without a BillTypeId is ignored.
@@ -97,7 +99,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
                 // billing is still an IQueryable here, so this becomes a SQL subquery on order ids
                 // and the billing rows are never loaded.
-                filter = ExpressionCombiner.And(filter, t => billing.Select(b => b.OrderId).Contains(t.Id));
+                filter = filter.And(t => billing.Select(b => b.OrderId).Contains(t.Id));
             }
 
             // The combined filter is applied on top of GetActives, so inactive orders are never
@@ -203,6 +205,27 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
                     {
                         OrderId = o.Id,
                         RequiredField = "Address Patient"
+                    }).ToList());
+            }
+
+            return results;
+        }
+
+        /// <summary>
+        /// With the Diagnosis flag, every order that carries no billing diagnosis is reported.
+        /// </summary>
+        private IEnumerable<RequiredInfo> GetDiagnosisRequiredResult(MissingInformationConfigDTO config, IQueryable<Order> orders)
+        {
+            List<RequiredInfo> results = new List<RequiredInfo>();
+
+            if (config.Diagnosis)
+            {
+                results.AddRange(orders
+                    .Where(o => !o.BillingDiagnoses.Any())
+                    .Select(o => new RequiredInfo
+                    {
+                        OrderId = o.Id,
+                        RequiredField = "Diagnosis"
                     }).ToList());
             }
 
@@ -540,7 +563,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
             // Charges marked Removed are left out. The order subquery carries the BillTo and
             // BillingInfoType filters over to the charges.
-            var charges = _context.GetRepository<Charge>().GetActives().Where(t => t.Status != ChargeStatus.Removed)
+            var charges = _context.GetRepository<Charge>().GetActives().Where(t => t.Status != BillingChargeStatus.Removed)
                 .Where(t => orders.Select(o => o.Id).Contains(t.OrderId));
 
             if (config.Price)

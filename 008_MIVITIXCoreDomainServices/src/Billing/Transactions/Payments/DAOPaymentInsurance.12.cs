@@ -32,8 +32,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     .Where(
                         t =>
                             t.ParentTransactionId != null && invoiceIds.Contains(t.ParentTransactionId.Value) &&
-                            (t.HoldCriteria == ERemittanceHoldCriteria.NoMatchedPaymentsNotApplied ||
-                             t.HoldCriteria == ERemittanceHoldCriteria.PartialCharges));
+                            (t.HoldCriteria == BillingHoldCriteria.NoMatchedPaymentsNotApplied ||
+                             t.HoldCriteria == BillingHoldCriteria.PartialCharges));
 
             // Runs the query once. All later filtering works on this in-memory list.
             var transactions = paymentsHolded.Select(
@@ -150,8 +150,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     PaymentIdentifier = transaction.InsurancePaymentIdentifier
                 };
 
-                // Charges belong to an invoice when TransactionInsuranceId equals the invoice id.
-                var invoicesCharges = charges.Where(c => c.TransactionInsuranceId == invoice.Id).ToList();
+                // Charges belong to an invoice when InvoiceId equals the invoice id.
+                var invoicesCharges = charges.Where(c => c.InvoiceId == invoice.Id).ToList();
                 invoices2.Charges = invoicesCharges;
                 invoices.Add(invoices2);
             }

@@ -177,7 +177,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 {
                     // Rows with no matching entry in chargeInfo are skipped, so they are absent
                     // from Charges rather than returned with empty charge details.
-                    var chargeData = chargeInfo.FirstOrDefault(d => d.InvoiceDataId == rData1.InvoiceDataId);
+                    var chargeData = chargeInfo.FirstOrDefault(d => d.Id == rData1.Id);
 
                     if (chargeData != null)
                     {

@@ -138,7 +138,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
             // As in GetInvoicesInfo, charges are read once for all ids and then matched by invoice
             // and order.
-            var charges = GetBasicCharges(invoiceIds).ToList();
+            var charges = GetMultipleCharges(invoiceIds).ToList();
 
             foreach (var invoice in paymentsInvoice)
             {

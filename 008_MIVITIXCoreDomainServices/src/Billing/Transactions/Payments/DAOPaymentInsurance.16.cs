@@ -1,3 +1,4 @@
+using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
@@ -45,22 +46,22 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                         GroupCodeList = invoiceData.paymentCharges.SelectMany(t => t.AdjustmentCodes).Select(t => t.GroupCode).ToList(),
                         RemarkCodesList = invoiceData.paymentCharges.SelectMany(t => t.RemarkCodes).Select(t=> t.Code).ToList(),
 
-                        Payments = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionTransactionType.ClCh && p.BillingPayment.HoldCriteria == BillingTransactionHoldCriteria.NH)
+                        Payments = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionType.Payment && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None)
                             .Select(p => new PaymentInsuranceTransactionChargesDTo
                             {
                                 ChargeId = p.BillingInvoiceDataId,
                                 Amount = p.Amount,
                                 Id = p.BillingPaymentId
                             }).ToList(),
-                        Adjustments = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionTransactionType.IAdj && p.BillingPayment.HoldCriteria == BillingTransactionHoldCriteria.NH)
+                        Adjustments = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionType.InsuranceAdjustment && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None)
                             .Select(p => new PaymentInsuranceTransactionChargesDTo
                             {
                                 ChargeId = p.BillingInvoiceDataId,
                                 Amount = p.Amount,
                                 Id = p.BillingPaymentId
                             }).ToList(),
-                        PatientResponsabilities = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionTransactionType.ClCh
-                        && p.BillingPayment.HoldCriteria == BillingTransactionHoldCriteria.NH && (p.Deductible > 0 || p.CoPay > 0 || p.CoIns > 0 || p.PatientResponsabilityAmount > 0))
+                        PatientResponsabilities = invoiceData.paymentCharges.Where(p => p.BillingPayment.TransactionType == BillingTransactionType.Payment
+                        && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None && (p.Deductible > 0 || p.CoPay > 0 || p.CoIns > 0 || p.PatientResponsabilityAmount > 0))
                             .Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
                             {
                                 ChargeId = p.BillingInvoiceDataId,

@@ -1,3 +1,4 @@
+using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
@@ -30,7 +31,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             // The positive-amount filter drops zero and negative lines before summing, so a charge
             // whose lines are all zero never appears. Hold status is checked only here, not in the
             // imported query.
-            return paymentCharges.Where(t => (t.Deductible > 0 || t.CoPay > 0 || t.CoIns > 0 || t.PatientResponsabilityAmount > 0) && t.BillingPayment.TransactionType ==  OperationTypes.Insurance  ).Where(t => t.BillingPayment.HoldCriteria == HoldCriterias.Nothing )
+            return paymentCharges.Where(t => (t.Deductible > 0 || t.CoPay > 0 || t.CoIns > 0 || t.PatientResponsabilityAmount > 0) && t.BillingPayment.TransactionType ==  BillingTransactionType.InsurancePayment  ).Where(t => t.BillingPayment.HoldCriteria == BillingHoldCriteria.None )
                .GroupBy(t => t.BillingInvoiceData.ChargeId  )
                .Select(
                t => new ChargePatientResponsabilityDTO()
@@ -55,7 +56,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                );
 
             // Unlike the non-imported query, payments on hold are included here.
-            return paymentCharges.Where(t => (t.Deductible > 0 || t.CoPay > 0 || t.CoIns > 0 || t.PatientResponsabilityAmount > 0) && t.BillingPayment.TransactionType == OperationTypes.GlobalInsurance)
+            return paymentCharges.Where(t => (t.Deductible > 0 || t.CoPay > 0 || t.CoIns > 0 || t.PatientResponsabilityAmount > 0) && t.BillingPayment.TransactionType == BillingTransactionType.Payment)
                .GroupBy(t => t.BillingInvoiceData.ChargeId)
                .Select(
                t => new ChargePatientResponsabilityDTO()

@@ -23,7 +23,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             var payments = _context.GetRepository<BillingPayment>().GetAll(false)
                 .Where(t => t.ParentTransactionId != null
                             && invoiceIds.Contains(t.ParentTransactionId.Value)
-                            && (t.HoldCriteria == TransactionHoldCriteriaEnum.Active || t.HoldCriteria == TransactionHoldCriteriaEnum.Posted));
+                            && (t.HoldCriteria == BillingHoldCriteria.Active || t.HoldCriteria == BillingHoldCriteria.Posted));
 
             // Loaded into memory once, so the grouping below runs over arrays and does not query
             // the database again.

@@ -4,6 +4,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Charges;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,34 +51,34 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                         Billed = d.Charge.Price * d.Charge.Units,
 
                         //remarks and adjustments
-                        PaymentChargeDetailIds = d.paymentCharges.Where(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == TransactionTypes.ChargeAdjustment).Select(t => t.Id).ToList(),
-                        RemarkCodesList = d.paymentCharges.FirstOrDefault(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == TransactionTypes.ChargeAdjustment).RemarkCodes.Select(x=> x.Code).ToList(),
-                        AdjustmentCodesList = d.paymentCharges.FirstOrDefault(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == TransactionTypes.ChargeAdjustment).AdjustmentCodes.Select(x=> x.AdjustmentCode.Code).ToList(),
-                        EditablePayment = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargerBill).Select(p => new PaymentInsuranceTransactionChargesDTo
+                        PaymentChargeDetailIds = d.paymentCharges.Where(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == BillingTransactionType.ChargeAdjustment).Select(t => t.Id).ToList(),
+                        RemarkCodesList = d.paymentCharges.FirstOrDefault(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == BillingTransactionType.ChargeAdjustment).RemarkCodes.Select(x=> x.Code).ToList(),
+                        AdjustmentCodesList = d.paymentCharges.FirstOrDefault(p => p.BillingInvoiceData.ChargeId == d.ChargeId && p.BillingPayment.TransactionType == BillingTransactionType.ChargeAdjustment).AdjustmentCodes.Select(x=> x.AdjustmentCode.Code).ToList(),
+                        EditablePayment = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.Payment).Select(p => new PaymentInsuranceTransactionChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Amount = p.Amount,
                             Id = p.BillingPaymentId
                         }).FirstOrDefault(),
-                        EditableAdjusment = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargeAdjustment).Select(p => new PaymentInsuranceTransactionChargesDTo
+                        EditableAdjusment = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.ChargeAdjustment).Select(p => new PaymentInsuranceTransactionChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Amount = p.Amount,
                             Id = p.BillingPaymentId
                         }).FirstOrDefault(),
-                        Payments = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargerBill && p.BillingPayment.HoldCriteria == HoldCriteria.None).Select(p => new PaymentInsuranceTransactionChargesDTo
+                        Payments = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.Payment && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None).Select(p => new PaymentInsuranceTransactionChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Amount = p.Amount,
                             Id = p.BillingPaymentId
                         }).ToList(),
-                        Adjustments = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargeAdjustment && p.BillingPayment.HoldCriteria == HoldCriteria.None).Select(p => new PaymentInsuranceTransactionChargesDTo
+                        Adjustments = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.ChargeAdjustment && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None).Select(p => new PaymentInsuranceTransactionChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Amount = p.Amount,
                             Id = p.BillingPaymentId
                         }).ToList(),
-                        EditablePatientResponsability = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargerBill).Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
+                        EditablePatientResponsability = d.paymentCharges.Where(p => editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.Payment).Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Deductible = p.Deductible,
@@ -90,7 +91,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                             PreviousOtherPatientResponsabilityAmount = p.PatientResponsabilityAmount,
                             Id = p.BillingPaymentId
                         }).FirstOrDefault(),
-                        PatientResponsabilities = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == TransactionTypes.ChargerBill && p.BillingPayment.HoldCriteria == HoldCriteria.None).Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
+                        PatientResponsabilities = d.paymentCharges.Where(p => !editableTranIds.Contains(p.BillingPaymentId) && p.BillingPayment.TransactionType == BillingTransactionType.Payment && p.BillingPayment.HoldCriteria == BillingHoldCriteria.None).Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
                         {
                             ChargeId = p.BillingInvoiceDataId,
                             Deductible = p.Deductible,

@@ -2,6 +2,7 @@ using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Services.Billing.Interfaces.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,8 +43,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 Billed = d.Charge.Price * (decimal)d.Charge.Units,
 
                 Payments = d.paymentCharges
-                    .Where(p => (int)p.BillingPayment.TransactionType == (int)PaymentInsuranceTransactionType.PrimaryInsurance
-                        && (int)p.BillingPayment.HoldCriteria == (int)PaymentInsuranceHoldCriteria.NoHold)
+                    .Where(p => (int)p.BillingPayment.TransactionType == (int)BillingTransactionType.InsurancePayment
+                        && (int)p.BillingPayment.HoldCriteria == (int)BillingHoldCriteria.NoHold)
                     .Select(p => new PaymentInsuranceTransactionChargesDTo
                     {
                         ChargeId = p.BillingInvoiceDataId,
@@ -53,8 +54,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     .ToList(),
 
                 Adjustments = d.paymentCharges
-                    .Where(p => (int)p.BillingPayment.TransactionType == (int)PaymentInsuranceTransactionType.Adjustment
-                        && (int)p.BillingPayment.HoldCriteria == (int)PaymentInsuranceHoldCriteria.NoHold)
+                    .Where(p => (int)p.BillingPayment.TransactionType == (int)BillingTransactionType.Adjustment
+                        && (int)p.BillingPayment.HoldCriteria == (int)BillingHoldCriteria.NoHold)
                     .Select(p => new PaymentInsuranceTransactionChargesDTo
                     {
                         ChargeId = p.BillingInvoiceDataId,
@@ -64,8 +65,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     .ToList(),
 
                 PatientResponsabilities = d.paymentCharges
-                    .Where(p => (int)p.BillingPayment.TransactionType == (int)PaymentInsuranceTransactionType.PatientResponsability
-                        && (int)p.BillingPayment.HoldCriteria == (int)PaymentInsuranceHoldCriteria.NoHold)
+                    .Where(p => (int)p.BillingPayment.TransactionType == (int)BillingTransactionType.PatientResponsability
+                        && (int)p.BillingPayment.HoldCriteria == (int)BillingHoldCriteria.NoHold)
                     .Select(p => new PaymentInsurancePatientResponsabilityChargesDTo
                     {
                         ChargeId = p.BillingInvoiceDataId,

@@ -80,7 +80,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
         
         public IEnumerable<PaymentChargeBasicDTO> GetChargesInfo(IEnumerable<int> chargesIds)
         {
-            return chargesIds.Split(1000).SelectMany(ids => Context.BillingPatientChargesRepository.PaymentInsurances_GetBasicInfo(ids));
+            return chargesIds.Split(1000).SelectMany(ids => GetPaymentCharges(ids));
         }
 
         private void ChangeInvoiceStatus(IEnumerable<PaymentInsuranceChargesDTO> paymentCharges, IEnumerable<PaymentInsuranceDTO> invoices)

@@ -4,7 +4,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Salesmen;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.LabManagement.Clients;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.LIS.Environment;
 

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using LIS.ExpressBasicForm;
 using MIVITIX.Core.BusinessLogic.Services.Common;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;

@@ -1,17 +1,8 @@
 using DevExpress.XtraGrid.Views.Grid;
-using LIS.Core.BusinessLogic;
 using LIS.Express.Controls;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.DataTransferObjects.Billing;
-using MIVITIX.Core.DataTransferObjects.Billing.Client;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
-using MIVITIX.Core.DataTransferObjects.Billing.Insurance;
-using MIVITIX.Core.DataTransferObjects.Billing.InterchangeFormatReceiver;
-using MIVITIX.Core.DataTransferObjects.Integration;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients.Specialties;
-using MIVITIX.LIS.Core.BusinessLogic.Billing.ChargeSpecific;
-using MIVITIX.LIS.Core.BusinessLogic.HL7.InterfaceEngine;
-using MIVITIX.LIS.Core.BusinessLogic.HL7.InterfaceEngine.BELVAVAN;
 using System.Linq;
 
 namespace LIS.Express.ViewModels

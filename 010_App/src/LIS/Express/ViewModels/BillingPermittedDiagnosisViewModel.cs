@@ -1,13 +1,9 @@
 using DevExpress.XtraGrid.Columns;
-using LIS.Core.BusinessLogic;
 using LIS.Express.Controls;
-using LIS.Express.QueryDefinitions;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
-using MIVITIX.Core.DataTransferObjects.Billing.Insurance;
-using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients.Specialties;
 using System;
 using System.Collections.Generic;
 using System.Linq;

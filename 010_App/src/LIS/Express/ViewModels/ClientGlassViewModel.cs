@@ -1,11 +1,7 @@
 using DevExpress.XtraGrid.Views.Grid;
-using LIS.Core.BusinessLogic;
 using LIS.Express.Controls;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
-using MIVITIX.LIS.Core.BusinessLogic.Billing.ChargeSpecific;
-using MIVITIX.LIS.Core.BusinessLogic.HL7.InterfaceEngine;
-using MIVITIX.LIS.Core.BusinessLogic.HL7.InterfaceEngine.BELVAVAN;
 using System.Linq;
 
 namespace LIS.Express.ViewModels

@@ -9,7 +9,6 @@ using MIVITIX.Core.BusinessLogic.Utils;
 
 using App.Billing;
 
-using MIVITIX.Core.Shared.Enums.Security;
 
 
 namespace LIS.Express.ViewModels

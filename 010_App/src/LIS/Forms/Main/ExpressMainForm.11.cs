@@ -525,25 +525,5 @@ namespace LIS.Forms.Main
                 Builder.SetStateMachine(stateMachine);
             }
         }
-
-        [StructLayout(LayoutKind.Auto)]
-        private partial struct LoadPrimaryStateMachine : IAsyncStateMachine
-        {
-            /// <summary>
-            /// The State values have the same meaning as in the other machines: -1 running, 0
-            /// suspended, -2 finished.
-            /// </summary>
-            public int State;
-
-            public AsyncVoidMethodBuilder Builder;
-
-            public ExpressMainForm Form;
-
-            /// <summary>
-            /// This holds the pending creation of the spell-check settings form while the machine
-            /// is suspended.
-            /// </summary>
-            private TaskAwaiter<SpellCheckSettingsForm> awaiter;
-        }
     }
 }

@@ -48,7 +48,7 @@ namespace LIS.Forms.Main
         private void OpenFourthReportMenuItem(object sender, ItemClickEventArgs e)
         {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            StandingOrderAuditForm m = new StandingOrderAuditForm();
+            StandingOrderAuditView m = new StandingOrderAuditView();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
         }
@@ -92,7 +92,7 @@ namespace LIS.Forms.Main
         private void OpenNinthReportMenuItem(object sender, ItemClickEventArgs e)
         {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            RequisitionAuditForm m = new RequisitionAuditForm();
+            RequisitionAuditPage m = new RequisitionAuditPage();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(m, this, true, true);
         }

@@ -165,7 +165,7 @@ namespace LIS.Forms.Main
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-			PatientAuditForm patientAuditForm = new PatientAuditForm();
+			PatientAuditEntryView patientAuditForm = new PatientAuditEntryView();
 			SplashHelper.CloseSplash(true);
 
 			WinFormsHelpers.ShowModeless(patientAuditForm, this, true, true);

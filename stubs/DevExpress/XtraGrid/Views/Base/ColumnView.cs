@@ -279,12 +279,17 @@ namespace DevExpress.XtraGrid.Views.Base
         #endregion
 
         #region data
-        public virtual void PopulateColumns()
+        public virtual void PopulateColumns() => PopulateColumns(ItemProperties(), null);
+
+        /// <summary>One column per property of the row type (only the named ones when names are given).</summary>
+        public void PopulateColumns(Type rowType, IEnumerable<string> fieldNames) => PopulateColumns(TypeDescriptor.GetProperties(rowType), fieldNames);
+
+        private void PopulateColumns(PropertyDescriptorCollection properties, IEnumerable<string> fieldNames)
         {
             BeginUpdate();
             Columns.Clear();
-            foreach (PropertyDescriptor p in ItemProperties())
-                if (p.PropertyType == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(p.PropertyType))
+            foreach (PropertyDescriptor p in properties)
+                if ((fieldNames == null || fieldNames.Contains(p.Name)) && (p.PropertyType == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
                     Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.DisplayName == p.Name ? GridColumn.SplitName(p.Name) : p.DisplayName, Name = "col" + p.Name, Visible = p.IsBrowsable });
             EndUpdate();
         }
@@ -615,6 +620,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName) => IsValidRowHandle(rowHandle) ? GetValue(rows[rowHandle], fieldName, Columns.ColumnByFieldName(fieldName)) : null;
+        /// <summary>The cell's value; rows here are loaded at once, so the callback for a later load is not needed.</summary>
+        public object GetRowCellValue(int rowHandle, string fieldName, Action<object> loaded) => GetRowCellValue(rowHandle, fieldName);
         public object GetRowCellValue(int rowHandle, GridColumn column) => column == null || !IsValidRowHandle(rowHandle) ? null : GetValue(rows[rowHandle], column.FieldName, column);
         public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRowHandle, fieldName);
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(focusedRowHandle, column);

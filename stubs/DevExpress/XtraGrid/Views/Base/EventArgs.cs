@@ -149,6 +149,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class GridCustomScrollAnnotationsEventArgs : EventArgs
     {
-        public void SetAnnotations(Color color, System.Collections.Generic.IEnumerable<int> rowHandles) { }
+        public void SetAnnotations(Color? color, System.Collections.Generic.IEnumerable<int> rowHandles) { }
     }
 }

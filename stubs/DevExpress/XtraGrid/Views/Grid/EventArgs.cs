@@ -56,6 +56,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public new IndicatorObjectInfoArgs Info => (IndicatorObjectInfoArgs)base.Info;
         public void DrawIndicatorImage() { }
+        /// <summary>Draws the image centred in the bounds.</summary>
+        public void DrawIndicatorImage(Image image, Rectangle bounds)
+        {
+            if (image == null) return;
+            Cache.DrawImage(image, new Point(bounds.X + (bounds.Width - image.Width) / 2, bounds.Y + (bounds.Height - image.Height) / 2));
+        }
     }
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
@@ -142,11 +148,28 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class DragOverGridEventArgs : DragGridEventArgs
     {
-        public DragDropEffects Action { get; set; }
+        public DevExpress.Utils.DragDrop.DragDropActions Action { get; set; }
         public Cursor Cursor { get; set; }
-        public object InsertIndicatorLocation { get; set; }
+        public Point InsertIndicatorLocation { get; set; }
         public DevExpress.Utils.DragDrop.InsertType InsertType { get; set; }
-        public static DragOverGridEventArgs GetDragOverGridEventArgs(object args) => args as DragOverGridEventArgs ?? new DragOverGridEventArgs();
+        /// <summary>Where a drag over a grid view would drop: before or after the row under the pointer.</summary>
+        public static DragOverGridEventArgs GetDragOverGridEventArgs(object args)
+        {
+            if (args is DragOverGridEventArgs own) return own;
+            var result = new DragOverGridEventArgs { Cursor = Cursors.No };
+            if (!(args is DevExpress.Utils.DragDrop.DragOverEventArgs e) || !(e.Target is GridView view) || view.GridControl == null) return result;
+            var grid = view.GridControl;
+            var point = grid.PointToClient(e.Location);
+            var hit = view.CalcHitInfo(point);
+            if (hit.RowHandle < 0) return result;
+            var bounds = grid.GetRowDisplayRectangle(hit.RowHandle, false);
+            bool before = point.Y < bounds.Top + bounds.Height / 2;
+            result.InsertType = before ? DevExpress.Utils.DragDrop.InsertType.Before : DevExpress.Utils.DragDrop.InsertType.After;
+            result.InsertIndicatorLocation = new Point(bounds.Left, before ? bounds.Top : bounds.Bottom);
+            result.Action = e.Action;
+            result.Cursor = e.Action == DevExpress.Utils.DragDrop.DragDropActions.Copy ? Cursors.Arrow : Cursors.Hand;
+            return result;
+        }
     }
 }
 

@@ -47,7 +47,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceOddRow { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
-        public object WaitAnimationOptions { get; set; }
+        public DevExpress.XtraEditors.WaitAnimationOptions WaitAnimationOptions { get; set; }
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
     }
@@ -209,18 +209,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
         public void ExpandGroupRow(int rowHandle) { }
+        public void ExpandGroupRow(int rowHandle, bool recursive) { }
         public void CollapseAllDetails() { }
         public void ClearGrouping() { foreach (var c in Columns) c.UnGroup(); }
         public int GetChildRowCount(int rowHandle) => 0;
         public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
         public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
         public object GetGroupRowValue(int rowHandle) => null;
+        public object GetGroupRowValue(int rowHandle, GridColumn column) => null;
         public string GetGroupRowDisplayText(int rowHandle) => string.Empty;
 
         public void BestFitColumns() { BeginUpdate(); foreach (var c in Columns.Where(c => c.Visible)) c.Width = c.GetBestWidth(); EndUpdate(); }
         public void InvalidateColumnHeader(GridColumn column) => Grid?.Invalidate();
         public void InvalidateRowIndicator(int rowHandle) => RefreshRow(rowHandle);
         public void ClearColumnErrors() { }
+        public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType) => SetColumnError(column, errorText);
         public void SetColumnError(GridColumn column, string errorText) { if (Grid != null && IsValidRowHandle(FocusedRowHandle)) Grid.Rows[FocusedRowHandle].ErrorText = errorText ?? string.Empty; }
         public void FocusInvalidRow() => FocusedRowHandle = GridControl.InvalidRowHandle;
         public void SetAutoFilterValue(GridColumn column, object value, AutoFilterCondition condition)
@@ -237,6 +240,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return Grid.SelectedCells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Tag is GridColumn).Select(c => new GridCell(c.RowIndex, (GridColumn)c.OwningColumn.Tag)).ToArray();
             return GetSelectedRows().SelectMany(h => VisibleColumns.Select(c => new GridCell(h, c))).ToArray();
         }
+        public GridCell[] GetSelectedCells(int rowHandle) => GetSelectedCells().Where(c => c.RowHandle == rowHandle).ToArray();
         public bool IsCellSelected(int rowHandle, GridColumn column) => GetSelectedCells().Any(c => c.RowHandle == rowHandle && c.Column == column);
         public void SelectCell(int rowHandle, GridColumn column) { var cell = DgvCell(rowHandle, column); if (cell != null) cell.Selected = true; else SelectRow(rowHandle); }
         public void UnselectCell(int rowHandle, GridColumn column) { var cell = DgvCell(rowHandle, column); if (cell != null) cell.Selected = false; }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraGrid.Views.Tile
         public bool AllowItemHover { get; set; }
         public HorzAlignment HorizontalContentAlignment { get; set; }
         public VertAlignment VerticalContentAlignment { get; set; }
-        public DefaultBoolean ItemBorderVisibility { get; set; }
+        public DevExpress.XtraEditors.TileItemBorderVisibility ItemBorderVisibility { get; set; }
         public Size ItemSize { get; set; }
         public TileViewLayoutMode LayoutMode { get; set; }
         public int RowCount { get; set; }
@@ -34,7 +34,7 @@ namespace DevExpress.XtraGrid.Views.Tile
     }
 
     public class TileItemAppearances { public AppearanceObject Normal { get; } = new AppearanceObject(); }
-    public class TileItemElementImageOptions { public Image Image { get; set; } public object ImageAlignment { get; set; } public object ImageScaleMode { get; set; } }
+    public class TileItemElementImageOptions { public Image Image { get; set; } public DevExpress.XtraEditors.TileItemContentAlignment ImageAlignment { get; set; } public DevExpress.XtraEditors.TileItemImageScaleMode ImageScaleMode { get; set; } }
 
     public class TileViewItemElement
     {
@@ -42,7 +42,7 @@ namespace DevExpress.XtraGrid.Views.Tile
         public string Text { get; set; }
         public GridColumn Column { get; set; }
         public int ColumnIndex { get; set; }
-        public object TextAlignment { get; set; }
+        public DevExpress.XtraEditors.TileItemContentAlignment TextAlignment { get; set; }
         public bool TextVisible { get; set; } = true;
         public bool ImageVisible { get; set; } = true;
         public TileItemAppearances Appearance { get; } = new TileItemAppearances();
@@ -102,16 +102,16 @@ namespace DevExpress.XtraGrid.Views.Tile
         public TileViewOptionsTiles OptionsTiles { get; } = new TileViewOptionsTiles();
         public TileViewOptionsDragDrop OptionsDragDrop { get; } = new TileViewOptionsDragDrop();
         public TileViewItemElementCollection TileTemplate { get; } = new TileViewItemElementCollection();
-        public List<object> TileColumns { get; } = new List<object>();
-        public List<object> TileRows { get; } = new List<object>();
-        public List<object> ContextButtons { get; } = new List<object>();
+        public DevExpress.XtraEditors.TableLayout.TableDefinitionCollection<DevExpress.XtraEditors.TableLayout.TableColumnDefinition> TileColumns { get; } = new DevExpress.XtraEditors.TableLayout.TableDefinitionCollection<DevExpress.XtraEditors.TableLayout.TableColumnDefinition>();
+        public DevExpress.XtraEditors.TableLayout.TableDefinitionCollection<DevExpress.XtraEditors.TableLayout.TableRowDefinition> TileRows { get; } = new DevExpress.XtraEditors.TableLayout.TableDefinitionCollection<DevExpress.XtraEditors.TableLayout.TableRowDefinition>();
+        public DevExpress.Utils.ContextItemCollection ContextButtons { get; } = new DevExpress.Utils.ContextItemCollection();
 
         public event TileViewItemCustomizeEventHandler ItemCustomize;
         public event TileViewItemClickEventHandler ItemDoubleClick;
         public event TileViewItemClickEventHandler ItemClick;
         public event TileViewBeforeItemDragEventHandler BeforeItemDrag;
         public event TileViewItemDropEventHandler ItemDrop;
-        public event EventHandler ContextButtonClick;
+        public event DevExpress.Utils.ContextItemClickEventHandler ContextButtonClick;
 
         public int GetChildRowCount(int rowHandle) => 0;
         public int GetChildRowHandle(int rowHandle, int index) => GridControl.InvalidRowHandle;

@@ -48,7 +48,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.DollarVolume
                 .GetAll(false)
                 .Include(t => t.PatientPerDiems)
                 .Include(t => t.TransactionManagers)
-               .Where(t => invoicePerDiemIds.Contains(t.Id) && t.Status != InvoicePerDiemStatus.Trigger)
+               .Where(t => invoicePerDiemIds.Contains(t.Id) && t.Status != InvoiceBillingStatus.Trigger)
                .ToList();
 
             if (invoicePerDiems.Count > 0)

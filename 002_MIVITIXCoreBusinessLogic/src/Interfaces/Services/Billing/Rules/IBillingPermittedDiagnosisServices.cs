@@ -8,7 +8,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules
     /// <summary>
     /// Reads and updates the parts of a permitted diagnosis rule, each keyed by the rule's id.
     /// </summary>
-    public interface IBillingPermittedDiagnosisServices : IDisposable
+    public interface IBillingPermittedDiagnosisServices : IBasicOperationService<BillingPermittedDiagnosisDTO>, IDisposable
     {
         IList<int> GetPermittedDxBillTypes(int permittedDxId);
         IList<int> GetPermittedDxPayers(int permittedDxId);

@@ -7,7 +7,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Rules
     /// <summary>
     /// Price rule conflict and lookup helpers.
     /// </summary>
-    public interface IBillingPriceRuleServices : IDisposable
+    public interface IBillingPriceRuleServices : IBasicOperationService<BillingPriceRuleDTO>, IDisposable
     {
         (IList<int> conflictedCptCodes, IList<int> conflictedTests) GetConflictedPriceRules(
             BillingPriceRuleDTO priceRuleDTO);

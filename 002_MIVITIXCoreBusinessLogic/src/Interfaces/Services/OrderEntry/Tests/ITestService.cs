@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using System;
 using System.Collections.Generic;
@@ -12,7 +13,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests
     /// Contract for test setup: links between panels and their children, microbiology lists,
     /// questions, schedules and client frequent tests.
     /// </summary>
-    public interface ITestService : IDisposable
+    public interface ITestService : IBasicOperationService<TestWithoutRelationsDTO>, IDisposable
     {
         IQueryable<DataTransferObjects.OrderEntry.Tests.TestDTOEntity> GetFullyMappedEntities();
         IEnumerable<Microbiology.Antibiotics.AntibioticGroupDTO> GetAntibioticsGroups(int testId);

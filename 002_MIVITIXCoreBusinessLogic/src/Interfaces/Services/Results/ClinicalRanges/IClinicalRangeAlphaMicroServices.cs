@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
 {
-    public interface IClinicalRangeAlphaMicroServices : IDisposable
+    public interface IClinicalRangeAlphaMicroServices : IBasicOperationService<ClinicalRangeAlphaMicroDTO>, IDisposable
     {
         /// <summary>
         /// Returns only the active ranges, as a query that runs when enumerated.

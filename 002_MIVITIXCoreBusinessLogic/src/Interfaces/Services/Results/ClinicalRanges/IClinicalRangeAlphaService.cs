@@ -3,7 +3,7 @@ using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
 {
-    public interface IClinicalRangeAlphaService : IService<ClinicalRangeAlphaDTO>, IDisposable
+    public interface IClinicalRangeAlphaService : IBasicOperationService<ClinicalRangeAlphaDTO>, IService<ClinicalRangeAlphaDTO>, IDisposable
     {
         /// <summary>
         /// Picks the single alpha range that best fits the given result text for the test.

@@ -9,7 +9,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
     /// Contract for microbiology clinical ranges. Each update replaces the linked id set with the
     /// collection passed in.
     /// </summary>
-    public interface IClinicalRangeMicrobiologyServices : IDisposable
+    public interface IClinicalRangeMicrobiologyServices : IBasicOperationService<ClinicalRangeMicroDTO>, IDisposable
     {
         IQueryable<ClinicalRangeMicroDTO> GetActives();        
         void UpdateComments(int rangeId, string comments);

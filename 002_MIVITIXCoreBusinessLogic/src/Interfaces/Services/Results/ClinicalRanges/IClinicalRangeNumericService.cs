@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
 {
-    public interface IClinicalRangeNumericService :  IService<ClinicalRangeNumericDTO>, IDisposable
+    public interface IClinicalRangeNumericService :  IBasicOperationService<ClinicalRangeNumericDTO>, IService<ClinicalRangeNumericDTO>, IDisposable
     {
         IEnumerable<ClinicalRangeNumericDTO> GetByTestId(int testId);
         /// <summary>

@@ -1,3 +1,4 @@
+using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
 using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
@@ -5,7 +6,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
     /// <summary>
     /// Contract that ClinicalRangeOpenService implements.
     /// </summary>
-    public interface IClinicalRangeOpenService : IDisposable
+    public interface IClinicalRangeOpenService : IBasicOperationService<ClinicalRangeOpenDTO>, IDisposable
     {
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.ClinicalRanges
 {
-    public interface IClinicalRangeSpecificCutOffService : IService<ClinicalRangeSpecificCutOffDTO>, IDisposable 
+    public interface IClinicalRangeSpecificCutOffService : IBasicOperationService<ClinicalRangeSpecificCutOffDTO>, IService<ClinicalRangeSpecificCutOffDTO>, IDisposable 
     {
         /// <summary>
         /// The result is nullable, so a call can be made before any value is entered.

@@ -12,7 +12,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Toxicology
     /// Toxicology results: delta checks, runs, ratio recalculation, editing, reruns, export and
     /// patient history.
     /// </summary>
-    public interface IResultToxicologyServices : IDisposable
+    public interface IResultToxicologyServices : IBasicOperationService<ResultHistoryToxicologyDTO>, IDisposable
     {
         void RefreshDeltaCheck(ResultDeltaCheckDTO result);
 

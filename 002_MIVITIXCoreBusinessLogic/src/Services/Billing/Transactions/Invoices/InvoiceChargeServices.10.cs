@@ -24,7 +24,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
     {
         var tests = _context.GetRepository<TestCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.Test,
@@ -36,7 +36,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
         
         var procedures = _context.GetRepository<ProcedureCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.Procedure,
@@ -48,7 +48,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
 
         var additionalFees = _context.GetRepository<AdditionalFeeCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.AdditionalFee,
@@ -60,7 +60,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
 
         var travelFees = _context.GetRepository<TravelFeeCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.TravelFee,
@@ -72,7 +72,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
 
         var billingRules = _context.GetRepository<BillingRuleCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.BillingRule,
@@ -84,7 +84,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
 
         var organisms = _context.GetRepository<OrganismCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.Organism,
@@ -96,7 +96,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
 
         var sensitivities = _context.GetRepository<SensitivityCharge>()
             .GetAll()
-            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != LabTestingMode.NW)
+            .Where(t => chunkIds.Contains(t.OrderId) && t.BillMode != BillingChargeBillMode.NoChargesInvoice)
             .Select(t => new ChargeInfoDTO
             {
                 ChargeType = BillingCharge.Sensitivity,

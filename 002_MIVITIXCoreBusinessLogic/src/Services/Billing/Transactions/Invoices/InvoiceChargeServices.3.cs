@@ -44,12 +44,24 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             // "not set" checks below work the same way for each slot.
             var filterData = chargeIds
                                 .Split(1000)
-                                .SelectMany(pks => pks
+                                .SelectMany(pks => (from c in _context.GetRepository<Charge>().GetAll(false).Where(t => pks.Contains(t.Id))
+                                                     join d in diagnosisCharges on c.Id equals d.Id into cd
+                                                     from d in cd.DefaultIfEmpty()
+                                                     join m in modifiersCharges on c.Id equals m.Id into cm
+                                                     from m in cm.DefaultIfEmpty()
+                                                     select new
+                                                     {
+                                                         c.Id, PriceRuleId = (int?)c.PriceRule.Id, c.OrderId, c.OrderingPhysicianId,
+                                                         m.Modifier1Id, m.Modifier2Id, m.Modifier3Id, m.Modifier4Id,
+                                                         d.PermittedDiagnosis1Id, d.PermittedDiagnosis2Id, d.PermittedDiagnosis3Id, d.PermittedDiagnosis4Id,
+                                                         d.PermittedDiagnosisRuleId, CptCodeId = (int?)c.CptCode.Id, CptCode = c.CptCode.Code,
+                                                         c.ChargeName, c.POS, c.TOS, c.Price, c.Units, c.Status
+                                                     }).ToList()
                                 .Select(pk => new
                                 {
                                     pk.Id,
                                     pk.PriceRuleId,
-                                    OrderId = (int?)pk.OrderId,
+                                    pk.OrderId,
 
                                     OrderingPhysicianId = (int?)pk.OrderingPhysicianId,
 

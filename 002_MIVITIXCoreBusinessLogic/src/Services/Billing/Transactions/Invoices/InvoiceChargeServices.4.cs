@@ -29,7 +29,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             // database because the projection stays on the repository query.
             var result = chargeIds.Split(1000).SelectMany(ids => modifiersCharges.Select(t => new
             {
-                t.ChargeId,
+                ChargeId = t.Id,
                 t.Modifier1Id,
                 t.Modifier2Id,
                 t.Modifier3Id,

@@ -26,9 +26,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         /// <param name="IsOnlyForPatientResponsability">Is only for patient responsability</param>
         private IList<ChargeClientPatientDTO> GetModifierCharges(IEnumerable<int> orderIds, Boolean IsOnlyForPatientResponsability=false)
         {
-            // Gets the charge modifier repository; the false argument is passed through as the
-            // repository defines it, and filtering happens per batch below.
-            var modifiersCharges = _context.GetRepository<ChargeInsuranceModifier>().GetAll(false);
+            // Gets the charge repository (each charge reaches its modifiers through
+            // ModifierForInsuranceCharge); filtering happens per batch below.
+            var modifiersCharges = _context.GetRepository<Charge>().GetAll(false);
             // Order ids are sent in batches of 1000 so each Contains becomes a bounded SQL IN
             // list; the batch results are concatenated into one in-memory list, so 2500 orders
             // issue three queries.
@@ -37,9 +37,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                     .Select(x => new
                     {
                         x.Id,
-                        x.CptCodeId,
+                        CptCodeId = (int?)x.CptCode.Id,
                         CptCode = x.CptCode.Code,
-                        x.Pos,
+                        Pos = x.POS,
                         x.Units,
                         x.Status,
                         ChargeName = x.CptCode.Code + " (" + x.CptCode.Name + ")",
@@ -49,12 +49,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                         x.PatientResponsabilityAmount,
                         x.Price,
                         x.BillMode,
-                        x.PriceRuleId,
+                        PriceRuleId = (int?)x.PriceRule.Id,
                         x.OrderId,
-                        x.Modifier1Id,
-                        x.Modifier2Id,
-                        x.Modifier3Id,
-                        x.Modifier4Id,
+                        x.ModifierForInsuranceCharge.Modifier1Id,
+                        x.ModifierForInsuranceCharge.Modifier2Id,
+                        x.ModifierForInsuranceCharge.Modifier3Id,
+                        x.ModifierForInsuranceCharge.Modifier4Id,
                     })).ToList();
 
             // Gathers every distinct modifier id used in any of the four slots, so a modifier

@@ -73,7 +73,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
     public IList<ChargeClientPatientDTO> GetInvoiceCharges(int invoiceId, IEnumerable<int> orderIds)
     {
         var orders = orderIds as int[] ?? orderIds.ToArray();
-        var listCharges = GetInvoiceChargeInfo(invoiceId, orders);
+        var listCharges = GetModifierCharges(orders, false);
         var idslist = listCharges.Select(t => t.Id);
         var chargeTypes = GetChargeType(idslist);
         foreach (var item in listCharges)

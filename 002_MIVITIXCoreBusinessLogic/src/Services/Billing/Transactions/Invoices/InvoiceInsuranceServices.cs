@@ -721,7 +721,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         public IEnumerable<int> GetOrderIdsWithPatientResponsibilityCharges(IEnumerable<int> orderIds)
         {
             return _context.GetRepository<Domain.Data.Entities.Billing.Charges.Charge>().GetAll(false).
-                Where(t => orderIds.Contains(t.OrderId) && t.BillMode == Domain.Data.Entities.Billing.BillModeWithOrigin.PatientResponsibility).
+                Where(t => orderIds.Contains(t.OrderId) && t.BillMode == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeBillMode.PatientResponsability).
                 GroupBy(t => t.OrderId).Select(t => t.Key);
         }
     }

@@ -52,7 +52,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments
         public int GetInvoiceIdbyCode(string code)
         {
             return _context.GetRepository<BillingInvoicePatient>().GetAll()
-                .Where(t=> t.Code == code && (t.Status == BillingTransactionStatus.Open || t.Status == BillingTransactionStatus.Hold))
+                .Where(t=> t.Code == code && (t.Status == BillingInvoiceStatus.Open || t.HoldCriteria != BillingHoldCriteria.None))
                 .Select(t=> t.Id)
                 .SingleOrDefault();
         }

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using LIS.Express.Controls.AddressControl.Controller;
-using LIS.Express.Controls.LinkLabelControl;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Utils.AddressChecker;
 using MIVITIX.Core.Domain.Data.Entities.Locations;

@@ -14,7 +14,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Environment.Controls.ExpressForm;
 using MIVITIX.LIS.Logging.NLog;
 
 #endregion

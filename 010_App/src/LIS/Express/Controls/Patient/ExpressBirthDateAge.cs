@@ -5,7 +5,6 @@ using System.ComponentModel.DataAnnotations;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using LIS.Express.Utils;
 using DevExpress.XtraEditors.ViewInfo;
 using MIVITIX.Core.BusinessLogic.Utils;
 

@@ -1,6 +1,5 @@
 using App.Billing;
 using DevExpress.XtraSplashScreen;
-using LIS.Core;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using MIVITIX.LIS.ExpressBasicForm;

@@ -16,10 +16,6 @@ using MIVITIX.Core.Domain.Data.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using LIS.Express.Controls.Button;
 using LIS.Express.Controls.ExpressBackWithHistory.HistoryModels;
-using LIS.Express.Controls.StandingOrders.Dialog.StandingOrderComment;
-using LIS.Express.Controls.StandingOrders.Dialog.StandingOrderQuantity;
-using LIS.Express.Resources;
-using LIS.Express.Controls.StandingOrders.Dialog.StandingOrderAdditionalCopy;
 using LIS.Express.Controls.ExpressBackWithHistory;
 
 #endregion

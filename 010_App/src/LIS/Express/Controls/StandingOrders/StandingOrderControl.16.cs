@@ -1,6 +1,5 @@
 using App.Billing;
 using DevExpress.XtraSplashScreen;
-using LIS.Express.Utils;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using MIVITIX.LIS.Logging.NLog;

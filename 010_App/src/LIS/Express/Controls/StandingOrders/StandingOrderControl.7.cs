@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Billing;
-using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes;
+using ChangesMonitor = MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrdersRequisitions;

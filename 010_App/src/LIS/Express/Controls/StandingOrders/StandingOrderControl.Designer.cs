@@ -4,25 +4,6 @@ namespace LIS.Express.Controls.StandingOrders
 {
 	partial class StandingOrderControl
 	{
-		private Express.Controls.ExpressOrderRequisitionHeader.ExpressOrderRequisitionHeader requisitionHeader;
-		private DevExpress.XtraEditors.PanelControl headerPanel;
-		private DevExpress.XtraEditors.PanelControl footerPanel;
-		private DevExpress.XtraLayout.LayoutControl layoutControl;
-		private DevExpress.XtraEditors.PanelControl commentsPanel;
-		private App.Billing.CommentButton asyncTextControl;
-		private DevExpress.XtraEditors.PanelControl buttonPanel;
-		private Express.Controls.Button.ExpressQuantityButton quantityButtonOne;
-		private DevExpress.XtraLayout.LayoutControlGroup layoutGroup;
-		private DevExpress.XtraLayout.LayoutControlItem addItem;
-		private DevExpress.XtraLayout.LayoutControlItem historyItem;
-		private Express.Controls.ExpressBackWithHistory.ExpressBackWithHistory backButton;
-		private DevExpress.XtraEditors.SimpleButton moreOptionsButton;
-		private Express.Controls.Button.ExpressQuantityButton quantityButtonBottom;
-		private Express.Controls.Button.ExpressQuantityButton quantityButtonMiddle;
-		private Express.Core.ExpressGridEditEntity.ExpressGridEditEntity gridEdit;
-		private DevExpress.XtraEditors.PanelControl gridPanel;
-		private Express.Controls.ExpressPatientFinder.ExpressPatientFinder patientFinder;
-		private DevExpress.XtraLayout.LayoutControlItem patientItem;
 
 		/// <summary>
 		/// Required method for Designer support - do not modify

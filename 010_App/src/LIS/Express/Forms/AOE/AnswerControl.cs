@@ -81,13 +81,13 @@ namespace LIS.Express.Forms.AOE
 
             switch (answer.AnswerType)
             {
-                case AnswerType.TEXT:
+                case AnswerType.Text:
                     this.cmbAnswerTextByTextAnswers(answer);
                     break;
-                case AnswerType.LIST:
+                case AnswerType.Selection:
                     this.cmbAnswerTextBySelectableAnswers(answer);
                     break;
-                case AnswerType.RESPONSE:
+                case AnswerType.YesNo:
                     this.cmbAnswerTextByResponseAnswers(answer);
                     break;
                 default:

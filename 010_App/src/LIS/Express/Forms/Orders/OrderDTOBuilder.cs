@@ -25,20 +25,14 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Rules;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
-using MIVITIX.Core.Domain.Data.Entities.Common.Cases.M2M;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
-using MIVITIX.Core.Domain.Data.Entities.Common.Documents.M2M;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
-using MIVITIX.Core.Domain.Data.Entities.Orders.Requisitions;
-using MIVITIX.Core.Domain.Data.Entities.Orders.Requisitions.M2M;
-using MIVITIX.Core.Domain.Data.Entities.OrderTests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using LIS.Forms.LorreDorIntegr.ViewModel;
-using LIS.Services.Hangfires;
 
 
 namespace LIS.Express.Forms.Orders

@@ -5,7 +5,6 @@ using LIS.Express.Controls.ExpressOrderRequisitionMedicalNecessity.ViewModels;
 using LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels;
 using LIS.Express.Controls.OrderRequisitionAdditionalOptions.ViewModels;
 using LIS.Forms.LorreDorIntegr.ViewModel;
-using LIS.Services.Hangfires; 
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using LIS.Express.ViewModels.Common;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;

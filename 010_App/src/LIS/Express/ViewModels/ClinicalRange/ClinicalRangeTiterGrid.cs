@@ -1,5 +1,3 @@
-using LIS.Express.Resource;
-using LIS.Express.ViewModels.Common;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using System;

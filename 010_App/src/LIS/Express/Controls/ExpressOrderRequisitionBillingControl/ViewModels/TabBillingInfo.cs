@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.Shared.Enums;
-using LIS.Forms.BaseAM.ViewModels.Entities;
-using LIS.Forms.LorreDorIntegr.Views;
 using LIS.Forms.LorreDorIntegr.ViewModel;
 
 namespace LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels

@@ -1,4 +1,3 @@
-using MIVITIX.Core.DataTransferObjects.OrderEntry.AOE;
 
 namespace LIS.Express.Controls.ExpressTestsTree.ViewModels
 {

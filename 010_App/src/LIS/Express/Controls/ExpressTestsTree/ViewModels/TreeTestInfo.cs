@@ -3,13 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using App.Billing;
-using LIS.Express.Controls.ExpressReport.ExpressModels.SelectedTest;
-using LIS.Express.Controls.ExpressTestAutoAdd;
-using LIS.Express.Controls.ExpressTestsTree.Utils;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Common.Labels;
-using MIVITIX.Core.DataTransferObjects.Ordering.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 

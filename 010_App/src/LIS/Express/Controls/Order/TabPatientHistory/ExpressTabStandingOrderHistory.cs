@@ -8,7 +8,6 @@ using LIS.Express.Core.BarItems;
 using LIS.Express.Core.ExpressGridEditEntity;
 using LIS.Express.Core.GridEntity2;
 using LIS.Express.Core.GridEntity2.Enum;
-using LIS.Express.Messages;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;

@@ -6,33 +6,21 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 using LIS.Express.Controls;
-using LIS.Express.Forms.Results.Microbiology.Extensions;
-using LIS.Express.Mvvm.Attributes;
-using LIS.Express.Resources;
-using LIS.Express.UserControls.Common;
-using LIS.Express.UserControls.Common.LookupExtensions;
 using LIS.Express.ViewModels.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Interfaces;
-using MIVITIX.Core.BusinessLogic.Repositories;
-using MIVITIX.Core.DataTransferObjects.Accounts;
 using MIVITIX.Core.DataTransferObjects.Common.CollectionSites;
-using MIVITIX.Core.DataTransferObjects.Domain;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
 using MIVITIX.Core.Domain.Data.Interfaces;
-using MIVITIX.Core.Domain.Data.Specifications;
 using MIVITIX.Core.Shared;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using static LIS.Express.Forms.Results.Microbiology.FinalResultDetailsForm;
-using static LIS.Express.Forms.Results.Microbiology.PreliminaryResultDetailsForm;
 using static LIS.Express.Forms.Results.Microbiology.InterfaceResults;
-using static MIVITIX.Core.DataTransferObjects.Results.Microbiology.OrganismConstants;
 
 namespace LIS.Express.Forms.Results.Microbiology
 {

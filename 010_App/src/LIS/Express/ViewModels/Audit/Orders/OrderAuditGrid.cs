@@ -4,7 +4,6 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Shared;
-using MIVITIX.Core.Shared.Enums.Orders;
 using System;
 
 namespace LIS.Express.ViewModels.Audit.Orders

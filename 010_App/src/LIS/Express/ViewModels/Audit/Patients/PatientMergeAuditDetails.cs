@@ -1,5 +1,3 @@
-using LIS.Express.ViewModels.EMR;
-using LIS.Express.ViewModels.Patients;
 using MIVITIX.Core.DataTransferObjects;
 using System;
 

@@ -2,7 +2,6 @@ using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using LIS.Express.ViewModels.Results.History;
 using LIS.Express.ViewModels.Results.Microbiology;
-using MIVITIX.Core.DataTransferObjects.Results.Chemistry;
 
 namespace LIS.Express.ViewModels.Results.Microbiology
 {

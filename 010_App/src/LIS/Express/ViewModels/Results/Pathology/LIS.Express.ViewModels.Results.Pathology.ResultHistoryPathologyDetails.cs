@@ -1,6 +1,5 @@
 namespace LIS.Express.ViewModels.Results.Pathology;
 
-using LIS.Express.ViewModels.DTOValidation;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using MIVITIX.Core.Shared.Enums;
 using LIS.Express.ViewModels.Results.History;

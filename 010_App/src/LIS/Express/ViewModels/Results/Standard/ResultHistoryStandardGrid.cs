@@ -1,4 +1,3 @@
-using MIVITIX.Core.Shared.Utility;
 
 namespace LIS.Express.ViewModels.Results.Standard
 {

@@ -12,8 +12,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
-using MIVITIX.Core.Domain.Data.Entities.Extensions;
-using MIVITIX.Core.Shared.Events;
 using MIVITIX.LIS.Environment;
 
 namespace LIS.Express.Forms.CustomerServices.Cases.Tabs

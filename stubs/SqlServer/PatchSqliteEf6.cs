@@ -1,0 +1,114 @@
+// Stand-in for SQL Server, build step (not compiled into the stand-in): an MSBuild inline task that makes the EF6
+// provider System.Data.SQLite.EF6 1.0.115.5 run on System.Data.SQLite 2.0.4, with Mono.Cecil, from the restored package.
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Microsoft.Build.Framework;
+using Microsoft.Build.Utilities;
+
+public class PatchSqliteEf6 : Task
+{
+    [Required] public string Source { get; set; }
+    [Required] public string Output { get; set; }
+    [Required] public string SqliteDll { get; set; }
+    [Required] public string CecilDll { get; set; }
+
+    public override bool Execute()
+    {
+        var cecil = System.Reflection.Assembly.LoadFrom(CecilDll);
+        AppDomain.CurrentDomain.AssemblyResolve += (s, e) => e.Name.StartsWith("Mono.Cecil,") ? cecil : null;
+        Patch();
+        return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void Patch()
+    {
+        var sqlite = Mono.Cecil.AssemblyDefinition.ReadAssembly(SqliteDll);
+        using (var module = Mono.Cecil.ModuleDefinition.ReadModule(Source, new Mono.Cecil.ReaderParameters { InMemory = true }))
+        {
+            module.AssemblyReferences.Single(r => r.Name == "System.Data.SQLite").Version = sqlite.Name.Version;
+
+            // SQLiteProviderManifest.ParseProviderManifestToken: ParseConnectionString(s, false, true) becomes
+            // ParseConnectionString(s, false, true, false).
+            var manifest = module.GetType("System.Data.SQLite.EF6.SQLiteProviderManifest");
+            var method = manifest.Methods.Single(m => m.Name == "ParseProviderManifestToken");
+            var call = method.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Call);
+            var old = (Mono.Cecil.MethodReference)call.Operand;
+            var target = new Mono.Cecil.MethodReference(old.Name, old.ReturnType, old.DeclaringType);
+            foreach (var p in old.Parameters)
+                target.Parameters.Add(new Mono.Cecil.ParameterDefinition(p.ParameterType));
+            target.Parameters.Add(new Mono.Cecil.ParameterDefinition(module.TypeSystem.Boolean));
+            var il = method.Body.GetILProcessor();
+            il.InsertBefore(call, il.Create(Mono.Cecil.Cil.OpCodes.Ldc_I4_0));
+            call.Operand = target;
+
+            // SQLiteProviderManifest.GetStoreType has no store type for EDM Time (TimeSpan, in 007's TimeRange); where it
+            // threw, Time now gets the manifest's "time" type.
+            var getStoreType = manifest.Methods.Single(m => m.Name == "GetStoreType");
+            var datetimeCase = getStoreType.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Ldstr && (string)i.Operand == "datetime");
+            var fail = getStoreType.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Ldstr && ((string)i.Operand).StartsWith("There is no store type"));
+            var kind = getStoreType.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Switch).Previous;
+            il = getStoreType.Body.GetILProcessor();
+            var restored = il.Create(Mono.Cecil.Cil.OpCodes.Ldstr, (string)fail.Operand);
+            fail.OpCode = kind.OpCode;
+            fail.Operand = kind.Operand;
+            var at = fail;
+            foreach (var added in new[]
+            {
+                il.Create(Mono.Cecil.Cil.OpCodes.Ldc_I4, 13),
+                il.Create(Mono.Cecil.Cil.OpCodes.Bne_Un, restored),
+                il.Create(datetimeCase.Previous.Previous.OpCode),
+                il.Create(datetimeCase.Previous.OpCode, (Mono.Cecil.MethodReference)datetimeCase.Previous.Operand),
+                il.Create(Mono.Cecil.Cil.OpCodes.Ldstr, "time"),
+                il.Create(datetimeCase.Next.OpCode, (Mono.Cecil.MethodReference)datetimeCase.Next.Operand),
+                il.Create(datetimeCase.Next.Next.OpCode, (Mono.Cecil.MethodReference)datetimeCase.Next.Next.Operand),
+                il.Create(Mono.Cecil.Cil.OpCodes.Ret),
+                restored
+            })
+            {
+                il.InsertAfter(at, added);
+                at = added;
+            }
+
+            // SQLiteProviderManifest.GetEdmType throws for the names it has no case for, after finding their EDM type;
+            // the types added below get that EDM type's default usage instead (the first such throw is the default case).
+            var getEdmType = manifest.Methods.Single(m => m.Name == "GetEdmType");
+            var unsupported = getEdmType.Body.Instructions.First(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Ldstr && ((string)i.Operand).StartsWith("SQLite does not support")
+                && ((Mono.Cecil.MethodReference)i.Next.Next.Next.Operand).DeclaringType.Name == "NotSupportedException");
+            unsupported.OpCode = Mono.Cecil.Cil.OpCodes.Ldloc_1;
+            unsupported.Operand = null;
+            unsupported.Next.OpCode = Mono.Cecil.Cil.OpCodes.Call;
+            unsupported.Next.Operand = datetimeCase.Next.Next.Operand;
+            unsupported.Next.Next.OpCode = Mono.Cecil.Cil.OpCodes.Ret;
+            unsupported.Next.Next.Operand = null;
+
+            // MetadataHelpers.GetDbType has no DbType for EDM Time either: a TimeSpan parameter goes as text (DbType.String),
+            // read back by the stand-in's "time" read callback (SqliteConnectionFactory).
+            var getDbType = module.GetType("System.Data.SQLite.EF6.MetadataHelpers").Methods.Single(m => m.Name == "GetDbType");
+            var dbTypeSwitch = getDbType.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Switch);
+            var lastCase = ((Mono.Cecil.Cil.Instruction[])dbTypeSwitch.Operand).Last().Next;
+            il = getDbType.Body.GetILProcessor();
+            var timeCase = il.Create(Mono.Cecil.Cil.OpCodes.Ldc_I4, (int)System.Data.DbType.String);
+            il.InsertAfter(lastCase, timeCase);
+            il.InsertAfter(timeCase, il.Create(Mono.Cecil.Cil.OpCodes.Ret));
+            dbTypeSwitch.Operand = ((Mono.Cecil.Cil.Instruction[])dbTypeSwitch.Operand).Concat(new[] { timeCase }).ToArray();
+
+            // The provider manifest: SQL Server's datetime2 (a DateTime), xml (unbounded Unicode text), time, and rowversion
+            // (8 bytes; EF's store type for LISEntity.RowVersion). Without them EF cannot build EfUnitOfWork's model
+            // ("The store type 'xml' could not be found in the SQLite provider manifest").
+            const string name = "System.Data.SQLite.SQLiteProviderServices.ProviderManifest.xml";
+            var resource = (Mono.Cecil.EmbeddedResource)module.Resources.Single(r => r.Name == name);
+            var xml = new StreamReader(resource.GetResourceStream()).ReadToEnd();
+            var types = "<Type Name=\"datetime2\" PrimitiveTypeKind=\"DateTime\"><FacetDescriptions><Precision Minimum=\"0\" Maximum=\"7\" DefaultValue=\"7\" Constant=\"false\" /></FacetDescriptions></Type>"
+                      + "<Type Name=\"xml\" PrimitiveTypeKind=\"String\"><FacetDescriptions><MaxLength DefaultValue=\"2147483647\" Constant=\"true\" /><Unicode DefaultValue=\"true\" Constant=\"true\" /><FixedLength DefaultValue=\"false\" Constant=\"true\" /></FacetDescriptions></Type>"
+                      + "<Type Name=\"time\" PrimitiveTypeKind=\"Time\"><FacetDescriptions><Precision Minimum=\"0\" Maximum=\"7\" DefaultValue=\"7\" Constant=\"false\" /></FacetDescriptions></Type>"
+                      + "<Type Name=\"rowversion\" PrimitiveTypeKind=\"Binary\"><FacetDescriptions><MaxLength DefaultValue=\"8\" Constant=\"true\" /><FixedLength DefaultValue=\"true\" Constant=\"true\" /></FacetDescriptions></Type>";
+            xml = xml.Replace("</Types>", types + "</Types>");
+            module.Resources.Remove(resource);
+            module.Resources.Add(new Mono.Cecil.EmbeddedResource(name, resource.Attributes, System.Text.Encoding.UTF8.GetBytes(xml)));
+            module.Write(Output);
+        }
+    }
+}
