@@ -1,3 +1,4 @@
+using DevExpress.DataAccess.ObjectBinding;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using MIVITIX.Core.Domain.Data;
@@ -17,7 +18,8 @@ namespace MIVITIX.LIS.Reports.Express
     /// Base of the express builders (written from its callers: the builders of BuilderExpress and Aoe, the locator and
     /// 010/028). ConfigureFor opens the unit of work, reads the settings from the owner parameters and lets the builder
     /// add its parameters and data sources; Build creates the report (the one given to SetReport, else the builder's
-    /// own, its fax version for ReportFormat.Fax), hands it the parameters and data; the document is created when it is shown or exported.
+    /// own, its fax version for ReportFormat.Fax) and hands it the parameters and data; the document is created when it
+    /// is shown or exported.
     /// </summary>
     public class ReportBuilderExpress<T> : ReportBuilderBaseExpress, IReportBuilderExpress
     {
@@ -119,6 +121,9 @@ namespace MIVITIX.LIS.Reports.Express
 
         protected virtual void ConfigureForGeneric(IList<T> items) => AddDataSource(items.ToList());
 
+        /// <summary>The builder's layout. ReportExpressHelper.ResolveReport (the layout of each report type) is still on
+        /// the to-do list, since it names layouts the tree lacks; until it builds, a builder without a layout of its own
+        /// and without SetReport gets a blank report.</summary>
         protected virtual XtraReport GetReport() => new XtraReport();
 
         protected virtual XtraReport GetReportFaxVersion() => GetReport();
@@ -141,8 +146,13 @@ namespace MIVITIX.LIS.Reports.Express
                 }
                 existing.Value = parameter.Value;
             }
+            // The first data source feeds the report: through the ObjectDataSource its layout binds to, or directly.
             var data = DataSources.Values.FirstOrDefault();
-            if (data != null && Report.DataSource == null)
+            if (data != null && Report.DataSource is ObjectDataSource objectDataSource)
+            {
+                objectDataSource.DataSource = data;
+            }
+            else if (data != null && Report.DataSource == null)
             {
                 Report.DataSource = data;
             }

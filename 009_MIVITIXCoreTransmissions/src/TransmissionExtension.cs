@@ -24,6 +24,8 @@ using MIVITIX.LIS.Reports.Core;
 using MIVITIX.LIS.Reports;
 using TransmissionSetting = MIVITIX.Core.Transmissions.Settings.TransmissionSetting;
 using ReportSetting = MIVITIX.Core.Transmissions.Settings.ReportSetting;
+using MailSenderType = MIVITIX.Core.Shared.Enums.MailSenderType;
+using Encoding = System.Text.Encoding;
 
 namespace MIVITIX.Core.Transmissions
 {
@@ -338,11 +340,11 @@ namespace MIVITIX.Core.Transmissions
 			switch (scope)
 			{
 				case TransmissionScope.None:
-					return MailMessageScope.None;
+					return MailMessageScope.Unknown;
 				case TransmissionScope.General:
 					return MailMessageScope.General;
 				case TransmissionScope.AdditionalCopy:
-					return MailMessageScope.AdditionalCopy;
+					return MailMessageScope.AdditionalCopies;
 				case TransmissionScope.Result:
 					return MailMessageScope.Result;
 				case TransmissionScope.PrintResult:

@@ -142,7 +142,7 @@ namespace MIVITIX.Core.Transmissions
             {
                 // Each order test must match a selected test through its tree of ids. The next
                 // filter then also requires an exact match on the test's own id.
-                tests = tests.Where(t => items.Tests.Any(m => m.GetTestTreeIds(t).Any(i => m.Id == i)));
+                tests = tests.Where(t => items.Tests.Any(m => t.GetTestTreeIds().Any(i => m.Id == i)));
                 
                 tests = tests.Where(t => items.Tests.Any(m => m.Id == t.TestId));
             }
@@ -166,7 +166,7 @@ namespace MIVITIX.Core.Transmissions
             if (items.Tests != null && items.Tests.Count > 0 && !items.UseTestsSelectedJustForFilteringOrders)
             {
                 tests = tests.Where(t =>
-                    items.Tests.Any(m => m.GetTestTreeIds(t).Any(i => m.Id == i)));
+                    items.Tests.Any(m => t.GetTestTreeIds().Any(i => m.Id == i)));
                 
                 
                 tests = tests.Where(t => items.Tests.Any(m => m.Id == t.TestId));

@@ -44,7 +44,7 @@ public class PatchSqliteEf6 : Task
             il.InsertBefore(call, il.Create(Mono.Cecil.Cil.OpCodes.Ldc_I4_0));
             call.Operand = target;
 
-            // SQLiteProviderManifest.GetStoreType has no store type for EDM Time (TimeSpan, in 007's TimeRange); where it
+            // SQLiteProviderManifest.GetStoreType has no store type for EDM Time (TimeSpan: 007's TimeRange, LongTimeSpan); where it
             // threw, Time now gets the manifest's "time" type.
             var getStoreType = manifest.Methods.Single(m => m.Name == "GetStoreType");
             var datetimeCase = getStoreType.Body.Instructions.Single(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Ldstr && (string)i.Operand == "datetime");

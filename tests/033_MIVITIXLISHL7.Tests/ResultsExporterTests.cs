@@ -60,7 +60,7 @@ namespace MIVITIX.LIS.HL7.Tests
         {
             var (fileName, message) = new DefaultORUR01FormatExporter().Export(MakeOrder(), new DateTime(2024, 3, 5));
 
-            Assert.StartsWith("ORU_R01_ORD100_", fileName);
+            Assert.Equal("ORU_R01_ORD100_20240305000000.hl7", fileName);
             var pid = Segment(message, "PID");
             Assert.Equal("P55", pid[2]);
             Assert.Equal("Lee^Ann", pid[5]);

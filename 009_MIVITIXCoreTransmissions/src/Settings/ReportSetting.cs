@@ -1,4 +1,3 @@
-using MIVITIX.Core.Shared.Support;
 
 namespace MIVITIX.Core.Transmissions.Settings
 {

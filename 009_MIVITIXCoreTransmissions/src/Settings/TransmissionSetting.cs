@@ -1,5 +1,4 @@
 using MIVITIX.Core.Shared.Enums;
-using MIVITIX.Core.Shared.Support;
 
 namespace MIVITIX.Core.Transmissions.Settings
 {

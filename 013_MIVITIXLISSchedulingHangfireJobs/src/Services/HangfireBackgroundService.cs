@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Hangfire;
+using Hangfire.States;
 using MIVITIX.LIS.Scheduling;
 using MIVITIX.LIS.Scheduling.Hangfire;
 using MIVITIX.LIS.Scheduling.Hangfire.Filters;
@@ -74,7 +75,7 @@ namespace LIS.Services.Hangfires
         }
 
         /// <summary>
-        /// Runs the orders' unfinished jobs again now (those failed or waiting).
+        /// Runs the orders' failed jobs, and those waiting to be retried, again now.
         /// </summary>
         public static void ProcessOrders(IEnumerable<int> orderIds)
         {
@@ -106,12 +107,22 @@ namespace LIS.Services.Hangfires
             }
         }
 
+        /// <summary>
+        /// Jobs queued or running are left alone, and so are those awaiting the job they follow.
+        /// </summary>
         private static void Requeue(IEnumerable<string> jobIds)
         {
             var client = new BackgroundJobClient(JobStorage.Current);
-            foreach (var jobId in jobIds.ToList())
+            using (var connection = JobStorage.Current.GetConnection())
             {
-                client.Requeue(jobId);
+                foreach (var jobId in jobIds.ToList())
+                {
+                    var state = connection.GetStateData(jobId)?.Name;
+                    if (state == FailedState.StateName || state == ScheduledState.StateName)
+                    {
+                        client.Requeue(jobId);
+                    }
+                }
             }
         }
     }

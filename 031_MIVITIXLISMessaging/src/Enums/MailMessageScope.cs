@@ -12,6 +12,12 @@ namespace MIVITIX.LIS.Messaging.Enums
         Invoices = 4,
         Resend = 5,
         InquiryOnline = 6,
-        Instant = 7
+        Instant = 7,
+        General = 8,
+        Result = 9,
+        PrintResult = 10,
+        Requisition = 11,
+        Statistics = 12,
+        Critical = 13
     }
 }

@@ -6,6 +6,8 @@ namespace MIVITIX.LIS.Messaging.Enums
     public enum MessagePriority
     {
         Normal,
-        High
+        High,
+        Low,
+        Manual
     }
 }

@@ -56,7 +56,8 @@ namespace MIVITIX.LIS.HL7.Impl
 
             // Encoded with the pipe parser created in the constructor.
             var serializedMessage = _pipeParser.Encode(message);
-            var fileName = string.Format("{0}_{1}_{2}_{3}.hl7", message.MSH.MessageType.MessageType.Value, message.MSH.MessageType.TriggerEvent.Value,
+            // The time is written in digits, as in the header, so the name holds no "/" or ":".
+            var fileName = string.Format("{0}_{1}_{2}_{3:yyyyMMddHHmmss}.hl7", message.MSH.MessageType.MessageType.Value, message.MSH.MessageType.TriggerEvent.Value,
                 order.CodeValue, date ?? DateTime.Now);
             WriteMessageFile(Path.Combine(folderPath, fileName), serializedMessage);
         }
@@ -73,7 +74,7 @@ namespace MIVITIX.LIS.HL7.Impl
             PopulateMessage(message, order, date, true);
 
             var serializedMessage = _pipeParser.Encode(message);
-            var gatewayFileName = string.Format("{0}_{1}_{2}_{3}.hl7", message.MSH.MessageType.MessageType.Value, message.MSH.MessageType.TriggerEvent.Value,
+            var gatewayFileName = string.Format("{0}_{1}_{2}_{3:yyyyMMddHHmmss}.hl7", message.MSH.MessageType.MessageType.Value, message.MSH.MessageType.TriggerEvent.Value,
                 order.CodeValue, date ?? DateTime.Now);
             return new Tuple<string, string>(gatewayFileName, serializedMessage);
         }

@@ -169,7 +169,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
         /// </summary>
         public static IEnumerable<LaboratoryResultViewModelPreview> LgetCommentLinesP(
             this IEnumerable<M2MOrderTest> ots, IList<ToxicologyByTestViewModel> items = null,
-            ReportToxicologyResultType reporttype = ReportToxicologyResultType.All)
+            ReportToxicologyResultType reporttype = ReportToxicologyResultType.Default)
         {
             var lines = new List<LaboratoryResultViewModelPreview>();
             foreach (var m2MOrderTest in ots)
@@ -220,7 +220,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
         /// up front.
         /// </summary>
         public static IEnumerable<LaboratoryResultViewModel> LgetCommentLines(this IEnumerable<M2MOrderTest> ots,
-            ReportToxicologyResultType reporttype = ReportToxicologyResultType.All)
+            ReportToxicologyResultType reporttype = ReportToxicologyResultType.Default)
         {
             var lines = new List<LaboratoryResultViewModel>();
             // CanceledComments is checked even for tests that are not cancelled. Such a test

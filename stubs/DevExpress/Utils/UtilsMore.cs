@@ -14,9 +14,7 @@ namespace DevExpress.Utils
     /// <summary>The image an element shows.</summary>
     public class ImageOptions
     {
-        private Image image;
-        internal event EventHandler Changed;
-        public virtual Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public virtual Image Image { get; set; }
     }
 
     /// <summary>A key combination (Keys.None: none).</summary>

@@ -14,7 +14,7 @@ namespace DevExpress.XtraBars
 {
     public class BarItemImageOptions : ImageOptions
     {
-        internal new event EventHandler Changed;
+        internal event EventHandler Changed;
         private Image image, largeImage;
         public override Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public Image LargeImage { get => largeImage; set { largeImage = value; Changed?.Invoke(this, EventArgs.Empty); } }

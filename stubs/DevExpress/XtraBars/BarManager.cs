@@ -94,7 +94,7 @@ namespace DevExpress.XtraBars
         protected override void InsertItem(int index, BarDockControl item) { base.InsertItem(index, item); item.Manager = manager; }
     }
 
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) : this() { container?.Add(this); }

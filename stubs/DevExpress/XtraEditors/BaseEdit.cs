@@ -133,7 +133,7 @@ namespace DevExpress.XtraEditors
             HookProperties();
         }
 
-        protected virtual TextBox CreateBox() => new TextBox();
+        protected virtual TextBox CreateBox() => new TextBoxMaskBox();
 
         public new RepositoryItemTextEdit Properties => properties;
         protected override RepositoryItem PropertiesCore => properties;
@@ -179,10 +179,13 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>The text box inside a text editor.</summary>
+    public class TextBoxMaskBox : TextBox { }
+
     public class MemoEdit : TextEdit
     {
         public MemoEdit() : base(new RepositoryItemMemoEdit()) { }
-        protected override TextBox CreateBox() => new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
+        protected override TextBox CreateBox() => new TextBoxMaskBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         protected override void ApplyProperties() { base.ApplyProperties(); Box.ScrollBars = Properties.ScrollBars; }
     }

@@ -217,7 +217,7 @@ namespace DevExpress.XtraEditors.ViewInfo
     public abstract class BaseStyleControlViewInfo
     {
         protected BaseStyleControlViewInfo(BaseStyleControl owner) { Owner = owner; }
-        public BaseStyleControl Owner { get; }
+        protected BaseStyleControl Owner { get; }
         internal abstract Size MeasureText(string text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth, int predHeight);
     }
 

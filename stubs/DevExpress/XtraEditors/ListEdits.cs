@@ -155,7 +155,7 @@ namespace DevExpress.XtraEditors
                 var item = properties.Items[i];
                 var button = new RadioButton { Text = item.Description, Enabled = item.Enabled && !properties.ReadOnly, AutoSize = true, Tag = item };
                 button.CheckedChanged += (s, e) => { var b = (RadioButton)s; if (b.Checked) TakeValue(((RadioGroupItem)b.Tag).Value); };
-                button.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, PointToClient(((Control)s).PointToScreen(e.Location)).X, PointToClient(((Control)s).PointToScreen(e.Location)).Y, e.Delta));
+                button.MouseDown += (s, e) => { var at = PointToClient(((Control)s).PointToScreen(e.Location)); OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, at.X, at.Y, e.Delta)); };
                 properties.Appearance.ApplyTo(button);
                 panel.Controls.Add(button);
             }
@@ -326,8 +326,8 @@ namespace DevExpress.XtraEditors
         {
             string format = properties.Mask.EditMask;
             if (string.IsNullOrEmpty(format)) format = properties.DisplayFormat.FormatString;
-            if (string.IsNullOrEmpty(format) && properties.CalendarTimeEditing == DefaultBoolean.True) format = "g";
-            if (format == "g") format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+            if (string.IsNullOrEmpty(format) && properties.CalendarTimeEditing == DefaultBoolean.True)
+                format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             if (!string.IsNullOrEmpty(format) && format.Length > 1) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = format; }
             if (properties.MinValue > DateTime.MinValue) picker.MinDate = properties.MinValue;
             if (properties.MaxValue > DateTime.MinValue) picker.MaxDate = properties.MaxValue;

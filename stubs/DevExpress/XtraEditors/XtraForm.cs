@@ -23,6 +23,8 @@ namespace DevExpress.XtraEditors
         public Image Image { get; set; }
     }
 
+    public enum FormBorderEffect { Default, None, Shadow, Glow }
+
     public class XtraForm : Form
     {
         private readonly FormPainter formPainter;
@@ -45,6 +47,10 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
 
         public BaseFormIconOptions IconOptions { get; }
+
+        /// <summary>The frame's shadow or glow; the frame drawn here has none.</summary>
+        public FormBorderEffect FormBorderEffect { get; set; }
+        public Color InactiveGlowColor { get; set; }
 
         protected virtual FormPainter CreateFormBorderPainter() => new FormPainter(this, LookAndFeel);
 

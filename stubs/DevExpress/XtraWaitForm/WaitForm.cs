@@ -27,7 +27,7 @@ namespace DevExpress.XtraWaitForm
     }
 
     /// <summary>Shows a caption over a description, with a moving bar under them while visible.</summary>
-    public class ProgressPanel : DevExpress.XtraEditors.BaseControl
+    public class ProgressPanel : DevExpress.XtraEditors.BaseControl, DevExpress.XtraEditors.BaseStyleControl
     {
         private string caption = "Please Wait", description = "Loading ...";
         private readonly Timer timer = new Timer { Interval = 80 };

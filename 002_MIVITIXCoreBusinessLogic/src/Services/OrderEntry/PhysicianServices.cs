@@ -20,7 +20,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
     /// Query-only physician service backed by a single unit of work; the SqlConfiguration argument
     /// is accepted but never stored or used.
     /// </summary>
-    public class PhysicianServices: IPhysicianServices
+    public class PhysicianServices: IPhysicianServices, Interfaces.IBasicOperationService<PhysicianDTO>
     {
         private readonly IUnitOfWork _context;
 
@@ -35,6 +35,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
                 .GetAll(true)
                 .ProjectTo<PhysicianDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
+
+        // Query only: the physician pickers read GetAll; nothing is written through this service.
+        public bool Add(PhysicianDTO instance) => throw new NotSupportedException();
+
+        public bool Edit(PhysicianDTO instance) => throw new NotSupportedException();
+
+        public bool Edit(IEnumerable<PhysicianDTO> instance) => throw new NotSupportedException();
+
+        public bool Validate(PhysicianDTO entity, out List<string> messages, out Expression<Func<PhysicianDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
+        public bool Validate<TProperty>(Expression<Func<PhysicianDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<PhysicianDTO, bool>> duplicateExpression) => throw new NotSupportedException();
 
         public void Dispose()
         {

@@ -26,9 +26,23 @@
 
  namespace MIVITIX.Core.BusinessLogic.Services.Results
  {
-     public class ResultServices : IResultServices
+     public class ResultServices : IResultServices, Interfaces.IBasicOperationService<ResultHistoryDTO>
      {
          protected readonly IUnitOfWork _context;
+
+         // History rows are read only, as in ResultToxicologyServices.
+         IQueryable<ResultHistoryDTO> Interfaces.IBasicOperationService<ResultHistoryDTO>.GetAll() =>
+             _context.GetRepository<M2MOrderTest>().GetAll().ProjectTo<ResultHistoryDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+
+         bool Interfaces.IBasicOperationService<ResultHistoryDTO>.Add(ResultHistoryDTO instance) => throw new NotSupportedException();
+
+         bool Interfaces.IBasicOperationService<ResultHistoryDTO>.Edit(ResultHistoryDTO instance) => throw new NotSupportedException();
+
+         bool Interfaces.IBasicOperationService<ResultHistoryDTO>.Edit(IEnumerable<ResultHistoryDTO> instance) => throw new NotSupportedException();
+
+         bool Interfaces.IBasicOperationService<ResultHistoryDTO>.Validate(ResultHistoryDTO entity, out List<string> messages, out Expression<Func<ResultHistoryDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
+         bool Interfaces.IBasicOperationService<ResultHistoryDTO>.Validate<TProperty>(Expression<Func<ResultHistoryDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<ResultHistoryDTO, bool>> duplicateExpression) => throw new NotSupportedException();
          public ResultServices(string connectionString, SqlConfiguration configuration)
          {
              _context = new EfUnitOfWork(connectionString);

@@ -32,7 +32,7 @@ public class PastdueManager
             Id = invoice.Id,
             Code = invoice.Code,
             Orders = new BilledItemsManager(invoice.BilledEntities).Get(),
-            Price = InvoiceManager.Price(invoice)
+            Price = MIVITIX.Core.BusinessLogic.Archive.Invoice.InvoiceManager.Price(invoice)
         };
     }
 

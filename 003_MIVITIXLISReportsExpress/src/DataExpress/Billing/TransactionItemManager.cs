@@ -41,7 +41,7 @@ public class TransactionItemManager
 		_items.AddRange(result.SelectMany(c => c.TransactionManagers).Where(c => c.Payment != null)
             .Select(c => new TransactionViewModel
             {
-                InvoiceId = c.InvoiceId,
+                InvoiceId = c.InvoiceId.Value,
                 TransactionType = TransactionType.Payment.ToString(),
                 AmountValue = c.PaymentValue * -1,
                 Date = c.Payment.Date.ToString("yyyy-MM-dd"),
@@ -52,7 +52,7 @@ public class TransactionItemManager
         _items.AddRange(result.SelectMany(c => c.TransactionManagers).Where(c => c.Adjustment != null)
         .Select(c => new TransactionViewModel
         {
-            InvoiceId = c.InvoiceId,
+            InvoiceId = c.InvoiceId.Value,
             TransactionType = TransactionType.Adjustment.ToString(),
             AmountValue = c.AdjustmentValue * -1,
             Date = c.Adjustment.Date.ToString("yyyy-MM-dd"),
@@ -63,7 +63,7 @@ public class TransactionItemManager
         _items.AddRange(result.SelectMany(c => c.TransactionManagers).Where(c => c.Refund != null)
         .Select(c => new TransactionViewModel
         {
-            InvoiceId = c.InvoiceId,
+            InvoiceId = c.InvoiceId.Value,
             TransactionType = TransactionType.Refund.ToString(),
             AmountValue = c.RefundValue,
             Date = c.Refund.Date.ToString("yyyy-MM-dd"),
@@ -74,7 +74,7 @@ public class TransactionItemManager
         _items.AddRange(result.SelectMany(c => c.TransactionManagers).Where(c => c.Credit != null && c.Credit.Type != default)
         .Select(c => new TransactionViewModel
         {
-            InvoiceId = c.InvoiceId,
+            InvoiceId = c.InvoiceId.Value,
             TransactionType = TransactionType.Credit.ToString(),
             AmountValue = c.CreditValue *-1,
             Date = c.Credit.Date.ToString("yyyy-MM-dd"),

@@ -125,7 +125,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
             {
                 {
                     ToxicologyRegionEnum.Normal,
-                    new ToxicologyNormalResultRegion(m2MMedicationOrders, indisciplines: null, preview: false)
+                    new ToxicologyNormalResultRegion(m2MMedicationOrders, physicians: null, preview: false)
                 },
 
                 {ToxicologyRegionEnum.ValidityResult, new SpecimenValidityResultRegion(items)},
@@ -190,7 +190,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
             {
                 {
                     ToxicologyRegionEnum.Normal,
-                    new ToxicologyNormalResultRegion(m2MMedicationOrders, indisciplines: null, preview: preview)
+                    new ToxicologyNormalResultRegion(m2MMedicationOrders, physicians: null, preview: preview)
                 },
 
                 {ToxicologyRegionEnum.ValidityResult, new SpecimenValidityResultRegion(items, preview: preview)},
@@ -253,7 +253,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
             {
                 {
                     ToxicologyRegionEnum.Normal,
-                    new ToxicologyNormalResultRegion(m2MMedicationOrders, indisciplines: null, preview: preview)
+                    new ToxicologyNormalResultRegion(m2MMedicationOrders, physicians: null, preview: preview)
                 },
 
                 {ToxicologyRegionEnum.ValidityResult, new SpecimenValidityResultRegion(items, preview: preview)},

@@ -4,9 +4,9 @@ using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 
 namespace App.Billing
 {
-    class AdjustmentGroupCodeProfile : Profile
+    class AdjustmentGroupCodeGlassProfile : Profile
     {
-		public AdjustmentGroupCodeProfile()
+		public AdjustmentGroupCodeGlassProfile()
         {
 			// Code and Name are copied only from same-named source members.
 			CreateMap<AdjustmentGroupCodeDTO, AdjustmentGroupCodeGlassDTO>();

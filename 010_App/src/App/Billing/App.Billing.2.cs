@@ -448,21 +448,5 @@ namespace App.Billing
 
 			private TaskAwaiter<OrderCommentsForm> Awaiter;
 		}
-
-		[StructLayout(LayoutKind.Auto)]
-		private partial struct OrderOperationsStateMachine : IAsyncStateMachine
-		{
-			public int State;
-
-			public AsyncVoidMethodBuilder Builder;
-
-			public ToxicologyOrderFilters Owner;
-
-			private TaskAwaiter<InvoiceInsuranceForm> Awaiter;
-
-			private TaskAwaiter<InvoiceForm2> OrderIdsAwaiter;
-
-			private TaskAwaiter<InvoiceForm3> SummaryAwaiter;
-		}
 	}
 }

@@ -16,6 +16,7 @@ using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
+using System.ComponentModel;
 
 namespace App.Billing
 {

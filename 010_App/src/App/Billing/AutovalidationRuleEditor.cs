@@ -143,6 +143,20 @@ namespace App.Billing
             return null;
         }
 
+        /// <summary>
+        /// The rules of the editor's kind (standard, toxicology, microbiology): each editor reads
+        /// them through its own service; InitializeRule hands them to the grid.
+        /// </summary>
+        protected virtual IQueryable<TEntity> GetRuleQuery<TEntity>() where TEntity : AutovalidationRule
+        {
+            return null;
+        }
+
+        protected virtual Func<IQueryable<TEntity>, IQueryable<TDto>> GetRuleProjection<TEntity, TDto>() where TEntity : AutovalidationRule where TDto : AutovalidationRuleDTO
+        {
+            return null;
+        }
+
         private void SetupClientsPicker()
         {
             clientsPicker.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), Resources.DontApplyToClients, FilterDelegates.Instance.SortClientDtos)

@@ -15,11 +15,11 @@ internal static partial class BillableItemBuilder
     /// are always listed, with an empty code. Coded charges appear only when the panel check
     /// passes.
     /// </summary>
-    private static IEnumerable<BilleableItem> CollectOrganismPanelItems(Order order, BillingScope exportScope, IUnitOfWork unitOfWork)
+    private static IEnumerable<BilleableItem> CollectOrganismPanelItems(Order order, ConfirmResult exportScope, IUnitOfWork unitOfWork)
     {
         // Order-scoped exports read active charges, and every other scope reads charges already
         // billed.
-        var sensitivityCharges = exportScope == BillingScope.ByOrder
+        var sensitivityCharges = exportScope == ConfirmResult.Confirm
             ? unitOfWork.GetRepository<SensitivityCharge>()
                 .GetAll(false)
                 .Where(x => x.OrderId == order.Id && x.Status == EntityStatus.Active)

@@ -19,18 +19,18 @@ namespace App.Billing
         /// Returns a lazy iterator over the order's billable items; the -2 passed to
         /// BillableItemIterator is kept as given and not explained here.
         /// </summary>
-        internal static IEnumerable<BilleableItem> BuildBillableItems(IUnitOfWork unitOfWork, Order order, BillingScope filterMode)
+        internal static IEnumerable<BilleableItem> BuildBillableItems(IUnitOfWork unitOfWork, Order order, ConfirmResult filterMode)
         {
             return new BillableItemIterator(-2) { UnitOfWork = unitOfWork, Order = order, Mode = filterMode };
         }
 
-        private static bool TryAddProcedureItem(this Order order, int procedureId, int testId, BillingScope scope)
+        private static bool TryAddProcedureItem(this Order order, int procedureId, int testId, ConfirmResult scope)
         {
             var match = new ProcedureMatch();
             match.ProcedureId = procedureId;
             // With ByOrder scope, the procedure charge is stored together with the test that
             // caused it, so the item keeps its TestId.
-            if (scope == BillingScope.ByOrder)
+            if (scope == ConfirmResult.Confirm)
             {
                 if (order.HL7FT1BilleableItems.Any(match.IsProcedureItem))
                 {

@@ -16,10 +16,7 @@ namespace App.Billing
     using System.Linq;
     using BilleableItem = MIVITIX.LIS.Billing.HL7.Model.BilleableItem;
     using BillingCptCode = MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes.BillingCptCode;
-    using InsuranceProgram = MIVITIX.Core.Domain.Data.Entities.Insurance.InsuranceProgram;
     using Order = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order;
-    using Priority = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Priority;
-    using Test = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Test;
 
     #endregion
 
@@ -29,11 +26,11 @@ namespace App.Billing
         /// Items are produced lazily, so the query and the per-fee checks run only when the caller
         /// enumerates the result, and only while the unit of work is still usable.
         /// </summary>
-        private static IEnumerable<BilleableItem> GetAdditionalFeeItems(IUnitOfWork unitOfWork, Order order, BillingScope mode, bool includeAll)
+        private static IEnumerable<BilleableItem> GetAdditionalFeeItems(IUnitOfWork unitOfWork, Order order, ConfirmResult mode, bool includeAll)
         {
             // ByOrder takes only charges whose status value is 1; every other scope takes only
             // status value 32, so a charge in any other status is never exported.
-            IQueryable<AdditionalFeeCharge> charges = mode == BillingScope.ByOrder
+            IQueryable<AdditionalFeeCharge> charges = mode == ConfirmResult.Confirm
                 ? unitOfWork.GetRepository<AdditionalFeeCharge>().GetAll(false)
                     .Where(c => c.OrderId == order.Id && (int)c.Status == 1)
                 : unitOfWork.GetRepository<AdditionalFeeCharge>().GetAll(false)

@@ -21,14 +21,14 @@ namespace App.Billing
             IUnitOfWork unitOfWork,
             Order order,
             HL7BillingTestExportMode exportMode,
-            BillingScope mode,
+            ConfirmResult mode,
             bool filterByRule)
         {
             // first pull all billing rule charges for the order. 
             IQueryable<BillingRuleCharge> charges;
             // ByOrder bills charges still pending; any other scope re-exports charges already
             // marked billed.
-            if (mode == BillingScope.ByOrder)
+            if (mode == ConfirmResult.Confirm)
             {
                 charges = unitOfWork.GetRepository<BillingRuleCharge>().GetAll(false).Where(f => f.OrderId == order.Id && f.Status == ChargeStatus.Pending);
             }

@@ -12,7 +12,7 @@ namespace App.Billing
     /// <summary>
     /// Static class that implements helper methods for the IUnitOfWork interface
     /// </summary>
-    internal static class BillableItemBuilder
+    internal static partial class BillableItemBuilder
     {
         /// <summary>
         /// Build the list test to be exported

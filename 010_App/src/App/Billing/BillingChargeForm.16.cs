@@ -446,16 +446,5 @@ namespace App.Billing
                 this.Builder.SetStateMachine(stateMachine);
             }
         }
-
-        [StructLayout(LayoutKind.Auto)]
-        private partial struct InvoiceSummaryWorkflow : IAsyncStateMachine
-        {
-            public int State;
-            public AsyncVoidMethodBuilder Builder;
-            public BillingChargeForm Owner;
-            private PhysicianAssigner Context;
-            private PhysicianGridForm Dialog;
-            private TaskAwaiter Awaiter;
-        }
     }
 }

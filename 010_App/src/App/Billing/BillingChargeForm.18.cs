@@ -46,7 +46,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async void OnRowSelected(object selection, ExpressGridEditEntity.RowselectedEventArgs e)
+        private async void OnRowSelected(object selection, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(DelegateCache.Instance.IsInvoiceOrderCompleted);
             int rowCount = e.RowCount;

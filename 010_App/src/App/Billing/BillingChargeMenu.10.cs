@@ -12,6 +12,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using LIS.Express.Forms.Billing.Enums;
 
 #endregion
 

@@ -16,7 +16,7 @@ using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing
 {
-    internal partial class BillingController : BillingFormBase
+    internal partial class BillingController : ScannerForm
     {
         private void BlockTransactions(object sender, ItemClickEventArgs e)
         {

@@ -17,8 +17,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using SDTO = MIVITIX.Core.DataTransferObjects.Patients.SearchDTO;
-using DTO = MIVITIX.Core.DataTransferObjects.Patients.PatientDTO;
 
 namespace App.Billing
 {

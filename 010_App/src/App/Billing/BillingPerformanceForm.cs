@@ -18,6 +18,7 @@ namespace App.Billing
     using System.Globalization;
     using LIS.Express.Forms.Tools.Reports;
     using DevExpress.XtraSplashScreen;
+    using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
     [Area(typeof(ResourceEntry10))]
     internal partial class BillingPerformanceForm : ScannerForm

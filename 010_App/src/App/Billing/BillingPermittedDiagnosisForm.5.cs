@@ -12,7 +12,7 @@ namespace App.Billing
     internal partial class BillingPermittedDiagnosisForm : EntityEditForm
     {
         [Serializable]
-        private sealed class DelegateCache
+        private sealed partial class DelegateCache
         {
             public static Action<GridColumnBuilder2<ViewModels.ClientGlassDTO, string>> ClientCodeSorter;
 

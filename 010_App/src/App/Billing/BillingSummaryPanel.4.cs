@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.Controls;
 using LIS.Express.Controls.ExpressCustomLayoutComBox;
 using System.IO;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing
 {

@@ -15,9 +15,7 @@ using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Billing.HL7;
-using BillingTransaction = MIVITIX.Core.Domain.Data.Billing.Transaction;
 using SortOrder = DevExpress.Data.ColumnSortOrder;
-using WorkOrder = MIVITIX.Core.Domain.Data.WorkOrder;
 
 namespace App.Billing
 {

@@ -1,3 +1,4 @@
+using MIVITIX.Core.Shared.Enums.Transactions;
 namespace App.Billing {
     internal partial class BillingTransactionsForm : GridForm {
         

@@ -212,14 +212,5 @@ namespace App.Billing
                 this.Builder.SetStateMachine(stateMachine);
             }
         }
-
-        [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto)]
-        private partial struct FirstItemStateMachine : IAsyncStateMachine
-        {
-            public int State;
-            public AsyncVoidMethodBuilder Builder;
-            public CallOrderForm2 Owner;
-            private TaskAwaiter awaiter;
-        }
     }
 }

@@ -91,7 +91,7 @@ namespace App.Billing
             concurrencyService.RemoveExpiredLocks();
         }
 
-        private void OnOrderRowSelected(object sender, ExpressGridEditEntity.RowselectedEventArgs openselectedEventargs)
+        private void OnOrderRowSelected(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs openselectedEventargs)
         {
             // Also skipped when no listener is attached.
             if (isRunning || ordersChangedHandler == null)
@@ -121,7 +121,7 @@ namespace App.Billing
             ordersChangedHandler(this, eventArgs);
         }
 
-        private void OnResultRowSelected(object sender, ExpressGridEditEntity.RowselectedEventArgs openselectedEventargs)
+        private void OnResultRowSelected(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs openselectedEventargs)
         {
             if (refreshRequested == null)
             {

@@ -1,4 +1,4 @@
-using MIVITIX.Core.BusinessLogic.Archive.Audit.Changes;
+using ChangesMonitor = MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.DataTransferObjects.Rules.Calls.Results;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;

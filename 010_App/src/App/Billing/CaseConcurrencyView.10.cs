@@ -8,7 +8,7 @@ namespace App.Billing
 
     using MIVITIX.Core.DataTransferObjects.Common.Cases;
 
-    internal partial class CaseConcurrencyView : CaseReleaseViewBase
+    internal partial class CaseConcurrencyView : ScannerForm
     {
         /// <summary>
         /// Releases the reviewed results whose orders are not on hold and returns their IDs; held

@@ -4,7 +4,7 @@ using DevExpress.XtraSplashScreen;
 
 namespace App.Billing
 {
-  internal partial class CaseConcurrencyView : CaseReleaseViewBase
+  internal partial class CaseConcurrencyView : ScannerForm
   {
     /// <summary>
     /// Runs as async void on the UI thread, so an exception thrown after an await is not returned

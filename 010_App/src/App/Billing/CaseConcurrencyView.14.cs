@@ -7,7 +7,7 @@ namespace App.Billing
 {
     internal partial class CaseConcurrencyView : ScannerForm
     {
-        private async void BtnSelectResults_ItemClick(object sender, ItemClickEventArgs e)
+        protected virtual async void HandleFilterItemClick(object sender, ItemClickEventArgs e)
         {
             // Each handler that leaves the form early checks first whether it may be closed, so
             // pending edits are handled before bulk work starts.

@@ -82,6 +82,30 @@ namespace App.Billing
             }
         }
 
+        // Called by this view (LoadOrders, the release steps), written by each derived form.
+        protected abstract bool CanProcessOrder(OrderResultViewModel order);
+
+        protected abstract bool IsOrderValid(OrderResultViewModel order);
+
+        protected abstract bool IsResultValid(ResultReleaseModel result);
+
+        protected abstract void ValidateSelection();
+
+        protected abstract void OnResultsLoaded(object sender, IEnumerable<PatientOrderDto> orders);
+
+        protected abstract List<PatientOrderDto> CreateResultGroups(IEnumerable<int> orderIds);
+
+        protected abstract System.Threading.Tasks.Task<ResultEntryForm3> FetchResultsAsync(IEnumerable<int> orderIds);
+
+        /// <summary>
+        /// A form that builds no preview of its results returns none, like the derived forms do for
+        /// result models they do not handle.
+        /// </summary>
+        protected virtual MIVITIX.LIS.Reports.Express.ReportConfig.Preview.IPreviewResultConfig ConvertToPreviewConfig(ResultReleaseModel result, bool showAllTest = false)
+        {
+            return null;
+        }
+
         protected virtual IEnumerable<PatientOrderDto> GetResultGroups(IEnumerable<int> ids)
         {
             List<int>

@@ -11,7 +11,7 @@ namespace App.Billing
 {
     internal partial class CaseConcurrencyView : ScannerForm
     {
-        private async void AddToCollection(SelectedRowsEventArgs e)
+        protected virtual async void OnOrderSelectionChanged(object sender, SelectedRowsEventArgs e)
         {
             var selectedRows = e.SelectedRows;
 

@@ -16,7 +16,7 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-    internal partial class CaseConcurrencyView : ScannerForm
+    internal abstract partial class CaseConcurrencyView : ScannerForm
     {
         #region Constants
 

@@ -15,11 +15,8 @@ namespace App.Billing
     using MIVITIX.Core.Shared.Extensions;
 
     [Area(typeof(ResourceEntry15))]
-    internal class CaseOrderForm : GridForm
+    internal partial class CaseOrderForm : GridForm
     {
-        private OrderPracticeFusionService orderPracticeFusionService;
-        private OrderRequisitionForm2 toolbarHelper;
-        private IContainer components;
         public IEnumerable<OrderPracticeFusionDTO> GetSelectedOrders()
         {
             var view = this.reportGrid.Selected;

@@ -1,11 +1,10 @@
-extern alias Express;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
-using Express::LIS.Express.Core.ExpressGridEditEntity;
-using Express::LIS.Express.Core.GridEntity2.Enum;
-using Express::LIS.Express.Core.BarItems;
+using LIS.Express.Core.ExpressGridEditEntity;
+using LIS.Express.Core.GridEntity2.Enum;
+using LIS.Express.Core.BarItems;
 using DevExpress.Data;
 using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Audit;

@@ -1,4 +1,3 @@
-extern alias Express;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,9 +5,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Express::LIS.Express.Core.ExpressGridEditEntity;
-using Express::LIS.Express.Core.BarItems;
-using Express::LIS.Express.Helpers;
+using LIS.Express.Core.ExpressGridEditEntity;
+using LIS.Express.Core.BarItems;
+using LIS.Express.Helpers;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Audit;

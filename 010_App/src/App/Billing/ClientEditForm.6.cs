@@ -24,9 +24,7 @@ namespace App.Billing
 {
     internal partial class ClientEditForm : GridForm
     {
-        private ClientService clientService;
 
-        private DestinationService destinationService;
 
         private ExpressQuantityButton destinationsButton;
         private ExpressQuantityButton quantityButtonOne;

@@ -6,7 +6,6 @@ namespace App.Billing
 {
     internal partial class ColumnSortConfigurator : GridForm
     {
-        [Serializable]
         private sealed partial class DelegateCache
         {
             /// <summary>

@@ -14,6 +14,7 @@ using System.Runtime.CompilerServices;
 using LIS.Express.Core;
 using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.Shared;
+using JetBrains.Annotations;
 
 namespace App.Billing
 {

@@ -1,11 +1,11 @@
 namespace App.Billing
 {
     /// <summary>
-    /// Pending is 0, so a new entry defaults to pending.
+    /// Initial is 0, so a new entry defaults to initial.
     /// </summary>
     internal enum EntryState : int
     {
-        Pending = 0,
-        Completed = 1,
+        Initial = 0,
+        Loaded = 1,
     }
 }

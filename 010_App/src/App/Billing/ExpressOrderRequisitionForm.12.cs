@@ -454,17 +454,5 @@ namespace App.Billing
 				Builder.SetStateMachine(stateMachine);
 			}
 		}
-
-		[StructLayout(LayoutKind.Auto)]
-		private partial struct ClosePendingStateMachine : IAsyncStateMachine
-		{
-			public int State;
-
-			public AsyncTaskMethodBuilder Builder;
-
-			public ExpressOrderRequisitionForm Owner;
-
-			private TaskAwaiter<TabMedicalNecessityInfo> awaiter;
-		}
 	}
 }

@@ -16,6 +16,7 @@ namespace App.Billing
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Zebra.Scanners.Enums;
+    using LIS.Express.Controls.Order;
     using ReferenceLab = MIVITIX.Core.Shared.Enums.ReferenceLab;
 
     /// <summary>
@@ -96,7 +97,7 @@ namespace App.Billing
         private SeparatorControl separatorLine;
         private SimpleButton saveButton;
         private SimpleButton cancelButton;
-        private MIVITIX.LIS.Express.Controls.ExpressOrderRequisitionHeader.ExpressOrderRequisitionHeader requisitionHeader;
+        private LIS.Express.Controls.ExpressOrderRequisitionHeader.ExpressOrderRequisitionHeader requisitionHeader;
         private XtraTabControl mainTabControl;
         private XtraTabPage generalTab;
         private XtraTabPage testsTab;
@@ -106,7 +107,7 @@ namespace App.Billing
         private XtraTabPage documentsTab;
         private XtraTabPage billingTab;
         private XtraTabPage labelsTab;
-        private MIVITIX.LIS.Express.Controls.ExpressPatientFinder.ExpressPatientFinder patientFinder;
+        private LIS.Express.Controls.ExpressPatientFinder.ExpressPatientFinder patientFinder;
         private LabelControl priorityLabel;
         private ComboBoxEdit priorityComboBox;
         private ComboBoxEdit clinicalInfoComboBox;
@@ -115,7 +116,7 @@ namespace App.Billing
         private LabelControl statusLabel;
         private TestPickerControl requisitionGrid;
         private TestTreeControl testsTree;
-        private MIVITIX.LIS.Express.Controls.ExpressBackWithHistory.ExpressBackWithHistory backWithHistory;
+        private LIS.Express.Controls.ExpressBackWithHistory.ExpressBackWithHistory backWithHistory;
         private SimpleButton closeButton;
         private LookupSelectorControl physicianList;
         private CheckEdit urgentCheckBox;
@@ -185,7 +186,7 @@ namespace App.Billing
             // re-enables them with true.
             this.SetTabsEnabled(false);
             this.requisitionHeader.BillingStatusVisibility(false);
-            this.requisitionHeader.SetHeaderType(MIVITIX.LIS.Express.Controls.ExpressOrderRequisitionHeader.HeaderType.Requisition);
+            this.requisitionHeader.SetHeaderType(LIS.Express.Controls.ExpressOrderRequisitionHeader.HeaderType.Requisition);
             this.Text = this.formTitle;
             this.saveButton.Visible = true;
             this.closeButton.Visible = false;

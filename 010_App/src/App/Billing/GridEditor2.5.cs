@@ -291,7 +291,9 @@ namespace App.Billing
             }
         }
 
-        private sealed class AsyncCompletedHandler
+        // Not the scroll handler of GridEditor2.2.cs that bears the same name: this one reports the
+        // rows visible on screen once they are loaded.
+        private sealed class VisibleRowsHandler
         {
             public GridEditor2<TDto> Host;
             public Func<IEnumerable<TDto>, bool> ResultPredicate;
@@ -339,7 +341,7 @@ namespace App.Billing
         {
             public List<TDto> LoadedRows;
             public List<int> RowHandles;
-            public AsyncCompletedHandler Parent;
+            public VisibleRowsHandler Parent;
             public OperationCompleted Callback;
 
             /// <summary>

@@ -363,49 +363,5 @@ namespace App.Billing
 				Builder.SetStateMachine(stateMachine);
 			}
 		}
-
-		[StructLayout(LayoutKind.Auto)]
-		private partial struct LoadInsuranceInvoicesStateMachine : IAsyncStateMachine
-		{
-			public int State;
-
-			public AsyncTaskMethodBuilder<IList<InvoiceInsuranceDTO>> Builder;
-
-			public InsuranceBillingForm Owner;
-
-			public IList<int> InvoiceIds;
-
-			public bool IncludeCharges;
-
-			private Task<IList<BasicBillingInfoDTO>> BillingInfoTask;
-
-			private Task<IList<OrderingPhysicianDTO>> OrderingPhysiciansTask;
-
-			private Task<List<DiagnosisDTO>> DiagnosesTask;
-
-			private Task<IList<CaseOrderDTO>> CaseOrdersTask;
-
-			private Task<IList<ChargeInsuranceDTO>> ChargesTask;
-
-			private IList<InvoiceInsuranceDTO> InvoiceInsurances;
-
-			private IList<BasicBillingInfoDTO> BillingInfos;
-
-			private IList<OrderingPhysicianDTO> OrderingPhysicians;
-
-			private List<DiagnosisDTO> Diagnoses;
-
-			private TaskAwaiter<IList<InvoiceInsuranceDTO>> InvoiceInsuranceAwaiter;
-
-			private TaskAwaiter<IList<BasicBillingInfoDTO>> BillingInfoAwaiter;
-
-			private TaskAwaiter<IList<OrderingPhysicianDTO>> OrderingPhysicianAwaiter;
-
-			private TaskAwaiter<List<DiagnosisDTO>> DiagnosisAwaiter;
-
-			private TaskAwaiter<IList<CaseOrderDTO>> CaseOrderAwaiter;
-
-			private TaskAwaiter<IList<ChargeInsuranceDTO>> ChargeAwaiter;
-		}
 	}
 }

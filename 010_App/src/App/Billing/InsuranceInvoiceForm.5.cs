@@ -25,7 +25,6 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
-using MIVITIX.LIS.System.Core.Tests;
 using MIVITIX.LIS.System.Server.Services;
 
 namespace App.Billing

@@ -283,11 +283,5 @@ namespace App.Billing
             }
          }
       }
-
-      private sealed class PaymentInfoHolder
-      {
-         public List<PaymentInsuranceDTO>    Payments;
-         public PaymentInfoDTO               PaymentInfo;
-      }
    }
 }

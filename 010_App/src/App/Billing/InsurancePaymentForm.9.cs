@@ -30,7 +30,6 @@ namespace App.Billing
 			return transactionIds.Select(selectId).Contains(transaction.Id);
 		}
 
-		[Serializable]
 		private sealed partial class PredicateCache
 		{
 			public static Action<GridColumnBuilder2<PaymentInsuranceDTO, int>> SetPaymentInsuranceKey;

@@ -7,6 +7,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System.Collections.Generic;
 using System.Linq;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

@@ -5,6 +5,7 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using LIS.Express.Forms.Billing.Enums;
 using ChargesFilters = LIS.Express.Forms.Billing.Enums.ChargesFilters;
 
 namespace App.Billing

@@ -8,6 +8,7 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.Core.Shared.Enums.Transactions;
+using LIS.Express.Core.ExpressGridEditEntity;
 
 namespace App.Billing {
     internal partial class InvoiceChargeEditor : ScannerForm {

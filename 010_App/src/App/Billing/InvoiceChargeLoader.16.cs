@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static LIS.Express.Controls.ButtonComments;
+using LIS.Express.Controls.ButtonComments;
 
 namespace App.Billing
 {

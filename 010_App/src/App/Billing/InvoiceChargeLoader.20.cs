@@ -9,7 +9,7 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-    internal partial class InvoiceChargeLoader : BillingPanelBase
+    internal partial class InvoiceChargeLoader : ScannerForm
     {
         /// <summary>
         /// async void: any exception after an await is not returned to the caller and leaves the

@@ -83,7 +83,7 @@ namespace App.Billing
             invoiceGrid.Clear();
         }
 
-        private async void FillBillingGrid(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private async void FillBillingGrid(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(HasMatchingJobStatus);
             int rowCount = e.RowCount;

@@ -3,7 +3,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 
 namespace App.Billing
 {
-    internal partial class InvoiceChargeLoader : BillingPanelBase
+    internal partial class InvoiceChargeLoader : ScannerForm
     {
         /// <summary>
         /// The parameter is the fluent column builder for InvoiceClientPatientDTO rows, and every

@@ -5,6 +5,7 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

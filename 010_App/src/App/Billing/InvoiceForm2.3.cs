@@ -91,17 +91,13 @@ namespace App.Billing
         /// starts it on the calling UI thread, so work runs synchronously until the first
         /// incomplete await. Exceptions go to the synchronization context instead of to the caller.
         /// </summary>
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectCasesStateMachine))]
         private void OnSaveClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.SelectCasesStateMachine stateMachine = new InvoiceForm2.SelectCasesStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.SelectCasesStateMachine>(ref stateMachine);
+            fPopulateCases();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectDocumentsStateMachine))]
         private void OnPrintClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.SelectDocumentsStateMachine stateMachine = new InvoiceForm2.SelectDocumentsStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.SelectDocumentsStateMachine>(ref stateMachine);
+            fPopulateDocuments();
         }
         [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ShowPatientsStateMachine))]
         private void OnPostClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -109,11 +105,9 @@ namespace App.Billing
             InvoiceForm2.ShowPatientsStateMachine stateMachine = new InvoiceForm2.ShowPatientsStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
             stateMachine.Builder.Start<InvoiceForm2.ShowPatientsStateMachine>(ref stateMachine);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ProcessInvoiceStateMachine))]
         private void OnVoidClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ProcessInvoiceStateMachine stateMachine = new InvoiceForm2.ProcessInvoiceStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ProcessInvoiceStateMachine>(ref stateMachine);
+            ProcessSelectedInvoices();
         }
         [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.LoadChargesStateMachine2))]
         private void OnRefundClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -187,17 +181,13 @@ namespace App.Billing
             InvoiceForm2.FilterChargesStateMachine stateMachine = new InvoiceForm2.FilterChargesStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
             stateMachine.Builder.Start<InvoiceForm2.FilterChargesStateMachine>(ref stateMachine);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ChargeTypeDispatchWorkflow))]
         private void OnCopyClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ChargeTypeDispatchWorkflow stateMachine = new InvoiceForm2.ChargeTypeDispatchWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ChargeTypeDispatchWorkflow>(ref stateMachine);
+            EditChargeButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.RefreshInvoicesStateMachine2))]
         private void OnSplitClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.RefreshInvoicesStateMachine2 stateMachine = new InvoiceForm2.RefreshInvoicesStateMachine2 { methodBuilder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), owner = this, state = -1 };
-            stateMachine.methodBuilder.Start<InvoiceForm2.RefreshInvoicesStateMachine2>(ref stateMachine);
+            RefreshInvoices();
         }
         [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.EditInvoiceStateMachine))]
         private void OnMergeClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -205,11 +195,9 @@ namespace App.Billing
             InvoiceForm2.EditInvoiceStateMachine stateMachine = new InvoiceForm2.EditInvoiceStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
             stateMachine.Builder.Start<InvoiceForm2.EditInvoiceStateMachine>(ref stateMachine);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TagDialogStateMachine))]
         private void OnSettleClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.TagDialogStateMachine stateMachine = new InvoiceForm2.TagDialogStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.TagDialogStateMachine>(ref stateMachine);
+            EditInvoiceTags();
         }
         /// <summary>
         /// Opens internal comments for the invoices currently in the grid. With no invoice rows it

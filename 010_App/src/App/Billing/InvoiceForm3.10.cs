@@ -9,6 +9,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

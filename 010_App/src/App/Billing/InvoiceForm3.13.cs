@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 namespace App.Billing {
-    internal partial class InvoiceForm3 : BillingFormBase {
+    internal partial class InvoiceForm3 : ScannerForm {
 
         /// <summary>
         /// Builds the form for one record, processing its unbilled charges first only when there

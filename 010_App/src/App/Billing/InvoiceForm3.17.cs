@@ -17,8 +17,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using ServiceClientPatientSearchRequest = MIVITIX.Core.BusinessLogic.Interfaces.ClientPatients.ClientPatientSearchRequest;
-using Statement = MIVITIX.Core.BusinessLogic.Interfaces.Reports.DataSources.Statements.Statement;
 using LIS.Express.Helpers;
 using InvoiceFixityStatus = MIVITIX.Core.Shared.Enums.InvoiceFixityStatus;
 

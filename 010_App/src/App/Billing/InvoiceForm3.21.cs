@@ -10,7 +10,7 @@ using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing
 {
-    internal partial class InvoiceForm3 : BillingFormBase
+    internal partial class InvoiceForm3 : ScannerForm
     {
         private async void menuBillingOrders_Click(object sender, EventArgs e)
         {

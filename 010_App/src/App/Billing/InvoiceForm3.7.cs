@@ -8,6 +8,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using System;
 using System.Collections.Generic;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

@@ -7,6 +7,7 @@ namespace App.Billing
     using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Reflection;
+    using MIVITIX.Core.Shared.Enums.MasterFiles;
 
     internal partial class InvoiceInsuranceForm : ScannerForm
     {

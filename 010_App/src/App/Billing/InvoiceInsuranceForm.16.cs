@@ -237,16 +237,5 @@ internal partial class InvoiceInsuranceForm : ScannerForm {
         internal bool MatchesPatient(InvoiceInsuranceDTO invoice) { return
                     ids.Contains(invoice.PatientID); }
     }
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-    private partial struct ChargeInvoicesStateMachine : IAsyncStateMachine {
-        public int State;
-        public AsyncTaskMethodBuilder<IList<int>> Builder;
-        public List<InvoiceInsuranceDTO> Invoices;
-        public InvoiceInsuranceForm Owner;
-        private ChargeClosure Closure;
-        private IList<int> ChargeIdResult;
-        private TaskAwaiter ChargeAwaiter;
-        private TaskAwaiter<IList<int>> IdsAwaiter;
-    }
 }
 }

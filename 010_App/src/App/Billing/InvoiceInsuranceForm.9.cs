@@ -8,7 +8,7 @@ namespace App.Billing
     internal partial class InvoiceInsuranceForm : ScannerForm
     {
         [Serializable]
-        private sealed class DelegateCache
+        private sealed partial class DelegateCache
         {
             /// <summary>
             /// One shared stateless instance serves every call.

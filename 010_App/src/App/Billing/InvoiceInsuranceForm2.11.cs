@@ -13,7 +13,7 @@ namespace App.Billing
     internal partial class InvoiceInsuranceForm2 : ScannerForm
     {
         [Serializable]
-        private sealed class DelegateCache2
+        private sealed partial class DelegateCache2
         {
             /// <summary>
             /// Code then Name, in that order. Each Include returns a builder that the next call

@@ -1,3 +1,4 @@
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 #pragma warning disable 1591
 
 namespace App.Billing {

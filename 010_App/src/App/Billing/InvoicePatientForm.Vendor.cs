@@ -31,11 +31,9 @@ using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
-using MIVITIX.LIS.Messaging.Email;
 using MIVITIX.LIS.Network.Ssh;
 using MIVITIX.LIS.Network.Tcp.Core;
 using MIVITIX.LIS.Reports.Core;
-using ExtractorDto = MIVITIX.Core.DataTransferObjects.Scanners.ExtractorDto;
 
 namespace App.Billing
 {

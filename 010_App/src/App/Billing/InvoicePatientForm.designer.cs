@@ -15,30 +15,6 @@ namespace App.Billing
             stateMachine.Builder.Start(ref stateMachine);
         }
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApplyChargeIdsStateMachine))]
-		private System.Threading.Tasks.Task ApplyChargeIdsAsync(System.Collections.Generic.IEnumerable<int> patientIds)
-		{
-			ApplyChargeIdsStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder.Create();
-			stateMachine.Owner = this;
-			stateMachine.PatientIds = patientIds;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
-			return stateMachine.Builder.Task;
-		}
-		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CollectInvoicesStateMachine))]
-		private System.Threading.Tasks.Task CollectInvoicesAsync(System.Collections.Generic.IEnumerable<int> patientIds)
-		{
-			CollectInvoicesStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder.Create();
-			stateMachine.Owner = this;
-			stateMachine.PatientIds = patientIds;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
-			return stateMachine.Builder.Task;
-		}
-
 		private void ChargeGridView_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
 		{
 			var view = sender as DevExpress.XtraGrid.Views.Grid.GridView;

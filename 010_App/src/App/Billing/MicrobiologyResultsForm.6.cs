@@ -9,6 +9,7 @@ using LIS.Express.ViewModels.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms;
+using CultureQuantityDTO = LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO;
 
 namespace App.Billing
 {

@@ -232,19 +232,5 @@ namespace App.Billing
                 this.Builder.SetStateMachine(stateMachine);
             }
         }
-
-        [StructLayout(LayoutKind.Auto)]
-        private partial struct LoadOrganismsStateMachine : IAsyncStateMachine
-        {
-            public int State;
-            public AsyncTaskMethodBuilder Builder;
-            public Expression<Func<OrganismDTO, bool>> Filter;
-            public MicrobiologyResultsForm Owner;
-            private LoadContext context;
-            private OrganismIdHolder idHolder;
-            private RelationSearchForm searchForm;
-            private List<OrganismGlassDTO> organisms;
-            private TaskAwaiter<List<OrganismDTO>> awaiter;
-        }
     }
 }

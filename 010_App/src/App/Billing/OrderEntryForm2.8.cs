@@ -1,6 +1,6 @@
 using MIVITIX.LIS.Reports.Express.ReportConfig;
 using System.Collections.Generic;
-using static MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums;
 using DevExpress.XtraSplashScreen;
 using System.Linq;
 

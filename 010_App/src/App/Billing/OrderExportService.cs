@@ -1,5 +1,4 @@
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.LISEntity;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;

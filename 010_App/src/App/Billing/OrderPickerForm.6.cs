@@ -350,16 +350,5 @@ namespace App.Billing
                 return this.OrderService.GetPickerOrdersByIds(this.OrderIds).ToList<OrderPickerDTO>();
             }
         }
-
-        [StructLayout(LayoutKind.Auto)]
-        private partial struct AdditionalFeeStateMachine : IAsyncStateMachine
-        {
-            public int State;
-            public AsyncVoidMethodBuilder Builder;
-            public OrderPickerForm Owner;
-            private OrderPickerForm.AdditionalFeeContext feeContext;
-            private AdditionalFeeSelectionForm feeSelectionForm;
-            private TaskAwaiter awaiter;
-        }
     }
 }

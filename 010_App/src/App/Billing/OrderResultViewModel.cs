@@ -7,6 +7,7 @@ using LIS.Annotations;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.Shared.Enums;
+using JetBrains.Annotations;
 
 namespace App.Billing
 {

@@ -9,7 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.LIS.Core.Extensions;
 using MIVITIX.LIS.Environment;
-using static MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing
 {

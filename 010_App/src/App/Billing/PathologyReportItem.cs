@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using LIS.Annotations;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.Shared.Enums;
+using JetBrains.Annotations;
 #nullable enable
 
 namespace App.Billing

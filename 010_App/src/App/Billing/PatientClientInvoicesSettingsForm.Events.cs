@@ -3,6 +3,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 
 namespace App.Billing
 {

@@ -12,6 +12,8 @@ namespace App.Billing
             // by name.
             CreateMap<PatientDTO, PatientGrid>()
                 .ReverseMap();
+            CreateMap<PatientDTO, PatientDetails>()
+                .ReverseMap();
         }
         #endregion
     }

@@ -8,6 +8,7 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.Shared.Enums;
+using JetBrains.Annotations;
 
 namespace App.Billing
 {

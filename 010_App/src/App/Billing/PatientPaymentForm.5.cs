@@ -8,7 +8,6 @@ namespace App.Billing
 {
     internal partial class PatientPaymentForm : ScannerForm
     {
-        private System.Nullable<int> creditCardId;
 
         private LockManager paymentSession;
 

@@ -49,7 +49,7 @@ namespace App.Billing
 			}
 		}
 
-		private void OnClientRowSelected(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+		private void OnClientRowSelected(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
 		{
 			UpdateValidationState(e.RowCount);
 			switch (e.RowCount)

@@ -408,6 +408,11 @@ namespace App.Billing
                 State = -2;
                 Builder.SetResult();
             }
+
+            void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
+            {
+                Builder.SetStateMachine(stateMachine);
+            }
         }
     }
 }

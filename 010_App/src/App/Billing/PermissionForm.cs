@@ -26,6 +26,7 @@ using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.Security;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing
 {

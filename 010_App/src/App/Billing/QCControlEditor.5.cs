@@ -18,7 +18,6 @@ namespace App.Billing
     [Area(typeof(ResourceEntry36))]
     internal partial class QCControlEditor : GridForm
     {
-        [Serializable]
         private sealed partial class ColumnDelegates
         {
             internal void ConfigureLotColumns(GridColumnConfigurator<QCLotDTO> configurator)

@@ -6,7 +6,6 @@ namespace App.Billing
 
     internal partial class RequisitionForm : ScannerForm
     {
-        [Serializable]
         private sealed partial class DelegateCache
         {
             /// <summary>

@@ -1,4 +1,3 @@
-extern alias ReportControl;
 
 using DevExpress.XtraPrinting;
 using DevExpress.XtraSplashScreen;
@@ -12,10 +11,6 @@ using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
 using MIVITIX.LIS.Billing.HL7;
-using ReportControl::MIVITIX.LIS.Reports.Core.Model;
-using ReportControl::MIVITIX.LIS.Reports.Core.Reports.Defaults.OutPutSources;
-using ReportControl::MIVITIX.LIS.Reports.Express.Reports;
-using ReportControl::MIVITIX.LIS.Reports.Express.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

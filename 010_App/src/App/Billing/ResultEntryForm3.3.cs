@@ -14,6 +14,27 @@ namespace App.Billing
 		/// </summary>
 		private bool AllOrdersMatchId(int option) => OrderDataSource.All(order => order.IsPreviouslyGained(option));
 
+		// Called by this form (ProcessIdsAsync, ConfigureResultView, ResultEntryForm3.cs), written by each
+		// derived form.
+		protected abstract List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds);
+
+		protected abstract void ResetSelection();
+
+		protected abstract bool IsOrderSelectable(PatientOrder order);
+
+		protected abstract bool CanEditResult(EditableResult result);
+
+		protected abstract bool CanEditOrder(PatientOrder order);
+
+		/// <summary>
+		/// A form that builds no preview of its results returns none, like the derived forms do for
+		/// rows they do not handle.
+		/// </summary>
+		protected virtual IPreviewResultConfig CreatePreviewConfig(EditableResult result, bool showAllTest = false)
+		{
+			return null;
+		}
+
 		private IPreviewResultConfig BuildPreviewConfig(EditableResult result)
 		{
 			return CreatePreviewConfig(result, true);

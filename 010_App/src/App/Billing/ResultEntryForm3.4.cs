@@ -409,16 +409,6 @@ namespace App.Billing
                 this.builder.SetStateMachine(stateMachine);
             }
         }
-        private partial struct LoadSelectedRowsStateMachine : IAsyncStateMachine
-        {
-            public int State;
-            public AsyncVoidMethodBuilder Builder;
-            public SelectedRowsEventArgs Context;
-            public ResultEntryForm3 Owner;
-            int index;
-            List<PatientOrder> orders;
-            TaskAwaiter awaiter;
-        }
     }
 }
 #pragma warning restore

@@ -17,7 +17,7 @@ namespace App.Billing {
         /// not returned to any caller, and a second selection change can start while this one is
         /// still awaiting.
         /// </summary>
-        private async void OnSelectedRowsChanged(SelectedRowsEventArgs e) {
+        protected virtual async void OnGridSelectionChangedAsync(object sender, SelectedRowsEventArgs e) {
             int selectedCount = e.SelectedRows;
             List<PatientOrder> rows = OrderData.GetSelectedItems<PatientOrder>().ToList();
             // Only rows whose results are not yet loaded are queued, highest id first, so an empty
@@ -103,7 +103,7 @@ namespace App.Billing {
             OnClosing(e);
         }
 
-        private async Task ProcessIdsAsync(IList<int> ids) {
+        protected virtual async Task ProcessIdsAsync(IList<int> ids) {
             List<int> idList = ids.ToList();
             // BeginUpdate and BeginDataUpdate hold repainting until all orders are checked and
             // loaded; only EndUpdate follows, and it is skipped if LoadResultsAsync throws

@@ -61,7 +61,7 @@ namespace App.Billing
         /// each awaited load, so they repaint only once, at EndUpdate. An exception thrown before
         /// that point leaves both grids in update mode.
         /// </summary>
-        private async void RemoveResultsButton_Click(object sender, EventArgs e)
+        protected virtual async void OnEditResultClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             List<EditableResult> selectedResults = this.ResultData.GetSelectedOrders<EditableResult>().ToList();
             if (!selectedResults.Any()) return;

@@ -18,7 +18,7 @@ using LIS.Properties;
 
 namespace App.Billing
 {
-    internal partial class ResultEntryForm3 : ScannerForm
+    internal abstract partial class ResultEntryForm3 : ScannerForm
     {
         protected const string MinusOrderGridButtonName = "barButtonMinusOrderGrid";
         protected const string EditOrderGridButtonName = "barButtonEditOrderGrid";

@@ -22,6 +22,7 @@ using LIS.Express.Forms.Orders.Enums;
 using LIS.Express.ViewModels.Results.Standard;
 using LIS.Properties;
 using LIS.Utils.DateTimes;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing
 {

@@ -52,59 +52,13 @@ internal class ResultHistoryForm2 : OrderEntryForm
     }
     private void InitializeComponent()
     {
-        ((ISupportInitialize)PanelContainer).BeginInit();
-        ((ISupportInitialize)topPanel).BeginInit();
-        topPanel.SuspendLayout();
-        ((ISupportInitialize)gridPanel).BeginInit();
-        gridPanel.SuspendLayout();
-        ((ISupportInitialize)rightPanel).BeginInit();
-        rightPanel.SuspendLayout();
-        ((ISupportInitialize)toolbarPanel).BeginInit();
-        toolbarPanel.SuspendLayout();
-        ((ISupportInitialize)statusPanel).BeginInit();
-        statusPanel.SuspendLayout();
-        ((ISupportInitialize)RequiredErrorProvider).BeginInit();
-        ((ISupportInitialize)RecommendedErrorProvider).BeginInit();
-        ((ISupportInitialize)HeaderPanel).BeginInit();
+        // The panels, grid and filters come from OrderEntryForm's designer; only the window is
+        // set here.
         base.SuspendLayout();
-        PanelContainer.Appearance.BackColor = System.Drawing.Color.White;
-        PanelContainer.Appearance.Options.UseBackColor = true;
-        gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        gridPanel.Appearance.Options.UseBackColor = true;
-        gridPanel.Appearance.Options.UseBorderColor = true;
-        statusSwitcher.Appearance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-        statusSwitcher.Appearance.Options.UseFont = true;
-        toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
-        toolbar.Appearance.Options.UseBackColor = true;
-        HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-        HeaderPanel.Appearance.Options.UseBackColor = true;
-        base.Appearance.BackColor = System.Drawing.Color.White;
-        base.Appearance.ForeColor = System.Drawing.Color.Black;
-        base.Appearance.Options.UseBackColor = true;
-        base.Appearance.Options.UseFont = true;
-        base.Appearance.Options.UseForeColor = true;
-        base.Appearance.Options.UseTextOptions = true;
-        base.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-        base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-        base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         base.ClientSize = new System.Drawing.Size(816, 488);
         base.IconOptions.ShowIcon = false;
         base.Name = "ResultHistoryForm2";
-        base.Text = "";
-        ((ISupportInitialize)PanelContainer).EndInit();
-        ((ISupportInitialize)topPanel).EndInit();
-        topPanel.ResumeLayout(false);
-        ((ISupportInitialize)gridPanel).EndInit();
-        gridPanel.ResumeLayout(false);
-        ((ISupportInitialize)rightPanel).EndInit();
-        rightPanel.ResumeLayout(false);
-        ((ISupportInitialize)toolbarPanel).EndInit();
-        toolbarPanel.ResumeLayout(false);
-        ((ISupportInitialize)statusPanel).EndInit();
-        statusPanel.ResumeLayout(false);
-        ((ISupportInitialize)RequiredErrorProvider).EndInit();
-        ((ISupportInitialize)RecommendedErrorProvider).EndInit();
-        ((ISupportInitialize)HeaderPanel).EndInit();
+        base.Text = "Microbiology Result History";
         base.ResumeLayout(false);
     }
     private void ConfigureEditor(EntityEditor2<ResultHistoryMicrobiologyDTO, ResultHistoryMicrobiologyDetails, ResultHistoryMicrobiologyGrid> editor)

@@ -14,7 +14,7 @@ namespace App.Billing
         : global::App.Billing.ScannerForm
     {
         [Serializable]
-        private sealed class DelegateCache
+        private sealed partial class DelegateCache
         {
             public static readonly ReviewReleaseForm.DelegateCache Instance = new ReviewReleaseForm.DelegateCache();
 

@@ -5,7 +5,7 @@ using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 namespace App.Billing;
 
-internal partial class ReviewReleaseForm : BaseForm
+internal partial class ReviewReleaseForm : ScannerForm
 {
 	/// <summary>
 	/// Returns the picked result ids plus the distinct case ids; when any picked review is on hold,

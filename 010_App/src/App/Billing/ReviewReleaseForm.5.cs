@@ -118,7 +118,7 @@ namespace App.Billing
         /// plus the count through format string 210216, and with none selected it shows only the
         /// bare caption. The bar items are then refreshed from that tab's selection.
         /// </summary>
-        private void UpdateOrdersTabCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateOrdersTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(187458);
@@ -126,7 +126,7 @@ namespace App.Billing
             UpdateResultBarItems(casesGrid, orderResultsPrimary.GetSelectedRows());
         }
 
-        private void UpdateMicrobiologyTabCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateMicrobiologyTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(210237);
@@ -134,7 +134,7 @@ namespace App.Billing
             UpdateResultBarItems(editorC, orderResultsQuinary.GetSelectedRows());
         }
 
-        private void UpdateDocumentsTabCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateDocumentsTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(16057);
@@ -142,7 +142,7 @@ namespace App.Billing
             UpdateResultBarItems(editorE, casesLoader.GetSelectedRows());
         }
 
-        private void UpdateSummaryCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateSummaryCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(210274);
@@ -150,7 +150,7 @@ namespace App.Billing
             UpdateResultBarItems(editorF, documentsLoader.GetSelectedRows());
         }
 
-        private void UpdateNotesTabCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateNotesTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(16960);
@@ -158,7 +158,7 @@ namespace App.Billing
             UpdateResultBarItems(editResultsGrid, editResultsLoader.GetSelectedRows());
         }
 
-        private void UpdateSelectedCountCaption(object sender, ExpressGridEditEntity.RowselectedEventArgs e)
+        private void UpdateSelectedCountCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(17059);

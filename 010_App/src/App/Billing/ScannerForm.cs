@@ -574,6 +574,8 @@ namespace App.Billing
         return;
       }
 
+      this.ApplyToolTips();
+
       // Date pickers are hooked and the change tracker is set up before activity tracking and the
       // scanner subscription. Controls added after load are not hooked.
       this.HookDatePickers(this);
@@ -1136,6 +1138,11 @@ namespace App.Billing
       this.OnAfterShown();
 
       this.OnAfterLoad();
+    }
+
+    /// <summary>Sets the form's tooltips through <see cref="ToolTips"/>; forms with tooltips override it.</summary>
+    protected virtual void ApplyToolTips()
+    {
     }
 
     protected virtual void OnAfterShown()

@@ -6,11 +6,11 @@ namespace App.Billing
 {
     internal partial class TestDetailsForm : EntityEditForm
     {
-        protected override void ApplyTooltips()
+        protected override void ApplyToolTips()
         {
             // The base tooltips are applied first, so any setting below for the same control
             // replaces the base one.
-            base.ApplyTooltips();
+            base.ApplyToolTips();
 
             #region ToolTips
 

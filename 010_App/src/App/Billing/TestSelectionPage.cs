@@ -28,8 +28,6 @@ internal partial class
         IGridSelectionHost,
         IDisposable
 {
-    private readonly string formTitle;
-    private readonly int restartIntervalMs;
     /// <summary>
     /// Returns the form to a blank requisition: no patient, no requisition id, save shown but
     /// disabled, tabs disabled, and all optional sections cleared when they were created.

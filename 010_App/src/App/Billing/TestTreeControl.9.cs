@@ -7,7 +7,7 @@ using AutoMapper;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
 using MIVITIX.Core.BusinessLogic.Utils;
-using MIVITIX.Core.BusinessLogic.Utils.Converters;
+using static MIVITIX.Core.BusinessLogic.Utils.Converters;
 using MIVITIX.Core.DataTransferObjects.Common.Labels;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;

@@ -24,6 +24,7 @@ namespace App.Billing
     using LIS.Express.Core.BarItems;
     using LIS.Express.Controls.ExpressCustomLayoutComBox;
     using LIS.Express.Forms.Orders.Enums;
+    using LIS.Express.ViewModels.Results.Toxicology;
     using LIS.Utils.DateTimes;
     using EnumHelper = MIVITIX.Core.BusinessLogic.Utils.EnumHelper;
     using EnumExtensions = MIVITIX.Core.Shared.Utils.EnumUtils;

@@ -15,6 +15,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Reports;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing
 {

@@ -22,6 +22,7 @@ using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.Volume;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing {
     [Area(typeof(ResourceEntry10))]

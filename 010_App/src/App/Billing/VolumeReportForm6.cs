@@ -19,6 +19,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Reports;
 using MIVITIX.Core.DataTransferObjects.Billing.Reports.Volume;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using LayoutEventArgs = LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs;
 
 namespace App.Billing
 {

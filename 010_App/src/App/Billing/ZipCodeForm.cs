@@ -25,7 +25,7 @@ namespace App.Billing
         private readonly CityService _cityService;
         private readonly StateService _stateService;
         private IContainer? components;
-        private AdvancedTextEdit.AdvancedTextEdit _txtZipCode;
+        private LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit _txtZipCode;
         private LabeledStatusBox _lblState;
         private SearchLookUpControl _cmbState;
         private LabeledStatusBox _lblType;
@@ -252,7 +252,7 @@ namespace App.Billing
         private void InitializeComponent()
         {
             _lblState = new LabeledStatusBox();
-            _txtZipCode = new AdvancedTextEdit.AdvancedTextEdit();
+            _txtZipCode = new LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit();
             _cmbState = new SearchLookUpControl();
             _lblZip = new LabeledStatusBox();
             _lblType = new LabeledStatusBox();
@@ -350,7 +350,7 @@ namespace App.Billing
             // 
             // _txtZipCode
             // 
-            _txtZipCode.Format = AdvancedTextEdit.Enum.TextFormat.Text;
+            _txtZipCode.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
             _txtZipCode.Location = new Point(89, 11);
             _txtZipCode.Name = "_txtZipCode";
             _txtZipCode.Properties.CharacterCasing = CharacterCasing.Upper;

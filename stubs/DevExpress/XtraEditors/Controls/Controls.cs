@@ -132,6 +132,12 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
         public LookUpColumnInfo(string fieldName, string caption) : this(fieldName) { Caption = caption; }
         public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
+        /// <summary>A column with its format, visibility and alignment (sorting is the list's order here).</summary>
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible,
+            HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DefaultBoolean allowSort) : this(fieldName, caption, width)
+        {
+            Visible = visible;
+        }
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }

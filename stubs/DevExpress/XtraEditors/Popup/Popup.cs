@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraEditors popup forms and the calendar (DevExpress not served): the drop-down windows
 // that editors open, as plain forms, and the calendar shown in a date editor's drop-down (a MonthCalendar).
-using System;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors

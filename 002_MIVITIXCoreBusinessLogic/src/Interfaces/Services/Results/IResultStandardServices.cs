@@ -12,7 +12,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results
     /// Contract for entering and checking standard results, including runs, ratios, delta checks
     /// and patient history.
     /// </summary>
-    public interface IResultStandardServices : IDisposable
+    public interface IResultStandardServices : IBasicOperationService<ResultHistoryStandardDTO>, IDisposable
     {
         void InsertStandardResults(IEnumerable<TestRunDTO> testRuns);
         void RefreshDeltaCheck(ResultDeltaCheckDTO result);

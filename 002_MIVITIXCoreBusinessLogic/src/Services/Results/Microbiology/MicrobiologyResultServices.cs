@@ -39,8 +39,22 @@ using System.Linq.Expressions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
 {
-    public class MicrobiologyResultServices : ResultServices, Interfaces.Services.Results.Microbiology.IMicrobiologyResultServices
+    public class MicrobiologyResultServices : ResultServices, Interfaces.Services.Results.Microbiology.IMicrobiologyResultServices, Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>
     {
+
+        // History rows are read only, as in ResultToxicologyServices.
+        IQueryable<ResultHistoryMicrobiologyDTO> Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.GetAll() =>
+            _context.GetRepository<M2MOrderTest>().GetAll().Where(x => x.Test.Type == TestType.Microbiology).ProjectTo<ResultHistoryMicrobiologyDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+
+        bool Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.Add(ResultHistoryMicrobiologyDTO instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.Edit(ResultHistoryMicrobiologyDTO instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.Edit(IEnumerable<ResultHistoryMicrobiologyDTO> instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.Validate(ResultHistoryMicrobiologyDTO entity, out List<string> messages, out Expression<Func<ResultHistoryMicrobiologyDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<ResultHistoryMicrobiologyDTO>.Validate<TProperty>(Expression<Func<ResultHistoryMicrobiologyDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<ResultHistoryMicrobiologyDTO, bool>> duplicateExpression) => throw new NotSupportedException();
         #region Fields
 
         private OrderService _orderService;

@@ -35,6 +35,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 DataAccessMapper.Instance.ConfigurationProvider);
         }
 
+        // History rows are read only, as in ResultToxicologyServices.
+        public bool Add(ResultHistoryPathologyDTO instance) => throw new global::System.NotSupportedException();
+
+        public bool Edit(ResultHistoryPathologyDTO instance) => throw new global::System.NotSupportedException();
+
+        public bool Edit(IEnumerable<ResultHistoryPathologyDTO> instance) => throw new global::System.NotSupportedException();
+
+        public bool Validate(ResultHistoryPathologyDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ResultHistoryPathologyDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+
+        public bool Validate<TProperty>(global::System.Linq.Expressions.Expression<global::System.Func<ResultHistoryPathologyDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out global::System.Linq.Expressions.Expression<global::System.Func<ResultHistoryPathologyDTO, bool>> duplicateExpression) => throw new global::System.NotSupportedException();
+
         public void Save(IEnumerable<ResultPathologyDTO> resultDtos)
         {
             // Results without an entry are dropped before any update, so the order list below only

@@ -55,6 +55,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
                 .ProjectTo<ResultHistoryStandardDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
+        // History rows are read only, as in ResultToxicologyServices.
+        public bool Add(ResultHistoryStandardDTO instance) => throw new NotSupportedException();
+
+        public bool Edit(ResultHistoryStandardDTO instance) => throw new NotSupportedException();
+
+        public bool Edit(IEnumerable<ResultHistoryStandardDTO> instance) => throw new NotSupportedException();
+
+        public bool Validate(ResultHistoryStandardDTO entity, out List<string> messages, out Expression<Func<ResultHistoryStandardDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
+        public bool Validate<TProperty>(Expression<Func<ResultHistoryStandardDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<ResultHistoryStandardDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
         #endregion Implementation IBasicOperationService<ResultHistoryStandardDTO>
 
         #region Implementation IResultStandardServices

@@ -7,7 +7,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.Results.Pathology
     /// <summary>
     /// Saves pathology results and reads the template info of a result.
     /// </summary>
-    public interface IResultPathologyServices : IDisposable
+    public interface IResultPathologyServices : IBasicOperationService<ResultHistoryPathologyDTO>, IDisposable
     {
         void Save(IEnumerable<ResultPathologyDTO> resultDto);
 

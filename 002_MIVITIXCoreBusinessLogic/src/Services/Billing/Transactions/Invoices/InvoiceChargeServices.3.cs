@@ -57,6 +57,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                                                          d.PermittedDiagnosisRuleId, CptCodeId = (int?)c.CptCode.Id, CptCode = c.CptCode.Code,
                                                          c.ChargeName, c.POS, c.TOS, c.Price, c.Units, c.Status
                                                      }).ToList()
+                                .OrderBy(pk => pks.TakeWhile(id => id != pk.Id).Count()) // back in the order of chargeIds
                                 .Select(pk => new
                                 {
                                     pk.Id,

@@ -359,24 +359,6 @@ namespace LIS.Express.Forms.Results.Microbiology
             }
         }
 
-        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-        private partial struct AntibioticLoadStateMachine : System.Runtime.CompilerServices.IAsyncStateMachine
-        {
-            public int state;
-
-            /// <summary>
-            /// Unlike the other state machines, this one uses a Task builder, so callers can await
-            /// the antibiotic load and see its exceptions.
-            /// </summary>
-            public System.Runtime.CompilerServices.AsyncTaskMethodBuilder builder;
-
-            public MicrobiologyResultDetails owner;
-
-            private MicrobiologyResultDetails.AntibioticLoader loader;
-
-            private System.Runtime.CompilerServices.TaskAwaiter<System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics.AntibioticDTO>> awaiter;
-        }
-
         private sealed class CultureFilterContext
         {
             public DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit editor;

@@ -20,7 +20,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using static LIS.Express.Forms.Results.Microbiology.InterfaceResults;
+using LIS.Express.Forms.Results.Microbiology.InterfaceResults;
+using CultureQuantityDTO = LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO;
+using LIS.Express.Forms.Results.Microbiology.InterfaceResults;
 
 namespace LIS.Express.Forms.Results.Microbiology
 {

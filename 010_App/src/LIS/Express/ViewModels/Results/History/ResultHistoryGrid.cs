@@ -8,10 +8,10 @@ using MIVITIX.Core.Shared.Enums;
 namespace LIS.Express.ViewModels.Results.History
 {
     /// <summary>
-    /// A result history grid row: the order, patient and test of one result. The per-kind rows
-    /// (standard, microbiology, pathology) add the result columns.
+    /// The details of a result history row (order, patient and test), which the history filters
+    /// (date, patient, test) apply to.
     /// </summary>
-    public class ResultHistoryGrid : LISDTO
+    public class ResultHistoryDetails : LISDTO
     {
         public int OrderId { get; set; }
         public string OrderCode { get; set; }
@@ -24,6 +24,14 @@ namespace LIS.Express.ViewModels.Results.History
         public string TestCode { get; set; }
         public string TestName { get; set; }
         public TestStatus Status { get; set; }
+    }
+
+    /// <summary>
+    /// A result history grid row: the details plus how the result is formatted. The per-kind rows
+    /// (standard, microbiology, pathology, toxicology) add the result columns.
+    /// </summary>
+    public class ResultHistoryGrid : ResultHistoryDetails
+    {
         public ResultType ResultType { get; set; }
         public int ResultScale { get; set; }
 
@@ -40,25 +48,6 @@ namespace LIS.Express.ViewModels.Results.History
             }
             return result;
         }
-    }
-
-    /// <summary>
-    /// The details of a result history row, which the history filters (date, patient, test)
-    /// apply to.
-    /// </summary>
-    public class ResultHistoryDetails : LISDTO
-    {
-        public int OrderId { get; set; }
-        public string OrderCode { get; set; }
-        public DateTime? OrderDate { get; set; }
-        public int PatientId { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
-        public DateTime? BirthDate { get; set; }
-        public int TestId { get; set; }
-        public string TestCode { get; set; }
-        public string TestName { get; set; }
-        public TestStatus Status { get; set; }
     }
 }
 

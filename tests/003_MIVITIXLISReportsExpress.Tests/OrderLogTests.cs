@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Reports.Express.BuilderExpress;
+using Xunit;
+
+namespace MIVITIX.LIS.Reports.Express.Tests
+{
+    public class OrderLogTests
+    {
+        private static Order NewOrder(int id, string code, params M2MOrderTest[] tests) => new Order
+        {
+            Id = id,
+            CodeValue = code,
+            PatientFirstName = "Ana",
+            PatientLastName = "Rivera",
+            Patient = new Patient { Code = "P-77" },
+            Tests = new List<M2MOrderTest>(tests),
+        };
+
+        private static M2MOrderTest NewTest(int id, string shortName, int level = 0, bool cancelled = false) =>
+            new M2MOrderTest { TestId = id, Level = level, Cancelled = cancelled, Test = new Test { Id = id, ShortName = shortName } };
+
+        private static string Export(OrderLogBuilder builder, params Order[] orders)
+        {
+            builder.ConfigureFor(orders, null);
+            builder.Build();
+            return System.Text.Encoding.ASCII.GetString(builder.ExportToPdf());
+        }
+
+        [Fact]
+        public void OrderLogExportsEachOrderWithItsPatientAndTests()
+        {
+            using (var builder = new OrderLogBuilder(ReportTypeEnum.OrderLog, ReportFormat.Pdf))
+            {
+                var pdf = Export(builder, NewOrder(7, "ORD-0007", NewTest(3, "CBC"), NewTest(4, "BMP")));
+
+                Assert.StartsWith("%PDF", pdf);
+                Assert.Contains("ORD-0007", pdf);
+                Assert.Contains("Rivera, Ana", pdf);
+                Assert.Contains("P-77", pdf);
+                Assert.Contains("CBC BMP", pdf);
+            }
+        }
+
+        [Fact]
+        public void OrderLogListsOnlyActiveTopLevelTestsThatPassTheDomainRestrictions()
+        {
+            using (var builder = new OrderLogBuilder(ReportTypeEnum.OrderLog, ReportFormat.Pdf))
+            {
+                builder.AddDomainRestriction<Test>(t => t.ShortName != "HIV");
+                var pdf = Export(builder, NewOrder(8, "ORD-0008",
+                    NewTest(1, "CBC"), NewTest(2, "WBC", level: 1), NewTest(5, "LIPID", cancelled: true), NewTest(6, "HIV")));
+
+                Assert.Contains("CBC", pdf);
+                Assert.DoesNotContain("WBC", pdf);
+                Assert.DoesNotContain("LIPID", pdf);
+                Assert.DoesNotContain("HIV", pdf);
+            }
+        }
+    }
+}
