@@ -41,6 +41,17 @@ namespace MIVITIX.LIS.Reports.Express
         public const string ReportLogoLocation = nameof(ReportLogoLocation);
     }
 
+    public static class SettingsConstants
+    {
+        public const string FlagEquals = nameof(FlagEquals);
+        public new const string Equals = nameof(Equals);
+    }
+
+    public static class ParameterHelper
+    {
+        public const string InnovaLogoDisplay = nameof(InnovaLogoDisplay);
+    }
+
     public static class ApplicationConstantReports
     {
         public const string HeaderAddressAlign = nameof(HeaderAddressAlign);

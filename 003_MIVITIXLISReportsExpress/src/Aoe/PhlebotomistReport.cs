@@ -33,7 +33,7 @@ internal class PhlebotomistReport
 		// client on several employees gets a separate entry under each, sharing the same
 		// requisitions. A missing start or end date leaves that side of the range open, and both
 		// bounds are inclusive.
-		var requisitions = unitOfWork.GetRepository<Requisition>().GetActives().Where(t => clientIds.Contains(t.PatientClientId) && t.Status == MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions.Enums.RequisitionStatus.Open).Where(t => (!config.StarDate.HasValue || t.CollectionDate >= config.StarDate) && true).Where(t => (!config.EndDate.HasValue || t.CollectionDate <= config.EndDate) && true).ToList();
+		var requisitions = unitOfWork.GetRepository<Requisition>().GetActives().Where(t => clientIds.Contains(t.PatientClientId) && t.Status == MIVITIX.Core.Shared.Enums.RequisitionStatus.Open).Where(t => (!config.StarDate.HasValue || t.CollectionDate >= config.StarDate) && true).Where(t => (!config.EndDate.HasValue || t.CollectionDate <= config.EndDate) && true).ToList();
 
 		this.phlebotomists = employeeClients.Select(c => new PhlebotomistViewModel
 		{

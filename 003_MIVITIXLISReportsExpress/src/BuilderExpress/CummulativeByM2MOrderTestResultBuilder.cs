@@ -66,7 +66,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
                         .Select(z => new CummulativeTestResultViewModel(z, false))
                 });
 
-            AddDataSource(GetReportAccessor(), data.ToList());
+            AddDataSource(DataSets.CReport, data.ToList());
 
         }
 

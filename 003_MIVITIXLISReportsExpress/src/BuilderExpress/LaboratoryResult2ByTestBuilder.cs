@@ -67,7 +67,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The fax layout is the shared LaboratoryResultsFax, not a fax variant of
             // LaboratoryResults2.
-            return new Fax.LaboratoryResultsFax();
+            return new DefinitionsExpress.Fax.LaboratoryResultsFax();
         }
     }
 }

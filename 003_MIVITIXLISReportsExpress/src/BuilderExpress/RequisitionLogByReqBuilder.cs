@@ -25,9 +25,15 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 
         protected override void ConfigureForGeneric(IList<Requisition> orders)
         {
+            AddDataSource(ToLogRows(orders));
+        }
+
+        /// <summary>The log rows; RequisitionLogBuilder takes them too, for the requisitions of the ids it is given.</summary>
+        internal static List<OrderLogViewModel> ToLogRows(IEnumerable<Requisition> orders)
+        {
             // One view model per requisition, in input order; an empty list yields an empty data
             // source.
-            var models = orders.Select(o => new OrderLogViewModel
+            return orders.Select(o => new OrderLogViewModel
             {
                 Id = o.Id,
                 ClientCode = o.ClientCode(),
@@ -46,8 +52,6 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
                 CancellationReason = o.Status == RequisitionStatus.Cancelled && (o.CancellationReasons != null && o.CancellationReasons.Any()) ? o.CancellationReasons.First().Name : string.Empty,
                 RootTestsDisplay = o.Tests.Where(t => t.Level == 0).Where(t => !t.Cancelled).Aggregate("", (s, requisitionTest) => s + $"{requisitionTest.Test.ShortName} "),
             }).ToList();
-
-            AddDataSource(models);
         }
 
         protected override XtraReport GetReport()

@@ -16,6 +16,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
     using MIVITIX.LIS.Reports.Express.ViewModels;
     using MIVITIX.LIS.Reports.Express.ViewModels.Abnormal;
     using MIVITIX.LIS.Reports.Express.ViewModels.Toxicology;
+    using MIVITIX.LIS.Reports.Express.Properties;
 
     public class AbnormalResultManager
     {

@@ -15,6 +15,7 @@ using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.ViewModels;
 using MIVITIX.LIS.Reports.Express.ViewModels.Cummulative;
@@ -43,7 +44,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
             var repository = context.GetRepository<M2MOrderTest>();
             // Deleted tests are excluded and ValidRun is loaded eagerly for the result filter and
             // the view models.
-            var queryTestRun = repository.GetAll(incluedDeleted: false).Include(e => e.ValidRun);
+            var queryTestRun = repository.GetActives().Include(e => e.ValidRun);
 
             foreach (var testWithResult in testWithResults)
             {
@@ -152,7 +153,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
         {
             Func<M2MOrderTest, bool> predicate1 = e => true;
             Func<M2MOrderTest, bool> predicate2 = e =>
-                m2ex.ResultFormatted(e) != APP.TEST_NO_RESULT_VALUE;
+                m2ex.ResultFormatted(e) != MIVITIX.Core.Shared.Utils.EnumUtils.ValueToString(MIVITIX.Core.Shared.Enums.OrderStatus.WITHOUT_RESULT);
             return includePendingResult ? predicate1 : predicate2;
         }
     }

@@ -13,6 +13,15 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
 {
     public class PendingResultManager
     {
+        /// <summary>
+        /// One row per order (PendingResultBuilder); the standard region (Level2) lists the tests of the normal type.
+        /// </summary>
+        public PendingResultManager(IEnumerable<Order> items)
+        {
+            _testTypesToFilter = new[] { TestType.Normal };
+            _pendingResultViewModels = items.Select(GetPendingResultViewModel).ToList();
+        }
+
         public IList ToList()
         {
             return (IList)_pendingResultViewModels;
@@ -43,7 +52,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
                 case ResultLevel.Level0:
                     // Alpha is chosen by ResultType, not Type, so an alpha microbiology test can
                     // appear both here and in the Level1 list.
-                    testTypePredicate = x => x.Test.ResultType == TestResultType.Alpha;
+                    testTypePredicate = x => x.Test.ResultType == ResultType.Alpha;
 
                     break;
                 

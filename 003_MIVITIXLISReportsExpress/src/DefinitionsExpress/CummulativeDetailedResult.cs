@@ -233,7 +233,7 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
                 "Phone",
                 null,
                 "Parameter1"));
-        xrSubreport1.ReportSource = new SubCummulativeResult();
+        xrSubreport1.ReportSource = new subCumulativeResult();
         xrSubreport1.SizeF = new System.Drawing.SizeF(413.6664F, 23F);
         //
         // xrChart1

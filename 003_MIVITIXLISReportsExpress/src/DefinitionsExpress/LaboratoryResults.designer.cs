@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         public void SetLogo(DevExpress.Drawing.DXImage image)
         {
             this.xrPictureBox1.Image = image;
-            var logoAlign = this.Parameters[ReportFields.LogoAlign]?.Value?.ToString();
+            var logoAlign = this.Parameters[XtraReportPositions.LogoPositionParameterName]?.Value?.ToString();
             if (logoAlign == "Left")
                 this.xrPictureBox1.ImageAlignment = DevExpress.XtraPrinting.ImageAlignment.MiddleLeft;
             else if (logoAlign == "Right")

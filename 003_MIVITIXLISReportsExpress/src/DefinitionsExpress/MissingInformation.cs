@@ -80,8 +80,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             object parameter = Parameters[ParameterNames.CompanyLogoAlignment]?.Value;
             // Matches the parameter's text against the enum names; a missing parameter, null value
             // or any other text centers the logo.
-            logo.ImageAlignment = parameter?.ToString() == LogoAlignment.Right.ToString() ?
-                ImageAlignment.MiddleRight : (parameter?.ToString() == LogoAlignment.Left.ToString() ?
+            logo.ImageAlignment = parameter?.ToString() == XtraReportPositions.LogoPositionRight ?
+                ImageAlignment.MiddleRight : (parameter?.ToString() == XtraReportPositions.LogoPositionLeft ?
                 ImageAlignment.MiddleLeft : ImageAlignment.MiddleCenter);
         }
 

@@ -151,7 +151,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 		{
 			xrPictureBox1.Image = image;
 			var hAlign = Parameters[ApplicationConstantReports.HeaderAddressAlign]?.Value?.ToString();
-			xrPictureBox1.ImageAlignment = hAlign == HeaderAddressAlign.Left ? ImageAlignment.MiddleLeft : hAlign == HeaderAddressAlign.Right ? ImageAlignment.MiddleRight : ImageAlignment.MiddleCenter;
+			xrPictureBox1.ImageAlignment = hAlign == XtraReportPositions.LogoPositionLeft ? ImageAlignment.MiddleLeft : hAlign == XtraReportPositions.LogoPositionRight ? ImageAlignment.MiddleRight : ImageAlignment.MiddleCenter;
 		}
 
 		#region Before Print

@@ -186,7 +186,7 @@ namespace DevExpress.XtraCharts
         private static int nextId;
         public SecondaryAxisY() { AxisID = nextId++; }
         public SecondaryAxisY(string name) : this() { Name = name; }
-        public int AxisID { get; }
+        public int AxisID { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

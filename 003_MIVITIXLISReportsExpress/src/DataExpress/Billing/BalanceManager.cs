@@ -67,21 +67,21 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Billing
                 switch (item.TransactionType)
                 {
                     case TransactionType.Payment:
-                        allTransactions.AddRange(((Payment)item).TransactionManagers.Where(i => !invoiceIds.Contains(i.InvoiceId)).Select(x => x.Invoice));
+                        allTransactions.AddRange(((Payment)item).TransactionManagers.Where(i => !invoiceIds.Cast<int?>().Contains(i.InvoiceId)).Select(x => x.Invoice));
                         break;
 
                     case TransactionType.Refund:
-                        allTransactions.AddRange(((Refund)item).TransactionManagers.Where(i => !invoiceIds.Contains(i.InvoiceId)).Select(x => x.Invoice));
+                        allTransactions.AddRange(((Refund)item).TransactionManagers.Where(i => !invoiceIds.Cast<int?>().Contains(i.InvoiceId)).Select(x => x.Invoice));
                         break;
 
                     case TransactionType.Adjustment:
-                        allTransactions.AddRange(((Adjustment)item).TransactionManagers.Where(i => !invoiceIds.Contains(i.InvoiceId)).Select(x => x.Invoice));
+                        allTransactions.AddRange(((Adjustment)item).TransactionManagers.Where(i => !invoiceIds.Cast<int?>().Contains(i.InvoiceId)).Select(x => x.Invoice));
                         break;
 
                     // Credits are followed through the managers they were used from, not through
                     // TransactionManagers as the other types are.
                     case TransactionType.Credit:
-                        allTransactions.AddRange(((Credit)item).UsedFromTransactionManagers.Where(i => !invoiceIds.Contains(i.InvoiceId)).Select(x => x.Invoice));
+                        allTransactions.AddRange(((Credit)item).UsedFromTransactionManagers.Where(i => !invoiceIds.Cast<int?>().Contains(i.InvoiceId)).Select(x => x.Invoice));
                         break;
                 }
             }

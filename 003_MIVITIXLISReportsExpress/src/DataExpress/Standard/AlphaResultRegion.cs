@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.ViewModels.Standard;
 
 namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
@@ -31,7 +32,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
         {
             // Only tests whose result type is Alpha are kept, across all orders.
             var lst = items.SelectMany(c => c.Tests)
-                .Where(c => (TestBusinessType)c.Test.ResultType == TestBusinessType.Alpha)
+                .Where(c => (ResultType)c.Test.ResultType == ResultType.Alpha)
                 .ToList();
             _results = lst.Select(c => new StandardResultViewModel(c, false)).ToList();
         }

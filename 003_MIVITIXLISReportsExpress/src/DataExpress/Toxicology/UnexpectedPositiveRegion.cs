@@ -44,7 +44,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
                                                            && (allowInconclusive || !c.ReportAs.ToLower().Contains("inconclusive"))),
                     c => new { c.OrderId, c.TestId }, c => new { c.OrderId, c.TestId },
                     (c, t) => new { c, t })
-                .Select(c => new MedicationResultViewModel(c.t))
+                .Select(c => new MedicationResultViewModel(c.c))
                 .ToList();
 
             _results = res;

@@ -242,7 +242,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             this.subreportResults.ParameterBindings.Add(new ParameterBinding(StringLookup.Get(21889), null, StringLookup.Get(22899)));
             this.subreportResults.ParameterBindings.Add(new ParameterBinding(StringLookup.Get(22920), null, StringLookup.Get(22920)));
             this.subreportResults.ParameterBindings.Add(new ParameterBinding(StringLookup.Get(22933), null, StringLookup.Get(22950)));
-            this.subreportResults.ReportSource = new SubCummulativeResult();
+            this.subreportResults.ReportSource = new subCumulativeResult();
             this.subreportResults.SizeF = new SizeF(413.6664F, 23F);
             // 
             // resultChart

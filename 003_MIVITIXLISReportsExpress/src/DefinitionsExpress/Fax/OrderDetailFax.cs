@@ -162,7 +162,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
             // billing entries give 5 rows, one after another. The sequence is lazy, so it is read
             // when the subreport enumerates it. A null BillingInfos on any order would throw at
             // that point.
-            _Report.ReportSource.DataSource = _List.SelectMany(x => x.BillingInfos);
+            _Report.ReportSource.DataSource = _List.SelectMany(x => x.bills);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // first record's two coming first. A record whose BillingInfo is null makes
             // enumeration throw ArgumentNullException; an empty BillingInfo just adds nothing. The
             // sequence is lazy, so it is evaluated when the sub-report reads it, not here.
-            var collectionPanels = model.SelectMany(s => s.BillingInfo);
+            var collectionPanels = model.SelectMany(s => s.bills);
                           
             // The sub-report receives the combined entries rather than one record's entries, so
             // billing is printed once across all records instead of per record. ReportSource must

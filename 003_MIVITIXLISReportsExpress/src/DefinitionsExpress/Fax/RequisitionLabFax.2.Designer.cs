@@ -13,7 +13,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             this.components = new System.ComponentModel.Container();
             DevExpress.XtraPrinting.BarCode.Code128Generator code128Generator1 = new DevExpress.XtraPrinting.BarCode.Code128Generator();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RequisitionLabFax));
-            Detail = new DevExpress.XtraReports.UI.DetailBand();
+            detailBand = new DevExpress.XtraReports.UI.DetailBand();
             topMarginBand = new DevExpress.XtraReports.UI.TopMarginBand();
             summaryLabelTwo = new DevExpress.XtraReports.UI.XRLabel();
             summaryLabel = new DevExpress.XtraReports.UI.XRLabel();
@@ -147,10 +147,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // 
             // Detail
             // 
-            Detail.HeightF = 0F;
-            Detail.Name = "Detail";
-            Detail.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
-            Detail.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            detailBand.HeightF = 0F;
+            detailBand.Name = "Detail";
+            detailBand.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            detailBand.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // topMarginBand
             // 
@@ -1292,7 +1292,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // 
             // Bands
             // 
-            Bands.AddRange(new DevExpress.XtraReports.UI.Band[] { Detail, topMarginBand, bottomMarginBand, groupHeaderBand, secondGroupHeaderBand, detailReportBand, groupFooterBand });
+            Bands.AddRange(new DevExpress.XtraReports.UI.Band[] { detailBand, topMarginBand, bottomMarginBand, groupHeaderBand, secondGroupHeaderBand, detailReportBand, groupFooterBand });
             // 
             // CalculatedFields
             // 

@@ -124,7 +124,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
         }
         private void BindSubreportData(object sender, System.ComponentModel.CancelEventArgs e) {
             var requisitions = ((System.Collections.IEnumerable)((System.Collections.IEnumerable)this.ComponentStorage).Cast<DevExpress.DataAccess.ObjectBinding.ObjectDataSource>().ToList().SingleOrDefault()).Cast<MIVITIX.LIS.Reports.Express.ViewModels.Requisitions.RequistionResultViewModel>().ToList();
-            ((DevExpress.XtraReports.UI.XtraReportBase)this.subreport.ReportSource).DataSource = requisitions.SelectMany<MIVITIX.LIS.Reports.Express.ViewModels.Requisitions.RequistionResultViewModel, MIVITIX.LIS.Reports.Express.ViewModels.Base.BillingInfoViewModel>(_ => _.BillingInfo);
+            ((DevExpress.XtraReports.UI.XtraReportBase)this.subreport.ReportSource).DataSource = requisitions.SelectMany<MIVITIX.LIS.Reports.Express.ViewModels.Requisitions.RequistionResultViewModel, MIVITIX.LIS.Reports.Express.ViewModels.Base.BillingInfoViewModel>(_ => _.bills);
         }
         protected override void Dispose(bool disposing) {
             if (disposing) {

@@ -43,17 +43,9 @@ namespace App.Billing
             // can overlap; the returned task is never awaited here.
             System.Threading.Tasks.Task task = System.Threading.Tasks.Task.Run(new System.Func<System.Threading.Tasks.Task>(this.ProcessQueueAsync), this.CancelSource.Token);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(AdditionalFeesForm.PendingOperationStateMachine))]
         private System.Threading.Tasks.Task ProcessQueueAsync()
         {
-            // Hand-expanded async method: state -1 means not yet started, and the builder's Task
-            // completes when the queue pass finishes or faults.
-            AdditionalFeesForm.PendingOperationStateMachine stateMachine = new AdditionalFeesForm.PendingOperationStateMachine();
-            stateMachine.builder = System.Runtime.CompilerServices.AsyncTaskMethodBuilder.Create();
-            stateMachine.owner = this;
-            stateMachine.state = -1;
-            stateMachine.builder.Start<AdditionalFeesForm.PendingOperationStateMachine>(ref stateMachine);
-            return stateMachine.builder.Task;
+            return this.ProcessPendingBarcodesAsync();
         }
         private static bool DetectScanners()
         {

@@ -82,11 +82,6 @@ namespace App.Billing
                 return LinqKit.PredicateBuilder.And(left, right);
             }
 
-            internal IEnumerable<EditableResult> GetResults(AdditionalFeeItem item)
-            {
-                return item.Results;
-            }
-
             internal bool ReportHasChanges(PathologyResult2 result)
             {
                 return result.HasChanges;

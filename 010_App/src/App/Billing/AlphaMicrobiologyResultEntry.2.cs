@@ -364,23 +364,6 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
         return await ResultEntryFormInstance.UpdateResults(orders).ConfigureAwait(true);
     }
 
-    private async Task<bool> SaveInternalCommentsAsync(IEnumerable<OrderInternalCommentDTO> orderComments)
-    {
-        // This query is deferred and enumerated twice, once for the service call and once in the
-        // check below.
-        var commentWorkflowCategoryTextIds = orderComments.Select(x => x.CommentWorkflowCategoryTextId);
-
-        var orderCommentCategories =
-            await OrderCommentCategoryService.GetByCommentWorkflowCategoryTextIdsAsync(
-                commentWorkflowCategoryTextIds);
-
-        // This returns true when no categories come back, or when at least one requested id is
-        // among the returned category ids. Null ids compare as 0 through GetValueOrDefault.
-        return !orderCommentCategories.Any() || commentWorkflowCategoryTextIds.Any(y =>
-            orderCommentCategories.Select(x => x.OrderCommentCategoryTextId).ToList()
-                .Contains(y.GetValueOrDefault()));
-    }
-
     private void ApplyCommentsToSelection(object sender, EventArgs e)
     {
         // The panel text overwrites the comments only on selected results that already have a

@@ -54,54 +54,6 @@ namespace App.Billing
                 }
             }
         }
-
-        /// <summary>
-        /// Validates the changed results, saves internal comments, then processes the orders.
-        /// Returns the order IDs, or an empty sequence if there are no orders or either step fails,
-        /// so later steps run only after earlier ones succeed.
-        /// </summary>
-        private async Task<IEnumerable<int>> CollectPatientIdsAsync(IEnumerable<PatientOrder> orders)
-        {
-            List<PatientOrder> details = orders.ToList();
-
-            if (!details.Any())
-            {                   
-                return Enumerable.Empty<int>();
-            }
-
-            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397100));
-
-            // Only results with changes are validated. Unchanged ones are skipped.
-            List<MicrobiologyTestResult> changedResults = details.SelectMany(o => o.Results).Cast<MicrobiologyTestResult>().Where(r => r.HasChanges).ToList();
-            bool validResults = await ValidateResultsAsync(changedResults);
-            if (!validResults)
-            {
-                DialogResult messageResult = MessageDialogs.ShowMessage(Resources.ResultEntryAlertResultSaveFailed,
-                                                   ReviewStage.Draft,
-                                                   MessageBoxButtons.OK, "",
-                                                   ParentForm);
-                return Enumerable.Empty<int>();
-            }
-
-            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397129));
-
-            List<OrderInternalCommentDTO> InternalComments = details.SelectMany(o => o.InternalComments).ToList();
-            bool successSaveInternalComments = await SaveInternalCommentsAsync(InternalComments);
-            if (!successSaveInternalComments)
-            {
-                DialogResult messageResult = MessageDialogs.ShowMessage(Resources.ResultEntryAlertInternalCommentSaveFailed,
-                                                   ReviewStage.Draft,
-                                                   MessageBoxButtons.OK, "",
-                                                   ParentForm);
-                return Enumerable.Empty<int>();
-            }
-
-            SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397178));
-
-            await ProcessOrderDataAsync(details);
-
-            return details.Select(o => o.OrderId);
-        }
         
         /// <summary>
         /// async void: exceptions here are not observed by a caller. The button stays disabled

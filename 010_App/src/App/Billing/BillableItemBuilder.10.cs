@@ -26,7 +26,7 @@ namespace App.Billing
                             IQueryable<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge> query;
                             // ByOrder takes charges with status value 1; every other scope takes
                             // status value 32. Both are limited to the current order's id.
-                            if (filterMode == BillingScope.ByOrder)
+                            if (filterMode == ConfirmResult.Confirm)
                             {
                                 query = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge>().GetAll(false)
                                     .Where(charge => charge.OrderId == closure.order.Id && (int)charge.Status == 1);
@@ -113,6 +113,15 @@ namespace App.Billing
                 }
             }
 
+            void IDisposable.Dispose()
+            {
+                // -3 and 1: the charge enumerator is open (the loop runs or has yielded an item).
+                if (state == -3 || state == 1)
+                {
+                    ReleaseEnumerator();
+                }
+            }
+
             private void ReleaseEnumerator()
             {
                 state = -1;
@@ -175,66 +184,6 @@ namespace App.Billing
             IEnumerator IEnumerable.GetEnumerator()
             {
                 return ((IEnumerable<BilleableItem>)this).GetEnumerator();
-            }
-        }
-
-        private sealed partial class CollectOrganismPanelItemsState : IEnumerable<BilleableItem>, IEnumerable, IEnumerator<BilleableItem>, IDisposable, IEnumerator
-        {
-            private int state;
-
-            private BilleableItem current;
-
-            private int initialThreadId;
-
-            private MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order;
-
-            public MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order SourceOrder;
-
-            private BillingScope exportScope;
-
-            public BillingScope ExportScope;
-
-            private MIVITIX.Core.Domain.Data.IUnitOfWork unitOfWork;
-
-            public MIVITIX.Core.Domain.Data.IUnitOfWork UnitOfWork;
-
-            private OrderCapture closure;
-
-            private int itemIndex;
-
-            private IEnumerator<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.SensitivityCharge> chargeEnumerator;
-
-            [DebuggerHidden]
-            public CollectOrganismPanelItemsState(int state)
-            {
-                this.state = state;
-                initialThreadId = Environment.CurrentManagedThreadId;
-            }
-
-            [DebuggerHidden]
-            void IDisposable.Dispose()
-            {
-                // Only states where the charge enumerator may be open (-3, 1 and 2) need cleanup;
-                // every other state returns without doing anything.
-                switch (state)
-                {
-                    case -3:
-                    case 1:
-                    case 2:
-                        break;
-                    default:
-                        return;
-                }
-
-                try
-                {
-                }
-                finally
-                {
-                    // The cleanup sits in a finally block so that DisposeEnumerator still runs if
-                    // Dispose is cut short.
-                    DisposeEnumerator();
-                }
             }
         }
     }

@@ -198,6 +198,20 @@ namespace App.Billing
 				}
 			}
 
+			void IDisposable.Dispose()
+			{
+				// -4 and 3: a charge's test items are being read (this leaves state -3); -3, 1 and 2:
+				// the charge enumerator is open.
+				if (state == -4 || state == 3)
+				{
+					DisposeItemEnumerator();
+				}
+				if (state == -3 || state == 1 || state == 2)
+				{
+					DisposeChargeEnumerator();
+				}
+			}
+
 			private void DisposeChargeEnumerator()
 			{
 				state = -1;
@@ -269,65 +283,6 @@ namespace App.Billing
 			IEnumerator IEnumerable.GetEnumerator()
 			{
 				return ((IEnumerable<BilleableItem>)this).GetEnumerator();
-			}
-		}
-
-		private sealed partial class CollectTravelFeeItemsState : IEnumerable<BilleableItem>, IEnumerable, IEnumerator<BilleableItem>, IDisposable, IEnumerator
-		{
-			private int state;
-
-			private BilleableItem current;
-
-			private int initialThreadId;
-
-			private Order order;
-
-			public Order Order;
-
-			private ConfirmResult scope;
-
-			public ConfirmResult Scope;
-
-			private IUnitOfWork unitOfWork;
-
-			public IUnitOfWork UnitOfWork;
-
-			private OrderContext2 context;
-
-			private bool includeUnbilled;
-
-			public bool IncludeUnbilled;
-
-			private List<M2MBillingTravelFeeOrder> travelFeeOrders;
-
-			private IEnumerator<TravelFeeCharge> charges;
-
-			[DebuggerHidden]
-			public CollectTravelFeeItemsState(int state)
-			{
-				this.state = state;
-				initialThreadId = Environment.CurrentManagedThreadId;
-			}
-
-			[DebuggerHidden]
-			void IDisposable.Dispose()
-			{
-				// Only states where the charge enumerator is open (-3, or suspended at 1 or 2)
-				// have anything to release.
-				switch (state)
-				{
-				case -3:
-				case 1:
-				case 2:
-					try
-					{
-					}
-					finally
-					{
-						ReleaseEnumerator();
-					}
-					break;
-				}
 			}
 		}
 	}

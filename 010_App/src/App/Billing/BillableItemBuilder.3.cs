@@ -9,7 +9,7 @@ namespace App.Billing
         /// from the order's navigation properties, so these must be loadable; only the primary
         /// physician, room, unit, country, state, city and zip code are null-checked.
         /// </summary>
-        static MIVITIX.LIS.Billing.HL7.Model.OrderModel ToOrderModel(this MIVITIX.Core.Domain.Data.IUnitOfWork unitOfWork, MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order, System.DateTime referenceDate, MIVITIX.Core.Shared.Enums.HL7BillingTestExportMode exportMode, BillingScope scope )
+        static MIVITIX.LIS.Billing.HL7.Model.OrderModel ToOrderModel(this MIVITIX.Core.Domain.Data.IUnitOfWork unitOfWork, MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order, System.DateTime referenceDate, MIVITIX.Core.Shared.Enums.HL7BillingTestExportMode exportMode, ConfirmResult scope )
         {
             var mappingContext = new OrderMappingContext();
             mappingContext.SourceOrder = order;

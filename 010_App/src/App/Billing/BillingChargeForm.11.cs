@@ -50,30 +50,6 @@ namespace App.Billing
             }
         }
 
-        private async Task LoadChargesFromInvoicesAsync(bool clearSelection)
-        {
-            // Only selected rows whose charge list passes HasChargeList contribute, and their
-            // charges are flattened into one list for the grid.
-            var charges = invoiceSource.GetSelectedItems().Where(DelegateCache.Instance.HasChargeList).SelectMany<InvoiceClientPatientDTO, ChargeClientPatientDTO>(DelegateCache.Instance.GetChargeList).ToList();
-            chargeList.SetDataSource(charges);
-            chargeList.SetFilters(new Func<ChargeClientPatientDTO, bool>[] { chargeFilter });
-            if (clearSelection)
-            {
-                // Clearing runs off the UI thread and is awaited before selection is disabled and
-                // the column filter is set, so those grid changes follow it.
-                await Task.Run(ClearSelections);
-            }
-            chargeGrid.SetSelectionEnabled(false);
-            string statusField = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(charge => charge.Status);
-            // The status is upper-cased because the filter compares against the enum name in
-            // capitals, so it lists only charges whose Status is the upper-case Pending name.
-            string statusFilter = ResourceStrings.GetString2(263271) + statusField + ResourceStrings.GetString2(338740) + BillingChargeStatus.Pending.ToString().ToUpper() + ResourceStrings.GetString2(329880);
-            chargeList.ApplyColumnFilter(statusField, statusFilter);
-            // Selection is disabled first and the rows are then unselected, so the grid ends with
-            // no selected charge.
-            chargeGrid.UnSelectAllRow();
-        }
-
         private sealed partial class InvoiceSelectionContext
         {
             internal bool IsPatientSelected(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO patient)

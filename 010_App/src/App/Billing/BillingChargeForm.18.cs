@@ -46,30 +46,5 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async void OnRowSelected(object selection, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
-        {
-            bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(DelegateCache.Instance.IsInvoiceOrderCompleted);
-            int rowCount = e.RowCount;
-            bool isSingle = rowCount == 1;
-            bool hasRows = rowCount > 0;
-            this.UpdateButtonStates(isSingle, hasRows, allMatch);
-
-            if (hasRows)
-            {
-                // Button states are set before and after the load, so buttons reflect the
-                // selection while charges load and again after the await resumes.
-                await this.LoadChargesFromInvoicesAsync(false);
-            }
-            else
-            {
-                // With no rows selected, the caption shows a zero total and the charge grid is
-                // emptied.
-                this.captionLabel.Text = this.FormatTotalText(0.0M);
-                this.chargeGrid.Clear();
-            }
-
-            this.UpdateButtonStates(isSingle, hasRows, allMatch);
-            this.UpdateSubtotalLabel(selection);
-        }
     }
 }

@@ -14,17 +14,6 @@ namespace App.Billing
 {
 	internal partial class BillingGridFilters : EntityEditForm
 	{
-		private void LoadCptCodes()
-		{
-			cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeServices>();
-			var cptCodes = cptCodeService.GetFullyMappedEntities();
-
-			cptCodeGrid.WithEditorType(typeof(CptCodeEditForm))
-				.BindLookUp<M2MBillingCptCodePriceRuleDTO, CptCodeDTO>(builder => builder.DataSource = cptCodes, ToPriceRule)
-				.BindSelection<M2MBillingCptCodePriceRuleDTO>(OrderPriceRules);
-
-			cptCodeGrid.Reload();
-		}
 
 		private void ShowLimitMessage(object sender, SelectedRowsEventArgs e)
 		{

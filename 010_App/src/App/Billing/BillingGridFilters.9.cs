@@ -155,15 +155,6 @@ namespace App.Billing
             /// </summary>
             public int? DepartmentId;
 
-            internal List<CptCodeDTO> LoadCptCodes()
-            {
-                // The service is disposed when the using block ends, so ToList makes the result a
-                // list before that happens; rows read lazily after disposal would fail.
-                using (CptCodeService cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>())
-                {
-                    return cptCodeService.GetCptCodeByChargeId(Charge, DepartmentId.Value).ToList();
-                }
-            }
         }
     }
 }

@@ -21,26 +21,6 @@ namespace App.Billing
         #region Async Methods
 
         /// <summary>
-        /// Creates the form and loads its data.
-        /// </summary>
-        public static async Task<BillingOrderActions> CreateAsync(
-            OrderStatus orderStatus,
-            BillingStatus billingStatus,
-            BillingType billingType,
-            DateTimeArgs dateRange,
-            Expression<Func<BillingOrderSearchDTO, bool>> predicate,
-            PermissionFlags2 criteria,
-            bool includeClosed)
-        {
-            var instance = new BillingOrderActions(orderStatus, billingStatus, billingType, dateRange, predicate, criteria, includeClosed);
-
-            // Loading is awaited here so callers only receive a form whose data is loaded.
-            await instance.LoadFormAsync(FormEnum.PLAT201201);
-
-            return instance;
-        }
-
-        /// <summary>
         /// Shows the billing transactions of the first selected order.
         /// </summary>
         private async void ShowOrderTransactions()

@@ -146,17 +146,6 @@ namespace App.Billing
 			SetBillingTypeChecks(billingType);
 		}
 
-		/// <summary>
-		/// The splitter position is set up asynchronously after construction because a constructor
-		/// cannot await.
-		/// </summary>
-		public static async Task<BillingOrderExporter> CreateAsync()
-		{
-			var result = new BillingOrderExporter();
-			await result.SetupSplitterPositionAsync();
-			return result;
-		}
-
 		#region Initialize Dependencies
 
 		/// <summary>

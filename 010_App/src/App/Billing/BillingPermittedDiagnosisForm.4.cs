@@ -20,9 +20,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
-using CL = LIS.Express.Resources.Language.Controls;
 using C = LIS.Express.Resources.Language.Constants;
-using M = LIS.Express.Resources.Language.Messages;
 
 namespace App.Billing
 {

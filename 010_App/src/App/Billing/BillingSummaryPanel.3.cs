@@ -38,7 +38,7 @@ namespace App.Billing
             remove => dataBound = (DataBoundHandler)Delegate.Remove(dataBound, value);
         }
 
-        public void RaiseDataBound(object sender, RowEventArgs e)
+        public void RaiseDataBound(object sender, DevExpress.XtraGrid.Views.Base.RowEventArgs e)
         {
             dataBound?.Invoke(sender, e);
         }

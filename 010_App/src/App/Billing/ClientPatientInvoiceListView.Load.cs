@@ -64,23 +64,6 @@ namespace App.Billing
             await Task.Run(() => scope.CreateCharges());
         }
 
-        private async void LoadCharges(bool forceReload)
-        {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
-            var invoiceGuidIds = invoiceSource.GetSelectedInvoiceIds().ToList();
-            // With nothing selected, the charge order is updated for every invoice in the source.
-            if (invoiceGuidIds.Any())
-            {
-                await UpdateChargeOrderAsync(invoiceGuidIds, forceReload);
-            }
-            else
-            {
-                var invoiceClientPatientGuidIds = invoiceSource.GetInvoices().Select(c => c.InvoiceClientPatientGuidId).ToArray();
-                await UpdateChargeOrderAsync(invoiceClientPatientGuidIds, forceReload);
-            }
-            SplashHelper.CloseSplash(true);
-        }
-
         private async Task UpdateChargeOrderAsync(IEnumerable<int> invoiceIds, bool forceReload)
         {
             // The ids are materialized once so loading and ordering see the same ids.

@@ -5,16 +5,6 @@ namespace App.Billing
 {
     internal partial class ControlResultGridBuilder : ScannerForm
     {
-        /// <summary>
-        /// Loading runs on a thread-pool thread, so LoadControlResults must not touch controls or
-        /// handles. The form is returned only after the load finishes.
-        /// </summary>
-        public static async Task<ControlResultGridBuilder> CreateAsync(int startIndex, int endIndex)
-        {
-            var form = new ControlResultGridBuilder();
-            await Task.Run(() => form.LoadControlResults(startIndex, endIndex));
-            return form;
-        }
 
         private async void EditControl(int controlId)
         {

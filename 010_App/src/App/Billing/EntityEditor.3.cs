@@ -478,10 +478,6 @@ namespace App.Billing
             }
         }
 
-        private void OnEntityChanged(TEntity entity)
-        {
-        }
-
         /// <summary>
         /// The entity-loaded callback is only set for the duration of this save or load and is
         /// cleared afterwards.

@@ -26,23 +26,14 @@ namespace App.Billing {
         private readonly List<Control> lockedControls;
         private readonly List<Control> clearedControls;
         private readonly List<Control> trackedControls;
-        private readonly List<Control> boundControls;
         private readonly List<Control> editControls;
         private readonly List<Control> actionControls;
         private readonly List<Expression<Func<TEntity, bool>>> filterExpressions;
         private readonly List<Func<Expression<Func<TModel, bool>>>> filterFactories;
         private readonly List<Func<Func<string>>> labelGetters;
-        private List<Expression<Func<TEntity, bool>>> activeFilters;
         private Action<EntityGridController<TEntity, TListItem>> gridConfigurator;
 
         private Action<bool> busyChanged;
-        private bool isDirty = false;
-
-        public FormChangeGuard Presenter { get; }
-
-        public Boolean Load { get; set; }
-
-        public Control AdvancedPanel { get; set; }
 
         private void EnterSearchMode()
         {

@@ -261,29 +261,6 @@ namespace App.Billing
                 SetLockState(true);
             }
         }
-        private async Task<IEnumerable<TModel>> RefreshListAsync()
-        {
-            IEnumerable<TModel> iEnumerable = null;
-
-            // When the bound source already holds TModel items, it is returned as is, with no
-            // confirmation and no fetch.
-            if (boundControls?.SourceDataObjectType == typeof(TModel))
-            {
-                iEnumerable = ((IList<TModel>)boundControls.SourceDataObjects);
-                return iEnumerable;
-            }
-            var confirmed = await ConfirmAsync();
-
-            if (confirmed)
-            {
-                iEnumerable = await FetchAsync(MIVITIX.Core.BusinessLogic.ApplicationContext.RecordIdentifiersFull());
-                return iEnumerable;
-            }
-
-            // Null signals that the user declined to discard changes; callers have to tell this
-            // apart from an empty list.
-            return null;
-        }
         private void NotifyLoaded()
         {
             loadedHandlers?.Invoke();

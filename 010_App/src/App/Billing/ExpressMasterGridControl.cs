@@ -73,7 +73,7 @@ namespace App.Billing
         internal delegate void LoadHandler(object sender, EventArgs args);
         internal delegate void ChangedHandler(object sender, EventArgs args);
         internal delegate void ActionRequestedHandler2(CellKeyEventArgs args);
-        internal delegate void DataBoundHandler(object sender, RowEventArgs e);
+        internal delegate void DataBoundHandler(object sender, DevExpress.XtraGrid.Views.Base.RowEventArgs e);
         internal delegate void DataEventHandler(object sender, SelectedValueEventArgs args);
     }
 

@@ -72,12 +72,6 @@ internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelection
 			Close();
 		}
 
-		private async Task<TabAdditionalOptionsVM> LoadAdditionalOptionsTabAsync()
-		{
-			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-			return await Task.Run(BuildAdditionalOptionsTab);
-		}
-
 		private async Task<List<AdditionalCopyVM>> LoadAdditionalCopiesAsync()
 		{
 			// The query runs on a worker thread, but it is enumerated by the foreach below on the

@@ -19,10 +19,6 @@ namespace App.Billing
 {
     internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelectionHost, IDisposable
     {
-        private async Task<TabMedicalNecessityInfo> LoadMedicalNecessityTabAsync()
-        {
-            return await Task.Run<TabMedicalNecessityInfo>(this.BuildMedicalNecessityTab);
-        }
 
         /// <summary>
         /// Async void: exceptions here are not observed by the caller.

@@ -221,14 +221,6 @@ namespace App.Billing
         {
             set { refreshSuppressed = value; }
         }
-        /// <summary>
-        /// 49155.049 Get the List of entity IDs for the selected rows
-        /// </summary>
-        /// <returns></returns>
-        public async Task<IEnumerable<int>> GetSelectedIdsAsync()
-        {
-            return null;
-        }
 
         /// <summary>
         /// 49155 IDs of the loaded rows selected in the grid
@@ -260,15 +252,6 @@ namespace App.Billing
 
                 return selectedIds;
             }
-        }
-
-        /// <summary>
-        /// 49155 Get the List of entity IDs for the selected rows
-        /// </summary>
-        /// <returns></returns>
-        public async Task<IList<int>> GetSelectedIdListAsync()
-        {
-            return null;
         }
 
         /// <summary>

@@ -13,40 +13,6 @@ namespace App.Billing;
 
 internal partial class InsuranceBillingForm : ScannerForm
 {
-    private async Task<IList<InvoiceInsuranceDTO>> FetchInvoiceInsurancesAsync(IList<int> invoiceIds)
-    {
-        // All five fetches start here before any await, so they run concurrently and the total
-        // wait is roughly that of the slowest one.
-        Task<IList<InvoiceInsuranceDTO>> getInvoiceInsurancesTaskList = FetchInvoicesAsync(invoiceIds);
-        Task<IList<BasicBillingInfoDTO>> getBillingListTask = FetchBasicBillingInfoAsync(invoiceIds);
-        Task<IList<OrderingPhysicianDTO>> getOrderingPhysiciansListTask = FetchOrderingPhysiciansAsync(invoiceIds);
-        Task<List<DiagnosisDTO>> getDiagnosesListTask = FetchDiagnosesAsync(invoiceIds);
-        Task<IList<CaseOrderDTO>> getOrderListTask = FetchCaseOrdersAsync(invoiceIds);
-
-        var invoiceInsuranceList = await getInvoiceInsurancesTaskList;
-        var billingList = await getBillingListTask;
-        var orderingPhysiciansList = await getOrderingPhysiciansListTask;
-        var diagnosesList = await getDiagnosesListTask;
-        var ordersList = await getOrderListTask;
-
-        foreach (var invoiceInsurance in invoiceInsuranceList)
-        {
-            // Billing stays null for an invoice with no matching billing record.
-            invoiceInsurance.Billing = billingList.FirstOrDefault(x => x.InvoiceId == invoiceInsurance.Id);
-
-            // A fresh list per invoice, so each invoice owns its physicians; it is empty when none
-            // match.
-            List<OrderingPhysicianDTO> physicians = new List<OrderingPhysicianDTO>();
-            physicians.AddRange(orderingPhysiciansList.Where(x => x.InvoiceId == invoiceInsurance.Id));
-
-            invoiceInsurance.OrderingPhysicians = physicians;
-
-            invoiceInsurance.DiagnosisIds = diagnosesList
-                .Select(s => s.Id);
-        }
-
-        return invoiceInsuranceList;
-    }
 
     private async void OnRefresh()
     {

@@ -35,12 +35,6 @@ namespace App.Billing
             await Task.Run(() => CreateChargesBySp(orderIds));
         }
 
-        private async Task ReloadRowsAsync(IEnumerable<int> ids)
-        {
-            await LoadChargesAsync(ids);
-            await LoadChargesAsync(ids.ToList());
-        }
-
 		private async Task ReloadInvoicesAsync(IList<InvoiceInsuranceDTO> insurances)
 		{
 			// Ids are captured before saving so every passed invoice is refetched, not only

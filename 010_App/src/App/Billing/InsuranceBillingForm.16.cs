@@ -58,15 +58,6 @@ namespace App.Billing
             StartProgress(ids);
         }
 
-        public async Task RefreshRowsAsync(IEnumerable<int> invoiceIds)
-        {
-            var ids = invoiceIds.ToList();
-            var invoices = await FetchInvoiceInsurancesAsync(ids);
-            // Passes the original enumerable rather than the materialized list, so a lazy sequence
-            // is enumerated a second time here.
-            UpdateInvoiceList(invoiceIds, invoices);
-        }
-
         public async void AddTravelFee(StatusEventArgs args)
         {
             var action = new TravelFeeAction();

@@ -32,13 +32,6 @@ namespace App.Billing
         #endregion
         #region Private and Protected Methods
 
-		private async Task LoadChargesByIdsAsync(IEnumerable<int> pBillingLogIds)
-		{
-			await PopulateModifierControlsDataAsync();
-			fieldAccess.AddCriterion<int[]>(i => i.BillingLogIds, pBillingLogIds.ToArray());
-			await CheckAndGetDataFromServiceAsync();
-		}
-
 		private void ScheduleRefresh()
 		{
 			InvokeOnUiThread3(NotifyRowsSelected);

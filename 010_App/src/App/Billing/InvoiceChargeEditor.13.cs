@@ -69,15 +69,6 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async Task ProcessIdsAsync(IEnumerable<int> patientIds, bool forceRefresh)
-        {
-            // Materialized once so the caller's sequence is enumerated a single time, even if it
-            // is deferred.
-            IEnumerable<int> resolvedIds = patientIds.ToList();
-            var invoiceList = await FetchInvoicesAsync(resolvedIds.ToList(), forceRefresh);
-            AttachInvoices(resolvedIds, invoiceList);
-        }
-
         #endregion Event Methods
     }
 }

@@ -266,41 +266,5 @@ namespace App.Billing
             this.closeButton.Enabled = enableClose;
         }
 
-        private void LoadCharges(bool reorder = false)
-        {
-            // A null invoice grid yields an empty sequence, so the charge grid is bound to an
-            // empty list.
-            IEnumerable<InvoiceClientPatientDTO> selectedInvoices = this.invoices?.GetRows() ?? Enumerable.Empty<InvoiceClientPatientDTO>();
-            List<ChargeClientPatientDTO> chargeList = selectedInvoices
-                .Where(DelegateCache.Instance.IsInvoiceNotNull)
-                .SelectMany<InvoiceClientPatientDTO, ChargeClientPatientDTO>(DelegateCache.Instance.GetChargesOrEmpty)
-                .Where(DelegateCache.Instance.HasCharge)
-                .ToList();
-            this.charges.BindRows(chargeList);
-            // The current charge filter is reapplied after each rebind, since the rows are
-            // replaced.
-            this.charges.AddFilters(new[] { this.chargeFilter });
-            // Reordering happens after binding and before sorting, so the status sort is applied
-            // last.
-            if (reorder)
-            {
-                ReorderChargesInService();
-            }
-
-            // The status field name is taken from the property expression, so renaming the
-            // property keeps the sort expression in step.
-            string statusField = ExpressionHelper.GetMemberName<ChargeClientPatientDTO, string>(c => c.Status);
-            string sortExpression = string.Concat(
-                ResourceStrings.GetString2(263271),
-                statusField,
-                ResourceStrings.GetString2(338740),
-                BillingChargeStatus.CANCELLED.ToString().ToUpper(),
-                ResourceStrings.GetString2(329880));
-            this.charges.SortBy(statusField, sortExpression);
-            this.chargeGrid.SaveLayout(false);
-            // Selection is cleared after each load so no rows are selected in the reloaded charge
-            // list.
-            this.chargeGrid.UnSelectAllRow();
-        }
     }
 }

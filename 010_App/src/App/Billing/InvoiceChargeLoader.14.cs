@@ -11,33 +11,6 @@ namespace App.Billing
     /// <inheritdoc />
     internal partial class InvoiceChargeLoader : ScannerForm
     {
-        /// <summary>
-        /// Loads the patients for the given order ids on a worker thread, then applies the filter
-        /// and resets the selection on the UI thread. The service is disposed only after both UI
-        /// steps have been queued.
-        /// </summary>
-        private async Task ApplyExpandedIdsAsync(IEnumerable<int> invoiceIds)
-        {
-            InvoiceFilterClosure filter = new InvoiceFilterClosure();
-            filter.Owner = this;
-            filter.OrderIds = invoiceIds;
-            InvoiceLoadClosure loader = new InvoiceLoadClosure();
-            loader.Closure = filter;
-            loader.InvoiceClientService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<InvoiceClientService>();
-            using (loader.InvoiceClientService)
-            {
-                InvoiceResetClosure reset = new InvoiceResetClosure();
-                reset.Closure = loader;
-                // The load runs on the thread pool so the form stays responsive. The loaded list
-                // is then handed to the reset step before either UI action runs.
-                List<InvoiceClientPatientDTO> invoices = await Task.Run(new Func<List<InvoiceClientPatientDTO>>(reset.Closure.LoadInvoices));
-                reset.InvoicesToReset = invoices;
-                // The filter is applied before the selection is reset, so the reset works on the
-                // freshly filtered grid.
-                this.InvokeOnUiThread3(new Action(reset.Closure.Closure.ApplyInvoiceFilter));
-                this.InvokeOnUiThread3(new Action(reset.ResetInvoiceSelection));
-            }
-        }
 
         private async Task ApplySelectedIdsAsync(IEnumerable<int> patientIds)
         {

@@ -87,9 +87,10 @@ namespace App.Billing
             this.charges.SetColumnsVisibility(showForTravelFee, new string[] { ResourceStrings.GetString2(338933) });
         }
         /// <summary>
-        /// Each toolbar handler below is async void. It creates its state machine with state -1 and
-        /// starts it on the calling UI thread, so work runs synchronously until the first
-        /// incomplete await. Exceptions go to the synchronization context instead of to the caller.
+        /// Each toolbar handler below runs an async void body: the form's own async method for its
+        /// action, or its state machine started with state -1 on the calling UI thread, so work runs
+        /// synchronously until the first incomplete await. Exceptions go to the synchronization
+        /// context instead of to the caller.
         /// </summary>
         private void OnSaveClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {

@@ -8,20 +8,6 @@ namespace App.Billing
 {
     internal partial class InvoiceInsuranceForm : ScannerForm
     {
-        /// <summary>
-        /// Loads the invoice only when CanSaveAsync allows it; otherwise the form is returned
-        /// empty.
-        /// </summary>
-        public static async Task<InvoiceInsuranceForm> CreateAsync(int invoiceId)
-        {
-            var invoice = new InvoiceInsuranceForm();
-            if (await invoice.CanSaveAsync(invoiceId))
-            {
-                await invoice.LoadAsync(new[] { invoiceId }, false);
-            }
-
-            return invoice;
-        }
 
 	    private async Task<IList<InvoiceInsuranceDTO>> GetInvoicesInsurance(IList<int> ids, bool includeCharges)
         {

@@ -73,44 +73,24 @@ namespace App.Billing
             c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(singleRow && (e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO travelFeeCharge && travelFeeCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE && !hasJobInProgress), new string[] { ResourceStrings.GetString2(338933) });
 		}
 
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ExportClickStateMachine))]
 		private void ExportButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ExportClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Owner = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			ExportClick();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PrintClickStateMachine))]
 		private void PrintButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			PrintClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			btnImprimir_Click(sender, e);
 		}
 
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(EditClickStateMachine))]
 		private void EditButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			EditClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			btneditar_Click(sender, e);
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(DeleteClickStateMachine))]
 		private void DeleteButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			DeleteClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			RemoveSelectedCharges();
 		}
 		
 		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ChargeOrderWorkflow))]
@@ -186,14 +166,9 @@ namespace App.Billing
 			stateMachine.Builder.Start(ref stateMachine);
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(SendClickStateMachine))]
 		private void SendButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			SendClickStateMachine stateMachine = default;
-			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.owner = this;
-			stateMachine.state = -1;
-			stateMachine.builder.Start(ref stateMachine);
+			SubmitInvoices();
 		}
 		
 		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PendingStateMachine))]
@@ -216,14 +191,9 @@ namespace App.Billing
 			stateMachine.Builder.Start(ref stateMachine);
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(DiagnosisInvoiceWorkflow))]
 		private void DiagnosisButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			DiagnosisInvoiceWorkflow stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			AddDiagnosisToSelectedInvoices();
 		}
 		
 		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CopyClickStateMachine))]
@@ -246,14 +216,9 @@ namespace App.Billing
 			stateMachine.builder.Start(ref stateMachine);
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApplyChargeTypeStateMachine))]
 		private void ApplyChargeTypeButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ApplyChargeTypeStateMachine stateMachine = default;
-			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.owner = this;
-			stateMachine.state = -1;
-			stateMachine.builder.Start(ref stateMachine);
+			EditSelectedCharge();
 		}
     }
 }

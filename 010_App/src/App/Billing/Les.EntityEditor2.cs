@@ -203,18 +203,18 @@ namespace App.Billing
             return this;
         }
 
-        public virtual EntityEditor2<TEntity, TModel, TListItem> BindControl<TEntity, TLinkedEntity, TControl>(
-            TControl controlToBind, Expression<Func<TModel, TEntity>> fieldToBind, Func<TControl, TEntity> activator,
+        public virtual EntityEditor2<TEntity, TModel, TListItem> BindControl<TValue, TLinkedEntity, TControl>(
+            TControl controlToBind, Expression<Func<TModel, TValue>> fieldToBind, Func<TControl, TValue> activator,
             Expression<Func<TModel, System.Collections.Generic.IEnumerable<TLinkedEntity>>>? whereCriteria = null,
             Func<TControl, System.Collections.Generic.IEnumerable<TLinkedEntity>>? atomicValues = null,
             System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
         {
-            var binder = new ConditionalOrBuilder<TEntity, TLinkedEntity, TControl>();
+            var binder = new ConditionalOrBuilder<TValue, TLinkedEntity, TControl>();
             // A null filter is stored unchanged in ControlPredicate.
             binder.ControlPredicate = filter;
             binder.TargetControl = controlToBind;
             binder.ControlSelector =
-                new ControlFilter2<TModel, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+                new ControlFilter2<TModel, TValue, TControl>(binder.TargetControl, fieldToBind, activator);
             // whereCriteria and atomicValues default to null and are passed through to
             // ControlFilter unchanged.
             binder.ControlMapperField = new ControlFilter<TModel, TLinkedEntity, TControl>(binder.TargetControl,
@@ -228,15 +228,15 @@ namespace App.Billing
             return this;
         }
 
-        public EntityEditor2<TEntity, TModel, TListItem> BindControl<TEntity, TControl>(
-            Expression<Func<TModel, TEntity>> fieldToBind, TControl controlToBind, Func<TControl, TEntity> activator,
+        public EntityEditor2<TEntity, TModel, TListItem> BindControl<TValue, TControl>(
+            Expression<Func<TModel, TValue>> fieldToBind, TControl controlToBind, Func<TControl, TValue> activator,
             System.Func<TControl, bool>? filter = null) where TControl : System.Windows.Forms.Control
         {
-            var binder = new ConditionalFilterBuilder<TEntity, TControl>();
+            var binder = new ConditionalFilterBuilder<TValue, TControl>();
             binder.ControlPredicate = filter;
             binder.TargetControl = controlToBind;
             binder.ControlSelector =
-                new ControlFilter2<TModel, TEntity, TControl>(binder.TargetControl, fieldToBind, activator);
+                new ControlFilter2<TModel, TValue, TControl>(binder.TargetControl, fieldToBind, activator);
             this.filterFactories.Add(binder.GetWhereFilter);
             if (!this.boundControls.Contains(binder.TargetControl))
                 this.boundControls.Add(binder.TargetControl);

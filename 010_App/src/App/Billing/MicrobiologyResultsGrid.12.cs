@@ -117,40 +117,6 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Save the results of tests.
-        /// </summary>
-        /// <param name="cTestResults">List of tests with their results that should be saved</param>
-        /// <returns>True : Results are saved successfully (or no need to save), False : Something went wrong during saving</returns>
-        private async Task<bool> HasPendingResultsAsync(IEnumerable<MicrobiologyResultModel> cTestResults)
-        {
-            List<MicrobiologyResultModel> cResults = cTestResults.ToList();
-
-            // An empty list counts as success so callers can chain saves without checking for
-            // work.
-            if (!cResults.Any())
-            {
-                return true;
-            }
-            try
-            {
-                using (var oOrderService = ProviderService.Create<OrderServices>())
-                {
-                    // The service call runs on a worker thread so the UI and splash keep
-                    // responding; the service is disposed only after it finishes.
-                    await Task.Run(() => oOrderService.CreateOrderTestResults(cResults));
-                }
-            }
-            catch (Exception ex)
-            {
-                // Exceptions are logged and turned into false so callers can show a message
-                // instead of crashing the async void caller.
-                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// Save the internal comments of tests.
         /// </summary>
         /// <param name="cOrderInternalComments">List of order Internal Comments that should be saved</param>

@@ -158,59 +158,9 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
         _ = deltaDetails.ToList().Any();
     }
 
-    private async Task<bool> ConfirmResultsAsync(List<MicrobiologyResultModel> deltaResults)
-    {
-        var commentList = new List<OrderInternalCommentDTO>();
-        foreach (var deltaTest in deltaResults)
-        {
-            // A result with no comment text adds nothing, but its antibiotic comments are still
-            // collected below.
-            if (!string.IsNullOrEmpty(deltaTest.ResultCommentText))
-            {
-                // "TC." is the label used when the result names no organism.
-                var label = "TC.";
-                if (!string.IsNullOrEmpty(deltaTest.MicroOrganism))
-                    label = deltaTest.MicroOrganism;
-                commentList.Add(new OrderInternalCommentDTO()
-                    {CommentText = deltaTest.ResultCommentText, DynamicMeasurementLabel = label, TestId = deltaTest.TestId });
-            }
-            if(deltaTest.AntibioticDeltas is not null)
-                foreach (var deltaAntibiotic in deltaTest.AntibioticDeltas)
-                {
-                    if (!string.IsNullOrEmpty(deltaAntibiotic.AntibioticCommentText))
-                        commentList.Add(new OrderInternalCommentDTO()
-                            {CommentText = deltaAntibiotic.AntibioticCommentText, DynamicMeasurementLabel = deltaAntibiotic.AntibioticCode, TestId = deltaTest.TestId});    
-                }
-        }
-
-        // With no comments to add, the method returns false and AddMessages is never called.
-        return commentList.Any() && await AddMessages(commentList);
-    }
-
     private async Task<bool> HasPendingResultsAsync(IEnumerable<MicrobiologyResultModel> items)
     {
         return true;
-    }
-
-    private async Task<IEnumerable<int>> GetWorksheetIdsAsync(
-        IEnumerable<PatientOrder> entries)
-    {
-        var panelIds = entries.SelectMany(o => o.Tests).Where(o => o.IsPanel).Select(o => o.TestId).Distinct().ToList();
-        var panelTestService = ServiceFactory.Create<PanelServices>();
-        if (panelIds.IsNotNull() && panelIds.Any())
-        {
-            var panelTests = await panelTestService.GetPanelTestsReportingWarning(panelIds);
-            return panelTests;
-        }
-
-        return new List<int>();
-    }
-
-    private async Task<bool> HasInternalCommentsAsync(
-        IEnumerable<OrderInternalCommentDTO> comments)
-    {
-        return await comments.Fold(async (aggregate, next) => await OkResult(aggregate, next),
-            async (aggregate, next) => await WarningDelta(aggregate, next));
     }
 
     private string StatusToText(TestStatus status)

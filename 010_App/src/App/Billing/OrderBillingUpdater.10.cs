@@ -16,11 +16,6 @@ namespace App.Billing
             await this.ExecuteAsync(request);
         }
 
-        public async Task ProcessBatchAsync(BillingRequest request)
-        {
-            await this.UpdateRequisitionBillingAsync(request);
-        }
-
         public async Task WaiveOrdersAsync(IEnumerable<int> positions)
         {
             // The positions are handed over as given, without being copied, so the caller must not

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
-using GenderDTO = MIVITIX.Core.DataTransferObjects.Gender;
 using BillingDTO = MIVITIX.Core.DataTransferObjects.Billing;
 using OrderEntryDTO = MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.LIS.Interfaces;

@@ -41,17 +41,6 @@ namespace App.Billing
             }
         }
 
-        /// <summary>
-        /// Opens a separate billing order list for the given statuses and search text, and returns
-        /// it once shown.
-        /// </summary>
-        private async Task<OrderEntryForm2> LoadOrdersAsync(OrderStatus orderStatus, BillingStatus billingStatus, string searchText)
-        {
-            var formInstance = new OrderEntryForm2(orderStatus, billingStatus, BillingType.Order, TestType.All, OrderSearchFilter.None, false, null, searchText, null, PermissionFlags2.FullAccess, null);
-            await formInstance.ShowFormAsync(FormEnum.BillingOrders);
-            return formInstance;
-        }
-
         private async Task HL7ExportFormAll(HL7ExportType exportType)
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.Database_processing, null, false, false, ParentFormState.Locked);

@@ -56,18 +56,6 @@ namespace App.Billing
             }
 
             /// <summary>
-            /// Sorts the staff lookup descending by the columns from AddEmployeeNameSorts, then
-            /// descending by those from AddEmployeeNameSortsThen, so the second set only breaks
-            /// ties left by the first.
-            /// </summary>
-            internal void ApplyEmployeeSort(IDtoQuery<EmployeeDto, EmployeeGlassDTO> query)
-            {
-                query
-                    .OrderBy(Instance.AddEmployeeNameSorts, ColumnSortOrder.Descending)
-                    .ThenOrderBy(Instance.AddEmployeeNameSortsThen, ColumnSortOrder.Descending);
-            }
-
-            /// <summary>
             /// Columns are added in call order: last name, first name, then the formatted status.
             /// </summary>
             internal void AddEmployeeNameSorts(GridColumnConfigurator<EmployeeGlassDTO> columns)

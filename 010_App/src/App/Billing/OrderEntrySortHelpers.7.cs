@@ -39,11 +39,6 @@ namespace App.Billing
                     .AddColumn<string>(p => p.FirstName, null, null, null, null);
             }
 
-            internal int GetStandingOrderId(StandingOrderDTO standingOrder)
-            {
-                return standingOrder.Id;
-            }
-
             internal bool IsRowLoaded(object row)
             {
                 // Rows that are still loading in the background come in as NotLoadedObject

@@ -2,7 +2,6 @@ namespace App.Billing
 {
     using DevExpress.Data;
     using DevExpress.XtraBars;
-    using global::LIS.Resources;
     using LIS.Express.Core.BarItems;
     using LIS.Express.Core.GridEntity2.Enum;
     using MIVITIX.Core.DataTransferObjects.Results.Inquiry;

@@ -67,28 +67,6 @@ namespace App.Billing
 
 
 
-        /// <summary>
-        /// Builds the form on a thread-pool thread and fills the header labels there. The order
-        /// must be set before FillLabels runs, because every label reads from currentPatient.
-        /// </summary>
-        public static async Task<PathologyReportForm> CreateAsync(
-            PathologyReportItem request,
-            OrderReport order)
-        {
-            return await Task.Run(
-                () =>
-                    {
-                        var instance = new PathologyReportForm
-                        {
-                            currentPatient = order
-                        };
-
-                        instance.FillLabels();
-
-                        return instance;
-                    });
-        }
-
         private string GetDataFolder()
         {
             return Path.Combine(
@@ -416,94 +394,6 @@ namespace App.Billing
             {
                 return service.GetLifeStages(currentPatient.OrderId).ToList();
             }
-        }
-
-        /// <summary>
-        /// Builds every merge field the report templates use. Part RTF and the signature are
-        /// awaited first, then the order lists are fetched one after another on the calling thread,
-        /// each Load call replacing the matching list on currentPatient.
-        /// </summary>
-        private async Task<ReportData> LoadReportAsync()
-        {
-            //PathologyParts
-            var pathologyPartsAsRtfText = string.Empty;
-            var pathologyParts = await LoadPartsAsync();
-
-            if (pathologyParts != null)
-            {
-                pathologyPartsAsRtfText = BuildRtf(pathologyParts.MapPathologyPartDTOList());
-            }
-
-            // The signature comes from the first returned part when it has one, and falls back to
-            // the signature stored on the order otherwise.
-            var pathologistSignatureId = pathologyParts.FirstOrDefault()?.PathologistSignatureId ??
-                                         currentPatient.SignatureId;
-
-            // The value passed is a signature id, and the task yields that signature's image
-            // bytes.
-            var signature = await RenderPdfAsync(pathologistSignatureId);
-
-            var reportData = new ReportData
-            {
-                ReportName = "Pathology",
-                ReportRtftext = ReportTemplateContent,
-                CaseId = currentPatient.CaseId,
-                CollectionDate = currentPatient.CollectionDateTime,
-                Diagnoses = string.Join(" ", LoadDiagnoses().Select(t => t.DX)),
-                Medications = string.Join(" ", LoadMedications()),
-                AddtionalFees = string.Join("\n", LoadAdditionalFees()),
-                SpecimenCollected = string.Join(" ", LoadSpecimens()),
-                CollectionSite = string.Join("\n", LoadCollectionSites()),
-                LifeStages = string.Join("\n", LoadLifeStages()),
-                ClientName = currentPatient.ClientName,
-                ClientId = currentPatient.ClientId,
-                PatientAccount = currentPatient.PatientAccount,
-                OrderDateTime = currentPatient.OrderDateTime,
-                ReceivedDateTime = currentPatient.ReceivedDateTime,
-                PatientName = currentPatient.PatientName,
-                PatientBirthDate = currentPatient.PatientBirthDate,
-                PatientAge = currentPatient.PatientAgeToString(
-                    new[] { AgeComponentType.Years, AgeComponentType.Months, AgeComponentType.Days }),
-                PatientSex = currentPatient.PatientSex.ToString(),
-                PatientPhoneHome = currentPatient.PatientPhoneHome,
-                PatientEmailAddress = currentPatient.PatientEmailAddress,
-                FacilityName = currentPatient.FacilityName,
-                FacilityAddress1 = currentPatient.FacilityAddress1,
-                FacilityAddress2 = currentPatient.FacilityAddress2,
-                FacilityCity = currentPatient.FacilityCity,
-                FacilityState = currentPatient.FacilityState,
-                FacilityZip = currentPatient.FacilityZip,
-                FacilityPhone = currentPatient.FacilityPhone,
-                FacilityFax = currentPatient.FacilityFax,
-                ReferenceNumber = currentPatient.ReferenceNumber,
-                EntryUser = currentPatient.EntryUser,
-                EntryDateTime = currentPatient.OrderDateTime.ToShortDate(),
-                BillToName = currentPatient.BillToName,
-                BillToAddress = RowHelper.CombineToString(
-                    Environment.NewLine,
-                    currentPatient.BillToAddress1,
-                    currentPatient.BillToAddress2,
-                    currentPatient.BillToCity,
-                    StateHelper.AppendStateZip(currentPatient.BillToState, currentPatient.BillToZip)),
-                DoctorName = currentPatient.DoctorName,
-                ClinicalHistory = currentPatient.ClinicalHistory,
-                TestId = currentPatient.TestId,
-                TestName = currentPatient.TestName,
-                ProcessingDateTime = DateTime.Now,
-                PathologyParts = pathologyParts.FirstOrDefault()?.RichTextFormatResult,
-                PathologyPartName = "All Specimen Parts",
-                PathologistName = currentPatient.PathologistName,
-                PathologistFullName = currentPatient.PathologistFullName
-            };
-
-            // PathologistSignature is only set when a signature was found, so a missing one leaves
-            // the property at its default.
-            if (signature != null)
-            {
-                reportData.PathologistSignature = signature;
-            }
-
-            return reportData;
         }
 
         /// <summary>

@@ -14,14 +14,6 @@ namespace App.Billing
 {
 	internal partial class PathologyReportForm : ScannerForm
 	{
-		/// <summary>
-		/// Runs the history lookup on a thread-pool thread so the UI thread stays free while it
-		/// loads; keys may be null when the placeholder key was the sentinel value.
-		/// </summary>
-		private async Task<IEnumerable<ResultHistoryItem>> BuildDocumentsAsync(string[] testCodes)
-		{
-			return await Task.Run(() => GetToxicologyHistory(testCodes));
-		}
 
 		/// <summary>
 		/// Handles the document-variable event: fills each placeholder found in the report, then

@@ -118,36 +118,12 @@ namespace App.Billing
             }
         }
 
-        /// <summary>
-        /// The ids are copied to a list once before the query call, so a lazy sequence is
-        /// enumerated only a single time.
-        /// </summary>
-        private async Task<List<int>> ResolveIdsAsync(IEnumerable<int> invoicesIds)
-        {
-            var invoiceIdsList = invoicesIds.ToList();
-            return await paymentSession.Billing.Query
-            .GetGetValidInvoiceIdsBilledCasesAsync(invoiceIdsList)
-            .ConfigureAwait(false);
-        }
-
         private async Task<Dictionary<int, string>> ResolveNamesAsync(IEnumerable<int> caseIds)
         {
             var caseIdsList = caseIds.ToList();
             return await paymentSession.Case.Query
                 .GetOrderNumbersAndInvoiceIdsFromCaseIdsAsync(caseIdsList)
                 .ConfigureAwait(false);
-        }
-
-        private async Task ProcessIdsAsync(IEnumerable<int> validInvoicesIds)
-        {
-            foreach (var validInvoicesId in validInvoicesIds)
-            {
-                // Each invoice is counted and then charged in sequence, and the next invoice
-                // starts only after both finish. If either call fails, later invoices are never
-                // processed.
-                await CountInvoicePaymentAsync(validInvoicesId).ConfigureAwait(false);
-                await MakeCollectorPaymentAsync(validInvoicesId).ConfigureAwait(false);
-            }
         }
 
         /// <summary>

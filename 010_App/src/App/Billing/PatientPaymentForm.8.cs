@@ -73,11 +73,6 @@ namespace App.Billing
             return availableIds;
         }
 
-        private async Task<Dictionary<int, string>> ResolveNamesAsync(IEnumerable<int> ids)
-        {
-            return await Task.Run(() => FindConcurrentUsers(ids));
-        }
-
         internal static async Task<PatientPaymentForm> CreateAsync(bool reload, IEnumerable<int> ids, OnlinePaymentDTO payment)
         {
             var form = new PatientPaymentForm(reload);

@@ -47,68 +47,6 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async Task SaveAdjustmentsAsync(IEnumerable<int> selectedIds)
-        {
-            EditablePaymentContext context = new EditablePaymentContext();
-            context.paymentIds = selectedIds;
-            context.workflow = this;
-
-            List<PaymentInsuranceDTO> editablePayments = InvoiceList.GetItems().Where(context.IsEditablePayment).ToList();
-            context.invoiceIds = editablePayments.Select(DelegateCache.Instance.GetTransactionIdentity).ToList();
-
-            // This opens a second splash form even when the caller has already shown one; both are
-            // closed with CloseSplash.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-
-            EditablePaymentLoader loader = new EditablePaymentLoader();
-            loader.context = context;
-            loader.paymentService = GlobalConfiguration.Current.Services
-                .Get<IProviderService>()
-                .Create<PaymentInsuranceService>();
-
-            using (loader.paymentService)
-            {
-                // In the pending state each returned invoice replaces entries that match by
-                // payment; otherwise only loaded invoice infos replace entries with the same order
-                // id.
-                if (State == OrderStatus2.Pending)
-                {
-                    PaymentInsuranceEditabledDTO editable = await Task.Run(() => loader.LoadEditableTransactions());
-                    List<PaymentInsuranceDTO> invoices = editable.Invoices.ToList();
-
-                    foreach (PaymentInsuranceDTO invoice in invoices)
-                    {
-                        PaymentMatcher matcher = new PaymentMatcher();
-                        matcher.payment = invoice;
-                        // Matching entries are removed before the reloaded copies are added, so no
-                        // invoice appears twice.
-                        InvoiceList.RemoveAll(matcher.MatchesPayment);
-                    }
-
-                    InvoiceList.AddRange(invoices.ToList());
-                }
-                else if (context.invoiceIds.Any())
-                {
-                    IList<PaymentInsuranceDTO> invoices = await Task.Run(() => loader.LoadInvoiceInfos());
-
-                    foreach (PaymentInsuranceDTO invoice in invoices)
-                    {
-                        OrderIdMatcher matcher = new OrderIdMatcher();
-                        matcher.payment = invoice;
-                        InvoiceList.RemoveAll(matcher.MatchesOrderId);
-                    }
-
-                    InvoiceList.AddRange(invoices.ToList());
-                }
-
-                InvoiceList.RefreshData();
-                InvoiceGrid.SetRowsSelected(false);
-                InvoiceGrid.UnSelectAllRow();
-            }
-
-            SplashHelper.CloseSplash(true);
-        }
-
         private async void ApplySelection(IEnumerable<int> selectedIds)
         {
             ApplyFilterContext context = new ApplyFilterContext();

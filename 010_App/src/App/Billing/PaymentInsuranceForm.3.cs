@@ -56,23 +56,6 @@ namespace App.Billing
 
             this.ShowConcurrencyErrors(resultData);
         }
-        private async Task<IEnumerable<int>> GetChargeIdsAsync(IEnumerable<int> resultIds)
-        {
-            Filter<EntityParamater, int> filter = new Filter<EntityParamater, int>(x => resultIds.Contains(x.Id));
-            IBOPaymentInsuranceCharges manager = ManagerFactory.Instance.GetManager<IBOPaymentInsuranceCharges>();
-            Dictionary<int, string> resultData = await manager.ReassignBalanceAutomatically(filter, SessionInfo.UserId);
-
-            // An empty result gives an empty sequence rather than null, so callers can enumerate
-            // it directly.
-            if (!resultData.Any())
-                return Enumerable.Empty<int>();
-
-            // Only entries whose value is exactly "UM" count; any other value in the result is
-            // ignored here.
-            IEnumerable<int> unMatchedCharges = resultData.Where(x => x.Value == "UM").Select(x => x.Key).Distinct();
-
-            return unMatchedCharges;
-        }
         private async Task SaveAdjustmentsAsync(IEnumerable<int> resultIds)
         {
             IBOPaymentInsuranceCharges manager = ManagerFactory.Instance.GetManager<IBOPaymentInsuranceCharges>();

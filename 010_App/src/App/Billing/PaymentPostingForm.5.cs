@@ -61,17 +61,6 @@ namespace App.Billing
         }
 
         #region Write Off
-        private async Task<List<int>> ProcessIdsAsync(IEnumerable<int> invoiceIds)
-        {
-            var modifiedExcludedLines = await new InvoiceManager().GetModifiedExcludedLines(invoiceIds);
-            return modifiedExcludedLines;
-        }
-
-        private async Task<Dictionary<int, string>> BuildIdNameMapAsync(IEnumerable<int> invoiceIds)
-        {
-            var matrixChargeItems = await new InvoiceManager().GetMatrixChargeItems(invoiceIds);
-            return matrixChargeItems;
-        }
 
         private async Task ValidateIdsAsync(IEnumerable<int> invoiceIds)
         {

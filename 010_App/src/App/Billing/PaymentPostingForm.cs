@@ -264,12 +264,6 @@ namespace App.Billing
             }
         }
 
-        protected override async void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            await CheckScannerAsync(ScannerStatus.Create(isConnected: true));
-        }
-
         protected override async void OnBarcodeScanned(BarCode barcode)
         {
             int expectedLength = GetExpectedBarcodeLength();

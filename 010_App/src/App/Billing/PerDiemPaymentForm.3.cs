@@ -41,13 +41,8 @@ internal partial class PerDiemPaymentForm : ScannerForm {
     DialogResult result = WinFormsHelpers.ShowDialogTracked((Form) view, (Form) this);
   }
   
-  [AsyncStateMachine(typeof (PerDiemPaymentForm.SaveCommentStateMachine))]
   private void ExecuteAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-    PerDiemPaymentForm.SaveCommentStateMachine stateMachine = new PerDiemPaymentForm.SaveCommentStateMachine();
-    stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-    stateMachine.Owner = this;
-    stateMachine.State = -1;
-    stateMachine.Builder.Start<PerDiemPaymentForm.SaveCommentStateMachine>(ref stateMachine);
+      this.OnAddInternalComment(sender, e);
   }
   
   private void OnPaymentMethodChanged(object sender, EventArgs e) {

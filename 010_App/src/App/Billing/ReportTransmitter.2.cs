@@ -328,17 +328,9 @@ namespace App.Billing
             QueueRefresh();
         }
 
-        [AsyncStateMachine(typeof(LoadPrioritizedOrdersStateMachine))]
         private void OnRowSelectedAsync(object sender, RowselectedEventArgs e)
         {
-            // The event args are stored on the state machine, so they remain available after the
-            // first await.
-            LoadPrioritizedOrdersStateMachine stateMachine = default(LoadPrioritizedOrdersStateMachine);
-            stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-            stateMachine.Form = this;
-            stateMachine.Args = e;
-            stateMachine.State = -1;
-            stateMachine.Builder.Start(ref stateMachine);
+            this.OnRowSelected(sender, e);
         }
 
         private void OnVirtualRowsLoaded(object sender, VirtualServerModeRowsTaskResult e)

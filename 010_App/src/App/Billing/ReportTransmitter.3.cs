@@ -183,17 +183,5 @@ namespace App.Billing
 			OrderSelection.GetGridView().RefreshData();
 		}
 
-		private async Task RefreshOrdersAsync(IList<int> orderIds)
-		{
-			// Only the first id is refreshed. An empty list does nothing.
-			if (orderIds.Count == 0)
-				return;
-			var orderId = orderIds[0];
-			var revised = await RefreshResultRowAsync(orderId);
-			// A revised result reloads every order before the status check runs.
-			if (revised)
-				loadButton.PerformClick();
-			await CheckResultsAsync(new[] { orderId }, false, false, false, false);
-		}
 	}
 }

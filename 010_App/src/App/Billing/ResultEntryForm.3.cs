@@ -176,26 +176,6 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Returns whether any comments were supplied. For a non-empty set it waits in 100 ms steps
-        /// until ModuleContext reports that the inventory has been checked; there is no timeout, so
-        /// the wait lasts as long as that flag stays false.
-        /// </summary>
-        private async Task<bool> SaveInternalCommentsAsync(IEnumerable<OrderInternalCommentDTO> orderInternalCommentDTOs)
-        {
-            // Any() is evaluated twice, so a lazily built sequence is enumerated twice.
-            if (orderInternalCommentDTOs.Any())
-            {
-                commentPanel.SetOrderInternalCommentModels(orderInternalCommentDTOs);
-                while (!ModuleContext.Current.InventoryHasBeenChecked)
-                {
-                    await Task.Delay(TimeSpan.FromMilliseconds(100));
-                }
-            }
-
-            return orderInternalCommentDTOs.Any();
-        }
-
-        /// <summary>
         /// OnHold uses its own label; every other status uses the enum's display text, so the first
         /// three cases give the same result as the default case.
         /// </summary>

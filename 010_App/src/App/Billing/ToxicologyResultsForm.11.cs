@@ -104,22 +104,6 @@ namespace App.Billing
             return presenter;
         }
 
-        public async Task<bool> ExportToFileAsync(string fileName)
-        {
-            ValidationContext validation = new ValidationContext();
-            validation.Owner = this;
-            validation.TestCode = fileName;
-            // The selection is read here on the UI thread, before any background work, and ordered
-            // by group index so the export follows group order rather than click order.
-            validation.TestIds = OrderData.GetSelectedRowObjects<EditableOrderResult>()
-                .OrderBy(DelegateCache2.Instance.SelectGroupIndex)
-                .Select(DelegateCache2.Instance.SelectGroupId)
-                .ToList();
-            // Validation runs on a worker thread and the continuation turns its outcome into the
-            // returned flag, so the UI thread stays free while the file is written.
-            return await Task.Run<bool>(validation.ValidateCode).ContinueWith<bool>(validation.IsValidationComplete);
-        }
-
         private async void ExportResults()
         {
             ExportFilenameClosure exportClosure = new ExportFilenameClosure();

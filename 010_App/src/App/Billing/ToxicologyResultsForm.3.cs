@@ -153,31 +153,6 @@ namespace App.Billing
 
         #region Protected
 
-        private async Task<IEnumerable<int>> GetRowIndexesAsync(IEnumerable<EditableOrderResult> sourceItems)
-        {
-            var rowIndexes = new List<int>();
-            int total = sourceItems.Count();
-            int processed = 0;
-            foreach (var order in sourceItems)
-            {
-                SplashHelper.SetDescription(true, $"Autorepeating with JCAM Analyser ({order.Id}) and ({order.Barcode}) in progress...");
-                if (await ConfirmCriticalRowAsync(order))
-                {
-                    // The list collects OrderId values for each repeat that succeeded; only its
-                    // count is used by the caller, so the values themselves are not row indexes.
-                    rowIndexes.Add(order.OrderId);
-                }
-
-                // Progress is computed before the counter is incremented, so it reports the share
-                // finished before the current item; the first item shows 0% and 100% is never
-                // reached inside the loop.
-                SplashHelper.SetProgress((double)processed / (double)total * 100.0);
-                processed++;
-            }
-
-            return rowIndexes;
-        }
-
         private async Task<bool> ConfirmCriticalRowAsync(EditableOrderResult order)
         {
             // The result lock is held for the whole repeat request and released by the using block
@@ -187,22 +162,6 @@ namespace App.Billing
                 IAnalyserDataServices analyserDataServices = new MIVITIX.Core.BusinessLogic.Services.Common.Analysers.AnalyserDataServices(order.Id, order.Barcode);
                 return analyserDataServices.RequestRepeat(order.ResultId, MIVITIX.Core.Shared.Enums.ResultType.Positive, MIVITIX.Core.Shared.Enums.MessageType.MaterialDelivered, MIVITIX.Core.Shared.Enums.RepeatType.Automatically);
             }
-        }
-
-        private async Task<bool> SaveInternalCommentsAsync(IEnumerable<MIVITIX.Core.DataTransferObjects.Common.Comments.OrderInternalCommentDTO> comments)
-        {
-            if (comments != null && comments.ToList().Any())
-            {
-                // The service narrows the list down to comments it flags; the user is asked only
-                // when some remain, and answering No stops the save.
-                comments = await ServiceFactory.CreateOrderCommentServices().IdentifyWrongDossierSampleComments(comments);
-                if (comments != null && comments.ToList().Any())
-                {
-                    return MessageBox.Show($"{ResourceStrings.GetString2(215874)}{Environment.NewLine}{ResourceStrings.GetString2(215954)}{Environment.NewLine}{Environment.NewLine}{string.Join($"{Environment.NewLine}{Environment.NewLine}", from a in comments select a.Comment)}{Environment.NewLine}{Environment.NewLine}{ResourceStrings.GetString2(215949)}", ResourceStrings.GetString2(215902), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes;
-                }
-            }
-
-            return true;
         }
 
         private async Task<bool> ConfirmResultsAsync(IEnumerable<ToxicologyResult2> pendingItems)

@@ -18,7 +18,6 @@ using AutoMapper.Execution;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Common;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
-using OrderDetail = MIVITIX.Core.Domain.Data.Entities.OrderEntry.OrderDetail;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Settings;
 using Order = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order;

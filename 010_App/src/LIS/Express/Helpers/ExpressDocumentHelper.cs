@@ -261,27 +261,6 @@ namespace LIS.Express.Helpers
             );
         }
 
-        /// <summary>
-        /// Selects transaction document
-        /// </summary>
-        public static async Task SelectTransactionDocuments(Form parent, IEnumerable<int> transactionIds)
-        {
-
-            if (!transactionIds.HasItems()) return;
-
-            await SelectDocumentsAsync(
-                transactionIds,
-                parent,
-                (documentService, id) => documentService.GetPickerByEntityId(id, e => e.TransactionDocuments),
-                (ids, documentIds) =>
-                {
-                    // Transaction documents are saved through ResultService.
-                    using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultService>();
-                    service.SetTransactionDocuments(ids.First(), documentIds);
-                }
-            );
-        }
-
         public static string ConcatTwoHtmlDocument(string firstDocument, string secondDocument)
         {
             // Only the second document is checked here. A null or empty first document still goes

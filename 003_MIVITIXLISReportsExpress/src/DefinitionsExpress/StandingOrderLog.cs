@@ -1,0 +1,21 @@
+using DevExpress.XtraReports.UI;
+
+namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
+{
+    /// <summary>
+    /// The standing order log layout (named by StandingOrderLogBuilder and ReportExpressHelper; its designer file is
+    /// not in the tree): one line per SOViewModel with the client, patient, tests and schedule.
+    /// </summary>
+    public class StandingOrderLog : XtraReport
+    {
+        public StandingOrderLog()
+        {
+            Bands.AddRange(new Band[]
+            {
+                new TopMarginBand { Name = "TopMargin" },
+                FieldLines.Line("Detail", 75, "Client.Code", "Client.Name", "Patient.Code", "Patient.FullName", "TestName", "SchedulerDisplayFrecuency", "SchedulerStartDate", "SchedulerEndDate"),
+                new BottomMarginBand { Name = "BottomMargin" }
+            });
+        }
+    }
+}
