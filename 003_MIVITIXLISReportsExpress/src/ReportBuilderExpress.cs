@@ -121,9 +121,9 @@ namespace MIVITIX.LIS.Reports.Express
 
         protected virtual void ConfigureForGeneric(IList<T> items) => AddDataSource(items.ToList());
 
-        /// <summary>The builder's layout. ReportExpressHelper.ResolveReport (the layout of each report type) is still on
-        /// the to-do list, since it names layouts the tree lacks; until it builds, a builder without a layout of its own
-        /// and without SetReport gets a blank report.</summary>
+        /// <summary>The builder's layout. A builder without a layout of its own and without SetReport gets a blank report
+        /// (ReportExpressHelper.ResolveReport, which 010's custom report screen calls, throws for the types it does not
+        /// list).</summary>
         protected virtual XtraReport GetReport() => new XtraReport();
 
         protected virtual XtraReport GetReportFaxVersion() => GetReport();

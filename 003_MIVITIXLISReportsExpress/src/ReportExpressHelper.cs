@@ -117,7 +117,7 @@ namespace MIVITIX.LIS.Reports.Express
                 case ReportTypeEnum.AbnRequisitionReport:
                 case ReportTypeEnum.AbnReport:
                     {
-                        report = new AdvanceBeneficiaryNotice();
+                        report = new AdvanceBeneficiaryNoticeFixed();
                         break;
                     }
                 case ReportTypeEnum.BlankRequisitionsReport:

@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only the standard and fax abnormal summary types are accepted. Any other report type
             // throws here, before anything is configured.
-            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax && type != ReportTypeEnum.AbnormalSummaryReport)
             {
                 throw new InvalidOperationException();
             }

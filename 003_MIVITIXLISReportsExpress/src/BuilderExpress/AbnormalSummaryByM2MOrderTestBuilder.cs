@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only the standard and fax abnormal summary types get past this check. Any other type
             // throws before configuration starts.
-            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax && type != ReportTypeEnum.AbnormalSummaryReport)
             {
                 throw new InvalidOperationException();
             }

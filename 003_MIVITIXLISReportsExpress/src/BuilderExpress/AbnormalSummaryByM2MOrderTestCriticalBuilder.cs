@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Both the standard and the fax type are accepted here, unlike the order-based
             // critical builders, which reject the fax type.
-            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax && type != ReportTypeEnum.AbnormalSummaryReportCritical)
             {
                 throw new InvalidOperationException();
             }

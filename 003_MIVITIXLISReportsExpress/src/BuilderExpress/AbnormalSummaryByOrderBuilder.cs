@@ -24,7 +24,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only the standard and fax abnormal summary types are accepted. Any other type throws
             // when the builder is constructed.
-            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryFax && type != ReportTypeEnum.AbnormalSummaryReport)
             {
                 throw new InvalidOperationException();
             }

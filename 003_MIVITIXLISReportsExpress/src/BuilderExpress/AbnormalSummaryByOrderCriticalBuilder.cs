@@ -23,7 +23,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         public AbnormalSummaryByOrderCriticalBuilder(ReportTypeEnum type, ReportFormat format) : base(type, format)
         {
             // Only the standard type is allowed here, so asking for the fax type throws.
-            if (type != ReportTypeEnum.AbnormalSummary)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryReportCritical)
             {
                 throw new InvalidOperationException();
             }

@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only the standard type is allowed, so asking for the fax type throws at
             // construction.
-            if (type != ReportTypeEnum.AbnormalSummary)
+            if (type != ReportTypeEnum.AbnormalSummary && type != ReportTypeEnum.AbnormalSummaryReportCritical)
             {
                 throw new InvalidOperationException();
             }

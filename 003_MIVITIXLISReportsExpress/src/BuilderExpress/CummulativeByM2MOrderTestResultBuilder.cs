@@ -33,7 +33,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only the normal and fax cumulative types are accepted; any other type fails at
             // construction.
-            if (!(type == ReportTypeEnum.CummulativeTestByM2MOrderTestResult || type == ReportTypeEnum.CummulativeTestByM2MOrderTestResultFax))
+            if (!(type == ReportTypeEnum.CummulativeTestByM2MOrderTestResult || type == ReportTypeEnum.CummulativeTestByM2MOrderTestResultFax
+                  || type == ReportTypeEnum.CummulativeResultReportA || type == ReportTypeEnum.CummulativeResultReportB))
             {
                 throw new InvalidOperationException();
             }

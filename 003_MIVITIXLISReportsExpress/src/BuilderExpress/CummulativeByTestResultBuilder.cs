@@ -36,6 +36,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
             {
                 case ReportTypeEnum.CUMMULATIVERESULT2:
                 case ReportTypeEnum.CUMMULATIVERESULT:
+                case ReportTypeEnum.CummulativeResultReportA:
+                case ReportTypeEnum.CummulativeResultReportB:
                     break;
                 default:
                     throw new InvalidOperationException();

@@ -34,6 +34,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
             {
                 case ReportTypeEnum.MICRO_EPIDEMIOLOGY:
                 case ReportTypeEnum.EPIDEMIOLOGY:
+                case ReportTypeEnum.EpidemiologyReport:
+                case ReportTypeEnum.EpidemiologyReportPhw:
                     break;
                 default:
                     throw new InvalidOperationException();

@@ -26,7 +26,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Two report types share this builder; any other type throws
             // InvalidOperationException.
-            if (type != ReportTypeEnum.InvoicePatientDetail && type != ReportTypeEnum.InvoicePatientDetailIndividual)
+            if (type != ReportTypeEnum.InvoicePatientDetail && type != ReportTypeEnum.InvoicePatientDetailIndividual
+                && type != ReportTypeEnum.InvoicePatientDetailReport && type != ReportTypeEnum.InvoicePatientDetailReportAB)
             { throw new System.InvalidOperationException(); }
         }
 

@@ -43,9 +43,9 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 
         protected override DevExpress.XtraReports.UI.XtraReport GetReport()
         {
-            // The normal layout is InvPerdiem, while fax uses InvoicePerDiemFax, which the
+            // The normal layout is InvoicePerDiem, while fax uses InvoicePerDiemFax, which the
             // advanced builder shares.
-            return new InvPerdiem();
+            return new InvoicePerDiem();
         }
 
         protected override DevExpress.XtraReports.UI.XtraReport GetReportFaxVersion()

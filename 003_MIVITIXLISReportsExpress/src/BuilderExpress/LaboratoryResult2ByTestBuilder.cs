@@ -21,7 +21,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only LaboratoryResults2ByTest is accepted; other types throw before the unit of work
             // is assigned.
-            if (type != ReportTypeEnum.LaboratoryResults2ByTest)
+            if (type != ReportTypeEnum.LaboratoryResults2ByTest && type != ReportTypeEnum.LaboratoryResultsVersionThree)
             { throw new System.InvalidOperationException(); }
 
             // Keeps the context as the unit of work for the queries made while the data source is

@@ -18,7 +18,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
     {
         public LaboratoryResultByTestBuilder(ReportTypeEnum type, ReportFormat format) : base(type, format)
         {
-            if (type != ReportTypeEnum.LaboratoryResultByTest)
+            if (type != ReportTypeEnum.LaboratoryResultByTest && type != ReportTypeEnum.LaboratoryResultsVersionTwo)
             {
                 throw new System.InvalidOperationException();
             }

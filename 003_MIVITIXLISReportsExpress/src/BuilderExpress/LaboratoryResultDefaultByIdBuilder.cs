@@ -17,7 +17,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Only laboratory result reports are built here; any other report type fails at
             // construction rather than producing a mismatched layout.
-            if (type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResults) throw new InvalidOperationException();
+            if (type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResults
+                && type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResultsDefault) throw new InvalidOperationException();
         }
 
         protected override void ConfigureForGeneric(IList<int> items)

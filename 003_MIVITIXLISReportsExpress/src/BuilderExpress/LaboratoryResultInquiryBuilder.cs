@@ -17,7 +17,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
             MIVITIX.Core.Shared.Enums.ReportFormat format)
               : base(type, format)
         {
-            if (type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResults) throw new InvalidOperationException();
+            if (type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResults
+                && type != MIVITIX.Core.Shared.Enums.ReportTypeEnum.LaboratoryResultsDefault) throw new InvalidOperationException();
 
             this.unitOfWork = base.context;
         }

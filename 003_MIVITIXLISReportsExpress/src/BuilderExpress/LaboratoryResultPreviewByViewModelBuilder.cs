@@ -24,7 +24,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // Any other report type is rejected, so this builder is only ever paired with its own
             // report type.
-            if (type != ReportTypeEnum.LaboratoryResultPreviewByViewModel)
+            if (type != ReportTypeEnum.LaboratoryResultPreviewByViewModel && type != ReportTypeEnum.LaboratoryResultsDefault)
                 throw new InvalidOperationException();
             unitOfWork = context;
         }

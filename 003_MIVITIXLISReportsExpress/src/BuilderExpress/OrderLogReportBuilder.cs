@@ -28,7 +28,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The builder serves only the order list report; any other type is rejected at
             // construction so a mismatched builder never runs.
-            if (type != ReportTypeEnum.OrderList)
+            if (type != ReportTypeEnum.OrderList && type != ReportTypeEnum.OrderLogReport)
             {
                 throw new InvalidOperationException();
             }

@@ -24,7 +24,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The builder serves only the order statistic report; any other type is rejected at
             // construction.
-            if (type != ReportTypeEnum.OrderStatistic)
+            if (type != ReportTypeEnum.OrderStatistic && type != ReportTypeEnum.StatisticsReport)
             {
                 throw new InvalidOperationException();
             }

@@ -52,7 +52,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 			var orders = context.GetRepository<OrderEntity>().GetAll(false)
 				.Where(i => resultIds.Contains(i.Id))
 				.SelectMany(order => order.Tests)
-				.Where(t => t.Test.Type == TestTypeEnum.OrganismGroup)
+				.Where(t => t.Test.Type == TestType.OrganismGroup)
 				.ToList();
 
 			// Group by order

@@ -36,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
 			// happens in memory. An id that matches no organism-group test yields no row. Two
 			// comments that share a ResultId yield two rows.
 			var m2dResults = context.GetRepository<M2MOrderTest>().GetAll(false)
-				.Where(t => t.Test.Type == TestTypeEnum.OrganismGroup && testResultIds.Contains(t.Id))
+				.Where(t => t.Test.Type == TestType.OrganismGroup && testResultIds.Contains(t.Id))
 				.ToList()
 				.Join(tests, r => r.Id, t => t.ResultId, (result, test) =>
 					new OpenResultViewModel(result, test)).ToList();

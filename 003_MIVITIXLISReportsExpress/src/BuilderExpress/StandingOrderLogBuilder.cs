@@ -16,7 +16,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         public StandingOrderLogBuilder(ReportTypeEnum type, ReportFormat format) : base(type, format)
         {
             // This builder accepts all three standing order log types, including the details type.
-            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details)
+            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details
+                && type != ReportTypeEnum.StandingOrderLogReport)
                 throw new InvalidOperationException();
         }
 

@@ -16,7 +16,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         public StandingOrderLogDetailsBuilder(ReportTypeEnum type, ReportFormat format) : base(type, format)
         {
             // Accepts the same three standing order types as the other standing order builders.
-            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details)
+            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details
+                && type != ReportTypeEnum.StandingOrderLogReportDetails)
                 throw new InvalidOperationException();
         }
 

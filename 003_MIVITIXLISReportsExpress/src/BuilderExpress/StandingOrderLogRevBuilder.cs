@@ -17,7 +17,8 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
         {
             // The type check matches the other standing order builders, so any of the three types
             // is accepted.
-            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details)
+            if (type != ReportTypeEnum.StandingOrderLog_Summary && type != ReportTypeEnum.StandingOrderLog_ByPatient && type != ReportTypeEnum.StandingOrderLog_Details
+                && type != ReportTypeEnum.StandingOrderLogReportRev)
                 throw new InvalidOperationException();
         }
 

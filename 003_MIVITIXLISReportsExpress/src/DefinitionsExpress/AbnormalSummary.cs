@@ -1,5 +1,3 @@
-using DevExpress.XtraReports.UI;
-
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     /// <summary>
@@ -7,17 +5,11 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// not in the tree; AbnormalSummaryFax is the fax one): one line per AbnormalResultViewModel with the client, patient,
     /// order and the unexpected results.
     /// </summary>
-    public class AbnormalSummary : XtraReport
+    public class AbnormalSummary : FieldLinesReport
     {
-        public AbnormalSummary()
+        public AbnormalSummary() : base(80, "Client.Name", "Patient.FullName", "Order.Code", "ExpectedPositiveResult",
+            "UnexpectedNegativeResult", "UnexpectedPositiveResult", "InfoComment")
         {
-            Bands.AddRange(new Band[]
-            {
-                new TopMarginBand { Name = "TopMargin" },
-                FieldLines.Line("Detail", 80, "Client.Name", "Patient.FullName", "Order.Code", "ExpectedPositiveResult",
-                    "UnexpectedNegativeResult", "UnexpectedPositiveResult", "InfoComment"),
-                new BottomMarginBand { Name = "BottomMargin" }
-            });
         }
     }
 }

@@ -1,5 +1,3 @@
-using DevExpress.XtraReports.UI;
-
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     /// <summary>
@@ -7,19 +5,12 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// in the tree): one line per CummulativeResultViewModel with the client, patient and test, then one line per
     /// earlier result of the test.
     /// </summary>
-    public class CummulativeResult2 : XtraReport
+    public class CummulativeResult2 : FieldLinesReport
     {
-        public CummulativeResult2()
+        public CummulativeResult2() : base(110, "Client.Name", "Patient.FullName", "Patient.Code", "TestName",
+            "InfoComment")
         {
-            var results = new DetailReportBand { Name = "DetailReport", DataMember = "TestResults" };
-            results.Bands.Add(FieldLines.Line("ResultLine", 110, "OrderCode", "OrderDate", "CollectionDate", "Result", "FlagShortName"));
-            Bands.AddRange(new Band[]
-            {
-                new TopMarginBand { Name = "TopMargin" },
-                FieldLines.Line("Detail", 110, "Client.Name", "Patient.FullName", "Patient.Code", "TestName", "InfoComment"),
-                results,
-                new BottomMarginBand { Name = "BottomMargin" }
-            });
+            AddLines("TestResults", 110, "OrderCode", "OrderDate", "CollectionDate", "Result", "FlagShortName");
         }
     }
 }

@@ -130,8 +130,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // Reads the logo placement from the report parameter; a missing parameter or value
             // leaves null, which matches neither side and so centres the image.
             var reportLogoLocationParam = Parameters[ReportParameterExpress.ReportLogoLocation]?.Value?.ToString();
-            xrPictureBox1.ImageAlignment = reportLogoLocationParam == ReportLogo.Left ? ImageAlignment.MiddleLeft
-                : reportLogoLocationParam == ReportLogo.Right ? ImageAlignment.MiddleRight : ImageAlignment.MiddleCenter;
+            xrPictureBox1.ImageAlignment = reportLogoLocationParam == XtraReportPositions.LogoPositionLeft ? ImageAlignment.MiddleLeft
+                : reportLogoLocationParam == XtraReportPositions.LogoPositionRight ? ImageAlignment.MiddleRight : ImageAlignment.MiddleCenter;
         }
 
         /// <summary>

@@ -167,7 +167,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.logoPictureBox.Image = image;
             // The null-conditional chain turns a missing parameter or a null value into null
             // rather than throwing, and null then takes the left default.
-            var logoAlignment = Parameters[ParameterUtil.LogoLocationParama]?.Value?.ToString();
+            var logoAlignment = Parameters[ReportParameterExpress.ReportLogoLocation]?.Value?.ToString();
             this.logoPictureBox.ImageAlignment = logoAlignment == "Center" ? DevExpress.XtraPrinting.ImageAlignment.MiddleCenter :
                 logoAlignment == "Right" ? DevExpress.XtraPrinting.ImageAlignment.MiddleRight :
                 DevExpress.XtraPrinting.ImageAlignment.MiddleLeft;

@@ -10,6 +10,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// </summary>
     internal static class LaboratoryResultLines
     {
+        private static readonly string[] ResultFields = { "GroupTestName", "ParentTestName", "ResultFormatted", "ResultComment", "ReleaseDate" };
+
         internal static void Build(XtraReport report, XRPictureBox logo, string logoParameter)
         {
             logo.Name = "xrPictureBox1";
@@ -20,19 +22,11 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                 top,
                 FieldLines.Line("Detail", 80, "Order.Code", "Patient.FullName", "Patient.Code", "Patient.BirtDate",
                     "Client.Code", "Client.Name", "LabDirector", "ReportComent"),
-                Results("NormalResult"),
-                Results("AbnormalResult"),
+                FieldLines.Lines("NormalResult", 100, ResultFields),
+                FieldLines.Lines("AbnormalResult", 100, ResultFields),
                 new BottomMarginBand { Name = "BottomMargin" }
             });
             report.Parameters.Add(new Parameter { Name = logoParameter, Visible = false });
-        }
-
-        private static DetailReportBand Results(string member)
-        {
-            var band = new DetailReportBand { Name = "DetailReport_" + member, DataMember = member };
-            band.Bands.Add(FieldLines.Line("Detail_" + member, 100, "GroupTestName", "ParentTestName", "ResultFormatted",
-                "ResultComment", "ReleaseDate"));
-            return band;
         }
     }
 }

@@ -1,5 +1,3 @@
-using DevExpress.XtraReports.UI;
-
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     /// <summary>
@@ -7,21 +5,13 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// is not in the tree): one line per StatementDTO with the payer, the aging buckets and the balance, then one line
     /// per transaction of the statement.
     /// </summary>
-    public class Statements2 : XtraReport
+    public class Statements2 : FieldLinesReport
     {
-        public Statements2()
+        public Statements2() : base(70, "PayerName", "PayerAddress", "PatientAddressLineTwo", "AmountCurrentDays",
+            "AmountDue30Days", "AmountDue60Days", "AmountDue90Days", "AmountDue120Days", "BalanceTotal")
         {
-            var transactions = new DetailReportBand { Name = "DetailReport", DataMember = "Transactions" };
-            transactions.Bands.Add(FieldLines.Line("TransactionLine", 80, "DateFormatted", "Code", "Description", "TransactionTypeFormatted", "ChargeAmount",
-                "CreditAmount", "Balance"));
-            Bands.AddRange(new Band[]
-            {
-                new TopMarginBand { Name = "TopMargin" },
-                FieldLines.Line("Detail", 70, "PayerName", "PayerAddress", "PatientAddressLineTwo", "AmountCurrentDays",
-                    "AmountDue30Days", "AmountDue60Days", "AmountDue90Days", "AmountDue120Days", "BalanceTotal"),
-                transactions,
-                new BottomMarginBand { Name = "BottomMargin" }
-            });
+            AddLines("Transactions", 80, "DateFormatted", "Code", "Description", "TransactionTypeFormatted",
+                "ChargeAmount", "CreditAmount", "Balance");
         }
     }
 }

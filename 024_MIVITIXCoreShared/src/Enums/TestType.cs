@@ -304,6 +304,7 @@ namespace MIVITIX.Core.Shared.Enums
         VirtualTest = 253 << 21,
         Virus = 254 << 21,
         VirusAmplified = 255 << 21,
-        Worksheet = 256 << 21
+        Worksheet = 256 << 21,
+        OrganismGroup = 257 << 21
     }
 }

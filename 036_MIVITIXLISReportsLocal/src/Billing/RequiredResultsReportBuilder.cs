@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -57,12 +58,12 @@ namespace Billing
             {
                 return;
             }
-            var code = e.GetParameterValue(Resources.OrderEntryReports.CodeFieldName);
+            var code = e.GetParameterValue(Resources.OrderEntryReports.CodeFieldName, 0);
             var items = GetDataSource<RequiredResult>();
             if (items == null)
                 return;
             // Only the Excel subreport is filled here; any other report type returns without data.
-            if (e.GetParameterValue("ReportType") != "RequiredResultsExcel")
+            if (e.GetParameterValue("ReportType", 0) != "RequiredResultsExcel")
             {
                 return;
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using SysEnum = MIVITIX.Core.BusinessLogic.Utils.EnumHelper;
 using IDataReport = MIVITIX.LIS.Reports.Core.IReportProxy;
 using MIVITIX.Core.BusinessLogic.Enums;
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
@@ -74,7 +75,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var commentLines = OrderReportHelpers.LgetCommentLines(tests.Where(m => (m.Released)
                                         && ((!string.IsNullOrEmpty(m.Comments))
                                             || (!string.IsNullOrEmpty(m.Test.ResultReportComments)))),
-                                        ReportToxicologyResultType.None);
+                                        ReportToxicologyResultType.Default);
             // Comment lines are taken only from released tests that have a test comment or a
             // report comment.
             labResults.AddRange(commentLines);

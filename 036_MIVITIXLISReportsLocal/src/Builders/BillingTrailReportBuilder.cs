@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,7 +27,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             // The invoice number parameter is set only when exactly one transaction is selected;
             // otherwise it stays unset.
             if (news.Count==1)
-                AddParameter(Resource.BillingTrailSubreport_InvoiceNoParam,
+                AddParameter(Resources.BillingTrailSubreport_InvoiceNoParam,
                     news.Single().Code);
 
             AddDataSource(TransactionReportHelper.GetViewTransactions(news, false, false, false, true, true, false, true).ToList());

@@ -77,7 +77,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             IQueryable<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.M2MOrderTest> tests2 = context.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.M2MOrderTest>().GetActives();
             // The parameter is matched against OrderId, so it identifies an order despite the
             // variable name. Test types 8 and 16 are left out.
-            var allitems1 = tests2.Where(m => m.OrderId == this_patient && m.Test.Type != 8 && m.Test.Type != 16).AsEnumerable();
+            var allitems1 = tests2.Where(m => m.OrderId == this_patient && (int)m.Test.Type != 8 && (int)m.Test.Type != 16).AsEnumerable();
             // The client id comes from the first matching test; with no tests it is 0.
             var patient_id = allitems1.Select(t => t.Order.PatientClientId).FirstOrDefault();
             // The list is materialized first so the call-rule helper works on loaded rows rather

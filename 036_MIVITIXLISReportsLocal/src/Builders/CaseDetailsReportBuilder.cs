@@ -103,9 +103,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             AddSubreportProcessing((sender, e) =>
             {
                 int subId;
-                if (e.ParametersCount > 0 && int.TryParse(e.GetParameterValue("Id"), out subId))
+                if (e.ParametersCount > 0 && int.TryParse(e.GetParameterValue("Id", 0), out subId))
                 {
-                    var tag = e.GetParameterValue("Tag");
+                    var tag = e.GetParameterValue("Tag", 0);
                     // The case is looked up again through Context, so Context must stay open until
                     // rendering finishes. Dispose releases it.
                     var caseItem = Context.GetRepository<Case>().GetById(subId);

@@ -36,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             // an invalid cast.
             foreach (InvoiceOrder invoice in invoices)
             {
-                var level = invoice.Date.Date.GetLevelLetter();
+                var level = InvoiceReportHelpers.GetLevelLetter(invoice.Date.Date);
                 var viewInvoices = invoice.BilledEntities.GetViewInvoiceOrdered().ToList();
                 // First throws when an invoice has no billed entities; only the first row of each
                 // invoice carries the level letter and balance.
@@ -50,7 +50,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             // without them.
             foreach (var item in itemData.OrderBy(x => x.InvoiceCode).ThenBy(x => x.Sort).Distinct(new InvoiceComparer()))
             {
-                item.Codebar = LabelTypeBarCodeResolver.GetBarCode(item.InvoiceCode, context);
+                item.Codebar = TypedBarCodeResolver.GetBarCode(item.InvoiceCode, context);
                 // Only order transactions are searched; a row with no matching order gets a null
                 // access code.
                 item.SecretCode = invoices.Where(x => x.TransactionType == TransactionType.Order).Cast<InvoiceOrder>().FirstOrDefault(x => x.Id == item.Id)?.SecretCode;

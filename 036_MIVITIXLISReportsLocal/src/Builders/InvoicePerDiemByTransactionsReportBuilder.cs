@@ -86,7 +86,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                     cr.Units,
                     cr.Price,
                     cr.SinglePrice,
-                    image = LabelTypeBarCodeResolver.GetBarCode(pr.Invoice.Code, context),
+                    image = TypedBarCodeResolver.GetBarCode(pr.Invoice.Code, context),
                     nameHospital = procedure,
                     secretCode = pr.Invoice.SecretCode,
                     hasRecipeInvoice = false

@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using Billing;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
 using MIVITIX.Core.Domain.Data;
@@ -28,7 +29,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
         public override void ConfigureForGeneric(IList<Transaction> items, IUnitOfWork context)
         {
  
-            Func<string, byte[]> generateCodeBarMethod = sample => LabelTypeBarCodeResolver.GetBarCode(sample, context);
+            Func<string, byte[]> generateCodeBarMethod = sample => TypedBarCodeResolver.GetBarCode(sample, context);
 
             var orders = InvoiceReportHelpers.GetViewInvoiceOrdered(items.Where(x => x.TransactionType == TransactionType.Invoice).Cast<InvoiceOrder>().SelectMany(x => x.BilledEntities))
                 .ToList();
@@ -48,11 +49,11 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
             var values = TransactionReportHelper.GetViewTransactions(items.Where(x => x.TransactionType == TransactionType.Invoice).Cast<InvoiceBase>(),
                 false, false, false, true, true, false, true);
-            var dataSource3 = AddDataSource(ReportRepositoryResources.InvoiceBaseDataSourceName, orders);
-            var dataSource4 = AddDataSource(ReportRepositoryResources.InvoiceTransactionDataSourceName, values.ToList());
+            var dataSource3 = AddDataSource(Resources.InvoiceBaseDataSourceName, orders);
+            var dataSource4 = AddDataSource(Resources.InvoiceTransactionDataSourceName, values.ToList());
 
-            AddSubReport(ReportRepositoryResources.TransactionSummarySubReportName);
-            AddSubReport(ReportRepositoryResources.InvoiceGroupOrderSubReportName);
+            AddSubReport(Resources.TransactionSummarySubReportName);
+            AddSubReport(Resources.InvoiceGroupOrderSubReportName);
 
             AddSubreportProcessing(InvoiceSubreportProcessing);
 
@@ -67,7 +68,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var sortData = e.GetParameterValue("sortData", 0);
             // Rows are matched by invoice code against the "sortData" parameter taken from the
             // subreport, so each subreport shows only the transactions for its invoice.
-            var data = GetDataSource(ReportRepositoryResources.InvoiceTransactionDataSourceName).Cast<ViewTransaction>().Where(z => z.InvoiceCode == sortData);
+            var data = GetDataSource(Resources.InvoiceTransactionDataSourceName).Cast<ViewTransaction>().Where(z => z.InvoiceCode == sortData);
             e.AddDataSource("DataSource8", data);
 
         }

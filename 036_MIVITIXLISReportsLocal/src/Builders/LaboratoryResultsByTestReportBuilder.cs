@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;

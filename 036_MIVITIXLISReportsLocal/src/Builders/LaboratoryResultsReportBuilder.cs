@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;

@@ -93,7 +93,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var id = 0;
             // The first sub-report parameter must parse as an order id; otherwise the event is
             // ignored.
-            if (e.ParametersCount > 0 && int.TryParse(e.GetParameterValue(0), out id))
+            if (e.ParametersCount > 0 && int.TryParse(e.GetParameterValue(0, 0), out id))
             {
                 var items = GetDataSource() as IEnumerable<Order>;
                 var order = items?.FirstOrDefault(x => x.Id == id);

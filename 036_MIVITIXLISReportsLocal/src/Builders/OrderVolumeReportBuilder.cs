@@ -71,7 +71,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
         private static string AppendSalesmanName(string names, M2MClientSalesman clientSalesman)
         {
-            return names + clientSalesman.Salesman.GetFullName() + global::Billing.ResourceStrings.c1beb605988bdf374c10e177a7f260637(17670);
+            return names + clientSalesman.Salesman.GetFullName() + 17670.ToSpanish();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             foreach (var item in viewInvoices.OrderBy(x => x.InvoiceCode).ThenBy(x => x.Sort)
                 .Distinct(new InvoiceComparer()))
             {
-                item.Codebar = LabelTypeBarCodeResolver.GetBarCode(item.InvoiceCode, context);
+                item.Codebar = TypedBarCodeResolver.GetBarCode(item.InvoiceCode, context);
             }
 
             AddDataSource("ViewInvoice", viewInvoices);

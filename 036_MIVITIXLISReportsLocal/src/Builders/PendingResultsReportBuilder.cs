@@ -48,7 +48,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                     case ReportResultTypeEnum.AlphaResult:
                         // A text-result microbiology or pathology test matches this filter and
                         // also the Micro or Pathology filter, so it appears in two columns.
-                        resultFilter = t => t.Test.ResultType == TestResultType.Text;
+                        resultFilter = t => t.Test.ResultType == ResultType.Text;
                         break;
                     case ReportResultTypeEnum.MicroResult:
                         resultFilter = t => t.Test.Type == TestType.Microbiology;
@@ -105,7 +105,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
         /// </summary>
         private bool HasResult(M2MOrderTest orderTest)
         {
-            if ((orderTest.Test.Type != TestType.Microbiology && orderTest.Test.Type != TestType.Pathology) || orderTest.Test.ResultType == TestResultType.Text)
+            if ((orderTest.Test.Type != TestType.Microbiology && orderTest.Test.Type != TestType.Pathology) || orderTest.Test.ResultType == ResultType.Text)
                 return !String.IsNullOrEmpty(orderTest.GetResult());
 
             return orderTest.Status != TestStatus.Pending;

@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
@@ -26,14 +27,14 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var m2ms = items.Where(m => m.Test.Type != TestType.BarcodeOnly && m.Test.Type != TestType.Headline && m.ValidRun == null && m.Test.Type != TestType.Profile).AsEnumerable();
             var factory = ApplyDomainRestrinctions(m2ms)
                 .Select(m => new ViewOrderTest(m)).ToList();
-            AddDataSource(Resource.ResultWorksheetByTestDS, factory);
+            AddDataSource(Resources.ResultWorksheetByTestDS, factory);
         }
 
         private void AddI_M2MsSubreportSubprocessing(object reportObject, IReportSubprocessingEventArgs e)
         {
             var resultId = 0;
             // With no parameter or a non-numeric order id the sub-list gets no data source at all.
-            if (e.ParametersCount <= 0 || !int.TryParse(e.GetParameterValue(0), out resultId))
+            if (e.ParametersCount <= 0 || !int.TryParse(e.GetParameterValue(0, 0), out resultId))
                 return;
 
             var info = Context.GetRepository<M2MOrderTest>().GetActives().Where(m => m.OrderId == resultId && m.Test.Type != TestType.Headline
@@ -42,7 +43,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             int worksheetId;
             // A missing or unparsable worksheet id leaves zero, which is mapped to null below so
             // tests with no worksheet are matched instead.
-            int.TryParse(e.GetParameterValue(Resource.WorksheetIdSubReportParam), out worksheetId);
+            int.TryParse(e.GetParameterValue(Resources.WorksheetIdSubReportParam, 0), out worksheetId);
             var m2Ms =
                 info.Where(
                         m =>
@@ -52,7 +53,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                             m.Test.Type != TestType.Headline)
                     .ToList();
 
-            e.AddDataSource(Resource.SubResultWorksheetByTestDS, ApplyDomainRestrinctions(m2Ms));
+            e.AddDataSource(Resources.SubResultWorksheetByTestDS, ApplyDomainRestrinctions(m2Ms));
         }
 
         public override IEnumerable<M2MOrderTest> FilterReportDataGeneric(IEnumerable<M2MOrderTest> items)

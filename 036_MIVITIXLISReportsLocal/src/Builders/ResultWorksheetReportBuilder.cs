@@ -35,13 +35,13 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                 }).AsEnumerable())
                 .Select(m => new ViewOrderTest(m)).ToList();
 
-            AddSubReport(21788);
+            AddSubReport(21788.ToSpanish());
             AddDataSource(orderTests);
             _ = AddSubreportProcessing((a, e) =>
             {
                 // Without a parsable first parameter the sub-report gets no "PdWorksheet" data
                 // source; the first parameter is matched against OrderId.
-                if (e.ParametersCount <= 0 || !int.TryParse(e.GetParameterValue(0), out int wsId))
+                if (e.ParametersCount <= 0 || !int.TryParse(e.GetParameterValue(0, 0), out int wsId))
                     return;
 
                 var m2mOrderTests = _context.GetRepository<M2MOrderTest>().GetActives()
@@ -49,7 +49,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
                 // A missing or unparsable second parameter leaves pdwsId at 0, which selects tests
                 // with no worksheet (WorksheetId null) rather than skipping the filter.
-                int.TryParse(e.GetParameterValue(1), out int pdwsId);
+                int.TryParse(e.GetParameterValue(1, 0), out int pdwsId);
 
                 // Only tests with no result yet, on the requested worksheet, are listed.
                 var aux = m2mOrderTests.Where(m2m =>

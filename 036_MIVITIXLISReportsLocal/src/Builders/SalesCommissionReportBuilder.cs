@@ -31,6 +31,8 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
         const string StartDate = "StartDate";
         const string EndDate = "EndDate";
+        const string SalesmanId = "SalesmanId";
+        const string ViewInvoices = "ViewInvoices";
 
         public override void ConfigureForGeneric(IList<Client> items, IUnitOfWork context)
         {
@@ -64,7 +66,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
                 // The query runs when the loop enumerates it, once for each client.
                 var perdiems = context.GetRepository<InvoicePerDiem>().GetAll(false)
-					.Where(x => x.ClientId == item.Id && x.Status != LISEntity.Paid && x.TransactionManagers.Any(c => c.PaymentId.HasValue && payments.Contains(c.PaymentId.Value)));
+					.Where(x => x.ClientId == item.Id && x.Status != InvoiceBillingStatus.Paid && x.TransactionManagers.Any(c => c.PaymentId.HasValue && payments.Contains(c.PaymentId.Value)));
 
 				foreach (var invoice in perdiems)
 				{
@@ -85,9 +87,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                 }
 			}
 
-			var __addDataSource = this.AddDataSource(DataSourceName.ViewInvoices, list);
-	        var __addParameter = this.AddParameter(ParameterName.StartDate, this.Start());
-	        var __addParameter1 = this.AddParameter(ParameterName.EndDate, this.End());
+			var __addDataSource = this.AddDataSource(ViewInvoices, list);
+	        var __addParameter = this.AddParameter(StartDate, this.Start());
+	        var __addParameter1 = this.AddParameter(EndDate, this.End());
         }
 
         public override IEnumerable<Client> FilterReportDataGeneric(IEnumerable<Client> items)
@@ -98,27 +100,27 @@ namespace MIVITIX.LIS.Reports.Local.Builders
         private int SalesmanID()
         {
 	        // Throws if the SalesmanId parameter is missing or is not an int.
-	        return ((int)this.GetOwnerParameter(ParameterName.SalesmanId));
+	        return ((int)this.GetOwnerParameter(SalesmanId));
         }
 
         private string Start()
         {
 	        // Formatted with "g", the short date and time of the current culture. An empty string
 	        // means no start date was given.
-	        return (DateTime?)this.GetOwnerParameter(ParameterName.StartDate) is DateTime start ? start.ToString("g") : string.Empty;
+	        return (DateTime?)this.GetOwnerParameter(StartDate) is DateTime start ? start.ToString("g") : string.Empty;
         }
 
         private string End()
         {
-	        return (DateTime?)this.GetOwnerParameter(ParameterName.EndDate) is DateTime end ? end.ToString("g") : string.Empty;
+	        return (DateTime?)this.GetOwnerParameter(EndDate) is DateTime end ? end.ToString("g") : string.Empty;
         }
 
         private System.Linq.Expressions.Expression<Func<Payment, bool>> PaymentsCondition()
         {
 	        // A missing start or end date leaves that side open. With no dates at all, every
 	        // payment counts.
-	        DateTime _startDateTime = (DateTime?)this.GetOwnerParameter(ParameterName.StartDate) ?? DateTime.MinValue;
-	        DateTime _endDateTime = (DateTime?)this.GetOwnerParameter(ParameterName.EndDate) ?? DateTime.MaxValue;
+	        DateTime _startDateTime = (DateTime?)this.GetOwnerParameter(StartDate) ?? DateTime.MinValue;
+	        DateTime _endDateTime = (DateTime?)this.GetOwnerParameter(EndDate) ?? DateTime.MaxValue;
 
 	        // Both ends are inclusive, and times are compared too. An end date of midnight on 31
 	        // March leaves out payments made later that day.

@@ -1,3 +1,4 @@
+using MIVITIX.LIS.Reports.Local.Properties;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,9 +41,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                                 t.ClientId != null &&
                                 clientIds.Contains(
                                     (int) t.ClientId)),
-                    Type == ReportTypeEnum.ClientStatement, includeQualMed: true).Where(t=> t.AmountValue != 0);
+                    Type == ReportTypeEnum.ClientStatement).Where(t=> t.AmountValue != 0);
 
-            AddDataSource(Resource.StatementTransactionsDS, transFactory.ToList());
+            AddDataSource(Resources.StatementTransactionsDS, transFactory.ToList());
         }
 
         public override string Path
@@ -51,8 +52,8 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             {
                 // Both statement types share the client layout; Excel output appends the XML
                 // suffix to the path.
-                return string.Format(Resource.SubreportPathRdlClient, ReportTypeEnum.ClientStatement,
-                    Format == ReportFormat.EXCEL ? Resource.XMLSUFIX : "");
+                return string.Format(Resources.SubreportPathRdlClient, ReportTypeEnum.ClientStatement,
+                    Format == ReportFormat.EXCEL ? Resources.XMLSUFIX : "");
             }
         }
 

@@ -10,6 +10,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 
 namespace MIVITIX.LIS.Reports.Local.Data
 {

@@ -65,7 +65,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             // Joining back to restrictedTests gives one row per restricted test of each flagged
             // order, so an order with several tests yields several rows.
-            var Ds = restrictedTests.Join(oms, o => o.OrderId, l => l.OrderId, (o, l) => new ToxicologyViewModel(o, ReportToxicologyResultType.Toxicology, null, false, null));
+            var Ds = restrictedTests.Join(oms, o => o.OrderId, l => l.OrderId, (o, l) => new ToxicologyViewModel(o, ReportToxicologyResultType.OtherMedicationResult, null, false, null));
             return Ds;
         } // end method GetOtherMedications
 

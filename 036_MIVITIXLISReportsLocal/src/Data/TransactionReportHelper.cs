@@ -200,21 +200,21 @@ namespace MIVITIX.LIS.Reports.Local.Data
                     var itemPayment = item as Payment;
                     if (itemPayment != null)
                     {
-                        result = itemPayment.TransactionManagers.Select(x => x.Invoice).ToList();
+                        result = itemPayment.TransactionManagers.Select(x => x.Invoice).ToList<Transaction>();
                     }
                     break;
                 case TransactionType.Adjustment:
                     var itemAdjustment = item as Adjustment;
                     if (itemAdjustment != null)
                     {
-                        result = itemAdjustment.TransactionManagers.Select(x => x.Invoice).ToList();
+                        result = itemAdjustment.TransactionManagers.Select(x => x.Invoice).ToList<Transaction>();
                     }
                     break;
                 case TransactionType.Refund:
                     var itemRefund = item as Refund;
                     if (itemRefund != null)
                     {
-                        result = itemRefund.TransactionManagers.Select(x => x.Invoice).ToList();
+                        result = itemRefund.TransactionManagers.Select(x => x.Invoice).ToList<Transaction>();
                     }
                     break;
                 case TransactionType.InvoicePerDiem:

@@ -144,7 +144,7 @@ namespace DevExpress.XtraEditors
             set { TakeValue(Properties.ParseEditValue(value)); Box.Text = value ?? string.Empty; }
         }
 
-        public ErrorProvider ErrorIcon { get; set; }
+        public System.Drawing.Image ErrorIcon { get; set; }
 
         public override void SelectAll() => Box.SelectAll();
         /// <summary>Whether the editor keeps the key (true: the form does not take it, as Enter for AcceptButton).</summary>

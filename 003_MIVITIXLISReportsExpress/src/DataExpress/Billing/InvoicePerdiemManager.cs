@@ -37,7 +37,7 @@ public class InvoicePerdiemManager
         return new InvoicePerdiemViewModel
         {
             Id = invoice.Id,
-            TotalPrice = InvoiceManager.Price(invoice),
+            TotalPrice = MIVITIX.Core.BusinessLogic.Archive.Invoice.InvoiceManager.Price(invoice),
             StartDate = DateHelper.ToFormattedString(invoice.StartDate, StringLookup.GetString(2732)),
             Code = invoice.Code,
             Date = invoice.Date.ToShortDateString(),
@@ -46,7 +46,7 @@ public class InvoicePerdiemManager
             Client = ClientInfoManager.Get(invoice.Client),
             Transactions = transactionItemManager.Get(invoice.Id),
             Items = invoice.PatientPerDiems.Select(ToViewModelItem),
-            Balance = InvoiceManager.Balance(invoice)
+            Balance = MIVITIX.Core.BusinessLogic.Archive.Invoice.InvoiceManager.Balance(invoice)
         };
     }
 
@@ -67,7 +67,7 @@ public class InvoicePerdiemManager
         var item = new PatientPerDiemChargeViewModel
         {
             Description = getDescription(pch),
-            Type = EnumHelper.ValueToString<PerDiemType>(pch.PerDiemType, true),
+            Type = EnumHelper.ValueToString(pch.PerDiemType, true),
             Units = pch.Units,
             Price = pch.Price,
             SinglePrice = pch.SinglePrice

@@ -1,21 +1,13 @@
-using DevExpress.XtraReports.UI;
-
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.SubReports
 {
     /// <summary>
     /// A column of RejectionReport (its designer file is not in the tree; SubRequiredInfoColumn draws the other
     /// two): one line per MissingInformationRequiredFieldViewModel with the charge and the field it requires.
     /// </summary>
-    public class SubChargeRequiredInfoColumn : XtraReport
+    public class SubChargeRequiredInfoColumn : FieldLinesReport
     {
-        public SubChargeRequiredInfoColumn()
+        public SubChargeRequiredInfoColumn() : base(150, "ChargeName", "RequiredField")
         {
-            Bands.AddRange(new Band[]
-            {
-                new TopMarginBand { Name = "TopMargin" },
-                FieldLines.Line("Detail", 150, "ChargeName", "RequiredField"),
-                new BottomMarginBand { Name = "BottomMargin" }
-            });
         }
     }
 }

@@ -1,5 +1,3 @@
-using DevExpress.XtraReports.UI;
-
 namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 {
     /// <summary>
@@ -7,16 +5,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// RequisitionDetails, RequisitionLab, RequisitionLabFax; its designer file is not in the tree): one line per
     /// BillingInfoViewModel with the payer and the insurance.
     /// </summary>
-    public class SubInsuranceMin : XtraReport
+    public class SubInsuranceMin : FieldLinesReport
     {
-        public SubInsuranceMin()
+        public SubInsuranceMin() : base(110, "BillTo", "Payer", "PayerCode", "InsuranceId", "InsuredName")
         {
-            Bands.AddRange(new Band[]
-            {
-                new TopMarginBand { Name = "TopMargin" },
-                FieldLines.Line("Detail", 110, "BillTo", "Payer", "PayerCode", "InsuranceId", "InsuredName"),
-                new BottomMarginBand { Name = "BottomMargin" }
-            });
         }
     }
 }

@@ -215,9 +215,6 @@ namespace App.Billing
         void RestoreLayout();
         void SaveLayout();
         void ResetColumns();
-        void ClearSelection4();
-        void RefreshData3();
-        void ApplyFilters();
         System.Collections.Generic.IEnumerable<int> SelectedRowIds { get; }
         System.Collections.Generic.IEnumerable<int> VisibleRowIds { get; }
         bool PrintWhenSelected { get; }

@@ -8,6 +8,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static readonly DelegateCache Instance = new DelegateCache();
+
 			/// <summary>
 			/// Lazily caches the caption delegate so every payer grid reuses one instance instead
 			/// of allocating a new delegate per build.

@@ -15,6 +15,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static readonly DelegateCache Instance = new DelegateCache();
+
 			/// <summary>
 			/// The Id column is hidden and also removed from the customization list, so users
 			/// cannot bring it back. The charge Id column works the same way.

@@ -22,6 +22,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             #region Invoice columns
 
             /// <summary>

@@ -16,6 +16,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static readonly DelegateCache Instance = new DelegateCache();
+
 			internal void SortByCodeThenName(IDtoQuery<TestWithoutRelationsDTO, TestSummary> query)
 			{
 				// Both levels sort descending. Each delegate is built on first use and kept in its

@@ -15,6 +15,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             internal bool IsChecked(CheckEdit checkEdit)
             {
                 return checkEdit.Checked;

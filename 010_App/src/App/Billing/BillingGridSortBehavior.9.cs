@@ -33,7 +33,7 @@ namespace App.Billing
         /// <summary>
         /// Projects a panel item to its Id.
         /// </summary>
-        private static int SelectId(PanelItem item)
+        private static int SelectId(TestItem item)
         {
             return item.Id;
         }

@@ -20,7 +20,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
-using C = LIS.Express.Resources.Language.Constants;
+using C = LIS.Express.Helpers.LanguageConstants;
 
 namespace App.Billing
 {

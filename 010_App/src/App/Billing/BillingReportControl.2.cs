@@ -131,7 +131,7 @@ namespace App.Billing
             set { ignoreActiveCheckedChange = value; }
         }
 
-        public GridState GridStatus
+        public GridDefinition GridStatus
         {
             get { return gridStatus; }
             set { gridStatus = value; }
@@ -407,14 +407,14 @@ namespace App.Billing
         {
             get { return gridView.SelectedRowsCount; }
         }
-        public ReportOptionsModel ReportOptions
+        public SortOrder2 ReportOptions
         {
             // The options object is kept by the settings component. Changes to a model after
             // assignment go through its State.
             set { reportSettings.State = value; }
             get { return reportSettings.State; }
         }
-        public ReportEngine Engine
+        public IReportableGrid Engine
         {
             get { return columnFilter; }
             private set { columnFilter = value; }
@@ -436,7 +436,7 @@ namespace App.Billing
             get { return isLeft; }
         }
 
-        public DataSourceInfo Data
+        public EmbeddedHostForm Data
         {
             get { return dataContext; }
         }

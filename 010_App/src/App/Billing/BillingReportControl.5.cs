@@ -132,7 +132,7 @@ public void ApplyColumnFilter<T, TProperty>(Expression<Func<T, TProperty>> prope
     column.FilterInfo = new ColumnFilterInfo(filterColumnCriteria);
 }
 
-private void RestoreLayout(object sender, ExpressCustomLayoutComBox.LayoutEventArgs e)
+private void RestoreLayout(object sender, global::LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs e)
 {
     using (var stream = new MemoryStream())
     {
@@ -144,7 +144,7 @@ private void RestoreLayout(object sender, ExpressCustomLayoutComBox.LayoutEventA
     }
 }
 
-private void OnLayoutRequested(object sender, ExpressCustomLayoutComBox.LayoutEventArgs e)
+private void OnLayoutRequested(object sender, global::LIS.Express.Controls.ExpressCustomLayoutComBox.LayoutEventArgs e)
 {
     e.Layout = SaveLayout();
 }

@@ -27,7 +27,7 @@ namespace App.Billing
                     });
             }
 
-            internal void ConfigureClientLookup(GridLookUpBinder<Client, NamedCodeDto> binder)
+            internal void ConfigureClientLookup(LookUpGridBinder<Client, NamedCodeDto> binder)
             {
                 // The third column takes its text from a handler that is created once and cached
                 // in a static field. Later lookups reuse the same delegate.
@@ -60,7 +60,7 @@ namespace App.Billing
                     });
             }
 
-            internal void ConfigureUnitLookup(GridLookUpBinder<Unit, CodeItem> binder)
+            internal void ConfigureUnitLookup(LookUpGridBinder<Unit, CodeItem> binder)
             {
                 // This sets up the same code, name and detail layout as the client lookup. The
                 // detail column uses the cached staff-name handler instead.

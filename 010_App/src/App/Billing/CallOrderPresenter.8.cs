@@ -11,9 +11,9 @@ namespace App.Billing
 {
     internal partial class CallOrderPresenter
     {
-        public delegate void ActionStateChangedHandler(object sender, ActionStateArgs args);
+        public delegate void ActionStateChangedHandler(object sender, RecordPermissions args);
 
-        public delegate void GridActionEventHandler(object sender, GridActionArgs arg);
+        public delegate void GridActionEventHandler(object sender, ResultDisplaySettings arg);
 
         private async Task ReloadFilteredAsync(Expression<Func<Order, bool>> predicate, int selectedId)
         {

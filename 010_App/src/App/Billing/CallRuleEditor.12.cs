@@ -31,10 +31,10 @@ namespace App.Billing
 
                 // Yes links physicians, No links other contacts; any other answer does nothing.
                 if (answer == DialogResult.Yes)
-                    await GetContactInfoAsync(CallRuleId, ExpressContactInfo.ContactType.Physician);
+                    await GetContactInfoAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Physician);
 
                 if (answer == DialogResult.No)
-                    await GetContactInfoAsync(CallRuleId, ExpressContactInfo.ContactType.Contact);
+                    await GetContactInfoAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Contact);
             }
         } //Initialize()
 

@@ -7,7 +7,7 @@ namespace App.Billing
 {
     internal partial class CallRuleEditor : GridForm
     {
-        private async Task ShowContactSelectionAsync(int callRuleId, ExpressContactInfo.ContactType kind)
+        private async Task ShowContactSelectionAsync(int callRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType kind)
         {
             // An id of 0 means no rule is chosen, so the method returns before any splash or
             // service is created.

@@ -73,7 +73,7 @@ namespace App.Billing
         private BackgroundWorker backgroundWorker;
         private ComboBoxEdit testTypeCombo;
         private CheckedComboBoxEdit diagnosisCheckedEdit;
-        private LabelControl testTypeLabel;
+        private LabeledStatusBox testTypeLabel;
         private LabelControl diagnosisLabel;
         private LookupPanel ProviderEdit;
         private TextEdit microAlphaResultEdit;

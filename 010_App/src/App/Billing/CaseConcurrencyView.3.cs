@@ -167,7 +167,7 @@ namespace App.Billing
                     // Missing ids are requested in batches of 1000, so 2500 ids make three service
                     // calls of 1000, 1000 and 500. Every call runs inside the one using block,
                     // before the service is disposed.
-                    foreach (TestResultReleaseDTO test in missingTestIds.Split(1000).SelectMany(ids => testService.GetResultConfigurationByConfigPk(ids)).ToList())
+                    foreach (MIVITIX.Core.DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO test in missingTestIds.Split(1000).SelectMany(ids => testService.GetResultConfigurationByConfigPk(ids)).ToList())
                     {
                         TestResults[test.Id] = test;
                     }

@@ -18,6 +18,13 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
+            internal ResultStatusTuple<int, bool, bool, TestStatus> ToStatusTuple(MIVITIX.Core.DataTransferObjects.Results.ResultDTO result)
+            {
+                return new ResultStatusTuple<int, bool, bool, TestStatus>(result.Id, result.Reviewed, result.Released, result.Status);
+            }
+
             internal int SelectId(OrderResultViewModel order)
             {
                 return order.Id;
@@ -378,8 +385,8 @@ namespace App.Billing
             public List<ResultReleaseModel> Items;
             public IOrderServices OrderServices;
             public IEnumerable<int> Ids;
-            public List<TestRecord<int, bool, bool, TestStatus>> TestRecords;
-            public List<StatusGroup<int, OrderStatus>> OrderStatuses;
+            public List<ResultStatusTuple<int, bool, bool, TestStatus>> TestRecords;
+            public List<OrderStatusEntry<int, OrderStatus>> OrderStatuses;
             public ReviewDataSession Context;
             public Func<OrderResultViewModel, bool> OrderFilter;
 

@@ -40,7 +40,7 @@ namespace App.Billing
         protected IProviderService ProviderService;
         protected CancellationTokenSource CancelSource;
         protected LoadDataManager<IEnumerable<PatientOrderDto>> ResultsLoader;
-        protected Dictionary<int, TestResultReleaseDTO> TestResults;
+        protected Dictionary<int, MIVITIX.Core.DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO> TestResults;
         protected ResultRulesSettings releaseSession;
         private ConcurrenceArea concurrenceArea;
         private IEnumerable<OrderResultViewModel> orderDataSource;
@@ -86,7 +86,7 @@ namespace App.Billing
             InitializeDataSource();
             OnDataReady();
             ConfigureReviewList();
-            TestResults = new Dictionary<int, TestResultReleaseDTO>();
+            TestResults = new Dictionary<int, MIVITIX.Core.DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO>();
             DataSource = new LockManager();
             releaseSession = SettingsStore.GetResultSetting();
             InitializeResultsLoader();

@@ -1,6 +1,7 @@
 using System.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

@@ -50,7 +50,7 @@ namespace App.Billing
                     .AddColumn(
                         row => row.AgeRange,
                         DelegateCache.HideIdColumnAction
-                            ?? (DelegateCache.HideIdColumnAction = DelegateCache.Instance.HideLeadingColumn),
+                            ?? (DelegateCache.HideIdColumnAction = HideLeadingColumn),
                         null, null, null, false, Priority2.None, null, false
                     )
                     .AddColumn(
@@ -64,20 +64,20 @@ namespace App.Billing
                     .AddColumn(
                         row => row.MeasuringUnit,
                         DelegateCache.ConfigureColumnsAction
-                            ?? (DelegateCache.ConfigureColumnsAction = DelegateCache.Instance.DisableColumnSorting),
+                            ?? (DelegateCache.ConfigureColumnsAction = DisableColumnSorting),
                         null, null, null, false, Priority2.None, null, false
                     )
                     .AddColumn(
                         row => row.EffectiveDate,
                         null, null,
                         DelegateCache.FormatDateFunc
-                            ?? (DelegateCache.FormatDateFunc = DelegateCache.Instance.FormatShortDate),
+                            ?? (DelegateCache.FormatDateFunc = FormatShortDate),
                         null, false, Priority2.None, null, false
                     )
                     .AddColumn(
                         row => row.StatusFormatted,
                         DelegateCache.HideLeadingColumnAction
-                            ?? (DelegateCache.HideLeadingColumnAction = DelegateCache.Instance.ConfigureNumericGrid),
+                            ?? (DelegateCache.HideLeadingColumnAction = ConfigureNumericGrid),
                         null, null, null, false, Priority2.None, null, false
                     )
                 ;
@@ -119,7 +119,7 @@ namespace App.Billing
                     .AddColumn(
                         row => row.AgeRange,
                         DelegateCache.ResetSortAction
-                            ?? (DelegateCache.ResetSortAction = DelegateCache.Instance.HideDisplayedColumn),
+                            ?? (DelegateCache.ResetSortAction = HideDisplayedColumn),
                         null, null, null, false, Priority2.None, null, false
                     )
                     .AddColumn(
@@ -133,20 +133,20 @@ namespace App.Billing
                     .AddColumn(
                         row => row.MeasuringUnit,
                         DelegateCache.ClearSortAction
-                            ?? (DelegateCache.ClearSortAction = DelegateCache.Instance.DisableSortingForRange),
+                            ?? (DelegateCache.ClearSortAction = DisableSortingForRange),
                         null, null, null, false, Priority2.None, null, false
                     )
                     .AddColumn(
                         row => row.EffectiveDate,
                         null, null,
                         DelegateCache.FormatShortDateFunc
-                            ?? (DelegateCache.FormatShortDateFunc = DelegateCache.Instance.FormatShortDateText),
+                            ?? (DelegateCache.FormatShortDateFunc = FormatShortDateText),
                         null, false, Priority2.None, null, false
                     )
                     .AddColumn(
                         row => row.StatusFormatted,
                         DelegateCache.HideCommentColumnAction
-                            ?? (DelegateCache.HideCommentColumnAction = DelegateCache.Instance.ConfigureNumericGridWidth),
+                            ?? (DelegateCache.HideCommentColumnAction = ConfigureNumericGridWidth),
                         null, null, null, false, Priority2.None, null, false
                     )
                 ;

@@ -34,14 +34,14 @@ namespace App.Billing
                 // The source filter is applied before the columns, so the grid lists only rows
                 // passing BuildNumericOnlyFilter.
                 grid.WithSourceFilter(Owner.BuildNumericOnlyFilter())
-                    .AddColumn<string>(i => i.AgeRange, DelegateCache.Instance.HideUnitColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn<string>(i => i.AgeRange, HideUnitColumn, null, null, null, false, Priority2.None, null, false)
                     .AddColumn<decimal?>(i => i.MaxNormal, null, null, FormatDecimal, null, false, Priority2.None, null, false)
                     .AddColumn<decimal?>(i => i.MaxCritical, null, null, FormatDecimal, null, false, Priority2.None, null, false)
                     .AddColumn<decimal?>(i => i.MinNormal, null, null, FormatDecimal, null, false, Priority2.None, null, false)
                     .AddColumn<decimal?>(i => i.MinCritical, null, null, FormatDecimal, null, false, Priority2.None, null, false)
-                    .AddColumn<string>(i => i.MeasuringUnit, DelegateCache.Instance.DisableSortingForUnit, null, null, null, false, Priority2.None, null, false)
-                    .AddColumn<DateTime>(i => i.EffectiveDate, null, null, DelegateCache.Instance.FormatShortDateLabel, null, false, Priority2.None, null, false)
-                    .AddColumn<string>(i => i.StatusFormatted, DelegateCache.Instance.SetNumericGridLayout, null, null, null, false, Priority2.None, null, false);
+                    .AddColumn<string>(i => i.MeasuringUnit, DisableSortingForUnit, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn<DateTime>(i => i.EffectiveDate, null, null, FormatShortDateLabel, null, false, Priority2.None, null, false)
+                    .AddColumn<string>(i => i.StatusFormatted, SetNumericGridLayout, null, null, null, false, Priority2.None, null, false);
             }
         }
 

@@ -528,7 +528,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.clearButton).Name = "c39afac7a5da51195496d7b638dce810e";
             ((System.Windows.Forms.Control)this.clearButton).Size = new System.Drawing.Size(24, 23);
             ((System.Windows.Forms.Control)this.clearButton).TabIndex = 86;
-            ((DevExpress.XtraEditors.BaseControl)this.clearButton).ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
+            this.clearButton.ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
             // 
             // detailsGroup
             // 
@@ -556,7 +556,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.closeButton).Name = "c25a78e3e6b125016b01e7c87adca4c3d";
             ((System.Windows.Forms.Control)this.closeButton).Size = new System.Drawing.Size(20, 20);
             ((System.Windows.Forms.Control)this.closeButton).TabIndex = 89;
-            ((DevExpress.XtraEditors.BaseControl)this.closeButton).ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
+            this.closeButton.ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
             // 
             // resetButton
             // 
@@ -568,7 +568,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.resetButton).Name = "ce4de8b0c5eda1fa55836f7fef360c967";
             ((System.Windows.Forms.Control)this.resetButton).Size = new System.Drawing.Size(20, 20);
             ((System.Windows.Forms.Control)this.resetButton).TabIndex = 90;
-            ((DevExpress.XtraEditors.BaseControl)this.resetButton).ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
+            this.resetButton.ToolTip = "For Serum Tubes only. Include in manually counted tot.of volume tubes.";
             // 
             // cptCodeCacheWriter
             // 

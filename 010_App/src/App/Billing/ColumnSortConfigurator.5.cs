@@ -11,6 +11,8 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Adds Code, Name and ActiveDisplay as editable columns, in that order. Only
             /// ActiveDisplay gets a setter, so only that column's caption is changed.

@@ -328,6 +328,43 @@ namespace App.Billing
 			// Must run after InitializeComponent, since it uses spellChecker and richEditControl,
 			// which the designer code creates.
 			InitializeSpellChecker();
+			// The editor's ContentChanged and EditorKeyDown pass on the rich edit control's own.
+			richEditControl.ContentChanged += (sender, e) => contentChanged?.Invoke(this, e);
+			richEditControl.KeyDown += (sender, e) => keyDown?.Invoke(this, e);
+		}
+
+		public event CommentEditor.ContentChangedEventHandler ContentChanged
+		{
+			add => contentChanged += value;
+			remove => contentChanged -= value;
+		}
+
+		public event CommentEditor.KeyDownEventHandler EditorKeyDown
+		{
+			add => keyDown += value;
+			remove => keyDown -= value;
+		}
+
+		/// <summary>
+		/// Shows or hides every bar of the bar manager (formatting and table bars alike).
+		/// </summary>
+		public bool ToolbarsVisible
+		{
+			get => barsVisible;
+			set
+			{
+				barsVisible = value;
+				foreach (DevExpress.XtraBars.Bar item in barManager.Bars)
+				{
+					item.Visible = value;
+				}
+			}
+		}
+
+		public bool QuickCustomizationAllowed
+		{
+			get => barManager.AllowQuickCustomization;
+			set => barManager.AllowQuickCustomization = value;
 		}
 
 		/// <summary>

@@ -87,5 +87,26 @@ namespace App.Billing
             // Returns a copy, so the caller can iterate it while the grid list changes.
             return feedbackSource.ToList();
         }
+
+        /// <summary>
+        /// Shows the given comments in the grid in place of the ones it holds.
+        /// </summary>
+        public void SaveRows<T>(IList<T> rows) where T : InternalCommentGridDTO
+        {
+            feedbackSource.Clear();
+            foreach (TModel row in rows.OfType<TModel>())
+            {
+                feedbackSource.Add(row);
+            }
+            gridControl.MainView.RefreshData();
+        }
+
+        /// <summary>
+        /// Nothing to send: the comment the control added stands in this in-memory list until the caller
+        /// saves it.
+        /// </summary>
+        public void ExportByIds(IList<int> ids, string comment)
+        {
+        }
     }
 }

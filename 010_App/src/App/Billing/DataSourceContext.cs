@@ -13,7 +13,7 @@ namespace App.Billing
     /// Each instance opens its own unit of work from the registered SQL provider, and disposing the
     /// instance disposes that unit of work.
     /// </summary>
-    internal class DataSourceContext<TDataTransferObject> : IDataSourceContext<TDataTransferObject>, IDisposable where TDataTransferObject : LISDTO
+    internal class DataSourceContext<TDataTransferObject> : IDisposable where TDataTransferObject : LISDTO
     {
         #region Properties
 

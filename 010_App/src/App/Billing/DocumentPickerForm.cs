@@ -35,7 +35,7 @@ namespace App.Billing
         /// <summary>
         /// Holds scan actions until AddBarcodeData drains them in arrival order.
         /// </summary>
-        private readonly ConcurrentQueue<ActionItem> _qrCodeDataQueue;
+        private readonly ConcurrentQueue<WorkItem> _qrCodeDataQueue;
 
         private const string minusTag = "BarButtonMinus";
         private const string addTag = "BarButtonAdd";
@@ -47,7 +47,7 @@ namespace App.Billing
         {
             InitializeComponent();
 
-            _qrCodeDataQueue = new ConcurrentQueue<ActionItem>();
+            _qrCodeDataQueue = new ConcurrentQueue<WorkItem>();
 
             initializeComponents();
         }
@@ -372,7 +372,7 @@ namespace App.Billing
                 return;
             }
 
-            _qrCodeDataQueue.Enqueue(new ActionItem
+            _qrCodeDataQueue.Enqueue(new WorkItem
             {
                 Action = async () => await OpenDocumentAsync(barcode.Data)
             });

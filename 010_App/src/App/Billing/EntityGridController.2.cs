@@ -114,7 +114,7 @@ namespace App.Billing
                    .Cast<TDTO>();
         }
 
-        public IEnumerable<TDTO> GetSelectedRows2()
+        public IEnumerable<TDTO> GetVisibleRows()
         {
             if (DataSourceType != GridDataSourceType.List)
             {
@@ -232,6 +232,14 @@ namespace App.Billing
                 return GridControl.DataSource as List<TDTO>;
             }
             return new List<TDTO>();
+        }
+
+        public int GetRowCount() => GridView.DataRowCount;
+
+        public void ExportToFile(System.Windows.Forms.Form ownerForm, IEnumerable<int> selectedIds, string filePath)
+        {
+            // The rows in view (only the selected ids when some are given) go to an Excel file.
+            GridRowsExport.ToExcel(GridView, GetVisibleRows().Where(r => !selectedIds.Any() || selectedIds.Contains(r.Id)), filePath);
         }
 
         public int GetVisibleRowCount()

@@ -137,7 +137,7 @@ namespace App.Billing
         }
 
         public EntityLookupControl ConfigureLookup<L, D>(
-            Action<GridLookUpBinder<L, D>> gridControlEditor)
+            Action<LookUpGridBinder<L, D>> gridControlEditor)
             where L : LISEntity
             where D : LISDTO
         {
@@ -148,8 +148,8 @@ namespace App.Billing
             }
             // The binder is attached to the search editor. The entity and DTO types are recorded
             // afterwards, and Initialize uses the entity type's name when no caption is set.
-            this.controlEditor = new GridLookUpBinder<L, D>().AttachEditor(this.gridLookUpEdit);
-            gridControlEditor(this.controlEditor as GridLookUpBinder<L, D>);
+            this.controlEditor = new LookUpGridBinder<L, D>().BindTo(this.gridLookUpEdit);
+            gridControlEditor(this.controlEditor as LookUpGridBinder<L, D>);
             this.dgv_Type = typeof(L);
             this.dgv_DtoType = typeof(D);
             return this;

@@ -17,7 +17,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels.TabBillingInfo;
-using static LIS.Express.Controls.ExpressOrderRequisitionBillingControl.ViewModels.TabBillingInfo.PatientPaymentDTO;
 
 namespace App.Billing
 {

@@ -46,7 +46,7 @@ namespace App.Billing
         {
             await this.LoadDataInBackground();
             // activeRequisitions must be filled by LoadDataInBackground before this mapping runs.
-            IQueryable<CandidateSource> candidates = Enumerable.Select<TestOrderRequisitionDTO, CandidateSource>(this.activeRequisitions, this.MapTestOrder).AsQueryable();
+            IQueryable<TestDefinition> candidates = Enumerable.Select<TestOrderRequisitionDTO, TestDefinition>(this.activeRequisitions, this.MapTestOrder).AsQueryable();
             this.requisitionGrid.LoadDataSource(candidates);
         }
 

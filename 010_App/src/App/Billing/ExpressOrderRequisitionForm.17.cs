@@ -64,7 +64,7 @@ namespace App.Billing
             }
         }
 
-        public async void ApplySelection(ICollection<int> ids, Control parentControl)
+        public async void ShowSelected(ICollection<int> ids, Control parentControl)
         {
             // An empty selection does nothing; with several ids only the first is opened.
             if (ids.Count > 0)

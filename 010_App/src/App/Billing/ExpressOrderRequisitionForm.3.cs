@@ -132,12 +132,12 @@ namespace App.Billing
         /// The test order requisition.
         /// </param>
         /// <returns>
-        /// The <see cref="CandidateSource"/>.
+        /// The <see cref="TestDefinition"/>.
         /// </returns>
-        private CandidateSource MapTestOrder(TestOrderRequisitionDTO testOrder)
+        private TestDefinition MapTestOrder(TestOrderRequisitionDTO testOrder)
         {
             // Copies fields one to one; AltNames is assigned to AlternativeNames.
-            return new CandidateSource
+            return new TestDefinition
             {
                 Id = testOrder.Id,
                 Code = testOrder.Code,

@@ -129,7 +129,7 @@ namespace App.Billing
             // unchecked specimen is left out even if its test is included.
             mainInfo.SpecimensDto = testsTree
                 .GetCheckedRecords()
-                .Select<WrappedSpecimen, RequisitionSpecimenDTO>(DelegateCache.Instance.ToSpecimenDto)
+                .Select<SpecimenTypeLine, RequisitionSpecimenDTO>(DelegateCache.Instance.ToSpecimenDto)
                 .ToList();
 
             // When no reasons are returned, the DTO keeps its own default value.

@@ -45,7 +45,7 @@ namespace App.Billing
                 };
             }
 
-            internal MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens.RequisitionSpecimenDTO ToSpecimenDto(WrappedSpecimen specimen)
+            internal MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens.RequisitionSpecimenDTO ToSpecimenDto(SpecimenTypeLine specimen)
             {
                 return new MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens.RequisitionSpecimenDTO()
                 {

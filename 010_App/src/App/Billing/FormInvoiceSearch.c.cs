@@ -7,6 +7,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static readonly DelegateCache Instance = new DelegateCache();
+
 			/// <summary>
 			/// Builds the patient grid columns in display order: each AddTextColumn appends one
 			/// column and returns the builder, so moving a call moves its column on screen.

@@ -1006,6 +1006,43 @@ namespace App.Billing
             gridView.FocusInvalidRow();
         }
 
+        // IReportHost members that EntityGrid holds and this grid lacked, written over this grid's own parts.
+        public bool IsReadOnly => !gridView.OptionsBehavior.Editable;
+
+        /// <summary>
+        /// Back to the default sort, as EntityGrid.Hide does.
+        /// </summary>
+        public void Hide() => ResetLayout();
+
+        public void Print() => PrintReport(gridControl.FindForm());
+
+        /// <summary>
+        /// No tool is registered for any mode on this grid (EntityGrid keeps one per mode).
+        /// </summary>
+        public bool CanClose(GridMode mode) => false;
+
+        /// <summary>
+        /// Filters the EntityStatus column, when the grid has one; Both clears the filter.
+        /// </summary>
+        public void SetStatus(MIVITIX.Core.BusinessLogic.Enums.EntityStatus status)
+        {
+            GridColumn column = gridView.Columns[nameof(MIVITIX.Core.BusinessLogic.Enums.EntityStatus)];
+            if (column == null)
+            {
+                return;
+            }
+            column.FilterInfo = status == MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Both ? new ColumnFilterInfo()
+                : new ColumnFilterInfo($"[{column.FieldName}] = {(int)status}");
+        }
+
+        /// <summary>
+        /// Writes the selected rows (every row when no ids are given) with the visible columns to an Excel file.
+        /// </summary>
+        public void ExportReport(Form owner, IEnumerable<int> ids, string path)
+        {
+            GridRowsExport.ToExcel(gridView, ids.Any() ? GetRows() : GetVisibleRows(), path);
+        }
+
         public void Reset()
         {
             innerDataSource.Clear();

@@ -169,7 +169,7 @@ namespace App.Billing
             // before the cast to TDto.
             return GridView.GetSelectedDataRows().Select(rowHandle => GetRowByHandle(rowHandle)).Where(row => row != null).Cast<TDto>();
         }
-        public System.Collections.Generic.IEnumerable<TDto> GetSelectedRows2()
+        public System.Collections.Generic.IEnumerable<TDto> GetVisibleRows()
         {
             if (DataSourceType != LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List) { throw new System.Exception(ResourceStrings.GetString2(362293)); }
 
@@ -258,6 +258,8 @@ namespace App.Billing
         public DevExpress.XtraGrid.Views.Grid.GridView GetGridView() { return GridView; }
         public System.Collections.Generic.IList<TDto> GetRowList() { return DataSourceType == GridDataSourceType.List ? GridControl.DataSource as System.Collections.Generic.List<TDto> : new System.Collections.Generic.List<TDto>(); }
         public int GetVisibleRowCount() => GridView.SelectedRowsCount;
+
+        public int GetRowCount() => GridView.DataRowCount;
 
         public void ClearFilters() { GridView.FocusedRowHandle = System.Int32.MinValue; }
 

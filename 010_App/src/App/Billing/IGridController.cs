@@ -29,13 +29,9 @@ namespace App.Billing
 
         void RemoveMatching(Predicate<TDto> match);
 
-        IEnumerable<TDto> GetSelectedRows2();
-
         IEnumerable<TDto> GetVisibleRows();
 
         void SetCellValue(string fieldName, object value);
-
-        void SetCellValues(List<int> rowIds, string fieldName, object value);
 
         void ToggleGrouping(bool enabled = true);
 
@@ -50,22 +46,13 @@ namespace App.Billing
         /// </summary>
         void SetColumnProperty(string columnName, string propertyName, object value, bool applyToAll = false);
 
-        IEnumerable<TDto> GetChangedRows();
-
         IList<TDto> GetRowList();
 
         int GetRowCount();
 
         int GetVisibleRowCount();
 
-        void FocusRow(int rowHandle);
-
         void CollapseAll();
-
-        /// <summary>
-        /// Ends a batch of grid changes; call it once the updates are done.
-        /// </summary>
-        void EndUpdate2();
 
         GridView GetGridView();
 

@@ -3,7 +3,7 @@ namespace App.Billing
     /// <summary>
     /// Read-only view of a control's enabled, visible, editable, read-only and selectable state.
     /// </summary>
-    internal interface IVisualState : IStateful, IGridPresenter2
+    internal interface IVisualState : IGridPresenter2
     {
         bool IsEnabled { get; }
         bool IsVisible { get; }

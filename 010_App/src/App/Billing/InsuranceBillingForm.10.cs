@@ -11,6 +11,8 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Adds every column of the insurance invoice grid to the builder in one fluent chain.
             /// Each column gets a configuration delegate that is created from a method on Instance

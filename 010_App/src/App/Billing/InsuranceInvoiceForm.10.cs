@@ -11,6 +11,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Invoice rows open sorted by this sequence, newest (highest) first. The column is
             /// hidden and kept out of the customization menu, so the user cannot show it and the

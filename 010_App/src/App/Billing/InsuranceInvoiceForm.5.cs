@@ -26,6 +26,7 @@ using MIVITIX.Core.Shared.Extensions;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

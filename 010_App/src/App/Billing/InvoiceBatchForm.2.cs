@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

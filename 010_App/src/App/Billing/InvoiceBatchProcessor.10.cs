@@ -13,6 +13,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Registers the invoice grid's columns on the given builder. The second argument of
             /// each call is this cache's setup method for that column; a null there means this

@@ -32,6 +32,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
+using LIS.Services.Hangfires;
 
 
 namespace App.Billing

@@ -14,6 +14,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// The column is hidden and removed from the customization list, so the user can't
             /// bring it back. It stays bound so the row key is still available to code.

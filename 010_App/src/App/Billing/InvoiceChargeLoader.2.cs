@@ -13,6 +13,7 @@ using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

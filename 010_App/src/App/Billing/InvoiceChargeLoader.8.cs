@@ -8,6 +8,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static readonly DelegateCache Instance = new DelegateCache();
+
 			internal void ConfigureIdColumn2(GridColumnBuilder2<InvoiceClientPatientDTO, int> column)
 			{
 				// Hidden and removed from the column chooser, so the user can never bring the

@@ -15,6 +15,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             #region Charge columns
 
             internal void ConfigureChargeIdColumn(GridColumnBuilder2<ChargeClientPatientDTO, int> column)

@@ -100,87 +100,61 @@ namespace App.Billing
         {
             fPopulateDocuments();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ShowPatientsStateMachine))]
         private void OnPostClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ShowPatientsStateMachine stateMachine = new InvoiceForm2.ShowPatientsStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ShowPatientsStateMachine>(ref stateMachine);
+            AssignPhysiciansItemClick(sender, e);
         }
         private void OnVoidClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             ProcessSelectedInvoices();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.LoadChargesStateMachine2))]
         private void OnRefundClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // This state machine uses lower-case field names. Builder, owner and state still have
-            // to be set before Start, as in the other handlers.
-            InvoiceForm2.LoadChargesStateMachine2 stateMachine = new InvoiceForm2.LoadChargesStateMachine2 { methodBuilder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), owner = this, state = -1 };
-            stateMachine.methodBuilder.Start<InvoiceForm2.LoadChargesStateMachine2>(ref stateMachine);
+            waiveInvoiceChargesButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TravelFeeFlow))]
         private void OnCloseClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.TravelFeeFlow stateMachine = new InvoiceForm2.TravelFeeFlow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.TravelFeeFlow>(ref stateMachine);
+            AddTravelFee();
         }
         /// <summary>
-        /// Unlike the button handlers, this one keeps the event args in the state machine. The args
+        /// Unlike the button handlers, this one passes the event args on to the flow. The args
         /// must stay valid until the flow reads them after an await.
         /// </summary>
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.TravelFeeBatch))]
         private void OnGridRefreshAsync(StatusEventArgs args)
         {
-            InvoiceForm2.TravelFeeBatch stateMachine = new InvoiceForm2.TravelFeeBatch { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, Fee = args, State2 = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.TravelFeeBatch>(ref stateMachine);
+            AssignTravelFeeToSelectedOrders(args);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ConfirmChargesWorkflow))]
         private void OnApproveClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ConfirmChargesWorkflow stateMachine = new InvoiceForm2.ConfirmChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ConfirmChargesWorkflow>(ref stateMachine);
+            EditOrderTestsButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ValidateAndRefreshStateMachine))]
         private void OnReopenClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ValidateAndRefreshStateMachine stateMachine = new InvoiceForm2.ValidateAndRefreshStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ValidateAndRefreshStateMachine>(ref stateMachine);
+            fApplyAdditionalFees();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.CheckChargesWorkflow))]
         private void OnExportClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.CheckChargesWorkflow stateMachine = new InvoiceForm2.CheckChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.CheckChargesWorkflow>(ref stateMachine);
+            EditProceduresButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ValidateChargesWorkflow))]
         private void OnEmailClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ValidateChargesWorkflow stateMachine = new InvoiceForm2.ValidateChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ValidateChargesWorkflow>(ref stateMachine);
+            EditOrganismsButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.FilteredChargesWorkflow))]
         private void OnDiscountClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.FilteredChargesWorkflow stateMachine = new InvoiceForm2.FilteredChargesWorkflow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.FilteredChargesWorkflow>(ref stateMachine);
+            EditSensitivitiesButton_Click(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.ParentFormFlow))]
         private void OnAuditClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.ParentFormFlow stateMachine = new InvoiceForm2.ParentFormFlow { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.ParentFormFlow>(ref stateMachine);
+            AddDiagnosis();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.SelectAndUpdateStateMachine))]
         private void OnHistoryClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.SelectAndUpdateStateMachine stateMachine = new InvoiceForm2.SelectAndUpdateStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.SelectAndUpdateStateMachine>(ref stateMachine);
+            EditPatientAddressesItemClick(sender, e);
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.FilterChargesStateMachine))]
         private void OnAttachClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.FilterChargesStateMachine stateMachine = new InvoiceForm2.FilterChargesStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.FilterChargesStateMachine>(ref stateMachine);
+            removeChargesButton_Click(sender, e);
         }
         private void OnCopyClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
@@ -190,11 +164,9 @@ namespace App.Billing
         {
             RefreshInvoices();
         }
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(InvoiceForm2.EditInvoiceStateMachine))]
         private void OnMergeClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            InvoiceForm2.EditInvoiceStateMachine stateMachine = new InvoiceForm2.EditInvoiceStateMachine { Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
-            stateMachine.Builder.Start<InvoiceForm2.EditInvoiceStateMachine>(ref stateMachine);
+            EditOrderItemClick(sender, e);
         }
         private void OnSettleClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {

@@ -17,6 +17,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

@@ -14,6 +14,7 @@ using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using MIVITIX.Core.BusinessLogic.Utils;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

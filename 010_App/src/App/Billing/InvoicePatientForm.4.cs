@@ -9,6 +9,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             #region Methods
 
             /// <summary>

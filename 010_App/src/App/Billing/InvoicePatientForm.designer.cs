@@ -5,14 +5,9 @@ namespace App.Billing
 {
     internal partial class InvoicePatientForm : ScannerForm
     {
-        [System.Runtime.CompilerServices.AsyncStateMachine(typeof(FilterChargesStateMachine))]
 		private void FilterCharges()
         {
-            FilterChargesStateMachine stateMachine = default;
-            stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-            stateMachine.Form = this;
-            stateMachine.State = -1;
-            stateMachine.Builder.Start(ref stateMachine);
+        	FilterSelectedInvoices();
         }
 		
 		private void ChargeGridView_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
@@ -93,24 +88,14 @@ namespace App.Billing
 			RemoveSelectedCharges();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ChargeOrderWorkflow))]
 		private void ChargeOrderButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ChargeOrderWorkflow stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			ShowBillingOrders();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CloseClickStateMachine))]
 		private void CloseButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			CloseClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			btn_TravelFee_Click();
 		}
 
 		private void AddTravelFee(StatusEventArgs e)
@@ -146,24 +131,14 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ApproveClickStateMachine))]
 		private void ApproveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ApproveClickStateMachine stateMachine = default;
-			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.owner = this;
-			stateMachine.state = -1;
-			stateMachine.builder.Start(ref stateMachine);
+			EditSelectedOrderTests();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ProcessIdsStateMachine))]
 		private void ProcessIdsButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ProcessIdsStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			ProcessSelectedCharges();
 		}
 		
 		private void SendButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -171,24 +146,14 @@ namespace App.Billing
 			SubmitInvoices();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PendingStateMachine))]
 		private void PendingButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			PendingStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			RunInvoiceBatch();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(ArchiveClickStateMachine))]
 		private void ArchiveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			ArchiveClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			WaiveSelectedCharges();
 		}
 		
 		private void DiagnosisButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -196,24 +161,14 @@ namespace App.Billing
 			AddDiagnosisToSelectedInvoices();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(CopyClickStateMachine))]
 		private void CopyButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			CopyClickStateMachine stateMachine = default;
-			stateMachine.Builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.Form = this;
-			stateMachine.State = -1;
-			stateMachine.Builder.Start(ref stateMachine);
+			btn_PatientAddress_Click();
 		}
 		
-		[System.Runtime.CompilerServices.AsyncStateMachine(typeof(PrintPreviewStateMachine))]
 		private void PrintPreviewButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			PrintPreviewStateMachine stateMachine = default;
-			stateMachine.builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create();
-			stateMachine.owner = this;
-			stateMachine.state = -1;
-			stateMachine.builder.Start(ref stateMachine);
+			PrintRequiredResultsReport();
 		}
 		
 		private void ApplyChargeTypeButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

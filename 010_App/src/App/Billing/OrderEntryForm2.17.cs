@@ -15,6 +15,7 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using LIS.Express.Forms.Orders.Enums;
 using LIS.Properties;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

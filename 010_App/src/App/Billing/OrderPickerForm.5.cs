@@ -6,6 +6,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             #region Method
             /// <summary>
             /// Registers the order-picker columns on the given builder, one call per OrderPickerDTO

@@ -24,7 +24,7 @@ using LIS.Forms.LorreDorIntegr.ViewModel;
 
 namespace App.Billing
 {
-    internal partial class OrderRequisitionForm2 : IOrderRequisitionTab, IAbnAlertWorkflow, IDisposable
+    internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, IDisposable
     {
         private sealed partial class DelegateCache
         {

@@ -86,7 +86,7 @@ namespace App.Billing
         /// <summary>
         /// Loads the first selected order and shows this form as a dialog.
         /// </summary>
-        public void ShowSelectedRequisition(ICollection<int> ids, Control owner)
+        public void ShowSelected(ICollection<int> ids, Control owner)
         {
             if (ids.Count <= 0)
             {

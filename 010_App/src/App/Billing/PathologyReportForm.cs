@@ -46,7 +46,7 @@ namespace App.Billing
         /// This is null until something assigns it, so code that reads it must allow for the null
         /// case.
         /// </summary>
-        private PatientInfo2 currentPatient;
+        private OrderReport currentPatient;
         /// <summary>
         /// This starts as false, the default for a bool field, until code sets it.
         /// </summary>

@@ -204,12 +204,12 @@ namespace App.Billing
         private void LoadBillTypes()
         {
             var query = new BillTypeGridQuery();
-            query.billTypeProjection = DelegateCache.Instance.ProjectToBillTypeDtos;
+            query.billTypeProjection = ProjectToBillTypeDtos;
 
             // The lookup projects BillingBillType entities to BillTypeDTO and opens BillTypeEditor
             // for its elements.
             EntityLookupControl lookup = billTypeSelection.WithElementType(typeof(BillTypeEditor)).ConfigureLookup<BillingBillType, BillTypeDTO>(query.BuildBillTypeGrid);
-            lookup.ConfigureGrid<BillTypeDTO>(DelegateCache.Instance.BuildBillTypeOrdering);
+            lookup.ConfigureGrid<BillTypeDTO>(BuildBillTypeOrdering);
 
             // Initialize runs last, after the grid and ordering are configured.
             billTypeSelection.Initialize();

@@ -14,6 +14,8 @@ namespace App.Billing
     /// </summary>
     private sealed partial class DelegateCache
     {
+        public static readonly DelegateCache Instance = new DelegateCache();
+
       /// <summary>
       /// Define las columnas y los totales de la grilla de pagos de aseguradoras
       /// </summary>

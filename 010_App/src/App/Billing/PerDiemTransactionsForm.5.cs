@@ -10,6 +10,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             internal void ApplyPerDiemFilters(GridColumnBuilder5<TransactionSearchPerDiemDTO> builder)
             {
                 // Columns are added in the order they appear in the grid. The `??=`-style

@@ -16,17 +16,17 @@ namespace App.Billing
             // Only Instrument, Result and EntryDate get an edit handler here, so those are the
             // cells whose edits this form acts on.
             columns
-                .AddTextColumn(c => c.Id, DelegateCache.Instance.SortResultsById, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.ControlName, DelegateCache.Instance.ConfigureResultLot, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.Run, DelegateCache.Instance.CenterAlignIntColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.QcLotDto.LotNumber, DelegateCache.Instance.CreateResultColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.TestName, DelegateCache.Instance.AutoSizeColumnToDisplayed, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.Instrument, DelegateCache.Instance.ConfigureReadOnlyIntColumn, OnAlphaResultCellEdit, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.Result, DelegateCache.Instance.ConfigureEditableTextColumn, OnResultComboCellEdit, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.PreviewExpectedResult, DelegateCache.Instance.CenterAlignTextColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.PreviewResultFlag, DelegateCache.Instance.ConfigureResultColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(c => c.PreviewReferenceRange, DelegateCache.Instance.CreateRemarksColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddDateColumn(c => c.EntryDate, DelegateCache.Instance.ConfigureDateColumn, OnApplyAllCellValueChanged, null, null)
+                .AddTextColumn(c => c.Id, SortResultsById, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.ControlName, ConfigureResultLot, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.Run, CenterAlignIntColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.QcLotDto.LotNumber, CreateResultColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.TestName, AutoSizeColumnToDisplayed, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.Instrument, ConfigureReadOnlyIntColumn, OnAlphaResultCellEdit, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.Result, ConfigureEditableTextColumn, OnResultComboCellEdit, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.PreviewExpectedResult, CenterAlignTextColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.PreviewResultFlag, ConfigureResultColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(c => c.PreviewReferenceRange, CreateRemarksColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddDateColumn(c => c.EntryDate, ConfigureDateColumn, OnApplyAllCellValueChanged, null, null)
                 .AddRichTextColumn(c => c.Comment, null, null, null, null)
                 ;
         }

@@ -255,17 +255,9 @@ namespace App.Billing
             extraPage.Text = ((rowCount > 0) ? string.Format(ResourceStrings.GetString2(210216), ResourceStrings.GetString2(17059), rowCount) : ResourceStrings.GetString2(17059));
         }
 
-        [AsyncStateMachine(typeof(PrintAsyncState))]
         private void OnPrintAllClick(object sender, ItemClickEventArgs e)
         {
-            // An async void handler whose body lives in PrintAsyncState. A State of -1 marks the
-            // machine as not started. Exceptions are raised on the UI synchronization context, not
-            // to the caller.
-            PrintAsyncState stateMachine = default(PrintAsyncState);
-            stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-            stateMachine.Form = this;
-            stateMachine.State = -1;
-            stateMachine.Builder.Start(ref stateMachine);
+            btnShowResults_Click(sender, e);
         }
 
         private void OnSelectDocumentsClick(object sender, ItemClickEventArgs e)
@@ -280,14 +272,9 @@ namespace App.Billing
             ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
         }
 
-        [AsyncStateMachine(typeof(PreviewAsyncState))]
         private void OnPreviewClick(object sender, ItemClickEventArgs e)
         {
-            PreviewAsyncState stateMachine = default(PreviewAsyncState);
-            stateMachine.Builder = AsyncVoidMethodBuilder.Create();
-            stateMachine.Form = this;
-            stateMachine.State = -1;
-            stateMachine.Builder.Start(ref stateMachine);
+            btnLinkCases_Click(sender, e);
         }
 
         private string GetOrderCommentText(string comment)

@@ -1,6 +1,7 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using LIS.Express.Controls;
+using LIS.Express.Controls.ExpressSingleDestinationPicker;
 using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Express.Core.ExpressGridEditEntity;
 using LIS.Express.Core.ExpressGridEditEntity.DataSources;

@@ -5,7 +5,7 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-    internal class ReportValidator : IValidationTask, IProcessor, IDisposable
+    internal class ReportValidator : IProcessor, IDisposable
     {
         private ILabelBinder binder;
         private EmailDestinations notificationSetting;

@@ -10,6 +10,8 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Adds the requisition picker columns to the builder in a fixed order: Id, PatientId,
             /// Code, CollectionTime, PatientLastName, PatientFirstName, PatientDob, ClientId,

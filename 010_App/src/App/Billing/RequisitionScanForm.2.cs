@@ -18,6 +18,11 @@ namespace App.Billing;
 
 internal partial class RequisitionScanForm : ScannerForm, ISelectionTracker
 {
+    // ISelectionTracker: the ids a sync worker could not save yet, kept until they are synced.
+    public HashSet<int> UnsavedIds { get; } = new HashSet<int>();
+
+    public void MarkUnsaved(List<int> ids) => UnsavedIds.UnionWith(ids);
+
     private void UpdateButtonStates(object sender, SelectedRowsEventArgs e)
     {
         // Duplicate row objects are removed so that a row selected more than once counts as one

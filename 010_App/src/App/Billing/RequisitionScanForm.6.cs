@@ -11,6 +11,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Logging.NLog;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Requisitions;
 using MIVITIX.LIS.System.Server.Services;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

@@ -16,6 +16,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Class-wide: these methods serve as cached delegates for LINQ filters and grid column
             /// setup. Several share identical bodies, so editing one leaves its twins unchanged.

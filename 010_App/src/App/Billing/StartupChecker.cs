@@ -35,6 +35,7 @@ using MIVITIX.LIS.System.Server.Services;
 using MIVITIX.LIS.Scheduling;
 using Z.BulkOperations;
 using Z.EntityFramework.Extensions;
+using LIS.Services.Hangfires;
 using GlobalConfiguration = MIVITIX.LIS.Environment.GlobalConfiguration;
 
 namespace App.Billing
@@ -297,7 +298,7 @@ namespace App.Billing
 
                 // Hub profiles run as Arbitro and all others as LIS; the host type is part of the
                 // queue names, so each host only picks up its own queues.
-                HostType host = ProfileService.Instance.GetProfileType() == ProfileType.Hub ? HostType.Arbitro : HostType.LIS;
+                HostType host = ProfileService.Instance.GetProfileType() == ProfileType.Hub ? HostType.Remote : HostType.Local;
                 HangfireBackgroundService.HostType = host;
 
                 BackgroundJobServerOptions configuration = new()
@@ -305,8 +306,8 @@ namespace App.Billing
                     ServerName = System.Environment.MachineName + " #",
                     Queues = new[]
                     {
-                            string.Format("{0}-{1}", QueueName.Advanced, host).ToLowerInvariant(),
-                            string.Format("{0}-{1}", QueueName.Default, host).ToLowerInvariant()
+                            string.Format("{0}-{1}", QueueName.Orders, host).ToLowerInvariant(),
+                            string.Format("{0}-{1}", QueueName.Requisitions, host).ToLowerInvariant()
                     },
                     WorkerCount = 5
                 };

@@ -22,6 +22,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             internal void ApplyCaption(GridColumnBuilder2<MedicationModel2, string> builder)
             {
                 // Every caption setter in this class uses the same resource id, so changing that

@@ -21,6 +21,7 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using LIS.Services.Hangfires;
 
 internal partial class 
     ExpressOrderRequisitionForm

@@ -162,6 +162,17 @@ namespace App.Billing
             }
         }
 
+        private sealed class RestoreWaivedOrdersContext
+        {
+            public List<int> OrderIds;
+            public BillingOrderService Service;
+
+            internal void Run()
+            {
+                Service.RestoreWaivedOrders(OrderIds);
+            }
+        }
+
         private sealed class ExcelExportContext
         {
             public ExcelExportService ExcelExportService;

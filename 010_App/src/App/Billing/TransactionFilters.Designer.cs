@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 namespace App.Billing
 {
-    [AreaAttribute(typeof(TransactionSearchViewDesigner))]
     internal partial class TransactionFilters : GridForm
     {
         #region Designer generated code

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -10,11 +11,13 @@ using DevExpress.Utils;
 using DevExpress.Utils.Behaviors;
 using DevExpress.Utils.DragDrop;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.ExpressFormRelation.Engines;
 using LIS.Express.Core.GridEntity2.Enum;
+using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects;
 
 namespace App.Billing
@@ -495,6 +498,7 @@ namespace App.Billing
         public IDtoQuery2<TDTOEntity> AddRange(List<TDTOEntity> lISDTOLists)
         {
             targetGrid.DataSource = new BindingList<TDTOEntity>(lISDTOLists);
+            boundIds = GetIds();
             return this;
         }
 
@@ -536,7 +540,7 @@ namespace App.Billing
 
         public void ApplyAction(ToggleState2 grid)
         {
-            if (grid == ToggleState2.SourceGrid)
+            if (grid == ToggleState2.Off)
             {
                 sourceView.SelectAll();
             }
@@ -548,7 +552,7 @@ namespace App.Billing
 
         public void ReverseAction(ToggleState2 grid)
         {
-            if (grid == ToggleState2.SourceGrid)
+            if (grid == ToggleState2.Off)
             {
                 sourceView.ClearSelection();
             }
@@ -563,7 +567,7 @@ namespace App.Billing
             Type t = typeof(TForm);
             // A request for the source grid reads the Id from the source selection, and any other
             // value reads it from the target selection.
-            int gridItemIndex = ((grid == ToggleState2.SourceGrid) ? ItemIdRight : ItemIdLeft);
+            int gridItemIndex = ((grid == ToggleState2.Off) ? ItemIdRight : ItemIdLeft);
             // The form type is chosen by its base class name; any other base is treated as a
             // GridForm, and the cast throws if it is neither.
             if (t.BaseType.Name == ResourceStrings.GetString2(362094))
@@ -692,6 +696,226 @@ namespace App.Billing
         public Task RunAsync()
         {
             return Task.Delay(1);
+        }
+
+        // The IRelationEngine/IDtoQuery2 members that RelationForm holds over its repository's cache; here
+        // over the two bound lists, with every item either list has held as the cache.
+        private List<TDTOEntity> items;
+
+        private Func<TDTOEntity, bool> sourceFilter;
+
+        private Func<TDTOEntity, bool> targetFilter;
+
+        private Expression<Func<TDTOEntity, int>> sortKey;
+
+        private int[] boundIds = new int[0];
+
+        private string searchProperty = ResourceStrings.GetString2(160893);
+
+        private BindingList<TDTOEntity> SourceList => sourceGrid.DataSource as BindingList<TDTOEntity>;
+
+        private BindingList<TDTOEntity> TargetList => targetGrid.DataSource as BindingList<TDTOEntity>;
+
+        private List<TDTOEntity> Items()
+        {
+            items ??= new List<TDTOEntity>();
+            foreach (TDTOEntity item in SourceList.Concat(TargetList))
+            {
+                if (!items.Any(e => e.Id == item.Id))
+                {
+                    items.Add(item);
+                }
+            }
+            return items;
+        }
+
+        public IDtoQuery2<TDTOEntity> SortByKey(Expression<Func<TDTOEntity, int>> keySelector)
+        {
+            sortKey = keySelector;
+            return this;
+        }
+
+        public IDtoQuery2<TDTOEntity> Where(Expression<Func<TDTOEntity, bool>> predicate)
+        {
+            sourceFilter = predicate.Compile();
+            return this;
+        }
+
+        public IDtoQuery2<TDTOEntity> FilterOut(Expression<Func<TDTOEntity, bool>> predicate)
+        {
+            targetFilter = predicate.Compile();
+            return this;
+        }
+
+        /// <summary>
+        /// Rebuilds one list from the cache: Off the source (items not in the target, through Where), On the
+        /// target (its items through FilterOut, ordered by SortByKey when set).
+        /// </summary>
+        public void ProcessAction(ToggleState2 state)
+        {
+            if (!IsLoaded) return;
+            int[] ids = GetIds();
+            if (state == ToggleState2.Off)
+            {
+                sourceGrid.DataSource = new BindingList<TDTOEntity>(Items().Where(r => !ids.Contains(r.Id)).Where(sourceFilter ?? (r => true)).ToList());
+                return;
+            }
+            IEnumerable<TDTOEntity> target = Items().Where(r => ids.Contains(r.Id)).Where(targetFilter ?? (r => true));
+            targetGrid.DataSource = new BindingList<TDTOEntity>((sortKey == null ? target : target.OrderBy(sortKey.Compile())).ToList());
+        }
+
+        public void Prepare()
+        {
+            sourceFilter = targetFilter = null;
+            ProcessAction(ToggleState2.Off);
+            ProcessAction(ToggleState2.On);
+        }
+
+        public void Purge()
+        {
+            Redo();
+            ProcessAction(ToggleState2.Off);
+            ProcessAction(ToggleState2.On);
+            sourceView.ClearSorting();
+            sourceView.ClearSelection();
+            targetView.ClearSorting();
+            targetView.ClearSelection();
+        }
+
+        public void Refresh()
+        {
+            if (IsLoaded)
+            {
+                Purge();
+            }
+        }
+
+        /// <summary>
+        /// Returns everything to the source and moves the current target ids back.
+        /// </summary>
+        public void Normalize()
+        {
+            int[] ids = GetIds();
+            Redo();
+            SetRelated(ids);
+        }
+
+        /// <summary>
+        /// Drops the ids from the cache and from both lists.
+        /// </summary>
+        public void Attach(IEnumerable<int> ids)
+        {
+            Items().RemoveAll(r => ids.Contains(r.Id));
+            foreach (BindingList<TDTOEntity> list in new[] { SourceList, TargetList })
+            {
+                foreach (TDTOEntity item in list.Where(r => ids.Contains(r.Id)).ToList())
+                {
+                    list.Remove(item);
+                }
+            }
+        }
+
+        public void SetRelated(IEnumerable<int> ids)
+        {
+            if (rowLimit != -1 && TargetList.Count >= rowLimit)
+            {
+                ShowMultipleAasBloodGridSelectedError();
+                return;
+            }
+            foreach (TDTOEntity item in SourceList.Where(r => ids.Contains(r.Id)).ToList())
+            {
+                TargetList.Add(item);
+                SourceList.Remove(item);
+            }
+        }
+
+        /// <summary>
+        /// Makes the target hold exactly the ids (an empty list returns everything to the source); the result
+        /// counts as saved.
+        /// </summary>
+        public void SetOrder(IEnumerable<int> ids)
+        {
+            Redo();
+            SetRelated(ids);
+            sourceView.ClearSelection();
+            targetView.ClearSelection();
+            boundIds = GetIds();
+        }
+
+        public bool HasChanges()
+        {
+            return !GetIds().SequenceEqual(boundIds);
+        }
+
+        public bool IsComplete()
+        {
+            return !HasChanges() || MessageDialogs.ShowMessage(() => Resources.UnsavedChangedCloseConfirmation,
+                ReviewStage.Approved, MessageBoxButtons.YesNo, "", ownerForm) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// Clears sort order and auto-filter values of the source grid (Off) or the target grid.
+        /// </summary>
+        public void RemoveAction(ToggleState2 state)
+        {
+            GridView view = state == ToggleState2.Off ? sourceView : targetView;
+            foreach (GridColumn column in view.Columns)
+            {
+                column.SortOrder = ColumnSortOrder.None;
+                view.SetAutoFilterValue(column, "", AutoFilterCondition.Default);
+            }
+        }
+
+        public void SkipAction(ToggleState2 state)
+        {
+            GridView view = state == ToggleState2.Off ? sourceView : targetView;
+            view.ClearSorting();
+            view.Columns[@"Id"].SortOrder = ColumnSortOrder.Descending;
+        }
+
+        public IEnumerable<TEntity> GetItems<TEntity>() where TEntity : LISDTO => SourceList.Concat(TargetList).OfType<TEntity>().ToList();
+
+        public IEnumerable<TEntity> GetPending<TEntity>() where TEntity : LISDTO => SourceList.OfType<TEntity>().ToList();
+
+        public IEnumerable<TEntity> GetActive<TEntity>() where TEntity : LISDTO => TargetList.OfType<TEntity>().ToList();
+
+        public IEnumerable<TEntity> GetAll<TEntity>() where TEntity : LISDTO => TargetList.OfType<TEntity>().ToList();
+
+        /// <summary>
+        /// The target rows the view shows (after its filter), in view order.
+        /// </summary>
+        public IEnumerable<LISDTO> GetRelations()
+        {
+            return Enumerable.Range(0, targetView.DataRowCount).Select(h => (LISDTO)targetView.GetRow(h)).ToList();
+        }
+
+        /// <summary>
+        /// The source items with the ids, in the order of the ids.
+        /// </summary>
+        public IEnumerable<LISDTO> FindByIds(IEnumerable<int> ids)
+        {
+            Redo();
+            List<int> order = ids.ToList();
+            return SourceList.Where(r => order.Contains(r.Id)).OrderBy(r => order.IndexOf(r.Id)).Cast<LISDTO>().ToList();
+        }
+
+        /// <summary>
+        /// The source items whose search property equals the term (as text); null when none does.
+        /// </summary>
+        public IList<LISDTO> FindRelations(string term)
+        {
+            var property = typeof(TDTOEntity).GetProperty(searchProperty);
+            List<LISDTO> found = property == null ? new List<LISDTO>()
+                : SourceList.Where(r => Convert.ToString(property.GetValue(r)) == term).Cast<LISDTO>().ToList();
+            return found.Any() ? found : null;
+        }
+
+        public void ResolveName(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return;
+
+            searchProperty = name;
         }
 
         public void Dispose()

@@ -137,6 +137,19 @@ namespace App.Billing
             }
             else gridControl.MainView.RefreshData();
         }
+        /// <summary>
+        /// Shows the given comments in the grid in place of the ones it holds.
+        /// </summary>
+        public void SaveRows<T>(IList<T> rows) where T : InternalCommentGridDTO
+        {
+            feedbackSource.Clear();
+            foreach (TModel row in rows.OfType<TModel>())
+            {
+                feedbackSource.Add(row);
+            }
+            gridControl.MainView.RefreshData();
+        }
+
         public void Reload()
         {
             gridControl.MainView.RefreshData();

@@ -97,6 +97,12 @@ namespace App.Billing
         public GridEntity2.Enum.GridDataSourceType DataSourceType => GridEntity2.Enum.GridDataSourceType.ScrollInfinite;
 
         /// <summary>
+        /// Ids of every record the source shows, with the filters set in code applied; read from
+        /// the service, not from the rows fetched so far.
+        /// </summary>
+        public IEnumerable<int> AllIds => _service.GetAll().Where(Filters).Select(dto => dto.Id).ToList();
+
+        /// <summary>
         /// Установка привязки к гриду.
         /// </summary>
         /// <param name="gridControl"></param>

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {

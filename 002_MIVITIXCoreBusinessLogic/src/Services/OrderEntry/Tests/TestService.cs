@@ -69,6 +69,24 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
             _context?.Dispose();
         }
 
+        /// <summary>
+        /// The delta-check configuration of each asked test, one per test and keyed by the test id;
+        /// ids that match no test are left out.
+        /// </summary>
+        public IEnumerable<DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO> GetResultConfigurationByConfigPk(IEnumerable<int> testIds)
+        {
+            return global::System.Data.Entity.QueryableExtensions.Include(_context.GetRepository<Test>().GetAll(false).Where(t => testIds.Contains(t.Id)), t => t.DeltaChecks)
+                .ToList()
+                .Select(t => new DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO
+                {
+                    Id = t.Id,
+                    TestId = t.Id,
+                    ResultType = t.ResultType,
+                    Type = t.Type,
+                    DeltaChecks = DataAccessMapper.Instance.Mapper.Map<List<DataTransferObjects.Results.DeltaCheck.DeltaCheckDTO>>(t.DeltaChecks)
+                }).ToList();
+        }
+
         public IQueryable<TestWithoutRelationsDTO> GetAll()
         {
             return _context.GetRepository<Domain.Data.Entities.OrderEntry.Tests.Test>()

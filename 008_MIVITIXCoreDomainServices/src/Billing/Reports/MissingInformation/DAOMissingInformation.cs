@@ -13,7 +13,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Reports.MissingInformation;
 using MIVITIX.Core.DataTransferObjects.Reports.Common;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
-using LinqKit;
+using MIVITIX.LIS.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,13 +77,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
             // Both date bounds are inclusive. A missing bound leaves that side of the range open.
             if (config.StartDate.HasValue)
-                filter = filter.And(o => o.OrderDate >= config.StartDate.Value);
+                filter = ExpressionCombiner.And(filter, o => o.OrderDate >= config.StartDate.Value);
             if (config.EndDate.HasValue)
-                filter = filter.And(o => o.OrderDate <= config.EndDate.Value);
+                filter = ExpressionCombiner.And(filter, o => o.OrderDate <= config.EndDate.Value);
             // An order matches when its client has at least one of the requested units. A null or
             // empty list skips the unit filter.
             if (config.Units != null && config.Units.Any())/// filtro de unidade das orders.
-                filter = filter.And(o => o.PatientClient.Units.Any(u => config.Units.Contains(u.Id)));
+                filter = ExpressionCombiner.And(filter, o => o.PatientClient.Units.Any(u => config.Units.Contains(u.Id)));
 
             // The bill type filter applies only for ids greater than zero. The payer filter sits
             // inside this block, so a PayerId without a BillTypeId is ignored.
@@ -99,7 +99,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports.MissingInformation
 
                 // billing is still an IQueryable here, so this becomes a SQL subquery on order ids
                 // and the billing rows are never loaded.
-                filter = filter.And(t => billing.Select(b => b.OrderId).Contains(t.Id));
+                filter = ExpressionCombiner.And(filter, t => billing.Select(b => b.OrderId).Contains(t.Id));
             }
 
             // The combined filter is applied on top of GetActives, so inactive orders are never

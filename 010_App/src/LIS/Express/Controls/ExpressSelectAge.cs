@@ -92,9 +92,9 @@ namespace LIS.Express.Controls
             {
                 // Assigned one part at a time; an out-of-range part throws after earlier parts
                 // have already changed.
-                Years = value.Years;
-                Months = value.Months;
-                Days = value.Days;
+                Years = value.Years ?? 0;
+                Months = value.Months ?? 0;
+                Days = value.Days ?? 0;
             }
         }
 

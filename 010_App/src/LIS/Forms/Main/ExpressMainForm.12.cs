@@ -34,7 +34,7 @@ namespace LIS.Forms.Main
         private async void OpenTransactionFilters()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            TransactionFilters form = await TransactionFilters.CreateAsync();
+            TransactionFilters form = await TransactionFilters.OpenFormAsync();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }

@@ -79,7 +79,7 @@ namespace LIS.Forms.Main
         private async void ShowBillingTransactions()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = await BillingTransactionsForm.CreateAsync();
+            var form = await BillingTransactionsForm.OpenAsync();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }

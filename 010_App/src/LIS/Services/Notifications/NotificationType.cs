@@ -20,6 +20,9 @@ namespace LIS.Services.Notifications
         PendingOnlinePayment = 256,
         MissingInfoUpdated = 512,
         FailedRequisitionTransmission = 1024,
-        TATViolation = 2048
+        TATViolation = 2048,
+        // Every notification (the default of NotificationSetting).
+        All = PendingCall | ExpiredQCLot | FailedOrderTransmission | PendingCollectionLetter | DelinquentPatient | DelinquentClient
+            | OrderWithPendingBilling | PendingOnlinePayment | MissingInfoUpdated | FailedRequisitionTransmission | TATViolation
     }
 }

@@ -16,6 +16,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests
     public interface ITestService : IBasicOperationService<TestWithoutRelationsDTO>, IDisposable
     {
         IQueryable<DataTransferObjects.OrderEntry.Tests.TestDTOEntity> GetFullyMappedEntities();
+        IEnumerable<DataTransferObjects.Results.DeltaCheck.ResultDeltaCheckDTO> GetResultConfigurationByConfigPk(IEnumerable<int> testIds);
         IEnumerable<Microbiology.Antibiotics.AntibioticGroupDTO> GetAntibioticsGroups(int testId);
         IEnumerable<DataTransferObjects.OrderEntry.Tests.TestTestDTO> GetChildren(int testId);
         IEnumerable<Microbiology.CultureQuantityDTO> GetCultureQuantities(int testId);

@@ -72,7 +72,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
         /// <summary>Инициализируем кнопки на гриде</summary>
         private void InitializeGrid()
         {
-            m_expressData = expressGridEditEntity.Configure<DocumentOrderRequisitionDTO>(ConfigureGridView);
+            m_expressData = expressGridEditEntity.CreateGridBuilder<DocumentOrderRequisitionDTO>(ConfigureGridView);
             // At first only Search and Add are visible; the row buttons appear through
             // buttonState.
             m_expressData.SetColumnsVisibility(true, new string[] { strButtonSearch, strButtonAdd });
@@ -82,7 +82,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
 
             // Разворачиваем фильтры
             var filters = EnumItem.GetEnumItems<Enums.Filters>();
-            this.expressGridEditEntity.InitButtonsPanel(filters, 2);
+            this.expressGridEditEntity.SetFilterItems(filters, 2);
         }
 
         /// <summary>Настройка источника данных, колонок и кнопок грида</summary>
@@ -222,7 +222,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
 
             var filters = EnumItem.GetEnumItems<Enums.Filters>();
             // The constructor passes 2; requisition mode passes 1.
-            this.expressGridEditEntity.InitButtonsPanel(filters, mode == Enums.ControlMode.REQUISITION ? 1 : 2);
+            this.expressGridEditEntity.SetFilterItems(filters, mode == Enums.ControlMode.REQUISITION ? 1 : 2);
         }
 
         /// <summary>Установка ID для режима справочника</summary>
@@ -479,7 +479,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
         {
             // Only Attached turns the indicator on; every other event type, including detach,
             // turns it off.
-            expressGridEditEntity.ScannerIndicator = eventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Attached
+            expressGridEditEntity.ScannerState = eventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Attached
                 ? SortOrder2.Ascending
                 : SortOrder2.Descending;
         }
@@ -499,7 +499,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
                 CheckSupportedScanners,
                 MIVITIX.LIS.Core.Extensions.Schedulers.SingleThreadTaskScheduler.Instance);
 
-            expressGridEditEntity.ScannerIndicator = hasScanners ? SortOrder2.Ascending : SortOrder2.Descending;
+            expressGridEditEntity.ScannerState = hasScanners ? SortOrder2.Ascending : SortOrder2.Descending;
         }
 
         protected override void Dispose(bool disposing)

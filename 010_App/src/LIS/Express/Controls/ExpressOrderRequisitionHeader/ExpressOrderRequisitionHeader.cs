@@ -9,6 +9,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrdersRequisitions;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients;
+using PatientService = MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrdersRequisitions.PatientService;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
@@ -328,7 +329,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionHeader
             SplashHelper.ShowSplashControl(this, true, true, Resources.PleaseWait, null, false, false);
             using (var form = new ClientEditForm())
             {
-                form.Content.SetInitialization(_ClientId);
+                form.Content.SetSelectedRow(_ClientId);
                 form.CloseOnModalUpdate = true;
                 SplashHelper.CloseSplash(true);
                 var result = WinFormsHelpers.ShowDialogTracked(form, ParentForm);
@@ -359,7 +360,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionHeader
             SplashHelper.ShowSplashControl(this, true, true, Resources.PleaseWait, null, false, false);
             using (var form = new PatientForm())
             {
-                form.Content.SetInitialization(_PatientId);
+                form.Content.SetSelectedRow(_PatientId);
                 form.CloseOnModalUpdate = true;
                 SplashHelper.CloseSplash(true);
                 var result = WinFormsHelpers.ShowDialogTracked(form, ParentForm);
@@ -1009,7 +1010,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionHeader
             {
                 IEnumerable<CancellationReasonDTO> reasons = service.GetById(_DiagnosisOrderAlerts);
                 var listDiagnosisString = reasons.Select(e => e.Code + " " + e.Name);
-                return string.Join(SystemText.NewLine, listDiagnosisString);
+                return string.Join(global::System.Environment.NewLine, listDiagnosisString);
             }
         }
 

@@ -93,7 +93,7 @@ namespace LIS.Express.Controls.StandingOrders
     private void ConfigureGrid()
     {
       // The grid wrapper must exist before the columns, filters and events below are added to it.
-      standingOrderFilter = gridEdit.InitializeEntityGridEdit<StandingOrderDTO>(BuildToolbar);
+      standingOrderFilter = gridEdit.CreateGridBuilder<StandingOrderDTO>(BuildToolbar);
 
       gridEdit.AddColumns
         (

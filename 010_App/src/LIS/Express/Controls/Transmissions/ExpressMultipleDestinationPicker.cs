@@ -54,7 +54,7 @@ namespace LIS.Express.Controls.Transmissions {
         }
 
         private void InitializeGridEntity() {
-            _gc = gridEntity.LoadGrid<DestinationDTO>(OnGridConfigLoad);
+            _gc = gridEntity.CreateGridBuilder<DestinationDTO>(OnGridConfigLoad);
         }
 
         private void InitializeDestinationTypes() {
@@ -85,6 +85,15 @@ namespace LIS.Express.Controls.Transmissions {
         /// This exposes the live backing list, not a copy.
         /// </summary>
         public IEnumerable<DestinationDTO> SelectedDestinations { get { return feedbackSource; } }
+
+        /// <summary>
+        /// Empties the list and the header fields, as the transmit screens do between two transmissions.
+        /// </summary>
+        public void Clear() {
+            feedbackSource.Clear();
+            gridEntity.ReloadData();
+            ResetNewDestination();
+        }
 
         private void MinusButton_Click(object sender, EventArgs e) {
             // GetRowIds on _gc supplies the Ids used to remove rows. Nothing is removed when it

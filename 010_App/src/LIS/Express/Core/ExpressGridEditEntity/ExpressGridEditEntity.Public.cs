@@ -318,6 +318,15 @@ namespace LIS.Express.Core.ExpressGridEditEntity
             this.printClickHandler += onPrintClick;
         }
 
+        /// <summary>
+        /// Allows or forbids filtering on every column of the grid.
+        /// </summary>
+        public void SetAllColumnFilterStatus(bool allowFilter)
+        {
+            foreach (GridColumn column in this.gridView.Columns)
+                column.OptionsFilter.AllowFilter = allowFilter;
+        }
+
         public void RestoreDefaultLayout()
         {
             // The default layout is only restored when a saved layout was built and applied;

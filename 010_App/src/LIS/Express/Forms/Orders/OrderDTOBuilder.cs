@@ -33,6 +33,7 @@ using MIVITIX.LIS.Logging.NLog;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using LIS.Forms.LorreDorIntegr.ViewModel;
+using LIS.Services.Hangfires;
 
 
 namespace LIS.Express.Forms.Orders

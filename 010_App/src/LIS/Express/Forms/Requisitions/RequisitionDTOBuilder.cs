@@ -20,6 +20,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.Common.Documents;
+using LIS.Services.Hangfires;
 
 namespace LIS.Express.Forms.Requisitions
 {
@@ -269,7 +270,7 @@ namespace LIS.Express.Forms.Requisitions
             RequisitionCreationParameter creationDto = new RequisitionCreationParameter()
             {
                 Id = this._Id,
-                LISConnectionString = ProfileService.Instance.GetSqlConnection().ConnectionString,
+                LISConnectionString = ProfileService.Instance.GetSqlConnection("LIS.Core.Domain.Data").ConnectionString,
                 HangfireConnectionString = ProfileService.Instance.GetSqlConnection("Hangfire").ConnectionString,
                 RequisitionMainTab = _tabMainInfo,
                 IsUpdate = isUpdate

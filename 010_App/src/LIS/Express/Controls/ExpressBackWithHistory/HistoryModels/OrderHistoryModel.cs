@@ -50,7 +50,7 @@ namespace LIS.Express.Controls.ExpressBackWithHistory.HistoryModels
                 var myActionsQuery = orderActionLogService.GetAll()
                     .Where(x =>
                         x.DateTime > from &&
-                        x.EmployeeId == GlobalConfiguration.CurrentUser.Id)
+                        x.EmployeeId == App.Billing.UserAuthenticator.CurrentUserId)
                     .Include(x => x.Order)
                     .Include(x => x.Order.Tests)
                     .Select(x =>

@@ -33,7 +33,7 @@ namespace LIS.Express.Controls.ExpressBackWithHistory.HistoryModels
                 // Take(100) counts log entries, not requisitions, so repeated actions on one
                 // requisition can leave fewer than 100 rows.
                 var res = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Audit.RequisitionActionLogService>().
-                    GetAll().Where(x => x.DateTime > time && x.EmployeeId == UserAuthenticator.CurrentEmployeeId)
+                    GetAll().Where(x => x.DateTime > time && x.EmployeeId == UserAuthenticator.CurrentUserId)
                     .Include(x => x.Requisition)
                     .Include(x => x.Requisition.Tests)
                     .Select(x => new

@@ -56,7 +56,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
 
     private void InitGridEdit()
     {
-      _orderHistoryGridedit = gridEditOrders.Initialize<OrderHistoryDTO>(InitOrdersColumns);
+      _orderHistoryGridedit = gridEditOrders.CreateGridBuilder<OrderHistoryDTO>(InitOrdersColumns);
       // The New Order button stays hidden until a patient is set and UpdateActionButtons runs.
       _orderHistoryGridedit.SetColumnsVisibility(true, new[] { c_NewOrderName });
 
@@ -164,7 +164,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
       using (var frmOrder = new OrderRequisitionForm2())
       {
         SplashHelper.CloseSplash(true);
-        await frmOrder.ShowRequisitionAsync(_reloadId, this.ParentForm);
+        await frmOrder.ShowActiveOrdersWorkFlow(this.ParentForm, _reloadId);
       }
 
       SplashHelper.ShowSplashControl(this, true, true, ResourceStrings.GetString2(14725), null, false, false);
@@ -214,7 +214,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
         SplashHelper.CloseSplash(true);
         // Passing true with OrderEditSource.Default opens the existing order in the requisition
         // form rather than starting a new one.
-        await frmOrder.LoadOrderAsync(orderDTO.Id, this.ParentForm, true, OrderEditSource.Default);
+        await frmOrder.ShowOrder(this.ParentForm, OrderEditSource.Default, orderDTO.Id, true);
       }
 
       SplashHelper.ShowSplashControl(this, true, true, ResourceStrings.GetString2(14725), null, false, false);

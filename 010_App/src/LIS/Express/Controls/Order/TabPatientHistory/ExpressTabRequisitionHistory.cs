@@ -74,9 +74,9 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
 
         private void InitGrid()
         {
-            _view = expGridTestHistory.LoadGrid<RequisitionHistoryDTO>(SetColumn);
+            _view = expGridTestHistory.CreateGridBuilder<RequisitionHistoryDTO>(SetColumn);
             _view.SetColumnsVisibility(true, new[] { _btnNewRequisition });
-            expGridTestHistory.OnRowSelected += ExpGridTestHistory_OnRowSelected;
+            expGridTestHistory.RowSelected += ExpGridTestHistory_OnRowSelected;
             // The default index is set before the handler is attached. This keeps the initial
             // assignment from filtering and reloading before any patient is set.
             rdgStatus.SelectedIndex = 0;
@@ -280,7 +280,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
             using (ExpressOrderRequisitionForm form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.OpenRequisitionAsync(firstOrDefault.Id, ParentForm, true);
+                await form.OpenRequisitionAsync(firstOrDefault.Id, true, ParentForm);
                 SplashHelper.ShowSplashControl(this, true, true, "Loading...", null, false, false);
                 expGridTestHistory.Clear();
                 await LoadDataAsync(_patientId);
@@ -303,7 +303,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
             using (OrderRequisitionForm2 form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await form.ProcessOrderAsync(firstOrDefault.Id, ParentForm as ScannerForm);
+                await form.OpenOrderForm(firstOrDefault.Id, ParentForm);
             }
             SplashHelper.ShowSplashControl(this, true, true, "Loading...", null, false, false);
             expGridTestHistory.Clear();
@@ -325,7 +325,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
             using (ExpressOrderRequisitionForm form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.LoadRequisitionAsync(_patientId, ParentForm);
+                await form.ShowRequisitionAsync(_patientId, ParentForm);
             }
             SplashHelper.ShowSplashControl(this, true, true, "Loading...", null, false, false);
             expGridTestHistory.Clear();

@@ -71,7 +71,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
 
         private void LoadExpressGrid()
         {
-            _expressGrid = expressGridEditEntity.Initial<StandingOrderHistoryDTO>(this.InitialStandingOrderGrid);
+            _expressGrid = expressGridEditEntity.CreateGridBuilder<StandingOrderHistoryDTO>(this.InitialStandingOrderGrid);
             _expressGrid.SetColumnsVisibility(true, new string[] { _BAR_BUTTON_NEW_STANDING_ORDER });
             expressGridEditEntity.RowSelected += _expressGrid_OnSelectedItemsChanged;
             radioGroup_StatusFilter.SelectedIndex = 0;

@@ -156,7 +156,7 @@ public class ExpressTabPatientOrderHistory : XtraUserControl
                                 // The splash is closed before the awaited form load, so it does
                                 // not stay up over the form.
                                 SplashHelper.CloseSplash(true);
-                                await requisitionForm.LoadOrderAsync(orderHistory.Id, ParentForm, true, OrderEditSource.Default);
+                                await requisitionForm.ShowOrder(ParentForm, OrderEditSource.Default, orderHistory.Id, true);
                             }
 
                             // Clearing the selection after the form closes refreshes the toolbar
@@ -206,7 +206,7 @@ public class ExpressTabPatientOrderHistory : XtraUserControl
                             using (var requisitionForm = new OrderRequisitionForm2())
                             {
                                 SplashHelper.CloseSplash(true);
-                                await requisitionForm.ShowRequisitionAsync(patientIdLoaded, ParentForm);
+                                await requisitionForm.ShowActiveOrdersWorkFlow(ParentForm, patientIdLoaded);
                             }
 
                             gridTabPatientOrderHistoryGridView.ClearSelection3();
@@ -240,7 +240,7 @@ public class ExpressTabPatientOrderHistory : XtraUserControl
                                     using (var presenter = new ExpressOrderRequisitionForm())
                                     {
                                         SplashHelper.CloseSplash(true);
-                                        await presenter.OpenRequisitionAsync(orderHistory.RelatedEntryId.Value, ParentForm, true);
+                                        await presenter.OpenRequisitionAsync(orderHistory.RelatedEntryId.Value, true, ParentForm);
                                     }
                                 }
                             }

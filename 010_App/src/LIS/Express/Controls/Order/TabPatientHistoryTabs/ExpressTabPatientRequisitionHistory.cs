@@ -21,6 +21,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Resources = MIVITIX.Core.Shared.Resources.Strings;
 
 namespace LIS.Express.Controls.Order.TabPatientHistoryTabs;
 
@@ -169,7 +170,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
             
         // The splash stays up while the form loads asynchronously and is closed only once the form
         // exists, just before the dialog is shown.
-        using (var form = await RequisitionForm.LoadRequisitionsAsync2(cancellableIds))
+        using (var form = await RequisitionForm.CreateAsync(cancellableIds))
         {
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowDialogTracked(form, ParentForm);
@@ -194,7 +195,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
         {
             SplashHelper.CloseSplash(true);
             // The form is disposed only after LoadOrderAsync finishes.
-            await form.LoadOrderAsync(selectedDTO.RelatedEntryId.Value, ParentForm, true, OrderEditSource.Default);
+            await form.ShowOrder(ParentForm, OrderEditSource.Default, selectedDTO.RelatedEntryId.Value, true);
         }
     }
 
@@ -211,7 +212,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
         using (var form = new OrderRequisitionForm2())
         {
             SplashHelper.CloseSplash(true);
-            await form.ProcessOrderAsync(selectedDTO.Id, ParentForm as ScannerForm);
+            await form.OpenOrderForm(selectedDTO.Id, ParentForm);
         }
         _gridControl.ClearSelection3();
     }
@@ -227,7 +228,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
         using (var form = new ExpressOrderRequisitionForm())
         {
             SplashHelper.CloseSplash(true);
-            await form.OpenRequisitionAsync(selectedDTO.Id, ParentForm, true);
+            await form.OpenRequisitionAsync(selectedDTO.Id, true, ParentForm);
             _gridControl.ClearSelection3();
         }
     }
@@ -241,7 +242,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
         using (var form = new ExpressOrderRequisitionForm())
         {
             SplashHelper.CloseSplash(true);
-            await form.LoadRequisitionAsync(_patientId, ParentForm);
+            await form.ShowRequisitionAsync(_patientId, ParentForm);
         }
         _gridControl.ClearSelection3();
     }
@@ -334,7 +335,7 @@ public class ExpressTabPatientRequisitionHistory : XtraUserControl
 
         // The filter is replaced, not combined with earlier ones. Clearing the selection
         // afterwards prevents hidden rows from staying selected.
-        _gridControl.WithFilters(_filterRequisitionExpression);
+        _gridControl.SetFilter(_filterRequisitionExpression);
         _gridControl.ClearSelection3();
     }
 

@@ -72,7 +72,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
         {
             _currentPatientId = 0;
 
-            _expressGridEditEntity.ClearGridData();
+            _expressGridEditEntity.Clear();
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
             // binds the grid to _searchResultPanel.
             CreateServices();
 
-            _dataMap = _expressGridEditEntity.CreateDataMap<StandingOrderHistoryDTO>(LoadBarItemCollection);
+            _dataMap = _expressGridEditEntity.CreateGridBuilder<StandingOrderHistoryDTO>(LoadBarItemCollection);
 
             _expressGridEditEntity.OnPrintClick(printCallback =>
             {
@@ -140,11 +140,11 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
 
             var filterStatus = EnumItem.GetEnumItems<FilterStandingOrderStatusEnum>();
             // Index 0 makes the first enum item the selected filter when the tab opens.
-            _expressGridEditEntity.SetRadioButtons(filterStatus, 0);
+            _expressGridEditEntity.SetFilterItems(filterStatus, 0);
 
-            _expressGridEditEntity.CurrentRadioButtonOnChanged += _expressGridEditEntity_CurrentRadioButtonOnChanged;
-            _expressGridEditEntity.PerformRowSelected += _expressGridEditEntity_PerformRowSelected;
-            _expressGridEditEntity.SetRowCount(250);
+            _expressGridEditEntity.ValueChanged += _expressGridEditEntity_CurrentRadioButtonOnChanged;
+            _expressGridEditEntity.RowSelected += _expressGridEditEntity_PerformRowSelected;
+            _expressGridEditEntity.SetPageSize(250);
         }
 
         private void LoadData()

@@ -36,7 +36,7 @@ namespace LIS.Express.Forms.Billing.Utils
             // the results form neither counts nor lists as a conflict.
             switch (_value)
             {
-                case ComparisonResult.Equals:
+                case ComparisonResult.Equal:
                     return SummaryResult.Equals;
                 case ComparisonResult.Contained:
                     return SummaryResult.Contained;

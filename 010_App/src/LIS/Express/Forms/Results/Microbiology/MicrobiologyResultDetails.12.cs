@@ -80,7 +80,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                     // SingleOrDefault throws if more than one button passes the test, so the
                     // editor may have at most one button of that kind. A missing button gives
                     // null, and that case is skipped.
-                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault((System.Collections.Generic.IEnumerable<DevExpress.XtraEditors.Controls.EditorButton>)((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)editor).Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearEditorButton)));
+                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault((System.Collections.Generic.IEnumerable<DevExpress.XtraEditors.Controls.EditorButton>)((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)editor).Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearButton)));
                     if ((object)clearButton != null)
                     {
                         // The clear button is shown only while the lookup has a value, so clearing

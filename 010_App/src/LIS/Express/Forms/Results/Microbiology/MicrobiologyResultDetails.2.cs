@@ -95,7 +95,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 {
                     // A null value is labelled with the localized blanks text; any other
                     // non-integer value keeps its text.
-                    item.Text = item.Value != null ? item.Text : LIS.Express.Resources.FormResources.SORT_BLANKS;
+                    item.Text = item.Value != null ? item.Text : LIS.Express.Helpers.FormResources.SORT_BLANKS;
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace LIS.Express.Forms.Results.Microbiology
         {
             string fieldName = e.Column.FieldName;
 
-            if (fieldName != ExpressionHelper.GetMemberName<FindingPreliminaryResultDetails, int?>(x => x.CultureQuantityId))
+            if (fieldName != ExpressionHelper.GetExpressionPath<FindingPreliminaryResultDetails, int?>(x => x.CultureQuantityId))
                 return;
 
             var view = sender as CustomGridView2;
@@ -69,8 +69,8 @@ namespace LIS.Express.Forms.Results.Microbiology
                 LoadCultureQuantities();
 
                 control.DataSource = cultureQuantities;
-                control.ValueMember = ExpressionHelper.GetMemberName<CultureQuantityDTO, int>(x => x.Id);
-                control.DisplayMember = ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Name);
+                control.ValueMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, int>(x => x.Id);
+                control.DisplayMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Name);
                 
                 // PopulateColumns builds a column for each field; all are then hidden and only
                 // Code and Name shown again. Indexing by name assumes both fields exist on
@@ -80,8 +80,8 @@ namespace LIS.Express.Forms.Results.Microbiology
                 foreach (LookUpColumnInfo col in control.Columns)
                     col.Visible = false;
                 
-                var colId = control.Columns[ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Code)];
-                var colName = control.Columns[ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Name)];
+                var colId = control.Columns[ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Code)];
+                var colName = control.Columns[ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Name)];
 
                 colId.Visible = true;
                 colName.Visible = true;
@@ -101,8 +101,8 @@ namespace LIS.Express.Forms.Results.Microbiology
                     Visible = row.CultureQuantityId.HasValue
                 });
 
-                control.ButtonClick += OnEditorButtonClearPressed;
-                control.EditValueChanged += OnLookupEditorChanged;
+                control.ButtonClick += DelegateCache.Instance.OnEditorButtonClearPressed;
+                control.EditValueChanged += new CultureFilterContext { editor = control, view = view }.OnLookupEditorChanged;
 
                 // The editor is registered with the grid's repository as well as the local cache,
                 // so the grid owns it for its lifetime.
@@ -141,7 +141,7 @@ namespace LIS.Express.Forms.Results.Microbiology
         {
             string fieldName = e.Column.FieldName;
 
-            if (fieldName != ExpressionHelper.GetMemberName<OrganismFinalResultDetails, int?>(x => x.CultureQuantityId))
+            if (fieldName != ExpressionHelper.GetExpressionPath<OrganismFinalResultDetails, int?>(x => x.CultureQuantityId))
                 return;
 
             var view = sender as CustomGridView2;
@@ -167,16 +167,16 @@ namespace LIS.Express.Forms.Results.Microbiology
                 // OrganismMaterialId is among them are offered; otherwise the full list is used.
                 // The filter is applied once, when the editor is first cached for this key.
                 control.DataSource = changedOrganismIds.Any() ? cultureQuantities.Where(x => changedOrganismIds.Contains(x.OrganismMaterialId))?.ToList() : cultureQuantities;
-                control.ValueMember = ExpressionHelper.GetMemberName<CultureQuantityDTO, int>(x => x.Id);
-                control.DisplayMember = ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Name);
+                control.ValueMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, int>(x => x.Id);
+                control.DisplayMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Name);
                 
                 control.PopulateColumns();
                 
                 foreach (LookUpColumnInfo col in control.Columns)
                     col.Visible = false;
                 
-                var colId = control.Columns[ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Code)];
-                var colName = control.Columns[ExpressionHelper.GetMemberName<CultureQuantityDTO, string>(x => x.Name)];
+                var colId = control.Columns[ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Code)];
+                var colName = control.Columns[ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Name)];
 
                 colId.Visible = true;
                 colName.Visible = true;
@@ -188,8 +188,8 @@ namespace LIS.Express.Forms.Results.Microbiology
                     Visible = row.CultureQuantityId.HasValue
                 });
 
-                control.ButtonClick += OnLookUpButtonPressed;
-                control.EditValueChanged += OnCultureEditorChanged;
+                control.ButtonClick += DelegateCache.Instance.OnEditorButtonClearPressed;
+                control.EditValueChanged += new CultureSelectionHandler { owner = this, view = view, editor = control }.OnCultureEditorChanged;
 
                 control.Appearance.BackColor = Color.Transparent;
                 control.Appearance.ForeColor = Color.Black;
@@ -211,7 +211,7 @@ namespace LIS.Express.Forms.Results.Microbiology
         {
             string fieldName = e.Column.FieldName;
 
-            if (fieldName != ExpressionHelper.GetMemberName<ProcedureAction, DateTime?>(x => x.CreatedDate))
+            if (fieldName != ExpressionHelper.GetExpressionPath<ProcedureAction, DateTime?>(x => x.CreatedDate))
                 return;
 
             var view = sender as CustomGridView2;

@@ -96,7 +96,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 repositoryItem.Appearance.BackColor = Color.Transparent;
                 repositoryItem.Appearance.ForeColor = Color.Black;
 
-                repositoryItem.Click += SelectAllOnTextEditEnter;
+                repositoryItem.Click += DelegateCache.Instance.SelectAllOnTextEditEnter;
 
                 // The editor is registered with the grid's repository as well as cached, so the
                 // grid control holds it too.
@@ -146,7 +146,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 // value show as blank.
                 repositoryItem.CustomDisplayText += (s, args) =>
                     args.DisplayText = args.Value is MicrobiologyInterpretationTypeEnum interpretationType
-                                            ? interpretationType.GetEnumLocalizedDescription()
+                                            ? MIVITIX.Core.BusinessLogic.Utils.EnumHelper.GetDescription(interpretationType)
                                             : string.Empty;
 
                 // The leading empty item allows the interpretation to be cleared. DoTest is left
@@ -187,7 +187,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 repositoryItem.Appearance.BackColor = Color.Transparent;
                 repositoryItem.Appearance.ForeColor = Color.Black;
 
-                repositoryItem.Click += SelectAllOnTextEditFocus;
+                repositoryItem.Click += DelegateCache.Instance.SelectAllOnTextEditEnter;
 
                 var repositoryItemIndex = gridView.GridControl.RepositoryItems.Add(repositoryItem);
                 repositoryItemCache[repositoryName] = repositoryItem;

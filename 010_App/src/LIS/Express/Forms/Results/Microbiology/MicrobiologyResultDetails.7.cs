@@ -17,9 +17,9 @@ namespace LIS.Express.Forms.Results.Microbiology
         void BuildCollectionSiteBarItems(GridEditor2<CollectionSiteDTO> gridEditor)
         {
             gridEditor.WithDataSource(collectionSites)
-                .AddColumn(x => x.Id, SortCollectionSiteIdDescending, null, null, null, null)
-                .AddColumn(x => x.Code, FilterCollectionSiteName, null, null, null, null)
-                .AddColumn(x => x.Name, FilterCollectionSiteDisplay, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortCollectionSiteIdDescending, null, null, null, null)
+                .AddColumn(x => x.Code, DelegateCache.Instance.FilterCollectionSiteName, null, null, null, null)
+                .AddColumn(x => x.Name, DelegateCache.Instance.FilterCollectionSiteDisplay, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
                     Name = LocalizedText07,
@@ -69,8 +69,8 @@ namespace LIS.Express.Forms.Results.Microbiology
             // Only the quantity column gets a cell editor, so it is the only per-row editable
             // value.
             gridEditor.WithDataSource(organismFinalResults)
-                .AddColumn(x => x.Id, SortOrganismFinalResultIdDescending, null, null, null, null)
-                .AddColumn(x => x.Organism.Name, FilterOrganismFinalResultName, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortOrganismFinalResultIdDescending, null, null, null, null)
+                .AddColumn(x => x.Organism.Name, DelegateCache.Instance.FilterOrganismFinalResultName, null, null, null, null)
                 .AddColumn(x => x.CultureQuantityId, BuildOrganismQuantityFilter, SetOrganismCellEditor, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
@@ -141,8 +141,8 @@ namespace LIS.Express.Forms.Results.Microbiology
         void BuildFindingBarItems(GridEditor2<FindingPreliminaryResultDetails> gridEditor)
         {
             gridEditor.WithDataSource(findingPreliminaryResults)
-                .AddColumn(x => x.Id, SortFindingPreliminaryIdDescending, null, null, null, null)
-                .AddColumn(x => x.Finding.Name, FilterFindingPreliminaryName, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortFindingPreliminaryIdDescending, null, null, null, null)
+                .AddColumn(x => x.Finding.Name, DelegateCache.Instance.FilterFindingPreliminaryName, null, null, null, null)
                 .AddColumn(x => x.CultureQuantityId, BuildFindingQuantityFilter, SetFindingCellEditor, null, null, null)
                 .AddBarItem(new LISBarItem
                 {

@@ -16,6 +16,7 @@ using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology.Procedures;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Resources.Strings;
 
 namespace LIS.Express.Forms.Results.Microbiology
 {
@@ -29,10 +30,10 @@ namespace LIS.Express.Forms.Results.Microbiology
         private void ApplyMicrobiologyFilters(GridEditor2<ProcedureAction> editor)
         {
             editor.WithDataSource(microbiologyResults)
-                .AddColumn<int>(x => x.Id, SortResultIdDescending, null, null, null, null)
-                .AddColumn<string>(x => x.Procedure.Name, FilterResultName, null, null, null, null)
+                .AddColumn<int>(x => x.Id, DelegateCache.Instance.SortResultIdDescending, null, null, null, null)
+                .AddColumn<string>(x => x.Procedure.Name, DelegateCache.Instance.FilterResultName, null, null, null, null)
                 .AddColumn<DateTime?>(x => x.ApprovedDate, FilterByDate, SetDateCellEditor, null, null, null)
-                .AddColumn<string>(x => x.Employee.FullName, FilterResultCode, null, null, null, null)
+                .AddColumn<string>(x => x.Employee.FullName, DelegateCache.Instance.FilterResultCode, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
                     Name = LocalizedText04,
@@ -84,12 +85,12 @@ namespace LIS.Express.Forms.Results.Microbiology
             // The antibiotic grid binds antibioticFinalResults. Its comments action always starts
             // enabled, whatever the value of actionsEnabled.
             editor.WithDataSource(antibioticFinalResults)
-                .AddColumn<int>(x => x.Id, SortAntibioticOrganismId, null, null, null, null)
+                .AddColumn<int>(x => x.Id, DelegateCache.Instance.SortAntibioticOrganismId, null, null, null, null)
                 .AddColumn<MicrobiologyInterpretationTypeEnum?>(x => x.InterpretationType, FilterByInterpretationType, SetInterpretationCellEditor, null, null, null)
-                .AddColumn<string>(x => x.Antibiotic.Name, SortAntibioticOrganismNameAscending, null, null, null, null)
+                .AddColumn<string>(x => x.Antibiotic.Name, DelegateCache.Instance.SortAntibioticOrganismNameAscending, null, null, null, null)
                 .AddColumn<string>(x => x.Dossage, FilterByDosage, SetDosageCellEditor, null, null, null)
                 .AddColumn<string>(x => x.Mic, FilterByMic, SetMicCellEditor, null, null, null)
-                .AddColumn<string>(x => x.AntibioticHasComment, FilterAntibioticOrganismName, null, null, null, null)
+                .AddColumn<string>(x => x.AntibioticHasComment, DelegateCache.Instance.FilterAntibioticOrganismName, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
                     Name = LocalizedText17,

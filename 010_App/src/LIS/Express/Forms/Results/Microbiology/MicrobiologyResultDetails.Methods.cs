@@ -15,6 +15,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using MIVITIX.Core.Shared.Resources.Strings;
 
 namespace LIS.Express.Forms.Results.Microbiology
 {

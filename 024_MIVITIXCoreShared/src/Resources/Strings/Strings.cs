@@ -1,0 +1,34 @@
+using System.Globalization;
+using System.Resources;
+
+namespace MIVITIX.Core.Shared.Resources.Strings
+{
+    /// <summary>
+    /// The shared UI strings, read from Strings.resx. Its original text was not shipped, so each entry reads its own
+    /// name (PLAN, Resources and settings).
+    /// </summary>
+    public static class Strings
+    {
+        public static ResourceManager ResourceManager { get; } = new ResourceManager("MIVITIX.Core.Shared.Resources.Strings.Strings", typeof(Strings).Assembly);
+
+        public static CultureInfo Culture { get; set; }
+
+        public static string Loading => ResourceManager.GetString("Loading", Culture);
+
+        public static string CancelRequisition => ResourceManager.GetString("CancelRequisition", Culture);
+
+        public static string CollectionBy => ResourceManager.GetString("CollectionBy", Culture);
+
+        public static string CollectionDate => ResourceManager.GetString("CollectionDate", Culture);
+
+        public static string Edit => ResourceManager.GetString("Edit", Culture);
+
+        public static string LoadInOrder => ResourceManager.GetString("LoadInOrder", Culture);
+
+        public static string MoreOptions => ResourceManager.GetString("MoreOptions", Culture);
+
+        public static string NewRequisition => ResourceManager.GetString("NewRequisition", Culture);
+
+        public static string RequisitionHistoryData => ResourceManager.GetString("RequisitionHistoryData", Culture);
+    }
+}
