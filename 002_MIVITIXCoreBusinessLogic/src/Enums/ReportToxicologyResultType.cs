@@ -15,6 +15,7 @@ namespace MIVITIX.Core.BusinessLogic.Enums
         Screen,
         OtherMedicationResult,
         StandardResult,
-        PreviuosResults
+        PreviuosResults,
+        Negative
     }
 }

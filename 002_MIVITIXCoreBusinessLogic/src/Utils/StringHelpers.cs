@@ -17,6 +17,8 @@ namespace MIVITIX.Core.BusinessLogic.Utils
     {
         public static readonly string ClientRequisitionCommentPrefix = "CLIENT COMMENT: ";
         public static readonly string PatientRequisitionCommentPrefix = "PATIENT COMMENT: ";
+        // Joins the lines of a multi-line comment; readers split them back on '\n'.
+        public static readonly string MultiLineEnter = "\n";
 
         /// <summary>
         /// Puts a space before every upper-case letter. posCorrector counts the spaces already

@@ -99,7 +99,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             // also prescribed on the same order. For example, test medications {A, B, C} against
             // order medications {B, C, D} give two rows, B and C, and no overlap gives none.
             var toxicologyPositives = resultsForPositives.SelectMany(c => c.Test.Medications.Where(l => validTestsToxicologyMedications.Where(s => s.OrderID == c.OrderId).SelectMany(s => s.MedicationIds).Contains(l.Id))
-                                        .Select(m => new LaboratoryResultViewModel(c, ReportToxicologyResultType.Positive, m, c.Order))).ToList();
+                                        .Select(m => new LaboratoryResultViewModel(c, ReportToxicologyResultType.UnexpectedNegative, m, c.Order))).ToList();
             labResults.AddRange(toxicologyPositives);
 
             //handle negatives

@@ -21,9 +21,9 @@ namespace App.Billing {
         private async Task LoadInsuranceChargesAsync() {
             InsuranceLoadClosure loadClosure = new InsuranceLoadClosure();
             loadClosure.grid = this;
-            loadClosure.orderIds = this.invoiceInsurances.GetSelectedIds().ToList();
+            loadClosure.orderIds = this.invoiceInsurances.GetRowIds().ToList();
             List<InvoiceInsuranceDTO> loadedInvoices = await Task.Run(new Func<List<InvoiceInsuranceDTO>>(loadClosure.LoadInvoicesByOrderIds));
-            foreach (InvoiceInsuranceDTO invoice in this.invoiceInsurances.GetItems().Where(new Func<InvoiceInsuranceDTO, bool>(loadClosure.IsOrderIdInList))) {
+            foreach (InvoiceInsuranceDTO invoice in this.invoiceInsurances.GetVisibleRows().Where(new Func<InvoiceInsuranceDTO, bool>(loadClosure.IsOrderIdInList))) {
                 InvoiceMatchClosure matchClosure = new InvoiceMatchClosure();
                 matchClosure.targetInvoice = invoice;
                 InvoiceInsuranceDTO match = loadedInvoices.FirstOrDefault(new Func<InvoiceInsuranceDTO, bool>(matchClosure.IsSameInvoice));
@@ -43,7 +43,7 @@ namespace App.Billing {
 
         private async void SaveInvoiceInsurances(bool forceRefresh, bool validateOnly) {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
-            List<int> selectedIds = this.invoiceInsurances.GetSelectedIds().ToList();
+            List<int> selectedIds = this.invoiceInsurances.GetRowIds().ToList();
             if (selectedIds.Any()) {
                 await this.SaveChangesAsync(selectedIds, forceRefresh, validateOnly);
             }
@@ -60,7 +60,7 @@ namespace App.Billing {
                 await this.ExecuteLoadAsync();
             }
             else if (!this.IsLoading) {
-                List<int> ids = this.invoiceInsurances.GetSelectedIds().ToList();
+                List<int> ids = this.invoiceInsurances.GetRowIds().ToList();
                 if (!ids.Any()) {
                     ids = this.invoiceInsurances.GetVisibleItems().Select(new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceCode)).ToList();
                 }

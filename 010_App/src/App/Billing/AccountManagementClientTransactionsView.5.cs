@@ -19,14 +19,14 @@ namespace App.Billing
         /// </summary>
         private async void SelectTransactionDocuments()
         {
-            var selectedIds = transactionsBinding.GetSelectedIds().ToList();
+            var selectedIds = transactionsBinding.GetRowIds().ToList();
 
             await ExpressDocumentHelper.SelectTransactionDocuments(this, selectedIds);
         }
 
         private async void PaymentItemClick()
         {
-            if (!transactionsBinding.GetSelectedIds().Any())
+            if (!transactionsBinding.GetRowIds().Any())
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -38,7 +38,7 @@ namespace App.Billing
             {
                 case BillingTransactionType.RevenueType:
 
-                    using (var invoiceForm = await InvoiceForm2.CreateAsync(transactionsBinding.GetSelectedIds().First()))
+                    using (var invoiceForm = await InvoiceForm2.CreateAsync(transactionsBinding.GetRowIds().First()))
                     {
                         // The splash is closed only after the form is built and before the modal
                         // dialog, so it never covers the dialog.
@@ -56,7 +56,7 @@ namespace App.Billing
 
                 default:
 
-                    using (var paymentForm = new PaymentEntryForm(transactionsBinding.GetSelectedIds().First(), false))
+                    using (var paymentForm = new PaymentEntryForm(transactionsBinding.GetRowIds().First(), false))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(paymentForm, this);
@@ -75,7 +75,7 @@ namespace App.Billing
 
             // Unlike the payment handler, an empty selection is not checked here and is passed on
             // as is.
-            using (var form = await PaymentEntryForm.OpenForInvoicesAsync(transactionsBinding.GetSelectedIds(), false, null))
+            using (var form = await PaymentEntryForm.OpenForInvoicesAsync(transactionsBinding.GetRowIds(), false, null))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);

@@ -4,6 +4,7 @@ namespace App.Billing
 {
     partial class AdditionalFeesForm : ResultEntryForm3
     {
+        private ReportTabsControl dataService;
         // Methods
         protected override int GetPollIntervalMs()
         {
@@ -94,6 +95,16 @@ namespace App.Billing
             }
             base.Dispose(disposing);
         }
+        /// <summary>
+        /// With the Active flag set, the print button is hidden, as on the other result screens.
+        /// </summary>
+        public AdditionalFeesForm(SelectionOptions options = SelectionOptions.None)
+        {
+            InitializeComponent();
+            if (options.HasFlag(SelectionOptions.Active))
+                PrintButton.Visible = false;
+        }
+
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(AdditionalFeesForm));

@@ -25,6 +25,9 @@ namespace App.Billing
 {
     internal partial class AdditionalFeesForm : ResultEntryForm3
     {
+        private BindingList<AdditionalFeeItem> orderList;
+        private BindingList<PathologyResult2> pathologyOrders;
+        private BindingList<PathologyReportItem> resultItems;
         protected override void OpenCases(object sender, ItemClickEventArgs e)
         {
             OrderSelectionState selection = new OrderSelectionState();

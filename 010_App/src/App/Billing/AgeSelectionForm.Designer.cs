@@ -9,6 +9,21 @@ namespace App.Billing
  
     partial class AgeSelectionForm
     {
+        private ExpressSelectAge ageFromSelector;
+        private ExpressSelectAge ageToSelector;
+        private LookupPanel billTypeFilter;
+        private DevExpress.XtraEditors.SimpleButton clearButton;
+        private RelationSelector clientFilter;
+        private CommentButton commentButtons;
+        private SearchLookUpEditor cptCodeLookup;
+        private LabeledStatusBox diagnosisTypeFilterBox;
+        private DevExpress.XtraEditors.ComboBoxEdit genderComboBox;
+        private MaskedTextEditor gridDataSource;
+        private DevExpress.XtraEditors.SimpleButton noEditedFieldAlertButton;
+        private LookupPanel payerFilter;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryStatusComboBox;
+        private LabeledStatusBox ruleTypeFilterBox;
+        private LabeledStatusBox statusFilterBox;
         /// <summary>
         /// nachalo na InitializeComponent
         /// </summary>

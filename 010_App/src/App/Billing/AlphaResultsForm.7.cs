@@ -65,7 +65,7 @@ namespace App.Billing
         private async void OnSaveSelected(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(400232), false, false, ParentFormState.Locked);
-            IEnumerable<QCControlAlphaResultDTO> selectedRows = this.controlResults.GetSelectedRows();
+            IEnumerable<QCControlAlphaResultDTO> selectedRows = this.controlResults.GetRows();
             await this.SaveResultsAsync(selectedRows.Select((QCControlAlphaResultDTO row) => row.Id).ToArray());
             SplashHelper.CloseSplash(true);
         }
@@ -178,7 +178,7 @@ namespace App.Billing
         private async void OnViewResults(object sender, EventArgs e)
         {
             // Single throws unless exactly one control is selected.
-            int controlId = this.controlResults.GetSelectedIds().Single<int>();
+            int controlId = this.controlResults.GetRowIds().Single<int>();
             await this.LoadResultsAsync(controlId);
         }
     }

@@ -16,7 +16,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , ResourceStrings.GetString2 ( 267362 ) , false , false , ParentFormState.Locked ) ;
             // Ids are copied into an array before any await, so the save uses the selection as it
             // was when the button was pressed.
-            var selectedIds = controlResults.GetSelectedIds ( ).ToArray ( ) ;
+            var selectedIds = controlResults.GetRowIds ( ).ToArray ( ) ;
             var selectedResults = alphaResults.GetSelectedResults ( ).Where ( HasResultForInstrument ) ;
             // Export runs before save, so saving happens only after the export call has returned.
             await ExportResultsAsync ( selectedResults ) ;
@@ -34,7 +34,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , ResourceStrings.GetString2 ( 267362 ) , false , false , ParentFormState.Locked ) ;
             // Ids are captured before the awaits, so the removal below uses the original
             // selection.
-            filter.ResultIds = controlResults.GetSelectedIds ( ) ;
+            filter.ResultIds = controlResults.GetRowIds ( ) ;
             var selectedResults = alphaResults.GetSelectedResults ( ).Where ( HasResultWithInstrument ) ;
             // Off exports the class; any other state archives it instead.
             if ( loadState == ToggleState3.Off ) {
@@ -43,7 +43,7 @@ namespace App.Billing {
             else {
                 await ArchiveResultsAsync ( selectedResults ) ;
             }
-            controlResults.RemoveWhere ( filter.HasResultId ) ;
+            controlResults.FilterRows ( filter.HasResultId ) ;
             controlResultGrid.UnSelectAllRow ( ) ;
             resultGrid.Clear ( ) ;
             ScheduleRefresh ( ) ;
@@ -74,7 +74,7 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm ( this , true , true , ResourceStrings.GetString2 ( 14725 ) , null , false , true , ParentFormState.Locked ) ;
                 // Removing the picked controls' results first keeps the reload from adding
                 // duplicates.
-                controlResults.RemoveWhere ( idFilter.ContainsId ) ;
+                controlResults.FilterRows ( idFilter.ContainsId ) ;
                 var list3 = await LoadControlResultsAsync ( idFilter.Ids ) ;
                 controlResults.AddResults ( list3 ) ;
                 controlResultGrid.UnSelectAllRow ( ) ;

@@ -43,7 +43,7 @@ namespace App.Billing
 							return;
 						}
 						this.SaveState.SelectedOrderIds = list.Select(new Func<ToxicologyOrderDTO, int>(DelegateCache.Instance.ReadOrderIdForPrint)).ToList<int>();
-						SplashHelper.ShowSplashForm(owner.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
+						SplashHelper.ShowSplashForm(owner.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
 						this.SaveState.BillingService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
 					}
 					try
@@ -141,7 +141,7 @@ namespace App.Billing
 							return;
 						}
 						this.SaveState.OrderIds = list.Select(new Func<ToxicologyOrderDTO, int>(DelegateCache.Instance.ReadOrderIdForSummary)).ToList<int>();
-						SplashHelper.ShowSplashForm(owner.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+						SplashHelper.ShowSplashForm(owner.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 						this.SaveState.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
 					}
 					try
@@ -233,10 +233,10 @@ namespace App.Billing
 						// This projection is lazy. ToArray below materializes it once when the
 						// call is made.
 						IEnumerable<int> ids = list.Select(new Func<ToxicologyOrderDTO, int>(DelegateCache.Instance.ReadOrderIdForGroup));
-						SplashHelper.ShowSplashForm(owner.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+						SplashHelper.ShowSplashForm(owner.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 						// The owner form is passed along with the ids so the helper has a parent
 						// window.
-						taskAwaiter = CaseLinkHelpers.LinkOrderCasesAsync(owner.gridEditor.OwnerForm, ids.ToArray<int>()).GetAwaiter();
+						taskAwaiter = CaseLinkHelpers.LinkOrderCasesAsync(owner.gridEditor.ParentForm, ids.ToArray<int>()).GetAwaiter();
 						if (!taskAwaiter.IsCompleted)
 						{
 							state = (State = 0);
@@ -304,7 +304,7 @@ namespace App.Billing
 							Builder.SetResult();
 							return;
 						}
-						SplashHelper.ShowSplashForm(owner.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+						SplashHelper.ShowSplashForm(owner.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 						taskAwaiter = ChargeOrderForm.CreateAsync(toxicologyOrderDTO.Id, true).GetAwaiter();
 						if (!taskAwaiter.IsCompleted)
 						{
@@ -326,7 +326,7 @@ namespace App.Billing
 						// The splash closes before the modal dialog so the dialog is not hidden
 						// behind the busy indicator.
 						SplashHelper.CloseSplash(true);
-						WinFormsHelpers.ShowDialogTracked(chargeOrderForm, owner.gridEditor.OwnerForm);
+						WinFormsHelpers.ShowDialogTracked(chargeOrderForm, owner.gridEditor.ParentForm);
 						// Reloads the grid only when the editor reports changes, which avoids a
 						// needless refresh on cancel.
 						if (chargeOrderForm.HasUnsavedChanges)
@@ -392,7 +392,7 @@ namespace App.Billing
 							return;
 						}
 						List<int> orderIds = list.Select(new Func<ToxicologyOrderDTO, int>(DelegateCache.Instance.ReadOrderIdForReport)).ToList<int>();
-						SplashHelper.ShowSplashForm(owner.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+						SplashHelper.ShowSplashForm(owner.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 						// The full id list goes to the form; order follows the grid's selection
 						// order.
 						taskAwaiter = OrderCommentsForm.CreateAsync(orderIds).GetAwaiter();
@@ -414,7 +414,7 @@ namespace App.Billing
 					try
 					{
 						SplashHelper.CloseSplash(true);
-						WinFormsHelpers.ShowDialogTracked(orderCommentsForm, owner.gridEditor.OwnerForm);
+						WinFormsHelpers.ShowDialogTracked(orderCommentsForm, owner.gridEditor.ParentForm);
 					}
 					finally
 					{

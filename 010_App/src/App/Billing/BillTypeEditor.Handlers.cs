@@ -14,6 +14,8 @@ namespace App.Billing
 
     internal partial class BillTypeEditor : GridForm {
         private sealed partial class BillTypeGridHandlers {
+            public static readonly BillTypeGridHandlers Instance = new BillTypeGridHandlers();
+
             
             internal void SortByCode(IDtoQuery2<PayerDTO> query) {
                 // Each delegate is created on first use and cached in its field, so later sorts

@@ -24,7 +24,7 @@ namespace App.Billing
                 {
                     // Only invoices in Normal view mode that are neither Paid nor Deactive count,
                     // with status compared as its string form.
-                    var invoices = invoiceSource.GetItems().Where(k => k.LisViewModeStatus == LisViewModeStatus.Normal && k.BillingStatus != EnumHelper.ValueToString(BillingStatus.Paid) && k.BillingStatus != EnumHelper.ValueToString(BillingStatus.Deactive)).Select(k => k.Id).ToArray();
+                    var invoices = invoiceSource.GetVisibleRows().Where(k => k.LisViewModeStatus == LisViewModeStatus.Normal && k.BillingStatus != EnumHelper.ValueToString(BillingStatus.Paid) && k.BillingStatus != EnumHelper.ValueToString(BillingStatus.Deactive)).Select(k => k.Id).ToArray();
 
                     if (invoices.Any())
                     {
@@ -32,7 +32,7 @@ namespace App.Billing
                         // for example, open {1,2,3} with pending {2} gives {1,3}.
                         var diff = invoices.Except(pendingOrderIds).ToList();
                         if (diff.Any())
-                            InvokeOnUiThread2(ApplyChargeSelection, invoiceSource.GetItems().Where(k => diff.Contains(k.Id)).ToList());
+                            InvokeOnUiThread2(ApplyChargeSelection, invoiceSource.GetVisibleRows().Where(k => diff.Contains(k.Id)).ToList());
 
                         if (pendingOrderIds.Any())
                         {

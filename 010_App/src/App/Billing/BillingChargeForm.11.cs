@@ -30,9 +30,9 @@ namespace App.Billing
             {
                 // The id list is copied into a List before the background load, so a selection
                 // change while Task.Run is in flight does not alter which orders are requested.
-                invoiceLoader.OrderIds = invoiceSource.GetSelectedIds().ToList();
+                invoiceLoader.OrderIds = invoiceSource.GetRowIds().ToList();
                 var invoices = await Task.Run(() => invoiceLoader.LoadInvoices());
-                var patients = invoiceSource.GetSelectedItems().ToList();
+                var patients = invoiceSource.GetRows().ToList();
                 foreach (var patient in patients)
                 {
                     var sameInvoice = new SameInvoiceFilter();

@@ -15,7 +15,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
 
-            var selectedIds = invoiceSource.GetSelectedIds().ToList();
+            var selectedIds = invoiceSource.GetRowIds().ToList();
 
             List<InvoiceClientPatientDTO> patients;
 

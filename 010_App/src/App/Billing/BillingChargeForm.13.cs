@@ -71,7 +71,7 @@ namespace App.Billing
                 .Select(DelegateCache.Instance.ReadInvoiceKey)
                 .ToList();
             // Invoices still outstanding after the reload are dropped from the grid by their key.
-            invoiceSource.RemoveAll(chargeScope.IsPerDiemPatient);
+            invoiceSource.FilterRows(chargeScope.IsPerDiemPatient);
 
             RefreshMissingGrid();
             SplashHelper.CloseSplash(true);
@@ -79,7 +79,7 @@ namespace App.Billing
 
         private async void ApplyInvoiceSelection()
         {
-            var selectedIds = invoiceSource.GetSelectedIds().ToList();
+            var selectedIds = invoiceSource.GetRowIds().ToList();
 
             // Case linking is awaited before the splash is shown, so the linking dialog is not
             // hidden behind it.
@@ -97,7 +97,7 @@ namespace App.Billing
 
         private async void SelectOrderDocuments()
         {
-            var orderIds = invoiceSource.GetSelectedIds().ToList();
+            var orderIds = invoiceSource.GetRowIds().ToList();
 
             ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
 
@@ -113,7 +113,7 @@ namespace App.Billing
 
         private async void CollectClientPatients()
         {
-            var orderIds = invoiceSource.GetSelectedIds().ToList();
+            var orderIds = invoiceSource.GetRowIds().ToList();
             // HashSet drops duplicate patient ids when one patient has several selected invoices.
             var patientIds = new HashSet<int>(invoiceSource.GetSelected().Select(DelegateCache.Instance.GetPatientId));
 

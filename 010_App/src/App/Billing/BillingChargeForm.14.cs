@@ -43,7 +43,7 @@ namespace App.Billing
 
                 // Holds client ids, not order ids. Distinct means a client behind several selected
                 // invoices gets the comment once.
-                commentAdder.OrderIds = this.invoiceSource.GetSelectedInvoices().Select(x => x.ClientId).Distinct().ToList();
+                commentAdder.OrderIds = this.invoiceSource.GetRows().Select(x => x.ClientId).Distinct().ToList();
 
                 // The service lives only for the awaited call. It is disposed after AddComment
                 // finishes on the worker thread, since the await completes inside the using block.
@@ -79,7 +79,7 @@ namespace App.Billing
 
             // Only the ids of patient-kind charges go to the sensitivity editor. The reprocessing
             // below still works on all the selected orders.
-            var listChargesIdsOfPatients = this.invoiceSource.GetSelectedInvoices().SelectMany(x => x.Charges).Where(x => (x.Kind == EnumKind.WorkList.ForPatient))
+            var listChargesIdsOfPatients = this.invoiceSource.GetRows().SelectMany(x => x.Charges).Where(x => (x.Kind == EnumKind.WorkList.ForPatient))
                                                                                                            .Select(x => x.Id).ToList();
 
             if (OrderSelectionHelper.EditSensitivitySelection(this, listChargesIdsOfPatients))

@@ -23,15 +23,15 @@ namespace App.Billing
             using (scope.ChargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
             using (scope.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
-                List<int> pendingIds = invoiceSource.GetSelectedIds().ToList();
-                scope.SelectedIds = chargeList.GetSelectedIds().ToList();
+                List<int> pendingIds = invoiceSource.GetRowIds().ToList();
+                scope.SelectedIds = chargeList.GetRowIds().ToList();
                 // Runs on a worker thread so the window stays responsive; the await returns to the
                 // UI thread before the grids are touched below.
                 await Task.Run(new Action(scope.SetChargesStatus));
                 await ProcessOrderIdsAsync(pendingIds);
                 // Only invoices whose charges are now all cancelled qualify; invoices that still
                 // carry a live charge keep their billing status and stay in the grid.
-                scope.CancelledOrderIds = invoiceSource.GetSelectedItems()
+                scope.CancelledOrderIds = invoiceSource.GetRows()
                     .Where(DelegateCache.Instance.AreAllChargesCancelled)
                     .Select(DelegateCache.Instance.ReadInvoiceIdentity)
                     .ToList();
@@ -40,7 +40,7 @@ namespace App.Billing
                 if (scope.CancelledOrderIds.Any())
                 {
                     await Task.Run(new Action(scope.UpdateOrderBillingStatus));
-                    invoiceSource.RemoveAll(scope.IsOrderSelected);
+                    invoiceSource.FilterRows(scope.IsOrderSelected);
                     invoiceGrid.UnSelectAllRow();
                     chargeGrid.Clear();
                     RefreshGridDeferred();
@@ -68,7 +68,7 @@ namespace App.Billing
             }
             // Runs after the services are disposed; it touches only the local list through the
             // filter's ids.
-            invoiceSource.RemoveAll(filter.IsInOrderIds);
+            invoiceSource.FilterRows(filter.IsInOrderIds);
             SplashHelper.CloseSplash(true);
         }
 
@@ -76,7 +76,7 @@ namespace App.Billing
         {
             DiagnosisOrderContext context = new DiagnosisOrderContext();
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
-            context.OrderIds = invoiceSource.GetSelectedIds().ToList();
+            context.OrderIds = invoiceSource.GetRowIds().ToList();
             using (DiagnosisPickerForm dialog = new DiagnosisPickerForm(null, 0))
             {
                 // The splash is closed before the modal picker opens so it does not cover the

@@ -39,7 +39,7 @@ namespace App.Billing
                         // The order ids come from the selection at click time, before the dialog
                         // opens. Changing the grid selection while the dialog is up does not
                         // affect which orders get codes.
-                        this.Data.OrderIds = owner.invoiceSource.GetSelectedRows().Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoicePatientId).ToList();
+                        this.Data.OrderIds = owner.invoiceSource.GetRows().Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoicePatientId).ToList();
                         this.Dialog = new DiagnosisPickerForm(null, 0);
                     }
                     try
@@ -187,7 +187,7 @@ namespace App.Billing
                         TaskAwaiter<BillingOrdersForm> awaiter;
                         if (state != 0)
                         {
-                            int[] array = owner.invoiceSource.GetSelectedIds().ToArray<int>();
+                            int[] array = owner.invoiceSource.GetRowIds().ToArray<int>();
                             // The ids are kept in a field because the reload after the dialog
                             // needs the same set. The grid selection may change while the form is
                             // open.
@@ -294,7 +294,7 @@ namespace App.Billing
                     {
                         // The ids are captured before the fee form opens. The reload then covers
                         // exactly the invoices that were selected when it started.
-                        list = owner.invoiceSource.GetSelectedIds().ToList<int>();
+                        list = owner.invoiceSource.GetRowIds().ToList<int>();
                         SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                         feeForm = new TravelFeeForm2(default(TravelFeeType), null);
                         try
@@ -378,7 +378,7 @@ namespace App.Billing
                     if (state != 0)
                     {
                         filter = new PatientFilter();
-                        IEnumerable<InvoiceClientPatientDTO> rows = owner.invoiceSource.GetSelectedRows();
+                        IEnumerable<InvoiceClientPatientDTO> rows = owner.invoiceSource.GetRows();
                         // singleClient is true only when every selected row shares one client id.
                         // An empty selection gives zero groups, so it is false.
                         bool singleClient = rows.GroupBy<InvoiceClientPatientDTO, ClientKey<int>>(DelegateCache.Instance.WrapClientId).Count() == 1;

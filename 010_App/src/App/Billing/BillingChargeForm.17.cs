@@ -27,7 +27,7 @@ namespace App.Billing
         {
             // Ids are copied before the dialog opens, so later selection changes do not alter
             // which orders get the physician.
-            int[] selectedIds = invoiceSource.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceSource.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (var dialog = new PhysicianGridForm())
@@ -63,7 +63,7 @@ namespace App.Billing
         private async void CustomizeFeesButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), EmbeddedResources.RetrieveInvoicesMessage, false, true, ParentFormState.Unlocked);
-            var selectedIds = invoiceSource.GetSelectedIds().ToList();
+            var selectedIds = invoiceSource.GetRowIds().ToList();
 
             using (var dialog = new AdditionalFeeSelectionForm())
             {

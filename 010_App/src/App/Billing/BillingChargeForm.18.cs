@@ -23,7 +23,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Locked);
             // The ids and charges are copied into lists here, on the UI thread, so the background
             // task never reads the grid controls.
-            context.ChargeIds = this.invoiceSource.GetSelectedIds().ToList();
+            context.ChargeIds = this.invoiceSource.GetRowIds().ToList();
             context.Charges = this.chargeList.GetSelectedCharges().ToList();
             context.InvoiceClientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
 
@@ -39,7 +39,7 @@ namespace App.Billing
                     ((IDisposable)context.InvoiceClientService).Dispose();
             }
 
-            List<InvoiceClientPatientDTO> invoices = this.invoiceSource.GetInvoices().ToList();
+            List<InvoiceClientPatientDTO> invoices = this.invoiceSource.GetVisibleRows().ToList();
 
             this.UpdateChargeChecksums(invoices);
             this.ApplyChecksums(invoices);

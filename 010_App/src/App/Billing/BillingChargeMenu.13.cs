@@ -27,7 +27,7 @@ namespace App.Billing
             pendingCount = 0;
             // Stale rows for these charges are removed before the fetch so the re-added invoices
             // are not duplicated.
-            invoiceSource.RemoveAll(invoice => IsExistingId(ids, invoice));
+            invoiceSource.FilterRows(invoice => IsExistingId(ids, invoice));
 
             var invoices = await FetchInvoicesAsync(ids);
             invoiceSource.AddRange(invoices);

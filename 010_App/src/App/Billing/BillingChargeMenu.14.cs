@@ -32,7 +32,7 @@ namespace App.Billing
             foreach (var id in chargeIds)
             {
                 // Ids with no loaded invoice, or a source that returns no items, are skipped.
-                var invoice = this.invoiceSource.GetItems()?.Where(x => x.IdInvoiceOrder == id).FirstOrDefault();
+                var invoice = this.invoiceSource.GetVisibleRows()?.Where(x => x.IdInvoiceOrder == id).FirstOrDefault();
 
                 if (invoice != null)
                 {
@@ -54,7 +54,7 @@ namespace App.Billing
 
             // Only charges whose status is Charge go on to the billing updates; other selected
             // rows are ignored.
-            var selectedOrders = this.chargeSource.GetSelectedItems().Where(x => x.ChargeStatus == ChargeStatus.Charge).ToList();
+            var selectedOrders = this.chargeSource.GetRows().Where(x => x.ChargeStatus == ChargeStatus.Charge).ToList();
             // One order may carry several charges, so the ids are made distinct before the
             // per-diem step.
             var orderIds = selectedOrders.Select(x => x.IdOrder).Distinct().ToList();
@@ -95,14 +95,14 @@ namespace App.Billing
 
             // This reloads the orders selected in the invoice grid, not the ones taken from the
             // charge selection.
-            await this.UpdateChargeOrderAsync(this.invoiceSource.GetSelectedItems().Select(x => x.IdInvoiceOrder).ToList(), false);
+            await this.UpdateChargeOrderAsync(this.invoiceSource.GetRows().Select(x => x.IdInvoiceOrder).ToList(), false);
 
             SplashHelper.CloseSplash(true);
         }
 
         async void DeleteSelectedOrdersButton_ClickAsync(object sender, EventArgs e)
         {
-            var selectedOrders = this.invoiceSource.GetSelectedIds().ToList();
+            var selectedOrders = this.invoiceSource.GetRowIds().ToList();
 
             await CaseLinkHelpers.LinkOrderCasesAsync(this, selectedOrders.ToArray());
 
@@ -120,7 +120,7 @@ namespace App.Billing
 
         async void BtnUpdate_Click(object sender, EventArgs e)
         {
-            var orderIds = this.invoiceSource.GetSelectedIds().ToList();
+            var orderIds = this.invoiceSource.GetRowIds().ToList();
 
             ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
 

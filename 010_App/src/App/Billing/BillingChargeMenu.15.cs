@@ -17,10 +17,10 @@ internal partial class BillingChargeMenu : ScannerForm
     {
         // Taken before the dialog opens, so the refresh below covers the rows that were selected
         // when the action started.
-        var selectedIds = invoiceSource.GetSelectedIds().ToList();
+        var selectedIds = invoiceSource.GetRowIds().ToList();
         // A HashSet, so several invoices for the same patient put that patient in the dialog only
         // once.
-        var patientIds = new System.Collections.Generic.HashSet<int>(invoiceSource.GetSelectedInvoices().Select(invoice => invoice.PatientId));
+        var patientIds = new System.Collections.Generic.HashSet<int>(invoiceSource.GetRows().Select(invoice => invoice.PatientId));
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
         OrderSelectionHelper.EditPatientSelection(this, patientIds);
         // Shown again without the second text to mark the refresh step, which begins after the
@@ -47,7 +47,7 @@ internal partial class BillingChargeMenu : ScannerForm
     private async void OnEditAdditionalFeesClick(object sender, EventArgs e)
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
-        var selectedIds = invoiceSource.GetSelectedIds().ToArray();
+        var selectedIds = invoiceSource.GetRowIds().ToArray();
 
         // A false result skips the refresh, and the splash shown above is then not closed in this
         // method.
@@ -65,7 +65,7 @@ internal partial class BillingChargeMenu : ScannerForm
 
         // Only charges marked IsSelected on the selected invoices go to the dialog, not every
         // charge.
-        var chargeIds = invoiceSource.GetSelectedInvoices()
+        var chargeIds = invoiceSource.GetRows()
                                         .SelectMany(invoice => invoice.Charges)
                                         .Where(charge => charge.IsSelected)
                                         .Select(charge => charge.Id)
@@ -76,7 +76,7 @@ internal partial class BillingChargeMenu : ScannerForm
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The refresh works by invoice id, read again from the current selection rather than
             // from chargeIds.
-            await UpdateChargeOrderAsync(invoiceSource.GetSelectedIds().ToArray(), false);
+            await UpdateChargeOrderAsync(invoiceSource.GetRowIds().ToArray(), false);
             SplashHelper.CloseSplash(true);
         }
     }
@@ -85,7 +85,7 @@ internal partial class BillingChargeMenu : ScannerForm
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Unlocked);
 
-        var selectedIds = invoiceSource.GetSelectedIds().ToArray();
+        var selectedIds = invoiceSource.GetRowIds().ToArray();
 
         if (OrderSelectionHelper.EditOrganismSelection(this, selectedIds))
         {
@@ -99,7 +99,7 @@ internal partial class BillingChargeMenu : ScannerForm
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Unlocked);
 
-        var selectedIds = invoiceSource.GetSelectedIds().ToArray();
+        var selectedIds = invoiceSource.GetRowIds().ToArray();
 
         if (OrderSelectionHelper.EditProcedureSelection(this, selectedIds))
         {
@@ -113,7 +113,7 @@ internal partial class BillingChargeMenu : ScannerForm
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Unlocked);
 
-        var selectedIds = invoiceSource.GetSelectedIds().ToArray();
+        var selectedIds = invoiceSource.GetRowIds().ToArray();
 
         if (OrderSelectionHelper.EditOrderTestSelection(this, selectedIds))
         {

@@ -33,7 +33,7 @@ namespace App.Billing
         private async void BillCharges()
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, Resources.BillingCharge, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
-            var ids = this.invoiceSource.GetSelectedItems().Select(z => z.Id).ToList();
+            var ids = this.invoiceSource.GetRows().Select(z => z.Id).ToList();
             using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
             using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
@@ -57,7 +57,7 @@ namespace App.Billing
             }
 
             // Billed invoices are dropped from the list by the ids captured before the call.
-            this.invoiceSource.RemoveAll(x => ids.Contains(x.Id));
+            this.invoiceSource.FilterRows(x => ids.Contains(x.Id));
             SplashHelper.CloseSplash(true);
         }
 
@@ -70,7 +70,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, Resources.BillingCharge, false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             // Ids are captured before the picker opens, so the deposit applies to the selection as
             // it was at that moment.
-            var ids = this.invoiceSource.GetSelectedIds().ToList();
+            var ids = this.invoiceSource.GetRowIds().ToList();
 
             using (DiagnosisPickerForm picker = new DiagnosisPickerForm(null, 0))
             {
@@ -112,7 +112,7 @@ namespace App.Billing
         private async void DepositImportCharges()
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, Resources.BillingCharge, false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
-            var ids = this.invoiceSource.GetSelectedItems().Select(x => x.Id).ToList();
+            var ids = this.invoiceSource.GetRows().Select(x => x.Id).ToList();
 
             using (DiagnosisPickerForm picker = new DiagnosisPickerForm(null, 0))
             {

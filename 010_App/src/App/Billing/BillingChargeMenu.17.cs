@@ -18,7 +18,7 @@ namespace App.Billing
         {
             // Materialized before any await, so the refresh covers the same invoices the dialog
             // processed even if the grid selection changes meanwhile.
-            var invoiceIds = invoiceSource.GetSelectedIds().ToArray();
+            var invoiceIds = invoiceSource.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
@@ -58,7 +58,7 @@ namespace App.Billing
 
         private async void _3in1toolStripButton_Click(object sender, EventArgs e)
         {
-            var invoices = invoiceSource.GetSelectedInvoices();
+            var invoices = invoiceSource.GetRows();
 
             // True only when every selected invoice has the same InvoiceClientId; an empty
             // selection gives a count of zero and so false.
@@ -87,7 +87,7 @@ namespace App.Billing
 
         private async void ConfirmAndRun_Click(object sender, EventArgs e)
         {
-            var invoiceIds = invoiceSource.GetSelectedIds().ToArray();
+            var invoiceIds = invoiceSource.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -121,7 +121,7 @@ namespace App.Billing
 
         private async void ProcessInvoices_Click(object sender, EventArgs e)
         {
-            await OrderFeeWorkflow.ApplyAdditionalFeeAsync(invoiceSource.GetSelectedIds().ToList(), this);
+            await OrderFeeWorkflow.ApplyAdditionalFeeAsync(invoiceSource.GetRowIds().ToList(), this);
 
             ReloadAllInvoices();
         }

@@ -19,7 +19,7 @@ namespace App.Billing
         /// </summary>
         private async void RegisterButton_Click(object sender, System.EventArgs e)
         {
-            var invoice = this.invoiceSource.GetInvoices().Single();
+            var invoice = this.invoiceSource.GetVisibleRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
 
             using (var frm = new OrderRequisitionForm2())
@@ -51,12 +51,12 @@ namespace App.Billing
                 this.applyButton.Enabled = false;
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
 
-                data.OrderIdList = this.invoiceSource.GetSelectedIds().ToList();
+                data.OrderIdList = this.invoiceSource.GetRowIds().ToList();
                 data.Charges = this.chargeSource.GetCharges().ToList();
                 // Order charges are updated before modifier charges, each off the UI thread.
                 await Task.Run(() => data.UpdateOrderChargesInService());
                 await Task.Run(() => data.UpdateModifierChargesInService());
-                var invoices = this.invoiceSource.GetInvoices().ToList();
+                var invoices = this.invoiceSource.GetVisibleRows().ToList();
 
                 // Checksums are refreshed after both updates, so the next check compares against
                 // the recalculated values.

@@ -11,6 +11,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using LIS.Express.Controls.BilltoControl;
 
 namespace App.Billing
 {

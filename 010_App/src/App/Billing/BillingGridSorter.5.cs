@@ -7,6 +7,8 @@ namespace App.Billing
     {
         private sealed partial class Callbacks
         {
+            public static readonly Callbacks Instance = new Callbacks();
+
             /// <summary>
             /// Sorts bill types descending by the columns ApplyBillTypeSortKeys adds, then
             /// descending by those of ApplyBillTypeDisplayOrder; both delegates are created once

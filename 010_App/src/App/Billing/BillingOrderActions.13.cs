@@ -19,19 +19,19 @@ namespace App.Billing
             // With nothing selected, no wait indicator or editor is shown.
             if (order != null)
             {
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
                 using (var form = new OrderRequisitionForm2())
                 {
                     // The indicator is closed before loading so it does not stay over the editor
                     // while it is open.
                     SplashHelper.CloseSplash(true);
-                    await form.LoadOrderAsync(order.Id, gridEditor.OwnerForm, true, OrderEditSource.Default);
+                    await form.LoadOrderAsync(order.Id, gridEditor.ParentForm, true, OrderEditSource.Default);
 
                     // Results reload only when the editor is confirmed; cancelling leaves the grid
                     // as it was.
                     if (form.DialogResult == DialogResult.OK)
                     {
-                        SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
                         RefreshResults();
                         SplashHelper.CloseSplash(true);
                     }

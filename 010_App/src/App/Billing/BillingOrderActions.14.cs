@@ -22,7 +22,7 @@ namespace App.Billing
             // With nothing selected, no overlay is shown and no confirmation message appears.
             if (ids.Any())
 			{
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 // Restarting runs on a worker thread so the form stays responsive while the
                 // overlay locks the parent.
@@ -44,7 +44,7 @@ namespace App.Billing
             {
                 var ordersIds = orders.Select(x => x.Id).ToList();
 
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Locked);
                 // The service is disposed only after the checks have finished and the results have
                 // been shown.
                 using (var eligibilityLogService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EligibilityLogServices>())
@@ -72,7 +72,7 @@ namespace App.Billing
                     if (errors.Any())
                     {
                         var allErrorMessages = errors.Select(x => x.Value).ToList();
-                        var result = MessageDialogs.ShowMessage(string.Join(Environment.NewLine, allErrorMessages), ReviewStage.Submitted, MessageBoxButtons.OK, "", gridEditor.OwnerForm);
+                        var result = MessageDialogs.ShowMessage(string.Join(Environment.NewLine, allErrorMessages), ReviewStage.Submitted, MessageBoxButtons.OK, "", gridEditor.ParentForm);
                     }
 
                     RefreshResults();
@@ -87,7 +87,7 @@ namespace App.Billing
             if (!orderIds.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (var aditionalFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>())
             {
@@ -112,10 +112,10 @@ namespace App.Billing
 
                     // On cancel the method returns here. No fees are saved and the results are not
                     // refreshed.
-                    if (WinFormsHelpers.ShowDialogTracked(aditionalFeesDialog, gridEditor.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(aditionalFeesDialog, gridEditor.ParentForm) != DialogResult.OK)
                         return;
 
-                    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
+                    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
                     // The dialog's final selection becomes the complete new fee list that is sent
                     // for every selected order.

@@ -35,14 +35,14 @@ namespace App.Billing
 
             // The splash stays up while TravelFeeForm2 is constructed and is closed before the
             // dialog opens, so it never sits over the modal form.
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (var travelFeeForm = new TravelFeeForm2(default(TravelFeeType), null))
             {
                 SplashHelper.CloseSplash(true);
 
                 // Cancelling the dialog leaves the grid unchanged, and no refresh is done.
-                if (WinFormsHelpers.ShowDialogTracked(travelFeeForm, gridEditor.HostForm) != DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(travelFeeForm, gridEditor.ParentForm) != DialogResult.OK)
                 {
                     return;
                 }
@@ -53,7 +53,7 @@ namespace App.Billing
                     BillingUnits = travelFeeForm.BillingUnits
                 };
 
-                SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
 
                 // The save runs on a worker thread; the UI thread resumes here, so CloseSplash and
                 // RefreshResults run back on it.
@@ -82,7 +82,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The comment is read inside the using block because the dialog is disposed when the
             // block ends.
@@ -93,7 +93,7 @@ namespace App.Billing
 
                 SplashHelper.CloseSplash(true);
 
-                if (WinFormsHelpers.ShowDialogTracked(commentDialog, gridEditor.HostForm) != DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(commentDialog, gridEditor.ParentForm) != DialogResult.OK)
                 {
                     return;
                 }
@@ -103,7 +103,7 @@ namespace App.Billing
 
             // A second splash covers the save; the first was closed so the comment dialog could be
             // shown.
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The service is disposed only after the awaited task finishes, so BlockPatients never
             // uses a disposed service.
@@ -135,7 +135,7 @@ namespace App.Billing
                 .Select(DelegateCache.Instance.GetLookupId)
                 .ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
 
             using (cancelRequest.billingOrderService = GlobalConfiguration
                 .Current
@@ -165,7 +165,7 @@ namespace App.Billing
                 .Select(DelegateCache.Instance.GetEntryId)
                 .ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (restoreRequest.OrderServices = GlobalConfiguration
                 .Current

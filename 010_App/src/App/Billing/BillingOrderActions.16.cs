@@ -20,8 +20,8 @@ internal partial class BillingOrderActions : GridEditForm
     if (!orders.Any<BillingOrderSearchDTO>())
       return;
     IEnumerable<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetOrderRecordId);
-    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-    await CaseLinkHelpers.LinkOrderCasesAsync(gridEditor.OwnerForm, orderIds.ToArray<int>());
+    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    await CaseLinkHelpers.LinkOrderCasesAsync(gridEditor.ParentForm, orderIds.ToArray<int>());
     SplashHelper.CloseSplash(true);
   }
 
@@ -31,13 +31,13 @@ internal partial class BillingOrderActions : GridEditForm
     BillingOrderSearchDTO first = orderSearchSource.GetSelectedOrders().FirstOrDefault<BillingOrderSearchDTO>();
     if (first == null)
       return;
-    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     // The busy indicator stays up while the charge form loads and closes only once it exists, just
     // before the modal dialog shows.
     using (ChargeOrderForm chargeForm = await ChargeOrderForm.CreateAsync(((LISDTO) first).Id, true))
     {
       SplashHelper.CloseSplash(true);
-      WinFormsHelpers.ShowDialogTracked(chargeForm, gridEditor.OwnerForm);
+      WinFormsHelpers.ShowDialogTracked(chargeForm, gridEditor.ParentForm);
       // The list refreshes only when the charge form reports unsaved changes on close.
       if (chargeForm.HasUnsavedChanges)
         RefreshResults();
@@ -50,11 +50,11 @@ internal partial class BillingOrderActions : GridEditForm
     if (!orders.Any<BillingOrderSearchDTO>())
       return;
     List<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetRowId).ToList<int>();
-    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     using (OrderCommentsForm commentsForm = await OrderCommentsForm.CreateAsync(orderIds))
     {
       SplashHelper.CloseSplash(true);
-      WinFormsHelpers.ShowDialogTracked(commentsForm, gridEditor.OwnerForm);
+      WinFormsHelpers.ShowDialogTracked(commentsForm, gridEditor.ParentForm);
     }
   }
 
@@ -65,7 +65,7 @@ internal partial class BillingOrderActions : GridEditForm
       return;
     // Invoice windows take the ids from GetAnchorId, not the order's own Id.
     List<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetAnchorId).ToList<int>();
-    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     // Stays false when the bill-to type matches no case, so no window opens and the list is not
     // refreshed.
     bool flag = false;
@@ -78,7 +78,7 @@ internal partial class BillingOrderActions : GridEditForm
         {
           SplashHelper.CloseSplash(true);
           insuranceForm.AutoCalculate = false;
-          WinFormsHelpers.ShowDialogTracked(insuranceForm, gridEditor.OwnerForm);
+          WinFormsHelpers.ShowDialogTracked(insuranceForm, gridEditor.ParentForm);
           flag = true;
         }
         break;
@@ -87,7 +87,7 @@ internal partial class BillingOrderActions : GridEditForm
         {
           SplashHelper.CloseSplash(true);
           clientForm.autoRefresh = false;
-          WinFormsHelpers.ShowDialogTracked(clientForm, gridEditor.OwnerForm);
+          WinFormsHelpers.ShowDialogTracked(clientForm, gridEditor.ParentForm);
           flag = true;
         }
         break;
@@ -96,7 +96,7 @@ internal partial class BillingOrderActions : GridEditForm
         {
           SplashHelper.CloseSplash(true);
           patientForm.CloseWhenDone = false;
-          WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.OwnerForm);
+          WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.ParentForm);
           flag = true;
         }
         break;
@@ -113,11 +113,11 @@ internal partial class BillingOrderActions : GridEditForm
     if (list.Count != 1)
       return;
     int orderId = ((LISDTO) list.First<BillingOrderSearchDTO>()).Id;
-    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     using (OrderRequisitionForm2 orderEditor = new OrderRequisitionForm2())
     {
       SplashHelper.CloseSplash(true);
-      await orderEditor.LoadOrderAsync(orderId, gridEditor.OwnerForm, true, OrderEditSource.Default);
+      await orderEditor.LoadOrderAsync(orderId, gridEditor.ParentForm, true, OrderEditSource.Default);
     }
     // Runs after the editor is disposed, so the list refreshes on every edit regardless of
     // outcome.

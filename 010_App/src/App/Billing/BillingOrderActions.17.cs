@@ -35,14 +35,14 @@ namespace App.Billing
             }
 
             var orderIds = orders.Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => GetSelectedId(order)).ToList();
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var exportOptions = new ExportSettingsForm();
             try
             {
                 // The splash shown before the settings form is created is closed before any dialog
                 // opens, so it never sits over the settings or save dialogs.
                 SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(exportOptions, gridEditor.HostForm) != DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(exportOptions, gridEditor.ParentForm) != DialogResult.OK)
                 {
                     return;
                 }
@@ -51,7 +51,7 @@ namespace App.Billing
                 saveDialog.Filter = ResourceStrings.GetString2(399486);
                 try
                 {
-                    if (WinFormsHelpers.ShowCommonDialog(saveDialog, gridEditor.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowCommonDialog(saveDialog, gridEditor.ParentForm) != DialogResult.OK)
                     {
                         return;
                     }
@@ -64,7 +64,7 @@ namespace App.Billing
 
                     // The splash is shown again only after a file name is confirmed, so cancelling
                     // either dialog leaves no splash open.
-                    SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                     var exportSettings = exportOptions.ExportSettings;
                     var exportService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.ExcelExport.ExcelExportService>();
                     try
@@ -91,7 +91,7 @@ namespace App.Billing
                             // Only an IOException from writing the file is caught and reported
                             // with the open-file error; the splash is still closed after it. Any
                             // other exception escapes the async void handler.
-                            MessageDialogs.ShowMessage(LIS.Properties.Resources.OpenFileError, ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", gridEditor.HostForm);
+                            MessageDialogs.ShowMessage(LIS.Properties.Resources.OpenFileError, ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", gridEditor.ParentForm);
                         }
 
                         SplashHelper.CloseSplash(true);
@@ -154,7 +154,7 @@ namespace App.Billing
             // The splash is closed and the message shown only after the service is disposed; if
             // queuing throws, neither step runs.
             SplashHelper.CloseSplash(true);
-            MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, System.Windows.Forms.MessageBoxButtons.OK, "", gridEditor.HostForm);
+            MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, System.Windows.Forms.MessageBoxButtons.OK, "", gridEditor.ParentForm);
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService>();
             try
             {

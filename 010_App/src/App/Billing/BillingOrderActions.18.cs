@@ -25,7 +25,7 @@ namespace App.Billing
 				return;
 			}
 			context.OrderIds = loItems.Select(DelegateCache.Instance.GetCandidateId).ToList();
-			SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, 
+			SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, 
 				ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// Charges are created before orders are waived, and each step runs off the UI thread.
 			// The second step starts only after the first has finished.
@@ -49,7 +49,7 @@ namespace App.Billing
 			{
 				return;
 			}
-			SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, 
+			SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, 
 				ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			var loPatientId = loItems.First().PatientId;
 			if (!PatientValidation.ValidatePatientById(loPatientId))
@@ -61,7 +61,7 @@ namespace App.Billing
 				// The splash is closed only after the patient form has been built, so it covers
 				// the async load but not the modal dialog.
 				SplashHelper.CloseSplash(true);
-				DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.OwnerForm);
+				DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.ParentForm);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace App.Billing
 				return;
 			}
 			batchState.OrderIds = loItems.Select(DelegateCache.Instance.GetOrderRecordId2).ToList();
-			SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, 
+			SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, 
 				ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// The service stays alive until the awaited tag update has completed inside this
 			// block.
@@ -89,7 +89,7 @@ namespace App.Billing
 				// The splash is closed before the tag dialog is shown modally, so the two never
 				// overlap.
 				SplashHelper.CloseSplash(true);
-				if (WinFormsHelpers.ShowDialogTracked(dialog, gridEditor.OwnerForm) != DialogResult.OK)
+				if (WinFormsHelpers.ShowDialogTracked(dialog, gridEditor.ParentForm) != DialogResult.OK)
 				{
 					return;
 				}

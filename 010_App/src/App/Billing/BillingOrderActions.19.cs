@@ -29,7 +29,7 @@ namespace App.Billing
             resultState.Order = orderSearchSource.GetSelectedTransactions().FirstOrDefault();
             if (resultState.Order == null) { return; }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The transaction service is disposed only after the dialog closes, so the fetched ids
             // and the open form share its lifetime.
@@ -52,7 +52,7 @@ namespace App.Billing
                     // The splash is closed just before the modal dialog opens; closing it after
                     // would leave it covering the dialog while it waits.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(transactionsForm, gridEditor.HostForm);
+                    WinFormsHelpers.ShowDialogTracked(transactionsForm, gridEditor.ParentForm);
                 }
             }
         }
@@ -68,14 +68,14 @@ namespace App.Billing
 
             var orderIds = selectedOrders.Select(DelegateCache.Instance.GetKeyId).ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The splash stays up while orders are processed and is closed before the result
             // dialog is shown, since ShowDialogTracked blocks until the user closes it.
             using (var ordersForm = await BillingOrdersForm.ProcessOrdersAsync(orderIds, BillingStatus.CreateInvoice, false))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(ordersForm, gridEditor.HostForm);
+                WinFormsHelpers.ShowDialogTracked(ordersForm, gridEditor.ParentForm);
             }
 
             // The list is refreshed only after the result dialog closes, so the grid shows the

@@ -63,17 +63,17 @@ namespace App.Billing
 
                     SplashHelper.CloseSplash(true);
                     MessageDialogs
-                        .ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)gridEditor.HostForm);
+                        .ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)gridEditor.ParentForm);
                 }
 
                 // Incomplete orders are reported whether or not any order was exported.
                 if (results.Any())
                 {
                     if (MessageDialogs
-                        .ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", (Form)gridEditor.HostForm) == DialogResult.Yes)
+                        .ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", (Form)gridEditor.ParentForm) == DialogResult.Yes)
                     {
                         WinFormsHelpers
-                            .ShowDialogTracked(ReportFactory.Instance.CreateReport(results, ReportTypeEnum.PreRejectionReceptBtn, ReportFormat.PdfFile), gridEditor.HostForm);
+                            .ShowDialogTracked(ReportFactory.Instance.CreateReport(results, ReportTypeEnum.PreRejectionReceptBtn, ReportFormat.PdfFile), gridEditor.ParentForm);
                     }
                 }
             }

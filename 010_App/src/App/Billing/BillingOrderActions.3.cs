@@ -119,7 +119,7 @@ namespace App.Billing {
         private void PrintOrderReports(Dictionary<string, object> parameters)
         {
             List<int> orderIds = orderSearchSource.GetIds().ToList();
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             try
             {
@@ -133,7 +133,7 @@ namespace App.Billing {
                     // The splash is closed after the report is created but before the modal dialog
                     // opens, so it does not stay over the preview while the user reads it.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(report, gridEditor.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(report, gridEditor.ParentForm);
                 }
                 // This second close covers the path where the report has already been disposed; if
                 // CreateReport throws, neither close runs and only the service is disposed.
@@ -155,7 +155,7 @@ namespace App.Billing {
                 return;
             }
             List<int> orderIds = orders.Select(order => order.Id).ToList();
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             string exportLocation = SettingsStore.GetBillingSetting().Path;
             var f = new FolderBrowserDialog()
             {
@@ -169,7 +169,7 @@ namespace App.Billing {
             }
             SplashHelper.CloseSplash(true);
             if (WinFormsHelpers
-                .ShowCommonDialog(f, gridEditor.OwnerForm) != DialogResult.OK)
+                .ShowCommonDialog(f, gridEditor.ParentForm) != DialogResult.OK)
                 return;
             // An OK result can still carry an empty path, which would give the exporter no
             // destination.
@@ -179,7 +179,7 @@ namespace App.Billing {
             }
             // The splash is shown again only for the exporter and progress form setup, and is
             // closed once the job has started.
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var exporter = new OrderChargeExporter(f.SelectedPath, exportType)
             {
                 Orders = orderIds.ToList()
@@ -190,7 +190,7 @@ namespace App.Billing {
                 // is running work from the moment it appears.
                 progressForm.StartJob();
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(progressForm, gridEditor.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(progressForm, gridEditor.ParentForm);
             }
             // RequiredResults is read only after the progress dialog closes, which ends the modal
             // wait for the export.
@@ -198,11 +198,11 @@ namespace App.Billing {
             if (requiredResults.Any())
             {
                 if (MessageDialogs
-                    .ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", gridEditor.OwnerForm, System.Array.Empty<object>()) == DialogResult.Yes)
+                    .ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", gridEditor.ParentForm, System.Array.Empty<object>()) == DialogResult.Yes)
                 {
                     var report = ReportFactory.Instance.CreateReport(requiredResults, ReportTypeEnum.ExportOrdersNotResultedReport,
                         ReportFormat.PDF, null, null, null);
-                    WinFormsHelpers.ShowDialogTracked(report, gridEditor.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(report, gridEditor.ParentForm);
                 }
             }
             // The grid is refreshed whether or not the not-resulted report was shown.

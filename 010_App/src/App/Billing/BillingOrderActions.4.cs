@@ -25,7 +25,7 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.HostForm,
+                parentForm: gridEditor.ParentForm,
                 useWaitForm: true,
                 disableExpressListForms: true,
                 waitFormTitle: ResourceStrings.GetString2(14725),
@@ -75,7 +75,7 @@ namespace App.Billing {
 
             LIS.Express.Helpers.ExpressDocumentHelper.SelectOrdersDocuments(
                 orderIds: ids,
-                parent: gridEditor.HostForm
+                parent: gridEditor.ParentForm
             );
         }
 
@@ -101,7 +101,7 @@ namespace App.Billing {
                         .ToList();
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.HostForm,
+                parentForm: gridEditor.ParentForm,
                 useWaitForm: true,
                 disableExpressListForms: true,
                 waitFormTitle: ResourceStrings.GetString2(14725),
@@ -123,7 +123,7 @@ namespace App.Billing {
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: orderResultsForm,
-                    parent: gridEditor.HostForm
+                    parent: gridEditor.ParentForm
                 );
             }
         }
@@ -141,7 +141,7 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.HostForm,
+                parentForm: gridEditor.ParentForm,
                 useWaitForm: true,
                 disableExpressListForms: true,
                 waitFormTitle: ResourceStrings.GetString2(14725),
@@ -176,7 +176,7 @@ namespace App.Billing {
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: ordersExpressAdministratorForm,
-                    parent: gridEditor.HostForm
+                    parent: gridEditor.ParentForm
                 );
             }
         }
@@ -195,7 +195,7 @@ namespace App.Billing {
                 return;
             }
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.HostForm,
+                parentForm: gridEditor.ParentForm,
                 useWaitForm: true,
                 disableExpressListForms: true,
                 waitFormTitle: ResourceStrings.GetString2(14725),
@@ -217,7 +217,7 @@ namespace App.Billing {
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: clientTransactionsView,
-                    parent: gridEditor.HostForm
+                    parent: gridEditor.ParentForm
                 );
             }
         }
@@ -237,7 +237,7 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.HostForm,
+                parentForm: gridEditor.ParentForm,
                 useWaitForm: true,
                 disableExpressListForms: true,
                 waitFormTitle: ResourceStrings.GetString2(14725),
@@ -261,7 +261,7 @@ namespace App.Billing {
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: el,
-                    parent: gridEditor.HostForm
+                    parent: gridEditor.ParentForm
                 );
             }
         }

@@ -31,7 +31,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (IUnitOfWork unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
@@ -43,7 +43,7 @@ namespace App.Billing
                     // not sit over the modal dialog.
                     SplashHelper.CloseSplash(true);
 
-                    DialogResult printOptionsDialogResult = WinFormsHelpers.ShowDialogTracked(printOptionsDialogForm, gridEditor.HostForm);
+                    DialogResult printOptionsDialogResult = WinFormsHelpers.ShowDialogTracked(printOptionsDialogForm, gridEditor.ParentForm);
 
                     // Cancelling the settings dialog prints nothing and leaves every order's
                     // printed flag unchanged.

@@ -17,7 +17,7 @@ namespace App.Billing
             if (order == null)
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The splash stays up only while the editor is constructed and is closed before the
             // load starts; the using block disposes the editor on every exit path, including the
@@ -25,7 +25,7 @@ namespace App.Billing
             using (var editForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await editForm.LoadOrderAsync(order.Id, reportGrid.OwnerForm, true, OrderEditSource.Default);
+                await editForm.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
 
                 // Only a saved order (OK) triggers the list refresh; any other result leaves the
                 // list as it is.
@@ -33,7 +33,7 @@ namespace App.Billing
                     return;
 
                 // The splash locks the owner form while the list refreshes.
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 RefreshParentView();
                 SplashHelper.CloseSplash(true);
             }

@@ -31,7 +31,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The restart runs on a pool thread so the splash can repaint. The closure's order ids
             // are captured before the await, so selection changes during the wait do not affect
             // this request.
@@ -50,7 +50,7 @@ namespace App.Billing
             }
 
             context.orderIds = context.billingOrders.Select(new Func<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetOrderIdExportKey)).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Unlocked);
             // The eligibility service is disposed only after the background check has finished and
             // the results have been read.
             using (context.eligibilityService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EligibilityLogServices>())
@@ -63,7 +63,7 @@ namespace App.Billing
                 if (context.patientNamesById.Any())
                 {
                     List<string> messages = context.patientNamesById.Select(new Func<KeyValuePair<int, string>, string>(context.BuildEligibilityMessage)).ToList();
-                    MessageDialogs.ShowMessage(string.Join(Environment.NewLine, messages), ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.OwnerForm, new object[0]);
+                    MessageDialogs.ShowMessage(string.Join(Environment.NewLine, messages), ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.Options, new object[0]);
                 }
 
                 // The grid refreshes whether or not problems were reported.
@@ -80,7 +80,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             AdditionalFeeIdsContext feeRequest = new AdditionalFeeIdsContext();
             feeRequest.chargeContext = chargeContext;
             using (feeRequest.additionalFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>())
@@ -100,14 +100,14 @@ namespace App.Billing
                     // The splash is closed before the modal dialog so that it does not cover the
                     // dialog.
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(session, reportGrid.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(session, reportGrid.Options) != DialogResult.OK)
                     {
                         // On cancel the handler returns before saving. The using blocks dispose
                         // the dialog and the service, and the grid is not refreshed.
                         return;
                     }
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Unlocked);
                     fees.additionalFees = engine.GetAll().Cast<AditionalFeeDTO>().Select(new Func<AditionalFeeDTO, M2MBillingAdditionalFeeOrderDTO>(DelegateCache.Instance.ToFeeOrder)).ToList();
                     // Fee links are saved before charges are recalculated, because the charge
                     // update depends on those links already being stored.

@@ -34,7 +34,7 @@ namespace App.Billing
             // With no rows selected, no splash or dialog is shown.
             if (billingOrderIds.Any())
             {
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 TravelFeeType travelFeeType = TravelFeeType.TransportationFee;
 
                 using (var frmTravelFees = new TravelFeeForm2(travelFeeType, null))
@@ -43,7 +43,7 @@ namespace App.Billing
                     // before the modal dialog opens.
                     SplashHelper.CloseSplash(true);
 
-                    if (WinFormsHelpers.ShowDialogTracked(frmTravelFees, reportGrid.OwnerForm) == DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(frmTravelFees, reportGrid.Options) == DialogResult.OK)
                     {
                         // Copy the chosen fee and units out of the dialog on the UI thread, so the
                         // background work does not touch the form.
@@ -52,7 +52,7 @@ namespace App.Billing
                             TravelFeeId = frmTravelFees.TravelFeeId,
                             BillingUnits = frmTravelFees.BillingUnits
                         };
-                        SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
                         // The save runs on a worker thread so the UI keeps painting the splash.
                         // The service is created and disposed on that thread.
@@ -82,7 +82,7 @@ namespace App.Billing
 
             if (ids.Any())
             {
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 var frmComment = new CommentDialog
                 {
@@ -100,7 +100,7 @@ namespace App.Billing
 
                     // Cancelling returns before the second splash and before any save, so nothing
                     // changes and the list is not refreshed.
-                    if (WinFormsHelpers.ShowDialogTracked(frmComment, reportGrid.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(frmComment, reportGrid.Options) != DialogResult.OK)
                         return;
 
                     // Read the comment text before the using block ends, while the dialog is still
@@ -108,7 +108,7 @@ namespace App.Billing
                     comment = frmComment.GetFormattedText();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 // The using block spans the await, so the service is disposed only after the
                 // background call finishes.
@@ -133,7 +133,7 @@ namespace App.Billing
             if (travelFeeOrders.Any())
             {
                 var billingOrderIds = travelFeeOrders.Select(x => x.BillingOrderId).ToList();
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
                 using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
                 {
@@ -158,7 +158,7 @@ namespace App.Billing
             {
                 var ids = travelFeeOrders.Select(x => x.BillingOrderId).ToList();
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderServices>())
                 {

@@ -19,8 +19,8 @@ namespace App.Billing
             {
                 // The query is deferred and only runs when ToArray is called below.
                 var ids = selectedRows.Select(or => or.Id);
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await CaseLinkHelpers.LinkOrderCasesAsync(reportGrid.OwnerForm, ids.ToArray());
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                await CaseLinkHelpers.LinkOrderCasesAsync(reportGrid.Options, ids.ToArray());
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -32,13 +32,13 @@ namespace App.Billing
             if (selectedRow == null)
                 return;
             
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await ChargeOrderForm.CreateAsync(selectedRow.Id, true))
             {
                 // The splash is closed once the form has been built and before the modal dialog
                 // opens, so the dialog is not shown while the owner form is still locked.
                 SplashHelper.CloseSplash(true);
-                var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                 // The list is reloaded only when the charge editor reports unsaved changes. The
                 // dialog result itself is not checked.
                 if (form.HasUnsavedChanges)
@@ -55,12 +55,12 @@ namespace App.Billing
                 return;
             
             var ids = selectedRows.Select(sr => sr.Id).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await OrderCommentsForm.CreateAsync(ids))
             {
                 SplashHelper.CloseSplash(true);
                 // The comments dialog never refreshes the order list.
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
             }
         }
 
@@ -72,7 +72,7 @@ namespace App.Billing
 
             var ids = selectedRows.Select(sr => sr.Id).ToList();
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var refresh = false;
 
             // The invoice form is chosen from the first selected order's bill-to type only, and
@@ -85,7 +85,7 @@ namespace App.Billing
                     {
                         SplashHelper.CloseSplash(true);
                         form.AutoCalculate = false;
-                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                         // Any invoice dialog that was shown triggers a refresh, whether it was
                         // confirmed or cancelled.
                         refresh = true;
@@ -99,7 +99,7 @@ namespace App.Billing
                     {
                         SplashHelper.CloseSplash(true);
                         form.autoRefresh = false;
-                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                         refresh = true;
                     }
 
@@ -111,7 +111,7 @@ namespace App.Billing
                     {
                         SplashHelper.CloseSplash(true);
                         form.CloseWhenDone = false;
-                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                        var result = WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                         refresh = true;
                     }
 

@@ -37,7 +37,7 @@ namespace App.Billing
 
             int selectedOrderId = selectedRows.First().Id;
             
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using var editOrderForm = new OrderRequisitionForm2();
 
@@ -45,7 +45,7 @@ namespace App.Billing
 
             // The order form is disposed only after this await completes, so the splash is closed
             // first and must not stay open while the user edits.
-            await editOrderForm.LoadOrderAsync(selectedOrderId, reportGrid.OwnerForm, true, OrderEditSource.Default);
+            await editOrderForm.LoadOrderAsync(selectedOrderId, reportGrid.Options, true, OrderEditSource.Default);
 
             // Reloads the list after the form returns so edits appear in the grid.
             RefreshParentView();
@@ -65,13 +65,13 @@ namespace App.Billing
 
             SaveFileDialog sfd;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using var excelSettingsForm = new ExportSettingsForm();
 
             SplashHelper.CloseSplash(true);
 
-            if (WinFormsHelpers.ShowDialogTracked(excelSettingsForm, reportGrid.OwnerForm) == DialogResult.OK)
+            if (WinFormsHelpers.ShowDialogTracked(excelSettingsForm, reportGrid.Options) == DialogResult.OK)
             {
                 using (sfd = new SaveFileDialog())
                 {
@@ -79,10 +79,10 @@ namespace App.Billing
 
                     // A cancelled dialog or empty file name ends the export before the splash is
                     // shown again, so no splash is left open.
-                    if (WinFormsHelpers.ShowCommonDialog(sfd, reportGrid.OwnerForm) != DialogResult.OK || string.IsNullOrEmpty(sfd.FileName))
+                    if (WinFormsHelpers.ShowCommonDialog(sfd, reportGrid.Options) != DialogResult.OK || string.IsNullOrEmpty(sfd.FileName))
                         return;
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                     var orderIds = selectedRows.Select(o => o.Id).ToList();
                     var pageColumnsModel = excelSettingsForm.ExportSettings;
@@ -104,7 +104,7 @@ namespace App.Billing
                     }
                     catch (IOException)
                     {
-                        MessageDialogs.ShowMessage(Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, reportGrid.OwnerForm);
+                        MessageDialogs.ShowMessage(Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, reportGrid.Options);
                     }
 
                     // Runs after both a successful write and a handled IOException, so the splash
@@ -134,7 +134,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.OwnerForm);
+            MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
         }
 
         private async void resendHl7orderModificationBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
@@ -145,7 +145,7 @@ namespace App.Billing
             if (!selectedRows.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var selectedOrderRows = selectedRows.Select(o => o.Id).ToList();
             

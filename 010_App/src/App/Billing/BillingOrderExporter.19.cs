@@ -32,7 +32,7 @@ namespace App.Billing
 
             // Orders are keyed by the total key here, while tag editing keys them by the sort key.
             context.orderIds = orders.Select(DelegateCache.Instance.GetOrderIdTotalKey).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Waiving runs only after charge creation has finished, because each step is awaited
             // in turn. If charge creation throws, the exception escapes this async void handler,
             // the splash stays open and the view is not refreshed.
@@ -57,7 +57,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             int patientId = orders.First().PatientId;
             // When validation fails, this returns before the splash that was shown above is
             // closed.
@@ -71,7 +71,7 @@ namespace App.Billing
             using (SelectPatientForm form = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
             }
         }
 
@@ -85,7 +85,7 @@ namespace App.Billing
             }
 
             context.orderIds = orders.Select(DelegateCache.Instance.GetSearchOrderSortKey).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             context.orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             using (context.orderService)
             {
@@ -100,7 +100,7 @@ namespace App.Billing
                         false);
                     SplashHelper.CloseSplash(true);
                     // A cancelled dialog returns without saving and without refreshing.
-                    if (WinFormsHelpers.ShowDialogTracked(dialog, reportGrid.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(dialog, reportGrid.Options) != DialogResult.OK)
                     {
                         return;
                     }

@@ -59,16 +59,16 @@ namespace App.Billing
                     // The splash is closed before the message box so the dialog is not hidden
                     // behind it; it is closed here only when something was queued.
                     SplashHelper.CloseSplash(true);
-                    MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.OwnerForm);
+                    MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
                 }
 
                 // Orders that were held back get an optional PDF rejection report; this is offered
                 // even when nothing was queued.
                 if (requiredResult.Any())
                 {
-                    if (MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", reportGrid.OwnerForm) == DialogResult.Yes)
+                    if (MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", reportGrid.Options) == DialogResult.Yes)
                     {
-                        WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport<RequiredResultDTO>(requiredResult, ReportTypeEnum.OrderRejection, ReportFormat.PDF, null, null, null), reportGrid.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport<RequiredResultDTO>(requiredResult, ReportTypeEnum.OrderRejection, ReportFormat.PDF, null, null, null), reportGrid.Options);
                     }
                 }
             }

@@ -150,7 +150,7 @@ namespace App.Billing
 			if (!selectedOrders.Any())
 				return;
 
-			SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			var orderKeySelector = DelegateCache.OrderSearchCount2 ?? (DelegateCache.OrderSearchCount2 = DelegateCache.Instance.GetSearchOrderKey);
 			using (var auditForm = new OrderAuditForm(selectedOrders.Select(orderKeySelector).ToList()))
 			{

@@ -33,7 +33,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (IUnitOfWork unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
@@ -45,7 +45,7 @@ namespace App.Billing
                     // The splash is closed before the modal printer dialog opens, so it does not
                     // sit over the dialog.
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(ctrl, reportGrid.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(ctrl, reportGrid.Options) != DialogResult.OK)
                     {
                         // Cancelling the dialog returns before anything is printed, so no order is
                         // updated.

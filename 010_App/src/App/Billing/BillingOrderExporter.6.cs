@@ -117,7 +117,7 @@ namespace App.Billing
             var selectedIds = this.reportGrid.SelectedRowIds.ToList();
             // With no rows selected, every row id in ValidationMessages is reported instead.
             var labOrderIds = selectedIds.Any() ? selectedIds : this.reportGrid.ValidationMessages.RowIds.ToList();
-            SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm, true, true, "Loading Saved Result Reports", null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, "Loading Saved Result Reports", null, false, false, ParentFormState.Locked);
             using (OrderService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderService>())
             {
                 // Ids are fetched in batches of 1000 per GetByIds call. For example, 2500 ids make
@@ -129,7 +129,7 @@ namespace App.Billing
                     // The splash is closed before the modal dialog opens so it does not stay over
                     // the report.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(report, this.reportGrid.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(report, this.reportGrid.Options);
                 }
                 // This closes the splash again after the dialog has been disposed.
                 SplashHelper.CloseSplash(true);

@@ -2,6 +2,13 @@ namespace App.Billing
 {
     internal partial class BillingPermittedDiagnosisForm : EntityEditForm
     {
+        private LabeledStatusBox btnors;
+        private LabeledStatusBox cbPhysician2;
+        private LabeledStatusBox cbSearchFromYear;
+        private LIS.Express.Controls.ExpressSelectAge deFromDate;
+        private LIS.Express.Controls.ExpressSelectAge deToDate;
+        private DevExpress.XtraEditors.SimpleButton grdPatientFacilities;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox3;
         /// <summary>
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.

@@ -127,6 +127,11 @@ namespace App.Billing {
         /// Construction order matters: InitializeComponent must run first because every line after
         /// it touches designer-created controls such as gridView; used earlier they are still null.
         /// </summary>
+        // Batches changes to the grid: it repaints once, at EndUpdate.
+        public void BeginUpdate() => gridControl.BeginUpdate();
+
+        public void EndUpdate() => gridControl.EndUpdate();
+
         public BillingReportControl() {
             InitializeComponent();
 

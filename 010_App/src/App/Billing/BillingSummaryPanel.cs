@@ -146,6 +146,10 @@ namespace App.Billing
 
         public bool HasSelection => gridView.GetSelectedRows().Any();
 
+        public bool ShowFooter { get => gridView.OptionsView.ShowFooter; set => gridView.OptionsView.ShowFooter = value; }
+
+        public bool AutoSizeColumns { get => gridView.OptionsView.ColumnAutoWidth; set => gridView.OptionsView.ColumnAutoWidth = value; }
+
         public bool SuppressEvents
         {
             set => suppressEvents = value;

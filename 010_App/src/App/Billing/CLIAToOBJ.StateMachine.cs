@@ -85,7 +85,7 @@ namespace App.Billing
 
                 // Rows for the picked orders are removed before the reload, so the reloaded
                 // invoices replace them instead of adding duplicates.
-                invoiceInsurances.RemoveWhere(invoice => IsSelectable(invoice, reorderedIDs));
+                invoiceInsurances.FilterRows(invoice => IsSelectable(invoice, reorderedIDs));
 
                 using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
                 {

@@ -14,6 +14,8 @@ namespace App.Billing {
     internal partial class CallOrderForm2 : ScannerForm {
 
         private sealed partial class CallOrderGridCallbacks {
+            public static readonly CallOrderGridCallbacks Instance = new CallOrderGridCallbacks();
+
 
             internal void BuildCallOrderGrid(IGridView<CallOrderResultDTO> gridView) {
                 // Each delegate is built from Instance once, then cached in its field, so later

@@ -158,7 +158,7 @@ namespace App.Billing
                     TaskAwaiter taskAwaiter;
                     if (state != 0)
                     {
-                        selectedIds = owner.callOrderStore.GetSelectedIds();
+                        selectedIds = owner.callOrderStore.GetRowIds();
                         if (!selectedIds.Any())
                         {
                             // The empty selection ends the method here. Nothing is awaited, so the

@@ -10,7 +10,7 @@ namespace App.Billing {
         /// Opens only the first selected call order; further selections are ignored.
         /// </summary>
         private async void LoadFirstCallOrder() {
-            int id = callOrderStore.GetSelectedIds().FirstOrDefault();
+            int id = callOrderStore.GetRowIds().FirstOrDefault();
             // An id of 0 means nothing is selected (FirstOrDefault on an empty list), so no load
             // is attempted.
             if (id == 0) {

@@ -2,6 +2,29 @@ namespace App.Billing
 {
     internal partial class CallRuleEditor : GridForm
     {
+        private DevExpress.XtraEditors.LabelControl accessionLabel;
+        private DevExpress.XtraEditors.GroupControl commentsGroup;
+        private DevExpress.XtraEditors.LabelControl criteriaLabel;
+        private DevExpress.XtraEditors.PanelControl fillPanel;
+        private DevExpress.XtraEditors.LabelControl flagCriteriaLabel;
+        private DevExpress.XtraEditors.GroupControl formControlsGroup;
+        private DevExpress.XtraEditors.LabelControl formLabel;
+        private DevExpress.XtraEditors.LabelControl formResultDateLabel;
+        private DevExpress.XtraEditors.LabelControl formUnitsLabel;
+        private LabeledStatusBox idLabel;
+        private DevExpress.XtraEditors.PanelControl identityPanel;
+        private DevExpress.XtraEditors.LabelControl locationLabel;
+        private LabeledStatusBox nameLabel;
+        private DevExpress.XtraEditors.SimpleButton okButton;
+        private DevExpress.XtraEditors.LabelControl resultDateLabel;
+        private DevExpress.XtraEditors.GroupControl resultSelectionGroup;
+        private DevExpress.XtraEditors.LabelControl resultValuesLabel;
+        private DevExpress.XtraEditors.PanelControl rightButtonPanel;
+        private DevExpress.XtraEditors.GroupControl settingsGroup;
+        private DevExpress.XtraEditors.LabelControl showLabel;
+        private DevExpress.XtraLayout.SimpleSeparator simpleSeparator;
+        private DevExpress.XtraLayout.SplitterItem splitterItem;
+        private DevExpress.XtraEditors.LabelControl unitsLabel;
         #region Windows Form Designer generated code
 
         /// <summary> 

@@ -10,6 +10,8 @@ namespace App.Billing {
     using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
     internal partial class CaseEditForm : GridForm {
         private sealed partial class SortDelegateCache {
+            public static readonly SortDelegateCache Instance = new SortDelegateCache();
+
             /// <summary>
             /// Adds the physician grid columns in order: code, last name, first name, then status.
             /// The order of the chained calls sets the column order.

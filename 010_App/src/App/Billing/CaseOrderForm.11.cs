@@ -29,13 +29,13 @@ namespace App.Billing
             if (order == null)
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(110211), false, false, ParentFormState.Locked);
             // The requisition form is created once and reused on later calls.
             if (toolbarHelper == null)
                 toolbarHelper = new OrderRequisitionForm2();
 
-            await toolbarHelper.LoadOrderAsync(order.Id, reportGrid.OwnerForm, true, OrderEditSource.Default);
+            await toolbarHelper.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
             // The grid is reloaded only when the requisition form reports a change.
             if (toolbarHelper.Updated)
                 RefreshGrid();
@@ -60,14 +60,14 @@ namespace App.Billing
                     else
                         cases = Enumerable.Empty<int>();
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                         ResourceStrings.GetString2(209842), false, false, ParentFormState.Locked);
                     // The splash stays up while the picker loads its data and is closed just
                     // before the modal dialog opens, so the dialog is never hidden behind it.
                     using (var frm = await CaseGridForm.CreateAsync(cases))
                     {
                         SplashHelper.CloseSplash(true);
-                        WinFormsHelpers.ShowDialogTracked(frm, reportGrid.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(frm, reportGrid.Options);
                         // Cancelling leaves the orders unchanged and skips the save.
                         if (frm.DialogResult != DialogResult.OK)
                             return;
@@ -75,7 +75,7 @@ namespace App.Billing
                         cases = frm.GetCaseIds().ToList();
                     }
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                         ResourceStrings.GetString2(393521), false, false, ParentFormState.Locked);
                     // The save runs on a worker thread while the splash keeps the owner form
                     // locked; the service is disposed only after this await completes, because the
@@ -114,20 +114,20 @@ namespace App.Billing
                     else
                         documents = Enumerable.Empty<int>();
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                         ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
                     using (var frm = new DocumentPickerForm())
                     {
                         await frm.LoadAsync(documents);
                         SplashHelper.CloseSplash(true);
-                        WinFormsHelpers.ShowDialogTracked(frm, reportGrid.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(frm, reportGrid.Options);
                         if (frm.DialogResult != DialogResult.OK)
                             return;
 
                         documents = frm.GetAllPickerIds().ToList();
                     }
 
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                         ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
                     if (singleOrder)
                         await Task.Run(() =>

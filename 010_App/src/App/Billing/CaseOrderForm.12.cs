@@ -26,7 +26,7 @@ namespace App.Billing
 				return;
 			}
 
-			SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true,
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
 				TextConstants.Common.SendingReports.FixTranslateWithCapitalLetter(),
 				TextConstants.Common.PleaseWaitDotted.FixTranslateWithCapitalLetter(),
 				false, false, ParentFormState.Unlocked);
@@ -56,7 +56,7 @@ namespace App.Billing
 				MessageDialogs.ShowMessage(
 					LIS.Properties.Resources.SuccessfulReportSent,
 					ReviewStage.Draft, MessageBoxButtons.OK,
-					"", reportGrid.OwnerForm);
+					"", reportGrid.Options);
 
 			RefreshGrid();
 		}

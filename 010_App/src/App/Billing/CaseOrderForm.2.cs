@@ -76,7 +76,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(162847), false, false, ParentFormState.Unlocked);
 
             // The splash is closed inside the using block, after the configurator is built, so it
@@ -85,7 +85,7 @@ namespace App.Billing
             using (var configurator = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(DelegateCache.Projections.GetDisplayId).ToList()))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(configurator, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(configurator, reportGrid.Options);
                 RefreshGrid();
             }
         }
@@ -99,7 +99,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725),
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(162808), false, false, ParentFormState.Unlocked);
 
             // Several selected orders can share one patient, so the ids are de-duplicated before
@@ -111,7 +111,7 @@ namespace App.Billing
             using (var patientForm = new PatientForm(x => patientIds.Contains(x.Id)))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.Options);
 
                 // The grid reloads only when the patient form reports a change, unlike the order
                 // dialog, which always refreshes.

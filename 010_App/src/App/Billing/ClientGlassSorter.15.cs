@@ -20,11 +20,11 @@ namespace App.Billing
 
             // The wait indicator covers only the editor's construction; it is closed before the
             // requisition loads so it never sits over the editor while staff work in it.
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.OpenRequisitionAsync(requisition.Id, reportGrid.OwnerForm, true);
+                await form.OpenRequisitionAsync(requisition.Id, reportGrid.Options, true);
                 if (!form.Updated)
                 {
                     return;
@@ -55,11 +55,11 @@ namespace App.Billing
 
             // Only the first selection is opened; the rest are ignored.
             var requisitionId = requisitionIds.First();
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await form.ProcessOrderAsync(requisitionId, reportGrid.OwnerForm);
+                await form.ProcessOrderAsync(requisitionId, reportGrid.Options);
                 if (form.Updated)
                 {
                     RefreshAll();

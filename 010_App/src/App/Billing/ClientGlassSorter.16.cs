@@ -25,7 +25,7 @@ namespace App.Billing
             if (!requisitionIds.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm,
+            SplashHelper.ShowSplashForm(this.reportGrid.Options,
                 true, true,
                 ResourceStrings.GetString2(14725), ResourceStrings.GetString2(399318), false,
                 false, ParentFormState.Unlocked);
@@ -39,7 +39,7 @@ namespace App.Billing
             // The confirmation only says the request was submitted, and the list is not refreshed
             // here.
             MessageDialogs.ShowMessage(LIS.Properties.Resources.RequestSubmitted, ReviewStage.Draft, MessageBoxButtons.OK, "",
-                this.reportGrid.OwnerForm);
+                this.reportGrid.Options);
         }
 
         private async void btCheckEligibility_ItemClick(object sender, ItemClickEventArgs e)
@@ -50,7 +50,7 @@ namespace App.Billing
                 // Ids are copied into a plain list before the worker thread starts, so the lambda
                 // never touches the grid selection.
                 List<int> list = requisitions.Select(requisitionViewDTO => requisitionViewDTO.Id).ToList();
-                SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(163791), ResourceStrings.GetString2(399371), false, false, ParentFormState.Unlocked);
                 EligibilityLogServices eligibilityLogServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EligibilityLogServices>();
                 try
                 {
@@ -70,7 +70,7 @@ namespace App.Billing
                         // returned id is not among the selected rows, 0 is shown in place of the
                         // accession number, e.g. key 57 with "x" gives 57, 0, x.
                         List<string> list2 = requisitionMessages.Select(kv => requisitions.Any(w => w.Id == kv.Key) ? string.Format(Strings.RequestInvalidConfiguration, kv.Key, requisitions.First(w => w.Id == kv.Key).AccessionNumber, kv.Value) : string.Format(Strings.RequestInvalidConfiguration, kv.Key, 0, kv.Value)).ToList();
-                        MessageDialogs.ShowMessage(string.Join(Environment.NewLine, list2), ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.OwnerForm);
+                        MessageDialogs.ShowMessage(string.Join(Environment.NewLine, list2), ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.Options);
                     }
                     // The list is refreshed whether or not problems were reported.
                     this.RefreshAll();
@@ -89,14 +89,14 @@ namespace App.Billing
             var requisition = this.GetSelectedRequisitions().FirstOrDefault();
             if (requisition == null)
                 return;
-            SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm, true,
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true,
                 true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Unlocked);
             // The splash covers the asynchronous load and is closed before the modal dialog opens.
             using (AoeAnswersForm answersForm = await AoeAnswersForm.CreateWithIdAsync(requisition.Id))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(answersForm, this.reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(answersForm, this.reportGrid.Options);
             }
         }
 
@@ -106,7 +106,7 @@ namespace App.Billing
             if (!requisitionIds.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (AditionalFeeService additionalFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>())
             {
                 using (RequisitionServices requisitionServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionServices>())
@@ -124,10 +124,10 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
                         // Cancelling returns here, disposing the dialog and services and skipping
                         // the refresh.
-                        if (WinFormsHelpers.ShowDialogTracked(relationDialog, this.reportGrid.OwnerForm) != DialogResult.OK)
+                        if (WinFormsHelpers.ShowDialogTracked(relationDialog, this.reportGrid.Options) != DialogResult.OK)
                             return;
 
-                        SplashHelper.ShowSplashForm(this.reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
+                        SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
                         List<int> additionalFees = relationEngine.GetIds().ToList();
                         // When the user confirms with no fee picked, the service is not called,
                         // but the splash still closes and the list still refreshes.

@@ -32,7 +32,7 @@ namespace App.Billing
             feeHandler.RequisitionIds = GetSelectedRequisitions().Select(DelegateCache.Instance.GetRequisitionSortId).ToList();
             if (feeHandler.RequisitionIds.Any()) 
             {
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                 // The service is set on the handler before the using block, so it is disposed only
                 // after the load and save that run through the handler have finished.
@@ -49,9 +49,9 @@ namespace App.Billing
                     // cover the dialog.
                     SplashHelper.CloseSplash(true);
 
-                    if (WinFormsHelpers.ShowDialogTracked(relationDialog, reportGrid.HostForm) == DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(relationDialog, reportGrid.Options) == DialogResult.OK)
                     {
-                        SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Unlocked);
+                        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Unlocked);
 
                         // The ids are read from the relation engine only after OK, so a cancelled
                         // dialog saves nothing.
@@ -80,7 +80,7 @@ namespace App.Billing
                 TravelFeeType travelFeeType = default(TravelFeeType);
                 int? travelFeeId = null;
 
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                 travelFeeAdder.TravelFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>();
                 using (travelFeeAdder.TravelFeeService)
@@ -91,7 +91,7 @@ namespace App.Billing
 
                         // On cancel, this return leaves both using blocks, so the service and the
                         // form are still disposed and the grid is not refreshed.
-                        if (WinFormsHelpers.ShowDialogTracked(travelFeeForm, reportGrid.HostForm) != DialogResult.OK)
+                        if (WinFormsHelpers.ShowDialogTracked(travelFeeForm, reportGrid.Options) != DialogResult.OK)
                             return;
 
                         travelFeeAdder.TravelFeeRequest = new M2MBillingTravelFeeRequisitionDTO()
@@ -99,7 +99,7 @@ namespace App.Billing
                             TravelFeeId = travelFeeForm.TravelFeeId,
                             BillingUnits = travelFeeForm.BillingUnits
                         };
-                        SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                         await Task.Run(() => 
                         {
@@ -125,14 +125,14 @@ namespace App.Billing
             patientBlocker.PatientIds = GetSelectedRequisitions().Select(DelegateCache.Instance.GetRequisitionPatientId).Distinct().ToList();
             if (patientBlocker.PatientIds.Any())
             {
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                 using (var commentDialog = new CommentDialog {Text = ResourceStrings.GetString2(273680)})
                 {
                     commentDialog.SetCommentType(LIS.Express.Controls.ButtonComments.TypeComment.Comment);
                     commentDialog.SetFormattedText(ResourceStrings.GetString2(273707));
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(commentDialog, reportGrid.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(commentDialog, reportGrid.Options) != DialogResult.OK)
                         return;
 
                     // The comment text is read before the dialog is disposed at the end of the
@@ -140,7 +140,7 @@ namespace App.Billing
                     patientBlocker.CommentText = commentDialog.GetFormattedText();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                 // Unlike the fee handlers, the patient service is created only after the dialog
                 // returns OK, so a cancel creates no service.

@@ -33,14 +33,14 @@ namespace App.Billing
 
             List<int> requisitionIds = requisitionViews.Select(view => view.Id).ToList();
 
-            SplashHelper.ShowSplash(this.reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             // The splash covers the asynchronous creation of the comments form and is closed as
             // soon as the form exists, before the modal dialog opens.
             using (RequisitionCommentsForm commentsForm = await RequisitionCommentsForm.CreateAsync(requisitionIds))
             {
                 SplashHelper.CloseSplash(true);
-                DialogResult result = WinFormsHelpers.ShowDialogTracked(commentsForm, this.reportGrid.HostForm);
+                DialogResult result = WinFormsHelpers.ShowDialogTracked(commentsForm, this.reportGrid.Options);
             }
         }
 
@@ -56,7 +56,7 @@ namespace App.Billing
 
             int requisitionId = requisitionViews.First().Id;
 
-            SplashHelper.ShowSplash(this.reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExpressOrderRequisitionForm requisitionForm = new ExpressOrderRequisitionForm())
             {
@@ -79,14 +79,14 @@ namespace App.Billing
 
             int requisitionId = requisitionViews.First().Id;
 
-            SplashHelper.ShowSplash(this.reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExpressOrderRequisitionForm requisitionForm = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
                 // Same flow as PrintCommentAsync, but the requisition form is owned by the grid
                 // host form instead of the parent form.
-                await requisitionForm.OpenRequisitionAsync(requisitionId, this.reportGrid.HostForm, true);
+                await requisitionForm.OpenRequisitionAsync(requisitionId, this.reportGrid.Options, true);
             }
 
             RefreshAll();
@@ -106,20 +106,20 @@ namespace App.Billing
 
             // The splash is closed before the settings dialog so it does not sit over the modal
             // form.
-            SplashHelper.ShowSplash(this.reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExportSettingsForm settingsForm = new ExportSettingsForm())
             {
                 SplashHelper.CloseSplash(true);
 
-                if (WinFormsHelpers.ShowDialogTracked(settingsForm, this.reportGrid.HostForm) != DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(settingsForm, this.reportGrid.Options) != DialogResult.OK)
                 {
                     return;
                 }
 
                 using (SaveFileDialog ExcelFileSaveDialog = new SaveFileDialog { Filter = ResourceStrings.GetString2(399486) })
                 {
-                    if (WinFormsHelpers.ShowCommonDialog(ExcelFileSaveDialog, this.reportGrid.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowCommonDialog(ExcelFileSaveDialog, this.reportGrid.Options) != DialogResult.OK)
                     {
                         return;
                     }
@@ -132,7 +132,7 @@ namespace App.Billing
 
                     // A second splash covers data loading and writing the workbook; it is closed
                     // at the end whether the write succeeds or raises IOException.
-                    SplashHelper.ShowSplash(this.reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                     query.ExportSettings = settingsForm.ExportSettings;
                     // The service is created per export and disposed by the using block right
                     // after the workbook is written.
@@ -159,7 +159,7 @@ namespace App.Billing
                         {
                             // IOException covers a target file that cannot be written, for example
                             // one already open elsewhere; other exceptions are not caught here.
-                            DialogResult result = MessageDialogs.ShowMessage(LIS.Properties.Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.HostForm);
+                            DialogResult result = MessageDialogs.ShowMessage(LIS.Properties.Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.Options);
                         }
 
                         SplashHelper.CloseSplash(true);

@@ -31,7 +31,7 @@ namespace App.Billing
             var requisitions = GetSelectedRequisitions().ToList();
             // Only one patient can be opened, so an empty or multiple selection does nothing.
             if (requisitions.Count != 1) return;
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var patientId = requisitions.First().PatientId;
             // If validation fails the method returns here, before the splash shown above is
             // closed.
@@ -39,7 +39,7 @@ namespace App.Billing
             using (var patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.HostForm);
+                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.Options);
             }
         }
 
@@ -48,7 +48,7 @@ namespace App.Billing
             var requisitions = GetSelectedRequisitions().ToList();
             if (!requisitions.Any()) return;
             var ids = requisitions.Select(row => row.Id).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {
                 using (var tagService = new RelationDialog())
@@ -63,7 +63,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     // Cancelling returns without saving and also skips the list refresh at the
                     // end.
-                    if (WinFormsHelpers.ShowDialogTracked(tagService, reportGrid.HostForm) != DialogResult.OK) return;
+                    if (WinFormsHelpers.ShowDialogTracked(tagService, reportGrid.Options) != DialogResult.OK) return;
                     // Tag updates run off the UI thread; the services stay in scope because the
                     // using blocks close only after this await.
                     await Task.Run(() => UpdateTags(requisitionService, ids, tagIds));
@@ -79,11 +79,11 @@ namespace App.Billing
             var requisitions = GetSelectedRequisitions().ToList();
             if (!requisitions.Any()) return;
             var ids = requisitions.Select(row => row.Id).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var billingForm = await OrderBillingForm.CreateForRequisitionsAsync(ids, BillingStatus.ReadyForBilling, false))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(billingForm, reportGrid.HostForm);
+                WinFormsHelpers.ShowDialogTracked(billingForm, reportGrid.Options);
             }
             // Runs whatever the billing dialog returned, since billing may change requisition
             // status.

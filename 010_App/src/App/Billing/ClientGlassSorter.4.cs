@@ -31,7 +31,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (IUnitOfWork unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
                 List<ZebraLabel<ZebraOrderDataFieldSet>> labels = ZebraLabelBuilder.BuildRequisitionLabelsByIds(unitOfWork, requisitionIds, LabelType.Order).ToList();
@@ -40,7 +40,7 @@ namespace App.Billing
                     // The splash is closed before the settings dialog opens so it does not cover
                     // the dialog; building the labels is the slow part it covers.
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, reportGrid.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, reportGrid.Options) != DialogResult.OK)
                     {
                         // Cancelling the dialog leaves every order's printed flag unchanged.
                         return;
@@ -67,14 +67,14 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // This is a lazy query that is evaluated each time the filter runs; the requisitions
             // list is already materialized, so the result stays the same.
             IEnumerable<int> patientIds = requisitions.Select(GetRequisitionPatientIdForSort);
             using (PatientForm patientForm = new PatientForm(patient => patientIds.Contains(patient.Id)))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.HostForm);
+                WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.Options);
             }
         }
 
@@ -87,10 +87,10 @@ namespace App.Billing
             }
 
             IEnumerable<int> requisitionIds = requisitions.Select(GetRequisitionIdForEdit);
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The task is not awaited, so the splash closes right after the link starts and not
             // when it finishes.
-            Task<int> linkTask = CaseLinkHelpers.LinkRequisitionCasesAsync(reportGrid.HostForm, requisitionIds.ToArray());
+            Task<int> linkTask = CaseLinkHelpers.LinkRequisitionCasesAsync(reportGrid.Options, requisitionIds.ToArray());
             SplashHelper.CloseSplash(true);
         }
     }

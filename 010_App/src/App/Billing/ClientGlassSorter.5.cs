@@ -28,7 +28,7 @@ namespace App.Billing
             if ( !overwriteInvalidNumberValues.Any() )
                 return;
 
-            ExpressDocumentHelper.SelectRequisitionDocuments( overwriteInvalidNumberValues, reportGrid.OwnerForm );
+            ExpressDocumentHelper.SelectRequisitionDocuments( overwriteInvalidNumberValues, reportGrid.Options );
         }
 
         private void DrawRowIndicator( object sender, RowIndicatorCustomDrawEventArgs e )
@@ -54,7 +54,7 @@ namespace App.Billing
 
             // The owner form is locked while the audit dialog is being created, so the grid cannot
             // change under it.
-            SplashHelper.ShowSplashForm( reportGrid.OwnerForm, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
+            SplashHelper.ShowSplashForm( reportGrid.Options, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
 
             using ( RequisitionAuditPage commentForm = new RequisitionAuditPage( overwriteInvalidNumberValues ) )
             {
@@ -62,7 +62,7 @@ namespace App.Billing
                 // before the modal dialog opens, or it would stay above it while the owner form is
                 // locked.
                 SplashHelper.CloseSplash( true );
-                WinFormsHelpers.ShowDialogTracked( commentForm, reportGrid.OwnerForm );
+                WinFormsHelpers.ShowDialogTracked( commentForm, reportGrid.Options );
             }
         }
 
@@ -76,12 +76,12 @@ namespace App.Billing
             if ( !ids.Any() )
                 return;
 
-            SplashHelper.ShowSplashForm( reportGrid.OwnerForm, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
+            SplashHelper.ShowSplashForm( reportGrid.Options, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
 
             using ( var requisitionLabelsForm = new CollectedByDialog( ids.ToArray(), true ) )
             {
                 SplashHelper.CloseSplash( true );
-                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked( requisitionLabelsForm, reportGrid.OwnerForm );
+                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked( requisitionLabelsForm, reportGrid.Options );
                 // The list is reloaded only when the dialog reports a change, so cancelling keeps
                 // the current grid state.
                 if ( requisitionLabelsForm.Updated )
@@ -99,12 +99,12 @@ namespace App.Billing
             if ( !ids.Any() )
                 return;
 
-            SplashHelper.ShowSplashForm( reportGrid.OwnerForm, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
+            SplashHelper.ShowSplashForm( reportGrid.Options, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
 
             using ( CollectionDateForm collectionDateForm = new CollectionDateForm( ids.ToArray() ) )
             {
                 SplashHelper.CloseSplash( true );
-                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked( collectionDateForm, reportGrid.OwnerForm );
+                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked( collectionDateForm, reportGrid.Options );
                 // The list is reloaded only when the collection dates were confirmed with OK.
                 if ( collectionDateForm.DialogResult == DialogResult.OK )
                     RefreshAll();

@@ -6,6 +6,10 @@ namespace App.Billing {
     using DevExpress.XtraEditors.Repository;
 
     partial class ClientGlassSorter {
+        private DevExpress.XtraLayout.LayoutControlItem clientGridLayoutItem;
+        private DevExpress.XtraLayout.LayoutControlItem editAdditionalFeeLayoutItem;
+        private DevExpress.XtraLayout.LayoutControlItem hiddenLayoutItem;
+        private DevExpress.XtraLayout.LayoutControlItem lotFilterLayoutItem;
 
         #region Windowsフォーム デザイナで生成されたコード
 

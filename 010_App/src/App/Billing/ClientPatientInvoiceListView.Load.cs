@@ -21,7 +21,7 @@ namespace App.Billing
                 // Charges for all selected invoices are fetched in one call and split per invoice
                 // below.
                 var invoiceFilterClientPatientInvoiceCopyList = await GetChargesAsync(invoiceGuidIds, false);
-                var clientPatientInvoiceList = invoiceSource.GetSelectedInvoices().ToList();
+                var clientPatientInvoiceList = invoiceSource.GetRows().ToList();
                 foreach (var clientPatientInvoiceItem in clientPatientInvoiceList)
                 {
                     // Charges are matched on InvoiceClientPatientGuidId against the invoice's

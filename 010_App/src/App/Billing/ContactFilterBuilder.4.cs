@@ -8,6 +8,8 @@ namespace App.Billing
     {
         private sealed partial class ContactFilterCache
         {
+            public static readonly ContactFilterCache Instance = new ContactFilterCache();
+
             internal void ApplyDestinationSorting(GridColumnConfigurator<DestinationDTO> configurator)
             {
                 // Each ?? assignment creates the delegate on first use and stores it in a field,

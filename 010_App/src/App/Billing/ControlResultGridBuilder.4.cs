@@ -46,7 +46,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(400232), false, false, ParentFormState.Locked);
             // The ids are taken on the UI thread before the await, so rows added afterwards are
             // not reloaded.
-            var ids = this.controlResults.GetItems().Select(GetControlResultId).ToArray();
+            var ids = this.controlResults.GetVisibleRows().Select(GetControlResultId).ToArray();
             await this.ProcessIdsAsync(ids);
             SplashHelper.CloseSplash(true);
         }
@@ -72,7 +72,7 @@ namespace App.Billing
             {
                 // The query is deferred, so HasValidInstrument runs inside Task.Run and off the UI
                 // thread.
-                var filtered = this.results.GetItems().Where(HasValidInstrument);
+                var filtered = this.results.GetVisibleRows().Where(HasValidInstrument);
                 await Task.Run(() => SaveResults(service, filtered));
             }
         }
@@ -81,7 +81,7 @@ namespace App.Billing
         {
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCResultService>())
             {
-                var filtered = this.results.GetItems().Where(HasAssignedInstrument);
+                var filtered = this.results.GetVisibleRows().Where(HasAssignedInstrument);
                 await Task.Run(() => UpdateResults(service, filtered));
             }
         }
@@ -90,7 +90,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one row is selected, so this handler needs exactly one
             // selection.
-            int id = this.controlResults.GetSelectedIds().Single();
+            int id = this.controlResults.GetRowIds().Single();
             this.RemoveControlResultsAsync(id);
         }
 
@@ -99,7 +99,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
             // The selected ids are copied before the grids are cleared below, since the selection
             // is lost at that point.
-            var ids = this.controlResults.GetSelectedIds().ToArray();
+            var ids = this.controlResults.GetRowIds().ToArray();
             this.LoadNewAsync();
             await this.ProcessIdsAsync(ids);
             this.controlsGrid.UnSelectAllRow();

@@ -14,6 +14,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             internal void FillEmployeeTextColumn(GridColumnBuilder2<EmployeeGrid, string> column)
             {
                 column.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.Fill);

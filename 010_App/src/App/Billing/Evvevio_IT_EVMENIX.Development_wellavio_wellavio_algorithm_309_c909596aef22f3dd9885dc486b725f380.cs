@@ -31,7 +31,7 @@ namespace App.Billing
 
                 // Removes stale copies first, so the AddRange below cannot leave duplicate entries
                 // for the same invoice.
-                this.invoices.RemoveAll(new Predicate<InvoiceClientPatientDTO>(invoiceIds.IsAllowedInvoice));
+                this.invoices.FilterRows(new Predicate<InvoiceClientPatientDTO>(invoiceIds.IsAllowedInvoice));
 
                 var loadedInvoices = await this.LoadInvoicesAsync(invoiceIds.AllowedIds);
 
@@ -73,7 +73,7 @@ namespace App.Billing
 
             // Captured before the grid selection is cleared below, so the save step still gets the
             // same orders.
-            travelFee.OrderIds = this.invoices.GetSelectedIds();
+            travelFee.OrderIds = this.invoices.GetRowIds();
 
             await Task.Run(new Action(travelFee.AddTravelFees));
 
@@ -104,8 +104,8 @@ namespace App.Billing
             {
                 // Several selected charges can share an order, so order ids are deduplicated to
                 // save each order once.
-                chargeUpdate.OrderIds = this.charges.GetSelectedItems().Select<ChargeClientPatientDTO, int>(DelegateCache.Instance.GetChargeOrderNumber).Distinct().ToList();
-                chargeUpdate.ChargeIds = this.charges.GetSelectedIds().ToList();
+                chargeUpdate.OrderIds = this.charges.GetRows().Select<ChargeClientPatientDTO, int>(DelegateCache.Instance.GetChargeOrderNumber).Distinct().ToList();
+                chargeUpdate.ChargeIds = this.charges.GetRowIds().ToList();
 
                 await Task.Run(new Action(chargeUpdate.ApplyChargeStatus));
 

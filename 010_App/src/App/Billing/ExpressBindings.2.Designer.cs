@@ -11,6 +11,34 @@ namespace App.Billing
 {
     internal partial class ExpressBindings : EntityEditForm
     {
+        private DevExpress.XtraEditors.LabelControl accountNumberLabel;
+        private DevExpress.XtraEditors.SimpleButton btnBillPreviewPrint;
+        private DevExpress.XtraEditors.SimpleButton btnPrintWorkSheet;
+        private DevExpress.XtraEditors.LabelControl description;
+        private LabeledStatusBox dobAgeLabel;
+        private DevExpress.XtraEditors.LabelControl duplicateBillLabel;
+        private DevExpress.XtraEditors.LabelControl duplicateBillLabel1;
+        private DevExpress.XtraEditors.LabelControl ethnicityLabel;
+        private DevExpress.XtraEditors.LabelControl externalIdLabel;
+        private LabeledStatusBox firstNameCaption;
+        private DevExpress.XtraEditors.LabelControl firstNameLabel;
+        private DevExpress.XtraEditors.LabelControl label1;
+        private DevExpress.XtraEditors.LabelControl labelControl5;
+        private DevExpress.XtraEditors.LabelControl labelControl7;
+        private LabeledStatusBox lastNameCaption;
+        private DevExpress.XtraEditors.LabelControl lastNameLabel;
+        private DevExpress.XtraEditors.LabelControl middleNameLabel;
+        private LabeledStatusBox organizationLabel;
+        private DevExpress.XtraEditors.PanelControl panelControl1;
+        private DevExpress.XtraEditors.PanelControl panelControl2;
+        private DevExpress.XtraEditors.LabelControl racelabel;
+        private DevExpress.XtraEditors.LabelControl ramPanelLabel;
+        private DevExpress.XtraEditors.LabelControl ramPanelLabel1;
+        private DevExpress.XtraEditors.LabelControl ramPanelLabel2;
+        private DevExpress.XtraEditors.LabelControl referalLabel;
+        private LabeledStatusBox separatorControl2;
+        private DevExpress.XtraEditors.LabelControl workPhoneLabel;
+        private DevExpress.XtraEditors.LabelControl workPhoneLabel1;
         private void InitializeComponent()
         {
             labelControl7 = new DevExpress.XtraEditors.LabelControl();

@@ -14,6 +14,7 @@ namespace App.Billing
 {
     internal partial class ExpressBindings : EntityEditForm
     {
+        private ExpressOrderRequisitionForm expressRequisitionForm;
         /// <summary>
         /// async void means the caller cannot await this or observe its exceptions. The lookup is
         /// bound to the filter before Delete and LoadAsync run.

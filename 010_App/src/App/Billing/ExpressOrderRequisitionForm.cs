@@ -17,6 +17,7 @@ namespace App.Billing
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Zebra.Scanners.Enums;
     using LIS.Express.Controls.Order;
+    using LIS.Express.Controls.ExpressAdditionalCopies;
     using ReferenceLab = MIVITIX.Core.Shared.Enums.ReferenceLab;
 
     /// <summary>

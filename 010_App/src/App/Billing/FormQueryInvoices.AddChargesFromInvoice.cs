@@ -29,7 +29,7 @@ namespace App.Billing
 
       foreach (var id in ids)
       {
-        InvoiceClientPatientDTO invoice = invoices.GetInvoices()?.Where(x => x.IdClientInvoicePatient == id).FirstOrDefault();
+        InvoiceClientPatientDTO invoice = invoices.GetVisibleRows()?.Where(x => x.IdClientInvoicePatient == id).FirstOrDefault();
         if (invoice != null)
         {
           // Only charges whose IdClientInvoicePatient matches this id are attached; an invoice
@@ -51,7 +51,7 @@ namespace App.Billing
 
     private async void BtnLinkCases_ItemClick(object sender, ItemClickEventArgs e)
     {
-      List<int> orderIds = invoices.GetSelectedIds().ToList();
+      List<int> orderIds = invoices.GetRowIds().ToList();
       await CaseLinkHelpers.LinkOrderCasesAsync(this, orderIds.ToArray());
 
       // The ids are captured before linking, so the same orders are reprocessed even if linking
@@ -65,7 +65,7 @@ namespace App.Billing
 
     private async void BtnPrintDocuments_ItemClick(object sender, ItemClickEventArgs e)
     {
-      List<int> ids = invoices.GetSelectedIds().ToList();
+      List<int> ids = invoices.GetRowIds().ToList();
       ExpressDocumentHelper.SelectOrdersDocuments(ids, this, null);
 
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -77,7 +77,7 @@ namespace App.Billing
 
     private async void BtnEditPatients_ItemClick(object sender, ItemClickEventArgs e)
     {
-      HashSet<int> patientIds = new HashSet<int>(invoices.GetSelectedInvoices().Select(x => x.IdPatient));
+      HashSet<int> patientIds = new HashSet<int>(invoices.GetRows().Select(x => x.IdPatient));
       // Every displayed invoice of the selected patients is reprocessed, not only the selected
       // rows.
       List<int> invoiceIds = invoices.GetDisplayedInvoices()
@@ -103,7 +103,7 @@ namespace App.Billing
     private async void BtnAdditionalFees_ItemClick(object sender, ItemClickEventArgs e)
     {
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
-      int[] ids = invoices.GetSelectedIds().ToArray();
+      int[] ids = invoices.GetRowIds().ToArray();
       // When the fee editor returns false, this exits with the splash opened above left as it is.
       if (OrderSelectionHelper.EditAdditionalFees(this, ids) == false)
       {

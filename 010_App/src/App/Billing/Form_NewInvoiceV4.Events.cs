@@ -23,7 +23,7 @@ namespace App.Billing
                 false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             // The ids are copied into a list on the UI thread so the background task never reads
             // the grid selection, which may change while the splash leaves the form unlocked.
-            var invoiceIds = this.invoiceInsurances.GetSelectedRows().Select(_ => _.Id).ToList();
+            var invoiceIds = this.invoiceInsurances.GetRows().Select(_ => _.Id).ToList();
 
             // The services are created before the background work and disposed only after the
             // awaited Task.Run finishes, so they stay alive for the whole background call and no
@@ -35,7 +35,7 @@ namespace App.Billing
             // The rows are removed only after the background work has finished, and that code
             // resumes on the UI thread because async void handlers capture the WinForms
             // synchronization context.
-            this.invoiceInsurances.RemoveWhere(_ => invoiceIds.Contains(_.Id));
+            this.invoiceInsurances.FilterRows(_ => invoiceIds.Contains(_.Id));
             await this.QueueReorderChargeIdsAsync(invoiceIds);
             SplashHelper.CloseSplash(true);
         }
@@ -120,7 +120,7 @@ namespace App.Billing
                 false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             // This uses the billing patient of each selected row, not the invoice key; an empty
             // selection gives an empty list, which is still sent to the service.
-            var patientIds = this.invoiceInsurances.GetSelectedRows().Select(_ => _.BillingPatientId).ToList();
+            var patientIds = this.invoiceInsurances.GetRows().Select(_ => _.BillingPatientId).ToList();
 
             using (var filterDialog = new DiagnosisPickerForm(null, 0))
             {

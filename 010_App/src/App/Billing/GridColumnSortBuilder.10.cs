@@ -21,7 +21,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
             // The editor form is created once and reused for later pulls.
             if (selectionComponent == null)
@@ -29,7 +29,7 @@ namespace App.Billing
                 selectionComponent = new OrderRequisitionForm2();
             }
 
-            await selectionComponent.LoadOrderAsync(firstPulledOrder.Id, reportGrid.OwnerForm, true, OrderEditSource.Default);
+            await selectionComponent.LoadOrderAsync(firstPulledOrder.Id, reportGrid.Options, true, OrderEditSource.Default);
 
             if (selectionComponent.Updated)
             {
@@ -64,13 +64,13 @@ namespace App.Billing
                     caseIds = Enumerable.Empty<int>();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
                 using (var form = await CaseGridForm.CreateAsync(caseIds))
                 {
                     SplashHelper.CloseSplash(true);
 
-                    WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
 
                     // On cancel the splash is already closed and nothing is saved.
                     if (form.DialogResult != DialogResult.OK)
@@ -83,7 +83,7 @@ namespace App.Billing
                     caseIds = form.GetCaseIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
                 if (singleOrder)
                 {

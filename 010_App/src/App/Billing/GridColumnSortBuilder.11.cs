@@ -34,7 +34,7 @@ namespace App.Billing
                     ? context.Dtos.First().Documents
                     : Enumerable.Empty<int>();
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
 
                 using (DocumentPickerForm dialogContext = new DocumentPickerForm())
                 {
@@ -42,7 +42,7 @@ namespace App.Billing
                     // The splash is closed before the modal dialog opens so the dialog is not
                     // hidden behind the locked parent.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(dialogContext, reportGrid.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(dialogContext, reportGrid.Options);
                     if (dialogContext.DialogResult != DialogResult.OK)
                     {
                         // On cancel the method returns before the second splash, so nothing is
@@ -53,7 +53,7 @@ namespace App.Billing
                     context.DocumentIds = dialogContext.GetAllPickerIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
 
                 if (hasDocuments)
                 {

@@ -464,6 +464,18 @@ namespace App.Billing
 	        set { filterPanel.Visible = value; }
 		}
 
+		public bool ShowFooter
+		{
+			get { return gridView.OptionsView.ShowFooter; }
+			set { gridView.OptionsView.ShowFooter = value; }
+		}
+
+		public bool AutoSizeColumns
+		{
+			get { return gridView.OptionsView.ColumnAutoWidth; }
+			set { gridView.OptionsView.ColumnAutoWidth = value; }
+		}
+
 		[DefaultValue(true)]
 		public bool ShowRowIndicator
 		{

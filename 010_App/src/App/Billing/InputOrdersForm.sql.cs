@@ -83,7 +83,7 @@ namespace App.Billing
             var client = GlobalConfiguration.Current.Services.Get<HangfireScheduleClient>();
             if (client == null)
             {
-                MessageDialogs.ShowMessage(Resources.UnavailableSchedulingService, ReviewStage.Approved, MessageBoxButtons.OK, "", reportGrid.OwnerForm);
+                MessageDialogs.ShowMessage(Resources.UnavailableSchedulingService, ReviewStage.Approved, MessageBoxButtons.OK, "", reportGrid.Options);
                 return;
             }
 
@@ -116,11 +116,11 @@ namespace App.Billing
                 // queued.
                 client.Enqueue(() => httpSendJob.Execute(url, orders.ToDictionary(x => x.Id, x => x.Code), DateTime.UtcNow));
 
-                MessageDialogs.ShowMessage(Resources.SuccessfulReportSent, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.OwnerForm);
+                MessageDialogs.ShowMessage(Resources.SuccessfulReportSent, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
                 return;
             }
 
-            MessageDialogs.ShowMessage(Resources.IxteVoReportSendingError, ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.OwnerForm);
+            MessageDialogs.ShowMessage(Resources.IxteVoReportSendingError, ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.Options);
         }
 
         private void ShowUnitSummary(object sender, ItemClickEventArgs e)
@@ -130,13 +130,13 @@ namespace App.Billing
             if (order == null)
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162905), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162905), false, false, ParentFormState.Locked);
             using (var form = new IxteVoTransmissionForm(order.Id))
             {
                 // The splash covers the form's construction and is closed before the modal dialog
                 // opens, so it never sits over the dialog.
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
             }
         }
 
@@ -146,11 +146,11 @@ namespace App.Billing
             if (!orders.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162847), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162847), false, false, ParentFormState.Locked);
             using (var form = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(GetRowId).ToList()))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                 // Orders are reloaded after the overview closes, since the dialog may have changed
                 // their state.
                 RefreshOrders();

@@ -23,10 +23,10 @@ internal partial class InsuranceBillingForm : ScannerForm
         SplashHelper.ShowSplashForm(this, true, true,
             Localization.GetLanguageTerm((int)LanguageTermId.MessageDataRetrieved), null, false, false, ParentFormState.Locked);
 
-        var invoiceIds = invoiceInsurances.GetSelectedIds().ToList();
+        var invoiceIds = invoiceInsurances.GetRowIds().ToList();
         var insuranceChargesList = await FetchChargesAsync(invoiceIds, false);
 
-        var invoiceInsuranceReaderList = invoiceInsurances.GetSelectedItems().ToList();
+        var invoiceInsuranceReaderList = invoiceInsurances.GetRows().ToList();
 
         foreach (var invoiceInsuranceDTO in invoiceInsuranceReaderList)
         {

@@ -54,7 +54,7 @@ namespace App.Billing
 
 		protected async Task BuildChargeStatusAsync(bool runBackground)
 		{
-			var invoices = invoiceInsurances.GetItems();
+			var invoices = invoiceInsurances.GetVisibleRows();
 			// Only charges of selected invoices are listed; with none selected the list is empty
 			// and HasPendingLoad is false.
 			var charges = invoices.Where(invoice => invoice.IsSelected).SelectMany(invoice => invoice.Charges).ToList();

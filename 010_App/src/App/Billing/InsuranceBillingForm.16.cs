@@ -15,7 +15,7 @@ namespace App.Billing
         public async void ReloadCharges(bool confirmed)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
-            var ids = invoiceInsurances.GetSelectedIds().ToList();
+            var ids = invoiceInsurances.GetRowIds().ToList();
             diagnosisLookUpEditors?.Clear();
             // With no selection, charges are reloaded for every invoice currently in the list
             // instead.
@@ -25,7 +25,7 @@ namespace App.Billing
             }
             else
             {
-                var allIds = invoiceInsurances.GetItems().Select((invoice) => invoice.InvoiceId).ToArray();
+                var allIds = invoiceInsurances.GetVisibleRows().Select((invoice) => invoice.InvoiceId).ToArray();
                 await SelectChargesAsync(allIds, confirmed);
             }
             // Filters run after the reload so the list reflects the freshly selected charges.
@@ -51,7 +51,7 @@ namespace App.Billing
             currentRowHandle = 0;
             // Existing rows for these invoices are removed before the fetch, so each invoice
             // appears once after AddRange.
-            invoiceInsurances.RemoveAll((invoice) => ids.Contains(invoice.InvoiceId));
+            invoiceInsurances.FilterRows((invoice) => ids.Contains(invoice.InvoiceId));
             var invoices = await FetchInvoiceInsurancesAsync(ids);
             invoiceInsurances.AddRange(invoices);
             ApplyFilters();
@@ -69,7 +69,7 @@ namespace App.Billing
             {
                 new M2MBillingTravelFeeOrderDTO { TravelFeeId = travelFeeId, BillingUnits = billingUnits }
             };
-            action.OrderIds = invoiceInsurances.GetSelectedIds().ToList();
+            action.OrderIds = invoiceInsurances.GetRowIds().ToList();
             // Runs on a worker thread so the UI stays responsive behind the locked splash.
             await Task.Run(() => action.AddTravelFees());
             SplashHelper.CloseSplash(true);

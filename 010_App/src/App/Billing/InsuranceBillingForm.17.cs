@@ -21,7 +21,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
             // The selection is copied to an array so the editor and the reload afterwards both use
             // the same invoice ids, even if the grid selection changes while the editor is open.
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             // A false result means nothing was saved, so the charges are not reloaded.
             if (!OrderSelectionHelper.EditAdditionalFees(this, selectedIds))
             {
@@ -41,7 +41,7 @@ namespace App.Billing
             // This editor works on charge ids, not invoice ids. Only charges that pass
             // IsSpecialChargeType are collected from every selected invoice, so the list may be
             // empty.
-            var chargeIds = invoiceInsurances.GetSelectedInvoices()
+            var chargeIds = invoiceInsurances.GetRows()
                 .SelectMany(GetInvoiceCharges2)
                 .Where(IsSpecialChargeType)
                 .Select(GetChargeId)
@@ -54,7 +54,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The reload needs invoice ids, so the selection is read again here rather than
             // reusing chargeIds.
-            await SelectChargesAsync(invoiceInsurances.GetSelectedIds().ToArray(), false);
+            await SelectChargesAsync(invoiceInsurances.GetRowIds().ToArray(), false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -64,7 +64,7 @@ namespace App.Billing
             // caption, open the editor on the selected invoice ids, then reload those invoices'
             // charges only if it returns true.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, selectedIds))
             {
                 return;
@@ -78,7 +78,7 @@ namespace App.Billing
         async void ProcedureSelectionItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, selectedIds))
             {
                 return;
@@ -92,7 +92,7 @@ namespace App.Billing
         async void OrderTestSelectionItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, selectedIds))
             {
                 return;

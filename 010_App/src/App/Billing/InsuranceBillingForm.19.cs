@@ -22,7 +22,7 @@ namespace App.Billing
             // closed just before the modal dialog so it does not sit over it.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Unlocked);
 
-            action.OrderIds = invoiceInsurances.GetSelectedItems().Select(DelegateCache.Instance.GetInvoicePatientKey).ToList();
+            action.OrderIds = invoiceInsurances.GetRows().Select(DelegateCache.Instance.GetInvoicePatientKey).ToList();
 
             using (var dialog = new DiagnosisPickerForm(null, 0))
             {
@@ -58,7 +58,7 @@ namespace App.Billing
         {
             // Ids are taken before any dialog opens, so the reload afterwards uses the selection
             // as it was at the click.
-            Int32[] invoiceIds = invoiceInsurances.GetSelectedIds().ToArray();
+            Int32[] invoiceIds = invoiceInsurances.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Unlocked);
 
@@ -81,7 +81,7 @@ namespace App.Billing
 
         private async void OnExportClick(object sender, EventArgs e)
         {
-            List<Int32> selectedIds = invoiceInsurances.GetSelectedIds().ToList();
+            List<Int32> selectedIds = invoiceInsurances.GetRowIds().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
@@ -105,7 +105,7 @@ namespace App.Billing
         {
             var filter = new PatientIdFilter();
 
-            IEnumerable<InvoiceInsuranceDTO> selectedInvoiceInsurances = invoiceInsurances.GetSelectedItems();
+            IEnumerable<InvoiceInsuranceDTO> selectedInvoiceInsurances = invoiceInsurances.GetRows();
             // True only when all selected rows share one client key; an empty selection gives zero
             // groups and so false.
             Boolean hasSingleClient = selectedInvoiceInsurances.GroupBy(DelegateCache.Instance.CreateClientKey).Count() == 1;
@@ -132,7 +132,7 @@ namespace App.Billing
         private async void OnOrderingPhysicianClick(object sender, EventArgs e)
         {
             var state = new BillingIdState();
-            state.OrderIds = invoiceInsurances.GetSelectedIds().ToArray();
+            state.OrderIds = invoiceInsurances.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 

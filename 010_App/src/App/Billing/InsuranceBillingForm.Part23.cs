@@ -29,8 +29,8 @@ namespace App.Billing
 			{
 				// Both id lists are copied before the background work so the later steps use this
 				// selection even if the grids change meanwhile.
-				List<int> billingIds = this.invoiceInsurances.GetSelectedIds().ToList();
-				List<int> chargeIds = this.chargeInsurances.GetSelectedIds().ToList();
+				List<int> billingIds = this.invoiceInsurances.GetRowIds().ToList();
+				List<int> chargeIds = this.chargeInsurances.GetRowIds().ToList();
 				await Task.Run(delegate
 				{
 					foreach (int invoiceId in billingIds)
@@ -89,7 +89,7 @@ namespace App.Billing
 
 	private async void OnLinkCasesClick()
 	{
-		List<int> list = this.invoiceInsurances.GetSelectedIds().ToList();
+		List<int> list = this.invoiceInsurances.GetRowIds().ToList();
 		await CaseLinkHelpers.LinkOrderCasesAsync(this, list.ToArray());
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 		await this.SelectChargesAsync(list, false);
@@ -100,7 +100,7 @@ namespace App.Billing
 
 	private async void OnSelectDocumentsClick()
 	{
-		List<int> list = this.invoiceInsurances.GetSelectedIds().ToList();
+		List<int> list = this.invoiceInsurances.GetRowIds().ToList();
 		ExpressDocumentHelper.SelectOrdersDocuments(list, this, null);
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 		await this.SelectChargesAsync(list, false);
@@ -111,10 +111,10 @@ namespace App.Billing
 
 	private async void OnEditPatientSelectionClick()
 	{
-		List<int> orderIds = this.invoiceInsurances.GetSelectedIds().ToList();
+		List<int> orderIds = this.invoiceInsurances.GetRowIds().ToList();
 		// The editor receives InvoiceId values, while the reload below uses the grid's selected
 		// ids.
-		HashSet<int> value = new HashSet<int>(this.invoiceInsurances.GetSelectedItems().Select((InvoiceInsuranceDTO x) => x.InvoiceId));
+		HashSet<int> value = new HashSet<int>(this.invoiceInsurances.GetRows().Select((InvoiceInsuranceDTO x) => x.InvoiceId));
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
 		OrderSelectionHelper.EditPatientSelection(this, value);
 		// Shown again because the editor is opened while the earlier wait screen is up.

@@ -296,7 +296,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
                 // These are snapshots taken with ToList. Later changes to the grid selection do
                 // not affect the batch.
-                context.InvoiceInsurances = this.invoiceInsurances.GetSelectedItems().ToList();
+                context.InvoiceInsurances = this.invoiceInsurances.GetRows().ToList();
                 context.ChargeInsurances = this.chargeInsuranceRules.GetCheckedItems().ToList();
                 context.InvoiceType = SettingsStore.GetBillingSetting().MaximumDXsAllowedPerInvoice;
                 // ShouldSave is true only when the setting is exactly Allow. Any other value gives
@@ -313,7 +313,7 @@ namespace App.Billing
                 await this.QueueReorderChargeIdsAsync(context.SelectedIds);
                 // This drops the processed rows from the grid's source list. A row the user
                 // selected after the snapshot is not removed.
-                this.invoiceInsurances.RemoveAll(new Predicate<InvoiceInsuranceDTO>(context.IsSelected));
+                this.invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(context.IsSelected));
                 this.ScheduleFormAction();
                 this.QueueChargeLoad();
                 this.invoiceGrid.UnSelectAllRow();

@@ -84,7 +84,7 @@ namespace App.Billing
                     return;
                 }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
-                var invoiceIds = invoiceInsurances.GetSelectedIds();
+                var invoiceIds = invoiceInsurances.GetRowIds();
                 // Comments from this screen are always sent with the WalkIn location type.
                 LocationType locationType = LocationType.WalkIn;
                 var service = new OrderBillingUpdater();
@@ -111,7 +111,7 @@ namespace App.Billing
         private async void OnAdditionalFeesItemClick(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditAdditionalFees(this, selectedIds))
             {
                 return;
@@ -125,7 +125,7 @@ namespace App.Billing
         private async void OnSensitivityItemClick(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Unlocked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             // Charges are taken from all rows, not only the selected ones, keeping those whose
             // ChargeType has bit 32 set; the save still uses only the selected ids.
             var chargeIds = invoiceInsurances.GetRows()
@@ -145,7 +145,7 @@ namespace App.Billing
         private async void OnOrganismItemClick(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Unlocked);
-            var selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            var selectedIds = invoiceInsurances.GetRowIds().ToArray();
             // Returning false skips the save and leaves the splash open.
             if (!OrderSelectionHelper.EditOrganismSelection(this, selectedIds))
             {

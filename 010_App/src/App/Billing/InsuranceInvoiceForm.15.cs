@@ -23,7 +23,7 @@ namespace App.Billing
                 // refresh; Distinct keeps one entry per order number.
                 var insuranceIds = this.chargeInsuranceRules.GetSelected().Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, int>(DelegateCache.Instance.GetChargeOrderNumber).Distinct().ToList();
 
-                context.ChargeIds = this.chargeInsuranceRules.GetSelectedIds().ToList();
+                context.ChargeIds = this.chargeInsuranceRules.GetRowIds().ToList();
 
                 await global::System.Threading.Tasks.Task.Run(context.SetChargeStatus);
 
@@ -45,7 +45,7 @@ namespace App.Billing
 
                     // Rows are removed only after the bulk update and reorder have been awaited,
                     // so a failure there leaves them on screen.
-                    this.invoiceInsurances.RemoveWhere(context.ContainsBillingId);
+                    this.invoiceInsurances.FilterRows(context.ContainsBillingId);
                     this.invoiceGrid.UnSelectAllRow();
                     this.chargeGrid.Clear();
 
@@ -96,8 +96,8 @@ namespace App.Billing
             global::App.Billing.SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
             // The ids are copied to an array first, since removing the rows changes what
             // GetSelectedIds returns.
-            filter.Ids = this.invoiceInsurances.GetSelectedIds().ToArray();
-            this.invoiceInsurances.RemoveWhere(filter.IsInIds);
+            filter.Ids = this.invoiceInsurances.GetRowIds().ToArray();
+            this.invoiceInsurances.FilterRows(filter.IsInIds);
             this.QueueChargeLoad();
             this.ScheduleFormAction();
             await this.QueueReorderChargeIdsAsync(filter.Ids);

@@ -19,7 +19,7 @@ namespace App.Billing
         {
             // The ids are copied into an array before any dialog opens, so the later save uses the
             // selection as it stood at the click.
-            int[] pageIds = invoiceInsurances.GetSelectedIds().ToArray();
+            int[] pageIds = invoiceInsurances.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
             // The splash is closed only after the orders form has been built, so it covers the
             // whole ProcessOrdersAsync call and is not open while the dialog runs.
@@ -37,7 +37,7 @@ namespace App.Billing
 
         private async void OnTravelFeeItemClick(object sender, EventArgs e)
         {
-            List<int> selectedIds = invoiceInsurances.GetSelectedIds().ToList();
+            List<int> selectedIds = invoiceInsurances.GetRowIds().ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (TravelFeeForm2 travelFeeForm = new TravelFeeForm2(TravelFeeType.None, null))
             {
@@ -86,7 +86,7 @@ namespace App.Billing
         private async void OnPhysicianItemClick(object sender, EventArgs e)
         {
             OrderBatchState orderState = new OrderBatchState();
-            orderState.TestOrderIds = invoiceInsurances.GetSelectedIds().ToArray();
+            orderState.TestOrderIds = invoiceInsurances.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (PhysicianGridForm selectionForm = new PhysicianGridForm())
             {

@@ -24,7 +24,7 @@ namespace App.Billing
         {
             var context = new InsuranceChargeContext();
             context.Owner = this;
-            context.Charges = chargeInsuranceRules.GetSelectedRows()
+            context.Charges = chargeInsuranceRules.GetRows()
                 .Where(DelegateCache.Instance.IsChargeTypeAllowed)
                 .ToList();
             context.AllowedInvoiceIds = context.Charges
@@ -39,7 +39,7 @@ namespace App.Billing
 
             // First is safe only if the owning invoice is also among the selected invoice rows;
             // otherwise it throws.
-            var invoice = invoiceInsurances.GetSelectedRows().First(context.MatchesFirstAllowedId);
+            var invoice = invoiceInsurances.GetRows().First(context.MatchesFirstAllowedId);
             List<int> physicianIds = invoice.OrderingPhysicians.Select(DelegateCache.Instance.GetPhysicianId).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -82,7 +82,7 @@ namespace App.Billing
         private async void RequiredResultsReport_ItemClick(object sender, ItemClickEventArgs e)
         {
             var context = new MissingInfoCheckContext();
-            context.Invoices = invoiceInsurances.GetSelectedRows().ToList();
+            context.Invoices = invoiceInsurances.GetRows().ToList();
 
             if (!context.Invoices.Any())
                 return;

@@ -40,7 +40,7 @@ namespace App.Billing {
                     try {
                         // Active means any row whose job has not reached Completed. This is read
                         // from the grid items, not the server.
-                        var activeIds = this.invoiceInsurances.GetItems()
+                        var activeIds = this.invoiceInsurances.GetVisibleRows()
                                             .Where(x => x.JobStatus != OrderRequisitionStatus.Completed)
                                             .Select(x => x.Id)
                                             .ToArray();
@@ -52,7 +52,7 @@ namespace App.Billing {
                             if (newIds.Any()) {
                                 this.InvokeOnUiThread2(
                                     this.ProcessSelectedInvoices,
-                                    this.invoiceInsurances.GetItems().Where(x => newIds.Contains(x.Id)).ToList());
+                                    this.invoiceInsurances.GetVisibleRows().Where(x => newIds.Contains(x.Id)).ToList());
                             }
 
                             // Select-all stays disabled while any charge id is being tracked. It

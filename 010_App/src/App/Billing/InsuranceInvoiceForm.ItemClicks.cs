@@ -13,7 +13,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
-            int[] invoiceIds = invoiceInsurances.GetSelectedIds().ToArray();
+            int[] invoiceIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, invoiceIds))
             {
                 return;
@@ -30,7 +30,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
 
-            int[] invoiceIds = invoiceInsurances.GetSelectedIds().ToArray();
+            int[] invoiceIds = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, invoiceIds))
             {
                 return;
@@ -93,7 +93,7 @@ namespace App.Billing
             // The selected charges are copied first so the grid source is not enumerated while
             // RemoveAll changes it.
             List<ChargeInsuranceDTO> charges = chargeInsuranceRules.GetSelected().ToList();
-            chargeInsuranceRules.RemoveAll(charge => charges.Contains(charge));
+            chargeInsuranceRules.FilterRows(charge => charges.Contains(charge));
 
             InvoiceInsuranceDTO[] invoices = invoiceInsurances.GetSelected().ToArray();
             foreach (ChargeInsuranceDTO charge in charges)
@@ -110,7 +110,7 @@ namespace App.Billing
             // This query is deferred. Each Contains call during RemoveAll and the queueing call
             // below runs it again over the invoices array.
             IEnumerable<int> invoiceIds = invoices.Where(AllChargesNotPending).Select(GetInvoiceRowId);
-            invoiceInsurances.RemoveAll(invoice => invoiceIds.Contains(GetInvoiceRowId(invoice)));
+            invoiceInsurances.FilterRows(invoice => invoiceIds.Contains(GetInvoiceRowId(invoice)));
 
             await QueueReorderChargeIdsAsync(invoiceIds);
 

@@ -63,7 +63,7 @@ namespace App.Billing
                     });
                 if (allPaymentBalanceReportDTOs.Any())
                 {
-                    var existingIdentifiers = (from payment in invoiceTransactions.GetItems() select payment.PaymentIdentifier).ToList();
+                    var existingIdentifiers = (from payment in invoiceTransactions.GetVisibleRows() select payment.PaymentIdentifier).ToList();
                     List<PaymentInsuranceDTO> newPayments = new List<PaymentInsuranceDTO>();
                     foreach (var payment in allPaymentBalanceReportDTOs)
                     {
@@ -81,7 +81,7 @@ namespace App.Billing
 
         private async Task RefreshPaymentsAsync(IEnumerable<int> paymentIds)
         {
-            var invoiceIds = (paymentIds.Except(from payment in invoiceTransactions.GetItems()
+            var invoiceIds = (paymentIds.Except(from payment in invoiceTransactions.GetVisibleRows()
                                                 select payment.Id)).ToList();
             if (invoiceIds.Any())
             {
@@ -100,7 +100,7 @@ namespace App.Billing
                     if (duplicatedTransactionReport.Any())
                     {
                         foreach (var targetPayment in duplicatedTransactionReport)
-                            invoiceTransactions.RemoveAll(x => x.PaymentIdentifier == targetPayment.PaymentIdentifier);
+                            invoiceTransactions.FilterRows(x => x.PaymentIdentifier == targetPayment.PaymentIdentifier);
                         invoiceTransactions.AddRange(duplicatedTransactionReport.ToList());
                     }
                     invoiceTransactions.ResetBindings();

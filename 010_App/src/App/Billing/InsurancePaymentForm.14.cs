@@ -44,7 +44,7 @@ namespace App.Billing
         /// </summary>
         private async Task ConfirmPaymentsAsync(IEnumerable<int> _paymentIds)
         {
-            List<PaymentInsuranceDTO> _selectedDataTransferObjects = invoiceTransactions.GetItems().Where(x => _paymentIds.Contains(x.ObjectProviderIdentifier)).ToList();
+            List<PaymentInsuranceDTO> _selectedDataTransferObjects = invoiceTransactions.GetVisibleRows().Where(x => _paymentIds.Contains(x.ObjectProviderIdentifier)).ToList();
             // Rows both saved and pending for payment count as imported and go through
             // CheckStatus; every other selected row goes to the cross table, so each id is in
             // exactly one list.
@@ -67,7 +67,7 @@ namespace App.Billing
                         // Each stale row is dropped by equality with the returned object before
                         // the returned rows are appended, so a reloaded payment is not listed
                         // twice.
-                        invoiceTransactions.RemoveAll(next => next == dto);
+                        invoiceTransactions.FilterRows(next => next == dto);
                     }
                     invoiceTransactions.AddRange(_invoices.ToList());
                 }
@@ -82,7 +82,7 @@ namespace App.Billing
 
                         foreach (var dto in _notValidReg)
                         {
-                            invoiceTransactions.RemoveAll(next => next == dto);
+                            invoiceTransactions.FilterRows(next => next == dto);
                         }
                         invoiceTransactions.AddRange(_notValidReg.ToList());
                     }
@@ -94,7 +94,7 @@ namespace App.Billing
 
                         foreach (var dto in _dataTransferObjectsCrossTable)
                         {
-                            invoiceTransactions.RemoveAll(next => next == dto);
+                            invoiceTransactions.FilterRows(next => next == dto);
                         }
                         invoiceTransactions.AddRange(_dataTransferObjectsCrossTable.ToList());
                     }

@@ -120,7 +120,7 @@ namespace App.Billing {
         /// </summary>
         private async void LinkTransactionCases(
         ) {
-            IEnumerable<int> selectedIds = invoiceTransactions.GetSelectedIds();
+            IEnumerable<int> selectedIds = invoiceTransactions.GetRowIds();
 
             await CaseLinkHelpers.LinkTransactionCasesAsync(this, selectedIds);
         }
@@ -129,7 +129,7 @@ namespace App.Billing {
         ) {
             // The selection is materialized here so later changes to the grid do not affect the
             // ids passed in.
-            List<int> selectedIds = invoiceTransactions.GetSelectedIds().ToList();
+            List<int> selectedIds = invoiceTransactions.GetRowIds().ToList();
 
             await ExpressDocumentHelper.SelectTransactionDocuments(this, selectedIds);
         }

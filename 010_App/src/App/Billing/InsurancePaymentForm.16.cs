@@ -17,11 +17,11 @@ namespace App.Billing
         {
             // With no row selected, nothing opens. With several, only the first selected id's
             // invoice is shown.
-            if (this.invoiceTransactions.GetSelectedIds().Any())
+            if (this.invoiceTransactions.GetRowIds().Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-                using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(this.invoiceTransactions.GetSelectedIds().First()))
+                using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(this.invoiceTransactions.GetRowIds().First()))
                 {
                     // The splash closes before the modal dialog opens so it doesn't cover the
                     // dialog.
@@ -89,9 +89,9 @@ namespace App.Billing
             // Reverse is disabled for the whole run, and nothing in this method turns it back on.
             this.reversePaymentButton.Enabled = false;
 
-            List<PaymentInsuranceDTO> paymentsImported = this.invoiceTransactions.GetSelectedItems().Where(PredicateCache.Instance.IsImportedInsurance).ToList();
+            List<PaymentInsuranceDTO> paymentsImported = this.invoiceTransactions.GetRows().Where(PredicateCache.Instance.IsImportedInsurance).ToList();
 
-            IEnumerable<PaymentInsuranceDTO> paymentsNotImported = this.invoiceTransactions.GetSelectedItems().Where(PredicateCache.Instance.IsNotImportedInsurance);
+            IEnumerable<PaymentInsuranceDTO> paymentsNotImported = this.invoiceTransactions.GetRows().Where(PredicateCache.Instance.IsNotImportedInsurance);
 
             // Forces a single pass of the lazy query here, so the selection is read before any
             // awaited work below can change it.

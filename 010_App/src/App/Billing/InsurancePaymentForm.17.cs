@@ -12,7 +12,7 @@ internal partial class InsurancePaymentForm : ScannerForm
 	{
 		var context = new InvoiceOrderFilter();
 
-		List<PaymentInsuranceDTO> payments = invoiceTransactions.GetItems().ToList();
+		List<PaymentInsuranceDTO> payments = invoiceTransactions.GetVisibleRows().ToList();
 
 		List<PaymentInsuranceDTO> newPayments = payments
 			.Where(PredicateCache.Instance.HasPatientResponsibility)
@@ -59,7 +59,7 @@ internal partial class InsurancePaymentForm : ScannerForm
 		}
 
 		// Payments for the opened orders leave the list only after the charges dialog closes.
-		invoiceTransactions.RemoveAll(context.ListContainsOrder);
+		invoiceTransactions.FilterRows(context.ListContainsOrder);
 		chargeGrid.Clear();
 	}
 }

@@ -20,7 +20,7 @@ namespace App.Billing
                 // Selected ids are captured before any branch runs, because the retry path below
                 // removes rows from the grid and the confirm step still needs the original
                 // selection.
-                List<int> paymentIds = invoiceTransactions.GetSelectedIds().ToList();
+                List<int> paymentIds = invoiceTransactions.GetRowIds().ToList();
                 var invalidRows = GetDistinctPaymentValues().ToList();
 
                 if (invalidRows.Any())
@@ -42,7 +42,7 @@ namespace App.Billing
                             await ReloadAsync();
                             break;
                         default:
-                            var records = invoiceTransactions.GetSelectedItems().ToList();
+                            var records = invoiceTransactions.GetRows().ToList();
                             List<PaymentInsuranceDTO> importedPayment = records.Where(x => x.ImportedPayment).ToList();
                             List<PaymentInsuranceDTO> otherPayment = records.Where(x => !x.ImportedPayment).ToList();
                             bool finished = false;
@@ -93,7 +93,7 @@ namespace App.Billing
                                         }
                                         // Rows for the rebuilt invoices are dropped from the grid,
                                         // and imported payments are not processed on this path.
-                                        invoiceTransactions.RemoveAll(v => invoiceIds.Contains(v.InvoiceId));
+                                        invoiceTransactions.FilterRows(v => invoiceIds.Contains(v.InvoiceId));
                                         chargeGrid.Clear();
                                         finished = true;
                                     }
@@ -116,7 +116,7 @@ namespace App.Billing
                                     // Imported rows are flagged as no longer imported once
                                     // processed, so a later run treats them as regular payments.
                                     var importedIds = importedPayment.Select(x => x.Id);
-                                    foreach (var payment in invoiceTransactions.GetItems().Where(x => importedIds.Contains(x.Id)))
+                                    foreach (var payment in invoiceTransactions.GetVisibleRows().Where(x => importedIds.Contains(x.Id)))
                                     {
                                         payment.ImportedPayment = false;
                                     }

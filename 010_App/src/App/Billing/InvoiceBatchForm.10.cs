@@ -20,13 +20,13 @@ namespace App.Billing
             context.Ids = invoiceList.GetInvoiceIds();
             // Snapshot of the current invoices taken before the load, so loaded charges are copied
             // onto these same objects rather than replacing them.
-            IEnumerable<InvoiceClientPatientDTO> invoiceClients = invoiceList.GetInvoices();
+            IEnumerable<InvoiceClientPatientDTO> invoiceClients = invoiceList.GetVisibleRows();
             context.PatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
             using (context.PatientService)
             {
                 InvoiceBatchForm.IdsInvoiceLoader loader = new InvoiceBatchForm.IdsInvoiceLoader();
                 loader.Context = context;
-                loader.Ids = invoiceList.GetInvoices().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
+                loader.Ids = invoiceList.GetVisibleRows().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
                 List<InvoiceClientPatientDTO> list;
                 if (this.isEditAllowed)
                 {
@@ -59,7 +59,7 @@ namespace App.Billing
         private async void ApplySelectedInvoices()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            int[] source = invoiceList.GetSelectedInvoices().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
+            int[] source = invoiceList.GetRows().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
             await this.ApplyIdsAsync(source);
             SplashHelper.CloseSplash(true);
         }

@@ -18,7 +18,7 @@ namespace App.Billing
             // must finish before the charge list is built.
             InvoiceCollectionClosure closure = new InvoiceCollectionClosure();
             closure.View = this;
-            closure.Invoices = invoiceList.GetItems();
+            closure.Invoices = invoiceList.GetVisibleRows();
             if (closure.Invoices.Any(DelegateCache.Instance.IsNotJobStatusThree))
             {
                 // The filter runs off the UI thread only when some invoice is not in job status

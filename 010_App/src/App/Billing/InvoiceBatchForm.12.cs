@@ -34,7 +34,7 @@ namespace App.Billing
                 return;
             }
 
-            var selectedIds = invoiceList.GetSelectedIds().ToArray();
+            var selectedIds = invoiceList.GetRowIds().ToArray();
             var selectedInvoices = invoiceList.GetInvoice().ToArray();
 
             if (includeHidden)
@@ -109,7 +109,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, ParentFormState.Unlocked);
 
-            var ids = invoiceList.GetSelectedIds().ToList();
+            var ids = invoiceList.GetRowIds().ToList();
             // The event's Code carries the billing units and its Count carries the travel-fee id.
             // Both apply to every selected order.
             int billingUnits = order.Code;

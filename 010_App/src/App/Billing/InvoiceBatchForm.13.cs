@@ -14,7 +14,7 @@ namespace App.Billing {
         /// the filter are left untouched.
         /// </summary>
         private async void RunOrderSetup(object sender, object e) {
-            var invoices = invoiceList.GetSelectedItems().Where(IsPatientResponsibleOrNotBillingModeOne).ToList();
+            var invoices = invoiceList.GetRows().Where(IsPatientResponsibleOrNotBillingModeOne).ToList();
             // When no selected invoice passes the filter, nothing happens: no splash, no save, and
             // the selection stays as it was.
             if (invoices.Any()) {
@@ -46,7 +46,7 @@ namespace App.Billing {
         }
 
         private async void ExportClick(object sender, object e) {
-            var ids = invoiceList.GetSelectedIds().ToList();
+            var ids = invoiceList.GetRowIds().ToList();
             // linkedCases is not read afterwards. The save and reload run whatever the linking
             // returns.
             var linkedCases = await CaseLinkHelpers.LinkOrderCasesAsync(this, ids.ToArray()).ConfigureAwait(true);
@@ -56,8 +56,8 @@ namespace App.Billing {
         }
 
         private async void RefreshClick(object sender, object e) {
-            var orderIdList = invoiceList.GetSelectedIds().ToList();
-            var patientIds = new HashSet<int>(invoiceList.GetSelectedItems().Select(GetPatientId));
+            var orderIdList = invoiceList.GetRowIds().ToList();
+            var patientIds = new HashSet<int>(invoiceList.GetRows().Select(GetPatientId));
             // This splash passes true in the sixth argument, unlike the save splash shown below
             // it.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
@@ -91,7 +91,7 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
                 // The IDs are captured on the UI thread before Task.Run, because the selection
                 // belongs to the grid control.
-                var ids = invoiceList.GetSelectedIds(); var locationType = LocationType.Interface;
+                var ids = invoiceList.GetRowIds(); var locationType = LocationType.Interface;
                 using (var service = new OrderBillingUpdater()) {
                     await Task.Run(() =>
                     {
@@ -109,7 +109,7 @@ namespace App.Billing {
 
         private async void SendClick(object sender, object e) {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
-            var ids = invoiceList.GetSelectedIds().ToArray();
+            var ids = invoiceList.GetRowIds().ToArray();
             // If editing the fees returns false, the method returns without closing the splash
             // shown above and without saving.
             if (!OrderSelectionHelper.EditAdditionalFees(this, ids)) {

@@ -28,7 +28,7 @@ namespace App.Billing
             // such charge add nothing, so the list may be empty.
             List<int> chargeIds =
                 (
-                    from charge in invoiceList.GetSelectedItems().
+                    from charge in invoiceList.GetRows().
                         SelectMany
                         (invoice => invoice.Charges).
                         Where(item => item.ChargeTypeId == 32)
@@ -51,7 +51,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Unlocked);
             // Organism, procedure and order-test edits work on invoice ids, unlike sensitivities,
             // which work on charge ids.
-            int[] invoiceIds = invoiceList.GetSelectedIds().ToArray();
+            int[] invoiceIds = invoiceList.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, invoiceIds))
             {
                 return;
@@ -64,7 +64,7 @@ namespace App.Billing
         async void EditProceduresButton_Click(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Unlocked);
-            int[] invoiceIds = invoiceList.GetSelectedIds().ToArray();
+            int[] invoiceIds = invoiceList.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, invoiceIds))
             {
                 return;
@@ -77,7 +77,7 @@ namespace App.Billing
         async void EditOrderTestsButton_Click(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Unlocked);
-            int[] invoiceIds = invoiceList.GetSelectedIds().ToArray();
+            int[] invoiceIds = invoiceList.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, invoiceIds))
             {
                 return;
@@ -89,12 +89,12 @@ namespace App.Billing
 
         async void RemoveChargesButton_Click(object sender, EventArgs e)
         {
-            var charges = chargeList.GetSelectedItems();
+            var charges = chargeList.GetRows();
             // The grid rows go first so the filter and selection reflect the removal before
             // invoices are rebuilt.
-            chargeList.RemoveWhere(charge => charges.Contains(charge));
+            chargeList.FilterRows(charge => charges.Contains(charge));
             this.ApplyChargeFilter();
-            var invoices = invoiceList.GetSelectedItems();
+            var invoices = invoiceList.GetRows();
             foreach (MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO removedCharge in charges)
             {
                 // First throws if a removed charge's invoice is not among the selected invoices.
@@ -120,7 +120,7 @@ namespace App.Billing
                     .ToArray();
             // Those invoices are dropped from the list and then loaded again by id, so they show
             // their reloaded state.
-            invoiceList.RemoveWhere(
+            invoiceList.FilterRows(
                 invoice => ids.Contains(invoice.ClientPatientInvoiceId));
             await this.ApplyIdsAsync(ids);
             chargeGrid.UnSelectAllRow();

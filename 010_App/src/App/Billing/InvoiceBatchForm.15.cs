@@ -33,7 +33,7 @@
 
                         // Ids are gathered after the save, and only from invoices that have
                         // charges. Invoices without charges stay in the list.
-                        var invoicesIds = invoiceList.GetItems().Where(HasCharges).Select(GetClientId).ToList();
+                        var invoicesIds = invoiceList.GetVisibleRows().Where(HasCharges).Select(GetClientId).ToList();
 
                         // Skips the status update and list changes when no invoice has charges.
                         // The filter is still reapplied below.
@@ -43,7 +43,7 @@
 
                             // Entries are removed from the local list before the ids are applied,
                             // so the grid rebuild doesn't show processed invoices.
-                            invoiceList.RemoveAll(invoice =>
+                            invoiceList.FilterRows(invoice =>
                                        invoicesIds.Contains(GetClientId(invoice)));
                             await ApplyIdsAsync(invoicesIds);
                             invoiceGrid.UnSelectAllRow();
@@ -94,7 +94,7 @@
 
                 var checkedIds = invoiceList.GetCheckedIds().ToArray();
                 // Matching is by client id here, while waiving below matches by patient id.
-                invoiceList.RemoveAll(invoiceClientPatient => checkedIds.Contains(GetClientId(invoiceClientPatient)));
+                invoiceList.FilterRows(invoiceClientPatient => checkedIds.Contains(GetClientId(invoiceClientPatient)));
                 ApplyInvoiceFilter();
                 await ApplyIdsAsync(checkedIds);
 
@@ -129,7 +129,7 @@
                 }
 
                 // Removes the waived entries locally only after the waive call has returned.
-                invoiceList.RemoveAll(invoice => invoiceClientPatientsForBilling.Contains(GetPatientId(invoice)));
+                invoiceList.FilterRows(invoice => invoiceClientPatientsForBilling.Contains(GetPatientId(invoice)));
                 await ApplyIdsAsync(invoiceClientPatientsForBilling);
                 SplashHelper.CloseSplash(true);
             }

@@ -21,7 +21,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
             // The selection is copied into an array first, so the save works on a fixed set even
             // if the grid changes while it runs.
-            var selectedIds = invoiceList.GetSelectedIds().ToArray();
+            var selectedIds = invoiceList.GetRowIds().ToArray();
             await SaveChangesAsync(selectedIds);
             this.ApplyInvoiceFilter();
             SplashHelper.CloseSplash(true);
@@ -29,7 +29,7 @@ namespace App.Billing
 
         private async void ChangeBillingStatus_Click(object sender, EventArgs e)
         {
-            var selectedIds = invoiceList.GetSelectedIds().ToArray();
+            var selectedIds = invoiceList.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Unlocked);
             // The order review window is built asynchronously while the splash is up. The splash
             // is closed before the modal dialog opens, so it never covers the dialog.
@@ -53,7 +53,7 @@ namespace App.Billing
         {
             var diagnosisState = new DiagnosisAssignment();
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Unlocked);
-            diagnosisState.OrderIds = invoiceList.GetSelectedIds().ToList();
+            diagnosisState.OrderIds = invoiceList.GetRowIds().ToList();
             using (var dialog = new DiagnosisPickerForm(null, 0))
             {
                 SplashHelper.CloseSplash(true);
@@ -84,7 +84,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Unlocked);
             // The ids here are patient ids taken from the selected items, not the invoice ids that
             // the assign handler uses.
-            diagnosisState.PatientIds = invoiceList.GetSelectedItems().Select(DelegateCache.Instance.GetPatientIdSecond).ToList();
+            diagnosisState.PatientIds = invoiceList.GetRows().Select(DelegateCache.Instance.GetPatientIdSecond).ToList();
             using (var dialog = new DiagnosisPickerForm(null, 0))
             {
                 SplashHelper.CloseSplash(true);

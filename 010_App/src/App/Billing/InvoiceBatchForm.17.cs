@@ -20,7 +20,7 @@ namespace App.Billing
         /// </summary>
         private async void ShowPatientAddressDialog()
         {
-            IEnumerable<InvoiceClientPatientDTO> invoices = invoiceList.GetSelectedInvoices();
+            IEnumerable<InvoiceClientPatientDTO> invoices = invoiceList.GetRows();
             // The dialog is told whether every selected invoice belongs to one client. A single
             // selection gives true. An empty selection gives zero groups and so false.
             bool singleClient = invoices.GroupBy(DelegateCache.Instance.GetClientIdOptional).Count() == 1;
@@ -93,7 +93,7 @@ namespace App.Billing
         private async void OpenSelectedOrder()
         {
             // Single throws unless exactly one invoice is selected.
-            InvoiceClientPatientDTO invoice = invoiceList.GetSelectedInvoices().Single();
+            InvoiceClientPatientDTO invoice = invoiceList.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
             using (OrderRequisitionForm2 orderForm = new OrderRequisitionForm2())
             {

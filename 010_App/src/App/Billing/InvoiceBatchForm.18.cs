@@ -40,7 +40,7 @@ namespace App.Billing
             {
                 var args = new InvoiceLoadContext2
                 {
-                    Invoices = invoiceList.GetInvoices(),
+                    Invoices = invoiceList.GetVisibleRows(),
                     Service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services
                         .Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
                         .Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
@@ -58,7 +58,7 @@ namespace App.Billing
             var
                 rejectionContext = new InvoiceRejectionContext
                 {
-                    Invoices = invoiceList.GetInvoices(),
+                    Invoices = invoiceList.GetVisibleRows(),
                     PatientService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services
                         .Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
                         .Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices

@@ -201,7 +201,7 @@ namespace App.Billing
             {
                 if (IsFiltered)
                 {
-                    IEnumerable<InvoiceClientPatientDTO> selected = View.invoiceList.GetSelectedItems();
+                    IEnumerable<InvoiceClientPatientDTO> selected = View.invoiceList.GetRows();
                     // When filtered, Ids is replaced by the values taken from the currently
                     // selected list items, so the removal below targets the selection instead of
                     // the ids set by the caller.

@@ -22,10 +22,10 @@ namespace App.Billing
                 return;
             InvoiceData2 invoiceData = new InvoiceData2();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
-            invoiceData.Invoices = invoiceList.GetSelectedItems().ToList<InvoiceClientPatientDTO>();
+            invoiceData.Invoices = invoiceList.GetRows().ToList<InvoiceClientPatientDTO>();
             // All charges in the working list that pass the status filter are sent, not just the
             // selected rows.
-            invoiceData.Charges = chargeList.GetItems().Where<ChargeClientPatientDTO>(DelegateCache.Instance.IsChargeStatusOne).ToList<ChargeClientPatientDTO>();
+            invoiceData.Charges = chargeList.GetVisibleRows().Where<ChargeClientPatientDTO>(DelegateCache.Instance.IsChargeStatusOne).ToList<ChargeClientPatientDTO>();
             InvoiceCreation invoiceCreation = new InvoiceCreation();
             invoiceCreation.Filter = invoiceData;
             invoiceCreation.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
@@ -49,7 +49,7 @@ namespace App.Billing
             await this.ApplyIdsAsync(invoiceData.InvoiceIds);
             // Rows are removed only after ApplyIdsAsync completes, so they leave the grid after
             // the ids are applied.
-            this.invoiceList.RemoveWhere(new Predicate<InvoiceClientPatientDTO>(invoiceData.IsInInvoiceIds));
+            this.invoiceList.FilterRows(new Predicate<InvoiceClientPatientDTO>(invoiceData.IsInInvoiceIds));
             this.ApplyInvoiceFilter();
             SplashHelper.CloseSplash(true);
             MessageDialogs.ShowMessage(ResourceStrings.GetString2(340334), ReviewStage.Draft, MessageBoxButtons.OK, "", this);
@@ -61,7 +61,7 @@ namespace App.Billing
         private async void ShowRejectionReport()
         {
             MissingInfoCheck missingInfoCheck = new MissingInfoCheck();
-            missingInfoCheck.Invoices = this.invoiceList.GetSelectedItems().ToList<InvoiceClientPatientDTO>();
+            missingInfoCheck.Invoices = this.invoiceList.GetRows().ToList<InvoiceClientPatientDTO>();
             // With no selection, nothing runs and no splash is shown.
             if (!missingInfoCheck.Invoices.Any<InvoiceClientPatientDTO>())
                 return;

@@ -27,7 +27,7 @@ namespace App.Billing
                 try
                 {
 
-                    IList<int> ordertoProcess = fieldAccess.GetInvoices().Where(d => d.PatientID > 0).Select(x => x.Id).ToArray();
+                    IList<int> ordertoProcess = fieldAccess.GetVisibleRows().Where(d => d.PatientID > 0).Select(x => x.Id).ToArray();
 
                     if (ordertoProcess.Any())
                     {
@@ -37,7 +37,7 @@ namespace App.Billing
 
                         if (incompleteOrder.Any())
                         {
-                            InvokeOnUiThread2<List<InvoiceClientPatientDTO>>(ApplyChargeSelection, fieldAccess.GetInvoices().Where(d => incompleteOrder.Contains(d.Id)).ToList());
+                            InvokeOnUiThread2<List<InvoiceClientPatientDTO>>(ApplyChargeSelection, fieldAccess.GetVisibleRows().Where(d => incompleteOrder.Contains(d.Id)).ToList());
                         }
 
                         if (pendingIds.Any())

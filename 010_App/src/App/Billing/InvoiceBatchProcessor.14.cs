@@ -13,11 +13,11 @@ InvoiceFetchContext fetchContext = new InvoiceFetchContext();
 fetchContext.InvoiceService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoicePatientService>();
 try
 {
-fetchContext.OrderIds = System.Linq.Enumerable.ToList<int>(fieldAccess.GetSelectedIds());
+fetchContext.OrderIds = System.Linq.Enumerable.ToList<int>(fieldAccess.GetRowIds());
 // The fetch runs on a worker thread so the UI stays responsive. Everything after the await runs
 // back on the UI thread, so the grid can be touched safely there.
 System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> fetchedInvoices = await System.Threading.Tasks.Task.Run<System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>>(new System.Func<System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>>(fetchContext.FetchInvoices));
-System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>(this.fieldAccess.GetSelectedItems());
+System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>(this.fieldAccess.GetRows());
 foreach (MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice in invoices)
 {
 InvoiceBatchProcessor.InvoiceMatchContext matchContext = new InvoiceBatchProcessor.InvoiceMatchContext();
@@ -48,7 +48,7 @@ private async System.Threading.Tasks.Task ReloadAsync(bool shouldReload)
 {
 ChargeRefreshContext refreshContext = new ChargeRefreshContext();
 refreshContext.Owner = this;
-refreshContext.invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>(fieldAccess.GetSelectedItems());
+refreshContext.invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>(fieldAccess.GetRows());
 // The delegate is created once and cached, so repeated reloads don't allocate a new one.
 System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, bool> invoiceIsClosed = DelegateCache.InvoiceIsClosed ?? (DelegateCache.InvoiceIsClosed = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, bool>(DelegateCache.Instance.IsInvoiceClosed));
 // The filter runs in the background only when at least one selected invoice is closed. Otherwise

@@ -19,7 +19,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
 
-            var ids = fieldAccess.GetSelectedIds().ToList();
+            var ids = fieldAccess.GetRowIds().ToList();
             List<InvoiceClientPatientDTO> invoices;
             if (ids.Any())
             {
@@ -60,7 +60,7 @@ namespace App.Billing
         {
             // Patient ids are taken from the selected rows, and every invoice row for those
             // patients is reloaded, not just the selected rows.
-            var patientIds = new HashSet<int>(fieldAccess.GetSelectedRows().Select(GetPatientId));
+            var patientIds = new HashSet<int>(fieldAccess.GetRows().Select(GetPatientId));
             var ids = fieldAccess.GetRows().Where(item => patientIds.Contains(GetPatientId(item))).Select(GetInvoiceKey).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
@@ -82,7 +82,7 @@ namespace App.Billing
 
         private async void OnAddItemClick(object sender, ItemClickEventArgs e)
         {
-            var selectedIds = fieldAccess.GetSelectedIds().ToList();
+            var selectedIds = fieldAccess.GetRowIds().ToList();
             // Linking happens before the splash is shown, so the linking step runs without the
             // busy splash.
             await CaseLinkHelpers.LinkOrderCasesAsync(this, selectedIds.ToArray());
@@ -99,7 +99,7 @@ namespace App.Billing
 
         private async void OnRemoveItemClick(object sender, ItemClickEventArgs e)
         {
-            var ids = fieldAccess.GetSelectedIds().ToList();
+            var ids = fieldAccess.GetRowIds().ToList();
             ExpressDocumentHelper.SelectOrdersDocuments(ids, this, null);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);

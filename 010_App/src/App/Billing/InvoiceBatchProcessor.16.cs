@@ -44,7 +44,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
-            model.ChargeIds = this.fieldAccess.GetSelectedIds();
+            model.ChargeIds = this.fieldAccess.GetRowIds();
             model.Location = MIVITIX.Core.Shared.Enums.LocationType.Billing;
 
             // The service is disposed only after the awaited background run finishes, so
@@ -65,7 +65,7 @@ namespace App.Billing
 
             // The ids are captured once before editing so the reload refreshes exactly the set
             // that was edited, even if the selection changes meanwhile.
-            int[] ids = this.fieldAccess.GetSelectedIds().ToArray();
+            int[] ids = this.fieldAccess.GetRowIds().ToArray();
             // A false result means the fee edit was not confirmed, and the charges are not
             // reloaded.
             if (!OrderSelectionHelper.EditAdditionalFees(this, ids))
@@ -88,7 +88,7 @@ namespace App.Billing
 
             // Only billable charges of the selected invoices reach the sensitivity editor, yet the
             // reload below uses the selected ids, so the two sets can differ.
-            var chargeIds = this.fieldAccess.GetSelectedInvoices()
+            var chargeIds = this.fieldAccess.GetRows()
                 .SelectMany(DelegateCache.Instance.SelectChargeList)
                 .Where(DelegateCache.Instance.IsBillableCharge)
                 .Select(DelegateCache.Instance.GetChargeId)
@@ -101,7 +101,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await this.LoadChargesByIdsAsync(this.fieldAccess.GetSelectedIds().ToArray());
+            await this.LoadChargesByIdsAsync(this.fieldAccess.GetRowIds().ToArray());
 
             SplashHelper.CloseSplash(true);
         }
@@ -110,7 +110,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
-            int[] ids = this.fieldAccess.GetSelectedIds().ToArray();
+            int[] ids = this.fieldAccess.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, ids))
             {
                 return;
@@ -127,7 +127,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
-            int[] ids = this.fieldAccess.GetSelectedIds().ToArray();
+            int[] ids = this.fieldAccess.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, ids))
             {
                 return;
@@ -144,7 +144,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
 
-            int[] ids = this.fieldAccess.GetSelectedIds().ToArray();
+            int[] ids = this.fieldAccess.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids))
             {
                 return;

@@ -38,8 +38,8 @@ namespace App.Billing
                 {
                     // Both selections are copied to lists before any await, so the reload below
                     // cannot change which ids are processed.
-                    var invoicesIds = Enumerable.ToList(fieldAccess.GetSelectedIds());
-                    var chargeIds = Enumerable.ToList(chargeBinding.GetSelectedIds());
+                    var invoicesIds = Enumerable.ToList(fieldAccess.GetRowIds());
+                    var chargeIds = Enumerable.ToList(chargeBinding.GetRowIds());
 
                     // The charge versions are raised before the reload, so LoadChargesByIdsAsync
                     // shows the state after this change.
@@ -50,7 +50,7 @@ namespace App.Billing
                     // Every loaded invoice is checked here, not only the selected ones, so an
                     // unselected invoice whose charges are all cancelled is also updated and
                     // removed.
-                    var orderIds = fieldAccess.GetItems()
+                    var orderIds = fieldAccess.GetVisibleRows()
                         .Where(AllChargesCancelled)
                         .Select(SelectInvoiceIdOnly)
                         .ToList();
@@ -63,7 +63,7 @@ namespace App.Billing
 
                         // The rows are removed only after the status update completes. If that
                         // call throws, the rows stay and the splash is not closed.
-                        fieldAccess.RemoveAll(item => orderIds.Contains(SelectInvoiceIdOnly(item)));
+                        fieldAccess.FilterRows(item => orderIds.Contains(SelectInvoiceIdOnly(item)));
                         invoiceGrid.UnSelectAllRow();
                         chargeGrid.Clear();
                         ScheduleRefresh();
@@ -83,7 +83,7 @@ namespace App.Billing
                 ParentFormState.Unlocked);
 
             var invoiceClientPatientIds =
-                Enumerable.ToList(fieldAccess.GetSelectedItems().Select(SelectInvoiceId));
+                Enumerable.ToList(fieldAccess.GetRows().Select(SelectInvoiceId));
 
             using (var chargesFromRescheduleService = GlobalConfiguration.Current.Services
                        .Get<IProviderService>().Create<ChargeService>())
@@ -99,7 +99,7 @@ namespace App.Billing
             }
 
             // The ids come from fieldAccess, the same source the invoices use.
-            fieldAccess.RemoveAll(item => invoiceClientPatientIds.Contains(SelectInvoiceId(item)));
+            fieldAccess.FilterRows(item => invoiceClientPatientIds.Contains(SelectInvoiceId(item)));
             SplashHelper.CloseSplash(true);
         }
 
@@ -110,7 +110,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(409252), false, true,
                 ParentFormState.Unlocked);
 
-            var chargesIds = Enumerable.ToList(fieldAccess.GetSelectedIds());
+            var chargesIds = Enumerable.ToList(fieldAccess.GetRowIds());
 
             using (var form = new DiagnosisPickerForm(null, 0))
             {

@@ -17,7 +17,7 @@ namespace App.Billing {
             DialogLocals locals = new DialogLocals();
             // The order ids are captured before the dialog opens, so the reload after the update
             // refreshes exactly the rows that were selected when the action started.
-            locals.OrderIds = fieldAccess.GetSelectedIds().ToArray();
+            locals.OrderIds = fieldAccess.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (PhysicianGridForm form = new PhysicianGridForm()) {
                 // The splash covers the construction of the dialog and must be closed before the
@@ -51,7 +51,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
             // The selected patient ids are captured before the fee dialog opens. They later filter
             // the patients that receive the fees.
-            patientFilter.PatientIds = fieldAccess.GetSelectedIds().ToList();
+            patientFilter.PatientIds = fieldAccess.GetRowIds().ToList();
             using (AdditionalFeeSelectionForm feeForm = new AdditionalFeeSelectionForm()) {
                 SplashHelper.CloseSplash(true);
                 if (WinFormsHelpers.ShowDialogTracked(feeForm, this) != DialogResult.OK) {

@@ -19,7 +19,7 @@ namespace App.Billing
         private async void ClearSelection()
         {
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
-            var orderIds = this.fieldAccess.GetSelectedIds().ToList();
+            var orderIds = this.fieldAccess.GetRowIds().ToList();
             var charges = this.chargeBinding.GetCharges().ToList();
             using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
@@ -27,7 +27,7 @@ namespace App.Billing
                 // background call works on a snapshot.
                 await Task.Run(() => invoiceService.UpdateOrderCharges(orderIds, charges));
             }
-            var list = this.fieldAccess.GetSelectedRows().ToList();
+            var list = this.fieldAccess.GetRows().ToList();
             this.UpdateChargeChecksums(list);
             this.UpdateInvoiceChecksums(list);
             SplashHelper.CloseSplash(true);

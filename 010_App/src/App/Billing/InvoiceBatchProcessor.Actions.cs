@@ -16,7 +16,7 @@ namespace App.Billing {
             var context = new DiagnosisAssigner();
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Unlocked);
 
-            context.OrderIds = fieldAccess.GetSelectedRows().Select(DelegateCache.Instance.SelectPatientId).ToList();
+            context.OrderIds = fieldAccess.GetRows().Select(DelegateCache.Instance.SelectPatientId).ToList();
             using (var selectionForm = new DiagnosisPickerForm(null, 0)) {
                 // The splash closes before the modal picker opens so it does not sit over the
                 // dialog while the user chooses diagnoses.
@@ -53,7 +53,7 @@ namespace App.Billing {
         /// status dialog and the reload afterwards, whatever the grid holds by then.
         /// </summary>
         private async void OnBillingStatusItemClick(object sender = default, EventArgs e = default) {
-            var selectedIds = fieldAccess.GetSelectedIds().ToArray();
+            var selectedIds = fieldAccess.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Unlocked);
 
             using (var ordersForm = await BillingOrdersForm.ProcessOrdersAsync(selectedIds, BillingStatus.Review, false)) {
@@ -69,7 +69,7 @@ namespace App.Billing {
         }
 
         private async void OnPrintItemClick(object sender = default, EventArgs e = default) {
-            var selectedIds = fieldAccess.GetSelectedIds().ToList();
+            var selectedIds = fieldAccess.GetRowIds().ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (var travelFeeForm = new TravelFeeForm2()) {
@@ -92,7 +92,7 @@ namespace App.Billing {
 
         private async void OnVoidItemClick(object sender = default, EventArgs e = default) {
             var filter = new PatientIdArrayFilter();
-            var selectedRows = fieldAccess.GetSelectedRows();
+            var selectedRows = fieldAccess.GetRows();
             // True only when every selected row belongs to the same client; the address form
             // receives this flag.
             bool singleClient = selectedRows.GroupBy(DelegateCache.Instance.WrapClientId).Count() == 1;

@@ -16,9 +16,9 @@ namespace App.Billing
             if (IsLoading) return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            var invoiceIds = invoices.GetSelectedIds().ToList();
+            var invoiceIds = invoices.GetRowIds().ToList();
             var chargeForInvoices = await GetChargesAsync(invoiceIds, false);
-            var invoiceList = invoices.GetInvoices().ToList();
+            var invoiceList = invoices.GetVisibleRows().ToList();
             foreach (var invoice in invoiceList)
                 invoice.Charges = chargeForInvoices.Where(charge => charge.ClientId == invoice.ClientId).ToList();
             LoadCharges(invoiceList);
@@ -52,7 +52,7 @@ namespace App.Billing
         private async void LoadCharges(bool forceRefresh)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
-            var invoiceIds = invoices.GetSelectedIds().ToList();
+            var invoiceIds = invoices.GetRowIds().ToList();
             if (invoiceIds.Any())
             {
                 await ProcessIdsAsync(invoiceIds, forceRefresh);

@@ -31,7 +31,7 @@ namespace App.Billing
             // runs, so the save cannot be interrupted from the wait screen.
             SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await ProcessIdsAsync(invoices.GetSelectedIds().ToArray(), false);
+            await ProcessIdsAsync(invoices.GetRowIds().ToArray(), false);
 
             SplashHelper.CloseSplash(true);
         }
@@ -40,7 +40,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
-            var ids = invoices.GetSelectedIds().ToArray();
+            var ids = invoices.GetRowIds().ToArray();
             // The same ids array goes to the editor and to the save, so both work on one snapshot
             // of the selection even if the grid selection changes while the dialog is open.
             if (!OrderSelectionHelper.EditOrganismSelection(this, ids))
@@ -57,7 +57,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
-            var ids = invoices.GetSelectedIds().ToArray();
+            var ids = invoices.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, ids))
                 return;
 
@@ -72,7 +72,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
 
-            var ids = invoices.GetSelectedIds().ToArray();
+            var ids = invoices.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids))
                 return;
 
@@ -128,7 +128,7 @@ namespace App.Billing
 
             // Rows are removed only after the waiver completes. If it throws, the grid keeps them
             // and the splash is not closed.
-            invoices.RemoveWhere(filter.MatchesOrderId);
+            invoices.FilterRows(filter.MatchesOrderId);
             SplashHelper.CloseSplash(true);
         }
     }

@@ -13,7 +13,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
             // Selection is captured before the picker opens, so the diagnoses go to the invoices
             // selected at click time even if the grid changes later.
-            var invoiceIds = invoices.GetSelectedIds().ToList();
+            var invoiceIds = invoices.GetRowIds().ToList();
 
             using (var pickerForm = new DiagnosisPickerForm(null, 0))
             {
@@ -50,7 +50,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
             // Unlike the assign handler, this collects each selected row's ClientId rather than
             // the selected ids.
-            var invoiceIds = invoices.GetSelectedRows().Select(r => r.ClientId).ToList();
+            var invoiceIds = invoices.GetRows().Select(r => r.ClientId).ToList();
 
             using (var pickerForm = new DiagnosisPickerForm(null, 0))
             {
@@ -75,7 +75,7 @@ namespace App.Billing
 
         private async void OnVoidItemClick(object sender = null, EventArgs e = null)
         {
-            var invoiceIds = invoices.GetSelectedIds().ToArray();
+            var invoiceIds = invoices.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
@@ -98,7 +98,7 @@ namespace App.Billing
 
         private async void OnTravelFeeItemClick(object sender = null, EventArgs e = null)
         {
-            var invoiceIds = invoices.GetSelectedIds().ToList();
+            var invoiceIds = invoices.GetRowIds().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 

@@ -18,7 +18,7 @@ namespace App.Billing
 
         private async void ReconcileSelectedInvoice()
         {
-            IEnumerable<InvoiceClientPatientDTO> source = invoices.GetSelectedRows();
+            IEnumerable<InvoiceClientPatientDTO> source = invoices.GetRows();
             // The dialog receives true only when every selected invoice shares one billing client
             // contract.
             bool inContracts = source.GroupBy((InvoiceClientPatientDTO n) => n.BillingClientContractId).Count() == 1;
@@ -41,7 +41,7 @@ namespace App.Billing
         {
             // The selection is read before the dialog opens, because the grid selection is cleared
             // after saving.
-            int[] ids = invoices.GetSelectedIds().ToArray();
+            int[] ids = invoices.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using PhysicianGridForm dialog = new PhysicianGridForm();
             SplashHelper.CloseSplash(true);
@@ -67,7 +67,7 @@ namespace App.Billing
 
         private async void SaveWithAdditionalFee()
         {
-            List<int> ids = invoices.GetSelectedIds().ToList();
+            List<int> ids = invoices.GetRowIds().ToList();
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync(ids, this);
             await SaveSelectedAsync(ids);
         }
@@ -75,7 +75,7 @@ namespace App.Billing
         private async void ReconcileAll()
         {
             // Single throws unless exactly one invoice row is selected.
-            var invoiceClientPatientDTO = invoices.GetSelectedRows().Single();
+            var invoiceClientPatientDTO = invoices.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
             using OrderRequisitionForm2 editForm = new OrderRequisitionForm2();
             SplashHelper.CloseSplash(true);
@@ -104,7 +104,7 @@ namespace App.Billing
             // them; it is enabled again only after both saves finish.
             closeButton.Enabled = false;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
-            List<int> InvoiceIds = invoices.GetSelectedIds().ToList();
+            List<int> InvoiceIds = invoices.GetRowIds().ToList();
             // The selected ids and every charge row are copied to lists on the UI thread before
             // the work moves to a background thread.
             List<ChargeClientPatientDTO> UpdatedChargeRows = charges.GetRows().ToList();
@@ -123,7 +123,7 @@ namespace App.Billing
 
             // Checksums are refreshed after the saves, so the saved rows no longer count as
             // changed.
-            List<InvoiceClientPatientDTO> rows = invoices.GetSelectedRows().ToList();
+            List<InvoiceClientPatientDTO> rows = invoices.GetRows().ToList();
             UpdateChargeChecksums(rows);
             UpdateInvoiceChecksums(rows);
             Updated = true;

@@ -24,7 +24,7 @@ namespace App.Billing
             List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetSelected().ToList();
             // Only charges that are pending and carry an id are sent, so rows created earlier or
             // unsaved rows are never invoiced twice.
-            List<ChargeClientPatientDTO> charges = chargeFilters.GetSelectedRows().Where(IsChargePendingWithId).ToList();
+            List<ChargeClientPatientDTO> charges = chargeFilters.GetRows().Where(IsChargePendingWithId).ToList();
 
             using (InvoiceClientService invoiceClientService = MIVITIX.LIS.Environment.GlobalConfiguration.Current
                 .Services.Get<IProviderService>().Create<InvoiceClientService>())
@@ -39,7 +39,7 @@ namespace App.Billing
 
                 // Captured before removal so that only the invoices sent to the service leave the
                 // selection list; entries added later are not touched.
-                invoiceClientPatients.RemoveAll(invoice => invoiceIds.Contains(invoice.Id));
+                invoiceClientPatients.FilterRows(invoice => invoiceIds.Contains(invoice.Id));
             }
 
             NotifyRowSelected();

@@ -83,10 +83,10 @@ namespace App.Billing
             // LoadDataAsync completes.
             using (scope.InvoiceService)
             {
-                scope.OrderIds = this.invoiceClientPatients.GetSelectedIds().ToList();
+                scope.OrderIds = this.invoiceClientPatients.GetRowIds().ToList();
                 var invoiceClientPatientResult = await Task.Run<List<InvoiceClientPatientDTO>>(scope.FetchInvoices);
 
-                foreach (var invoiceClientPatient in this.invoiceClientPatients.GetSelectedRows())
+                foreach (var invoiceClientPatient in this.invoiceClientPatients.GetRows())
                 {
                     var attacher = new ChargeAttacher { Invoice = invoiceClientPatient };
                     // Each selected row takes the charges of the fetched entry with the same id; a

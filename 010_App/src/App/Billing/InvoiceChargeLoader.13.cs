@@ -19,7 +19,7 @@ namespace App.Billing
         /// </summary>
         protected virtual async Task LoadPatientBillAsync()
         {
-            var invoices = this.invoiceClientPatients.GetSelectedInvoices().ToList();
+            var invoices = this.invoiceClientPatients.GetRows().ToList();
 
             if (this.isReadOnly)
             {
@@ -59,7 +59,7 @@ namespace App.Billing
                                 // Matching goes over GetInvoices by id, so invoices absent from
                                 // the result keep their existing charges and stay marked as not
                                 // fully loaded.
-                                foreach (var invoice in this.invoiceClientPatients.GetInvoices().Where(x => ids.Contains(x.Id)))
+                                foreach (var invoice in this.invoiceClientPatients.GetVisibleRows().Where(x => ids.Contains(x.Id)))
                                 {
                                     if (invoiceCharges.ContainsKey(invoice.Id))
                                     {

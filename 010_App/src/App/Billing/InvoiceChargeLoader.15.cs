@@ -75,13 +75,13 @@ namespace App.Billing
 
             // Taken before any invoice rows are removed, while the grid still holds the full
             // selection.
-            await ApplyExpandedIdsAsync(invoiceClientPatients.GetSelectedRows()
+            await ApplyExpandedIdsAsync(invoiceClientPatients.GetRows()
                                                              .Select(DelegateCache.Instance.SelectInvoiceIdentity)
                                                              .ToList());
 
             // Only billable selected invoices are kept, and the list must be set before
             // RemoveRows, which checks rows through chargeBatch.IsSelectedInvoice.
-            chargeBatch.SelectedInvoiceIds = invoiceClientPatients.GetSelectedRows()
+            chargeBatch.SelectedInvoiceIds = invoiceClientPatients.GetRows()
                                                                   .Where(DelegateCache.Instance.IsBillable)
                                                                   .Select(DelegateCache.Instance.GetInvoiceId)
                                                                   .ToList();

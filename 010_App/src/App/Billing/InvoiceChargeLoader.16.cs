@@ -18,7 +18,7 @@ namespace App.Billing
         {
             // The ids are read before the link dialog runs, so the reload afterwards covers the
             // rows that were selected when the action started.
-            List<int> selectedIds = invoiceClientPatients.GetSelectedIds().ToList();
+            List<int> selectedIds = invoiceClientPatients.GetRowIds().ToList();
 
             await CaseLinkHelpers.LinkOrderCasesAsync(this, selectedIds.ToArray());
 
@@ -39,7 +39,7 @@ namespace App.Billing
 
         private async void SelectDocumentsItemClick(object sender, EventArgs e)
         {
-            List<int> selectedIds = invoiceClientPatients.GetSelectedIds().ToList();
+            List<int> selectedIds = invoiceClientPatients.GetRowIds().ToList();
 
             ExpressDocumentHelper.SelectOrdersDocuments(selectedIds, this);
 
@@ -56,7 +56,7 @@ namespace App.Billing
 
         private async void EditPatientSelectionItemClick(object sender, EventArgs e)
         {
-            List<int> selectedIds = invoiceClientPatients.GetSelectedIds().ToList();
+            List<int> selectedIds = invoiceClientPatients.GetRowIds().ToList();
 
             // A HashSet keeps each account once, even when several selected rows share the same
             // account.
@@ -129,7 +129,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true);
 
-            int[] selectedIds = invoiceClientPatients.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceClientPatients.GetRowIds().ToArray();
 
             // A false result from the fee editor ends the action before any reload.
             if (!OrderSelectionHelper.EditAdditionalFees(this, selectedIds))

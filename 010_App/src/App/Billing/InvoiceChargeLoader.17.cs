@@ -143,7 +143,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Unlike the other commands, the reload here takes the selected rows read after the
             // dialog, not the patient queue.
-            await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetSelectedRows().Select(invoiceClientPatient => invoiceClientPatient.PatientId).ToArray());
+            await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetRows().Select(invoiceClientPatient => invoiceClientPatient.PatientId).ToArray());
 
             SplashHelper.CloseSplash(true);
         }

@@ -51,9 +51,9 @@ namespace App.Billing
 
         {
 
-            List<ChargeClientPatientDTO> la = chargeFilters.GetItems().ToList();
+            List<ChargeClientPatientDTO> la = chargeFilters.GetVisibleRows().ToList();
 
-            List<InvoiceClientPatientDTO> lc = invoiceClientPatients.GetItems().ToList();
+            List<InvoiceClientPatientDTO> lc = invoiceClientPatients.GetVisibleRows().ToList();
 
 
 
@@ -81,7 +81,7 @@ namespace App.Billing
 
 
 
-            chargeFilters.RemoveWhere(x => la.Contains(x));
+            chargeFilters.FilterRows(x => la.Contains(x));
 
             RefreshChargeGrid();
 
@@ -91,7 +91,7 @@ namespace App.Billing
             // see the emptied Charges lists.
             var ls = lc.Where(x => x.Charges.Count == 0).Select(x => x.InvoiceId);
 
-            invoiceClientPatients.RemoveWhere(x => ls.Contains(x.InvoiceId));
+            invoiceClientPatients.FilterRows(x => ls.Contains(x.InvoiceId));
 
 
 
@@ -145,11 +145,11 @@ namespace App.Billing
 
                     // Holds every charge in chargeFilters, not just the selected ones. The refund
                     // uses only the selected ids.
-                    List<int> chargesToUpdateBilledPatientList = chargeFilters.GetItems().Select(x => x.ChargeId)?.Distinct().ToList();
+                    List<int> chargesToUpdateBilledPatientList = chargeFilters.GetVisibleRows().Select(x => x.ChargeId)?.Distinct().ToList();
 
 
 
-                    List<int> chargesRefundIdList = chargeFilters.GetSelectedIds().ToList();
+                    List<int> chargesRefundIdList = chargeFilters.GetRowIds().ToList();
 
 
 
@@ -165,7 +165,7 @@ namespace App.Billing
 
                     // AmountNotBilled is rounded to two decimals, so a leftover such as 0.004
                     // counts as zero and the invoice is unbilled.
-                    List<int> invoiceIds = invoiceClientPatients.GetSelectedItems()
+                    List<int> invoiceIds = invoiceClientPatients.GetRows()
 
                         .Where(x => x.Charges.All(c => Math.Round((decimal)c.AmountNotBilled, 2) == 0))
 
@@ -205,7 +205,7 @@ namespace App.Billing
 
                         await ValidateIdsAsync(invoiceIds);
 
-                        invoiceClientPatients.RemoveWhere(x => invoiceIds.Contains(x.InvoiceId));
+                        invoiceClientPatients.FilterRows(x => invoiceIds.Contains(x.InvoiceId));
 
                         chargeGrid.UnSelectAllRow();
 
@@ -233,7 +233,7 @@ namespace App.Billing
 
         {
 
-            List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetItems().ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetVisibleRows().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, "Processing", null, false, false, ParentFormState.Locked);
 
@@ -262,7 +262,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, "Processing", null, false, false, ParentFormState.Locked);
 
-            await ApplyExpandedIdsAsync(invoiceClientPatients.GetSelectedItems().Select(x => x.InvoiceId).ToArray());
+            await ApplyExpandedIdsAsync(invoiceClientPatients.GetRows().Select(x => x.InvoiceId).ToArray());
 
             await Task.Run(() => RefreshBillingData());
 

@@ -28,8 +28,8 @@ namespace App.Billing
 
             // The ids are copied to an array before RemoveAll, because the selection they come
             // from is emptied by that removal.
-            invoiceFilter.InvoiceIds = this.invoiceClientPatients.GetSelectedIds().ToArray();
-            this.invoiceClientPatients.RemoveAll(invoiceFilter.ContainsInvoiceId);
+            invoiceFilter.InvoiceIds = this.invoiceClientPatients.GetRowIds().ToArray();
+            this.invoiceClientPatients.FilterRows(invoiceFilter.ContainsInvoiceId);
 
             // The grid is redrawn before the awaited validation, so the removed rows vanish while
             // the busy indicator still shows.
@@ -46,7 +46,7 @@ namespace App.Billing
             var orderFilter = new InvoiceIdHolder();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
 
-            orderFilter.OrderIds = this.invoiceClientPatients.GetSelectedItems().Select(DelegateCache.Instance.SelectInvoiceGroupId).ToList();
+            orderFilter.OrderIds = this.invoiceClientPatients.GetRows().Select(DelegateCache.Instance.SelectInvoiceGroupId).ToList();
 
             // Both services are set on the context inside using blocks, so they are disposed when
             // the background work ends, before the list is changed again.
@@ -62,7 +62,7 @@ namespace App.Billing
 
             // The group ids collected above decide which entries leave the list, not the current
             // selection.
-            this.invoiceClientPatients.RemoveAll(orderFilter.ContainsOrder);
+            this.invoiceClientPatients.FilterRows(orderFilter.ContainsOrder);
 
             await this.ValidateIdsAsync(orderFilter.OrderIds);
 
@@ -74,7 +74,7 @@ namespace App.Billing
             var diagnosis = new DiagnosisClosure();
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
 
-            diagnosis.OrderIds = this.invoiceClientPatients.GetSelectedIds().ToList();
+            diagnosis.OrderIds = this.invoiceClientPatients.GetRowIds().ToList();
 
             // The busy indicator is closed before the picker opens and shown again only after OK,
             // so a cancelled dialog leaves nothing showing.
@@ -111,7 +111,7 @@ namespace App.Billing
 
             // Each selected entry gives one patient id, so two entries for the same patient give
             // that id twice.
-            diagnosis.PatientIds = this.invoiceClientPatients.GetSelectedItems().Select(DelegateCache.Instance.GetInvoicePatientId).ToList();
+            diagnosis.PatientIds = this.invoiceClientPatients.GetRows().Select(DelegateCache.Instance.GetInvoicePatientId).ToList();
 
             using (var dialog = new DiagnosisPickerForm(null, 0))
             {
@@ -131,7 +131,7 @@ namespace App.Billing
 
                     // Reapplies every entry in the list, not just the selected ones, so all rows
                     // pick up the new patient diagnoses.
-                    await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetItems().Select(DelegateCache.Instance.SelectInvoiceEntryId));
+                    await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetVisibleRows().Select(DelegateCache.Instance.SelectInvoiceEntryId));
 
                     SplashHelper.CloseSplash(true);
                 }

@@ -19,7 +19,7 @@ namespace App.Billing
         {
             // Ids are captured before the dialog opens, so the refresh afterwards targets the rows
             // selected at the start even if the grid changes meanwhile.
-            var selectedIds = invoiceClientPatients.GetSelectedIds().ToList();
+            var selectedIds = invoiceClientPatients.GetRowIds().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -43,7 +43,7 @@ namespace App.Billing
 
         private async void DoUpdatePhysicians()
         {
-            var orderIds = invoiceClientPatients.GetSelectedIds().ToArray();
+            var orderIds = invoiceClientPatients.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -80,7 +80,7 @@ namespace App.Billing
 
         private async void UpdateBillingStatus()
         {
-            var selectedIds = invoiceClientPatients.GetSelectedIds().ToArray();
+            var selectedIds = invoiceClientPatients.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
@@ -98,7 +98,7 @@ namespace App.Billing
 
         private async void DoUpdatePatientAddress()
         {
-            var selectedRows = invoiceClientPatients.GetSelectedRows();
+            var selectedRows = invoiceClientPatients.GetRows();
             // More than one distinct ClientId among the selected rows gives false; an empty
             // selection also gives false, since it has zero groups.
             var isSingleClient = selectedRows.GroupBy(p => new { p.ClientId }).Count() == 1;

@@ -61,7 +61,7 @@ namespace App.Billing
         {
             // Single() throws unless exactly one row is selected, so this action expects a one-row
             // selection.
-            InvoiceClientPatientDTO invoiceClientPatient = invoiceClientPatients.GetSelectedRows().Single();
+            InvoiceClientPatientDTO invoiceClientPatient = invoiceClientPatients.GetRows().Single();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
 
@@ -97,7 +97,7 @@ namespace App.Billing
                 return;
             }
 
-            var selectedInvoiceClientPatients = invoiceClientPatients.GetSelectedRows();
+            var selectedInvoiceClientPatients = invoiceClientPatients.GetRows();
 
             using (var patientResultService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
             {

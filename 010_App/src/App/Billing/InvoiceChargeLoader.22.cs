@@ -36,7 +36,7 @@ namespace App.Billing
                 if (!orders.Any())
                     return;
 
-                List<int> gridOrderIds = invoiceClientPatients.GetItems().Select(SelectInvoiceKey).ToList();
+                List<int> gridOrderIds = invoiceClientPatients.GetVisibleRows().Select(SelectInvoiceKey).ToList();
                 List<int> Difference = orders.Except(gridOrderIds).ToList();
 
                 // Only orders not already in the grid count toward the cap. Example: with a cap of
@@ -65,7 +65,7 @@ namespace App.Billing
 
                 // Grid rows for the reloaded patients are removed first, so that AddRange does not
                 // add them twice.
-                invoiceClientPatients.RemoveAll(patient => MatchesOrderFilter(patient, patientIds));
+                invoiceClientPatients.FilterRows(patient => MatchesOrderFilter(patient, patientIds));
 
                 using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
                 {

@@ -24,7 +24,7 @@ namespace App.Billing
                               MessageBoxButtons.YesNo, "", this, Array.Empty<object>()) == System.Windows.Forms.DialogResult.Yes)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Unlocked);
-                List<InvoiceClientPatientDTO> _clientPatientInvoice = invoiceSource.GetSelectedItems().ToList();
+                List<InvoiceClientPatientDTO> _clientPatientInvoice = invoiceSource.GetRows().ToList();
                 // Only checked charges that have a bank account type are sent, and charges without
                 // one are left out of the invoice request.
                 List<ChargeClientPatientDTO> _clientCharges = chargeSource.GetCheckedItems().Where(x => x.BankAccountTypeId.HasValue).ToList();
@@ -45,7 +45,7 @@ namespace App.Billing
                 await ProcessIdsAsync(_invoiceIds);
                 // The processed rows are removed from the source before the filter is applied
                 // again, so the refreshed grid no longer shows them.
-                invoiceSource.RemoveAll(x => _invoiceIds.Contains(x.PatientInvoiceId.Value));
+                invoiceSource.FilterRows(x => _invoiceIds.Contains(x.PatientInvoiceId.Value));
                 ApplyInvoiceFilter();
                 SplashHelper.CloseSplash(true);
 
@@ -57,7 +57,7 @@ namespace App.Billing
         #region Report
         private async void OnClearingInvoiceReport(object sender, EventArgs e)
         {
-            List<InvoiceClientPatientDTO> _clientPatientInvoices = invoiceSource.GetSelectedItems().ToList();
+            List<InvoiceClientPatientDTO> _clientPatientInvoices = invoiceSource.GetRows().ToList();
 
             // With nothing selected, no splash is shown and the service is never created.
             if (!_clientPatientInvoices.Any())

@@ -27,7 +27,7 @@ namespace App.Billing
             IList<ChargeClientPatientDTO> charges = await FetchChargesInBackground(filter.InvoiceIds, false);
             // Only invoices whose id was part of the fetch are touched; charges are assigned per
             // invoice, replacing any earlier list.
-            foreach (InvoiceClientPatientDTO invoice in invoiceSource.GetInvoices().Where(filter.ContainsInvoiceIdValue))
+            foreach (InvoiceClientPatientDTO invoice in invoiceSource.GetVisibleRows().Where(filter.ContainsInvoiceIdValue))
             {
                 InvoicePatientRow row = new InvoicePatientRow();
                 row.ReferenceInvoice = invoice;
@@ -59,7 +59,7 @@ namespace App.Billing
         private async void ProcessSelectedInvoices()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            int[] ids = invoiceSource.GetSelectedInvoices().Select(DelegateCache.Instance.GetInvoiceRecordSlot).ToArray();
+            int[] ids = invoiceSource.GetRows().Select(DelegateCache.Instance.GetInvoiceRecordSlot).ToArray();
             await ProcessIdsAsync(ids);
             SplashHelper.CloseSplash(true);
         }
@@ -72,7 +72,7 @@ namespace App.Billing
             IList<InvoiceClientPatientDTO> invoices = await GetInvoicesAsync(closure.IdList);
             // Old copies are removed before the fresh ones are added, so an id never appears
             // twice.
-            invoiceSource.RemoveAll(new Predicate<InvoiceClientPatientDTO>(closure.ContainsInvoiceId));
+            invoiceSource.FilterRows(new Predicate<InvoiceClientPatientDTO>(closure.ContainsInvoiceId));
             invoiceSource.AddRange(invoices);
             List<int> inProgressIds = invoices
                 .Where(DelegateCache.Instance.IsOrderJobInProgress)

@@ -29,7 +29,7 @@ namespace App.Billing
                 // is never given an empty list from here.
                 if (!invoiceIds.Any())
                 {
-                    invoiceIds = invoiceSource.GetInvoices().Select(x => x.Id).ToList();
+                    invoiceIds = invoiceSource.GetVisibleRows().Select(x => x.Id).ToList();
                 }
                 ReloadByIds(invoiceIds);
             }
@@ -57,7 +57,7 @@ namespace App.Billing
                     loadCount = 0;
                     // Existing copies are removed before the fetched ones are added, so a reloaded
                     // invoice appears once rather than twice.
-                    invoiceSource.RemoveAll(x => invoiceIdList.Contains(x.Id));
+                    invoiceSource.FilterRows(x => invoiceIdList.Contains(x.Id));
                     var invoices = await GetInvoicesAsync(invoiceIdList);
                     invoiceSource.AddRange(invoices);
                     // The filter is reapplied after the swap so the view reflects the replaced
@@ -92,7 +92,7 @@ namespace App.Billing
             {
                 foreach (int invoiceId in patientIds)
                 {
-                    var invoice = invoiceSource.GetInvoices()?.Where(x => x.Id == invoiceId).FirstOrDefault();
+                    var invoice = invoiceSource.GetVisibleRows()?.Where(x => x.Id == invoiceId).FirstOrDefault();
                     if (invoice != null)
                     {
                         // Each invoice takes only the charges whose InvoiceId matches; invoices

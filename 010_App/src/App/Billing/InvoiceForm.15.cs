@@ -56,7 +56,7 @@ namespace App.Billing
             }
             // Ids are captured before the case dialog runs so the reload covers the same orders
             // that were selected.
-            List<int> orderIds = invoiceSource.GetSelectedIds().ToList();
+            List<int> orderIds = invoiceSource.GetRowIds().ToList();
             await CaseHelper.SelectOrderCases(this, orderIds.ToArray());
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // After the reload both charge grids are reset, so no selection survives against rows
@@ -74,7 +74,7 @@ namespace App.Billing
                 await ExpressDocumentHelper.SelectTransactionDocuments(this, new int[] { pendingRowId.Value });
                 return;
             }
-            List<int> orderIds = invoiceSource.GetSelectedIds().ToList();
+            List<int> orderIds = invoiceSource.GetRowIds().ToList();
             ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             await LoadInvoiceDataAsync(orderIds, false, false);
@@ -85,7 +85,7 @@ namespace App.Billing
 
         private async void SelectPatients()
         {
-            HashSet<int> selectedIds = new HashSet<int>(from row in invoiceSource.GetSelectedRows()
+            HashSet<int> selectedIds = new HashSet<int>(from row in invoiceSource.GetRows()
                                                         select row.Id);
             // Keeps rows whose Order.Id is among the selected row Ids; selectedIds is a set, so
             // duplicate selections count once.
@@ -112,7 +112,7 @@ namespace App.Billing
         private async void ApplyAdditionalFees()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
-            int[] orderIds = invoiceSource.GetSelectedIds().ToArray();
+            int[] orderIds = invoiceSource.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditAdditionalFees(this, orderIds))
             {
                 // If the fee editor returns false, this returns while the splash opened above is

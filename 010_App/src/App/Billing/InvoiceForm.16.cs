@@ -16,10 +16,10 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
             // The selected IDs are copied into an array here so that the reload afterwards targets
             // these same invoices, even if the editor changes the grid selection.
-            int[] array = invoiceSource.GetSelectedIds().ToArray();
+            int[] array = invoiceSource.GetRowIds().ToArray();
             // Only charges that pass IsSpecificChargeType from the selected invoices are passed
             // in. If nothing matches, the helper gets an empty list.
-            List<int> chargeIds = invoiceSource.GetSelectedRows().SelectMany(GetChargesOfInvoice).Where(IsSpecificChargeType).Select(GetChargeId).ToList();
+            List<int> chargeIds = invoiceSource.GetRows().SelectMany(GetChargesOfInvoice).Where(IsSpecificChargeType).Select(GetChargeId).ToList();
             if (OrderSelectionHelper.EditSensitivitySelection(this, chargeIds))
             {
                 // The second splash replaces the editor caption with a plain progress splash for
@@ -33,7 +33,7 @@ namespace App.Billing
         private async void EditOrganismsOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetSelectedIds().ToArray();
+            int[] array = invoiceSource.GetRowIds().ToArray();
             if (OrderSelectionHelper.EditOrganismSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -45,7 +45,7 @@ namespace App.Billing
         private async void EditProceduresOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetSelectedIds().ToArray();
+            int[] array = invoiceSource.GetRowIds().ToArray();
             if (OrderSelectionHelper.EditProcedureSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -57,7 +57,7 @@ namespace App.Billing
         private async void EditOrderTestsOfSelection()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            int[] array = invoiceSource.GetSelectedIds().ToArray();
+            int[] array = invoiceSource.GetRowIds().ToArray();
             if (OrderSelectionHelper.EditOrderTestSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -70,7 +70,7 @@ namespace App.Billing
         {
             // First() throws when no charge row is selected, so callers must guarantee a
             // selection.
-            ChargeClientPatientDTO first = chargeSource.GetSelectedRows().First();
+            ChargeClientPatientDTO first = chargeSource.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             bool flag = false;
             // Charge types without a case leave flag false, so nothing is edited or reloaded.

@@ -21,7 +21,7 @@ namespace App.Billing
 
             // Capture the ids before removal, because removing the rows changes what the source
             // reports as selected.
-            int[] selectedIds = invoiceSource.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceSource.GetRowIds().ToArray();
             //Update invoices
             invoiceSource.RemoveItems(x => selectedIds.Contains(x.InvoiceId));
             ApplyInvoiceFilter();
@@ -41,11 +41,11 @@ namespace App.Billing
             {
                 // Collect orders and charge ids before processing, since the reload at line 54
                 // replaces the grid data. Distinct reloads each order once.
-                var orderIds = chargeSource.GetSelectedItems()
+                var orderIds = chargeSource.GetRows()
                                            .Select(x => x.OrderId)
                                            .Distinct()
                                            .ToList();
-                var chargeIds = chargeSource.GetSelectedIds().ToList();
+                var chargeIds = chargeSource.GetRowIds().ToList();
                 await Task.Run(() =>
                 {
                     m_ChargeService.ProcessCharges(chargeIds);
@@ -55,7 +55,7 @@ namespace App.Billing
 
                 // An invoice with a null charge list is kept here. An empty list passes All, so it
                 // counts as cancelled.
-                var cancelledInvoiceIds = invoiceSource.GetItems()
+                var cancelledInvoiceIds = invoiceSource.GetVisibleRows()
                                                        .Where(x => x.Charges != null && x.Charges.All(c => c.IsCancelled))
                                                        .Select(x => x.InvoiceId)
                                                        .ToList();
@@ -88,8 +88,8 @@ namespace App.Billing
 
         private async void CompletePatientProcess()
         {
-            var charges = chargeSource.GetSelectedItems().ToList();
-            var leftSideInvoice = invoiceSource.GetSelectedItems().ToList();
+            var charges = chargeSource.GetRows().ToList();
+            var leftSideInvoice = invoiceSource.GetRows().ToList();
 
             foreach (ChargeClientPatientDTO invoice in charges.Where(x => x != null))
             {

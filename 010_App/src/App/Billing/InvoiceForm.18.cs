@@ -18,7 +18,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
             // The order ids are captured before the background work, so later selection changes
             // cannot alter which orders are waived.
-            filter.OrderIdValues = invoiceSource.GetSelectedItems().Select(DelegateCache.Instance.GetInvoiceRecordKey).ToList();
+            filter.OrderIdValues = invoiceSource.GetRows().Select(DelegateCache.Instance.GetInvoiceRecordKey).ToList();
 
             ChargeContext context = new ChargeContext();
             context.OrderFilter = filter;
@@ -36,7 +36,7 @@ namespace App.Billing
                 }
             }
 
-            invoiceSource.RemoveAll(filter.ContainsOrderIdValue);
+            invoiceSource.FilterRows(filter.ContainsOrderIdValue);
             // The removed rows were taken from the same id list, so the reload covers exactly the
             // waived orders.
             await ProcessIdsAsync(filter.OrderIdValues);
@@ -49,7 +49,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
             // Selected ids are read while the grid still holds the selection; it is cleared only
             // after the reload.
-            context.ChargeIds = invoiceSource.GetSelectedIds().ToList();
+            context.ChargeIds = invoiceSource.GetRowIds().ToList();
 
             using (DiagnosisPickerForm dialog = new DiagnosisPickerForm(null, 0))
             {
@@ -83,7 +83,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
             // The selected invoice rows are mapped to patient ids here, before the picker dialog
             // opens.
-            assignment.OrderIds = invoiceSource.GetSelectedItems().Select(DelegateCache.Instance.GetPatientIdOfInvoice).ToList();
+            assignment.OrderIds = invoiceSource.GetRows().Select(DelegateCache.Instance.GetPatientIdOfInvoice).ToList();
 
             using (DiagnosisPickerForm dialog = new DiagnosisPickerForm(null, 0))
             {
@@ -104,7 +104,7 @@ namespace App.Billing
                 chargeGrid.UnSelectAllRow();
                 // Every loaded invoice is reloaded, not just the selection, since a patient
                 // diagnosis can affect rows that were not selected.
-                await LoadInvoicesAsync(invoiceSource.GetItems().Select(DelegateCache.Instance.GetInvoiceRecordSerial));
+                await LoadInvoicesAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordSerial));
                 SplashHelper.CloseSplash(true);
             }
         }

@@ -81,7 +81,7 @@ internal partial class InvoiceForm
 
                     // Rows for these orders are removed before the fetched ones are added, so a
                     // re-selected order replaces its row rather than appearing twice.
-                    invoiceSource.RemoveAll(
+                    invoiceSource.FilterRows(
                         patient => orderIds.Contains(patient.OrderId));
 
                     var invoices = await GetInvoicesAsync(orderIds);

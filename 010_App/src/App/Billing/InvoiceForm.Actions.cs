@@ -22,7 +22,7 @@ namespace App.Billing
         {
             // The selected ids are captured before any dialog opens, so the reload below targets
             // the same orders even if the selection changes meanwhile.
-            int[] filteredOderSetIds = invoiceSource.GetSelectedIds().ToArray();
+            int[] filteredOderSetIds = invoiceSource.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, "Please wait.", "Saving to Invoice...", false, false, ParentFormState.Locked);
             // The splash stays up while the orders are processed and closes just before the
             // dialog, so it never sits over a modal window.
@@ -77,7 +77,7 @@ namespace App.Billing
 
         private async void ChangeBillingToStakeholder()
         {
-            List<int> filteredOderSetIds = invoiceSource.GetSelectedIds().ToList();
+            List<int> filteredOderSetIds = invoiceSource.GetRowIds().ToList();
             SplashHelper.ShowSplashForm(this, true, true, "Please wait.", null, false, false, ParentFormState.Locked);
 
             using (TravelFeeForm2 form = new TravelFeeForm2(default(TravelFeeType), null))
@@ -98,7 +98,7 @@ namespace App.Billing
 
         private async void ChangePhysician()
         {
-            int[] filteredOderSetIds = invoiceSource.GetSelectedIds().ToArray();
+            int[] filteredOderSetIds = invoiceSource.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, "Please wait.", null, false, false, ParentFormState.Locked);
 
             using (PhysicianGridForm form = new PhysicianGridForm())

@@ -122,7 +122,7 @@ namespace App.Billing
             {
                 // Without a selection every listed invoice is reloaded, and keepUnselected is
                 // ignored because all rows count as unselected.
-                int[] idArray = invoiceSource.GetInvoices().Select(p => p.Id).ToArray();
+                int[] idArray = invoiceSource.GetVisibleRows().Select(p => p.Id).ToArray();
                 await LoadInvoiceDataAsync(idArray, keepSelected, false);
             }
 

@@ -170,7 +170,7 @@ namespace App.Billing
 
             // Handled patients are dropped from the local list before the grids refresh, so they
             // no longer show as pending.
-            invoices.RemoveAll(creation.IsSelectedInvoice);
+            invoices.FilterRows(creation.IsSelectedInvoice);
 
             RefreshGrids();
             RefreshInvoiceView();
@@ -186,7 +186,7 @@ namespace App.Billing
         private async void PrintRejection()
         {
             var check = new MissingInfoCheckState();
-            check.Patients = invoices.GetSelectedItems().ToList();
+            check.Patients = invoices.GetRows().ToList();
             // With nothing selected, return before the splash is shown, so the form is never left
             // locked.
             if (!check.Patients.Any())

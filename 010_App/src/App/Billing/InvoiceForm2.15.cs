@@ -22,7 +22,7 @@ namespace App.Billing
             // Returns before any splash or service is created when nothing is selected, so an
             // empty selection does nothing.
             var context = new OrderEntryContext();
-            var lstInvoices = invoices.GetSelectedItems().ToList();
+            var lstInvoices = invoices.GetRows().ToList();
             if (!lstInvoices.Any())
             {
                 return;
@@ -98,7 +98,7 @@ namespace App.Billing
         private async Task CreatePerDiemInvoicesAsync()
         {
             var context = new PerDiemOrderFilter();
-            var ids = invoices.GetItems()
+            var ids = invoices.GetVisibleRows()
                       .Where(DelegateCache.Instance.HasNoActiveCharges)
                       .Select(DelegateCache.Instance.GetInvoiceRowId2)
                       .ToList();
@@ -128,7 +128,7 @@ namespace App.Billing
                 // Cancel takes the invoices whose orders are in the config off the list; any other
                 // answer keeps them unchanged.
                 case DialogResult.Cancel:
-                    invoices.RemoveAll(context.ContainsConfigOrder);
+                    invoices.FilterRows(context.ContainsConfigOrder);
                     break;
                 default:
                     break;

@@ -23,7 +23,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			List<int> ids = this.invoices.GetInvoiceIds().ToList();
 			IList<ChargeClientPatientDTO> charges = await this.LoadChargesAsync(ids, false);
-			foreach (InvoiceClientPatientDTO invoice in this.invoices.GetInvoices().ToList())
+			foreach (InvoiceClientPatientDTO invoice in this.invoices.GetVisibleRows().ToList())
 			{
 				ChargeOrderIdFilter filter = new ChargeOrderIdFilter();
 				filter.InvoiceClientPatient = invoice;
@@ -55,7 +55,7 @@ namespace App.Billing
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// Only the invoices currently selected are sent on.
-			int[] ids = this.invoices.GetSelectedInvoices().Select(DelegateCache.Instance.GetInvoiceIdNumber).ToArray();
+			int[] ids = this.invoices.GetRows().Select(DelegateCache.Instance.GetInvoiceIdNumber).ToArray();
 			await this.ProcessIdsAsync(ids);
 			SplashHelper.CloseSplash(true);
 		}

@@ -19,7 +19,7 @@ namespace App.Billing
             IList<InvoiceClientPatientDTO> patients = await QueryInvoicesAsync(filter.InvoiceIdList);
 
             // replace the rows of the reloaded invoices
-            invoices.RemoveAll(filter.ContainsInvoiceId);
+            invoices.FilterRows(filter.ContainsInvoiceId);
             invoices.AddRange(patients);
 
             await ProcessInvoicesAsync(patients);

@@ -70,7 +70,7 @@ namespace App.Billing {
             if (selectedIds.Any()) {
                 await ApplyChargesAsync(selectedIds, forceRefresh, preserveSelection);
             } else {
-                var invoiceIds = invoices.GetInvoices().Select(x
+                var invoiceIds = invoices.GetVisibleRows().Select(x
                     => x.InvoiceId).ToArray();
                 await ApplyChargesAsync(invoiceIds, forceRefresh, false);
             }
@@ -93,7 +93,7 @@ namespace App.Billing {
                 var invoiceIds = invoices.GetSelectedInvoiceIds().ToList();
                 if (!invoiceIds.Any())
                     invoiceIds
-                        = invoices.GetInvoices()
+                        = invoices.GetVisibleRows()
                             .Select(x => x.InvoiceId)
                             .ToList();
                 // This call is not awaited, so ReloadCharges returns before the charges are

@@ -44,7 +44,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, ParentFormState.Locked);
 
-            var OrderIds = invoices.GetSelectedIds().ToList();
+            var OrderIds = invoices.GetRowIds().ToList();
             var billingUnits = fee.Code;
             var travelFeeId = fee.Count;
             var TravelFees = new List<M2MBillingTravelFeeOrderDTO>
@@ -81,11 +81,11 @@ namespace App.Billing
 
             // Several selected charges can share an order, so order ids are de-duplicated before
             // queuing and applying rules.
-            var orderIds = charges.GetSelectedItems()
+            var orderIds = charges.GetRows()
                 .Select(charge => charge.OrderId)
                 .Distinct()
                 .ToList();
-            var chargeIds = charges.GetSelectedIds().ToList();
+            var chargeIds = charges.GetRowIds().ToList();
 
             await SetChargeStatusAsync(chargeIds, status);
             // Charges are queued only after their status has been changed, and order rules run

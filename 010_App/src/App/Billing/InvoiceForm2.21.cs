@@ -26,7 +26,7 @@ namespace App.Billing
                 {
                     // Deferred query; it is filtered per request when materialised below.
                     var _sericcesFound = _serviceCharge.Where(p => p.RequestId == _items);
-                    var _inv = invoices.GetItems()?.Where(p => p.ID == _items).FirstOrDefault();
+                    var _inv = invoices.GetVisibleRows()?.Where(p => p.ID == _items).FirstOrDefault();
                     if (_inv != null)
                     {
                         _inv.Charges = _sericcesFound.ToList();
@@ -67,7 +67,7 @@ namespace App.Billing
         {
             var state = new PerDiemPostingState();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            state.Charges = charges.GetSelectedItems().Where(DelegateCache.Instance.IsChargeStatusActive).ToList();
+            state.Charges = charges.GetRows().Where(DelegateCache.Instance.IsChargeStatusActive).ToList();
 
             #region Validate Price
 
@@ -86,7 +86,7 @@ namespace App.Billing
             await Task.Run(state.PostChargesToPerDiem);
             // Reapplies charges for all listed invoices, not only those behind the selected
             // charges.
-            await ApplyChargesAsync(invoices.GetItems().Select(DelegateCache.Instance.GetInvoiceId).ToList(), false, false);
+            await ApplyChargesAsync(invoices.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceId).ToList(), false, false);
             RefreshInvoiceView();
             SplashHelper.CloseSplash(true);
         }
@@ -98,7 +98,7 @@ namespace App.Billing
         private async void RefreshInvoices()
         {
             var state = new BillingStatusState();
-            state.Invoices = invoices.GetSelectedItems().Where(DelegateCache.Instance.IsBillingModeActive).ToList();
+            state.Invoices = invoices.GetRows().Where(DelegateCache.Instance.IsBillingModeActive).ToList();
             if (!state.Invoices.Any())
                 return;
 

@@ -30,7 +30,7 @@ namespace App.Billing
 
             else
             {
-                var myInvoicingOptionsIdentifiers = invoices.GetSelectedIds()
+                var myInvoicingOptionsIdentifiers = invoices.GetRowIds()
                     .ToList();
 
                 await CaseHelper.SelectOrderCases(this, myInvoicingOptionsIdentifiers);
@@ -63,7 +63,7 @@ namespace App.Billing
             }
             else
             {
-                var myInvoicingOptionsIdentifiers = invoices.GetSelectedIds()
+                var myInvoicingOptionsIdentifiers = invoices.GetRowIds()
                     .ToList();
 
                 // This call is not awaited, so charge recalculation can start before document
@@ -84,7 +84,7 @@ namespace App.Billing
 
         private async void fPopulateClientCredits()
         {
-            var myInvoicingPriceIdentifiers = invoices.GetSelectedIds()
+            var myInvoicingPriceIdentifiers = invoices.GetRowIds()
                 .ToList();
 
             // A HashSet keeps each client once when several selected invoices share the same
@@ -136,7 +136,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
 
-            var myInvoicingPriceIdentifiers = invoices.GetSelectedIds()
+            var myInvoicingPriceIdentifiers = invoices.GetRowIds()
                 .ToArray();
 
             // Order rules are reapplied only when the fee dialog returns true.

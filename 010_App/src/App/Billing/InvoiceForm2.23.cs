@@ -14,12 +14,12 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Unlocked);
 			// Captured before the editor opens so rules are reapplied to the invoices selected at
 			// click time, even if the selection changes meanwhile.
-			int[] array = invoices.GetSelectedIds().ToArray();
+			int[] array = invoices.GetRowIds().ToArray();
 			// Only charges of type SensitivityPanel across the selected invoices are passed on, so
 			// the sensitivity editor works on charge ids, while the other editors receive invoice
 			// ids.
 			List<int> list = (from charge in
-				(from invoice in invoices.GetSelectedRows()
+				(from invoice in invoices.GetRows()
 				from selectedCharge in invoice.Charges
 				where selectedCharge.ChargeType == BillingCharge.SensitivityPanel
 				select selectedCharge)
@@ -39,7 +39,7 @@ namespace App.Billing
 		private async void EditOrganismsButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetSelectedIds().ToArray();
+			int[] array = invoices.GetRowIds().ToArray();
 			if (OrderSelectionHelper.EditOrganismSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -51,7 +51,7 @@ namespace App.Billing
 		private async void EditProceduresButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetSelectedIds().ToArray();
+			int[] array = invoices.GetRowIds().ToArray();
 			if (OrderSelectionHelper.EditProcedureSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -63,7 +63,7 @@ namespace App.Billing
 		private async void EditOrderTestsButton_Click(object sender, EventArgs e)
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Unlocked);
-			int[] array = invoices.GetSelectedIds().ToArray();
+			int[] array = invoices.GetRowIds().ToArray();
 			if (OrderSelectionHelper.EditOrderTestSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -76,7 +76,7 @@ namespace App.Billing
 		{
 			// First() throws when no charge row is selected, so this handler needs at least one
 			// selected charge.
-			ChargeClientPatientDTO chargeClientPatientDTO = charges.GetSelectedRows().First();
+			ChargeClientPatientDTO chargeClientPatientDTO = charges.GetRows().First();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
 			// Stays false for any charge type not listed, so nothing is reapplied for it.
 			bool flag = false;

@@ -13,8 +13,8 @@ namespace App.Billing {
 		/// invoices from the grid and reloads them by code.
 		/// </summary>
 		private async void removeChargesButton_Click(object sender, EventArgs e) {
-			var selectedCharges = charges.GetSelectedRows().ToList();
-			var invoiceList = invoices.GetSelectedRows().ToList();
+			var selectedCharges = charges.GetRows().ToList();
+			var invoiceList = invoices.GetRows().ToList();
 
 			foreach (var charge in from item in selectedCharges where item != null select item) {
 				// SingleOrDefault throws if two selected invoices share a code; a charge whose
@@ -31,12 +31,12 @@ namespace App.Billing {
 				invoice.Charges = invoiceCharges;
 			}
 
-			charges.RemoveWhere(row => selectedCharges.Contains(row));
+			charges.FilterRows(row => selectedCharges.Contains(row));
 			RefreshChargesView();
 			// Only invoices that still have charges are reloaded; an invoice emptied by the
 			// removal stays in the grid and is not reprocessed.
 			var invoiceIds = (from invoice in invoiceList where invoice.Charges != null && invoice.Charges.Count > 0 select invoice.Code).ToList();
-			invoices.RemoveWhere(row => invoiceIds.Contains(row.Code));
+			invoices.FilterRows(row => invoiceIds.Contains(row.Code));
 			await ProcessIdsAsync(invoiceIds);
 			chargeEditEntity.UnSelectAllRow();
 			RefreshGrids();
@@ -53,7 +53,7 @@ namespace App.Billing {
 
 
 		private async void showChargeMenuButton_Click(object sender, EventArgs e) {
-			var selectedInvoices = invoices.GetSelectedRows().ToList();
+			var selectedInvoices = invoices.GetRows().ToList();
 
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			using (var chargeMenu = new BillingChargeMenu(selectedInvoices)) {
@@ -74,8 +74,8 @@ namespace App.Billing {
 
 		private async void refreshInvoicesButton_Click(object sender, EventArgs e) {
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-			var selectedIds = invoices.GetSelectedIds().ToArray();
-			invoices.RemoveWhere(row => selectedIds.Contains(row.Code));
+			var selectedIds = invoices.GetRowIds().ToArray();
+			invoices.FilterRows(row => selectedIds.Contains(row.Code));
 			RefreshInvoiceView();
 			RefreshGrids();
 			await ProcessIdsAsync(selectedIds);
@@ -84,7 +84,7 @@ namespace App.Billing {
 
 		private async void waiveInvoiceChargesButton_Click(object sender, EventArgs e) {
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Unlocked);
-			var invoiceIds = invoices.GetSelectedRows().Select(invoice => invoice.Code).ToList();
+			var invoiceIds = invoices.GetRows().Select(invoice => invoice.Code).ToList();
 
 			using (var chargeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Charges.ChargeService>())
 			using (var billingOrderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry.BillingOrderService>()) {
@@ -93,7 +93,7 @@ namespace App.Billing {
 
 			// Rows are removed only after the waive call returns; if it throws, the grid is left
 			// as it was but the splash stays open.
-			invoices.RemoveWhere(row => invoiceIds.Contains(row.Code));
+			invoices.FilterRows(row => invoiceIds.Contains(row.Code));
 			await ProcessIdsAsync(invoiceIds);
 			SplashHelper.CloseSplash(true);
 		}

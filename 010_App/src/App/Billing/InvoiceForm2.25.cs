@@ -16,7 +16,7 @@ namespace App.Billing
 		{
 			var context = new DiagnosisContext();
 			SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), ResourceStrings.GetString2( 409252 ), false, true, ParentFormState.Locked );
-			context.OrderIds = invoices.GetSelectedIds().ToList();
+			context.OrderIds = invoices.GetRowIds().ToList();
 			using ( var dialog = new DiagnosisPickerForm( null, 0 ) )
 			{
 				// The busy splash is closed before the picker opens so the modal dialog is not
@@ -49,7 +49,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm( ParentForm, true, true, ResourceStrings.GetString2( 14725 ), ResourceStrings.GetString2( 409252 ), false, true, ParentFormState.Locked );
 			// Keys come from the selected rows' patient key, not from GetSelectedIds as in
 			// AddDiagnosis.
-			context.OrderIds = invoices.GetSelectedRows().Select( DelegateCache.Instance.GetInvoicePatientKey ).ToList();
+			context.OrderIds = invoices.GetRows().Select( DelegateCache.Instance.GetInvoicePatientKey ).ToList();
 			using ( var dialog = new DiagnosisPickerForm( null, 0 ) )
 			{
 				SplashHelper.CloseSplash( true );
@@ -88,7 +88,7 @@ namespace App.Billing
 		{
 			// The ids are captured before any dialog opens so the rules later run on the same
 			// orders even if the selection changes.
-			var getSelectedIds = invoices.GetSelectedIds().ToArray();
+			var getSelectedIds = invoices.GetRowIds().ToArray();
 			SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), ResourceStrings.GetString2( 391095 ), false, false, ParentFormState.Locked );
 			using ( var frm = await BillingOrdersForm.ProcessOrdersAsync( getSelectedIds, BillingStatus.Billed, false ) )
 			{

@@ -18,7 +18,7 @@ namespace App.Billing
         /// </summary>
         public async void EditPatientAddressesItemClick(object sender, ItemClickEventArgs e)
         {
-            var rows = invoices.GetSelectedRows();
+            var rows = invoices.GetRows();
 
             // True only when all selected rows share one ClientId; with no rows selected the count
             // is zero, so this is false.
@@ -62,7 +62,7 @@ namespace App.Billing
 
         private async void AssignPhysiciansItemClick( object sender, ItemClickEventArgs e )
         {
-            var selectedIds = invoices.GetSelectedIds();
+            var selectedIds = invoices.GetRowIds();
 
             var orderIds = selectedIds.ToArray();
 
@@ -107,7 +107,7 @@ namespace App.Billing
 
         private async void AddAdditionalFeeItemClick( object sender, ItemClickEventArgs e )
         {
-            var selectedIds = invoices.GetSelectedIds();
+            var selectedIds = invoices.GetRowIds();
 
             var patientIds = selectedIds.ToList();
 
@@ -120,7 +120,7 @@ namespace App.Billing
         private async void EditOrderItemClick( object sender, ItemClickEventArgs e )
         {
             // Single throws unless exactly one row is selected.
-            var invoice = invoices.GetSelectedRows().Single();
+            var invoice = invoices.GetRows().Single();
 
             SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), ResourceStrings.GetString2( 397315 ), false, false, ParentFormState.Unlocked );
 

@@ -61,7 +61,7 @@ namespace App.Billing
                 pendingLoads = 0;
                 // Rows for the picked orders are removed before the reload so that no row appears
                 // twice.
-                invoices.RemoveAll(filter.ContainsChargeId);
+                invoices.FilterRows(filter.ContainsChargeId);
                 IList<InvoiceClientPatientDTO> list = await QueryInvoicesAsync(invoiceIds);
                 SplashHelper.CloseSplash(true);
                 invoices.AddRange(list);

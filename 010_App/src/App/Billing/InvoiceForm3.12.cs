@@ -76,7 +76,7 @@ namespace App.Billing
 
             // Patients whose invoices were just created are taken out of the grid, so the same
             // charges cannot be invoiced twice.
-            invoiceGrid.RemoveWhere(new Predicate<InvoiceClientPatientDTO>(creator.IsInIdList));
+            invoiceGrid.FilterRows(new Predicate<InvoiceClientPatientDTO>(creator.IsInIdList));
             RefreshGrids();
             ApplyMissingTypeFilter();
             chargeEditEntity.UnSelectAllRow();
@@ -87,7 +87,7 @@ namespace App.Billing
         private async void OnCheckRequiredResultsClick(object sender, EventArgs e)
         {
             var checker = new MissingInfoChecker();
-            checker.invoices = invoiceGrid.GetSelectedItems().ToList();
+            checker.invoices = invoiceGrid.GetRows().ToList();
             // With no rows selected, nothing is checked and no splash form or message is shown.
             if (checker.invoices.Any())
             {

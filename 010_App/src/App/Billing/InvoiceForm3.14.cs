@@ -43,7 +43,7 @@ namespace App.Billing
 			IList<InvoiceClientPatientDTO> invoices = await LoadInvoicesAsync(filter.OrderIds);
 			// Rows matching the requested orders are removed before the reload is added, so those
 			// orders are not listed twice.
-			invoiceGrid.RemoveAll(filter.MatchesPatientInvoice);
+			invoiceGrid.FilterRows(filter.MatchesPatientInvoice);
 			invoiceGrid.AddRange(invoices);
 			await SaveInvoicesAsync(invoices);
 			ApplyMissingTypeFilter();

@@ -28,7 +28,7 @@ namespace App.Billing
             }
             else
             {
-                var allInvoiceIds = this.invoiceGrid.GetInvoices().Select(invoice => invoice.invoiceId).ToArray();
+                var allInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.invoiceId).ToArray();
                 // With nothing selected every invoice is processed, and forceRefresh is ignored,
                 // so a full pass is never forced.
                 await ProcessInvoiceChargesAsync(allInvoiceIds, isFirstRun, false);
@@ -56,7 +56,7 @@ namespace App.Billing
 
             if (selectedInvoiceIds.Any() == false)
             {
-                selectedInvoiceIds = this.invoiceGrid.GetInvoices().Select(invoice => invoice.invoiceId).ToList();
+                selectedInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.invoiceId).ToList();
             }
 
             // Not awaited, so this method returns before the ids are processed.

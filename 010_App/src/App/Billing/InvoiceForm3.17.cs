@@ -56,7 +56,7 @@ private async void UpdateSelectedInvoicesBillingStatus()
         {
             // Only the selected invoices that pass IsBillingModeSet are updated; with none, no
             // splash is shown and the grids are left untouched.
-            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetSelectedInvoices().Where(IsBillingModeSet).ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetRows().Where(IsBillingModeSet).ToList();
             if (invoices.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407426), false, false, ParentFormState.Locked);

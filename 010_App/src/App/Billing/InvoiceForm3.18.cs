@@ -12,7 +12,7 @@ namespace App.Billing
         {
             // The set keeps each patient once, even when several of that patient's invoices are
             // selected.
-            var patientIds = new HashSet<int>(this.invoiceGrid.GetSelectedRows().Select(x => x.PatientId));
+            var patientIds = new HashSet<int>(this.invoiceGrid.GetRows().Select(x => x.PatientId));
             // All invoices of each selected patient are updated, not only the selected rows, so
             // the order change covers the whole patient.
             var invoiceIds = this.invoiceGrid.GetAllRows().Where(x => patientIds.Contains(x.PatientId)).Select(x => x.InvoiceId).ToList();
@@ -63,7 +63,7 @@ namespace App.Billing
 
             // The ids are read before the dialog opens, so the update uses the rows selected at
             // that time.
-            var barCodes = this.invoiceGrid.GetSelectedIds().ToArray();
+            var barCodes = this.invoiceGrid.GetRowIds().ToArray();
             // When the helper returns false, the charge order is left unchanged.
             if (!OrderSelectionHelper.EditAdditionalFees(this, barCodes))
             {
@@ -81,9 +81,9 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
 
-            var barCodes = this.invoiceGrid.GetSelectedIds().ToArray();
+            var barCodes = this.invoiceGrid.GetRowIds().ToArray();
             // Only service charges of the selected invoices are passed to the dialog.
-            var chargeIds = this.invoiceGrid.GetSelectedRows().SelectMany(x => x.Charges).Where(x => x.IsService).Select(x => x.ChargeId)
+            var chargeIds = this.invoiceGrid.GetRows().SelectMany(x => x.Charges).Where(x => x.IsService).Select(x => x.ChargeId)
                 .ToList();
             if (!OrderSelectionHelper.EditSensitivitySelection(this, chargeIds))
             {
@@ -103,7 +103,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
-            var barCodes = this.invoiceGrid.GetSelectedIds().ToArray();
+            var barCodes = this.invoiceGrid.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, barCodes))
             {
                 return;
@@ -120,7 +120,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
-            var barCodes = this.invoiceGrid.GetSelectedIds().ToArray();
+            var barCodes = this.invoiceGrid.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, barCodes))
             {
                 return;

@@ -18,7 +18,7 @@ namespace App.Billing
         public async void HandleMenuEditSelectedTests_Click(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            var ids = invoiceGrid.GetSelectedIds().ToArray();
+            var ids = invoiceGrid.GetRowIds().ToArray();
             // If the selection editor returns false, the handler exits here and leaves open the
             // splash shown above.
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids))
@@ -37,7 +37,7 @@ namespace App.Billing
         {
             // First() throws when no charge is selected, and the handler acts only on the first
             // selected charge.
-            var selectedCharges = chargeGrid.GetSelectedItems().First();
+            var selectedCharges = chargeGrid.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             bool result = false;
             // A charge type with no case leaves result false, and the handler then returns without
@@ -80,13 +80,13 @@ namespace App.Billing
 
         public async void HandleMenuRemoveSelectedCharges_Click(object sender, EventArgs e)
         {
-            var selectedCharges = chargeGrid.GetSelectedItems().ToList();
+            var selectedCharges = chargeGrid.GetRows().ToList();
             // Charges leave the grid first, then the filters are applied again so the view matches
             // the grid.
-            chargeGrid.RemoveWhere(x => selectedCharges.Contains(x));
+            chargeGrid.FilterRows(x => selectedCharges.Contains(x));
             ApplyChargeFilters();
 
-            var invoices = invoiceGrid.GetSelectedItems().ToList();
+            var invoices = invoiceGrid.GetRows().ToList();
             foreach (var charge in selectedCharges)
             {
                 // First() throws if a removed charge belongs to an invoice that is not selected.
@@ -101,7 +101,7 @@ namespace App.Billing
             // These are the invoice ids left with zero charges. They are dropped from the grid and
             // then passed on to be refreshed.
             var chargeIds = invoices.Where(x => x.Charges.Count == 0).Select(x => x.InvoiceId).ToList();
-            invoiceGrid.RemoveWhere(x => chargeIds.Contains(x.InvoiceId));
+            invoiceGrid.FilterRows(x => chargeIds.Contains(x.InvoiceId));
             await RefreshChargesAsync(chargeIds);
         }
 
@@ -118,7 +118,7 @@ namespace App.Billing
 
         public async void HandleMenuEditInvoiceCharges_Click(object sender, EventArgs e)
         {
-            var selectedInvoices = invoiceGrid.GetSelectedItems().ToList();
+            var selectedInvoices = invoiceGrid.GetRows().ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var editor = new InvoiceChargeEditor(selectedInvoices))
             {

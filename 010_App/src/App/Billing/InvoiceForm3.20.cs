@@ -22,10 +22,10 @@ namespace App.Billing
             InvoiceIdFilter filter = new InvoiceIdFilter();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null,
                 false, false, ParentFormState.Locked);
-            filter.allowedIds = invoiceGrid.GetSelectedIds().ToArray();
+            filter.allowedIds = invoiceGrid.GetRowIds().ToArray();
             // Rows are removed locally from the grid; this method itself makes no service call to
             // delete them.
-            invoiceGrid.RemoveWhere(new Predicate<InvoiceClientPatientDTO>(filter.ContainsInvoice));
+            invoiceGrid.FilterRows(new Predicate<InvoiceClientPatientDTO>(filter.ContainsInvoice));
             ApplyMissingTypeFilter();
             RefreshGrids();
             // The invoice ids are captured in filter before the rows are removed, so the charge
@@ -40,7 +40,7 @@ namespace App.Billing
             InvoiceBatch batch = new InvoiceBatch();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209),
                 false, false, ParentFormState.Locked);
-            batch.OrderIds = invoiceGrid.GetSelectedRows()
+            batch.OrderIds = invoiceGrid.GetRows()
                 .Select(new Func<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoiceRecordIdOfInvoice))
                 .ToList();
 
@@ -57,7 +57,7 @@ namespace App.Billing
 
             // Rows are removed only after the waiver work has finished, matching on the order ids
             // captured before the work ran.
-            invoiceGrid.RemoveWhere(new Predicate<InvoiceClientPatientDTO>(batch.MatchesListedOrder));
+            invoiceGrid.FilterRows(new Predicate<InvoiceClientPatientDTO>(batch.MatchesListedOrder));
             await RefreshChargesAsync(batch.OrderIds);
             SplashHelper.CloseSplash(true);
         }
@@ -67,7 +67,7 @@ namespace App.Billing
             DiagnosisAssigner assigner = new DiagnosisAssigner();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252),
                 false, true, ParentFormState.Locked);
-            assigner.orderIds = invoiceGrid.GetSelectedIds().ToList();
+            assigner.orderIds = invoiceGrid.GetRowIds().ToList();
 
             using (DiagnosisPickerForm picker = new DiagnosisPickerForm(null, 0))
             {
@@ -101,7 +101,7 @@ namespace App.Billing
                 ParentFormState.Locked);
             // Patient keys are collected here, one per selected row, so duplicate patients may
             // appear when several invoices share a patient.
-            state.InvoiceIds = invoiceGrid.GetSelectedRows()
+            state.InvoiceIds = invoiceGrid.GetRows()
                 .Select(new Func<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoicePatientKey))
                 .ToList();
 

@@ -14,7 +14,7 @@ namespace App.Billing
     {
         private async void menuBillingOrders_Click(object sender, EventArgs e)
         {
-            var ids = invoiceGrid.GetSelectedIds().ToArray();
+            var ids = invoiceGrid.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
@@ -99,7 +99,7 @@ namespace App.Billing
 
         private async void menuAssignPhysician_Click(object sender, EventArgs e)
         {
-            int[] orderIds = invoiceGrid.GetSelectedIds().ToArray();
+            int[] orderIds = invoiceGrid.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -136,7 +136,7 @@ namespace App.Billing
 
         private async void menuAdditionalFee_Click(object sender, EventArgs e)
         {
-            List<int> items = invoiceGrid.GetSelectedIds().ToList();
+            List<int> items = invoiceGrid.GetRowIds().ToList();
 
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync(items, this);
 

@@ -22,7 +22,7 @@ namespace App.Billing
         {
             // Single() throws unless exactly one row is selected, so callers must enforce a
             // one-row selection.
-            var invoicePatient = invoiceGrid.GetSelectedItems().Single();
+            var invoicePatient = invoiceGrid.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Locked);
 
             using var orderEditor = new OrderRequisitionForm2();
@@ -70,7 +70,7 @@ namespace App.Billing
             // the form enables it again.
             continueButton.Enabled = false;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var nonConsolidatedInvoicePatients = invoiceGrid.GetSelectedItems();
+            var nonConsolidatedInvoicePatients = invoiceGrid.GetRows();
 
             using var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
             // The service call runs off the UI thread so the splash keeps painting while it works.
@@ -95,7 +95,7 @@ namespace App.Billing
                 return;
             }
 
-            var invoicePatientsList = invoiceGrid.GetSelectedItems().ToList();
+            var invoicePatientsList = invoiceGrid.GetRows().ToList();
             var recordsWithSingleInvoiceAndNoInvoiceNumber = invoicePatientsList.Where(DelegateCache.Instance.HasCanceledTests).Select(DelegateCache.Instance.GetInvoiceOrderId).ToList();
 
             // With a single selected order that has canceled tests, the user decides directly

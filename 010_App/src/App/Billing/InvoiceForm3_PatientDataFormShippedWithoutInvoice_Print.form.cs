@@ -21,7 +21,7 @@ namespace App.Billing {
         /// </summary>
         private async void EditOrderTags() {
             OrderTagUpdater updater = new OrderTagUpdater();
-            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetSelectedInvoices().ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetRows().ToList();
             if (!invoices.Any()) {
                 return;
             }

@@ -121,7 +121,7 @@ namespace App.Billing {
 				// The predicate is created on first use and cached. It removes the form's invoices
 				// whose Id is among SelectedOrderIds before the reloaded Invoices are appended, so
 				// the same invoices are not listed twice.
-				Form.invoiceInsurances.RemoveAll(InvoiceMatchPredicate ?? (InvoiceMatchPredicate = new Predicate<InvoiceInsuranceDTO>(IsSelected)));
+				Form.invoiceInsurances.FilterRows(InvoiceMatchPredicate ?? (InvoiceMatchPredicate = new Predicate<InvoiceInsuranceDTO>(IsSelected)));
 				Form.invoiceInsurances.AddRange(Invoices);
 				// Reloading comes before the selection and invoice grid are cleared, so nothing
 				// selected stays pointing at a removed invoice.

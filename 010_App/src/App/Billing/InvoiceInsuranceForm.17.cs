@@ -81,7 +81,7 @@ namespace App.Billing
         private async void AssignTags()
         {
             TagSynchronizer scope = new TagSynchronizer();
-            List<InvoiceInsuranceDTO> items = invoiceInsurances.GetSelectedItems().ToList();
+            List<InvoiceInsuranceDTO> items = invoiceInsurances.GetRows().ToList();
             if (!items.Any())
                 return;
 

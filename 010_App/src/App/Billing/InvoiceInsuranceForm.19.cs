@@ -70,7 +70,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm
         IList<InvoiceInsuranceDTO> insurances = await GetInsurancesAsync(chargeIdListFilter.chargeIds);
         // Old entries for these ids are removed before the fresh ones are added, so each invoice
         // appears once in the list.
-        invoiceInsurances.RemoveAll(new Predicate<InvoiceInsuranceDTO>(chargeIdListFilter.IsInvoiceInChargeIdList));
+        invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(chargeIdListFilter.IsInvoiceInChargeIdList));
         invoiceInsurances.AddRange(insurances);
         await SaveInvoicesAsync(insurances);
         ReloadAll();

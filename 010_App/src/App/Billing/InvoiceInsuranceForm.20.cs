@@ -74,7 +74,7 @@ namespace App.Billing
             this.processedCount = 0;
             // Rows for these ids are removed before the reload so the fresh results do not sit
             // next to stale copies.
-            this.invoiceInsurances.RemoveWhere(invoiceMap.ContainsId);
+            this.invoiceInsurances.FilterRows(invoiceMap.ContainsId);
 
             var insurancesFetchTask = Task.Run(() => invoiceMap.LoadInvoicesAsync());
             var insurances = await insurancesFetchTask;

@@ -54,7 +54,7 @@ namespace App.Billing
             processedCount = 0;
             // Old entries for these ids are removed before the fresh ones are added, so no invoice
             // appears twice in the list.
-            invoiceInsurances.RemoveWhere(filter.IsInvoiceChargeIdInList);
+            invoiceInsurances.FilterRows(filter.IsInvoiceChargeIdInList);
             var insurances = await GetInsurancesAsync(filter.chargeIds);
             invoiceInsurances.AddItems(insurances);
             ReloadAll();
@@ -82,7 +82,7 @@ namespace App.Billing
             context.orderIds = invoiceInsurances.GetIds().ToList();
             // The filtered list is built and discarded; its only effect is whatever
             // HasOrderInvoice does to the context while it runs.
-            invoiceInsurances.GetItems().Where(context.HasOrderInvoice).ToList();
+            invoiceInsurances.GetVisibleRows().Where(context.HasOrderInvoice).ToList();
             // The request reuses Code as the billing units and Count as the travel fee id.
             var billingUnits = request.Code;
             var travelFeeId = request.Count;
@@ -109,7 +109,7 @@ namespace App.Billing
         {
             var lookup = new ChargeLookupState();
             lookup.Form = this;
-            var currentInvoices = invoiceInsurances.GetSelectedItems();
+            var currentInvoices = invoiceInsurances.GetRows();
             var filteredInvoices = currentInvoices?.Where(DelegateCache.Instance.HasNoCharges).ToList();
             if (filteredInvoices == null || !filteredInvoices.Any())
             {

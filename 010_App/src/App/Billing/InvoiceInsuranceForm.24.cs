@@ -23,7 +23,7 @@ namespace App.Billing
 
             // Ids are taken before the dialog opens, so the save uses the selection as it was when
             // the action started.
-            var ids = invoiceInsurances.GetSelectedIds().ToArray();
+            var ids = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, ids))
                 return;
 
@@ -38,7 +38,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Unlocked);
 
-            var ids = invoiceInsurances.GetSelectedIds().ToArray();
+            var ids = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, ids))
                 return;
 
@@ -51,7 +51,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Unlocked);
 
-            var ids = invoiceInsurances.GetSelectedIds().ToArray();
+            var ids = invoiceInsurances.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids))
                 return;
 
@@ -63,7 +63,7 @@ namespace App.Billing
         private async void ApplyChargeRuleAndRun(object sender, EventArgs e)
         {
             // Only the first selected charge is edited. First throws if no charge is selected.
-            var charge = chargeInsurances.GetSelectedItems().First();
+            var charge = chargeInsurances.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
 
             var changed = false;
@@ -102,11 +102,11 @@ namespace App.Billing
 
         private async void RemoveWaivedCharges(object sender, EventArgs e)
         {
-            var selectedChargeDataTransferObjects = chargeInsurances.GetSelectedItems().ToList();
+            var selectedChargeDataTransferObjects = chargeInsurances.GetRows().ToList();
             // Grid rows are matched by ChargeId, so every row sharing an id with a selected charge
             // is removed.
             chargeInsurances.RemoveItems(x => selectedChargeDataTransferObjects.Any(y => y.ChargeId == x.ChargeId));
-            var invoiceDataTransferObjects = invoiceInsurances.GetSelectedItems().ToArray();
+            var invoiceDataTransferObjects = invoiceInsurances.GetRows().ToArray();
             foreach (var selectedChargeInsuranceDataTransferObject in selectedChargeDataTransferObjects)
             {
                 // Every selected charge must belong to one of the selected invoices, or First

@@ -104,7 +104,7 @@ namespace App.Billing
 
         private async void OnBillingOrdersClick(object sender, EventArgs e)
         {
-            int[] selectedIds = invoiceInsurances.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceInsurances.GetRowIds().ToArray();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 

@@ -19,7 +19,7 @@ namespace App.Billing
         private async void PatientAddressButtonItemOnItemClick(object sender, ItemClickEventArgs e)
         {
             var context = new InsuranceContext();
-            var invoicesSelected = this.invoiceInsurances.GetSelectedRows();
+            var invoicesSelected = this.invoiceInsurances.GetRows();
             // True only when every selected invoice shares one client; the address form receives
             // this flag.
             var singleClient = invoicesSelected.GroupBy(DelegateCache.Instance.WrapClientId).Count() == 1;
@@ -62,7 +62,7 @@ namespace App.Billing
         private async void AssignPhysicianButtonItemOnItemClick(object sender, ItemClickEventArgs e)
         {
             var updater = new PhysicianAssignmentUpdater();
-            updater.ids = this.invoiceInsurances.GetSelectedIds().ToArray();
+            updater.ids = this.invoiceInsurances.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
             using (var picker = new PhysicianGridForm())
             {
@@ -91,7 +91,7 @@ namespace App.Billing
         private async void AdditionalFeeButtonItemOnItemClick(object sender, ItemClickEventArgs e)
         {
             // The ids are materialized once so the fee step and the save work on the same list.
-            var selectedIds = this.invoiceInsurances.GetSelectedIds();
+            var selectedIds = this.invoiceInsurances.GetRowIds();
             var ids = selectedIds.ToList();
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync(ids, this);
             await this.SaveIdsAsync(ids);
@@ -100,7 +100,7 @@ namespace App.Billing
         private async void ChangeInvoiceInsuranceButtonItemOnItemClick(object sender, ItemClickEventArgs e)
         {
             // Single() throws unless exactly one invoice is selected.
-            var invoice = this.invoiceInsurances.GetSelectedRows().Single();
+            var invoice = this.invoiceInsurances.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, ResourceStrings.GetString2(397315), false, false, ParentFormState.Locked);
             using (var orderEditor = new OrderRequisitionForm2())
             {

@@ -28,7 +28,7 @@ namespace App.Billing
                 // another check while the first is awaiting.
                 this.primaryButton.Enabled = false;
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                checker.Invoices = this.invoiceInsurances.GetItems();
+                checker.Invoices = this.invoiceInsurances.GetVisibleRows();
                 // The service is disposed when this block ends, so everything that uses it,
                 // including the awaits below, has to stay inside the block.
                 using (checker.InsuranceInvoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
@@ -53,7 +53,7 @@ namespace App.Billing
                         this.primaryButton.Enabled = true;
                         return;
                     }
-                    List<InvoiceInsuranceDTO> invoices = this.invoiceInsurances.GetItems().ToList();
+                    List<InvoiceInsuranceDTO> invoices = this.invoiceInsurances.GetVisibleRows().ToList();
                     // Holds the order ids of invoices that have canceled tests. These orders are
                     // left out of the insurance collection below.
                     checker.ExcludedOrderIds = invoices.Where(DelegateCache.InvoiceInsuranceBoolSelectorCache09 ?? (DelegateCache.InvoiceInsuranceBoolSelectorCache09 = new Func<InvoiceInsuranceDTO, bool>(DelegateCache.Instance.HasCanceledTests))).Select(DelegateCache.InvoiceInsuranceIntSelectorCache15 ?? (DelegateCache.InvoiceInsuranceIntSelectorCache15 = new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceOrderId))).ToList();

@@ -32,7 +32,7 @@ namespace App.Billing
                 {
                     return;
                 }
-                List<int> existingOrderOids = invoiceInsurances.GetItems().Select(invoice => invoice.InvoiceInsuranceBillingOrderOid).ToList();
+                List<int> existingOrderOids = invoiceInsurances.GetVisibleRows().Select(invoice => invoice.InvoiceInsuranceBillingOrderOid).ToList();
                 List<int> newOrderOids = buffer.InvoiceIds.Except(existingOrderOids).ToList();
                 // The cap counts orders already in the grid plus only the new ones; ids already
                 // present do not add to the total.
@@ -57,7 +57,7 @@ namespace App.Billing
                 processedCount = 0;
                 // Rows for the picked orders are removed first, so reloaded orders replace their
                 // old rows instead of appearing twice.
-                invoiceInsurances.RemoveAll(buffer.IsSelectedInvoice);
+                invoiceInsurances.FilterRows(buffer.IsSelectedInvoice);
                 IList<InvoiceInsuranceDTO> loadedInsurances = await GetInsurancesAsync(filteredOrderOids);
                 SplashHelper.CloseSplash(true);
                 invoiceInsurances.AddRange(loadedInsurances);

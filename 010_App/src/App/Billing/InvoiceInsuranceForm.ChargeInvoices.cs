@@ -63,7 +63,7 @@ namespace App.Billing
 
             await this.RefreshAsync(chargeIds);
 
-            this.invoiceInsurances.RemoveAll(x => chargeIds.Contains(x.ProvAccmkyValNo));
+            this.invoiceInsurances.FilterRows(x => chargeIds.Contains(x.ProvAccmkyValNo));
 
             this.RefreshAll();
 

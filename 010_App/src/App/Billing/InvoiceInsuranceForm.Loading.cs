@@ -66,7 +66,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, "Loading data", null, false, false, ParentFormState.Locked);
-            List<int> _rows = invoiceInsurances.GetSelectedIds().ToList();
+            List<int> _rows = invoiceInsurances.GetRowIds().ToList();
             IList<ChargeInsuranceDTO> _charges = await LoadChargesAsync(_rows, false);
             List<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetRows().ToList();
             foreach (InvoiceInsuranceDTO _context in invoices)

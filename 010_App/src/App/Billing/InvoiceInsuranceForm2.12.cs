@@ -87,14 +87,14 @@ namespace App.Billing {
 			internal async Task LoadAsync() {
 				while (!CancelToken.IsCancellationRequested) {
 					try {
-						int[] activeIds = OwnerForm.invoiceGrid.GetInvoices().Where(DelegateCache2.Instance.IsInvoiceNotCancelled).Select(DelegateCache2.Instance.ReadInvoiceId).ToArray();
+						int[] activeIds = OwnerForm.invoiceGrid.GetVisibleRows().Where(DelegateCache2.Instance.IsInvoiceNotCancelled).Select(DelegateCache2.Instance.ReadInvoiceId).ToArray();
 						if (activeIds.Any()) {
 							NewSelectionFilter selection = new NewSelectionFilter();
 							// Ids already pending are removed, so an invoice is sent to
 							// LoadChargesForInvoices only on the first pass that sees it.
 							selection.NewIds = activeIds.Except(OwnerForm.pendingIds).ToList();
 							if (selection.NewIds.Any()) {
-								OwnerForm.InvokeOnUiThread2<List<InvoiceInsuranceDTO>>(OwnerForm.LoadChargesForInvoices, OwnerForm.invoiceGrid.GetInvoices().Where(selection.IsInNewSelection).ToList());
+								OwnerForm.InvokeOnUiThread2<List<InvoiceInsuranceDTO>>(OwnerForm.LoadChargesForInvoices, OwnerForm.invoiceGrid.GetVisibleRows().Where(selection.IsInNewSelection).ToList());
 							}
 							// Select-all stays off while any invoice is still pending, so a bulk
 							// selection cannot include rows whose charges may still be replaced.

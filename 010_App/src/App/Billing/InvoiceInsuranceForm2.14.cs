@@ -18,7 +18,7 @@ namespace App.Billing
         /// </summary>
         private async Task RefreshChargesAsync(bool forceReload)
         {
-            var charges = invoiceGrid.GetSelectedItems().Where(HasChargeList).SelectMany(GetChargeEnumerable).ToList();
+            var charges = invoiceGrid.GetRows().Where(HasChargeList).SelectMany(GetChargeEnumerable).ToList();
 
             chargeGrid2.SetDataSource(charges);
             // The filter runs after the data source is set so that it applies to the newly bound
@@ -45,20 +45,20 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
 
-            var selectedIds = invoiceGrid.GetSelectedIds().ToList();
+            var selectedIds = invoiceGrid.GetRowIds().ToList();
             List<InvoiceInsuranceDTO> invoices;
             if (selectedIds.Any())
             {
                 await LoadInvoicesAsync(selectedIds);
                 // Only the reselected invoices are kept, matched by their ids after the reload.
-                invoices = invoiceGrid.GetItems().Where(invoice => selectedIds.Contains(ReadLisId(invoice))).ToList();
+                invoices = invoiceGrid.GetVisibleRows().Where(invoice => selectedIds.Contains(ReadLisId(invoice))).ToList();
             }
             else
             {
                 // With nothing selected, every invoice already shown is reloaded.
-                var ids = invoiceGrid.GetItems().Select(ReadLisId).ToArray();
+                var ids = invoiceGrid.GetVisibleRows().Select(ReadLisId).ToArray();
                 await LoadInvoicesAsync(ids);
-                invoices = invoiceGrid.GetItems().ToList();
+                invoices = invoiceGrid.GetVisibleRows().ToList();
             }
 
             ScheduleRefresh();
@@ -69,7 +69,7 @@ namespace App.Billing
 
         private async void LinkSelectedCases()
         {
-            var selectedIds = invoiceGrid.GetSelectedIds().ToList();
+            var selectedIds = invoiceGrid.GetRowIds().ToList();
 
             await CaseLinkHelpers.LinkOrderCasesAsync(this, selectedIds.ToArray());
 

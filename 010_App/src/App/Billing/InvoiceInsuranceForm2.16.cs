@@ -16,7 +16,7 @@ namespace App.Billing {
         /// </summary>
         private async void EditProcedures() {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            int[] ids = invoiceGrid.GetSelectedIds().ToArray();
+            int[] ids = invoiceGrid.GetRowIds().ToArray();
             // On a false result the method returns without closing the splash opened above.
             if (!OrderSelectionHelper.EditProcedureSelection(this, ids)) {
                 return;
@@ -30,7 +30,7 @@ namespace App.Billing {
 
         private async void EditOrderTests() {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            int[] ids = invoiceGrid.GetSelectedIds().ToArray();
+            int[] ids = invoiceGrid.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids)) {
                 return;
             }
@@ -46,8 +46,8 @@ namespace App.Billing {
             using (update.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>()) {
                 // Invoice ids are read before the status update so the reload covers the same rows
                 // even if the selection changes meanwhile.
-                List<int> invoiceIds = invoiceGrid.GetSelectedIds().ToList();
-                update.ChargeIds = chargeGrid2.GetSelectedIds().ToList();
+                List<int> invoiceIds = invoiceGrid.GetRowIds().ToList();
+                update.ChargeIds = chargeGrid2.GetRowIds().ToList();
                 await Task.Run(update.UpdateChargeStatus);
                 await LoadInvoicesAsync(invoiceIds);
                 // Only invoices whose charges all match the status after the reload are promoted,
@@ -71,7 +71,7 @@ namespace App.Billing {
         private async void WaiveSelectedCharges() {
             InsuranceInvoiceBatch batch = new InsuranceInvoiceBatch();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
-            batch.OrderIds = invoiceGrid.GetSelectedRows().Select(DelegateCache2.Instance.GetInvoiceId).ToList();
+            batch.OrderIds = invoiceGrid.GetRows().Select(DelegateCache2.Instance.GetInvoiceId).ToList();
             ChargeWaiver waiver = new ChargeWaiver();
             waiver.OrderIdFilter = batch;
             // Both services are disposed as soon as the background waiver finishes, before the

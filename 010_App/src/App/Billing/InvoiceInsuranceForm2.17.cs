@@ -22,7 +22,7 @@ namespace App.Billing
         /// </summary>
         private async void patientAddressButton_Click(object sender, EventArgs eventArgs)
         {
-            IEnumerable<InvoiceInsuranceDTO> selectedInvoices = invoiceGrid.GetSelectedRows();
+            IEnumerable<InvoiceInsuranceDTO> selectedInvoices = invoiceGrid.GetRows();
 
             // One distinct PatientId means a single patient, so the address form gets that flag;
             // duplicates across invoices collapse into one group.
@@ -66,7 +66,7 @@ namespace App.Billing
         /// </summary>
         private async void assignPhysicianButton_Click(object sender, EventArgs eventArgs)
         {
-            int[] orderIds = invoiceGrid.GetSelectedIds().ToArray();
+            int[] orderIds = invoiceGrid.GetRowIds().ToArray();
 
             // Covers the time taken to build the physician form; closed before the dialog so it
             // does not sit over it.
@@ -123,7 +123,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(409320), false, true, ParentFormState.Locked);
 
-            List<int> patientIds = invoiceGrid.GetSelectedIds().ToList();
+            List<int> patientIds = invoiceGrid.GetRowIds().ToList();
 
             using (AdditionalFeeSelectionForm additionalFeeSelectionForm = new AdditionalFeeSelectionForm())
             {

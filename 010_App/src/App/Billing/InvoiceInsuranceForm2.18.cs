@@ -15,7 +15,7 @@ internal partial class InvoiceInsuranceForm2
     {
         // Single throws unless exactly one invoice row is selected, so this must only run with a
         // single selection.
-        var invoice = invoiceGrid.GetSelectedItems().Single();
+        var invoice = invoiceGrid.GetRows().Single();
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Locked);
 
         using (var orderForm = new OrderRequisitionForm2())
@@ -44,8 +44,8 @@ internal partial class InvoiceInsuranceForm2
     {
         var loadContext = new LoadContext();
         SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Locked);
-        loadContext.OrderIds = invoiceGrid.GetSelectedIds().ToList();
-        loadContext.OrderCharges = chargeGrid2.GetItems().ToList();
+        loadContext.OrderIds = invoiceGrid.GetRowIds().ToList();
+        loadContext.OrderCharges = chargeGrid2.GetVisibleRows().ToList();
         loadContext.InvoiceInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
 
         // The service is disposed right after the save, before the checksum updates.
@@ -57,7 +57,7 @@ internal partial class InvoiceInsuranceForm2
         }
 
         // Checksums are recomputed for the invoices selected now, after the save finished.
-        var invoices = invoiceGrid.GetSelectedItems();
+        var invoices = invoiceGrid.GetRows();
         UpdateChargeChecksums(invoices);
         UpdateInvoiceChecksums(invoices);
         Updated = true;

@@ -45,7 +45,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            int[] invoiceIds = invoiceActions.GetInvoices().Select(p => p.Id).ToArray();
+            int[] invoiceIds = invoiceActions.GetVisibleRows().Select(p => p.Id).ToArray();
             await ReorderChargesAsync(invoiceIds);
 
             SplashHelper.CloseSplash(true);
@@ -102,14 +102,14 @@ namespace App.Billing
             {
                 await RemoveChargeIdsAsync(invoiceIds);
 
-                invoices = invoiceActions.GetInvoices().Where(p => invoiceIds.Contains(p.Id)).ToList();
+                invoices = invoiceActions.GetVisibleRows().Where(p => invoiceIds.Contains(p.Id)).ToList();
             }
             else
             {
-                int[] allInvoiceIds = invoiceActions.GetInvoices().Select(p => p.Id).ToArray();
+                int[] allInvoiceIds = invoiceActions.GetVisibleRows().Select(p => p.Id).ToArray();
                 await RemoveChargeIdsAsync(allInvoiceIds);
 
-                invoices = invoiceActions.GetInvoices().ToList();
+                invoices = invoiceActions.GetVisibleRows().ToList();
             }
 
             ApplyMissingTypeFilter();

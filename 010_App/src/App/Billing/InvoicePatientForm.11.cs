@@ -64,7 +64,7 @@ namespace App.Billing
         {
             // Only selected rows in an active billing mode are submitted; with none, no splash is
             // shown and nothing changes.
-            List<InvoiceClientPatientDTO> invoices = invoiceActions.GetSelectedRows().Where(IsBillingModeActive).ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceActions.GetRows().Where(IsBillingModeActive).ToList();
             if (invoices.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407426), false, false, ParentFormState.Locked);
@@ -91,7 +91,7 @@ namespace App.Billing
 
         private async void ExportClick()
         {
-            List<int> invoiceIds = invoiceActions.GetSelectedIds().ToList();
+            List<int> invoiceIds = invoiceActions.GetRowIds().ToList();
             // Cases are linked before the splash is shown, so the form stays usable while linking
             // runs.
             await CaseLinkHelpers.LinkOrderCasesAsync(this, invoiceIds.ToArray());

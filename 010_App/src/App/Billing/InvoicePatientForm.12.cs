@@ -22,7 +22,7 @@ namespace App.Billing
         /// </summary>
         protected async void SelectSelectedDocuments()
         {
-            var invoiceIds = invoiceActions.GetSelectedInvoices().ToList();
+            var invoiceIds = invoiceActions.GetRows().ToList();
             ExpressDocumentHelper.SelectOrdersDocuments(invoiceIds, this);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             await RemoveChargeIdsAsync(invoiceIds);
@@ -35,7 +35,7 @@ namespace App.Billing
         {
             // A set of ids, so each Contains check in the filter below costs constant time and
             // duplicate invoices count once.
-            var invoiceIds = new HashSet<int>(invoiceActions.GetInvoices().Select(invoice => invoice.InvoiceId));
+            var invoiceIds = new HashSet<int>(invoiceActions.GetVisibleRows().Select(invoice => invoice.InvoiceId));
             // The parent ids are read before the selection is edited, so later changes to the
             // selection do not alter this list.
             var parentChargeIds = invoiceActions.GetAllInvoices()
@@ -75,7 +75,7 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
-            var ids = invoiceActions.GetSelectedInvoices();
+            var ids = invoiceActions.GetRows();
             var locationType = LocationType.Billing;
 
             // The update runs on a worker thread and is awaited inside the using block, so the
@@ -94,7 +94,7 @@ namespace App.Billing
         protected async void SendSentryToPath()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
-            var invoiceIds = invoiceActions.GetSelectedInvoices().ToArray();
+            var invoiceIds = invoiceActions.GetRows().ToArray();
             // If the fee editor returns false, the method returns without applying any charge.
             if (!OrderSelectionHelper.EditAdditionalFees(this, invoiceIds))
                 return;
@@ -107,11 +107,11 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Unlocked);
 
-            var invoiceIds = invoiceActions.GetSelectedInvoices().ToArray();
+            var invoiceIds = invoiceActions.GetRows().ToArray();
 
             // Only procedure charges are offered for sensitivity selection, but the apply step
             // below uses the selected invoice ids.
-            var chargeIds = invoiceActions.GetInvoices()
+            var chargeIds = invoiceActions.GetVisibleRows()
                                           .SelectMany(invoice => invoice.Charges)
                                           .Where(charge => charge.IsProcedure)
                                           .Select(charge => charge.ChargeId)

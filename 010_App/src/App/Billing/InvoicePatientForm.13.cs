@@ -13,7 +13,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
             // The ids are taken before the dialog opens, so the same set is applied afterwards.
-            int[] selectedIds = invoiceActions.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceActions.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrganismSelection(this, selectedIds))
             {
                 return;
@@ -29,7 +29,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
-            int[] selectedIds = invoiceActions.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceActions.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, selectedIds))
             {
                 return;
@@ -44,7 +44,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
 
-            int[] selectedIds = invoiceActions.GetSelectedIds().ToArray();
+            int[] selectedIds = invoiceActions.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, selectedIds))
             {
                 return;
@@ -59,7 +59,7 @@ namespace App.Billing
         {
             // At least one charge must be selected, otherwise First throws; only the first is
             // edited.
-            ChargeClientPatientDTO selectedCharge = chargeActions.GetSelectedItems().First();
+            ChargeClientPatientDTO selectedCharge = chargeActions.GetRows().First();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
@@ -105,13 +105,13 @@ namespace App.Billing
             // Keeps the removed charges and the settled invoice tags for the filter predicates
             // below.
             ChargeIdScope scope = new ChargeIdScope();
-            scope.charges = chargeActions.GetSelectedItems();
+            scope.charges = chargeActions.GetRows();
             // Takes the charges off the charge grid first; the invoice copies are updated in the
             // loop below.
-            chargeActions.RemoveWhere(scope.ContainsChargeId);
+            chargeActions.FilterRows(scope.ContainsChargeId);
             ApplyChargesFilter();
 
-            IEnumerable<InvoiceClientPatientDTO> invoices = invoiceActions.GetSelectedItems();
+            IEnumerable<InvoiceClientPatientDTO> invoices = invoiceActions.GetRows();
             foreach (ChargeClientPatientDTO charge in scope.charges)
             {
                 InvoiceChargeScope chargeScope = new InvoiceChargeScope();
@@ -129,7 +129,7 @@ namespace App.Billing
             // This query is deferred, so it runs again both when the invoice rows are filtered and
             // when charges are reordered.
             scope.chargeIds = invoices.Where(AllChargesSettled).Select(GetInvoiceTag);
-            invoiceActions.RemoveWhere(scope.IsInChargeIds);
+            invoiceActions.FilterRows(scope.IsInChargeIds);
 
             await ReorderChargesAsync(scope.chargeIds);
 

@@ -25,9 +25,9 @@ namespace App.Billing
             {
                 // Several selected charges can share one order. Distinct keeps each order id once,
                 // so three charges on order 7 give a single 7.
-                IEnumerable<int> orderIds = this.chargeActions.GetSelectedRows().Select(charge => charge.OrderId).Distinct();
+                IEnumerable<int> orderIds = this.chargeActions.GetRows().Select(charge => charge.OrderId).Distinct();
                 var chargeIds = orderIds.ToList();
-                var ChargeIds = this.chargeActions.GetSelectedIds().ToList();
+                var ChargeIds = this.chargeActions.GetRowIds().ToList();
                 // Runs on a worker thread so the form and splash stay responsive during the
                 // service call.
                 await Task.Run(() => ChargeService.CreateInvoiceSummaryInvoice(InvoiceDateHelper.GetInvoiceDate(ServerClock.GetDate()), GlobalConfiguration.Current.CurrentUser.UserName, GlobalConfiguration.Current.CurrentFacility.TreatingFacilityId, ChargeIds));
@@ -58,7 +58,7 @@ namespace App.Billing
         /// </summary>
         private async void RunInvoiceBatch()
         {
-            List<InvoiceClientPatientDTO> selectedInvoices = this.invoiceActions.GetSelectedRows().ToList();
+            List<InvoiceClientPatientDTO> selectedInvoices = this.invoiceActions.GetRows().ToList();
 
             // Cancels the running background work before the dialog opens, so it does not act on
             // these invoices during the batch. It is restarted with a new token source once the
@@ -95,7 +95,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The ids are copied to an array before any rows are removed, so the removal does not
             // change which ids are later reordered.
-            int[] patientIds = this.invoiceActions.GetSelectedIds().ToArray();
+            int[] patientIds = this.invoiceActions.GetRowIds().ToArray();
             this.invoiceActions.RemoveRows(x => patientIds.Contains(x.PatientId));
 
             this.ApplyMissingTypeFilter();

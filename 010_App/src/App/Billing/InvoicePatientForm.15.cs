@@ -22,7 +22,7 @@ namespace App.Billing
             var invoiceData = new InvoiceData2();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
 
-            invoiceData.orderIds = invoiceActions.GetSelectedInvoices()
+            invoiceData.orderIds = invoiceActions.GetRows()
                                                  .Select(DelegateCache.Instance.GetInvoiceIdentity)
                                                  .ToList();
 
@@ -89,7 +89,7 @@ namespace App.Billing
             var diagnosisData = new DiagnosisInvoiceData();
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
 
-            diagnosisData.diagnosisIds = invoiceActions.GetSelectedInvoices()
+            diagnosisData.diagnosisIds = invoiceActions.GetRows()
                                                        .Select(DelegateCache.Instance.GetInvoicePatientId)
                                                        .ToList();
 

@@ -24,7 +24,7 @@ namespace App.Billing
         private async void btneditar_Click(object sender, EventArgs e)
         {
             // Single() throws unless exactly one invoice is selected.
-            var invoiceClientPatient = this.invoiceActions.GetSelectedInvoices().Single();
+            var invoiceClientPatient = this.invoiceActions.GetRows().Single();
 
             SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.PleaseWait, ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
 
@@ -61,7 +61,7 @@ namespace App.Billing
                 return;
             }
 
-            var invoices = this.invoiceActions.GetSelectedInvoices();
+            var invoices = this.invoiceActions.GetRows();
 
             using (var invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {

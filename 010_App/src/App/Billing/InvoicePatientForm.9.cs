@@ -40,7 +40,7 @@ namespace App.Billing
                 // captured before removal; removing first would leave nothing to match.
                 await ReorderChargesAsync(listInvoiceClientPatientIds);
 
-                invoiceActions.RemoveAll(el => listInvoiceClientPatientIds.Contains(el.Id));
+                invoiceActions.FilterRows(el => listInvoiceClientPatientIds.Contains(el.Id));
             }
             finally
             {

@@ -65,7 +65,7 @@ namespace App.Billing
                 if (!invoiceNos.Any())
                     return;
 
-                var existingIds = invoiceActions.GetItems()
+                var existingIds = invoiceActions.GetVisibleRows()
                     .Select(x => x.InvoiceId).ToList();
 
                 var newIds = invoiceNos.Except(existingIds).ToList();
@@ -117,7 +117,7 @@ namespace App.Billing
 
                 // Rows for the fetched invoices are dropped first so that re-adding them replaces
                 // them instead of duplicating them.
-                invoiceActions.RemoveWhere(
+                invoiceActions.FilterRows(
                     x => result.Any(i => i == x.InvoiceId));
                 using var invoiceService = GlobalConfiguration.Current.Services
                     .Get<IProviderService>()

@@ -58,7 +58,7 @@ namespace App.Billing
 
             // The charges were loaded once for all selected ids; each selected invoice keeps only
             // the charges its context matches.
-            foreach (InvoiceClientPatientDTO invoice in invoiceGrid.GetSelectedInvoices().ToList())
+            foreach (InvoiceClientPatientDTO invoice in invoiceGrid.GetRows().ToList())
             {
                 ChargeContext context = new ChargeContext();
                 context.Invoice = invoice;

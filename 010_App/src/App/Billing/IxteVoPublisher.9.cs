@@ -40,14 +40,14 @@ namespace App.Billing
                 }
 
                 state.DocumentIds = documentIds;
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Unlocked);
                 using (DocumentPickerForm picker = new DocumentPickerForm())
                 {
                     // The splash stays up until the picker has loaded its documents, then closes
                     // before the modal dialog appears.
                     await picker.LoadDocumentsAsync(state.DocumentIds);
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(picker, reportGrid.HostForm);
+                    WinFormsHelpers.ShowDialogTracked(picker, reportGrid.Options);
                     if (picker.DialogResult != DialogResult.OK)
                     {
                         return;
@@ -58,7 +58,7 @@ namespace App.Billing
                     state.DocumentIds = picker.GetAllPickerIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Unlocked);
                 if (singleOrder)
                 {
                     await Task.Run(() => state.SaveDocuments());

@@ -20,7 +20,7 @@ namespace App.Billing
             InitialiseContext context = new InitialiseContext();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, true, ParentFormState.Locked);
             // The selected ids are copied with ToList before the background work starts.
-            context.RequisitionIds = SelectedIds.GetSelectedIds().ToList();
+            context.RequisitionIds = SelectedIds.GetRowIds().ToList();
             // The event reuses its generic fields: Code carries the billing units and Count
             // carries the travel fee id.
             int billingUnits = args.Code;

@@ -24,7 +24,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, ParentFormState.Locked);
             // Selected ids are captured before the post, while the grid selection is still the one
             // the user made.
-            List<int> lstIds = invoiceGrid.GetSelectedIds().ToList();
+            List<int> lstIds = invoiceGrid.GetRowIds().ToList();
             // Only one order is posted, with the chosen fee id and units; it is not tied to the
             // selected invoices.
             List<M2MBillingTravelFeeOrderDTO> listPostOrder = new List<M2MBillingTravelFeeOrderDTO>
@@ -58,8 +58,8 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, true, ParentFormState.Locked);
             // Distinct keeps each invoice to one reload even when several of its selected charges
             // belong to it.
-            List<int> lstInvoiceIds = chargeGrid.GetSelectedRows().Select(q => q.InvoiceId).Distinct().ToList();
-            List<int> lstChargeIds = chargeGrid.GetSelectedIds().ToList();
+            List<int> lstInvoiceIds = chargeGrid.GetRows().Select(q => q.InvoiceId).Distinct().ToList();
+            List<int> lstChargeIds = chargeGrid.GetRowIds().ToList();
             await SetChargeStatusAsync(lstChargeIds, status);
             // Statuses are set before the charges are reloaded, so the reload sees the new values.
             await RunInBackgroundAsync(lstInvoiceIds);

@@ -69,7 +69,7 @@ namespace App.Billing {
         }
 
         private async void ConfirmRelease_Click(object sender, EventArgs e) {
-            var orders = reviewGrid.GetSelectedRows().ToList();
+            var orders = reviewGrid.GetRows().ToList();
             // The confirmation text differs when more than one order is selected.
             var confirmText = orders.Count > 1 ? ResourceStrings.GetString2(396826) : ResourceStrings.GetString2(6227);
             DialogResult answer = MessageDialogs.ShowMessage(() => Resources.ConfirmOrderReleaseMessage, ReviewStage.Question, MessageBoxButtons.YesNo, "", this, confirmText);

@@ -5,6 +5,8 @@ namespace App.Billing {
 
     internal partial class LocationEditForm : GridForm {
         private sealed partial class SortDelegateCache {
+            public static readonly SortDelegateCache Instance = new SortDelegateCache();
+
             /// <summary>
             /// Worksheet columns appear in this order: code, name, active flag. Only the active
             /// flag gets a caption here; code and name keep what the configurator gives them.

@@ -508,8 +508,8 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
             return;
         }
 
-        if (e.Column.FieldName != ExpressionHelper.GetMemberName<MicrobiologyResultRelease, bool>(row => row.Reviewed) &&
-            e.Column.FieldName != ExpressionHelper.GetMemberName<MicrobiologyResultRelease, bool>(row => row.Released))
+        if (e.Column.FieldName != ExpressionHelper.GetExpressionPath<MicrobiologyResultRelease, bool>(row => row.Reviewed) &&
+            e.Column.FieldName != ExpressionHelper.GetExpressionPath<MicrobiologyResultRelease, bool>(row => row.Released))
         {
             return;
         }

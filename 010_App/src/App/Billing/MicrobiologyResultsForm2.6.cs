@@ -15,7 +15,7 @@ namespace App.Billing
         /// </summary>
         private async void handleOpenDocument(object sender, EventArgs e)
         {
-            List<MicrobiologyResultTestDTO> results = testResults.GetSelectedItems().ToList();
+            List<MicrobiologyResultTestDTO> results = testResults.GetRows().ToList();
             bool hasSingleResult = results.Count == 1;
 
             // Only a single selection pre-fills the picker; with several results it opens empty,
@@ -56,7 +56,7 @@ namespace App.Billing
         private async void handleEditOrder(object sender, EventArgs e)
         {
             // Single() throws unless exactly one order row is selected.
-            OrderMicrobiologyResultDTO orderResult = orderResults.GetSelectedItems().Single();
+            OrderMicrobiologyResultDTO orderResult = orderResults.GetRows().Single();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 

@@ -31,7 +31,7 @@ namespace App.Billing
         await Task.Run((Action) (() => services.SendOrders(list)));
         // Only results that were part of the sent list are dropped, back on the UI thread after
         // the await.
-        this.orderResults.RemoveAll((Predicate<OrderMicrobiologyResultDTO>) (done => list.Contains(done)));
+        this.orderResults.FilterRows((Predicate<OrderMicrobiologyResultDTO>) (done => list.Contains(done)));
         SplashHelper.CloseSplash(true);
       }
     }

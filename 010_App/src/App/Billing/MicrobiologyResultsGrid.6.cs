@@ -15,6 +15,20 @@ namespace App.Billing
     [Area(typeof(ResourceEntry63))]
     internal partial class MicrobiologyResultsGrid : ResultEntryForm3
     {
+        private DevExpress.XtraEditors.PanelControl bottomPanel;
+        private CommentButton commentSection;
+        private DevExpress.XtraEditors.PanelControl detailsPanel;
+        private MicrobiologyResultDetails resultDetails;
+        /// <summary>
+        /// With the Active flag set, the print button is hidden, as on the other result screens.
+        /// </summary>
+        public MicrobiologyResultsGrid(SelectionOptions options = SelectionOptions.None)
+        {
+            InitializeComponent();
+            if (options.HasFlag(SelectionOptions.Active))
+                PrintButton.Visible = false;
+        }
+
         /// <summary>
         /// Initializes the form layout
         /// </summary>

@@ -31,7 +31,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
-            commentAdder.RequisitionIds = requisitions.GetSelectedItems().Select(r => r.Id).ToList();
+            commentAdder.RequisitionIds = requisitions.GetRows().Select(r => r.Id).ToList();
 
             commentAdder.Comment = new RequisitionInternalCommentDTO
             {
@@ -58,7 +58,7 @@ namespace App.Billing
         private async void OpenSelectedRequisition()
         {
             // Single throws unless exactly one requisition is selected.
-            var requisition = requisitions.GetSelectedItems().Single();
+            var requisition = requisitions.GetRows().Single();
 
             using (var updater = new ExpressOrderRequisitionForm())
             {
@@ -104,9 +104,9 @@ namespace App.Billing
 
                 // Rows are removed before and after the fetch, so rows matching the filter that
                 // appear while it is awaited are also removed before the reloaded rows are added.
-                requisitions.RemoveAll(filter.IsAllowed);
+                requisitions.FilterRows(filter.IsAllowed);
                 var reloadedRequisitions = await FetchRequisitionsAsync(filter.AllowedIds);
-                requisitions.RemoveAll(filter.ContainsId);
+                requisitions.FilterRows(filter.ContainsId);
                 requisitions.AddRange(reloadedRequisitions);
 
                 SplashHelper.CloseSplash(true);

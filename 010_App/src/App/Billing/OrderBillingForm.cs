@@ -6,6 +6,7 @@ using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.DataTransferObjects.Billing.BillingInformations;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.Shared.Enums;
+using LIS.Express.Controls.BilltoControl;
 
 namespace App.Billing
 {

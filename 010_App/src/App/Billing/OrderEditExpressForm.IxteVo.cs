@@ -19,14 +19,14 @@ namespace App.Billing {
             if (order is null)
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true,
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
                                         ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211),
                                         false, false, ParentFormState.Locked);
 
             // The requisition form is created once and reused for later edits.
             if (lookupCache is null)
                 lookupCache = new OrderRequisitionForm2();
-            await lookupCache.LoadOrderAsync(order.Id, reportGrid.OwnerForm, true, OrderEditSource.Default);
+            await lookupCache.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
 
             // The grid is reloaded only when the edit reports a change.
             if (lookupCache.Updated)
@@ -51,13 +51,13 @@ namespace App.Billing {
                     ? await Task.Run(() => service.GetCasesByOrder(orders.First().Id).Select(cs => cs.Id))
                     : Enumerable.Empty<int>();
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true,
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
                                             ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842),
                                             false, false, ParentFormState.Locked);
 
                 using (var form = await CaseGridForm.CreateAsync(casesIDs)) {
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(form, reportGrid.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                     // Cancelling returns with nothing saved; the splash was already closed above.
                     if (form.DialogResult != DialogResult.OK)
                         return;
@@ -67,7 +67,7 @@ namespace App.Billing {
                     casesIDs = form.GetCaseIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true,
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
                                             ResourceStrings.GetString2(14725), ResourceStrings.GetString2(393521),
                                             false, false, ParentFormState.Locked);
 

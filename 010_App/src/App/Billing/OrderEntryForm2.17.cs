@@ -139,7 +139,7 @@ namespace App.Billing
                 order.Id;
 
             SplashHelper.ShowSplashForm(
-                reportGrid.Owner,
+                reportGrid.Options,
                 true,
                 true,
                 ResourceStrings.GetString2(14725),
@@ -154,7 +154,7 @@ namespace App.Billing
 
                 await dialog.LoadOrderAsync(
                     orderId,
-                    reportGrid.Owner,
+                    reportGrid.Options,
                     true,
                     OrderEditSource.Default
                 );
@@ -180,7 +180,7 @@ namespace App.Billing
             if (!restarter.OrderIds.Any()) return;
 
             SplashHelper.ShowSplashForm(
-                reportGrid.Owner,
+                reportGrid.Options,
                 true,
                 true,
                 ResourceStrings.GetString2(14725),
@@ -216,7 +216,7 @@ namespace App.Billing
             if (!orderIds.Any()) return;
 
             SplashHelper.ShowSplashForm(
-                reportGrid.Owner,
+                reportGrid.Options,
                 true,
                 true,
                 ResourceStrings.GetString2(163791),
@@ -269,7 +269,7 @@ namespace App.Billing
                         ReviewStage.Submitted,
                         MessageBoxButtons.OK,
                         "",
-                        reportGrid.Owner
+                        reportGrid.Options
                     );
                 }
 

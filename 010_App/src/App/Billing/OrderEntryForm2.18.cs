@@ -23,7 +23,7 @@ namespace App.Billing
             OrderViewDTO selectedOrder = GetSelectedOrders().FirstOrDefault();
             if (selectedOrder != null)
             {
-                SplashHelper.ShowSplashForm(reportGrid.Owner,
+                SplashHelper.ShowSplashForm(reportGrid.Options,
                    true, true, ResourceStrings.GetString2(14725));
 
                 // The busy indicator stays up while the form loads; it is closed only once
@@ -31,7 +31,7 @@ namespace App.Billing
                 using (var answersForm = await AoeAnswersForm.CreateAsync(selectedOrder.Id))
                 {
                     SplashHelper.CloseSplash(true);
-                    var dialogResult = WinFormsHelpers.ShowDialogTracked(answersForm, reportGrid.Owner);
+                    var dialogResult = WinFormsHelpers.ShowDialogTracked(answersForm, reportGrid.Options);
                 }
             }
         }
@@ -41,7 +41,7 @@ namespace App.Billing
             var selectedOrderIds = GetSelectedOrders().Select(order => order.Id).ToArray();
             if (selectedOrderIds.Any())
             {
-                SplashHelper.ShowSplashForm(reportGrid.Owner,
+                SplashHelper.ShowSplashForm(reportGrid.Options,
                    true, true, ResourceStrings.GetString2(14725));
 
                 using (var additionalFeeService =
@@ -66,9 +66,9 @@ namespace App.Billing
 
                     SplashHelper.CloseSplash(true);
 
-                    if (WinFormsHelpers.ShowDialogTracked(balance, reportGrid.Owner) is DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(balance, reportGrid.Options) is DialogResult.OK)
                     {
-                        SplashHelper.ShowSplashForm(reportGrid.Owner,
+                        SplashHelper.ShowSplashForm(reportGrid.Options,
                             true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges);
 
                         // The ids picked in the dialog are copied to a list first, so both
@@ -95,7 +95,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner,
+            SplashHelper.ShowSplashForm(reportGrid.Options,
                 true, true, ResourceStrings.GetString2(14725));
 
             using (var providerService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>())
@@ -108,7 +108,7 @@ namespace App.Billing
 
                     // A cancelled dialog returns before anything is saved, which also skips the
                     // refresh at the end.
-                    if (WinFormsHelpers.ShowDialogTracked(business, reportGrid.Owner) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(business, reportGrid.Options) != DialogResult.OK)
                     {
                         return;
                     }
@@ -119,7 +119,7 @@ namespace App.Billing
                         BillingUnits = business.BillingUnits
                     };
 
-                    SplashHelper.ShowSplashForm(reportGrid.Owner,
+                    SplashHelper.ShowSplashForm(reportGrid.Options,
                         true, true, ResourceStrings.GetString2(14725));
 
                     // One service call adds the same fee and billing units to every selected order
@@ -141,13 +141,13 @@ namespace App.Billing
             List<int> patientIndex = WorksheetGrid.SelectedIds.ToList();
             List<int> userIndex = TestGrid.SelectedIds.ToList();
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner,
+            SplashHelper.ShowSplashForm(reportGrid.Options,
                 true, true, ResourceStrings.GetString2(14725));
 
             using (var form = await AlphaMicrobiologyResultEntry.CreateAsync(orderIds, patientIndex, userIndex, SelectionOptions.None))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Owner);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                 // The list refreshes after the dialog closes, whatever result it returned.
                 RefreshView();
             }

@@ -18,13 +18,13 @@ namespace App.Billing
 			// OpenAsync enumerates it.
 			IEnumerable<int> enumerable = from x in GetSelectedOrders().ToList()
 				select x.Id;
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			using (ResultReleaseForm2 releaseForm = await ResultReleaseForm2.OpenAsync(enumerable))
 			{
 				// Close the overlay before the modal dialog opens so it does not sit above the
 				// dialog.
 				SplashHelper.CloseSplash(true);
-				WinFormsHelpers.ShowDialogTracked(releaseForm, reportGrid.Owner);
+				WinFormsHelpers.ShowDialogTracked(releaseForm, reportGrid.Options);
 				RefreshView();
 			}
 		}
@@ -40,7 +40,7 @@ namespace App.Billing
 			{
 				return;
 			}
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			using (CommentDialog commentDialog = new CommentDialog
 			{
 				Text = ResourceStrings.GetString2(273680)
@@ -51,7 +51,7 @@ namespace App.Billing
 				SplashHelper.CloseSplash(true);
 				// Splash is already closed here, so cancelling returns without leaving an overlay
 				// open.
-				if (WinFormsHelpers.ShowDialogTracked(commentDialog, reportGrid.Owner) != DialogResult.OK)
+				if (WinFormsHelpers.ShowDialogTracked(commentDialog, reportGrid.Options) != DialogResult.OK)
 				{
 					return;
 				}
@@ -59,7 +59,7 @@ namespace App.Billing
 				// the block.
 				request.BlockComment = commentDialog.GetFormattedText();
 			}
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			using (request.Patients = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>())
 			{
 				// Task.Run keeps the block calls off the UI thread; the await stays inside the
@@ -77,7 +77,7 @@ namespace App.Billing
 			// which orders are restored.
 			context.orderIds = from x in list
 				select x.Id;
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			await Task.Run(context.RestoreWaivedCharges);
 			SplashHelper.CloseSplash(true);
 			RefreshView();
@@ -92,8 +92,8 @@ namespace App.Billing
 			}
 			IEnumerable<int> enumerable = from x in list
 				select x.Id;
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-			await CaseLinkHelpers.LinkOrderCasesAsync(reportGrid.Owner, enumerable.ToArray());
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			await CaseLinkHelpers.LinkOrderCasesAsync(reportGrid.Options, enumerable.ToArray());
 			SplashHelper.CloseSplash(true);
 		}
 
@@ -105,11 +105,11 @@ namespace App.Billing
 			{
 				return;
 			}
-			SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			using (ChargeOrderForm chargeOrderForm = await ChargeOrderForm.CreateAsync(orderViewDTO.Id, true))
 			{
 				SplashHelper.CloseSplash(true);
-				WinFormsHelpers.ShowDialogTracked(chargeOrderForm, reportGrid.Owner);
+				WinFormsHelpers.ShowDialogTracked(chargeOrderForm, reportGrid.Options);
 				// Refreshes only when the form reports pending changes; a plain close leaves the
 				// grid as is.
 				if (chargeOrderForm.HasUnsavedChanges)

@@ -22,7 +22,7 @@ namespace App.Billing
             {
                 List<int> orderIds = selectedOrders.Select(k => k.Id).ToList();
 
-                SplashHelper.ShowSplashForm(this.reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 // The wait screen stays up while the comments form loads its data asynchronously.
                 using (OrderCommentsForm orderCommentsForm = await OrderCommentsForm.CreateAsync(orderIds))
@@ -31,7 +31,7 @@ namespace App.Billing
                     // dialog.
                     SplashHelper.CloseSplash(true);
 
-                    DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(orderCommentsForm, this.reportGrid.Owner);
+                    DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(orderCommentsForm, this.reportGrid.Options);
                 }
             }
         }
@@ -43,7 +43,7 @@ namespace App.Billing
             // rather than the grid selection.
             IEnumerable<int> orderIds = selectedOrders.Select(q => q.Id);
 
-            SplashHelper.ShowSplashForm(this.reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             BillingType billingType;
             using (OrderService orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
@@ -70,7 +70,7 @@ namespace App.Billing
                     {
                         xfrm.AutoCalculate = false;
                         SplashHelper.CloseSplash(true);
-                        DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Owner);
+                        DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Options);
                         isDialogShown = true;
                     }
                     break;
@@ -79,7 +79,7 @@ namespace App.Billing
                     {
                         SplashHelper.CloseSplash(true);
                         xfrm.autoRefresh = false;
-                        WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Owner);
+                        WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Options);
                         isDialogShown = true;
                     }
                     break;
@@ -88,7 +88,7 @@ namespace App.Billing
                     {
                         SplashHelper.CloseSplash(true);
                         xfrm.CloseWhenDone = false;
-                        DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Owner);
+                        DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(xfrm, this.reportGrid.Options);
                         isDialogShown = true;
                     }
                     break;
@@ -113,14 +113,14 @@ namespace App.Billing
             }
             int orderId = selectedOrders.First().Id;
 
-            SplashHelper.ShowSplashForm(this.reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (OrderRequisitionForm2 xfrm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
                 // The editor is disposed once this load call completes; the list refreshes after
                 // that.
-                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Owner, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Options, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
             }
             this.RefreshView();
         }
@@ -136,12 +136,12 @@ namespace App.Billing
             }
             int orderId = selectedOrders.First().Id;
 
-            SplashHelper.ShowSplashForm(this.reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (OrderRequisitionForm2 xfrm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Owner, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Options, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
             }
             this.RefreshView();
         }

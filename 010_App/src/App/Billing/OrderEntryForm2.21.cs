@@ -19,14 +19,14 @@ internal partial class OrderEntryForm2 : GridForm
         var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
         var nonSaveExists = WorksheetGrid.SelectedIds.ToList();
         var saveExists = TestGrid.SelectedIds.ToList();
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         // The splash locks the owner form while the form loads off the UI thread; it is closed
         // before the dialog opens so the two never overlap.
         var res = await MicrobiologyResultsGrid.CreateAsync(nonSaveOrders, nonSaveExists, saveExists, SelectionOptions.None);
         try
         {
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Owner);
+            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Options);
             RefreshView();
         }
         finally
@@ -41,12 +41,12 @@ internal partial class OrderEntryForm2 : GridForm
     protected async void OpenMicrobiologyResultForm(EventArgs e)
     {
         var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await MicrobiologyResultForm.CreateFormAsync(nonSaveOrders);
         try
         {
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Owner);
+            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Options);
             RefreshView();
         }
         finally
@@ -61,7 +61,7 @@ internal partial class OrderEntryForm2 : GridForm
         // ToList fixes the order ids once, so both background tasks work on the same snapshot even
         // if the grid selection changes while they run.
         var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId).ToList();
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         // Charges are created before orders are waived, and only after that call returns;
         // CreateChargesAndWaive awaits each background task in turn so the waiver always sees the
         // charges.
@@ -78,12 +78,12 @@ internal partial class OrderEntryForm2 : GridForm
         var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
         var nonSaveExists = WorksheetGrid.SelectedIds.ToList();
         var saveExists = TestGrid.SelectedIds.ToList();
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await AdditionalFeesForm.CreateAsync(nonSaveOrders, nonSaveExists, saveExists, SelectionOptions.None);
         try
         {
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Owner);
+            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Options);
             RefreshView();
         }
         finally
@@ -96,12 +96,12 @@ internal partial class OrderEntryForm2 : GridForm
     protected async void OpenPathologyResultRelease(EventArgs e)
     {
         var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await PathologyResultReleaseForm.CreateAsync(nonSaveOrders);
         try
         {
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Owner);
+            WinFormsHelpers.ShowDialogTracked(res, reportGrid.Options);
             RefreshView();
         }
         finally

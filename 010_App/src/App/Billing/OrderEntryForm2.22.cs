@@ -21,7 +21,7 @@ namespace App.Billing
             if (!resetAction.Orders.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(402365), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(402365), false, false, ParentFormState.Locked);
             using (resetAction.OrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
             {
                 // The service is disposed only after the background reset finishes, because the
@@ -42,7 +42,7 @@ namespace App.Billing
 
             await ValidateSelectionAsync(orderIds);
             // The success message is shown only after validation completes without throwing.
-            MessageDialogs.ShowMessage(() => LIS.Properties.Resources.SuccessfulReportSent, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Owner);
+            MessageDialogs.ShowMessage(() => LIS.Properties.Resources.SuccessfulReportSent, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
         }
 
         private async void OnResetSentOrdersClick(object sender, EventArgs e)
@@ -52,7 +52,7 @@ namespace App.Billing
             if (!resetAction.Orders.Any())
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(277243), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(277243), false, false, ParentFormState.Locked);
             using (resetAction.OrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
             {
                 await Task.Run(() => resetAction.ResetSentOrders());
@@ -69,13 +69,13 @@ namespace App.Billing
                 return;
 
             int orderId = orders.First().Id;
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await SpecimenStoragePickerForm.CreateAsync(orderId))
             {
                 // Closes the wait screen before the modal dialog opens, so the splash never covers
                 // the dialog; creation runs while the parent form is locked.
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Owner);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
             }
         }
 
@@ -87,11 +87,11 @@ namespace App.Billing
             List<int> worksheetIds = WorksheetGrid.SelectedIds.ToList();
             List<int> testIds = TestGrid.SelectedIds.ToList();
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await ResultEntryForm.CreateAsync(orderIds, worksheetIds, testIds, SelectionOptions.None))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Owner);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                 // Refreshes after the dialog closes, because entered results may change the grid
                 // rows.
                 RefreshView();
@@ -102,11 +102,11 @@ namespace App.Billing
         {
             IEnumerable<int> recordIds = GetSelectedOrders().ToList().Select(DelegateCache.Instance.GetRecordId);
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await ResultReleaseForm.CreateFormAsync(recordIds))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Owner);
+                WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);
                 RefreshView();
             }
         }

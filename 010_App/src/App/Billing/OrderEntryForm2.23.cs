@@ -27,7 +27,7 @@ namespace App.Billing
 
             // The splash locks the parent while the patient is validated and the form is built
             // asynchronously.
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var patientId = orderItems.First().PatientId;
             if (!PatientValidation.ValidatePatientById(patientId))
                 return;
@@ -35,7 +35,7 @@ namespace App.Billing
             using (var patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
                 SplashHelper.CloseSplash(true);
-                DialogResult dialogResultPat = WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.Owner);
+                DialogResult dialogResultPat = WinFormsHelpers.ShowDialogTracked(patientForm, reportGrid.Options);
             }
         }
 
@@ -50,7 +50,7 @@ namespace App.Billing
                 return;
 
             var orderIds = orderItems.Select(x => x.OrderId).ToList();
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var srv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
                 using (var tagDialog = new RelationDialog())
@@ -63,7 +63,7 @@ namespace App.Billing
                     var selectedTags = tagDialog.ShowBrowserForSource<TagDTO, TagEditForm>(tagBarCode, ResourceStrings.GetString2(17576), SortTagsByCode, false);
                     SplashHelper.CloseSplash(true);
                     // Cancelling returns here without updating tags or refreshing the list.
-                    if (WinFormsHelpers.ShowDialogTracked(tagDialog, reportGrid.Owner) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(tagDialog, reportGrid.Options) != DialogResult.OK)
                         return;
 
                     try
@@ -97,11 +97,11 @@ namespace App.Billing
             var orderIds = GetSelectedOrders().ToList().Select(x => x.OrderId);
             var worksheetIds = WorksheetGrid.SelectedIds.ToList();
             var testIds = TestGrid.SelectedIds.ToList();
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var resultsForm = await ToxicologyResultsForm.CreateAsync(orderIds, worksheetIds, testIds, SelectionOptions.None))
             {
                 SplashHelper.CloseSplash(true);
-                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(resultsForm, reportGrid.Owner);
+                DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(resultsForm, reportGrid.Options);
                 // The list is refreshed once the dialog closes, whatever result it returned,
                 // because results may have been edited.
                 RefreshView();
@@ -114,11 +114,11 @@ namespace App.Billing
         private async void ResultReview_Click(object sender, EventArgs e)
         {
             var orderIds = GetSelectedOrders().ToList().Select(x => x.OrderId);
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var reviewForm = await ToxicologyResultReviewForm.CreateFormAsync(orderIds))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(reviewForm, reportGrid.Owner);
+                WinFormsHelpers.ShowDialogTracked(reviewForm, reportGrid.Options);
                 RefreshView();
             }
         }

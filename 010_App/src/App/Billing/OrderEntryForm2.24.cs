@@ -23,14 +23,14 @@ namespace App.Billing
             if (list.Any()!)
             {
                 var orderIds = list.Select(x => x.OrderNumber).ToList();
-                SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, Resources.Database_processing, null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, Resources.Database_processing, null, false, false, ParentFormState.Locked);
                 // The splash is shown before this await and closed inside try, so the dialog
                 // result is disposed even if showing it throws.
                 var result = await BillingOrdersForm.ProcessOrdersAsync(orderIds, BillingStatus.Recreate, false);
                 try
                 {
                     SplashHelper.CloseSplash(true);
-                    var answerResult = WinFormsHelpers.ShowDialogTracked(result, reportGrid.Owner);
+                    var answerResult = WinFormsHelpers.ShowDialogTracked(result, reportGrid.Options);
                 }
                 finally
                 {
@@ -70,15 +70,15 @@ namespace App.Billing
                                 .Select(x => new HL7ExportLogDTO { OrderRecID = x.OrderNumber, HL7ExportTypeEnum = exportType }).ToList();
                 await Task.Run(() => LogService.CreateHL7ExportLog(Logs));
                 SplashHelper.CloseSplash(true);
-                var answerResult = MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Owner);
+                var answerResult = MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
             }
             // The rejection prompt appears even when nothing was exported; the splash is closed
             // only in the export branch above.
             if (requiredResults.Any())
             {
-                if (MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", reportGrid.Owner) == DialogResult.Yes)
+                if (MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", reportGrid.Options) == DialogResult.Yes)
                 {
-                    WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport(requiredResults, ReportTypeEnum.ReportPackage, ReportFormat.Preview, null, null, null), reportGrid.Owner);
+                    WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport(requiredResults, ReportTypeEnum.ReportPackage, ReportFormat.Preview, null, null, null), reportGrid.Options);
                 }
             }
         }

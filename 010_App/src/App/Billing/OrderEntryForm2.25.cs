@@ -57,7 +57,7 @@ namespace App.Billing
         {
             // The splash locks the parent form so the grid cannot be changed while orders are
             // being marked.
-            SplashHelper.ShowSplashForm(this.reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(277243), false, false,
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(277243), false, false,
                 ParentFormState.Locked);
 
             await Task.Run(() =>

@@ -101,7 +101,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (IUnitOfWork unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
@@ -115,7 +115,7 @@ namespace App.Billing
 
                     // Cancelling the settings dialog prints nothing and leaves every order's
                     // printed flag unchanged.
-                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, reportGrid.Owner) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, reportGrid.Options) != DialogResult.OK)
                     {
                         return;
                     }

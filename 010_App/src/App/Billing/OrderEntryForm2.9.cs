@@ -8,6 +8,12 @@ namespace App.Billing
 
     internal partial class OrderEntryForm2 : GridForm
     {
+        private DevExpress.XtraLayout.LayoutControlItem clientGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem employeeGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem secondaryEmployeeGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem testGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem unitGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem worksheetGridItem;
         /// <summary>
         /// Designer layout: left panel holds range and flag filters, right table holds selector
         /// grids.

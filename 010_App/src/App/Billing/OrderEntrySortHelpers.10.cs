@@ -36,11 +36,11 @@ namespace App.Billing
 
             // The wait screen covers the asynchronous load of the picker and is closed before the
             // dialog is shown, so it never sits over the modal dialog.
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842), false, false, ParentFormState.Locked);
             using (var caseGridForm = await CaseGridForm.CreateAsync(selectedValues))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(caseGridForm, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(caseGridForm, reportGrid.Options);
                 if (caseGridForm.DialogResult != DialogResult.OK)
                 {
                     // On cancel nothing is saved and the filter panel is left as it was.
@@ -52,7 +52,7 @@ namespace App.Billing
                 selectedValues = caseGridForm.GetCaseIds().ToList();
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(393521), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(393521), false, false, ParentFormState.Locked);
             // UpdateCases receives the full picked set for the one order; AddCases receives only
             // the picked set, so cases already on several orders are not cleared.
             if (uniqueStandingOrder)
@@ -89,12 +89,12 @@ namespace App.Billing
                 ? standingOrders.First().Documents
                 : Enumerable.Empty<int>();
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
             using (var documentPickerForm = new DocumentPickerForm())
             {
                 await documentPickerForm.LoadAsync(selectedValues);
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(documentPickerForm, reportGrid.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(documentPickerForm, reportGrid.Options);
                 if (documentPickerForm.DialogResult != DialogResult.OK)
                 {
                     return;
@@ -104,7 +104,7 @@ namespace App.Billing
                 selectedValues = documentPickerForm.GetAllPickerIds().ToList();
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
             if (uniqueStandingOrder)
             {
                 await Task.Run(() => standingOrderService.UpdateDocuments(standingOrders.First().ID, selectedValues));
@@ -124,7 +124,7 @@ namespace App.Billing
         /// </summary>
         private async Task EditScheduleAsync(StandingOrderDTO standingOrder)
         {
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395325), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395325), false, false, ParentFormState.Locked);
             var schedule = standingOrder.Schedule;
             using (var scheduleDialog = new RecurrenceEditor(new int?(), null, new DateTime?(), true, TaskSchedulerType.Default))
             {
@@ -136,14 +136,14 @@ namespace App.Billing
                 }
 
                 SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(scheduleDialog, reportGrid.OwnerForm) != DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(scheduleDialog, reportGrid.Options) != DialogResult.OK)
                 {
                     // This returns from inside the using block, so the wait screen is skipped
                     // here; it was already closed before the dialog was shown.
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(308262), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(308262), false, false, ParentFormState.Locked);
                 // The values are read before the dialog is disposed at the end of the using block.
                 var recurrence = scheduleDialog.GetRecurrenceValues();
                 var occurrences = scheduleDialog.ParseRegenValue();

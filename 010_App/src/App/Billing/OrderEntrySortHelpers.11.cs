@@ -21,18 +21,18 @@ namespace App.Billing
         /// </summary>
         private async Task ScheduleOrdersAsync(List<StandingOrderDTO> orders)
         {
-            SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395325), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395325), false, false, ParentFormState.Unlocked);
             using (RecurrenceEditor editor = new RecurrenceEditor(null, null, null, true, TaskSchedulerType.Default))
             {
                 // The wait panel is closed before the modal editor opens so it cannot cover the
                 // dialog.
                 SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(editor, reportGrid.OwnerForm) == DialogResult.OK)
+                if (WinFormsHelpers.ShowDialogTracked(editor, reportGrid.Options) == DialogResult.OK)
                 {
                     BatchSelection selection = new BatchSelection();
                     selection.Recurrence = editor.GetRecurrenceValues();
                     selection.Occurrences = editor.ParseRegenValue();
-                    SplashHelper.ShowSplashForm(reportGrid.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(308262), false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(308262), false, false, ParentFormState.Unlocked);
                     // The range runs from 1 to the order count, one step per order.
                     SplashHelper.SetProgressRange(1, orders.Count);
 

@@ -40,25 +40,25 @@ internal partial class OrderEntryForm2 : GridForm
         var selectedIds = selectedOrders.Select(order => order.Id).ToList();
         // The wait screen covers building the settings form and is closed before the dialog opens,
         // so it never sits over a modal window.
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
         using var exportSelectionForm = new ExportSettingsForm();
         SplashHelper.CloseSplash(true);
 
-        if (WinFormsHelpers.ShowDialogTracked(exportSelectionForm, reportGrid.Owner) != DialogResult.OK)
+        if (WinFormsHelpers.ShowDialogTracked(exportSelectionForm, reportGrid.Options) != DialogResult.OK)
             return;
 
         using SaveFileDialog fileDialog = new SaveFileDialog();
         fileDialog.Filter = ResourceStrings.GetString2(399486);
 
-        if (WinFormsHelpers.ShowCommonDialog(fileDialog, reportGrid.Owner) != DialogResult.OK)
+        if (WinFormsHelpers.ShowCommonDialog(fileDialog, reportGrid.Options) != DialogResult.OK)
             return;
 
         if (string.IsNullOrEmpty(fileDialog.FileName))
             return;
 
         // Shown again only after both dialogs succeed; every earlier return leaves no splash open.
-        SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
         var selectedExportColumns = exportSelectionForm.ExportSettings;
 
@@ -84,7 +84,7 @@ internal partial class OrderEntryForm2 : GridForm
             // Only IO errors (for example the target file open elsewhere) are reported; the splash
             // is still closed afterwards.
             MessageDialogs.ShowMessage(
-                Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.Owner);
+                Resources.OpenFileError, ReviewStage.Submitted, MessageBoxButtons.OK, "", reportGrid.Options);
         }
 
         SplashHelper.CloseSplash(true);
@@ -103,7 +103,7 @@ internal partial class OrderEntryForm2 : GridForm
 
         SplashHelper.CloseSplash(true);
         DialogResult result = MessageDialogs.ShowMessage(
-            Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Owner);
+            Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
     }
     private async void ResendOrdersItem_ItemClick(object sender, ItemClickEventArgs e)
     {
@@ -111,7 +111,7 @@ internal partial class OrderEntryForm2 : GridForm
         List<int> orderIds = GetSelectedOrders().Select(x => x.Id).ToList();
         if (orderIds.Any())
         {
-            SplashHelper.ShowSplashForm(reportGrid.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using IOrderService orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             await Task.Run(() => orderService.ResendOrders(orderIds));
             SplashHelper.CloseSplash(true);

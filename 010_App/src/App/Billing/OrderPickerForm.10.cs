@@ -9,7 +9,7 @@ namespace App.Billing
         {
             // ToList snapshots the picked orders now; the Select over that snapshot runs lazily,
             // only when OpenAsync enumerates the ids.
-            var ids = orderPickerBindings.GetPickers().ToList().Select(DelegateCache.Instance.SelectOrderId10);
+            var ids = orderPickerBindings.GetRows().ToList().Select(DelegateCache.Instance.SelectOrderId10);
             // The splash goes up before the await so it covers the window's load. It is closed
             // before ShowDialogTracked, because the modal dialog blocks until the user closes it.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -28,7 +28,7 @@ namespace App.Billing
         /// </summary>
         private async void EditChargeOrder()
         {
-            var firstOrder = orderPickerBindings.GetPickers().FirstOrDefault();
+            var firstOrder = orderPickerBindings.GetRows().FirstOrDefault();
             if (firstOrder == null)
             {
                 // With nothing picked, no splash is shown and no window opens.
@@ -54,7 +54,7 @@ namespace App.Billing
 
         private async void OpenOrderComments()
         {
-            var orders = orderPickerBindings.GetPickers().ToList();
+            var orders = orderPickerBindings.GetRows().ToList();
             if (!orders.Any())
             {
                 // An empty pick list returns before any splash is shown.
@@ -71,7 +71,7 @@ namespace App.Billing
 
         private async void OpenMicrobiologyResultsGrid()
         {
-            var ids = orderPickerBindings.GetPickers().ToList().Select(DelegateCache.Instance.SelectOrderId6);
+            var ids = orderPickerBindings.GetRows().ToList().Select(DelegateCache.Instance.SelectOrderId6);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var form = await MicrobiologyResultsGrid.CreateAsync(ids, null, null, SelectionOptions.None))
             {
@@ -84,7 +84,7 @@ namespace App.Billing
 
         private async void OpenMicrobiologyResult()
         {
-            var ids = orderPickerBindings.GetPickers().ToList().Select(DelegateCache.Instance.SelectOrderId11);
+            var ids = orderPickerBindings.GetRows().ToList().Select(DelegateCache.Instance.SelectOrderId11);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var form = await MicrobiologyResultForm.CreateFormAsync(ids))
             {

@@ -16,7 +16,7 @@ namespace App.Billing
         {
             // ToList snapshots the picked rows now; Select stays lazy over that snapshot, so later
             // grid changes do not alter the ids passed on.
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             // The splash locks the parent while the window loads, so the toolbar cannot be clicked
@@ -38,7 +38,7 @@ namespace App.Billing
 
         private async void ToolStripLabel2_Click(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -53,7 +53,7 @@ namespace App.Billing
 
         private async void ToolStripLabel3_Click(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -73,7 +73,7 @@ namespace App.Billing
 
         private async void ToolStripLabel4_Click(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -88,7 +88,7 @@ namespace App.Billing
 
         private async void ToolStripLabel5_Click(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -103,7 +103,7 @@ namespace App.Billing
 
         private async void ToolStripLabel6_Click(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetPickers().ToList()
+            var orderIds = this.orderPickerBindings.GetRows().ToList()
                 .Select(x => x.OrderId);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);

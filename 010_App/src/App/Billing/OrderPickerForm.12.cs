@@ -20,7 +20,7 @@ namespace App.Billing
         /// </summary>
         private async void CancelOrdersClick()
         {
-            var pickers = orderPickerBindings.GetPickers().ToList();
+            var pickers = orderPickerBindings.GetRows().ToList();
 
             // With no pickers, no splash is shown and no billing dialog or reload happens.
             if (pickers.Any())
@@ -76,7 +76,7 @@ namespace App.Billing
             var context = new TravelFeeContext();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(0x396D), LIS.Properties.Resources.SavingChanges, false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
 
-            context.OrderIds = orderPickerBindings.GetSelectedIds().ToList();
+            context.OrderIds = orderPickerBindings.GetRowIds().ToList();
             // The event's Code is used as the billing units and its Count as the travel fee id.
             var billingUnits = feeRequest.Code;
             var travelFeeId = feeRequest.Count;

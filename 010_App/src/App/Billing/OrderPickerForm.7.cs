@@ -28,7 +28,7 @@ namespace App.Billing
             // The selected order ids are captured before the dialog opens, so the fees apply to
             // the orders selected when the button was pressed.
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, Resources.Loading, null, false, true, ParentFormState.Locked);
-            context.FeeOrderIds = this.orderPickerBindings.GetSelectedIds().ToList();
+            context.FeeOrderIds = this.orderPickerBindings.GetRowIds().ToList();
 
             using (var dialog = new AdditionalFeeSelectionForm())
             {
@@ -70,7 +70,7 @@ namespace App.Billing
 
             // The ids are taken once and reused for the reload, so the same orders are refreshed
             // whatever the collector dialog changed.
-            var orderIds = this.orderPickerBindings.GetSelectedIds().ToArray();
+            var orderIds = this.orderPickerBindings.GetRowIds().ToArray();
             using (var selectOrderPickerForm = new CollectedByDialog(orderIds, false))
             {
                 SplashHelper.CloseSplash(true);
@@ -118,7 +118,7 @@ namespace App.Billing
                 context.BlockedByUserId = UserAuthenticator.CurrentUserId;
                 // Patient ids come from every picker, not only the selected rows, and a patient
                 // with several orders appears once per order.
-                context.PatientIds = this.orderPickerBindings.GetPickers().Select(x => x.PatientId).ToList();
+                context.PatientIds = this.orderPickerBindings.GetRows().Select(x => x.PatientId).ToList();
                 context.PatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>();
                 using (context.PatientService)
                 {
@@ -138,13 +138,13 @@ namespace App.Billing
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private async void OnCreateInvoiceClick(object sender, EventArgs e)
         {
-            var orderIds = this.orderPickerBindings.GetSelectedIds().ToList();
+            var orderIds = this.orderPickerBindings.GetRowIds().ToList();
             if (orderIds.Any())
             {
                 // The billing type of the first picker alone decides which invoice screen opens
                 // for every selected order; a billing type other than the three cases opens no
                 // screen, and the list is still reloaded.
-                var orderPicker = this.orderPickerBindings.GetPickers().First();
+                var orderPicker = this.orderPickerBindings.GetRows().First();
                 SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
 
                 switch (orderPicker.BillTo)

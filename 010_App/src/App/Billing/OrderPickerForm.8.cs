@@ -23,8 +23,8 @@ namespace App.Billing
         private async void Audit()
         {
             // Captured before the edit so the same orders can be reselected once the list reloads.
-            List<int> selectedIds = orderPickerBindings.GetSelectedIds().ToList();
-            IEnumerable<OrderPickerDTO> pickers = orderPickerBindings.GetPickers();
+            List<int> selectedIds = orderPickerBindings.GetRowIds().ToList();
+            IEnumerable<OrderPickerDTO> pickers = orderPickerBindings.GetRows();
             // The HashSet makes each patient appear once even when several chosen orders share
             // that patient.
             HashSet<int> patientIds = new HashSet<int>(pickers.Select(picker => picker.PatientId));
@@ -44,7 +44,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Single() throws unless exactly one order is selected, so this handler needs a
             // one-row selection.
-            int orderId = orderPickerBindings.GetSelectedIds().Single();
+            int orderId = orderPickerBindings.GetRowIds().Single();
 
             using (OrderRequisitionForm2 editForm = new OrderRequisitionForm2())
             {
@@ -116,7 +116,7 @@ namespace App.Billing
         private async void CheckPatient()
         {
             // Only the first picker entry is checked; with no entries the handler does nothing.
-            OrderPickerDTO picker = orderPickerBindings.GetPickers().FirstOrDefault();
+            OrderPickerDTO picker = orderPickerBindings.GetRows().FirstOrDefault();
             if (picker == null)
             {
                 return;

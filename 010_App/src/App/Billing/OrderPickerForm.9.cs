@@ -27,7 +27,7 @@ namespace App.Billing
         {
             TagRelationHolder request = new TagRelationHolder();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            request.OrderIds = this.orderPickerBindings.GetSelectedIds().ToArray();
+            request.OrderIds = this.orderPickerBindings.GetRowIds().ToArray();
             request.OrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             try
             {
@@ -98,7 +98,7 @@ namespace App.Billing
         private async void refreshClick(object sender, EventArgs e)
         {
             EligibilityCheckContext context = new EligibilityCheckContext();
-            context.PickerOrders = this.orderPickerBindings.GetPickers().ToList();
+            context.PickerOrders = this.orderPickerBindings.GetRows().ToList();
             // With no picked orders, this returns before any splash is shown or any service is
             // created.
             if (!context.PickerOrders.Any())
@@ -143,7 +143,7 @@ namespace App.Billing
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         private async void closeClick(object sender, EventArgs e)
         {
-            List<OrderPickerDTO> pickers = this.orderPickerBindings.GetPickers().ToList();
+            List<OrderPickerDTO> pickers = this.orderPickerBindings.GetRows().ToList();
             // This sequence is lazy and is enumerated over the pickers list copied above, so later
             // changes to the selection do not affect it.
             IEnumerable<int> orderIds = pickers.Select(DelegateCache.Instance.SelectOrderId5);

@@ -35,7 +35,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
                 // Rows for the chosen ids are removed before the reload so that adding the loaded
                 // requisitions does not leave duplicate rows for the same orders.
-                OrderRequisitionSource.RemoveAll(requisitionFilter.MatchesRequisitionId);
+                OrderRequisitionSource.FilterRows(requisitionFilter.MatchesRequisitionId);
                 var requisitions = await LoadRequisitionsAsync(requisitionFilter.ids, null);
                 OrderRequisitionSource.AddRange(requisitions);
                 // The selection is cleared after the rows are added back.
@@ -59,7 +59,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
                 // Rows are matched by a different predicate than in the order handler before the
                 // reload adds the loaded requisitions.
-                OrderRequisitionSource.RemoveAll(requisitionSelection.MatchesRequisitionFlag);
+                OrderRequisitionSource.FilterRows(requisitionSelection.MatchesRequisitionFlag);
                 var requisitions = await LoadRequisitionsByIdsAsync(requisitionSelection.ids, null);
                 OrderRequisitionSource.AddRange(requisitions);
                 orderGrid.UnSelectAllRow();

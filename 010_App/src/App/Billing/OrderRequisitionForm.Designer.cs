@@ -8,7 +8,7 @@ namespace App.Billing {
 
             public async global::System.Threading.Tasks.Task EditSelectedRequisitionAsync() {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(382860), false, false, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
-                global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO selectedRequisition = this.OrderRequisitionSource.GetSelectedRows().FirstOrDefault();
+                global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO selectedRequisition = this.OrderRequisitionSource.GetRows().FirstOrDefault();
                 if ((selectedRequisition == null)) {
                     return;
                 }
@@ -35,12 +35,12 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
                 global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO model;
                 if (selectedRequisition.IsRequisition) {
-                    this.OrderRequisitionSource.RemoveWhere(new System.Predicate<global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO>((item) => ((selectedRequisition.Id == item.Id) && item.IsRequisition)));
+                    this.OrderRequisitionSource.FilterRows(new System.Predicate<global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO>((item) => ((selectedRequisition.Id == item.Id) && item.IsRequisition)));
                     model = (await this.LoadRequisitionsByIdsAsync(new int[] {
                                     selectedRequisition.Id}, null)).FirstOrDefault();
                 }
                 else {
-                    this.OrderRequisitionSource.RemoveWhere(new System.Predicate<global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO>((item) => ((selectedRequisition.Id == item.Id) && !item.IsRequisition)));
+                    this.OrderRequisitionSource.FilterRows(new System.Predicate<global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO>((item) => ((selectedRequisition.Id == item.Id) && !item.IsRequisition)));
                     model = (await this.LoadRequisitionsAsync(new int[] {
                                     selectedRequisition.Id}, null)).FirstOrDefault();
                 }

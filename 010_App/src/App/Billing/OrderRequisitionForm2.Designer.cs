@@ -14,6 +14,17 @@ namespace App.Billing
 {
     internal partial class OrderRequisitionForm2
     {
+        private DevExpress.XtraTab.XtraTabPage billingGroupTabPage;
+        private DevExpress.XtraEditors.LabelControl collectorSignatureLabel;
+        private DevExpress.XtraEditors.LabelControl dateOfBirthLabel;
+        private DevExpress.XtraEditors.LabelControl genderLabel;
+        private DevExpress.XtraTab.XtraTabPage goldenRulesTabPage;
+        private DevExpress.XtraTab.XtraTabPage historyTabPage;
+        private DevExpress.XtraTab.XtraTabPage imagesTabPage;
+        private DevExpress.XtraTab.XtraTabPage patientInfoTabPage;
+        private DevExpress.XtraEditors.LabelControl patientTypeLabel;
+        private DevExpress.XtraTab.XtraTabPage payingEntityTabPage;
+        private DevExpress.XtraTab.XtraTabPage testsTabPage;
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OrderRequisitionForm2));

@@ -20,6 +20,7 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
+using LIS.Express.Controls.ExpressAdditionalCopies;
 
 namespace App.Billing
 {

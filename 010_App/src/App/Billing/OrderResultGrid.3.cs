@@ -18,7 +18,7 @@ namespace App.Billing
         #region Report Actions
         private void OnGridPrint(Dictionary<string, object> parameters)
         {
-            List<int> orderIds = mainGridLoader.GetSelectedIds().ToList();
+            List<int> orderIds = mainGridLoader.GetRowIds().ToList();
             // Nothing is selected, so no splash or report is created.
             if (!orderIds.Any()) return; //No order selected
 
@@ -37,7 +37,7 @@ namespace App.Billing
         {
             // With no rows selected, every row in the list is printed. Example: 0 selected of 12
             // rows prints all 12; 3 selected prints only those 3.
-            List<int> ids = releasedResults.GetSelectedIds().ToList();
+            List<int> ids = releasedResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = releasedResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -45,7 +45,7 @@ namespace App.Billing
 
         private void PrintValidatedResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = validatedResults.GetSelectedIds().ToList();
+            List<int> ids = validatedResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = validatedResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -53,7 +53,7 @@ namespace App.Billing
 
         private void PrintAmendedResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = amendedResults.GetSelectedIds().ToList();
+            List<int> ids = amendedResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = amendedResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -61,7 +61,7 @@ namespace App.Billing
 
         private void PrintPendingResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = pendingResults.GetSelectedIds().ToList();
+            List<int> ids = pendingResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = pendingResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -69,7 +69,7 @@ namespace App.Billing
 
         private void PrintReviewedResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = reviewedResults.GetSelectedIds().ToList();
+            List<int> ids = reviewedResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = reviewedResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -77,7 +77,7 @@ namespace App.Billing
 
         private void PrintMicrobiologyResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = microbiologyResults.GetSelectedIds().ToList();
+            List<int> ids = microbiologyResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = microbiologyResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -85,7 +85,7 @@ namespace App.Billing
 
         private void PrintArchivedResults(Dictionary<string, object> parameters)
         {
-            List<int> ids = archivedResults.GetSelectedIds().ToList();
+            List<int> ids = archivedResults.GetRowIds().ToList();
             if (!ids.Any())
                 ids = archivedResults.GetRows().Select(x => x.Id).ToList();
             ShowTestReport(ids, parameters);
@@ -157,35 +157,35 @@ namespace App.Billing
             pendingResultsGroup.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(187458), orderCount) : ResourceStrings.GetString2(187458);
             // Action bar items follow the rows currently selected in pendingResults, refreshed on
             // each selection change.
-            UpdateOrderBarItems(generalResultsGrid, pendingResults.GetSelectedRows());
+            UpdateOrderBarItems(generalResultsGrid, pendingResults.GetRows());
         }
 
         private void archivedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
             archivedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210237), orderCount) : ResourceStrings.GetString2(210237);
-            UpdateOrderBarItems(toxicologyGrid, archivedResults.GetSelectedRows());
+            UpdateOrderBarItems(toxicologyGrid, archivedResults.GetRows());
         }
 
         private void validatedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
             validatedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16057), orderCount) : ResourceStrings.GetString2(16057);
-            UpdateOrderBarItems(standardTestsGrid, validatedResults.GetSelectedRows());
+            UpdateOrderBarItems(standardTestsGrid, validatedResults.GetRows());
         }
 
         private void amendedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
             amendedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210274), orderCount) : ResourceStrings.GetString2(210274);
-            UpdateOrderBarItems(pathologyGrid, amendedResults.GetSelectedRows());
+            UpdateOrderBarItems(pathologyGrid, amendedResults.GetRows());
         }
 
         private void releasedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
             releasedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16960), orderCount) : ResourceStrings.GetString2(16960);
-            UpdateOrderBarItems(pendingResultsGrid, releasedResults.GetSelectedRows());
+            UpdateOrderBarItems(pendingResultsGrid, releasedResults.GetRows());
         }
 
         private void microbiologyResults_ListSelected(object sender, RowselectedEventArgs e)
@@ -193,7 +193,7 @@ namespace App.Billing
             int orderCount = e.RowCount;
             microbiologyResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(17059), orderCount) : ResourceStrings.GetString2(17059);
             // Microbiology uses its own bar item update instead of UpdateOrderBarItems.
-            UpdateMicrobiologyBarItems(microbiologyResults.GetSelectedRows());
+            UpdateMicrobiologyBarItems(microbiologyResults.GetRows());
         }
         #endregion
 
@@ -206,7 +206,7 @@ namespace App.Billing
 
         private void btn_Action_PrintMicrobiologyAndSerologyLabels_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var ids = mainGridLoader.GetSelectedIds().ToList();
+            var ids = mainGridLoader.GetRowIds().ToList();
             // Document selection opens only when at least one order is selected.
             if (!ids.Any()) return;
             LIS.Express.Helpers.ExpressDocumentHelper.SelectOrdersDocuments(ids, this, null);
@@ -226,7 +226,7 @@ namespace App.Billing
 
         private void btn_Action_RemoveSelectedOrders_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var orderIds = mainGridLoader.GetSelectedIds();
+            var orderIds = mainGridLoader.GetRowIds();
             // ToList takes a snapshot of the matching orders before selectedOrderIds is changed,
             // so the loop does not enumerate a query while its source state is being altered.
             foreach (OrderDTO order in orders.Where(x => orderIds.Contains(x.Id)).ToList())

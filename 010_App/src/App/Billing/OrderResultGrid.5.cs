@@ -121,7 +121,7 @@ namespace App.Billing
         /// </summary>
         private IEnumerable<int> GetAllSelectedIds()
         {
-            return pendingResults.GetSelectedIds().Concat(this.releasedResults.GetSelectedIds()).Concat(this.validatedResults.GetSelectedIds()).Concat(this.microbiologyResults.GetSelectedIds()).Concat(this.archivedResults.GetSelectedIds());
+            return pendingResults.GetRowIds().Concat(this.releasedResults.GetRowIds()).Concat(this.validatedResults.GetRowIds()).Concat(this.microbiologyResults.GetRowIds()).Concat(this.archivedResults.GetRowIds());
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace App.Billing
         /// </summary>
         private IEnumerable<int> GetAllResultIds()
         {
-            return this.pendingResults.GetSelectedRows().Select(pendingRow => pendingRow.IdApprovedResult).Concat(this.releasedResults.GetSelectedRows().Select(releasedRow => releasedRow.IdFinalResult)).Concat(this.validatedResults.GetSelectedRows().Select(validatedRow => validatedRow.IdAntibioticResult)).Concat(this.microbiologyResults.GetSelectedRows().Select(microbiologyRow => microbiologyRow.IdAntimicrobialResult)).Concat(this.archivedResults.GetSelectedRows().Select(archivedRow => archivedRow.IdOrderResult));
+            return this.pendingResults.GetRows().Select(pendingRow => pendingRow.IdApprovedResult).Concat(this.releasedResults.GetRows().Select(releasedRow => releasedRow.IdFinalResult)).Concat(this.validatedResults.GetRows().Select(validatedRow => validatedRow.IdAntibioticResult)).Concat(this.microbiologyResults.GetRows().Select(microbiologyRow => microbiologyRow.IdAntimicrobialResult)).Concat(this.archivedResults.GetRows().Select(archivedRow => archivedRow.IdOrderResult));
         }
 
         private void OnSelectResultsClick(object sender, ItemClickEventArgs e)

@@ -6,7 +6,7 @@ namespace App.Billing
     {
         private async void LinkSelectedOrderCases()
         {
-            int[] array = orderGrid.GetSelectedIds().ToArray<int>();
+            int[] array = orderGrid.GetRowIds().ToArray<int>();
             // With no picked orders there is nothing to link, so the helper is never called.
             if (array.Length == 0)
             {
@@ -19,7 +19,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one order is picked, and the throw escapes this async
             // void method.
-            int e = orderGrid.GetSelectedIds().Single<int>();
+            int e = orderGrid.GetRowIds().Single<int>();
             await ProcessOrderAsync(e);
         }
 

@@ -167,11 +167,11 @@ namespace App.Billing {
         /// contribute, so its selections are not included.
         /// </summary>
         private IEnumerable<int> GetSelectedIds() {
-            return this.chemistryResults.GetSelectedIds()
-                .Concat(this.fourthResultGrid.GetSelectedIds())
-                .Concat(this.haematologyResults.GetSelectedIds())
-                .Concat(this.microbiologyResults.GetSelectedIds())
-                .Concat(this.alphaResultsLoader.GetSelectedIds());
+            return this.chemistryResults.GetRowIds()
+                .Concat(this.fourthResultGrid.GetRowIds())
+                .Concat(this.haematologyResults.GetRowIds())
+                .Concat(this.microbiologyResults.GetRowIds())
+                .Concat(this.alphaResultsLoader.GetRowIds());
         }
 
         /// <summary>

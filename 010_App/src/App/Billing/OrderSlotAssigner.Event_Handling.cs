@@ -19,6 +19,7 @@ namespace App.Billing
 {
     internal partial class OrderSlotAssigner : GridForm
     {
+        private BindingList<SlotDTO> slots;
         #region EVENT HANDLING
 
         #region Screen

@@ -13,6 +13,15 @@ namespace App.Billing
 {
     internal partial class OrderSlotAssigner : GridForm
     {
+        private DevExpress.XtraEditors.SimpleButton clearButton;
+        private DevExpress.XtraEditors.RadioGroup fillingDirectionGroup;
+        private LabeledStatusBox firstEdit;
+        private SearchLookUpControl firstLookup;
+        private SearchLookUpControl locationBus;
+        private DevExpress.XtraEditors.GroupControl optionsGroup;
+        private DevExpress.XtraPivotGrid.PivotGridControl pivotGrid;
+        private LabeledStatusBox rackLoader;
+        private DevExpress.XtraEditors.SimpleButton refreshButton;
         /// <summary>
         /// Designer layout; both toolbar buttons are wired here, and refreshButton stays disabled
         /// until enabled elsewhere.

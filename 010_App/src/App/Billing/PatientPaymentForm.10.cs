@@ -31,7 +31,7 @@ namespace App.Billing
 
             // Materialized before the worker call so the same id list feeds both the query and the
             // removal below, even if the selection changes meanwhile.
-            var listTransactionId = patients.GetSelectedIds().ToList();
+            var listTransactionId = patients.GetRowIds().ToList();
             var result = await Task.Run(() => paymentPatientBC.GetListPaymentPatientEntriesByTransactionIds(listTransactionId));
             // Entries without a positive net balance are dropped, so a fully paid transaction
             // disappears from the grid instead of being reloaded.
@@ -39,7 +39,7 @@ namespace App.Billing
 
             // All rows for the queried ids are removed first, then only the still-unpaid ones are
             // added back; without this, refreshed rows would sit beside stale copies.
-            patients.RemoveAll(x => listTransactionId.Contains(x.TransactionId));
+            patients.FilterRows(x => listTransactionId.Contains(x.TransactionId));
 
             patients.AssignData(data);
             paymentGrid.UnSelectAllRow();

@@ -20,7 +20,7 @@ namespace App.Billing
       /// </summary>
       private async void LinkTransactionCases()
       {
-        IEnumerable<int> selectedIds = this.patients.GetSelectedIds();
+        IEnumerable<int> selectedIds = this.patients.GetRowIds();
         await CaseLinkHelpers.LinkTransactionCasesAsync(this, selectedIds);
       }
 
@@ -28,7 +28,7 @@ namespace App.Billing
       {
         // Materialized to a List because the helper takes a list; the selection is read once here,
         // before the await.
-        List<int> selectedIds = this.patients.GetSelectedIds().ToList<int>();
+        List<int> selectedIds = this.patients.GetRowIds().ToList<int>();
         await ExpressDocumentHelper.SelectTransactionDocuments(this, selectedIds);
       }
 
@@ -36,10 +36,10 @@ namespace App.Billing
       {
         // Nothing is opened without a selection; with several patients selected only the first
         // one's invoice is shown.
-        if (!this.patients.GetSelectedIds().Any<int>())
+        if (!this.patients.GetRowIds().Any<int>())
           return;
         SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-        using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(this.patients.GetSelectedIds().First<int>()))
+        using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(this.patients.GetRowIds().First<int>()))
         {
           // The splash is closed before the modal dialog so it does not stay over the invoice
           // while the dialog blocks.
@@ -52,10 +52,10 @@ namespace App.Billing
       {
         // Ids are captured before the prompt so the same set is retained and processed after the
         // user answers.
-        List<int> selectedIds = this.patients.GetSelectedItems().Select<PaymentPatientDTO, int>(DelegateCache.Instance.GetPaymentIdForSelect).ToList<int>();
+        List<int> selectedIds = this.patients.GetRows().Select<PaymentPatientDTO, int>(DelegateCache.Instance.GetPaymentIdForSelect).ToList<int>();
         // The prompt appears only if a selected row matches HasPaymentOrAdjustmentOrCredit; any
         // answer but Yes stops the posting.
-        if (this.patients.GetSelectedItems().Any<PaymentPatientDTO>(DelegateCache.Instance.HasPaymentOrAdjustmentOrCredit)
+        if (this.patients.GetRows().Any<PaymentPatientDTO>(DelegateCache.Instance.HasPaymentOrAdjustmentOrCredit)
             && MessageDialogs.ShowMessage(ResourceStrings.GetString2(407929), ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this, Array.Empty<object>()) != DialogResult.Yes)
           return;
         this.RetainSelectedPatients(selectedIds);
@@ -71,7 +71,7 @@ namespace App.Billing
         List<PaymentPatientDTO> paymentPatientDtoList;
         // With allowEmptySelection every row is saved, not just the selected ones.
         if (!this.allowEmptySelection)
-          paymentPatientDtoList = this.patients.GetSelectedItems().ToList<PaymentPatientDTO>();
+          paymentPatientDtoList = this.patients.GetRows().ToList<PaymentPatientDTO>();
         else
           paymentPatientDtoList = this.patients.GetAllItems().ToList<PaymentPatientDTO>();
         posting.Payments = paymentPatientDtoList;

@@ -18,7 +18,7 @@ namespace App.Billing
             var context = new ClientLoadContext();
             using (context.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentClientService>())
             {
-                context.InvoiceIds = paymentGrid.GetSelectedIds().ToList();
+                context.InvoiceIds = paymentGrid.GetRowIds().ToList();
                 // Fetch runs off the UI thread, but the filter and all grid updates after the
                 // await run back on the form's context, so the grid is only touched from the UI
                 // thread.

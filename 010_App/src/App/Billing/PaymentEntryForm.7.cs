@@ -18,7 +18,7 @@ namespace App.Billing
         #region Transaction documents
         private async void DocumentsButton_Click(object sender, EventArgs e)
         {
-            List<int> ids = paymentGrid.GetSelectedIds().ToList();
+            List<int> ids = paymentGrid.GetRowIds().ToList();
             await ExpressDocumentHelper.SelectTransactionDocuments(this, ids);
         }
         #endregion
@@ -28,14 +28,14 @@ namespace App.Billing
         {
             // With no selection the preview does nothing; otherwise only the first selected id is
             // opened.
-            if (!paymentGrid.GetSelectedIds().Any())
+            if (!paymentGrid.GetRowIds().Any())
             {
                 return;
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            using (var invoiceForm = await InvoiceForm2.CreateAsync(paymentGrid.GetSelectedIds().First()))
+            using (var invoiceForm = await InvoiceForm2.CreateAsync(paymentGrid.GetRowIds().First()))
             {
                 // The splash closes once the form is built and before the modal dialog shows. The
                 // using block disposes the form after the dialog closes.
@@ -88,7 +88,7 @@ namespace App.Billing
                 paymentGrid.RefreshDataSource();
 
                 // Editing is locked only once nothing is left selected.
-                if (!paymentGrid.GetSelectedIds().Any())
+                if (!paymentGrid.GetRowIds().Any())
                 {
                     LockEditing();
                 }

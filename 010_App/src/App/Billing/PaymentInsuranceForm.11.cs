@@ -69,7 +69,7 @@ namespace App.Billing
                 {
                     foreach (PaymentInsuranceDTO paymentInsuranceDTO in paymentInsuranceDTOs)
                     {
-                        InvoiceList.RemoveAll(x => x.PK.Equals(
+                        InvoiceList.FilterRows(x => x.PK.Equals(
                             paymentInsuranceDTO.PK));
                     }
 

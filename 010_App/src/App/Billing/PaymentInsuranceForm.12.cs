@@ -65,7 +65,7 @@ namespace App.Billing
 
             // Target payments are removed from the list before their order ids are saved and
             // errors are shown.
-            InvoiceList.RemoveAll(context.IsTargetPaymentCopy);
+            InvoiceList.FilterRows(context.IsTargetPaymentCopy);
 
             await SaveIdListAsync(orderIds);
             await ShowErrorsAsync(context.targetIds);

@@ -96,13 +96,13 @@ namespace App.Billing
         /// </summary>
         private async void Print_Click(object sender, EventArgs e)
         {
-            List<int> selected_objects = InvoiceList.GetSelectedIds().ToList();
+            List<int> selected_objects = InvoiceList.GetRowIds().ToList();
             await LIS.Express.Helpers.ExpressDocumentHelper.SelectTransactionDocuments(this, selected_objects);
         }
 
         private async void LinkCases_Click(object sender, EventArgs e)
         {
-            IEnumerable<int> selected_objects = InvoiceList.GetSelectedIds();
+            IEnumerable<int> selected_objects = InvoiceList.GetRowIds();
             await CaseLinkHelpers.LinkTransactionCasesAsync(this, selected_objects);
         }
     }

@@ -13,7 +13,7 @@ namespace App.Billing
 	{
 		private async void OpenInvoiceInsurance()
 		{
-			if (!InvoiceList.GetSelectedIds().Any())
+			if (!InvoiceList.GetRowIds().Any())
 			{
 				return;
 			}
@@ -21,7 +21,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// Only the first selected id is opened, even when several rows are selected; the
 			// splash stays up while the form loads asynchronously.
-			using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(InvoiceList.GetSelectedIds().First()))
+			using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(InvoiceList.GetRowIds().First()))
 			{
 				// The splash must close before the modal dialog is shown, or it would sit over the
 				// dialog while the parent stays locked.
@@ -79,14 +79,14 @@ namespace App.Billing
 			// The ids are captured before the rows are removed, so the error check below still
 			// sees every deleted payment.
 			context.TransactionIdList = InvoiceList.LoadPayments().Select(DelegateCache.Instance.GetInsurancePrimaryKey).ToList();
-			InvoiceList.RemoveAll(context.IsInIdList);
+			InvoiceList.FilterRows(context.IsInIdList);
 			InvoiceGrid.UnSelectAllRow();
 			ChargeGrid.UnSelectAllRow();
 			ChargeGrid.Clear();
 			InvoiceList.RefreshData();
 			await ShowErrorsAsync(context.TransactionIdList);
 			// Buttons are turned off only when the refresh leaves no row selected.
-			if (!InvoiceList.GetSelectedIds().Any())
+			if (!InvoiceList.GetRowIds().Any())
 			{
 				DisableActionButtons();
 			}

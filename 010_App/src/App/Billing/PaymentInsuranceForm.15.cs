@@ -97,7 +97,7 @@ namespace App.Billing
 								WinFormsHelpers.ShowDialogTracked(resultPatientResponsibility, this);
 							}
 
-							InvoiceList.RemoveAll(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId));
+							InvoiceList.FilterRows(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId));
 							// Built from selectedInvoiceItems, a separate list made by ToList, so
 							// the RemoveAll above does not empty it.
 							var paymentInsuranceIdsToUpdate = selectedInvoiceItems.Where(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId)).Select(wService => wService.PaymentInsuranceId).ToList();

@@ -38,7 +38,7 @@ namespace App.Billing
 
                 // The ids are captured before the list is changed, so the later removal and error
                 // report refer to the same payments that were rebilled.
-                var paymentIds = InvoiceList.GetSelectedIds().ToArray();
+                var paymentIds = InvoiceList.GetRowIds().ToArray();
 
                 invoiceOperations.ReBillInvoices(paymentIds);
 
@@ -59,7 +59,7 @@ namespace App.Billing
                     WinFormsHelpers.ShowDialogTracked(ordersForm, this);
                 }
 
-                InvoiceList.RemoveAll(payment => paymentIds.Contains(payment.Id));
+                InvoiceList.FilterRows(payment => paymentIds.Contains(payment.Id));
 
                 await ShowErrorsAsync(paymentIds);
 

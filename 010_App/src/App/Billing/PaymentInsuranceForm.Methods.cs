@@ -59,7 +59,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
             }
 
-            InvoiceList.RemoveAll(pairFilter.MatchesFirstOrder);
+            InvoiceList.FilterRows(pairFilter.MatchesFirstOrder);
             var paymentIdToUpdate = insurancePayments.Where(pairFilter.MatchesSecondOrder).Select(DelegateCache.Instance.GetInsuranceKeyFromDto)
                 .ToList();
             await ShowErrorsAsync(paymentIdToUpdate);

@@ -60,7 +60,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Every listed payment has to have an Id, because Id.Value throws when it is null.
-            int[] insuranceIds = this.insurancePayments.GetItems().Select(x => x.Id.Value).ToArray();
+            int[] insuranceIds = this.insurancePayments.GetVisibleRows().Select(x => x.Id.Value).ToArray();
             await this.ValidateChargeIdsAsync(insuranceIds);
             SplashHelper.CloseSplash(true);
         }
@@ -102,7 +102,7 @@ namespace App.Billing
                     var alreadyLinkedPaymentIdsSet = new HashSet<string>(alreadyLinkedPaymentIds);
                     // Payments whose IdValue was listed in the warning are left out, so only the
                     // payments that are not paid over stay selected.
-                    var selectedIdsToUpdate = this.insurancePayments.GetItems()
+                    var selectedIdsToUpdate = this.insurancePayments.GetVisibleRows()
                         .Where(x => !alreadyLinkedPaymentIdsSet.Contains(x.IdValue))
                         .Select(x => x.Id.Value)
                         .ToList();

@@ -67,7 +67,7 @@ namespace App.Billing
                     }
 
                     // Processed rows leave the list before their charge ids are validated.
-                    insurancePayments.RemoveAll(p => ids.Contains(GetRecordNumber(p)));
+                    insurancePayments.FilterRows(p => ids.Contains(GetRecordNumber(p)));
                     await ValidateChargeIdsAsync(ids);
                     ResetForm();
                     return;
@@ -84,7 +84,7 @@ namespace App.Billing
                 await ComputeChargeTotalsAsync(insuranceRecords);
             }
 
-            insurancePayments.RemoveAll(p => ids.Contains(GetRecordNumber(p)));
+            insurancePayments.FilterRows(p => ids.Contains(GetRecordNumber(p)));
             await ValidateChargeIdsAsync(ids);
             ResetForm();
             SplashHelper.CloseSplash(true);

@@ -57,7 +57,7 @@ namespace App.Billing
                             WinFormsHelpers.ShowDialogTracked(result, this);
                         }
 
-                        insurancePayments.RemoveWhere(filter.IsIdListed);
+                        insurancePayments.FilterRows(filter.IsIdListed);
                         await ValidateChargeIdsAsync(filter.ids);
                         ResetForm();
                         return;
@@ -72,7 +72,7 @@ namespace App.Billing
                 await ComputeChargeTotalsAsync(insuranceRecords);
             }
 
-            insurancePayments.RemoveWhere(filter.IsIdAlsoListed);
+            insurancePayments.FilterRows(filter.IsIdAlsoListed);
             await ValidateChargeIdsAsync(filter.ids);
             ResetForm();
             SplashHelper.CloseSplash(true);
@@ -84,7 +84,7 @@ namespace App.Billing
             // would release nothing.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var ids = insurancePayments.GetSelectedItems().Select(DelegateCache.Instance.GetRecordRef).ToList();
+            var ids = insurancePayments.GetRows().Select(DelegateCache.Instance.GetRecordRef).ToList();
             await ReleaseChargesAsync(ids);
 
             insuranceGrid.UnSelectAllRow();

@@ -16,7 +16,7 @@ namespace App.Billing
         /// </summary>
         private async void ButtonEditComment_Click(object sender, EventArgs e)
         {
-            if (!insurancePayments.GetSelectedIds().Any())
+            if (!insurancePayments.GetRowIds().Any())
             {
                 return;
             }
@@ -24,7 +24,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            using (var form = await InvoiceInsuranceForm.CreateAsync2(insurancePayments.GetSelectedIds().First()))
+            using (var form = await InvoiceInsuranceForm.CreateAsync2(insurancePayments.GetRowIds().First()))
             {
                 // The splash is closed before the modal dialog opens, so it does not stay over the
                 // invoice form while the user works in it.
@@ -104,7 +104,7 @@ namespace App.Billing
                 .Select(DelegateCache.Instance.GetRecordId).ToList();
 
             insurancePayments
-                .RemoveAll(filter.MatchesChargeId);
+                .FilterRows(filter.MatchesChargeId);
             insuranceGrid
                 .UnSelectAllRow();
 
@@ -115,7 +115,7 @@ namespace App.Billing
             await ValidateChargeIdsAsync(filter.ChargeIds);
 
             // Editing is disabled once deletion leaves no selected payment.
-            if (!insurancePayments.GetSelectedIds().Any())
+            if (!insurancePayments.GetRowIds().Any())
             {
                 DisableEditing();
             }

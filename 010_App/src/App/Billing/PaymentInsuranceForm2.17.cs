@@ -87,7 +87,7 @@ namespace App.Billing
             }
 
             // Remove posted payments from grid.
-            insurancePayments.RemoveAll(p => orderIds.Contains(p.Id));
+            insurancePayments.FilterRows(p => orderIds.Contains(p.Id));
 
             // These are the same ids as orderIds, taken again from the same list.
             var invoicesIds = selected
@@ -149,7 +149,7 @@ namespace App.Billing
                 }
 
                 // Remove current invoices from grid.
-                insurancePayments.RemoveAll(p => chargeIdSet.Contains(p.Id));
+                insurancePayments.FilterRows(p => chargeIdSet.Contains(p.Id));
 
                 await ValidateChargeIdsAsync(chargeIdSet);
                 chargesGrid2.Clear();

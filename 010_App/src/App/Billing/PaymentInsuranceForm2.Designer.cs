@@ -16,7 +16,7 @@ namespace App.Billing
         {
             var filter = new InsuranceFilterContext();
             filter.PaymentIds = ids;
-            List<PaymentInsuranceDTO> matching = insurancePayments.GetItems().Where(filter.MatchesPaymentId).ToList();
+            List<PaymentInsuranceDTO> matching = insurancePayments.GetVisibleRows().Where(filter.MatchesPaymentId).ToList();
             filter.AllowedIds = matching.Select(DelegateCache.Instance.GetRecordNo).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -51,7 +51,7 @@ namespace App.Billing
             matcher.ids = ids;
             if (matcher.ids == null)
             {
-                matcher.ids = insurancePayments.GetSelectedIds();
+                matcher.ids = insurancePayments.GetRowIds();
             }
             insurancePayments.RemoveRows(matcher.IsListedPayment);
             await ValidateChargeIdsAsync(matcher.ids);
@@ -83,13 +83,13 @@ namespace App.Billing
 
         private async void LinkSelectedCases()
         {
-            IEnumerable<int> ids = insurancePayments.GetSelectedIds();
+            IEnumerable<int> ids = insurancePayments.GetRowIds();
             await CaseLinkHelpers.LinkTransactionCasesAsync(this, ids);
         }
 
         private async void PrintSelectedDocuments()
         {
-            List<int> ids = insurancePayments.GetSelectedIds().ToList();
+            List<int> ids = insurancePayments.GetRowIds().ToList();
             await ExpressDocumentHelper.SelectTransactionDocuments(this, ids);
         }
     }

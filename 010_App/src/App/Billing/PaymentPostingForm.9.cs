@@ -161,7 +161,7 @@ namespace App.Billing
 
                 // Only the first selected id is used; with no selection First throws
                 // InvalidOperationException.
-                return paymentPatientService.GetRelatedTransactionsIds(Owner.patients.GetSelectedIds().First());
+                return paymentPatientService.GetRelatedTransactionsIds(Owner.patients.GetRowIds().First());
             }
         }
 
@@ -375,7 +375,7 @@ namespace App.Billing
                     {
                         // Only the rows selected at the moment the step starts are linked; a
                         // selection change during the await has no effect on this call.
-                        IEnumerable<int> selectedIds = owner.patients.GetSelectedIds();
+                        IEnumerable<int> selectedIds = owner.patients.GetRowIds();
                         awaiter = CaseLinkHelpers.LinkTransactionCasesAsync(owner, selectedIds).GetAwaiter();
                         if (!awaiter.IsCompleted)
                         {

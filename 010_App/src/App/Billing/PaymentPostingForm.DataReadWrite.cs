@@ -21,7 +21,7 @@ namespace App.Billing
 		{
 			var fetcher = new InvoiceInfoFetcher();
 			fetcher.InvoiceIds = patientIds
-				.Except(patients.GetItems().Select(GetPatientRecordId))
+				.Except(patients.GetVisibleRows().Select(GetPatientRecordId))
 				.ToList();
 			// Returning before the splash is shown avoids opening a splash that nothing would
 			// close.
@@ -47,7 +47,7 @@ namespace App.Billing
 			// Ids already listed as visit records are skipped, so a patient is not posted twice
 			// from this call.
 			var ids = patientIds
-				.Except(patients.GetItems().Select(GetVisitRecordId))
+				.Except(patients.GetVisibleRows().Select(GetVisitRecordId))
 				.ToList();
 			if (!ids.Any())
 				return;
@@ -107,7 +107,7 @@ namespace App.Billing
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-			var ids = patients.GetItems()
+			var ids = patients.GetVisibleRows()
 				.Select(GetRecordId)
 				.ToArray();
 

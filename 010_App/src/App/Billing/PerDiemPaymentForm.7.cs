@@ -24,7 +24,7 @@ namespace App.Billing
             // Client ids are collected before the dialog opens, so the comment goes to the clients
             // selected at that moment; Distinct keeps a client with several selected payments from
             // being sent twice.
-            var clientIds = paymentList.GetSelectedRows().Select(x => x.ClientId).Distinct().ToList();
+            var clientIds = paymentList.GetRows().Select(x => x.ClientId).Distinct().ToList();
 
             using (var comment = new CommentDialog())
             {
@@ -56,7 +56,7 @@ namespace App.Billing
         private async void OnConfirmPayment(object sender, EventArgs eventArgs)
         {
             // With canSave set, every row in the list is confirmed, not only the selected ones.
-            var selectedPayments = canSave ? paymentList.GetAllRows().ToList() : paymentList.GetSelectedRows().ToList();
+            var selectedPayments = canSave ? paymentList.GetAllRows().ToList() : paymentList.GetRows().ToList();
 
             if (!canSave)
             {

@@ -83,7 +83,7 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
       // Single() requires exactly one selected payment; with none or several it throws before the
       // dialog opens.
-      using (PerDiemTransactionsForm transactionsForm = await PerDiemTransactionsForm.CreateForTypeAsync(paymentList.GetSelectedIds().Single(), BillingTransactionTypePerDiem.Payment))
+      using (PerDiemTransactionsForm transactionsForm = await PerDiemTransactionsForm.CreateForTypeAsync(paymentList.GetRowIds().Single(), BillingTransactionTypePerDiem.Payment))
       {
         // The splash is closed before the modal dialog is shown.
         SplashHelper.CloseSplash(true);

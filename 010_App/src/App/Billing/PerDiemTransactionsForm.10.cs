@@ -15,7 +15,7 @@ namespace App.Billing
         private async void OnPrintClicked(object sender, EventArgs e)
         {
             SentSendingStatusUpdate statusUpdate = new SentSendingStatusUpdate();
-            statusUpdate.ClientIds = gridBinding.GetSelectedIds().ToList();
+            statusUpdate.ClientIds = gridBinding.GetRowIds().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(166764), false, false, ParentFormState.Locked);
             // The status update runs on a worker thread; the code after the await resumes on the

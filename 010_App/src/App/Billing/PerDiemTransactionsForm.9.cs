@@ -39,10 +39,10 @@ namespace App.Billing
 				commentAdder.Comment = commentDialog.GetFormattedText();
 			}
 			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Locked);
-			commentAdder.InvoiceIds = gridBinding.GetSelectedIds().ToList();
+			commentAdder.InvoiceIds = gridBinding.GetRowIds().ToList();
 			// Several selected rows can belong to one client, so client ids are deduplicated and
 			// each client gets the comment once.
-			commentAdder.ClientIds = gridBinding.GetSelectedRows().Select(row => row.ClientId).Distinct().ToList();
+			commentAdder.ClientIds = gridBinding.GetRows().Select(row => row.ClientId).Distinct().ToList();
 			commentAdder.ClientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>();
 			// Both services stay open until the grid has reloaded, and are disposed even if
 			// voiding or commenting throws.
@@ -68,7 +68,7 @@ namespace App.Billing
 		private async void CommentThenSave()
 		{
 			CommentRequest commentRequest = new CommentRequest();
-			List<TransactionSearchPerDiemDTO> selectedRows = gridBinding.GetSelectedRows().ToList();
+			List<TransactionSearchPerDiemDTO> selectedRows = gridBinding.GetRows().ToList();
 			// With no rows selected, no splash or dialog is shown.
 			if (!selectedRows.Any())
 			{
@@ -98,7 +98,7 @@ namespace App.Billing
 
 		private async void ConfirmAndQueue()
 		{
-			List<int> selectedIds = gridBinding.GetSelectedIds().ToList();
+			List<int> selectedIds = gridBinding.GetRowIds().ToList();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(394941), false, false, ParentFormState.Locked);
 			using (PerDiemPaymentForm paymentForm = new PerDiemPaymentForm())
 			{
@@ -119,7 +119,7 @@ namespace App.Billing
 		private async void ExecuteSend()
 		{
 			BillingRun billingRun = new BillingRun();
-			billingRun.ClientIds = gridBinding.GetSelectedIds().ToList();
+			billingRun.ClientIds = gridBinding.GetRowIds().ToList();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(333594), false, false, ParentFormState.Locked);
 			billingRun.InvoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePerDiemService>();
 			using (billingRun.InvoiceService)

@@ -9,6 +9,9 @@ namespace App.Billing
 {
     internal partial class ReflexRuleEditor : EntityEditForm
     {
+        private LabeledStatusBox codeLabel;
+        private LabeledStatusBox endAfterLabel;
+        private LabeledStatusBox nameLabel;
 
         /// <summary>
         /// Builds the layout; endAfterSpin starts disabled, range 1 to 100, default 1.

@@ -2,6 +2,8 @@ namespace App.Billing {
 internal partial class ReportTransmitter {
     private sealed partial class DelegateCache
     {
+        public static readonly DelegateCache Instance = new DelegateCache();
+
         /// <summary>
         /// Sets only the width, 80 pixels; the caption and every other setting stay as the builder
         /// already had them.

@@ -39,7 +39,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(399527), false, false, ParentFormState.Unlocked);
             // FirstOrDefault yields null when no row is selected; the Id access below would then
             // throw, so callers must ensure a selection exists.
-            selected.SelectedRequisition = dataSource.GetSelectedItems().FirstOrDefault();
+            selected.SelectedRequisition = dataSource.GetRows().FirstOrDefault();
 
             using (ExpressOrderRequisitionForm updateOperation = new ExpressOrderRequisitionForm())
             {
@@ -56,7 +56,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
             // The old row is removed by id before the reload, so the refreshed requisition
             // replaces it instead of appearing twice.
-            dataSource.RemoveAll(new Predicate<RequisitionSearchDTO>(selected.MatchesSelected));
+            dataSource.FilterRows(new Predicate<RequisitionSearchDTO>(selected.MatchesSelected));
 
             // Only the edited requisition is fetched again, keeping the rest of the grid as it
             // was.
@@ -136,7 +136,7 @@ namespace App.Billing
             {
                 // The predicate is created once and cached, so repeated calls reuse the same
                 // delegate.
-                Form.dataSource.RemoveAll(SelectPredicate ?? (SelectPredicate = new Predicate<RequisitionSearchDTO>(MatchesSelectedId)));
+                Form.dataSource.FilterRows(SelectPredicate ?? (SelectPredicate = new Predicate<RequisitionSearchDTO>(MatchesSelectedId)));
             }
 
             internal bool MatchesSelectedId(RequisitionSearchDTO requisition)

@@ -79,7 +79,7 @@ namespace App.Billing {
 			}
 		}
 		private async void ShowPatientOrders() {
-			int selectedId = dataSource.GetSelectedRows().Select(new Func<RequisitionSearchDTO, int>(DelegateCache.Instance.GetPatientIdForSort)).FirstOrDefault();
+			int selectedId = dataSource.GetRows().Select(new Func<RequisitionSearchDTO, int>(DelegateCache.Instance.GetPatientIdForSort)).FirstOrDefault();
 			// Zero is what FirstOrDefault yields when no row is selected, so it is treated as
 			// having no patient.
 			if (selectedId == 0 || !PatientValidation.ValidatePatientById(selectedId)) {

@@ -15,7 +15,7 @@ namespace App.Billing {
 
             this.selectButton.Enabled = false;
             try {
-                var selectedIds = this.dataSource.GetSelectedItems();
+                var selectedIds = this.dataSource.GetRows();
                 var massCancelIds = this.cancellationState.RequisitionIds.ToArray();
                 var comments = this.BuildInternalComments(selectedIds);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(399527), false, false, ParentFormState.Unlocked);
@@ -26,7 +26,7 @@ namespace App.Billing {
                 SplashHelper.CloseSplash(true);
                 // Rows are removed by the mass-cancel ids, not by the grid selection; selectedIds
                 // only feed the comments.
-                this.dataSource.RemoveAll(a => massCancelIds.Contains(a.Id));
+                this.dataSource.FilterRows(a => massCancelIds.Contains(a.Id));
                 this.dataSource.Refresh();
                 this.ResetCommentPanel();
             }
@@ -61,7 +61,7 @@ namespace App.Billing {
 
                 // Existing rows with the chosen ids are dropped first so that reloading them never
                 // produces duplicates.
-                this.dataSource.RemoveAll(a => ids.Contains(a.Id));
+                this.dataSource.FilterRows(a => ids.Contains(a.Id));
                 var requisitions = await this.LoadRequisitionsAsync(ids);
                 this.dataSource.AddRange(requisitions);
                 this.requisitionGrid.UnSelectAllRow();

@@ -18,7 +18,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Take the IDs before the dialog opens. The same array is then used to reload those
             // rows after it closes.
-            int[] selected = SelectedIds.GetSelectedIds().ToArray();
+            int[] selected = SelectedIds.GetRowIds().ToArray();
 
             // The splash stays up while the dialog is constructed, then closes just before the
             // dialog is shown.
@@ -43,7 +43,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The comments form is built asynchronously while the splash is visible.
-            using (RequisitionCommentsForm form = await RequisitionCommentsForm.CreateAsync(SelectedIds.GetSelectedIds()))
+            using (RequisitionCommentsForm form = await RequisitionCommentsForm.CreateAsync(SelectedIds.GetRowIds()))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, ParentForm);
@@ -54,10 +54,10 @@ namespace App.Billing
         {
             // Capture the requisition IDs before editing patients, so the same rows can be
             // reloaded afterwards.
-            List<int> requisitionIds = SelectedIds.GetSelectedIds().ToList();
+            List<int> requisitionIds = SelectedIds.GetRowIds().ToList();
             // Several selected requisitions can share a patient. The set ensures each patient is
             // passed to the editor only once.
-            HashSet<int> patientIds = new HashSet<int>(SelectedIds.GetSelectedRows().Select(picker => picker.PatientId));
+            HashSet<int> patientIds = new HashSet<int>(SelectedIds.GetRows().Select(picker => picker.PatientId));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             OrderSelectionHelper.EditPatientSelection(this, patientIds);
@@ -72,7 +72,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Single() throws unless exactly one requisition is selected.
-            int requisitionId = SelectedIds.GetSelectedIds().Single();
+            int requisitionId = SelectedIds.GetRowIds().Single();
 
             using (ExpressOrderRequisitionForm form = new ExpressOrderRequisitionForm())
             {
@@ -94,7 +94,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Single() throws unless exactly one requisition is selected.
-            int requisitionId = SelectedIds.GetSelectedIds().Single();
+            int requisitionId = SelectedIds.GetRowIds().Single();
 
             using (OrderRequisitionForm2 form = new OrderRequisitionForm2())
             {

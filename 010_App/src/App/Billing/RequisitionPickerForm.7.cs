@@ -45,7 +45,7 @@ namespace App.Billing
         {
             var selection = new RequisitionSelection();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            selection.RequisitionIds = SelectedIds.GetSelectedIds().ToArray();
+            selection.RequisitionIds = SelectedIds.GetRowIds().ToArray();
             using (selection.RequisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {
                 using (var dialog = new RelationDialog())

@@ -6,6 +6,18 @@ namespace App.Billing
 {
     internal partial class ResultEntryForm : ResultEntryForm3
     {
+        private DevExpress.XtraEditors.LabelControl AgeLabel;
+        private DevExpress.XtraEditors.LabelControl FirstCaption;
+        private DevExpress.XtraEditors.LabelControl GenderLabel;
+        private DevExpress.XtraEditors.LabelControl MobileLabel;
+        private DevExpress.XtraEditors.LabelControl PhoneLabel;
+        private DevExpress.XtraEditors.ComboBoxEdit c041de73400e4c0a41a2c36dfe0469f38;
+        private DevExpress.XtraEditors.TextEdit c2f7053b0fe53da682b308b14577bca46;
+        private DevExpress.XtraEditors.SimpleButton c85ff5ea80db01c2c2312eb4ddd96ea30;
+        private DevExpress.XtraEditors.TextEdit c877aa48e23450249750e77927389c3a3;
+        private DevExpress.XtraEditors.GroupControl ca0867d92139ecfd6510f52514ee7e4a0;
+        private DevExpress.XtraEditors.MemoEdit cd4034b00f8e59c17648eef9b6ab0b6a5;
+        private FilterHelpIcon cfb0b236daeba820d45b9f12735cc087f;
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResultEntryForm));

@@ -12,7 +12,7 @@ namespace App.Billing {
         private async void OnMicrobiologyNotify(object sender, EventArgs e) {
             // Distinct keeps an order with several selected culture rows from being passed and
             // reloaded more than once.
-            List<int> ids = microbiologyGrid.GetSelectedRows().Select(r => r.OrderId).Distinct().ToList();
+            List<int> ids = microbiologyGrid.GetRows().Select(r => r.OrderId).Distinct().ToList();
             // With nothing selected, return before the splash is shown, so no busy indicator is
             // left open.
             if (!ids.Any())
@@ -37,7 +37,7 @@ namespace App.Billing {
         }
 
         private async void OnOrderNotify(object sender, EventArgs e) {
-            List<int> ids = editResultsLoader.GetSelectedRows().Select(r => r.OrderId).Distinct().ToList();
+            List<int> ids = editResultsLoader.GetRows().Select(r => r.OrderId).Distinct().ToList();
             if (!ids.Any())
                 return;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396789), false, false, ParentFormState.Unlocked);
@@ -49,7 +49,7 @@ namespace App.Billing {
         }
 
         private async void OnOrderResultNotify(object sender, EventArgs e) {
-            List<int> ids = orderResultsPrimary.GetSelectedRows().Select(r => r.OrderId).Distinct().ToList();
+            List<int> ids = orderResultsPrimary.GetRows().Select(r => r.OrderId).Distinct().ToList();
             if (!ids.Any())
                 return;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396789), false, false, ParentFormState.Unlocked);

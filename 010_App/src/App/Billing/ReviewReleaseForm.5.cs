@@ -123,7 +123,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(187458);
             casesTabPage.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateResultBarItems(casesGrid, orderResultsPrimary.GetSelectedRows());
+            UpdateResultBarItems(casesGrid, orderResultsPrimary.GetRows());
         }
 
         private void UpdateMicrobiologyTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -131,7 +131,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(210237);
             microbiologyTabPage.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateResultBarItems(editorC, orderResultsQuinary.GetSelectedRows());
+            UpdateResultBarItems(editorC, orderResultsQuinary.GetRows());
         }
 
         private void UpdateDocumentsTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -139,7 +139,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(16057);
             pageE.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateResultBarItems(editorE, casesLoader.GetSelectedRows());
+            UpdateResultBarItems(editorE, casesLoader.GetRows());
         }
 
         private void UpdateSummaryCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -147,7 +147,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(210274);
             pageF.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateResultBarItems(editorF, documentsLoader.GetSelectedRows());
+            UpdateResultBarItems(editorF, documentsLoader.GetRows());
         }
 
         private void UpdateNotesTabCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -155,7 +155,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(16960);
             editResultsTabPage.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateResultBarItems(editResultsGrid, editResultsLoader.GetSelectedRows());
+            UpdateResultBarItems(editResultsGrid, editResultsLoader.GetRows());
         }
 
         private void UpdateSelectedCountCaption(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -163,7 +163,7 @@ namespace App.Billing
             int rowCount = e.RowCount;
             string caption = ResourceStrings.GetString2(17059);
             documentsTabPage.Text = rowCount > 0 ? string.Format(ResourceStrings.GetString2(210216), caption, rowCount) : caption;
-            UpdateMicrobiologyBarItems(microbiologyGrid.GetSelectedRows());
+            UpdateMicrobiologyBarItems(microbiologyGrid.GetRows());
         }
 
         #endregion
@@ -176,7 +176,7 @@ namespace App.Billing
         /// </summary>
         private void OpenSelectedDocuments(object sender, ItemClickEventArgs e)
         {
-            List<int> orderIds = reviewGrid.GetSelectedIds().ToList();
+            List<int> orderIds = reviewGrid.GetRowIds().ToList();
             if (!orderIds.Any())
                 return;
 
@@ -185,7 +185,7 @@ namespace App.Billing
 
         private void RemoveSelectedOrders(object sender, ItemClickEventArgs e)
         {
-            IdFilter filter = new IdFilter { Ids = reviewGrid.GetSelectedIds() };
+            IdFilter filter = new IdFilter { Ids = reviewGrid.GetRowIds() };
 
             // ToList takes a snapshot of the matching orders first, so removing ids from
             // releasedOrderIds while looping cannot disturb the query. An id not in

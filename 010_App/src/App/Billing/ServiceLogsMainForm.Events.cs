@@ -18,7 +18,7 @@ namespace App.Billing
 			// diagnosis update and the later reload even if the grid changes meanwhile.
 			var context = new BillingLoadContext();
 			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
-			context.OrderIds = invoiceGrid.GetSelectedIds().ToList();
+			context.OrderIds = invoiceGrid.GetRowIds().ToList();
 
 			using (var dialog = new DiagnosisPickerForm(null, 0))
 			{
@@ -50,7 +50,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
 			// Several selected invoices may share a patient, so this list can hold duplicate
 			// patient ids.
-			context.PatientIds = invoiceGrid.GetSelectedInvoices().Select(invoice => invoice.PatientId).ToList();
+			context.PatientIds = invoiceGrid.GetRows().Select(invoice => invoice.PatientId).ToList();
 
 			using (var dialog = new DiagnosisPickerForm(null, 0))
 			{
@@ -72,7 +72,7 @@ namespace App.Billing
 
 		private async void OnReviewOrdersClick(object sender, EventArgs e)
 		{
-			var invoiceIds = invoiceGrid.GetSelectedIds().ToArray();
+			var invoiceIds = invoiceGrid.GetRowIds().ToArray();
 			
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
@@ -90,7 +90,7 @@ namespace App.Billing
 
 		private async void OnAddTravelFeeClick(object sender, EventArgs e)
 		{
-			var orderIds = invoiceGrid.GetSelectedIds().ToList();
+			var orderIds = invoiceGrid.GetRowIds().ToList();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
 			using (var feeForm = new TravelFeeForm2(default(TravelFeeType), null))

@@ -3,6 +3,7 @@ using LIS.Express.Forms.Orders.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using LIS.Express.Controls.ExpressOrderRequisitionDocuments;
+using LIS.Express.Controls.ExpressAdditionalCopies;
 
 namespace App.Billing {
     /// <summary>

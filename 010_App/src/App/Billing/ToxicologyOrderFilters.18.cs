@@ -198,20 +198,20 @@ namespace App.Billing
 
             // The splash locks the owner form while the editor is constructed; it is closed again
             // inside the using block before the order loads.
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             using (var form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
                 // The splash is closed before this await so that it does not cover the editor
                 // while it runs.
-                await form.LoadOrderAsync(toxicologyOrderDTO.Id, gridEditor.OwnerForm, true, OrderEditSource.Default);
+                await form.LoadOrderAsync(toxicologyOrderDTO.Id, gridEditor.ParentForm, true, OrderEditSource.Default);
 
                 if (form.DialogResult == DialogResult.OK)
                 {
                     // A second locked splash covers the refresh so the grid cannot be used while
                     // it reloads.
-                    SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                    SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                     RefreshOrders();
                     SplashHelper.CloseSplash(true);
                 }

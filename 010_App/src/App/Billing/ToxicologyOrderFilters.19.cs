@@ -29,7 +29,7 @@ namespace App.Billing
 
             if (idsContext.OrderIds.Any())
             {
-                SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // The service is assigned into the context so the background calls below use it;
                 // leaving this block (including the early return on cancel) disposes it, so no
                 // work that uses it may outlive the block.
@@ -60,12 +60,12 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
                         // Cancelling returns straight away: nothing is saved and the order list is
                         // not refreshed.
-                        if (WinFormsHelpers.ShowDialogTracked(relationDialog, this.gridEditor.OwnerForm) != DialogResult.OK)
+                        if (WinFormsHelpers.ShowDialogTracked(relationDialog, this.gridEditor.ParentForm) != DialogResult.OK)
                         {
                             return;
                         }
 
-                        SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
                         // The dialog's final list replaces the initial empty list, so what gets
                         // saved is exactly what the user left selected in the browser.
                         feesContext.AdditionalFeeOrders = feeRelation.GetAll().Cast<AditionalFeeDTO>().Select(DelegateCache.Instance.ToAdditionalFeeOrder).ToList();
@@ -91,20 +91,20 @@ namespace App.Billing
             travelContext.OrderIds = this.toxicologyOrders.GetSelectedOrders().Select(DelegateCache.Instance.ReadOrderIdForStatus).ToList();
             if (travelContext.OrderIds.Any())
             {
-                SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // The form is created while the wait form is showing, so any loading it does
                 // during construction happens behind that indicator.
                 using (var travelFeeSelector = new TravelFeeForm2(TravelFeeType.ByTransport, default(int?)))
                 {
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(travelFeeSelector, this.gridEditor.OwnerForm) == DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(travelFeeSelector, this.gridEditor.ParentForm) == DialogResult.OK)
                     {
                         travelContext.TravelFeeOrder = new M2MBillingTravelFeeOrderDTO()
                         {
                             TravelFeeId = travelFeeSelector.TravelFeeId,
                             BillingUnits = travelFeeSelector.BillingUnits
                         };
-                        SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
                         await Task.Run(new Action(travelContext.AddTravelFees));
                         SplashHelper.CloseSplash(true);
                         // The list is refreshed only after a confirmed save; cancelling skips both
@@ -127,7 +127,7 @@ namespace App.Billing
 
             if (blockContext.PatientIds.Any())
             {
-                SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                 CommentDialog commentsForm = new CommentDialog()
                 {
@@ -141,7 +141,7 @@ namespace App.Billing
                     // type; on cancel the method returns with nothing blocked.
                     SplashHelper.CloseSplash(true);
 
-                    if (WinFormsHelpers.ShowDialogTracked(commentsForm, this.gridEditor.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(commentsForm, this.gridEditor.ParentForm) != DialogResult.OK)
                     {
                         return;
                     }
@@ -150,7 +150,7 @@ namespace App.Billing
                     blockContext.CommentText = commentsForm.GetFormattedText();
                 }
 
-                SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // No refresh follows the blocking, so the order list keeps showing the state from
                 // before the change.
                 using (blockContext.PatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>())

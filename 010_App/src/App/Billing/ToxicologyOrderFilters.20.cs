@@ -30,7 +30,7 @@ namespace App.Billing
             }
 
             var toxOrderIdList = toxOrderDTOs.Select(t => t.Id).ToList();
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             var refreshOrders = false;
             // Only the first selected order's BillTo picks the window, so a mixed selection is
@@ -46,7 +46,7 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
 
                         form.AutoCalculate = false;
-                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.ParentForm);
                         // The grid refreshes whatever the dialog result was, since the invoice
                         // window may have changed the orders.
                         refreshOrders = true;
@@ -58,7 +58,7 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
 
                         form.autoRefresh = false;
-                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.ParentForm);
                         refreshOrders = true;
                     }
                     break;
@@ -68,7 +68,7 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
 
                         form.CloseWhenDone = false;
-                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.OwnerForm);
+                        WinFormsHelpers.ShowDialogTracked(form, gridEditor.ParentForm);
                         refreshOrders = true;
                     }
                     break;
@@ -89,11 +89,11 @@ namespace App.Billing
             if (toxOrderDTOs.Count == 1)
             {
                 var orderId = ((LISDTO)toxOrderDTOs.First()).Id;
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 using (var form = new OrderRequisitionForm2())
                 {
                     SplashHelper.CloseSplash(true);
-                    await form.LoadOrderAsync(orderId, gridEditor.OwnerForm, true, OrderEditSource.Default);
+                    await form.LoadOrderAsync(orderId, gridEditor.ParentForm, true, OrderEditSource.Default);
                 }
 
                 // Runs after the editor has been awaited and disposed, so the grid shows any
@@ -114,11 +114,11 @@ namespace App.Billing
             {
                 var toxOrderIdList = toxOrderDTOs.Select(t => t.Id).ToList();
 
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 using (var viewForm = new ExportSettingsForm())
                 {
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(viewForm, gridEditor.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(viewForm, gridEditor.ParentForm) != DialogResult.OK)
                     {
                         return;
                     }
@@ -128,7 +128,7 @@ namespace App.Billing
                         Filter = global::LIS.Properties.Resources.ExcelFilter
                     })
                     {
-                        if (WinFormsHelpers.ShowCommonDialog(saveFileDialog, gridEditor.OwnerForm) != DialogResult.OK)
+                        if (WinFormsHelpers.ShowCommonDialog(saveFileDialog, gridEditor.ParentForm) != DialogResult.OK)
                         {
                             return;
                         }
@@ -139,7 +139,7 @@ namespace App.Billing
                         }
                         // The splash is shown again because the earlier one closed before the
                         // settings dialog opened.
-                        SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                        SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                         var mode = viewForm.ExportSettings;
                         using (var excelExportHelperService = GlobalConfiguration.Current.Services.Get<IProviderService>()
@@ -160,7 +160,7 @@ namespace App.Billing
                             catch (IOException)
                             {
                                 var message = global::LIS.Properties.Resources.OpenFileError;
-                                MessageDialogs.ShowMessage(message, ReviewStage.Submitted, MessageBoxButtons.OK, "", gridEditor.OwnerForm);
+                                MessageDialogs.ShowMessage(message, ReviewStage.Submitted, MessageBoxButtons.OK, "", gridEditor.ParentForm);
                             }
                             SplashHelper.CloseSplash(true);
                         }

@@ -38,7 +38,7 @@ namespace App.Billing
             }
 
             SplashHelper.CloseSplash(true);
-            MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, string.Empty, gridEditor.OwnerForm);
+            MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, string.Empty, gridEditor.ParentForm);
         }
 
         private async void OnPrintToFolderClick(object sender, EventArgs e)
@@ -55,7 +55,7 @@ namespace App.Billing
 
             printContext.SelectedOrderIds = selectedOrders.Select(DelegateCache.Instance.ReadOrderIdForExport).ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             printContext.FolderDialog = new FolderBrowserDialog
             {
@@ -67,7 +67,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
 
             // A cancelled dialog or an empty path ends the action without loading any orders.
-            if (WinFormsHelpers.ShowCommonDialog(printContext.FolderDialog, gridEditor.OwnerForm) != DialogResult.OK || string.IsNullOrEmpty(printContext.FolderDialog.SelectedPath))
+            if (WinFormsHelpers.ShowCommonDialog(printContext.FolderDialog, gridEditor.ParentForm) != DialogResult.OK || string.IsNullOrEmpty(printContext.FolderDialog.SelectedPath))
             {
                 return;
             }
@@ -83,7 +83,7 @@ namespace App.Billing
 
                 List<OrderReportExporter> exporters = orders.Select(printContext.CreatePrintReport).ToList();
 
-                SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82025), false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82025), false, false, ParentFormState.Unlocked);
 
                 // The progress range runs from 1 to the order count, so 5 orders give a range of 1
                 // to 5.
@@ -115,7 +115,7 @@ namespace App.Billing
 
             billingContext.OrderIds = selectedOrders.Select(DelegateCache.Instance.ReadOrderIdForTotal).ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (billingContext.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
@@ -140,7 +140,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             int patientId = selectedOrders.First().PatientId;
 
@@ -155,7 +155,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(patientForm, gridEditor.ParentForm);
             }
         }
 

@@ -27,7 +27,7 @@ namespace App.Billing
                 return;
             }
             context.SelectedOrderIds = list.Select(DelegateCache.Instance.ReadOrderIdForFilter).ToList<int>();
-            SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             context.OrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             using (context.OrderService)
             {
@@ -41,7 +41,7 @@ namespace App.Billing
                     // The splash stays up through the tag fetch and browser setup and is closed
                     // before the modal dialog opens, so it never covers the dialog.
                     SplashHelper.CloseSplash(true);
-                    if (WinFormsHelpers.ShowDialogTracked(scope, this.gridEditor.OwnerForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(scope, this.gridEditor.ParentForm) != DialogResult.OK)
                     {
                         // A cancelled dialog returns without refreshing; the service and dialog
                         // are still disposed by the using blocks.
@@ -79,7 +79,7 @@ namespace App.Billing
             {
                 return;
             }
-            SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             context.TransactionService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>();
             using (context.TransactionService)
             {
@@ -92,7 +92,7 @@ namespace App.Billing
                 {
                     uIEntityList.SetDefaultMode();
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(uIEntityList, this.gridEditor.OwnerForm);
+                    WinFormsHelpers.ShowDialogTracked(uIEntityList, this.gridEditor.ParentForm);
                 }
             }
         }
@@ -105,13 +105,13 @@ namespace App.Billing
                 return;
             }
             List<int> list = toxicologyOrders.Select(DelegateCache.Instance.ReadOrderIdForAudit).ToList<int>();
-            SplashHelper.ShowSplashForm(this.gridEditor.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The form is built asynchronously while the splash is shown. Only then is the splash
             // closed, so it is not left over the modal form.
             using (BillingOrdersForm billingOrdersForm = await BillingOrdersForm.ProcessOrdersAsync(list, BillingStatus.Edited, false))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(billingOrdersForm, this.gridEditor.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(billingOrdersForm, this.gridEditor.ParentForm);
             }
             // Refreshes after the billing form closes, since orders may have been edited there.
             this.RefreshOrders();

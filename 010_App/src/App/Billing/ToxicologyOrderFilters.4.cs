@@ -42,7 +42,7 @@ namespace App.Billing
 
             // The splash covers reading the stored billing path; it is closed again before the
             // folder dialog opens so it does not sit over the dialog.
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
             var userFolderPath = SettingsStore.GetBillingSetting().Path;
             var folderBrowserDialog = new FolderBrowserDialog { RootFolder = Environment.SpecialFolder.Desktop };
 
@@ -54,7 +54,7 @@ namespace App.Billing
             }
 
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowCommonDialog(folderBrowserDialog, gridEditor.HostForm);
+            WinFormsHelpers.ShowCommonDialog(folderBrowserDialog, gridEditor.ParentForm);
 
             // An empty selected path counts as a cancelled dialog, and the method returns without
             // exporting or refreshing.
@@ -63,7 +63,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
 
             // A new list is handed to the exporter, so it does not share the identifier list built
             // above.
@@ -78,7 +78,7 @@ namespace App.Billing
                 // modally, so the splash stays up while the export begins.
                 form.StartJob();
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(form, gridEditor.HostForm);
+                WinFormsHelpers.ShowDialogTracked(form, gridEditor.ParentForm);
             }
 
             // Read only after the progress dialog closes, so it holds whatever the exporter
@@ -88,13 +88,13 @@ namespace App.Billing
             {
                 var rejectionMessage = MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage,
                     ReviewStage.Submitted,
-                    MessageBoxButtons.YesNo, "", gridEditor.HostForm);
+                    MessageBoxButtons.YesNo, "", gridEditor.ParentForm);
 
                 if (rejectionMessage == DialogResult.Yes)
                 {
                     using (var form2 = ReportFactory.Instance.CreateReport<RequiredResult>(rejectedOrders, ReportTypeEnum.HL7RejectionReport, ReportFormat.Grid, null, null, null))
                     {
-                        WinFormsHelpers.ShowDialogTracked(form2, gridEditor.HostForm);
+                        WinFormsHelpers.ShowDialogTracked(form2, gridEditor.ParentForm);
                     }
                 }
             }
@@ -111,7 +111,7 @@ namespace App.Billing
         {
             List<int> orderIdentifiers = toxicologyOrders.GetIds().ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, LocalisedMessage.ForecastLoading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.ForecastLoading, null, false, false, ParentFormState.Unlocked);
 
             var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
 
@@ -130,7 +130,7 @@ namespace App.Billing
                     // The splash is closed before the modal report is shown so it does not stay
                     // over the report.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(form, gridEditor.HostForm);
+                    WinFormsHelpers.ShowDialogTracked(form, gridEditor.ParentForm);
                 }
                 // Closed a second time after the report, so it is also closed when the report was
                 // never shown.

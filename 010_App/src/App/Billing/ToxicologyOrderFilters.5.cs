@@ -114,7 +114,7 @@ namespace App.Billing
             var orderList = toxicologyOrders.GetItems().ToList();
             if(!orderList.Any())
                 return;
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The splash stays up while the audit form is constructed, which is the slow part; it
             // is closed before the modal dialog so it does not cover it.
             using (var orderAudit = new OrderAuditForm(orderList.Select(rel => rel.OrderId).ToList()))
@@ -130,7 +130,7 @@ namespace App.Billing
             // Documents are only requested when at least one order is listed.
             if(!SelectedOrdersIds.Any())
                 return;
-            ExpressDocumentHelper.SelectOrdersDocuments(SelectedOrdersIds, gridEditor.HostForm, null);
+            ExpressDocumentHelper.SelectOrdersDocuments(SelectedOrdersIds, gridEditor.ParentForm, null);
         }
 
         private void ShowOrderDialog(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -139,14 +139,14 @@ namespace App.Billing
             if(!orderList.Any())
                 return;
             var SelectedOrdersIds = orderList.Select(rel => rel.OrderId).ToList();
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // As with the audit view, the splash covers building the result grid and is closed
             // before it is shown modally; the using block disposes the grid once the dialog
             // returns.
             using (var resultGrid = OrderResultGridConfigurator.CreateForOrderIds(SelectedOrdersIds))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(resultGrid, gridEditor.HostForm);
+                WinFormsHelpers.ShowDialogTracked(resultGrid, gridEditor.ParentForm);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.HostForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (var unitOfWork = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.Domain.Data.EntityFramework.Services.ISqlProviderService>().Create())
             {
@@ -36,7 +36,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     // Cancelling the printer settings returns before any job is sent, so no order
                     // is marked as having printed labels.
-                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, gridEditor.HostForm) != DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(settingsForm, gridEditor.ParentForm) != DialogResult.OK)
                     {
                         return;
                     }

@@ -458,7 +458,7 @@ namespace App.Billing {
 
                 RaisePropertyChanged(ResourceStrings.GetString2(6419));
 
-                this.RaisePropertyChanged(ExpressionHelper.GetMemberName<ToxicologyResult2, decimal?>(toxicologyResult => toxicologyResult.DecimalResult));
+                this.RaisePropertyChanged(ExpressionHelper.GetExpressionPath<ToxicologyResult2, decimal?>(toxicologyResult => toxicologyResult.DecimalResult));
             }
         }
         
@@ -494,7 +494,7 @@ namespace App.Billing {
                 
                 this.RaisePropertyChanged(ResourceStrings.GetString2(145293));
                 
-                this.RaisePropertyChanged(ExpressionHelper.GetMemberName<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.RxVerificationOrFlag));
+                this.RaisePropertyChanged(ExpressionHelper.GetExpressionPath<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.RxVerificationOrFlag));
             }
         }
         
@@ -513,7 +513,7 @@ namespace App.Billing {
                 }
                 this.validRun.Cutoff = value;
                 RaisePropertyChanged(ResourceStrings.GetString2(145302));
-                this.RaisePropertyChanged(ExpressionHelper.GetMemberName<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.CutOffOrReferenceRange));
+                this.RaisePropertyChanged(ExpressionHelper.GetExpressionPath<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.CutOffOrReferenceRange));
             }
         }
 
@@ -594,7 +594,7 @@ namespace App.Billing {
 
                 this.RaisePropertyChanged(ResourceStrings.GetString2(145387));
 
-                this.RaisePropertyChanged(ExpressionHelper.GetMemberName<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.DeltaCheckText));
+                this.RaisePropertyChanged(ExpressionHelper.GetExpressionPath<ToxicologyResult2, string>(toxicologyResult => toxicologyResult.DeltaCheckText));
             }
         }
         

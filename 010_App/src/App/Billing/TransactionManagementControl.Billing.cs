@@ -36,7 +36,7 @@ namespace App.Billing
 
         private async void billingTrailButton_Click(object sender, EventArgs e)
         {
-            var selectedTransaction = transactionSource.GetSelectedItems().FirstOrDefault();
+            var selectedTransaction = transactionSource.GetRows().FirstOrDefault();
             if (selectedTransaction == null)
                 return;
 
@@ -70,7 +70,7 @@ namespace App.Billing
 
         private async void linkCasesButton_Click(object sender, EventArgs e)
         {
-            var selectedIds = transactionSource.GetSelectedIds();
+            var selectedIds = transactionSource.GetRowIds();
             await CaseLinkHelpers.LinkTransactionCasesAsync(this, selectedIds);
         }
     }

@@ -32,6 +32,15 @@ namespace App.Billing
         protected const string RequisitionsBarItemName = "barButtonItemRequisitions";
         private System.ComponentModel.IContainer components;
 
+        /// <summary>
+        /// A null filter shows every transmission (TransmissionLogForm2); the layout of this log follows.
+        /// </summary>
+        public TransmissionLogForm(Expression<Func<vwTransmissions, bool>> filter)
+            : base(filter)
+        {
+            InitializeComponent();
+        }
+
         #region Protected Methods
         protected override void LoadGridData()
         {

@@ -39,6 +39,15 @@ namespace App.Billing
 
         private IContainer components;
 
+        /// <summary>
+        /// A null filter shows every transmission (TransmissionLogForm2); the layout of this log follows.
+        /// </summary>
+        public TransmissionLogForm3(Expression<Func<vwTransmissions, bool>> filter)
+            : base(filter)
+        {
+            InitializeComponent();
+        }
+
         protected override void LoadGridData()
         {
             Services = ProviderService.Create<TransmissionServices>();

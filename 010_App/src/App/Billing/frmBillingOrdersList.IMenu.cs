@@ -32,7 +32,7 @@ internal partial class BillingOrderExporter : GridForm {
     if (context.order == null)
       return;
 
-    SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false,
+    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false,
       false, ParentFormState.Unlocked);
     using (context.transactionService =
            GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>()) {
@@ -47,7 +47,7 @@ internal partial class BillingOrderExporter : GridForm {
       // The splash closes only after the form is built and just before the modal dialog opens, so
       // the two never overlap.
       SplashHelper.CloseSplash(true);
-      WinFormsHelpers.ShowDialogTracked(transactionsForm, reportGrid.HostForm);
+      WinFormsHelpers.ShowDialogTracked(transactionsForm, reportGrid.Options);
     }
   }
 
@@ -58,11 +58,11 @@ internal partial class BillingOrderExporter : GridForm {
 
     var orderIds = orders.Select(x => x.OrderId).ToList();
 
-    SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true, ResourceStrings.GetString2(14725), null, false,
+    SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false,
       false, ParentFormState.Unlocked);
     using (var ordersForm = await BillingOrdersForm.ProcessOrdersAsync(orderIds, BillingStatus.Pending, false)) {
       SplashHelper.CloseSplash(true);
-      WinFormsHelpers.ShowDialogTracked(ordersForm, reportGrid.HostForm);
+      WinFormsHelpers.ShowDialogTracked(ordersForm, reportGrid.Options);
     }
 
     // The refresh runs after the dialog closes, so it reflects whatever processing was done there.

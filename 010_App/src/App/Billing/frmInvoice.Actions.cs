@@ -33,7 +33,7 @@ namespace App.Billing
                 {
                     foreach (var aInvoice in aInvoices)
                     {
-                        var aInvoiceDTO = invoiceInsurances.GetInvoices().FirstOrDefault(c => c.ninvoiceinsuranceid == aInvoice.ninvoiceinsuranceid);
+                        var aInvoiceDTO = invoiceInsurances.GetVisibleRows().FirstOrDefault(c => c.ninvoiceinsuranceid == aInvoice.ninvoiceinsuranceid);
 
                         // Invoices returned by the service that are no longer held locally are
                         // skipped rather than added.
@@ -75,7 +75,7 @@ namespace App.Billing
 
             // This query is lazy and is only evaluated by the ToList below, after the local
             // invoices have been refreshed.
-            var aInvoices = invoiceInsurances.GetInvoices().Where(x => aBilling.Contains(x.ninvoiceinsuranceid));
+            var aInvoices = invoiceInsurances.GetVisibleRows().Where(x => aBilling.Contains(x.ninvoiceinsuranceid));
 
             QueueChargeLoad();
 
@@ -102,7 +102,7 @@ namespace App.Billing
         /// </summary>
         private async void LinkCasesAndRefresh()
         {
-            var ids = invoiceInsurances.GetSelectedIds().ToList();
+            var ids = invoiceInsurances.GetRowIds().ToList();
 
             // Cases are linked before the wait screen opens, so the linking step is not covered by
             // the splash.
@@ -124,7 +124,7 @@ namespace App.Billing
         /// </summary>
         private async void SelectOrderDocumentsAndRefresh()
         {
-            var ids = invoiceInsurances.GetSelectedIds().ToList();
+            var ids = invoiceInsurances.GetRowIds().ToList();
 
             ExpressDocumentHelper.SelectOrdersDocuments(ids, this, null);
 
@@ -142,9 +142,9 @@ namespace App.Billing
         /// </summary>
         private async void EditPatientsAndRefresh()
         {
-            var ids = invoiceInsurances.GetSelectedIds().ToList();
+            var ids = invoiceInsurances.GetRowIds().ToList();
             // A set removes duplicates when several invoices share one patient.
-            var patientIds = new HashSet<int>(invoiceInsurances.GetSelectedInvoices().Select(GetInvoicePatientId));
+            var patientIds = new HashSet<int>(invoiceInsurances.GetRows().Select(GetInvoicePatientId));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
 

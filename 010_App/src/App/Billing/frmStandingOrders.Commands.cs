@@ -17,7 +17,7 @@ namespace App.Billing
             if (currentOrder == null)
                 return;
 
-            SplashHelper.ShowSplashForm(reportGrid.HostForm, true, true,
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
                                         ResourceStrings.GetString2(14725),
                                         ResourceStrings.GetString2(395274),
                                         false, false, ParentFormState.Locked);
@@ -32,7 +32,7 @@ namespace App.Billing
             // The splash must close before the modal dialog opens. If loading throws, this line is
             // skipped and the splash stays open.
             SplashHelper.CloseSplash(true);
-            WinFormsHelpers.ShowDialogTracked(bindingHelper, reportGrid.HostForm);
+            WinFormsHelpers.ShowDialogTracked(bindingHelper, reportGrid.Options);
 
             RefreshFilterPanel();
         }

@@ -36,7 +36,7 @@ namespace App.Billing
 
             // The selection is captured once so the same invoices are rebilled and later removed
             // from the list, even if the grid selection changes while awaiting.
-            var selectedInvoices = invoiceTransactions.GetSelectedItems().ToArray();
+            var selectedInvoices = invoiceTransactions.GetRows().ToArray();
 
             var rebilledInvoices = invoiceInsuranceServices.ReBillInvoices(selectedInvoices);
 
@@ -57,7 +57,7 @@ namespace App.Billing
             }
 
             // Remove the rebilled transactions from the payment list.
-            invoiceTransactions.RemoveAll(pendingPayment => selectedInvoices.Contains(pendingPayment.LisId));
+            invoiceTransactions.FilterRows(pendingPayment => selectedInvoices.Contains(pendingPayment.LisId));
             chargeGrid.Clear();
         }
 

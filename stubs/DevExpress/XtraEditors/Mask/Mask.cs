@@ -24,5 +24,6 @@ namespace DevExpress.XtraEditors.Mask
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
         public bool UseMaskAsDisplayFormat { get; set; }
+        public bool IgnoreMaskBlank { get; set; } = true;
     }
 }

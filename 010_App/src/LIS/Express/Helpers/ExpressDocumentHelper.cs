@@ -309,7 +309,7 @@ namespace LIS.Express.Helpers
                 {
                     using (XtraForm optionForm = new XtraForm())
                     {
-                        using var documentPicker = new Pickers.ExpressDocumentPicker(documents, documentService, firstOrder) { TabIndex = 0, Dock = DockStyle.Fill };
+                        using var documentPicker = new LIS.Express.Forms.Pickers.ExpressDocumentPicker(documents, documentService, firstOrder) { TabIndex = 0, Dock = DockStyle.Fill };
                         optionForm.Text = GlobalStringDictionary.GetGlobalString(640);
                         optionForm.ClientSize = documentPicker.Size;
                         optionForm.Controls.Add(documentPicker);

@@ -41,7 +41,7 @@ namespace LIS.Express.Controls.StandingOrders
 			// added. Each AddBarItem returns the same view, so the calls chain. Items appear in
 			// the order they are added: add, view and cancel on the top level, then the
 			// "OtherActions" group, whose Children list makes a submenu.
-			attachment.ConfigureGrid(ApplyStandingOrderFilters).AddBarItem(new LISBarItem
+			attachment.ConfigureGrid(DelegateCache.Instance.ApplyStandingOrderFilters).AddBarItem(new LISBarItem
 			{
 				Name = "AddStandingOrder", 
 				Caption = ResourceStrings.GetString2(24113), 
