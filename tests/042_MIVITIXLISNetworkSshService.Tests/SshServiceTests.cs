@@ -71,7 +71,8 @@ namespace MIVITIX.LIS.Network.Ssh.Service.Tests
 
         private static string Exchange(int port, string text, ServiceProgram program)
         {
-            var deadline = DateTime.UtcNow.AddSeconds(30);
+            // Mono's first start of the service and its key exchange can take a while on a loaded machine.
+            var deadline = DateTime.UtcNow.AddSeconds(90);
             while (true)
             {
                 try
@@ -93,6 +94,10 @@ namespace MIVITIX.LIS.Network.Ssh.Service.Tests
                 }
                 catch (Exception) when (DateTime.UtcNow < deadline)
                 {
+                }
+                catch (Exception e)
+                {
+                    throw new TimeoutException("No forward on port " + port + " (" + e.Message + "):\n" + program.Output, e);
                 }
                 if (DateTime.UtcNow >= deadline)
                 {
