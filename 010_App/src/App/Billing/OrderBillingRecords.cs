@@ -23,7 +23,7 @@ namespace App.Billing
         public TPhysicians Physicians { get; set; }
     }
 
-    internal sealed class OrderRecord3<TId, TCode, TBillingType, TLastName, TFirstName, TBirthDate, TClient, TRoom, TOrderDate, TCollectionDate, TActive, TStatus, TTests, TPatientId, TPhysicians>
+    internal class OrderRecord3<TId, TCode, TBillingType, TLastName, TFirstName, TBirthDate, TClient, TRoom, TOrderDate, TCollectionDate, TActive, TStatus, TTests, TPatientId, TPhysicians>
     {
         public TId Id { get; set; }
         public TCode CodeValue { get; set; }
@@ -42,23 +42,9 @@ namespace App.Billing
         public TPhysicians Physicians { get; set; }
     }
 
-    // A requisition row also carries its billing informations (the last type argument).
+    // A requisition row: the same fields, typed also by its billing informations (the last type argument).
     internal sealed class BillingProjection<TId, TCode, TBillingType, TLastName, TFirstName, TBirthDate, TClient, TRoom, TOrderDate, TCollectionDate, TActive, TStatus, TTests, TPatientId, TPhysicians, TBillingInformations>
+        : OrderRecord3<TId, TCode, TBillingType, TLastName, TFirstName, TBirthDate, TClient, TRoom, TOrderDate, TCollectionDate, TActive, TStatus, TTests, TPatientId, TPhysicians>
     {
-        public TId Id { get; set; }
-        public TCode CodeValue { get; set; }
-        public TBillingType BillingInfoType { get; set; }
-        public TLastName PatientLastName { get; set; }
-        public TFirstName PatientFirstName { get; set; }
-        public TBirthDate BirthDate { get; set; }
-        public TClient PatientClient { get; set; }
-        public TRoom PatientRoom { get; set; }
-        public TOrderDate OrderDate { get; set; }
-        public TCollectionDate CollectionDate { get; set; }
-        public TActive Active { get; set; }
-        public TStatus Status { get; set; }
-        public TTests Tests { get; set; }
-        public TPatientId PatientId { get; set; }
-        public TPhysicians Physicians { get; set; }
     }
 }
