@@ -121,10 +121,21 @@ namespace MIVITIX.LIS.Reports.Express
 
         protected virtual void ConfigureForGeneric(IList<T> items) => AddDataSource(items.ToList());
 
-        /// <summary>The builder's layout. A builder without a layout of its own and without SetReport gets a blank report
-        /// (ReportExpressHelper.ResolveReport, which 010's custom report screen calls, throws for the types it does not
-        /// list).</summary>
-        protected virtual XtraReport GetReport() => new XtraReport();
+        /// <summary>The builder's layout. A builder without a layout of its own and without SetReport gets the predefined
+        /// layout of its type (ReportExpressHelper.ResolveReport, as 010's custom report screen takes it: the laboratory
+        /// results builders have none of their own), or a blank report for the types it does not list (it throws
+        /// FileNotFoundException for them, which its callers handle).</summary>
+        protected virtual XtraReport GetReport()
+        {
+            try
+            {
+                return ReportExpressHelper.ResolveReport(Type, Format);
+            }
+            catch (FileNotFoundException)
+            {
+                return new XtraReport();
+            }
+        }
 
         protected virtual XtraReport GetReportFaxVersion() => GetReport();
 

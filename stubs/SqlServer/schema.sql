@@ -5305,6 +5305,7 @@ CREATE TABLE "Medications" (
   "AlternateNames" nvarchar(3000),
   "Comment" nvarchar,
   "ReportComment" nvarchar,
+  "RewriteScreen" nvarchar,
   "Active" bit NOT NULL,
   "CreatedDate" datetime,
   "LastModifiedDate" datetime,

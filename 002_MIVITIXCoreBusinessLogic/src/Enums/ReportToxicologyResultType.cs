@@ -16,6 +16,14 @@ namespace MIVITIX.Core.BusinessLogic.Enums
         OtherMedicationResult,
         StandardResult,
         PreviuosResults,
-        Negative
+        Negative,
+        CommentTop,
+        ToxicCommentTop,
+        ChemistryCommentTop,
+        BOTH,
+        PatMdz,
+        DrzMdz,
+        AddMdz,
+        TestCom
     }
 }

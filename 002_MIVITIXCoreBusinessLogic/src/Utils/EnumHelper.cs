@@ -14,7 +14,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
 {
     public static class EnumHelper
     {
-        public static bool BoolFromStatus(EntityStatus status)
+        public static bool BoolFromStatus(this EntityStatus status)
         {
             return status == EntityStatus.Active;
         }

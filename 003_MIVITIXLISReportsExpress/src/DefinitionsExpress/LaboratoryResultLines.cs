@@ -10,7 +10,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     /// </summary>
     internal static class LaboratoryResultLines
     {
-        private static readonly string[] ResultFields = { "GroupTestName", "ParentTestName", "ResultFormatted", "ResultComment", "ReleaseDate" };
+        private static readonly string[] ResultFields = { "GroupTestName", "ParentTestName", "TestName", "Result", "Flag", "MeasuringUnit", "ReferenceRange", "ResultComment", "ReleaseDate" };
 
         internal static void Build(XtraReport report, XRPictureBox logo, string logoParameter)
         {

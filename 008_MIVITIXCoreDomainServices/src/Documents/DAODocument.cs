@@ -178,6 +178,15 @@ namespace MIVITIX.Core.Domain.Services.Documents
             return ProjectionPicker()(_context.GetRepository<Order>().GetAll().Where(x => x.Id == orderId).SelectMany(x => x.Documents));
         }
 
+        /// <summary>
+        /// The documents linked to the entity of type T with the given id, through its documents
+        /// collection (for example Client.Documents).
+        /// </summary>
+        public IQueryable<DocumentPickerDTO> GetPickerByEntityId<T>(int id, System.Linq.Expressions.Expression<Func<T, IEnumerable<Document>>> documents) where T : MIVITIX.Core.Domain.Data.Entities.LISEntity
+        {
+            return ProjectionPicker()(_context.GetRepository<T>().GetAll().Where(x => x.Id == id).SelectMany(documents));
+        }
+
         public IEnumerable<DocumentDTO> GetHl7ExportableDocumentsByOrderIds(IEnumerable<int> orderIds)
         {
             // Ids are queried chunk by chunk through Split and then concatenated. ToList runs

@@ -47,6 +47,8 @@ namespace MIVITIX.Core.Domain.Services.Documents
 
         IQueryable<DocumentPickerDTO> GetPickerByOrderId(int orderId);
 
+        IQueryable<DocumentPickerDTO> GetPickerByEntityId<T>(int id, System.Linq.Expressions.Expression<Func<T, IEnumerable<Document>>> documents) where T : MIVITIX.Core.Domain.Data.Entities.LISEntity;
+
         IEnumerable<DocumentDTO> GetHl7ExportableDocumentsByOrderIds(IEnumerable<int> orderIds);
 
         IEnumerable<DocumentDTO> GetConsentDocumentsByOrderIds(IEnumerable<int> orderIds);

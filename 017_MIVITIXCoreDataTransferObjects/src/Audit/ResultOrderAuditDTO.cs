@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using MIVITIX.Core.Shared.Enums;
+
 namespace MIVITIX.Core.DataTransferObjects.Audit
 {
     /// <summary>
@@ -5,5 +8,13 @@ namespace MIVITIX.Core.DataTransferObjects.Audit
     /// </summary>
     public class ResultOrderAuditDTO : OrderAuditDTO
     {
+        // The order's tests, read by the audit screens' filters (test type / result type).
+        public IEnumerable<ResultOrderAuditTestDTO> Tests { get; set; }
+    }
+
+    public class ResultOrderAuditTestDTO
+    {
+        public TestType TestType { get; set; }
+        public ResultType ResultType { get; set; }
     }
 }

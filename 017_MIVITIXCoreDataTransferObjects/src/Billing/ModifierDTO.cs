@@ -31,5 +31,11 @@ namespace MIVITIX.Core.DataTransferObjects.Billing
             this.Description = billingModifier.Description;
             this.Comments = billingModifier.Comments;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string Abbreviation { get; set; }
+        public global::System.DateTime? DeletedDate { get; set; }
+        public string Modifier1 { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -73,5 +73,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing
             // null after this constructor.
             this.RequiredInfo = new RequiredInfoDTO(billingPayer.RequiredInfo ?? new RequiredInfo());
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string FullDescription { get; set; }
     }
 }

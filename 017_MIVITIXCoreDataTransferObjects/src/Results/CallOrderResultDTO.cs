@@ -11,5 +11,9 @@ namespace MIVITIX.Core.DataTransferObjects.Results
         public int CallRuleId { get; set; }
         public string CallName { get; set; }
         public string LockedUserName { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int Id { get; set; }
+        public int PublicId { get; set; }
     }
 }

@@ -77,5 +77,8 @@ namespace MIVITIX.Core.DataTransferObjects.Results
         /// </summary>
         public bool HasUpdatedResultAdditionalChange => string.CompareOrdinal(UpdatedResultAdditionalInfo.InternalComments, SourceUpdatedResultAdditionalInfo.InternalComments) != 0 ||
                                                         string.CompareOrdinal(UpdatedResultAdditionalInfo.ReportComments, SourceUpdatedResultAdditionalInfo.ReportComments) != 0;
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int RunNumber { get; set; }
     }
 }

@@ -27,7 +27,29 @@ namespace MIVITIX.Core.DataTransferObjects.Results
             CriticalResult = 2,
             ReleasedChanged = 3,
             Exception = 4,
-            Other = 5
+            Other = 5,
+            // Codes the result entry screens switch on; new members go last.
+            AutoVerification,
+            CommentsRequired,
+            ConfirmationTestRequired,
+            DependsOnOtherResult,
+            Error,
+            GreaterThanAllowed,
+            Information,
+            InvalidResult,
+            InvalidValue,
+            LowerThanAllowed,
+            ManualValueOutOfRange,
+            Max,
+            Min,
+            MultipleResults,
+            NoError,
+            None,
+            Repetitions,
+            ResultIsRequired,
+            UnknownProfile,
+            ValueOutOfRange,
+            Warning
         }
     }
 }

@@ -90,5 +90,11 @@ namespace MIVITIX.Core.DataTransferObjects.Results
         /// Compares Active from the base type with the state it was loaded in.
         /// </summary>
         public bool HasActiveChange => Active != SourceActive;
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string RepeatOption { get; set; }
+        public bool RepeatedInValidRun { get; set; }
+        public string ResultValue { get; set; }
+        public string TestType { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using AutoMapper;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
@@ -16,7 +17,8 @@ namespace MIVITIX.Core.Projections.Audit
                 .ForMember(x => x.PatientId, x => x.MapFrom(a => a.PatientId))
                 .ForMember(x => x.FirstName, x => x.MapFrom(a => a.Patient.FirstName))
                 .ForMember(x => x.LastName, x => x.MapFrom(a => a.Patient.LastName))
-                .ForMember(x => x.BirthDate, x => x.MapFrom(a => a.Patient.BirthDate));
+                .ForMember(x => x.BirthDate, x => x.MapFrom(a => a.Patient.BirthDate))
+                .ForMember(x => x.Tests, x => x.MapFrom(a => a.Tests.Select(t => new ResultOrderAuditTestDTO { TestType = t.Test.Type, ResultType = t.Test.ResultType })));
         }
     }
 }

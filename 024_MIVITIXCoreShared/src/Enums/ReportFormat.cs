@@ -44,6 +44,8 @@ namespace MIVITIX.Core.Shared.Enums
         Undefined = 31,
         XLSX = xlsx,
         xlsx = 32,
-        Zpl = 33
+        Zpl = 33,
+        Email = 34,
+        EMail = Email
     }
 }

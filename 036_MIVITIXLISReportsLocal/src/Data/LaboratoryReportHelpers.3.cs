@@ -1,7 +1,9 @@
 using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.LIS.Reports.Local.ViewModels;
+using MIVITIX.Core.Shared.Enums;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -21,7 +23,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // The filter checks empty strings for TestInstrumentResult, but the preliminary step
             // below checks only null, so a test with an empty instrument result and preliminaries
             // gets both a test row and preliminary rows.
-            var tt = tests.Where(o => (!string.IsNullOrEmpty(o.TestInstrumentResult) || o.MicrobiologyFinalResult != null || o.MicrobiologyPreliminaryResults.Any())).ToList();
+            var tt = tests.Where(o => (!string.IsNullOrEmpty(o.GetResult()) || o.MicrobiologyFinalResult != null || o.HasMicroPreliminaryResult())).ToList();
 
             //For each test that has a result
             foreach (var t in tt)
@@ -34,12 +36,12 @@ namespace MIVITIX.LIS.Reports.Local.Data
                         {
                             //if any of the organisms have antibiotic results
                             if (o.M2MAntibioticM2MOrganismMicrobiologyFinalResults != null && o.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Any(ao =>
-                                    ao.Interpretation != null && ao.Result != null))
+                                    ao.InterpretationType != MicrobiologyInterpretationTypeEnum.None && ao.Mic != null))
                             {
                                 // An antibiotic result is reportable only when both Interpretation
                                 // and Result are set; others are dropped.
                                 results.AddRange(o.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Where(ao =>
-                                        ao.Interpretation != null && ao.Result != null)
+                                        ao.InterpretationType != MicrobiologyInterpretationTypeEnum.None && ao.Mic != null)
                                     .Select(ao => new LaboratoryResultViewModelPreview(ao)));
                             }
                             else
@@ -57,7 +59,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             }
 
             // Preliminary rows are added only for tests whose instrument result is null.
-            var f = tt.Where(o => o.TestInstrumentResult == null && o.MicrobiologyPreliminaryResults.Any()).SelectMany(o => o.MicrobiologyPreliminaryResults, (o, o1) => new LaboratoryResultViewModelPreview(o, o1));
+            var f = tt.Where(o => o.GetResult() == null && o.HasMicroPreliminaryResult()).SelectMany(o => o.MicrobiologyPreliminaryResult.M2MFindingMicrobiologyPreliminaryResults, (o, o1) => new LaboratoryResultViewModelPreview(o, o1));
             results.AddRange(f);
 
             return results;

@@ -6,6 +6,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
     using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
     using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+    using MIVITIX.Core.Domain.Data.Extensions;
     using MIVITIX.Core.Shared.Enums;
     using MIVITIX.LIS.Reports.Local.ViewModels;
     using System;
@@ -21,19 +22,19 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // x.Order. BuildToxicologyPreviews still receives the unfiltered list.
             var selectedTests = tests.Where(x => x != null).Where(x => x.Order != null).ToList();
 
-            var orders = selectedTests.Select(x => x.Order).SelectMany(x => x.M2MMedicationOrder, (x, m) => new { OrderId = x.Id, m.Id }).GroupBy(x => new { x.OrderId }).Select(x => new { OrderID = x.Key.OrderId, MedIDs = x.Select(e => e.Id).ToArray() }).ToList();
+            var orders = selectedTests.Select(x => x.Order).SelectMany(x => x.Medications, (x, m) => new { OrderId = x.Id, m.Id }).GroupBy(x => new { x.OrderId }).Select(x => new { OrderID = x.Key.OrderId, MedIDs = x.Select(e => e.Id).ToArray() }).ToList();
             // The medication-order Ids of every entry whose OrderID equals id are joined with ",
             // ", for example "12, 15". The result is an empty string when nothing matches.
             Func<int, string> GetMedicationOrderIDs = id => string.Join(", ", orders.Where(x => x.OrderID == id).SelectMany(x => x.MedIDs));
 
             var patIDs = items.Where(e => e.ToxicologyResultType == ToxicologyResultType.PatMdz).Select(e => e.M2MOrderTestId).ToArray();
             var patientMedications = selectedTests.Where(e => patIDs.Contains(e.Id))
-                .SelectMany(x => x.Order.M2MMedicationOrder.Select(m => m.Medication), (t, x) => new LaboratoryResultViewModelPreview
+                .SelectMany(x => x.Order.Medications.Select(m => m.Medication), (t, x) => new LaboratoryResultViewModelPreview
                 {
                     Description = x.RewriteScreen ?? x.Name,
-                    TestMemo = x.Memo,
+                    TestMemo = x.ReportComment,
                     ResultForPrinting = "POS",
-                    OrderId = null,
+                    OrderId = default,
                     Notes = GetMedicationOrderIDs(x.Id),
                     GroupName = ReportToxicologyResultType.PatMdz.GetDescription(),
                     GroupId = (int)ReportToxicologyResultType.PatMdz
@@ -45,12 +46,12 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             var drzIDs = items.Where(e => e.ToxicologyResultType == ToxicologyResultType.DrzMdz).Select(e => e.M2MOrderTestId).ToArray();
             var drawZeroMedications = selectedTests.Where(e => drzIDs.Contains(e.Id))
-                .SelectMany(x => x.Order.M2MMedicationOrder.Select(m => m.Medication), (t, x) => new LaboratoryResultViewModelPreview
+                .SelectMany(x => x.Order.Medications.Select(m => m.Medication), (t, x) => new LaboratoryResultViewModelPreview
                 {
                     Description = x.RewriteScreen ?? x.Name,
-                    TestMemo = x.Memo,
+                    TestMemo = x.ReportComment,
                     ResultForPrinting = "POS",
-                    OrderId = null,
+                    OrderId = default,
                     Notes = GetMedicationOrderIDs(x.Id),
                     GroupName = ReportToxicologyResultType.DrzMdz.GetDescription(),
                     GroupId = (int)ReportToxicologyResultType.DrzMdz
@@ -62,11 +63,11 @@ namespace MIVITIX.LIS.Reports.Local.Data
             var otherMedications = selectedTests.Where(e => addIDs.Contains(e.Id))
                 .Select(x => new LaboratoryResultViewModelPreview
                 {
-                    Description = x.NonAdministeringMedication.RewriteScreen ?? x.NonAdministeringMedication.Name,
-                    TestMemo = x.NonAdministeringMedication.Memo,
-                    ResultForPrinting = x.ResultForPrinting,
-                    OrderId = null,
-                    Notes = GetMedicationOrderIDs(x.NonAdministeringMedicationId.Value),
+                    Description = x.ConfirmatoryMedicationOwner.RewriteScreen ?? x.ConfirmatoryMedicationOwner.Name,
+                    TestMemo = x.ConfirmatoryMedicationOwner.ReportComment,
+                    ResultForPrinting = x.ResultFormatted(),
+                    OrderId = default,
+                    Notes = GetMedicationOrderIDs(x.ConfirmatoryMedicationOwnerId.Value),
                     GroupName = ReportToxicologyResultType.AddMdz.GetDescription(),
                     GroupId = (int)ReportToxicologyResultType.AddMdz
                 }).ToList();
@@ -76,14 +77,14 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // This must run after the three AddRange calls above, because it reads the rows
             // collected so far in noteEntries.
             var otherMedications1 = ToxicologyReportHelpers.GetOtherMedications1(noteEntries, selectedTests, true);
-            // LINQ Join never matches null keys, so tests with no NonAdministeringMedicationId
+            // LINQ Join never matches null keys, so tests with no ConfirmatoryMedicationOwnerId
             // produce no row here.
-            var patMdzs = selectedTests.Join(otherMedications1, x => x.NonAdministeringMedicationId, x => x.MedId,
+            var patMdzs = selectedTests.Join(otherMedications1, x => x.ConfirmatoryMedicationOwnerId, x => x.MedId,
                 (m, o) => new LaboratoryResultViewModelPreview
                 {
-                    Description = m.NonAdministeringMedication.RewriteScreen ?? m.NonAdministeringMedication.Name,
-                    TestMemo = m.NonAdministeringMedication.Memo,
-                    ResultForPrinting = m.ResultForPrinting,
+                    Description = m.ConfirmatoryMedicationOwner.RewriteScreen ?? m.ConfirmatoryMedicationOwner.Name,
+                    TestMemo = m.ConfirmatoryMedicationOwner.ReportComment,
+                    ResultForPrinting = m.ResultFormatted(),
                     OrderId = m.OrderId,
                     GroupName = ReportToxicologyResultType.PatMdz.GetDescription(),
                     GroupId = (int)ReportToxicologyResultType.PatMdz
@@ -95,8 +96,8 @@ namespace MIVITIX.LIS.Reports.Local.Data
                 (original, total) => new LaboratoryResultViewModelPreview
                 {
                     Description = total.ScreenOrTestName,
-                    TestMemo = total.Memo ?? original.NonAdministeringMedication.Memo,
-                    ResultForPrinting = original.ResultForPrinting,
+                    TestMemo = total.Memo ?? original.ConfirmatoryMedicationOwner.ReportComment,
+                    ResultForPrinting = original.ResultFormatted(),
                     ResultIndication = total.ToxicologyResultType > ToxicologyResultType.PatMdz ? total.SolvingResults.ToUpper() : total.DilutedResult,
                     OrderId = original.OrderId,
                     GroupName = ReportToxicologyResultType.AddMdz.GetDescription(),
@@ -107,7 +108,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             noteEntries.AddRange(BuildToxicologyPreviews(tests));
 
             // Test comments
-            var commentEntries = selectedTests.Where(e => !e.NonAdministeringMedicationId.HasValue).LgetCommentLinesP(items, ReportToxicologyResultType.TestCom);
+            var commentEntries = selectedTests.Where(e => !e.ConfirmatoryMedicationOwnerId.HasValue).LgetCommentLinesP(items, ReportToxicologyResultType.TestCom);
             noteEntries.AddRange(commentEntries);
             // The out parameter is set here so it is assigned on every path. It stays empty when
             // no test rows were joined.

@@ -7,6 +7,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.LIS.Reports.Local.ViewModels;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Enums;
+using MIVITIX.Core.Shared.Enums;
 using System;
 
 namespace MIVITIX.LIS.Reports.Local.Data
@@ -22,31 +23,19 @@ namespace MIVITIX.LIS.Reports.Local.Data
             var result = new List<LaboratoryResultViewModelPreview>();
 
             var normalTests = tests.Where(c => c.Released).ToList();
-            var normalTestsPreview = normalTests.Select(c => new LaboratoryResultViewModelPreview
-            {
-                Code = c.Test.Code,
-                Name = c.Test.Name,
-                ResultInformation = c.ResultInformation,
-                Time = c.ResultTime
-            }).ToList();
+            var normalTestsPreview = normalTests.Select(c => new LaboratoryResultViewModelPreview(c)).ToList();
 
             // Abnormal tests are picked from the released subset, so an abnormal test gets two
             // lines, its normal one and this extra one.
             var abnormalTestsPreview = M2MOrderTestHelper.GetAbnormalTests(normalTests.AsQueryable()).AsEnumerable()
-                .Select(c => new LaboratoryResultViewModelPreview
-                {
-                    Code = c.Test.Code,
-                    Name = c.Test.Name,
-                    ResultInformation = c.ResultInformation,
-                    Time = c.ResultTime
-                }).ToList();
+                .Select(c => new LaboratoryResultViewModelPreview(c)).ToList();
 
             result.AddRange(normalTestsPreview);
             result.AddRange(abnormalTestsPreview);
 
             // Comment lines come only from profile tests, and are appended last so they follow
             // every result line.
-            var resultCommentLines = normalTests.Where(a => a.Test.IsProfile).LgetCommentLinesP(null, ReportToxicologyResultType.BOTH).ToList();
+            var resultCommentLines = normalTests.Where(a => a.Test.Type == TestType.Profile).LgetCommentLinesP(null, ReportToxicologyResultType.BOTH).ToList();
             result.AddRange(resultCommentLines);
 
             return result;
@@ -67,25 +56,13 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             // Released cancelled tests come first, then unreleased ones, then profile comment
             // lines.
-            var resultTestCanceled = testSet.Where(c => c.Released).Select(c => new LaboratoryResultViewModelPreview
-            {
-                Code = c.Test.Code,
-                Name = c.Test.Name,
-                ResultInformation = c.ResultInformation,
-                Time = c.ResultTime
-            });
+            var resultTestCanceled = testSet.Where(c => c.Released).Select(c => new LaboratoryResultViewModelPreview(c));
             result.AddRange(resultTestCanceled);
 
-            var testCanceled = testSet.Where(c => !c.Released).Select(c => new LaboratoryResultViewModelPreview
-            {
-                Code = c.Test.Code,
-                Name = c.Test.Name,
-                ResultInformation = c.ResultInformation,
-                Time = c.ResultTime
-            });
+            var testCanceled = testSet.Where(c => !c.Released).Select(c => new LaboratoryResultViewModelPreview(c));
 
             // Comment lines cover all cancelled profiles, released or not.
-            var testCommentLines = testSet.Where(a => a.Test.IsProfile).LgetCommentLinesP(null, ReportToxicologyResultType.BOTH);
+            var testCommentLines = testSet.Where(a => a.Test.Type == TestType.Profile).LgetCommentLinesP(null, ReportToxicologyResultType.BOTH);
             result.AddRange(testCanceled);
             result.AddRange(testCommentLines);
 
@@ -103,24 +80,12 @@ namespace MIVITIX.LIS.Reports.Local.Data
             var testSet = context.GetRepository<M2MOrderTest>()
                 .GetAll(false).Include(c => c.Test).Where(m2m => orderIds.Contains(m2m.OrderId) && m2m.Cancelled == true).ToList();
 
-            var resultTestCanceled = testSet.Where(c => c.Released).Select(c => new LaboratoryResultViewModel
-            {
-                Code = c.Test.Code,
-                Name = c.Test.Name,
-                ResultInformation = c.ResultInformation,
-                Time = c.ResultTime
-            });
+            var resultTestCanceled = testSet.Where(c => c.Released).Select(c => new LaboratoryResultViewModel(c));
             result.AddRange(resultTestCanceled);
 
-            var testCanceled = testSet.Where(c => !c.Released).Select(c => new LaboratoryResultViewModel
-            {
-                Code = c.Test.Code,
-                Name = c.Test.Name,
-                ResultInformation = c.ResultInformation,
-                Time = c.ResultTime
-            });
+            var testCanceled = testSet.Where(c => !c.Released).Select(c => new LaboratoryResultViewModel(c));
 
-            var testCommentLines = testSet.Where(a => a.Test.IsProfile).LgetCommentLines(ReportToxicologyResultType.BOTH);
+            var testCommentLines = testSet.Where(a => a.Test.Type == TestType.Profile).LgetCommentLines(ReportToxicologyResultType.BOTH);
             result.AddRange(testCanceled);
             result.AddRange(testCommentLines);
 

@@ -9,6 +9,7 @@ using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
+using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Local.ViewModels;
@@ -100,11 +101,11 @@ namespace MIVITIX.LIS.Reports.Local.Data
                             {
                                 if (
                                     s.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Any(
-                                        q => !q.NotReportable))
+                                        q => q.InterpretationType != MicrobiologyInterpretationTypeEnum.None))
                                 {
                                     results.AddRange(
-                                        s.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Where(q => !q.NotReportable)
-                                         .Select(q => new LaboratoryResultViewModel(s, q)));
+                                        s.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Where(q => q.InterpretationType != MicrobiologyInterpretationTypeEnum.None)
+                                         .Select(q => new LaboratoryResultViewModel(q)));
                                     // Skips the bare organism line once antibiotic lines were
                                     // added.
                                     continue;
@@ -124,7 +125,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // interleaved per test.
             IEnumerable<LaboratoryResultViewModel> preliminaryResultViewModels =
                 microbiologyTests.Where(x => x.GetMicrobiologyTest() != null).SelectMany(
-                    t => t.M2MMicrobiologyTestFindingPreliminaryResults, (t, p) => new LaboratoryResultViewModel(t, p));
+                    t => t.MicrobiologyPreliminaryResult?.M2MFindingMicrobiologyPreliminaryResults ?? Enumerable.Empty<M2MFindingMicrobiologyPreliminaryResult>(), (t, p) => new LaboratoryResultViewModel(t, p));
             results.AddRange(preliminaryResultViewModels);
 
             return results;
@@ -150,7 +151,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // lines.
             toxicologyTestViewModels.AddRange(
                 OrderReportHelpers.LgetCommentLines(
-                    toxicologyTestResults.Where(m => m.GetToxicologyTest().Comment != null),
+                    toxicologyTestResults.Where(m => m.GetToxicologyTest().ResultReportComments != null),
                     ReportToxicologyResultType.ToxicCommentTop));
 
             List<M2MOrderTest> chemistryTestResults =
@@ -162,7 +163,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // missing chemistry test.
             toxicologyTestViewModels.AddRange(
                 OrderReportHelpers.LgetCommentLines(
-                    chemistryTestResults.Where(m => m.GetChemistryTest() != null && m.GetChemistryTest().HasDrugComments),
+                    chemistryTestResults.Where(m => m.GetChemistryTest() != null && m.GetChemistryTest().HasDrugComments()),
                     ReportToxicologyResultType.ChemistryCommentTop));
 
             return toxicologyTestViewModels;
@@ -194,5 +195,16 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             return toxicologyTestViewModels;
         }
+
+        // The order test's own test when it is of that kind, else null: the helpers above ask an order
+        // test for its toxicology, chemistry or microbiology test.
+        private static Test GetToxicologyTest(this M2MOrderTest orderTest) => orderTest.Test.Type == TestType.Toxicology ? orderTest.Test : null;
+
+        private static Test GetChemistryTest(this M2MOrderTest orderTest) => orderTest.Test.Type == TestType.Chemistry ? orderTest.Test : null;
+
+        private static Test GetMicrobiologyTest(this M2MOrderTest orderTest) => orderTest.Test.Type == TestType.Microbiology ? orderTest.Test : null;
+
+        // A chemistry test has drug comments when one of the medications it measures carries a report comment.
+        private static bool HasDrugComments(this Test test) => test.Medications != null && test.Medications.Any(m => !string.IsNullOrEmpty(m.ReportComment));
     }
 }

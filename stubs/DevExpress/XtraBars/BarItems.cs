@@ -330,8 +330,8 @@ namespace DevExpress.XtraBars
                 return combo;
             }
             var box = new ToolStripTextBox();
-            box.Leave += (s, e) => EditValue = edit is RepositoryItemTextEdit t ? t.ParseEditValue(((ToolStripTextBox)s).Text) : ((ToolStripTextBox)s).Text;
-            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) EditValue = edit is RepositoryItemTextEdit t ? t.ParseEditValue(((ToolStripTextBox)s).Text) : ((ToolStripTextBox)s).Text; };
+            box.Leave += (s, e) => EditValue = edit is RepositoryItemTextEdit t ? t.ParseValue(((ToolStripTextBox)s).Text) : ((ToolStripTextBox)s).Text;
+            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) EditValue = edit is RepositoryItemTextEdit t ? t.ParseValue(((ToolStripTextBox)s).Text) : ((ToolStripTextBox)s).Text; };
             return box;
         }
 

@@ -396,7 +396,21 @@ namespace DevExpress.XtraCharts
         public double MaxHorizontalPercentage { get; set; } = 100;
         public double MaxVerticalPercentage { get; set; } = 100;
         public DefaultBoolean Visibility { get; set; }
-        public Padding Margins { get; set; }
+        public RectangleIndents Margins { get; } = new RectangleIndents();
+    }
+
+    /// <summary>Space around an element; All reads the common value (-1 when the sides differ) and sets every side.</summary>
+    public class RectangleIndents
+    {
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+        public int All
+        {
+            get => Left == Top && Top == Right && Right == Bottom ? Left : -1;
+            set { Left = Top = Right = Bottom = value; }
+        }
     }
 
     public class BorderOptions

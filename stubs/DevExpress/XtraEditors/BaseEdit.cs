@@ -122,8 +122,8 @@ namespace DevExpress.XtraEditors
             this.properties = properties ?? (DevExpress.XtraEditors.Registrator.EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName) as RepositoryItemTextEdit) ?? new RepositoryItemTextEdit();
             Box = CreateBox();
             Box.Dock = DockStyle.Fill;
-            Box.TextChanged += (s, e) => { if (!Box.Focused || !IsHandleCreated) return; TakeValue(Properties.ParseEditValue(Box.Text)); base.OnTextChanged(e); };
-            Box.Leave += (s, e) => TakeValue(Properties.ParseEditValue(Box.Text));
+            Box.TextChanged += (s, e) => { if (!Box.Focused || !IsHandleCreated) return; TakeValue(Properties.ParseValue(Box.Text)); base.OnTextChanged(e); };
+            Box.Leave += (s, e) => TakeValue(Properties.ParseValue(Box.Text));
             Box.KeyDown += (s, e) => { OnKeyDown(e); Properties.RaiseKeyDown(this, e); };
             Box.PreviewKeyDown += (s, e) => { if (IsNeededKey(new KeyEventArgs(e.KeyData)) || Properties.IsNeededKey(e.KeyData)) e.IsInputKey = true; };
             Box.KeyUp += (s, e) => OnKeyUp(e);
@@ -141,7 +141,7 @@ namespace DevExpress.XtraEditors
         public override string Text
         {
             get => Box.Text;
-            set { TakeValue(Properties.ParseEditValue(value)); Box.Text = value ?? string.Empty; }
+            set { TakeValue(Properties.ParseValue(value)); Box.Text = value ?? string.Empty; }
         }
 
         public System.Drawing.Image ErrorIcon { get; set; }

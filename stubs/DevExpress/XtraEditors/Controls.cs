@@ -112,8 +112,11 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowHtmlString { get; set; }
-        public string ToolTip { get => toolTip; set { toolTip = value; ToolTipController.DefaultController.SetToolTip(this, value); } }
+        public string ToolTip { get => toolTip; set { toolTip = value; ToolTipController.DefaultController.SetToolTip(this, showToolTips ? value : null); } }
         private string toolTip;
+        /// <summary>Whether ToolTip is shown on hover.</summary>
+        public bool ShowToolTips { get => showToolTips; set { showToolTips = value; ToolTip = toolTip; } }
+        private bool showToolTips = true;
         public BorderStyles BorderStyle { get; set; }
         public bool LabelUseMnemonic { get => UseMnemonic; set => UseMnemonic = value; }
         public string LabelText => Text;

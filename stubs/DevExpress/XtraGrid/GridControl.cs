@@ -498,6 +498,12 @@ namespace DevExpress.XtraGrid
             else if (e.RowIndex < 0 && e.ColumnIndex >= 0) e.Handled = gv.RaiseCustomDrawColumnHeader(e, ColumnAt(e.ColumnIndex));
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            (MainView as GridView)?.PaintScrollAnnotations(e.Graphics);
+        }
+
         protected override void OnScroll(ScrollEventArgs e)
         {
             base.OnScroll(e);

@@ -171,12 +171,26 @@ namespace DevExpress.XtraPivotGrid
     public class PivotGridCells
     {
         private readonly PivotGridControl owner;
-        internal PivotGridCells(PivotGridControl owner) { this.owner = owner; }
+        internal PivotGridCells(PivotGridControl owner) { this.owner = owner; MultiSelection = new PivotGridMultiSelection(owner); }
+        public PivotGridMultiSelection MultiSelection { get; }
         public Point FocusedCell => owner.CurrentCell == null ? new Point(-1, -1) : new Point(owner.CurrentCell.ColumnIndex, owner.CurrentCell.RowIndex);
-        public PivotCellBaseEventArgs GetFocusedCellInfo()
+        public PivotCellBaseEventArgs GetFocusedCellInfo() => owner.CurrentCell == null ? null : GetCellInfo(FocusedCell.X, FocusedCell.Y);
+        /// <summary>The cell at the column and row (null outside the table).</summary>
+        public PivotCellBaseEventArgs GetCellInfo(int columnIndex, int rowIndex) =>
+            rowIndex < 0 || rowIndex >= owner.RowCount || columnIndex < 0 || columnIndex >= owner.ColumnCount ? null
+            : new PivotCellBaseEventArgs(owner.DataFieldOf(columnIndex), owner.Rows[rowIndex].Cells[columnIndex].Value, rowIndex, columnIndex);
+    }
+
+    /// <summary>The selected cells; a point is (column index, row index).</summary>
+    public class PivotGridMultiSelection
+    {
+        private readonly PivotGridControl owner;
+        internal PivotGridMultiSelection(PivotGridControl owner) { this.owner = owner; }
+        public void SetSelection(Point[] cells)
         {
-            var cell = owner.CurrentCell;
-            return cell == null ? null : new PivotCellBaseEventArgs(owner.DataFieldOf(cell.ColumnIndex), cell.Value, cell.RowIndex, cell.ColumnIndex);
+            owner.ClearSelection();
+            foreach (var p in cells)
+                if (p.Y >= 0 && p.Y < owner.RowCount && p.X >= 0 && p.X < owner.ColumnCount) owner.Rows[p.Y].Cells[p.X].Selected = true;
         }
     }
 

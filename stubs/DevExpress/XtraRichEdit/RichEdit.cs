@@ -265,6 +265,14 @@ namespace DevExpress.XtraRichEdit
         }
         public void LoadDocument(string fileName, DocumentFormat format) { using (var stream = File.OpenRead(fileName)) LoadDocument(stream, format); }
         public void LoadDocument(string fileName) => LoadDocument(fileName, DocumentFormat.Undefined);
+        /// <summary>Loads a document as a template: its content comes in unmodified, with no file name to save back to.</summary>
+        public bool LoadDocumentTemplate(Stream stream, DocumentFormat format)
+        {
+            LoadDocument(stream, format);
+            Options.DocumentSaveOptions.CurrentFileName = null;
+            Modified = false;
+            return true;
+        }
         public void SaveDocument(Stream stream, DocumentFormat format) { var w = new StreamWriter(stream, new UTF8Encoding(false)); w.Write(DocumentIO.Save(this, format)); w.Flush(); }
         public void SaveDocument(string fileName, DocumentFormat format) { using (var stream = File.Create(fileName)) SaveDocument(stream, format); }
         public void CreateNewDocument() => Clear();

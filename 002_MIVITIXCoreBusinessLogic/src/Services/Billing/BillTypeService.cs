@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
@@ -49,6 +50,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         public BillTypeDTO GetById(int id)
         {
             return _daoBillType.GetByIdBillType(id);
+        }
+
+        public Task<RequiredInfoDTO> GetInfoRequiredByIdAsync(int id)
+        {
+            return Task.Run(() => _daoBillType.GetByIdBillType(id).RequiredInfo);
         }
 
         public BillTypeDTO GetCommentsById(int id)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Services.Locations;
@@ -55,6 +56,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.LabManagement
         public IQueryable<LocationDTO> GetActiveLocationAllInfo()
         {
             return _dao?.GetActiveLocationAllInfo();
+        }
+
+        /// <summary>
+        /// Without an id: whether any location is active (the editor then refuses to add another
+        /// active one); with an id: whether that location is active (it is then not deleted).
+        /// </summary>
+        public Task<bool> HasActiveLocationAsync(int? locationId)
+        {
+            return Task.Run(() => _dao.GetAllLocationEntities().Any(l => l.Active && (locationId == null || l.Id == locationId)));
         }
 
         public IEnumerable<int> GetContacts(int id)

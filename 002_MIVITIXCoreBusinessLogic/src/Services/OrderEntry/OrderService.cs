@@ -103,6 +103,22 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
             return _dao.GetByCode(code);
         }
 
+        /// <summary>
+        /// The patient of the order; 0 for an unknown order id.
+        /// </summary>
+        public int GetPatientId(int orderId)
+        {
+            return _dao.GetAllOrderEntities().Where(x => x.Id == orderId).Select(x => x.PatientId).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The first case of the order with that number; 0 when there is none.
+        /// </summary>
+        public int GetCaseIdByOrderNo(string orderNumber)
+        {
+            return _dao.GetAllOrderEntities().Where(x => x.CodeValue == orderNumber).SelectMany(x => x.Cases).Select(x => x.Id).FirstOrDefault();
+        }
+
         public IQueryable<Domain.Data.Entities.OrderEntry.Order> GetAllEntities()
         {
             return _dao?.GetAllOrderEntities();

@@ -31,6 +31,9 @@ namespace MIVITIX.Core.Domain.Data.Entities.Common.Medications
 
         public string ReportComment { get; set; }
 
+        /// <summary>Printed name that replaces Name on toxicology reports when set.</summary>
+        public string RewriteScreen { get; set; }
+
         public virtual ICollection<Test> Tests { get; set; }
         /// <summary>
         /// Parent and child medications form a self-reference, so a medication can belong to

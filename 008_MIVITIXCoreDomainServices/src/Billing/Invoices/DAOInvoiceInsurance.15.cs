@@ -389,7 +389,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 {
                     Id = x.Id,
                     CaseCode = x.Code,
-                    OrderId = o.Id
+                    OrderId = o.Id,
+                    HoldBilling = x.HoldBilling,
+                    OrderCode = o.CodeValue
                 })
                 .ToList();
 

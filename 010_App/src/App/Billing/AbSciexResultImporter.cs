@@ -57,7 +57,7 @@ namespace App.Billing
                 return null;
             }
 
-            var pairs = ma.Tests.Select(testInstrument => new CodePair<string, string>(testInstrument.Test.Code, testInstrument.InstrumentTestCode));
+            var pairs = ma.Tests.Select(testInstrument => new { testInstrument.Test.Code, testInstrument.InstrumentTestCode });
             var mapping = new InstrumentMapping();
             foreach (var pair in pairs)
             {

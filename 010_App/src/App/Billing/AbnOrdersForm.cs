@@ -302,7 +302,7 @@ namespace App.Billing {
                 orderForm = new OrderRequisitionForm2();
             }
             // The grid refresh waits until the edit has finished loading.
-            await orderForm.LoadOrderAsync(SelectedId.Value, this, true, OrderEditSource.Default);
+            await orderForm.ShowOrder(this, OrderEditSource.Default, SelectedId.Value, true);
             RefreshGrid();
         }
 

@@ -391,11 +391,11 @@ namespace App.Billing
             var anySigned = selectedRequisitions.Any(s => s.AbnStatus == ABNStatus.Signed);
 
             // The single-row rule matches OpenRequisitionGridForm, which acts on SelectedId.
-            Grid.SetColumnsVisibility(singleSelected, new[] { barButtonItemEditName });
-            Grid.SetColumnsVisibility(anySelected, new[] { barItemDocumentsName, barItemCasesName });
-            Grid.SetColumnsVisibility(anySelected && !anyUnsent, new[] { barButtonItemMarkUnsentName });
-            Grid.SetColumnsVisibility(anySelected && !anySent, new[] { barItemMarkSentName });
-            Grid.SetColumnsVisibility(anySelected && !anySigned, new[] { barButtonItemMarkSignedName });
+            Grid.ApplyItemAvailability(singleSelected, new[] { barButtonItemEditName });
+            Grid.ApplyItemAvailability(anySelected, new[] { barItemDocumentsName, barItemCasesName });
+            Grid.ApplyItemAvailability(anySelected && !anyUnsent, new[] { barButtonItemMarkUnsentName });
+            Grid.ApplyItemAvailability(anySelected && !anySent, new[] { barItemMarkSentName });
+            Grid.ApplyItemAvailability(anySelected && !anySigned, new[] { barButtonItemMarkSignedName });
         }
 
         private IEnumerable<RequisitionAbnDTO> GetSelectedRows()

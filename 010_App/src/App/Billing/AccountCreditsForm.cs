@@ -58,7 +58,7 @@ namespace App.Billing
         {
             // The presenter returned here is used by every later bind, selection and visibility
             // call, so this must run before RefreshFilterControls.
-            entityCache = expressGridEditEntity.Initialize<PatientCreditsDTO>(ConfigureCreditsGrid);
+            entityCache = expressGridEditEntity.CreateGridBuilder<PatientCreditsDTO>(ConfigureCreditsGrid);
             expressGridEditEntity.RowSelected += _expressGrid_RowSelected;
         }
         

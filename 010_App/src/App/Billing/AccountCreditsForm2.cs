@@ -60,7 +60,7 @@ namespace App.Billing
         {
             // ConfigureGridView is passed as a callback, and gridDataSource holds the result.
             // Later calls such as SetColumnsVisibility and BindRows depend on this having run.
-            gridDataSource = expressGridEditEntity.GetGridSource<ClientCreditsDTO>(ConfigureGridView);
+            gridDataSource = expressGridEditEntity.CreateGridBuilder<ClientCreditsDTO>(ConfigureGridView);
 
             // Subscribed after the grid source exists, because the handler uses gridDataSource.
             expressGridEditEntity.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(ApplyRowSelectionVaidation);

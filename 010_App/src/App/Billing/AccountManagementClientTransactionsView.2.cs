@@ -30,14 +30,14 @@ namespace App.Billing
                 .ToList();
             var model = new TransactionsBalance
             {
-                InvoiceOrderAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Sum(x => x.InvoiceCostAmount) ?? 0,
-                InvoiceBalance = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Sum(x => x.InvoiceBalance) ?? 0,
-                RebilledAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Where(y => y.InvoiceCostAmount == 0).Sum(x => x.InvoiceRebillAmount) ?? 0,
-                VoidedAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Where(y => y.InvoiceCostAmount < 0).Sum(x => x.InvoiceCostAmount) ?? 0,
-                PaymentsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Payment)?.Sum(x => x.InvoiceCostAmount) ?? 0,
-                AdjusmentsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Adjustment)?.Sum(x => x.InvoiceCostAmount) ?? 0,
-                RefundsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Refund)?.Sum(x => x.InvoiceCostAmount) ?? 0,
-                CreditsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Credit)?.Sum(x => x.InvoiceCostAmount) ?? 0
+                InvoiceOrderAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Sum(x => x.Amount) ?? 0,
+                InvoiceBalance = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Sum(x => x.Balance) ?? 0,
+                RebilledAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Where(y => y.Amount == 0).Sum(x => x.InvoiceRebillAmount) ?? 0,
+                VoidedAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Invoice)?.Where(y => y.Amount < 0).Sum(x => x.Amount) ?? 0,
+                PaymentsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Payment)?.Sum(x => x.Amount) ?? 0,
+                AdjusmentsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Adjustment)?.Sum(x => x.Amount) ?? 0,
+                RefundsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Refund)?.Sum(x => x.Amount) ?? 0,
+                CreditsAmount = transactionsBalance.FirstOrDefault(y => y.Key == BillingTransactionType.Credit)?.Sum(x => x.Amount) ?? 0
             };
             using (var f = new BalanceSummaryForm(model, false, false))
             {

@@ -96,14 +96,14 @@ namespace App.Billing
         void RefreshAccount()
         {
             // Without a selected account there is nothing to load, and the splash is not shown.
-            if (!transactionFilter.AccountId.HasValue)
+            if (!transactionFilter.SelectedId.HasValue)
                 return;
 
             // The parent is locked while the service call runs; the splash is closed at the end of
             // this method.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var account = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AccountManagementClientService>().GetAccountInfo(transactionFilter.AccountId.Value);
+            var account = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AccountManagementClientService>().GetAccountInfo(transactionFilter.SelectedId.Value);
             FillAccountFields(account);
             LoadTransactionGrid(account);
 
@@ -147,14 +147,14 @@ namespace App.Billing
             };
             // True when no selected row is an invoice principal and every row's invoice status is
             // Open or Closed.
-            bool p = noInvoicePrincipal && transactions.All(rx => statuses.Contains(rx.InvoiceStatus));
+            bool p = noInvoicePrincipal && transactions.All(rx => statuses.Contains(rx.Status));
 
             // This action is shown only for exactly one selected row that is an invoice principal.
             transactionsBinding.SetColumnsVisibility(e.RowCount == 1 && hasInvoicePrincipal, new[] { ResourceStrings.GetString2(334079) });
             transactionsBinding.SetColumnsVisibility(e.RowCount == 1, new[] { ResourceStrings.GetString2(334157) });
             // Shown only when one or more rows are selected, the rule above holds, and every
             // selected row is a payment.
-            transactionsBinding.SetColumnsVisibility(e.RowCount >= 1 && p && transactions.All(rx => rx.TransactionType == TransactionType.Payment), new[] { ResourceStrings.GetString2(334200) });
+            transactionsBinding.SetColumnsVisibility(e.RowCount >= 1 && p && transactions.All(rx => rx.TransactionType == BillingTransactionType.Payment), new[] { ResourceStrings.GetString2(334200) });
             transactionsBinding.SetColumnsVisibility(e.RowCount >= 1 && p, new[] { ResourceStrings.GetString2(334249) });
             transactionsBinding.SetColumnsVisibility(e.RowCount >= 1, new[] { ResourceStrings.GetString2(210336), ResourceStrings.GetString2(210307), ResourceStrings.GetString2(334108), ResourceStrings.GetString2(334288) });
         }
@@ -162,10 +162,10 @@ namespace App.Billing
         void OnAccountChanged(object sender, EventArgs e)
         {
             // The account-dependent action is shown only while an account is selected.
-            transactionsBinding.SetColumnsVisibility(transactionFilter.AccountId.HasValue, new[] { ResourceStrings.GetString2(346908) });
+            transactionsBinding.SetColumnsVisibility(transactionFilter.SelectedId.HasValue, new[] { ResourceStrings.GetString2(346908) });
 
             // Clearing the selection blanks the fields and grid instead of reloading.
-            if (!transactionFilter.AccountId.HasValue)
+            if (!transactionFilter.SelectedId.HasValue)
             {
                 ClearAccountDetails();
                 return;
@@ -181,13 +181,13 @@ namespace App.Billing
 
         void ShowPaymentDialog()
         {
-            if (!transactionFilter.AccountId.HasValue)
+            if (!transactionFilter.SelectedId.HasValue)
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The splash is closed before the modal dialog opens so it does not cover it.
-            using (var form = new AddCreditForm(transactionFilter.AccountId.Value, Origin.Client))
+            using (var form = new AddCreditForm(transactionFilter.SelectedId.Value, Origin.Client))
             {
                 SplashHelper.CloseSplash(true);
 
@@ -198,14 +198,14 @@ namespace App.Billing
 
         void OnApplyCreditClicked(object sender, EventArgs e)
         {
-            if (!transactionFilter.AccountId.HasValue)
+            if (!transactionFilter.SelectedId.HasValue)
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // Decimal.Parse throws if the editor text is empty or not a number in the current
             // culture; the value passed is the refundable credit shown on screen.
-            using (var form = new RefundDialog(transactionFilter.AccountId.Value, Origin.Client, Decimal.Parse(clientValueEditor.Text)))
+            using (var form = new RefundDialog(transactionFilter.SelectedId.Value, Origin.Client, Decimal.Parse(clientValueEditor.Text)))
             {
                 SplashHelper.CloseSplash(true);
 

@@ -109,12 +109,12 @@ namespace App.Billing
 
             // Value throws when no client is set in the filter, and the splash has already been
             // shown by then.
-            var clientId = transactionFilter.ClientId.Value;
+            var clientId = transactionFilter.SelectedId.Value;
 
             using (var form = new PerDiemTransactionsForm(t => t.ClientId == clientId))
             {
                 // The report is generated before the splash closes, so the wait stays covered.
-                await form.GenerateReportAsync(true);
+                await form.LoadSearchResultsAsync();
 
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);

@@ -129,7 +129,7 @@ namespace App.Billing
 			#region Editable Grid
 			// The presenter is kept for later work on the grid; LoadTransactionGrid is handed over
 			// as the row loader.
-			transactionsBinding = gridEditEntity.InitializeGrid<AccountManagementClientTransactionsDTO>(LoadTransactionGrid);
+			transactionsBinding = gridEditEntity.CreateGridBuilder<AccountManagementClientTransactionsDTO>(LoadTransactionGrid);
 			// Selecting a grid row is what fills the account detail editors; without this handler
 			// they stay cleared.
 			gridEditEntity.RowSelected += OnTransactionRowSelected;

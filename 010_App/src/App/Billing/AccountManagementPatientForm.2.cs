@@ -31,14 +31,14 @@ namespace App.Billing
             var transactionsGroupingByType = transactions.GroupBy(q => q.TransactionType).ToList();
             var balance = new TransactionsBalance
             {
-                InvoiceOrderAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Sum(q => q.OrderAmount) ?? decimal.Zero,
+                InvoiceOrderAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Sum(q => q.Amount) ?? decimal.Zero,
                 InvoiceBalance = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Sum(q => q.Balance) ?? decimal.Zero,
-                RebilledAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Where(q => q.IsRebilled == true).Sum(q => q.OrderAmount) ?? decimal.Zero,
-                VoidedAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Where(q => q.IsVoided == true).Sum(q => q.OrderAmount) ?? decimal.Zero,
-                PaymentsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Payment)?.Sum(q => q.OrderAmount) ?? decimal.Zero,
-                AdjusmentsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Adjustment)?.Sum(q => q.OrderAmount) ?? decimal.Zero,
-                RefundsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Refund)?.Sum(q => q.OrderAmount) ?? decimal.Zero,
-                CreditsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Credit)?.Sum(q => q.OrderAmount) ?? decimal.Zero,
+                RebilledAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Where(q => q.IsRebilled == true).Sum(q => q.Amount) ?? decimal.Zero,
+                VoidedAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Invoice)?.Where(q => q.IsVoided == true).Sum(q => q.Amount) ?? decimal.Zero,
+                PaymentsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Payment)?.Sum(q => q.Amount) ?? decimal.Zero,
+                AdjusmentsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Adjustment)?.Sum(q => q.Amount) ?? decimal.Zero,
+                RefundsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Refund)?.Sum(q => q.Amount) ?? decimal.Zero,
+                CreditsAmount = transactionsGroupingByType.FirstOrDefault(q => q.Key == BillingTransactionType.Credit)?.Sum(q => q.Amount) ?? decimal.Zero,
             };
 
             // The splash is closed only after the dialog is constructed, so the wait indicator

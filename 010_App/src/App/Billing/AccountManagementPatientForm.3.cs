@@ -16,7 +16,7 @@ namespace App.Billing
             // A null or non-DTO list becomes empty. All() is then true, so the RowCount checks
             // below are what keep the invoice columns hidden with nothing selected.
             var listDto = e.ListDto as IEnumerable<AccountManagementPatientTransactionsDTO> ?? Enumerable.Empty<AccountManagementPatientTransactionsDTO>();
-            var transactionType = listDto.ToList().Select(l => l.BillingTransactionType).ToList();
+            var transactionType = listDto.ToList().Select(l => l.TransactionType).ToList();
             // This column shows only for exactly one selected row that is an invoice.
             transactionSource.SetColumnsVisibility(e.RowCount == 1 && transactionType.Any(t => t == BillingTransactionType.Invoice), new[] { ResourceStrings.GetString2(334079) });
             var isAnInvoiceAvailable = transactionType.All(t => t == BillingTransactionType.Invoice);
@@ -31,7 +31,7 @@ namespace App.Billing
             // Selected rows count as usable invoices only if every one is an invoice and none has
             // status None or Deleted. For example, two invoices where one is Deleted hide both
             // columns.
-            var invoiceAvailable = isAnInvoiceAvailable && listDto.All(i => !statusNotAvailable.Contains(i.BillingInvoiceStatus));
+            var invoiceAvailable = isAnInvoiceAvailable && listDto.All(i => !statusNotAvailable.Contains(i.Status));
             transactionSource.SetColumnsVisibility(
                 (e.RowCount >= 1) && invoiceAvailable,
                 new[] { ResourceStrings.GetString2(334200), ResourceStrings.GetString2(334249) });

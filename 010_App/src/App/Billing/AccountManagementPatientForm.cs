@@ -145,7 +145,7 @@ namespace App.Billing
         private void BindGridEvents()
         {
             // set the handlers of the entities
-            this.transactionSource = transactionsGrid.AddDataGrid<AccountManagementPatientTransactionsDTO>(ConfigureTransactionGrid);
+            this.transactionSource = transactionsGrid.CreateGridBuilder<AccountManagementPatientTransactionsDTO>(ConfigureTransactionGrid);
             transactionsGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(OnRowSelected);
         }
 

@@ -52,7 +52,7 @@ namespace App.Billing
 			// Starts with an empty id list; preselection comes later through SetSelectedIds.
 			relation.ListIds = new List<int>();
 
-			listControl.SetDataSource<AditionalFeeDTO, AdditionalFeeForm>(relation, ResourceStrings.GetString2(151240),
+			listControl.SetSource<AditionalFeeDTO, AdditionalFeeForm>(relation, ResourceStrings.GetString2(151240),
 					query => query
 						.SortBy(columns => columns
 							.AddEditableColumn(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

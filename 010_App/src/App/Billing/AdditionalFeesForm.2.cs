@@ -78,7 +78,7 @@ namespace App.Billing
         }
         private void OnPendingCheckChanged(object sender, System.EventArgs e)
         {
-            System.Collections.Generic.List<PathologyResult2> list = System.Linq.Enumerable.ToList<PathologyResult2>(this.ResultData.GetCachedItems<PathologyResult2>());
+            System.Collections.Generic.List<PathologyResult2> list = System.Linq.Enumerable.ToList<PathologyResult2>(this.ResultData.GetRows<PathologyResult2>());
             if (list.Count != 1)
             {
                 return;

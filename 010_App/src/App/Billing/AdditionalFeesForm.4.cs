@@ -54,7 +54,7 @@ namespace App.Billing {
         private async void ReloadOrders() {
             // The button stays disabled while saving so the same orders cannot be submitted twice.
             MinusOrderButton.Enabled = false;
-            var items = this.OrderData.GetSelectedItems<AdditionalFeeItem>().ToList();
+            var items = this.OrderData.GetSelectedRowObjects<AdditionalFeeItem>().ToList();
             var results = items.SelectMany(_ => _.Results).Cast<PathologyResult2>().ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Unlocked);
             bool saved = await this.GetOrderIdsAsync(items)

@@ -19,7 +19,7 @@ namespace App.Billing
         {
             // Order ids are captured before the dialog opens, so the save and the list update
             // apply to the rows selected at that moment.
-            var orderIds = OrderData.GetSelectedItems<AdditionalFeeItem>().Select(x => x.Id).ToList();
+            var orderIds = OrderData.GetSelectedRowObjects<AdditionalFeeItem>().Select(x => x.Id).ToList();
 
             using (var cpFrm = new RelationSearchForm())
             {
@@ -70,7 +70,7 @@ namespace App.Billing
                 false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
             // Single throws unless exactly one result is selected.
-            using (var fNoSignCases = await PathologyPartsForm.CreateAsync(ResultData.GetSelectedItems<PathologyResult2>().Single().Id, false))
+            using (var fNoSignCases = await PathologyPartsForm.CreateAsync(ResultData.GetSelectedRowObjects<PathologyResult2>().Single().Id, false))
             {
                 // The splash closes before the modal dialog opens, so it does not sit over the
                 // editor.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
@@ -10,6 +11,12 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeCodeSortHandler;
+			public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeNameSortHandler;
+			public static Action<GridColumnConfigurator<PathologyPrefix2>> PathologyCodeOrderHandler;
+			public static Action<GridColumnConfigurator<PathologyPrefix2>> PathologyNameOrderHandler;
+			public static Action<GridColumnBuilder2<PathologyPrefix2, string>> PathologyCodeSortHandler;
+			public static Action<GridColumnBuilder2<PathologyPrefix2, string>> PathologyNameSortHandler;
 			internal void BuildAdditionalFeeSortByCode(GridColumnConfigurator<AditionalFeeDTO> configurator)
 			{
 				// The third column's handler is created once and stored, so later builds reuse the

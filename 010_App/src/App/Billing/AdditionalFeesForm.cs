@@ -1,3 +1,5 @@
+using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -136,7 +138,7 @@ namespace App.Billing
                 <Expression<Func<PatientOrder, bool>>, Expression<Func<OrderResultDTO, bool>>>(expression);
 
 
-            using IOrderServices api = ServiceFactory.Create<OrderServices>();
+            using IOrderServices api = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
             // Rows are projected to AdditionalFeeItem and then cast up, so the selection list
             // receives the subtype it stores.
             return api
@@ -170,7 +172,7 @@ namespace App.Billing
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> testIds)
         {
-            using IResultServices resultServices = ServiceFactory.Create<ResultPathologyServices>();
+            using IResultServices resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultPathologyServices>();
             // Results of the Hl7 and Manual types are excluded before projection; only the
             // remaining types are shown and refreshed.
             List<PathologyResult2> results = resultServices
@@ -218,7 +220,7 @@ namespace App.Billing
 
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
         {
-            using IOrderPathologyServices pathologyServices = ServiceFactory.Create<OrderPathologyServices>();
+            using IOrderPathologyServices pathologyServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderPathologyServices>();
             return pathologyServices
                 .GetOrderXtraInfo(orderIds)
                 .ProjectTo<ClientInfo>(LISMapper.Instance.ConfigurationProvider)

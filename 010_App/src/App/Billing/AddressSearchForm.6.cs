@@ -13,7 +13,7 @@ namespace App.Billing {
         private async Task LoadClientAsync(int? clientId) {
             // With no client, all active physicians are offered instead of the client's own.
             IQueryable<PhysicianDTO> physicians = clientId.HasValue ?
-                await Task.Run(() => this.physicianService.GetByClient(clientId.Value)) :
+                await Task.Run(() => this.physicianService.GetAllByClient(clientId.Value)) :
                 await Task.Run(() => this.physicianService.GetActive());
             this.physicianLookup.SetFormType(typeof(ContactFilterBuilder)).BindFeedback<PhysicianDTO>(o => {
                 o.Key = r => r.Id;
@@ -84,7 +84,7 @@ namespace App.Billing {
                 using (var rooms = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RoomService>()) {
                     // The lookup runs on a worker thread so the UI stays responsive. The service
                     // is disposed only after the awaited result returns.
-                    RoomDTO room = await Task.Run(() => rooms.Get(roomId.Value));
+                    RoomDTO room = await Task.Run(() => rooms.GetById(roomId.Value));
                     if (room.UnitId != null) {
                         // Units for the current client are loaded into physicianSelector before
                         // rooms, so a unit id taken from a room can be selected here.

@@ -356,7 +356,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new Size(766, 287);
-            this.reportGrid.ShowHeader = true;
+            this.reportGrid.HeaderVisible = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

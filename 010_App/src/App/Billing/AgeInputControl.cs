@@ -122,9 +122,9 @@ namespace App.Billing
 			{
 				// Values are applied one at a time in this order. If Months or Days is out of
 				// range, the fields already set keep their new values.
-				this.Years = value.Years;
-				this.Months = value.Months;
-				this.Days = value.Days;
+				this.Years = value.Years.GetValueOrDefault();
+				this.Months = value.Months.GetValueOrDefault();
+				this.Days = value.Days.GetValueOrDefault();
 			}
 		}
 		#endregion

@@ -46,7 +46,7 @@ namespace App.Billing
             request.ListIds = listIds;
 
             billTypeFilter
-                .Bind<BillTypeDTO, BillTypeEditor>(request, ResourceStrings.GetString2(17694), SortBillTypes)
+                .SetSource<BillTypeDTO, BillTypeEditor>(request, ResourceStrings.GetString2(17694), SortBillTypes)
                 .Configure<BillTypeDTO>(BuildBillTypeOrdering);
             billTypeFilter.RefreshLayout();
         }

@@ -58,9 +58,9 @@ namespace App.Billing
             this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             this.statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.genderComboBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryStatusComboBox)).BeginInit();
             this.SuspendLayout();
@@ -133,9 +133,9 @@ namespace App.Billing
             // 
             // headerPanel
             // 
-            this.headerPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.headerPanel.Appearance.Options.UseBackColor = true;
-            this.headerPanel.Size = new System.Drawing.Size(1120, 4);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(1120, 4);
             // 
             // diagnosisTypeFilterBox
             // 
@@ -272,7 +272,7 @@ namespace App.Billing
             this.billTypeFilter.TabIndex = 3;
             this.billTypeFilter.ExcludeInactive = false;
             this.billTypeFilter.UseSelectable = false;
-            this.billTypeFilter.SelectionChanged += new System.EventHandler<CollectionChangedEventArgs>(this.OnRefreshClicked);
+            this.billTypeFilter.SelectionChanged += new System.EventHandler<CollectionChangedEventArgs>(this.OnFilterChanged);
             // 
             // payerFilter
             // 
@@ -330,7 +330,7 @@ namespace App.Billing
             this.clearButton.Size = new System.Drawing.Size(131, 23);
             this.clearButton.TabIndex = 93;
             this.clearButton.Text = global::App.Billing.ResourceStrings.GetString2(351729);
-            this.clearButton.Click += new System.EventHandler(this.OnSaveClicked);
+            this.clearButton.Click += new System.EventHandler(this.OnClearClick);
             // 
             // this
             // 
@@ -362,9 +362,9 @@ namespace App.Billing
             this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             this.statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.genderComboBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryStatusComboBox)).EndInit();
             this.ResumeLayout(false);

@@ -182,7 +182,7 @@ namespace App.Billing
 
             this.commentsButton.BeforeSave += this.LoadDataAsync;
             this.commentsButton.AfterSave += this.RefreshAsync;
-            this.grid.SelectionChanged += this.ShowCodeValidation;
+            this.grid.SelectionChanged += this.OnSelectedRowsChanged;
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace App.Billing
             // The list starts empty, so no payers are excluded or preselected when the panel first
             // loads.
             var payerRelation = new PayerRelation { ListIds = new List<int>() };
-            var payerPanel = this.primaryCheckBox.BindLoader<PayerDTO, PayerEditorBinder>(
+            var payerPanel = this.primaryCheckBox.SetSource<PayerDTO, PayerEditorBinder>(
                 payerRelation,
                 ResourceStrings.GetString2(18067),
                 SortPayers);

@@ -317,7 +317,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
     private void OnCriticalResultClicked(object sender, ItemClickEventArgs e)
     {
         // Only the first cached selection is used; results without critical data are ignored.
-        var result = ResultData.GetCachedItems<MicrobiologyTestResult>().FirstOrDefault();
+        var result = ResultData.GetRows<MicrobiologyTestResult>().FirstOrDefault();
 
         if (result == null || !result.HasCriticalData)
             return;
@@ -333,7 +333,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
 
     protected override void OpenCases(object sender, ItemClickEventArgs e)
     {
-        var result = ResultData.GetCachedItems<EditableResult>().FirstOrDefault();
+        var result = ResultData.GetRows<EditableResult>().FirstOrDefault();
 
         if (result == null)
             return;
@@ -368,14 +368,14 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
     {
         // The panel text overwrites the comments only on selected results that already have a
         // result value. The ToList snapshot keeps the loop independent of selection changes.
-        foreach (var result in ResultData.GetCachedItems<EditableResult>().ToList()
+        foreach (var result in ResultData.GetRows<EditableResult>().ToList()
                      .Cast<MicrobiologyTestResult>().Where(x => x.HasResult))
             result.Comments = CommentPanel.CommentsText;
     }
 
     protected override void OnResultsSelectionChanged(object sender, SelectedRowsEventArgs e)
     {
-        var results = ResultData.GetCachedItems<MicrobiologyTestResult>().ToList();
+        var results = ResultData.GetRows<MicrobiologyTestResult>().ToList();
 
         // Details are refreshed before the base handler runs, so base logic sees the updated
         // details.

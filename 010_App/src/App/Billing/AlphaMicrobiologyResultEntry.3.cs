@@ -1,3 +1,5 @@
+using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -55,7 +57,7 @@ namespace App.Billing
                     // items. It stays empty until OnTestIdsChanged evicts that test.
                     if (TestResults.TryGetValue(result.TestId, out var test))
                     {
-                        var options = test.ClinicalRangesAlphaMicro.Where(ra => ra.IsActive).Select(ra => ra.Result).ToList();
+                        var options = test.ClinicalRangesAlphaMicro.Where(ra => ra.Active).Select(ra => ra.Result).ToList();
 
                         if (!string.IsNullOrEmpty(result.Result))
                         {
@@ -163,7 +165,7 @@ namespace App.Billing
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIds)
         {
-            using var service = ServiceFactory.Create<MicrobiologyResultServices>();
+            using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>();
             var results = service
                 .GetResultAlphaByOrderId(orderIds, r => r.Type != ResultType.Header && r.Type != ResultType.Comment)
                 .Cast<ResultMicrobiologyAlphaDTO>()
@@ -211,7 +213,7 @@ namespace App.Billing
 
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
         {
-            using var service = ServiceFactory.Create<OrderServices>();
+            using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
             return service.GetOrderResults(orderIds).ProjectTo<OrderResultBase>(LISMapper.Instance.ConfigurationProvider).ToList();
         }
 

@@ -355,7 +355,7 @@ namespace App.Billing
                         resultText = (entry.pageSelector.EditValue?.ToString().Trim() ?? string.Empty);
                         // The selection is copied into a list first, so the set written here is
                         // the same set handed to the background save.
-                        scope.Results = entry.ResultData.GetSelectedItems<MicrobiologyTestResult>().ToList();
+                        scope.Results = entry.ResultData.GetSelectedRowObjects<MicrobiologyTestResult>().ToList();
                         enumerator = scope.Results.GetEnumerator();
                         try
                         {

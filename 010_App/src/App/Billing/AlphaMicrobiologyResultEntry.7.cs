@@ -63,7 +63,7 @@ namespace App.Billing
         {
             MinusOrderButton.Enabled = false;
 
-            List<PatientOrder> orders = OrderData.GetSelectedItems<PatientOrder>().ToList();
+            List<PatientOrder> orders = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             List<MicrobiologyTestResult> results = orders.SelectMany(o => o.Results).Cast<MicrobiologyTestResult>().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);

@@ -35,7 +35,7 @@ namespace App.Billing
                 {
                     // The blocking service call runs on the thread pool so the UI thread stays
                     // responsive while awaiting.
-                    await Task.Run(() => orderServices.SaveInternalComments(internalComments));
+                    await Task.Run(() => orderServices.AddOrUpdateInternalComments(internalComments));
                 }
             }
             catch (Exception ex)

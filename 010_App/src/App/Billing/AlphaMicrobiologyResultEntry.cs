@@ -3,6 +3,8 @@
 namespace App.Billing
 {   
     using System;
+    using MIVITIX.Core.BusinessLogic.Interfaces;
+    using MIVITIX.LIS.Environment;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
@@ -183,7 +185,7 @@ namespace App.Billing
             var editableResultDT = LISMapper.Instance.Mapper.Map<MicrobiologyTestResult, ResultMicrobiologyAlphaEditableDTO>(testResult);
 
             using IMicrobiologyResultServices microbiologyResultServices =
-                    ServiceFactory.Create<MicrobiologyResultServices>();
+                    GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>();
             
                 var saveResult =
                     microbiologyResultServices.PostAndUpdateResult(saveDTOResult, editableResultDT);
@@ -208,7 +210,7 @@ namespace App.Billing
             }
 
             using IMicrobiologyResultServices microbiologyResultServices =
-                ServiceFactory.Create<MicrobiologyResultServices>();
+                GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>();
             
             // Results are grouped by order, so each order is mapped once and refreshed once after
             // all of its results are posted.

@@ -187,7 +187,7 @@ namespace App.Billing
         {
             controller.WithSourceFilter(CreteExpressionFindTestDTO(_testId))
                 .AddColumn<string>(m => m.Result, null, null, null, null, false, Priority2.None, null, false)
-                .AddColumn<ResultFlagAlpha>(m => m.Flag, c => c.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120), null, x => MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(x, true), null, false, Priority2.None, null, false)
+                .AddColumn<ResultFlagAlpha>(m => m.Flag, c => c.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120), null, x => EnumHelper.ValueToString(x, true), null, false, Priority2.None, null, false)
                 .AddColumn<DateTime>(m => m.EffectiveDate, null, null, x => x.ToShortDateString(), null, false, Priority2.None, null, false)
                 .AddColumn<string>(m => m.StatusFormatted, c => c.WithCaption("Status").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(60), null, null, null, false, Priority2.None, null, false);
         }

@@ -51,14 +51,14 @@ namespace App.Billing
 
                 // Results with Id 0 are unsaved and go to OnResultsChangedAsync; results with any
                 // other Id go to ResetResults, so each result is passed to exactly one of the two.
-                List<QCAlphaResultDTO> newResults = controls.SelectMany(o => o.QCAlphaResults)
+                List<QCAlphaResultDTO> newResults = controls.SelectMany(o => o.Results)
                                                             .Where(o => o.Id == 0)
                                                             .ToList();
 
                 // Not awaited, so ResetResults below may start before this work has finished.
                 OnResultsChangedAsync(newResults);
 
-                List<QCAlphaResultDTO> savedResults = controls.SelectMany(o => o.QCAlphaResults)
+                List<QCAlphaResultDTO> savedResults = controls.SelectMany(o => o.Results)
                                                               .Where(o => o.Id != 0)
                                                               .ToList();
 
@@ -166,7 +166,7 @@ namespace App.Billing
             {
                 // Single throws when no control row, or more than one, has this row's QCControlId,
                 // so every result row must belong to exactly one loaded control.
-                IEnumerable<QCControlInstrumentDTO> instruments = controlResults.GetRows().Single(o => o.Id == result.QCControlId)
+                IEnumerable<QCControlInstrumentDTO> instruments = controlResults.GetRows().Single(o => o.Id == result.ControlId)
                     .Instruments;
 
                 // One editor is cached per test id, so rows with the same TestId share one lookup
@@ -230,7 +230,7 @@ namespace App.Billing
             bmm.BeginUpdate();
             try
             {
-                resultGrid.BeginUpdate();
+                resultGrid.BeginDataUpdate();
 
                 BindControlResults(controls, level.GetFlags());
             }
@@ -238,7 +238,7 @@ namespace App.Billing
             {
                 UpdateButtonStates(ids.Count == 1, ids.Count > 0);
                 bmm.EndUpdate();
-                resultGrid.EndUpdate();
+                resultGrid.EndDataUpdate();
             }
 
             // Enabled only after a load that completed; an exception thrown by the load skips it.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace App.Billing;
 
 using DevExpress.Data;

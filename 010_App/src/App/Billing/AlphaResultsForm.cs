@@ -154,7 +154,7 @@ namespace App.Billing
         /// </summary>
         private void InitializeControlResults()
         {
-            controlResults = controlResultGrid.GetDataSource<QCControlAlphaResultDTO>(ConfigureAlphaControlGrid);
+            controlResults = controlResultGrid.CreateGridBuilder<QCControlAlphaResultDTO>(ConfigureAlphaControlGrid);
             controlResultGrid.RowSelected += OnResultsRowSelected;
             controlResultGrid.Reload += OnControlResultsReloaded;
         }
@@ -177,7 +177,7 @@ namespace App.Billing
         /// </summary>
         private void InitializeAlphaResults()
         {
-            alphaResults = resultGrid.GetDataSource<QCAlphaResultDTO>(ConfigureAlphaResultGrid);
+            alphaResults = resultGrid.CreateGridBuilder<QCAlphaResultDTO>(ConfigureAlphaResultGrid);
             resultGrid.RowSelected += OnCommentRowSelected;
         }
 
@@ -205,7 +205,7 @@ namespace App.Billing
             {
                 // Single throws if the row's control is missing from controlResults or appears
                 // more than once, so the control grid must hold exactly one row per control id.
-                var instruments = controlResults.GetRows().Single(c => c.Id == current_row.QcControlDto.Id).Instruments;
+                var instruments = controlResults.GetRows().Single(c => c.Id == current_row.ControlId).Instruments;
                 // Keyed by lot and test with the editor type as suffix, so it never collides with
                 // the result combo box key in the shared editorCache; the instrument list is read
                 // only when the editor is first built for that key.

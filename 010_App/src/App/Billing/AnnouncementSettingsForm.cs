@@ -77,9 +77,9 @@ namespace App.Billing
                     .AddGridLoaded(gc => gc
                         .WithMultiSelect(true)
                         .AddColumn(row => row.AnnouncementText, col => col.WithCaption("AAAAA"), null, null, null, false, Priority2.None, null, false)
-                        .AddColumn(row => row.StartDateFormatted, col => col.WithCaption("BBBBB"), null, null, null, false, Priority2.None, null, false)
-                        .AddColumn(row => row.EndDateFormatted, col => col.WithCaption("CCCCC"), null, null, null, false, Priority2.None, null, false)
-                        .AddColumn(row => row.ShowToLoggedUsersOnlyFormatted, col => col.WithCaption("DDDDD"), null, null, null, false, Priority2.None, null, false)
+                        .AddColumn(row => row.StartDateText, col => col.WithCaption("BBBBB"), null, null, null, false, Priority2.None, null, false)
+                        .AddColumn(row => row.EndDateText, col => col.WithCaption("CCCCC"), null, null, null, false, Priority2.None, null, false)
+                        .AddColumn(row => row.VisibilityText, col => col.WithCaption("DDDDD"), null, null, null, false, Priority2.None, null, false)
                         .AddColumn(row => row.StatusFormatted, col => col.WithCaption("EEEEE"), null, null, null, false, Priority2.None, null, false)
                     ),
                 null,

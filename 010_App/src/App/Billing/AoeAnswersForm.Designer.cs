@@ -680,7 +680,7 @@ namespace App.Billing
             this.designAnswersGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.designAnswersGrid.SearchPanelEnabled = true;
             this.designAnswersGrid.SelectedId = null;
-            this.designAnswersGrid.Status = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.All;
+            this.designAnswersGrid.Status = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Both;
             this.designAnswersGrid.GridStatus = null;
             this.designAnswersGrid.IgnoreActiveCheckedChange = false;
             this.designAnswersGrid.IsLeft = false;

@@ -32,7 +32,7 @@ namespace App.Billing
 					if (state != 0)
 					{
 						this.SaveState = new ToxicologyOrderFilters.CancelExportsContext();
-						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetSelectedRows().ToList<ToxicologyOrderDTO>();
+						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
 						// With nothing selected it finishes before the busy indicator is shown, so
 						// there is nothing to close.
 						if (!list.Any<ToxicologyOrderDTO>())
@@ -132,7 +132,7 @@ namespace App.Billing
 					if (state != 0)
 					{
 						this.SaveState = new ToxicologyOrderFilters.RestoreWaivedOrdersContext();
-						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetSelectedRows().ToList<ToxicologyOrderDTO>();
+						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
 						if (!list.Any<ToxicologyOrderDTO>())
 						{
 							State = -2;
@@ -223,7 +223,7 @@ namespace App.Billing
 					TaskAwaiter<int> taskAwaiter;
 					if (state != 0)
 					{
-						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetSelectedRows().ToList<ToxicologyOrderDTO>();
+						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
 						if (!list.Any<ToxicologyOrderDTO>())
 						{
 							State = -2;
@@ -297,7 +297,7 @@ namespace App.Billing
 					{
 						// FirstOrDefault returns null on an empty selection, which ends the
 						// handler before the splash appears.
-						ToxicologyOrderDTO toxicologyOrderDTO = owner.toxicologyOrders.GetSelectedRows().FirstOrDefault<ToxicologyOrderDTO>();
+						ToxicologyOrderDTO toxicologyOrderDTO = owner.toxicologyOrders.GetItems().FirstOrDefault<ToxicologyOrderDTO>();
 						if (toxicologyOrderDTO == null)
 						{
 							State = -2;
@@ -384,7 +384,7 @@ namespace App.Billing
 					TaskAwaiter<OrderCommentsForm> taskAwaiter;
 					if (state != 0)
 					{
-						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetSelectedRows().ToList<ToxicologyOrderDTO>();
+						List<ToxicologyOrderDTO> list = owner.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
 						if (!list.Any<ToxicologyOrderDTO>())
 						{
 							State = -2;

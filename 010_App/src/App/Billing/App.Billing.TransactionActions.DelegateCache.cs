@@ -9,6 +9,13 @@ namespace App.Billing
 		private sealed partial class DelegateCache
 		{
 			public static readonly DelegateCache Instance = new DelegateCache();
+			public static System.Action<GridColumnBuilder2<PayerDTO, string>> PayerActiveDisplayHandler;
+			public static System.Action<GridColumnConfigurator<ClientSummary>> CodeSortHandler;
+			public static System.Action<GridColumnConfigurator<ClientSummary>> InvoiceRowDetailColumnConfigurator;
+			public static System.Action<GridColumnBuilder2<ClientSummary, string>> DtoActiveDisplayHandler;
+			public static System.Action<GridColumnBuilder2<ClientSummary, string>> DisplaySortHandler;
+			public static System.Action<GridColumnConfigurator<PatientModel2>> PatientCodeSortHandler;
+			public static System.Action<GridColumnConfigurator<PatientModel2>> PatientNameSortHandler;
 
 			/// <summary>
 			/// Lazily caches the caption delegate so every payer grid reuses one instance instead

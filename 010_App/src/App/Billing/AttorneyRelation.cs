@@ -30,10 +30,16 @@ namespace App.Billing
         {
             // The service is disposed at the end of the block, and ToList runs first so the caller
             // gets a populated list.
-            using (var sv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AttorneyService>())
+            // AttorneyService is not IDisposable, so it is disposed explicitly rather than by a using block.
+            var sv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AttorneyService>();
+            try
             {
                 // Only active attorneys are returned. No filter can widen or narrow the set.
                 return sv.GetActive().ToList();
+            }
+            finally
+            {
+                sv.Dispose();
             }
         }
 

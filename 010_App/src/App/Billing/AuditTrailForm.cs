@@ -419,9 +419,9 @@ namespace App.Billing
             this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             this.statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.separatorPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlFilters)).BeginInit();
             this.pnlFilters.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.actionTypeCombo.Properties)).BeginInit();
@@ -484,11 +484,11 @@ namespace App.Billing
             this.grid.Size = new System.Drawing.Size(816, 319);
             this.grid.IsAutoRefresh = true;
             // 
-            // separatorPanel
+            // HeaderPanel
             // 
-            this.separatorPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-            this.separatorPanel.Appearance.Options.UseBackColor = true;
-            this.separatorPanel.Size = new System.Drawing.Size(816, 4);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(816, 4);
             // 
             // pnlFilters
             // 
@@ -614,9 +614,9 @@ namespace App.Billing
             this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             this.statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.separatorPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlFilters)).EndInit();
             this.pnlFilters.ResumeLayout(false);
             this.pnlFilters.PerformLayout();

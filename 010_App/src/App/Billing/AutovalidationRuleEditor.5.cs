@@ -14,6 +14,11 @@ namespace App.Billing
             where TEntity : AutovalidationRule
             where TDto : AutovalidationRuleDTO
         {
+            // Set by InitializeRule before the grid loads.
+            public AutovalidationRuleEditor Owner;
+            public IQueryable<TEntity> Query;
+            public Func<IQueryable<TEntity>, IQueryable<TDto>> Projection;
+            private Action<EntityGrid<TEntity, TDto>> Configure;
             /// <summary>
             /// Wires one editor to this form's controls and handlers for the given rule and DTO
             /// types, so every rule type shares the same screen.

@@ -38,6 +38,9 @@ namespace App.Billing
                         null, null, null, null, false, Priority2.None, null, default(FormatType?), default(MaskType?), null, false);
             }
 
+            /// <summary>The result type combo lists each result type wrapped for display (SetupResultTypes).</summary>
+            internal ResultTypeWrapper2 WrapResultType(ResultType resultType) => new ResultTypeWrapper2(resultType);
+
             internal void FilterByCode(GridColumnBuilder2<PatientModel2, string> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(160893));

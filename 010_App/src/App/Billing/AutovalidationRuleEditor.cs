@@ -78,7 +78,7 @@ namespace App.Billing
             binder.Query = GetRuleQuery<TEntity>();
             binder.Projection = GetRuleProjection<TEntity, TDto>();
 
-            LoadGrid<TEntity, TDto>(DelegateCache<TEntity, TDto>.Instance.PassThroughQuery, binder.ConfigureEditor, null, false, true);
+            LoadGrid<TEntity, TDto>(DelegateCache<TEntity, TDto>.Instance.PassThroughQuery, binder.Bind, null, false, true);
 
             reportGrid.PrintRequested += OnDataError;
         }
@@ -128,7 +128,7 @@ namespace App.Billing
             // returned from GetTestFilter, which is null in the base form.
             var query = new ActiveOrderEntryQuery { ListIds = new List<int>(), ActiveFilter = GetTestFilter() };
 
-            testsPicker.BindLoader<TestItem, TestDetailsForm>(query, Resources.DontApplyToTests, FilterDelegates.Instance.SortByCode)
+            testsPicker.SetSource<TestItem, TestDetailsForm>(query, Resources.DontApplyToTests, FilterDelegates.Instance.SortByCode)
                 .Configure<TestItem>(FilterDelegates.Instance.BuildCodeNameSort);
 
             testsPicker.RefreshLayout();

@@ -7,6 +7,7 @@ using MIVITIX.LIS.Messaging.Enums;
 using MIVITIX.LIS.Scheduling;
 using MIVITIX.LIS.Scheduling.Hangfire;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs;
+using LIS.Services.Hangfires;
 
 namespace App.Billing
 {
@@ -215,14 +216,14 @@ namespace App.Billing
                 }
 
                 /// For the microbiology
-                jobKey = string.Format(Resources.FormatHangfireAutovalidationJobName, AutovalidationType.Micro);
+                jobKey = string.Format(Resources.FormatHangfireAutovalidationJobName, AutovalidationType.Microbiology);
                 if (model.EnabledMicrobiology)
                 {
                     // The same autoValidationJob instance is captured by all three lambdas. Only
                     // the AutovalidationType argument tells the scheduled calls apart.
                     hfClient.AddOrUpdate(
                                         jobKey,
-                                        () => autoValidationJob.Execute(AutovalidationType.Micro),
+                                        () => autoValidationJob.Execute(AutovalidationType.Microbiology),
                                         CronExpression.Minutely(model.IntervalMicrobiology),
                                         TimeZoneInfo.Utc,
                                         JobPriority.None);
@@ -233,12 +234,12 @@ namespace App.Billing
                 }
 
                 /// For the toxicology 
-                jobKey = string.Format(Resources.FormatHangfireAutovalidationJobName, AutovalidationType.Tox);
+                jobKey = string.Format(Resources.FormatHangfireAutovalidationJobName, AutovalidationType.Toxicology);
                 if (model.EnabledToxicology)
                 {
                     hfClient.AddOrUpdate(
                                         jobKey,
-                                        () => autoValidationJob.Execute(AutovalidationType.Tox),
+                                        () => autoValidationJob.Execute(AutovalidationType.Toxicology),
                                         CronExpression.Minutely(model.IntervalToxicology),
                                         TimeZoneInfo.Utc,
                                         JobPriority.None);

@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
+using MIVITIX.Core.BusinessLogic.Utils;
 
 namespace App.Billing
 {
@@ -103,7 +104,7 @@ namespace App.Billing
                 Predicate = ob => ob.TestType == TestType.Results || ob.TestType == TestType.Calculated
             };
 
-            clinicalRangesPicker.SetDataSource<ClinicalRangeAlphaDTO, AlphaRangeForm>(relation, ResourceStrings.GetString2(16656), query => query
+            clinicalRangesPicker.SetSource<ClinicalRangeAlphaDTO, AlphaRangeForm>(relation, ResourceStrings.GetString2(16656), query => query
                     .SortBy(AddRangeColumns, ColumnSortOrder.Descending)
                     .ThenSortBy(AddRangeColumns, ColumnSortOrder.Descending))
                 .Configure<ClinicalRangeAlphaDTO>(filters => filters
@@ -504,10 +505,10 @@ namespace App.Billing
             // 
             // toolbar
             // 
-            this.toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.toolbar.Appearance.Options.UseBackColor = true;
-            this.grid.AutoSizeColumns = true;
-            this.grid.ShowFooter = true;
+            this.commandBar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.commandBar.Appearance.Options.UseBackColor = true;
+            this.reportGrid.AutoSizeColumns = true;
+            this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel
             // 

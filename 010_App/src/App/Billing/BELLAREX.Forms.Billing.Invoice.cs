@@ -117,7 +117,7 @@ namespace App.Billing
             var strIds = !string.IsNullOrEmpty(charge.Modifier)
                 ? charge.Modifier.Split(',').Select(x => x.Trim()).ToArray()
                 : new string[0];
-            var permittedDxIds = modifiers?.Where(x => strIds.Contains(x.ModifierId.ToString()))
+            var permittedDxIds = modifiers?.Where(x => strIds.Contains(x.Id.ToString()))
                 .Select(z => string.Join(commaSeparator, z.PermittedDX.Select(x => x.PermittedDXId.ToString())))
                 .ToList();
             if (permittedDxIds != null && permittedDxIds.Any())

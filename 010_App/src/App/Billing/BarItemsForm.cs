@@ -26,7 +26,7 @@ namespace App.Billing
 		{
 			InitializeComponent();
 			InitializeGrid();
-			toolbar.StatusChanged += new StatusChangedHandler3(HandleLoad);
+			toolbar.Saved += new StatusChangedHandler3(HandleLoad);
 		}
 		private void InitializeGrid()
 		{
@@ -127,7 +127,7 @@ namespace App.Billing
 			toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
 			toolbar.Appearance.Options.UseBackColor = true;
 			toolbar.Location = new System.Drawing.Point(14, 10);
-			toolbar.Permissions = CommentPermissions.Export;
+			toolbar.State = CommentPermissions.Export;
 			toolbar.Size = new System.Drawing.Size(76, 134);
 			grid.Font = new System.Drawing.Font(ResourceStrings.GetString2(134603), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			grid.SecondaryPanelVisible = true;

@@ -257,7 +257,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 orderRequisitionForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderRequisitionForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await orderRequisitionForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
                 // After the edit, the rows are reloaded so the grid shows the changed order data
                 // while each row keeps its place.
                 await ReloadDataAsync();

@@ -23,7 +23,7 @@ namespace App.Billing
         /// Null excluded or reserved ids count as empty. Requested ids are passed as given, and the
         /// form is returned only after MatchCodeAsync completes.
         /// </summary>
-        public static async Task<AdditionalFeesForm> CreateAsync(SelectionOptions options, IEnumerable<int> requestedIds, IEnumerable<int> excludedIds, IEnumerable<int> reservedIds)
+        public static async Task<AdditionalFeesForm> CreateAsync(IEnumerable<int> requestedIds, IEnumerable<int> excludedIds, IEnumerable<int> reservedIds, SelectionOptions options)
         {
             AdditionalFeesForm processor = new AdditionalFeesForm(options);
             await processor.MatchCodeAsync(

@@ -110,13 +110,13 @@ namespace App.Billing
         private void ResetForm(object sender, EventArgs e)
         {
             descriptionEditor.Clear();
-            taxToggle.ResetButtonClick();
+            taxToggle.ClearText();
             entityGrid.ResetButtonClick();
-            footerToggle.ResetButtonClick();
-            headerToggle.ResetButtonClick();
+            footerToggle.ClearText();
+            headerToggle.ClearText();
             taxCheck.Checked = false;
-            subtotalToggle.ResetButtonClick();
-            totalToggle.ResetButtonClick();
+            subtotalToggle.ClearText();
+            totalToggle.ClearText();
             printHeaderCheck.Checked = false;
             exportCheck.Checked = false;
             autoSubmitCheck.Checked = false;
@@ -130,18 +130,18 @@ namespace App.Billing
             billingFormatCombo.SelectedIndex = -1;
             claimIndicatorCombo.SelectedIndex = -1;
             clearingHouseGrid.SelectedId = null;
-            patientEditor.ResetButtonClick();
-            numberingToggle.ResetButtonClick();
-            payerEditor.ResetButtonClick();
-            guarantorEditor.ResetButtonClick();
+            patientEditor.ClearText();
+            numberingToggle.ClearText();
+            payerEditor.ClearText();
+            guarantorEditor.ClearText();
             customCheck.Checked = false;
             defaultCheck.Checked = true;
             // The grid is disabled here to match defaultCheck being checked above.
             clearingHouseGrid.Enabled = false;
-            numberingToggle.ReadOnly = true;
-            patientEditor.ReadOnly = true;
-            guarantorEditor.ReadOnly = true;
-            payerEditor.ReadOnly = true;
+            numberingToggle.EditorEnabled = false;
+            patientEditor.EditorEnabled = false;
+            guarantorEditor.EditorEnabled = false;
+            payerEditor.EditorEnabled = false;
             requiredInfo = null;
             removeQuantityButton.SelectedAmount = 0;
             addQuantityButton.SelectedAmount = 0;
@@ -255,24 +255,24 @@ namespace App.Billing
                     clearingHouseGrid.SelectedId = c.ClearingHouseId;
                     clearingHouseGrid.Enabled = true;
 
-                    payerEditor.ReadOnly = false;
-                    guarantorEditor.ReadOnly = false;
-                    patientEditor.ReadOnly = false;
-                    numberingToggle.ReadOnly = false;
-                    payerEditor.ResetButtonClick();
-                    guarantorEditor.ResetButtonClick();
-                    patientEditor.ResetButtonClick();
-                    numberingToggle.ResetButtonClick();
+                    payerEditor.EditorEnabled = true;
+                    guarantorEditor.EditorEnabled = true;
+                    patientEditor.EditorEnabled = true;
+                    numberingToggle.EditorEnabled = true;
+                    payerEditor.ClearText();
+                    guarantorEditor.ClearText();
+                    patientEditor.ClearText();
+                    numberingToggle.ClearText();
                     defaultCheck.Checked = false;
                 }
                 else
                 {
                     defaultCheck.Checked = true;
                     clearingHouseGrid.Enabled = false;
-                    payerEditor.ReadOnly = true;
-                    guarantorEditor.ReadOnly = true;
-                    patientEditor.ReadOnly = true;
-                    numberingToggle.ReadOnly = true;
+                    payerEditor.EditorEnabled = false;
+                    guarantorEditor.EditorEnabled = false;
+                    patientEditor.EditorEnabled = false;
+                    numberingToggle.EditorEnabled = false;
                     // The saved interchange codes are shown only in the non-clearing-house mode.
                     // In the other mode these fields are reset.
                     payerEditor.Text = c.ApplicationReceiverCode;

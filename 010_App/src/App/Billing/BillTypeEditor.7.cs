@@ -31,7 +31,7 @@ namespace App.Billing
                 var query = new PayerRelation
                 {
                     Id = billTypeId,
-                    ListIds = await Task.Run(() => service.GetAllPayersAssignedFilteredBy_Id(billTypeId))
+                    ListIds = await Task.Run(() => service.GetPayersByBillTypeId(billTypeId))
                 };
 
                 var engine = dialog.ShowBrowserWithLimit<PayerDTO, PayerEditorBinder>(query, ResourceStrings.GetString2(18067), SortByCode, 1, reloadAfterSave);
@@ -55,7 +55,7 @@ namespace App.Billing
                     {
                         Payers = selectedIds
                     };
-                    await Task.Run(() => service.SetPayers(billTypeId, billType));
+                    await Task.Run(() => service.UpdatePayers(billTypeId, billType));
 
                     if (updateSelectedAmount)
                     {
@@ -85,7 +85,7 @@ namespace App.Billing
                 var query = new TravelFeeRelation
                 {
                     Id = billTypeId,
-                    ListIds = await Task.Run(() => service.GetAllTravelFeesAssignedFilteredBy_Id(billTypeId))
+                    ListIds = await Task.Run(() => service.GetTravelFeesByBillTypeId(billTypeId))
                 };
 
                 var engine = dialog.ShowBrowserForSource<TravelFeeDTO, TravelFeeForm>(query, ResourceStrings.GetString2(121997), BindTravelFeeSort, false);
@@ -103,7 +103,7 @@ namespace App.Billing
                     {
                         TravelFees = selectedIds
                     };
-                    await Task.Run(() => service.SetTravelFees(billTypeId, billType));
+                    await Task.Run(() => service.UpdateTravelFees(billTypeId, billType));
 
                     if (updateSelectedAmount)
                     {
@@ -129,7 +129,7 @@ namespace App.Billing
             {
                 // The service call runs off the UI thread, and the service is disposed only after
                 // it finishes.
-                await Task.Run(() => service.SetRequiredInfo(billTypeId, billType));
+                await Task.Run(() => service.UpdateRequiredInfo(billTypeId, billType));
             }
         }
     }

@@ -112,8 +112,8 @@ namespace App.Billing
             clearingHouseGrid.SetFormType(typeof(ClearingHouseForm)).BindList<MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO>(x =>
             {
                 x.DataSource = clearingHouses;
-                x.DisplayMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.ClearingHouseName);
-                x.ValueMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.ClearingHouseId);
+                x.DisplayMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.Name);
+                x.ValueMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.Id);
                 x.NullText = "No Selected Clearing House";
             });
 

@@ -14,6 +14,10 @@ namespace App.Billing
 
     internal partial class BillTypeEditor : GridForm {
         private sealed partial class BillTypeGridHandlers {
+            public static Action<GridColumnConfigurator<PayerDTO>> CodeSortHandler;
+            public static Action<GridColumnConfigurator<PayerDTO>> NameSortOrderHandler;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> NameSortHandler;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> NameFilterHandler;
             public static readonly BillTypeGridHandlers Instance = new BillTypeGridHandlers();
 
             

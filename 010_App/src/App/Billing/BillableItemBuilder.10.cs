@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Billing.HL7.Model;
 
@@ -12,6 +13,33 @@ namespace App.Billing
     {
         private sealed partial class BillableItemIterator : IEnumerable<BilleableItem>, IEnumerable, IEnumerator<BilleableItem>, IDisposable, IEnumerator
         {
+            // The iterator's state: -2 created, 0 start, -3/1 charge enumerator open, -1 finished.
+            private int state;
+            private BilleableItem current;
+            private readonly int initialThreadId;
+            // Set by BuildBillableItems and copied into the private fields by GetEnumerator.
+            public IUnitOfWork UnitOfWork;
+            public MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order SourceOrder;
+            public ConfirmResult FilterMode;
+            private IUnitOfWork unitOfWork;
+            private MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order;
+            private ConfirmResult filterMode;
+            private OrderContext3 closure;
+            private IEnumerator<MIVITIX.Core.Domain.Data.Entities.Billing.Charges.ProcedureCharge> charges;
+
+            [DebuggerHidden]
+            public BillableItemIterator(int state)
+            {
+                this.state = state;
+                initialThreadId = Environment.CurrentManagedThreadId;
+            }
+
+            /// <summary>The order the charge query reads, captured as a field.</summary>
+            private sealed class OrderContext3
+            {
+                public MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order order;
+            }
+
             bool IEnumerator.MoveNext()
             {
                 bool handled = false;

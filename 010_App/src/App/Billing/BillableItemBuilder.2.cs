@@ -21,7 +21,7 @@ namespace App.Billing
         /// </summary>
         internal static IEnumerable<BilleableItem> BuildBillableItems(IUnitOfWork unitOfWork, Order order, ConfirmResult filterMode)
         {
-            return new BillableItemIterator(-2) { UnitOfWork = unitOfWork, Order = order, Mode = filterMode };
+            return new BillableItemIterator(-2) { UnitOfWork = unitOfWork, SourceOrder = order, FilterMode = filterMode };
         }
 
         private static bool TryAddProcedureItem(this Order order, int procedureId, int testId, ConfirmResult scope)

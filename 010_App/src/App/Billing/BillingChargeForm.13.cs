@@ -38,26 +38,26 @@ namespace App.Billing
 
             var perDiemScope = new PerDiemPostScope();
             perDiemScope.Selection = chargeScope;
-            perDiemScope.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PerDiemService>();
+            perDiemScope.PerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PerDiemService>();
             // Each service is disposed as soon as its own pass finishes, so the three are never
             // open at the same time.
-            using (perDiemScope.Service)
+            using (perDiemScope.PerDiemService)
             {
                 await Task.Run(() => perDiemScope.AddToPerDiem());
             }
 
             var perDiemUpdateScope = new PerDiemUpdateScope();
             perDiemUpdateScope.Selection = chargeScope;
-            perDiemUpdateScope.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
-            using (perDiemUpdateScope.Service)
+            perDiemUpdateScope.InvoiceChargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
+            using (perDiemUpdateScope.InvoiceChargeService)
             {
                 await Task.Run(() => perDiemUpdateScope.SetChargePerDiem());
             }
 
             var billingStatusScope = new BillingStatusScope();
             billingStatusScope.Selection = chargeScope;
-            billingStatusScope.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
-            using (billingStatusScope.Service)
+            billingStatusScope.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
+            using (billingStatusScope.BillingOrderService)
             {
                 await Task.Run(() => billingStatusScope.UpdateChargeBillingStatus());
             }

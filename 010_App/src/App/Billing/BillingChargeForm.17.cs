@@ -47,7 +47,7 @@ namespace App.Billing
                 {
                     // The assignment runs off the UI thread; the service is disposed only after
                     // the awaited call completes.
-                    await Task.Run(() => physicianService.AssignPhysician(selectedIds, physicianIds));
+                    await Task.Run(() => physicianService.AddPhysicianToOrders(selectedIds, physicianIds));
                 }
 
                 await ProcessOrderIdsAsync(selectedIds);
@@ -108,7 +108,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                await editForm.LoadOrderAsync(entity.Id, this, true, OrderEditSource.Default);
+                await editForm.ShowOrder(this, OrderEditSource.Default, entity.Id, true);
 
                 // Any result other than OK leaves the lists as they are.
                 if (editForm.DialogResult != DialogResult.OK) return;

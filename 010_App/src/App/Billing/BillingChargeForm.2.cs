@@ -220,7 +220,7 @@ namespace App.Billing
             var sortColumn = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(charge => charge.Status);
             // The status name is upper-cased to match the text built into the sort expression, so
             // charges with that status sort apart from the rest.
-            var status = EnumHelper.ValueToEnum<BillingChargeStatus>(ResourceStrings.GetString2(265731)).ToString().ToUpper();
+            var status = EnumHelper.StringToValue<BillingChargeStatus>(ResourceStrings.GetString2(265731)).ToString().ToUpper();
             var sortExpression = ResourceStrings.GetString2(263271) + sortColumn + ResourceStrings.GetString2(338740) + status + ResourceStrings.GetString2(329880);
             chargeList.SortBy(sortColumn, sortExpression);
             chargeGrid.SaveLayout(false);

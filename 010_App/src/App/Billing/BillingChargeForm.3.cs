@@ -37,22 +37,22 @@ namespace App.Billing
             // code or a deleted modifier leaves that slot null. SingleOrDefault throws if two live
             // modifiers share a code.
             var modifier1 = this.modifiers
-                .SingleOrDefault(m => m.ModifierCode == modifierCodes.ElementAtOrDefault(0)
+                .SingleOrDefault(m => m.Code == modifierCodes.ElementAtOrDefault(0)
                     && m.DeletedDate == null)
                 ?.Id;
 
             var modifier2 = this.modifiers
-                .SingleOrDefault(m => m.ModifierCode == modifierCodes.ElementAtOrDefault(1)
+                .SingleOrDefault(m => m.Code == modifierCodes.ElementAtOrDefault(1)
                     && m.DeletedDate == null)
                 ?.Id;
 
             var modifier3 = this.modifiers
-                .SingleOrDefault(m => m.ModifierCode == modifierCodes.ElementAtOrDefault(2)
+                .SingleOrDefault(m => m.Code == modifierCodes.ElementAtOrDefault(2)
                     && m.DeletedDate == null)
                 ?.Id;
 
             var modifier4 = this.modifiers
-                .SingleOrDefault(m => m.ModifierCode == modifierCodes.ElementAtOrDefault(3)
+                .SingleOrDefault(m => m.Code == modifierCodes.ElementAtOrDefault(3)
                     && m.DeletedDate == null)
                 ?.Id;
 
@@ -69,14 +69,14 @@ namespace App.Billing
 
             var updateItemValue = true;
 
-            if (fieldName == nameof(ChargeClientPatientDTO.Quantity))
+            if (fieldName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
                 // Quantity must be strictly positive; zero or a negative value fails the edit. The
                 // cast unboxes, so newValue must arrive as a decimal.
                 updateItemValue = (decimal)newValue > decimal.Zero;
             }
 
-            if (fieldName == nameof(ChargeClientPatientDTO.UnitPricing))
+            if (fieldName == nameof(ChargeClientPatientDTO.UnitPrice))
             {
                 // Unit price must be strictly positive and must arrive boxed as an int.
                 updateItemValue = (int)newValue > 0;
@@ -96,10 +96,10 @@ namespace App.Billing
         {
             var view = (GridView)sender;
 
-            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.Quantity))
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
-                var unitColumn = view.Columns[nameof(ChargeClientPatientDTO.UnitPricing)];
-                var extendedColumn = view.Columns[nameof(ChargeClientPatientDTO.ExtendedAmount)];
+                var unitColumn = view.Columns[nameof(ChargeClientPatientDTO.UnitPrice)];
+                var extendedColumn = view.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
                 var unitValue = view.GetRowCellValue(e.RowHandle, unitColumn);
                 var quantityValue = Convert.ToDecimal(e.Value);
@@ -120,10 +120,10 @@ namespace App.Billing
         {
             var view = (GridView)sender;
 
-            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.UnitPricing))
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.UnitPrice))
             {
-                var quantityColumn = view.Columns[nameof(ChargeClientPatientDTO.Quantity)];
-                var extendedColumn = view.Columns[nameof(ChargeClientPatientDTO.ExtendedAmount)];
+                var quantityColumn = view.Columns[nameof(ChargeClientPatientDTO.NumberOfUnits)];
+                var extendedColumn = view.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
                 // Despite its name, this holds the row's quantity; the new unit price comes from
                 // e.Value.
@@ -144,14 +144,14 @@ namespace App.Billing
         {
             // The summary value is unboxed as decimal, so the ExtendedAmount summary must produce
             // a decimal.
-            var result = ((GridView)sender).Columns[nameof(ChargeClientPatientDTO.ExtendedAmount)].SummaryItem.SummaryValue;
+            var result = ((GridView)sender).Columns[nameof(ChargeClientPatientDTO.Amount)].SummaryItem.SummaryValue;
 
             this.captionLabel.Text = this.FormatTotalText((decimal)result);
         }
 
         private void UpdateSubtotalLabel(object sender)
         {
-            var result = ((GridView)sender).Columns[nameof(ChargeClientPatientDTO.PaidAmount)].SummaryItem.SummaryValue;
+            var result = ((GridView)sender).Columns[nameof(ChargeClientPatientDTO.Paid)].SummaryItem.SummaryValue;
 
             this.infoLabel.Text = this.FormatSubtotalText((decimal)result);
         }
@@ -210,7 +210,7 @@ namespace App.Billing
         {
             GridView view = sender as GridView;
 
-            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.ExtendedAmount))
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.Amount))
             {
                 // Selected rows keep the selection colour, so the highlight applies only to
                 // unselected rows.

@@ -30,7 +30,7 @@ internal partial class BillingChargeForm : ScannerForm
         {
             // First throws if a selected charge's invoice is not among the pending invoices, so
             // every selected charge must belong to a listed invoice.
-            InvoiceClientPatientDTO invoice = invoicesNotConfirmed.First(c => c.InvoiceId == selectedCharge.InvoiceId);
+            InvoiceClientPatientDTO invoice = invoicesNotConfirmed.First(c => c.InvoiceId == selectedCharge.Parent.InvoiceId);
             var charges = new List<ChargeClientPatientDTO>();
             charges = invoice.Charges.ToList();
             // Removing by ChargeId drops every copy of that id in the invoice; an id not present

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data;
@@ -15,6 +16,18 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static Func<InvoiceClientPatientDTO, bool> InvoiceFilterD;
+			public static Func<InvoiceClientPatientDTO, int> InvoiceIntSelectorC;
+			public static Func<ChargeClientPatientDTO, bool> ChargeFilterA;
+			public static Func<ChargeClientPatientDTO, bool> ChargeFilterB;
+			public static Func<ChargeClientPatientDTO, bool> ChargeFilterC;
+			public static Func<InvoiceClientPatientDTO, bool> InvoiceFilterE;
+			public static Func<InvoiceClientPatientDTO, bool> InvoiceFilterF;
+			public static Func<InvoiceClientPatientDTO, bool> InvoiceFilterG;
+			public static Func<InvoiceClientPatientDTO, bool> InvoiceFilterI;
+			public static Func<InvoiceClientPatientDTO, IEnumerable<ChargeClientPatientDTO>> InvoiceChargesSelector;
+			public static Func<ChargeClientPatientDTO, bool> ChargeFilterD;
+			public static Func<ChargeClientPatientDTO, bool> ChargeFilterE;
 			public static readonly DelegateCache Instance = new DelegateCache();
 
 			/// <summary>
@@ -188,6 +201,26 @@ namespace App.Billing
 				return new EnumItem(EnumHelper.ValueToString<ChargesFilters>(filter, false), filter);
 			}
 
+			internal bool IsChargeStatusPending(ChargeClientPatientDTO charge)
+			{
+				return charge.ChargeStatus == BillingChargeStatus.Pending;
+			}
+			internal int GetChargeOrderId(ChargeClientPatientDTO charge)
+			{
+				return charge.OrderId;
+			}
+			internal int ReadInvoiceLisId(InvoiceClientPatientDTO invoice)
+			{
+				return invoice.LisId;
+			}
+			internal int ReadInvoiceKey(InvoiceClientPatientDTO invoice)
+			{
+				return invoice.Id;
+			}
+			internal int GetPatientId(InvoiceClientPatientDTO invoice)
+			{
+				return invoice.PatientID;
+			}
 			internal int GetInvoiceIdFromDto(InvoiceClientPatientDTO invoice)
 			{
 				return invoice.Id;

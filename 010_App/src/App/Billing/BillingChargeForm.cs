@@ -168,12 +168,12 @@ namespace App.Billing
         {
             // The presenter is bound to the selected invoice rows and wired to the invoice context
             // menu. The constructor relies on it being set before it removes or reads rows.
-            this.invoiceSource = this.invoiceGrid.GetSelectedRows<InvoiceClientPatientDTO>(this.BuildInvoiceGridMenu);
+            this.invoiceSource = this.invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(this.BuildInvoiceGridMenu);
             var patientOrderStatusList = EnumItem.GetEnumItems<MissingTypes>();
-            this.invoiceGrid.SetRepositoryComboEnum(patientOrderStatusList, 0);
+            this.invoiceGrid.SetFilterItems(patientOrderStatusList, 0);
 
             this.invoiceGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnGridRowSelected);
-            this.invoiceGrid.FilterValueChanged += new ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
+            this.invoiceGrid.ValueChanged += new ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
             this.invoiceGrid.DataChanged += new EventHandler(this.OnInvoiceGridChanged);
         }
 
@@ -181,7 +181,7 @@ namespace App.Billing
         {
             // The modifiers are loaded once, when the charge grid is built.
             this.modifiers = this.GetModifiers().ToList();
-            this.chargeList = this.chargeGrid.GetSelectedRows<ChargeClientPatientDTO>(this.BuildChargeGridMenu);
+            this.chargeList = this.chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(this.BuildChargeGridMenu);
 
             // One filter entry is built for each ChargesFilters value, using its display text. The
             // combo then starts on index 0.
@@ -193,10 +193,10 @@ namespace App.Billing
                         Description = EnumHelper.ValueToString<ChargesFilters>(x),
                         EnumImpl = x
                     }).ToList();
-            this.chargeGrid.SetRepositoryComboEnum(fliterList, 0);
+            this.chargeGrid.SetFilterItems(fliterList, 0);
 
             this.chargeGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnRowSelected);
-            this.chargeGrid.FilterValueChanged += new ExpressGridEditEntity.ValueChangedHandler(this.OnChargesFilterChanged);
+            this.chargeGrid.ValueChanged += new ExpressGridEditEntity.ValueChangedHandler(this.OnChargesFilterChanged);
             this.chargeGrid.ValidationCells += new BaseContainerValidateEditorEventHandler(this.ValidateChargeAmount);
             this.chargeGrid.Reload += new EventHandler(this.OnChargesReload);
         }

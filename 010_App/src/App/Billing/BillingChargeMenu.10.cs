@@ -22,6 +22,9 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>> InvoiceRowSetter;
+            public static Func<ChargeClientPatientDTO, bool> ChargeFilter4;
+            public static Func<ChargeClientPatientDTO, bool> ChargeFilter5;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             #region Invoice columns

@@ -22,6 +22,7 @@ namespace App.Billing
     {
         private sealed partial class ChargeQueueConsumer
         {
+            private Action ConsumerAction;
             /// <summary>
             /// Last stage of the pipeline: each priced batch is handed to the owner in the order it
             /// is taken from the queue, and the loop exits only when ChargeBatches is completed and

@@ -74,7 +74,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409295), false, true, ParentFormState.Unlocked);
-            await UpdateOrderStatusesAsync(ids);
+            await ReloadInvoicesAsync(ids);
 
             invoiceGrid.UnSelectAllRow();
             chargeGrid.Clear();
@@ -100,7 +100,7 @@ namespace App.Billing
                 // the distinct order ids.
                 await Task.Run(() => UpdateStatusForOrders(chargeService, orderIds, chargeStatus));
                 await Task.Run(() => BulkUpdateOrderStatus(billingOrderService, bulkOrderIds, chargeStatus));
-                await UpdateOrderStatusesAsync(bulkOrderIds);
+                await ReloadInvoicesAsync(bulkOrderIds);
 
                 RefreshMissingFilter();
                 SplashHelper.CloseSplash(true);

@@ -32,11 +32,11 @@ namespace App.Billing
             foreach (var id in chargeIds)
             {
                 // Ids with no loaded invoice, or a source that returns no items, are skipped.
-                var invoice = this.invoiceSource.GetVisibleRows()?.Where(x => x.IdInvoiceOrder == id).FirstOrDefault();
+                var invoice = this.invoiceSource.GetVisibleRows()?.Where(x => x.OrderId == id).FirstOrDefault();
 
                 if (invoice != null)
                 {
-                    invoice.Charges = charges.Where(x => x.IdOrder == id).ToList();
+                    invoice.Charges = charges.Where(x => x.OrderId == id).ToList();
                     // Each charge points back to its owning invoice.
                     invoice.Charges.ForEach(x => x.Invoice = invoice);
                     invoice.OrderJobStatus = OrderRequisitionStatus.Completed;
@@ -95,7 +95,7 @@ namespace App.Billing
 
             // This reloads the orders selected in the invoice grid, not the ones taken from the
             // charge selection.
-            await this.UpdateChargeOrderAsync(this.invoiceSource.GetRows().Select(x => x.IdInvoiceOrder).ToList(), false);
+            await this.UpdateChargeOrderAsync(this.invoiceSource.GetRows().Select(x => x.OrderId).ToList(), false);
 
             SplashHelper.CloseSplash(true);
         }

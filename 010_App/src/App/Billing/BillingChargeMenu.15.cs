@@ -20,7 +20,7 @@ internal partial class BillingChargeMenu : ScannerForm
         var selectedIds = invoiceSource.GetRowIds().ToList();
         // A HashSet, so several invoices for the same patient put that patient in the dialog only
         // once.
-        var patientIds = new System.Collections.Generic.HashSet<int>(invoiceSource.GetRows().Select(invoice => invoice.PatientId));
+        var patientIds = new System.Collections.Generic.HashSet<int>(invoiceSource.GetRows().Select(invoice => invoice.PatientID));
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
         OrderSelectionHelper.EditPatientSelection(this, patientIds);
         // Shown again without the second text to mark the refresh step, which begins after the
@@ -28,7 +28,7 @@ internal partial class BillingChargeMenu : ScannerForm
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
         // Unlike the other actions, this runs whether or not the dialog reports a change, because
         // EditPatientSelection returns no result.
-        await UpdateOrderStatusesAsync(selectedIds);
+        await ReloadInvoicesAsync(selectedIds);
         // Selection and charge rows are cleared after the refresh, so no rows stay shown or
         // selected from before the patient change.
         invoiceGrid.UnSelectAllRow();
@@ -54,7 +54,7 @@ internal partial class BillingChargeMenu : ScannerForm
         if (OrderSelectionHelper.EditAdditionalFees(this, selectedIds))
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await UpdateOrderStatusesAsync(selectedIds);
+            await ReloadInvoicesAsync(selectedIds);
             SplashHelper.CloseSplash(true);
         }
     }
@@ -90,7 +90,7 @@ internal partial class BillingChargeMenu : ScannerForm
         if (OrderSelectionHelper.EditOrganismSelection(this, selectedIds))
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await UpdateOrderStatusesAsync(selectedIds);
+            await ReloadInvoicesAsync(selectedIds);
             SplashHelper.CloseSplash(true);
         }
     }
@@ -104,7 +104,7 @@ internal partial class BillingChargeMenu : ScannerForm
         if (OrderSelectionHelper.EditProcedureSelection(this, selectedIds))
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await UpdateOrderStatusesAsync(selectedIds);
+            await ReloadInvoicesAsync(selectedIds);
             SplashHelper.CloseSplash(true);
         }
     }
@@ -118,7 +118,7 @@ internal partial class BillingChargeMenu : ScannerForm
         if (OrderSelectionHelper.EditOrderTestSelection(this, selectedIds))
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await UpdateOrderStatusesAsync(selectedIds);
+            await ReloadInvoicesAsync(selectedIds);
             SplashHelper.CloseSplash(true);
         }
     }

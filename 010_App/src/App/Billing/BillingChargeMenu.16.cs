@@ -95,7 +95,7 @@ namespace App.Billing
 
                     // Statuses are refreshed only after the deposit task completes, so they
                     // reflect the saved data.
-                    await this.UpdateOrderStatusesAsync(ids);
+                    await this.ReloadInvoicesAsync(ids);
 
                     this.invoiceGrid.UnSelectAllRow();
                     this.chargeGrid.Clear();

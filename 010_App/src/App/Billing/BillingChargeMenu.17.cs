@@ -62,9 +62,9 @@ namespace App.Billing
 
             // True only when every selected invoice has the same InvoiceClientId; an empty
             // selection gives a count of zero and so false.
-            bool sameClient = invoices.GroupBy(r => new { r.InvoiceClientId }).Count() == 1; // if all invoices are for a same client
+            bool sameClient = invoices.GroupBy(r => new { r.ClientId }).Count() == 1; // if all invoices are for a same client
 
-            int[] patientIds = invoices.Select(r => r.PatientId).ToArray();
+            int[] patientIds = invoices.Select(r => r.PatientID).ToArray();
 
             using (var dialog = new PatientAddressForm(patientIds, sameClient))
             {
@@ -109,7 +109,7 @@ namespace App.Billing
                     // Runs on a worker thread so the UI thread stays free to draw the wait form.
                     await Task.Run(() => UpdatePhysicians(invoiceIds, orderIds));
 
-                    await UpdateOrderStatusesAsync(invoiceIds);
+                    await ReloadInvoicesAsync(invoiceIds);
 
                     invoiceGrid.UnSelectAllRow();
                     chargeGrid.Clear();

@@ -27,7 +27,7 @@ namespace App.Billing
                 // The splash is closed before the order form loads so it does not cover that form
                 // while it runs.
                 SplashHelper.CloseSplash(true);
-                await frm.LoadOrderAsync(invoice.Id, this, true, OrderEditSource.Invoice);
+                await frm.ShowOrder(this, OrderEditSource.Invoice, invoice.Id, true);
 
                 if (frm.DialogResult == DialogResult.OK)
                 {

@@ -196,8 +196,8 @@ namespace App.Billing {
                 modifiers?.Clear();
                 presenter?.Dispose();
                 // Unsubscribing keeps the grids from calling back into a disposed form.
-                invoiceGrid.ExpressGridEditEntityValueChanged -= MissingTypeChanged;
-                chargeGrid.ExpressGridEditEntityValueChanged -= MissingTypeChanged;
+                invoiceGrid.ValueChanged -= MissingTypeChanged;
+                chargeGrid.ValueChanged -= MissingTypeChanged;
                 invoiceSource?.Dispose();
                 chargeSource?.Dispose();
             }

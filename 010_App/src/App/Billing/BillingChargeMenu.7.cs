@@ -59,7 +59,7 @@ using LIS.Express.Core.GridEntity2;
 								 Name = ResourceStrings.GetString2(215375),
 								 Caption = ResourceStrings.GetString2(215595),
 								 Image = LIS.Properties.Resources.Patient_img16,
-								 ClickEvent = OnResetClickAsync
+								 ClickEvent = OnEditPatientsClick
 							 })
 			.AddBarItem
 						(
@@ -124,31 +124,31 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(338115), 
 									Caption = ResourceStrings.GetString2(18281),
 									Image = LIS.Properties.Resources.Test_img16,
-									ClickEvent =  OnTestsClick
+									ClickEvent =  OnEditOrderTestsClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338160), 
 									Caption = ResourceStrings.GetString2(19044),
 									Image = LIS.Properties.Resources.AdditionalFee,
-									ClickEvent =  OnAdditionalFeesClick
+									ClickEvent =  OnEditAdditionalFeesClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338223), 
 									Caption = ResourceStrings.GetString2(17398),
 									Image = LIS.Properties.Resources.Procedure_img16,
-									ClickEvent =  OnProceduresClick
+									ClickEvent =  OnEditProceduresClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338278), 
 									Caption = ResourceStrings.GetString2(17379),
 									Image = LIS.Properties.Resources.ResultEntry_img128,
-									ClickEvent =  OnResultsClick
+									ClickEvent =  OnEditOrganismsClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338329), 
 									Caption = ResourceStrings.GetString2(62490),
 									Image = LIS.Properties.Resources.Antibiotic_img16,
-									ClickEvent =  OnAntibioticsClick
+									ClickEvent =  OnEditSensitivitiesClick
 									},
 									 }
 									},
@@ -174,7 +174,7 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(338072), 
 									Caption = ResourceStrings.GetString2(310034),
 									Image = LIS.Properties.Resources.Comments_16,
-									ClickEvent =  OnCommentsClick
+									ClickEvent =  OnAddCommentItemClick
 								},
 
 							   new LISBarItem {
@@ -219,13 +219,13 @@ using LIS.Express.Core.GridEntity2;
 				Name = ResourceStrings.GetString2(338896), 
 				Caption = ResourceStrings.GetString2(159609),
 				Image = LIS.Properties.Resources.Minus,
-				ClickEvent = OnRemoveChargeClick
+				ClickEvent = OnRemoveChargesItemClick
 			})
 		    .AddBarItem(new LISBarItem {
 				Name = ResourceStrings.GetString2(162639), 
 				Caption = ResourceStrings.GetString2(161678),
 				Image = LIS.Properties.Resources.edit_oclimg16,
-				ClickEvent = OnEditChargeClick
+				ClickEvent = OnEditChargeItemClick
 			})
 			 .AddBarItem(
 			new LISBarItem {
@@ -244,7 +244,7 @@ using LIS.Express.Core.GridEntity2;
 					Name = ResourceStrings.GetString2(340273), 
 					Caption = ResourceStrings.GetString2(340493),
 					Image = LIS.Properties.Resources.Cancel_No_charge,
-					ClickEvent =  OnCancelNoChargeClick
+					ClickEvent =  OnChangeChargeStatusClick
 				 },
 				new LISBarItem {
 					Name = ResourceStrings.GetString2(323361), 

@@ -136,7 +136,7 @@ namespace App.Billing {
 
 			// Charges are requested by invoice ID, so duplicate invoices in the input produce
 			// duplicate IDs here.
-			var invoiceIds = invoiceClientPatientDTOs.Select(dto => dto.ID).ToList();
+			var invoiceIds = invoiceClientPatientDTOs.Select(dto => dto.Id).ToList();
 			LoadChargesInBatches(invoiceIds);
 
 			//Display the form
@@ -157,7 +157,7 @@ namespace App.Billing {
 		private bool HasInvoiceFor(int invoiceId) {
 			// Looks only at the selected invoice rows; an invoice that is loaded but unselected
 			// returns false.
-			return invoiceSource.GetSelectedRows3().Any(dto => dto.ID == invoiceId);
+			return invoiceSource.GetSelectedRows3().Any(dto => dto.Id == invoiceId);
 		}
 
 		private Task ReloadChargeAsync(int chargeId) {
@@ -169,15 +169,15 @@ namespace App.Billing {
 		/// Invoices grid
 		/// </summary>
 		private void BindGridColumns() {
-			invoiceSource = invoiceGrid.Initialize<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
+			invoiceSource = invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
 
 			// The MissingTypes items fill the invoice grid's editor data source at index 0.
 			IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
-			invoiceGrid.AddDataSource(missingTypes, 0);
+			invoiceGrid.SetFilterItems(missingTypes, 0);
 
 			invoiceGrid.RowSelected += InvoiceSelectionChanged;
 			invoiceGrid.ValueChanged += MissingTypeChanged;
-			invoiceGrid.GridChanged += OnInvoiceGridChanged;
+			invoiceGrid.DataChanged += OnInvoiceGridChanged;
 		}
 
 		/// <summary>
@@ -185,12 +185,12 @@ namespace App.Billing {
 		/// </summary>
 		private void BindChargeGrid() {
 			modifiers = GetActiveModifiers().ToList();
-			chargeSource = chargeGrid.Initialize<ChargeClientPatientDTO>(ConfigureChargeGrid);
+			chargeSource = chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(ConfigureChargeGrid);
 
 			// Every ChargesFilters value becomes a filter option, so adding an enum member adds an
 			// entry with no further change.
 			List<EnumItem> chargesFilters = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(filter => new EnumItem(filter)).ToList();
-			chargeGrid.AddDataSource(chargesFilters, 0);
+			chargeGrid.SetFilterItems(chargesFilters, 0);
 
 			chargeGrid.RowSelected += OnRowSelectionChanged;
 			chargeGrid.ValueChanged += ChargesFilterChanged;

@@ -16,6 +16,10 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static Action<GridColumnConfigurator<TestSummary>> CodeSorter;
+			public static Action<GridColumnConfigurator<TestSummary>> NameOrderer;
+			public static Action<GridColumnBuilder2<TestSummary, string>> RowValueNoteSetter;
+			public static Action<GridColumnBuilder2<TestSummary, string>> RowValueLabelSetter;
 			public static readonly DelegateCache Instance = new DelegateCache();
 
 			internal void SortByCodeThenName(IDtoQuery<TestWithoutRelationsDTO, TestSummary> query)

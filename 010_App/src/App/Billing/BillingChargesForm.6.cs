@@ -8,7 +8,7 @@ namespace App.Billing
         /// <summary>
         /// Refreshes the form and loads its lookups.
         /// </summary>
-        private async Task ChargeSearching()
+        internal async Task ChargeSearching()
         {
             // The lookups load only after the refresh has completed, because each Load call runs
             // after this await returns.

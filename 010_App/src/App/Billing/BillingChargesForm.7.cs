@@ -24,7 +24,7 @@ namespace App.Billing
         private async void LoadBillData()
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.wait, Resources.processing_dot, false, false, ParentFormState.Locked);
-            if (billTypeLoader.SelectedValue is int billTypeId)
+            if (billTypeLoader.SelectedId is int billTypeId)
             {
                 // Initialize the bill type task
                 var billTypeTask = Task.Run(() => _InvoiceServices.GetBillType(billTypeId));
@@ -89,11 +89,11 @@ namespace App.Billing
             PriceSearchFilterDTO priceSearchFilterDTO = new PriceSearchFilterDTO
             {
                 BillTo = (billingTypeRadio.EditValue as BillingType?).GetValueOrDefault(),
-                BillTypeId = billTypeLoader.SelectedValue,
-                PayerId = payerLoader.SelectedValue,
+                BillTypeId = billTypeLoader.SelectedId,
+                PayerId = payerLoader.SelectedId,
 
-                ClientId = this.clientLoader.SelectedValue,
-                PatientId = this.patientLoader.SelectedValue,
+                ClientId = this.clientLoader.SelectedId,
+                PatientId = this.patientLoader.SelectedId,
 
 
                 TestIds = primaryResettable.ItemIds.ToList(),

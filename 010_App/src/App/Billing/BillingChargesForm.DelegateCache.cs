@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data;
@@ -20,6 +21,9 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<BillTypeDTO, bool>> BillTypeActiveSetter;
+            public static Action<GridColumnBuilder2<ClientDTO, bool>> ClientFlagSetter;
+            public static Action<LookupEditor<PayerDTO>> PayerConfigurer;
             /// <summary>
             /// Sets the caption of the price column in the price search grid.
             /// </summary>

@@ -114,9 +114,9 @@ namespace App.Billing
 
         private void WireEvents()
         {
-            // LoadEntities also receives AddToolbarItems, so the grid's toolbar buttons are added
+            // CreateGridBuilder also receives AddToolbarItems, so the grid's toolbar buttons are added
             // when the grid is set up, before any row can be selected.
-            priceSearchSource = gridEditEntities.LoadEntities<PriceSearchDTO>(AddToolbarItems);
+            priceSearchSource = gridEditEntities.CreateGridBuilder<PriceSearchDTO>(AddToolbarItems);
             gridEditEntities.RowSelected += OnPriceRowSelected;
         }
 

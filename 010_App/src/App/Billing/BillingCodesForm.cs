@@ -85,7 +85,7 @@ namespace App.Billing
 
         private void InitializeComboBoxes()
         {
-            AdjustmentExpressGridEditEntity = this.adjustments.LoadGrid<AdjustmentCodeDetailsDTO>(ConfigureAdjustmentsGrid);
+            AdjustmentExpressGridEditEntity = this.adjustments.CreateGridBuilder<AdjustmentCodeDetailsDTO>(ConfigureAdjustmentsGrid);
             AdjustmentExpressGridEditEntity.RowSelected += AdjustmentExpressGridEditEntity_Rowselected;
         }
 
@@ -98,7 +98,7 @@ namespace App.Billing
 
         private void InitializeRemarkCodesGrid()
         {
-            RemarkCodesExpressGridEditEntity = this.remarkCodes.LoadGrid<RemarkCodeDetailsDTO>(ConfigureRemarkCodesGrid);
+            RemarkCodesExpressGridEditEntity = this.remarkCodes.CreateGridBuilder<RemarkCodeDetailsDTO>(ConfigureRemarkCodesGrid);
             RemarkCodesExpressGridEditEntity.RowSelected += RemarkLinkExpressGridEditEntity_Rowselected;
         }
 

@@ -22,9 +22,9 @@ namespace App.Billing
             var transactionSearchDTO = GetTransactions().FirstOrDefault();
             if (transactionSearchDTO != null)
             {
-                SplashHelper.ShowSplashForm(this, true, showProgressBar: true, 
-                                                        titleText: Properties.Resources.PleaseWait, 
-                                                        captionText: Properties.Resources.SearchingCasesText);
+                SplashHelper.ShowSplashForm(this, true, 
+                                                        message: Properties.Resources.PleaseWait, 
+                                                        tag: Properties.Resources.SearchingCasesText);
             }
             else
             {
@@ -35,7 +35,7 @@ namespace App.Billing
 
             // The lookup runs off the UI thread so the wait screen stays responsive; ToList runs
             // the query inside the task before the service is disposed.
-            var casesIdList = await Task.Run(() => transactionService.GetCaseIdsForTransaction(transactionSearchDTO.Id).ToList());
+            var casesIdList = await Task.Run(() => transactionService.GetTransactionCases(transactionSearchDTO.Id).Select(c => c.Id).ToList());
             // No linked cases means there is nothing to list, so the wait screen is closed and no
             // form opens.
             if (casesIdList.Any() == false)
@@ -72,12 +72,12 @@ namespace App.Billing
             using var transactionService = providerService.Create<TransactionService>();
 
             var caseIds = hasSingleTransaction
-                ? await Task.Run(() => transactionService.GetCaseIdsForTransaction(transactions.First().Id))
+                ? await Task.Run(() => transactionService.GetTransactionCases(transactions.First().Id).Select(c => c.Id))
                 : Enumerable.Empty<int>();
 
-            SplashHelper.ShowSplashForm(ParentForm, true, showProgressBar: true,
-                                                    titleText: Properties.Resources.PleaseWait,
-                                                    captionText: ResourceStrings.GetString2(209842));
+            SplashHelper.ShowSplashForm(ParentForm, true,
+                                                    message: Properties.Resources.PleaseWait,
+                                                    tag: ResourceStrings.GetString2(209842));
 
             // When several transactions are selected the grid opens with no preselected cases,
             // because there is no single set of linked cases to show.
@@ -120,9 +120,9 @@ namespace App.Billing
                   !transactionSearchDTO.Order.Equals(Properties.Resources.EmptyInvoiceFieldText) &&
                   !transactionSearchDTO.Order.Equals(Properties.Resources.EmptyPaymentFieldText))
             {
-                SplashHelper.ShowSplashForm(this, true, showProgressBar: true, 
-                                                        titleText: Properties.Resources.PleaseWait, 
-                                                        captionText: Properties.Resources.SearchingCasesText);
+                SplashHelper.ShowSplashForm(this, true, 
+                                                        message: Properties.Resources.PleaseWait, 
+                                                        tag: Properties.Resources.SearchingCasesText);
             }
             else
             {
@@ -140,9 +140,9 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, showProgressBar: true,
-                                                    titleText: Properties.Resources.PleaseWait,
-                                                    captionText: null);
+            SplashHelper.ShowSplashForm(this, true,
+                                                    message: Properties.Resources.PleaseWait,
+                                                    tag: null);
 
             using var frm = await ChargeOrderForm.CreateAsync(caseId, true);
 

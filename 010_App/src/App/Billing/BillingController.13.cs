@@ -35,7 +35,7 @@ namespace App.Billing
 
             // Ids already in the selection go into a set so each fetched row is checked in
             // constant time; without it, a code already picked would add its transaction twice.
-            context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.TransactionId));
+            context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.Id));
             List<TransactionSearchDTO> list2 = list.Where(context.IsNotExcluded).ToList();
             selectedTransactions.AddRange(list2);
             ResetValidation();
@@ -74,7 +74,7 @@ namespace App.Billing
                 return;
             }
 
-            context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.TransactionId));
+            context.ExcludedIds = new HashSet<int>(selectedTransactions.Select((TransactionSearchDTO s) => s.Id));
             List<TransactionSearchDTO> list3 = list2.Where(context.IsNotExcluded).ToList();
             selectedTransactions.AddRange(list3);
             ResetValidation();
@@ -86,7 +86,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The splash stays up only while charges load and is closed before the dialog opens,
             // so it never covers the modal window.
-            using (PaymentInsuranceForm2 paymentForm = await PaymentInsuranceForm2.LoadChargesAsync(GetTransactions().Select((TransactionSearchDTO s) => s.TransactionId)))
+            using (PaymentInsuranceForm2 paymentForm = await PaymentInsuranceForm2.LoadChargesAsync(GetTransactions().Select((TransactionSearchDTO s) => s.Id)))
             {
                 SplashHelper.CloseSplash(true);
                 DialogResult dr = WinFormsHelpers.ShowDialogTracked(paymentForm, this);

@@ -123,14 +123,14 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureTextColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(332661))
+                column.WithCaption(ResourceStrings.GetString2(332661))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet)
                       .WithWidth(100);
             }
 
             internal void ConfigureBillingTypeColumn(GridColumnBuilder2<TransactionSearchDTO, BillingType> column)
             {
-                column.WithCaption(NameTable.GetString2(151131))
+                column.WithCaption(ResourceStrings.GetString2(151131))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet)
                       .WithWidth(100);
             }
@@ -141,7 +141,7 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureHiddenTextColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(168884))
+                column.WithCaption(ResourceStrings.GetString2(168884))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithAllowSort(false)
                       .WithAllowFilter(false);
@@ -153,18 +153,18 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureDateColumn(GridColumnBuilder2<TransactionSearchDTO, DateTime> column)
             {
-                // Both the caption and the display format come from NameTable, so the date layout
+                // Both the caption and the display format come from ResourceStrings, so the date layout
                 // follows whatever that table returns for the given key rather than the current
                 // culture's default.
-                column.WithCaption(NameTable.GetString2(392900))
+                column.WithCaption(ResourceStrings.GetString2(392900))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet)
                       .WithWidth(150)
-                      .WithDisplayFormat(NameTable.GetString2(392919));
+                      .WithDisplayFormat(ResourceStrings.GetString2(392919));
             }
 
             internal void ConfigureTransactionTypeColumn(GridColumnBuilder2<TransactionSearchDTO, BillingTransactionType> column)
             {
-                column.WithCaption(NameTable.GetString2(173193))
+                column.WithCaption(ResourceStrings.GetString2(173193))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet)
                       .WithWidth(100);
             }
@@ -175,7 +175,7 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureAmountColumn(GridColumnBuilder2<TransactionSearchDTO, decimal> column)
             {
-                column.WithCaption(NameTable.GetString2(170995))
+                column.WithCaption(ResourceStrings.GetString2(170995))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells);
             }
 
@@ -185,7 +185,7 @@ namespace App.Billing
             /// </summary>
             internal void ConfigurePaymentMethodColumn(GridColumnBuilder2<TransactionSearchDTO, PaymentMethod?> column)
             {
-                column.WithCaption(NameTable.GetString2(171367))
+                column.WithCaption(ResourceStrings.GetString2(171367))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(true);
             }
@@ -196,13 +196,13 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureNullableAmountColumn(GridColumnBuilder2<TransactionSearchDTO, decimal?> column)
             {
-                column.WithCaption(NameTable.GetString2(334801))
+                column.WithCaption(ResourceStrings.GetString2(334801))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells);
             }
 
             internal void ConfigureInvoiceStatusColumn(GridColumnBuilder2<TransactionSearchDTO, BillingInvoiceStatus?> column)
             {
-                column.WithCaption(NameTable.GetString2(170005))
+                column.WithCaption(ResourceStrings.GetString2(170005))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells);
             }
 
@@ -212,7 +212,7 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureReadOnlyTextColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(17642))
+                column.WithCaption(ResourceStrings.GetString2(17642))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
@@ -223,21 +223,21 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureHiddenNotesColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(18130))
+                column.WithCaption(ResourceStrings.GetString2(18130))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
 
             internal void ConfigureHiddenCodeColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(150970))
+                column.WithCaption(ResourceStrings.GetString2(150970))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
 
             internal void ConfigureHiddenReferenceColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(151007))
+                column.WithCaption(ResourceStrings.GetString2(151007))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
@@ -248,14 +248,14 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureNullableDateColumn(GridColumnBuilder2<TransactionSearchDTO, DateTime?> column)
             {
-                column.WithCaption(NameTable.GetString2(400901))
+                column.WithCaption(ResourceStrings.GetString2(400901))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
 
             internal void ConfigureHiddenStatusColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
             {
-                column.WithCaption(NameTable.GetString2(150837))
+                column.WithCaption(ResourceStrings.GetString2(150837))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }
@@ -266,7 +266,7 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureSendingStatusColumn(GridColumnBuilder2<TransactionSearchDTO, BillingSendingStatus?> column)
             {
-                column.WithCaption(NameTable.GetString2(400936))
+                column.WithCaption(ResourceStrings.GetString2(400936))
                       .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                       .WithVisible(false);
             }

@@ -221,36 +221,36 @@ namespace App.Billing
                         false)
                     .AddBarItemTree(new LISBarItem()
                     {
-                        Name = NameTable.GetString2(274143),
-                        Caption = NameTable.GetString2(159609),
+                        Name = ResourceStrings.GetString2(274143),
+                        Caption = ResourceStrings.GetString2(159609),
                         Image = LIS.Properties.Resources.Minus,
                         ClickEvent = new ItemClickEventHandler(form.OnRemoveClicked)
                     })
                     .AddBarItemTree(new LISBarItem()
                     {
-                        Name = NameTable.GetString2(162639),
-                        Caption = NameTable.GetString2(161678),
+                        Name = ResourceStrings.GetString2(162639),
+                        Caption = ResourceStrings.GetString2(161678),
                         Image = LIS.Properties.Resources.edit_oclimg16,
                         ClickEvent = new ItemClickEventHandler(form.ChargeAsync)
                     })
                     .AddBarItemTree(new LISBarItem()
                     {
-                        Name = NameTable.GetString2(400975),
-                        Caption = NameTable.GetString2(61887),
+                        Name = ResourceStrings.GetString2(400975),
+                        Caption = ResourceStrings.GetString2(61887),
                         Image = LIS.Properties.Resources.search_oclimg16,
                         ClickEvent = new ItemClickEventHandler(form.OnSearchClicked),
                         DefaultEnabled = true
                     })
                     .AddBarItemTree(new LISBarItem()
                     {
-                        Name = NameTable.GetString2(162518),
-                        Caption = NameTable.GetString2(186313),
+                        Name = ResourceStrings.GetString2(162518),
+                        Caption = ResourceStrings.GetString2(186313),
                         Children = new List<LISBarItem>()
                         {
                         new LISBarItem()
                         {
                             // Entries of the submenu under the fourth top-level item. Each Name
-                            // and Caption is looked up through NameTable.GetString2 by numeric
+                            // and Caption is looked up through ResourceStrings.GetString2 by numeric
                             // key, so the visible text and item identity live in that table, not
                             // here. Two entries must not share a Name key if items are looked up
                             // by name. Images are not unique per action: Payments, for example,
@@ -260,148 +260,148 @@ namespace App.Billing
                             // Renaming or changing the signature of one of those form methods
                             // breaks this list at compile time. The list order is the order in
                             // which the children are added to the submenu.
-                            Name = NameTable.GetString2(274272),
-                            Caption = NameTable.GetString2(401014),
+                            Name = ResourceStrings.GetString2(274272),
+                            Caption = ResourceStrings.GetString2(401014),
                             Image = LIS.Properties.Resources.Payments,
                             ClickEvent = new ItemClickEventHandler(form.MarkSentAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273794),
-                            Caption = NameTable.GetString2(401059),
+                            Name = ResourceStrings.GetString2(273794),
+                            Caption = ResourceStrings.GetString2(401059),
                             Image = LIS.Properties.Resources.excel_16,
                             ClickEvent = new ItemClickEventHandler(form.ExportEdiAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273831),
-                            Caption = NameTable.GetString2(333528),
+                            Name = ResourceStrings.GetString2(273831),
+                            Caption = ResourceStrings.GetString2(333528),
                             Image = LIS.Properties.Resources.Provider_img16,
                             ClickEvent = new ItemClickEventHandler(form.MarkUnsentAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273870),
-                            Caption = NameTable.GetString2(343183),
+                            Name = ResourceStrings.GetString2(273870),
+                            Caption = ResourceStrings.GetString2(343183),
                             Image = LIS.Properties.Resources.Find_and_Edit,
                             ClickEvent = new ItemClickEventHandler(form.OnOrderTransactionsClicked),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273952),
-                            Caption = NameTable.GetString2(56488),
+                            Name = ResourceStrings.GetString2(273952),
+                            Caption = ResourceStrings.GetString2(56488),
                             Image = LIS.Properties.Resources.Update_billing_info_by_date_16,
                             ClickEvent = new ItemClickEventHandler(form.ResumePaymentAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274221),
-                            Caption = NameTable.GetString2(333555),
+                            Name = ResourceStrings.GetString2(274221),
+                            Caption = ResourceStrings.GetString2(333555),
                             Image = LIS.Properties.Resources.TransactionsImg,
                             ClickEvent = new ItemClickEventHandler(form.OnBlockTransactionsClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274094),
-                            Caption = NameTable.GetString2(119186),
+                            Name = ResourceStrings.GetString2(274094),
+                            Caption = ResourceStrings.GetString2(119186),
                             Image = LIS.Properties.Resources.Price_rules_16,
                             ClickEvent = new ItemClickEventHandler(form.OnUnblockClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274182),
-                            Caption = NameTable.GetString2(333619),
+                            Name = ResourceStrings.GetString2(274182),
+                            Caption = ResourceStrings.GetString2(333619),
                             Image = LIS.Properties.Resources.Block,
                             ClickEvent = new ItemClickEventHandler(form.ApplyCommentToBlocks),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274325),
-                            Caption = NameTable.GetString2(119056),
+                            Name = ResourceStrings.GetString2(274325),
+                            Caption = ResourceStrings.GetString2(119056),
                             Image = LIS.Properties.Resources.Payments,
                             ClickEvent = new ItemClickEventHandler(form.BlockTransactions),
                         },
                         new LISBarItem
                         {
-                            Name = NameTable.GetString2(274045),
-                            Caption = NameTable.GetString2(401116),
+                            Name = ResourceStrings.GetString2(274045),
+                            Caption = ResourceStrings.GetString2(401116),
                             Image = LIS.Properties.Resources.Payment_import,
                             ClickEvent = new ItemClickEventHandler(form.PostPaymentAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274368),
-                            Caption = NameTable.GetString2(20200),
+                            Name = ResourceStrings.GetString2(274368),
+                            Caption = ResourceStrings.GetString2(20200),
                             Image = LIS.Properties.Resources.cancel_oclimg16,
                             ClickEvent = new ItemClickEventHandler(form.OnBlockPatientsClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(160034),
-                            Caption = NameTable.GetString2(16329),
+                            Name = ResourceStrings.GetString2(160034),
+                            Caption = ResourceStrings.GetString2(16329),
                             Image = LIS.Properties.Resources.Attachment,
                             ClickEvent = new ItemClickEventHandler(form.OnCommentClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(160009),
-                            Caption = NameTable.GetString2(15981),
+                            Name = ResourceStrings.GetString2(160009),
+                            Caption = ResourceStrings.GetString2(15981),
                             Image = LIS.Properties.Resources.Cases,
                             ClickEvent = new ItemClickEventHandler(form.OnRemoveBlockClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274407),
-                            Caption = NameTable.GetString2(329596),
+                            Name = ResourceStrings.GetString2(274407),
+                            Caption = ResourceStrings.GetString2(329596),
                             Image = LIS.Properties.Resources.edit_oclimg16,
                             ClickEvent = new ItemClickEventHandler(form.AddTransactionComment),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(162602),
-                            Caption = NameTable.GetString2(215595),
+                            Name = ResourceStrings.GetString2(162602),
+                            Caption = ResourceStrings.GetString2(215595),
                             Image = LIS.Properties.Resources.edit_oclimg16,
                             ClickEvent = new ItemClickEventHandler(form.BlockPatientsByFilter),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(216978),
-                            Caption = NameTable.GetString2(217171),
+                            Name = ResourceStrings.GetString2(216978),
+                            Caption = ResourceStrings.GetString2(217171),
                             Image = LIS.Properties.Resources.edit_oclimg16,
                             ClickEvent = new ItemClickEventHandler(form.OnRefreshClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(184164),
-                            Caption = NameTable.GetString2(395223),
+                            Name = ResourceStrings.GetString2(184164),
+                            Caption = ResourceStrings.GetString2(395223),
                             Image = LIS.Properties.Resources.Reports_16,
                             ClickEvent = new ItemClickEventHandler(form.OnExportTransactionsClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273919),
-                            Caption = NameTable.GetString2(401155),
+                            Name = ResourceStrings.GetString2(273919),
+                            Caption = ResourceStrings.GetString2(401155),
                             Image = LIS.Properties.Resources.Batch_Export_16,
                             ClickEvent = new ItemClickEventHandler(form.OnReportClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(270955),
-                            Caption = NameTable.GetString2(343220),
+                            Name = ResourceStrings.GetString2(270955),
+                            Caption = ResourceStrings.GetString2(343220),
                             Image = LIS.Properties.Resources.Price_search_16,
                             ClickEvent = new ItemClickEventHandler(form.OnPrintReceiptClick),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(273979),
-                            Caption = NameTable.GetString2(333594),
+                            Name = ResourceStrings.GetString2(273979),
+                            Caption = ResourceStrings.GetString2(333594),
                             Image = LIS.Properties.Resources.Sent,
                             ClickEvent = new ItemClickEventHandler(form.EditTransactionAsync),
                         },
                         new LISBarItem()
                         {
-                            Name = NameTable.GetString2(274010),
-                            Caption = NameTable.GetString2(401176),
+                            Name = ResourceStrings.GetString2(274010),
+                            Caption = ResourceStrings.GetString2(401176),
                             Image = LIS.Properties.Resources.Unsent,
                             ClickEvent = new ItemClickEventHandler(form.RemoveTransactionsAsync)
                         }

@@ -149,7 +149,7 @@ namespace App.Billing
                     {
                         return;
                     }
-                    await editor.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                    await editor.ShowOrder(this, OrderEditSource.Default, orderId, true);
                     // Validation is reset only when the editor reports that the order was changed.
                     if (editor.Updated)
                     {

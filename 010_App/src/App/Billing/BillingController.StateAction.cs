@@ -38,7 +38,7 @@ namespace App.Billing
                 // The document query runs on a worker thread so the UI stays responsive while the
                 // splash is not yet shown.
                 IEnumerable<int> documentIds = hasSingleTransaction
-                    ? await Task.Run(() => transactionService.GetTransactionDocumentIds(transactions.First().Id))
+                    ? await Task.Run(() => transactionService.GetTransactionDocuments(transactions.First().Id).Select(d => d.Id))
                     : Enumerable.Empty<int>();
 
                 SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725),

@@ -96,7 +96,7 @@ namespace App.Billing
                     .OnCompleted(EditEnable)
                     .OnQueryBuilt(grid =>
                     {
-                        grid.SetDataSource(diagnosisSource, diagnosisQuery, GridDataSourceType.FeedBack).WithMultiSelect(true)
+                        grid.BindRows(diagnosisSource, diagnosisQuery, GridDataSourceType.FeedBack).WithMultiSelect(true)
                             .ConfigureColumn(d => d.Code, column => column.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells), null, null, null, false, Priority2.None, null, false)
                             .ConfigureColumn(d => d.Name, null, null, null, null, false, Priority2.None, null, false)
                             .ConfigureColumn(d => d.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null, false, Priority2.None, null, false);
@@ -433,7 +433,7 @@ namespace App.Billing
         /// </summary>
         private void EnsureDefaultSelection(object sender, EventArgs e)
         {
-            if (commandBar.Mode == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 if (comboxGender.SelectedIndex == -1)
                 {

@@ -36,7 +36,7 @@ namespace App.Billing
 				relation.Id = RowLimit.Value;
 			}
 			relation.ListIds = ids;
-			billTypeSelector.BindLoader<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.SortBillTypesByCode).Configure<BillTypeDTO>(DelegateCache.Instance.ConfigureBillTypeFilters);
+			billTypeSelector.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.SortBillTypesByCode).Configure<BillTypeDTO>(DelegateCache.Instance.ConfigureBillTypeFilters);
 			billTypeSelector.RefreshLayout();
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using DevExpress.Data.Async.Helpers;
 using DevExpress.XtraEditors;
@@ -15,6 +16,13 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeColumnsAction;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeResetterTwo;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeCaptionAction;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeDisplayAction;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerColumnsAction;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerResetterTwo;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerCaptionAction;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             internal bool IsChecked(CheckEdit checkEdit)

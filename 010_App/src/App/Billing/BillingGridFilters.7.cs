@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using MIVITIX.Core.DataTransferObjects.Billing;
@@ -10,6 +11,13 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerCodeSort;
+            public static Action<GridColumnConfigurator<ClientGlassDTO>> ClientGlassResetterOne;
+            public static Action<GridColumnConfigurator<ClientGlassDTO>> ClientGlassResetterTwo;
+            public static Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassSetterOne;
+            public static Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassSetterTwo;
+            public static Action<GridColumnConfigurator<PatientModel2>> PatientGlassResetter;
+            public static Action<GridColumnConfigurator<PatientModel2>> PatientGlassResetterTwo;
             /// <summary>
             /// Sets the same caption resource (13842) as ThenPayerCode, ClientStatusSortStep and
             /// ThenClientStatus, so changing one should be matched in all four.

@@ -19,6 +19,7 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<TravelFeeDTO, string>> TravelFeeSetter;
             /// <summary>
             /// Adds five editable columns in a fixed order: code, last name, first name, date of
             /// birth, status. Each AddEditableColumn call is chained on the configurator returned

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Express.ViewModels.Rules;
 using MIVITIX.Core.BusinessLogic.Interfaces;
@@ -18,6 +19,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<CptCodeDTO, string>> CptCodeSetter;
+            public static Func<M2MBillingCptCodePriceRuleDTO, bool> InactiveRuleFilter;
             internal void SortOrganisms(GridColumnBuilder2<OrganismDTO, string> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));

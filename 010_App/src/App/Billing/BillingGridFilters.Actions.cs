@@ -238,7 +238,7 @@ namespace App.Billing
         private void ChoosePayers()
         {
             var payerRelation = new PayerRelation { ListIds = new List<int>() };
-            billTypeGroup.BindLoader<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), SortPayersByCode)
+            billTypeGroup.SetSource<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), SortPayersByCode)
                 .Configure<PayerDTO>(FilterPayersByCode);
             billTypeGroup.RefreshLayout();
         }

@@ -125,7 +125,7 @@ namespace App.Billing
 				billTypeGrid.SelectAll = rule.AllBillTypes;
 				if (rule.AllBillTypes==false)
 				{
-					IEnumerable<int> list = rule.BillTypes.Select(i => i.BillTypeId);
+					IEnumerable<int> list = rule.BillTypes.Select(i => i.Id);
 					billTypeGrid.SetSelectedIds(list);
 				}
 
@@ -137,7 +137,7 @@ namespace App.Billing
 				{
 					if (rule.Payers.Count > 0)
 					{
-						IEnumerable<int> list = rule.Payers.Select(i => i.PayerId);
+						IEnumerable<int> list = rule.Payers.Select(i => i.Id);
 						payerGrid.SetSelectedIds(list);
 					}
 				}
@@ -151,14 +151,14 @@ namespace App.Billing
 			clientList.SelectAll = rule.AllClients;
 			if (rule.AllClients==false)
 			{
-				IEnumerable<int> list = rule.Clients.Select(i => i.ClientId);
+				IEnumerable<int> list = rule.Clients.Select(i => i.Id);
 				clientList.SetSelectedIds(list);
 			}
 						
 			groupCheck.IsChecked = rule.AllPatients;
 			if (rule.AllPatients==false)
 			{
-				IEnumerable<int> list = rule.Patients.Select(i => i.PatientId);
+				IEnumerable<int> list = rule.Patients.Select(i => i.Id);
 				groupCheck.SyncSelection(list);
 			}
 
@@ -170,7 +170,7 @@ namespace App.Billing
 			{
 				if (rule.Test.Count > 0)
 				{
-					IEnumerable<int> list = rule.Test.Select(i => i.TestId);
+					IEnumerable<int> list = rule.Test.Select(i => i.Id);
 					panelGrid.SetRecordsWithoutSync(list);
 				}
 			}			
@@ -206,10 +206,10 @@ namespace App.Billing
         }
 
         request.ListIds = list;
-        billTypeGrid.BindLoader<
+        billTypeGrid.SetSource<
             BillTypeDTO, BillTypeEditor> (request, ResourceStrings.GetString2(17694),
-                DelegateCache.Instance.ApplyBillTypeSort)
-            .Configure<BillTypeDTO>(DelegateCache.Instance.BuildBillTypeFilter);
+                ApplyBillTypeSort)
+            .Configure<BillTypeDTO>(BuildBillTypeFilter);
         billTypeGrid.RefreshLayout();
 
         }
@@ -222,10 +222,10 @@ namespace App.Billing
             ListIds = new List<int>()
         };
 
-        payerGrid.BindLoader
+        payerGrid.SetSource
             <PayerDTO,PayerEditorBinder>(request, ResourceStrings.GetString2(18067), 
-                DelegateCache.Instance.ApplyPayerSort)
-            .Configure<PayerDTO>(DelegateCache.Instance.OrderPayers);
+                ApplyPayerSort)
+            .Configure<PayerDTO>(OrderPayers);
         payerGrid.RefreshLayout();
         }
 
@@ -238,10 +238,10 @@ namespace App.Billing
                 ListIds = new List<int>()
                 };
 
-        panelGrid.BindLoader<
+        panelGrid.SetSource<
             TestItem, TestDetailsForm> (request, ResourceStrings.GetString2(18281), 
-                DelegateCache.Instance.SortEntities)
-            .Configure<TestItem>(DelegateCache.Instance.OrderEntities);
+                SortEntities)
+            .Configure<TestItem>(OrderEntities);
         panelGrid.RefreshLayout();
         }
 
@@ -260,9 +260,9 @@ namespace App.Billing
         }
 
         request.ListIds = list;
-        clientList.BindLoader<
+        clientList.SetSource<
             ClientSummary, ClientEditForm> (request, ResourceStrings.GetString2(17756),
-                DelegateCache.Instance.SortItems)
+                SortItems)
             .Configure<ClientSummary>(DelegateCache.Instance.BuildCodeNameFilters);
         clientList.RefreshLayout();
         }

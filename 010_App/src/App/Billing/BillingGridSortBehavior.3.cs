@@ -33,7 +33,7 @@ namespace App.Billing
             }
 
             groupCheck.BindLoader<PatientDTO, PatientModel2, PatientForm>(patientIds, ResourceStrings.GetString2(18050), DelegateCache.Instance.ConfigureSortedPatients)
-                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.ApplyPatientSort);
+                .InitializeData<PatientDTO, PatientModel2>(ApplyPatientSort);
             // Customization is toggled after the data is initialized, so it runs on the loaded
             // patient list.
             groupCheck.ToggleCustomization();
@@ -41,10 +41,9 @@ namespace App.Billing
 
         private void LoadTests()
         {
-            TestBasicQueryScope scope = new TestBasicQueryScope();
-            scope.Items = testService.GetTestPanels();
+            var items = testService.GetTestPanels();
 
-            panelLookup.SetEntityType(typeof(TestDetailsForm)).BindList<TestBasicDTO>(scope.BuildTestBasicQuery);
+            panelLookup.SetEntityType(typeof(TestDetailsForm)).BindList<TestBasicDTO>(editor => BuildTestBasicQuery(editor, items));
             panelLookup.ReloadData();
         }
 
@@ -159,7 +158,7 @@ namespace App.Billing
                     panelGrid.ReloadSelection();
                     panelGrid.ShowRequiredMark = true;
 
-                    List<int> testIds = tests.Select(DelegateCache.Instance.SelectId).ToList();
+                    List<int> testIds = tests.Select(SelectId).ToList();
 
                     // The grid shows only the tests belonging to the chosen panel; a panel with no
                     // tests leaves the grid cleared and disabled.

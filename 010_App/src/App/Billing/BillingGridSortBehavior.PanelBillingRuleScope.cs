@@ -12,6 +12,10 @@ namespace App.Billing
     {
         private sealed partial class PanelBillingRuleScope
         {
+            internal BillingGridSortBehavior Owner;
+            internal System.Linq.IQueryable<PanelBillingRule> Rules;
+            internal Func<System.Linq.IQueryable<PanelBillingRule>, System.Linq.IQueryable<PanelBillingRuleDTO>> ProjectRules;
+            private Action<EntityGrid<PanelBillingRule, PanelBillingRuleDTO>> RuleSorter;
             /// <summary>
             /// Wires every panel billing rule field and lifecycle hook onto one editor through a
             /// single fluent chain, so each call returns the editor for the next one.
@@ -23,7 +27,7 @@ namespace App.Billing
                 // set of chosen payers travel as one binding and are not kept apart.
                 editor
                     .OnDtoLoaded(Owner.LoadRule)
-                    .AddRowAction(Owner.ApplyRuleRow)
+                    .AddRowAction(Owner.FillRule)
                     .AddHeaderControls(new Control[] { Owner.panelLookup })
                     .AddToolbarControls(new Control[] { Owner.comments })
                     .AddEventHandler(Owner.ResetForm, true)
@@ -33,7 +37,7 @@ namespace App.Billing
                     .AddChangeHandler(Owner.SaveRule)
                     .OnResultLoaded(Owner.ValidateForm)
                     .BindValue<string, AdvancedTextEdit>(r => r.Name, Owner.nameEdit, DelegateCache.Instance.GetEditText)
-                    .BindValue<int?, PanelSelectionControl>(r => r.PanelId, Owner.panelLookup, DelegateCache.Instance.GetIntegerValue)
+                    .BindValue<int?, SearchLookUpEditor>(r => r.PanelId, Owner.panelLookup, DelegateCache.Instance.GetIntegerValue)
                     .BindValue<DateTime?, DateEdit>(r => r.EffectiveDate, Owner.effectiveDateEdit, DelegateCache.Instance.GetDateValue)
                     .BindWithPredicate<bool, CheckEdit>(r => r.BillToInsurance, Owner.billToInsuranceCheck,
                         DelegateCache.Instance.IsChecked, DelegateCache.Instance.IsIndeterminate)
@@ -41,19 +45,19 @@ namespace App.Billing
                         DelegateCache.Instance.IsSecondChecked, DelegateCache.Instance.IsSecondIndeterminate)
                     .BindWithPredicate<bool, CheckEdit>(r => r.BillToPatient, Owner.billToPatientCheck,
                         DelegateCache.Instance.IsThirdChecked, DelegateCache.Instance.IsThirdIndeterminate)
-                    .BindWithCollection<bool, int, FilterableCheckList>(Owner.billTypeGrid,
+                    .BindWithCollection<bool, int, LookupPanel>(Owner.billTypeGrid,
                         r => r.AllBillTypes, DelegateCache.Instance.IsSelectionItemChecked,
                         r => r.BillTypes.Select(t => t.Id), DelegateCache.Instance.GetSelectionItemIds,
                         DelegateCache.Instance.IsSelectionItemAvailable)
-                    .BindWithCollection<bool, int, FilterableCheckList>(Owner.payerGrid,
+                    .BindWithCollection<bool, int, LookupPanel>(Owner.payerGrid,
                         r => r.AllPayers, DelegateCache.Instance.IsSelectionGroupChecked,
                         r => r.Payers.Select(p => p.Id), DelegateCache.Instance.GetSelectionGroupIds,
                         DelegateCache.Instance.IsSelectionGroupAvailable)
-                    .BindWithCollection<bool, int, FilterableCheckList>(Owner.clientList,
+                    .BindWithCollection<bool, int, LookupPanel>(Owner.clientList,
                         r => r.AllClients, DelegateCache.Instance.IsSelectionSubgroupChecked,
                         r => r.Clients.Select(c => c.Id), DelegateCache.Instance.GetSelectionSubgroupIds,
                         DelegateCache.Instance.IsSelectionSubgroupAvailable)
-                    .BindWithCollection<bool, int, PatientListControl>(Owner.groupCheck,
+                    .BindWithCollection<bool, int, RelationSelector>(Owner.groupCheck,
                         r => r.AllPatients, DelegateCache.Instance.IsSelectionFilterChecked,
                         r => r.Patients.Select(p => p.Id), DelegateCache.Instance.GetSelectionFilterIds,
                         DelegateCache.Instance.IsSelectionFilterAvailable)

@@ -122,7 +122,7 @@ namespace App.Billing
             // Each rule entity is projected to a PanelBillingRuleDTO for the editor bindings.
             LoadGrid<MIVITIX.Core.Domain.Data.Entities.Billing.Rules.PanelBillingRule, PanelBillingRuleDTO>(
                 rules => rules,
-                editor => BindPanelBillingRuleFields(editor, entities, projectRules),
+                editor => new PanelBillingRuleScope { Owner = this, Rules = entities, ProjectRules = projectRules }.BindPanelBillingRuleFields(editor),
                 null,
                 false,
                 true);
@@ -137,11 +137,11 @@ namespace App.Billing
             panelGrid.ShowSelectColumn = false;
 
             // The lookups load after the grid binding and the flag settings above.
-            LoadBillTypes();
-            LoadPayers();
-            LoadClients();
+            InitBillTypes();
+            InitPayers();
+            InitClients();
             LoadPatients();
-            LoadPanels();
+            InitTests();
             LoadTests();
 
             comments.WithTypeComment(ButtonComments.TypeComment.Comment);
@@ -380,20 +380,20 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// A save is vetoed when CanModifyRule rejects the rule.
+        /// A save is vetoed when CanSaveRule rejects the rule.
         /// </summary>
         private void OnRuleSaving(EntityVetoEventArgs<MIVITIX.Core.Domain.Data.Entities.Billing.Rules.PanelBillingRule> e)
         {
-            if (!CanModifyRule(new PanelBillingRuleDTO(e.Entity)))
+            if (!CanSaveRule(new PanelBillingRuleDTO(e.Entity)))
                 e.Cancel = true;
         }
 
         /// <summary>
-        /// A delete is vetoed by the same CanModifyRule check as a save.
+        /// A delete is vetoed by the same CanSaveRule check as a save.
         /// </summary>
         private void OnRuleDeleting(EntityCancelRequestEventArgs<MIVITIX.Core.Domain.Data.Entities.Billing.Rules.PanelBillingRule> e)
         {
-            if (!CanModifyRule(new PanelBillingRuleDTO(e.Entity)))
+            if (!CanSaveRule(new PanelBillingRuleDTO(e.Entity)))
                 e.Cancel = true;
         }
 

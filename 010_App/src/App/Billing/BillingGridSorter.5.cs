@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects.Billing;
 
@@ -7,6 +8,14 @@ namespace App.Billing
     {
         private sealed partial class Callbacks
         {
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeEnabler;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeDisabler;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeActiveDisplayKey;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeDisplayOrderKey;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerEnabler;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerDisabler;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerActiveDisplayKey;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerDisplayOrderKey;
             public static readonly Callbacks Instance = new Callbacks();
 
             /// <summary>

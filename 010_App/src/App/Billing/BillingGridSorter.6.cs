@@ -132,7 +132,7 @@ namespace App.Billing
                 relation.Id = RowLimit.Value;
             }
             relation.ListIds = ids;
-            billTypeList.Bind<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), Callbacks.Instance.OrderBillTypes)
+            billTypeList.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), Callbacks.Instance.OrderBillTypes)
                 .Configure<BillTypeDTO>(Callbacks.Instance.ApplyBillTypeFilter);
             billTypeList.RefreshLayout();
         }

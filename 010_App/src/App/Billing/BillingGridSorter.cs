@@ -258,7 +258,7 @@ namespace App.Billing
                 ListIds = new List<int>(),
             };
 
-            payerList.BindLoader<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), Callbacks.Instance.OrderPayers)
+            payerList.SetSource<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), Callbacks.Instance.OrderPayers)
                 .Configure<PayerDTO>(Callbacks.Instance.ApplyPayerFilter);
             payerList.RefreshLayout();
         }

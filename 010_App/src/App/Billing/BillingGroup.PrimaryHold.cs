@@ -53,7 +53,7 @@ namespace App.Billing
             // different BillTo targets, or if more than one ByGroup row is chosen.
             if (!selectedTransactions.Any()
                 || selectedTransactions.Any(a => a.BillingStatus < (short)BillingStatus.BillMethodSend
-                                                 || a.BillDate.Date == DateTime.MinValue.Date
+                                                 || a.Date.Date == DateTime.MinValue.Date
                                                  || string.IsNullOrEmpty(a.BillNumber))
                 || selectedTransactions.Any(a => a.BillTo != selectedTransactions.First().BillTo)
                 || (selectedTransactions.Count > 1
@@ -65,7 +65,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401268), false, false, ParentFormState.Unlocked);
 
             var transactionIds = new List<int>();
-            var invoiceIds = selectedTransactions.Select(s => s.TransactionId).ToList();
+            var invoiceIds = selectedTransactions.Select(s => s.Id).ToList();
 
             // The guard ensures every row shares one BillTo, so the first row picks the rebill
             // path; any other BillTo leaves the list empty and no dialog opens.

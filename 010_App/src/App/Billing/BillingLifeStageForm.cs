@@ -254,7 +254,7 @@ namespace App.Billing
         {
             // In Delete mode, an empty gender selection is put back to "Any", so the box never
             // stays blank there.
-            if (this.commandBar.Mode == CommentPermissions.Delete &&
+            if (this.commandBar.Permissions == CommentPermissions.Delete &&
                 cmbGender.SelectedIndex == -1)
             {
                 cmbGender.SelectedItem = Properties.Resources.Any;
@@ -355,7 +355,7 @@ namespace App.Billing
 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new Size(816, 305);
-            this.reportGrid.ShowHeader = true;
+            this.reportGrid.HeaderVisible = true;
             this.reportGrid.ShowFooter = true;
 
             this.HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);

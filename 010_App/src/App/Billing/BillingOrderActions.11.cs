@@ -50,8 +50,8 @@ namespace App.Billing
 
                         Children = new List<LISBarItem>
                         {
-                            new LISBarItem { Name = ResourceStrings.GetString2(275505), Caption = ResourceStrings.GetString2(147732), Image = Resources.TransactionsImg, ClickEvent = Owner.ExportLabelsAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(257899), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = Owner.PreviewLabelsAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275505), Caption = ResourceStrings.GetString2(147732), Image = Resources.TransactionsImg, ClickEvent = (s, e) => Owner.ShowOrderTransactions() },
+                            new LISBarItem { Name = ResourceStrings.GetString2(257899), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = Owner.AditionalFeeButton_Click },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(257860), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling,
@@ -62,7 +62,7 @@ namespace App.Billing
                                 }
                             },
 
-                            new LISBarItem { Name = ResourceStrings.GetString2(258034), Caption = ResourceStrings.GetString2(272705), Image = Resources.eligibility_check, ClickEvent = Owner.OpenPatientOrderAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(258034), Caption = ResourceStrings.GetString2(272705), Image = Resources.eligibility_check, ClickEvent = Owner.RecalculateButton_Click },
                             new LISBarItem { Name = ResourceStrings.GetString2(275904), Caption = ResourceStrings.GetString2(118930), Image = Resources.CreateInvoice, ClickEvent = Owner.OpenClientOrderAsync },
                             new LISBarItem { Name = ResourceStrings.GetString2(275585), Caption = ResourceStrings.GetString2(378937), Image = Resources.Account, ClickEvent = Owner.OpenPatientOrder },
                             new LISBarItem { Name = ResourceStrings.GetString2(275544), Caption = ResourceStrings.GetString2(379003), Image = Resources.Account, ClickEvent = Owner.OpenClientOrder },
@@ -70,22 +70,22 @@ namespace App.Billing
                             new LISBarItem { Name = ResourceStrings.GetString2(276090), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = Owner.PrintOrderLabelsAsync },
                             new LISBarItem { Name = ResourceStrings.GetString2(276047), Caption = ResourceStrings.GetString2(327493), Image = Resources.Cancel_No_charge, ClickEvent = Owner.ExportOrdersAsync },
                             new LISBarItem { Name = ResourceStrings.GetString2(257985), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = Owner.OpenOrderWithProgressAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(258073), Caption = ResourceStrings.GetString2(17804), Image = Resources.Comments_img16, ClickEvent = Owner.OpenOrderAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(258104), Caption = ResourceStrings.GetString2(359481), Image = Resources.excel_16, ClickEvent = Owner.FilterByOrderIdsWithProgressAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(258073), Caption = ResourceStrings.GetString2(17804), Image = Resources.Comments_img16, ClickEvent = (s, e) => Owner.ShowSelectedOrderComments() },
+                            new LISBarItem { Name = ResourceStrings.GetString2(258104), Caption = ResourceStrings.GetString2(359481), Image = Resources.excel_16, ClickEvent = (s, e) => Owner.ExportBillingToExcel(0) },
                             new LISBarItem { Name = ResourceStrings.GetString2(275673), Caption = ResourceStrings.GetString2(401791), Image = Resources.cancel_oclimg16, ClickEvent = Owner.FilterByOrderIdsAsync },
                             new LISBarItem { Name = ResourceStrings.GetString2(162602), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = Owner.FilterByOrderIds },
-                            new LISBarItem { Name = ResourceStrings.GetString2(258141), Caption = ResourceStrings.GetString2(398919), Image = Resources.Block, ClickEvent = Owner.ShowOrderSelectionDialogAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(258141), Caption = ResourceStrings.GetString2(398919), Image = Resources.Block, ClickEvent = (s, e) => Owner.BlockSelectedPatients() },
                             new LISBarItem { Name = ResourceStrings.GetString2(162561), Caption = ResourceStrings.GetString2(113851), Image = Resources.Result_inqyuiry_16, ClickEvent = Owner.ShowOrderSelectionDialog },
                             new LISBarItem { Name = ResourceStrings.GetString2(257749), Caption = ResourceStrings.GetString2(16556), Image = Resources.standing_orders, ClickEvent = Owner.SendOrderDocumentsAsync },
                             new LISBarItem { Name = ResourceStrings.GetString2(160034), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment, ClickEvent = Owner.SendOrderDocuments },
-                            new LISBarItem { Name = ResourceStrings.GetString2(160009), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases, ClickEvent = Owner.PrintSelectedOrdersWithProgressAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = Resources.Tags_16, ClickEvent = Owner.PrintSelectedOrdersAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(160009), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases, ClickEvent = (s, e) => Owner.LinkSelectedOrderCases() },
+                            new LISBarItem { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = Resources.Tags_16, ClickEvent = (s, e) => Owner.TagSelectedOrders() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258203), Caption = ResourceStrings.GetString2(16023), Image = Resources.Audit_icon_16x16, ClickEvent = Owner.PrintSelectedOrders },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275812), Caption = ResourceStrings.GetString2(401885), Image = Resources.Physician_icon_16, ClickEvent = Owner.OnExportItemClick2 },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275812), Caption = ResourceStrings.GetString2(401885), Image = Resources.Physician_icon_16, ClickEvent = (s, e) => Owner.UpdatePrimaryPhysicians() },
                             new LISBarItem { Name = ResourceStrings.GetString2(275765), Caption = ResourceStrings.GetString2(401838), Image = Resources.export_icon, ClickEvent = Owner.OnTestItemClick },
                             new LISBarItem { Name = ResourceStrings.GetString2(275945), Caption = ResourceStrings.GetString2(401659), Image = Resources.export_icon, ClickEvent = Owner.OnReportItemClick },
                             new LISBarItem { Name = ResourceStrings.GetString2(275994), Caption = ResourceStrings.GetString2(401722), Image = Resources.export_icon, ClickEvent = Owner.OnPrintItemClick2 },
-                            new LISBarItem { Name = ResourceStrings.GetString2(276987), Caption = ResourceStrings.GetString2(402342), Image = Resources.force_reset, ClickEvent = Owner.OnExportItemClick }
+                            new LISBarItem { Name = ResourceStrings.GetString2(276987), Caption = ResourceStrings.GetString2(402342), Image = Resources.force_reset, ClickEvent = (s, e) => Owner.ForceResetOrders(0) }
                         }
                     })
                     .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162485), Caption = ResourceStrings.GetString2(393500), ClickEvent = Owner.OnCancelClick, DefaultEnabled = true })

@@ -14,7 +14,7 @@ namespace App.Billing
         /// </summary>
         private async void EditOrder()
         {
-            var order = orderSearchSource.GetSelectedEntities().FirstOrDefault();
+            var order = orderSearchSource.GetItems().FirstOrDefault();
 
             // With nothing selected, no wait indicator or editor is shown.
             if (order != null)
@@ -25,7 +25,7 @@ namespace App.Billing
                     // The indicator is closed before loading so it does not stay over the editor
                     // while it is open.
                     SplashHelper.CloseSplash(true);
-                    await form.LoadOrderAsync(order.Id, gridEditor.ParentForm, true, OrderEditSource.Default);
+                    await form.ShowOrder(gridEditor.ParentForm, OrderEditSource.Default, order.Id, true);
 
                     // Results reload only when the editor is confirmed; cancelling leaves the grid
                     // as it was.

@@ -17,7 +17,7 @@ namespace App.Billing
     {
         private async void ConfirmOrderButton_Click(object sender, EventArgs e)
         {
-            var ids = orderSearchSource.GetSelectedItems().Select(x => x.Id).ToList();
+            var ids = orderSearchSource.GetItems().Select(x => x.Id).ToList();
 
             // With nothing selected, no overlay is shown and no confirmation message appears.
             if (ids.Any())
@@ -38,7 +38,7 @@ namespace App.Billing
 
         private async void RecalculateButton_Click(object sender, EventArgs e)
         {
-            var orders = orderSearchSource.GetSelectedItems().ToList();
+            var orders = orderSearchSource.GetItems().ToList();
 
             if (orders.Any())
             {
@@ -82,7 +82,7 @@ namespace App.Billing
 
         private async void AditionalFeeButton_Click(object sender, EventArgs e)
         {
-            var orderIds = orderSearchSource.GetSelectedItems().Select(x => x.Id).ToArray();
+            var orderIds = orderSearchSource.GetItems().Select(x => x.Id).ToArray();
 
             if (!orderIds.Any())
                 return;
@@ -97,7 +97,7 @@ namespace App.Billing
                     var relation = new AdditionalFeeRelation
                     {
                         ListIds = orderIds.Any()
-                            ? await System.Threading.Tasks.Task.Run(() => aditionalFeeService.GetAdditionalFeeIds(orderIds))
+                            ? await System.Threading.Tasks.Task.Run(() => aditionalFeeService.GetAdditionalFeeIdsByOrderIds(orderIds))
                             : new List<int>()
                     };
 
@@ -123,7 +123,7 @@ namespace App.Billing
 
                     await System.Threading.Tasks.Task.Run(() =>
                     {
-                        aditionalFeeService.UpdateAdditionalFees(orderIds, listAdditionalFee);
+                        aditionalFeeService.UpdateAdditionalFeesMultipleOrders(orderIds, listAdditionalFee);
                     });
 
                     // Charges are recalculated only after the fee update has finished, so the new

@@ -23,7 +23,7 @@ namespace App.Billing
         {
             var travelFee = new TravelFeeClosure();
             travelFee.OrderIds = orderSearchSource
-                .GetSelectedOrders()
+                .GetItems()
                 .Select(DelegateCache.Instance.GetParentId)
                 .ToList();
 
@@ -72,7 +72,7 @@ namespace App.Billing
         {
             var blockRequest = new BlockPatientsClosure();
             blockRequest.PatientIds = orderSearchSource
-                .GetSelectedOrders()
+                .GetItems()
                 .Select(DelegateCache.Instance.GetPatientId)
                 .Distinct()
                 .ToList();
@@ -123,7 +123,7 @@ namespace App.Billing
         private async void CancelExportedOrders()
         {
             var cancelRequest = new BillingOrderSaveData();
-            var selectedOrders = orderSearchSource.GetSelectedOrders().ToList();
+            var selectedOrders = orderSearchSource.GetItems().ToList();
 
             if (!selectedOrders.Any())
             {
@@ -154,7 +154,7 @@ namespace App.Billing
         private async void RestoreOrderCharges()
         {
             var restoreRequest = new BillingOrdersSaveData();
-            var selectedOrders = orderSearchSource.GetSelectedOrders().ToList();
+            var selectedOrders = orderSearchSource.GetItems().ToList();
 
             if (!selectedOrders.Any())
             {

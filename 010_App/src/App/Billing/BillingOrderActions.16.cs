@@ -16,7 +16,7 @@ internal partial class BillingOrderActions : GridEditForm
   /// </summary>
   private async void LinkSelectedOrderCases()
   {
-    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetItems().ToList<BillingOrderSearchDTO>();
     if (!orders.Any<BillingOrderSearchDTO>())
       return;
     IEnumerable<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetOrderRecordId);
@@ -28,7 +28,7 @@ internal partial class BillingOrderActions : GridEditForm
   private async void EditSelectedOrderCharges()
   {
     // Charges are edited for the first selected order only; any others are ignored.
-    BillingOrderSearchDTO first = orderSearchSource.GetSelectedOrders().FirstOrDefault<BillingOrderSearchDTO>();
+    BillingOrderSearchDTO first = orderSearchSource.GetItems().FirstOrDefault<BillingOrderSearchDTO>();
     if (first == null)
       return;
     SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -46,7 +46,7 @@ internal partial class BillingOrderActions : GridEditForm
 
   private async void ShowSelectedOrderComments()
   {
-    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetItems().ToList<BillingOrderSearchDTO>();
     if (!orders.Any<BillingOrderSearchDTO>())
       return;
     List<int> orderIds = orders.Select<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetRowId).ToList<int>();
@@ -60,7 +60,7 @@ internal partial class BillingOrderActions : GridEditForm
 
   private async void ShowSelectedOrderInvoices()
   {
-    List<BillingOrderSearchDTO> orders = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    List<BillingOrderSearchDTO> orders = orderSearchSource.GetItems().ToList<BillingOrderSearchDTO>();
     if (!orders.Any<BillingOrderSearchDTO>())
       return;
     // Invoice windows take the ids from GetAnchorId, not the order's own Id.
@@ -108,7 +108,7 @@ internal partial class BillingOrderActions : GridEditForm
 
   private async void EditSelectedOrder()
   {
-    List<BillingOrderSearchDTO> list = orderSearchSource.GetSelectedOrders().ToList<BillingOrderSearchDTO>();
+    List<BillingOrderSearchDTO> list = orderSearchSource.GetItems().ToList<BillingOrderSearchDTO>();
     // Editing needs exactly one selected order; none or several does nothing.
     if (list.Count != 1)
       return;
@@ -117,7 +117,7 @@ internal partial class BillingOrderActions : GridEditForm
     using (OrderRequisitionForm2 orderEditor = new OrderRequisitionForm2())
     {
       SplashHelper.CloseSplash(true);
-      await orderEditor.LoadOrderAsync(orderId, gridEditor.ParentForm, true, OrderEditSource.Default);
+      await orderEditor.ShowOrder(gridEditor.ParentForm, OrderEditSource.Default, orderId, true);
     }
     // Runs after the editor is disposed, so the list refreshes on every edit regardless of
     // outcome.

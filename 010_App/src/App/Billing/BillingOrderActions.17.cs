@@ -26,7 +26,7 @@ namespace App.Billing
         /// </summary>
         private async void ExportBillingToExcel(int actionIndex)
         {
-            var selectedOrders = orderSearchSource.GetSelectedRows();
+            var selectedOrders = orderSearchSource.GetItems();
             List<MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO> orders = selectedOrders.ToList();
             // With no selected rows, nothing is shown and no service is created.
             if (!System.Linq.Enumerable.Any(orders))
@@ -134,7 +134,7 @@ namespace App.Billing
             var hl7LogService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.HL7ExportLogs.HL7ExportLogService>();
             try
             {
-                var logs = orderSearchSource.GetSelectedRows().ToList().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => CreateHl7ExportLog(order))
+                var logs = orderSearchSource.GetItems().ToList().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => CreateHl7ExportLog(order))
                     .ToList();
                 await Task.Run(delegate
                 {
@@ -163,7 +163,7 @@ namespace App.Billing
         /// </summary>
         private async void ForceResetOrders(int actionIndex)
         {
-            var orderIds = orderSearchSource.GetSelectedRows().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => GetOrderKey(order)).ToList();
+            var orderIds = orderSearchSource.GetItems().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => GetOrderKey(order)).ToList();
             if (!System.Linq.Enumerable.Any(orderIds))
             {
                 return;

@@ -18,7 +18,7 @@ namespace App.Billing
 		private async void ProcessBillingBatch()
 		{
 			var context = new BatchContext();
-			var loItems = orderSearchSource.GetSelectedRows().ToList();
+			var loItems = orderSearchSource.GetItems().ToList();
 			// An empty selection returns before the splash is shown, so there is nothing to close.
 			if (!loItems.Any())
 			{
@@ -42,7 +42,7 @@ namespace App.Billing
 
 		private async void ShowSelectedOrderPatient()
 		{
-			var loItems = orderSearchSource.GetSelectedRows().ToList();
+			var loItems = orderSearchSource.GetItems().ToList();
 			// Exactly one selected row is required. Zero or several rows return without any
 			// message.
 			if (loItems.Count != 1)
@@ -68,7 +68,7 @@ namespace App.Billing
 		private async void TagSelectedOrders()
 		{
 			var batchState = new OrderBatchState();
-			var loItems = orderSearchSource.GetSelectedRows().ToList();
+			var loItems = orderSearchSource.GetItems().ToList();
 			if (!loItems.Any())
 			{
 				return;

@@ -26,7 +26,7 @@ namespace App.Billing
         private async void ShowOrderTransactions()
         {
             var resultState = new ResultState();
-            resultState.Order = orderSearchSource.GetSelectedTransactions().FirstOrDefault();
+            resultState.Order = orderSearchSource.GetItems().FirstOrDefault();
             if (resultState.Order == null) { return; }
 
             SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -62,7 +62,7 @@ namespace App.Billing
         /// </summary>
         private async void ProcessSelectedOrders()
         {
-            var selectedOrders = orderSearchSource.GetSelectedTransactions().ToList();
+            var selectedOrders = orderSearchSource.GetItems().ToList();
             // With no selected orders, nothing is shown and no splash is opened.
             if (!selectedOrders.Any()) { return; }
 
@@ -90,7 +90,7 @@ namespace App.Billing
         {
             var orderContext = new OrderContext();
 
-            var selectedOrders = orderSearchSource.GetSelectedTransactions().ToList();
+            var selectedOrders = orderSearchSource.GetItems().ToList();
             if (!selectedOrders.Any()) { return; }
 
             orderContext.OrderIds = selectedOrders.Select(DelegateCache.Instance.GetOrderId3).ToList();

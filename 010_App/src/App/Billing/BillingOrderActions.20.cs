@@ -32,7 +32,7 @@ namespace App.Billing
             {
                 // The list is materialized once, so the id list and the log rows come from the
                 // same selection.
-                var orders = orderSearchSource.GetSelectedOrders().ToList();
+                var orders = orderSearchSource.GetItems().ToList();
                 var OrderIds = orders.Select(x => x.InvoiceChargeId).ToList();
                 // Charges must exist or be recalculated before the required-result check and log
                 // creation, since both read the current charge data.

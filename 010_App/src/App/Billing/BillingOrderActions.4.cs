@@ -25,13 +25,8 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.ParentForm,
-                useWaitForm: true,
-                disableExpressListForms: true,
-                waitFormTitle: ResourceStrings.GetString2(14725),
-                waitFormImagePath: null,
-                disableSkinParentFormEffect: false,
-                centerSplashScreenInsideParentForm: false,
+                parent: gridEditor.ParentForm,
+                message: ResourceStrings.GetString2(14725),
                 parentFormState: ParentFormState.Unlocked
             );
 
@@ -41,19 +36,18 @@ namespace App.Billing {
                 = new OrderAuditForm(
                     billingOrderSearchDTOs
                         .Select(
-                            selector: billingOrderSearchDTO => billingOrderSearchDTO.OrderId
+                            selector: billingOrderSearchDTO => billingOrderSearchDTO.Id
                         )
                         .ToList()
                 )) {
                 // The wait form is closed after the dialog is constructed, so it covers whatever
                 // loading the constructor does. It must close before ShowDialogTracked, because
                 // the modal loop would otherwise keep it on screen over the dialog.
-                _ = SplashHelper
-                    .CloseSplash(abortMe: true);
+                SplashHelper.CloseSplash();
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: el,
-                    parent: this
+                    owner: this
                 );
             }
         }
@@ -64,7 +58,7 @@ namespace App.Billing {
                     = orderSearchSource
                         .GetItems()
                         .Select(
-                            selector: billingOrderSearchDTO => billingOrderSearchDTO.OrderId)
+                            selector: billingOrderSearchDTO => billingOrderSearchDTO.Id)
                         .ToList();
 
             // This action shows no wait form, and ExpressDocumentHelper is given the ids directly.
@@ -75,7 +69,7 @@ namespace App.Billing {
 
             LIS.Express.Helpers.ExpressDocumentHelper.SelectOrdersDocuments(
                 orderIds: ids,
-                parent: gridEditor.ParentForm
+                parentForm: gridEditor.ParentForm
             );
         }
 
@@ -97,17 +91,12 @@ namespace App.Billing {
                 ids
                     = billingOrderSearchDTOs
                         .Select(
-                            selector: billingOrderSearchDTO => billingOrderSearchDTO.OrderId)
+                            selector: billingOrderSearchDTO => billingOrderSearchDTO.Id)
                         .ToList();
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.ParentForm,
-                useWaitForm: true,
-                disableExpressListForms: true,
-                waitFormTitle: ResourceStrings.GetString2(14725),
-                waitFormImagePath: null,
-                disableSkinParentFormEffect: false,
-                centerSplashScreenInsideParentForm: false,
+                parent: gridEditor.ParentForm,
+                message: ResourceStrings.GetString2(14725),
                 parentFormState: ParentFormState.Unlocked
             );
 
@@ -117,13 +106,11 @@ namespace App.Billing {
                    )) {
                 // This closes the wait form once the factory has built the results form and before
                 // the modal call blocks.
-                _ = SplashHelper.CloseSplash(
-                    abortMe: true
-                );
+                SplashHelper.CloseSplash();
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: orderResultsForm,
-                    parent: gridEditor.ParentForm
+                    owner: gridEditor.ParentForm
                 );
             }
         }
@@ -141,13 +128,8 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.ParentForm,
-                useWaitForm: true,
-                disableExpressListForms: true,
-                waitFormTitle: ResourceStrings.GetString2(14725),
-                waitFormImagePath: null,
-                disableSkinParentFormEffect: false,
-                centerSplashScreenInsideParentForm: false,
+                parent: gridEditor.ParentForm,
+                message: ResourceStrings.GetString2(14725),
                 parentFormState: ParentFormState.Unlocked
             );
 
@@ -167,16 +149,15 @@ namespace App.Billing {
 
             using (var ordersExpressAdministratorForm
                 = new PatientForm(
-                    idsTakingExpression: idsExpression
+                    predicate: idsExpression
                 )) {
                 // The wait form stays up while PatientForm is built with the filter, then closes
                 // before the dialog is shown.
-                _ = SplashHelper
-                    .CloseSplash(abortMe: true);
+                SplashHelper.CloseSplash();
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: ordersExpressAdministratorForm,
-                    parent: gridEditor.ParentForm
+                    owner: gridEditor.ParentForm
                 );
             }
         }
@@ -195,13 +176,8 @@ namespace App.Billing {
                 return;
             }
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.ParentForm,
-                useWaitForm: true,
-                disableExpressListForms: true,
-                waitFormTitle: ResourceStrings.GetString2(14725),
-                waitFormImagePath: null,
-                disableSkinParentFormEffect: false,
-                centerSplashScreenInsideParentForm: false,
+                parent: gridEditor.ParentForm,
+                message: ResourceStrings.GetString2(14725),
                 parentFormState: ParentFormState.Unlocked
             );
 
@@ -211,13 +187,11 @@ namespace App.Billing {
                            .ClientId
                    )) {
                 // The wait form is closed only after the view for the client has been created.
-                _ = SplashHelper.CloseSplash(
-                    abortMe: true
-                );
+                SplashHelper.CloseSplash();
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: clientTransactionsView,
-                    parent: gridEditor.ParentForm
+                    owner: gridEditor.ParentForm
                 );
             }
         }
@@ -237,13 +211,8 @@ namespace App.Billing {
             }
 
             SplashHelper.ShowSplashForm(
-                parentForm: gridEditor.ParentForm,
-                useWaitForm: true,
-                disableExpressListForms: true,
-                waitFormTitle: ResourceStrings.GetString2(14725),
-                waitFormImagePath: null,
-                disableSkinParentFormEffect: false,
-                centerSplashScreenInsideParentForm: false,
+                parent: gridEditor.ParentForm,
+                message: ResourceStrings.GetString2(14725),
                 parentFormState: ParentFormState.Unlocked
             );
 
@@ -255,13 +224,11 @@ namespace App.Billing {
 
                 // The wait form is closed only after the account form for the patient has been
                 // created.
-                _ = SplashHelper.CloseSplash(
-                    abortMe: true
-                );
+                SplashHelper.CloseSplash();
 
                 _ = WinFormsHelpers.ShowDialogTracked(
                     form: el,
-                    parent: gridEditor.ParentForm
+                    owner: gridEditor.ParentForm
                 );
             }
         }

@@ -14,6 +14,16 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorA;
+            public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorB;
+            public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorC;
+            public static Func<LookupPanel, IEnumerable<int>> PatientIdSelectorA;
+            public static Func<LookupPanel, IEnumerable<int>> PatientIdSelectorB;
+            public static Func<CheckedComboBoxEdit, IEnumerable<OrderStatus>> OrderStatusListSelector;
+            public static Func<CheckedComboBoxEdit, IEnumerable<BillingStatus>> BillingStatusListSelector;
+            public static Func<DateTimeSelector, DateTime> DateSelectorA;
+            public static Func<DateTimeSelector, DateTime> DateSelectorB;
+            public static Func<DateTimeSelector, DateTime> DateSelectorC;
             /// <summary>
             /// Process-wide singleton; the lazily cached delegates below are bound to this
             /// instance, so they are created once and reused across every grid and filter that
@@ -379,6 +389,15 @@ namespace App.Billing
             internal void ConfigureNullableSortColumn(GridColumnBuilder2<BillingOrderSearchDTO, int?> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(6020)).WithVisible(false).HideFromCustomization();
+            }
+
+            /// <summary>
+            /// The search columns past PatientCityId (address, physicians, insurance, fees, eligibility) have no
+            /// configure method of their own: they stand hidden, like the other extra search columns above.
+            /// </summary>
+            internal void ConfigureHiddenColumn<TValue>(GridColumnBuilder2<BillingOrderSearchDTO, TValue> column)
+            {
+                column.WithVisible(false);
             }
 
             #endregion

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
@@ -10,6 +11,17 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<ClientGlassDTO>> ClientGlassResetterA;
+            public static Action<GridColumnConfigurator<ClientGlassDTO>> ClientGlassResetterB;
+            public static Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassStringSetterA;
+            public static Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassStringSetterB;
+            public static Action<GridColumnConfigurator<PatientModel2>> PatientGlassResetterA;
+            public static Action<GridColumnConfigurator<PatientModel2>> PatientGlassResetterB;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterA;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterB;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterC;
+            public static Action<GridColumnBuilder2<PatientModel2, System.DateTime?>> PatientGlassDateSetter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterD;
             /// <summary>
             /// Test rows show only Code and Name, with no caption or format overrides.
             /// </summary>

@@ -9,6 +9,17 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterE;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterF;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterG;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientGlassNullableDateSetter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterH;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterI;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassStringSetterJ;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeResetterA;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeResetterB;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeStringSetterA;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeStringSetterB;
             /// <summary>
             /// Column order here is display order: code, last name, first name, birth date, status.
             /// Each caption callback is created once on first use and kept in its field, so later

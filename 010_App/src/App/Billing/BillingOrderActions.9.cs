@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using MIVITIX.Core.DataTransferObjects.Billing;
@@ -9,6 +10,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerCodeOrderHandler;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerNameOrderHandler;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerDisplayHandler;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerDisplayThenCodeHandler;
+            public static Action<GridColumnConfigurator<UnitGlassDTO>> UnitGlassCodeOrderHandler;
+            public static Action<GridColumnConfigurator<UnitGlassDTO>> UnitGlassNameOrderHandler;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitGlassDisplayHandler;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitGlassStatusHandler;
             internal void SortBillTypesByCodeAndName(GridConfigurator<BillTypeDTO> configurator)
             {
                 configurator

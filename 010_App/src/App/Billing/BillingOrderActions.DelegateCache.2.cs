@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using LIS.Express.ViewModels.Physicians;
@@ -13,6 +14,14 @@ namespace App.Billing {
     internal partial class BillingOrderActions : GridEditForm {
 
         private sealed partial class DelegateCache {
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitCodeSortHandler;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitGlassStringSetterD;
+            public static Action<GridColumnConfigurator<PhysicianGlassDTO>> PhysicianGlassResetterA;
+            public static Action<GridColumnConfigurator<PhysicianGlassDTO>> PhysicianGlassResetterB;
+            public static Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianGlassStringSetterA;
+            public static Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianGlassStringSetterB;
+            public static Action<GridColumnConfigurator<TagDTO>> TagResetterA;
+            public static Action<GridColumnConfigurator<TagDTO>> TagOrderHandler;
 
             /// <summary>
             /// Each delegate is created from Instance once and kept in its cache field; later calls

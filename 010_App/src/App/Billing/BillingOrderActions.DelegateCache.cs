@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Mask;
 using MIVITIX.Core.BusinessLogic.Utils;
@@ -13,6 +14,10 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static Action<GridColumnConfigurator<TestSummary>> SortByCodeAction;
+			public static Action<GridColumnConfigurator<TestSummary>> SortByNameAction;
+			public static Action<GridColumnBuilder2<TestSummary, string>> NameFilterAction;
+			public static Action<GridColumnBuilder2<TestSummary, string>> StatusFilterAction;
 			/// <summary>
 			/// Column configurators for the order search grid. Unless noted, each one sets a
 			/// localized caption and starts the column hidden, and the user can still show it

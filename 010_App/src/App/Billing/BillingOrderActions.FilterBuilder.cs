@@ -37,11 +37,11 @@ namespace App.Billing
                     .AddBoundFilter<BillingStatus, CheckedComboBoxEdit>(o => o.OrderBillingStatus, Owner.ProcedureFilter,
                         DelegateCache.BillingStatusListSelector ?? (DelegateCache.BillingStatusListSelector = DelegateCache.Instance.GetCheckedBillingStatuses))
                     .AddBoundFilter<BillingType, CheckEdit>(o => o.OrderBillTo, Owner.OnlyActiveCheck, Owner.GetCheckedBillingTypes)
-                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderDate, Owner.SearchTextFilter.From, Owner.SearchTextFilter.To,
+                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderDate, Owner.SearchTextFilter.StartEditor, Owner.SearchTextFilter.EndEditor,
                         DelegateCache.DateSelectorA ?? (DelegateCache.DateSelectorA = DelegateCache.Instance.GetFromDateOrMin), "", "")
-                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderCollectionDate ?? DateTimeSqlRange.MinValue, Owner.StatusFilter.From, Owner.StatusFilter.To,
+                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderCollectionDate ?? DateTimeSqlRange.MinValue, Owner.StatusFilter.StartEditor, Owner.StatusFilter.EndEditor,
                         DelegateCache.DateSelectorB ?? (DelegateCache.DateSelectorB = DelegateCache.Instance.GetToDateOrMin), "", "")
-                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderReceivedDate ?? DateTimeSqlRange.MinValue, Owner.DateRangeFilter.From, Owner.DateRangeFilter.To,
+                    .AddRangeFilter<DateTime, DateTimeSelector>(o => o.OrderReceivedDate ?? DateTimeSqlRange.MinValue, Owner.DateRangeFilter.StartEditor, Owner.DateRangeFilter.EndEditor,
                         DelegateCache.DateSelectorC ?? (DelegateCache.DateSelectorC = DelegateCache.Instance.GetCreatedDateOrMin), "", "")
                     .AddFilter(Owner.BuildPhysicianFilter)
                     .AddFilter(Owner.BuildTestTypeFilter)

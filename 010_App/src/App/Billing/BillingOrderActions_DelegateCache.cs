@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
@@ -10,6 +11,12 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagCodeSort;
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagNameSort;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeResetterA;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeResetterB;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeStringSetterA;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeStringSetterB;
             /// <summary>
             /// Declares the Code, Name and ActiveDisplay columns in that order. Only ActiveDisplay
             /// gets a builder callback, so only that column receives a custom caption.

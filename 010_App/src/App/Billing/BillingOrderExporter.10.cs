@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
@@ -9,6 +10,19 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridBinder<PatientDTO, PatientModel2>> AddOrderEntryPatient1;
+            public static Action<IDtoQuery<UnitDTO, UnitGlassDTO>> SetUnitGlassFromUnit1;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> CodeFilter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> LastNameFilter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> FirstNameFilter;
+            public static Action<GridColumnBuilder2<PatientModel2, System.DateTime?>> DateOfBirthFilter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetOrderEntryText8;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> CodeSort;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> NameSort;
+            public static Action<GridColumnConfigurator<UnitGlassDTO>> ClearUnitGlass1;
+            public static Action<GridColumnConfigurator<UnitGlassDTO>> ClearUnitGlass2;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitGlassText1;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitGlassText2;
             /// <summary>
             /// Every column here goes through the same lazy-cache pattern: the callback field is
             /// assigned from Instance on first use and reused afterwards, so repeated grid setups

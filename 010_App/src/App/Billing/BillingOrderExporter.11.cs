@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using LIS.Express.ViewModels;
 using MIVITIX.Core.DataTransferObjects.Billing;
@@ -10,6 +11,18 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridBinder<UnitDTO, UnitGlassDTO>> AddUnitGlassFromUnit1;
+            public static Action<IDtoQuery2<PhysicianDTO>> AddPhysicianValue1;
+            public static Action<GridConfigurator<PhysicianDTO>> RemovePhysicianValue1;
+            public static Action<IDtoQuery2<BillTypeDTO>> AddBillTypeValue1;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitGlassText3;
+            public static Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitGlassText4;
+            public static Action<GridColumnConfigurator<PhysicianDTO>> ClearPhysician1;
+            public static Action<GridColumnConfigurator<PhysicianDTO>> ClearPhysician2;
+            public static Action<GridColumnBuilder2<PhysicianDTO, string>> PhysicianActiveDisplaySort;
+            public static Action<GridColumnBuilder2<PhysicianDTO, string>> PhysicianDisplaySort;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeSort;
+            public static Action<GridColumnConfigurator<BillTypeDTO>> BillTypeThenSort;
             internal void ApplyUnitGlassCodeSort(GridBinder<UnitDTO, UnitGlassDTO> binder)
             {
                 // The ?? assignment builds each column delegate once and reuses the cached one on

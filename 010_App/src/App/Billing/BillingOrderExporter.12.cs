@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
@@ -9,6 +10,12 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<TagDTO>> ClearTag1;
+            public static Action<GridColumnConfigurator<TagDTO>> ClearTag2;
+            public static Action<GridColumnBuilder2<TagDTO, string>> SetTagText1;
+            public static Action<GridColumnBuilder2<TagDTO, string>> SetTagText2;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> ClearFee1;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> FeeActiveDisplayOptions;
             internal void ConfigureTagCodeSort(IDtoQuery2<TagDTO> query)
             {
                 // The `??=` pattern creates each delegate once and caches it in a field, so

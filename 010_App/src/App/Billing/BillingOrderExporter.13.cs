@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraEditors;
 using LIS.Utils.DateTimes;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
@@ -10,6 +11,9 @@ namespace App.Billing
     {
         private sealed partial class ColumnConfigurator
         {
+            /// <summary>The screen whose filter controls the editor binds (set by BindBillingOrderGrid).</summary>
+            public BillingOrderExporter Owner;
+            private Action<EntityGrid<vwBillingOrders,BillingOrderSearchDTO>> c42c9903eba1ee4e7ece3a02ff0b28dce;
             /// <summary>
             /// Wires every search filter of the billing order screen onto the editor in one fluent
             /// chain, then the extra predicates, then the column setup once the query is built.
@@ -20,37 +24,37 @@ namespace App.Billing
                 // later calls reuse the same delegate instance instead of creating a new one per
                 // configuration.
                 editor
-                    .BindValues<int, RelationSelector>(o => o.PatientId, cf3aed6bdd0f2a18bd1c8e67199db2a12.LocationFilter,
+                    .BindValues<int, RelationSelector>(o => o.PatientId, Owner.LocationFilter,
                         DelegateCache.OrderGroupIds ?? (DelegateCache.OrderGroupIds = DelegateCache.Instance.GetBillingIds))
-                    .BindValues<int, LookupPanel>(o => o.ClientId, cf3aed6bdd0f2a18bd1c8e67199db2a12.ClientSource,
+                    .BindValues<int, LookupPanel>(o => o.ClientId, Owner.ClientSource,
                         DelegateCache.OrderRecordIds ?? (DelegateCache.OrderRecordIds = DelegateCache.Instance.GetFilterBillingIds))
-                    .BindValues<int, RelationSelector>(o => o.UnitId.Value, cf3aed6bdd0f2a18bd1c8e67199db2a12.BillingGrid,
+                    .BindValues<int, RelationSelector>(o => o.UnitId.Value, Owner.BillingGrid,
                         DelegateCache.OrderGroupKeys ?? (DelegateCache.OrderGroupKeys = DelegateCache.Instance.GetOrderIds))
-                    .BindValues<int, LookupPanel>(o => o.BillTypeId.Value, cf3aed6bdd0f2a18bd1c8e67199db2a12.billTypeSource,
+                    .BindValues<int, LookupPanel>(o => o.BillTypeId.Value, Owner.billTypeSource,
                         DelegateCache.OrderRecordKeys ?? (DelegateCache.OrderRecordKeys = DelegateCache.Instance.GetFilterOrderIds))
-                    .BindValues<int, LookupPanel>(o => o.PayerId.Value, cf3aed6bdd0f2a18bd1c8e67199db2a12.notesFilter,
+                    .BindValues<int, LookupPanel>(o => o.PayerId.Value, Owner.notesFilter,
                         DelegateCache.OrderRecordSelection ?? (DelegateCache.OrderRecordSelection = DelegateCache.Instance.GetFilterIds))
-                    .BindValues<OrderStatus, CheckedComboBoxEdit>(o => o.OrderStatus, cf3aed6bdd0f2a18bd1c8e67199db2a12.orderStatusBox,
+                    .BindValues<OrderStatus, CheckedComboBoxEdit>(o => o.OrderStatus, Owner.orderStatusBox,
                         DelegateCache.OrderStatusSelection ?? (DelegateCache.OrderStatusSelection = DelegateCache.Instance.GetCheckedOrderStatuses))
-                    .BindValues<BillingStatus, CheckedComboBoxEdit>(o => o.OrderBillingStatus, cf3aed6bdd0f2a18bd1c8e67199db2a12.billingStatusBox,
+                    .BindValues<BillingStatus, CheckedComboBoxEdit>(o => o.OrderBillingStatus, Owner.billingStatusBox,
                         DelegateCache.BillingStatusSelection ?? (DelegateCache.BillingStatusSelection = DelegateCache.Instance.GetCheckedBillingStatuses))
-                    .BindValues<BillingType, CheckEdit>(o => o.OrderBillTo, cf3aed6bdd0f2a18bd1c8e67199db2a12.billingTypeFirstCheck,
-                        cf3aed6bdd0f2a18bd1c8e67199db2a12.GetSelectedBillingTypes)
+                    .BindValues<BillingType, CheckEdit>(o => o.OrderBillTo, Owner.billingTypeFirstCheck,
+                        Owner.GetSelectedBillingTypes)
                     .BindRange<System.DateTime, DateTimeSelector>(o => o.OrderDate,
-                        cf3aed6bdd0f2a18bd1c8e67199db2a12.orderDateEdit.From, cf3aed6bdd0f2a18bd1c8e67199db2a12.orderDateEdit.To,
+                        Owner.orderDateEdit.StartEditor, Owner.orderDateEdit.EndEditor,
                         DelegateCache.StartDateSelector ?? (DelegateCache.StartDateSelector = DelegateCache.Instance.DateOrMinFrom), "", "")
                     .BindRange<System.DateTime, DateTimeSelector>(o => o.OrderCollectionDate ?? DateTimeSqlRange.MinValue,
-                        cf3aed6bdd0f2a18bd1c8e67199db2a12.collectionDateEdit.From, cf3aed6bdd0f2a18bd1c8e67199db2a12.collectionDateEdit.To,
+                        Owner.collectionDateEdit.StartEditor, Owner.collectionDateEdit.EndEditor,
                         DelegateCache.EndDateSelector ?? (DelegateCache.EndDateSelector = DelegateCache.Instance.DateOrMinTo), "", "")
                     .BindRange<System.DateTime, DateTimeSelector>(o => o.OrderReceivedDate ?? DateTimeSqlRange.MinValue,
-                        cf3aed6bdd0f2a18bd1c8e67199db2a12.providerLookup.From, cf3aed6bdd0f2a18bd1c8e67199db2a12.providerLookup.To,
+                        Owner.providerLookup.StartEditor, Owner.providerLookup.EndEditor,
                         DelegateCache.DateSelector ?? (DelegateCache.DateSelector = DelegateCache.Instance.DateOrMinValue), "", "")
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildPhysicianFilter)
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildTestTypeFilter)
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildHoldResultFilter)
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildHoldBillingFilter)
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildTestFilterExpression)
-                    .AddPredicate(cf3aed6bdd0f2a18bd1c8e67199db2a12.BuildOrderFlagsFilter)
+                    .AddPredicate(Owner.BuildPhysicianFilter)
+                    .AddPredicate(Owner.BuildTestTypeFilter)
+                    .AddPredicate(Owner.BuildHoldResultFilter)
+                    .AddPredicate(Owner.BuildHoldBillingFilter)
+                    .AddPredicate(Owner.BuildTestFilterExpression)
+                    .AddPredicate(Owner.BuildOrderFlagsFilter)
                     .SetShowStatus(false)
                     .OnQueryBuilt(c42c9903eba1ee4e7ece3a02ff0b28dce ?? (c42c9903eba1ee4e7ece3a02ff0b28dce = ConfigureColumns));
             }

@@ -25,7 +25,7 @@ namespace App.Billing
             using (var editForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await editForm.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
+                await editForm.ShowOrder(this, OrderEditSource.Default, order.Id, true);
 
                 // Only a saved order (OK) triggers the list refresh; any other result leaves the
                 // list as it is.

@@ -29,7 +29,7 @@ namespace App.Billing
         /// </summary>
         private async void Menu_AssignTravelFee_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var billingOrderIds = GetSelectedOrders().Select(x => x.BillingOrderId).ToList();
+            var billingOrderIds = GetSelectedOrders().Select(x => x.Id).ToList();
 
             // With no rows selected, no splash or dialog is shown.
             if (billingOrderIds.Any())
@@ -78,7 +78,7 @@ namespace App.Billing
         {
             // Distinct sends each billing order once, even when several selected rows share an
             // order.
-            var ids = GetSelectedOrders().Select(x => x.BillingOrderId).Distinct().ToList();
+            var ids = GetSelectedOrders().Select(x => x.Id).Distinct().ToList();
 
             if (ids.Any())
             {
@@ -132,7 +132,7 @@ namespace App.Billing
 
             if (travelFeeOrders.Any())
             {
-                var billingOrderIds = travelFeeOrders.Select(x => x.BillingOrderId).ToList();
+                var billingOrderIds = travelFeeOrders.Select(x => x.Id).ToList();
                 SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
                 using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
@@ -156,7 +156,7 @@ namespace App.Billing
             var travelFeeOrders = GetSelectedOrders().ToList();
             if (travelFeeOrders.Any())
             {
-                var ids = travelFeeOrders.Select(x => x.BillingOrderId).ToList();
+                var ids = travelFeeOrders.Select(x => x.Id).ToList();
 
                 SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 

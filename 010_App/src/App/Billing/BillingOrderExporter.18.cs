@@ -45,7 +45,7 @@ namespace App.Billing
 
             // The order form is disposed only after this await completes, so the splash is closed
             // first and must not stay open while the user edits.
-            await editOrderForm.LoadOrderAsync(selectedOrderId, reportGrid.Options, true, OrderEditSource.Default);
+            await editOrderForm.ShowOrder(this, OrderEditSource.Default, selectedOrderId, true);
 
             // Reloads the list after the form returns so edits appear in the grid.
             RefreshParentView();

@@ -30,7 +30,7 @@ namespace App.Billing
             using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
                 var billingOrdersSearch = this.GetSelectedOrders().ToList();
-                var billingOrderIds = billingOrdersSearch.Select(x => x.BillingOrderId).ToList();
+                var billingOrderIds = billingOrdersSearch.Select(x => x.Id).ToList();
                 if (hl7ExportType == HL7ExportType.Standard)
                 {
                     invoiceChargeServices.CreateChargesBySp(billingOrderIds);
@@ -52,7 +52,7 @@ namespace App.Billing
                 {
                     // Logs are built from the selected rows rather than the ids because
                     // CreateHl7ExportLog needs the whole order.
-                    var hl7ExportLogs = billingOrdersSearch.Where(x => unprocessedBillingOrderIds.Contains(x.BillingOrderId)).Select(x => hl7ExportService.CreateHl7ExportLog(x, hl7ExportType)).ToList();
+                    var hl7ExportLogs = billingOrdersSearch.Where(x => unprocessedBillingOrderIds.Contains(x.Id)).Select(x => hl7ExportService.CreateHl7ExportLog(x, hl7ExportType)).ToList();
                     var createHl7TransactionQueueTask = Task.Run(() => hl7ExportLogService.Create(hl7ExportLogs));
                     await createHl7TransactionQueueTask;
 

@@ -37,7 +37,7 @@ namespace App.Billing
 			// The sort and lookup delegates are created once and stored in DelegateCache, so each
 			// later setup reuses the same instances.
 			var sortSetup = DelegateCache.AddPatientValue1 ?? (DelegateCache.AddPatientValue1 = DelegateCache.Instance.ApplyOrderSortChain);
-			clientSource.BindLoader<ClientSummary, ClientEditForm>(relation, multiSelect, caption, sortSetup)
+			clientSource.SetSource<ClientSummary, ClientEditForm>(relation, multiSelect, caption, sortSetup)
 				.Configure<ClientSummary>(DelegateCache.RemovePatientValue1 ?? (DelegateCache.RemovePatientValue1 = DelegateCache.Instance.ConfigureLisLookup));
 			ClientSource.RefreshLayout();
 			ClientSource.ShowCheckPanel = false;
@@ -87,7 +87,7 @@ namespace App.Billing
 		private void LoadPhysicians()
 		{
 			var physicianRelation = new PhysicianAccessDbRelation { ListIds = new List<int>() };
-			PhysicianSource.BindLoader<PhysicianDTO, ContactFilterBuilder>(physicianRelation, ResourceStrings.GetString2(150042), DelegateCache.AddPhysicianValue1 ?? (DelegateCache.AddPhysicianValue1 = DelegateCache.Instance.ApplyPhysicianSort)).
+			PhysicianSource.SetSource<PhysicianDTO, ContactFilterBuilder>(physicianRelation, ResourceStrings.GetString2(150042), DelegateCache.AddPhysicianValue1 ?? (DelegateCache.AddPhysicianValue1 = DelegateCache.Instance.ApplyPhysicianSort)).
 			 Configure<PhysicianDTO>(DelegateCache.RemovePhysicianValue1 ?? (DelegateCache.RemovePhysicianValue1 = DelegateCache.Instance.BuildPhysicianKeySort));
 			PhysicianSource.RefreshLayout();
 			PhysicianSource.Enabled = true;
@@ -98,7 +98,7 @@ namespace App.Billing
 		private void LoadBillTypes()
 		{
 			var billTypeRelation = new BillTypeDbRelation { ListIds = new List<int>() };
-			billTypeSource.BindLoader<BillTypeDTO, BillTypeEditor>(billTypeRelation, ResourceStrings.GetString2(17694), DelegateCache.AddBillTypeValue1 ?? (DelegateCache.AddBillTypeValue1 = DelegateCache.Instance.ApplyBillTypeSort)).
+			billTypeSource.SetSource<BillTypeDTO, BillTypeEditor>(billTypeRelation, ResourceStrings.GetString2(17694), DelegateCache.AddBillTypeValue1 ?? (DelegateCache.AddBillTypeValue1 = DelegateCache.Instance.ApplyBillTypeSort)).
 			 Configure<BillTypeDTO>(DelegateCache.RemoveBillTypeValue1 ?? (DelegateCache.RemoveBillTypeValue1 = DelegateCache.Instance.DefineBillTypeQuery));
 			billTypeSource.RefreshLayout();
 			billTypeSource.ShowCheckPanel = false;
@@ -107,7 +107,7 @@ namespace App.Billing
 		private void LoadPayers()
 		{
 			var payerRelation = new PayerRelation { ListIds = new List<int>() };
-			notesFilter.BindLoader<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), DelegateCache.AddPayerValue1 ?? (DelegateCache.AddPayerValue1 = DelegateCache.Instance.ApplyPayerSortOrder)).
+			notesFilter.SetSource<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), DelegateCache.AddPayerValue1 ?? (DelegateCache.AddPayerValue1 = DelegateCache.Instance.ApplyPayerSortOrder)).
 				Configure<PayerDTO>(DelegateCache.RemovePayerValue1 ?? (DelegateCache.RemovePayerValue1 = DelegateCache.Instance.DefinePayerQuery));
 			notesFilter.RefreshLayout();
 			notesFilter.ShowCheckPanel = false;

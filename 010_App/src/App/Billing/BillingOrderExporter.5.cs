@@ -25,7 +25,7 @@ namespace App.Billing
         private void PrintSelectedLabels(object sender, ItemClickEventArgs e)
         {
             IEnumerable<BillingOrderSearchDTO> source = GetSelectedOrders();
-            List<int> selectedOrderIds = source.Select((BillingOrderSearchDTO o) => o.IdValue).ToList();
+            List<int> selectedOrderIds = source.Select((BillingOrderSearchDTO o) => o.Id).ToList();
             // With no selection, nothing happens: no splash, no unit of work and no printer
             // dialog.
             if (!selectedOrderIds.Any())
@@ -128,10 +128,10 @@ namespace App.Billing
             bool allPending = orders.All(HasPendingLabels);
             bool allNotVoided = orders.All(IsNotVoided);
 
-            reportGrid.Messages.AddRuleMessages(anySelected & anyPrintable, new string[] { ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987) });
-            reportGrid.Messages.AddRuleMessages(singleSelected, new string[] { ResourceStrings.GetString2(162639) });
-            reportGrid.Messages.AddRuleMessages(anySelected, new string[] { ResourceStrings.GetString2(216760), ResourceStrings.GetString2(258034) });
-            reportGrid.Messages.AddRuleMessages(singleSelected && !anyPrintable, new string[]
+            reportGrid.ApplyItemAvailability(anySelected & anyPrintable, new string[] { ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987) });
+            reportGrid.ApplyItemAvailability(singleSelected, new string[] { ResourceStrings.GetString2(162639) });
+            reportGrid.ApplyItemAvailability(anySelected, new string[] { ResourceStrings.GetString2(216760), ResourceStrings.GetString2(258034) });
+            reportGrid.ApplyItemAvailability(singleSelected && !anyPrintable, new string[]
             {
                 ResourceStrings.GetString2(275505),
                 ResourceStrings.GetString2(257659),
@@ -141,7 +141,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(257749),
                 ResourceStrings.GetString2(270955)
             });
-            reportGrid.Messages.AddRuleMessages(anySelected && !anyPrintable, new string[]
+            reportGrid.ApplyItemAvailability(anySelected && !anyPrintable, new string[]
             {
                 ResourceStrings.GetString2(257899),
                 ResourceStrings.GetString2(257946),
@@ -166,14 +166,14 @@ namespace App.Billing
             bool noneWithoutPrintedLabel = !orders.Any(HasNoPrintedLabel);
             // This message applies only when the selected orders are not printable, all of them
             // are pending, and none lacks a printed label.
-            reportGrid.Messages.AddRuleMessages((anySelected && !anyPrintable) & allPending & noneWithoutPrintedLabel, new string[] { ResourceStrings.GetString2(275945) });
+            reportGrid.ApplyItemAvailability((anySelected && !anyPrintable) & allPending & noneWithoutPrintedLabel, new string[] { ResourceStrings.GetString2(275945) });
 
             bool noneBillable = !orders.Any(IsBillable);
-            reportGrid.Messages.AddRuleMessages((anySelected && !anyPrintable) & noneBillable, new string[] { ResourceStrings.GetString2(275994) });
+            reportGrid.ApplyItemAvailability((anySelected && !anyPrintable) & noneBillable, new string[] { ResourceStrings.GetString2(275994) });
 
             // This message applies only to a selection with one bill-to type and no voided orders,
             // none printable, and ReadOnly set in accessFlags.
-            reportGrid.Messages.AddRuleMessages(anySelected & sameBillTo & allNotVoided && !anyPrintable && accessFlags.HasFlag(PermissionFlags2.ReadOnly), new string[] { ResourceStrings.GetString2(275904) });
+            reportGrid.ApplyItemAvailability(anySelected & sameBillTo & allNotVoided && !anyPrintable && accessFlags.HasFlag(PermissionFlags2.ReadOnly), new string[] { ResourceStrings.GetString2(275904) });
         }
     }
 }

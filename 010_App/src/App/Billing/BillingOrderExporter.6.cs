@@ -104,7 +104,7 @@ namespace App.Billing
         #region Helper Functions
         private IEnumerable<BillingOrderSearchDTO> GetSelectedOrders()
         {
-            var view = (ColumnView)this.reportGrid.ActiveGrid;
+            var view = (ColumnView)this.reportGrid.MainGridView;
             // Rows that are null or are not BillingOrderSearchDTO are dropped.
             var orders = view.GetSelectedRows().Select(y => view.GetRow(y)).Where(y => y != null).Select(y => y as BillingOrderSearchDTO).Where(y => y != null).ToList();
             return orders;
@@ -114,7 +114,7 @@ namespace App.Billing
         #region Print Results
         private void GenerateOrderReport(Dictionary<string, object> printArgs)
         {
-            var selectedIds = this.reportGrid.SelectedRowIds.ToList();
+            var selectedIds = this.reportGrid.SelectedIds.ToList();
             // With no rows selected, every row id in ValidationMessages is reported instead.
             var labOrderIds = selectedIds.Any() ? selectedIds : this.reportGrid.ValidationMessages.RowIds.ToList();
             SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, "Loading Saved Result Reports", null, false, false, ParentFormState.Locked);

@@ -9,6 +9,16 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<RelationSelector, IEnumerable<int>> OrderGroupIds;
+            public static Func<LookupPanel, IEnumerable<int>> OrderRecordIds;
+            public static Func<RelationSelector, IEnumerable<int>> OrderGroupKeys;
+            public static Func<LookupPanel, IEnumerable<int>> OrderRecordKeys;
+            public static Func<LookupPanel, IEnumerable<int>> OrderRecordSelection;
+            public static Func<DevExpress.XtraEditors.CheckedComboBoxEdit, IEnumerable<MIVITIX.Core.Shared.Enums.OrderStatus>> OrderStatusSelection;
+            public static Func<DevExpress.XtraEditors.CheckedComboBoxEdit, IEnumerable<MIVITIX.Core.Shared.Enums.BillingStatus>> BillingStatusSelection;
+            public static Func<DateTimeSelector, DateTime> StartDateSelector;
+            public static Func<DateTimeSelector, DateTime> EndDateSelector;
+            public static Func<DateTimeSelector, DateTime> DateSelector;
             /// <summary>
             /// Every member is an instance method, so delegates built from them need a receiver;
             /// this one shared instance supplies it, which is why ToOrderStatus and ToBillingStatus

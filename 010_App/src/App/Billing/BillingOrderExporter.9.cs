@@ -14,6 +14,7 @@ internal partial class BillingOrderExporter : GridForm
 {
   private sealed partial class DelegateCache
   {
+      public static Action<IDtoQuery2<ClientSummary>> AddPatientValue1;
     /// <summary>
     /// Sets the caption from a resource id and hides the column; no width is set, so the grid
     /// default applies.

@@ -8,6 +8,17 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridConfigurator<ClientSummary>> RemovePatientValue1;
+            public static Action<IDtoQuery<PatientDTO, PatientModel2>> SetOrderEntryPatient1;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> LisCodeAction;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> LisNameAction;
+            public static Action<GridColumnConfigurator<PatientModel2>> ClearOrderEntry1;
+            public static Action<GridColumnConfigurator<PatientModel2>> ClearOrderEntry2;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientCodeAction;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientLastNameAction;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientFirstNameAction;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientBirthDateAction;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientStatusAction;
             /// <summary>
             /// Same three client columns as ConfigureLisNameSort; only the cached delegate field
             /// for the caption differs.

@@ -117,7 +117,7 @@ namespace App.Billing {
             // 
             // reportGrid
             // 
-            this.reportGrid.ShowAutoFilterRow = true;
+            this.reportGrid.ShowFilterRow = true;
             this.reportGrid.ShowGroupPanel = true;
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1065, 0);

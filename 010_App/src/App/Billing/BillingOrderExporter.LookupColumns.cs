@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Data;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
@@ -8,6 +9,16 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridConfigurator<BillTypeDTO>> RemoveBillTypeValue1;
+            public static Action<IDtoQuery2<PayerDTO>> AddPayerValue1;
+            public static Action<GridConfigurator<PayerDTO>> RemovePayerValue1;
+            public static Func<BillingOrderSearchDTO, int> OrderSearchCount2;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> CachedBillTypeCodeAction;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> CachedBillTypeNameAction;
+            public static Action<GridColumnConfigurator<PayerDTO>> CachedPayerSortAction;
+            public static Action<GridColumnConfigurator<PayerDTO>> CachedPayerSortOrderAction;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> CachedPayerNameAction;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> CachedPayerCodeAction;
             #region Bill types
 
             internal void ApplyBillTypeCodeFilter(GridColumnConfigurator<BillTypeDTO> columns)

@@ -156,7 +156,7 @@ namespace App.Billing
             var selectedDataDto = this.orderList.GetRows();
             // Rows come from orderList at submit time, so the request follows whatever the grid
             // returns then, not the last selection event.
-            var strIds = selectedDataDto.Select(x => x.OrderId).ToArray();
+            var strIds = selectedDataDto.Select(x => x.Id).ToArray();
             var parameters = new BillingRequest()
             {
                 OrderIds = strIds,

@@ -70,8 +70,8 @@ namespace App.Billing
 				relation.Id = new int?(this.RowLimit.Value);
 			}
 			relation.ListIds = ids;
-			this.allBillTypesFilter.Setup<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), new Action<IDtoQuery2<BillTypeDTO>>(SortBillTypes)).ConfigureGrid<BillTypeDTO>(new Action<GridConfigurator<BillTypeDTO>>(SortBillTypesByCodeName));
-			this.allBillTypesFilter.Initialize();
+			this.allBillTypesFilter.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), new Action<IDtoQuery2<BillTypeDTO>>(SortBillTypes)).Configure<BillTypeDTO>(new Action<GridConfigurator<BillTypeDTO>>(SortBillTypesByCodeName));
+			this.allBillTypesFilter.RefreshLayout();
 		}
 	}
 }

@@ -145,7 +145,7 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 		{
 			ListIds = new List<int>()
 		};
-		allPayersFilter.BindLoader<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), SortPayersByCode).Configure<PayerDTO>(SortPayersByCodeName);
+		allPayersFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), SortPayersByCode).Configure<PayerDTO>(SortPayersByCodeName);
 		allPayersFilter.RefreshLayout();
 	}
 

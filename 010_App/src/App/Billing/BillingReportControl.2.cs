@@ -105,7 +105,7 @@ namespace App.Billing
                 {
                     case 0: return MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active;
                     case 1: return MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Inactive;
-                    default: return MIVITIX.Core.BusinessLogic.Enums.EntityStatus.All;
+                    default: return MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Both;
                 }
             }
             set
@@ -119,7 +119,7 @@ namespace App.Billing
                     case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active:
                         layoutRadio.SelectedIndex = 0;
                         break;
-                    case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.All:
+                    case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Both:
                         layoutRadio.SelectedIndex = 2;
                         break;
                 }

@@ -140,7 +140,7 @@ namespace App.Billing {
             gridView.OptionsFind.FindPanelLocation = DevExpress.XtraGrid.Views.Grid.GridFindPanelLocation.GroupPanel;
             // entityStatus is readonly, so the constructor is the only place it can be set; it is
             // fixed to ACTIVE for the control's lifetime.
-            entityStatus = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.ACTIVE;
+            entityStatus = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active;
             IsInitialized = true;
             AutoRefresh = true;
             // Null means no row is preselected; any selection default must be assigned after

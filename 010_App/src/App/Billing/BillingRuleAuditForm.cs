@@ -120,7 +120,7 @@ namespace App.Billing
                 UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never,
                 new[] { ResourceStrings.GetString2(159656) });
             // Audit records of every status are listed, not only active ones.
-            grid.EntityStatusSelection = EntityStatus.All;
+            grid.EntityStatusSelection = EntityStatus.Both;
         }
 
         private void ConfigureEditor(EntityEditor2<BillingRuleAuditDTO, BillingRuleAuditDetails, BillingRuleAuditGrid> editor)

@@ -96,11 +96,11 @@ namespace App.Billing
 
             // The splash locks the parent form while the edit form loads, so the list cannot be
             // changed underneath the dialog.
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var frm = new BillingRuleEditForm(ids))
             {
-                SplashHelper.SetBusy(true);
-                WinFormsHelpers.ShowDialog(frm, this);
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(frm, this);
                 // The list is reloaded only when the dialog reports a change, so closing it
                 // without saving keeps the current view.
                 if (frm.Updated)
@@ -158,8 +158,8 @@ namespace App.Billing
                                                             actionTypeCombo,
                                                             cmb => cmb.Properties.Items.GetCheckedValues().ConvertAll(x => (ActionType)x))
                   .BindRange<DateTime, DateTimeSelector>(c => c.DateTime,
-                                                         dateRangeFilter.FromSelector,
-                                                         dateRangeFilter.ToSelector,
+                                                         dateRangeFilter.StartEditor,
+                                                         dateRangeFilter.EndEditor,
                                                          selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue,
                                                          "",
                                                          "")

@@ -174,10 +174,10 @@ namespace App.Billing
 
             ruleModeGroup.EditValue = BillingRuleType.Accession.ToString();
 
-            billTypeInput.ClearValue();
-            deleteButton.ClearValue();
-            cancelButton.ClearValue();
-            patientBinding.ClearValue();
+            billTypeInput.SelectedId = null;
+            deleteButton.SelectedId = null;
+            cancelButton.SelectedId = null;
+            patientBinding.SelectedId = null;
 
             billTypeInput.Enabled = false;
             deleteButton.Enabled = false;
@@ -280,16 +280,16 @@ namespace App.Billing
                         // The input's loading is made to finish before the stored id goes into
                         // Tag, so the id is set on an editor that has completed its load. The same
                         // pattern repeats for the payer, client and patient inputs.
-                        if (!billTypeInput.SaveAsync().IsCompleted)
-                            billTypeInput.SaveAsync().RunSynchronously();
+                        if (!billTypeInput.LoadAsync().IsCompleted)
+                            billTypeInput.LoadAsync().RunSynchronously();
 
                         billTypeInput.Tag = billingRuleDTO.BillTypeId;
                     }
 
                     if (billingRuleDTO.PayerId.HasValue)
                     {
-                        if (!deleteButton.SaveAsync().IsCompleted)
-                            deleteButton.SaveAsync().RunSynchronously();
+                        if (!deleteButton.LoadAsync().IsCompleted)
+                            deleteButton.LoadAsync().RunSynchronously();
 
                         deleteButton.Tag = billingRuleDTO.PayerId;
                     }
@@ -299,16 +299,16 @@ namespace App.Billing
                 // payer mode.
                 if (billingRuleDTO.ClientId.HasValue)
                 {
-                    if (!cancelButton.SaveAsync().IsCompleted)
-                        cancelButton.SaveAsync().RunSynchronously();
+                    if (!cancelButton.LoadAsync().IsCompleted)
+                        cancelButton.LoadAsync().RunSynchronously();
 
                     cancelButton.Tag = billingRuleDTO.ClientId;
                 }
 
                 if (billingRuleDTO.PatientId.HasValue)
                 {
-                    if (!patientBinding.SaveAsync().IsCompleted)
-                        patientBinding.SaveAsync().RunSynchronously();
+                    if (!patientBinding.LoadAsync().IsCompleted)
+                        patientBinding.LoadAsync().RunSynchronously();
 
                     patientBinding.Tag = billingRuleDTO.PatientId;
                 }

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraEditors;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules.BillingRules;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
@@ -9,6 +10,12 @@ namespace App.Billing
    {
       private sealed partial class BillingRuleGridClosure
       {
+          // Set by BindRules before the grid loads.
+          public BillingRuleEditForm Owner;
+          public System.Linq.IQueryable<BBillingRule> Items;
+          public Func<System.Linq.IQueryable<BBillingRule>, System.Linq.IQueryable<BillingRuleDTO>> ProjectRules;
+          private Func<RadioGroup, BillingType> BillTypeSelector;
+          private Action<EntityGrid<BBillingRule, BillingRuleDTO>> ApplyRuleMapping;
          /// <summary>
          /// Ties each rule property of BillingRuleDTO to its form control, then applies column
          /// sorting to the rule grid once the query is built.

@@ -46,6 +46,19 @@ namespace App.Billing
         private SortingDirection sortDirection;
         private Action<DataGridViewCellMouseEventArgs> cellMouseCallback;
         private Action<EventArgs> eventCallback;
+        // Backing delegates of the panel's events (BillingSummaryPanel.2/.3).
+        private DataRefreshHandler dataRefreshed;
+        private DataBoundHandler dataBound;
+        private CancelHandler cancelling;
+        private ActionRequestedHandler2 actionRequested;
+        private Action exportStarted;
+        private Action refreshRequested;
+        private Action closeCallback;
+        private Action printCallback;
+        private Action<List<int>> selectionCallback;
+        private Action<List<int>> deselectionCallback;
+        private ChangedHandler printFinishedHandlers;
+        private LoadHandler loadCallback;
 
         private System.ComponentModel.IContainer components;
         private PanelControl topPanel;
@@ -149,6 +162,20 @@ namespace App.Billing
         public bool ShowFooter { get => gridView.OptionsView.ShowFooter; set => gridView.OptionsView.ShowFooter = value; }
 
         public bool AutoSizeColumns { get => gridView.OptionsView.ColumnAutoWidth; set => gridView.OptionsView.ColumnAutoWidth = value; }
+
+        public bool ShowGroupPanel { get => gridView.OptionsView.ShowGroupPanel; set => gridView.OptionsView.ShowGroupPanel = value; }
+
+        public bool ShowFindPanel { get => gridView.OptionsFind.AlwaysVisible; set => gridView.OptionsFind.AlwaysVisible = value; }
+
+        /// <summary>Shows or hides the grid's border (designers set it).</summary>
+        public bool UseBorder
+        {
+            get => gridView.BorderStyle != DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            set => gridView.BorderStyle = value ? DevExpress.XtraEditors.Controls.BorderStyles.Default : DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+        }
+
+        /// <summary>The ids of the selected rows, as the grid's data source reports them (empty before it is bound).</summary>
+        public IEnumerable<int> SelectedIds => dataSource?.SelectedIds ?? Enumerable.Empty<int>();
 
         public bool SuppressEvents
         {
@@ -320,7 +347,7 @@ namespace App.Billing
         {
             // Index 0 maps to active, 1 to inactive, and any other index, including -1 for no
             // choice, to all records.
-            var status = EntityStatus.All;
+            var status = EntityStatus.Both;
             if (choiceGroup.SelectedIndex == 0)
             {
                 status = EntityStatus.Active;

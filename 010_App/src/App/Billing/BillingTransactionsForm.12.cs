@@ -64,8 +64,8 @@ namespace App.Billing {
 						{
 							parameterExpression
 						});
-				DateTimeSelector fromSelector = Owner.barManager.FromDateSelector;
-				DateTimeSelector toSelector = Owner.barManager.ToDateSelector;
+				DateTimeSelector fromSelector = Owner.barManager.StartEditor;
+				DateTimeSelector toSelector = Owner.barManager.EndEditor;
 				Func<DateTimeSelector, DateTime> dateValueSelector =
 					BillingTransactionsForm.DelegateCache.SelectDateValue;
 				// This is the same lazy caching as above, written out in full: the delegate is

@@ -41,7 +41,7 @@ namespace App.Billing
                 if (orderId == 0)
                     return;
 
-                await orderForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
 
                 // The grid reloads only when the order form reports a change.
                 if (orderForm.Updated)

@@ -34,21 +34,21 @@ namespace App.Billing
                 return;
             }
 
-            var groups = transactions.GroupBy(q => q.TransactionType).ToList();
+            var groups = transactions.GroupBy(q => q.Type).ToList();
 
             var balance = new TransactionsBalance();
             // A type with no transactions has no group, so the null-conditional falls back to 0
             // instead of throwing.
-            balance.InvoiceOrderAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Sum(m => m.TransactionAmount) ?? 0;
+            balance.InvoiceOrderAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Sum(m => m.Amount) ?? 0;
 
-            balance.InvoiceBalance = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Sum(q => q.AccountReceivableBalance) ?? 0;
+            balance.InvoiceBalance = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Sum(q => q.Balance) ?? 0;
             // Rebilled and voided amounts are subsets of the invoice total, not additions to it.
-            balance.RebilledAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Where(x => x.CreditResultsApplied == true).Sum(m => m.TransactionAmount) ?? 0;
-            balance.VoidedAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Where(q => q.IsVoided == true).Sum(m => m.TransactionAmount) ?? 0;
-            balance.PaymentsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.PrePayment)?.Sum(m => m.TransactionAmount) ?? 0;
-            balance.AdjusmentsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Adjustment)?.Sum(m => m.TransactionAmount) ?? 0;
-            balance.RefundsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Refund)?.Sum(m => m.TransactionAmount) ?? 0;
-            balance.CreditsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Credit)?.Sum(m => m.TransactionAmount) ?? 0;
+            balance.RebilledAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Where(x => x.IsRebilled).Sum(m => m.Amount) ?? 0;
+            balance.VoidedAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.InvoiceOrder)?.Where(q => q.IsVoided == true).Sum(m => m.Amount) ?? 0;
+            balance.PaymentsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.PrePayment)?.Sum(m => m.Amount) ?? 0;
+            balance.AdjusmentsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Adjustment)?.Sum(m => m.Amount) ?? 0;
+            balance.RefundsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Refund)?.Sum(m => m.Amount) ?? 0;
+            balance.CreditsAmount = groups.FirstOrDefault(z => z.Key == BillingTransactionType.Credit)?.Sum(m => m.Amount) ?? 0;
             
             using (var summaryForm = new BalanceSummaryForm(balance, false, false))
             {

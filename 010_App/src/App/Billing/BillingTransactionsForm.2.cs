@@ -135,7 +135,7 @@ namespace App.Billing
 
             // The relation starts with an empty id list, so no items are preselected in the
             // filter.
-            billTypeLoader.Bind<BillTypeDTO, BillTypeEditor>(relation, "", ApplyBillTypeSort)
+            billTypeLoader.SetSource<BillTypeDTO, BillTypeEditor>(relation, "", ApplyBillTypeSort)
                 .Configure<BillTypeDTO>(SortBillTypes);
             billTypeLoader.RefreshLayout();
             billTypeLoader.ShowCheckPanel = false;
@@ -149,7 +149,7 @@ namespace App.Billing
                 ListIds = new List<int>()
             };
 
-            invoiceNumberFilter.Bind<PayerDTO, PayerEditorBinder>(relation, "", SortPayersByCode)
+            invoiceNumberFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, "", SortPayersByCode)
                 .Configure<PayerDTO>(SortPayers);
             invoiceNumberFilter.RefreshLayout();
             invoiceNumberFilter.ShowCheckPanel = false;
@@ -163,7 +163,7 @@ namespace App.Billing
                 ListIds = new List<int>()
             };
 
-            adjustmentCodeSelector.Bind<ClientSummary, ClientEditForm>(relation, "", SortGridRows)
+            adjustmentCodeSelector.SetSource<ClientSummary, ClientEditForm>(relation, "", SortGridRows)
                 .Configure<ClientSummary>(BuildCodeNameSortKeys);
             adjustmentCodeSelector.RefreshLayout();
             adjustmentCodeSelector.ShowCheckPanel = false;

@@ -25,14 +25,14 @@ namespace App.Billing
             List<TransactionSearchDTO> list = GetSelectedTransactions().ToList();
             // Does nothing on an empty selection or if any selected row is not an invoice; mixed
             // selections are rejected silently.
-            if (list.Any() && !list.Any(x => x.TransactionType != TransactionType.Invoice))
+            if (list.Any() && !list.Any(x => x.Type != TransactionType.Invoice))
             {
                 using (InvoiceInsuranceServices invoiceInsuranceServices = providerService.Create<InvoiceInsuranceServices>())
                 {
                     // Groups by bill-to and removes duplicate transaction ids within each group,
                     // so a transaction listed twice is sent once.
                     List<(BillingType BillTo, IEnumerable<int> TransactionIds)> list2 = (from x in list
-                        group x by x.BillingType into x
+                        group x by x.BillType into x
                         select (x.Key, (from s in x
                             select s.TransactionId).Distinct())).ToList();
                     List<int> list3 = (from x in list2

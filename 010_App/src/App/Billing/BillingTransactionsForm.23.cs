@@ -86,7 +86,7 @@ namespace App.Billing {
                         {
                             // The lookup runs off the UI thread. With no order there is no patient
                             // to open, so the splash is closed before returning.
-                            var orderId = await Task.Run(() => transactionService.GetOrderId(transaction.Id));
+                            var orderId = await Task.Run(() => transactionService.GetRelatedOrderByTransactionId(transaction.Id));
                             if (!orderId.HasValue) {
                                 SplashHelper.CloseSplash(true);
                                 return;

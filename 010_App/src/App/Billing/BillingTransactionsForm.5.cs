@@ -116,7 +116,7 @@ namespace App.Billing
 		{
 			SelectedRowsScope c = new SelectedRowsScope()
 			{
-				View = reportGrid.ActiveGrid
+				View = reportGrid.MainGridView
 			};
 			// Row handles come from the active view at call time; switching views changes which
 			// rows are read.

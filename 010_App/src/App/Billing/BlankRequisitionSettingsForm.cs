@@ -4,6 +4,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
+using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Settings.BlankRequisitions;
 using MIVITIX.Core.Domain.Data.Entities.Settings.BlankRequisitions;
 using MIVITIX.Core.Shared.Enums;

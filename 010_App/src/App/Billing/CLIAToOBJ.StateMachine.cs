@@ -41,7 +41,7 @@ namespace App.Billing
 
                 // The slot codes of rows already in the grid are compared with the picked order
                 // ids.
-                var orderIDsInserted = invoiceInsurances.GetAll().Select(x => GetInvoiceSlotCode(x)).ToList();
+                var orderIDsInserted = invoiceInsurances.GetAll().Select(x => DelegateCache.Instance.GetInvoiceSlotCode(x)).ToList();
 
                 var orderIDsLeft = orderIDs.Except(orderIDsInserted).ToList();
 
@@ -101,7 +101,7 @@ namespace App.Billing
                     QueueChargeLoad();
 
                     // Only invoices whose job is still open go on to processing.
-                    var openInvoices = invoices.Where(invoice => IsJobOpen(invoice)).ToList();
+                    var openInvoices = invoices.Where(invoice => DelegateCache.Instance.IsJobOpen(invoice)).ToList();
                     ProcessSelectedInvoices(openInvoices);
                 }
 

@@ -124,7 +124,7 @@ namespace App.Billing
             List<string> list = (this.priorityEditor.EditValue != null
                                     ? ((List<object>)this.priorityEditor.EditValue).Cast<OrderPriority>().ToList<OrderPriority>()
                                     : Enumerable.Empty<OrderPriority>().ToList<OrderPriority>())
-                                .Select<OrderPriority, string>((Func<OrderPriority, string>)(op => EnumExtensions.ValueToString<OrderPriority>(op, true))).ToList<string>();
+                                .Select<OrderPriority, string>((Func<OrderPriority, string>)(op => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderPriority>(op, true))).ToList<string>();
             IEnumerable<int> clientIds = this.clientSearchPopup.CheckedIds;
             IEnumerable<int> unitIds = this.unitSearchPopup.CheckedIds;
             this.CallOrderResults = await this.GetCalls(list, clientIds, unitIds, this.datePicker.StartDate, this.datePicker.EndDate);

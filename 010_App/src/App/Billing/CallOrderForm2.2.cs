@@ -21,13 +21,14 @@ namespace App.Billing
         private void ApplyClientFilter()
         {
             unitFilter = unit => callBindingSource.SelectedIds.Contains(unit.ClientId);
-            Func<IQueryable<Unit>, IQueryable<CodeItem>> clientNameSelector = SelectClientCodes;
+            var unitQuery = new UnitFilterClosure { Owner = this };
+            unitQuery.UnitNameSelector = unitQuery.FilterUnits;
 
             resultBindingSource
                 .WithCaption(ResourceStrings.GetString2(162451))
                 .WithElementType(typeof(UnitEditForm))
-                .ConfigureLookup<Unit, CodeItem>(binder => ConfigureUnitLookup(binder, clientNameSelector))
-                .ConfigureGrid<CodeItem>(AddStaffNameFilter);
+                .ConfigureLookup<Unit, CodeItem>(unitQuery.ConfigureUnitLookup)
+                .ConfigureGrid<CodeItem>(CallOrderGridCallbacks.Instance.AddStaffNameFilter);
             resultBindingSource.Initialize();
             // Subscribed after Initialize so the first selection change acts on an already
             // configured unit source.
@@ -42,7 +43,7 @@ namespace App.Billing
             var priorities = Enum.GetValues(typeof(OrderPriority)).Cast<OrderPriority>();
             // The default priority is left out of the checkable items, so it can never be chosen
             // here.
-            foreach (var priority in priorities.Where(IsNotDefaultPriority))
+            foreach (var priority in priorities.Where(CallOrderGridCallbacks.Instance.IsNotDefaultPriority))
             {
                 priorityCombo.Properties.Items.Add(new CheckedListBoxItem(priority, EnumHelper.ValueToString(priority, true)));
             }

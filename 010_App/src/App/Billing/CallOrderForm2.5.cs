@@ -14,6 +14,18 @@ namespace App.Billing {
     internal partial class CallOrderForm2 : ScannerForm {
 
         private sealed partial class CallOrderGridCallbacks {
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, object>> CallRulesColumnAction;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, string>> CodeColumnAction;
+            public static Action<GridColumnBuilder5<CallOrderResultDTO>> ConfigureCallOrderGridAction;
+            public static Func<CallOrderResultDTO, bool> HasCallFilter;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, string>> MeasuringUnitColumnAction;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, string>> NameColumnAction;
+            public static Action<GridColumnBuilder2<NamedCodeDto, string>> OrderRowTextHandler;
+            public static Action<GridColumnBuilder2<CodeItem, string>> PriorityTextHandler;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, object>> ReferenceRangeColumnAction;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, string>> ResultNoteColumnHandler;
+            public static Action<GridColumnBuilder2<CallOrderResultDTO, string>> ResultRemarkColumnHandler;
+            public static Func<CallOrderResultDTO, Color> ResultRowColor;
             public static readonly CallOrderGridCallbacks Instance = new CallOrderGridCallbacks();
 
 
@@ -164,7 +176,7 @@ namespace App.Billing {
             /// Converts the priority enum value to display text for the order form.
             /// </summary>
             internal string PriorityToText(OrderPriority priority) {
-                return EnumExtensions.ValueToString(priority, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(priority, true);
             }
         }
 

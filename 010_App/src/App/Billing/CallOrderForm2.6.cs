@@ -31,12 +31,12 @@ namespace App.Billing
             {
                 // The third column takes its text from a handler that is created once and cached
                 // in a static field. Later lookups reuse the same delegate.
-                binder.SetQuery(ClientNameSelector, null, null, ResourceStrings.GetString2(82514))
-                    .SetDisplayMember(lookupItem => lookupItem.Name)
-                    .SetValueMember(lookupItem => lookupItem.Id)
-                    .AddColumn(lookupItem => lookupItem.Code, null, null, null, null)
-                    .AddColumn(lookupItem => lookupItem.Name, null, null, null, null)
-                    .AddColumn(lookupItem => lookupItem.Description, CallOrderGridCallbacks.OrderRowTextHandler ?? (CallOrderGridCallbacks.OrderRowTextHandler = CallOrderGridCallbacks.Instance.ApplyClientNameColumn), null, null, null);
+                binder.LoadData(ClientNameSelector, null, null, ResourceStrings.GetString2(82514))
+                    .WithDisplayMember(ExpressionHelper.GetExpressionPath<NamedCodeDto, string>(lookupItem => lookupItem.Name))
+                    .WithValueMember(ExpressionHelper.GetExpressionPath<NamedCodeDto, int>(lookupItem => lookupItem.Id))
+                    .AddCustomColumn(lookupItem => lookupItem.Code, null, null, null, null)
+                    .AddCustomColumn(lookupItem => lookupItem.Name, null, null, null, null)
+                    .AddCustomColumn(lookupItem => lookupItem.StatusLabel, CallOrderGridCallbacks.OrderRowTextHandler ?? (CallOrderGridCallbacks.OrderRowTextHandler = CallOrderGridCallbacks.Instance.ApplyClientNameColumn), null, null, null);
             }
         }
 
@@ -64,12 +64,12 @@ namespace App.Billing
             {
                 // This sets up the same code, name and detail layout as the client lookup. The
                 // detail column uses the cached staff-name handler instead.
-                binder.SetQuery(UnitNameSelector, null, null, ResourceStrings.GetString2(82514))
-                    .SetDisplayMember(lookupItem => lookupItem.Name)
-                    .SetValueMember(lookupItem => lookupItem.Id)
-                    .AddColumn(lookupItem => lookupItem.Code, null, null, null, null)
-                    .AddColumn(lookupItem => lookupItem.Name, null, null, null, null)
-                    .AddColumn(lookupItem => lookupItem.Description, CallOrderGridCallbacks.PriorityTextHandler ?? (CallOrderGridCallbacks.PriorityTextHandler = CallOrderGridCallbacks.Instance.ApplyStaffNameColumn), null, null, null);
+                binder.LoadData(UnitNameSelector, null, null, ResourceStrings.GetString2(82514))
+                    .WithDisplayMember(ExpressionHelper.GetExpressionPath<CodeItem, string>(lookupItem => lookupItem.Name))
+                    .WithValueMember(ExpressionHelper.GetExpressionPath<CodeItem, int>(lookupItem => lookupItem.Id))
+                    .AddCustomColumn(lookupItem => lookupItem.Code, null, null, null, null)
+                    .AddCustomColumn(lookupItem => lookupItem.Name, null, null, null, null)
+                    .AddCustomColumn(lookupItem => lookupItem.StatusLabel, CallOrderGridCallbacks.PriorityTextHandler ?? (CallOrderGridCallbacks.PriorityTextHandler = CallOrderGridCallbacks.Instance.ApplyStaffNameColumn), null, null, null);
             }
         }
 

@@ -222,10 +222,12 @@ namespace App.Billing
             // whose CallTime is null, meaning not yet called.
             clientFilter = x => x.Active && x.CallRules.Any(y => y.GeneratedCalls.Any(z => z.CallTime == null));
 
+            var clientQuery = new ClientQueryClosure { Owner = this };
+            clientQuery.ClientNameSelector = clientQuery.FilterClients;
             callBindingSource.WithCaption(ResourceStrings.GetString2(17756))
                              .WithElementType(typeof(ClientEditForm))
-                             .ConfigureLookup<Client, NamedCodeDto>(ConfigureClientLookup)
-                             .ConfigureGrid<NamedCodeDto>(AddClientNameFilter);
+                             .ConfigureLookup<Client, NamedCodeDto>(clientQuery.ConfigureClientLookup)
+                             .ConfigureGrid<NamedCodeDto>(CallOrderGridCallbacks.Instance.AddClientNameFilter);
             // Initialize runs after the fluent configuration, so the caption, element type, lookup
             // and grid setup are in place first.
             callBindingSource.Initialize();

@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Rules.Calls.Results;
 using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Shared.Enums;

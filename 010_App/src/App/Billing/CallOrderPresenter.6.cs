@@ -25,7 +25,7 @@ namespace App.Billing
             }
             SplashHelper.CloseSplash(true);
 
-            await this.resultCache.LoadOrderAsync(orderId, this.context, true, OrderEditSource.Default);
+            await this.resultCache.ShowOrder(this.context, OrderEditSource.Default, orderId, true);
             if (this.resultCache.Updated)
             {
                 // Single throws if the order is no longer in the pending list or appears twice, so

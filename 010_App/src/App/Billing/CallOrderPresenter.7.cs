@@ -127,7 +127,7 @@ namespace App.Billing
 
             isRunning = true;
             CallOrders.LoadOrders(pendingOrders);
-            CallOrders.ClearSelection();
+            CallOrders.ClearSelection6();
             CallOrders.RefreshDataSource();
             ResetCallOrderResults();
             isRunning = false;

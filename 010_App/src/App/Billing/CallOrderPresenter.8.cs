@@ -40,7 +40,7 @@ namespace App.Billing
             return await Task.Run<bool>(UpdateCallTimes);
         }
 
-        private async Task ReloadOrdersAsync()
+        internal async Task ReloadOrdersAsync()
         {
             var query = new OrderQueryClosure { Owner = this };
             // Ids are captured in display order before the lists are cleared; afterwards the order

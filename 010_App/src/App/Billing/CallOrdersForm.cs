@@ -3,6 +3,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.BarItems;
+using LinqKit;
 using LIS.Express.Forms.Orders.Enums;
 using LIS.Express.ViewModels;
 using LIS.Properties;
@@ -126,7 +127,7 @@ namespace App.Billing
             using (var orderForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderForm.LoadOrderAsync(selectedOrder.OrderId, this, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(this, OrderEditSource.Default, selectedOrder.OrderId, true);
             }
         }
 
@@ -222,12 +223,12 @@ namespace App.Billing
                 .WithCaption(ResourceStrings.GetString2(17756))
                 .WithElementType(typeof(ClientEditForm))
                 .ConfigureLookup<Client, NamedCodeDto>(binder => binder
-                    .SetQuery(selectClients, null, null, ResourceStrings.GetString2(82514))
-                    .SetDisplayMember(x => x.Name)
-                    .SetValueMember(x => x.Id)
-                    .AddColumn(x => x.Code, null, null, null, null)
-                    .AddColumn(x => x.Name, null, null, null, null)
-                    .AddColumn(x => x.StatusText, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
+                    .LoadData(selectClients, null, null, ResourceStrings.GetString2(82514))
+                    .WithDisplayMember(ExpressionHelper.GetExpressionPath<NamedCodeDto, string>(x => x.Name))
+                    .WithValueMember(ExpressionHelper.GetExpressionPath<NamedCodeDto, int>(x => x.Id))
+                    .AddCustomColumn(x => x.Code, null, null, null, null)
+                    .AddCustomColumn(x => x.Name, null, null, null, null)
+                    .AddCustomColumn(x => x.StatusLabel, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
                 .ConfigureGrid<NamedCodeDto>(grid => grid
                     .AddEditableColumn(x => x.Name, null, null, null, null));
             lookUpEditCorporate.Initialize();
@@ -249,13 +250,13 @@ namespace App.Billing
                 .WithCaption(ResourceStrings.GetString2(18050))
                 .WithElementType(typeof(PatientForm))
                 .ConfigureLookup<Patient, PatientDto>(binder => binder
-                    .SetQuery(selectPatients, null, null, ResourceStrings.GetString2(82514))
-                    .SetDisplayMember(x => x.DisplayName)
-                    .SetValueMember(x => x.Id)
-                    .AddColumn(x => x.LastName, null, null, null, null)
-                    .AddColumn(x => x.FirstName, null, null, null, null)
-                    .AddColumn(x => x.DateOfBirth, c => c.WithCaption(ResourceStrings.GetString2(398392)).FitToBestWidth(), null, null, null)
-                    .AddColumn(x => x.StatusText, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
+                    .LoadData(selectPatients, null, null, ResourceStrings.GetString2(82514))
+                    .WithDisplayMember(ExpressionHelper.GetExpressionPath<PatientDto, string>(x => x.FullName))
+                    .WithValueMember(ExpressionHelper.GetExpressionPath<PatientDto, int>(x => x.Id))
+                    .AddCustomColumn(x => x.LastName, null, null, null, null)
+                    .AddCustomColumn(x => x.FirstName, null, null, null, null)
+                    .AddCustomColumn(x => x.DateOfBirth, c => c.WithCaption(ResourceStrings.GetString2(398392)).FitToBestWidth(), null, null, null)
+                    .AddCustomColumn(x => x.StatusLabel, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
                 .ConfigureGrid<PatientDto>(grid => grid
                     .AddEditableColumn(x => x.FirstName, null, null, null, null)
                     .AddEditableColumn(x => x.LastName, null, null, null, null));
@@ -277,12 +278,12 @@ namespace App.Billing
                 .WithCaption(ResourceStrings.GetString2(18281))
                 .WithElementType(typeof(TestDetailsForm))
                 .ConfigureLookup<Test, TestItem2>(binder => binder
-                    .SetQuery(selectTests, null, null, ResourceStrings.GetString2(82514))
-                    .SetDisplayMember(x => x.Name)
-                    .SetValueMember(x => x.Id)
-                    .AddColumn(x => x.Code, null, null, null, null)
-                    .AddColumn(x => x.Name, null, null, null, null)
-                    .AddColumn(x => x.StatusText, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
+                    .LoadData(selectTests, null, null, ResourceStrings.GetString2(82514))
+                    .WithDisplayMember(ExpressionHelper.GetExpressionPath<TestItem2, string>(x => x.Name))
+                    .WithValueMember(ExpressionHelper.GetExpressionPath<TestItem2, int>(x => x.Id))
+                    .AddCustomColumn(x => x.Code, null, null, null, null)
+                    .AddCustomColumn(x => x.Name, null, null, null, null)
+                    .AddCustomColumn(x => x.StatusLabel, c => c.WithCaption("Status").FitToBestWidth(), null, null, null))
                 .ConfigureGrid<TestItem2>(grid => grid
                     .AddEditableColumn(x => x.Code, c => c.FitToBestWidth(), null, null, null)
                     .AddEditableColumn(x => x.Name, null, null, null, null));

@@ -259,7 +259,7 @@ namespace App.Billing
             // The list starts with an empty id list, so no target client is preselected.
             var relation = new ClientRelation { ListIds = new List<int>() };
 
-            lstClients.BindSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), query => query
+            lstClients.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), query => query
                     .SortBy(columns => columns
                         .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

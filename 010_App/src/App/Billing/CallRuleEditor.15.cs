@@ -44,12 +44,12 @@ namespace App.Billing
                     // snapshot.
                     var contacts = contactForm.GetOrderedContacts().ToList();
 
-                    var physiciansSaved = await Task.Run(() => ruleService.SavePhysicians(
+                    var physiciansSaved = await Task.Run(() => ruleService.UpdatePhysicians(
                         callRuleId,
                         contacts
                     ));
 
-                    var contactsSaved = await Task.Run(() => ruleService.SaveContacts(
+                    var contactsSaved = await Task.Run(() => ruleService.UpdateContacts(
                         callRuleId,
                         contacts
                     ));

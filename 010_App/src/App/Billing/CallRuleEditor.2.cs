@@ -98,14 +98,14 @@ namespace App.Billing
 
             if (onlyCanRequestRepeat)
             {
-                foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagAlpha)).Cast<ResultFlagAlpha>().Where(IsNotAlphaRejected).OrderBy(AlphaFlagToString))
+                foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagAlpha)).Cast<ResultFlagAlpha>().Where(CachedDelegates.Instance.IsNotAlphaRejected).OrderBy(CachedDelegates.Instance.AlphaFlagToString))
                 {
                     _ = normalFlagsCombo.Properties.Items.Add(new CheckedListBoxItem(resultFlag, EnumHelper.ValueToString(resultFlag, true)));
                 }
             }
             else
             {
-                foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagNumeric)).Cast<ResultFlagNumeric>().Where(IsNumericFlagAllowed).OrderBy(NumericFlagToString))
+                foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagNumeric)).Cast<ResultFlagNumeric>().Where(CachedDelegates.Instance.IsNumericFlagAllowed).OrderBy(CachedDelegates.Instance.NumericFlagToString))
                 {
                     _ = normalFlagsCombo.Properties.Items.Add(new CheckedListBoxItem(resultFlag, EnumHelper.ValueToString(resultFlag, true)));
                 }
@@ -117,7 +117,7 @@ namespace App.Billing
             microFlagsCombo.Properties.CharacterCasing = CharacterCasing.Upper;
             microFlagsCombo.Properties.EditValueType = EditValueTypeCollection.List;
 
-            foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagMicro)).Cast<ResultFlagMicro>().Where(IsMicroFlagAllowed).OrderBy(MicroFlagToString))
+            foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagMicro)).Cast<ResultFlagMicro>().Where(CachedDelegates.Instance.IsMicroFlagAllowed).OrderBy(CachedDelegates.Instance.MicroFlagToString))
             {
                 _ = microFlagsCombo.Properties.Items.Add(new CheckedListBoxItem(resultFlag, EnumHelper.ValueToString(resultFlag, true)));
             }
@@ -125,7 +125,7 @@ namespace App.Billing
             alphaMicroFlagsCombo.Properties.CharacterCasing = CharacterCasing.Upper;
             alphaMicroFlagsCombo.Properties.EditValueType = EditValueTypeCollection.List;
 
-            foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagAlpha)).Cast<ResultFlagAlpha>().Where(IsAlphaFlagAllowed).OrderBy(AlphaFlagName))
+            foreach (var resultFlag in Enum.GetValues(typeof(ResultFlagAlpha)).Cast<ResultFlagAlpha>().Where(CachedDelegates.Instance.IsAlphaFlagAllowed).OrderBy(CachedDelegates.Instance.AlphaFlagName))
             {
                 _ = alphaMicroFlagsCombo.Properties.Items.Add(new CheckedListBoxItem(resultFlag, EnumHelper.ValueToString(resultFlag, true)));
             }
@@ -141,7 +141,7 @@ namespace App.Billing
             {
                 // Only these four test types are offered, in the order written, and not the full
                 // enum.
-                _ = testTypeCombo.Properties.Items.Add(EnumExtensions.ValueToString(testType, true));
+                _ = testTypeCombo.Properties.Items.Add(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(testType, true));
             }
         }
 
@@ -218,8 +218,8 @@ namespace App.Billing
             var relation = new ExternalRelation { ListIds = new List<int>() };
 
             _ = ProviderEdit
-                .BindSource<Organism2, OrganismEditForm>(relation, ResourceStrings.GetString2(17379), ApplySortedGrouping)
-                .Configure<Organism2>(SortPairsByCodeName);
+                .SetSource<Organism2, OrganismEditForm>(relation, ResourceStrings.GetString2(17379), CachedDelegates.Instance.ApplySortedGrouping)
+                .Configure<Organism2>(CachedDelegates.Instance.SortPairsByCodeName);
             ProviderEdit.RefreshLayout();
             ProviderEdit.ShowRequiredMark = false;
             ProviderEdit.ShowCheckPanel = false;

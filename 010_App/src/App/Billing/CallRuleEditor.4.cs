@@ -148,7 +148,7 @@ namespace App.Billing
                 callRule.ResultType = this.modeRadioGroup.SelectedIndex == 0 ? ResultType.Microbiology : ResultType.MicroAlpha;
                 // Organisms are only kept for Microbiology. MicroAlpha rules always save an empty
                 // list.
-                callRule.Organisms = callRule.ResultType == ResultType.Microbiology ? this.ProviderEdit.SelectedIds.ToList() : new List<int>();
+                callRule.Organisms = callRule.ResultType == ResultType.Microbiology ? this.ProviderEdit.SelectedIdsView.ToList() : new List<int>();
                 if (callRule.ResultType == ResultType.Microbiology && this.microFlagsCombo.EditValue != null)
                 {
                     var list = ((List<object>)this.microFlagsCombo.EditValue).Cast<ResultFlagMicro>().ToList();

@@ -168,13 +168,13 @@ namespace App.Billing
 		{
 			// The configured text wins when present; otherwise the enum's display text is used,
 			// both upper-cased so comparisons ignore case.
-			return SettingsStore.GetResultSetting()?.ConsistentToxicology?.ToUpper() ?? MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(ToxicologyRxVerification.Consistent, true).ToUpper();
+			return SettingsStore.GetResultSetting()?.ConsistentToxicology?.ToUpper() ?? MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.Consistent, true).ToUpper();
 		}
 
 		
 		private string GetInconsistentToxicologyText()
 		{
-			return SettingsStore.GetResultSetting()?.InconsistentToxicology?.ToUpper() ?? MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(ToxicologyRxVerification.Inconsistent, true).ToUpper();
+			return SettingsStore.GetResultSetting()?.InconsistentToxicology?.ToUpper() ?? MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.Inconsistent, true).ToUpper();
 		}
 
 		

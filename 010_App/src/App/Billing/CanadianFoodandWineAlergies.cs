@@ -8,6 +8,21 @@ namespace App.Billing
     {
     private sealed partial class DelegateCache
     {
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, int>> InvoiceIntSetter;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, decimal>> InvoiceAmountSetter;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>>> InvoiceChargesSetter;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, DateTime?>> InvoiceDateSetter;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, global::MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>> InvoiceStatusSetter;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter1;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter10;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter2;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter3;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter4;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter5;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter6;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter7;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter8;
+        public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>> InvoiceTextSetter9;
         /// <summary>
         /// Adds the invoice-by-patient grid columns in a fixed order: id, patient code, invoice
         /// code, client, last name, first name, birth date, tests, order status, subtotal,

@@ -104,5 +104,21 @@ namespace App.Billing
                 return true;
             }
         }
+
+        private sealed partial class SortDelegateCache
+        {
+            // Search readers: text boxes give their text, checks their state, lookups their
+            // selected id; an empty subcategory lookup leaves its filter out.
+            internal string ReadEditText(AdvancedTextEdit edit) => edit.Text;
+            internal bool ReadCheckedState(CheckEdit check) => check.Checked;
+            internal bool ReadCheckedStateAlt(CheckEdit check) => check.Checked;
+            internal int? ReadIdSource(SearchLookUpControl lookup) => lookup.SelectedId;
+            internal int? ReadIdSourceAlt(SearchLookUpControl lookup) => lookup.SelectedId;
+            internal int? ReadIdSourceThird(SearchLookUpControl lookup) => lookup.SelectedId;
+            internal int? ReadLookUpId(LookUpEdit lookup) => lookup.EditValue as int?;
+            internal bool IsLookUpEmpty(LookUpEdit lookup) => lookup.EditValue == null;
+            internal string ReadAdvancedText(AdvancedTextEdit edit) => edit.Text;
+            internal string ReadCommentText(ExpressCommentPanel panel) => panel.PlaneText;
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace App.Billing
                 // the list is materialised once so release and the id projection below use the
                 // same items.
                 release.Items = OrderDataSource
-                    .SelectMany(DelegateCache.Instance.GetBatchResultsView)
+                    .SelectMany(DelegateCache.Instance.GetResults)
                     .Where(session.IsUnlockedReviewId)
                     .ToList();
                 using (release.ResultServices = CreateResultServices())
@@ -35,7 +35,7 @@ namespace App.Billing
                     // One order can carry several results, so ids are de-duplicated before order
                     // statuses are queried.
                     release.Ids = release.Items
-                        .Select(DelegateCache.Instance.GetResultOrderIdValue)
+                        .Select(DelegateCache.Instance.GetOrderId)
                         .Distinct();
                     using (release.OrderServices = ProviderService.Create<OrderServices>())
                     {
@@ -84,7 +84,7 @@ namespace App.Billing
             ReviewSubmission submission = new ReviewSubmission();
             submission.ResultIds = orderIds;
             submission.Results = OrderDataSource
-                .SelectMany(DelegateCache.Instance.GetBatchResultSequence)
+                .SelectMany(DelegateCache.Instance.GetResults)
                 .Where(submission.IsReviewable)
                 .ToList();
             // With nothing reviewable, no services are created and no call is made.

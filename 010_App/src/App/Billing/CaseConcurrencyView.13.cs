@@ -97,7 +97,7 @@ namespace App.Billing
           ? ResourceStrings.GetString2(396826)
           : ResourceStrings.GetString2(6227);
         if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.ReviewReleaseAllFormat,
-            ReviewStage.Question, MessageBoxButtons.YesNo, "", this, orderWord) != DialogResult.Yes)
+            ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this, orderWord) != DialogResult.Yes)
         {
           return;
         }

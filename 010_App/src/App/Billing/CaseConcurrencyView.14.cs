@@ -42,7 +42,7 @@ namespace App.Billing
 
             if (MessageDialogs.ShowMessage(
                 () => LIS.Properties.Resources.ConfirmOrderReleaseMessage,
-                ReviewStage.Question,
+                ReviewStage.Rejected,
                 MessageBoxButtons.YesNo,
                 "",
                 this,

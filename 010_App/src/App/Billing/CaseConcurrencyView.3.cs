@@ -1,5 +1,6 @@
 #pragma warning disable
 #region Using directives
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests;
 
 using System;
 using System.Collections.Generic;

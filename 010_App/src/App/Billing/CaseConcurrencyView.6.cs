@@ -18,6 +18,9 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<ResultReleaseModel, int> CachedGetResultBucket;
+            public static Func<ResultReleaseModel, bool> CachedIsResultSelected;
+            public static Func<ResultReleaseModel, int> CachedGetResultId;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             internal ResultStatusTuple<int, bool, bool, TestStatus> ToStatusTuple(MIVITIX.Core.DataTransferObjects.Results.ResultDTO result)
@@ -151,7 +154,7 @@ namespace App.Billing
             {
                 // The status is shown through the enum's string mapping rather than its raw
                 // numeric value.
-                return EnumExtensions.ValueToString<OrderStatus>(status, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderStatus>(status, true);
             }
 
             internal void ConfigureReleaseDateColumn(GridColumnBuilder2<OrderResultViewModel, DateTime?> column)
@@ -217,6 +220,16 @@ namespace App.Billing
             internal IEnumerable<ResultReleaseModel> GetResults(OrderResultViewModel order)
             {
                 return order.Results;
+            }
+
+            internal bool AreAllBatchResultsReleased(OrderResultViewModel order)
+            {
+                return order.Results.All(IsReleased);
+            }
+
+            internal MIVITIX.Core.DataTransferObjects.Common.Documents.OrderTestDocumentDTO ToOrderTestDocument(ResultReleaseModel result)
+            {
+                return new MIVITIX.Core.DataTransferObjects.Common.Documents.OrderTestDocumentDTO { OrderTestId = result.Id, Documents = result.DocumentIds ?? new List<int>() };
             }
 
             internal int GetRecordId(ResultReleaseModel result)
@@ -296,7 +309,7 @@ namespace App.Billing
                 var getResultId = DelegateCache.CachedGetResultId;
                 if (getResultId == null)
                 {
-                    getResultId = new Func<ResultReleaseModel, int>(DelegateCache.Instance.GetResultId);
+                    getResultId = new Func<ResultReleaseModel, int>(DelegateCache.Instance.GetRecordId);
                     DelegateCache.CachedGetResultId = getResultId;
                 }
 
@@ -397,7 +410,7 @@ namespace App.Billing
             internal void ReleaseOrders()
             {
                 ResultServices.Release(
-                    Items.Select(DelegateCache.CachedGetResultKey ?? (DelegateCache.CachedGetResultKey = DelegateCache.Instance.GetResultIdentityCode)).ToList(),
+                    Items.Select(DelegateCache.CachedGetResultBucket ?? (DelegateCache.CachedGetResultBucket = DelegateCache.Instance.GetIdentifier)).ToList(),
                     UserAuthenticator.CurrentUserId);
             }
         }

@@ -84,7 +84,7 @@ namespace App.Billing
                 // list.
                 List<int> releasedOrderIds = Context.Owner.OrderDataSource
                     .Where(DelegateCache.Instance.AreAllBatchResultsReleased)
-                    .Select(DelegateCache.Instance.GetBatchIdValue)
+                    .Select(DelegateCache.Instance.SelectOrderId)
                     .ToList();
                 Context.Owner.ValidateOrderIds(releasedOrderIds);
                 Context.Owner.LoadOrders();
@@ -157,7 +157,7 @@ namespace App.Billing
 
             internal void SubmitReview()
             {
-                ResultServices.Review(Results.Select(DelegateCache.Instance.GetResultIdSequence).ToList());
+                ResultServices.Review(Results.Select(DelegateCache.Instance.GetRecordId).ToList());
             }
         }
 
@@ -211,7 +211,7 @@ namespace App.Billing
             internal bool ContainsResultId(ResultReleaseModel result)
             {
                 // True when the result id is among the ids of the group's results.
-                return Group.Select(DelegateCache.Instance.GetResultKeyId).Contains(result.Id);
+                return Group.Select(DelegateCache.Instance.GetRecordId).Contains(result.Id);
             }
         }
 

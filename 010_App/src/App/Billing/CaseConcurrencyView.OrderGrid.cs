@@ -59,17 +59,17 @@ namespace App.Billing
             // Columns appear in the order they are added here, so reordering these calls reorders
             // the grid.
             GridEditor2<OrderResultViewModel> withId = withSource
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, int>>(Expression.Property(parameter, typeof(MIVITIX.Core.DataTransferObjects.LISDTO).GetMethod("get_Id")), parameter), ConfigureIdColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, int>>(Expression.Property(parameter, typeof(MIVITIX.Core.DataTransferObjects.LISDTO).GetMethod("get_Id")), parameter), DelegateCache.Instance.ConfigureIdColumn, null, null, null, null);
 
             // Each column gets a new ParameterExpression because a lambda may only use parameters
             // it declares itself.
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withLoaded = withId
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, bool>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_IsLoaded")), parameter), ConfigureBoolColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, bool>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_IsLoaded")), parameter), DelegateCache.Instance.ConfigureBoolColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withCode = withLoaded
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Code")), parameter), ConfigureTextColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Code")), parameter), DelegateCache.Instance.ConfigureTextColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             // Client passes null for the configure callback, so it keeps the editor's default
@@ -79,7 +79,7 @@ namespace App.Billing
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withUnit = withClient
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Unit")), parameter), ConfigureSecondaryTextColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Unit")), parameter), DelegateCache.Instance.ConfigureSecondaryTextColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withLastName = withUnit
@@ -93,38 +93,38 @@ namespace App.Billing
             // BirthDate and CollectionDate are DateTime?, so their configure callbacks must accept
             // rows with no date; OrderDate is a non-nullable DateTime.
             GridEditor2<OrderResultViewModel> withBirthDate = withFirstName
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime?>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_BirthDate")), parameter), ConfigureNullableDateColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime?>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_BirthDate")), parameter), DelegateCache.Instance.ConfigureNullableDateColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withPatientCode = withBirthDate
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_PatientCode")), parameter), ConfigureLocalizedColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_PatientCode")), parameter), DelegateCache.Instance.ConfigureLocalizedColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withOrderDate = withPatientCode
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_OrderDate")), parameter), ConfigureDateColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_OrderDate")), parameter), DelegateCache.Instance.ConfigureDateColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             GridEditor2<OrderResultViewModel> withMainTests = withOrderDate
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_MainTests")), parameter), ConfigureAutoSizeColumn, null, null, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_MainTests")), parameter), DelegateCache.Instance.ConfigureAutoSizeColumn, null, null, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             // FormatOrderComment is passed in the fourth slot, the same slot that holds
             // GetStatusText for Status, so both columns show formatted text in place of the raw
             // value.
             GridEditor2<OrderResultViewModel> withComments = withMainTests
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Comments")), parameter), ConfigureHeaderColumn, null, FormatOrderComment, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, string>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Comments")), parameter), DelegateCache.Instance.ConfigureHeaderColumn, null, FormatOrderComment, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             // The Status column holds the OrderStatus enum; GetStatusText turns it into display
             // text.
             GridEditor2<OrderResultViewModel> withStatus = withComments
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, OrderStatus>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Status")), parameter), ConfigureStatusColumn, null, GetStatusText, null, null);
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, OrderStatus>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_Status")), parameter), DelegateCache.Instance.ConfigureStatusColumn, null, DelegateCache.Instance.GetStatusText, null, null);
 
             parameter = Expression.Parameter(typeof(OrderResultViewModel), ResourceStrings.GetString2(6503));
             // Toolbar items are appended after the last column in the same chain, and they show up
             // in the order they are added.
             GridEditor2<OrderResultViewModel> withCollectionDate = withStatus
-                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime?>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_CollectionDate")), parameter), ConfigureReleaseDateColumn, null, null, null, null).AddBarItem(new LISBarItem
+                .AddColumn(Expression.Lambda<Func<OrderResultViewModel, DateTime?>>(Expression.Property(parameter, typeof(OrderResultViewModel).GetMethod("get_CollectionDate")), parameter), DelegateCache.Instance.ConfigureReleaseDateColumn, null, null, null, null).AddBarItem(new LISBarItem
                 {
                     Name = ResourceStrings.GetString2(210373),
                     Caption = ResourceStrings.GetString2(159609),

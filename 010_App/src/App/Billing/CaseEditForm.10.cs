@@ -114,7 +114,7 @@ namespace App.Billing
                 // counters below are worked out from this single in-memory list, so the data is
                 // queried once.
                 List<BillingHoldCriteria> holdCriteria = transactionService.GetAllDomain()
-                    .Where(rt => rt.Cases.Select(ree => ree.Id).Contains(SelectedProviderId.Value))
+                    .Where(rt => rt.Cases.Select(ree => ree.Id).Contains(SelectedId.Value))
                     .Select(rt => rt.HoldCriteria)
                     .ToList<BillingHoldCriteria>();
                 // Transactions whose hold criterion is excluded are counted here. The line after

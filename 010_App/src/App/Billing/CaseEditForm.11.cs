@@ -24,7 +24,7 @@ namespace App.Billing
             request.Owner = this;
 
             // Without a provider the method returns before any splash form or dialog is shown.
-            if (!SelectedProviderId.HasValue) return -1;
+            if (!SelectedId.HasValue) return -1;
 
             SplashHelper.ShowSplashForm(this, true, true, Resources.BusyGetData, null, false, false, ParentFormState.Unlocked);
             using (var controller = new BillingController(holdFilter, releaseFilter, request.IsFiltered))

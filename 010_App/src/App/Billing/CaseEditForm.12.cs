@@ -71,7 +71,7 @@ namespace App.Billing
             // async void, callers cannot await it or catch its errors.
             UpdateCaseRelations(case0);
 
-            await SendCaseNotificationAsync(case0.Id, CaseNotificationType.CASEEDITED);
+            await SendCaseNotificationAsync(case0.Id, CaseNotificationType.Updated);
         }
 
         private async void NotifySelectedCase()
@@ -80,7 +80,7 @@ namespace App.Billing
             var editedCase = reportGrid.GetSelectedRows<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseDTO>().FirstOrDefault();
 
             if (editedCase is not null)
-                await SendCaseNotificationAsync(editedCase.Id, CaseNotificationType.CASEEDITED);
+                await SendCaseNotificationAsync(editedCase.Id, CaseNotificationType.Updated);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace App.Billing {
 
                 // The loaded case replaces editedCase, so from here on only its Id has been read
                 // from the instance passed in; every later step works on the fresh copy.
-                caseDto = await caseService.LoadById(editedCase.Id);
+                caseDto = await Task.Run(() => caseService.GetCaseDtoById(editedCase.Id));
                 editedCase = caseDto;
                 internalComments = caseDto.InternalComments;
 

@@ -10,6 +10,32 @@ namespace App.Billing {
     using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
     internal partial class CaseEditForm : GridForm {
         private sealed partial class SortDelegateCache {
+            public static Action<GridColumnConfigurator<DestinationGlassDTO>> DestinationSortCache;
+            public static Action<GridColumnConfigurator<SalesmanModel>> RowSortHandlerAlt;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.QC.QCControls.QCControlDTO, string>> CachedControlCodeDisplay;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.QC.QCControls.QCControlDTO, string>> CachedControlNameDisplay;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.QC.QCLots.QCLotDTO, string>> CachedLotCodeDisplay;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.QC.QCLots.QCLotDTO>> CachedLotCodeSort;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.QC.QCLots.QCLotDTO>> CachedLotDescendingSort;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.QC.QCLots.QCLotDTO, string>> CachedLotNumberDisplay;
+            public static Func<global::MIVITIX.Core.Shared.Enums.CasePriority, EnumItem> CasePriorityItemFactory;
+            public static Func<global::System.Linq.IQueryable<global::MIVITIX.Core.Domain.Data.Entities.Common.Cases.Case>, global::System.Linq.IQueryable<global::MIVITIX.Core.Domain.Data.Entities.Common.Cases.Case>> CaseQueryPassthrough;
+            public static Func<global::MIVITIX.Core.Shared.Enums.CaseStatus, EnumItem> CaseStatusItemFactory;
+            public static Action<GridColumnConfigurator<DestinationGlassDTO>> DestinationThenSortCache;
+            public static Converter<object, string> ObjectToStringConverter;
+            public static Action<GridColumnBuilder2<DestinationGlassDTO, string>> OnLisStatusFilter;
+            public static Action<GridColumnBuilder2<DestinationGlassDTO, string>> OnLisStatusSort;
+            public static Action<GridColumnConfigurator<TestSummary>> OnOrderCodeFilter;
+            public static Action<GridColumnConfigurator<TestSummary>> OnOrderCodeSort;
+            public static Action<GridColumnBuilder2<TestSummary, string>> OnOrderStatusFilter;
+            public static Action<GridColumnBuilder2<TestSummary, string>> OnOrderStatusSort;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.QC.QCControls.QCControlDTO>> OnQcControlSort;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.QC.QCControls.QCControlDTO>> OnQcControlThenSort;
+            public static Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianNameSortKeyCache;
+            public static Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianStatusSortKeyCache;
+            public static Action<GridColumnConfigurator<SalesmanModel>> RowSortHandler;
+            public static Action<GridColumnBuilder2<SalesmanModel, string>> RowTextColumnConfigurer;
+            public static Action<GridColumnBuilder2<SalesmanModel, string>> RowTextColumnConfigurerAlt;
             public static readonly SortDelegateCache Instance = new SortDelegateCache();
 
             /// <summary>

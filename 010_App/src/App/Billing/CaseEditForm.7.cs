@@ -22,7 +22,7 @@ namespace App.Billing
             {
                 // FeedBack mode binds the grid to the cases query rather than a loaded list, and
                 // multi-select lets several cases be picked at once.
-                grid.SetSource(cases, DAOCase.GridProjection(), GridDataSourceType.FeedBack)
+                grid.BindRows(cases, DAOCase.GridProjection(), GridDataSourceType.FeedBack)
                     .WithMultiSelect(true)
                     .ConfigureColumn<string>(c => c.Code, SortDelegateCache.Instance.SetCaseTextColumnWidth, null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn<string>(c => c.AssigneeLastName, SortDelegateCache.Instance.SetCaseTextColumnHeader, null, null, null, false, Priority2.None, null, false)
@@ -81,6 +81,55 @@ namespace App.Billing
             internal IQueryable<EmployeeDto> GetEmployees()
             {
                 return outer.employeeService.GetAll();
+            }
+        }
+            private sealed partial class SortDelegateCache
+        {
+            // Case grid columns: the captions CaseGridForm gives the same CaseDTO columns.
+            internal void SetCaseTextColumnWidth(GridColumnBuilder2<CaseDTO, string> column) => column.WithCaption("Case No.");
+
+            internal void SetCaseTextColumnHeader(GridColumnBuilder2<CaseDTO, string> column) => column.WithCaption("Assigned Last Name");
+
+            internal void SetCaseTextColumnFooter(GridColumnBuilder2<CaseDTO, string> column) => column.WithCaption("Assigned First Name");
+
+            internal void SetCaseDateColumn(GridColumnBuilder2<CaseDTO, DateTime> column) => column.WithCaption(ResourceStrings.GetString2(330449));
+
+            // No grid captions the update date: it keeps the column's own name.
+            internal void SetCaseDateColumnAlt(GridColumnBuilder2<CaseDTO, DateTime> column) => column.FitToBestWidth();
+
+            internal string FormatLocalDateTime(DateTime value) => value.ToLocalTime().ToString(ResourceStrings.GetString2(393068));
+
+            internal string FormatLocalDateTimeAlt(DateTime value) => FormatLocalDateTime(value);
+
+            internal void SetCaseTextColumnAlt(GridColumnBuilder2<CaseDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(147337));
+
+            internal void SetCaseTextColumnThird(GridColumnBuilder2<CaseDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(147301));
+
+            internal void SetCasePriorityColumn(GridColumnBuilder2<CaseDTO, CasePriority> column) => column.WithCaption(ResourceStrings.GetString2(146692));
+
+            internal void SetCaseStatusColumn(GridColumnBuilder2<CaseDTO, CaseStatus> column) => column.WithCaption(ResourceStrings.GetString2(13842));
+
+            // The assignee id backs the name columns; like CaseGridForm's Id column it is hidden.
+            internal void SetCaseCountColumn(GridColumnBuilder2<CaseDTO, int> column) => column.WithVisible(false).HideFromCustomization();
+
+            // Active-state columns of the client, employee and category lookups.
+            internal void SetClientTextColumn(GridColumnBuilder2<ClientDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
+
+            internal void SetEmployeeTextColumn(GridColumnBuilder2<EmployeeDto, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
+
+            internal void SetCaseCategoryTextColumn(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseCategories.CaseCategoryDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
+
+            // Hold counters: criterion 0 counts as not held, 1 as held (as CaseEditForm_Editor counts them).
+            internal bool IsBillingHoldExcluded(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => (int)criteria == 0;
+
+            internal bool IsBillingHoldRequired(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => (int)criteria == 1;
+
+            // Physician picker: the two physician column sets of CaseEditForm.4, both descending.
+            internal void ApplyPhysicianSorting(IDtoQuery<MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, LIS.Express.ViewModels.Physicians.PhysicianGlassDTO> query)
+            {
+                query
+                    .OrderBy(Instance.OrderPhysiciansByName, DevExpress.Data.ColumnSortOrder.Descending)
+                    .ThenOrderBy(Instance.ChainPhysicianSortKeys, DevExpress.Data.ColumnSortOrder.Descending);
             }
         }
     }

@@ -287,5 +287,16 @@ namespace App.Billing {
                     SortDelegateCache.CasePriorityItemFactory ?? (SortDelegateCache.CasePriorityItemFactory = new Func<CasePriority, EnumItem>(SortDelegateCache.Instance.CreatePriorityItem))).ToList());
             priorityCombo.SelectedIndex = 1;
         }
+
+        private sealed partial class SortDelegateCache
+        {
+            internal IQueryable<Case> IdentityCases(IQueryable<Case> cases) => cases;
+
+            internal string EnumToDisplayString(object value) => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(value, true);
+
+            internal EnumItem CreateCaseStatusItem(CaseStatus status) => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<CaseStatus>(status, true), status);
+
+            internal EnumItem CreatePriorityItem(CasePriority priority) => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<CasePriority>(priority, true), priority);
+        }
     }
 }

@@ -98,9 +98,9 @@ namespace App.Billing
                             .AddTextColumn(c => c.Code, column => column.WithCaption("Case No.").WithSortOrder(ColumnSortOrder.Descending),
                                 null, null, null, null, false, Priority2.None, null, false)
                             .AddTextColumn(c => c.Status, column => column.WithCaption(ResourceStrings.GetString2(13842)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120),
-                                null, status => EnumExtensions.ValueToString<CaseStatus>(status, true), null, null, false, Priority2.None, null, false)
+                                null, status => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<CaseStatus>(status, true), null, null, false, Priority2.None, null, false)
                             .AddTextColumn(c => c.Priority, column => column.WithCaption(ResourceStrings.GetString2(146692)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120),
-                                null, priority => EnumExtensions.ValueToString<CasePriority>(priority, true), null, null, false, Priority2.None, null, false)
+                                null, priority => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<CasePriority>(priority, true), null, null, false, Priority2.None, null, false)
                             .AddTextColumn(c => c.AssigneeLastName, column => column.WithCaption("Assigned Last Name"),
                                 null, null, null, null, false, Priority2.None, null, false)
                             .AddTextColumn(c => c.AssigneeFirstName, column => column.WithCaption("Assigned First Name"),

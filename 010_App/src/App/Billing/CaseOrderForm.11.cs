@@ -35,7 +35,7 @@ namespace App.Billing
             if (toolbarHelper == null)
                 toolbarHelper = new OrderRequisitionForm2();
 
-            await toolbarHelper.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
+            await toolbarHelper.ShowOrder(reportGrid.Options, OrderEditSource.Default, order.Id, true);
             // The grid is reloaded only when the requisition form reports a change.
             if (toolbarHelper.Updated)
                 RefreshGrid();

@@ -27,8 +27,8 @@ namespace App.Billing
             // fixed value instead of calling the resource lookup per row.
             relation.Filter = x => x.Client.IntegrationPeers.Any(y => y.IntegrationPeer.Code == peerCode);
 
-            clientPanel.BindLoader<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), DelegateCache.Projections.ConfigureUnitSorting)
-                .Configure<UnitDTO>(DelegateCache.Projections.FilterUnitsByCodeAndActive);
+            clientPanel.SetSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), DelegateCache.Instance.ConfigureUnitSorting)
+                .Configure<UnitDTO>(DelegateCache.Instance.FilterUnitsByCodeAndActive);
             clientPanel.RefreshLayout();
             clientPanel.Enabled = true;
             clientPanel.ShowRequiredMark = false;
@@ -42,8 +42,8 @@ namespace App.Billing
                 ListIds = new List<int>()
             };
 
-            firstGridBar.BindLoader<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), DelegateCache.Projections.SortPhysiciansByNpiName)
-                .Configure<PhysicianDTO>(DelegateCache.Projections.ApplyDefaultSort);
+            firstGridBar.SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), DelegateCache.Instance.SortPhysiciansByNpiName)
+                .Configure<PhysicianDTO>(DelegateCache.Instance.ApplyDefaultSort);
             firstGridBar.RefreshLayout();
             firstGridBar.Enabled = true;
             firstGridBar.ShowRequiredMark = false;
@@ -82,7 +82,7 @@ namespace App.Billing
             // The splash is closed inside the using block, after the configurator is built, so it
             // covers only construction time; the grid is refreshed after every dialog, whatever
             // the user did.
-            using (var configurator = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(DelegateCache.Projections.GetDisplayId).ToList()))
+            using (var configurator = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(DelegateCache.Instance.GetDisplayId).ToList()))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(configurator, reportGrid.Options);
@@ -104,7 +104,7 @@ namespace App.Billing
 
             // Several selected orders can share one patient, so the ids are de-duplicated before
             // they go into the patient filter.
-            var patientIds = orders.Select(DelegateCache.Projections.GetPatientId).Distinct().ToList();
+            var patientIds = orders.Select(DelegateCache.Instance.GetPatientId).Distinct().ToList();
 
             // The filter lambda captures the patientIds list, so the form sees exactly the
             // patients of the orders selected when the handler ran.
@@ -163,7 +163,7 @@ namespace App.Billing
             // Rules for this message apply only when exactly one order is selected.
             reportGrid.Messages.AddRuleMessages(orders.Count == 1, new[] { ResourceStrings.GetString2(162639) });
 
-            var noneMatchStatus = !orders.Any(DelegateCache.Projections.MatchesFirstStatus);
+            var noneMatchStatus = !orders.Any(DelegateCache.Instance.MatchesFirstStatus);
             // Uses the non-short-circuit &, but both operands are plain booleans already computed,
             // so the result is the same as with &&.
             reportGrid.Messages.AddRuleMessages(orders.Count > 0 & noneMatchStatus, new[] { ResourceStrings.GetString2(167103) });

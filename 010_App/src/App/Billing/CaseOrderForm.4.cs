@@ -42,9 +42,9 @@ namespace App.Billing
             toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)statusPanel).BeginInit();
             statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)requiredErrorProvider).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)recommendedErrorProvider).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)headerPanel).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)RequiredErrorProvider).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)HeaderPanel).BeginInit();
             ((System.ComponentModel.ISupportInitialize)layoutControl).BeginInit();
             layoutControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)rootGroup).BeginInit();
@@ -113,9 +113,9 @@ namespace App.Billing
             // 
             // headerPanel
             // 
-            headerPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-            headerPanel.Appearance.Options.UseBackColor = true;
-            headerPanel.Size = new System.Drawing.Size(1096, 2);
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
+            HeaderPanel.Size = new System.Drawing.Size(1096, 2);
             // 
             // openFileDialog
             // 
@@ -396,9 +396,9 @@ namespace App.Billing
             toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)statusPanel).EndInit();
             statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)requiredErrorProvider).EndInit();
-            ((System.ComponentModel.ISupportInitialize)recommendedErrorProvider).EndInit();
-            ((System.ComponentModel.ISupportInitialize)headerPanel).EndInit();
+            ((System.ComponentModel.ISupportInitialize)RequiredErrorProvider).EndInit();
+            ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).EndInit();
+            ((System.ComponentModel.ISupportInitialize)HeaderPanel).EndInit();
             ((System.ComponentModel.ISupportInitialize)layoutControl).EndInit();
             layoutControl.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)rootGroup).EndInit();

@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using LIS.Utils.DateTimes;

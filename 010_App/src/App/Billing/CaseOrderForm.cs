@@ -139,7 +139,7 @@ namespace App.Billing
                 orderPracticeFusionService.GetAllEntities() :
                 orderPracticeFusionService.GetAllEntities().Where(orderFilter);
 
-            LoadGrid<Order, OrderPracticeFusionDTO>(ReturnOrderQuery, editor => BuildFilters(editor, orders), null, false, true);
+            LoadGrid<Order, OrderPracticeFusionDTO>(DelegateCache.Instance.ReturnOrderQuery, editor => BuildFilters(editor, orders), null, false, true);
             // The grid must be loaded before the item availability, the event handlers and the
             // selection check are applied.
             Content.Reload();
@@ -169,7 +169,7 @@ namespace App.Billing
             // Statuses rejected by IsKnownStatus never appear as choices.
             var statuses = Enum.GetValues(typeof(OrderStatus))
                .Cast<OrderStatus>()
-               .Where(IsKnownStatus);
+               .Where(DelegateCache.Instance.IsKnownStatus);
             foreach (var status in statuses)
             {
                 // Each status item keeps the enum value together with its display text, so a
@@ -188,8 +188,8 @@ namespace App.Billing
             };
 
             patientGrid
-                .BindLoader<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), SortLabOrders)
-                .Configure<TestItem>(OrderEntriesByCodeName);
+                .SetSource<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), DelegateCache.Instance.SortLabOrders)
+                .Configure<TestItem>(DelegateCache.Instance.OrderEntriesByCodeName);
 
             patientGrid.RefreshLayout();
             patientGrid.Enabled = true;
@@ -209,8 +209,8 @@ namespace App.Billing
             };
 
             clientGrid
-                .BindLoader<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), SortItemsByCode)
-                .Configure<ClientSummary>(OrderItemsByCodeName);
+                .SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.SortItemsByCode)
+                .Configure<ClientSummary>(DelegateCache.Instance.OrderItemsByCodeName);
 
             clientGrid.RefreshLayout();
             clientGrid.ShowCheckPanel = false;
@@ -221,8 +221,8 @@ namespace App.Billing
         {
             // The patient lookup starts from an empty id set, so no patient is preselected.
             orderPanel
-                .BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), SortPatients)
-                .InitializeData<PatientDTO, PatientModel2>(ConfigurePatientSorting);
+                .BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), DelegateCache.Instance.SortPatients)
+                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.ConfigurePatientSorting);
 
             orderPanel.ToggleCustomization();
             orderPanel.CheckPanelVisible = false;

@@ -59,7 +59,7 @@ namespace App.Billing
                 PayerId = initInfo.PayerId,
                 BillTo = initInfo.BillTo,
                 BillingSystemStatus = (billingStatusCheckEdit.Checked == true) ? MIVITIX.Core.Shared.Enums.BillingSystemStatus.ChargeUnbilled : MIVITIX.Core.Shared.Enums.BillingSystemStatus.NotSpecific,
-                Tests = initInfo.Tests.Select(CachedDelegates.Instance.MapTestToBillingRuleDto).ToList(),
+                Tests = initInfo.Tests.Select(MapTestToBillingRuleDto).ToList(),
                 Physicians = initInfo.Physicians,
                 AdditionalFees = initInfo.AdditionalFees,
                 TravelFees = initInfo.TravelFees,

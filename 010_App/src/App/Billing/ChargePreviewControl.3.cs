@@ -12,7 +12,7 @@ namespace App.Billing
         {
             // The edited column is dropped from this list so that its old value is not counted
             // against the new one.
-            string[] diagnosisFields = new string[] { ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis1), ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis2), ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis3), ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis4) };
+            string[] diagnosisFields = new string[] { ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis1), ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis2), ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis3), ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis4) };
             var otherFields = diagnosisFields.Where((p) => fieldName != p);
             GridColumnValueCollector collector = new GridColumnValueCollector(sender as DevExpress.XtraGrid.Views.Grid.GridView, rowHandle);
             foreach (string otherField in otherFields)
@@ -38,11 +38,11 @@ namespace App.Billing
             QueryOptions result = new QueryOptions();
             // Fields other than price and unit count always pass.
             bool isValid = true;
-            if (fieldName == ExpressionHelper.GetMemberName<ChargeViewModel, decimal>((ChargeViewModel x) => x.Price)) 
+            if (fieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, decimal>((ChargeViewModel x) => x.Price)) 
             {
                 isValid = value is decimal price && price > 0;
             }
-            if (fieldName == ExpressionHelper.GetMemberName<ChargeViewModel, float>((ChargeViewModel x) => (float)x.NumberOfUnits)) 
+            if (fieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, float>((ChargeViewModel x) => (float)x.NumberOfUnits)) 
             {
                 isValid = value is int units && units > 0;
             }
@@ -74,7 +74,7 @@ namespace App.Billing
             {
                 return;
             }
-            if (e.Column.FieldName == ExpressionHelper.GetMemberName<ChargeViewModel, float>((ChargeViewModel x) => x.Amount))
+            if (e.Column.FieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, float>((ChargeViewModel x) => x.Amount))
             {
                 float? currentValue = (float?)grid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
                 if (currentValue == 0)
@@ -100,7 +100,7 @@ namespace App.Billing
         }
         private void PrepareDiagnosisEditor(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            if (!(e.Column.FieldName == ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis1) || e.Column.FieldName == ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis2) || e.Column.FieldName == ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis3) || e.Column.FieldName == ExpressionHelper.GetMemberName<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis4))) return;
+            if (!(e.Column.FieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis1) || e.Column.FieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis2) || e.Column.FieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis3) || e.Column.FieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, int>((ChargeViewModel x) => x.Diagnosis4))) return;
             var grid = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
             var charge = grid.GetRow(e.RowHandle) as ChargeViewModel;
             var columnEditor = grid.Columns[e.Column.FieldName].ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemSearchLookUpEdit;

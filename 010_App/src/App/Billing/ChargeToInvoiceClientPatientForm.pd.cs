@@ -61,7 +61,7 @@ namespace App.Billing
 		}
 		private void SelectDocumentsClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			var invoices = invoiceList.GetRows().Select(x => x.InvoiceClientPatientId);
+			var invoices = invoiceList.GetRows().Select(x => x.InvoiceId);
 			ExpressDocumentHelper.SelectOrdersDocuments(invoices, this, null);
 			// After the documents are sent, both grids are reset so stale charges are not shown
 			// against a cleared selection.

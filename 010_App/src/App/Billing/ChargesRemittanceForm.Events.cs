@@ -11,6 +11,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 
 using LIS.Express.Core.ExpressGridEditEntity;
+using LIS.Express.Forms.Billing.Enums;
 using Castle.Core.Internal;
 
 namespace App.Billing
@@ -38,7 +39,7 @@ namespace App.Billing
                 invoice.Charges = chargesByOrder[orderId];
                 // Each charge is stamped with the invoice's order id so that
                 // ComputeInvoiceChecksum, which includes OrderId, reflects the assignment.
-                invoice.Charges.ForEach(charge => charge.OrderId = invoice.OrderId);
+                foreach (var charge in invoice.Charges) charge.OrderId = invoice.OrderId;
                 invoice.JobStatus = OrderRequisitionStatus.Ready;
             }
 
@@ -203,9 +204,9 @@ namespace App.Billing
         {
             ChargesFilters filter = (ChargesFilters)e.SelectedValue;
 
-            // Billable means nonzero price; any value other than Billable or All selects
+            // WithPrice means nonzero price; any value other than WithPrice or All selects
             // zero-priced charges.
-            if (filter == ChargesFilters.Billable)
+            if (filter == ChargesFilters.WithPrice)
                 chargeFilter = charge => charge.Price != 0;
             else if (filter == ChargesFilters.All)
                 chargeFilter = charge => true;

@@ -170,9 +170,9 @@ namespace App.Billing
             toolbarPanel.SuspendLayout();
             ((ISupportInitialize)statusPanel).BeginInit();
             statusPanel.SuspendLayout();
+            ((ISupportInitialize)RequiredErrorProvider).BeginInit();
+            ((ISupportInitialize)RecommendedErrorProvider).BeginInit();
             ((ISupportInitialize)HeaderPanel).BeginInit();
-            ((ISupportInitialize)ContentPanel).BeginInit();
-            ((ISupportInitialize)FooterPanel).BeginInit();
             ((ISupportInitialize)_tbDescription.Properties).BeginInit();
             SuspendLayout();
             // 
@@ -222,11 +222,11 @@ namespace App.Billing
             reportGrid.ShowFilterRow = true;
             reportGrid.ShowFooter = true;
             // 
-            // FooterPanel
+            // HeaderPanel
             // 
-            FooterPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
-            FooterPanel.Appearance.Options.UseBackColor = true;
-            FooterPanel.Size = new Size(766, 4);
+            HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
+            HeaderPanel.Size = new Size(766, 4);
             // 
             // FirstToggle
             // 
@@ -300,9 +300,9 @@ namespace App.Billing
             toolbarPanel.ResumeLayout(false);
             ((ISupportInitialize)statusPanel).EndInit();
             statusPanel.ResumeLayout(false);
+            ((ISupportInitialize)RequiredErrorProvider).EndInit();
+            ((ISupportInitialize)RecommendedErrorProvider).EndInit();
             ((ISupportInitialize)HeaderPanel).EndInit();
-            ((ISupportInitialize)ContentPanel).EndInit();
-            ((ISupportInitialize)FooterPanel).EndInit();
             ((ISupportInitialize)_tbDescription.Properties).EndInit();
             ResumeLayout(false);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -51,7 +52,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     // Controls stay disabled while the dialog is open and during the save, and are
                     // turned back on only after both.
-                    this.SetControlsEnabled(false);
+                    this.SetFormEnabled(false);
                     if (WinFormsHelpers.ShowDialogTracked(dialog, this) == System.Windows.Forms.DialogResult.OK)
                     {
                         var updater = new ContactIdsUpdater();
@@ -66,7 +67,7 @@ namespace App.Billing
                         this.contactsButton.SelectedAmount = updater.ContactIds.Length;
                         SplashHelper.CloseSplash(true);
                     };
-                    this.SetControlsEnabled(true);
+                    this.SetFormEnabled(true);
                 };
             };
         }
@@ -124,7 +125,7 @@ namespace App.Billing
                     engine.SelectionChanged += this.OnIntegrationPeersSelectionChanged;
                     dialog.HideEditItem();
                     SplashHelper.CloseSplash(true);
-                    this.SetControlsEnabled(false);
+                    this.SetFormEnabled(false);
                     if (WinFormsHelpers.ShowDialogTracked(dialog, this) == System.Windows.Forms.DialogResult.OK)
                     {
                         var updater = new IntegrationPeerUpdater();
@@ -135,9 +136,45 @@ namespace App.Billing
                         this.integrationsButton.SelectedAmount = updater.PeerIds.Length;
                         SplashHelper.CloseSplash(true);
                     };
-                    this.SetControlsEnabled(true);
+                    this.SetFormEnabled(true);
                 };
             };
+        }
+
+        // The form is disabled while a relation dialog it opened is up and while its choice is
+        // saved.
+        private void SetFormEnabled(bool enabled)
+        {
+            Enabled = enabled;
+        }
+
+        private sealed class ContactIdsLoader
+        {
+            public ClientEditForm Owner;
+            public MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients.ClientService ClientGateway;
+
+            internal List<int> LoadContactIds() => ClientGateway.GetContactIds(Owner.SelectedId.Value).ToList();
+        }
+
+        private sealed class ContactIdsUpdater
+        {
+            public ContactIdsLoader Context;
+            public int[] ContactIds;
+
+            internal void SaveContacts() => Context.ClientGateway.UpdateContacts(Context.Owner.SelectedId.Value, ContactIds);
+        }
+
+        private sealed partial class ClientServiceContext
+        {
+            internal List<int> LoadPeerIds() => ClientGateway.GetIntegrations(Form.SelectedId.Value).Select(peer => peer.IntegrationPeer).ToList();
+        }
+
+        private sealed class IntegrationPeerUpdater
+        {
+            public ClientServiceContext Context;
+            public int[] PeerIds;
+
+            internal void SavePeerIds() => Context.ClientGateway.UpdateDIntegrations(Context.Form.SelectedId.Value, PeerIds);
         }
     }
 }

@@ -27,13 +27,13 @@ namespace App.Billing
           {
             var query = new LIS.Express.AccessDbRelation.SalesmanClientAccessDbRelation { Id = this.SelectedId.Value,
                                                                                          ListIds = await Task.Run(() => LoadSalesRepresentativeIds(service)) };
-            var engine = dialog.ShowBrowserForSource<SalesmanDTO, SalesmanForm>(query, ResourceStrings.GetString2(405501), SortSalesmen, false);
+            var engine = dialog.ShowBrowserForSource<SalesmanDTO, SalesmanForm>(query, ResourceStrings.GetString2(405501), DelegateCache.Instance.SortSalesmen, false);
 
             // The splash is closed before the modal dialog opens, so it never covers the dialog.
             SplashHelper.CloseSplash(true);
             // Editing stays disabled for as long as the dialog is open; it is re-enabled on both
             // OK and cancel. If the save throws, this form stays disabled.
-            this.SetEditingEnabled(false);
+            this.SetFormEnabled(false);
             if (DialogResult.OK == WinFormsHelpers.ShowDialogTracked(dialog, this))
             {
               SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
@@ -46,7 +46,7 @@ namespace App.Billing
               fourthQuantityButton.SelectedAmount = salesRepresentatives.Count;
               SplashHelper.CloseSplash(true);
             }
-            this.SetEditingEnabled(true);
+            this.SetFormEnabled(true);
           }
         }
       }

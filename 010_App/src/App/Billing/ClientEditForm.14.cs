@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Services.Transmissions;
 using DevExpress.XtraSplashScreen;
 using LIS.Properties;
 using MIVITIX.Core.BusinessLogic.Interfaces;
@@ -88,7 +89,7 @@ namespace App.Billing
                 var destinationsDescription = string.Empty;
                 // One line per destination, each ending in a newline, is listed under the
                 // confirmation text.
-                addedDestinations.ForEach(x => destinationsDescription += x.GetDescription() + System.Environment.NewLine);
+                addedDestinations.ForEach(x => destinationsDescription += x.ToString() + System.Environment.NewLine);
                 var confirmatioMessage = string.Concat(Resources.ConfirmAddDestinations, ResourceStrings.GetString2(186524), System.Environment.NewLine, destinationsDescription);
                 // Declining skips creation only; the registration and billing steps below still
                 // run.
@@ -129,7 +130,7 @@ namespace App.Billing
 
                         // Select is lazy, so the ExistByCode probe for each destination runs just
                         // before its Create, in list order.
-                        destinationDTOs.ForEach(destination => service.Create(destination));
+                        destinationDTOs.ToList().ForEach(destination => service.Create(destination));
                     });
 
                     SplashHelper.CloseSplash(true);
@@ -166,14 +167,14 @@ namespace App.Billing
                 var query = new DestinationRelation
                 {
                     Id = clientId,
-                    ListIds = await Task.Run(() => clientService.LoadDestinationIds(clientId))
+                    ListIds = await Task.Run(() => clientService.GetDestinationIds(clientId))
                 };
 
-                var engine = dialog.ShowBrowserForSource<DestinationDTO, DestinationForm>(query, ResourceStrings.GetString2(405561), SortDestinations, false);
+                var engine = dialog.ShowBrowserForSource<DestinationDTO, DestinationForm>(query, ResourceStrings.GetString2(405561), DelegateCache.Instance.SortDestinations, false);
                 SplashHelper.CloseSplash(true);
                 // Controls stay disabled while the dialog is open and are re-enabled whether it
                 // returns OK or not.
-                SetControlsEnabled(false);
+                SetFormEnabled(false);
 
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
@@ -186,7 +187,7 @@ namespace App.Billing
 
                     if (removedIds.Any())
                     {
-                        var reportRuleIds = await Task.Run(() => clientService.LoadReportRuleIds(clientId));
+                        var reportRuleIds = await Task.Run(() => clientService.GetReportRulesIdbyDestination(clientId));
                         // Removed destinations that report rules still reference stay linked, and
                         // the user is told so.
                         keptIds = reportRuleIds.Intersect(removedIds).ToList();
@@ -200,7 +201,7 @@ namespace App.Billing
                     // The saved list is the selection plus the kept ids, so the count shown on the
                     // button includes destinations the user tried to remove.
                     var destinationIds = selectedIds.Concat(keptIds).ToList();
-                    await Task.Run(() => clientService.SaveDestinations(clientId, destinationIds));
+                    await Task.Run(() => clientService.UpdateDestinations(clientId, destinationIds));
 
                     if (shouldUpdateAmount)
                     {
@@ -210,7 +211,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                 }
 
-                SetControlsEnabled(true);
+                SetFormEnabled(true);
             }
         }
 

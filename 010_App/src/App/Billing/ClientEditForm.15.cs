@@ -31,7 +31,7 @@ namespace App.Billing
                 };
                 // The browser is set up before the wait screen closes. The returned relations
                 // object is read for the chosen IDs after the dialog closes.
-                var relations = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(405344), catalog => ApplyCatalogSort(catalog), false);
+                var relations = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(405344), catalog => DelegateCache.Instance.ApplyCatalogSort(catalog), false);
                 SplashHelper.CloseSplash(true);
                 SetFormEnabled(false);
 
@@ -91,7 +91,7 @@ namespace App.Billing
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientServices>())
             {
                 var testIds = await Task.Run(() => LoadResultEntryTestIds(service, clientId));
-                var diagram = form.ShowSearchDialog<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(testIds, ResourceStrings.GetString2(18281), tests => ApplyLisSort(tests), false);
+                var diagram = form.ShowSearchDialog<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(testIds, ResourceStrings.GetString2(18281), tests => DelegateCache.Instance.ApplyLisSort(tests), false);
                 SplashHelper.CloseSplash(true);
                 SetFormEnabled(false);
 

@@ -37,13 +37,13 @@ namespace App.Billing
 
         private void WireClickHandlers()
         {
-            reportRulesButton.Click += OnReportRulesButtonClick;
-            callRulesButton.Click += OnCallRulesButtonClick;
-            unitsRoomsButton.Click += OnUnitsRoomsButtonClick;
+            reportRulesButton.Click += ReportRulesButtonClick;
+            callRulesButton.Click += CallRulesButtonClick;
+            unitsRoomsButton.Click += UnitsButtonClick;
             businessHoursButton.Click += OnBusinessHoursButtonClick;
             scheduleButton.Click += OnScheduleButtonClick;
             organismsButton.Click += OnOrganismsButtonClick;
-            cancellationRulesButton.Click += OnCancellationRulesButtonClick;
+            cancellationRulesButton.Click += CancellationRulesButtonClick;
         }
 
         private void LoadClients()

@@ -296,5 +296,57 @@ namespace App.Billing
             return Task.Run(new Func<int>(new FrequentTestCountReader { ClientId = clientId }.CountFrequentTests));
         }
         #endregion
+
+        // The quantity buttons' counts for one client, each read on a worker thread through its
+        // own ClientService (the form's service is not shared across threads).
+        private static int CountForClient(Func<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients.ClientService, int> count)
+        {
+            using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients.ClientService>())
+            {
+                return count(service);
+            }
+        }
+
+        private sealed class PhysicianCountReader
+        {
+            public int ClientId;
+            internal int CountPhysicians() => CountForClient(s => s.GetPhysicianCount(ClientId));
+        }
+
+        private sealed class IntegrationCountReader
+        {
+            public int ClientId;
+            internal int CountIntegrations() => CountForClient(s => s.GetIntegrationCount(ClientId));
+        }
+
+        private sealed class ContactCountReader
+        {
+            public int ClientId;
+            internal int CountContacts() => CountForClient(s => s.GetContactCount(ClientId));
+        }
+
+        private sealed class SalesRepresentativeCountReader
+        {
+            public int ClientId;
+            internal int CountSalesRepresentatives() => CountForClient(s => s.GetSalesRepresentativeCount(ClientId));
+        }
+
+        private sealed class DestinationCountReader
+        {
+            public int ClientId;
+            internal int CountDestinations() => CountForClient(s => s.GetDestinationCount(ClientId));
+        }
+
+        private sealed class FrequentTestCountReader
+        {
+            public int ClientId;
+            internal int CountFrequentTests() => CountForClient(s => s.GetFecuentTestCount(ClientId));
+        }
+
+        private sealed class ConfidentialTestCountReader
+        {
+            public int ClientId;
+            internal int CountConfidentialTests() => CountForClient(s => s.GetConfidentialTestCount(ClientId));
+        }
     }
 }

@@ -12,6 +12,56 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientEmail;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientName;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientNotes;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO, string>> AdditionalFeeCodeDisplayHandler;
+            public static global::System.Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO>> AdditionalFeeCodeGroupHandler;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO, string>> AdditionalFeeDisplayHandler;
+            public static global::System.Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO>> AdditionalFeeGroupCodeHandler;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO, string>> AdditionalFeeNameDisplayHandler;
+            public static global::System.Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO>> AdditionalFeeNameGroupHandler;
+            public static global::System.Action<GridColumnConfigurator<ClientGlassDTO>> ClearClient;
+            public static global::System.Action<GridColumnConfigurator<TestSummary>> ClearFormItem;
+            public static global::System.Action<GridColumnConfigurator<PatientModel2>> ClearPatient;
+            public static global::System.Action<GridColumnConfigurator<PhysicianGlassDTO>> ClearPhysician;
+            public static global::System.Action<GridColumnConfigurator<UnitGlassDTO>> ClearUnit;
+            public static global::System.Action<GridColumnConfigurator<WorksheetGlassDTO>> ClearWorksheet;
+            public static global::System.Action<GridColumnConfigurator<ClientGlassDTO>> ClientCodeSortAction;
+            public static global::System.Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientStatusKeyAction;
+            public static global::System.Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientStatusThenAction;
+            public static global::System.Action<GridColumnConfigurator<TestSummary>> CodeSortAction;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeFirstNameCallback;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeFirstNameHandler;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeLastNameCaptionCallback;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeLastNameHandler;
+            public static global::System.Action<GridColumnConfigurator<EmployeeGlassDTO>> EmployeeSortCallback;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStatusCallback;
+            public static global::System.Action<GridColumnConfigurator<PhysicianGlassDTO>> PhysicianSortHandler;
+            public static global::System.Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianStatusFilterHandler;
+            public static global::System.Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianStatusHandler;
+            public static global::System.Action<GridColumnConfigurator<PatientModel2>> ResetPatient;
+            public static global::System.Action<GridColumnConfigurator<UnitGlassDTO>> ResetUnit;
+            public static global::System.Action<GridColumnConfigurator<WorksheetGlassDTO>> ResetWorksheet;
+            public static global::System.Action<GridColumnBuilder2<TestSummary, string>> SetFormLabel;
+            public static global::System.Action<GridColumnBuilder2<TestSummary, string>> SetFormText;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientAddress;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, global::System.DateTime?>> SetPatientBirthDate;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientCode;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, global::System.DateTime?>> SetPatientCollectedDate;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientFax;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientMrn;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientPhone;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientRace;
+            public static global::System.Action<GridColumnBuilder2<PatientModel2, string>> SetPatientSex;
+            public static global::System.Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitAddress;
+            public static global::System.Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitCode;
+            public static global::System.Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitName;
+            public static global::System.Action<GridColumnBuilder2<UnitGlassDTO, string>> SetUnitPhone;
+            public static global::System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> SetWorksheetCode;
+            public static global::System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> SetWorksheetDate;
+            public static global::System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> SetWorksheetName;
+            public static global::System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> SetWorksheetStatus;
             internal void BuildPhysicianFilters(GridBinder<PhysicianDTO, PhysicianGlassDTO> binder)
             {
                 // Passing null for every option leaves each physician column with its default
@@ -90,7 +140,7 @@ namespace App.Billing
                 // ties left by the first key.
                 query
                     .OrderBy(EmployeeSortCallback ?? (EmployeeSortCallback = Instance.FilterEmployeeColumns), ColumnSortOrder.Descending)
-                    .ThenOrderBy(ClearEmployee ?? (ClearEmployee = Instance.BuildFilterCriteria), ColumnSortOrder.Descending);
+                    .ThenOrderBy(ClearEmployee ?? (ClearEmployee = BuildFilterCriteria), ColumnSortOrder.Descending);
             }
 
             internal void FilterEmployeeColumns(GridColumnConfigurator<EmployeeGlassDTO> columns)

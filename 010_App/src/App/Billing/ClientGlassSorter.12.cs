@@ -153,6 +153,12 @@ namespace App.Billing
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));
             }
+
+            public static global::System.Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeGroupNameHandler;
+            public static global::System.Action<GridColumnConfigurator<EmployeeGlassDTO>> ClearEmployee;
+
+            // Tie-break columns of ApplyAdditionalFeeGroupSort: the group filter's columns.
+            internal void ConfigureAdditionalFeeColumns(GridColumnConfigurator<AditionalFeeDTO> columns) => BuildAdditionalFeeGroupFilter(columns);
         }
     }
 }

@@ -5,6 +5,9 @@ namespace App.Billing {
 
     internal partial class ClientGlassSorter : GridForm {
         private sealed partial class FilterContext {
+            public global::System.Action<EntityGrid<vwRequisitions, RequisitionViewDTO>> OnApplied;
+            public ClientGlassSorter Owner;
+            public global::System.Linq.IQueryable<vwRequisitions> Requisitions;
             /// <summary>
             /// Configures the caller's editor in place through one fluent chain and returns
             /// nothing, so every binding, predicate and callback lands on the editor that was

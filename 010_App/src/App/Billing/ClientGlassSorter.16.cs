@@ -118,7 +118,7 @@ namespace App.Billing
                         {
                             ListIds = new List<int>()
                         };
-                        IRelationEngine relationEngine = relationDialog.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(aditionalFeeRelation, ResourceStrings.GetString2(19044), ApplyAdditionalFeeGroupSort, false);
+                        IRelationEngine relationEngine = relationDialog.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(aditionalFeeRelation, ResourceStrings.GetString2(19044), DelegateCache.Instance.ApplyAdditionalFeeGroupSort, false);
                         // The splash must be closed before the modal picker is shown or it would
                         // cover it.
                         SplashHelper.CloseSplash(true);
@@ -132,7 +132,7 @@ namespace App.Billing
                         // When the user confirms with no fee picked, the service is not called,
                         // but the splash still closes and the list still refreshes.
                         if (additionalFees.Any())
-                            await Task.Run(() => requisitionServices.ApplyAdditionalFee(requisitionIds, additionalFees));
+                            await Task.Run(() => requisitionServices.UpdateRequisitionAdditionalFees(requisitionIds, additionalFees));
                         SplashHelper.CloseSplash(true);
                     }
                 }

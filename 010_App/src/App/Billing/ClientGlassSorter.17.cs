@@ -157,5 +157,10 @@ namespace App.Billing
             }
             #endregion
         }
+
+        private sealed partial class DelegateCache
+        {
+            internal int GetRequisitionPatientId(RequisitionViewDTO requisition) => requisition.PatientId;
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace App.Billing
 
             List<int> requisitionIds = requisitionViews.Select(view => view.Id).ToList();
 
-            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             // The splash covers the asynchronous creation of the comments form and is closed as
             // soon as the form exists, before the modal dialog opens.
@@ -56,7 +56,7 @@ namespace App.Billing
 
             int requisitionId = requisitionViews.First().Id;
 
-            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExpressOrderRequisitionForm requisitionForm = new ExpressOrderRequisitionForm())
             {
@@ -79,7 +79,7 @@ namespace App.Billing
 
             int requisitionId = requisitionViews.First().Id;
 
-            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExpressOrderRequisitionForm requisitionForm = new ExpressOrderRequisitionForm())
             {
@@ -106,7 +106,7 @@ namespace App.Billing
 
             // The splash is closed before the settings dialog so it does not sit over the modal
             // form.
-            SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (ExportSettingsForm settingsForm = new ExportSettingsForm())
             {
@@ -132,7 +132,7 @@ namespace App.Billing
 
                     // A second splash covers data loading and writing the workbook; it is closed
                     // at the end whether the write succeeds or raises IOException.
-                    SplashHelper.ShowSplash(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                     query.ExportSettings = settingsForm.ExportSettings;
                     // The service is created per export and disposed by the using block right
                     // after the workbook is written.

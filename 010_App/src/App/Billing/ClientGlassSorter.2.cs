@@ -141,7 +141,7 @@ namespace App.Billing
 		/// </summary>
 		private void LoadEmployees()
 		{
-			this.aoeItem.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), "GetEmployees", DelegateCache.Instance.SortEmployees).InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.BuildLastNameSort);
+			this.aoeItem.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), "GetEmployees", DelegateCache.Instance.SortEmployees).InitializeData<EmployeeDto, EmployeeGlassDTO>(BuildLastNameSort);
 			this.aoeItem.ToggleCustomization();
 			this.aoeItem.Enabled = true;
 			this.aoeItem.WarningVisible = false;
@@ -155,7 +155,7 @@ namespace App.Billing
 		{
 			// This list holds EmployeeDto rows but loads them through "GetWorksheetTypes", unlike
 			// the employee list above, which uses "GetEmployees".
-			this.addTravelFeeItem.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), "GetWorksheetTypes", DelegateCache.Instance.ApplyEmployeeSort).InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.ApplyEmployeeNameSort);
+			this.addTravelFeeItem.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), "GetWorksheetTypes", ApplyEmployeeSort).InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.ApplyEmployeeNameSort);
 			this.addTravelFeeItem.ToggleCustomization();
 			this.addTravelFeeItem.Enabled = true;
 			this.addTravelFeeItem.WarningVisible = false;

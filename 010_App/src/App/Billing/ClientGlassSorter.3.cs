@@ -21,7 +21,7 @@ namespace App.Billing
 			var selected = GetSelectedRequisitions().ToList();
 			bool hasSelection = selected.Count > 0;
 			bool singleSelection = selected.Count == 1;
-			bool hasPending = selected.Any(IsPendingRequisition);
+			bool hasPending = selected.Any(DelegateCache.Instance.IsPendingRequisition);
 
 			reportGrid.CurrentDataSource.SetColumnsVisibility(hasSelection, new[]
 			{

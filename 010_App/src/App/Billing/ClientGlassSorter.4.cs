@@ -25,7 +25,7 @@ namespace App.Billing
         /// </summary>
         private void PrintGroupedOrderLabels(object sender, ItemClickEventArgs args)
         {
-            List<int> requisitionIds = GetSelectedRequisitions().Select(GetRequisitionId).ToList();
+            List<int> requisitionIds = GetSelectedRequisitions().Select(DelegateCache.Instance.GetRequisitionId).ToList();
             if (!requisitionIds.Any())
             {
                 return;
@@ -48,7 +48,7 @@ namespace App.Billing
 
                     // Labels are grouped by the key that is matched against Order.CodeValue, so
                     // each group's result is written only to its own orders.
-                    foreach (IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>> group in labels.GroupBy(GetLabelCategory))
+                    foreach (IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>> group in labels.GroupBy(DelegateCache.Instance.GetLabelCategory))
                     {
                         bool printed = ZebraBus.Default.SendPrintJobs(group, settingsForm.Connection, settingsForm.Settings);
                         // A failed group sets PrintedLabels to false, so a reprint that fails

@@ -19,6 +19,8 @@ namespace App.Billing
             /// This is the single shared instance that the cached converters point at.
             /// </summary>
             public static readonly DelegateCache Instance = new DelegateCache();
+            public static Converter<object, string> ObjectToText;
+            public static Converter<object, RequisitionStatus> ObjectToRequisitionStatus;
 
             internal IQueryable<vwRequisitions> PassThroughQuery(IQueryable<vwRequisitions> query)
             {
@@ -214,7 +216,7 @@ namespace App.Billing
 
             internal string BillingTypeToText(BillingType value)
             {
-                return EnumExtensions.ValueToString(value, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(value, true);
             }
 
             internal void HideClinicalInfoColumn(GridColumnBuilder2<RequisitionViewDTO, ClinicalInfo?> column)
@@ -236,7 +238,7 @@ namespace App.Billing
 
             internal string StatusToText(RequisitionStatus value)
             {
-                return EnumExtensions.ValueToString(value, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(value, true);
             }
 
             internal string GetCancellationReasons(RequisitionViewDTO requisition)

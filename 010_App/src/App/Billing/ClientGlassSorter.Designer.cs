@@ -70,9 +70,9 @@ namespace App.Billing {
             this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             this.statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl)).BeginInit();
             this.panelControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.reportTypeComboBox.Properties)).BeginInit();
@@ -151,9 +151,9 @@ namespace App.Billing {
             // 
             // headerPanel
             // 
-            this.headerPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.headerPanel.Appearance.Options.UseBackColor = true;
-            this.headerPanel.Size = new System.Drawing.Size(1130, 2);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(1130, 2);
             // 
             // openFileDialog
             // 
@@ -639,9 +639,9 @@ namespace App.Billing {
             this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             this.statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl)).EndInit();
             this.panelControl.ResumeLayout(false);
             this.panelControl.PerformLayout();

@@ -331,7 +331,7 @@ namespace App.Billing
         {
             // If nothing is selected, the method returns before the splash is shown, so no report
             // is generated and nothing is left locked.
-            var ids = GetSelectedRequisitions().Select(o => o.RequisitionId).ToList();
+            var ids = GetSelectedRequisitions().Select(o => o.Id).ToList();
 
             if (!ids.Any())
                 return;
@@ -359,7 +359,7 @@ namespace App.Billing
 
         private void OnPrintScheduleItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var ids = GetSelectedRequisitions().Select(o=>o.RequisitionId).ToList();
+            var ids = GetSelectedRequisitions().Select(o=>o.Id).ToList();
             if (!ids.Any())
                 return;
 
@@ -382,7 +382,7 @@ namespace App.Billing
 
         private void OnPrintScheduleDetailedItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var ids = GetSelectedRequisitions().Select(o => o.RequisitionId).ToList();
+            var ids = GetSelectedRequisitions().Select(o => o.Id).ToList();
             if (!ids.Any())
                 return;
 

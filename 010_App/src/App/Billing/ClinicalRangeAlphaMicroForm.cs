@@ -244,7 +244,7 @@ namespace App.Billing
         {
             controller.WithSourceFilter(Predicate(_testId))
                 .AddColumn(e => e.Result, null, null, null, null, false, Priority2.None, null, false)
-                .AddColumn(e => e.Flag, c => c.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120), null, f => MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(f, true), null, false, Priority2.None, null, false)
+                .AddColumn(e => e.Flag, c => c.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(120), null, f => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(f, true), null, false, Priority2.None, null, false)
                 .AddColumn(e => e.EffectiveDate, null, null, d => d.ToShortDateString(), null, false, Priority2.None, null, false)
                 .AddColumn(e => e.StatusFormatted, c => c.WithCaption(ResourceStrings.GetString2(13842)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithWidth(60), null, null, null, false, Priority2.None, null, false);
         }

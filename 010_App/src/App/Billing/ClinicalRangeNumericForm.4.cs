@@ -8,6 +8,9 @@ namespace App.Billing
     {
         private sealed partial class ColumnHandlers
         {
+            public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyDefaultsAction;
+            public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyFinalAction;
+            public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyInitialAction;
             /// <summary>
             /// Wires the editor used for the first grid: the same event hooks as
             /// ConfigureDetailColumns, differing only in the grid-loaded callback, so a hook added
@@ -151,6 +154,18 @@ namespace App.Billing
                     )
                 ;
             }
+        }
+
+        private static class DelegateCache
+        {
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> ClearSortAction;
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> ConfigureColumnsAction;
+            public static global::System.Func<global::System.DateTime, string> FormatDateFunc;
+            public static global::System.Func<global::System.DateTime, string> FormatShortDateFunc;
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> HideCommentColumnAction;
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> HideIdColumnAction;
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> HideLeadingColumnAction;
+            public static global::System.Action<GridColumnBuilder2<ClinicalRangeNumericGrid, string>> ResetSortAction;
         }
     }
 }

@@ -702,15 +702,15 @@ namespace App.Billing {
             details.MeasuringUnitId = this.unitOfMeasureSelector.SelectedId;
             details.MinAge = (this.checkBoxMinimumAgeExceeding.Checked ? new MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.AgeDTO 
             {
-                Years = this.ageNumericUpDownMin.Age.Years,
-                Months = this.ageNumericUpDownMin.Age.Months,
-                Days = this.ageNumericUpDownMin.Age.Days
+                Years = this.ageNumericUpDownMin.Age.Years ?? 0,
+                Months = this.ageNumericUpDownMin.Age.Months ?? 0,
+                Days = this.ageNumericUpDownMin.Age.Days ?? 0
             } : new MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.AgeDTO());
             details.MaxAge = (this.checkBoxMaximumAgeExceeding.Checked ? new MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.AgeDTO 
             {
-                Years = this.ageNumericUpDownMax.Age.Years,
-                Months = this.ageNumericUpDownMax.Age.Months,
-                Days = this.ageNumericUpDownMax.Age.Days
+                Years = this.ageNumericUpDownMax.Age.Years ?? 0,
+                Months = this.ageNumericUpDownMax.Age.Months ?? 0,
+                Days = this.ageNumericUpDownMax.Age.Days ?? 0
             } : new MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.AgeDTO());
             details.EffectiveDate = this.dateTimePickerEffectiveDate.Value.Date;
         }

@@ -320,7 +320,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211), false, false, ParentFormState.Locked);
             using var orderEditor = new OrderRequisitionForm2();
             SplashHelper.CloseSplash(true);
-            await orderEditor.LoadOrderAsync(invoiceCollectionLetterDTO.OrderId, this, true, OrderEditSource.Default);
+            await orderEditor.ShowOrder(this, OrderEditSource.Default, invoiceCollectionLetterDTO.OrderId, true);
             if (orderEditor.Updated)
             {
                 this.RefreshDataSource();
@@ -540,9 +540,9 @@ namespace App.Billing
             this.toolbarPanel.SuspendLayout();
             ((ISupportInitialize)this.statusPanel).BeginInit();
             this.statusPanel.SuspendLayout();
+            ((ISupportInitialize)this.RequiredErrorProvider).BeginInit();
+            ((ISupportInitialize)this.RecommendedErrorProvider).BeginInit();
             ((ISupportInitialize)this.HeaderPanel).BeginInit();
-            ((ISupportInitialize)this.ContentPanel).BeginInit();
-            ((ISupportInitialize)this.FooterPanel).BeginInit();
             ((ISupportInitialize)this.radioGroupDaysFilter.Properties).BeginInit();
             this.SuspendLayout();
             // 
@@ -592,11 +592,11 @@ namespace App.Billing
             this.reportGrid.Size = new Size(1107, 630);
             this.reportGrid.AutoRefresh = true;
             // 
-            // FooterPanel
+            // HeaderPanel
             // 
-            this.FooterPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
-            this.FooterPanel.Appearance.Options.UseBackColor = true;
-            this.FooterPanel.Size = new Size(1107, 2);
+            this.HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new Size(1107, 2);
             // 
             // openFileDialog
             // 
@@ -648,9 +648,9 @@ namespace App.Billing
             this.toolbarPanel.ResumeLayout(false);
             ((ISupportInitialize)this.statusPanel).EndInit();
             this.statusPanel.ResumeLayout(false);
+            ((ISupportInitialize)this.RequiredErrorProvider).EndInit();
+            ((ISupportInitialize)this.RecommendedErrorProvider).EndInit();
             ((ISupportInitialize)this.HeaderPanel).EndInit();
-            ((ISupportInitialize)this.ContentPanel).EndInit();
-            ((ISupportInitialize)this.FooterPanel).EndInit();
             ((ISupportInitialize)this.radioGroupDaysFilter.Properties).EndInit();
             this.ResumeLayout(false);
         }

@@ -1,6 +1,11 @@
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using DevExpress.XtraEditors;
+using LIS.Express.Controls.AdvancedTextEdit;
+using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -82,6 +87,56 @@ namespace App.Billing
                     .OnCompleted(Owner.SetEditingEnabled)
                     .OnQueryBuilt(RuleMapping ?? (RuleMapping = ApplyModifierRuleSort));
             }
+        }
+
+        private sealed partial class DelegateCache
+        {
+            public static Func<AdvancedTextEdit, string> AdvancedTextEditTextSelector;
+            public static Func<ComboBoxEdit, BillingCharge> BillingChargeSelector;
+            public static Func<CheckEdit, bool> CheckEditFlagOne, CheckEditFlagTwo, CheckEditFlagThree, CheckEditFlagFour, CheckEditFlagFive, CheckEditFlagSix;
+            public static Func<LookupPanel, bool> RowFlagOne, RowFlagTwo, RowFlagThree, RowFlagFour, RowFlagFive, RowFlagSix;
+            public static Func<LookupPanel, IEnumerable<int>> RowCodesOne, RowCodesTwo, RowCodesThree, RowCodesFour;
+            public static Func<RelationSelector, bool> OrganismFlagOne, OrganismFlagTwo;
+            public static Func<RelationSelector, IEnumerable<int>> OrganismCodesOne;
+            public static Func<M2MBillingCptCodeTestDTO, string> TestCodeSelector;
+            public static Func<M2MBillingCptCodeProcedureDTO, string> ProcedureCodeSelector;
+            public static Func<M2MBillingCptCodeOrganismDTO, string> OrganismCodeSelector;
+            public static Func<M2MBillingCptCodeAdditionalFeeDTO, string> AdditionalFeeCodeSelector;
+
+            internal string GetAdvancedTextEditText(AdvancedTextEdit edit) => edit.Text;
+
+            // The combo box lists the charges in enum order, as the code-id selectors read it.
+            internal BillingCharge GetBillingCharge(ComboBoxEdit combo) => (BillingCharge)combo.SelectedIndex;
+
+            // Each check edit filters on Checked and is left out while indeterminate.
+            internal bool GetCheckEditFlagOne(CheckEdit check) => check.Checked;
+            internal bool GetCheckEditFlagTwo(CheckEdit check) => check.CheckState == CheckState.Indeterminate;
+            internal bool GetCheckEditFlagThree(CheckEdit check) => check.Checked;
+            internal bool GetCheckEditFlagFour(CheckEdit check) => check.CheckState == CheckState.Indeterminate;
+            internal bool GetCheckEditFlagFive(CheckEdit check) => check.Checked;
+            internal bool GetCheckEditFlagSix(CheckEdit check) => check.CheckState == CheckState.Indeterminate;
+
+            // A list's "all" flag is its select-all check; its ids are the checked rows; a
+            // disabled list or an indeterminate select-all leaves the filter out.
+            internal bool GetRowFlagOne(LookupPanel panel) => panel.SelectAll;
+            internal IEnumerable<int> GetRowCodesOne(LookupPanel panel) => panel.SelectedIdsView ?? new List<int>();
+            internal bool GetRowFlagTwo(LookupPanel panel) => !panel.Enabled || panel.selectAllCheck.CheckState == CheckState.Indeterminate;
+            internal bool GetRowFlagThree(LookupPanel panel) => panel.SelectAll;
+            internal IEnumerable<int> GetRowCodesTwo(LookupPanel panel) => panel.SelectedIdsView ?? new List<int>();
+            internal bool GetRowFlagFour(LookupPanel panel) => !panel.Enabled || panel.selectAllCheck.CheckState == CheckState.Indeterminate;
+            internal bool GetRowFlagFive(LookupPanel panel) => panel.SelectAll;
+            internal IEnumerable<int> GetRowCodesThree(LookupPanel panel) => panel.SelectedIdsView ?? new List<int>();
+            internal bool GetRowFlagSix(LookupPanel panel) => !panel.Enabled || panel.selectAllCheck.CheckState == CheckState.Indeterminate;
+            internal IEnumerable<int> GetRowCodesFour(LookupPanel panel) => panel.SelectedIdsView ?? new List<int>();
+
+            internal bool GetOrganismFlagOne(RelationSelector selector) => selector.IsChecked;
+            internal IEnumerable<int> GetOrganismCodesOne(RelationSelector selector) => selector.CheckedIds ?? new List<int>();
+            internal bool GetOrganismFlagTwo(RelationSelector selector) => !selector.Enabled || selector.selectAllCheck.CheckState == CheckState.Indeterminate;
+
+            internal string GetTestCode(M2MBillingCptCodeTestDTO mapping) => mapping.Code;
+            internal string GetProcedureCode(M2MBillingCptCodeProcedureDTO mapping) => mapping.Code;
+            internal string GetOrganismCode(M2MBillingCptCodeOrganismDTO mapping) => mapping.Code;
+            internal string GetAdditionalFeeCode(M2MBillingCptCodeAdditionalFeeDTO mapping) => mapping.Code;
         }
     }
 }

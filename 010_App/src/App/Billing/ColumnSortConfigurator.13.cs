@@ -37,7 +37,7 @@ namespace App.Billing
                             Id = SelectedId.Value,
                             ListIds = rule.CombineAdditionalFees.ToList(),
                         };
-                        var selection = feeSelector.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(feeRelation, ResourceStrings.GetString2(19044), SortFeeByCodeAndName, false);
+                        var selection = feeSelector.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(feeRelation, ResourceStrings.GetString2(19044), DelegateCache.Instance.SortFeeByCodeAndName, false);
                         // Only OK saves; on cancel the rule, the count and the charges stay as
                         // they were.
                         if (WinFormsHelpers.ShowDialogTracked(feeSelector, this) == DialogResult.OK)

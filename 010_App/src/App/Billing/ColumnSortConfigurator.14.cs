@@ -23,7 +23,7 @@ namespace App.Billing
             // With no rule selected, nothing is shown or saved.
             if (this.SelectedId.HasValue)
             {
-                SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111607), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111607), false, false, ParentFormState.Locked);
                 using (var dialog = new RelationDialog())
                 {
                     using (var rulesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>())
@@ -31,15 +31,15 @@ namespace App.Billing
                         // The rule is read on a worker thread so the locked screen keeps painting
                         // while the splash is up.
                         var rule = await Task.Run(() => rulesService.Get(this.SelectedId.Value));
-                        SplashHelper.SetBusy(true);
+                        SplashHelper.CloseSplash(true);
                         // The picker opens with the rule's current sensitivity ids, keyed by the
                         // rule id, sorted by name with the default search.
                         var filter = new SensitivityRelation() { Id = this.SelectedId.Value, ListIds = rule.CombineSensitivities.ToList() };
                         var selection = dialog.ShowBrowserForSource<SensitivityDTO, SensitivityEditForm>(filter, ResourceStrings.GetString2(62490), dc => { dc.OrderBy = (int)OrderByField.Name; dc.Search = dc.Searches.Default; }, false);
                         // Cancelling leaves the rule and the shown count untouched.
-                        if (WinFormsHelpers.ShowDialog(dialog, this) == DialogResult.OK)
+                        if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                         {
-                            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
+                            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
                             var ids = selection.GetIds();
                             rule.CombineSensitivities = ids;
                             // Only a rule that passes validation is saved; on failure the new ids
@@ -56,7 +56,7 @@ namespace App.Billing
                                 // changed.
                                 this.MarkChargesForRecalculation(this.SelectedId.Value);
                             }
-                            SplashHelper.SetBusy(true);
+                            SplashHelper.CloseSplash(true);
                         }
                     }
                 }
@@ -71,18 +71,18 @@ namespace App.Billing
         {
             if (this.SelectedId.HasValue)
             {
-                SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412650), false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412650), false, false, ParentFormState.Locked);
                 using (var dialog = new RelationDialog())
                 {
                     using (var rulesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>())
                     {
                         var rule = await Task.Run(() => rulesService.Get(this.SelectedId.Value));
-                        SplashHelper.SetBusy(true);
+                        SplashHelper.CloseSplash(true);
                         var filter = new LegacyRelation() { Id = this.SelectedId.Value, ListIds = rule.CombineProcedures.ToList() };
                         var selection = dialog.ShowBrowserForSource<TestPanel, ProcedureForm>(filter, ResourceStrings.GetString2(17398), dc => { dc.OrderBy = (int)OrderByField.Name; dc.Search = dc.Searches.Default; }, false);
-                        if (WinFormsHelpers.ShowDialog(dialog, this) == DialogResult.OK)
+                        if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                         {
-                            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
+                            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
                             var ids = selection.GetIds();
                             rule.CombineProcedures = ids;
                             // Only a rule that passes validation is saved; on failure the new ids
@@ -95,7 +95,7 @@ namespace App.Billing
                                 this.fourthQuantityButton.SelectedAmount = selectedIds.Count();
                                 this.MarkChargesForRecalculation(this.SelectedId.Value);
                             }
-                            SplashHelper.SetBusy(true);
+                            SplashHelper.CloseSplash(true);
                         }
                     }
                 }

@@ -25,7 +25,7 @@ partial class ColumnSortConfigurator : GridForm {
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>()) {
                 // The rule is reloaded from the service rather than taken from the grid, so the
                 // save below writes back the current stored rule with only CombineTests replaced.
-                ModifierRuleDTO response = await Task.Run(() => service.GetModifierRuleById(SelectedId.Value));
+                ModifierRuleDTO response = await Task.Run(() => service.GetModifierRuleDtoById(SelectedId.Value));
                 // The splash must close before the dialog opens, because it locks the parent form.
                 SplashHelper.CloseSplash(true);
                 // ListIds passes the tests already on the rule, so the browser opens with them
@@ -34,7 +34,7 @@ partial class ColumnSortConfigurator : GridForm {
                     Id = SelectedId.Value,
                     ListIds = response.CombineTests.ToList()
                 };
-                IRelationEngine viewSelect = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>(parameters, ResourceStrings.GetString2(18281), SortByCodeAndDisplay, false);
+                IRelationEngine viewSelect = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>(parameters, ResourceStrings.GetString2(18281), DelegateCache.Instance.SortByCodeAndDisplay, false);
                 // Cancel leaves the rule and the counters unchanged and saves nothing.
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK) {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
@@ -68,7 +68,7 @@ partial class ColumnSortConfigurator : GridForm {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111560), false, false, ParentFormState.Locked);
         using (var dialog = new RelationDialog()) {
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>()) {
-                ModifierRuleDTO response = await Task.Run(() => service.GetModifierRuleById(SelectedId.Value));
+                ModifierRuleDTO response = await Task.Run(() => service.GetModifierRuleDtoById(SelectedId.Value));
                 SplashHelper.CloseSplash(true);
                 TravelFeeRelation parameters = new TravelFeeRelation() {
                     Id = SelectedId.Value,

@@ -49,9 +49,9 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.toolbarPanel).SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             ((System.Windows.Forms.Control)this.statusPanel).SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.contentPanel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.backgroundPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.notesEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.testCheck.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.includeInactiveCheck.Properties)).BeginInit();
@@ -145,9 +145,9 @@ namespace App.Billing
             // 
             // backgroundPanel
             // 
-            ((DevExpress.XtraEditors.XtraScrollableControl)this.backgroundPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            ((DevExpress.XtraEditors.XtraScrollableControl)this.backgroundPanel).Appearance.Options.UseBackColor = true;
-            ((System.Windows.Forms.Control)this.backgroundPanel).Size = new System.Drawing.Size(1380, 4);
+            ((DevExpress.XtraEditors.XtraScrollableControl)this.HeaderPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            ((DevExpress.XtraEditors.XtraScrollableControl)this.HeaderPanel).Appearance.Options.UseBackColor = true;
+            ((System.Windows.Forms.Control)this.HeaderPanel).Size = new System.Drawing.Size(1380, 4);
             // 
             // notesEdit
             // 
@@ -621,9 +621,9 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.toolbarPanel).ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             ((System.Windows.Forms.Control)this.statusPanel).ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.contentPanel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.backgroundPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.notesEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.testCheck.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.includeInactiveCheck.Properties)).EndInit();

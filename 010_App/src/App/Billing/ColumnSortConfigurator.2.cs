@@ -83,10 +83,10 @@ namespace App.Billing
             {
                 // AllowGrayed has to be switched on before CheckState is set to Indeterminate.
                 SetAllowGrayed(true);
-                chargeList.simpleButton_CheckedAll.CheckState = CheckState.Indeterminate;
-                billTypeList.simpleButton_CheckedAll.CheckState = CheckState.Indeterminate;
-                loadingOverlay.simpleButton_CheckedAll.CheckState = CheckState.Indeterminate;
-                payerList.simpleButton_CheckedAll.CheckState = CheckState.Indeterminate;
+                chargeList.selectAllCheck.CheckState = CheckState.Indeterminate;
+                billTypeList.selectAllCheck.CheckState = CheckState.Indeterminate;
+                loadingOverlay.selectAllCheck.CheckState = CheckState.Indeterminate;
+                payerList.selectAllCheck.CheckState = CheckState.Indeterminate;
                 testCheck.CheckState = CheckState.Indeterminate;
                 includeInactiveCheck.CheckState = CheckState.Indeterminate;
                 onlyActiveCheck.CheckState = CheckState.Indeterminate;
@@ -96,10 +96,10 @@ namespace App.Billing
                 // AllowGrayed is switched off again so that a leftover Indeterminate state cannot
                 // survive into the other modes.
                 SetAllowGrayed(false);
-                chargeList.CheckAll = false;
-                billTypeList.CheckAll = false;
-                payerList.CheckAll = false;
-                loadingOverlay.CheckAll = false;
+                chargeList.SelectAll = false;
+                billTypeList.SelectAll = false;
+                payerList.SelectAll = false;
+                loadingOverlay.IsChecked = false;
                 testCheck.Checked = false;
                 includeInactiveCheck.Checked = false;
                 onlyActiveCheck.Checked = false;
@@ -118,10 +118,10 @@ namespace App.Billing
             includeInactiveCheck.Properties.AllowGrayed = isAllControls;
             onlyActiveCheck.Properties.AllowGrayed = isAllControls;
 
-            billTypeList.simpleButton_CheckedAll.Properties.AllowGrayed = isAllControls;
-            payerList.simpleButton_CheckedAll.Properties.AllowGrayed = isAllControls;
-            chargeList.simpleButton_CheckedAll.Properties.AllowGrayed = isAllControls;
-            loadingOverlay.simpleButton_CheckedAll.Properties.AllowGrayed = isAllControls;
+            billTypeList.selectAllCheck.Properties.AllowGrayed = isAllControls;
+            payerList.selectAllCheck.Properties.AllowGrayed = isAllControls;
+            chargeList.selectAllCheck.Properties.AllowGrayed = isAllControls;
+            loadingOverlay.selectAllCheck.Properties.AllowGrayed = isAllControls;
         }
 
         private void SetEditingEnabled(bool isEnabled)
@@ -130,7 +130,7 @@ namespace App.Billing
             // follows the flag.
             detailsGroup.Enabled = true;
             // When all bill types are checked, the form counts as having unsaved changes.
-            if (billTypeList.CheckAll)
+            if (billTypeList.SelectAll)
             {
                 hasPendingChanges = true;
             }
@@ -156,9 +156,9 @@ namespace App.Billing
             // the save.
             if (payerList.Enabled)
             {
-                if (!payerList.CheckAll)
+                if (!payerList.SelectAll)
                 {
-                    if (payerList.SelectedEntities.Count() == 0)
+                    if (payerList.SelectedIdsView.Count() == 0)
                     {
                         SetFieldError(payerList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
@@ -183,9 +183,9 @@ namespace App.Billing
             // satisfies the rule with no individual selection.
             if (testCheck.Checked)
             {
-                if (!billTypeList.CheckAll)
+                if (!billTypeList.SelectAll)
                 {
-                    if (billTypeList.SelectedEntities.Count() == 0)
+                    if (billTypeList.SelectedIdsView.Count() == 0)
                     {
                         SetFieldError(billTypeList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
@@ -197,9 +197,9 @@ namespace App.Billing
             // is set, unless the list is set to check all.
             if (testCheck.Checked || includeInactiveCheck.Checked || onlyActiveCheck.Checked)
             {
-                if (!chargeList.CheckAll)
+                if (!chargeList.SelectAll)
                 {
-                    if (chargeList.SelectedEntities.Count() == 0)
+                    if (chargeList.SelectedIdsView.Count() == 0)
                     {
                         SetFieldError(chargeList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
@@ -209,9 +209,9 @@ namespace App.Billing
 
             if (testCheck.Checked || includeInactiveCheck.Checked || onlyActiveCheck.Checked)
             {
-                if (!loadingOverlay.CheckAll)
+                if (!loadingOverlay.IsChecked)
                 {
-                    if (loadingOverlay.SelectedEntities.Count() == 0)
+                    if (loadingOverlay.CheckedIds.Count() == 0)
                     {
                         SetFieldError(loadingOverlay.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
@@ -228,7 +228,7 @@ namespace App.Billing
             // An item is required unless the rule applies to all charges.
             if (!overrideCheck.Checked)
             {
-                if (!cacheWriter.SelectedItemId.HasValue)
+                if (!cacheWriter.SelectedRowId.HasValue)
                 {
                     SetFieldError(cacheWriter, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                     validationState.HasErrors = true;
@@ -243,7 +243,7 @@ namespace App.Billing
 
             // At least one modifier must be selected. Unlike the other lists, this one has no
             // check-all alternative.
-            if (modifierLoader.SelectedEntities.Count() == 0)
+            if (modifierLoader.SelectedIdsView.Count() == 0)
             {
                 SetFieldError(modifierLoader.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                 validationState.HasErrors = true;
@@ -256,10 +256,10 @@ namespace App.Billing
             newRule.BillToInsurance = testCheck.Checked;
             newRule.BillToClient = includeInactiveCheck.Checked;
             newRule.BillToPatient = onlyActiveCheck.Checked;
-            newRule.AllBillTypes = billTypeList.CheckAll;
-            newRule.AllPayers = payerList.CheckAll;
-            newRule.AllClients = chargeList.CheckAll;
-            newRule.AllPatients = loadingOverlay.CheckAll;
+            newRule.AllBillTypes = billTypeList.SelectAll;
+            newRule.AllPayers = payerList.SelectAll;
+            newRule.AllClients = chargeList.SelectAll;
+            newRule.AllPatients = loadingOverlay.IsChecked;
 
             // EditValue must be a non-null EnumItem here. ValidateRequiredFields rejects an empty
             // charge, but this cast throws if it runs without that validation.
@@ -270,13 +270,13 @@ namespace App.Billing
             // all the others are cleared. For example, if the charge is Organism and the selected
             // item is 12, then OrganismId is 12 and TestId, ProcedureId and the remaining ids are
             // null.
-            newRule.TestId = charge == BillingCharge.Test ? cacheWriter.SelectedItemId : default(int?);
-            newRule.AdditionalFeeId = charge == BillingCharge.Additional ? cacheWriter.SelectedItemId : default(int?);
-            newRule.ProcedureId = charge == BillingCharge.Procedure ? cacheWriter.SelectedItemId : default(int?);
-            newRule.TravelFeeId = charge == BillingCharge.TravelFee ? cacheWriter.SelectedItemId : default(int?);
-            newRule.OrganismId = charge == BillingCharge.Organism ? cacheWriter.SelectedItemId : default(int?);
-            newRule.SensitivityId = charge == BillingCharge.Sensitivity ? cacheWriter.SelectedItemId : default(int?);
-            newRule.BillingRuleId = charge == BillingCharge.BillingRule ? cacheWriter.SelectedItemId : default(int?);
+            newRule.TestId = charge == BillingCharge.Test ? cacheWriter.SelectedRowId : default(int?);
+            newRule.AdditionalFeeId = charge == BillingCharge.Additional ? cacheWriter.SelectedRowId : default(int?);
+            newRule.ProcedureId = charge == BillingCharge.Procedure ? cacheWriter.SelectedRowId : default(int?);
+            newRule.TravelFeeId = charge == BillingCharge.TravelFee ? cacheWriter.SelectedRowId : default(int?);
+            newRule.OrganismId = charge == BillingCharge.Organism ? cacheWriter.SelectedRowId : default(int?);
+            newRule.SensitivityId = charge == BillingCharge.Sensitivity ? cacheWriter.SelectedRowId : default(int?);
+            newRule.BillingRuleId = charge == BillingCharge.BillingRule ? cacheWriter.SelectedRowId : default(int?);
             newRule.EffectiveDate = (DateTime?)effectiveDateEdit.EditValue;
 
             newRule.AmountDays = (int)countSpinEdit.Value;

@@ -89,7 +89,7 @@ namespace App.Billing
                 if (!dto.AllClients)
                     this.chargeList.SetSelectedIds(dto.Clients);
                 // Patient
-                this.loadingOverlay.SelectAll = dto.AllPatients;
+                this.loadingOverlay.IsChecked = dto.AllPatients;
                 if (!dto.AllPatients)
                     this.loadingOverlay.SelectIds(dto.Patients);
 
@@ -276,7 +276,7 @@ namespace App.Billing
             //Client
             billingModifierRulesDTO.Clients = !this.chargeList.SelectAll ? this.chargeList.SelectedIdsView.ToList() : new List<int>();
             //Patient
-            billingModifierRulesDTO.Patients = !this.loadingOverlay.SelectAll ? this.loadingOverlay.SelectedIdsView.ToList() : new List<int>();
+            billingModifierRulesDTO.Patients = !this.loadingOverlay.IsChecked ? this.loadingOverlay.CheckedIds.ToList() : new List<int>();
             //Modifier
             billingModifierRulesDTO.Modifiers = this.modifierLoader.SelectedIdsView.ToList();
             // Cpt Codes

@@ -11,6 +11,39 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<TestItem, string>> AddActiveDisplaySort;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO, string>> AdditionalFeeCodeSortCache;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO, string>> AdditionalFeeDisplaySortCache;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO>> AdditionalFeeSetter;
+            public static Action<GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees.AditionalFeeDTO>> AdditionalFeeSetterTwo;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeCodeSetter;
+            public static Action<GridColumnBuilder2<BillTypeDTO, string>> BillTypeNameSetter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> CodeFilter;
+            public static Action<GridColumnConfigurator<TestItem>> CodeSortHandler;
+            public static Action<GridColumnConfigurator<TestItem>> CodeThenSortHandler;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> DateOfBirthFilter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> FirstNameFilter;
+            public static Func<global::MIVITIX.Core.DataTransferObjects.Billing.CptCodes.M2MBillingCptCodeModifierRuleDTO, bool> InactiveModifierPredicate;
+            public static Action<GridColumnConfigurator<Organism2>> ItemCodeNameSortCache;
+            public static Action<GridColumnBuilder2<Organism2, string>> ItemDisplayOrderCache;
+            public static Action<GridColumnBuilder2<Organism2, string>> ItemDisplaySortCache;
+            public static Action<GridColumnConfigurator<Organism2>> ItemThenCache;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> LastNameFilter;
+            public static Action<GridColumnBuilder2<ModifierDTO, string>> ModifierActiveDisplayFilter;
+            public static Action<GridColumnBuilder2<ModifierDTO, string>> ModifierActiveFilter;
+            public static Action<GridColumnConfigurator<ModifierDTO>> ModifierSecondarySorter;
+            public static Action<GridColumnConfigurator<ModifierDTO>> ModifierSetter;
+            public static Action<GridColumnBuilder2<TestItem, string>> OrActiveDisplaySort;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientCodeSorter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientNameSorter;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerCodeSetter;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerCodeSorter;
+            public static Action<GridColumnBuilder2<PayerDTO, string>> PayerNameSetter;
+            public static Action<GridColumnConfigurator<PayerDTO>> PayerNameSorter;
+            public static Action<GridColumnConfigurator<TestPanel>> ProcedureRecordSetter, ProcedureRecordSetterTwo;
+            public static Action<GridColumnBuilder2<TestPanel, string>> ProcedureRecordTextSetter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> ResultTextSetterEight;
+            public static Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Results.Microbiology.Sensitivities.SensitivityDTO, string>> SensitivityTextSetterThree;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             /// <summary>

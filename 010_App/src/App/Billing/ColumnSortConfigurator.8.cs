@@ -106,7 +106,7 @@ namespace App.Billing
             {
                 query
                     .SortBy(ProcedureRecordSetter ?? (ProcedureRecordSetter = Instance.BuildServiceCodeNameSort), ColumnSortOrder.Descending)
-                    .ThenSortBy(ProcedureRecordSetterTwo ?? (ProcedureRecordSetterTwo = Instance.ApplyGenericSort), ColumnSortOrder.Descending);
+                    .ThenSortBy(ProcedureRecordSetterTwo ?? (ProcedureRecordSetterTwo = Instance.BuildServiceCodeNameSort), ColumnSortOrder.Descending);
             }
 
             internal void BuildServiceCodeNameSort(GridColumnConfigurator<TestPanel> columns)

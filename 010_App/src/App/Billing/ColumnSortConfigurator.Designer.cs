@@ -31,8 +31,8 @@ namespace App.Billing
 
             criteria.ListIds = modifierRuleIds;
 
-            chargeList.BindLoader<ClientSummary, ClientEditForm>(criteria, ResourceStrings.GetString2(17756), ApplyCodeNameSort)
-                .Configure<ClientSummary>(BuildCodeNameChain);
+            chargeList.SetSource<ClientSummary, ClientEditForm>(criteria, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeNameSort)
+                .Configure<ClientSummary>(DelegateCache.Instance.BuildCodeNameChain);
             chargeList.RefreshLayout();
         }
 
@@ -45,8 +45,8 @@ namespace App.Billing
                 modifierRuleIds = modifierRuleDTO.Patients.ToList();
             }
 
-            loadingOverlay.BindLoader<PatientDTO, PatientModel2, PatientForm>(modifierRuleIds, ResourceStrings.GetString2(18050), ApplyPatientSort)
-                .InitializeData<PatientDTO, PatientModel2>(BuildPatientSorting);
+            loadingOverlay.BindLoader<PatientDTO, PatientModel2, PatientForm>(modifierRuleIds, ResourceStrings.GetString2(18050), DelegateCache.Instance.ApplyPatientSort)
+                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.BuildPatientSorting);
             loadingOverlay.ToggleCustomization();
         }
 
@@ -63,8 +63,8 @@ namespace App.Billing
 
             criteria.ListIds = modifierRuleIds;
 
-            modifierLoader.BindLoader<ModifierDTO, ModifierEditForm>(criteria, ResourceStrings.GetString2(18673), BuildModifierSorting)
-                .Configure<ModifierDTO>(ApplyModifierSorting);
+            modifierLoader.SetSource<ModifierDTO, ModifierEditForm>(criteria, ResourceStrings.GetString2(18673), DelegateCache.Instance.BuildModifierSorting)
+                .Configure<ModifierDTO>(DelegateCache.Instance.ApplyModifierSorting);
             modifierLoader.RefreshLayout();
         }
 
@@ -73,8 +73,8 @@ namespace App.Billing
             cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeServices>();
             var result = cptCodeService.GetFullyMappedEntities();
             cptCodeCacheWriter.WithEditorType(typeof(CptCodeEditForm))
-                .BindLookUp<M2MBillingCptCodeModifierRuleDTO, CptCodeDTO>(builder => ApplyCptCodeSort(builder, result), ToModifierRuleDto)
-                .BindSelection<M2MBillingCptCodeModifierRuleDTO>(SortModifierRulesByName);
+                .BindLookUp<M2MBillingCptCodeModifierRuleDTO, CptCodeDTO>(builder => ApplyCptCodeSort(builder, result), DelegateCache.Instance.ToModifierRuleDto)
+                .BindSelection<M2MBillingCptCodeModifierRuleDTO>(DelegateCache.Instance.SortModifierRulesByName);
             cptCodeCacheWriter.Reload();
             cptCodeCacheWriter.RequiredVisible = false;
         }

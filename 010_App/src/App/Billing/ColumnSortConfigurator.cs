@@ -390,7 +390,7 @@ namespace App.Billing
             }
 
             relation.ListIds = billTypeIds;
-            this.billTypeList.BindLoader<BillTypeDTO, BillTypeEditor>(relation, Translator.GetMessage(Translate.BillingType), DelegateCache.Instance.ApplyBillTypeSort).Configure<BillTypeDTO>(DelegateCache.Instance.BuildBillTypeLookup);
+            this.billTypeList.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.ApplyBillTypeSort).Configure<BillTypeDTO>(DelegateCache.Instance.BuildBillTypeLookup);
             // The layout is refreshed after binding so the list shows the new loader's columns.
             this.billTypeList.RefreshLayout();
         }
@@ -409,9 +409,32 @@ namespace App.Billing
             {
                 ListIds = new List<int>(),
             };
-            this.payerList.BindLoader<PayerDTO, PayerEditorBinder>(relation, Translator.GetMessage(Translate.Payer), DelegateCache.Instance.ApplyPayerSort).Configure<PayerDTO>(DelegateCache.Instance.BuildPayerLookup);
+            this.payerList.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), DelegateCache.Instance.ApplyPayerSort).Configure<PayerDTO>(DelegateCache.Instance.BuildPayerLookup);
             this.payerList.RefreshLayout();
         }
         #endregion
+
+        private sealed partial class DelegateCache
+        {
+            internal IQueryable<BillingModifierRule> FilterModifierRules(IQueryable<BillingModifierRule> rules) => rules;
+
+            // Modifier rules reach the grid as the mapper projects them (002's ModifierRuleServices does the same).
+            internal IQueryable<ModifierRuleDTO> ProjectModifierRules(IQueryable<BillingModifierRule> rules) => AutoMapper.QueryableExtensions.Extensions.ProjectTo<ModifierRuleDTO>(rules, MIVITIX.Core.Projections.DataAccessMapper.Instance.ConfigurationProvider);
+
+            // Item and status captions: the ids the modifier rule audit grids give the same columns.
+            internal void ConfigureItemColumn(GridColumnBuilder2<ModifierRuleDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(350060));
+
+            internal void ConfigureStatusColumn(GridColumnBuilder2<ModifierRuleDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
+
+            // Bill types: a descending sort over the two column sets of ColumnSortConfigurator.5, as ApplyPayerSort does for payers.
+            internal void ApplyBillTypeSort(IDtoQuery2<BillTypeDTO> query)
+            {
+                query
+                    .SortBy(Instance.ApplyBillTypeCodeFilter, DevExpress.Data.ColumnSortOrder.Descending)
+                    .ThenSortBy(Instance.ApplyBillTypeCodeNameFilter, DevExpress.Data.ColumnSortOrder.Descending);
+            }
+
+            internal EnumItem ToEnumItem(BillingCharge charge) => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<BillingCharge>(charge, true), charge);
+        }
     }
 }

@@ -472,7 +472,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
             return returnString;
@@ -498,7 +498,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
             return returnString;
@@ -520,7 +520,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
 
@@ -562,7 +562,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -633,7 +633,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -674,7 +674,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -724,7 +724,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, tabGuid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, tabGuid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -763,7 +763,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -828,7 +828,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Error, MessageBoxButtons.OK, "", ParentForm, guid);
+                MessageDialogs.ShowMessage(() => Resources.FieldDoesNotExistsOnEntity, ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm, guid);
                 LISLogger.WriteErrorLog(ex);
             }
         }
@@ -1027,6 +1027,22 @@ namespace App.Billing
             }
 
             ctrlTabPage.Text = ts.Remove(index, TAB_TITLE_SUFIX.Length);
+        }
+
+        /// <summary>
+        /// Counterpart of UpdateInactiveState: a tab with content gets the " !" marker at the end
+        /// of its title, once.
+        /// </summary>
+        private static void UpdateActiveState<T>(T ctrlTabPage)
+            where T : TabPage
+        {
+            var ts = ctrlTabPage.Text;
+            if (ts.EndsWith(TAB_TITLE_SUFIX, StringComparison.Ordinal))
+            {
+                return;
+            }
+
+            ctrlTabPage.Text = ts + TAB_TITLE_SUFIX;
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace App.Billing
                     ListIds = labService.GetPathologists(SelectedId.Value).ToList()
                 };
 
-                var relationEngine = relationDialog.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(physicianAccessDbRelation, ResourceStrings.GetString2(286897), ApplyPhysicianPrimarySort, false);
+                var relationEngine = relationDialog.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(physicianAccessDbRelation, ResourceStrings.GetString2(286897), DelegateCache.Instance.ApplyPhysicianPrimarySort, false);
 
                 if (WinFormsHelpers.ShowDialogTracked(relationDialog, this) != DialogResult.OK)
                     return;
@@ -73,7 +73,7 @@ namespace App.Billing
                     ListIds = labService.GetPhysicians(SelectedId.Value).ToList()
                 };
 
-                var relationEngine = relationDialog.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(physicianAccessDbRelation, ResourceStrings.GetString2(286973), ApplyPhysicianSecondarySort, false);
+                var relationEngine = relationDialog.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(physicianAccessDbRelation, ResourceStrings.GetString2(286973), DelegateCache.Instance.ApplyPhysicianSecondarySort, false);
 
                 if (WinFormsHelpers.ShowDialogTracked(relationDialog, this) != DialogResult.OK)
                     return;

@@ -8,6 +8,10 @@ namespace App.Billing
     {
         private sealed partial class BindingClosure
         {
+            public global::System.Action<EntityGrid<Contact, ContactDTO>> AfterBindAction;
+            public ContactEditForm Form;
+            public global::System.Linq.IQueryable<Contact> Contacts;
+            public global::System.Func<global::System.Linq.IQueryable<Contact>, global::System.Linq.IQueryable<ContactDTO>> ContactQuery;
             /// <summary>
             /// Columns appear in the order they are configured here: code, last, first, middle
             /// name, city, state, status.

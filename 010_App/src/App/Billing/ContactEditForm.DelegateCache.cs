@@ -112,6 +112,33 @@ namespace App.Billing
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));
             }
+
+            // The secondary sort of GroupLocationsByCode: the same location columns.
+            internal void BuildLocationFilter(GridColumnConfigurator<LocationDTO> configurator) => BuildLocationCodeNameSort(configurator);
+
+            /// <summary>
+            /// Departments follow the reference lab and location pattern: a descending primary
+            /// sort, then a secondary with no direction.
+            /// </summary>
+            internal void BuildDepartmentSort(IDtoQuery2<DepartmentDTO> query)
+            {
+                query
+                    .SortBy(DepartmentCodeSortAction ?? (DepartmentCodeSortAction = Instance.BuildDepartmentCodeNameSort), ColumnSortOrder.Descending)
+                    .ThenSortBy(DepartmentNameSortAction ?? (DepartmentNameSortAction = Instance.BuildDepartmentCodeNameSort), ColumnSortOrder.None);
+            }
+
+            internal void BuildDepartmentCodeNameSort(GridColumnConfigurator<DepartmentDTO> configurator)
+            {
+                configurator
+                    .AddEditableColumn(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn(x => x.ActiveDisplay, DepartmentDisplayAction ?? (DepartmentDisplayAction = Instance.RequestDepartmentActiveSort), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            internal void RequestDepartmentActiveSort(GridColumnBuilder2<DepartmentDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
         }
     }
 }

@@ -8,6 +8,21 @@ namespace App.Billing
     {
         private sealed partial class ContactFilterCache
         {
+            public static global::System.Action<GridColumnBuilder2<ContactDTO, string>> ContactColumnSetter2;
+            public static global::System.Action<GridColumnBuilder2<ContactDTO, string>> ActiveDisplayHandler;
+            public static global::System.Action<GridColumnConfigurator<ContactDTO>> ContactOrderedByCodeAction;
+            public static global::System.Action<GridColumnConfigurator<ContactDTO>> ContactSortHandler2;
+            public static global::System.Action<GridColumnBuilder2<DestinationDTO, string>> DestinationByCodeAction;
+            public static global::System.Action<GridColumnBuilder2<DestinationDTO, string>> DestinationByShortNameAction;
+            public static global::System.Action<GridColumnBuilder2<ClientSummary, string>> PartyByActiveDisplayAction;
+            public static global::System.Action<GridColumnBuilder2<ClientSummary, string>> PartyByCodeAction;
+            public static global::System.Action<GridColumnConfigurator<ClientSummary>> PartyOrderedByCodeAction;
+            public static global::System.Action<GridColumnConfigurator<ClientSummary>> PartyThenByNameAction;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianColumnSetter1;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianColumnSetter2;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianColumnSetter3;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianColumnSetter4;
+            public static global::System.Action<GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianColumnSetter5;
             public static readonly ContactFilterCache Instance = new ContactFilterCache();
 
             internal void ApplyDestinationSorting(GridColumnConfigurator<DestinationDTO> configurator)

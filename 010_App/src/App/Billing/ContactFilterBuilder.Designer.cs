@@ -36,5 +36,24 @@ namespace App.Billing
                     .OnQueryBuilt(PhysicianMapping ?? (PhysicianMapping = BuildGrid));
             }
         }
+
+        private sealed partial class ContactFilterCache
+        {
+            // Search readers: name and code boxes give their text, the phone boxes their
+            // unmasked value.
+            internal string GetEditorText1(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText2(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText3(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText4(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText5(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText6(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText7(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText8(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText9(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorValue1(AdvancedTextEdit edit) => edit.Value;
+            internal string GetEditorValue2(AdvancedTextEdit edit) => edit.Value;
+            internal string GetEditorValue3(AdvancedTextEdit edit) => edit.Value;
+            internal string GetComboText(MaskedTextEditor editor) => ((Control)editor).Text;
+        }
     }
 }

@@ -321,5 +321,12 @@ namespace App.Billing
         }
         #endregion
         #endregion
+
+        private sealed partial class ContactFilterCache
+        {
+            internal IQueryable<Physician> PassThroughPhysicians(IQueryable<Physician> physicians) => physicians;
+
+            internal EnumItem CreateGenderOption(Gender gender) => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<Gender>(gender, true), gender);
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace App.Billing {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
                     // Existing results for the chosen controls are dropped first, so each control
                     // keeps only the freshly loaded set and never ends up with duplicate entries.
-                    controlResults.FilterRows(result => controlIds.Contains(result.QCControlId));
+                    controlResults.FilterRows(result => controlIds.Contains(result.Id));
                     using (var controlService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.QC.QCControlService>()) {
                         // The fetch runs on a worker thread so the splash keeps animating; the
                         // lines after the await resume on the UI thread and may touch the grids.

@@ -87,23 +87,23 @@ namespace App.Billing
                     var custctrl = _control as ExpressAddressControl;
 
                     if (exp ==
-                        StringHelpers.GetPropertyName<TEntity>(s => s.Country))
+                        ExpressionHelper.GetPropertyName<TEntity>(s => s.Country))
                     {
                         _valueDsiplay = custctrl.GetCountrySeletedText();
                     }
 
-                    if (exp == StringHelpers.GetPropertyName<TEntity>(s => s.City))
+                    if (exp == ExpressionHelper.GetPropertyName<TEntity>(s => s.City))
                     {
                         _valueDsiplay = custctrl.GetCitySelectedText();
                     }
 
                     if (exp ==
-                        StringHelpers.GetPropertyName<TEntity>(s => s.StateID))
+                        ExpressionHelper.GetPropertyName<TEntity>(s => s.StateID))
                     {
                         _valueDsiplay = custctrl.GetStateSelectedText();
                     }
 
-                    if (exp == StringHelpers.GetPropertyName<TEntity>(s => s.Zip))
+                    if (exp == ExpressionHelper.GetPropertyName<TEntity>(s => s.Zip))
                     {
                         _valueDsiplay = custctrl.GetZipCodeSeletedText();
                     }

@@ -184,16 +184,16 @@ namespace App.Billing
             }
 
             // The splash locks this form while the details form is created, which may take time.
-            SplashHelper.ShowSplash(this, true, true, "Please wait", "...", false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, "Please wait", "...", false, false, ParentFormState.Locked);
 
             // The type given in the constructor must have a constructor taking the filtered
             // dictionary and must derive from GridForm; otherwise the instance creation or the
             // cast throws.
             using (GridForm _form = (GridForm)Activator.CreateInstance(targetForm, new object[] { _conflctsDictionaryToDisplay}))
             {
-                SplashHelper.SetBusy(true);
+                SplashHelper.CloseSplash(true);
                 // The dialog result is not used; the details form is disposed when it closes.
-                DialogResult result = WinFormsHelpers.ShowDialog(_form, this);
+                DialogResult result = WinFormsHelpers.ShowDialogTracked(_form, this);
             }
         }
 

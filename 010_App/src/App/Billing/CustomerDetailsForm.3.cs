@@ -155,6 +155,12 @@ namespace App.Billing
             {
                 column.WithCaption("Active");
             }
+
+            // Both sort keys of ApplyPhysicianSecondarySort take the physician columns that
+            // ApplyPhysicianPrimarySort's keys build.
+            internal void OrderPhysiciansForDisplay(GridColumnConfigurator<PhysicianDTO> configurator) => ApplyPhysicianCodeSort(configurator);
+
+            internal void OrderPhysiciansByName(GridColumnConfigurator<PhysicianDTO> configurator) => ApplyPhysicianNameSort(configurator);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using LIS.Express.Controls.AdvancedTextEdit;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.ReferenceLabs;
@@ -9,6 +10,14 @@ namespace App.Billing
     {
         private sealed partial class ColumnBinderScope
         {
+            public Action<EntityGrid<ReferenceLaboratory, ReferenceLabDTO>> ConfigureBinding;
+            public CustomerDetailsForm Owner;
+            public Func<IQueryable<ReferenceLaboratory>, IQueryable<ReferenceLabDTO>> ProjectToDto;
+            public IQueryable<ReferenceLaboratory> Laboratories;
+
+            internal IQueryable<ReferenceLaboratory> GetAllReferenceLabs() => Owner.labService.GetAllEntities();
+
+            internal void BuildLabGrid(EntityGrid<ReferenceLaboratory, ReferenceLabDTO> grid) => CustomerDetailsForm.BuildLabGrid(grid, Laboratories, ProjectToDto);
             /// <summary>
             /// Wires a single editor instance; the control references come from Owner.
             /// </summary>

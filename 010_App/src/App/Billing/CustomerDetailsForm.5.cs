@@ -16,9 +16,9 @@ namespace App.Billing {
             // columns are configured in that order.
             grid.BindRows(laboratories, projectToDto, GridDataSourceType.FeedBack)
                 .WithMultiSelect(true)
-                .ConfigureColumn<string>(x => x.Code, SetAutoSizeDisplayedCells, null, null, null, false, Priority2.None, null, false)
-                .ConfigureColumn<string>(x => x.Name, ConfigureNameColumn, null, null, null, false, Priority2.None, null, false)
-                .ConfigureColumn<string>(x => x.StatusFormatted, ConfigureCodeColumn, null, null, null, false, Priority2.None, null, false);
+                .ConfigureColumn<string>(x => x.Code, DelegateCache.Instance.SetAutoSizeDisplayedCells, null, null, null, false, Priority2.None, null, false)
+                .ConfigureColumn<string>(x => x.Name, DelegateCache.Instance.ConfigureNameColumn, null, null, null, false, Priority2.None, null, false)
+                .ConfigureColumn<string>(x => x.StatusFormatted, DelegateCache.Instance.ConfigureCodeColumn, null, null, null, false, Priority2.None, null, false);
         }
 
         private async void ConfigureReferenceLab_Click(object sender, EventArgs e) {
@@ -30,7 +30,7 @@ namespace App.Billing {
                     // thread before they are merged, so the dialog always opens with the merged
                     // values.
                     ReferenceLabConfigurationExportDTO exported = await Task.Run(() => service.Export(SelectedId.Value));
-                    ReferenceLabConfigurationImportDTO imported = await Task.Run(() => service.GetConfigurationImport());
+                    ReferenceLabConfigurationImportDTO imported = await Task.Run(() => service.GetPathConfigurationImport());
                     var configuration = MergeConfigurations(exported, imported);
                     var dialog = new ReferenceLabSettingsForm(configuration);
                     using (dialog) {

@@ -99,14 +99,14 @@ namespace App.Billing
             var scope = new ColumnBinderScope
             {
                 Owner = this,
-                ProjectToDto = MapToReferenceLabDtos
+                ProjectToDto = DelegateCache.Instance.MapToReferenceLabDtos
             };
             // Blocks the constructor until every reference lab is loaded, so the grid bindings
             // below always see a filled Laboratories list. Running the fetch on a pool thread
             // keeps it off the UI synchronization context.
             scope.Laboratories = Task.Run(() => scope.GetAllReferenceLabs()).Result;
 
-            LoadGrid<ReferenceLaboratory, ReferenceLabDTO>(PassThroughLabs, scope.BuildBindings, null, false, true);
+            LoadGrid<ReferenceLaboratory, ReferenceLabDTO>(DelegateCache.Instance.PassThroughLabs, scope.BuildBindings, null, false, true);
 
             // Editing follows window focus: it is switched on when the form is activated and off
             // when it loses focus.
@@ -288,7 +288,7 @@ namespace App.Billing
                 };
 
                 IRelationEngine engine = dialog.ShowBrowserForSource<ContactDTO, ContactEditForm>(
-                    relation, ResourceStrings.GetString2(17821), ApplyContactSort, false);
+                    relation, ResourceStrings.GetString2(17821), DelegateCache.Instance.ApplyContactSort, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Unlocked);

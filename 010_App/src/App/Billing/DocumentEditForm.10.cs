@@ -28,7 +28,7 @@ namespace App.Billing
                     // await resumes on the UI thread before the dialog is built.
                     var relation = new ClientRelation { Id = this.SelectedId.Value, ListIds = await Task.Run(() => this.LoadClientIds(documentService)) };
 
-                    var relationEngine = dialog.ShowBrowserForSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplySortToCodedItems, false);
+                    var relationEngine = dialog.ShowBrowserForSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplySortToCodedItems, false);
 
                     // The splash is closed before the modal dialog opens so it does not cover the
                     // dialog.

@@ -8,7 +8,7 @@ namespace App.Billing
     {
       await System.Threading.Tasks.Task.Run(() =>
       {
-        service.SaveClients(documentId, clientIds);
+        service.UpdateDocumentClients(documentId, clientIds);
       });
       // The await returns to the UI thread captured by the form, so setting the button here is
       // allowed; the count is shown only after the save finishes, and an exception skips it.
@@ -19,7 +19,7 @@ namespace App.Billing
     {
       await System.Threading.Tasks.Task.Run(() =>
       {
-        service.SavePatients(documentId, patientIds);
+        service.UpdateDocumentPatients(documentId, patientIds);
       });
       // Same order as for clients: the patient count reaches the button only when SavePatients has
       // completed without throwing.

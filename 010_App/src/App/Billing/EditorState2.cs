@@ -10,8 +10,8 @@ using DevExpress.Utils;
 namespace App.Billing
 {
 	/// <summary>
-	/// Five-button vertical strip whose layout follows ActivationMode. Each SetUI* method records
-	/// the mode first, raising ActivationModeChanged, and then sets the buttons.
+	/// Five-button vertical strip whose layout follows Permissions. Each SetUI* method records
+	/// the mode first, raising ModeChanged, and then sets the buttons.
 	/// </summary>
 	internal class EditorState2 : XtraUserControl
 	{
@@ -36,7 +36,7 @@ namespace App.Billing
 		private DevExpress.Utils.ToolTipController toolTipController;
 
 		[Browsable(true)]
-		public event CommentEventHandler ActivationModeChanged;
+		public event CommentEventHandler ModeChanged;
 
 		[Browsable(true)]
 		internal event ActionHandler SearchClicked;
@@ -94,7 +94,7 @@ namespace App.Billing
 		#region Properties
 		[DefaultValue(CommentPermissions.Read)]
 		[Browsable(true)]
-		public CommentPermissions ActivationMode
+		public CommentPermissions Permissions
 		{
 			get { return m_eActivationMode; }
 
@@ -151,7 +151,7 @@ namespace App.Billing
 		/// Returns whether the partial search mode is available
 		/// </summary>
 		[Browsable(false)]
-		public bool PartialAvailable
+		public bool IsEditing
 		{
 			get { return m_bPartialAvailable; }
 			set
@@ -159,12 +159,12 @@ namespace App.Billing
 				// In Delete or Export the flag is only stored and the mode is left alone.
 				// SetUIReady and btnAdvanced_Click read the flag later to choose Write or Read.
 				m_bPartialAvailable = value;
-				if (this.ActivationMode == CommentPermissions.Delete
-					|| this.ActivationMode == CommentPermissions.Export)
+				if (this.Permissions == CommentPermissions.Delete
+					|| this.Permissions == CommentPermissions.Export)
 				{
 					return;
 				}
-				ActivationMode = value ? CommentPermissions.Write : CommentPermissions.Read;
+				Permissions = value ? CommentPermissions.Write : CommentPermissions.Read;
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace App.Billing
 		/// </summary>
 		private void SetUIReady()
 		{
-			if (PartialAvailable)
+			if (IsEditing)
 			{
 				SetUISearchPartialReady();
 				return;
@@ -389,7 +389,7 @@ namespace App.Billing
 		/// </summary>
 		public void PartialSelected()
 		{
-			ActivationMode = CommentPermissions.Write;
+			Permissions = CommentPermissions.Write;
 			this.btnReset.Enabled = false;
 			this.btnPartial.Enabled = false;
 		}
@@ -399,7 +399,7 @@ namespace App.Billing
 		/// </summary>
 		public void SearchAction()
 		{
-			ActivationMode = CommentPermissions.Delete;
+			Permissions = CommentPermissions.Delete;
 			this.btnReset.Enabled = true;
 			this.btnPartial.Enabled = true;
 		}
@@ -546,7 +546,7 @@ namespace App.Billing
 			// Read.
 			if (!args.Cancel)
 			{
-				ActivationMode = CommentPermissions.Read;
+				Permissions = CommentPermissions.Read;
 			}
 			SaveClickCompleted?.Invoke(this, e);
 		}
@@ -598,7 +598,7 @@ namespace App.Billing
 
 			// The flag is cleared before ResetClicked, so handlers see the Read layout, unless the
 			// mode is Delete or Export.
-			PartialAvailable = false;
+			IsEditing = false;
 			ResetClicked?.Invoke(this, new EventArgs());
 			if (m_changeGuard != null)
 			{
@@ -609,7 +609,7 @@ namespace App.Billing
 
 		private void OnActivationModeChanged(CommentPermissions mode)
 		{
-			CommentEventHandler handler = ActivationModeChanged;
+			CommentEventHandler handler = ModeChanged;
 			if (handler != null)
 			{
 				handler(this, new ModeHolder(mode));
@@ -634,7 +634,7 @@ namespace App.Billing
 			// other mode it asks to cancel.
 			if (m_eActivationMode == CommentPermissions.Read || m_eActivationMode == CommentPermissions.Write)
 			{
-				ActivationMode = CommentPermissions.Delete;
+				Permissions = CommentPermissions.Delete;
 				return;
 			}
 			OnPartialCancelRequested();
@@ -647,7 +647,7 @@ namespace App.Billing
 			if (m_eActivationMode != CommentPermissions.Approve)
 			{
 				OnAdvancedClicked();
-				ActivationMode = PartialAvailable ? CommentPermissions.Write : CommentPermissions.Read;
+				Permissions = IsEditing ? CommentPermissions.Write : CommentPermissions.Read;
 				return;
 			}
 			OnResetClicked();

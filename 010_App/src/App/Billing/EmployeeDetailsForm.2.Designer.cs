@@ -45,6 +45,19 @@ namespace App.Billing
                     .WithWidth(60);
             }
 
+            // Staff grid columns: code, names, department, start date and the active state, each
+            // with its fill setup above.
+            internal void BuildEmployeeFilters(EntityGridController<EmployeeWithoutRelationsDTO, EmployeeGrid> grid)
+            {
+                grid
+                    .AddColumn(x => x.Code, FillEmployeeTextColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn(x => x.LastName, FillEmployeeColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn(x => x.FirstName, FillEmployeeColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn(x => x.DepartmentName, FillEmployeeLookupColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn(x => x.StartedDate, FillEmployeeDateColumn, null, null, null, false, Priority2.None, null, false)
+                    .AddColumn(x => x.ActiveDisplay, FillEmployeeSizedColumn, null, null, null, false, Priority2.None, null, false);
+            }
+
             internal bool IsValidGender(Gender gender)
             {
                 return gender != Gender.Unknown && gender != Gender.Undefined;

@@ -42,7 +42,7 @@ namespace App.Billing
                     .Select(x => x.ClientId)
                     .ToList();
                 var relation = new ClientRelation { ListIds = clientIds };
-                var engine = clientSelection.ShowBrowserForSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplySortOrder, false);
+                var engine = clientSelection.ShowBrowserForSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplySortOrder, false);
                 // The overlay is closed before the modal dialog opens, since it locks this form
                 // while it is up.
                 SplashHelper.CloseSplash(true);

@@ -1,3 +1,6 @@
+using DevExpress.XtraEditors;
+using LIS.Express.Controls.AddressControl;
+using LIS.Express.Controls.AdvancedTextEdit;
 using System.Windows.Forms;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using LIS.Express.Forms.MasterFiles.Employees;
@@ -38,6 +41,31 @@ namespace App.Billing
                 .BindControl(e => e.Mobile, mobileEdit, DelegateCache.Instance.GetEditValueString, null)
                 .BindControl(e => e.Email, emailEdit2, DelegateCache.Instance.GetEditValueAsText, null)
                 .AddGridLoaded(DelegateCache.Instance.BuildEmployeeFilters);
+        }
+
+        private sealed partial class DelegateCache
+        {
+            // Readers the employee search takes from its editors: text boxes give their text,
+            // the phone boxes their unmasked value, lookups their selected id, the address
+            // control its parts.
+            internal string GetTextValue(AdvancedTextEdit edit) => edit.Text;
+            internal string GetDisplayText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetMaskedText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetFormattedText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetRawText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetPlainText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetSelectedComboItem(ComboBoxEdit combo) => combo.Text;
+            internal int? GetOwnerId(SearchLookUpControl lookup) => lookup.SelectedId;
+            internal int? GetParentId(SearchLookUpControl lookup) => lookup.SelectedId;
+            internal int? GetZipCodeId(ExpressAddressControl address) => address.ZipCodeId;
+            internal string GetZipCodeExtra(ExpressAddressControl address) => address.ZipCodeExtra;
+            internal int? GetCityId(ExpressAddressControl address) => address.CityId;
+            internal int? GetStateId(ExpressAddressControl address) => address.StateId;
+            internal int? GetCountryId(ExpressAddressControl address) => address.CountryId;
+            internal string GetEditValueText(AdvancedTextEdit edit) => edit.Value;
+            internal string GetEditValueString(AdvancedTextEdit edit) => edit.Value;
+            internal string GetEditValueAsText(AdvancedTextEdit edit) => edit.Value;
         }
     }
 }

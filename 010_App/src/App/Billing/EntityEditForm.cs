@@ -415,7 +415,7 @@ namespace App.Billing
                     case Keys.F7:
                         // F7 toggles the status switch between Active and NotActive.
                         statusSwitcher.Status = statusSwitcher.Status == EntityStatus.Active
-                            ? EntityStatus.NotActive
+                            ? EntityStatus.Inactive
                             : EntityStatus.Active;
                         break;
                     default:

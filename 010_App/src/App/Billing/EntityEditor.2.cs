@@ -109,7 +109,7 @@ namespace App.Billing
 				ExistQuery = () => filter.GetPredicate(),
 				OwnerMsg = ownerMsg,
 				AllowUpdate = allowUpdate,
-				Expression = Expression.New(typeof(TStatus).GetConstructor(new [] { typeof(EntityStatus) }), Expression.Constant(EntityStatus.Disabled))
+				Expression = Expression.New(typeof(TStatus).GetConstructor(new [] { typeof(EntityStatus) }), Expression.Constant(EntityStatus.Inactive))
 			};
 
 			// Each call subscribes again, so binding the same control twice runs
@@ -141,7 +141,7 @@ namespace App.Billing
 			// added.
 			if (constructor != null)
 			{
-				v.Expression = Expression.New(constructor, Expression.Constant(EntityStatus.Disabled));
+				v.Expression = Expression.New(constructor, Expression.Constant(EntityStatus.Inactive));
 			}
 
 			entityBuilders.Add(v);

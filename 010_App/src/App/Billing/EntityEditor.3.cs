@@ -29,7 +29,7 @@ namespace App.Billing
             }
 
             // Only a Yes answer lets the close go ahead.
-            return MessageDialogs.ShowMessage(closingHelper.Message, ReviewStage.Question, MessageBoxButtons.YesNo, "", ((ContainerControl)model).ParentForm, closingHelper.Args) == DialogResult.Yes;
+            return MessageDialogs.ShowMessage(closingHelper.Message, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", ((ContainerControl)model).ParentForm, closingHelper.Args) == DialogResult.Yes;
         }
         #endregion
 
@@ -45,9 +45,9 @@ namespace App.Billing
         /// </summary>
         public void HandleChange(object sender, EventArgs e)
         {
-            SubscribeChanged();
-            AddEventHandler(sender, e);
-            if (searchController.Mode == CommentPermissions.Delete)
+            OnUpdateEntityStarted();
+            _onLoadCompleted(sender, e);
+            if (searchController.Permissions == CommentPermissions.Delete)
             {
                 SetCheckBoxesIndeterminate();
             }
@@ -59,7 +59,7 @@ namespace App.Billing
 
             // The control tree is re-enabled and editing mode set only outside Delete mode, which
             // keeps its controls locked.
-            if (!searchController.Mode.HasFlag(CommentPermissions.Delete))
+            if (!searchController.Permissions.HasFlag(CommentPermissions.Delete))
             {
                 TreeWalks.BFS<Control>((Control)statusSwitcher, control => control.Controls.Cast<Control>(), control => control.Enabled = true, null, null);
                 SetEditingMode(true);
@@ -90,8 +90,8 @@ namespace App.Billing
 
         private void PrepareEmptyState()
         {
-            SubscribeChanged();
-            AddEventHandler(null, null);
+            OnUpdateEntityStarted();
+            _onLoadCompleted(null, null);
             statusSwitcher.Status = EntityStatus.Active;
             Viewer.RefreshRecordLabel();
             Viewer.SetRecordIndex();
@@ -119,7 +119,7 @@ namespace App.Billing
             {
                 if (!CanExport())
                 {
-                    TEntity entity = AddRowAction(false);
+                    TEntity entity = _prepareEntity(false);
                     // A null entity means the row could not be fetched, so nothing is refreshed.
                     if (entity == null)
                     {
@@ -201,7 +201,7 @@ namespace App.Billing
         {
             // Leaves control states alone for deactivated entities, before the form is ready, and
             // in Delete mode, so those locks are not undone.
-            if (statusSwitcher.Status == EntityStatus.Desactived || !isReady || searchController.Mode.HasFlag(CommentPermissions.Delete))
+            if (statusSwitcher.Status == EntityStatus.Inactive || !isReady || searchController.Permissions.HasFlag(CommentPermissions.Delete))
             {
                 return;
             }
@@ -244,7 +244,7 @@ namespace App.Billing
         /// </summary>
         public bool IsReady()
         {
-            if (!searchController.Mode.HasFlag(CommentPermissions.Delete))
+            if (!searchController.Permissions.HasFlag(CommentPermissions.Delete))
             {
                 return Viewer.HasIndex();
             }
@@ -290,17 +290,17 @@ namespace App.Billing
         /// </summary>
         private void BeginEdit()
         {
-            if (searchController.Mode == CommentPermissions.Export)
+            if (searchController.Permissions == CommentPermissions.Export)
             {
                 return;
             }
 
-            SubscribeChanged();
-            AddEventHandler(null, null);
+            OnUpdateEntityStarted();
+            _onLoadCompleted(null, null);
             statusSwitcher.Status = EntityStatus.Active;
             Viewer.RefreshRecordLabel();
             Viewer.SetRecordIndex();
-            searchController.Mode = CommentPermissions.Approve;
+            searchController.Permissions = CommentPermissions.Approve;
             UnlockControlTree(ownerControl);
             // Cleared after unlocking so that ResetView leaves the freshly unlocked controls as
             // they are.
@@ -322,8 +322,8 @@ namespace App.Billing
             // The first call only arms the flag; data is reloaded on later calls.
             if (Load)
             {
-                SubscribeChanged();
-                AddEventHandler(null, null);
+                OnUpdateEntityStarted();
+                _onLoadCompleted(null, null);
                 ReloadData();
                 Viewer.RefreshRecordLabel();
                 Viewer.SetRecordIndex();
@@ -346,7 +346,7 @@ namespace App.Billing
 
         private CommentPermissions GetMode()
         {
-            return searchController.Mode;
+            return searchController.Permissions;
         }
 
         private void OnPermissionChanged(bool allowed)
@@ -365,7 +365,7 @@ namespace App.Billing
 
         private void ValidateUniqueField(object sender, CancelEventArgs e)
         {
-            if (searchController.Mode.HasFlag(CommentPermissions.Delete) || searchController.SkipValidation)
+            if (searchController.Permissions.HasFlag(CommentPermissions.Delete) || searchController.SkipValidation)
             {
                 return;
             }
@@ -448,7 +448,7 @@ namespace App.Billing
             {
                 // Without the option to update, the warning only returns the user to the field,
                 // the same outcome as answering No.
-                MessageDialogs.ShowMessage(() => Resources.EmptyMessage, ReviewStage.Warning, MessageBoxButtons.OK, "", context, message);
+                MessageDialogs.ShowMessage(() => Resources.EmptyMessage, ReviewStage.Approved, MessageBoxButtons.OK, "", context, message);
                 rule.AccionFieldConstraint = ExportFormat.Excel;
             }
 

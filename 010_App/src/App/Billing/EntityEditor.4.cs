@@ -24,10 +24,10 @@ namespace App.Billing
 
         private bool cmdAddEntity_Click()
         {
-            if (!CheckStateItemIsUnChanged())
+            if (!_canAddOrEdit())
                 return false;
 
-            TEntity inserted = AddRowAction(true);
+            TEntity inserted = _prepareEntity(true);
             if (inserted == null)
                 return false;
 
@@ -116,7 +116,7 @@ namespace App.Billing
             if (args.Cancel) return false;
 
 
-            if (EntitySaved(inserted, true))
+            if (_validateEntityOnSave(inserted, true))
             {
                 return true;
             }
@@ -191,7 +191,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(context, true, true, Localization.LoadingPleaseWait, Localization.SavingChanges, false, false, ParentFormState.Locked);
 
-            IList<TEntity> changed = GetSelected();
+            IList<TEntity> changed = _getSelectedEntities();
 
             try
             {
@@ -246,13 +246,13 @@ namespace App.Billing
 
             // This check runs after the splash is shown, so its failure path must close the splash
             // too.
-            if (!CheckStateItemIsUnChanged())
+            if (!_canAddOrEdit())
             {
                 SplashHelper.CloseSplash(true);
                 return false;
             }
 
-            TEntity entity = AddRowAction(false);
+            TEntity entity = _prepareEntity(false);
             if (entity == null)
             {
                 SplashHelper.CloseSplash(true);
@@ -335,7 +335,7 @@ namespace App.Billing
 
             // Post-edit handling and a possible modal close happen while the splash is still up.
             // It is closed last.
-            AddChangeHandler(entity);
+            _onTakeOnUpdated(entity);
             CheckModalFormAndCloseIt(entity);
             SplashHelper.CloseSplash(true);
             return true;
@@ -351,7 +351,7 @@ namespace App.Billing
 
             // Runs only when no handler cancelled. The false argument marks an edit, where the add
             // path passes true.
-            return EntitySaved(entity, false);
+            return _validateEntityOnSave(entity, false);
         }
 
         #endregion

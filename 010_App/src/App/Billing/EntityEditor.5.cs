@@ -260,7 +260,7 @@ namespace App.Billing
             // Otherwise the position is left to the dialog.
             Point? location = isLocked ? panelLocation : (Point?)null;
 
-            var result = NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
+            var result = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
 
             return result == DialogResult.Yes;
         }
@@ -281,7 +281,7 @@ namespace App.Billing
 
             Point? location = isLocked ? panelLocation : (Point?)null;
 
-            var result = NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
+            var result = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
 
             return result == DialogResult.Yes;
         }

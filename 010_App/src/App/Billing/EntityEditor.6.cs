@@ -54,17 +54,17 @@ namespace App.Billing {
 		{
 			ScannerForm.WalkControls(
 				control,
-				AlwaysAccept2,
-				IsLabelLikeControl,
-				IsBindable,
-				new Action<Control>[] { DisableControlOnly });
+				DelegateCache.Instance.AcceptAll2,
+				DelegateCache.Instance.IsSkippableLabelOrPanel,
+				DelegateCache.Instance.IsBindable,
+				new Action<Control>[] { DelegateCache.Instance.DisableControl });
 		}
 
 		void ApplyControlState(Control control, bool enabled)
 		{
 			ScannerForm.WalkControls(
 				control,
-				IsAddressControl2,
+				DelegateCache.Instance.IsAddressControl2,
 				null,
 				null,
 				new Action<Control>[] { ctr => this.ResetAddressControl((ExpressAddressControl)ctr, enabled) });

@@ -26,6 +26,13 @@ namespace App.Billing
 
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+            public static Func<TextEdit, string> TextEditValueSelector;
+            public static Func<TextEdit, string> TextEditNameSelector;
+
+            internal string GetTextEditValue(TextEdit edit) => edit.Text;
+            internal string GetTextEditContent(TextEdit edit) => edit.Text;
+
             /// <summary>
             /// Only controls of these types take part in binding; a control of any other type is
             /// passed over. A derived control also counts, since each check is an "is" test and so
@@ -56,6 +63,20 @@ namespace App.Billing
             {
                 return control is ExpressAddressControl;
             }
+
+            // Rules of the editing-mode walks (EntityEditor100, and ConfigureControlBindings in .6): entering edit mode enables the
+            // walked controls, leaving it disables them; labels and unnamed panels are not walked.
+            internal bool AcceptAny(Control control) => true;
+            internal bool AcceptAll2(Control control) => true;
+            internal bool AcceptEverything(Control control) => true;
+            internal bool IsUnnamedLabelOrPanel(Control control) => control is LabelControl || control is Label || (control is Panel && string.IsNullOrEmpty(control.Name));
+            internal bool IsSkippableLabelOrPanel(Control control) => control is LabelControl || control is Label || (control is Panel && string.IsNullOrEmpty(control.Name));
+            internal void EnableOnly(Control control) => control.Enabled = true;
+            internal void DisableControl(Control control) => control.Enabled = false;
+            internal void EnableEditorControl(Control control) => control.Enabled = true;
+            internal bool IsCheckEdit(Control control) => control is CheckEdit;
+            internal bool IsStatusSwitcherControl(Control control) => control is LIS.Express.Controls.ExpressStatusSwitcher;
+            internal bool IsAddressControlEditor(Control control) => control is ExpressAddressControl;
         }
 
         #endregion

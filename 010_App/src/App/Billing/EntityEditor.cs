@@ -25,7 +25,7 @@ namespace App.Billing
             // filter runs against an active search. The selection is cleared before the first-row
             // request so that the request is not overridden by a stale selection.
             IsLikeSecondary = true;
-            searchController.Activate();
+            searchController.SearchAction();
             queryBuilder.ApplyFilter(e => e.Id == id);
             queryBuilder.ClearSelection6();
             queryBuilder.RequestFirstRowSelect();
@@ -36,20 +36,20 @@ namespace App.Billing
             // Restores the saved filter before the search is reset, and clears the selection last,
             // undoing what SetTotal, Where and SetSelectedIds applied.
             queryBuilder.RestoreFilter();
-            searchController.Reset();
+            searchController.ClickReset();
             queryBuilder.ClearSelection6();
         }
 
         public void Print()
         {
             IsLikeSecondary = true;
-            searchController.Reset();
+            searchController.ClickReset();
         }
 
         public void Where(Expression<Func<TEntity, bool>>[] filters)
         {
             IsLikeSecondary = true;
-            searchController.Activate();
+            searchController.SearchAction();
             queryBuilder.SetFilters(filters);
             queryBuilder.ClearSelection6();
         }
@@ -57,7 +57,7 @@ namespace App.Billing
         public void SetSelectedIds(ICollection<int> ids)
         {
             IsLikeSecondary = true;
-            searchController.Activate();
+            searchController.SearchAction();
             // The lambda captures the ids collection itself. Changes the caller makes to it later
             // can affect later evaluations of the filter. An empty collection matches no rows.
             queryBuilder.Filter(e => ids.Contains(e.Id));
@@ -78,7 +78,7 @@ namespace App.Billing
 
         public void Close2()
         {
-            searchController.Activate();
+            searchController.SearchAction();
         }
 
         public void Apply(bool likeSecondary = false)

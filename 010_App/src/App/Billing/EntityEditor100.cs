@@ -125,7 +125,7 @@ namespace App.Billing
         private bool TryApplyFilters()
         {
             // Nothing is cleared or replaced unless the result handler could be added first.
-            if (!AddResultHandler())
+            if (!_validateFullRegistred())
                 return false;
 
             // Old filters are cleared before the new ones are set, so filters from an earlier call

@@ -205,5 +205,26 @@ namespace App.Billing {
     public void AddLoadedHandler(System.Action handler) {
       loadedHandlers += handler;
     }
+
+    // Hold one bound filter each and hand its condition over when the filters are evaluated.
+    private sealed class SingleFilterBuilder<TValue, TControl> where TControl : System.Windows.Forms.Control {
+      public TextContainsFilter<TModel, TValue, TControl> Filter;
+      internal System.Linq.Expressions.Expression<System.Func<TModel, bool>> BuildPredicate() => Filter.Filter;
+    }
+
+    private sealed class ComparableRangeBuilder<TValue, TControl> where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
+      public RangeFilter2<TModel, TValue, TControl> Filter;
+      internal System.Linq.Expressions.Expression<System.Func<TModel, bool>> BuildPredicate() => Filter.Predicate;
+    }
+
+    private sealed class ComparableOrderBuilder<TValue, TControl> where TValue : System.IComparable where TControl : System.Windows.Forms.Control {
+      public ContainsFilter2<TModel, TValue, TControl> Filter;
+      internal System.Linq.Expressions.Expression<System.Func<TModel, bool>> BuildPredicate() => Filter.Predicate;
+    }
+
+    private sealed class SingleSelectorBuilder<TValue, TControl> where TControl : System.Windows.Forms.Control {
+      public ControlFilter<TModel, TValue, TControl> Filter;
+      internal System.Linq.Expressions.Expression<System.Func<TModel, bool>> BuildPredicate() => Filter.Filter;
+    }
   }
 }

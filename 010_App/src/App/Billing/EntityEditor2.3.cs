@@ -34,7 +34,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         if (!validationState.HasWarnings) return true;
         // Only a Yes answer lets the caller go on; closing the dialog or any other answer counts
         // as a refusal.
-        var dr = NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes,
+        var dr = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes,
             hasAnchor ? (Point?)anchorLocation : null, context, new object[] { ReviewStage.Rejected });
         return dr == DialogResult.Yes;
     }
@@ -51,7 +51,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         extendedValidator?.Invoke(validationState);
         if (validationState.HasErrors) return false;
         if (!validationState.HasWarnings) return true;
-        var dr = NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes,
+        var dr = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes,
             hasAnchor ? (Point?)anchorLocation : null, context, new object[] { ReviewStage.Rejected });
         return dr == DialogResult.Yes;
     }
@@ -146,5 +146,38 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
                                  new Action<Control>[] { DelegateCache.Instance.FormatControl });
         ScannerForm.WalkControls(targetControl, DelegateCache.Instance.ShouldKeepMemoControl, null, DelegateCache.Instance.ShouldKeepMemoControlAlt,
                                  new Action<Control>[] { DelegateCache.Instance.EnableControlDirect });
+    }
+
+
+    /// <summary>
+    /// Control rules the editor's control walks take: entering edit mode enables the walked
+    /// controls and leaving it disables them; labels are not walked; status switcher children are
+    /// enabled one by one.
+    /// </summary>
+    private sealed partial class DelegateCache
+    {
+        public static readonly DelegateCache Instance = new DelegateCache();
+
+        internal bool AcceptAnyControl(Control control) => true;
+        internal bool KeepEveryControl(Control control) => true;
+        internal bool KeepAllControlsSecond(Control control) => true;
+        internal bool ShouldKeepLabelControl(Control control) => control is DevExpress.XtraEditors.LabelControl || control is Label;
+        internal bool ShouldKeepLabelControlAlt(Control control) => control is DevExpress.XtraEditors.LabelControl || control is Label;
+        internal bool ShouldKeepLabelOnly(Control control) => control is DevExpress.XtraEditors.LabelControl || control is Label;
+        internal void SetControlEnabled(Control control) => control.Enabled = true;
+        internal void DisableControl(Control control) => control.Enabled = false;
+        internal void DisableControlSecond(Control control) => control.Enabled = false;
+        internal bool IsCheckEditControl(Control control) => control is DevExpress.XtraEditors.CheckEdit;
+        internal bool IsStatusSwitcherControl(Control control) => control is LIS.Express.Controls.ExpressStatusSwitcher;
+        internal bool IsAddressControl(Control control) => control is LIS.Express.Controls.AddressControl.ExpressAddressControl;
+        internal bool IsAddressControlAlt(Control control) => control is LIS.Express.Controls.AddressControl.ExpressAddressControl;
+        internal System.Collections.Generic.IEnumerable<Control> ListChildControls(Control control) => control.Controls.Cast<Control>();
+        internal System.Collections.Generic.IEnumerable<Control> ListChildControlsAlt(Control control) => control.Controls.Cast<Control>();
+        internal void EnableControl(Control control) => control.Enabled = true;
+        internal void EnableControlAlt(Control control) => control.Enabled = true;
+        internal CheckBox ReturnCheckBox(CheckBox checkBox) => checkBox;
+        internal bool KeepAllControlsAlt(Control control) => true;
+        internal bool IsTabControl(Control control) => control is DevExpress.XtraTab.XtraTabControl;
+        internal void EnableControlDirect(Control control) => control.Enabled = true;
     }
 }

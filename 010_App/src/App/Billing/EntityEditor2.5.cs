@@ -162,7 +162,7 @@ namespace App.Billing {
             editControls.Clear();
 
             // Deactivated records are unlocked here.
-            if (statusSwitcher.Status == EntityStatus.DeActive)
+            if (statusSwitcher.Status == EntityStatus.Inactive)
             {
                 SetLockState(false);
             }

@@ -37,7 +37,7 @@ namespace App.Billing
 
         public async Task<IEnumerable<TModel>> RefreshListAsync()
         {
-            var data = (await GetEntitiesBy(filter.SelectedEntityIds.ToList())).ToList();
+            var data = (await GetEntitiesBy(filter.SelectedRowIds.ToList())).ToList();
             // Each loaded form passes through SyncActive before the list is returned.
             data.ForEach(SyncActive);
             return data;
@@ -82,7 +82,7 @@ namespace App.Billing
             // goes on only if the user answers Yes.
             var result = MessageDialogs.ShowMessage(
                 closingHelper.Message,
-                ReviewStage.Information,
+                ReviewStage.Draft,
                 MessageBoxButtons.YesNo,
                 "",
                 defaultSelection.ParentForm,

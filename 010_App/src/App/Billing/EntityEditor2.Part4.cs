@@ -23,7 +23,7 @@ namespace App.Billing
             NotifyValidating(sender, e);
             // This is an exact equality test: it only matches when Permissions is Delete alone,
             // whereas the HasFlag checks below also match combinations that include Delete.
-            if (editorState.Permissions ==
+            if (editorState.State ==
                     CommentPermissions.Delete)
             {
                 ResetCheckBoxes();
@@ -35,7 +35,7 @@ namespace App.Billing
             Presenter.UpdateCommands();
             // canEdit is false whenever the Delete bit is set, even alongside other rights, so the
             // enable walk and SetLockState are skipped for any such combination.
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -59,7 +59,7 @@ namespace App.Billing
         {
             // With Delete-only rights the entity is fetched without forcing, so GetEntityAsync
             // returns an empty instance rather than a server load.
-            if (editorState.Permissions == CommentPermissions.Delete)
+            if (editorState.State == CommentPermissions.Delete)
             {
                 await GetEntityAsync(false);
             }
@@ -71,7 +71,7 @@ namespace App.Billing
             statusSwitcher.Status = isForced ? EntityStatus.result : EntityStatus.Edit;
             Presenter.ResetView();
             Presenter.UpdateCommands();
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                             CommentPermissions.Delete);
             if (canEdit)
             {
@@ -101,7 +101,7 @@ namespace App.Billing
             // as it was.
             if (statusSwitcher.Status == EntityStatus.reference_range ||
                     !isDirty ||
-                    ((Enum)editorState.Permissions).HasFlag(
+                    ((Enum)editorState.State).HasFlag(
                             CommentPermissions.Delete))
             {
                 return;
@@ -134,7 +134,7 @@ namespace App.Billing
 
         public bool CanSave()
         {
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
             // Returns true without asking the presenter when the Delete flag is set or the panel
             // is secondary (IsLikeSecondary or isSecondary); only an editable primary panel defers
@@ -144,7 +144,7 @@ namespace App.Billing
 
         public bool CanClose()
         {
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
             return (!canEdit) || (Presenter.CanClose());
         }
@@ -162,7 +162,7 @@ namespace App.Billing
 
         public async Task<bool> ConfirmAsync()
         {
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -221,9 +221,9 @@ namespace App.Billing
             }
             else
             {
-                // With no focused node, filter.SelectedId is cast to int; the cast would truncate
+                // With no focused node, filter.SelectedEntityId is cast to int; the cast would truncate
                 // or overflow a value outside the int range.
-                dataObject = await FetchAsync((int)filter.SelectedId);
+                dataObject = await FetchAsync((int)filter.SelectedEntityId);
             }
             NotifySaved(dataObject);
         }
@@ -277,18 +277,18 @@ namespace App.Billing
         {
             // The cache is consulted only for Delete-only rights, a positive id and no current
             // entity; every other case falls through to the same fetch-or-empty result at the end.
-            if (editorState.Permissions ==
+            if (editorState.State ==
                                 CommentPermissions.Delete)
             {
-                if (filter.SelectedId > 0)
+                if (filter.SelectedEntityId > 0)
                 {
                     if (this.currentEntity == null)
                     {
                         var cached = lookupCache.Find(filter.EntityType,
-                                    filter.SelectedId);
+                                    filter.SelectedEntityId);
                         if (cached == null)
                         {
-                            var entity = isForced ? await FetchAsync((int)filter.SelectedId) : CreateEmpty();
+                            var entity = isForced ? await FetchAsync((int)filter.SelectedEntityId) : CreateEmpty();
 
                             // Only this path releases basicOperationService, and Clear is the
                             // place where a new one is created.
@@ -298,11 +298,11 @@ namespace App.Billing
                     }
                 }
             }
-            return isForced ? await FetchAsync((int)filter.SelectedId) : CreateEmpty();
+            return isForced ? await FetchAsync((int)filter.SelectedEntityId) : CreateEmpty();
         }
         private async Task<bool> ConfirmDeleteAsync2(TModel entity)
         {
-            bool canEdit = !((Enum)editorState.Permissions).HasFlag(
+            bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -326,7 +326,7 @@ namespace App.Billing
         {
             // A search runs only with no Delete flag and includeInactive set; otherwise false is
             // returned and ApplySearchAsync is never called.
-            bool canSearch = !((Enum)editorState.Permissions).HasFlag(CommentPermissions.Delete) &&
+            bool canSearch = !((Enum)editorState.State).HasFlag(CommentPermissions.Delete) &&
                         includeInactive;
             return canSearch && await ApplySearchAsync(ParseSearchText(searchText), predicate);
         }

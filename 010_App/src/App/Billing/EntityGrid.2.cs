@@ -229,7 +229,7 @@ namespace App.Billing
             }
         }
 
-        public EntityGrid<TEntity, TDTO> SetDataSource(
+        public EntityGrid<TEntity, TDTO> BindRows(
             IQueryable<TEntity> dataSource,
             Func<IQueryable<TEntity>, IQueryable<TDTO>> dataSourceFunc,
             GridDataSourceType gridDataSourceType = GridDataSourceType.FeedBack)
@@ -302,7 +302,7 @@ namespace App.Billing
 
                     // The DTO is turned into a one-row DataTable and merged in; Merge matches rows
                     // on the table's primary key if one is defined.
-                    dataTable.Merge(newItems.ToDataTable());
+                    dataTable.Merge(newItems.ConvertToDataTable());
                 }
             }
         }
@@ -318,7 +318,7 @@ namespace App.Billing
             {
                 // DataTable and List modes run the whole query at once and hold every row in
                 // memory.
-                gridControl.DataSource = queryModifier.Invoke(BuildQuery()).ToList().ToDataTable();
+                gridControl.DataSource = queryModifier.Invoke(BuildQuery()).ToList().ConvertToDataTable();
             }
             else if (dataSourceType == GridDataSourceType.List)
             {

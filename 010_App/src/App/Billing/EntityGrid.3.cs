@@ -233,7 +233,7 @@ namespace App.Billing
 				return;
 			}
 
-			gridControl.DataSource = DataRowConverter.ConvertToDataTable<TDTO>(queryModifier(BuildQuery()).ToList());
+			gridControl.DataSource = queryModifier(BuildQuery()).ToList().ConvertToDataTable();
 
 			this.gridView.RefreshData();
 		}
@@ -279,7 +279,7 @@ namespace App.Billing
 			case EntityStatus.Active:
 				showInactiveCode = ActiveStatusCode;
 				break;
-			case EntityStatus.ShowBoth:
+			case EntityStatus.Both:
 				showInactiveCode = "";
 				break;
 			default:

@@ -137,7 +137,7 @@ namespace App.Billing
             var rowHandle = gridView.GetSelectedRows().Single();
             if (dataSourceType == GridDataSourceType.DataTable)
             {
-                var row = DataRowConverter.ToDTO<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList()).Single();
+                var row = DataRowConverter.ConvertRows<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList()).Single();
                 RowActivated?.Invoke(row);
                 return;
             }
@@ -186,7 +186,7 @@ namespace App.Billing
             }
             else if (dataSourceType == GridDataSourceType.DataTable)
             {
-                return DataRowConverter.ToDTO<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList());
+                return DataRowConverter.ConvertRows<TDTO>(gridView.GetSelectedRows().Select(e => gridView.GetDataRow(e)).ToList());
             }
             else
                 return gridView.GetSelectedRows().Select(e => gridView.GetRow(e))
@@ -211,7 +211,7 @@ namespace App.Billing
             else if (dataSourceType == GridDataSourceType.DataTable)
             {
                 if (gridControl.DataSource is DataTable data)
-                    return DataRowConverter.ToDTO<TDTO>(data);
+                    return DataRowConverter.ConvertRows<TDTO>(data.Rows.Cast<DataRow>());
             }
             throw new NotSupportedException();
         }

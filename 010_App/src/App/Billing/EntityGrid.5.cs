@@ -305,7 +305,7 @@ namespace App.Billing
             ResetState();
         }
 
-        public void RemoveRow(IList<TDTO> rangeToInsert)
+        public void AddRange(IEnumerable<TDTO> rangeToInsert)
         {
             if (dataSourceType == GridDataSourceType.List)
             {
@@ -323,7 +323,7 @@ namespace App.Billing
                 {
                     // Merge matches incoming rows to existing ones by the table's primary key, if
                     // one is set, and otherwise appends them.
-                    dt.Merge(rangeToInsert.ToDataTable());
+                    dt.Merge(rangeToInsert.ConvertToDataTable());
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace App.Billing
                 // ID; a fresh service is opened per queryable request.
                 feedbackSource = new EntityInstantFeedbackSource()
                 {
-                    KeyExpression = nameof(LISDTO.ID),
+                    KeyExpression = nameof(LISDTO.Id),
                     DesignTimeElementType = typeof(TDTO),
                     AreSourceRowsThreadSafe = false
                 };
@@ -143,7 +143,7 @@ namespace App.Billing
                             DXMouseEventArgs.GetMouseArgs(e).Handled = true;
                             this.SelectedEntityId = this.GridView.GetRowCellValue(
                                 this.focusedRowHandle,
-                                nameof(LISDTO.ID)) as int?;
+                                nameof(LISDTO.Id)) as int?;
                         }
 
                         return;
@@ -280,7 +280,7 @@ namespace App.Billing
 
         private object GetRowId(int currentRow)
         {
-            return this.GridView.GetRowCellValue(currentRow, nameof(LISDTO.ID));
+            return this.GridView.GetRowCellValue(currentRow, nameof(LISDTO.Id));
         }
 
         private object GetRowByHandle(int currentRow)

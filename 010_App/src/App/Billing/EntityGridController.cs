@@ -401,7 +401,7 @@ namespace App.Billing
                 case EntityStatus.Inactive:
                     facetName = "[Active] = false";
                     break;
-                case EntityStatus.All:
+                case EntityStatus.Both:
                     // An empty filter string clears the column filter, so both active and inactive
                     // rows show.
                     facetName = "";

@@ -10,7 +10,7 @@ namespace App.Billing
     {
         internal static bool IsActive(this EntityStatus status)
         {
-            return status == EntityStatus.ACTIVE;
+            return status == EntityStatus.Active;
         }
         /// <summary>
         /// False maps to INACTIVE, so a status other than ACTIVE or INACTIVE does not survive a
@@ -18,7 +18,7 @@ namespace App.Billing
         /// </summary>
         internal static EntityStatus ToEntityStatus(this bool isActive)
         {
-            return isActive ? EntityStatus.ACTIVE : EntityStatus.INACTIVE;
+            return isActive ? EntityStatus.Active : EntityStatus.Inactive;
         }
     }
 }

@@ -66,7 +66,7 @@ namespace App.Billing
                         {
                             // Only an active reference-lab entry counts; if several match, the
                             // first one in list order sets the billing type.
-                            TestReferenceLabDTO testReferenceLabDTO = listTestReferencelab.FirstOrDefault(x => x.Active && x.TestIdReferenceLab == test.Id);
+                            TestReferenceLabDTO testReferenceLabDTO = listTestReferencelab.FirstOrDefault(x => x.Active && x.TestId == test.Id);
 
                             // Tests with no active reference-lab entry get TestBillingType.None,
                             // so every loaded requisition leaves with a billing type set.

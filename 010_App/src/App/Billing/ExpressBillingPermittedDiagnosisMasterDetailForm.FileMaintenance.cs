@@ -31,7 +31,7 @@ namespace App.Billing
             }
 
             relation.ListIds = data;
-            billTypeList.BindSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.SortBillTypes)
+            billTypeList.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.SortBillTypes)
                 .Configure<BillTypeDTO>(DelegateCache.Instance.FilterBillTypesByCodeName);
             billTypeList.RefreshLayout();
         }
@@ -39,7 +39,7 @@ namespace App.Billing
         private void LoadPayers2()
         {
             PayerRelation relation = new PayerRelation { ListIds = new List<int>() };
-            payerList.BindSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), DelegateCache.Instance.ApplyPayerSortOrder)
+            payerList.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), DelegateCache.Instance.ApplyPayerSortOrder)
                 .Configure<PayerDTO>(DelegateCache.Instance.FilterPayersByCodeName);
             payerList.RefreshLayout();
         }
@@ -58,7 +58,7 @@ namespace App.Billing
             relation.ListIds = data;
 
             // Add it to the selection control
-            clientList.BindSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeSort)
+            clientList.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeSort)
                 .Configure<ClientSummary>(DelegateCache.Instance.ThenByCodeName);
             clientList.RefreshLayout();
         }

@@ -20,8 +20,8 @@ namespace App.Billing
             // Rows without a charge list are skipped, and removed charges are left out, so the
             // label shows only what would be billed.
             var totalAmount = this.invoiceGrid.GetRows()
-                .Where(x => x.ChargesDto != null)
-                .SelectMany(x => x.ChargesDto)
+                .Where(x => x.Charges != null)
+                .SelectMany(x => x.Charges)
                 .Where(x => x.RowStatus != RowStatus.Deleted)
                 .Sum(x => x.TotalAmount);
             this.totalLabel.Text = this.FormatAmountText(totalAmount);
@@ -36,7 +36,7 @@ namespace App.Billing
             var totalAmountColumnView = (GridView)sender;
             var column = totalAmountColumnView.Columns[nameof
                                             (ChargeClientPatientDTO
-                                                .TotalAmount)];
+                                                .Amount)];
             // The cast below requires this summary value to be a decimal. An empty or missing
             // summary value fails the cast.
             var totalAmount = column.SummaryItem.SummaryValue;

@@ -90,7 +90,7 @@ namespace App.Billing
                     var orderRequisitionTestInfo = payers.Select(x => new OrderRequisitionTestInfo()
                     {
                         PriorAuthorizationNo = x.PriorAuthorizationNumber,
-                        TestOrderRequisitionId = x.TestRequisitionId,
+                        TestOrderRequisitionId = x.RequisitionId,
                         AuthorizationNumberOne = x.AuthorizationNumberOne,
                         AuthorizationNumberTwo = x.AuthorizationNumberTwo,
                         AuthorizationNumberThree = x.AuthorizationNumberThree,

@@ -32,6 +32,11 @@ namespace App.Billing
         /// </summary>
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<PhysicianDTO, bool>> PhysicianActiveSetter;
+            public static Action<GridColumnBuilder2<PhysicianDTO, int>> PhysicianIdSetter;
+            public static Action<GridColumnBuilder2<PhysicianDTO, string>> PhysicianNpiSetter;
+            public static Func<RequisitionTestDTO, bool> RequisitionTestIsActive;
+            public static Func<Test, TestLabelTestGroupDTO> TestToLabelGroupDto;
             /// <summary>
             /// A single shared instance holds the handlers, so the cached delegates point to one
             /// object.

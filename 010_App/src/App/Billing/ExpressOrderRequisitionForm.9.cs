@@ -93,7 +93,7 @@ namespace App.Billing
             // Tests already checked in the tree start out checked in the picker.
             using (var picker = new BlankRequisitionTestPickerForm())
             {
-                List<int> selectedIds = testsTree.GetSelectedTests().Select(SelectTreeTestRowId).ToList();
+                List<int> selectedIds = testsTree.GetSelectedTests().Select(DelegateCache.Instance.SelectTreeTestRowId).ToList();
 
                 using (var testService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>())
                 {
@@ -103,8 +103,8 @@ namespace App.Billing
                     // them.
                     List<BlankRequisitionTestPickedInfo> tests = testIds.ToList()
                         .Select(FindOrderedTestById)
-                        .Where(IsNotNullTestOrder)
-                        .Select(ToBlankRequisitionPick)
+                        .Where(DelegateCache.Instance.IsNotNullTestOrder)
+                        .Select(DelegateCache.Instance.ToBlankRequisitionPick)
                         .ToList();
 
                     foreach (BlankRequisitionTestPickedInfo test in tests)
@@ -128,10 +128,10 @@ namespace App.Billing
                     if (picker.IsAddingTests)
                     {
                         var pickedArgs = new TestPickedEventArgs(picker.PickedTests
-                            .Where(IsPendingSelection)
-                            .Select(SelectPickedTestId)
+                            .Where(DelegateCache.Instance.IsPendingSelection)
+                            .Select(DelegateCache.Instance.SelectPickedTestId)
                             .Select(FindOrderedTestByNumber)
-                            .Where(IsNotNullOrder)
+                            .Where(DelegateCache.Instance.IsNotNullOrder)
                             .Select(MapTestOrder)
                             .ToList());
 

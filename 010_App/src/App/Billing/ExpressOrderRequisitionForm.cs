@@ -1,5 +1,6 @@
 namespace App.Billing
 {
+    using MIVITIX.Core.BusinessLogic.Utils;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

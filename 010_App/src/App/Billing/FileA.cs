@@ -338,10 +338,9 @@ namespace App.Billing
         void InsertRowAt(TEntity row, int position);
         void RemoveRow(TEntity row);
         /// <summary>
-        /// This overload takes a list, so overload resolution chooses it whenever the argument is
-        /// typed as IList&lt;TEntity&gt;.
+        /// Appends the rows to the bound list and refreshes the grid.
         /// </summary>
-        void RemoveRow(IList<TEntity> rows);
+        void AddRange(IEnumerable<TEntity> rows);
         IEnumerable<TEntity> GetRows();
         IEnumerable<int> GetRowIds();
         IEnumerable<TValue> GetColumnValues<TValue>(string fieldName);

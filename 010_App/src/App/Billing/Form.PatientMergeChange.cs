@@ -229,7 +229,7 @@ namespace App.Billing
                 // being shown.
                 if (orderId == 0)
                     return;
-                await form.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await form.ShowOrder(this, OrderEditSource.Default, orderId, true);
             }
         }
 

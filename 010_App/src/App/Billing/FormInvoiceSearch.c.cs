@@ -7,6 +7,25 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, decimal>> InvoiceAmountSetter;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, global::MIVITIX.Core.Shared.Enums.BillingSystemStatus>> InvoiceBillingStatusSetter;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, global::System.Collections.Generic.IList<ChargeClientPatientDTO>>> InvoiceChargesSetter;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, global::System.DateTime?>> InvoiceDateSetterOne;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, global::System.DateTime?>> InvoiceDateSetterTwo;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, int>> InvoiceIntSetterOne;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, int>> InvoiceIntSetterTwo;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, global::MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>> InvoiceOrderStatusSetter;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterEight;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterEleven;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterFive;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterFour;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterNine;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterOne;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterSeven;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterSix;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterTen;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterThree;
+			public static global::System.Action<GridColumnBuilder2<InvoiceClientPatientDTO, string>> InvoiceTextSetterTwo;
 			public static readonly DelegateCache Instance = new DelegateCache();
 
 			/// <summary>

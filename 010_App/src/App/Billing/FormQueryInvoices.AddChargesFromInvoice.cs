@@ -29,12 +29,12 @@ namespace App.Billing
 
       foreach (var id in ids)
       {
-        InvoiceClientPatientDTO invoice = invoices.GetVisibleRows()?.Where(x => x.IdClientInvoicePatient == id).FirstOrDefault();
+        InvoiceClientPatientDTO invoice = invoices.GetVisibleRows()?.Where(x => x.InvoiceId == id).FirstOrDefault();
         if (invoice != null)
         {
           // Only charges whose IdClientInvoicePatient matches this id are attached; an invoice
           // with no matching charges gets an empty list.
-          invoice.Charges = charges.Where(charge => charge.IdClientInvoicePatient == id).ToList();
+          invoice.Charges = charges.Where(charge => charge.Parent.InvoiceId == id).ToList();
 
           // The charges take the invoice's status before the next step overwrites it, so this must
           // stay ahead of the status change.
@@ -77,7 +77,7 @@ namespace App.Billing
 
     private async void BtnEditPatients_ItemClick(object sender, ItemClickEventArgs e)
     {
-      HashSet<int> patientIds = new HashSet<int>(invoices.GetRows().Select(x => x.IdPatient));
+      HashSet<int> patientIds = new HashSet<int>(invoices.GetRows().Select(x => x.PatientID));
       // Every displayed invoice of the selected patients is reprocessed, not only the selected
       // rows.
       List<int> invoiceIds = invoices.GetDisplayedInvoices()

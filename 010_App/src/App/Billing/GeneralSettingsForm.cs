@@ -1,5 +1,6 @@
 namespace App.Billing
 {
+    using MIVITIX.Core.BusinessLogic.Utils;
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
     using System.Windows.Forms;

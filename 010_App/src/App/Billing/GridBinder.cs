@@ -473,7 +473,7 @@ namespace App.Billing
                 case EntityStatus.Inactive:
                     theValue = "EQ (iif(EQ (IsDeleted(),true), 'InactiveR', 'Inactive'),'InactiveR')";
                     break;
-                case EntityStatus.All:
+                case EntityStatus.Both:
                     theValue = "";
                     break;
                 default:

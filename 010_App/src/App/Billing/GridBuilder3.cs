@@ -521,7 +521,7 @@ namespace App.Billing
                 case EntityStatus.Active:
                     txt = "Inactive";
                     break;
-                case EntityStatus.InActive:
+                case EntityStatus.Inactive:
                     txt = "Active";
                     break;
                 case EntityStatus.Default:

@@ -429,7 +429,7 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 		case EntityStatus.Inactive:
 			value = "[Active] = false";
 			break;
-		case EntityStatus.All:
+		case EntityStatus.Both:
 			// An empty filter string clears the column filter, so every status is shown.
 			value = "";
 			break;

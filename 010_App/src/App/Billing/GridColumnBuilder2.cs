@@ -393,6 +393,13 @@ namespace App.Billing
             return this;
         }
 
+        public GridColumnBuilder2<TEntity, TResult> WithSortIndex(int sortIndex)
+        {
+            Column.SortIndex = sortIndex;
+
+            return this;
+        }
+
         public GridColumnBuilder2<TEntity, TResult> WithAutoSizeMode(DataGridViewAutoSizeColumnMode autoSizeColumnMode)
         {
             // Only DisplayedCells has any effect. It fits the width once, at call time, to the

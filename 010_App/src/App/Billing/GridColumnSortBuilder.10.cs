@@ -29,7 +29,7 @@ namespace App.Billing
                 selectionComponent = new OrderRequisitionForm2();
             }
 
-            await selectionComponent.LoadOrderAsync(firstPulledOrder.Id, reportGrid.Options, true, OrderEditSource.Default);
+            await selectionComponent.ShowOrder(reportGrid.Options, OrderEditSource.Default, firstPulledOrder.Id, true);
 
             if (selectionComponent.Updated)
             {

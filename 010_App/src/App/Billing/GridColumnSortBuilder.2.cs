@@ -128,5 +128,23 @@ namespace App.Billing
 
             base.Dispose(disposing);
         }
+
+        private sealed partial class DelegateCache
+        {
+            internal int GetPatientId(OrderIxteVoDTO order) => order.PatientId;
+
+            // In async server mode a row not loaded yet is a NotLoadedObject; a loaded one comes
+            // as a thread-safe proxy whose OriginalRow is the DTO.
+            internal bool IsRowLoaded(object row) => !(row is DevExpress.Data.NotLoadedObject);
+
+            internal OrderIxteVoDTO UnwrapOriginalRow(object row) => ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as OrderIxteVoDTO;
+        }
+
+        private sealed class GridRowLookup
+        {
+            public DevExpress.XtraGrid.Views.Grid.GridView View;
+
+            internal object GetRowByHandle(int rowHandle) => View.GetRow(rowHandle);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using MIVITIX.Core.BusinessLogic.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

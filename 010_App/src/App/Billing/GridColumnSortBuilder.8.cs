@@ -10,6 +10,9 @@ namespace App.Billing
     {
         private sealed partial class FilterState
         {
+            public GridColumnSortBuilder Owner;
+            public System.Linq.IQueryable<Order> Orders;
+
             /// <summary>
             /// Registers every search filter for the IxteVo order list on the given editor.
             /// Priority and status come from checked lists, the ID filters from grids and panels,

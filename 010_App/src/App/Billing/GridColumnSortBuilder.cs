@@ -199,7 +199,7 @@ namespace App.Billing
             var query = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
             this.PatientSearchGrid
-                .BindLoader<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), DelegateCache.Instance.ApplyCodeSort)
+                .SetSource<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), DelegateCache.Instance.ApplyCodeSort)
                 .Configure<TestItem>(DelegateCache.Instance.FilterByCode);
 
             this.PatientSearchGrid.RefreshLayout();
@@ -220,7 +220,7 @@ namespace App.Billing
             };
 
             this.ClientSearchGrid
-                .BindLoader<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyRecordCodeSort)
+                .SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyRecordCodeSort)
                 .Configure<ClientSummary>(DelegateCache.Instance.FilterRecordByCode);
 
             this.ClientSearchGrid.RefreshLayout();

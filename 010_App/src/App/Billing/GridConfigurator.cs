@@ -232,7 +232,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public GridConfigurator<T> AddSortKey<TValue>(Expression<Func<T, TValue>> expression,
+		public GridConfigurator<T> AddColumn<TValue>(Expression<Func<T, TValue>> expression,
 			Action<GridColumnBuilder2<T, TValue>> configuratorAction = null,
 			Action<object, CustomRowCellEditEventArgs> cell_Edit = null,
 			Func<TValue, string> displayTextGetter = null,
@@ -276,7 +276,7 @@ namespace App.Billing
 			return this;
 		}
 
-		public GridConfigurator<T> AddDisplayingImageColumn<TValue>(
+		public GridConfigurator<T> AddEditableColumn<TValue>(
 			Expression<Func<T, TValue>> expression,
 			Action<GridColumnBuilder2<T, TValue>> configuratorAction = null,
 			Action<object, CustomRowCellEditEventArgs> cell_Edit = null,
@@ -482,10 +482,10 @@ namespace App.Billing
 				case EntityStatus.Active:
 					expressionString = "[Active] = True";
 					break;
-				case EntityStatus.Disactive:
+				case EntityStatus.Inactive:
 					expressionString = "[Active] = False";
 					break;
-				case EntityStatus.All:
+				case EntityStatus.Both:
 					// An empty filter string clears the column filter, so rows of both statuses
 					// are shown.
 					expressionString = "";
@@ -518,7 +518,7 @@ namespace App.Billing
 				// Builds the expression c => c.Id against the LISDTO getter, so the Id sort column
 				// can be created for any T without a typed lambda.
 				var lambda = Expression.Lambda<Func<T, int>>(Expression.Property(parameter, typeof(LISDTO).GetMethod("get_Id")), parameter);
-				AddSortKey(lambda, conf => conf.WithCaption(ResourceStrings.GetString2(390535)).WithAllowSort(true).WithSortOrder(ColumnSortOrder.Descending).WithVisible(false));
+				AddColumn(lambda, conf => conf.WithCaption(ResourceStrings.GetString2(390535)).WithAllowSort(true).WithSortOrder(ColumnSortOrder.Descending).WithVisible(false));
 
 				// The column is looked up again by ColumnIdName after it is added. If the builder
 				// named it differently, the lookup is null and no sort is applied.

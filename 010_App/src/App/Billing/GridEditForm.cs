@@ -15,6 +15,7 @@ namespace App.Billing
         private System.ComponentModel.IContainer components;
         internal ExpressGridEditEntity gridEditor;
         protected PanelControl buttonPanel;
+        protected PanelControl criteriaPanel;
         protected SimpleButton searchButton;
         protected SimpleButton resetButton;
 
@@ -63,8 +64,10 @@ namespace App.Billing
             this.buttonPanel = new DevExpress.XtraEditors.PanelControl();
             this.searchButton = new DevExpress.XtraEditors.SimpleButton();
             this.resetButton = new DevExpress.XtraEditors.SimpleButton();
+            this.criteriaPanel = new DevExpress.XtraEditors.PanelControl();
             ((System.ComponentModel.ISupportInitialize)(this.buttonPanel)).BeginInit();
             this.buttonPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.criteriaPanel)).BeginInit();
             this.SuspendLayout();
             // 
             // gridEditor
@@ -82,6 +85,15 @@ namespace App.Billing
             this.buttonPanel.Name = "buttonPanel";
             this.buttonPanel.Size = new System.Drawing.Size(800, 36);
             this.buttonPanel.TabIndex = 1;
+            // 
+            // criteriaPanel: the screens' filter editors go here, in ScannerForm's HeaderPanel
+            // above the grid
+            // 
+            this.HeaderPanel.Controls.Add(this.criteriaPanel);
+            this.criteriaPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.criteriaPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.criteriaPanel.Name = "criteriaPanel";
+            this.criteriaPanel.TabIndex = 0;
             // 
             // searchButton
             // 
@@ -109,6 +121,7 @@ namespace App.Billing
             this.Controls.Add(this.gridEditor);
             this.Controls.Add(this.buttonPanel);
             this.Name = "GridEditForm";
+            ((System.ComponentModel.ISupportInitialize)(this.criteriaPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.buttonPanel)).EndInit();
             this.buttonPanel.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -801,9 +801,9 @@ namespace App.Billing
             innerDataSource.AddToDataSource(numeratorSeriesDto);
         }
 
-        public void RemoveRow(IList<T> entities)
+        public void AddRange(IEnumerable<T> entities)
         {
-            innerDataSource.AddToDataSource(entities);
+            innerDataSource.AddToDataSource(entities.ToList());
         }
 
         public void Dispose()

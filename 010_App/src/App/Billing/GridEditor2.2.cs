@@ -36,7 +36,7 @@ namespace App.Billing
                     .Property(param, typeof(LISDTO).GetMethod($"get_{nameof(LISDTO.Active)}"));
 
                 var activeProperty = Expression.Lambda<Func<TDto, bool>>(body, param);
-                AddColumn<bool>(activeProperty, ApplyDescendingSort, null, null, null, null);
+                AddColumn<bool>(activeProperty, DelegateCache.Instance.ApplyDescendingSort, null, null, null, null);
 
                 // AddColumn may still not produce a column under this key, so the lookup is
                 // repeated and the method stops rather than dereferencing null.
@@ -404,7 +404,7 @@ namespace App.Billing
             public void CheckVisibleRows(object sender, EventArgs eventArgs)
             {
                 var gridView = (GridView) sender;
-                var selectedRows = gridView.GetSelectedRows<TDto>(true);
+                var selectedRows = gridView.GetSelectedRows().Select(gridView.GetRow).OfType<TDto>().ToList();
                 // The predicate decides whether to scroll at all; when it returns false the view
                 // is left where it is.
                 if (!ResultPredicate(selectedRows))

@@ -25,6 +25,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
             /// <summary>
             /// Async sources return a NotLoadedObject placeholder until the real row has been
             /// fetched.

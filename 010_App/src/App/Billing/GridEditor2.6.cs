@@ -31,7 +31,7 @@ namespace App.Billing
             // DataTable-backed sources give a DataRowView, so it is converted through
             // DataRowConverter. An empty conversion yields null rather than throwing.
             if (row is DataRowView rowView)
-                return DataRowConverter.ToEntities<TDto>(new DataRow[] { rowView.Row }).FirstOrDefault();
+                return DataRowConverter.ConvertRows<TDto>(new DataRow[] { rowView.Row }).FirstOrDefault();
 
             return row as TDto;
         }

@@ -249,21 +249,21 @@ namespace App.Billing
         public void SetStatus(MIVITIX.Core.BusinessLogic.Enums.EntityStatus status)
         {
             // Grids without a Status column are left unfiltered.
-            var colStatus = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[nameof(LISDTOWithWorkProcess.Status)];
+            var colStatus = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns["Status"];
             if (colStatus == null)
                 return;
             string filterValue = "";
       switch (status)
       {
-        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Display:
-          // Display shows only active records and Normal only inactive ones; Reset uses an empty
+        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active:
+          // Active shows only active records and Inactive only inactive ones; Both uses an empty
           // filter string, which removes the status filter.
           filterValue = "[Active] = true";
           break;
-        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Normal:
+        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Inactive:
           filterValue = "[Active] = false";
           break;
-        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Reset:
+        case MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Both:
           filterValue = "";
           break;
         default:

@@ -303,7 +303,7 @@ namespace App.Billing
 					case 1:
 						return EntityStatus.Inactive;
 					default:
-						return EntityStatus.All;
+						return EntityStatus.Both;
 				}
 			}
 			set
@@ -316,7 +316,7 @@ namespace App.Billing
 					case EntityStatus.Inactive:
 						choiceGroup.SelectedIndex = 1;
 						break;
-					case EntityStatus.All:
+					case EntityStatus.Both:
 						choiceGroup.SelectedIndex = 2;
 						break;
 					// Status values outside the three known ones leave the current choice

@@ -168,7 +168,7 @@ namespace App.Billing
                             {
                                 // Rows bound from a DataTable are turned into a TDto first so the
                                 // validator sees the same type as in object-bound grids.
-                                item = DataRowConverter.ToObjects<TDto>(new DataRow[] { rowView.Row }).FirstOrDefault();
+                                item = DataRowConverter.ConvertRows<TDto>(new DataRow[] { rowView.Row }).FirstOrDefault();
                             }
                             else
                             {

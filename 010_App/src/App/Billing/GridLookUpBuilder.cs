@@ -347,13 +347,13 @@ namespace App.Billing
 
             switch (status)
             {
-                case EntityStatus.Enabled:
+                case EntityStatus.Active:
                     // The status is compared by its byte value in the filter criteria string.
-                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Enabled}");
+                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Active}");
                     break;
             
-                case EntityStatus.Disabled:
-                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Disabled}");
+                case EntityStatus.Inactive:
+                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Inactive}");
                     break;
             
                 case EntityStatus.None:

@@ -437,7 +437,7 @@ namespace App.Billing
             {
                 EntityStatus.Active => Status.Active.ToString(),
                 EntityStatus.Inactive => Status.Inactive.ToString(),
-                EntityStatus.All => "",
+                EntityStatus.Both => "",
                 _ => throw new ArgumentOutOfRangeException(nameof(entityStatus), entityStatus, null)
             };
 

@@ -31,8 +31,8 @@ namespace App.Billing
             relation.Filter = unit => unit.Client.IntegrationPeers.Any(peer => peer.IntegrationPeer.Code == peerCode);
 
             ClientGrid
-                .BindSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), ApplyUnitSort)
-                .Configure<UnitDTO>(BuildUnitFilters);
+                .SetSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), DelegateCache.Instance.ApplyUnitSort)
+                .Configure<UnitDTO>(DelegateCache.Instance.BuildUnitFilters);
 
             ClientGrid.RefreshLayout();
             ClientGrid.Enabled = true;
@@ -48,7 +48,7 @@ namespace App.Billing
             };
 
             PhysicianPanel
-                .BindSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
+                .SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), DelegateCache.Instance.ApplyPhysicianSort)
                 .Configure<PhysicianDTO>(ApplyPhysicianOrdering);
 
             PhysicianPanel.RefreshLayout();

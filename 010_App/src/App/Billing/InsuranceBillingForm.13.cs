@@ -234,7 +234,7 @@ namespace App.Billing
 						{
 							// The id list is built before Task.Run starts, so the background
 							// update works on a fixed list even if Invoices changes later.
-							Closure.orderIds = Invoices.Select(DelegateCache.InvoiceIdSelectorB ?? (DelegateCache.InvoiceIdSelectorB = new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceIdAlternate))).ToList();
+							Closure.orderIds = Invoices.Select(DelegateCache.InvoiceIdSelectorB ?? (DelegateCache.InvoiceIdSelectorB = new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceId3))).ToList();
 							awaiter = Task.Run(new Action(Closure.UpdateBillingStatus)).GetAwaiter();
 
 							if (!awaiter.IsCompleted)

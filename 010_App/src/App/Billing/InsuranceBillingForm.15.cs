@@ -39,14 +39,14 @@ namespace App.Billing
 		{
 			// Ids are captured before saving so every passed invoice is refetched, not only
 			// system-billing ones.
-			var invoiceIds = insurances.Select(s => s.InvoiceId).ToList();
+			var invoiceIds = insurances.Select(s => s.Id).ToList();
 			var systemInvoices = insurances.Where(s => s.IsSystemBilling).ToList();
 			// Saving is limited to invoices that use system billing and is skipped when there are
 			// none.
 			if (systemInvoices.Any())
 				await Task.Run(() => SaveInvoicesAsync(systemInvoices));
 			var invoceList = await FetchInvoiceInsurancesAsync(invoiceIds);
-            invoiceInsurances.ReplaceItems(invoceList);
+            invoiceInsurances.BindRows(invoceList);
             chargeGrid.UnSelectAllRow();
 			chargeGrid2.Clear();
 			StartProgress(invoiceIds);
@@ -59,7 +59,7 @@ namespace App.Billing
 			// and HasPendingLoad is false.
 			var charges = invoices.Where(invoice => invoice.IsSelected).SelectMany(invoice => invoice.Charges).ToList();
 
-			chargeInsurances.SetItems(charges);
+			chargeInsurances.BindRows(charges);
 			chargeInsurances.SetPredicates(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
 			chargeInsurances.HasPendingLoad = invoices.Any(invoice => invoice.IsSelected);
 			if (runBackground)

@@ -25,7 +25,7 @@ namespace App.Billing
             }
             else
             {
-                var allIds = invoiceInsurances.GetVisibleRows().Select((invoice) => invoice.InvoiceId).ToArray();
+                var allIds = invoiceInsurances.GetVisibleRows().Select((invoice) => invoice.Id).ToArray();
                 await SelectChargesAsync(allIds, confirmed);
             }
             // Filters run after the reload so the list reflects the freshly selected charges.
@@ -51,9 +51,9 @@ namespace App.Billing
             currentRowHandle = 0;
             // Existing rows for these invoices are removed before the fetch, so each invoice
             // appears once after AddRange.
-            invoiceInsurances.FilterRows((invoice) => ids.Contains(invoice.InvoiceId));
+            invoiceInsurances.FilterRows((invoice) => ids.Contains(invoice.Id));
             var invoices = await FetchInvoiceInsurancesAsync(ids);
-            invoiceInsurances.AddRange(invoices);
+            invoiceInsurances.RemoveRow(invoices);
             ApplyFilters();
             StartProgress(ids);
         }

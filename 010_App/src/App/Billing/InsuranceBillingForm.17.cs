@@ -42,9 +42,9 @@ namespace App.Billing
             // IsSpecialChargeType are collected from every selected invoice, so the list may be
             // empty.
             var chargeIds = invoiceInsurances.GetRows()
-                .SelectMany(GetInvoiceCharges2)
-                .Where(IsSpecialChargeType)
-                .Select(GetChargeId)
+                .SelectMany(DelegateCache.Instance.GetInvoiceCharges2)
+                .Where(DelegateCache.Instance.IsSpecialChargeType)
+                .Select(DelegateCache.Instance.GetChargeId)
                 .ToList();
             if (!OrderSelectionHelper.EditSensitivitySelection(this, chargeIds))
             {

@@ -37,7 +37,7 @@ namespace App.Billing
     private async void AddDiagnosisEvent(object sender, EventArgs e)
     {
       ChargeScope scope = new ChargeScope();
-      scope.Charge = this.chargeInsurances.GetCheckedItems().FirstOrDefault<ChargeInsuranceDTO>();
+      scope.Charge = this.chargeInsurances.GetRows().FirstOrDefault<ChargeInsuranceDTO>();
       if (scope.Charge == null)
         return;
       scope.OrderId = scope.Charge.OrderId;
@@ -63,7 +63,7 @@ namespace App.Billing
           await Task.Run(new Action(scope.AddDiagnosisToOrder));
           // Invoice rows are updated only after the save completes, so the grid does not show
           // diagnoses that failed to save.
-          this.invoiceInsurances.GetAllItems().Where<InvoiceInsuranceDTO>(new Func<InvoiceInsuranceDTO, bool>(scope.MatchesChargeOrder)).ForEach<InvoiceInsuranceDTO>(new Action<InvoiceInsuranceDTO>(scope.SetDiagnosisIds));
+          this.invoiceInsurances.GetVisibleRows().Where<InvoiceInsuranceDTO>(new Func<InvoiceInsuranceDTO, bool>(scope.MatchesChargeOrder)).ToList().ForEach(new Action<InvoiceInsuranceDTO>(scope.SetDiagnosisIds));
         }
       }
     }
@@ -74,7 +74,7 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, Resources.ApplyingChanges, Resources.PleaseWaitPopulatingServices, false, false, ParentFormState.Locked);
       // The checked order ids are captured before the waive runs; the same holder then decides
       // which rows are removed afterwards.
-      holder.OrderIds = this.invoiceInsurances.GetCheckedItems().Select<InvoiceInsuranceDTO, int>(x => x.Id).ToList<int>();
+      holder.OrderIds = this.invoiceInsurances.GetRows().Select<InvoiceInsuranceDTO, int>(x => x.Id).ToList<int>();
       ChargeSaveContext context = new ChargeSaveContext();
       context.OrderContext = holder;
       using (context.ChargeManager = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
@@ -85,7 +85,7 @@ namespace App.Billing
         }
       }
       // Removal happens only after the background waive returns.
-      this.invoiceInsurances.RemoveItems(new Predicate<InvoiceInsuranceDTO>(holder.ContainsInvoiceOrderId));
+      this.invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(holder.ContainsInvoiceOrderId));
       SplashHelper.CloseSplash(true);
     }
 
@@ -93,7 +93,7 @@ namespace App.Billing
     {
       DiagnosisAssignment assignment = new DiagnosisAssignment();
       SplashHelper.ShowSplashForm(this, true, true, Resources.ApplyingChanges, Resources.PleaseWaitPopulatingDiagnosySourceThatServiceHasBeenSelectedhasNoForPlugin, false, true, ParentFormState.Locked);
-      assignment.orderIds = this.invoiceInsurances.GetCheckedIds().ToList<int>();
+      assignment.orderIds = this.invoiceInsurances.GetRowIds().ToList<int>();
       using (DiagnosisPickerForm dialogueForm = new DiagnosisPickerForm(null, 0))
       {
         // The splash closes before the modal picker opens so the picker is not hidden behind it.

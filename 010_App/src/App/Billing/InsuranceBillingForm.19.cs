@@ -116,7 +116,7 @@ namespace App.Billing
             {
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
 
-                IEnumerable<Int32> invoiceIds = invoiceInsurances.GetAllItems().Where(filter.ContainsPatient).Select(DelegateCache.Instance.GetInvoiceLisId);
+                IEnumerable<Int32> invoiceIds = invoiceInsurances.GetVisibleRows().Where(filter.ContainsPatient).Select(DelegateCache.Instance.GetInvoiceLisId);
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 

@@ -70,7 +70,7 @@ namespace App.Billing
                     ShowDropDown = ShowDropDown.DoubleClick
                 };
 
-                OrderDiagnosesByCode(new GridColumnBuilder3<DiagnosisInsuranceDTO>(diagnosisRepoItem.PopupView));
+                DelegateCache.Instance.OrderDiagnosesByCode(new GridColumnBuilder3<DiagnosisInsuranceDTO>(diagnosisRepoItem.PopupView));
 
                 // A null DiagnosisIds yields an empty filter, so no diagnosis matches and the list
                 // is empty rather than unfiltered.
@@ -120,7 +120,7 @@ namespace App.Billing
                     ShowDropDown = ShowDropDown.DoubleClick
                 };
 
-                OrderPhysiciansByCodeThenName(new GridColumnBuilder3<OrderingPhysicianDTO>(orderingPhysicianRepoItem.PopupView));
+                DelegateCache.Instance.OrderPhysiciansByCodeThenName(new GridColumnBuilder3<OrderingPhysicianDTO>(orderingPhysicianRepoItem.PopupView));
 
                 orderingPhysicianRepoItem.DataSource = row.Parent.OrderingPhysicians ?? Enumerable.Empty<OrderingPhysicianDTO>();
                 diagnosisLookUpEditors.Add(key, orderingPhysicianRepoItem);

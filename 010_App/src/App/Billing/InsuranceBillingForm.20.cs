@@ -26,14 +26,14 @@ namespace App.Billing
         private async void btnNew_Click(object sender, EventArgs e)
         {
             // Single throws if the view holds no invoice or more than one.
-            InvoiceInsuranceDTO invoiceInsuranceDTO = invoiceInsurances.GetFormDataViewCollection().Single();
+            InvoiceInsuranceDTO invoiceInsuranceDTO = invoiceInsurances.GetVisibleRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
             using (OrderRequisitionForm2 orderForm = new OrderRequisitionForm2())
             {
                 // The splash stays up only while the order form is being built and closes before
                 // the order loads.
                 SplashHelper.CloseSplash(true);
-                await orderForm.LoadOrderAsync(invoiceInsuranceDTO.Id, this, true, OrderEditSource.Invoice);
+                await orderForm.ShowOrder(this, OrderEditSource.Invoice, invoiceInsuranceDTO.Id, true);
                 if (orderForm.DialogResult == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -75,9 +75,9 @@ namespace App.Billing
                 });
                 await Task.Run(delegate
                 {
-                    UpdateDiagnosisCharges(analysesChargesInOrder, existingCharges);
+                    DelegateCache.Instance.UpdateDiagnosisCharges(analysesChargesInOrder, existingCharges);
                 });
-                List<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetFormDataViewCollection().ToList<InvoiceInsuranceDTO>();
+                List<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetVisibleRows().ToList<InvoiceInsuranceDTO>();
                 UpdateChargeChecksums(invoices);
                 UpdateInvoiceChecksums(invoices);
                 Updated = true;

@@ -176,7 +176,7 @@ internal partial class InsuranceBillingForm : ScannerForm
 	private void StoreModifierCodes(string[] modifier)
 	{
 		// The same code array is assigned to every row returned by GetRows.
-		chargeInsurances.GetRows().ForEach(x => x.Modifiers = modifier);
+		chargeInsurances.GetRows().ToList().ForEach(x => x.Modifiers = modifier);
 
 		// Codes are stored comma-joined, such as "25,59"; a null array stores an empty string.
 		var stringJoin = (modifier != null ? string.Join(",", modifier) : string.Empty);

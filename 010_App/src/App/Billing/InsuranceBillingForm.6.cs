@@ -71,7 +71,7 @@ namespace App.Billing
             // Only rows not yet flagged are marked, so rows already marked are left as they are.
             invoiceInsurances.GetSelectedRows3()
                 .Where(DelegateCache.Instance.IsNotChargeLoaded)
-                .ForEach(DelegateCache.Instance.MarkChargesLoaded);
+                .ToList().ForEach(DelegateCache.Instance.MarkChargesLoaded);
 
             if (chargeInsurances.IsEditing)
             {
@@ -93,7 +93,7 @@ namespace App.Billing
 
             invoiceInsurances.GetSelectedRows3()
                 .Where(filter.IsIdIncluded)
-                .ForEach(DelegateCache.Instance.SetJobStatusTwo);
+                .ToList().ForEach(DelegateCache.Instance.SetJobStatusTwo);
 
             invoiceInsurances.SaveLayout();
             RefreshOnIdle();
@@ -119,7 +119,7 @@ namespace App.Billing
 
             invoiceInsurances.GetSelectedRows3()
                 .Where(filter.IsIdSelected)
-                .ForEach(DelegateCache.Instance.SetJobStatusTwoAgain);
+                .ToList().ForEach(DelegateCache.Instance.SetJobStatusTwoAgain);
 
             invoiceInsurances.SaveLayout();
             RefreshOnIdle();

@@ -16,7 +16,7 @@ namespace App.Billing
             // list. Unlike the charge grid, it also hooks a data-changed handler and turns auto
             // filter off.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceInsuranceDTO>())
-                .ConfigureGrid(ApplyInsuranceFilters)
+                .ConfigureGrid(DelegateCache.Instance.ApplyInsuranceFilters)
                 .OnDataChanged(ReloadIfNotLoaded)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
@@ -39,7 +39,7 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(215375),
                     Caption = ResourceStrings.GetString2(215595),
                     Image = Properties.Resources.Patient_img16,
-                    ClickEvent = OnItemClickThree
+                    ClickEvent = OnPatientAddressClick
                 })
                 .AddBarItem(new LISBarItem
                 {
@@ -56,14 +56,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(210307),
                             Caption = ResourceStrings.GetString2(15981),
                             Image = Properties.Resources.Cases,
-                            ClickEvent = OnItemClickOne
+                            ClickEvent = (sender, e) => OnLinkCasesClick()
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(210336),
                             Caption = ResourceStrings.GetString2(16329),
                             Image = Properties.Resources.Attachment,
-                            ClickEvent = OnItemClickTwo
+                            ClickEvent = (sender, e) => OnSelectDocumentsClick()
                         },
                         new LISBarItem
                         {
@@ -77,7 +77,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(337860),
                             Caption = ResourceStrings.GetString2(149997),
                             Image = Properties.Resources.Locations_16,
-                            ClickEvent = OnItemClickEleven
+                            ClickEvent = ShowInternalComments
                         },
                         new LISBarItem
                         {

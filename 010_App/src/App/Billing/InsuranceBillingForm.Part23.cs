@@ -11,6 +11,7 @@ using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Charges;
 
 namespace App.Billing
 {
@@ -66,11 +67,11 @@ namespace App.Billing
 			foreach (int invoiceId in invoiceIds)
 			{
 				// Ids not present in the data source, or a null data source, are skipped.
-				InvoiceInsuranceDTO invoice = this.invoiceInsurances.GetDataSource()?.Where(iv => iv.ReceiptId == invoiceId).FirstOrDefault();
+				InvoiceInsuranceDTO invoice = this.invoiceInsurances.GetVisibleRows()?.Where(iv => iv.ReceiptId == invoiceId).FirstOrDefault();
 				if (invoice != null)
 				{
-					invoice.Charges = charges.Where((ChargeInsuranceDTO ch) => ch.BillClientId == invoice.BillClientId).ToList();
-					Castle.Core.Internal.CollectionExtensions.ForEach(invoice.Charges, delegate(ChargeInsuranceDTO c)
+					invoice.Charges = charges.Where((ChargeInsuranceDTO ch) => ch.ClientId == invoice.ClientId).ToList();
+					invoice.Charges.ToList().ForEach( delegate(ChargeInsuranceDTO c)
 					{
 						c.InvoiceId = invoice.InvoiceId;
 					});
@@ -114,7 +115,7 @@ namespace App.Billing
 		List<int> orderIds = this.invoiceInsurances.GetRowIds().ToList();
 		// The editor receives InvoiceId values, while the reload below uses the grid's selected
 		// ids.
-		HashSet<int> value = new HashSet<int>(this.invoiceInsurances.GetRows().Select((InvoiceInsuranceDTO x) => x.InvoiceId));
+		HashSet<int> value = new HashSet<int>(this.invoiceInsurances.GetRows().Select((InvoiceInsuranceDTO x) => x.Id));
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
 		OrderSelectionHelper.EditPatientSelection(this, value);
 		// Shown again because the editor is opened while the earlier wait screen is up.

@@ -122,7 +122,7 @@ namespace App.Billing
 
         private async global::System.Threading.Tasks.Task SaveInvoicesAsync(global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> invoices) {
             
-            this.invoiceInsurances.SetItems(invoices);
+            this.invoiceInsurances.BindRows(invoices);
         }
 
         /// <summary>
@@ -307,7 +307,7 @@ namespace App.Billing
         private void InitializeInvoiceGrid() {
             // The invoice presenter is built on chargeGrid, and the charge presenter is built on
             // chargeGrid2 below.
-            this.invoiceInsurances = this.chargeGrid.CreatePresenter<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(this.BuildInvoiceInsuranceGrid);
+            this.invoiceInsurances = this.chargeGrid.CreateGridBuilder<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(this.BuildInvoiceInsuranceGrid);
 
             // Initialize the Missing Amount Reason
             var missingTypes = EnumItem.GetEnumItems<global::MIVITIX.Core.DataTransferObjects.Billing.Enums.MissingTypes>();
@@ -347,7 +347,7 @@ namespace App.Billing
             // created.
             modifiers = this.GetActiveModifiers().ToList();
 
-            this.chargeInsurances = this.chargeGrid2.CreatePresenter<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO>(this.BuildChargeInsuranceGrid);
+            this.chargeInsurances = this.chargeGrid2.CreateGridBuilder<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO>(this.BuildChargeInsuranceGrid);
 
             // Charge cells get their editors per row from HandleCustomRowCellEdit, so different
             // charges can use different lookups.

@@ -297,7 +297,7 @@ namespace App.Billing
                 // These are snapshots taken with ToList. Later changes to the grid selection do
                 // not affect the batch.
                 context.InvoiceInsurances = this.invoiceInsurances.GetRows().ToList();
-                context.ChargeInsurances = this.chargeInsuranceRules.GetCheckedItems().ToList();
+                context.ChargeInsurances = this.chargeInsuranceRules.GetRows().ToList();
                 context.InvoiceType = SettingsStore.GetBillingSetting().MaximumDXsAllowedPerInvoice;
                 // ShouldSave is true only when the setting is exactly Allow. Any other value gives
                 // false.

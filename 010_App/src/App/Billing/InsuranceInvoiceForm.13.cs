@@ -59,7 +59,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            var rowKeys = this.invoiceInsurances.GetFilteredInvoiceInsurances().Select(GetInvoiceRowKey).ToArray();
+            var rowKeys = this.invoiceInsurances.GetRowList().Select(DelegateCache.Instance.GetInvoiceRowKey).ToArray();
             await this.QueueReorderChargeIdsAsync(rowKeys);
 
             SplashHelper.CloseSplash(true);
@@ -73,7 +73,7 @@ namespace App.Billing
             {
                 var updatedInvoiceInsurances = await Task.Run(() => serviceProxy.GetInvoiceInsurancesByOrderRequisitionIds(orderRequisitionIds));
 
-                foreach (var invoiceInsurance in this.invoiceInsurances.GetAllInvoiceInsurances().Where(c => IsOrderSelected(orderRequisitionIds, c)))
+                foreach (var invoiceInsurance in this.invoiceInsurances.GetVisibleRows().Where(c => IsOrderSelected(orderRequisitionIds, c)))
                 {
                     var tempInvoiceInsurance = updatedInvoiceInsurances.FirstOrDefault(c => c.OrderNumber == invoiceInsurance.OrderNumber);
                     if (tempInvoiceInsurance != null)
@@ -105,19 +105,19 @@ namespace App.Billing
                 await this.SubmitIdsAsync(orderRequisitionIds);
                 // Only filtered invoices whose ids were submitted count as processed, so hidden
                 // rows are not passed on.
-                processedInvoiceInsurances = this.invoiceInsurances.GetFilteredInvoiceInsurances().Where(c => IsListed(orderRequisitionIds, c)).ToList();
+                processedInvoiceInsurances = this.invoiceInsurances.GetRowList().Where(c => IsListed(orderRequisitionIds, c)).ToList();
             }
             else
             {
-                var slotNumbers = this.invoiceInsurances.GetFilteredInvoiceInsurances().Select(GetInvoiceSlotNumber).ToArray();
+                var slotNumbers = this.invoiceInsurances.GetRowList().Select(DelegateCache.Instance.GetInvoiceSlotNumber).ToArray();
                 await this.SubmitIdsAsync(slotNumbers);
-                processedInvoiceInsurances = this.invoiceInsurances.GetFilteredInvoiceInsurances().ToList();
+                processedInvoiceInsurances = this.invoiceInsurances.GetRowList().ToList();
             }
 
             this.QueueChargeLoad();
             // Only processed invoices still pending review go on for processing; the charge load
             // is queued first.
-            this.ProcessSelectedInvoices(processedInvoiceInsurances.Where(IsJobPendingReview).ToList());
+            this.ProcessSelectedInvoices(processedInvoiceInsurances.Where(DelegateCache.Instance.IsJobPendingReview).ToList());
 
             SplashHelper.CloseSplash(true);
         }

@@ -21,7 +21,7 @@ namespace App.Billing
             {
                 // Captured before the status change, so selection can be restored after the grids
                 // refresh; Distinct keeps one entry per order number.
-                var insuranceIds = this.chargeInsuranceRules.GetSelected().Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, int>(DelegateCache.Instance.GetChargeOrderNumber).Distinct().ToList();
+                var insuranceIds = this.chargeInsuranceRules.GetRows().Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, int>(DelegateCache.Instance.GetChargeOrderNumber).Distinct().ToList();
 
                 context.ChargeIds = this.chargeInsuranceRules.GetRowIds().ToList();
 
@@ -31,7 +31,7 @@ namespace App.Billing
 
                 // Only invoices whose charges are all settled qualify; this runs after the status
                 // update and selection save so it sees the new charge states.
-                var billingIds = this.invoiceInsurances.GetAll().Where<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(DelegateCache.Instance.HasAllSettledCharges).Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceKey).ToList();
+                var billingIds = this.invoiceInsurances.GetVisibleRows().Where<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(DelegateCache.Instance.HasAllSettledCharges).Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceKey).ToList();
 
                 context.BillingIds = billingIds;
 
@@ -61,7 +61,7 @@ namespace App.Billing
 
         private async void ConfirmInvoiceUpdateItemClick(object sender, EventArgs e)
         {
-            var selectedInvoices = this.invoiceInsurances.GetSelected().ToList();
+            var selectedInvoices = this.invoiceInsurances.GetRows().ToList();
             global::App.Billing.SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
             // Background work is cancelled while the modal dialog is open, then restarted with a

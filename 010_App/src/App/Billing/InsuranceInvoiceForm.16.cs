@@ -59,7 +59,7 @@ namespace App.Billing
         private async void OnPatientAddressItemClick(object sender, EventArgs e)
         {
             InsuranceGroupState groupState = new InsuranceGroupState();
-            IEnumerable<InvoiceInsuranceDTO> selectedInsurances = invoiceInsurances.GetSelectedInsurances();
+            IEnumerable<InvoiceInsuranceDTO> selectedInsurances = invoiceInsurances.GetRows();
             // The dialog is told whether every selected insurance shares one client key; one
             // client gives a count of exactly 1.
             bool singleClient = selectedInsurances.GroupBy(DelegateCache.Instance.ToClientKey).Count() == 1;
@@ -72,7 +72,7 @@ namespace App.Billing
                 // The save set is taken from all insurances that match a selected patient, not
                 // just the selected rows, so unselected invoices of the same patients are saved as
                 // well.
-                IEnumerable<int> invoiceIds = invoiceInsurances.GetAllInsurances()
+                IEnumerable<int> invoiceIds = invoiceInsurances.GetVisibleRows()
                     .Where(groupState.MatchesPatient)
                     .Select(DelegateCache.Instance.GetInvoiceId);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);

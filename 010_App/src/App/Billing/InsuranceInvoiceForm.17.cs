@@ -50,12 +50,12 @@ namespace App.Billing
         private async void EditSelectedOrder()
         {
             // Single throws unless exactly one insurance is selected.
-            InvoiceInsuranceDTO insurance = invoiceInsurances.GetSelectedInsurances().Single();
+            InvoiceInsuranceDTO insurance = invoiceInsurances.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
             using (OrderRequisitionForm2 form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await form.LoadOrderAsync(insurance.Id, this, true, OrderEditSource.Default);
+                await form.ShowOrder(this, OrderEditSource.Default, insurance.Id, true);
                 if (form.DialogResult != DialogResult.OK)
                 {
                     // A cancelled edit skips the save and keeps the current grid selection.
@@ -76,7 +76,7 @@ namespace App.Billing
             if (formStatus == InvoiceFormStatus.New)
             {
                 InvoiceInsuranceContext context = new InvoiceInsuranceContext();
-                context.Invoices = invoiceInsurances.GetSelectedInsurances();
+                context.Invoices = invoiceInsurances.GetRows();
                 using (context.InvoiceService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceService>())
                 {
                     // Required results are loaded on a worker thread. If any are missing, no

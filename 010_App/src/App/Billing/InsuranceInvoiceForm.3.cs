@@ -76,7 +76,7 @@ namespace App.Billing
             // The physician list comes only when every selected charge belongs to one patient,
             // taken from the first invoice row for that patient; mixed patients give null.
             var orderPhysicians = distinctPatientIds.Count == 1
-                ? invoiceInsurances.GetRows().FirstOrDefault(x => x.PatientId == distinctPatientIds.First())
+                ? invoiceInsurances.GetRows().FirstOrDefault(x => x.PatientID == distinctPatientIds.First())
                     ?.OrderingPhysicians
                 : null;
 

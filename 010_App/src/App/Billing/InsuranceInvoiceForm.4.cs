@@ -101,7 +101,7 @@ namespace App.Billing
         {
             // Insurances with no charges are skipped before flattening, so SelectMany never sees
             // an empty or missing charge list.
-            var chargesInsurance = insuranceInformation.Where(insurance => insurance.ChargesInsurance.HasContent())
+            var chargesInsurance = insuranceInformation.Where(insurance => insurance.Charges.HasContent())
                                                        .SelectMany(insurance => insurance.ChargesInsurance)
                                                        .ToList();
 

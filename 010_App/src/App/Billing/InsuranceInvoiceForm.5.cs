@@ -308,8 +308,8 @@ namespace App.Billing
                                 var creationParameter = new OrderCreationParameter()
                                 {
                                     Id = order.Id,
-                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.LIS).ConnectionString,
-                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.OCLLISSchedule).ConnectionString,
+                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
                                     OrderMainTab = mainTab,
                                     IsUpdate = false,
                                     CreateDocument = SettingsStore.GetGeneralSetting().CreateAutomaticOrderDocuments,
@@ -318,8 +318,8 @@ namespace App.Billing
                                 var billingParameter = new OrderBillingParameter()
                                 {
                                     Id = order.Id,
-                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.LIS).ConnectionString,
-                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.OCLLISSchedule).ConnectionString,
+                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
                                     HeaderBillingStatus = mainTab.BillingStatus
                                 };
                                 var validate = HangfireBackgroundService.EnqueueOrderJob(creationParameter, billingParameter);
@@ -339,8 +339,8 @@ namespace App.Billing
                             var parameters = new OrderBillingParameter()
                             {
                                 Id = order.Id,
-                                LISConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.LIS).ConnectionString,
-                                HangfireConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.OCLLISSchedule).ConnectionString,
+                                LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
                             };
                             HangfireBackgroundService.EnqueueOrderBillingJob(parameters);
                         }
@@ -350,8 +350,8 @@ namespace App.Billing
                         var success = HangfireBackgroundService.EnqueueOrderBillingJob(new OrderBillingParameter()
                         {
                             Id = order.Id,
-                            LISConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.LIS).ConnectionString,
-                            HangfireConnectionString = ProfileService.Instance.GetSqlConnection(DatabaseNames.OCLLISSchedule).ConnectionString,
+                            LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                            HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
                         });
                         break;
                     // Any status not handled here throws, and that stops dispatch for the

@@ -25,7 +25,7 @@ namespace App.Billing
             // this grid registers a data-changed callback: a change to the invoice data runs
             // RefreshAsync, while the charge grid below has no such hook.
             IGridView<InvoiceInsuranceDTO> gridViewDetails = gridView.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceInsuranceDTO>())
-                .ConfigureGrid(ConfigureInsuranceColumns)
+                .ConfigureGrid(DelegateCache.Instance.ConfigureInsuranceColumns)
                 .OnDataChanged(new Action(RefreshAsync))
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false);
@@ -55,7 +55,7 @@ namespace App.Billing
                 Name = "PatientOpen",
                 Caption = "Open Patient",
                 Image = global::LIS.Properties.Resources.Patient_img16,
-                ClickEvent = new ItemClickEventHandler(OnCancelClickAsync)
+                ClickEvent = (sender, e) => EditPatientsAndRefresh()
             });
             // This item has Children and no ClickEvent of its own, so it acts as a submenu. The
             // same Name, "MoveTo", is used again on the charge grid. The two items live on
@@ -72,14 +72,14 @@ namespace App.Billing
                         Name = "CaseOpen",
                         Caption = "Case",
                         Image = global::LIS.Properties.Resources.Cases,
-                        ClickEvent = new ItemClickEventHandler(OnRefreshClickAsync)
+                        ClickEvent = (sender, e) => LinkCasesAndRefresh()
                     },
 
                      new LISBarItem{
                         Name = "DocumentsOpen",
                         Caption = "Documents",
                         Image = global::LIS.Properties.Resources.Attachment,
-                        ClickEvent = new ItemClickEventHandler(OnDeleteClickAsync)
+                        ClickEvent = (sender, e) => SelectOrderDocumentsAndRefresh()
                     },
 
                     new LISBarItem{
@@ -93,14 +93,14 @@ namespace App.Billing
                         Name = "FacilityOpen",
                         Caption = "Facility",
                         Image = global::LIS.Properties.Resources.Locations_16,
-                        ClickEvent = new ItemClickEventHandler(OnCopyClickAsync)
+                        ClickEvent = new ItemClickEventHandler(OnAddCommentItemClick)
                     },
 
                     new LISBarItem{
                         Name = "ExceptionOpen",
                         Caption = "Exceptions",
                         Image = global::LIS.Properties.Resources.no_charge,
-                        ClickEvent = new ItemClickEventHandler(OnExportClickAsync)
+                        ClickEvent = (sender, e) => Menu_BindingChargesByMRN()
                     },
 
                     new LISBarItem{
@@ -143,7 +143,7 @@ namespace App.Billing
                                 Name = "ProcedureOpen",
                                 Caption = "Procedures",
                                 Image = global::LIS.Properties.Resources.Procedure_img16,
-                                ClickEvent = new ItemClickEventHandler(ItemClickAsync04)
+                                ClickEvent = new ItemClickEventHandler(EditProceduresItem_ItemClick)
                             },
 
                             new LISBarItem{
@@ -199,7 +199,7 @@ namespace App.Billing
                         Name = "ReBill",
                         Caption = "Rebill",
 
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync11)
+                        ClickEvent = new ItemClickEventHandler(OnBillingStatusItemClick)
                     },
 
                     new LISBarItem
@@ -207,7 +207,7 @@ namespace App.Billing
                         Name = "ReportAdditionalData",
                         Caption = "Report Additional Data",
                         Image = global::LIS.Properties.Resources.Reports_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync12)
+                        ClickEvent = new ItemClickEventHandler(RequiredResultsReport_ItemClick)
                     },
 
                     new LISBarItem
@@ -223,7 +223,7 @@ namespace App.Billing
                         Name = "ClaimValidation",
                         Caption = "Claim Validation",
                         Image = global::LIS.Properties.Resources.Auto_validation_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync14)
+                        ClickEvent = new ItemClickEventHandler(OnSendToBillingPreviewItemClick)
                     }
                 }
             });
@@ -284,7 +284,7 @@ namespace App.Billing
                         Name = "OpenException",
                         Caption = "Exception",
                         Image = global::LIS.Properties.Resources.no_charge,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync17)
+                        ClickEvent = (sender, e) => Menu_BindingChargesByMRN()
                     },
 
                     new LISBarItem{
@@ -311,7 +311,7 @@ namespace App.Billing
                     new LISBarItem{
                         Name = "SystemID",
                         Caption = "System ID",
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync18)
+                        ClickEvent = new ItemClickEventHandler(OnBillingStatusItemClick)
                     },
                     
                 }

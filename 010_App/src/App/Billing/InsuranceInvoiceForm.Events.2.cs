@@ -71,7 +71,7 @@ namespace App.Billing
                 await Task.Run(scope.AddPhysicianToCharges);
 
                 SplashHelper.CloseSplash(true);
-                chargeInsuranceRules.RefreshData();
+                chargeInsuranceRules.RefreshView();
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace App.Billing {
 
     using DevExpress.XtraGrid.Views.Grid;
@@ -296,7 +297,7 @@ namespace App.Billing {
             // with no match in updatedItems, and matches without charges, are skipped.
             foreach (var modified in invoices) {
                 var returnedItem = updatedItems.Find(ins => ins.Id == modified.Id);
-                returnedItem?.Charges?.ForEach(cd => cd.Parent = returnedItem);
+                returnedItem?.Charges?.ToList().ForEach(cd => cd.Parent = returnedItem);
             }
         }
 

@@ -45,7 +45,7 @@ namespace App.Billing
         {
             // First throws when no charge row is selected, so the item needs at least one selected
             // charge. Only the first selected charge is opened.
-            ChargeInsuranceDTO charge = chargeInsuranceRules.GetSelected().First();
+            ChargeInsuranceDTO charge = chargeInsuranceRules.GetRows().First();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
@@ -85,17 +85,17 @@ namespace App.Billing
             // The data is reloaded only after an editor reports a change. Invoices whose job is
             // still unresolved are then processed again.
             await LoadAsync();
-            ProcessSelectedInvoices(invoiceInsurances.GetAll().Where(IsJobUnresolved).ToList());
+            ProcessSelectedInvoices(invoiceInsurances.GetVisibleRows().Where(DelegateCache.Instance.IsJobUnresolved).ToList());
         }
 
         private async void RemoveChargesItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The selected charges are copied first so the grid source is not enumerated while
             // RemoveAll changes it.
-            List<ChargeInsuranceDTO> charges = chargeInsuranceRules.GetSelected().ToList();
+            List<ChargeInsuranceDTO> charges = chargeInsuranceRules.GetRows().ToList();
             chargeInsuranceRules.FilterRows(charge => charges.Contains(charge));
 
-            InvoiceInsuranceDTO[] invoices = invoiceInsurances.GetSelected().ToArray();
+            InvoiceInsuranceDTO[] invoices = invoiceInsurances.GetRows().ToArray();
             foreach (ChargeInsuranceDTO charge in charges)
             {
                 // First throws if a removed charge belongs to none of the selected invoices, so
@@ -109,8 +109,8 @@ namespace App.Billing
 
             // This query is deferred. Each Contains call during RemoveAll and the queueing call
             // below runs it again over the invoices array.
-            IEnumerable<int> invoiceIds = invoices.Where(AllChargesNotPending).Select(GetInvoiceRowId);
-            invoiceInsurances.FilterRows(invoice => invoiceIds.Contains(GetInvoiceRowId(invoice)));
+            IEnumerable<int> invoiceIds = invoices.Where(DelegateCache.Instance.AllChargesNotPending).Select(DelegateCache.Instance.GetInvoiceRowId);
+            invoiceInsurances.FilterRows(invoice => invoiceIds.Contains(DelegateCache.Instance.GetInvoiceRowId(invoice)));
 
             await QueueReorderChargeIdsAsync(invoiceIds);
 

@@ -20,7 +20,7 @@ namespace App.Billing
             {
                 var pendingReviewIds = await Task<List<int>>.Run(() =>
                 {
-                    return invoiceService.GetPendingReviewIds();
+                    return invoiceService.GetInvoicesIdsWithPendingReviewPayments();
                 });
                 using (var transactionsForm = new BillingTransactionsForm(true, t => pendingReviewIds.Contains(t.Id), true, false, BillingTransactionsForm.FormKinds.Off, false, null))
                 {
@@ -70,9 +70,9 @@ namespace App.Billing
                         if (!existingIdentifiers.Contains(payment.PaymentIdentifier))
                             newPayments.Add(payment);
                     }
-                    invoiceTransactions.AddRange(newPayments);
+                    invoiceTransactions.RemoveRow(newPayments);
                 }
-                invoiceTransactions.ResetBindings();
+                invoiceTransactions.RefreshView();
                 expressGrid.EnableSelection(false);
                 expressGrid.UnSelectAllRow();
             }
@@ -95,15 +95,15 @@ namespace App.Billing
                     var duplicatedTransactionReport = await
                         Task<IList<PaymentInsuranceDTO>>.Run(() =>
                         {
-                            return paymentService.GetInvoiceInfos(invoiceIds);
+                            return paymentService.GetInvoicesInfo(invoiceIds);
                         });
                     if (duplicatedTransactionReport.Any())
                     {
                         foreach (var targetPayment in duplicatedTransactionReport)
                             invoiceTransactions.FilterRows(x => x.PaymentIdentifier == targetPayment.PaymentIdentifier);
-                        invoiceTransactions.AddRange(duplicatedTransactionReport.ToList());
+                        invoiceTransactions.RemoveRow(duplicatedTransactionReport.ToList());
                     }
-                    invoiceTransactions.ResetBindings();
+                    invoiceTransactions.RefreshView();
                     expressGrid.EnableSelection(false);
                     expressGrid.UnSelectAllRow();
                 }

@@ -22,7 +22,7 @@ namespace App.Billing
     {
         private async Task SavingData(List<PaymentInsuranceDTO> _selectedDataTransferObjects)
         {
-            using (IPaymentInsuranceService serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
+            using (var serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
             {
                 // The method info is read on the UI thread, and the service gets it before saving,
                 // inside the background task.
@@ -52,7 +52,7 @@ namespace App.Billing
             List<int> _invoiceIds = _selectedDataTransferObjects.Where(x => !(x.SaveProcess == true && x.IsPendingForPayment == true)).Select(x => x.ObjectProviderIdentifier).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (IPaymentInsuranceService serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
+            using (var serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
             {
                 // Recalculate mode reloads every id as editable data and skips the imported and
                 // invoiced split.
@@ -69,7 +69,7 @@ namespace App.Billing
                         // twice.
                         invoiceTransactions.FilterRows(next => next == dto);
                     }
-                    invoiceTransactions.AddRange(_invoices.ToList());
+                    invoiceTransactions.RemoveRow(_invoices.ToList());
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace App.Billing
                         {
                             invoiceTransactions.FilterRows(next => next == dto);
                         }
-                        invoiceTransactions.AddRange(_notValidReg.ToList());
+                        invoiceTransactions.RemoveRow(_notValidReg.ToList());
                     }
 
                     if (_invoiceIds.Any())
@@ -96,7 +96,7 @@ namespace App.Billing
                         {
                             invoiceTransactions.FilterRows(next => next == dto);
                         }
-                        invoiceTransactions.AddRange(_dataTransferObjectsCrossTable.ToList());
+                        invoiceTransactions.RemoveRow(_dataTransferObjectsCrossTable.ToList());
                     }
                 }
 
@@ -114,7 +114,7 @@ namespace App.Billing
         private async void SelectAllDataTransferObjects()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            List<int> _ids = invoiceTransactions.GetAll().Select(s => s.ObjectProviderIdentifier).ToList();
+            List<int> _ids = invoiceTransactions.GetVisibleRows().Select(s => s.ObjectProviderIdentifier).ToList();
             await this.ConfirmPaymentsAsync(_ids);
             expressGrid.UnSelectAllRow();
             chargeGrid.Clear();

@@ -26,7 +26,7 @@ namespace App.Billing {
 
         private async Task PostPaymentInsurancesAsync(
         ) {
-            List<PaymentInsuranceDTO> testServiceDtos = invoiceTransactions.GetSelectedPaymentInsurances().ToList();
+            List<PaymentInsuranceDTO> testServiceDtos = invoiceTransactions.GetRows().ToList();
             var paymentMethodInfo = paymentMethod.PaymentMethodInfo;
 
             // The selection and payment method are read on the UI thread before the background
@@ -36,7 +36,7 @@ namespace App.Billing {
                     .Get<IProviderService>()
                     .Create<PaymentInsuranceService>();
 
-                paymentInsuranceService.UpdatePostedPayments(testServiceDtos, paymentMethodInfo);
+                paymentInsuranceService.UpdatePostPayments(testServiceDtos, paymentMethodInfo);
             });
 
             // Billing status is updated only after the posted payments have been saved, using the
@@ -52,7 +52,7 @@ namespace App.Billing {
 
         private async Task MarkPaymentInsurancesPaidAsync(
         ) {
-            List<PaymentInsuranceDTO> testServiceDtos = invoiceTransactions.GetSelectedPaymentInsurances().ToList();
+            List<PaymentInsuranceDTO> testServiceDtos = invoiceTransactions.GetRows().ToList();
 
             // The service is disposed only after the awaited update completes, so it stays alive
             // for the whole background call.
@@ -75,7 +75,7 @@ namespace App.Billing {
                 .Create<InvoiceInsuranceService>()) {
                 // Invoice detail ids already pending review; the user is asked about these only if
                 // the current selection contains any of them.
-                List<int> oldInvoiceDetailIds = await Task.Run(() => invoiceInsuranceService.GetPendingReviewInvoiceIds());
+                List<int> oldInvoiceDetailIds = await Task.Run(() => invoiceInsuranceService.GetInvoicesIdsWithPendingReviewPayments().ToList());
                 List<int> res2InvoiceDetailIds = selectedIds.ToList();
                 List<int> intersects = res2InvoiceDetailIds.Intersect(oldInvoiceDetailIds).ToList();
 

@@ -26,10 +26,10 @@ namespace App.Billing
             // The id lists are built on the calling thread; only the assignments to _taskCompleted
             // run on the pool thread, so the caller must not change the payment list while the
             // task runs.
-            var paymentIds = paymentInsuranceDbo.Select(payment => payment.ID).ToList();
+            var paymentIds = paymentInsuranceDbo.Select(payment => payment.Id).ToList();
             // Payments with a null charge list add nothing instead of throwing; every charge still
             // needs a ServiceLine and Transaction, or the background task faults.
-            var charges = paymentInsuranceDbo.SelectMany(payment => payment.PaymentInsuranceCharges ?? Enumerable.Empty<PaymentInsuranceChargesDTO>());
+            var charges = paymentInsuranceDbo.SelectMany(payment => payment.Charges ?? Enumerable.Empty<PaymentInsuranceChargesDTO>());
             return Task.Run(() =>
             {
                 _taskCompleted.payment_Ids = paymentIds;
@@ -64,7 +64,7 @@ namespace App.Billing
             {
                 // Any failure here is logged and swallowed, so the form closes instead of
                 // throwing.
-                ex.WriteErrorLog();
+                LISLogger.WriteErrorLog(ex);
             }
         }
 
@@ -78,7 +78,7 @@ namespace App.Billing
             // Only selected payments still among the grid rows are counted; a null charge list
             // counts as no charges.
             var paymentInsuranceCharges = invoiceTransactions.GetSelectedRows3()
-                .Where(payment => paymentOrderIds.Contains(payment.ID))
+                .Where(payment => paymentOrderIds.Contains(payment.Id))
                 .SelectMany(x => (x.PaymentInsuranceCharges ?? Enumerable.Empty<PaymentInsuranceChargesDTO>())).ToArray();
             // The sums are tested, not single charges, so a charge of 50 paid and one of -50 paid
             // give 0 and count as nothing to post.
@@ -94,7 +94,7 @@ namespace App.Billing
         /// <param name="paymentIds"></param>
         private void RemovePaymentsById(IEnumerable<int> paymentIds)
         {
-            invoiceTransactions.FilterRows(payment => paymentIds.Contains(payment.ID));
+            invoiceTransactions.FilterRows(payment => paymentIds.Contains(payment.Id));
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace App.Billing
             var paymentIds = invoiceTransactions.GetRowIds();
             // The id list is taken before filtering, so the filter keeps exactly the rows shown
             // now.
-            invoiceTransactions.FilterRows(payment => paymentIds.Contains(payment.ID));
+            invoiceTransactions.FilterRows(payment => paymentIds.Contains(payment.Id));
         }
 
         /// <summary>

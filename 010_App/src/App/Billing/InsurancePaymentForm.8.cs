@@ -21,24 +21,24 @@ namespace App.Billing
         {
             // Identifier, type, description, code, units and billed amount are added with no
             // handlers, so editing them triggers no recalculation.
-            builder.AddTextColumn(x => x.Id, ConfigureChargeCount, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Position, ConfigureChargePosition, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.ChargeTypeFormat, ConfigureChargeCode, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Description, ConfigureChargeDescription, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.CptCode, ConfigureChargeNote, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.NumberOfUnits, ConfigureChargeSequence, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Billed, FormatChargeAmount, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.InsAdjusted, FormatChargeLabel, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.InsRemarks, FormatChargeCaption, null, null, null, null, false, Priority2.None, null, false)
-                .AddFormattedTextColumn(x => x.Deductible, ConfigureChargeUnitPrice, OnInvoiceCellChanged, null, null)
-                .AddFormattedTextColumn(x => x.CoIns, ConfigureChargeTax, OnInvoiceCellChanged, null, null)
-                .AddFormattedTextColumn(x => x.CoPay, ConfigureChargeDiscount, OnInvoiceCellChanged, null, null)
-                .AddTextColumn(x => x.Adjusted, FormatChargeNetAmount, null, null, null, null, false, Priority2.None, null, false)
-                .AddFormattedTextColumn(x => x.Adjustment, ConfigureChargeSummary, OnInvoiceCellChanged, ValidateGridCell, null)
-                .AddTextColumn(x => x.TotalPaid, FormatChargeTotal, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.OtherPayment, FormatChargeBalance, null, null, null, null, false, Priority2.None, null, false)
-                .AddFormattedTextColumn(x => x.Payment, ConfigureChargeCredit, OnInvoiceCellChanged, ValidateGridCell, null)
-                .AddTextColumn(x => x.Balance, FormatChargeOrigin, null, null, null, null, false, Priority2.None, null, false);
+            builder.AddTextColumn(x => x.Id, PredicateCache.Instance.ConfigureChargeCount, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Position, PredicateCache.Instance.ConfigureChargePosition, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.ChargeTypeFormat, PredicateCache.Instance.ConfigureChargeCode, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Description, PredicateCache.Instance.ConfigureChargeDescription, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.CptCode, PredicateCache.Instance.ConfigureChargeNote, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.NumberOfUnits, PredicateCache.Instance.ConfigureChargeSequence, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Billed, PredicateCache.Instance.FormatChargeAmount, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.InsAdjusted, PredicateCache.Instance.FormatChargeLabel, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.InsRemarks, PredicateCache.Instance.FormatChargeCaption, null, null, null, null, false, Priority2.None, null, false)
+                .AddFormattedTextColumn(x => x.Deductible, PredicateCache.Instance.ConfigureChargeUnitPrice, OnInvoiceCellChanged, null, null)
+                .AddFormattedTextColumn(x => x.CoIns, PredicateCache.Instance.ConfigureChargeTax, OnInvoiceCellChanged, null, null)
+                .AddFormattedTextColumn(x => x.CoPay, PredicateCache.Instance.ConfigureChargeDiscount, OnInvoiceCellChanged, null, null)
+                .AddTextColumn(x => x.Adjusted, PredicateCache.Instance.FormatChargeNetAmount, null, null, null, null, false, Priority2.None, null, false)
+                .AddFormattedTextColumn(x => x.Adjustment, PredicateCache.Instance.ConfigureChargeSummary, OnInvoiceCellChanged, ValidateGridCell, null)
+                .AddTextColumn(x => x.TotalPaid, PredicateCache.Instance.FormatChargeTotal, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.OtherPayment, PredicateCache.Instance.FormatChargeBalance, null, null, null, null, false, Priority2.None, null, false)
+                .AddFormattedTextColumn(x => x.Payment, PredicateCache.Instance.ConfigureChargeCredit, OnInvoiceCellChanged, ValidateGridCell, null)
+                .AddTextColumn(x => x.Balance, PredicateCache.Instance.FormatChargeOrigin, null, null, null, null, false, Priority2.None, null, false);
         }
     }
 }

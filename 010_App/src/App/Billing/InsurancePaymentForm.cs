@@ -224,7 +224,7 @@ namespace App.Billing
 
 		void InitializeInvoiceGrid()
 		{
-			invoiceTransactions = expressGrid.CreatePresenter<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(new System.Action<IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>>(ConfigurePaymentInsuranceGrid));
+			invoiceTransactions = expressGrid.CreateGridBuilder<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(new System.Action<IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>>(ConfigurePaymentInsuranceGrid));
 			expressGrid.RowSelected += new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.RowSelectedHandler(UpdateButtonStates);
 		}
 
@@ -241,7 +241,7 @@ namespace App.Billing
 
 		void InitializeChargesGrid()
 		{
-			charges = chargeGrid.CreatePresenter<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>(new System.Action<IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>>(ConfigureGrid));
+			charges = chargeGrid.CreateGridBuilder<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>(new System.Action<IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>>(ConfigureGrid));
 			chargeGrid.RowSelected += new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.RowSelectedHandler(OnChargeRowSelected);
 		}
 

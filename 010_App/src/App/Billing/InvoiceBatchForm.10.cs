@@ -74,7 +74,7 @@ namespace App.Billing
             using (loader.ResponsibilityService)
             {
                 List<InvoiceClientPatientDTO> invoices = await Task.Run<List<InvoiceClientPatientDTO>>(new Func<List<InvoiceClientPatientDTO>>(loader.LoadInvoicesById));
-                this.invoiceList.AddRange(invoices);
+                this.invoiceList.RemoveRow(invoices);
                 // Charges are recalculated before checksums, since the checksums are computed over
                 // these newly added invoices.
                 this.RecalculateCharges(invoices);
@@ -105,7 +105,7 @@ namespace App.Billing
                 using (loader.ResponsibilityService)
                 {
                     List<InvoiceClientPatientDTO> invoices = await Task.Run<List<InvoiceClientPatientDTO>>(new Func<List<InvoiceClientPatientDTO>>(loader.LoadInvoicesForOrders));
-                    this.invoiceList.AddRange(invoices);
+                    this.invoiceList.RemoveRow(invoices);
                     this.RecalculateCharges(invoices);
                     this.RecalculateInvoiceChecksums(invoices);
                     // The filter is reapplied after the new invoices are added so they follow the

@@ -28,7 +28,7 @@ namespace App.Billing
             List<ChargeClientPatientDTO> charges = closure.Invoices
                 .SelectMany<InvoiceClientPatientDTO, ChargeClientPatientDTO>(DelegateCache.Instance.GetCharges)
                 .ToList();
-            chargeList.SetDataSource(charges);
+            chargeList.BindRows(charges);
             chargeList.ResetFilter(true);
             // Without edit rights the charge list is limited to one status, and the ResetFilter
             // call above clears any earlier column filter first.
@@ -67,7 +67,7 @@ namespace App.Billing
         private async void SaveAndRefreshInvoices()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
-            await SaveChangesAsync(true, false);
+            await ProcessInvoicesAsync(true, false);
             ApplyInvoiceFilter();
             // The splash closes only after the save and the filter have finished.
             SplashHelper.CloseSplash(true);

@@ -52,7 +52,7 @@ namespace App.Billing
             {
                 // The affected rows are removed before the fetch, so fresh patient data replaces
                 // them rather than duplicating them. If the fetch throws, those rows stay removed.
-                invoiceList.RemoveInvoices(x => allIds.Contains(x.LisId));
+                invoiceList.FilterRows(x => allIds.Contains(x.LisId));
 
                 using (var invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
                 {

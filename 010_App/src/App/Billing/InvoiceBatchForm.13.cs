@@ -31,14 +31,14 @@ namespace App.Billing {
                     }).ConfigureAwait(true);
                 }
                 // The grid is updated locally so that it matches the status written by the service
-                // before SaveChangesAsync runs.
+                // before ProcessInvoicesAsync runs.
                 invoiceList.SetSelectedValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Yes);
                 var orderIds = invoices.Select(GetLisIdEleventh).ToList();
                 invoiceList.SetValueForIds(orderIds, ResourceStrings.GetString2(409556), OrderRequisitionStatus.None);
                 // The tracked selection is cleared before saving, so the save and reload start
                 // from an empty selection.
                 selectedIds = new List<int>();
-                await SaveChangesAsync(false, false).ConfigureAwait(true);
+                await ProcessInvoicesAsync(false, false).ConfigureAwait(true);
                 invoiceGrid.UnSelectAllRow();
                 chargeGrid.Clear();
                 SplashHelper.CloseSplash(true);
@@ -51,7 +51,7 @@ namespace App.Billing {
             // returns.
             var linkedCases = await CaseLinkHelpers.LinkOrderCasesAsync(this, ids.ToArray()).ConfigureAwait(true);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveChangesAsync(false, false).ConfigureAwait(true);
+            await ProcessInvoicesAsync(false, false).ConfigureAwait(true);
             SplashHelper.CloseSplash(true);
         }
 
@@ -63,7 +63,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
             var resultQuestionSave = OrderSelectionHelper.EditPatientSelection(this, patientIds);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveChangesAsync(false, false).ConfigureAwait(true);
+            await ProcessInvoicesAsync(false, false).ConfigureAwait(true);
             invoiceGrid.UnSelectAllRow();
             chargeGrid.Clear();
             SplashHelper.CloseSplash(true);
@@ -116,7 +116,7 @@ namespace App.Billing {
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveChangesAsync(false, false).ConfigureAwait(true);
+            await ProcessInvoicesAsync(false, false).ConfigureAwait(true);
             SplashHelper.CloseSplash(true);
         }
     }

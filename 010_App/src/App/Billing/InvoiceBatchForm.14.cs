@@ -42,7 +42,7 @@ namespace App.Billing
             // caption shown during the selection step.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Both flags are passed as false, matching every other edit handler here.
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -57,7 +57,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -70,7 +70,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -83,7 +83,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -99,7 +99,7 @@ namespace App.Billing
             {
                 // First throws if a removed charge's invoice is not among the selected invoices.
                 MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice = invoices.First(
-                    item => item.ClientPatientInvoiceId == removedCharge.InvoiceId);
+                    item => item.InvoiceId == removedCharge.Parent.InvoiceId);
                 var remainingCharges =
                     new System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>();
                 // A new list is assigned rather than removing from the existing collection, so the
@@ -108,7 +108,7 @@ namespace App.Billing
                     invoice.Charges.
                         ToList();
                 remainingCharges.RemoveAll(
-                    item => item.ClientPatientChargeId == removedCharge.ClientPatientChargeId);
+                    item => item.ChargeId == removedCharge.ChargeId);
                 invoice.Charges = remainingCharges;
             }
             // Only invoices that still hold charges are kept; emptied invoices are neither removed
@@ -116,12 +116,12 @@ namespace App.Billing
             var ids =
                 invoices.Where(
                     invoice => invoice.Charges.Any()).Select(
-                    invoice => invoice.ClientPatientInvoiceId)
+                    invoice => invoice.InvoiceId)
                     .ToArray();
             // Those invoices are dropped from the list and then loaded again by id, so they show
             // their reloaded state.
             invoiceList.FilterRows(
-                invoice => ids.Contains(invoice.ClientPatientInvoiceId));
+                invoice => ids.Contains(invoice.InvoiceId));
             await this.ApplyIdsAsync(ids);
             chargeGrid.UnSelectAllRow();
         }

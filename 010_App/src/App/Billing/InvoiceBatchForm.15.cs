@@ -29,7 +29,7 @@
                         // changes.
                         await Task.Run(() => MarkChargesSettled(chargeService));
 
-                        await SaveChangesAsync(false, false);
+                        await ProcessInvoicesAsync(false, false);
 
                         // Ids are gathered after the save, and only from invoices that have
                         // charges. Invoices without charges stay in the list.
@@ -69,7 +69,7 @@
             {
                 // Takes a snapshot of the checked invoices before the splash and dialog appear.
                 // The editor works on this copy.
-                var checkedInvoices = invoiceList.GetCheckedItems().ToList();
+                var checkedInvoices = invoiceList.GetRows().ToList();
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
@@ -83,7 +83,7 @@
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 // Saves whatever the dialog changed, including when the user closed it without
                 // edits.
-                await SaveChangesAsync(true, false);
+                await ProcessInvoicesAsync(true, false);
                 await Task.Run(() => RequestRefresh());
                 SplashHelper.CloseSplash(true);
             }
@@ -92,7 +92,7 @@
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-                var checkedIds = invoiceList.GetCheckedIds().ToArray();
+                var checkedIds = invoiceList.GetRowIds().ToArray();
                 // Matching is by client id here, while waiving below matches by patient id.
                 invoiceList.FilterRows(invoiceClientPatient => checkedIds.Contains(GetClientId(invoiceClientPatient)));
                 ApplyInvoiceFilter();
@@ -107,7 +107,7 @@
 
                 // Waiving is keyed by patient id, and the same list later drives removal and the
                 // applied ids.
-                var invoiceClientPatientsForBilling = invoiceList.GetCheckedItems().Select(GetPatientId).ToList();
+                var invoiceClientPatientsForBilling = invoiceList.GetRows().Select(GetPatientId).ToList();
 
                 var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>();
                 try

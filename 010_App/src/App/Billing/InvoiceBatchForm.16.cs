@@ -41,7 +41,7 @@ namespace App.Billing
             // Saving happens whether or not the review dialog confirmed anything, so edits from
             // the dialog reach storage.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -70,7 +70,7 @@ namespace App.Billing
                     // The work runs on a pool thread to keep the UI responsive. The object gets
                     // its ids before the thread starts.
                     await Task.Run(new Action(diagnosisState.ApplyDiagnoses));
-                    await this.SaveChangesAsync(false, false);
+                    await this.ProcessInvoicesAsync(false, false);
                     this.invoiceGrid.UnSelectAllRow();
                     this.chargeGrid.Clear();
                     SplashHelper.CloseSplash(true);
@@ -100,7 +100,7 @@ namespace App.Billing
                 // Unlike the assign path, the selection is cleared before saving, and the service
                 // is already disposed when the save runs.
                 this.invoiceGrid.UnSelectAllRow();
-                await this.SaveChangesAsync(true, false);
+                await this.ProcessInvoicesAsync(true, false);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -117,7 +117,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(travelFeeForm, this);
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409295), false, true, ParentFormState.Unlocked);
-            await this.SaveChangesAsync(false, false);
+            await this.ProcessInvoicesAsync(false, false);
             this.invoiceGrid.UnSelectAllRow();
             this.chargeGrid.Clear();
             SplashHelper.CloseSplash(true);

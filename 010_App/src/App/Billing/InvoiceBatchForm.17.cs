@@ -31,7 +31,7 @@ namespace App.Billing
                 // returns.
                 WinFormsHelpers.ShowDialogTracked(addressForm, this);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-                await SaveChangesAsync(true, false);
+                await ProcessInvoicesAsync(true, false);
                 invoiceGrid.UnSelectAllRow();
                 chargeGrid.Clear();
                 SplashHelper.CloseSplash(true);
@@ -40,7 +40,7 @@ namespace App.Billing
 
         private async void ShowPhysicianSelectionDialog()
         {
-            int[] invoiceIds = invoiceList.GetSelectedInvoiceIds().ToArray();
+            int[] invoiceIds = invoiceList.GetRowIds().ToArray();
             // The busy indicator covers the construction of the form, and it is closed before the
             // dialog opens so it does not cover the dialog.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
@@ -55,7 +55,7 @@ namespace App.Billing
                     return;
                 }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-                await SaveChangesAsync(false, false);
+                await ProcessInvoicesAsync(false, false);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -65,7 +65,7 @@ namespace App.Billing
             AdditionalFeeAssignment assignment = new AdditionalFeeAssignment();
             // The indicator is anchored to ParentForm rather than this, unlike the other actions.
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
-            assignment.OrderIds = invoiceList.GetSelectedInvoiceIds().ToList();
+            assignment.OrderIds = invoiceList.GetRowIds().ToList();
             using (AdditionalFeeSelectionForm feeForm = new AdditionalFeeSelectionForm())
             {
                 SplashHelper.CloseSplash(true);
@@ -82,7 +82,7 @@ namespace App.Billing
                     // The fees are applied on a thread-pool thread. The grid and splash calls that
                     // follow run back on the UI context after the await.
                     await Task.Run(new Action(assignment.ApplyAdditionalFees));
-                    await SaveChangesAsync(false, false);
+                    await ProcessInvoicesAsync(false, false);
                     invoiceGrid.UnSelectAllRow();
                     chargeGrid.Clear();
                     SplashHelper.CloseSplash(true);
@@ -98,7 +98,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 orderForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderForm.LoadOrderAsync(invoice.Id, null, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(null, OrderEditSource.Default, invoice.Id, true);
                 // The form's DialogResult is read only after LoadOrderAsync completes. Anything
                 // other than OK skips the save and the refresh.
                 if (orderForm.DialogResult != DialogResult.OK)
@@ -106,7 +106,7 @@ namespace App.Billing
                     return;
                 }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-                await SaveChangesAsync(false, false);
+                await ProcessInvoicesAsync(false, false);
                 invoiceGrid.UnSelectAllRow();
                 chargeGrid.Clear();
                 SplashHelper.CloseSplash(true);

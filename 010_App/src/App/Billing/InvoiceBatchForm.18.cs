@@ -136,7 +136,7 @@ namespace App.Billing
                     {
                         // Existing invoices for these orders are removed before the reload so they
                         // are not listed twice.
-                        invoiceList.RemoveInvoices(args2.MatchesNonRequisitionOrder);
+                        invoiceList.FilterRows(args2.MatchesNonRequisitionOrder);
 
                         var query = new NonRequisitionInvoiceQuery
                         {
@@ -149,7 +149,7 @@ namespace App.Billing
                         using (query.PatientResponsabilityService)
                         {
                             var req = await Task.Run(query.LoadInvoices);
-                            invoiceList.AddInvoices(req);
+                            invoiceList.RemoveRow(req);
 
                             ApplyInvoiceFilter();
                             // Cancelled invoices are added to the list but left out of the

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using LIS.Services.Hangfires;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

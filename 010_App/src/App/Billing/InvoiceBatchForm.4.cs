@@ -59,7 +59,7 @@ namespace App.Billing
             List<InvoiceClientPatientDTO> Invoices = new List<InvoiceClientPatientDTO>();
 
             bar.SetDataSourceWithType(GridDataSourceType.List, Invoices)
-               .ConfigureGrid(BuildGridQuery)
+               .ConfigureGrid(DelegateCache.Instance.BuildGridQuery)
                .OnDataChanged(ReloadAsync)
                .SetShowGroupPanel(true)
                .SetAutoFilter(false)
@@ -79,7 +79,7 @@ namespace App.Billing
                )
                 .AddBarItem(
                new LISBarItem() { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16,
-                   ClickEvent = OnRefreshClick
+                   ClickEvent = (sender, e) => ShowPatientAddressDialog()
                }
                )
                .AddBarItem(
@@ -125,13 +125,13 @@ namespace App.Billing
                        }
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16,
-                       ClickEvent = OnRecalculateChecksumsItemClick
+                       ClickEvent = CalculateFees_Click
                    },
-                   new LISBarItem() { Name = ResourceStrings.GetString2(340865), ClickEvent = OnAddClick,
+                   new LISBarItem() { Name = ResourceStrings.GetString2(340865), ClickEvent = AssignDiagnoses_Click,
                        Caption = ResourceStrings.GetString2(341123), Image = Resources.Diagnosis_Codes_16
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16,
-                       ClickEvent = OnRefreshItemClick
+                       ClickEvent = AssignDiagnoses_Click
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(17804),
                        ClickEvent = OnReorderChargesItemClick

@@ -70,6 +70,31 @@ namespace App.Billing
 
                     .AddTextColumn(p => p.CasesWithHoldBilling, SetInvoiceBatchNumber ?? (SetInvoiceBatchNumber = Instance.InvoiceStringColumnSortAscending), null, null, null, null, false, Priority2.None, null, false);
             }
+
+            // Row selectors used by the form's queries (invoice rows, charge rows, locked-order names).
+            internal bool IsNotJobStatusThree(InvoiceClientPatientDTO invoice) => int.Parse(invoice.JobStatus) != 3;
+
+            internal global::System.Collections.Generic.IEnumerable<ChargeClientPatientDTO> GetCharges(InvoiceClientPatientDTO invoice) => invoice.Charges;
+
+            internal int GetPatientIdSecond(InvoiceClientPatientDTO invoice) => invoice.PatientID;
+
+            internal int GetPatientIdThird(InvoiceClientPatientDTO invoice) => invoice.PatientID;
+
+            internal int GetClientIdOptional(InvoiceClientPatientDTO invoice) => invoice.ClientId;
+
+            internal int GetLisIdEighth(InvoiceClientPatientDTO invoice) => invoice.LisId;
+
+            internal int GetLisIdNinth(InvoiceClientPatientDTO invoice) => invoice.LisId;
+
+            internal int GetLisIdTenth(InvoiceClientPatientDTO invoice) => invoice.LisId;
+
+            internal int GetInvoiceIdSecond(InvoiceClientPatientDTO invoice) => invoice.InvoiceId;
+
+            internal int GetLisIdCharge(ChargeClientPatientDTO charge) => charge.LisId;
+
+            internal bool IsChargeStatusOne(ChargeClientPatientDTO charge) => charge.ChargeStatus == global::MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Active;
+
+            internal string GetValue(global::System.Collections.Generic.KeyValuePair<int, string> entry) => entry.Value;
         }
     }
 }

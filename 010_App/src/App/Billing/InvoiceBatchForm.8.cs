@@ -209,7 +209,7 @@ namespace App.Billing
                 }
                 // Removal matches on InvoiceId, not Id, so every row sharing an invoice id is
                 // removed together.
-                View.invoiceList.RemoveItems(Predicate ?? (Predicate = MatchesInvoiceId));
+                View.invoiceList.FilterRows(Predicate ?? (Predicate = MatchesInvoiceId));
             }
 
             internal bool MatchesInvoiceId(InvoiceClientPatientDTO invoice)
@@ -240,7 +240,7 @@ namespace App.Billing
             {
                 // Rows are added back before the selection is cleared, so the reloaded rows also
                 // end up unselected.
-                Loader.Context.View.invoiceList.AddItems(Invoices);
+                Loader.Context.View.invoiceList.RemoveRow(Invoices);
                 Loader.Context.View.invoiceGrid.UnSelectAllRow();
             }
         }

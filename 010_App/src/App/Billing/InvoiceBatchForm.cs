@@ -14,6 +14,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using LIS.Properties;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {
@@ -192,7 +193,7 @@ namespace App.Billing
             // The filter combo boxes start at the first enum item, index 0.
             invoiceGrid.RepositoryItemComboBoxFormat(missingsCheckTypes, 0);
             invoiceGrid.RowSelected += OnGridRowSelected;
-            invoiceGrid.FilterValueChanged += OnMissingTypeChanged;
+            invoiceGrid.ValueChanged += OnMissingTypeChanged;
             invoiceGrid.ResetGridControl += OnRefreshRequested;
         }
 
@@ -206,7 +207,7 @@ namespace App.Billing
 
             chargeGrid.RepositoryItemComboBoxFormat(missingsCheckTypesBilling, 0);
             chargeGrid.RowSelected += OnRowSelected;
-            chargeGrid.FilterValueChanged += OnChargesFilterChanged;
+            chargeGrid.ValueChanged += OnChargesFilterChanged;
             chargeGrid.Reload += OnRefreshRequestedAsync;
         }
 

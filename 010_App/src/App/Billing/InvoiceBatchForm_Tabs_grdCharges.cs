@@ -26,24 +26,24 @@ namespace App.Billing
       // decimals. For instance, charges of 12.50 and 7.25 sum to 19.75 after the label. Status is
       // added with no configure callback, unlike every other column.
       pBuilder
-        .AddTextColumn(t => t.Id, ConfigureChargeIntColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.position, ConfigureChargeIntColumnSorted, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.ChargeTypeFormat, LocateChargeStringColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.Charge, ConfigureChargeStringColumnSorted, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.CptCode, LocateChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.Modifier, LocateChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.Pos, LocateChargeNoteColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.Deductible, ConfigureChargeDecimalColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.CoIns, ConfigureChargeTotalColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.CoPay, ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddFormattedTextColumn(t => t.Price, FormatChargeDecimalColumn, OnChargeCellValueChanged, ValidateChargeCell, null)
-        .AddTextColumn(t => t.NumberOfUnits, LocateChargeIntColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.Amount, FormatChargeTaxColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Id, DelegateCache.Instance.ConfigureChargeIntColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.position, DelegateCache.Instance.ConfigureChargeIntColumnSorted, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.ChargeTypeFormat, DelegateCache.Instance.LocateChargeStringColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Charge, DelegateCache.Instance.ConfigureChargeStringColumnSorted, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.CptCode, DelegateCache.Instance.LocateChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Modifier, DelegateCache.Instance.LocateChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Pos, DelegateCache.Instance.LocateChargeNoteColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Deductible, DelegateCache.Instance.ConfigureChargeDecimalColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.CoIns, DelegateCache.Instance.ConfigureChargeTotalColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.CoPay, DelegateCache.Instance.ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddFormattedTextColumn(t => t.Price, DelegateCache.Instance.FormatChargeDecimalColumn, OnChargeCellValueChanged, ValidateChargeCell, null)
+        .AddTextColumn(t => t.NumberOfUnits, DelegateCache.Instance.LocateChargeIntColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.Amount, DelegateCache.Instance.FormatChargeTaxColumn, null, null, null, null, false, Priority2.None, null, false)
         .AddColumnSummary(t => t.Amount, SummaryItemType.Sum, LocalizationManager.StaticStringsById(1046) + "={0:c2}", null)
-        .AddTextColumn(t => t.OrderNumber, ConfigureChargeStringColumnHidden, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.ChargeType, ConfigureChargeBillingColumn, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.OrderNumber, DelegateCache.Instance.ConfigureChargeStringColumnHidden, null, null, null, null, false, Priority2.None, null, false)
+        .AddTextColumn(t => t.ChargeType, DelegateCache.Instance.ConfigureChargeBillingColumn, null, null, null, null, false, Priority2.None, null, false)
         .AddTextColumn(t => t.Status, null, null, null, null, null, false, Priority2.None, null, false)
-        .AddTextColumn(t => t.ChargeStatus, ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
+        .AddTextColumn(t => t.ChargeStatus, DelegateCache.Instance.ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
     }
   }
 }

@@ -13,6 +13,10 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> ChargeHasAmount;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> ChargeIsPending;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, global::System.Collections.Generic.IEnumerable<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>> InvoiceChargesSelector;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, bool> InvoiceIsClosed;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             /// <summary>

@@ -61,14 +61,14 @@ System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Invoi
 System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO> charges = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(System.Linq.Enumerable.SelectMany<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(refreshContext.invoices, chargesSelector));
 // The data source and filters must be set before the reorder and refresh, which work on the bound
 // charge list.
-this.chargeBinding.SetDataSource(charges);
+this.chargeBinding.BindRows(charges);
 this.chargeBinding.SetFilters(new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>[] { this.chargeFilter });
 if (shouldReload)
 {
 this.ReorderInvoiceCharges();
 }
 // This refresh runs after the optional reorder, so the grid shows the final order.
-this.chargeBinding.Refresh(true);
+this.chargeBinding.RefreshView();
 string statusField = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, string>(g => g.Status);
 // The column filter is built from the Status property path plus the upper-cased name of charge
 // status 1, so renaming that property or enum member changes the filter text.

@@ -83,7 +83,7 @@ namespace App.Billing
                 ParentFormState.Unlocked);
 
             var invoiceClientPatientIds =
-                Enumerable.ToList(fieldAccess.GetRows().Select(SelectInvoiceId));
+                Enumerable.ToList(fieldAccess.GetRows().Select(DelegateCache.Instance.SelectInvoiceId));
 
             using (var chargesFromRescheduleService = GlobalConfiguration.Current.Services
                        .Get<IProviderService>().Create<ChargeService>())
@@ -99,7 +99,7 @@ namespace App.Billing
             }
 
             // The ids come from fieldAccess, the same source the invoices use.
-            fieldAccess.FilterRows(item => invoiceClientPatientIds.Contains(SelectInvoiceId(item)));
+            fieldAccess.FilterRows(item => invoiceClientPatientIds.Contains(DelegateCache.Instance.SelectInvoiceId(item)));
             SplashHelper.CloseSplash(true);
         }
 

@@ -66,7 +66,7 @@ namespace App.Billing {
                     AddAdditionalFeeClosure feeClosure = new AddAdditionalFeeClosure();
                     BillingAditionalFee[] fees = await Task.Run(new Func<BillingAditionalFee[]>(feeQuery.QueryAdditionalFees));
                     feeClosure.AdditionalFees = fees;
-                    feeClosure.Patients = fieldAccess.GetAllPatients().Where(new Func<InvoiceClientPatientDTO, bool>(patientFilter.MatchesPatient));
+                    feeClosure.Patients = fieldAccess.GetVisibleRows().Where(new Func<InvoiceClientPatientDTO, bool>(patientFilter.MatchesPatient));
                     using (feeClosure.InvoiceService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>()) {
                         // The invoice service stays alive until the background charge creation
                         // completes.
@@ -83,11 +83,11 @@ namespace App.Billing {
         private async void EditOrder() {
             // Single() throws unless exactly one patient is selected, so callers must allow this
             // action only for a single selection.
-            InvoiceClientPatientDTO p = fieldAccess.GetSelectedPatients().Single();
+            InvoiceClientPatientDTO p = fieldAccess.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
             using (OrderRequisitionForm2 f = new OrderRequisitionForm2()) {
                 SplashHelper.CloseSplash(true);
-                await f.LoadOrderAsync(p.Id, this, true, OrderEditSource.Default);
+                await f.ShowOrder(this, OrderEditSource.Default, p.Id, true);
                 // The order form reports its outcome through DialogResult. Anything other than OK
                 // leaves the charges untouched.
                 if (f.DialogResult != DialogResult.OK) {

@@ -20,7 +20,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
             var orderIds = this.fieldAccess.GetRowIds().ToList();
-            var charges = this.chargeBinding.GetCharges().ToList();
+            var charges = this.chargeBinding.GetVisibleRows().ToList();
             using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
                 // The selected ids and charges are copied into lists before the await, so the

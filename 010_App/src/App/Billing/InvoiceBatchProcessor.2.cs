@@ -33,6 +33,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using LIS.Services.Hangfires;
+using LIS.Express.Forms.Billing.Enums;
 
 
 namespace App.Billing
@@ -63,7 +64,7 @@ namespace App.Billing
 
                     // Charges are appended, so an invoice already holding charges gets them again
                     // on a repeated call.
-                    w.ChargeClientPatient.Add(selectedTest);
+                    w.Charges.Add(selectedTest);
                 }
             });
             // Rows filtered out are unselected so the selection never points at hidden invoices.
@@ -253,7 +254,7 @@ namespace App.Billing
                 case MissingTypes.Missing:
                     // Missing means an open balance and charges both above zero; a zero or
                     // negative value on either excludes the invoice.
-                    invoiceFilter = w => w.CurrentBalance > 0 && w.TotalCharges > 0;
+                    invoiceFilter = w => w.CurrentBalance > 0 && w.SubTotal > 0;
                     break;
                 case MissingTypes.Unfixable:
                     invoiceFilter = FilterCanNotBillable;

@@ -19,10 +19,10 @@ namespace App.Billing
         {
             // Invoices without charges are skipped and the rest are flattened into one list of
             // charges.
-            var charges = pInvoiceList.Where(i => i.ChargeList.Count > 0).SelectMany(i => i.ChargeList).ToList();
+            var charges = pInvoiceList.Where(i => i.Charges.Count > 0).SelectMany(i => i.Charges).ToList();
             chargeBinding.BindRows(charges);
 			chargeBinding.AddFilters(chargeFilter);
-            var statusField = ExpressionHelper.GetMemberName<ChargeClientPatientDTO, string>(c => c.Status);
+            var statusField = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(c => c.Status);
             // Sorting on the upper-case New status keeps new charges grouped together.
             var sortExpression = string.Concat("", statusField, "", BillingChargeStatus.New.ToString().ToUpper(), "");
             chargeBinding.SortBy(statusField, sortExpression);

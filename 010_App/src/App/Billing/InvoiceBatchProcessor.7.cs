@@ -36,8 +36,8 @@ namespace App.Billing
             // off. The charge grid keeps its defaults for both, so the two grids do not behave
             // alike after their data changes.
             var withoutSelection = lISGridBaseWrapper
-                .ConfigureGrid(AddColumnFilters)
-                .OnDataChanged(RefreshAsync)
+                .ConfigureGrid(DelegateCache.Instance.AddColumnFilters)
+                .OnDataChanged(ScheduleRefresh)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .AddBarItem
@@ -45,7 +45,7 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "Remove",
-                        Caption = LIS.Resources.ResourcesForms.BarGeneral_Remove,
+                        Caption = ResourceStrings.GetString2(159609),
                         Image = LIS.Properties.Resources.Minus,
                         ClickEvent = RemoveInvoiceCharges,
                     }
@@ -59,9 +59,9 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "Edit",
-                        Caption = LIS.Resources.ResourcesForms.BarGeneral_Edit,
+                        Caption = ResourceStrings.GetString2(161678),
                         Image = LIS.Properties.Resources.edit_oclimg16,
-                        ClickEvent = OnCopyItemClickAsync,
+                        ClickEvent = (sender, e) => EditOrder(),
                     }
                 );
 
@@ -73,9 +73,9 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "clientPatientInvoiceClientPatient",
-                        Caption = LIS.Resources.ResourcesForms.GridInvoice_ClientPatient,
+                        Caption = ResourceStrings.GetString2(215595),
                         Image = LIS.Properties.Resources.Patient_img16,
-                        ClickEvent = OnPrintClick,
+                        ClickEvent = OnVoidItemClick,
                     }
                 );
 
@@ -88,62 +88,62 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "billingButtonGroup",
-                        Caption = ResourcesForms.BarGeneral_Billing,
+                        Caption = ResourceStrings.GetString2(186313),
                         Children = new System.Collections.Generic.List<LISBarItem>
                         {
                             new LISBarItem
                             {
                                 Name = "patientAdditionalInformation",
-                                Caption = ResourcesForms.GridInvoice_AdditionalInfo,
+                                Caption = ResourceStrings.GetString2(15981),
                                 Image = LIS.Properties.Resources.Cases,
                                 ClickEvent = OnAddItemClick,
                             },
                            new LISBarItem
                            {
                                Name = "patientBillingTypes",
-                               Caption = ResourcesForms.GridInvoice_BillingTypes,
+                               Caption = ResourceStrings.GetString2(16329),
                                Image = LIS.Properties.Resources.Attachment,
                                ClickEvent = OnRemoveItemClick,
                            },
                            new LISBarItem
                            {
                                Name = "patientInsurances",
-                               Caption = ResourcesForms.GridInvoice_Insurance,
+                               Caption = ResourceStrings.GetString2(339946),
                                Image = LIS.Properties.Resources.Physician_icon_16,
-                               ClickEvent = OnSaveClick,
+                               ClickEvent = (sender, e) => AssignPhysicians(),
                            },
                            new LISBarItem
                            {
                                Name = "patientLocations",
-                               Caption = ResourcesForms.GridInvoice_Location,
+                               Caption = ResourceStrings.GetString2(149997),
                                Image = LIS.Properties.Resources.Locations_16,
-                               ClickEvent = OnVoidItemClickAsync,
+                               ClickEvent = OnCommentItemClick,
                            },
                            new LISBarItem
                            {
                                Name = "patientInvoiceAppliedCharges",
-                               Caption = ResourcesForms.BarGeneral_AppliedCharges,
+                               Caption = ResourceStrings.GetString2(327474),
                                Image = LIS.Properties.Resources.no_charge,
-                               ClickEvent = OnSaveItemClickAsync,
+                               ClickEvent = OnAuditItemClick,
                            },
                            new LISBarItem
                            {
                                Name = "patientInvoiceAppliedChargesAddIt",
-                               Caption = ResourcesForms.BarGeneral_ApplyChargeToInvoice,
+                               Caption = ResourceStrings.GetString2(19044),
                                Image = LIS.Properties.Resources.AdditionalFee,
-                               ClickEvent = OnSendItemClickAsync,
+                               ClickEvent = (sender, e) => AddAdditionalFees(),
                            },
                            new LISBarItem
                            {
                                Name = "patientInvoiceCalculateBasedInProceduresByTest",
-                               Caption = ResourcesForms.BarGeneral_Calculator,
+                               Caption = ResourceStrings.GetString2(121997),
                                Image = LIS.Properties.Resources.CalculatorBilling,
-                               ClickEvent = OnPrintItemClickAsync,
+                               ClickEvent = OnChargeInvoicesItemClick,
                            },
                            new LISBarItem
                            {
                                Name = "UpdateChangesInvoicesBuildMenu",
-                               Caption = ResourcesForms.BarGeneral_Update,
+                               Caption = ResourceStrings.GetString2(340022),
                                Children = new System.Collections.Generic.List<LISBarItem>
                                {
                                    new LISBarItem
@@ -153,66 +153,66 @@ namespace App.Billing
                                        // The item named "billingRefreshAll" is the one captioned
                                        // for results, not a parent of the other refresh items.
                                        Name = "billingRefreshAllCpt",
-                                       Caption = ResourcesForms.Tables_InvoicePatientCPT,
+                                       Caption = ResourceStrings.GetString2(18281),
                                        Image = LIS.Properties.Resources.Test_img16,
-                                       ClickEvent = OnRefreshItemClickAsync,
+                                       ClickEvent = OnConfirmChargesItemClick,
                                    },
                                    new LISBarItem
                                    {
                                        Name = "billingRefreshAllInvoiceAppliedCharges",
-                                       Caption = LIS.Resources.ResourcesForms.BarGeneral_AppliedCharges,
+                                       Caption = ResourceStrings.GetString2(19044),
                                        Image = LIS.Properties.Resources.AdditionalFee,
-                                       ClickEvent = OnCloseItemClickAsync,
+                                       ClickEvent = OnCloseItemClick,
                                    },
                                    new LISBarItem
                                    {
                                        Name = "billingRefreshAllPo",
-                                       Caption = ResourcesForms.Tables_InvoiceProcedure,
+                                       Caption = ResourceStrings.GetString2(17398),
                                        Image = LIS.Properties.Resources.Procedure_img16,
-                                       ClickEvent = OnFilterItemClickAsync,
+                                       ClickEvent = OnCheckChargesItemClick,
                                    },
                                    new LISBarItem
                                    {
                                        Name = "billingRefreshAll",
-                                       Caption = ResourcesForms.GridInvoice_Results,
+                                       Caption = ResourceStrings.GetString2(17379),
                                        Image = LIS.Properties.Resources.ResultEntry_img128,
-                                       ClickEvent = OnExportItemClickAsync,
+                                       ClickEvent = OnExportItemClick,
                                    },
                                    new LISBarItem
                                    {
                                        Name = "billingRefreshAllAntibiotics",
-                                       Caption = ResourcesForms.Tables_InvoiceAntibiotic,
+                                       Caption = ResourceStrings.GetString2(62490),
                                        Image = LIS.Properties.Resources.Antibiotic_img16,
-                                       ClickEvent = OnImportItemClickAsync,
+                                       ClickEvent = OnImportItemClick,
                                    },
                                }
                            },
                            new LISBarItem
                            {
                                Name = "billingInvoiceLink",
-                               Caption = ResourcesForms.GridInvoice_LinkwithResult,
+                               Caption = ResourceStrings.GetString2(272641),
                                Image = LIS.Properties.Resources.Update_billing_info_by_order_16,
-                               ClickEvent = OnPreviewItemClickAsync,
+                               ClickEvent = (sender, e) => RefreshCharges(),
                            },
                            new LISBarItem
                            {
                                Name = "billingInvoiceTestCodes",
-                               Caption = ResourcesCodes.Codes_Diagnostic,
+                               Caption = ResourceStrings.GetString2(340082),
                                Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-                               ClickEvent = OnApproveItemClickAsync,
+                               ClickEvent = OnDiagnosisItemClick,
                            },
                            new LISBarItem
                            {
                                Name = "billingInvoiceICD",
-                               Caption = ResourcesCodes.Codes_ICD,
+                               Caption = ResourceStrings.GetString2(340082),
                                Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-                               ClickEvent = OnLockItemClickAsync,
+                               ClickEvent = (sender, e) => OnDiagnosisItemClick(sender, (System.EventArgs)e),
                            },
                            new LISBarItem
                            {
                                Name = "billingInvoiceSales",
-                               Caption = ResourcesForms.GridInvoice_SalesInformation,
-                               ClickEvent = OnPasteItemClickAsync,
+                               Caption = ResourceStrings.GetString2(17804),
+                               ClickEvent = OnBillingStatusItemClick,
                            },
                         }
                     }
@@ -259,7 +259,7 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "Remove",
-                        Caption = LIS.Resources.ResourcesForms.BarGeneral_Remove,
+                        Caption = ResourceStrings.GetString2(159609),
                         Image = LIS.Properties.Resources.Minus,
                         ClickEvent = RemoveUnselectedCharges,
                     }
@@ -271,7 +271,7 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "Edit",
-                        Caption = LIS.Resources.ResourcesForms.BarGeneral_Edit,
+                        Caption = ResourceStrings.GetString2(161678),
                         Image = LIS.Properties.Resources.edit_oclimg16,
                         ClickEvent = ApplyChargeAction,
                     }
@@ -285,12 +285,12 @@ namespace App.Billing
                     new LISBarItem
                     {
                         Name = "UpateManageChargesButtonGroup",
-                        Caption = ResourcesForms.BarGeneral_Payment,
+                        Caption = ResourceStrings.GetString2(186313),
                         Children = new System.Collections.Generic.List<LISBarItem>
                         {
-                                new LISBarItem { Name = "paymentMethodRemove", Caption = ResourcesForms.BarGeneral_PaymentMethod, Image = LIS.Properties.Resources.no_charge, ClickEvent = OnAuditItemClickAsync, },
-                                new LISBarItem { Name = "chargPriceInfo", Caption = ResourcesForms.BarGeneral_CorrectPrice, Image = LIS.Properties.Resources.PriceLists, ClickEvent = ApplyBillingTypeToCharge, },
-                                new LISBarItem { Name = "billingCharge", Caption = ResourcesForms.BarGeneral_Billing, Image = LIS.Properties.Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge, },
+                                new LISBarItem { Name = "paymentMethodRemove", Caption = ResourceStrings.GetString2(327474), Image = LIS.Properties.Resources.no_charge, ClickEvent = OnAuditItemClick, },
+                                new LISBarItem { Name = "chargPriceInfo", Caption = ResourceStrings.GetString2(323712), Image = LIS.Properties.Resources.PriceLists, ClickEvent = ApplyBillingTypeToCharge, },
+                                new LISBarItem { Name = "billingCharge", Caption = ResourceStrings.GetString2(340173), Image = LIS.Properties.Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge, },
                         }
                     }
                 );

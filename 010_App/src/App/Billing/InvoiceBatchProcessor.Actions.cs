@@ -43,7 +43,7 @@ namespace App.Billing {
 
                 // Reloads charges for every row in the grid, not only the orders that received
                 // diagnoses.
-                await this.LoadChargesByIdsAsync(fieldAccess.GetAllRows().Select(DelegateCache.Instance.SelectInvoiceIdKey));
+                await this.LoadChargesByIdsAsync(fieldAccess.GetVisibleRows().Select(DelegateCache.Instance.SelectInvoiceIdKey));
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -101,7 +101,7 @@ namespace App.Billing {
                 WinFormsHelpers.ShowDialogTracked(selectionDialog, this);
                 // Reloads only the invoices whose patient is among the selected orders, whether or
                 // not the dialog was confirmed.
-                var invoiceIds = fieldAccess.GetAllRows().Where(filter.IsPatientInOrders).Select(DelegateCache.Instance.GetInvoiceIdValue);
+                var invoiceIds = fieldAccess.GetVisibleRows().Where(filter.IsPatientInOrders).Select(DelegateCache.Instance.GetInvoiceIdValue);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 await this.LoadChargesByIdsAsync(invoiceIds);
                 this.invoiceGrid.UnSelectAllRow();

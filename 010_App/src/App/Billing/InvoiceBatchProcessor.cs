@@ -19,6 +19,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {
@@ -175,7 +176,7 @@ namespace App.Billing
             // Every ChargesFilters value becomes a filter option, in declaration order; index 0 is
             // the default.
             IEnumerable<ChargesFilters> status = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>();
-            List<EnumItem> chargeFilterItems = status.Select(ToChargeFilterOption).ToList();
+            List<EnumItem> chargeFilterItems = status.Select(DelegateCache.Instance.ToChargeFilterOption).ToList();
 
             this.chargeGrid.SetEntityDataSource(chargeFilterItems, 0);
 
@@ -261,7 +262,7 @@ namespace App.Billing
             var billableCharges = this.FilterInvoices(orderItems);
             // Requisition ids are recorded before the refresh task starts, so the loop can tell
             // these rows are in progress.
-            this.processedIds.AddRange(billableCharges.Select(GetInvoiceRequisitionId).ToArray());
+            this.processedIds.AddRange(billableCharges.Select(DelegateCache.Instance.GetInvoiceRequisitionId).ToArray());
 
             Task.Run(() => this.RefreshInvoices(billableCharges)).ContinueWith(this.OnReorderCompleted);
         }

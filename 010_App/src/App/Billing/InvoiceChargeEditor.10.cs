@@ -14,6 +14,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> ZeroAmountChargeFilter;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> ZeroAmountChargeFilterAlt;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             /// <summary>

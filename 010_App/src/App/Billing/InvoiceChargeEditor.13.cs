@@ -61,7 +61,7 @@ namespace App.Billing
             {
                 // With nothing selected, every invoice is processed, so an empty selection means
                 // all rather than none.
-                var invoiceIdArray = (from invoice in invoices.GetAllInvoices() select invoice.Id).ToArray();
+                var invoiceIdArray = (from invoice in invoices.GetVisibleRows() select invoice.Id).ToArray();
                 await ProcessIdsAsync(invoiceIdArray, forceRefresh);
             }
 

@@ -15,12 +15,12 @@ namespace App.Billing
         {
             // The first splash can be cancelled and carries a step message. A declined selection
             // returns without closing it, so the splash stays open on that path.
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
 
             // The sensitivity editor gets charge ids from every loaded invoice, not only the
             // selected ones. Only charges passing HasChargeType32 are included, but saving still
             // uses the selected invoice ids.
-            var chargeIds = invoices.GetAllInvoices().SelectMany(DelegateCache.Instance.GetChargeList)
+            var chargeIds = invoices.GetVisibleRows().SelectMany(DelegateCache.Instance.GetChargeList)
                 .Where(DelegateCache.Instance.HasChargeType32)
                 .Select(DelegateCache.Instance.GetChargeId).ToList();
 
@@ -29,7 +29,7 @@ namespace App.Billing
 
             // The splash is reshown without a message and without the cancel option while the save
             // runs, so the save cannot be interrupted from the wait screen.
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             await ProcessIdsAsync(invoices.GetRowIds().ToArray(), false);
 
@@ -38,7 +38,7 @@ namespace App.Billing
 
         private async void EditOrganisms()
         {
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
             var ids = invoices.GetRowIds().ToArray();
             // The same ids array goes to the editor and to the save, so both work on one snapshot
@@ -46,7 +46,7 @@ namespace App.Billing
             if (!OrderSelectionHelper.EditOrganismSelection(this, ids))
                 return;
 
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             await SaveSelectedAsync(ids);
 
@@ -55,13 +55,13 @@ namespace App.Billing
 
         private async void EditProcedures()
         {
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
 
             var ids = invoices.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditProcedureSelection(this, ids))
                 return;
 
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             await SaveSelectedAsync(ids);
 
@@ -70,13 +70,13 @@ namespace App.Billing
 
         private async void EditOrderTests()
         {
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
 
             var ids = invoices.GetRowIds().ToArray();
             if (!OrderSelectionHelper.EditOrderTestSelection(this, ids))
                 return;
 
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             await SaveSelectedAsync(ids);
 
@@ -106,11 +106,11 @@ namespace App.Billing
         private async void WaiveSelectedOrders()
         {
             var filter = new OrderIdFilter();
-            SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
 
             // Waiving covers every loaded invoice, not just the selected ones. The same filter
             // decides which rows are removed afterwards.
-            filter.OrderIds = invoices.GetAllInvoices().Select(DelegateCache.Instance.GetInvoiceRecordId).ToList();
+            filter.OrderIds = invoices.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordId).ToList();
 
             var waiver = new OrderWaiver();
             waiver.Owner = filter;

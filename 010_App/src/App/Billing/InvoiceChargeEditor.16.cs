@@ -22,13 +22,13 @@ namespace App.Billing
             // The dialog receives true only when every selected invoice shares one billing client
             // contract.
             bool inContracts = source.GroupBy((InvoiceClientPatientDTO n) => n.BillingClientContractId).Count() == 1;
-            int[] patientIds = source.Select((InvoiceClientPatientDTO n) => n.PatientId).ToArray();
+            int[] patientIds = source.Select((InvoiceClientPatientDTO n) => n.PatientID).ToArray();
             using PatientAddressForm dialog = new PatientAddressForm(patientIds, inContracts);
             WinFormsHelpers.ShowDialogTracked(dialog, this);
             // Every listed invoice for the affected patients is reprocessed, including invoices
             // that were not selected, because their addresses may have changed too.
             IEnumerable<int> ids = from n in invoices.GetRows()
-                                   where patientIds.Contains(n.PatientId)
+                                   where patientIds.Contains(n.PatientID)
                                    select n.Id;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             await ProcessIdsAsync(ids, false);
@@ -80,14 +80,14 @@ namespace App.Billing
             using OrderRequisitionForm2 editForm = new OrderRequisitionForm2();
             SplashHelper.CloseSplash(true);
 
-            await editForm.LoadOrderAsync(invoiceClientPatientDTO.Id, this, true, OrderEditSource.Invoice);
+            await editForm.ShowOrder(this, OrderEditSource.Invoice, invoiceClientPatientDTO.Id, true);
 
             // The row is marked SampleConfirmed only when the order editor was closed with OK.
             if (editForm.DialogResult == DialogResult.OK)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 invoiceClientPatientDTO.OrderJobStatus = OrderRequisitionStatus.SampleConfirmed;
-                invoices.RefreshData(true);
+                invoices.RefreshView();
                 SplashHelper.CloseSplash(true);
             }
         }

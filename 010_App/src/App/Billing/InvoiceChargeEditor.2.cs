@@ -100,14 +100,14 @@ namespace App.Billing
 
             var condition = true;
 
-            if (fieldName == nameof(ChargeClientPatientDTO.PriceUnit))
+            if (fieldName == nameof(ChargeClientPatientDTO.UnitPrice))
             {
                 // The casts assume the editor hands back a decimal for PriceUnit and an int for
                 // Quantity; a boxed value of another type throws here.
                 condition = (decimal)value > 0;
             }
 
-            if (fieldName == nameof(ChargeClientPatientDTO.Quantity))
+            if (fieldName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
                 condition = (int)value > 0;
             }
@@ -130,9 +130,9 @@ namespace App.Billing
                 return;
             }
 
-            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.PriceUnit))
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.UnitPrice))
             {
-                var colQty = gridView.Columns[nameof(ChargeClientPatientDTO.Quantity)];
+                var colQty = gridView.Columns[nameof(ChargeClientPatientDTO.NumberOfUnits)];
                 var colAmount = gridView.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
                 var quantity = gridView.GetRowCellValue(e.RowHandle, colQty);
@@ -156,9 +156,9 @@ namespace App.Billing
 
             // Unlike the price handler, there is no data-row check, so this also runs for non-data
             // row handles.
-            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.Quantity))
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
-                var colPrice = gridView.Columns[nameof(ChargeClientPatientDTO.PriceUnit)];
+                var colPrice = gridView.Columns[nameof(ChargeClientPatientDTO.UnitPrice)];
                 var colAmount = gridView.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
                 var priceUnit = Convert.ToDecimal(gridView.GetRowCellValue(e.RowHandle, colPrice));

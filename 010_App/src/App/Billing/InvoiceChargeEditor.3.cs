@@ -22,7 +22,7 @@ namespace App.Billing {
             // A missing or mismatched row list becomes an empty list, so the All checks below are
             // true; the RowCount guards keep actions hidden in that case.
             List<ChargeClientPatientDTO> lCharges = lRows != null ? lRows.ToList() : new List<ChargeClientPatientDTO>();
-            List<Int32> lInvoiceCharges = lCharges.Select<ChargeClientPatientDTO, Int32>(x => x.InvoiceId).Distinct().ToList();
+            List<Int32> lInvoiceCharges = lCharges.Select<ChargeClientPatientDTO, Int32>(x => x.Parent.InvoiceId).Distinct().ToList();
 
             // True when any selected charge's invoice appears in the invoice list, not only
             // retested ones; one match hides every action below.
@@ -62,7 +62,7 @@ namespace App.Billing {
             IEnumerable<InvoiceClientPatientDTO> lInvoices = invoices.GetRows();
             // First throws if a charge's InvoiceId has no row in the invoice list.
             lList.ForEach(charge => {
-                InvoiceClientPatientDTO lInvoice = lInvoices.First(invoice => invoice.InvoiceId == charge.InvoiceId);
+                InvoiceClientPatientDTO lInvoice = lInvoices.First(invoice => invoice.InvoiceId == charge.Parent.InvoiceId);
                 List<ChargeClientPatientDTO> lCharges = new List<ChargeClientPatientDTO>();
                 // Copies the invoice's charges into a new list and assigns it back, so the
                 // collection the invoice held is not changed in place.

@@ -176,7 +176,7 @@ namespace App.Billing
         {
             invoices.GetSelectedRows3()
                     .Where(x => x.LoadCharges)
-                    .ForEach(x => x.LoadCharges = false);
+                    .ToList().ForEach(x => x.LoadCharges = false);
             // This ends the edit mode that ShowProgress switched on for large loads.
             if (charges.IsEditing)
             {
@@ -194,7 +194,7 @@ namespace App.Billing
             // are fetched again.
             invoices.GetSelectedRows3()
                     .Where(p => invoiceClientPatientIds.Contains(p.Id))
-                    .ForEach(p => p.LoadCharges = false);
+                    .ToList().ForEach(p => p.LoadCharges = false);
 
             invoices.SaveLayout();
             ReloadData();

@@ -28,17 +28,17 @@ namespace App.Billing
             // applied. Auto-filter is turned off only for this grid; the charge grid leaves it as
             // it is.
             client.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
-                                 .ConfigureGrid(BuildInvoiceFilters)
+                                 .ConfigureGrid(DelegateCache.Instance.BuildInvoiceFilters)
                                  .OnDataChanged(RefreshIfIdle)
                                  .SetShowGroupPanel(true)
                                  .SetAutoFilter(false)
-                                 .AddBarItem(new LISBarItem() { Name = "btDelete", Caption = LISMessages.Delete, Image = Resources.Minus, ClickEvent = ResetInvoiceSelection })
-                                 .AddBarItem(new LISBarItem() { Name = "btEdit", Caption = LISMessages.Edit, Image = Resources.edit_oclimg16, ClickEvent = OnCommentsItemClick })
-                                 .AddBarItem(new LISBarItem() { Name = "btCasePatient", Caption = LIS.Messages.EditCase_Patient_Data, Image = Resources.Patient_img16, ClickEvent = HandleItemClickAsync4 })
+                                 .AddBarItem(new LISBarItem() { Name = "btDelete", Caption = LIS.Properties.Resources.Delete, Image = Resources.Minus, ClickEvent = ResetInvoiceSelection })
+                                 .AddBarItem(new LISBarItem() { Name = "btEdit", Caption = LIS.Properties.Resources.Edit, Image = Resources.edit_oclimg16, ClickEvent = OnCommentsItemClick })
+                                 .AddBarItem(new LISBarItem() { Name = "btCasePatient", Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = BtnEditPatients_ItemClick })
                                  .AddBarItem(new LISBarItem()
                                  {
                                      Name = ResourceStrings.GetString2(339891),
-                                     Caption = LISMessages.Operations,
+                                     Caption = ResourceStrings.GetString2(186313),
                                      Children = new List<LISBarItem>()
                                      {
                                          new LISBarItem()
@@ -51,113 +51,113 @@ namespace App.Billing
                                              Name = ResourceStrings.GetString2(210307),
                                              Caption = ResourceStrings.GetString2(15981),
                                              Image = Resources.Cases,
-                                             ClickEvent = HandleItemClickAsync1
+                                             ClickEvent = BtnLinkCases_ItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "OpenWorkFlow",
-                                             Caption = LISMessages.Folders,
+                                             Caption = ResourceStrings.GetString2(16329),
                                              Image = Resources.Attachment,
-                                             ClickEvent = HandleItemClickAsync2
+                                             ClickEvent = BtnPrintDocuments_ItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "OpenRequisitionEdition",
-                                             Caption = LISMessages.Requisition_ViewRequisition,
+                                             Caption = ResourceStrings.GetString2(339946),
                                              Image = Resources.Physician_icon_16,
                                              ClickEvent = HandleItemClickAsync3
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "GoToRequisition",
-                                             Caption = LISMessages.GoToRegistration,
+                                             Caption = ResourceStrings.GetString2(149997),
                                              Image = Resources.Locations_16,
-                                             ClickEvent = HandleItemClickAsync13
+                                             ClickEvent = OnCommentsItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "CaptureNoCharge",
-                                             Caption = LIS.Messages.Billing_CaptureNoChargeRoutines + " ...",
+                                             Caption = ResourceStrings.GetString2(327474) + " ...",
                                              Image = Resources.no_charge,
                                              ClickEvent = HandleItemClickAsync5
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "btnCaptureAdditionalCharges",
-                                             Caption = LIS.Messages.InvoiceCapture,
+                                             Caption = ResourceStrings.GetString2(19044),
                                              Image = Resources.AdditionalFee,
                                              ClickEvent = OnSaveItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "btnCalculateBilling",
-                                             Caption = LIS.Messages.InvoiceCalculatePatientsCharges,
+                                             Caption = ResourceStrings.GetString2(121997),
                                              Image = Resources.CalculatorBilling,
                                              ClickEvent = HandleItemClickAsync6
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "Rutines__LegacyMenu",
-                                             Caption = LIS.Messages.Rutines__LegacyMenu,
+                                             Caption = ResourceStrings.GetString2(340022),
                                              Children = new List<LISBarItem>()
                                              {
-                                                 new LISBarItem() { Name = "tsmiProfiles", Caption = LISMessages.Tests, Image = Resources.Test_img16, ClickEvent = HandleItemClickAsync7},
+                                                 new LISBarItem() { Name = "tsmiProfiles", Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = HandleItemClickAsync7},
                                                  new LISBarItem()
                                                  {
                                                      Name = "btnCalculateBilling",
-                                                     Caption = LIS.Messages.InvoiceCapture,
+                                                     Caption = ResourceStrings.GetString2(19044),
                                                      Image = Resources.AdditionalFee,
-                                                     ClickEvent = HandleItemClickAsync8
+                                                     ClickEvent = BtnAdditionalFees_ItemClick
                                                  },
-                                                 new LISBarItem() { Name = "tsmiProcedures", Caption = LISMessages.Procedures, Image = Resources.Procedure_img16, ClickEvent = HandleItemClickAsync9},
+                                                 new LISBarItem() { Name = "tsmiProcedures", Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = HandleItemClickAsync9},
                                                  new LISBarItem()
                                                  {
                                                      Name = "tsmiOpenResultEntry",
-                                                     Caption = LISMessages.ResultCaptureCapture,
+                                                     Caption = ResourceStrings.GetString2(17379),
                                                      Image = Resources.ResultEntry_img128,
                                                      ClickEvent = HandleItemClickAsync10
                                                  },
                                                  new LISBarItem()
                                                  {
                                                      Name = "tsmiAntibiotics",
-                                                     Caption = LISMessages.Antibiotics,
+                                                     Caption = ResourceStrings.GetString2(62490),
                                                      Image = Resources.Antibiotic_img16,
-                                                     ClickEvent = HandleItemClickAsync11
+                                                     ClickEvent = (sender, e) => EditSensitivities()
                                                  }
                                              }
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "btUpdateInvoicingDateTime",
-                                             Caption = LISMessages.RefreshPayordate_Payerdate + " ...",
+                                             Caption = ResourceStrings.GetString2(272641) + " ...",
                                              Image = Resources.Update_billing_info_by_order_16,
                                              ClickEvent = OnRefreshItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "ResultCaptureDiagnosisCode",
-                                             Caption = LISMessages.ResultCaptureDiagnosisCode + "..",
+                                             Caption = ResourceStrings.GetString2(340047) + "..",
                                              Image = Resources.Diagnosis_Codes_16,
                                              ClickEvent = HandleItemClickAsync12
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "btnResultCaptureDiagnosisCodeNumber",
-                                             Caption = LISMessages.ResultCaptureDiagnosisCode + 3,
+                                             Caption = ResourceStrings.GetString2(340082) + 3,
                                              Image = Resources.Diagnosis_Codes_16,
                                              ClickEvent = OnPrintItemClick
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "btClientComment",
-                                             Caption = LISMessages.Billing_ClientComments,
+                                             Caption = ResourceStrings.GetString2(310034),
                                              Image = Resources.Comments_16,
                                              ClickEvent = OpenInternalComments
                                          },
                                          new LISBarItem()
                                          {
                                              Name = "OpenInvoceClientPatient",
-                                             Caption = string.Format("{0} {1}", LIS.Messages.Invoices, LISMessages.Client),
+                                             Caption = ResourceStrings.GetString2(340470),
                                              Image = Resources.Service_manager,
                                              ClickEvent = OnRefreshClicked
                                          }
@@ -182,18 +182,18 @@ namespace App.Billing
             client.SetDataSourceWithType(GridDataSourceType.List, new List<ChargeClientPatientDTO>())
                                  .ConfigureGrid(ConfigureColumns)
                                  .SetShowGroupPanel(true)
-                                 .AddBarItem(new LISBarItem() { Name = "btDeleteCharges", Caption = LISMessages.Delete, Image = Resources.Minus, ClickEvent = RemoveUnmatchedCharges })
-                                 .AddBarItem(new LISBarItem() { Name = "btEditCharge", Caption = LISMessages.Edit, Image = Resources.edit_oclimg16, ClickEvent = OpenChargeDetail })
+                                 .AddBarItem(new LISBarItem() { Name = "btDeleteCharges", Caption = LIS.Properties.Resources.Delete, Image = Resources.Minus, ClickEvent = RemoveUnmatchedCharges })
+                                 .AddBarItem(new LISBarItem() { Name = "btEditCharge", Caption = LIS.Properties.Resources.Edit, Image = Resources.edit_oclimg16, ClickEvent = OpenChargeDetail })
                                  .AddBarItem(new LISBarItem()
                                  {
                                      Name = "opMenu",
-                                     Caption = LISMessages.Operations,
+                                     Caption = ResourceStrings.GetString2(186313),
                                      Children = new List<LISBarItem>()
                                      {
-                                         new LISBarItem() { Name = "btCancelCharges", Caption = LISMessages.CancelCharges,  Image = Resources.no_charge, ClickEvent = OnBillingItemClick},
-                                         new LISBarItem() { Name = "btCancelNoCharges", Caption = LISMessages.CancelNoCharges,  Image = Resources.Cancel_No_charge, ClickEvent = OnDeleteItemClick},
-                                         new LISBarItem() { Name = "btUpdateTestsSpecimenPricesInChargeSelected", Caption = LIS.Messages.Billing_UpdateTestsSpecimenPricesSelectedCharges,  Image = Resources.PriceLists, ClickEvent = OpenChargeBilling},
-                                         new LISBarItem() { Name = "btnCalculateBillingChargesSelected", Caption = LIS.Messages.Billing_CalculateSelectedCharges,  Image = Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge}
+                                         new LISBarItem() { Name = "btCancelCharges", Caption = ResourceStrings.GetString2(340146),  Image = Resources.no_charge, ClickEvent = OnBillingItemClick},
+                                         new LISBarItem() { Name = "btCancelNoCharges", Caption = ResourceStrings.GetString2(340493),  Image = Resources.Cancel_No_charge, ClickEvent = OnDeleteItemClick},
+                                         new LISBarItem() { Name = "btUpdateTestsSpecimenPricesInChargeSelected", Caption = ResourceStrings.GetString2(323712),  Image = Resources.PriceLists, ClickEvent = OpenChargeBilling},
+                                         new LISBarItem() { Name = "btnCalculateBillingChargesSelected", Caption = ResourceStrings.GetString2(340173),  Image = Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge}
                                      }
                                  })
                                  .SetRowStyle(HighlightZeroCharge)

@@ -9,6 +9,7 @@ using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

@@ -28,6 +28,7 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

@@ -119,7 +119,7 @@ namespace App.Billing
         {
             // Rows already fully loaded are skipped, so charges arriving twice never overwrite
             // loaded ones.
-            foreach (var patient in invoiceClientPatients.GetAllRows().Where(p => charges.Keys.Contains(p.Id) && !p.ChargesFullyLoaded))
+            foreach (var patient in invoiceClientPatients.GetVisibleRows().Where(p => charges.Keys.Contains(p.Id) && !p.ChargesFullyLoaded))
             {
                 if (charges.ContainsKey(patient.Id))
                 {
@@ -129,7 +129,7 @@ namespace App.Billing
             }
 
             // One refresh after all rows are updated rather than one per row.
-            invoiceClientPatients.RefreshDataSource();
+            invoiceClientPatients.RefreshView();
         }
 
         private IEnumerable<int> GetOrdersByIds(IEnumerable<int> orderIds)

@@ -21,7 +21,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Creating invoices", false, false, ParentFormState.Unlocked);
 
-            List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetSelected().ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceClientPatients.GetRows().ToList();
             // Only charges that are pending and carry an id are sent, so rows created earlier or
             // unsaved rows are never invoiced twice.
             List<ChargeClientPatientDTO> charges = chargeFilters.GetRows().Where(IsChargePendingWithId).ToList();
@@ -59,7 +59,7 @@ namespace App.Billing
 
         private async void btn_CreateInvoice_Click(object sender, EventArgs e)
         {
-            List<InvoiceClientPatientDTO> selected = invoiceClientPatients.GetSelected().ToList();
+            List<InvoiceClientPatientDTO> selected = invoiceClientPatients.GetRows().ToList();
             if (!selected.Any())
                 return;
 

@@ -70,7 +70,7 @@ namespace App.Billing
                                     }
                                 }
 
-                                this.invoiceClientPatients.RefreshData();
+                                this.invoiceClientPatients.RefreshView();
                             }
                         }
                     }
@@ -89,8 +89,8 @@ namespace App.Billing
             // Charges from every selected invoice are flattened into one list, including invoices
             // that were not refetched.
             var charges = invoices.SelectMany(x => x.Charges).ToList();
-            this.chargeFilters.SetCharges(charges);
-            this.chargeFilters.RefreshGrid(true);
+            this.chargeFilters.BindRows(charges);
+            this.chargeFilters.RefreshView();
 
             // In editable mode the grid is limited to pending charges by a column filter on the
             // Status path.
@@ -121,13 +121,13 @@ namespace App.Billing
             if (expandedIds.Any())
             {
                 await this.ApplyExpandedIdsAsync(expandedIds);
-                invoices = this.invoiceClientPatients.GetAllInvoices().Where(x => expandedIds.Contains(x.Id)).ToList();
+                invoices = this.invoiceClientPatients.GetVisibleRows().Where(x => expandedIds.Contains(x.Id)).ToList();
             }
             else
             {
-                var allIds = this.invoiceClientPatients.GetAllInvoices().Select(x => x.Id).ToArray();
+                var allIds = this.invoiceClientPatients.GetVisibleRows().Select(x => x.Id).ToArray();
                 await this.ApplyExpandedIdsAsync(allIds);
-                invoices = this.invoiceClientPatients.GetAllInvoices().ToList();
+                invoices = this.invoiceClientPatients.GetVisibleRows().ToList();
             }
 
             this.RefreshInvoiceGrid();

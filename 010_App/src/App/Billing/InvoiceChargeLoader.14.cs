@@ -22,7 +22,7 @@ namespace App.Billing
                 await this.ApplyExpandedIdsAsync(filter.OrderIds);
                 // This query is deferred, so it reads the patient list as it stands when the
                 // selection below enumerates it, after the grid refresh.
-                IEnumerable<InvoiceClientPatientDTO> patients = this.invoiceClientPatients.GetPatients().Where(new Func<InvoiceClientPatientDTO, bool>(filter.ContainsInvoiceId));
+                IEnumerable<InvoiceClientPatientDTO> patients = this.invoiceClientPatients.GetVisibleRows().Where(new Func<InvoiceClientPatientDTO, bool>(filter.ContainsInvoiceId));
                 this.RefreshInvoiceGrid();
                 // Only patients whose order job is still incomplete are passed on as selected.
                 this.OnInvoicesSelected(patients.Where(new Func<InvoiceClientPatientDTO, bool>(DelegateCache.Instance.IsOrderJobIncomplete)).ToList());

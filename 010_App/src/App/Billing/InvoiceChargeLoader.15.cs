@@ -86,7 +86,7 @@ namespace App.Billing
                                                                   .Select(DelegateCache.Instance.GetInvoiceId)
                                                                   .ToList();
 
-            invoiceClientPatients.RemoveRows(chargeBatch.IsSelectedInvoice);
+            invoiceClientPatients.FilterRows(chargeBatch.IsSelectedInvoice);
 
             await ValidateIdsAsync(chargeBatch.SelectedInvoiceIds);
 

@@ -60,7 +60,7 @@ namespace App.Billing
 
             // A HashSet keeps each account once, even when several selected rows share the same
             // account.
-            HashSet<int> patientIds = new HashSet<int>(invoiceClientPatients.GetSelectedPatients().Select(a => a.Account.Id));
+            HashSet<int> patientIds = new HashSet<int>(invoiceClientPatients.GetRows().Select(a => a.Account.Id));
 
             // The splash is shown before the selection editor opens, then shown again with the
             // plain wait text for the reload.
@@ -112,13 +112,13 @@ namespace App.Billing
 
                 // Distinct ensures each patient row id is sent only once, even if the selection
                 // repeats it.
-                List<int> itemIds = invoiceClientPatients.GetSelectedPatients().Select(a => a.Id).Distinct().ToList();
+                List<int> itemIds = invoiceClientPatients.GetRows().Select(a => a.Id).Distinct().ToList();
 
                 using (var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>())
                 {
                     // The service call runs on a worker thread so the UI keeps responding while
                     // the comment is saved.
-                    await System.Threading.Tasks.Task.Run(() => clientService.AddComment(comment, itemIds));
+                    await System.Threading.Tasks.Task.Run(() => clientService.AddInternalComment(comment, itemIds));
                 }
 
                 SplashHelper.CloseSplash(true);

@@ -20,7 +20,7 @@ namespace App.Billing
             var patientIds = this.invoiceClientPatients.GetPatientQueues().ToArray();
             // Only patients whose validation succeeded are offered to the sensitivity dialog,
             // while the reload below still uses every queued id from patientIds.
-            var availablePatientIds = this.invoiceClientPatients.GetData().SelectMany(invoiceClient => invoiceClient.GetPatientForInvoice()).Where(chargeClientPatient => chargeClientPatient.ValidationStatus == ValidationStatus.Success).Select(chargeClientPatient => chargeClientPatient.InvoicePatientId).ToList();
+            var availablePatientIds = this.invoiceClientPatients.GetVisibleRows().SelectMany(invoiceClient => invoiceClient.GetPatientForInvoice()).Where(chargeClientPatient => chargeClientPatient.ValidationStatus == ValidationStatus.Success).Select(chargeClientPatient => chargeClientPatient.InvoicePatientId).ToList();
             // A false result means nothing was edited, and the method returns without reloading.
             if (!OrderSelectionHelper.EditSensitivitySelection(this, availablePatientIds))
             {
@@ -104,7 +104,7 @@ namespace App.Billing
         {
             // First throws if the filter holds no charge, and only the first charge is edited even
             // when several are filtered.
-            var charge = this.chargeFilters.GetData().First();
+            var charge = this.chargeFilters.GetVisibleRows().First();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
             var edited = false;
@@ -143,7 +143,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Unlike the other commands, the reload here takes the selected rows read after the
             // dialog, not the patient queue.
-            await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetRows().Select(invoiceClientPatient => invoiceClientPatient.PatientId).ToArray());
+            await this.ApplySelectedIdsAsync(this.invoiceClientPatients.GetRows().Select(invoiceClientPatient => invoiceClientPatient.PatientID).ToArray());
 
             SplashHelper.CloseSplash(true);
         }

@@ -63,7 +63,7 @@ namespace App.Billing
 
                 // First throws if no invoice holds the charge, either as its own id or as its
                 // parent. A charge that is gone from every invoice stops the loop.
-                var _invoice = lc.First(x => x.Charges.Any(c => c.ChargeParentId == item.ChargeId || c.ChargeId == item.ChargeId));
+                var _invoice = lc.First(x => x.Charges.Any(c => c.ParentId == item.ChargeId || c.ChargeId == item.ChargeId));
 
                 List<ChargeClientPatientDTO> lcc = new List<ChargeClientPatientDTO>();
 

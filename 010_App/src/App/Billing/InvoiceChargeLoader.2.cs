@@ -14,6 +14,7 @@ using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using LIS.Services.Hangfires;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {

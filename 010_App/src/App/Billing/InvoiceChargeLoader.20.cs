@@ -66,7 +66,7 @@ namespace App.Billing
                 {
                     // Assignment runs off the UI thread; the service is disposed only after the
                     // await completes, because the using block awaits it.
-                    await Task.Run(() => physicianService.AssignPhysicians(orderIds, physicianIds));
+                    await Task.Run(() => physicianService.AddPhysicianToOrders(orderIds, physicianIds));
                 }
 
                 // Unlike the other actions, this refreshes through the expanded-ids path.
@@ -102,7 +102,7 @@ namespace App.Billing
             // More than one distinct ClientId among the selected rows gives false; an empty
             // selection also gives false, since it has zero groups.
             var isSingleClient = selectedRows.GroupBy(p => new { p.ClientId }).Count() == 1;
-            var patientIds = selectedRows.Select(p => p.PatientId).ToArray();
+            var patientIds = selectedRows.Select(p => p.PatientID).ToArray();
 
             using (var frmPatientAddress = new PatientAddressForm(patientIds, isSingleClient))
             {
@@ -110,8 +110,8 @@ namespace App.Billing
 
                 // Refreshes every grid row for the edited patients, not only the selected ones,
                 // because one patient can appear in several rows.
-                var rowIds = invoiceClientPatients.GetAllRows()
-                    .Where(p => patientIds.Contains(p.PatientId))
+                var rowIds = invoiceClientPatients.GetVisibleRows()
+                    .Where(p => patientIds.Contains(p.PatientID))
                     .Select(p => p.Id);
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);

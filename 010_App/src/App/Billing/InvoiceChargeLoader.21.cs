@@ -69,7 +69,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                await orderRequisitionForm.LoadOrderAsync(((LISDTO)invoiceClientPatient).Id, this, true, OrderEditSource.Default);
+                await orderRequisitionForm.ShowOrder(this, OrderEditSource.Default, ((LISDTO)invoiceClientPatient).Id, true);
 
                 // Charges are reloaded only when the order form was confirmed with OK; a cancelled
                 // edit leaves the grids as they are.

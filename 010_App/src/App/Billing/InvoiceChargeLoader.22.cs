@@ -72,7 +72,7 @@ namespace App.Billing
                     List<InvoiceClientPatientDTO> invoices = await Task.Run(() => FetchFilteredInvoices(service, patientIds));
                     await Task.Run(() => RefreshFilteredInvoices(service, invoices));
 
-                    invoiceClientPatients.AddRange(invoices);
+                    invoiceClientPatients.RemoveRow(invoices);
                     RefreshInvoiceGrid();
                     OnInvoicesSelected(invoices.Where(HasJobStatusNotThree).ToList());
                     SplashHelper.CloseSplash(true);

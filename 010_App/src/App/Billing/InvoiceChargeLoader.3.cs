@@ -64,7 +64,7 @@ namespace App.Billing
                 // Waiting on the task blocks the UI thread until the fees are saved, so the
                 // service is not disposed mid-call; the locked splash keeps the parent form from
                 // taking input meanwhile.
-                Task.Run(() => travelFeeService.AddTravelFees(orderIds, travelFees)).Wait();
+                Task.Run(() => travelFeeService.AddTravelFeeMultipleOrders(orderIds, travelFees)).Wait();
             }
 
             // If AddTravelFees throws, this line is skipped and the splash stays open.

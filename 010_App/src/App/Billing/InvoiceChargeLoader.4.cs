@@ -175,7 +175,7 @@ namespace App.Billing
 			return await Task.Run(() =>
 			{
 				var charges = chargeFilters.GetVisibleRows()
-					.Where(x => invoiceIds.Any(y => y == x.InvoiceId) && x.ChargeId > 0).Select(x => x.ChargeId)
+					.Where(x => invoiceIds.Any(y => y == x.Parent.InvoiceId) && x.ChargeId > 0).Select(x => x.ChargeId)
 					.ToList();
 
 				// Always returns a new list, which is empty when no charge matched.
@@ -205,7 +205,7 @@ namespace App.Billing
 
 					var chargesInInvoice =
 						from charge in chargeFilters.GetVisibleRows()
-						where invoiceIdsSelectedCopy.Any(y => y == charge.InvoiceId)
+						where invoiceIdsSelectedCopy.Any(y => y == charge.Parent.InvoiceId)
 						select charge.ChargeId;
 
 					if (chargesInInvoice.Any())

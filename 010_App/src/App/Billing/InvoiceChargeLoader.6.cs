@@ -100,12 +100,12 @@ namespace App.Billing
         Caption = ResourceStrings.GetString2(186313),
         Children = new List<LISBarItem>
         {
-            new LISBarItem() { Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = global::LIS.Properties.Resources.Cases, ClickEvent = OnBarItemClick01 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = global::LIS.Properties.Resources.Cases, ClickEvent = LinkCasesItemClick },
             new LISBarItem() { Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = global::LIS.Properties.Resources.Attachment, ClickEvent = OnBarItemClick02 },
             new LISBarItem() { Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = global::LIS.Properties.Resources.Physician_icon_16, ClickEvent = OnBarItemClick03 },
             new LISBarItem() { Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = global::LIS.Properties.Resources.Locations_16, ClickEvent = OnBarItemClick13 },
             new LISBarItem() { Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = global::LIS.Properties.Resources.no_charge, ClickEvent = OnBarItemClick05 },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = global::LIS.Properties.Resources.AdditionalFee, ClickEvent = OnBarItemClick20 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = global::LIS.Properties.Resources.AdditionalFee, ClickEvent = (sender, e) => _applyAdditionalFees() },
             new LISBarItem() { Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = global::LIS.Properties.Resources.CalculatorBilling, ClickEvent = OnBarItemClick06 },
             new LISBarItem()
             {
@@ -113,15 +113,15 @@ namespace App.Billing
                 Caption = ResourceStrings.GetString2(340022),
                 Children = new List<LISBarItem>
                 {
-                    new LISBarItem() { Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = global::LIS.Properties.Resources.Test_img16, ClickEvent = OnBarItemClick07 },
-                    new LISBarItem() { Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = global::LIS.Properties.Resources.AdditionalFee, ClickEvent = OnBarItemClick08 },
-                    new LISBarItem() { Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = global::LIS.Properties.Resources.Procedure_img16, ClickEvent = OnBarItemClick09 },
-                    new LISBarItem() { Name = ResourceStrings.GetString2(347704), Caption = ResourceStrings.GetString2(17379), Image = global::LIS.Properties.Resources.ResultEntry_img128, ClickEvent = OnBarItemClick10 },
-                    new LISBarItem() { Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = global::LIS.Properties.Resources.Antibiotic_img16, ClickEvent = OnBarItemClick11 },
+                    new LISBarItem() { Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = global::LIS.Properties.Resources.Test_img16, ClickEvent = (sender, e) => EditOrderTests() },
+                    new LISBarItem() { Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = global::LIS.Properties.Resources.AdditionalFee, ClickEvent = (sender, e) => _applyAdditionalFees() },
+                    new LISBarItem() { Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = global::LIS.Properties.Resources.Procedure_img16, ClickEvent = (sender, e) => InvoiceInsurances() },
+                    new LISBarItem() { Name = ResourceStrings.GetString2(347704), Caption = ResourceStrings.GetString2(17379), Image = global::LIS.Properties.Resources.ResultEntry_img128, ClickEvent = (sender, e) => InvoiceFacilities() },
+                    new LISBarItem() { Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = global::LIS.Properties.Resources.Antibiotic_img16, ClickEvent = (sender, e) => InvoiceClients() },
                 }
             },
 
-            new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = global::LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = OnBarItemClick19 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = global::LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (sender, e) => LoadInvoices() },
             new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = OnBarItemClick12 },
             new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = DeleteChargeClickAsync },
 
@@ -131,7 +131,7 @@ namespace App.Billing
             new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = global::LIS.Properties.Resources.Reports_16, ClickEvent = OnBarItemClick21 },
 
             new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = global::LIS.Properties.Resources.General_Settings, ClickEvent = ReorderClickAsync },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = global::LIS.Properties.Resources.Auto_validation_16, ClickEvent = PrintClickAsync }
+            new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = global::LIS.Properties.Resources.Auto_validation_16, ClickEvent = (sender, e) => SubmitSystemInvoices() }
         }
     })
     .SetRowIndicatorDraw(DrawRowIndicator)

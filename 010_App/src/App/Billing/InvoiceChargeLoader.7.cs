@@ -18,42 +18,42 @@ namespace App.Billing
             // grid. A column added later gets a later position, so reordering these calls changes
             // the layout.
             columns
-                    .AddTextColumn(property => property.Id, ConfigureIdColumn2,
+                    .AddTextColumn(property => property.Id, DelegateCache.Instance.ConfigureIdColumn2,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.PatientCode, ConfigureNameColumn2,
+                    .AddTextColumn(property => property.PatientCode, DelegateCache.Instance.ConfigureNameColumn2,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.Code, SortByNameDescending,
+                    .AddTextColumn(property => property.Code, DelegateCache.Instance.SortByNameDescending,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.PatientClient, ConfigureCodeColumn2,
+                    .AddTextColumn(property => property.PatientClient, DelegateCache.Instance.ConfigureCodeColumn2,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.ClientCode, HideCaptionColumn,
+                    .AddTextColumn(property => property.ClientCode, DelegateCache.Instance.HideCaptionColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.PatientPhone, ConfigureStatusColumn,
+                    .AddTextColumn(property => property.PatientPhone, DelegateCache.Instance.ConfigureStatusColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.PatientLastName, ConfigureDateColumn,
+                    .AddTextColumn(property => property.PatientLastName, DelegateCache.Instance.ConfigureDateColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.PatientFirstName, ConfigureGroupColumn,
+                    .AddTextColumn(property => property.PatientFirstName, DelegateCache.Instance.ConfigureGroupColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
                     .AddTextColumn(property => property.BirthDate, null,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.OrderStatus, ConfigureTotalColumn,
+                    .AddTextColumn(property => property.OrderStatus, DelegateCache.Instance.ConfigureTotalColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.Tests, ConfigureNoteColumn,
+                    .AddTextColumn(property => property.Tests, DelegateCache.Instance.ConfigureNoteColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.SubTotal, ConfigureAmountColumn2,
+                    .AddTextColumn(property => property.SubTotal, DelegateCache.Instance.ConfigureAmountColumn2,
                                    null, null, null, null, false, Priority2.None, null, false)
                     .AddColumnSummary(property => property.SubTotal, SummaryItemType.Sum, "Sum={0:C2}", null)
-                    .AddTextColumn(property => property.Physicians, ConfigurePatientColumn,
+                    .AddTextColumn(property => property.Physicians, DelegateCache.Instance.ConfigurePatientColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.CollectionDate, ConfigureProviderColumn,
+                    .AddTextColumn(property => property.CollectionDate, DelegateCache.Instance.ConfigureProviderColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.BillingStatus, ApplyDefaults,
+                    .AddTextColumn(property => property.BillingStatus, DelegateCache.Instance.ApplyDefaults,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.JobStatus, ConfigureDescriptionColumn,
+                    .AddTextColumn(property => property.JobStatus, DelegateCache.Instance.ConfigureDescriptionColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.BillingMode, ConfigureBillingStatusColumn,
+                    .AddTextColumn(property => property.BillingMode, DelegateCache.Instance.ConfigureBillingStatusColumn,
                                    null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(property => property.Charges, ConfigureChargesColumn,
+                    .AddTextColumn(property => property.Charges, DelegateCache.Instance.ConfigureChargesColumn,
                                    null, null, null, null, false, Priority2.None, null, false);
 
             #endregion

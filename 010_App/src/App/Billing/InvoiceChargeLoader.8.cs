@@ -8,6 +8,8 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			internal static global::System.Action<global::App.Billing.GridColumnBuilder5<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>> ChargeListAction;
+			internal static global::System.Action<global::App.Billing.GridColumnBuilder5<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>> InvoiceListAction;
 			public static readonly DelegateCache Instance = new DelegateCache();
 
 			internal void ConfigureIdColumn2(GridColumnBuilder2<InvoiceClientPatientDTO, int> column)
@@ -109,6 +111,19 @@ namespace App.Billing
 				// of the column chooser.
 				column.WithVisible(false).HideFromCustomization();
 			}
+
+			// Charge and invoice filters chosen by OnChargesFilterChanged and OnMissingTypeChanged.
+			internal bool AcceptAllCharges(ChargeClientPatientDTO charge) => true;
+
+			internal bool HasPricedActiveCharge(ChargeClientPatientDTO charge) => charge.IsActive && charge.Price != 0;
+
+			internal bool IsActiveZeroPriceCharge(ChargeClientPatientDTO charge) => charge.IsActive && charge.Price == 0;
+
+			internal bool AcceptAllInvoices(InvoiceClientPatientDTO invoice) => true;
+
+			internal bool HasZeroAmountCharges(InvoiceClientPatientDTO invoice) => invoice.Charges != null && global::System.Linq.Enumerable.Any(invoice.Charges, c => c.Amount == 0);
+
+			internal bool HasNoZeroAmountCharges(InvoiceClientPatientDTO invoice) => !HasZeroAmountCharges(invoice);
 		}
 	}
 }

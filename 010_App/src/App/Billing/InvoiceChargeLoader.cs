@@ -18,6 +18,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {
@@ -231,18 +232,18 @@ namespace App.Billing
         {
             // The invoice presenter is bound to chargeGrid and the charge presenter to
             // invoiceGrid. Keep these pairs together when editing handlers or filters.
-            invoiceClientPatients = chargeGrid.CreatePresenter<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
+            invoiceClientPatients = chargeGrid.CreateGridBuilder<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
             var createdUpdatedOptions = EnumItem.GetEnumItems<MissingTypes>();
             // Filter items come from the MissingTypes enum, and index 0 is preselected.
             chargeGrid.SetFilterItems(createdUpdatedOptions, 0);
 
             chargeGrid.RowSelected += OnRowSelectedAsync;
             chargeGrid.ValueChanged += OnMissingTypeChanged;
-            chargeGrid.GridChanged += OnGridChanged;
+            chargeGrid.DataChanged += OnGridChanged;
         }
         private void BindChargeGrid()
         {
-            chargeFilters = invoiceGrid.CreatePresenter<ChargeClientPatientDTO>(ConfigureChargeGrid);
+            chargeFilters = invoiceGrid.CreateGridBuilder<ChargeClientPatientDTO>(ConfigureChargeGrid);
             // Each ChargesFilters value becomes a filter item, and index 0 is preselected.
             var createdUpdatedOptions = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(t => new EnumItem(t)).ToList();
             invoiceGrid.SetFilterItems(createdUpdatedOptions, 0);

@@ -394,7 +394,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                await orderForm.LoadOrderAsync(invoice.OrderId, this, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(this, OrderEditSource.Default, invoice.OrderId, true);
 
                 if (orderForm.Updated)
                 {

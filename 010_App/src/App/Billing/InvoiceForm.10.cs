@@ -56,7 +56,7 @@ namespace App.Billing
 
 			internal Task<IList<InvoiceClientPatientDTO>> LoadPatientInvoicesAsync()
 			{
-				return Owner.GetInvoicesAsync(PatientIds);
+				return Owner.AttachCaseOrdersAsync(PatientIds, false);
 			}
 		}
 

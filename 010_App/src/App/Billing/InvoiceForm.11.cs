@@ -27,7 +27,7 @@ namespace App.Billing
                 List<InvoiceClientPatientDTO> _clientPatientInvoice = invoiceSource.GetRows().ToList();
                 // Only checked charges that have a bank account type are sent, and charges without
                 // one are left out of the invoice request.
-                List<ChargeClientPatientDTO> _clientCharges = chargeSource.GetCheckedItems().Where(x => x.BankAccountTypeId.HasValue).ToList();
+                List<ChargeClientPatientDTO> _clientCharges = chargeSource.GetRows().Where(x => x.BankAccountTypeId.HasValue).ToList();
                 using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
                 {
                     // The service call runs off the UI thread so the splash keeps painting; the
@@ -41,11 +41,11 @@ namespace App.Billing
                 // Every selected invoice must have a PatientInvoiceId, because .Value throws on
                 // null; those ids are processed first, then used to drop the same rows from the
                 // list.
-                List<int> _invoiceIds = _clientPatientInvoice.Select(x => x.PatientInvoiceId.Value).ToList();
+                List<int> _invoiceIds = _clientPatientInvoice.Select(x => x.InvoiceId).ToList();
                 await ProcessIdsAsync(_invoiceIds);
                 // The processed rows are removed from the source before the filter is applied
                 // again, so the refreshed grid no longer shows them.
-                invoiceSource.FilterRows(x => _invoiceIds.Contains(x.PatientInvoiceId.Value));
+                invoiceSource.FilterRows(x => _invoiceIds.Contains(x.InvoiceId));
                 ApplyInvoiceFilter();
                 SplashHelper.CloseSplash(true);
 
@@ -69,7 +69,7 @@ namespace App.Billing
 
             using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
-                List<RequiredResultDTO> doAsync = await Task.Run(() => _service.GetRquiredforClearing(_clientPatientInvoices.Select(x => x.PatientInvoiceId.Value).ToArray()));
+                List<RequiredResultDTO> doAsync = await Task.Run(() => _service.GetRquiredforClearing(_clientPatientInvoices.Select(x => x.InvoiceId).ToArray()));
 
                 // The splash must be closed before the message box is shown, or it stays over the
                 // dialog.

@@ -69,11 +69,11 @@ namespace App.Billing
             InvoiceIdClosure closure = new InvoiceIdClosure();
             closure.IdList = invoiceIds;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
-            IList<InvoiceClientPatientDTO> invoices = await GetInvoicesAsync(closure.IdList);
+            IList<InvoiceClientPatientDTO> invoices = await AttachCaseOrdersAsync(closure.IdList, false);
             // Old copies are removed before the fresh ones are added, so an id never appears
             // twice.
             invoiceSource.FilterRows(new Predicate<InvoiceClientPatientDTO>(closure.ContainsInvoiceId));
-            invoiceSource.AddRange(invoices);
+            invoiceSource.RemoveRow(invoices);
             List<int> inProgressIds = invoices
                 .Where(DelegateCache.Instance.IsOrderJobInProgress)
                 .Select(DelegateCache.Instance.GetInvoiceRecordToken)

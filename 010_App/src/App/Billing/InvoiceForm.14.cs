@@ -58,8 +58,8 @@ namespace App.Billing
                     // Existing copies are removed before the fetched ones are added, so a reloaded
                     // invoice appears once rather than twice.
                     invoiceSource.FilterRows(x => invoiceIdList.Contains(x.Id));
-                    var invoices = await GetInvoicesAsync(invoiceIdList);
-                    invoiceSource.AddRange(invoices);
+                    var invoices = await AttachCaseOrdersAsync(invoiceIdList, false);
+                    invoiceSource.RemoveRow(invoices);
                     // The filter is reapplied after the swap so the view reflects the replaced
                     // invoices before charges arrive.
                     ApplyInvoiceFilter();
@@ -70,7 +70,7 @@ namespace App.Billing
 
         private async Task LoadInvoicesWithoutChargeAsync(IEnumerable<int> patientIds)
         {
-            var invoices = await GetInvoicesAsync(patientIds.ToList());
+            var invoices = await AttachCaseOrdersAsync(patientIds.ToList(), false);
             // The sequence is enumerated again here, so a lazy source is evaluated twice.
             ApplyInvoices(patientIds, invoices, false);
         }
@@ -97,9 +97,9 @@ namespace App.Billing
                     {
                         // Each invoice takes only the charges whose InvoiceId matches; invoices
                         // absent from the source are skipped.
-                        invoice.Charges = charges.Where(c => c.InvoiceId == invoiceId).ToList();
+                        invoice.Charges = charges.Where(c => c.Parent.InvoiceId == invoiceId).ToList();
                         // Each charge gets a back-reference to its owning invoice.
-                        invoice.Charges.ForEach(c => c.Invoice = invoice);
+                        invoice.Charges.ToList().ForEach(c => c.Invoice = invoice);
                         invoice.OrderJobStatus = OrderRequisitionStatus.Completed;
                         invoice.LoadCharges = true;
                     }

@@ -90,7 +90,7 @@ namespace App.Billing
             // Keeps rows whose Order.Id is among the selected row Ids; selectedIds is a set, so
             // duplicate selections count once.
             List<int> invoiceIds = (from row in invoiceSource.GetRows()
-                                    where selectedIds.Any(id => id == row.Order.Id)
+                                    where selectedIds.Any(id => id == row.OrderId)
                                     select row.Id).ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
             OrderSelectionHelper.EditPatientSelection(this, selectedIds);
@@ -103,7 +103,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await LoadInvoicesAsync(invoiceIds);
+            await LoadInvoicesByChargesAsync(invoiceIds);
             chargeGrid.UnSelectAllRow();
             chargeGrid2.Clear();
             SplashHelper.CloseSplash(true);
@@ -120,7 +120,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await LoadInvoicesAsync(orderIds);
+            await LoadInvoicesByChargesAsync(orderIds);
             SplashHelper.CloseSplash(true);
         }
     }

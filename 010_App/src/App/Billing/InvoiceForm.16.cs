@@ -25,7 +25,7 @@ namespace App.Billing
                 // The second splash replaces the editor caption with a plain progress splash for
                 // the reload.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesAsync(array);
+                await LoadInvoicesByChargesAsync(array);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -37,7 +37,7 @@ namespace App.Billing
             if (OrderSelectionHelper.EditOrganismSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesAsync(array);
+                await LoadInvoicesByChargesAsync(array);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -49,7 +49,7 @@ namespace App.Billing
             if (OrderSelectionHelper.EditProcedureSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesAsync(array);
+                await LoadInvoicesByChargesAsync(array);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -61,7 +61,7 @@ namespace App.Billing
             if (OrderSelectionHelper.EditOrderTestSelection(this, array))
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await LoadInvoicesAsync(array);
+                await LoadInvoicesByChargesAsync(array);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -102,8 +102,8 @@ namespace App.Billing
             // holds the charge. No splash is closed here.
             if (flag)
             {
-                int[] array2 = invoiceSource.GetAllRows().Select(GetInvoiceRecordCode).ToArray();
-                await LoadInvoicesAsync(array2);
+                int[] array2 = invoiceSource.GetVisibleRows().Select(GetInvoiceRecordCode).ToArray();
+                await LoadInvoicesByChargesAsync(array2);
             }
         }
     }

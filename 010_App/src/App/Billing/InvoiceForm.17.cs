@@ -23,7 +23,7 @@ namespace App.Billing
             // reports as selected.
             int[] selectedIds = invoiceSource.GetRowIds().ToArray();
             //Update invoices
-            invoiceSource.RemoveItems(x => selectedIds.Contains(x.InvoiceId));
+            invoiceSource.FilterRows(x => selectedIds.Contains(x.InvoiceId));
             ApplyInvoiceFilter();
             NotifySelectionChanged();
 
@@ -72,7 +72,7 @@ namespace App.Billing
                     });
                     // Reprocess before dropping the rows so the ids still match loaded invoices.
                     await ProcessIdsAsync(cancelledInvoiceIds);
-                    invoiceSource.RemoveItems(x => cancelledInvoiceIds.Contains(x.InvoiceId));
+                    invoiceSource.FilterRows(x => cancelledInvoiceIds.Contains(x.InvoiceId));
 
                     //Call form method to unselect the row for form refresh of charges
                     chargeGrid.UnSelectAllRow();
@@ -95,7 +95,7 @@ namespace App.Billing
             {
                 // Only invoices that are also selected lose the charge. SingleOrDefault throws if
                 // two selected invoices share an id.
-                var iInvoice = leftSideInvoice.SingleOrDefault(cc => cc.InvoiceId == invoice.InvoiceId);
+                var iInvoice = leftSideInvoice.SingleOrDefault(cc => cc.InvoiceId == invoice.Parent.InvoiceId);
                 if (iInvoice != null)
                 {
                     if (iInvoice.Charges != null)
@@ -108,14 +108,14 @@ namespace App.Billing
                 }
             }
 
-            chargeSource.RemoveItems(x => charges.Contains(x));
+            chargeSource.FilterRows(x => charges.Contains(x));
             ApplyChargeFilter();
 
             // Null or all-inactive charges both mean empty. This query is deferred and runs again
             // at each of the next two uses.
             var emptyInvoiceIds = leftSideInvoice.Where(x => x.Charges == null || x.Charges.All(c => !c.IsActive))
                                                  .Select(x => x.InvoiceId);
-            invoiceSource.RemoveItems(x => emptyInvoiceIds.Contains(x.InvoiceId));
+            invoiceSource.FilterRows(x => emptyInvoiceIds.Contains(x.InvoiceId));
             await ProcessIdsAsync(emptyInvoiceIds);
 
             //Call form method to unselect the row for form refresh of charges

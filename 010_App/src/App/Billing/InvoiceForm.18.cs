@@ -69,7 +69,7 @@ namespace App.Billing
                 using (context.DiagnosisService)
                 {
                     await Task.Run(() => context.AddDiagnosesToOrder());
-                    await LoadInvoicesAsync(context.ChargeIds);
+                    await LoadInvoicesByChargesAsync(context.ChargeIds);
                     chargeGrid.UnSelectAllRow();
                     chargeGrid2.Clear();
                     SplashHelper.CloseSplash(true);
@@ -104,7 +104,7 @@ namespace App.Billing
                 chargeGrid.UnSelectAllRow();
                 // Every loaded invoice is reloaded, not just the selection, since a patient
                 // diagnosis can affect rows that were not selected.
-                await LoadInvoicesAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordSerial));
+                await LoadInvoicesByChargesAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordSerial));
                 SplashHelper.CloseSplash(true);
             }
         }

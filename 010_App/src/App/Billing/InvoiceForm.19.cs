@@ -55,7 +55,7 @@ namespace App.Billing
                         // Reloads using the same order IDs that received fees, so the grid shows
                         // the new charges even when the fee dialog was the last thing to change
                         // the selection.
-                        await LoadInvoicesAsync(orderIds);
+                        await LoadInvoicesByChargesAsync(orderIds);
 
                         // Clear the grid
                         chargeGrid.UnSelectAllRow();
@@ -79,7 +79,7 @@ namespace App.Billing
         private async void EditSelectedOrder(object sender, EventArgs e)
         {
             // Get a list of selected patients in the invoice grid
-            var selectedPatients = invoiceSource.GetSelectedPatients();
+            var selectedPatients = invoiceSource.GetRows();
 
             // Get the patient
             var invoice = selectedPatients.Single();
@@ -96,7 +96,7 @@ namespace App.Billing
 
                 // The editor is loaded with the invoice as its edit source; its DialogResult is
                 // read only after this await, so the check below sees the user's final choice.
-                await editor.LoadOrderAsync(invoice.Id, this, true, OrderEditSource.Invoice);
+                await editor.ShowOrder(this, OrderEditSource.Invoice, invoice.Id, true);
                 if (editor.DialogResult == DialogResult.OK)
                 {
                     // A new invoice only marks the order as pending; an existing one is refreshed
@@ -105,7 +105,7 @@ namespace App.Billing
                         // In insert mode the invoice is not saved yet, so the status is set on the
                         // in-memory row and the grid is redrawn instead of reloading from storage.
                         invoice.OrderJobStatus = OrderRequisitionStatus.Pending;
-                        invoiceSource.RefreshGrid(true);
+                        invoiceSource.RefreshView();
                     }
                     else
                     {
@@ -136,7 +136,7 @@ namespace App.Billing
             }
 
             // Get the list of selected patients
-            var invoices = invoiceSource.GetSelectedPatients();
+            var invoices = invoiceSource.GetRows();
 
             using (var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {

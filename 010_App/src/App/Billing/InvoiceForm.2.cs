@@ -191,15 +191,15 @@ namespace App.Billing
             // two falls back to free charges.
             if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithChargeAssociated)
             {
-                chargeFilter = AcceptAllCharges;
+                chargeFilter = DelegateCache.Instance.AcceptAllCharges;
             }
             else if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithoutChargeAssociated)
             {
-                chargeFilter = IsBillableCharge;
+                chargeFilter = DelegateCache.Instance.IsBillableCharge;
             }
             else
             {
-                chargeFilter = IsFreeCharge;
+                chargeFilter = DelegateCache.Instance.IsFreeCharge;
             }
 
             ApplyChargeFilter();
@@ -216,7 +216,7 @@ namespace App.Billing
             switch ((MIVITIX.Core.DataTransferObjects.Billing.Enums.MissingTypes)e.SelectedValue)
             {
                 case MIVITIX.Core.DataTransferObjects.Billing.Enums.MissingTypes.Both:
-                    invoiceFilter = AcceptAllInvoices;
+                    invoiceFilter = DelegateCache.Instance.AcceptAllInvoices;
                     break;
 
                 case MIVITIX.Core.DataTransferObjects.Billing.Enums.MissingTypes.Date:

@@ -53,7 +53,7 @@ internal partial class InvoiceForm
 
             if (selectedIds.Any())
             {
-                var existingIds = invoiceSource.GetAll().Select(patient => patient.OrderId).ToList();
+                var existingIds = invoiceSource.GetVisibleRows().Select(patient => patient.OrderId).ToList();
                 // Except drops orders already on the list and repeated ids, so only genuinely new
                 // orders count toward the limit.
                 var newIds = selectedIds.Except(existingIds).ToList();
@@ -84,11 +84,11 @@ internal partial class InvoiceForm
                     invoiceSource.FilterRows(
                         patient => orderIds.Contains(patient.OrderId));
 
-                    var invoices = await GetInvoicesAsync(orderIds);
+                    var invoices = await AttachCaseOrdersAsync(orderIds, false);
 
                     SplashHelper.CloseSplash(true);
 
-                    invoiceSource.AddRange(invoices);
+                    invoiceSource.RemoveRow(invoices);
                     ApplyInvoiceFilter();
                     chargeGrid.UnSelectAllRow();
                     chargeGrid2.Clear();

@@ -86,7 +86,7 @@ namespace App.Billing
 
 			// Reloads every visible invoice, not only the edited one, since a charge edit can
 			// change totals shown on other invoices.
-			var invoiceIds = invoiceSource.GetVisibleRows().Select(x => x.ClientInvoiceId).ToList();
+			var invoiceIds = invoiceSource.GetVisibleRows().Select(x => x.InvoiceId).ToList();
 
 			ReloadByIds(invoiceIds);
 		}

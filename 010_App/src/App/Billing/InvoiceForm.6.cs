@@ -26,7 +26,7 @@ namespace App.Billing
             // Only selected rows whose ids appear in the id list are marked in progress. The same
             // list is then passed to BeginLoad.
             IEnumerable<InvoiceClientPatientDTO> rows = invoiceSource.GetSelectedRows3().Where(filter.ContainsListedInvoiceId);
-            rows.ForEach(DelegateCache.Instance.SetOrderJobInProgress);
+            rows.ToList().ForEach(DelegateCache.Instance.SetOrderJobInProgress);
             invoiceSource.SaveLayout();
             NotifySelectionChanged();
             // Charges are cleared before the reload starts, so stale charges are not shown beside

@@ -31,61 +31,61 @@ namespace App.Billing
             builder
                 .AddTextColumn(
                     obj => obj.Id,
-                    BuildChargeIdColumn,
+                    DelegateCache.Instance.BuildChargeIdColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.position,
-                    SortChargeIdColumn,
+                    DelegateCache.Instance.SortChargeIdColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.ChargeTypeFormat,
-                    ClearChargeNameFilter,
+                    DelegateCache.Instance.ClearChargeNameFilter,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Charge,
-                    BuildChargeCodeColumn,
+                    DelegateCache.Instance.BuildChargeCodeColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.CptCode,
-                    BuildChargeDescriptionColumn,
+                    DelegateCache.Instance.BuildChargeDescriptionColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Modifier,
-                    BuildChargeReferenceColumn,
+                    DelegateCache.Instance.BuildChargeReferenceColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Pos,
-                    BuildChargeTitleColumn,
+                    DelegateCache.Instance.BuildChargeTitleColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Deductible,
-                    BuildChargePriceColumn,
+                    DelegateCache.Instance.BuildChargePriceColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.CoIns,
-                    BuildChargeAmountColumn,
+                    DelegateCache.Instance.BuildChargeAmountColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.CoPay,
-                    BuildChargeTaxColumn,
+                    DelegateCache.Instance.BuildChargeTaxColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.PatientResponsabilityAmount,
-                    BuildChargeDiscountColumn,
+                    DelegateCache.Instance.BuildChargeDiscountColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Price,
-                    ApplyChargeNumericFormat,
+                    DelegateCache.Instance.ApplyChargeNumericFormat,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddMaskedTextColumn(
                     obj => obj.NumberOfUnits,
-                    BuildChargeQuantityColumn,
+                    DelegateCache.Instance.BuildChargeQuantityColumn,
                     OnChargeCellValueChanged,
                     ValidateCell,
                     null)
                 .AddTextColumn(
                     obj => obj.Amount,
-                    FormatChargeAmount,
+                    DelegateCache.Instance.FormatChargeAmount,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddColumnSummary(
                     obj => obj.Amount,
@@ -94,11 +94,11 @@ namespace App.Billing
                     null)
                 .AddTextColumn(
                     obj => obj.OrderNumber,
-                    BuildChargeLabelColumn,
+                    DelegateCache.Instance.BuildChargeLabelColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.ChargeType,
-                    GetChargeTypes,
+                    DelegateCache.Instance.GetChargeTypes,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.Status,
@@ -106,7 +106,7 @@ namespace App.Billing
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     obj => obj.ChargeStatus,
-                    GetChargeStatuses,
+                    DelegateCache.Instance.GetChargeStatuses,
                     null, null, null, null, false, Priority2.None, null, false);
 
             #endregion

@@ -33,26 +33,26 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait.", null, false, false, ParentFormState.Locked);
-            await LoadInvoicesAsync(filteredOderSetIds);
+            await LoadInvoicesByChargesAsync(filteredOderSetIds);
             SplashHelper.CloseSplash(true);
         }
 
         private async void CancelInvoiceNow()
         {
-            IEnumerable<InvoiceClientPatientDTO> selectedRows = invoiceSource.GetSelectedDataRows();
+            IEnumerable<InvoiceClientPatientDTO> selectedRows = invoiceSource.GetRows();
             // True only when every selected row shares one client; with no rows selected the count
             // is zero, so this is false.
             bool isSingleClient = selectedRows.GroupBy(x => new { x.ClientId }).Count() == 1;
-            int[] patientIds = selectedRows.Select(x => x.PatientId).ToArray();
+            int[] patientIds = selectedRows.Select(x => x.PatientID).ToArray();
 
             using (PatientAddressForm form = new PatientAddressForm(patientIds, isSingleClient))
             {
                 if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
                 {
-                    // Deferred query: the visible rows are read when LoadInvoicesAsync enumerates
+                    // Deferred query: the visible rows are read when LoadInvoicesByChargesAsync enumerates
                     // it, after the dialog has closed.
-                    IEnumerable<int> filteredOderSetIds = invoiceSource.GetVisibleDataRows()
-                        .Where(x => patientIds.Contains(x.PatientId))
+                    IEnumerable<int> filteredOderSetIds = invoiceSource.GetVisibleRows()
+                        .Where(x => patientIds.Contains(x.PatientID))
                         .Select(x => x.OrderId);
 
                     // In update mode the whole form refreshes; otherwise only orders of the edited
@@ -66,7 +66,7 @@ namespace App.Billing
                     else
                     {
                         SplashHelper.ShowSplashForm(this, true, true, "Please wait.", null, false, false, ParentFormState.Locked);
-                        await LoadInvoicesAsync(filteredOderSetIds);
+                        await LoadInvoicesByChargesAsync(filteredOderSetIds);
                         chargeGrid.UnSelectAllRow();
                         chargeGrid2.Clear();
                         SplashHelper.CloseSplash(true);
@@ -90,7 +90,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait.", "Updating orders...", false, true, ParentFormState.Locked);
-            await LoadInvoicesAsync(filteredOderSetIds);
+            await LoadInvoicesByChargesAsync(filteredOderSetIds);
             chargeGrid.UnSelectAllRow();
             chargeGrid2.Clear();
             SplashHelper.CloseSplash(true);

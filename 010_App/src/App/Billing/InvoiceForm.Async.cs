@@ -49,7 +49,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await this.SaveIdsAsync(invoiceIdCollection);
+            await this.ReprocessInvoicesAsync(invoiceIdCollection);
 
             SplashHelper.CloseSplash(true);
         }
@@ -84,7 +84,7 @@ namespace App.Billing
 
             // Only the invoices that were sent are saved, even though the flag was cleared on all
             // of them.
-            await this.SaveIdsAsync(invoiceIds);
+            await this.ReprocessInvoicesAsync(invoiceIds);
 
             SplashHelper.CloseSplash(true);
         }
@@ -117,7 +117,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await this.SaveIdsAsync(invoiceIdCollection);
+            await this.ReprocessInvoicesAsync(invoiceIdCollection);
 
             SplashHelper.CloseSplash(true);
         }
@@ -145,7 +145,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await this.SaveIdsAsync(invoiceIdCollection);
+            await this.ReprocessInvoicesAsync(invoiceIdCollection);
 
             SplashHelper.CloseSplash(true);
         }

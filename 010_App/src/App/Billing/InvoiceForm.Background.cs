@@ -56,7 +56,7 @@ namespace App.Billing
                 // The load counter is reset before BeginLoad starts a new pass over the order ids.
                 loadCount = 0;
                 IList<InvoiceClientPatientDTO> invoices = await Task.Run(() => closure.LoadPatientInvoicesAsync());
-                invoiceSource.SetInvoices(invoices);
+                invoiceSource.BindRows(invoices);
                 ApplyInvoiceFilter();
                 // The selection and the second grid are cleared so they do not refer to rows from
                 // the previous invoice set.
@@ -113,7 +113,7 @@ namespace App.Billing
             // open if a load throws.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
 
-            List<int> selectedIds = invoiceSource.GetSelectedInvoiceIds().ToList();
+            List<int> selectedIds = invoiceSource.GetRowIds().ToList();
             if (selectedIds.Any())
             {
                 await LoadInvoiceDataAsync(selectedIds, keepSelected, keepUnselected);

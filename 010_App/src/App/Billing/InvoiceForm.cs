@@ -160,26 +160,26 @@ namespace App.Billing
 
         private void InitializeInvoiceGrid()
         {
-            invoiceSource = chargeGrid.CreatePresenter<InvoiceClientPatientDTO>(BuildInvoiceGrid);
+            invoiceSource = chargeGrid.CreateGridBuilder<InvoiceClientPatientDTO>(BuildInvoiceGrid);
 
             IList<EnumItem> missingTypeItems = EnumItem.GetEnumItems<MissingTypes>();
             // Index 0 selects the first MissingTypes item as the initial filter.
             chargeGrid.SetFilterItems(missingTypeItems, 0);
             chargeGrid.RowSelected += OnRowSelectedAsync;
-            chargeGrid.FilterValueChanged += OnMissingTypeChanged;
+            chargeGrid.ValueChanged += OnMissingTypeChanged;
             chargeGrid.RefreshClicked += OnRefreshClick;
         }
 
         private void InitializeChargeGrid()
         {
-            chargeSource = chargeGrid2.CreatePresenter<ChargeClientPatientDTO>(BuildChargeGrid);
+            chargeSource = chargeGrid2.CreateGridBuilder<ChargeClientPatientDTO>(BuildChargeGrid);
 
             // One filter item is built for every ChargesFilters value, in declaration order, so
             // index 0 below is the first declared value.
-            IList<EnumItem> chargesFilterItems = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(CreateChargesFilterItem).ToList();
+            IList<EnumItem> chargesFilterItems = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(DelegateCache.Instance.CreateChargesFilterItem).ToList();
             chargeGrid2.SetFilterItems(chargesFilterItems, 0);
             chargeGrid2.RowSelected += OnRowSelectionChanged;
-            chargeGrid2.FilterValueChanged += OnChargesFilterChanged;
+            chargeGrid2.ValueChanged += OnChargesFilterChanged;
             chargeGrid2.ValidationCells += OnChargeCellValidating;
             // A reload requested by the charges grid runs the whole form load again.
             chargeGrid2.Reload += LoadFormAsync;

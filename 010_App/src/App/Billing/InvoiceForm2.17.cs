@@ -84,7 +84,7 @@ namespace App.Billing
 		{
 			this.invoiceId = invoiceId;
 			List<InvoiceClientPatientDTO> result = await this.FetchInvoicesAsync(invoiceId);
-			this.invoices.SetInvoices(result);
+			this.invoices.BindRows(result);
 			List<int> ids = result.Select(DelegateCache.Instance.GetLisId).ToList();
 			this.BeginLoading(ids, false);
 		}

@@ -20,7 +20,7 @@ namespace App.Billing
 
             // replace the rows of the reloaded invoices
             invoices.FilterRows(filter.ContainsInvoiceId);
-            invoices.AddRange(patients);
+            invoices.RemoveRow(patients);
 
             await ProcessInvoicesAsync(patients);
             RefreshInvoiceView();
@@ -77,7 +77,7 @@ namespace App.Billing
             IList<InvoiceClientPatientDTO> patients = await Task.Run<IList<InvoiceClientPatientDTO>>(query.LoadInvoicesAsync);
             SplashHelper.CloseSplash(true);
 
-            invoices.AddRange(patients);
+            invoices.RemoveRow(patients);
             RefreshInvoiceView();
             // Row selection and the charge editor are cleared after the grid refresh so no stale
             // selection refers to replaced rows.

@@ -64,7 +64,7 @@ namespace App.Billing {
             // The splash locks the form while charges are applied; it is closed only after the
             // view is refreshed.
             SplashHelper.ShowSplashForm(_parentForm: this, enableCondition: true, isCursorWaitingEnabled: true, defaultMessage: ResourceStrings.GetString2(14725), searchingMessage: ResourceStrings.GetString2(408951), isProgressMessageVisible: false, isWaitFormVisible: false, parentFormState: ParentFormState.Locked);
-            var selectedIds = invoices.GetSelectedInvoiceIds().ToList();
+            var selectedIds = invoices.GetRowIds().ToList();
             // With no selected invoices, every listed invoice is used and the selection is not
             // preserved, whatever the caller asked.
             if (selectedIds.Any()) {
@@ -90,7 +90,7 @@ namespace App.Billing {
             }
             // While the form is loading, charges are not reassigned.
             if (!IsLoading) {
-                var invoiceIds = invoices.GetSelectedInvoiceIds().ToList();
+                var invoiceIds = invoices.GetRowIds().ToList();
                 if (!invoiceIds.Any())
                     invoiceIds
                         = invoices.GetVisibleRows()

@@ -60,7 +60,7 @@ namespace App.Billing
             // The first splash is closed before a second one opens for the rule-application phase.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409295), false, true, ParentFormState.Locked);
 
-            await ApplyOrderRulesAsync(OrderIds);
+            await RunRulesAsync(OrderIds, true);
 
             invoiceEditEntity.UnSelectAllRow();
             chargeEditEntity.Clear();
@@ -91,7 +91,7 @@ namespace App.Billing
             // Charges are queued only after their status has been changed, and order rules run
             // only after queuing, so each step sees the previous one's result.
             await QueueChargesAsync(orderIds);
-            await ApplyOrderRulesAsync(orderIds);
+            await RunRulesAsync(orderIds, true);
 
             RefreshInvoiceView();
             SplashHelper.CloseSplash(true);

@@ -26,7 +26,7 @@ namespace App.Billing
                 {
                     // Deferred query; it is filtered per request when materialised below.
                     var _sericcesFound = _serviceCharge.Where(p => p.RequestId == _items);
-                    var _inv = invoices.GetVisibleRows()?.Where(p => p.ID == _items).FirstOrDefault();
+                    var _inv = invoices.GetVisibleRows()?.Where(p => p.Id == _items).FirstOrDefault();
                     if (_inv != null)
                     {
                         _inv.Charges = _sericcesFound.ToList();

@@ -90,7 +90,7 @@ namespace App.Billing
             // A HashSet keeps each client once when several selected invoices share the same
             // client.
             var myClientIdentifiers = new HashSet<int>(
-                invoices.GetSelectedInvoiceClientPatients()
+                invoices.GetRows()
                     .Select(c => c.Client.Identifier));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
@@ -114,7 +114,7 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-                await ApplyOrderRulesAsync(myInvoicingPriceIdentifiers);
+                await RunRulesAsync(myInvoicingPriceIdentifiers, true);
 
                 invoiceEditEntity.UnSelectAllRow();
 
@@ -145,7 +145,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            await ApplyOrderRulesAsync(myInvoicingPriceIdentifiers);
+            await RunRulesAsync(myInvoicingPriceIdentifiers, true);
 
             SplashHelper.CloseSplash(true);
         }

@@ -31,7 +31,7 @@ namespace App.Billing
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				// Awaiting keeps the splash up until rules finish; as an async void handler, an
 				// exception here escapes to the UI thread and the splash is not closed.
-				await ApplyOrderRulesAsync(array);
+				await RunRulesAsync(array, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -43,7 +43,7 @@ namespace App.Billing
 			if (OrderSelectionHelper.EditOrganismSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await ApplyOrderRulesAsync(array);
+				await RunRulesAsync(array, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -55,7 +55,7 @@ namespace App.Billing
 			if (OrderSelectionHelper.EditProcedureSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await ApplyOrderRulesAsync(array);
+				await RunRulesAsync(array, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -67,7 +67,7 @@ namespace App.Billing
 			if (OrderSelectionHelper.EditOrderTestSelection(this, array))
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				await ApplyOrderRulesAsync(array);
+				await RunRulesAsync(array, true);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -109,7 +109,7 @@ namespace App.Billing
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				// Unlike the other handlers, rules are reapplied to every invoice row in the grid,
 				// not only the selected ones.
-				await ApplyOrderRulesAsync(invoices.GetRows().Select((InvoiceClientPatientDTO invoice) => invoice.InvoiceId).ToArray());
+				await RunRulesAsync(invoices.GetRows().Select((InvoiceClientPatientDTO invoice) => invoice.InvoiceId).ToArray(), true);
 				SplashHelper.CloseSplash(true);
 			}
 		}

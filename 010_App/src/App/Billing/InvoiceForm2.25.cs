@@ -29,13 +29,13 @@ namespace App.Billing
 				context.DiagnosisIds = dialog.GetSelectedIds().ToList();
 				context.Diagnoses = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>();
 				// The service is disposed after the rules run, so it must stay alive until
-				// ApplyOrderRulesAsync finishes.
+				// RunRulesAsync finishes.
 				using ( context.Diagnoses )
 				{
 					// The diagnosis write runs off the UI thread; the order rules are applied only
 					// after it completes.
 					await Task.Run( () => context.AddDiagnosesToOrders() );
-					await ApplyOrderRulesAsync( context.OrderIds );
+					await RunRulesAsync( context.OrderIds, true );
 					invoiceEditEntity.UnSelectAllRow();
 					chargeEditEntity.Clear();
 					SplashHelper.CloseSplash( true );
@@ -65,7 +65,7 @@ namespace App.Billing
 				invoiceEditEntity.UnSelectAllRow();
 				// Rules are applied to the checked rows' record keys, which may differ from the
 				// selected rows used above.
-				await ApplyOrderRulesAsync( invoices.GetCheckedRows().Select( DelegateCache.Instance.GetInvoiceRecordKey ) );
+				await RunRulesAsync( invoices.GetRows().Select( DelegateCache.Instance.GetInvoiceRecordKey ), true );
 				SplashHelper.CloseSplash( true );
 			}
 		}
@@ -97,7 +97,7 @@ namespace App.Billing
 			}
 			SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Locked );
 
-			await ApplyOrderRulesAsync( getSelectedIds );
+			await RunRulesAsync( getSelectedIds, true );
 			SplashHelper.CloseSplash( true );
 		}
 		#endregion

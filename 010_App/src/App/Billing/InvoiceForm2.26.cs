@@ -23,7 +23,7 @@ namespace App.Billing
             // True only when all selected rows share one ClientId; with no rows selected the count
             // is zero, so this is false.
             var singleClient = rows.GroupBy(r => new { r.ClientId }).Count() == 1;
-            var patientIds = rows.Select(r => r.PatientId).ToArray();
+            var patientIds = rows.Select(r => r.PatientID).ToArray();
 
             using var selection = new PatientAddressForm( patientIds, singleClient );
 
@@ -31,7 +31,7 @@ namespace App.Billing
             {
                 // Picks every loaded row for the chosen patients, not just the selected ones,
                 // since one patient can appear on several invoices.
-                var ids = invoices.GetRows().Where( r => patientIds.Contains( r.PatientId ) ).Select( r => r.Id );
+                var ids = invoices.GetRows().Where( r => patientIds.Contains( r.PatientID ) ).Select( r => r.Id );
 
                 // An invoice being updated is saved as a whole; otherwise order rules are
                 // re-applied only to the affected rows.
@@ -47,7 +47,7 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
 
-                    await ApplyOrderRulesAsync( ids );
+                    await RunRulesAsync( ids, true );
 
                     this.invoiceEditEntity.UnSelectAllRow();
 
@@ -113,7 +113,7 @@ namespace App.Billing
 
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync( patientIds, this );
 
-            await ApplyOrderRulesAsync( patientIds );
+            await RunRulesAsync( patientIds, true );
         }
 
 
@@ -130,7 +130,7 @@ namespace App.Billing
 
             // The form's status and invoice id are read after the editor finishes, so either the
             // invoice is saved or that one invoice's charges are reloaded.
-            await editor.LoadOrderAsync( invoice.Id, this, true, OrderEditSource.Invoice );
+            await editor.ShowOrder(this, OrderEditSource.Invoice, invoice.Id, true);
 
             if ( this.formStatus == InvoiceFormStatus.Update && this.invoiceId.HasValue )
             {

@@ -64,7 +64,7 @@ namespace App.Billing
                 invoices.FilterRows(filter.ContainsChargeId);
                 IList<InvoiceClientPatientDTO> list = await QueryInvoicesAsync(invoiceIds);
                 SplashHelper.CloseSplash(true);
-                invoices.AddRange(list);
+                invoices.RemoveRow(list);
                 RefreshInvoiceView();
                 invoiceEditEntity.UnSelectAllRow();
                 chargeEditEntity.Clear();

@@ -114,7 +114,7 @@ namespace App.Billing
             // the same set even after the grid refreshes.
             selectedFilter.SelectedIds = invoices.GetRowIds().ToList();
             IEnumerable<InvoiceClientPatientDTO> selectedRows = invoices.GetSelectedRows3().Where(selectedFilter.IsSelected);
-            Castle.Core.Internal.CollectionExtensions.ForEach(selectedRows, DelegateCache.Instance.SetOrderJobPending);
+            selectedRows.ToList().ForEach( DelegateCache.Instance.SetOrderJobPending);
             invoices.SaveLayout();
             RefreshGrids();
             // Pending charge edits are discarded before reloading so they do not apply to the

@@ -51,7 +51,7 @@ namespace App.Billing
             {
                 // Charges are matched by invoice id, not by order id, so an invoice whose order is
                 // present but with no matching charge gets an empty list.
-                var chargeInvoice = charges.Where(x => x.InvoiceId == i.InvoiceClientPatientId).ToList();
+                var chargeInvoice = charges.Where(x => x.Parent.InvoiceId == i.InvoiceId).ToList();
                 i.Charges = chargeInvoice;
                 i.LoadCharges = true;
                 // Only Waiting moves to InProgress; every other status is left as it is.
@@ -120,8 +120,8 @@ namespace App.Billing
 
         private void ResetSelectedInvoices(List<InvoiceClientPatientDTO> selectedInvoices)
         {
-            var invoiceIds = selectedInvoices.Select(x => x.InvoiceClientPatientId).ToList();
-            invoices.FilterRows(x => invoiceIds.Contains(x.InvoiceClientPatientId));
+            var invoiceIds = selectedInvoices.Select(x => x.InvoiceId).ToList();
+            invoices.FilterRows(x => invoiceIds.Contains(x.InvoiceId));
             // The rows are filtered by id first and then removed as objects, before loading
             // restarts for the same ids.
             invoices.RemoveRow((IList<InvoiceClientPatientDTO>)selectedInvoices);
@@ -134,7 +134,7 @@ namespace App.Billing
         {
             // The ids are taken before the reset so that the reload covers the same rows.
             var invoiceIds = invoices.GetRowIds().ToList();
-            invoices.GetSelectedRows3().Where(x => invoiceIds.Contains(x.InvoiceClientPatientId)).ToList().ForEach(invoice =>
+            invoices.GetSelectedRows3().Where(x => invoiceIds.Contains(x.InvoiceId)).ToList().ForEach(invoice =>
             {
                 invoice.LoadCharges = false;
             });

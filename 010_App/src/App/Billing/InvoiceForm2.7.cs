@@ -24,8 +24,8 @@ namespace App.Billing {
 			grid.SetDataSourceWithType(
 					LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List,
 					new List<InvoiceClientPatientDTO>()
-				).ConfigureGrid(BuildColumns
-				).OnDataChanged(ReloadChargesAsync
+				).ConfigureGrid(DelegateCache.Instance.BuildColumns
+				).OnDataChanged(ReloadCharges
 				).SetShowGroupPanel(true
 				).SetAutoFilter(false
 				).AddBarItem(
@@ -92,7 +92,7 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(338513),
 								Caption = ResourceStrings.GetString2(19044),
 								Image = LIS.Properties.Resources.AdditionalFee,
-								ClickEvent = OnPrintInvoicesClick,
+								ClickEvent = AddAdditionalFeeItemClick,
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(338474),
@@ -143,7 +143,7 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(337919),
 								Caption = ResourceStrings.GetString2(272641),
 								Image = LIS.Properties.Resources.Update_billing_info_by_order_16,
-								ClickEvent = OnSaveInvoicesClick,
+								ClickEvent = refreshInvoicesButton_Click,
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(337974),
@@ -155,7 +155,7 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(338025),
 								Caption = ResourceStrings.GetString2(340082),
 								Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-								ClickEvent = OnRefreshInvoicesClick,
+								ClickEvent = (sender, e) => AddPatientDiagnosis(),
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(338072),
@@ -167,19 +167,19 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(338691),
 								Caption = ResourceStrings.GetString2(340113),
 								Image = LIS.Properties.Resources.Reports_16,
-								ClickEvent = OnSendChargesClick,
+								ClickEvent = (sender, e) => PrintRejection(),
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(338560),
 								Caption = ResourceStrings.GetString2(340428),
 								Image = LIS.Properties.Resources.General_Settings,
-								ClickEvent = OnPrintChargesClick,
+								ClickEvent = showChargeMenuButton_Click,
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(338599),
 								Caption = ResourceStrings.GetString2(340451),
 								Image = LIS.Properties.Resources.Auto_validation_16,
-								ClickEvent = OnExportClick,
+								ClickEvent = (sender, e) => MultipleCreatedInvoice(),
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(338634),
@@ -212,7 +212,7 @@ namespace App.Billing {
 			grid.SetDataSourceWithType(
 					LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List,
 					new List<ChargeClientPatientDTO>()
-				).ConfigureGrid(ConfigureChargeColumns
+				).ConfigureGrid(DelegateCache.Instance.ConfigureChargeColumns
 				).SetShowGroupPanel(true
 				).SetRowStyle(OnChargeRowCellStyle
 				).SetAutoFilter(false
@@ -241,13 +241,13 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(338847),
 								Caption = ResourceStrings.GetString2(340146),
 								Image = LIS.Properties.Resources.no_charge,
-								ClickEvent = OnCloseClick,
+								ClickEvent = setWaivedStatusButton_Click,
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(340273),
 								Caption = ResourceStrings.GetString2(340493),
 								Image = LIS.Properties.Resources.Cancel_No_charge,
-								ClickEvent = OnDeleteChargeClick,
+								ClickEvent = (sender, e) => fSetChargeStatus(),
 							},
 							new LISBarItem() {
 								Name = ResourceStrings.GetString2(323361),
@@ -265,7 +265,7 @@ namespace App.Billing {
 								Name = ResourceStrings.GetString2(347757),
 								Caption = ResourceStrings.GetString2(347860),
 								Image = LIS.Properties.Resources.InvoicePerdiem,
-								ClickEvent = OnRefreshGridClick,
+								ClickEvent = async (sender, e) => await CreatePerDiemInvoicesAsync(),
 							},
 						}
 					}
@@ -327,13 +327,13 @@ namespace App.Billing {
 
 		private void OnLoadTaskCompleted2(Task task) {
 			// Task.IsCompleted is true for faulted, canceled and successful tasks alike. A faulted
-			// task therefore runs ContinueAfterLoad and then also OnChargesLoadedAsync. A canceled
-			// task runs only OnChargesLoadedAsync.
+			// task therefore runs ContinueAfterLoad and then also OnLoadTaskCompleted. A canceled
+			// task runs only OnLoadTaskCompleted.
 			if (task.IsFaulted) {
 				ContinueAfterLoad(task);
 			}
 			if (task.IsCompleted) {
-				OnChargesLoadedAsync(task);
+				OnLoadTaskCompleted(task);
 			}
 		}
 

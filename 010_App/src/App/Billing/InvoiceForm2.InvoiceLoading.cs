@@ -33,7 +33,7 @@ namespace App.Billing
                 // order and profile test id. An invoice with no charges gets an empty list.
                 invoice.CanceledTests = canceledTests.Where(t => invoice.Charges.Any(c => 
                                                                     c.CaseOrderId.Equals(t.CaseOrderId) &&
-                                                                    t.OrderId.Equals(c.OrderOrderId) &&
+                                                                    t.OrderId.Equals(c.OrderId) &&
                                                                     c.ProfileOrderTestUniqueId == t.ProfileOrderTestUniqueId))
                                                                 .ToList();
 
@@ -41,14 +41,14 @@ namespace App.Billing
                 // This list is built from every loaded case, not only this invoice's cases, so
                 // each invoice gets the same text. When no case is on hold it is the empty string,
                 // not null.
-                invoice.CasesWithHoldBilling = casesWithHoldBilling.Any(c => c.IsHoldBilling) 
+                invoice.CasesWithHoldBilling = casesWithHoldBilling.Any(c => c.HoldBilling) 
                     ? string.Join(ResourceStrings.GetString2(6230), 
-                        casesWithHoldBilling.Where(c => c.IsHoldBilling).Select(c => c.CaseOrderNumber).ToArray())
+                        casesWithHoldBilling.Where(c => c.HoldBilling).Select(c => c.CaseOrderNumber).ToArray())
                     : string.Empty;
 
                 // A charge belongs to an invoice only when both client and patient match. A charge
                 // that matches no invoice keeps its old Parent.
-                var invoiceCharges = charges.Where(c => c.ClientId == invoice.ClientId && c.PatientId == invoice.PatientId).ToList();
+                var invoiceCharges = charges.Where(c => c.ClientId == invoice.ClientId && c.PatientID == invoice.PatientID).ToList();
                 foreach (var charge in invoiceCharges)
                 {
                     charge.Parent = invoice;
@@ -76,14 +76,14 @@ namespace App.Billing
             {
                 invoice.CanceledTests = canceledTests.Where(t => invoice.Charges.Any(c => 
                                                                     c.CaseOrderId.Equals(t.CaseOrderId) &&
-                                                                    t.OrderId.Equals(c.OrderOrderId) &&
+                                                                    t.OrderId.Equals(c.OrderId) &&
                                                                     c.ProfileOrderTestUniqueId == t.ProfileOrderTestUniqueId))
                                                                 .ToList();
 
 
-                invoice.CasesWithHoldBilling = casesWithHoldBilling.Any(c => c.IsHoldBilling) 
+                invoice.CasesWithHoldBilling = casesWithHoldBilling.Any(c => c.HoldBilling) 
                     ? string.Join(ResourceStrings.GetString2(6230), 
-                        casesWithHoldBilling.Where(c => c.IsHoldBilling).Select(c => c.CaseOrderNumber).ToArray())
+                        casesWithHoldBilling.Where(c => c.HoldBilling).Select(c => c.CaseOrderNumber).ToArray())
                     : string.Empty;
             }
             return invoices;

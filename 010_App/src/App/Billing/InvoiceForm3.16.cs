@@ -20,7 +20,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
 
-            var selectedInvoiceIds = this.invoiceGrid.GetSelectedInvoiceIds().ToList();
+            var selectedInvoiceIds = this.invoiceGrid.GetRowIds().ToList();
 
             if (selectedInvoiceIds.Any())
             {
@@ -28,7 +28,7 @@ namespace App.Billing
             }
             else
             {
-                var allInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.invoiceId).ToArray();
+                var allInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.InvoiceId).ToArray();
                 // With nothing selected every invoice is processed, and forceRefresh is ignored,
                 // so a full pass is never forced.
                 await ProcessInvoiceChargesAsync(allInvoiceIds, isFirstRun, false);
@@ -52,11 +52,11 @@ namespace App.Billing
             if (this.IsLoading)
                 return;
 
-            var selectedInvoiceIds = this.invoiceGrid.GetSelectedInvoiceIds().ToList();
+            var selectedInvoiceIds = this.invoiceGrid.GetRowIds().ToList();
 
             if (selectedInvoiceIds.Any() == false)
             {
-                selectedInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.invoiceId).ToList();
+                selectedInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.InvoiceId).ToList();
             }
 
             // Not awaited, so this method returns before the ids are processed.

@@ -56,7 +56,7 @@ private async void UpdateSelectedInvoicesBillingStatus()
         {
             // Only the selected invoices that pass IsBillingModeSet are updated; with none, no
             // splash is shown and the grids are left untouched.
-            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetRows().Where(IsBillingModeSet).ToList();
+            List<InvoiceClientPatientDTO> invoices = invoiceGrid.GetRows().Where(DelegateCache.Instance.IsBillingModeSet).ToList();
             if (invoices.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407426), false, false, ParentFormState.Locked);
@@ -71,7 +71,7 @@ private async void UpdateSelectedInvoicesBillingStatus()
                 }
                 // Billing modes are reset on every invoice in the grid, not only the updated ones,
                 // and this happens before the concurrency check.
-                invoiceGrid.ApplyToInvoices(ResetBillingModes);
+                invoiceGrid.ApplyToInvoices(DelegateCache.Instance.ResetBillingModes);
                 CheckConcurrency(invoices);
                 SplashHelper.CloseSplash(true);
                 // The charge editor is cleared because its rows can belong to invoices whose state
@@ -90,7 +90,7 @@ private async void ManageCases()
             }
             else
             {
-                var orders = invoiceGrid.GetSelectedOrderIds().ToList();
+                var orders = invoiceGrid.GetRowIds().ToList();
                 await CaseHelper.SelectOrderCases(this, orders.ToArray());
                 // The splash is shown only after case selection returns, so it does not lock the
                 // form while the selection dialog is open.
@@ -109,7 +109,7 @@ private async void ManageDocuments()
             }
             else
             {
-                var orders = invoiceGrid.GetSelectedOrderIds().ToList();
+                var orders = invoiceGrid.GetRowIds().ToList();
                 // This call is not awaited, so reprocessing starts as soon as it returns.
                 ExpressDocumentHelper.SelectOrdersDocuments(orders, this, null);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);

@@ -12,10 +12,10 @@ namespace App.Billing
         {
             // The set keeps each patient once, even when several of that patient's invoices are
             // selected.
-            var patientIds = new HashSet<int>(this.invoiceGrid.GetRows().Select(x => x.PatientId));
+            var patientIds = new HashSet<int>(this.invoiceGrid.GetRows().Select(x => x.PatientID));
             // All invoices of each selected patient are updated, not only the selected rows, so
             // the order change covers the whole patient.
-            var invoiceIds = this.invoiceGrid.GetAllRows().Where(x => patientIds.Contains(x.PatientId)).Select(x => x.InvoiceId).ToList();
+            var invoiceIds = this.invoiceGrid.GetVisibleRows().Where(x => patientIds.Contains(x.PatientID)).Select(x => x.InvoiceId).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
 

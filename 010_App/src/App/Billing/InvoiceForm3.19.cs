@@ -73,7 +73,7 @@ namespace App.Billing
 
             // Every invoice in the grid is reprocessed, not only the one that owns the edited
             // charge.
-            var ids_refresh = invoiceGrid.GetAllItems().Select(x => x.InvoiceId).ToArray();
+            var ids_refresh = invoiceGrid.GetVisibleRows().Select(x => x.InvoiceId).ToArray();
 
             await UpdateChargeOrderAsync(ids_refresh);
         }

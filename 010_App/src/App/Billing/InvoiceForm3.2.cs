@@ -247,14 +247,14 @@ namespace App.Billing
             // is null add nothing.
             var invoices = invoiceGrid.GetRows();
             var allCharges = invoices
-                .Where(cp => cp.ChargeClientPatients != null)
+                .Where(cp => cp.Charges != null)
                 .SelectMany(cp => cp.ChargeClientPatients)
                 .ToList();
 
             chargeGrid.BindRows(allCharges);
             chargeGrid.AddFilters(new[] { chargeFilter });
             // Editing is turned on when any of these invoices has a null charge list.
-            chargeGrid.IsEditing = invoices.Any(cp => cp.ChargeClientPatients == null);
+            chargeGrid.IsEditing = invoices.Any(cp => cp.Charges == null);
 
             // The custom sort by status is applied only when the form is in neither Add nor Update
             // mode.

@@ -121,7 +121,7 @@ namespace App.Billing
                     chargeEditEntity.UnSelectAllRow();
                     // All grid rows are refreshed, not only the selected ones, since a patient's
                     // diagnoses can affect orders on unselected rows.
-                    await UpdateChargeOrderAsync(invoiceGrid.GetAllRows()
+                    await UpdateChargeOrderAsync(invoiceGrid.GetVisibleRows()
                         .Select(new Func<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoiceLisIdValue)));
                     SplashHelper.CloseSplash(true);
                 }

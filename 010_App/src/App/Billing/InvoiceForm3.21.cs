@@ -53,13 +53,13 @@ namespace App.Billing
 
         private async void menuPatientAddress_Click(object sender, EventArgs e)
         {
-            var selectedPatients = invoiceGrid.GetSelectedClientPatients();
+            var selectedPatients = invoiceGrid.GetRows();
 
             // Only one client among the selected rows
             bool isSingleClient = selectedPatients.GroupBy(patient => new { patient.ClientId }).Count() == 1;
 
             // A patient selected on more than one row appears here once per row.
-            int[] patientIds = selectedPatients.Select(patient => patient.PatientId).ToArray();
+            int[] patientIds = selectedPatients.Select(patient => patient.PatientID).ToArray();
 
             using var addressForm = new PatientAddressForm(patientIds, isSingleClient);
 
@@ -70,8 +70,8 @@ namespace App.Billing
 
             // The query is deferred, so the grid is read when UpdateChargeOrderAsync enumerates
             // it; a patient listed on several rows yields each row's Id.
-            IEnumerable<int> ids = invoiceGrid.GetClientPatients()
-                .Where(patient => patientIds.Contains(patient.PatientId))
+            IEnumerable<int> ids = invoiceGrid.GetVisibleRows()
+                .Where(patient => patientIds.Contains(patient.PatientID))
                 .Select(patient => patient.Id);
 
             // In update mode the whole form reloads; otherwise only the affected charge orders are

@@ -29,7 +29,7 @@ namespace App.Billing
             // The loading splash is closed before the editor loads, so the editor is never covered
             // by it.
             SplashHelper.CloseSplash(true);
-            await orderEditor.LoadOrderAsync(invoicePatient.Id, this, true, OrderEditSource.Invoice);
+            await orderEditor.ShowOrder(this, OrderEditSource.Invoice, invoicePatient.Id, true);
 
             // In update mode with a selected patient, the grid is reloaded and charge processing
             // is skipped.

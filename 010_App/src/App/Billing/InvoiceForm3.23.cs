@@ -31,7 +31,7 @@ namespace App.Billing
 
                 if (patientIds.Any())
                 {
-                    var loadedPatientIds = invoiceGrid.GetRows().Select(p => p.PatientId).ToList();
+                    var loadedPatientIds = invoiceGrid.GetRows().Select(p => p.PatientID).ToList();
                     var newPatientIds = patientIds.Except(loadedPatientIds).ToList();
                     // The cap counts only patients not already in the grid, because reloaded
                     // patients replace their own rows.
@@ -58,19 +58,19 @@ namespace App.Billing
                         loadedCount = 0;
                         // Removes existing rows for these patients first, so that reloading them
                         // does not leave duplicate rows.
-                        invoiceGrid.RemoveRows(p => resultIds.Contains(p.PatientId));
+                        invoiceGrid.FilterRows(p => resultIds.Contains(p.PatientID));
                         var invoiceClientPatients = await LoadInvoicesAsync(resultIds);
                         // Closes the wait screen only after loading finishes and before the grid
                         // is refilled.
                         SplashHelper.CloseSplash(true);
-                        invoiceGrid.AddRows(invoiceClientPatients);
+                        invoiceGrid.RemoveRow(invoiceClientPatients);
                         ApplyMissingTypeFilter();
                         chargeEditEntity.UnSelectAllRow();
                         chargeEditGrid.Clear();
 
                         // Follow-up runs only for patients whose invoices actually loaded, not for
                         // every id that was requested.
-                        var lstPatientIds = invoiceClientPatients.Select(p => p.PatientId).ToList();
+                        var lstPatientIds = invoiceClientPatients.Select(p => p.PatientID).ToList();
                         StartReorderProgress(lstPatientIds);
                     }
                     else

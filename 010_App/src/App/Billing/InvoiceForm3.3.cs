@@ -62,7 +62,7 @@ namespace App.Billing
             // Aggregate with no seed throws InvalidOperationException when no invoice has canceled
             // tests, so callers must pass invoices with at least one. Example: orders 101 and 205
             // give "101, 205".
-            var orderString = invoices.SelectMany(e => e.OrderCanceledTests).Select(e => e.OrderNumber).Aggregate((a, b) => a + ", " + b);
+            var orderString = invoices.SelectMany(e => e.CanceledTests).Select(e => e.OrderNumber).Aggregate((a, b) => a + ", " + b);
 
             return orderString;
         }
@@ -78,7 +78,7 @@ namespace App.Billing
 
         private void RemoveInvoicesByIds(IEnumerable<int> invoiceIds)
         {
-            invoiceGrid.FilterRows((predicate) => invoiceIds.Contains(predicate.InvoiceNumberId));
+            invoiceGrid.FilterRows((predicate) => invoiceIds.Contains(predicate.InvoiceId));
         }
 
         private void RefreshGrids()

@@ -22,8 +22,8 @@ namespace App.Billing
         {
             using (InvoicePatientService invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
-                var invoices = invoiceGrid.GetVisibleRows().Where(HasCharges);
-                var charges = invoices.SelectMany(GetChargeItems);
+                var invoices = invoiceGrid.GetVisibleRows().Where(DelegateCache.Instance.HasCharges);
+                var charges = invoices.SelectMany(DelegateCache.Instance.GetChargeItems);
 
                 invoicePatientService.ReorderCharges(charges);
             }
@@ -87,7 +87,7 @@ namespace App.Billing
             }
 
             var ids = FilterActiveInvoices(invoices)
-                .Select(GetInvoiceToken)
+                .Select(DelegateCache.Instance.GetInvoiceToken)
                 .ToList();
 
             if (!ids.Any())
@@ -105,7 +105,7 @@ namespace App.Billing
                 return invoices;
             }
 
-            return invoices.Where(AlwaysTrue).ToList();
+            return invoices.Where(DelegateCache.Instance.AlwaysTrue).ToList();
         }
 
         private void StartReorderProgress(ICollection<int> patientIds)

@@ -27,8 +27,8 @@ namespace App.Billing
                         .SetShowGroupPanel(true)
                         .SetAutoFilter(false)
                         .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = ItemClickAsync16 })
-                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = OnPrintInvoiceClicked })
-                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = LIS.Properties.Resources.Patient_img16, ClickEvent = ItemClickAsync04 })
+                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditInvoiceOrder() })
+                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = LIS.Properties.Resources.Patient_img16, ClickEvent = (sender, e) => UpdateInvoiceAsync() })
                         .AddBarItem(new LISBarItem()
                         {
                             Name = ResourceStrings.GetString2(339891),
@@ -36,10 +36,10 @@ namespace App.Billing
                             Children = new List<LISBarItem>()
                             {
                                 new LISBarItem(){Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image=LIS.Properties.Resources.Cases, ClickEvent = ItemClickAsync01},
-                                new LISBarItem(){Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image=LIS.Properties.Resources.Attachment, ClickEvent = ItemClickAsync02},
+                                new LISBarItem(){Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image=LIS.Properties.Resources.Attachment, ClickEvent = (sender, e) => ManageDocuments()},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image=LIS.Properties.Resources.Physician_icon_16, ClickEvent = ItemClickAsync03},
-                                new LISBarItem(){Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image=LIS.Properties.Resources.Locations_16, ClickEvent = ItemClickAsync13},
-                                new LISBarItem(){Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image=LIS.Properties.Resources.no_charge, ClickEvent = ItemClickAsync05 }
+                                new LISBarItem(){Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image=LIS.Properties.Resources.Locations_16, ClickEvent = OnAddCommentClicked},
+                                new LISBarItem(){Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image=LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ApplyWaiverToSelectedOrders() }
                                 ,new LISBarItem(){Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = OnVoidClicked }
                                 ,new LISBarItem(){Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image=LIS.Properties.Resources.CalculatorBilling, ClickEvent = ItemClickAsync06 }
                                 ,new LISBarItem()
@@ -48,7 +48,7 @@ namespace App.Billing
                                     Caption = ResourceStrings.GetString2(340022),
                                     Children = new List<LISBarItem>()
                                     {
-                                        new LISBarItem(){Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = LIS.Properties.Resources.Test_img16, ClickEvent = ItemClickAsync07 },
+                                        new LISBarItem(){Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = LIS.Properties.Resources.Test_img16, ClickEvent = HandleMenuEditSelectedTests_Click },
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = ItemClickAsync08 },
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image=LIS.Properties.Resources.Procedure_img16, ClickEvent = ItemClickAsync09},
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = LIS.Properties.Resources.ResultEntry_img128, ClickEvent = ItemClickAsync10},
@@ -59,11 +59,11 @@ namespace App.Billing
                                 new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = ItemClickAsync12 },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = OnDeleteClicked },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(310034), Image = LIS.Properties.Resources.Comments_16, ClickEvent = OnAddCommentClicked },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = LIS.Properties.Resources.Reports_16, ClickEvent = OnExportClicked },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = LIS.Properties.Resources.Reports_16, ClickEvent = (sender, e) => ValidateInvoice() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = LIS.Properties.Resources.General_Settings, ClickEvent = OnRecalculateClicked },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = LIS.Properties.Resources.Auto_validation_16, ClickEvent = OnCloseClicked },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = LIS.Properties.Resources.Auto_validation_16, ClickEvent = (sender, e) => UpdateSelectedInvoicesBillingStatus() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338634), Caption = ResourceStrings.GetString2(340470), Image = LIS.Properties.Resources.Service_manager, ClickEvent = OnRefreshItemClick },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = LIS.Properties.Resources.Tags_16, ClickEvent = OnRefundClicked }
+                                new LISBarItem() { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = LIS.Properties.Resources.Tags_16, ClickEvent = (sender, e) => EditOrderTags() }
                             }
                         })
                         .SetRowStyle(new RowCellStyleEventHandler(HighlightEmptyRequiredCells))
@@ -81,14 +81,14 @@ namespace App.Billing
                 .SetRowStyle(new RowCellStyleEventHandler(HighlightUnpricedCharges))
                 .SetAutoFilter(false)
                 .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = ItemClickAsync14 })
-                .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = ItemClickAsync15 })
+                .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditInvoiceOrder() })
                 .AddBarItem(new LISBarItem()
                 {
                     Name = ResourceStrings.GetString2(313924),
                     Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>()
                     {
-                        new LISBarItem(){Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image=LIS.Properties.Resources.no_charge, ClickEvent = OnPrintReceiptClicked },
+                        new LISBarItem(){Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image=LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ApplyWaiverToSelectedOrders() },
                         new LISBarItem(){Name = ResourceStrings.GetString2(340273), Caption = ResourceStrings.GetString2(340493), Image=LIS.Properties.Resources.Cancel_No_charge, ClickEvent = OnSendStatementClicked },
                         new LISBarItem(){Name = ResourceStrings.GetString2(323361), Caption = ResourceStrings.GetString2(323712), Image = LIS.Properties.Resources.PriceLists, ClickEvent = OnAdjustChargeClicked },
                         new LISBarItem(){Name = ResourceStrings.GetString2(338933), Caption = ResourceStrings.GetString2(340173), Image=LIS.Properties.Resources.Billing_Rules_16, ClickEvent = OnEditChargeClicked }

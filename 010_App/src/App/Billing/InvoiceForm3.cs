@@ -175,7 +175,7 @@ namespace App.Billing
             // Filtering runs before charges are loaded and rows are removed. Each step works on
             // the grid as the previous one left it.
             invoiceGrid.FilterRows(c => ids.Contains(c.OrderId));
-            invoices.ForEach(LoadInvoiceCharges);
+            invoices.ForEach(DelegateCache.Instance.LoadInvoiceCharges);
             invoiceGrid.RemoveRow(invoices);
             // After rebinding, invoice selection is dropped and the charge grid is emptied. No
             // charges stay visible for a selection that no longer exists.
@@ -209,12 +209,12 @@ namespace App.Billing
         {
             // The invoice grid is hosted by chargeEditEntity, not chargeEditGrid. Selection and
             // filter events from this control therefore concern invoices.
-            invoiceGrid = chargeEditEntity.CreatePresenter<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
+            invoiceGrid = chargeEditEntity.CreateGridBuilder<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
             // Index 0 preselects the first MissingTypes item when the screen opens.
             chargeEditEntity.SetFilterItems(missingTypes, 0);
             chargeEditEntity.RowSelected += OnInvoiceRowsSelected;
-            chargeEditEntity.FilterValueChanged += OnMissingTypeChanged;
+            chargeEditEntity.ValueChanged += OnMissingTypeChanged;
             chargeEditEntity.SelectionChanged += OnGridSelectionChanged;
         }
 
@@ -222,18 +222,18 @@ namespace App.Billing
         {
             // The charge grid is hosted by chargeEditGrid. Keep this pairing in mind when reading
             // BindInvoices, which clears both controls.
-            chargeGrid = chargeEditGrid.CreatePresenter<ChargeClientPatientDTO>(ConfigureChargeGrid);
+            chargeGrid = chargeEditGrid.CreateGridBuilder<ChargeClientPatientDTO>(ConfigureChargeGrid);
             // One filter item per ChargesFilters value, ordered by underlying value as
             // Enum.GetValues returns them.
             List<EnumItem> chargesFilters = Enum.GetValues(typeof(ChargesFilters))
                 .Cast<ChargesFilters>()
-                .Select(CreateChargesFilterItem)
+                .Select(DelegateCache.Instance.CreateChargesFilterItem)
                 .ToList();
             // Index 0 preselects the first filter item, so the grid starts on the first enum
             // value.
             chargeEditGrid.SetFilterItems(chargesFilters, 0);
             chargeEditGrid.RowSelected += OnRowSelected;
-            chargeEditGrid.FilterValueChanged += OnChargesFilterChanged;
+            chargeEditGrid.ValueChanged += OnChargesFilterChanged;
             chargeEditGrid.Reload += OnChargeGridReloaded;
         }
     }

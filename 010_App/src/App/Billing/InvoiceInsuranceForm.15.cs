@@ -122,7 +122,7 @@ namespace App.Billing {
 				// whose Id is among SelectedOrderIds before the reloaded Invoices are appended, so
 				// the same invoices are not listed twice.
 				Form.invoiceInsurances.FilterRows(InvoiceMatchPredicate ?? (InvoiceMatchPredicate = new Predicate<InvoiceInsuranceDTO>(IsSelected)));
-				Form.invoiceInsurances.AddRange(Invoices);
+				Form.invoiceInsurances.RemoveRow(Invoices);
 				// Reloading comes before the selection and invoice grid are cleared, so nothing
 				// selected stays pointing at a removed invoice.
 				Form.ReloadAll();

@@ -23,14 +23,14 @@ internal partial class InvoiceInsuranceForm : ScannerForm
     }
 
     /// <summary>
-    /// async void: exceptions from RefreshAsync are not returned to a caller, and the splash stays
+    /// async void: exceptions from SaveAllInvoicesAsync are not returned to a caller, and the splash stays
     /// open if it throws.
     /// </summary>
     async void ClosingCancel()
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, (DevExpress.XtraSplashScreen.ParentFormState)1);
-        int[] collection = invoiceInsurances.GetCheckedItems().Select(DelegateCache.InvoiceInsuranceIntSelectorCache16 ?? (DelegateCache.InvoiceInsuranceIntSelectorCache16 = new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceIdentifier))).ToArray();
-        await RefreshAsync(collection);
+        int[] collection = invoiceInsurances.GetRows().Select(DelegateCache.InvoiceInsuranceIntSelectorCache16 ?? (DelegateCache.InvoiceInsuranceIntSelectorCache16 = new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceIdentifier))).ToArray();
+        await SaveAllInvoicesAsync(collection);
         SplashHelper.CloseSplash(true);
     }
 
@@ -71,7 +71,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm
         // Old entries for these ids are removed before the fresh ones are added, so each invoice
         // appears once in the list.
         invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(chargeIdListFilter.IsInvoiceInChargeIdList));
-        invoiceInsurances.AddRange(insurances);
+        invoiceInsurances.RemoveRow(insurances);
         await SaveInvoicesAsync(insurances);
         ReloadAll();
         SplashHelper.CloseSplash(true);

@@ -20,11 +20,11 @@ namespace App.Billing
         {
             // The invoice DTO grid is created on chargeGrid, and its combo box lists MissingTypes
             // with the first item preselected.
-            invoiceInsurances = chargeGrid.CreateGrid<InvoiceInsuranceDTO>(BuildInvoiceInsuranceGrid);
+            invoiceInsurances = chargeGrid.CreateGridBuilder<InvoiceInsuranceDTO>(BuildInvoiceInsuranceGrid);
             var mi    = EnumItem.GetEnumItems<MissingTypes>();
             chargeGrid.CreateRepositoryComboBox(mi, 0);
             chargeGrid.RowSelected        += OnInvoiceRowsSelected;
-            chargeGrid.FilterValueChanged += OnMissingTypeChanged;
+            chargeGrid.ValueChanged += OnMissingTypeChanged;
             chargeGrid.Reloaded           += OnGridReloaded;
         }
 
@@ -32,11 +32,11 @@ namespace App.Billing
         {
             // The charge DTO grid is created on invoiceGrid, with ChargesFilters as its filter
             // choices. A reload request on this grid reruns the form's load.
-            chargeInsurances = invoiceGrid.CreateGrid<ChargeInsuranceDTO>(BuildChargeInsuranceGrid);
+            chargeInsurances = invoiceGrid.CreateGridBuilder<ChargeInsuranceDTO>(BuildChargeInsuranceGrid);
             var filters = EnumItem.GetEnumItems<ChargesFilters>();
             invoiceGrid.CreateRepositoryComboBox(filters, 0);
             invoiceGrid.RowSelected        += OnRowSelected;
-            invoiceGrid.FilterValueChanged += OnChargesFilterChanged;
+            invoiceGrid.ValueChanged += OnChargesFilterChanged;
             invoiceGrid.Reload             += OnFormLoadAsync;
         }
 

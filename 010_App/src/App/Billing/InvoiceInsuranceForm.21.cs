@@ -56,7 +56,7 @@ namespace App.Billing
             // appears twice in the list.
             invoiceInsurances.FilterRows(filter.IsInvoiceChargeIdInList);
             var insurances = await GetInsurancesAsync(filter.chargeIds);
-            invoiceInsurances.AddItems(insurances);
+            invoiceInsurances.RemoveRow(insurances);
             ReloadAll();
             BeginLoad(filter.chargeIds);
         }
@@ -98,7 +98,7 @@ namespace App.Billing
             // A second splash covers saving; orders are saved only after the fees were added, so
             // the save sees the new travel fee.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409295), false, true, ParentFormState.Locked);
-            await SaveIdsAsync(context.orderIds);
+            await ReprocessInvoicesAsync(context.orderIds);
             SplashHelper.CloseSplash(true);
         }
 

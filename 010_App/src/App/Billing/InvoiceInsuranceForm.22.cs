@@ -61,12 +61,12 @@ namespace App.Billing
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, true, ParentFormState.Locked);
 
-			var chargeIds = chargeInsurances.GetSelectedCharges().Select(GetChargeOrderId3).Distinct().ToList();
+			var chargeIds = chargeInsurances.GetRows().Select(DelegateCache.Instance.GetChargeOrderId3).Distinct().ToList();
 			var selectedIds = chargeInsurances.GetSelectedChargeIds().ToList();
 
 			await SetChargeStatusAsync(selectedIds, status);
 			await SaveChargeIdsAsync(chargeIds);
-			await SaveIdsAsync(chargeIds);
+			await ReprocessInvoicesAsync(chargeIds);
 
 			ReloadAll();
 			// Reached only if every save succeeds; an exception leaves the splash open and the
@@ -91,7 +91,7 @@ namespace App.Billing
 			{
 				foreach (var id in invoiceIds)
 				{
-					var parent = invoiceInsurances.GetInvoicesInsurances()?.Where(s => s.OrderRequisitionId == id).FirstOrDefault();
+					var parent = invoiceInsurances.GetVisibleRows()?.Where(s => s.OrderRequisitionId == id).FirstOrDefault();
 
 					if (parent != null)
 					{

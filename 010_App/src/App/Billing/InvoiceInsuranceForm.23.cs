@@ -56,7 +56,7 @@ namespace App.Billing
 
                             // The save runs only after the diagnoses are attached, so it sees them
                             // on the invoice.
-                            await SaveIdsAsync(new List<int>{invoiceId});
+                            await ReprocessInvoicesAsync(new List<int>{invoiceId});
                             SplashHelper.CloseSplash(true);
                         }
                     }
@@ -89,7 +89,7 @@ namespace App.Billing
               
             // The grids are cleared only after the save completes, so the save still sees the
             // current selection.
-            await SaveChangesAsync(ordersIds, false, false);
+            await LoadInvoiceInsurancesAsync(ordersIds, false, false);
             chargeGrid.UnSelectAllRow();
             invoiceGrid.Clear();
             SplashHelper.CloseSplash(true);
@@ -110,7 +110,7 @@ namespace App.Billing
             var pickerResult = await CaseHelper.SelectOrderCases(this, orderIds.ToArray());
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await SaveChangesAsync(orderIds, false, false);
+            await LoadInvoiceInsurancesAsync(orderIds, false, false);
 
             chargeGrid.UnSelectAllRow();
             invoiceGrid.Clear();

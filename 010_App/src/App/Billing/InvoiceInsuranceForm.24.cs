@@ -30,7 +30,7 @@ namespace App.Billing
             // The splash is shown again after the edit dialog, without its message, while the ids
             // are saved.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveIdsAsync(ids);
+            await ReprocessInvoicesAsync(ids);
             SplashHelper.CloseSplash(true);
         }
 
@@ -43,7 +43,7 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveIdsAsync(ids);
+            await ReprocessInvoicesAsync(ids);
             SplashHelper.CloseSplash(true);
         }
 
@@ -56,7 +56,7 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await SaveIdsAsync(ids);
+            await ReprocessInvoicesAsync(ids);
             SplashHelper.CloseSplash(true);
         }
 
@@ -105,13 +105,13 @@ namespace App.Billing
             var selectedChargeDataTransferObjects = chargeInsurances.GetRows().ToList();
             // Grid rows are matched by ChargeId, so every row sharing an id with a selected charge
             // is removed.
-            chargeInsurances.RemoveItems(x => selectedChargeDataTransferObjects.Any(y => y.ChargeId == x.ChargeId));
+            chargeInsurances.FilterRows(x => selectedChargeDataTransferObjects.Any(y => y.ChargeId == x.ChargeId));
             var invoiceDataTransferObjects = invoiceInsurances.GetRows().ToArray();
             foreach (var selectedChargeInsuranceDataTransferObject in selectedChargeDataTransferObjects)
             {
                 // Every selected charge must belong to one of the selected invoices, or First
                 // throws InvalidOperationException.
-                var invoiceDataTransferObject = invoiceDataTransferObjects.First(x => x.InvoiceId == selectedChargeInsuranceDataTransferObject.InvoiceId);
+                var invoiceDataTransferObject = invoiceDataTransferObjects.First(x => x.Id == selectedChargeInsuranceDataTransferObject.Parent.Id);
                 // Charges are copied into a new list and then reassigned, so the invoice gets a
                 // new collection rather than one edited in place.
                 var invoiceChargeDataTransferObjects = invoiceDataTransferObject.Charges.ToList();
@@ -123,10 +123,10 @@ namespace App.Billing
             // Invoices that still hold at least one charge are dropped from the grid and then
             // reloaded. Invoices left with no charges are dropped nowhere here and are not
             // reloaded.
-            var invoiceDataTransferObjectsToUpdate = invoiceDataTransferObjects.Where(x => x.Charges.Count() > 0).Select(x => x.InvoiceId);
-            invoiceInsurances.RemoveItems(x => invoiceDataTransferObjectsToUpdate.Contains(x.InvoiceId));
+            var invoiceDataTransferObjectsToUpdate = invoiceDataTransferObjects.Where(x => x.Charges.Count() > 0).Select(x => x.Id);
+            invoiceInsurances.FilterRows(x => invoiceDataTransferObjectsToUpdate.Contains(x.Id));
 
-            await RefreshAsync(invoiceDataTransferObjectsToUpdate);
+            await SaveAllInvoicesAsync(invoiceDataTransferObjectsToUpdate);
             // Selections and the invoice grid are cleared only after the refresh finishes.
             chargeGrid.UnSelectAllRow();
             invoiceGrid.Clear();

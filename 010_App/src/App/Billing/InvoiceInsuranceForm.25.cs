@@ -7,6 +7,7 @@ using LIS.Express.ViewModels;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Diagnosis;
 
 namespace App.Billing
 {
@@ -31,7 +32,7 @@ namespace App.Billing
             }
             // The same ids passed to the copy are saved afterwards, once the service is already
             // disposed.
-            await SaveIdsAsync(patientDiagnosisIds);
+            await ReprocessInvoicesAsync(patientDiagnosisIds);
             SplashHelper.CloseSplash(true);
         }
 
@@ -51,7 +52,7 @@ namespace App.Billing
                 }
                 using (RelationSearchForm dialog = new RelationSearchForm())
                 {
-                    IRelationDiagram diagram = dialog.ShowSearchDialog<DiagnosisControlDTO, DiagnosisGlassDTO, BillingDiagnosisForm>(DiagnosisIds, ResourceStrings.GetString2(340047), ApplyGlassCodeSort, false);
+                    IRelationDiagram diagram = dialog.ShowSearchDialog<DiagnosisControlDTO, DiagnosisGlassDTO, BillingDiagnosisForm>(DiagnosisIds, ResourceStrings.GetString2(340047), DelegateCache.Instance.ApplyGlassCodeSort, false);
                     // Cancelling the dialog skips the splash and every service call.
                     if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                     {

@@ -23,7 +23,7 @@ namespace App.Billing
         {
             var context = new BillingStateContext();
 
-            IEnumerable<InvoiceInsuranceDTO> selected = invoiceInsurances.GetSelected();
+            IEnumerable<InvoiceInsuranceDTO> selected = invoiceInsurances.GetRows();
 
             context.OrderIds = selected.Select(DelegateCache.Instance.GetInvoiceLisIdForCharges).ToList();
 
@@ -95,7 +95,7 @@ namespace App.Billing
 
                     // Invoices are saved again after the diagnosis change so the list reflects the
                     // updated orders.
-                    await SaveIdsAsync(context.OrderIds);
+                    await ReprocessInvoicesAsync(context.OrderIds);
 
                     SplashHelper.CloseSplash(true);
                 }
@@ -120,7 +120,7 @@ namespace App.Billing
 
             // The save runs even if the orders dialog was cancelled, because its result is not
             // checked.
-            await SaveIdsAsync(selectedIds);
+            await ReprocessInvoicesAsync(selectedIds);
 
             SplashHelper.CloseSplash(true);
         }

@@ -37,12 +37,12 @@ namespace App.Billing
 
                 // Collects every loaded invoice, selected or not, whose patient was edited, since
                 // an address change affects all of that patient's invoices.
-                var invoiceIds = this.invoiceInsurances.GetAllRows()
+                var invoiceIds = this.invoiceInsurances.GetVisibleRows()
                     .Where(context.MatchesPatient)
                     .Select(DelegateCache.Instance.GetInvoiceId2);
 
                 // In update mode the list is reloaded in full and nothing is saved through
-                // SaveIdsAsync.
+                // ReprocessInvoicesAsync.
                 if (this.formStatus == InvoiceFormStatus.Update)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
@@ -52,7 +52,7 @@ namespace App.Billing
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
-                await this.SaveIdsAsync(invoiceIds);
+                await this.ReprocessInvoicesAsync(invoiceIds);
                 this.chargeGrid.UnSelectAllRow();
                 this.invoiceGrid.Clear();
                 SplashHelper.CloseSplash(true);
@@ -83,7 +83,7 @@ namespace App.Billing
                 // The assignment runs on a worker thread so the UI stays responsive; the selected
                 // invoices are saved only after it finishes.
                 await Task.Run(updater.AssignPhysician);
-                await this.SaveIdsAsync(updater.ids);
+                await this.ReprocessInvoicesAsync(updater.ids);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -94,7 +94,7 @@ namespace App.Billing
             var selectedIds = this.invoiceInsurances.GetRowIds();
             var ids = selectedIds.ToList();
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync(ids, this);
-            await this.SaveIdsAsync(ids);
+            await this.ReprocessInvoicesAsync(ids);
         }
 
         private async void ChangeInvoiceInsuranceButtonItemOnItemClick(object sender, ItemClickEventArgs e)
@@ -105,7 +105,7 @@ namespace App.Billing
             using (var orderEditor = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderEditor.LoadOrderAsync(((LISDTO)invoice).Id, this, true, OrderEditSource.Invoice);
+                await orderEditor.ShowOrder(this, OrderEditSource.Invoice, ((LISDTO)invoice).Id, true);
 
                 // A full reload happens only in update mode with a pending row; otherwise just
                 // this invoice is checked and reloaded.

@@ -45,7 +45,7 @@ namespace App.Billing
     {
       // Aggregate without a seed throws on an empty sequence, so at least one canceled test must
       // exist across the list.
-      return invoiceInsurance.SelectMany<InvoiceInsuranceDTO, OrderCanceledTestDTO>((Func<InvoiceInsuranceDTO, IEnumerable<OrderCanceledTestDTO>>) (x => (IEnumerable<OrderCanceledTestDTO>) x.OrderCanceledTests)).Select<OrderCanceledTestDTO, string>((Func<OrderCanceledTestDTO, string>) (x => x.InvoiceOrderKeys)).Aggregate<string>((Func<string, string, string>) ((a, b) => a + "," + b));
+      return invoiceInsurance.SelectMany<InvoiceInsuranceDTO, OrderCanceledTestDTO>((Func<InvoiceInsuranceDTO, IEnumerable<OrderCanceledTestDTO>>) (x => (IEnumerable<OrderCanceledTestDTO>) x.CanceledTests)).Select<OrderCanceledTestDTO, string>((Func<OrderCanceledTestDTO, string>) (x => x.InvoiceOrderKeys)).Aggregate<string>((Func<string, string, string>) ((a, b) => a + "," + b));
     }
 
     private void PromptAndClose()

@@ -30,8 +30,8 @@ namespace App.Billing
 
         private Task<IList<CaseOrderDTO>> LoadCaseOrdersAsync(IEnumerable<int> orderIds) {
             var task = Task.Run(() => {
-                using var caseOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CaseOrderService>();
-                return caseOrderService.GetCaseOrders(orderIds);
+                using var caseOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
+                return caseOrderService.GetCasesByOrderId(orderIds);
             });
 
             return task;
@@ -127,7 +127,7 @@ namespace App.Billing
             var rows = invoiceInsurances.GetSelectedRows3();
             // Rows no batch reached are also flagged as loaded, so after completion or failure no
             // row is left waiting for charges.
-            rows.Where(r => !r.LoadCharges).ForEach(r => r.LoadCharges = true);
+            rows.Where(r => !r.LoadCharges).ToList().ForEach(r => r.LoadCharges = true);
             if (chargeInsurances.IsEditing) {
                 chargeInsurances.IsEditing = false;
             }
@@ -170,7 +170,7 @@ namespace App.Billing
             // Rows are set back to waiting before the reload so ApplyCharges will move them to the
             // computed state again.
             var rowsToReset = invoiceInsurances.GetSelectedRows3().Where(p => orderIds.Contains(p.Id));
-            rowsToReset.ForEach(r => r.JobStatus = OrderRequisitionStatus.ReadyToReceive);
+            rowsToReset.ToList().ForEach(r => r.JobStatus = OrderRequisitionStatus.ReadyToReceive);
 
             // The layout is saved before the grid is cleared so column and sort settings survive
             // the reload.

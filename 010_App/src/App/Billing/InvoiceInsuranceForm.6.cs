@@ -38,34 +38,34 @@ namespace App.Billing
             // Binding an empty typed list first gives the grid a data source of the right element
             // type before any rows arrive. Every step in this chain is applied to that same grid,
             // ending with the default sort on Id descending, so rows with the highest Id appear at
-            // the top until the user re-sorts. OnDataChanged runs RefreshInvoicesAsync whenever
+            // the top until the user re-sorts. OnDataChanged runs RefreshInvoices whenever
             // the grid's data changes, so work in that handler repeats on every reload. The group
             // panel is shown and the auto filter row is turned off. Row colouring comes from
             // ColorInvoiceInsuranceCells, and EnsureIndicatorRowLoaded draws the row indicator.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceInsuranceDTO>())
-                .ConfigureGrid(ConfigureColumns)
-                .OnDataChanged(RefreshInvoicesAsync)
+                .ConfigureGrid(DelegateCache.Instance.ConfigureColumns)
+                .OnDataChanged(RefreshInvoices)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "ChargeInsuranceDelete", Caption = FormResourceLPH.DeleteStandardCaption,
-                    Image = Resources.Minus, ClickEvent = OnAddClickAsync
+                    Name = "ChargeInsuranceDelete", Caption = ResourceStrings.GetString2(159609),
+                    Image = Resources.Minus, ClickEvent = OnRemoveSelected
                 })
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "ChargeInsuranceEdit", Caption = FormResourceLPH.EditStandardCaption,
-                    Image = Resources.edit_oclimg16, ClickEvent = OnEditClickAsync
+                    Name = "ChargeInsuranceEdit", Caption = ResourceStrings.GetString2(161678),
+                    Image = Resources.edit_oclimg16, ClickEvent = ChangeInvoiceInsuranceButtonItemOnItemClick
                 })
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "ChargeInsurancePatient", Caption = ___InvoicingResource.ChargeInsurancePatient,
-                    Image = Resources.Patient_img16, ClickEvent = OnSaveClickAsync
+                    Name = "ChargeInsurancePatient", Caption = ResourceStrings.GetString2(215595),
+                    Image = Resources.Patient_img16, ClickEvent = PatientAddressButtonItemOnItemClick
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = "ChargeInsuranceNoChargeReason",
-                    Caption = ___InvoicingResource.ChargeInsuranceNoChargeReason,
+                    Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>
                     {
                         new LISBarItem
@@ -74,48 +74,48 @@ namespace App.Billing
                             // no image and no ClickEvent of its own, so it only opens this
                             // submenu. Each child's Name is set separately from its Caption, so
                             // changing a resource caption leaves the Name as it is.
-                            Name = "ChargeInsuranceCase", Caption = InvoicingResource.Case,
+                            Name = "ChargeInsuranceCase", Caption = ResourceStrings.GetString2(15981),
                             Image = Resources.Cases, ClickEvent = OnCancelClickAsync
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceAttachment", Caption = ___MainFormResource.CaseAttachment,
+                            Name = "ChargeInsuranceAttachment", Caption = ResourceStrings.GetString2(16329),
                             Image = Resources.Attachment,
-                            ClickEvent = OnPrintClickAsync
+                            ClickEvent = (sender, e) => UpdateInvoices()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsurancePhysician",
-                            Caption = ___InvoicingResource.ChargeInsurancePhysician,
-                            Image = Resources.Physician_icon_16, ClickEvent = LoadInvoicesAsync
+                            Caption = ResourceStrings.GetString2(339946),
+                            Image = Resources.Physician_icon_16, ClickEvent = AssignPhysicianButtonItemOnItemClick
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceLocation", Caption = ___LocationResource.Location,
+                            Name = "ChargeInsuranceLocation", Caption = ResourceStrings.GetString2(149997),
                             Image = Resources.Locations_16, ClickEvent = SaveInvoicesAsync
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceNoChargeReasonMain",
-                            Caption = ___InvoicingResource.ChargeInsuranceNoChargeReasonMain,
-                            Image = Resources.no_charge, ClickEvent = PrintInvoicesAsync
+                            Caption = ResourceStrings.GetString2(327474),
+                            Image = Resources.no_charge, ClickEvent = OnWaiveCharges
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceAdditionalFee",
-                            Caption = ___InvoicingResource.ChargeInsuranceAdditionalFee,
-                            Image = Resources.AdditionalFee, ClickEvent = ExportInvoicesAsync
+                            Caption = ResourceStrings.GetString2(19044),
+                            Image = Resources.AdditionalFee, ClickEvent = (sender, e) => LoadBillingCharges()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceCalculateCoveredFee",
-                            Caption = ___InvoicingResource.ChargeInsuranceCalculateCoveredFee,
+                            Caption = ResourceStrings.GetString2(121997),
                             Image = Resources.CalculatorBilling, ClickEvent = RefreshChargesAsync
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceFormChargeInsurance",
-                            Caption = ___InvoicingResource.ChargeInsuranceFormChargeInsurance,
+                            Caption = ResourceStrings.GetString2(340022),
                             Children = new List<LISBarItem>
                             {
                                 new LISBarItem
@@ -125,102 +125,102 @@ namespace App.Billing
                                     // only Children and no ClickEvent. Two items in this toolbar
                                     // share the AdditionalFee caption and image, one at each
                                     // level, and their Names differ only by the "Test" suffix.
-                                    Name = "ChargeInsuranceTest", Caption = TestResource.Test, Image = Resources.Test_img16,
-                                    ClickEvent = VerifyChargesAsync
+                                    Name = "ChargeInsuranceTest", Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16,
+                                    ClickEvent = CheckAndRunAllCharges
                                 },
                                 new LISBarItem
                                 {
                                     Name = "ChargeInsuranceAdditionalFeeTest",
-                                    Caption = ___InvoicingResource.ChargeInsuranceAdditionalFee,
-                                    Image = Resources.AdditionalFee, ClickEvent = SubmitChargesAsync
+                                    Caption = ResourceStrings.GetString2(19044),
+                                    Image = Resources.AdditionalFee, ClickEvent = (sender, e) => SaveChargeIds()
                                 },
                                 new LISBarItem
                                 {
-                                    Name = "ChargeInsuranceProcedure", Caption = ProcedureResource.Procedure,
-                                    Image = Resources.Procedure_img16, ClickEvent = CancelChargesAsync
+                                    Name = "ChargeInsuranceProcedure", Caption = ResourceStrings.GetString2(17398),
+                                    Image = Resources.Procedure_img16, ClickEvent = CheckAndRunSelectedInvoices
                                 },
                                 new LISBarItem
                                 {
-                                    Name = "ChargeInsuranceResultEntry", Caption = ResultEntryResource.ResultEntry,
+                                    Name = "ChargeInsuranceResultEntry", Caption = ResourceStrings.GetString2(17379),
                                     Image = Resources.ResultEntry_img128,
-                                    ClickEvent = ApproveInvoicesAsync
+                                    ClickEvent = CheckAndRunSelectedCharges
                                 },
                                 new LISBarItem
                                 {
                                     Name = "ChargeInsuranceAntibioticOrderSusceptibility",
-                                    Caption = ___ChargeInsuranceFormResource.ChargeInsuranceAntibioticOrderSusceptibility,
+                                    Caption = ResourceStrings.GetString2(62490),
                                     Image = Resources.Antibiotic_img16,
-                                    ClickEvent = RejectInvoicesAsync
+                                    ClickEvent = (sender, e) => SaveChargeInsurances()
                                 }
                             }
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceUpdateBillingInfo",
-                            Caption = ___InvoicingResource.ChargeInsuranceUpdateBillingInfo,
-                            Image = Resources.Update_billing_info_by_order_16, ClickEvent = ArchiveChargesAsync
+                            Caption = ResourceStrings.GetString2(272641),
+                            Image = Resources.Update_billing_info_by_order_16, ClickEvent = async (sender, e) => await ExecuteLoadAsync()
                         },
                         new LISBarItem
                         {
                             Name = "ShowChargeDiagnosis", Caption = ResourceStrings.GetString2(340047),
-                            Image = Resources.Diagnosis_Codes_16, ClickEvent = SplitChargesAsync
+                            Image = Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => InitializeInvoices()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceShowDiagnosisMultipleOption",
-                            Caption = InvoicingResource.ShowDiagnosisMultipleOption, Image = Resources.Diagnosis_Codes_16,
-                            ClickEvent = ReconcileInvoicesAsync
+                            Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16,
+                            ClickEvent = OnAddDiagnosis
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(345808),
                             Caption = ResourceStrings.GetString2(346282), Image = Resources.Diagnosis_Codes_16,
-                            ClickEvent = AuditChargesAsync
+                            ClickEvent = OnAssignDiagnosisClick
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceDiagnosisCodeList",
-                            Caption = InvoicingResource.ChargeInsuranceDiagnosisCodeList,
+                            Caption = ResourceStrings.GetString2(345127),
                             Image = Resources.Diagnosis_img32, ClickEvent = MergeInvoicesAsync
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceShowChargeDiagnosisOrder",
-                            Caption = InvoicingResource.ShowChargeDiagnosisOrder, Image = Resources.Diagnosis_Codes_16,
+                            Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16,
                             ClickEvent = NotifyInsurerAsync
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceComment", Caption = CommentResource.Comment,
+                            Name = "ChargeInsuranceComment", Caption = ResourceStrings.GetString2(310034),
                             Image = Resources.Comments_16, ClickEvent = OpenInternalCommentsDialog
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceChargeInfo", Caption = ___InvoicingResource.ChargeInfo,
-                            Image = Resources.Reports_16, ClickEvent = SendClaimAsync
+                            Name = "ChargeInsuranceChargeInfo", Caption = ResourceStrings.GetString2(340113),
+                            Image = Resources.Reports_16, ClickEvent = (sender, e) => printPharmacyBills()
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceFormSetting", Caption = FormResourceLPH.Caption_Settings_menu,
+                            Name = "ChargeInsuranceFormSetting", Caption = ResourceStrings.GetString2(340428),
                             Image = Resources.General_Settings, ClickEvent = ValidateClaimsAsync
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceSelectAutoValidationConfig",
-                            Caption = FormResourceLPH.Caption_InvoiceChargeInsuranceSelectAutoValidationConfigMenuItem,
+                            Caption = ResourceStrings.GetString2(340451),
                             Image = Resources.Auto_validation_16,
-                            ClickEvent = ResolveDenialsAsync
+                            ClickEvent = (sender, e) => RunInsuranceSync()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceSelectProfileEvent",
-                            Caption = FormResourceLPH.Caption_InvoiceChargeInsuranceSelectProfileEventMenuItem,
+                            Caption = ResourceStrings.GetString2(340470),
                             Image = Resources.Service_manager, ClickEvent = RefreshItemClick
                         },
                         new LISBarItem
                         {
-                            Name = "ChargeInsuranceApplyTag", Caption = FormResourceLPH.Caption_InvoiceApplyTagMenuItem,
-                            Image = Resources.Tags_16, ClickEvent = OnDeleteClickAsync
+                            Name = "ChargeInsuranceApplyTag", Caption = ResourceStrings.GetString2(17576),
+                            Image = Resources.Tags_16, ClickEvent = (sender, e) => AssignTags()
                         }
                     }
                 })
@@ -247,17 +247,17 @@ namespace App.Billing
                 // Add Toolbar
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "MainChargeDelete", Caption = FormResourceLPH.DeleteStandardCaption,
-                    Image = Resources.Minus, ClickEvent = ExportClaimsAsync
+                    Name = "MainChargeDelete", Caption = ResourceStrings.GetString2(159609),
+                    Image = Resources.Minus, ClickEvent = RemoveWaivedCharges
                 })
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "MainChargeEdit", Caption = FormResourceLPH.EditStandardCaption,
-                    Image = Resources.edit_oclimg16, ClickEvent = ImportRemittancesAsync
+                    Name = "MainChargeEdit", Caption = ResourceStrings.GetString2(161678),
+                    Image = Resources.edit_oclimg16, ClickEvent = ApplyChargeRuleAndRun
                 })
                 .AddBarItem(new LISBarItem
                 {
-                    Name = "MainChargeInsuranceMenu", Caption = InvoicingResource.MainChargeInsuranceMenu,
+                    Name = "MainChargeInsuranceMenu", Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>
                     {
                         new LISBarItem
@@ -267,8 +267,8 @@ namespace App.Billing
                             // list. The set covers no-charge marking and cancelling, price list
                             // periods, creating a charge insurance from a billing rule, and the
                             // charge, private account, physician and provider copiers.
-                            Name = "ChargeInsuranceno_charge", Caption = InvoicingResource.no_charge,
-                            Image = Resources.no_charge, ClickEvent = PostPaymentsAsync
+                            Name = "ChargeInsuranceno_charge", Caption = ResourceStrings.GetString2(340146),
+                            Image = Resources.no_charge, ClickEvent = ConfirmWaiveCharges
                         },
                         new LISBarItem
                         {
@@ -280,26 +280,26 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = "ChargeInsurancePriceListPeriodsEvent",
-                            Caption = ___InvoicingResource.ChargeInsurancePriceListPeriodsEvent,
+                            Caption = ResourceStrings.GetString2(323712),
                             Image = Resources.PriceLists, ClickEvent = ReviewSingleCharge
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceCreateChargeInsuranceWithBillingRule",
-                            Caption = ___InvoicingResource.ChargeInsuranceFormCreateChargeInsuranceWithBillingRule,
+                            Caption = ResourceStrings.GetString2(340173),
                             Image = Resources.Billing_Rules_16,
                             ClickEvent = EditChargeClick
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceChargeCopier",
-                            Caption = ___InvoicingResource.ChargeInsuranceChargeCopier,
+                            Caption = ResourceStrings.GetString2(282818),
                             Image = Resources.DX_rule_copier_16, ClickEvent = EditCptCodeClick
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsurancePrivateAccountCopier",
-                            Caption = ___InvoicingResource.ChargeInsurancePrivateAccountCopier,
+                            Caption = ResourceStrings.GetString2(282818),
                             Image = Resources.DX_rule_copier_16,
                             ClickEvent = AddPermittedDiagnosisClick
                         },

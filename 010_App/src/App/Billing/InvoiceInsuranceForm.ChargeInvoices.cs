@@ -22,7 +22,7 @@ namespace App.Billing
 
             // Package rows, separators and removed rows are dropped so only billable charge lines
             // reach invoice creation.
-            var selectedCharges = invoices.SelectMany(x => x.SelectedCharges).Where(y => !y.IsPackageSeparator && !y.IsPackage && !y.IsRemoved && !y.IsSeparator && !y.IsPartOfPackage && !y.NextChargeIsPartOfPackage).ToList();
+            var selectedCharges = invoices.SelectMany(x => x.Charges).Where(y => !y.IsPackageSeparator && !y.IsPackage && !y.IsRemoved && !y.IsSeparator && !y.IsPartOfPackage && !y.NextChargeIsPartOfPackage).ToList();
 
             var missingDxCharges = selectedCharges.Where(x => x.IsDxRequired && x.Diagnosiss.Count == 0).ToList();
 
@@ -61,7 +61,7 @@ namespace App.Billing
             // the removal below.
             var chargeIds = invoices.Select(x => x.ProvAccmkyValNo).ToList();
 
-            await this.RefreshAsync(chargeIds);
+            await this.SaveAllInvoicesAsync(chargeIds);
 
             this.invoiceInsurances.FilterRows(x => chargeIds.Contains(x.ProvAccmkyValNo));
 

@@ -44,12 +44,12 @@ namespace App.Billing
                 // This list is built from all loaded case orders, not filtered by the current
                 // invoice, so every invoice gets the same text: held case ids joined by CRLF, or
                 // empty when none are held.
-                _context.CasesWithHoldBilling = _CaseOrders.Any(x => x.withHoldBilling == true)
-                     ? String.Join("\r\n", _CaseOrders.Where(x => x.withHoldBilling == true).Select(x => x.Id.ToString()))
+                _context.CasesWithHoldBilling = _CaseOrders.Any(x => x.HoldBilling == true)
+                     ? String.Join("\r\n", _CaseOrders.Where(x => x.HoldBilling == true).Select(x => x.Id.ToString()))
                      : String.Empty;
 
                 // Stays null when no billing record matches the patient id.
-                _context.Billing = _PatientsBilling.FirstOrDefault(x => x.Id == _context.PatientId);
+                _context.Billing = _PatientsBilling.FirstOrDefault(x => x.Id == _context.PatientID);
                 List<OrderingPhysicianDTO> orderingPhysicians = new List<OrderingPhysicianDTO>{};
                 orderingPhysicians.AddRange(_OrderingPhysicians.Where(x => x.Id == _context.OrderingPhysicianId));
                 _context.OrderingPhysicians = orderingPhysicians;

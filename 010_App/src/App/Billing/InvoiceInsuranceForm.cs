@@ -188,13 +188,13 @@ namespace App.Billing
         {
             // ids is a deferred query over items, so the filter below re-runs Select on every
             // call; it sees items as they stand when the filter runs, not as they were here.
-            var ids = items.Select(x => x.InvoiceId);
+            var ids = items.Select(x => x.Id);
             // Only rows whose InvoiceId appears among the reloaded items pass this filter; an
             // empty items list leaves an empty id set.
-            invoiceInsurances.FilterRows(x => ids.Contains(x.InvoiceId));
+            invoiceInsurances.FilterRows(x => ids.Contains(x.Id));
             // Each reloaded row is prepared for charge loading before the grid rows are replaced,
             // so the swap works on prepared rows.
-            items.ForEach(PrepareForChargeLoad);
+            items.ForEach(DelegateCache.Instance.PrepareForChargeLoad);
             invoiceInsurances.RemoveRow(items);
             // After the swap the charge selection and the invoice grid are reset, so no charge row
             // stays selected against an invoice row that was just replaced.

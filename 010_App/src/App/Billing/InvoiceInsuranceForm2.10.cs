@@ -14,6 +14,12 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache2
         {
+            public static readonly DelegateCache2 Instance = new DelegateCache2();
+
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, bool> IsChargeActive;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, bool> IsChargeBillable;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO, bool> IsChargeSubmittable;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, bool> IsInvoiceReady;
             /// <summary>
             /// Sets up the hidden invoice id column that gives the invoice grid its default order.
             /// </summary>

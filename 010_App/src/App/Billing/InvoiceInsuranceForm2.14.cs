@@ -20,7 +20,7 @@ namespace App.Billing
         {
             var charges = invoiceGrid.GetRows().Where(HasChargeList).SelectMany(GetChargeEnumerable).ToList();
 
-            chargeGrid2.SetDataSource(charges);
+            chargeGrid2.BindRows(charges);
             // The filter runs after the data source is set so that it applies to the newly bound
             // charges.
             chargeGrid2.ApplyFilters(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
@@ -51,19 +51,19 @@ namespace App.Billing
             {
                 await LoadInvoicesAsync(selectedIds);
                 // Only the reselected invoices are kept, matched by their ids after the reload.
-                invoices = invoiceGrid.GetVisibleRows().Where(invoice => selectedIds.Contains(ReadLisId(invoice))).ToList();
+                invoices = invoiceGrid.GetVisibleRows().Where(invoice => selectedIds.Contains(DelegateCache2.Instance.ReadLisId(invoice))).ToList();
             }
             else
             {
                 // With nothing selected, every invoice already shown is reloaded.
-                var ids = invoiceGrid.GetVisibleRows().Select(ReadLisId).ToArray();
+                var ids = invoiceGrid.GetVisibleRows().Select(DelegateCache2.Instance.ReadLisId).ToArray();
                 await LoadInvoicesAsync(ids);
                 invoices = invoiceGrid.GetVisibleRows().ToList();
             }
 
             ScheduleRefresh();
             // Cancelled invoices contribute no charges.
-            LoadChargesForInvoices(invoices.Where(IsNotCancelledInvoice).ToList());
+            LoadChargesForInvoices(invoices.Where(DelegateCache2.Instance.IsNotCancelledInvoice).ToList());
             SplashHelper.CloseSplash(true);
         }
 

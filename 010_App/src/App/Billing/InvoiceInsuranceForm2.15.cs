@@ -20,7 +20,7 @@ namespace App.Billing
         /// </summary>
         private async void ReloadOrdersDocuments(object sender, EventArgs e)
         {
-            List<int> idOrders = invoiceGrid.GetSelectedOrderIdentifiers().ToList();
+            List<int> idOrders = invoiceGrid.GetRowIds().ToList();
 
             // Document selection runs before the splash is shown, so any dialog it opens is not
             // covered by the locked splash.
@@ -40,9 +40,9 @@ namespace App.Billing
 
         private async void ImportCsv(object sender, EventArgs e)
         {
-            List<int> idOrders = invoiceGrid.GetSelectedOrderIdentifiers().ToList();
+            List<int> idOrders = invoiceGrid.GetRowIds().ToList();
             // A HashSet removes duplicate invoice IDs before the patient selection is edited.
-            HashSet<int> idsInvoicesInsurance = new HashSet<int>(invoiceGrid.GetInvoicesInsurances().Select(x => x.Id));
+            HashSet<int> idsInvoicesInsurance = new HashSet<int>(invoiceGrid.GetVisibleRows().Select(x => x.Id));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
 
@@ -85,7 +85,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
-            var idOrders = invoiceGrid.GetSelectedOrderIdentifiers();
+            var idOrders = invoiceGrid.GetRowIds();
             // The target location is always Archive here.
             LocationType locationType = LocationType.Archive;
 
@@ -103,7 +103,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
 
-            int[] idOrders = invoiceGrid.GetSelectedOrderIdentifiers().ToArray();
+            int[] idOrders = invoiceGrid.GetRowIds().ToArray();
 
             // When the edit is declined, the method returns before the reload, and the splash
             // shown above is not closed on this path.
@@ -123,7 +123,7 @@ namespace App.Billing
 
             // Only charges flagged as additional fees, across all invoices in the grid, are passed
             // to the selection editor.
-            List<int> idCharges = invoiceGrid.GetInvoicesInsurances()
+            List<int> idCharges = invoiceGrid.GetVisibleRows()
                 .SelectMany(invoice => invoice.Charges)
                 .Where(charge => charge.IsAdditionalFee)
                 .Select(charge => charge.Id)
@@ -134,7 +134,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await LoadInvoicesAsync(invoiceGrid.GetSelectedOrderIdentifiers().ToArray());
+            await LoadInvoicesAsync(invoiceGrid.GetRowIds().ToArray());
 
             SplashHelper.CloseSplash(true);
         }
@@ -143,7 +143,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
 
-            int[] idOrders = invoiceGrid.GetSelectedOrderIdentifiers().ToArray();
+            int[] idOrders = invoiceGrid.GetRowIds().ToArray();
 
             if (!OrderSelectionHelper.EditOrganismSelection(this, idOrders))
                 return;

@@ -57,7 +57,7 @@ namespace App.Billing {
                     await Task.Run(update.UpdateBillingOrderStatus);
                     // Promoted invoices are removed from the grid and the dependent grids are
                     // cleared, as their rows no longer apply.
-                    invoiceGrid.RemoveRows(update.ContainsBillingOrderId);
+                    invoiceGrid.FilterRows(update.ContainsBillingOrderId);
                     chargeGrid.UnSelectAllRow();
                     expressGrid.Clear();
                     RefreshGrid();
@@ -82,7 +82,7 @@ namespace App.Billing {
             }
             // Rows are removed by the order ids captured before the waiver, not by the current
             // selection.
-            invoiceGrid.RemoveRows(batch.ContainsOrderId);
+            invoiceGrid.FilterRows(batch.ContainsOrderId);
             SplashHelper.CloseSplash(true);
         }
     }

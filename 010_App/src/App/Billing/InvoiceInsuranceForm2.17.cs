@@ -27,13 +27,13 @@ namespace App.Billing
             // One distinct PatientId means a single patient, so the address form gets that flag;
             // duplicates across invoices collapse into one group.
             bool isSinglePatient =
-                selectedInvoices.GroupBy(transaction => new { transaction.PatientId })
+                selectedInvoices.GroupBy(transaction => new { transaction.PatientID })
                     .Count() == 1;
 
             // Keeps duplicates, one entry per selected invoice, so the same patient id can appear
             // several times.
             int[] patientIds =
-                selectedInvoices.Select(invoice => invoice.PatientId)
+                selectedInvoices.Select(invoice => invoice.PatientID)
                     .ToArray();
 
             using (PatientAddressForm patientAddressForm = new PatientAddressForm(patientIds, isSinglePatient))
@@ -42,8 +42,8 @@ namespace App.Billing
 
                 // Deferred query, evaluated inside LoadInvoicesAsync after the dialog closes,
                 // against the rows present at that moment.
-                IEnumerable<int> invoiceIds = invoiceGrid.GetAllRows()
-                    .Where(invoice => patientIds.Contains(invoice.PatientId))
+                IEnumerable<int> invoiceIds = invoiceGrid.GetVisibleRows()
+                    .Where(invoice => patientIds.Contains(invoice.PatientID))
                     .Select(invoice => invoice.Id);
 
                 // The reload runs whether or not the dialog was confirmed, since its result is not
@@ -145,14 +145,14 @@ namespace App.Billing
 
                     // Compares patient ids against the ids returned by GetSelectedIds, and is
                     // enumerated inside the worker task.
-                    IEnumerable<InvoiceInsuranceDTO> invoices = invoiceGrid.GetAllRows()
-                        .Where(invoice => patientIds.Contains(invoice.PatientId));
+                    IEnumerable<InvoiceInsuranceDTO> invoices = invoiceGrid.GetVisibleRows()
+                        .Where(invoice => patientIds.Contains(invoice.PatientID));
 
                     using (InvoiceInsuranceService invoiceInsuranceService = GlobalConfiguration.Current.Services
                         .Get<IProviderService>()
                             .Create<InvoiceInsuranceService>())
                     {
-                        await Task.Run(() => invoiceInsuranceService.AddAdditionalFeeCharges(invoices, additionalFees));
+                        await Task.Run(() => invoiceInsuranceService.AddAdditionalFeeCharge(invoices, additionalFees));
                     }
 
                     // Persists the new charges; the splash closes only after the save finishes.

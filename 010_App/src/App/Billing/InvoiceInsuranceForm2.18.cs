@@ -23,7 +23,7 @@ internal partial class InvoiceInsuranceForm2
             // The splash covers only form construction and is closed before loading, since
             // LoadOrderAsync receives this form and the order form is used as a dialog.
             SplashHelper.CloseSplash(true);
-            await orderForm.LoadOrderAsync(invoice.Id, this, true, OrderEditSource.Default);
+            await orderForm.ShowOrder(this, OrderEditSource.Default, invoice.Id, true);
 
             // The invoice is reloaded only when the order edit ended with OK; any other result
             // leaves the screen unchanged.

@@ -20,7 +20,7 @@ namespace App.Billing
         {
             var orderingPhysicians = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.PhysicianService>().GetAllEntities();
             this.modifiers = this.LoadModifiers().ToList();
-            this.chargeGrid2 = this.expressGrid.AddControlToSurveyorPanel<ChargeInsuranceDTO>(this.BuildChargeInsuranceGrid);
+            this.chargeGrid2 = this.expressGrid.CreateGridBuilder<ChargeInsuranceDTO>(this.BuildChargeInsuranceGrid);
             this.expressGrid.CustomRowCellEdit += this.SetRowCellEditor;
 
             var names = EnumItem.GetEnumItems<ChargesFilters>();
@@ -121,7 +121,7 @@ namespace App.Billing
                 };
                 // Sets up the popup's columns for searching diagnoses before the data source is
                 // attached.
-                DiagnosesByCodeAndNameQuery(new GridColumnBuilder3<DiagnosisInsuranceDTO>(repositoryItem.PopupView));
+                DelegateCache2.Instance.DiagnosesByCodeAndNameQuery(new GridColumnBuilder3<DiagnosisInsuranceDTO>(repositoryItem.PopupView));
 
                 // A charge with no diagnosis list gets an empty list, so the editor opens with no
                 // choices instead of failing.
@@ -156,7 +156,7 @@ namespace App.Billing
                     NullText = string.Empty,
                     ShowDropDown = DevExpress.XtraEditors.Controls.ShowDropDown.DoubleClick,
                 };
-                OrderPhysiciansByCodeThenName(new GridColumnBuilder3<OrderingPhysicianDTO>(repositoryItem.PopupView));
+                DelegateCache2.Instance.OrderPhysiciansByCodeThenName(new GridColumnBuilder3<OrderingPhysicianDTO>(repositoryItem.PopupView));
 
                 // Physicians come from the parent order, so every charge of one order offers the
                 // same list; Parent must not be null, since only OrderingPhysicians is guarded.

@@ -50,7 +50,7 @@ namespace App.Billing
                 {
                     foreach (InvoiceInsuranceDTO invoiceDTO in invoices)
                     {
-                        invoiceService.UpdateTravelFeeOrder(invoiceDTO.InvoiceId, m2MBillingTravelFeeOrderDTO);
+                        invoiceService.UpdateTravelFeeOrder(invoiceDTO.Id, m2MBillingTravelFeeOrderDTO);
                     }
                 }).Wait();
             }
@@ -132,7 +132,7 @@ namespace App.Billing
             var allowedIds = invoiceGrid.GetRowIds();
             // Narrows the invoice grid to the ids it returned just before, then schedules and runs
             // a refresh.
-            invoiceGrid.FilterRows(_ => allowedIds.Contains(_.InvoiceId));
+            invoiceGrid.FilterRows(_ => allowedIds.Contains(_.Id));
             ScheduleRefresh();
             RefreshGrid();
         }

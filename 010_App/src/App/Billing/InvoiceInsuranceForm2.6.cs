@@ -128,7 +128,7 @@ namespace App.Billing
             // count as modified. Only visible invoice rows are checked, so filtered-out rows are
             // ignored.
             return (from invoiceInsuranceDTO in invoiceGrid.GetVisibleRows()
-                    from charge in invoiceInsuranceDTO.Charge
+                    from charge in invoiceInsuranceDTO.Charges
                     where !ComputeChargeChecksum(charge).Equals(charge.CheckSum)
                     select invoiceInsuranceDTO).Any();
         }
@@ -150,7 +150,7 @@ namespace App.Billing
             var invoicesList = collection ?? invoiceGrid.GetVisibleRows().ToList();
 
             var allCharges = invoicesList
-                .SelectMany(item => item.Charge);
+                .SelectMany(item => item.Charges);
 
             foreach (var charge in allCharges)
             {
@@ -186,7 +186,7 @@ namespace App.Billing
             using var invoiceInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
             // Charges are passed in the order of the visible invoices and then their charge lists.
             var charges = invoiceGrid.GetVisibleRows()
-                .Where(invoice => invoice.Charge.Any())
+                .Where(invoice => invoice.Charges.Any())
                 .SelectMany(invoice => invoice.Charge);
             invoiceInsuranceService.ReorderCharges(charges);
         }

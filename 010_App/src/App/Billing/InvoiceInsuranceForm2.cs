@@ -241,7 +241,7 @@ namespace App.Billing
         /// </summary>
         private void BindGridEvents()
         {
-            invoiceGrid = chargeGrid.BuildControl<InvoiceInsuranceDTO>(BuildInvoiceInsuranceGrid);
+            invoiceGrid = chargeGrid.CreateGridBuilder<InvoiceInsuranceDTO>(BuildInvoiceInsuranceGrid);
             // The missing-information filter offers every MissingTypes value, with the first entry
             // selected initially.
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();

@@ -20,7 +20,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (InvoiceClientService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<InvoiceClientService>())
             {
-                List<int> invoiceIds = invoiceActions.GetSelectedInvoiceIds().ToList();
+                List<int> invoiceIds = invoiceActions.GetRowIds().ToList();
 
                 List<InvoiceClientPatientDTO> invoices = await Task.Run(() => service.GetListWithPatientByInvoiceId(new InvoiceIdList { Ids = invoiceIds.ToArray() }));
 
@@ -66,7 +66,7 @@ namespace App.Billing
 
             // The grid gets one flat list of charges from every invoice, in invoice order.
             List<ChargeClientPatientDTO> charges = invoices.SelectMany(p => p.Charges).ToList();
-            chargeActions.SetDataSource(charges);
+            chargeActions.BindRows(charges);
             chargeActions.SetVisible(true);
 
             // The pending-status filter is applied only when the form is not busy. Otherwise the
@@ -94,7 +94,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
 
-            List<int> invoiceIds = invoiceActions.GetSelectedInvoiceIds().ToList();
+            List<int> invoiceIds = invoiceActions.GetRowIds().ToList();
             List<InvoiceClientPatientDTO> invoices;
 
             // When no invoices are selected, every loaded invoice is processed instead.

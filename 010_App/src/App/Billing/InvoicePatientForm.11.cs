@@ -43,7 +43,7 @@ namespace App.Billing
             // enumerates it, after the missing-type filter has been applied.
             IEnumerable<InvoiceClientPatientDTO> invoices = invoiceActions.GetRows().Where(x => IsInIds(ids, x));
             ApplyMissingTypeFilter();
-            ProcessInvoices(invoices.Where(IsRequisitionActive).ToList());
+            ProcessInvoices(invoices.Where(DelegateCache.Instance.IsRequisitionActive).ToList());
         }
 
         private async Task LockOrdersAsync(IEnumerable<int> orderIds)

@@ -38,7 +38,7 @@ namespace App.Billing
             var invoiceIds = new HashSet<int>(invoiceActions.GetVisibleRows().Select(invoice => invoice.InvoiceId));
             // The parent ids are read before the selection is edited, so later changes to the
             // selection do not alter this list.
-            var parentChargeIds = invoiceActions.GetAllInvoices()
+            var parentChargeIds = invoiceActions.GetVisibleRows()
                                                 .Where(invoice => invoiceIds.Contains(invoice.InvoiceId))
                                                 .Select(invoice => invoice.ParentChargeId ?? invoice.InvoiceId)
                                                 .ToList();

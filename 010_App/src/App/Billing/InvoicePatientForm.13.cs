@@ -97,7 +97,7 @@ namespace App.Billing
 
             // Applies to every invoice in the grid, not only the selected ones, each mapped
             // through GetInvoiceSerial.
-            await ApplyChargeIdsAsync(invoiceActions.GetAllItems().Select(GetInvoiceSerial).ToArray());
+            await ApplyChargeIdsAsync(invoiceActions.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceSerial).ToArray());
         }
 
         private async void RemoveSelectedCharges()
@@ -128,7 +128,7 @@ namespace App.Billing
 
             // This query is deferred, so it runs again both when the invoice rows are filtered and
             // when charges are reordered.
-            scope.chargeIds = invoices.Where(AllChargesSettled).Select(GetInvoiceTag);
+            scope.chargeIds = invoices.Where(DelegateCache.Instance.AllChargesSettled).Select(DelegateCache.Instance.GetInvoiceTag);
             invoiceActions.FilterRows(scope.IsInChargeIds);
 
             await ReorderChargesAsync(scope.chargeIds);

@@ -42,7 +42,7 @@ namespace App.Billing
 
                     await this.ReorderChargesAsync(BillingOrderIds);
 
-                    this.invoiceActions.RemoveRows(x => BillingOrderIds.Contains(x.PatientId));
+                    this.invoiceActions.FilterRows(x => BillingOrderIds.Contains(x.PatientID));
                     this.invoiceGrid.UnSelectAllRow();
                     this.chargeGrid.Clear();
                     this.RefreshGrids();
@@ -96,7 +96,7 @@ namespace App.Billing
             // The ids are copied to an array before any rows are removed, so the removal does not
             // change which ids are later reordered.
             int[] patientIds = this.invoiceActions.GetRowIds().ToArray();
-            this.invoiceActions.RemoveRows(x => patientIds.Contains(x.PatientId));
+            this.invoiceActions.FilterRows(x => patientIds.Contains(x.PatientID));
 
             this.ApplyMissingTypeFilter();
             this.RefreshGrids();

@@ -39,7 +39,7 @@ namespace App.Billing
 
             // Removal runs after the waive completes so the grid drops only the orders that were
             // actually processed.
-            invoiceActions.RemoveInvoices(invoiceData.IsOrderIncluded);
+            invoiceActions.FilterRows(invoiceData.IsOrderIncluded);
             // Charges are reordered from the same id list that was waived, so the list must not
             // change between the waive and this call.
             await ReorderChargesAsync(invoiceData.orderIds);
@@ -52,7 +52,7 @@ namespace App.Billing
             var orderData = new DiagnosisData();
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
 
-            orderData.OrderIds = invoiceActions.GetSelectedInvoiceIds().ToList();
+            orderData.OrderIds = invoiceActions.GetRowIds().ToList();
 
             using (var dialog = new DiagnosisPickerForm(null, 0))
             {
@@ -114,7 +114,7 @@ namespace App.Billing
                 invoiceGrid.UnSelectAllRow();
                 // Every invoice is refreshed, not only the selected ones, and this happens after
                 // the selection has been cleared.
-                await ApplyChargeIdsAsync(invoiceActions.GetAllInvoices().Select(DelegateCache.Instance.GetInvoiceRef));
+                await ApplyChargeIdsAsync(invoiceActions.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRef));
 
                 SplashHelper.CloseSplash(true);
             }
@@ -124,7 +124,7 @@ namespace App.Billing
         {
             // Ids are captured before the splash and dialog so the later refresh uses the same
             // invoices even if the selection changes.
-            int[] invoiceIds = invoiceActions.GetSelectedInvoiceIds().ToArray();
+            int[] invoiceIds = invoiceActions.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 
             using (BillingOrdersForm ordersForm = await BillingOrdersForm.ProcessOrdersAsync(invoiceIds, BillingStatus.Pending, false))

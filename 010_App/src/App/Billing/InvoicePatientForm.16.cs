@@ -20,7 +20,7 @@ namespace App.Billing
         {
             // Selection is captured before the dialog opens, because the grid selection is cleared
             // once the charges are reapplied.
-            var orderIds = invoiceActions.GetSelectedGuaranteeAccountIds().ToList();
+            var orderIds = invoiceActions.GetRowIds().ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var travelFeeForm = new TravelFeeForm2(default(TravelFeeType), null))
             {
@@ -41,11 +41,11 @@ namespace App.Billing
 
         private async void btn_PatientAddress_Click()
         {
-            var invoiceData = invoiceActions.GetSelectedInvoicePatients();
+            var invoiceData = invoiceActions.GetRows();
             // True only when every selected row belongs to one patient; an empty selection gives
             // zero groups and therefore false.
-            var distinctByPatient = invoiceData.GroupBy(i => new { i.Patient.Id }).Count() == 1;
-            var patientIds = invoiceData.Select(i => i.Patient.Id).ToArray();
+            var distinctByPatient = invoiceData.GroupBy(i => new { i.PatientID }).Count() == 1;
+            var patientIds = invoiceData.Select(i => i.PatientID).ToArray();
 
             using (var patientAddressForm = new PatientAddressForm(patientIds, distinctByPatient))
             {
@@ -53,8 +53,8 @@ namespace App.Billing
                 // All invoice rows of the edited patients are included, not only the selected
                 // ones, so every account of the same patient is recalculated after the address
                 // change.
-                var guaranteeAccountIds = invoiceActions.GetInvoicePatients()
-                    .Where(i => patientIds.Contains(i.Patient.Id))
+                var guaranteeAccountIds = invoiceActions.GetVisibleRows()
+                    .Where(i => patientIds.Contains(i.PatientID))
                     .Select(i => i.GuaranteeAccount.Id);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 await ApplyChargeIdsAsync(guaranteeAccountIds);
@@ -68,7 +68,7 @@ namespace App.Billing
         {
             // Taken as an array before the dialog, so the later background task works on a fixed
             // copy of the selection.
-            var orderIds = invoiceActions.GetSelectedGuaranteeAccountIds().ToArray();
+            var orderIds = invoiceActions.GetRowIds().ToArray();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var physicianForm = new PhysicianGridForm())
             {
@@ -101,7 +101,7 @@ namespace App.Billing
         {
             // Unlike the other handlers, this splash is shown over ParentForm.
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
-            var OrderIds = invoiceActions.GetSelectedGuaranteeAccountIds().ToList();
+            var OrderIds = invoiceActions.GetRowIds().ToList();
             using (var additionalFeeForm = new AdditionalFeeSelectionForm())
             {
                 SplashHelper.CloseSplash(true);

@@ -34,7 +34,7 @@ namespace App.Billing
                 // form and may show the order window over it.
                 SplashHelper.CloseSplash(true);
 
-                await orderDetailsForm.LoadOrderAsync(invoiceClientPatient.Id, this, true, OrderEditSource.Default);
+                await orderDetailsForm.ShowOrder(this, OrderEditSource.Default, invoiceClientPatient.Id, true);
 
                 // Any result other than OK leaves the grids and charges untouched.
                 if (orderDetailsForm.DialogResult == System.Windows.Forms.DialogResult.OK)

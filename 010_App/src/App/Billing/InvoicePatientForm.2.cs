@@ -15,6 +15,7 @@ using MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.Orders;
 using MIVITIX.LIS.System.Server.Services;
 using MIVITIX.Core.BusinessLogic.Utils;
 using LIS.Services.Hangfires;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing
 {
@@ -113,8 +114,8 @@ namespace App.Billing
                                     };
                                     // The LIS connection string comes from the Counter profile
                                     // entry, and the Hangfire one from its own entry.
-                                    orderCreationParameter.LISConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Counter).ConnectionString;
-                                    orderCreationParameter.HangfireConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Hangfire).ConnectionString;
+                                    orderCreationParameter.LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString;
+                                    orderCreationParameter.HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString;
                                     orderCreationParameter.OrderMainTab = orderMainTabDTO;
                                     // The order is created rather than updated.
                                     orderCreationParameter.IsUpdate = false;
@@ -126,8 +127,8 @@ namespace App.Billing
                                     OrderBillingParameter orderBillingParameter = new OrderBillingParameter()
                                     {
                                         Id                       = itemOrden.Id,
-                                        LISConnectionString      = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Counter).ConnectionString,
-                                        HangfireConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Hangfire).ConnectionString,
+                                        LISConnectionString      = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                        HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
                                         HeaderBillingStatus      = orderMainTabDTO.BillingStatus
                                     };
 
@@ -149,8 +150,8 @@ namespace App.Billing
                                 OrderBillingParameter orderBillingParameter = new OrderBillingParameter()
                                 {
                                     Id = itemOrden.Id,
-                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Counter).ConnectionString,
-                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Hangfire).ConnectionString
+                                    LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                    HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString
                                 };
 
                                 // Orders that have already been created only need a billing job.
@@ -166,8 +167,8 @@ namespace App.Billing
                             OrderBillingParameter orderBillingParameter = new OrderBillingParameter()
                             {
                                 Id = itemOrden.Id,
-                                LISConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Counter).ConnectionString,
-                                HangfireConnectionString = ProfileService.Instance.GetSqlConnection(CommonApplicationsConstants.Hangfire).ConnectionString
+                                LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
+                                HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString
                             };
 
                             HangfireBackgroundService.EnqueueOrderBillingJob(orderBillingParameter);

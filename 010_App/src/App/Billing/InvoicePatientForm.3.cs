@@ -21,7 +21,7 @@ namespace App.Billing
             gridView.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
               .ConfigureGrid(DelegateCache.InvoiceBuilderAction ??
               (DelegateCache.InvoiceBuilderAction = DelegateCache.Instance.BuildColumns))
-              .OnDataChanged(InitializeAsync)
+              .OnDataChanged(HandleDataChanged)
               .SetShowGroupPanel(true)
               .SetAutoFilter(false)
               .AddBarItem(new LISBarItem()
@@ -30,21 +30,21 @@ namespace App.Billing
                   Caption = ResourceStrings.GetString2(159609),
                   Image = LIS.Properties.Resources.Minus,
 
-                  ClickEvent = OnRefundClick,
+                  ClickEvent = (sender, e) => ReorderSelectedInvoices(),
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(215330),
                   Caption = ResourceStrings.GetString2(161678),
                   Image = LIS.Properties.Resources.edit_oclimg16,
-                  ClickEvent = OnVoidClick,
+                  ClickEvent = EditButton_ItemClick,
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(215375),
                   Caption = ResourceStrings.GetString2(215595),
                   Image = LIS.Properties.Resources.Patient_img16,
-                  ClickEvent = OnDeleteClick,
+                  ClickEvent = DeleteButton_ItemClick,
               })
               .AddBarItem(new LISBarItem()
               {
@@ -60,49 +60,49 @@ namespace App.Billing
                           Name = ResourceStrings.GetString2(210307),
                           Caption = ResourceStrings.GetString2(15981),
                           Image = LIS.Properties.Resources.Cases,
-                          ClickEvent = OnExportClick,
+                          ClickEvent = ExportButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(210336),
                           Caption = ResourceStrings.GetString2(16329),
                           Image = LIS.Properties.Resources.Attachment,
-                          ClickEvent = OnPrintClick2,
+                          ClickEvent = (sender, e) => SelectSelectedDocuments(),
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338386),
                           Caption = ResourceStrings.GetString2(339946),
                           Image = LIS.Properties.Resources.Physician_icon_16,
-                          ClickEvent = OnEditClick,
+                          ClickEvent = (sender, e) => btn_AssignPhysician_Click(),
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(337860),
                           Caption = ResourceStrings.GetString2(149997),
                           Image = LIS.Properties.Resources.Locations_16,
-                          ClickEvent = OnCopyClick,
+                          ClickEvent = CopyButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338437),
                           Caption = ResourceStrings.GetString2(327474),
                           Image = LIS.Properties.Resources.no_charge,
-                          ClickEvent = OnRefreshClick,
+                          ClickEvent = PendingButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338513),
                           Caption = ResourceStrings.GetString2(19044),
                           Image = LIS.Properties.Resources.AdditionalFee,
-                          ClickEvent = OnApplyClick,
+                          ClickEvent = (sender, e) => btn_AdditionalFee_Click(),
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338474),
                           Caption = ResourceStrings.GetString2(121997),
                           Image = LIS.Properties.Resources.CalculatorBilling,
-                          ClickEvent = OnCloseClick,
+                          ClickEvent = CloseButton_ItemClick,
                       }
                   }
               })
@@ -120,35 +120,35 @@ namespace App.Billing
                           Name = ResourceStrings.GetString2(338115),
                           Caption = ResourceStrings.GetString2(18281),
                           Image = LIS.Properties.Resources.Test_img16,
-                          ClickEvent = OnApproveClick,
+                          ClickEvent = ApproveButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338160),
                           Caption = ResourceStrings.GetString2(19044),
                           Image = LIS.Properties.Resources.AdditionalFee,
-                          ClickEvent = OnRejectClick,
+                          ClickEvent = (sender, e) => SendSentryToPath(),
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338223),
                           Caption = ResourceStrings.GetString2(17398),
                           Image = LIS.Properties.Resources.Procedure_img16,
-                          ClickEvent = OnSendClick,
+                          ClickEvent = SendButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338278),
                           Caption = ResourceStrings.GetString2(17379),
                           Image = LIS.Properties.Resources.ResultEntry_img128,
-                          ClickEvent = OnReviseClick
+                          ClickEvent = (sender, e) => EditSelectedOrganisms()
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338329),
                           Caption = ResourceStrings.GetString2(62490),
                           Image = LIS.Properties.Resources.Antibiotic_img16,
-                          ClickEvent = OnArchiveClick,
+                          ClickEvent = ArchiveButton_ItemClick,
                       }
                   }
               })
@@ -157,48 +157,48 @@ namespace App.Billing
                   Name = ResourceStrings.GetString2(337919),
                   Caption = ResourceStrings.GetString2(272641),
                   Image = LIS.Properties.Resources.Update_billing_info_by_order_16,
-                  ClickEvent = OnExportClick2,
+                  ClickEvent = (sender, e) => FilterSelectedInvoices(),
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(337974),
                   Caption = ResourceStrings.GetString2(340047),
                   Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-                  ClickEvent = OnImportClick,
+                  ClickEvent = DiagnosisButton_ItemClick,
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(338025),
                   Caption = ResourceStrings.GetString2(340082),
                   Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-                  ClickEvent = OnSearchClick,
+                  ClickEvent = (sender, e) => AddDiagnosisToSelectedOrders(),
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(338072),
                   Caption = ResourceStrings.GetString2(17804),
-                  ClickEvent = OnPrintClick,
+                  ClickEvent = ChargeOrderButton_ItemClick,
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(338691),
                   Caption = ResourceStrings.GetString2(340113),
                   Image = LIS.Properties.Resources.Reports_16,
-                  ClickEvent = OnReprintClick,
+                  ClickEvent = (sender, e) => PrintRequiredResultsReport(),
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(338560),
                   Caption = ResourceStrings.GetString2(340428),
                   Image = LIS.Properties.Resources.General_Settings,
-                  ClickEvent = OnSaveClick,
+                  ClickEvent = PrintButton_ItemClick,
               })
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(338599),
                   Caption = ResourceStrings.GetString2(340451),
                   Image = LIS.Properties.Resources.Auto_validation_16,
-                  ClickEvent = OnCloseClick2,
+                  ClickEvent = (sender, e) => SubmitInvoices(),
               })
 
               .SetRowStyle(HighlightEmptyCells)
@@ -220,21 +220,21 @@ namespace App.Billing
              .ConfigureGrid(DelegateCache.ChargeBuilderAction ??
              (DelegateCache.ChargeBuilderAction = DelegateCache.Instance.ConfigureColumns))
              .SetShowGroupPanel(true)
-             .SetRowStyle(HighlightUnpricedRows)
+             .SetRowStyle(ChargeGridView_RowCellStyle)
              .SetAutoFilter(false)
              .AddBarItem(new LISBarItem()
              {
                  Name = ResourceStrings.GetString2(338896),
                  Caption = ResourceStrings.GetString2(159609),
                  Image = LIS.Properties.Resources.Minus,
-                 ClickEvent = OnPrintPreviewClick,
+                 ClickEvent = PrintPreviewButton_ItemClick,
              })
              .AddBarItem(new LISBarItem()
              {
                  Name = ResourceStrings.GetString2(162639),
                  Caption = ResourceStrings.GetString2(161678),
                  Image = LIS.Properties.Resources.edit_oclimg16,
-                 ClickEvent = OnExportPdfClick,
+                 ClickEvent = ApplyChargeTypeButton_ItemClick,
              })
              .AddBarItem(new LISBarItem()
              {
@@ -250,21 +250,21 @@ namespace App.Billing
                           Name = ResourceStrings.GetString2(338847),
                           Caption = ResourceStrings.GetString2(340146),
                           Image = LIS.Properties.Resources.no_charge,
-                          ClickEvent = OnDeleteClick2,
+                          ClickEvent = ProcessIdsButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(323361),
                           Caption = ResourceStrings.GetString2(323712),
                           Image = LIS.Properties.Resources.PriceLists,
-                          ClickEvent = OnPayInvoiceClick,
+                          ClickEvent = ApplyChargeTypeButton_ItemClick,
                       },
                       new LISBarItem()
                       {
                           Name = ResourceStrings.GetString2(338933),
                           Caption = ResourceStrings.GetString2(340173),
                           Image = LIS.Properties.Resources.Billing_Rules_16,
-                          ClickEvent = OnEditChargeClick,
+                          ClickEvent = (sender, e) => btn_TravelFee_Click(),
                       },
 
                  }
@@ -305,12 +305,12 @@ namespace App.Billing
             chargeGrid.Clear();
         }
         /// <summary>
-        /// Forwards the whole StatusEventArgs to RecalculateTravelFees unchanged. The sender is
+        /// Forwards the whole StatusEventArgs to AddTravelFee unchanged. The sender is
         /// ignored.
         /// </summary>
         private void HandleRefreshRequested(object sender, StatusEventArgs e)
         {
-            RecalculateTravelFees(e);
+            AddTravelFee(e);
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace App.Billing
         {
             // Keeps the charge order consistent after a data change. The charge grid's default
             // sort is by position ascending.
-            ReorderCharges();
+            ReorderAllCharges();
         }
     }
 }

@@ -9,6 +9,12 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> CachedCancelledFilter;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> CachedChargeNotPaidFilter;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> CachedPendingZeroFilter;
+            internal static global::System.Func<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool> CachedZeroAmountFilter;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder5<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>> ChargeBuilderAction;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder5<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>> InvoiceBuilderAction;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             #region Methods

@@ -23,10 +23,10 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
 
-            var invoiceClientPatient = invoiceActions.GetInvoicesClientPatient().ToList();
+            var invoiceClientPatient = invoiceActions.GetVisibleRows().ToList();
 
             // Only charges passing IsChargeBilled are handed to invoice creation.
-            var chargeClientPatient = chargeActions.GetChargesClientPatient().Where(IsChargeBilled).ToList();
+            var chargeClientPatient = chargeActions.GetVisibleRows().Where(IsChargeBilled).ToList();
 
             var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
 
@@ -72,7 +72,7 @@ namespace App.Billing
 
         private async void PrintRequiredResultsReport()
         {
-            var invoiceClientPatient = invoiceActions.GetInvoicesClientPatient().ToList();
+            var invoiceClientPatient = invoiceActions.GetVisibleRows().ToList();
 
             if (invoiceClientPatient.Any())
             {

@@ -131,7 +131,7 @@ namespace App.Billing
                     invoiceService.Invoices.UpdateCharges(
                         clientPatients.SelectMany(x => x.Charges.GetItems())));
 
-                invoiceActions.AddItems(clientPatients);
+                invoiceActions.RemoveRow(clientPatients);
                 ApplyMissingTypeFilter();
                 // Only invoices whose job is not completed go on to further processing.
                 ProcessInvoices(clientPatients.Where(x => !x.JobCompleted).ToList());

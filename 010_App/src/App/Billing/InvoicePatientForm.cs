@@ -1,3 +1,4 @@
+using LIS.Express.Forms.Billing.Enums;
 namespace App.Billing
 {
     using System;
@@ -250,7 +251,7 @@ namespace App.Billing
 
         private void InitializeInvoiceGrid()
         {
-            invoiceActions = invoiceGrid.CreatePresenter<InvoiceClientPatientDTO>(InitializeInvoiceGrid);
+            invoiceActions = invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(InitializeInvoiceGrid);
 
             var items = EnumItem.GetEnumItems<MissingTypes>();
 
@@ -264,7 +265,7 @@ namespace App.Billing
 
         private void InitializeChargeGrid()
         {
-            chargeActions = chargeGrid.CreatePresenter<ChargeClientPatientDTO>(InitializeChargeGrid);
+            chargeActions = chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(InitializeChargeGrid);
 
             var items = Enum.GetValues(typeof(ChargesFilters))
                                                         .Cast<ChargesFilters>()

@@ -47,25 +47,25 @@ namespace App.Billing
 		private void UpdateAmountSummary(object sender)
 		{
 			var value  = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns[ResourceStrings.GetString2(170995)].SummaryItem.SummaryValue;
-            c585b3d13ea670458ce4ead2f5ccb96ee.Text = FormatAmountSummary((decimal)value);
+            statusLabel.Text = FormatAmountSummary((decimal)value);
 		}
 		
 		private void UpdateSecondarySummary(object sender)
 		{
 			var value  = ((DevExpress.XtraGrid.Views.Grid.GridView)sender).Columns[ResourceStrings.GetString2(338830)].SummaryItem.SummaryValue;
-            c47699178a1702c2958606e64bf658874.Text = FormatSecondarySummary ((decimal)value);
+            captionLabel.Text = FormatSecondarySummary ((decimal)value);
 		}
 		
 		private void ChargeGrid_RowSelected(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
 		{
 		    var singleRow = e.RowCount == 1;
-		    var hasJobInProgress = c0b23ee012eebb4d373366dcc57eddad6.GetRows().Any(DelegateCache.Instance.IsJobInProgress);
+		    var hasJobInProgress = invoiceActions.GetRows().Any(DelegateCache.Instance.IsJobInProgress);
 			UpdateAmountSummary(sender);
-            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && e.RowCount >= 1 && !hasJobInProgress, new string[] { ResourceStrings.GetString2(338847), ResourceStrings.GetString2(338896) });
-			c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && singleRow && !hasJobInProgress, new string[] { ResourceStrings.GetString2(162639) });
+            chargeActions.SetColumnsVisibility(!isBusy && e.RowCount >= 1 && !hasJobInProgress, new string[] { ResourceStrings.GetString2(338847), ResourceStrings.GetString2(338896) });
+			chargeActions.SetColumnsVisibility(!isBusy && singleRow && !hasJobInProgress, new string[] { ResourceStrings.GetString2(162639) });
 
-            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(!c9d265b954c2999d02dd395344b835f1c && singleRow && !hasJobInProgress && !(e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO firstCharge && firstCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE), new string[] { ResourceStrings.GetString2(323361) });
-            c8b4753297006f20eb1a15a7949917e49.SetColumnsVisibility(singleRow && (e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO travelFeeCharge && travelFeeCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE && !hasJobInProgress), new string[] { ResourceStrings.GetString2(338933) });
+            chargeActions.SetColumnsVisibility(!isBusy && singleRow && !hasJobInProgress && !(e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO firstCharge && firstCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE), new string[] { ResourceStrings.GetString2(323361) });
+            chargeActions.SetColumnsVisibility(singleRow && (e.ListDto.FirstOrDefault() is MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO travelFeeCharge && travelFeeCharge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE && !hasJobInProgress), new string[] { ResourceStrings.GetString2(338933) });
 		}
 
 		private void ExportButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -85,7 +85,7 @@ namespace App.Billing
 		
 		private void DeleteButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			RemoveSelectedCharges();
+			btn_PatientAddress_Click();
 		}
 		
 		private void ChargeOrderButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -95,7 +95,7 @@ namespace App.Billing
 		
 		private void CloseButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			btn_TravelFee_Click();
+			ReorderAllCharges();
 		}
 
 		private void AddTravelFee(StatusEventArgs e)
@@ -103,7 +103,7 @@ namespace App.Billing
 			var request = new TravelFeeRequest();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
-            request.orderIds = c0b23ee012eebb4d373366dcc57eddad6.GetRowIds().ToList();
+            request.orderIds = invoiceActions.GetRowIds().ToList();
             var billingUnits = e.Code;
             var travelFeeId = e.Count;
             request.travelFeeOrders = new System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.M2MBillingTravelFeeOrderDTO>
@@ -143,17 +143,17 @@ namespace App.Billing
 		
 		private void SendButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			SubmitInvoices();
+			EditSelectedProcedures();
 		}
 		
 		private void PendingButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			RunInvoiceBatch();
+			WaiveSelectedCharges();
 		}
 		
 		private void ArchiveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			WaiveSelectedCharges();
+			PrintSentry();
 		}
 		
 		private void DiagnosisButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -163,12 +163,12 @@ namespace App.Billing
 		
 		private void CopyButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			btn_PatientAddress_Click();
+			ChangeInvoiceQuantities();
 		}
 		
 		private void PrintPreviewButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			PrintRequiredResultsReport();
+			RemoveSelectedCharges();
 		}
 		
 		private void ApplyChargeTypeButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

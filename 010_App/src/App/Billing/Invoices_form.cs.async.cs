@@ -53,7 +53,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            List<int> ids = invoiceGrid.GetSelectedInvoiceIds().ToList();
+            List<int> ids = invoiceGrid.GetRowIds().ToList();
             IList<ChargeClientPatientDTO> charges = await LoadChargesAsync(ids, false);
 
             // The charges were loaded once for all selected ids; each selected invoice keeps only
@@ -92,7 +92,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            int[] ids = invoiceGrid.GetCheckedInvoices().Select(DelegateCache.Instance.GetInvoicePatientId2).ToArray();
+            int[] ids = invoiceGrid.GetRows().Select(DelegateCache.Instance.GetInvoicePatientId2).ToArray();
             await RefreshChargesAsync(ids);
 
             SplashHelper.CloseSplash(true);

@@ -28,8 +28,8 @@ namespace App.Billing
             };
 
             FilterPanelTwo
-                .SetDataSource<UnitDTO, UnitEditForm>(unitRelation, ResourceStrings.GetString2(162451), SortUnitsByCode)
-                .Configure<UnitDTO>(OrderUnitsByCodeThenName);
+                .SetSource<UnitDTO, UnitEditForm>(unitRelation, ResourceStrings.GetString2(162451), DelegateCache.Instance.SortUnitsByCode)
+                .Configure<UnitDTO>(DelegateCache.Instance.OrderUnitsByCodeThenName);
             FilterPanelTwo.RefreshLayout();
             FilterPanelTwo.Enabled = true;
             FilterPanelTwo.ShowRequiredMark = false;
@@ -50,7 +50,7 @@ namespace App.Billing
             // client while rows are shown.
             publisherSettings = orderIxtevoServices.GetResultIxtevoPublisherSettingByClient();
 
-            LoadGrid<vwOrderIxtevo, OrderIxtevoViewDTO>(PassThroughIxtevoQuery, editor => ConfigureOrdersEditor(editor, orders), null, false, true);
+            LoadGrid<vwOrderIxtevo, OrderIxtevoViewDTO>(DelegateCache.Instance.PassThroughIxtevoQuery, editor => ConfigureOrdersEditor(editor, orders), null, false, true);
             Content.Reload();
 
             reportGrid.ApplyItemAvailability(true, new string[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });
@@ -77,7 +77,7 @@ namespace App.Billing
             IEnumerable<OrderStatus> statuses = Enum.GetValues(typeof(OrderStatus)).Cast<OrderStatus>();
             // Only statuses that pass IsValidStatus become filter items; each item keeps the enum
             // value with its display text.
-            foreach (OrderStatus status in statuses.Where(IsValidStatus))
+            foreach (OrderStatus status in statuses.Where(DelegateCache.Instance.IsValidStatus))
             {
                 physicianComboBox.Properties.Items.Add(new CheckedListBoxItem(status, EnumHelper.ValueToString<OrderStatus>(status, true)));
             }
@@ -167,7 +167,7 @@ namespace App.Billing
 
             // Distinct keeps one id per patient, so two selected orders for the same patient put
             // that patient in the form's filter only once.
-            List<int> ids = selected.Select(GetPatientId).Distinct().ToList();
+            List<int> ids = selected.Select(DelegateCache.Instance.GetPatientId).Distinct().ToList();
             using (PatientForm form = new PatientForm(patient => ids.Contains(patient.Id)))
             {
                 // The splash closes once the patient form is built and before the modal dialog
@@ -193,7 +193,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162847), false, false, ParentFormState.Locked);
 
-            using (OrderResultGridConfigurator configurator = OrderResultGridConfigurator.CreateForOrderIds(selected.Select(GetRecordId).ToList()))
+            using (OrderResultGridConfigurator configurator = OrderResultGridConfigurator.CreateForOrderIds(selected.Select(DelegateCache.Instance.GetRecordId).ToList()))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(configurator, reportGrid.Options);

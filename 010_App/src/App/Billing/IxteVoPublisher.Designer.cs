@@ -40,7 +40,7 @@ namespace App.Billing
                 }
                 catch (Exception exception)
                 {
-                    exception.WriteErrorLog();
+                    LISLogger.WriteErrorLog(exception);
                     failedCodes.Add(order.Code);
                 }
             }

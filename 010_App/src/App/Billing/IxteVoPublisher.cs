@@ -184,8 +184,8 @@ namespace App.Billing
             };
 
             FilterPanelFour
-                .BindLoader<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyCodeNameSort)
-                .Configure<ClientSummary>(BuildCodeNameCriteria);
+                .SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeNameSort)
+                .Configure<ClientSummary>(DelegateCache.Instance.BuildCodeNameCriteria);
 
             FilterPanelFour.RefreshLayout();
             FilterPanelFour.ShowCheckPanel = false;
@@ -196,8 +196,8 @@ namespace App.Billing
         {
             // The patient grid starts from an empty id set, so no patient is preselected.
             ResultGrid
-                .BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), SortPatientsByCode)
-                .InitializeData<PatientDTO, PatientModel2>(ApplyPatientNameSort);
+                .BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), DelegateCache.Instance.SortPatientsByCode)
+                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.ApplyPatientNameSort);
 
             // The customization toggle runs before the check panel and warning are hidden, so
             // these two settings are applied after it.
@@ -213,7 +213,7 @@ namespace App.Billing
             var relation = new PhysicianAccessDbRelation { ListIds = new List<int>() };
 
             FilterPanelOne
-                .BindLoader<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
+                .SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
                 .Configure<PhysicianDTO>(AddPhysicianSortKeys);
 
             FilterPanelOne.RefreshLayout();
@@ -229,8 +229,8 @@ namespace App.Billing
             var query = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
             FilterPanelThree
-                .BindLoader<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), ApplyCodedItemSort)
-                .Configure<TestItem>(BuildCodeNameOrder);
+                .SetSource<TestItem, TestDetailsForm>(query, ResourceStrings.GetString2(18281), ApplyCodedItemSort)
+                .Configure<TestItem>(DelegateCache.Instance.BuildCodeNameOrder);
 
             FilterPanelThree.RefreshLayout();
             FilterPanelThree.Enabled = true;

@@ -113,11 +113,11 @@ namespace App.Billing
         {
             get
             {
-                return searchState.SortOrder;
+                return searchState.State;
             }
             set
             {
-                searchState.SortOrder = value;
+                searchState.State = value;
             }
         }
 
@@ -180,7 +180,7 @@ namespace App.Billing
                 switch (choiceGroup.SelectedIndex)
                 {
                     case 0:
-                        return EntityStatus.InActive;
+                        return EntityStatus.Inactive;
                     case 1:
                         return EntityStatus.Active;
                     default:
@@ -196,7 +196,7 @@ namespace App.Billing
                     case EntityStatus.Active:
                         choiceGroup.SelectedIndex = 1;
                         break;
-                    case EntityStatus.InActive:
+                    case EntityStatus.Inactive:
                         choiceGroup.SelectedIndex = 0;
                         break;
                     case EntityStatus.Both:
@@ -512,6 +512,11 @@ namespace App.Billing
             var selectedCount = gridView.SelectedRowsCount;
             var rowCount = gridView.RowCount;
         }
+
+        private CellActionHandler cellAction;
+        private ActionRequestedHandler cellEditCallback;
+        private CanCloseHandler rowLoadCallback;
+        private GridEventHandler columnHandler;
 
         /// <summary>
         /// These add and remove accessors forward straight to the cellAction delegate field.

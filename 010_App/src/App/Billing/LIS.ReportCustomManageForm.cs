@@ -180,7 +180,7 @@ namespace App.Billing
             if (!SelectedId.HasValue)
                 return;
 
-            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.PleaseWait, MIVITIX.Core.BusinessLogic.Resources.Process.Loading, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.PleaseWait, LIS.Properties.Resources.Loading, false, false, ParentFormState.Locked);
             CustomReportDTO report;
             // The designer data is read with its own short-lived service instance while the splash
             // locks the parent form.

@@ -1,3 +1,4 @@
+using System.Linq;
 namespace App.Billing
 {
     using System;
@@ -58,7 +59,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, true, ParentFormState.Locked);
             // Distinct keeps each invoice to one reload even when several of its selected charges
             // belong to it.
-            List<int> lstInvoiceIds = chargeGrid.GetRows().Select(q => q.InvoiceId).Distinct().ToList();
+            List<int> lstInvoiceIds = chargeGrid.GetRows().Select(q => q.Parent.InvoiceId).Distinct().ToList();
             List<int> lstChargeIds = chargeGrid.GetRowIds().ToList();
             await SetChargeStatusAsync(lstChargeIds, status);
             // Statuses are set before the charges are reloaded, so the reload sees the new values.
@@ -78,13 +79,13 @@ namespace App.Billing
             {
                 foreach (int iId in lstIds)
                 {
-                    var invoice = invoiceGrid.GetAllRows()?.FirstOrDefault(p => p.InvoiceId == iId);
+                    var invoice = invoiceGrid.GetVisibleRows()?.FirstOrDefault(p => p.InvoiceId == iId);
                     if (invoice != null)
                     {
                         // Replaces the invoice's charges with only those loaded for this id; an
                         // invoice with none gets an empty list.
                         invoice.Charges = lstTravelFeeInvoice.Where(q => q.InvoiceId == iId).ToList();
-                        invoice.Charges.ForEach(q =>
+                        invoice.Charges.ToList().ForEach(q =>
                         {
                             q.Status = BillingChargeStatus.Charged;
                         });

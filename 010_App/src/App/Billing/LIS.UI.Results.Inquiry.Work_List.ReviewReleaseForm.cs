@@ -15,7 +15,7 @@ namespace App.Billing {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396870), false, false, ParentFormState.Locked);
                     // Only results whose OrderId is in the chosen set are considered; ids the grid
                     // selected but the release prompt dropped are left out.
-                    var microbiologyResults = reviewOrders.SelectMany(c => c.OrderMicrobiologyResults).Where(c => selectedIds.Contains(c.OrderId)).ToList();
+                    var microbiologyResults = reviewOrders.SelectMany(c => c.MicrobiologyResults).Where(c => selectedIds.Contains(c.OrderId)).ToList();
                     var selectedIdSet = await FindMicrobiologyRowsAsync(microbiologyResults);
                     // Deferred query: it is evaluated again each time it is enumerated, so the
                     // loop below and GetUnreleasedMicrobiologyOrderIds each re-filter
@@ -50,7 +50,7 @@ namespace App.Billing {
                 var selectedIds = ResolveReleaseRows(entityIds, false).ToList();
                 if (selectedIds.Any()) {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396870), false, false, ParentFormState.Locked);
-                    var orderResults = reviewOrders.SelectMany(c => c.OrderResults).Where(c => selectedIds.Contains(c.OrderId)).ToList();
+                    var orderResults = reviewOrders.SelectMany(c => c.Results).Where(c => selectedIds.Contains(c.OrderId)).ToList();
                     var selectedIdSet = await FindResultRowsAsync(orderResults);
                     // Deferred as well; ordersToRelease is enumerated both inside the UI-thread
                     // callback and by GetUnreleasedOrderIds.
@@ -72,7 +72,7 @@ namespace App.Billing {
             var orders = reviewGrid.GetRows().ToList();
             // The confirmation text differs when more than one order is selected.
             var confirmText = orders.Count > 1 ? ResourceStrings.GetString2(396826) : ResourceStrings.GetString2(6227);
-            DialogResult answer = MessageDialogs.ShowMessage(() => Resources.ConfirmOrderReleaseMessage, ReviewStage.Question, MessageBoxButtons.YesNo, "", this, confirmText);
+            DialogResult answer = MessageDialogs.ShowMessage(() => Resources.ConfirmOrderReleaseMessage, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this, confirmText);
             if (answer == DialogResult.Yes) {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396831), false, false, ParentFormState.Locked);
                 // The splash stays up until both the selection lookup and its IsSelectionDone
@@ -88,7 +88,7 @@ namespace App.Billing {
             await LoadReviewsAsync(resultIds);
             // The filter here is by result Id, not OrderId, because resultIds come from the
             // selected result rows.
-            var microbiologyResults = reviewOrders.SelectMany(c => c.OrderMicrobiologyResults).Where(c => resultIds.Contains(c.Id)).ToList();
+            var microbiologyResults = reviewOrders.SelectMany(c => c.MicrobiologyResults).Where(c => resultIds.Contains(c.Id)).ToList();
             InvokeOnUiThread3(() => {
                 foreach (var result in microbiologyResults) {
                     result.IsReviewed = true;

@@ -40,7 +40,7 @@ namespace App.Billing
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = SaveChargesAsync })
-                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = ApplyPaymentAsync })
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = EditSelectedOrder })
                 .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = OnInvoiceExportClick })
                 .AddBarItem(new LISBarItem
                 {
@@ -52,8 +52,8 @@ namespace App.Billing
                         new LISBarItem{Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment, ClickEvent = OnInvoiceSaveClick},
                         new LISBarItem{Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = Resources.Physician_icon_16, ClickEvent = OnInvoicePrintClick},
                         new LISBarItem{Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = Resources.Locations_16, ClickEvent = OnInvoiceDeleteClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = OnInvoiceVoidClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = RecalculateTotalsAsync},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = (sender, e) => WaiveCharges()},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = AddAdditionalFees},
                         new LISBarItem{Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling, ClickEvent = OnInvoiceRefreshClick},
                         new LISBarItem
                         {
@@ -62,10 +62,10 @@ namespace App.Billing
                             Children = new List<LISBarItem>()
                             {
                                 new LISBarItem{Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = OnInvoiceCopyClick},
-                                new LISBarItem{Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = OnInvoiceMailClick},
+                                new LISBarItem{Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = AddAdditionalFees},
                                 new LISBarItem{Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = OnInvoiceSearchClick},
                                 new LISBarItem{Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = Resources.ResultEntry_img128, ClickEvent = OnInvoiceFilterClick},
-                                new LISBarItem{Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = Resources.Antibiotic_img16, ClickEvent = OnInvoiceLockClick}
+                                new LISBarItem{Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = Resources.Antibiotic_img16, ClickEvent = (sender, e) => EditSensitivitiesOfSelection()}
                             }
                         },
                         new LISBarItem{Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = ConfirmAdjustmentAsync},
@@ -96,14 +96,14 @@ namespace App.Billing
                 .SetRowStyle(HighlightUnpricedCharges)
                 .SetAutoFilter(true)
                 .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = OnInvoiceCloseClick })
-                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = LoadInvoicesAsync })
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = EditSelectedOrder })
                 .AddBarItem(new LISBarItem
                 {
                     Name = ResourceStrings.GetString2(313924),
                     Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>()
                     {
-                        new LISBarItem{Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image = Resources.no_charge, ClickEvent = PostChargesAsync},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image = Resources.no_charge, ClickEvent = (sender, e) => WaiveCharges()},
                         new LISBarItem{Name = ResourceStrings.GetString2(323361), Caption = ResourceStrings.GetString2(323712), Image = Resources.PriceLists, ClickEvent = EditBillableCharge},
                         new LISBarItem{Name = ResourceStrings.GetString2(338933), Caption = ResourceStrings.GetString2(340173), Image = Resources.Billing_Rules_16, ClickEvent = EditSelectedCharge}
                     }

@@ -12,6 +12,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::App.Billing.TestSummary, string>> ClientDtoStatusSort;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.ClientGlassDTO>> ClientGlassNameSort;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::LIS.Express.ViewModels.ClientGlassDTO, string>> ClientGlassNameStatusSort;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.ClientGlassDTO>> ClientGlassSort;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::LIS.Express.ViewModels.ClientGlassDTO, string>> ClientGlassStatusSort;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::App.Billing.TestSummary, string>> ClientRowStatusSort;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::App.Billing.PatientModel2>> PatientSortByCode;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::App.Billing.PatientModel2>> PatientSortByName;
             /// <summary>
             /// Builds the three client grid columns: Code, Name, then StatusFormatted. Only the
             /// status column gets a builder delegate; Code and Name pass null and keep their

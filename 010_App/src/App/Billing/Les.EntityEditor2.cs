@@ -31,7 +31,7 @@ namespace App.Billing
 
         public EntityEditor2<TEntity, TModel, TListItem> AddSaved(Action<TModel> action)
         {
-            savedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            bindingHandler += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -47,7 +47,7 @@ namespace App.Billing
         /// </summary>
         public EntityEditor2<TEntity, TModel, TListItem> AddValueChanged(Action<TModel, bool>? action)
         {
-            valueChangedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            creatingHandler += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -59,7 +59,7 @@ namespace App.Billing
             bool runInitialisation = true)
         {
             this.isEnabled = runInitialisation;
-            validatingHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            formLoadedHandler += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -71,7 +71,7 @@ namespace App.Billing
 
         public EntityEditor2<TEntity, TModel, TListItem> AddCancelled(Action action)
         {
-            cancelledHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            cancelHandler += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -86,7 +86,7 @@ namespace App.Billing
         public EntityEditor2<TEntity, TModel, TListItem> AddItemsLoaded(
             Action<EntityCancelEventData<TModel>> action)
         {
-            itemsLoadedHandlers += action ?? throw new ArgumentNullException(nameof(action));
+            addingCallback += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -129,7 +129,7 @@ namespace App.Billing
         public EntityEditor2<TEntity, TModel, TListItem> AddStateChanged(
             Action<EntityCancelRequestData<TModel>> action)
         {
-            Deleting += action ?? throw new ArgumentNullException(nameof(action));
+            updatingCallback += action ?? throw new ArgumentNullException(nameof(action));
             return this;
         }
 
@@ -171,7 +171,7 @@ namespace App.Billing
         {
             // Writes into the existing defaultSelection, so that object must already exist when
             // this is called.
-            defaultSelection.EntityStatus = status;
+            defaultSelection.EntityStatusSelection = status;
             return this;
         }
 

@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using LIS.Enums;
 using LIS.Services.Setting;
+using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.LIS.System.Core.Enums.Licenses;
 using System.Collections.Generic;
 using System.Linq;
@@ -74,15 +75,15 @@ namespace App.Billing
       ((System.Windows.Forms.Control) this.endDateLabelControl).Text = license.EndDate.ToString();
       ((System.Windows.Forms.Control) this.licenseTypeLabelControl).Text = license.Type.ValueToString<LicenseType>(true);
       ((System.Windows.Forms.Control) this.supportPlanLabelControl).Text = license.SupportPlan.ValueToString<LicenseSupportPlan>(true);
-      ((System.Windows.Forms.Control) this.interfaceSupportLabelControl).Text = license.InterfaceSupport ? MIVITIX.LIS.Resources.LanguageResources.Yes : MIVITIX.LIS.Resources.LanguageResources.No;
+      ((System.Windows.Forms.Control) this.interfaceSupportLabelControl).Text = license.InterfaceSupport ? ResourceStrings.GetString2(323052) : ResourceStrings.GetString2(323065);
       // Builds one grid row per LicenseModule value, skipping the zero value so no row reads as a
       // module. Inclusion is tested with HasFlag, so a value sharing bits with Modules also shows
       // as included. The query is lazy and is enumerated again each time the grid reads the data
       // source.
-      IEnumerable<NameValuePair<string, string>> modules = System.Enum.GetValues(typeof (LicenseModule))
+      IEnumerable<KeyValuePair<string, string>> modules = System.Enum.GetValues(typeof (LicenseModule))
         .Cast<LicenseModule>()
         .Where(module => module != 0)
-        .Select(module => new NameValuePair<string, string>(
+        .Select(module => new KeyValuePair<string, string>(
           module.ValueToString<LicenseModule>(true),
           license.Modules.HasFlag(module) ? ResourceStrings.GetString2(323052) : ResourceStrings.GetString2(323065)));
       // Replacing the data source is what refreshes the grid; the view only displays these rows,
@@ -153,27 +154,27 @@ namespace App.Billing
       ((System.Windows.Forms.Control) this.codeCaptionLabel).Name = "labelControl2";
       ((System.Windows.Forms.Control) this.codeCaptionLabel).Size = new System.Drawing.Size(29, 13);
       ((System.Windows.Forms.Control) this.codeCaptionLabel).TabIndex = 1;
-      ((System.Windows.Forms.Control) this.codeCaptionLabel).Text = MIVITIX.LIS.Resources.LanguageResources.Code;
+      ((System.Windows.Forms.Control) this.codeCaptionLabel).Text = LIS.Properties.Resources.Code;
       ((System.Windows.Forms.Control) this.addressCaptionLabel).Location = new System.Drawing.Point(7, 156);
       ((System.Windows.Forms.Control) this.addressCaptionLabel).Name = "labelControl3";
       ((System.Windows.Forms.Control) this.addressCaptionLabel).Size = new System.Drawing.Size(43, 13);
       ((System.Windows.Forms.Control) this.addressCaptionLabel).TabIndex = 2;
-      ((System.Windows.Forms.Control) this.addressCaptionLabel).Text = MIVITIX.LIS.Resources.LanguageResources.Address;
+      ((System.Windows.Forms.Control) this.addressCaptionLabel).Text = LIS.Properties.Resources.Address;
       ((System.Windows.Forms.Control) this.phoneCaptionLabel).Location = new System.Drawing.Point(6, 78);
       ((System.Windows.Forms.Control) this.phoneCaptionLabel).Name = "labelControl4";
       ((System.Windows.Forms.Control) this.phoneCaptionLabel).Size = new System.Drawing.Size(34, 13);
       ((System.Windows.Forms.Control) this.phoneCaptionLabel).TabIndex = 3;
-      ((System.Windows.Forms.Control) this.phoneCaptionLabel).Text = MIVITIX.LIS.Resources.LanguageResources.Phone;
+      ((System.Windows.Forms.Control) this.phoneCaptionLabel).Text = LIS.Properties.Resources.Phone;
       ((System.Windows.Forms.Control) this.faxCaptionLabel).Location = new System.Drawing.Point(6, 104);
       ((System.Windows.Forms.Control) this.faxCaptionLabel).Name = "labelControl5";
       ((System.Windows.Forms.Control) this.faxCaptionLabel).Size = new System.Drawing.Size(22, 13);
       ((System.Windows.Forms.Control) this.faxCaptionLabel).TabIndex = 4;
-      ((System.Windows.Forms.Control) this.faxCaptionLabel).Text = MIVITIX.LIS.Resources.LanguageResources.Fax;
+      ((System.Windows.Forms.Control) this.faxCaptionLabel).Text = LIS.Properties.Resources.Fax;
       ((System.Windows.Forms.Control) this.emailCaptionLabel).Location = new System.Drawing.Point(6, 130);
       ((System.Windows.Forms.Control) this.emailCaptionLabel).Name = "labelControl6";
       ((System.Windows.Forms.Control) this.emailCaptionLabel).Size = new System.Drawing.Size(28, 13);
       ((System.Windows.Forms.Control) this.emailCaptionLabel).TabIndex = 5;
-      ((System.Windows.Forms.Control) this.emailCaptionLabel).Text = MIVITIX.LIS.Resources.LanguageResources.Email;
+      ((System.Windows.Forms.Control) this.emailCaptionLabel).Text = LIS.Properties.Resources.Email;
       ((DevExpress.Utils.AppearanceObject) this.nameLabelControl.Appearance).ForeColor = System.Drawing.SystemColors.MenuHighlight;
       ((DevExpress.Utils.AppearanceOptions) this.nameLabelControl.Appearance.Options).UseForeColor = true;
       ((System.Windows.Forms.Control) this.nameLabelControl).Location = new System.Drawing.Point(94, 26);
@@ -257,7 +258,7 @@ namespace App.Billing
       ((System.Windows.Forms.Control) this.clientGroupControl).Name = "groupControl1";
       ((System.Windows.Forms.Control) this.clientGroupControl).Size = new System.Drawing.Size(353, 201);
       ((System.Windows.Forms.Control) this.clientGroupControl).TabIndex = 23;
-      ((System.Windows.Forms.Control) this.clientGroupControl).Text = MIVITIX.LIS.Resources.LanguageResources.Companie_ClientLicense;
+      ((System.Windows.Forms.Control) this.clientGroupControl).Text = LIS.Properties.Resources.Companie_ClientLicense;
       ((System.Windows.Forms.Control) this.logsGroupControl).Controls.Add((System.Windows.Forms.Control) this.logsControl);
       ((System.Windows.Forms.Control) this.logsGroupControl).Location = new System.Drawing.Point(0, 205);
       ((System.Windows.Forms.Control) this.logsGroupControl).Name = "groupControl1";
@@ -279,7 +280,7 @@ namespace App.Billing
       ((System.Windows.Forms.Control) this.licenseGroupControl).Name = "groupControl1";
       ((System.Windows.Forms.Control) this.licenseGroupControl).Size = new System.Drawing.Size(361, 201);
       ((System.Windows.Forms.Control) this.licenseGroupControl).TabIndex = 25;
-      ((System.Windows.Forms.Control) this.licenseGroupControl).Text = MIVITIX.LIS.Resources.LanguageResources.License;
+      ((System.Windows.Forms.Control) this.licenseGroupControl).Text = LIS.Properties.Resources.License;
       ((System.Windows.Forms.Control) this.interfaceSupportCaptionLabel).Location = new System.Drawing.Point(6, 78);
       ((System.Windows.Forms.Control) this.interfaceSupportCaptionLabel).Name = "labelControl11";
       ((System.Windows.Forms.Control) this.interfaceSupportCaptionLabel).Size = new System.Drawing.Size(90, 13);

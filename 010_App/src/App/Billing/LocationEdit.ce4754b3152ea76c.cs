@@ -141,7 +141,7 @@ namespace App.Billing
                     ListIds = locationService.GetContacts(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<ContactDTO, ContactEditForm>(relation,
-                    ResourceStrings.GetString2(17821), ApplyContactSorting, false);
+                    ResourceStrings.GetString2(17821), SortDelegateCache.Instance.ApplyContactSorting, false);
                 // Cancelling the dialog leaves both the stored links and the local list unchanged.
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
@@ -179,7 +179,7 @@ namespace App.Billing
                 };
                 var engine = dialog.ShowBrowserForSource<InstrumentDTO, InstrumentEditForm>(
                     relation,
-                    ResourceStrings.GetString2(17962), SortInstrumentsByCode, false);
+                    ResourceStrings.GetString2(17962), SortDelegateCache.Instance.SortInstrumentsByCode, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
@@ -211,7 +211,7 @@ namespace App.Billing
                     ListIds = locationService.GetWorksheets(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<WorksheetDTO, WorksheetForm>(relation,
-                    ResourceStrings.GetString2(18350), SortWorksheets, false);
+                    ResourceStrings.GetString2(18350), SortDelegateCache.Instance.SortWorksheets, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
@@ -242,7 +242,7 @@ namespace App.Billing
                     ListIds = locationService.GetEmployees(SelectedId.Value).ToList()
                 };
                 var engine = dialog.ShowBrowserForSource<EmployeeDto, EmployeeDetailsForm>(relation,
-                    ResourceStrings.GetString2(17924), ApplyEmployeeSort, false);
+                    ResourceStrings.GetString2(17924), SortDelegateCache.Instance.ApplyEmployeeSort, false);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),

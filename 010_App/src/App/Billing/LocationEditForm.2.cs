@@ -66,7 +66,7 @@ namespace App.Billing
                 ListIds = locationService.GetPhysicians(SelectedId.Value).ToList(),
             };
 
-            IRelationEngine expressRelation = PhysicianChildSelection.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(expressAccessDbRelationParent, ResourceStrings.GetString2(286973), SortColumnByCode, false);
+            IRelationEngine expressRelation = PhysicianChildSelection.ShowBrowserForSource<PhysicianDTO, ContactFilterBuilder>(expressAccessDbRelationParent, ResourceStrings.GetString2(286973), SortDelegateCache.Instance.SortColumnByCode, false);
             if (WinFormsHelpers.ShowDialogTracked(PhysicianChildSelection, this) == DialogResult.OK)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);

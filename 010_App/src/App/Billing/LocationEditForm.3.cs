@@ -65,6 +65,11 @@ namespace App.Billing {
                     .AddEditableColumn(emp => emp.ActiveDisplay, EmployeeActiveDisplaySetter ?? (EmployeeActiveDisplaySetter = Instance.SetEmployeeActiveDisplay), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
+            /// <summary>
+            /// Tie-break of ApplyEmployeeSort: the same employee columns as the chain.
+            /// </summary>
+            internal void BuildEmployeeSortFilter(GridColumnConfigurator<EmployeeDto> columns) => BuildEmployeeSortChain(columns);
+
             internal void SetEmployeeLastName(GridColumnBuilder2<EmployeeDto, string> column) {
                 column.WithCaption(ResourceStrings.GetString2(151852));
             }

@@ -145,8 +145,8 @@ namespace App.Billing
         {
             // Physicians use the same two-key pattern as departments: the first chain descending,
             // the second passed ColumnSortOrder.None.
-            query.SortBy(SortByCodeAndNameChain, ColumnSortOrder.Descending)
-                 .ThenSortBy(SortByNameChainLinked, ColumnSortOrder.None);
+            query.SortBy(SortDelegateCache.Instance.SortByCodeAndNameChain, ColumnSortOrder.Descending)
+                 .ThenSortBy(SortDelegateCache.Instance.SortByNameChainLinked, ColumnSortOrder.None);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
+using LIS.Express.Core.GridEntity2.Enum;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
 
 namespace App.Billing
@@ -41,6 +42,16 @@ namespace App.Billing
                 // Each call asks the location service for the full entity set; nothing is cached
                 // on this builder.
                 return owner.locationService.GetAllEntities();
+            }
+
+            /// <summary>
+            /// Grid rows: the locations query through the location projection, several rows
+            /// selectable, as the other editors bind theirs.
+            /// </summary>
+            internal void ConfigureGrid(EntityGrid<Location, LocationDTO> grid)
+            {
+                grid.BindRows(locations, locationToDto, GridDataSourceType.FeedBack)
+                    .WithMultiSelect(true);
             }
         }
     }

@@ -221,10 +221,10 @@ namespace App.Billing
             this.contactsButton.Enabled = false;
             this.contactsButton.Location = new System.Drawing.Point(863, 9);
             this.contactsButton.Name = ResourceStrings.GetString2(287000);
-            this.contactsButton.SelectedAmount = 0D;
+            this.contactsButton.SelectedAmount = 0;
             this.contactsButton.Size = new System.Drawing.Size(118, 28);
             this.contactsButton.TabIndex = 17;
-            this.contactsButton.TotalAmount = 0D;
+            this.contactsButton.TotalAmount = 0;
             this.contactsButton._buttonClickedEvent += EditContacts;
             // 
             // codeLabel
@@ -292,10 +292,10 @@ namespace App.Billing
             this.instrumentsButton.Enabled = false;
             this.instrumentsButton.Location = new System.Drawing.Point(863, 38);
             this.instrumentsButton.Name = ResourceStrings.GetString2(290350);
-            this.instrumentsButton.SelectedAmount = 0D;
+            this.instrumentsButton.SelectedAmount = 0;
             this.instrumentsButton.Size = new System.Drawing.Size(118, 28);
             this.instrumentsButton.TabIndex = 18;
-            this.instrumentsButton.TotalAmount = 0D;
+            this.instrumentsButton.TotalAmount = 0;
             this.instrumentsButton._buttonClickedEvent += EditInstruments;
             // 
             // quantityButtonThree
@@ -304,10 +304,10 @@ namespace App.Billing
             this.quantityButtonThree.Enabled = false;
             this.quantityButtonThree.Location = new System.Drawing.Point(863, 67);
             this.quantityButtonThree.Name = ResourceStrings.GetString2(290379);
-            this.quantityButtonThree.SelectedAmount = 0D;
+            this.quantityButtonThree.SelectedAmount = 0;
             this.quantityButtonThree.Size = new System.Drawing.Size(118, 28);
             this.quantityButtonThree.TabIndex = 19;
-            this.quantityButtonThree.TotalAmount = 0D;
+            this.quantityButtonThree.TotalAmount = 0;
             this.quantityButtonThree._buttonClickedEvent += EditWorksheets;
             // 
             // employeesButton
@@ -316,10 +316,10 @@ namespace App.Billing
             this.employeesButton.Enabled = false;
             this.employeesButton.Location = new System.Drawing.Point(863, 96);
             this.employeesButton.Name = ResourceStrings.GetString2(290404);
-            this.employeesButton.SelectedAmount = 0D;
+            this.employeesButton.SelectedAmount = 0;
             this.employeesButton.Size = new System.Drawing.Size(118, 28);
             this.employeesButton.TabIndex = 20;
-            this.employeesButton.TotalAmount = 0D;
+            this.employeesButton.TotalAmount = 0;
             this.employeesButton._buttonClickedEvent += EditEmployees;
             // 
             // commentBox
@@ -581,10 +581,10 @@ namespace App.Billing
             this.departmentsButton.Enabled = false;
             this.departmentsButton.Location = new System.Drawing.Point(863, 126);
             this.departmentsButton.Name = ResourceStrings.GetString2(290427);
-            this.departmentsButton.SelectedAmount = 0D;
+            this.departmentsButton.SelectedAmount = 0;
             this.departmentsButton.Size = new System.Drawing.Size(118, 28);
             this.departmentsButton.TabIndex = 21;
-            this.departmentsButton.TotalAmount = 0D;
+            this.departmentsButton.TotalAmount = 0;
             this.departmentsButton._buttonClickedEvent += EditDepartments;
             // 
             // pathologistQuantityButton
@@ -593,10 +593,10 @@ namespace App.Billing
             this.pathologistQuantityButton.Enabled = false;
             this.pathologistQuantityButton.Location = new System.Drawing.Point(863, 155);
             this.pathologistQuantityButton.Name = ResourceStrings.GetString2(287528);
-            this.pathologistQuantityButton.SelectedAmount = 0D;
+            this.pathologistQuantityButton.SelectedAmount = 0;
             this.pathologistQuantityButton.Size = new System.Drawing.Size(118, 28);
             this.pathologistQuantityButton.TabIndex = 22;
-            this.pathologistQuantityButton.TotalAmount = 0D;
+            this.pathologistQuantityButton.TotalAmount = 0;
             this.pathologistQuantityButton._buttonClickedEvent += OnPathologistButtonClick;
             // 
             // labDirectorsButton
@@ -605,10 +605,10 @@ namespace App.Billing
             this.labDirectorsButton.Enabled = false;
             this.labDirectorsButton.Location = new System.Drawing.Point(863, 184);
             this.labDirectorsButton.Name = ResourceStrings.GetString2(287559);
-            this.labDirectorsButton.SelectedAmount = 0D;
+            this.labDirectorsButton.SelectedAmount = 0;
             this.labDirectorsButton.Size = new System.Drawing.Size(118, 28);
             this.labDirectorsButton.TabIndex = 23;
-            this.labDirectorsButton.TotalAmount = 0D;
+            this.labDirectorsButton.TotalAmount = 0;
             this.labDirectorsButton._buttonClickedEvent += OnPhysicianButtonClick;
             // 
             // orderPrefixEdit

@@ -1,5 +1,8 @@
 #region NameSpaces
+using System.Linq;
 using DevExpress.Data;
+using LIS.Express.Controls.AdvancedTextEdit;
+using MIVITIX.Core.Domain.Data.Entities.LabManagement;
 using MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Vendors.Instruments;
@@ -11,6 +14,29 @@ namespace App.Billing
     {
         private sealed partial class SortDelegateCache
         {
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> CodeChainDisplayHandler;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties.ContactDTO, string>> ContactDtoLabelSetup1;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties.ContactDTO, string>> ContactDtoLabelSetup2;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto, string>> EmployeeActiveDisplaySetter;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto, string>> EmployeeDtoLabelSetup1;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto, string>> EmployeeDtoLabelSetup2;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties.ContactDTO>> ContactFullNameSort;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Common.ResponsibleParties.ContactDTO>> ContactPhoneTieBreak;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto>> EmployeeDtoSortAscending;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto>> EmployeeDtoSortDescending;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> FirstNameChainDisplayHandler;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Vendors.Instruments.InstrumentDTO>> InstrumentCodeSort;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Vendors.Instruments.InstrumentDTO>> InstrumentCodeTieBreak;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Vendors.Instruments.InstrumentDTO, string>> InstrumentDtoLabelSetup1;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Vendors.Instruments.InstrumentDTO, string>> InstrumentDtoLabelSetup2;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> LastNameChainDisplayHandler;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, string>> PhysicianDtoLabelSetup4;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO>> PhysicianDtoSortAscending2;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO>> PhysicianDtoSortDescending2;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.WorksheetDTO, string>> WorksheetCodeNameSortSetter;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.OrderEntry.WorksheetDTO, string>> WorksheetCodeNameSortSetterCached;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.OrderEntry.WorksheetDTO>> WorksheetDtoSortAscending;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.OrderEntry.WorksheetDTO>> WorksheetDtoSortDescending;
             #region NESTED REGION_Contacts
 
             /// <summary>
@@ -53,6 +79,17 @@ namespace App.Billing
             internal void ApplyContactPhoneSort(GridColumnBuilder2<ContactDTO, string> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+
+            /// <summary>
+            /// Contact query order for the relation dialog, built like SortInstrumentsByCode: the
+            /// full-name columns descending, the phone columns as a tie-break with no order.
+            /// </summary>
+            internal void ApplyContactSorting(IDtoQuery2<ContactDTO> query)
+            {
+                query
+                    .SortBy(ContactFullNameSort ?? (ContactFullNameSort = Instance.SortContactsByFullName), ColumnSortOrder.Descending)
+                    .ThenSortBy(ContactPhoneTieBreak ?? (ContactPhoneTieBreak = Instance.SortContactsByPhone), ColumnSortOrder.None);
             }
 
             #endregion NESTED REGION_Contacts
@@ -122,6 +159,14 @@ namespace App.Billing
             }
 
             #endregion NESTED REGION_Worksheets
+
+            internal IQueryable<Location> PassThroughLocations(IQueryable<Location> locations) => locations;
+
+            /// <summary>
+            /// Text of each bound editor; phone and fax bind the editor's unmasked value.
+            /// </summary>
+            internal string GetEditorText(AdvancedTextEdit edit) => edit.Text;
+            internal string GetEditorValue(AdvancedTextEdit edit) => edit.Value;
         }
     }
 }

@@ -97,7 +97,7 @@ namespace App.Billing
             var builder = new BindingBuilder
             {
                 owner = this,
-                locationToDto = SortDelegateCache.Instance.ProjectLocationsToDtos
+                locationToDto = MIVITIX.Core.Domain.Services.Locations.DAOLocation.Projection()
             };
             // Locations are fetched on a pool thread and the form waits for the result before the
             // grid is built, so the binder always has the query when LoadGrid starts using it.

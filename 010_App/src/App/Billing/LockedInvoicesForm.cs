@@ -47,7 +47,7 @@ namespace App.Billing
 	        // loads go through the reload handler.
 	        IList<LockedInvoiceDTO> invoices = _lockSerivce.GetLockedInvoices().ToList();
 
-	        _gridEntity = this.gridView.CreatePresenter<LockedInvoiceDTO>(view => view
+	        _gridEntity = this.gridView.CreateGridBuilder<LockedInvoiceDTO>(view => view
 				.SetShowGroupPanel(true)
 				.SetAutoFilter(false)
 				.SetDataSourceWithType(GridDataSourceType.List, invoices)

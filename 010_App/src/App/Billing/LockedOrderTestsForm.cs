@@ -90,7 +90,7 @@ namespace App.Billing
             var lockedM2MOrderTestInfo_GridColumns = lockService.GetLockedM2MOrderTests().ToList();
 
             //initialize grid
-            grdUnpositionedTests = gridEntity.CreateGrid<LockedOrderTestDTO>(gridView => gridView
+            grdUnpositionedTests = gridEntity.CreateGridBuilder<LockedOrderTestDTO>(gridView => gridView
                   .SetShowGroupPanel(true)
                   .SetAutoFilter(false)
                   .SetDataSourceWithType(GridDataSourceType.List, lockedM2MOrderTestInfo_GridColumns)

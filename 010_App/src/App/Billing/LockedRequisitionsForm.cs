@@ -63,7 +63,7 @@ namespace App.Billing
             // form is shown.
             var lockedRequisitions = _lockService.GetLockedRequisitions().ToList();
 
-            _gridPresenter = _gridEditEntity.CreateGrid<LockedRequisitionDTO>(g => g
+            _gridPresenter = _gridEditEntity.CreateGridBuilder<LockedRequisitionDTO>(g => g
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .SetDataSourceWithType(GridDataSourceType.List, lockedRequisitions)

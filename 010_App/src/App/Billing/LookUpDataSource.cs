@@ -459,7 +459,7 @@ namespace App.Billing
                     filterString = "[IsDeleted] = needsToBeImplementedForClassesMissingIsDeleteFieldFromCore";
                     operator_ = "OR";
                     break;
-                case EntityStatus.All:
+                case EntityStatus.Both:
                     filterString = "";
                     break;
             }

@@ -362,7 +362,7 @@ namespace App.Billing
             }
             catch (Exception e)
             {
-                e.WriteErrorLog();
+                LISLogger.WriteErrorLog(e);
             }
         }
 
@@ -428,7 +428,7 @@ namespace App.Billing
             // Create a ColumnFilterInfo object that filters column values. 
             switch (entityStatus)
             {
-                case EntityStatus.All:
+                case EntityStatus.Both:
                 default:
                     activeRemovedValue = "";
                     break;

@@ -343,7 +343,7 @@ namespace App.Billing
                     break;
                 }
 
-                case EntityStatus.All:
+                case EntityStatus.Both:
                     // An empty criteria string means no status restriction.
                     statusComparisonString = "";
                     break;

@@ -132,7 +132,7 @@ namespace App.Billing
             {
                 orderIds = list.Select(p => p.LiquidationChargesId).ToList()
             };
-            closure.chargesToUpdate = list.SelectMany(p => p.PaymentInsuranceChargesDTO);
+            closure.chargesToUpdate = list.SelectMany(p => p.Charges);
             return Task.Run(closure.ApplyPatientResponsibility);
         }
 

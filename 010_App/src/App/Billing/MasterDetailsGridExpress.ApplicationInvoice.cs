@@ -22,35 +22,35 @@ namespace App.Billing
             // drag columns to group by them. Auto filter is turned off for this grid only; the
             // charge grid below leaves that setting as it is.
             gridExpress.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceInsuranceDTO>())
-                .ConfigureGrid(BuildColumnFilters)
+                .ConfigureGrid(DelegateCache2.Instance.BuildColumnFilters)
                 .OnDataChanged(ReloadAsync)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_RemoveGridItem,
-                    Caption = Locale.BI_RemoveGridItemCaption,
+                    Name = ResourceStrings.GetString2(210373),
+                    Caption = ResourceStrings.GetString2(159609),
                     Image = Resources.Minus,
                     ClickEvent = OnApplyInsuranceClick
                 })
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_EditGridItem,
-                    Caption = Locale.BI_EditGridItemCaption,
+                    Name = ResourceStrings.GetString2(215330),
+                    Caption = ResourceStrings.GetString2(161678),
                     Image = Resources.edit_oclimg16,
-                    ClickEvent = OnPostChargesClick
+                    ClickEvent = (sender, e) => EditInvoiceOrder()
                 })
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_Dem,
-                    Caption = Locale.BI_DemBarItemCaption,
+                    Name = ResourceStrings.GetString2(215375),
+                    Caption = ResourceStrings.GetString2(215595),
                     Image = Resources.Patient_img16,
-                    ClickEvent = OnSplitChargesClick
+                    ClickEvent = patientAddressButton_Click
                 })
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_OpenRelatedData,
-                    Caption = Locale.BI_OpenRelatedDataCaption,
+                    Name = ResourceStrings.GetString2(339891),
+                    Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>()
                     {
                         new LISBarItem()
@@ -61,57 +61,57 @@ namespace App.Billing
                             // keep each pair together when reordering. BI_View has no image and
                             // BI_General has no handler of its own; they show as a plain entry and
                             // a submenu.
-                            Name = Locale.BI_Case,
-                            Caption = Locale.BI_CaseCaption,
+                            Name = ResourceStrings.GetString2(210307),
+                            Caption = ResourceStrings.GetString2(15981),
                             Image = Resources.Cases,
-                            ClickEvent = OnCreateInvoiceClick
+                            ClickEvent = (sender, e) => LinkSelectedCases()
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_Attachments,
-                            Caption = Locale.BI_AttachmentsOnClickCaption,
+                            Name = ResourceStrings.GetString2(210336),
+                            Caption = ResourceStrings.GetString2(16329),
                             Image = Resources.Attachment,
-                            ClickEvent = OnAssignChargesClick
+                            ClickEvent = ReloadOrdersDocuments
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_PhycisianRule,
-                            Caption = Locale.BI_PhycisianRuleCaption,
+                            Name = ResourceStrings.GetString2(338386),
+                            Caption = ResourceStrings.GetString2(339946),
                             Image = Resources.Physician_icon_16,
-                            ClickEvent = HandleSaveClick
+                            ClickEvent = assignPhysicianButton_Click
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_LocationRule,
-                            Caption = Locale.BI_LocationRuleCaption,
+                            Name = ResourceStrings.GetString2(337860),
+                            Caption = ResourceStrings.GetString2(149997),
                             Image = Resources.Locations_16,
-                            ClickEvent = OnReleaseClick
+                            ClickEvent = ChangeOrdersLocation
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_NoCharge,
-                            Caption = Locale.BI_NoCharge,
+                            Name = ResourceStrings.GetString2(338437),
+                            Caption = ResourceStrings.GetString2(327474),
                             Image = Resources.no_charge,
-                            ClickEvent = OnExportChargesClick
+                            ClickEvent = (sender, e) => WaiveSelectedCharges()
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_AdditionalFee,
+                            Name = ResourceStrings.GetString2(338513),
                             Image = Resources.AdditionalFee,
-                            Caption = Locale.BI_AdditionalFee,
-                            ClickEvent = HandleValidateClick
+                            Caption = ResourceStrings.GetString2(19044),
+                            ClickEvent = additionalFeesButton_Click
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_ReCalculate,
+                            Name = ResourceStrings.GetString2(338474),
                             Image = Resources.CalculatorBilling,
-                            Caption = Locale.BI_ReCalculateCaption,
-                            ClickEvent = HandlePrintClick
+                            Caption = ResourceStrings.GetString2(121997),
+                            ClickEvent = (sender, e) => ReorderCharges()
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_General,
-                            Caption = Locale.BI_GeneralCaption,
+                            Name = ResourceStrings.GetString2(339979),
+                            Caption = ResourceStrings.GetString2(340022),
                             Children = new List<LISBarItem>()
                             {
                                 new LISBarItem()
@@ -119,67 +119,67 @@ namespace App.Billing
                                     // This list is a third menu level under BI_General. It follows
                                     // the same rule: the order of the list is the order shown, and
                                     // each entry runs only its own ClickEvent.
-                                    Name = Locale.DI_AddTest,
-                                    Caption = Locale.DI_AddTestCaption,
+                                    Name = ResourceStrings.GetString2(338115),
+                                    Caption = ResourceStrings.GetString2(18281),
                                     Image = Resources.Test_img16,
-                                    ClickEvent = OnPrintInvoiceClick
+                                    ClickEvent = (sender, e) => EditOrderTests()
                                 },
                                 new LISBarItem()
                                 {
-                                    Name = Locale.DI_AddAdditionalFees,
-                                    Caption = Locale.DI_AddAdditionalFeesCaption,
+                                    Name = ResourceStrings.GetString2(338160),
+                                    Caption = ResourceStrings.GetString2(19044),
                                     Image = Resources.AdditionalFee,
-                                    ClickEvent = OnReviewChargesClick
+                                    ClickEvent = UnApproveDocument
                                 },
                                 new LISBarItem()
                                 {
-                                    Name = Locale.SP_Procedures,
-                                    Caption = Locale.SP_Procedures,
+                                    Name = ResourceStrings.GetString2(338223),
+                                    Caption = ResourceStrings.GetString2(17398),
                                     Image = Resources.Procedure_img16,
-                                    ClickEvent = OnVoidInvoiceClick
+                                    ClickEvent = (sender, e) => EditProcedures()
                                 },
                                 new LISBarItem()
                                 {
-                                    Name = Locale.BI_Results,
-                                    Caption = Locale.BI_Result,
+                                    Name = ResourceStrings.GetString2(338278),
+                                    Caption = ResourceStrings.GetString2(17379),
                                     Image = Resources.ResultEntry_img128,
-                                    ClickEvent = OnRefreshClick
+                                    ClickEvent = GeneratePatientBill
                                 },
                                 new LISBarItem()
                                 {
-                                    Name = Locale.ABSciex_OpenAntibiotics,
-                                    Caption = Locale.ABSciex_OpenAntibiotics,
+                                    Name = ResourceStrings.GetString2(338329),
+                                    Caption = ResourceStrings.GetString2(62490),
                                     Image = Resources.Antibiotic_img16,
-                                    ClickEvent = OnSubmitClaimClick
+                                    ClickEvent = UnInvoicePatient
                                 }
                             }
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_RecalculateInvoice,
-                            Caption = Locale.BI_RecalculateInvoiceCaption,
+                            Name = ResourceStrings.GetString2(337919),
+                            Caption = ResourceStrings.GetString2(272641),
                             Image = Resources.Update_billing_info_by_order_16,
-                            ClickEvent = OnCloseClick
+                            ClickEvent = (sender, e) => ReloadInvoices()
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_EditICD10Cd,
-                            Caption = Locale.BI_EditICD10Cd,
+                            Name = ResourceStrings.GetString2(337974),
+                            Caption = ResourceStrings.GetString2(340047),
                             Image = Resources.Diagnosis_Codes_16,
-                            ClickEvent = OnRecalculateClick
+                            ClickEvent = OnAddOrderDiagnosesClick
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_EditICD9Cd,
-                            Caption = Locale.BI_EditICD9Cd,
+                            Name = ResourceStrings.GetString2(338025),
+                            Caption = ResourceStrings.GetString2(340082),
                             Image = Resources.Diagnosis_Codes_16,
-                            ClickEvent = HandleRefreshClick
+                            ClickEvent = OnAddPatientDiagnosesClick
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_View,
-                            Caption = Locale.BI_View,
-                            ClickEvent = OnCancelClick
+                            Name = ResourceStrings.GetString2(338072),
+                            Caption = ResourceStrings.GetString2(17804),
+                            ClickEvent = OnReviewOrdersClick
                         }
                     }
                 })
@@ -205,22 +205,22 @@ namespace App.Billing
                 .SetShowGroupPanel(true)
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_RemoveGridItem,
-                    Caption = Locale.BI_RemoveGridItemCaption,
+                    Name = ResourceStrings.GetString2(338896),
+                    Caption = ResourceStrings.GetString2(159609),
                     Image = Resources.Minus,
                     ClickEvent = OnDetachSelectedCharges
                 })
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.BI_EditGridItem,
-                    Caption = Locale.BI_EditGridItemCaption,
+                    Name = ResourceStrings.GetString2(162639),
+                    Caption = ResourceStrings.GetString2(161678),
                     Image = Resources.edit_oclimg16,
                     ClickEvent = OnEditChargeClick
                 })
                 .AddBarItem(new LISBarItem()
                 {
-                    Name = Locale.DI_Options,
-                    Caption = Locale.DI_Options,
+                    Name = ResourceStrings.GetString2(313924),
+                    Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>()
                     {
                         new LISBarItem()
@@ -229,50 +229,50 @@ namespace App.Billing
                             // calls only the handler given in its ClickEvent, whatever its caption
                             // says. The last entry reuses BI_Options for both its name and
                             // caption.
-                            Name = Locale.DI_ToggleNoChargeFlag,
-                            Caption = Locale.DI_ToggleNoChargeFlag,
+                            Name = ResourceStrings.GetString2(338847),
+                            Caption = ResourceStrings.GetString2(340146),
                             Image = Resources.no_charge,
-                            ClickEvent = OnLoadDetailsClick
+                            ClickEvent = (sender, e) => UpdateSelectedCharges()
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.DI_ToggleFinancialHelpFlag,
-                            Caption = Locale.DI_ToggleFinancialHelpFlag,
+                            Name = ResourceStrings.GetString2(340273),
+                            Caption = ResourceStrings.GetString2(340493),
                             Image = Resources.Cancel_No_charge,
                             ClickEvent = MarkAllChargesStatus
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.DI_DiscountFinalPrice,
-                            Caption = Locale.DI_DiscountFinalPrice,
+                            Name = ResourceStrings.GetString2(323361),
+                            Caption = ResourceStrings.GetString2(323712),
                             Image = Resources.PriceLists,
                             ClickEvent = OnVoidChargeClick
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.DI_ApplyBillingRule,
-                            Caption = Locale.DI_ApplyBillingRuleCaption,
+                            Name = ResourceStrings.GetString2(338933),
+                            Caption = ResourceStrings.GetString2(340173),
                             Image = Resources.Billing_Rules_16,
                             ClickEvent = OnViewChargeClick
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.DI_CopyBillingRule,
-                            Caption = Locale.DI_CopyBillingRuleCaption,
+                            Name = ResourceStrings.GetString2(344739),
+                            Caption = ResourceStrings.GetString2(282818),
                             Image = Resources.DX_rule_copier_16,
                             ClickEvent = ShowCptCodeDetail
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.DI_GetICDCodes,
-                            Caption = Locale.DI_GetICDCodesCaption,
+                            Name = ResourceStrings.GetString2(344676),
+                            Caption = ResourceStrings.GetString2(345127),
                             Image = Resources.Diagnosis_img32,
                             ClickEvent = AssignDiagnosisPointers
                         },
                         new LISBarItem()
                         {
-                            Name = Locale.BI_Options,
-                            Caption = Locale.BI_Options,
+                            Name = ResourceStrings.GetString2(344633),
+                            Caption = ResourceStrings.GetString2(18673),
                             Image = Resources.General_Settings,
                             ClickEvent = CopyModifierCodes
                         }

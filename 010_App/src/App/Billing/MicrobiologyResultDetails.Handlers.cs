@@ -1,4 +1,5 @@
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.BusinessLogic.Utils;
 
 namespace App.Billing
 {

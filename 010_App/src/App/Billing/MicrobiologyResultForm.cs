@@ -137,7 +137,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
 
             case DetailsTabSelectedPage.PreliminaryResult:
                 
-                var selectedConsolidatedRow = ErrorProvider.GetCachedItems<MicrobiologyResultRelease>().ToList();
+                var selectedConsolidatedRow = ErrorProvider.GetRows<MicrobiologyResultRelease>().ToList();
                 
                 // Preliminary comments belong to one result row, so the button is enabled only
                 // when exactly one row is selected.
@@ -153,7 +153,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
                 break;
 
             case DetailsTabSelectedPage.FinalResult:
-                var selectedConsolidatedRows = ErrorProvider.GetCachedItems<MicrobiologyResultRelease>().ToList();
+                var selectedConsolidatedRows = ErrorProvider.GetRows<MicrobiologyResultRelease>().ToList();
                 var selectedOrganisms = ucMicrobiologyResultDetails.GetOrganisms().ToList();
                 var selectedAntibiotics = ucMicrobiologyResultDetails.GetAntibioticOrganisms().ToList();
                 
@@ -219,7 +219,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         if (_mirobiologyCultureQuantities != null)
             return;
 
-        using var cultureQuantityServices = ServiceFactory.Create<CultureQuantityServices>();
+        using var cultureQuantityServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CultureQuantityServices>();
 
         _mirobiologyCultureQuantities = cultureQuantityServices.GetAll()
             .ToList()
@@ -238,7 +238,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
     /// </summary>
     private IEnumerable<MicrobiologyTestDetails> GetMicrobiologyTestDetails(IEnumerable<int> resultIds)
     {
-        using var resultServices = ServiceFactory.Create<MicrobiologyResultServices>();
+        using var resultServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MicrobiologyResultServices>();
 
         return resultServices.GetResultDetailsById(resultIds).AsQueryable()
             .ProjectTo<MicrobiologyTestDetails>(LISMapper.Instance.ConfigurationProvider)
@@ -280,7 +280,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
     {
         // Test history opens for the first selected row only, and only when its order is in this
         // form and has a patient id.
-        var testDetails = ErrorProvider.GetCachedItems<ResultReleaseModel>().FirstOrDefault();
+        var testDetails = ErrorProvider.GetRows<ResultReleaseModel>().FirstOrDefault();
         if (testDetails is null)
             return;
 
@@ -307,7 +307,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
     /// </summary>
     private void BtnOpenResultCommentOnLoadModel(object sender, EventArgs _)
     {
-        var resultInfo = ErrorProvider.GetCachedItems<MicrobiologyResultRelease>().FirstOrDefault();
+        var resultInfo = ErrorProvider.GetRows<MicrobiologyResultRelease>().FirstOrDefault();
         if (resultInfo is null)
             return;
 
@@ -396,7 +396,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
 
     protected override async void RefreshOrderList(object sender, SelectedRowsEventArgs e)
     {
-        var selectedResults = ErrorProvider.GetCachedItems<MicrobiologyResultRelease>().ToList();
+        var selectedResults = ErrorProvider.GetRows<MicrobiologyResultRelease>().ToList();
 
         if (selectedResults.Any())
         {
@@ -680,7 +680,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
 
     protected override IEnumerable<ResultReleaseModel> GetResultEntries(IEnumerable<int> orderIds)
     {
-        using IResultServices resultServices = ServiceFactory.Create<MicrobiologyResultServices>();
+        using IResultServices resultServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MicrobiologyResultServices>();
 
         return resultServices.GetResultReleaseByOrderId(orderIds, null)
             .Cast<ResultReleaseMicrobiologyDTO>().AsQueryable()
@@ -690,7 +690,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
 
     protected override List<PatientOrderDto> CreateResultGroups(IEnumerable<int> orderIds)
     {
-        using IOrderServices orderServices = ServiceFactory.Create<OrderServices>();
+        using IOrderServices orderServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>();
 
         return orderServices.GetOrderResults(orderIds)
             .ProjectTo<PatientOrderDto>(LISMapper.Instance.ConfigurationProvider)
@@ -807,7 +807,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
 
     protected override IResultServices CreateResultServices()
     {
-        return ServiceFactory.Create<MicrobiologyResultServices>();
+        return global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MicrobiologyResultServices>();
     }
 
     /// <summary>

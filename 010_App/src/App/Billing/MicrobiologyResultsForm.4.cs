@@ -22,8 +22,8 @@ namespace App.Billing
             // The data source is set before any column is added, since the column lambdas are
             // typed against the row type of that list.
             editor.WithDataSource(organismFinalResults)
-                .AddColumn(x => x.Id, SortOrganismFinalById, null, null, null, null)
-                .AddColumn(x => x.Organism.Name, SetOrganismFinalCaption, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortOrganismFinalById, null, null, null, null)
+                .AddColumn(x => x.Organism.Name, DelegateCache.Instance.SetOrganismFinalCaption, null, null, null, null)
                 .AddColumn(x => x.CultureQuantityId, ConfigureOrganismCultureFilter, OnOrganismRowCellEdit, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
@@ -72,8 +72,8 @@ namespace App.Billing
         private void ConfigureFindingGrid(GridEditor2<FindingPreliminaryResultDetails> editor)
         {
             editor.WithDataSource(findingPreliminaryResults)
-                .AddColumn(x => x.Id, SortFindingPreliminaryById, null, null, null, null)
-                .AddColumn(x => x.Finding.Name, SetFindingPreliminaryCaption, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortFindingPreliminaryById, null, null, null, null)
+                .AddColumn(x => x.Finding.Name, DelegateCache.Instance.SetFindingPreliminaryCaption, null, null, null, null)
                 .AddColumn(x => x.CultureQuantityId, ConfigureFindingCultureFilter, OnFindingRowCellEdit, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
@@ -121,10 +121,10 @@ namespace App.Billing
         private void ConfigureSourceGrid(GridEditor2<SourceDTO> editor)
         {
             editor.WithDataSource(sources)
-                .AddColumn(x => x.Id, SortSourceById, null, null, null, null)
-                .AddColumn(x => x.Code, SetSourceCaption, null, null, null, null)
-                .AddColumn(x => x.Name, SetSourceHeaderText, null, null, null, null)
-                .AddColumn(x => x.Abbreviation, SetSourceFooterText, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.SortSourceById, null, null, null, null)
+                .AddColumn(x => x.Code, DelegateCache.Instance.SetSourceCaption, null, null, null, null)
+                .AddColumn(x => x.Name, DelegateCache.Instance.SetSourceHeaderText, null, null, null, null)
+                .AddColumn(x => x.Abbreviation, DelegateCache.Instance.SetSourceFooterText, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
                     Name = localizedText01,

@@ -13,6 +13,15 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal static global::DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ClearButtonPressedHandler;
+            internal static global::DevExpress.XtraEditors.Controls.ButtonPressedEventHandler EditorButtonPressedHandler;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.OrganismGlassDTO>> OrganismGlassFilterBuilder;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::LIS.Express.ViewModels.OrganismGlassDTO, string>> OrganismGlassResetAction;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.OrganismGlassDTO>> OrganismGlassSortBuilder;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::App.Billing.FindingSource>> ResultItemFilterBuilder;
+            internal static global::System.Action<global::App.Billing.GridColumnConfigurator<global::App.Billing.FindingSource>> ResultItemSortBuilder;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::LIS.Express.ViewModels.SourceGlassDTO, string>> SourceGlassCaptionAction;
+            internal static global::System.Action<global::App.Billing.GridColumnBuilder2<global::LIS.Express.ViewModels.SourceGlassDTO, string>> SourceGlassResetAction;
             /// <summary>
             /// A single shared instance lets grids reuse the same delegate targets instead of
             /// allocating new ones.

@@ -63,7 +63,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 editForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await editForm.LoadOrderAsync(orderResult.Id, this, true, OrderEditSource.Default);
+                await editForm.ShowOrder(this, OrderEditSource.Default, orderResult.Id, true);
 
                 if (editForm.DialogResult == DialogResult.OK)
                 {

@@ -28,7 +28,7 @@ internal partial class MicrobiologyResultsForm2 : ScannerForm
 		// use them through the shared context.
 		using (finalCommentContext.Services)
 		{
-			finalCommentContext.Test = testResults.GetSelectedTests().FirstOrDefault();
+			finalCommentContext.Test = testResults.GetRows().FirstOrDefault();
 			// With no selected test, the method returns before the splash screen opens.
 			if (finalCommentContext.Test == null)
 			{

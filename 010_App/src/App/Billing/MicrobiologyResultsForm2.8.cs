@@ -26,7 +26,7 @@ namespace App.Billing
 			// save completes.
 			using (MicrobiologyResultServices resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>())
 			{
-				MicrobiologyResultTestDTO resultTest = testResults.GetSelectedTests().FirstOrDefault();
+				MicrobiologyResultTestDTO resultTest = testResults.GetRows().FirstOrDefault();
 				// This returns before the wait screen is shown, so there is nothing to close.
 				if (resultTest == null)
 				{

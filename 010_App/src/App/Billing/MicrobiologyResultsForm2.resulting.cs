@@ -22,7 +22,7 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);
       // Sends the current selection when it has any rows, otherwise every pending result. The list
       // is copied so the removal below matches exactly what was sent.
-      List<OrderMicrobiologyResultDTO> list = this.orderResults.GetSelectedResults().Any<OrderMicrobiologyResultDTO>() ? this.orderResults.GetSelectedResults().ToList<OrderMicrobiologyResultDTO>() : this.orderResults.GetAllResults().ToList<OrderMicrobiologyResultDTO>();
+      List<OrderMicrobiologyResultDTO> list = this.orderResults.GetRows().Any<OrderMicrobiologyResultDTO>() ? this.orderResults.GetRows().ToList<OrderMicrobiologyResultDTO>() : this.orderResults.GetVisibleRows().ToList<OrderMicrobiologyResultDTO>();
       using (MicrobiologyResultServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>())
       {
         // The send runs off the UI thread so the form keeps repainting behind the splash. If it

@@ -131,7 +131,7 @@ namespace App.Billing
             }
         }
 
-        public static async Task<MicrobiologyResultsGrid> Create(SelectionOptions siteLoader, IEnumerable<int> idsToLoad, IEnumerable<int> extraIds, IEnumerable<int> optionalIds)
+        public static async Task<MicrobiologyResultsGrid> CreateAsync(IEnumerable<int> idsToLoad, IEnumerable<int> extraIds, IEnumerable<int> optionalIds, SelectionOptions siteLoader)
         {
             var loader = new MicrobiologyResultsGrid(siteLoader);
             // Null extra or optional id lists are treated as empty.

@@ -72,7 +72,7 @@ namespace App.Billing
 
             // The selection is captured once here; the confirm and save steps below both work on
             // this snapshot, even if the grid selection changes while awaiting.
-            List<PatientOrder> cTests = OrderData.GetSelectedItems<PatientOrder>().ToList();
+            List<PatientOrder> cTests = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             List<MicrobiologyResultModel> cResults = cTests.SelectMany(c => c.Results).Cast<MicrobiologyResultModel>().ToList();
 
             // The splash locks the parent form, so every exit path below must call CloseSplash or
@@ -135,7 +135,7 @@ namespace App.Billing
             {
                 using (var oOrderService = ProviderService.Create<OrderServices>())
                 {
-                    await Task.Run(() => oOrderService.CreateOrderInternalComments(cComments));
+                    await Task.Run(() => oOrderService.AddOrUpdateInternalComments(cComments));
                 }
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ namespace App.Billing
         {
             // Flagging works on the first cached selection only, even when several results are
             // selected.
-            MicrobiologyResultModel selectedResult = ResultData.GetCachedItems<MicrobiologyResultModel>().FirstOrDefault();
+            MicrobiologyResultModel selectedResult = ResultData.GetRows<MicrobiologyResultModel>().FirstOrDefault();
             if (selectedResult == null)
             {
                 return;
@@ -47,7 +47,7 @@ namespace App.Billing
 
         private void OnEditResultItemClick(object sender, ItemClickEventArgs e)
         {
-            List<MicrobiologyResultModel> selectedResult = ResultData.GetCachedItems<MicrobiologyResultModel>().ToList();
+            List<MicrobiologyResultModel> selectedResult = ResultData.GetRows<MicrobiologyResultModel>().ToList();
             if (!selectedResult.Any())
             {
                 return;
@@ -109,7 +109,7 @@ namespace App.Billing
 
         private void OnAddCommentClick(object sender, EventArgs e)
         {
-            MicrobiologyResultModel selectedResult = ResultData.GetCachedItems<MicrobiologyResultModel>().FirstOrDefault();
+            MicrobiologyResultModel selectedResult = ResultData.GetRows<MicrobiologyResultModel>().FirstOrDefault();
             if (selectedResult == null)
             {
                 return;

@@ -16,7 +16,7 @@ namespace App.Billing
         {
             // Comments go only to the first cached result, unlike the Apply handlers below, which
             // update every loaded result.
-            var currentVisit = ResultData.GetCachedItems<MicrobiologyResultModel>().FirstOrDefault();
+            var currentVisit = ResultData.GetRows<MicrobiologyResultModel>().FirstOrDefault();
 
             if (currentVisit == null)
             {
@@ -120,7 +120,7 @@ namespace App.Billing
         {
             // The list is materialised once so that Any and the loop walk the same snapshot of
             // cached results.
-            var currentVisits = ResultData.GetCachedItems<MicrobiologyResultModel>().ToList();
+            var currentVisits = ResultData.GetRows<MicrobiologyResultModel>().ToList();
 
             if (!currentVisits.Any() || !(sender is FindingPreliminaryResultDetails findingResult))
             {
@@ -146,7 +146,7 @@ namespace App.Billing
 
         private void ApplyOrganismComments(object sender, EventArgs e)
         {
-            var currentVisits = ResultData.GetCachedItems<MicrobiologyResultModel>().ToList();
+            var currentVisits = ResultData.GetRows<MicrobiologyResultModel>().ToList();
 
             if (!currentVisits.Any() || !(sender is OrganismFinalResultDetails organismFinalResult))
             {
@@ -175,7 +175,7 @@ namespace App.Billing
 
         private void ApplyAntibioticChange(object sender, AntibioticOrganismChangeEventArgs e)
         {
-            var currentVisits = ResultData.GetCachedItems<MicrobiologyResultModel>().ToList();
+            var currentVisits = ResultData.GetRows<MicrobiologyResultModel>().ToList();
             // The event must carry both the organism and the antibiotic; if either is missing, no
             // result is changed.
             if (!currentVisits.Any() || e?.OrganismFinalResultDetails == null || e.AntibioticOrganismFinalResultDetails == null)
@@ -224,7 +224,7 @@ namespace App.Billing
 
         private void ApplySlowGrowth(object sender, EventArgs e)
         {
-            MicrobiologyResultModel currentProcedure = ResultData.GetCachedItems<MicrobiologyResultModel>().FirstOrDefault();
+            MicrobiologyResultModel currentProcedure = ResultData.GetRows<MicrobiologyResultModel>().FirstOrDefault();
             // The flag is set only when the sender is a boxed bool; any other sender leaves it
             // unchanged, and only the first cached result is updated.
             if (currentProcedure == null || !(sender is bool slowGrowthChecked)) return;

@@ -78,7 +78,7 @@ namespace App.Billing
 			// The order filter is written against PatientOrder, so it is mapped to an
 			// OrderResultDTO expression before the view query can use it.
 			var orderResultsCondition = LISMapper.Instance.Mapper.Map<Expression<Func<PatientOrder, bool>>, Expression<Func<OrderResultDTO, bool>>>(orderStatusesCondition);
-			using (IOrderServices services = ServiceFactory.Create<OrderServices>())
+			using (IOrderServices services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>())
 			{
 				return services
 					.GetOrderResultsFromView(orderResultsCondition)
@@ -177,7 +177,7 @@ namespace App.Billing
 
 		protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orders)
 		{
-			using (IResultServices services = ServiceFactory.Create<MicrobiologyResultServices>())
+			using (IResultServices services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MicrobiologyResultServices>())
 			{
 				// Symptomatology and Elution results are excluded at the service call, so they
 				// never reach the result grid.

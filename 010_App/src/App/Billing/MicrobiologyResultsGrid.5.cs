@@ -42,13 +42,13 @@ namespace App.Billing
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
         {
             var ids = orderIds.ToList();
-            using (var controller = ServiceFactory.Create<OrderServices>())
+            using (var controller = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>())
             {
                 var orderResults = controller.GetOrderResults(ids)
                     .ProjectTo<MicrobiologyAlertModel>(LISMapper.Instance.ConfigurationProvider)
                     .ToList();
 
-                using (var clientServices = ServiceFactory.Create<ClientServices>())
+                using (var clientServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ClientServices>())
                 {
                     // Client lookups use only the first order id, so for other orders in
                     // orderResults the client id is null, no client info matches, and their alert

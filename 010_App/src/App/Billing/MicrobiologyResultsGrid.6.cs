@@ -19,6 +19,9 @@ namespace App.Billing
         private CommentButton commentSection;
         private DevExpress.XtraEditors.PanelControl detailsPanel;
         private MicrobiologyResultDetails resultDetails;
+        private System.ComponentModel.BindingList<MicrobiologyResultEntity> orderItems;
+        private System.ComponentModel.BindingList<MicrobiologyResultModel> microbiologyResults;
+        private LIS.Express.Forms.Results.LoadDataManager<System.Collections.Generic.IEnumerable<MicrobiologyTestDetails>> commentLoader;
         /// <summary>
         /// With the Active flag set, the print button is hidden, as on the other result screens.
         /// </summary>

@@ -142,13 +142,13 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
         // Quantities are loaded once and cached in the field. Later calls reuse that list until
         // the field is cleared.
         if (cultureQuantities is not null) return;
-        using var service = ServiceFactory.Create<CultureQuantityServices>();
+        using var service = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CultureQuantityServices>();
         cultureQuantities = service.GetAll().ToList().Select(o => LISMapper.Instance.Map<LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO>(o)).ToList();
     }
 
     private IEnumerable<MicrobiologyTestDetails> GetResultDetails(IEnumerable<int> Ids)
     {
-        using var service = ServiceFactory.Create<MicrobiologyResultServices>();
+        using var service = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MicrobiologyResultServices>();
         return service.GetResultDetailsById(Ids).AsQueryable().ProjectTo<MicrobiologyTestDetails>(LISMapper.Instance
             .ConfigurationProvider).ToList();
     }
@@ -202,7 +202,7 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
     private void ReplaceFlaggedItems<TItem>(Expression<Func<MicrobiologyResultModel, List<TItem>>> listSelector,
         IReadOnlyCollection<TItem> items, Expression<Func<TItem, object>> Selector)
     {
-        var results = ResultData.GetCachedItems<MicrobiologyResultModel>().ToList();
+        var results = ResultData.GetRows<MicrobiologyResultModel>().ToList();
         // A null item list leaves the existing list as it was; it does not clear it.
         if (!results.Any() || items is null)
             return;

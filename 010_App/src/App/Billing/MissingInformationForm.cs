@@ -45,14 +45,14 @@ namespace App.Billing
             // The relation starts with an empty id list, so no client is preselected when the form
             // opens.
             var relation = new ClientRelation { ListIds = new List<int>() };
-            this.ClientSelector.Bind<ClientSummary, ClientEditForm>(relation, Resources.Clients, ApplyCodeSort)
+            this.ClientSelector.SetSource<ClientSummary, ClientEditForm>(relation, Resources.Clients, ApplyCodeSort)
                 .Configure<ClientSummary>(BuildCodeNameFilter);
             this.ClientSelector.RefreshLayout();
         }
 
         private void ConfigureUnitsSelector()
         {
-            this.unitsSelector.Bind<UnitDTO, UnitEditForm>(this, Resources.Units, ConfigureUnitSort)
+            this.unitsSelector.SetSource<UnitDTO, UnitEditForm>(this, Resources.Units, ConfigureUnitSort)
                 .Configure<UnitDTO>(BuildUnitCodeNameFilter);
             this.unitsSelector.RefreshLayout();
         }

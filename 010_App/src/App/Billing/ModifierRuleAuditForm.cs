@@ -80,14 +80,14 @@ namespace App.Billing
         private void InitializeBarItems()
         {
             this.LoadEntities<ModifierRuleAuditDTO, ModifierRuleAuditDetails, ModifierRuleAuditGrid>(ConfigureEditor, null, false, true);
-            auditGrid.SelectionChanged += OnSelectionChanged;
-            auditGrid.HideBarItems();
+            grid.SelectionChanged += OnSelectionChanged;
+            grid.HideBarItems();
             // The delete button is hidden (Never) for every user who is not anonymous and shown
             // (Always) only when UserAuthenticator.IsAnonymousUser is true; the other bar items
             // stay hidden until HideBarItems is undone elsewhere.
-            auditGrid.ApplyBarItemVisibility(!UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Never : BarItemVisibility.Always, new[] { "delete" });
+            grid.ApplyBarItemVisibility(!UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Never : BarItemVisibility.Always, new[] { "delete" });
             // The grid starts on active entities only.
-            auditGrid.EntityStatusSelection = EntityStatus.Active;
+            grid.EntityStatusSelection = EntityStatus.Active;
         }
 
         private void ConfigureEditor(EntityEditor2<ModifierRuleAuditDTO, ModifierRuleAuditDetails, ModifierRuleAuditGrid> editor)
@@ -131,7 +131,7 @@ namespace App.Billing
         {
             // Info warns when no row is selected, while ViewRecordDetails and Delete return
             // silently when there are no ids.
-            if (!auditGrid.HasSelectedRows2(false))
+            if (!grid.HasSelectedRows2(false))
             {
                 MessageDialogs.ShowMessage(Resources.AuditDetailsAlertNoDataRowSelected, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
                 return;
@@ -159,7 +159,7 @@ namespace App.Billing
                 // without edits costs no extra query.
                 if (form.Updated)
                 {
-                    auditGrid.ShowReportPreview();
+                    grid.ShowReportPreview();
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
                 if (dialog.Updated)
                 {
-                    auditGrid.ShowReportPreview();
+                    grid.ShowReportPreview();
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace App.Billing
                 // splash and refreshing the grid here touch controls safely.
                 await Task.Run(() => auditEntryServices.DeleteRelatedAuditEntries(selectedIds));
                 SplashHelper.CloseSplash(true);
-                auditGrid.ShowReportPreview();
+                grid.ShowReportPreview();
             }
         }
 
@@ -222,7 +222,7 @@ namespace App.Billing
         {
             // viewDetails is enabled only while at least one row is selected; the base handler
             // still runs afterwards.
-            auditGrid.ApplyColumnFilter(auditGrid.SelectedRowHandles.Any(), new[] { "viewDetails" });
+            grid.ApplyColumnFilter(grid.SelectedRowHandles.Any(), new[] { "viewDetails" });
             base.OnSelectionChanged(sender, e);
         }
 
@@ -278,9 +278,9 @@ namespace App.Billing
             this.toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.toolbar.Appearance.Options.UseBackColor = true;
             // 
-            // auditGrid
+            // grid
             // 
-            this.auditGrid.SecondaryPanelVisible = true;
+            this.grid.SecondaryPanelVisible = true;
             // 
             // HeaderPanel
             // 

@@ -262,13 +262,7 @@ namespace App.Billing
             // The splash is closed before the await so it does not sit over the order form while
             // the user works in it.
             SplashHelper.CloseSplash(true);
-            await frmOrderDetails.LoadOrderAsync
-            (
-                firsOrderAuditEntry,
-                this,
-                true,
-                OrderEditSource.Default
-            );
+            await frmOrderDetails.ShowOrder(this, OrderEditSource.Default, firsOrderAuditEntry, true);
 
             if (frmOrderDetails.Updated)
             {

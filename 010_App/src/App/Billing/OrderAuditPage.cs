@@ -87,7 +87,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397621), false, false, ParentFormState.Unlocked);
             using OrderRequisitionForm2 orderRequisitionForm = new OrderRequisitionForm2();
             SplashHelper.CloseSplash(true);
-            await orderRequisitionForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+            await orderRequisitionForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
             // The grid is refreshed only when the order form reports a change, to avoid reloading
             // after a read-only visit.
             if (orderRequisitionForm.Updated)

@@ -25,7 +25,7 @@ namespace App.Billing
             using (PatientForm patientForm = new PatientForm(p => patientIds.Contains(p.Id)))
             {
                 WinFormsHelpers.ShowDialogTracked(patientForm, this);
-                InitializeAsync();
+                ReloadRequisitions();
             }
         }
 
@@ -195,7 +195,7 @@ namespace App.Billing
             this.createInvoiceButton.Size = new System.Drawing.Size(130, 23);
             this.createInvoiceButton.TabIndex = 2;
             this.createInvoiceButton.Text = "Create Invoice";
-            this.createInvoiceButton.Click += new System.EventHandler(this.SaveClickAsync);
+            this.createInvoiceButton.Click += (sender, e) => this.ConfirmBilling();
             // 
             // OrderBillingForm
             // 

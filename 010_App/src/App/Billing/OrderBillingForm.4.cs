@@ -22,7 +22,7 @@ namespace App.Billing
         public static async Task<OrderBillingForm> CreateAsync(BillingStatus status, bool forceRefresh)
         {
             var form = new OrderBillingForm(status, forceRefresh);
-            await form.OpenFormAsync(FormEnum.FiltersManageForm);
+            await form.ValidateFormAsync(FormEnum.FiltersManageForm);
 
             return form;
         }
@@ -34,8 +34,8 @@ namespace App.Billing
         public static async Task<OrderBillingForm> CreateAsync(BillingStatus status, bool forceRefresh, IEnumerable<int> requisitionIds)
         {
             var form = new OrderBillingForm(status, forceRefresh);
-            await form.OpenFormAsync(FormEnum.FiltersManageForm);
-            await form.ProcessRequisitionIdsAsync(requisitionIds);
+            await form.ValidateFormAsync(FormEnum.FiltersManageForm);
+            await form.LoadRequisitionsByIdsAsync(requisitionIds);
             form.ReattachCommentHandler();
 
             return form;
@@ -93,14 +93,14 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397571), false, false, ParentFormState.Locked);
 
-            // The splash is closed after this block; if ProcessRequisitionIdsAsync throws, this
+            // The splash is closed after this block; if LoadRequisitionsByIdsAsync throws, this
             // async void method never reaches CloseSplash and the parent form stays locked.
-            var requisitionIds = requisitions.GetDataSource().ToList().Select(p => p.Id).ToArray();
+            var requisitionIds = requisitions.GetVisibleRows().ToList().Select(p => p.Id).ToArray();
             // An empty grid skips the reload, so nothing is fetched for zero orders and the splash
             // just opens and closes.
             if (requisitionIds.Any())
             {
-                await ProcessRequisitionIdsAsync(requisitionIds);
+                await LoadRequisitionsByIdsAsync(requisitionIds);
             }
 
             SplashHelper.CloseSplash(true);

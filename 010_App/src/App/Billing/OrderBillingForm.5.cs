@@ -28,10 +28,10 @@ namespace App.Billing
             foreach (var requisition in requisitions)
             {
                 // Requisitions without billing rows get null here.
-                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.RequisitionId == requisition.RequisitionId)?.PatientBillingInfo;
+                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.Id == requisition.Id)?.PatientBillingInfo;
                 // Only the first bill-type/payer row per requisition is used; without one,
                 // existing BillType and Payer stay unchanged.
-                var item = billTypePayerInfo.FirstOrDefault(x => x.RequisitionId == requisition.RequisitionId);
+                var item = billTypePayerInfo.FirstOrDefault(x => x.Id == requisition.Id);
                 if (item != null)
                 {
                     requisition.BillType = item.BillType;

@@ -20,7 +20,7 @@ namespace App.Billing
             // The adder is filled in step by step below; SaveInternalComments runs only after its
             // ids, comment and service are set.
             var commentAdder = new InternalCommentAdder();
-            string text = commentButton.GetCommentText();
+            string text = commentButton.GetSelectionKey();
 
             // Empty text returns before the splash is shown, so nothing is saved and no splash is
             // left open.
@@ -49,7 +49,7 @@ namespace App.Billing
 
                 await Task.Run(() => commentAdder.SaveInternalComments());
 
-                commentButton.ClearCommentText();
+                commentButton.ClearComments();
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -68,7 +68,7 @@ namespace App.Billing
                 // editor closed without changes.
                 if (updater.Updated)
                 {
-                    await ProcessRequisitionIdsAsync(new[] { requisition.Id });
+                    await LoadRequisitionsByIdsAsync(new[] { requisition.Id });
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace App.Billing
             updater.Request = BuildBillingRequest();
 
             // No invoice means no requisition is updated.
-            if (!await CreateInvoiceAsync(updater.Request))
+            if (!await CheckBillingAsync(updater.Request))
             {
                 return;
             }

@@ -102,7 +102,7 @@ namespace App.Billing
         {
             // The presenter must exist before RowSelected is subscribed, because
             // OnRequisitionSelected reads rows from it.
-            requisitions = requisitionGrid.CreatePresenter<RequisitionViewExtendedDTO>(AddRequisitionBarItems);
+            requisitions = requisitionGrid.CreateGridBuilder<RequisitionViewExtendedDTO>(AddRequisitionBarItems);
 
             requisitionGrid.RowSelected += OnRequisitionSelected;
         }

@@ -17,6 +17,9 @@ namespace App.Billing
     {
         private sealed partial class AsyncBillingUpdate
         {
+            public OrderBillingUpdater owner;
+            public IEnumerable<int> orderIds;
+
             /// <summary>
             /// Returns one update per order found in the database, in batch order, with one unit of
             /// work shared by all batches.

@@ -15,6 +15,8 @@ namespace App.Billing
     /// </summary>
     internal partial class OrderBillingUpdater : IDisposable
     {
+        private ISqlProviderService sqlProviderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<ISqlProviderService>();
+
         #region Get All Orders Methods
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace App.Billing {
             // The requisition form is created once and reused for later edits.
             if (lookupCache is null)
                 lookupCache = new OrderRequisitionForm2();
-            await lookupCache.LoadOrderAsync(order.Id, reportGrid.Options, true, OrderEditSource.Default);
+            await lookupCache.ShowOrder(reportGrid.Options, OrderEditSource.Default, order.Id, true);
 
             // The grid is reloaded only when the edit reports a change.
             if (lookupCache.Updated)

@@ -41,7 +41,7 @@ namespace App.Billing
             this.statusPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ContentPanel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.FooterPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.PanelContainer)).BeginInit();
             this.PanelContainer.SuspendLayout();
             this.SuspendLayout();
@@ -101,9 +101,9 @@ namespace App.Billing
             // 
             // FooterPanel
             // 
-            this.FooterPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.FooterPanel.Appearance.Options.UseBackColor = true;
-            this.FooterPanel.Size = new System.Drawing.Size(966, 4);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(966, 4);
             // 
             // PanelContainer
             // 
@@ -192,7 +192,7 @@ namespace App.Billing
             this.statusPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ContentPanel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.FooterPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.PanelContainer)).EndInit();
             this.PanelContainer.ResumeLayout(false);
             this.ResumeLayout(false);

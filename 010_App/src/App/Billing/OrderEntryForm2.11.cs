@@ -11,6 +11,7 @@ namespace App.Billing
 {
     internal partial class OrderEntryForm2 : GridForm {
         private sealed partial class DelegateCache {
+            public static System.Converter<object, MIVITIX.Core.Shared.Enums.OrderStatus> ObjectToOrderStatusConverter;
             /// <summary>
             /// One shared instance serves every helper below, and the converter fields point at its
             /// methods, so all conversions go through this object.

@@ -16,6 +16,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeClearer1;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeClearer2;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeStringSetter1;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> AdditionalFeeStringSetter2;
+            public static Action<GridColumnConfigurator<TagDTO>> TagClearer1;
+            public static Action<GridColumnConfigurator<TagDTO>> TagClearer2;
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagCodeParameterAction;
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagNameParameterAction;
             internal void SortFeesByCode(IDtoQuery2<AditionalFeeDTO> query)
             {
                 // Each delegate is created on first use and kept in its field, so later calls hand

@@ -152,12 +152,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                await dialog.LoadOrderAsync(
-                    orderId,
-                    reportGrid.Options,
-                    true,
-                    OrderEditSource.Default
-                );
+                await dialog.ShowOrder(reportGrid.Options, OrderEditSource.Default, orderId, true);
 
                 if (dialog.Updated)
                 {
@@ -240,7 +235,7 @@ namespace App.Billing
                     {
                         eligibilityLog.CheckOrdersPatientEligibility(
                             orderIds,
-                            ref eligibilityResults);
+                            out eligibilityResults);
                     }
                 );
 
@@ -259,7 +254,7 @@ namespace App.Billing
                                      .Select(
                                          order =>
                                              order
-                                                 .OrderNumber).FirstOrDefault()
+                                                 .Code).FirstOrDefault()
                                  + ResourceStrings.GetString2(13297) + entry
                                      .Value)
                             .ToList();

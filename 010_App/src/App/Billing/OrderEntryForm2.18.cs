@@ -62,7 +62,7 @@ namespace App.Billing
                     // The browser is filled before the busy indicator closes, so the dialog opens
                     // already loaded and sorted by code.
                     var listAirAdition = balance.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(request,
-                        ResourceStrings.GetString2(19044), SortFeesByCode, false);
+                        ResourceStrings.GetString2(19044), DelegateCache.Instance.SortFeesByCode, false);
 
                     SplashHelper.CloseSplash(true);
 
@@ -138,8 +138,8 @@ namespace App.Billing
             // selected, passing along the worksheet and test grid selections.
             var orderIds = GetSelectedOrders().ToList().Select(order => order.Id).ToList();
 
-            List<int> patientIndex = WorksheetGrid.SelectedIds.ToList();
-            List<int> userIndex = TestGrid.SelectedIds.ToList();
+            List<int> patientIndex = WorksheetGrid.CheckedIds.ToList();
+            List<int> userIndex = TestGrid.CheckedIds.ToList();
 
             SplashHelper.ShowSplashForm(reportGrid.Options,
                 true, true, ResourceStrings.GetString2(14725));

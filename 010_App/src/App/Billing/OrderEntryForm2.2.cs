@@ -64,7 +64,7 @@ namespace App.Billing
         
         private void OnExportOrdersClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
             var orderIds = GetSelectedOrders().ToList()
                 .Select(DelegateCache.Instance.GetItemId)
@@ -101,7 +101,7 @@ namespace App.Billing
             // reads the list materialized above.
             var orderIds = orders.Select(DelegateCache.Instance.GetOrderIdForFilter);
 
-            SplashHelper.ShowSplashForm(this, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
             using (var relationDialog = new RelationDialog())
             {
@@ -131,7 +131,7 @@ namespace App.Billing
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(this, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
                 using (var orderServices = GlobalConfiguration.Current.Services.Get<IProviderService>()
                            .Create<OrderServices>())
@@ -157,7 +157,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
             // The splash stays up while the form is constructed and closes just before the form is
             // shown modally.
@@ -178,7 +178,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
             using (var clientTransactionsView = new AccountManagementClientTransactionsView(selectedOrder.First().ClientId))
             {
@@ -201,7 +201,7 @@ namespace App.Billing
             // splash on screen.
             int orderId = selectedOrder.First().Id;
 
-            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, Strings.Loading, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
 
             using (var transactionService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>())
             {

@@ -75,7 +75,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.Client:
-                    using (InvoiceForm2 xfrm = await InvoiceForm2.CreateForIdsAsync(orderIds, false, true))
+                    using (InvoiceForm2 xfrm = await InvoiceForm2.Task_ctor_with_ids(false, orderIds, true))
                     {
                         SplashHelper.CloseSplash(true);
                         xfrm.autoRefresh = false;
@@ -84,7 +84,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.Patient:
-                    using (InvoiceForm3 xfrm = await InvoiceForm3.OpenForPatientsAsync(orderIds, false, true))
+                    using (InvoiceForm3 xfrm = await InvoiceForm3.CreateAndRunAsync(false, orderIds, true))
                     {
                         SplashHelper.CloseSplash(true);
                         xfrm.CloseWhenDone = false;
@@ -120,7 +120,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // The editor is disposed once this load call completes; the list refreshes after
                 // that.
-                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Options, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                await xfrm.ShowOrder(this.reportGrid.Options, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, orderId, true);
             }
             this.RefreshView();
         }
@@ -141,7 +141,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 xfrm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await xfrm.LoadOrderAsync(orderId, this.reportGrid.Options, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                await xfrm.ShowOrder(this.reportGrid.Options, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, orderId, true);
             }
             this.RefreshView();
         }

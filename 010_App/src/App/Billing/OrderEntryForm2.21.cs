@@ -16,9 +16,9 @@ internal partial class OrderEntryForm2 : GridForm
     {
         // Select is deferred here, so the order ids are only enumerated when the form consumes
         // them, after the splash is shown.
-        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
-        var nonSaveExists = WorksheetGrid.SelectedIds.ToList();
-        var saveExists = TestGrid.SelectedIds.ToList();
+        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.Id);
+        var nonSaveExists = WorksheetGrid.CheckedIds.ToList();
+        var saveExists = TestGrid.CheckedIds.ToList();
         SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         // The splash locks the owner form while the form loads off the UI thread; it is closed
         // before the dialog opens so the two never overlap.
@@ -40,7 +40,7 @@ internal partial class OrderEntryForm2 : GridForm
 
     protected async void OpenMicrobiologyResultForm(EventArgs e)
     {
-        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
+        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.Id);
         SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await MicrobiologyResultForm.CreateFormAsync(nonSaveOrders);
         try
@@ -60,7 +60,7 @@ internal partial class OrderEntryForm2 : GridForm
     {
         // ToList fixes the order ids once, so both background tasks work on the same snapshot even
         // if the grid selection changes while they run.
-        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId).ToList();
+        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.Id).ToList();
         SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         // Charges are created before orders are waived, and only after that call returns;
         // CreateChargesAndWaive awaits each background task in turn so the waiver always sees the
@@ -75,9 +75,9 @@ internal partial class OrderEntryForm2 : GridForm
 
     protected async void OpenAdditionalFees(EventArgs e)
     {
-        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
-        var nonSaveExists = WorksheetGrid.SelectedIds.ToList();
-        var saveExists = TestGrid.SelectedIds.ToList();
+        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.Id);
+        var nonSaveExists = WorksheetGrid.CheckedIds.ToList();
+        var saveExists = TestGrid.CheckedIds.ToList();
         SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await AdditionalFeesForm.CreateAsync(nonSaveOrders, nonSaveExists, saveExists, SelectionOptions.None);
         try
@@ -95,7 +95,7 @@ internal partial class OrderEntryForm2 : GridForm
 
     protected async void OpenPathologyResultRelease(EventArgs e)
     {
-        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.OrderId);
+        var nonSaveOrders = GetSelectedOrders().ToList().Select(x => x.Id);
         SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         var res = await PathologyResultReleaseForm.CreateAsync(nonSaveOrders);
         try

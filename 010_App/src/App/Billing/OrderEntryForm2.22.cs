@@ -84,8 +84,8 @@ namespace App.Billing
             // Unlike the other actions, result entry runs even with no orders selected, since
             // worksheet and test selections can supply the scope.
             IEnumerable<int> orderIds = GetSelectedOrders().ToList().Select(DelegateCache.Instance.GetOrderIdForGroup);
-            List<int> worksheetIds = WorksheetGrid.SelectedIds.ToList();
-            List<int> testIds = TestGrid.SelectedIds.ToList();
+            List<int> worksheetIds = WorksheetGrid.CheckedIds.ToList();
+            List<int> testIds = TestGrid.CheckedIds.ToList();
 
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = await ResultEntryForm.CreateAsync(orderIds, worksheetIds, testIds, SelectionOptions.None))

@@ -49,7 +49,7 @@ namespace App.Billing
             if (!orderItems.Any())
                 return;
 
-            var orderIds = orderItems.Select(x => x.OrderId).ToList();
+            var orderIds = orderItems.Select(x => x.Id).ToList();
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var srv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
@@ -57,10 +57,10 @@ namespace App.Billing
                 {
                     var tagBarCode = new TagAccessDbRelation()
                     {
-                        ListIds = await Task.Run(() => srv.GetFirstOrderTags(orderIds))
+                        ListIds = await Task.Run(() => srv.GetTags(orderIds.First()))
                     };
                     // The splash is closed before the modal dialog so it does not sit over it.
-                    var selectedTags = tagDialog.ShowBrowserForSource<TagDTO, TagEditForm>(tagBarCode, ResourceStrings.GetString2(17576), SortTagsByCode, false);
+                    var selectedTags = tagDialog.ShowBrowserForSource<TagDTO, TagEditForm>(tagBarCode, ResourceStrings.GetString2(17576), DelegateCache.Instance.SortTagsByCode, false);
                     SplashHelper.CloseSplash(true);
                     // Cancelling returns here without updating tags or refreshing the list.
                     if (WinFormsHelpers.ShowDialogTracked(tagDialog, reportGrid.Options) != DialogResult.OK)
@@ -71,7 +71,7 @@ namespace App.Billing
                         // Selected ids are read only after the dialog returns OK, so they reflect
                         // what the user picked. The update runs on a worker thread to keep the UI
                         // responsive.
-                        await Task.Run(() => srv.UpdateOrderTags(orderIds, selectedTags.GetSelectedIds()));
+                        await Task.Run(() => srv.UpdateTags(orderIds, selectedTags.GetIds()));
                     }
                     catch (Exception ex)
                     {
@@ -79,7 +79,7 @@ namespace App.Billing
                         // The exception alone does not identify the orders, so a second entry
                         // records the order ids and the chosen tag ids. The user gets no message,
                         // and the list is still refreshed below.
-                        LISLogger.WriteErrorLog(ResourceStrings.GetString2(400859) + string.Join(ResourceStrings.GetString2(6235), orderIds) + ResourceStrings.GetString2(400880) + string.Join(ResourceStrings.GetString2(6235), selectedTags.GetSelectedIds()));
+                        LISLogger.WriteErrorLog(ResourceStrings.GetString2(400859) + string.Join(ResourceStrings.GetString2(6235), orderIds) + ResourceStrings.GetString2(400880) + string.Join(ResourceStrings.GetString2(6235), selectedTags.GetIds()));
                     }
                     SplashHelper.CloseSplash(true);
                 }
@@ -94,9 +94,9 @@ namespace App.Billing
         {
             // ToList captures the selection at click time. The Select is deferred, so the ids are
             // projected only when CreateAsync enumerates them.
-            var orderIds = GetSelectedOrders().ToList().Select(x => x.OrderId);
-            var worksheetIds = WorksheetGrid.SelectedIds.ToList();
-            var testIds = TestGrid.SelectedIds.ToList();
+            var orderIds = GetSelectedOrders().ToList().Select(x => x.Id);
+            var worksheetIds = WorksheetGrid.CheckedIds.ToList();
+            var testIds = TestGrid.CheckedIds.ToList();
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var resultsForm = await ToxicologyResultsForm.CreateAsync(orderIds, worksheetIds, testIds, SelectionOptions.None))
             {
@@ -113,7 +113,7 @@ namespace App.Billing
         /// </summary>
         private async void ResultReview_Click(object sender, EventArgs e)
         {
-            var orderIds = GetSelectedOrders().ToList().Select(x => x.OrderId);
+            var orderIds = GetSelectedOrders().ToList().Select(x => x.Id);
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var reviewForm = await ToxicologyResultReviewForm.CreateFormAsync(orderIds))
             {

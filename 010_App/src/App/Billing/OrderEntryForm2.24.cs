@@ -22,7 +22,7 @@ namespace App.Billing
             // Nothing happens, and the view is not refreshed, when no orders are selected.
             if (list.Any()!)
             {
-                var orderIds = list.Select(x => x.OrderNumber).ToList();
+                var orderIds = list.Select(x => x.Id).ToList();
                 SplashHelper.ShowSplashForm(reportGrid.Options, true, true, Resources.Database_processing, null, false, false, ParentFormState.Locked);
                 // The splash is shown before this await and closed inside try, so the dialog
                 // result is disposed even if showing it throws.
@@ -48,7 +48,7 @@ namespace App.Billing
             using var chargeServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
             using var BillingService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
             var orders = GetSelectedOrders().ToList();
-            var OrderIds = orders.Select(x => x.OrderNumber).ToList();
+            var OrderIds = orders.Select(x => x.Id).ToList();
             // Charges are created or recalculated before the lookup below, so that lookup reflects
             // this run and only orders still lacking charges are held back from export.
             if (exportType == HL7ExportType.OrderAdd)
@@ -66,7 +66,7 @@ namespace App.Billing
                 // Only orders whose charges exist are logged; in Invoice mode an order is logged
                 // only while it is incomplete and has no finalized date, while the Demographic
                 // modes log every included order.
-                var Logs = orders.Where(x => IncludedIds.Contains(x.OrderNumber) && ((ExportMode == (int)HL7BillingExportMode.Demographic || ExportMode == (int)HL7BillingExportMode.DemographicAndPrice) || (ExportMode == (int)HL7BillingExportMode.Invoice && x.InComplete && x.FinalizedDate == null)))
+                var Logs = orders.Where(x => IncludedIds.Contains(x.Id) && ((ExportMode == (int)HL7BillingExportMode.Demographic || ExportMode == (int)HL7BillingExportMode.DemographicAndPrice) || (ExportMode == (int)HL7BillingExportMode.Invoice && x.InComplete && x.FinalizedDate == null)))
                                 .Select(x => new HL7ExportLogDTO { OrderRecID = x.OrderNumber, HL7ExportTypeEnum = exportType }).ToList();
                 await Task.Run(() => LogService.CreateHL7ExportLog(Logs));
                 SplashHelper.CloseSplash(true);

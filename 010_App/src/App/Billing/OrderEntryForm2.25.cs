@@ -31,7 +31,7 @@ namespace App.Billing
                 // GetActive runs on a worker thread so the form stays responsive. The await
                 // resumes on the UI thread, which the combo box update needs.
                 var instruments = await Task.Run(() =>
-                    instrumentServices.GetActive()
+                    instrumentServices.GetActives()
                 );
 
                 // The list shows active instruments in name order.

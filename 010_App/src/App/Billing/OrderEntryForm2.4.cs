@@ -45,30 +45,30 @@ namespace App.Billing
             bool atLeastAmoutToPaid = lockSelectedOrders.Any(x => x.NationalHealthFund > 0);
             bool allIsPatient = lockSelectedOrders.All(x => x.Type == OderType.Patient);
 
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && allIsPatient, new[]
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && allIsPatient, new[]
             {
                 ResourceStrings.GetString2(271307), ResourceStrings.GetString2(271360), ResourceStrings.GetString2(271423),
                 ResourceStrings.GetString2(271480), ResourceStrings.GetString2(271557), ResourceStrings.GetString2(271628)
             });
 
-            reportGrid.Messages.AddRuleMessages(selectedIsSingle, new[]
+            reportGrid.ApplyItemAvailability(selectedIsSingle, new[]
             {
                 ResourceStrings.GetString2(162639), ResourceStrings.GetString2(276554), ResourceStrings.GetString2(257792)
             });
 
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount, new[]
+            reportGrid.ApplyItemAvailability(selectedOrdersCount, new[]
             {
                 ResourceStrings.GetString2(216760), ResourceStrings.GetString2(258034)
             });
 
-            reportGrid.Messages.AddRuleMessages(selectedIsSingle && !notAll, new[]
+            reportGrid.ApplyItemAvailability(selectedIsSingle && !notAll, new[]
             {
                 ResourceStrings.GetString2(276599), ResourceStrings.GetString2(257659), ResourceStrings.GetString2(257708),
                 ResourceStrings.GetString2(257749), ResourceStrings.GetString2(275544), ResourceStrings.GetString2(275585),
                 ResourceStrings.GetString2(270955)
             });
 
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll, new[]
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll, new[]
             {
                 ResourceStrings.GetString2(257813), ResourceStrings.GetString2(257860), ResourceStrings.GetString2(257899),
                 ResourceStrings.GetString2(257946), ResourceStrings.GetString2(257985), ResourceStrings.GetString2(258073),
@@ -82,7 +82,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(276936)
             });
 
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && notAll, new[]
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && notAll, new[]
             {
                 ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987)
             });
@@ -90,22 +90,22 @@ namespace App.Billing
             // This holds only if no selected order has had package labels printed. One printed
             // order is enough to block the rule.
             bool noPackageLabelsPrinted = !lockSelectedOrders.Any(x => x.WasPackageLabelsPrinted);
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && atLeastOnePayment && noPackageLabelsPrinted, new[] { ResourceStrings.GetString2(277026) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && atLeastOnePayment && noPackageLabelsPrinted, new[] { ResourceStrings.GetString2(277026) });
 
             // On top of the success rule, this needs one shared BillTo, a positive ordered amount
             // on every order, and the ReadOnly display flag.
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && allSameStatus && allHasOrderAmout && !notAll && displayFlags.HasFlag(PermissionFlags2.ReadOnly), new[] { ResourceStrings.GetString2(275904) });
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.ExecuteOnly), new[] { ResourceStrings.GetString2(271029) });
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.WriteOnly), new[] { ResourceStrings.GetString2(160034) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && allSameStatus && allHasOrderAmout && !notAll && displayFlags.HasFlag(PermissionFlags2.ReadOnly), new[] { ResourceStrings.GetString2(275904) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.ExecuteOnly), new[] { ResourceStrings.GetString2(271029) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.WriteOnly), new[] { ResourceStrings.GetString2(160034) });
 
             // This needs every order to have HighestDilutionFactor above zero. The rule at 100
             // needs the opposite: none of them above zero.
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && allHasAmout, new[] { ResourceStrings.GetString2(277075) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && allHasAmout, new[] { ResourceStrings.GetString2(277075) });
             // This applies only when no selected order has a positive NationalHealthFund amount.
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && !atLeastAmoutToPaid, new[] { ResourceStrings.GetString2(277118) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && !atLeastAmoutToPaid, new[] { ResourceStrings.GetString2(277118) });
 
             bool allNotHasAnyResults = !lockSelectedOrders.Any(x => x.OrderResultsTotals.HighestDilutionFactor > 0);
-            reportGrid.Messages.AddRuleMessages(selectedOrdersCount && !notAll && allNotHasAnyResults, new[] { ResourceStrings.GetString2(277149) });
+            reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && allNotHasAnyResults, new[] { ResourceStrings.GetString2(277149) });
         }
 
 

@@ -29,7 +29,7 @@ namespace App.Billing
 
             foreach (BillingStatus status in statuses.ToList())
             {
-                billingStatusEdit.Properties.Items.Add(new CheckedListBoxItem(status, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, toUpperCase: true), billingStatus == BillingStatus.All ? CheckState.Unchecked : CheckState.Checked));
+                billingStatusEdit.Properties.Items.Add(new CheckedListBoxItem(status, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, upperCase: true), billingStatus == BillingStatus.All ? CheckState.Unchecked : CheckState.Checked));
             }
         }
 
@@ -54,7 +54,7 @@ namespace App.Billing
 
             foreach (var status in statuses)
             {
-                carrierCombo.Properties.Items.Add(new CheckedListBoxItem(status, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, toUpperCase: true), statusArgs.Checked.HasFlag(status) ? CheckState.Checked : CheckState.Unchecked));
+                carrierCombo.Properties.Items.Add(new CheckedListBoxItem(status, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, upperCase: true), statusArgs.Checked.HasFlag(status) ? CheckState.Checked : CheckState.Unchecked));
             }
         }
 
@@ -64,7 +64,7 @@ namespace App.Billing
 
             foreach (TestType type in testTypes)
             {
-                channelCombo.Properties.Items.Add(new CheckedListBoxItem(type, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(type, toUpperCase: true), testType == TestType.All ? CheckState.Unchecked : CheckState.Checked));
+                channelCombo.Properties.Items.Add(new CheckedListBoxItem(type, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(type, upperCase: true), testType == TestType.All ? CheckState.Unchecked : CheckState.Checked));
             }
         }
 

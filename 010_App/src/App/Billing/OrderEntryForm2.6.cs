@@ -39,7 +39,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(ParentForm.Owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (OrderAuditForm c = new OrderAuditForm(source.Select((OrderViewDTO od) => od.OrderId).ToList())) {
+            using (OrderAuditForm c = new OrderAuditForm(source.Select((OrderViewDTO od) => od.Id).ToList())) {
                 SplashHelper.CloseSplash(true);
                 DialogResult id = WinFormsHelpers.ShowDialogTracked(c, ParentForm.Owner);
             }
@@ -54,7 +54,7 @@ namespace App.Billing
             // The loading indicator is hidden only after the service call finishes. The document
             // selection then reopens for the orders selected now.
             await OMService.metCloseOrdersAsync((from x in orderViewDto
-                                                 select x.OrderId).ToList());
+                                                 select x.Id).ToList());
             reportGrid.HideLoading();
             OpenOrderDocuments(null, null);
         }
@@ -66,7 +66,7 @@ namespace App.Billing
 
             reportGrid.ShowLoading();
             await OMService.metCancelOrdersdAsync((from x in orderViewDto
-                                                   select x.OrderId).ToList());
+                                                   select x.Id).ToList());
             reportGrid.HideLoading();
             OpenOrderDocuments(null, null);
         }
@@ -75,7 +75,7 @@ namespace App.Billing
             // This sequence is not materialized and is read twice, once for order ids and once for
             // patient ids.
             IEnumerable<OrderViewDTO> source = GetSelectedOrders();
-            List<int> source2 = source.Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> source2 = source.Select((OrderViewDTO od) => od.Id).ToList();
             List<int> patientIds = source.Select((OrderViewDTO od) => od.PatientId).ToList();
             if (!source2.Any()) {
                 return;
@@ -87,11 +87,11 @@ namespace App.Billing
 
         private async void OnOpenDocumentsClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             IEnumerable<OrderViewDTO> orderViewDtos = GetSelectedOrders();
-            List<int> orderIds = orderViewDtos.Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> orderIds = orderViewDtos.Select((OrderViewDTO od) => od.Id).ToList();
             List<string> distinctReceptionUrls = await OMService.GetDistinctReceptionUrlByOrderIdsAsync(orderIds);
             // These ids are the subset of orderIds whose orders use the invoice billing type. They
             // go to the reception-bills action as the emitted orders.
-            List<int> emitedOrderIds = orderViewDtos.Where((OrderViewDTO x) => x.IsInvoiceBillingType).Select((OrderViewDTO x) => x.OrderId).ToList();
+            List<int> emitedOrderIds = orderViewDtos.Where((OrderViewDTO x) => x.IsInvoiceBillingType).Select((OrderViewDTO x) => x.Id).ToList();
             // The fallback opens the documents directly when the service finds no reception URLs
             // or when the new reception-bills action returns false. Only when that action succeeds
             // is the plain document view skipped.
@@ -123,7 +123,7 @@ namespace App.Billing
 
         private void ShowOrderDocumentEditor(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             IEnumerable<OrderViewDTO> source = GetSelectedOrders();
-            List<int> list = source.Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> list = source.Select((OrderViewDTO od) => od.Id).ToList();
             if (!list.Any()) {
                 return;
             }
@@ -173,7 +173,7 @@ namespace App.Billing
         }
 
         private async void OnReportClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
             if (orderIds.Any()) {
                 List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
                 // A null or empty result means the orders belong to no work-list group, and
@@ -190,7 +190,7 @@ namespace App.Billing
         }
 
         private async void OnBatchActionAAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
             if (orderIds.Any()) {
                 List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
                 if (workListGroupIds != null && workListGroupIds.Any()) {
@@ -203,7 +203,7 @@ namespace App.Billing
         }
 
         private async void OnBatchActionBAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.OrderId).ToList();
+            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
             if (orderIds.Any()) {
                 List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
                 if (workListGroupIds != null && workListGroupIds.Any()) {

@@ -1,6 +1,15 @@
 namespace App.Billing {
     internal partial class OrderEntryForm2 : GridForm {
         private sealed partial class DelegateCache {
+            public static global::System.Action<GridColumnBuilder2<LIS.Express.ViewModels.UnitGlassDTO, string>> UnitCodeSorter;
+            public static global::System.Action<GridColumnBuilder2<LIS.Express.ViewModels.UnitGlassDTO, string>> UnitGlassStringSetter4;
+            public static global::System.Action<GridColumnConfigurator<LIS.Express.ViewModels.Physicians.PhysicianGlassDTO>> PhysicianClearer1;
+            public static global::System.Action<GridColumnConfigurator<LIS.Express.ViewModels.Physicians.PhysicianGlassDTO>> PhysicianClearer2;
+            public static global::System.Action<GridColumnBuilder2<LIS.Express.ViewModels.Physicians.PhysicianGlassDTO, string>> PhysicianStatusSorter;
+            public static global::System.Action<GridColumnBuilder2<LIS.Express.ViewModels.Physicians.PhysicianGlassDTO, string>> PhysicianStatusAltSorter;
+            public static global::System.Action<GridColumnConfigurator<LIS.Express.ViewModels.WorksheetGlassDTO>> WorksheetClearer1;
+            public static global::System.Action<GridColumnConfigurator<LIS.Express.ViewModels.WorksheetGlassDTO>> WorksheetClearer2;
+            public static global::System.Action<GridColumnBuilder2<LIS.Express.ViewModels.WorksheetGlassDTO, string>> WorksheetStatusSorter;
             internal void ApplyUnitSort(GridBinder<MIVITIX.Core.DataTransferObjects.OrderEntry.Clients.UnitDTO, LIS.Express.ViewModels.UnitGlassDTO> binder) {
                 // The delegate is created once and kept in UnitCodeSorter, so later calls reuse
                 // the same instance instead of allocating a new one each time; every "x ?? (x =

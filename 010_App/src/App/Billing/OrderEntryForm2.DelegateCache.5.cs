@@ -16,6 +16,16 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static global::System.Action<GridColumnConfigurator<EmployeeGlassDTO>> EmployeeClearer3;
+            public static global::System.Action<GridColumnConfigurator<EmployeeGlassDTO>> EmployeeClearer4;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter9;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter10;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter11;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter12;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter13;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter14;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter15;
+            public static global::System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> EmployeeStringSetter16;
             #region Column captions
 
             internal void SetLastNameCaption(GridColumnBuilder2<EmployeeGlassDTO, string> builder)

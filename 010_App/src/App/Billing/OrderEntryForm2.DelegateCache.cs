@@ -8,6 +8,14 @@ namespace App.Billing {
     internal partial class OrderEntryForm2 : GridForm {
         private sealed partial class DelegateCache
         {
+            public static global::System.Action<GridColumnConfigurator<InstrumentDTO>> InstrumentClearer1;
+            public static global::System.Action<GridColumnBuilder2<InstrumentDTO, string>> InstrumentCodeSortCallback;
+            public static global::System.Action<GridColumnBuilder2<InstrumentDTO, string>> InstrumentNameSortCallback;
+            public static global::System.Action<GridColumnConfigurator<TestSummary>> TestClearer2;
+            public static global::System.Action<GridColumnConfigurator<InstrumentDTO>> InstrumentClearer2;
+            public static global::System.Action<GridColumnConfigurator<TestSummary>> TestClearer1;
+            public static global::System.Action<GridColumnBuilder2<TestSummary, string>> TestStatusSortCallback;
+            public static global::System.Action<GridColumnBuilder2<TestSummary, string>> TestNameSortCallback;
             internal int GetOrderIdForSort(OrderViewDTO order)
             {
                 return order.Id;

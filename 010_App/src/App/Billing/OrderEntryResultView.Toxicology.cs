@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper.QueryableExtensions;
 using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
 using MIVITIX.Core.DataTransferObjects.Results;
@@ -10,6 +11,7 @@ using MIVITIX.Core.DataTransferObjects.Results.DeltaCheck;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
 
@@ -51,7 +53,7 @@ namespace App.Billing
 
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
         {
-            using var resultServices = ServiceFactory.Create<OrderServices>();
+            using var resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
             var resultGridViews = resultServices.GetOrderResults(orderIds)
                 .ProjectTo<RunInfoEntity>(LIS.Automapper.LISMapper.Instance.ConfigurationProvider)
                 .Cast<OrderResultBase>()
@@ -62,7 +64,7 @@ namespace App.Billing
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIds)
         {
-            using var resultServices = ServiceFactory.Create<ResultToxicologyServices>();
+            using var resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultToxicologyServices>();
             // Group and profile headers, and released or cancelled results, are excluded, so only
             // pending results are loaded for entry.
             var results = resultServices.GetResultByOrderId(
@@ -227,7 +229,7 @@ namespace App.Billing
                 TestId = resEntry.TestId,
                 CutOff = resEntry.CutOff,
                 ReportAs = resEntry.ReportAs,
-                ToxicologyVerificationValue = EnumExtensions.ValueToString(resEntry.RxVerification, true),
+                ToxicologyVerificationValue = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(resEntry.RxVerification, true),
                 SpecialResult = resEntry.SpecialResult,
                 ResultComment = resEntry.Comments,
                 ClinicalRangeComment = resEntry.ClinicalRangeComment,
@@ -254,7 +256,7 @@ namespace App.Billing
                 return;
             }
 
-            using var resultToxicologyServices = ServiceFactory.Create<ResultToxicologyServices>();
+            using var resultToxicologyServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultToxicologyServices>();
             // Only micro, codified, numeric and calculated results are refreshed; the other types
             // are left as they are.
             var gridItems = comments

@@ -59,11 +59,11 @@ namespace App.Billing
             {
                 // The service call runs off the UI thread so the wait screen stays responsive; the
                 // service is disposed only after this await finishes.
-                await Task.Run(() => standingOrderService.UpdateCases(standingOrders.First().ID, selectedValues));
+                await Task.Run(() => standingOrderService.UpdateCases(standingOrders.First().Id, selectedValues));
             }
             else
             {
-                await Task.Run(() => standingOrderService.AddCases(standingOrders.Select(s => s.ID), selectedValues));
+                await Task.Run(() => standingOrderService.AddCases(standingOrders.Select(s => s.Id), selectedValues));
             }
 
             // The filter is refreshed only after the save completes, so it shows the saved data.
@@ -107,11 +107,11 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
             if (uniqueStandingOrder)
             {
-                await Task.Run(() => standingOrderService.UpdateDocuments(standingOrders.First().ID, selectedValues));
+                await Task.Run(() => standingOrderService.UpdateDocuments(standingOrders.First().Id, selectedValues));
             }
             else
             {
-                await Task.Run(() => standingOrderService.AddDocuments(standingOrders.Select(s => s.ID), selectedValues));
+                await Task.Run(() => standingOrderService.AddDocuments(standingOrders.Select(s => s.Id), selectedValues));
             }
 
             RefreshFilterPanel();
@@ -155,8 +155,8 @@ namespace App.Billing
                     // billing update starts only after the order update returns.
                     await Task.Run(() =>
                     {
-                        standingOrderService.UpdateSchedule(standingOrder.ID, recurrence, occurrences);
-                        billingStandingOrderService.UpdateSchedule(standingOrder.ID, recurrence, occurrences);
+                        standingOrderService.UpdateSchedule(standingOrder.Id, recurrence, occurrences);
+                        billingStandingOrderService.UpdateSchedule(standingOrder.Id, recurrence, occurrences);
                     });
                 }
 

@@ -76,7 +76,7 @@ namespace App.Billing
 
             // The first rule holds only when at least one order is selected; the second holds only
             // for exactly one, so it fails for none and for several.
-            reportGrid.Messages.AddRuleMessages((standingOrdersList.Count > 0), new string[]
+            reportGrid.ApplyItemAvailability((standingOrdersList.Count > 0), new string[]
             {
                 ResourceStrings.GetString2(162518),
                 ResourceStrings.GetString2(160034),
@@ -84,7 +84,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(185590),
                 ResourceStrings.GetString2(185635)
             });
-            reportGrid.Messages.AddRuleMessages(standingOrdersList.Count == 1, new string[]
+            reportGrid.ApplyItemAvailability(standingOrdersList.Count == 1, new string[]
             {
                 ResourceStrings.GetString2(162639)
             });

@@ -39,9 +39,9 @@ namespace App.Billing {
             this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             this.statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkedFrequencyBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.frequencyRadioGroup.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
@@ -110,9 +110,9 @@ namespace App.Billing {
             // 
             // headerPanel
             // 
-            this.headerPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.headerPanel.Appearance.Options.UseBackColor = true;
-            this.headerPanel.Size = new System.Drawing.Size(1076, 2);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(1076, 2);
             // 
             // openFileDialog
             // 
@@ -368,9 +368,9 @@ namespace App.Billing {
             this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             this.statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkedFrequencyBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.frequencyRadioGroup.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();

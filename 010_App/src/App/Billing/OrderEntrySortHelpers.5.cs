@@ -11,6 +11,20 @@ namespace App.Billing
     {
         private sealed partial class SortDelegates
         {
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache1;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache2;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache3;
+            private static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientRowDateCache1;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache4;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache5;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache6;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache7;
+            private static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientRowDateCache2;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache8;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache9;
+            private static Action<GridColumnBuilder2<PatientModel2, string>> PatientRowTextCache10;
+            private static Action<GridColumnConfigurator<UnitDTO>> UnitDtoActionCache1;
+            private static Action<GridColumnConfigurator<UnitDTO>> UnitDtoActionCache2;
             /// <summary>
             /// Adds five patient columns in a fixed order: code, last name, first name, date of
             /// birth, status. Each AddEditableColumn call returns the configurator that the next

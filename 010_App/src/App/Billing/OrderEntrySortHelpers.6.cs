@@ -8,6 +8,13 @@ namespace App.Billing
     {
         private sealed partial class SortDelegates
         {
+            private static global::System.Action<GridColumnBuilder2<UnitDTO, string>> UnitCodeSortKey;
+            private static global::System.Action<GridColumnBuilder2<UnitDTO, string>> UnitDtoTextCache2;
+            private static global::System.Action<GridColumnBuilder2<UnitDTO, string>> UnitCodeOnlySortKey;
+            private static global::System.Action<GridColumnBuilder2<UnitDTO, string>> UnitDtoTextCache4;
+            private static global::System.Action<GridColumnConfigurator<PhysicianDTO>> PhysicianActionCache1;
+            private static global::System.Action<GridColumnConfigurator<PhysicianDTO>> PhysicianActionCache2;
+            private static global::System.Action<GridColumnBuilder2<PhysicianDTO, string>> PhysicianNameSortKey;
             /// <summary>
             /// Adds the code, name and active display columns for performing units.
             /// </summary>

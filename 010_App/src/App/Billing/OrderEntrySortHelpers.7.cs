@@ -12,6 +12,7 @@ namespace App.Billing
     {
         private sealed partial class SortDelegates
         {
+            private static Action<GridColumnBuilder2<PhysicianDTO, string>> ActiveDisplaySetter;
             internal void ApplyPhysicianSorting(GridColumnConfigurator<PhysicianDTO> configurator)
             {
                 configurator

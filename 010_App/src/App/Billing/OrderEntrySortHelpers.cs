@@ -141,7 +141,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // StandingOrderId is cast to int because the audit form takes a list of int ids.
-            using (var dialog = new StandingOrderAuditView(standingOrders.Select(stO => (int)stO.StandingOrderId).ToList()))
+            using (var dialog = new StandingOrderAuditView(standingOrders.Select(stO => (int)stO.Id).ToList()))
             {
                 // The splash is closed once the dialog has been built and before it is shown
                 // modally, so it never stays over the dialog.
@@ -204,7 +204,7 @@ namespace App.Billing
         {
             var relation = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
-            procedureCodesList.BindLoader<TestItem, TestDetailsForm>(relation, ResourceStrings.GetString2(18281), ApplyAscendingSort)
+            procedureCodesList.SetSource<TestItem, TestDetailsForm>(relation, ResourceStrings.GetString2(18281), ApplyAscendingSort)
                 .Configure<TestItem>(ChainCodeThenName);
 
             procedureCodesList.RefreshLayout();
@@ -217,7 +217,7 @@ namespace App.Billing
         {
             var relation = new ClientRelation { ListIds = new List<int>() };
 
-            accountFilter.BindLoader<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyOrderItemSort)
+            accountFilter.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyOrderItemSort)
                 .Configure<ClientSummary>(ChainOrderItemCodeThenName);
 
             accountFilter.RefreshLayout();
@@ -241,7 +241,7 @@ namespace App.Billing
         {
             var relation = new UnitRelation { ListIds = new List<int>() };
 
-            customerFilter.BindLoader<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), SortUnitsByCode)
+            customerFilter.SetSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), SortUnitsByCode)
                 .Configure<UnitDTO>(ApplyUnitCodeSort);
 
             customerFilter.RefreshLayout();
@@ -254,7 +254,7 @@ namespace App.Billing
         {
             var relation = new PhysicianAccessDbRelation { ListIds = new List<int>() };
 
-            deliveryFilter.BindLoader<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
+            deliveryFilter.SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
                 .Configure<PhysicianDTO>(BuildPhysicianNameFilter);
 
             deliveryFilter.RefreshLayout();

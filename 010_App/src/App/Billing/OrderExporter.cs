@@ -201,7 +201,7 @@ namespace App.Billing
                         Tuple<string, string> hl7Text = exporter.Export(order, now.Date);
 
                         // FileName, HL7 text
-                        streams.Add(new Tuple<string, Stream>(hl7Text.Item1, new MemoryStream(Encoding.ASCII.GetBytes(hl7Text.Item2))));
+                        streams.Add(new Tuple<string, Stream>(hl7Text.Item1, new MemoryStream(System.Text.Encoding.ASCII.GetBytes(hl7Text.Item2))));
                     }
                     return streams;
                 }

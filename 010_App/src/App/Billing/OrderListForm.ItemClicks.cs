@@ -15,6 +15,7 @@ using MIVITIX.Core.DataTransferObjects.HL7ExportLogs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
 
 namespace App.Billing;
 
@@ -66,7 +67,7 @@ internal partial class OrderEntryForm2 : GridForm
 
         // Data is fetched off the UI thread; the service stays alive until the handler ends
         // because of the using declaration.
-        var orderExcelExportData = await Task.Run(() => excelExportService.GetExcelExportDataForOrders(selectedIds));
+        var orderExcelExportData = await Task.Run(() => excelExportService.GetOrderExportData(selectedIds, selectedExportColumns));
 
         try
         {

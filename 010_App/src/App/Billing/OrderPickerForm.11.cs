@@ -17,7 +17,7 @@ namespace App.Billing
             // ToList snapshots the picked rows now; Select stays lazy over that snapshot, so later
             // grid changes do not alter the ids passed on.
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             // The splash locks the parent while the window loads, so the toolbar cannot be clicked
             // again before the await finishes.
@@ -39,7 +39,7 @@ namespace App.Billing
         private async void ToolStripLabel2_Click(object sender, EventArgs e)
         {
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -54,7 +54,7 @@ namespace App.Billing
         private async void ToolStripLabel3_Click(object sender, EventArgs e)
         {
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -74,7 +74,7 @@ namespace App.Billing
         private async void ToolStripLabel4_Click(object sender, EventArgs e)
         {
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -89,7 +89,7 @@ namespace App.Billing
         private async void ToolStripLabel5_Click(object sender, EventArgs e)
         {
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
@@ -104,7 +104,7 @@ namespace App.Billing
         private async void ToolStripLabel6_Click(object sender, EventArgs e)
         {
             var orderIds = this.orderPickerBindings.GetRows().ToList()
-                .Select(x => x.OrderId);
+                .Select(x => x.Id);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 

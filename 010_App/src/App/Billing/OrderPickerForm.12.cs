@@ -25,7 +25,7 @@ namespace App.Billing
             // With no pickers, no splash is shown and no billing dialog or reload happens.
             if (pickers.Any())
             {
-                var pickerIds = pickers.Select(picker => picker.LisRecordId).ToList();
+                var pickerIds = pickers.Select(picker => picker.Id).ToList();
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(0x396D), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
                 // The splash stays up while the dialog is built, and is closed before the modal
@@ -51,7 +51,7 @@ namespace App.Billing
             // When useAllOrders is false, selectedPickerIds is used as given, so a null list
             // reaches the loader unchanged.
             loader.OrderIds = useAllOrders
-                ? orderPickerBindings.GetAllPickers().Select(picker => picker.OrderId)
+                ? orderPickerBindings.GetVisibleRows().Select(picker => picker.Id)
                 : selectedPickerIds;
 
             // The service is disposed when the block ends, so the background load is awaited

@@ -13,6 +13,7 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.TagDTO, string>> NameSortAction;
             /// <summary>
             /// Three columns are chained in order: code, name, then the active flag. Only the last
             /// column gets a caption action, and that delegate is cached in NameSortAction after
@@ -103,7 +104,7 @@ namespace App.Billing
                 // The service fills EligibilityResults through the ref parameter, so the
                 // dictionary it returns may be a different instance from the one passed in. Read
                 // it only after this call.
-                this.EligibilityLogService.CheckOrdersPatientEligibility(this.PatientIds, ref this.EligibilityResults);
+                this.EligibilityLogService.CheckOrdersPatientEligibility(this.PatientIds, out this.EligibilityResults);
             }
             internal string BuildPatientLabel(KeyValuePair<int, string> result)
             {

@@ -160,7 +160,7 @@ namespace App.Billing
                         }
                         break;
                     case BillingType.Patient:
-                        using (var segment = await InvoiceForm2.CreateForIdsAsync(orderIds, false, true))
+                        using (var segment = await InvoiceForm2.Task_ctor_with_ids(false, orderIds, true))
                         {
                             SplashHelper.CloseSplash(true);
                             segment.autoRefresh = false;
@@ -168,7 +168,7 @@ namespace App.Billing
                         }
                         break;
                     case BillingType.PatientAdmission:
-                        using (var asd = await InvoiceForm3.OpenForPatientsAsync(orderIds, false, true))
+                        using (var asd = await InvoiceForm3.CreateAndRunAsync(false, orderIds, true))
                         {
                             SplashHelper.CloseSplash(true);
                             asd.CloseWhenDone = false;

@@ -51,7 +51,7 @@ namespace App.Billing
                 // The busy indicator is closed before the requisition form opens, so it does not
                 // sit over the form while it is in use.
                 SplashHelper.CloseSplash(true);
-                await editForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await editForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
                 // If the edit is not confirmed, nothing is reloaded and the current selection
                 // stays as it is.
                 if (editForm.DialogResult != DialogResult.OK)

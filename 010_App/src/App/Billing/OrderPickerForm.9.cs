@@ -73,7 +73,7 @@ namespace App.Billing
                         LISLogger.WriteErrorLog(ex);
                         // This records the order ids and the tag ids picked in the dialog, so the
                         // failed update can be traced.
-                        LISLogger.WriteErrorLog("Order Tag Printing Form, Ids:" + string.Join(",", context.Context.OrderIds) + "; Result - ProcSql" + string.Join(",", context.TagSource.GetSelectedIds()));
+                        LISLogger.WriteErrorLog("Order Tag Printing Form, Ids:" + string.Join(",", context.Context.OrderIds) + "; Result - ProcSql" + string.Join(",", context.TagSource.GetIds()));
                     }
 
                     // Only the edited orders are reloaded, not the whole list.

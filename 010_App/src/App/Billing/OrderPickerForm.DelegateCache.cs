@@ -14,6 +14,10 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<OrderPickerDTO, string> GetPickerString10;
+            public static Action<GridColumnConfigurator<TagDTO>> ApplyTagBuilder1;
+            public static Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.OrderEntry.TagDTO>> ApplyTagBuilder2;
+            public static Action<GridColumnBuilder2<TagDTO, string>> SetTagString1;
             internal void ConfigureSortedOrderColumn(GridColumnBuilder2<OrderPickerDTO, int> column)
             {
                 // Hidden and kept out of the customization menu, yet it still drives the grid

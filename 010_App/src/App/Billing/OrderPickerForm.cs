@@ -70,7 +70,7 @@ namespace App.Billing
             // LoadGrid takes InitializeBarItems as a callback that sets up the bar items for the
             // grid view. The presenter it returns must be assigned before UpdateButtonStates runs
             // below.
-            this.orderPickerBindings = this.orderGrid.LoadGrid<OrderPickerDTO>(new Action<IGridView<OrderPickerDTO>>(this.InitializeBarItems));
+            this.orderPickerBindings = this.orderGrid.CreateGridBuilder<OrderPickerDTO>(new Action<IGridView<OrderPickerDTO>>(this.InitializeBarItems));
             this.orderGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnGridRowSelected);
             // Called once at start-up so the column visibility matches an empty selection before
             // any row is chosen.

@@ -26,7 +26,7 @@ namespace App.Billing
                 return;
 
             var orderIdsResult = checkedHeaderResult
-                .Select(x => x.OrderRequisitionId)
+                .Select(x => x.Id)
                 .ToList();
 
             // The splash locks the parent form while the report is built, and is closed before the
@@ -73,7 +73,7 @@ namespace App.Billing
         private void RefreshResults(IList<OrderRequisitionDTO> requisitions)
         {
             var verifiedResult = requisitions
-                .SelectMany(x => x.OrderRequisitionResultDTO)
+                .SelectMany(x => x.Results)
                 .Where(X => X.IsVerified)
                 .ToList();
 
@@ -101,10 +101,10 @@ namespace App.Billing
             // A requisition contributes only its verified results without an invoice; a visible
             // row with none contributes nothing.
             return OrderRequisitionSource.GetVisibleRows()
-                         .Where(x => x.OrderRequisitionResultDTO.Any(r => r.IsVerified && !r.HasInvoice))
-                         .SelectMany(x => x.OrderRequisitionResultDTO)
+                         .Where(x => x.Results.Any(r => r.IsVerified && !r.HasInvoice))
+                         .SelectMany(x => x.Results)
                          .Where(x => x.IsVerified && !x.HasInvoice)
-                         .Select(x => x.OrderRequisitionResultId);
+                         .Select(x => x.Id);
         }
 
         /// <summary>
@@ -115,10 +115,10 @@ namespace App.Billing
         {
             // Each query runs lazily against the visible rows at the time it is enumerated.
             return OrderRequisitionSource.GetVisibleRows()
-             .Where(x => x.OrderRequisitionResultDTO.Any(r => r.IsVerified && !r.HasInvoice))
-             .SelectMany(x => x.OrderRequisitionResultDTO)
+             .Where(x => x.Results.Any(r => r.IsVerified && !r.HasInvoice))
+             .SelectMany(x => x.Results)
              .Where(x => x.IsVerified && x.HasInvoice)
-             .Select(x => x.OrderRequisitionResultId);
+             .Select(x => x.Id);
         }
 
         protected override void Dispose(bool disposing)

@@ -19,14 +19,14 @@ namespace App.Billing
         private async void ReloadRequisitions(IList<int> requisitionIds, IList<int> associatedIds)
         {
             IList<OrderRequisitionDTO> requisitions = await this.LoadRequisitionsAsync(requisitionIds, associatedIds);
-            this.OrderRequisitionSource.SetDataSource(requisitions);
+            this.OrderRequisitionSource.BindRows(requisitions);
             this.orderGrid.UnSelectAllRow();
         }
 
         private async void ReloadRequisitionsByIds(IList<int> requisitionIds, IList<int> associatedIds)
         {
             IList<OrderRequisitionDTO> requisitions = await this.LoadRequisitionsByIdsAsync(requisitionIds, associatedIds);
-            this.OrderRequisitionSource.SetDataSource(requisitions);
+            this.OrderRequisitionSource.BindRows(requisitions);
             this.orderGrid.UnSelectAllRow();
         }
 
@@ -52,7 +52,7 @@ namespace App.Billing
             {
                 foreach (var result in results)
                 {
-                    result.Associated = associatedIds.Any(id => id == result.OrderId);
+                    result.Associated = associatedIds.Any(id => id == result.OwnerId);
                 }
             }
 
@@ -61,7 +61,7 @@ namespace App.Billing
                 // Each requisition gets its own list, possibly empty. A result whose OrderId
                 // matches no RequestId is dropped, and one order id matched by two requisitions
                 // goes to both.
-                requisition.Results = results.Where(item => item.OrderId == requisition.RequestId).ToList();
+                requisition.Results = results.Where(item => item.OwnerId == requisition.Id).ToList();
             }
 
             return requisitions;
@@ -76,13 +76,13 @@ namespace App.Billing
             {
                 foreach (var result in results)
                 {
-                    result.Associated = associatedIds.Any(id => id == result.OrderId);
+                    result.Associated = associatedIds.Any(id => id == result.OwnerId);
                 }
             }
 
             foreach (var requisition in requisitions)
             {
-                requisition.Results = results.Where(item => item.OrderId == requisition.RequestId).ToList();
+                requisition.Results = results.Where(item => item.OwnerId == requisition.Id).ToList();
             }
 
             return requisitions;

@@ -25,7 +25,7 @@ namespace App.Billing {
                     else {
                         using (OrderRequisitionForm2 orderForm = new OrderRequisitionForm2()) {
                             SplashHelper.CloseSplash(true);
-                            await orderForm.LoadOrderAsync(selectedRequisition.Id, this, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                            await orderForm.ShowOrder(this, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, selectedRequisition.Id, true);
                             if (!orderForm.Updated) {
                                 return;
                             }

@@ -76,7 +76,7 @@ namespace App.Billing
         //order grid
         private IGridPresenter<OrderRequisitionDTO> CreateOrderGrid()
         {
-            var gridOrder = orderGrid.Configure<OrderRequisitionDTO>(AddOrderRequisitionBars);
+            var gridOrder = orderGrid.CreateGridBuilder<OrderRequisitionDTO>(AddOrderRequisitionBars);
             var columnsAll = EnumItem.GetDescribedEnumItems<filterOrderRequistionEnum>();
             // The order-kind filter goes on column 0 of the order grid, while the test filter goes
             // on column 1 of the result grid.
@@ -91,10 +91,10 @@ namespace App.Billing
             filterOrderRequistionEnum stateColumnFilter = (filterOrderRequistionEnum)e.SelectedValue;
             // This starting value also covers any filter value not named in the switch, so those
             // values show orders only.
-            Func<OrderRequisitionDTO, bool> findParamTempOrder = Order => Order.IsOrder;  
+            Func<OrderRequisitionDTO, bool> findParamTempOrder = Order => !Order.IsRequisition;  
             switch (stateColumnFilter)
                 {
-                    case filterOrderRequistionEnum.Order: findParamTempOrder= Order => Order.IsOrder; break;
+                    case filterOrderRequistionEnum.Order: findParamTempOrder= Order => !Order.IsRequisition; break;
                     case filterOrderRequistionEnum.Requisition:findParamTempOrder= Order => Order.IsRequisition; break;
                 }   
 
@@ -147,7 +147,7 @@ namespace App.Billing
 
         protected IGridPresenter<OrderRequisitionResultDTO> CreateRequisitionGrid()
         {
-            var gridResult = gridEditor.Configure<OrderRequisitionResultDTO>(AddResultBars);
+            var gridResult = gridEditor.CreateGridBuilder<OrderRequisitionResultDTO>(AddResultBars);
             var columnsAll = EnumItem.GetDescribedEnumItems<filterOrderRequisitionTestEnum>();
             gridEditor.AddColumnsFilter(columnsAll, 1);
             gridEditor.ColumnFilterChanged += OnRequisitionTestFilterChanged;
@@ -180,8 +180,8 @@ namespace App.Billing
             Func<OrderRequisitionResultDTO, bool> findParamResult = Test => true;  
             switch (stateColumnFilter)
             {
-                case filterOrderRequisitionTestEnum.Associated: findParamResult = r => r.IsAssociated; break;
-                case filterOrderRequisitionTestEnum.NotAssociated: findParamResult = r => !r.IsAssociated; break;
+                case filterOrderRequisitionTestEnum.Associated: findParamResult = r => r.Associated; break;
+                case filterOrderRequisitionTestEnum.NotAssociated: findParamResult = r => !r.Associated; break;
             }    
             SetResultFilter(findParamResult);
             // The layout is saved with the new filter, and the selection is then cleared so

@@ -92,7 +92,7 @@ namespace App.Billing
 			}
 			if (await SubmitOrderAsync(true))
 			{
-				await RefreshAsync();
+				await RefreshDataAsync();
 			}
 			EnableSubmitButtons();
 		}

@@ -31,7 +31,7 @@ internal partial class OrderRequisitionForm2
             // inside the using block.
             using (var appService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {
-                response = await Task.Run(() => appService.RetrieveAdditionalCopies(requisitionId.Value));
+                response = await Task.Run(() => appService.GetAdditionalCopiesByRequisition(requisitionId.Value));
             }
         }
         else
@@ -40,7 +40,7 @@ internal partial class OrderRequisitionForm2
             {
                 // Without a requisition id the copies come from the order, so this branch depends
                 // on OrderId identifying the current order.
-                response = await Task.Run(() => orderService.RetrieveAdditionalCopies(OrderId));
+                response = await Task.Run(() => orderService.GetAdditionalCopiesByOrder(OrderId));
             }
         }
 

@@ -45,7 +45,7 @@ namespace App.Billing
 			if (requisitionId.HasValue || isDirty)
 			{
 				ExpressOrderRequisitionDocuments documents = documentsControl;
-				List<DocumentOrderRequisitionDTO> result = await LoadDocumentRequisitionsAsync();
+				List<DocumentOrderRequisitionDTO> result = await LoadRequisitionDocumentsAsync();
 				documents.SetInfo(result);
 			}
 			await documentsControl.Initialize();
@@ -64,7 +64,7 @@ namespace App.Billing
 				return;
 			}
 			caseRequisitionLoader.LoadOrderCommentsFiltered(isDirty);
-			TabCommentsInfo result = await GetCommentsInfoAsync();
+			TabCommentsInfo result = await LoadCommentsTabAsync();
 			// A missing order id is passed as 0.
 			caseRequisitionLoader.LoadOrderComments(orderId ?? 0, result).MarkRefreshed();
 		}
@@ -73,7 +73,7 @@ namespace App.Billing
 		{
 			if (barcodeReader == null)
 			{
-				barcodeReader = TabPanelFactory.AddFullTabViewer(tabControl, casesTabPage, barcodeReader);
+				barcodeReader = TabPanelFactory.AddFullTabViewer(tabControl, caseTabPage, barcodeReader);
 			}
 			// Existing changes in the cases tab are kept rather than overwritten by stored cases.
 			if (barcodeReader.HasChanges())
@@ -107,7 +107,7 @@ namespace App.Billing
 			if (requisitionId.HasValue || isDirty)
 			{
 				AdditionalOptionsTabControl optionsControl = dataSource;
-				TabAdditionalOptionsVM result = await LoadTabAdditionalOptionsAsync();
+				TabAdditionalOptionsVM result = await LoadAdditionalOptionsAsync();
 				await optionsControl.ApplyViewModel(result).LoadAsync();
 				// LoadAsync already ran through ApplyViewModel, so the empty-load path below is
 				// skipped.
@@ -120,7 +120,7 @@ namespace App.Billing
 		{
 			if (printerComponent == null)
 			{
-				printerComponent = TabPanelFactory.AddFullTabEditor(tabControl, additionalCopiesTabPage, printerComponent);
+				printerComponent = TabPanelFactory.AddFullTabEditor(tabControl, copiesTabPage, printerComponent);
 			}
 			// Available tests are refreshed on every call, before the initialized check, so the
 			// copies tab follows the current order's tests.

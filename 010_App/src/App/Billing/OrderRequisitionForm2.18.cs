@@ -95,14 +95,14 @@ namespace App.Billing
             // The tab editor is created on first use and reused on later calls.
             if (copiesTab == null)
             {
-                copiesTab = TabPanelFactory.AddWideTabEditor(tabControl, medicalNecessityPage, copiesTab);
+                copiesTab = TabPanelFactory.AddWideTabEditor(tabControl, medicalNecessityTabPage, copiesTab);
             }
 
             // A submitted medical necessity tab is never reopened for editing.
             if (!copiesTab.IsSubmitted())
             {
                 var editor = copiesTab.EnableEditing();
-                var medicalNecessityInfo = await GetMedicalNecessityInfoAsync();
+                var medicalNecessityInfo = await LoadMedicalNecessityInfoAsync();
 
                 // With no order id, editing starts with 0.
                 copiesTab.StartEditing(orderId ?? 0, medicalNecessityInfo).Submit();
@@ -115,7 +115,7 @@ namespace App.Billing
             if (!orderId.HasValue)
                 return;
 
-            var billingType = billingControl.GetTabBillingInfo().BillingType;
+            var billingType = billingControl.GetBillingInfo().BillingType;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(327245), false, false, ParentFormState.Locked);
 

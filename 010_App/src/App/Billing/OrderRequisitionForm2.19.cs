@@ -107,13 +107,13 @@ namespace App.Billing
                 // Billing is marked initialized even when it falls back to GetBillingInfoAsync.
                 orderEditDto._tabBillingInited = true;
 
-                if (this.billingControl != null && this.billingControl.HasTabBillingInfo())
+                if (this.billingControl != null && this.billingControl.HasBillingData())
                 {
-                    orderEditDto._tabBillingInfo = this.billingControl.GetTabBillingInfo();
+                    orderEditDto._tabBillingInfo = this.billingControl.GetBillingInfo();
                 }
                 else
                 {
-                    orderEditDto._tabBillingInfo = await this.GetBillingInfoAsync();
+                    orderEditDto._tabBillingInfo = await this.GetBillingTabInfoDto();
                 }
 
                 // OrderRequisitionTestInfo may be null. Only a non-null list gets the new order
@@ -141,7 +141,7 @@ namespace App.Billing
                 }
                 else
                 {
-                    orderEditDto._tabCommentsInfo = await this.GetCommentsInfoAsync();
+                    orderEditDto._tabCommentsInfo = await this.LoadCommentsTabAsync();
                 }
             }
             catch (Exception ex)
@@ -162,7 +162,7 @@ namespace App.Billing
                 }
                 else
                 {
-                    orderEditDto._tabMedicalNecessityInfo = await this.GetMedicalNecessityInfoAsync();
+                    orderEditDto._tabMedicalNecessityInfo = await this.LoadMedicalNecessityInfoAsync();
                 }
             }
             catch (Exception ex)
@@ -281,7 +281,7 @@ namespace App.Billing
                 Code = orderDTO.Code,
                 FirstName = orderDTO.PatientFirstName,
                 LastName = orderDTO.PatientLastName,
-                Tests = string.Join(ResourceStrings.GetString2(6235), orderDTO.TestsDto.Where(IsTopLevelOrderTest).Select(GetOrderTestName).ToList())
+                Tests = string.Join(ResourceStrings.GetString2(6235), orderDTO.TestsDto.Where(DelegateCache.Instance.IsTopLevelOrderTest).Select(DelegateCache.Instance.GetOrderTestName).ToList())
             });
 
             // The splash is closed before any dialog is shown so it does not cover the prompt.
@@ -299,7 +299,7 @@ namespace App.Billing
                     OrderRequisitionForm2 updateOrder = new OrderRequisitionForm2();
                     using (updateOrder) {
                         SplashHelper.CloseSplash(true);
-                        await updateOrder.LoadOrderAsync(orderDTO.Id, this, false, OrderEditSource.Default);
+                        await updateOrder.ShowOrder(this, OrderEditSource.Default, orderDTO.Id, false);
                     }
                 }
                 else {

@@ -67,7 +67,7 @@ namespace App.Billing {
             this.ResetForm();
 
             this.editSource = editSource;
-            await this.LoadOrderInternalAsync(orderId, reloadData);
+            await this.LoadOrderAsync(orderId, reloadData);
 
             // If the form is already open, only the order is reloaded and no second dialog is
             // shown.

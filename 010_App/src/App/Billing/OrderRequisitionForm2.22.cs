@@ -91,7 +91,7 @@ namespace App.Billing
                                 {
                                     // The existing order is opened in a new form, and this save is
                                     // abandoned either way.
-                                    await orderForm.LoadOrderAsync((int)orderId, null, true, OrderEditSource.Default);
+                                    await orderForm.ShowOrder(null, OrderEditSource.Default, (int)orderId, true);
                                 }
 
                                 return false;

@@ -78,7 +78,7 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
 
         // The form counts as initialized only when it has a requisition and at least one test is
         // still pending; an empty test list gives false.
-        isInitialized = this.requisitionId.HasValue && requisition.TestsDto.Any(test => test.TestStatus == RequisitionTestStatus.Pending);
+        isInitialized = this.requisitionId.HasValue && requisition.TestsDto.Any(test => test.Status == RequisitionTestStatus.Pending);
 
         this.requisitionHeader.SetRequisitionStatus(requisition.Status);
         this.requisitionHeader.SetCancellationReasons(requisition.CancellationReasons?.ToList());

@@ -67,7 +67,7 @@ namespace App.Billing
             await RefreshDataAsync();
             BindRequisitions();
             IEnumerable<TreeTestInfo> tests = orderModel.GetTabBillingInfo();
-            List<int> testIds = tests?.Select(GetTreeTestIdValue).ToList() ?? new List<int>();
+            List<int> testIds = tests?.Select(DelegateCache.Instance.GetTreeTestIdValue).ToList() ?? new List<int>();
             // With no chosen tests, the requisitions stay unfiltered instead of being filtered to
             // an empty set.
             if (testIds.Any())

@@ -45,7 +45,7 @@ namespace App.Billing
                         // the current data. Otherwise the panel reloads its own fees.
                         if (requisitionId.HasValue || isDirty)
                         {
-                            TabBillingFeesInfo feesInfo = await GetBillingFeesInfoAsync();
+                            TabBillingFeesInfo feesInfo = await LoadBillingFeesInfoAsync();
                             additionalOptionsTab.WithFeesInfo(feesInfo).ApplyFees();
                         }
                         else
@@ -70,12 +70,12 @@ namespace App.Billing
                         }
                         if (!invoicePreview.IsReady())
                         {
-                            TabInvoicePreviewInitInfo initInfo = await GetInvoicePreviewInfoAsync();
+                            TabInvoicePreviewInitInfo initInfo = await BuildInvoicePreviewAsync();
                             await invoicePreview.WithInitInfo(initInfo).LoadAsync();
                         }
                         else if (invoicePreview.InitInfo != null)
                         {
-                            TabInvoicePreviewInitInfo initInfo = await GetInvoicePreviewInfoAsync();
+                            TabInvoicePreviewInitInfo initInfo = await BuildInvoicePreviewAsync();
                             if (!invoicePreview.InitInfo.Equals(initInfo))
                             {
                                 // The preview's current billing system status is kept rather than
@@ -130,7 +130,7 @@ namespace App.Billing
                                 billingControl.SetBillToEditable(isDirty);
                                 // Billing info is awaited before BeginBillingLoad starts. The
                                 // invoice button then reflects the header's current status.
-                                billingControl.WithBillingInfo(await GetBillingInfoAsync()).BeginBillingLoad();
+                                billingControl.WithBillingInfo(await GetBillingTabInfoDto()).BeginBillingLoad();
                                 billingControl.UpdateInvoiceButton(requisitionHeader.GetBillingStatus());
                             }
                             else

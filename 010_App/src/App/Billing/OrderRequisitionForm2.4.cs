@@ -68,7 +68,7 @@ namespace App.Billing
         {
             // True only when at least one test in the tree passes HasAoeQuestions. It is not true
             // just because a test exists.
-            return orderModel.GetTests().Any(HasAoeQuestions);
+            return orderModel.GetTests().Any(DelegateCache.Instance.HasAoeQuestions);
         }
 
         private void DisableSubmitButtons()

@@ -98,7 +98,7 @@ namespace App.Billing
             var orderId = ids.First();
             // The returned task is not awaited, so the dialog opens at once and the order may
             // still be loading while it is shown.
-            var orderOperation = LoadOrderInternalAsync(orderId, true);
+            var orderOperation = LoadOrderAsync(orderId, true);
             var result = WinFormsHelpers.ShowDialogTracked(this, owner);
         }
     }

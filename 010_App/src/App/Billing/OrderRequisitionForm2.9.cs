@@ -60,13 +60,13 @@ namespace App.Billing
                     TabBillingInfo billingInfo;
                     // Values already on the billing tab take precedence over stored billing data,
                     // so unsaved edits appear in the preview.
-                    if (billingControl != null && billingControl.HasTabBillingInfo())
+                    if (billingControl != null && billingControl.HasBillingData())
                     {
-                        billingInfo = billingControl.GetTabBillingInfo();
+                        billingInfo = billingControl.GetBillingInfo();
                     }
                     else
                     {
-                        billingInfo = await GetBillingInfoAsync();
+                        billingInfo = await GetBillingTabInfoDto();
                     }
 
                     TabBillingFeesInfo feesInfo;
@@ -78,7 +78,7 @@ namespace App.Billing
                     }
                     else
                     {
-                        feesInfo = await GetBillingFeesInfoAsync();
+                        feesInfo = await LoadBillingFeesInfoAsync();
                     }
 
                     invoicePreviewInfo.OrderId = orderId;

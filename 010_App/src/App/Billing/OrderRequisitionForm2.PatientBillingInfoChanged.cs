@@ -28,7 +28,7 @@ namespace App.Billing
             {
                 // Uses the billing already on the billing tab when it has one, so unsaved edits
                 // count; otherwise the billing is loaded.
-                TabBillingInfo correctBilling = billingControl != null && billingControl.HasTabBillingInfo() ? billingControl.GetTabBillingInfo() : await GetBillingInfoAsync();
+                TabBillingInfo correctBilling = billingControl != null && billingControl.HasBillingData() ? billingControl.GetBillingInfo() : await GetBillingTabInfoDto();
                 // Billings are ranked by the numeric value of RelationToPatient, and the lowest is
                 // taken as the main one; an empty list gives null, which skips the notice.
                 var selectedBilling = correctBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
@@ -68,12 +68,12 @@ namespace App.Billing
         {
             try
             {
-                TabBillingInfo tabBilling = billingControl != null && billingControl.HasTabBillingInfo() ? billingControl.GetTabBillingInfo() : await GetBillingInfoAsync();
+                TabBillingInfo tabBilling = billingControl != null && billingControl.HasBillingData() ? billingControl.GetBillingInfo() : await GetBillingTabInfoDto();
                 using (var abnService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AbnService>())
                 {
                     // The status is read before the checks, so the service call is made even when
                     // they return early.
-                    ABNStatus abnStatus = await Task.Run(() => abnService.GetAbnStatus(orderId));
+                    ABNStatus abnStatus = await Task.Run(() => abnService.GetOrderAbnStatus(orderId));
                     var selectedBilling = tabBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
                     if (tabBilling.BillingType != BillingType.Public || selectedBilling is null || !selectedBilling.ABNCheck || !orderModel.Selections().Any(s => s.ABNInclusion) || abnStatus == ABNStatus.Signed)
                         return;

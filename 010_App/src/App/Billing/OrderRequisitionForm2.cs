@@ -21,6 +21,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
 using LIS.Express.Controls.ExpressAdditionalCopies;
+using MIVITIX.Core.BusinessLogic.Utils;
 
 namespace App.Billing
 {
@@ -193,8 +194,8 @@ namespace App.Billing
             physicianSelection
                 .WithCaption(ResourceStrings.GetString2(150042))
                 .WithElementType(typeof(ContactFilterBuilder))
-                .ConfigureLookup<Physician, PhysicianDTO>(BuildPhysicianQuery)
-                .ConfigureGrid<PhysicianDTO>(BuildPhysicianNameQuery);
+                .ConfigureLookup<Physician, PhysicianDTO>(DelegateCache.Instance.BuildPhysicianQuery)
+                .ConfigureGrid<PhysicianDTO>(DelegateCache.Instance.BuildPhysicianNameQuery);
             physicianSelection.InitializeBindings();
         }
 
@@ -213,7 +214,7 @@ namespace App.Billing
                     // AM is never added to the priority list, so staff can only pick the
                     // priorities the service accepts; every other enum value gets an uppercase
                     // item.
-                    int index = this.priorityCombo.Properties.Items.Add(new ComboBoxItem(orderPriority.ValueToString(uppercase: true)));
+                    int index = this.priorityCombo.Properties.Items.Add(new ComboBoxItem(orderPriority.ValueToString(upperCase: true)));
                 }
             }
         }
@@ -227,7 +228,7 @@ namespace App.Billing
             // in ResetOrderDefaults.
             foreach (MIVITIX.Core.Shared.Enums.ReferenceLab.ClinicalInfo clinicalInfo in System.Enum.GetValues(typeof(MIVITIX.Core.Shared.Enums.ReferenceLab.ClinicalInfo)))
             {
-                int index = this.clinicalInfoCombo.Properties.Items.Add(new ComboBoxItem(clinicalInfo.ValueToString(uppercase: true)));
+                int index = this.clinicalInfoCombo.Properties.Items.Add(new ComboBoxItem(clinicalInfo.ValueToString(upperCase: true)));
             }
         }
 
@@ -278,7 +279,7 @@ namespace App.Billing
 
             // Each specimen becomes one checked line, so duplicate specimens produce duplicate
             // lines.
-            List<SpecimenTypeLine> specimenLines = specimens.Select(specimen => CreateSpecimenInfo(specimen)).ToList();
+            List<SpecimenTypeLine> specimenLines = specimens.Select(specimen => DelegateCache.Instance.CreateSpecimenInfo(specimen)).ToList();
             orderModel.SetCheckedRecords(specimenLines);
         }
 
@@ -306,17 +307,17 @@ namespace App.Billing
         {
             // The test lookup runs on a pool thread; whoever uses the result must marshal back to
             // the UI thread before touching controls.
-            return Task.Run(() => GetActiveRequisitionTests());
+            return Task.Run(() => DelegateCache.Instance.GetActiveRequisitionTests());
         }
 
         private Task<List<LabelTestGroup>> GetLabelTestGroupsAsync()
         {
-            return Task.Run(() => GetActiveLabelTestGroups());
+            return Task.Run(() => DelegateCache.Instance.GetActiveLabelTestGroups());
         }
 
         private Task<List<TestReferenceLabDTO>> GetReferenceLabTestsAsync()
         {
-            return Task.Run(() => GetTestReferenceLabs());
+            return Task.Run(() => DelegateCache.Instance.GetTestReferenceLabs());
         }
     }
 }

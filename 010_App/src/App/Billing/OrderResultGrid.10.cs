@@ -22,7 +22,7 @@ namespace App.Billing
             // is applied last, after columns exist to sort on.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
                 .ConfigureGrid(new Action<GridColumnBuilder5<OrderResultDTO>>(AddOrderColumns))
-                .SetRowHighlight(HasAnyCallRule, GetRedColor)
+                .SetRowHighlight(DelegateCache.Instance.HasAnyCallRule, DelegateCache.Instance.GetRedColor)
                 .AddBarItem(new LISBarItem
                 {
                     Name = "LoadDataInstruments",
@@ -43,27 +43,27 @@ namespace App.Billing
             columns
                 .AddTextColumn(
                     i => i.Id,
-                    SortResultIdColumnDescending,
+                    DelegateCache.Instance.SortResultIdColumnDescending,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     s => s.TestCode,
-                    SetResultColumnCaption,
+                    DelegateCache.Instance.SetResultColumnCaption,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     s => s.TestName,
-                    SetResultColumnWidth200,
+                    DelegateCache.Instance.SetResultColumnWidth200,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     s => s.CollectionSite,
-                    GetResultColumnEditor,
+                    DelegateCache.Instance.GetResultColumnEditor,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     s => s.Status,
-                    AlignResultTestStatusColumn,
-                    null, new Func<TestStatus, string>(FormatStatus), null, null, false, Priority2.None, null, false)
+                    DelegateCache.Instance.AlignResultTestStatusColumn,
+                    null, new Func<TestStatus, string>(GetDescription), null, null, false, Priority2.None, null, false)
                 .AddTextColumn(
                     i => i.OrderCode,
-                    SetResultColumnUnbound,
+                    DelegateCache.Instance.SetResultColumnUnbound,
                     null, null, null, null, false, Priority2.None, null, false);
         }
 
@@ -76,7 +76,7 @@ namespace App.Billing
         {
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
                 .ConfigureGrid(new Action<GridColumnBuilder5<OrderResultDTO>>(ConfigureColumns3))
-                .SetRowHighlight(HasAnyResultCallRule, GetRedResultColor)
+                .SetRowHighlight(DelegateCache.Instance.HasAnyResultCallRule, DelegateCache.Instance.GetRedResultColor)
                 .AddBarItem(new LISBarItem
                 {
                     Name = "LoadDataInstruments",

@@ -16,18 +16,18 @@ namespace App.Billing
             // fourth argument. Comments is the only column added with Priority2.Urgent. Every
             // other column uses Priority2.None.
             business_objects_result_list
-                .AddTextColumn(x => x.Id, SortResultIdColumnDescendingAgain, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.TestCode, SetResultColumnCaptionText, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.TestName, SetResultColumnWidth, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.ResultFormatted, ConfigureResultColumnTag, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.CuttFormatted, ConfigureResultColumnHeader, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Id, DelegateCache.Instance.SortResultIdColumnDescendingAgain, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.TestCode, DelegateCache.Instance.SetResultColumnCaptionText, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.TestName, DelegateCache.Instance.SetResultColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.ResultFormatted, DelegateCache.Instance.ConfigureResultColumnTag, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.CuttFormatted, DelegateCache.Instance.ConfigureResultColumnHeader, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(x => x.Flag, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(x => x.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.RXVerification, ConfigureResultColumnAppearance, null, GetToxicologyText, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Comments, GetResultColumnEditSettings, null, FormatComments, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(x => x.Status, AlignResultTestStatusColumnAgain, null, FormatStatus, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.OrderCode, SetResultColumnReadOnly, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Sort, HideResultIdColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(x => x.RXVerification, DelegateCache.Instance.ConfigureResultColumnAppearance, null, GetToxicologyText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Comments, DelegateCache.Instance.GetResultColumnEditSettings, null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(x => x.Status, DelegateCache.Instance.AlignResultTestStatusColumnAgain, null, GetDescription, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.OrderCode, DelegateCache.Instance.SetResultColumnReadOnly, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Sort, DelegateCache.Instance.HideResultIdColumn, null, null, null, null, false, Priority2.None, null, false);
         }
     }
 }

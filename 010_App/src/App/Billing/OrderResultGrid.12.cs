@@ -59,7 +59,7 @@ namespace App.Billing {
                     (Expression<Func<OrderResultDTO, string>>)(r => r.Comments),
                     DelegateCache.OrderResultTextAssigner15 ?? (DelegateCache.OrderResultTextAssigner15 = DelegateCache.Instance.HideResultColumn),
                     null,
-                    FormatComments,
+                    GetResultCommentUrl,
                     null,
                     null,
                     false,
@@ -68,7 +68,7 @@ namespace App.Billing {
                     (Expression<Func<OrderResultDTO, TestStatus>>)(r => r.Status),
                     DelegateCache.OrderResultStatusAssigner3 ?? (DelegateCache.OrderResultStatusAssigner3 = DelegateCache.Instance.AlignStatusColumnCenter),
                     null,
-                    FormatStatus)
+                    GetDescription)
                 .AddTextColumn(
                     (Expression<Func<OrderResultDTO, string>>)(r => r.OrderCode),
                     DelegateCache.OrderResultTextAssigner16 ?? (DelegateCache.OrderResultTextAssigner16 = DelegateCache.Instance.DisableColumnEditingText))

@@ -23,19 +23,19 @@ namespace App.Billing
             // The Sort column is added but hidden because SortBy in BuildSortedGrid orders rows by
             // it, so removing it here would leave that sort with no column to bind. Only the
             // Comments column passes Priority2.Urgent, and only Comments and Status get a
-            // formatter (FormatComments, FormatStatus).
+            // formatter (GetResultCommentUrl, GetDescription).
             gridDataSource
               .AddTextColumn(x => x.Id, (gridColumn) => gridColumn.WithCaption("CodusEntregado").WithWidth(20).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
 
-              .AddTextColumn(x => x.TestCode, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Code)).WithWidth(10).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.TestName, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Parameter)).WithWidth(30).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.TestType, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Type)).AsEnum<TestType>().WithWidth(5).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.Comments, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.Comment)).WithWidth(10).HiddenInGridEditor().WithCustomRenderer(typeof(ProtocolCommentEditorWindow)), null, FormatComments, null, null, false, Priority2.Urgent, null, false)
+              .AddTextColumn(x => x.TestCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Code)).WithWidth(10).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestName, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Parameter)).WithWidth(30).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestType, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Type)).AsEnum<TestType>().WithWidth(5).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Comments, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Comment)).WithWidth(10).HiddenInGridEditor().WithCustomRenderer(typeof(ProtocolCommentEditorWindow)), null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
 
-              .AddTextColumn(x => x.Status, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.TestStatus)).WithWidth(15 ).HiddenInGridEditor(), null, FormatStatus, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Status, (gridColumn) => gridColumn.WithCaption(nameof(Labels.TestStatus)).WithWidth(15 ).HiddenInGridEditor(), null, GetDescription, null, null, false, Priority2.None, null, false)
 
-              .AddTextColumn(x => x.CallRuleNameFormatted, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.CallRule)).HiddenInGridEditor().WithExpressionBlocked(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.OrderCode, (gridColumn) => gridColumn.WithCaption(nameof(LIS.Labels.OrderCode)).WithWidth(10).WithStyleFormatRule(new LIS.Express.Core.Styles.StyleFormatRule()), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.CallRuleNameFormatted, (gridColumn) => gridColumn.WithCaption(nameof(Labels.CallRule)).HiddenInGridEditor().WithExpressionBlocked(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.OrderCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.OrderCode)).WithWidth(10).WithStyleFormatRule(new LIS.Express.Core.Styles.StyleFormatRule()), null, null, null, null, false, Priority2.None, null, false)
               .AddTextColumn(x => x.Sort, (gridColumn) => gridColumn.HiddenInGridEditor().Hidden(), null, null, null, null, false, Priority2.None, null, false)
               ;
 
@@ -57,7 +57,7 @@ namespace App.Billing
               .AddBarItem(new LISBarItem()
               {
                   Name = Globals.GenerateGuid(),
-                  Caption = LIS.Labels.GoToSampleRegister,
+                  Caption = Labels.GoToSampleRegister,
                   ClickEvent = OnSelectResultsClick
               })
               .SetShowGroupPanel(true)

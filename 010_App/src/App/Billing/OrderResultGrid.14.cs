@@ -18,8 +18,8 @@ namespace App.Billing
         /// </summary>
         private void ConfigureColumnSorting(GridColumnBuilder5<OrderResultDTO> builder)
         {
-            // Only Comments and Status pass a formatter in the fourth argument, FormatComments and
-            // FormatStatus. Only Comments uses Priority2.Urgent; every other column keeps
+            // Only Comments and Status pass a formatter in the fourth argument, GetResultCommentUrl and
+            // GetDescription. Only Comments uses Priority2.Urgent; every other column keeps
             // Priority2.None. Flag and Unit pass no delegate, so they take whatever defaults
             // AddTextColumn gives. Reordering the calls changes the order in which columns are
             // registered.
@@ -33,8 +33,8 @@ namespace App.Billing
 			.AddTextColumn(d => d.Flag, null, null, null, null, null, false, Priority2.None, null, false)
 			.AddTextColumn(d => d.Unit, null, null, null, null, null, false, Priority2.None, null, false)
 			.AddTextColumn(d => d.RefRange, DelegateCache.Instance.SelectTextColumnA, null, null, null, null, false, Priority2.None, null, false)
-			.AddTextColumn(d => d.Comments, DelegateCache.Instance.ReadTextColumnG, null, FormatComments, null, null, false, Priority2.Urgent, null, false)
-			.AddTextColumn(d => d.Status, DelegateCache.Instance.AlignStatusColumnCenterB, null, FormatStatus, null, null, false, Priority2.None, null, false)
+			.AddTextColumn(d => d.Comments, DelegateCache.Instance.ReadTextColumnG, null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
+			.AddTextColumn(d => d.Status, DelegateCache.Instance.AlignStatusColumnCenterB, null, GetDescription, null, null, false, Priority2.None, null, false)
 			.AddTextColumn(d => d.OrderCode, DelegateCache.Instance.DisableColumnEditingTextC, null, null, null, null, false, Priority2.None, null, false)
 			.AddTextColumn(d => d.Sort, DelegateCache.Instance.DisableColumnEditingIntB, null, null, null, null, false, Priority2.None, null, false)
 			;

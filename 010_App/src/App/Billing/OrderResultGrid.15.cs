@@ -39,8 +39,8 @@ namespace App.Billing {
                 .AddTextColumn(m => m.Flag, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(m => m.Unit, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(m => m.RefRange, DelegateCache.Instance.SelectTextColumnB, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(m => m.Comments, DelegateCache.Instance.ReadTextColumnJ, null, FormatComments, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(m => m.Status, DelegateCache.Instance.AlignStatusColumnCenterC, null, FormatStatus, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(m => m.Comments, DelegateCache.Instance.ReadTextColumnJ, null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(m => m.Status, DelegateCache.Instance.AlignStatusColumnCenterC, null, GetDescription, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(m => m.OrderCode, DelegateCache.Instance.DisableColumnEditingTextE, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(m => m.Sort, DelegateCache.Instance.DisableColumnEditingIntC, null, null, null, null, false, Priority2.None, null, false);
         }

@@ -20,6 +20,10 @@ namespace App.Billing
             /// same delegate targets.
             /// </summary>
             public static readonly DelegateCache Instance = new DelegateCache();
+            public static Func<OrderDTO, int> OrderIntSelector3;
+            public static Action<GridColumnBuilder2<OrderResultDTO, int>> OrderResultIntAssigner4, OrderResultIntAssigner5;
+            public static Action<GridColumnBuilder2<OrderResultDTO, string>> OrderResultTextAssigner12, OrderResultTextAssigner13, OrderResultTextAssigner14, OrderResultTextAssigner15, OrderResultTextAssigner16;
+            public static Action<GridColumnBuilder2<OrderResultDTO, TestStatus>> OrderResultStatusAssigner3;
 
             public DelegateCache()
             {

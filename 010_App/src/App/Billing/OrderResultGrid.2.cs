@@ -19,8 +19,8 @@ namespace App.Billing
             var orders = mainGridLoader.GetResultDTOs().ToList();
             // Only reportable standard results count; microbiology results are taken without that
             // filter.
-            var results = orders.SelectMany(t => t.OrderResults).Where(t => t.IsReportable).ToList();
-            var microResults = orders.SelectMany(t => t.OrderMicrobiologyResults).ToList();
+            var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
+            var microResults = orders.SelectMany(t => t.MicrobiologyResults).ToList();
             // Results with a null CallOrderResults are skipped, so an order without call orders
             // adds nothing instead of throwing.
             var ids = results.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.CallRuleId).ToList();
@@ -36,8 +36,8 @@ namespace App.Billing
         /// </summary>
         private List<int> GetCallOrderIdsFromOrders(IList<OrderDTO> orders)
         {
-            var results = orders.SelectMany(t => t.OrderResults).Where(t => t.IsReportable).ToList();
-            var microResults = orders.SelectMany(t => t.OrderMicrobiologyResults).ToList();
+            var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
+            var microResults = orders.SelectMany(t => t.MicrobiologyResults).ToList();
             var ids = results.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.Id).ToList();
             ids.AddRange(microResults.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.Id).ToList());
             return ids.Distinct().ToList();
@@ -57,26 +57,26 @@ namespace App.Billing
         {
             // LoadGrid is handed this method itself as its callback, unlike the other grids, which
             // pass a separate builder.
-            releasedResults = pendingResultsGrid.LoadGrid<OrderResultDTO>(InitializeOrderGrid);
-            pendingResultsGrid.SelectionChanged += OnDocumentRowSelected;
+            releasedResults = pendingResultsGrid.CreateGridBuilder<OrderResultDTO>(InitializeOrderGrid);
+            pendingResultsGrid.RowSelected += OnDocumentRowSelected;
             pendingResultsGrid.OnPrintClick(PrintOrderResults);
         }
 
         private void InitializeOrderResultGrid()
         {
-            validatedResults = standardTestsGrid.LoadGrid<OrderResultDTO>(InitializeSortedOrderGrid);
+            validatedResults = standardTestsGrid.CreateGridBuilder<OrderResultDTO>(InitializeSortedOrderGrid);
             // The pending grid is the only order result grid here that does not enable in-grid
             // editing.
             validatedResults.EditInGridChangeValue();
-            standardTestsGrid.SelectionChanged += OnCommentRowSelected;
+            standardTestsGrid.RowSelected += OnCommentRowSelected;
             standardTestsGrid.OnPrintClick(PrintOrderSummaries);
         }
 
         private void InitializeSecondaryResultGrid()
         {
-            amendedResults = pathologyGrid.LoadGrid<OrderResultDTO>(BuildOrderGrid);
+            amendedResults = pathologyGrid.CreateGridBuilder<OrderResultDTO>(BuildOrderGrid);
             amendedResults.EditInGridChangeValue();
-            pathologyGrid.SelectionChanged += OnAccessionRowSelected;
+            pathologyGrid.RowSelected += OnAccessionRowSelected;
             pathologyGrid.OnPrintClick(PrintOrderDetails);
         }
 
@@ -103,9 +103,9 @@ namespace App.Billing
 
         private void InitializeCallOrderGrid()
         {
-            reviewedResults = callOrderGrid.LoadGrid<OrderResultDTO>(BuildSortedGrid2);
+            reviewedResults = callOrderGrid.CreateGridBuilder<OrderResultDTO>(BuildSortedGrid2);
             reviewedResults.EditInGridChangeValue();
-            callOrderGrid.SelectionChanged += OnResultsRowSelected;
+            callOrderGrid.RowSelected += OnResultsRowSelected;
             callOrderGrid.OnPrintClick(PrintOrderAccessions);
         }
 
@@ -131,24 +131,24 @@ namespace App.Billing
 
         private void InitializeTertiaryResultGrid()
         {
-            pendingResults = generalResultsGrid.LoadGrid<OrderResultDTO>(BuildSortedGrid);
+            pendingResults = generalResultsGrid.CreateGridBuilder<OrderResultDTO>(BuildSortedGrid);
             pendingResults.EditInGridChangeValue();
-            generalResultsGrid.SelectionChanged += OnOrderRowSelected;
+            generalResultsGrid.RowSelected += OnOrderRowSelected;
             generalResultsGrid.OnPrintClick(PrintOrderSpecimens);
         }
 
         private void InitializeQuaternaryResultGrid()
         {
-            archivedResults = toxicologyGrid.LoadGrid<OrderResultDTO>(ConfigureGrid);
+            archivedResults = toxicologyGrid.CreateGridBuilder<OrderResultDTO>(ConfigureGrid);
             archivedResults.EditInGridChangeValue();
-            toxicologyGrid.SelectionChanged += OnSpecimenRowSelected;
+            toxicologyGrid.RowSelected += OnSpecimenRowSelected;
             toxicologyGrid.OnPrintClick(PrintOrderTests);
         }
 
         private void InitializeMicrobiologyGrid()
         {
-            microbiologyResults = microbiologyGrid.LoadGrid<OrderMicrobiologyResultDTO>(BuildMicrobiologyGrid);
-            microbiologyGrid.SelectionChanged += OnMicrobiologyRowSelected;
+            microbiologyResults = microbiologyGrid.CreateGridBuilder<OrderMicrobiologyResultDTO>(BuildMicrobiologyGrid);
+            microbiologyGrid.RowSelected += OnMicrobiologyRowSelected;
             microbiologyGrid.OnPrintClick(PrintMicrobiologyResults);
         }
     }

@@ -17,7 +17,7 @@ namespace App.Billing
 			{
 				// Closed before loading so the wait screen is gone while the user edits.
 				SplashHelper.CloseSplash(true);
-				await editService.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+				await editService.ShowOrder(this, OrderEditSource.Default, orderId, true);
 
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 				// Not awaited, so the selection is cleared and the wait screen closed without

@@ -16,7 +16,7 @@ namespace App.Billing
 
         private async void LinkSelectedOrderCases()
         {
-            var orderIds = mainGridLoader.GetSelectedOrderIds().ToArray();
+            var orderIds = mainGridLoader.GetRowIds().ToArray();
 
             // With nothing selected, no linking call is made.
             if (orderIds.Length == 0)
@@ -31,7 +31,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one order is selected, so callers must guarantee a
             // single selection.
-            var orderId = mainGridLoader.GetSelectedOrderIds().Single();
+            var orderId = mainGridLoader.GetRowIds().Single();
 
             await LoadOrdersAsync(orderId);
         }
@@ -40,7 +40,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            var orders = mainGridLoader.GetSelectedOrders().ToList();
+            var orders = mainGridLoader.GetRows().ToList();
             var callIds = GetCallOrderIdsFromOrders(orders);
 
             await LoadOrderIdsAsync(callIds);
@@ -52,7 +52,7 @@ namespace App.Billing
                 callOrderResults.Remove(result);
             }
 
-            var selectedIds = mainGridLoader.GetSelectedOrderIds();
+            var selectedIds = mainGridLoader.GetRowIds();
             // Ids are read again after the reload, so the selection as it stands now decides which
             // entries leave selectedOrderIds.
             selectedOrderIds.RemoveWhere(id => selectedIds.Contains(id));

@@ -154,7 +154,7 @@ namespace App.Billing
             int orderCount = e.RowCount;
             // The caption follows the same rule as the All tab: a count in brackets only when
             // above zero.
-            pendingResultsGroup.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(187458), orderCount) : ResourceStrings.GetString2(187458);
+            generalTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(187458), orderCount) : ResourceStrings.GetString2(187458);
             // Action bar items follow the rows currently selected in pendingResults, refreshed on
             // each selection change.
             UpdateOrderBarItems(generalResultsGrid, pendingResults.GetRows());
@@ -163,35 +163,35 @@ namespace App.Billing
         private void archivedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
-            archivedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210237), orderCount) : ResourceStrings.GetString2(210237);
+            toxicologyTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210237), orderCount) : ResourceStrings.GetString2(210237);
             UpdateOrderBarItems(toxicologyGrid, archivedResults.GetRows());
         }
 
         private void validatedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
-            validatedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16057), orderCount) : ResourceStrings.GetString2(16057);
+            standardTestsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16057), orderCount) : ResourceStrings.GetString2(16057);
             UpdateOrderBarItems(standardTestsGrid, validatedResults.GetRows());
         }
 
         private void amendedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
-            amendedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210274), orderCount) : ResourceStrings.GetString2(210274);
+            pathologyTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(210274), orderCount) : ResourceStrings.GetString2(210274);
             UpdateOrderBarItems(pathologyGrid, amendedResults.GetRows());
         }
 
         private void releasedResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
-            releasedResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16960), orderCount) : ResourceStrings.GetString2(16960);
+            pendingResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(16960), orderCount) : ResourceStrings.GetString2(16960);
             UpdateOrderBarItems(pendingResultsGrid, releasedResults.GetRows());
         }
 
         private void microbiologyResults_ListSelected(object sender, RowselectedEventArgs e)
         {
             int orderCount = e.RowCount;
-            microbiologyResultsTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(17059), orderCount) : ResourceStrings.GetString2(17059);
+            microbiologyTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", ResourceStrings.GetString2(17059), orderCount) : ResourceStrings.GetString2(17059);
             // Microbiology uses its own bar item update instead of UpdateOrderBarItems.
             UpdateMicrobiologyBarItems(microbiologyResults.GetRows());
         }

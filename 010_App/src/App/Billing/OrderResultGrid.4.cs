@@ -1,9 +1,11 @@
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +40,7 @@ namespace App.Billing
         protected virtual IEnumerable<OrderDTO> LoadOrders(IEnumerable<int> ordersToLoad)
         {
             List<int> ordersIdsList = ordersToLoad.ToList<int>();
-            using (IOrderServices service = ServiceFactory.Create<OrderServices>())
+            using (IOrderServices service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
             {
                 IQueryable<OrderEntryResultDTO> orderResults = service.GetOrderResults((IEnumerable<int>)ordersIdsList);
                 List<OrderDTO> ordersModel = orderResults.Select<OrderEntryResultDTO, OrderDTO>(orderResult => new OrderDTO
@@ -69,7 +71,7 @@ namespace App.Billing
                       microbiologyMatcher.Microbiology.CallRules = list;
                       // Rules are grouped by key, so several call rows sharing a rule add its name
                       // only once. The names are joined with a resource separator.
-                      microbiologyMatcher.Microbiology.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRuleKey<int, string>>(new Func<CallOrderResultDTO, CallRuleKey<int, string>>(DelegateCache.Instance.CreateCallRuleKey)).Select<IGrouping<CallRuleKey<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRuleKey<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallRuleName)));
+                      microbiologyMatcher.Microbiology.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallRuleName)));
                     }
                     orderMatcher.Order.Results = (IEnumerable<OrderResultDTO>)orderResultDtoList.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(orderMatcher.MatchesResult)).ToList<OrderResultDTO>();
                     // ToList takes a snapshot of the filter before the loop sets CallRules on the
@@ -82,7 +84,7 @@ namespace App.Billing
                       resultMatcher.Result.CallRules = list;
                       // This uses a different key and name selector from the microbiology branch,
                       // so standard results are grouped by call group, not by rule.
-                      resultMatcher.Result.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRuleKey<int, string>>(new Func<CallOrderResultDTO, CallRuleKey<int, string>>(DelegateCache.Instance.CreateCallRuleGroupKey)).Select<IGrouping<CallRuleKey<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRuleKey<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallGroupName)));
+                      resultMatcher.Result.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleGroupKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallGroupName)));
                     }
                 }
                 return (IEnumerable<OrderDTO>)ordersModel;
@@ -135,14 +137,14 @@ namespace App.Billing
         /// </summary>
         private void ClearPages()
         {
-            this.callOrdersPage.PageVisible = false;
-            this.microbiologyPage.PageVisible = false;
-            this.toxicologyPage.PageVisible = false;
-            this.standardTestsPage.PageVisible = false;
-            this.pathologyPage.PageVisible = false;
-            this.generalResultsPage.PageVisible = false;
-            this.pendingResultsPage.PageVisible = false;
-            this.callOrdersGrid.Clear();
+            this.callOrdersTabPage.PageVisible = false;
+            this.microbiologyTabPage.PageVisible = false;
+            this.toxicologyTabPage.PageVisible = false;
+            this.standardTestsTabPage.PageVisible = false;
+            this.pathologyTabPage.PageVisible = false;
+            this.generalTabPage.PageVisible = false;
+            this.pendingResultsTabPage.PageVisible = false;
+            this.callOrderGrid.Clear();
             this.microbiologyGrid.Clear();
             this.toxicologyGrid.Clear();
             this.standardTestsGrid.Clear();

@@ -16,17 +16,17 @@ namespace App.Billing
             // Every category list below is filtered from standardResults, so a result failing
             // IsStandardTest appears on no tab except possibly none; microbiology results come
             // from a separate collection.
-            var standardResults = orderList.SelectMany(order => order.OrderResults).Where(IsStandardTest).ToList();
-            var specialResults = standardResults.Where(IsSpecialTestType).ToList();
-            var batchResults = standardResults.Where(IsNumericBatchTest).ToList();
-            var microbiologyList = orderList.SelectMany(order => order.OrderMicrobiologyResults).ToList();
-            var qualitativeResults = standardResults.Where(IsQualitativeTest).ToList();
-            var nonTextResults = standardResults.Where(RequiresNonTextResult).ToList();
-            var textResults = standardResults.Where(IsTextResult).ToList();
-            var callOrderResults = standardResults.Where(HasOrderCallRules).ToList();
+            var standardResults = orderList.SelectMany(order => order.Results).Where(DelegateCache.Instance.IsStandardTest).ToList();
+            var specialResults = standardResults.Where(DelegateCache.Instance.IsSpecialTestType).ToList();
+            var batchResults = standardResults.Where(DelegateCache.Instance.IsNumericBatchTest).ToList();
+            var microbiologyList = orderList.SelectMany(order => order.MicrobiologyResults).ToList();
+            var qualitativeResults = standardResults.Where(DelegateCache.Instance.IsQualitativeTest).ToList();
+            var nonTextResults = standardResults.Where(DelegateCache.Instance.RequiresNonTextResult).ToList();
+            var textResults = standardResults.Where(DelegateCache.Instance.IsTextResult).ToList();
+            var callOrderResults = standardResults.Where(DelegateCache.Instance.HasOrderCallRules).ToList();
             // The call-orders grid mixes standard results with microbiology results converted to
             // the order-result shape, so it is the only grid holding both kinds.
-            callOrderResults.AddRange(microbiologyList.Where(HasMicrobiologyCallRules).Select(ConvertToOrderResult));
+            callOrderResults.AddRange(microbiologyList.Where(DelegateCache.Instance.HasMicrobiologyCallRules).Select(DelegateCache.Instance.ConvertToOrderResult));
             bool hasSpecial = specialResults.Any();
             bool hasMicrobiology = microbiologyList.Any();
             bool hasBatch = batchResults.Any();
@@ -42,44 +42,44 @@ namespace App.Billing
             batchTestsPage.PageVisible = hasBatch;
             nonTextResultsPage.PageVisible = hasNonText;
             textResultsPage.PageVisible = hasText;
-            reviewedResults.CreateGridViewDataSurface(callOrderResults);
+            reviewedResults.BindRows(callOrderResults);
             callOrdersGrid.SetCheckBoxSelectionVisible(false);
             callOrdersGrid.UnSelectAllRow();
             // Each grid is only rebuilt when its page is visible; a hidden page keeps whatever
             // data surface it had before.
             if (hasSpecial)
             {
-                pendingResults.CreateGridViewDataSurface(specialResults);
+                pendingResults.BindRows(specialResults);
                 generalResultsGrid.SetCheckBoxSelectionVisible(false);
                 generalResultsGrid.UnSelectAllRow();
             }
             if (hasMicrobiology)
             {
-                microbiologyResults.CreateGridViewDataSurface(microbiologyList);
+                microbiologyResults.BindRows(microbiologyList);
                 microbiologyGrid.SetCheckBoxSelectionVisible(false);
                 microbiologyGrid.UnSelectAllRow();
             }
             if (hasBatch)
             {
-                archivedResults.CreateGridViewDataSurface(batchResults);
+                archivedResults.BindRows(batchResults);
                 toxicologyGrid.SetCheckBoxSelectionVisible(false);
                 toxicologyGrid.UnSelectAllRow();
             }
             if (hasQualitative)
             {
-                releasedResults.CreateGridViewDataSurface(qualitativeResults);
+                releasedResults.BindRows(qualitativeResults);
                 pendingResultsGrid.SetCheckBoxSelectionVisible(false);
                 pendingResultsGrid.UnSelectAllRow();
             }
             if (hasNonText)
             {
-                validatedResults.CreateGridViewDataSurface(nonTextResults);
+                validatedResults.BindRows(nonTextResults);
                 standardTestsGrid.SetCheckBoxSelectionVisible(false);
                 standardTestsGrid.UnSelectAllRow();
             }
             if (hasText)
             {
-                amendedResults.CreateGridViewDataSurface(textResults);
+                amendedResults.BindRows(textResults);
                 pathologyGrid.SetCheckBoxSelectionVisible(false);
                 pathologyGrid.UnSelectAllRow();
             }
@@ -143,7 +143,7 @@ namespace App.Billing
             var selectedIds = activeGrid.SelectedEntityIds.ToList();
             // Only standard OrderResults are searched, so ids selected on the microbiology grid
             // match nothing here.
-            var selectedResults = this.orders.SelectMany(order => order.OrderResults).Where(result => selectedIds.Contains(result.IdOrderResult)).ToList();
+            var selectedResults = this.orders.SelectMany(order => order.Results).Where(result => selectedIds.Contains(result.IdOrderResult)).ToList();
             // The splash locks the parent form; every exit after this point must close it,
             // including the early return when no call rules are found.
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);

@@ -38,13 +38,13 @@ namespace App.Billing
 			// Selection is matched against every order's microbiology list, so ids picked on a
 			// non-microbiology tab only count if they are also microbiology result ids.
 			List<OrderMicrobiologyResultDTO> microbiologyResults = this.orders
-				.SelectMany(GetOrderMicrobiologyList)
+				.SelectMany(DelegateCache.Instance.GetOrderMicrobiologyList)
 				.Where(state.IsInMicrobiologyIds)
 				.ToList();
 			SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Unlocked);
 			List<int> callRuleIds = microbiologyResults
-				.SelectMany(GetMicrobiologyCallRules)
-				.Select(GetCallRuleKey)
+				.SelectMany(DelegateCache.Instance.GetMicrobiologyCallRules)
+				.Select(DelegateCache.Instance.GetCallRuleKey)
 				.Distinct()
 				.ToList();
 			// The splash is already showing here, so this early exit must close it itself.
@@ -68,7 +68,7 @@ namespace App.Billing
 		{
 			List<OrderResultDTO> resultList = results.ToList();
 			int count = resultList.Count;
-			bool hasCallRules = resultList.Any(HasCallRuleList);
+			bool hasCallRules = resultList.Any(DelegateCache.Instance.HasCallRuleList);
 			// The button is enabled only when at least one result exists and at least one carries
 			// call rules; an empty list disables it.
 			grid.SetBarItemEnabled(count > 0 & hasCallRules, new string[] { ResourceStrings.GetString2(256835) });
@@ -78,7 +78,7 @@ namespace App.Billing
 		{
 			List<OrderMicrobiologyResultDTO> resultList = results.ToList();
 			int count = resultList.Count;
-			bool hasCallRules = resultList.Any(HasMicrobiologyCallRuleList);
+			bool hasCallRules = resultList.Any(DelegateCache.Instance.HasMicrobiologyCallRuleList);
 			this.microbiologyGrid.SetBarItemEnabled(count > 0 & hasCallRules, new string[] { ResourceStrings.GetString2(256835) });
 		}
 
@@ -125,7 +125,7 @@ namespace App.Billing
 				ReportTransmissionBuilder builder = new ReportTransmissionBuilder();
 				using (IUnitOfWork unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
 				{
-					builder.Items = this.BuildTransmissionItems(unitOfWork, filter);
+					builder.Items = BuildTransmissionItems(unitOfWork, filter);
 					TransmissionItems orderTestItems = BuildTransmissionItems2(unitOfWork, filter);
 					if (builder.Items == null && orderTestItems == null)
 					{
@@ -138,8 +138,8 @@ namespace App.Billing
 					// Only positive destination ids are looked up; destinations with zero or
 					// negative ids are still passed to Build but have no entry in this dictionary.
 					builder.DestinationsById = unitOfWork.GetRepository<Destination>()
-						.GetById(filter.Destinations.Select(GetDestinationId).Where(IsPositive), false, 1000)
-						.ToDictionary(GetDestinationKey);
+						.GetById(filter.Destinations.Select(DelegateCache.Instance.GetDestinationId).Where(DelegateCache.Instance.IsPositive), false, 1000)
+						.ToDictionary(DelegateCache.Instance.GetDestinationKey);
 					builder.CreationDate = unitOfWork.GetUTCServerTime();
 					List<ReportTransmission> transmissions = filter.Destinations.Select(builder.Build).ToList();
 					foreach (ReportTransmission transmission in transmissions)

@@ -141,8 +141,10 @@ internal partial class OrderResultGrid : ScannerForm
     /// Display texts for the verification states are computed once for the type and shared by every
     /// instance.
     /// </summary>
-    private static readonly string RxVerifiedText = EnumExtensions.ValueToString<ToxicologyRxVerification>(ToxicologyRxVerification.Verified, true);
-    private static readonly string RxNotVerifiedText = EnumExtensions.ValueToString<ToxicologyRxVerification>(ToxicologyRxVerification.NotVerified, true);
+    private static readonly string RxVerifiedText = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<ToxicologyRxVerification>(ToxicologyRxVerification.Verified, true);
+    private static readonly string RxNotVerifiedText = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<ToxicologyRxVerification>(ToxicologyRxVerification.NotVerified, true);
+    private string consistentToxicologyText;
+    private string inconsistentToxicologyText;
 
     /// <summary>
     /// Creates the grid for the specified call order results.
@@ -228,7 +230,7 @@ internal partial class OrderResultGrid : ScannerForm
 
     private void InitializeGridEvents()
     {
-        mainGridLoader = gridEditEntity.LoadGrid<OrderDTO>(BuildMenu);
+        mainGridLoader = gridEditEntity.CreateGridBuilder<OrderDTO>(BuildMenu);
         gridEditEntity.RowSelected += OnRowSelectedAsync;
         gridEditEntity.Reload += OnFormLoad;
         gridEditEntity.OnPrintClick(PrintSelectedReports);

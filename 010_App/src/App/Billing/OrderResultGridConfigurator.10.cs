@@ -12,19 +12,19 @@ namespace App.Billing
             // Thirteen text columns added in this order, each with the same trailing flags; only
             // Comments uses Priority2.Urgent, and only Comments and Status pass a text callback.
             builder
-                .AddTextColumn(r => r.Id, SortSequenceColumnDescendingForSummary, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.TestCode, ConfigureCommentColumnForSummary, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.TestName, SetNameColumnWidthForSummary, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.ResultFormatted, ConfigureFieldColumnForSummary, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.CuttFormatted, ConfigureStatusTextColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.ReportAs, HideAmountColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.Id, DelegateCache.Instance.SortSequenceColumnDescendingForSummary, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.TestCode, DelegateCache.Instance.ConfigureCommentColumnForSummary, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.TestName, DelegateCache.Instance.SetNameColumnWidthForSummary, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.ResultFormatted, DelegateCache.Instance.ConfigureFieldColumnForSummary, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.CuttFormatted, DelegateCache.Instance.ConfigureStatusTextColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.ReportAs, DelegateCache.Instance.HideAmountColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(r => r.Flag, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(r => r.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.RefRange, ConfigureRemarkColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.Comments, ConfigureDateColumnForSummary, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(r => r.Status, AlignTestStatusColumnForSummary, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.OrderCode, HideNotesColumnForExport, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(r => r.Sort, HideSequenceNumberColumnForSummary, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(r => r.RefRange, DelegateCache.Instance.ConfigureRemarkColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.Comments, DelegateCache.Instance.ConfigureDateColumnForSummary, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(r => r.Status, DelegateCache.Instance.AlignTestStatusColumnForSummary, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.OrderCode, DelegateCache.Instance.HideNotesColumnForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(r => r.Sort, DelegateCache.Instance.HideSequenceNumberColumnForSummary, null, null, null, null, false, Priority2.None, null, false);
         }
 
         private void ApplyDefaultSort(IGridView<OrderResultDTO> view)

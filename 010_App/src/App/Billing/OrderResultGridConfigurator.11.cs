@@ -13,29 +13,29 @@ namespace App.Billing
             // last. Only Comments is given Urgent priority, and only Comments and Status get a
             // text callback.
             column
-                .AddTextColumn(e => e.Id, SortSequenceColumnDescendingForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.Id, DelegateCache.Instance.SortSequenceColumnDescendingForExport, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.TestCode, ConfigureCommentColumnForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.TestCode, DelegateCache.Instance.ConfigureCommentColumnForExport, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.TestName, SetNameColumnWidthForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.TestName, DelegateCache.Instance.SetNameColumnWidthForExport, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.ResultFormatted, ConfigureFieldColumnForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.ResultFormatted, DelegateCache.Instance.ConfigureFieldColumnForExport, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.ReportAs, HideAmountColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.ReportAs, DelegateCache.Instance.HideAmountColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
 
                 .AddTextColumn(e => e.Flag, null, null, null, null, null, false, Priority2.None, null, false)
 
                 .AddTextColumn(e => e.Unit, null, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.RefRange, ConfigureRemarkColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.RefRange, DelegateCache.Instance.ConfigureRemarkColumnForDetail, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.Comments, ConfigureDateColumnForExport, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(e => e.Comments, DelegateCache.Instance.ConfigureDateColumnForExport, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
 
-                .AddTextColumn(e => e.Status, AlignTestStatusColumnForExport, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.Status, DelegateCache.Instance.AlignTestStatusColumnForExport, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.OrderCode, HideNotesColumnForPrint, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.OrderCode, DelegateCache.Instance.HideNotesColumnForPrint, null, null, null, null, false, Priority2.None, null, false)
 
-                .AddTextColumn(e => e.Sort, HideSequenceNumberColumnForExport, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(e => e.Sort, DelegateCache.Instance.HideSequenceNumberColumnForExport, null, null, null, null, false, Priority2.None, null, false)
                 ;
         }
 

@@ -16,6 +16,9 @@ namespace App.Billing
             /// Holds no state, so one shared instance can serve every grid setup.
             /// </summary>
             public static readonly DelegateCache Instance = new DelegateCache();
+            public static Action<GridColumnBuilder2<OrderResultDTO, int>> ResultIntSetter4, ResultIntSetter5;
+            public static Action<GridColumnBuilder2<OrderResultDTO, string>> ResultStringSetter12, ResultStringSetter13, ResultStringSetter14, ResultStringSetter15, ResultStringSetter16;
+            public static Action<GridColumnBuilder2<OrderResultDTO, TestStatus>> ResultTestStatusSetter3;
 
             /// <summary>
             ///     Returns every order status as a list of values.

@@ -59,7 +59,7 @@ namespace App.Billing
         /// </summary>
         private void BindChemistryResults()
         {
-            chemistryResults = standardGrid.CreateGrid<OrderResultDTO>(ConfigureSorting2);
+            chemistryResults = standardGrid.CreateGridBuilder<OrderResultDTO>(ConfigureSorting2);
             // ResetLayout runs right after the grid is created so a saved layout does not override
             // the configured columns and sort.
             chemistryResults.ResetLayout();
@@ -71,7 +71,7 @@ namespace App.Billing
 
         private void BindSensitivityResults()
         {
-            alphaResultsLoader = alphaMicrobiologyGrid.CreateGrid<OrderResultDTO>(ApplyDefaultSort);
+            alphaResultsLoader = alphaMicrobiologyGrid.CreateGridBuilder<OrderResultDTO>(ApplyDefaultSort);
             alphaResultsLoader.ResetLayout();
 
             alphaMicrobiologyGrid.RowSelected += UpdateSensitivityTabTitle;
@@ -82,7 +82,7 @@ namespace App.Billing
         private void BindMicrobiologyResults()
         {
             // This grid gets no ResetLayout call, unlike the chemistry and sensitivity grids.
-            microbiologyResults = toxicologyGrid.CreateGrid<OrderMicrobiologyResultDTO>(AddMicrobiologyColumns);
+            microbiologyResults = toxicologyGrid.CreateGridBuilder<OrderMicrobiologyResultDTO>(AddMicrobiologyColumns);
 
             toxicologyGrid.RowSelected += UpdateMicrobiologyTabTitle;
 

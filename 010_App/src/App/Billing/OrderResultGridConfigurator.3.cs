@@ -26,21 +26,21 @@ namespace App.Billing {
             // Deferred query: each Where below re-enumerates orders and re-runs GetOrderResults,
             // so the filters see the same source only if orders can be enumerated repeatedly with
             // the same result.
-            var results = orderList.SelectMany(GetOrderResults).Where(IsStandardTestType);
+            var results = orderList.SelectMany(DelegateCache.Instance.GetOrderResults).Where(DelegateCache.Instance.IsStandardTestType);
 
-            var singleResults = results.Where(IsSingleOrSplitTest).ToList();
+            var singleResults = results.Where(DelegateCache.Instance.IsSingleOrSplitTest).ToList();
 
-            var commentResults = results.Where(IsCommentResult).ToList();
+            var commentResults = results.Where(DelegateCache.Instance.IsCommentResult).ToList();
 
             // Microbiology items come straight from the orders, not from the standard-type
             // filtered results, so they appear even when no result passes IsStandardTestType.
-            var microbiologyItems = orders.SelectMany(GetMicrobiologyResults).ToList();
+            var microbiologyItems = orders.SelectMany(DelegateCache.Instance.GetMicrobiologyResults).ToList();
 
-            var specialResults = results.Where(IsSpecialTestType).ToList();
+            var specialResults = results.Where(DelegateCache.Instance.IsSpecialTestType).ToList();
 
-            var entryResults = results.Where(RequiresResultEntry).ToList();
+            var entryResults = results.Where(DelegateCache.Instance.RequiresResultEntry).ToList();
 
-            var qualitativeResults = results.Where(IsQualitativeTest).ToList();
+            var qualitativeResults = results.Where(DelegateCache.Instance.IsQualitativeTest).ToList();
 
             var hasSingle = singleResults.Any();
             var hasMicrobiology = microbiologyItems.Any();
@@ -62,40 +62,40 @@ namespace App.Billing {
             // Loading happens only for visible tabs, so a tab hidden now keeps whatever rows and
             // selections it held from an earlier call.
             if (hasSingle) {
-                this.chemistryResults.LoadResults(singleResults);
-                this.standardGrid.SetSelectAll(false);
+                this.chemistryResults.BindRows(singleResults);
+                this.standardGrid.EnableSelectAll(false);
                 this.standardGrid.UnSelectAllRow();
             }
 
 
             if (hasMicrobiology) {
-                this.microbiologyResults.LoadResults(microbiologyItems);
-                this.toxicologyGrid.SetSelectAll(false);
+                this.microbiologyResults.BindRows(microbiologyItems);
+                this.toxicologyGrid.EnableSelectAll(false);
                 this.toxicologyGrid.UnSelectAllRow();
             }
 
             if (hasComment) {
-                this.alphaResultsLoader.LoadResults(commentResults);
-                this.alphaMicrobiologyGrid.SetSelectAll(false);
+                this.alphaResultsLoader.BindRows(commentResults);
+                this.alphaMicrobiologyGrid.EnableSelectAll(false);
                 this.alphaMicrobiologyGrid.UnSelectAllRow();
             }
 
 
             if (hasSpecial) {
-                this.fourthResultGrid.LoadResults(specialResults);
-                this.microbiologyGrid.SetSelectAll(false);
+                this.fourthResultGrid.BindRows(specialResults);
+                this.microbiologyGrid.EnableSelectAll(false);
                 this.microbiologyGrid.UnSelectAllRow();
             }
 
             if (hasEntry) {
-                this.haematologyResults.LoadResults(entryResults);
-                this.pathologyGrid.SetSelectAll(false);
+                this.haematologyResults.BindRows(entryResults);
+                this.pathologyGrid.EnableSelectAll(false);
                 this.pathologyGrid.UnSelectAllRow();
             }
 
             if (hasQualitative) {
-                this.immunologyResults.LoadResults(qualitativeResults);
-                this.pathologyGrid2.SetSelectAll(false);
+                this.immunologyResults.BindRows(qualitativeResults);
+                this.pathologyGrid2.EnableSelectAll(false);
                 this.pathologyGrid2.UnSelectAllRow();
             }
 
@@ -179,12 +179,12 @@ namespace App.Billing {
         /// result row.
         /// </summary>
         private IEnumerable<int> GetAllOrderIds() {
-            return this.chemistryResults.GetAllResults()
-                .Select(GetOrderIdOfResult)
-                .Concat(this.fourthResultGrid.GetAllResults().Select(GetResultOrderId))
-                .Concat(this.haematologyResults.GetAllResults().Select(GetOrderRefId))
-                .Concat(this.microbiologyResults.GetAllResults().Select(GetMicrobiologyOrderId))
-                .Concat(this.alphaResultsLoader.GetAllResults().Select(GetResultOwnerId));
+            return this.chemistryResults.GetVisibleRows()
+                .Select(DelegateCache.Instance.GetOrderIdOfResult)
+                .Concat(this.fourthResultGrid.GetVisibleRows().Select(DelegateCache.Instance.GetResultOrderId))
+                .Concat(this.haematologyResults.GetVisibleRows().Select(DelegateCache.Instance.GetOrderRefId))
+                .Concat(this.microbiologyResults.GetVisibleRows().Select(DelegateCache.Instance.GetMicrobiologyOrderId))
+                .Concat(this.alphaResultsLoader.GetVisibleRows().Select(DelegateCache.Instance.GetResultOwnerId));
         }
 
         /// <summary>
@@ -200,8 +200,8 @@ namespace App.Billing {
         private bool CreateReportTransmissions(TransmissionFilter filter) {
             try {
                 using (var unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create()) {
-                    var items = this.CreateTransmissionItems(unitOfWork, filter);
-                    var orderTestItems = this.CreateOrderTestTransmissionItems(unitOfWork, filter);
+                    var items = CreateTransmissionItems(unitOfWork, filter);
+                    var orderTestItems = CreateOrderTestTransmissionItems(unitOfWork, filter);
                     // Returning true when both item sets are null means nothing to send is
                     // reported as success, and no transmission rows are written.
                     if (items == null && orderTestItems == null) {

@@ -15,18 +15,18 @@ namespace App.Billing {
             // Comments is the only column given Priority2.Urgent. RXVerification, Comments and
             // Status also pass a function that turns the raw value into the shown text.
             grd
-                .AddTextColumn(o => o.Id, column => SortSequenceColumnDescending(column), null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.TestCode, column => ConfigureCommentColumn(column), null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.TestName, column => SetNameColumnWidth(column), null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.ResultFormatted, column => ConfigureFieldColumn(column), null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.CuttFormatted, column => ConfigureStatusTextColumn(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Id, column => DelegateCache.Instance.SortSequenceColumnDescending(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.TestCode, column => DelegateCache.Instance.ConfigureCommentColumn(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.TestName, column => DelegateCache.Instance.SetNameColumnWidth(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.ResultFormatted, column => DelegateCache.Instance.ConfigureFieldColumn(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.CuttFormatted, column => DelegateCache.Instance.ConfigureStatusTextColumn(column), null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(o => o.Flag, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(o => o.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.RXVerification, column => DisableColumnFeatures(column), null, str => GetToxicologyText(str), null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Comments, column => ConfigureDateColumn(column), null, str => GetResultCommentText(str), null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(o => o.Status, column => AlignTestStatusColumn(column), null, status => GetTestStatusText(status), null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.OrderCode, column => HideNotesColumnForDetail(column), null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Sort, column => HideSequenceNumberColumn(column), null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(o => o.RXVerification, column => DelegateCache.Instance.DisableColumnFeatures(column), null, str => GetToxicologyText(str), null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Comments, column => DelegateCache.Instance.ConfigureDateColumn(column), null, str => GetResultCommentText(str), null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(o => o.Status, column => DelegateCache.Instance.AlignTestStatusColumn(column), null, status => GetTestStatusText(status), null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.OrderCode, column => DelegateCache.Instance.HideNotesColumnForDetail(column), null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Sort, column => DelegateCache.Instance.HideSequenceNumberColumn(column), null, null, null, null, false, Priority2.None, null, false);
         }
         /// <summary>
         /// Binds the grid to an empty list, configures its columns, shows the group panel and

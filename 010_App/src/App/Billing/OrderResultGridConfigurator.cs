@@ -133,8 +133,8 @@ namespace App.Billing
         /// These are computed once per type from the verification enum, as string keys for the
         /// consistent and inconsistent toxicology results.
         /// </summary>
-        private static readonly string consistentToxicologyKey = EnumExtensions.ValueToString(ToxicologyRxVerification.Yes, true);
-        private static readonly string inconsistentToxicologyKey = EnumExtensions.ValueToString(ToxicologyRxVerification.No, true);
+        private static readonly string consistentToxicologyKey = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.Yes, true);
+        private static readonly string inconsistentToxicologyKey = MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.No, true);
 
         #region Methods
 
@@ -268,7 +268,7 @@ namespace App.Billing
 
         private void InitializeOrderGrid()
         {
-            orderGrid = this.gridEditEntity.CreateGridEx<OrderDTO>(BuildMenu);
+            orderGrid = this.gridEditEntity.CreateGridBuilder<OrderDTO>(BuildMenu);
             this.gridEditEntity.RowSelected += HandleRowSelected;
             this.gridEditEntity.Reload += OnRefreshRequested;
             this.gridEditEntity.OnPrintClick(PrintSelectedOrders);
@@ -278,14 +278,14 @@ namespace App.Billing
 
         private void InitializeMicrobiologyGrid()
         {
-            fourthResultGrid = this.microbiologyGrid.CreateGridEx<OrderResultDTO>(ConfigureResultColumns);
+            fourthResultGrid = this.microbiologyGrid.CreateGridBuilder<OrderResultDTO>(ConfigureResultColumns);
             this.microbiologyGrid.RowSelected += UpdateUrinalysisTabTitle;
             this.microbiologyGrid.OnPrintClick(PrintUrinalysisResults);
         }
 
         private void InitializeToxicologyGrid()
         {
-            haematologyResults = this.pathologyGrid.CreateGridEx<OrderResultDTO>(ConfigureSorting);
+            haematologyResults = this.pathologyGrid.CreateGridBuilder<OrderResultDTO>(ConfigureSorting);
             haematologyResults.ResetLayout();
             this.pathologyGrid.RowSelected += UpdateSummaryTabTitle;
             this.pathologyGrid.OnPrintClick(PrintHaematologyResults);
@@ -293,7 +293,7 @@ namespace App.Billing
 
         private void InitializePathologyGrid()
         {
-            immunologyResults = this.pathologyGrid2.CreateGridEx<OrderResultDTO>(SortBySortOrder);
+            immunologyResults = this.pathologyGrid2.CreateGridBuilder<OrderResultDTO>(SortBySortOrder);
             immunologyResults.ResetLayout();
             this.pathologyGrid2.RowSelected += UpdateImmunologyTabTitle;
             this.pathologyGrid2.OnPrintClick(PrintImmunologyResults);

@@ -407,7 +407,7 @@ namespace App.Billing
             using (var form = new AdditionalFeeForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);
@@ -421,7 +421,7 @@ namespace App.Billing
             using (var form = new ProcedureForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);
@@ -435,7 +435,7 @@ namespace App.Billing
             using (var form = new TravelFeeForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);
@@ -449,7 +449,7 @@ namespace App.Billing
             using (var form = new OrganismEditForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);
@@ -463,7 +463,7 @@ namespace App.Billing
             using (var form = new SensitivityEditForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);
@@ -477,7 +477,7 @@ namespace App.Billing
             using (var form = new BillingRuleEditForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.Content.OpenRecord(id);
+                form.Content.SetSelectedRow(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);

@@ -19,8 +19,32 @@ internal partial class OrderSlotAssigner : GridForm
 {
 	private sealed partial class BarCodeCapture
 	{
+		public OrderSlotAssigner Form;
+
+		public MIVITIX.LIS.Zebra.Scanners.BarCode BarCode;
+
+		/// <summary>
+		/// Runs the barcode path below for this capture and returns when the slot is stored.
+		/// </summary>
+		internal Task ProcessBarCodeAsync()
+		{
+			var stateMachine = new BarCodeProcessStateMachine { Form = this, Builder = AsyncTaskMethodBuilder.Create(), State = -1 };
+			stateMachine.Builder.Start(ref stateMachine);
+			return stateMachine.Builder.Task;
+		}
+
 		private partial struct BarCodeProcessStateMachine : IAsyncStateMachine
 		{
+			public int State;
+
+			public AsyncTaskMethodBuilder Builder;
+
+			public BarCodeCapture Form;
+
+			private OrderService Service;
+
+			private TaskAwaiter Awaiter;
+
 			/// <summary>
 			/// Drives the barcode path: looks up the scanned order, stores it in the focused slot,
 			/// then refreshes the grid. State 0 means resuming after the slot assignment finished

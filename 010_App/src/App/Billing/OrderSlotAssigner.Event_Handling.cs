@@ -82,7 +82,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, false, false, ResourceStrings.GetString2(14725), null, false, false,
                                         ParentFormState.Locked);
 
-            selectedRack.LocationId = locationBus.LocationId;
+            selectedRack.SelectedId = locationBus.SelectedId;
             selectedRack.Direction = (FillingDirection)fillingDirectionGroup.EditValue;
             selectedRack.Active = statusSwitcher.Status == EntityStatus.Active;
 
@@ -139,12 +139,12 @@ namespace App.Billing
 
         private async void EnableControls()
         {
-            if (!firstLookup.LocationId.HasValue)
+            if (!firstLookup.SelectedId.HasValue)
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(395607), null, false, false,
                                         ParentFormState.Locked);
-            await LoadLocation(firstLookup.LocationId.Value);
+            await LoadLocation(firstLookup.SelectedId.Value);
             refreshButton.Enabled = true;
             clearButton.Enabled = true;
             SplashHelper.CloseSplash(true);
@@ -168,7 +168,7 @@ namespace App.Billing
                 ToDefaultValues();
                 return;
             }
-            locationBus.LocationId = selectedRack.LocationId;
+            locationBus.SelectedId = selectedRack.SelectedId;
             fillingDirectionGroup.EditValue = (int)selectedRack.Direction;
             // The slot list is wrapped in a binding list so later order changes show in the grid.
             slots = new BindingList<SlotDTO>(selectedRack.Slots);

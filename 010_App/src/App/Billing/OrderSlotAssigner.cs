@@ -48,9 +48,9 @@ namespace App.Billing
             this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
             this.statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.optionsGroup)).BeginInit();
             this.optionsGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fillingDirectionGroup.Properties)).BeginInit();
@@ -120,10 +120,10 @@ namespace App.Billing
             // 
             // headerPanel
             // 
-            this.headerPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.headerPanel.Appearance.Options.UseBackColor = true;
-            this.headerPanel.Margin = new System.Windows.Forms.Padding(9, 8, 9, 8);
-            this.headerPanel.Size = new System.Drawing.Size(1166, 4);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Margin = new System.Windows.Forms.Padding(9, 8, 9, 8);
+            this.HeaderPanel.Size = new System.Drawing.Size(1166, 4);
             // 
             // rightPanel
             // 
@@ -287,9 +287,9 @@ namespace App.Billing
             this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
             this.statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.headerPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.optionsGroup)).EndInit();
             this.optionsGroup.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.fillingDirectionGroup.Properties)).EndInit();

@@ -196,7 +196,7 @@ namespace App.Billing
         private IEnumerable<string> LoadSpecimens()
         {
             var specimens = FetchSpecimens();
-            currentPatient.SpecimenCollected = specimens.Select(t => t.SpecimenName)
+            currentPatient.SpecimenCollected = specimens.Select(t => t.Name)
                                                     .ToList();
             return currentPatient.SpecimenCollected;
         }
@@ -205,7 +205,7 @@ namespace App.Billing
         {
             var collectionSites = FetchCollectionSites();
             currentPatient.CollectionSites = collectionSites
-                                            .Select(t => t.SiteName)
+                                            .Select(t => t.Name)
                                             .ToList();
             return currentPatient.CollectionSites;
         }
@@ -214,7 +214,7 @@ namespace App.Billing
         {
             var lifeStages = FetchLifeStages();
             currentPatient.LifeStages = lifeStages
-                                            .Select(t => t.LifeStageCode)
+                                            .Select(t => t.Code)
                                             .ToList();
             return currentPatient.LifeStages;
         }

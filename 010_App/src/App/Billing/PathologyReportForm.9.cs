@@ -22,7 +22,7 @@ namespace App.Billing
             CalculateDocumentVariableEventArgs e)
         {
             var pathologyTemplateDocVariable = default(PathologyTemplateDocVariables);
-            if (!EnumHelper.TryStringToValue(e.VariableName, ref pathologyTemplateDocVariable))
+            if (!EnumHelper.TryStringToValue(e.VariableName, out pathologyTemplateDocVariable))
             {
                 return;
             }

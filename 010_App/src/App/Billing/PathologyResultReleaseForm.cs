@@ -13,6 +13,7 @@ namespace App.Billing
     using LIS.Express.Core.BarItems;
     using LIS.Express.Forms.Orders;
     using LIS.Services.Setting;
+    using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
     using MIVITIX.Core.BusinessLogic.Interfaces.Services.Results;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
@@ -20,6 +21,7 @@ namespace App.Billing
     using MIVITIX.Core.BusinessLogic.Utils;
     using MIVITIX.Core.DataTransferObjects.Results.Pathology;
     using MIVITIX.Core.Shared.Enums;
+    using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
     using System;
     using System.Collections.Generic;
@@ -342,7 +344,7 @@ namespace App.Billing
 
         protected override IEnumerable<ResultReleaseModel> GetResultEntries(IEnumerable<int> orderId)
         {
-            IResultServices services = ServiceFactory.Create<ResultPathologyServices>();
+            IResultServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultPathologyServices>();
 
             try
             {
@@ -363,7 +365,7 @@ namespace App.Billing
 
         protected override List<PatientOrderDto> CreateResultGroups(IEnumerable<int> orderId)
         {
-            using (IOrderServices services = ServiceFactory.Create<OrderServices>())
+            using (IOrderServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
             {
                 // The results are materialized inside the using block for the same reason: the
                 // services are disposed when it ends.
@@ -446,7 +448,7 @@ namespace App.Billing
 
         protected override IResultServices CreateResultServices()
         {
-            return ServiceFactory.Create<ResultPathologyServices>();
+            return GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultPathologyServices>();
         }
 
         protected override void Dispose(bool disposing)

@@ -163,7 +163,7 @@ namespace App.Billing
                         // not lost.
                         if (PromptForName(defaultName: NameTemplate))
                         {
-                            SaveAsync();
+                            BeforeSaveRichText();
                             DialogResult = DialogResult.OK;
                         }
                         else
@@ -191,7 +191,7 @@ namespace App.Billing
             if (!PromptForName(NameTemplate))
                 return;
 
-            SaveAsync();
+            BeforeSaveRichText();
 
             closeConfirmed = true;
 

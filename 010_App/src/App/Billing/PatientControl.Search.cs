@@ -8,6 +8,17 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<ClientSummary>> ConfigureCodeNameSort;
+            public static Action<GridColumnConfigurator<ClientSummary>> ApplyCodeNameOrder;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> ActiveDisplayHandler;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> DisplayNameHandler;
+            public static Action<GridColumnConfigurator<PatientModel2>> ConfigurePatientSort;
+            public static Action<GridColumnConfigurator<PatientModel2>> ApplyPatientSortOrder;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientCodeHandler;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientLastNameHandler;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientFirstNameHandler;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientBirthDateHandler;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientStatusHandler;
             internal void ApplyCodeNameSort(IDtoQuery2<ClientSummary> query)
             {
                 // The delegate is built once and stored in ConfigureCodeNameSort, so later calls

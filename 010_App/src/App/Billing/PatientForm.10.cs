@@ -56,7 +56,7 @@ namespace App.Billing
                     .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(a => a.Code, null, null, null, null)
                     .AddColumn<string>(a => a.Name, null, null, null, null)
-                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureClientColumn, null, null, null);
+                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 
@@ -71,7 +71,7 @@ namespace App.Billing
                     .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(a => a.Code, null, null, null, null)
                     .AddColumn<string>(a => a.Name, null, null, null, null)
-                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureUnitColumn, null, null, null);
+                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 
@@ -90,7 +90,7 @@ namespace App.Billing
                     .SetDisplayMember(ExpressionHelper.GetExpressionPath<SexualOrientationDTO, string>(a => a.Name))
                     .AddColumn<string>(a => a.Code, null, null, null, null)
                     .AddColumn<string>(a => a.Name, null, null, null, null)
-                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureOrientationColumn, null, null, null);
+                    .AddColumn<string>(a => a.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 

@@ -31,7 +31,7 @@ namespace App.Billing
                     .SetDisplayMember(ExpressionHelper.GetExpressionPath<GenderIdentityDTO, string>(f => f.Name))
                     .AddColumn<string>(f => f.Code, null, null, null, null)
                     .AddColumn<string>(f => f.Name, null, null, null, null)
-                    .AddColumn<string>(f => f.ActiveDisplay, DelegateCache.Instance.ConfigureGenderColumn, null, null, null);
+                    .AddColumn<string>(f => f.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 
@@ -69,7 +69,7 @@ namespace App.Billing
                     .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(f => f.ISOCode, DelegateCache.Instance.ConfigureCountryColumn, null, null, null)
                     .AddColumn<string>(f => f.Name, null, null, null, null)
-                    .AddColumn<string>(f => f.ActiveDisplay, DelegateCache.Instance.ConfigureCountryCodeColumn, null, null, null);
+                    .AddColumn<string>(f => f.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 
@@ -83,7 +83,7 @@ namespace App.Billing
                     .SetDisplayMember(ResourceStrings.GetString2(160931))
                     .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(u => u.Name, null, null, null, null)
-                    .AddColumn<string>(u => u.ActiveDisplay, DelegateCache.Instance.ConfigureLanguageColumn, null, null, null);
+                    .AddColumn<string>(u => u.ActiveDisplay, DelegateCache.Instance.ConfigureActiveDisplayColumn, null, null, null);
             }
         }
 

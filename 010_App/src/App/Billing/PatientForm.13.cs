@@ -101,7 +101,7 @@ namespace App.Billing
 
         private async Task LoadInvoiceAddressAsync()
         {
-            var capture = new ClientIdCapture { Owner = this, ClientId = clientContext.ClientId };
+            var capture = new ClientIdCapture { Owner = this, ClientId = clientContext.SelectedId };
             // Both a selected client and the checked box are needed; otherwise the addresses are
             // cleared.
             if (capture.ClientId.HasValue && invoiceAddressCheck.Checked)

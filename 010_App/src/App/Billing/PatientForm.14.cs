@@ -39,11 +39,11 @@ namespace App.Billing
             job.comment = new PatientCommentDTO
             {
                 Id = SelectedId.Value,
-                RequisitionsComment = busyIndicator.GetFieldText(ResourceStrings.GetString2(304687)),
-                OrderEntryAlert = busyIndicator.GetFieldText(ResourceStrings.GetString2(281691)),
-                StatementsComment = busyIndicator.GetFieldText(ResourceStrings.GetString2(304726)),
-                InvoicesComment = busyIndicator.GetFieldText(ResourceStrings.GetString2(304761)),
-                OtherComment = busyIndicator.GetFieldText(ResourceStrings.GetString2(281722))
+                RequisitionsComment = busyIndicator.GetFieldValue(ResourceStrings.GetString2(304687)),
+                OrderEntryAlert = busyIndicator.GetFieldValue(ResourceStrings.GetString2(281691)),
+                StatementsComment = busyIndicator.GetFieldValue(ResourceStrings.GetString2(304726)),
+                InvoicesComment = busyIndicator.GetFieldValue(ResourceStrings.GetString2(304761)),
+                OtherComment = busyIndicator.GetFieldValue(ResourceStrings.GetString2(281722))
             };
             // Saving runs off the UI thread so the splash keeps repainting; the comment values are
             // read from the fields on the UI thread before this.
@@ -74,7 +74,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 loader = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await loader.ShowRequisitionAsync(SelectedId.Value, this);
+                await loader.ShowActiveOrdersWorkFlow(this, SelectedId.Value);
             }
         }
 
@@ -89,7 +89,7 @@ namespace App.Billing
             using (ExpressOrderRequisitionForm scheduleLoader = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await scheduleLoader.LoadRequisitionAsync(SelectedId.Value, null);
+                await scheduleLoader.ShowRequisitionAsync(SelectedId.Value, null);
             }
         }
 

@@ -275,7 +275,7 @@ namespace App.Billing
                                     ReviewStage.Submitted, MessageBoxButtons.YesNo, "", this, SwitchState.Off) ==
                                 DialogResult.Yes)
                             {
-                                SplashHelper.ShowSplash(this, true, true,
+                                SplashHelper.ShowSplashForm(this, true, true,
                                     ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791),
                                     false, false, ParentFormState.Locked);
 

@@ -163,11 +163,11 @@ namespace App.Billing
             /// </summary>
             internal void BindCommentFields()
             {
-                page.busyIndicator.SetFieldValue(ResourceStrings.GetString2(304687), comments.RequisitionsComment);
-                page.busyIndicator.SetFieldValue(ResourceStrings.GetString2(281691), comments.OrderEntryAlert);
-                page.busyIndicator.SetFieldValue(ResourceStrings.GetString2(304726), comments.StatementsComment);
-                page.busyIndicator.SetFieldValue(ResourceStrings.GetString2(304761), comments.InvoicesComment);
-                page.busyIndicator.SetFieldValue(ResourceStrings.GetString2(281722), comments.OtherComment);
+                page.busyIndicator.SetField(ResourceStrings.GetString2(304687), comments.RequisitionsComment);
+                page.busyIndicator.SetField(ResourceStrings.GetString2(281691), comments.OrderEntryAlert);
+                page.busyIndicator.SetField(ResourceStrings.GetString2(304726), comments.StatementsComment);
+                page.busyIndicator.SetField(ResourceStrings.GetString2(304761), comments.InvoicesComment);
+                page.busyIndicator.SetField(ResourceStrings.GetString2(281722), comments.OtherComment);
             }
         }
         private sealed class SelectedIdHolder

@@ -282,7 +282,7 @@ namespace App.Billing
             this.RefreshReport();
 
             // titleEdit starts with a generated code instead of being left blank.
-            this.titleEdit.Text = this.GenerateRandomCode();
+            this.titleEdit.Text = GenerateRandomCode();
 
             this.ConfigureGenderEditor();
             this.LoadEthnicityItems();

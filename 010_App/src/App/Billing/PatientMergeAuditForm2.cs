@@ -61,7 +61,7 @@ namespace App.Billing
             // hidden by HideBarItems.
             grid.ApplyBarItemVisibility(UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Never : BarItemVisibility.Always, new string[] { ResourceStrings.GetString2(159656) });
             // All entity statuses are listed, so audit entries are not filtered by status.
-            grid.EntityStatusSelection = EntityStatus.All;
+            grid.EntityStatusSelection = EntityStatus.Both;
         }
 
         /// <summary>

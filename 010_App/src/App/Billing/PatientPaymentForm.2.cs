@@ -115,7 +115,7 @@ namespace App.Billing
         private Task<IList<PaymentPatientDTO>> GetInvoicesInfoAsync(IList<int> ids) =>
             Task.Run(() =>
             {
-                var results = new PaymentPatientService().GetInvoicesInfo(ids);
+                var results = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientService>().GetInvoicesInfo(ids);
                 return results;
             });
 
@@ -215,9 +215,9 @@ namespace App.Billing
             var resultTable = patients.GetVisibleRows();
             var invoiceIdsTable = service.GetInvoicesInfo(resultTable.Select(invoice => invoice.Id).ToList());
             // Rows whose remaining balance no longer exceeds the paid amount are dropped. This
-            // filter runs before the rows returned by the service are removed.
-            patients.FilterRows(invoice => invoice.RemainingBalance > invoice.PaidAmount);
-            patients.RemoveRow(invoiceIdsTable);
+            // filter runs before the rows returned by the service are added.
+            patients.FilterRows(invoice => invoice.Balance > invoice.Payment);
+            patients.AddRange(invoiceIdsTable);
             patients.ResetLayout();
 
             // In receipt mode the inputs are kept so the receipt can still read them.

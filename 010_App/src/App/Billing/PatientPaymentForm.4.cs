@@ -59,7 +59,7 @@ namespace App.Billing
 
                         // Maps the invoices of every row from GetRows to their orders. One comment
                         // is then added to all of those orders in a single call.
-                        var orderIdsFromInvoces = invoiceService.GetOrderByInvoiceIds(PaymentPatientDtos.Select(dto => dto.InvoiceId));
+                        var orderIdsFromInvoces = invoiceService.GetOrderByInvoiceIds(PaymentPatientDtos.Select(dto => dto.Id));
 
                         int? employee = UserAuthenticator.CurrentUserId;
 
@@ -219,9 +219,8 @@ namespace App.Billing
             }
 
             UpdatePanelVisibility(this, new EventArgs());
-            // The invoices already carried by this payment are removed from the grid, so they are
-            // not offered a second time.
-            patients.RemoveRow(paymentInfoDto.ListInvoices);
+            // The invoices already carried by this payment are added to the grid.
+            patients.AddRange(paymentInfoDto.ListInvoices);
             patients.ResetLayout();
         }
 

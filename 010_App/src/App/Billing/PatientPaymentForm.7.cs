@@ -38,7 +38,7 @@ namespace App.Billing
         // one's invoice is shown.
         if (!this.patients.GetRowIds().Any<int>())
           return;
-        SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(this.patients.GetRowIds().First<int>()))
         {
           // The splash is closed before the modal dialog so it does not stay over the invoice
@@ -73,18 +73,18 @@ namespace App.Billing
         if (!this.allowEmptySelection)
           paymentPatientDtoList = this.patients.GetRows().ToList<PaymentPatientDTO>();
         else
-          paymentPatientDtoList = this.patients.GetAllItems().ToList<PaymentPatientDTO>();
+          paymentPatientDtoList = this.patients.GetVisibleRows().ToList<PaymentPatientDTO>();
         posting.Payments = paymentPatientDtoList;
         // This path only saves all payments and returns; the button stays disabled and inputs are
         // not reset or locked.
         if (this.allowEmptySelection)
         {
-          SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+          SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
           await Task.Run(posting.SaveAllPayments);
           SplashHelper.CloseSplash(true);
           return;
         }
-        SplashHelper.ShowSplash(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
         // On failed validation the button is re-enabled and the splash is closed below; nothing is
         // saved.
         if (!this.ValidatePaymentInput())
@@ -118,7 +118,7 @@ namespace App.Billing
           // Order matters: inputs are reset, the payment processed, then inputs locked and
           // PostPayment set.
           this.ResetInputFields();
-          await this.ProcessPaymentAsync();
+          await this.LoadPaymentPatientsAsync();
           this.LockInputFields();
           this.PostPayment = true;
         }

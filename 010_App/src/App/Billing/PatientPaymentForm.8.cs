@@ -35,7 +35,7 @@ namespace App.Billing
 
             // These are patient IDs, not transaction IDs, so several invoices for the same patient
             // give repeated values.
-            List<int> ids = selectedTransactions.Select(transaction => transaction.PatientID).ToList();
+            List<int> ids = selectedTransactions.Select(transaction => transaction.PatientId.Value).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             List<int> availableIds = await ResolveIdsAsync(ids);

@@ -18,7 +18,7 @@ namespace App.Billing
             FilterState state = new FilterState();
             // Ids already in the grid are dropped, so only unknown patients are fetched; an empty
             // result returns before any splash is shown.
-            state.MissingIds = ids.Except(this.patients.GetVisibleRows().Select(i => i.PaymentPatientID)).ToList();
+            state.MissingIds = ids.Except(this.patients.GetVisibleRows().Select(i => i.Id)).ToList();
             if (!state.MissingIds.Any())
                 return;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -34,7 +34,7 @@ namespace App.Billing
         {
             RefreshContext context = new RefreshContext();
             context.Owner = this;
-            List<int> missingIds = ids.Except(this.patients.GetVisibleRows().Select(i => i.PaymentPatientID)).ToList();
+            List<int> missingIds = ids.Except(this.patients.GetVisibleRows().Select(i => i.Id)).ToList();
             if (!missingIds.Any())
                 return;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -76,7 +76,7 @@ namespace App.Billing
         public async void ScanningPB(BarCode barCode)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            int[] _ids = this.patients.GetVisibleRows().Select(q => q.PaymentPatientID).ToArray();
+            int[] _ids = this.patients.GetVisibleRows().Select(q => q.Id).ToArray();
             await this.ProcessIdsAsync(_ids);
             SplashHelper.CloseSplash(true);
         }

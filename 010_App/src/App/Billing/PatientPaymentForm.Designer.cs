@@ -90,7 +90,7 @@ namespace App.Billing
             this.postButton.Size = new System.Drawing.Size(121, 23);
             this.postButton.TabIndex = 1;
             this.postButton.Text = "LabelSaveInvoice";
-            this.postButton.Click += new System.EventHandler(this.OnPaymentChangedAsync);
+            this.postButton.Click += (sender, e) => this.SubmitPayment();
             // 
             // addButton
             // 
@@ -103,7 +103,7 @@ namespace App.Billing
             this.addButton.Size = new System.Drawing.Size(107, 23);
             this.addButton.TabIndex = 0;
             this.addButton.Text = "LabelFilter";
-            this.addButton.Click += new System.EventHandler(this.OnSelectionChangedAsync);
+            this.addButton.Click += (sender, e) => this.SearchTransactions();
             // 
             // gridPanel
             // 

@@ -147,11 +147,11 @@ namespace App.Billing
 
         private void InitializeGrid()
         {
-            patients = paymentGrid.CreatePresenter<PaymentPatientDTO>(BuildPaymentGrid);
+            patients = paymentGrid.CreateGridBuilder<PaymentPatientDTO>(BuildPaymentGrid);
             List<EnumItem> filterItems = Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>()
                 .Select(CreateInvoiceTypeItem)
                 .ToList();
-            paymentGrid.LoadFilterItems(filterItems, 0);
+            paymentGrid.SetFilterItems(filterItems, 0);
             paymentGrid.RowSelected += OnRowSelected;
             paymentGrid.FilterChanged += FilterTypeChanged;
             patients.SetGuard(IsRowChangeCancelled);

@@ -55,7 +55,7 @@ namespace App.Billing
         {
             // The presenter is assigned before the RowSelected handler is attached, because that
             // handler calls it.
-            this.gridPresenter = this.PatientsGridEditEntity.CreateGridPresenter<PatientPickerDTO>(this.ConfigureGridView);
+            this.gridPresenter = this.PatientsGridEditEntity.CreateGridBuilder<PatientPickerDTO>(this.ConfigureGridView);
             this.PatientsGridEditEntity.RowSelected += PatientsGridEditEntity_RowSelected;
         }
 

@@ -11,6 +11,10 @@ namespace App.Billing
     {
         private sealed partial class BindingContext
         {
+            public PayerEditorBinder Catalog;
+            public System.Linq.IQueryable<BillingPayer> Payers;
+            public System.Func<System.Linq.IQueryable<BillingPayer>, System.Linq.IQueryable<PayerDTO>> PayerProjection;
+
             /// <summary>
             /// Binds payer rows through their DTO projection with multi-select on, and sets up the
             /// Code, Name and StatusFormatted columns in that order. Only Code and StatusFormatted

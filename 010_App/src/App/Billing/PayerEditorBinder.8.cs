@@ -32,23 +32,23 @@ namespace App.Billing
                     .OnEntityChanged(new Action<BillingPayer>(Scope.Source.Save))
 
                     .BindControl(m => m.Code, Scope.Source.codeEdit, "", false, "", false, false)
-                    .BindValue<string, AdvancedTextEdit>(m => m.Code, Scope.Source.codeEdit, DelegateCache.Instance.GetPayerRefText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.Code, Scope.Source.codeEdit, DelegateCache.Instance.GetEditorText)
 
-                    .BindValue<string, AdvancedTextEdit>(m => m.ClearingHouseCode, Scope.Source.clearingHouseCodeEdit, DelegateCache.Instance.GetPayerDescText)
-                    .BindValue<string, AdvancedTextEdit>(m => m.Name, Scope.Source.nameEdit, DelegateCache.Instance.GetPayerContactText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.ClearingHouseCode, Scope.Source.clearingHouseCodeEdit, DelegateCache.Instance.GetEditorText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.Name, Scope.Source.nameEdit, DelegateCache.Instance.GetEditorText)
 
-                    .BindValue<string, AdvancedTextEdit>(m => m.ShortName, Scope.Source.shortNameEdit, DelegateCache.Instance.GetPayerTaxIdText)
-                    .BindValue<bool, CheckEdit>(m => m.AcceptAssingment, Scope.Source.acceptAssignmentCheck, DelegateCache.Instance.IsPayerVisible)
-                    .BindValue<int?, ExpressAddressControl>(m => m.ZipCodeId, Scope.Source.addressControl, DelegateCache.Instance.GetPayerZipIdAlt)
-                    .BindValue<string, ExpressAddressControl>(m => m.ZipCodeExtra, Scope.Source.addressControl, DelegateCache.Instance.GetPayerZipExtraAlt)
-                    .BindValue<int?, ExpressAddressControl>(m => m.CityId, Scope.Source.addressControl, DelegateCache.Instance.GetPayerCityKeyAlt)
-                    .BindValue<int?, ExpressAddressControl>(m => m.StateId, Scope.Source.addressControl, DelegateCache.Instance.GetPayerStateKeyAlt)
-                    .BindValue<int?, ExpressAddressControl>(m => m.CountryId, Scope.Source.addressControl, DelegateCache.Instance.GetPayerCountryKeyAlt)
-                    .BindValue<string, AdvancedTextEdit>(m => m.Phone, Scope.Source.phoneEdit, DelegateCache.Instance.GetPayerLabelAlt)
-                    .BindValue<string, AdvancedTextEdit>(m => m.Fax, Scope.Source.faxEdit, DelegateCache.Instance.GetPayerTitleAlt)
-                    .BindValue<string, AdvancedTextEdit>(m => m.ProviderId, Scope.Source.providerIdEdit, DelegateCache.Instance.GetPayerSubtitleAlt)
-                    .BindValue<string, AdvancedTextEdit>(m => m.ProviderPlan, Scope.Source.providerPlanEdit, DelegateCache.Instance.GetPayerFooterAlt)
-                    .OnQueryBuilt(ApplyFormatting ?? (ApplyFormatting = BuildPayerGrid));
+                    .BindValue<string, AdvancedTextEdit>(m => m.ShortName, Scope.Source.shortNameEdit, DelegateCache.Instance.GetEditorText)
+                    .BindValue<bool, CheckEdit>(m => m.AcceptAssingment, Scope.Source.acceptAssignmentCheck, DelegateCache.Instance.IsChecked)
+                    .BindValue<int?, ExpressAddressControl>(m => m.ZipCodeId, Scope.Source.addressControl, DelegateCache.Instance.GetZipCodeId)
+                    .BindValue<string, ExpressAddressControl>(m => m.ZipCodeExtra, Scope.Source.addressControl, DelegateCache.Instance.GetZipCodeExtra)
+                    .BindValue<int?, ExpressAddressControl>(m => m.CityId, Scope.Source.addressControl, DelegateCache.Instance.GetCityId)
+                    .BindValue<int?, ExpressAddressControl>(m => m.StateId, Scope.Source.addressControl, DelegateCache.Instance.GetStateId)
+                    .BindValue<int?, ExpressAddressControl>(m => m.CountryId, Scope.Source.addressControl, DelegateCache.Instance.GetCountryId)
+                    .BindValue<string, AdvancedTextEdit>(m => m.Phone, Scope.Source.phoneEdit, DelegateCache.Instance.GetEditorText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.Fax, Scope.Source.faxEdit, DelegateCache.Instance.GetEditorText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.ProviderId, Scope.Source.providerIdEdit, DelegateCache.Instance.GetEditorText)
+                    .BindValue<string, AdvancedTextEdit>(m => m.ProviderPlan, Scope.Source.providerPlanEdit, DelegateCache.Instance.GetEditorText)
+                    .OnQueryBuilt(ApplyFormatting ?? (ApplyFormatting = new BindingContext { Catalog = Scope.Source, Payers = Payers, PayerProjection = ProjectPayers }.BuildPayerGrid));
             }
         }
     }

@@ -30,12 +30,12 @@ namespace App.Billing
                 var results = await Task.Run(GetPayerComments);
 
                 // Clears the previous payer's values before filling in the new ones.
-                buttonBar.Reset();
+                buttonBar.ClearComments();
 
-                buttonBar.SetValue(ResourceStrings.GetString2(281691), results.OrderEntryAlert);
-                buttonBar.SetValue(ResourceStrings.GetString2(17804), results.Comments);
+                buttonBar.SetField(ResourceStrings.GetString2(281691), results.OrderEntryAlert);
+                buttonBar.SetField(ResourceStrings.GetString2(17804), results.Comments);
 
-                buttonBar.ApplyChanges();
+                buttonBar.RefreshBadge();
             }
         }
 
@@ -49,8 +49,8 @@ namespace App.Billing
             var payerCommentsDTO = new PayerCommentsDTO()
             {
                 Id = SelectedId.Value,
-                Comments = buttonBar.GetValue(ResourceStrings.GetString2(17804)),
-                OrderEntryAlert = buttonBar.GetValue(ResourceStrings.GetString2(281691))
+                Comments = buttonBar.GetFieldValue(ResourceStrings.GetString2(17804)),
+                OrderEntryAlert = buttonBar.GetFieldValue(ResourceStrings.GetString2(281691))
 
             };
 

@@ -86,9 +86,9 @@ namespace App.Billing
             LoadBillTypes();
 
             FormHelpSection = ErrorCode.Code92;
-            // Every save from the toolbar first goes through OnToolbarActionAsync, which can stop
-            // it before anything is written.
-            buttonBar.BeforeSave += OnToolbarActionAsync;
+            // The comments dialog opens on the payer's stored comments (OnLoadComments) and its OK
+            // saves them (OnSaveComments).
+            buttonBar.BeforeSave += OnLoadComments;
             buttonBar.WithTypeComment(TypeComment.TabComment);
             // Both ordering registrations use empty captions, so only the selected payer property
             // tells the order entry alert apart from the comments.
@@ -99,8 +99,8 @@ namespace App.Billing
             // focus, so they never act on a form in the background.
             Activated += EnableOptions;
             Deactivate += DisableOptions;
-            // After a save the form asks for a refresh, so the grid shows the stored values.
-            buttonBar.AfterSave += OnRefreshRequestedAsync;
+            // After OK in the comments dialog the comments are stored.
+            buttonBar.AfterSave += OnSaveComments;
         }
 
         /// <summary>
@@ -120,20 +120,20 @@ namespace App.Billing
             var scope = new PayerBindingScope();
             scope.Scope = createContext;
             InitializeComponent();
-            scope.ProjectPayers = DelegateCache.Instance.SelectPayerDtosFiltered;
+            scope.ProjectPayers = DelegateCache.Instance.SelectPayerDtos;
             scope.Payers = payerService.GetAllEntities();
             LoadGrid<BillingPayer, PayerDTO>(DelegateCache.Instance.SortPayers, scope.ConfigurePayerBindings, null, false, true);
             LoadBillTypes();
 
             FormHelpSection = ErrorCode.Code92;
-            buttonBar.BeforeSave += OnToolbarActionAsync;
+            buttonBar.BeforeSave += OnLoadComments;
             buttonBar.WithTypeComment(TypeComment.TabComment);
             buttonBar.WithOrdering<BillingPayer>(qry => qry.OrderEntryAlert, "", "");
             buttonBar.WithOrdering<BillingPayer>(qry => qry.Comments, "", "");
 
             Activated += EnableOptions;
             Deactivate += DisableOptions;
-            buttonBar.AfterSave += OnRefreshRequestedAsync;
+            buttonBar.AfterSave += OnSaveComments;
 
             // Only the first id is used here; an empty sequence gives 0.
             Content.SetCount(scope.Scope.Ids.FirstOrDefault());

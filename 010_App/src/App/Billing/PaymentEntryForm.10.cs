@@ -14,7 +14,7 @@ namespace App.Billing
 
         private async Task Initialize()
         {
-            SplashHelper.ShowSplashForm(this, true, true, LISDictionary.DES_Loading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
             var context = new ClientLoadContext();
             using (context.Service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentClientService>())
             {
@@ -25,10 +25,10 @@ namespace App.Billing
                 var paymentClients = (await Task.Run(() => context.Fetch())).Where(DelegateCache.Instance.HasPositiveNetBalance).ToList();
                 // Rows matched by the fetch are removed before the fresh ones are added, so a
                 // client already in the grid is not listed twice.
-                paymentGrid.RemoveRows(context.Matches);
-                paymentGrid.AddRows(paymentClients);
+                paymentGrid.FilterRows(context.Matches);
+                paymentGrid.AddRange(paymentClients);
                 gridEditor.UnSelectAllRow();
-                paymentGrid.RefreshData();
+                paymentGrid.RefreshView();
                 // Inputs are kept while an adjustment is in progress.
                 if (!isAdjusting) ResetInputs();
                 SplashHelper.CloseSplash(true);
@@ -46,7 +46,7 @@ namespace App.Billing
         private async void FilterTransactions()
         {
             var context = new FilterContext { Owner = this };
-            SplashHelper.ShowSplashForm(this, true, true, LISDictionary.DES_Loading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
             context.Ids = await Task.Run(() => context.Load());
             // The window lists only transactions whose id was loaded above.
             using (var form = new BillingTransactionsForm(false, t => context.Ids.Contains(t.Id), true, false, BillingTransactionsForm.FormKinds.Off, false, null))

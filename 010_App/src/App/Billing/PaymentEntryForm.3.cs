@@ -193,8 +193,8 @@ namespace App.Billing
 			// this handler before the fields are shown.
 			UpdatePaymentPanels(this, new EventArgs());
 
-			// Invoices listed in the DTO are removed from the grid.
-			paymentGrid.RemoveRow(dto.ListInvoices);
+			// Invoices listed in the DTO are added to the grid.
+			paymentGrid.AddRange(dto.ListInvoices);
 
 			paymentGrid.ResetLayout();
 		}

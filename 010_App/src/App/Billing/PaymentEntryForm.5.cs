@@ -36,11 +36,11 @@ namespace App.Billing {
               Name = "RemovePayment", 
               Caption = "Remove", 
               Image = global::LIS.Properties.Resources.Minus, 
-              ClickEvent = this.OnSaveClickAsync}).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
+              ClickEvent = this.RemoveUnpaidButton_Click}).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
               Name = "EditPayment", 
               Caption = "Edit", 
               Image = global::LIS.Properties.Resources.edit_oclimg16, 
-              ClickEvent = this.OnCancelClickAsync}).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
+              ClickEvent = this.InvoiceButton_Click}).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
               Name = "Grand_Total_By_Code", 
               Caption = "Grand total by Code", 
               ClickEvent = this.WriteOffBalances}).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
@@ -64,7 +64,7 @@ namespace App.Billing {
                   Name = "Attachment", 
                   Caption = "Attachment", 
                   Image = global::LIS.Properties.Resources.Attachment, 
-                  ClickEvent = this.OnEmailItemClickAsync}, 
+                  ClickEvent = this.DocumentsButton_Click}, 
                 new LIS.Express.Core.BarItems.LISBarItem() {
                   Name = "Transactions", 
                   Caption = "Transactions", 

@@ -50,7 +50,7 @@ namespace App.Billing
         {
             var loadedFilter = new LoadedIdFilter();
 
-            IEnumerable<PaymentClientDTO> selected = paymentGrid.GetSelectedPayments();
+            IEnumerable<PaymentClientDTO> selected = paymentGrid.GetRows();
             // unpaid holds the selected invoices for which HasPaymentOrCredit returns true,
             // despite its name.
             IEnumerable<PaymentClientDTO> unpaid = selected.Where(payment => DelegateCache.Instance.HasPaymentOrCredit(payment));
@@ -66,13 +66,13 @@ namespace App.Billing
                 var paidSelection = new PaidInvoiceSelection();
                 // The ids come from the whole current selection, mapped through GetOwnerId, not
                 // only from the invoices flagged above.
-                paidSelection.Ids = paymentGrid.GetSelectedPayments().Select(payment => DelegateCache.Instance.GetOwnerId(payment)).ToList();
+                paidSelection.Ids = paymentGrid.GetRows().Select(payment => DelegateCache.Instance.GetOwnerId(payment)).ToList();
 
-                paymentGrid.RemovePayments(paidSelection.MatchesId);
+                paymentGrid.FilterRows(paidSelection.MatchesId);
 
-                await ProcessIdsAsync(paidSelection.Ids);
+                await ProcessIds(paidSelection.Ids);
 
-                paymentGrid.RefreshDataSource();
+                paymentGrid.RefreshView();
                 LockEditing();
             }
             else
@@ -81,11 +81,11 @@ namespace App.Billing
                 // drive both the grid removal and ProcessIdsAsync.
                 loadedFilter.Ids = remaining.Select(payment => DelegateCache.Instance.GetTargetId(payment)).ToList();
 
-                paymentGrid.RemovePayments(loadedFilter.MatchesId);
+                paymentGrid.FilterRows(loadedFilter.MatchesId);
 
-                await ProcessIdsAsync(loadedFilter.Ids);
+                await ProcessIds(loadedFilter.Ids);
 
-                paymentGrid.RefreshDataSource();
+                paymentGrid.RefreshView();
 
                 // Editing is locked only once nothing is left selected.
                 if (!paymentGrid.GetRowIds().Any())
@@ -104,8 +104,8 @@ namespace App.Billing
             // In adjusting mode every grid row is sent to Update; otherwise only the selected rows
             // are posted.
             poster.Payments = !isAdjusting
-                ? paymentGrid.GetSelectedPayments().ToList()
-                : paymentGrid.GetPayments().ToList();
+                ? paymentGrid.GetRows().ToList()
+                : paymentGrid.GetVisibleRows().ToList();
 
             applyButton.Enabled = false;
 
@@ -152,10 +152,10 @@ namespace App.Billing
                         await Task.Run(() => report.ExportReport());
                     }
 
-                    // The inputs are reset before InitializeAsync reloads the data, and
+                    // The inputs are reset before Initialize reloads the data, and
                     // PostPayment is set only after a validated post.
                     ResetInputs();
-                    await InitializeAsync();
+                    await Initialize();
                     LockEditing();
                     PostPayment = true;
                 }

@@ -30,7 +30,7 @@ namespace App.Billing
                 DialogResult res = WinFormsHelpers.ShowDialogTracked(f, this);
                 searchData = f.GetSelectedTransactions().ToList();
             }
-            List<int> transactionIds = searchData.Select(x => x.TransactionID).ToList();
+            List<int> transactionIds = searchData.Select(x => x.Id).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, SplashScreenDescription.Plugins, null, false, false, ParentFormState.Locked);
 
@@ -71,14 +71,15 @@ namespace App.Billing
                 ShowInvoiceConcurrenceWarning(lockedTransactions);
             }
 
-            await Task.Run(() => GetLockedIds(codeTransactionIds));
+            // The ids kept are locked for this form (the locks are released as invoices leave it).
+            await Task.Run(() => ownedResources.AcquireLocks<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(codeTransactionIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice));
 
             return codeTransactionIds;
         }
 
         private async Task<Dictionary<int, string>> LoadInvoiceNamesAsync(IEnumerable<int> transactionIds)
         {
-            return await Task.Run(() => GetLockedNames(transactionIds));
+            return await Task.Run(() => ownedResources.GetLockOwners<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(transactionIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice));
         }
 
         /// <summary>

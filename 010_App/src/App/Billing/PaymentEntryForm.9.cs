@@ -83,8 +83,8 @@ namespace App.Billing
 
             // Every loaded row's VisitID is passed, including repeats if the grid holds several
             // rows per visit.
-            var paymentIds = paymentGrid.GetPayments().Select(p => p.VisitID).ToArray();
-            await ProcessIdsAsync(paymentIds);
+            var paymentIds = paymentGrid.GetVisibleRows().Select(p => p.VisitID).ToArray();
+            await ProcessIds(paymentIds);
 
             SplashHelper.CloseSplash(true);
         }
@@ -93,7 +93,7 @@ namespace App.Billing
         {
             // Only ids not already in the grid are fetched, so rescanning the same barcode adds no
             // duplicate rows; an empty or fully loaded list returns before any splash is shown.
-            var missingIds = paymentIds.Except(paymentGrid.GetPayments().
+            var missingIds = paymentIds.Except(paymentGrid.GetVisibleRows().
                 Select(p => p.VisitID)).ToList();
 
             if (!missingIds.Any())
@@ -109,7 +109,7 @@ namespace App.Billing
             InvokeOnUiThread3(() =>
             {
                 paymentGrid.InitializingData(payments);
-                paymentGrid.RefreshPayments();
+                paymentGrid.RefreshView();
             });
 
             SplashHelper.CloseSplash(true);
@@ -119,7 +119,7 @@ namespace App.Billing
         {
             // Same filtering as RefreshInvoicesAsync: only ids missing from the grid are looked
             // up.
-            var scanNotLogon = visitIds.Except(paymentGrid.GetPayments().
+            var scanNotLogon = visitIds.Except(paymentGrid.GetVisibleRows().
                 Select(p => p.VisitID)).ToList();
 
             if (!scanNotLogon.Any())
@@ -132,7 +132,7 @@ namespace App.Billing
             var offlineVisitIds = await Task.Run(() => PaymentManager.Default.GetOfflineVisitIds(scanNotLogon));
 
             paymentGrid.InitializingData(offlineVisitIds);
-            paymentGrid.RefreshPayments();
+            paymentGrid.RefreshView();
 
             SplashHelper.CloseSplash(true);
         }

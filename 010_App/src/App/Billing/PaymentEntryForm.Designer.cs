@@ -94,7 +94,7 @@ namespace App.Billing
             this.applyButton.Size = new System.Drawing.Size(121, 23);
             this.applyButton.TabIndex = 1;
             this.applyButton.Text = "Revert";
-            this.applyButton.Click += new System.EventHandler(this.OnRefreshAsync);
+            this.applyButton.Click += new System.EventHandler(this.ApplyButton_Click);
             // 
             // autoAllocateButton
             // 
@@ -107,7 +107,7 @@ namespace App.Billing
             this.autoAllocateButton.Size = new System.Drawing.Size(107, 23);
             this.autoAllocateButton.TabIndex = 0;
             this.autoAllocateButton.Text = "Search";
-            this.autoAllocateButton.Click += new System.EventHandler(this.OnLoadAsync);
+            this.autoAllocateButton.Click += new System.EventHandler(this.simpleButtonStart_Click);
             // 
             // checksumPanel
             // 

@@ -189,13 +189,13 @@ namespace App.Billing
 
         private void InitializePaymentClients()
         {
-            paymentGrid = this.gridEditor.AttachDataSource<PaymentClientDTO>(BuildPaymentMenu);
+            paymentGrid = this.gridEditor.CreateGridBuilder<PaymentClientDTO>(BuildPaymentMenu);
 
             var enums = Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>();
             var comboBoxItemCollection = enums.Select(item => new EnumItem(item)).ToList();
 
             // Index 0 makes the first filter value the default selection.
-            this.gridEditor.AttachComboBoxDataSource(comboBoxItemCollection, 0);
+            this.gridEditor.SetFilterItems(comboBoxItemCollection, 0);
 
             this.gridEditor.RowSelected += OnClientRowSelected;
             this.gridEditor.ValueChanged += OnFilterChanged;

@@ -21,7 +21,7 @@ namespace App.Billing
         private async void OpenOrderTransactions()
         {
             var loader = new OrderTransactionLoader();
-            loader.Insurance = InvoiceList.LoadPayments().FirstOrDefault();
+            loader.Insurance = InvoiceList.GetRows().FirstOrDefault();
 
             // Placeholder texts in the order code mean there is no real order, so nothing opens
             // and no splash is shown.
@@ -72,7 +72,7 @@ namespace App.Billing
 
         private async void ScanSelectedOrders()
         {
-            List<PaymentInsuranceDTO> list = InvoiceList.LoadPayments().ToList();
+            List<PaymentInsuranceDTO> list = InvoiceList.GetRows().ToList();
 
             if (!list.Any())
                 return;

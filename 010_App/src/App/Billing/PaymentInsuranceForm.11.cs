@@ -69,8 +69,8 @@ namespace App.Billing
                 {
                     foreach (PaymentInsuranceDTO paymentInsuranceDTO in paymentInsuranceDTOs)
                     {
-                        InvoiceList.FilterRows(x => x.PK.Equals(
-                            paymentInsuranceDTO.PK));
+                        InvoiceList.FilterRows(x => x.Id.Equals(
+                            paymentInsuranceDTO.Id));
                     }
 
                     InvoiceList.InformationOriginatedInterface(paymentInsuranceDTOs
@@ -97,7 +97,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             int[] ids = InvoiceList.GetInformationOriginatedInterface().Select(x => x.PK).ToArray();
-            await ShowErrorsAsync(ids);
+            await ReleaseInvoiceLocksAsync(ids);
 
             SplashHelper.CloseSplash(true);
         }
@@ -112,7 +112,7 @@ namespace App.Billing
                 using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>()
                     .Create<OrderService>())
                 {
-                    int? orderId = await Task.Run(() => orderService.GetOrderId(paymentInsuranceDTO));
+                    int? orderId = paymentInsuranceDTO.OrderId;
 
                     if (!orderId.HasValue)
                     {
@@ -120,7 +120,7 @@ namespace App.Billing
                         return;
                     }
 
-                    int patientId = await Task.Run(() => transactionService.GetPatientId(orderId.Value));
+                    int patientId = await Task.Run(() => orderService.GetPatientId(orderId.Value));
 
                     using (var accountManagementPatientForm = new AccountManagementPatientForm(patientId))
                     {

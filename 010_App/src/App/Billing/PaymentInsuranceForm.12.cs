@@ -38,7 +38,7 @@ namespace App.Billing
         private async void ReloadAllInvoices()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            List<int> ids = InvoiceList.GetAll().Select(DelegateCache.Instance.GetChargeInsuranceId).ToList();
+            List<int> ids = InvoiceList.GetVisibleRows().Select(DelegateCache.Instance.GetChargeInsuranceId).ToList();
 
             await SaveAdjustmentsAsync(ids);
 
@@ -52,7 +52,7 @@ namespace App.Billing
             ApplyFilterContext context = new ApplyFilterContext();
             context.selectedIds = selectedIds;
 
-            List<PaymentInsuranceDTO> payments = InvoiceList.LoadPayments().ToList();
+            List<PaymentInsuranceDTO> payments = InvoiceList.GetRows().ToList();
             // Target ids are taken from selected payments whose balance is zero.
             context.targetIds = payments
                 .Where(context.IsSelectedWithZeroBalance)
@@ -68,7 +68,7 @@ namespace App.Billing
             InvoiceList.FilterRows(context.IsTargetPaymentCopy);
 
             await SaveIdListAsync(orderIds);
-            await ShowErrorsAsync(context.targetIds);
+            await ReleaseInvoiceLocksAsync(context.targetIds);
         }
     }
 }

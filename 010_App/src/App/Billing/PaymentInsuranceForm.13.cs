@@ -18,7 +18,7 @@ namespace App.Billing
             // With no ids the lock release is skipped and no background task is started.
             if (invoiceIds.Any())
             {
-                await Task.Run(() => ReleaseLocks(invoiceIds));
+                await Task.Run(() => Controller.ReleaseLocks<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(invoiceIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice));
             }
         }
 
@@ -26,7 +26,7 @@ namespace App.Billing
         {
             // Payments and the payment method are read here on the UI thread, before the awaits,
             // so the background tasks work on these snapshots and never touch the controls.
-            List<PaymentInsuranceDTO> currentPayments = InvoiceList.LoadPayments().ToList();
+            List<PaymentInsuranceDTO> currentPayments = InvoiceList.GetRows().ToList();
             var paymentMethodInfo = paymentMethodEditor.PaymentMethodInfo;
 
             // Posted payments are updated before billing status, and the second task waits for the

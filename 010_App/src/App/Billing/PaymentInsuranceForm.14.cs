@@ -53,7 +53,7 @@ namespace App.Billing
 				// Opened only after a non-empty comment is confirmed, so a cancel or an empty text
 				// never leaves a splash showing.
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
-				context.CommentTargetIds = InvoiceList.GetSelectedValues<int>(ResourceStrings.GetString2(343386));
+				context.CommentTargetIds = InvoiceList.GetRows<int>(ResourceStrings.GetString2(343386));
 				int? employeeId = UserAuthenticator.CurrentUserId;
 				context.Comment = new OrderInternalCommentDTO
 				{
@@ -78,13 +78,13 @@ namespace App.Billing
 
 			// The ids are captured before the rows are removed, so the error check below still
 			// sees every deleted payment.
-			context.TransactionIdList = InvoiceList.LoadPayments().Select(DelegateCache.Instance.GetInsurancePrimaryKey).ToList();
+			context.TransactionIdList = InvoiceList.GetRows().Select(DelegateCache.Instance.GetInsurancePrimaryKey).ToList();
 			InvoiceList.FilterRows(context.IsInIdList);
 			InvoiceGrid.UnSelectAllRow();
 			ChargeGrid.UnSelectAllRow();
 			ChargeGrid.Clear();
-			InvoiceList.RefreshData();
-			await ShowErrorsAsync(context.TransactionIdList);
+			InvoiceList.RefreshView();
+			await ReleaseInvoiceLocksAsync(context.TransactionIdList);
 			// Buttons are turned off only when the refresh leaves no row selected.
 			if (!InvoiceList.GetRowIds().Any())
 			{

@@ -48,7 +48,7 @@ namespace App.Billing
 			}
 			else
 			{
-				var selectedInvoiceItems = InvoiceList.LoadPayments().ToList();
+				var selectedInvoiceItems = InvoiceList.GetRows().ToList();
 				
 				if (!selectedInvoiceItems.Any())
 				{
@@ -91,18 +91,18 @@ namespace App.Billing
 
 							// The splash is closed before the modal dialog so it does not cover
 							// it. The using block disposes the dialog after it returns.
-							using (var resultPatientResponsibility = await InvoiceForm.CreateChargesAsync(listPaymentInsuranceIds, false))
+							using (var resultPatientResponsibility = await InvoiceForm.CreateForChargesAsync(listPaymentInsuranceIds, false))
 							{
 								SplashHelper.CloseSplash(true);
 								WinFormsHelpers.ShowDialogTracked(resultPatientResponsibility, this);
 							}
 
-							InvoiceList.FilterRows(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId));
+							InvoiceList.FilterRows(x => listPaymentInsuranceIds.Contains(x.Id));
 							// Built from selectedInvoiceItems, a separate list made by ToList, so
 							// the RemoveAll above does not empty it.
 							var paymentInsuranceIdsToUpdate = selectedInvoiceItems.Where(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId)).Select(wService => wService.PaymentInsuranceId).ToList();
 							
-							await ShowErrorsAsync(paymentInsuranceIdsToUpdate);
+							await ReleaseInvoiceLocksAsync(paymentInsuranceIdsToUpdate);
 							ChargeGrid.Clear();
 							break;
 						default:

@@ -46,7 +46,7 @@ namespace App.Billing
 
                 // Order ids are read while the rebilled payments are still listed and selected, so
                 // this must run before RemoveAll.
-                var orderIds = InvoiceList.GetSelectedValues<int>(ResourceStrings.GetString2(343386));
+                var orderIds = InvoiceList.GetRows<int>(ResourceStrings.GetString2(343386));
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                     ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
@@ -61,7 +61,7 @@ namespace App.Billing
 
                 InvoiceList.FilterRows(payment => paymentIds.Contains(payment.Id));
 
-                await ShowErrorsAsync(paymentIds);
+                await ReleaseInvoiceLocksAsync(paymentIds);
 
                 ChargeGrid.Clear();
             }
@@ -95,7 +95,7 @@ namespace App.Billing
             if (!transactions.Any())
                 return;
 
-            var transactionIds = transactions.Select(t => t.TransactionId).ToList();
+            var transactionIds = transactions.Select(t => t.Id).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false,
                 ParentFormState.Locked);
@@ -113,7 +113,7 @@ namespace App.Billing
 
             // Picked transactions whose ids are absent from the returned charge ids count as on
             // hold.
-            var onHoldIds = transactions.Where(t => !candidateIds.Contains(t.TransactionId))
+            var onHoldIds = transactions.Where(t => !candidateIds.Contains(t.Id))
                 .Select(t => t.TransactionId).ToList();
 
             if (!onHoldIds.Any())

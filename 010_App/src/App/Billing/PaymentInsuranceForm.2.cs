@@ -163,7 +163,7 @@ namespace App.Billing
         {
             // Rows with a null code are dropped before Distinct, so null never appears in the
             // result.
-            return InvoiceList.GetRows().Where(x => x.Invoice.Code is not null).Select(x => x.Invoice.Code).Distinct();
+            return InvoiceList.GetRows().Where(x => x.InvoiceCode is not null).Select(x => x.InvoiceCode).Distinct();
         }
 
         #endregion

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 using DataTransferObjectParam = MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO;
 using DataTransferObject = MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO;
-using EntityParamater = MIVITIX.Core.Domain.Data.Billing.Transactions.Payments.PaymentInsuranceCharges;
+using EntityParamater = MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments.BillingPaymentCharges;
 
 namespace App.Billing
 {
@@ -99,7 +99,7 @@ namespace App.Billing
         }
         private void LoadPaymentInsurances()
         {
-            List<DataTransferObjectParam> charges = this.InvoiceList.GetRows().Where(HasCharges).SelectMany(GetChargeItems).ToList();
+            List<DataTransferObjectParam> charges = this.InvoiceList.GetRows().Where(DelegateCache.Instance.HasCharges).SelectMany(DelegateCache.Instance.GetChargeItems).ToList();
             this.ChargeList.BindRows(charges);
             // The layout is saved right after binding so it reflects the newly bound charge rows.
             this.ChargeGrid.SaveLayout(false);
@@ -159,7 +159,7 @@ namespace App.Billing
         }
         private void OnSelectChargesClicked(object sender, ItemClickEventArgs e)
         {
-            IEnumerable<int> ids = this.ChargeList.GetRows().SelectMany(GetPaymentChargeDetailIds);
+            IEnumerable<int> ids = this.ChargeList.GetRows().SelectMany(DelegateCache.Instance.GetPaymentChargeDetailIds);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (BillingCodesForm form = new BillingCodesForm(ids))

@@ -22,7 +22,7 @@ namespace App.Billing
             // changes, and the sort is applied at the end of the chain.
             gridDefinition
                     .SetDataSourceWithType(GridDataSourceType.List, new List<PaymentInsuranceDTO>())
-                    .ConfigureGrid(BuildColumnFilters)
+                    .ConfigureGrid(DelegateCache.Instance.BuildColumnFilters)
                     .SetShowGroupPanel(true)
                     .SetAutoFilter(false)
                     .AddBarItem(new LISBarItem

@@ -24,91 +24,91 @@ namespace App.Billing
             configurationGridView
                 .AddTextColumn<int>(
                     t => t.Id,
-                    ConfigureChargeIdentifierColumn,
+                    DelegateCache.Instance.ConfigureChargeIdentifierColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<int>(
                     t => t.Position,
-                    ConfigureChargeCountColumn,
+                    DelegateCache.Instance.ConfigureChargeCountColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(
                     t => t.ChargeTypeFormat,
-                    ConfigureChargeCodeColumn,
+                    DelegateCache.Instance.ConfigureChargeCodeColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(
                     t => t.Description,
-                    ConfigureChargeDescriptionColumn,
+                    DelegateCache.Instance.ConfigureChargeDescriptionColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(
                     t => t.CptCode,
-                    ConfigureChargeNoteColumn,
+                    DelegateCache.Instance.ConfigureChargeNoteColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<int>(
                     t => t.NumberOfUnits,
-                    ConfigureChargeSequenceColumn,
+                    DelegateCache.Instance.ConfigureChargeSequenceColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<decimal>(
                     t => t.Billed,
-                    ConfigureChargeAmountColumn,
+                    DelegateCache.Instance.ConfigureChargeAmountColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(
                     t => t.InsAdjusted,
-                    ConfigureChargeProcedureColumn,
+                    DelegateCache.Instance.ConfigureChargeProcedureColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(
                     t => t.InsRemarks,
-                    ConfigureChargeModifierColumn,
+                    DelegateCache.Instance.ConfigureChargeModifierColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddFormattedTextColumn<decimal>(
                     t => t.Deductible,
-                    ConfigureChargeAllowedColumn,
+                    DelegateCache.Instance.ConfigureChargeAllowedColumn,
                     OnCellValueChanged,
                     ValidateAmount,
                     null)
                 .AddFormattedTextColumn<decimal>(
                     t => t.CoIns,
-                    ConfigureChargeCoveredColumn,
+                    DelegateCache.Instance.ConfigureChargeCoveredColumn,
                     OnCellValueChanged,
                     ValidateAmount,
                     null)
                 .AddFormattedTextColumn<decimal>(
                     t => t.CoPay,
-                    ConfigureChargePatientShareColumn,
+                    DelegateCache.Instance.ConfigureChargePatientShareColumn,
                     OnCellValueChanged,
                     ValidateAmount,
                     null)
                 .AddFormattedTextColumn<decimal>(
                     t => t.OtherPatientResponsabilityAmount,
-                    ConfigureAmountColumn,
+                    DelegateCache.Instance.ConfigureAmountColumn,
                     OnCellValueChanged,
                     ValidateAmount,
                     null)
                 .AddTextColumn<decimal>(
                     t => t.Adjusted,
-                    ConfigureCurrencyColumn,
+                    DelegateCache.Instance.ConfigureCurrencyColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddFormattedTextColumn<decimal>(
                     t => t.Adjustment,
-                    ConfigureDescriptionColumn2,
+                    DelegateCache.Instance.ConfigureDescriptionColumn2,
                     OnCellValueChanged,
                     ValidateChargeValue,
                     null)
                 .AddTextColumn<decimal>(
                     t => t.TotalPaid,
-                    ConfigureTotalColumn,
+                    DelegateCache.Instance.ConfigureTotalColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<decimal>(
                     t => t.OtherPayment,
-                    ConfigureBalanceColumn,
+                    DelegateCache.Instance.ConfigureBalanceColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddFormattedTextColumn<decimal>(
                     t => t.Payment,
-                    ConfigureCodeColumn,
+                    DelegateCache.Instance.ConfigureCodeColumn,
                     OnCellValueChanged,
                     ValidateChargeValue,
                     null)
                 .AddTextColumn<decimal>(
                     t => t.Balance,
-                    ConfigureMoneyColumn,
+                    DelegateCache.Instance.ConfigureMoneyColumn,
                     null, null, null, null, false, Priority2.None, null, false);
         }
     }

@@ -18,6 +18,7 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<PaymentInsuranceChargesDTO, bool> ChargeFilter;
             /// <summary>
             /// Only caption, tooltip and best-fit width are set here, so focus and format keep the
             /// grid defaults.
@@ -306,6 +307,18 @@ namespace App.Billing
             internal string GetKeyValueText(KeyValuePair<int, string> item)
             {
                 return item.Value;
+            }
+        }
+
+        private sealed class DictionaryClosure
+        {
+            public PaymentInsuranceForm owner;
+            public IEnumerable<int> invoiceIds;
+
+            internal Dictionary<int, string> GetLockedInvoices()
+            {
+                // Maps each invoice locked by another user to that user's name.
+                return owner.Controller.GetLockOwners<LockedInvoiceDTO>(invoiceIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice);
             }
         }
 

@@ -18,7 +18,7 @@ internal partial class PaymentInsuranceForm : ScannerForm
     /// </summary>
     private async void ButtonSearch_Click(object? sender, EventArgs e)
     {
-        var currentRowEntity = InvoiceList.LoadPayments().FirstOrDefault();
+        var currentRowEntity = InvoiceList.GetRows().FirstOrDefault();
         // The two placeholder texts mark rows with no real order, so they are treated like an
         // empty code and nothing opens.
         if (currentRowEntity != null && !string.IsNullOrEmpty(currentRowEntity.OrderCode) && (!currentRowEntity.OrderCode.Equals(Resources.EmptyInvoiceFieldText) && !currentRowEntity.OrderCode.Equals(Resources.EmptyPaymentFieldText)))
@@ -29,14 +29,14 @@ internal partial class PaymentInsuranceForm : ScannerForm
                 // The splash closes before the order loads, so it covers only the editor's
                 // construction, not LoadOrderAsync.
                 SplashHelper.CloseSplash(true);
-                await orderEditor.LoadOrderAsync(currentRowEntity.OrderId, this, true, OrderEditSource.Default);
+                await orderEditor.ShowOrder(this, OrderEditSource.Default, currentRowEntity.OrderId, true);
             }
         }
     }
 
     private async void GridViewPayment_DoubleClick(object? sender, EventArgs e)
     {
-        var rowEntity = InvoiceList.LoadPayments().FirstOrDefault();
+        var rowEntity = InvoiceList.GetRows().FirstOrDefault();
 
         if (rowEntity != null)
         {
@@ -46,7 +46,7 @@ internal partial class PaymentInsuranceForm : ScannerForm
 
     private async void ButtonChargeOrder_Click(object sender, EventArgs e)
     {
-        var currentRowEntity = InvoiceList.LoadPayments().FirstOrDefault();
+        var currentRowEntity = InvoiceList.GetRows().FirstOrDefault();
         if (currentRowEntity != null && !string.IsNullOrEmpty(currentRowEntity.OrderCode) && (!currentRowEntity.OrderCode.Equals(Resources.EmptyInvoiceFieldText) && !currentRowEntity.OrderCode.Equals(Resources.EmptyPaymentFieldText)))
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.GridControlLoadText, Resources.GridControlLoadingText, false, false, ParentFormState.Locked);
@@ -54,7 +54,7 @@ internal partial class PaymentInsuranceForm : ScannerForm
             {
                 // The lookup runs on a worker thread so the UI keeps drawing the splash; the
                 // service is disposed only after the charge dialog closes.
-                int orderId = await Task.Run(() => orderService.GetOrderIdByCode(currentRowEntity.OrderCode));
+                int orderId = await Task.Run(() => orderService.GetByCode(currentRowEntity.OrderCode));
                 SplashHelper.CloseSplash(true);
 
                 // An id of 0 means no order matched the code; in that case no dialog opens.

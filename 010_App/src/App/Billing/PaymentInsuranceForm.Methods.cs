@@ -16,7 +16,7 @@ namespace App.Billing
         private async void UploadPayment()
         {
             var pairFilter = new OrderIdPairFilter();
-            var insurancePayments = InvoiceList.LoadPayments().ToList();
+            var insurancePayments = InvoiceList.GetRows().ToList();
 
             var paymentID = new List<PaymentInsuranceDTO>();
             paymentID = insurancePayments.Where(DelegateCache.Instance.HasPreviousPatientResponsibility).ToList();
@@ -51,7 +51,7 @@ namespace App.Billing
             pairFilter.pairOrderIds = paymentID.Select(DelegateCache.Instance.GetOrderIdFromInsurance).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, Resources.UploadingPayments, false, false, ParentFormState.Locked);
-            using (var dialog = await InvoiceForm.CreateChargesAsync(pairFilter.pairOrderIds, false))
+            using (var dialog = await InvoiceForm.CreateForChargesAsync(pairFilter.pairOrderIds, false))
             {
                 // Closes the splash before the modal dialog opens so the dialog is not hidden
                 // behind it.
@@ -62,7 +62,7 @@ namespace App.Billing
             InvoiceList.FilterRows(pairFilter.MatchesFirstOrder);
             var paymentIdToUpdate = insurancePayments.Where(pairFilter.MatchesSecondOrder).Select(DelegateCache.Instance.GetInsuranceKeyFromDto)
                 .ToList();
-            await ShowErrorsAsync(paymentIdToUpdate);
+            await ReleaseInvoiceLocksAsync(paymentIdToUpdate);
 
             ChargeGrid.Clear();
         }

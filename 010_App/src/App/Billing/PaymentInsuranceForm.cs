@@ -167,7 +167,7 @@ namespace App.Billing
 
         private void InitializeInvoiceGrid()
         {
-            this.InvoiceList = this.InvoiceGrid.ConfigureGrid<PaymentInsuranceDTO>(this.AddPaymentInsuranceBarItems);
+            this.InvoiceList = this.InvoiceGrid.CreateGridBuilder<PaymentInsuranceDTO>(this.AddPaymentInsuranceBarItems);
 
             // Suscribir los eventos
             this.InvoiceGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnRowSelectionChanged);
@@ -175,7 +175,7 @@ namespace App.Billing
 
         private void InitializeChargeGrid()
         {
-            this.ChargeList = this.ChargeGrid.ConfigureGrid<PaymentInsuranceChargesDTO>(this.AddPaymentInsuranceChargesBarItems);
+            this.ChargeList = this.ChargeGrid.CreateGridBuilder<PaymentInsuranceChargesDTO>(this.AddPaymentInsuranceChargesBarItems);
             this.ChargeGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnRowSelected);
         }
 

@@ -30,7 +30,7 @@ namespace App.Billing
             var closure = new PaymentRunClosure();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            closure.Payments = insurancePayments.GetSelectedRowList().ToList();
+            closure.Payments = insurancePayments.GetRows().ToList();
 
             // Rule matching runs on a worker thread so the form stays responsive; the awaited
             // result resumes on the UI thread.
@@ -70,7 +70,7 @@ namespace App.Billing
         private async void RefundPayment()
         {
             var capture = new FirstInsuranceCapture();
-            capture.payment = insurancePayments.GetSelectedRowList().FirstOrDefault();
+            capture.payment = insurancePayments.GetRows().FirstOrDefault();
 
             // A blank order code, or one equal to either empty-field placeholder text, has no
             // order to open, so nothing is shown.
@@ -111,7 +111,7 @@ namespace App.Billing
         private async void ExportPayments()
         {
             var capture = new FilterCapture();
-            capture.payment = insurancePayments.GetSelectedRowList().FirstOrDefault();
+            capture.payment = insurancePayments.GetRows().FirstOrDefault();
 
             // Same order-code guard as for opening charges.
             if (capture.payment == null ||

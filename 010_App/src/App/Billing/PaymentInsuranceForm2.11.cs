@@ -19,7 +19,7 @@ namespace App.Billing
         /// </summary>
         private async void OpenCheckedPaymentOrders()
         {
-            List<PaymentInsuranceDTO> checkedPayments = this.insurancePayments.GetAllCheckedRows().ToList();
+            List<PaymentInsuranceDTO> checkedPayments = this.insurancePayments.GetRows().ToList();
 
             if (checkedPayments.Any())
             {
@@ -44,7 +44,7 @@ namespace App.Billing
 
             using (InvoiceInsuranceService invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
             {
-                List<int> invoiceIds = await Task.Run(() => invoiceService.GetPendingReviewInvoiceIds());
+                List<int> invoiceIds = await Task.Run(() => invoiceService.GetInvoicesIdsWithPendingReviewPayments().ToList());
 
                 using (BillingTransactionsForm transactionsForm = new BillingTransactionsForm(true, x => invoiceIds.Contains(x.Id), true, false, BillingTransactionsForm.FormKinds.Off, false, null))
                 {

@@ -53,9 +53,9 @@ namespace App.Billing
             // The editable payments come from the Invoices collection of the returned object, not
             // from the object itself.
             List<PaymentInsuranceDTO> payments = editable.Invoices.ToList();
-            insurancePayments.AddRows(payments);
+            insurancePayments.AddRange(payments);
             insurancePayments.EndGridUpdate();
-            insuranceGrid.SetEnabled(false);
+            insuranceGrid.Enabled = false;
             insuranceGrid.UnSelectAllRow();
             SplashHelper.CloseSplash(true);
         }
@@ -86,11 +86,11 @@ namespace App.Billing
                             newPayments.Add(payment);
                         }
                     }
-                    insurancePayments.AddRows(newPayments);
+                    insurancePayments.AddRange(newPayments);
                 }
                 // The grid update is ended and selection cleared even when nothing was loaded.
                 insurancePayments.EndGridUpdate();
-                insuranceGrid.SetEnabled(false);
+                insuranceGrid.Enabled = false;
                 insuranceGrid.UnSelectAllRow();
             }
             finally
@@ -118,9 +118,9 @@ namespace App.Billing
                 // when at least one payment was returned.
                 if (payments.Any())
                 {
-                    insurancePayments.AddRows(payments);
+                    insurancePayments.AddRange(payments);
                     insurancePayments.EndGridUpdate();
-                    insuranceGrid.SetEnabled(false);
+                    insuranceGrid.Enabled = false;
                     insuranceGrid.UnSelectAllRow();
                 }
             }

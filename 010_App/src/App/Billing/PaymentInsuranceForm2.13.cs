@@ -61,7 +61,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Every listed payment has to have an Id, because Id.Value throws when it is null.
             int[] insuranceIds = this.insurancePayments.GetVisibleRows().Select(x => x.Id.Value).ToArray();
-            await this.ValidateChargeIdsAsync(insuranceIds);
+            await this.RunGridUpdateAsync(insuranceIds);
             SplashHelper.CloseSplash(true);
         }
 
@@ -103,7 +103,7 @@ namespace App.Billing
                     // Payments whose IdValue was listed in the warning are left out, so only the
                     // payments that are not paid over stay selected.
                     var selectedIdsToUpdate = this.insurancePayments.GetVisibleRows()
-                        .Where(x => !alreadyLinkedPaymentIdsSet.Contains(x.IdValue))
+                        .Where(x => !alreadyLinkedPaymentIdsSet.Contains(x.Id))
                         .Select(x => x.Id.Value)
                         .ToList();
                     // Every row is cleared first, so that rows listed in the warning do not stay

@@ -20,11 +20,11 @@ namespace App.Billing
         {
             var payments = GetFilteredPayments().ToList();
 
-            var insuranceRecords = payments.Where(HasPatientResponsibilityAmount).ToList();
+            var insuranceRecords = payments.Where(DelegateCache.Instance.HasPatientResponsibilityAmount).ToList();
 
             // Deferred query over the materialized list. It runs again each time it is used,
             // including once per row checked by RemoveAll.
-            IEnumerable<int> ids = payments.Select(GetRecordNumber);
+            IEnumerable<int> ids = payments.Select(DelegateCache.Instance.GetRecordNumber);
 
             if (insuranceRecords.Any())
             {
@@ -50,15 +50,15 @@ namespace App.Billing
                 if (result == DialogResult.Retry)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                    await SavePaymentsAsync(payments);
+                    await UpdatePaymentsAsync(payments);
                     SplashHelper.CloseSplash(true);
 
-                    var rowIndexes = insuranceRecords.Select(GetOrderLine).ToList();
+                    var rowIndexes = insuranceRecords.Select(DelegateCache.Instance.GetOrderLine).ToList();
 
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(410443), false, false, ParentFormState.Locked);
                     await ComputeChargeTotalsAsync(insuranceRecords);
 
-                    using (var invoiceForm = await InvoiceForm.CreateChargesAsync(rowIndexes, false))
+                    using (var invoiceForm = await InvoiceForm.CreateForChargesAsync(rowIndexes, false))
                     {
                         // Close the splash before the modal invoice dialog appears, so the splash
                         // does not stay over it.
@@ -67,8 +67,8 @@ namespace App.Billing
                     }
 
                     // Processed rows leave the list before their charge ids are validated.
-                    insurancePayments.FilterRows(p => ids.Contains(GetRecordNumber(p)));
-                    await ValidateChargeIdsAsync(ids);
+                    insurancePayments.FilterRows(p => ids.Contains(DelegateCache.Instance.GetRecordNumber(p)));
+                    await RunGridUpdateAsync(ids);
                     ResetForm();
                     return;
                 }
@@ -77,15 +77,15 @@ namespace App.Billing
             // Reached when no patient-responsibility rows exist, or when the prompt returns
             // anything other than Cancel or Retry.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await SavePaymentsAsync(payments);
+            await UpdatePaymentsAsync(payments);
 
             if (insuranceRecords.Any())
             {
                 await ComputeChargeTotalsAsync(insuranceRecords);
             }
 
-            insurancePayments.FilterRows(p => ids.Contains(GetRecordNumber(p)));
-            await ValidateChargeIdsAsync(ids);
+            insurancePayments.FilterRows(p => ids.Contains(DelegateCache.Instance.GetRecordNumber(p)));
+            await RunGridUpdateAsync(ids);
             ResetForm();
             SplashHelper.CloseSplash(true);
         }

@@ -48,7 +48,7 @@ namespace App.Billing
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(410443), false, false, ParentFormState.Locked);
                         await ComputeChargeTotalsAsync(insuranceRecords);
 
-                        var result = await InvoiceForm.CreateChargesAsync(selectedIds, false);
+                        var result = await InvoiceForm.CreateForChargesAsync(selectedIds, false);
                         // The splash closes before the invoice dialog opens so the modal is not
                         // hidden behind the locked parent.
                         using (result)
@@ -58,7 +58,7 @@ namespace App.Billing
                         }
 
                         insurancePayments.FilterRows(filter.IsIdListed);
-                        await ValidateChargeIdsAsync(filter.ids);
+                        await RunGridUpdateAsync(filter.ids);
                         ResetForm();
                         return;
                 }
@@ -73,7 +73,7 @@ namespace App.Billing
             }
 
             insurancePayments.FilterRows(filter.IsIdAlsoListed);
-            await ValidateChargeIdsAsync(filter.ids);
+            await RunGridUpdateAsync(filter.ids);
             ResetForm();
             SplashHelper.CloseSplash(true);
         }

@@ -112,7 +112,7 @@ namespace App.Billing
             chargesGrid2.Clear();
             insurancePayments.SetEnabled();
 
-            await ValidateChargeIdsAsync(filter.ChargeIds);
+            await RunGridUpdateAsync(filter.ChargeIds);
 
             // Editing is disabled once deletion leaves no selected payment.
             if (!insurancePayments.GetRowIds().Any())

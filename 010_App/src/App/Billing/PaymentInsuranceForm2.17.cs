@@ -78,7 +78,7 @@ namespace App.Billing
                     ResourceStrings.GetString2(410528),
                     false, false,
                     ParentFormState.Unlocked);
-            using (var form = await InvoiceForm.CreateChargesAsync(orderIds, false))
+            using (var form = await InvoiceForm.CreateForChargesAsync(orderIds, false))
             {
                 // The splash is closed only after the charges form has been created, so it covers
                 // the whole creation call.
@@ -93,7 +93,7 @@ namespace App.Billing
             var invoicesIds = selected
                 .Select(p => p.Id)
                 .ToList();
-            await ValidateChargeIdsAsync(invoicesIds);
+            await RunGridUpdateAsync(invoicesIds);
             chargesGrid2.Clear();
         }
 
@@ -151,7 +151,7 @@ namespace App.Billing
                 // Remove current invoices from grid.
                 insurancePayments.FilterRows(p => chargeIdSet.Contains(p.Id));
 
-                await ValidateChargeIdsAsync(chargeIdSet);
+                await RunGridUpdateAsync(chargeIdSet);
                 chargesGrid2.Clear();
             }
         }

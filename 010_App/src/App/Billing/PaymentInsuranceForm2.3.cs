@@ -24,7 +24,7 @@ namespace App.Billing
             {
                 // Unlike LoadChargesFromPayments, this does not skip payments whose charge list is
                 // null, so every filtered payment must carry a non-null list.
-                return this.FilteredPayments.SelectMany(payment => payment.PaymentInsuraceCharges).ToList();
+                return this.FilteredPayments.SelectMany(payment => payment.Charges).ToList();
             }
         }
 
@@ -101,7 +101,7 @@ namespace App.Billing
                     payment.AdjusmentCode == adjustmentCodeValue
             });
             // The payment grid is locked once a filter has been applied.
-            this.insuranceGrid.SetEnabled(false);
+            this.insuranceGrid.Enabled = false;
             this.UpdateRowSelection();
         }
 
@@ -147,12 +147,12 @@ namespace App.Billing
             var payments = this.insurancePayments.GetRows();
 
             var charges = payments
-                .Where(payment => payment.PaymentInsuraceCharges != null)
+                .Where(payment => payment.Charges != null)
                 .SelectMany(payment => payment.PaymentInsuraceCharges)
                 .ToList();
 
             this.chargesGrid.BindRows(charges);
-            this.chargesGrid2.SetEnabled(false);
+            this.chargesGrid2.Enabled = false;
         }
 
         private void OnBulkActionClicked(object sender, ItemClickEventArgs e)

@@ -10,152 +10,152 @@ namespace App.Billing
         {
             gridControl
                 .AddTextColumn(i => i.Id, c => c
-                    .SetReadOnly()
-                    .SetVisible(false))
+                    .WithReadOnly(true)
+                    .WithVisible(false))
 
             #region Identification columns
 
                 .AddTextColumn(i => i.OrderCode, c => c
-                    .SetCaption(Resources.OrderCode)
-                    .SetColWidth(40))
+                    .WithCaption(Resources.OrderCode)
+                    .WithWidth(40))
 
                 .AddTextColumn(i => i.OrderId, c => c
-                    .SetCaption(Resources.ID)
-                    .SetColWidth(30)
-                    .SetReadOnly())
+                    .WithCaption(Resources.ID)
+                    .WithWidth(30)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.PaymentIdentifier, c => c
-                    .SetCaption(Resources.Payment_ID)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.Payment_ID)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
             #endregion
 
             #region Patient 
 
                 .AddTextColumn(i => i.LastName, c => c
-                    .SetCaption(Resources.Last_name)
-                    .SetSortOrder(ColumnSortOrder.Ascending)
-                    .SetSortIndex(2)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.Last_name)
+                    .WithSortOrder(ColumnSortOrder.Ascending)
+                    .WithSortIndex(2)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.FirstName, c => c
-                    .SetCaption(Resources.First_name)
-                    .SetSortOrder(ColumnSortOrder.Ascending)
-                    .SetSortIndex(3)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.First_name)
+                    .WithSortOrder(ColumnSortOrder.Ascending)
+                    .WithSortIndex(3)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.BirthDate, c => c
-                    .SetCaption(Resources.BirthDate)
-                    .SetSortOrder(ColumnSortOrder.Ascending)
-                    .SetSortIndex(4)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.BirthDate)
+                    .WithSortOrder(ColumnSortOrder.Ascending)
+                    .WithSortIndex(4)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Client, c => c
-                    .SetCaption(Resources.Client)
-                    .SetSortOrder(ColumnSortOrder.Ascending)
-                    .SetSortIndex(1)
-                    .SetColWidth(45)
-                    .SetReadOnly())
+                    .WithCaption(Resources.Client)
+                    .WithSortOrder(ColumnSortOrder.Ascending)
+                    .WithSortIndex(1)
+                    .WithWidth(45)
+                    .WithReadOnly(true))
             #endregion
 
             #region Payment data
 
                 .AddTextColumn(i => i.ChekNumber, c => c
-                    .SetCaption(Resources.Check_number)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.Check_number)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Billtype, c => c
-                    .SetCaption(Resources.BillType)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.BillType)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Payer, c => c
-                    .SetCaption(Resources.ImportPayer)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.ImportPayer)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.InvoiceCode, c => c
-                    .SetCaption(Resources.Invoice_code)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.Invoice_code)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.InvoiceDate, c => c
-                    .SetCaption(Resources.Invoice_date)
-                    .SetColWidth(70)
-                    .SetReadOnly()
-                    .SetSortOrder(ColumnSortOrder.Descending)
-                    .SetSortIndex(0),
+                    .WithCaption(Resources.Invoice_date)
+                    .WithWidth(70)
+                    .WithReadOnly(true)
+                    .WithSortOrder(ColumnSortOrder.Descending)
+                    .WithSortIndex(0),
                     null,
                     d => d.ToShortFormattedDate())
 
                 .AddTextColumn(i => i.Billed, c => c
-                    .SetCaption(Resources.BilledAmount)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.BilledAmount)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.PreviousPatientResponsibility, c => c
-                    .SetCaption(Resources.Previous_patient_responsibility)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Previous_patient_responsibility)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.PatientResponsibilityEdit, c => c
-                    .SetCaption(Resources.Patient_responsibility)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Patient_responsibility)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Adjusted, c => c
-                    .SetCaption(Resources.Avaiable_for_payments)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Avaiable_for_payments)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Adjustment, c => c
-                    .SetCaption(Resources.Adjusted)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Adjusted)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.TotalPaid, c => c
-                    .SetCaption(Resources.Paid)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Paid)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.OtherPayment, c => c
-                    .SetCaption(Resources.PaymentFromOtherResource)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.PaymentFromOtherResource)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Payment, c => c
-                    .SetCaption(Resources.PatientResponsibility)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.PatientResponsibility)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Balance, c => c
-                    .SetCaption(Resources.Balance)
-                    .SetColWidth(60)
-                    .SetDisplayFormat(i => i.ToStringPrice())
-                    .SetReadOnly())
+                    .WithCaption(Resources.Balance)
+                    .WithWidth(60)
+                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.ImportedPaymentIdentifier, c => c
-                    .SetCaption(Resources.IdPayment)
-                    .SetColWidth(60)
-                    .SetReadOnly())
+                    .WithCaption(Resources.IdPayment)
+                    .WithWidth(60)
+                    .WithReadOnly(true))
 
                 .AddTextColumn(i => i.ImportedPaymentStatus, c => c
-                    .SetCaption(Resources.Satus)
-                    .SetColWidth(60)
-                    .SetReadOnly(),
+                    .WithCaption(Resources.Satus)
+                    .WithWidth(60)
+                    .WithReadOnly(true),
                     null,
                     FormatImportStatus)
             #endregion Payment data

@@ -16,25 +16,25 @@ namespace App.Billing
             // added here should copy them unless it needs different behaviour. The type argument
             // must match the property's type. InsAdjusted and InsRemarks are strings, not
             // decimals, so they get text configurators rather than money ones.
-            builder.AddTextColumn<int>(x => x.Id, BuildIntColumnDefault, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<int>(x => x.Position, ConfigureHiddenIntColumn, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<string>(x => x.ChargeTypeFormat, ConfigureReadOnlyTextColumn2, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<string>(x => x.Description, ConfigureTextColumnCode, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<string>(x => x.CptCode, ConfigureTextColumnNotes, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<int>(x => x.NumberOfUnits, ConfigureIntColumnLocked, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Billed, ConfigureMoneyColumnRight, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<string>(x => x.InsAdjusted, ConfigureTextColumnRightAligned, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<string>(x => x.InsRemarks, ConfigureTextColumnRightHidden, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Deductible, ReadDecimalTotal, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.CoIns, ReadDecimalBalance, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.CoPay, ReadDecimalFee, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.OtherPatientResponsabilityAmount, ReadDecimalAllowance, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Adjusted, ConfigureMoneyTotalColumn, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Adjustment, ReadDecimalPayment, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.TotalPaid, ConfigureMoneyCellStyle, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.OtherPayment, ConfigureMoneyFeeColumn, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Payment, ReadDecimalPatientShare, null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn<decimal>(x => x.Balance, ConfigureMoneyTotalCell, null, null, null, null, false, Priority2.None, null, false);
+            builder.AddTextColumn<int>(x => x.Id, DelegateCache.Instance.BuildIntColumnDefault, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<int>(x => x.Position, DelegateCache.Instance.ConfigureHiddenIntColumn, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<string>(x => x.ChargeTypeFormat, DelegateCache.Instance.ConfigureReadOnlyTextColumn2, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<string>(x => x.Description, DelegateCache.Instance.ConfigureTextColumnCode, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<string>(x => x.CptCode, DelegateCache.Instance.ConfigureTextColumnNotes, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<int>(x => x.NumberOfUnits, DelegateCache.Instance.ConfigureIntColumnLocked, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Billed, DelegateCache.Instance.ConfigureMoneyColumnRight, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<string>(x => x.InsAdjusted, DelegateCache.Instance.ConfigureTextColumnRightAligned, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<string>(x => x.InsRemarks, DelegateCache.Instance.ConfigureTextColumnRightHidden, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Deductible, DelegateCache.Instance.ReadDecimalTotal, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.CoIns, DelegateCache.Instance.ReadDecimalBalance, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.CoPay, DelegateCache.Instance.ReadDecimalFee, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.OtherPatientResponsabilityAmount, DelegateCache.Instance.ReadDecimalAllowance, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Adjusted, DelegateCache.Instance.ConfigureMoneyTotalColumn, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Adjustment, DelegateCache.Instance.ReadDecimalPayment, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.TotalPaid, DelegateCache.Instance.ConfigureMoneyCellStyle, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.OtherPayment, DelegateCache.Instance.ConfigureMoneyFeeColumn, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Payment, DelegateCache.Instance.ReadDecimalPatientShare, null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn<decimal>(x => x.Balance, DelegateCache.Instance.ConfigureMoneyTotalCell, null, null, null, null, false, Priority2.None, null, false);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace App.Billing {
         /// no payment is selected or it carries no real order code.
         /// </summary>
         private async void OpenSelectedOrder () {
-            PaymentInsuranceDTO payment = this.insurancePayments.GetSelectedPayments ().FirstOrDefault ();
+            PaymentInsuranceDTO payment = this.insurancePayments.GetRows ().FirstOrDefault ();
             // Placeholder texts shown in empty invoice or payment fields count as no order, so
             // those rows never open the editor.
             if (payment == null || string.IsNullOrEmpty (payment.OrderCode) || payment.OrderCode.Equals (Resources.EmptyInvoiceFieldText) || payment.OrderCode.Equals (Resources.EmptyPaymentFieldText)) {
@@ -22,12 +22,12 @@ namespace App.Billing {
             using (var orderEditor = new OrderRequisitionForm2 ()) {
                 // The wait screen closes once the editor exists, before the order loads.
                 SplashHelper.CloseSplash (true);
-                await orderEditor.LoadOrderAsync (payment.OrderId, this, true, OrderEditSource.Default);
+                await orderEditor.ShowOrder(this, OrderEditSource.Default, payment.OrderId, true);
             }
         }
 
         private async void ProcessSelectedPayment () {
-            PaymentInsuranceDTO payment = this.insurancePayments.GetSelectedPayments ().FirstOrDefault ();
+            PaymentInsuranceDTO payment = this.insurancePayments.GetRows ().FirstOrDefault ();
             // Only the first selected payment is processed; an empty selection is ignored.
             if (payment == null) {
                 return;

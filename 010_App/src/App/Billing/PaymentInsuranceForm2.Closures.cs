@@ -343,6 +343,19 @@ namespace App.Billing
             }
         }
 
+        private sealed class GridUpdateContext
+        {
+            public PaymentInsuranceForm2 Owner;
+            public IEnumerable<int> InvoiceIds;
+
+            internal void LockInvoices()
+            {
+                // The rows have left the grid, so this form's locks on their invoices are released
+                // in the invoice area (as PaymentPostingForm releases them).
+                Owner.dataLoader.ReleaseLocks<LockedInvoiceDTO>(InvoiceIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice);
+            }
+        }
+
         private sealed class PaymentIdMatcher
         {
             public IEnumerable<int> ids;

@@ -33,12 +33,12 @@ namespace App.Billing
                     {
                         var match = new RowMatchContext();
                         match.Target = payment;
-                        insurancePayments.RemoveRows(match.IsSamePayment);
+                        insurancePayments.FilterRows(match.IsSamePayment);
                     }
-                    insurancePayments.AddRows(loaded.ToList());
+                    insurancePayments.AddRange(loaded.ToList());
                 }
                 insurancePayments.EndGridUpdate();
-                insuranceGrid.SetEnabled(false);
+                insuranceGrid.Enabled = false;
                 insuranceGrid.UnSelectAllRow();
             }
 
@@ -53,8 +53,8 @@ namespace App.Billing
             {
                 matcher.ids = insurancePayments.GetRowIds();
             }
-            insurancePayments.RemoveRows(matcher.IsListedPayment);
-            await ValidateChargeIdsAsync(matcher.ids);
+            insurancePayments.FilterRows(matcher.IsListedPayment);
+            await RunGridUpdateAsync(matcher.ids);
         }
 
         private async Task RunGridUpdateAsync(IEnumerable<int> invoiceIds)

@@ -178,7 +178,7 @@ namespace App.Billing
         {
             // Uses the first payment row only; with no rows, the order number passed on is the
             // type's default value.
-            var orderNumber = insurancePayments.GetRows().Select(x => x.OrderNumber).FirstOrDefault();
+            var orderNumber = insurancePayments.GetRows().Select(x => x.OrderId).FirstOrDefault();
             OrderSelectionHelper.ShowOrderTransactions(this, orderNumber);
         }
     }

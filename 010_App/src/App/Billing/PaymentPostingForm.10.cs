@@ -27,7 +27,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(searchForm, this);
                 selectedTransactions = searchForm.GetSelectedTransactions().ToList();
             }
-            var transactionIds = selectedTransactions.Select(t => t.TransactionId).ToList();
+            var transactionIds = selectedTransactions.Select(t => t.Id).ToList();
             SplashHelper.ShowSplashForm(this, true, true, LocalizedMessagesResource.PleaseWaitText, null, false, false, ParentFormState.Locked);
             List<int> payableIds = await this.ProcessIdsAsync(transactionIds);
             SplashHelper.CloseSplash(true);
@@ -35,7 +35,7 @@ namespace App.Billing
             // every pick was held.
             if (payableIds.Any())
             {
-                await this.RefreshPaymentsAsync(payableIds);
+                await this.GetPatientPaymentsAsync(payableIds);
             }
         }
 
@@ -78,7 +78,7 @@ namespace App.Billing
             var form = new PaymentPostingForm(useCache);
             // Held invoices are excluded here as well, and the warning is raised on the new form.
             List<int> ids = await form.ProcessIdsAsync(paymentIds);
-            await form.RefreshPaymentsAsync(ids);
+            await form.GetPatientPaymentsAsync(ids);
             form.ApplyOnlinePayment(payment);
             return form;
         }

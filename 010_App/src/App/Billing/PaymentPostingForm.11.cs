@@ -16,6 +16,16 @@ namespace App.Billing
 	{
 		private partial struct InitializeState : IAsyncStateMachine
 		{
+			public int State;
+
+			public AsyncVoidMethodBuilder Builder;
+
+			public PaymentPostingForm Owner;
+
+			private PaymentPostingForm.PatientInvoicesQuery Closure;
+
+			private TaskAwaiter<IList<PaymentPatientDTO>> Awaiter;
+
 			void IAsyncStateMachine.MoveNext()
 			{
 				int num = this.State;
@@ -27,7 +37,7 @@ namespace App.Billing
 					{
 						this.Closure = new PatientInvoicesQuery();
 						SplashHelper.ShowSplashForm(form, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-						this.Closure.PatientInvoiceIds = form.patients.GetSelectedConnectCodeIds().ToList<int>();
+						this.Closure.PatientInvoiceIds = form.patients.GetRowIds().ToList<int>();
 						taskAwaiter2 = Task.Run<IList<PaymentPatientDTO>>(new Func<IList<PaymentPatientDTO>>(this.Closure.QueryPatientInvoicesInfo)).GetAwaiter();
 						if (!taskAwaiter2.IsCompleted)
 						{
@@ -52,12 +62,12 @@ namespace App.Billing
 					List<PaymentPatientDTO> result = taskAwaiter2.GetResult().Where(new Func<PaymentPatientDTO, bool>(CachedDelegates.Instance.HasPositiveBalance)).ToList<PaymentPatientDTO>();
 					// Rows for the queried invoice ids are removed before the fresh ones are
 					// added, so a patient never appears twice and fully paid rows vanish.
-					form.patients.DeleteRecord(new Predicate<PaymentPatientDTO>(this.Closure.ContainsInvoice));
-					form.patients.AddRecords(result);
+					form.patients.FilterRows(new Predicate<PaymentPatientDTO>(this.Closure.ContainsInvoice));
+					form.patients.AddRange(result);
 					// Selection is cleared before the refresh so no row stays selected after it
 					// has been replaced.
 					form.expressGrid.UnSelectAllRow();
-					form.patients.InvokeRefreshGrid();
+					form.patients.RefreshView();
 					// Inputs are kept while the form is busy so an operation in progress keeps its
 					// values.
 					if (!form.isBusy)

@@ -248,7 +248,7 @@ namespace App.Billing
 			IEnumerable<PaymentPatientDTO> visibleRows = patients.GetVisibleRows();
 			IList<PaymentPatientDTO> invoicesInfo = service.GetInvoicesInfo(visibleRows.Select(CachedDelegates.Instance.GetClaimRecordId).ToList());
 			patients.FilterRows(CachedDelegates.Instance.IsActiveRecord);
-			patients.RemoveRow(invoicesInfo);
+			patients.AddRange(invoicesInfo);
 			patients.ResetLayout();
 			// Inputs are kept while an entry is being edited, so a reload does not discard what is
 			// typed.

@@ -127,11 +127,11 @@ namespace App.Billing
                 return;
             }
 
-            var idOfDataToPay = payments.Select(payment => payment.PaymentPatientId);
+            var idOfDataToPay = payments.Select(payment => payment.Id);
 
             // Only selected rows that are also among the grid's current rows take part, and the
             // balance check uses only their total.
-            var selectedPaymentPatientDto = patients.GetSelectedRows3().Where(p => idOfDataToPay.Contains(p.PaymentPatientId)).ToList();
+            var selectedPaymentPatientDto = patients.GetSelectedRows3().Where(p => idOfDataToPay.Contains(p.Id)).ToList();
 
             var totalBalance = selectedPaymentPatientDto.Sum(p => p.Balance);
             var count = 0;
@@ -198,7 +198,7 @@ namespace App.Billing
 
         private void FilterByIds(IList<int> invoiceIds)
         {
-            patients.FilterRows(p => invoiceIds.Contains(p.PaymentPatientId));
+            patients.FilterRows(p => invoiceIds.Contains(p.Id));
             patients.SaveLayout();
 
             // Controls are locked when the filter leaves no rows.
@@ -212,7 +212,7 @@ namespace App.Billing
         {
             var patientIds = patients.GetRowIds().ToList();
 
-            foreach (var paymentPatientDto in patients.GetSelectedRows3().Where(p => patientIds.Contains(p.PaymentPatientId)))
+            foreach (var paymentPatientDto in patients.GetSelectedRows3().Where(p => patientIds.Contains(p.Id)))
             {
                 // Rows already at zero are skipped, so their existing adjustment is left
                 // unchanged.
@@ -230,7 +230,7 @@ namespace App.Billing
         {
             var patientIds = patients.GetRowIds().ToList();
 
-            foreach (var paymentPatientDto in patients.GetSelectedRows3().Where(p => patientIds.Contains(p.PaymentPatientId)))
+            foreach (var paymentPatientDto in patients.GetSelectedRows3().Where(p => patientIds.Contains(p.Id)))
             {
                 // The credit applied is the smaller of the balance and the patient's available
                 // credit, so the balance never drops below zero here.
@@ -269,11 +269,11 @@ namespace App.Billing
             }
             else if (filterInvoiceType == FilterInvoiceType.AllInvoice)
             {
-                activeFilter = p => p.InvoiceId == null;
+                activeFilter = p => p.Id == null;
             }
             else if (filterInvoiceType == FilterInvoiceType.OnlyInvoice)
             {
-                activeFilter = p => p.InvoiceId != null;
+                activeFilter = p => p.Id != null;
             }
 
             patients.AddFilters(new[] { activeFilter });

@@ -74,7 +74,7 @@ namespace App.Billing
 
 						// Comments go to orders, not invoices, so the invoice ids of all rows are
 						// mapped to their order ids first.
-						var orderIds = invoiceService.GetOrderByInvoiceIds(selectedRows.Select(c => c.InvoiceId));
+						var orderIds = invoiceService.GetOrderByInvoiceIds(selectedRows.Select(c => c.Id));
 
 						var internalComment = new OrderInternalCommentDTO
 						{
@@ -252,8 +252,8 @@ namespace App.Billing
 				case PaymentMethod.Cash:
 				case PaymentMethod.Other:
 					UpdatePanelVisibility(this, new EventArgs());
-					// Rows for the invoices in the loaded payment are taken out of the grid.
-					patients.RemoveRow(payment.ListInvoices);
+					// Rows for the invoices in the loaded payment are added to the grid.
+					patients.AddRange(payment.ListInvoices);
 					patients.ResetLayout();
 					break;
 

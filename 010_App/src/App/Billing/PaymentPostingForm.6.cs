@@ -123,7 +123,7 @@ namespace App.Billing {
             this.addButton.Size = new System.Drawing.Size(107, 23);
             this.addButton.TabIndex = 0;
             this.addButton.Text = "ccadf49d32810db6665ce468fda2ec0f4";
-            this.addButton.Click += new System.EventHandler(this.OnFormLoadAsync);
+            this.addButton.Click += (sender, e) => this.LoadPayments();
             // 
             // gridPanel
             // 

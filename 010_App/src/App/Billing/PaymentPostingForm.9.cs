@@ -45,7 +45,7 @@ namespace App.Billing
                 {
                     status = SortOrder2.Descending;
                 }
-                expressGridEditEntity.SortOrder = status;
+                expressGridEditEntity.ScannerState = status;
             }
         }
 
@@ -58,7 +58,7 @@ namespace App.Billing
             {
                 // A scanner arrival event sets the grid ascending; every other PnP event type sets
                 // it descending.
-                Owner.expressGrid.SortOrder = EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Attached ? SortOrder2.Ascending : SortOrder2.Descending;
+                Owner.expressGrid.ScannerState = EventType == MIVITIX.LIS.Zebra.Scanners.Enums.PnPEventType.Attached ? SortOrder2.Ascending : SortOrder2.Descending;
             }
         }
 
@@ -101,7 +101,7 @@ namespace App.Billing
             internal void PostPayments()
             {
                 // Loads the rows before refreshing so the view redraws with the new data.
-                Owner.patients.LoadPayments(Payments);
+                Owner.patients.BindRows(Payments);
                 Owner.patients.RefreshView();
             }
         }
@@ -309,7 +309,7 @@ namespace App.Billing
             {
                 // Returns the ids from the given list that are currently locked in the invoice
                 // lock area.
-                return Owner.paymentState.GetLockedIds<LockedInvoiceDTO>(InvoiceIds, LockedInvoicesArea);
+                return Owner.paymentState.GetLockedIds<LockedInvoiceDTO>(InvoiceIds);
             }
         }
 
@@ -321,7 +321,7 @@ namespace App.Billing
             internal Dictionary<int, string> GetLockedInvoiceNames()
             {
                 // Maps each locked invoice id to a name for the concurrency message.
-                return Owner.paymentState.GetLockedNames<LockedInvoiceDTO>(InvoiceIds, LockedInvoicesArea);
+                return Owner.paymentState.GetLockOwners<LockedInvoiceDTO>(InvoiceIds, LockedInvoicesArea);
             }
         }
 

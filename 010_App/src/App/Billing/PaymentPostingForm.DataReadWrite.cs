@@ -34,7 +34,7 @@ namespace App.Billing
 			// after the await, back on the UI context.
 			var payments = await Task.Run(() => fetcher.FetchInvoicesInfo());
 
-			patients.AddItems(payments);
+			patients.AddRange(payments);
 			patients.RefreshView();
 			SplashHelper.CloseSplash(true);
 		}
@@ -60,7 +60,7 @@ namespace App.Billing
 			SplashHelper.CloseSplash(true);
 		}
 
-		private async void ProcessBarcode(BarCode barCode)
+		protected override async void OnBarcodeScanned(BarCode barCode)
 		{
 			HandleBarCodeScanned(barCode);
 

@@ -20,7 +20,6 @@ using MIVITIX.Core.Shared.Enums.Transactions.Payments;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Zebra.Scanners;
 using MIVITIX.LIS.Zebra.Scanners.Enums;
-using Environment = MIVITIX.LIS.Environment.Environment;
 
 namespace App.Billing
 {
@@ -180,11 +179,11 @@ namespace App.Billing
             List<int> opsIds = paymentIds.ToList();
             // Only the first info record is used even when several payment ids are passed, and an
             // empty result throws. The useCache flag selects the anesthesia-subcase lookup.
-            PaymentPatientInfoDTO paymentPatientInfoDTO = useCache ? (await paymentPatientService.GetInfoByPaidAsync(opsIds, anesthesiaSubcase: true)).First() : (await paymentPatientService.GetInfoByPaidAsync(opsIds)).First();
+            PaymentPatientInfoDTO paymentPatientInfoDTO = await Task.Run(() => useCache ? paymentPatientService.GetInfoByPaid(opsIds.First(), true) : paymentPatientService.GetInfoByPaid(opsIds.First()));
             form.LoadPaymentInfo(paymentPatientInfoDTO);
             // The patient id stands in as the paid id here, and useCache is passed as the
             // anesthesia-subcase flag.
-            form.BeginEdit(paymentPatientInfoDTO.CabPatId, useCache);
+            form.BeginEdit(paymentPatientInfoDTO.Id, useCache);
             form.ApplyTransactionType(paymentPatientInfoDTO);
             // The baseline checksum is taken last, after all loading, so pending-change detection
             // ignores values set while building the form.
@@ -264,34 +263,6 @@ namespace App.Billing
             }
         }
 
-        protected override async void OnBarcodeScanned(BarCode barcode)
-        {
-            int expectedLength = GetExpectedBarcodeLength();
-            int length = barcode.Text.Length;
-            // The lookup goes company-wide when the scanned text differs in length from the
-            // expected length and either no length is expected (0) or the scan is less than two
-            // characters longer, so a shorter scan also qualifies. With an expected length of 10,
-            // scans of 8 or 11 characters are searched company-wide, while 10 or 12 use the plain
-            // pending lookup.
-            bool useCompanyScope = expectedLength != length && (expectedLength == 0 || length - expectedLength < 2);
-            PaymentPatientService paymentPatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientService>();
-            // The company-scoped lookup passes null where the non-scoped one passes the barcode,
-            // and moves the barcode text after the company id.
-            List<PaymentPatientInfoDTO> list = ((!useCompanyScope) ? (await paymentPatientService.GetPendingPayAsync(MIVITIX.Core.Shared.Enums.Transactions.PaymentAction.PatientAccountEditPayment, MIVITIX.Core.Shared.Enums.Transactions.Payments.FilterInvoiceType.Pending, onlyPending: true, barcode.Text)) : (await paymentPatientService.GetPendingPayAsync(MIVITIX.Core.Shared.Enums.Transactions.PaymentAction.PatientAccountEditPayment, MIVITIX.Core.Shared.Enums.Transactions.Payments.FilterInvoiceType.Pending, onlyPending: true, null, companyId: Environment.Instance.Company.Id, barcode.Text)));
-            if (list == null || !list.Any())
-            {
-                // An empty result also clears any grid rows and patient details already shown, so
-                // stale data is not left on screen.
-                GridHelper.ClearRows(expressGrid);
-                ClearPatientInfo();
-                NotificationDialogs.ShowNotification(ItemStyle.Warning, DialogResult.Yes, this, "No data found.");
-            }
-            else if (PaymentPostingForm.CanLoadPatients(this, useCompanyScope, list.ToList()))
-            {
-                LoadPatients(PatientLoader.Build(list, useCompanyScope));
-            }
-        }
-
         protected override void OnPnPEvent(PnPEventType eventType, string message)
         {
             base.OnPnPEvent(eventType, message);
@@ -317,7 +288,7 @@ namespace App.Billing
 
         private void InitializeGridEvents()
         {
-            patients = expressGrid.CreateGridPresenter<PaymentPatientDTO>(BuildToolbar);
+            patients = expressGrid.CreateGridBuilder<PaymentPatientDTO>(BuildToolbar);
             List<EnumItem> filterItems = (from type in Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>()
                 select CreateInvoiceTypeOption(type)).ToList();
             // Filter options are built from every invoice-type value in declaration order, and the

@@ -187,13 +187,13 @@ namespace App.Billing
 
         private void InitializePatientGrid()
         {
-            _patientGrid = _patientResultGridEdit.LoadGrid<PatientPerDiemDTO>(SetupPatientGrid);
+            _patientGrid = _patientResultGridEdit.CreateGridBuilder<PatientPerDiemDTO>(SetupPatientGrid);
             _patientResultGridEdit.RowSelected += OnPatientRowSelected;
         }
 
         private void InitializeChargeGrid()
         {
-            _chargeGrid = _patientPerDiemChargeGridEdit.LoadGrid<PatientPerDiemChargeDTO>(SetupChargeGrid);
+            _chargeGrid = _patientPerDiemChargeGridEdit.CreateGridBuilder<PatientPerDiemChargeDTO>(SetupChargeGrid);
             _patientPerDiemChargeGridEdit.RowSelected += OnChargeRowSelected;
         }
 

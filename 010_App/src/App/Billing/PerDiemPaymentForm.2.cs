@@ -207,10 +207,10 @@ namespace App.Billing
                 var result = MessageDialogs.ShowMessage(Resources.PaymentDifferentClientAlert, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 return;
             }
-            var paymentIds = itemsMasters.Select(x => x.EntityId);
+            var paymentIds = itemsMasters.Select(x => x.Id);
             // Only selected rows whose EntityId appears among the grid rows are paid, and they are
             // processed in the order the grid returns them.
-            var totalRecords = this.paymentList.GetSelectedRows3().Where(x => paymentIds.Contains(x.EntityId)).ToList();
+            var totalRecords = this.paymentList.GetSelectedRows3().Where(x => paymentIds.Contains(x.Id)).ToList();
             var totalAmount = totalRecords.Sum(b => b.Balance);
             int count = 0;
             // The check covers only selected rows that are still in the grid, so an amount above

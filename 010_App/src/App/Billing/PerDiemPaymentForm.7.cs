@@ -19,7 +19,7 @@ namespace App.Billing
     {
         private async void OnAddInternalComment(object sender, EventArgs eventArgs)
         {
-            SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
 
             // Client ids are collected before the dialog opens, so the comment goes to the clients
             // selected at that moment; Distinct keeps a client with several selected payments from
@@ -38,7 +38,7 @@ namespace App.Billing
                 // runs in both cases.
                 if (dialogResult == DialogResult.OK && !string.IsNullOrEmpty(commentToSave))
                 {
-                    SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                    SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
                     using (var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>())
                     {
                         await Task.Run(() => clientService.AddInternalComment(commentToSave, clientIds, LocationType.ClientPayment, UserAuthenticator.CurrentUserId));
@@ -56,22 +56,22 @@ namespace App.Billing
         private async void OnConfirmPayment(object sender, EventArgs eventArgs)
         {
             // With canSave set, every row in the list is confirmed, not only the selected ones.
-            var selectedPayments = canSave ? paymentList.GetAllRows().ToList() : paymentList.GetRows().ToList();
+            var selectedPayments = canSave ? paymentList.GetVisibleRows().ToList() : paymentList.GetRows().ToList();
 
             if (!canSave)
             {
-                SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
                 if (ValidatePaymentForm())
                 {
                     using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
                     {
                         // Settled rows are removed only after the service call returns; if it
                         // throws, the list and fields stay as they were.
-                        await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiem(selectedPayments.Select(x => x.Id).ToList(), GlobalConfiguration.Current.LoggedUser.Id));
+                        await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiem(selectedPayments.Select(x => x.Id).ToList(), UserAuthenticator.CurrentUserId));
                         ClearPaymentFields();
                         // Rows whose balance reached zero are dropped before the reload, so only
                         // payments still owing stay visible.
-                        paymentList.RemoveRows(x => x.Balance == 0);
+                        paymentList.FilterRows(x => x.Balance == 0);
                         await RunPaymentAsync();
                         UpdateButtonStates();
                     }
@@ -80,10 +80,10 @@ namespace App.Billing
             }
             else
             {
-                SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
                 using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
                 {
-                    await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiemFromSearchBy(selectedPayments.Select(x => x.Id).ToList(), GlobalConfiguration.Current.LoggedUser.Id));
+                    await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiemFromSearchBy(selectedPayments.Select(x => x.Id).ToList(), UserAuthenticator.CurrentUserId));
                 }
                 // The form closes before the splash is closed, so the user never sees the form
                 // again between the two.
@@ -94,11 +94,11 @@ namespace App.Billing
 
         private async void OnConfirmPaymentClick(object sender, EventArgs eventArgs)
         {
-            SplashHelper.ShowSplashForm(this, true, true, LanguageData.Loading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
             // The search lists only transactions whose state is below Confirmed.
             using (var transactionSearchPerDiem = new PerDiemTransactionsForm(t => t.State < (int)PaymentPerDiemState.Confirmed))
             {
-                await transactionSearchPerDiem.GenerateReportAsync(true);
+                await transactionSearchPerDiem.LoadSearchResultsAsync();
                 SplashHelper.CloseSplash(true);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(transactionSearchPerDiem, this);
                 var selectedIds = transactionSearchPerDiem.GetSelectedIds();

@@ -17,11 +17,11 @@ namespace App.Billing
     /// Fetches the payment off the UI thread, then fills the entry fields and sets the grid columns
     /// back on the calling context once the service call returns.
     /// </summary>
-    private async Task EditTransactionAsync(int paymentId, bool isCorrection, BillingTransactionTypePerDiem payTransactionType)
+    internal async Task EditTransactionAsync(int paymentId, bool isCorrection, BillingTransactionTypePerDiem payTransactionType)
     {
       using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
       {
-        PaymentPerDiemInfoDTO resultPaymentPerDiem = await Task.Run(() => service.GetPaymentPerDiem(paymentId, payTransactionType, isCorrection));
+        PaymentPerDiemInfoDTO resultPaymentPerDiem = await Task.Run(() => service.GetInfoByPaid(paymentId, payTransactionType));
         FillPaymentDetails(resultPaymentPerDiem);
         ConfigureColumnsForType(transactionType);
       }
@@ -31,7 +31,7 @@ namespace App.Billing
     {
       // Only IDs not already in the list are fetched, so a payment is never added twice; an empty
       // or fully loaded input returns before any splash is shown.
-      List<int> missingPaymentPerDiemIDs = paymentPerDiemIDs.Except(paymentList.GetDataSource().Select(p => p.PaymentPerDiemID)).ToList();
+      List<int> missingPaymentPerDiemIDs = paymentPerDiemIDs.Except(paymentList.GetVisibleRows().Select(p => p.Id)).ToList();
       if (!missingPaymentPerDiemIDs.Any())
       {
         return;
@@ -42,9 +42,9 @@ namespace App.Billing
       {
         // The service call runs on a worker thread so the form stays responsive while the splash
         // is shown.
-        IList<PaymentPerDiemDTO> paymentPerDiemList = await Task.Run(() => service.GetPaymentPerDiems(missingPaymentPerDiemIDs));
-        paymentList.LoadDataSource(paymentPerDiemList);
-        paymentList.RefreshDataSource();
+        IList<PaymentPerDiemDTO> paymentPerDiemList = await Task.Run(() => service.GetInvoicesInfo(missingPaymentPerDiemIDs));
+        paymentList.BindRows(paymentPerDiemList);
+        paymentList.RefreshView();
       }
       SplashHelper.CloseSplash(true);
     }
@@ -54,13 +54,13 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
       // Snapshots the current IDs before reloading, so the refresh re-reads exactly the payments
       // already listed.
-      List<int> paymentPerDiemIDs = paymentList.GetDataSource().Select(p => p.PaymentPerDiemID).ToList();
+      List<int> paymentPerDiemIDs = paymentList.GetVisibleRows().Select(p => p.Id).ToList();
       using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
       {
-        IList<PaymentPerDiemDTO> paymentPerDiemList = await Task.Run(() => service.GetPaymentPerDiems(paymentPerDiemIDs));
+        IList<PaymentPerDiemDTO> paymentPerDiemList = await Task.Run(() => service.GetInvoicesInfo(paymentPerDiemIDs));
         paymentList.ValidateDataSource(x => x.IsChecked == true);
-        paymentList.LoadDataSource(paymentPerDiemList);
-        paymentList.RefreshDataSource();
+        paymentList.BindRows(paymentPerDiemList);
+        paymentList.RefreshView();
         // When saving is not allowed, the entry fields are cleared after the reload.
         if (!canSave)
         {
@@ -83,7 +83,7 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
       // Single() requires exactly one selected payment; with none or several it throws before the
       // dialog opens.
-      using (PerDiemTransactionsForm transactionsForm = await PerDiemTransactionsForm.CreateForTypeAsync(paymentList.GetRowIds().Single(), BillingTransactionTypePerDiem.Payment))
+      using (PerDiemTransactionsForm transactionsForm = await PerDiemTransactionsForm.CreateAsync(paymentList.GetRowIds().Single(), BillingTransactionTypePerDiem.Payment))
       {
         // The splash is closed before the modal dialog is shown.
         SplashHelper.CloseSplash(true);

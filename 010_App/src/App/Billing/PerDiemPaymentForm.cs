@@ -127,7 +127,7 @@ namespace App.Billing
             // The first row id picks the row to update. First throws if the grid has no rows, and
             // tolerates duplicate ids by taking the first match.
             var patientPerDiemId = paymentList.GetRowIds().First();
-            var paymentPerDiem = paymentList.GetSelectedRows3().First(x => x.BillingTransaction_PanientPerDiemId == patientPerDiemId);
+            var paymentPerDiem = paymentList.GetSelectedRows3().First(x => x.Id == patientPerDiemId);
             // TotalPayment is stored here so GetAdjustmentLimit can read it later. Until this
             // handler has run for a row, that limit uses whatever TotalPayment the row already
             // held.
@@ -246,9 +246,9 @@ namespace App.Billing
             // The method-change handler is called directly after the fields are set, so the panels
             // match the loaded method.
             OnPaymentMethodChanged(this, new EventArgs());
-            // The invoices already on this transaction are removed from the grid, and then the
+            // The invoices already on this transaction are added to the grid, and then the
             // layout is reset.
-            paymentList.RemoveRow(paymentPerDiemInfoDto.ListInvoices);
+            paymentList.AddRange(paymentPerDiemInfoDto.ListInvoices);
             paymentList.ResetLayout();
         }
 
@@ -277,7 +277,7 @@ namespace App.Billing
         {
             var patientPerDiemId = paymentList.GetRowIds().First();
             // Single throws if no selected row, or more than one, matches the first row id.
-            var row = paymentList.GetSelectedRows3().Single(x => x.BillingTransaction_PanientPerDiemId == patientPerDiemId);
+            var row = paymentList.GetSelectedRows3().Single(x => x.Id == patientPerDiemId);
             var adjustmentValue = row.Adjusted;
             var adjustment = row.Adjustment;
             var paymentValue = row.Payment;
@@ -297,7 +297,7 @@ namespace App.Billing
         {
             var patientPerDiemId = paymentList.GetRowIds().First();
             var paymentPersDiemDto =
-                paymentList.GetSelectedRows3().Single(x => x.BillingTransaction_PanientPerDiemId == patientPerDiemId);
+                paymentList.GetSelectedRows3().Single(x => x.Id == patientPerDiemId);
             var paid = paymentPersDiemDto.AppliedPayment;
             var adjusted = paymentPersDiemDto.Adjusted;
             var adjustment = paymentPersDiemDto.Adjustment;
@@ -307,7 +307,7 @@ namespace App.Billing
         private decimal GetAdjustmentLimit()
         {
             var patientPerDiemId = paymentList.GetRowIds().First();
-            var paymentPerDiemDto = paymentList.GetSelectedRows3().Single(x => x.BillingTransaction_PanientPerDiemId == patientPerDiemId);
+            var paymentPerDiemDto = paymentList.GetSelectedRows3().Single(x => x.Id == patientPerDiemId);
             var paymentPaid = paymentPerDiemDto.TotalPayment;
             var adjustmentApplied = paymentPerDiemDto.Adjusted;
             return paymentPerDiemDto.Billed - paymentPaid - adjustmentApplied;

@@ -34,7 +34,7 @@ namespace App.Billing
             // The splash is tied to the parent form, which stays locked until loading and
             // filtering finish.
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Locked);
-            await InitializeAsync();
+            await LoadSearchResultsAsync();
 
             BuildFilters();
             ApplyFilter();

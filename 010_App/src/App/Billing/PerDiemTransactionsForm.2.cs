@@ -20,21 +20,21 @@ namespace App.Billing
         /// </summary>
         private void ApplySendingStatusFilter(object sender, SelectedValueEventArgs e)
         {
-            activeFilters.Remove(IsPendingSendingStatusForSelection);
-            activeFilters.Remove(IsSentSendingStatusForSelection);
-            activeFilters.Remove(IsUnsentSendingStatus);
+            activeFilters.Remove(DelegateCache.Instance.IsPendingSendingStatusForSelection);
+            activeFilters.Remove(DelegateCache.Instance.IsSentSendingStatusForSelection);
+            activeFilters.Remove(DelegateCache.Instance.IsUnsentSendingStatus);
             switch (e.SelectedValue)
             {
                 case BillingSendingStatus.Pending:
-                    activeFilters.Add(IsPendingSendingStatusForCheck);
+                    activeFilters.Add(DelegateCache.Instance.IsPendingSendingStatusForCheck);
                     break;
                 case BillingSendingStatus.Sent:
-                    activeFilters.Add(IsSentSendingStatusForCheck);
+                    activeFilters.Add(DelegateCache.Instance.IsSentSendingStatusForCheck);
                     break;
                 // Any value other than Pending or Sent, including null, falls through to the
                 // unsent filter.
                 default:
-                    activeFilters.Add(IsUnsentSendingStatusForCheck);
+                    activeFilters.Add(DelegateCache.Instance.IsUnsentSendingStatusForCheck);
                     break;
             }
             BuildFilters();
@@ -43,8 +43,8 @@ namespace App.Billing
         private void LoadTransactions()
         {
             var clientRelation = new ClientRelation { ListIds = new List<int>() };
-            var lookupPanel = rowSelection.Bind<ClientSummary, ClientEditForm>(clientRelation, ResourceStrings.GetString2(17756), ApplyCodeNameSort);
-            lookupPanel.Configure<ClientSummary>(AddCodeAndNameOrdering);
+            var lookupPanel = rowSelection.Bind<ClientSummary, ClientEditForm>(clientRelation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeNameSort);
+            lookupPanel.Configure<ClientSummary>(DelegateCache.Instance.AddCodeAndNameOrdering);
             rowSelection.RefreshLayout();
             rowSelection.ShowCheckPanel = false;
             rowSelection.ShowRequiredMark = false;
@@ -84,11 +84,11 @@ namespace App.Billing
             // every total is zero.
             var SelectedItemSearch = gridBinding.GetRows().ToList();
             var balance = new TransactionsBalance();
-            balance.InvoiceOrderAmount = SelectedItemSearch.Where(IsStandardPerDiemType).Sum(f => GetStandardAmount(f));
-            balance.InvoiceBalance = SelectedItemSearch.Where(IsStandardPerDiemTypeCheck).Sum(f => GetStandardBalanceOrZero(f));
-            balance.VoidedAmount = SelectedItemSearch.Where(IsStandardTypeWithPaidStatus).Sum(f => GetStandardAmountForPaid(f));
-            balance.PaymentsAmount = SelectedItemSearch.Where(IsTypeOneTransaction).Sum(f => GetTypeOneAmount(f));
-            balance.AdjusmentsAmount = SelectedItemSearch.Where(IsTypeTwoTransaction).Sum(f => GetTypeTwoAmount(f));
+            balance.InvoiceOrderAmount = SelectedItemSearch.Where(DelegateCache.Instance.IsStandardPerDiemType).Sum(f => DelegateCache.Instance.GetStandardAmount(f));
+            balance.InvoiceBalance = SelectedItemSearch.Where(DelegateCache.Instance.IsStandardPerDiemTypeCheck).Sum(f => DelegateCache.Instance.GetStandardBalanceOrZero(f));
+            balance.VoidedAmount = SelectedItemSearch.Where(DelegateCache.Instance.IsStandardTypeWithPaidStatus).Sum(f => DelegateCache.Instance.GetStandardAmountForPaid(f));
+            balance.PaymentsAmount = SelectedItemSearch.Where(DelegateCache.Instance.IsTypeOneTransaction).Sum(f => DelegateCache.Instance.GetTypeOneAmount(f));
+            balance.AdjusmentsAmount = SelectedItemSearch.Where(DelegateCache.Instance.IsTypeTwoTransaction).Sum(f => DelegateCache.Instance.GetTypeTwoAmount(f));
 
             using (var balanceSummaryForm = new BalanceSummaryForm(balance, false, true))
             {
@@ -105,7 +105,7 @@ namespace App.Billing
             var SelectedItemSearch = gridBinding.GetRows();
             // Only the first listed row's client is opened. First() throws
             // InvalidOperationException when the grid has no rows.
-            using (var clientTransactionsView = new AccountManagementClientTransactionsView(SelectedItemSearch.Select(x => GetClientId(x)).First()))
+            using (var clientTransactionsView = new AccountManagementClientTransactionsView(SelectedItemSearch.Select(x => DelegateCache.Instance.GetClientId(x)).First()))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(clientTransactionsView, this);

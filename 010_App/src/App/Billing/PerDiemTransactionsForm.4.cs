@@ -20,16 +20,16 @@ namespace App.Billing
 			// changes. The calls chain on the returned grid, so each one acts on the same view.
 			grid
 				.SetDataSourceWithType(GridDataSourceType.List, new List<TransactionSearchPerDiemDTO>())
-				.ConfigureGrid(ApplyPerDiemFilters)
+				.ConfigureGrid(DelegateCache.Instance.ApplyPerDiemFilters)
 				.SetShowGroupPanel(true)
-				.OnDataChanged(SearchAsync)
+				.OnDataChanged(RefreshList)
 				.SetAutoFilter(false)
 				.AddBarItem(new LISBarItem
 				{
 					Name = ResourceStrings.GetString2(162639),
 					Caption = ResourceStrings.GetString2(161678),
 					Image = LIS.Properties.Resources.edit_oclimg16,
-					ClickEvent = OnSearchClicked,
+					ClickEvent = (sender, e) => OpenSelectedTransaction(),
 				})
 				.AddBarItem(new LISBarItem
 				{
@@ -46,7 +46,7 @@ namespace App.Billing
 							Name = ResourceStrings.GetString2(273831),
 							Caption = ResourceStrings.GetString2(333528),
 							Image = LIS.Properties.Resources.Provider_img16,
-							ClickEvent = OnPrintSummaryClicked,
+							ClickEvent = (sender, e) => OpenRelatedTransactions(),
 						},
 						new LISBarItem
 						{
@@ -60,7 +60,7 @@ namespace App.Billing
 							Name = ResourceStrings.GetString2(273979),
 							Caption = ResourceStrings.GetString2(333594),
 							Image = LIS.Properties.Resources.Sent,
-							ClickEvent = OnExportClicked,
+							ClickEvent = (sender, e) => ExecuteSend(),
 						},
 						new LISBarItem
 						{
@@ -81,14 +81,14 @@ namespace App.Billing
 							Name = ResourceStrings.GetString2(274182),
 							Caption = ResourceStrings.GetString2(333619),
 							Image = LIS.Properties.Resources.Block,
-							ClickEvent = OnOpenDetailsClicked,
+							ClickEvent = (sender, e) => CommentThenSave(),
 						},
 						new LISBarItem
 						{
 							Name = ResourceStrings.GetString2(274325),
 							Caption = ResourceStrings.GetString2(119056),
 							Image = LIS.Properties.Resources.Payments,
-							ClickEvent = OnCloseClicked,
+							ClickEvent = (sender, e) => ConfirmAndQueue(),
 						},
 						new LISBarItem
 						{
@@ -102,7 +102,7 @@ namespace App.Billing
 							Name = ResourceStrings.GetString2(274368),
 							Caption = ResourceStrings.GetString2(20200),
 							Image = LIS.Properties.Resources.cancel_oclimg16,
-							ClickEvent = OnExportItemClickAsync,
+							ClickEvent = (sender, e) => ConfirmAndInvoice(),
 						}
 					}
 				})

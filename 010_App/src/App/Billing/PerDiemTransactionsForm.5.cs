@@ -10,6 +10,17 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, int>> SetIdColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, string>> SetNoteColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, string>> SetReferenceColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, DateTime>> SetDateColumn;
+            public static Func<DateTime, string> FormatDate;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, string>> SetTypeColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, decimal>> SetAmountColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, string>> SetCodeColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, decimal?>> SetNullableAmountColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, PaymentMethod?>> SetPaymentMethodColumn;
+            public static Action<GridColumnBuilder2<TransactionSearchPerDiemDTO, string>> SetDescriptionColumn;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             internal void ApplyPerDiemFilters(GridColumnBuilder5<TransactionSearchPerDiemDTO> builder)

@@ -13,6 +13,10 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<ClientSummary>> CachedCodeSortStep;
+            public static Action<GridColumnConfigurator<ClientSummary>> CachedNameSortStep;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> CachedNameSortAction;
+            public static Action<GridColumnBuilder2<ClientSummary, string>> CachedCodeNameSortAction;
             internal bool IsDraftOrSubmittedStatus(TransactionSearchPerDiemDTO transaction)
             {
                 // Status holds the enum member name as text, so this is an exact, case-sensitive

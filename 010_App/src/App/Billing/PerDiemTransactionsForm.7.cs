@@ -19,7 +19,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
     /// <summary>
     /// Loads all the transactions into the grid.
     /// </summary>
-    private async Task LoadSearchResultsAsync()
+    internal async Task LoadSearchResultsAsync()
     {
         // The grid is emptied before the fetch starts, so it shows nothing rather than stale rows
         // while the query runs.
@@ -28,11 +28,17 @@ internal partial class PerDiemTransactionsForm : ScannerForm
         // Wrap the long-running operation in Task.Run to prevent UI freeze
         IList<TransactionSearchPerDiemDTO> result = await Task.Run(() => FetchAllTransactions());
 
-        gridBinding.SetDataSource(result);
+        gridBinding.BindRows(result);
         // Only after the new data is bound is the grid marked unmodified, so loading the results
         // never counts as a pending change.
         gridBinding.SetModified(false);
         RefreshSelection();
+    }
+
+    private IList<TransactionSearchPerDiemDTO> FetchAllTransactions()
+    {
+        using TransactionSearchPerDiemService searchService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionSearchPerDiemService>();
+        return searchService.GetAllTransactions();
     }
 
     /// <summary>
@@ -45,7 +51,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
 
         // The search service is disposed when this method returns, which is after the awaited
         // query has finished with it.
-        IList<TransactionSearchPerDiemDTO> result = await Task.Run(() => searchService.GetIndex(transactionType, transactionId));
+        IList<TransactionSearchPerDiemDTO> result = await Task.Run(() => searchService.GetRelatedTransactionByType(transactionId, transactionType));
 
         // The form is created and filled before its caller shows it, so it opens with these
         // results already loaded.
@@ -58,7 +64,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
     /// </summary>
     private async Task ReloadAsync(bool finalize)
     {
-        await InitializeAsync();
+        await LoadSearchResultsAsync();
 
         // Filters are only rebuilt when finalize is true; otherwise the form is reinitialised and
         // the current filters are kept.

@@ -34,9 +34,9 @@ namespace App.Billing
 
                 using (var form = new PerDiemPaymentForm())
                 {
-                    // The payment is saved before the dialog opens. The busy indicator stays up
-                    // during the save and closes just before the dialog is shown.
-                    await form.SavePaymentAsync(transaction.Id, true, BillingTransactionTypePerDiem.TR);
+                    // The payment is loaded into the form before the dialog opens. The busy indicator
+                    // stays up during the load and closes just before the dialog is shown.
+                    await form.EditTransactionAsync(transaction.Id, true, BillingTransactionTypePerDiem.TR);
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(form, this);
                 }
@@ -44,7 +44,7 @@ namespace App.Billing
                 // The list reloads after the dialog closes so the grid shows the recorded payment.
                 // Filters are rebuilt from the reloaded data, then applied, so this order matters.
                 SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Unlocked);
-                await this.InitializeAsync();
+                await this.LoadSearchResultsAsync();
                 this.BuildFilters();
                 this.ApplyFilter();
                 SplashHelper.CloseSplash(true);
@@ -62,7 +62,7 @@ namespace App.Billing
         private async void RefreshList()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407426), false, false, ParentFormState.Unlocked);
-            await this.InitializeAsync();
+            await this.LoadSearchResultsAsync();
             this.BuildFilters();
             this.ApplyFilter();
             SplashHelper.CloseSplash(true);
@@ -75,9 +75,9 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Expects exactly one selected row; Single throws if there are none or several.
-            var transaction = this.gridBinding.GetSelectedPerDiems().Single();
+            var transaction = this.gridBinding.GetRows().Single();
 
-            using (var form = await PerDiemTransactionsForm.CreateForTypeAsync(transaction.Id, EnumHelper.StringToValue<BillingTransactionTypePerDiem>(transaction.Type)))
+            using (var form = await PerDiemTransactionsForm.CreateAsync(transaction.Id, EnumHelper.StringToValue<BillingTransactionTypePerDiem>(transaction.Type)))
             {
                 // Clears any filter on the new window before it is shown, so the related list
                 // starts unfiltered.
@@ -95,7 +95,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Unlocked);
             // Uses the first selected row; First throws when nothing is selected.
-            var transaction = this.gridBinding.GetSelectedPerDiems().First();
+            var transaction = this.gridBinding.GetRows().First();
             var transactionType = EnumHelper.StringToValue<BillingTransactionTypePerDiem>(transaction.Type);
 
             switch (transactionType)
@@ -110,7 +110,7 @@ namespace App.Billing
                 case BillingTransactionTypePerDiem.TR:
                     using (var form = new PerDiemPaymentForm())
                     {
-                        await form.SavePaymentAsync(transaction.Id, false, BillingTransactionTypePerDiem.TR);
+                        await form.EditTransactionAsync(transaction.Id, false, BillingTransactionTypePerDiem.TR);
                         SplashHelper.CloseSplash(true);
                         var form2 = WinFormsHelpers.ShowDialogTracked(form, this);
                     }
@@ -118,7 +118,7 @@ namespace App.Billing
                 case BillingTransactionTypePerDiem.SO:
                     using (var form = new PerDiemPaymentForm())
                     {
-                        await form.SavePaymentAsync(transaction.Id, false, BillingTransactionTypePerDiem.SO);
+                        await form.EditTransactionAsync(transaction.Id, false, BillingTransactionTypePerDiem.SO);
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(form, this);
                     }
@@ -129,7 +129,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Unlocked);
-            await this.InitializeAsync();
+            await this.LoadSearchResultsAsync();
             this.BuildFilters();
             this.ApplyFilter();
             SplashHelper.CloseSplash(true);

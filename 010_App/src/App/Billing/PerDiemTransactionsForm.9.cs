@@ -57,7 +57,7 @@ namespace App.Billing
 					// the UI thread so the form stays responsive.
 					await Task.Run(new Action(invoiceHandler.VoidInvoices));
 					await Task.Run(new Action(invoiceHandler.CommentState.AddInternalCommentToClients));
-					await InitializeAsync();
+					await LoadSearchResultsAsync();
 					BuildFilters();
 					ApplyFilter();
 				}
@@ -110,7 +110,7 @@ namespace App.Billing
 			}
 			// The grid reloads whether or not the payment dialog was confirmed.
 			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Locked);
-			await InitializeAsync();
+			await LoadSearchResultsAsync();
 			BuildFilters();
 			ApplyFilter();
 			SplashHelper.CloseSplash(true);

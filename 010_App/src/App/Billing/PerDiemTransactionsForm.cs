@@ -147,7 +147,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
             transactions = transactions.ToList()
         };
 
-        gridBinding.RemoveRow(matchQuery.transactions);
+        gridBinding.AddRange(matchQuery.transactions);
         gridBinding.SetReadOnly(true);
         expressGrid.UnSelectAllRow();
         gridBinding.ResetLayout();
@@ -191,8 +191,8 @@ internal partial class PerDiemTransactionsForm : ScannerForm
         expressGrid.SetFilterItems(sendingStatusItems, 2);
 
         expressGrid.RowSelected += OnRowSelected;
-        expressGrid.FilterValueSelected += ApplySendingStatusFilter;
-        gridBinding.GetGridView().RowCellClick += OnRowCellClick;
+        expressGrid.ValueChanged += ApplySendingStatusFilter;
+        gridBinding.GetGridView().RowCellClick += view_RowCellClick;
         expressGrid.OnPrintClick(PrintReport);
     }
 
@@ -203,11 +203,11 @@ internal partial class PerDiemTransactionsForm : ScannerForm
         var isSingleSelection = rows.Count == 1;
         // All returns true on an empty list, so these flags are true with no rows. The visibility
         // calls below gate them with hasSelection.
-        var allPerDiem = rows.All(IsPerDiemType);
-        var allDraftOrSubmitted = rows.All(IsDraftOrSubmittedStatus);
-        var allSent = rows.All(IsSentSendingStatus);
-        var allPending = rows.All(IsPendingSendingStatus);
-        var allOpenWithFullBalance = rows.All(IsOpenWithFullBalance);
+        var allPerDiem = rows.All(DelegateCache.Instance.IsPerDiemType);
+        var allDraftOrSubmitted = rows.All(DelegateCache.Instance.IsDraftOrSubmittedStatus);
+        var allSent = rows.All(DelegateCache.Instance.IsSentSendingStatus);
+        var allPending = rows.All(DelegateCache.Instance.IsPendingSendingStatus);
+        var allOpenWithFullBalance = rows.All(DelegateCache.Instance.IsOpenWithFullBalance);
 
         // These columns are shown only when exactly one row is selected.
         gridBinding.SetColumnsVisibility(isSingleSelection, new[]
@@ -254,7 +254,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
         var fieldName = e.Column.FieldName;
         // The field name is resolved from the property expression, so renaming PaymentMethod keeps
         // this comparison in step.
-        if (fieldName == ExpressionHelper.GetMemberName<TransactionSearchPerDiemDTO, PaymentMethod?>(x => x.PaymentMethod))
+        if (fieldName == ExpressionHelper.GetExpressionPath<TransactionSearchPerDiemDTO, PaymentMethod?>(x => x.PaymentMethod))
         {
             e.Appearance.ForeColor = Color.DeepSkyBlue;
         }

@@ -21,9 +21,9 @@ namespace App.Billing
 			grid.BindRows(permittedDiagnoses, ProjectToDtos, GridDataSourceType.FeedBack)
 				.WithMultiSelect(true)
 				.ConfigureColumn(d => d.Name, null, null, null, null, false, Priority2.None, null, false)
-				.ConfigureColumn(d => d.CptCodeName, ApplyPermittedDiagnosisBulkAdd, null, null, null, false, Priority2.None, null, false)
+				.ConfigureColumn(d => d.CptCodeName, DelegateCache.Instance.ApplyPermittedDiagnosisBulkAdd, null, null, null, false, Priority2.None, null, false)
 				.ConfigureColumn(d => d.Gender, null, null, null, null, false, Priority2.None, null, false)
-				.ConfigureColumn(d => d.StatusFormatted, ApplyPermittedDiagnosisBulkEdit, null, null, null, false, Priority2.None, null, false);
+				.ConfigureColumn(d => d.StatusFormatted, DelegateCache.Instance.ApplyPermittedDiagnosisBulkEdit, null, null, null, false, Priority2.None, null, false);
 		}
 
 		#endregion
@@ -41,9 +41,9 @@ namespace App.Billing
 				// thread, so the editor calls below can touch controls.
 				var comments = await Task.Run(() => service.GetCommentsById(SelectedId.Value));
 
-				commentsEdit.Reset();
-				commentsEdit.SetText(comments);
-				commentsEdit.UpdateView();
+				commentsEdit.ClearComments();
+				commentsEdit.AddComment(comments);
+				commentsEdit.RefreshBadge();
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace App.Billing
 				using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisService>();
 				var permittedDiagnosis = new PermittedDiagnosisDTO() {
 					Id = SelectedId.Value,
-					Comments = commentsEdit.GetText()
+					Comments = commentsEdit.GetSelectionKey()
 				};
 
 				await Task.Run(() => service.UpdatePermittedDiagnosisComments(permittedDiagnosis));

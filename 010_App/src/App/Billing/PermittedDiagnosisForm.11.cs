@@ -34,7 +34,7 @@ namespace App.Billing
 					var diagnosis = await Task.Run(() => providerService.GetRuleDataByObjectResult(queryState));
 					// Sorting by Position lets the dialog open with the saved order preselected.
 					queryState.ListIds = diagnosis.Diagnosis.OrderBy(x => x.Position).Select(x => x.BillingDiagnosisId).ToList();
-					var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), ApplyDiagnosisCodeSort, true);
+					var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), DelegateCache.Instance.ApplyDiagnosisCodeSort, true);
 					// The splash is closed before the modal dialog opens so it does not cover it.
 					SplashHelper.CloseSplash(true);
 					if (WinFormsHelpers.ShowDialogTracked(dialog, this) != DialogResult.OK) return;

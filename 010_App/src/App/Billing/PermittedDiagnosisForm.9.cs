@@ -12,6 +12,7 @@ namespace App.Billing
     {
         private sealed partial class DiagnosisFilterContext
         {
+            private static Action<IQueryable<BillingPermittedDiagnosis>, EntityGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>> ConfigureQuery;
             /// <summary>
             /// Wires the editor's controls, handlers and bindings for a permitted diagnosis.
             /// </summary>

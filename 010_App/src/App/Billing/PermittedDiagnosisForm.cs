@@ -147,7 +147,7 @@ namespace App.Billing
          clientList.ShowRequiredMark = true;
          billTypeList.ShowRequiredMark = true;
          payerList.ShowRequiredMark = false;
-         ((BaseControl)alertButton).ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
+         alertButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
       }
 
       private void SetUpForm()
@@ -172,7 +172,7 @@ namespace App.Billing
          clientList.ShowRequiredMark = true;
          billTypeList.ShowRequiredMark = true;
          payerList.ShowRequiredMark = false;
-         ((BaseControl)alertButton).ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
+         alertButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
       }
       #endregion
 
@@ -185,7 +185,7 @@ namespace App.Billing
 
       private void _BindDataGrid(IQueryable<BillingPermittedDiagnosis> queryable)
       {
-         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(PassThroughDiagnoses, editor => BindFilters(editor, queryable), null, false, true);
+         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnoses, editor => BindFilters(editor, queryable), null, false, true);
          commentsEdit.WithTypeComment(TypeComment.Comment);
          // Each bind adds these comment handlers again, so rebinding the grid would run them more
          // than once per save.
@@ -204,7 +204,7 @@ namespace App.Billing
          // appear.
          if (selectedIds != null)
             queryable = queryable.Where(p => selectedIds.Contains(p.Id));
-         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(PassThroughDiagnosisQuery, editor => BuildBindings(editor, queryable), null, false, true);
+         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnosisQuery, editor => BuildBindings(editor, queryable), null, false, true);
          commentsEdit.WithTypeComment(TypeComment.Comment);
          commentsEdit.BeforeSave += HandleCommentAddedAsync;
          commentsEdit.AfterSave += HandleCommentRemovedAsync;

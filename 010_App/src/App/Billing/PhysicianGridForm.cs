@@ -46,7 +46,7 @@ namespace App.Billing
 
         private void InitializeGridView()
         {
-            _gridView = expressGridEditEntity1.CreateGrid<PhysicianGridDTO>(PrepareGridViewType);
+            _gridView = expressGridEditEntity1.CreateGridBuilder<PhysicianGridDTO>(PrepareGridViewType);
             expressGridEditEntity1.RowSelected += OnChangeRowSelect;
         }
 

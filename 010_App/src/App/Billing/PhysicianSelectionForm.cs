@@ -59,7 +59,7 @@ namespace App.Billing
             relation.ListIds = new List<int>();
 
             var panel = _choose
-                   .SimpleCriteriaFromDatabase<PhysicianDTO, ContactFilterBuilder>(relation, Msg(150042),
+                   .SimpleCriteriaFromDatabase<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042),
                         query => query
                             .SortBy(AddPhysicianColumns, ColumnSortOrder.Descending)
                             .ThenSortBy(AddPhysicianColumns, ColumnSortOrder.Descending));
@@ -80,7 +80,7 @@ namespace App.Billing
                 .AddEditableColumn<string>(x => x.NPI, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                 .AddEditableColumn<string>(x => x.LastName, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                 .AddEditableColumn<string>(x => x.FirstName, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                .AddEditableColumn<string>(x => x.ActiveDisplay, column => column.WithCaption(Msg(13842)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                .AddEditableColumn<string>(x => x.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
         }
 
         private void _OnChoiceResultChanged(object sender, CollectionChangedEventArgs e)
@@ -92,7 +92,7 @@ namespace App.Billing
 
         private void OnChooseButtonSaveClick(object sender, System.EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, Msg(150081), Msg(150120), false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(150081), ResourceStrings.GetString2(150120), false, false, ParentFormState.Locked);
 
             int[] Ids = _choose.SelectedIdsView.ToArray();
             // selectedIds is appended to, not replaced, so a second save on the same instance
@@ -135,12 +135,12 @@ namespace App.Billing
             // 
             // _choose
             // 
-            this._choose.CaptionText = Msg(18080);
+            this._choose.CaptionText = ResourceStrings.GetString2(18080);
             this._choose.SelectAll = false;
             this._choose.IgnoredOnSearch = true;
             this._choose.Location = new Point(3, 9);
             this._choose.Margin = new Padding(0);
-            this._choose.Name = Msg(150135);
+            this._choose.Name = ResourceStrings.GetString2(150135);
             this._choose.ShowSelectColumn = true;
             this._choose.Size = new Size(339, 245);
             this._choose.TabIndex = 0;
@@ -151,10 +151,10 @@ namespace App.Billing
             // 
             this.saveButton.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
             this.saveButton.Location = new Point(159, 262);
-            this.saveButton.Name = Msg(149803);
+            this.saveButton.Name = ResourceStrings.GetString2(149803);
             this.saveButton.Size = new Size(75, 23);
             this.saveButton.TabIndex = 1;
-            this.saveButton.Text = Msg(109761);
+            this.saveButton.Text = ResourceStrings.GetString2(109761);
             this.saveButton.Click += new EventHandler(this.OnChooseButtonSaveClick);
             // 
             // cancelButton
@@ -162,19 +162,19 @@ namespace App.Billing
             this.cancelButton.DialogResult = DialogResult.Cancel;
             this.cancelButton.ImageOptions.Image = LIS.Properties.Resources.cancel_oclimg16;
             this.cancelButton.Location = new Point(267, 262);
-            this.cancelButton.Name = Msg(106276);
+            this.cancelButton.Name = ResourceStrings.GetString2(106276);
             this.cancelButton.Size = new Size(75, 23);
             this.cancelButton.TabIndex = 2;
-            this.cancelButton.Text = Msg(106295);
+            this.cancelButton.Text = ResourceStrings.GetString2(106295);
             // 
             // _search
             // 
-            this._search.CaptionText = Msg(136317);
+            this._search.CaptionText = ResourceStrings.GetString2(136317);
             this._search.SelectAll = false;
             this._search.IgnoredOnSearch = true;
             this._search.Location = new Point(9, 9);
             this._search.Margin = new Padding(0);
-            this._search.Name = Msg(150166);
+            this._search.Name = ResourceStrings.GetString2(150166);
             this._search.ShowCheckPanel = true;
             this._search.ShowSelectColumn = true;
             this._search.ShowRequiredMark = true;
@@ -198,8 +198,8 @@ namespace App.Billing
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.saveButton);
             this.Controls.Add(this._choose);
-            this.Name = Msg(150199);
-            this.Text = Msg(150250);
+            this.Name = ResourceStrings.GetString2(150199);
+            this.Text = ResourceStrings.GetString2(150250);
             this.Controls.SetChildIndex(this._choose, 0);
             this.Controls.SetChildIndex(this.saveButton, 0);
             this.Controls.SetChildIndex(this.cancelButton, 0);

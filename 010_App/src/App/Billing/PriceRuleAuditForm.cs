@@ -237,7 +237,7 @@ namespace App.Billing
             );
 
             // Audit records are listed regardless of entity status.
-            this.grid.EntityStatusSelection = EntityStatus.All;
+            this.grid.EntityStatusSelection = EntityStatus.Both;
         }
 
         private void ConfigureEditor(

@@ -94,7 +94,7 @@ namespace App.Billing
                 this.billTypesSelector.SelectAll = entity.AllBillTypes;
                 if (!entity.AllBillTypes)
                 {
-                    this.billTypesSelector.SetSelectedIds(entity.BillTypes.Select(x => x.BillTypeId));
+                    this.billTypesSelector.SetSelectedIds(entity.BillTypes.Select(x => x.Id));
                 }
 
                 this.payersSelector.SelectAll = entity.AllPayers;
@@ -105,7 +105,7 @@ namespace App.Billing
                 {
                     if (entity.Payers.Any())
                     {
-                        this.payersSelector.SetSelectedIds(entity.Payers.Select(x => x.PayerId));
+                        this.payersSelector.SetSelectedIds(entity.Payers.Select(x => x.Id));
                     }
                 }
             }
@@ -118,7 +118,7 @@ namespace App.Billing
             this.clientsSelector.SelectAll = entity.AllClients;
             if (!entity.AllClients)
             {
-                this.clientsSelector.SetSelectedIds(entity.Clients.Select(x => x.ClientId));
+                this.clientsSelector.SetSelectedIds(entity.Clients.Select(x => x.Id));
             }
 
             this.patientsSelector.IsChecked = entity.AllPatients;
@@ -126,7 +126,7 @@ namespace App.Billing
             {
                 // The patient selector uses SyncSelection where the other selectors use
                 // SetSelectedIds.
-                this.patientsSelector.SyncSelection(entity.Patients.Select(x => x.PatientId));
+                this.patientsSelector.SyncSelection(entity.Patients.Select(x => x.Id));
             }
 
             this.RefreshPayerSelection();
@@ -178,8 +178,8 @@ namespace App.Billing
             }
 
             relation.ListIds = ids;
-            this.billTypesSelector.BindLoader<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), ApplyBillTypeSort)
-                .Configure<BillTypeDTO>(SortBillTypesForGrid);
+            this.billTypesSelector.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), DelegateCache.Instance.ApplyBillTypeSort)
+                .Configure<BillTypeDTO>(DelegateCache.Instance.SortBillTypesForGrid);
 
             this.billTypesSelector.RefreshLayout();
         }
@@ -189,8 +189,8 @@ namespace App.Billing
             // Payers always start from an empty id list, even for a saved rule; the stored payers
             // are applied later in ShowRule.
             var relation = new PayerRelation { ListIds = new List<int>() };
-            this.payersSelector.BindLoader<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), ApplyPayerSort)
-                .Configure<PayerDTO>(ApplyPayerOrdering);
+            this.payersSelector.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), DelegateCache.Instance.ApplyPayerSort)
+                .Configure<PayerDTO>(DelegateCache.Instance.ApplyPayerOrdering);
 
             this.payersSelector.RefreshLayout();
         }
@@ -212,8 +212,8 @@ namespace App.Billing
             }
 
             relation.ListIds = ids;
-            this.clientsSelector.BindLoader<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyItemSort)
-                .Configure<ClientSummary>(ApplyItemOrdering);
+            this.clientsSelector.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyItemSort)
+                .Configure<ClientSummary>(DelegateCache.Instance.ApplyItemOrdering);
 
             this.clientsSelector.RefreshLayout();
         }

@@ -28,7 +28,7 @@ namespace App.Billing
                 selectedPatients = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PriceRuleService>().GetById(SelectedId.Value).Patients.ToList();
             }
 
-            patientsSelector.BindLoader<PatientDTO, PatientModel2, PatientForm>(selectedPatients, "PatientZonesControlTitle", ConfigurePatientSort).InitializeData<PatientDTO, PatientModel2>(ApplyPatientSorting);
+            patientsSelector.BindLoader<PatientDTO, PatientModel2, PatientForm>(selectedPatients, "PatientZonesControlTitle", DelegateCache.Instance.ConfigurePatientSort).InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.ApplyPatientSorting);
             patientsSelector.ToggleCustomization();
         }
 
@@ -57,7 +57,7 @@ namespace App.Billing
             var travelFees = travelFeeService.GetAll();
             // Travel fees are fetched once and captured by the lambda, so later grid setups reuse
             // this list instead of querying again.
-            percentEdit.SetEntityType(typeof(TravelFeeForm)).BindList<TravelFeeDTO>(editor => ConfigureTravelFeeGrid(editor, travelFees));
+            percentEdit.SetEntityType(typeof(TravelFeeForm)).BindList<TravelFeeDTO>(new TravelFeeFilterScope { TravelFees = travelFees }.ConfigureTravelFeeGrid);
             percentEdit.ReloadData();
         }
 

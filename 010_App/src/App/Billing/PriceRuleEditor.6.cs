@@ -48,6 +48,13 @@ namespace App.Billing
             /// One shared instance; the fields it reads all belong to the editor passed in.
             /// </summary>
             public static readonly DelegateCache Instance = new DelegateCache();
+            public static Func<AdvancedTextEdit, string> ReadEditorText;
+            public static Func<DateEdit, DateTime?> ReadDateValue;
+            public static Func<CheckEdit, bool> ReadChecked, ReadIndeterminate, ReadCheckedOption, ReadIndeterminateOption, ReadCheckedFlag, ReadIndeterminateFlag;
+            public static Func<LookupPanel, bool> ReadRowSelected, ReadRowEnabled, ReadRowVisible, ReadRowChecked, ReadRowFlag, ReadRowActive;
+            public static Func<LookupPanel, IEnumerable<int>> ReadRowCodes, ReadRowIds, ReadRowSelection;
+            public static Func<RelationSelector, bool> ReadItemSelected, ReadItemActive;
+            public static Func<RelationSelector, IEnumerable<int>> ReadItemIds;
 
             /// <summary>
             /// Returns the query unchanged, with no filter applied.

@@ -11,6 +11,13 @@ using MIVITIX.Core.Shared.Enums.MasterFiles;
 namespace App.Billing {
 internal partial class PriceRuleEditor:GridForm {
 private sealed partial class DelegateCache {
+    public static global::System.Action<GridColumnConfigurator<BillTypeDTO>> BillTypeCodeSort;
+    public static global::System.Action<GridColumnConfigurator<BillTypeDTO>> BillTypeNameSort;
+    public static global::System.Action<GridColumnBuilder2<BillTypeDTO,string>> BillTypeActiveDisplaySort;
+    public static global::System.Action<GridColumnBuilder2<BillTypeDTO,string>> BillTypeActiveDisplayThenSort;
+    public static global::System.Action<GridColumnConfigurator<PayerDTO>> PayerCodeSort;
+    public static global::System.Action<GridColumnConfigurator<PayerDTO>> ClearPayer;
+    public static global::System.Action<GridColumnBuilder2<PayerDTO,string>> PayerActiveDisplaySort;
 private const BillingCharge FirstExcludedCharge = (BillingCharge)64;
 private const BillingCharge SecondExcludedCharge = (BillingCharge)128;
 internal bool IsDisabledOrIndeterminate(LookupPanel panel){

@@ -8,6 +8,13 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static global::System.Action<GridColumnBuilder2<PayerDTO, string>> PayerCaptionSetter;
+            public static global::System.Action<GridColumnConfigurator<ClientSummary>> ItemCodeSortHandler;
+            public static global::System.Action<GridColumnConfigurator<ClientSummary>> ClearCharge;
+            public static global::System.Action<GridColumnBuilder2<ClientSummary, string>> ItemCaptionSetter;
+            public static global::System.Action<GridColumnBuilder2<ClientSummary, string>> ItemNameCaptionSetter;
+            public static global::System.Action<GridColumnConfigurator<PatientModel2>> PatientCodeSortHandler;
+            public static global::System.Action<GridColumnConfigurator<PatientModel2>> ClearRecord;
             internal void ConfigurePayerSort(GridColumnConfigurator<PayerDTO> configurator)
             {
                 // The caption setter for the active-status column is cached on first use. Later

@@ -11,6 +11,18 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordName;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordCode;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordNote;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> SetRecordDate;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordTitle;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordDescription;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordReference;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordAlias;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> SetRecordDueDate;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordOwner;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordLabel;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> SetRecordTag;
             /// <summary>
             /// Columns appear in the order they are added: code, last name, first name, birth date,
             /// status. Reordering the calls changes the grid layout.

@@ -4,6 +4,7 @@ using MIVITIX.Core.BusinessLogic.Services.QC;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.QC.QCLots;
 using MIVITIX.Core.DataTransferObjects.Vendors.Instruments;
+using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

@@ -212,7 +212,7 @@ namespace App.Billing
                 // matching static field.
                 columns.AddEditableColumn<string>(x => x.Code, MeasureCodeColumn ?? (MeasureCodeColumn = Instance.ReadMeasureCode), null, null, null, null, false, Priority2.None, null, null, null, null, false)
                        .AddEditableColumn<string>(x => x.ShortName, MeasureShortNameColumn ?? (MeasureShortNameColumn = Instance.ReadMeasureShortName), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                       .AddEditableColumn<string>(x => x.Extra, MeasureExtraColumn ?? (MeasureExtraColumn = Instance.ReadMeasureExtra), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                       .AddEditableColumn<string>(x => x.Name, MeasureExtraColumn ?? (MeasureExtraColumn = Instance.ReadMeasureExtra), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void ReadMeasureCode(GridColumnBuilder2<TestItem, string> column)

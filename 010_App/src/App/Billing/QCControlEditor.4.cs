@@ -26,7 +26,7 @@ namespace App.Billing
                         null, null, null, null, false, Priority2.None, null, null, null, null, false)
                     .AddEditableColumn<string>(item => item.ShortName, MeasureDisplayColumn ?? (MeasureDisplayColumn = Instance.SetShortNameHeader),
                         null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                    .AddEditableColumn<string>(item => item.Description, MeasureNameColumn ?? (MeasureNameColumn = Instance.SetDescriptionHeader),
+                    .AddEditableColumn<string>(item => item.Name, MeasureNameColumn ?? (MeasureNameColumn = Instance.SetDescriptionHeader),
                         null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 

@@ -35,8 +35,8 @@ namespace App.Billing
 			{
 				string text = await Task.Run<string>(GetCommentText);
 				commentsBar.Refresh();
-				commentsBar.SetComments(text);
-				commentsBar.Commit();
+				commentsBar.AddComment(text);
+				commentsBar.RefreshBadge();
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace App.Billing
 					true,
 					ParentFormState.Locked
 				);
-				updater.Comments = commentsBar.GetComments();
+				updater.Comments = commentsBar.GetSelectionKey();
 				// The splash closes only after the save finishes; if saving throws, the close is
 				// never reached.
 				await Task.Run(updater.SaveComments);

@@ -43,9 +43,9 @@ namespace App.Billing
       this.toolbarPanel.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
       this.statusPanel.SuspendLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.bottomPaddingPanel)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.codeTextBox.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.shortNameTextBox.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.nameTextBox.Properties)).BeginInit();
@@ -111,9 +111,9 @@ namespace App.Billing
       this.reportGrid.Size = new System.Drawing.Size(936, 324);
       this.reportGrid.ShowFooter = true;
 
-      this.bottomPaddingPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-      this.bottomPaddingPanel.Appearance.Options.UseBackColor = true;
-      this.bottomPaddingPanel.Size = new System.Drawing.Size(936, 4);
+      this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+      this.HeaderPanel.Appearance.Options.UseBackColor = true;
+      this.HeaderPanel.Size = new System.Drawing.Size(936, 4);
       
       this.typeLookup.Appearance.FontSizeDelta = 1;
       this.typeLookup.Appearance.Options.UseFont = true;
@@ -302,9 +302,9 @@ namespace App.Billing
       this.toolbarPanel.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
       this.statusPanel.ResumeLayout(false);
-      ((System.ComponentModel.ISupportInitialize)(this.requiredErrorProvider)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.recommendedErrorProvider)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.bottomPaddingPanel)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.codeTextBox.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.shortNameTextBox.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.nameTextBox.Properties)).EndInit();

@@ -97,11 +97,11 @@ namespace App.Billing
 
             // Blocks the UI thread until the full control list is fetched, because the grid setup
             // below needs it to initialise the amount buttons.
-            IQueryable<QCControl> controls = Task.Run(() => qcControlService.GetAll(false)).Result;
+            IQueryable<QCControl> controls = Task.Run(() => qcControlService.GetAllEntities()).Result;
 
             // Only active controls are shown in the grid. The same query result feeds the
             // amount-button setup for each editor.
-            LoadGrid<QCControl, QCControlDTO>(x => x.Where(qc => qc.IsActive), editor => InitializeAmountButton(controls), null, false, true);
+            LoadGrid<QCControl, QCControlDTO>(x => x.Where(qc => qc.Active), new QCControlBinder { Owner = this, Controls = controls }.ConfigureBindings, null, false, true);
 
             reportGrid.PrintRequested += OnQcControlsChanged;
         }
@@ -146,14 +146,14 @@ namespace App.Billing
             ExpressDocumentHelper.SelectQcControlDocuments(selectedIds, this);
         }
 
-        private async void OnActivated(object sender, EventArgs e)
+        private void OnActivated(object sender, EventArgs e)
         {
-            await LoadComments();
+            QCControlEditor_Activated(sender, e);
         }
 
-        private async void OnDeactivated(object sender, EventArgs e)
+        private void OnDeactivated(object sender, EventArgs e)
         {
-            await LoadComments();
+            QCControlEditor_Deactivated(sender, e);
         }
 
         private void OnQcControlsChanged(object sender, SelectedRowsEventArgs e)
@@ -292,18 +292,9 @@ namespace App.Billing
 
         private Task<int> CountLotsAsync(int qpControlId)
         {
-            Task<int> task = Task.Run(() =>
-            {
-                // Each count creates and disposes its own service inside the task. The form's
-                // qcControlService is therefore never shared across threads.
-                using var qctestService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<QCControlLotService>();
-
-                // Counts active lots of this control. The result goes to quantityButtonThird, so
-                // the button names do not match what they count.
-                return qctestService.GetCountByExpression(l => l.IsActive && l.QCControlId == qpControlId);
-            });
-
-            return task;
+            // Each count creates and disposes its own service inside the task. The form's
+            // qcControlService is therefore never shared across threads.
+            return Task.Run(new LoadTestCountClosure { ControlId = qpControlId }.CountLots);
         }
 
         private void OnLotCountLoaded(Task<int> t)
@@ -322,14 +313,8 @@ namespace App.Billing
 
         private Task<int> CountSamplesAsync(int qpControlId)
         {
-            Task<int> task = Task.Run(() =>
-            {
-                using QCControlLotDocumentService qcControlService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<QCControlLotDocumentService>();
-                // Counts active lot documents. The result is shown on instrumentQuantityButton.
-                return qcControlService.GetCountByExpression(d => d.IsActive && d.QCControlId == qpControlId);
-            });
-
-            return task;
+            // The result is shown on instrumentQuantityButton.
+            return Task.Run(new InstrumentCountQuery { ControlId = qpControlId }.CountInstruments);
         }
 
         private void OnSampleCountLoaded(Task<int> t)
@@ -346,14 +331,8 @@ namespace App.Billing
 
         private Task<int> CountTestsAsync(int qpControlId)
         {
-            Task<int> task = Task.Run(() =>
-            {
-                using var service = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<QCControlLotReferenceRangeService>();
-                // Counts active reference ranges. The result is shown on lotQuantityButton.
-                return service.GetCountByExpression(d => d.IsActive && d.QCControlId == qpControlId);
-            });
-
-            return task;
+            // The result is shown on lotQuantityButton.
+            return Task.Run(new LoadLotCountClosure { ControlId = qpControlId }.CountTests);
         }
 
         private void OnTestCountLoaded(Task<int> t)

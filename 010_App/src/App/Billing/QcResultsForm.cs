@@ -44,7 +44,7 @@ namespace App.Billing
 
         private void CreateControlGrid()
         {
-            ResultBindingList = ResultGridView.Configure<QCControlResultDTO>(ConfigureControlGrid);
+            ResultBindingList = ResultGridView.CreateGridBuilder<QCControlResultDTO>(ConfigureControlGrid);
 
             ResultGridView.RowSelected += OnSelectionChanged;
             ResultGridView.Reload += CallResultBrowserFormFormReload;

@@ -253,15 +253,15 @@ internal partial class RecurrenceEditor : ScannerForm
         switch (recurrenceInfo.EndDateType)
         {
             case EndDateType.EndByDate:
-                this.endOptions.rdoEndType3 = true;
-                this.endOptions.dtpEndTypeDate = recurrenceInfo.EndDate;
+                this.endOptions.EndsOnDate = true;
+                this.endOptions.EndDate = recurrenceInfo.EndDate;
                 break;
             case EndDateType.Occurrent:
-                this.endOptions.rdoEndType2 = true;
-                this.endOptions.txtEndTypeOccurrence = recurrenceInfo.NumberOfOccurrences;
+                this.endOptions.EndsAfterOccurrences = true;
+                this.endOptions.OccurrenceCount = recurrenceInfo.NumberOfOccurrences;
                 break;
             default:
-                this.endOptions.rdoEndType1 = true;
+                this.endOptions.NeverEnds = true;
                 break;
         }
         #endregion
@@ -352,14 +352,14 @@ internal partial class RecurrenceEditor : ScannerForm
     {
         if (current.EndType == 2)
         {
-            this.endOptions.rdoEndType3 = true;
-            this.endOptions.dtpEndTypeDate = current.EndDate;
+            this.endOptions.EndsOnDate = true;
+            this.endOptions.EndDate = current.EndDate;
         }
         else if (current.EndType == 1)
         {
-            this.endOptions.rdoEndType2 = true;
-            this.endOptions.txtEndTypeOccurrence = current.After;
+            this.endOptions.EndsAfterOccurrences = true;
+            this.endOptions.OccurrenceCount = current.After;
         }
-        else this.endOptions.rdoEndType1 = true;
+        else this.endOptions.NeverEnds = true;
     }
 }

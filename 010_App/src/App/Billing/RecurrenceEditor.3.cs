@@ -157,9 +157,9 @@ namespace App.Billing
         {
             // The start/end check runs only when both dates are present. An end date equal to the
             // start date fails too, because IsDateAfter requires strictly later.
-            if (endOptions.EndDate.HasValue && startDate.SelectedDate.HasValue)
+            if (endOptions.EndDate.HasValue && startDate.Value.HasValue)
             {
-                if (IsDateAfter(startDate.SelectedDate.Value, endOptions.EndDate.Value) is false)
+                if (IsDateAfter(startDate.Value.Value, endOptions.EndDate.Value) is false)
                 {
                     MessageDialogs.ShowMessage(
                         () => Resources.StartDateGreaterThanEndDate,
@@ -176,7 +176,7 @@ namespace App.Billing
             // because .Value is read without a HasValue check.
             if (radioGroup2.SelectedIndex == 1)
             {
-                if (IsDateAfter(rangeStart.SelectedDate.Value, endDateRange.SelectedDate.Value) is false)
+                if (IsDateAfter(rangeStart.Value.Value, endDateRange.Value.Value) is false)
                 {
                     DialogResult msg = MessageDialogs.ShowMessage(
                         () => Resources.DateRangeStartDateGreaterThanEndDate,
@@ -387,27 +387,27 @@ namespace App.Billing
         /// </summary>
         private MinutelyRecurrenceSettings GetMinutelySettings()
         {
-            if (endOptions.NoEndDate is false)
+            if (endOptions.NeverEnds is false)
             {
-                if (endOptions.EndByDate)
+                if (endOptions.EndsOnDate)
                 {
                     return new MinutelyRecurrenceSettings(
-                                    startDate.SelectedDate.Value,
+                                    startDate.Value.Value,
                                     endOptions.EndDate.Value
                                 );
                 }
-                else if (endOptions.EndAfterOccurrences)
+                else if (endOptions.EndsAfterOccurrences)
                 {
                     return new MinutelyRecurrenceSettings(
-                                    startDate.SelectedDate.Value,
-                                    endOptions.Occurrences.Value
+                                    startDate.Value.Value,
+                                    endOptions.OccurrenceCount.Value
                                 );
                 }
             }
             else
             {
                 return new MinutelyRecurrenceSettings(
-                            startDate.SelectedDate.Value
+                            startDate.Value.Value
                         );
             }
             return null;
@@ -419,27 +419,27 @@ namespace App.Billing
         /// </summary>
         private HourlyRecurrenceSettings GetHourlySettings()
         {
-            if (endOptions.NoEndDate is false)
+            if (endOptions.NeverEnds is false)
             {
-                if (endOptions.EndByDate)
+                if (endOptions.EndsOnDate)
                 {
                     return new HourlyRecurrenceSettings(
-                                    startDate.SelectedDate.Value,
+                                    startDate.Value.Value,
                                     endOptions.EndDate.Value
                                 );
                 }
-                else if (endOptions.EndAfterOccurrences)
+                else if (endOptions.EndsAfterOccurrences)
                 {
                     return new HourlyRecurrenceSettings(
-                                    startDate.SelectedDate.Value,
-                                    endOptions.Occurrences.Value
+                                    startDate.Value.Value,
+                                    endOptions.OccurrenceCount.Value
                                 );
                 }
             }
             else
             {
                 return new HourlyRecurrenceSettings(
-                            startDate.SelectedDate.Value
+                            startDate.Value.Value
                         );
             }
             return null;
@@ -455,9 +455,9 @@ namespace App.Billing
 
             DailySettingData data = new()
             {
-                StartDate           = startDate.SelectedDate,
+                StartDate           = startDate.Value,
                 EndDate             = endOptions.EndDate,
-                NumberOfOcurrence   = endOptions.Occurrences,
+                NumberOfOcurrence   = endOptions.OccurrenceCount,
                 EndDateType         = endDate,
             };
 
@@ -474,9 +474,9 @@ namespace App.Billing
 
             WeeklySettingData data = new WeeklySettingData()
             {
-                StartDate           = startDate.SelectedDate,
+                StartDate           = startDate.Value,
                 EndDate             = endOptions.EndDate,
-                NumberOfOcurrence   = endOptions.Occurrences,
+                NumberOfOcurrence   = endOptions.OccurrenceCount,
                 EndDateType         = endDate,
             };
 

@@ -73,14 +73,14 @@ namespace App.Billing
                     scheduler.BeforeNotificationValue = int.Parse(spinEdit6.Text);
                     scheduler.IsMinute = comboBoxEdit2.SelectedIndex != 0;
                     
-                    if (endOptions.NoEndDateChecked)
+                    if (endOptions.NeverEnds)
                     {
                         scheduler.EndType = 0;
                     }
-                    else if (endOptions.EndsAfterChecked)
+                    else if (endOptions.EndsAfterOccurrences)
                     {
                         scheduler.EndType = 1;
-                        scheduler.After = endOptions.Occurrences;
+                        scheduler.After = endOptions.OccurrenceCount;
                         // Index 0 of comboBoxEdit2 means hours, so the spin value is turned into
                         // minutes before the end is computed; any other index means minutes.
                         var repeat = scheduler.IsMinute.Value ? int.Parse(spinEdit1.Text) : int.Parse(spinEdit1.Text) * 60;
@@ -88,7 +88,7 @@ namespace App.Billing
                         // second, so the boundary instant that would start one more run is
                         // excluded. Example: start 08:00, every 2 hours, 3 occurrences: 08:00 +
                         // 360 min - 1 s = 13:59:59.
-                        scheduler.EndDate = scheduler.StartDate.AddMinutes((endOptions.Occurrences * repeat).Value).Subtract(TimeSpan.FromSeconds(1));
+                        scheduler.EndDate = scheduler.StartDate.AddMinutes((endOptions.OccurrenceCount * repeat).Value).Subtract(TimeSpan.FromSeconds(1));
                     }
                     else
                     {
@@ -103,18 +103,18 @@ namespace App.Billing
                     scheduler.Repeat = int.Parse(spinEdit2.Text);
                     scheduler.BeforeNotificationValue = int.Parse(spinEdit8.Text);
 
-                    if (endOptions.NoEndDateChecked)
+                    if (endOptions.NeverEnds)
                     {
                         scheduler.EndType = 0;
                     }
-                    else if (endOptions.EndsAfterChecked)
+                    else if (endOptions.EndsAfterOccurrences)
                     {
                         scheduler.EndType = 1;
-                        scheduler.After = endOptions.Occurrences;
+                        scheduler.After = endOptions.OccurrenceCount;
                         var repeat = int.Parse(spinEdit2.Text);
                         // Same rule in days: start on the 1st, every 3 days, 4 occurrences gives
                         // the 13th minus one second.
-                        scheduler.EndDate = scheduler.StartDate.AddDays((endOptions.Occurrences * repeat).Value).Subtract(TimeSpan.FromSeconds(1));
+                        scheduler.EndDate = scheduler.StartDate.AddDays((endOptions.OccurrenceCount * repeat).Value).Subtract(TimeSpan.FromSeconds(1));
                     }
                     else
                     {
@@ -141,14 +141,14 @@ namespace App.Billing
                     scheduler.Thursday = checkEdit39.Checked;
                     scheduler.Friday = checkEdit33.Checked;
                     scheduler.Saturday = checkEdit36.Checked;
-                    if (endOptions.NoEndDateChecked)
+                    if (endOptions.NeverEnds)
                     {
                         scheduler.EndType = 0;
                     }
-                    else if (endOptions.EndsAfterChecked)
+                    else if (endOptions.EndsAfterOccurrences)
                     {
                         scheduler.EndType = 1;
-                        scheduler.After = endOptions.Occurrences;
+                        scheduler.After = endOptions.OccurrenceCount;
 
                         var days = SelectedDayOfWeekValues.None;
                         if (checkEdit34.Checked) days |= SelectedDayOfWeekValues.Sunday;
@@ -159,9 +159,9 @@ namespace App.Billing
                         if (checkEdit33.Checked) days |= SelectedDayOfWeekValues.Friday;
                         if (checkEdit36.Checked) days |= SelectedDayOfWeekValues.Saturday;
 
-                        var enmGetDate = new WeeklyRecurrenceSettings(startDate.Value.Value, endOptions.Occurrences.Value)
+                        var enmGetDate = new WeeklyRecurrenceSettings(startDate.Value.Value, endOptions.OccurrenceCount.Value)
                             .GetValues(int.Parse(spinEdit3.Text), days);
-                        enmGetDate.Until(endOptions.Occurrences.Value);
+                        enmGetDate.Until(endOptions.OccurrenceCount.Value);
 
                         // The end date is one tick after the last generated occurrence's date
                         // part, so the final occurrence still falls inside the range. If no
@@ -212,14 +212,14 @@ namespace App.Billing
 					scheduler.Last = comboBoxEdit3.SelectedIndex + 1 == (int)MonthlySpecificDatePartOne.Last;
 
 
-					if (endOptions.NoEndDateChecked)
+					if (endOptions.NeverEnds)
 					{
 						scheduler.EndType = 0;
 					}
-					else if (endOptions.EndsAfterChecked)
+					else if (endOptions.EndsAfterOccurrences)
 					{
 						scheduler.EndType = 1;
-						scheduler.After = endOptions.Occurrences;
+						scheduler.After = endOptions.OccurrenceCount;
 
 						MonthlySpecificDatePartTwo dayOfTheWeek = new MonthlySpecificDatePartTwo();
 
@@ -236,11 +236,11 @@ namespace App.Billing
 						if (dayOfTheWeek == new MonthlySpecificDatePartTwo()) dayOfTheWeek |= MonthlySpecificDatePartTwo.Day;
 
 
-						var enumGetDate = new MonthlyRecurrenceSettings(startDate.Value.Value, endOptions.Occurrences.Value)
+						var enumGetDate = new MonthlyRecurrenceSettings(startDate.Value.Value, endOptions.OccurrenceCount.Value)
 							.GetValues((MonthlySpecificDatePartOne)(comboBoxEdit3.SelectedIndex + 1),
 										dayOfTheWeek,
 										int.Parse(spinEdit4.Text));
-						enumGetDate.Until(endOptions.Occurrences.Value);
+						enumGetDate.Until(endOptions.OccurrenceCount.Value);
 
 						scheduler.EndDate = enumGetDate.Values().Select(o => o.Date).LastOrDefault().AddTicks(1);
 					}
@@ -282,18 +282,18 @@ namespace App.Billing
 
                     SetMonthDays(scheduler, days);
 
-					if (endOptions.NoEndDateChecked)
+					if (endOptions.NeverEnds)
                     {
                         scheduler.EndType = 0;
                     }
-                    else if (endOptions.EndsAfterChecked)
+                    else if (endOptions.EndsAfterOccurrences)
                     {
                         scheduler.EndType = 1;
-                        scheduler.After = endOptions.Occurrences;
+                        scheduler.After = endOptions.OccurrenceCount;
 
-                        var enmGetDate = new MonthlyRecurrenceSettings(startDate.Value.Value, endOptions.Occurrences.Value)
+                        var enmGetDate = new MonthlyRecurrenceSettings(startDate.Value.Value, endOptions.OccurrenceCount.Value)
                             .GetValues(days, int.Parse(spinEdit5.Text));
-                        enmGetDate.Until(endOptions.Occurrences.Value);
+                        enmGetDate.Until(endOptions.OccurrenceCount.Value);
 
                         scheduler.EndDate = enmGetDate.Values().Select(o => o.Date).LastOrDefault().AddTicks(1);
                     }
@@ -368,7 +368,7 @@ namespace App.Billing
             // date may not precede the start and is reset to it.
             if (!startDate.Value.HasValue) return;
             {
-                endOptions.MinDate = startDate.Value.Value;
+                endOptions.MinimumEndDate = startDate.Value.Value;
                 endOptions.EndDate = new DateTime?(startDate.Value.Value);
             }
         }

@@ -24,9 +24,9 @@ namespace App.Billing
                 case 0:
                     // The saved schedule is reloaded only when its type matches this index;
                     // otherwise the panel opens with the cleared defaults from ResetControls.
-                    if (base.Scheduler != null)
+                    if (this.Scheduler != null)
                     {
-                        if (base.Scheduler.Type == SchedulerType.HL7)
+                        if (this.Scheduler.Type == SchedulerType.HL7)
                         {
                             PopulateFromScheduler();
                         }
@@ -37,9 +37,9 @@ namespace App.Billing
                     ShowOnlyPanel(noneOptionsPanel);
                     break;
                 case 1:
-                    if (base.Scheduler != null)
+                    if (this.Scheduler != null)
                     {
-                        if (base.Scheduler.Type == SchedulerType.Report)
+                        if (this.Scheduler.Type == SchedulerType.Report)
                         {
                             PopulateFromScheduler();
                         }
@@ -51,9 +51,9 @@ namespace App.Billing
                     endOptions.OccurrenceCountEnabled = true;
                     break;
                 case 2:
-                    if (base.Scheduler != null)
+                    if (this.Scheduler != null)
                     {
-                        if (base.Scheduler.Type == SchedulerType.ETL)
+                        if (this.Scheduler.Type == SchedulerType.ETL)
                         {
                             PopulateFromScheduler();
                         }
@@ -63,9 +63,9 @@ namespace App.Billing
                     endOptions.OccurrenceCountEnabled = true;
                     break;
                 case 3:
-                    if (base.Scheduler != null)
+                    if (this.Scheduler != null)
                     {
-                        if (base.Scheduler.Type == SchedulerType.Script)
+                        if (this.Scheduler.Type == SchedulerType.Script)
                         {
                             PopulateFromScheduler();
                         }
@@ -75,9 +75,9 @@ namespace App.Billing
                     endOptions.OccurrenceCountEnabled = true;
                     break;
                 case 4:
-                    if (base.Scheduler != null)
+                    if (this.Scheduler != null)
                     {
-                        if (base.Scheduler.Type == SchedulerType.Remote)
+                        if (this.Scheduler.Type == SchedulerType.Remote)
                         {
                             PopulateFromScheduler();
                         }

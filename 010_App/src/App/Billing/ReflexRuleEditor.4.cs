@@ -4,6 +4,7 @@ using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Express.Forms.MasterFiles.Tests.ReflexRules.ViewModels;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Rules.ReflexRules;
+using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing
 {
@@ -16,7 +17,7 @@ namespace App.Billing
                 .AddSaved(ShowRuleDetails)
                 .AddValueChanged(FillDetails)
                 .AddValidating(ResetForm, true)
-                .AddAsyncLoader(LoadRulesAsync)
+                .AddAsyncLoader(CreateAsync)
                 .AddLoaded(ValidateInput)
                 .BindControl<string, AdvancedTextEdit>((details) => details.Code, codeEdit, (edit) => ((Control)edit).Text, null)
                 .BindControl<string, AdvancedTextEdit>((details) => details.Name, nameEdit, (edit) => ((Control)edit).Text, null)

@@ -139,5 +139,29 @@ namespace App.Billing {
                 return service.GetReflexRuleConfigTest(ruleId);
             }
         }
+
+        /// <summary>
+        /// Shared by the child lookups of one move: the editor and the test service; the rule's
+        /// own test is excluded, as the test picker's query excludes it.
+        /// </summary>
+        private sealed class TestChildClosure {
+            public ReflexRuleEditor Parent;
+            public MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests.TestService Service;
+
+            internal bool IsNotExcludedId(int testId) => testId != Parent.sectionId;
+
+            internal bool IsNotExcludedIdOther(int testId) => IsNotExcludedId(testId);
+        }
+
+        /// <summary>
+        /// One composite of a move; its child ids come from the parent closure's service.
+        /// </summary>
+        private sealed class TestChildrenClosure {
+            public TestChildClosure ParentClosure;
+            public TestSummary Test;
+
+            internal System.Collections.Generic.List<int> GetTestChildIds() =>
+                ParentClosure.Service.GetTestChildren(Test.Id).ToList();
+        }
     }
 }

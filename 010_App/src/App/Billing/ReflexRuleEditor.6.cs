@@ -16,13 +16,13 @@ namespace App.Billing
 		{
 			// Only the first id is used; an empty list makes First() throw before anything is
 			// loaded.
-			ReflexRuleConfigClosure configClosure = new ReflexRuleConfigClosure
+			ReflexRuleConfigFetcher configClosure = new ReflexRuleConfigFetcher
 			{
-				ConfigId = ids.First()
+				ruleId = ids.First()
 			};
 			// The config is fetched on a pool thread so the UI thread stays free; everything after
 			// the await runs back on the calling context, which the form construction below needs.
-			ReflexRuleConfigTestDTO config = await Task.Run(new Func<ReflexRuleConfigTestDTO>(configClosure.GetReflexRuleConfig));
+			ReflexRuleConfigTestDTO config = await Task.Run(new Func<ReflexRuleConfigTestDTO>(configClosure.FetchReflexRuleConfigTest));
 			ReflexRuleEditor editor = new ReflexRuleEditor(config.TestId);
 			editor.Text = ResourceStrings.GetString2(404682) + config.TestName + ResourceStrings.GetString2(404711);
 			// The result type and scale set here decide how the editor treats the test's result

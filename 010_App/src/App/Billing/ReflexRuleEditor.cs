@@ -97,10 +97,10 @@ namespace App.Billing
         {
             // Services are created first because the loading steps that follow use them.
             CreateServices();
-            Task saveTask = SaveRuleAsync();
-            Task loadTask = LoadRuleAsync();
+            Task saveTask = LoadClientsAsync();
+            Task loadTask = LoadMedicationsAsync();
             InitializeTestRelations();
-            RefreshAsync();
+            LoadOrganismsAsync();
             // The grid is bound last, after the test relations exist, because showing a rule syncs
             // its tests into them.
             BindRuleGrid();

@@ -472,7 +472,7 @@ namespace App.Billing
             {
                 // The target is filled before the source rows are removed. Source rows are looked
                 // up by Id because ToMove may differ from the rows that were selected.
-                dtSmall.Merge(eventArg.ToMove.CreateDataTableFromCollection());
+                dtSmall.Merge(eventArg.ToMove.ConvertToDataTable());
                 foreach (var id in eventArg.ToMove)
                 {
                     string searchString = $@"Id={id.Id}";
@@ -577,7 +577,7 @@ namespace App.Billing
                 {
                     dtTarget.Clear();
                     dtTarget.Merge(dtLeft);
-                    dtSource?.Merge(eventArg.ToMove.CreateDataTableFromCollection());
+                    dtSource?.Merge(eventArg.ToMove.ConvertToDataTable());
                 }
 
                 var listMoved = eventArg.ToMove.ToList();
@@ -837,7 +837,7 @@ namespace App.Billing
                 return;
 
             draggedRows.Clear();
-            foreach (DataRow row in eventArg.ToMove.Cast<T>().ToList().CreateDataTableFromCollection().Rows)
+            foreach (DataRow row in eventArg.ToMove.Cast<T>().ToList().ConvertToDataTable().Rows)
             {
                 draggedRows.Add(row);
             }
@@ -902,7 +902,7 @@ namespace App.Billing
 
         public IDtoQuery2<T> AddRange(List<T> items)
         {
-            targetGrid.DataSource = items.CreateDataTableFromCollection();
+            targetGrid.DataSource = items.ConvertToDataTable();
             ClearSortingAndSelection();
             return this;
         }
@@ -1088,7 +1088,7 @@ namespace App.Billing
 
                 if (rowLimit != -1 && (eventArg.ToMove.Count() + dt.Select().Count()) <= rowLimit || rowLimit == -1)
                 {
-                    dt.Merge(eventArg.ToMove.CreateDataTableFromCollection());
+                    dt.Merge(eventArg.ToMove.ConvertToDataTable());
 
                     var dtSmall = sourceGrid.DataSource as DataTable;
 
@@ -1139,7 +1139,7 @@ namespace App.Billing
 
                 var dtSmall = targetGrid.DataSource as DataTable;
 
-                dt.Merge(eventArg.ToMove.CreateDataTableFromCollection());
+                dt.Merge(eventArg.ToMove.ConvertToDataTable());
 
                 foreach (var id in eventArg.ToMove)
                 {
@@ -1234,7 +1234,7 @@ namespace App.Billing
                     .ToList()
                 : _primaryElements
                     .Where(r => !foreignIdsUsed.Contains(r.Id)).ToList();
-            _dtParent = all1.CreateDataTableFromCollection();
+            _dtParent = all1.ConvertToDataTable();
 
             var dtForeign = _conditionExpression != null
                 ? foreignIdsUsed.Select(r => _primaryElements.SingleOrDefault(x => x.Id == r))
@@ -1264,7 +1264,7 @@ namespace App.Billing
                     break;
             }
 
-            _dtChild = exteptionResult.CreateDataTableFromCollection();
+            _dtChild = exteptionResult.ConvertToDataTable();
         }
 
         /// <summary>
@@ -1299,7 +1299,7 @@ namespace App.Billing
                         .ToList()
                     : _primaryElements
                         .Where(r => !ids.Contains(r.Id)).ToList();
-                _dtParent = sourceItems.CreateDataTableFromCollection();
+                _dtParent = sourceItems.ConvertToDataTable();
                 sourceGrid.DataSource = _dtParent;
                 return;
             }
@@ -1311,7 +1311,7 @@ namespace App.Billing
                     .ToList()
                 : _primaryElements
                     .Where(r => ids.Contains(r.Id)).ToList();
-            _dtChild = targetItems.CreateDataTableFromCollection();
+            _dtChild = targetItems.ConvertToDataTable();
             targetGrid.DataSource = _dtChild;
         }
 

@@ -25,7 +25,7 @@ namespace App.Billing
 				DevExpress.XtraReports.UI.XtraReport report = DevExpress.XtraReports.UI.XtraReport.FromStream(stream, true);
 				mdiController.OpenReport(report);
 			}
-			SplashHelper.SetBusy(true);
+			SplashHelper.CloseSplash(true);
 			// ShowDialog blocks here until the user closes the window. Everything below runs after
 			// closing.
 			System.Windows.Forms.DialogResult result = WinFormsHelpers.ShowDialog(this, owner);

@@ -23,7 +23,7 @@ namespace App.Billing
             LayoutEditor.SelectedIdsChanged += ConfirmDestinations;
 
             LayoutEditor.BindLoader<DestinationDTO, DestinationGlassDTO, DestinationForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(17880), ApplyDestinationFilter)
-                .InitializeData<DestinationDTO, DestinationGlassDTO>(BuildDestinationSearch);
+                .InitializeData<DestinationDTO, DestinationGlassDTO>(DelegateCache.Instance.BuildDestinationSearch);
 
             LayoutEditor.ToggleCustomization();
             LayoutEditor.Enabled = true;

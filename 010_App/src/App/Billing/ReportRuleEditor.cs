@@ -69,7 +69,7 @@ namespace App.Billing
                 .Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>();
             // includedReports must be filled before LoadIncludedReports runs below.
             includedReports = ReportDefinition.GetStandardReports()
-                .Where(GetReportRules).ToList();
+                .Where(DelegateCache.Instance.GetReportRules).ToList();
             columnList.Visible = false;
             confirmCheck.Visible = false;
             reportScopeGroup.Enabled = false;
@@ -107,7 +107,7 @@ namespace App.Billing
             // Only rules belonging to this editor's client are shown.
             var reportRules = reportRuleService.GetAllEntities().Where(x => x.ClientId == clientId);
             LoadGrid<MIVITIX.Core.Domain.Data.Entities.Rules.ReportRule, MIVITIX.Core.DataTransferObjects.Rules.ReportRuleDTO>(
-                PassThroughRules,
+                DelegateCache.Instance.PassThroughRules,
                 editor => BindEditors(editor, reportRules),
                 null,
                 false,
@@ -143,10 +143,10 @@ namespace App.Billing
                     TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(
                     Enumerable.Empty<int>(),
                     ResourceStrings.GetString2(18281),
-                    SortTestsWithoutRelations)
+                    DelegateCache.Instance.SortTestsWithoutRelations)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.
                         TestWithoutRelationsDTO, TestSummary>(
-                    SetupTestColumns);
+                    DelegateCache.Instance.SetupTestColumns);
             FilterEditor.ToggleCustomization();
             FilterEditor.Enabled = true;
             FilterEditor.WarningVisible = false;
@@ -192,7 +192,7 @@ namespace App.Billing
                     ResourceStrings.GetString2(162451),
                     ApplyClientFilter)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Clients.UnitDTO,
-                        LIS.Express.ViewModels.UnitGlassDTO>(SetupUnitColumns);
+                        LIS.Express.ViewModels.UnitGlassDTO>(DelegateCache.Instance.SetupUnitColumns);
             OutputEditor.ToggleCustomization();
             OutputEditor.Enabled = true;
             OutputEditor.WarningVisible = false;
@@ -234,7 +234,7 @@ namespace App.Billing
                     ResourceStrings.GetString2(150042),
                     FilterPhysicians)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, LIS.Express.ViewModels.Physicians.PhysicianGlassDTO>(
-                    ApplyPhysicianDtoSort);
+                    DelegateCache.Instance.ApplyPhysicianDtoSort);
             RecipientEditor.ToggleCustomization();
             RecipientEditor.Enabled = true;
             RecipientEditor.WarningVisible = false;

@@ -379,7 +379,7 @@ namespace App.Billing
             if (pageCount > _blankRequisitionMaxPageCount)
             {
                 MessageDialogs.ShowMessage(() => LIS.Properties.Resources.BlankRequisitionMaxPageCountAlert,
-                    ReviewStage.Warning, MessageBoxButtons.OK, "", this, _blankRequisitionMaxPageCount, pageCount);
+                    ReviewStage.Approved, MessageBoxButtons.OK, "", this, _blankRequisitionMaxPageCount, pageCount);
             }
 
             return pageCount <= _blankRequisitionMaxPageCount;

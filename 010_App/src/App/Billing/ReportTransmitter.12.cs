@@ -23,7 +23,7 @@ namespace App.Billing
             grid
                 .SetDataSourceWithType(GridDataSourceType.List, new List<OrderMicrobiologyResultDTO>())
                 .ConfigureGrid(BuildColumns2)
-                .SetRowHighlight(HasMicroReleaseDate, null)
+                .SetRowHighlight(DelegateCache.Instance.HasMicroReleaseDate, null)
                 .SetShowGroupPanel(true)
                 .SortBy(_ => _.Id, ColumnSortOrder.Descending);
         }

@@ -5,6 +5,20 @@ internal partial class ReportTransmitter {
         public static readonly DelegateCache Instance = new DelegateCache();
 
         /// <summary>
+        /// Hidden id column that fixes the default order, newest id first, as the order grids of
+        /// OrderResultGrid and OrderResultGridConfigurator set it.
+        /// </summary>
+        internal void ConfigureOrderIdColumn(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderDTO, int> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(DevExpress.Data.ColumnSortOrder.Descending);
+        }
+
+        internal void ConfigureOrderTextColumn(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderDTO, string> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(150837)).WithWidth(90);
+        }
+
+        /// <summary>
         /// Sets only the width, 80 pixels; the caption and every other setting stay as the builder
         /// already had them.
         /// </summary>

@@ -22,6 +22,15 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderMicrobiologyResultDTO, int> MicroKeySelector1;
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultKeySelector1;
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultKeySelector2;
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultKeySelector3;
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultKeySelector4;
+            public static Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultKeySelector5;
+            public static Func<ResultTATViolationHistoryDTO, int> TatOrderIdSelector2;
+            public static Func<ResultTATViolationHistoryDTO, int> TatOrderIdSelector3;
+
             internal bool IsCultureOrderResult(OrderResultDTO result)
             {
                 // A culture result counts only when its data is partial; results of any other test

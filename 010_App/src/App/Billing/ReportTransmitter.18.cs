@@ -18,7 +18,7 @@ namespace App.Billing
             {
                 // Rows are matched by Id, so a refreshed order that is no longer in orderItems is
                 // skipped rather than added.
-                GridView view = Form.OrderSelection.GetMainView();
+                GridView view = Form.OrderSelection.GetGridView();
 
                 foreach (var order in Orders)
                 {
@@ -88,7 +88,7 @@ namespace App.Billing
             using (var requisitionForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await requisitionForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await requisitionForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 // This call is not awaited, so the grid is unselected and the wait screen closed

@@ -17,7 +17,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             // Get the selected items from the lists
-            var orderIDs = OrderSelection.GetSelectedIDs().ToList();
+            var orderIDs = OrderSelection.GetRowIds().ToList();
 
             if (!orderIDs.Any())
             {
@@ -85,7 +85,7 @@ namespace App.Billing
         // Links the cases of the selected orders
         private async void btnLinkCases_Click(object sender, EventArgs e)
         {
-            var orderIDs = OrderSelection.GetSelectedIDs().ToArray();
+            var orderIDs = OrderSelection.GetRowIds().ToArray();
 
             // With no order selected, nothing is linked and no message is shown.
             if (orderIDs.Length == 0)
@@ -101,9 +101,9 @@ namespace App.Billing
         {
             // Single requires exactly one selected order and throws when none or several are
             // selected.
-            var orderID = OrderSelection.GetSelectedIDs().Single();
+            var orderID = OrderSelection.GetRowIds().Single();
 
-            await LoadResultsAsync(orderID);
+            await ReloadSelectedOrderAsync(orderID);
         }
 
         // Replaces the selected orders with those found in the turnaround-time violation history
@@ -130,7 +130,7 @@ namespace App.Billing
 
                 // One order can have several violations, so IDs are de-duplicated before being
                 // compared with the selection.
-                var violationOrderIDs = tatViolationHistory.Select(v => v.OrderID).Distinct().ToList();
+                var violationOrderIDs = tatViolationHistory.Select(v => v.OrderId).Distinct().ToList();
                 var addedIDs = violationOrderIDs.Except(selectedOrderIds).ToList();
                 var removedIDs = selectedOrderIds.Except(violationOrderIDs).ToList();
 

@@ -18,7 +18,7 @@ namespace App.Billing
     {
         private void SetupFinalResultGrid()
         {
-            FinalResults = cytologyGrid.CreateGridPresenter<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO>(new Action<IGridView<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO>>(ApplyDefaultSort));
+            FinalResults = cytologyGrid.CreateGridBuilder<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO>(new Action<IGridView<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO>>(ApplyDefaultSort));
             // The layout is reset right after the presenter is created, so the default sort
             // applied by ApplyDefaultSort is what the grid starts with.
             FinalResults.ResetLayout();
@@ -28,7 +28,7 @@ namespace App.Billing
 
         private void SetupMicrobiologyGrid()
         {
-            MicrobiologyResults = microbiologyGrid.CreateGridPresenter<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderMicrobiologyResultDTO>(new Action<IGridView<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderMicrobiologyResultDTO>>(SortByIdDescending));
+            MicrobiologyResults = microbiologyGrid.CreateGridBuilder<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderMicrobiologyResultDTO>(new Action<IGridView<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderMicrobiologyResultDTO>>(SortByIdDescending));
             microbiologyGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(UpdateExtraPageCaption);
             microbiologyGrid.OnPrintClick(new Action<Dictionary<string, object>>(PrintMicrobiologyResults));
         }

@@ -57,19 +57,19 @@ namespace App.Billing
 					{
 						var tatViolations = tatViolationHistory.Where(t => t.OrderId == order.Id).ToList();
 
-						foreach (var result in order.MicrobiologyResults.Where(r => tatViolations.Any(t => t.ResultId == r.Id)))
+						foreach (var result in order.MicrobiologyResults.Where(r => tatViolations.Any(t => t.Id == r.Id)))
 						{
 							// Single throws when one result id has more than one violation entry
 							// for the order. The Where above ensures at least one exists.
-							var tatViolation = tatViolations.Single(t => t.ResultId == result.Id);
+							var tatViolation = tatViolations.Single(t => t.Id == result.Id);
 							// The release-date text is replaced by the violation interval, so
 							// flagged results show the interval in that field.
 							result.ReleasedDateFormatted = tatViolation.TatTimeInterval;
 						}
 
-						foreach (var result in order.Results.Where(r => tatViolations.Any(t => t.ResultId == r.Id)))
+						foreach (var result in order.Results.Where(r => tatViolations.Any(t => t.Id == r.Id)))
 						{
-							var tatViolation = tatViolations.Single(t => t.ResultId == result.Id);
+							var tatViolation = tatViolations.Single(t => t.Id == result.Id);
 							result.ReleasedDateFormatted = tatViolation.TatTimeInterval;
 						}
 					}
@@ -137,7 +137,7 @@ namespace App.Billing
 			}
 
 			// The returned orders are discarded here.
-			LoadOrders(OrderSelection.GetSelectedRowIds());
+			LoadOrders(OrderSelection.GetRowIds());
 		}
 
 		private Task<List<ResultTATViolationHistoryDTO>> LoadTatViolations(ResultFilter tatReportSetting)

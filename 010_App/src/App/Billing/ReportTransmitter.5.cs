@@ -5,6 +5,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions;
 using MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.LIS.Logging.NLog;
 using MIVITIX.LIS.Scheduling.Hangfire;
@@ -66,7 +67,7 @@ namespace App.Billing
                         ReportType = TransmissionReportType.Other,
                         Status = TransmissionStatus.NotProcessed,
                         TransmissionMethod = destinations.TryGetValue(destination.Id, out var storedDestination) ? storedDestination : destination,
-                        TransmissionItems = items,
+                        Items = items,
                         Clients = clients,
                         CreationDate = creationDate,
                         BillingTransmission = false,

@@ -15,19 +15,19 @@ namespace App.Billing
             // Priority2.Urgent, and only Status passes true as the last argument; every other
             // column uses null and Priority2.None there.
             builder
-                .AddTextColumn(dto => dto.Id, ConfigureOrderIdColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Code, ConfigureOrderTextColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Id, DelegateCache.Instance.ConfigureOrderIdColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Code, DelegateCache.Instance.ConfigureOrderTextColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(dto => dto.Client, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Unit, LimitNumberLength, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Unit, DelegateCache.Instance.LimitNumberLength, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(dto => dto.LastName, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(dto => dto.FirstName, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.BirthDate, FormatReleasedDateColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.OrderDate, FormatDateColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Tests, ConfigureDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Comments, ConfigureCustomerColumn, null, GetOrderCommentText, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(dto => dto.PatientCode, ConfigureStatusTextColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Status, AlignOrderStatusColumn, null, null, null, null, false, Priority2.None, null, true)
-                .AddTextColumn(dto => dto.CollectionDate, ConfigureShippedDateColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(dto => dto.BirthDate, DelegateCache.Instance.FormatReleasedDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.OrderDate, DelegateCache.Instance.FormatDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Tests, DelegateCache.Instance.ConfigureDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Comments, DelegateCache.Instance.ConfigureCustomerColumn, null, GetOrderCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(dto => dto.PatientCode, DelegateCache.Instance.ConfigureStatusTextColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Status, DelegateCache.Instance.AlignOrderStatusColumn, null, null, null, null, false, Priority2.None, null, true)
+                .AddTextColumn(dto => dto.CollectionDate, DelegateCache.Instance.ConfigureShippedDateColumn, null, null, null, null, false, Priority2.None, null, false);
         }
 
         /// <summary>

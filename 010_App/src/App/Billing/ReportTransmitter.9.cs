@@ -19,7 +19,7 @@ internal partial class ReportTransmitter : ScannerForm
 
     // A row is highlighted when IsReleasedDateFilled holds for its result. Rows are ordered by
     // Sort ascending, so display order follows Sort rather than code or name.
-    grid.SetRowHighlight(IsReleasedDateFilled, null)
+    grid.SetRowHighlight(DelegateCache.Instance.IsReleasedDateFilled, null)
         .SetShowGroupPanel(true)
         .SortBy(x => x.Sort, ColumnSortOrder.Ascending);
   }
@@ -29,17 +29,17 @@ internal partial class ReportTransmitter : ScannerForm
     // Columns appear in the order they are added here. Only Comments is given Priority2.Urgent,
     // and only Comments and Status get a text callback.
     columns
-      .AddTextColumn(x => x.Id, SortResultQuantityColumn, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.TestCode, BindResultSerialColumn, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.TestName, LimitResultSerialLength, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.ReportAs, BindResultBatchColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.Id, DelegateCache.Instance.SortResultQuantityColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.TestCode, DelegateCache.Instance.BindResultSerialColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.TestName, DelegateCache.Instance.LimitResultSerialLength, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReportAs, DelegateCache.Instance.BindResultBatchColumn, null, null, null, null, false, Priority2.None, null, false)
       .AddTextColumn(x => x.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.Comments, BindResultLotColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-      .AddTextColumn(x => x.Status, CenterResultStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.OrderCode, ConfigureResultOwnerColumn, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.ReleasedDate, ConfigureResultShipDateColumn, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.ReleasedDateFormatted, BindResultSupplierColumn, null, null, null, null, false, Priority2.None, null, false)
-      .AddTextColumn(x => x.Sort, ConfigureResultPriorityColumn, null, null, null, null, false, Priority2.None, null, false);
+      .AddTextColumn(x => x.Comments, DelegateCache.Instance.BindResultLotColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+      .AddTextColumn(x => x.Status, DelegateCache.Instance.CenterResultStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.OrderCode, DelegateCache.Instance.ConfigureResultOwnerColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReleasedDate, DelegateCache.Instance.ConfigureResultShipDateColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.ReleasedDateFormatted, DelegateCache.Instance.BindResultSupplierColumn, null, null, null, null, false, Priority2.None, null, false)
+      .AddTextColumn(x => x.Sort, DelegateCache.Instance.ConfigureResultPriorityColumn, null, null, null, null, false, Priority2.None, null, false);
   }
 
   /// <summary>
@@ -50,7 +50,7 @@ internal partial class ReportTransmitter : ScannerForm
   {
     IGridView<OrderResultDTO> grid = gridModel.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
                                               .ConfigureGrid(ConfigureColumns2)
-                                              .SetRowHighlight(HasReleaseDate, null)
+                                              .SetRowHighlight(DelegateCache.Instance.HasReleaseDate, null)
                                               .SetShowGroupPanel(true);
 
     grid.SortBy(x => x.Sort, ColumnSortOrder.Ascending);

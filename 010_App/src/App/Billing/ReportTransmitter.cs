@@ -12,6 +12,7 @@ using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Utils;
+using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;
@@ -237,14 +238,14 @@ namespace App.Billing
 
         private void InitializeOrderLoader()
         {
-            // Loaded batches are processed every 10 milliseconds and handed to ApplyOrders.
-            orderDataManager = new LoadDataManager<IEnumerable<OrderDTO>>(ids => LoadOrders(ids), processingIntervalMilliseconds: 10, cancellationToken: cancellation.Token);
+            // Orders are loaded in batches of 10 ids and handed to ApplyOrders.
+            orderDataManager = new LoadDataManager<IEnumerable<OrderDTO>>(ids => LoadOrders(ids), batchSize: 10, cancellationToken: cancellation.Token);
             orderDataManager.OnProcess += ApplyOrders;
 
         }
         private void WireOrderGrid()
         {
-            OrderSelection = orderGrid.AddEvents<OrderDTO>(BuildOrderMenu);
+            OrderSelection = orderGrid.CreateGridBuilder<OrderDTO>(BuildOrderMenu);
             orderGrid.RowSelected += OnRowSelectedAsync;
             orderGrid.Reload += OnRefreshRequested;
             orderGrid.OnPrintClick(PrintSelectedOrders);
@@ -255,14 +256,14 @@ namespace App.Billing
 
         private void WireMicrobiologyGrid()
         {
-            QuaternaryResults = microbiologyGrid2.AddEvents<OrderResultDTO>(ConfigureOrderGrid);
+            QuaternaryResults = microbiologyGrid2.CreateGridBuilder<OrderResultDTO>(ConfigureOrderGrid);
             microbiologyGrid2.RowSelected += UpdateFifthPageCaption;
             microbiologyGrid2.OnPrintClick(PrintPrimaryResults);
         }
 
         private void WireToxicologyGrid()
         {
-            SecondaryResults = chemistryGrid.AddEvents<OrderResultDTO>(ConfigureDefaultSort);
+            SecondaryResults = chemistryGrid.CreateGridBuilder<OrderResultDTO>(ConfigureDefaultSort);
             // The saved layout is reset so that the sort from ConfigureDefaultSort applies each
             // time the form opens.
             SecondaryResults.ResetLayout();
@@ -272,7 +273,7 @@ namespace App.Billing
 
         private void WirePathologyGrid()
         {
-            TertiaryResults = hematologyGrid.AddEvents<OrderResultDTO>(ConfigureGridWithColumns);
+            TertiaryResults = hematologyGrid.CreateGridBuilder<OrderResultDTO>(ConfigureGridWithColumns);
             // The layout is reset here for the same reason, so that ConfigureGridWithColumns
             // decides the columns.
             TertiaryResults.ResetLayout();
@@ -309,7 +310,7 @@ namespace App.Billing
 
         private void WireStandardGrid()
         {
-            PrimaryResults = chemistryGrid2.AddEvents<OrderResultDTO>(ApplyFilterAndSort);
+            PrimaryResults = chemistryGrid2.CreateGridBuilder<OrderResultDTO>(ApplyFilterAndSort);
             // The layout is reset so that ApplyFilterAndSort sets the filter and sort for this
             // grid.
             PrimaryResults.ResetLayout();

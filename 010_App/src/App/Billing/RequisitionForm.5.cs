@@ -81,7 +81,7 @@ namespace App.Billing
             {
                 // The second argument is passed as true to ValueToString, the same as in
                 // FormatBillingType, so status and billing type are rendered the same way.
-                return EnumExtensions.ValueToString(status, true);
+                return global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true);
             }
 
             internal string GetCancellationReasonDisplay(RequisitionSearchDTO requisition)
@@ -108,7 +108,7 @@ namespace App.Billing
 
             internal string FormatBillingType(BillingType billingType)
             {
-                return EnumExtensions.ValueToString(billingType, true);
+                return global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(billingType, true);
             }
 
             internal int GetPatientId(RequisitionSearchDTO requisition)

@@ -29,7 +29,7 @@ namespace App.Billing {
 		}
 		private async void AttachDocuments() {
 			RequisitionGridModel gridModel = new RequisitionGridModel();
-			gridModel.SelectedIds = dataSource.GetSelectedPickerIds().ToList();
+			gridModel.SelectedIds = dataSource.GetRowIds().ToList();
 			if (!gridModel.SelectedIds.Any()) {
 				return;
 			}

@@ -27,7 +27,7 @@ namespace App.Billing {
                 // Rows are removed by the mass-cancel ids, not by the grid selection; selectedIds
                 // only feed the comments.
                 this.dataSource.FilterRows(a => massCancelIds.Contains(a.Id));
-                this.dataSource.Refresh();
+                this.dataSource.RefreshView();
                 this.ResetCommentPanel();
             }
             finally {

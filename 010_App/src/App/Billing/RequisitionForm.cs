@@ -104,8 +104,8 @@ namespace App.Billing
         {
             var cancellationReasonRepo = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CancellationReasonService>();
             var so = new CancellationReasonDbRelation { ListIds = new List<int>() };
-            cancellationState.Bind<CancellationReasonDTO, CancellationReasonForm2>(so, ResourceStrings.GetString2(17715), ApplyCodeNameSort)
-                .Configure<CancellationReasonDTO>(BuildCodeNameExpressionFilter);
+            cancellationState.SetSource<CancellationReasonDTO, CancellationReasonForm2>(so, ResourceStrings.GetString2(17715), DelegateCache.Instance.ApplyCodeNameSort)
+                .Configure<CancellationReasonDTO>(DelegateCache.Instance.BuildCodeNameExpressionFilter);
 
             // The layout is refreshed after binding, so it is built from the bound reason list.
             cancellationState.RefreshLayout();

@@ -10,6 +10,30 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, System.DateTime>> PickerDateSetter;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, int>> PickerIntSetterFirst;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, int>> PickerIntSetterSecond;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, int>> PickerIntSetterThird;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, System.Nullable<System.DateTime>>> PickerNullableDateSetter;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, MIVITIX.Core.Shared.Enums.RequisitionStatus>> PickerStatusSetter;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterEighth;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterFifth;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterFirst;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterFourth;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterNinth;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterSecond;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterSeventh;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterSixth;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string> PickerStringGetterThird;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterEighth;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterFifth;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterFirst;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterFourth;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterNinth;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterSecond;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterSeventh;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterSixth;
+            public static System.Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionPickerDTO, string>> PickerStringSetterThird;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             /// <summary>

@@ -15,6 +15,10 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<TagDTO>> SortTagsByCode;
+            public static System.Action<GridColumnConfigurator<TagDTO>> SortTagsByCodeAndName;
+            public static System.Action<GridColumnBuilder2<TagDTO, string>> TagActiveDisplayBinder;
+            public static System.Action<GridColumnBuilder2<TagDTO, string>> TagNameSetter;
             internal void ConfigureSortedIdColumn(GridColumnBuilder2<RequisitionPickerDTO, int> builder)
             {
                 // This hidden int column carries the grid's default sort. Rows come in descending

@@ -18,7 +18,7 @@ namespace App.Billing
         {
             // Only the first selected requisition's patient is handled; with nothing selected the
             // handler returns before showing any busy indicator.
-            RequisitionPickerDTO picker = SelectedIds.GetSelectedPickers().FirstOrDefault();
+            RequisitionPickerDTO picker = SelectedIds.GetRows().FirstOrDefault();
             if (picker == null)
             {
                 return;
@@ -87,7 +87,7 @@ namespace App.Billing
             // second argument is ignored, so callers may pass null; otherwise the given ids are
             // loaded.
             loader.RequisitionIds = useCachedSource
-                ? ((IEnumerable<RequisitionPickerDTO>)SelectedIds.GetAllPickers()).Select(DelegateCache.Instance.SelectId)
+                ? ((IEnumerable<RequisitionPickerDTO>)SelectedIds.GetVisibleRows()).Select(DelegateCache.Instance.SelectId)
                 : patientIds;
             using (loader.RequisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {

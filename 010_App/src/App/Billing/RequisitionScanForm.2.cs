@@ -161,6 +161,6 @@ internal partial class RequisitionScanForm : ScannerForm, ISelectionTracker
     protected override void OnAfterLoad()
     {
         base.OnAfterLoad();
-        ToolTipHelper.SetToolTip(saveButton, string.Format(LocalizedStrings.SearchButton, ResourceStrings.GetString2(16754)));
+        ToolTips.SetToolTip(saveButton, string.Format(LocalizedStrings.SearchButton, ResourceStrings.GetString2(16754)));
     }
 }

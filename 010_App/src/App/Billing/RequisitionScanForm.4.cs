@@ -18,20 +18,20 @@ namespace App.Billing
 			// leaves those slots null.
 			gridEditor
 				.WithDataSource(items)
-				.AddColumn(x => x.Id, SortIdColumn, null, null, null, null)
-				.AddColumn(x => x.Code, ConfigureNameColumn, null, null, null, null)
-				.AddColumn(x => x.Priority, SizeCodeColumn, null, null, null, null)
-				.AddColumn(x => x.CollectionDate, SizeDateColumn, null, null, null, null)
-				.AddColumn(x => x.Client, ReadTitleColumn, null, null, null, null)
-				.AddColumn(x => x.LastName, ReadNoteColumn, null, null, null, null)
-				.AddColumn(x => x.FirstName, ReadStatusColumn, null, null, null, null)
-				.AddColumn(x => x.BirthDate, ConfigureExpiryColumn, null, null, null, null)
-				.AddColumn(x => x.PatientCode, SizePayerColumn, null, null, null, null)
-				.AddColumn(x => x.Unit, HideColumn, null, null, null, null)
-				.AddColumn(x => x.Payer, HideColumnByKey, null, null, null, null)
-				.AddColumn(x => x.Reference, DisableColumnSorting, null, null, null, null)
-				.AddColumn(x => x.Owner, ConfigureColumnWidth, null, null, null, GetCode)
-				.AddColumn(x => x.Region, ConfigureCodeColumn, null, null, null, null)
+				.AddColumn(x => x.Id, DelegateCache.Instance.SortIdColumn, null, null, null, null)
+				.AddColumn(x => x.Code, DelegateCache.Instance.ConfigureNameColumn, null, null, null, null)
+				.AddColumn(x => x.Priority, DelegateCache.Instance.SizeCodeColumn, null, null, null, null)
+				.AddColumn(x => x.CollectionDate, DelegateCache.Instance.SizeDateColumn, null, null, null, null)
+				.AddColumn(x => x.Client, DelegateCache.Instance.ReadTitleColumn, null, null, null, null)
+				.AddColumn(x => x.LastName, DelegateCache.Instance.ReadNoteColumn, null, null, null, null)
+				.AddColumn(x => x.FirstName, DelegateCache.Instance.ReadStatusColumn, null, null, null, null)
+				.AddColumn(x => x.BirthDate, DelegateCache.Instance.ConfigureExpiryColumn, null, null, null, null)
+				.AddColumn(x => x.PatientCode, DelegateCache.Instance.SizePayerColumn, null, null, null, null)
+				.AddColumn(x => x.Unit, DelegateCache.Instance.HideColumn, null, null, null, null)
+				.AddColumn(x => x.Payer, DelegateCache.Instance.HideColumnByKey, null, null, null, null)
+				.AddColumn(x => x.Reference, DelegateCache.Instance.DisableColumnSorting, null, null, null, null)
+				.AddColumn(x => x.Owner, DelegateCache.Instance.ConfigureColumnWidth, null, null, null, DelegateCache.Instance.GetCode)
+				.AddColumn(x => x.Region, DelegateCache.Instance.ConfigureCodeColumn, null, null, null, null)
 				.AddBarItem(new LISBarItem
 				{
 					Name = ResourceStrings.GetString2(278069),
@@ -85,7 +85,7 @@ namespace App.Billing
 						}
 					}
 				})
-				.WithRowStyle(IsCollectionOverdue, GetOverdueColor)
+				.WithRowStyle(DelegateCache.Instance.IsCollectionOverdue, DelegateCache.Instance.GetOverdueColor)
 				.AddRowIndicatorDraw(DrawRowIndicator)
 				.WithMultiSelect(true)
 				.SetAfterLoadHandler(LoadRequisitionsAsync);

@@ -21,7 +21,7 @@ namespace App.Billing
 			if (!requisitionPatientOrderIdsToAdd.Any())
 			{
 				this.feeGrid.SelectCollectionContainerAll(false);
-				this.feeGrid.RefreshData();
+				this.feeGrid.RefreshGrid();
 				this.UpdateButtonStates(this, new SelectedRowsEventArgs(0));
 				SplashHelper.CloseSplash(true);
 				return;
@@ -74,7 +74,7 @@ namespace App.Billing
 					}
 
 					this.feeGrid.SelectCollectionContainerAll(false);
-					this.feeGrid.RefreshData();
+					this.feeGrid.RefreshGrid();
 					SplashHelper.CloseSplash(true);
 				}
 			}

@@ -15,7 +15,7 @@ namespace App.Billing
     private async void SaveFeesButtonClick(object sender, EventArgs e)
     {
       // One billing row id for each listed item, in list order.
-      List<int> billingRowIds = items.Select(item => GetBillingRowId(item)).ToList();
+      List<int> billingRowIds = items.Select(item => DelegateCache.Instance.GetBillingRowId(item)).ToList();
 
       await SaveFeesAsync(billingRowIds);
     }

@@ -26,7 +26,7 @@ namespace App.Billing
             // flag, or the form can no longer be closed.
             this.closeLocked = true;
 
-            var items = this.feeGrid.GetSelectedRequisitions<RequisitionSummary>().ToList();
+            var items = this.feeGrid.GetSelectedRowObjects<RequisitionSummary>().ToList();
             if (items.Count == 0)
             {
                 // The close button stays disabled on this early return; only the lock flag is
@@ -35,7 +35,7 @@ namespace App.Billing
                 return;
             }
 
-            var reviewItems = items.Where(item => RequiresAoeReview(item)).ToList();
+            var reviewItems = items.Where(item => DelegateCache.Instance.RequiresAoeReview(item)).ToList();
 
             // The confirmation dialog appears only when exactly one requisition is selected and it
             // is flagged; with several selected, flagged ones are never released here.

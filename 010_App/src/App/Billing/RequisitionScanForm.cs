@@ -140,7 +140,7 @@ namespace App.Billing
             relation.ListIds = new System.Collections.Generic.List<int>();
             // The sort delegate is created once and kept in the shared cache; later forms reuse
             // the same instance.
-            LookupPanel panel = billingGrid.BindSource<AditionalFeeDTO, AdditionalFeeForm>((IDtoRepository<AditionalFeeDTO>)relation, ResourceStrings.GetString2(151240), DelegateCache.FeeGroupSorter ?? (DelegateCache.FeeGroupSorter = new System.Action<IDtoQuery2<AditionalFeeDTO>>(DelegateCache.Instance.ConfigureFeeGroupSorting)));
+            LookupPanel panel = billingGrid.SetSource<AditionalFeeDTO, AdditionalFeeForm>((IDtoRepository<AditionalFeeDTO>)relation, ResourceStrings.GetString2(151240), DelegateCache.FeeGroupSorter ?? (DelegateCache.FeeGroupSorter = new System.Action<IDtoQuery2<AditionalFeeDTO>>(DelegateCache.Instance.ConfigureFeeGroupSorting)));
             // Same lazy caching pattern for the ordering delegate: create it on first use, then
             // store it for reuse.
             System.Action<GridConfigurator<AditionalFeeDTO>> ordering = DelegateCache.FeeGroupFilter;

@@ -206,7 +206,7 @@ namespace App.Billing
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(c => c.Status,
                     null, null,
-                    status => EnumExtensions.ValueToString(status, true),
+                    status => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true),
                     null, null, false, Priority2.None,
                     row => row.CancellationReasonDisplay,
                     false)
@@ -219,7 +219,7 @@ namespace App.Billing
                     column => column.WithCaption(ResourceStrings.GetString2(151131))
                         .WithVisible(false),
                     null,
-                    billingType => EnumExtensions.ValueToString(billingType, true),
+                    billingType => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(billingType, true),
                     null, null, false, Priority2.None, null, false);
         }
 

@@ -188,7 +188,7 @@ namespace App.Billing
                     Code = requisitionDto.Code,
                     FirstName = requisitionDto.PatientFirstName,
                     LastName = requisitionDto.PatientLastName,
-                    Tests = string.Join(SymbolMap.a8db6dc58f6a9fa932196581abde9a5b, requisitionDto.TestsDto.Where(t => t != null).Select(t => t.Code)),
+                    Tests = string.Join(SymbolMap.a8db6dc58f6a9fa932196581abde9a5b, requisitionDto.TestsDto.Where(t => t != null).Select(t => t.TestCode)),
                 });
 
                 // Closed before any message box is shown, so the dialogs are not hidden behind the

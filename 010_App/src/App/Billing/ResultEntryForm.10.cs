@@ -18,7 +18,7 @@ namespace App.Billing
 		{
 			// This blocks a second confirmation while one is still running.
 			MinusOrderButton.Enabled = false;
-			List<PatientOrder> orders = OrderData.GetSelectedItems<PatientOrder>().ToList();
+			List<PatientOrder> orders = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
 			List<TestResultItem> results = orders.SelectMany(order => order.Results).Cast<TestResultItem>().ToList();
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
 			if (!ConfirmCommentRequirements(results))
@@ -31,7 +31,7 @@ namespace App.Billing
 			await GetResultIdsAsync(orders).ContinueWith<bool>(ProcessResultIds);
 			SplashHelper.CloseSplash(true);
 			// The button comes back only if a selection is left after confirming.
-			MinusOrderButton.Enabled = OrderData.HasSelectedItems;
+			MinusOrderButton.Enabled = OrderData.HasSelection;
 		}
 
 		/// <summary>
@@ -98,7 +98,7 @@ namespace App.Billing
 
 		private async void RefreshSelectedResults()
 		{
-			List<int> testIds = ResultData.GetSelectedItems<EditableResult>().Select(result => result.TestId).ToList();
+			List<int> testIds = ResultData.GetSelectedRowObjects<EditableResult>().Select(result => result.TestId).ToList();
 			if (!testIds.Any())
 			{
 				return;

@@ -9,7 +9,7 @@ namespace App.Billing {
         /// Async void event handler: an exception escaping here is not returned to any caller.
         /// </summary>
         private async void HandleHistoryClick(object sender, EventArgs e) {
-            var selectedResults = ResultData.GetSelectedRows<EditableResult>().ToList();
+            var selectedResults = ResultData.GetSelectedRowObjects<EditableResult>().ToList();
 
             if (selectedResults.Any()) {
                 var firstResult = selectedResults.First();
@@ -44,7 +44,7 @@ namespace App.Billing {
         }
 
         private async void HandleEditClick(object sender, EventArgs e) {
-            var selectedItems = ResultData.GetSelectedRows<TestResultItem>().ToList();
+            var selectedItems = ResultData.GetSelectedRowObjects<TestResultItem>().ToList();
 
             if (!selectedItems.Any()) {
                 return;

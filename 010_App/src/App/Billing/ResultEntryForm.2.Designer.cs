@@ -8,6 +8,9 @@ namespace App.Billing {
     
     internal partial class ResultEntryForm : ResultEntryForm3 {
         private sealed partial class DelegateCache {
+            public static readonly DelegateCache Instance = new DelegateCache();
+            public static Func<TestResultItem, int> OrderKey;
+
             internal void ConfigureTitleColumn(GridColumnBuilder2<TestResultItem, string> builder) {
                 builder.WithCaption(ResourceStrings.GetString2(396263)).WithAllowFocus(false);
             }

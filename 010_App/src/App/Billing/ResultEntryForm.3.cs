@@ -96,7 +96,7 @@ namespace App.Billing
 
             // The splash is shown and then closed again before the modal dialog opens, so the
             // splash never covers the dialog.
-            SplashHelper.ShowSplashForm(this, true, true, LabelConstants.ApplyingChanges, LabelConstants.NoteResultsDoNotpublishUntilfinished, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, Resources.ApplyingChanges, LabelConstants.NoteResultsDoNotpublishUntilfinished, false, false, ParentFormState.Unlocked);
 
             using (CommentsDialog repCommentForm = new CommentsDialog())
             {
@@ -229,7 +229,7 @@ namespace App.Billing
         /// </summary>
         private void OnEditCommentsClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            TestResultItem testGridControlData = ResultData.GetCachedItems<TestResultItem>().FirstOrDefault();
+            TestResultItem testGridControlData = ResultData.GetRows<TestResultItem>().FirstOrDefault();
             if (testGridControlData == null || !testGridControlData.HasCriticalData)
             {
                 return;
@@ -256,7 +256,7 @@ namespace App.Billing
 
         private async Task OpenTestData()
         {
-            TestResultItem selectedTest = ResultData.GetCachedItems<TestResultItem>().FirstOrDefault();
+            TestResultItem selectedTest = ResultData.GetRows<TestResultItem>().FirstOrDefault();
             if (selectedTest == null)
             {
                 return;
@@ -330,7 +330,7 @@ namespace App.Billing
         /// </summary>
         private async Task MainView_BarTestsItemClick()
         {
-            TestResultItem selectedTest = ResultData.GetCachedItems<TestResultItem>().FirstOrDefault();
+            TestResultItem selectedTest = ResultData.GetRows<TestResultItem>().FirstOrDefault();
             if (selectedTest == null)
             {
                 return;
@@ -374,7 +374,7 @@ namespace App.Billing
             // Every cached EditableResult is cast to TestResultItem, so an item of any other type
             // throws InvalidCastException during the loop. ToList fixes the set before it is
             // changed.
-            IEnumerable<TestResultItem> results = ResultData.GetCachedItems<EditableResult>().ToList().Cast<TestResultItem>();
+            IEnumerable<TestResultItem> results = ResultData.GetRows<EditableResult>().ToList().Cast<TestResultItem>();
 
             // Only rows that already have a result receive the panel text, and any existing
             // comment on them is overwritten.
@@ -389,7 +389,7 @@ namespace App.Billing
         /// </summary>
         protected override void OnResultsSelectionChanged(object sender, SelectedRowsEventArgs e)
         {
-            List<TestResultItem> selectedResults = ResultData.GetCachedItems<TestResultItem>().ToList();
+            List<TestResultItem> selectedResults = ResultData.GetRows<TestResultItem>().ToList();
             ApplyResultState(selectedResults);
             base.OnResultsSelectionChanged(sender, e);
         }

@@ -27,7 +27,7 @@ namespace App.Billing
 			// are never overwritten. The source is the cached grid items when caching is on,
 			// otherwise the loaded results.
 			var selectedResults = (ResultData.UseCachedSource
-					? ResultData.GetCachedItems<TestResultItem>().ToList()
+					? ResultData.GetRows<TestResultItem>().ToList()
 					: results.ToList())
 				.Where(f => f.Value == null && f.ValueOptionId == null)
 				.ToList();
@@ -99,19 +99,19 @@ namespace App.Billing
 			// results of a single order.
 			var hasDifferentOrders = selectedResults.GroupBy(f => f.OrderId).Count() > 1;
 
-			ResultData.SetItemsEnabled(selectedRowsCount > 0 && !hasDifferentOrders, new[] { deleteItemName });
-			ResultData.SetItemsEnabled(selectedRowsCount > 0 && !hasWellCasss, new[] { emptyEntryMessage });
+			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasDifferentOrders, new[] { deleteItemName });
+			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss, new[] { emptyEntryMessage });
 			// When the cached source is used this is always false. Otherwise it checks every
 			// loaded result, not just the selected ones, and a missing attachment also counts as
 			// not PDF.
 			var invalidFileType = !ResultData.UseCachedSource && results.Any(
 				f => f.Attachment?.MimeType != "application/pdf");
-			ResultData.SetItemsEnabled(invalidFileType | vialVolumeDataInvalid, new[] { exportItemName });
-			ResultData.SetItemsEnabled(selectedRowsCount > 0 && !hasWellCasss, new[] { closeItemName });
-			ResultData.SetItemsEnabled(selectedRowsCount > 0 && !hasWellCasss && !vialVolumeDataInvalid && !resultDataCoverAge, new[] { editItemName });
+			ResultData.SetExportOptions(invalidFileType | vialVolumeDataInvalid, new[] { exportItemName });
+			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss, new[] { closeItemName });
+			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss && !vialVolumeDataInvalid && !resultDataCoverAge, new[] { editItemName });
 			// First() is reached only when the count is above zero, because && stops evaluating
 			// early, so an empty selection does not throw.
-			ResultData.SetItemsEnabled(selectedRowsCount > 0 && !hasWellCasss && selectedResults.First().HasCriticalData, new[] { commentHeaderText });
+			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss && selectedResults.First().HasCriticalData, new[] { commentHeaderText });
 		}
 
 		protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIdCollection)

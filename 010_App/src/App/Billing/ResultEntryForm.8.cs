@@ -53,7 +53,7 @@ internal partial class ResultEntryForm : ResultEntryForm3
         }
         // Snapshot the selection before the await so later selection changes do not alter what is
         // saved.
-        List<TestResultItem> resultsToSave = ResultData.GetSelectedItems<TestResultItem>().ToList();
+        List<TestResultItem> resultsToSave = ResultData.GetSelectedRowObjects<TestResultItem>().ToList();
         foreach (TestResultItem item in resultsToSave)
         {
             item.Result = result;
@@ -66,11 +66,11 @@ internal partial class ResultEntryForm : ResultEntryForm3
             SaveResults(resultsToSave);
         }, CancelSource.Token);
         ResetInputs();
-        ResultData.RefreshDataSource();
+        ResultData.RefreshGrid();
         ResultData.UpdateSelection(true);
     }
 
-    private static async Task<ResultEntryForm> CreateAsync(SelectionOptions options, IEnumerable<int> orderIds, IEnumerable<int> testIds, IEnumerable<int> groupIds)
+    internal static async Task<ResultEntryForm> CreateAsync(IEnumerable<int> orderIds, IEnumerable<int> testIds, IEnumerable<int> groupIds, SelectionOptions options)
     {
         ResultEntryForm form = new ResultEntryForm(options);
         // Null test or group filters become empty sequences; order ids are passed as given.

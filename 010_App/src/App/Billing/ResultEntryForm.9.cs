@@ -14,7 +14,7 @@ namespace App.Billing
         private async Task ApplyCommentChanges(UpdatedResultAdditionalInfoDTO dto)
         {
             // Get selected results
-            var tests = ResultData.GetSelectedItems<TestResultItem>().ToList();
+            var tests = ResultData.GetSelectedRowObjects<TestResultItem>().ToList();
 
             // An empty selection returns before any service is created.
             if (tests.Any() == false)

@@ -20,7 +20,7 @@ namespace App.Billing
     {
         protected virtual IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> ids)
         {
-            using IResultServices resultServices = ServiceFactory.Create<ResultServices>();
+            using IResultServices resultServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultServices>();
 
             // The order ids pass through unchanged as the first argument; the second is always
             // null here. Rows are projected to EditableResult with the shared mapper and
@@ -39,7 +39,7 @@ namespace App.Billing
             var ids = temp.Select(x => x.TestId).Except(TestResults.Keys).ToList();
             if (ids.Any())
             {
-                using var testService = ServiceFactory.Create<TestService>();
+                using var testService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<TestService>();
                 // Ids are sent in chunks of 1000 per call; 2500 new ids make three calls of 1000,
                 // 1000 and 500.
                 var fullTests = ids
@@ -47,7 +47,7 @@ namespace App.Billing
                            .SelectMany(x => testService.GetTestsById(x, IsUse: true))
                            .ToList();
 
-                using var ratioFormulaService = ServiceFactory.Create<RatioFormulaService>();
+                using var ratioFormulaService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RatioFormulaService>();
                 var ratioFormulas = ids
                            .Split(1000)
                            .SelectMany(ratioFormulaService.GetByTestIds)
@@ -87,14 +87,14 @@ namespace App.Billing
                 return;
             }
 
-            using var testService = ServiceFactory.Create<TestService>();
+            using var testService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<TestService>();
 
             var fullTests = ids
                 .Split(1000)
                 .SelectMany(x => testService.GetTestsById(x, IsUse: true))
                 .ToList();
 
-            using var ratioFormulaService = ServiceFactory.Create<RatioFormulaService>();
+            using var ratioFormulaService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RatioFormulaService>();
 
             var ratioFormulas = ids
                 .Split(1000)

@@ -1,4 +1,5 @@
 using DevExpress.Data;
+using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.Utils;
 using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
@@ -16,6 +17,12 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Func<RatioOrderResult, System.Collections.Generic.IEnumerable<EditableResult>> OrderTestRunsAlt;
+            public static System.Func<TestRunDTO, bool> ActiveRunFilter;
+            public static System.Func<ResultStandardItem, bool> ChangedEntryFilter;
+            public static System.Func<IGrouping<int, TestRunDTO>, int> GroupTestRunCount;
+            public static System.Func<ResultDTO, IEnumerable<TestRunDTO>> ResultTestRuns;
+            public static System.Func<TestRunDTO, int> RunNumberSelector;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             /// <summary>

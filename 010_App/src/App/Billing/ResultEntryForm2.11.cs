@@ -14,6 +14,10 @@ namespace App.Billing
     {
         private sealed partial class ProcessingContext
         {
+            public MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderServices OrderServices;
+            public MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices ResultServices;
+            public ResultEntryForm2 Owner;
+            public System.Func<RatioOrderResult, bool> OrderFilter;
             internal List<TestResultItem> LoadResultRecords()
             {
                 // Values 8 and 16 of the type are left out, as are released and cancelled results,
@@ -192,7 +196,7 @@ namespace App.Billing
                 // The fold starts at true. One run that cannot be found or cannot be edited makes
                 // the whole result false, and an empty Runs gives true.
                 AllValid = Runs.Aggregate(true, AccumulateValidity ?? (AccumulateValidity = AccumulateRun));
-                Owner.ResultData.RefreshData();
+                Owner.ResultData.RefreshGrid();
                 Owner.ResultData.EndUpdate();
             }
 

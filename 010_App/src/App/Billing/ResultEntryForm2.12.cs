@@ -266,12 +266,12 @@ namespace App.Billing
                 // BeginDataUpdate pauses grid refreshes while rows are removed one by one.
                 // EndDataUpdate and RefreshData below must run after every removal so the grid
                 // redraws once.
-                Owner.OrderData.BeginDataUpdate();
+                Owner.OrderData.BeginUpdate();
                 // Aggregate starts from true, so an empty id sequence leaves AllRemoved true. The
                 // delegate is created once and cached, so repeated calls do not allocate it again.
                 AllRemoved = Ids.Aggregate(true, IdAccumulator ?? (IdAccumulator = AccumulateIdRemovals));
-                Owner.OrderData.EndDataUpdate();
-                Owner.OrderData.RefreshData();
+                Owner.OrderData.EndUpdate();
+                Owner.OrderData.RefreshGrid();
             }
 
             internal bool AccumulateIdRemovals(bool allRemoved, int id)
@@ -318,14 +318,14 @@ namespace App.Billing
             {
                 // Grid updates stay paused for the whole filter and remove pass. EndDataUpdate and
                 // RefreshData must follow.
-                Owner.OrderData.BeginDataUpdate();
+                Owner.OrderData.BeginUpdate();
                 BindingList<RatioOrderResult> orders = Owner.Orders;
                 // The matches are copied into a list first because RemoveAndAccumulate changes
                 // Orders, which is the same list being filtered.
                 List<RatioOrderResult> runs = orders.Where(RunMatcher ?? (RunMatcher = MatchesTargetRun)).ToList();
                 AllRemoved = runs.Aggregate(true, RemoveAccumulator ?? (RemoveAccumulator = RemoveAndAccumulate));
-                Owner.OrderData.EndDataUpdate();
-                Owner.OrderData.RefreshData();
+                Owner.OrderData.EndUpdate();
+                Owner.OrderData.RefreshGrid();
             }
 
             internal bool MatchesTargetRun(RatioOrderResult run)

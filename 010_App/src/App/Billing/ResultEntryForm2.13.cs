@@ -23,7 +23,7 @@ namespace App.Billing
         {
             var context = new ProcessingContext();
             context.Owner = this;
-            context.orderTests = ResultData.GetItems<ResultStandardItem>().ToList();
+            context.orderTests = ResultData.GetRows<ResultStandardItem>().ToList();
 
             // With no tests there is nothing to load, so no services are created.
             if (!context.orderTests.Any())
@@ -154,7 +154,7 @@ namespace App.Billing
                     }
 
                     // The grid is refreshed once after every group is filled, not per result.
-                    Owner.OrderData.RefreshData(false);
+                    Owner.OrderData.RefreshGrid(false);
                 }
             }
         }

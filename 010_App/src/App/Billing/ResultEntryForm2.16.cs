@@ -30,7 +30,7 @@ namespace App.Billing
 
         private async void btnCheckReflexes_Click(object sender, EventArgs e)
         {
-            var selectedPatientResults = ResultData.GetSelectedRows<EditableResult>()
+            var selectedPatientResults = ResultData.GetSelectedRowObjects<EditableResult>()
                 .ToList();
             if (selectedPatientResults.Any())
             {
@@ -58,7 +58,7 @@ namespace App.Billing
 
         private async void OnExportClick()
         {
-            var reflexTestResults = ResultData.GetSelectedRows<ResultStandardItem>().ToList();
+            var reflexTestResults = ResultData.GetSelectedRowObjects<ResultStandardItem>().ToList();
             if (reflexTestResults.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true,
@@ -73,7 +73,7 @@ namespace App.Billing
 
         private async void OnCommentClick()
         {
-            var selectedResults = ResultData.GetSelectedRows<ResultStandardItem>().ToList();
+            var selectedResults = ResultData.GetSelectedRowObjects<ResultStandardItem>().ToList();
             if (!selectedResults.Any())
             {
                 return;

@@ -28,9 +28,9 @@ namespace App.Billing {
 			// The query runs against the order-result view, so the predicate written for
 			// PatientOrder is mapped onto OrderResultDTO before it is used.
 			Expression<Func<OrderResultDTO, bool>> orderFilterPredicate = LISMapper.Instance.Mapper.Map<Expression<Func<PatientOrder, bool>>, Expression<Func<OrderResultDTO, bool>>>(expression);
-			using IOrderServices orderService = ServiceFactory.Create<OrderServices>();
+			using IOrderServices orderService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>();
 			var orders = orderService.GetOrderResultsFromView(orderFilterPredicate).ProjectTo<RatioOrderResult>(LISMapper.Instance.ConfigurationProvider).ToList();
-			using var resultServices = ServiceFactory.Create<ResultStandardServices>();
+			using var resultServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultStandardServices>();
 			var orderIds = orders.Select(x => x.OrderId);
 			Expression<Func<ResultDTO, bool>> resultsFilterPredicate = expressionx =>
 				(int)expressionx.Type != 8 && (int)expressionx.Type != 16 && !expressionx.Released && !expressionx.Cancelled;

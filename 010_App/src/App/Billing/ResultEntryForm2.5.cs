@@ -15,13 +15,13 @@ namespace App.Billing
 		/// </summary>
 		protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
 		{
-			using (var services = ServiceFactory.Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderServices>())
+			using (var services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderServices>())
 				return services.GetOrderResults(orderIds).ProjectTo<RunInfoEntity>(LIS.Automapper.LISMapper.Instance.ConfigurationProvider).Cast<OrderResultBase>().ToList();
 		}
 
 		protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIds)
 		{
-			using (var services = ServiceFactory.Create<MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices>())
+			using (var services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices>())
 			{
 				// Only results that are not computed, not customer financial consultant, not
 				// released and not cancelled are loaded for editing.
@@ -128,7 +128,7 @@ namespace App.Billing
 		protected override void LoadResultRows(Dictionary<string, object> parameters)
 		{
 			var selectedResults =
-				(ResultData.UseCachedSource ? ResultData.GetCachedItems<EditableResult>().ToList() : ResultDataSource.ToList())
+				(ResultData.UseCachedSource ? ResultData.GetRows<EditableResult>().ToList() : ResultDataSource.ToList())
 				.Cast<ResultStandardItem>()
 				.ToList();
 			// Nothing is bound when the selection is empty.
@@ -140,7 +140,7 @@ namespace App.Billing
 		protected override void ExportReportForSelection(Dictionary<string, object> parameters)
 		{
 			List<ResultStandardItem> selectedResults =
-							OrderData.GetCachedOrders<RatioOrderResult>().ToList()
+							OrderData.GetRows<RatioOrderResult>().ToList()
 							.SelectMany(l => l.Results)
 							.Cast<ResultStandardItem>()
 							.ToList();
@@ -160,7 +160,7 @@ namespace App.Billing
 
 			if (!Preferences.CheckDeltaChecks)
 				return;
-			using (var services = ServiceFactory.Create<MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices>())
+			using (var services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices>())
 			{
 				// Delta checks are refreshed only for standard and computed results.
 				foreach (var result in Orders.SelectMany(t => t.Results).Where(o => o.Type == TestType.STANDARD || o.Type == TestType.COMPUTED).Cast<ResultStandardItem>())

@@ -328,7 +328,7 @@ namespace App.Billing
                                 // The splash is closed before the order form loads, as that form
                                 // is shown to the user and needs the UI free.
                                 SplashHelper.CloseSplash(true);
-                                taskAwaiter = requisitionForm.LoadOrderAsync(OrderId, owner, true, OrderEditSource.Default).GetAwaiter();
+                                taskAwaiter = requisitionForm.ShowOrder(owner, OrderEditSource.Default, OrderId, true).GetAwaiter();
                                 if (!taskAwaiter.IsCompleted)
                                 {
                                     int num2 = 0;

@@ -19,7 +19,7 @@ namespace App.Billing {
         /// </summary>
         protected virtual async void OnGridSelectionChangedAsync(object sender, SelectedRowsEventArgs e) {
             int selectedCount = e.SelectedRows;
-            List<PatientOrder> rows = OrderData.GetSelectedItems<PatientOrder>().ToList();
+            List<PatientOrder> rows = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             // Only rows whose results are not yet loaded are queued, highest id first, so an empty
             // list skips the splash and the priority load entirely.
             List<int> ids = rows
@@ -109,7 +109,7 @@ namespace App.Billing {
             // loaded; only EndUpdate follows, and it is skipped if LoadResultsAsync throws
             // anything other than TaskCanceledException.
             OrderData.BeginUpdate();
-            OrderData.BeginDataUpdate();
+            OrderData.BeginUpdate();
             foreach (int id in idList) {
                 IdMatcher matcher = new IdMatcher();
                 matcher.TargetId = id;

@@ -61,7 +61,7 @@ namespace App.Billing
 		private async void sendEmailToolStripButton_Click(object sender, EventArgs e)
 		{
 			var saveState = new ResultSaveState();
-			saveState.Rows = ResultData.GetSelected<EditableResult>().ToList();
+			saveState.Rows = ResultData.GetSelectedRowObjects<EditableResult>().ToList();
 			// Only a single selected row pre-fills the picker with its documents; with several
 			// rows the picker starts empty, because their lists may differ.
 			var hasSingleResult = saveState.Rows.Count == 1;

@@ -12,7 +12,7 @@ namespace App.Billing
     {
         private async void QueryAllOrdersButton_Click(object sender, EventArgs e)
         {
-            PatientOrder currentOrder = this.OrderData.GetSelectedOrders<PatientOrder>().FirstOrDefault();
+            PatientOrder currentOrder = this.OrderData.GetSelectedRowObjects<PatientOrder>().FirstOrDefault();
             if (currentOrder == null) return;
 
             // Unsaved edits are lost on reload, so the user must answer Yes before it goes ahead.
@@ -23,7 +23,7 @@ namespace App.Billing
 
         private async void SearchButton_Click(object sender, EventArgs e)
         {
-            List<int> testIds = this.ResultData.GetSelectedOrders<EditableResult>().Select(r => r.TestId).ToList();
+            List<int> testIds = this.ResultData.GetSelectedRowObjects<EditableResult>().Select(r => r.TestId).ToList();
             if (!testIds.Any()) { return; }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(255323), false, false, ParentFormState.Unlocked);
@@ -63,7 +63,7 @@ namespace App.Billing
         /// </summary>
         protected virtual async void OnEditResultClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            List<EditableResult> selectedResults = this.ResultData.GetSelectedOrders<EditableResult>().ToList();
+            List<EditableResult> selectedResults = this.ResultData.GetSelectedRowObjects<EditableResult>().ToList();
             if (!selectedResults.Any()) return;
 
             if (selectedResults.Any(r => r.HasChanges) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, this, Array.Empty<object>()) != DialogResult.Yes) return;
@@ -97,7 +97,7 @@ namespace App.Billing
 
         private async void QueryOrdersButton_Click(object sender, EventArgs e)
         {
-            List<PatientOrder> orders = this.OrderData.GetSelectedOrders<PatientOrder>().ToList();
+            List<PatientOrder> orders = this.OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             if (!orders.Any()) return;
 
             await this.LoadOrderDataAsync(orders);

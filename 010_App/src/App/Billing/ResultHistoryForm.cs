@@ -51,7 +51,7 @@ namespace App.Billing
             PatientGrid.SyncSelection(testIds);
             // The upper date bound is today plus 23 h 59 min. For example, a today of 00:00 gives
             // 23:59:00 the same day, so results ordered at any earlier time today pass the filter.
-            DateFilter2.DateTo = DateTime.Today + TimeSpan.FromHours(23) + TimeSpan.FromMinutes(59);
+            DateFilter2.EndDate = DateTime.Today + TimeSpan.FromHours(23) + TimeSpan.FromMinutes(59);
             
             FilterTests(r => r.Type == TestType.Test || r.Type == TestType.Profile);
         }
@@ -154,7 +154,7 @@ namespace App.Billing
                 // The splash is closed once the order form exists and before the load is awaited.
                 // This keeps it from covering that form.
                 SplashHelper.CloseSplash(true);
-                await orderForm.LoadOrderAsync(orderGrid.OrderId, this, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(this, OrderEditSource.Default, orderGrid.OrderId, true);
             }
         }
 
@@ -196,8 +196,8 @@ namespace App.Billing
             // DateTimeSqlRange.MinValue, so the range binding always compares two values.
             editor.BindRange<DateTime, DateTimeSelector>(
                     ev => ev.OrderDate ?? DateTimeSqlRange.MinValue,
-                    DateFilter2.FromSelector,
-                    DateFilter2.ToSelector,
+                    DateFilter2.StartEditor,
+                    DateFilter2.EndEditor,
                     selector => selector.Value ?? DateTimeSqlRange.MinValue,
                     "",
                     "")
@@ -228,7 +228,7 @@ namespace App.Billing
                     null, null, null, false, Priority2.None, null, false)
                 .AddColumn(r => r.Flag, c => c.WithCaption("Flag"), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(r => r.Status, c => c.WithCaption("Status"), null,
-                    status => EnumExtensions.ValueToString(status, true),
+                    status => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true),
                     null, false, Priority2.None, null, false)
                 .AddColumn(r => r.Units, c => c.WithCaption("Units").WithVisible(false), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(r => r.BirthDate, c => c.WithCaption("Birth Date").WithVisible(false), null, null, null, false, Priority2.None, null, false)

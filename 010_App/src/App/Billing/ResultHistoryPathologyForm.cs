@@ -108,7 +108,7 @@ internal class ResultHistoryPathologyForm : OrderEntryForm
         // Rows with no order date and a selector with no value both fall back to
         // DateTimeSqlRange.MinValue, so an empty bound still takes part in the date comparison.
         editor
-            .BindRange<DateTime, DateTimeSelector>(details => details.OrderDate ?? DateTimeSqlRange.MinValue, DateFilter2.From, DateFilter2.To, selector => selector.Value ?? DateTimeSqlRange.MinValue, "", "")
+            .BindRange<DateTime, DateTimeSelector>(details => details.OrderDate ?? DateTimeSqlRange.MinValue, DateFilter2.StartEditor, DateFilter2.EndEditor, selector => selector.Value ?? DateTimeSqlRange.MinValue, "", "")
             .BindEach<int, RelationSelector>(details => details.PatientId, TestGrid, selector => selector.CheckedIds)
             .BindEach<int, RelationSelector>(details => details.TestId, PatientGrid, selector => selector.CheckedIds)
             .AddGridLoaded(ConfigureGridColumns);

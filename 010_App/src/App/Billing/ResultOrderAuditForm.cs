@@ -39,15 +39,15 @@ namespace App.Billing
                 .AddValidating(HandleLoad, true)
                 .BindRange<DateTime, DateTimeSelector>(
                     details => details.OrderDate,
-                    dateFrom.From,
-                    dateFrom.To,
+                    dateFrom.StartEditor,
+                    dateFrom.EndEditor,
                     selector => selector.Value ?? DateTimeSqlRange.MinValue,
                     "",
                     "")
                 .BindRange<DateTime, DateTimeSelector>(
                     details => details.CollectionDate ?? DateTimeSqlRange.MinValue,
-                    dateTo.From,
-                    dateTo.To,
+                    dateTo.StartEditor,
+                    dateTo.EndEditor,
                     selector => selector.Value ?? DateTimeSqlRange.MinValue,
                     "",
                     "")

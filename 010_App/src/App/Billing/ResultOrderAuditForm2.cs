@@ -178,7 +178,7 @@ namespace App.Billing
                 // The order form is loaded and awaited inside the using block, so it is disposed
                 // only after editing ends. The grid refreshes only when the form reports an
                 // update.
-                await orderEntryForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await orderEntryForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
                 if (orderEntryForm.Updated)
                 {
                     grid.ShowReportPreview();

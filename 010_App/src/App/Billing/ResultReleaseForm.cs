@@ -121,7 +121,7 @@ namespace App.Billing
 
         protected override async void ShowTestDetails(object sender, ItemClickEventArgs e)
         {
-            var results = ErrorProvider.GetSelectedOrders<ResultReleaseModel>().ToList();
+            var results = ErrorProvider.GetSelectedRowObjects<ResultReleaseModel>().ToList();
             if (!results.Any()) return;
             // The patient is taken from the order of the first selected result only, so all
             // selected tests are looked up for that one patient. If that order is not listed,
@@ -188,7 +188,7 @@ namespace App.Billing
 
         protected override IResultServices CreateResultServices()
         {
-            return ServiceFactory.Create<ResultStandardServices>();
+            return global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultStandardServices>();
         }
 
         protected override bool CanProcessOrder(OrderResultViewModel newOrder)
@@ -404,7 +404,7 @@ namespace App.Billing
         {
             // The service is disposed as soon as the projected list has been materialized by
             // ToList.
-            using var orderServices = ServiceFactory.Create<OrderServices>();
+            using var orderServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>();
             return orderServices.GetOrderResults(orderIds).ProjectTo<PatientOrderDto>(LISMapper.Instance.ConfigurationProvider).ToList();
         }
 
@@ -433,7 +433,7 @@ namespace App.Billing
             var buttons = new OrderEntryForm2(
                 orderStatusArgs,
                 dateTimeArgs: orderDateArgs,
-                sampleStatusfilter: OrderSearchFilter.WithToReleaseResults);
+                orderSearchFilter: OrderSearchFilter.WithToReleaseResults);
             return buttons;
         }
 

@@ -67,7 +67,7 @@ namespace App.Billing
         protected override void ShowTestDetails(object _, ItemClickEventArgs __)
         {
             // Only the first cached result is used, even when several rows are selected.
-            var result = ErrorProvider.GetCachedItems<ResultReleaseModel>().FirstOrDefault();
+            var result = ErrorProvider.GetRows<ResultReleaseModel>().FirstOrDefault();
 
             if (result is null)
                 return;
@@ -101,8 +101,8 @@ namespace App.Billing
 
             // Only the Reviewed and Released columns get the read-only editor; every other column
             // keeps the editor the grid would normally assign.
-            if (field != ExpressionHelper.GetMemberName<ResultReleaseMicrobiologyAlphaModel, bool>(x => x.Reviewed) &&
-                field != ExpressionHelper.GetMemberName<ResultReleaseMicrobiologyAlphaModel, bool>(x => x.Released))
+            if (field != ExpressionHelper.GetExpressionPath<ResultReleaseMicrobiologyAlphaModel, bool>(x => x.Reviewed) &&
+                field != ExpressionHelper.GetExpressionPath<ResultReleaseMicrobiologyAlphaModel, bool>(x => x.Released))
                 return;
 
             // The read-only text editor is built once and cached by key, then reused for every

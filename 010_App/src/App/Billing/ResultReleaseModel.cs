@@ -37,6 +37,7 @@ namespace App.Billing
         public TestType Type { get; set; }
         public int? ValidRunId { get; set; }
         public string LockedUserName { get; set; }
+        public bool IsLocked => !string.IsNullOrEmpty(LockedUserName);
         public bool MarkedForReRun { get; set; }
         public bool Cancelled { get; set; }
         public List<int> DocumentIds { get; set; }

@@ -17,20 +17,20 @@ namespace App.Billing
             // display converter such as Converters.BoolToYesNo, so their underlying values are
             // shown as readable text, while the rest show their values unchanged.
             builder
-                .AddTextColumn(x => x.Id, SortKeyColumnDescending, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.TestCode, ResolveStatusTextColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.TestName, SetNoteColumnWidth, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.ResultFormatted, TouchCodeColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.CuttFormatted, ResolveCommentColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Id, DelegateCache.Instance.SortKeyColumnDescending, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.TestCode, DelegateCache.Instance.ResolveStatusTextColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.TestName, DelegateCache.Instance.SetNoteColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.ResultFormatted, DelegateCache.Instance.TouchCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.CuttFormatted, DelegateCache.Instance.ResolveCommentColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(x => x.Flag, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(x => x.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.RXVerification, ConfigureSummaryColumn, null, GetToxicologyStatus, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Comments, ResolveLinkColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(x => x.Reviewed, HideActiveFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(x => x.Released, HideReviewFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(x => x.Status, AlignStatusIconColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.OrderCode, HideSubjectColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(x => x.Sort, HideIdColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(x => x.RXVerification, DelegateCache.Instance.ConfigureSummaryColumn, null, GetToxicologyStatus, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Comments, DelegateCache.Instance.ResolveLinkColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(x => x.Reviewed, DelegateCache.Instance.HideActiveFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(x => x.Released, DelegateCache.Instance.HideReviewFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(x => x.Status, DelegateCache.Instance.AlignStatusIconColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.OrderCode, DelegateCache.Instance.HideSubjectColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(x => x.Sort, DelegateCache.Instance.HideIdColumn, null, null, null, null, false, Priority2.None, null, false);
         }
         #endregion Private Methods
     }

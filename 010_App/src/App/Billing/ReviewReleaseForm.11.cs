@@ -62,27 +62,27 @@ namespace App.Billing
             // GetResultCommentText and Status through GetTestStatusText. The Sort column here is
             // the same property the grid sorts on.
             columns
-                .AddTextColumn(d => d.Id, SortIdColumnDescending,
+                .AddTextColumn(d => d.Id, DelegateCache.Instance.SortIdColumnDescending,
                     null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.TestCode, ResolveTitleColumn,
+                .AddTextColumn(d => d.TestCode, DelegateCache.Instance.ResolveTitleColumn,
                     null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.TestName, SetTitleColumnWidth,
+                .AddTextColumn(d => d.TestName, DelegateCache.Instance.SetTitleColumnWidth,
                     null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.ReportAs, TouchLabelColumn,
+                .AddTextColumn(d => d.ReportAs, DelegateCache.Instance.TouchLabelColumn,
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(d => d.Unit, null,
                     null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.Comments, ResolveOwnerColumn,
+                .AddTextColumn(d => d.Comments, DelegateCache.Instance.ResolveOwnerColumn,
                     null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(d => d.Reviewed, HideDeletedFlagColumn,
+                .AddTextColumn(d => d.Reviewed, DelegateCache.Instance.HideDeletedFlagColumn,
                     null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(d => d.Released, HideArchivedFlagColumn,
+                .AddTextColumn(d => d.Released, DelegateCache.Instance.HideArchivedFlagColumn,
                     null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(d => d.Status, AlignResultColumn,
+                .AddTextColumn(d => d.Status, DelegateCache.Instance.AlignResultColumn,
                     null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.OrderCode, HideRemarkColumn,
+                .AddTextColumn(d => d.OrderCode, DelegateCache.Instance.HideRemarkColumn,
                     null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(d => d.Sort, HideRowNumberColumn,
+                .AddTextColumn(d => d.Sort, DelegateCache.Instance.HideRowNumberColumn,
                     null, null, null, null, false, Priority2.None, null, false);
         }
     }

@@ -16,21 +16,21 @@ namespace App.Billing
 			// Comments and Status go through text lookups, so these four columns show converted
 			// text instead of the raw field value.
 			builder
-				.AddTextColumn(x => x.Id, SortCreatedColumnDescending, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.TestCode, ResolveSubjectColumn, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.TestName, SetSubjectColumnWidth, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.ResultFormatted, TouchReferenceColumn, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.CuttFormatted, ResolveTotalColumn, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.ReportAs, HideInternalColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.Id, DelegateCache.Instance.SortCreatedColumnDescending, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.TestCode, DelegateCache.Instance.ResolveSubjectColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.TestName, DelegateCache.Instance.SetSubjectColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.ResultFormatted, DelegateCache.Instance.TouchReferenceColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.CuttFormatted, DelegateCache.Instance.ResolveTotalColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.ReportAs, DelegateCache.Instance.HideInternalColumn, null, null, null, null, false, Priority2.None, null, false)
 				.AddTextColumn(x => x.Flag, null, null, null, null, null, false, Priority2.None, null, false)
 				.AddTextColumn(x => x.Unit, null, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.RefRange, ResolveExtraColumn, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.Comments, TouchOwnerColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-				.AddTextColumn(x => x.Reviewed, HideLockFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-				.AddTextColumn(x => x.Released, HideHoldFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-				.AddTextColumn(x => x.Status, AlignVerdictColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.OrderCode, HideCommentColumn, null, null, null, null, false, Priority2.None, null, false)
-				.AddTextColumn(x => x.Sort, HideOrderIdColumn, null, null, null, null, false, Priority2.None, null, false);
+				.AddTextColumn(x => x.RefRange, DelegateCache.Instance.ResolveExtraColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.Comments, DelegateCache.Instance.TouchOwnerColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+				.AddTextColumn(x => x.Reviewed, DelegateCache.Instance.HideLockFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+				.AddTextColumn(x => x.Released, DelegateCache.Instance.HideHoldFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+				.AddTextColumn(x => x.Status, DelegateCache.Instance.AlignVerdictColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.OrderCode, DelegateCache.Instance.HideCommentColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn(x => x.Sort, DelegateCache.Instance.HideIdColumn, null, null, null, null, false, Priority2.None, null, false);
 		}
 	}
 }

@@ -18,20 +18,20 @@ namespace App.Billing
             // Reviewed and Released are the only columns given Priority2.Urgent. When adding a
             // column, copy the trailing arguments from the neighbour whose callback, formatter and
             // priority pattern it should share.
-            builder.AddTextColumn((row => row.Id), DelegateCache.Instance.SortResultsByOrderId, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.TestCode), DelegateCache.Instance.GetTestNameColumn, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.TestName), DelegateCache.Instance.SetTestNameColumnWidth, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.ResultFormatted), DelegateCache.Instance.GetResultValueColumn, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.ReportAs), DelegateCache.Instance.HideUnitColumn, null, null, null, null, false, Priority2.None, null, false)
+            builder.AddTextColumn((row => row.Id), DelegateCache.Instance.SortCreatedColumnDescending, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.TestCode), DelegateCache.Instance.ResolveSubjectColumn, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.TestName), DelegateCache.Instance.SetSubjectColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.ResultFormatted), DelegateCache.Instance.TouchReferenceColumn, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.ReportAs), DelegateCache.Instance.HideInternalColumn, null, null, null, null, false, Priority2.None, null, false)
               .AddTextColumn((row => row.Flag), null, null, null, null, null, false, Priority2.None, null, false)
               .AddTextColumn((row => row.Unit), null, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.RefRange), DelegateCache.Instance.GetReferenceRangeColumn, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.Comments), DelegateCache.Instance.GetFlagColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
-              .AddTextColumn((row => row.Reviewed), DelegateCache.Instance.SetReviewedColumnReadOnly, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-              .AddTextColumn((row => row.Released), DelegateCache.Instance.SetReleasedColumnReadOnly, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
-              .AddTextColumn((row => row.Status), DelegateCache.Instance.ConfigureResultStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.OrderCode), DelegateCache.Instance.HideResultLabelColumn, null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn((row => row.Sort), DelegateCache.Instance.HideOrderIdColumnForSummary, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.RefRange), DelegateCache.Instance.ResolveExtraColumn, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.Comments), DelegateCache.Instance.TouchOwnerColumn, null, GetResultCommentText, null, null, false, Priority2.Urgent, null, false)
+              .AddTextColumn((row => row.Reviewed), DelegateCache.Instance.HideLockFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+              .AddTextColumn((row => row.Released), DelegateCache.Instance.HideHoldFlagColumn, null, Converters.BoolToYesNo, null, null, false, Priority2.Urgent, null, false)
+              .AddTextColumn((row => row.Status), DelegateCache.Instance.AlignVerdictColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.OrderCode), DelegateCache.Instance.HideCommentColumn, null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn((row => row.Sort), DelegateCache.Instance.HideIdColumn, null, null, null, null, false, Priority2.None, null, false)
               ;
         }
     }

@@ -32,5 +32,40 @@ namespace App.Billing
              .AddTextColumn<TestStatus>(x => x.Status, ConfigureMicroStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
              .AddTextColumn<string>(x => x.OrderCode, HideMicroLabelColumn, null, null, null, null, false, Priority2.None, null, false);
         }
+
+        // Column setters of the microbiology grid: the captions are those the results grid
+        // (DelegateCache.Columns) and the transmitter's microbiology grid give the same columns.
+        private void SortMicrobiologyByOrderId(GridColumnBuilder2<OrderMicrobiologyResultDTO, int> column) =>
+            column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(DevExpress.Data.ColumnSortOrder.Descending);
+
+        private void GetMicroTestNameColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(172419));
+
+        private void SetMicroTestNameColumnWidth(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200);
+
+        private void GetMicroResultValueColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(396282));
+
+        private void HideMicroUnitColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(145293)).WithVisible(false);
+
+        private void ConfigureMicroReviewedColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, bool> column) =>
+            column.WithCaption(ResourceStrings.GetString2(249879)).WithHeaderAndCellAlignment(DevExpress.Utils.HorzAlignment.Center, DevExpress.Utils.VertAlignment.Center).WithAutoFilter(false).WithAllowFilter(false);
+
+        private void GetMicroReferenceRangeColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(249735));
+
+        private void SetMicroReviewedColumnReadOnly(GridColumnBuilder2<OrderMicrobiologyResultDTO, bool> column) =>
+            column.WithCaption(ResourceStrings.GetString2(211449)).WithAllowFocus(false);
+
+        private void SetMicroReleasedColumnReadOnly(GridColumnBuilder2<OrderMicrobiologyResultDTO, bool> column) =>
+            column.WithCaption(ResourceStrings.GetString2(213153)).WithAllowFocus(false);
+
+        private void ConfigureMicroStatusColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, TestStatus> column) =>
+            column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(DevExpress.Utils.HorzAlignment.Near, DevExpress.Utils.VertAlignment.Center).WithVisible(false);
+
+        private void HideMicroLabelColumn(GridColumnBuilder2<OrderMicrobiologyResultDTO, string> column) =>
+            column.WithCaption(ResourceStrings.GetString2(6981)).WithVisible(false);
     }
 }

@@ -16,7 +16,7 @@ namespace App.Billing
 
             // Only the review grid goes through the full row-selected handler with its rows. The
             // other grids pass null rows, so only their captions are updated.
-            OnRowSelected(reviewGrid.GetGridView(),
+            gridEntity_rowSelected(reviewGrid.GetGridView(),
                 new RowselectedEventArgs(null, reviewSelectedCount, reviewRows));
 
 

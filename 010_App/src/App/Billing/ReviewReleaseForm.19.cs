@@ -83,12 +83,12 @@ namespace App.Billing
             using (var editForm = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await editForm.LoadOrderAsync(orderId, this, true, OrderEditSource.Default);
+                await editForm.ShowOrder(this, OrderEditSource.Default, orderId, true);
 
                 // After the editor finishes, the edited order is reloaded and all rows are
                 // unselected.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-                await LoadSelectedOrdersAsync(new[] { orderId });
+                await ReloadReviewReleaseOrdersAsync(new[] { orderId });
                 orderEditEntity.UnSelectAllRow();
                 SplashHelper.CloseSplash(true);
             }

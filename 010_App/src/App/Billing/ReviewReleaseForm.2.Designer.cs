@@ -123,6 +123,26 @@ namespace App.Billing
                 return order.IsOnHoldResult;
             }
 
+            internal bool IsMicroReleasedCheck(OrderMicrobiologyResultDTO result)
+            {
+                return result.Released;
+            }
+
+            internal bool IsResultReleasedCheck(OrderResultDTO result)
+            {
+                return result.Released;
+            }
+
+            internal bool IsMicroReviewedCheck(OrderMicrobiologyResultDTO result)
+            {
+                return result.Reviewed;
+            }
+
+            internal bool IsResultReviewedCheck(OrderResultDTO result)
+            {
+                return result.Reviewed;
+            }
+
             internal string GetOrderCode(ReviewReleaseOrderDTO order)
             {
                 return order.Code;

@@ -34,12 +34,12 @@ namespace App.Billing
         private IEnumerable<int> SelectOrdersToRelease(IEnumerable<int> microbiologyIds, bool isAllMicroOrganisms = false)
         {
             var selectedResults = reviewOrders
-                .SelectMany(GetMicrobiologyResultsForRerun)
-                .Where(result => microbiologyIds.Contains(GetMicrobiologyRowId(result)))
+                .SelectMany(DelegateCache.Instance.GetMicrobiologyResultsForRerun)
+                .Where(result => microbiologyIds.Contains(DelegateCache.Instance.GetMicrobiologyRowId(result)))
                 .ToList();
 
             var reRunResults = selectedResults
-                .Where(IsMicrobiologyMarkedForReRun)
+                .Where(DelegateCache.Instance.IsMicrobiologyMarkedForReRun)
                 .ToList();
 
             // With no results marked for re-run, every given id passes through unprompted.
@@ -50,8 +50,8 @@ namespace App.Billing
 
             // Aggregate throws on an empty sequence; the check above guarantees at least one name.
             string testNames = reRunResults
-                .Select(GetMicrobiologyTestName)
-                .Aggregate(JoinMicrobiologyKey);
+                .Select(DelegateCache.Instance.GetMicrobiologyTestName)
+                .Aggregate(DelegateCache.Instance.JoinMicrobiologyKey);
 
             // The suffix is added only when more than one result is marked.
             string plural = reRunResults.Count > 1 ? ResourceStrings.GetString2(8867) : "";
@@ -82,7 +82,7 @@ namespace App.Billing
                 case DialogResult.Retry:
                     return selectedResults
                         .Except(reRunResults)
-                        .Select(GetMicrobiologyRowId);
+                        .Select(DelegateCache.Instance.GetMicrobiologyRowId);
                 case DialogResult.Cancel:
                     return Enumerable.Empty<int>();
                 // Any other result releases nothing.

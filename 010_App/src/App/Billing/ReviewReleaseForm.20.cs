@@ -19,13 +19,13 @@ namespace App.Billing
         {
             var filter = new ReleaseFilter();
             filter.ReviewIds = reviewIds;
-            var orderResults = this.reviewOrders.Where(filter.IsReleaseReviewIdSelected).SelectMany(GetOrderResults).ToList();
-            var resultIds = orderResults.Where(IsSelectedResultType).Select(GetOrderResultId).ToList();
+            var orderResults = this.reviewOrders.Where(filter.IsReleaseReviewIdSelected).SelectMany(DelegateCache.Instance.GetOrderResults).ToList();
+            var resultIds = orderResults.Where(DelegateCache.Instance.IsSelectedResultType).Select(DelegateCache.Instance.GetOrderResultId).ToList();
             // Microbiology results come from all selected reviews, not only release-selected ones.
             // Distinct keeps an id from being saved twice when reviews share it.
-            var microbiologyResultIds = this.reviewOrders.Where(filter.IsReviewIdSelected).SelectMany(GetMicrobiologyResults2).Select(GetMicrobiologyResultId).Distinct().ToList();
-            var panelResultIds = orderResults.Where(IsPanelTest).Select(GetPanelResultId).ToList();
-            var specialResultIds = orderResults.Where(IsSpecialTestType).Select(GetSpecialResultId).ToList();
+            var microbiologyResultIds = this.reviewOrders.Where(filter.IsReviewIdSelected).SelectMany(DelegateCache.Instance.GetMicrobiologyResults2).Select(DelegateCache.Instance.GetMicrobiologyResultId).Distinct().ToList();
+            var panelResultIds = orderResults.Where(DelegateCache.Instance.IsPanelTest).Select(DelegateCache.Instance.GetPanelResultId).ToList();
+            var specialResultIds = orderResults.Where(DelegateCache.Instance.IsSpecialTestType).Select(DelegateCache.Instance.GetSpecialResultId).ToList();
             // The groups run one after another in this order, and each awaits the previous. A
             // group with no ids is skipped, so no call is made with an empty list.
             if (resultIds.Any()) await this.CheckResultsAsync(resultIds);
@@ -53,8 +53,8 @@ namespace App.Billing
             if (!microbiologyResults.Any()) return Enumerable.Empty<int>();
 
             // Row keys keep duplicates and input order, while order ids are made distinct.
-            var rowKeys = microbiologyResults.Select(GetMicrobiologyRowKey).ToList();
-            var orderIds = microbiologyResults.Select(GetMicrobiologyOrderId).Distinct().ToList();
+            var rowKeys = microbiologyResults.Select(DelegateCache.Instance.GetMicrobiologyRowKey).ToList();
+            var orderIds = microbiologyResults.Select(DelegateCache.Instance.GetMicrobiologyOrderId).Distinct().ToList();
 
             return await this.MergeResultRowsAsync(rowKeys, orderIds);
         }

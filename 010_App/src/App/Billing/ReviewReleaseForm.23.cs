@@ -28,19 +28,19 @@ namespace App.Billing
             // The service is created per call and disposed when the method returns, after the
             // background release has finished.
             using var resultServices = providerService.Create<ResultServices>();
-            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+            await Task.Run(() => resultServices.Release(resultServices.GetResultReleaseByOrderId(orderIds).Select(x => x.Id).ToList()));
         }
 
         private async Task ReleasePathologyResultsAsync(IEnumerable<int> orderIds)
         {
             using var resultServices = providerService.Create<ResultPathologyServices>();
-            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+            await Task.Run(() => resultServices.Release(resultServices.GetResultReleaseByOrderId(orderIds).Select(x => x.Id).ToList()));
         }
 
         private async Task ReleaseToxicologyResultsAsync(IEnumerable<int> orderIds)
         {
             using var resultServices = providerService.Create<ResultToxicologyServices>();
-            await Task.Run(() => resultServices.ReleaseResults(orderIds));
+            await Task.Run(() => resultServices.Release(resultServices.GetResultReleaseByOrderId(orderIds).Select(x => x.Id).ToList()));
         }
 
         private async Task ReloadReviewReleaseOrdersAsync(IList<int> ids)
@@ -54,7 +54,7 @@ namespace App.Billing
                 isRefreshPending = true;
                 // Only rows whose ids were requested are reset before the fresh orders are applied
                 // on the UI thread.
-                reviewOrders.Where(x => ids.Contains(x.Id)).ForEach(x => ResetLoadedState(x));
+                reviewOrders.Where(x => ids.Contains(x.Id)).ToList().ForEach(x => ResetLoadedState(x));
                 InvokeOnUiThread3(() => ApplyLoadedOrders(orders));
             }
         }
@@ -68,8 +68,11 @@ namespace App.Billing
             if (results.Any())
             {
                 using var resultServices = providerService.Create<ResultServices>();
-                await Task.Run(() => resultServices.ReviewResults(results));
+                await Task.Run(() => resultServices.Review(results.Select(x => x.Id).ToList()));
             }
         }
+
+        // A reset row counts as not loaded until the load manager brings its results back.
+        private void ResetLoadedState(ReviewReleaseOrderDTO order) => order.IsLoaded = false;
     }
 }

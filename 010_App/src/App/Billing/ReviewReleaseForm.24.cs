@@ -23,7 +23,7 @@ namespace App.Billing {
             // Keep only reloaded results that were selected; ids missing after the reload are
             // skipped silently.
             var microbiologyResults = ((IEnumerable<ReviewReleaseOrderDTO>)reviewOrders)
-                .SelectMany(order => order.OrderMicrobiologyResults)
+                .SelectMany(order => order.MicrobiologyResults)
                 .Where(result => resultIds.Contains(result.Id))
                 .ToList();
             // Unmarking touches the grid, so it is marshalled to the UI thread after the await.
@@ -43,7 +43,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Locked);
             await RefreshResultsAsync(resultIds);
             var results = ((IEnumerable<ReviewReleaseOrderDTO>)reviewOrders)
-                .SelectMany(order => order.OrderResults)
+                .SelectMany(order => order.Results)
                 .Where(result => resultIds.Contains(result.Id))
                 .ToList();
             InvokeOnUiThread3(() => grid.UnmarkReviewed(results));
@@ -53,12 +53,12 @@ namespace App.Billing {
         }
         //-----------------------------------------------------------------
         async void SelectCasesForOrders() {
-            int[] orderIds = reviewGrid.GetSelectedOrderIds().ToArray();
+            int[] orderIds = reviewGrid.GetRowIds().ToArray();
             if (orderIds.Length == 0) { return; }
             CasesPickerResult pickerResult = await CaseHelper.SelectOrderCases(this, orderIds);
             // Only a confirmed picker changes case links, so other results skip the reload.
             if (pickerResult.DialogResult == DialogResult.OK) {
-                await LoadSelectedOrdersAsync(orderIds);
+                await ReloadReviewReleaseOrdersAsync(orderIds);
             }
         }
         //-----------------------------------------------------------------
@@ -74,7 +74,7 @@ namespace App.Billing {
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
                 // Reload after the dialog closes to pick up entered results, whatever the dialog
                 // returned.
-                await LoadSelectedOrdersAsync(orderIds);
+                await ReloadReviewReleaseOrdersAsync(orderIds);
             }
         }
         //-----------------------------------------------------------------

@@ -25,14 +25,14 @@ namespace App.Billing {
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
                 // Reload runs after the modal dialog closes and before it is disposed, using the
                 // same order ids the editor was opened with.
-                await LoadSelectedOrdersAsync(ids);
+                await ReloadReviewReleaseOrdersAsync(ids);
             }
         }
 
         private async void OnReloadOrderPage(object sender, EventArgs e) {
             // Single throws unless exactly one order is selected, so this handler only suits a
             // single selection.
-            int num = reviewGrid.GetSelectedOrderIds().Single<int>();
+            int num = reviewGrid.GetRowIds().Single<int>();
             await ReloadOrderPageAsync(num);
         }
 
@@ -44,7 +44,7 @@ namespace App.Billing {
             using (ResultEntryForm3 dialog = await AdditionalFeesForm.CreateAsync(ids, null, null, SelectionOptions.None)) {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
-                await LoadSelectedOrdersAsync(ids);
+                await ReloadReviewReleaseOrdersAsync(ids);
             }
         }
 
@@ -56,7 +56,7 @@ namespace App.Billing {
             using (ResultEntryForm3 dialog = await ResultEntryForm.CreateAsync(ids, null, null, SelectionOptions.None)) {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
-                await LoadSelectedOrdersAsync(ids);
+                await ReloadReviewReleaseOrdersAsync(ids);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace App.Billing
         {
             // An order with several selected results is opened only once; with nothing selected
             // the method returns before any splash is shown.
-            List<int> orderIds = documentsLoader.GetSelectedResults()
+            List<int> orderIds = documentsLoader.GetRows()
                                                 .Select(x => x.OrderId)
                                                 .Distinct()
                                                 .ToList();
@@ -34,13 +34,13 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(resultsForm, this);
                 // The orders are reloaded after the dialog closes so that results entered there
                 // show up in the list; the form is disposed only after that reload.
-                await LoadSelectedOrdersAsync(orderIds);
+                await ReloadReviewReleaseOrdersAsync(orderIds);
             }
         }
 
         private async void OpenCaseResults()
         {
-            List<int> orderIds = casesLoader.GetSelectedResults()
+            List<int> orderIds = casesLoader.GetRows()
                                             .Select(x => x.OrderId)
                                             .Distinct()
                                             .ToList();
@@ -54,24 +54,24 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(resultsForm, this);
-                await LoadSelectedOrdersAsync(orderIds);
+                await ReloadReviewReleaseOrdersAsync(orderIds);
             }
         }
 
         private async void ReleaseSelectedOrders()
         {
-            List<ReviewReleaseOrderDTO> reviewOrders = reviewGrid.GetSelectedOrders().ToList();
+            List<ReviewReleaseOrderDTO> reviewOrders = reviewGrid.GetRows().ToList();
             // The confirmation text depends on whether one order or several are selected.
             string by = reviewOrders.Count > 1 ? ResourceStrings.GetString2(396826) : ResourceStrings.GetString2(6227);
-            if (MessageDialogs.ShowMessage(() => Resources.ReviewReleaseAllFormat, ReviewStage.Question, MessageBoxButtons.YesNo, "", this, by) != DialogResult.Yes)
+            if (MessageDialogs.ShowMessage(() => Resources.ReviewReleaseAllFormat, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this, by) != DialogResult.Yes)
             {
                 return;
             }
 
             // Only orders that are not loaded yet are queued, highest id first; if every selected
             // order is already loaded, the queueing splash is skipped.
-            List<int> orderIds = reviewOrders.Where(x => x.IsNotLoaded())
-                                             .Select(x => x.OrderId.ToInt())
+            List<int> orderIds = reviewOrders.Where(DelegateCache.Instance.IsNotLoaded)
+                                             .Select(x => x.Id)
                                              .OrderByDescending(x => x)
                                              .ToList();
             if (orderIds.Any())

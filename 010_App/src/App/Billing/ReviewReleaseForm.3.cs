@@ -15,19 +15,19 @@ internal partial class ReviewReleaseForm : ScannerForm
 	/// </summary>
 	private IEnumerable<int> ResolveReleaseRows(IEnumerable<int> orderTestResultIds, bool isRelease = false)
 	{
-		List<OrderResultDTO> list = reviewOrders.SelectMany((ReviewReleaseOrderDTO order) => GetResultsForMarkedRerun(order))
+		List<OrderResultDTO> list = reviewOrders.SelectMany((ReviewReleaseOrderDTO order) => DelegateCache.Instance.GetResultsForMarkedRerun(order))
 			.Where((OrderResultDTO result) => orderTestResultIds.Contains(result.OrderTestResultId))
 			.ToList();
 		// Only these rerun-marked results trigger the prompt; when none are marked, the caller's
 		// IDs pass through unchanged.
-		List<OrderResultDTO> list2 = list.Where((OrderResultDTO result) => IsResultMarkedForReRun(result)).ToList();
+		List<OrderResultDTO> list2 = list.Where((OrderResultDTO result) => DelegateCache.Instance.IsResultMarkedForReRun(result)).ToList();
 		if (!list2.Any())
 		{
 			return orderTestResultIds;
 		}
 		// Aggregate on an empty sequence would throw, so this is reached only after the Any check
 		// above.
-		string testNames = list2.Select((OrderResultDTO result) => GetResultTestName(result)).Aggregate((string current, string next) => JoinResultKey(current, next));
+		string testNames = list2.Select((OrderResultDTO result) => DelegateCache.Instance.GetResultTestName(result)).Aggregate((string current, string next) => DelegateCache.Instance.JoinResultKey(current, next));
 		// Plural suffix is added only when more than one result is marked for rerun.
 		string value = ((list2.Count > 1) ? ResourceStrings.GetString2(8867) : "");
 		string value2 = (isRelease ? ResourceStrings.GetString2(209888) : ResourceStrings.GetString2(209869));
@@ -52,23 +52,21 @@ internal partial class ReviewReleaseForm : ScannerForm
 	private void BindPrimaryGrid()
 	{
 		// Unlike the other result grids, this loader is not initialized here.
-		editResultsLoader = editResultsGrid.CreateDataSource<OrderResultDTO>(ConfigurePrimaryGrid);
+		editResultsLoader = editResultsGrid.CreateGridBuilder<OrderResultDTO>(ConfigureResultGrid);
 		editResultsGrid.RowSelected += UpdateNotesTabCaption;
 		editResultsGrid.OnPrintClick(PrintReports);
 	}
 
 	private void BindSecondaryGrid()
 	{
-		casesLoader = editorE.CreateDataSource<OrderResultDTO>(ConfigureSecondaryGrid);
-		casesLoader.Initialize();
+		casesLoader = editorE.CreateGridBuilder<OrderResultDTO>(ConfigureSortedResultGrid);
 		editorE.RowSelected += UpdateDocumentsTabCaption;
 		editorE.OnPrintClick(PrintReports);
 	}
 
 	private void BindTertiaryGrid()
 	{
-		documentsLoader = editorF.CreateDataSource<OrderResultDTO>(ConfigureGrid);
-		documentsLoader.Initialize();
+		documentsLoader = editorF.CreateGridBuilder<OrderResultDTO>(ConfigureGrid);
 		editorF.RowSelected += UpdateSummaryCaption;
 		editorF.OnPrintClick(PrintReports);
 	}
@@ -101,23 +99,21 @@ internal partial class ReviewReleaseForm : ScannerForm
 
 	private void BindQuaternaryGrid()
 	{
-		orderResultsPrimary = casesGrid.CreateDataSource<OrderResultDTO>(BuildBarItems);
-		orderResultsPrimary.Initialize();
+		orderResultsPrimary = casesGrid.CreateGridBuilder<OrderResultDTO>(BuildBarItems);
 		casesGrid.RowSelected += UpdateOrdersTabCaption;
 		casesGrid.OnPrintClick(PrintReports);
 	}
 
 	private void BindReportGrid()
 	{
-		orderResultsQuinary = editorC.CreateDataSource<OrderResultDTO>(BuildGridMenu);
-		orderResultsQuinary.Initialize();
+		orderResultsQuinary = editorC.CreateGridBuilder<OrderResultDTO>(BuildGridMenu);
 		editorC.RowSelected += UpdateMicrobiologyTabCaption;
 		editorC.OnPrintClick(PrintReports);
 	}
 
 	private void BindMicrobiologyGrid()
 	{
-		microbiologyGrid = documentsGrid.CreateDataSource<OrderMicrobiologyResultDTO>(BuildToolbar);
+		microbiologyGrid = documentsGrid.CreateGridBuilder<OrderMicrobiologyResultDTO>(BuildToolbar);
 		documentsGrid.RowSelected += UpdateSelectedCountCaption;
 		documentsGrid.OnPrintClick(PrintReports);
 	}
@@ -126,32 +122,32 @@ internal partial class ReviewReleaseForm : ScannerForm
 	{
 		List<OrderMicrobiologyResultDTO> list = results.ToList();
 		int num = list.Count;
-		bool flag = list.Any((OrderMicrobiologyResultDTO result) => IsMicroReviewed(result));
-		bool flag2 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroNotReviewed(result));
-		bool flag3 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroNotReleased(result));
-		bool flag4 = list.Any((OrderMicrobiologyResultDTO result) => IsMicroReleased(result));
+		bool flag = list.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReviewedCheck(result));
+		bool flag2 = list.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReviewedCheck(result));
+		bool flag3 = list.Any((OrderMicrobiologyResultDTO result) => !DelegateCache.Instance.IsMicroReleasedCheck(result));
+		bool flag4 = list.Any((OrderMicrobiologyResultDTO result) => DelegateCache.Instance.IsMicroReleasedCheck(result));
 		// The first item needs only a non-empty selection. The second needs a not-reviewed result.
 		// The third needs a reviewed result and no released result. The fourth needs a
 		// not-released result.
-		documentsGrid.SetBarItemEnabled(num > 0, ResourceStrings.GetString2(210158));
-		documentsGrid.SetBarItemEnabled(num > 0 && flag2, firstBarItemName);
-		documentsGrid.SetBarItemEnabled(num > 0 && flag && !flag4, secondBarItemName);
-		documentsGrid.SetBarItemEnabled(num > 0 && flag3, thirdBarItemName);
+		documentsGrid.SetBarItemEnabled(num > 0, new[] { ResourceStrings.GetString2(210158) });
+		documentsGrid.SetBarItemEnabled(num > 0 && flag2, new[] { firstBarItemName });
+		documentsGrid.SetBarItemEnabled(num > 0 && flag && !flag4, new[] { secondBarItemName });
+		documentsGrid.SetBarItemEnabled(num > 0 && flag3, new[] { thirdBarItemName });
 	}
 
 	private void UpdateResultBarItems(ExpressGridEditEntity grid, IEnumerable<OrderResultDTO> results)
 	{
 		List<OrderResultDTO> list = results.ToList();
 		int num = list.Count;
-		bool disable = list.Any((OrderResultDTO result) => IsResultReviewed(result));
-		bool disable2 = list.Any((OrderResultDTO result) => IsResultNotReviewed(result));
-		bool flag = list.Any((OrderResultDTO result) => IsResultNotReleased(result));
-		bool flag2 = list.Any((OrderResultDTO result) => IsResultReleased(result));
+		bool disable = list.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReviewedCheck(result));
+		bool disable2 = list.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReviewedCheck(result));
+		bool flag = list.Any((OrderResultDTO result) => !DelegateCache.Instance.IsResultReleasedCheck(result));
+		bool flag2 = list.Any((OrderResultDTO result) => DelegateCache.Instance.IsResultReleasedCheck(result));
 		// Same enabling rules as the microbiology bar, applied to whichever result grid is passed
 		// in.
-		grid.SetBarItemEnabled(num > 0, ResourceStrings.GetString2(210158));
-		grid.SetBarItemEnabled(num > 0 && disable2, firstBarItemName);
-		grid.SetBarItemEnabled(num > 0 && disable && !flag2, secondBarItemName);
-		grid.SetBarItemEnabled(num > 0 && flag, thirdBarItemName);
+		grid.SetBarItemEnabled(num > 0, new[] { ResourceStrings.GetString2(210158) });
+		grid.SetBarItemEnabled(num > 0 && disable2, new[] { firstBarItemName });
+		grid.SetBarItemEnabled(num > 0 && disable && !flag2, new[] { secondBarItemName });
+		grid.SetBarItemEnabled(num > 0 && flag, new[] { thirdBarItemName });
 	}
 }

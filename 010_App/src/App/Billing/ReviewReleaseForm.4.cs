@@ -19,11 +19,11 @@ namespace App.Billing
       var eligibility = new ReleaseEligibility();
       // ReviewIds must be filled before the Where call on the next line, because CanReleaseOrder
       // is evaluated against this instance.
-      eligibility.ReviewIds = orderResults.Select(DelegateCache.Instance.ResultOrderKey).Distinct().ToList();
+      eligibility.ReviewIds = orderResults.Select(DelegateCache.Instance.GetResultOrderId).Distinct().ToList();
 
       // Only review orders that pass the eligibility check count as released; their ids are
       // removed from the requested ids below.
-      var rels = reviewOrders.Where(eligibility.CanReleaseOrder).Select(DelegateCache.Instance.GetReviewReleaseId).ToList();
+      var rels = reviewOrders.Where(eligibility.CanReleaseOrder).Select(DelegateCache.Instance.GetReleaseOrderId).ToList();
 
       ExecuteOnUiThread(rels);
 
@@ -40,9 +40,9 @@ namespace App.Billing
       var filter = new MicrobiologyIdFilter();
       // Ids must be set before IsReleasable runs, since the filter reads them while reviewOrders
       // is enumerated.
-      filter.Ids = microbiologyResults.Select(DelegateCache.Instance.GetMicroOrderIdValue).Distinct().ToList();
+      filter.Ids = microbiologyResults.Select(DelegateCache.Instance.GetMicrobiologyOrderId).Distinct().ToList();
 
-      var rels = reviewOrders.Where(filter.IsReleasable).Select(DelegateCache.Instance.GetReviewReleaseIdValue).ToList();
+      var rels = reviewOrders.Where(filter.IsReleasable).Select(DelegateCache.Instance.GetReleaseOrderId).ToList();
 
       ExecuteOnUiThread(rels);
 
@@ -73,7 +73,7 @@ namespace App.Billing
 
     private void PrintPendingOrderPreviews(Dictionary<string, object> arguments)
     {
-      var tstIds = reviewGrid.GetSelectedKeyIds().ToList();
+      var tstIds = reviewGrid.GetRowIds().ToList();
 
       // With nothing selected no wait screen is shown and no report is built.
       if (!tstIds.Any())
@@ -114,22 +114,22 @@ namespace App.Billing
       // opinion and document loaders share the ResultRelAud category.
       List<TestPreviewResultConfig> previewResult = new List<TestPreviewResultConfig>();
 
-      var rstOps = orderResultsQuinary.GetAllResults().ToList();
+      var rstOps = orderResultsQuinary.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstOps, ReportCategory.Test));
 
-      var rstMicro = microbiologyGrid.GetAllResults().ToList();
+      var rstMicro = microbiologyGrid.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstMicro, ReportCategory.Microbiology));
 
-      var rstPrimary = orderResultsPrimary.GetAllResults().ToList();
+      var rstPrimary = orderResultsPrimary.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstPrimary, ReportCategory.Test));
 
-      var rstOpiat = editResultsLoader.GetAllResults().ToList();
+      var rstOpiat = editResultsLoader.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstOpiat, ReportCategory.OpiateRel));
 
-      var rstAud = casesLoader.GetAllResults().ToList();
+      var rstAud = casesLoader.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstAud, ReportCategory.ResultRelAud));
 
-      var rstLdc = documentsLoader.GetAllResults().ToList();
+      var rstLdc = documentsLoader.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstLdc, ReportCategory.ResultRelAud));
 
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);

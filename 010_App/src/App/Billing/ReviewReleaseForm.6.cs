@@ -156,7 +156,7 @@ namespace App.Billing
         /// </summary>
         private void PopulateResultGrids(IList<ReviewReleaseOrderDTO> orders)
         {
-            var allTestResultForReview = orders.SelectMany(x => x.OrderResults);
+            var allTestResultForReview = orders.SelectMany(x => x.Results);
             // Keeps displayed results plus hidden results that are suppressed. Hidden,
             // non-suppressed results are dropped from every tab.
             var tempTestResult = allTestResultForReview.
@@ -181,7 +181,7 @@ namespace App.Billing
 
             var pendingTestResults = tempTestResult.Where(IsPendingTest).ToList();
 
-            var reviewReleaseMicroBioTestResult = orders.SelectMany(x => x.OrderMicroBiologyResults);
+            var reviewReleaseMicroBioTestResult = orders.SelectMany(x => x.MicrobiologyResults);
             var forReviewMicroBioTestResults = reviewReleaseMicroBioTestResult.ToList();
 
             // A tab is shown only when its category has rows. Grids for empty categories are not

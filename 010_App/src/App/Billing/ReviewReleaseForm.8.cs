@@ -15,19 +15,19 @@ namespace App.Billing
             // Columns appear in the order they are added. Only Comments passes a text callback and
             // Priority2.Urgent, and only Status sets the final flag to true.
             builder
-                .AddTextColumn(_ => _.Id, ConfigureDefaultSort, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Code, ConfigureColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(_ => _.Id, DelegateCache.Instance.ConfigureDefaultSort, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Code, DelegateCache.Instance.ConfigureColumnWidth, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(o => o.Client, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Unit, ConfigureSmallColumnWidth, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Unit, DelegateCache.Instance.ConfigureSmallColumnWidth, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(o => o.LastName, null, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(o => o.FirstName, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.BirthDate, ConfigureOptionalDateColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.OrderDate, ConfigureDateColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Tests, ConfigureAutoSizeColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Comments, ConfigureTextColumn, null, GetOrderCommentText, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(o => o.PatientCode, ConfigureColumnOptions, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(o => o.Status, ConfigureStatusColumn, null, null, null, null, false, Priority2.None, null, true)
-                .AddTextColumn(o => o.CollectionDate, ConfigureReleaseDateColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(o => o.BirthDate, DelegateCache.Instance.ConfigureOptionalDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.OrderDate, DelegateCache.Instance.ConfigureDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Tests, DelegateCache.Instance.ConfigureAutoSizeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Comments, DelegateCache.Instance.ConfigureTextColumn, null, GetOrderCommentText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(o => o.PatientCode, DelegateCache.Instance.ConfigureColumnOptions, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(o => o.Status, DelegateCache.Instance.ConfigureStatusColumn, null, null, null, null, false, Priority2.None, null, true)
+                .AddTextColumn(o => o.CollectionDate, DelegateCache.Instance.ConfigureReleaseDateColumn, null, null, null, null, false, Priority2.None, null, false);
         }
 
         #region Event Handlers

@@ -72,7 +72,7 @@ namespace App.Billing
 			GridColumnBuilder5<OrderResultDTO> columnBuilder =
 				gridColumnSetupHelper;
 			Expression<Func<OrderResultDTO, int>> expression = s => s.Id;
-			Action<GridColumnBuilder2<OrderResultDTO, int>> idColumnSetup = SortNumberColumnDescending;
+			Action<GridColumnBuilder2<OrderResultDTO, int>> idColumnSetup = DelegateCache.Instance.SortNumberColumnDescending;
 			// Each AddTextColumn returns the builder to use for the next column, so the result is
 			// stored again every time.
 			columnBuilder = columnBuilder.AddTextColumn<int>(
@@ -87,34 +87,34 @@ namespace App.Billing
 				null,
 				false);
 			columnBuilder = columnBuilder.AddTextColumn<string>(
-				orderResultDto => orderResultDto.TestCode, ResolveNoteColumn, null, null, null, null, false,
+				orderResultDto => orderResultDto.TestCode, DelegateCache.Instance.ResolveNoteColumn, null, null, null, null, false,
 				Priority2.None, null, false);
 			columnBuilder = columnBuilder.AddTextColumn<string>(
-				orderResultDto => orderResultDto.TestName, SetTextColumnWidth, null, null, null, null, false,
+				orderResultDto => orderResultDto.TestName, DelegateCache.Instance.SetTextColumnWidth, null, null, null, null, false,
 				Priority2.None, null, false);
 			columnBuilder = columnBuilder.AddTextColumn<string>(
-				orderResultDto => orderResultDto.CollectionSite, ResolveDescriptionColumn, null, null, null, null, false,
+				orderResultDto => orderResultDto.CollectionSite, DelegateCache.Instance.ResolveDescriptionColumn, null, null, null, null, false,
 				Priority2.None, null, false);
 			// Reviewed and Released show as yes/no text rather than check boxes, and both use
 			// Priority2.Urgent where every other column uses None.
 			columnBuilder = columnBuilder.AddTextColumn<bool>(
-				orderResultDto => orderResultDto.Reviewed, HideFlagColumn, null,
+				orderResultDto => orderResultDto.Reviewed, DelegateCache.Instance.HideFlagColumn, null,
 				new Func<bool, string>(Converters.BoolToYesNo),
 				null, null, false, Priority2.Urgent, null,
 				false);
 			columnBuilder = columnBuilder.AddTextColumn<bool>(
-				orderResultDto => orderResultDto.Released, HideSecondFlagColumn, null,
+				orderResultDto => orderResultDto.Released, DelegateCache.Instance.HideSecondFlagColumn, null,
 				new Func<bool, string>(Converters.BoolToYesNo),
 				null, null, false, Priority2.Urgent, null,
 				false);
 			// Status values are shown through GetTestStatusText, so a new TestStatus member needs
 			// a text there to display well.
 			columnBuilder = columnBuilder.AddTextColumn<TestStatus>(
-				orderResultDto => orderResultDto.Status, AlignStatusColumn, null, new Func<TestStatus, string>(GetTestStatusText), null, null, false, Priority2.None, null, false);
+				orderResultDto => orderResultDto.Status, DelegateCache.Instance.AlignStatusColumn, null, new Func<TestStatus, string>(GetTestStatusText), null, null, false, Priority2.None, null, false);
 			// The last column's builder result is not kept because no further columns are chained
 			// after it.
 			columnBuilder.AddTextColumn<string>(
-				s => s.OrderCode, HideNameColumn, null, null, null, null, false,
+				s => s.OrderCode, DelegateCache.Instance.HideNameColumn, null, null, null, null, false,
 				Priority2.None, null, false);
 		}
 

@@ -10,6 +10,19 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseReleaseDTO, int> CaseCountA;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseReleaseDTO, bool> CasePredicateA;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseReleaseDTO, string> CaseTextA;
+            public static System.Func<string, string, string> JoinTextA;
+            public static System.Func<string, string, string> JoinTextB;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultCountG;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.OrderResultDTO, int> ResultCountH;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.ReviewReleaseOrderDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseReleaseDTO>> ReviewOrderCasesA;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.ReviewReleaseOrderDTO, int> ReviewOrderCountB;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.ReviewReleaseOrderDTO, bool> ReviewOrderPredicateB;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.ReviewReleaseOrderDTO, bool> ReviewOrderPredicateC;
+            public static System.Func<MIVITIX.Core.DataTransferObjects.Results.Inquiry.ReviewReleaseOrderDTO, string> ReviewOrderTextA;
+
             /// <summary>
             /// Returns the Id of the release record. No null check is made here, so the caller must
             /// never pass null.
@@ -27,12 +40,12 @@ namespace App.Billing
             /// </summary>
             internal void SortNumberColumnDescending(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
+                column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
             }
 
             internal void ResolveNoteColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(172419));
+                column.WithCaption(ResourceStrings.GetString2(172419));
             }
 
             /// <summary>
@@ -42,12 +55,12 @@ namespace App.Billing
             /// </summary>
             internal void SetTextColumnWidth(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6776)).WithWidth(200);
+                column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200);
             }
 
             internal void ResolveDescriptionColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(249735));
+                column.WithCaption(ResourceStrings.GetString2(249735));
             }
 
             /// <summary>
@@ -57,12 +70,12 @@ namespace App.Billing
             /// </summary>
             internal void HideFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(211449)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(211449)).WithAllowFocus(false);
             }
 
             internal void HideSecondFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(213153)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(213153)).WithAllowFocus(false);
             }
 
             /// <summary>
@@ -72,7 +85,7 @@ namespace App.Billing
             /// </summary>
             internal void AlignStatusColumn(GridColumnBuilder2<OrderResultDTO, TestStatus> column)
             {
-                column.WithCaption(Localizer.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
             }
 
             /// <summary>
@@ -81,32 +94,32 @@ namespace App.Billing
             /// </summary>
             internal void HideNameColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6981)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(6981)).WithVisible(false);
             }
 
             internal void SortKeyColumnDescending(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
+                column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
             }
 
             internal void ResolveStatusTextColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(172419));
+                column.WithCaption(ResourceStrings.GetString2(172419));
             }
 
             internal void SetNoteColumnWidth(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6776)).WithWidth(200);
+                column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200);
             }
 
             internal void TouchCodeColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6419));
+                column.WithCaption(ResourceStrings.GetString2(6419));
             }
 
             internal void ResolveCommentColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(173372));
+                column.WithCaption(ResourceStrings.GetString2(173372));
             }
 
             /// <summary>
@@ -116,32 +129,32 @@ namespace App.Billing
             /// </summary>
             internal void ConfigureSummaryColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(200405)).WithAllowFilter(false).WithAutoFilter(false).WithAllowGroup(false).WithAllowSort(false);
+                column.WithCaption(ResourceStrings.GetString2(200405)).WithAllowFilter(false).WithAutoFilter(false).WithAllowGroup(false).WithAllowSort(false);
             }
 
             internal void ResolveLinkColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(17804));
+                column.WithCaption(ResourceStrings.GetString2(17804));
             }
 
             internal void HideActiveFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(211449)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(211449)).WithAllowFocus(false);
             }
 
             internal void HideReviewFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(213153)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(213153)).WithAllowFocus(false);
             }
 
             internal void AlignStatusIconColumn(GridColumnBuilder2<OrderResultDTO, TestStatus> column)
             {
-                column.WithCaption(Localizer.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
             }
 
             internal void HideSubjectColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6981)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(6981)).WithVisible(false);
             }
 
             /// <summary>
@@ -150,82 +163,82 @@ namespace App.Billing
             /// </summary>
             internal void HideIdColumn(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(221224)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(221224)).WithVisible(false);
             }
 
             internal void SortIdColumnDescending(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
+                column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
             }
 
             internal void ResolveTitleColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(172419));
+                column.WithCaption(ResourceStrings.GetString2(172419));
             }
 
             internal void SetTitleColumnWidth(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6776)).WithWidth(200);
+                column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200);
             }
 
             internal void TouchLabelColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6419));
+                column.WithCaption(ResourceStrings.GetString2(6419));
             }
 
             internal void ResolveOwnerColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(17804));
+                column.WithCaption(ResourceStrings.GetString2(17804));
             }
 
             internal void HideDeletedFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(211449)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(211449)).WithAllowFocus(false);
             }
 
             internal void HideArchivedFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(213153)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(213153)).WithAllowFocus(false);
             }
 
             internal void AlignResultColumn(GridColumnBuilder2<OrderResultDTO, TestStatus> column)
             {
-                column.WithCaption(Localizer.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
             }
 
             internal void HideRemarkColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6981)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(6981)).WithVisible(false);
             }
 
             internal void HideRowNumberColumn(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(221224)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(221224)).WithVisible(false);
             }
 
             internal void SortCreatedColumnDescending(GridColumnBuilder2<OrderResultDTO, int> column)
             {
-                column.WithCaption(Localizer.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
+                column.WithCaption(ResourceStrings.GetString2(82514)).WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending);
             }
 
             internal void ResolveSubjectColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(172419));
+                column.WithCaption(ResourceStrings.GetString2(172419));
             }
 
             internal void SetSubjectColumnWidth(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6776)).WithWidth(200);
+                column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200);
             }
 
             internal void TouchReferenceColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6419));
+                column.WithCaption(ResourceStrings.GetString2(6419));
             }
 
             internal void ResolveTotalColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(173372));
+                column.WithCaption(ResourceStrings.GetString2(173372));
             }
 
             /// <summary>
@@ -234,37 +247,37 @@ namespace App.Billing
             /// </summary>
             internal void HideInternalColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(250243)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(250243)).WithVisible(false);
             }
 
             internal void ResolveExtraColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(396263));
+                column.WithCaption(ResourceStrings.GetString2(396263));
             }
 
             internal void TouchOwnerColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(17804));
+                column.WithCaption(ResourceStrings.GetString2(17804));
             }
 
             internal void HideLockFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(211449)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(211449)).WithAllowFocus(false);
             }
 
             internal void HideHoldFlagColumn(GridColumnBuilder2<OrderResultDTO, bool> column)
             {
-                column.WithCaption(Localizer.GetString2(213153)).WithAllowFocus(false);
+                column.WithCaption(ResourceStrings.GetString2(213153)).WithAllowFocus(false);
             }
 
             internal void AlignVerdictColumn(GridColumnBuilder2<OrderResultDTO, TestStatus> column)
             {
-                column.WithCaption(Localizer.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithVisible(false);
             }
 
             internal void HideCommentColumn(GridColumnBuilder2<OrderResultDTO, string> column)
             {
-                column.WithCaption(Localizer.GetString2(6981)).WithVisible(false);
+                column.WithCaption(ResourceStrings.GetString2(6981)).WithVisible(false);
             }
         }
     }

@@ -51,8 +51,8 @@ namespace App.Billing
 
         #endregion
 
-        private static readonly string RxVerificationLabelOne = EnumExtensions.ValueToString(ToxicologyRxVerification.Consistent, true);
-        private static readonly string RxVerificationLabelTwo = EnumExtensions.ValueToString(ToxicologyRxVerification.Inconsistent, true);
+        private static readonly string RxVerificationLabelOne = global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.Consistent, true);
+        private static readonly string RxVerificationLabelTwo = global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(ToxicologyRxVerification.Inconsistent, true);
 
         #region Variables
 
@@ -198,7 +198,7 @@ namespace App.Billing
             if (remaining < newIds.Count)
             {
                 MessageDialogs.ShowMessage(
-                    string.Format(Resources.ResultEntryAlertLoadOrderRestrictionFormat, maxCount), ReviewStage.Draft, MessageBoxButtons.OK, formToParent: this);
+                    string.Format(Resources.ResultEntryAlertLoadOrderRestrictionFormat, maxCount), ReviewStage.Draft, MessageBoxButtons.OK, owner: this);
             }
 
             // Take with a zero or negative count yields nothing, so an already full form adds no
@@ -288,8 +288,8 @@ namespace App.Billing
 
         private void InitializeGrid()
         {
-            reviewGrid = orderEditEntity.Configure<ReviewReleaseOrderDTO>(BuildReleaseOrderMenu);
-            orderEditEntity.RowSelected += OnRowSelected;
+            reviewGrid = orderEditEntity.CreateGridBuilder<ReviewReleaseOrderDTO>(BuildReleaseOrderMenu);
+            orderEditEntity.RowSelected += gridEntity_rowSelected;
             orderEditEntity.Reload += OnRefreshRequested;
             orderEditEntity.OnPrintClick(PrintPendingOrderPreviews);
             // The grid starts with no rows selected, so the details grids and row actions stay
@@ -342,7 +342,7 @@ namespace App.Billing
                                     reviewOrders.Where(
                                             it => ids.Contains(it.Id)) .Select(it => it.ToString())) +
                         ResourceStrings.GetString2(66912),
-                        ReviewStage.Question, MessageBoxButtons.YesNo, formToParent: this) == DialogResult.Yes)
+                        ReviewStage.Rejected, MessageBoxButtons.YesNo, owner: this) == DialogResult.Yes)
                 {
                     confirmed = true;
                 }

@@ -10,6 +10,8 @@ namespace App.Billing
     protected System.Windows.Forms.ErrorProvider RecommendedErrorProvider;
     public DevExpress.Utils.ToolTipController ToolTips;
     public DevExpress.XtraEditors.PanelControl HeaderPanel;
+    public DevExpress.XtraEditors.PanelControl ContentPanel;
+    public DevExpress.XtraEditors.PanelControl FooterPanel;
 
     #region Component Designer generated code
 
@@ -24,6 +26,8 @@ namespace App.Billing
       this.RecommendedErrorProvider = new System.Windows.Forms.ErrorProvider();
       this.ToolTips = new DevExpress.Utils.ToolTipController();
       this.HeaderPanel = new DevExpress.XtraEditors.PanelControl();
+      this.ContentPanel = new DevExpress.XtraEditors.PanelControl();
+      this.FooterPanel = new DevExpress.XtraEditors.PanelControl();
       ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
@@ -65,6 +69,16 @@ namespace App.Billing
       this.CaptionX = 20;
       this.CaptionY = 7;
       this.ClientSize = new System.Drawing.Size(272, 223);
+      // 
+      // ContentPanel and FooterPanel: the body and the 4 px strip under it that the forms' designers fill and colour
+      // 
+      this.ContentPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+      this.ContentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.FooterPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+      this.FooterPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+      this.FooterPanel.Size = new System.Drawing.Size(272, 4);
+      this.Controls.Add(this.ContentPanel);
+      this.Controls.Add(this.FooterPanel);
       this.Controls.Add(this.HeaderPanel);
       this.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.InactiveGlowColor = System.Drawing.Color.Black;

@@ -579,7 +579,7 @@ namespace App.Billing
       // Date pickers are hooked and the change tracker is set up before activity tracking and the
       // scanner subscription. Controls added after load are not hooked.
       this.HookDatePickers(this);
-      this.CloseGuard.Tracker.Track(this);
+      this.CloseGuard.Tracker.TrackForms(this);
       this.CloseGuard.VisitAllControls();
 
       this.HookActivityTracking(this);

@@ -184,36 +184,36 @@ namespace App.Billing
 			// form type is cast to GridForm, so it must derive from GridForm or the cast throws.
 			if (formType.BaseType == typeof(EntityEditForm))
 			{
-				SplashHelper.ShowSplashControl(this, true, enableAll: true, "Access", "AddOnlyPermission", false, false);
+				SplashHelper.ShowSplashControl(this, true, useFadeOut: true, "Access", "AddOnlyPermission", false, false);
 				using (EntityEditForm entityEditForm = (EntityEditForm)System.Activator.CreateInstance(formType))
 				{
 					if (editor.Tag != null)
 					{
 						entityEditForm.DialogHost.LoadById((int)editor.Tag);
 					}
-					SplashHelper.CloseSplash(isPopUpForm: true);
+					SplashHelper.CloseSplash(useFadeOut: true);
 					WinFormsHelpers.ShowDialogTracked(entityEditForm, base.ParentForm);
 					// The second splash covers the Refresh after the dialog closes; ValueChanged
 					// is raised afterwards even if the dialog was cancelled.
-					SplashHelper.ShowSplashControl(this, true, enableAll: true, "Access", "EditPermission", false, false);
+					SplashHelper.ShowSplashControl(this, true, useFadeOut: true, "Access", "EditPermission", false, false);
 					Refresh();
-					SplashHelper.CloseSplash(isPopUpForm: true);
+					SplashHelper.CloseSplash(useFadeOut: true);
 				}
 			}
 			else
 			{
-				SplashHelper.ShowSplashControl(this, true, enableAll: true, "Access", "AddOnlyPermission", false, false);
+				SplashHelper.ShowSplashControl(this, true, useFadeOut: true, "Access", "AddOnlyPermission", false, false);
 				using (GridForm gridForm = (GridForm)System.Activator.CreateInstance(formType))
 				{
 					if (editor.Tag != null)
 					{
 						gridForm.Content.LoadById((int)editor.Tag);
 					}
-					SplashHelper.CloseSplash(isPopUpForm: true);
+					SplashHelper.CloseSplash(useFadeOut: true);
 					WinFormsHelpers.ShowDialogTracked(gridForm, base.ParentForm);
-					SplashHelper.ShowSplashControl(this, true, enableAll: true, "Access", "EditPermission", false, false);
+					SplashHelper.ShowSplashControl(this, true, useFadeOut: true, "Access", "EditPermission", false, false);
 					Refresh();
-					SplashHelper.CloseSplash(isPopUpForm: true);
+					SplashHelper.CloseSplash(useFadeOut: true);
 				}
 			}
 			ValueChanged?.Invoke(sender, new System.EventArgs());
@@ -301,9 +301,9 @@ namespace App.Billing
 			{
 				return;
 			}
-			SplashHelper.ShowSplashControl(this, true, enableAll: true, "Access", ResourceStrings.GetString2(413136), false, false);
+			SplashHelper.ShowSplashControl(this, true, useFadeOut: true, "Access", ResourceStrings.GetString2(413136), false, false);
 			await editor.SaveAsync();
-			SplashHelper.CloseSplash(isPopUpForm: true);
+			SplashHelper.CloseSplash(useFadeOut: true);
 		}
 
 		/// <summary>

@@ -50,7 +50,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
 			// Several selected invoices may share a patient, so this list can hold duplicate
 			// patient ids.
-			context.PatientIds = invoiceGrid.GetRows().Select(invoice => invoice.PatientId).ToList();
+			context.PatientIds = invoiceGrid.GetRows().Select(invoice => invoice.PatientID).ToList();
 
 			using (var dialog = new DiagnosisPickerForm(null, 0))
 			{

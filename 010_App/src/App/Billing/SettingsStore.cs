@@ -38,7 +38,7 @@ namespace App.Billing
           // The stored bytes are UTF-8 JSON as written by SaveSetting. For a reference type, a
           // missing row or any failure gives null, so callers use ?. and ?? to apply their
           // defaults.
-          return setting != null ? (T) JsonConvert.DeserializeObject(Encoding.UTF8.GetString(setting.Value), typeof (T)) : default (T);
+          return setting != null ? (T) JsonConvert.DeserializeObject(global::System.Text.Encoding.UTF8.GetString(setting.Value), typeof (T)) : default (T);
         }
       }
       catch (Exception ex)
@@ -63,7 +63,7 @@ namespace App.Billing
           // own name and LoadSetting<T> will not find it. A null value throws here and returns
           // false.
           string typeName = value.GetType().Name;
-          byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject((object) value));
+          byte[] bytes = global::System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject((object) value));
           Setting setting = unitOfWork.GetRepository<Setting>().GetAll(false).SingleOrDefault(setting1 => setting1.Type == typeName);
           if (setting == null)
           {

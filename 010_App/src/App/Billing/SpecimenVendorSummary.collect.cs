@@ -20,7 +20,7 @@ namespace App.Billing {
                     .SetValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(x => x.Code, null, null, null, null)
                     .AddColumn<string>(x => x.Name, null, null, null, null)
-                    .AddColumn<string>(x => x.ActiveDisplay, CachedDelegates.Instance.SortSpecimenTypeById, null, null, null);
+                    .AddColumn<string>(x => x.ActiveDisplay, SortSpecimenTypeById, null, null, null);
             }
         }
 
@@ -39,7 +39,7 @@ namespace App.Billing {
                     .AddColumn<string>(x => x.Code, null, null, null, null)
                     .AddColumn<string>(x => x.OrderCode, null, null, null, null)
                     .AddColumn<string>(x => x.ResultCode, null, null, null, null)
-                    .AddColumn<string>(x => x.ActiveDisplay, CachedDelegates.Instance.SortLoincCodeById, null, null, null);
+                    .AddColumn<string>(x => x.ActiveDisplay, SortLoincCodeById, null, null, null);
             }
         }
 
@@ -57,7 +57,7 @@ namespace App.Billing {
                     .AddColumn<string>(x => x.Code, null, null, null, null)
                     .AddColumn<string>(x => x.OrderCode, null, null, null, null)
                     .AddColumn<string>(x => x.ResultCode, null, null, null, null)
-                    .AddColumn<string>(x => x.ActiveDisplay, CachedDelegates.Instance.SortLoincCodeByIdAlt, null, null, null);
+                    .AddColumn<string>(x => x.ActiveDisplay, SortLoincCodeByIdAlt, null, null, null);
             }
         }
 
@@ -74,7 +74,7 @@ namespace App.Billing {
                     .WithValueMember(ResourceStrings.GetString2(82514))
                     .AddColumn<string>(x => x.Code, null, null, null, null)
                     .AddColumn<string>(x => x.Name, null, null, null, null)
-                    .AddColumn<string>(x => x.ActiveDisplay, CachedDelegates.Instance.SortSpecimenTypeByIdAlt, null, null, null);
+                    .AddColumn<string>(x => x.ActiveDisplay, SortSpecimenTypeByIdAlt, null, null, null);
             }
         }
 

@@ -70,7 +70,7 @@ namespace App.Billing
 			editor
 				.BindEach(details => details.Type, actionTypeCombo,
 					combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
-				.BindRange(details => details.DateTime, dateRangeFilter.DateFrom, dateRangeFilter.DateTo,
+				.BindRange(details => details.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
 					selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
 				.BindControl(details => details.UserName, employeeLookup,
 					lookup => lookup.CurrentDataObject is EmployeeDto employee ? employee.Username : string.Empty, null)

@@ -482,11 +482,12 @@ namespace App.Billing
             }
 
             string configuration = JsonConvert.SerializeObject(TransformToSshConfiguration(profileSshConfiguration));
-            // The service gets a single argument: "incoming-listener:", the profile id, a space,
-            // then the SSH settings as JSON.
+            // The service gets two arguments, as its command line reads them: "-profile:" with the
+            // profile id, and "-configuration:" with the SSH settings as JSON.
             string[]? args = new[]
             {
-                string.Format("incoming-listener:{0} {1}", profileIdentifier, configuration)
+                string.Format("-profile:{0}", profileIdentifier),
+                string.Format("-configuration:{0}", configuration)
             };
 
             bool communicationHostInitialized = WindowsServiceHelper.Default.Start(args, TimeSpan.FromSeconds(30));

@@ -181,7 +181,7 @@ namespace App.Billing
             // confirmatory tests. This resets those tests before any Confirm marks are applied.
             this._medications.RecordsLoaded += this.Medications_RecordsLoaded;
 
-            this._medications.BindLoader<SubTabAdditionalOptionsMedicationVM, MedicationEditForm>(loader, ResourceStrings.GetString2(17459), query => query
+            this._medications.SetSource<SubTabAdditionalOptionsMedicationVM, MedicationEditForm>(loader, ResourceStrings.GetString2(17459), query => query
                     .SortBy(config => config
                         .DisableMasterViewMode()
                         .AddEditableColumn(x => x.Patients, column => column.WithVisible(false))

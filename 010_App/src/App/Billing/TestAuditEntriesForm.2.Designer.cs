@@ -46,7 +46,7 @@ namespace App.Billing
             this.grid.ApplyBarItemVisibility(UserAuthenticator.IsAnonymousUser
             ? BarItemVisibility.Always
             : BarItemVisibility.Never, new[] { ResourceStrings.GetString2(159656) });
-            this.grid.EntityStatusSelection = EntityStatus.Disabled;
+            this.grid.EntityStatusSelection = EntityStatus.Inactive;
         }
     }
 }

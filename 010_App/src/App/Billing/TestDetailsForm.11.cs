@@ -22,6 +22,13 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<AntibioticGroupDTO>> AntibioticGroupAlternateSort;
+            public static System.Action<GridColumnConfigurator<AntibioticGroupDTO>> AntibioticGroupClearAction;
+            public static System.Action<GridColumnBuilder2<AntibioticGroupDTO, string>> AntibioticGroupNameSetter;
+            public static System.Action<GridColumnConfigurator<ClientGlassDTO>> ClientAlternateSort;
+            public static System.Action<GridColumnConfigurator<ClientGlassDTO>> ClientDefaultSort;
+            public static System.Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassNameSetter;
+            public static System.Action<GridColumnBuilder2<ClientGlassDTO, string>> ClientGlassNoteSetter;
             public static readonly DelegateCache Instance = new DelegateCache();
 
             internal void ApplyCaption(GridColumnBuilder2<MedicationModel2, string> builder)

@@ -12,6 +12,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnBuilder2<TestTestViewModel, string>> ActiveDisplayAction;
+            public static System.Action<GridColumnBuilder2<TestTestViewModel, string>> ActiveDisplayFilterAction;
+            public static System.Action<GridColumnBuilder2<TestTestViewModel, bool>> ActiveRelationAction;
+            public static System.Func<TestTestViewModel, bool, bool> ActiveRelationValidator;
+            public static System.Action<GridColumnConfigurator<CultureQuantityDTO>> CultureQuantityClearAction;
+            public static System.Action<GridColumnConfigurator<CultureQuantityDTO>> CultureQuantityResetAction;
+            public static System.Action<GridColumnConfigurator<TestTestViewModel>> OrdinalSortAction;
+            public static System.Action<GridColumnConfigurator<TestTestViewModel>> TestFilterAction;
             /// <summary>
             /// Adds the code and name columns of an antibiotic group grid.
             /// </summary>

@@ -8,6 +8,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<IDtoQuery2<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics.AntibioticGroupDTO>> AntibioticGroupPairSetter;
+
             /// <summary>
             /// The filter list shows code, name and the active column. The search list shows only
             /// code and name, so the active state can be filtered on but not searched.

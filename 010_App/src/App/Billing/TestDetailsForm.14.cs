@@ -12,6 +12,12 @@ namespace App.Billing
         [System.Serializable]
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<PathologyPrefixDTO>> PathologyCodeSort;
+            public static System.Action<GridColumnBuilder2<PathologyPrefixDTO, string>> PathologyDisplayBinding;
+            public static System.Action<GridColumnConfigurator<PathologyPrefixDTO>> PathologyNameThenSort;
+            public static System.Action<GridColumnConfigurator<ProcedureDTO>> ProcedureClearAction;
+            public static System.Action<GridColumnBuilder2<ProcedureDTO, string>> ProcedureDisplayBinding;
+            public static System.Action<GridColumnConfigurator<ProcedureDTO>> ProcedureNameThenSort;
             internal void ApplyOrganismGroupSort(GridColumnConfigurator<OrganismGroupDTO> column)
             {
                 // Only Code and Name are added for organism groups, with no ActiveDisplay column

@@ -15,6 +15,10 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<QuestionDTO>> QuestionClearAction;
+            public static System.Action<GridColumnBuilder2<QuestionDTO, string>> QuestionNameSetter;
+            public static System.Action<GridColumnConfigurator<QuestionDTO>> QuestionResetAction;
+            public static System.Action<GridColumnBuilder2<SourceDTO, string>> SourceNameSetter;
             internal void AddSourceColumnsWithStatus(GridColumnConfigurator<SourceDTO> columns)
             {
                 columns

@@ -59,6 +59,8 @@ namespace App.Billing
 
         private sealed class AntibioticGroupSync
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] groupIds;
@@ -82,6 +84,7 @@ namespace App.Billing
 
         private sealed class MoveContext
         {
+            public TestService TestService;
             public ITestService service;
             public TestGrid testGrid;
 
@@ -145,6 +148,8 @@ namespace App.Billing
 
         private sealed class CultureMoveContext
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] quantityIds;
@@ -167,6 +172,8 @@ namespace App.Billing
 
         private sealed class FindingSync
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] findingIds;
@@ -187,6 +194,8 @@ namespace App.Billing
 
         private sealed class OrganismGroupSync
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] organismGroupIds;
@@ -208,6 +217,8 @@ namespace App.Billing
 
         private sealed class PathologyPrefixContext
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] prefixIds;
@@ -228,6 +239,8 @@ namespace App.Billing
 
         private sealed class ProcedureContext
         {
+            public TestDetailsForm Owner;
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public int[] procedureIds;
@@ -249,6 +262,7 @@ namespace App.Billing
 
         private sealed class ScheduleSync
         {
+            public TestService TestService;
             public ITestService service;
             public TestDetailsForm owner;
             public TimeRangeEditorForm schedule;

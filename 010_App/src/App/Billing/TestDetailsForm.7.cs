@@ -20,44 +20,44 @@ namespace App.Billing
 
             #endregion
 
-            ToolTipHelper.SetToolTip(addButton, LocalizedStrings.MasterFilesTestsScheduleButton);
-            ToolTipHelper.SetToolTip(diagnosesButton, LocalizedStrings.MasterFilesTestsDiagnosesButton);
-            ToolTipHelper.SetToolTip(clinicalRangesButton, LocalizedStrings.MasterFilesTestsClinicalRangesButton);
-            ToolTipHelper.SetToolTip(associatedTestsButton, LocalizedStrings.MasterFilesTestsAssociatedTestsButton);
-            ToolTipHelper.SetToolTip(panelBillingRulesButton, LocalizedStrings.MasterFilesTestsPanelBillingRulesButton);
+            ToolTips.SetToolTip(addButton, LocalizedStrings.MasterFilesTestsScheduleButton);
+            ToolTips.SetToolTip(diagnosesButton, LocalizedStrings.MasterFilesTestsDiagnosesButton);
+            ToolTips.SetToolTip(clinicalRangesButton, LocalizedStrings.MasterFilesTestsClinicalRangesButton);
+            ToolTips.SetToolTip(associatedTestsButton, LocalizedStrings.MasterFilesTestsAssociatedTestsButton);
+            ToolTips.SetToolTip(panelBillingRulesButton, LocalizedStrings.MasterFilesTestsPanelBillingRulesButton);
             // Each of these formats its localized text with EntityMappings.Label, so the resource
             // strings must contain a matching placeholder or string.Format throws FormatException.
-            ToolTipHelper.SetToolTip(cancelButton, string.Format(LocalizedStrings.DefineTestGroupsButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(acceptButton, string.Format(LocalizedStrings.DefineLabelTestGroupsButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(defineUnreportableResultsButton, string.Format(LocalizedStrings.DefineUnreportableResultsButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(defineDeltaChecksButton, string.Format(LocalizedStrings.DefineDeltaChecksbutton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(clearButton, string.Format(LocalizedStrings.SelectOrganismGroupButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(pasteButton, string.Format(LocalizedStrings.SelectAntibioticsGroupButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(copyButton, string.Format(LocalizedStrings.SelectFindingsButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(refreshButton, string.Format(LocalizedStrings.SelectCultureQuantityButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(editButton, string.Format(LocalizedStrings.SelectSourcesButton, EntityMappings.Label));
-            ToolTipHelper.SetToolTip(deleteButton, string.Format(LocalizedStrings.SelectProceduresButton, EntityMappings.Label));
+            ToolTips.SetToolTip(cancelButton, string.Format(LocalizedStrings.DefineTestGroupsButton, EntityMappings.Label));
+            ToolTips.SetToolTip(acceptButton, string.Format(LocalizedStrings.DefineLabelTestGroupsButton, EntityMappings.Label));
+            ToolTips.SetToolTip(defineUnreportableResultsButton, string.Format(LocalizedStrings.DefineUnreportableResultsButton, EntityMappings.Label));
+            ToolTips.SetToolTip(defineDeltaChecksButton, string.Format(LocalizedStrings.DefineDeltaChecksbutton, EntityMappings.Label));
+            ToolTips.SetToolTip(clearButton, string.Format(LocalizedStrings.SelectOrganismGroupButton, EntityMappings.Label));
+            ToolTips.SetToolTip(pasteButton, string.Format(LocalizedStrings.SelectAntibioticsGroupButton, EntityMappings.Label));
+            ToolTips.SetToolTip(copyButton, string.Format(LocalizedStrings.SelectFindingsButton, EntityMappings.Label));
+            ToolTips.SetToolTip(refreshButton, string.Format(LocalizedStrings.SelectCultureQuantityButton, EntityMappings.Label));
+            ToolTips.SetToolTip(editButton, string.Format(LocalizedStrings.SelectSourcesButton, EntityMappings.Label));
+            ToolTips.SetToolTip(deleteButton, string.Format(LocalizedStrings.SelectProceduresButton, EntityMappings.Label));
             // Both checkboxes share the same literal text, which is not localized like the other
             // tooltips.
-            ToolTipHelper.SetToolTip(chkDst, "Incluir en C.O. Anexo 4 INSS");
-            ToolTipHelper.SetToolTip(chkDrt, "Incluir en C.O. Anexo 4 INSS");
+            ToolTips.SetToolTip(chkDst, "Incluir en C.O. Anexo 4 INSS");
+            ToolTips.SetToolTip(chkDrt, "Incluir en C.O. Anexo 4 INSS");
             alternateNameEditor.SetTooltipText(LocalizedStrings.MasterFilesTestsAlternateNames);
             // The tooltip source returns the editor's current text, so the tooltip follows what
             // the user has typed rather than staying fixed.
             alternateNameEditor.SetTooltipSource(editor => editor.Text);
-            ToolTipHelper.SetToolTip(testTypeCombo, LocalizedStrings.MasterFilesTestsTestType);
-            ToolTipHelper.SetToolTip(bodyFluidSelector, LocalizedStrings.MasterFilesTestsReferenceLab);
-            ToolTipHelper.SetToolTip(limitSelector, LocalizedStrings.MasterFilesTestsLocation);
-            ToolTipHelper.SetToolTip(frequencySelector, LocalizedStrings.MasterFilesTestsWorksheet);
-            ToolTipHelper.SetToolTip(departmentLookUp, LocalizedStrings.MasterFilesTestsDepartment);
-            ToolTipHelper.SetToolTip(resultTypeCombo, LocalizedStrings.MasterFilesTestsResultType);
-            ToolTipHelper.SetToolTip(cboCategory, LocalizedStrings.MasterFilesTestsResultMask);
+            ToolTips.SetToolTip(testTypeCombo, LocalizedStrings.MasterFilesTestsTestType);
+            ToolTips.SetToolTip(bodyFluidSelector, LocalizedStrings.MasterFilesTestsReferenceLab);
+            ToolTips.SetToolTip(limitSelector, LocalizedStrings.MasterFilesTestsLocation);
+            ToolTips.SetToolTip(frequencySelector, LocalizedStrings.MasterFilesTestsWorksheet);
+            ToolTips.SetToolTip(departmentLookUp, LocalizedStrings.MasterFilesTestsDepartment);
+            ToolTips.SetToolTip(resultTypeCombo, LocalizedStrings.MasterFilesTestsResultType);
+            ToolTips.SetToolTip(cboCategory, LocalizedStrings.MasterFilesTestsResultMask);
             // This field's tooltip is the ratio formula list built above, not a single localized
             // caption.
             ToolTipHelper.SetToolTip (cboUnit, tooltipRatio);
-            ToolTipHelper.SetToolTip(dstPeriod, LocalizedStrings.MasterFilesTestsStatTime);
-            ToolTipHelper.SetToolTip(codeLookup, LocalizedStrings.MasterFilesTestsRoutineTime);
-            ToolTipHelper.SetToolTip(loincCodeLookUp, LocalizedStrings.MasterFilesTestsLoincCode);
+            ToolTips.SetToolTip(dstPeriod, LocalizedStrings.MasterFilesTestsStatTime);
+            ToolTips.SetToolTip(codeLookup, LocalizedStrings.MasterFilesTestsRoutineTime);
+            ToolTips.SetToolTip(loincCodeLookUp, LocalizedStrings.MasterFilesTestsLoincCode);
         }
 
         protected override void Dispose(bool disposing)

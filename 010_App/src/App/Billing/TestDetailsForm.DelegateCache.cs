@@ -12,6 +12,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<MedicationModel2>> MedicationClearAction;
+            public static System.Action<GridColumnBuilder2<MedicationModel2, string>> MedicationCodeSetter;
+            public static System.Action<GridColumnBuilder2<MedicationModel2, string>> MedicationLabelSetter;
+            public static System.Action<GridColumnBuilder2<MedicationModel2, string>> MedicationNameSetter;
+            public static System.Action<GridColumnBuilder2<MedicationModel2, string>> MedicationNoteSetter;
+            public static System.Action<GridColumnConfigurator<MedicationModel2>> MedicationRemoveAction;
+            public static System.Action<GridColumnConfigurator<MedicationModel2>> MedicationResetAction;
+            public static System.Action<GridColumnConfigurator<MedicationModel2>> MedicationRowAction;
             /// <summary>
             /// Returns whatever the box holds, unchanged and untrimmed.
             /// </summary>

@@ -139,8 +139,8 @@ namespace App.Billing
             // surfaces only through the task objects.
             var loadLocations = LoadLocationsAsync();
             var loadSpecimenTypes = LoadSpecimenTypesAsync();
-            var loadTestDetails = LoadTestDetailsAsync();
-            var loadMetadata = LoadMetadataAsync();
+            var loadTestDetails = LoadLoincCodesAsync();
+            var loadMetadata = LoadMappedLoincCodesAsync();
 
             // Lookups are bound after the combos, and MapCptCodes runs after BindCptCodeLookup so
             // the mapping works on a lookup that is already bound and reloaded.
@@ -169,7 +169,7 @@ namespace App.Billing
 
         private void BindRequisitionTypeCodes()
         {
-            var requisitionTypeCodesList = Enum.GetValues(typeof(RequisitionTypeCode)).Cast<RequisitionTypeCode>().Select(CachedDelegates.Instance.CreateRequisitionTypeCodeItem);
+            var requisitionTypeCodesList = Enum.GetValues(typeof(RequisitionTypeCode)).Cast<RequisitionTypeCode>().Select(CreateRequisitionTypeCodeItem);
 
             // Upper casing applies only to text typed into the combo; enum item captions are shown
             // as created.
@@ -183,7 +183,7 @@ namespace App.Billing
 
         private void BindRequisitionTypeDescriptions()
         {
-            var requisitionTypeDescriptionsList = Enum.GetValues(typeof(RequisitionTypeDescription)).Cast<RequisitionTypeDescription>().Select(CachedDelegates.Instance.CreateRequisitionTypeDescriptionItem);
+            var requisitionTypeDescriptionsList = Enum.GetValues(typeof(RequisitionTypeDescription)).Cast<RequisitionTypeDescription>().Select(CreateRequisitionTypeDescriptionItem);
 
             requisitionDescriptionCombo.Properties.CharacterCasing = CharacterCasing.Upper;
             requisitionDescriptionCombo.Properties.Items.AddRange(requisitionTypeDescriptionsList.ToList());
@@ -194,7 +194,7 @@ namespace App.Billing
 
         private void BindTestBillingTypes()
         {
-            var billingTypesList = Enum.GetValues(typeof(TestBillingType)).Cast<TestBillingType>().Select(CachedDelegates.Instance.CreateTestBillingTypeItem);
+            var billingTypesList = Enum.GetValues(typeof(TestBillingType)).Cast<TestBillingType>().Select(CreateTestBillingTypeItem);
 
             billingTypeCombo.Properties.CharacterCasing = CharacterCasing.Upper;
             billingTypeCombo.Properties.Items.AddRange(billingTypesList.ToList());
@@ -211,8 +211,8 @@ namespace App.Billing
             state.SpecimenTypes = specimenTypeService.GetAll();
 
             alternateSpecimens.WithEditorType(typeof(SpecimenTypeForm))
-                .BindLookUp<SpecimenTypeDTO, SpecimenTypeDTO>(state.ApplySpecimenOrdering, CachedDelegates.Instance.CloneSpecimenType)
-                .BindSelection<SpecimenTypeDTO>(CachedDelegates.Instance.OrderSpecimenTypesByCodeAndName);
+                .BindLookUp<SpecimenTypeDTO, SpecimenTypeDTO>(state.ApplySpecimenOrdering, CloneSpecimenType)
+                .BindSelection<SpecimenTypeDTO>(OrderSpecimenTypesByCodeAndName);
 
             alternateSpecimens.Reload();
             // Alternate specimens are optional, so the required marker is hidden.
@@ -229,8 +229,8 @@ namespace App.Billing
             // Each picked CPT code becomes a new many-to-many order billing row through
             // CreateM2MOrderCptCode rather than the CPT record itself.
             locationLookup.WithEditorType(typeof(CptCodeEditForm))
-                .BindLookUp<M2MTestRefLabOrderBillingCptCodeDTO, CptCodeDTO>(state.ApplyPrimaryCptFilter, CachedDelegates.Instance.CreateM2MOrderCptCode)
-                .BindSelection<M2MTestRefLabOrderBillingCptCodeDTO>(CachedDelegates.Instance.OrderM2MOrderCptCodes);
+                .BindLookUp<M2MTestRefLabOrderBillingCptCodeDTO, CptCodeDTO>(state.ApplyPrimaryCptFilter, CreateM2MOrderCptCode)
+                .BindSelection<M2MTestRefLabOrderBillingCptCodeDTO>(OrderM2MOrderCptCodes);
 
             locationLookup.Reload();
             // Billing codes are optional here as well, so the required marker is hidden.

@@ -1,4 +1,5 @@
 using System;
+using MIVITIX.Core.BusinessLogic.Utils;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

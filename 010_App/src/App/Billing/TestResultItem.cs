@@ -386,7 +386,7 @@ namespace App.Billing
                 RaisePropertyChanged(nameof(DeltaCheckId));
                 // DeltaCheckText is derived from the delta check, so bindings on it are told to
                 // refresh whenever the id changes.
-                RaisePropertyChanged(ExpressionHelper.GetMemberName<TestResultItem, string>(x => x.DeltaCheckText));
+                RaisePropertyChanged(ExpressionHelper.GetExpressionPath<TestResultItem, string>(x => x.DeltaCheckText));
             }
         }
 

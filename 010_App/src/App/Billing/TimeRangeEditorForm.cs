@@ -50,7 +50,7 @@ namespace App.Billing
         {
             // Clears the scheduler and reapplies its default selection; the caller's range is kept
             // until Save.
-            expressTimeScheduler1.ClearAll(applyDefaultSelection: true);
+            expressTimeScheduler1.ClearAll(allTimes: true);
         }
         #endregion
 

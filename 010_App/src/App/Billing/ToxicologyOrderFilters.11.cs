@@ -12,6 +12,8 @@ using MIVITIX.Core.Shared.Enums;
 namespace App.Billing {
     internal partial class ToxicologyOrderFilters : GridEditForm {
         private sealed partial class DelegateCache {
+            public static Action<GridColumnConfigurator<TestSummary>> GroupByTestDelegate;
+            public static Action<GridColumnConfigurator<TestSummary>> SortByTestDelegate;
             internal void ConfigureIdColumn(GridColumnBuilder2<ToxicologyOrderDTO, int> column) {
                 // The id column is hidden but still drives the default sort. Higher ids come first
                 // until the user picks another column.

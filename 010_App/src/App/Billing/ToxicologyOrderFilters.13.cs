@@ -10,6 +10,19 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> FirstNameFilterPrimary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> FirstNameFilterQuaternary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> FirstNameFilterSecondary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> FirstNameFilterTertiary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> LastNameFilterPrimary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> LastNameFilterQuaternary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> LastNameFilterSecondary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> LastNameFilterTertiary;
+            public static System.Action<GridColumnConfigurator<EmployeeGlassDTO>> SortCallbackPrimary;
+            public static System.Action<GridColumnConfigurator<EmployeeGlassDTO>> SortCallbackSecondary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> StatusFilterPrimary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> StatusFilterSecondary;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> StatusFilterTertiary;
             /// <summary>
             /// Adds last-name, first-name and status columns in a single fluent chain. Each
             /// column's caption is set by its own cached callback.

@@ -17,6 +17,19 @@ namespace App.Billing
         [Serializable]
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnConfigurator<UnitGlassDTO>> c0c3bcd995e70c22498e155e8384ace0d;
+            public static System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> c0dba28385015dbebc60f998db021cc83;
+            public static System.Action<GridColumnConfigurator<UnitGlassDTO>> c1561ee0349649cac45668f4762cf8945;
+            public static System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> c17f6e09f3063f3194f3b925db60713f2;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> c3962998006892bdc2153382019f1bf65;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> c4b7704b53d65c0f9600f450613a2849c;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> c51388130e9964bb06e22de2942eb1a34;
+            public static System.Action<GridColumnConfigurator<WorksheetGlassDTO>> c5aba5248af913619b6ae6c4a9f458fbc;
+            public static System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> c6332b1f590db5de72deaf196047e8dd7;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> c8adaf5e2b5a7c8cc763b2e21af190877;
+            public static System.Action<GridColumnBuilder2<WorksheetGlassDTO, string>> c8c8ad94ef6d1411bb0bf24b329dfe3e9;
+            public static System.Action<GridColumnBuilder2<EmployeeGlassDTO, string>> cad60a113d78370992b61a043f2b7183b;
+            public static System.Action<GridColumnConfigurator<WorksheetGlassDTO>> ce63fe8dc0dba7550445864ce6310364e;
             internal void SortEmployeeGlassRows(GridColumnConfigurator<EmployeeGlassDTO> columns)
             {
                 // Each delegate is created on first use and stored in its field through the ??

@@ -10,6 +10,14 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static System.Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianFirstNameResetHandler;
+            public static System.Action<GridColumnConfigurator<PhysicianGlassDTO>> PhysicianNameFilterHandler;
+            public static System.Action<GridColumnConfigurator<PhysicianGlassDTO>> PhysicianNpiFilterHandler;
+            public static System.Action<GridColumnBuilder2<PhysicianGlassDTO, string>> PhysicianNpiResetHandler;
+            public static System.Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitCodeProbeHandler;
+            public static System.Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitCodeResetHandler;
+            public static System.Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitNameProbeHandler;
+            public static System.Action<GridColumnBuilder2<UnitGlassDTO, string>> UnitNameResetHandler;
             #region .  Units             .
             /// <summary>
             /// Code, Name and status columns, in that order; only the status column gets a

@@ -11,6 +11,8 @@ using System;
 namespace App.Billing {
     internal partial class ToxicologyOrderFilters : GridEditForm {
         private sealed partial class DelegateCache {
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> FeeNameSortAction;
+            public static Action<GridColumnConfigurator<TagDTO>> TagCodeFilterAction;
             /// <summary>
             /// Adds physician columns in the order NPI, LastName, FirstName; each call chains on
             /// the binder returned by the previous one.

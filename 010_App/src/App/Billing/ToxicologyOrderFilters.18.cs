@@ -192,7 +192,7 @@ namespace App.Billing
         private async void resultsToolBarButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Only the first selected order is edited, even when several rows are selected.
-            var toxicologyOrderDTO = toxicologyOrders.GetSelectedOrders().FirstOrDefault();
+            var toxicologyOrderDTO = toxicologyOrders.GetItems().FirstOrDefault();
             if (toxicologyOrderDTO == null)
                 return;
 
@@ -205,7 +205,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // The splash is closed before this await so that it does not cover the editor
                 // while it runs.
-                await form.LoadOrderAsync(toxicologyOrderDTO.Id, gridEditor.ParentForm, true, OrderEditSource.Default);
+                await form.ShowOrder(gridEditor.ParentForm, OrderEditSource.Default, toxicologyOrderDTO.Id, true);
 
                 if (form.DialogResult == DialogResult.OK)
                 {

@@ -25,7 +25,7 @@ namespace App.Billing
         public async void ChargeAditionalFee()
         {
             AdditionalFeeIdsContext idsContext = new AdditionalFeeIdsContext();
-            idsContext.OrderIds = this.toxicologyOrders.GetSelectedOrders().Select(DelegateCache.Instance.ReadOrderIdForBilling).ToArray();
+            idsContext.OrderIds = this.toxicologyOrders.GetItems().Select(DelegateCache.Instance.ReadOrderIdForBilling).ToArray();
 
             if (idsContext.OrderIds.Any())
             {
@@ -88,7 +88,7 @@ namespace App.Billing
             AddTravelFeesContext travelContext = new AddTravelFeesContext();
             // Travel fees read order ids with a different delegate than additional fees; an empty
             // selection does nothing and shows no message.
-            travelContext.OrderIds = this.toxicologyOrders.GetSelectedOrders().Select(DelegateCache.Instance.ReadOrderIdForStatus).ToList();
+            travelContext.OrderIds = this.toxicologyOrders.GetItems().Select(DelegateCache.Instance.ReadOrderIdForStatus).ToList();
             if (travelContext.OrderIds.Any())
             {
                 SplashHelper.ShowSplashForm(this.gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
@@ -123,7 +123,7 @@ namespace App.Billing
             BlockPatientsContext blockContext = new BlockPatientsContext();
             // Several selected orders can share a patient, so ids are deduplicated and each
             // patient is blocked once.
-            blockContext.PatientIds = this.toxicologyOrders.GetSelectedOrders().Select(DelegateCache.Instance.ReadPatientId).Distinct().ToList();
+            blockContext.PatientIds = this.toxicologyOrders.GetItems().Select(DelegateCache.Instance.ReadPatientId).Distinct().ToList();
 
             if (blockContext.PatientIds.Any())
             {

@@ -23,7 +23,7 @@ namespace App.Billing
         /// </summary>
         private async void InvoiceSelectedOrders_Click(object sender, EventArgs e)
         {
-            var toxOrderDTOs = toxicologyOrders.GetSelectedOrders().ToList();
+            var toxOrderDTOs = toxicologyOrders.GetItems().ToList();
             if (!toxOrderDTOs.Any())
             {
                 return;
@@ -85,7 +85,7 @@ namespace App.Billing
         /// </summary>
         private async void EditOrder_Click(object sender, EventArgs e)
         {
-            var toxOrderDTOs = toxicologyOrders.GetSelectedOrders().ToList();
+            var toxOrderDTOs = toxicologyOrders.GetItems().ToList();
             if (toxOrderDTOs.Count == 1)
             {
                 var orderId = ((LISDTO)toxOrderDTOs.First()).Id;
@@ -93,7 +93,7 @@ namespace App.Billing
                 using (var form = new OrderRequisitionForm2())
                 {
                     SplashHelper.CloseSplash(true);
-                    await form.LoadOrderAsync(orderId, gridEditor.ParentForm, true, OrderEditSource.Default);
+                    await form.ShowOrder(gridEditor.ParentForm, OrderEditSource.Default, orderId, true);
                 }
 
                 // Runs after the editor has been awaited and disposed, so the grid shows any
@@ -109,7 +109,7 @@ namespace App.Billing
         {
             // Export runs in order: settings dialog, save dialog, data load, file write.
             // Cancelling either dialog stops before any data is loaded.
-            var toxOrderDTOs = toxicologyOrders.GetSelectedOrders().ToList();
+            var toxOrderDTOs = toxicologyOrders.GetItems().ToList();
             if (toxOrderDTOs.Any())
             {
                 var toxOrderIdList = toxOrderDTOs.Select(t => t.Id).ToList();

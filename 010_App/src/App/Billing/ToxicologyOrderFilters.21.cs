@@ -31,7 +31,7 @@ namespace App.Billing
             {
                 // The selection is copied into a list before each order is mapped to a pending log
                 // entry.
-                exportContext.PendingExportLogs = toxicologyOrders.GetSelectedOrders().ToList().Select(DelegateCache.Instance.CreateHl7ExportLog).ToList();
+                exportContext.PendingExportLogs = toxicologyOrders.GetItems().ToList().Select(DelegateCache.Instance.CreateHl7ExportLog).ToList();
                 // The save runs on the thread pool so the UI stays responsive, and the using block
                 // disposes the service only after the awaited save completes.
                 await Task.Run(() => exportContext.SaveExportLogs());
@@ -44,7 +44,7 @@ namespace App.Billing
         private async void OnPrintToFolderClick(object sender, EventArgs e)
         {
             FolderPrintContext printContext = new FolderPrintContext();
-            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetSelectedOrders().ToList();
+            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetItems().ToList();
 
             // With an empty selection, the method returns before any busy indicator or folder
             // dialog appears.
@@ -105,7 +105,7 @@ namespace App.Billing
         private async void OnBillingExportClick(object sender, EventArgs e)
         {
             BillingExportContext billingContext = new BillingExportContext();
-            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetSelectedOrders().ToList();
+            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetItems().ToList();
 
             // With an empty selection, billing is skipped without showing the busy indicator.
             if (!selectedOrders.Any())
@@ -131,7 +131,7 @@ namespace App.Billing
 
         private async void OnShowPatientClick(object sender, EventArgs e)
         {
-            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetSelectedOrders().ToList();
+            List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetItems().ToList();
 
             // The patient dialog needs exactly one order; with zero or several selected, nothing
             // happens and no indicator is shown.

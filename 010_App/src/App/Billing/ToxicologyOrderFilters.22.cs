@@ -21,7 +21,7 @@ namespace App.Billing
         private async void EditSelectedOrderTags()
         {
             SyncContext context = new SyncContext();
-            List<ToxicologyOrderDTO> list = this.toxicologyOrders.GetSelectedTransactions().ToList<ToxicologyOrderDTO>();
+            List<ToxicologyOrderDTO> list = this.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
             if (!list.Any<ToxicologyOrderDTO>())
             {
                 return;
@@ -74,7 +74,7 @@ namespace App.Billing
         private async void ShowSelectedOrderTransactions()
         {
             TransactionFilterContext context = new TransactionFilterContext();
-            context.ToxicologyOrder = this.toxicologyOrders.GetSelectedTransactions().FirstOrDefault<ToxicologyOrderDTO>();
+            context.ToxicologyOrder = this.toxicologyOrders.GetItems().FirstOrDefault<ToxicologyOrderDTO>();
             if (context.ToxicologyOrder == null)
             {
                 return;
@@ -99,7 +99,7 @@ namespace App.Billing
 
         private async void ShowEditedBillingOrders()
         {
-            List<ToxicologyOrderDTO> toxicologyOrders = this.toxicologyOrders.GetSelectedTransactions().ToList<ToxicologyOrderDTO>();
+            List<ToxicologyOrderDTO> toxicologyOrders = this.toxicologyOrders.GetItems().ToList<ToxicologyOrderDTO>();
             if (!toxicologyOrders.Any<ToxicologyOrderDTO>())
             {
                 return;

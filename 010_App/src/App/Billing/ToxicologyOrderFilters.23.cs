@@ -18,7 +18,7 @@ namespace App.Billing
     {
         private async void processPhysicianOrderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var assignedOrders = toxicologyOrders.GetSelectedItems().ToList();
+            var assignedOrders = toxicologyOrders.GetItems().ToList();
 
             // An empty selection returns before the splash is shown, so no splash is ever left
             // open.
@@ -48,7 +48,7 @@ namespace App.Billing
             using var hL7ExportLogService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<HL7ExportLogService>();
             using var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
 
-            var assignedOrders = toxicologyOrders.GetSelectedItems().ToList();
+            var assignedOrders = toxicologyOrders.GetItems().ToList();
 
             var assignedOrderIds = assignedOrders.Select(x => x.Id).ToList();
 

@@ -46,7 +46,7 @@ namespace App.Billing
             if (!this.FilterThree.CheckedIds.Any()) return null;
             // The checked ids are passed on in chunks of at most 1000, so 2500 ids make three
             // calls of 1000, 1000 and 500, and the results are joined into one sequence.
-            var ids = EnumerableHelper.Split(this.FilterThree.CheckedIds, 1000)
+            var ids = MIVITIX.Core.Shared.Extensions.EnumerableHelper.Split(this.FilterThree.CheckedIds, 1000)
                 .SelectMany(chunk => this.FilterOrderPhysicians(chunk));
             // The ids sequence is lazy, so the chunked lookups run each time the expression is
             // evaluated, not when the filter is built.

@@ -148,8 +148,8 @@ namespace App.Billing
         {
             // Each picker below is bound with no preselected identifiers and gets its own sort for
             // the list and for the loaded data.
-            ClientGrid.BindLoader<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.Test, SortAndGroupByTest)
-                .InitializeData<TestWithoutRelationsDTO, TestSummary>(BuildTestOrderSort);
+            ClientGrid.BindLoader<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.Test, DelegateCache.Instance.SortAndGroupByTest)
+                .InitializeData<TestWithoutRelationsDTO, TestSummary>(DelegateCache.Instance.BuildTestOrderSort);
             ClientGrid.ToggleCustomization();
             ClientGrid.Enabled = true;
             ClientGrid.WarningVisible = false;
@@ -158,8 +158,8 @@ namespace App.Billing
 
         private void LoadClients()
         {
-            FilterTwo.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), LocalisedMessage.Client, ApplyClientGlassSort)
-                .InitializeData<ClientDTO, ClientGlassDTO>(BuildClientCodeSort);
+            FilterTwo.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), LocalisedMessage.Client, DelegateCache.Instance.ApplyClientGlassSort)
+                .InitializeData<ClientDTO, ClientGlassDTO>(DelegateCache.Instance.BuildClientCodeSort);
             FilterTwo.ToggleCustomization();
             FilterTwo.CheckPanelVisible = false;
             FilterTwo.WarningVisible = false;
@@ -170,8 +170,8 @@ namespace App.Billing
 
         private void LoadPatients()
         {
-            DocumentGrid.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), LocalisedMessage.Patient, ApplyPatientSort)
-                .InitializeData<PatientDTO, PatientModel2>(AddPatientCodeNameColumns);
+            DocumentGrid.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), LocalisedMessage.Patient, DelegateCache.Instance.ApplyPatientSort)
+                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.AddPatientCodeNameColumns);
             DocumentGrid.ToggleCustomization();
             DocumentGrid.CheckPanelVisible = false;
             DocumentGrid.WarningVisible = false;
@@ -179,8 +179,8 @@ namespace App.Billing
 
         private void LoadEmployees()
         {
-            FilterSeven.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.MedicalAttention, SortEmployeesDescending)
-                .InitializeData<EmployeeDto, EmployeeGlassDTO>(ApplyTertiaryFilters);
+            FilterSeven.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.MedicalAttention, DelegateCache.Instance.SortEmployeesDescending)
+                .InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.ApplyTertiaryFilters);
             FilterSeven.ToggleCustomization();
             FilterSeven.Enabled = true;
             FilterSeven.WarningVisible = false;
@@ -189,8 +189,8 @@ namespace App.Billing
 
         private void LoadEmployeeLookup()
         {
-            FilterEight.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(17924), ApplySortOrder)
-                .InitializeData<EmployeeDto, EmployeeGlassDTO>(SortEmployeeDtoByLastName);
+            FilterEight.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(17924), DelegateCache.Instance.ApplySortOrder)
+                .InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.SortEmployeeDtoByLastName);
             FilterEight.ToggleCustomization();
             FilterEight.Enabled = true;
             FilterEight.WarningVisible = false;
@@ -199,8 +199,8 @@ namespace App.Billing
 
         private void LoadWorksheets()
         {
-            FilterSix.BindLoader<WorksheetDTO, WorksheetGlassDTO, WorksheetForm>(Enumerable.Empty<int>(), LocalisedMessage.Worksheet, SortWorksheetGlassRows)
-                .InitializeData<WorksheetDTO, WorksheetGlassDTO>(SortWorksheetDtoByCode);
+            FilterSix.BindLoader<WorksheetDTO, WorksheetGlassDTO, WorksheetForm>(Enumerable.Empty<int>(), LocalisedMessage.Worksheet, DelegateCache.Instance.SortWorksheetGlassRows)
+                .InitializeData<WorksheetDTO, WorksheetGlassDTO>(DelegateCache.Instance.SortWorksheetDtoByCode);
             FilterSix.ToggleCustomization();
             FilterSix.Enabled = true;
             FilterSix.WarningVisible = false;

@@ -23,8 +23,8 @@ namespace App.Billing
             FilterOne.BindLoader<UnitDTO, UnitGlassDTO, UnitEditForm>(
                     Enumerable.Empty<int>(),
                     ResourceStrings.GetString2(162451),
-                    SortUnitGlassRows)
-                .InitializeData<UnitDTO, UnitGlassDTO>(ConfigureUnitColumns);
+                    DelegateCache.Instance.SortUnitGlassRows)
+                .InitializeData<UnitDTO, UnitGlassDTO>(DelegateCache.Instance.ConfigureUnitColumns);
             FilterOne.ToggleCustomization();
             ((Control)FilterOne).Enabled = true;
             FilterOne.WarningVisible = false;
@@ -40,8 +40,8 @@ namespace App.Billing
             FilterThree.BindLoader<PhysicianDTO, PhysicianGlassDTO, ContactFilterBuilder>(
                     Enumerable.Empty<int>(),
                     ResourceStrings.GetString2(150042),
-                    SortPhysiciansDescending)
-                .InitializeData<PhysicianDTO, PhysicianGlassDTO>(SortPhysiciansByName);
+                    DelegateCache.Instance.SortPhysiciansDescending)
+                .InitializeData<PhysicianDTO, PhysicianGlassDTO>(DelegateCache.Instance.SortPhysiciansByName);
             FilterThree.ToggleCustomization();
             ((Control)FilterThree).Enabled = true;
             FilterThree.WarningVisible = false;
@@ -117,7 +117,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The splash stays up while the audit form is constructed, which is the slow part; it
             // is closed before the modal dialog so it does not cover it.
-            using (var orderAudit = new OrderAuditForm(orderList.Select(rel => rel.OrderId).ToList()))
+            using (var orderAudit = new OrderAuditForm(orderList.Select(rel => rel.Id).ToList()))
             {
                 SplashHelper.CloseSplash(true);
                 DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(orderAudit, this);
@@ -126,7 +126,7 @@ namespace App.Billing
 
         private void OpenOrderDocuments(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var SelectedOrdersIds = toxicologyOrders.GetItems().Select(rel => rel.OrderId).ToList();
+            var SelectedOrdersIds = toxicologyOrders.GetItems().Select(rel => rel.Id).ToList();
             // Documents are only requested when at least one order is listed.
             if(!SelectedOrdersIds.Any())
                 return;
@@ -138,7 +138,7 @@ namespace App.Billing
             var orderList = toxicologyOrders.GetItems().ToList();
             if(!orderList.Any())
                 return;
-            var SelectedOrdersIds = orderList.Select(rel => rel.OrderId).ToList();
+            var SelectedOrdersIds = orderList.Select(rel => rel.Id).ToList();
             SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // As with the audit view, the splash covers building the result grid and is closed
             // before it is shown modally; the using block disposes the grid once the dialog

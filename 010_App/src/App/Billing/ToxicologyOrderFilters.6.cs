@@ -23,7 +23,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(ContentPanel2.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             // Several orders for one patient give repeated ids, which is harmless because the
             // filter only tests membership.
@@ -34,7 +34,7 @@ namespace App.Billing
                 // The splash is closed only after the form is constructed, so it stays up while
                 // the constructor runs and is gone before the modal dialog opens.
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(f, ContentPanel2.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(f, gridEditor.ParentForm);
             }
         }
 
@@ -59,12 +59,12 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(ContentPanel2.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (AccountManagementClientTransactionsView f = new AccountManagementClientTransactionsView(dtos.First().ClientId))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(f, ContentPanel2.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(f, gridEditor.ParentForm);
             }
         }
 
@@ -76,12 +76,12 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(ContentPanel2.OwnerForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (AccountManagementPatientForm f = new AccountManagementPatientForm(dtos.First().PatientId))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(f, ContentPanel2.OwnerForm);
+                WinFormsHelpers.ShowDialogTracked(f, gridEditor.ParentForm);
             }
         }
     }

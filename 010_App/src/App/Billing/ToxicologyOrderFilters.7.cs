@@ -16,7 +16,7 @@ namespace App.Billing
     {
         private void OnPrintLabelsClicked(object sender, ItemClickEventArgs e)
         {
-            var orderIds = toxicologyOrders.GetItems().Select(x => x.OrderID).ToList();
+            var orderIds = toxicologyOrders.GetItems().Select(x => x.Id).ToList();
             // With no orders in the grid, nothing is built, shown or printed.
             if (!orderIds.Any())
             {
@@ -117,7 +117,7 @@ namespace App.Billing
 
             // The returned sequence is built from the list taken above, so later grid changes do
             // not alter it.
-            return orders.Select(x => x.OrderID);
+            return orders.Select(x => x.Id);
         }
 
         #endregion

@@ -79,8 +79,8 @@ internal partial class ToxicologyOrderFilters : GridEditForm
         (criteriaPanel)).BeginInit();
         criteriaPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)
-        (headerPanel)).BeginInit();
-        headerPanel.SuspendLayout();
+        (HeaderPanel)).BeginInit();
+        HeaderPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)
         (RequiredErrorProvider)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)
@@ -153,9 +153,9 @@ internal partial class ToxicologyOrderFilters : GridEditForm
         criteriaPanel.Controls.Add(billTypeCombo);
         criteriaPanel.Size = new System.Drawing.Size(1046, 516);
         //
-        // headerPanel
+        // HeaderPanel
         //
-        headerPanel.Size = new System.Drawing.Size(1171, 516);
+        HeaderPanel.Size = new System.Drawing.Size(1171, 516);
         //
         // HeaderPanel
         //
@@ -568,8 +568,8 @@ internal partial class ToxicologyOrderFilters : GridEditForm
         criteriaPanel.ResumeLayout(false);
         criteriaPanel.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)
-        (headerPanel)).EndInit();
-        headerPanel.ResumeLayout(false);
+        (HeaderPanel)).EndInit();
+        HeaderPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)
         (RequiredErrorProvider)).EndInit();
         ((System.ComponentModel.ISupportInitialize)

@@ -11,6 +11,12 @@ namespace App.Billing {
     {
         private sealed partial class FilterClosure
         {
+            public ToxicologyOrderFilters Owner;
+            public VirtualGridDataSource<ToxicologyOrderDTO> Query;
+            public Expression<Func<ToxicologyOrderDTO, bool>> Predicate;
+            public Func<Expression<Func<ToxicologyOrderDTO, bool>>> PredicateFactory;
+            public Action<IGridView<ToxicologyOrderDTO>> ConfigureQuery;
+
             /// <summary>
             /// Each Add call returns the filter to extend, and the next filter is added to that
             /// result. The variable names mark each step as an added criterion.
@@ -33,14 +39,14 @@ namespace App.Billing {
                 GridFilter<ToxicologyOrderDTO> orderBillingTypeAndCriteria = orderBillingStatusAndCriteria.AddBoundFilter<BillingType, CheckEdit>(order => order.BillTo, this.Owner.BillingTypeZeroCheck, new Func<CheckEdit, IEnumerable<BillingType>>(this.Owner.GetSelectedBillingTypes));
                 // All three date ranges pass the same two resource strings. Each range gets its
                 // bounds from its own From and To selectors.
-                GridFilter<ToxicologyOrderDTO> orderDateAndCriteria = orderBillingTypeAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.OrderDate, this.Owner.UnitSearchFilter.From, this.Owner.UnitSearchFilter.To, DelegateCache.Instance.GetStartDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
+                GridFilter<ToxicologyOrderDTO> orderDateAndCriteria = orderBillingTypeAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.OrderDate, this.Owner.UnitSearchFilter.StartEditor, this.Owner.UnitSearchFilter.EndEditor, DelegateCache.Instance.GetStartDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
                 // A missing collection date is compared as DateTimeSqlRange.MinValue, so the key
                 // is a plain DateTime and the range filter can use it. Such orders sort as the
                 // earliest possible date and fall outside any range whose start is later.
-                GridFilter<ToxicologyOrderDTO> collectionDateAndCriteria = orderDateAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.CollectionDate ?? DateTimeSqlRange.MinValue, this.Owner.PhysicianSearchFilter.From, this.Owner.PhysicianSearchFilter.To, DelegateCache.Instance.GetEndDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
+                GridFilter<ToxicologyOrderDTO> collectionDateAndCriteria = orderDateAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.CollectionDate ?? DateTimeSqlRange.MinValue, this.Owner.PhysicianSearchFilter.StartEditor, this.Owner.PhysicianSearchFilter.EndEditor, DelegateCache.Instance.GetEndDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
                 // A missing received date is mapped to DateTimeSqlRange.MinValue, the same way as
                 // the collection date.
-                GridFilter<ToxicologyOrderDTO> receivedDateAndCriteria = collectionDateAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.ReceivedDate ?? DateTimeSqlRange.MinValue, this.Owner.ClientSearchFilter.From, this.Owner.ClientSearchFilter.To, DelegateCache.Instance.GetEffectiveDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
+                GridFilter<ToxicologyOrderDTO> receivedDateAndCriteria = collectionDateAndCriteria.AddRangeFilter<DateTime, DateTimeSelector>(order => order.ReceivedDate ?? DateTimeSqlRange.MinValue, this.Owner.ClientSearchFilter.StartEditor, this.Owner.ClientSearchFilter.EndEditor, DelegateCache.Instance.GetEffectiveDate, ResourceStrings.GetString2(37282), ResourceStrings.GetString2(23047));
                 // The custom predicate and query configurator delegates are created on the first
                 // call and stored, so later calls pass the same delegate instances. The
                 // configurator is added after every filter in the chain.

@@ -166,7 +166,7 @@ namespace App.Billing
             query.FilterFieldRequested += this.OnFilterFieldValueNeeded;
             // The predicate passed to the constructor is captured here and handed to ApplyFilters
             // together with the data source on every filter run.
-            this.toxicologyOrders = this.Configure<ToxicologyOrderDTO>(filter => this.ApplyFilters(filter, query, orderSearchPredicate));
+            this.toxicologyOrders = this.Configure<ToxicologyOrderDTO>(new FilterClosure { Owner = this, Query = query, Predicate = orderSearchPredicate }.ApplyFilters);
 
             this.gridEditor.OnPrintClick(this.ShowOrderReport);
             this.gridEditor.RowSelected += this.OnRowSelected;
@@ -194,10 +194,10 @@ namespace App.Billing
             // Keys come from the DTO property expressions rather than literal strings, so renaming
             // a property keeps the key in step with the FieldName the grid sends.
             this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, BillingType>(x => x.BillTo), this.GetBillTypeNames);
-            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, BillingStatus>(x => x.OrderBillingStatus), GetBillingStatuses);
-            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, OrderRequisitionStatus>(x => x.OrderStatusJob), GetOrderRequisitionStatuses);
-            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, OrderStatus>(x => x.Status), GetOrderStatuses);
-            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, string>(x => x.PatientGender), GetGenders);
+            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, BillingStatus>(x => x.OrderBillingStatus), DelegateCache.Instance.GetBillingStatuses);
+            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, OrderRequisitionStatus>(x => x.OrderStatusJob), DelegateCache.Instance.GetOrderRequisitionStatuses);
+            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, OrderStatus>(x => x.Status), DelegateCache.Instance.GetOrderStatuses);
+            this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, string>(x => x.PatientGender), DelegateCache.Instance.GetGenders);
             this.filterValueProviders.Add(TypeUtils.GetPropertyName<ToxicologyOrderDTO, string>(x => x.Client), this.GetClientNames);
         }
 

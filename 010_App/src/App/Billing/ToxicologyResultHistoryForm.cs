@@ -165,8 +165,8 @@ namespace App.Billing
             editor
                 .BindRange<DateTime, DateTimeSelector>(
                     x => x.OrderDate ?? DateTimeSqlRange.MinValue,
-                    DateFilter2.FromSelector,
-                    DateFilter2.ToSelector,
+                    DateFilter2.StartEditor,
+                    DateFilter2.EndEditor,
                     selector => selector.Value ?? DateTimeSqlRange.MinValue,
                     "",
                     "")
@@ -197,7 +197,7 @@ namespace App.Billing
                     c => c.WithCaption("Verification").WithAllowFilter(false).WithAutoFilter(false).WithAllowSort(false).WithAllowGroup(false),
                     null, GetToxicologyVerification, null, false, Priority2.None, null, false)
                 .AddColumn<TestStatus>(x => x.Status, c => c.WithCaption("Status"), null,
-                    status => EnumExtensions.ValueToString(status, true), null, false, Priority2.None, null, false)
+                    status => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true), null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.Units, c => c.WithCaption("Units").WithVisible(false), null, null, null, false, Priority2.None, null, false)
                 .AddColumn<DateTime?>(x => x.BirthDate, c => c.WithCaption("Birth Date").WithVisible(false), null, null, null, false, Priority2.None, null, false)
                 .AddBarItem(new LISBarItem
@@ -239,7 +239,7 @@ namespace App.Billing
             using (var orderEditor = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderEditor.LoadOrderAsync(result.OrderId, this, true, OrderEditSource.Default);
+                await orderEditor.ShowOrder(this, OrderEditSource.Default, result.OrderId, true);
             }
         }
 

@@ -163,7 +163,7 @@ namespace App.Billing
         {
             // Only the first selected result's order decides the patient. The other selections
             // only add their test ids to the exclusion list.
-            List<ResultReleaseModel> items = ErrorProvider.GetSelectedOrders<ResultReleaseModel>().ToList();
+            List<ResultReleaseModel> items = ErrorProvider.GetSelectedRowObjects<ResultReleaseModel>().ToList();
             if (items.Any())
             {
                 // SingleOrDefault throws if the list holds two orders with the same id.
@@ -253,7 +253,7 @@ namespace App.Billing
         /// <returns></returns>
         protected override IResultServices CreateResultServices()
         {
-            return ServiceFactory.Create<ResultToxicologyServices>();
+            return global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>();
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace App.Billing
         /// <returns>The orders</returns>
         protected override List<PatientOrderDto> CreateResultGroups(IEnumerable<int> orderIds)
         {
-            using (IOrderServices services = ServiceFactory.Create<OrderServices>())
+            using (IOrderServices services = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>())
             {
                 // ToList runs the query while the service is still open. Returning a lazy query
                 // would run it after disposal.

@@ -56,7 +56,7 @@ namespace App.Billing
         private async void SaveOrderResults()
         {
             MinusOrderButton.Enabled = false;
-            List<EditableOrderResult> orders = OrderData.GetSelectedRowItems<EditableOrderResult>().ToList();
+            List<EditableOrderResult> orders = OrderData.GetSelectedRowObjects<EditableOrderResult>().ToList();
             List<ToxicologyResult2> results = orders.SelectMany(o => o.Results).Cast<ToxicologyResult2>().ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
@@ -74,7 +74,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
             // The button stays disabled when no rows remain selected after the save.
-            MinusOrderButton.Enabled = OrderData.HasSelectedRows;
+            MinusOrderButton.Enabled = OrderData.HasSelection;
         }
 
         private async Task<bool> SaveOrderAsync(EditableOrderResult order)
@@ -101,7 +101,7 @@ namespace App.Billing
             {
                 using (var orderService = ProviderService.Create<OrderServices>())
                 {
-                    await Task.Run(() => orderService.SaveInternalComments(comments));
+                    await Task.Run(() => orderService.AddOrUpdateInternalComments(comments));
                 }
             }
             catch (Exception ex)

@@ -25,7 +25,7 @@ namespace App.Billing
         /// </summary>
         private async void RepositoryItemButtonEdit8_Click(object sender, EventArgs eventArgs)
         {
-            var testIds = ResultData.GetSelected<EditableResult>().Select(c => c.TestId).ToList();
+            var testIds = ResultData.GetSelectedRowObjects<EditableResult>().Select(c => c.TestId).ToList();
 
             if (testIds.Any() == false)
             {
@@ -43,7 +43,7 @@ namespace App.Billing
 
         private async void OnRealTimeFeedbackButtonClicked(object sender, EventArgs eventArgs)
         {
-            var selectedResults = ResultData.GetSelected<EditableResult>().ToList();
+            var selectedResults = ResultData.GetSelectedRowObjects<EditableResult>().ToList();
 
             if (selectedResults.Any() == false)
             {
@@ -79,7 +79,7 @@ namespace App.Billing
 
         private async void OnEditCommentsButtonClicked(object sender, EventArgs eventArgs)
         {
-            var selectedResults = ResultData.GetSelected<ToxicologyResult2>().ToList();
+            var selectedResults = ResultData.GetSelectedRowObjects<ToxicologyResult2>().ToList();
 
             if (selectedResults.Any() == false)
             {

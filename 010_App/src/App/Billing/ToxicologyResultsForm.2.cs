@@ -41,7 +41,7 @@ namespace App.Billing
                 return;
             }
 
-            using (var resultsService = ServiceFactory.Create<ResultToxicologyServices>())
+            using (var resultsService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>())
             {
                 // Results are posted per order because PostAndUpdateResult works on a whole order
                 // DTO; results whose order is no longer in OrderDataSource are skipped, not
@@ -447,7 +447,7 @@ namespace App.Billing
                     case DialogResult.No:
                         {
                             Expression<Func<ToxicologyResult2, string>> deltaTextExpression = r => r.DeltaCheckText;
-                            OperandProperty deltaTextProperty = new OperandProperty(ExpressionHelper.GetMemberName(deltaTextExpression));
+                            OperandProperty deltaTextProperty = new OperandProperty(ExpressionHelper.GetExpressionPath(deltaTextExpression));
                             // This filter keeps rows whose DeltaCheckText is empty, and
                             // include-orders is unchecked before the grid is refitted with it.
                             BinaryOperator filter = new BinaryOperator(deltaTextProperty, new OperandValue(string.Empty), BinaryOperatorType.Equal);

@@ -198,7 +198,7 @@ namespace App.Billing
         void OnCriticalDataClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Only the first cached result is edited, and only when it carries critical data.
-            ToxicologyResult2 result = ResultData.GetCachedItems<ToxicologyResult2>().FirstOrDefault();
+            ToxicologyResult2 result = ResultData.GetRows<ToxicologyResult2>().FirstOrDefault();
 
             if (result == null || !result.HasCriticalData)
             {
@@ -226,7 +226,7 @@ namespace App.Billing
         {
             // Ratios are refreshed only for results with critical data, taken from the cache when
             // the cached source is in use, otherwise from the filtered list.
-            List<ToxicologyResult2> results = (from item in (ResultData.UseCachedSource ? ResultData.GetCachedItems<ToxicologyResult2>().ToList() : filteredResults.ToList())
+            List<ToxicologyResult2> results = (from item in (ResultData.UseCachedSource ? ResultData.GetRows<ToxicologyResult2>().ToList() : filteredResults.ToList())
                                                where item.HasCriticalData
                                                select item).ToList();
             if (!results.Any())
@@ -234,7 +234,7 @@ namespace App.Billing
                 return;
             }
 
-            using (IResultToxicologyServices resultToxicologyServices = ServiceFactory.Create<ResultToxicologyServices>())
+            using (IResultToxicologyServices resultToxicologyServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>())
             {
                 MIVITIX.Core.DataTransferObjects.Settings.ResultSetting resultSettings = CreateResultSetting();
                 // Results are grouped per order so each order is mapped to a DTO once and all its

@@ -1,4 +1,5 @@
 using AutoMapper.QueryableExtensions;
+using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using LinqKit;
@@ -42,28 +43,27 @@ namespace App.Billing
             bool hasMultipleGroups = orderResultsSelected.GroupBy(r => r.ToxicologyResult.Substance.Id)
                 .Count() > 1;
 
-            ResultData.SetBarItemVisibility(uniqueOrdersCount > 0 && !isEmptyResult,
-                fourthToolbarItemName);
+            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { fourthToolbarItemName });
 
-            ResultData.SetBarItemVisibility(uniqueOrdersCount > 0 && !hasMultipleGroups, deltaCheckLabel);
+            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !hasMultipleGroups) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { deltaCheckLabel });
 
             // Unlike the other items, this one can show with nothing selected, when the live
             // source still holds results with no status.
-            ResultData.SetBarItemVisibility((!ResultData.UseCachedSource &&
+            ResultData.SetItemVisibility(((!ResultData.UseCachedSource &&
                                              filteredResults.Any(r => r.ToxicologyResult.Status == (int)ToxicologyResultStatus.None)) |
-                                            isSentResult, fifthToolbarItemName);
+                                            isSentResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { fifthToolbarItemName });
 
-            ResultData.SetBarItemVisibility(uniqueOrdersCount > 0 && !isEmptyResult, exportTitle);
+            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { exportTitle });
 
-            ResultData.SetBarItemVisibility(uniqueOrdersCount > 0 && !isEmptyResult && !isSentResult &&
-                !isValidEntry, firstToolbarItemName);
+            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult && !isSentResult &&
+                !isValidEntry) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { firstToolbarItemName });
 
             // Only the first selected result decides whether the alert item shows.
             var isGenerateExaminationResult = uniqueOrdersCount > 0 && !isEmptyResult &&
                 orderResultsSelected.First().HasCriticalData;
-            ResultData.SetBarItemVisibility(isGenerateExaminationResult
+            ResultData.SetItemVisibility(isGenerateExaminationResult
                 ? BarItemVisibility.Always
-                : BarItemVisibility.Never, alertHeader);
+                : BarItemVisibility.Never, new[] { alertHeader });
         }
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> filteredOrders)

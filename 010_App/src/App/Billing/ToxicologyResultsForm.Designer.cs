@@ -1,4 +1,5 @@
 using System;
+using MIVITIX.Core.BusinessLogic.Utils;
 using System.Linq;
 using System.Windows.Forms;
 using LinqKit;

@@ -1,4 +1,5 @@
 using DevExpress.Data;
+using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -220,7 +221,7 @@ namespace App.Billing
         {
             try
             {
-                using (var resultService = ServiceFactory.Create<ResultToxicologyServices>())
+                using (var resultService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>())
                 {
                     var wav2 = resultService.ExportOrders(workSheetIds, fileName, ABSciexParser.InstrumentCode, UserAuthenticator.CurrentUserId, Environment.MachineName);
                     // The file is created or overwritten, never appended. An exception thrown
@@ -384,7 +385,7 @@ namespace App.Billing
             // the bound grid objects alone until the post succeeds.
             var orderDto = LISMapper.Instance.Mapper.Map<EditableOrderResult, OrderResultEditableDTO>(order);
             var resultDto = LISMapper.Instance.Mapper.Map<ToxicologyResult2, ResultToxicologyEditableDTO>(result);
-            using (var resultService = ServiceFactory.Create<ResultToxicologyServices>())
+            using (var resultService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>())
             {
                 // Only an error-free response copies the service's DTOs back onto the bound
                 // objects. After a failure the local edits remain and the order keeps its modified

@@ -35,7 +35,7 @@ namespace App.Billing
             // changes.
             await this.ResultReflex(orderIDs, TestResultIDs, TestResultIDs_Influenced);
 
-            OrderData.RefreshData();
+            OrderData.RefreshGrid();
         }
 
         private async Task<IEnumerable<int>> CollectIdsAsync(IEnumerable<OrderResultEntity> Comments)
@@ -48,13 +48,13 @@ namespace App.Billing
             }
 
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397077));
-            List<ResultToxicology> ruleItems = comments.SelectMany(GetChangedRatioResults).ToList();
+            List<ResultToxicology> ruleItems = comments.SelectMany(DelegateCache.Instance.GetChangedRatioResults).ToList();
             // Union drops duplicates, so a ratio result that is also a plain result item is
             // checked only once.
-            List<ResultToxicology> changedResults = comments.SelectMany(GetResultItems)
+            List<ResultToxicology> changedResults = comments.SelectMany(DelegateCache.Instance.GetResultItems)
                 .Union<EditableResult>(ruleItems)
                 .Cast<ResultToxicology>()
-                .Where(HasAnyChange)
+                .Where(DelegateCache.Instance.HasAnyChange)
                 .ToList();
 
             // The steps run in a fixed order: confirm, validate, save comments, then reflex rules.
@@ -66,9 +66,9 @@ namespace App.Billing
             }
 
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397100));
-            List<ResultToxicology> updatedResults = comments.SelectMany(SelectResults)
+            List<ResultToxicology> updatedResults = comments.SelectMany(DelegateCache.Instance.SelectResults)
                 .Cast<ResultToxicology>()
-                .Where(IsUpdatedWithResult)
+                .Where(DelegateCache.Instance.IsUpdatedWithResult)
                 .ToList();
             // Ratio results from the rule items are added even if IsUpdatedWithResult would filter
             // them out, so they are always validated.
@@ -81,7 +81,7 @@ namespace App.Billing
             }
 
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397129));
-            List<OrderInternalCommentDTO> internalComments = comments.SelectMany(SelectInternalComments).ToList();
+            List<OrderInternalCommentDTO> internalComments = comments.SelectMany(DelegateCache.Instance.SelectInternalComments).ToList();
 
             if (!await SaveOrderCommentsAsync(internalComments))
             {
@@ -98,7 +98,7 @@ namespace App.Billing
             }
 
             // The sequence is lazy, so GetResultGroupId runs only when the caller enumerates it.
-            return comments.Select(GetResultGroupId);
+            return comments.Select(DelegateCache.Instance.GetResultGroupId);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace App.Billing
 
             // Grouping by RowHandle gives one group per grid row, even when the selection holds
             // the same row more than once.
-            var uiListRunInProgress = OrderData.GetSelectedItems<PatientOrder>().GroupBy(x => x.RowHandle).ToList();
+            var uiListRunInProgress = OrderData.GetSelectedRowObjects<PatientOrder>().GroupBy(x => x.RowHandle).ToList();
 
             var listTestWithRunCurrentCheck = new List<OrderResultEntity>();
             foreach (var row in uiListRunInProgress)
@@ -178,7 +178,7 @@ namespace App.Billing
             {
                 using (var serviceOrder = ProviderService.Create<OrderServices>())
                 {
-                    await Task.Run(() => serviceOrder.SubmitInternalComment(commentToSave));
+                    await Task.Run(() => serviceOrder.AddOrUpdateInternalComments(commentToSave));
                 }
             }
             catch (Exception ex)

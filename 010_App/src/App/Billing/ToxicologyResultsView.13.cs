@@ -32,7 +32,7 @@ namespace App.Billing
 
 		private async void OnShowHistoryClick(object sender, EventArgs e)
 		{
-			List<EditableResult> results = ResultData.GetSelectedRows<EditableResult>().ToList();
+			List<EditableResult> results = ResultData.GetSelectedRowObjects<EditableResult>().ToList();
 			if (!results.Any())
 			{
 				return;
@@ -67,7 +67,7 @@ namespace App.Billing
 
 		private async void OnDeleteResultsClick(object sender, EventArgs e)
 		{
-			List<ResultToxicology> results = ResultData.GetSelectedRows<ResultToxicology>().ToList();
+			List<ResultToxicology> results = ResultData.GetSelectedRowObjects<ResultToxicology>().ToList();
 			if (!results.Any())
 			{
 				return;
@@ -112,7 +112,7 @@ namespace App.Billing
 
 		private async void OnRefreshClick(object sender, EventArgs e)
 		{
-			if (!ResultData.GetSelectedRows<ResultToxicology>().ToList().Any())
+			if (!ResultData.GetSelectedRowObjects<ResultToxicology>().ToList().Any())
 			{
 				return;
 			}

@@ -134,7 +134,7 @@ namespace App.Billing
                                 MessageDialogs.ShowMessage(error.Item2, ReviewStage.Submitted, MessageBoxButtons.OK, caption, this);
                                 break;
                             }
-                        case ResultEntryValidationResult.ResultEntryValidationError.Critical:
+                        case ResultEntryValidationResult.ResultEntryValidationError.CriticalResult:
                         case ResultEntryValidationResult.ResultEntryValidationError.AutoVerification:
                             {
                                 break;
@@ -195,7 +195,7 @@ namespace App.Billing
                         MessageDialogs.ShowMessage(error.Item2, ReviewStage.Submitted, MessageBoxButtons.OK,
                             string.Format(ResourceStrings.GetString2(214144), entry.OrderCode, entry.RunNumber, entry.Test.Code), this);
                         return false;
-                    case ResultEntryValidationResult.ResultEntryValidationError.Critical:
+                    case ResultEntryValidationResult.ResultEntryValidationError.CriticalResult:
                         if (!CollectCriticalInfo(entry))
                         {
                             return false;

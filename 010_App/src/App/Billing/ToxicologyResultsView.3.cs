@@ -34,9 +34,9 @@ namespace App.Billing
             // listed whatever the caller passes.
             var isValid = PredicateBuilder.And<PatientOrder>(testIds, x => x.Status != OrderStatus.InProgress);
             var filter = LISMapper.Instance.Mapper.Map<Expression<Func<PatientOrder, bool>>, Expression<Func<OrderResultDTO, bool>>>(isValid);
-            using IOrderServices _orderServices = ServiceFactory.Create<OrderServices>();
+            using IOrderServices _orderServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>();
             var orders = _orderServices.GetOrderResultsFromView(filter).ProjectTo<OrderResultEntity>(LISMapper.Instance.ConfigurationProvider).ToList();
-            using IResultServices _resultsServices = ServiceFactory.Create<ResultToxicologyServices>();
+            using IResultServices _resultsServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>();
             // Only unreleased, uncancelled results count, excluding Nontest and Quality types. Run
             // numbers are de-duplicated per order, so one order gives one row per run, not one per
             // result.

@@ -8,6 +8,7 @@ using System.Linq;
 namespace App.Billing {
     internal partial class ToxicologyResultsView : ResultEntryForm3 {
         private sealed partial class MergeContext {
+            public ToxicologyResultsView Owner;
             internal List<OrderCommentGroup<int, OrderStatus, List<OrderInternalCommentDTO>>> LoadOrderComments() {
                 return OrderServices.GetOrderResultsFromView(OrderIds)
                     .ProjectTo<OrderResultEntity>(LIS.Automapper.LISMapper.Instance.ConfigurationProvider)
@@ -109,7 +110,7 @@ namespace App.Billing {
                 // true, and one entry that cannot be edited or has no matching case makes it
                 // false.
                 AllUpdated = Entries.Aggregate(true, AccumulateMatchedResult);
-                Owner.ResultData.RefreshData();
+                Owner.ResultData.RefreshGrid();
                 Owner.ResultData.EndUpdate();
             }
 

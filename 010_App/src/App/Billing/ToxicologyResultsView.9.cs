@@ -263,7 +263,7 @@ internal partial class ToxicologyResultsView : ResultEntryForm3
             // empty RunIds leaves Success true.
             Success = Enumerable.Aggregate(RunIds, true, AccumulateIdPredicate ?? (AccumulateIdPredicate = RemoveRunsForId));
             Owner.OrderData.EndUpdate();
-            Owner.OrderData.RefreshData();
+            Owner.OrderData.RefreshGrid();
         }
 
         internal bool RemoveRunsForId(bool success, int targetId)
@@ -327,7 +327,7 @@ internal partial class ToxicologyResultsView : ResultEntryForm3
             // stays true.
             Success = Enumerable.Aggregate(runs, true, AccumulatePredicate ?? (AccumulatePredicate = RemoveRun));
             Owner.OrderData.EndUpdate();
-            Owner.OrderData.RefreshData();
+            Owner.OrderData.RefreshGrid();
         }
 
         internal bool MatchesRunNumber(OrderResultEntity entity)

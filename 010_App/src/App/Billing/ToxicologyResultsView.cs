@@ -1,4 +1,5 @@
 using DevExpress.XtraEditors;
+using MIVITIX.Core.BusinessLogic.Utils;
 using LIS.Automapper;
 using LIS.Express.Controls;
 using LIS.Express.Helpers;
@@ -73,7 +74,7 @@ namespace App.Billing
                 return;
             }
 
-            using var resultToxicologyServices = ServiceFactory.Create<ResultToxicologyServices>();
+            using var resultToxicologyServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultToxicologyServices>();
 
             foreach (var group in selectedResults.GroupBy(m => m.TestId))
             {

@@ -142,7 +142,7 @@ namespace App.Billing
             // Both sort passes use the same column set in descending order. The Id column has an
             // empty caption and fits its width to the content.
             this.TestResultSearchLookUpEdit
-                .Bind<ClinicalRangeAlphaDTO, AlphaRangeForm>(clinicalRanges, "", query => query
+                .SetSource<ClinicalRangeAlphaDTO, AlphaRangeForm>(clinicalRanges, "", query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(c => c.Id, column => column.WithCaption("").FitToBestWidth().WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center))
                         .AddEditableColumn(c => c.Result)

@@ -59,7 +59,7 @@ namespace App.Billing {
                             // These calls run on a worker thread, so nothing in this loop may
                             // touch controls.
                             invoiceService.VoidInvoice(ch);
-                            invoiceService.AddComment(ch.Id, comment);
+                            invoiceService.AddInternalComment(new[] { ch.Id }, comment);
                         }
                     });
                 }
@@ -107,7 +107,7 @@ namespace App.Billing {
                 case BillingType.Client:
                     using (var transactionService = this.providerService.Create<TransactionService>()) {
                         using (var orderService = this.providerService.Create<OrderService>()) {
-                            int? orderId = await Task.Run(() => { return transactionService.GetRelatedOrderId(transaction.Id); });
+                            int? orderId = await Task.Run(() => { return transactionService.GetRelatedOrderByTransactionId(transaction.Id); });
                             // When there is no related order, the splash is closed and nothing
                             // opens.
                             if (!orderId.HasValue) {

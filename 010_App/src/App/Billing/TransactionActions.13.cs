@@ -99,7 +99,7 @@ namespace App.Billing
             {
                 // RemoveHolds runs on a worker thread so the UI stays responsive, and the service
                 // is disposed only after it completes.
-                await Task.Run(() => transactionService.RemoveHolds(transactionIds));
+                await Task.Run(() => transactionService.RemoveTransactionOnHold(transactionIds));
             }
 
             // The grid reloads only after the holds are removed, so the list shows the updated

@@ -160,11 +160,11 @@ namespace App.Billing
                 ListIds = new List<int>(),
             };
 
-            this.adjustmentLookup.BindLoader<BillTypeDTO, BillTypeEditor>(
+            this.adjustmentLookup.SetSource<BillTypeDTO, BillTypeEditor>(
                         searchParams,
-                        nameof(BillTypeDTO.BillTypeDescription),
-                        SortBillTypes)
-                .Configure<BillTypeDTO>(SortBillTypesByCodeThenName);
+                        nameof(BillTypeDTO.Description),
+                        DelegateCache.Instance.SortBillTypes)
+                .Configure<BillTypeDTO>(DelegateCache.Instance.SortBillTypesByCodeThenName);
             // The layout is refreshed after binding so the loader's columns and ordering take
             // effect before the check panel and required mark are hidden.
             this.adjustmentLookup.RefreshLayout();
@@ -182,11 +182,11 @@ namespace App.Billing
                 ListIds = new List<int>(),
             };
 
-            this.billingTypeFilter.BindLoader<PayerDTO, PayerEditorBinder>(
+            this.billingTypeFilter.SetSource<PayerDTO, PayerEditorBinder>(
                         searchParams,
                         nameof(PayerDTO.FullDescription),
-                        SortPayers)
-                .Configure<PayerDTO>(BuildPayerOrdering);
+                        DelegateCache.Instance.SortPayers)
+                .Configure<PayerDTO>(DelegateCache.Instance.BuildPayerOrdering);
             this.billingTypeFilter.RefreshLayout();
             this.billingTypeFilter.ShowCheckPanel = false;
             this.billingTypeFilter.ShowRequiredMark = false;
@@ -202,11 +202,11 @@ namespace App.Billing
                 ListIds = new List<int>(),
             };
 
-            this.amountFilter.BindLoader<ClientSummary, ClientEditForm>(
+            this.amountFilter.SetSource<ClientSummary, ClientEditForm>(
                         searchParams,
                         ResourceStrings.GetString2(17756),
-                        ApplyCodeSort)
-                .Configure<ClientSummary>(BuildCodeNameOrdering);
+                        DelegateCache.Instance.ApplyCodeSort)
+                .Configure<ClientSummary>(DelegateCache.Instance.BuildCodeNameOrdering);
             this.amountFilter.RefreshLayout();
             this.amountFilter.ShowCheckPanel = false;
             this.amountFilter.ShowRequiredMark = false;
@@ -222,8 +222,8 @@ namespace App.Billing
             this.dateFilter.BindLoader<PatientDTO, PatientModel2, PatientForm>(
                         Enumerable.Empty<int>(),
                         nameof(PatientDTO.PatientExternalFacingId),
-                        SortPatientColumns)
-                .InitializeData<PatientDTO, PatientModel2>(BuildPatientNameFilters);
+                        DelegateCache.Instance.SortPatientColumns)
+                .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.BuildPatientNameFilters);
             this.dateFilter.ToggleCustomization();
             this.dateFilter.CheckPanelVisible = false;
             this.dateFilter.WarningVisible = false;

@@ -95,8 +95,8 @@ namespace App.Billing
                 && !selection.First().Order.Equals(LIS.Properties.Resources.EmptyInvoiceFieldText)
                 && !selection.First().Order.Equals(LIS.Properties.Resources.EmptyPaymentFieldText);
 
-            Grid.Require(hasSelection & sameType & sameBillTo, new[] { ResourceStrings.GetString2(162639) });
-            Grid.Require(hasSelection, new[]
+            Grid.ApplyItemAvailability(hasSelection & sameType & sameBillTo, new[] { ResourceStrings.GetString2(162639) });
+            Grid.ApplyItemAvailability(hasSelection, new[]
             {
                 ResourceStrings.GetString2(160034),
                 ResourceStrings.GetString2(160009),
@@ -105,7 +105,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(274407),
                 ResourceStrings.GetString2(162602)
             });
-            Grid.Require(hasOrder, new[] { ResourceStrings.GetString2(216978) });
+            Grid.ApplyItemAvailability(hasOrder, new[] { ResourceStrings.GetString2(216978) });
         }
 
         private void ClearFilters(object sender, EventArgs e)

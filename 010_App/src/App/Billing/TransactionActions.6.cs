@@ -14,6 +14,13 @@ namespace App.Billing
         
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>> BillTypeActionColumnConfigurator;
+            public static Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO, string>> BillTypeCodeColumnConfigurator;
+            public static Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO, string>> BillTypeDisplayFilter;
+            public static Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Billing.PayerDTO>> PayerDetailColumnConfigurator;
+            public static Action<GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.PayerDTO, string>> PayerNameColumnConfigurator;
+            public static Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>> BillTypeDetailColumnConfigurator;
+            public static Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Billing.PayerDTO>> PayerActionColumnConfigurator;
 
             /// <summary>
             /// Payment method is the only transaction column here forced visible. Amount and

@@ -45,7 +45,7 @@ namespace App.Billing
                 if (orderId == 0)
                     return;
 
-                await orderForm.LoadOrderAsync(orderId, this, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                await orderForm.ShowOrder(this, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, orderId, true);
 
                 // The grid is reloaded only when the order form reports a change, which avoids a
                 // needless refresh after a cancelled edit.

@@ -89,11 +89,11 @@ namespace App.Billing
 
                 if (hasSingleCase)
                     transactionService.UpdateDocumentFromTransaction(
-                        drtIds: selectedCase.ToList(),
+                        documentIds: selectedCase.ToList(),
                         transactionId: selectedTransaction.First().Id);
                 else
                     transactionService.AddDocumentToTransaction(
-                    drtIds: selectedCase.ToList(),
+                    documentIds: selectedCase.ToList(),
                     transactionIds: selectedTransaction
                         .Select(arg => arg.Id)
                         .ToList());

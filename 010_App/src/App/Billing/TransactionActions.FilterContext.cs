@@ -15,6 +15,80 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<LookupPanel, IEnumerable<int>> AlternateIdSelector;
+            public static Func<CheckedComboBoxEdit, IEnumerable<BillingTransactionType>> CheckedTransactionTypesSelector;
+            public static Func<DateTimeSelector, DateTime> DateStartSelector;
+            public static Func<LookupPanel, IEnumerable<int>> IdSelector;
+            public static Func<TextEdit, string> TrimmedTextSelector;
+
+            // The search filters' value readers, as TransactionFilters reads the same editors.
+            internal string GetTrimmedText(TextEdit edit) => edit.Text.Trim();
+
+            internal DateTime GetDateOrMinimum(DateTimeSelector selector)
+            {
+                if (!selector.Value.HasValue)
+                {
+                    return LIS.Utils.DateTimes.DateTimeSqlRange.MinValue;
+                }
+                return selector.Value.Value.ToUniversalTime();
+            }
+
+            internal IEnumerable<BillingTransactionType> GetCheckedTransactionTypes(CheckedComboBoxEdit edit)
+            {
+                return ((List<object>)edit.Properties.Items.GetCheckedValues()).ConvertAll(value => (BillingTransactionType)value);
+            }
+
+            internal IEnumerable<int> GetIds(LookupPanel panel) => panel.SelectedIdsView;
+
+            internal IEnumerable<int> GetAlternateIds(LookupPanel panel) => panel.SelectedIdsView;
+
+            // The transaction grid's column captions, as TransactionFilters sets the same columns (Code,
+            // BillTo, PayerInfo, Date, Type, Amount) in its own DelegateCache.
+            internal void ConfigureTextColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(332661))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet)
+                    .WithWidth(100);
+            }
+
+            internal void ConfigureBillingTypeColumn(GridColumnBuilder2<TransactionSearchDTO, MIVITIX.Core.Shared.Enums.BillingType> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(151131))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet)
+                    .WithWidth(100);
+            }
+
+            internal void ConfigureDisplayedTextColumn(GridColumnBuilder2<TransactionSearchDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(168884))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells)
+                    .WithAllowSort(false)
+                    .WithAllowFilter(false)
+                    .WithAutoFilter(false);
+            }
+
+            internal void ConfigureDateColumn(GridColumnBuilder2<TransactionSearchDTO, DateTime> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(392900))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet)
+                    .WithWidth(150)
+                    .WithDisplayFormat(ResourceStrings.GetString2(392919))
+                    .WithSortOrder(ColumnSortOrder.Descending);
+            }
+
+            internal void ConfigureTransactionTypeColumn(GridColumnBuilder2<TransactionSearchDTO, BillingTransactionType> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(173193))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet)
+                    .WithWidth(100);
+            }
+
+            internal void ConfigureAmountColumn(GridColumnBuilder2<TransactionSearchDTO, decimal> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(170995))
+                    .WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells);
+            }
+
             /// <summary>
             /// Matches the group keyed by the Transaction type, the same key that the
             /// HasTransactionType checks leave out.
@@ -297,8 +371,8 @@ namespace App.Billing
                 EntityEditor<vwTransactions, TransactionSearchDTO> codeBound = editorWithoutStatus.BindValue<string, TextEdit>(codeExpression, codeEdit, codeText);
                 // The date range maps the start and end selectors onto transaction.Date;
                 // GetDateOrMinimum supplies the bound value from each selector.
-                EntityEditor<vwTransactions, TransactionSearchDTO> dateBound = codeBound.BindRange<DateTime, DateTimeSelector>(transaction => transaction.Date, Report.transactionGrid.StartDateSelector,
-                    Report.transactionGrid.EndDateSelector, TransactionActions.DelegateCache.DateStartSelector ?? (TransactionActions.DelegateCache.DateStartSelector = new Func<DateTimeSelector, DateTime>(TransactionActions.DelegateCache.Instance.GetDateOrMinimum)), "", "");
+                EntityEditor<vwTransactions, TransactionSearchDTO> dateBound = codeBound.BindRange<DateTime, DateTimeSelector>(transaction => transaction.Date, Report.transactionGrid.StartEditor,
+                    Report.transactionGrid.EndEditor, TransactionActions.DelegateCache.DateStartSelector ?? (TransactionActions.DelegateCache.DateStartSelector = new Func<DateTimeSelector, DateTime>(TransactionActions.DelegateCache.Instance.GetDateOrMinimum)), "", "");
                 EntityEditor<vwTransactions, TransactionSearchDTO> typeBound = dateBound.BindValues<BillingTransactionType, CheckedComboBoxEdit>(transaction => transaction.Type, Report.statusComboBox, TransactionActions.DelegateCache.CheckedTransactionTypesSelector ?? (TransactionActions.DelegateCache.CheckedTransactionTypesSelector = new Func<CheckedComboBoxEdit, IEnumerable<BillingTransactionType>>(TransactionActions.DelegateCache.Instance.GetCheckedTransactionTypes)));
                 // Bill type filtering reads BillTypeId.Value, so rows with a null BillTypeId can
                 // only match when this filter adds no condition.

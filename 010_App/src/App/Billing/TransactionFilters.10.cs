@@ -177,7 +177,7 @@ namespace App.Billing
             {
                 // Marks every listed transaction Ready. An empty list still makes the call, with
                 // no ids.
-                Service.UpdateSendingStatus(Transactions.Select(DelegateCache.Instance.GetTransactionIdB), BillingSendingStatus.Ready);
+                Service.UpdateSendingStatus(Transactions.Select(DelegateCache.Instance.GetTransactionId), BillingSendingStatus.Ready);
             }
         }
 
@@ -190,7 +190,7 @@ namespace App.Billing
             {
                 // Reverses the Ready update by setting the status to NA on the same kind of id
                 // list.
-                Service.UpdateSendingStatus(Transactions.Select(DelegateCache.Instance.GetTransactionIdC), BillingSendingStatus.NA);
+                Service.UpdateSendingStatus(Transactions.Select(DelegateCache.Instance.GetTransactionId), BillingSendingStatus.NA);
             }
         }
 

@@ -225,7 +225,7 @@ namespace App.Billing
                         // opens and the grid is left as is.
                         if (orderId != 0)
                         {
-                            await orderForm.LoadOrderAsync(orderId, this, true, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default);
+                            await orderForm.ShowOrder(this, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, orderId, true);
                             // The grid is refreshed only when the order form reports a change,
                             // which avoids a reload after a view-only visit.
                             if (orderForm.Updated)

@@ -63,7 +63,7 @@ namespace App.Billing
             {
                 IEnumerable<int> checkedIds;
                 if (singleTransaction)
-                    checkedIds = await Task.Run(() => transactionService.GetCaseIdsForTransaction(selectedTransactions.First().Id));
+                    checkedIds = await Task.Run(() => transactionService.GetTransactionCases(selectedTransactions.First().Id).Select(c => c.Id));
                 else
                     checkedIds = Enumerable.Empty<int>();
 

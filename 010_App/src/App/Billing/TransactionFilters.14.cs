@@ -22,7 +22,7 @@ namespace App.Billing
             // Guard: needs a non-empty selection, no active transactions, one shared bill-to
             // party, and at most one transaction when billing a client.
             if (!rebiller.Transactions.Any()
-                || rebiller.Transactions.Any((TransactionSearchDTO transaction) => transaction.IsActive)
+                || rebiller.Transactions.Any((TransactionSearchDTO transaction) => transaction.Active)
                 || rebiller.Transactions.Any(rebiller.IsOtherBillTo)
                 || (rebiller.Transactions.Count > 1 && rebiller.Transactions.First().BillTo == BillingType.client))
             {
@@ -31,7 +31,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401268), false, false, ParentFormState.Unlocked);
             List<int> list = new List<int>();
-            rebiller.InvoiceIds = rebiller.Transactions.Select((TransactionSearchDTO transaction) => transaction.TransactionID).ToList();
+            rebiller.InvoiceIds = rebiller.Transactions.Select((TransactionSearchDTO transaction) => transaction.Id).ToList();
             // The first transaction's bill-to stands for all, since the guard rejected any other
             // bill-to.
             switch (rebiller.Transactions.First().BillTo)

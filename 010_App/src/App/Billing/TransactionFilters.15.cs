@@ -36,7 +36,7 @@ namespace App.Billing
                 var balance = new MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing.TransactionsBalance
                 {
                     InvoiceOrderAmount = groups.FirstOrDefault(x => x.Key == BillingTransactionType.InvoiceOrder)?.Sum(x => x.Amount) ?? 0,
-                    InvoiceBalance = groups.FirstOrDefault(x => x.Key == BillingTransactionType.InvoiceOrder)?.Sum(x => x.BalanceDue) ?? 0,
+                    InvoiceBalance = groups.FirstOrDefault(x => x.Key == BillingTransactionType.InvoiceOrder)?.Sum(x => x.Balance) ?? 0,
                     RebilledAmount = groups.FirstOrDefault(x => x.Key == BillingTransactionType.InvoiceOrder)?.Where(x => x.IsRebilled).Sum(x => x.Amount) ?? 0,
                     VoidedAmount = groups.FirstOrDefault(x => x.Key == BillingTransactionType.InvoiceOrder)?.Where(x => x.IsVoided).Sum(x => x.Amount) ?? 0,
                     PaymentsAmount = groups.FirstOrDefault(x => x.Key == BillingTransactionType.Payment)?.Sum(x => x.Amount) ?? 0,

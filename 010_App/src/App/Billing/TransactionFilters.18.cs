@@ -110,7 +110,7 @@ namespace App.Billing
 						{
 							// Service lookups run on the thread pool to keep the UI responsive
 							// while the splash is shown.
-							int? orderId = await Task.Run(() => transactionService.GetRelatedOrderId(transaction));
+							int? orderId = await Task.Run(() => transactionService.GetRelatedOrderByTransactionId(transaction.Id));
 
 							// Without a related order the splash is closed here and no form opens.
 							if (!orderId.HasValue)

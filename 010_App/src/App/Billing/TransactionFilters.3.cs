@@ -121,7 +121,7 @@ namespace App.Billing {
             filter.ListIds = new List<int>();
             // The sort and grid-setup delegates are created once and kept in DelegateCache, so
             // later reloads reuse the same instances.
-            panel.Bind<BillTypeDTO, BillTypeEditor> (filter, ResourceStrings.GetString2(17694), DelegateCache.SetBillTypeSecondary ?? (DelegateCache.SetBillTypeSecondary = new Action<IDtoQuery2<BillTypeDTO>>(DelegateCache.Instance.ApplyBillTypeSort))).Configure<BillTypeDTO>(DelegateCache.SetBillTypeTertiary ?? (DelegateCache.SetBillTypeTertiary = new Action<GridConfigurator<BillTypeDTO>>(DelegateCache.Instance.SetupBillTypeLookup)));
+            panel.SetSource<BillTypeDTO, BillTypeEditor> (filter, ResourceStrings.GetString2(17694), DelegateCache.SetBillTypeSecondary ?? (DelegateCache.SetBillTypeSecondary = new Action<IDtoQuery2<BillTypeDTO>>(DelegateCache.Instance.ApplyBillTypeSort))).Configure<BillTypeDTO>(DelegateCache.SetBillTypeTertiary ?? (DelegateCache.SetBillTypeTertiary = new Action<GridConfigurator<BillTypeDTO>>(DelegateCache.Instance.SetupBillTypeLookup)));
             accountFilter.RefreshLayout();
             // These flags are set after RefreshLayout, so they apply to the freshly built layout.
             accountFilter.ShowCheckPanel = false;
@@ -135,7 +135,7 @@ namespace App.Billing {
             filter.ListIds = new List<int>();
             // Payers are bound to the panel named invoiceDateEdit, with the same delegate caching
             // as the bill types.
-            panel.Bind<PayerDTO, PayerEditorBinder> (filter, ResourceStrings.GetString2(18067), DelegateCache.SetPayerSecondary ?? (DelegateCache.SetPayerSecondary = new Action<IDtoQuery2<PayerDTO>>(DelegateCache.Instance.SortPayers))).Configure<PayerDTO>(DelegateCache.SetPayerTertiary ?? (DelegateCache.SetPayerTertiary = new Action<GridConfigurator<PayerDTO>>(DelegateCache.Instance.BuildPayerLookup)));
+            panel.SetSource<PayerDTO, PayerEditorBinder> (filter, ResourceStrings.GetString2(18067), DelegateCache.SetPayerSecondary ?? (DelegateCache.SetPayerSecondary = new Action<IDtoQuery2<PayerDTO>>(DelegateCache.Instance.SortPayers))).Configure<PayerDTO>(DelegateCache.SetPayerTertiary ?? (DelegateCache.SetPayerTertiary = new Action<GridConfigurator<PayerDTO>>(DelegateCache.Instance.BuildPayerLookup)));
             invoiceDateEdit.RefreshLayout();
             invoiceDateEdit.ShowCheckPanel = false;
             invoiceDateEdit.ShowRequiredMark = false;
@@ -147,7 +147,7 @@ namespace App.Billing {
             ClientRelation filter = new ClientRelation();
             filter.ListIds = new List<int>();
             // Clients are bound to the panel named amountFilter, with the same delegate caching.
-            panel.Bind<ClientSummary, ClientEditForm> (filter, ResourceStrings.GetString2(17756), DelegateCache.SetTransactionCaseSecondary ?? (DelegateCache.SetTransactionCaseSecondary = new Action<IDtoQuery2<ClientSummary>>(DelegateCache.Instance.SortItemsByCode))).Configure<ClientSummary>(DelegateCache.SetTransactionCaseTertiary ?? (DelegateCache.SetTransactionCaseTertiary = new Action<GridConfigurator<ClientSummary>>(DelegateCache.Instance.ApplyCodeNameFilters)));
+            panel.SetSource<ClientSummary, ClientEditForm> (filter, ResourceStrings.GetString2(17756), DelegateCache.SetTransactionCaseSecondary ?? (DelegateCache.SetTransactionCaseSecondary = new Action<IDtoQuery2<ClientSummary>>(DelegateCache.Instance.SortItemsByCode))).Configure<ClientSummary>(DelegateCache.SetTransactionCaseTertiary ?? (DelegateCache.SetTransactionCaseTertiary = new Action<GridConfigurator<ClientSummary>>(DelegateCache.Instance.ApplyCodeNameFilters)));
             amountFilter.RefreshLayout();
             amountFilter.ShowCheckPanel = false;
             amountFilter.ShowRequiredMark = false;

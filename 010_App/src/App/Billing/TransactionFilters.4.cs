@@ -48,31 +48,31 @@ namespace App.Billing
             // an empty list, and && stops before it.
             bool allBillTosInvalid = selectedListOfTransactions.All(IsBillToInvalid) && allSelectedRecordsAreRelatedToTheSameBillTo && selectedListOfTransactions.First().BillTo == BillingType.Account;
 
-            Grid.Require(true, new[] { ResourceStrings.GetString2(273794) });
-            Grid.Require(numberOfSelectedRecordsIsSingle && allStatusesMissing && !anyTagMissing, new[] { ResourceStrings.GetString2(162639) });
+            Grid.ApplyItemAvailability(true, new[] { ResourceStrings.GetString2(273794) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allStatusesMissing && !anyTagMissing, new[] { ResourceStrings.GetString2(162639) });
             // Editing is turned off as soon as any selected row is missing its tag.
             Grid.SetEditingEnabled(!anyTagMissing);
-            Grid.Require(numberOfSelectedRecordsIsSingle && allAccountsMissing, new[] { ResourceStrings.GetString2(273831) });
-            Grid.Require(numberOfSelectedRecordsIsSingle && allAccountsMissing && anyNoteMissing, new[] { ResourceStrings.GetString2(273870) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allCustomersInvalid, new[] { ResourceStrings.GetString2(273952) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allDatesMissing, new[] { ResourceStrings.GetString2(273979) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allAmountsMissing, new[] { ResourceStrings.GetString2(324078) });
-            Grid.Require(numberOfSelectedRecordsIsSingle, new[] { ResourceStrings.GetString2(274094) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty, new[] { ResourceStrings.GetString2(274182), ResourceStrings.GetString2(160034), ResourceStrings.GetString2(160009), ResourceStrings.GetString2(274221) });
-            Grid.Require(numberOfSelectedRecordsIsSingle && allInvoiceNumbersMissing && allBillTosInvalid, new[] { ResourceStrings.GetString2(332243) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allBillTosInvalid, new[] { ResourceStrings.GetString2(184164) });
-            Grid.Require(false, new[] { ResourceStrings.GetString2(332276) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allAccountsMissing, new[] { ResourceStrings.GetString2(273831) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allAccountsMissing && anyNoteMissing, new[] { ResourceStrings.GetString2(273870) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allCustomersInvalid, new[] { ResourceStrings.GetString2(273952) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allDatesMissing, new[] { ResourceStrings.GetString2(273979) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allAmountsMissing, new[] { ResourceStrings.GetString2(324078) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle, new[] { ResourceStrings.GetString2(274094) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty, new[] { ResourceStrings.GetString2(274182), ResourceStrings.GetString2(160034), ResourceStrings.GetString2(160009), ResourceStrings.GetString2(274221) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allInvoiceNumbersMissing && allBillTosInvalid, new[] { ResourceStrings.GetString2(332243) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allBillTosInvalid, new[] { ResourceStrings.GetString2(184164) });
+            Grid.ApplyItemAvailability(false, new[] { ResourceStrings.GetString2(332276) });
             // This action also needs the full, non-compact layout.
-            Grid.Require(!isCompact && numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allSelectedRecordsAreRelatedToTheSameBillTo && allDatesInvalid, new[] { ResourceStrings.GetString2(274325) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allCurrenciesInvalid, new[] { ResourceStrings.GetString2(274368) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allBillTosInvalid, new[] { ResourceStrings.GetString2(273919) });
+            Grid.ApplyItemAvailability(!isCompact && numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allSelectedRecordsAreRelatedToTheSameBillTo && allDatesInvalid, new[] { ResourceStrings.GetString2(274325) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allInvoiceNumbersMissing && allCurrenciesInvalid, new[] { ResourceStrings.GetString2(274368) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allBillTosInvalid, new[] { ResourceStrings.GetString2(273919) });
             // Applies only when every selected row shares the Payer bill-to type.
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && selectedListOfTransactions.First().BillTo == BillingType.Payer, new[] { ResourceStrings.GetString2(274407) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && selectedListOfTransactions.First().BillTo == BillingType.Payer, new[] { ResourceStrings.GetString2(274407) });
             // Applies when every selected row shares one bill-to type that is either Patient or
             // Account.
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && (selectedListOfTransactions.First().BillTo == BillingType.Patient || selectedListOfTransactions.First().BillTo == BillingType.Account), new[] { ResourceStrings.GetString2(162602) });
-            Grid.Require(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && allInvoiceNumbersMissing, new[] { ResourceStrings.GetString2(332305) });
-            Grid.Require(singleRecordHasCaseNumber, new[] { ResourceStrings.GetString2(216978) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && (selectedListOfTransactions.First().BillTo == BillingType.Patient || selectedListOfTransactions.First().BillTo == BillingType.Account), new[] { ResourceStrings.GetString2(162602) });
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allSelectedRecordsAreRelatedToTheSameBillTo && allInvoiceNumbersMissing, new[] { ResourceStrings.GetString2(332305) });
+            Grid.ApplyItemAvailability(singleRecordHasCaseNumber, new[] { ResourceStrings.GetString2(216978) });
         }
 
         /// <summary>

@@ -168,6 +168,31 @@ namespace App.Billing
 				return transaction.Id;
 			}
 
+			// The void groups the selected transactions by bill-to; each group carries the ids of its
+			// invoices (a transaction's Id, as GetTransactionId reads it) and is voided by its own service.
+			internal BillingType SelectBillingType(TransactionSearchDTO transaction) => transaction.BillTo;
+
+			internal BillingGroup<BillingType, IEnumerable<int>> ToBillingGroup(System.Linq.IGrouping<BillingType, TransactionSearchDTO> group)
+			{
+				return new BillingGroup<BillingType, IEnumerable<int>>(group.Key, System.Linq.Enumerable.Select(group, GetTransactionId));
+			}
+
+			internal bool IsPatientGroup(BillingGroup<BillingType, IEnumerable<int>> group) => group.BillTo == BillingType.Patient;
+
+			internal bool IsInsuranceGroup(BillingGroup<BillingType, IEnumerable<int>> group) => group.BillTo == BillingType.Insurance;
+
+			internal bool IsClientGroup(BillingGroup<BillingType, IEnumerable<int>> group) => group.BillTo == BillingType.Client;
+
+			internal IEnumerable<int> SelectPatientIds(BillingGroup<BillingType, IEnumerable<int>> group) => group.Ids;
+
+			internal IEnumerable<int> SelectInsuranceIds(BillingGroup<BillingType, IEnumerable<int>> group) => group.Ids;
+
+			internal IEnumerable<int> SelectClientIds(BillingGroup<BillingType, IEnumerable<int>> group) => group.Ids;
+
+			internal int SelectDocumentId(TransactionDocumentDTO document) => document.Id;
+
+			internal int SelectCaseId(TransactionCaseDTO transactionCase) => transactionCase.Id;
+
 			internal void ApplyBillTypeSort(IDtoQuery2<BillTypeDTO> query)
 			{
 				// Code is the primary sort key and Name breaks ties. Both are descending. Each

@@ -154,7 +154,7 @@ namespace App.Billing
         EntityEditor<vwTransactions, TransactionSearchDTO> anonSearchFilterClause = anonNormalGridDataBinder.BindValue<string, TextEdit>(x, y, getEditorValue);
         // Each selector delegate is created once and stored in a static field on DelegateCache, so
         // later builds reuse the same instance instead of allocating a new one.
-        EntityEditor<vwTransactions, TransactionSearchDTO> binder = anonSearchFilterClause.BindRange<DateTime, DateTimeSelector>(transaction => transaction.Date, this.Owner.dateFilter.FromSelector, this.Owner.dateFilter.ToSelector, DelegateCache.DateValueSelector ?? (DelegateCache.DateValueSelector = new Func<DateTimeSelector, DateTime>(DelegateCache.Instance.ToUniversalDate)), "", "");
+        EntityEditor<vwTransactions, TransactionSearchDTO> binder = anonSearchFilterClause.BindRange<DateTime, DateTimeSelector>(transaction => transaction.Date, this.Owner.dateFilter.StartEditor, this.Owner.dateFilter.EndEditor, DelegateCache.DateValueSelector ?? (DelegateCache.DateValueSelector = new Func<DateTimeSelector, DateTime>(DelegateCache.Instance.ToUniversalDate)), "", "");
         EntityEditor<vwTransactions, TransactionSearchDTO> anonMultiRadioButtonFilterClause = binder.BindValues<BillingTransactionType, CheckedComboBoxEdit>(transaction => transaction.Type, this.Owner.billingTypeCombo, DelegateCache.CheckedComboTransactionTypes ?? (DelegateCache.CheckedComboTransactionTypes = new Func<CheckedComboBoxEdit, IEnumerable<BillingTransactionType>>(DelegateCache.Instance.GetTransactionTypes)));
         // Value is read without a null check, so the account filter assumes BillTypeId is present
         // on the rows it matches.

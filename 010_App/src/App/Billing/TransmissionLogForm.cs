@@ -1,4 +1,5 @@
 using DevExpress.XtraBars;
+using MIVITIX.Core.BusinessLogic.Utils;
 using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.BarItems;
 using LIS.Express.Core.GridEntity2.Enum;
@@ -62,9 +63,9 @@ namespace App.Billing
             LoadGrid<vwTransmissions, TransmissionlogDTO>(
                 source => source,
                 editor =>
-                    editor.BindRange(x => x.CreationDate, CreationDateRange.From, CreationDateRange.To,
+                    editor.BindRange(x => x.CreationDate, CreationDateRange.StartEditor, CreationDateRange.EndEditor,
                                      selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue, "", "")
-                          .BindRange(x => x.LastSendAttemptDate.Value, LastSendDateRange.From, LastSendDateRange.To,
+                          .BindRange(x => x.LastSendAttemptDate.Value, LastSendDateRange.StartEditor, LastSendDateRange.EndEditor,
                                      selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue, "", "")
                           .AddPredicate(GetClientFilterExpression)
                           .SetShowStatus(false)
@@ -113,7 +114,7 @@ namespace App.Billing
                                             .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
                                       null, null, null, false, Priority2.None, null, false)
                                   .ConfigureColumn(x => x.Status,
-                                      columnStatus => columnStatus.WithCaption(LabelConstants.Status)
+                                      columnStatus => columnStatus.WithCaption(Resources.Status)
                                             .WithWidth(100)
                                             .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells)
                                             .WithAllowFilter(false),

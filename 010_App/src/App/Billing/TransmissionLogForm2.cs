@@ -219,7 +219,7 @@ namespace App.Billing
             relation.ListIds = new List<int>();
 
             this.SearchBox
-                .Bind<ClientSummary, ClientEditForm>(
+                .SetSource<ClientSummary, ClientEditForm>(
                     (IDtoRepository<ClientSummary>)relation,
                     ResourceStrings.GetString2(17756),
                     query => query
@@ -868,7 +868,7 @@ namespace App.Billing
                     t => t.Scope,
                     column => column.WithCaption(ResourceStrings.GetString2(394016)).WithWidth(120).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
                     null,
-                    scope => MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(scope, true),
+                    scope => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(scope, true),
                     null,
                     false,
                     Priority2.None,
@@ -918,7 +918,7 @@ namespace App.Billing
                     t => t.Status,
                     column => column.WithCaption(ResourceStrings.GetString2(394071)).WithWidth(100).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowFilter(false),
                     null,
-                    status => MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(status, true),
+                    status => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true),
                     null,
                     false,
                     Priority2.None,

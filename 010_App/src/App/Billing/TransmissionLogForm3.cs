@@ -66,9 +66,9 @@ namespace App.Billing
             // and the columns below convert them back with ToLocalTime for display. An unset bound
             // falls back to DateTimeSqlRange.MinValue.
             LoadGrid<vwTransmissions, TransmissionlogDTO>(query => query, editor => editor
-                    .BindRange(d => d.CreationDate, CreationDateRange.From, CreationDateRange.To,
+                    .BindRange(d => d.CreationDate, CreationDateRange.StartEditor, CreationDateRange.EndEditor,
                         selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue, "", "")
-                    .BindRange(d => d.LastSendAttemptDate.Value, LastSendDateRange.From, LastSendDateRange.To,
+                    .BindRange(d => d.LastSendAttemptDate.Value, LastSendDateRange.StartEditor, LastSendDateRange.EndEditor,
                         selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue, "", "")
                     .AddPredicate(GetClientFilterExpression)
                     .SetShowStatus(false)
@@ -80,7 +80,7 @@ namespace App.Billing
 
                         .ConfigureColumn(d => d.Scope,
                             column => column.WithCaption("Ambito").WithWidth(120).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
-                            null, scope => EnumExtensions.ValueToString(scope, true), null, false, Priority2.None, null, false)
+                            null, scope => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(scope, true), null, false, Priority2.None, null, false)
 
                         .ConfigureColumn(d => d.DestinationValue,
                             column => column.WithCaption("Destinazione").WithAllowSort(false).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.Fill),
@@ -100,7 +100,7 @@ namespace App.Billing
 
                         .ConfigureColumn(d => d.Status,
                             column => column.WithCaption("Stato").WithWidth(100).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowFilter(false),
-                            null, status => EnumExtensions.ValueToString(status, true), null, false, Priority2.None, null, false)
+                            null, status => global::MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true), null, false, Priority2.None, null, false)
 
                         .ConfigureColumn(d => d.ExtendedStatus,
                             column => column.WithCaption("Stato esteso").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.ColumnHeader),
@@ -282,7 +282,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // Only the first selected Id is opened, so selecting several orders still edits
                 // one; an empty list makes First throw.
-                await orderForm.LoadOrderAsync(ids.First(), sender as Form, true, OrderEditSource.Default);
+                await orderForm.ShowOrder(sender as Form, OrderEditSource.Default, ids.First(), true);
             }
         }
 

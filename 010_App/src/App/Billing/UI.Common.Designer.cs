@@ -15,6 +15,7 @@ namespace App.Billing
         protected DevExpress.XtraEditors.PanelControl statusPanel;
         protected DevExpress.XtraEditors.PanelControl rightPanel;
 		protected DevExpress.XtraEditors.PanelControl toolbarPanel;
+		protected DevExpress.XtraEditors.PanelControl bottomPaddingPanel;
 
 
 		protected LIS.Express.Controls.ExpressStatusSwitcher statusSwitcher;
@@ -36,6 +37,7 @@ namespace App.Billing
 			this.statusSwitcher = new LIS.Express.Controls.ExpressStatusSwitcher();
 			this.commandBar = new EditorState2();
             this.gridPanel = new DevExpress.XtraEditors.PanelControl();
+            this.bottomPaddingPanel = new DevExpress.XtraEditors.PanelControl();
             this.reportGrid = new BillingSummaryPanel();
 			((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
@@ -174,7 +176,11 @@ namespace App.Billing
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1052, 588);
+			// The 4 px strip under the grid; the subclasses' designers colour it.
+			this.bottomPaddingPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.bottomPaddingPanel.Size = new System.Drawing.Size(1052, 4);
 			this.Controls.Add(this.gridPanel);
+			this.Controls.Add(this.bottomPaddingPanel);
 			this.Controls.Add(this.topPanel);
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.MaximumSize = new System.Drawing.Size(1500, 10000);

@@ -486,7 +486,7 @@ namespace App.Billing {
 					case Keys.F7:
 						// F7 flips the active/inactive switch. Pressing it twice returns to the
 						// starting state.
-						this.statusSwitcher.Status = this.statusSwitcher.Status == EntityStatus.Active ? EntityStatus.Innactive : EntityStatus.Active;
+						this.statusSwitcher.Status = this.statusSwitcher.Status == EntityStatus.Active ? EntityStatus.Inactive : EntityStatus.Active;
 						break;
 					default: e.SuppressKeyPress = false; break;
 				}

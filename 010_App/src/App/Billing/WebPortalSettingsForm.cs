@@ -52,7 +52,7 @@ internal partial class WebPortalSettingsForm : ScannerForm
             ListIds = new List<int>()
         };
 
-        lstResults.SetDataSource<TestItem, TestDetailsForm>(query, "WebPortalResults",
+        lstResults.SetSource<TestItem, TestDetailsForm>(query, "WebPortalResults",
                 q => q.SortBy(c => c.AddEditableColumn(i => i.Code).AddEditableColumn(i => i.Name).AddEditableColumn(i => i.Type), ColumnSortOrder.Descending)
                       .ThenSortBy(c => c.AddEditableColumn(i => i.Code).AddEditableColumn(i => i.Name).AddEditableColumn(i => i.Type), ColumnSortOrder.Descending))
             .Configure<TestItem>(f => f.AddColumn(i => i.Code).AddColumn(i => i.Name));

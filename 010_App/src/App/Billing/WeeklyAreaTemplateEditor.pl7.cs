@@ -10,6 +10,19 @@ namespace App.Billing
     {
         private sealed partial class Callbacks
         {
+            public static Action<GridColumnConfigurator<AdjustmentCodeGlassDTO>> AdjustmentCodeDisabler;
+            public static Action<GridColumnConfigurator<AdjustmentCodeGlassDTO>> AdjustmentCodeEnabler;
+            public static Action<GridColumnConfigurator<AdjustmentGroupCodeGlassDTO>> GroupCodeDisabler;
+            public static Action<GridColumnConfigurator<AdjustmentGroupCodeGlassDTO>> GroupCodeEnabler;
+            public static Action<GridColumnBuilder2<AdjustmentGroupCodeGlassDTO, string>> GroupCodeNameResetter;
+            public static Action<GridColumnBuilder2<AdjustmentGroupCodeGlassDTO, string>> GroupCodeNameSetter;
+            public static Action<GridColumnConfigurator<RemarkCodeGlassDTO>> RemarkCodeDisabler;
+            public static Action<GridColumnConfigurator<RemarkCodeGlassDTO>> RemarkCodeEnabler;
+            public static Action<GridColumnBuilder2<RemarkCodeGlassDTO, string>> RemarkCodeLabelSetter;
+            public static Action<GridColumnBuilder2<RemarkCodeGlassDTO, string>> RemarkCodeNameResetter;
+            public static Action<GridColumnBuilder2<RemarkCodeGlassDTO, string>> RemarkCodeNameSetter;
+            public static Action<GridColumnBuilder2<RemarkCodeGlassDTO, string>> RemarkCodeTextResetter;
+            public static Action<GridColumnBuilder2<RemarkCodeGlassDTO, string>> RemarkCodeTextSetter;
             #region Evaluators for Adjustment Codes
             /// <summary>
             /// The first descending key is built from Code and Description, and the second key adds

@@ -25,9 +25,9 @@ namespace App.Billing
             clinicalInfoCombo.Enabled = enabled;
             priorityCombo.Enabled = enabled;
             physicianSelection.Enabled = enabled;
-            firstTimestamp.IsEditable = enabled;
-            collectionDateValue.IsEditable = enabled;
-            orderDateValue.IsEditable = enabled;
+            firstTimestamp.EditEnabled = enabled;
+            collectionDateValue.EditEnabled = enabled;
+            orderDateValue.EditEnabled = enabled;
             orderModel.Enabled = enabled;
             orderPanel.Enabled = enabled;
         }
@@ -233,11 +233,11 @@ namespace App.Billing
 
             priorityCombo.EditValue = OrderPriority.Routine;
             clinicalInfoCombo.EditValue = ClinicalInfo.None;
-            collectionDateValue.SetDefault(null);
-            firstTimestamp.SetDefault(null);
+            collectionDateValue.SetValue(null);
+            firstTimestamp.SetValue(null);
             // The order date defaults to the current local time, while the collection and first
             // timestamps start empty.
-            orderDateValue.SetDefault(System.DateTime.Now);
+            orderDateValue.SetValue(System.DateTime.Now);
             physicianSelection.Reset();
             orderPanel.SetDefault();
             orderModel.SetDefault();

@@ -56,7 +56,7 @@ internal partial class BillingOrderExporter : GridForm {
     if (!orders.Any())
       return;
 
-    var orderIds = orders.Select(x => x.OrderId).ToList();
+    var orderIds = orders.Select(x => x.Id).ToList();
 
     SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false,
       false, ParentFormState.Unlocked);
@@ -75,7 +75,7 @@ internal partial class BillingOrderExporter : GridForm {
     if (!orders.Any())
       return;
 
-    context.orderIds = orders.Select(x => x.OrderId).ToList();
+    context.orderIds = orders.Select(x => x.Id).ToList();
 
     // This splash is owned by this form, while the other actions attach theirs to the grid's host
     // form.

@@ -89,7 +89,7 @@ namespace App.Billing
                 return;
 
             var items = pendingTransaction.Select(x => x.Id).ToList();
-            var onHoldItems = pendingTransaction.Where(x => x.IsOnHold).Select(x => x.Id).ToList();
+            var onHoldItems = pendingTransaction.Where(x => x.OnHold).Select(x => x.Id).ToList();
 
             // When nothing selected is on hold, every selected id gets remark codes directly with
             // no prompt.

@@ -2460,5 +2460,35 @@ namespace LIS.Properties {
                 return ResourceManager.GetString("yes", resourceCulture);
             }
         }
+        
+        public static string Companie_ClientLicense {
+            get {
+                return ResourceManager.GetString("Companie_ClientLicense", resourceCulture);
+            }
+        }
+        
+        public static string CptCodes {
+            get {
+                return ResourceManager.GetString("CptCodes", resourceCulture);
+            }
+        }
+        
+        public static string PulledOrder2 {
+            get {
+                return ResourceManager.GetString("PulledOrder2", resourceCulture);
+            }
+        }
+        
+        public static string RetrievingOrderDetails {
+            get {
+                return ResourceManager.GetString("RetrievingOrderDetails", resourceCulture);
+            }
+        }
+        
+        public static string License {
+            get {
+                return ResourceManager.GetString("License", resourceCulture);
+            }
+        }
     }
 }

@@ -13,5 +13,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees
     {
         public int OrderId { get; set; }
         public AdditionalFeeBasicDTO AditionalFee { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string FeeName { get; set; }
     }
 }

@@ -46,5 +46,14 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.AdditionalFees
                 CptCodes.Add(new M2MAditionalFeeCptCodeDTO(c));
             }
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public decimal Cost { get; set; }
+        public bool IsBillable { get; set; }
+        public bool IsNew { get; set; }
+        public int PayerID { get; set; }
+        public int ResponsiblePartyID { get; set; }
+        public int TestCatalogID { get; set; }
+        public int TestID { get; set; }
     }
 }

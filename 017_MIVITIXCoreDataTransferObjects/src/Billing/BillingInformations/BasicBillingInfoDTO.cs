@@ -70,5 +70,10 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
         {
             return BillType.Name + " (" + Payer.Name + ")";
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int Id { get; set; }
+        public bool IsOriginal { get; set; }
+        public bool NotLocked { get; set; }
     }
 }

@@ -15,5 +15,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
         public string BillType { get; set; }
         public int? PayerId { get; set; }
         public string Payer { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int RequisitionId { get; set; }
     }
 }

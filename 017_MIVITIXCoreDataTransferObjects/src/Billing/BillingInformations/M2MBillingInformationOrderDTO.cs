@@ -34,5 +34,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
             return m2M2 != null && m2M2.BillingInformationId == BillingInformationId 
                    && m2M2.OrderId == OrderId;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string PatientBillingInformation { get; set; }
     }
 }

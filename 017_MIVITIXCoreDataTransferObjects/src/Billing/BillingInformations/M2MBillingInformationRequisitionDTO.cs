@@ -34,5 +34,9 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.BillingInformations
         }
 
         #endregion Overrides of Object
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string Billing { get; set; }
+        public string PatientBillingInformation { get; set; }
     }
 }

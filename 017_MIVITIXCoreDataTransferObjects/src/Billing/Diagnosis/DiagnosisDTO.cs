@@ -63,5 +63,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Diagnosis
             }).ToList();
             Patients = billingDiagnosis.Patients?.Select(d => d.PatientId);
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int DiagnosisId { get; set; }
     }
 }

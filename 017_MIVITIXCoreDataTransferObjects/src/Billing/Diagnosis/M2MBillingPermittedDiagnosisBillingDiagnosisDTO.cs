@@ -19,5 +19,9 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Diagnosis
 
             return false;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int CptCodeDiagnosisId { get; set; }
+        public bool IsPrimaryDiagnosis { get; set; }
     }
 }

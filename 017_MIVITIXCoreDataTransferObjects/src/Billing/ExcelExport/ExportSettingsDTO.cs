@@ -55,5 +55,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.ExcelExport
         }
 
         #endregion
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int PricelistId { get; set; }
     }
 }

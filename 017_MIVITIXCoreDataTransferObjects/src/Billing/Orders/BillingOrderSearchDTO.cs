@@ -125,5 +125,14 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Orders
         public bool PatientResponsability { get; set; }
         public string PatientCode { get; set; }
         public EligibilityProcessingStatus? EligibilityCheckStatus { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int BillingTypeId { get; set; }
+        public int DeletedCase { get; set; }
+        public int InvoiceChargeId { get; set; }
+        public bool IsHoldResultEnabled { get; set; }
+        public bool IsStatusBilled { get; set; }
+        public bool IsStatusCancel { get; set; }
+        public bool IsStatusComplete { get; set; }
     }
 }

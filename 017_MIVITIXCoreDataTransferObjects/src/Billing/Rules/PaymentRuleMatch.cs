@@ -17,5 +17,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Rules
         public PaymentInsuranceDTO Payment { get; set; }
         public bool TransactionOnHold { get; set; }
         public List<int> CaseIds { get; set; } = new List<int>();
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string PaymentInsuranceRepresentation { get; set; }
     }
 }

@@ -94,5 +94,19 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions
             var transactionSearch = obj as TransactionSearchDTO;
             return transactionSearch != null && transactionSearch.Id == this.Id;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string BillNumber { get; set; }
+        public short BillingStatus { get; set; }
+        public DateTime? DischargeDateTime { get; set; }
+        public string Guid { get; set; }
+        public int InvoiceId { get; set; }
+        public bool IsClaimed { get; set; }
+        public bool IsRebilled { get; set; }
+        public bool IsVoided { get; set; }
+        public MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType OriginalTransactionType { get; set; }
+        public int Remnant { get; set; }
+        public int WipTransactionID { get; set; }
+        public int WipTransactionTypeID { get; set; }
     }
 }

@@ -29,5 +29,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions
         public decimal? Balance { get; set; }
 
         public PaymentMethod? PaymentMethod { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int State { get; set; }
     }
 }

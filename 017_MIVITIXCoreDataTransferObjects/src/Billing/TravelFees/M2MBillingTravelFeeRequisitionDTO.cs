@@ -32,5 +32,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.TravelFees
             var m2mBillingTravelFee = obj as M2MBillingTravelFeeRequisitionDTO;
             return (m2mBillingTravelFee != null) && m2mBillingTravelFee.TravelFeeId == this.TravelFeeId;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int TravelFeeVisitId { get; set; }
     }
 }

@@ -30,5 +30,20 @@ namespace MIVITIX.Core.DataTransferObjects.Common.Comments {
         }
 
         #endregion Constructors
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string Color { get; set; }
+        public DateTime? CreateDate { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreationDate { get; set; }
+        public int InternalCommentTypeId { get; set; }
+        public bool IsPrintOnMainBarcodeLabel { get; set; }
+        public bool IsPrintOnSubSampleBarcodeLabel { get; set; }
+        public bool IsRead { get; set; }
+        public string ModifiedBy { get; set; }
+        public DateTime? ModifyDate { get; set; }
+        public int OrderId { get; set; }
+        public int RequisitionInternalCommentId { get; set; }
+        public string UserComment { get; set; }
     }
 }

@@ -11,4 +11,7 @@ public class M2MOrderMedicationDTO : LISDTO
     public M2MOrderMedicationDTO()
     {
     }
+
+    // Read by the desktop screens (010); nothing in this model fills them yet.
+    public string FullMedicationName { get; set; }
 }

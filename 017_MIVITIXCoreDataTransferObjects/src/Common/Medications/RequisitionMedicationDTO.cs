@@ -38,4 +38,27 @@ public class RequisitionMedicationDTO : LISDTO
             ConfirmatoryTestIds = e.Medication.ConfirmatoryTests.Select(x => x.Id).ToList();
         }
     }
+
+    // Read by the desktop screens (010); nothing in this model fills them yet.
+    public DateTime? CollectedAt { get; set; }
+    public string Dilution { get; set; }
+    public string Instructions { get; set; }
+    public string MedFromAnswer { get; set; }
+    public string Medication { get; set; }
+    public string Note { get; set; }
+    public string NoteInResult { get; set; }
+    public int PerformingLabId { get; set; }
+    public bool PrintMedicationInvoiceLabel { get; set; }
+    public bool PrintMedicationPatientLabel { get; set; }
+    public int Quantity { get; set; }
+    public int RequisitionMedicationId { get; set; }
+    public int RequisitionTestId { get; set; }
+    public int RequisitionTestOrderId { get; set; }
+    public string ResultDesc { get; set; }
+    public int ResultId { get; set; }
+    public string ResultNote { get; set; }
+    public string Site { get; set; }
+    public int SiteTypeId { get; set; }
+    public int TestId { get; set; }
+    public string TestOrderPt { get; set; }
 }

@@ -10,4 +10,5 @@ public class EmployeeDto : LISDTO
     public string FirstName { get; set; }
     public string LastName { get; set; }
     public string Username { get; set; }
+    public string FullName => FirstName + " " + LastName;
 }

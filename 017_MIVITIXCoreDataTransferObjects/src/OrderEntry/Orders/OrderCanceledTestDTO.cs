@@ -11,5 +11,11 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
         /// null part becomes empty text.
         /// </summary>
         public string TestNameFormatted => TestCode + " - " + TestShortName;
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int CaseOrderId { get; set; }
+        public string InvoiceOrderKeys { get; set; }
+        public int OrderNumber { get; set; }
+        public int ProfileOrderTestUniqueId { get; set; }
     }
 }

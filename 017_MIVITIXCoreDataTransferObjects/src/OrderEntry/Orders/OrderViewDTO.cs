@@ -73,5 +73,16 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
         public string Employees { get; set; }
         public string OrderPhysicians { get; set; }
         public EligibilityProcessingStatus? EligibilityCheckStatus { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public DateTime? FinalizedDate { get; set; }
+        public bool InComplete { get; set; }
+        public bool IsInvoiceBillingType { get; set; }
+        public int NationalHealthFund { get; set; }
+        public int OderedAmount { get; set; }
+        public string Path { get; set; }
+        public string PaymentType { get; set; }
+        public string Type { get; set; }
+        public bool WasPackageLabelsPrinted { get; set; }
     }
 }

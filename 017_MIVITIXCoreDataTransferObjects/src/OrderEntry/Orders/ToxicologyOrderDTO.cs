@@ -78,5 +78,14 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Orders
         /// </summary>
         public string Medications { get; set; }
         public string PatientMedications { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int DischargeAmount { get; set; }
+        public DateTime? DischargeDateTime { get; set; }
+        public DateTime? ExpireDate { get; set; }
+        public string HL7ExportLog { get; set; }
+        public string Identifier { get; set; }
+        public bool IsPatientRequestHold { get; set; }
+        public string PatientLegalHold { get; set; }
     }
 }

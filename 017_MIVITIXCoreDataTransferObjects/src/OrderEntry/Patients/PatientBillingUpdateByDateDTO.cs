@@ -25,5 +25,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
         public int Total { get; set; }
 
         public string InsuranceName { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public decimal TotalDays { get; set; }
     }
 }

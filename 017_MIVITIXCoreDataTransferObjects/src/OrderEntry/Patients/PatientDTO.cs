@@ -353,5 +353,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
             this.Medications = p.Medications?.Select(x => x.Id);
         }
         #endregion Constructors
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int PatientExternalFacingId { get; set; }
     }
 }

@@ -71,5 +71,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
         }
 
         public RequisitionStatus Status { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public bool IsRequisition { get; set; }
     }
 }

@@ -192,5 +192,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions
         public EligibilityProcessingStatus? EligibilityCheckStatus { get; set; }
 
         #endregion Eligibility Status
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int AccessionNumber { get; set; }
     }
 }

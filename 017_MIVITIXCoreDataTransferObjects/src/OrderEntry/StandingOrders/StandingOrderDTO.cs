@@ -257,5 +257,8 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders
         /// Gets or sets CountryId.
         /// </summary>
         public int? PatientCountryId { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string Edit { get; set; }
     }
 }

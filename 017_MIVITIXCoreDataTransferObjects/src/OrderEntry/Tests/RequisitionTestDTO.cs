@@ -122,5 +122,7 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests
         public bool TestActive { get; set; }
         public bool HasAOEs { get; set; }
 
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int? OrderTestID { get; set; }
     }
 }

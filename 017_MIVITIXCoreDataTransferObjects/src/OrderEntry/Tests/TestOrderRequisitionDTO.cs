@@ -28,5 +28,11 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Tests
         public bool HasABN { get; set; }
         public int? ReferenceLabId { get; set; }
         public bool HasAOEs { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int PrimaryViewModelId { get; set; }
+        public int ProcessSpecimensIndex { get; set; }
+        public string Test { get; set; }
+        public int TestId { get; set; }
     }
 }

@@ -14,5 +14,8 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCLots
         public bool IsExpected { get; set; }
 
         public string ReferenceRange { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string ValueType { get; set; }
     }
 }

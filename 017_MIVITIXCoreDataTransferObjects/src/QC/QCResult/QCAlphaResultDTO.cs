@@ -92,5 +92,8 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
                 return alpha?.Flag?.ToString() ?? string.Empty;
             }
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int ControlLevelRangeId { get; set; }
     }
 }

@@ -17,5 +17,11 @@ namespace MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges
         public string Test { get; set; }
         public string ReportComment { get; set; }
         public string TestCode { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public bool IsNegative { get; set; }
+        public bool IsNormalRange { get; set; }
+        public bool IsPositive { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -17,5 +17,8 @@ namespace MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges
         /// When set, this range is left out of reports.
         /// </summary>
         public bool ExcludeFromReports { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string ClinicalRangeGroup { get; set; }
     }
 }

@@ -73,6 +73,12 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Inquiry
         public Boolean MarkedForReRun { get; set; }
 
         public string ReleasedDateFormatted { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int IdAntimicrobialResult { get; set; }
+        public bool IsReleased { get; set; }
+        public bool IsReviewed { get; set; }
+        public int OrderEntryDetailId { get; set; }
     }
 
     public class OrderResultDTO : LISDTO
@@ -153,6 +159,14 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Inquiry
         public Boolean MarkedForReRun { get; set; }
 
         public string ReleasedDateFormatted { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int IdAntibioticResult { get; set; }
+        public int IdApprovedResult { get; set; }
+        public int IdFinalResult { get; set; }
+        public int IdOrderResult { get; set; }
+        public bool IsReportable { get; set; }
+        public int OrderTestResultId { get; set; }
     }
     public class OrderResultStatusDTO : LISDTO
     {

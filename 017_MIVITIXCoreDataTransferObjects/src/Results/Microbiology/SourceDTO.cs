@@ -20,5 +20,7 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Microbiology
         public string Comments { get; set; }
         public List<int> Tests { get; set; }
 
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string ResultSourceKey { get; set; }
     }
 }

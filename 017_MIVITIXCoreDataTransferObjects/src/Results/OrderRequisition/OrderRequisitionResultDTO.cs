@@ -68,5 +68,10 @@ namespace MIVITIX.Core.DataTransferObjects.Results.OrderRequisition
         /// </summary>
         /// <value>The level.</value>
         public int Level { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public bool HasInvoice { get; set; }
+        public string IdMasterFile { get; set; }
+        public bool IsVerified { get; set; }
     }
 }

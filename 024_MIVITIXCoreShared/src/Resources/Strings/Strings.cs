@@ -30,5 +30,25 @@ namespace MIVITIX.Core.Shared.Resources.Strings
         public static string NewRequisition => ResourceManager.GetString("NewRequisition", Culture);
 
         public static string RequisitionHistoryData => ResourceManager.GetString("RequisitionHistoryData", Culture);
+
+        public static string ViewAntibioticCOMmments => ResourceManager.GetString("ViewAntibioticCOMmments", Culture);
+
+        public static string FilterByThisCulture => ResourceManager.GetString("FilterByThisCulture", Culture);
+
+        public static string RemoveCurrentCultureFilter => ResourceManager.GetString("RemoveCurrentCultureFilter", Culture);
+
+        public static string ApprovedDate => ResourceManager.GetString("ApprovedDate", Culture);
+
+        public static string Type => ResourceManager.GetString("Type", Culture);
+
+        public static string Dossage => ResourceManager.GetString("Dossage", Culture);
+
+        /// <summary>Captions of the wait form.</summary>
+        public static class WaitForm
+        {
+            public static string PROCESSING => ResourceManager.GetString("WaitForm.PROCESSING", Culture);
+
+            public static string CALCULATING => ResourceManager.GetString("WaitForm.CALCULATING", Culture);
+        }
     }
 }

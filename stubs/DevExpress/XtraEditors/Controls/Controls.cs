@@ -93,6 +93,15 @@ namespace DevExpress.XtraEditors.Controls
     }
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
+    /// <summary>A value being parsed (RepositoryItem.ParseEditValue): a handler sets Value and Handled.</summary>
+    public class ConvertEditValueEventArgs : EventArgs
+    {
+        public ConvertEditValueEventArgs(object value) { Value = value; }
+        public object Value { get; set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
+
     public class ChangingEventArgs : CancelEventArgs
     {
         public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
@@ -174,6 +183,7 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem(object value) { Value = value; }
         public CheckedListBoxItem(object value, bool isChecked) : this(value) { CheckState = isChecked ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked; }
         public CheckedListBoxItem(object value, string description) : this(value) { Description = description; }
+        public CheckedListBoxItem(object value, string description, bool isChecked) : this(value, isChecked) { Description = description; }
         public CheckedListBoxItem(object value, string description, System.Windows.Forms.CheckState state) : this(value, description) { CheckState = state; }
         public CheckedListBoxItem(object value, string description, System.Windows.Forms.CheckState state, bool enabled) : this(value, description, state) { Enabled = enabled; }
         public object Value { get; set; }
@@ -186,7 +196,8 @@ namespace DevExpress.XtraEditors.Controls
     public class CheckedListBoxItemCollection : BindingList<CheckedListBoxItem>
     {
         private int updates;
-        public void Add(object value) => base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+        /// <summary>Adds the item (or an item holding the value) and gives its index.</summary>
+        public int Add(object value) { base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); return Count - 1; }
         public void Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
         public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
         public void AddRange(CheckedListBoxItem[] items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }

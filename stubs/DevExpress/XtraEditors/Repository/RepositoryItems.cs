@@ -64,8 +64,16 @@ namespace DevExpress.XtraEditors.Repository
             return e.DisplayText;
         }
 
-        /// <summary>Turns typed text back into a value.</summary>
-        public virtual object ParseEditValue(object value) => value;
+        /// <summary>Turns typed text back into a value: ParseEditValue's handlers first; when none marks it handled,
+        /// the editor's own parsing (ParseValueCore).</summary>
+        public object ParseValue(object value)
+        {
+            var e = new ConvertEditValueEventArgs(value);
+            ParseEditValue?.Invoke(this, e);
+            return e.Handled ? e.Value : ParseValueCore(e.Value);
+        }
+        protected virtual object ParseValueCore(object value) => value;
+        public event ConvertEditValueEventHandler ParseEditValue;
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -92,7 +100,7 @@ namespace DevExpress.XtraEditors.Repository
             return base.GetDisplayText(value);
         }
 
-        public override object ParseEditValue(object value)
+        protected override object ParseValueCore(object value)
         {
             if (value is string text && Mask.MaskType == MaskType.Numeric)
                 return decimal.TryParse(text, out var number) ? (object)number : null;

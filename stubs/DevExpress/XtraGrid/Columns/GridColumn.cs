@@ -119,7 +119,20 @@ namespace DevExpress.XtraGrid.Columns
         public bool Group() { GroupIndex = 0; return true; }
         public void UnGroup() => GroupIndex = -1;
         public ColumnSortMode SortMode { get; set; }
-        public int SortIndex => View?.SortInfo.IndexOf(this) ?? -1;
+        /// <summary>The column's place in its view's sort order (-1: not sorted). Set before the column joins a view,
+        /// the place is taken when it joins.</summary>
+        public int SortIndex
+        {
+            get => View?.SortInfo.IndexOf(this) ?? (sortOrder == ColumnSortOrder.None ? -1 : pendingSortIndex);
+            set
+            {
+                if (View != null) { View.SortInfo.MoveTo(this, value); return; }
+                pendingSortIndex = value;
+                if (value < 0) sortOrder = ColumnSortOrder.None; else if (sortOrder == ColumnSortOrder.None) sortOrder = ColumnSortOrder.Ascending;
+            }
+        }
+        private int pendingSortIndex = -1;
+        internal void JoinSort() { if (sortOrder != ColumnSortOrder.None) View.SortInfo.MoveTo(this, pendingSortIndex >= 0 ? pendingSortIndex : View.SortInfo.Count); }
         public ColumnSortOrder SortOrder
         {
             get => sortOrder;
@@ -187,6 +200,7 @@ namespace DevExpress.XtraGrid.Columns
             column.Collection = this;
             if (column.Visible && column.VisibleIndex < 0) column.VisibleIndex = this.Count(c => c.Visible);
             base.Add(column);
+            if (view != null) column.JoinSort();
             view?.OnColumnsChanged();
             return Count - 1;
         }
@@ -238,6 +252,14 @@ namespace DevExpress.XtraGrid.Columns
         public new void Clear() { base.Clear(); Changed(); }
         public void ClearAndAddRange(GridColumnSortInfo[] infos) { updates++; Clear(); AddRange(infos); updates--; Changed(); }
         public int IndexOf(GridColumn column) => FindIndex(i => i.Column == column);
+        /// <summary>Puts the column at place index of the sort order (ascending if it was not sorted); -1 takes it out.</summary>
+        internal void MoveTo(GridColumn column, int index)
+        {
+            var info = Find(i => i.Column == column) ?? new GridColumnSortInfo(column, column.SortOrder == ColumnSortOrder.None ? ColumnSortOrder.Ascending : column.SortOrder);
+            base.Remove(info);
+            if (index >= 0) Insert(Math.Min(index, Count), info);
+            Changed();
+        }
         public new bool Remove(GridColumnSortInfo info) { bool r = base.Remove(info); Changed(); return r; }
 
         private void Changed()

@@ -109,9 +109,9 @@ namespace DevExpress.XtraRichEdit.API.Native
     public class TableCell
     {
         private readonly TableRow row;
-        internal TableCell(TableRow row, int column) { this.row = row; ColumnIndex = column; }
+        internal TableCell(TableRow row) { this.row = row; }
         public int RowIndex => row.Index;
-        public int ColumnIndex { get; }
+        public int ColumnIndex => row.Cells.IndexOf(this);
         /// <summary>Where the cell's text is now.</summary>
         public DocumentRange Range => row.Table.CellRange(RowIndex, ColumnIndex);
         public float PreferredWidth { get; set; }
@@ -129,6 +129,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal TableCellCollection(List<TableCell> cells) { this.cells = cells; }
         public int Count => cells.Count;
         public TableCell this[int index] => cells[index];
+        internal int IndexOf(TableCell cell) => cells.IndexOf(cell);
+        internal void RemoveAt(int index) => cells.RemoveAt(index);
         public IEnumerator<TableCell> GetEnumerator() => cells.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -138,7 +140,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal TableRow(Table table, int columns)
         {
             Table = table;
-            Cells = new TableCellCollection(Enumerable.Range(0, columns).Select(c => new TableCell(this, c)).ToList());
+            Cells = new TableCellCollection(Enumerable.Range(0, columns).Select(c => new TableCell(this)).ToList());
         }
         internal Table Table { get; }
         public int Index => Table.Rows.IndexOf(this);
@@ -163,7 +165,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         /// <summary>Adds an empty row after this one (a new line of empty cells in the text).</summary>
         public TableRow InsertAfter(int rowIndex)
         {
-            var end = table.CellRange(rowIndex, table.ColumnCount - 1).End;
+            var end = table.CellRange(rowIndex, table.Rows[rowIndex].Cells.Count - 1).End;
             table.Document.InsertText(end, "\n" + new string('\t', Math.Max(0, table.ColumnCount - 1)));
             var row = new TableRow(table, table.ColumnCount);
             rows.Insert(rowIndex + 1, row);
@@ -191,13 +193,24 @@ namespace DevExpress.XtraRichEdit.API.Native
         public TableRowCollection Rows { get; }
         public TableCell this[int row, int column] => Rows[row].Cells[column];
         public TableStyle Style { get; set; }
-        public DocumentRange Range => new DocumentRange(Document, start, CellRange(Rows.Count - 1, ColumnCount - 1).End.ToInt - start);
+        public DocumentRange Range => new DocumentRange(Document, start, CellRange(Rows.Count - 1, Rows.Last.Cells.Count - 1).End.ToInt - start);
         public TableLayoutType TableLayout { get; set; }
         public float PreferredWidth { get; set; }
         public WidthType PreferredWidthType { get; set; }
         public void BeginUpdate() => Document.BeginUpdate();
         public void EndUpdate() => Document.EndUpdate();
-        public void MergeCells(TableCell first, TableCell last) { }
+        /// <summary>Joins the cells from first to last of first's row into one cell: the tabs between them become spaces.</summary>
+        public void MergeCells(TableCell first, TableCell last)
+        {
+            var row = Rows[first.RowIndex];
+            for (int c = last.ColumnIndex; c > first.ColumnIndex; c--)
+            {
+                int tab = CellRange(row.Index, c).Start.ToInt - 1;
+                Document.Box.Select(tab, 1);
+                Document.Box.SelectedText = " ";
+                row.Cells.RemoveAt(c);
+            }
+        }
 
         internal DocumentRange CellRange(int row, int column)
         {
@@ -208,7 +221,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             if (lineEnd < 0) lineEnd = text.Length;
             for (int c = 0; c < column && position < lineEnd; c++) { int tab = text.IndexOf('\t', position, lineEnd - position); position = tab < 0 ? lineEnd : tab + 1; }
             int end = text.IndexOf('\t', position, lineEnd - position);
-            if (end < 0 || column == ColumnCount - 1) end = lineEnd;
+            if (end < 0 || column == Rows[row].Cells.Count - 1) end = lineEnd;
             return new DocumentRange(Document, position, end - position);
         }
     }

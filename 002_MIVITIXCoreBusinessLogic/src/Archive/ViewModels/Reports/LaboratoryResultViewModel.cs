@@ -1750,6 +1750,15 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
                 set { _cutOff = value; }
             }
 
+            // Preview rows of the toxicology by-test report (LaboratoryReportHelpers) fill these.
+            public string Description { get; set; }
+            public string TestMemo { get; set; }
+            public string ResultForPrinting { get; set; }
+            public string Notes { get; set; }
+            public string GroupName { get; set; }
+            public int GroupId { get; set; }
+            public string ResultIndication { get; set; }
+
         #endregion
     }
 }

@@ -14,6 +14,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
 
         public string MedicationName { get; set; }
 
+        public int? MedId { get; set; }
+
         #endregion
     }
 }

@@ -33,5 +33,17 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
         public string CutOff { get; set; }
 
         public string ClinicalRangeComment { get; set; }
+
+        public ToxicologyResultType ToxicologyResultType { get; set; }
+
+        public int M2MOrderTestId { get; set; }
+
+        public string ScreenOrTestName { get; set; }
+
+        public string Memo { get; set; }
+
+        public string SolvingResults { get; set; }
+
+        public string DilutedResult { get; set; }
     }
 }

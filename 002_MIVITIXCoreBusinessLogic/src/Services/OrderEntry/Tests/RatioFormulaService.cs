@@ -386,6 +386,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
             return _context.GetRepository<RatioFormulaItemTest>().GetAll().Where(x => x.TestId == testId).ProjectTo<RatioFormulaDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
+        public IEnumerable<RatioFormulaDTO> GetByTestIds(IEnumerable<int> testIds)
+        {
+            return _context.GetRepository<RatioFormulaItemTest>().GetAll().Where(x => testIds.Contains(x.TestId)).ProjectTo<RatioFormulaDTO>(DataAccessMapper.Instance.ConfigurationProvider).ToList();
+        }
+
         public IEnumerable<RatioFormulaDTO> GetRatioFormulaByItemTest(int itemTestId)
         {
             return _context.GetRepository<RatioFormulaItemTest>().GetAll().Where(x => x.FormulaItemTestId == itemTestId).ProjectTo<RatioFormulaDTO>(DataAccessMapper.Instance.ConfigurationProvider);

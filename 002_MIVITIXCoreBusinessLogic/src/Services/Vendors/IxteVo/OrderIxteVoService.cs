@@ -52,6 +52,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo
             return _dao.GetActiveOrderIxteVo(IxteVoPublisherIntegrationCode);
         }
 
+        /// <summary>
+        /// The orders themselves, for callers that filter them before ProjectionSearch.
+        /// </summary>
+        public IQueryable<Order> GetAllEntities()
+        {
+            return _dao.GetAll(false);
+        }
+
         public IEnumerable<OrderIxtevoTransmissionDTO> GetNewTransmissions(int integrationId)
         {
             return _dao.GetNewTransmissions(integrationId);

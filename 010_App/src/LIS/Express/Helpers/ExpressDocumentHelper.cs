@@ -188,11 +188,11 @@ namespace LIS.Express.Helpers
             await SelectDocumentsAsync(
                 entityIds,
                 parentForm,
-                (documentService, id) => documentService.GetPickerByEntityId(id, e => e.ClientDocuments),
+                (documentService, id) => documentService.GetPickerByEntityId<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client>(id, e => e.Documents),
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>();
-                    service.SetClientDocuments(ids.First(), documentIds);
+                    service.UpdateDocuments(ids.First(), documentIds);
                 }
             );
         }
@@ -206,7 +206,7 @@ namespace LIS.Express.Helpers
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>();
-                    service.SetQCControlDocuments(ids.First(), documentIds);
+                    service.UpdateDocuments(ids.First(), documentIds);
                 }
             );
         }
@@ -216,11 +216,11 @@ namespace LIS.Express.Helpers
             await SelectDocumentsAsync(
                 entityIds,
                 parentForm,
-                (documentService, id) => documentService.GetPickerByEntityId(id, e => e.QCLotDocuments),
+                (documentService, id) => documentService.GetPickerByEntityId<MIVITIX.Core.Domain.Data.Entities.QC.QCLot>(id, e => e.Documents),
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCLotService>();
-                    service.SetQCLotDocuments(ids.First(), documentIds);
+                    service.UpdateDocuments(ids.First(), documentIds);
                 }
             );
         }
@@ -233,11 +233,11 @@ namespace LIS.Express.Helpers
             await SelectDocumentsAsync(
                 standingOrderIds,
                 parentForm,
-                (documentService, id) => documentService.GetPickerByStandingOrderId(id),
+                (documentService, id) => documentService.GetPickerByEntityId<MIVITIX.Core.Domain.Data.Entities.OrderEntry.StandingOrder>(id, e => e.Documents),
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<StandingOrderService>();
-                    service.SetStandingOrderDocuments(ids.First(), documentIds);
+                    service.UpdateDocuments(ids.First(), documentIds);
                 }
             );
         }
@@ -255,11 +255,11 @@ namespace LIS.Express.Helpers
             await SelectDocumentsAsync(
                 resultIds,
                 parentForm,
-                (documentService, id) => documentService.GetPickerByEntityId(id, e => e.ResultDocuments),
+                (documentService, id) => documentService.GetPickerByEntityId<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.M2MOrderTest>(id, e => e.Documents),
                 (ids, documentIds) =>
                 {
                     using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ResultService>();
-                    service.SetResultDocuments(ids.First(), documentIds);
+                    service.UpdateDocuments(ids.First(), documentIds);
                 }
             );
         }

@@ -34,7 +34,7 @@ namespace LIS.Forms.Main
             var loader = new PerDiemTransactionsForm();
             // The report is generated before the form is shown, so the window opens already filled
             // while the splash keeps the main window locked.
-            await loader.GenerateReportAsync(false);
+            await loader.LoadSearchResultsAsync();
             // Closing the splash must come before showing the screen; if the awaited load throws,
             // this line never runs and the splash stays up.
             SplashHelper.CloseSplash(true);
@@ -71,7 +71,7 @@ namespace LIS.Forms.Main
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var loader = new BillingChargesForm();
-            await loader.LoadAsync();
+            await loader.ChargeSearching();
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(loader, this, true, true);
         }

@@ -24,5 +24,9 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.AccountManagemen
         /// Only set for invoice-type rows; null otherwise.
         /// </summary>
         public BillingInvoiceStatus? Status { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public decimal InvoiceRebillAmount { get; set; }
+        public int TransactionNumber { get; set; }
     }
 }

@@ -20,5 +20,10 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.AccountManagemen
         /// </summary>
         public int? ParentId { get; set; }
         public BillingInvoiceStatus? Status { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public bool IsRebilled { get; set; }
+        public bool IsVoided { get; set; }
+        public int TransId { get; set; }
     }
 }

@@ -58,5 +58,42 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
         /// the insurer amounts.
         /// </summary>
         public decimal PatientResponsabilityAmount { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string AdmUserKeyProfessional { get; set; }
+        public string AmountNotBilled { get; set; }
+        public string AssignedDoc { get; set; }
+        public int AssociatedClientInvoiceId { get; set; }
+        public int? BankAccountTypeId { get; set; }
+        public int CTClientId { get; set; }
+        public int CTPayerId { get; set; }
+        public int CaseId { get; set; }
+        public int CaseOrderId { get; set; }
+        public int ChargeTypeId { get; set; }
+        public int ClientId { get; set; }
+        public int ClientPatientId { get; set; }
+        public int DepartmentId { get; set; }
+        public int DoctorRefNo { get; set; }
+        public string InvoiceClientPatientCode { get; set; }
+        public string InvoiceStatus { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsAdvance { get; set; }
+        public bool IsCancelled { get; set; }
+        public bool IsComplete { get; set; }
+        public bool IsProcedure { get; set; }
+        public bool IsSelected { get; set; }
+        public bool IsService { get; set; }
+        public bool IsTotalOperationCharge { get; set; }
+        public string JobStatus { get; set; }
+        public string Kind { get; set; }
+        public int LabNumber { get; set; }
+        public int LisId { get; set; }
+        public bool LoadCharges { get; set; }
+        public int PatientID { get; set; }
+        public string PerformingDoc { get; set; }
+        public int ProfileOrderTestUniqueId { get; set; }
+        public string RadTechName { get; set; }
+        public int RequestId { get; set; }
+        public string RowStatus { get; set; }
     }
 }

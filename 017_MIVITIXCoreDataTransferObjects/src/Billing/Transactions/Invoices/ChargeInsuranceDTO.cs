@@ -66,5 +66,29 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
         public bool HasChange { get; set; }
         public string ChargeTypeFormat { get { return ChargeType.ToString().ToUpper(); } }
         public string Status { get { return ChargeStatus.ToString().ToUpper(); } }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int AuthorizationId { get; set; }
+        public int BillId { get; set; }
+        public string ChargeCode { get; set; }
+        public decimal ChargeExtendedAmount { get; set; }
+        public int ClientId { get; set; }
+        public bool DoNotSubmitChargeToInsurance { get; set; }
+        public int InvoiceId { get; set; }
+        public bool IsChargeRevoked { get; set; }
+        public bool IsPackage { get; set; }
+        public bool IsPackageSeparator { get; set; }
+        public bool IsPartOfPackage { get; set; }
+        public bool IsRemoved { get; set; }
+        public bool IsSeparator { get; set; }
+        public string LisProcedureCode { get; set; }
+        public string[] Modifiers { get; set; }
+        public bool NextChargeIsPartOfPackage { get; set; }
+        public int OrderRequisitionId { get; set; }
+        public int OrderingPhysicianId { get; set; }
+        public int PatientId { get; set; }
+        public string PricingCode { get; set; }
+        public string ProviderCode { get; set; }
+        public string ServiceIcdCodes { get; set; }
     }
 }

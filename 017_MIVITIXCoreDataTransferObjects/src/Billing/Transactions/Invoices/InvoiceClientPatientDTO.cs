@@ -114,5 +114,44 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
                 return required ? MissingTypes.Accepted : MissingTypes.Rejected;
             }
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int BillId { get; set; }
+        public int BillingClientContractId { get; set; }
+        public int CaseId { get; set; }
+        public int ChargeId { get; set; }
+        public int ChargeStatusId { get; set; }
+        public string ClientNameKey { get; set; }
+        public int ClientPatientGuidId { get; set; }
+        public int ClientPatientId { get; set; }
+        public string ClientPriceListKey { get; set; }
+        public int CurrentBalance { get; set; }
+        public int DepartmentId { get; set; }
+        public string DownloadedBy { get; set; }
+        public string Invoice { get; set; }
+        public string InvoiceAccountNumber { get; set; }
+        public int InvoiceStatusId { get; set; }
+        public string InvoiceType { get; set; }
+        public bool IsChecked { get; set; }
+        public bool IsComplete { get; set; }
+        public bool IsInvoice { get; set; }
+        public bool IsOpen { get; set; }
+        public bool IsSelected { get; set; }
+        public bool IsTotalOperationCharge { get; set; }
+        public bool JobCompleted { get; set; }
+        public int LisId { get; set; }
+        public string LisViewModeStatus { get; set; }
+        public int OrderCollectionId { get; set; }
+        public int ParentChargeId { get; set; }
+        public int ParentId { get; set; }
+        public string PatientNamesKey { get; set; }
+        public MIVITIX.Core.Shared.Enums.PaymentStatus PaymentStatus { get; set; }
+        public bool Posted { get; set; }
+        public string PriorityRequisition { get; set; }
+        public string PriorityRequisitionLog { get; set; }
+        public string PriorityRequisitionSource { get; set; }
+        public int RequestId { get; set; }
+        public string SenderNameKey { get; set; }
+        public bool Void { get; set; }
     }
 }

@@ -148,5 +148,44 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
         public BillingSystemStatus BillingMode { get; set; }
         public int PermittedDiagnosis { get; set; }
         public string ClientEmail { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public DateTime? ActualBillProcessDate { get; set; }
+        public int BillingPatientId { get; set; }
+        public int BillingProviderCbciTaxIdId { get; set; }
+        public int BillingProviderGroupTaxIdNPIId { get; set; }
+        public int BillingProviderId { get; set; }
+        public int BillingProviderIndividualTaxIdNPIId { get; set; }
+        public bool CanComplete { get; set; }
+        public bool CanEdit { get; set; }
+        public int CarrierId { get; set; }
+        public int ClaimNumber { get; set; }
+        public int ClaimStatusId { get; set; }
+        public string ClaimType { get; set; }
+        public MIVITIX.Core.Shared.Enums.MasterFiles.ClaimErrors ErrorStatus { get; set; }
+        public bool HasMergedInvoices { get; set; }
+        public bool InsuranceChargePostingBlocked { get; set; }
+        public string InsuranceGroup { get; set; }
+        public int InsuredID { get; set; }
+        public bool InvoiceDetailReset { get; set; }
+        public int InvoiceInsuranceBillingOrderOid { get; set; }
+        public bool IsAdjusted { get; set; }
+        public bool IsJobFinished { get; set; }
+        public bool IsPending { get; set; }
+        public bool IsPlan { get; set; }
+        public bool IsReBill { get; set; }
+        public bool IsSchedule { get; set; }
+        public bool IsSelected { get; set; }
+        public bool IsSystemBilling { get; set; }
+        public bool Missing { get; set; }
+        public string NonInsuredSelfPay { get; set; }
+        public int OrderRequisitionId { get; set; }
+        public int OrderingPhysicianId { get; set; }
+        public int ProvAccmkyValNo { get; set; }
+        public int ReceiptId { get; set; }
+        public string Remittance { get; set; }
+        public bool Selected { get; set; }
+        public int SubscriberGroupPolicyId { get; set; }
+        public int WorkflowElementId { get; set; }
     }
 }

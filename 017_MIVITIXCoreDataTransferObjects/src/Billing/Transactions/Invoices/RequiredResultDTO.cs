@@ -186,5 +186,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices
         public string ClientPhone { get; set; }
         public string ClientFax { get; set; }
         public string ClientEmail { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int InvoiceId { get; set; }
     }
 }

@@ -70,5 +70,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
         public string ZipCodeExtra { get; set; }
 
         public PaymentInfoDTO PaymentMethod { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int VisitID { get; set; }
     }
 }

@@ -337,5 +337,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
             }
         }
 
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int Number { get; set; }
     }
 }

@@ -163,5 +163,16 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
         {
             return Id.GetHashCode();
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string AdjusmentCode { get; set; }
+        public string EditorType { get; set; }
+        public bool IsChange { get; set; }
+        public bool IsPatientResponsibility { get; set; }
+        public bool IsPendingForPayment { get; set; }
+        public int LiquidationChargesId { get; set; }
+        public int ObjectProviderIdentifier { get; set; }
+        public string RemarkCode { get; set; }
+        public bool SaveProcess { get; set; }
     }
 }

@@ -75,5 +75,12 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments
         public string ZipCodeExtra { get; set; }
 
         public PaymentInfoDTO PaymentMethod { get; set; }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public string AccountOwner { get; set; }
+        public int Amount { get; set; }
+        public bool PaymentIdSpecified { get; set; }
+        public int? ReceivableId { get; set; }
+        public int TransactionId { get; set; }
     }
 }

@@ -56,5 +56,9 @@ namespace MIVITIX.Core.DataTransferObjects.Rules.Calls.Results
         {
             return Id.GetHashCode();
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public bool Expired { get; set; }
+        public int OrderId { get; set; }
     }
 }

@@ -190,5 +190,9 @@ namespace MIVITIX.Core.DataTransferObjects.Rules.Calls.Results
             }
             return null;
         }
+
+        // Read by the desktop screens (010); nothing in this model fills them yet.
+        public int CallOrderId { get; set; }
+        public string Rule { get; set; }
     }
 }

@@ -179,6 +179,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual bool CloseEditor() => gridControl == null || !IsShown || !gridControl.IsCurrentCellInEditMode || gridControl.EndEdit();
         public virtual bool PostEditor() => CloseEditor();
         public virtual bool UpdateCurrentRow() => CloseEditor();
+        /// <summary>Drops the current row's unsaved edits.</summary>
+        public void CancelUpdateCurrentRow() { if (IsShown) gridControl.CancelEdit(); }
         public void Invalidate() => gridControl?.Invalidate();
         public void Focus() => gridControl?.Focus();
 

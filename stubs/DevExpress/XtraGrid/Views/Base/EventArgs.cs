@@ -149,6 +149,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class GridCustomScrollAnnotationsEventArgs : EventArgs
     {
-        public void SetAnnotations(Color? color, System.Collections.Generic.IEnumerable<int> rowHandles) { }
+        internal readonly System.Collections.Generic.List<(Color? color, int rowHandle)> Annotations = new System.Collections.Generic.List<(Color?, int)>();
+        /// <summary>The rows to mark, in one colour (the default colour when null).</summary>
+        public void SetAnnotations(Color? color, System.Collections.Generic.IEnumerable<int> rowHandles) { foreach (var h in rowHandles) Annotations.Add((color, h)); }
     }
 }

@@ -116,6 +116,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoWidth { get; set; } = true;
     }
 
+    public class GridOptionsScrollAnnotations
+    {
+        public DefaultBoolean ShowCustomAnnotations { get; set; }
+    }
+
     public class GridViewAppearances
     {
         public AppearanceObject Empty { get; } = new AppearanceObject();
@@ -157,6 +162,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public new GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+        public GridOptionsScrollAnnotations OptionsScrollAnnotations { get; } = new GridOptionsScrollAnnotations();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
@@ -193,6 +199,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             get => Grid != null && Grid.RowCount > 0 ? Math.Max(0, Grid.FirstDisplayedScrollingRowIndex) : 0;
             set { if (Grid != null && value >= 0 && value < Grid.RowCount) { Grid.FirstDisplayedScrollingRowIndex = value; RaiseTopRowChanged(); } }
         }
+        /// <summary>Marks beside the vertical scroll bar, at the height of each row that CustomScrollAnnotation names.</summary>
+        internal void PaintScrollAnnotations(Graphics g)
+        {
+            if (OptionsScrollAnnotations.ShowCustomAnnotations != DefaultBoolean.True || CustomScrollAnnotation == null || Grid == null || Grid.RowCount == 0) return;
+            var e = new GridCustomScrollAnnotationsEventArgs();
+            CustomScrollAnnotation(this, e);
+            var bar = Grid.Controls.OfType<VScrollBar>().FirstOrDefault(b => b.Visible);
+            int x = (bar?.Left ?? Grid.ClientSize.Width) - 4, height = Grid.ClientSize.Height;
+            foreach (var (color, rowHandle) in e.Annotations)
+                using (var brush = new SolidBrush(color ?? SystemColors.Highlight))
+                    g.FillRectangle(brush, x, (int)((double)rowHandle / Grid.RowCount * height), 4, 3);
+        }
+
         internal void RaiseTopRowChanged() => TopRowChanged?.Invoke(this, EventArgs.Empty);
 
         public bool IsLastVisibleRow => FocusedRowHandle == RowCount - 1;
@@ -222,7 +241,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns() { BeginUpdate(); foreach (var c in Columns.Where(c => c.Visible)) c.Width = c.GetBestWidth(); EndUpdate(); }
         public void InvalidateColumnHeader(GridColumn column) => Grid?.Invalidate();
         public void InvalidateRowIndicator(int rowHandle) => RefreshRow(rowHandle);
-        public void ClearColumnErrors() { }
+        public void ClearColumnErrors() => SetColumnError(null, null);
         public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType) => SetColumnError(column, errorText);
         public void SetColumnError(GridColumn column, string errorText) { if (Grid != null && IsValidRowHandle(FocusedRowHandle)) Grid.Rows[FocusedRowHandle].ErrorText = errorText ?? string.Empty; }
         public void FocusInvalidRow() => FocusedRowHandle = GridControl.InvalidRowHandle;
@@ -240,7 +259,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return Grid.SelectedCells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Tag is GridColumn).Select(c => new GridCell(c.RowIndex, (GridColumn)c.OwningColumn.Tag)).ToArray();
             return GetSelectedRows().SelectMany(h => VisibleColumns.Select(c => new GridCell(h, c))).ToArray();
         }
-        public GridCell[] GetSelectedCells(int rowHandle) => GetSelectedCells().Where(c => c.RowHandle == rowHandle).ToArray();
+        /// <summary>The columns whose cells are selected in the row.</summary>
+        public GridColumn[] GetSelectedCells(int rowHandle) => GetSelectedCells().Where(c => c.RowHandle == rowHandle).Select(c => c.Column).ToArray();
         public bool IsCellSelected(int rowHandle, GridColumn column) => GetSelectedCells().Any(c => c.RowHandle == rowHandle && c.Column == column);
         public void SelectCell(int rowHandle, GridColumn column) { var cell = DgvCell(rowHandle, column); if (cell != null) cell.Selected = true; else SelectRow(rowHandle); }
         public void UnselectCell(int rowHandle, GridColumn column) { var cell = DgvCell(rowHandle, column); if (cell != null) cell.Selected = false; }

@@ -429,7 +429,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                     {
                         Id = c.Id,
                         CaseCode = c.Code,
-                        OrderId = o.Id
+                        OrderId = o.Id,
+                        HoldBilling = c.HoldBilling,
+                        OrderCode = o.CodeValue
                     }).ToList();
         }
 

@@ -63,5 +63,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.Organisms
         {
             return _context.GetRepository<Organism>().GetAll(true).ProjectTo<OrganismDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
+
+        public List<OrganismDTO> LoadByIds(IEnumerable<int> ids)
+        {
+            return _context.GetRepository<Organism>().GetAll(true).Where(x => ids.Contains(x.Id)).ProjectTo<OrganismDTO>(DataAccessMapper.Instance.ConfigurationProvider).ToList();
+        }
     }
 }

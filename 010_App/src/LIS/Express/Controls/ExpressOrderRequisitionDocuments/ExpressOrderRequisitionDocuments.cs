@@ -327,7 +327,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
                 SplashHelper.CloseSplash(true);
                 var documentIds = searchDialog.SelectDocuments(this.ParentForm).ToList();
                 // The dialog was closed without a choice; nothing is loaded.
-                if (!searchDialog.Id.HasValue)
+                if (!searchDialog.SelectedId.HasValue)
                     return;
 
                 using (var documentService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Common.DocumentService>())

@@ -85,14 +85,14 @@ namespace LIS.Express.Controls.ExpressPatientFinder {
         /// </summary>
         private void PatientSearchForm_Closing(object sender, FormClosingEventArgs e) {
             var patientSearchForm = (PatientForm)sender;
-            if (!patientSearchForm.PatientId.HasValue) {
+            if (!patientSearchForm.SelectedId.HasValue) {
                 return;
             }
 
             PatientOrderRequisitionDTO patient;
 
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>()) {
-                patient = service.GetValidConditionsByPatientId(patientSearchForm.PatientId.Value);
+                patient = service.GetValidConditionsByPatientId(patientSearchForm.SelectedId.Value);
             }
 
             if (patient == null) {
@@ -148,13 +148,13 @@ namespace LIS.Express.Controls.ExpressPatientFinder {
                 SplashHelper.CloseSplash(true);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(patientSearchForm, ParentForm);
                 patientSearchForm.Closing -= PatientSearchForm_Closing;
-                // A dialog closed without a patient leaves PatientId empty, and nothing is
+                // A dialog closed without a patient leaves SelectedId empty, and nothing is
                 // selected or added to the history.
-                if (!patientSearchForm.PatientId.HasValue) {
+                if (!patientSearchForm.SelectedId.HasValue) {
                     return;
                 }
 
-                patientId = patientSearchForm.PatientId;
+                patientId = patientSearchForm.SelectedId;
             }
 
             SplashHelper.ShowSplashControl(this, true, true, ResourceStrings.GetString2(14725), null, false, false);

@@ -19,10 +19,10 @@ namespace LIS.Express.Controls.StandingOrders
         /// Lets staff attach extra billing fees to the selected standing orders. One order gets its
         /// fee set replaced; several orders each get the chosen fees added.
         /// </summary>
-        private async void AssignAdditionalFeetoStandingOrdersFunction()
+        private async void AssignAdditionalFeetoStandingOrdersFunction(object sender, EventArgs e)
         {
             AdditionalFeeLookup lookup = new AdditionalFeeLookup();
-            lookup.Ids = standingOrderFilter.GetSelectedIds().ToList();
+            lookup.Ids = standingOrderFilter.GetRowIds().ToList();
             if (!lookup.Ids.Any())
             {
                 return;
@@ -99,7 +99,7 @@ namespace LIS.Express.Controls.StandingOrders
         private async void aSSIGNACOPYToStandingOrderInstructionsToolStripMenuItem_ClickAsync(object sender, EventArgs e)
         {
             AdditionalCopiesSaver copiesSaver = new AdditionalCopiesSaver();
-            copiesSaver.Orders = standingOrderFilter.GetSelectedStandingOrders().ToList();
+            copiesSaver.Orders = standingOrderFilter.GetRows().ToList();
             if (!copiesSaver.Orders.Any())
             {
                 return;

@@ -21,11 +21,11 @@ namespace LIS.Express.Controls.StandingOrders
         /// diagnoses are loaded and replaced. With several, the dialog starts empty and the chosen
         /// diagnoses are added to each order.
         /// </summary>
-        private async void EditDiagnosesItemClick(object sender, ItemClickEventArgs e)
+        private async void EditDiagnosesItemClick(object sender, EventArgs e)
         {
             var selection = new CopySelectionState();
 
-            selection.Ids = this.standingOrderFilter.GetSelectedPickerIds().ToList();
+            selection.Ids = this.standingOrderFilter.GetRowIds().ToList();
 
             // An empty selection does nothing, so no splash or dialog is shown.
             if (!selection.Ids.Any())
@@ -101,7 +101,7 @@ namespace LIS.Express.Controls.StandingOrders
             var concurrency = new ConcurrencyState
             {
                 Control = this,
-                OrderIds = this.standingOrderFilter.GetSelectedPickerIds().ToList()
+                OrderIds = this.standingOrderFilter.GetRowIds().ToList()
             };
 
             if (!concurrency.OrderIds.Any())
@@ -152,7 +152,7 @@ namespace LIS.Express.Controls.StandingOrders
         {
             var saver = new CasesSaver();
 
-            saver.Orders = this.standingOrderFilter.GetSelectedOrders().ToList();
+            saver.Orders = this.standingOrderFilter.GetRows().ToList();
 
             if (!saver.Orders.Any())
             {

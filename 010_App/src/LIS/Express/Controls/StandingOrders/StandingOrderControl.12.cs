@@ -14,9 +14,9 @@ namespace LIS.Express.Controls.StandingOrders
 	{
 		#region Private Methods
 
-		private async void CreateOrder()
+		private async void CreateOrder(object sender, System.EventArgs e)
 		{
-			var standingOrders = standingOrderFilter.GetSelectedStandingOrders().ToList();
+			var standingOrders = standingOrderFilter.GetRows().ToList();
 
 			if (standingOrders.Any())
 			{
@@ -67,7 +67,7 @@ namespace LIS.Express.Controls.StandingOrders
 						await Task.Run(() =>
 						{
 							standingOrderService
-								.UpdateDocumentSet(
+								.UpdateDocuments(
 									standingOrders
 									.First(),
 									selectedDocumentIDs
@@ -79,7 +79,7 @@ namespace LIS.Express.Controls.StandingOrders
 						await Task.Run(() =>
 						{
 							standingOrderService
-								.AddDocumentSet(
+								.AddDocuments(
 									standingOrders,
 									selectedDocumentIDs
 								);
@@ -93,9 +93,9 @@ namespace LIS.Express.Controls.StandingOrders
 			}
 		}
 
-		private async void EditOrder()
+		private async void EditOrder(object sender, System.EventArgs e)
 		{
-			var standingOrders = standingOrderFilter.GetSelectedStandingOrders().ToList();
+			var standingOrders = standingOrderFilter.GetRows().ToList();
 
 			if (!standingOrders.Any())
 			{
@@ -121,9 +121,9 @@ namespace LIS.Express.Controls.StandingOrders
 			SplashHelper.CloseSplash(true);
 		}
 
-		private async void OnSelectionChanged()
+		private async void OnSelectionChanged(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
 		{
-			var standingOrders = standingOrderFilter.GetSelectedStandingOrders().ToList();
+			var standingOrders = standingOrderFilter.GetRows().ToList();
 
 			UpdateButtonStates(standingOrders);
 

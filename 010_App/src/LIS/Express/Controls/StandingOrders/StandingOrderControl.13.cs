@@ -50,6 +50,12 @@ namespace LIS.Express.Controls.StandingOrders
             backButton.ItemSelected += RefreshToolbarAsync;
         }
 
+        /// <summary>The grid's reload (and a modified requisition) loads the standing orders again.</summary>
+        private async void OnLoadAsync(object sender, EventArgs e)
+        {
+            await LoadStandingOrdersAsync();
+        }
+
         async Task LoadStandingOrdersAsync()
         {
             using (var orderRequestService = providerService.Create<StandingOrderService>())

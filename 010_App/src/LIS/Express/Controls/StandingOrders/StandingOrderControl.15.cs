@@ -48,7 +48,7 @@ namespace LIS.Express.Controls.StandingOrders
                 {
                     // The service call runs on a worker thread to keep the UI responsive; awaiting
                     // resumes on the UI thread for the reload.
-                    await Task.Run(() => service.UpdateSchedule(standingOrder, recurrence, notifyBeforeTime));
+                    await Task.Run(new ScheduleUpdater { Order = standingOrder, Recurrence = recurrence, Occurrences = notifyBeforeTime, Service = service }.UpdateSchedule);
 
                     // Only the edited order is reloaded, not the whole list.
                     await LoadOrdersAsync(new StandingOrderDTO[] { standingOrder });
@@ -78,7 +78,7 @@ namespace LIS.Express.Controls.StandingOrders
 
                     using (var service = providerService.Create<StandingOrderService>())
                     {
-                        await Task.Run(() => service.UpdateSchedules(standingOrders, recurrence, notifyBeforeTime));
+                        await Task.Run(new MultipleScheduleUpdater { Orders = standingOrders, Recurrence = recurrence, Occurrences = notifyBeforeTime, Service = service }.UpdateMultipleSchedules);
 
                         await LoadOrdersAsync(standingOrders);
                     }

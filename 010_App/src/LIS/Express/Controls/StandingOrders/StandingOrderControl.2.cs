@@ -21,7 +21,7 @@ namespace LIS.Express.Controls.StandingOrders
                                         {
                                             Comment = comment.Comment,
                                             CommentTimestamp = comment.CommentTimestamp,
-                                            StandingOrderId = order.ID,
+                                            StandingOrderId = order.Id,
                                             EmployeeId = comment.EmployeeId
                                         } into comment
                                         orderby comment.CommentTimestamp

@@ -46,19 +46,19 @@ namespace LIS.Express.Controls.StandingOrders
 				Name = "AddStandingOrder", 
 				Caption = ResourceStrings.GetString2(24113), 
 				Image = Resources.Add, 
-				ClickEvent = OnAddItemClickAsync
+				ClickEvent = addButton_Click
 			}).AddBarItem(new LISBarItem
 			{
 				Name = "InfoAboutStandingOrder", 
 				Caption = ResourceStrings.GetString2(377695), 
 				Image = Resources.Task_img16,
-				ClickEvent = OnEditItemClickAsync
+				ClickEvent = EditOrder
 			}).AddBarItem(new LISBarItem
 			{
 				Name = "AnnulledStandingOrders", 
 				Caption = ResourceStrings.GetString2(106295),
 				Image = Resources.CancellationReason_img21,
-				ClickEvent = OnDeleteItemClickAsync
+				ClickEvent = CancelOrdersItemClick
 			}).AddBarItem(new LISBarItem
 			{
 				Name = "OtherActions", 
@@ -116,14 +116,14 @@ namespace LIS.Express.Controls.StandingOrders
 						Name = "OpenCaseAboutStandingOrder",
 						Caption = ResourceStrings.GetString2(15981),
 						Image = Resources.Cases,
-						ClickEvent = OnRejectItemClickAsync
+						ClickEvent = EditCasesItemClick
 					},
 					new LISBarItem
 					{
 						Name = "OpenTasksOfStandingOrder",
 						Caption = ResourceStrings.GetString2(16329),
 						Image = Resources.Attachment,
-						ClickEvent = OnCancelItemClickAsync
+						ClickEvent = CreateOrder
 					}
 				}
 			});

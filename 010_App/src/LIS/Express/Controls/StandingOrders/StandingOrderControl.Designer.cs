@@ -149,7 +149,7 @@ namespace LIS.Express.Controls.StandingOrders
 			this.quantityButtonBottom.Size = new System.Drawing.Size(109, 29);
 			this.quantityButtonBottom.TabIndex = 31;
 			this.quantityButtonBottom.TotalAmount = 0;
-			this.quantityButtonBottom._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnVisibleChangedAsync);
+			this.quantityButtonBottom._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.aSSIGNACOPYToStandingOrderInstructionsToolStripMenuItem_ClickAsync);
 			// 
 			// quantityButtonMiddle
 			// 
@@ -161,7 +161,7 @@ namespace LIS.Express.Controls.StandingOrders
 			this.quantityButtonMiddle.Size = new System.Drawing.Size(109, 29);
 			this.quantityButtonMiddle.TabIndex = 29;
 			this.quantityButtonMiddle.TotalAmount = 0;
-			this.quantityButtonMiddle._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnSettingsChangedAsync);
+			this.quantityButtonMiddle._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.AssignAdditionalFeetoStandingOrdersFunction);
 			// 
 			// quantityButtonOne
 			// 
@@ -173,7 +173,7 @@ namespace LIS.Express.Controls.StandingOrders
 			this.quantityButtonOne.Size = new System.Drawing.Size(109, 29);
 			this.quantityButtonOne.TabIndex = 28;
 			this.quantityButtonOne.TotalAmount = 0;
-			this.quantityButtonOne._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnControlLoadAsync);
+			this.quantityButtonOne._buttonClickedEvent += new Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.EditDiagnosesItemClick);
 			// 
 			// asyncTextControl
 			// 

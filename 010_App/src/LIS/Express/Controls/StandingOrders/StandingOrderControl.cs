@@ -95,7 +95,7 @@ namespace LIS.Express.Controls.StandingOrders
       // The grid wrapper must exist before the columns, filters and events below are added to it.
       standingOrderFilter = gridEdit.CreateGridBuilder<StandingOrderDTO>(BuildToolbar);
 
-      gridEdit.AddColumns
+      gridEdit.SetFilterItems
         (
           new List<EnumItem>
           {
@@ -109,10 +109,10 @@ namespace LIS.Express.Controls.StandingOrders
 
       // IsActiveStatus is a grid filter. It limits which rows are listed, but it is not the
       // IsPausedOrActive test that drives the buttons.
-      standingOrderFilter.AddFilters(new Func<StandingOrderDTO, bool>[] { IsActiveStatus });
+      standingOrderFilter.AddFilters(new Func<StandingOrderDTO, bool>[] { DelegateCache.Instance.IsActiveStatus });
 
-      gridEdit.CheckedItemRowsChanged += ApplyStatusFilter;
-      gridEdit.ItemCheckedChanged += OnRowSelectedAsync;
+      gridEdit.ValueChanged += ApplyStatusFilter;
+      gridEdit.RowSelected += OnSelectionChanged;
       gridEdit.Reload += OnLoadAsync;
     }
 
@@ -166,7 +166,7 @@ namespace LIS.Express.Controls.StandingOrders
       // Each flag is computed from the rows passed in. An empty list leaves every action disabled
       // or hidden. The column groups below are then all hidden.
       var hasOrders = orders.Any();
-      var hasPending = orders.Any(IsPausedOrActive);
+      var hasPending = orders.Any(DelegateCache.Instance.IsPausedOrActive);
       // A single row, or none, counts as one patient. Only two or more rows are compared.
       var samePatient = true;
 

@@ -444,6 +444,7 @@ namespace LIS.Express.Core.ExpressGridEditEntity
             var length = this.gridPresenter.SelectedIds.Count();
 
             this.rowCountItem.EditValue = length.ToString();
+            this.DataChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -65,6 +65,9 @@ namespace LIS.Express.Core.ExpressGridEditEntity
 
         internal event EventHandler FilterChanged;
 
+        /// <summary>Raised when the grid's data source changes (rows bound, edited or removed), after the row count is updated.</summary>
+        internal event EventHandler DataChanged;
+
         internal delegate void ValueChangedHandler(object sender, SelectedValueEventArgs args);
 
         internal delegate void RowSelectedHandler(object sender, RowselectedEventArgs args);

@@ -137,6 +137,24 @@ namespace LIS.Express.Forms.Results.Microbiology
                     .FitToBestWidth()
                     .WithDefaultFilter(ResourceStrings.GetString2(323052));
             }
+
+            /// <summary>
+            /// The sources' second sort, as OrderProceduresByStatus is the procedures': the same columns, the status
+            /// column without the default filter.
+            /// </summary>
+            internal void BuildSourceSort(GridColumnConfigurator<SourceGlassDTO> configurator)
+            {
+                configurator
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.StatusFormatted, SourceGlassCodeFilter ?? (SourceGlassCodeFilter = Instance.ReadSourceStatusFormatted), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            internal void ReadSourceStatusFormatted(GridColumnBuilder2<SourceGlassDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842))
+                    .FitToBestWidth();
+            }
         }
     }
 }

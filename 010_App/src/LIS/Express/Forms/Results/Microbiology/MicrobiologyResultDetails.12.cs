@@ -7,6 +7,8 @@ namespace LIS.Express.Forms.Results.Microbiology
 
         private sealed partial class SourceFilter
         {
+            internal System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.Results.Microbiology.SourceDTO, bool>> Filter;
+
             internal void ApplySourceSort(App.Billing.IDtoQuery<MIVITIX.Core.DataTransferObjects.Results.Microbiology.SourceDTO, LIS.Express.ViewModels.SourceGlassDTO> query)
             {
                 App.Billing.IDtoQuery<MIVITIX.Core.DataTransferObjects.Results.Microbiology.SourceDTO, LIS.Express.ViewModels.SourceGlassDTO> sourceQuery = query;
@@ -51,6 +53,32 @@ namespace LIS.Express.Forms.Results.Microbiology
                 // expression, then a cached secondary sort descending. The return value is
                 // discarded, so any effect comes from the calls changing siteQuery itself.
                 siteQuery.OrderBy(sortAction, DevExpress.Data.ColumnSortOrder.Descending).WhereMatches(Filter).ThenOrderBy(MicrobiologyResultDetails.DelegateCache.ItemFilterReset ?? (MicrobiologyResultDetails.DelegateCache.ItemFilterReset = new System.Action<App.Billing.GridColumnConfigurator<App.Billing.CollectionSiteGlassDTO>>(MicrobiologyResultDetails.DelegateCache.Instance.BuildCultureSortFilter)), DevExpress.Data.ColumnSortOrder.Descending);
+            }
+        }
+
+        /// <summary>The findings' search dialog sort: as CollectionSiteLoadScope, over the FindingSource rows.</summary>
+        private sealed class FindingLoadScope
+        {
+            public System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.Results.Microbiology.FindingDTO, bool>> FindingFilterExpression;
+
+            internal void SortFindings(App.Billing.IDtoQuery<MIVITIX.Core.DataTransferObjects.Results.Microbiology.FindingDTO, App.Billing.FindingSource> query)
+            {
+                query.OrderBy(MicrobiologyResultDetails.DelegateCache.ResultDetailSortReset ?? (MicrobiologyResultDetails.DelegateCache.ResultDetailSortReset = MicrobiologyResultDetails.DelegateCache.Instance.BuildOrganismFilter), DevExpress.Data.ColumnSortOrder.Descending)
+                    .WhereMatches(FindingFilterExpression)
+                    .ThenOrderBy(MicrobiologyResultDetails.DelegateCache.ResultDetailFilterReset ?? (MicrobiologyResultDetails.DelegateCache.ResultDetailFilterReset = MicrobiologyResultDetails.DelegateCache.Instance.BuildOrganismStatusFilter), DevExpress.Data.ColumnSortOrder.Descending);
+            }
+        }
+
+        /// <summary>The procedures' search dialog sort: as CollectionSiteLoadScope, over the ProcedureGlassDTO rows.</summary>
+        private sealed class ProcedureLoadScope
+        {
+            public System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Procedures.ProcedureDTO, bool>> ProcedureFilterExpression;
+
+            internal void SortProcedures(App.Billing.IDtoQuery<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Procedures.ProcedureDTO, LIS.Express.ViewModels.ProcedureGlassDTO> query)
+            {
+                query.OrderBy(MicrobiologyResultDetails.DelegateCache.ProcedureGlassSortReset ?? (MicrobiologyResultDetails.DelegateCache.ProcedureGlassSortReset = MicrobiologyResultDetails.DelegateCache.Instance.OrderProceduresByCode), DevExpress.Data.ColumnSortOrder.Descending)
+                    .WhereMatches(ProcedureFilterExpression)
+                    .ThenOrderBy(MicrobiologyResultDetails.DelegateCache.ProcedureGlassFilterReset ?? (MicrobiologyResultDetails.DelegateCache.ProcedureGlassFilterReset = MicrobiologyResultDetails.DelegateCache.Instance.OrderProceduresByStatus), DevExpress.Data.ColumnSortOrder.Descending);
             }
         }
 
@@ -144,6 +172,27 @@ namespace LIS.Express.Forms.Results.Microbiology
             }
         }
 
+        /// <summary>The organism grid's search item: reloads every organism (DataLoadStateMachine).</summary>
+        private void ReloadProceduresAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new DataLoadStateMachine { owner = this, builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), state = -1 };
+            stateMachine.builder.Start(ref stateMachine);
+        }
+
+        /// <summary>The organism grid's filter item: reloads the organisms of the changed sources (OrganismFilterStateMachine).</summary>
+        private void ShowFilteredResultsAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new OrganismFilterStateMachine { owner = this, builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), state = -1 };
+            stateMachine.builder.Start(ref stateMachine);
+        }
+
+        /// <summary>A refresh of the organism grid reassigns the antibiotics per organism, then its columns (RefreshStateMachine).</summary>
+        private void RefreshResultsAsync(object sender, App.Billing.SelectedRowsEventArgs e)
+        {
+            var stateMachine = new RefreshStateMachine { owner = this, builder = System.Runtime.CompilerServices.AsyncVoidMethodBuilder.Create(), state = -1 };
+            stateMachine.builder.Start(ref stateMachine);
+        }
+
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
         private struct OrganismFilterStateMachine : System.Runtime.CompilerServices.IAsyncStateMachine
         {
@@ -171,7 +220,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                         // Only organisms whose Id appears in changedSourceIds are loaded. The set
                         // is read when the filter runs, so later changes to it are visible to a
                         // load that is still running.
-                        taskAwaiter = microbiologyResultDetails.LoadOrganismsAsync(organism => microbiologyResultDetails.changedSourceIds.Contains(organism.Id)).GetAwaiter();
+                        taskAwaiter = microbiologyResultDetails.AssignOrganismFinalResults(organism => microbiologyResultDetails.changedSourceIds.Contains(organism.Id)).GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
                             int awaitingState = 0;
@@ -239,8 +288,8 @@ namespace LIS.Express.Forms.Results.Microbiology
                     System.Runtime.CompilerServices.TaskAwaiter taskAwaiter;
                     if (currentState != 0)
                     {
-                        // A null filter asks LoadOrganismsAsync for organisms without any filter.
-                        taskAwaiter = microbiologyResultDetails.LoadOrganismsAsync(null).GetAwaiter();
+                        // A null filter asks AssignOrganismFinalResults for organisms without any filter.
+                        taskAwaiter = microbiologyResultDetails.AssignOrganismFinalResults(null).GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
                             int awaitingState = 0;
@@ -304,7 +353,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                     {
                         // ConfigureOrganismFinalColumns runs only after initialization finishes
                         // without an exception. If it fails, the columns are not configured.
-                        taskAwaiter = microbiologyResultDetails.InitializeAsync().GetAwaiter();
+                        taskAwaiter = microbiologyResultDetails.AssignAntibioticsPerOrganism().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
                             int awaitingState = 0;
@@ -325,7 +374,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                     }
                     taskAwaiter.GetResult();
                     // The columns are set up after the data is loaded, so they refer to what
-                    // InitializeAsync has prepared.
+                    // AssignAntibioticsPerOrganism has prepared.
                     microbiologyResultDetails.ConfigureOrganismFinalColumns();
                 }
                 catch (System.Exception ex)

@@ -269,7 +269,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             }
 
             // Use a single connection
-            using (IBasicOperationService<MIVITIX.Core.DataTransferObjects.Results.Microbiology.CultureQuantityDTO> microbiologyCultureQuantityServices =
+            using (CultureQuantityServices microbiologyCultureQuantityServices =
                 providerService.Create<CultureQuantityServices>())
             {
                 // The service is disposed as soon as the list is built. The query result is
@@ -277,7 +277,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 // CultureQuantityDTO.
                 cultureQuantities = microbiologyCultureQuantityServices.GetAll()
                     .ToList()
-                    .Select(a => new LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO(a)).ToList();
+                    .Select(a => new LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO { Id = a.Id, Code = a.Code, Name = a.Name }).ToList();
             }
         }
 

@@ -167,6 +167,32 @@ namespace LIS.Express.Forms.Results.Microbiology
         }
 
         /// <summary>
+        /// The interpretation editor hides its text and never drops down, so a key picks the value: the first
+        /// interpretation whose description starts with the typed letter; Delete or Backspace clears it.
+        /// </summary>
+        private void OnComboBoxKeyDownSelect(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (!(sender is DevExpress.XtraEditors.ComboBoxEdit editor))
+                return;
+
+            if (e.KeyCode == System.Windows.Forms.Keys.Delete || e.KeyCode == System.Windows.Forms.Keys.Back)
+            {
+                editor.EditValue = null;
+                return;
+            }
+
+            var letter = ((char)e.KeyValue).ToString();
+            foreach (var interpretationType in editor.Properties.Items.OfType<MicrobiologyInterpretationTypeEnum>())
+            {
+                if (MIVITIX.Core.BusinessLogic.Utils.EnumHelper.GetDescription(interpretationType).StartsWith(letter, StringComparison.OrdinalIgnoreCase))
+                {
+                    editor.EditValue = interpretationType;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
         /// Supplies the MIC column's editor. It uses the same cache key as the dosage editor, so
         /// only one text editor exists for both columns.
         /// </summary>

@@ -25,7 +25,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                     Name = LocalizedText07,
                     Caption = ResourceStrings.GetString2(107882),
                     Image = LIS.Properties.Resources.search_oclimg16,
-                    ClickEvent = SearchCollectionSites,
+                    ClickEvent = ClearCollectionSiteFilter,
                     DefaultEnabled = actionsEnabled,
                 })
                 .AddBarItem(new LISBarItem

@@ -32,7 +32,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             editor.WithDataSource(microbiologyResults)
                 .AddColumn<int>(x => x.Id, DelegateCache.Instance.SortResultIdDescending, null, null, null, null)
                 .AddColumn<string>(x => x.Procedure.Name, DelegateCache.Instance.FilterResultName, null, null, null, null)
-                .AddColumn<DateTime?>(x => x.ApprovedDate, FilterByDate, SetDateCellEditor, null, null, null)
+                .AddColumn<DateTime?>(x => x.ActionDateLocal, FilterByDate, SetDateCellEditor, null, null, null)
                 .AddColumn<string>(x => x.Employee.FullName, DelegateCache.Instance.FilterResultCode, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {

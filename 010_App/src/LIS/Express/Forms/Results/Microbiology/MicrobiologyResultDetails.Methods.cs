@@ -38,7 +38,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 if (!antibioticsByOrganism.TryGetValue(organismResult.Organism.Id, out availableAntibiotics))
                 {
                     using OrganismServices service = providerService.Create<OrganismServices>();
-                    availableAntibiotics = await Task.Run(() => service.GetAntibiotics(organismResult.Organism));
+                    availableAntibiotics = await Task.Run(() => service.GetAntibiotics(organismResult.Organism.Id));
                     antibioticsByOrganism[organismResult.Organism.Id] = availableAntibiotics;
                 }
 
@@ -72,7 +72,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             // opens.
             SplashHelper.CloseSplash(true);
             List<int> organismIds = organismFinalResults.Select(org => org.Organism.Id).ToList();
-            IRelationDiagram relations = dialog.ShowSearchDialog<OrganismDTO, OrganismGlassDTO, OrganismEditForm>(organismIds, ResourceStrings.GetString2(17379), query => query.Where(organismFilter), false);
+            IRelationDiagram relations = dialog.ShowSearchDialog<OrganismDTO, OrganismGlassDTO, OrganismEditForm>(organismIds, ResourceStrings.GetString2(17379), query => query.WhereMatches(organismFilter), false);
             // On cancel the method returns before the second splash is shown, so no splash is left
             // open.
             if (WinFormsHelpers.ShowDialogTracked(dialog, this.ParentForm) != DialogResult.OK)
@@ -104,7 +104,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             if (missingIds.Any())
             {
                 using var service = providerService.Create<OrganismServices>();
-                List<OrganismDTO> organisms = await Task.Run(() => service.GetEntities(org => missingIds.Contains(org.Id)));
+                List<OrganismDTO> organisms = await Task.Run(() => service.GetAll().Where(org => missingIds.Contains(org.Id)).ToList());
 
                 organisms.ForEach(org =>
                 {
