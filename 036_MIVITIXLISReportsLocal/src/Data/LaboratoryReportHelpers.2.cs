@@ -204,9 +204,9 @@ namespace MIVITIX.LIS.Reports.Local.Data
         private static IEnumerable<LaboratoryResultViewModel> FillPreviousPositiveResults(IUnitOfWork context, List<LaboratoryResultViewModel> lines)
         {
             var validLines = new List<LaboratoryResultViewModel>();
+            var orders = context.GetRepository<Order>().GetAll(false);
             foreach (var line in lines)
             {
-                var orders = context.GetRepository<Order>().GetAll(false);
                 var previous = context.GetRepository<M2MOrderTest>().GetAll(false)
                     .Where(t => t.TestId == line.TestId && t.Released && t.OrderId != line.OrderId &&
                                 orders.Any(o => o.Id == line.OrderId && o.PatientId == t.Order.PatientId && o.OrderDate > t.Order.OrderDate))

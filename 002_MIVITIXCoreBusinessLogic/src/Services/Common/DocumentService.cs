@@ -124,7 +124,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
 
         public IQueryable<DocumentPickerDTO> GetPickerByOrderId(int orderId) => _dao?.GetPickerByOrderId(orderId);
 
-        public IQueryable<DocumentPickerDTO> GetPickerByEntityId<T>(int id, global::System.Linq.Expressions.Expression<Func<T, IEnumerable<Document>>> documents) where T : Domain.Data.Entities.LISEntity => _dao?.GetPickerByEntityId(id, documents);
+        public IQueryable<DocumentPickerDTO> GetPickerByEntityId<T>(int id, global::System.Linq.Expressions.Expression<Func<T, IEnumerable<Document>>> documents) where T : Domain.Data.Entities.LISEntity => _dao.GetPickerByEntityId(id, documents);
 
         public Func<IQueryable<Document>, IQueryable<DocumentDTO>> Projection() => _dao.Projection();
 
