@@ -258,13 +258,14 @@ namespace DevExpress.XtraRichEdit
 
         public T GetService<T>() where T : class => typeof(T) == typeof(IFormatDetectorService) ? (T)(object)new FormatDetectorService() : null;
 
-        public void LoadDocument(Stream stream, DocumentFormat format)
+        /// <summary>Loads the document; true once it is loaded, false when loading failed and an UnhandledException handler took the error.</summary>
+        public bool LoadDocument(Stream stream, DocumentFormat format)
         {
-            try { DocumentIO.Load(this, DocumentIO.Read(stream), format); }
-            catch (Exception ex) when (UnhandledException != null) { var args = new RichEditUnhandledExceptionEventArgs(ex); UnhandledException(this, args); if (!args.Handled) throw; }
+            try { DocumentIO.Load(this, DocumentIO.Read(stream), format); return true; }
+            catch (Exception ex) when (UnhandledException != null) { var args = new RichEditUnhandledExceptionEventArgs(ex); UnhandledException(this, args); if (!args.Handled) throw; return false; }
         }
-        public void LoadDocument(string fileName, DocumentFormat format) { using (var stream = File.OpenRead(fileName)) LoadDocument(stream, format); }
-        public void LoadDocument(string fileName) => LoadDocument(fileName, DocumentFormat.Undefined);
+        public bool LoadDocument(string fileName, DocumentFormat format) { using (var stream = File.OpenRead(fileName)) return LoadDocument(stream, format); }
+        public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentFormat.Undefined);
         /// <summary>Loads a document as a template: its content comes in unmodified, with no file name to save back to.</summary>
         public bool LoadDocumentTemplate(Stream stream, DocumentFormat format)
         {

@@ -1,5 +1,6 @@
 using MIVITIX.Core.Domain.Services;
 using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -36,7 +37,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
     /// is derived from the statuses of its tests. Every other member hands straight through to a
     /// data object.
     /// </summary>
-    public class OrderService : IService<OrderDTO>, IDisposable
+    public class OrderService : IService<OrderDTO>, IOrderService, IDisposable
     {
         private readonly IDAOOrder _dao;
         private readonly IDAORequisition _daoRequisition;

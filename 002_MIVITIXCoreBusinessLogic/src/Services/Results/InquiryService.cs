@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results
 {
-    public class InquiryService : IInquiryService
+    public class InquiryService : IInquiryService, ISearchOperationService<OrderDTO>
     {
         private readonly IDAOInquiry _dao;
         /// <summary>

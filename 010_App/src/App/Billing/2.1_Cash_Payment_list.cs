@@ -16,20 +16,20 @@ namespace App.Billing
     {
         private async void Save(object sender, EventArgs e)
         {
-            List<int> transactionDocumentIds = patients.GetDocumentIds().ToList();
+            List<int> transactionDocumentIds = patients.GetRowIds().ToList();
             await ExpressDocumentHelper.SelectTransactionDocuments(this, transactionDocumentIds);
         }
 
         private async void OpenFirstInvoice(object sender, EventArgs e)
         {
             // Nothing to open when no invoice is selected, so no splash is shown either.
-            if (!patients.GetDocumentIds().Any())
+            if (!patients.GetRowIds().Any())
             {
                 return;
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(patients.GetDocumentIds().First()))
+            using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(patients.GetRowIds().First()))
             {
                 // The splash closes once the invoice has loaded, before the modal dialog takes
                 // focus.
@@ -40,11 +40,11 @@ namespace App.Billing
 
         private async void PostPayments(object sender, EventArgs e)
         {
-            List<int> accountIds = patients.GetPayments().Select(payment => GetAccountRecordId(payment)).ToList();
+            List<int> accountIds = patients.GetVisibleRows().Select(payment => GetAccountRecordId(payment)).ToList();
 
             // Asks only when some payment already has activity; any answer but Yes leaves the list
             // unfiltered and nothing validated.
-            if (patients.GetPayments().Any(payment => HasAnyPaymentActivity(payment))
+            if (patients.GetVisibleRows().Any(payment => HasAnyPaymentActivity(payment))
                 && MessageDialogs.ShowMessage(ResourceStrings.GetString2(407929), ReviewStage.Rejected,
                     MessageBoxButtons.YesNo, "", this, Array.Empty<object>()) != DialogResult.Yes)
             {
@@ -61,7 +61,7 @@ namespace App.Billing
             // saved as new payments.
             List<PaymentPatientDTO> paymentList = isBusy
                 ? patients.GetChangedPayments().ToList()
-                : patients.GetPayments().ToList();
+                : patients.GetVisibleRows().ToList();
 
             if (isBusy)
             {

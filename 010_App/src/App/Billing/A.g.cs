@@ -11,7 +11,7 @@ namespace App.Billing {
 
         private async Task LoadAndProcessInvoicesAsync(IEnumerable<int> ids) {
             await this.LoadInvoicesAsync(ids);
-            await this.ProcessInvoiceListAsync(ids.ToList());
+            await this.ReprocessInvoicesAsync(ids.ToList());
         }
 
         private async Task LoadInvoicesAsync(IEnumerable<int> invoiceIds) {
@@ -45,11 +45,11 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
             List<int> selectedIds = this.invoiceInsurances.GetRowIds().ToList();
             if (selectedIds.Any()) {
-                await this.SaveChangesAsync(selectedIds, forceRefresh, validateOnly);
+                await this.LoadInvoiceInsurancesAsync(selectedIds, forceRefresh, validateOnly);
             }
             else {
-                int[] allIds = this.invoiceInsurances.GetVisibleItems().Select(new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceKey)).ToArray();
-                await this.SaveChangesAsync(allIds, forceRefresh, false);
+                int[] allIds = this.invoiceInsurances.GetVisibleRows().Select(new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceInsuranceKey)).ToArray();
+                await this.LoadInvoiceInsurancesAsync(allIds, forceRefresh, false);
             }
             this.ReloadAll();
             SplashHelper.CloseSplash(true);
@@ -62,7 +62,7 @@ namespace App.Billing {
             else if (!this.IsLoading) {
                 List<int> ids = this.invoiceInsurances.GetRowIds().ToList();
                 if (!ids.Any()) {
-                    ids = this.invoiceInsurances.GetVisibleItems().Select(new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceCode)).ToList();
+                    ids = this.invoiceInsurances.GetVisibleRows().Select(new Func<InvoiceInsuranceDTO, int>(DelegateCache.Instance.GetInvoiceId2)).ToList();
                 }
                 this.ProcessIds(ids);
             }

@@ -318,7 +318,7 @@ namespace App.Billing {
                 ParentFormState.Locked);
             // These handlers are async void, so the UI stays live while they await. Disabling the
             // item keeps a second click from starting an overlapping run.
-            reportGrid.ApplyItemAvailability(false, MarkSignedItemName);
+            reportGrid.ApplyItemAvailability(false, new[] { MarkSignedItemName });
 
             // Selected row handles are passed directly as the order ids given to the document and
             // ABN services.
@@ -375,7 +375,7 @@ namespace App.Billing {
             // cancelled picker. On those paths the splash closes and the item becomes usable
             // again.
             SplashHelper.CloseSplash(true);
-            reportGrid.ApplyItemAvailability(true, MarkSignedItemName);
+            reportGrid.ApplyItemAvailability(true, new[] { MarkSignedItemName });
             RefreshGrid();
         }
 
@@ -391,7 +391,7 @@ namespace App.Billing {
                 ParentFormState.Locked);
             // Availability is toggled for the item named by MarkSignedItemName, both here and when
             // it is restored below.
-            reportGrid.ApplyItemAvailability(false, MarkSignedItemName);
+            reportGrid.ApplyItemAvailability(false, new[] { MarkSignedItemName });
 
             var orderIds = reportGrid.SelectedRowHandles
                 .ToList();
@@ -411,7 +411,7 @@ namespace App.Billing {
             }
 
             SplashHelper.CloseSplash(true);
-            reportGrid.ApplyItemAvailability(true, MarkSignedItemName);
+            reportGrid.ApplyItemAvailability(true, new[] { MarkSignedItemName });
             RefreshGrid();
         }
 
@@ -425,7 +425,7 @@ namespace App.Billing {
                 Resources.MarkABNUnsent,
                 false, false,
                 ParentFormState.Locked);
-            reportGrid.ApplyItemAvailability(false, MarkUnsentItemName);
+            reportGrid.ApplyItemAvailability(false, new[] { MarkUnsentItemName });
 
             var orderIds = reportGrid.SelectedRowHandles
                 .ToList();
@@ -445,7 +445,7 @@ namespace App.Billing {
             }
 
             SplashHelper.CloseSplash(true);
-            reportGrid.ApplyItemAvailability(true, MarkUnsentItemName);
+            reportGrid.ApplyItemAvailability(true, new[] { MarkUnsentItemName });
             RefreshGrid();
         }
 
@@ -532,31 +532,31 @@ namespace App.Billing {
             // selection.
             Grid.ApplyItemAvailability(
                 singleSelected,
-                EditItemName
+                new[] { EditItemName }
             );
 
             // Documents and Cases work on any non-empty selection.
             Grid.ApplyItemAvailability(
                 anySelected,
-                DocumentsItemName,
-                CasesItemName
+                new[] { DocumentsItemName,
+                CasesItemName }
             );
             // "Mark unsent" unless an unsent row is selected.
             Grid.ApplyItemAvailability(
                  anySelected && !anyUnsent,
-                MarkUnsentItemName
+                new[] { MarkUnsentItemName }
             );
 
             // "Mark sent" unless a sent row is selected.
             Grid.ApplyItemAvailability(
                  anySelected && !anySent,
-                MarkSentItemName
+                new[] { MarkSentItemName }
             );
 
             // "Mark signed" unless a signed row is selected.
             Grid.ApplyItemAvailability(
                  anySelected && !anySigned,
-                MarkSignedItemName
+                new[] { MarkSignedItemName }
             );
         }
 

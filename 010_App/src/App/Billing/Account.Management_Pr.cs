@@ -31,7 +31,7 @@ namespace App.Billing
         /// </summary>
         async void ExecuteVoidInvoiceOrPayment()
         {
-            var selectedMasters = transactionsBinding.LoadClientTransactions().ToList();
+            var selectedMasters = transactionsBinding.GetRows().ToList();
 
             if (selectedMasters.Any())
             {
@@ -73,7 +73,7 @@ namespace App.Billing
 
                 // Only the invoice master ids are sent to the service. Duplicate ids in the
                 // selection are passed through unchanged.
-                var masterIds = selectedMasters.Select(item => item.InvoiceMasterId).ToList();
+                var masterIds = selectedMasters.Select(item => item.Id).ToList();
 
                 if (masterIds.Any())
                 {

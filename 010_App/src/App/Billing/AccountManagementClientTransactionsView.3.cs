@@ -15,6 +15,7 @@ namespace App.Billing
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.ExpressBasicForm;
     using LIS.Express.Core;
+    using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
     using LIS.Express.Core.ExpressGridEditEntity;
     using LIS.Express.Forms.Billing.Enums;
     using DevExpress.XtraBars;
@@ -66,7 +67,7 @@ namespace App.Billing
         void LoadTransactionGrid(AccountManagementClientDTO account)
         {
             gridEditEntity.Clear();
-            transactionsBinding.RemoveRow(account.Transactions.OrderByDescending(rx => rx.TransactionNumber).ToList());
+            transactionsBinding.BindRows(account.Transactions.OrderByDescending(rx => rx.TransactionNumber).ToList());
         }
         
         /// <summary>
@@ -136,11 +137,11 @@ namespace App.Billing
             // actions hidden when nothing is selected.
             var transactions = (e.ListDto as IEnumerable<AccountManagementClientTransactionsDTO>)?.ToList() ?? Enumerable.Empty<AccountManagementClientTransactionsDTO>().ToList();
 
-            bool hasInvoicePrincipal = transactions.Any(rx => rx.TransactionType == TransactionType.InvoicePrincipal);
+            bool hasInvoicePrincipal = transactions.Any(rx => rx.TransactionType == BillingTransactionType.Invoice);
             // Not simply the negation of hasInvoicePrincipal when the list is empty: then both are
             // false/true respectively only as Any/All define them.
-            bool noInvoicePrincipal = transactions.All(rx => rx.TransactionType != TransactionType.InvoicePrincipal);
-            var statuses = new[]
+            bool noInvoicePrincipal = transactions.All(rx => rx.TransactionType != BillingTransactionType.Invoice);
+            var statuses = new BillingInvoiceStatus?[]
             {
                 BillingInvoiceStatus.Open,
                 BillingInvoiceStatus.Closed
@@ -216,235 +217,64 @@ namespace App.Billing
         
         async void OnExportItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
+            // Shows the billing trail of the first selected transaction in a filtered transaction list.
+            var transaction = transactionsBinding.GetRows().FirstOrDefault();
+            if (transaction == null)
+                return;
 
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401205), false, false, ParentFormState.Locked);
 
-				using (var form = new SelectedAccount(transactionFilter.AccountId.Value, false))
-				{
-					SplashHelper.CloseSplash(true);
+            List<int> billingTrail;
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>())
+                billingTrail = await Task.Run(() => service.GetBillingTrail(transaction.Id).ToList());
 
-					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-						RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            if (!billingTrail.Any())
+            {
+                SplashHelper.CloseSplash(true);
+                return;
+            }
+
+            using (var trailForm = new BillingTransactionsForm(true, v => billingTrail.Contains(v.Id), false, false, BillingTransactionsForm.FormKinds.Off, false, null))
+            {
+                trailForm.SetDefaultMode();
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(trailForm, this);
+            }
         }
         
         async void OnPrintItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				using (var form =  new PrintAccountForm(new MIVITIX.Core.DataTransferObjects.Document.DocumentDTO(), new MIVITIX.Core.DataTransferObjects.Financial.AccountDTO() { Id = transactionFilter.AccountId.Value }, false))
-				{
-					SplashHelper.CloseSplash(true);
-
-					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-						RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            PrintItemClick();
         }
         
         async void OnEmailItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				// Selected rows are read before the splash is shown; an empty selection gives an
-				// empty number list.
-				var transactions = gridEditEntity.GetSelectedRows().ToList<AccountManagementClientTransactionsDTO>();
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				using (var form = new EmailTransactionsForm(transactionFilter.AccountId.Value, transactions.Select(rx => rx.TransactionNumber).ToList<Int32?>(), false))
-				{
-					SplashHelper.CloseSplash(true);
-
-					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-						RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            await CaseLinkHelpers.LinkTransactionCasesAsync(this, transactionsBinding.GetRowIds());
         }
         
         async void OnRefundItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				// This handler opens the invoice form; after OK it writes an "Invoiced" history
-				// entry for the client before reloading.
-				var form = new InvoiceForm(new MIVITIX.Core.DataTransferObjects.Financial.AccountDTO() { Id = transactionFilter.AccountId.Value }, new MIVITIX.Core.DataTransferObjects.Document.DocumentDTO(), false);
-				SplashHelper.CloseSplash(true);
-
-				if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-				{
-					var clientUseHistoryService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientUseHistoryService>();
-					var client = new ClientUseHistoryBuilder().History;
-					client.Action = LIS.Core.Enum.ClientUseHistoryAction.Invoiced;
-					client.UserId = GlobalConfiguration.Current.Session.CurrentUser.Id;
-					client.Description = "Client Invoice generated";
-					// The invoice id is cast to int for the history entry and also used as its
-					// reference text.
-					client.DocumentId = (int)form.Result.Invoice.Id;
-					client.ClientId = transactionFilter.AccountId;
-					client.Source = LIS.Core.LogSource.Billing;
-					client.Severity = LIS.Core.LogSeverity.Info;
-					client.Reference = form.Result.Invoice.Id.ToString();
-					client.DataOrigin = LIS.Core.DataOrigin.Invoice;
-					clientUseHistoryService.Add(client);
-					clientUseHistoryService.Save();
-					
-					RefreshAccount();
-
-					// The account is reloaded first so the screen is up to date before the
-					// optional print prompt.
-					if (XtraMessageBox.Show("Print invoice?", "Invoice", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-					{
-						LIS.ExpressCore.FormExtensions.ShowReport(new InvoiceReport(form.Result.Account, form.Result.Invoice), this, true, true, "AccountManagenent-06", null);
-					}
-				}
-			}).ConfigureAwait(false);
+            SelectTransactionDocuments();
         }
         
         async void OnVoidItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				// The form is created before the splash is shown, unlike the other handlers.
-				var form = new VoidForm(transactionFilter.AccountId.Value, Origin.Client, 0);
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-				{
-					SplashHelper.CloseSplash(true);
-
-					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-						RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            ExecuteVoidInvoiceOrPayment();
         }
 
         async void OnAdjustItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				// This handler opens the adjustment form; after OK it records a "Credited" history
-				// entry.
-				var form = new AdjustmentForm(new MIVITIX.Core.DataTransferObjects.Financial.AccountDTO() { Id = transactionFilter.AccountId.Value }, new MIVITIX.Core.DataTransferObjects.Document.DocumentDTO(), false);
-				SplashHelper.CloseSplash(true);
-
-				if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-				{
-					var clientUseHistoryService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientUseHistoryService>();
-					var client =new  ClientUseHistoryBuilder().History;
-					client.Action = LIS.Core.Enum.ClientUseHistoryAction.Credited;
-					client.UserId = GlobalConfiguration.Current.Session.CurrentUser.Id;
-					client.Description = "Credit Processed";
-					client.DocumentId = (int)form.api.Adjustment.Id;
-					client.ClientId = transactionFilter.AccountId;
-					client.Source = LIS.Core.LogSource.Billing;
-					client.Severity = LIS.Core.LogSeverity.Info;
-					client.Reference = form.Result.Invoice.Id.ToString();
-					client.DataOrigin = LIS.Core.DataOrigin.Invoice;
-					clientUseHistoryService.Add(client);
-					clientUseHistoryService.Save();
-
-					RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            AdjustItemClick();
         }
 
         async void OnPaymentItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				// Convert.ToDecimal gives 0 for a null EditValue and throws on text that is not a
-				// number.
-				var form = new RefundDialog(transactionFilter.AccountId.Value, Origin.Client, Convert.ToDecimal(clientValueEditor.EditValue));
-				SplashHelper.CloseSplash(true);
-
-				// After OK the dialog's credit result supplies both the document id and the
-				// reference number for the history entry.
-				if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-				{
-					var clientUseHistoryService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientUseHistoryService>();
-					var client =new  ClientUseHistoryBuilder().History;
-					client.Action = LIS.Core.Enum.ClientUseHistoryAction.Credited;
-					client.UserId = GlobalConfiguration.Current.Session.CurrentUser.Id;
-					client.Description = "Credit Given";
-					client.DocumentId = (int)form.Result.Credit.Id;
-					client.ClientId = transactionFilter.AccountId;
-					client.Source = LIS.Core.LogSource.Billing;
-					client.Severity = LIS.Core.LogSeverity.Info;
-					client.Reference = form.Result.Credit.Number.ToString();
-					client.DataOrigin = LIS.Core.DataOrigin.BillingCreditAdjustment;
-					clientUseHistoryService.Add(client);
-					clientUseHistoryService.Save();
-
-					RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            PaymentItemClick();
         }
 
         async void OnCreditItemClickAsync(object sender, ItemClickEventArgs e)
         {
-			await AsyncHelpers.RunAsync(async () =>
-			{
-				if (!transactionFilter.AccountId.HasValue)
-					return;
-
-				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-
-				// Passes the refundable credit shown on screen to the credit form.
-				var form = new CreditForm(transactionFilter.AccountId.Value, Convert.ToDecimal(clientValueEditor.EditValue), LIS.Express.Forms.Accounting.Origin.Client);
-				SplashHelper.CloseSplash(true);
-
-				if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
-				{
-					var clientUseHistoryService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientUseHistoryService>();
-					var client =new  ClientUseHistoryBuilder().History;
-					client.Action = LIS.Core.Enum.ClientUseHistoryAction.Credited;
-					client.UserId = GlobalConfiguration.Current.Session.CurrentUser.Id;
-					client.Description = "Credited Issued";
-					client.DocumentId = (int)form.api.Credit.Id;
-					client.ClientId = transactionFilter.AccountId;
-					client.Source = LIS.Core.LogSource.Billing;
-					client.Severity = LIS.Core.LogSeverity.Info;
-					// The reference is the credit's document number, while the document id is the
-					// credit id.
-					client.Reference = form.api.Credit.Document.Number.ToString();
-					client.DataOrigin = LIS.Core.DataOrigin.BillingCreditAdjustment;
-					clientUseHistoryService.Add(client);
-					clientUseHistoryService.Save();
-
-					RefreshAccount();
-				}
-			}).ConfigureAwait(false);
+            CreditItemClick();
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace App.Billing
             // The dialog opened depends only on the type of the first loaded client transaction,
             // not on each selected one; First throws if no transactions load even when ids are
             // selected.
-            switch (transactionsBinding.LoadClientTransactions().Select(t => t.TransactionType).First())
+            switch (transactionsBinding.GetRows().Select(t => t.TransactionType).First())
             {
                 case BillingTransactionType.RevenueType:
 
@@ -84,7 +84,7 @@ namespace App.Billing
 
         private async void AdjustItemClick()
         {
-            var transactions = transactionsBinding.LoadClientTransactions().ToList();
+            var transactions = transactionsBinding.GetRows().ToList();
 
             if (!transactions.Any())
                 return;
@@ -93,7 +93,7 @@ namespace App.Billing
 
             // Uses the invoice of every loaded transaction, not just the selected ones; duplicates
             // are kept.
-            List<int> invoiceIds = await Task.Run(() => transactions.Select(t => t.InvoiceId).ToList());
+            List<int> invoiceIds = await Task.Run(() => transactions.Select(t => t.Id).ToList());
 
             using (var form = await BillingOrdersForm.ProcessOrdersAsync(invoiceIds, BillingStatus.All, true))
             {

@@ -2,7 +2,12 @@ namespace App.Billing
 {
 	using LIS.Express.Core.ExpressGridEditEntity;
 	using MIVITIX.Core.DataTransferObjects.Billing.Transactions.AccountManagement;
+	using System;
 	using System.ComponentModel;
+	using MIVITIX.Core.BusinessLogic.Interfaces;
+	using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
+	using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+	using MIVITIX.LIS.Environment;
 
 	[Area(typeof(LocaleEntry41))]
 	internal partial class AccountManagementClientTransactionsView : ScannerForm
@@ -134,6 +139,31 @@ namespace App.Billing
 			// they stay cleared.
 			gridEditEntity.RowSelected += OnTransactionRowSelected;
 			#endregion
+		}
+
+		/// <summary>
+		/// Loads the clients into the client search. With a client about to be preset the
+		/// selection is kept and its account is loaded once the list is ready; otherwise the
+		/// search starts empty.
+		/// </summary>
+		private async void LoadBalanceAsync(bool hasClient)
+		{
+			var clients = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>().GetAll();
+			transactionFilter.SetFormType(typeof(ClientEditForm)).BindList<ClientDTO>(lookup => lookup
+				.SetSource(clients, null, ResourceStrings.GetString2(82514))
+				.SetDisplayMember(ResourceStrings.GetString2(160931))
+				.SetValueMember(ResourceStrings.GetString2(82514))
+				.AddColumn(client => client.Code, null, null, null, null)
+				.AddColumn(client => client.Name, null, null, null, null)
+				.AddColumn(client => client.ActiveDisplay, DelegateCache.SetClientNameValue ??= DelegateCache.Instance.ConfigureClientNameColumn, null, null, null));
+			if (!hasClient)
+				transactionFilter.Delete();
+			await transactionFilter.LoadAsync();
+			// The handler is attached after the load, so clearing the search above does not reload
+			// anything.
+			transactionFilter.ValueChanged += OnAccountChanged;
+			if (hasClient)
+				OnAccountChanged(transactionFilter, EventArgs.Empty);
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace App.Billing
             transactionSource.SetColumnsVisibility(e.RowCount == 1 && transactionType.Any(t => t == BillingTransactionType.Invoice), new[] { ResourceStrings.GetString2(334079) });
             var isAnInvoiceAvailable = transactionType.All(t => t == BillingTransactionType.Invoice);
 
-            var statusNotAvailable = new[]
+            var statusNotAvailable = new BillingInvoiceStatus?[]
             {
                 BillingInvoiceStatus.None,
                 BillingInvoiceStatus.Deleted
@@ -44,20 +44,20 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var form = new PatientForm())
             {
-                form.Permissions = CommentPermissions.Delete;
+                form.Source = CommentPermissions.Delete;
                 // The splash is closed before the modal dialog opens, so it does not stay up
                 // behind it.
                 SplashHelper.CloseSplash(true);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(form, this);
                 // Closing the picker without choosing a patient keeps the current patient and its
                 // data.
-                if (!form.SelectedPatientId.HasValue)
+                if (!form.SelectedId.HasValue)
                 {
                     return;
                 }
 
-                patientId = form.SelectedPatientId.Value;
-                LoadPatientAsync();
+                patientId = form.SelectedId.Value;
+                AccountManagementPatientForm_Load(this, EventArgs.Empty);
             }
         }
 
@@ -87,7 +87,7 @@ namespace App.Billing
                 // the shown balances as they are.
                 if (WinFormsHelpers.ShowDialogTracked(creditForm, this) == DialogResult.OK)
                 {
-                    LoadPatientAsync();
+                    AccountManagementPatientForm_Load(this, EventArgs.Empty);
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace App.Billing
                 // shown stays current.
                 if (WinFormsHelpers.ShowDialogTracked(refundForm, this) == DialogResult.OK)
                 {
-                    LoadPatientAsync();
+                    AccountManagementPatientForm_Load(this, EventArgs.Empty);
                 }
             }
         }

@@ -25,12 +25,12 @@ namespace App.Billing
 			// static field. Later forms reuse that same delegate instead of allocating a new one.
 			// Auto-filter is switched off while the group panel stays visible, so users can still
 			// group rows by column.
-			IGridView<AccountManagementPatientTransactionsDTO> gridWithEdit = gridView.SetDataSourceWithType(GridDataSourceType.List, new List<AccountManagementPatientTransactionsDTO>()).ConfigureGrid(DelegateCache.GridColumnInitializer ?? (DelegateCache.GridColumnInitializer = new Action<GridColumnBuilder5<AccountManagementPatientTransactionsDTO>>(DelegateCache.Instance.ConfigureColumns))).SetShowGroupPanel(true).OnDataChanged(LoadPatientAsync).SetAutoFilter(false).AddBarItem(new LISBarItem
+			IGridView<AccountManagementPatientTransactionsDTO> gridWithEdit = gridView.SetDataSourceWithType(GridDataSourceType.List, new List<AccountManagementPatientTransactionsDTO>()).ConfigureGrid(DelegateCache.GridColumnInitializer ?? (DelegateCache.GridColumnInitializer = new Action<GridColumnBuilder5<AccountManagementPatientTransactionsDTO>>(DelegateCache.Instance.ConfigureColumns))).SetShowGroupPanel(true).OnDataChanged(() => AccountManagementPatientForm_Load(this, EventArgs.Empty)).SetAutoFilter(false).AddBarItem(new LISBarItem
 			{
 				Name = "Edit",
 				Caption = "Edit",
 				Image = Resources.edit_oclimg16,
-				ClickEvent = OnItemClickSeven
+				ClickEvent = (sender, e) => OpenSelectedTransaction()
 			});
 			// The "Show ..." item only holds its children and has no ClickEvent of its own. Each
 			// child opens one related record through its own handler.
@@ -47,42 +47,42 @@ namespace App.Billing
 						Name = "Provider",
 						Caption = "Patient",
 						Image = Resources.Provider_img16,
-						ClickEvent = OnItemClickOne
+						ClickEvent = billingTrailButton_Click
 					},
 					new LISBarItem
 					{
 						Name = "PaymentReceipts",
 						Caption = "Payment Receipt",
 						Image = Resources.Payments,
-						ClickEvent = OnItemClickTwo
+						ClickEvent = (sender, e) => ProcessOnlinePayments()
 					},
 					new LISBarItem
 					{
 						Name = "PatientBill",
 						Caption = "Case",
 						Image = Resources.Cases,
-						ClickEvent = OnItemClickThree
+						ClickEvent = linkCasesButton_Click
 					},
 					new LISBarItem
 					{
 						Name = "PatientBillAttachment",
 						Caption = "Case Attachment",
 						Image = Resources.Attachment,
-						ClickEvent = OnItemClickFour
+						ClickEvent = (sender, e) => SelectTransactionDocuments()
 					},
 					new LISBarItem
 					{
 						Name = "CancellationReason",
 						Caption = "Cancellation Reason",
 						Image = Resources.CancellationReason_img21,
-						ClickEvent = OnItemClickFive
+						ClickEvent = (sender, e) => AddCommentToSelectedTransactions()
 					},
 					new LISBarItem
 					{
 						Name = "UpdateBillDates",
 						Caption = "Update Transactions Dates",
 						Image = Resources.Update_billing_info_by_date_16,
-						ClickEvent = OnItemClickSix
+						ClickEvent = (sender, e) => ReBillSelectedTransactions()
 					},
 					new LISBarItem
 					{

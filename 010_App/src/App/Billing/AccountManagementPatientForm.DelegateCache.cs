@@ -9,6 +9,11 @@ namespace App.Billing
 	{
 		private sealed partial class DelegateCache
 		{
+			internal int GetTransactionId(AccountManagementPatientTransactionsDTO transaction)
+			{
+				return transaction.Id;
+			}
+
 			/// <summary>
 			/// Each handler field is filled on first use and reused afterwards, so every column
 			/// gets the same delegate instance however often the grid is rebuilt.

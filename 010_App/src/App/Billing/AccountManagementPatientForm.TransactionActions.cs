@@ -1,4 +1,8 @@
 using System;
+using MIVITIX.LIS.Environment;
+using System.Collections.Generic;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -14,9 +18,42 @@ namespace App.Billing
 {
     internal partial class AccountManagementPatientForm : ScannerForm
     {
+        /// <summary>
+        /// State of one rebill: the selected transactions whose invoices are rebilled.
+        /// </summary>
+        private sealed class ReBillContext
+        {
+            public List<AccountManagementPatientTransactionsDTO> SelectedTransactions;
+
+            internal List<int> ReBillSelectedInvoices()
+            {
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientServices>())
+                {
+                    return service.ReBillInvoices(SelectedTransactions.Select(t => t.Id));
+                }
+            }
+        }
+
+        /// <summary>
+        /// State of one void: the invoices to void and the reason comment shared by all of them.
+        /// </summary>
+        private sealed class CommentBatch
+        {
+            public InternalCommentDTO VoidComment;
+            public List<int> InvoiceIds;
+
+            internal void VoidSelectedInvoices()
+            {
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientServices>())
+                {
+                    service.VoidInvoices(InvoiceIds, VoidComment);
+                }
+            }
+        }
+
         private async void SelectTransactionDocuments()
         {
-            var transactionIds = transactionSource.GetSelectedTransactionIds().ToList();
+            var transactionIds = transactionSource.GetRowIds().ToList();
             await ExpressDocumentHelper.SelectTransactionDocuments(this, transactionIds);
         }
 
@@ -25,7 +62,7 @@ namespace App.Billing
         /// </summary>
         private async void OpenSelectedTransaction()
         {
-            if (!transactionSource.GetSelectedTransactionIds().Any())
+            if (!transactionSource.GetRowIds().Any())
             {
                 return;
             }
@@ -33,11 +70,11 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Only the first selected transaction's type picks which form opens, and that form
             // gets the first selected id even when several rows are selected.
-            var transactions = transactionSource.GetSelectedTransactions().Select(d => (d.TransactionType)).First();
+            var transactions = transactionSource.GetRows().Select(d => (d.TransactionType)).First();
 
             if (transactions == (BillingTransactionType)0)
             {
-                using (var form = await InvoiceForm3.OpenAsync(transactionSource.GetSelectedTransactionIds().First()))
+                using (var form = await InvoiceForm3.OpenAsync(transactionSource.GetRowIds().First()))
                 {
                     // The splash is closed only after the form has finished loading and before the
                     // modal dialog shows, so it never sits over the dialog.
@@ -51,7 +88,7 @@ namespace App.Billing
             }
             else
             {
-                using (var paymentForm = new PaymentPostingForm(transactionSource.GetSelectedTransactionIds().First(), false))
+                using (var paymentForm = new PaymentPostingForm(transactionSource.GetRowIds().First(), false))
                 {
                     SplashHelper.CloseSplash(true);
                     var result = WinFormsHelpers.ShowDialogTracked(paymentForm, this);
@@ -60,7 +97,7 @@ namespace App.Billing
 
             // The patient is reloaded after every branch, so the changes made in the dialog show
             // up in the list.
-            this.LoadPatientAsync();
+            this.AccountManagementPatientForm_Load(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -69,7 +106,7 @@ namespace App.Billing
         private async void ProcessOnlinePayments()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401470), false, false, ParentFormState.Locked);
-            using (var paymentForm = await PaymentPostingForm.ProcessOnlinePaymentsAsync(transactionSource.GetSelectedTransactionIds(), false, null))
+            using (var paymentForm = await PaymentPostingForm.ProcessOnlinePaymentsAsync(transactionSource.GetRowIds(), false, null))
             {
                 SplashHelper.CloseSplash(true);
                 var result = WinFormsHelpers.ShowDialogTracked(paymentForm, this);
@@ -79,7 +116,7 @@ namespace App.Billing
         private async void ReBillSelectedTransactions()
         {
             var context = new ReBillContext();
-            context.SelectedTransactions = transactionSource.GetSelectedTransactions().ToList();
+            context.SelectedTransactions = transactionSource.GetRows().ToList();
             if (!context.SelectedTransactions.Any())
             {
                 return;
@@ -95,14 +132,14 @@ namespace App.Billing
                 var result = WinFormsHelpers.ShowDialogTracked(ordersForm, this);
                 // The patient is reloaded while the orders form is still being disposed, after the
                 // dialog has closed, whatever result it returned.
-                this.LoadPatientAsync();
+                this.AccountManagementPatientForm_Load(this, EventArgs.Empty);
             }
         }
 
         private async void AddCommentToSelectedTransactions()
         {
             var batch = new CommentBatch();
-            var transactions = transactionSource.GetSelectedTransactions().ToList();
+            var transactions = transactionSource.GetRows().ToList();
             if (!transactions.Any())
             {
                 return;
@@ -144,7 +181,7 @@ namespace App.Billing
             }
 
             SplashHelper.CloseSplash(true);
-            this.LoadPatientAsync();
+            this.AccountManagementPatientForm_Load(this, EventArgs.Empty);
         }
     }
 }

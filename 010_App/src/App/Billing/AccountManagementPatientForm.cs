@@ -11,6 +11,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.AccountManagement;
 using MIVITIX.Core.Shared;
 using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.Shared.Extensions;
+using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
@@ -120,7 +121,7 @@ namespace App.Billing
 
             // The load is started only once patientId holds the requested id, so it does not run
             // against the -1 placeholder.
-            LoadPatientAsync();
+            AccountManagementPatientForm_Load(this, EventArgs.Empty);
         }
 
         #region Internal Methods
@@ -194,7 +195,7 @@ namespace App.Billing
             // Sorting by TransId in descending order puts the highest id first, which lists the
             // newest transactions at the top.
             SortedList = data.Transactions.OrderByDescending(x => x.TransId).ToList();
-            transactionSource.RemoveRow(SortedList);
+            transactionSource.BindRows(SortedList);
         }
 
         /// <summary>
@@ -227,7 +228,7 @@ namespace App.Billing
         {
             // Task.Run moves the service call off the UI thread so the dialog stays responsive
             // while the summary loads.
-            var task = Task.Run(() => QuickBillService.GetPatientAccountSummary(iPatientId));
+            var task = Task.Run(() => GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.AccountManagement.AccountManagementPatientService>().GetAccountInfo(iPatientId));
             return task;
         }
         /// <summary>

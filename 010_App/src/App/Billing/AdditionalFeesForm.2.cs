@@ -115,8 +115,8 @@ namespace App.Billing
             this.ActionPanel.SuspendLayout();
             this.IncludeOrdersCheck.Properties.BeginInit();
             this.IncludeResultsCheck.Properties.BeginInit();
-            this.RequiredErrorProvider.BeginInit();
-            this.RecommendedErrorProvider.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.RequiredErrorProvider).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.RecommendedErrorProvider).BeginInit();
             this.HeaderPanel.BeginInit();
             base.SuspendLayout();
             this.ActionPanel.Controls.Add(this.dataService);
@@ -169,8 +169,8 @@ namespace App.Billing
             this.ActionPanel.ResumeLayout(false);
             this.IncludeOrdersCheck.Properties.EndInit();
             this.IncludeResultsCheck.Properties.EndInit();
-            this.RequiredErrorProvider.EndInit();
-            this.RecommendedErrorProvider.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.RequiredErrorProvider).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.RecommendedErrorProvider).EndInit();
             this.HeaderPanel.EndInit();
             base.ResumeLayout(false);
         }

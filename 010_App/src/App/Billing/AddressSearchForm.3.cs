@@ -172,7 +172,7 @@ namespace App.Billing
             this.saveButton.Size = new Size(76, 23);
             this.saveButton.TabIndex = 6;
             this.saveButton.Text = ResourceStrings.GetString2(320429);
-            this.saveButton.Click += new EventHandler(this.OnUnitSelectionChanged);
+            this.saveButton.Click += (sender, e) => this.SaveChanges();
 
             this.addressGroup.AppearanceCaption.FontSizeDelta = 1;
             this.addressGroup.AppearanceCaption.Options.UseFont = true;

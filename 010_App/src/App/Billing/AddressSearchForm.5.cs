@@ -16,6 +16,8 @@ namespace App.Billing
     {
         private sealed partial class ClientIdClosure
         {
+            public int ClientId;
+
             internal bool HasUnits()
             {
                 using var unitService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<UnitService>();
@@ -129,16 +131,43 @@ namespace App.Billing
             // runs with the opposite flag.
             addressGroup.Enabled = !noPhysicianCheck.Checked;
             deathDate.IsEditable = !noPhysicianCheck.Checked;
-            await SaveAsync(!noPhysicianCheck.Checked);
+            await LoadClientData(!noPhysicianCheck.Checked);
         }
 
         private async Task InitializeDataAsync()
         {
             // Order matters: data is refreshed before the client is loaded and the save runs last,
             // with false.
-            await RefreshAsync();
+            await LoadClientListAsync();
             await LoadClientAsync(null);
-            await SaveAsync(false);
+            await LoadClientData(false);
+        }
+
+        /// <summary>
+        /// Runs the client check (whether the client has units) off the UI thread.
+        /// </summary>
+        private Task<bool> RunCheckAsync(int clientId)
+        {
+            return Task.Run(new ClientIdClosure { ClientId = clientId }.HasUnits);
+        }
+
+        /// <summary>
+        /// Holds the client list for the client lookup.
+        /// </summary>
+        private sealed class ClientQueryClosure
+        {
+            public AddressSearchForm Owner;
+            public IQueryable<ClientDTO> Clients;
+
+            internal IQueryable<ClientDTO> GetClients()
+            {
+                return Owner.GetClients();
+            }
+
+            internal void LoadClients(LookupEditor<ClientDTO> editor)
+            {
+                AddressSearchForm.LoadClients(editor, Clients);
+            }
         }
 
         private async Task LoadClientListAsync()
@@ -150,7 +179,7 @@ namespace App.Billing
             // attached only after loading so the reload does not raise it.
             clientLookup.Delete();
             await clientLookup.LoadAsync();
-            clientLookup.ValueChanged += new SearchLookUpControl.ValueChangedEventHandler(OnDateChanged);
+            clientLookup.ValueChanged += new SearchLookUpControl.ValueChangedEventHandler(OnClientChanged);
         }
     }
 }

@@ -15,11 +15,10 @@ namespace App.Billing {
             IQueryable<PhysicianDTO> physicians = clientId.HasValue ?
                 await Task.Run(() => this.physicianService.GetAllByClient(clientId.Value)) :
                 await Task.Run(() => this.physicianService.GetActive());
-            this.physicianLookup.SetFormType(typeof(ContactFilterBuilder)).BindFeedback<PhysicianDTO>(o => {
-                o.Key = r => r.Id;
-                o.Display = r => r.ShortName;
-                o.Source = physicians;
-            });
+            this.physicianLookup.SetFormType(typeof(ContactFilterBuilder)).BindFeedback<PhysicianDTO>(o => o
+                .WithQuery(physicians, null, ResourceStrings.GetString2(82514))
+                .WithValueMember(ResourceStrings.GetString2(82514))
+                .WithDisplayMember(ResourceStrings.GetString2(325408)));
             this.physicianLookup.Delete();
         }
 
@@ -29,11 +28,10 @@ namespace App.Billing {
             IQueryable<RoomDTO> rooms = Enumerable.Empty<RoomDTO>().AsQueryable();
             if (clientId.HasValue)
                 rooms = this.roomService.GetAllByClient(clientId.Value);
-            this.roomLookup.SetFormType(typeof(RoomEditForm)).BindList<RoomDTO>(o => {
-                o.Key = r => r.Id;
-                o.Display = r => r.Name;
-                o.Source = rooms;
-            });
+            this.roomLookup.SetFormType(typeof(RoomEditForm)).BindList<RoomDTO>(o => o
+                .SetSource(rooms, null, ResourceStrings.GetString2(82514))
+                .SetDisplayMember(ResourceStrings.GetString2(160931))
+                .SetValueMember(ResourceStrings.GetString2(82514)));
             this.roomLookup.Delete();
             await this.roomLookup.LoadAsync();
         }
@@ -42,11 +40,10 @@ namespace App.Billing {
             IQueryable<UnitDTO> units = Enumerable.Empty<UnitDTO>().AsQueryable();
             if (clientId.HasValue)
                 units = this.unitService.GetAllByClient(clientId.Value);
-            this.physicianSelector.SetFormType(typeof(UnitEditForm)).BindList<UnitDTO>(o => {
-                o.Key = r => r.Id;
-                o.Display = r => r.Name;
-                o.Source = units;
-            });
+            this.physicianSelector.SetFormType(typeof(UnitEditForm)).BindList<UnitDTO>(o => o
+                .SetSource(units, null, ResourceStrings.GetString2(82514))
+                .SetDisplayMember(ResourceStrings.GetString2(160931))
+                .SetValueMember(ResourceStrings.GetString2(82514)));
             this.physicianSelector.Delete();
             await this.physicianSelector.LoadAsync();
         }

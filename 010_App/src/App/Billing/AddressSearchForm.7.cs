@@ -93,10 +93,10 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Unlocked);
             var patientDetails = BuildPatient();
-            // Value2.Value throws if either date selector has no value. Note that startDate comes
+            // Value.Value throws if either date selector has no value. Note that startDate comes
             // from the discharge selector and endDate from the admit selector.
-            var startDate = dischargeSelector.Value2.Value;
-            var endDate = admitSelector.Value2.Value;
+            var startDate = dischargeSelector.Value.Value;
+            var endDate = admitSelector.Value.Value;
 
             using (OrderService orders = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             using (RequisitionService requisitions = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
@@ -105,13 +105,13 @@ namespace App.Billing
                 // The three updates run one after another, each only if its check box is ticked;
                 // an unticked kind counts as 0.
                 int orderCount = inpatientCheck.Checked
-                    ? await Task.Run(() => orders.UpdatePatientDetails(patientDetails, startDate, endDate))
+                    ? await Task.Run(() => orders.UpdatePatientInformation(patientDetails, startDate, endDate))
                     : 0;
                 int requisitionCount = outpatientCheck.Checked
-                    ? await Task.Run(() => requisitions.UpdatePatientDetails(patientDetails, startDate, endDate))
+                    ? await Task.Run(() => requisitions.UpdatePatientInformation(patientDetails, startDate, endDate))
                     : 0;
                 int standingOrderCount = emergencyCheck.Checked
-                    ? await Task.Run(() => standingOrders.UpdatePatientDetails(patientDetails, startDate, endDate))
+                    ? await Task.Run(() => standingOrders.UpdatePatientInformation(patientDetails, startDate, endDate))
                     : 0;
 
                 SplashHelper.CloseSplash(true);

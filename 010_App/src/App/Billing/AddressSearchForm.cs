@@ -98,16 +98,16 @@ namespace App.Billing
             inpatientCheck.CheckedChanged += OnSaveClicked;
             outpatientCheck.CheckedChanged += OnCancelClicked;
             emergencyCheck.CheckedChanged += OnClientSelected;
-            noPhysicianCheck.CheckedChanged += OnNoPhysicianChanged;
+            noPhysicianCheck.CheckedChanged += OnNoPhysicianCheckedChanged;
             lastNameBox.EditValueChanged += OnUnitSelected;
             firstNameBox.EditValueChanged += OnRoomSelected;
             clientLookup.ValueChanged += OnPhysicianSelected;
-            physicianSelector.ValueChanged += OnPhysicianSelectionChanged;
-            roomLookup.ValueChanged += OnRoomSelectionChanged;
+            physicianSelector.ValueChanged += (sender, e) => LoadUnitNumbering();
+            roomLookup.ValueChanged += (sender, e) => OnRoomChanged();
             bedBox.EditValueChanged += OnFilterChanged;
             physicianLookup.ValueChanged += OnGridRefreshed;
-            sameAddressCheck.CheckedChanged += OnSameAddressChanged;
-            privateRoomCheck.CheckedChanged += OnPrivateRoomChanged;
+            sameAddressCheck.CheckedChanged += OnSameAddressCheckedChanged;
+            privateRoomCheck.CheckedChanged += OnPrivateRoomCheckedChanged;
             addressControl.AnyControlChange += OnDeleteClicked;
         }
         private void UpdateSaveButton()

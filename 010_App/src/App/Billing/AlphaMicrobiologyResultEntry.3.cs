@@ -47,7 +47,7 @@ namespace App.Billing
                     repositoryItem.Appearance.ForeColor = Color.Black;
                     repositoryItem.TextEditStyle = TextEditStyles.HideTextEditor;
                     repositoryItem.ShowDropDown = ShowDropDown.Never;
-                    repositoryItem.KeyDown += HandleComboBoxEnterKey;
+                    repositoryItem.KeyDown += DelegateCache.Instance.HandleComboBoxEnterKey;
 
                     // The item is registered with the grid before being handed to the cell through
                     // e.RepositoryItem.
@@ -156,11 +156,11 @@ namespace App.Billing
             var anyLocked = alphaResults.Any(r => r.IsLocked);
 
             // The empty-text column appears only when exactly one result is selected.
-            ResultData.SetColumnsVisible(count == 1, new[] { EmptyText });
+            ResultData.SetExportOptions(count == 1, new[] { EmptyText });
             // A single locked result in the selection hides these columns for the whole selection.
-            ResultData.SetColumnsVisible(count > 0 && !anyLocked, new[] { HeaderText, WarningText });
+            ResultData.SetExportOptions(count > 0 && !anyLocked, new[] { HeaderText, WarningText });
             // Only the first selected result decides whether the prompt column is shown.
-            ResultData.SetColumnsVisible(count > 0 && !anyLocked && alphaResults.First().HasCriticalData, new[] { PromptText });
+            ResultData.SetExportOptions(count > 0 && !anyLocked && alphaResults.First().HasCriticalData, new[] { PromptText });
         }
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIds)
@@ -200,7 +200,7 @@ namespace App.Billing
             // Only results of the regrouped tests, across the currently selected orders, are
             // saved.
             var results = orderItems
-                .SelectMany(SelectResultsForReport)
+                .SelectMany(DelegateCache.Instance.SelectResultsForReport)
                 .Where(result => ids.Contains(result.TestId));
 
             SaveResults(results.Cast<MicrobiologyTestResult>());

@@ -5,6 +5,14 @@ namespace App.Billing
 {
     partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
     {
+        private sealed partial class DelegateCache
+        {
+            /// <summary>
+            /// The one instance the cached column and selector delegates are bound to.
+            /// </summary>
+            public static readonly DelegateCache Instance = new DelegateCache();
+        }
+
         /// <summary>
         /// Binds resultItems to the grid, adds one column per result property and then the
         /// context-menu items; columns appear in the order of the AddColumn calls.
@@ -16,18 +24,18 @@ namespace App.Billing
             // than the raw value.
             resultsBindingList
                 .WithDataSource(resultItems)
-                .AddColumn<int>(x => x.Id, ConfigureIdColumn)
-                .AddColumn<string>(x => x.TestCode, ConfigureCommentColumn)
-                .AddColumn<string>(x => x.TestName, ConfigureNotesColumn)
+                .AddColumn<int>(x => x.Id, DelegateCache.Instance.ConfigureIdColumn)
+                .AddColumn<string>(x => x.TestCode, DelegateCache.Instance.ConfigureCommentColumn)
+                .AddColumn<string>(x => x.TestName, DelegateCache.Instance.ConfigureNotesColumn)
                 .AddColumn<string>(x => x.Result, FormatResultCell, ConfigureCellEditor)
                 .AddColumn<string>(x => x.Flag, ConfigureHiddenColumn)
-                .AddColumn<string>(x => x.MeasuringUnit, ConfigureResultColumn)
-                .AddColumn<string>(x => x.ReferenceRange, ConfigureUnitColumn)
-                .AddColumn<string>(x => x.Comments, ConfigureRangeColumn, null, GetResultCommentText)
+                .AddColumn<string>(x => x.MeasuringUnit, DelegateCache.Instance.ConfigureResultColumn)
+                .AddColumn<string>(x => x.ReferenceRange, DelegateCache.Instance.ConfigureUnitColumn)
+                .AddColumn<string>(x => x.Comments, DelegateCache.Instance.ConfigureRangeColumn, null, GetResultCommentText)
                 .AddColumn<TestStatus>(x => x.Status, ConfigureStatusColumn, null, GetTestStatusText)
-                .AddColumn<int>(x => x.OrderId, ConfigureSortableIdColumn)
-                .AddColumn<string>(x => x.OrderCode, ConfigureLabelColumn)
-                .AddColumn<int>(x => x.Sort, ConfigureSortedColumn)
+                .AddColumn<int>(x => x.OrderId, DelegateCache.Instance.ConfigureSortableIdColumn)
+                .AddColumn<string>(x => x.OrderCode, DelegateCache.Instance.ConfigureLabelColumn)
+                .AddColumn<int>(x => x.Sort, DelegateCache.Instance.ConfigureSortedColumn)
                 .AddBarItem(new LISBarItem()
                 {
                     Name = "remove",
@@ -86,7 +94,7 @@ namespace App.Billing
                 .WithPostEdit(SaveSingleResult, true)
                 .WithBorder(
                     CanAddComment,
-                    GetHighlightBrush, GetMissingCommentsMessage)
+                    DelegateCache.Instance.GetHighlightBrush, GetMissingCommentsMessage)
                 .WithReadOnlyWhen(IsEditableResult);
         }
 

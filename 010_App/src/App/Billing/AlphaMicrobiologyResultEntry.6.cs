@@ -405,7 +405,7 @@ namespace App.Billing
                     // The selection is cleared, then the grid is refreshed and marked modified,
                     // and this happens only after the save has succeeded.
                     entry.ClearResultSelection();
-                    entry.ResultData.RefreshData();
+                    entry.ResultData.RefreshRows();
                     entry.ResultData.SetModified(true);
                 }
                 catch (Exception exception)

@@ -94,7 +94,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
             // Refreshes so the copied rows appear, then resets the lookup so the next copy needs a
             // fresh choice.
-            reportGrid.RefreshData();
+            reportGrid.RefreshCache();
             Btn_SearchQCLot.CancelEdit();
         }
     }

@@ -227,7 +227,7 @@ namespace App.Billing
         /// </summary>
         private void DeleteResultInList(List<QCControlAlphaResultDTO> controls)
         {
-            this.controlResults.RemoveRow(controls);
+            this.controlResults.BindRows(controls);
 
             this.controlResultGrid.UnSelectAllRow();
 

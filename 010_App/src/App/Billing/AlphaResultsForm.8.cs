@@ -17,7 +17,7 @@ namespace App.Billing {
             // Ids are copied into an array before any await, so the save uses the selection as it
             // was when the button was pressed.
             var selectedIds = controlResults.GetRowIds ( ).ToArray ( ) ;
-            var selectedResults = alphaResults.GetSelectedResults ( ).Where ( HasResultForInstrument ) ;
+            var selectedResults = alphaResults.GetRows ( ).Where ( HasResultForInstrument ) ;
             // Export runs before save, so saving happens only after the export call has returned.
             await ExportResultsAsync ( selectedResults ) ;
             await SaveResultsAsync ( selectedIds ) ;
@@ -35,7 +35,7 @@ namespace App.Billing {
             // Ids are captured before the awaits, so the removal below uses the original
             // selection.
             filter.ResultIds = controlResults.GetRowIds ( ) ;
-            var selectedResults = alphaResults.GetSelectedResults ( ).Where ( HasResultWithInstrument ) ;
+            var selectedResults = alphaResults.GetRows ( ).Where ( HasResultWithInstrument ) ;
             // Off exports the class; any other state archives it instead.
             if ( loadState == ToggleState3.Off ) {
                 await ExportResultsAsync ( selectedResults ) ;
@@ -76,7 +76,7 @@ namespace App.Billing {
                 // duplicates.
                 controlResults.FilterRows ( idFilter.ContainsId ) ;
                 var list3 = await LoadControlResultsAsync ( idFilter.Ids ) ;
-                controlResults.AddResults ( list3 ) ;
+                controlResults.AddRange ( list3 ) ;
                 controlResultGrid.UnSelectAllRow ( ) ;
                 resultGrid.Clear ( ) ;
                 SplashHelper.CloseSplash ( true ) ;

@@ -145,7 +145,7 @@ namespace App.Billing
         /// </summary>
         private void BindControlResults(System.Collections.Generic.IList<QCControlAlphaResultDTO> results)
         {
-            controlResults.RemoveRow(results);
+            controlResults.BindRows(results);
             controlResults.ResetLayout();
         }
 

@@ -17,6 +17,16 @@ namespace App.Billing
 	{
 		private partial struct OrderCheckFlow : IAsyncStateMachine
 		{
+			public int State;
+
+			public AsyncVoidMethodBuilder Builder;
+
+			public ToxicologyOrderFilters Owner;
+
+			private ToxicologyOrderFilters.CancelExportsContext SaveState;
+
+			private TaskAwaiter Awaiter;
+
 			/// <summary>
 			/// Runs the cancel-exports step. State -1 means running, 0 means suspended at the
 			/// await, and -2 means finished.

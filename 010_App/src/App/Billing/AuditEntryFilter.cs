@@ -11,6 +11,7 @@ namespace App.Billing
 	using LIS.Express.ViewModels.Audit.Results;
 	using MIVITIX.Core.DataTransferObjects.Audit;
 	using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+	using MIVITIX.Core.Shared.Enums;
 
 	/// <summary>
 	/// Audit entry screen limited to order tests and test profiles; it opens detailed results for
@@ -34,14 +35,14 @@ namespace App.Billing
             List<int> orderIds = new List<int>();
 
             // Include the entries of grouped rows
-            foreach (int rowHandle in grid.Rows.ToList())
+            foreach (int rowHandle in grid.SelectedRowHandles.ToList())
             {
                 // Only group rows are expanded here; plain selected rows are added after this
                 // loop.
-                if (grid.View.IsGroupRow(rowHandle))
+                if (grid.GridView.IsGroupRow(rowHandle))
                 {
                     ArrayList groupedEntryViewModels = new ArrayList();
-                    grid.GetGroupedDataArray(grid.View, rowHandle, groupedEntryViewModels);
+                    grid.CollectGroupDataRows(grid.GridView, rowHandle, groupedEntryViewModels);
 
                     foreach (var item in groupedEntryViewModels)
                     {
@@ -79,7 +80,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(resultsForm, this);
                 // The grid is reloaded after the dialog closes so edits made in the results form
                 // show up.
-                grid.RefreshData();
+                grid.RefreshSelection();
             }
         }
 

@@ -19,12 +19,12 @@ namespace App.Billing
             // GetOrderCommentText and GetStatusText, so only those two columns get their cell text
             // from a method. Every other column shows its property value.
             editor.WithDataSource(this.orderList)
-                .AddColumn(x => x.Id, HideIdColumn, null, null, null, null)
-                .AddColumn(x => x.IsLoaded, HideSelectionColumn, null, null, null, null)
-                .AddColumn(x => x.PrefixesFormatted, SetCaption, null, null, null, null)
-                .AddColumn(x => x.Code, SetCaptionAlignment, null, null, null, null)
+                .AddColumn(x => x.Id, DelegateCache.Instance.HideIdColumn, null, null, null, null)
+                .AddColumn(x => x.IsLoaded, DelegateCache.Instance.HideSelectionColumn, null, null, null, null)
+                .AddColumn(x => x.PrefixesFormatted, DelegateCache.Instance.SetCaption, null, null, null, null)
+                .AddColumn(x => x.Code, DelegateCache.Instance.SetCaptionAlignment, null, null, null, null)
                 .AddColumn(x => x.Client, null, null, null, null, null)
-                .AddColumn(x => x.Unit, SetColumnWidth, null, null, null, null)
+                .AddColumn(x => x.Unit, DelegateCache.Instance.SetColumnWidth, null, null, null, null)
                 .AddColumn(x => x.LastName, null, null, null, null, null)
                 .AddColumn(x => x.FirstName, null, null, null, null, null)
                 .AddColumn(x => x.BirthDate, SetNullableDateFormat, null, null, null, null)
@@ -37,21 +37,21 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = $"{this.Name}MenuAnalyserOrdersLoadStackedOrders",
-                    Caption = Messages.ButtonLoadStackedOrders,
+                    Caption = Resources.ButtonLoadStackedOrders,
                     Image = Resources.Minus,
                     ClickEvent = this.OnMinusResultClick
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = $"{this.Name}MenuAnalyserOrdersViewOrder",
-                    Caption = Messages.EditActionReview,
+                    Caption = Resources.EditActionReview,
                     Image = Resources.edit_oclimg16,
                     ClickEvent = this.OnEditOrderClick
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = $"{this.Name}MenuAnalyserOrdersReportsHeader",
-                    Caption = Messages.Reports_Header,
+                    Caption = Resources.Reports_Header,
                     Children = new List<LISBarItem>
                     {
                         new LISBarItem
@@ -61,7 +61,7 @@ namespace App.Billing
                             // item take their names from the alertMessage and alertCaption fields
                             // instead, so their names carry no form-name prefix.
                             Name = this.alertMessage,
-                            Caption = Messages.ResultReport_Title,
+                            Caption = Resources.ResultReport_Title,
                             Image = Resources.Cases,
                             ClickEvent = this.OnExportClick
                         },
@@ -75,14 +75,14 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = $"{this.Name}MenuAnalyserOrdersReportsHeaderLabels",
-                            Caption = Messages.Label,
+                            Caption = Resources.Label,
                             Image = Resources.Attachment,
                             ClickEvent = this.OpenDocuments
                         },
                         new LISBarItem
                         {
                             Name = this.alertCaption,
-                            Caption = Messages.Report_Technician_Short,
+                            Caption = Resources.Report_Technician_Short,
                             Image = Resources.Attachment,
                             ClickEvent = this.OnPrintClick
                         }

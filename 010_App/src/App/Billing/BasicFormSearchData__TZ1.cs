@@ -186,13 +186,13 @@ namespace App.Billing
 
 			// These subscriptions tie the editor to the search controller and the summary panel,
 			// so their events reach this editor from construction on.
-			this.searchController.Closing += this.OnClosingCheck;
-			this.searchController.Validating += this.OnValidatingForm;
-			this.searchController.Changed += this.HandleChange;
+			this.searchController.SearchClicked += this.OnClosingCheck;
+			this.searchController.SaveClicked += this.OnValidatingForm;
+			this.searchController.SaveClicking += this.HandleChange;
 			this.searchController.Activated += this.OnActivatedSearch;
 			this.searchController.ModeChanged += this.OnModeChanged;
-			this.searchController.Loaded += this.OnLoadSearch;
-			this.searchController.ResetRequested += this.OnResetClick;
+			this.searchController.PartialStarted += this.OnLoadSearch;
+			this.searchController.ResetClicked += this.OnResetClick;
 			this.model.SelectionChanged2 += this.OnSearchClick;
 			this.model.ActionRequested += this.ShouldWarnChangeFilter;
 			this.model.RowDataChanged += this.ShouldConfirmChangeOrder;

@@ -143,7 +143,7 @@ namespace App.Billing
             // 2, 1 put the rows back as first, third, second.
             List<BatchExportDTO> modelsOrderBy = modelsSearched.OrderBy(m => m.Index).ToList();
 
-            _batchGridView.RemoveRow(modelsOrderBy);
+            _batchGridView.BindRows(modelsOrderBy);
             SplashHelper.CloseSplash(true);
         }
 
@@ -291,7 +291,7 @@ namespace App.Billing
                 modelsFiltered[i].Index = indexStart + i;
             }
 
-            _batchGridView.RemoveRow(modelsFiltered);
+            _batchGridView.BindRows(modelsFiltered);
         }
 
         private static bool IsScannerAvailable()

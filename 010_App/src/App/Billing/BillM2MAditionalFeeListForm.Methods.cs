@@ -68,7 +68,7 @@ namespace App.Billing
         {
             ChargeUpdateContext chargeContext = new ChargeUpdateContext();
             chargeContext.OrderIds =
-                this.OrderData.GetSelectedRows<ListItem>()
+                this.OrderData.GetSelectedRowObjects<ListItem>()
                     .Select<ListItem, int>(DelegateCache.Instance.GetRecordId)
                     .ToList();
             // With no selected orders, nothing is shown or saved.
@@ -158,9 +158,9 @@ namespace App.Billing
         private async void ConfirmFeeRemoval()
         {
             List<EditableResult> results =
-                this.ResultData.GetSelectedRows<EditableResult>().ToList();
+                this.ResultData.GetSelectedRowObjects<EditableResult>().ToList();
             List<PatientOrder> orders =
-                this.OrderData.GetSelectedRows<PatientOrder>().ToList();
+                this.OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             // With no orders selected, every order in the data source is checked and reprocessed.
             orders = orders.Any() ? orders : this.OrderDataSource.ToList();
             // && binds tighter than ||, so this returns when nothing has changes, and otherwise

@@ -120,7 +120,7 @@ namespace App.Billing
             statusSwitcher.Location = new System.Drawing.Point(9, 11);
             commandBar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             commandBar.Appearance.Options.UseBackColor = true;
-            commandBar.EditModeChanged += new CommentEventHandler(OnEditModeChanged);
+            commandBar.ModeChanged += new CommentEventHandler(OnEditModeChanged);
             reportGrid.AutoSizeColumns = true;
             reportGrid.Size = new System.Drawing.Size(1220, 382);
             reportGrid.ShowFooter = true;

@@ -111,7 +111,7 @@ namespace App.Billing
         {
             descriptionEditor.Clear();
             taxToggle.ClearText();
-            entityGrid.ResetButtonClick();
+            entityGrid.PerformButtonClick();
             footerToggle.ClearText();
             headerToggle.ClearText();
             taxCheck.Checked = false;
@@ -216,9 +216,9 @@ namespace App.Billing
                 BillTypeDTO c = service.GetByIdProjection(dto.Id);
                 descriptionEditor.Text = c.Code;
                 taxToggle.Text = c.Name;
-                entityGrid.SetText(ResourceStrings.GetString2(105570), c.Description);
-                entityGrid.SetText(ResourceStrings.GetString2(17804), c.Comments);
-                entityGrid.FillGeneralInformation();
+                entityGrid.SetField(ResourceStrings.GetString2(105570), c.Description);
+                entityGrid.SetField(ResourceStrings.GetString2(17804), c.Comments);
+                entityGrid.RefreshBadge();
                 // This is the inverse of the casts in ApplyFormToEntity. A stored value of 2
                 // selects the third item, so the item order must match the enum.
                 typeComboBox.SelectedIndex = (int)c.PaymentLevel;
@@ -302,7 +302,7 @@ namespace App.Billing
             // Items are added in Enum.GetValues order, and the SelectedIndex casts depend on that
             // order.
             IEnumerable<BillingPaymentLevel> enumList = Enum.GetValues(typeof(BillingPaymentLevel)).Cast<BillingPaymentLevel>();
-            typeComboBox.Properties.Items.AddRange(enumList.Select(E =>E.GetDisplayCombo()).ToList());
+            typeComboBox.Properties.Items.AddRange(enumList.Select(BillTypeGridHandlers.Instance.CreatePaymentLevelItem).ToList());
         }
     }
 }

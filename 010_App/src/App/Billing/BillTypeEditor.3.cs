@@ -7,6 +7,15 @@ namespace App.Billing
 
     internal partial class BillTypeEditor : GridForm
     {
+        /// <summary>
+        /// Binds the bill type fields and the grid query (bill types projected to DTOs) to the
+        /// editor.
+        /// </summary>
+        private void LoadListData(EntityEditor<BillingBillType, BillTypeDTO> editor, System.Linq.IQueryable<BillingBillType> billTypes, Func<System.Linq.IQueryable<BillingBillType>, System.Linq.IQueryable<BillTypeDTO>> projection)
+        {
+            new BillTypeGridContext { Owner = this, BillTypes = billTypes, ProjectToDto = projection }.Bind(editor);
+        }
+
         private sealed partial class BillTypeGridContext
         {
             /// <summary>
@@ -23,8 +32,8 @@ namespace App.Billing
                     .OnDtoLoaded(new Action<BillTypeDTO>(Owner.PopulateForm))
                     .AddRowAction(new Action<BillingBillType, bool>(Owner.ApplyFormToEntity))
                     .AddEventHandler(new Action<object, EventArgs>(Owner.ResetForm), true)
-                    .OnEntityChanged(new Action<BillingBillType>(Owner.SaveEntityAsync))
-                    .AddChangeHandler(new Action<BillingBillType>(Owner.ProcessEntityAsync))
+                    .OnEntityChanged(new Action<BillingBillType>(Owner.SyncBillType))
+                    .AddChangeHandler(new Action<BillingBillType>(Owner.ReloadBillType))
                     .OnResultLoaded(new Action<ValidationState>(Owner.ValidateRequiredFields))
                     .BindControl(billType => billType.Code, Owner.descriptionEditor, "", false, "", false, false)
                     .BindValue(billType => billType.Code, Owner.descriptionEditor, BillTypeGridHandlers.Instance.ReadEditorText)

@@ -37,8 +37,8 @@ namespace App.Billing
                     .OnDtoLoaded(new Action<BillTypeDTO>(owner.PopulateForm))
                     .AddRowAction(new Action<BillingBillType, bool>(owner.ApplyFormToEntity))
                     .AddEventHandler(new Action<object, EventArgs>(owner.ResetForm), true)
-                    .OnEntityChanged(new Action<BillingBillType>(owner.SaveEntityAsync))
-                    .AddChangeHandler(new Action<BillingBillType>(owner.ProcessEntityAsync))
+                    .OnEntityChanged(new Action<BillingBillType>(owner.SyncBillType))
+                    .AddChangeHandler(new Action<BillingBillType>(owner.ReloadBillType))
                     .OnResultLoaded(new Action<ValidationState>(owner.ValidateRequiredFields))
                     //simple textbox edit
                     .BindControl(z => z.Code, owner.descriptionEditor, "", false, "", false, false)

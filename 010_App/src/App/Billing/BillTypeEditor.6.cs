@@ -59,8 +59,8 @@ namespace App.Billing
                 var billType = new BillTypeDTO()
                 {
                     Id = this.SelectedId.Value,
-                    Description = this.entityGrid.GetFocusedRowValue("ColumnDescription"),
-                    Comments = this.entityGrid.GetFocusedRowValue("ColumnComments")
+                    Description = this.entityGrid.GetFieldValue("ColumnDescription"),
+                    Comments = this.entityGrid.GetFieldValue("ColumnComments")
                 };
 
                 // The update runs on a thread pool thread so the form stays responsive behind the
@@ -80,7 +80,7 @@ namespace App.Billing
             if (!this.SelectedId.HasValue)
                 return;
 
-            await this.PersistBillTypeAsync(this.SelectedId.Value, true, true);
+            await this.EditPayersAsync(this.SelectedId.Value, true, true);
         }
 
         private async void SaveSelectedBillType()
@@ -88,7 +88,7 @@ namespace App.Billing
             if (!this.SelectedId.HasValue)
                 return;
 
-            await this.SaveBillTypeAsync(this.SelectedId.Value, true);
+            await this.EditTravelFeesAsync(this.SelectedId.Value, true);
         }
 
         /// <summary>
@@ -97,17 +97,17 @@ namespace App.Billing
         /// </summary>
         private async void SyncBillType(BillingBillType entity)
         {
-            await this.LoadBillTypeAsync(entity.Id);
-            await this.SaveBillTypeAsync(entity.Id, false);
+            await this.SaveRequiredInfoAsync(entity.Id);
+            await this.EditTravelFeesAsync(entity.Id, false);
             // The extra persist applies only to multi-payer bill types that are not set to all
             // payers.
             if (entity.MultiplePayer && !entity.AllPayers)
-                await this.PersistBillTypeAsync(entity.Id, false, false);
+                await this.EditPayersAsync(entity.Id, false, false);
         }
 
         private async void ReloadBillType(BillingBillType entity)
         {
-            await this.LoadBillTypeAsync(entity.Id);
+            await this.SaveRequiredInfoAsync(entity.Id);
         }
     }
 }

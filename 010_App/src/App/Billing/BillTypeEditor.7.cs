@@ -31,10 +31,10 @@ namespace App.Billing
                 var query = new PayerRelation
                 {
                     Id = billTypeId,
-                    ListIds = await Task.Run(() => service.GetPayersByBillTypeId(billTypeId))
+                    ListIds = await Task.Run(() => service.GetPayersByBillTypeId(billTypeId).ToList())
                 };
 
-                var engine = dialog.ShowBrowserWithLimit<PayerDTO, PayerEditorBinder>(query, ResourceStrings.GetString2(18067), SortByCode, 1, reloadAfterSave);
+                var engine = dialog.ShowBrowserWithLimit<PayerDTO, PayerEditorBinder>(query, ResourceStrings.GetString2(18067), BillTypeGridHandlers.Instance.SortByCode, 1, reloadAfterSave);
 
                 // The splash must close before the modal dialog opens, or it would stay over the
                 // dialog while the user picks.
@@ -85,10 +85,10 @@ namespace App.Billing
                 var query = new TravelFeeRelation
                 {
                     Id = billTypeId,
-                    ListIds = await Task.Run(() => service.GetTravelFeesByBillTypeId(billTypeId))
+                    ListIds = await Task.Run(() => service.GetTravelFeesByBillTypeId(billTypeId).ToList())
                 };
 
-                var engine = dialog.ShowBrowserForSource<TravelFeeDTO, TravelFeeForm>(query, ResourceStrings.GetString2(121997), BindTravelFeeSort, false);
+                var engine = dialog.ShowBrowserForSource<TravelFeeDTO, TravelFeeForm>(query, ResourceStrings.GetString2(121997), BillTypeGridHandlers.Instance.BindTravelFeeSort, false);
 
                 SplashHelper.CloseSplash(true);
                 SetUiManagerVisible(false);

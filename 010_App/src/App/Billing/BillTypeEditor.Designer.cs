@@ -109,13 +109,7 @@ namespace App.Billing
         {
             var clearingHouse = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.ClearingHouseService>();
             var clearingHouses = clearingHouse.GetAll();
-            clearingHouseGrid.SetFormType(typeof(ClearingHouseForm)).BindList<MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO>(x =>
-            {
-                x.DataSource = clearingHouses;
-                x.DisplayMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.Name);
-                x.ValueMemberField = nameof(MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO.Id);
-                x.NullText = "No Selected Clearing House";
-            });
+            clearingHouseGrid.SetFormType(typeof(ClearingHouseForm)).BindList<MIVITIX.Core.DataTransferObjects.Billing.ClearingHouseDTO>(new ClearingHouseList { Source = clearingHouses }.SortClearingHouses);
 
             clearingHouseGrid.Delete();
         }

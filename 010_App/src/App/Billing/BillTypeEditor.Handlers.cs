@@ -11,6 +11,7 @@ namespace App.Billing
     using MIVITIX.Core.DataTransferObjects.Billing;
     using MIVITIX.Core.Domain.Data.Entities.Billing;
     using MIVITIX.Core.Shared.Enums.MasterFiles;
+    using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 
     internal partial class BillTypeEditor : GridForm {
         private sealed partial class BillTypeGridHandlers {
@@ -70,6 +71,162 @@ namespace App.Billing
             internal void ApplyClearingHouseNameSort(GridColumnBuilder2<ClearingHouseDTO, string> column) {
                 column.WithCaption(ResourceStrings.GetString2(13842));
             }
+
+            /// <summary>
+            /// Value readers for the field bindings: text editors give their text, the enum combos
+            /// their index cast to the enum (the items are listed in enum order, as in
+            /// ApplyFormToEntity), and the clearing house lookup its selected id.
+            /// </summary>
+            internal string ReadEditorText(LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit control) {
+                return control.Text;
+            }
+            
+            internal string ReadEditorTextB(LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellText(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextB(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextC(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextD(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextE(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextF(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextG(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextH(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextI(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextJ(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextK(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextL(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextM(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextN(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextO(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextP(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextQ(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal string ReadCellTextR(MaskedTextEditor control) {
+                return control.Text;
+            }
+            
+            internal BillingPaymentLevel ReadPaymentLevel(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingPaymentLevel)control.SelectedIndex;
+            }
+            
+            internal BillingPaymentLevel ReadPaymentLevelB(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingPaymentLevel)control.SelectedIndex;
+            }
+            
+            internal BillingFormat ReadBillingFormat(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingFormat)control.SelectedIndex;
+            }
+            
+            internal BillingFormat ReadBillingFormatB(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingFormat)control.SelectedIndex;
+            }
+            
+            internal BillingClaimIndicator ReadClaimIndicator(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingClaimIndicator)control.SelectedIndex;
+            }
+            
+            internal BillingClaimIndicator ReadClaimIndicatorB(DevExpress.XtraEditors.ComboBoxEdit control) {
+                return (BillingClaimIndicator)control.SelectedIndex;
+            }
+            
+            internal int? ReadRowKey(SearchLookUpControl control) {
+                return control.SelectedId;
+            }
+            
+            internal int? ReadRowKeyB(SearchLookUpControl control) {
+                return control.SelectedId;
+            }
+            
+            /// <summary>
+            /// Code columns size to the rows on screen.
+            /// </summary>
+            internal void SetBillTypeAutoSize(GridColumnBuilder2<BillTypeDTO, string> column) {
+                column.WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells);
+            }
+            
+            internal void SetBillTypeAutoSizeB(GridColumnBuilder2<BillTypeDTO, string> column) {
+                column.WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells);
+            }
+            
+            /// <summary>
+            /// The status column carries the status caption, as the clearing house lookup does.
+            /// </summary>
+            internal void SetColumnCaption(GridColumnBuilder2<BillTypeDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+            
+            internal void SetColumnCaptionB(GridColumnBuilder2<BillTypeDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+            
+            /// <summary>
+            /// Travel fee browser columns: code, then name, both sorted descending as for payers.
+            /// </summary>
+            internal void BindTravelFeeSort(IDtoQuery2<TravelFeeDTO> query) {
+                query.SortBy(Instance.AddTravelFeeColumns, ColumnSortOrder.Descending);
+            }
+            
+            internal void AddTravelFeeColumns(GridColumnConfigurator<TravelFeeDTO> configurator) {
+                GridColumnConfigurator<TravelFeeDTO> codeColumn = configurator.AddEditableColumn<string>(t => t.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                codeColumn.AddEditableColumn<string>(t => t.Name, Instance.ApplyTravelFeeNameCaption, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+            
+            internal void ApplyTravelFeeNameCaption(GridColumnBuilder2<TravelFeeDTO, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(160931));
+            }
+
         }
         
         

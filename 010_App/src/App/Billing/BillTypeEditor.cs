@@ -106,7 +106,7 @@ namespace App.Billing
 
             // This subscribes to a session-wide event; the handler keeps the form reachable from
             // AppSession until it is removed.
-            AppSession.ModeChanged += OnStateChanged;
+            commandBar.ModeChanged += OnStateChanged;
             entityGrid.BeforeSave += OnCommentSelected;
             entityGrid.WithTypeComment(TypeComment.TabComment);
             // The resource keys passed here are the same ones OnCommentSelected uses in SetField,
@@ -116,7 +116,7 @@ namespace App.Billing
             this.Activated += OnSearchStarted;
             this.Deactivate += OnSearchEnded;
             autoSubmitCheck.CheckedChanged += OnAutoSubmitChanged;
-            entityGrid.AfterSave += OnSaveClicked;
+            entityGrid.AfterSave += (sender, e) => SaveSelectedComments();
             removeQuantityButton._buttonClickedEvent += OnRemoveQuantityClicked;
             addQuantityButton._buttonClickedEvent += OnAddQuantityClicked;
 
@@ -142,8 +142,8 @@ namespace App.Billing
         {
             // With no bill type selected, the comment fields are left as they are rather than
             // cleared.
-            if (!SelectedBillTypeId.HasValue) { return; }
-            var comment = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetCommentsById(SelectedBillTypeId.Value);
+            if (!SelectedId.HasValue) { return; }
+            var comment = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetCommentsById(SelectedId.Value);
 
             // Old comments are cleared first so fields from the previously selected type do not
             // linger when the new one is shown.
@@ -207,7 +207,7 @@ namespace App.Billing
 
             // Control states are refreshed here for every permission except Delete; under Delete
             // they keep their last state until the session mode changes.
-            if (AppSession.CurrentPermission != CommentPermissions.Delete)
+            if (Source != CommentPermissions.Delete)
             {
                 UpdateControlStates();
             }

@@ -20,7 +20,7 @@ namespace App.Billing
 				  // vwBillingOrders, so a column has to exist on that view before it can be
 				  // configured here.
 				  EntityGrid<vwBillingOrders,BillingOrderSearchDTO> configured =  grid
-					.BindRows( this.dbContext
+					.BindRows( this.Query
 					  , DAOBillingOrder.ProjectionBillingOrderSearch()
 					  , LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.FeedBack
 					)
@@ -72,15 +72,15 @@ namespace App.Billing
 						.ConfigureColumn(m => m.InsuranceId3, DelegateCache.Instance.SetReferenceColumnWidth, null, null, null, false, Priority2.None, null, false)
 						.ConfigureColumn(m => m.ClientNPI, DelegateCache.Instance.SetNotesColumnWidth, null, null, null, false, Priority2.None, null, false)
 						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(216760) , Caption = ResourceStrings.GetString2(183021) , Image = LIS.Properties.Resources.Barcode_img16, ClickEvent = Owner.PrintSelectedLabels})
-						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(162639) , Caption = ResourceStrings.GetString2(161678) , Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.PrintSelectedLabelsAsync})
-						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(258308) , Caption = ResourceStrings.GetString2(401940) , Image = LIS.Properties.Resources.resetJob, ClickEvent = Owner.RunValidationAsync})
+						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(162639) , Caption = ResourceStrings.GetString2(161678) , Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.editBarButtonItem_ItemClick})
+						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(258308) , Caption = ResourceStrings.GetString2(401940) , Image = LIS.Properties.Resources.resetJob, ClickEvent = Owner.OnRestartJobsClick})
 						.AddBarItemTree( new LISBarItem(){Name = ResourceStrings.GetString2(162518) , Caption = ResourceStrings.GetString2(186313) 
 							, Children = new List<LISBarItem>(){
 							new LISBarItem(){Name = ResourceStrings.GetString2(275505) , Caption = ResourceStrings.GetString2(147732) , Image = LIS.Properties.Resources.TransactionsImg, ClickEvent = Owner.ConfirmOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(257899) , Caption = ResourceStrings.GetString2(19044) , Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.SearchOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(257899) , Caption = ResourceStrings.GetString2(19044) , Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.OnAddAdditionalFeeClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257860) , Caption = ResourceStrings.GetString2(121997) , Image = LIS.Properties.Resources.CalculatorBilling, Children = new List<LISBarItem>(){
-							new LISBarItem(){Name = ResourceStrings.GetString2(257946) , Caption = ResourceStrings.GetString2(398859) , Image = LIS.Properties.Resources.Add, ClickEvent = Owner.ValidateOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(257708) , Caption = ResourceStrings.GetString2(398888) , Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.ApproveOrdersAsync}
+							new LISBarItem(){Name = ResourceStrings.GetString2(257946) , Caption = ResourceStrings.GetString2(398859) , Image = LIS.Properties.Resources.Add, ClickEvent = Owner.Menu_AssignTravelFee_ItemClick}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(257708) , Caption = ResourceStrings.GetString2(398888) , Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.Menu_RemoveTravelFee_ItemClick}
 							}}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275904) , Caption = ResourceStrings.GetString2(118930) , Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = Owner.CancelOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275585) , Caption = ResourceStrings.GetString2(378937) , Image = LIS.Properties.Resources.Account, ClickEvent = Owner.ShowPatientOrderDialog}
@@ -89,9 +89,9 @@ namespace App.Billing
 							,new LISBarItem(){Name = ResourceStrings.GetString2(276090) , Caption = ResourceStrings.GetString2(327474) , Image = LIS.Properties.Resources.no_charge, ClickEvent = Owner.SendOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(276047) , Caption = ResourceStrings.GetString2(327493) , Image = LIS.Properties.Resources.Cancel_No_charge, ClickEvent = Owner.CloseOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257985) , Caption = ResourceStrings.GetString2(272641) , Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = Owner.ReviewOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(258034) , Caption = ResourceStrings.GetString2(272705) , Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.ReportOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(258034) , Caption = ResourceStrings.GetString2(272705) , Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnCheckEligibilityClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258073) , Caption = ResourceStrings.GetString2(17804) , Image = LIS.Properties.Resources.Comments_img16, ClickEvent = Owner.ArchiveOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(258104) , Caption = ResourceStrings.GetString2(359481) , Image = LIS.Properties.Resources.excel_16, ClickEvent = Owner.ExportOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(258104) , Caption = ResourceStrings.GetString2(359481) , Image = LIS.Properties.Resources.excel_16, ClickEvent = Owner.excelExportBarButtonItem_ItemClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275673) , Caption = ResourceStrings.GetString2(401791) , Image = LIS.Properties.Resources.cancel_oclimg16, ClickEvent = Owner.ShowFilteredOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(162602) , Caption = ResourceStrings.GetString2(215595) , Image = LIS.Properties.Resources.Patient_img16, ClickEvent = Owner.ShowFilteredOrders}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258141) , Caption = ResourceStrings.GetString2(398919) , Image = LIS.Properties.Resources.Block, ClickEvent = Owner.ShowOrderDocumentsDialogAsync}
@@ -99,12 +99,12 @@ namespace App.Billing
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257749) , Caption = ResourceStrings.GetString2(16556) , Image = LIS.Properties.Resources.standing_orders, ClickEvent = Owner.SelectAllOrdersDocumentsAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(160034) , Caption = ResourceStrings.GetString2(16329) , Image = LIS.Properties.Resources.Attachment, ClickEvent = Owner.SelectAllOrdersDocuments}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(160009) , Caption = ResourceStrings.GetString2(15981) , Image = LIS.Properties.Resources.Cases, ClickEvent = Owner.HandleRefreshClickAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(258180) , Caption = ResourceStrings.GetString2(17576) , Image = LIS.Properties.Resources.Tags_16, ClickEvent = Owner.HandleExportClickAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(258180) , Caption = ResourceStrings.GetString2(17576) , Image = LIS.Properties.Resources.Tags_16, ClickEvent = (sender, e) => Owner.EditOrderTags()}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258203) , Caption = ResourceStrings.GetString2(16023) , Image = LIS.Properties.Resources.Audit, ClickEvent = Owner.ProcessBillingOrders}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275812) , Caption = ResourceStrings.GetString2(401885) , Image = LIS.Properties.Resources.Physician_icon_16, ClickEvent = Owner.HandleSearchClickAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(275765) , Caption = ResourceStrings.GetString2(401838) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.ProcessOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(275945) , Caption = ResourceStrings.GetString2(401659) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.ExportSecondaryAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(275994) , Caption = ResourceStrings.GetString2(401722) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.SyncStatusAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(275765) , Caption = ResourceStrings.GetString2(401838) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.exportHL7BarButtonItem_ItemClick}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(275945) , Caption = ResourceStrings.GetString2(401659) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.resendHl7orderRejectionBarButtonItem_ItemClick}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(275994) , Caption = ResourceStrings.GetString2(401722) , Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.resendHl7orderModificationBarButtonItem_ItemClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(276987) , Caption = ResourceStrings.GetString2(402342) , Image = LIS.Properties.Resources.force_reset, ClickEvent = Owner.HandleBarItemClickAsync}
 							}}
 						)

@@ -8,6 +8,8 @@ using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.LIS.Environment;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
+using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,6 +54,8 @@ namespace App.Billing
 
         private sealed partial class InvoiceSelectionContext
         {
+            public List<int> OrderIds;
+
             internal bool IsPatientSelected(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO patient)
             {
                 // A patient counts as selected when its LISDTO Id appears in OrderIds.
@@ -203,6 +207,155 @@ namespace App.Billing
             internal void UpdateOrderCharges()
             {
                 InvoiceClientService.UpdateOrderCharges(OrderIds, Charges);
+            }
+        }
+
+        /// <summary>
+        /// Loads the invoices of the given orders through the invoice service.
+        /// </summary>
+        private sealed class InvoiceLoader
+        {
+            public InvoiceClientService InvoiceService;
+            public List<int> OrderIds;
+
+            internal List<InvoiceClientPatientDTO> LoadInvoices()
+            {
+                return InvoiceService.GetInvoicesByOrderIds(OrderIds).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Matches a loaded invoice to the grid row of the same order (LISDTO Id).
+        /// </summary>
+        private sealed class SameInvoiceFilter
+        {
+            public InvoiceClientPatientDTO TargetInvoice;
+
+            internal bool IsSameInvoice(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id == TargetInvoice.Id;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the grid selection in line with the billable invoices chosen by
+        /// TakeSelectedInvoices.
+        /// </summary>
+        private sealed class FilterClosure
+        {
+            public BillingChargeForm Owner;
+            public IEnumerable<int> ExcludedIds;
+
+            internal void AddSelectedInvoice(InvoiceClientPatientDTO invoice)
+            {
+                Owner.invoiceSource.SelectRows(new[] { invoice.Id });
+            }
+
+            internal bool IsNotExcluded(InvoiceClientPatientDTO invoice)
+            {
+                return !ExcludedIds.Contains(invoice.Id);
+            }
+
+            internal void RemoveSelectedInvoice(InvoiceClientPatientDTO invoice)
+            {
+                var view = Owner.invoiceSource.GetGridView();
+                for (int rowHandle = 0; rowHandle < view.RowCount; rowHandle++)
+                {
+                    if (ReferenceEquals(view.GetRow(rowHandle), invoice))
+                        view.UnselectRow(rowHandle);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The orders whose charges are waived; IsInOrderIds picks their rows for removal.
+        /// </summary>
+        private sealed class WaivableOrderFilter
+        {
+            public List<int> OrderIds;
+
+            internal bool IsInOrderIds(InvoiceClientPatientDTO invoice)
+            {
+                return OrderIds.Contains(invoice.Id);
+            }
+        }
+
+        private sealed class ChargeWaiver
+        {
+            public WaivableOrderFilter Filter;
+            public ChargeService ChargeService;
+            public BillingOrderService BillingOrderService;
+
+            /// <summary>
+            /// Waives the charges of the orders, then recomputes their billing status.
+            /// </summary>
+            internal void WaiveAndUpdate()
+            {
+                ChargeService.WaiveOrderCharges(Filter.OrderIds);
+                BillingOrderService.UpdateBillingStatus((IEnumerable<int>)Filter.OrderIds);
+            }
+        }
+
+        private sealed class DiagnosisOrderContext
+        {
+            public List<int> OrderIds;
+            public List<int> DiagnosisIds;
+            public DiagnosisService DiagnosisService;
+
+            internal void AddDiagnosesToOrders()
+            {
+                DiagnosisService.AddDiagnosisToOrder(OrderIds, DiagnosisIds);
+            }
+        }
+
+        /// <summary>
+        /// One internal comment added to every client in OrderIds (client ids, despite the name).
+        /// </summary>
+        private sealed class InternalCommentAdder
+        {
+            public string Comment;
+            public List<int> OrderIds;
+            public ClientService ClientService;
+
+            internal void AddComment()
+            {
+                ClientService.AddInternalComment(Comment, OrderIds, LocationType.BillingWindow, UserAuthenticator.CurrentUserId);
+            }
+        }
+
+        /// <summary>
+        /// The patients of the selected invoices, for the address workflow.
+        /// </summary>
+        private sealed class PatientFilter
+        {
+            public int[] PatientIds;
+
+            internal bool IsPatientIncluded(InvoiceClientPatientDTO invoice)
+            {
+                return PatientIds.Contains(invoice.PatientID);
+            }
+        }
+
+        /// <summary>
+        /// Grouping key over one client id; equal when the ids are equal.
+        /// </summary>
+        private sealed class ClientKey<T>
+        {
+            public T ClientId { get; }
+
+            public ClientKey(T clientId)
+            {
+                ClientId = clientId;
+            }
+
+            public override bool Equals(object obj)
+            {
+                return obj is ClientKey<T> other && EqualityComparer<T>.Default.Equals(ClientId, other.ClientId);
+            }
+
+            public override int GetHashCode()
+            {
+                return EqualityComparer<T>.Default.GetHashCode(ClientId);
             }
         }
     }

@@ -24,15 +24,15 @@ namespace App.Billing
             {
                 await ProcessOrderIdsAsync(selectedIds);
 
-                patients = invoiceSource.GetPatients().Where(p => selectedIds.Contains(p.InvoiceId)).ToList();
+                patients = invoiceSource.GetVisibleRows().Where(p => selectedIds.Contains(p.InvoiceId)).ToList();
             }
             else
             {
-                var invoiceIds = invoiceSource.GetPatients().Select(p => p.InvoiceId).ToArray();
+                var invoiceIds = invoiceSource.GetVisibleRows().Select(p => p.InvoiceId).ToArray();
 
                 await ProcessOrderIdsAsync(invoiceIds);
 
-                patients = invoiceSource.GetPatients().ToList();
+                patients = invoiceSource.GetVisibleRows().ToList();
             }
 
             // Runs after processing so the grid reflects its results; only patients whose job is

@@ -31,7 +31,7 @@ namespace App.Billing
 
             // Only pending charges are carried forward; if none are selected as pending, the three
             // services still run with empty lists.
-            chargeScope.Charges = chargeList.GetSelected().Where(DelegateCache.Instance.IsChargeStatusPending).ToList();
+            chargeScope.Charges = chargeList.GetRows().Where(DelegateCache.Instance.IsChargeStatusPending).ToList();
             // Distinct keeps each order id once even when several selected charges belong to the
             // same order.
             chargeScope.ChargeIds = chargeScope.Charges.Select(DelegateCache.Instance.GetChargeOrderId).Distinct().ToList();
@@ -64,9 +64,9 @@ namespace App.Billing
 
             // Reloads every invoice in the source, not only the selected ones, so the outstanding
             // check below reads refreshed billing status.
-            await ProcessOrderIdsAsync(invoiceSource.GetAll().Select(DelegateCache.Instance.ReadInvoiceLisId).ToList());
+            await ProcessOrderIdsAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.ReadInvoiceLisId).ToList());
 
-            chargeScope.PerDiemPatientIds = invoiceSource.GetAll()
+            chargeScope.PerDiemPatientIds = invoiceSource.GetVisibleRows()
                 .Where(DelegateCache.Instance.IsBillingStatusOutstanding)
                 .Select(DelegateCache.Instance.ReadInvoiceKey)
                 .ToList();
@@ -115,7 +115,7 @@ namespace App.Billing
         {
             var orderIds = invoiceSource.GetRowIds().ToList();
             // HashSet drops duplicate patient ids when one patient has several selected invoices.
-            var patientIds = new HashSet<int>(invoiceSource.GetSelected().Select(DelegateCache.Instance.GetPatientId));
+            var patientIds = new HashSet<int>(invoiceSource.GetRows().Select(DelegateCache.Instance.GetPatientId));
 
             SplashHelper.ShowSplashForm(this, true, true,
                 ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);

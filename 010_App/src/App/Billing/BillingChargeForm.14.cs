@@ -61,7 +61,7 @@ namespace App.Billing
         private async void OnBarItemClick8()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Locked);
-            var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
+            var listIncludes = this.invoiceSource.GetRowIds().ToArray();
 
             if (OrderSelectionHelper.EditAdditionalFees(this, listIncludes))
             {
@@ -87,7 +87,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // The order ids are read again after the editor closes, not captured before it
                 // opens as in the sibling actions.
-                await this.ProcessOrderIdsAsync(this.invoiceSource.GetSelectedOrderIds().ToArray());
+                await this.ProcessOrderIdsAsync(this.invoiceSource.GetRowIds().ToArray());
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -95,7 +95,7 @@ namespace App.Billing
         private async void RefreshClick()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
-            var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
+            var listIncludes = this.invoiceSource.GetRowIds().ToArray();
 
             if (OrderSelectionHelper.EditOrganismSelection(this, listIncludes))
             {
@@ -108,7 +108,7 @@ namespace App.Billing
         private async void PrintInvoice()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
+            var listIncludes = this.invoiceSource.GetRowIds().ToArray();
 
             if (OrderSelectionHelper.EditProcedureSelection(this, listIncludes))
             {
@@ -121,7 +121,7 @@ namespace App.Billing
         private async void OnBarItemClick7()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            var listIncludes = this.invoiceSource.GetSelectedOrderIds().ToArray();
+            var listIncludes = this.invoiceSource.GetRowIds().ToArray();
 
             if (OrderSelectionHelper.EditOrderTestSelection(this, listIncludes))
             {

@@ -24,20 +24,20 @@ namespace App.Billing
             using (scope.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
                 List<int> pendingIds = invoiceSource.GetRowIds().ToList();
-                scope.SelectedIds = chargeList.GetRowIds().ToList();
+                scope.ChargeIds = chargeList.GetRowIds().ToList();
                 // Runs on a worker thread so the window stays responsive; the await returns to the
                 // UI thread before the grids are touched below.
                 await Task.Run(new Action(scope.SetChargesStatus));
                 await ProcessOrderIdsAsync(pendingIds);
                 // Only invoices whose charges are now all cancelled qualify; invoices that still
                 // carry a live charge keep their billing status and stay in the grid.
-                scope.CancelledOrderIds = invoiceSource.GetRows()
+                scope.OrderIds = invoiceSource.GetRows()
                     .Where(DelegateCache.Instance.AreAllChargesCancelled)
                     .Select(DelegateCache.Instance.ReadInvoiceIdentity)
                     .ToList();
                 // With no fully cancelled invoice the grids are left as they are and only the
                 // missing grid is refreshed.
-                if (scope.CancelledOrderIds.Any())
+                if (scope.OrderIds.Any())
                 {
                     await Task.Run(new Action(scope.UpdateOrderBillingStatus));
                     invoiceSource.FilterRows(scope.IsOrderSelected);
@@ -56,7 +56,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Locked);
             // Taken from the checked rows, not the selected ones, so the rows removed afterwards
             // are exactly the ones that were waived.
-            filter.OrderIds = invoiceSource.GetCheckedItems()
+            filter.OrderIds = invoiceSource.GetRows()
                 .Select(DelegateCache.Instance.GetInvoiceId2)
                 .ToList();
             ChargeWaiver waiver = new ChargeWaiver();

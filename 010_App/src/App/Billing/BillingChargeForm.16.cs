@@ -17,8 +17,42 @@ namespace App.Billing
 {
     internal partial class BillingChargeForm : ScannerForm
     {
+        /// <summary>
+        /// Update-billing-info toolbar item: runs ApproveClickStateMachine.
+        /// </summary>
+        private void OnApproveClicked(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new ApproveClickStateMachine { Builder = AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
+        /// <summary>
+        /// Manual-charges toolbar item: runs OnBarItemClick6StateMachine (travel fees).
+        /// </summary>
+        private void OnBarItemClick6(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new OnBarItemClick6StateMachine { Builder = AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
+        /// <summary>
+        /// Locations toolbar item: runs GroupedInvoiceWorkflow (patient addresses).
+        /// </summary>
+        private void OnSendClicked(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new GroupedInvoiceWorkflow { Builder = AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
         private partial struct ExportClickStateMachine : IAsyncStateMachine
         {
+            public int State;
+            public AsyncVoidMethodBuilder Builder;
+            public BillingChargeForm Owner;
+            private DiagnosisOrderContext Data;
+            private DiagnosisPickerForm Dialog;
+            private TaskAwaiter Awaiter;
+
             /// <summary>
             /// Resumable body of the diagnosis-assignment click handler. State -1 is the first run,
             /// 0 resumes after the assignment task, 1 resumes after the invoice reload, and -2
@@ -34,7 +68,7 @@ namespace App.Billing
                     // or dialog, or the selection gathered before the await would be lost.
                     if (state != 0 && state != 1)
                     {
-                        this.Data = new DiagnosisAssigner();
+                        this.Data = new DiagnosisOrderContext();
                         SplashHelper.ShowSplashForm(owner.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Unlocked);
                         // The order ids come from the selection at click time, before the dialog
                         // opens. Changing the grid selection while the dialog is up does not
@@ -76,7 +110,7 @@ namespace App.Billing
                                         // Assignment runs on a pool thread, so it must not touch
                                         // controls. The UI work after it resumes on the captured
                                         // context.
-                                        awaiter = Task.Run(new Action(this.Data.AssignDiagnoses)).GetAwaiter();
+                                        awaiter = Task.Run(new Action(this.Data.AddDiagnosesToOrders)).GetAwaiter();
                                         if (!awaiter.IsCompleted)
                                         {
                                             state = this.State = 0;
@@ -111,7 +145,7 @@ namespace App.Billing
                                 // every loaded invoice, not only the selected ones, so all rows
                                 // are refreshed.
                                 owner.invoiceGrid.UnSelectAllRow();
-                                awaiter = owner.ProcessOrderIdsAsync(owner.invoiceSource.GetAllRows().Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoiceRecordId)).GetAwaiter();
+                                awaiter = owner.ProcessOrderIdsAsync(owner.invoiceSource.GetVisibleRows().Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.GetInvoiceRecordId)).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     state = this.State = 1;
@@ -396,7 +430,7 @@ namespace App.Billing
                             // The rows come from all loaded invoices, not just the selected ones.
                             // Any invoice belonging to an affected patient is reloaded, including
                             // unselected invoices.
-                            IEnumerable<int> invoiceIds = owner.invoiceSource.GetAllRows().Where<InvoiceClientPatientDTO>(filter.IsPatientIncluded).Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.ReadInvoiceId);
+                            IEnumerable<int> invoiceIds = owner.invoiceSource.GetVisibleRows().Where<InvoiceClientPatientDTO>(filter.IsPatientIncluded).Select<InvoiceClientPatientDTO, int>(DelegateCache.Instance.ReadInvoiceId);
                             SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                             awaiter = owner.ProcessOrderIdsAsync(invoiceIds).GetAwaiter();
                             if (!awaiter.IsCompleted)

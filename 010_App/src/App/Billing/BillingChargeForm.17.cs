@@ -81,7 +81,7 @@ namespace App.Billing
 
                     // The patient query is deferred and runs only inside the fee customization
                     // call, against the list as it stands then.
-                    IEnumerable<InvoiceClientPatientDTO> patients = invoiceSource.GetPatients().Where(patient => selectedIds.Contains(patient.Id));
+                    IEnumerable<InvoiceClientPatientDTO> patients = invoiceSource.GetVisibleRows().Where(patient => selectedIds.Contains(patient.Id));
 
                     using (InvoiceClientService clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
                     {
@@ -100,7 +100,7 @@ namespace App.Billing
         private async void CustomizeFeesIndividuallyButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Single throws unless exactly one patient is selected.
-            var entity = invoiceSource.GetSelectedPatients().Single();
+            var entity = invoiceSource.GetRows().Single();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), EmbeddedResources.ApplyingCustomizationIndividually, false, false, ParentFormState.Unlocked);
 

@@ -23,8 +23,8 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Locked);
             // The ids and charges are copied into lists here, on the UI thread, so the background
             // task never reads the grid controls.
-            context.ChargeIds = this.invoiceSource.GetRowIds().ToList();
-            context.Charges = this.chargeList.GetSelectedCharges().ToList();
+            context.OrderIds = this.invoiceSource.GetRowIds().ToList();
+            context.Charges = this.chargeList.GetRows().ToList();
             context.InvoiceClientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
 
             try

@@ -1,3 +1,4 @@
+using LIS.Express.Forms.Billing.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +16,7 @@ using LIS.Express;
 using LIS.Express.Core.ExpressGridEditEntity;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
@@ -133,14 +135,14 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Any filter value other than Billed or Unbilled falls through to the free-charge filter.
+        /// Any filter value other than All or WithPrice falls through to the free-charge filter.
         /// </summary>
         private void OnChargesFilterChanged(object sender, SelectedValueEventArgs e)
         {
             var chargeFilters = (ChargesFilters)e.SelectedValue;
-            if (chargeFilters == ChargesFilters.Billed)
+            if (chargeFilters == ChargesFilters.All)
                 chargeFilter = DelegateCache.ChargeFilterA ?? (DelegateCache.ChargeFilterA = new Func<ChargeClientPatientDTO, bool>(DelegateCache.Instance.IsChargeAccepted));
-            else if (chargeFilters == ChargesFilters.Unbilled)
+            else if (chargeFilters == ChargesFilters.WithPrice)
                 chargeFilter = DelegateCache.ChargeFilterB ?? (DelegateCache.ChargeFilterB = new Func<ChargeClientPatientDTO, bool>(DelegateCache.Instance.IsChargeBillable));
             else
                 chargeFilter = DelegateCache.ChargeFilterC ?? (DelegateCache.ChargeFilterC = new Func<ChargeClientPatientDTO, bool>(DelegateCache.Instance.IsChargeFree));
@@ -188,7 +190,7 @@ namespace App.Billing
         /// </summary>
         private async void OnGridRowSelected(object sender, RowselectedEventArgs e)
         {
-            await ProcessOrderIdsAsync(invoiceGrid.GetSelectedIds()).ConfigureAwait(false);
+            await ProcessOrderIdsAsync(invoiceGrid.SelectedEntityIds).ConfigureAwait(false);
             invoiceGrid.RefreshRows();
             // This call is not awaited, so the handler returns without waiting for the charge
             // load.
@@ -262,9 +264,30 @@ namespace App.Billing
             ResetChargeSelection();
         }
 
+        /// <summary>
+        /// Reloads the invoices of the given orders from the invoice service and puts them in
+        /// place of their rows, so billing status and charges show the stored state.
+        /// </summary>
+        private async Task ReloadOrderBillingAsync(IEnumerable<int> orderIds)
+        {
+            var loader = new InvoiceLoader { OrderIds = orderIds.ToList() };
+            if (!loader.OrderIds.Any())
+                return;
+            List<InvoiceClientPatientDTO> invoices;
+            using (loader.InvoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
+            {
+                invoices = await Task.Run(() => loader.LoadInvoices()).ConfigureAwait(false);
+            }
+            InvokeOnUiThread3(() =>
+            {
+                invoiceSource.FilterRows(invoice => loader.OrderIds.Contains(invoice.Id));
+                invoiceSource.AddRange(invoices);
+            });
+        }
+
         private async Task ProcessOrderIdsAsync(IEnumerable<int> orderIds)
         {
-            await C.OrderBilling.ReloadOrderBilling(orderIds).ConfigureAwait(false);
+            await ReloadOrderBillingAsync(orderIds).ConfigureAwait(false);
             RefreshMissingGrid();
         }
     }

@@ -5,6 +5,7 @@ using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace App.Billing
 {
@@ -27,30 +28,30 @@ namespace App.Billing
             // 7, 3. Auto filter is turned off here only, and the group panel is shown so users can
             // drag columns to group rows.
             entity.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
-                .ConfigureGrid(BuildColumns)
+                .ConfigureGrid(DelegateCache.Instance.BuildColumns)
                 .OnDataChanged(ReloadGridAsync)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .AddBarItem(new LISBarItem() { Name = "Remove_LISBarItem", Caption = CommonConstants.RemoveSelectedEntityMessage, Image = Resources.Minus, ClickEvent = OnRemoveInvoicesClicked })
-                .AddBarItem(new LISBarItem() { Name = "ModifyClient_LISBarItem", Caption = CommonConstants.EditSelectedEntityMessage, Image = Resources.edit_oclimg16, ClickEvent = OnVoidInvoiceClicked })
+                .AddBarItem(new LISBarItem() { Name = "ModifyClient_LISBarItem", Caption = CommonConstants.EditSelectedEntityMessage, Image = Resources.edit_oclimg16, ClickEvent = CustomizeFeesIndividuallyButton_ItemClick })
                 .AddBarItem(new LISBarItem()
                 {
                     Name = "LISBarItem_55", //Account Holder - Clients: Client Area
                     Caption = CommonConstants.ClientsPageGroupName,
                     Image = Resources.Patient_img16,
-                    ClickEvent = OnBarItemClick3
+                    ClickEvent = (sender, e) => CollectClientPatients()
                 })
                 .AddBarItem(new LISBarItem()
                 {
                     Name = "ClientGroup_LISBarItem",
                     Caption = CommonConstants.ClientPageGroup_Name,
                     Children = new List<LISBarItem>() {
-                          new LISBarItem(){ Name="LISBarItem_50",  Caption = CommonConstants.CasesPageGroupName, Image = Resources.Cases, ClickEvent = OnBarItemClick1}, //CasesList
-                          new LISBarItem(){ Name="LISBarItem_52",  Caption = CommonConstants.DocumentsPageGroupName, Image = Resources.Attachment, ClickEvent = OnBarItemClick2}, //DocumentsPageGroup
-                          new LISBarItem(){ Name="LISBarItem_55.5",Caption = CommonConstants.PhysiciansPageGroupName, Image = Resources.Physician_icon_16, ClickEvent = OnBarItemClick4}, //Physicians 
+                          new LISBarItem(){ Name="LISBarItem_50",  Caption = CommonConstants.CasesPageGroupName, Image = Resources.Cases, ClickEvent = (sender, e) => ApplyInvoiceSelection()}, //CasesList
+                          new LISBarItem(){ Name="LISBarItem_52",  Caption = CommonConstants.DocumentsPageGroupName, Image = Resources.Attachment, ClickEvent = (sender, e) => SelectOrderDocuments()}, //DocumentsPageGroup
+                          new LISBarItem(){ Name="LISBarItem_55.5",Caption = CommonConstants.PhysiciansPageGroupName, Image = Resources.Physician_icon_16, ClickEvent = AssignPhysicianButton_ItemClick}, //Physicians 
                           new LISBarItem(){ Name="LISBarItem_55.6",Caption = CommonConstants.LocationPageGroupName, Image = Resources.Locations_16, ClickEvent = OnSendClicked },//Locations
-                          new LISBarItem(){ Name="LISBarItem_56", Caption = CommonConstants.PerdiemPageGroupName, Image = Resources.no_charge, ClickEvent = OnBarItemClick5},
-                          new LISBarItem(){ Name="LISBarItem_57", Caption = CommonConstants.MiscChargePageGroupName, Image = Resources.AdditionalFee,ClickEvent = OnRejectClicked},
+                          new LISBarItem(){ Name="LISBarItem_56", Caption = CommonConstants.PerdiemPageGroupName, Image = Resources.no_charge, ClickEvent = (sender, e) => ChargeInvoices()},
+                          new LISBarItem(){ Name="LISBarItem_57", Caption = CommonConstants.MiscChargePageGroupName, Image = Resources.AdditionalFee,ClickEvent = CustomizeFeesButton_ItemClick},
                           new LISBarItem(){ Name="LISBarItem_58", Caption = CommonConstants.ManualChargesPageGroupName ,Image = Resources.CalculatorBilling,ClickEvent = OnBarItemClick6},
                           new LISBarItem()
                           {
@@ -58,17 +59,17 @@ namespace App.Billing
                               Caption = CommonConstants.OrderProfilePageGroup_Name,
                               Children = new List<LISBarItem>()
                               {
-                               new LISBarItem(){  Name ="LISBarItem_38", Caption = CommonConstants.TestsGroupName, Image = Resources.Test_img16,ClickEvent = OnBarItemClick7 }, //Order Tests
-                               new LISBarItem(){  Name ="LISBarItem_39", Caption = CommonConstants.MiscChargeGroupName, Image = Resources.AdditionalFee, ClickEvent = OnBarItemClick8 },//Order Misc Charge
-                               new LISBarItem(){  Name ="LISBarItem_40", Caption = CommonConstants.ProceduresGroupName, Image = Resources.Procedure_img16, ClickEvent = OnPrintInvoiceClicked }, //Order Procedures
-                               new LISBarItem(){  Name ="LISBarItem_41", Caption = CommonConstants.ResultsGroupName, Image = Resources.ResultEntry_img128 ,ClickEvent = OnRefreshClicked},  //Order Results
-                               new LISBarItem(){  Name ="LISBarItem_42", Caption = CommonConstants.AntibioticsGroupName, Image = Resources.Antibiotic_img16,ClickEvent = OnPrintClicked }, //Order Antibiotics
+                               new LISBarItem(){  Name ="LISBarItem_38", Caption = CommonConstants.TestsGroupName, Image = Resources.Test_img16,ClickEvent = (sender, e) => OnBarItemClick7() }, //Order Tests
+                               new LISBarItem(){  Name ="LISBarItem_39", Caption = CommonConstants.MiscChargeGroupName, Image = Resources.AdditionalFee, ClickEvent = (sender, e) => OnBarItemClick8() },//Order Misc Charge
+                               new LISBarItem(){  Name ="LISBarItem_40", Caption = CommonConstants.ProceduresGroupName, Image = Resources.Procedure_img16, ClickEvent = (sender, e) => PrintInvoice() }, //Order Procedures
+                               new LISBarItem(){  Name ="LISBarItem_41", Caption = CommonConstants.ResultsGroupName, Image = Resources.ResultEntry_img128 ,ClickEvent = (sender, e) => RefreshClick()},  //Order Results
+                               new LISBarItem(){  Name ="LISBarItem_42", Caption = CommonConstants.AntibioticsGroupName, Image = Resources.Antibiotic_img16,ClickEvent = (sender, e) => PrintClick() }, //Order Antibiotics
                               }
                           },
                           new LISBarItem(){ Name="LISBarItem_60", Caption = CommonConstants.UpdateOrdersBillingInfoPageGroup_Name, Image = Resources.Update_billing_info_by_order_16, ClickEvent = OnApproveClicked},
-                          new LISBarItem(){ Name="LISBarItem_64", Caption = CommonConstants.OrderDiagnosesCodesPageGroupName, Image = Resources.Diagnosis_Codes_16, ClickEvent = OnExportClicked},
+                          new LISBarItem(){ Name="LISBarItem_64", Caption = CommonConstants.OrderDiagnosesCodesPageGroupName, Image = Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AssignDiagnosis()},
                           new LISBarItem(){ Name="LISBarItem_65", Caption = CommonConstants.TestDiagnosesCodesPageGroupName, Image = Resources.Diagnosis_Codes_16, ClickEvent = OnPostClicked }, //Diagnoses Codes
-                          new LISBarItem(){ Name="LISBarItem_66", Caption = CommonConstants.OrderHistoryPageGroupName, ClickEvent = OnReverseClicked }//Order History
+                          new LISBarItem(){ Name="LISBarItem_66", Caption = CommonConstants.OrderHistoryPageGroupName, ClickEvent = (sender, e) => OrderSelectionHelper.ShowOrderTransactions(this, invoiceSource.GetRowIds().First()) }//Order History
                       }
                 })
                 .SetRowIndicatorDraw(DrawRowIndicator)
@@ -111,10 +112,10 @@ namespace App.Billing
                     Caption = CommonConstants.ClientPageGroup_Name,
                     Children = new List<LISBarItem>()
                     {
-                        new LISBarItem(){ Name="LISBarItem_56", Caption = CommonConstants.NoCharge_Pagegroup_Name, Image = Resources.no_charge, ClickEvent = OnDeleteChargeClicked},
+                        new LISBarItem(){ Name="LISBarItem_56", Caption = CommonConstants.NoCharge_Pagegroup_Name, Image = Resources.no_charge, ClickEvent = (sender, e) => DeleteCharges()},
                         new LISBarItem(){ Name="LISBarItem_80", Caption = CommonConstants.PriceListsPage_Name,Image = Resources.PriceLists, ClickEvent = OnEditChargeClicked },
                         new LISBarItem(){ Name="LISBarItem_81", Caption = CommonConstants.BillingRulesPage_Name, Image = Resources.Billing_Rules_16,ClickEvent = OnViewChargeClicked  },
-                        new LISBarItem(){ Name="LISBarItem_78", Caption = CommonConstants.PerdiemPageGroupName, Image = Resources.InvoicePerdiem,ClickEvent = OnCloseBatchClicked },
+                        new LISBarItem(){ Name="LISBarItem_78", Caption = CommonConstants.PerdiemPageGroupName, Image = Resources.InvoicePerdiem,ClickEvent = (sender, e) => ChargePatients() },
                     }
                 })
                 .SetRowStyle(StyleUnpricedRow)

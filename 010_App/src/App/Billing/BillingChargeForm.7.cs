@@ -18,22 +18,22 @@ namespace App.Billing
             // always follows edits to price or units, which change Amount. Modifiers are listed
             // and stored by their Code, as both the display and value selectors return m.Code.
             mapper
-            .AddTextColumn<int>(x => x.Id, ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<int>(x => x.position, ConfigureChargeIdSortedColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<string>(x => x.ChargeTypeFormat, ConfigureChargeReadOnlyColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<string>(x => x.Charge, ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<string>(x => x.CptCode, ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<int>(x => x.Id, DelegateCache.Instance.ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<int>(x => x.position, DelegateCache.Instance.ConfigureChargeIdSortedColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<string>(x => x.ChargeTypeFormat, DelegateCache.Instance.ConfigureChargeReadOnlyColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<string>(x => x.Charge, DelegateCache.Instance.ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<string>(x => x.CptCode, DelegateCache.Instance.ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
             .AddCheckedComboColumn<ModifierDTO, string>(x => x.Modifier, m => m.Code, m => m.Code, modifiers, null, ApplyModifiers, null, null)
-            .AddTextColumn<string>(x => x.Pos, CreateChargeNoteColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddFormattedTextColumn<decimal>(x => x.Price, ConfigureChargePriceColumn, RecalculateAmountFromQuantity, null, null)
-            .AddMaskedTextColumn<int>(x => x.NumberOfUnits, ConfigureChargeGroupColumn, RecalculateQuantityFromAmount, ValidateCharge, null)
-            .AddTextColumn<decimal>(x => x.Amount, ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<string>(x => x.Pos, DelegateCache.Instance.CreateChargeNoteColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddFormattedTextColumn<decimal>(x => x.Price, DelegateCache.Instance.ConfigureChargePriceColumn, RecalculateAmountFromQuantity, null, null)
+            .AddMaskedTextColumn<int>(x => x.NumberOfUnits, DelegateCache.Instance.ConfigureChargeGroupColumn, RecalculateQuantityFromAmount, ValidateCharge, null)
+            .AddTextColumn<decimal>(x => x.Amount, DelegateCache.Instance.ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
             .AddColumnSummary<decimal>(x => x.Amount, SummaryItemType.Sum, ResourceStrings.GetString2(340214), null)
-            .AddTextColumn<string>(x => x.OrderNumber, CreateChargeTextColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<BillingCharge>(x => x.ChargeType, ConfigureChargeTypeColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<string>(x => x.OrderNumber, DelegateCache.Instance.CreateChargeTextColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<BillingCharge>(x => x.ChargeType, DelegateCache.Instance.ConfigureChargeTypeColumn, null, null, null, null, false, Priority2.None, null, false)
             .AddTextColumn<string>(x => x.Status, null, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<int?>(x => x.PriceRuleId, ConfigureChargeNullableColumn, null, null, null, null, false, Priority2.None, null, false)
-            .AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<int?>(x => x.PriceRuleId, DelegateCache.Instance.ConfigureChargeNullableColumn, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, DelegateCache.Instance.ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false)
             ;
         }
     }

@@ -2,7 +2,10 @@ namespace App.Billing
 {
     using DevExpress.Data;
 
+    using System.Linq;
     using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+    using MIVITIX.Core.Shared.Enums;
+    using MIVITIX.Core.Shared.Enums.MasterFiles;
 
     internal partial class BillingChargeForm
     {
@@ -38,6 +41,63 @@ namespace App.Billing
                     .AddTextColumn(x => x.BillingStatus, Instance.SortInvoiceColumnsDefault, null, null, null, null, false, Priority2.None, null, false)
                     .AddTextColumn(x => x.JobStatus, Instance.ConfigureInvoiceCodeColumn, null, null, null, null, false, Priority2.None, null, false)
                     .AddTextColumn(x => x.Charges, Instance.ConfigureInvoiceChargesColumn, null, null, null, null, false, Priority2.None, null, false);
+            }
+
+            internal int ReadChargeLisId(ChargeClientPatientDTO charge)
+            {
+                return charge.LisId;
+            }
+
+            /// <summary>
+            /// Outstanding means not fully billed yet: pending or partially billed.
+            /// </summary>
+            internal bool IsBillingStatusOutstanding(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.OrderBillingStatus == BillingStatus.Pending || invoice.OrderBillingStatus == BillingStatus.PartiallyBilled;
+            }
+
+            /// <summary>
+            /// True when the invoice has charges and every one of them is revised (taken off) or
+            /// cancelled.
+            /// </summary>
+            internal bool AreAllChargesCancelled(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Charges != null && invoice.Charges.Any() && invoice.Charges.All(charge => charge.ChargeStatus == BillingChargeStatus.Revised || charge.ChargeStatus == BillingChargeStatus.Cancelled);
+            }
+
+            internal int ReadInvoiceIdentity(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id;
+            }
+
+            internal int GetInvoiceId2(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id;
+            }
+
+            internal int GetInvoicePatientId(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id;
+            }
+
+            internal int GetInvoiceRecordId(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id;
+            }
+
+            internal ClientKey<int> WrapClientId(InvoiceClientPatientDTO invoice)
+            {
+                return new ClientKey<int>(invoice.ClientId);
+            }
+
+            internal int ReadPatientId(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.PatientID;
+            }
+
+            internal int ReadInvoiceId(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.Id;
             }
         }
     }

@@ -71,7 +71,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)(this.chargesActionButton)).Size = new System.Drawing.Size(134, 23);
             ((System.Windows.Forms.Control)(this.chargesActionButton)).TabIndex = 4;
             ((System.Windows.Forms.Control)(this.chargesActionButton)).Text = ResourceStrings.GetString2(69289);
-            ((System.Windows.Forms.Control)(this.chargesActionButton)).Click += new System.EventHandler(this.OnFormLoad);
+            ((System.Windows.Forms.Control)(this.chargesActionButton)).Click += new System.EventHandler(this.OnReloadChargesClick);
             // 
             // chargeGrid
             // 

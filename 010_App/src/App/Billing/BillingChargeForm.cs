@@ -7,6 +7,7 @@ namespace App.Billing
     using DevExpress.XtraSplashScreen;
     using LIS.Express.Core.ExpressGridEditEntity;
     using LIS.Express.Helpers;
+    using LIS.Express.Forms.Billing.Enums;
     using LIS.Properties;
     using MIVITIX.Core.BusinessLogic.Interfaces;
     using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
@@ -101,10 +102,10 @@ namespace App.Billing
             this.InitializeChargesGrid();
             this.invoiceGrid.EnableSelectAll(false);
 
-            this.invoiceSource.RemoveRow(patientOrders);
+            this.invoiceSource.BindRows(patientOrders);
             // Only invoices whose status equals UnknownBillingStatus (UpdatePending) are flagged
             // as sent. Any other status goes down the checksum path instead.
-            var ordersSelected = patientOrders.Where(x => x.BillingStatus == this.UnknownBillingStatus).ToList();
+            var ordersSelected = patientOrders.Where(x => x.OrderBillingStatus == this.UnknownBillingStatus).ToList();
             if (ordersSelected.Any())
             {
                 this.MarkInvoicesBilled(ordersSelected);
@@ -121,7 +122,7 @@ namespace App.Billing
             {
                 // After marking, the rows that do not have the pending status are selected, and
                 // their charges follow from that selection.
-                var newList = this.invoiceSource.GetVisibleRows().Where(x => x.BillingStatus != this.UnknownBillingStatus).ToList();
+                var newList = this.invoiceSource.GetVisibleRows().Where(x => x.OrderBillingStatus != this.UnknownBillingStatus).ToList();
                 this.ApplyChargeSelection(newList);
             }
             else
@@ -186,13 +187,7 @@ namespace App.Billing
             // One filter entry is built for each ChargesFilters value, using its display text. The
             // combo then starts on index 0.
             var fliterList = Enum.GetValues(typeof(ChargesFilters))
-                .Cast<ChargesFilters>().Select(x =>
-                    new EnumItem()
-                    {
-                        Value = (int)x,
-                        Description = EnumHelper.ValueToString<ChargesFilters>(x),
-                        EnumImpl = x
-                    }).ToList();
+                .Cast<ChargesFilters>().Select(DelegateCache.Instance.CreateChargesFilterItem).ToList();
             this.chargeGrid.SetFilterItems(fliterList, 0);
 
             this.chargeGrid.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnRowSelected);
@@ -254,8 +249,8 @@ namespace App.Billing
                 {
                     imageCell = this.loadingFrame;
                 }
-                else if ((int)row.BillingStatus >= (int)BillingStatus.Pending && (int)row.BillingStatus <= (int)BillingStatus.Pending ||
-                        (int)row.BillingStatus >= (int)BillingStatus.WaitingOnQuickBill)
+                else if ((int)row.OrderBillingStatus >= (int)BillingStatus.Pending && (int)row.OrderBillingStatus <= (int)BillingStatus.Pending ||
+                        (int)row.OrderBillingStatus >= (int)BillingStatus.WaitingOnQuickBill)
                 {
                     imageCell = Resources.sent_billing;
                 }
@@ -275,7 +270,7 @@ namespace App.Billing
                 // Marking the event as handled stops the grid's own indicator painting. The
                 // indicator painter is then called directly instead.
                 e.Handled = true;
-                IndicatorPainter.Default.DrawObject(e.Info);
+                e.Painter.DrawObject(e.Info);
             });
         }
 
@@ -326,7 +321,7 @@ namespace App.Billing
                     {
                         foreach (var invoice in selectedInvoices)
                         {
-                            var index = this.invoiceSource.GetRelativeRowHandle(invoice);
+                            var index = this.invoiceGrid.GetRowHandle(invoice);
                             var isSelected = this.invoiceGrid.IsRowSelected(index);
                             // Already selected rows are skipped, so a row picked earlier is never
                             // selected twice.

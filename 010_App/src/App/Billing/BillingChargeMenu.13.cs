@@ -66,7 +66,7 @@ namespace App.Billing
             };
             // Read before the travel fees are added so the status update below covers the same
             // checked invoices.
-            var ids = invoiceSource.GetCheckedIds();
+            var ids = invoiceSource.GetRowIds();
 
             await Task.Run(() => AddTravelFees(ids, travelFees));
             // The first splash is closed before the second opens, so each stage shows its own
@@ -93,8 +93,8 @@ namespace App.Billing
             using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
                 // Distinct keeps one entry per order when several checked charges share an order.
-                var bulkOrderIds = chargeSource.GetCheckedItems().Select(charge => charge.OrderId).Distinct().ToList();
-                var orderIds = chargeSource.GetCheckedIds().ToList();
+                var bulkOrderIds = chargeSource.GetRows().Select(charge => charge.OrderId).Distinct().ToList();
+                var orderIds = chargeSource.GetRowIds().ToList();
 
                 // Per-charge statuses are set before the bulk order update, which then runs over
                 // the distinct order ids.

@@ -134,7 +134,7 @@ namespace App.Billing
 
                 this.invoiceGrid.UnSelectAllRow();
                 // The reload uses every current item, not only the ones that were selected.
-                await this.UpdateChargeOrderAsync(this.invoiceSource.GetCurrentItems().Select(x => x.Id), false);
+                await this.UpdateChargeOrderAsync(this.invoiceSource.GetVisibleRows().Select(x => x.Id), false);
                 SplashHelper.CloseSplash(true);
             }
         }

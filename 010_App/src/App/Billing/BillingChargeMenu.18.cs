@@ -35,7 +35,7 @@ namespace App.Billing
                     // The invoice is marked complete only when the order form closes with OK. Any
                     // other result leaves its status as it was.
                     invoice.OrderJobStatus = OrderRequisitionStatus.COMPLETE;
-                    this.invoiceSource.Refresh(true);
+                    this.invoiceSource.RefreshView(true);
                     SplashHelper.CloseSplash(true);
                 }
             }
@@ -52,7 +52,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
 
                 data.OrderIdList = this.invoiceSource.GetRowIds().ToList();
-                data.Charges = this.chargeSource.GetCharges().ToList();
+                data.Charges = this.chargeSource.GetVisibleRows().ToList();
                 // Order charges are updated before modifier charges, each off the UI thread.
                 await Task.Run(() => data.UpdateOrderChargesInService());
                 await Task.Run(() => data.UpdateModifierChargesInService());

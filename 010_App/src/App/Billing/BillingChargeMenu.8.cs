@@ -21,22 +21,22 @@ namespace App.Billing
             // builder's default column settings. Many configure method names differ from their
             // fields, such as CptCode using the description configurer.
             builder
-                .AddTextColumn(dto => dto.Id, ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.position, ConfigureChargeSortOrderColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.ChargeTypeFormat, ConfigureChargeNameColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.Charge, ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.CptCode, ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Id, DelegateCache.Instance.ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.position, DelegateCache.Instance.ConfigureChargeSortOrderColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.ChargeTypeFormat, DelegateCache.Instance.ConfigureChargeNameColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Charge, DelegateCache.Instance.ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.CptCode, DelegateCache.Instance.ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddCheckedComboColumn<ModifierDTO, string>(dto => dto.Modifier, x => x.Code, x => x.Code, this.modifiers, null, this.ApplyModifierSelection, null, null)
-                .AddTextColumn(dto => dto.Pos, ConfigureChargeTitleColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddFormattedTextColumn(dto => dto.Price, ConfigureChargePriceColumn, this.OnPriceCellChanged, this.ValidateFieldValue, null)
-                .AddMaskedTextColumn(dto => dto.NumberOfUnits, ConfigureChargeOrderColumn, this.OnQuantityCellChanged, this.ValidateFieldValue, null)
-                .AddTextColumn(dto => dto.Amount, ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.Pos, DelegateCache.Instance.ConfigureChargeTitleColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddFormattedTextColumn(dto => dto.Price, DelegateCache.Instance.ConfigureChargePriceColumn, this.OnPriceCellChanged, this.ValidateFieldValue, null)
+                .AddMaskedTextColumn(dto => dto.NumberOfUnits, DelegateCache.Instance.ConfigureChargeOrderColumn, this.OnQuantityCellChanged, this.ValidateFieldValue, null)
+                .AddTextColumn(dto => dto.Amount, DelegateCache.Instance.ConfigureChargeAmountColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddColumnSummary(dto => dto.Amount, SummaryItemType.Sum, ResourceStrings.GetString2(340214), null)
-                .AddTextColumn(dto => dto.OrderNumber, ConfigureChargeHiddenColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.ChargeType, ConfigureChargeTypeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.OrderNumber, DelegateCache.Instance.ConfigureChargeHiddenColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.ChargeType, DelegateCache.Instance.ConfigureChargeTypeColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(dto => dto.Status, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.PriceRuleId, ConfigureChargeOptionalIdColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(dto => dto.ChargeStatus, ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(dto => dto.PriceRuleId, DelegateCache.Instance.ConfigureChargeOptionalIdColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(dto => dto.ChargeStatus, DelegateCache.Instance.ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
         }
     }
 }

@@ -124,7 +124,7 @@ namespace App.Billing {
 			invoiceGrid.EnableSelectAll(false);
 			// Called with the full list passed in; an empty list leaves the grid with no invoice
 			// rows.
-			invoiceSource.RemoveRow(invoiceClientPatientDTOs);
+			invoiceSource.BindRows(invoiceClientPatientDTOs);
 
 			// Only invoices whose patient has per-diem integration reference info get their order
 			// statuses updated; the rest load unchanged.

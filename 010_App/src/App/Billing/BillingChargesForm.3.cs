@@ -245,7 +245,7 @@ internal partial class BillingChargesForm : ScannerForm
         editButton.Size = new System.Drawing.Size(106, 23);
         editButton.TabIndex = 1;
         editButton.Text = ResourceStrings.GetString2(61887);
-        editButton.Click += new System.EventHandler(HandleRefreshAsync);
+        editButton.Click += (sender, e) => RefreshServicesResults();
         // 
         // buttonPanel
         // 

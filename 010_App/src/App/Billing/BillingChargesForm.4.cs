@@ -17,7 +17,7 @@ namespace App.Billing {
             .AddTextColumn(e => e.CptCode, col => col.WithCaption(ResourceStrings.GetString2(322866)), null, null, null, null, false, Priority2.None, null, false)
             .AddTextColumn(e => e.Price, col => col.WithCaption(ResourceStrings.GetString2(283215)).FitToBestWidth(), null, null, null, null, false, Priority2.None, null, false)
             .AddMaskedTextColumn(e => e.Units, col => col.WithCaption(ResourceStrings.GetString2(162451)).FitToBestWidth(), null, null, null)
-            .AddTextColumn(e => e.Amount, ApplyPriceSearch, null, null, null, null, false, Priority2.None, null, false)
+            .AddTextColumn(e => e.Amount, DelegateCache.Instance.ApplyPriceSearch, null, null, null, null, false, Priority2.None, null, false)
             .AddColumnSummary(e => e.Amount, DevExpress.Data.SummaryItemType.Sum, ResourceStrings.GetString2(337777), null);
             // The bar items are added in this order, so the price list button comes before the
             // travel fee button on the toolbar.

@@ -5,6 +5,8 @@ using MIVITIX.Core.DataTransferObjects;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+using MIVITIX.Core.DataTransferObjects.Billing.TravelFees;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
@@ -137,6 +139,42 @@ namespace App.Billing
 					.AddColumn(x => x.Code)
 					.AddColumn(x => x.Name)
 					.AddColumn(x => x.Active, DelegateCache.ClientFlagSetter ?? (DelegateCache.ClientFlagSetter = DelegateCache.Instance.ApplyClientFilter));
+			}
+		}
+
+		/// <summary>
+		/// The patients field must be assigned before ApplyPatientFilter is called.
+		/// </summary>
+		private sealed class LoadPatientsClosure
+		{
+			public IQueryable<PatientDTO> patients;
+
+			internal void ApplyPatientFilter(LookUpDataSource<PatientDTO> source)
+			{
+				source.WithQuery(patients, null, ResourceStrings.GetString2(82514))
+					.WithValueMember(ResourceStrings.GetString2(82514))
+					.WithDisplayMember(ResourceStrings.GetString2(325408))
+					.AddColumn<string>(it => it.LastName)
+					.AddColumn<string>(it => it.FirstName)
+					.AddColumn(it => it.Active, column => column.WithVisible(false));
+			}
+		}
+
+		/// <summary>
+		/// The travelFees field must be assigned before ApplyTravelFeeFilter is called.
+		/// </summary>
+		private sealed class LoadTravelFeesClosure
+		{
+			public IQueryable<TravelFeeDTO> travelFees;
+
+			internal void ApplyTravelFeeFilter(GridLookUpBuilder<TravelFeeVM, TravelFeeDTO> lookUp)
+			{
+				lookUp.WithSource(travelFees, null, ResourceStrings.GetString2(82514))
+					.WithDisplayMember(ResourceStrings.GetString2(160931))
+					.WithValueMember(ResourceStrings.GetString2(82514))
+					.AddColumn(x => x.Code, null, null, null, null)
+					.AddColumn(x => x.Name, null, null, null, null)
+					.AddColumn(x => x.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null);
 			}
 		}
 	}

@@ -12,7 +12,7 @@ namespace App.Billing
         {
             // The lookups load only after the refresh has completed, because each Load call runs
             // after this await returns.
-            await this.RefreshAsync();
+            await this.LoadPayersAsync();
 
             this.LoadBillTypes();
             this.LoadTravelFees();

@@ -27,7 +27,7 @@ namespace App.Billing
             if (billTypeLoader.SelectedId is int billTypeId)
             {
                 // Initialize the bill type task
-                var billTypeTask = Task.Run(() => _InvoiceServices.GetBillType(billTypeId));
+                var billTypeTask = Task.Run(() => billTypeService.GetById(billTypeId));
 
                 // Wait for the task to complete and fetch the result
                 var data = await billTypeTask;
@@ -41,16 +41,16 @@ namespace App.Billing
                     {
 
                         // Initialize the payer filter task
-                        var payerFilterTask = Task.Run(() => _PayerServices.PayerFilter(null, (s) => payerIds.Contains(s.Id)));
+                        var payerFilterTask = Task.Run(() => payerService.GetAll().Where((s) => payerIds.Contains(s.Id)));
 
                         // Wait for the task to complete and fetch the result
                         var payerAppFilter = await payerFilterTask;
 
                         // The payer list is filled between BeginUpdate and EndUpdate so the
                         // control redraws once.
-                        payerLoader.BeginUpdate();
-                        payerLoader.SetDataSource(payerAppFilter);
-                        payerLoader.EndUpdate();
+                        payerLoader.SuspendLayout();
+                        payerLoader.ApplyQuery(payerAppFilter);
+                        payerLoader.ResumeLayout();
                         SetSecondaryEnabled(true);
                     }
                     else
@@ -96,8 +96,8 @@ namespace App.Billing
                 PatientId = this.patientLoader.SelectedId,
 
 
-                TestIds = primaryResettable.ItemIds.ToList(),
-                AdditionalFeeIds = glassFeeGrid.ItemIds.ToList(),
+                TestIds = primaryResettable.CheckedIds.ToList(),
+                AdditionalFeeIds = glassFeeGrid.CheckedIds.ToList(),
                 TravelFeeIds = travelFeeForm.Items.Cast<TravelFeeVM>().Select(s => s.Id).ToList(),
             };
 
@@ -108,19 +108,19 @@ namespace App.Billing
             // With nothing selected the grid stays cleared and no lookup is made.
             if (priceSearchFilterDTO.TestIds.Any() || priceSearchFilterDTO.AdditionalFeeIds.Any() || priceSearchFilterDTO.TravelFeeIds.Any())
             {
-                var useFeesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
+                var useFeesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Charges.PriceSearchService>();
 
                 try
                 {
-                    var data = await Task.Run(() => useFeesService.PriceSearch(priceSearchFilterDTO, null, true));
+                    var data = await Task.Run(() => useFeesService.GetCharges(priceSearchFilterDTO));
 
                     // Now you are on the main thread, update UI if needed
                     if (data.Any())
                     {
                         if (priceSearchFilterDTO.TravelFeeIds.Any())
                         {
-                            var travelFeeGridItems = travelFeeForm.GridItems.Cast<TravelFeeVM>().ToList();
-                            var travelFeeDataResult = data.Where(s => s.PriceManagementType == PriceManagementType.TravelFee);
+                            var travelFeeGridItems = travelFeeForm.Items.Cast<TravelFeeVM>().ToList();
+                            var travelFeeDataResult = data.Where(s => s.Type == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeType.TravelFees);
 
                             foreach (var travelFee in travelFeeDataResult)
                             {
@@ -132,8 +132,8 @@ namespace App.Billing
                             }
                         }
 
-                        this.priceSearchSource.UpdateGrid(data);
-                        this.priceSearchSource.EndUpdate(true);
+                        this.priceSearchSource.BindRows(data.ToList());
+                        this.priceSearchSource.RefreshView();
 
                         gridEditEntities.UnSelectAllRow();
                     }

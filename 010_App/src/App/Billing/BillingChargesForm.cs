@@ -127,7 +127,7 @@ namespace App.Billing
             var priceSearch = priceSearchSource.GetRows().First();
             SplashHelper.ShowSplashForm(this, true, true, Resources.TestPrice, null, false, false, ParentFormState.Unlocked);
 
-            var filtersForm = new BillingGridFilters(new[] { priceSearch.Price_RuleId.Value });
+            var filtersForm = new BillingGridFilters(rule => rule.Id == priceSearch.Price_RuleId.Value);
             try
             {
                 // The splash is closed inside the try, just before the modal dialog opens, so it
@@ -209,13 +209,13 @@ namespace App.Billing
             var closure = new LoadBillTypesClosure();
             closure.billTypes = billTypeService.GetActives();
             billTypeLoader.SetFormType(typeof(BillTypeEditor))
-                          .BindFeedback<BillTypeDTO>(closure.ApplyBillTypeFilter);
+                          .BindFeedback<BillTypeDTO>(closure.ConfigureLookUp);
             // Delete clears any current value before ValueChanged is hooked, so the clearing does
             // not start HandleLoadAsync.
             billTypeLoader.Delete();
             // Each call adds another handler, so calling this method twice makes HandleLoadAsync
             // run twice per change.
-            billTypeLoader.ValueChanged += HandleLoadAsync;
+            billTypeLoader.ValueChanged += (sender, e) => LoadBillData();
         }
 
         private void LoadClients()
@@ -223,7 +223,7 @@ namespace App.Billing
             var closure = new LoadClientsClosure();
             closure.clients = clientService.GetActive();
             clientLoader.SetFormType(typeof(ClientEditForm))
-                        .BindFeedback<ClientDTO>(closure.ApplyClientFilter);
+                        .BindFeedback<ClientDTO>(closure.ConfigureLookUp);
             clientLoader.Delete();
         }
 

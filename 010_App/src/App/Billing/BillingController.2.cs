@@ -25,14 +25,14 @@ namespace App.Billing
             // These rejections return silently: an empty selection, any non-zero type, or mixed
             // bill-to values.
             if (!transactions.Any()
-                || transactions.Any(HasNonZeroType)
-                || transactions.Any(transaction => HasDifferentBillTo(transactions, transaction)))
+                || transactions.Any(DelegateCache.Instance.HasNonZeroType)
+                || transactions.Any(new BillToFilter { Transactions = transactions }.HasDifferentBillTo))
             {
                 return;
             }
 
             // Only this rule tells the user why nothing happened.
-            if (transactions.Any(IsStatusThreeInvoice))
+            if (transactions.Any(DelegateCache.Instance.IsStatusThreeInvoice))
             {
                 MessageDialogs.ShowMessage(ResourceStrings.GetString2(273522), ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 return;
@@ -74,8 +74,8 @@ namespace App.Billing
                 comment = commentDialog.GetFormattedText();
             }
 
-            clientIds = transactions.Where(HasClientId).Select(GetClientId).ToList();
-            patientIds = transactions.Where(HasPatientId).Select(GetPatientId).ToList();
+            clientIds = transactions.Where(DelegateCache.Instance.HasClientId).Select(DelegateCache.Instance.GetClientId).ToList();
+            patientIds = transactions.Where(DelegateCache.Instance.HasPatientId).Select(DelegateCache.Instance.GetPatientId).ToList();
 
             // Patients are blocked first. If that call throws, clients are never blocked.
             if (patientIds.Any())
@@ -116,14 +116,14 @@ namespace App.Billing
 
             // This action requires every selected transaction to be bill-to one. An empty
             // selection passes and opens an empty list.
-            if (transactions.Any(IsNotBillToOne))
+            if (transactions.Any(DelegateCache.Instance.IsNotBillToOne))
             {
                 return;
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273722), false, false, ParentFormState.Unlocked);
 
-            var clientIds = transactions.Where(HasClientAssigned).Select(GetClientIdValue).ToList();
+            var clientIds = transactions.Where(DelegateCache.Instance.HasClientAssigned).Select(DelegateCache.Instance.GetClientIdValue).ToList();
 
             using (var clientEditForm = new ClientEditForm())
             {
@@ -140,7 +140,7 @@ namespace App.Billing
             var transactions = GetTransactions().ToList();
 
             // This is the reverse rule: no selected transaction may be bill-to one.
-            if (transactions.Any(IsBillToOne))
+            if (transactions.Any(DelegateCache.Instance.IsBillToOne))
             {
                 return;
             }
@@ -149,7 +149,7 @@ namespace App.Billing
 
             // Select is deferred, so the patient filter re-runs it over the materialized list on
             // every Contains call. Its results stay stable because the list is never changed.
-            var patientIds = transactions.Select(GetPatientIdValue);
+            var patientIds = transactions.Select(DelegateCache.Instance.GetPatientIdValue);
 
             using (var patientForm = new PatientForm((Patient patient) => patientIds.Contains(patient.Id)))
             {

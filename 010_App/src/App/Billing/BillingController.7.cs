@@ -231,7 +231,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(162639),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = LIS.Properties.Resources.edit_oclimg16,
-                        ClickEvent = new ItemClickEventHandler(form.ChargeAsync)
+                        ClickEvent = delegate { form.Charge(); }
                     })
                     .AddBarItemTree(new LISBarItem()
                     {
@@ -256,7 +256,7 @@ namespace App.Billing
                             // by name. Images are not unique per action: Payments, for example,
                             // appears on two entries, and edit_oclimg16 on several. Identify an
                             // entry by its Name or its ClickEvent handler rather than by its icon.
-                            // Every handler is a method on form bound as an ItemClickEventHandler.
+                            // Every handler is a method on form, bound as an ItemClickEventHandler or called from one.
                             // Renaming or changing the signature of one of those form methods
                             // breaks this list at compile time. The list order is the order in
                             // which the children are added to the submenu.
@@ -270,7 +270,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(273794),
                             Caption = ResourceStrings.GetString2(401059),
                             Image = LIS.Properties.Resources.excel_16,
-                            ClickEvent = new ItemClickEventHandler(form.ExportEdiAsync),
+                            ClickEvent = new ItemClickEventHandler(form.OnExportInsuranceEDIClick),
                         },
                         new LISBarItem()
                         {
@@ -305,7 +305,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(274094),
                             Caption = ResourceStrings.GetString2(119186),
                             Image = LIS.Properties.Resources.Price_rules_16,
-                            ClickEvent = new ItemClickEventHandler(form.OnUnblockClick),
+                            ClickEvent = delegate { form.OnUnblock(); },
                         },
                         new LISBarItem()
                         {
@@ -326,7 +326,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(274045),
                             Caption = ResourceStrings.GetString2(401116),
                             Image = LIS.Properties.Resources.Payment_import,
-                            ClickEvent = new ItemClickEventHandler(form.PostPaymentAsync),
+                            ClickEvent = delegate { form.PostPayments(); },
                         },
                         new LISBarItem()
                         {
@@ -340,7 +340,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(160034),
                             Caption = ResourceStrings.GetString2(16329),
                             Image = LIS.Properties.Resources.Attachment,
-                            ClickEvent = new ItemClickEventHandler(form.OnCommentClick),
+                            ClickEvent = new ItemClickEventHandler(form.OnAddDocumentsClick),
                         },
                         new LISBarItem()
                         {
@@ -368,7 +368,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(216978),
                             Caption = ResourceStrings.GetString2(217171),
                             Image = LIS.Properties.Resources.edit_oclimg16,
-                            ClickEvent = new ItemClickEventHandler(form.OnRefreshClick),
+                            ClickEvent = delegate { form.OnRefresh(); },
                         },
                         new LISBarItem()
                         {
@@ -396,14 +396,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(273979),
                             Caption = ResourceStrings.GetString2(333594),
                             Image = LIS.Properties.Resources.Sent,
-                            ClickEvent = new ItemClickEventHandler(form.EditTransactionAsync),
+                            ClickEvent = new ItemClickEventHandler(form.OnMarkAsSentClick),
                         },
                         new LISBarItem()
                         {
                             Name = ResourceStrings.GetString2(274010),
                             Caption = ResourceStrings.GetString2(401176),
                             Image = LIS.Properties.Resources.Unsent,
-                            ClickEvent = new ItemClickEventHandler(form.RemoveTransactionsAsync)
+                            ClickEvent = delegate { form.MarkSelectedAsUnsent(); }
                         }
                         },
                     });

@@ -89,7 +89,7 @@ namespace App.Billing
             // BillingSendingStatus is registered before the data source is built, so the grid can
             // show that enum's values.
             EnumProcessingHelper.RegisterEnum(typeof (BillingSendingStatus));
-            transactionBinder = reportGrid.CreateDataSource<BillingTransaction, TransactionSearchDTO>(grid => GetData(service));
+            transactionBinder = reportGrid.CreateDataSource<BillingTransaction, TransactionSearchDTO>(grid => new FilterBuilder { TransactionService2 = service, form = this }.ApplyTransactionFilters(grid));
             transactionBinder.BindRows(selectedTransactions);
             transactionBinder.WithBuildAction(transactionBinder.RefreshView2);
             reportGrid.ShowRowIndicator = true;

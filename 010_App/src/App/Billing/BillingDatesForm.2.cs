@@ -33,7 +33,7 @@ namespace App.Billing
             var patients               = datesGrid.DataSource as List<PatientBillingUpdateByDateDTO>;
             // Needs DataSource to be a List of PatientBillingUpdateByDateDTO; any other source
             // gives null here and Sum then throws.
-            int footerTotalBillingDays = patients.Sum(p => p.TotalDays);
+            decimal footerTotalBillingDays = patients.Sum(p => p.TotalDays);
             totalEdit.Text  = footerTotalBillingDays.ToString();
             // Amount is rate times total days, for example 150 * 12 = 1800. A rate of zero or less
             // shows a resource text instead of 0.
@@ -244,7 +244,7 @@ namespace App.Billing
                 {
                     // Day columns sit between absolute index 3 and SelectColumnIndex, exclusive.
                     // Identity columns and the select column are never toggled by dragging.
-                    if (this.clientCodeColumn.AbsoluteIndex >= 3 && this.clientCodeColumn.AbsoluteIndex < this.SelectColumnIndex)
+                    if (this.clientCodeColumn.AbsoluteIndex >= 3 && this.clientCodeColumn.AbsoluteIndex < SelectColumnIndex)
                     {
                         this.lastRowIndex = hit.RowHandle;
                         this.editingRowIndex = this.clientCodeColumn.AbsoluteIndex;
@@ -338,7 +338,7 @@ namespace App.Billing
             var columnName = hitpoint.Column;
             // The select column toggles the whole row. Its index is not below SelectColumnIndex,
             // so no single-cell toggle follows for it.
-            if (columnName.AbsoluteIndex == this.SelectColumnIndex)
+            if (columnName.AbsoluteIndex == SelectColumnIndex)
             {
                 this.ToggleRowSelection(rowHandle);
             }
@@ -347,7 +347,7 @@ namespace App.Billing
             {
                 this.datesGridView.FocusedRowHandle = hitpoint.RowHandle;
             }
-            else if (columnName.AbsoluteIndex >= 3 && columnName.AbsoluteIndex < this.SelectColumnIndex)
+            else if (columnName.AbsoluteIndex >= 3 && columnName.AbsoluteIndex < SelectColumnIndex)
             {
                 // Start of a drag. Later mouse moves reuse this row and the column index to
                 // continue toggling.

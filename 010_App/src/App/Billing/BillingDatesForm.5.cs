@@ -62,6 +62,23 @@ namespace App.Billing {
                 column.AddColumn(ResourceStrings.GetString2(160931), ResourceStrings.GetString2(160931));
             }
 
+            /// <summary>
+            /// The patient picker shows Code then Name; each caption handler is created once and
+            /// kept in its field.
+            /// </summary>
+            internal void ApplyPatientSorting(GridBinder<PatientDTO, PatientModel2> binder) {
+                binder.AddColumn<string>(x => x.Code, CodeSelectHandler ?? (CodeSelectHandler = Instance.SetPatientCodeCaption), null, null, null)
+                    .AddColumn<string>(x => x.Name, NameSelectHandler ?? (NameSelectHandler = Instance.SetPatientNameCaption), null, null, null);
+            }
+
+            internal void SetPatientCodeCaption(GridColumnBuilder2<PatientModel2, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(160893));
+            }
+
+            internal void SetPatientNameCaption(GridColumnBuilder2<PatientModel2, string> column) {
+                column.WithCaption(ResourceStrings.GetString2(160931));
+            }
+
             internal void ApplySort(IDtoQuery<PatientDTO, PatientModel2> query) {
                 // The sort delegates are created on first use and kept in static fields, so later
                 // calls reuse the same instances; both the primary and the secondary ordering run

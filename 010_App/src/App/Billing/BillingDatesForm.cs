@@ -208,7 +208,7 @@ namespace App.Billing
 
         private void LoadPatients()
         {
-            presenter.BindLoader<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), ApplySort).InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, PatientModel2>(ApplyPatientSorting);
+            presenter.BindLoader<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), DelegateCache.Instance.ApplySort).InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Patients.PatientDTO, PatientModel2>(DelegateCache.Instance.ApplyPatientSorting);
             presenter.ToggleCustomization();
             presenter.CheckPanelVisible = false;
             presenter.WarningVisible = false;

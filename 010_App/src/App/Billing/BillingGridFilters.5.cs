@@ -25,7 +25,7 @@ namespace App.Billing
                 .AddColumn(x => x.Code)
                 .AddColumn(x => x.Name)
                 .AddColumn(x => x.StatusFormatted,
-                  ConfigureProcedureValue);
+                  DelegateCache.Instance.ConfigureProcedureValue);
         }
 
         /// <summary>

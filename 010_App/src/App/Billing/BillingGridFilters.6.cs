@@ -25,6 +25,19 @@ namespace App.Billing
             public static Action<GridColumnBuilder2<PayerDTO, string>> PayerCaptionAction;
             public static readonly DelegateCache Instance = new DelegateCache();
 
+            internal string ReadText(LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit edit)
+            {
+                return edit.Text;
+            }
+
+            /// <summary>
+            /// Null when no date is entered.
+            /// </summary>
+            internal DateTime? ReadDate(DateEdit edit)
+            {
+                return (DateTime?)edit.EditValue;
+            }
+
             internal bool IsChecked(CheckEdit checkEdit)
             {
                 return checkEdit.Checked;

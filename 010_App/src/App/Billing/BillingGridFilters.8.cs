@@ -19,6 +19,18 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterOne;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterTwo;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterThree;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientGlassDateSetter;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterFour;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterFive;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterSix;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterSeven;
+            public static Action<GridColumnBuilder2<PatientModel2, DateTime?>> PatientGlassDateSetterTwo;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterEight;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterNine;
+            public static Action<GridColumnBuilder2<PatientModel2, string>> PatientGlassSetterTen;
             public static Action<GridColumnBuilder2<TravelFeeDTO, string>> TravelFeeSetter;
             /// <summary>
             /// Adds five editable columns in a fixed order: code, last name, first name, date of

@@ -238,8 +238,8 @@ namespace App.Billing
         private void ChoosePayers()
         {
             var payerRelation = new PayerRelation { ListIds = new List<int>() };
-            billTypeGroup.SetSource<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), SortPayersByCode)
-                .Configure<PayerDTO>(FilterPayersByCode);
+            billTypeGroup.SetSource<PayerDTO, PayerEditorBinder>(payerRelation, ResourceStrings.GetString2(18067), DelegateCache.Instance.SortPayersByCode)
+                .Configure<PayerDTO>(DelegateCache.Instance.FilterPayersByCode);
             billTypeGroup.RefreshLayout();
         }
     }

@@ -298,7 +298,7 @@ namespace App.Billing
 
             // With Delete permission the check boxes are set to indeterminate rather than cleared,
             // so no bill-to choice is shown as made.
-            if (commandBar.CurrentPermission == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 billToInsuranceCheck.CheckState = CheckState.Indeterminate;
                 billToClientCheck.CheckState = CheckState.Indeterminate;

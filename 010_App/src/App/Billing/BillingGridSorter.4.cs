@@ -40,7 +40,7 @@ namespace App.Billing
         private void ApplyFilters(EntityGridController<PaymentPostingRuleDTO, BillingPaymentPostingRuleGridDTO> grid)
         {
             grid
-                .WithFilters(new Expression<Func<PaymentPostingRuleDTO, bool>>[] { paymentFilter })
+                .SetFilter(new Expression<Func<PaymentPostingRuleDTO, bool>>[] { paymentFilter })
                 .WithMultiSelect(true)
                 .AddColumn<string>(x => x.Name, null, null, null, null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.StatusFormatted, column => column.WithCaption("Status"), null, null, null, false, Priority2.None, null, false);

@@ -202,7 +202,7 @@ namespace App.Billing
             if (this.entityStatus != tmp)
             {
                 RefreshBillingOrder();
-                this.reportGrid.NotifyChanged();
+                this.reportGrid.RefreshCache();
             }
         }
 

@@ -84,9 +84,9 @@ namespace App.Billing
             // The move handlers below depend on the grid rows loaded here, so the grid is loaded
             // before they are attached.
             LoadGrid<PatientBillingInformation, PatientBillingInformationDTO>(query => query, BuildBillingGrid, null, false, true);
-            reportGrid.MoveUpRequested += MoveRowUp;
-            reportGrid.MoveDownRequested += MoveRowDown;
-            commandBar.ValueChanged += OnPayerChanged;
+            reportGrid.SelectionChanged += MoveRowUp;
+            reportGrid.LastRowSelected += MoveRowDown;
+            commandBar.SaveClicking += OnPayerChanged;
             LoadBillTypesAsync();
             LoadPayers(null);
             LoadInsuranceRelationships(true);
@@ -189,7 +189,7 @@ namespace App.Billing
                 return;
             }
 
-            List<PatientBillingInformationDTO> items = reportGrid.GetRows<PatientBillingInformationDTO>(null).ToList();
+            List<PatientBillingInformationDTO> items = reportGrid.GetFilteredRows<PatientBillingInformationDTO>(null).ToList();
             // First throws if none of the allowed ids is among the grid rows, so the ids are
             // expected to come from the rows shown.
             PatientBillingInformationDTO current = items.First(x => allowedIds.Contains(x.Id));
@@ -228,7 +228,7 @@ namespace App.Billing
                 return;
             }
 
-            List<PatientBillingInformationDTO> items = reportGrid.GetRows<PatientBillingInformationDTO>(null).ToList();
+            List<PatientBillingInformationDTO> items = reportGrid.GetFilteredRows<PatientBillingInformationDTO>(null).ToList();
             PatientBillingInformationDTO current = items.First(x => allowedIds.Contains(x.Id));
             // Moving up is the mirror case. Example: current at order 3 goes to 2, and the entry
             // at 2 is pushed to 3.

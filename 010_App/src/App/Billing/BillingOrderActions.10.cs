@@ -130,9 +130,9 @@ namespace App.Billing
 
             internal void CheckEligibility()
             {
-                // ChargeMessages is passed by ref, so the service may replace the dictionary;
+                // ChargeMessages is an out argument, so the service replaces the dictionary;
                 // callers must read the field after this call, not a reference taken before it.
-                EligibilityService.CheckOrdersPatientEligibility(OrderIds, ref ChargeMessages);
+                EligibilityService.CheckOrdersPatientEligibility(OrderIds, out ChargeMessages);
             }
 
             /// <summary>

@@ -32,7 +32,7 @@ namespace App.Billing
                     if (form.DialogResult == DialogResult.OK)
                     {
                         SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, "Cargando ordenes...", null, false, false, ParentFormState.Locked);
-                        RefreshResults();
+                        gridEditor.ReloadData();
                         SplashHelper.CloseSplash(true);
                     }
                 }

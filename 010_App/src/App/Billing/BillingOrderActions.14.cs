@@ -75,7 +75,7 @@ namespace App.Billing
                         var result = MessageDialogs.ShowMessage(string.Join(Environment.NewLine, allErrorMessages), ReviewStage.Submitted, MessageBoxButtons.OK, "", gridEditor.ParentForm);
                     }
 
-                    RefreshResults();
+                    gridEditor.ReloadData();
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace App.Billing
                     var relation = new AdditionalFeeRelation
                     {
                         ListIds = orderIds.Any()
-                            ? await System.Threading.Tasks.Task.Run(() => aditionalFeeService.GetAdditionalFeeIdsByOrderIds(orderIds))
+                            ? await System.Threading.Tasks.Task.Run(() => aditionalFeeService.GetAdditionalFeeIdsByOrderIds(orderIds).ToList())
                             : new List<int>()
                     };
 
@@ -119,7 +119,7 @@ namespace App.Billing
 
                     // The dialog's final selection becomes the complete new fee list that is sent
                     // for every selected order.
-                    listAdditionalFee = aditionalFees.GetAll().Cast<AditionalFeeDTO>().Select(x => new M2MBillingAdditionalFeeOrderDTO(x)).ToList();
+                    listAdditionalFee = aditionalFees.GetAll().Cast<AditionalFeeDTO>().Select(DelegateCache.Instance.CreateAdditionalFeeOrder).ToList();
 
                     await System.Threading.Tasks.Task.Run(() =>
                     {
@@ -137,7 +137,7 @@ namespace App.Billing
                 }
             }
 
-            RefreshResults();
+            gridEditor.ReloadData();
         }
     }
 }

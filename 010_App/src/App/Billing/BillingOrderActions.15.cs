@@ -61,7 +61,7 @@ namespace App.Billing
 
                 SplashHelper.CloseSplash(true);
 
-                RefreshResults();
+                gridEditor.ReloadData();
             }
         }
 
@@ -148,7 +148,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            RefreshResults();
+            gridEditor.ReloadData();
         }
 
         private async void RestoreOrderCharges()
@@ -179,7 +179,7 @@ namespace App.Billing
                 // which differs from the cancel action.
                 SplashHelper.CloseSplash(true);
 
-                RefreshResults();
+                gridEditor.ReloadData();
             }
         }
     }

@@ -40,7 +40,7 @@ internal partial class BillingOrderActions : GridEditForm
       WinFormsHelpers.ShowDialogTracked(chargeForm, gridEditor.ParentForm);
       // The list refreshes only when the charge form reports unsaved changes on close.
       if (chargeForm.HasUnsavedChanges)
-        RefreshResults();
+        gridEditor.ReloadData();
     }
   }
 
@@ -103,7 +103,7 @@ internal partial class BillingOrderActions : GridEditForm
     }
     // The list refreshes after any invoice window closes, whether or not anything changed.
     if (flag)
-      RefreshResults();
+      gridEditor.ReloadData();
   }
 
   private async void EditSelectedOrder()
@@ -121,6 +121,6 @@ internal partial class BillingOrderActions : GridEditForm
     }
     // Runs after the editor is disposed, so the list refreshes on every edit regardless of
     // outcome.
-    RefreshResults();
+    gridEditor.ReloadData();
   }
 }

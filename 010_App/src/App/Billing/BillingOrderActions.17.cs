@@ -34,7 +34,7 @@ namespace App.Billing
                 return;
             }
 
-            var orderIds = orders.Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => GetSelectedId(order)).ToList();
+            var orderIds = orders.Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => DelegateCache.Instance.GetSelectedId(order)).ToList();
             SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var exportOptions = new ExportSettingsForm();
             try
@@ -134,7 +134,7 @@ namespace App.Billing
             var hl7LogService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.HL7ExportLogs.HL7ExportLogService>();
             try
             {
-                var logs = orderSearchSource.GetItems().ToList().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => CreateHl7ExportLog(order))
+                var logs = orderSearchSource.GetItems().ToList().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => DelegateCache.Instance.CreateHl7ExportLog(order))
                     .ToList();
                 await Task.Run(delegate
                 {
@@ -163,7 +163,7 @@ namespace App.Billing
         /// </summary>
         private async void ForceResetOrders(int actionIndex)
         {
-            var orderIds = orderSearchSource.GetItems().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => GetOrderKey(order)).ToList();
+            var orderIds = orderSearchSource.GetItems().Select((MIVITIX.Core.DataTransferObjects.Billing.Orders.BillingOrderSearchDTO order) => DelegateCache.Instance.GetOrderKey(order)).ToList();
             if (!System.Linq.Enumerable.Any(orderIds))
             {
                 return;
@@ -186,7 +186,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // The list is reloaded only after a successful reset, so the grid shows the reset
                 // state; on failure the splash stays open.
-                RefreshResults();
+                gridEditor.ReloadData();
             }
             finally
             {

@@ -32,7 +32,7 @@ namespace App.Billing
 			await Task.Run(() => context.CreateCharges());
 			await Task.Run(() => context.WaiveOrders());
 			SplashHelper.CloseSplash(true);
-			RefreshResults();
+			gridEditor.ReloadData();
 		}
 
 		private async void ExportBillingHl7()
@@ -105,7 +105,7 @@ namespace App.Billing
 					LISLogger.WriteErrorLog(ResourceStrings.GetString2(400859) + string.Join(ResourceStrings.GetString2(6235), batchState.OrderIds) + ResourceStrings.GetString2(400880) + string.Join(ResourceStrings.GetString2(6235), batchState.tagHolder.GetSelectedIds()));
 				}
 				SplashHelper.CloseSplash(true);
-				RefreshResults();
+				gridEditor.ReloadData();
 			}
 		}
 	}

@@ -80,7 +80,7 @@ namespace App.Billing
 
             // The list is refreshed only after the result dialog closes, so the grid shows the
             // orders in their new billing status.
-            RefreshResults();
+            gridEditor.ReloadData();
         }
 
         /// <summary>

@@ -206,7 +206,7 @@ namespace App.Billing {
                 }
             }
             // The grid is refreshed whether or not the not-resulted report was shown.
-            RefreshResults();
+            gridEditor.ReloadData();
         }
     }
 }

@@ -14,6 +14,9 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<Gender, string> GenderLabelSelector;
+            public static Converter<object, OrderStatus> OrderStatusConverter;
+            public static Converter<object, BillingStatus> BillingStatusConverter;
             public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorA;
             public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorB;
             public static Func<RelationSelector, IEnumerable<int>> OrderIdSelectorC;

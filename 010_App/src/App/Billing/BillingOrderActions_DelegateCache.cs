@@ -11,6 +11,7 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Func<BillingOrderSearchDTO, string> BillingOrderStringGetterA;
             public static Action<GridColumnBuilder2<TagDTO, string>> TagCodeSort;
             public static Action<GridColumnBuilder2<TagDTO, string>> TagNameSort;
             public static Action<GridColumnConfigurator<AditionalFeeDTO>> AdditionalFeeResetterA;

@@ -15,6 +15,7 @@ namespace App.Billing
             public static Action<GridColumnBuilder2<TagDTO, string>> SetTagText1;
             public static Action<GridColumnBuilder2<TagDTO, string>> SetTagText2;
             public static Action<GridColumnConfigurator<AditionalFeeDTO>> ClearFee1;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> ClearFee2;
             public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> FeeActiveDisplayOptions;
             internal void ConfigureTagCodeSort(IDtoQuery2<TagDTO> query)
             {
@@ -166,6 +167,30 @@ namespace App.Billing
             internal void SetFeeCaption(GridColumnBuilder2<AditionalFeeDTO, string> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+
+            /// <summary>
+            /// The same column set as ConfigureFeeColumns, used as the second sort of the fee
+            /// list, as ConfigureTagNameColumn is for the tag list.
+            /// </summary>
+            internal void ConfigureFeeNameColumn(GridColumnConfigurator<AditionalFeeDTO> columns)
+            {
+                columns.AddEditableColumn<string>(fee => fee.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(fee => fee.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(fee => fee.ActiveDisplay, FeeActiveDisplayOptions ?? (FeeActiveDisplayOptions = Instance.SetFeeCaption), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            /// <summary>
+            /// Links the chosen fee by its Id at the Client billing level, as the order actions
+            /// screen does.
+            /// </summary>
+            internal M2MBillingAdditionalFeeOrderDTO ToFeeOrder(AditionalFeeDTO fee)
+            {
+                return new M2MBillingAdditionalFeeOrderDTO
+                {
+                    AdditionalFeeId = fee.Id,
+                    BillingLevel = MIVITIX.Core.Shared.Enums.BillChargeStatus.Client
+                };
             }
         }
     }

@@ -23,7 +23,7 @@ namespace App.Billing
         private async void OnRestartJobsClick(object sender, EventArgs e)
         {
             RestartJobsClosure closure = new RestartJobsClosure();
-            closure.orderIds = GetSelectedOrders().Select(new Func<BillingOrderSearchDTO, int>(DelegateCache.Instance.SelectOrderId)).ToList();
+            closure.orderIds = GetSelectedOrders().Select(new Func<BillingOrderSearchDTO, int>(DelegateCache.Instance.GetOrderIdKey)).ToList();
             // With no selected orders the handler returns before any splash is shown, so there is
             // nothing to close.
             if (!closure.orderIds.Any())

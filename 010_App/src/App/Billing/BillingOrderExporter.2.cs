@@ -122,7 +122,7 @@ namespace App.Billing
         {
             var request = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
-            DateFilter.SetSource<TestItem, TestDetailsForm>(request, ResourceStrings.GetString2(18281), ApplyIdCodeNameFilter)
+            DateFilter.SetSource<TestItem, TestDetailsForm>(request, ResourceStrings.GetString2(18281), DelegateCache.Instance.ApplyIdCodeNameFilter)
                 .Configure<TestItem>(BuildTestStatusFilter);
             DateFilter.RefreshLayout();
             DateFilter.Enabled = true;

@@ -108,7 +108,7 @@ namespace App.Billing
 
         private void RefreshParentView()
         {
-            reportGrid.NotifyChanged();
+            reportGrid.RefreshCache();
         }
 
         /// <summary>

@@ -9,6 +9,8 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            public static Converter<object, MIVITIX.Core.Shared.Enums.OrderStatus> OrderStatusConverter;
+            public static Converter<object, MIVITIX.Core.Shared.Enums.BillingStatus> BillingStatusConverter;
             public static Func<RelationSelector, IEnumerable<int>> OrderGroupIds;
             public static Func<LookupPanel, IEnumerable<int>> OrderRecordIds;
             public static Func<RelationSelector, IEnumerable<int>> OrderGroupKeys;

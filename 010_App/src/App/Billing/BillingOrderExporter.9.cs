@@ -14,6 +14,14 @@ internal partial class BillingOrderExporter : GridForm
 {
   private sealed partial class DelegateCache
   {
+      public static Action<GridColumnConfigurator<TestItem>> ClearResultValue1;
+      public static Action<GridColumnConfigurator<TestItem>> ClearResultValue2;
+      public static Action<GridColumnBuilder2<TestItem, int>> IdColumnBinder;
+      public static Action<GridColumnBuilder2<TestItem, string>> DisplayColumnBinder;
+      public static Action<GridColumnBuilder2<TestItem, int>> IdColumnSorter;
+      public static Action<GridColumnBuilder2<TestItem, string>> DisplayColumnSorter;
+      public static Action<GridColumnConfigurator<ClientSummary>> ClearPatient1;
+      public static Action<GridColumnConfigurator<ClientSummary>> ClearPatient2;
       public static Action<IDtoQuery2<ClientSummary>> AddPatientValue1;
     /// <summary>
     /// Sets the caption from a resource id and hides the column; no width is set, so the grid

@@ -174,7 +174,7 @@ namespace App.Billing
 			commandBar.Permissions = CommentPermissions.Export;
 			// ClearFilters is subscribed each time InitializeSearch runs, so calling it more than
 			// once would run the clear more than once.
-			commandBar.ClearRequested += ClearFilters;
+			commandBar.ResetClicked += ClearFilters;
 
 			// Text
 			orderDateEdit.Caption = LIS.Properties.Resources.OrderDate;
@@ -216,7 +216,7 @@ namespace App.Billing
 			// validation runs.
 			reportGrid.SuppressEvents = true;
 			reportGrid.HideToolbarItems();
-			commandBar.ActionCompleted += ShowOrderSearch;
+			commandBar.PartialCancelRequested += ShowOrderSearch;
 			ValidateSelectedOrders();
 		}
 

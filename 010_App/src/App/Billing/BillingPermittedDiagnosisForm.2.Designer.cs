@@ -1,6 +1,16 @@
 namespace App.Billing {
     internal partial class BillingPermittedDiagnosisForm {
         private sealed partial class DelegateCache {
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>> BillTypeSortAscending;
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>> BillTypeGroupHandler;
+            public static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO, string>> BillTypeCodeHandler;
+            public static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO, string>> BillTypeCodeSetter;
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO>> PayerSortAscending;
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO>> PayerGroupHandler;
+            public static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO, string>> PayerCodeHandler;
+            public static global::System.Action<global::App.Billing.GridColumnBuilder2<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO, string>> PayerCodeSetter;
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.ClientGlassDTO>> ClientGlassSortAscending;
+            public static global::System.Action<global::App.Billing.GridColumnConfigurator<global::LIS.Express.ViewModels.ClientGlassDTO>> ClientGlassGroupHandler;
             internal void ConfigureBillTypeSorting(global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO> configurator) {
                 configurator
                     .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, global::App.Billing.Priority2.None, null, default(global::DevExpress.Utils.FormatType?), default(global::DevExpress.XtraEditors.Mask.MaskType?), null, false)
@@ -27,6 +37,11 @@ namespace App.Billing {
                 grid
                     .AddColumn<string>(x => x.Code, null, null, null, null)
                     .AddColumn<string>(x => x.Name, null, null, null, null);
+            }
+            internal void SortBillTypes(global::App.Billing.IDtoQuery2<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO> query) {
+                query
+                    .SortBy(BillTypeSortAscending ?? (BillTypeSortAscending = new global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>>(Instance.ConfigureBillTypeSorting)), global::DevExpress.Data.ColumnSortOrder.Descending)
+                    .ThenSortBy(BillTypeGroupHandler ?? (BillTypeGroupHandler = new global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.BillTypeDTO>>(Instance.ConfigureBillTypeGrouping)), global::DevExpress.Data.ColumnSortOrder.Descending);
             }
             internal void SortPayersByCode(global::App.Billing.IDtoQuery2<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO> query) {
                 global::System.Action<global::App.Billing.GridColumnConfigurator<global::MIVITIX.Core.DataTransferObjects.Billing.PayerDTO>> sorting = PayerSortAscending;

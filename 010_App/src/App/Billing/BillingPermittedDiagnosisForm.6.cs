@@ -24,9 +24,9 @@ namespace App.Billing
 			// The lookup is touched only after the await, which resumes on the UI thread, so the
 			// control is never updated from the worker thread.
 			string comments = await Task.Run<string>(new Func<string>(this.LoadPermittedDxComments));
-			this.codeLookup.ClearAll();
-			this.codeLookup.SetText(comments);
-			this.codeLookup.RefreshView();
+			this.codeLookup.ClearComments();
+			this.codeLookup.AddComment(comments);
+			this.codeLookup.RefreshBadge();
 		}
 
 		private async void SavePermittedDiagnosis()
@@ -39,7 +39,7 @@ namespace App.Billing
 					PermittedDiagnosisDTO permittedDiagnosis = new PermittedDiagnosisDTO
 					{
 						Id = this.RowLimit.Value,
-						Comments = this.codeLookup.GetText()
+						Comments = this.codeLookup.GetSelectionKey()
 					};
 					// The service is disposed only after the background store completes, because
 					// the await runs inside the using block.
@@ -70,7 +70,7 @@ namespace App.Billing
 				relation.Id = new int?(this.RowLimit.Value);
 			}
 			relation.ListIds = ids;
-			this.allBillTypesFilter.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), new Action<IDtoQuery2<BillTypeDTO>>(SortBillTypes)).Configure<BillTypeDTO>(new Action<GridConfigurator<BillTypeDTO>>(SortBillTypesByCodeName));
+			this.allBillTypesFilter.SetSource<BillTypeDTO, BillTypeEditor>(relation, ResourceStrings.GetString2(17694), new Action<IDtoQuery2<BillTypeDTO>>(DelegateCache.Instance.SortBillTypes)).Configure<BillTypeDTO>(new Action<GridConfigurator<BillTypeDTO>>(DelegateCache.Instance.SortBillTypesByCodeName));
 			this.allBillTypesFilter.RefreshLayout();
 		}
 	}

@@ -145,19 +145,19 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 		{
 			ListIds = new List<int>()
 		};
-		allPayersFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), SortPayersByCode).Configure<PayerDTO>(SortPayersByCodeName);
+		allPayersFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, ResourceStrings.GetString2(18067), DelegateCache.Instance.SortPayersByCode).Configure<PayerDTO>(DelegateCache.Instance.SortPayersByCodeName);
 		allPayersFilter.RefreshLayout();
 	}
 
 	private void LoadClientGlasses()
 	{
-		allClientsFilter.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(new List<int>(), "Clientes", SortClientGlasses).InitializeData<ClientDTO, ClientGlassDTO>(BuildClientMap);
+		allClientsFilter.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(new List<int>(), "Clientes", DelegateCache.Instance.SortClientGlasses).InitializeData<ClientDTO, ClientGlassDTO>(DelegateCache.Instance.BuildClientMap);
 		allClientsFilter.ToggleCustomization();
 	}
 
 	private void LoadDiagnosisControls()
 	{
-		codeList.BindLoader<DiagnosisControlDTO, DiagnosisGlassDTO, BillingDiagnosisForm>(new List<int>(), "Diagnósticos", BuildDiagnosisGrid).InitializeData<DiagnosisControlDTO, DiagnosisGlassDTO>(BuildDiagnosisMap);
+		codeList.BindLoader<DiagnosisControlDTO, DiagnosisGlassDTO, BillingDiagnosisForm>(new List<int>(), "Diagnósticos", DelegateCache.Instance.BuildDiagnosisGrid).InitializeData<DiagnosisControlDTO, DiagnosisGlassDTO>(DelegateCache.Instance.BuildDiagnosisMap);
 		codeList.ToggleCustomization();
 	}
 

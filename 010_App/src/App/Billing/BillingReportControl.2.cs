@@ -44,8 +44,8 @@ namespace App.Billing
 
         public event System.Action Refreshed
         {
-            add { abs += value; }
-            remove { abs -= value; }
+            add { completedAction += value; }
+            remove { completedAction -= value; }
         }
 
         public event System.Action Closed

@@ -66,7 +66,7 @@ namespace App.Billing
             // works on a snapshot taken at call time.
             var rows = (selected ? SelectedIds.ToList() : SelectedRows.ToList())
                 .Select(GetRowObject).ToList();
-            return rows.Any(IsNotLoaded);
+            return rows.Any(row => row is NotLoadedObject);
         }
 
         public void BeginUpdate2()
@@ -110,6 +110,77 @@ namespace App.Billing
         {
             gridView.DeleteSelectedRows();
         }
+        /// <summary>
+        /// Selects every row of the grid (true) or clears the selection (false).
+        /// </summary>
+        public void SelectCollectionContainerAll(bool selected)
+        {
+            if (selected)
+            {
+                gridView.SelectAll();
+            }
+            else
+            {
+                gridView.ClearSelection();
+            }
+        }
+
+        /// <summary>
+        /// Every data row the grid holds, selected or not, as TEntity; rows of another type are
+        /// skipped.
+        /// </summary>
+        public IEnumerable<TEntity> GetItems<TEntity>() where TEntity : LISDTO
+        {
+            var items = new List<TEntity>();
+            for (int rowHandle = 0; rowHandle < gridView.DataRowCount; rowHandle++)
+            {
+                if (gridView.GetRow(rowHandle) is TEntity item)
+                {
+                    items.Add(item);
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Re-reads the rows from the bound source, after they were changed elsewhere.
+        /// </summary>
+        public void RefreshRows()
+        {
+            gridView.RefreshData();
+        }
+
+        /// <summary>
+        /// Columns share the control's width instead of keeping their own widths.
+        /// </summary>
+        public bool AutoFit
+        {
+            get => gridView.OptionsView.ColumnAutoWidth;
+            set => gridView.OptionsView.ColumnAutoWidth = value;
+        }
+
+        /// <summary>
+        /// Re-reads the rows after a save; with raiseChanged the selection-changed notification
+        /// is raised for the rows now selected.
+        /// </summary>
+        public void UpdateSelection(bool raiseChanged)
+        {
+            gridView.RefreshData();
+            if (raiseChanged)
+            {
+                RaiseSelectionChanged(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Posts the cell edit in progress into its row before the data is read or updated.
+        /// </summary>
+        public void SaveChanges()
+        {
+            gridView.PostEditor();
+            gridView.UpdateCurrentRow();
+        }
+
         public void DisableRefresh()
         {
             pasteButton.Enabled = false;
@@ -133,12 +204,12 @@ namespace App.Billing
 
             var engine = new EntityGridController<TEntity, TResultTemplate>(gridControl, gridView, behaviors);
 
-            engine.SetBarManager(barManager, mainBar);
+            engine.AttachRadialMenu(barManager, mainBar);
 
             settings.Invoke(engine);
 
             engine.InitializeGrid();
-            engine.SetStatus(EntityStatus.Completed);
+            engine.SetStatus(EntityStatus.Active);
             engine.ApplyReadOnlyOptions();
             // Printing stays off until the row-changed handler turns it back on through
             // UpdateButtonState.
@@ -169,7 +240,7 @@ namespace App.Billing
             settings.Invoke(engine);
 
             engine.Initialize();
-            engine.SetStatus(EntityStatus.Completed);
+            engine.SetStatus(EntityStatus.Active);
             engine.ConfigureView();
             printButton.Enabled = false;
             saveButton.Enabled = false;
@@ -291,10 +362,9 @@ namespace App.Billing
         }
         public int SumSelectedRows(GridView view)
         {
-            var counter = new GroupRowCounter { GridView = view };
-            // Each selected handle is weighted by CountDataRow, so a selected group contributes
+            // Each selected handle is weighted by CountGroupRows, so a selected group contributes
             // its own count rather than 1.
-            return counter.GridView.GetSelectedRows().Sum(counter.CountDataRow);
+            return view.GetSelectedRows().Sum(rowHandle => CountGroupRows(view, rowHandle));
         }
 
         private void ShowStatusForm(string caption = null)
@@ -404,7 +474,7 @@ namespace App.Billing
         public void SaveGridStatus()
         {
             GridStatus = new GridDefinition();
-            GridStatus.Columns = gridView.Columns.Select(CreateColumnInfo).ToList();
+            GridStatus.Columns = gridView.Columns.Select(c => new GridColumn2 { Name = c.Name, GroupIndex = c.GroupIndex }).ToList();
         }
         public void ReloadEngine()
         {

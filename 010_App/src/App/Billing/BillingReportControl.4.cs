@@ -28,7 +28,7 @@ namespace App.Billing
         private IEnumerable<int> GetEntityIds()
         {
             return (gridView.DataSource as IEnumerable<LISEntity>)!
-                .Select(entity => GetEntityId(entity));
+                .Select(entity => entity.Id);
         }
         /// <summary>
         /// A page size below 1 is rejected without a message. A size above PageSize is rejected
@@ -90,6 +90,14 @@ namespace App.Billing
         }
         private void Placeholder()
         {
+        }
+        /// <summary>
+        /// Scrolling with the wheel closes an open cell editor, so the edited value does not
+        /// scroll away from its row.
+        /// </summary>
+        private void CloseEditor2(object sender, MouseEventArgs e)
+        {
+            gridView.CloseEditor();
         }
         private void WireEvents()
         {

@@ -81,7 +81,7 @@ namespace App.Billing
             // When the count of data rows equals the count of selected rows, the IDs come from the
             // engine instead of being read row by row.
             if (gridView.DataRowCount == gridView.SelectedRowsCount)
-                return Engine.SelectedIds;
+                return Engine.SelectedRowIds;
             return await LoadColumnsAsync();
         }
 
@@ -94,7 +94,7 @@ namespace App.Billing
             // Negative handles belong to group rows, which have no ID cell, so only handles of
             // zero or above are read.
             foreach (var id in gridView.GetSelectedRows().Where(x => x >= 0))
-                rows.Add(await gridView.GetRowCellValueAsync<int>(id, LIS.Express.Core.Model.Constants.PropertySystemNames.Id));
+                rows.Add(await gridView.GetRowCellValueAsync<int>(id, nameof(MIVITIX.Core.DataTransferObjects.LISDTO.Id)));
             // Each value was read as an int and boxed, so the cast gives back the IDs in selection
             // order.
             return rows.Cast<int>().ToList();

@@ -11,6 +11,11 @@ namespace App.Billing
 
         public int[] RequisitionIds { get; set; }
 
+        /// <summary>
+        /// The one requisition a per-requisition billing job works on.
+        /// </summary>
+        public int RequisitionId { get; set; }
+
         public BillingType BillTo { get; set; }
 
         public BillingUpdateMode BillingModeSelected { get; set; }

@@ -214,10 +214,10 @@ namespace App.Billing
         {
             m_billingRuleInfo.Name = ruleBindingSource.Text;
             m_billingRuleInfo.BillTo = EnumHelper.StringToValue<BillingType>((string)payerModeGroup.EditValue);
-            m_billingRuleInfo.BillTypeId = billTypeInput.Tag;
-            m_billingRuleInfo.PayerId = deleteButton.Tag;
-            m_billingRuleInfo.ClientId = cancelButton.Tag;
-            m_billingRuleInfo.PatientId = patientBinding.Tag;
+            m_billingRuleInfo.BillTypeId = (int?)billTypeInput.Tag;
+            m_billingRuleInfo.PayerId = (int?)deleteButton.Tag;
+            m_billingRuleInfo.ClientId = (int?)cancelButton.Tag;
+            m_billingRuleInfo.PatientId = (int?)patientBinding.Tag;
             m_billingRuleInfo.Type = EnumHelper.StringToValue<BillingRuleType>((string)ruleModeGroup.EditValue);
 
             if ((string)ruleModeGroup.EditValue == BillingRuleType.Accession.ToString())

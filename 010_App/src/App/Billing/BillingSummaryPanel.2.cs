@@ -487,7 +487,7 @@ namespace App.Billing
             // Each call builds a new snapshot of all columns, visible or not, replacing the
             // previous one.
             GridStatus = new GridDefinition();
-            GridStatus.Columns = this.gridView.Columns.Select(c => new GridColumn2(c)).ToList();
+            GridStatus.Columns = this.gridView.Columns.Select(c => new GridColumn2 { Name = c.Name, GroupIndex = c.GroupIndex }).ToList();
         }
         public void PrintCurrentReport()
         {

@@ -1,3 +1,5 @@
+using MIVITIX.Core.Shared.Enums;
+using System.Threading.Tasks;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -60,6 +62,19 @@ namespace App.Billing
             {
                 dataSource.ResetLayout();
             }
+        }
+
+        /// <summary>
+        /// Sets the panel up for the given screen: the saved-layout picker is built for that form,
+        /// starting from the grid's current layout, and applying or saving a layout goes through
+        /// the grid.
+        /// </summary>
+        public async Task InitializeAsync(FormEnum formType)
+        {
+            layoutPanel.Visible = true;
+            layoutComboBox.ApplyLayout += RestoreLayout;
+            layoutComboBox.GetLayout += HandleLayoutRequested;
+            await layoutComboBox.Build(formType, SaveGridLayout());
         }
 
         private void RestoreLayout(object sender, LayoutEventArgs e)

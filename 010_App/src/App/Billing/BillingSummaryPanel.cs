@@ -59,6 +59,7 @@ namespace App.Billing
         private Action<List<int>> deselectionCallback;
         private ChangedHandler printFinishedHandlers;
         private LoadHandler loadCallback;
+        private EventHandler changeHandler;
 
         private System.ComponentModel.IContainer components;
         private PanelControl topPanel;
@@ -159,6 +160,94 @@ namespace App.Billing
 
         public bool HasSelection => gridView.GetSelectedRows().Any();
 
+        /// <summary>
+        /// Reloads the rows from the bound data source, for example after the records were
+        /// changed outside the grid.
+        /// </summary>
+        public void RefreshCache()
+        {
+            gridControl.RefreshDataSource();
+        }
+
+        /// <summary>
+        /// The value of the checked item of the status radio group, as given to FillRadioGroup.
+        /// </summary>
+        public int ViewMode
+        {
+            get => (int)choiceGroup.EditValue;
+            set => choiceGroup.EditValue = value;
+        }
+
+        /// <summary>
+        /// Shows the panel filling its host again, for example after it was taken back from the
+        /// viewer form into the screen's own grid panel.
+        /// </summary>
+        public void ShowPanel()
+        {
+            Dock = DockStyle.Fill;
+            refreshItem.Visibility = BarItemVisibility.Always;
+            Visible = true;
+            BringToFront();
+        }
+
+        /// <summary>
+        /// Marks the grid as busy while a long call runs: a wait cursor, and no input to the grid
+        /// until HideLoading.
+        /// </summary>
+        public void ShowLoading()
+        {
+            isLoading = true;
+            UseWaitCursor = true;
+            gridControl.Enabled = false;
+        }
+
+        public void HideLoading()
+        {
+            gridControl.Enabled = true;
+            UseWaitCursor = false;
+            isLoading = false;
+        }
+
+        /// <summary>
+        /// Removes every row shown, so stale rows are not seen until the grid is filled again.
+        /// </summary>
+        public void ClearRows()
+        {
+            gridControl.DataSource = null;
+        }
+
+        /// <summary>
+        /// Selects the given row handles again; null (or anything that is not a set of handles)
+        /// just drops the selection.
+        /// </summary>
+        public void RestoreSelection(object selection)
+        {
+            gridView.ClearSelection();
+            if (selection is IEnumerable<int> rowHandles)
+            {
+                foreach (var rowHandle in rowHandles)
+                {
+                    gridView.SelectRow(rowHandle);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Focuses the given row handle again; null leaves no row focused.
+        /// </summary>
+        public void RestoreFocusedRow(object focusedRow)
+        {
+            gridView.FocusedRowHandle = focusedRow is int rowHandle ? rowHandle : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>
+        /// Redraws the rows from the data already loaded, without reading the source again.
+        /// </summary>
+        public void RefreshView()
+        {
+            gridView.RefreshData();
+        }
+
         public bool ShowFooter { get => gridView.OptionsView.ShowFooter; set => gridView.OptionsView.ShowFooter = value; }
 
         public bool AutoSizeColumns { get => gridView.OptionsView.ColumnAutoWidth; set => gridView.OptionsView.ColumnAutoWidth = value; }
@@ -166,6 +255,8 @@ namespace App.Billing
         public bool ShowGroupPanel { get => gridView.OptionsView.ShowGroupPanel; set => gridView.OptionsView.ShowGroupPanel = value; }
 
         public bool ShowFindPanel { get => gridView.OptionsFind.AlwaysVisible; set => gridView.OptionsFind.AlwaysVisible = value; }
+
+        public bool AllowFiltering { get => gridView.OptionsCustomization.AllowFilter; set => gridView.OptionsCustomization.AllowFilter = value; }
 
         /// <summary>Shows or hides the grid's border (designers set it).</summary>
         public bool UseBorder
@@ -309,7 +400,7 @@ namespace App.Billing
             // The first load always shows active records, matching statusFilter set in the
             // constructor.
             grid.SetStatus(EntityStatus.Active);
-            grid.LoadData();
+            grid.RefreshView2();
             // Add and delete start disabled and are left to the selection and row callbacks to
             // change.
             addItem.Enabled = false;

@@ -25,7 +25,7 @@ namespace App.Billing {
             internal void BuildColumns(EntityGrid<vwTransactions, TransactionSearchDTO> grid)
             {
                 grid.WithFilter(Owner.DefaultTransactionFilter)
-                    .BindRows(GridView, Owner.transactionService.ProjectionFastTransactionSearch(), GridDataSourceType.FeedBack)
+                    .BindRows(TransactionQuery, Owner.transactionService.ProjectionFastTransactionSearch(), GridDataSourceType.FeedBack)
                     .ConfigureColumn<string>(dtoType => dtoType.Code, DelegateCache.Instance.ConfigureSearchTextColumn, null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn<BillingType>(dtoType => dtoType.BillTo, DelegateCache.Instance.ConfigureBillingTypeColumn, null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn<string>(dtoType => dtoType.PayerInfo, DelegateCache.Instance.ConfigureDescriptionColumn, null, null, null, false, Priority2.None, null, false)
@@ -98,13 +98,13 @@ namespace App.Billing {
                                 Name = "mi_SentIn", 
                                 Caption = "EDICIÓN DE INFORMACIÓN DE ENVÍO - SELECCIÓN POR TRANSACCIONES", 
                                 Image = global::LIS.Properties.Resources.Sent, 
-                                ClickEvent = Owner.OnExportClick
+                                ClickEvent = delegate { Owner.MarkSelectedInvoicesSent(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_SentOut", 
                                 Caption = "INFORMACIÓN DE ENVÍO NO EDITABLE - SELECCIÓN POR TRANSACCIONES", 
                                 Image = global::LIS.Properties.Resources.Unsent, 
-                                ClickEvent = Owner.OnPrintClick
+                                ClickEvent = delegate { Owner.MarkSelectedInvoicesUnsent(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_editAccount", 
@@ -134,25 +134,25 @@ namespace App.Billing {
                                 Name = "mi_RegularizePayments", 
                                 Caption = "REGULARIZACION DE PAGOS", 
                                 Image = global::LIS.Properties.Resources.Payment_import, 
-                                ClickEvent = Owner.OnBarItemSecondaryClickAsync
+                                ClickEvent = delegate { Owner.ShowInsurancePayments(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_AnularClick", 
                                 Caption = "GENERAR RECIBO DE ANULACIÓN", 
                                 Image = global::LIS.Properties.Resources.cancel_oclimg16, 
-                                ClickEvent = Owner.OnVoidClick
+                                ClickEvent = delegate { Owner.VoidSelectedInvoices(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_TransactionsItem", 
                                 Caption = "ADJUNTOS", 
                                 Image = global::LIS.Properties.Resources.Attachment, 
-                                ClickEvent = Owner.OnPrintClickAsync
+                                ClickEvent = delegate { Owner.AttachDocuments(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_TransactionsDevelopers", 
                                 Caption = "NOTAS PARA FACTURADORES", 
                                 Image = global::LIS.Properties.Resources.Comments_img16, 
-                                ClickEvent = Owner.OnRefundClickAsync
+                                ClickEvent = delegate { Owner.EditReportComments(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_EditPatientInfo", 
@@ -164,13 +164,13 @@ namespace App.Billing {
                                 Name = "mi_UpdateBillingInfo", 
                                 Caption = "ACTUALIZAR INFORMACIÓN DE FACTURACIÓN POR ORDEN", 
                                 Image = global::LIS.Properties.Resources.Update_billing_info_by_order_16, 
-                                ClickEvent = Owner.OnSearchClickAsync
+                                ClickEvent = delegate { Owner.EditSelectedTransactionOrder(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_SendModifiedInvoice", 
                                 Caption = "GENERAR ENVÍO A3A FACTURAS MODIFICADAS", 
                                 Image = global::LIS.Properties.Resources.Transmission_16, 
-                                ClickEvent = Owner.OnReportClickAsync
+                                ClickEvent = delegate { Owner.ExportInsuranceEdi(); }
                             }, 
                             new LISBarItem {
                                 Name = "mi_DeveloperClients", 

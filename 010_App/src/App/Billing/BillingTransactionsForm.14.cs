@@ -90,6 +90,51 @@ internal partial class BillingTransactionsForm : GridForm
 		}
 	}
 
+	private sealed class EdiMissingInfoQuery
+	{
+		public BillingTransactionsForm Owner;
+
+		public InvoiceInsuranceService InsuranceService;
+
+		/// <summary>
+		/// Checks the grid's current selection for data the EDI export needs.
+		/// </summary>
+		internal List<RequiredResultDTO> GetEdiMissingInfo()
+		{
+			return InsuranceService.CheckEdiExportMissingInfo(Owner.GetSelectedTransactions());
+		}
+	}
+
+	private sealed class EdiRequestContext
+	{
+		public InvoiceInsuranceService InsuranceService;
+
+		public List<int> InvoiceIds;
+
+		/// <summary>
+		/// Marks the exported invoices Sent on both the EDI status and the sending status.
+		/// </summary>
+		internal void MarkInvoicesSent()
+		{
+			InsuranceService.SetInvoiceEDIStatus(InvoiceIds, BillingInvoiceEDIStatus.Sent);
+			InsuranceService.UpdateSendingStatus(InvoiceIds, BillingSendingStatus.Sent);
+		}
+	}
+
+	private sealed class ReportCommentUpdate
+	{
+		public string Comments;
+
+		public IEnumerable<int> InvoiceIds;
+
+		public InvoiceService InvoiceLogic;
+
+		internal void SaveReportComments()
+		{
+			InvoiceLogic.UpdateReportComments(InvoiceIds, Comments);
+		}
+	}
+
 	private sealed class OrderCodeLoader
 	{
 		public OrderService OrderService;

@@ -50,7 +50,7 @@ namespace App.Billing
                         // Only open credits count: no invoice yet or a submitted one, with money
                         // still owed.
                         return t => t.Type == BillingTransactionType.Credit
-                                    && t.BillTo == BillToType.Client
+                                    && t.BillTo == MIVITIX.Core.Shared.Enums.BillingType.Client
                                     && (t.InvoiceStatus == null || t.InvoiceStatus == BillingInvoiceStatus.Submitted)
                                     && t.Balance > 0
                                     && t.Date < deliquentDate;
@@ -62,7 +62,7 @@ namespace App.Billing
                         deliquentDate = deliquentDays > 0 ? now.Subtract(TimeSpan.FromDays(deliquentDays)) : DateTimeSqlRange.MinValue;
 
                         return t => t.Type == BillingTransactionType.Credit
-                                    && t.BillTo == BillToType.Patient
+                                    && t.BillTo == MIVITIX.Core.Shared.Enums.BillingType.Patient
                                     && (t.InvoiceStatus == null || t.InvoiceStatus == BillingInvoiceStatus.Submitted)
                                     && t.Balance > 0
                                     && t.Date < deliquentDate;
@@ -135,8 +135,8 @@ namespace App.Billing
 
             // The relation starts with an empty id list, so no items are preselected in the
             // filter.
-            billTypeLoader.SetSource<BillTypeDTO, BillTypeEditor>(relation, "", ApplyBillTypeSort)
-                .Configure<BillTypeDTO>(SortBillTypes);
+            billTypeLoader.SetSource<BillTypeDTO, BillTypeEditor>(relation, "", DelegateCache.Instance.ApplyBillTypeSort)
+                .Configure<BillTypeDTO>(DelegateCache.Instance.SortBillTypes);
             billTypeLoader.RefreshLayout();
             billTypeLoader.ShowCheckPanel = false;
             billTypeLoader.ShowRequiredMark = false;
@@ -149,8 +149,8 @@ namespace App.Billing
                 ListIds = new List<int>()
             };
 
-            invoiceNumberFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, "", SortPayersByCode)
-                .Configure<PayerDTO>(SortPayers);
+            invoiceNumberFilter.SetSource<PayerDTO, PayerEditorBinder>(relation, "", DelegateCache.Instance.SortPayersByCode)
+                .Configure<PayerDTO>(DelegateCache.Instance.SortPayers);
             invoiceNumberFilter.RefreshLayout();
             invoiceNumberFilter.ShowCheckPanel = false;
             invoiceNumberFilter.ShowRequiredMark = false;
@@ -163,8 +163,8 @@ namespace App.Billing
                 ListIds = new List<int>()
             };
 
-            adjustmentCodeSelector.SetSource<ClientSummary, ClientEditForm>(relation, "", SortGridRows)
-                .Configure<ClientSummary>(BuildCodeNameSortKeys);
+            adjustmentCodeSelector.SetSource<ClientSummary, ClientEditForm>(relation, "", DelegateCache.Instance.SortGridRows)
+                .Configure<ClientSummary>(DelegateCache.Instance.BuildCodeNameSortKeys);
             adjustmentCodeSelector.RefreshLayout();
             adjustmentCodeSelector.ShowCheckPanel = false;
             adjustmentCodeSelector.ShowRequiredMark = false;

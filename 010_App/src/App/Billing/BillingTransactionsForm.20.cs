@@ -25,16 +25,16 @@ namespace App.Billing
             List<TransactionSearchDTO> list = GetSelectedTransactions().ToList();
             // Does nothing on an empty selection or if any selected row is not an invoice; mixed
             // selections are rejected silently.
-            if (list.Any() && !list.Any(x => x.Type != TransactionType.Invoice))
+            if (list.Any() && !list.Any(x => x.Type != MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.Invoice))
             {
                 using (InvoiceInsuranceServices invoiceInsuranceServices = providerService.Create<InvoiceInsuranceServices>())
                 {
                     // Groups by bill-to and removes duplicate transaction ids within each group,
                     // so a transaction listed twice is sent once.
                     List<(BillingType BillTo, IEnumerable<int> TransactionIds)> list2 = (from x in list
-                        group x by x.BillType into x
+                        group x by x.BillTo into x
                         select (x.Key, (from s in x
-                            select s.TransactionId).Distinct())).ToList();
+                            select s.Id).Distinct())).ToList();
                     List<int> list3 = (from x in list2
                         where x.BillTo == BillingType.Insurance
                         select x into b
@@ -52,7 +52,7 @@ namespace App.Billing
                     if (list3.Any())
                     {
                         SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Locked);
-                        VoidInvoiceValidationResult p = await Task.Run(() => invoiceInsuranceServices.c904dc482aa09996bfe1ded7c2f88f9fb(list3, c6e4891ae1f303aa19695ac4788ca462a: true));
+                        VoidInvoiceValidationResult p = await Task.Run(() => invoiceInsuranceServices.CanVoidInvoices(list3));
                         SplashHelper.CloseSplash(true);
                         if (!p.CanVoid)
                         {
@@ -107,7 +107,7 @@ namespace App.Billing
                     // locks the form until it returns.
                     await Task.Run(delegate
                     {
-                        invoiceInsuranceServices.c25c6e7a047944903d75f70528b8894b7(list3, list4, list5, comment, s_userId, s_user.HostnameToLog);
+                        new InvoiceVoidContext { InsuranceService = invoiceInsuranceServices, InsuranceIds = list3, PatientIds = list4, ClientIds = list5, Comment = comment, View = this }.VoidAll();
                     });
                     SplashHelper.CloseSplash(true);
                     // Runs only after a successful void, so a cancelled or blocked attempt keeps

@@ -59,13 +59,13 @@ namespace App.Billing {
                 // Grid rows arrive as read-only cross-thread proxies, so each row is unwrapped
                 // through OriginalRow. The "as" cast gives null for any other row type, and
                 // SearchTransactionsAsync then does nothing.
-                var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)reportGrid.gridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+                var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
                 // The payment column passes refresh as true, while the name and order columns pass
                 // false to SendReceiptAsync.
                 await SearchTransactionsAsync(transaction, true);
             } else if (e.Column.FieldName == ExpressionHelper.GetExpressionPath<TransactionSearchDTO, string>(x => x.PatientFirstName) || e.Column.FieldName == ExpressionHelper.GetExpressionPath<TransactionSearchDTO, string>(x => x.PatientLastName) || e.Column.FieldName == ExpressionHelper.GetExpressionPath<TransactionSearchDTO, string>(x => x.Order)) {
                 if (!string.IsNullOrEmpty(e.CellValue as string)) {
-                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)reportGrid.gridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
                     // Only the placeholder texts for a pending invoice or payment open anything;
                     // real names and order numbers do nothing.
                     if(((string) e.CellValue).Equals(Resources.EmptyInvoiceFieldText))

@@ -74,7 +74,7 @@ namespace App.Billing
                     {
                         var filter = new InOperator(ResourceStrings.GetString2(82514), ids);
                         // This replaces any filter already active on the view.
-                        reportGrid.View.ActiveFilterCriteria = filter;
+                        reportGrid.MainGridView.ActiveFilterCriteria = filter;
                         SplashHelper.CloseSplash(true);
                     }
                 }

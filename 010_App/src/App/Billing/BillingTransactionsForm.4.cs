@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraSplashScreen;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 
 namespace App.Billing
@@ -21,14 +22,14 @@ namespace App.Billing
             List<TransactionSearchDTO> transactions = GetSelectedTransactions().ToList();
             // Clients open only when every selected transaction is an insurance bill. Otherwise
             // this returns without a message, and an empty selection passes.
-            if (transactions.Any(IsNotInsuranceBill))
+            if (transactions.Any(DelegateCache.Instance.IsNotInsuranceBill))
             {
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273722), false, false, ParentFormState.Unlocked);
             // This query is lazy and runs again for every client the filter tests. Transactions
             // without a client id are left out.
-            IEnumerable<int> clientIds = transactions.Where(HasClientIdForSummary).Select(GetClientIdValue);
+            IEnumerable<int> clientIds = transactions.Where(DelegateCache.Instance.HasClientIdForSummary).Select(DelegateCache.Instance.GetClientIdValue);
             using (var clientForm = new ClientEditForm(client => clientIds.Contains(client.Id)))
             {
                 // The splash stays up while the form is built, then closes before the modal dialog
@@ -49,6 +50,17 @@ namespace App.Billing
         }
 
         /// <summary>
+        /// Reads the report comment of one invoice through its own invoice service.
+        /// </summary>
+        private string FetchReportComment(int invoiceId)
+        {
+            using (var invoiceService = providerService.Create<InvoiceService>())
+            {
+                return invoiceService.GetInvoiceReportComment(invoiceId);
+            }
+        }
+
+        /// <summary>
         /// Open the patients of the selected transactions
         /// </summary>
         private void OnPatientSearchClick(object sender, ItemClickEventArgs e)
@@ -56,12 +68,12 @@ namespace App.Billing
             List<TransactionSearchDTO> transactions = GetSelectedTransactions().ToList();
             // This is the reverse of the client check: a single insurance bill cancels the patient
             // view.
-            if (transactions.Any(IsInsuranceBill))
+            if (transactions.Any(DelegateCache.Instance.IsInsuranceBill))
             {
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273757), false, false, ParentFormState.Unlocked);
-            IEnumerable<int> patientIds = transactions.Select(GetPatientIdForInsurance);
+            IEnumerable<int> patientIds = transactions.Select(DelegateCache.Instance.GetPatientIdForInsurance);
             using (var patientForm = new PatientForm(patient => patientIds.Contains(patient.Id)))
             {
                 SplashHelper.CloseSplash(true);
@@ -74,7 +86,7 @@ namespace App.Billing
         /// </summary>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            ApplySendingStatusFilter(this, new SelectedValueEventArgs(ContentPanel2.ViewMode));
+            ApplySendingStatusFilter(this, new SelectedValueEventArgs(reportGrid.ViewMode));
         }
 
         private void OnGridMouseUp(object sender, MouseEventArgs e)

@@ -19,7 +19,7 @@ namespace App.Billing
 		/// </summary>
 		private void ValidateSelectedTransactions()
 		{
-			ValidationScope c = new ValidationScope()
+			BillToFilters c = new BillToFilters()
 			{
 				Owner = this,
 				Transactions = System.Linq.Enumerable.ToList<TransactionSearchDTO>(this.GetSelectedTransactions())
@@ -41,7 +41,7 @@ namespace App.Billing
 			bool flag2 = c.Transactions.All<TransactionSearchDTO>(DelegateCache.IsSearchDtoExported ?? (DelegateCache.IsSearchDtoExported = new Func<TransactionSearchDTO, bool>(DelegateCache.Instance.MatchesTransactionType)));
 			// All() returns true on an empty list, so the count guard keeps an empty selection
 			// from counting as actionable.
-			bool flag3 = (!count ? false : c.Transactions.All<TransactionSearchDTO>(new Func<TransactionSearchDTO, bool>(c.IsActionable)));
+			bool flag3 = (!count ? false : c.Transactions.All<TransactionSearchDTO>(new Func<TransactionSearchDTO, bool>(c.MatchesFirstBillTo)));
 			bool flag4 = c.Transactions.All<TransactionSearchDTO>(DelegateCache.IsSearchDtoImported ?? (DelegateCache.IsSearchDtoImported = new Func<TransactionSearchDTO, bool>(DelegateCache.Instance.HasInvoiceSent)));
 			bool flag5 = c.Transactions.All<TransactionSearchDTO>(DelegateCache.IsSearchDtoMailed ?? (DelegateCache.IsSearchDtoMailed = new Func<TransactionSearchDTO, bool>(DelegateCache.Instance.HasNoSendingStatus)));
 			bool flag6 = c.Transactions.All<TransactionSearchDTO>(DelegateCache.IsSearchDtoFaxed ?? (DelegateCache.IsSearchDtoFaxed = new Func<TransactionSearchDTO, bool>(DelegateCache.Instance.IsNotPayment)));
@@ -59,7 +59,7 @@ namespace App.Billing
 			bool flag17 = c.Transactions.All<TransactionSearchDTO>(DelegateCache.IsSearchDtoDeferred ?? (DelegateCache.IsSearchDtoDeferred = new Func<TransactionSearchDTO, bool>(DelegateCache.Instance.IsSelfPayCharge)));
 			// Skipped when no rows are highlighted, so the per-transaction check runs only when it
 			// can match.
-			bool flag18 = (!this.highlightedRows.Any<int>() ? false : c.Transactions.Any<TransactionSearchDTO>(new Func<TransactionSearchDTO, bool>(c.IsHighlighted)));
+			bool flag18 = (!this.highlightedRows.Any<int>() ? false : c.Transactions.Any<TransactionSearchDTO>(new Func<TransactionSearchDTO, bool>(c.ContainsTransactionId)));
 			Grid.ApplyItemAvailability(true, new string[] { ResourceStrings.GetString2(273794) });
 			Grid.ApplyItemAvailability((!flag ? false : flag6), new string[] { ResourceStrings.GetString2(162639) });
 			Grid.ApplyItemAvailability((!flag ? false : flag2), new string[] { ResourceStrings.GetString2(273831) });
@@ -114,15 +114,15 @@ namespace App.Billing
 		/// </summary>
 		public IEnumerable<TransactionSearchDTO> GetSelectedTransactions()
 		{
-			SelectedRowsScope c = new SelectedRowsScope()
+			GridRowLookup c = new GridRowLookup()
 			{
-				View = reportGrid.MainGridView
+				Grid = reportGrid.MainGridView
 			};
 			// Row handles come from the active view at call time; switching views changes which
 			// rows are read.
 			IEnumerable<object> objs = 
-			from rowHandle in c.View.GetSelectedRows()
-			select c.GetRow(rowHandle);
+			from rowHandle in c.Grid.GetSelectedRows()
+			select c.GetGridRow(rowHandle);
 			Func<object, bool> func = DelegateCache.IsObjectSearchDto;
 			if (func == null)
 			{

@@ -47,13 +47,13 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
             // The kinds are tried in this order and each needs every selected row to match, so a
             // mixed selection matches none of them and falls through to the else branch.
-            if (transactions.All(IsSelfPayAdjustment))
+            if (transactions.All(DelegateCache.Instance.IsSelfPayAdjustment))
             {
                 // A ReportKind other than None replaces the default self-pay adjustment report.
                 // The two charge branches further down always use their fixed report type.
                 ReportTypeEnum reportType = this.ReportKind == ReportTypeEnum.None ? ReportTypeEnum.SelfPayAdjustment : this.ReportKind;
                 // The using block disposes the report form only after ShowDialogTracked returns.
-                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(GetIdOfSelfPayAdjustment), reportType, this.OutputFormat, null, null, parameters))
+                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(DelegateCache.Instance.GetIdOfSelfPayAdjustment), reportType, this.OutputFormat, null, null, parameters))
                 {
                     // The splash is closed before the modal dialog opens, so it does not stay up
                     // while the report is shown.
@@ -62,28 +62,28 @@ namespace App.Billing
                 }
                 return;
             }
-            if (transactions.All(IsInsuranceCharge))
+            if (transactions.All(DelegateCache.Instance.IsInsuranceCharge))
             {
                 ReportTypeEnum reportType = this.ReportKind == ReportTypeEnum.None ? ReportTypeEnum.InsuranceCharge : this.ReportKind;
-                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(GetIdOfInsuranceCharge), reportType, this.OutputFormat, null, null, parameters))
+                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(DelegateCache.Instance.GetIdOfInsuranceCharge), reportType, this.OutputFormat, null, null, parameters))
                 {
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(report, this);
                 }
                 return;
             }
-            if (transactions.All(IsPatientCharge))
+            if (transactions.All(DelegateCache.Instance.IsPatientCharge))
             {
-                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(GetIdOfPatientCharge), ReportTypeEnum.PatientCharge, this.OutputFormat, null, null, parameters))
+                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(DelegateCache.Instance.GetIdOfPatientCharge), ReportTypeEnum.PatientCharge, this.OutputFormat, null, null, parameters))
                 {
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(report, this);
                 }
                 return;
             }
-            if (transactions.All(IsSelfPayChargeRow))
+            if (transactions.All(DelegateCache.Instance.IsSelfPayChargeRow))
             {
-                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(GetIdOfSelfPayCharge), ReportTypeEnum.SelfPayCharge, this.OutputFormat, null, null, parameters))
+                using (ScannerForm report = ReportFactory.Instance.CreateReport<int>(transactions.Select(DelegateCache.Instance.GetIdOfSelfPayCharge), ReportTypeEnum.SelfPayCharge, this.OutputFormat, null, null, parameters))
                 {
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(report, this);

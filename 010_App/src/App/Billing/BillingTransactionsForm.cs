@@ -99,7 +99,7 @@ namespace App.Billing
             // A null list becomes an empty one so later checks such as Any() need no null guard.
             highlightedRows = idsToSelect ?? new List<int>();
             commandBar.Permissions = CommentPermissions.Export;
-            commandBar.ClearRequested += ClearButtonClick;
+            commandBar.ResetClicked += ClearButtonClick;
 
             // In the designer, services and global configuration must not be touched, so setup
             // stops after the controls and command bar are wired.
@@ -190,7 +190,7 @@ namespace App.Billing
             var columnBuilder = new ColumnBuilder
             {
                 Owner = this,
-                Codes = filterExpression != null
+                TransactionQuery = filterExpression != null
                     ? transactionService.GetAllVwValid().Where(filterExpression)
                     : transactionService.GetAllVwValid()
             };
@@ -204,11 +204,11 @@ namespace App.Billing
             RefreshReport();
 
             reportGrid.LayoutReset += OnFormLoad;
-            reportGrid.CellClicked += OnRowCellClick;
+            reportGrid.CellClicked += GridView_RowCellClick;
             reportGrid.CellStyling += OnRowCellStyle;
             reportGrid.PrintRequested += OnCodesChanged;
             reportGrid.AddDataChangedCallback(PrintTransactionReports);
-            commandBar.RefreshRequested += OnRefreshRequested;
+            commandBar.SearchClickCompleted += OnRefreshRequested;
 
             ValidateSelectedTransactions();
             reportGrid.ShowFilterRow = true;

@@ -65,7 +65,7 @@ namespace App.Billing
         /// </summary>
         public void LoadSummaries(IList<CallRuleCopierSummaryDTO> sourceList)
         {
-            _gridManager.RemoveRow(sourceList);
+            _gridManager.AddRange(sourceList);
             _gridManager.SaveLayout();
             _gridHost.UnSelectAllRow();
         }

@@ -57,7 +57,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
 
                     // The grid refreshes only after both saves have finished.
-                    reportGrid.RefreshData();
+                    reportGrid.RefreshCache();
                 }
             }
         }

@@ -180,7 +180,7 @@ namespace App.Billing
 		
 		public IEnumerable<CallRuleDTO> GetSelectedCallRules()
 		{
-			var grid = reportGrid.Selected;
+			var grid = reportGrid.MainGridView;
 			// ToList takes a snapshot, so later selection changes do not alter what callers hold;
 			// rows the grid returns as null are skipped.
 			return grid.GetSelectedRows()

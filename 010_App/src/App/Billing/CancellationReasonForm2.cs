@@ -301,7 +301,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(867, 306);
-            this.reportGrid.ShowHeader = true;
+            this.reportGrid.HeaderVisible = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

@@ -62,7 +62,7 @@ namespace App.Billing
             // Selection changes are batched between BeginUpdate and EndUpdate; EndUpdate only runs
             // if loading the result entries does not throw.
             OrderList.BeginUpdate();
-            OrderList.ClearSelection();
+            OrderList.SelectCollectionContainerAll(false);
             foreach (int id in ids)
             {
                 OrderIdMatcher matcher = new OrderIdMatcher();

@@ -36,7 +36,7 @@ namespace App.Billing
 
             await ReleaseResultsAsync(ids);
 
-            ErrorProvider.SelectAll(false);
+            ErrorProvider.SelectCollectionContainerAll(false);
             SplashHelper.CloseSplash(true);
         }
 
@@ -58,7 +58,7 @@ namespace App.Billing
         private async void AttachDocuments()
         {
             var update = new DocumentUpdate();
-            update.TestResults = ErrorProvider.GetSelectedRows<ResultReleaseModel>().ToList();
+            update.TestResults = ErrorProvider.GetSelectedRowObjects<ResultReleaseModel>().ToList();
 
             // Only a single selected result preloads its current documents into the picker; with
             // several results the picker starts empty.

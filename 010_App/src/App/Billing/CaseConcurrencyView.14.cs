@@ -68,7 +68,7 @@ namespace App.Billing
 
             // The reload runs after the release so the list shows the released state before the
             // splash goes away.
-            ErrorProvider.ReloadData(false);
+            ErrorProvider.RefreshRows();
             SplashHelper.CloseSplash(true);
         }
 

@@ -214,7 +214,7 @@ namespace App.Billing
 
             // The Select is lazy, so one config per order id is created only when CreateReport
             // enumerates the sequence.
-            IEnumerable<IPreviewResultConfig> configs = selectedOrderIds.Select(id => new OrderPreviewResultConfig(id));
+            IEnumerable<IPreviewResultConfig> configs = selectedOrderIds.Select(DelegateCache.Instance.CreatePreviewConfig);
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
 

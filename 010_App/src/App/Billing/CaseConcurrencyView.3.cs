@@ -2,6 +2,7 @@
 #region Using directives
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.Tests;
 
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

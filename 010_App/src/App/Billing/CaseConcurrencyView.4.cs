@@ -3,6 +3,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,7 +90,7 @@ namespace App.Billing
         {
             var caseIds = items.Select(x => x.Id);
             var lockedUserNames = DataSource.GetLockOwners<M2MOrderTest>(caseIds, ConcurrenceArea);
-            items.ToList().ForEach(x => ApplyLockedUserName(x, lockedUserNames));
+            items.ToList().ForEach(new ConcurrencyClosure { LockedUserNames = lockedUserNames }.ApplyLockedUserName);
         }
     }
 }

@@ -269,7 +269,7 @@ namespace App.Billing
             {
                 // The order ids are logged under the form's concurrence area. Other sessions see
                 // the lock only within that same area.
-                Owner.DataSource.LogConcurrency<M2MOrderTest>(OrderIds, Owner.ConcurrenceArea);
+                Owner.DataSource.AcquireLocks<M2MOrderTest>(OrderIds, Owner.ConcurrenceArea);
             }
         }
 
@@ -282,7 +282,7 @@ namespace App.Billing
             {
                 // This logs concurrency on the result ids, not the order ids, so a lock covers
                 // single tests within the same area.
-                Owner.DataSource.LogConcurrency<M2MOrderTest>(
+                Owner.DataSource.AcquireLocks<M2MOrderTest>(
                     Items.Select(DelegateCache.CachedGetResultBucket ?? (DelegateCache.CachedGetResultBucket = DelegateCache.Instance.GetIdentifier)),
                     Owner.ConcurrenceArea);
             }

@@ -15,7 +15,7 @@ namespace App.Billing
         {
             var selectedRows = e.SelectedRows;
 
-            var selectedOrders = OrderList.GetSelectedOrders<OrderResultViewModel>().ToList();
+            var selectedOrders = OrderList.GetSelectedRowObjects<OrderResultViewModel>().ToList();
 
             ValidateOrderSelection(selectedOrders);
 

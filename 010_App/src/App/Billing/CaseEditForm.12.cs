@@ -77,7 +77,7 @@ namespace App.Billing
         private async void NotifySelectedCase()
         {
             // Only the first selected row is notified. If nothing is selected, nothing is sent.
-            var editedCase = reportGrid.GetSelectedRows<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseDTO>().FirstOrDefault();
+            var editedCase = reportGrid.GetSelectedEntities<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseDTO>().FirstOrDefault();
 
             if (editedCase is not null)
                 await SendCaseNotificationAsync(editedCase.Id, CaseNotificationType.Updated);

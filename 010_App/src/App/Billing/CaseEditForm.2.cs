@@ -23,16 +23,16 @@ namespace App.Billing {
 
         private async void OnFormLoadAsync(object sender, EventArgs e) {
             try {
-                employeeService = new EmployeeService(SessionInfo.About);
-                clientService = new ClientService(SessionInfo.About);
-                caseCategoryService = new CaseCategoryService(SessionInfo.About);
-                caseService = new CaseService(SessionInfo.About);
+                employeeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<EmployeeService>();
+                clientService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ClientService>();
+                caseCategoryService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CaseCategoryService>();
+                caseService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CaseService>();
 
                 // The loaded case replaces editedCase, so from here on only its Id has been read
                 // from the instance passed in; every later step works on the fresh copy.
                 caseDto = await Task.Run(() => caseService.GetCaseDtoById(editedCase.Id));
                 editedCase = caseDto;
-                internalComments = caseDto.InternalComments;
+                internalComments = caseDto.InternalComments.ToList();
 
                 BindCase();
                 LoadLookupData();
@@ -84,8 +84,8 @@ namespace App.Billing {
             caseData.Code = codeTextEdit.Text.Trim();
             // EditValue is converted through its string form, so a null selection throws here
             // before anything is copied into the case.
-            caseData.Status = primaryComboBox.EditValue.ToString().StringToValue<CaseStatus>();
-            caseData.Priority = priorityCombo.EditValue.ToString().StringToValue<CasePriority>();
+            caseData.Status = MIVITIX.Core.Shared.Utils.EnumUtils.StringToValue<CaseStatus>(primaryComboBox.EditValue.ToString());
+            caseData.Priority = MIVITIX.Core.Shared.Utils.EnumUtils.StringToValue<CasePriority>(priorityCombo.EditValue.ToString());
             caseData.HoldResult = holdResultCheck.Checked;
             caseData.HoldBilling = holdBillingCheck.Checked;
             caseData.Subject = detailEditThree.Text.Trim();

@@ -86,7 +86,7 @@ namespace App.Billing
                     if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
                     {
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
-                        List<int> documentIds = form.GetAllPickerIds();
+                        List<int> documentIds = form.GetAllPickerIds().ToList();
                         await Task.Run(() => SaveDocuments(documentService, documentIds));
                         // The count is the number of picked ids, so duplicates in the list are
                         // counted each time.
@@ -121,7 +121,7 @@ namespace App.Billing
                     if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
                     {
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
-                        List<int> orderIds = form.MapOrdersToIds();
+                        List<int> orderIds = form.MapOrdersToIds().ToList();
                         await Task.Run(() => UpdateCaseOrders(orderService, orderIds));
                         findEditOrderButton.SelectedAmount = orderIds.Count;
                         SplashHelper.CloseSplash(true);

@@ -222,7 +222,7 @@ namespace App.Billing {
         /// selection, clears the column filter.
         /// </summary>
         private void ApplyStatusFilter(object sender, EventArgs e) {
-            var grid = reportGrid.ActiveGrid;
+            var grid = reportGrid.MainGridView;
             var statusPath = ExpressionHelper
                 .GetExpressionPath<CaseDTO, CaseStatus>(c => c.Status);
             var column = grid.Columns[

@@ -74,14 +74,14 @@ namespace App.Billing
         private async Task ReloadTransactionCasesAsync(int transactionId)
         {
             var cases = await LoadTransactionCasesAsync(transactionId);
-            this.CaseGridEngine.RemoveRow(cases);
+            this.CaseGridEngine.AddRange(cases);
             this.expressGridEditEntity.UnSelectAllRow();
         }
 
         private async Task ReloadCasesAsync(IEnumerable<int> caseIds)
         {
             var cases = await LoadCasesAsync(caseIds);
-            this.CaseGridEngine.RemoveRow(cases);
+            this.CaseGridEngine.AddRange(cases);
             this.expressGridEditEntity.UnSelectAllRow();
         }
 
@@ -250,7 +250,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 this.CaseGridEngine.FilterRows(c => selectedIds.Contains(c.Id));
                 var cases = await LoadCasesAsync(selectedIds);
-                this.CaseGridEngine.RemoveRow(cases);
+                this.CaseGridEngine.AddRange(cases);
                 this.expressGridEditEntity.UnSelectAllRow();
                 SplashHelper.CloseSplash(true);
             }
@@ -292,7 +292,7 @@ namespace App.Billing
         private async Task RefreshCasesAsync(IEnumerable<int> caseIds)
         {
             // The current rows for these IDs go through FilterRows first, and the freshly loaded
-            // copies are then handed to RemoveRow. The add and remove handlers use the same order,
+            // copies are then handed to AddRange. The add and remove handlers use the same order,
             // so keep the two steps in this order.
             InvokeOnUiThread3(() => this.CaseGridEngine.FilterRows(c => caseIds.Contains(c.Id)));
             // LoadCasesAsync runs on a pool thread, so every grid call after it is marshalled back
@@ -300,7 +300,7 @@ namespace App.Billing
             var loadedCases = await LoadCasesAsync(caseIds);
             InvokeOnUiThread3(() =>
             {
-                this.CaseGridEngine.RemoveRow(loadedCases);
+                this.CaseGridEngine.AddRange(loadedCases);
                 this.expressGridEditEntity.UnSelectAllRow();
             });
             // Selection state is recomputed after the rows change, so the Remove and Action items

@@ -141,7 +141,7 @@ namespace App.Billing
 
         private void RefreshGrid()
         {
-            reportGrid.NotifyChanged();
+            reportGrid.RefreshCache();
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace App.Billing
         {
             var orders = GetSelectedOrders().ToList();
 
-            reportGrid.Messages.AddRuleMessages(orders.Count > 0, new[]
+            reportGrid.ApplyItemAvailability(orders.Count > 0, new[]
             {
                 ResourceStrings.GetString2(162518),
                 ResourceStrings.GetString2(160034),
@@ -161,12 +161,12 @@ namespace App.Billing
                 ResourceStrings.GetString2(162602)
             });
             // Rules for this message apply only when exactly one order is selected.
-            reportGrid.Messages.AddRuleMessages(orders.Count == 1, new[] { ResourceStrings.GetString2(162639) });
+            reportGrid.ApplyItemAvailability(orders.Count == 1, new[] { ResourceStrings.GetString2(162639) });
 
             var noneMatchStatus = !orders.Any(DelegateCache.Instance.MatchesFirstStatus);
             // Uses the non-short-circuit &, but both operands are plain booleans already computed,
             // so the result is the same as with &&.
-            reportGrid.Messages.AddRuleMessages(orders.Count > 0 & noneMatchStatus, new[] { ResourceStrings.GetString2(167103) });
+            reportGrid.ApplyItemAvailability(orders.Count > 0 & noneMatchStatus, new[] { ResourceStrings.GetString2(167103) });
         }
 
         /// <summary>

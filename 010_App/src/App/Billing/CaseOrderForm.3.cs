@@ -19,7 +19,7 @@ namespace App.Billing
     {
         public IEnumerable<OrderPracticeFusionDTO> GetSelectedOrders()
         {
-            var view = this.reportGrid.Selected;
+            var view = this.reportGrid.MainGridView;
 
             // Rows whose object is not an OrderPracticeFusionDTO are dropped, so the result can be
             // shorter than the selection. With nothing selected the list is empty. ToList fixes

@@ -104,7 +104,7 @@ namespace App.Billing
             // 
             // reportGrid
             // 
-            reportGrid.ShowAutoFilterRow = true;
+            reportGrid.ShowFilterRow = true;
             reportGrid.ShowFindPanel = true;
             reportGrid.AutoSizeColumns = true;
             reportGrid.Size = new System.Drawing.Size(1096, 0);

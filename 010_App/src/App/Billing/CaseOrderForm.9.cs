@@ -52,16 +52,16 @@ this.Owner.clientGrid,
 this.Owner.patientGrid,
 (DelegateCache.AssignedItemIdSelector ?? (DelegateCache.AssignedItemIdSelector = new Func<LookupPanel, IEnumerable<int>>(DelegateCache.Instance.SelectAssignedItemIds))))
                     .BindRange<DateTime, DateTimeSelector>(order => order.OrderDate,
-this.Owner.dateToFilter.FromSelector,
-this.Owner.dateToFilter.ToSelector,
+this.Owner.dateToFilter.StartEditor,
+this.Owner.dateToFilter.EndEditor,
 (DelegateCache.StartDateSelector ?? (DelegateCache.StartDateSelector = new Func<DateTimeSelector, DateTime>(DelegateCache.Instance.GetStartDateOrMin))), "", "")
                     .BindRange<DateTime, DateTimeSelector>(order => order.CollectionDate ?? DateTimeSqlRange.MinValue,
-                    this.Owner.dateFromFilter.FromSelector,
-this.Owner.dateFromFilter.ToSelector,
+                    this.Owner.dateFromFilter.StartEditor,
+this.Owner.dateFromFilter.EndEditor,
 (DelegateCache.EndDateSelector ?? (DelegateCache.EndDateSelector = new Func<DateTimeSelector, DateTime>(DelegateCache.Instance.GetEndDateOrMin))), "", "")
                     .BindRange<DateTime, DateTimeSelector>(order => order.ReceivedDate ?? DateTimeSqlRange.MinValue,
-                    this.Owner.clientFilter.FromSelector,
-this.Owner.clientFilter.ToSelector,
+                    this.Owner.clientFilter.StartEditor,
+this.Owner.clientFilter.EndEditor,
 (DelegateCache.CreatedDateSelector ?? (DelegateCache.CreatedDateSelector = new Func<DateTimeSelector, DateTime>(DelegateCache.Instance.GetCreatedDateOrMin))), "", "")
 .SetShowStatus(false)
                 .OnQueryBuilt(ApplyFilter ?? (

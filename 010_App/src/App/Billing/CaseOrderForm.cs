@@ -146,7 +146,7 @@ namespace App.Billing
 
             reportGrid.ApplyItemAvailability(true, new[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });
             reportGrid.PrintRequested += OnSelectionEdited;
-            commandBar.ActionCompleted += OnFormLoad;
+            commandBar.PartialCancelRequested += OnFormLoad;
 
             // This runs after the reload so that it sees the rows actually shown.
             ValidateSelection();

@@ -193,7 +193,7 @@ namespace App.Billing
         /// <param name="cases">Case orders requisition to load</param>
         public void SetCases(List<CaseOrderRequisitionDTO> cases)
         {
-            this.editGridEntity.RemoveRow((IList<CaseOrderRequisitionDTO>)cases);
+            this.editGridEntity.AddRange(cases);
             this.RefreshGrid();
         }
 

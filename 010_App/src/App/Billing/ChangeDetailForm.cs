@@ -54,11 +54,11 @@ namespace App.Billing
 
       switch (row.ChangeType)
       {
-        case ChangeType.Added:
+        case MIVITIX.Core.Shared.Enums.ChangeType.Added:
           return Literal.Added;
-        case ChangeType.Deleted:
+        case MIVITIX.Core.Shared.Enums.ChangeType.Deleted:
           return Literal.Deleted;
-        case ChangeType.Modified:
+        case MIVITIX.Core.Shared.Enums.ChangeType.Modify:
           if ((string.IsNullOrEmpty(row.OldValue) && !string.IsNullOrEmpty(row.Value)))
           {
             return Literal.Added;

@@ -68,7 +68,7 @@ namespace App.Billing
 
         protected void BindEntries(List<T> entries)
         {
-            this._gridPresenter.RemoveRow(entries);
+            this._gridPresenter.AddRange(entries);
             this.expressGridEditEntity.UnSelectAllRow();
         }
         protected Task<List<T>> FetchEntriesAsync(IEnumerable<int> ids)

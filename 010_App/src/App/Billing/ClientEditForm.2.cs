@@ -35,6 +35,24 @@ namespace App.Billing
             actionPanel.AfterSave += OnCommentsAfterSave;
         }
 
+        /// <summary>
+        /// Opens the destination picker for the selected client and updates the button count.
+        /// </summary>
+        private async void OnDestinationsButtonClicked(object sender, EventArgs e)
+        {
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
+
+            await SaveDestinationsAsync(SelectedId.Value, true);
+        }
+
+        private void OnIntegrationsButtonClicked(object sender, EventArgs e)
+        {
+            EditIntegrationPeers();
+        }
+
         private void WireClickHandlers()
         {
             reportRulesButton.Click += ReportRulesButtonClick;
@@ -73,11 +91,11 @@ namespace App.Billing
             Expression<Func<Client, bool>> exp = t => t.Id > 0;
             var info = additionalInfoTab.GetInfo();
             if (!string.IsNullOrWhiteSpace(info.OtherName))
-                exp = ExpressionHelper2.And(exp, t => t.OtherName.Contains(info.OtherName));
+                exp = MIVITIX.Core.Domain.Data.EntityFramework.Extensions.ExpressionUtility.And(exp, t => t.OtherName.Contains(info.OtherName));
             // Comparing as ints keeps the enum comparison translatable by the query provider; None
             // means no type filter.
             if (info.FacilityType != ClientType.None)
-                exp = ExpressionHelper2.And(exp, t => (int)t.Type == (int)info.FacilityType);
+                exp = MIVITIX.Core.Domain.Data.EntityFramework.Extensions.ExpressionUtility.And(exp, t => (int)t.Type == (int)info.FacilityType);
             return exp;
         }
 

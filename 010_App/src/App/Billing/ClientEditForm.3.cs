@@ -155,8 +155,8 @@ namespace App.Billing
 			// that work on one or more.
 			bool singleSelected = this.reportGrid.SelectedIds.Count() == 1;
 
-			this.reportGrid.EnableItems(anySelected, new[] { ResourceStrings.GetString2(304541) });
-			this.reportGrid.EnableItems(singleSelected, new[] { ResourceStrings.GetString2(311411), ResourceStrings.GetString2(311478) });
+			this.reportGrid.ApplyItemAvailability(anySelected, new[] { ResourceStrings.GetString2(304541) });
+			this.reportGrid.ApplyItemAvailability(singleSelected, new[] { ResourceStrings.GetString2(311411), ResourceStrings.GetString2(311478) });
 		}
 
 		/// <summary>
@@ -319,22 +319,22 @@ namespace App.Billing
 
 				// Billing comments
 				var billingComments = cl.BillingComments.OrderBy(c => c.Date).ToList();
-				this.actionPanel.SetInternalComments(billingComments, false);
+				this.actionPanel.SetComments(billingComments, false);
 
 				// Requisition comments
-				this.actionPanel.SetFormattedTextByKey(ResourceStrings.GetString2(304687), cl.RequisitionsComment);
+				this.actionPanel.SetField(ResourceStrings.GetString2(304687), cl.RequisitionsComment);
 
 				// Order entry alert
-				this.actionPanel.SetFormattedTextByKey(ResourceStrings.GetString2(281691), cl.OrderEntryAlert);
+				this.actionPanel.SetField(ResourceStrings.GetString2(281691), cl.OrderEntryAlert);
 
 				// Statement comment
-				this.actionPanel.SetFormattedTextByKey(ResourceStrings.GetString2(304726), cl.StatementsComment);
+				this.actionPanel.SetField(ResourceStrings.GetString2(304726), cl.StatementsComment);
 
 				// Invoices comment
-				this.actionPanel.SetFormattedTextByKey(ResourceStrings.GetString2(304761), cl.InvoicesComment);
+				this.actionPanel.SetField(ResourceStrings.GetString2(304761), cl.InvoicesComment);
 
 				// Other billing comment
-				this.actionPanel.SetFormattedTextByKey(ResourceStrings.GetString2(281722), cl.OtherComment);
+				this.actionPanel.SetField(ResourceStrings.GetString2(281722), cl.OtherComment);
 
 				this.actionPanel.LoadAllComments();
 				SplashHelper.CloseSplash(true);
@@ -358,15 +358,15 @@ namespace App.Billing
 				{
 					Id = SelectedId.Value,
 
-					RequisitionsComment = this.actionPanel.GetTrimmedFormattedText(ResourceStrings.GetString2(304687)),
-					OrderEntryAlert = this.actionPanel.GetTrimmedFormattedText(ResourceStrings.GetString2(281691)),
-					StatementsComment = this.actionPanel.GetTrimmedFormattedText(ResourceStrings.GetString2(304726)),
-					InvoicesComment = this.actionPanel.GetTrimmedFormattedText(ResourceStrings.GetString2(304761)),
-					OtherComment = this.actionPanel.GetTrimmedFormattedText(ResourceStrings.GetString2(281722)),
+					RequisitionsComment = this.actionPanel.GetFieldValue(ResourceStrings.GetString2(304687)),
+					OrderEntryAlert = this.actionPanel.GetFieldValue(ResourceStrings.GetString2(281691)),
+					StatementsComment = this.actionPanel.GetFieldValue(ResourceStrings.GetString2(304726)),
+					InvoicesComment = this.actionPanel.GetFieldValue(ResourceStrings.GetString2(304761)),
+					OtherComment = this.actionPanel.GetFieldValue(ResourceStrings.GetString2(281722)),
 				};
 
-				// saveComments runs on the DTO before the service call.
-				saveComments(clientSend);
+				// CollectInternalComments runs on the DTO before the service call.
+				CollectInternalComments(clientSend);
 
 				service.UpdateComments(clientSend);
 

@@ -175,6 +175,19 @@ namespace App.Billing
             client.InternalComments = adder.Comments;
         }
 
+        /// <summary>
+        /// Collects the panel's billing comments as internal comment DTOs of the client.
+        /// </summary>
+        private sealed class BillingCommentAdder
+        {
+            public List<ClientInternalCommentDTO> Comments;
+
+            internal void AddBillingComment(ClientBillingComment comment)
+            {
+                Comments.Add(new ClientInternalCommentDTO(comment));
+            }
+        }
+
         private void SetActiveChecked(bool isActive)
         {
             // The flag is raised around the programmatic change so that the Checked handler can

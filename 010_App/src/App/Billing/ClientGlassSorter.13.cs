@@ -38,12 +38,12 @@ namespace App.Billing {
                         Owner.firstBillingCheck,
                         Owner.GetBillingTypes)
                     .BindRange(x => x.OrderDate,
-                        Owner.dateRangeEnd.FromEdit,
-                        Owner.dateRangeEnd.ToEdit,
+                        Owner.dateRangeEnd.StartEditor,
+                        Owner.dateRangeEnd.EndEditor,
                         DelegateCache.Instance.ToDateOrSqlMin, "", "")
                     .BindRange(x => x.CollectionDate ?? DateTimeSqlRange.MinValue,
-                        Owner.collectionDateEdit.FromEdit,
-                        Owner.collectionDateEdit.ToEdit,
+                        Owner.collectionDateEdit.StartEditor,
+                        Owner.collectionDateEdit.EndEditor,
                         DelegateCache.Instance.ToDateOrSqlMinAlt, "", "")
                     .BindValues(x => x.UnitId.Value, Owner.lotFilter, DelegateCache.Instance.GetSelectedIdsForSort)
                     .BindValues(x => x.CollectedById.Value,

@@ -71,21 +71,21 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(257608),
                         Caption = ResourceStrings.GetString2(398645),
                         Image = Resources.loadRequisition_img18x17,
-                        ClickEvent = Owner.ConfirmRequisitionsAsync
+                        ClickEvent = Owner.OpenOrderRequisitionItem_ItemClick
                     })
                     .AddBarItemTree(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(162639),
                         Caption = ResourceStrings.GetString2(382453),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = Owner.PrintLabelsAsync
+                        ClickEvent = delegate { Owner.OpenSelectedExpressRequisition(); }
                     })
                     .AddBarItemTree(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(258308),
                         Caption = ResourceStrings.GetString2(398678),
                         Image = Resources.resetJob,
-                        ClickEvent = Owner.EditRequisitionsAsync
+                        ClickEvent = Owner.btRestartJobs_ItemClick
                     })
                     .AddBarItemTree(new LISBarItem
                     {
@@ -113,14 +113,14 @@ namespace App.Billing
                                         Name = ResourceStrings.GetString2(257899),
                                         Caption = ResourceStrings.GetString2(398783),
                                         Image = Resources.Add,
-                                        ClickEvent = Owner.ConfirmLabelsAsync
+                                        ClickEvent = Owner.AddAdditionalFees
                                     },
                                     new LISBarItem
                                     {
                                         Name = ResourceStrings.GetString2(257659),
                                         Caption = ResourceStrings.GetString2(398820),
                                         Image = Resources.edit_oclimg16,
-                                        ClickEvent = Owner.ExportLabelsAsync
+                                        ClickEvent = Owner.btApplyAdditionalFee_ItemClick
                                     }
                                 }
                             },
@@ -139,7 +139,7 @@ namespace App.Billing
                                         Name = ResourceStrings.GetString2(257946),
                                         Caption = ResourceStrings.GetString2(398859),
                                         Image = Resources.Add,
-                                        ClickEvent = Owner.PrintPatientLabelsAsync
+                                        ClickEvent = Owner.AddTravelFee
                                     },
                                     new LISBarItem
                                     {
@@ -155,14 +155,14 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(257985),
                                 Caption = ResourceStrings.GetString2(272641),
                                 Image = Resources.Update_billing_info_by_order_16,
-                                ClickEvent = Owner.ValidateRequisitionsAsync
+                                ClickEvent = Owner.billingToolStripMenuItem_Click
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(258034),
                                 Caption = ResourceStrings.GetString2(272705),
                                 Image = Resources.eligibility_check,
-                                ClickEvent = Owner.ReloadOrdersAsync
+                                ClickEvent = Owner.btCheckEligibility_ItemClick
                             },
                             new LISBarItem
                             {
@@ -176,7 +176,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258073),
                                 Caption = ResourceStrings.GetString2(17804),
                                 Image = Resources.Comments_img16,
-                                ClickEvent = Owner.SavePrintHistoryAsync
+                                ClickEvent = delegate { Owner.AddCommentAsync(); }
                             },
                             new LISBarItem
                             {
@@ -190,7 +190,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258104),
                                 Caption = ResourceStrings.GetString2(359481),
                                 Image = Resources.excel_16,
-                                ClickEvent = Owner.RefreshRequisitionsAsync
+                                ClickEvent = delegate { Owner.ExportResultsVariableToExcel(); }
                             },
                             new LISBarItem
                             {
@@ -204,7 +204,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258141),
                                 Caption = ResourceStrings.GetString2(398919),
                                 Image = Resources.Block,
-                                ClickEvent = Owner.CloseAfterPrintAsync
+                                ClickEvent = Owner.AddPatientTag
                             },
                             new LISBarItem
                             {
@@ -239,7 +239,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258180),
                                 Caption = ResourceStrings.GetString2(17576),
                                 Image = Resources.Tags_16,
-                                ClickEvent = Owner.UpdatePrintStatusAsync
+                                ClickEvent = Owner.editTagsToolStripMenuItem_Click
                             },
                             new LISBarItem
                             {
@@ -297,7 +297,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(257792),
                                 Caption = ResourceStrings.GetString2(357686),
                                 Image = Resources.AOEs_16,
-                                ClickEvent = Owner.OnLoadRequisitionsItemClick
+                                ClickEvent = Owner.btAoeAnswers_ItemClick
                             }
                         }
                     })

@@ -24,7 +24,7 @@ namespace App.Billing
             using (var form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.OpenRequisitionAsync(requisition.Id, reportGrid.Options, true);
+                await form.OpenRequisitionAsync(requisition.Id, true, reportGrid.Options);
                 if (!form.Updated)
                 {
                     return;

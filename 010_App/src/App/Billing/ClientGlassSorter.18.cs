@@ -63,7 +63,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // The grid is refreshed only after the awaited open completes, so changes made in
                 // the requisition form show in the list.
-                await requisitionForm.OpenRequisitionAsync(requisitionId, this.ParentForm, true);
+                await requisitionForm.OpenRequisitionAsync(requisitionId, true, this.ParentForm);
             }
 
             RefreshAll();
@@ -86,7 +86,7 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 // Same flow as PrintCommentAsync, but the requisition form is owned by the grid
                 // host form instead of the parent form.
-                await requisitionForm.OpenRequisitionAsync(requisitionId, this.reportGrid.Options, true);
+                await requisitionForm.OpenRequisitionAsync(requisitionId, true, this.reportGrid.Options);
             }
 
             RefreshAll();

@@ -107,6 +107,15 @@ namespace App.Billing
 				.ToList();
 		}
 
+		/// <summary>
+		/// The ids of the requisitions selected in the grid, read by the screens that open this
+		/// sorter as a picker once it closes.
+		/// </summary>
+		public IEnumerable<int> SelectedRequisitionIds
+		{
+			get { return GetSelectedRequisitions().Select(requisition => requisition.Id).ToList(); }
+		}
+
 		private void LoadPriorityItems()
 		{
 			(priorityEdit.Properties as RepositoryItemTextEdit).CharacterCasing = CharacterCasing.Upper;
@@ -166,10 +175,10 @@ namespace App.Billing
 				components?.Dispose();
 				// Handlers are detached so the command bar and grid no longer keep this form alive
 				// after it is closed.
-				commandBar.ClearFiltersEvent -= ResetFilters;
+				commandBar.ResetClicked -= ResetFilters;
 				reportGrid.PrintRequested -= OnRefreshRequested;
 				reportGrid.MainGridView.CustomDrawRowIndicator -= DrawRowIndicator;
-				commandBar.ScreenLoaded -= OnScreenLoad;
+				commandBar.PartialStarted -= OnScreenLoad;
 				requisitionService?.Dispose();
 				dateFilter = null;
 				clientGrid = null;

@@ -70,7 +70,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // This is a lazy query that is evaluated each time the filter runs; the requisitions
             // list is already materialized, so the result stays the same.
-            IEnumerable<int> patientIds = requisitions.Select(GetRequisitionPatientIdForSort);
+            IEnumerable<int> patientIds = requisitions.Select(DelegateCache.Instance.GetRequisitionPatientId);
             using (PatientForm patientForm = new PatientForm(patient => patientIds.Contains(patient.Id)))
             {
                 SplashHelper.CloseSplash(true);
@@ -86,7 +86,7 @@ namespace App.Billing
                 return;
             }
 
-            IEnumerable<int> requisitionIds = requisitions.Select(GetRequisitionIdForEdit);
+            IEnumerable<int> requisitionIds = requisitions.Select(DelegateCache.Instance.GetRequisitionId);
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The task is not awaited, so the splash closes right after the link starts and not
             // when it finishes.

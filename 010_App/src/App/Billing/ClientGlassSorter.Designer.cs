@@ -143,7 +143,7 @@ namespace App.Billing {
             // reportGrid
             // 
             this.reportGrid.ShowGroupPanel = true;
-            this.reportGrid.ShowAutoFilterRow = true;
+            this.reportGrid.ShowFilterRow = true;
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1130, 0);
             this.reportGrid.Tag = ResourceStrings.GetString2(11963);

@@ -200,7 +200,7 @@ namespace App.Billing
             InitializeControls();
             commandBar.Permissions = CommentPermissions.Export;
             // Clearing from the command bar resets every filter on this screen.
-            commandBar.ClearRequested += ResetFilters;
+            commandBar.ResetClicked += ResetFilters;
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace App.Billing
             reportGrid.HideToolbarItems();
 
             // Screen-load work is deferred until the command bar raises its Loaded event.
-            commandBar.Loaded += OnScreenLoad;
+            commandBar.PartialStarted += OnScreenLoad;
 
             // Action buttons are updated only after all handlers are attached and the grid is
             // loaded.

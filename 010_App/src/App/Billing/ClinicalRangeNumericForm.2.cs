@@ -187,8 +187,8 @@ namespace App.Billing
             dto.MeasuringUnitId = measuringUnitSelector.SelectedId;
             // An unchecked age bound is stored as a zero Age. ShowDetails treats IsZero as
             // unchecked, so a bound entered as 0 years, 0 months, 0 days reloads as unchecked.
-            dto.MinAge = inactiveCheckBox.Checked ? new Age { Years = minAgeInput.Age.Years, Months = minAgeInput.Age.Months, Days = minAgeInput.Age.Days } : new Age();
-            dto.MaxAge = applyToAllCheckBox.Checked ? new Age { Years = lowerValueEditor.Age.Years, Months = lowerValueEditor.Age.Months, Days = lowerValueEditor.Age.Days } : new Age();
+            dto.MinAge = inactiveCheckBox.Checked ? new Age { Years = minAgeInput.Age.Years ?? 0, Months = minAgeInput.Age.Months ?? 0, Days = minAgeInput.Age.Days ?? 0 } : new Age();
+            dto.MaxAge = applyToAllCheckBox.Checked ? new Age { Years = lowerValueEditor.Age.Years ?? 0, Months = lowerValueEditor.Age.Months ?? 0, Days = lowerValueEditor.Age.Days ?? 0 } : new Age();
             // Only the date part is kept; the time of day from the picker is dropped.
             dto.EffectiveDate = effectiveDatePicker.Value.Date;
             dto.ResultType = resultType;

@@ -25,7 +25,7 @@ namespace App.Billing
         {
             // Writes the comment text straight to the selected range; requires RowLimit to have a
             // value.
-            rangeService.UpdateRangeComments(this.RowLimit.Value, this.commentButton.GetText());
+            rangeService.UpdateRangeComments(this.RowLimit.Value, this.commentButton.GetSelectionKey());
         }
 
         private static void BuildUnitQuery(IQueryable<UnitOfMeasureDTO> unitQuery, LookupEditor<UnitOfMeasureDTO> builder)

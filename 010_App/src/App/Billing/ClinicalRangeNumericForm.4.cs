@@ -11,6 +11,17 @@ namespace App.Billing
             public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyDefaultsAction;
             public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyFinalAction;
             public global::System.Action<EntityGridController<ClinicalRangeNumericDTO, ClinicalRangeNumericGrid>> ApplyInitialAction;
+            public ClinicalRangeNumericForm Owner;
+            public int DecimalPlaces;
+
+            /// <summary>
+            /// Shows a range value in the grid rounded to the form's precision.
+            /// </summary>
+            internal string FormatDecimal(decimal? value)
+            {
+                return ClinicalRangeNumericForm.FormatDecimal(value, DecimalPlaces);
+            }
+
             /// <summary>
             /// Wires the editor used for the first grid: the same event hooks as
             /// ConfigureDetailColumns, differing only in the grid-loaded callback, so a hook added

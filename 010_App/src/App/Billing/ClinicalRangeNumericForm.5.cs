@@ -65,9 +65,9 @@ namespace App.Billing
                 // the UI thread after the await.
                 string comment = await Task.Run<string>(context.GetSelectedReportComment);
 
-                this.commentButton.Reset();
-                this.commentButton.SetComment(comment);
-                this.commentButton.RefreshState();
+                this.commentButton.ClearComments();
+                this.commentButton.AddComment(comment);
+                this.commentButton.RefreshBadge();
 
                 // The splash is closed only on the success path; if the fetch throws, this line is
                 // skipped.

@@ -505,8 +505,8 @@ namespace App.Billing
         {
             var anySelected = reportGrid.SelectedRowCount > 0;
             var singleSelected = reportGrid.SelectedRowCount == 1;
-            Grid.Require(singleSelected, new[] { barButtonItemEditName, barItemBillingTrailName, barButtonItemEditOrderName });
-            Grid.Require(anySelected, new[] { barItemMarkSentName, barItemEditPatientName, barItemDocumentsName, barItemCasesName, barItemTransactionSummaryName });
+            Grid.ApplyItemAvailability(singleSelected, new[] { barButtonItemEditName, barItemBillingTrailName, barButtonItemEditOrderName });
+            Grid.ApplyItemAvailability(anySelected, new[] { barItemMarkSentName, barItemEditPatientName, barItemDocumentsName, barItemCasesName, barItemTransactionSummaryName });
         }
 
         private List<InvoiceCollectionLetterDTO> GetAllInvoiceCollectionLetters()

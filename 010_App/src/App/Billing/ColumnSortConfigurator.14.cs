@@ -30,12 +30,12 @@ namespace App.Billing
                     {
                         // The rule is read on a worker thread so the locked screen keeps painting
                         // while the splash is up.
-                        var rule = await Task.Run(() => rulesService.Get(this.SelectedId.Value));
+                        var rule = await Task.Run(() => rulesService.GetModifierRuleDtoById(this.SelectedId.Value));
                         SplashHelper.CloseSplash(true);
                         // The picker opens with the rule's current sensitivity ids, keyed by the
-                        // rule id, sorted by name with the default search.
+                        // rule id, sorted by code, name and status.
                         var filter = new SensitivityRelation() { Id = this.SelectedId.Value, ListIds = rule.CombineSensitivities.ToList() };
-                        var selection = dialog.ShowBrowserForSource<SensitivityDTO, SensitivityEditForm>(filter, ResourceStrings.GetString2(62490), dc => { dc.OrderBy = (int)OrderByField.Name; dc.Search = dc.Searches.Default; }, false);
+                        var selection = dialog.ShowBrowserForSource<SensitivityDTO, SensitivityEditForm>(filter, ResourceStrings.GetString2(62490), query => query.SortBy(DelegateCache.Instance.BuildSortExpressions, DevExpress.Data.ColumnSortOrder.Descending).ThenSortBy(DelegateCache.Instance.BuildSortExpressions, DevExpress.Data.ColumnSortOrder.Descending), false);
                         // Cancelling leaves the rule and the shown count untouched.
                         if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                         {
@@ -46,7 +46,7 @@ namespace App.Billing
                             // stay only on the loaded copy and nothing is persisted.
                             if (this.ValidateRule(rule, false))
                             {
-                                await Task.Run(() => rulesService.Save(rule));
+                                await Task.Run(() => rulesService.Update(rule));
                                 var selectedIds = selection.GetIds();
                                 // The cached ids and the button count are updated only after the
                                 // save, so they match what was stored.
@@ -76,10 +76,10 @@ namespace App.Billing
                 {
                     using (var rulesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>())
                     {
-                        var rule = await Task.Run(() => rulesService.Get(this.SelectedId.Value));
+                        var rule = await Task.Run(() => rulesService.GetModifierRuleDtoById(this.SelectedId.Value));
                         SplashHelper.CloseSplash(true);
                         var filter = new LegacyRelation() { Id = this.SelectedId.Value, ListIds = rule.CombineProcedures.ToList() };
-                        var selection = dialog.ShowBrowserForSource<TestPanel, ProcedureForm>(filter, ResourceStrings.GetString2(17398), dc => { dc.OrderBy = (int)OrderByField.Name; dc.Search = dc.Searches.Default; }, false);
+                        var selection = dialog.ShowBrowserForSource<TestPanel, ProcedureForm>(filter, ResourceStrings.GetString2(17398), DelegateCache.Instance.ConfigureServiceSort, false);
                         if (WinFormsHelpers.ShowDialogTracked(dialog, this) == DialogResult.OK)
                         {
                             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
@@ -89,7 +89,7 @@ namespace App.Billing
                             // stay only on the loaded copy and nothing is persisted.
                             if (this.ValidateRule(rule, false))
                             {
-                                await Task.Run(() => rulesService.Save(rule));
+                                await Task.Run(() => rulesService.Update(rule));
                                 var selectedIds = selection.GetIds();
                                 this.selectedTestIds = selectedIds.ToList();
                                 this.fourthQuantityButton.SelectedAmount = selectedIds.Count();

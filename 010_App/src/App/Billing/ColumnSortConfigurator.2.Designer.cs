@@ -377,7 +377,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.sixthQuantityButton).TabIndex = 0;
             this.sixthQuantityButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.sixthQuantityButton).Visible = false;
-            this.sixthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnStartupLoaded);
+            this.sixthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnItemAddTestClick);
             // 
             // additionalFeesButton
             // 
@@ -389,7 +389,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.additionalFeesButton).TabIndex = 1;
             this.additionalFeesButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.additionalFeesButton).Visible = false;
-            this.additionalFeesButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnSessionStarted);
+            this.additionalFeesButton._buttonClickedEvent += (sender, args) => this.SelectAdditionalFees();
             // 
             // fourthQuantityButton
             // 
@@ -401,7 +401,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.fourthQuantityButton).TabIndex = 2;
             this.fourthQuantityButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.fourthQuantityButton).Visible = false;
-            this.fourthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnCacheExpired);
+            this.fourthQuantityButton._buttonClickedEvent += (sender, args) => this.EditCombinedProcedures();
             // 
             // thirdQuantityButton
             // 
@@ -413,7 +413,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.thirdQuantityButton).TabIndex = 3;
             this.thirdQuantityButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.thirdQuantityButton).Visible = false;
-            this.thirdQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnUserChanged);
+            this.thirdQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnItemAddTravelFeeClick);
             // 
             // organismsButton
             // 
@@ -437,7 +437,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.firstQuantityButton).TabIndex = 5;
             this.firstQuantityButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.firstQuantityButton).Visible = false;
-            this.firstQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnSettingsSaved);
+            this.firstQuantityButton._buttonClickedEvent += (sender, args) => this.EditCombinedSensitivities();
             // 
             // actionPanel
             // 

@@ -48,7 +48,7 @@ namespace App.Billing
             cacheWriter.Enabled = false;
             effectiveDateEdit.EditValue = null;
             countSpinEdit.Value = 0;
-            commentPopup.ResetComments();
+            commentPopup.ClearComments();
             actionPanel.Enabled = false;
             sixthQuantityButton.SelectedAmount = 0;
             additionalFeesButton.SelectedAmount = 0;
@@ -280,7 +280,7 @@ namespace App.Billing
             newRule.EffectiveDate = (DateTime?)effectiveDateEdit.EditValue;
 
             newRule.AmountDays = (int)countSpinEdit.Value;
-            newRule.Comments = commentPopup.GetComments();
+            newRule.Comments = commentPopup.GetSelectionKey();
             // When AllCharges is set, no item needs to be selected, which matches the skipped
             // cacheWriter check in ValidateRequiredFields.
             newRule.AllCharges = overrideCheck.Checked;

@@ -56,7 +56,7 @@ namespace App.Billing
                 else if (dto.BillingRuleId != null)
                     this.cacheWriter.SelectedRowId = dto.BillingRuleId;
 
-                this.commentPopup.SetText(dto.Comments);
+                this.commentPopup.AddComment(dto.Comments);
 
                 // Bill to groups
                 if (dto.BillToInsurance)

@@ -73,7 +73,7 @@ namespace App.Billing
             cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeServices>();
             var result = cptCodeService.GetFullyMappedEntities();
             cptCodeCacheWriter.WithEditorType(typeof(CptCodeEditForm))
-                .BindLookUp<M2MBillingCptCodeModifierRuleDTO, CptCodeDTO>(builder => ApplyCptCodeSort(builder, result), DelegateCache.Instance.ToModifierRuleDto)
+                .BindLookUp<M2MBillingCptCodeModifierRuleDTO, CptCodeDTO>(new CptCodeFilter { Source = result }.ApplyCptCodeSort, DelegateCache.Instance.ToModifierRuleDto)
                 .BindSelection<M2MBillingCptCodeModifierRuleDTO>(DelegateCache.Instance.SortModifierRulesByName);
             cptCodeCacheWriter.Reload();
             cptCodeCacheWriter.RequiredVisible = false;
@@ -84,7 +84,7 @@ namespace App.Billing
             var result = testService.GetAllTestBasicInfo();
 
             cacheWriter.SetEntityType(typeof(TestDetailsForm))
-                .BindList<TestBasicDTO>(editor => ApplyTestBasicSort(editor, result));
+                .BindList<TestBasicDTO>(new TestBasicFilter { Source = result }.ApplyTestBasicSort);
             cacheWriter.ReloadData();
         }
 
@@ -94,7 +94,7 @@ namespace App.Billing
                 .Create<AditionalFeeService>();
             var items = additionalFeeService.GetAll();
             cacheWriter.SetEntityType(typeof(AdditionalFeeForm))
-                .BindList<AditionalFeeDTO>(editor => ApplyAdditionalFeeSort(editor, items));
+                .BindList<AditionalFeeDTO>(new AdditionalFeeFilter { Source = items }.ApplyAdditionalFeeSort);
             cacheWriter.ReloadData();
         }
 
@@ -103,7 +103,7 @@ namespace App.Billing
             var csv = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SensitivityService>();
             var plainList = csv.GetAll();
             cacheWriter.SetEntityType(typeof(SensitivityEditForm))
-                .BindList<SensitivityDTO>(editor => SortSensitivities(editor, plainList));
+                .BindList<SensitivityDTO>(new SensitivityList { Sensitivities = plainList }.SortSensitivities);
             cacheWriter.ReloadData();
         }
 
@@ -111,7 +111,7 @@ namespace App.Billing
         {
             var procedureResults = procedureService.GetAll();
             cacheWriter.SetEntityType(typeof(ProcedureForm))
-                .BindList<ProcedureDTO>(editor => SortProcedures(editor, procedureResults));
+                .BindList<ProcedureDTO>(new ProcedureFilter { Procedures = procedureResults }.SortProcedures);
             cacheWriter.ReloadData();
         }
 
@@ -121,7 +121,7 @@ namespace App.Billing
                 .Create<TravelFeeService>();
             var plainList = travelFeeService.GetAll();
             cacheWriter.SetEntityType(typeof(TravelFeeForm))
-                .BindList<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(editor => SortTravelFees(editor, plainList));
+                .BindList<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(new TravelFeeList { TravelFees = plainList }.SortTravelFees);
             cacheWriter.ReloadData();
         }
 
@@ -129,7 +129,7 @@ namespace App.Billing
         {
             var items = organismService.GetAll();
             cacheWriter.SetEntityType(typeof(OrganismEditForm))
-                .BindList<OrganismDTO>(editor => SortOrganisms(editor, items));
+                .BindList<OrganismDTO>(new OrganismList { Organisms = items }.SortOrganisms);
             cacheWriter.ReloadData();
         }
 
@@ -139,7 +139,7 @@ namespace App.Billing
 .Create<MIVITIX.Core.BusinessLogic.Services.Billing.Rules.BillingRules.BillingRuleService>();
             var plainList = billingRuleService.GetAll();
             cacheWriter.SetEntityType(typeof(BillingRuleEditForm))
-                .BindList<MIVITIX.Core.DataTransferObjects.Billing.Rules.BillingRuleDTO>(editor => SortBillingRules(editor, plainList));
+                .BindList<MIVITIX.Core.DataTransferObjects.Billing.Rules.BillingRuleDTO>(new BillingRuleList { BillingRules = plainList }.SortBillingRules);
             cacheWriter.ReloadData();
         }
 

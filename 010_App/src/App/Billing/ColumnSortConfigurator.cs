@@ -258,8 +258,8 @@ namespace App.Billing
 			this.modifierLoader.ShowSelectColumn = false;
 			// Handlers are added each time BindRules runs, so calling it again on the same form
 			// would raise each event more than once.
-			this.commandBar.ProgressChanged += this.OnTestCheckClicked;
-			this.commandBar.Loaded += this.OnTestCheckChanged;
+			this.commandBar.AdvancedClicked += this.OnTestCheckClicked;
+			this.commandBar.PartialStarted += this.OnTestCheckChanged;
 			this.cacheWriter.ActionPerformed += this.OnRuleGridRowChangedAsync;
 			// The grid is bound before the lookups are loaded, so the lookups are built after the
 			// rule grid is in place.

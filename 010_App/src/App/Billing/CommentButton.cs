@@ -521,7 +521,7 @@ namespace App.Billing
             // is the same as the click handlers.
             if (WinFormsHelpers.ShowDialogTracked(this.form, this.ParentForm) != DialogResult.OK)
             {
-                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.Both)
+                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.TabComment)
                 {
                     this.form.ClearComments();
                 }
@@ -637,7 +637,7 @@ namespace App.Billing
                 // On cancel, unsaved comment text is discarded only for the Comment and Both
                 // types. For any other type, the dialog keeps what was entered for the next time
                 // it opens.
-                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.Both)
+                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.TabComment)
                 {
                     this.form.ClearComments();
                 }
@@ -681,7 +681,7 @@ namespace App.Billing
             // and it skips both the badge refresh and AfterSave.
             if (WinFormsHelpers.ShowDialogTracked(this.form, this.ParentForm) != DialogResult.OK)
             {
-                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.Both)
+                if (this.form.GetCommentType() == TypeComment.Comment || this.form.GetCommentType() == TypeComment.TabComment)
                 {
                     this.form.ClearComments();
                 }

@@ -39,7 +39,7 @@ namespace App.Billing
             // anniversary are set to null so that no value stays selected.
             this.emailEdit.Reset();
             this.addressControl.ClearAll();
-            this.comments.Reset();
+            this.comments.ClearComments();
             this.employerIds.Clear();
             this.physicianIds.Clear();
             this.patientIds.Clear();

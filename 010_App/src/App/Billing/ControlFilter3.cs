@@ -43,7 +43,7 @@ namespace App.Billing
                 // check throws if the value text is not an integer.
                 if (value == null || typeof(TValue).Name == "ExpressMultiSelector`7" && value.Equals("") || (checkBox != null && checkBox.CheckState == CheckState.Indeterminate) || (typeof(TValue).FullName.Contains("System.Nullable") && value == null) || (this.control is ComboBox && value.Equals(-1) || (this.control is NumericUpDown && ((this.control as NumericUpDown).Minimum > Int32.Parse(value.ToString()))))) return null;
                 
-                string propertyName = propertyExpression.GetLambdaName();
+                string propertyName = StringHelpers.GetLambdaName(propertyExpression);
                 string displayName = StringHelpers.GetPropertyDisplayName<TEntity>(propertyName);
                 if(this.control is ExpressAddressControl)
                 {

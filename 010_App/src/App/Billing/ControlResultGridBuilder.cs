@@ -107,7 +107,7 @@ namespace App.Billing
 
         private void BindControlResults(IList<QCControlResultDTO> results)
         {
-            controlResults.RemoveRow(results);
+            controlResults.BindRows(results);
             controlResults.ResetLayout();
         }
 

@@ -714,7 +714,7 @@ namespace App.Billing
         {
             // Only rows already loaded by the asynchronous source are returned. Rows that are
             // still placeholders are skipped, so the result can be shorter than the selection.
-            var view = this.reportGrid.Selected;
+            var view = this.reportGrid.MainGridView;
 
             // Get all selected items from the grid
             return view.GetSelectedRows()

@@ -26,7 +26,7 @@ namespace App.Billing
                 {
                     // The service call runs on a pool thread so the splash keeps painting; the
                     // await resumes on the UI thread before the dialog is built.
-                    var relation = new ClientRelation { Id = this.SelectedId.Value, ListIds = await Task.Run(() => this.LoadClientIds(documentService)) };
+                    var relation = new ClientRelation { Id = this.SelectedId.Value, ListIds = await Task.Run(() => new ClientIdsLoader { Owner = this, Service = documentService }.LoadClientIds()) };
 
                     var relationEngine = dialog.ShowBrowserForSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplySortToCodedItems, false);
 
@@ -42,7 +42,7 @@ namespace App.Billing
                         int[] ids = relationEngine.GetIds();
 
                         // SelectedId is read again after the dialog rather than kept in a local.
-                        await this.LoadDocumentCountsAsync(documentService, this.SelectedId.Value, ids);
+                        await this.SaveClientsAsync(documentService, this.SelectedId.Value, ids);
 
                         SplashHelper.CloseSplash(true);
                     }
@@ -65,7 +65,7 @@ namespace App.Billing
 
             using (var documentService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Common.DocumentService>())
             {
-                var searchIds = await Task.Run(() => this.LoadOrderIds(documentService));
+                var searchIds = await Task.Run(() => new OrderIdsLoader { Owner = this, Service = documentService }.LoadOrderIds());
 
                 using (var view = new OrderPickerForm())
                 {
@@ -90,10 +90,10 @@ namespace App.Billing
 
                         // Orders are saved before the reloads so the counts and links reflect the
                         // new selection.
-                        await Task.Run(() => this.SaveOrders(documentService, orderIds));
+                        await Task.Run(() => documentService.UpdateDocumentOrders(this.SelectedId.Value, orderIds));
 
-                        await this.LoadDocumentCountsAsync(documentService, this.SelectedId.Value, clientIds);
-                        await this.LoadDocumentLinksAsync(documentService, this.SelectedId.Value, patientIds);
+                        await this.SaveClientsAsync(documentService, this.SelectedId.Value, clientIds);
+                        await this.SavePatientsAsync(documentService, this.SelectedId.Value, patientIds);
 
                         this.editOrderButton.SelectedAmount = orderIds.Count;
 

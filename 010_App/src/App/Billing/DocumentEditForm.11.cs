@@ -50,7 +50,7 @@ namespace App.Billing
                         IList<int> selectedIds = picker.GetPatientIds();
                         // The save is awaited inside the using block, so the service is disposed
                         // only after the links have been written.
-                        await this.LoadDocumentLinksAsync(loader.Service, this.SelectedId.Value, selectedIds);
+                        await this.SavePatientsAsync(loader.Service, this.SelectedId.Value, selectedIds);
 
                         SplashHelper.CloseSplash(true);
                     }

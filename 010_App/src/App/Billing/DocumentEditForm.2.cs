@@ -146,7 +146,7 @@ namespace App.Billing
             this.ninthQuantityButton.SelectedAmount = 0;
             this.labResultsButton.SelectedAmount = 0;
             this.ordersButton.SelectedAmount = 0;
-            this.commentService.Reset();
+            this.commentService.ClearComments();
         }
 
         private void ValidateInput(ValidationState e)

@@ -93,17 +93,17 @@ namespace App.Billing
 			fourthQuantityButton.ButtonImage = LIS.Properties.Resources.TransactionsImg;
 			ninthQuantityButton.ButtonImage = LIS.Properties.Resources.Test_img16;
 
-			casesButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnCasesButtonClicked);
-			editOrderButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnCommentClickAsync);
+			casesButton._buttonClickedEvent += (sender, args) => ShowCases();
+			editOrderButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(btnPickOrders_Click);
 			findEditOrderButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnHistoryClickAsync);
-			firstQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnPrintClickAsync);
+			firstQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(patientsButton_Click);
 			findEditOrderSecondaryButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnRefreshClickAsync);
 			fifthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnSaveClickAsync);
 			fourthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnDeleteClickAsync);
-			clientButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnAttachFileClickAsync);
+			clientButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(BtnPickClients_Click);
 			ninthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnTestsButtonClicked);
-			ordersButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnShareClickAsync);
-			labResultsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnCloseClickAsync);
+			ordersButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(ordersButton_Click);
+			labResultsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(labResultsButton_Click);
 
 			// Whether the check box shows depends on the transmission setting, not on the document
 			// settings, and it is read only once, when the form is built.
@@ -147,14 +147,14 @@ namespace App.Billing
 			// below, so later binds reuse it rather than query again.
 			var documents = documentService.GetAllEntities();
 
-			LoadGrid<Document, DocumentDTO>(query => query, editor => BindControls(editor, documents), null, false, true);
+			LoadGrid<Document, DocumentDTO>(query => query, new BindingClosure { Editor = this, Documents = documents }.BindControls, null, false, true);
 
 			// Selection changes on the grid arrive through its PrintRequested event.
 			reportGrid.PrintRequested += new BillingSummaryPanel.GridEventHandler(OnDocumentSelectionChanged);
 			// Title editing is off while a load runs and back on once the data arrives, so no edit
 			// can start on rows that are about to be replaced.
-			commandBar.LoadStarted += new ProgressChangedHandler2(DisableDocumentEditing);
-			commandBar.DataLoaded += new LoadedHandler(EnableDocumentEditing);
+			commandBar.AdvancedClicked += new ProgressChangedHandler2(DisableDocumentEditing);
+			commandBar.PartialStarted += new LoadedHandler(EnableDocumentEditing);
 		}
 
 		private void EnableDocumentEditing(object sender, System.EventArgs e)
@@ -186,7 +186,7 @@ namespace App.Billing
 			// The two named items are available only when exactly one row is selected. Zero rows
 			// or several rows make them unavailable.
 			var isSingleSelection = selectionChangedEventArgs.SelectedRows == 1;
-			reportGrid.CurrentDataSource.ApplyItemAvailability(isSingleSelection, new string[] { ResourceStrings.GetString2(163547), ResourceStrings.GetString2(163600) });
+			reportGrid.ApplyItemAvailability(isSingleSelection, new string[] { ResourceStrings.GetString2(163547), ResourceStrings.GetString2(163600) });
 		}
 
 		private void OnBarButtonItemClick(object sender, ItemClickEventArgs e)

@@ -110,17 +110,17 @@ namespace App.Billing
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<DocumentPickerDTO>())
                 .ConfigureGrid(columns => columns
                     .AddTextColumn(o => o.Id, column => column.WithCaption("Id").WithVisible(false).HideFromCustomization().WithSortOrder(ColumnSortOrder.Descending), null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(o => o.Name, column => column.WithCaption(MIVITIX.LIS.Language.Resources.Path).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells), null, null, null, null, false, Priority2.None, o => o.Name, false)
+                    .AddTextColumn(o => o.Name, column => column.WithCaption(LIS.Properties.Resources.Path).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells), null, null, null, null, false, Priority2.None, o => o.Name, false)
                     .AddTextColumn(o => o.CreatedById, column => column.WithCaption("Created By Id").WithVisible(false).HideFromCustomization(), null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(o => o.CreatedLastName, column => column.WithCaption(MIVITIX.LIS.Language.Resources.UserLastName).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(90), null, null, null, null, false, Priority2.None, o => o.CreatedLastName, false)
-                    .AddTextColumn(o => o.CreatedFirstName, column => column.WithCaption(MIVITIX.LIS.Language.Resources.UserFirstName).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(90), null, null, null, null, false, Priority2.None, o => o.CreatedFirstName, false)
-                    .AddTextColumn(o => o.CreationDateLocal, column => column.WithCaption(MIVITIX.LIS.Language.Resources.CreationDate).WithDisplayFormat("{0:MM/dd/yyyy HH:mm:ss}").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(150), null, null, null, null, false, Priority2.None, null, false)
-                    .AddTextColumn(o => o.Tags, column => column.WithCaption(MIVITIX.LIS.Language.Resources.Category), null, null, null, null, false, Priority2.None, null, false))
-                .AddBarItem(new LISBarItem { Name = minusTag, Caption = MIVITIX.LIS.Language.Resources.Remove, Image = LIS.Properties.Resources.Minus, ClickEvent = BarButtonMinus_ItemClick })
-                .AddBarItem(new LISBarItem { Name = searchTag, Caption = MIVITIX.LIS.Language.Resources.Search, Image = LIS.Properties.Resources.search_oclimg16, ClickEvent = BarButtonSearch_ItemClick, DefaultEnabled = true })
-                .AddBarItem(new LISBarItem { Name = editTag, Caption = MIVITIX.LIS.Language.Resources.Edit, Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = BarButtonEdit_ItemClick })
-                .AddBarItem(new LISBarItem { Name = openTag, Caption = MIVITIX.LIS.Language.Resources.Open, Image = LIS.Properties.Resources.Media_Play, ClickEvent = BarButtonOpen_ItemClick })
-                .AddBarItem(new LISBarItem { Name = addTag, Caption = MIVITIX.LIS.Language.Resources.Add, Image = LIS.Properties.Resources.Add, ClickEvent = BarButtonAdd_ItemClick, DefaultEnabled = true })
+                    .AddTextColumn(o => o.CreatedLastName, column => column.WithCaption(LIS.Properties.Resources.UserLastName).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(90), null, null, null, null, false, Priority2.None, o => o.CreatedLastName, false)
+                    .AddTextColumn(o => o.CreatedFirstName, column => column.WithCaption(LIS.Properties.Resources.UserFirstName).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(90), null, null, null, null, false, Priority2.None, o => o.CreatedFirstName, false)
+                    .AddTextColumn(o => o.CreationDateLocal, column => column.WithCaption(LIS.Properties.Resources.CreationDate).WithDisplayFormat("{0:MM/dd/yyyy HH:mm:ss}").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(150), null, null, null, null, false, Priority2.None, null, false)
+                    .AddTextColumn(o => o.Tags, column => column.WithCaption(LIS.Properties.Resources.Category), null, null, null, null, false, Priority2.None, null, false))
+                .AddBarItem(new LISBarItem { Name = minusTag, Caption = LIS.Properties.Resources.Remove, Image = LIS.Properties.Resources.Minus, ClickEvent = BarButtonMinus_ItemClick })
+                .AddBarItem(new LISBarItem { Name = searchTag, Caption = LIS.Properties.Resources.Search, Image = LIS.Properties.Resources.search_oclimg16, ClickEvent = BarButtonSearch_ItemClick, DefaultEnabled = true })
+                .AddBarItem(new LISBarItem { Name = editTag, Caption = LIS.Properties.Resources.Edit, Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = BarButtonEdit_ItemClick })
+                .AddBarItem(new LISBarItem { Name = openTag, Caption = LIS.Properties.Resources.Open, Image = LIS.Properties.Resources.Media_Play, ClickEvent = BarButtonOpen_ItemClick })
+                .AddBarItem(new LISBarItem { Name = addTag, Caption = LIS.Properties.Resources.Add, Image = LIS.Properties.Resources.Add, ClickEvent = BarButtonAdd_ItemClick, DefaultEnabled = true })
                 .OnDataChanged(ReloadGrid)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
@@ -262,7 +262,7 @@ namespace App.Billing
 
         private async void flyoutPanel1_ButtonClick(object sender, FlyoutPanelButtonClickEventArgs e)
         {
-            var reTrialFileName = new Regex(MIVITIX.LIS.Language.Resources.FileNameRexExpression);
+            var reTrialFileName = new Regex(LIS.Properties.Resources.FileNameRexExpression);
 
             // The tag strings must match the designer button tags "Add" and "Cancel". Any other
             // tag falls through and just hides the popup.
@@ -413,7 +413,7 @@ namespace App.Billing
 
         private void AddBarcodeData()
         {
-            SplashHelper.ShowSplashForm(this, true, true, "Please wait", MIVITIX.LIS.Language.Resources.TransactionProcessingDataForScannedBarcode, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, "Please wait", LIS.Properties.Resources.TransactionProcessingDataForScannedBarcode, false, false, ParentFormState.Unlocked);
 
             // The loop rechecks the queue until it is empty. A failed TryDequeue just retries the
             // check.

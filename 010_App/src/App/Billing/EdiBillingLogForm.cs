@@ -164,8 +164,8 @@ namespace App.Billing
 
             // Details needs exactly one row, while Summary and CMS1500 need at least one. The bar
             // item names used here must match the Name values given when the items were built.
-            Grid.Require(selectedSingle, new string[] { barDetails });
-            Grid.Require(selectionCount > 0, new string[] { barSummary, barcms100 });
+            Grid.ApplyItemAvailability(selectedSingle, new string[] { barDetails });
+            Grid.ApplyItemAvailability(selectionCount > 0, new string[] { barSummary, barcms100 });
         }
 
         private void barDetails_Click(object sender, ItemClickEventArgs e)

@@ -53,7 +53,7 @@ namespace App.Billing
             set
             {
                 index = value;
-                OnPropertyChanged(nameof(AllPhysician));
+                OnPropertyChanged(nameof(Index));
             }
         }
 
@@ -63,7 +63,7 @@ namespace App.Billing
             set
             {
                 sourceIndex = value;
-                OnPropertyChanged(nameof(SecondaryPhysician));
+                OnPropertyChanged(nameof(SourceIndex));
             }
         }
         /// <summary>

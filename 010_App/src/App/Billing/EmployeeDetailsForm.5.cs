@@ -111,8 +111,8 @@ namespace App.Billing
                 var employeeCommentsDTO = await Task.Run(() => service.IS.GetEmployeeComments(RowLimit.Value));
                 // The same two keys are read back in SaveComments, so the loaded values go out
                 // unchanged unless edited.
-                commentsPanel.SetValue(ResourceStrings.GetString2(306596), employeeCommentsDTO.Comments);
-                commentsPanel.SetValue(ResourceStrings.GetString2(306502), employeeCommentsDTO.TerminatedReason);
+                commentsPanel.SetField(ResourceStrings.GetString2(306596), employeeCommentsDTO.Comments);
+                commentsPanel.SetField(ResourceStrings.GetString2(306502), employeeCommentsDTO.TerminatedReason);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -129,8 +129,8 @@ namespace App.Billing
             {
                 var request = new EmployeeCommentsDTO
                 {
-                    Comments = commentsPanel.GetValue(ResourceStrings.GetString2(306596)),
-                    TerminatedReason = commentsPanel.GetValue(ResourceStrings.GetString2(306502)),
+                    Comments = commentsPanel.GetFieldValue(ResourceStrings.GetString2(306596)),
+                    TerminatedReason = commentsPanel.GetFieldValue(ResourceStrings.GetString2(306502)),
                 };
                 await Task.Run(() => service.IS.UpdateEmployeeComments(RowLimit.Value, request));
                 SplashHelper.CloseSplash(true);

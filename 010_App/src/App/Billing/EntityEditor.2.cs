@@ -58,12 +58,12 @@ namespace App.Billing
 			{
 				// With no caption given, the display name of the selected property is used in
 				// messages.
-				fieldName = propertySelector.GetLambdaName().GetPropertyDisplayName<TEntity>();
+				fieldName = StringHelpers.GetPropertyDisplayName<TEntity>(StringHelpers.GetLambdaName(propertySelector));
 			}
 
 			var v = new FieldRule<TEntity>
 			{
-				ExistQuery = () => filter.GetPredicate(),
+				ExistQuery = () => filter.Filter,
 				FielName = fieldName,
 				OwnerMsg = ownerMsg,
 				AllowUpdate = allowUpdate,
@@ -106,7 +106,7 @@ namespace App.Billing
 
 			var v = new FieldRule<TEntity>
 			{
-				ExistQuery = () => filter.GetPredicate(),
+				ExistQuery = () => filter.Filter,
 				OwnerMsg = ownerMsg,
 				AllowUpdate = allowUpdate,
 				Expression = Expression.New(typeof(TStatus).GetConstructor(new [] { typeof(EntityStatus) }), Expression.Constant(EntityStatus.Inactive))
@@ -175,7 +175,7 @@ namespace App.Billing
 				// The lambda captures v, which is declared inside the loop, so each control's
 				// predicate uses its own builder. The predicate is built only when invoked, so it
 				// reads the control's value at validation time.
-				pageFilters[groupIndex].Add(v.Host, () => v.GetPredicate());
+				pageFilters[groupIndex].Add(v.Host, () => v.Filter);
 
 				// FieldNames is read by the same index as Builders, so the builder must add
 				// exactly one name per rule, in the same order.
@@ -192,7 +192,7 @@ namespace App.Billing
 		{
 			var filter = new TextFilterBuilder<TEntity>(selector, editor, secondSelector, secondEditor);
 
-			predicates.Add(() => filter.GetPredicate());
+			predicates.Add(() => filter.Filter);
 
 			// The two editors are added in the same order as their label providers below, so index
 			// i in both lists refers to the same control.

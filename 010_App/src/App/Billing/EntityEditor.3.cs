@@ -54,8 +54,8 @@ namespace App.Billing
 
             queryBuilder.Reset2();
             statusSwitcher.Status = EntityStatus.Active;
-            Viewer.RefreshRecordLabel();
-            Viewer.SetRecordIndex();
+            Viewer.RemoveUnchangedEntries();
+            Viewer.MarkUnchanged();
 
             // The control tree is re-enabled and editing mode set only outside Delete mode, which
             // keeps its controls locked.
@@ -93,8 +93,8 @@ namespace App.Billing
             OnUpdateEntityStarted();
             _onLoadCompleted(null, null);
             statusSwitcher.Status = EntityStatus.Active;
-            Viewer.RefreshRecordLabel();
-            Viewer.SetRecordIndex();
+            Viewer.RemoveUnchangedEntries();
+            Viewer.MarkUnchanged();
             searchController.IsEditing = false;
             ResetView();
             if (!isReady)
@@ -246,7 +246,7 @@ namespace App.Billing
         {
             if (!searchController.Permissions.HasFlag(CommentPermissions.Delete))
             {
-                return Viewer.HasIndex();
+                return Viewer.IsNotTracked();
             }
 
             return true;
@@ -266,7 +266,7 @@ namespace App.Billing
 
             foreach (KeyValuePair<GridMode, UpdateNotifierBase<TEntity, TDto>> entry in viewStates)
             {
-                if (entry.Key == GridMode.RowDrag)
+                if (entry.Key == GridMode.Default)
                 {
                     ((GridRowDragController<TEntity, TDto>)(object)entry.Value).Initialize(queryBuilder.View, model.BehaviorManager);
                 }
@@ -274,7 +274,7 @@ namespace App.Billing
 
             if (Viewer != null)
             {
-                Viewer.SetRecordIndex();
+                Viewer.MarkUnchanged();
             }
 
             // If the grid has no pending changes, the loaded state is set here, since no refresh
@@ -298,8 +298,8 @@ namespace App.Billing
             OnUpdateEntityStarted();
             _onLoadCompleted(null, null);
             statusSwitcher.Status = EntityStatus.Active;
-            Viewer.RefreshRecordLabel();
-            Viewer.SetRecordIndex();
+            Viewer.RemoveUnchangedEntries();
+            Viewer.MarkUnchanged();
             searchController.Permissions = CommentPermissions.Approve;
             UnlockControlTree(ownerControl);
             // Cleared after unlocking so that ResetView leaves the freshly unlocked controls as
@@ -325,8 +325,8 @@ namespace App.Billing
                 OnUpdateEntityStarted();
                 _onLoadCompleted(null, null);
                 ReloadData();
-                Viewer.RefreshRecordLabel();
-                Viewer.SetRecordIndex();
+                Viewer.RemoveUnchangedEntries();
+                Viewer.MarkUnchanged();
             }
 
             searchController.IsEditing = true;

@@ -189,7 +189,7 @@ namespace App.Billing
                 return false;
             }
 
-            SplashHelper.ShowSplashForm(context, true, true, Localization.LoadingPleaseWait, Localization.SavingChanges, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(context, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
             IList<TEntity> changed = _getSelectedEntities();
 
@@ -242,7 +242,7 @@ namespace App.Billing
                 return false;
             }
 
-            SplashHelper.ShowSplashForm(context, true, true, Localization.LoadingPleaseWait, Localization.SavingChanges, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(context, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
 
             // This check runs after the splash is shown, so its failure path must close the splash
             // too.

@@ -94,7 +94,7 @@ namespace App.Billing
             }
 
             searchController.IsLoaded = true;
-            if (statusSwitcher.Status == EntityStatus.VoidInstance)
+            if (statusSwitcher.Status == EntityStatus.Active)
                 ResetView();
             Load = true;
         }

@@ -210,7 +210,7 @@ namespace App.Billing {
 			// pending does the viewer decide; every other case returns true.
 			if (!this.searchController.Permissions.HasFlag(CommentPermissions.Delete) && !this.IsLikeSecondary) {
 				if (!this.isRefreshPending) {
-					return this.Viewer.ConfirmOrderWhenLeaveForm();
+					return this.Viewer.ConfirmClose();
 				}
 			}
 

@@ -129,7 +129,7 @@ namespace App.Billing {
     public void FilterByPredicates(System.Linq.Expressions.Expression<System.Func<TEntity, bool>>[] predicates) {
       IsLikeSecondary = true;
       editorState.BeginSearch();
-      filter.WithSourceFilters(predicates);
+      Array.ForEach(predicates, predicate => filter.WithSourceFilter(predicate));
       filter.ClearSelection3();
     }
 

@@ -73,7 +73,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         var filters = filterFactories.Select(factory => factory())
                                      .Select(expression => DelegateCache.Instance.MapExpressionFilter(expression))
                                      .ToList();
-        filter.SetFilters(filters.ToArray());
+        filter.SetFilter(filters.ToArray());
         filter.ClearSelection3();
         // A separate copy is stored, so later changes to the list passed to the grid do not alter
         // the recorded active filters.
@@ -179,5 +179,10 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         internal bool KeepAllControlsAlt(Control control) => true;
         internal bool IsTabControl(Control control) => control is DevExpress.XtraTab.XtraTabControl;
         internal void EnableControlDirect(Control control) => control.Enabled = true;
+        internal System.Linq.Expressions.Expression<Func<TEntity, bool>> MapExpressionFilter(System.Linq.Expressions.Expression<Func<TModel, bool>> expression) =>
+            LIS.Automapper.LISMapper.Instance.Mapper.Map<System.Linq.Expressions.Expression<Func<TModel, bool>>, System.Linq.Expressions.Expression<Func<TEntity, bool>>>(expression);
+        internal bool ShouldKeepMemoControl(Control control) => control is DevExpress.XtraEditors.MemoEdit;
+        internal bool ShouldKeepMemoControlAlt(Control control) => control is DevExpress.XtraEditors.MemoEdit;
+        internal bool ShouldKeepTextEditControl(Control control) => control is DevExpress.XtraEditors.TextEdit;
     }
 }

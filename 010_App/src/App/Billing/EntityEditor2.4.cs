@@ -170,7 +170,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         {
             // The saved filters are applied again before selection is cleared, so the grid shows
             // the same filtered rows after the update.
-            filter.ApplyFilters(activeFilters.ToArray());
+            filter.SetFilter(activeFilters.ToArray());
             filter.ClearSelection3();
             HandleEvent(null, null);
 
@@ -210,8 +210,8 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
             return;
         }
 
-        PrepareEdit();
-        OnBeginEdit(null, null);
+        NotifyLoaded();
+        NotifyValidating(null, null);
         statusSwitcher.Status = EntityStatus.Active;
         Presenter.RemoveUnchangedEntries();
         Presenter.MarkChanged();

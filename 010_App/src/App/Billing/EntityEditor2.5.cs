@@ -126,7 +126,7 @@ namespace App.Billing {
             Show();
 
             EntityGridController<TEntity, TListItem> filteredController = filter
-                .IncludeFilters(filterExpressions.ToArray());
+                .SetFilter(filterExpressions.ToArray());
             filter.ResetColumns();
             // The grid selection is cleared only if the caller asks for it and the editor is not
             // editing.
@@ -194,8 +194,8 @@ namespace App.Billing {
             // end, so the first call skips loading and every later call runs it.
             if (Load)
             {
-                AddLoadedHandler();
-                AddValidating(null, null);
+                NotifyLoaded();
+                NotifyValidating(null, null);
                 // LoadDataAsync is not awaited, so the presenter steps below run before loading
                 // finishes.
                 Task loadTask = LoadDataAsync();

@@ -16,8 +16,25 @@ namespace App.Billing
         where TModel : LISDTO, new()
         where TListItem : LISDTO
     {
+        /// <summary>
+        /// The projected query and id GetEntityBy hands to a pool thread.
+        /// </summary>
+        private sealed class FirstMatchQuery
+        {
+            public int Id2;
+            public IQueryable<TModel> Projection2;
+
+            internal TModel Project()
+            {
+                return Projection2.FirstOrDefault(dto => dto.Id == Id2);
+            }
+        }
+
         private sealed partial class SaveContext
         {
+            public EntityEditor2<TEntity, TModel, TListItem> Owner;
+            public TModel Candidate;
+
             internal TEntity FindSelected()
             {
                 return Owner.basicOperationService.GetAll().SingleOrDefault(p => p.Id == Candidate.Id);
@@ -109,7 +126,7 @@ namespace App.Billing
 
         public async Task<IEnumerable<TModel>> GetEntitiesBy(IEnumerable<int> ids)
         {
-            return await GetEntitiesBy(basicOperationService, ids);
+            return await ProjectAllAsync(ids, basicOperationService);
         }
     }
 }

@@ -63,7 +63,7 @@ namespace App.Billing
                 return false;
             }
 
-            if (!await ConfirmDeleteAsync(entity))
+            if (!await ConfirmSaveAsync(entity))
             {
                 if (!ignoreChanges && !isClosing)
                 {
@@ -79,7 +79,7 @@ namespace App.Billing
             try
             {
                 var mappedEntity = LISMapper.Instance.Mapper.Map<TModel, TEntity>(entity);
-                var added = await Task.Run(() => Service.Add(mappedEntity));
+                var added = await Task.Run(() => basicOperationService.Add(mappedEntity));
                 if (added)
                 {
                     // Copies the Id assigned during Service.Add back onto the DTO the caller
@@ -127,7 +127,7 @@ namespace App.Billing
                 Entity = entity
             };
 
-            itemsLoadedHandlers?.Invoke(cancelData);
+            addingCallback?.Invoke(cancelData);
 
             // Stores the handlers' cancel decision so AddEntityAsync can suppress its "not added"
             // message.

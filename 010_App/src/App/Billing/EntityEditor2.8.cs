@@ -38,11 +38,11 @@ namespace App.Billing
                 {
                     return default(TModel);
                 }
-                model = await GetDataAsync(filter.SelectedEntityId.Value);
+                model = await GetEntityBy(filter.SelectedEntityId.Value);
             }
             // Handlers run before Active is set, so Active always reflects the status switcher,
             // not the loaded value.
-            valueChangedHandlers?.Invoke(model, isNew);
+            creatingHandler?.Invoke(model, isNew);
             model.Active = EnumHelper.BoolFromStatus(statusSwitcher.Status);
             return model;
         }
@@ -54,11 +54,11 @@ namespace App.Billing
             {
                 return;
             }
-            var model = await GetDataAsync(selectedEntityId.Value);
+            var model = await GetEntityBy(selectedEntityId.Value);
             var active = model.Active;
-            // Active is read before AddSaved so the switcher shows the state the record had when
+            // Active is read before NotifySaved so the switcher shows the state the record had when
             // fetched.
-            AddSaved(model);
+            NotifySaved(model);
             statusSwitcher.Status = EnumHelper.StatusFromBool(active);
             // With Delete permission the lock state is left unchanged.
             if (editorState.DialogType.HasFlag(CommentPermissions.Delete))
@@ -73,15 +73,15 @@ namespace App.Billing
             // openings load.
             if (Load)
             {
-                AddLoadedHandler();
-                AddValidating(null, null);
+                NotifyLoaded();
+                NotifyValidating(null, null);
                 await LoadDetailEntitiesAsync();
-                Presenter.BeginUpdate();
-                Presenter.EndUpdate();
+                Presenter.RemoveUnchangedEntries();
+                Presenter.MarkChanged();
             }
             // HasLoaded is set whether or not the details were loaded.
             editorState.HasLoaded = true;
-            if (statusSwitcher.Status == EntityStatus.Deleted)
+            if (statusSwitcher.Status == EntityStatus.Active)
             {
                 Show();
             }
@@ -109,7 +109,7 @@ namespace App.Billing
                 // SaveEntities runs off the UI thread so the splash stays responsive; exceptions
                 // it throws surface here through the awaited task.
                 await Task.Run(new Func<bool>(capture.SaveEntities));
-                filter.RefreshSelection();
+                filter.ReloadGrid();
                 HandleEvent(null, null);
             }
             catch (DbEntityValidationException cause)

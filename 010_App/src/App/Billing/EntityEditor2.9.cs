@@ -21,12 +21,12 @@ namespace App.Billing
         {
             // Answering No ends the save before the splash form opens, so there is nothing to
             // close.
-            if (NotificationDialogs.ShowNotification(ItemStyle.Visible, DialogResult.Yes, OwnerForm) == DialogResult.No)
+            if (NotificationDialogs.ShowNotification(ItemStyle.Visible, DialogResult.Yes, context) == DialogResult.No)
             {
                 return false;
             }
 
-            SplashHelper.ShowSplashForm(OwnerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(358915), false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(context, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(358915), false, false, ParentFormState.Unlocked);
 
             // Every early exit after this point closes the splash before returning false.
             if (!CanSave())
@@ -57,12 +57,12 @@ namespace App.Billing
             {
                 // The stored record is loaded off the UI thread, and the edited values are then
                 // mapped onto it, so the save updates that record instead of creating a new one.
-                TEntity existing = await Task.Run(() => FindSelected(dto));
+                TEntity existing = await Task.Run(() => new SaveContext { Owner = this, Candidate = dto }.FindSelected());
                 TEntity model = LISMapper.Instance.Mapper.Map<TModel, TEntity>(dto, existing);
 
-                if (!await Task.Run(() => SaveEdit(model)))
+                if (!await Task.Run(() => new ConfirmContext { Entity = model, Lookup = new SaveContext { Owner = this, Candidate = dto } }.SaveEdit()))
                 {
-                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, "", OwnerForm);
+                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, "", context);
                     return false;
                 }
 
@@ -87,7 +87,7 @@ namespace App.Billing
                     .Select(error => error.ErrorMessage)
                     .Distinct();
 
-                MessageDialogs.ShowMessage(string.Join(ResourceStrings.GetString2(6230), messages), ReviewStage.Draft, MessageBoxButtons.OK, "", OwnerForm);
+                MessageDialogs.ShowMessage(string.Join(ResourceStrings.GetString2(6230), messages), ReviewStage.Draft, MessageBoxButtons.OK, "", context);
                 LISLogger.WriteErrorLog(ex, null);
                 return false;
             }
@@ -102,7 +102,7 @@ namespace App.Billing
             catch (Exception ex)
             {
                 SplashHelper.CloseSplash(true);
-                MessageDialogs.ShowMessage(() => LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, "", OwnerForm);
+                MessageDialogs.ShowMessage(() => LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, "", context);
                 LISLogger.WriteErrorLog(ex, null);
                 return false;
             }

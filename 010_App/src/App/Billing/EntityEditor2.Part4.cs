@@ -30,9 +30,9 @@ namespace App.Billing
             }
 
             filter.Reset();
-            statusSwitcher.Status = EntityStatus.result;
-            Presenter.ResetView();
-            Presenter.UpdateCommands();
+            statusSwitcher.Status = EntityStatus.Active;
+            Presenter.RemoveUnchangedEntries();
+            Presenter.MarkChanged();
             // canEdit is false whenever the Delete bit is set, even alongside other rights, so the
             // enable walk and SetLockState are skipped for any such combination.
             bool canEdit = !((Enum)editorState.State).HasFlag(
@@ -69,8 +69,8 @@ namespace App.Billing
             // isForced defaults to true, which puts the switcher in the result state; passing
             // false opens it in Edit.
             statusSwitcher.Status = isForced ? EntityStatus.result : EntityStatus.Edit;
-            Presenter.ResetView();
-            Presenter.UpdateCommands();
+            Presenter.RemoveUnchangedEntries();
+            Presenter.MarkChanged();
             bool canEdit = !((Enum)editorState.State).HasFlag(
                             CommentPermissions.Delete);
             if (canEdit)
@@ -90,7 +90,7 @@ namespace App.Billing
                 SetLockState(true);
             }
 
-            // Show returns early unless the form is dirty, the status is not reference_range and
+            // Show returns early unless the form is dirty, the status is not Inactive and
             // the Delete flag is absent, so this call can leave control states untouched.
             Show();
             NotifySaved(this.currentEntity);
@@ -99,7 +99,7 @@ namespace App.Billing
         {
             // Any one of these conditions leaves every tracked, cleared and locked control exactly
             // as it was.
-            if (statusSwitcher.Status == EntityStatus.reference_range ||
+            if (statusSwitcher.Status == EntityStatus.Inactive ||
                     !isDirty ||
                     ((Enum)editorState.State).HasFlag(
                             CommentPermissions.Delete))
@@ -129,7 +129,7 @@ namespace App.Billing
         }
         public void SetBusy(bool isBusy)
         {
-            filter.Refresh();
+            filter.RefreshView();
         }
 
         public bool CanSave()
@@ -138,15 +138,15 @@ namespace App.Billing
                 CommentPermissions.Delete);
             // Returns true without asking the presenter when the Delete flag is set or the panel
             // is secondary (IsLikeSecondary or isSecondary); only an editable primary panel defers
-            // to Presenter.CanSave.
-            return !(canEdit && !IsLikeSecondary && !isSecondary) || (Presenter.CanSave());
+            // to Presenter.IsNotTracked.
+            return !(canEdit && !IsLikeSecondary && !isSecondary) || (Presenter.IsNotTracked());
         }
 
         public bool CanClose()
         {
             bool canEdit = !((Enum)editorState.State).HasFlag(
                 CommentPermissions.Delete);
-            return (!canEdit) || (Presenter.CanClose());
+            return (!canEdit) || (Presenter.ConfirmClose());
         }
 
         public void Lock()
@@ -174,7 +174,7 @@ namespace App.Billing
                 }
                 else
                 {
-                    var confirmed = Presenter.ConfirmDiscard();
+                    var confirmed = Presenter.ConfirmClose();
 
                     if (!confirmed)
                     {
@@ -229,7 +229,7 @@ namespace App.Billing
         }
         private void NotifySaved(TModel entity)
         {
-            savedHandlers?.Invoke(entity);
+            bindingHandler?.Invoke(entity);
             TreeWalks.BFS<System.Windows.Forms.Control>(statusSwitcher, DelegateCache.Instance.ListChildControlsAlt, DelegateCache.Instance.EnableControlAlt);
         }
         private void ResetCheckBoxes()
@@ -251,9 +251,9 @@ namespace App.Billing
         {
             NotifyLoaded();
             NotifyValidating(null, null);
-            statusSwitcher.Status = EntityStatus.result;
-            Presenter.ResetView();
-            Presenter.UpdateCommands();
+            statusSwitcher.Status = EntityStatus.Active;
+            Presenter.RemoveUnchangedEntries();
+            Presenter.MarkChanged();
             editorState.IsEditing = false;
             Show();
             if (!isDirty)
@@ -267,11 +267,11 @@ namespace App.Billing
         }
         private void NotifyValidating(object sender, EventArgs e)
         {
-            validatingHandlers?.Invoke(sender, e);
+            formLoadedHandler?.Invoke(sender, e);
         }
         private void NotifyCancelled()
         {
-            cancelledHandlers?.Invoke();
+            cancelHandler?.Invoke();
         }
         private async Task<TModel> GetEntityAsync(bool isForced)
         {
@@ -288,7 +288,7 @@ namespace App.Billing
                                     filter.SelectedEntityId);
                         if (cached == null)
                         {
-                            var entity = isForced ? await FetchAsync((int)filter.SelectedEntityId) : CreateEmpty();
+                            var entity = isForced ? await FetchAsync((int)filter.SelectedEntityId) : new TModel();
 
                             // Only this path releases basicOperationService, and Clear is the
                             // place where a new one is created.
@@ -298,7 +298,7 @@ namespace App.Billing
                     }
                 }
             }
-            return isForced ? await FetchAsync((int)filter.SelectedEntityId) : CreateEmpty();
+            return isForced ? await FetchAsync((int)filter.SelectedEntityId) : new TModel();
         }
         private async Task<bool> ConfirmDeleteAsync2(TModel entity)
         {
@@ -311,7 +311,7 @@ namespace App.Billing
                     this.currentEntity = null;
                     return true;
                 }
-                var confirmed = Presenter.ConfirmDiscard();
+                var confirmed = Presenter.ConfirmClose();
 
                 if (!confirmed)
                 {
@@ -336,7 +336,7 @@ namespace App.Billing
         }
         private async Task<TModel> FetchAsync(IBasicOperationService<TEntity> operationService, int id)
         {
-            return await operationService.GetAsync<TModel, int>(id);
+            return await GetEntityBy(operationService, id);
         }
         private async Task<IEnumerable<TModel>> FetchAsync(IEnumerable<int> ids)
         {
@@ -344,7 +344,7 @@ namespace App.Billing
         }
         private async Task<IEnumerable<TModel>> FetchAsync(IBasicOperationService<TEntity> operationService, IEnumerable<int> ids)
         {
-            return await operationService.GetAsync<TModel, int>(ids);
+            return await ProjectAllAsync(ids, operationService);
         }
     }
 }

@@ -67,6 +67,7 @@ namespace App.Billing
         private Control advancedPanel;
         private Dictionary<string, object> reportParams;
         private bool isEnabled = true;
+        private TModel currentEntity;
 
         public EntityEditor2(
             EntityEditForm form,
@@ -194,7 +195,7 @@ namespace App.Billing
         {
             get
             {
-                return context.ChangeGuard;
+                return context.CloseGuard;
             }
         }
 
@@ -346,10 +347,10 @@ namespace App.Billing
             // Setting any sort orders if any.
             foreach (var view in views)
             {
-                // Only Manual entries are cast to GridRowDragTracker, which holds because AddView
+                // Only Default entries are cast to GridRowDragTracker, which holds because AddView
                 // stores nothing else under that key. The tracker is attached to the grid view and
                 // panel behaviors created in this call, so it must run after ProcessSelection.
-                if (view.Key == GridMode.Manual)
+                if (view.Key == GridMode.Default)
                 {
                     ((GridRowDragTracker<TEntity, TListItem>)
                         view.Value).Attach(
@@ -462,10 +463,10 @@ namespace App.Billing
 
             filterFieldName = fieldName;
 
-            // Only Manual mode registers a tracker; other modes still set the filter field but add
-            // nothing to views. Dictionary.Add throws if Manual is added twice, so AddView with
-            // Manual must run at most once per editor.
-            if (mode == GridMode.Manual)
+            // Only Default mode registers a tracker; other modes still set the filter field but add
+            // nothing to views. Dictionary.Add throws if Default is added twice, so AddView with
+            // Default must run at most once per editor.
+            if (mode == GridMode.Default)
             {
                 views.
                     Add(

@@ -210,7 +210,7 @@ namespace App.Billing
                 KeyValuePair<GridMode, UpdateNotifierBase<TEntity, TDTO>> item in
                 lookupCache)
             {
-                if (item.Key == GridMode.RowDragDrop)
+                if (item.Key == GridMode.Default)
                 {
                     // Row drag and drop is initialized only after sorting by listKey ascending;
                     // the drag controller is handed the view in that order.

@@ -67,7 +67,7 @@ namespace App.Billing
 
 		this.listKey = boundColorProperty;
 
-		if (gridMode == GridMode.Dynamic)
+		if (gridMode == GridMode.Default)
 		{
 			this.lookupCache.Add(gridMode, new GridRowDragController<TEntity, TDTO>(onColorChanged));
 		}
@@ -274,10 +274,10 @@ namespace App.Billing
 		switch (entityStatus)
 		{
 			case EntityStatus.Inactive:
-				showInactiveCode = InactiveStatusCode;
+				showInactiveCode = InactiveFilter;
 				break;
 			case EntityStatus.Active:
-				showInactiveCode = ActiveStatusCode;
+				showInactiveCode = ActiveFilter;
 				break;
 			case EntityStatus.Both:
 				showInactiveCode = "";
@@ -397,7 +397,7 @@ namespace App.Billing
 
 		// The wait screen must be shown before the report is built, because creating the report is
 		// the slow step.
-		SplashHelper.ShowSplashForm(callingForm, true, true, Localize("waitmsg_wait"), Localize("waitmsg_gettingdata"), false, false, ParentFormState.Unlocked);
+		SplashHelper.ShowSplashForm(callingForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
 		using (var report = ReportFactory.Instance.CreateReport<int>(selectedReportData, reportType, reportFormat, default, default, paramaters))
 		{

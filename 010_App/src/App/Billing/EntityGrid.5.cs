@@ -168,7 +168,7 @@ namespace App.Billing
         {
             // Reads the row's key field. The result is null when the value is not an int,
             // including DBNull.
-            focusedRowHandle = gridView.GetRowCellValue(rowHandle, GridUtilities.KeyFieldName) as int?;
+            focusedRowHandle = gridView.GetRowCellValue(rowHandle, "Id") as int?;
 
             // Queued actions run before highlighting is switched on, so they see the new key but
             // the old appearance.
@@ -192,7 +192,7 @@ namespace App.Billing
                         // Marking the event handled stops the grid from moving focus. The cached
                         // key is taken again from the last accepted row.
                         DXMouseEventArgs.GetMouseArgs(e).Handled = true;
-                        focusedRowHandle = gridView.GetRowCellValue(lastRowHandle, GridUtilities.KeyFieldName) as int?;
+                        focusedRowHandle = gridView.GetRowCellValue(lastRowHandle, "Id") as int?;
                     }
                 }
                 else

@@ -84,7 +84,7 @@ namespace App.Billing
             IEnumerable<string> captions,
             BarItemVisibility visibility)
         {
-            var items = EditorToolStrip
+            var items = barManager
                 .Items
                 .Where(s => captions.Contains(s.Name));
 
@@ -96,7 +96,7 @@ namespace App.Billing
             IEnumerable<string> items,
             bool isEnabled)
         {
-            var list = EditorToolStrip
+            var list = barManager
                 .Items
                 .Where(s => items.Contains(s.Name));
 
@@ -109,7 +109,7 @@ namespace App.Billing
             Queue<LISBarItem> queue)
         {
             // First throws when no item has a child with this name.
-            var nextElement = _toolStripBarItems.First(bo =>
+            var nextElement = flatBarItems.First(bo =>
                 bo.Children != null &&
                 bo.Children.Any(bt => bt.Name == nextElementPath));
 
@@ -120,13 +120,13 @@ namespace App.Billing
             string nextElementPath,
             Queue<LISBarItem> queue)
         {
-            var nextElement = _toolStripBarItems.First(bo => bo.Name == nextElementPath);
+            var nextElement = flatBarItems.First(bo => bo.Name == nextElementPath);
             queue.Enqueue(nextElement);
         }
 
         private BarItem GetBarItem(string nextElementPath)
         {
-            return EditorToolStrip.Items.First(bt => bt.Name == nextElementPath);
+            return barManager.Items.First(bt => bt.Name == nextElementPath);
         }
     }
 }

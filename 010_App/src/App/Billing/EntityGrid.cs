@@ -17,6 +17,7 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
     private string columnName;
     private const string DatabaseIdCaption = "Database Id";
     private const string ActiveFilter = "[Active] = true";
+    private const string InactiveFilter = "[Active] = false";
     private bool reloadOnAsyncComplete;
     private LIS.Express.Core.GridEntity2.Enum.GridDataSourceType dataSourceType;
     private string listKey;
@@ -122,13 +123,14 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
         {
             var queue = new System.Collections.Generic.Queue<LIS.Express.Core.BarItems.LISBarItem>();
             this.flatBarItems.Add(barItem);
-            barItem.Children.ForEach(child => queue.Enqueue(child));
+            barItem.Children.ForEach(child => { child.ParentName = barItem.Name; queue.Enqueue(child); });
             while (queue.Any())
             {
                 LIS.Express.Core.BarItems.LISBarItem child = queue.Dequeue();
                 this.flatBarItems.Add(child);
                 foreach (var subChild in child.Children)
                 {
+                    subChild.ParentName = child.Name;
                     queue.Enqueue(subChild);
                 }
             }

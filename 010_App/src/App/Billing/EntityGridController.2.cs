@@ -267,6 +267,7 @@ namespace App.Billing
                 barItemSources.Add(item);
                 item.Children.ForEach(delegate (LISBarItem x)
                 {
+                    x.ParentName = item.Name;
                     queue.Enqueue(x);
                 });
                 while (queue.Any())
@@ -275,6 +276,7 @@ namespace App.Billing
                     barItemSources.Add(current);
                     foreach (LISBarItem child in current.Children)
                     {
+                        child.ParentName = current.Name;
                         queue.Enqueue(child);
                     }
                 }

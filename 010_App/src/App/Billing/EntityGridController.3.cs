@@ -234,23 +234,23 @@ namespace App.Billing
             // from a known state.
             this.IsSelectingRow2 = false;
 
-            this.GridView.SelectionChanged += OnSelectionChangedAsync;
+            this.GridView.SelectionChanged += GridView_SelectionChanged;
             this.GridView.MouseDown += OnGridMouseDown;
 
             foreach (var entry in this.entityCache)
             {
-                // Only the FirstItem entry sorts by lastBodyText and attaches its drag tracker to
+                // Only the Default entry sorts by lastBodyText and attaches its drag tracker to
                 // the view.
-                if (entry.Key == GridMode.FirstItem)
+                if (entry.Key == GridMode.Default)
                 {
                     this.SortBy(this.lastBodyText, ColumnSortOrder.Ascending);
                     ((GridRowDragTracker<TEntity, TDTO>)entry.Value).Attach(this.GridView, this.behaviorManager);
                 }
             }
 
-            this.CompleteInitialization();
+            this.InitializeBarManager();
 
-            // Runs after CompleteInitialization, so WithClearSortingOnLoad also removes the
+            // Runs after InitializeBarManager, so WithClearSortingOnLoad also removes the
             // default sort applied above.
             if (this.toolbarReady)
             {
@@ -266,16 +266,16 @@ namespace App.Billing
         {
             // Detached while filters are cleared, so the selection changes caused by re-filtering
             // don't run the selection handler. It is re-attached afterwards.
-            this.GridView.SelectionChanged -= OnSelectionChangedAsync;
+            this.GridView.SelectionChanged -= GridView_SelectionChanged;
 
             this.GridView.ClearColumnsFilter();
 
-            this.GridView.SelectionChanged += OnSelectionChangedAsync;
+            this.GridView.SelectionChanged += GridView_SelectionChanged;
         }
 
         public void ReloadGrid()
         {
-            this.ReloadGridCore();
+            this.BindGridData();
         }
 
         public EntityGridController<TEntity, TDTO> WithColumnAutoWidth(System.Boolean columnAutoWidth)

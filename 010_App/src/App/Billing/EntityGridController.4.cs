@@ -154,7 +154,7 @@ namespace App.Billing
                 // An item that no other item names as its parent is treated as top level and goes
                 // into buttonItems. Only those items are linked directly onto the toolbar in the
                 // second loop.
-                if (!this.barItemSources.Any(x => x.Parent == localItem.Name))
+                if (!this.barItemSources.Any(x => x.ParentName == localItem.Name))
                 {
                     if (localItem.Children.Any())
                     {
@@ -176,7 +176,7 @@ namespace App.Billing
 
                     this.buttonItems.Add(barItem);
                 }
-                else if (this.barItemSources.Any(x => x.Parent == localItem.Name))
+                else if (this.barItemSources.Any(x => x.ParentName == localItem.Name))
                 {
                     if (!localItem.Children.Any())
                     {
@@ -199,7 +199,7 @@ namespace App.Billing
                     // The parent's BarSubItem must already be in barItems, so a parent has to come
                     // before its children in barItemSources. The cast assumes the parent was built
                     // as a sub-item, which holds only when its Children list is not empty.
-                    LISBarItem localParent = this.barItemSources.Find(x => x.Name == localItem.Parent);
+                    LISBarItem localParent = this.barItemSources.Find(x => x.Name == localItem.ParentName);
 
                     ((BarSubItem)this.barItems.Find(x => x.Name == localParent.Name)).LinksPersistInfo
                         .Add(new LinkPersistInfo(barItem));

@@ -34,9 +34,9 @@ namespace App.Billing
             {
                 // In list mode the query is fully materialized with ToList before the service is
                 // disposed, so the grid holds no live connection.
-                using (var service = this.GetNewBasicOperationService())
+                using (var service = this.GetService())
                 {
-                    this.GridControl.DataSource = this.GetFilteredQuerable(service).ToList();
+                    this.GridControl.DataSource = this.GetProjection(service).ToList();
                 }
             }
             else
@@ -95,8 +95,8 @@ namespace App.Billing
         {
             // The service is not disposed here: it must outlive this handler because the queryable
             // is enumerated later, so it travels in e.Tag and OnDismissQueryable disposes it.
-            var service = this.GetNewBasicOperationService();
-            e.QueryableSource = this.GetFilteredQuerable(service);
+            var service = this.GetService();
+            e.QueryableSource = this.GetProjection(service);
             e.Tag = service;
         }
 

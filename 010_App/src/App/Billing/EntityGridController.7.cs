@@ -93,10 +93,10 @@ namespace App.Billing
 
             var converter = new CriteriaToExpressionConverter();
 
-            using (var basicOperationService = BasicOperationService())
+            using (var basicOperationService = GetService())
             {
                 var queryableLinq =
-                    GetQuery(basicOperationService).Where(expression).AppendWhere(converter, GridView.ActiveFilterCriteria);
+                    GetProjection(basicOperationService).Where(expression).AppendWhere(converter, GridView.ActiveFilterCriteria);
 
                 try
                 {

@@ -188,12 +188,12 @@ namespace App.Billing
             get
             {
                 var converter = new CriteriaToExpressionConverter();
-                using (var dbService = UnitOperator.GetBasicOperationService<TEntity>())
+                using (var dbService = GetService())
                 {
                     // Turns the grid's ActiveFilterCriteria into a Where clause on the entity
                     // query, so the result matches what the user has filtered, not the whole
                     // table.
-                    var dataQuery = dbService.AppendSql().AppendWhere(converter, gridView.ActiveFilterCriteria);
+                    var dataQuery = GetProjection(dbService).AppendWhere(converter, gridView.ActiveFilterCriteria);
                     // Only the first sort column is used. Any later sort columns in the grid do
                     // not affect the order of the returned Ids.
                     var columns = gridView.SortInfo[0].Column;
@@ -324,7 +324,7 @@ namespace App.Billing
                 // Available and visibility are both set to the same flag, so a hidden item also
                 // stays out of customization.
                 bool available = item.Available = visible;
-                items.SetBarItemVisibility(item, available, true);
+                item.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             });
         }
 
@@ -338,7 +338,7 @@ namespace App.Billing
             barItems.Where(item => names.Contains(item.Name)).ToList().ForEach(delegate (BarItem item)
             {
                 var items = barItems;
-                items.SetBarItemVisibility(item, visible, true);
+                item.Visibility = visible;
             });
         }
 
@@ -372,9 +372,9 @@ namespace App.Billing
 
                 // With no loader, the full entity set is read at once and bound as a list, then
                 // the view is refreshed to show it.
-                using (var dbService = UnitOperator.GetBasicOperationService<TEntity>())
+                using (var dbService = GetService())
                 {
-                    gridControl.DataSource = dbService.AppendSql().ToList();
+                    gridControl.DataSource = GetProjection(dbService).ToList();
                     gridView.RefreshData();
                 }
             }

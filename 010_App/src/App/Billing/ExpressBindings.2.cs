@@ -133,12 +133,12 @@ namespace App.Billing
             // Old comments are cleared first so entries from a previously shown patient do not
             // remain.
             commentService.ClearComments();
-            commentService.AddComment(ResourceStrings.GetString2(304687), patient.RequisitionsComment);
-            commentService.AddComment(ResourceStrings.GetString2(281691), patient.OrderEntryAlert);
-            commentService.AddComment(ResourceStrings.GetString2(304726), patient.StatementsComment);
-            commentService.AddComment(ResourceStrings.GetString2(304761), patient.InvoicesComment);
-            commentService.AddComment(ResourceStrings.GetString2(281722), patient.OtherComment);
-            commentService.RefreshComments();
+            commentService.SetField(ResourceStrings.GetString2(304687), patient.RequisitionsComment);
+            commentService.SetField(ResourceStrings.GetString2(281691), patient.OrderEntryAlert);
+            commentService.SetField(ResourceStrings.GetString2(304726), patient.StatementsComment);
+            commentService.SetField(ResourceStrings.GetString2(304761), patient.InvoicesComment);
+            commentService.SetField(ResourceStrings.GetString2(281722), patient.OtherComment);
+            commentService.RefreshBadge();
             OnPatientLoaded(patient);
             printCheck.Checked = patient.FillAddressClient;
             clientLookup.SelectedId = patient.ClientId;
@@ -194,8 +194,8 @@ namespace App.Billing
             var commentIds = task.Result.Item2;
 
             addQuantityButton.SelectedAmount = medicationIds.Count();
-            commentService.SetMedicationCommentCount(commentIds.Count());
-            commentService.RefreshComments();
+            commentService.SetPendingCount(commentIds.Count());
+            commentService.RefreshBadge();
         }
 
         private void OnPatientLoaded(PatientDetails patient)

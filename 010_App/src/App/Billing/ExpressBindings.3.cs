@@ -253,7 +253,7 @@ namespace App.Billing
         /// </summary>
         private void OnAssignPatientsClick(object sender, ItemClickEventArgs e)
         {
-            int[] patientIds = grid.SelectedIds.ToArray();
+            int[] patientIds = grid.LoadedSelectedIds.ToArray();
             if (patientIds.Length == 0)
                 return;
 
@@ -262,7 +262,7 @@ namespace App.Billing
 
         private void OnSelectPatientDocumentsClick(object sender, ItemClickEventArgs e)
         {
-            int[] patientIds = grid.SelectedIds.ToArray();
+            int[] patientIds = grid.LoadedSelectedIds.ToArray();
             if (patientIds.Length == 0)
                 return;
 

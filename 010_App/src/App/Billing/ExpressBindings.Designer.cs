@@ -43,7 +43,7 @@ namespace App.Billing
 
 			var patient = providerService.Create().GetRepository<Patient>().GetById(RowLimit.Value);
 			var internalComments = patient.InternalComments
-				.OrderBy(comment => GetCommentDate(comment))
+				.OrderBy(Accessors.Instance.GetCommentDate)
 				.ToList();
 			commentService.ClearComments();
 			commentService.SetComments<PatientInternalComment>(internalComments, false);

@@ -105,7 +105,7 @@ namespace App.Billing
 
             // The Yes/No prompt appears only if at least one selected result was already changed;
             // otherwise the reset runs without asking.
-            if (activeResults.Any(IsUpdated2))
+            if (activeResults.Any(DelegateCache.Instance.IsUpdated2))
             {
                 if (MessageDialogs.ShowMessage(ResourceStrings.GetString2(214439),
                                                ReviewStage.Approved,
@@ -175,9 +175,9 @@ namespace App.Billing
             // empty result returns early so nothing is refreshed.
             List<ResultToxicology> pendingResults = OrderData.GetSelectedRowObjects<OrderResultEntity>()
                                                              .ToList()
-                                                             .SelectMany(SelectResultRuns)
+                                                             .SelectMany(DelegateCache.Instance.SelectResultRuns)
                                                              .Cast<ResultToxicology>()
-                                                             .Where(IsPendingActive)
+                                                             .Where(DelegateCache.Instance.IsPendingActive)
                                                              .ToList();
 
             if (!pendingResults.Any())
@@ -221,14 +221,14 @@ namespace App.Billing
             base.UpdateSelectionState(orders);
 
             List<ResultToxicology> results = orders.Cast<OrderResultEntity>()
-                                                   .SelectMany(CastResults)
+                                                   .SelectMany(DelegateCache.Instance.CastResults)
                                                    .ToList();
 
             // Apply is enabled only when some result is active and not yet updated, and no
             // order/test key has more than one result. For example, two runs of the same test in
             // one order disable it.
-            bool canApply = results.Any(IsActiveNotUpdated)
-                         && results.GroupBy(CreateOrderTestKey).All(HasSingleResult);
+            bool canApply = results.Any(DelegateCache.Instance.IsActiveNotUpdated)
+                         && results.GroupBy(DelegateCache.Instance.CreateOrderTestKey).All(DelegateCache.Instance.HasSingleResult);
 
             OrderData.SetExportOptions(canApply, new[]
                                                  {

@@ -422,7 +422,7 @@ namespace App.Billing
 					owner.alertOnInactiveTests = result.TestsDto.Any(DelegateCache.RequisitionTestIsActive ?? (DelegateCache.RequisitionTestIsActive = new Func<RequisitionTestDTO, bool>(DelegateCache.Instance.IsRequisitionTestInactive)));
 					owner.requisitionHeader.SetRequisitionStatus(result.Status);
 					owner.requisitionHeader.SetCancellationReasons(result.CancellationReasons?.ToList());
-					owner.busyState.CollectionDate = result.CollectionDate;
+					owner.busyState.Value = result.CollectionDate;
 					owner.urgentCheckBox.Checked = result.SendNotification == true;
 					owner.priorityComboBox.EditValue = result.Priority;
 					owner.clinicalInfoComboBox.EditValue = result.Fasting;

@@ -54,7 +54,7 @@ namespace App.Billing
         {
             // A missing collection date always blocks saving; the && only shows the message, and
             // the later steps need the date to have a value.
-            if (!this.busyState.CollectionDate.HasValue
+            if (!this.busyState.Value.HasValue
                 && MessageDialogs.ShowMessage(Resources.CollectionDateRequired, ReviewStage.Submitted, MessageBoxButtons.OK, "", this) == DialogResult.OK)
             {
                 return false;
@@ -62,10 +62,10 @@ namespace App.Billing
 
             // The past-date and duplicate checks run only when the form is not busy; the test
             // checks below always run.
-            if (!this.isBusy && this.busyState.CollectionDate.HasValue)
+            if (!this.isBusy && this.busyState.Value.HasValue)
             {
                 // A past date is allowed if the user answers Yes; only No stops the save.
-                if (this.busyState.CollectionDate.Value < DateTime.Today
+                if (this.busyState.Value.Value < DateTime.Today
                     && MessageDialogs.ShowMessage(Resources.RequisitionCollectionDatePast, ReviewStage.Approved, MessageBoxButtons.YesNo, "", this) == DialogResult.No)
                     return false;
 
@@ -74,7 +74,7 @@ namespace App.Billing
                     // Passing the current requisition id lets the lookup skip this requisition
                     // itself, so editing an existing one does not flag it as its own duplicate.
                     int? existsRequisition = requisitionService.GetExistsRequisition(this.patientId,
-                        this.busyState.CollectionDate.Value, this.requisitionId);
+                        this.busyState.Value.Value, this.requisitionId);
                     if (existsRequisition.HasValue)
                     {
                         using (MessageDialog2 duplicateDialog = new MessageDialog2(

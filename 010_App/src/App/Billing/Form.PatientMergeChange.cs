@@ -130,7 +130,7 @@ namespace App.Billing
         {
             // The grid starts empty, and this call plus the unselect leave no row selected, so the
             // Edit button stays disabled until the user picks a row.
-            _patientMergeChangeDetailGrid.RemoveRow(orders);
+            _patientMergeChangeDetailGrid.BindRows(orders);
             gridControlData.UnSelectAllRow();
         }
 

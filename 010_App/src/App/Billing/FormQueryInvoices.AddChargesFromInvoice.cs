@@ -80,7 +80,7 @@ namespace App.Billing
       HashSet<int> patientIds = new HashSet<int>(invoices.GetRows().Select(x => x.PatientID));
       // Every displayed invoice of the selected patients is reprocessed, not only the selected
       // rows.
-      List<int> invoiceIds = invoices.GetDisplayedInvoices()
+      List<int> invoiceIds = invoices.GetVisibleRows()
         .Where(x => patientIds.Contains(x.IdPatient))
         .Select(x => x.IdClientInvoicePatient)
         .ToList();

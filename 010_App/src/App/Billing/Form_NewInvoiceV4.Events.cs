@@ -30,7 +30,7 @@ namespace App.Billing
             // longer.
             using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
             using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
-                await Task.Run(() => this.WaiveAndUpdateBilling(chargeService, billingOrderService, invoiceIds));
+                await Task.Run(() => new BillingWaiveContext { ChargeService = chargeService, BillingOrderService = billingOrderService, InvoiceFilter = new InsuranceRefreshState { InvoiceIds = invoiceIds } }.WaiveAndUpdateBilling());
 
             // The rows are removed only after the background work has finished, and that code
             // resumes on the UI thread because async void handlers capture the WinForms
@@ -47,10 +47,10 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252),
                 false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
-            var invoiceIds = this.invoiceInsurances.GetSelectedKeys().ToList();
+            var invoiceIds = this.invoiceInsurances.GetRowIds().ToList();
             // Rows are captured before the dialog opens so the status update below applies to the
             // invoices that were selected, even if the selection changes meanwhile.
-            var insurances = this.invoiceInsurances.GetAllRows().Where(_ => invoiceIds.Contains(_.Id)).ToList();
+            var insurances = this.invoiceInsurances.GetVisibleRows().Where(_ => invoiceIds.Contains(_.Id)).ToList();
 
             using (var pickerDialog = new DiagnosisPickerForm(null, 0))
             {
@@ -66,7 +66,7 @@ namespace App.Billing
 
                     using (var diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>())
                     {
-                        await Task.Run(() => this.LinkDiagnosesToOrder(diagnosisService, diagnosisIds, invoiceIds));
+                        await Task.Run(() => new DiagnosisContext { DiagnosisService = diagnosisService, DiagnosisIds = diagnosisIds, InvoiceFilter = new InsuranceSelection { InvoiceIds = invoiceIds } }.LinkDiagnosesToOrder());
                         SplashHelper.CloseSplash(true);
 
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412234),
@@ -98,10 +98,10 @@ namespace App.Billing
                 false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             // These are the grid's selected keys, which the other handlers treat as invoice ids,
             // and they are passed on as patient ids.
-            var patientIds = this.invoiceInsurances.GetSelectedKeys().ToList();
+            var patientIds = this.invoiceInsurances.GetRowIds().ToList();
 
             using (var diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>())
-                await Task.Run(() => this.CopyDiagnosesToOrders(diagnosisService, patientIds));
+                await Task.Run(() => new DiagnosisCopyContext { DiagnosisService = diagnosisService, PatientIds = patientIds }.CopyDiagnosesToOrders());
 
             // The selection is saved before the grid is unselected, because unselecting clears the
             // ids it would otherwise read.
@@ -132,7 +132,7 @@ namespace App.Billing
                     var diagnosisIds = filterDialog.GetSelectedIds().ToList();
 
                     using (var diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>())
-                        await Task.Run(() => this.LinkDiagnosesToPatient(diagnosisService, diagnosisIds, patientIds));
+                        await Task.Run(() => new DiagnosisPatientContext { DiagnosisService = diagnosisService, DiagnosisIds = diagnosisIds, PatientIds = patientIds }.LinkDiagnosesToPatient());
 
                     this.invoiceGrid.UnSelectAllRow();
                     SplashHelper.CloseSplash(true);

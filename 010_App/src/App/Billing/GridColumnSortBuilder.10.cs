@@ -21,7 +21,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, LIS.Properties.Resources.PulledOrder2, LIS.Properties.Resources.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
             // The editor form is created once and reused for later pulls.
             if (selectionComponent == null)
@@ -64,7 +64,7 @@ namespace App.Billing
                     caseIds = Enumerable.Empty<int>();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, LIS.Properties.Resources.PulledOrder2, LIS.Properties.Resources.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
                 using (var form = await CaseGridForm.CreateAsync(caseIds))
                 {
@@ -83,7 +83,7 @@ namespace App.Billing
                     caseIds = form.GetCaseIds().ToList();
                 }
 
-                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourcesLIS.PulledOrder2, ResourcesLIS.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, LIS.Properties.Resources.PulledOrder2, LIS.Properties.Resources.RetrievingOrderDetails, false, false, ParentFormState.Unlocked);
 
                 if (singleOrder)
                 {

@@ -60,7 +60,7 @@ namespace App.Billing
         private void ValidateSelection()
         {
             List<OrderIxteVoDTO> orders = GetSelectedOrders().ToList();
-            reportGrid.CurrentDataSource.AddRuleMessages(orders.Count > 0, new string[]
+            reportGrid.ApplyItemAvailability(orders.Count > 0, new string[]
             {
                 ResourceStrings.GetString2(162518),
                 ResourceStrings.GetString2(160034),
@@ -68,14 +68,14 @@ namespace App.Billing
                 ResourceStrings.GetString2(162561),
                 ResourceStrings.GetString2(162602)
             });
-            reportGrid.CurrentDataSource.AddRuleMessages(orders.Count == 1, new string[]
+            reportGrid.ApplyItemAvailability(orders.Count == 1, new string[]
             {
                 ResourceStrings.GetString2(162639),
                 ResourceStrings.GetString2(162674)
             });
             // These rules are fed the current selection: at least one order, exactly one order,
             // and none for which ShouldPublishOrder is true.
-            reportGrid.CurrentDataSource.AddRuleMessages(!orders.Any(ShouldPublishOrder), new string[]
+            reportGrid.ApplyItemAvailability(!orders.Any(ShouldPublishOrder), new string[]
             {
                 ResourceStrings.GetString2(162723)
             });
@@ -112,11 +112,11 @@ namespace App.Billing
         {
             if (disposing)
             {
-                // Handlers are detached from the long-lived AppSession events so the static
-                // session does not keep this disposed form alive or call into it.
+                // Handlers are detached from the command bar events so it does not keep this
+                // disposed form alive or call into it.
                 reportGrid.PrintRequested -= new BillingSummaryPanel.GridEventHandler(OnTabValidating);
-                AppSession.ActionCompleted -= new ActionCompletedHandler(OnFormLoad);
-                AppSession.CloseRequested -= new CloseHandler(OnResetFilters);
+                commandBar.PartialCancelRequested -= new ActionCompletedHandler(OnFormLoad);
+                commandBar.ResetClicked -= new CloseHandler(OnResetFilters);
                 components?.Dispose();
                 ixteVoService?.Dispose();
                 selectionComponent?.Dispose();

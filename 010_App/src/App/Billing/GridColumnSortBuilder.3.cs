@@ -42,8 +42,8 @@ namespace App.Billing
             this.toolbarPanel.SuspendLayout();
             this.statusPanel.BeginInit();
             this.statusPanel.SuspendLayout();
-            this.RequiredErrorProvider.BeginInit();
-            this.RecommendedErrorProvider.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
             this.HeaderPanel.BeginInit();
             this.layoutControl.BeginInit();
             this.layoutControl.SuspendLayout();
@@ -82,7 +82,7 @@ namespace App.Billing
             this.commandBar.Appearance.Options.UseBackColor = true;
             this.commandBar.Permissions = CommentPermissions.Read;
             this.reportGrid.ShowGroupPanel = true;
-            this.reportGrid.ShowAutoFilterRow = true;
+            this.reportGrid.ShowFilterRow = true;
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1096, 0);
             this.reportGrid.Tag = ResourceStrings.GetString2(11963);
@@ -309,8 +309,8 @@ namespace App.Billing
             this.toolbarPanel.ResumeLayout(false);
             this.statusPanel.EndInit();
             this.statusPanel.ResumeLayout(false);
-            this.RequiredErrorProvider.EndInit();
-            this.RecommendedErrorProvider.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
             this.HeaderPanel.EndInit();
             this.layoutControl.EndInit();
             this.layoutControl.ResumeLayout(false);

@@ -31,9 +31,9 @@ namespace App.Billing
                     .BindValues(o => o.PatientClientId, Owner.ClientSearchGrid, DelegateCache.Instance.GetDetailIdsB)
                     .BindValues(o => o.PatientRoom.UnitId.Value, Owner.ClientGrid, DelegateCache.Instance.GetDetailIdsC)
                     .BindCollection(o => o.Tests.Select(t => t.TestId), Owner.PatientSearchGrid, DelegateCache.Instance.GetDetailIdsD)
-                    .BindRange(o => o.OrderDate, Owner.cityEditor.From, Owner.cityEditor.To, DelegateCache.Instance.GetStartDateOrMin, "", "")
-                    .BindRange(o => o.CollectionDate ?? DateTimeSqlRange.MinValue, Owner.amountEditor.From, Owner.amountEditor.To, DelegateCache.Instance.GetEndDateOrMin, "", "")
-                    .BindRange(o => o.ReceivedDate ?? DateTimeSqlRange.MinValue, Owner.dateEditor.From, Owner.dateEditor.To, DelegateCache.Instance.GetReportDateOrMin, "", "")
+                    .BindRange(o => o.OrderDate, Owner.cityEditor.StartEditor, Owner.cityEditor.EndEditor, DelegateCache.Instance.GetStartDateOrMin, "", "")
+                    .BindRange(o => o.CollectionDate ?? DateTimeSqlRange.MinValue, Owner.amountEditor.StartEditor, Owner.amountEditor.EndEditor, DelegateCache.Instance.GetEndDateOrMin, "", "")
+                    .BindRange(o => o.ReceivedDate ?? DateTimeSqlRange.MinValue, Owner.dateEditor.StartEditor, Owner.dateEditor.EndEditor, DelegateCache.Instance.GetReportDateOrMin, "", "")
                     .SetShowStatus(false)
                     .OnQueryBuilt(BuildIxteVoQuery);
             }

@@ -85,7 +85,7 @@ namespace App.Billing
         {
             this.InitializeComponent();
             this.commandBar.Permissions = CommentPermissions.Export;
-            this.commandBar.ResetRequested += new CloseHandler(this.OnResetFilters);
+            this.commandBar.ResetClicked += new CloseHandler(this.OnResetFilters);
             this.reportGrid.AutoRefresh = false;
 
             // The designer creates the form without services, so loading data is skipped there;
@@ -149,7 +149,7 @@ namespace App.Billing
 
             this.reportGrid.ApplyItemAvailability(true, new string[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });
             this.reportGrid.PrintRequested += new BillingSummaryPanel.GridEventHandler(this.OnTabValidating);
-            this.commandBar.ActionCompleted += new ActionCompletedHandler(this.OnFormLoad);
+            this.commandBar.PartialCancelRequested += new ActionCompletedHandler(this.OnFormLoad);
 
             // Runs once the grid has been loaded, so the selection check sees the rows that were
             // just loaded.

@@ -25,8 +25,7 @@ namespace App.Billing
         {
             // Grouping by the Active column needs that column to exist, so when it is missing it
             // is built from a lambda over LISDTO.Active and added with a descending sort.
-            var isActiveColumn = GridView.Columns[IdentificationConstants
-                .Active];
+            var isActiveColumn = GridView.Columns[ResourceStrings.GetString2(13842)];
             if (isActiveColumn == null)
             {
                 // The lambda is built by hand because TDto is only known as a LISDTO subtype,
@@ -40,7 +39,7 @@ namespace App.Billing
 
                 // AddColumn may still not produce a column under this key, so the lookup is
                 // repeated and the method stops rather than dereferencing null.
-                isActiveColumn = GridView.Columns[IdentificationConstants.Active];
+                isActiveColumn = GridView.Columns[ResourceStrings.GetString2(13842)];
                 if (isActiveColumn == null)
                     return;
             }

@@ -181,36 +181,33 @@ internal partial class GridEditor2<TDto> :
     {
         // Each call adds another handler, so subscribing the same column twice draws its border
         // twice.
-        GridView.CustomDrawCell += (sender, e) => DrawBorder(binding, e);
+        BorderCellDrawer<TValue> drawer = new BorderCellDrawer<TValue> { Binding = binding, Host = this, Formatter = binding.BorderFormatter };
+        GridView.CustomDrawCell += drawer.DrawBorder;
 
         if (binding.BorderFormatter.CustomTooltip != null)
         {
             // The tooltip handler is added only when a custom tooltip exists, so columns without
             // one leave the tooltip alone.
-            GridControl.ToolTipController.GetActiveObjectInfo += (_, info) =>
-                ShowColumnTooltip(binding, info);
+            GridControl.ToolTipController.GetActiveObjectInfo += drawer.ShowColumnTooltip;
         }
     }
 
     // highlight cell style
     private void SubscribeRowStyle<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
-        GridView.RowCellStyle += (_, e) => StyleRowCell(binding, e);
+        RowStyleClosure<TValue> style = new RowStyleClosure<TValue> { Binding = binding, Owner = this, Formatter = binding.HighlightFormatter };
+        GridView.RowCellStyle += style.StyleRowCell;
 
         if (binding.HighlightFormatter.CustomTooltip != null)
         {
-            GridControl.ToolTipController.GetActiveObjectInfo += (_, info) =>
-                ShowHighlightTooltip(binding, info);
+            GridControl.ToolTipController.GetActiveObjectInfo += style.ShowHighlightTooltip;
         }
     }
 
     // customize excel filter column
     private void SubscribeFilterPopup<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
-        GridView.FilterPopupExcelData += (_, e) =>
-        {
-            HandleFilterPopupData(binding, e);
-        };
+        GridView.FilterPopupExcelData += new FilterExcelContext<TValue> { Binding = binding }.HandleFilterPopupData;
     }
 
     // restore default column filter
@@ -225,7 +222,7 @@ internal partial class GridEditor2<TDto> :
 
     private void SubscribeShownEditor<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
-        GridView.ShownEditor += (_, _) => OnFocusedColumnChanged(binding);
+        GridView.ShownEditor += new ReadOnlyClosure<TValue> { Owner = this, Binding = binding, ReadOnlyCondition = binding.ReadOnlyWhenCondition }.OnFocusedColumnChanged;
     }
 
     #endregion
@@ -234,8 +231,7 @@ internal partial class GridEditor2<TDto> :
 
     private void SubscribeCustomDisplayText<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
-        GridView.CustomColumnDisplayText += (_, e) =>
-            HandleCustomDisplayText(binding, e);
+        GridView.CustomColumnDisplayText += new DisplayTextClosure<TValue> { Binding = binding, Owner = this }.HandleCustomDisplayText;
     }
 
     #endregion
@@ -245,24 +241,19 @@ internal partial class GridEditor2<TDto> :
     // commit changes on row update
     private void SubscribeEditorEvents<TValue>(GridColumnBuilder2<TDto, TValue> binding, bool commitOnEditValueChanged)
     {
+        EditorCommitHandler<TValue> commit = new EditorCommitHandler<TValue> { Owner = this, Binding = binding };
         if (commitOnEditValueChanged)
         {
-            // The editor variable is shared by the shown and hidden handlers so the one subscribed
+            // The editor handler is shared by the shown and hidden handlers so the one subscribed
             // on show is the one unsubscribed on hide.
-            BaseEdit editor = null;
+            EditorChangeHandler<TValue> editor = new EditorChangeHandler<TValue> { Context = commit };
 
-            GridView.ShownEditor += (_, _) =>
-            {
-                SubscribeEditValueChanged(binding, ref editor);
-            };
+            GridView.ShownEditor += editor.SubscribeEditValueChanged;
 
-            GridView.HiddenEditor += (_, _) =>
-            {
-                UnsubscribeEditValueChanged(binding, ref editor);
-            };
+            GridView.HiddenEditor += editor.UnsubscribeEditValueChanged;
         }
 
-        GridView.RowUpdated += (_, e) => OnRowChanged(binding, e);
+        GridView.RowUpdated += commit.OnRowChanged;
     }
 
     #endregion
@@ -272,7 +263,7 @@ internal partial class GridEditor2<TDto> :
     // validate row
     private void SubscribeRowValidation<TValue>(GridColumnBuilder2<TDto, TValue> binding)
     {
-        GridView.ValidateRow += (_, e) => OnValidateRow(binding, e);
+        GridView.ValidateRow += new RowValidationHandler<TValue> { Grid = this, Rule = binding }.OnValidateRow;
         // Ignore mode suppresses the grid's own invalid-row message and lets the focus move on;
         // reporting a failed row is left to OnValidateRow.
         GridView.InvalidRowException +=
@@ -341,8 +332,8 @@ internal partial class GridEditor2<TDto> :
     {
         // Nothing is loaded when no load callback is set or the handle does not point to a row.
         if (onRowLoaded != null && GridView.IsValidRowHandle(rowHandle))
-            GridView.EnsureRowLoaded(rowHandle, arguments =>
-                EnsureTargetRowLoaded(rowHandle, visibleIndex, arguments));
+            GridView.EnsureRowLoaded(rowHandle,
+                new EnsureRowContext { FromIndex = rowHandle, Offset = visibleIndex, Grid = this }.EnsureTargetRowLoaded);
     }
 
     // invoke on row select

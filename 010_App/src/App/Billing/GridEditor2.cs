@@ -290,14 +290,14 @@ namespace App.Billing
 
         public void CollapseAll()
         {
-            var column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[Helper.ColumnId];
+            var column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[ResourceStrings.GetString2(82514)];
             if (column == null)
             {
                 // When the id column is missing it is added first; if it still cannot be found
                 // afterwards the method returns without sorting.
                 System.Linq.Expressions.Expression<System.Func<TDto, int>> property = x => x.Id;
-                this.AddColumn(property, b => b.Caption = Helper.CaptionId, null, null, null, null);
-                column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[Helper.ColumnId];
+                this.AddColumn(property, b => b.WithCaption(ResourceStrings.GetString2(82514)), null, null, null, null);
+                column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[ResourceStrings.GetString2(82514)];
                 if (column == null)
                     return;
             }

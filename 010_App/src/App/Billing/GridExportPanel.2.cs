@@ -257,7 +257,7 @@ namespace App.Billing
             // then the initial Create status and read-only options, all before the controller
             // becomes the panel's data source.
             var gridEntityStyle = new EntityGridController<TDTO, Vr>(gridControl, gridView, Behaviors);
-            gridEntityStyle.RegisterBarManager(barManager, mainBar);
+            gridEntityStyle.AttachRadialMenu(barManager, mainBar);
             registerCustomColumns(gridEntityStyle);
             gridEntityStyle.InitializeGrid();
             gridEntityStyle.SetStatus(EntityStatus.Create);

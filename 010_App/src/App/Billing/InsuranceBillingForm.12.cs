@@ -57,7 +57,7 @@ namespace App.Billing{
 			/// freshly loaded ones are added. Without this, reloading the same orders would produce
 			/// duplicate rows. The filters are reapplied afterwards so the grid shows the new list.
 			/// </summary>
-			internal void ApplyInvoiceChanges(){ form.invoiceInsurances.FilterRows(this.predicate ?? (this.predicate=new System.Predicate<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(this.IsOrderSelected))); this.form.invoiceInsurances.RemoveRow(this.invoices); this.form.ApplyFilters(); }
+			internal void ApplyInvoiceChanges(){ form.invoiceInsurances.FilterRows(this.predicate ?? (this.predicate=new System.Predicate<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(this.IsOrderSelected))); this.form.invoiceInsurances.AddRange(this.invoices); this.form.ApplyFilters(); }
 			/// <summary>
 			/// Compares invoice.Id against orderIds. Every removal filter in this form relies on
 			/// the invoice Id and the order id being the same number.

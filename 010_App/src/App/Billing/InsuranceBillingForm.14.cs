@@ -21,7 +21,7 @@ internal partial class InsuranceBillingForm : ScannerForm
             return;
 
         SplashHelper.ShowSplashForm(this, true, true,
-            Localization.GetLanguageTerm((int)LanguageTermId.MessageDataRetrieved), null, false, false, ParentFormState.Locked);
+            ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
         var invoiceIds = invoiceInsurances.GetRowIds().ToList();
         var insuranceChargesList = await FetchChargesAsync(invoiceIds, false);
@@ -32,7 +32,7 @@ internal partial class InsuranceBillingForm : ScannerForm
         {
             // An invoice without charges gets an empty list, not null.
             var charges = insuranceChargesList
-                .Where(x => x.InvoiceInsuranceId == invoiceInsuranceDTO.Id)
+                .Where(x => x.InvoiceId == invoiceInsuranceDTO.Id)
                 .ToList();
 
             invoiceInsuranceDTO.Charges = charges;

@@ -21,18 +21,18 @@ namespace App.Billing
             {
                 await RefreshRowsAsync(new[] { invoiceId });
                 await RefreshRowAsync(invoiceId);
-                // Processing runs on a worker thread, so ProcessInvoiceList must not touch grid
+                // Processing runs on a worker thread, so ProcessInvoicesAsync must not touch grid
                 // controls directly.
                 await Task.Run(() => 
                 {
-                    ProcessInvoiceList(new List<int>() { invoiceId });
+                    ProcessInvoicesAsync(new List<int>() { invoiceId }).Wait();
                 });
             }
         }
 
         private static async Task GenerateChargesAsync(IEnumerable<int> orderIds)
         {
-            await Task.Run(() => CreateChargesBySp(orderIds));
+            await Task.Run(() => new ChargeCreator { OrderIds = orderIds }.CreateChargesBySp());
         }
 
 		private async Task ReloadInvoicesAsync(IList<InvoiceInsuranceDTO> insurances)
@@ -56,18 +56,18 @@ namespace App.Billing
 		{
 			var invoices = invoiceInsurances.GetVisibleRows();
 			// Only charges of selected invoices are listed; with none selected the list is empty
-			// and HasPendingLoad is false.
+			// and IsEditing is false.
 			var charges = invoices.Where(invoice => invoice.IsSelected).SelectMany(invoice => invoice.Charges).ToList();
 
 			chargeInsurances.BindRows(charges);
-			chargeInsurances.SetPredicates(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
-			chargeInsurances.HasPendingLoad = invoices.Any(invoice => invoice.IsSelected);
+			chargeInsurances.AddFilters(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
+			chargeInsurances.IsEditing = invoices.Any(invoice => invoice.IsSelected);
 			if (runBackground)
 				await Task.Run(() => RefreshInsuranceData());
-			chargeGrid2.SetEditable(false);
+			chargeGrid2.Editable = false;
 			var statusString = ExpressionHelper.GetExpressionPath<ChargeInsuranceDTO, string>(charge => charge.Status);
 			var statusFilterString = string.Concat(ResourceStrings.GetString2(263271), statusString, ResourceStrings.GetString2(338740), BillingChargeStatus.Pending.ToString().ToUpper(), ResourceStrings.GetString2(329880));
-			chargeInsurances.SetColumnFilter(statusString, statusFilterString);
+			chargeInsurances.SortBy(statusString, statusFilterString);
 			chargeGrid2.UnSelectAllRow();
 		}
 	}

@@ -36,7 +36,7 @@ namespace App.Billing
         public async Task ApplyInvoiceIdsAsync(IEnumerable<int> invoiceIds, bool forceReload)
         {
             var ids = invoiceIds.ToList();
-            var invoices = await LoadInvoicesAsync(ids, forceReload);
+            var invoices = await LoadInsuranceInvoicesAsync(ids, forceReload);
             UpdateInvoiceList(ids, invoices);
         }
 
@@ -53,7 +53,7 @@ namespace App.Billing
             // appears once after AddRange.
             invoiceInsurances.FilterRows((invoice) => ids.Contains(invoice.Id));
             var invoices = await FetchInvoiceInsurancesAsync(ids);
-            invoiceInsurances.RemoveRow(invoices);
+            invoiceInsurances.AddRange(invoices);
             ApplyFilters();
             StartProgress(ids);
         }

@@ -16,7 +16,7 @@ namespace App.Billing
     {
         private async void analyze()
         {
-            List<int> ints = invoiceInsurances.GetAnalysesInBillingQueue().ToList();
+            List<int> ints = invoiceInsurances.GetRowIds().ToList();
             // Extra fees are applied first, so the invoices are processed with those fees already
             // on the queued analyses.
             await OrderFeeWorkflow.ApplyAdditionalFeeAsync(ints, this);
@@ -40,7 +40,7 @@ namespace App.Billing
                     // The status is reset only when the order editor closes with OK. Cancelling
                     // leaves the invoice unchanged.
                     invoiceInsuranceDTO.JobStatus = OrderRequisitionStatus.Received;
-                    invoiceInsurances.ReleaseData(true);
+                    invoiceInsurances.RefreshView();
                     SplashHelper.CloseSplash(true);
                 }
             }

@@ -46,7 +46,7 @@ namespace App.Billing
                 return;
 
             // Loads only once; later calls do nothing once the form is loaded.
-            ReloadAsync(false);
+            ReloadCharges(false);
         }
 
         private void ApplyChargeSelection(object sender, IList<object> codes)

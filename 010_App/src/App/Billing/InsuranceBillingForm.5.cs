@@ -74,7 +74,7 @@ internal partial class InsuranceBillingForm : ScannerForm
 			SplashHelper.CloseSplash(true);
 			DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(form, ParentForm);
 		}
-		ReloadAsync(true);
+		ReloadCharges(true);
 	}
 
 	private void RefreshOnIdle()

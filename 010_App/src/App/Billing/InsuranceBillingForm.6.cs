@@ -26,7 +26,7 @@ namespace App.Billing
 
             // Only selected invoices whose order appears among the charges' distinct order ids are
             // touched.
-            IEnumerable<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetSelectedRows3().Where(stepper.MatchesOrder);
+            IEnumerable<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetSelectedRows3().Where(stepper.ContainsInvoiceId);
             foreach (InvoiceInsuranceDTO current in invoices)
             {
                 ChargeInvoiceLinker linker = new ChargeInvoiceLinker();

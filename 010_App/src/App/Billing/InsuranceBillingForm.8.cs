@@ -32,7 +32,7 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(215330),
                     Caption = ResourceStrings.GetString2(161678),
                     Image = Properties.Resources.edit_oclimg16,
-                    ClickEvent = HandleCommentsClickAsync
+                    ClickEvent = btnNew_Click
                 })
                 .AddBarItem(new LISBarItem
                 {
@@ -70,7 +70,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(338386),
                             Caption = ResourceStrings.GetString2(339946),
                             Image = Properties.Resources.Physician_icon_16,
-                            ClickEvent = OnReorderItemClick
+                            ClickEvent = OnOrderingPhysicianClick
                         },
                         new LISBarItem
                         {
@@ -84,21 +84,21 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(338437),
                             Caption = ResourceStrings.GetString2(327474),
                             Image = Properties.Resources.no_charge,
-                            ClickEvent = OnItemClickFour
+                            ClickEvent = TransferBillingOrdersEvent
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(338513),
                             Caption = ResourceStrings.GetString2(19044),
                             Image = Properties.Resources.AdditionalFee,
-                            ClickEvent = OnRefreshItemClick
+                            ClickEvent = (sender, e) => analyze()
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(338474),
                             Caption = ResourceStrings.GetString2(121997),
                             Image = Properties.Resources.CalculatorBilling,
-                            ClickEvent = OnExportItemClick
+                            ClickEvent = OnExportClick
                         },
                         new LISBarItem
                         {
@@ -114,35 +114,35 @@ namespace App.Billing
                                     Name = ResourceStrings.GetString2(338115),
                                     Caption = ResourceStrings.GetString2(18281),
                                     Image = Properties.Resources.Test_img16,
-                                    ClickEvent = OnItemClickFive
+                                    ClickEvent = OrderTestSelectionItem_ItemClick
                                 },
                                 new LISBarItem
                                 {
                                     Name = ResourceStrings.GetString2(338160),
                                     Caption = ResourceStrings.GetString2(19044),
                                     Image = Properties.Resources.AdditionalFee ,
-                                    ClickEvent = OnItemClickSix
+                                    ClickEvent = AdditionalFeesItem_ItemClick
                                 },
                                 new LISBarItem
                                 {
                                     Name = ResourceStrings.GetString2(338223),
                                     Caption = ResourceStrings.GetString2(17398),
                                     Image = Properties.Resources.Procedure_img16,
-                                    ClickEvent = OnItemClickSeven
+                                    ClickEvent = ProcedureSelectionItem_ItemClick
                                 },
                                 new LISBarItem
                                 {
                                     Name = ResourceStrings.GetString2(338278),
                                     Caption = ResourceStrings.GetString2(17379),
                                     Image = Properties.Resources.ResultEntry_img128,
-                                    ClickEvent = OnItemClickEight
+                                    ClickEvent = OrganismSelectionItem_ItemClick
                                 },
                                 new LISBarItem
                                 {
                                     Name = ResourceStrings.GetString2(338329),
                                     Caption = ResourceStrings.GetString2(62490),
                                     Image = Properties.Resources.Antibiotic_img16,
-                                    ClickEvent = OnItemClickNine
+                                    ClickEvent = SensitivitySelectionItem_ItemClick
                                 }
                             }
                         },
@@ -151,21 +151,21 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(337919),
                             Caption = ResourceStrings.GetString2(272641),
                             Image = Properties.Resources.Update_billing_info_by_order_16,
-                            ClickEvent = HandleRefreshClickAsync
+                            ClickEvent = OnBillingOrdersClick
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(337974),
                             Caption = ResourceStrings.GetString2(340047),
                             Image = Properties.Resources.Diagnosis_Codes_16,
-                            ClickEvent = OnItemClickTen
+                            ClickEvent = OnAddDiagnosisClick
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(338025),
                             Caption = ResourceStrings.GetString2(340082),
                             Image = Properties.Resources.Diagnosis_Codes_16,
-                            ClickEvent = OnApplyItemClick
+                            ClickEvent = WaitOtherServicesOrderRateEvent
                         },
                         new LISBarItem
                         {
@@ -228,14 +228,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(338847),
                             Caption = ResourceStrings.GetString2(340146),
                             Image = Properties.Resources.no_charge,
-                            ClickEvent = HandleSaveClickAsync
+                            ClickEvent = NoClaimToBillEvent
                         },
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(340273),
                             Caption = ResourceStrings.GetString2(340493),
                             Image = Properties.Resources.Cancel_No_charge,
-                            ClickEvent = HandleCloseClickAsync
+                            ClickEvent = PaySelectedChargesItem_ItemClick
 
                         },
                         new LISBarItem
@@ -264,7 +264,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(344676),
                             Caption = ResourceStrings.GetString2(345127),
                             Image = Properties.Resources.Diagnosis_img32,
-                            ClickEvent = HandleCptEditClickAsync
+                            ClickEvent = AddDiagnosisEvent
                         },
                         new LISBarItem
                         {

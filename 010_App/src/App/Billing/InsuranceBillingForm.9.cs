@@ -28,28 +28,28 @@ namespace App.Billing
             // by ModifierDTO.Code and filled from this.modifiers, with ApplyChargeSelection
             // attached.
             p_Builder
-                .AddTextColumn<int>(x => x.Id, this.ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<int>(x => x.position, this.ConfigureChargeSortColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<string>(x => x.ChargeTypeFormat, this.ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<string>(x => x.Charge, this.ConfigureChargeDateColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<string>(x => x.CptCode, this.ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddSearchLookUpColumn<OrderingPhysicianDTO>(x => x.OrderingPhysician.Id, p => p.Id, p => p.Name, this.SortPhysiciansByCodeThenName, null, null, null, null)
-                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis1.Id, d => d.Id, d => d.Code, this.SortDiagnosesByCodeThenName, null, this.HandleCellValueChanged, this.BuildFilterResult, null)
-                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis2.Id, d => d.Id, d => d.Code, this.OrderDiagnosesByCodeThenName, null, null, this.BuildFilterResult, null)
-                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis3.Id, d => d.Id, d => d.Code, this.ApplyDiagnosisSort, null, null, this.BuildFilterResult, null)
-                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis4.Id, d => d.Id, d => d.Code, this.SortDiagnosesByCodeAndName, null, null, this.BuildFilterResult, null)
+                .AddTextColumn<int>(x => x.Id, DelegateCache.Instance.ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<int>(x => x.position, DelegateCache.Instance.ConfigureChargeSortColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.ChargeTypeFormat, DelegateCache.Instance.ConfigureChargeCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.Charge, DelegateCache.Instance.ConfigureChargeDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.CptCode, DelegateCache.Instance.ConfigureChargeDescriptionColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddSearchLookUpColumn<OrderingPhysicianDTO>(x => x.OrderingPhysician.Id, p => p.Id, p => p.Name, DelegateCache.Instance.SortPhysiciansByCodeThenName, null, null, null, null)
+                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis1.Id, d => d.Id, d => d.Code, DelegateCache.Instance.SortDiagnosesByCodeThenName, null, this.HandleCellValueChanged, this.BuildFilterResult, null)
+                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis2.Id, d => d.Id, d => d.Code, DelegateCache.Instance.OrderDiagnosesByCodeThenName, null, null, this.BuildFilterResult, null)
+                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis3.Id, d => d.Id, d => d.Code, DelegateCache.Instance.ApplyDiagnosisSort, null, null, this.BuildFilterResult, null)
+                .AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis4.Id, d => d.Id, d => d.Code, DelegateCache.Instance.SortDiagnosesByCodeAndName, null, null, this.BuildFilterResult, null)
                 .AddCheckedComboColumn<ModifierDTO, string>(x => x.Modifier, m => m.Code, m => m.Name, this.modifiers, null, this.ApplyChargeSelection, null, null)
-                .AddTextColumn<int?>(x => x.Pos, this.ConfigureNullableIntegerColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<decimal>(x => x.Price, this.FormatDecimalColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddFormattedTextColumn<decimal>(x => x.Price, this.ConfigureDecimalColumn, this.OnPriceChanged, this.ValidateCell, null)
-                .AddMaskedTextColumn<int>(x => x.NumberOfUnits, this.ConfigureIntegerColumn, this.OnQuantityChanged, this.ValidateCell, null)
-                .AddTextColumn<decimal>(x => x.Amount, this.AlignDecimalColumnRight, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<int?>(x => x.Pos, DelegateCache.Instance.ConfigureNullableIntegerColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<decimal>(x => x.Price, DelegateCache.Instance.FormatDecimalColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddFormattedTextColumn<decimal>(x => x.Price, DelegateCache.Instance.ConfigureDecimalColumn, this.OnPriceChanged, this.ValidateCell, null)
+                .AddMaskedTextColumn<int>(x => x.NumberOfUnits, DelegateCache.Instance.ConfigureIntegerColumn, this.OnQuantityChanged, this.ValidateCell, null)
+                .AddTextColumn<decimal>(x => x.Amount, DelegateCache.Instance.AlignDecimalColumnRight, null, null, null, null, false, Priority2.None, null, false)
                 .AddColumnSummary<decimal>(x => x.Amount, SummaryItemType.Sum, ResourceStrings.GetString2(337777), null)
-                .AddTextColumn<string>(x => x.OrderNumber, this.ConfigureStringColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<BillingCharge>(x => x.ChargeType, this.ConfigureBillingChargeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.OrderNumber, DelegateCache.Instance.ConfigureStringColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<BillingCharge>(x => x.ChargeType, DelegateCache.Instance.ConfigureBillingChargeColumn, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn<string>(x => x.Status, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<int?>(x => x.PriceRuleId, this.ConfigureNullableIntegerFilterColumn, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, this.ConfigureBillingChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn<int?>(x => x.PriceRuleId, DelegateCache.Instance.ConfigureNullableIntegerFilterColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, DelegateCache.Instance.ConfigureBillingChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
         }
 
         #endregion

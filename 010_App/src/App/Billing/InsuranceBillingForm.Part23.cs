@@ -24,7 +24,7 @@ namespace App.Billing
 	private async Task UpdateChargeStatusAsync(BillingChargeStatus chargeStatus)
 	{
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, true, ParentFormState.Unlocked);
-		using (IChargeService chargeManager = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ChargeService>())
+		using (ChargeService chargeManager = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ChargeService>())
 		{
 			using (BillingOrderService billingStatusService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<BillingOrderService>())
 			{
@@ -36,7 +36,7 @@ namespace App.Billing
 				{
 					foreach (int invoiceId in billingIds)
 					{
-						chargeManager.CreateInvoiceCharge(invoiceId);
+						chargeManager.CreateChargeBySp(new[] { invoiceId });
 					}
 				});
 				// Runs only after every invoice charge is created, because the second await waits
@@ -45,7 +45,7 @@ namespace App.Billing
 				{
 					foreach (int chargeId in chargeIds)
 					{
-						billingStatusService.UpdateBillingStatus(chargeId, chargeStatus);
+						chargeManager.UpdateStatus(new[] { chargeId }, chargeStatus);
 					}
 				});
 				await this.SelectChargesAsync(billingIds, false);
@@ -73,7 +73,7 @@ namespace App.Billing
 					invoice.Charges = charges.Where((ChargeInsuranceDTO ch) => ch.ClientId == invoice.ClientId).ToList();
 					invoice.Charges.ToList().ForEach( delegate(ChargeInsuranceDTO c)
 					{
-						c.InvoiceId = invoice.InvoiceId;
+						c.InvoiceId = invoice.Id;
 					});
 					invoice.JobStatus = OrderRequisitionStatus.Created;
 					invoice.LoadCharges = true;

@@ -37,8 +37,8 @@ namespace App.Billing
             foreach (var item in invoices)
             {
                 item.LoadCharges = true;
-                item.Billing = billingInfos.FirstOrDefault(p => p.InvoiceId == item.Id);
-                item.OrderingPhysicians = orderingPhysicians.Where(p => p.InvoiceId == item.Id).ToList();
+                item.Billing = billingInfos.FirstOrDefault(p => p.OrderId == item.OrderId);
+                item.OrderingPhysicians = orderingPhysicians.Where(p => p.OrderId == item.OrderId).ToList();
                 // Every invoice receives the ids of all fetched diagnoses, not only those of its
                 // own invoice.
                 item.DiagnosisIds = diagnoses.Select(d => d.Id).ToList();

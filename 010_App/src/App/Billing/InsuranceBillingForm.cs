@@ -156,7 +156,7 @@ namespace App.Billing
 
             // The invoice presenter is refilled from the rows selected right now, before listeners
             // hear about the change.
-            await this.SaveInvoicesAsync(this.invoiceInsurances.GetSelectedRows3());
+            await this.SaveInvoicesAsync(this.invoiceInsurances.GetSelectedRows3().ToList());
 
             // Copying the handler to a local first means a subscriber that leaves between the null
             // check and the call cannot cause a null call.
@@ -185,7 +185,7 @@ namespace App.Billing
             // Only the rows currently selected are checked, so an invoice that is loaded but not
             // selected gives false.
             return this.invoiceInsurances.GetSelectedRows3().Any<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>(_ =>
-                _.Id.Value == id);
+                _.Id == id);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace App.Billing
             // selected row is dropped. For ids {3, 5} with rows 3 and 7 selected, only row 3 goes
             // on.
             IEnumerable<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> matching = selected.Where(_ =>
-                ids.Any(id => id == _.Id.Value));
+                ids.Any(id => id == _.Id));
             var matchingList = matching.ToList();
             
             // The matching rows then pass through FilterInsurances, so a selected row can still be

@@ -23,11 +23,39 @@ namespace App.Billing
     {
         private sealed partial class PhysicianOrderContext
         {
+            public OrderBatchState OrderIds;
+            public PhysicianService PhysicianService;
+
             /// <summary>
             /// The casts require both id collections to implement IList&lt;int&gt;. Any other
             /// IEnumerable throws InvalidCastException here.
             /// </summary>
             internal void ApplyPhysicianToOrders() => this.PhysicianService.AddPhysicianToOrders((IList<int>)this.OrderIds.TestOrderIds, (IList<int>)this.OrderIds.PhysicianOrderIds);
+        }
+
+        /// <summary>
+        /// The orders and the physicians picked for them by OnPhysicianItemClick.
+        /// </summary>
+        private sealed class OrderBatchState
+        {
+            public int[] TestOrderIds;
+            public List<int> PhysicianOrderIds;
+            public OrderService OrderService;
+
+            /// <summary>
+            /// Carries the order's physician over to all of its tests.
+            /// </summary>
+            internal void UpdatePhysicians() => this.OrderService.UpdatePhysicianToAllOrderTest(this.TestOrderIds);
+        }
+
+        /// <summary>
+        /// The invoice ids taken out of the grid by RecalculateInsuranceItemClick.
+        /// </summary>
+        private sealed class IdSetFilter
+        {
+            public int[] Ids;
+
+            internal bool IsInIds(InvoiceInsuranceDTO invoice) => this.Ids.Contains(invoice.Id);
         }
 
         private sealed class InsuranceGroupState

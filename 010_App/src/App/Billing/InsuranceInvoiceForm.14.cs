@@ -48,7 +48,7 @@ namespace App.Billing
             // reflects what was saved.
             invoiceInsurances.SetFieldValue(ResourceStrings.GetString2(409533),
                 BillingSystemStatus.ReadyForBillingPreview);
-            invoiceInsurances.SetFieldValueForIds(invoices.Select(invoice => invoice.InvoiceSequence).ToList(),
+            invoiceInsurances.SetFieldValues(invoices.Select(invoice => invoice.InvoiceSequence).ToList(),
                 ResourceStrings.GetString2(409556), OrderRequisitionStatus.ReadyForBillingPreview);
             // Pending ids are reset before the unfinished rows are processed again.
             pendingIds = new List<int>();

@@ -16,7 +16,7 @@ namespace App.Billing
         {
             AdditionalFeeContext context = new AdditionalFeeContext();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
-            context.OrderIds = invoiceInsurances.GetOrderIds().ToList();
+            context.OrderIds = invoiceInsurances.GetRowIds().ToList();
             using (AdditionalFeeSelectionForm dialog = new AdditionalFeeSelectionForm())
             {
                 // The splash is closed before the dialog opens so that it does not cover the modal

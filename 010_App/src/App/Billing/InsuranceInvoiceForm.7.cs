@@ -47,7 +47,7 @@ namespace App.Billing
                 Name = "AssignClaimNumber",
                 Caption = "Assign Claim Number",
                 Image = global::LIS.Properties.Resources.edit_oclimg16,
-                ClickEvent = new ItemClickEventHandler(OnSaveClickAsync)
+                ClickEvent = (sender, e) => EditSelectedOrder()
             });
             // Like the other items, this one runs only the handler given in ClickEvent.
             gridViewDetails = gridViewDetails.AddBarItem(new LISBarItem
@@ -86,7 +86,7 @@ namespace App.Billing
                         Name = "DoctorOpen",
                         Caption = "Doctor",
                         Image = global::LIS.Properties.Resources.Physician_icon_16,
-                        ClickEvent = new ItemClickEventHandler(OnEditClickAsync)
+                        ClickEvent = new ItemClickEventHandler(OnPhysicianItemClick)
                     },
 
                     new LISBarItem{
@@ -107,14 +107,14 @@ namespace App.Billing
                         Name = "ClaimOpen",
                         Caption = "Claim",
                         Image = global::LIS.Properties.Resources.AdditionalFee,
-                        ClickEvent = new ItemClickEventHandler(OnHelpClickAsync)
+                        ClickEvent = (sender, e) => AddAdditionalFee()
                     },
 
                     new LISBarItem{
                         Name = "BillingOpen",
                         Caption = "Billing",
                         Image = global::LIS.Properties.Resources.CalculatorBilling,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync01)
+                        ClickEvent = new ItemClickEventHandler(RecalculateInsuranceItemClick)
                     },
 
                     new LISBarItem{
@@ -129,14 +129,14 @@ namespace App.Billing
                                 Name = "TestOrderOpen",
                                 Caption = "Test Order",
                                 Image = global::LIS.Properties.Resources.Test_img16,
-                                ClickEvent = new ItemClickEventHandler(ItemClickAsync02)
+                                ClickEvent = new ItemClickEventHandler(EditOrderTestsItem_ItemClick)
                             },
 
                             new LISBarItem{
                                 Name = "ExtraChargeOpen",
                                 Caption = "Test Order Extra Charge",
                                 Image = global::LIS.Properties.Resources.AdditionalFee,
-                                ClickEvent = new ItemClickEventHandler(ItemClickAsync03)
+                                ClickEvent = new ItemClickEventHandler(OnAdditionalFeesItemClick)
                             },
 
                             new LISBarItem{
@@ -150,14 +150,14 @@ namespace App.Billing
                                 Name = "OrganismOpen",
                                 Caption = "Organisms",
                                 Image = global::LIS.Properties.Resources.ResultEntry_img128,
-                                ClickEvent = new ItemClickEventHandler(ItemClickAsync05)
+                                ClickEvent = new ItemClickEventHandler(OnOrganismItemClick)
                             },
 
                             new LISBarItem{
                                 Name = "AntimicrobialOpen",
                                 Caption = "Antimicrobial",
                                 Image = global::LIS.Properties.Resources.Antibiotic_img16,
-                                ClickEvent = new ItemClickEventHandler(ItemClickAsync06)
+                                ClickEvent = new ItemClickEventHandler(OnSensitivityItemClick)
                             }
                         }
                     },
@@ -167,7 +167,7 @@ namespace App.Billing
                         Name = "MarkNew",
                         Caption = "Mark As New",
                         Image = global::LIS.Properties.Resources.Update_billing_info_by_order_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync07)
+                        ClickEvent = new ItemClickEventHandler(ConfirmInvoiceUpdateItemClick)
                     },
 
                     new LISBarItem
@@ -175,7 +175,7 @@ namespace App.Billing
                         Name = "MarkPaper",
                         Caption = "Mark For Paper",
                         Image = global::LIS.Properties.Resources.Diagnosis_Codes_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync08)
+                        ClickEvent = (sender, e) => Menu_BindingDiagnosisByMRN()
                     },
 
                     new LISBarItem
@@ -183,7 +183,7 @@ namespace App.Billing
                         Name = "MarkElectronic",
                         Caption = "Mark For Electronic",
                         Image = global::LIS.Properties.Resources.Diagnosis_Codes_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync09)
+                        ClickEvent = (sender, e) => Menu_CopyDiagnosisToOrders()
                     },
 
                     new LISBarItem
@@ -191,7 +191,7 @@ namespace App.Billing
                         Name = "MarkTest",
                         Caption = "Mark As Test",
                         Image = global::LIS.Properties.Resources.Diagnosis_Codes_16,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync10)
+                        ClickEvent = (sender, e) => Menu_BindingDiagnosisByPatient()
                     },
 
                     new LISBarItem
@@ -259,7 +259,7 @@ namespace App.Billing
                 Name = "Remove Line",
                 Caption = "Remove",
                 Image = global::LIS.Properties.Resources.Minus,
-                ClickEvent = new ItemClickEventHandler(ItemClickAsync15)
+                ClickEvent = new ItemClickEventHandler(RemoveChargesItem_ItemClick)
             });
             // The Name "EditPrice" and the Caption "Edit Charge" differ. Anything that looks the
             // item up by name must use "EditPrice".
@@ -268,7 +268,7 @@ namespace App.Billing
                 Name = "EditPrice",
                 Caption = "Edit Charge",
                 Image = global::LIS.Properties.Resources.edit_oclimg16,
-                ClickEvent = new ItemClickEventHandler(ItemClickAsync16)
+                ClickEvent = new ItemClickEventHandler(EditChargeItem_ItemClick)
             });
             // SetRowStyle is chained directly onto this AddBarItem result, so the cell style is
             // attached to the view returned here.

@@ -167,7 +167,7 @@ namespace App.Billing
                 // Blocks until all rows for this invoice id are read; an id with no rows gives an
                 // empty list.
                 var invoices = Task.Run(() => invoiceInsService.RetriveAll(x => x.InvoiceId == invoiceId).ToList()).Result;
-                invoiceInsurances.RemoveRow(invoices);
+                invoiceInsurances.BindRows(invoices);
                 invoiceGrid.UnSelectAllRow();
                 // formStatus is readonly, so it can be set only here in a constructor; the other
                 // constructors leave it at its default value.
@@ -225,7 +225,7 @@ namespace App.Billing
                 // and the rows are added, so the grid is filled only after that update has run.
                 Task.Run(() => UpdateRequisitionModifiersAccountNumber(orderIds)).Wait();
                 SplashHelper.CloseSplash(true);
-                invoiceInsurances.RemoveRow(invoices);
+                invoiceInsurances.BindRows(invoices);
                 // Charge loading is queued only after the invoice rows are in the grid, so a
                 // queued load sees them.
                 QueueChargeLoad();

@@ -41,7 +41,7 @@ namespace App.Billing
             var poster = new InsurancePaymentForm();
             await Task.Run(() =>
             {
-                poster.ApplyResponsibilityUpdate(id, transactionType, isActive);
+                new ResponsibilityUpdateContext { Poster = poster, OrderId = id, BillingType = transactionType, ApplyDefaults = isActive }.ApplyResponsibilityUpdate();
             });
 
             return poster;
@@ -70,7 +70,7 @@ namespace App.Billing
                         if (!existingIdentifiers.Contains(payment.PaymentIdentifier))
                             newPayments.Add(payment);
                     }
-                    invoiceTransactions.RemoveRow(newPayments);
+                    invoiceTransactions.AddRange(newPayments);
                 }
                 invoiceTransactions.RefreshView();
                 expressGrid.EnableSelection(false);
@@ -101,7 +101,7 @@ namespace App.Billing
                     {
                         foreach (var targetPayment in duplicatedTransactionReport)
                             invoiceTransactions.FilterRows(x => x.PaymentIdentifier == targetPayment.PaymentIdentifier);
-                        invoiceTransactions.RemoveRow(duplicatedTransactionReport.ToList());
+                        invoiceTransactions.AddRange(duplicatedTransactionReport.ToList());
                     }
                     invoiceTransactions.RefreshView();
                     expressGrid.EnableSelection(false);

@@ -69,7 +69,7 @@ namespace App.Billing
                         // twice.
                         invoiceTransactions.FilterRows(next => next == dto);
                     }
-                    invoiceTransactions.RemoveRow(_invoices.ToList());
+                    invoiceTransactions.AddRange(_invoices.ToList());
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace App.Billing
                         {
                             invoiceTransactions.FilterRows(next => next == dto);
                         }
-                        invoiceTransactions.RemoveRow(_notValidReg.ToList());
+                        invoiceTransactions.AddRange(_notValidReg.ToList());
                     }
 
                     if (_invoiceIds.Any())
@@ -96,11 +96,11 @@ namespace App.Billing
                         {
                             invoiceTransactions.FilterRows(next => next == dto);
                         }
-                        invoiceTransactions.RemoveRow(_dataTransferObjectsCrossTable.ToList());
+                        invoiceTransactions.AddRange(_dataTransferObjectsCrossTable.ToList());
                     }
                 }
 
-                invoiceTransactions.PopulateFeedback();
+                invoiceTransactions.RefreshView();
                 expressGrid.RefreshGrid(false);
                 expressGrid.UnSelectAllRow();
             }

@@ -36,7 +36,7 @@ namespace App.Billing {
                     .Get<IProviderService>()
                     .Create<PaymentInsuranceService>();
 
-                paymentInsuranceService.UpdatePostPayments(testServiceDtos, paymentMethodInfo);
+                paymentInsuranceService.UpdatePostPayments(testServiceDtos, paymentMethodInfo, UserAuthenticator.CurrentUserId);
             });
 
             // Billing status is updated only after the posted payments have been saved, using the

@@ -21,7 +21,7 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-                using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(this.invoiceTransactions.GetRowIds().First()))
+                using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync(this.invoiceTransactions.GetRowIds().First()))
                 {
                     // The splash closes before the modal dialog opens so it doesn't cover the
                     // dialog.
@@ -62,7 +62,7 @@ namespace App.Billing
 
                 // Order ids come from the selected rows' column values, so one comment goes to
                 // every selected order.
-                workItem.CommentOrderIds = this.invoiceTransactions.GetSelectedValues<int>(ResourceStrings.GetString2(343386));
+                workItem.CommentOrderIds = this.invoiceTransactions.GetColumnValues<int>(ResourceStrings.GetString2(343386));
 
                 int? employeeId = UserAuthenticator.CurrentUserId;
 

@@ -39,7 +39,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(342687),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = AllocatePaymentsAsync
+                        ClickEvent = (sender, e) => OpenInvoice()
                     })
                 .AddBarItem(
                     new LISBarItem
@@ -65,21 +65,21 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(210307),
                                 Caption = ResourceStrings.GetString2(15981),
                                 Image = Resources.Cases,
-                                ClickEvent = ProcessSelectedAsync
+                                ClickEvent = (sender, e) => LinkTransactionCases()
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(210336),
                                 Caption = ResourceStrings.GetString2(16329),
                                 Image = Resources.Attachment,
-                                ClickEvent = SaveChangesAsync
+                                ClickEvent = (sender, e) => SelectTransactionDocuments()
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(342591),
                                 Caption = ResourceStrings.GetString2(17804),
                                 Image = Resources.Comments_img16,
-                                ClickEvent = OpenPaymentDetailAsync
+                                ClickEvent = (sender, e) => AddComment()
                             },
                             new LISBarItem
                             {

@@ -173,7 +173,7 @@ namespace App.Billing
             this.applyPaymentButton.Size = new System.Drawing.Size(134, 23);
             this.applyPaymentButton.TabIndex = 5;
             this.applyPaymentButton.Text = ResourceStrings.GetString2(56488);
-            this.applyPaymentButton.Click += new System.EventHandler(this.ApplyBalanceToPaymentsAsync);
+            this.applyPaymentButton.Click += new System.EventHandler(this.ApplyBalanceToPayments);
             // 
             // adjustButton
             // 

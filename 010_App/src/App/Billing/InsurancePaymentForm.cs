@@ -124,7 +124,7 @@ namespace App.Billing
 			using (MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService>())
 			{
 				System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO> payments = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(service.GetEditableTransactionsByInvoice(invoiceIds));
-				invoiceTransactions.RemoveRow((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)payments);
+				invoiceTransactions.BindRows((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)payments);
 				// Zero is passed as the selected invoice id.
 				ConfigureButtons(0, true);
 			}
@@ -166,7 +166,7 @@ namespace App.Billing
 		{
 			paymentMethod.LoadEditInfo(editable.PaymentInfo);
 			System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO> invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(editable.Invoices);
-			invoiceTransactions.RemoveRow((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)invoices);
+			invoiceTransactions.BindRows((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)invoices);
 			invoiceTransactions.ResetLayout();
 		}
 

@@ -226,7 +226,7 @@ namespace App.Billing
             gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[EXPRESS_INTERNAL_COMMENT_COLUMN_NAME], comment);
             gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[ResourceStrings.GetString2(168681)], DateTime.Now);
             gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[ResourceStrings.GetString2(385113)], UserAuthenticator.CurrentUserId);
-            gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[nameof(InternalCommentGridDTO.UserName)], UserAuthenticator.Instance.CurrentUser.Name);
+            gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[nameof(InternalCommentGridDTO.EmployeeName)], UserAuthenticator.Instance.CurrentUser.DisplayName);
             gridInformationInward.SetRowCellValue(GridControl.NewItemRowHandle, gridInformationInward.Columns[nameof(InternalCommentGridDTO.Id)], _lineIdCounter);
         }
 
@@ -439,7 +439,7 @@ namespace App.Billing
             // 
             // colUserName
             // 
-            colUserName.FieldName = nameof(InternalCommentGridDTO.UserName);
+            colUserName.FieldName = nameof(InternalCommentGridDTO.EmployeeName);
             colUserName.Name = ResourceStrings.GetString2(385483);
             // 
             // colId

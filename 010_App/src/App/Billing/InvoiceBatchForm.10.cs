@@ -17,7 +17,7 @@ namespace App.Billing
             InvoiceBatchForm.IdInvoiceLoader context;
             context = new InvoiceBatchForm.IdInvoiceLoader();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            context.Ids = invoiceList.GetInvoiceIds();
+            context.Ids = invoiceList.GetRowIds();
             // Snapshot of the current invoices taken before the load, so loaded charges are copied
             // onto these same objects rather than replacing them.
             IEnumerable<InvoiceClientPatientDTO> invoiceClients = invoiceList.GetVisibleRows();
@@ -74,7 +74,7 @@ namespace App.Billing
             using (loader.ResponsibilityService)
             {
                 List<InvoiceClientPatientDTO> invoices = await Task.Run<List<InvoiceClientPatientDTO>>(new Func<List<InvoiceClientPatientDTO>>(loader.LoadInvoicesById));
-                this.invoiceList.RemoveRow(invoices);
+                this.invoiceList.AddRange(invoices);
                 // Charges are recalculated before checksums, since the checksums are computed over
                 // these newly added invoices.
                 this.RecalculateCharges(invoices);
@@ -105,7 +105,7 @@ namespace App.Billing
                 using (loader.ResponsibilityService)
                 {
                     List<InvoiceClientPatientDTO> invoices = await Task.Run<List<InvoiceClientPatientDTO>>(new Func<List<InvoiceClientPatientDTO>>(loader.LoadInvoicesForOrders));
-                    this.invoiceList.RemoveRow(invoices);
+                    this.invoiceList.AddRange(invoices);
                     this.RecalculateCharges(invoices);
                     this.RecalculateInvoiceChecksums(invoices);
                     // The filter is reapplied after the new invoices are added so they follow the

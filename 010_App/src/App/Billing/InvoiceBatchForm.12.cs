@@ -35,7 +35,7 @@ namespace App.Billing
             }
 
             var selectedIds = invoiceList.GetRowIds().ToArray();
-            var selectedInvoices = invoiceList.GetInvoice().ToArray();
+            var selectedInvoices = invoiceList.GetRows().ToArray();
 
             if (includeHidden)
             {
@@ -70,7 +70,7 @@ namespace App.Billing
 
             // int.Parse throws on a JobStatus that is not numeric. Rows with status 3 are left out
             // of the update.
-            UpdateSelectedInvoices(invoiceList.GetInvoice().Where(x => int.Parse(x.JobStatus) != 3).ToList());
+            UpdateSelectedInvoices(invoiceList.GetRows().Where(x => int.Parse(x.JobStatus) != 3).ToList());
             // The selection is restored from selectedIds as they were captured. When includeHidden
             // is set, this is every loaded invoice.
             InvokeOnUiThread3(() => ResetSelection(selectedIds));

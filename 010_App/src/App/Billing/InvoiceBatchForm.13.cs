@@ -32,9 +32,9 @@ namespace App.Billing {
                 }
                 // The grid is updated locally so that it matches the status written by the service
                 // before ProcessInvoicesAsync runs.
-                invoiceList.SetSelectedValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Yes);
+                invoiceList.SetFieldValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Yes);
                 var orderIds = invoices.Select(GetLisIdEleventh).ToList();
-                invoiceList.SetValueForIds(orderIds, ResourceStrings.GetString2(409556), OrderRequisitionStatus.None);
+                invoiceList.SetFieldValues(orderIds, ResourceStrings.GetString2(409556), OrderRequisitionStatus.None);
                 // The tracked selection is cleared before saving, so the save and reload start
                 // from an empty selection.
                 selectedIds = new List<int>();

@@ -149,7 +149,7 @@ namespace App.Billing
                         using (query.PatientResponsabilityService)
                         {
                             var req = await Task.Run(query.LoadInvoices);
-                            invoiceList.RemoveRow(req);
+                            invoiceList.AddRange(req);
 
                             ApplyInvoiceFilter();
                             // Cancelled invoices are added to the list but left out of the

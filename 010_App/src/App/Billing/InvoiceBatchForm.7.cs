@@ -77,7 +77,7 @@ namespace App.Billing
 
                 // The rows are removed from the list before charges and checksums are recalculated
                 // for the same invoices.
-                owner.invoiceList.RemoveRow((IList<InvoiceClientPatientDTO>)this.Invoices);
+                owner.invoiceList.AddRange((IList<InvoiceClientPatientDTO>)this.Invoices);
 
                 owner.RecalculateCharges(this.Invoices);
 
@@ -95,7 +95,7 @@ namespace App.Billing
             {
                 // The ids are copied to an array before the concurrence check. The ids it returns
                 // are the ones the caller should go on with.
-                return this.Owner.billingSession.HandleBatchConcurrence<Order>(this.OrderIds.ToArray(), ConcurrenceArea.Order);
+                return this.Owner.billingSession.AcquireLocks<Order>(this.OrderIds.ToArray(), ConcurrenceArea.Order);
             }
         }
 
@@ -108,7 +108,7 @@ namespace App.Billing
             internal Dictionary<int, string> LoadOrderNames()
             {
                 // This refreshes the lock timestamp for the orders and returns a name for each id.
-                return this.Owner.billingSession.UpdateGlobalLockTimestamp<Order>(this.OrderIds, ConcurrenceArea.Order);
+                return this.Owner.billingSession.GetLockOwners<Order>(this.OrderIds, ConcurrenceArea.Order);
             }
         }
 
@@ -120,7 +120,7 @@ namespace App.Billing
 
             internal void ReleaseOrders()
             {
-                this.Owner.billingSession.Unlock<Order>(this.OrderIds, ConcurrenceArea.Order);
+                this.Owner.billingSession.ReleaseLocks<Order>(this.OrderIds, ConcurrenceArea.Order);
             }
         }
 

@@ -240,7 +240,7 @@ namespace App.Billing
             {
                 // Rows are added back before the selection is cleared, so the reloaded rows also
                 // end up unselected.
-                Loader.Context.View.invoiceList.RemoveRow(Invoices);
+                Loader.Context.View.invoiceList.AddRange(Invoices);
                 Loader.Context.View.invoiceGrid.UnSelectAllRow();
             }
         }

@@ -188,24 +188,24 @@ namespace App.Billing
 
         private void InitializeInvoiceGrid()
         {
-            this.invoiceList = invoiceGrid.CreateEntityGridEdit<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
+            this.invoiceList = invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
             IList<EnumItem> missingsCheckTypes = EnumItem.GetEnumItems<MissingTypes>();
             // The filter combo boxes start at the first enum item, index 0.
-            invoiceGrid.RepositoryItemComboBoxFormat(missingsCheckTypes, 0);
+            invoiceGrid.SetFilterItems(missingsCheckTypes, 0);
             invoiceGrid.RowSelected += OnGridRowSelected;
             invoiceGrid.ValueChanged += OnMissingTypeChanged;
-            invoiceGrid.ResetGridControl += OnRefreshRequested;
+            invoiceGrid.Reload += OnRefreshRequested;
         }
 
         private void InitializeChargeGrid()
         {
-            this.chargeList = chargeGrid.CreateEntityGridEdit<ChargeClientPatientDTO>(ConfigureChargeGrid);
+            this.chargeList = chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(ConfigureChargeGrid);
 
             IEnumerable<ChargesFilters> chargesFiltersType = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>();
             // Each charge filter option is shown using the enum member's name as its text.
-            List<EnumItem> missingsCheckTypesBilling = chargesFiltersType.Select(t => new EnumItem() { Id = t, Description = t.ToString() }).ToList();
+            List<EnumItem> missingsCheckTypesBilling = chargesFiltersType.Select(t => new EnumItem(t.ToString(), t)).ToList();
 
-            chargeGrid.RepositoryItemComboBoxFormat(missingsCheckTypesBilling, 0);
+            chargeGrid.SetFilterItems(missingsCheckTypesBilling, 0);
             chargeGrid.RowSelected += OnRowSelected;
             chargeGrid.ValueChanged += OnChargesFilterChanged;
             chargeGrid.Reload += OnRefreshRequestedAsync;

@@ -260,7 +260,7 @@ namespace App.Billing
 
 				grid.FilterRows(predicate);
 
-				Loader.Filter.Owner.fieldAccess.RemoveRow(Invoices);
+				Loader.Filter.Owner.fieldAccess.AddRange(Invoices);
 				Loader.Filter.Owner.invoiceGrid.UnSelectAllRow();
 				Loader.Filter.Owner.chargeGrid.Clear();
 			}

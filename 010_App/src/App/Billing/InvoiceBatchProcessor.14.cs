@@ -57,12 +57,12 @@ if (System.Linq.Enumerable.Any(refreshContext.invoices, invoiceIsClosed))
 {
 await System.Threading.Tasks.Task.Run(new System.Action(refreshContext.ApplyFilter));
 }
-System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>> chargesSelector = DelegateCache.InvoiceChargesSelector ?? (DelegateCache.InvoiceChargesSelector = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>>(DelegateCache.Instance.GetInvoiceCharges));
+System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>> chargesSelector = DelegateCache.InvoiceChargesSelector ?? (DelegateCache.InvoiceChargesSelector = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>>(DelegateCache.Instance.GetCharges));
 System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO> charges = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(System.Linq.Enumerable.SelectMany<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(refreshContext.invoices, chargesSelector));
 // The data source and filters must be set before the reorder and refresh, which work on the bound
 // charge list.
 this.chargeBinding.BindRows(charges);
-this.chargeBinding.SetFilters(new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>[] { this.chargeFilter });
+this.chargeBinding.AddFilters(new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>[] { this.chargeFilter });
 if (shouldReload)
 {
 this.ReorderInvoiceCharges();
@@ -73,7 +73,7 @@ string statusField = ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransfe
 // The column filter is built from the Status property path plus the upper-cased name of charge
 // status 1, so renaming that property or enum member changes the filter text.
 string statusFilter = string.Concat(new string[] { ResourceStrings.GetString2(263271), statusField, ResourceStrings.GetString2(338740), ((MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus)1).ToString().ToUpper(), ResourceStrings.GetString2(329880) });
-this.chargeBinding.SetColumnFilter(statusField, statusFilter);
+this.chargeBinding.GetGridView().Columns[statusField].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(statusFilter);
 // All rows are cleared after the reload, so any selection from before the refresh is not carried
 // over.
 this.chargeGrid.UnSelectAllRow();

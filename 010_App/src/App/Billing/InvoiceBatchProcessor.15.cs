@@ -26,20 +26,20 @@ namespace App.Billing
                 // Reloading replaces the grid rows, so the filter below re-reads the rows and
                 // keeps only those whose id was selected before the reload.
                 await LoadChargesByIdsAsync(ids);
-                invoices = fieldAccess.GetRows().Where(item => ids.Contains(GetInvoiceId2(item))).ToList();
+                invoices = fieldAccess.GetRows().Where(item => ids.Contains(DelegateCache.Instance.GetInvoiceId(item))).ToList();
             }
             else
             {
                 // With nothing selected, every loaded invoice is refreshed; if the grid is empty,
                 // an empty id set is passed on.
-                int[] allIds = fieldAccess.GetRows().Select(GetInvoiceId2).ToArray();
+                int[] allIds = fieldAccess.GetRows().Select(DelegateCache.Instance.GetInvoiceId).ToArray();
                 await LoadChargesByIdsAsync(allIds);
                 invoices = fieldAccess.GetRows().ToList();
             }
 
             ApplyInvoiceFilter();
             // Only invoices that are not completed get their charges selected.
-            ApplyChargeSelection(invoices.Where(IsNotCompleted).ToList());
+            ApplyChargeSelection(invoices.Where(DelegateCache.Instance.IsJobPending).ToList());
             SplashHelper.CloseSplash(true);
         }
 
@@ -51,8 +51,9 @@ namespace App.Billing
         {
             using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
-                var invoices = await Task.Run(() => LoadInvoicesByOrders(invoiceService, ids));
-                InvokeOnUiThread3(() => ResetGrid(invoices));
+                var loader = new InvoiceLoader { InvoiceService = invoiceService, Filter = new PatientIdSourceContext { OrderIds = ids, Owner = this } };
+                var invoices = await Task.Run(loader.LoadInvoicesByOrders);
+                InvokeOnUiThread3(new InvoiceGridResetter { Invoices = invoices, Loader = loader }.ResetGrid);
             }
         }
 
@@ -60,8 +61,8 @@ namespace App.Billing
         {
             // Patient ids are taken from the selected rows, and every invoice row for those
             // patients is reloaded, not just the selected rows.
-            var patientIds = new HashSet<int>(fieldAccess.GetRows().Select(GetPatientId));
-            var ids = fieldAccess.GetRows().Where(item => patientIds.Contains(GetPatientId(item))).Select(GetInvoiceKey).ToList();
+            var patientIds = new HashSet<int>(fieldAccess.GetRows().Select(DelegateCache.Instance.GetInvoicePatientId));
+            var ids = fieldAccess.GetRows().Where(item => patientIds.Contains(DelegateCache.Instance.GetInvoicePatientId(item))).Select(DelegateCache.Instance.SelectInvoiceIdKey).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
             OrderSelectionHelper.EditPatientSelection(this, patientIds);

@@ -52,7 +52,7 @@ namespace App.Billing
                     // removed.
                     var orderIds = fieldAccess.GetVisibleRows()
                         .Where(AllChargesCancelled)
-                        .Select(SelectInvoiceIdOnly)
+                        .Select(DelegateCache.Instance.SelectInvoiceId)
                         .ToList();
 
                     // With no fully cancelled invoices, the grids and selection stay as they are
@@ -63,7 +63,7 @@ namespace App.Billing
 
                         // The rows are removed only after the status update completes. If that
                         // call throws, the rows stay and the splash is not closed.
-                        fieldAccess.FilterRows(item => orderIds.Contains(SelectInvoiceIdOnly(item)));
+                        fieldAccess.FilterRows(item => orderIds.Contains(DelegateCache.Instance.SelectInvoiceId(item)));
                         invoiceGrid.UnSelectAllRow();
                         chargeGrid.Clear();
                         ScheduleRefresh();
@@ -129,7 +129,7 @@ namespace App.Billing
                 using (var service = GlobalConfiguration.Current.Services
                            .Get<IProviderService>().Create<DiagnosisService>())
                 {
-                    await Task.Run(() => service.UpdatePatientDiagnosis(chargesIds, diagnosisIds));
+                    await Task.Run(() => service.AddDiagnosisToOrder(chargesIds, diagnosisIds));
 
                     // The charges are reloaded by the same ids after the update, so the grid shows
                     // the assigned diagnoses.

@@ -223,17 +223,17 @@ namespace App.Billing
         private void OnChargesFilterChanged(object arg1, SelectedValueEventArgs arg2)
         {
             var value = (ChargesFilters)arg2.SelectedValue;
-            if (value == ChargesFilters.OnlyMissing)
+            if (value == ChargesFilters.WithoutPrice)
             {
-                chargeFilter = FilterchargeMissing;
+                chargeFilter = DelegateCache.Instance.IsAuthorizedChargeWithoutPrice;
             }
-            else if (value == ChargesFilters.ExceptMissing)
+            else if (value == ChargesFilters.WithPrice)
             {
-                chargeFilter = FilterChargeWithoutMissing;
+                chargeFilter = DelegateCache.Instance.IsAuthorizedChargeWithPrice;
             }
             else
             {
-                chargeFilter = FilterChargeWithAll;
+                chargeFilter = DelegateCache.Instance.AcceptCharge;
             }
             ApplyChargeFilter();
 
@@ -257,7 +257,7 @@ namespace App.Billing
                     invoiceFilter = w => w.CurrentBalance > 0 && w.SubTotal > 0;
                     break;
                 case MissingTypes.Unfixable:
-                    invoiceFilter = FilterCanNotBillable;
+                    invoiceFilter = DelegateCache.Instance.IsIncompleteInvoice;
                     break;
                 case MissingTypes.Untreated:
                     invoiceFilter = FilterUntretedBilled;

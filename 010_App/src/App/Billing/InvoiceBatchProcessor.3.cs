@@ -26,7 +26,7 @@ namespace App.Billing
             // Sorting on the upper-case New status keeps new charges grouped together.
             var sortExpression = string.Concat("", statusField, "", BillingChargeStatus.New.ToString().ToUpper(), "");
             chargeBinding.SortBy(statusField, sortExpression);
-            chargeGrid.SetGridEditability(bEnabled: false);
+            chargeBinding.SetReadOnly(true);
             chargeGrid.UnSelectAllRow();
         }
         #endregion

@@ -143,7 +143,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(339035), false, true, ParentFormState.Unlocked);
             OrderSelectionHelper.EditBillingCharge(this, chargeClientPatientDTO.ChargeType, chargeClientPatientDTO.ChargeId, BillingType.DetailRecord);
             // The refresh is not awaited, so the grid may reload after this handler returns.
-            RefreshAsync();
+            RefreshCharges();
         }
 
         private void EditSelectedCharge(object sender, ItemClickEventArgs e)

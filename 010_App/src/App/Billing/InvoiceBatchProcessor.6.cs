@@ -72,7 +72,7 @@ namespace App.Billing
             this.actionButton.Size = new System.Drawing.Size(134, 23);
             this.actionButton.TabIndex = 4;
             this.actionButton.Text = ResourceStrings.GetString2(69289);
-            this.actionButton.Click += new System.EventHandler(this.OnFormLoadAsync);
+            this.actionButton.Click += new System.EventHandler(this.LoadInvoicePatients);
             this.chargeGrid.CurrentReportType = default(MIVITIX.Core.Shared.Enums.ReportTypeEnum);
             this.chargeGrid.DataSource = null;
             this.chargeGrid.Dock = DockStyle.Fill;

@@ -97,7 +97,7 @@ namespace App.Billing
 
             // Rows are loaded here before anything else, because every later step reads them back
             // through GetVisibleRows rather than from orderItems.
-            this.fieldAccess.RemoveRow(orderItems);
+            this.fieldAccess.BindRows(orderItems);
 
             // Only unbilled invoices are marked; when none qualify, the constructor takes the
             // checksum branch instead.
@@ -154,11 +154,11 @@ namespace App.Billing
         {
             // The presenter returned here is what the constructor and the animation tick use to
             // read and focus invoice rows.
-            this.fieldAccess = this.invoiceGrid.BindProperty<InvoiceClientPatientDTO>(BuildInvoiceGrid);
+            this.fieldAccess = this.invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(BuildInvoiceGrid);
 
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
             // Index 0 makes the first MissingTypes item the initial choice in the grid's filter.
-            this.invoiceGrid.SetEntityDataSource(missingTypes, 0);
+            this.invoiceGrid.SetFilterItems(missingTypes, 0);
 
             this.invoiceGrid.RowSelected += this.OnRowSelected2;
             this.invoiceGrid.ValueChanged += this.OnMissingTypeChanged;
@@ -171,14 +171,14 @@ namespace App.Billing
             // BuildChargeGrid.
             this.modifiers = GetActiveModifiers().ToList();
 
-            this.chargeBinding = chargeGrid.BindProperty<ChargeClientPatientDTO>(BuildChargeGrid);
+            this.chargeBinding = chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(BuildChargeGrid);
 
             // Every ChargesFilters value becomes a filter option, in declaration order; index 0 is
             // the default.
             IEnumerable<ChargesFilters> status = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>();
             List<EnumItem> chargeFilterItems = status.Select(DelegateCache.Instance.ToChargeFilterOption).ToList();
 
-            this.chargeGrid.SetEntityDataSource(chargeFilterItems, 0);
+            this.chargeGrid.SetFilterItems(chargeFilterItems, 0);
 
             this.chargeGrid.RowSelected += this.OnRowSelected;
             this.chargeGrid.ValueChanged += this.OnChargesFilterChanged;
@@ -264,7 +264,7 @@ namespace App.Billing
             // these rows are in progress.
             this.processedIds.AddRange(billableCharges.Select(DelegateCache.Instance.GetInvoiceRequisitionId).ToArray());
 
-            Task.Run(() => this.RefreshInvoices(billableCharges)).ContinueWith(this.OnReorderCompleted);
+            Task.Run(new BillingMarkState { Owner = this, InvoiceList = billableCharges }.RefreshInvoices).ContinueWith(this.OnReorderCompleted);
         }
         #endregion
     }

@@ -329,7 +329,7 @@ namespace App.Billing
                 // refreshed and the selection cleared. With no invoice selected, the charge grid
                 // is emptied so it no longer shows charges from a removed row.
                 Owner.invoices.FilterRows(IsInRemovalIds);
-                Owner.invoices.RemoveRow(Invoices);
+                Owner.invoices.AddRange(Invoices);
                 Owner.RefreshInvoiceView();
                 Owner.invoiceGrid.UnSelectAllRow();
                 Owner.chargeGrid.Clear();

@@ -29,7 +29,7 @@ namespace App.Billing
                 invoice.LoadCharges = true;
                 // Every invoice gets the same joined list of all case identifiers returned, not
                 // only those belonging to that invoice.
-                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.Case.ClientCaseIdentifier).ToArray());
+                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.CaseCode).ToArray());
                 var chargesForInvoice = chargesByPreBillCase.Where(x => x.Parent.InvoiceId == invoice.InvoiceId).ToList();
                 // Re-points each charge's Parent at this invoice instance so both sides refer to
                 // the same object.
@@ -59,7 +59,7 @@ namespace App.Billing
             foreach (var invoice in invoices)
             {
                 invoice.LoadCharges = true;
-                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.Case.ClientCaseIdentifier).ToArray());
+                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.CaseCode).ToArray());
             }
 
             if (isBulkCharge)
@@ -79,7 +79,7 @@ namespace App.Billing
             foreach (var invoice in invoices)
             {
                 invoice.LoadCharges = true;
-                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.Case.ClientCaseIdentifier).ToArray());
+                invoice.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select(_ => _.CaseCode).ToArray());
             }
 
             return invoices;

@@ -30,7 +30,7 @@ namespace App.Billing
                         // The service call runs on a worker thread so the UI stays responsive; the
                         // await resumes on the UI thread, so the grid calls after it touch
                         // controls safely.
-                        await Task.Run(() => { diagnosisService.AssignDiagnoses(invoiceIds, diagnosisIds); });
+                        await Task.Run(() => { diagnosisService.AddDiagnosisToOrder(invoiceIds, diagnosisIds); });
 
                         // Saving comes after assignment and before the selection is cleared,
                         // because it needs the captured ids.
@@ -62,7 +62,7 @@ namespace App.Billing
 
                     using (var diagnosisService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
                     {
-                        await Task.Run(() => { diagnosisService.AddDiagnoses(invoiceIds, diagnosisIds); });
+                        await Task.Run(() => { diagnosisService.AddDiagnosisToPatient(invoiceIds, diagnosisIds); });
                     }
                     invoiceGrid.UnSelectAllRow();
                     // Every row is reprocessed, not only the selected ones, using the ClientId of

@@ -278,7 +278,7 @@ namespace App.Billing
             var ids = this.invoices.GetRowIds().ToList();
             // Child rows whose ParentId matches a current row id are marked Deleted before the
             // reload.
-            this.invoices.GetSelectedRows3().Where(invoice => ids.Contains(invoice.ParentId)).ForEach(invoice => invoice.State = ExpressEditableBaseState.Deleted.ToByte());
+            this.invoices.GetSelectedRows3().Where(invoice => ids.Contains(invoice.ParentId)).ToList().ForEach(invoice => invoice.State = ExpressEditableBaseState.Deleted.ToByte());
             // The layout is saved before ReloadData so the grid keeps its columns and sorting
             // after the reload.
             this.invoices.SaveLayout();

@@ -29,7 +29,7 @@ namespace App.Billing
         private async void LoadInvoices(bool forceRefresh = false)
         {
             var invoiceClientPatientIds = invoices.GetRowIds()
-                                                  .ToImmutableList();
+                                                  .ToList();
             pendingCount = 0;
 
             await ProcessIdsAsync(invoiceClientPatientIds, forceRefresh);

@@ -79,7 +79,7 @@ namespace App.Billing
                                              Name = "CaptureNoCharge",
                                              Caption = ResourceStrings.GetString2(327474) + " ...",
                                              Image = Resources.no_charge,
-                                             ClickEvent = HandleItemClickAsync5
+                                             ClickEvent = (sender, e) => WaiveSelectedOrders()
                                          },
                                          new LISBarItem()
                                          {
@@ -93,7 +93,7 @@ namespace App.Billing
                                              Name = "btnCalculateBilling",
                                              Caption = ResourceStrings.GetString2(121997),
                                              Image = Resources.CalculatorBilling,
-                                             ClickEvent = HandleItemClickAsync6
+                                             ClickEvent = (sender, e) => ApplyCharges()
                                          },
                                          new LISBarItem()
                                          {
@@ -101,7 +101,7 @@ namespace App.Billing
                                              Caption = ResourceStrings.GetString2(340022),
                                              Children = new List<LISBarItem>()
                                              {
-                                                 new LISBarItem() { Name = "tsmiProfiles", Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = HandleItemClickAsync7},
+                                                 new LISBarItem() { Name = "tsmiProfiles", Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = (sender, e) => EditOrderTests()},
                                                  new LISBarItem()
                                                  {
                                                      Name = "btnCalculateBilling",
@@ -109,7 +109,7 @@ namespace App.Billing
                                                      Image = Resources.AdditionalFee,
                                                      ClickEvent = BtnAdditionalFees_ItemClick
                                                  },
-                                                 new LISBarItem() { Name = "tsmiProcedures", Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = HandleItemClickAsync9},
+                                                 new LISBarItem() { Name = "tsmiProcedures", Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = (sender, e) => EditProcedures()},
                                                  new LISBarItem()
                                                  {
                                                      Name = "tsmiOpenResultEntry",
@@ -138,7 +138,7 @@ namespace App.Billing
                                              Name = "ResultCaptureDiagnosisCode",
                                              Caption = ResourceStrings.GetString2(340047) + "..",
                                              Image = Resources.Diagnosis_Codes_16,
-                                             ClickEvent = HandleItemClickAsync12
+                                             ClickEvent = OnAssignDiagnosesItemClick
                                          },
                                          new LISBarItem()
                                          {

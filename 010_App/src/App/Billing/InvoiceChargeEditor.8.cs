@@ -16,7 +16,7 @@ namespace App.Billing
         {
             charges.AddFilters(new[] { chargeFilter });
 
-            chargeGrid.Load(false);
+            charges.IsEditing = false;
             ToggleChargeSelection();
         }
 
@@ -27,7 +27,7 @@ namespace App.Billing
         {
             invoices.AddFilters(new[] { invoiceFilter });
 
-            invoiceGrid.Load(false);
+            invoices.IsEditing = false;
             ToggleInvoiceSelection();
             // The charge grid is emptied after the invoice grid reloads, and its selection is
             // toggled again so it matches the empty grid.
@@ -77,7 +77,7 @@ namespace App.Billing
         {
             // Hides the status label and the progress bar together.
             statusLabel.Visible = progressBar.Visible = false;
-            invoiceGrid.Load(false);
+            invoices.IsEditing = false;
             UpdateChargeChecksums(null);
             UpdateInvoiceChecksums(null);
             invoiceGrid.EnableSelectAll(true);

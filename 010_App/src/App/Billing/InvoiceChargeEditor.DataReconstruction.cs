@@ -133,15 +133,15 @@ namespace App.Billing
             Func<ChargeClientPatientDTO, bool> filterClause;
             switch ((ChargesFilters)e.SelectedValue)
             {
-                case ChargesFilters.WITH_PRICE:
+                case ChargesFilters.WithPrice:
                     filterClause = DelegateCache.Instance.IsPricedActiveCharge;
                     break;
 
-                case ChargesFilters.ALL:
+                case ChargesFilters.All:
                     filterClause = DelegateCache.Instance.AcceptAnyCharge;
                     break;
 
-                // Any value other than WITH_PRICE or ALL falls through to the zero-priced filter.
+                // Any value other than WithPrice or All falls through to the zero-priced filter.
                 default:
                     filterClause = DelegateCache.Instance.IsZeroPricedActiveCharge;
                     break;

@@ -116,7 +116,7 @@ namespace App.Billing
 
             // Select-all is turned off on the order grid, so orders are picked one row at a time.
             invoiceGrid.EnableSelectAll(enable: false);
-            invoices.RemoveRow(orders);
+            invoices.AddRange(orders);
 
             // Only orders that carry a priority requisition source, requisition or log are moved
             // to Hold. If none are flagged, no service call is made.
@@ -171,16 +171,16 @@ namespace App.Billing
 
         void InitializeInvoiceGrid()
         {
-            invoices = invoiceGrid.GetEditForm<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
+            invoices = invoiceGrid.CreateGridBuilder<InvoiceClientPatientDTO>(ConfigureInvoiceGrid);
 
             IList<EnumItem> missintTypesEnumList = EnumItem.GetEnumItems<MissingTypes>();
             // Lookup index 0 receives the MissingTypes values that drive ApplyMissingTypeFilter.
             // The charge grid fills its own index 0 with ChargesFilters.
-            invoiceGrid.LoadLookupFromEnumNames(missintTypesEnumList, 0);
+            invoiceGrid.SetFilterItems(missintTypesEnumList, 0);
 
             invoiceGrid.RowSelected += OnRowSelectionChanged;
-            invoiceGrid.FilterChanged += ApplyMissingTypeFilter;
-            invoiceGrid.DataRefreshed += OnInvoiceGridReload;
+            invoiceGrid.ValueChanged += ApplyMissingTypeFilter;
+            invoiceGrid.Reload += OnInvoiceGridReload;
         }
 
         void InitializeChargeGrid()
@@ -188,12 +188,12 @@ namespace App.Billing
             // The modifier list is read before the charge grid is configured, so
             // ConfigureChargeGrid can use it.
             modifiers = GetActiveModifiers().ToList<ModifierDTO>();
-            charges = chargeGrid.GetEditForm<ChargeClientPatientDTO>(ConfigureChargeGrid);
-            var filterList = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(c => c.ToEnumItem()).ToList();
-            chargeGrid.LoadLookupFromEnumNames(filterList, 0);
+            charges = chargeGrid.CreateGridBuilder<ChargeClientPatientDTO>(ConfigureChargeGrid);
+            var filterList = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>().Select(c => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(c, false), c)).ToList();
+            chargeGrid.SetFilterItems(filterList, 0);
 
             chargeGrid.RowSelected += HandleRowSelected;
-            chargeGrid.FilterChanged += ApplyChargeFilter;
+            chargeGrid.ValueChanged += ApplyChargeFilter;
 
             chargeGrid.ValidationCells += ValidateZeroAmount;
             chargeGrid.Reload += OnChargeGridReload;
@@ -226,7 +226,7 @@ namespace App.Billing
             if (!e.Info.IsRowIndicator || e.RowHandle < 0) return;
             (sender as GridView).EnsureRowLoaded(e.RowHandle, row =>
             {
-                var order = invoices.GetEntityByGridColumnIndex(e.RowHandle);
+                var order = invoices.GetGridView().GetRow(e.RowHandle) as InvoiceClientPatientDTO;
             });
         }
 

@@ -134,7 +134,7 @@ namespace App.Billing
 
         private IEnumerable<int> GetOrdersByIds(IEnumerable<int> orderIds)
         {
-            return changeTracker.GetConflictingIds<Order>(orderIds.ToArray(), ConcurrenceArea.Billing);
+            return changeTracker.AcquireLocks<Order>(orderIds.ToArray(), ConcurrenceArea.Billing);
         }
     }
 }

@@ -124,7 +124,7 @@ namespace App.Billing
             // Every row's billing system status is reset to None, not only the submitted ones;
             // only the submitted ids are then marked Invoiced.
             invoiceClientPatients.SetFieldValue(ResourceStrings.GetString2(409533), BillingSystemStatus.None);
-            invoiceClientPatients.SetFieldValueForIds(clientPatientSelection.Invoices
+            invoiceClientPatients.SetFieldValues(clientPatientSelection.Invoices
                                                                             .Select(DelegateCache.Instance.GetInvoiceIdForDiagnosis)
                                                                             .ToList(),
                                                       ResourceStrings.GetString2(409556),

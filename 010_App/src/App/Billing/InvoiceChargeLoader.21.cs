@@ -23,7 +23,7 @@ namespace App.Billing
 
             // Order IDs are captured before the fee dialog opens, so the fees apply to the rows
             // that were selected when the action started.
-            List<int> patientRunOrderIds = invoiceClientPatients.GetOrderIds().ToList();
+            List<int> patientRunOrderIds = invoiceClientPatients.GetRowIds().ToList();
 
             using (var additionalFeeForm = new AdditionalFeeSelectionForm())
             {

@@ -72,7 +72,7 @@ namespace App.Billing
                     List<InvoiceClientPatientDTO> invoices = await Task.Run(() => FetchFilteredInvoices(service, patientIds));
                     await Task.Run(() => RefreshFilteredInvoices(service, invoices));
 
-                    invoiceClientPatients.RemoveRow(invoices);
+                    invoiceClientPatients.AddRange(invoices);
                     RefreshInvoiceGrid();
                     OnInvoicesSelected(invoices.Where(HasJobStatusNotThree).ToList());
                     SplashHelper.CloseSplash(true);

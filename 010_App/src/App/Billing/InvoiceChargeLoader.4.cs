@@ -134,7 +134,7 @@ namespace App.Billing
 				// Sends only charges of invoices flagged IsTotalOperationCharge, and within them
 				// only charges with a positive ChargeId.
 				var charges = invoiceClientPatients.Where(x => x.IsTotalOperationCharge).SelectMany(x =>
-					x.ChargeClientPatients.Where(c => c.ChargeId > 0));
+					x.Charges.Where(c => c.ChargeId > 0));
 
 				serviceInvoiceClient.ReorderCharges(charges);
 			}

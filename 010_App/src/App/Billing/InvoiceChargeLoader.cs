@@ -266,7 +266,7 @@ namespace App.Billing
             List<InvoiceClientPatientDTO> patientsinvoice = await Task.Run(() => invoiceLoader.LoadInvoices(false, loadCancellation.Token));
             //cancel processing files
             expandedIds.Clear();
-            invoiceClientPatients.RemoveRow(patientsinvoice);
+            invoiceClientPatients.AddRange(patientsinvoice);
             ReorderChargesAsync(loadCancellation.Token);
         }
 

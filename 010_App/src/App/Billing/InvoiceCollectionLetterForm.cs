@@ -763,13 +763,13 @@ namespace App.Billing
 
             // These names must match the Name values given to the bar items in InitializeGrid.
             // Edit, billing trail and edit order need exactly one row.
-            Grid.Require(hasSingleSelection, new[] { ResourceStrings.GetString2(162639), ResourceStrings.GetString2(273831), ResourceStrings.GetString2(216978) });
+            Grid.ApplyItemAvailability(hasSingleSelection, new[] { ResourceStrings.GetString2(162639), ResourceStrings.GetString2(273831), ResourceStrings.GetString2(216978) });
             // Mark unsent, edit patient, documents, cases and transaction summary need at least
             // one selected row.
-            Grid.Require(hasSelection, new[] { ResourceStrings.GetString2(324078), ResourceStrings.GetString2(162602), ResourceStrings.GetString2(160034), ResourceStrings.GetString2(160009), ResourceStrings.GetString2(274221) });
+            Grid.ApplyItemAvailability(hasSelection, new[] { ResourceStrings.GetString2(324078), ResourceStrings.GetString2(162602), ResourceStrings.GetString2(160034), ResourceStrings.GetString2(160009), ResourceStrings.GetString2(274221) });
             // Purge is enabled only when at least one selected invoice is Open, Sent or
             // PartiallyPaid.
-            Grid.Require(hasSelection && hasOpenInvoice, new[] { ResourceStrings.GetString2(324113) });
+            Grid.ApplyItemAvailability(hasSelection && hasOpenInvoice, new[] { ResourceStrings.GetString2(324113) });
         }
     }
 }

@@ -51,7 +51,7 @@ namespace App.Billing
 			{
 				// Only the ids returned here go on; ids that FilterConcurrentIds removes for the
 				// Invoice area are dropped, so the result can be shorter than OrderIds or empty.
-				return Owner.backgroundRunner.FilterConcurrentIds<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>(OrderIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice);
+				return Owner.backgroundRunner.AcquireLocks<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>(OrderIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice);
 			}
 
 			internal Task<IList<InvoiceClientPatientDTO>> LoadPatientInvoicesAsync()

@@ -32,8 +32,7 @@ namespace App.Billing
                 {
                     // The service call runs off the UI thread so the splash keeps painting; the
                     // service is disposed as soon as the call returns.
-                    await Task.Run(() => _service.ContinueInvoiceClientPatient(new ChargesSampleInvoiceClientDTO()
-                    { SelectedClientPatient = _clientPatientInvoice, ClientChargBankAccountTypes = _clientCharges }));
+                    await Task.Run(() => _service.CreatePatientInvoices(_clientPatientInvoice, _clientCharges));
                 }
                 // Charge rows are unselected only after the service call succeeds, so if it
                 // throws, the user's selection stays in place.
@@ -42,7 +41,7 @@ namespace App.Billing
                 // null; those ids are processed first, then used to drop the same rows from the
                 // list.
                 List<int> _invoiceIds = _clientPatientInvoice.Select(x => x.InvoiceId).ToList();
-                await ProcessIdsAsync(_invoiceIds);
+                await LoadInvoicesByChargesAsync(_invoiceIds);
                 // The processed rows are removed from the source before the filter is applied
                 // again, so the refreshed grid no longer shows them.
                 invoiceSource.FilterRows(x => _invoiceIds.Contains(x.InvoiceId));
@@ -69,7 +68,7 @@ namespace App.Billing
 
             using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
-                List<RequiredResultDTO> doAsync = await Task.Run(() => _service.GetRquiredforClearing(_clientPatientInvoices.Select(x => x.InvoiceId).ToArray()));
+                List<RequiredResultDTO> doAsync = await Task.Run(() => _service.CheckMissingInfo(_clientPatientInvoices));
 
                 // The splash must be closed before the message box is shown, or it stays over the
                 // dialog.

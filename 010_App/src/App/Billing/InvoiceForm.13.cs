@@ -23,7 +23,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            filter.InvoiceIds = invoiceSource.GetInvoiceIds().ToList();
+            filter.InvoiceIds = invoiceSource.GetRowIds().ToList();
             IList<ChargeClientPatientDTO> charges = await FetchChargesInBackground(filter.InvoiceIds, false);
             // Only invoices whose id was part of the fetch are touched; charges are assigned per
             // invoice, replacing any earlier list.
@@ -51,7 +51,7 @@ namespace App.Billing
                 return;
             }
             // Charges load before the row reloads, so the reloaded row shows the new charges.
-            await LoadChargesAsync(new int[] { filter.OrderNumber });
+            await LoadInvoiceChargesAsync(new int[] { filter.OrderNumber });
             await ReloadSingleRowAsync(filter.OrderNumber);
             await Task.Run(new Action(filter.LogOrderNumber));
         }
@@ -60,7 +60,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             int[] ids = invoiceSource.GetRows().Select(DelegateCache.Instance.GetInvoiceRecordSlot).ToArray();
-            await ProcessIdsAsync(ids);
+            await LoadInvoicesByChargesAsync(ids);
             SplashHelper.CloseSplash(true);
         }
 
@@ -73,7 +73,7 @@ namespace App.Billing
             // Old copies are removed before the fresh ones are added, so an id never appears
             // twice.
             invoiceSource.FilterRows(new Predicate<InvoiceClientPatientDTO>(closure.ContainsInvoiceId));
-            invoiceSource.RemoveRow(invoices);
+            invoiceSource.AddRange(invoices);
             List<int> inProgressIds = invoices
                 .Where(DelegateCache.Instance.IsOrderJobInProgress)
                 .Select(DelegateCache.Instance.GetInvoiceRecordToken)
@@ -82,7 +82,7 @@ namespace App.Billing
             // here.
             BeginLoad(inProgressIds);
             List<InvoiceClientPatientDTO> completed = invoices.Where(DelegateCache.Instance.IsOrderJobCompleted).ToList();
-            await ProcessInvoicesAsync(completed);
+            await LoadInvoiceChargesAsync(completed);
             ApplyInvoiceFilter();
             SplashHelper.CloseSplash(true);
             // Runs after the overlay closes, so the charge selection starts empty for the

@@ -20,27 +20,27 @@ namespace App.Billing
         {
             if (formStatus == InvoiceFormStatus.Update && pendingRowId.HasValue)
             {
-                await RefreshAsync();
+                await ApplyInvoicesAsync();
             }
             else if (!IsBusy)
             {
-                var invoiceIds = invoiceSource.GetFilteredIds().ToList();
+                var invoiceIds = invoiceSource.GetRowIds().ToList();
                 // An empty filter result falls back to every invoice in the source, so the reload
                 // is never given an empty list from here.
                 if (!invoiceIds.Any())
                 {
                     invoiceIds = invoiceSource.GetVisibleRows().Select(x => x.Id).ToList();
                 }
-                ReloadByIds(invoiceIds);
+                LoadInvoicesByChargesAsync(invoiceIds);
             }
         }
 
         private async Task LoadInvoicesByChargeDeletedAsync(IEnumerable<int> patientIds, bool replaceExisting, bool saveChanges)
         {
-            if (formStatus == InvoiceFormStatus.Normal)
+            if (formStatus == InvoiceFormStatus.Add)
             {
                 var invoiceIdList = patientIds.ToList();
-                var invoices = await FetchInvoicesAsync(invoiceIdList.ToList(), replaceExisting);
+                var invoices = await AttachCaseOrdersAsync(invoiceIdList.ToList(), replaceExisting);
 
                 ApplyInvoices(invoiceIdList, invoices, saveChanges);
             }
@@ -48,7 +48,7 @@ namespace App.Billing
 
         private async Task LoadInvoicesByChargesAsync(IEnumerable<int> patientIds)
         {
-            if (formStatus == InvoiceFormStatus.Normal)
+            if (formStatus == InvoiceFormStatus.Add)
             {
                 var invoiceIdList = patientIds.ToList();
                 if (invoiceIdList.Any())
@@ -59,7 +59,7 @@ namespace App.Billing
                     // invoice appears once rather than twice.
                     invoiceSource.FilterRows(x => invoiceIdList.Contains(x.Id));
                     var invoices = await AttachCaseOrdersAsync(invoiceIdList, false);
-                    invoiceSource.RemoveRow(invoices);
+                    invoiceSource.AddRange(invoices);
                     // The filter is reapplied after the swap so the view reflects the replaced
                     // invoices before charges arrive.
                     ApplyInvoiceFilter();
@@ -99,7 +99,7 @@ namespace App.Billing
                         // absent from the source are skipped.
                         invoice.Charges = charges.Where(c => c.Parent.InvoiceId == invoiceId).ToList();
                         // Each charge gets a back-reference to its owning invoice.
-                        invoice.Charges.ToList().ForEach(c => c.Invoice = invoice);
+                        invoice.Charges.ToList().ForEach(c => c.Parent = invoice);
                         invoice.OrderJobStatus = OrderRequisitionStatus.Completed;
                         invoice.LoadCharges = true;
                     }

@@ -61,7 +61,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // After the reload both charge grids are reset, so no selection survives against rows
             // that may have been replaced.
-            await LoadInvoiceDataAsync(orderIds, false, false);
+            await LoadInvoicesByChargeDeletedAsync(orderIds, false, false);
             chargeGrid.UnSelectAllRow();
             chargeGrid2.Clear();
             SplashHelper.CloseSplash(true);
@@ -77,7 +77,7 @@ namespace App.Billing
             List<int> orderIds = invoiceSource.GetRowIds().ToList();
             ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await LoadInvoiceDataAsync(orderIds, false, false);
+            await LoadInvoicesByChargeDeletedAsync(orderIds, false, false);
             chargeGrid.UnSelectAllRow();
             chargeGrid2.Clear();
             SplashHelper.CloseSplash(true);
@@ -98,7 +98,7 @@ namespace App.Billing
             {
                 // A second ShowSplashForm call is made while the first splash may still be shown.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await RefreshAsync();
+                await ApplyInvoicesAsync();
                 SplashHelper.CloseSplash(true);
                 return;
             }

@@ -102,7 +102,7 @@ namespace App.Billing
             // holds the charge. No splash is closed here.
             if (flag)
             {
-                int[] array2 = invoiceSource.GetVisibleRows().Select(GetInvoiceRecordCode).ToArray();
+                int[] array2 = invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceRecordKey).ToArray();
                 await LoadInvoicesByChargesAsync(array2);
             }
         }

@@ -27,7 +27,7 @@ namespace App.Billing
             ApplyInvoiceFilter();
             NotifySelectionChanged();
 
-            await ProcessIdsAsync(selectedIds);
+            await LoadInvoicesByChargesAsync(selectedIds);
             SplashHelper.CloseSplash(true);
         }
 
@@ -51,7 +51,7 @@ namespace App.Billing
                     m_ChargeService.ProcessCharges(chargeIds);
                 });
 
-                await LoadInvoiceDataAsync(orderIds, false, false);
+                await LoadInvoicesByChargeDeletedAsync(orderIds, false, false);
 
                 // An invoice with a null charge list is kept here. An empty list passes All, so it
                 // counts as cancelled.
@@ -71,7 +71,7 @@ namespace App.Billing
                         }
                     });
                     // Reprocess before dropping the rows so the ids still match loaded invoices.
-                    await ProcessIdsAsync(cancelledInvoiceIds);
+                    await LoadInvoicesByChargesAsync(cancelledInvoiceIds);
                     invoiceSource.FilterRows(x => cancelledInvoiceIds.Contains(x.InvoiceId));
 
                     //Call form method to unselect the row for form refresh of charges
@@ -116,7 +116,7 @@ namespace App.Billing
             var emptyInvoiceIds = leftSideInvoice.Where(x => x.Charges == null || x.Charges.All(c => !c.IsActive))
                                                  .Select(x => x.InvoiceId);
             invoiceSource.FilterRows(x => emptyInvoiceIds.Contains(x.InvoiceId));
-            await ProcessIdsAsync(emptyInvoiceIds);
+            await LoadInvoicesByChargesAsync(emptyInvoiceIds);
 
             //Call form method to unselect the row for form refresh of charges
             chargeGrid2.UnSelectAllRow();

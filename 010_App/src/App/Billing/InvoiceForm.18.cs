@@ -39,7 +39,7 @@ namespace App.Billing
             invoiceSource.FilterRows(filter.ContainsOrderIdValue);
             // The removed rows were taken from the same id list, so the reload covers exactly the
             // waived orders.
-            await ProcessIdsAsync(filter.OrderIdValues);
+            await LoadInvoicesByChargesAsync(filter.OrderIdValues);
             SplashHelper.CloseSplash(true);
         }
 

@@ -26,7 +26,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
 
             // Get a list of IDs of all orders in the invoice grid
-            var orderIds = invoiceSource.GetOrderIds().ToList();
+            var orderIds = invoiceSource.GetRowIds().ToList();
 
             // Let the user choose the fees to add
             var dialog = new AdditionalFeeSelectionForm();
@@ -100,7 +100,7 @@ namespace App.Billing
                 if (editor.DialogResult == DialogResult.OK)
                 {
                     // A new invoice only marks the order as pending; an existing one is refreshed
-                    if (formStatus == InvoiceFormStatus.Insert)
+                    if (formStatus == InvoiceFormStatus.Add)
                     {
                         // In insert mode the invoice is not saved yet, so the status is set on the
                         // in-memory row and the grid is redrawn instead of reloading from storage.
@@ -113,7 +113,7 @@ namespace App.Billing
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
                         // Refresh the invoice and hide the splash screen
-                        await RefreshAsync();
+                        await ApplyInvoicesAsync();
                         SplashHelper.CloseSplash(true);
                     }
                 }
@@ -141,7 +141,7 @@ namespace App.Billing
             using (var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
                 // Load the missing information in a separate thread
-                var missingInfo = await Task.Run(() => patientService.LoadMissingInfo(invoices));
+                var missingInfo = await Task.Run(() => patientService.CheckMissingInfo(invoices));
 
                 // Any missing result stops processing here; the report is optional, but sync never
                 // runs while gaps remain.
@@ -158,7 +158,7 @@ namespace App.Billing
 
                 // Reached only when no invoice lacks results, and still inside the using block so
                 // the service lives until sync finishes.
-                await SyncPendingAsync();
+                await InvoiceClientAsync();
             }
         }
 

@@ -189,11 +189,11 @@ namespace App.Billing
 
             // Each charge filter option maps to one predicate, and any value other than the first
             // two falls back to free charges.
-            if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithChargeAssociated)
+            if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.All)
             {
                 chargeFilter = DelegateCache.Instance.AcceptAllCharges;
             }
-            else if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithoutChargeAssociated)
+            else if (selectedFilter == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithPrice)
             {
                 chargeFilter = DelegateCache.Instance.IsBillableCharge;
             }
@@ -271,7 +271,7 @@ namespace App.Billing
             // Only charges of invoices the user has ticked are bound; with none ticked the charge
             // grid is empty and not editable.
             var charges = invoices.Where(invoice => invoice.IsSelected)
-                .SelectMany(invoice => invoice.InvoiceCharges).ToList();
+                .SelectMany(invoice => invoice.Charges).ToList();
 
             chargeSource.BindRows(charges);
 

@@ -88,7 +88,7 @@ internal partial class InvoiceForm
 
                     SplashHelper.CloseSplash(true);
 
-                    invoiceSource.RemoveRow(invoices);
+                    invoiceSource.AddRange(invoices);
                     ApplyInvoiceFilter();
                     chargeGrid.UnSelectAllRow();
                     chargeGrid2.Clear();

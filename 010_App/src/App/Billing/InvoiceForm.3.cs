@@ -93,7 +93,7 @@ namespace App.Billing
             UpdateTotalLabel(sender);
 
             // In Modify mode the two columns appear once at least one row is selected.
-            chargeSource.SetColumnsVisibility(formStatus == InvoiceFormStatus.Modify && e.RowCount >= 1 && !pendingOrderJobs,
+            chargeSource.SetColumnsVisibility(formStatus == InvoiceFormStatus.Update && e.RowCount >= 1 && !pendingOrderJobs,
                 new[] { ResourceStrings.GetString2(338847), ResourceStrings.GetString2(338896) });
             chargeSource.SetColumnsVisibility(
                 formStatus == InvoiceFormStatus.Add & addMode && !pendingOrderJobs, 

@@ -88,7 +88,7 @@ namespace App.Billing
 			// change totals shown on other invoices.
 			var invoiceIds = invoiceSource.GetVisibleRows().Select(x => x.InvoiceId).ToList();
 
-			ReloadByIds(invoiceIds);
+			LoadInvoicesByChargesAsync(invoiceIds);
 		}
 
 		private void EditSelectedCharge(object sender, ItemClickEventArgs e)
@@ -135,7 +135,7 @@ namespace App.Billing
 		{
 			int invoiceRowIndex = invoiceSource.GetSelectedCount();
 			IEnumerable<InvoiceClientPatientDTO> invoices = invoiceSource.GetRows();
-			OnRowSelectedAsync(invoiceSource.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, invoiceRowIndex, invoices));
+			OnInvoiceRowSelected(invoiceSource.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, invoiceRowIndex, invoices));
 
 			int chargeRowIndex = chargeSource.GetSelectedCount();
 			IEnumerable<ChargeClientPatientDTO> charges = chargeSource.GetRows();

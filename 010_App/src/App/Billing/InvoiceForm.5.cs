@@ -66,7 +66,7 @@ namespace App.Billing {
         private Task<List<InvoiceClientPatientDTO>> FetchInvoicesInBackground(IEnumerable<int> orderIds) {
             Task<List<InvoiceClientPatientDTO>> result = Task.Run(() => {
                 using (var invoiceSvcs = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientServices>()) {
-                    return invoiceSvcs.GetInvoiceClientPatientByID(orderIds.ToList()).ToList();
+                    return invoiceSvcs.GetPatientInvoices(orderIds.ToList()).ToList();
                 }
             });
             return result;
@@ -80,7 +80,7 @@ namespace App.Billing {
         private Task<IList<CaseOrderDTO>> FetchCaseOrdersInBackground(IEnumerable<int> orderIds) {
             return Task.Run(() => {
                 using (var invoiceSvcs = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientServices>()) {
-                    return invoiceSvcs.InvoiceByOrders(orderIds.ToList());
+                    return invoiceSvcs.GetCasesByOrderId(orderIds.ToList());
                 }
             });
         }

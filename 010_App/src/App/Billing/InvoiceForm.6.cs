@@ -13,7 +13,7 @@ namespace App.Billing
 {
     internal partial class InvoiceForm : ScannerForm {
         private void ApplyFilteredUpdates() {
-            invoiceSource.GetSelectedRows3().Where(DelegateCache.Instance.AreChargesUnloaded).ForEach(DelegateCache.Instance.MarkChargesLoaded);
+            invoiceSource.GetSelectedRows3().Where(DelegateCache.Instance.AreChargesUnloaded).ToList().ForEach(DelegateCache.Instance.MarkChargesLoaded);
             // Ends any charge edit after marking unloaded charge sets as loaded.
             if (chargeSource.IsEditing) {
                 chargeSource.IsEditing = false;

@@ -15,7 +15,7 @@ namespace App.Billing
             // Only the filter is reset here; the rows already loaded in chargeGrid2 stay in place.
             this.chargeSource.AddFilters(new Func<ChargeClientPatientDTO, bool>[] { this.chargeFilter });
 
-            this.chargeGrid2.DisableAllRow(false);
+            this.chargeGrid2.EnableSelectAll(true);
 
             this.chargeGrid2.UnSelectAllRow();
         }
@@ -26,7 +26,7 @@ namespace App.Billing
         private void ResetInvoiceSelection()
         {
             this.invoiceSource.AddFilters(new Func<InvoiceClientPatientDTO, bool>[] { this.invoiceFilter });
-            this.chargeGrid.DisableAllRow(false);
+            this.chargeGrid.EnableSelectAll(true);
             this.chargeGrid.UnSelectAllRow();
 
             // Unlike ResetChargeSelection, this also empties the second charge grid, so its rows
@@ -66,7 +66,7 @@ namespace App.Billing
             this.statusLabel.Visible = false;
             this.progressBar.Visible = false;
             // Rows are re-enabled once progress is hidden, before the checksums are recalculated.
-            this.chargeGrid.DisableAllRow(false);
+            this.chargeGrid.EnableSelectAll(true);
             this.RecalculateChargeChecksums(null);
             this.RecalculateInvoiceChecksums(null);
         }

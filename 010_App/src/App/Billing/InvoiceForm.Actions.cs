@@ -60,7 +60,7 @@ namespace App.Billing
                     if (formStatus == InvoiceFormStatus.Update)
                     {
                         SplashHelper.ShowSplashForm(this, true, true, "Please wait.", null, false, false, ParentFormState.Locked);
-                        await RefreshAsync();
+                        await ApplyInvoicesAsync();
                         SplashHelper.CloseSplash(true);
                     }
                     else
@@ -120,11 +120,11 @@ namespace App.Billing
                         // splash stays responsive.
                         await Task.Run(() =>
                         {
-                            service.UpdateSelectedPhysiciansOrderingSet(physicianIds, filteredOderSetIds);
+                            service.UpdatePhysicianOrders(filteredOderSetIds, physicianIds.ToArray());
                         });
                     }
 
-                    await LoadInvoiceDataAsync(filteredOderSetIds, false, false);
+                    await LoadInvoicesByChargeDeletedAsync(filteredOderSetIds, false, false);
                     chargeGrid.UnSelectAllRow();
                     chargeGrid2.Clear();
                     SplashHelper.CloseSplash(true);

@@ -21,11 +21,11 @@ namespace App.Billing
         {
             // The IDs are taken before the patient dialog runs, so the save covers the invoices as
             // they stood at this point.
-            var invoiceIdCollection = this.invoiceInsurances.GetInvoicesId().ToList();
-            var withInsurance = this.invoiceInsurances.GetInvoiceWithInsurance();
+            var invoiceIdCollection = this.invoiceInsurances.GetRowIds().ToList();
+            var withInsurance = this.invoiceInsurances.GetRows();
 
             // The set removes duplicates, so a patient with several invoices is offered once.
-            var patientIds = new HashSet<int>(withInsurance.Select(x => x.PatientId));
+            var patientIds = new HashSet<int>(withInsurance.Select(x => x.PatientID));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);
 
@@ -59,7 +59,7 @@ namespace App.Billing
         /// </summary>
         private async void RunInsuranceSync()
         {
-            var withInsurance = this.invoiceInsurances.GetInvoiceWithInsurance()
+            var withInsurance = this.invoiceInsurances.GetRows()
                 .Where(x => x.HasInsuranceBeingRevalidated)
                 .ToList();
 
@@ -80,7 +80,7 @@ namespace App.Billing
 
             // The flag is cleared on every cached invoice, not just the ones sent, so this list
             // rebuilds empty on the next call and the method returns early.
-            this.invoiceInsurances.Update(invoices => invoices.ForEach(x => x.HasInsuranceBeingRevalidated = false));
+            this.invoiceInsurances.ProcessRows(invoices => invoices.ForEach(x => x.HasInsuranceBeingRevalidated = false));
 
             // Only the invoices that were sent are saved, even though the flag was cleared on all
             // of them.
@@ -108,7 +108,7 @@ namespace App.Billing
 
             // The same array goes to the fee dialog and to the save, so both cover the same
             // invoices.
-            var invoiceIdCollection = this.invoiceInsurances.GetInvoicesId().ToArray();
+            var invoiceIdCollection = this.invoiceInsurances.GetRowIds().ToArray();
 
             if (!OrderSelectionHelper.EditAdditionalFees(this, invoiceIdCollection))
             {
@@ -129,11 +129,11 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
 
-            var invoiceIdCollection = this.invoiceInsurances.GetInvoicesId().ToArray();
+            var invoiceIdCollection = this.invoiceInsurances.GetRowIds().ToArray();
 
             // Only charges flagged for insurance authorization are offered; an empty list is still
             // passed to the dialog.
-            var chargeInsurances = this.invoiceInsurances.GetInvoiceWithInsurance().SelectMany(x => x.Charges)
+            var chargeInsurances = this.invoiceInsurances.GetRows().SelectMany(x => x.Charges)
                 .Where(x => x.RequestInsuranceAuthorization)
                 .Select(x => x.ChargeInsuranceId)
                 .ToList();

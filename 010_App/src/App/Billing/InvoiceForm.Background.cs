@@ -87,7 +87,7 @@ namespace App.Billing
             // Charges must exist before the selected rows are processed, so the two steps are
             // awaited in order.
             await ProcessRowsAsync(ids);
-            await ProcessSelectedRowsAsync(ids.ToList());
+            await LoadInvoicesByChargesAsync(ids.ToList());
         }
 
         /// <summary>
@@ -116,14 +116,14 @@ namespace App.Billing
             List<int> selectedIds = invoiceSource.GetRowIds().ToList();
             if (selectedIds.Any())
             {
-                await LoadInvoiceDataAsync(selectedIds, keepSelected, keepUnselected);
+                await LoadInvoicesByChargeDeletedAsync(selectedIds, keepSelected, keepUnselected);
             }
             else
             {
                 // Without a selection every listed invoice is reloaded, and keepUnselected is
                 // ignored because all rows count as unselected.
                 int[] idArray = invoiceSource.GetVisibleRows().Select(p => p.Id).ToArray();
-                await LoadInvoiceDataAsync(idArray, keepSelected, false);
+                await LoadInvoicesByChargeDeletedAsync(idArray, keepSelected, false);
             }
 
             ApplyInvoiceFilter();

@@ -60,7 +60,7 @@ namespace App.Billing
             this.actionButton2.Size = new System.Drawing.Size(134, 23);
             this.actionButton2.TabIndex = 4;
             this.actionButton2.Text = "ذخیره تغییرات";
-            this.actionButton2.Click += new System.EventHandler(this.OnFormLoadAsync);
+            this.actionButton2.Click += new System.EventHandler(this.LoadFormAsync);
             // 
             // chargeGrid2
             // 
@@ -97,7 +97,7 @@ namespace App.Billing
             this.actionButton.Size = new System.Drawing.Size(134, 23);
             this.actionButton.TabIndex = 2;
             this.actionButton.Text = "انصراف";
-            this.actionButton.Click += new System.EventHandler(this.InitializeAsync);
+            this.actionButton.Click += new System.EventHandler(this.ProcessInvoices);
             // 
             // chargeGrid
             // 

@@ -110,28 +110,28 @@ namespace App.Billing
 
         private void OnRelayRefreshRequested(object sender, JobFinishedEventArgs e)
         {
-            RefreshBillingAsync(e.JobId);
+            RefreshBilling(e.JobId);
         }
 
         private async Task<List<InvoiceClientPatientDTO>> LoadInvoiceRowsAsync(int patientId)
         {
             // The load runs on a thread-pool thread so the form stays responsive, and the await
             // resumes on the UI context, so callers can touch the grids afterwards.
-            return await Task.Run(() => LoadPatientResponsibilityInvoices(patientId));
+            return await Task.Run(new InvoiceLoadClosure { PatientId = patientId }.LoadPatientResponsibilityInvoices);
         }
 
         private void BindInvoiceRows(List<InvoiceClientPatientDTO> invoiceRows)
         {
             // This is a deferred query over invoiceRows, so it is re-run for each row that
             // FilterRows tests rather than computed once.
-            IEnumerable<int> invoiceIds = invoiceRows.Select(GetInvoiceId2);
-            invoiceSource.FilterRows(invoiceRow => invoiceIds.Contains(GetInvoiceId2(invoiceRow)));
+            IEnumerable<int> invoiceIds = invoiceRows.Select(DelegateCache.Instance.GetInvoiceId);
+            invoiceSource.FilterRows(invoiceRow => invoiceIds.Contains(DelegateCache.Instance.GetInvoiceId(invoiceRow)));
 
             // Each incoming row is prepared before it is handed to the presenter below, so the
             // grid receives rows that are already set up.
             invoiceRows.ForEach(PrepareInvoiceForLoad);
 
-            invoiceSource.RemoveRow(invoiceRows);
+            invoiceSource.AddRange(invoiceRows);
 
             // Selection is cleared after the rows are rebound so no selection remains on rows from
             // before the reload.
@@ -149,13 +149,13 @@ namespace App.Billing
         private bool HasInvoiceRow(int invoiceId)
         {
             // Only the currently selected invoice rows are searched, not every row in the grid.
-            return invoiceSource.GetSelectedRows3().Any(invoiceRow => GetInvoiceId2(invoiceRow) == invoiceId);
+            return invoiceSource.GetSelectedRows3().Any(invoiceRow => DelegateCache.Instance.GetInvoiceId(invoiceRow) == invoiceId);
         }
 
         private Task ReloadSingleRowAsync(int invoiceId)
         {
             // Wraps the single id so it goes through the same multi-row reload path.
-            return ReloadRowsAsync(new[] { invoiceId });
+            return LoadInvoicesByChargesAsync(new[] { invoiceId });
         }
 
         private void InitializeInvoiceGrid()
@@ -165,9 +165,9 @@ namespace App.Billing
             IList<EnumItem> missingTypeItems = EnumItem.GetEnumItems<MissingTypes>();
             // Index 0 selects the first MissingTypes item as the initial filter.
             chargeGrid.SetFilterItems(missingTypeItems, 0);
-            chargeGrid.RowSelected += OnRowSelectedAsync;
+            chargeGrid.RowSelected += OnInvoiceRowSelected;
             chargeGrid.ValueChanged += OnMissingTypeChanged;
-            chargeGrid.RefreshClicked += OnRefreshClick;
+            chargeGrid.Reload += OnRefreshClick;
         }
 
         private void InitializeChargeGrid()

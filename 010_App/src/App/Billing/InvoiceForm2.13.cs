@@ -403,12 +403,12 @@ namespace App.Billing
             {
                 // Gets, through clientPatientCache, the ids among OrderIds that are held under the
                 // Order concurrence area.
-                return Owner.clientPatientCache.GetConcurrentIds<Order>(OrderIds, ConcurrenceArea.Order);
+                return Owner.clientPatientCache.AcquireLocks<Order>(OrderIds, ConcurrenceArea.Order);
             }
 
             internal Task<IList<InvoiceClientPatientDTO>> LoadInvoicesAsync()
             {
-                return Owner.QueryInvoicesAsync(ChargeIds);
+                return Owner.LoadClientOrdersAsync(ChargeIds, false);
             }
         }
 

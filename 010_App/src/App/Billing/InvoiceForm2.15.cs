@@ -75,7 +75,7 @@ namespace App.Billing
                 return new List<int>();
             }
 
-            var _lstOrderIdProvider = await LoadCodeNamesAsync(ids);
+            var _lstOrderIdProvider = await BuildOrderLookupAsync(ids);
             context.OrderIds = ids.ToList();
 
             // Orders another user is already changing are dropped from the list and reported in

@@ -8,14 +8,14 @@ namespace App.Billing
     internal partial class InvoiceForm2 : ScannerForm
     {
         /// <summary>
-        /// Opens an existing invoice in Update mode; the id is stored before InitializeAsync runs.
+        /// Opens an existing invoice in Update mode; the id is stored before LoadInvoiceAsync runs.
         /// </summary>
         internal static async Task<InvoiceForm2> Task_invoicing_form_func(int invoice_id_param)
         {
             InvoiceForm2 obj = new InvoiceForm2();
             obj.invoiceId = invoice_id_param;
             obj.formStatus = InvoiceFormStatus.Update;
-            await obj.InitializeAsync(invoice_id_param);
+            await obj.LoadInvoiceAsync(invoice_id_param);
             obj.ResetReloadButton();
             return obj;
         }

@@ -21,7 +21,7 @@ namespace App.Billing
 				return;
 			}
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-			List<int> ids = this.invoices.GetInvoiceIds().ToList();
+			List<int> ids = this.invoices.GetRowIds().ToList();
 			IList<ChargeClientPatientDTO> charges = await this.LoadChargesAsync(ids, false);
 			foreach (InvoiceClientPatientDTO invoice in this.invoices.GetVisibleRows().ToList())
 			{

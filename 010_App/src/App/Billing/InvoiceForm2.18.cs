@@ -16,11 +16,11 @@ namespace App.Billing
             filter.InvoiceIdList = invoiceIds;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
 
-            IList<InvoiceClientPatientDTO> patients = await QueryInvoicesAsync(filter.InvoiceIdList);
+            IList<InvoiceClientPatientDTO> patients = await LoadClientOrdersAsync(filter.InvoiceIdList, false);
 
             // replace the rows of the reloaded invoices
             invoices.FilterRows(filter.ContainsInvoiceId);
-            invoices.RemoveRow(patients);
+            invoices.AddRange(patients);
 
             await ProcessInvoicesAsync(patients);
             RefreshInvoiceView();
@@ -48,7 +48,7 @@ namespace App.Billing
                 ids = query.ChargeIds.Take(limit).ToList(); // Will get the first n list
             }
 
-            Dictionary<int, string> codeNames = await LoadCodeNamesAsync(ids);
+            Dictionary<int, string> codeNames = await BuildOrderLookupAsync(ids);
 
             query.OrderIds = ids.ToList();
             // Ids returned here are being edited elsewhere; they are removed from OrderIds and the
@@ -77,7 +77,7 @@ namespace App.Billing
             IList<InvoiceClientPatientDTO> patients = await Task.Run<IList<InvoiceClientPatientDTO>>(query.LoadInvoicesAsync);
             SplashHelper.CloseSplash(true);
 
-            invoices.RemoveRow(patients);
+            invoices.AddRange(patients);
             RefreshInvoiceView();
             // Row selection and the charge editor are cleared after the grid refresh so no stale
             // selection refers to replaced rows.
@@ -104,7 +104,7 @@ namespace App.Billing
                 state.SelectedIds = idList.Take(limit).ToList(); // Will get the first n list
             }
 
-            Dictionary<int, string> codeNames = await LoadCodeNamesAsync(state.SelectedIds);
+            Dictionary<int, string> codeNames = await BuildOrderLookupAsync(state.SelectedIds);
 
             state.OrderIds = state.SelectedIds.ToList();
             if (codeNames.Any())

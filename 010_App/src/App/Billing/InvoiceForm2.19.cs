@@ -105,11 +105,11 @@ namespace App.Billing {
         // This Method loads different invoice according to their ids
         private async Task LoadNewInvoicesAsync(IEnumerable<int> ids, bool preserveSelection) {
             // Only in New status are invoices loaded; in any other status the ids are ignored.
-            if (formStatus == InvoiceFormStatus.New) {
+            if (formStatus == InvoiceFormStatus.Add) {
                 // The ids are materialized once so the query and the loading steps see the same
                 // list.
                 IList<int> pendingIds = ids.ToList();
-                var resultData = await QueryInvoicesAsync(pendingIds);
+                var resultData = await LoadClientOrdersAsync(pendingIds, false);
                 BeginLoading(pendingIds, false);
                 SetInvoicesAndRun(pendingIds, resultData, preserveSelection);
             }

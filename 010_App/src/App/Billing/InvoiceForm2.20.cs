@@ -23,7 +23,7 @@ namespace App.Billing
 
             pendingLoads = 0;
 
-            var Invoices = await QueryInvoicesAsync(SelectedIds);
+            var Invoices = await LoadClientOrdersAsync(SelectedIds, false);
 
             InvokeOnUiThread3(() => ReplaceInvoiceRows(Invoices, SelectedIds));
 
@@ -35,7 +35,7 @@ namespace App.Billing
 
         private async Task LoadClientPatientInvoicesIdsAsync(IEnumerable<int> patientIds)
         {
-            var ClientPatientINVDTOs = await QueryInvoicesAsync(patientIds.ToList());
+            var ClientPatientINVDTOs = await LoadClientOrdersAsync(patientIds.ToList(), false);
 
             SetInvoicesAndRun(patientIds, ClientPatientINVDTOs, false);
         }

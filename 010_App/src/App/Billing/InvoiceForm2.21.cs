@@ -31,7 +31,7 @@ namespace App.Billing
                     {
                         _inv.Charges = _sericcesFound.ToList();
                         // Each charge points back to its invoice.
-                        _inv.Charges.ForEach(p => p.Parent = _inv);
+                        _inv.Charges.ToList().ForEach(p => p.Parent = _inv);
                         // An invoice whose charges were loaded moves to Review.
                         _inv.OrderJobStatus = OrderRequisitionStatus.Review;
                         _inv.LoadCharges = true;
@@ -111,7 +111,7 @@ namespace App.Billing
             }
 
             // Billing modes are reset only after the background update has finished.
-            invoices.UpdateItems(DelegateCache.Instance.ResetBillingModes);
+            invoices.ProcessRows(DelegateCache.Instance.ResetBillingModes);
             CollectInvoiceIds(state.Invoices);
             invoiceEditEntity.UnSelectAllRow();
             chargeEditEntity.Clear();

@@ -35,7 +35,7 @@ namespace App.Billing
                     return;
                 }
 
-                List<int> elementIds = invoices.Items().Select(DelegateCache.Instance.GetInvoiceIdFromClient).ToList();
+                List<int> elementIds = invoices.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceIdFromClient).ToList();
                 List<int> elementIds2 = filter.ChargeIds.Except(elementIds).ToList();
                 // Only ids not already in the grid count toward the cap. Example: with a cap of
                 // 1000, 900 rows shown and 150 new ids, allowed is 100.
@@ -62,9 +62,9 @@ namespace App.Billing
                 // Rows for the picked orders are removed before the reload so that no row appears
                 // twice.
                 invoices.FilterRows(filter.ContainsChargeId);
-                IList<InvoiceClientPatientDTO> list = await QueryInvoicesAsync(invoiceIds);
+                IList<InvoiceClientPatientDTO> list = await LoadClientOrdersAsync(invoiceIds, false);
                 SplashHelper.CloseSplash(true);
-                invoices.RemoveRow(list);
+                invoices.AddRange(list);
                 RefreshInvoiceView();
                 invoiceEditEntity.UnSelectAllRow();
                 chargeEditEntity.Clear();

@@ -117,7 +117,11 @@ namespace App.Billing
         private Task<OrderRequisitionStatus> GetRequisitionStatusAsync(int orderId)
         {
             // The status lookup runs on a pool thread so the form stays responsive.
-            var getStatus = Task.Run(() => OrderLogic.GetOrderStatus(orderId));
+            var getStatus = Task.Run(() =>
+            {
+                using var orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService>();
+                return orderService.GetOrderJobStatus(orderId);
+            });
             return getStatus;
         }
 
@@ -128,15 +132,19 @@ namespace App.Billing
             {
                 // The rule logic is disposed when the lambda returns, after GetInvoices has
                 // produced its result.
-                using var invoicesRuleLogic = new InvoicesRuleLogic();
-                return invoicesRuleLogic.GetInvoices(orderIds);
+                using var invoicesRuleLogic = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoicePatientServices>();
+                return invoicesRuleLogic.GetPatientInvoices(orderIds);
             });
             return getInvoice;
         }
 
         private Task<IList<MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.OrderCanceledTestDTO>> LoadCanceledTestsAsync(IEnumerable<int> orderIds)
         {
-            var getInvoice = Task.Run(() => OrderLogic.GetOrderCancelledTestsDTO(orderIds));
+            var getInvoice = Task.Run(() =>
+            {
+                using var orderServices = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderServices>();
+                return orderServices.GetOrderCanceledTests(orderIds);
+            });
             return getInvoice;
         }
 
@@ -145,8 +153,8 @@ namespace App.Billing
         {
             var getCharges = Task.Run(() =>
             {
-                using var chargesLogic = new ClientTestPriceLogic();
-                return chargesLogic.CreateChargesForInvoicingRulesAsync(orderIds);
+                using var chargesLogic = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoicePatientServices>();
+                return chargesLogic.GetPatientCharges(orderIds, applyRules);
             });
             return getCharges;
         }
@@ -157,8 +165,8 @@ namespace App.Billing
 
             var getOrders = Task.Run(() =>
             {
-                using var orderLogic = new CaseOrderLogic();
-                return orderLogic.GetCaseOrdersWithInvoicingRulesAsync(orderIds);
+                using var orderLogic = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceService>();
+                return orderLogic.GetCasesByOrderId(orderIds);
             });
              
             return getOrders;

@@ -124,7 +124,7 @@ namespace App.Billing
         public static async Task<InvoiceForm2> CreateAsync(int invoiceId)
         {
             var main = new InvoiceForm2();
-            await main.InitializeAsync(invoiceId);
+            await main.LoadInvoiceAsync(invoiceId);
             return main;
         }
 
@@ -159,13 +159,13 @@ namespace App.Billing
         {
             // The edit entity controls must already exist when this runs, so it has to be called
             // after InitializeComponent.
-            invoices = invoiceEditEntity.AddEditEntityControl<InvoiceClientPatientDTO>(BuildInvoiceGrid);
+            invoices = invoiceEditEntity.CreateGridBuilder<InvoiceClientPatientDTO>(BuildInvoiceGrid);
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
             // Index 0 selects the first MissingTypes item as the starting filter.
-            invoiceEditEntity.LoadGridCombo(missingTypes, 0);
+            invoiceEditEntity.SetFilterItems(missingTypes, 0);
             invoiceEditEntity.RowSelected += OnInvoiceSelectionChanged;
-            invoiceEditEntity.FilterChanged += OnMissingTypeChanged;
-            invoiceEditEntity.Refreshed += OnGridRefreshed;
+            invoiceEditEntity.ValueChanged += OnMissingTypeChanged;
+            invoiceEditEntity.Reload += OnGridRefreshed;
         }
 
         /// <summary>
@@ -173,14 +173,14 @@ namespace App.Billing
         /// </summary>
         private void InitializeChargeGrid()
         {
-            charges = chargeEditEntity.AddEditEntityControl<ChargeClientPatientDTO>(BuildChargeGrid);
+            charges = chargeEditEntity.CreateGridBuilder<ChargeClientPatientDTO>(BuildChargeGrid);
             // One filter item is built per ChargesFilters value, in enum declaration order, so
             // index 0 below is the first declared value.
             var filters = Enum.GetValues(typeof(ChargesFilters)).Cast<ChargesFilters>()
                 .Select(DelegateCache.Instance.CreateChargesFilterItem).ToList();
-            chargeEditEntity.LoadGridCombo(filters, 0);
+            chargeEditEntity.SetFilterItems(filters, 0);
             chargeEditEntity.RowSelected += OnChargeRowSelected;
-            chargeEditEntity.FilterChanged += OnChargesFilterChanged;
+            chargeEditEntity.ValueChanged += OnChargesFilterChanged;
             chargeEditEntity.Reload += OnChargesReloadAsync;
         }
 

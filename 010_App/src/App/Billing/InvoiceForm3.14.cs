@@ -44,7 +44,7 @@ namespace App.Billing
 			// Rows matching the requested orders are removed before the reload is added, so those
 			// orders are not listed twice.
 			invoiceGrid.FilterRows(filter.MatchesPatientInvoice);
-			invoiceGrid.RemoveRow(invoices);
+			invoiceGrid.AddRange(invoices);
 			await SaveInvoicesAsync(invoices);
 			ApplyMissingTypeFilter();
 			SplashHelper.CloseSplash(true);
@@ -88,7 +88,7 @@ namespace App.Billing
 			loadedCount = 0;
 			IList<InvoiceClientPatientDTO> dataSource = await Task.Run(() => query.LoadInvoicesAsync());
 			SplashHelper.CloseSplash(true);
-			invoiceGrid.RemoveRow(dataSource);
+			invoiceGrid.AddRange(dataSource);
 			ApplyMissingTypeFilter();
 			chargeEditEntity.UnSelectAllRow();
 			chargeEditGrid.Clear();

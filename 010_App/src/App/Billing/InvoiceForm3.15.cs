@@ -84,7 +84,7 @@ namespace App.Billing {
 
             actionButton.Visible = !isReadOnly;
 
-            context.invoices = await FetchInvoicesAsync(context.orderIds, false);
+            context.invoices = await GetInvoiceClientPatientsAsync(context.orderIds, false);
 
             // The fetched invoices are applied through InvokeOnUiThread3, since the awaits above
             // may not resume on the UI thread.

@@ -68,19 +68,19 @@ namespace App.Billing
         private async Task SyncPatientsAsync(IEnumerable<int> patientIds, bool isForced, bool notifyUser)
         {
             // Only New mode syncs patients; other states return without fetching.
-            if (this.formStatus != InvoiceFormStatus.New)
+            if (this.formStatus != InvoiceFormStatus.Add)
                 return;
 
             // The sequence is materialized once so the fetch and the confirmation see the same
             // ids.
             var patientIdList = patientIds.ToList();
-            var invoices = await FetchInvoicesAsync(patientIdList, isForced);
+            var invoices = await GetInvoiceClientPatientsAsync(patientIdList, isForced);
             ConfirmOrderChanges(patientIdList, invoices, notifyUser);
         }
 
         private async Task LoadPatientIdsAsync(IEnumerable<int> patientIds)
         {
-            if (this.formStatus != InvoiceFormStatus.New)
+            if (this.formStatus != InvoiceFormStatus.Add)
                 return;
 
             var ids = patientIds.ToList();

@@ -71,7 +71,7 @@ private async void UpdateSelectedInvoicesBillingStatus()
                 }
                 // Billing modes are reset on every invoice in the grid, not only the updated ones,
                 // and this happens before the concurrency check.
-                invoiceGrid.ApplyToInvoices(DelegateCache.Instance.ResetBillingModes);
+                invoiceGrid.ProcessRows(DelegateCache.Instance.ResetBillingModes);
                 CheckConcurrency(invoices);
                 SplashHelper.CloseSplash(true);
                 // The charge editor is cleared because its rows can belong to invoices whose state

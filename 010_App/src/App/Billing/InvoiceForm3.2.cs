@@ -32,10 +32,10 @@ namespace App.Billing
 
             // Each required column is checked the same way: a null value or one whose text is
             // empty paints the cell yellow.
-            if (e.Column.FieldName == InvoiceClientPatientDTO.SenderNameKey)
+            if (e.Column.FieldName == nameof(InvoiceClientPatientDTO.SenderNameKey))
             {
                 var isSelected = view.IsRowSelected(e.RowHandle);
-                var value = view.GetRowCellValue(e.RowHandle, InvoiceClientPatientDTO.SenderNameKey);
+                var value = view.GetRowCellValue(e.RowHandle, nameof(InvoiceClientPatientDTO.SenderNameKey));
                 if (!isSelected)
                 {
                     if (value == null || string.IsNullOrEmpty(value.ToString()))
@@ -45,10 +45,10 @@ namespace App.Billing
                 }
             }
 
-            if (e.Column.FieldName == InvoiceClientPatientDTO.ClientNameKey)
+            if (e.Column.FieldName == nameof(InvoiceClientPatientDTO.ClientNameKey))
             {
                 var isSelected = view.IsRowSelected(e.RowHandle);
-                var value = view.GetRowCellValue(e.RowHandle, InvoiceClientPatientDTO.ClientNameKey);
+                var value = view.GetRowCellValue(e.RowHandle, nameof(InvoiceClientPatientDTO.ClientNameKey));
                 if (!isSelected)
                 {
                     if (value == null || string.IsNullOrEmpty(value.ToString()))
@@ -58,10 +58,10 @@ namespace App.Billing
                 }
             }
 
-            if (e.Column.FieldName == InvoiceClientPatientDTO.PatientNamesKey)
+            if (e.Column.FieldName == nameof(InvoiceClientPatientDTO.PatientNamesKey))
             {
                 var isSelected = view.IsRowSelected(e.RowHandle);
-                var value = view.GetRowCellValue(e.RowHandle, InvoiceClientPatientDTO.PatientNamesKey);
+                var value = view.GetRowCellValue(e.RowHandle, nameof(InvoiceClientPatientDTO.PatientNamesKey));
                 if (!isSelected)
                 {
                     if (value == null || string.IsNullOrEmpty(value.ToString()))
@@ -71,10 +71,10 @@ namespace App.Billing
                 }
             }
 
-            if (e.Column.FieldName == InvoiceClientPatientDTO.ClientPriceListKey)
+            if (e.Column.FieldName == nameof(InvoiceClientPatientDTO.ClientPriceListKey))
             {
                 var isSelected = view.IsRowSelected(e.RowHandle);
-                var value = view.GetRowCellValue(e.RowHandle, InvoiceClientPatientDTO.ClientPriceListKey);
+                var value = view.GetRowCellValue(e.RowHandle, nameof(InvoiceClientPatientDTO.ClientPriceListKey));
                 if (!isSelected)
                 {
                     if (value == null || string.IsNullOrEmpty(value.ToString()))
@@ -248,7 +248,7 @@ namespace App.Billing
             var invoices = invoiceGrid.GetRows();
             var allCharges = invoices
                 .Where(cp => cp.Charges != null)
-                .SelectMany(cp => cp.ChargeClientPatients)
+                .SelectMany(cp => cp.Charges)
                 .ToList();
 
             chargeGrid.BindRows(allCharges);

@@ -18,7 +18,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
-            Expression<Func<BillingOrderSearchDTO, bool>> func = arg => (int)arg.OrderBillTo == (int)OrderBillTo.Patient && arg.Active;
+            Expression<Func<BillingOrderSearchDTO, bool>> func = arg => (int)arg.OrderBillTo == (int)BillingType.Patient && arg.Active;
             var response = await BillingOrderActions.CreateAsync((OrderStatus.Billed | OrderStatus.Done | OrderStatus.InProgress), (MIVITIX.Core.Shared.Enums.BillingStatus.AlreadyRegistered | MIVITIX.Core.Shared.Enums.BillingStatus.AlreadyPosted), BillingType.General, null, func, (PermissionFlags2.WriteOnly | PermissionFlags2.ExecuteOnly), false);
 
             using (response)
@@ -26,7 +26,7 @@ namespace App.Billing
                 // Closes the wait screen before the result dialog so the dialog is not hidden
                 // behind it.
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialog(response, this);
+                WinFormsHelpers.ShowDialogTracked(response, this);
                 var patientIds = response.GetOrderIds().ToList();
 
                 if (patientIds.Any())
@@ -63,7 +63,7 @@ namespace App.Billing
                         // Closes the wait screen only after loading finishes and before the grid
                         // is refilled.
                         SplashHelper.CloseSplash(true);
-                        invoiceGrid.RemoveRow(invoiceClientPatients);
+                        invoiceGrid.AddRange(invoiceClientPatients);
                         ApplyMissingTypeFilter();
                         chargeEditEntity.UnSelectAllRow();
                         chargeEditGrid.Clear();

@@ -67,7 +67,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)continueButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             // All buttons and labels on this screen take their font family from the session's
             // default font name, so changing that setting restyles them together.
-            continueButton.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 9.25f);
+            continueButton.Appearance.Font = new Font("Tahoma", 9.25f);
             // Needed for the font above to override the skin font.
             continueButton.Appearance.Options.UseFont = true;
             ((System.Windows.Forms.Control)continueButton).Enabled = false;
@@ -112,7 +112,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)actionButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             // Same font and size as the other button, so both buttons render with matching height
             // and text.
-            actionButton.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 9.25f);
+            actionButton.Appearance.Font = new Font("Tahoma", 9.25f);
             actionButton.Appearance.Options.UseFont = true;
             ((DevExpress.Utils.ImageOptions)actionButton.ImageOptions).Image = (Image)resources.GetObject("btnDisregard.ImageOptions.Image");
             ((System.Windows.Forms.Control)actionButton).Location = new Point(1028, 7);
@@ -166,7 +166,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)progressBar).Name = "pbLoading";
             // The progress bar shows its title in bold at 8.25 pt, matching the loading label
             // beside it. Both start hidden and must be made visible while work runs.
-            progressBar.Properties.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 8.25f, FontStyle.Bold);
+            progressBar.Properties.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             ((DevExpress.XtraEditors.Repository.RepositoryItemBaseProgressBar)progressBar.Properties).ShowTitle = true;
             ((System.Windows.Forms.Control)progressBar).Size = new Size(515, 16);
             ((System.Windows.Forms.Control)progressBar).TabIndex = 6;
@@ -174,7 +174,7 @@ namespace App.Billing
             // 
             // progressLabel
             // 
-            progressLabel.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 8.25f, FontStyle.Bold);
+            progressLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold loading font is ignored.
             progressLabel.Appearance.Options.UseFont = true;
             ((System.Windows.Forms.Control)progressLabel).Location = new Point(250, 13);
@@ -201,7 +201,7 @@ namespace App.Billing
             // 
             // totalLabel
             // 
-            totalLabel.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 8.25f, FontStyle.Bold);
+            totalLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold caption font is ignored.
             totalLabel.Appearance.Options.UseFont = true;
             ((System.Windows.Forms.Control)totalLabel).Dock = System.Windows.Forms.DockStyle.Fill;
@@ -238,7 +238,7 @@ namespace App.Billing
             // 
             // infoLabel
             // 
-            infoLabel.Appearance.Font = new Font(MIVITIX.LIS.Common.Core.SessionResources.DefaultFontName, 8.25f, FontStyle.Bold);
+            infoLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold caption font is ignored.
             infoLabel.Appearance.Options.UseFont = true;
             ((System.Windows.Forms.Control)infoLabel).Dock = System.Windows.Forms.DockStyle.Fill;

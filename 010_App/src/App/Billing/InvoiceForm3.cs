@@ -176,7 +176,7 @@ namespace App.Billing
             // the grid as the previous one left it.
             invoiceGrid.FilterRows(c => ids.Contains(c.OrderId));
             invoices.ForEach(DelegateCache.Instance.LoadInvoiceCharges);
-            invoiceGrid.RemoveRow(invoices);
+            invoiceGrid.AddRange(invoices);
             // After rebinding, invoice selection is dropped and the charge grid is emptied. No
             // charges stay visible for a selection that no longer exists.
             chargeEditEntity.UnSelectAllRow();

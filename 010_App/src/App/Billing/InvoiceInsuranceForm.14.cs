@@ -338,7 +338,7 @@ namespace App.Billing
                 // reloaded, and only after that are the charge selection and invoice grid cleared,
                 // so nothing stays selected against rows that are gone.
                 grid.invoiceInsurances.FilterRows(removalMatcher);
-                grid.invoiceInsurances.RemoveRow(invoicesToRemove);
+                grid.invoiceInsurances.AddRange(invoicesToRemove);
                 grid.ReloadAll();
                 grid.chargeGrid.UnSelectAllRow();
                 grid.invoiceGrid.Clear();

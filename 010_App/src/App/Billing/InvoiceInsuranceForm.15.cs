@@ -80,7 +80,7 @@ namespace App.Billing {
 			internal IEnumerable<int> LoadOrderIds() {
 				// Returns the ids that LockRecords returns for the OrderedTest area. Callers use
 				// that result, not the requested list, as the set of orders they may edit.
-				return Form.formState.LockRecords<Order>(OrderIds, ConcurrenceArea.OrderedTest);
+				return Form.formState.AcquireLocks<Order>(OrderIds, ConcurrenceArea.OrderedTest);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace App.Billing {
 			internal void RefreshOrders() {
 				// Releases OrderedTest locks taken with LockRecords. The area has to match the one
 				// used when locking.
-				Form.formState.UnlockRecords<Order>(OrderIds, ConcurrenceArea.OrderedTest);
+				Form.formState.ReleaseLocks<Order>(OrderIds, ConcurrenceArea.OrderedTest);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace App.Billing {
 			public Predicate<InvoiceInsuranceDTO> InvoiceMatchPredicate;
 
 			internal IEnumerable<int> GetOrderIds() {
-				return Form.formState.LockRecords<Order>(OrderIds, ConcurrenceArea.OrderedTest);
+				return Form.formState.AcquireLocks<Order>(OrderIds, ConcurrenceArea.OrderedTest);
 			}
 
 			internal void ResetSelection() {
@@ -122,7 +122,7 @@ namespace App.Billing {
 				// whose Id is among SelectedOrderIds before the reloaded Invoices are appended, so
 				// the same invoices are not listed twice.
 				Form.invoiceInsurances.FilterRows(InvoiceMatchPredicate ?? (InvoiceMatchPredicate = new Predicate<InvoiceInsuranceDTO>(IsSelected)));
-				Form.invoiceInsurances.RemoveRow(Invoices);
+				Form.invoiceInsurances.AddRange(Invoices);
 				// Reloading comes before the selection and invoice grid are cleared, so nothing
 				// selected stays pointing at a removed invoice.
 				Form.ReloadAll();

@@ -101,7 +101,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm {
         internal IEnumerable<int> GetOrders() {
             // Narrows the requested orders to those the form state lets this user edit for
             // physician assignment, so orders locked by another editor are left out.
-            return Owner.formState.GetEditableIds<Order>(orderIds,
+            return Owner.formState.AcquireLocks<Order>(orderIds,
                 ConcurrenceArea.PhysiciansToOrders);
         }
         internal bool ContainsId(InvoiceInsuranceDTO invoice) { return ids.Contains(invoice.Id); }

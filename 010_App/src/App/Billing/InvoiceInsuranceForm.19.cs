@@ -71,7 +71,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm
         // Old entries for these ids are removed before the fresh ones are added, so each invoice
         // appears once in the list.
         invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(chargeIdListFilter.IsInvoiceInChargeIdList));
-        invoiceInsurances.RemoveRow(insurances);
+        invoiceInsurances.AddRange(insurances);
         await SaveInvoicesAsync(insurances);
         ReloadAll();
         SplashHelper.CloseSplash(true);

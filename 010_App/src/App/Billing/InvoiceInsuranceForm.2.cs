@@ -22,10 +22,10 @@ namespace App.Billing
             // with the first item preselected.
             invoiceInsurances = chargeGrid.CreateGridBuilder<InvoiceInsuranceDTO>(BuildInvoiceInsuranceGrid);
             var mi    = EnumItem.GetEnumItems<MissingTypes>();
-            chargeGrid.CreateRepositoryComboBox(mi, 0);
+            chargeGrid.SetFilterItems(mi, 0);
             chargeGrid.RowSelected        += OnInvoiceRowsSelected;
             chargeGrid.ValueChanged += OnMissingTypeChanged;
-            chargeGrid.Reloaded           += OnGridReloaded;
+            chargeGrid.Reload           += OnGridReloaded;
         }
 
         private void SetupChargeGrid()
@@ -34,7 +34,7 @@ namespace App.Billing
             // choices. A reload request on this grid reruns the form's load.
             chargeInsurances = invoiceGrid.CreateGridBuilder<ChargeInsuranceDTO>(BuildChargeInsuranceGrid);
             var filters = EnumItem.GetEnumItems<ChargesFilters>();
-            invoiceGrid.CreateRepositoryComboBox(filters, 0);
+            invoiceGrid.SetFilterItems(filters, 0);
             invoiceGrid.RowSelected        += OnRowSelected;
             invoiceGrid.ValueChanged += OnChargesFilterChanged;
             invoiceGrid.Reload             += OnFormLoadAsync;

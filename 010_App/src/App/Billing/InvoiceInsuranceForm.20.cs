@@ -81,7 +81,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            this.invoiceInsurances.RemoveRow(insurances);
+            this.invoiceInsurances.AddRange(insurances);
             this.ReloadAll();
             this.chargeGrid.UnSelectAllRow();
             this.invoiceGrid.Clear();

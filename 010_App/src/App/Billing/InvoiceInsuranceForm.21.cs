@@ -56,7 +56,7 @@ namespace App.Billing
             // appears twice in the list.
             invoiceInsurances.FilterRows(filter.IsInvoiceChargeIdInList);
             var insurances = await GetInsurancesAsync(filter.chargeIds);
-            invoiceInsurances.RemoveRow(insurances);
+            invoiceInsurances.AddRange(insurances);
             ReloadAll();
             BeginLoad(filter.chargeIds);
         }
@@ -79,7 +79,7 @@ namespace App.Billing
         {
             var context = new TravelFeeContext();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, ParentFormState.Locked);
-            context.orderIds = invoiceInsurances.GetIds().ToList();
+            context.orderIds = invoiceInsurances.GetRowIds().ToList();
             // The filtered list is built and discarded; its only effect is whatever
             // HasOrderInvoice does to the context while it runs.
             invoiceInsurances.GetVisibleRows().Where(context.HasOrderInvoice).ToList();

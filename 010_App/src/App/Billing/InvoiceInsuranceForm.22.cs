@@ -62,7 +62,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, true, ParentFormState.Locked);
 
 			var chargeIds = chargeInsurances.GetRows().Select(DelegateCache.Instance.GetChargeOrderId3).Distinct().ToList();
-			var selectedIds = chargeInsurances.GetSelectedChargeIds().ToList();
+			var selectedIds = chargeInsurances.GetRowIds().ToList();
 
 			await SetChargeStatusAsync(selectedIds, status);
 			await SaveChargeIdsAsync(chargeIds);
@@ -98,7 +98,7 @@ namespace App.Billing
 						parent.Charges = charges.Where(s => s.OrderRequisitionId == id).ToList();
 
 						// Back-links let each charge reach its invoice insurance.
-						parent.Charges.ForEach(s => s.Parent = parent);
+						parent.Charges.ToList().ForEach(s => s.Parent = parent);
 
 						parent.JobStatus = OrderRequisitionStatus.Deleted;
 

@@ -23,7 +23,7 @@ namespace App.Billing
         {
             // Only the first invoice insurance is used; with none, the method does nothing and no
             // splash is shown.
-            var invoice = invoiceInsurances.GetInvoiceInsurances().FirstOrDefault();
+            var invoice = invoiceInsurances.GetRows().FirstOrDefault();
             if (invoice != null)
             {
                 int patientId = invoice.PatientID;
@@ -81,7 +81,7 @@ namespace App.Billing
                 return;
             }
 
-            var ordersIds = invoiceInsurances.GetOrderIds().ToList();
+            var ordersIds = invoiceInsurances.GetRowIds().ToList();
 
             ExpressDocumentHelper.SelectOrdersDocuments(ordersIds, this, null);
 
@@ -103,7 +103,7 @@ namespace App.Billing
                 return;
             }
 
-            var orderIds = invoiceInsurances.GetOrderIds().ToList();
+            var orderIds = invoiceInsurances.GetRowIds().ToList();
 
             // The picker result is not read; the save uses the same order ids whatever the user
             // chose.

@@ -20,7 +20,7 @@ namespace App.Billing
         async void ExecuteShowPatientDiseases()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412307), false, true, ParentFormState.Unlocked);
-            List<int> patientDiagnosisIds = invoiceInsurances.GetActiveIds().ToList();
+            List<int> patientDiagnosisIds = invoiceInsurances.GetRowIds().ToList();
             // The await sits inside the using block, so the service is disposed only after the
             // background copy completes.
             using (IDiagnosisService diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
@@ -38,7 +38,7 @@ namespace App.Billing
 
         async void ExecutePatientDiseases()
         {
-            List<int> PatientIds = invoiceInsurances.GetActiveItems().Select(e => e.PatientId).ToList();
+            List<int> PatientIds = invoiceInsurances.GetRows().Select(e => e.PatientID).ToList();
             List<int> DiagnosisIds = new List<int>();
             using (IDiagnosisService DiagnosisManager = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
             {

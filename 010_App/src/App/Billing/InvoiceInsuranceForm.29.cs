@@ -60,7 +60,7 @@ namespace App.Billing
                 invoiceInsurances.FilterRows(buffer.IsSelectedInvoice);
                 IList<InvoiceInsuranceDTO> loadedInsurances = await GetInsurancesAsync(filteredOrderOids);
                 SplashHelper.CloseSplash(true);
-                invoiceInsurances.RemoveRow(loadedInsurances);
+                invoiceInsurances.AddRange(loadedInsurances);
                 ReloadAll();
                 chargeGrid.UnSelectAllRow();
                 invoiceGrid.Clear();

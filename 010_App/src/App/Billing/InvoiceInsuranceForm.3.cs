@@ -71,8 +71,8 @@ namespace App.Billing
         this.formState?.Dispose();
         this.SelectedIds?.Clear();
         // Handlers are detached so the grids hold no reference back to this form.
-        this.chargeGrid.NowGridLayout -= new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
-        this.invoiceGrid.NowGridLayout -= new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
+        this.chargeGrid.ValueChanged -= new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
+        this.invoiceGrid.ValueChanged -= new LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity.ValueChangedHandler(this.OnMissingTypeChanged);
         this.invoiceInsurances?.Dispose();
         this.chargeInsurances?.Dispose();
       }

@@ -120,7 +120,7 @@ namespace App.Billing
 
         private void OnLoadCompleted2(Task task) {
             ResetInvoiceCharges();
-            InvokeOnUiThread3(() => MessageDialogs.ShowMessage(task.Exception?.GetBaseException().Message, ReviewStage.Approved, MessageBoxButtons.OK, GlobalText.MessageBoxTitle_Caption, this));
+            InvokeOnUiThread3(() => MessageDialogs.ShowMessage(task.Exception?.GetBaseException().Message, ReviewStage.Approved, MessageBoxButtons.OK, "", this));
         }
 
         private void ResetInvoiceCharges() {
@@ -147,7 +147,7 @@ namespace App.Billing
                 if (!e.Cancel) {
                     var isLoadingCharges = IsLoading;
                     if (isLoadingCharges) {
-                        var dialogResult = MessageDialogs.ShowMessage(TextResources.PleaseWaitWhileWeLoadChargesProcessFinishes, ReviewStage.Approved, MessageBoxButtons.OK, GlobalText.MessageBoxTitle_Caption, this);
+                        var dialogResult = MessageDialogs.ShowMessage(ResourceStrings.GetString2(339129), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
                     }
                     // The form stays open while charges load; the user has to close it again after
                     // loading ends.

@@ -195,7 +195,7 @@ namespace App.Billing
             // Each reloaded row is prepared for charge loading before the grid rows are replaced,
             // so the swap works on prepared rows.
             items.ForEach(DelegateCache.Instance.PrepareForChargeLoad);
-            invoiceInsurances.RemoveRow(items);
+            invoiceInsurances.AddRange(items);
             // After the swap the charge selection and the invoice grid are reset, so no charge row
             // stays selected against an invoice row that was just replaced.
             chargeGrid.UnSelectAllRow();

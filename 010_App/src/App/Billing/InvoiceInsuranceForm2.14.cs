@@ -23,7 +23,7 @@ namespace App.Billing
             chargeGrid2.BindRows(charges);
             // The filter runs after the data source is set so that it applies to the newly bound
             // charges.
-            chargeGrid2.ApplyFilters(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
+            chargeGrid2.AddFilters(new Func<ChargeInsuranceDTO, bool>[] { chargeFilter });
 
             if (forceReload)
             {

@@ -25,7 +25,7 @@ namespace App.Billing
 
             var names = EnumItem.GetEnumItems<ChargesFilters>();
             // Index 0 makes the first ChargesFilters item the initial filter.
-            this.expressGrid.SetFilterCommand(names, 0);
+            this.expressGrid.SetFilterItems(names, 0);
 
             this.expressGrid.RowSelected += this.OnRowSelected;
             this.expressGrid.OnFilterApplying += this.ApplyChargesFilter;

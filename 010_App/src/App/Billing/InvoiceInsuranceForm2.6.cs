@@ -187,7 +187,7 @@ namespace App.Billing
             // Charges are passed in the order of the visible invoices and then their charge lists.
             var charges = invoiceGrid.GetVisibleRows()
                 .Where(invoice => invoice.Charges.Any())
-                .SelectMany(invoice => invoice.Charge);
+                .SelectMany(invoice => invoice.Charges);
             invoiceInsuranceService.ReorderCharges(charges);
         }
 

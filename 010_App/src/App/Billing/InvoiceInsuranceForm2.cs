@@ -146,7 +146,7 @@ namespace App.Billing
             BindGridEvents();
             Initialize();
             chargeGrid.EnableSelectAll(false);
-            invoiceGrid.RemoveRow(invoices);
+            invoiceGrid.AddRange(invoices);
             var unbilledInvoices = invoices.Where(IsBillingModeNone).ToList();
 
             if (unbilledInvoices.Any())
@@ -245,10 +245,10 @@ namespace App.Billing
             // The missing-information filter offers every MissingTypes value, with the first entry
             // selected initially.
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
-            chargeGrid.EnumComboBoxDataSource(missingTypes, 0);
+            chargeGrid.SetFilterItems(missingTypes, 0);
             chargeGrid.RowSelected += HandleRowSelectedAsync;
             chargeGrid.ValueChanged += ApplyMissingTypeFilter;
-            chargeGrid.GridReloaded += OnGridReloaded;
+            chargeGrid.Reload += OnGridReloaded;
         }
 
         /// <summary>

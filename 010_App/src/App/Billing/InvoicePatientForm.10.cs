@@ -24,7 +24,7 @@ namespace App.Billing
 
                 List<InvoiceClientPatientDTO> invoices = await Task.Run(() => service.GetListWithPatientByInvoiceId(new InvoiceIdList { Ids = invoiceIds.ToArray() }));
 
-                foreach (InvoiceClientPatientDTO invoiceClient in invoiceActions.GetInvoiceClient())
+                foreach (InvoiceClientPatientDTO invoiceClient in invoiceActions.GetRows())
                 {
                     // Find returns null when the service sent no entry for this invoice, and the
                     // next line then throws.
@@ -53,7 +53,7 @@ namespace App.Billing
 
         private async Task ShowInvoiceChargesAsync()
         {
-            var invoices = invoiceActions.GetInvoiceClient();
+            var invoices = invoiceActions.GetRows();
 
             // One invoice with no charges is enough to reload charges for every invoice in the
             // list.

@@ -75,8 +75,8 @@ namespace App.Billing
                     await Task.Run(() => UpdateOrderStatuses(orderService, invoices));
                 }
 
-                invoiceActions.SetColumnValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Viewed);
-                invoiceActions.SetColumnValueForIds(invoices.Select(GetInvoiceIdForCreate).ToList(), ResourceStrings.GetString2(409556), OrderRequisitionStatus.WrappingDone);
+                invoiceActions.SetFieldValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Viewed);
+                invoiceActions.SetFieldValues(invoices.Select(GetInvoiceIdForCreate).ToList(), ResourceStrings.GetString2(409556), OrderRequisitionStatus.WrappingDone);
 
                 // Pending order ids are reset before the charge ids are applied, so ids from an
                 // earlier submit are not carried over.

@@ -72,7 +72,7 @@ namespace App.Billing
 
             // Checkboxes and row selection are both cleared, and the charge grid is emptied, so
             // the screen shows no stale selection after dispatch.
-            invoiceGrid.SetAllCheckboxesTo(false);
+            invoiceGrid.UnSelectAllRow();
 
             invoiceGrid.UnSelectAllRow();
 

@@ -130,7 +130,7 @@ namespace App.Billing
             internal IEnumerable<int> QueryOrders()
             {
                 // Returns only the order ids that no other session has locked in the ORDER area.
-                return worker.chargeSubscription.FilterUnlocked<Order>(orderIds.ToArray(), ConcurrenceArea.ORDER);
+                return worker.chargeSubscription.AcquireLocks<Order>(orderIds.ToArray(), ConcurrenceArea.ORDER);
             }
         }
 
@@ -143,7 +143,7 @@ namespace App.Billing
             {
                 // Maps each locked order id to a holder name, for telling the user who holds the
                 // lock.
-                return worker.chargeSubscription.GetLockHolders<Order>(orderIds, ConcurrenceArea.ORDER);
+                return worker.chargeSubscription.GetLockOwners<Order>(orderIds, ConcurrenceArea.ORDER);
             }
         }
 
@@ -155,7 +155,7 @@ namespace App.Billing
             internal void LockOrders()
             {
                 // Takes the ORDER-area lock for these ids so no concurrent session can edit them.
-                worker.chargeSubscription.Lock<Order>(orderIds, ConcurrenceArea.ORDER);
+                worker.chargeSubscription.AcquireLocks<Order>(orderIds, ConcurrenceArea.ORDER);
             }
         }
 

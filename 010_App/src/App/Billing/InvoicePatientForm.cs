@@ -260,7 +260,7 @@ namespace App.Billing
 
             invoiceGrid.RowSelected += OnRowSelected2;
             invoiceGrid.ValueChanged += OnMissingTypeChanged;
-            invoiceGrid.GridRefreshed += OnGridRefresh;
+            invoiceGrid.Reload += OnGridRefresh;
         }
 
         private void InitializeChargeGrid()

@@ -55,7 +55,7 @@ namespace App.Billing
 
             reportGrid.ApplyItemAvailability(true, new string[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });
             reportGrid.PrintRequested += new BillingSummaryPanel.GridEventHandler(OrdersChanged);
-            commandBar.ActionCompleted += new ActionCompletedHandler(RefreshClick);
+            commandBar.SearchClickCompleted += new DataChangedHandler2(RefreshClick);
 
             // Runs after the grid loads so the actions start enabled or disabled to match the
             // initial selection.
@@ -89,7 +89,7 @@ namespace App.Billing
         {
             List<OrderIxtevoViewDTO> selected = GetSelectedOrders().ToList();
 
-            reportGrid.CurrentDataSource.ApplyItemAvailability(selected.Count > 0, new string[]
+            reportGrid.ApplyItemAvailability(selected.Count > 0, new string[]
             {
                 ResourceStrings.GetString2(162518),
                 ResourceStrings.GetString2(160034),
@@ -99,7 +99,7 @@ namespace App.Billing
             });
             // Edit-patient and its paired action need exactly one selected order; with none or
             // several they are disabled.
-            reportGrid.CurrentDataSource.ApplyItemAvailability(selected.Count == 1, new string[]
+            reportGrid.ApplyItemAvailability(selected.Count == 1, new string[]
             {
                 ResourceStrings.GetString2(162639),
                 ResourceStrings.GetString2(162674)
@@ -107,7 +107,7 @@ namespace App.Billing
             // This action is enabled only while no selected order is publishable, so one
             // publishable order in the selection disables it; an empty selection leaves it
             // enabled.
-            reportGrid.CurrentDataSource.ApplyItemAvailability(!selected.Any(IsPublishableOrder), new string[]
+            reportGrid.ApplyItemAvailability(!selected.Any(IsPublishableOrder), new string[]
             {
                 ResourceStrings.GetString2(162723)
             });

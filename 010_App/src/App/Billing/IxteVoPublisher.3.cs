@@ -99,7 +99,7 @@ namespace App.Billing
             // 
             this.commandBar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.commandBar.Appearance.Options.UseBackColor = true;
-            this.commandBar.Permission = CommentPermissions.Read;
+            this.commandBar.Permissions = CommentPermissions.Read;
             // 
             // reportGrid
             // 

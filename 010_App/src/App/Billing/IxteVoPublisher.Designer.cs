@@ -134,8 +134,8 @@ namespace App.Billing
             if (disposing)
             {
                 reportGrid.PrintRequested -= OrdersChanged;
-                commandBar.RefreshRequested -= RefreshClick;
-                commandBar.ClearFiltersRequested -= ClearFiltersChanged;
+                commandBar.SearchClickCompleted -= RefreshClick;
+                commandBar.ResetClicked -= ClearFiltersChanged;
                 components?.Dispose();
                 orderIxtevoServices?.Dispose();
                 lookupCache?.Dispose();

@@ -77,9 +77,9 @@ namespace App.Billing
             // The command bar and grid settings are applied before the design-mode check, so they
             // hold in the designer as well.
             commandBar.Permissions = CommentPermissions.Export;
-            commandBar.ClearRequested += ClearFiltersChanged;
+            commandBar.ResetClicked += ClearFiltersChanged;
             reportGrid.ShowFooter = false;
-            reportGrid.AllowMultiSelect = true;
+            reportGrid.MultiSelect = true;
 
             // Stops before service lookup and data loading, so the designer can open the form
             // without a running service configuration.
@@ -102,7 +102,7 @@ namespace App.Billing
         {
             // Reads whichever view the grid currently shows, so selection follows the active view
             // rather than a fixed one.
-            var gridView = (ColumnView)reportGrid.Selected;
+            var gridView = (ColumnView)reportGrid.MainGridView;
             var selectedRowHandles = gridView.GetSelectedRows();
             // Row handles that no longer map to a row come back as null and are dropped; an empty
             // selection yields an empty list.

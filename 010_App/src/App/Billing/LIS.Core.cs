@@ -26,7 +26,7 @@ namespace App.Billing {
 				// negative, and Take then yields no ids.
 				var idOrdersToLoad = ordersToLoad.Take(remainingOrdersToLoad);
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
-				await LoadOrdersAsync(idOrdersToLoad, searchForm.SelectedIds, searchForm.FallbackIds);
+				await LoadResultsAsync(idOrdersToLoad, searchForm.SelectedIds, searchForm.FallbackIds);
 				// Refresh runs after the await, so the grid shows the loaded orders before the
 				// splash closes.
 				OrderData.Refresh();

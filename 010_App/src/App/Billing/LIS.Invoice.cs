@@ -283,7 +283,7 @@ namespace App.Billing
             /// </summary>
             internal IEnumerable<int> QueryOrderIds()
             {
-                return Owner.billingState.GetUnlockedIds<Order>(OrderIds, ConcurrenceArea.OrderUpdate);
+                return Owner.billingState.AcquireLocks<Order>(OrderIds, ConcurrenceArea.OrderUpdate);
             }
 
             internal Task<IList<InvoiceClientPatientDTO>> LoadInvoicesAsync()

@@ -235,7 +235,7 @@ namespace App.Billing
                     return null;
                 }
 
-                var lambdaName = _expression.GetLambdaName();       // Filter field
+                var lambdaName = MIVITIX.Core.BusinessLogic.Utils.StringHelpers.GetLambdaName(_expression);       // Filter field
                 var entityName = lambdaName.GetPropertyDisplayName<T>();           // Filter field name
                 // Address fields hold IDs, so the caption asks the control for the selected text.
                 if (_control is ExpressAddressControl expressAddressControl)

@@ -609,7 +609,7 @@ namespace App.Billing
             _addInReportRuleNotBinary = false;
             // Only a user unchecking the box on a writable form goes on; checking it, a disabled
             // box or a read-only form leaves the rules as they are.
-            if (commandBar.Permission != CommentPermissions.Write || !checkEditIncludeReporRules.Enabled || checkEditIncludeReporRules.Checked)
+            if (commandBar.Permissions != CommentPermissions.Write || !checkEditIncludeReporRules.Enabled || checkEditIncludeReporRules.Checked)
                 return;
 
             // Obtain document customer associate with this report
@@ -802,7 +802,7 @@ namespace App.Billing
             // 
             this.commandBar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.commandBar.Appearance.Options.UseBackColor = true;
-            this.commandBar.Permission = CommentPermissions.Read;
+            this.commandBar.Permissions = CommentPermissions.Read;
             // 
             // reportGrid
             // 

@@ -27,7 +27,7 @@ namespace App.Billing {
                         foreach (var result in microbiologyResults.Where(c => selectedIdSet.Contains(c.OrderId))) {
                             result.IsReleased = true;
                         }
-                        documentsGrid.RefreshData(true);
+                        documentsGrid.ReloadData();
                     });
                     // Orders still awaiting release are computed from the rows marked above and
                     // reloaded before the splash closes, so the busy indicator covers the reload.
@@ -59,7 +59,7 @@ namespace App.Billing {
                         foreach (var result in ordersToRelease) {
                             result.IsReleased = true;
                         }
-                        grid.RefreshData(true);
+                        grid.ReloadData();
                     });
                     var orderIds = GetUnreleasedOrderIds(ordersToRelease);
                     await LoadSelectedOrdersAsync(orderIds);
@@ -95,7 +95,7 @@ namespace App.Billing {
                 }
             });
             UpdateMicrobiologyBarItems(microbiologyResults);
-            documentsGrid.RefreshData(true);
+            documentsGrid.ReloadData();
             SplashHelper.CloseSplash(true);
         }
     }

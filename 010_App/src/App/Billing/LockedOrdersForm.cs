@@ -98,7 +98,7 @@ namespace App.Billing
             // Materialized once here; later refreshes go through LoadLockedOrders instead.
             var locked = _lockService.GetLockedOrders().ToList();
 
-            BillingOrderSource = _expressGridEditEntityGrid.SetDataSource<LockedOrderDTO>(grid => grid.SetShowGroupPanel(true).SetAutoFilter(false).SetDataSourceWithType(GridDataSourceType.List, locked).ConfigureGrid(
+            BillingOrderSource = _expressGridEditEntityGrid.CreateGridBuilder<LockedOrderDTO>(grid => grid.SetShowGroupPanel(true).SetAutoFilter(false).SetDataSourceWithType(GridDataSourceType.List, locked).ConfigureGrid(
                 ccp =>
                 {
                     // Entry sorts descending and shows the MapWorkOrderNumber text instead of its

@@ -97,7 +97,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(946, 305);
-            this.reportGrid.ShowHeader = true;
+            this.reportGrid.HeaderVisible = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

@@ -147,7 +147,7 @@ namespace App.Billing
             // The form type passed as the second type argument is the one this panel uses for its
             // entries. Here that is this same medication form, because the links point to other
             // medications.
-            agGrid3.WithRepository<MedicationDTO, MedicationEditForm>(relation, "Medications", query => query
+            agGrid3.SetSource<MedicationDTO, MedicationEditForm>(relation, "Medications", query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
@@ -174,7 +174,7 @@ namespace App.Billing
 
             // Anticipated positives and confirmatory tests both use TestDTO with TestDetailsForm,
             // and each gets its own relation instance.
-            agGrid1.WithRepository<TestDTO, TestDetailsForm>(relation, "Tests", query => query
+            agGrid1.SetSource<TestDTO, TestDetailsForm>(relation, "Tests", query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
@@ -202,7 +202,7 @@ namespace App.Billing
             }
             relation.ListIds = ids;
 
-            agGrid2.WithRepository<TestDTO, TestDetailsForm>(relation, "Confirmatory Tests", query => query
+            agGrid2.SetSource<TestDTO, TestDetailsForm>(relation, "Confirmatory Tests", query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

@@ -46,7 +46,7 @@ namespace App.Billing
 
             // The relation starts with an empty id list. Rows are sorted descending by code, name
             // and active status, and the grid shows only code and name.
-            _search.GetDataSource<MedicationDTO, MedicationEditForm>(relation, ResourceStrings.GetString2(47510), query => query
+            _search.SetSource<MedicationDTO, MedicationEditForm>(relation, ResourceStrings.GetString2(47510), query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(dto => dto.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn(dto => dto.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

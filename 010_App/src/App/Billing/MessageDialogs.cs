@@ -148,14 +148,14 @@ namespace App.Billing
         /// </summary>
         internal static DialogResult ShowMessage(Expression<Func<string>> resourceExpression, Point? location, ref bool checkBoxChecked, ReviewStage stage = ReviewStage.Submitted, MessageBoxButtons buttons = MessageBoxButtons.OK, string title = "", Form owner = null, params Object[] args)
         {
-            return ShowMessage(Resources.ResourceManager.GetString(resourceExpression.GetLambdaName()), location, ref checkBoxChecked, stage, buttons,
+            return ShowMessage(Resources.ResourceManager.GetString(MIVITIX.Core.BusinessLogic.Utils.StringHelpers.GetLambdaName(resourceExpression)), location, ref checkBoxChecked, stage, buttons,
                 title, owner, null, null, 
                 null,"","","",SwitchState.Off,args);
         }
 
         private static DialogResult ShowMessage(Expression<Func<string>> resourceExpression, Point? location, ReviewStage stage = ReviewStage.Submitted, MessageBoxButtons buttons = MessageBoxButtons.OK, string title = "", Form owner = null, params Object[] args)
         {
-            return ShowMessage(Resources.ResourceManager.GetString(resourceExpression.GetLambdaName()), location, stage, buttons,
+            return ShowMessage(Resources.ResourceManager.GetString(MIVITIX.Core.BusinessLogic.Utils.StringHelpers.GetLambdaName(resourceExpression)), location, stage, buttons,
                     title, owner, args);
         }
 

@@ -166,7 +166,7 @@ namespace App.Billing
             editor
                 .BindEach<ActionType, CheckedComboBoxEdit>(details => details.Type, actionTypeCombo,
                     combo => ((List<object>)combo.Properties.Items.GetCheckedValues()).ConvertAll(value => (ActionType)value))
-                .BindRange<DateTime, DateTimeSelector>(details => details.DateTime, dateRangeFilter.From, dateRangeFilter.To,
+                .BindRange<DateTime, DateTimeSelector>(details => details.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
                     selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
                 .BindControl<string, SearchLookUpControl>(details => details.UserName, employeeLookup,
                     lookup => lookup.CurrentDataObject is EmployeeDto employee ? employee.Username : string.Empty,

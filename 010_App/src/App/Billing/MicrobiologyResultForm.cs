@@ -775,7 +775,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
                 {
                     preview.AddAntibiotic(antibiotic.Antibiotic.Id, antibiotic.Antibiotic.Name, antibiotic.Mic,
                         antibiotic.InterpretationType.HasValue
-                            ? MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString(antibiotic.InterpretationType.Value, true)
+                            ? MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(antibiotic.InterpretationType.Value, true)
                             : string.Empty,
                         antibiotic.Comments);
                 }

@@ -47,7 +47,7 @@ namespace App.Billing
 						}
 						// The text is read here on the UI thread, before Task.Run, because editor
 						// controls must not be touched from the worker thread.
-						string preliminaryComments = commentEditor.GetCommentText();
+						string preliminaryComments = commentEditor.GetSelectionKey();
 						await Task.Run(() => SavePreliminaryFindingComments(resultServices, preliminaryFinding, preliminaryComments));
 						// The flag is updated only after the save finishes; an empty comment
 						// clears it.
@@ -63,14 +63,14 @@ namespace App.Billing
 						}
 						// The text is read before Task.Run so the editor is only accessed on the
 						// UI thread.
-						string procedureComments = commentEditor.GetCommentText();
+						string procedureComments = commentEditor.GetSelectionKey();
 						await Task.Run(() => SaveProcedureComments(resultServices, orderProcedure, procedureComments));
 						orderProcedure.HasComment = !string.IsNullOrEmpty(procedureComments);
 						break;
 					}
 					case DetailsTabSelectedPage.FinalResult:
 					{
-						string finalComments = commentEditor.GetFinalCommentText(ResourceStrings.GetString2(248654));
+						string finalComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248654));
 						await Task.Run(() => SaveFinalResultComments(resultServices, resultTest, finalComments));
 						resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
 						List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
@@ -87,7 +87,7 @@ namespace App.Billing
 						{
 							return;
 						}
-						string organismComments = commentEditor.GetSectionCommentText(ResourceStrings.GetString2(247609));
+						string organismComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(247609));
 						await Task.Run(() => SaveFinalResultOrganismComments(resultServices, organismResult, organismComments));
 						organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
 						if (!list2.Any())
@@ -99,7 +99,7 @@ namespace App.Billing
 						{
 							return;
 						}
-						string antibioticComments = commentEditor.GetSectionCommentText(ResourceStrings.GetString2(248699));
+						string antibioticComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248699));
 						// The antibiotic comment is saved together with its organism, so it needs
 						// the organism chosen above.
 						await Task.Run(() => SaveFinalResultAntibioticComments(resultServices, organismResult, antibioticResult, antibioticComments));

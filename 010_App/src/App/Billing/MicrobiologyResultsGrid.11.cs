@@ -29,7 +29,7 @@ namespace App.Billing
         {
             // Materialized once so the emptiness check, the order query and the single-row test
             // all see the same selection.
-            var matches = this.ResultData.GetSelectedRows<MicrobiologyResultModel>().ToList();
+            var matches = this.ResultData.GetSelectedRowObjects<MicrobiologyResultModel>().ToList();
 
             if (matches.Any())
             {

@@ -43,7 +43,7 @@ partial class MicrobiologyResultsGrid
 	private async void ShowTestHistory()
 	{
 		var context = new FirstTestContext();
-		context.Order = ResultData.GetSelectedRows<EditableResult>().FirstOrDefault();
+		context.Order = ResultData.GetSelectedRowObjects<EditableResult>().FirstOrDefault();
 
 		if (context.Order is null) return;
 

@@ -60,7 +60,7 @@ namespace App.Billing
                     if (currentOrganismFinalResultsComments.Any())
                     {
                         var currentOrganism = currentOrganismFinalResultsComments.FirstOrDefault();
-                        var finalResultOrganism = currentVisit.Organisms.FirstOrDefault(x => x.OrganismId == currentOrganism?.OrganismId);
+                        var finalResultOrganism = currentVisit.Organisms.FirstOrDefault(x => x.Organism.Id == currentOrganism?.Organism.Id);
                         if (finalResultOrganism != null)
                         {
                             var currentOrganismComment = commentSection.GetFieldLabel(ResourceStrings.GetString2(247609));
@@ -74,9 +74,9 @@ namespace App.Billing
                                 var currentAntibiotic = currentOrganismAntibioticFinalResultsComments.FirstOrDefault();
                                 var finalResultAntibiotic =
                                     currentVisit.Organisms
-                                        .FirstOrDefault(x => x.OrganismId == currentOrganism?.OrganismId)
+                                        .FirstOrDefault(x => x.Organism.Id == currentOrganism?.Organism.Id)
                                         ?.Antibiotics
-                                        .FirstOrDefault(x => x.AntibioticId == currentAntibiotic?.AntibioticId);
+                                        .FirstOrDefault(x => x.Antibiotic.Id == currentAntibiotic?.Antibiotic.Id);
                                 if (finalResultAntibiotic != null)
                                 {
                                     var currentAntibioticComment = commentSection.GetFieldLabel(ResourceStrings.GetString2(248699));
@@ -155,7 +155,7 @@ namespace App.Billing
 
             foreach (var visit in currentVisits)
             {
-                var organism = visit.Organisms.FirstOrDefault(x => x.OrganismId == organismFinalResult.OrganismId);
+                var organism = visit.Organisms.FirstOrDefault(x => x.Organism.Id == organismFinalResult.Organism.Id);
                 if (organism != null)
                 {
                     organism.CultureQuantityId = organismFinalResult.CultureQuantityId;
@@ -185,7 +185,7 @@ namespace App.Billing
 
             foreach (var visit in currentVisits)
             {
-                var organism = visit.Organisms.FirstOrDefault(x => x.OrganismId == e.OrganismFinalResultDetails.OrganismId);
+                var organism = visit.Organisms.FirstOrDefault(x => x.Organism.Id == e.OrganismFinalResultDetails.Organism.Id);
                 if (organism != null)
                 {
                     // A null interpretation means the susceptibility entry is cleared, so every

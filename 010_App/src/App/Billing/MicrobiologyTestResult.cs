@@ -199,7 +199,7 @@ namespace App.Billing
                     EnsureValidRunIsNotNull();
 
                 ValidRun.Result = value;
-                RaisePropertyChanged(MessageConstants.ResultProperty);
+                RaisePropertyChanged(nameof(Result));
             }
         }
 
@@ -212,7 +212,7 @@ namespace App.Billing
                     EnsureValidRunIsNotNull();
 
                 ValidRun.ReportAs = value;
-                RaisePropertyChanged(MessageConstants.ReportAsProperty);
+                RaisePropertyChanged(nameof(ReportAs));
             }
         }
 
@@ -246,7 +246,7 @@ namespace App.Billing
                     EnsureValidRunIsNotNull();
 
                 ValidRun.Flag = value;
-                RaisePropertyChanged(MessageConstants.FlagProperty);
+                RaisePropertyChanged(nameof(Flag));
             }
         }
 
@@ -323,7 +323,7 @@ namespace App.Billing
             set
             {
                 _referenceRange = value;
-                RaisePropertyChanged(Resource.MicrobiologyResultViewModel_ReferenceRangeChanged);
+                RaisePropertyChanged(nameof(ReferenceRange));
             }
         }
 

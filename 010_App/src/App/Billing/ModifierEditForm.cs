@@ -277,7 +277,7 @@ internal class ModifierEditForm : GridForm
         // 
         reportGrid.AutoSizeColumns = true;
         reportGrid.Size = new System.Drawing.Size(766, 297);
-        reportGrid.ShowHeader = true;
+        reportGrid.HeaderVisible = true;
         reportGrid.ShowFooter = true;
         // 
         // HeaderPanel

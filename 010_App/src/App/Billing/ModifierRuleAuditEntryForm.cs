@@ -13,6 +13,7 @@ using DevExpress.XtraSplashScreen;
 using LIS.Express.Core.BarItems;
 using LIS.Express.ViewModels.Audit.ModifierRules;
 using LIS.Properties;
+using MIVITIX.Core.Shared.Resources.Strings;
 using LIS.Utils.DateTimes;
 using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
@@ -76,8 +77,8 @@ namespace App.Billing
                     combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(
                     d => d.DateTime,
-                    this.dateRangeFilter.FromDate,
-                    this.dateRangeFilter.ToDate,
+                    this.dateRangeFilter.StartEditor,
+                    this.dateRangeFilter.EndEditor,
                     selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue,
                     "",
                     "")
@@ -102,7 +103,7 @@ namespace App.Billing
             controller
                 .WithSourceFilter(this._expression)
                 .AddColumn<string>(g => g.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, this.LayoutViewGrid_QueryFooterText, false, Priority2.None, null, false)
-                .GroupByColumn(ExpressionHelper.GetExpressionPath<ModifierRuleAuditEntryGrid, string>(g => g.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<ModifierRuleAuditEntryGrid, string>(g => g.Entry), 0)
                 .AddColumn<DateTime>(g => g.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null, date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
                 .AddColumn<string>(g => g.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)
                 .AddColumn<ActionType>(g => g.Type, column => column.WithCaption(ResourceStrings.GetString2(173193)), null, null, null, false, Priority2.None, null, false)

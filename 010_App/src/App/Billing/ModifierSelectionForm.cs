@@ -36,7 +36,7 @@ namespace App.Billing
             filtro.ListIds = filtro.ListIds ?? new List<int>();
             // Sort columns are Code, Name and ActiveDisplay, all descending; the grid itself shows
             // only Code and Name.
-            ucModifiersGrid_CNT.InitList<ModifierDTO, ModifierEditForm>(filtro, ResourceStrings.GetString2(18673),
+            ucModifiersGrid_CNT.SetSource<ModifierDTO, ModifierEditForm>(filtro, ResourceStrings.GetString2(18673),
                     query => query
                         .SortBy(columns => columns
                             .AddEditableColumn(m => m.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

@@ -421,7 +421,7 @@ namespace App.Billing
                 if (this.editorType == null)
                     return;
 
-                if (this.editorType.GetBaseType() == typeof(EntityEditForm))
+                if (this.editorType.BaseType == typeof(EntityEditForm))
                 {
                     using (var editForm = (EntityEditForm)Activator.CreateInstance(this.editorType))
                     {
@@ -444,7 +444,7 @@ namespace App.Billing
 
                 // This check is separate from the EntityEditForm one, so both blocks are tested on
                 // every click.
-                if (this.editorType.GetBaseType() == typeof(GridForm))
+                if (this.editorType.BaseType == typeof(GridForm))
                 {
                     using (var gridForm = (GridForm)Activator.CreateInstance(this.editorType))
                     {

@@ -142,7 +142,7 @@ namespace App.Billing
             }
             catch (Exception e)
             {
-                e.WriteErrorLog();
+                LISLogger.WriteErrorLog(e);
             }
 
             // Runs after the catch too, so a failed round still clears Notifying.

@@ -41,8 +41,8 @@ namespace App.Billing
                 this.ParentForm,
                 true,
                 true,
-                global::LIS.Resources.Messages.DataDownloading,
-                global::LIS.Resources.Messages.DataWaitingPlease,
+                global::LIS.Properties.Resources.DataDownloading,
+                global::LIS.Properties.Resources.DataWaitingPlease,
                 false,
                 false,
                 DevExpress.XtraSplashScreen.ParentFormState.Locked

@@ -52,7 +52,7 @@ namespace App.Billing
                             }
                             // Each record saves the same test list before the order is committed,
                             // so every record's changes land in one commit.
-                            repository.SafeUpdate(order, (orderRepository, updatedOrder) => ArchiveOrder(orderRepository, updatedOrder, unitOfWork));
+                            repository.SafeUpdate(order, (orderRepository, updatedOrder) => ArchiveOrder(orderRepository, updatedOrder, unitOfWork), 3, default(TimeSpan));
                         }
                     }
                 }

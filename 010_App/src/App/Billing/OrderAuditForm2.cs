@@ -24,7 +24,7 @@ namespace App.Billing
         protected override void OnShowDetailsClick(object sender, ItemClickEventArgs e)
         {
             // A message is shown instead of the details when the grid has no current data row.
-            if (! grid.GetCurrentRow (false))
+            if (! grid.HasSelectedItems (false))
             {
                 MessageDialogs.ShowMessage(Resources.AuditDetailsAlertNoDataRowSelected, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
                 return;

@@ -214,7 +214,7 @@ namespace App.Billing
             // Each editor control maps to one grid property: checked action types, a UTC date
             // range, one user name and checked patient ids.
             editor.BindEach<ActionType, CheckedComboBoxEdit>(uc => uc.Type, actionTypeCombo, items => items.Properties.Items.GetCheckedValues().ConvertAll(e => (ActionType)e))
-                .BindRange<DateTime, DateTimeSelector>(uc => uc.DateTime, dateRangeFilter.DateFrom, dateRangeFilter.DateTo,
+                .BindRange<DateTime, DateTimeSelector>(uc => uc.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
                     selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
                 .BindControl<string, SearchLookUpControl>(uc => uc.UserName, employeeLookup,
                     lookup => lookup.CurrentDataObject is EmployeeDto employee ? employee.Username : string.Empty, null)
@@ -228,7 +228,7 @@ namespace App.Billing
             // filter; null leaves it unrestricted.
             controller.WithSourceFilter(_customFilter)
                 .AddColumn(row => row.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, GetEntryDisplay)
-                .WithGroupIndex(ExpressionHelper.GetExpressionPath<OrderAuditEntryGrid, string>(row => row.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<OrderAuditEntryGrid, string>(row => row.Entry), 0)
                 .AddColumn(row => row.DateTime, column => column.WithCaption(Labels.OrderAuditForm_GridColumnDateTimeCaption), null,
                     date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)))
                 .AddColumn(row => row.UserName, column => column.WithCaption(Labels.OrderAuditForm_GridColumnUserNameCaption))

@@ -18,7 +18,7 @@ internal class OrderAuditSearchForm : ResultOrderAuditForm2
     protected override void OnShowDetailsClick(object itemCaption, ItemClickEventArgs e)
     {
         // With no data row selected, the user is told and no detail window opens.
-        if (!grid.GetSelectedRowsFromGridView(false))
+        if (!grid.HasSelectedItems(false))
         {
             MessageDialogs.ShowMessage(
                 LIS.Properties.Resources.AuditDetailsAlertNoDataRowSelected,

@@ -132,7 +132,7 @@ namespace App.Billing
             this.cancelNoChargeButton.Size = new System.Drawing.Size(134, 23);
             this.cancelNoChargeButton.TabIndex = 1;
             this.cancelNoChargeButton.Text = "Print Selected Accounts";
-            this.cancelNoChargeButton.Click += new System.EventHandler(this.OnLoadAsync);
+            this.cancelNoChargeButton.Click += (sender, e) => this.RunMassiveBilling();
             // 
             // middlePanel
             // 

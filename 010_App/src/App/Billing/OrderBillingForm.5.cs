@@ -28,7 +28,7 @@ namespace App.Billing
             foreach (var requisition in requisitions)
             {
                 // Requisitions without billing rows get null here.
-                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.Id == requisition.Id)?.PatientBillingInfo;
+                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.RequisitionId == requisition.Id)?.PatientBillingInfo;
                 // Only the first bill-type/payer row per requisition is used; without one,
                 // existing BillType and Payer stay unchanged.
                 var item = billTypePayerInfo.FirstOrDefault(x => x.Id == requisition.Id);
@@ -44,7 +44,7 @@ namespace App.Billing
 
         private async Task ValidateFormAsync(FormEnum form)
         {
-            await this.requisitionGrid.ValidateAsync(form);
+            await this.requisitionGrid.BuildLayoutAsync(form);
         }
 
         private async Task LoadRequisitionsByIdsAsync(IEnumerable<int> ids)

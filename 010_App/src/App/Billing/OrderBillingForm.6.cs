@@ -62,7 +62,7 @@ namespace App.Billing
 
             using (var updater = new ExpressOrderRequisitionForm())
             {
-                await updater.OpenRequisitionAsync(requisition.Id, this, true);
+                await updater.OpenRequisitionAsync(requisition.Id, true, this);
 
                 // Only an updated requisition is reloaded, which saves a round trip when the
                 // editor closed without changes.
@@ -117,6 +117,7 @@ namespace App.Billing
         private async void ConfirmBilling()
         {
             var updater = new BillingRequisitionUpdater();
+            updater.Owner = this;
             updater.Request = BuildBillingRequest();
 
             // No invoice means no requisition is updated.

@@ -70,20 +70,20 @@ namespace App.Billing
             this.cancelNoChargeButton.Enabled = !isReadOnly;
             LoadRequisitions();
             ConfigureCommentButton();
-            this.commentButton.AfterSave += HandleCommentAsync;
+            this.commentButton.AfterSave += (sender, e) => AddInternalComment();
         }
         #endregion
 
         #region "Methods"
         /// <summary>
-        /// Calling this more than once subscribes HandleCommentAsync to AfterSave again and adds
+        /// Calling this more than once subscribes AddInternalComment to AfterSave again and adds
         /// further Activated and Deactivate handlers, so one save can run the handler several
         /// times.
         /// </summary>
         private void ReattachCommentHandler()
         {
             ConfigureCommentButton();
-            this.commentButton.AfterSave += HandleCommentAsync;
+            this.commentButton.AfterSave += (sender, e) => AddInternalComment();
         }
 
         private void ConfigureCommentButton()
@@ -176,19 +176,19 @@ namespace App.Billing
 
         private Task<IList<RequisitionViewExtendedDTO>> GetRequisitionsAsync(IEnumerable<int> requisitionIds)
         {
-            Task<IList<RequisitionViewExtendedDTO>> task = Task.Run<IList<RequisitionViewExtendedDTO>>(new RequisitionLoader { RequisitionIds = requisitionIds }.LoadRequisitions);
+            Task<IList<RequisitionViewExtendedDTO>> task = Task.Run<IList<RequisitionViewExtendedDTO>>(() => LoadRequisitions(requisitionIds));
             return task;
         }
 
         private Task<IList<BillTypePayerInfoDTO>> GetBillTypePayerInfoAsync(IEnumerable<int> requisitionIds)
         {
-            Task<IList<BillTypePayerInfoDTO>> task = Task.Run<IList<BillTypePayerInfoDTO>>(new BasicBillingInfoLoader { RequisitionIds = requisitionIds }.LoadBasicBillingInfo);
+            Task<IList<BillTypePayerInfoDTO>> task = Task.Run<IList<BillTypePayerInfoDTO>>(() => LoadBasicBillingInfo(requisitionIds));
             return task;
         }
 
         private Task<IList<BillTypePayerInfoDTO>> LoadBillTypePayerInfoAsync(IEnumerable<int> requisitionIds)
         {
-            Task<IList<BillTypePayerInfoDTO>> task = Task.Run<IList<BillTypePayerInfoDTO>>(new InsuranceInfoLoader { RequisitionIds = requisitionIds }.LoadInsuranceInfo);
+            Task<IList<BillTypePayerInfoDTO>> task = Task.Run<IList<BillTypePayerInfoDTO>>(() => LoadInsuranceInfo(requisitionIds));
             return task;
         }
 

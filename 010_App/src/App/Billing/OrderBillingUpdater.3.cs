@@ -70,7 +70,7 @@ namespace App.Billing
         {
             using (var unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
-                var billingInfoType = request.BillingType;
+                var billingInfoType = request.BillTo;
                 var billTypeInhouseId = request.BillTypeId.Value;
                 var payerIdInhouse = request.PayerId;
 
@@ -102,7 +102,7 @@ namespace App.Billing
         {
             using (var unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
-                var billingInfoType = request.BillingType;
+                var billingInfoType = request.BillTo;
                 var billTypeInhouseId = request.BillTypeId.Value;
                 var payerIdInhouse = request.PayerId;
 

@@ -74,13 +74,13 @@ namespace App.Billing
 
         private string JoinPhysicianNames(ICollection<Physician> HistoryGroup)
         {
-            // Joins the Group values with a comma and newline, with none before the first. For
-            // groups "A" and "B" the result is "A,\nB". An empty collection gives "".
-            return HistoryGroup.Select(p => p.Group).Aggregate("", (accumulate, group) => !object.Equals(accumulate, "") ? accumulate + ",\n" + group : group);
+            // Joins the physician names ("Last, First") with a comma and newline, with none before
+            // the first. For names "A" and "B" the result is "A,\nB". An empty collection gives "".
+            return HistoryGroup.Select(p => p.ToString()).Aggregate("", (accumulate, group) => !object.Equals(accumulate, "") ? accumulate + ",\n" + group : group);
         }
 
         /// <summary>
-        /// Gives the payer name from the entry with the lowest RevisionNo, but only when its order
+        /// Gives the payer name from the entry with the lowest Position, but only when its order
         /// is billed as HIS. In every other case it returns an empty string, never null.
         /// </summary>
         private string GetOrderPayerName(IEnumerable<M2MOrderBillingInformation> mOrderBillingInfo)
@@ -89,10 +89,10 @@ namespace App.Billing
             {
                 return string.Empty;
             }
-            var minIsSubmit = mOrderBillingInfo.Min(x => x.RevisionNo);
-            // If several entries share the lowest RevisionNo, the first one in sequence order is
+            var minIsSubmit = mOrderBillingInfo.Min(x => x.Position);
+            // If several entries share the lowest Position, the first one in sequence order is
             // used.
-            var billing = mOrderBillingInfo.FirstOrDefault(x => x.RevisionNo == minIsSubmit);
+            var billing = mOrderBillingInfo.FirstOrDefault(x => x.Position == minIsSubmit);
 
             if (billing == null || billing.Order.BillingInfoType != BillingType.HIS)
             {
@@ -111,8 +111,8 @@ namespace App.Billing
             {
                 return string.Empty;
             }
-            var minIsSubmit = mOrderBillingInfo.Min(x => x.RevisionNo);
-            var billing = mOrderBillingInfo.FirstOrDefault(x => x.RevisionNo == minIsSubmit);
+            var minIsSubmit = mOrderBillingInfo.Min(x => x.Position);
+            var billing = mOrderBillingInfo.FirstOrDefault(x => x.Position == minIsSubmit);
             if (billing == null || billing.Order.BillingInfoType != BillingType.HIS)
             {
                 return string.Empty;
@@ -124,12 +124,12 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Uses the first revision 0 entry whose requisition is not deleted. Unlike the other
+        /// Uses the first position 0 entry whose requisition is not deleted. Unlike the other
         /// getters, it has no null or empty guard on the argument.
         /// </summary>
         private string GetRequisitionPayerName(IEnumerable<M2MRequisitionBillingInformation> rqBillingInformation)
         {
-            var billing = rqBillingInformation.FirstOrDefault(x => x.Requisition.IsDeleted == false && x.RevisionNo == 0);
+            var billing = rqBillingInformation.FirstOrDefault(x => x.Requisition.Active && x.Position == 0);
 
             if (billing == null || billing.Requisition.BillingInfoType != BillingType.HIS)
             {
@@ -149,8 +149,8 @@ namespace App.Billing
                 return string.Empty;
             }
             // The RequisitionId check compares each entry with its own loaded Requisition, so it
-            // does not pick one requisition. The first revision 0 entry in sequence order wins.
-            var billing = rqBillingInformation.FirstOrDefault(x => x.RequisitionId == x.Requisition.Id && x.RevisionNo == 0);
+            // does not pick one requisition. The first position 0 entry in sequence order wins.
+            var billing = rqBillingInformation.FirstOrDefault(x => x.RequisitionId == x.Requisition.Id && x.Position == 0);
             if (billing == null || billing.Requisition.BillingInfoType != BillingType.HIS)
             {
                 return string.Empty;
@@ -164,7 +164,7 @@ namespace App.Billing
         /// </summary>
         private string GetRequisitionBillTypeById(IEnumerable<M2MRequisitionBillingInformation> rqBillingInformation, int iRevisionNo)
         {
-            var billing = rqBillingInformation.FirstOrDefault(x => x.RequisitionId == x.Requisition.Id && x.RevisionNo == iRevisionNo);
+            var billing = rqBillingInformation.FirstOrDefault(x => x.RequisitionId == x.Requisition.Id && x.Position == iRevisionNo);
 
             return billing?.Billing.BillType.Name;
         }

@@ -36,7 +36,7 @@ namespace App.Billing
                 return;
 
             DateFilter2.Caption = ResourceStrings.GetString2(6917);
-            toolbar.StatusChanged += RefreshGrids;
+            toolbar.StateChanged += (sender, state) => RefreshGrids(sender, EventArgs.Empty);
             InitGrids();
         }
 
@@ -208,8 +208,8 @@ namespace App.Billing
             // These grid settings are applied after LoadEntities has created the history view, so
             // the find panel appears in the toolbar.
             grid.ShowFooter = false;
-            grid.ShowFindPanel = true;
-            grid.Selected.OptionsFind.FindPanelLocation = GridFindPanelLocation.Toolbar;
+            grid.GridView.ShowFindPanel();
+            grid.GridView.OptionsFind.FindPanelLocation = GridFindPanelLocation.Toolbar;
         }
     }
 }

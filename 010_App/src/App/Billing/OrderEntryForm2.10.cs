@@ -24,7 +24,7 @@ namespace App.Billing
         private void DisposeOrderService()
         {
             // Read the property once so the null check and Dispose act on the same instance.
-            MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService service = OrderResultService;
+            MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService service = orderService;
             // A form that never created a service has nothing to release, and calling Dispose on
             // null would throw.
             if (service == null)

@@ -12,6 +12,8 @@ namespace App.Billing
     internal partial class OrderEntryForm2 : GridForm {
         private sealed partial class DelegateCache {
             public static System.Converter<object, MIVITIX.Core.Shared.Enums.OrderStatus> ObjectToOrderStatusConverter;
+            public static System.Converter<object, string> StringConverter;
+            public static System.Converter<object, MIVITIX.Core.Shared.Enums.BillingStatus> BillingStatusConverter;
             /// <summary>
             /// One shared instance serves every helper below, and the converter fields point at its
             /// methods, so all conversions go through this object.
@@ -239,7 +241,7 @@ namespace App.Billing
             /// passed as true.
             /// </summary>
             internal string BillingTypeToString(BillingType billingType) {
-                return MIVITIX.LIS.Core.Extensions.Enum.EnumExtensions.ValueToString<MIVITIX.Core.Shared.Enums.BillingType>(billingType, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<MIVITIX.Core.Shared.Enums.BillingType>(billingType, true);
             }
             
             internal void ConfigureClinicalInfoColumn(GridColumnBuilder2<OrderViewDTO, global::System.Nullable<MIVITIX.Core.Shared.Enums.ReferenceLab.ClinicalInfo>> column) {

@@ -13,6 +13,8 @@ namespace App.Billing
     {
         private sealed partial class DispatchFlagReset
         {
+            public IEnumerable<int> OrderIds;
+
             internal void MarkForDispatchRetry()
             {
                 IUnitOfWork unitOfWork = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.

@@ -46,26 +46,26 @@ namespace App.Billing
                     .ConfigureColumn<System.Nullable<System.DateTime>>(order => order.ReceivedDate, DelegateCache.Instance.ConfigureDueDateColumn, null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn<System.Nullable<MIVITIX.Core.Shared.Enums.EligibilityProcessingStatus>>(order => order.EligibilityCheckStatus, DelegateCache.Instance.ConfigureEligibilityColumn, null, Owner.EligibilityStatusText, null, false, Priority2.None, null, true)
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandPrintCBarLabel", Caption = "Print bar labels", Image = LIS.Properties.Resources.Barcode_img16, ClickEvent = Owner.PrintSelectedLabels })
-                    .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandEdit", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.OnRefreshClickAsync })
+                    .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandEdit", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (s, e) => Owner.ReportEditOrder() })
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandResubmit", Caption = "Resubmit", Image = LIS.Properties.Resources.resetJob, ClickEvent = Owner.OnRefreshClickedAsync })
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandBilling", Caption = "Billing Info", Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                     {
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingInformation", Caption = "Billing Information", Image = LIS.Properties.Resources.TransactionsImg, ClickEvent = Owner.OnShowTransactionsClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.OnFilterClickAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = (s, e) => Owner.ReportDeleteOrders() },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingCodesPopUp", Caption = "Billing Codes", Image = LIS.Properties.Resources.CalculatorBilling, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAddCodes", Caption = "Add", Image = LIS.Properties.Resources.Add, ClickEvent = Owner.OnSaveClickAsync },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandEditCodes", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.OnExportClickAsync2 },
                         } },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCheckEligibility", Caption = "Check Eligibility", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnPrintReportClick },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCheckEligibility", Caption = "Check Eligibility", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnCheckEligibilityClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCreateInvoice", Caption = "Create Invoice", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = Owner.OnEmailReportClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillToPatient", Caption = "Bill to Patient", Image = LIS.Properties.Resources.Account, ClickEvent = Owner.OnOpenClientHistoryClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillToClient", Caption = "Bill To Client", Image = LIS.Properties.Resources.Account, ClickEvent = Owner.OnOpenPatientHistoryClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPriceTest", Caption = "Price Test", Image = LIS.Properties.Resources.Price_search_16, ClickEvent = Owner.OnEditClickAsync },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandNoChargeAssign", Caption = "Bill to - No Charge", Image = LIS.Properties.Resources.no_charge, ClickEvent = Owner.OnExportOrdersAsyncClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandRemoveNoCharge", Caption = "Remove No Charge", Image = LIS.Properties.Resources.Cancel_No_charge, ClickEvent = Owner.OnRefreshOrdersClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUpdateBillingInfo", Caption = "Update Billing Information", Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = Owner.OnReprintClickAsync },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandComments", Caption = "Comments", Image = LIS.Properties.Resources.Comments_img16, ClickEvent = Owner.OnDeleteClickAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPriceTest", Caption = "Price Test", Image = LIS.Properties.Resources.Price_search_16, ClickEvent = (s, e) => Owner.EditOrder() },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandNoChargeAssign", Caption = "Bill to - No Charge", Image = LIS.Properties.Resources.no_charge, ClickEvent = (s, e) => Owner.CreateChargesAndWaive(e) },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandRemoveNoCharge", Caption = "Remove No Charge", Image = LIS.Properties.Resources.Cancel_No_charge, ClickEvent = (s, e) => Owner.RestoreWaivedChargesForSelection() },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUpdateBillingInfo", Caption = "Update Billing Information", Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (s, e) => Owner.RecreateBillingTaskAll() },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandComments", Caption = "Comments", Image = LIS.Properties.Resources.Comments_img16, ClickEvent = (s, e) => Owner.CreateOrderDeleteTransferRequest() },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandShowResults", Caption = "Show Results", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.ShowOrderDocumentEditor },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandHl7Export", Caption = "Export HL7", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnReportClickedAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandManualHl7Export", Caption = "Export HL7 Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnRequestInstrumentsClick },
@@ -76,16 +76,16 @@ namespace App.Billing
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCancelOrder", Caption = "Cancel Order", Image = LIS.Properties.Resources.Block, ClickEvent = Owner.OnPrintClickAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAmend", Caption = "Amend", Image = LIS.Properties.Resources.Result_entry_16, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedRes", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnSaveOrdersClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedRes", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnResultEntryClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedRes", Caption = "Released Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnViewResultsClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelRes", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = Owner.OnSendOrdersClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelRes", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = Owner.OnMicrobiologyResultEntryClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuClin", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnPrintLabelsClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuClin", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnPrintOrdersClick },
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandRevrel", Caption = "Review and Release", Image = LIS.Properties.Resources.Review_and_release_16, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedResu", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnExportClickAsync },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedResul", Caption = "Released Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnUpdateBillingClickAsync },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedResu", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResultReleaseClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedResul", Caption = "Released Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => Owner.ShowOrders() },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelResu", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnTravelFeeClickAsync },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuCl", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnAdditionalFeeClickAsync },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuCl", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResetBackgroundTaskClickAsync }
@@ -96,16 +96,16 @@ namespace App.Billing
                         new LIS.Express.Core.BarItems.LISBarItem { Name = ResourceStrings.GetString2(276797), Caption = ResourceStrings.GetString2(402251), Image = LIS.Properties.Resources.Result_transmission_log, ClickEvent = Owner.OnSendReportClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandHl7ExportReferenceLab", Caption = "Export Reference Lab", Image = LIS.Properties.Resources.Reference_lab2_16, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandHl7ExportManual", Caption = "Export HL7 Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnExportItemClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCstmExportManual", Caption = "Custom Export Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnPreviewItemClick }
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandHl7ExportManual", Caption = "Export HL7 Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.Hl7ExportDataItem_ItemClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCstmExportManual", Caption = "Custom Export Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.ExportDataItem_ItemClick }
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAuditInfo", Caption = "Audit Info", Image = LIS.Properties.Resources.Attachment, ClickEvent = Owner.OpenOrderDocuments, BeginGroup = true },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandWorkInProcessInfo", Caption = "Work in Process Info", Image = LIS.Properties.Resources.Cases, ClickEvent = Owner.OnExportClickedAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandTechnicianComments", Caption = "Technician Comments", Image = LIS.Properties.Resources.Tags_16, ClickEvent = Owner.OnSelectOrdersClickedAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandViewHistory", Caption = "View Order History", Image = LIS.Properties.Resources.Audit, ClickEvent = Owner.ShowOrderIdSelectionDialog },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandForceReset", Caption = "Force Reset", Image = LIS.Properties.Resources.force_reset, ClickEvent = Owner.OnForceResetClickAsync },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAssignTube", Caption = "Assign Tube Number", Image = LIS.Properties.Resources.test_tube_rack_16, ClickEvent = Owner.OnItemClickAsync },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAssignAOE", Caption = "Assign AOE", Image = LIS.Properties.Resources.AOEs_16, ClickEvent = Owner.OnPrintLabelClickAsync }
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandForceReset", Caption = "Force Reset", Image = LIS.Properties.Resources.force_reset, ClickEvent = Owner.OnRestartOrderJobsClick },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAssignTube", Caption = "Assign Tube Number", Image = LIS.Properties.Resources.test_tube_rack_16, ClickEvent = Owner.OnSpecimenStorageClick },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAssignAOE", Caption = "Assign AOE", Image = LIS.Properties.Resources.AOEs_16, ClickEvent = Owner.OnAoeAnswersClick }
                     }, })
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(162485), Caption = ResourceStrings.GetString2(393500), ClickEvent = Owner.OnLoadAddPanel, DefaultEnabled = true })
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(162462), Caption = ResourceStrings.GetString2(382085), ClickEvent = Owner.OnOkClicked, DefaultEnabled = true });

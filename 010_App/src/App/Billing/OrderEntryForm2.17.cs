@@ -33,6 +33,23 @@ namespace App.Billing
             }
         }
 
+        /// <summary>
+        /// Force-resets the job status of OrderIds so their background jobs run again; the order
+        /// service lives only for the call.
+        /// </summary>
+        private sealed class OrderJobRestarter
+        {
+            public List<int> OrderIds;
+
+            internal void RestartJobs()
+            {
+                using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderService>())
+                {
+                    new JobStatusResetContext { orderService = service, orderIds = OrderIds }.ResetJobStatus();
+                }
+            }
+        }
+
         private sealed class FilterPopupClosure
         {
             public FilterPopupExcelCustomizeTemplateEventArgs eventArgs;

@@ -118,5 +118,27 @@ namespace App.Billing
 				}
 			}
 		}
+
+		/// <summary>
+		/// Blocks the selected orders' patients and attaches the block comment to each of them,
+		/// stamped with the current time, the signed-in user and the order list location.
+		/// </summary>
+		private sealed class PatientBlockRequest
+		{
+			public List<int> PatientIds;
+			public string BlockComment;
+			public PatientService Patients;
+
+			internal void BlockSelectedPatients()
+			{
+				Patients.BlockPatients(PatientIds, new MIVITIX.Core.DataTransferObjects.Common.Comments.PatientInternalCommentDTO
+				{
+					Origin = MIVITIX.Core.Shared.Enums.LocationType.MultiplesOrders,
+					Date = System.DateTime.Now,
+					EmployeeId = UserAuthenticator.CurrentUserId,
+					Text = BlockComment
+				});
+			}
+		}
 	}
 }

@@ -53,7 +53,7 @@ namespace App.Billing
         {
             var closure = new FilterPopupClosure { eventArgs = e };
 
-            if (e.Column.FieldName == Strings.PatientDOB)
+            if (e.Column.FieldName == nameof(OrderViewDTO.PatientBirthDate))
             {
                 // Deferred with BeginInvoke so it runs after the filter popup has finished
                 // building its template. The closure carries the event args into that later call,

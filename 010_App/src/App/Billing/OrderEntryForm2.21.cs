@@ -65,9 +65,10 @@ internal partial class OrderEntryForm2 : GridForm
         // Charges are created before orders are waived, and only after that call returns;
         // CreateChargesAndWaive awaits each background task in turn so the waiver always sees the
         // charges.
-        var task = Task.Run(() => ChargeService.CreateCharges(nonSaveOrders));
+        var billing = new BillingContext { orderIds = nonSaveOrders };
+        var task = Task.Run(() => billing.CreateCharges());
         await task;
-        var task2 = Task.Run(() => WaiverService.WaiveOrders(nonSaveOrders));
+        var task2 = Task.Run(() => billing.WaiveOrders());
         await task2;
         SplashHelper.CloseSplash(true);
         RefreshView();
@@ -114,6 +115,6 @@ internal partial class OrderEntryForm2 : GridForm
     protected async void ExportBillingHl7(EventArgs e)
     {
         // The billing export is delegated entirely to the shared HL7 export.
-        await ExportHl7Async(HL7ExportType.Billing);
+        await HL7ExportFormAll(HL7ExportType.Billing);
     }
 }

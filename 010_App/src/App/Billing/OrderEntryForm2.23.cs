@@ -57,7 +57,7 @@ namespace App.Billing
                 {
                     var tagBarCode = new TagAccessDbRelation()
                     {
-                        ListIds = await Task.Run(() => srv.GetTags(orderIds.First()))
+                        ListIds = (await Task.Run(() => srv.GetTags(orderIds.First()))).ToList()
                     };
                     // The splash is closed before the modal dialog so it does not sit over it.
                     var selectedTags = tagDialog.ShowBrowserForSource<TagDTO, TagEditForm>(tagBarCode, ResourceStrings.GetString2(17576), DelegateCache.Instance.SortTagsByCode, false);

@@ -61,7 +61,7 @@ namespace App.Billing
                 ParentFormState.Locked);
 
             await Task.Run(() =>
-                MarkForDispatchRetry(orderIds));
+                new DispatchFlagReset { OrderIds = orderIds }.MarkForDispatchRetry());
 
             SplashHelper.CloseSplash(true);
 

@@ -140,7 +140,7 @@ namespace App.Billing
 		private void LoadSecondaryEmployees()
 		{
 			SecondaryEmployeeGrid.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(175095), DelegateCache.Instance.ApplySecondaryEmployeeSort)
-				.InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.AddSecondaryEmployeeDtoNameSorts);
+				.InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.AddEmployeeDtoNameSorts);
 			SecondaryEmployeeGrid.ToggleCustomization();
 			SecondaryEmployeeGrid.Enabled = true;
 			SecondaryEmployeeGrid.WarningVisible = false;

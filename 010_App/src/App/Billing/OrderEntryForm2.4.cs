@@ -150,7 +150,7 @@ namespace App.Billing
 
         public IEnumerable<OrderViewDTO> GetSelectedOrders()
         {
-            var xyz = reportGrid.Selected;
+            var xyz = reportGrid.MainGridView;
 
             // Row handles from the grid's selection are turned into row objects through GetRow.
             IEnumerable<object> selectedOrders = xyz.GetSelectedRows().Select(xyz.GetRow);

@@ -30,7 +30,7 @@ namespace App.Billing {
                     reportGrid.OtherReportParams["worklistTypeID"] = dateRangeFilter.EndDate.Value;
                 }
 
-                var agrOrderID = reportGrid.SelectedOrderIDs;
+                var agrOrderID = reportGrid.SelectedIds;
                 SplashHelper.ShowSplashForm(reportGrid.ParentForm, true, true, "Labels", "Printing ...", false, false, ParentFormState.Unlocked);
                 // The splash stays up only while the factory builds the report. It is closed
                 // before the modal preview so it does not sit over the dialog.
@@ -44,7 +44,7 @@ namespace App.Billing {
             }
             else if (reportGrid.ReportType == ReportTypeEnum.SpecimenLabels) {
                 var worksheetIds = WorksheetGrid.CheckedIds.ToList();
-                var agrOrderID = reportGrid.SelectedOrderIDs;
+                var agrOrderID = reportGrid.SelectedIds;
                 // One config carries both the selected orders and the checked worksheets, so the
                 // label report gets them together.
                 List<WorkSheetReportConfig> parameters = new List<WorkSheetReportConfig> {
@@ -63,7 +63,7 @@ namespace App.Billing {
                 }
             }
             else {
-                reportGrid.ModalLoadReportManages();
+                reportGrid.PrintCurrentReport();
             }
         }
 

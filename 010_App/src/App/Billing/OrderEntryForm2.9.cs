@@ -157,7 +157,7 @@ namespace App.Billing
             // 
             this.commandBar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.commandBar.Appearance.Options.UseBackColor = true;
-            this.reportGrid.AllowMultiSelect = true;
+            this.reportGrid.MultiSelect = true;
             this.reportGrid.ShowRowIndicator = true;
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1168, 0);

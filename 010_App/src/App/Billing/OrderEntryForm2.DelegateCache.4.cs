@@ -3,6 +3,7 @@ using LIS.Express.ViewModels;
 using LIS.Express.ViewModels.Employees;
 using MIVITIX.Core.DataTransferObjects.LabManagement.Employees;
 using MIVITIX.Core.DataTransferObjects.OrderEntry;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 
 namespace App.Billing
 {
@@ -125,6 +126,28 @@ namespace App.Billing
                     .AddColumn(e => e.LastName, Instance.SetLastNameDtoSortKey, null, null, null)
                     .AddColumn(e => e.FirstName, Instance.SetFirstNameDtoSortKey, null, null, null);
             }
+
+            internal void SetLastNameDtoSortKey(GridColumnBuilder2<EmployeeGlassDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(151852));
+            }
+
+            internal void SetFirstNameDtoSortKey(GridColumnBuilder2<EmployeeGlassDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(151808));
+            }
+
+            /// <summary>
+            /// Sort of the secondary employee lookup: AddEmployeeNameSorts first, AddEmployeeNameSortsThen
+            /// only to break ties, both descending like ApplyEmployeeSort.
+            /// </summary>
+            internal void ApplySecondaryEmployeeSort(IDtoQuery<EmployeeDto, EmployeeGlassDTO> query)
+            {
+                query.OrderBy(Instance.AddEmployeeNameSorts, ColumnSortOrder.Descending)
+                     .ThenOrderBy(Instance.AddEmployeeNameSortsThen, ColumnSortOrder.Descending);
+            }
+
+            internal int GetOrderIdOfRow(OrderViewDTO order) => order.Id;
         }
     }
 }

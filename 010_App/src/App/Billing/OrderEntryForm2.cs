@@ -229,7 +229,7 @@ namespace App.Billing
             // Limits the command bar to export permission no matter which displayFlags were passed
             // in.
             commandBar.Permissions = CommentPermissions.Export;
-            commandBar.ResetRequested += OnResetClick;
+            commandBar.ResetClicked += OnResetClick;
         }
 
         /// <summary>
@@ -243,8 +243,8 @@ namespace App.Billing
         )
         {
             // processStatus is built and then never used, so any effect of this line comes only
-            // from the ProcessStatus constructor itself.
-            ProcessStatus processStatus = new ProcessStatus(orderStatus);
+            // from the OrderStatusArgs constructor itself.
+            OrderStatusArgs processStatus = new OrderStatusArgs(orderStatus);
             // Only orderStatus, billingStatus and searchText are forwarded; every other
             // constructor option keeps its default, including FullAccess display flags and no
             // preselected ids.
@@ -259,7 +259,7 @@ namespace App.Billing
         private void InitializeControls()
         {
             LoadOrderPriorityItems();
-            StartBackgroundWork();
+            LoadInstruments();
             LoadClients();
             LoadPhysicians();
             LoadUnits();
@@ -300,7 +300,7 @@ namespace App.Billing
 
             // Reloads the grid after a command bar action finishes, because with AutoRefresh off
             // the rows would otherwise show the state from before the action.
-            commandBar.ActionCompleted += OnReloadRequested;
+            commandBar.PartialCancelRequested += OnReloadRequested;
             ValidateOrders();
         }
 

@@ -180,7 +180,7 @@ namespace App.Billing
         protected override void ExportReportForSelection(Dictionary<string, object> options)
         {
             // Duplicate selections are removed so each order appears once in the status report.
-            var orderIdsSelected = OrderData.Selected.Distinct().ToList();
+            var orderIdsSelected = OrderData.SelectedIds.Distinct().ToList();
 
             if (!orderIdsSelected.Any())
             {

@@ -67,7 +67,7 @@ namespace App.Billing
 
         private void RefreshFilterPanel()
         {
-            reportGrid.NotifyChanged();
+            reportGrid.RefreshCache();
         }
 
         private void ValidateSelection()
@@ -105,7 +105,7 @@ namespace App.Billing
 
         public IEnumerable<StandingOrderDTO> GetSelectedOrders()
         {
-            var gridView = reportGrid.Selected;
+            var gridView = reportGrid.MainGridView;
             // GetRow can return null for some row handles; those are dropped before the cast, so
             // the result holds only StandingOrderDTO rows.
             return gridView.GetSelectedRows()

@@ -408,7 +408,7 @@ namespace App.Billing
                 // from their cache fields.
                 Action<GridColumnConfigurator<UnitDTO>> codeSort = UnitDtoActionCache1 ??
                     (UnitDtoActionCache1 =
-                        new Action<GridColumnConfigurator<UnitDTO>>(Instance.ApplyUnitCodeSort));
+                        new Action<GridColumnConfigurator<UnitDTO>>(Instance.ApplyUnitCodeNameSort));
                 // Both keys are sorted descending. Changing one direction does not change the
                 // other.
                 c.SortBy(codeSort,

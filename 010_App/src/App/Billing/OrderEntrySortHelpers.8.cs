@@ -55,8 +55,8 @@ namespace App.Billing
                         SortDelegates.Instance.GetCheckedValues)
                     .BindRange<DateTime, DateTimeSelector>(
                         order => order.Schedule.EndDate.Value,
-                        Owner.filterPanel.FromDate,
-                        Owner.filterPanel.ToDate,
+                        Owner.filterPanel.StartEditor,
+                        Owner.filterPanel.EndEditor,
                         SortDelegates.Instance.GetDateOrMinimum,
                         "",
                         "")

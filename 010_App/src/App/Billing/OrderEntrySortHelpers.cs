@@ -78,7 +78,7 @@ namespace App.Billing
             InitializeComponent();
 
             commandBar.Permissions = CommentPermissions.Export;
-            commandBar.ClearRequested += new CloseHandler(ClearFilters);
+            commandBar.ResetClicked += new CloseHandler(ClearFilters);
             filterPanel.Caption = ResourceStrings.GetString2(185823);
             // Automatic refresh is turned off so the grid reloads only through the explicit
             // refresh and data-changed handlers wired in LoadStandingOrders.
@@ -184,7 +184,8 @@ namespace App.Billing
             :
                standingOrderService.GetAllEntities().Where(this.filter);
 
-            this.LoadGrid<StandingOrder, StandingOrderDTO>(PassThroughOrders, editor => ApplyFilters(editor, standingOrders), null, false, true);
+            var filterClosure = new FilterClosure { Owner = this, StandingOrders = standingOrders };
+            this.LoadGrid<StandingOrder, StandingOrderDTO>(SortDelegates.Instance.PassThroughOrders, filterClosure.ApplyFilters, null, false, true);
 
             Content.Reload();
             reportGrid.ApplyItemAvailability(true, new[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });
@@ -195,7 +196,7 @@ namespace App.Billing
             reportGrid.PrintRequested += OnDataChanged;
 
             // Same as above: each call adds another refresh handler to the command bar.
-            commandBar.ActionCompleted += OnRefreshRequested;
+            commandBar.PartialCancelRequested += OnRefreshRequested;
 
             ValidateSelection();
         }
@@ -204,8 +205,8 @@ namespace App.Billing
         {
             var relation = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
-            procedureCodesList.SetSource<TestItem, TestDetailsForm>(relation, ResourceStrings.GetString2(18281), ApplyAscendingSort)
-                .Configure<TestItem>(ChainCodeThenName);
+            procedureCodesList.SetSource<TestItem, TestDetailsForm>(relation, ResourceStrings.GetString2(18281), SortDelegates.Instance.ApplyAscendingSort)
+                .Configure<TestItem>(SortDelegates.Instance.ChainCodeThenName);
 
             procedureCodesList.RefreshLayout();
             procedureCodesList.Enabled = true;
@@ -217,8 +218,8 @@ namespace App.Billing
         {
             var relation = new ClientRelation { ListIds = new List<int>() };
 
-            accountFilter.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyOrderItemSort)
-                .Configure<ClientSummary>(ChainOrderItemCodeThenName);
+            accountFilter.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), SortDelegates.Instance.ApplyOrderItemSort)
+                .Configure<ClientSummary>(SortDelegates.Instance.ChainOrderItemCodeThenName);
 
             accountFilter.RefreshLayout();
             accountFilter.ShowCheckPanel = false;
@@ -229,8 +230,8 @@ namespace App.Billing
         {
             // The patient lookup starts from an empty id sequence rather than a relation object
             // like the other panels.
-            dateFilter.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), ApplyPatientSort)
-                .InitializeData<PatientDTO, PatientModel2>(BuildPatientOrdering);
+            dateFilter.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), SortDelegates.Instance.ApplyPatientSort)
+                .InitializeData<PatientDTO, PatientModel2>(SortDelegates.Instance.BuildPatientOrdering);
 
             dateFilter.ToggleCustomization();
             dateFilter.CheckPanelVisible = false;
@@ -241,8 +242,8 @@ namespace App.Billing
         {
             var relation = new UnitRelation { ListIds = new List<int>() };
 
-            customerFilter.SetSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), SortUnitsByCode)
-                .Configure<UnitDTO>(ApplyUnitCodeSort);
+            customerFilter.SetSource<UnitDTO, UnitEditForm>(relation, ResourceStrings.GetString2(162451), SortDelegates.Instance.SortUnitsByCode)
+                .Configure<UnitDTO>(SortDelegates.Instance.ApplyUnitCodeSort);
 
             customerFilter.RefreshLayout();
             customerFilter.Enabled = true;
@@ -254,8 +255,8 @@ namespace App.Billing
         {
             var relation = new PhysicianAccessDbRelation { ListIds = new List<int>() };
 
-            deliveryFilter.SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), ApplyPhysicianSort)
-                .Configure<PhysicianDTO>(BuildPhysicianNameFilter);
+            deliveryFilter.SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), SortDelegates.Instance.ApplyPhysicianSort)
+                .Configure<PhysicianDTO>(SortDelegates.Instance.BuildPhysicianNameFilter);
 
             deliveryFilter.RefreshLayout();
             deliveryFilter.Enabled = true;

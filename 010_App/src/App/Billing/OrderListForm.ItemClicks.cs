@@ -16,6 +16,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Interfaces.Services.HL7ExportLogs;
 
 namespace App.Billing;
 
@@ -27,7 +28,7 @@ internal partial class OrderEntryForm2 : GridForm
     /// </summary>
     private async void Hl7ExportItem_ItemClick(object sender, ItemClickEventArgs e)
     {
-        await ExportHl7Async(HL7ExportType.Billing);
+        await HL7ExportFormAll(HL7ExportType.Billing);
     }
     private async void ExportDataItem_ItemClick(object sender, ItemClickEventArgs e)
     {
@@ -99,7 +100,7 @@ internal partial class OrderEntryForm2 : GridForm
             // is created.
             List<HL7ExportLogDTO> logDTOs = GetSelectedOrders().Select(x => new HL7ExportLogDTO() { OrderId = x.Id }).ToList();
             // Logs are created one at a time in selection order on a worker thread.
-            await Task.Run(() => logDTOs.ForEach(x => hl7Service.CreateHL7Log(x)));
+            await Task.Run(() => logDTOs.ForEach(x => hl7Service.Insert(new[] { x })));
         }
 
         SplashHelper.CloseSplash(true);

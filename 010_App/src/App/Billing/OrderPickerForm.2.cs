@@ -58,6 +58,14 @@ namespace App.Billing
             this.ApplyOrders(orders);
         }
 
+        /// <summary>
+        /// Puts the given orders in the grid in place of the rows with the same ids.
+        /// </summary>
+        private void ApplyOrders(IList<OrderPickerDTO> orders)
+        {
+            new ApplyOrdersClosure { Owner = this, SelectedOrders = orders }.RemoveSelectedOrders();
+        }
+
         public IList<OrderPickerDTO> GetSelectedOrders()
         {
             return this.orderPickerBindings.GetRowList().ToList();

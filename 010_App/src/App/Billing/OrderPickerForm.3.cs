@@ -129,8 +129,8 @@ namespace App.Billing
                 new List<MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.OrderPickerDTO>())
                 .ConfigureGrid(DelegateCache.Instance.AddOrderPickerColumns)
                 .AddBarItem(new LISBarItem() { Name = "Delete", Caption = "Delete", Image = LIS.Properties.Resources.Minus, ClickEvent = OnRemoveClicked })
-                .AddBarItem(new LISBarItem() { Name = "Search", Caption = "Search", Image = LIS.Properties.Resources.search_oclimg16, ClickEvent = OnEditPatientsClickAsync, DefaultEnabled = true })
-                .AddBarItem(new LISBarItem() { Name = "Edit", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = OnMoreOptionsClickAsync })
+                .AddBarItem(new LISBarItem() { Name = "Search", Caption = "Search", Image = LIS.Properties.Resources.search_oclimg16, ClickEvent = (s, e) => EditPatients(), DefaultEnabled = true })
+                .AddBarItem(new LISBarItem() { Name = "Edit", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (s, e) => EditOrder() })
                 .AddBarItem(new LISBarItem() { Name = "Barcode", Caption = "Barcode", Image = LIS.Properties.Resources.Barcode_img16, ClickEvent = OnPrintLabelClick })
                 .AddBarItem(new LISBarItem()
                 {
@@ -140,19 +140,19 @@ namespace App.Billing
                     {
                         new LISBarItem() { Name = "{237}", Caption = "{238}", Image = LIS.Properties.Resources.TransactionsImg, ClickEvent = OnTransactionsClick },
                         new LISBarItem() { Name = "{255}", Caption = "{265}", Image = LIS.Properties.Resources.CalculatorBilling, ClickEvent = OnTravelFeeClick },
-                        new LISBarItem() { Name = "{254}", Caption = "{239}", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = OnAdditionalFeeClickAsync },
-                        new LISBarItem() { Name = "{191}", Caption = "{266}", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = OnCreateInvoiceClickAsync },
+                        new LISBarItem() { Name = "{254}", Caption = "{239}", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = OnAdditionalFeeClick },
+                        new LISBarItem() { Name = "{191}", Caption = "{266}", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = OnCreateInvoiceClick },
                         new LISBarItem() { Name = "{248}", Caption = "{190}", Image = LIS.Properties.Resources.Account, ClickEvent = OnAccountClick },
-                        new LISBarItem() { Name = "{90}", Caption = "{226}", Image = LIS.Properties.Resources.Patient_img16, ClickEvent = OnAuditClickAsync },
-                        new LISBarItem() { Name = "{94}", Caption = "{217}", Image = LIS.Properties.Resources.Block, ClickEvent = PickOrdersClick },
+                        new LISBarItem() { Name = "{90}", Caption = "{226}", Image = LIS.Properties.Resources.Patient_img16, ClickEvent = (s, e) => CheckPatient() },
+                        new LISBarItem() { Name = "{94}", Caption = "{217}", Image = LIS.Properties.Resources.Block, ClickEvent = OnDictatePatientClick },
                         new LISBarItem()
                         {
                             Name = "{58}", Caption = "{57}", Image = LIS.Properties.Resources.Result_entry_16,
                             Children = new List<LISBarItem>()
                             {
-                                new LISBarItem() { Name = "{59}", Caption = "{194}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ReassignOrdersClick },
+                                new LISBarItem() { Name = "{59}", Caption = "{194}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ToolStripLabel2_Click },
                                 new LISBarItem() { Name = "{75}", Caption = "{195}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = UnholdOrdersClick },
-                                new LISBarItem() { Name = "{37}", Caption = "{196}", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = HoldOrdersClick },
+                                new LISBarItem() { Name = "{37}", Caption = "{196}", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = closeClick },
                                 new LISBarItem() { Name = "{38}", Caption = "{197}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ShipOrdersClick },
                                 new LISBarItem() { Name = "{39}", Caption = "{198}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ReserveOrdersClick }
                             }
@@ -162,8 +162,8 @@ namespace App.Billing
                             Name = "{49}", Caption = "{48}", Image = LIS.Properties.Resources.Review_and_release_16,
                             Children = new List<LISBarItem>()
                             {
-                                new LISBarItem() { Name = "{50}", Caption = "{194}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ResetSelectionClick },
-                                new LISBarItem() { Name = "{76}", Caption = "{195}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = CloseOrdersClick },
+                                new LISBarItem() { Name = "{50}", Caption = "{194}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ToolStripLabel5_Click },
+                                new LISBarItem() { Name = "{76}", Caption = "{195}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => OpenResultRelease() },
                                 new LISBarItem() { Name = "{38}", Caption = "{196}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = SendOrdersClick },
                                 new LISBarItem() { Name = "{39}", Caption = "{197}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ViewOrderDetailsClick },
                                 new LISBarItem() { Name = "{40}", Caption = "{198}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = PrintLabelsClick }
@@ -171,18 +171,18 @@ namespace App.Billing
                         },
                         new LISBarItem() { Name = "{57}", Caption = "{49}", Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = OpenSelectedOrdersDialog },
                         new LISBarItem() { Name = "{56}", Caption = "{199}", Image = LIS.Properties.Resources.NewStandingOrder, ClickEvent = ShowPickListClick },
-                        new LISBarItem() { Name = "{104}", Caption = "{200}", Image = LIS.Properties.Resources.Result_transmission_log, ClickEvent = PrintPickListClick },
+                        new LISBarItem() { Name = "{104}", Caption = "{200}", Image = LIS.Properties.Resources.Result_transmission_log, ClickEvent = (s, e) => PrintPickListClick() },
                         new LISBarItem() { Name = "{100}", Caption = "{201}", Image = LIS.Properties.Resources.Attachment, ClickEvent = SelectDocumentsClick },
                         new LISBarItem() { Name = "{101}", Caption = "{202}", Image = LIS.Properties.Resources.Audit, ClickEvent = ProcessOrdersClick },
                         new LISBarItem() { Name = "{102}", Caption = "{203}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ExportOrdersClick },
-                        new LISBarItem() { Name = "{74}", Caption = "{204}", Image = LIS.Properties.Resources.Tags_16, ClickEvent = ReleaseOrdersClick },
-                        new LISBarItem() { Name = "{197}", Caption = "{206}", Image = LIS.Properties.Resources.Comments_img16, ClickEvent = ConfirmOrdersClick },
-                        new LISBarItem() { Name = "{200}", Caption = "{267}", Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = CancelOrdersClick },
-                        new LISBarItem() { Name = "{158}", Caption = "{268}", Image = LIS.Properties.Resources.Price_search_16, ClickEvent = RefreshOrdersClick },
-                        new LISBarItem() { Name = "{159}", Caption = "{269}", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = RunSearchAsync }
+                        new LISBarItem() { Name = "{74}", Caption = "{204}", Image = LIS.Properties.Resources.Tags_16, ClickEvent = (s, e) => queryOrderAsync() },
+                        new LISBarItem() { Name = "{197}", Caption = "{206}", Image = LIS.Properties.Resources.Comments_img16, ClickEvent = (s, e) => OpenOrderComments() },
+                        new LISBarItem() { Name = "{200}", Caption = "{267}", Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (s, e) => CancelOrdersClick() },
+                        new LISBarItem() { Name = "{158}", Caption = "{268}", Image = LIS.Properties.Resources.Price_search_16, ClickEvent = (s, e) => EditChargeOrder() },
+                        new LISBarItem() { Name = "{159}", Caption = "{269}", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = refreshClick }
                     }
                 })
-                .OnDataChanged(RefreshSelectionAsync)
+                .OnDataChanged(RefreshAllOrders)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
                 .SortBy<int>(a => a.Id, DevExpress.Data.ColumnSortOrder.Descending);

@@ -277,11 +277,11 @@ namespace App.Billing
                 // delegate bound to this closure.
                 if ((match = this.IsSelectedPredicate) == null)
                     match = this.IsSelectedPredicate = new Predicate<OrderPickerDTO>(this.IsSelectedOrder);
-                // Rows are filtered before they are removed, and the layout is saved only after
-                // removal, so the stored layout matches the trimmed grid. Selection is cleared
-                // last because the selected rows no longer exist.
+                // The stale rows of these orders are filtered out before the fresh ones are added,
+                // and the layout is saved only after that, so the stored layout matches the grid.
+                // Selection is cleared last because the selected rows were replaced.
                 presenter.FilterRows(match);
-                this.Owner.orderPickerBindings.RemoveRow(this.SelectedOrders);
+                this.Owner.orderPickerBindings.AddRange(this.SelectedOrders);
                 this.Owner.orderPickerBindings.SaveLayout();
                 this.Owner.orderGrid.UnSelectAllRow();
             }

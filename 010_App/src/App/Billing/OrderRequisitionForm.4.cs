@@ -26,7 +26,7 @@ namespace App.Billing
             // Starts the requisitions grid bound to an empty list so it has a typed data source
             // before any data loads; the column filters are applied while the grid is configured.
             cfg.SetDataSourceWithType(GridDataSourceType.List, new List<MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO>())
-               .ConfigureGrid(ApplyColumnFilters);
+               .ConfigureGrid(ColumnSetupHandlers.Instance.ApplyColumnFilters);
 
             // Auto filter is off on this grid, so filtering happens through the group panel and
             // the toolbar items only.
@@ -69,8 +69,8 @@ namespace App.Billing
                    ClickEvent = OnShowAssociatedClick
                }).SetShowGroupPanel(true)
                .SetAutoFilter(false)
-                .SetRowHighlight(IsAssociated,
-                                           GetAssociatedRowColor);
+                .SetRowHighlight(ColumnSetupHandlers.Instance.IsAssociated,
+                                           ColumnSetupHandlers.Instance.GetAssociatedRowColor);
         }
 
         // Configure column specifics for Results grid delegated from cfg
@@ -79,11 +79,11 @@ namespace App.Billing
         {
             // The Associated column feeds both the boolean column display and the row highlight
             // set through IsAssociated, so both show the same linked state.
-            cfg.AddTextColumn(r => r.OwnerCode, AutoSizeResultCodeColumn, null, null, null, null, false, Priority2.None, null, false)
-               .AddTextColumn(r => r.TestCode, AutoSizeResultDisplayedColumn, null, null, null, null, false, Priority2.None, null, false)
-               .AddTextColumn(r => r.TestName, FillResultColumn, null, null, null, null, false, Priority2.None, null, false)
-               .AddTextColumn(r => r.Associated, ConfigureBoolResultColumn, null, null, null, null, false, Priority2.None, null, false)
-               .AddTextColumn(r => r.Status, AlignTestStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false);
+            cfg.AddTextColumn(r => r.OwnerCode, ColumnSetupHandlers.Instance.AutoSizeResultCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+               .AddTextColumn(r => r.TestCode, ColumnSetupHandlers.Instance.AutoSizeResultDisplayedColumn, null, null, null, null, false, Priority2.None, null, false)
+               .AddTextColumn(r => r.TestName, ColumnSetupHandlers.Instance.FillResultColumn, null, null, null, null, false, Priority2.None, null, false)
+               .AddTextColumn(r => r.Associated, ColumnSetupHandlers.Instance.ConfigureBoolResultColumn, null, null, null, null, false, Priority2.None, null, false)
+               .AddTextColumn(r => r.Status, ColumnSetupHandlers.Instance.AlignTestStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false);
         }
 
         /// <summary>

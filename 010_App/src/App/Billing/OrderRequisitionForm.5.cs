@@ -12,6 +12,8 @@ namespace App.Billing
     {
         private sealed partial class ColumnSetupHandlers
         {
+            public static readonly ColumnSetupHandlers Instance = new ColumnSetupHandlers();
+
             /// <summary>
             /// Registers the requisition grid's columns in order; each setup callback runs against
             /// its own column. The trailing arguments are passed as null, false or Priority2.None

@@ -16,7 +16,7 @@ namespace App.Billing {
                     if (selectedRequisition.IsRequisition) {
                         using (ExpressOrderRequisitionForm requisitionForm = new ExpressOrderRequisitionForm()) {
                             SplashHelper.CloseSplash(true);
-                            await requisitionForm.OpenRequisitionAsync(selectedRequisition.Id, this, true);
+                            await requisitionForm.OpenRequisitionAsync(selectedRequisition.Id, true, this);
                             if (!requisitionForm.Updated) {
                                 return;
                             }

@@ -224,8 +224,8 @@ namespace App.Billing
             // Print is shown when any selected test has a master file. HL7 is shown when at least
             // one selected test lacks one. For example, with two selected tests of which only one
             // has a master file, both buttons are shown. With no selection, both are hidden.
-            var gridPrintRowsResult = isMultipleRows  && e.ListDto.Cast<OrderRequisitionResultDTO>().Any(f => f.IdMasterFile.HasValue );
-            var gridPrintRowsResultHL7 = isMultipleRows && !e.ListDto.Cast<OrderRequisitionResultDTO>().All(f => f.IdMasterFile.HasValue );
+            var gridPrintRowsResult = isMultipleRows  && e.ListDto.Cast<OrderRequisitionResultDTO>().Any(f => !string.IsNullOrEmpty(f.IdMasterFile));
+            var gridPrintRowsResultHL7 = isMultipleRows && !e.ListDto.Cast<OrderRequisitionResultDTO>().All(f => !string.IsNullOrEmpty(f.IdMasterFile));
             noResultsLabel.Visible = gridPrintRowsResult;
             ResultSource.SetColumnsVisibility(gridPrintRowsResultHL7, new[] { "barButtonHL7" });
             ResultSource.SetColumnsVisibility(gridPrintRowsResult, new[] { "barButtonPrint" });
@@ -263,7 +263,7 @@ namespace App.Billing
                 return;
 
             var ids = testToPrint.Select(r => r.Id).ToList();
-            SplashHelper.ShowSplashForm(this, true, true, CommonStringsForLabel.Loading, CommonStringsForLabel.PleaseWait, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, LIS.Properties.Resources.PleaseWait, false, false, ParentFormState.Unlocked);
             var report = ReportFactory.Instance.CreateReport<int>(ids, ReportTypeEnum.OrderRequisitionResults, ReportFormat.Pdf, null, null, parameters);
             // The splash is closed before the report dialog opens, so it does not stay over the
             // modal dialog.

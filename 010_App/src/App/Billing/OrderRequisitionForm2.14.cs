@@ -26,7 +26,7 @@ namespace App.Billing
 			{
 				// Ids are captured before the dialog opens, so the pre-check reflects the order as
 				// it was then.
-				List<int> selectedTestIds = orderModel.GetSelectedTests().Select(DelegateCache.Instance.GetTreeTestIdentity).ToList();
+				List<int> selectedTestIds = orderModel.GetTests().Select(DelegateCache.Instance.GetTreeTestIdentity).ToList();
 				using (pickerContext.TestService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>())
 				{
 					IEnumerable<int> testIds = await Task.Run(() => pickerContext.GetClientBlankTestIds());

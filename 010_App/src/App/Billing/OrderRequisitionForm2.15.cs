@@ -31,7 +31,7 @@ internal partial class OrderRequisitionForm2
             // inside the using block.
             using (var appService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {
-                response = await Task.Run(() => appService.GetAdditionalCopiesByRequisition(requisitionId.Value));
+                response = await Task.Run(() => appService.GetAdditionalCopiesByRequisition(requisitionId.Value).ToList());
             }
         }
         else
@@ -39,8 +39,8 @@ internal partial class OrderRequisitionForm2
             using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
                 // Without a requisition id the copies come from the order, so this branch depends
-                // on OrderId identifying the current order.
-                response = await Task.Run(() => orderService.GetAdditionalCopiesByOrder(OrderId));
+                // on orderId identifying the current order.
+                response = await Task.Run(() => orderService.GetAdditionalCopiesByOrder(orderId.Value).ToList());
             }
         }
 
@@ -72,7 +72,7 @@ internal partial class OrderRequisitionForm2
             {
                 // Only billing-info tests whose TestId appears in SelectedTestsId are kept, so
                 // selected ids with no billing row are silently dropped.
-                auxCopy.SelectedTests = orderModel.GetTabBillingInfo().Where(test => auxCopy.SelectedTestsId.Contains(test.TestId)).ToList();
+                auxCopy.SelectedTests = orderModel.GetTests().Where(test => auxCopy.SelectedTestsId.Contains(test.Id)).ToList();
             }
 
             destinations.Add(auxCopy);

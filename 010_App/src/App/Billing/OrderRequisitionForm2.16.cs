@@ -60,9 +60,9 @@ namespace App.Billing
                             tabBillingInfoResult.PriorAuthorization = billingDto.PriorAuthorization;
                             tabBillingInfoResult.Billings = patientBillingInformationService.GetByOrderDto(orderId.Value).Select(m2MBillingInformationOrderDto => m2MBillingInformationOrderDto.PatientBillingInformation);
                             tabBillingInfoResult.Diagnoses = billingDiagnosisService.GetByOrder(orderId.Value);
-                            // Payer info covers only the tests in orderModel.TestCatalogIds. Each
+                            // Payer info covers only the tests in orderModel.TestIds. Each
                             // row is stamped with the model's patient id.
-                            List<OrderRequisitionTestInfo> testInfo = orderTestsPayerService.GetOrderTestPayerInfo(orderId.Value, orderModel.TestCatalogIds).Select(orderTest => OrderRequisitionTestInfo.Create(orderTest)).ToList();
+                            List<OrderRequisitionTestInfo> testInfo = orderTestsPayerService.GetOrderTestPayerInfo(orderId.Value, orderModel.TestIds).Select(orderTest => OrderRequisitionTestInfo.Create(orderTest)).ToList();
                             testInfo.ForEach(x => x.PatientId = orderModel.PatientId);
                             tabBillingInfoResult.OrderRequisitionTestInfo = testInfo;
                             // Returns early so the default block below does not overwrite the

@@ -124,7 +124,7 @@ namespace App.Billing
 			}
 			// Available tests are refreshed on every call, before the initialized check, so the
 			// copies tab follows the current order's tests.
-			printerComponent.AvailableTests = orderModel.viewTestsinfo.ToList();
+			printerComponent.AvailableTests = orderModel.Tests.ToList();
 			if (!printerComponent.IsInitialized())
 			{
 				if (requisitionId.HasValue || isDirty)

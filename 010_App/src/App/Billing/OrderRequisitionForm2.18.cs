@@ -58,7 +58,7 @@ namespace App.Billing
 
             if (mainTab.Physicians.Any())
             {
-                physicianSelection.Physicians = mainTab.Physicians;
+                physicianSelection.SelectedHandles = mainTab.Physicians;
                 // Raises the same change handling a user edit would, with every loaded physician
                 // as added and none removed. This only happens when the order has at least one
                 // physician.
@@ -70,19 +70,18 @@ namespace App.Billing
                 orderModel.SetOrderId(orderId.Value);
             }
 
-            orderModel.SetTests(BuildTestTree(mainTab.TestsDto));
+            orderModel.ReplaceTests(BuildTestTree(mainTab.TestsDto));
             requisitionHeader.SetOrderStatus(mainTab.Status);
             requisitionHeader.SetCancellationReasons(mainTab.CancellationReasons?.ToList());
             priorityCombo.EditValue = mainTab.Priority;
             clinicalInfoCombo.EditValue = mainTab.Fasting;
 
-            orderDateValue.DateValue = mainTab.OrderDate;
-            collectionDateValue.DateValue = mainTab.CollectionDate;
-            firstTimestamp.DateValue = mainTab.ReceivedDate;
+            orderDateValue.Value = mainTab.OrderDate;
+            collectionDateValue.Value = mainTab.CollectionDate;
+            firstTimestamp.Value = mainTab.ReceivedDate;
 
-            // The site list is set before the refresh so the refresh uses the loaded sites.
-            orderModel.SetCollectionSites(mainTab.CollectionSitesIds.ToList());
-            orderModel.RefreshCollectionSites();
+            // The loaded collection sites become the tree's checked site ids.
+            orderModel.SetCheckedIds(mainTab.CollectionSitesIds.ToList());
 
             requisitionHeader.RefreshControl();
             SetSpecimens(mainTab.SpecimensDto);

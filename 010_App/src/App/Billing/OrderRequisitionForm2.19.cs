@@ -77,7 +77,7 @@ namespace App.Billing
 
                 // Printing is awaited before the splash is shown again. The label dialog needs
                 // this form as its owner.
-                await LabelPrintWorkflow.PrintOrderLabelsFromDto(orderDTO.Id, this.orderModel.SelectedTestIds.ToList(), labels, this, LabelPrintPreferenceScope.Default, false);
+                await LabelPrintWorkflow.PrintOrderLabelsFromDto(orderDTO.Id, this.orderModel.TestIds.ToList(), labels, this, LabelPrintPreferenceScope.Default, false);
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(402578), false, false, ParentFormState.Unlocked);
             }
@@ -177,8 +177,8 @@ namespace App.Billing
             {
                 try
                 {
-                    orderEditDto._tabBillingFeesInited = this.additionalOptionsTab.IsInitialized();
-                    orderEditDto._tabBillingFeesInfo = this.additionalOptionsTab.GetTabBillingInfo();
+                    orderEditDto._tabBillingFeesInited = this.additionalOptionsTab.HasPendingChanges();
+                    orderEditDto._tabBillingFeesInfo = this.additionalOptionsTab.BuildFeesInfo();
                 }
                 catch (Exception ex)
                 {

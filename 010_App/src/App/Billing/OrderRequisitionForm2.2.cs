@@ -94,19 +94,19 @@ namespace App.Billing
 			{
 				e.SuppressKeyPress = true;
 				// With unsaved changes and the alternate button enabled, the shortcut goes through
-				// the header-changed path; otherwise it acts as the add-order button, but only
+				// the alternate button's handler; otherwise it acts as the add-order button, but only
 				// when nothing is dirty.
 				bool flag2 = this.alternateButton.Enabled && this.isDirty;
 				if (flag2)
 				{
-					this.OnHeaderChangedAsync(this, new EventArgs());
+					this.SaveSubmitAndRefresh();
 				}
 				else
 				{
 					flag2 = (this.addOrderButton.Enabled && !this.isDirty);
 					if (flag2)
 					{
-						this.OnButtonClick(this, new EventArgs());
+						this.SaveSubmitAndConfirm();
 					}
 				}
 			}

@@ -109,7 +109,7 @@ namespace App.Billing
                 return false;
             }
 
-            var distinctTests = orderModel.GetTabBillingInfo().ToList();
+            var distinctTests = orderModel.GetTests().ToList();
             // An empty test list only blocks the save if the user answers No.
             if (!distinctTests.Any())
             {

@@ -64,7 +64,7 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
                     }
                 }
             }
-            this.physicianSelection.ContextData = requisition.Physicians;
+            this.physicianSelection.SelectedHandles = requisition.Physicians;
             // The whole list is passed as added and nothing as removed, so every physician is
             // applied as newly selected.
             ApplyPhysicianChanges(this.physicianSelection, new CollectionChangedEventArgs(requisition.Physicians.ToList(), new List<int>()));
@@ -73,27 +73,26 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
         // The requisition context is set before the tests, so the test tree is built against this
         // requisition.
         if (this.requisitionId.HasValue)
-            this.orderModel.SetRequisitionContext(this.requisitionId.Value);
-        this.orderModel.SetTests(BuildTestTree((IEnumerable<RequisitionTestDTO>)requisition.TestsDto));
+            this.orderModel.SetRequisitionId(this.requisitionId.Value);
+        this.orderModel.ReplaceTests(BuildTestTree((IEnumerable<RequisitionTestDTO>)requisition.TestsDto));
 
         // The form counts as initialized only when it has a requisition and at least one test is
         // still pending; an empty test list gives false.
-        isInitialized = this.requisitionId.HasValue && requisition.TestsDto.Any(test => test.Status == RequisitionTestStatus.Pending);
+        isInitialized = this.requisitionId.HasValue && requisition.TestsDto.Any(test => test.Status == MIVITIX.Core.Shared.Enums.TestStatus.Pending);
 
         this.requisitionHeader.SetRequisitionStatus(requisition.Status);
         this.requisitionHeader.SetCancellationReasons(requisition.CancellationReasons?.ToList());
-        this.collectionDateValue.CollectionDate = requisition.CollectionDate;
+        this.collectionDateValue.Value = requisition.CollectionDate;
         this.priorityCombo.EditValue = requisition.Priority;
         this.clinicalInfoCombo.EditValue = requisition.Fasting;
 
-        // The selected sites are stored first, then the list is refreshed and read back, so the
-        // list reflects the requisition's sites.
-        this.orderModel.SetSelectedSites(requisition.CollectionSitesIds.ToList());
-        this.orderModel.RefreshSitesList();
-        this.orderModel.GetSelectedSites();
+        // The selected sites are stored first, then read back, so the list reflects the
+        // requisition's sites.
+        this.orderModel.SetCheckedIds(requisition.CollectionSitesIds.ToList());
+        this.orderModel.GetCheckedIds();
         this.requisitionHeader.RefreshControl();
 
-        SetSpecimens(requisition.SpecimensDto.Select(x => new OrderSpecimenDTO(x)).ToList());
+        SetSpecimens(requisition.SpecimensDto.Select(DelegateCache.Instance.ToOrderSpecimenDto).ToList());
 
         SplashHelper.CloseSplash(true);
     }

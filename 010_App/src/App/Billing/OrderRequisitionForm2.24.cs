@@ -66,7 +66,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             await RefreshDataAsync();
             BindRequisitions();
-            IEnumerable<TreeTestInfo> tests = orderModel.GetTabBillingInfo();
+            IEnumerable<TreeTestInfo> tests = orderModel.GetTests();
             List<int> testIds = tests?.Select(DelegateCache.Instance.GetTreeTestIdValue).ToList() ?? new List<int>();
             // With no chosen tests, the requisitions stay unfiltered instead of being filtered to
             // an empty set.

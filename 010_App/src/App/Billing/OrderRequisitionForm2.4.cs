@@ -176,10 +176,10 @@ namespace App.Billing
                     }
                     else
                     {
-                        // Billing type is matched by comparing the grid row's OrderId with the
+                        // Billing type is matched by comparing the grid row's TestId with the
                         // test's Id. When no row matches, ReferenceLabBillingType keeps its
                         // default instead of falling back to the tree value.
-                        OrderRequisitionTestInfo testInfo = billingInfo.OrderRequisitionTestInfo.FirstOrDefault(b => b.OrderId == t.Id);
+                        OrderRequisitionTestInfo testInfo = billingInfo.OrderRequisitionTestInfo.FirstOrDefault(b => b.TestId == t.Id);
                         if (testInfo != null)
                         {
                             testDto.ReferenceLabBillingType = testInfo.BillingType;
@@ -199,24 +199,7 @@ namespace App.Billing
                 return testDto;
             }).ToList();
 
-            IEnumerable<OrderSpecimenDTO> specimenDto = orderModel.GetCheckedRecords().Select(specimen => new OrderSpecimenDTO
-            {
-                Active = true,
-                Completed = specimen.Completed,
-                Container = specimen.Container_ != null ? new ContainerTypeDTO
-                {
-                    Active = true,
-                    AdditiveType = specimen.Container_.AdditiveType,
-                    ColorVIS = specimen.Container_.ColorVIS,
-                    Id = specimen.Container_.Id,
-                    Name = specimen.Container_.Name,
-                } : null,
-                Container_ = specimen.Container_?.Id,
-                PrintedBarcode = specimen.PrintedBarcode,
-                SpecimenType = specimen.SpecimenType,
-                ScannedCode = specimen.PrintedBarcode,
-                SpecimenTypeToString = specimen.SpecimenTypeToString
-            });
+            IEnumerable<OrderSpecimenDTO> specimenDto = orderModel.GetCheckedRecords().Select(DelegateCache.Instance.ToOrderSpecimenDtoFromItem);
             // ToList runs the deferred Select now, before the model can change.
             orderDto.SpecimensDto = specimenDto.ToList();
 
@@ -281,24 +264,7 @@ namespace App.Billing
                 return testDto;
             }).ToList();
 
-            IEnumerable<RequisitionSpecimenDTO> specimenDto = orderModel.GetCheckedRecords().Select(sp => new RequisitionSpecimenDTO
-            {
-                Active = true,
-                Completed = sp.Completed,
-                Container = sp.Container_ != null ? new ContainerTypeDTO()
-                {
-                    Active = true,
-                    AdditiveType = sp.Container_.AdditiveType,
-                    ColorVIS = sp.Container_.ColorVIS,
-                    Id = sp.Container_.Id,
-                    Name = sp.Container_.Name,
-                } : null,
-                Container_ = sp.Container_?.Id,
-                PrintedBarcode = sp.PrintedBarcode,
-                SpecimenType = sp.SpecimenType,
-                ScannedCode = sp.PrintedBarcode,
-                SpecimenTypeToString = sp.SpecimenTypeToString
-            });
+            IEnumerable<RequisitionSpecimenDTO> specimenDto = orderModel.GetCheckedRecords().Select(DelegateCache.Instance.ToRequisitionSpecimenDto);
 
             requisitionDto.SpecimensDto = specimenDto.ToList();
             if (orderModel.GetCheckedIds() != null)

@@ -93,7 +93,8 @@ namespace App.Billing
                         reqService.GetCommentsDTO(requisitionId.Value);
                     // Internal comments are copied field by field into OrderInternalComment, so
                     // the tab gets its own list, not the DTO items. A field added to the comment
-                    // type must be added here and in the order branch below.
+                    // type must be added to both DelegateCache mappings (ToOrderInternalComment and
+                    // ToOrderInternalCommentWithOrder).
                     return new TabCommentsInfo()
                     {
                         AlertComments = dto.AlertComments,
@@ -101,22 +102,7 @@ namespace App.Billing
                         RequisitionComments = dto.RequisitionComments,
                         RefLabRequisitionComments = dto.RefLabRequisitionComments,
                         OrderInternalComments =
-                            dto.RequisitionInternalComments.Select(
-                                el =>
-                                    new OrderInternalComment()
-                                    {
-                                        Color = el.Color,
-                                        CreatedBy = el.CreatedBy,
-                                        CreateDate = el.CreateDate,
-                                        Text = el.Text,
-                                        InternalCommentTypeId = el.InternalCommentTypeId,
-                                        ModifiedBy = el.ModifiedBy,
-                                        ModifyDate = el.ModifyDate,
-                                        IsPrintOnMainBarcodeLabel = el.IsPrintOnMainBarcodeLabel,
-                                        IsPrintOnSubSampleBarcodeLabel = el.IsPrintOnSubSampleBarcodeLabel,
-                                        OrderId = el.OrderId,
-                                        RequisitionId = el.RequisitionId
-                                    }).ToList()
+                            dto.RequisitionInternalComments.Select(DelegateCache.Instance.ToOrderInternalComment).ToList()
                     };
                 }
             }
@@ -135,21 +121,7 @@ namespace App.Billing
                     RequisitionComments = dto.RequisitionComments,
                     RefLabRequisitionComments = dto.RefLabRequisitionComments,
                     OrderInternalComments =
-                        dto.OrderInternalComments.Select(el =>
-                            new OrderInternalComment()
-                            {
-                                Color = el.Color,
-                                CreatedBy = el.CreatedBy,
-                                CreateDate = el.CreateDate,
-                                Text = el.Text,
-                                InternalCommentTypeId = el.InternalCommentTypeId,
-                                ModifiedBy = el.ModifiedBy,
-                                ModifyDate = el.ModifyDate,
-                                IsPrintOnMainBarcodeLabel = el.IsPrintOnMainBarcodeLabel,
-                                IsPrintOnSubSampleBarcodeLabel = el.IsPrintOnSubSampleBarcodeLabel,
-                                OrderId = el.OrderId,
-                                RequisitionId = el.RequisitionId
-                            }).ToList()
+                        dto.OrderInternalComments.Select(DelegateCache.Instance.ToOrderInternalCommentWithOrder).ToList()
                 };
 
             }
@@ -223,8 +195,7 @@ namespace App.Billing
                     RelatedAuto = dto.RelatedAuto,
                     RelatedEmployment = dto.RelatedEmployment,
                     Medications = dto.Medications
-                        .Select(x => new SubTabAdditionalOptionsMedicationVM(x.Medication, x.Site, x.SiteTypeId, x.ResultId,
-                            x.ResultNote, x.ResultDesc, x.Quantity, x.MedFromAnswer, x.Note, x.NoteInResult, x.CollectedAt, x.Dilution))
+                        .Select(DelegateCache.ToRequisitionMedicationVM2 ?? (DelegateCache.ToRequisitionMedicationVM2 = DelegateCache.Instance.ToRequisitionMedicationVM))
                 };
                 // Nullable ids and dates are copied only when present. Absent values leave the
                 // view-model defaults in place instead of forcing zero or DateTime.MinValue.
@@ -291,9 +262,7 @@ namespace App.Billing
                         RelatedEmployment = dto.RelatedEmployment,
                         ClaimCase = dto.ClaimCase,
                         Medications = dto.Medications
-                            .Select(x => new SubTabAdditionalOptionsMedicationVM(x.Medication, x.Site, x.SiteTypeId, x.ResultId,
-                                x.ResultNote,
-                                x.ResultDesc, x.Quantity, x.MedFromAnswer, x.Note, x.NoteInResult, x.CollectedAt, x.Dilution)),
+                            .Select(DelegateCache.ToOrderMedicationVM ?? (DelegateCache.ToOrderMedicationVM = DelegateCache.Instance.ToOrderMedicationVM2)),
                     };
                     if (dto.RequisitionTypeId.HasValue)
                     {

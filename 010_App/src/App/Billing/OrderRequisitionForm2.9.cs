@@ -25,7 +25,7 @@ namespace App.Billing
         {
             // The binder carries the form and the loaded list to the UI thread callback.
             PatientHistoryBinder context = new PatientHistoryBinder();
-            context.Owner = this;
+            context.owner = this;
             // The history is loaded off the UI thread; binding to controls is then marshalled back
             // to the UI thread.
             List<PatientHistoryModel> result = await PatientHistoryModel.MyLastPatients();
@@ -36,7 +36,7 @@ namespace App.Billing
         private async Task LoadOrderHistoryAsync()
         {
             OrderHistoryBinder context = new OrderHistoryBinder();
-            context.Owner = this;
+            context.owner = this;
             List<OrderHistoryModel> result = await OrderHistoryModel.MyLastOrders();
             context.histories = result;
             InvokeOnUiThread3(context.BindOrderHistory);
@@ -72,9 +72,9 @@ namespace App.Billing
                     TabBillingFeesInfo feesInfo;
                     // Fees follow the same rule: the open tab wins, otherwise the stored fees are
                     // loaded.
-                    if (additionalOptionsTab != null && additionalOptionsTab.HasTabBillingInfo())
+                    if (additionalOptionsTab != null && additionalOptionsTab.HasPendingChanges())
                     {
-                        feesInfo = additionalOptionsTab.GetTabBillingInfo();
+                        feesInfo = additionalOptionsTab.BuildFeesInfo();
                     }
                     else
                     {
@@ -98,14 +98,14 @@ namespace App.Billing
                     invoicePreviewInfo.BillingSystemStatus = orderId.HasValue ? orderService.GetBillingSystemStatus(orderId.Value) : default(BillingSystemStatus);
                     // Null diagnosis, fee or travel fee lists become empty lists, so the preview
                     // never receives null collections.
-                    invoicePreviewInfo.Diagnosis = billingInfo.Diagnoses?.Select(commentsSnapshot.GetDiagnosis).Select((DiagnosisDTO diagnosis) => diagnosis.ToDiagnosis()).ToList() ?? Enumerable.Empty<DiagnosisViewModel>().ToList();
-                    invoicePreviewInfo.AdditionalFees = feesInfo.AdditionalFees?.Select(commentsSnapshot.GetAdditionalFee).Select((AditionalFeeDTO fee) => fee.ToInvoiceAditionalFeeDTO()).ToList() ?? Enumerable.Empty<AditionalFeeDTO>().ToList();
-                    invoicePreviewInfo.TravelFees = feesInfo.TravelFees?.Select(commentsSnapshot.ToTravelFeeOrder).ToList() ?? Enumerable.Empty<M2MBillingTravelFeeOrderDTO>().ToList();
-                    invoicePreviewInfo.Tests = orderModel.GetTabBillingInfo().Select(commentsSnapshot.ToTestViewModel)
+                    invoicePreviewInfo.Diagnosis = billingInfo.Diagnoses?.Select(commentsSnapshot.GetDiagnosis).Select(DelegateCache.Instance.ToDiagnosisViewModel2).ToList() ?? Enumerable.Empty<DiagnosisViewModel>().ToList();
+                    invoicePreviewInfo.AdditionalFees = feesInfo.AdditionalFees?.Select(commentsSnapshot.GetAdditionalFee).Select(DelegateCache.Instance.CloneAdditionalFee2).ToList() ?? Enumerable.Empty<AditionalFeeDTO>().ToList();
+                    invoicePreviewInfo.TravelFees = feesInfo.TravelFees?.Select(commentsSnapshot.ToTravelFeeOrderDto).ToList() ?? Enumerable.Empty<M2MBillingTravelFeeOrderDTO>().ToList();
+                    invoicePreviewInfo.Tests = orderModel.GetTests().Select(commentsSnapshot.ToInvoiceTestViewModel)
                         .ToList();
                     // Copies the selected ids, so later changes to the selection do not alter the
                     // preview.
-                    invoicePreviewInfo.Physicians = new List<int>(physicianSelection.SelectedPhysicianIds);
+                    invoicePreviewInfo.Physicians = new List<int>(physicianSelection.SelectedHandles);
                     return invoicePreviewInfo;
                 }
             }

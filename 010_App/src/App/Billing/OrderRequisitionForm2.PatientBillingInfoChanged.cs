@@ -32,7 +32,7 @@ namespace App.Billing
                 // Billings are ranked by the numeric value of RelationToPatient, and the lowest is
                 // taken as the main one; an empty list gives null, which skips the notice.
                 var selectedBilling = correctBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
-                if (correctBilling.BillingType == BillingType.Public && selectedBilling is not null && selectedBilling.ABNCheck && orderModel.Selections().Any(s => s.ABNInclusion))
+                if (correctBilling.BillingType == BillingType.Public && selectedBilling is not null && selectedBilling.ABNCheck && orderModel.GetTests().Any(s => s.HasABN))
                 {
                     using (var abnService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AbnService>())
                     {
@@ -75,7 +75,7 @@ namespace App.Billing
                     // they return early.
                     ABNStatus abnStatus = await Task.Run(() => abnService.GetOrderAbnStatus(orderId));
                     var selectedBilling = tabBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
-                    if (tabBilling.BillingType != BillingType.Public || selectedBilling is null || !selectedBilling.ABNCheck || !orderModel.Selections().Any(s => s.ABNInclusion) || abnStatus == ABNStatus.Signed)
+                    if (tabBilling.BillingType != BillingType.Public || selectedBilling is null || !selectedBilling.ABNCheck || !orderModel.GetTests().Any(s => s.HasABN) || abnStatus == ABNStatus.Signed)
                         return;
 
                     SplashHelper.CloseSplash(true);

@@ -129,7 +129,7 @@ namespace App.Billing
         {
             //clear the header
             requisitionHeader.SetHeaderType(
-                headerType: LIS.Express.Controls.ExpressOrderRequisitionHeader.HeaderType.Order);
+                type: LIS.Express.Controls.ExpressOrderRequisitionHeader.HeaderType.Order);
             requisitionHeader.ClearAll();
 
             //disable backWithHistory
@@ -237,15 +237,15 @@ namespace App.Billing
             this.Shown += OnRequisitionShown;
             this.FormClosing += ConfirmFormClosing;
             previewButton.Click += OnCancelClicked;
-            addOrderButton.Click += OnButtonClick;
-            alternateButton.Click += OnHeaderChangedAsync;
-            requisitionHeader.ClientChanged += OnBillingTypeChangedAsync;
+            addOrderButton.Click += (s, e) => SaveSubmitAndConfirm();
+            alternateButton.Click += (s, e) => SaveSubmitAndRefresh();
+            requisitionHeader.ClientChanged += (header, id) => SelectClient(id);
             requisitionHeader.PrimaryPhysicianChanged += AutoSelectPhysician;
             requisitionHeader.BillingStatusClicked += RefreshTree;
             backWithHistory.ItemSelected += RefreshTestsAsync;
-            patientFinder.ItemSelected += ApplyPatientAsync;
-            tabControl.SelectedPageChanged += OnSaveClicked;
-            orderPanel.BlankRequisitionRequested += OnTabSelectedAsync;
+            patientFinder.ItemSelected += ApplyPatient;
+            tabControl.SelectedPageChanged += (s, e) => goToTabPage();
+            orderPanel.BlankRequisitionRequested += (s, e) => ShowBlankRequisitionTestPicker();
             orderModel.Cleared += ShowBillingTab;
             orderModel.RowIndexChanged += SelectTestById;
             orderModel.TestsAdded += OnTestsChangedAsync;
@@ -256,16 +256,16 @@ namespace App.Billing
 
         private void StartLoadingOrders()
         {
-            // The task is not awaited or stored, so exceptions thrown inside RefreshHeaderAsync
-            // are not seen here, and the caller keeps going before the header has loaded.
-            Task task = Task.Run(RefreshHeaderAsync);
+            // The task is not awaited or stored, so exceptions thrown inside LoadOrderHistoryAsync
+            // are not seen here, and the caller keeps going before the history has loaded.
+            Task task = Task.Run(LoadOrderHistoryAsync);
         }
 
         private void StartLoadingTests()
         {
             // The task is not awaited, so whatever follows the call runs before
-            // SaveRequisitionAsync2 completes.
-            Task task = Task.Run(SaveRequisitionAsync2);
+            // LoadPatientHistoryAsync completes.
+            Task task = Task.Run(LoadPatientHistoryAsync);
         }
 
         private void SetSpecimens(ICollection<OrderSpecimenDTO> specimens)
@@ -300,7 +300,7 @@ namespace App.Billing
 
         private Task RefreshDataAsync()
         {
-            return RefreshDataCoreAsync();
+            return LoadTestDataAsync();
         }
 
         private Task<List<TestOrderRequisitionDTO>> GetTestsAsync()

@@ -26,7 +26,7 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = "LoadDataInstruments",
-                    Caption = ControlName.LoadData,
+                    Caption = ResourceStrings.GetString2(256305),
                     ClickEvent = new ItemClickEventHandler(this.OnSelectResultsClick)
                 })
                 .SetShowGroupPanel(true)
@@ -80,7 +80,7 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = "LoadDataInstruments",
-                    Caption = ControlName.LoadData,
+                    Caption = ResourceStrings.GetString2(256305),
                     ClickEvent = new ItemClickEventHandler(this.OnSelectResultsClick)
                 })
                 .SetShowGroupPanel(true)

@@ -56,7 +56,7 @@ namespace App.Billing
               .SetRowHighlight(c => true, c => Color.Red)
               .AddBarItem(new LISBarItem()
               {
-                  Name = Globals.GenerateGuid(),
+                  Name = ResourceStrings.GetString2(256835),
                   Caption = Labels.GoToSampleRegister,
                   ClickEvent = OnSelectResultsClick
               })

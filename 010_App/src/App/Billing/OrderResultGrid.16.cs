@@ -40,25 +40,25 @@ namespace App.Billing
             OnRowSelectedAsync(this.mainGridLoader.GetGridView(), new RowselectedEventArgs(null, selectedOrderId, dtos));
 
             int selectedEOrderId = this.reviewedResults.GetSelectedCount();
-            varOrderResultGridSelectionChanged(this.reviewedResults.GetGridView(), new RowselectedEventArgs(null, selectedEOrderId, null));
+            gridWorkListAll_ListSelected(this.reviewedResults.GetGridView(), new RowselectedEventArgs(null, selectedEOrderId, null));
 
             int selectedResultId = this.pendingResults.GetSelectedCount();
-            orderResultGridSelectionChanged(this.pendingResults.GetGridView(), new RowselectedEventArgs(null, selectedResultId, null));
+            pendingResults_ListSelected(this.pendingResults.GetGridView(), new RowselectedEventArgs(null, selectedResultId, null));
 
             int selectedeStewardOrderId = this.validatedResults.GetSelectedCount();
-            varOrderResulteStewardGridSelectionChanged(this.validatedResults.GetGridView(), new RowselectedEventArgs(null, selectedeStewardOrderId, null));
+            validatedResults_ListSelected(this.validatedResults.GetGridView(), new RowselectedEventArgs(null, selectedeStewardOrderId, null));
 
             int selectedSTATOrderId = this.amendedResults.GetSelectedCount();
-            orderSTATGridSelectionChanged(this.amendedResults.GetGridView(), new RowselectedEventArgs(null, selectedSTATOrderId, null));
+            amendedResults_ListSelected(this.amendedResults.GetGridView(), new RowselectedEventArgs(null, selectedSTATOrderId, null));
 
             int selectedMicrobiologyOrderId = this.microbiologyResults.GetSelectedCount();
-            orderResultMicrobiologyGridSelectionChanged(this.microbiologyResults.GetGridView(), new RowselectedEventArgs(null, selectedMicrobiologyOrderId, null));
+            microbiologyResults_ListSelected(this.microbiologyResults.GetGridView(), new RowselectedEventArgs(null, selectedMicrobiologyOrderId, null));
 
             int selectedMROrderId = this.archivedResults.GetSelectedCount();
-            orderResultMRGridSelectionChanged(this.archivedResults.GetGridView(), new RowselectedEventArgs(null, selectedMROrderId, null));
+            archivedResults_ListSelected(this.archivedResults.GetGridView(), new RowselectedEventArgs(null, selectedMROrderId, null));
 
             int selectedCumulativeOrderId = this.releasedResults.GetSelectedCount();
-            orderCumulativeGridSelectionChanged(this.releasedResults.GetGridView(), new RowselectedEventArgs(null, selectedCumulativeOrderId, null));
+            releasedResults_ListSelected(this.releasedResults.GetGridView(), new RowselectedEventArgs(null, selectedCumulativeOrderId, null));
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace App.Billing
         /// </summary>
         private List<int> GetCallOrderIds()
         {
-            var orders = mainGridLoader.GetResultDTOs().ToList();
+            var orders = mainGridLoader.GetRows().ToList();
             // Only reportable standard results count; microbiology results are taken without that
             // filter.
             var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
@@ -58,8 +58,8 @@ namespace App.Billing
             // LoadGrid is handed this method itself as its callback, unlike the other grids, which
             // pass a separate builder.
             releasedResults = pendingResultsGrid.CreateGridBuilder<OrderResultDTO>(InitializeOrderGrid);
-            pendingResultsGrid.RowSelected += OnDocumentRowSelected;
-            pendingResultsGrid.OnPrintClick(PrintOrderResults);
+            pendingResultsGrid.RowSelected += releasedResults_ListSelected;
+            pendingResultsGrid.OnPrintClick(PrintReleasedResults);
         }
 
         private void InitializeOrderResultGrid()
@@ -67,17 +67,17 @@ namespace App.Billing
             validatedResults = standardTestsGrid.CreateGridBuilder<OrderResultDTO>(InitializeSortedOrderGrid);
             // The pending grid is the only order result grid here that does not enable in-grid
             // editing.
-            validatedResults.EditInGridChangeValue();
-            standardTestsGrid.RowSelected += OnCommentRowSelected;
-            standardTestsGrid.OnPrintClick(PrintOrderSummaries);
+            validatedResults.SetReadOnly(false);
+            standardTestsGrid.RowSelected += validatedResults_ListSelected;
+            standardTestsGrid.OnPrintClick(PrintValidatedResults);
         }
 
         private void InitializeSecondaryResultGrid()
         {
             amendedResults = pathologyGrid.CreateGridBuilder<OrderResultDTO>(BuildOrderGrid);
-            amendedResults.EditInGridChangeValue();
-            pathologyGrid.RowSelected += OnAccessionRowSelected;
-            pathologyGrid.OnPrintClick(PrintOrderDetails);
+            amendedResults.SetReadOnly(false);
+            pathologyGrid.RowSelected += amendedResults_ListSelected;
+            pathologyGrid.OnPrintClick(PrintAmendedResults);
         }
 
         private void LoadToxicologyResults()
@@ -104,15 +104,15 @@ namespace App.Billing
         private void InitializeCallOrderGrid()
         {
             reviewedResults = callOrderGrid.CreateGridBuilder<OrderResultDTO>(BuildSortedGrid2);
-            reviewedResults.EditInGridChangeValue();
-            callOrderGrid.RowSelected += OnResultsRowSelected;
-            callOrderGrid.OnPrintClick(PrintOrderAccessions);
+            reviewedResults.SetReadOnly(false);
+            callOrderGrid.RowSelected += gridWorkListAll_ListSelected;
+            callOrderGrid.OnPrintClick(PrintReviewedResults);
         }
 
         private void OnShowCallOrdersClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);
-            var result = reviewedResults.GetResultDTOs();
+            var result = reviewedResults.GetRows();
             // Unlike the helpers above, there is no null check on CallOrderResults here, so a
             // result with a null collection would throw.
             var ids = result.SelectMany(t => t.CallOrderResults).Select(t => t.Id).Distinct();
@@ -132,23 +132,23 @@ namespace App.Billing
         private void InitializeTertiaryResultGrid()
         {
             pendingResults = generalResultsGrid.CreateGridBuilder<OrderResultDTO>(BuildSortedGrid);
-            pendingResults.EditInGridChangeValue();
-            generalResultsGrid.RowSelected += OnOrderRowSelected;
-            generalResultsGrid.OnPrintClick(PrintOrderSpecimens);
+            pendingResults.SetReadOnly(false);
+            generalResultsGrid.RowSelected += pendingResults_ListSelected;
+            generalResultsGrid.OnPrintClick(PrintPendingResults);
         }
 
         private void InitializeQuaternaryResultGrid()
         {
             archivedResults = toxicologyGrid.CreateGridBuilder<OrderResultDTO>(ConfigureGrid);
-            archivedResults.EditInGridChangeValue();
-            toxicologyGrid.RowSelected += OnSpecimenRowSelected;
-            toxicologyGrid.OnPrintClick(PrintOrderTests);
+            archivedResults.SetReadOnly(false);
+            toxicologyGrid.RowSelected += archivedResults_ListSelected;
+            toxicologyGrid.OnPrintClick(PrintArchivedResults);
         }
 
         private void InitializeMicrobiologyGrid()
         {
             microbiologyResults = microbiologyGrid.CreateGridBuilder<OrderMicrobiologyResultDTO>(BuildMicrobiologyGrid);
-            microbiologyGrid.RowSelected += OnMicrobiologyRowSelected;
+            microbiologyGrid.RowSelected += microbiologyResults_ListSelected;
             microbiologyGrid.OnPrintClick(PrintMicrobiologyResults);
         }
     }

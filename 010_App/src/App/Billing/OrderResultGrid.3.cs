@@ -140,13 +140,13 @@ namespace App.Billing
             int orderCount = e.RowCount;
             // The caption carries the count only when it is positive. Example: 5 rows gives "All
             // (5)", 0 rows gives "All".
-            xtraTabPageWorklistAll.Text = orderCount > 0 ? String.Format("{0} ({1})", "All", orderCount) : "All";
+            callOrdersTabPage.Text = orderCount > 0 ? String.Format("{0} ({1})", "All", orderCount) : "All";
             // Update the HL7 tab visibility..
             bool showHL7Result = orderCount >= 1 && workListDTOs.GroupBy(x => x.OrderId).Count() == 1;
             // The HL7 control on reviewedResults is shown only when at least one row is counted
             // and every row in the list belongs to the same order; two or more distinct OrderIds
             // hide it.
-            reviewedResults.SetControlsVisible(showHL7Result, new[] { "OrderHL7Results" });
+            reviewedResults.SetBarItemVisibility(showHL7Result ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never, new[] { "OrderHL7Results" });
         }
 
         private void pendingResults_ListSelected(object sender, RowselectedEventArgs e)

@@ -108,24 +108,24 @@ namespace App.Billing
           List<OrderDTO> orders)
         {
             // This action shows only when call-order mode is inactive and editing is allowed.
-            this.mainGridLoader.SetVisible(this.viewMode == CallOrderMode.Inactive & editEnabled, new string[1]
+            this.mainGridLoader.SetBarItemVisibility((this.viewMode == CallOrderMode.Inactive & editEnabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never, new string[1]
             {
         ResourceStrings.GetString2(256882)
             });
-            this.mainGridLoader.SetVisible(editEnabled, new string[3]
+            this.mainGridLoader.SetBarItemVisibility((editEnabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never, new string[3]
             {
         ResourceStrings.GetString2(210307),
         ResourceStrings.GetString2(210336),
         ResourceStrings.GetString2(210373)
             });
-            this.mainGridLoader.SetVisible(reprintEnabled, new string[1]
+            this.mainGridLoader.SetBarItemVisibility((reprintEnabled) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never, new string[1]
             {
         ResourceStrings.GetString2(210516)
             });
             // The action below needs every selected order to belong to one client. An empty
             // selection gives zero groups, so it stays hidden.
             bool singleClient = orders.GroupBy<OrderDTO, int>(new Func<OrderDTO, int>(DelegateCache.Instance.GetOrderClientId)).Count<IGrouping<int, OrderDTO>>() == 1;
-            this.mainGridLoader.SetVisible(editEnabled & singleClient, new string[1]
+            this.mainGridLoader.SetBarItemVisibility((editEnabled & singleClient) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never, new string[1]
             {
         ResourceStrings.GetString2(256945)
             });
@@ -222,6 +222,6 @@ namespace App.Billing
 
         private void OnRefreshClicked(object sender, EventArgs e) => this.LoadGridsAsync();
 
-        private void RefreshGridView() => ((BaseView)this.mainGridLoader.GetMainView()).RefreshData();
+        private void RefreshGridView() => ((BaseView)this.mainGridLoader.GetGridView()).RefreshData();
     }
 }

@@ -35,16 +35,16 @@ namespace App.Billing
             bool hasText = textResults.Any();
             // The call-orders page is always shown, even when empty, because it is selected as the
             // active tab at the end.
-            this.callOrdersPage.PageVisible = true;
-            specialTestsPage.PageVisible = hasSpecial;
-            qualitativeTestsPage.PageVisible = hasQualitative;
-            microbiologyPage.PageVisible = hasMicrobiology;
-            batchTestsPage.PageVisible = hasBatch;
-            nonTextResultsPage.PageVisible = hasNonText;
-            textResultsPage.PageVisible = hasText;
+            this.callOrdersTabPage.PageVisible = true;
+            generalTabPage.PageVisible = hasSpecial;
+            pendingResultsTabPage.PageVisible = hasQualitative;
+            microbiologyTabPage.PageVisible = hasMicrobiology;
+            toxicologyTabPage.PageVisible = hasBatch;
+            standardTestsTabPage.PageVisible = hasNonText;
+            pathologyTabPage.PageVisible = hasText;
             reviewedResults.BindRows(callOrderResults);
-            callOrdersGrid.SetCheckBoxSelectionVisible(false);
-            callOrdersGrid.UnSelectAllRow();
+            callOrderGrid.SetCheckBoxSelectionVisible(false);
+            callOrderGrid.UnSelectAllRow();
             // Each grid is only rebuilt when its page is visible; a hidden page keeps whatever
             // data surface it had before.
             if (hasSpecial)
@@ -83,7 +83,7 @@ namespace App.Billing
                 pathologyGrid.SetCheckBoxSelectionVisible(false);
                 pathologyGrid.UnSelectAllRow();
             }
-            resultTabs.SelectedTabPage = callOrdersPage;
+            resultTabs.SelectedTabPage = callOrdersTabPage;
         }
 
         private void RunOnUiThread()

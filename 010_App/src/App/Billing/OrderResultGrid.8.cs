@@ -23,7 +23,7 @@ namespace App.Billing
                 Name = ResourceStrings.GetString2(210373),
                 Caption = ResourceStrings.GetString2(159609),
                 Image = LIS.Properties.Resources.Minus,
-                ClickEvent = new ItemClickEventHandler(OnRemoveSelectedClick)
+                ClickEvent = new ItemClickEventHandler(btn_Action_RemoveSelectedOrders_ItemClick)
             })
             .AddBarItem(new LISBarItem
             {
@@ -49,7 +49,7 @@ namespace App.Billing
             {
                 Name = ResourceStrings.GetString2(256882),
                 Caption = ResourceStrings.GetString2(256355),
-                ClickEvent = new ItemClickEventHandler(OnRefreshClick)
+                ClickEvent = new ItemClickEventHandler(OnRefreshClicked)
             })
             .AddBarItem(new LISBarItem
             {
@@ -71,7 +71,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(210336),
                         Caption = ResourceStrings.GetString2(16329),
                         Image = LIS.Properties.Resources.Attachment,
-                        ClickEvent = new ItemClickEventHandler(OnSelectOrdersDocumentsClick)
+                        ClickEvent = new ItemClickEventHandler(btn_Action_PrintMicrobiologyAndSerologyLabels_ItemClick)
                     },
                 }
             })

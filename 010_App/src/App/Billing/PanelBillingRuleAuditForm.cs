@@ -194,8 +194,8 @@ namespace App.Billing
                     this.actionTypeCombo,
                     combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(x => x.DateTime,
-                    this.dateRangeFilter.StartDate,
-                    this.dateRangeFilter.EndDate,
+                    this.dateRangeFilter.StartEditor,
+                    this.dateRangeFilter.EndEditor,
                     selector => selector.Value.HasValue ? selector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue,
                     "",
                     "")
@@ -226,7 +226,7 @@ namespace App.Billing
                     Priority2.None,
                     null,
                     false)
-                .GroupByColumn(ExpressionHelper.GetExpressionPath<PanelBillingRuleAuditEntryGrid, string>(x => x.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<PanelBillingRuleAuditEntryGrid, string>(x => x.Entry), 0)
                 .AddColumn(x => x.DateTime,
                     column => column.WithCaption("Fecha / Hora"),
                     null,

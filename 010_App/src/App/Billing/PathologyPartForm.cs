@@ -68,7 +68,7 @@ namespace App.Billing
             // Existing images are reset to not-added, so only images picked in this dialog carry
             // ImageAdded = true. This write reaches the caller's objects before the user saves or
             // cancels.
-            _Images.ForEach(x => x.ImageAdded = false);
+            _Images.ToList().ForEach(x => x.ImageAdded = false);
             // The grid must be bound after _Images is replaced. The list created by this() is
             // discarded here.
             this.gridControl_Images.DataSource = _Images;

@@ -102,7 +102,7 @@ namespace App.Billing
             // range end still gives a comparable bound. Set dates go through ToUniversalTime
             // before they reach the query.
             editor.BindEach(o => o.Type, actionTypeCombo, combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
-                  .BindRange(o => o.DateTime, dateRangeFilter.From, dateRangeFilter.To, selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
+                  .BindRange(o => o.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor, selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
                   .BindControl(o => o.UserName, employeeLookup, lookup => lookup.CurrentDataObject is EmployeeDto employee ? employee.Username : string.Empty, null)
                   .BindEach(o => o.PatientId, caseSelector, selector => selector.CheckedIds)
                   .AddGridLoaded(ConfigureGrid);
@@ -115,7 +115,7 @@ namespace App.Billing
             controller.WithSourceFilter(myExpressionFromFilter)
                 #region Entity Details
                 .AddColumn(o => o.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, FormatEntry, false, Priority2.None, null, false)
-                .GroupByColumn(ExpressionHelper.GetExpressionPath<PatientAuditEntryGrid, string>(o => o.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<PatientAuditEntryGrid, string>(o => o.Entry), 0)
                 .AddColumn(o => o.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null, value => value.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
                 .AddColumn(o => o.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.Type, column => column.WithCaption(ResourceStrings.GetString2(173193)), null, null, null, false, Priority2.None, null, false)

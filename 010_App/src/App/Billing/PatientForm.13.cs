@@ -39,7 +39,7 @@ namespace App.Billing
             var settings = SettingsStore.LoadSetting<PatientSetting>() ?? new PatientSetting();
             if (settings.Billing)
             {
-                await EditDiagnosesAsync(patientId);
+                await ShowBillingInfoAsync(patientId);
             }
             if (settings.DxCodes)
             {

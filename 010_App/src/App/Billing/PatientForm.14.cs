@@ -56,7 +56,7 @@ namespace App.Billing
             if (SelectedId.HasValue)
             {
                 diagnosesButton.Enabled = true;
-                await EditDiagnosesAsync(SelectedId.Value);
+                EditDiagnoses(SelectedId.Value);
             }
         }
 

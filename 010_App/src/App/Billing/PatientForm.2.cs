@@ -172,7 +172,7 @@ namespace App.Billing
         private void ResetForm(object sender, EventArgs e)
         {
             // In Delete mode the existing title is kept. Otherwise a new random code replaces it.
-            if (commandBar.Mode != CommentPermissions.Delete)
+            if (commandBar.Permissions != CommentPermissions.Delete)
             {
                 titleEdit.Clear();
                 titleEdit.Text = GenerateRandomCode();
@@ -305,7 +305,7 @@ namespace App.Billing
 
         private void OnPatientSaved(Patient patient)
         {
-            ProcessPatientIdAsync(patient.Id);
+            ShowAlert(patient.Id);
         }
 
         #endregion

@@ -45,21 +45,21 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(304586),
                         Caption = ResourceStrings.GetString2(382338),
                         Image = Resources.NewOrder1,
-                        ClickEvent = this.Owner.OnNewOrderClick
+                        ClickEvent = (sender, args) => this.Owner.ShowRequisition()
                     })
                     .AddBarItem(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(147819),
                         Caption = ResourceStrings.GetString2(381824),
                         Image = Resources.NewStandingOrder,
-                        ClickEvent = this.Owner.OnNewStandingOrderClick
+                        ClickEvent = (sender, args) => this.Owner.ShowSelectPatient()
                     })
                     .AddBarItem(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(304603),
                         Caption = ResourceStrings.GetString2(382194),
                         Image = Resources.NewRequisition1,
-                        ClickEvent = this.Owner.OnNewRequisitionClick
+                        ClickEvent = (sender, args) => this.Owner.ShowExpressRequisition()
                     })
                     .AddBarItem(new LISBarItem
                     {

@@ -291,14 +291,13 @@ namespace App.Billing
             // These loaders are called without awaiting, so the constructor returns before their
             // data arrives. Code that runs after construction must not assume the lists are
             // filled.
-            this.LoadPatientAsync();
-            // The synchronous load with no id runs first, and the asynchronous physician load
-            // follows it.
+            this.CountryServiceGetAll();
+            // The synchronous physician load with no id runs before the remaining lookups load.
             this.LoadPhysicians(default(int?));
-            this.LoadPhysiciansAsync();
-            this.LoadClientDataAsync();
-            this.InitializeAsync();
-            this.RefreshUnitsAsync();
+            this.LanguageServiceGetAll();
+            this.ClientServiceGetAll();
+            this.GenderIdentitiesGetAll();
+            this.SexualOrientationsGetAll();
 
             // MaxDate is fixed when the form is built. If the form stays open past midnight, the
             // later day cannot be picked until the form is recreated.
@@ -315,9 +314,10 @@ namespace App.Billing
             this.busyIndicator.WithOrdering<Patient>(m => m.InvoicesComment, ResourceStrings.GetString2(306432), "");
             this.busyIndicator.WithOrdering<Patient>(m => m.StatementsComment, ResourceStrings.GetString2(306465), "");
             this.busyIndicator.WithOrdering<Patient>(m => m.OtherComment, ResourceStrings.GetString2(282544), "");
-            // OnValidateAsync runs before the comment save and OnShownAsync runs after it.
-            this.busyIndicator.BeforeSave += OnValidateAsync;
-            this.busyIndicator.AfterSave += OnShownAsync;
+            // The comments are loaded before the comment dialog opens and saved after it closes
+            // with OK.
+            this.busyIndicator.BeforeSave += (sender, args) => _ = LoadCommentsAsync();
+            this.busyIndicator.AfterSave += (sender, args) => SaveCommentsAsync();
 
             #endregion
 
@@ -333,9 +333,9 @@ namespace App.Billing
             this.diagnosesButton._buttonClickedEvent += OnSelectedPhysicianChanged;
             this.medicationButton._buttonClickedEvent += OnSelectedClientChanged;
 
-            this.commandBar.NewCodeRequested += OnNewCodeRequested;
-            this.commandBar.FormReset += OnFormReset;
-            this.commandBar.CodeReset += OnCodeReset;
+            this.commandBar.PartialStarted += OnNewCodeRequested;
+            this.commandBar.ResetClicked += OnFormReset;
+            this.commandBar.PartialCancelRequested += OnCodeReset;
             this.commandBar.ModeChanged += OnModeChanged;
 
             this.guarantorLookup.RemoveSecondButton();

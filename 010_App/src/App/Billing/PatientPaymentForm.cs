@@ -149,11 +149,11 @@ namespace App.Billing
         {
             patients = paymentGrid.CreateGridBuilder<PaymentPatientDTO>(BuildPaymentGrid);
             List<EnumItem> filterItems = Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>()
-                .Select(CreateInvoiceTypeItem)
+                .Select(type => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(type, true), type))
                 .ToList();
             paymentGrid.SetFilterItems(filterItems, 0);
             paymentGrid.RowSelected += OnRowSelected;
-            paymentGrid.FilterChanged += FilterTypeChanged;
+            paymentGrid.ValueChanged += FilterTypeChanged;
             patients.SetGuard(IsRowChangeCancelled);
         }
 
@@ -178,7 +178,7 @@ namespace App.Billing
         private void loadBankCard()
         {
             var items = Enum.GetValues(typeof(BillingCreditCardType)).Cast<BillingCreditCardType>()
-                    .Select(CreateCreditCardTypeItem)
+                    .Select(cardType => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(cardType, true), cardType))
                     .ToList();
             cardTypeCombo.Properties.Items.AddRange(items);
         }

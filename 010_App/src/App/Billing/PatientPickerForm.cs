@@ -377,7 +377,7 @@ namespace App.Billing
             this.InvokeOnUiThread3(() =>
             {
                 this.gridPresenter.FilterRows(p => patients.Any(c => c.Id == p.Id));
-                this.gridPresenter.RemoveRow(patients);
+                this.gridPresenter.AddRange(patients);
                 // The layout is saved after the rows change, so it records the updated row set.
                 this.gridPresenter.SaveLayout();
                 // Selection is cleared last, after the rows it referred to may have changed.

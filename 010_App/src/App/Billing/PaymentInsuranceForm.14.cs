@@ -21,7 +21,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// Only the first selected id is opened, even when several rows are selected; the
 			// splash stays up while the form loads asynchronously.
-			using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync2(InvoiceList.GetRowIds().First()))
+			using (InvoiceInsuranceForm invoiceForm = await InvoiceInsuranceForm.CreateAsync(InvoiceList.GetRowIds().First()))
 			{
 				// The splash must close before the modal dialog is shown, or it would sit over the
 				// dialog while the parent stays locked.

@@ -78,7 +78,7 @@ namespace App.Billing
 							}
 							else
 							{
-								await LoadChargesAsync(selectedInvoiceItems);
+								await LoadChargesAsync(selectedInvoiceItems.Select(x => x.Id));
 							}
 
 							SplashHelper.CloseSplash(true);
@@ -112,7 +112,7 @@ namespace App.Billing
 							}
 							else
 							{
-								await LoadChargesAsync(selectedInvoiceItems);
+								await LoadChargesAsync(selectedInvoiceItems.Select(x => x.Id));
 							}
 
 							if (patientResponsibilityRows.Any())

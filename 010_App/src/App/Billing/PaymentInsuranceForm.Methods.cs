@@ -40,7 +40,7 @@ namespace App.Billing
             if (otherlist.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, null, false, false, ParentFormState.Locked);
-                await LoadChargesAsync(otherlist);
+                await LoadChargesAsync(otherlist.Select(x => x.Id));
                 await BuildChargeSummaryAsync(otherlist);
                 // When edits exist, only the edited payments are invoiced and the
                 // previous-responsibility list is discarded.

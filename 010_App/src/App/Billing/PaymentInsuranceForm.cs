@@ -111,9 +111,9 @@ namespace App.Billing
         {
             this.paymentMethodEditor.LoadEditInfo(editable.PaymentInfo);
             var invoices = editable.Invoices.ToList();
-            // The loaded invoices are passed to RemoveRow and the layout is then reset, so the
+            // The loaded invoices are bound with BindRows and the layout is then reset, so the
             // grid is rebuilt from this order's editable transactions.
-            InvoiceList.RemoveRow(invoices);
+            InvoiceList.BindRows(invoices);
             InvoiceList.ResetLayout();
         }
 

@@ -54,7 +54,7 @@ namespace App.Billing
             // from the object itself.
             List<PaymentInsuranceDTO> payments = editable.Invoices.ToList();
             insurancePayments.AddRange(payments);
-            insurancePayments.EndGridUpdate();
+            insurancePayments.RefreshView();
             insuranceGrid.Enabled = false;
             insuranceGrid.UnSelectAllRow();
             SplashHelper.CloseSplash(true);
@@ -89,7 +89,7 @@ namespace App.Billing
                     insurancePayments.AddRange(newPayments);
                 }
                 // The grid update is ended and selection cleared even when nothing was loaded.
-                insurancePayments.EndGridUpdate();
+                insurancePayments.RefreshView();
                 insuranceGrid.Enabled = false;
                 insuranceGrid.UnSelectAllRow();
             }
@@ -119,7 +119,7 @@ namespace App.Billing
                 if (payments.Any())
                 {
                     insurancePayments.AddRange(payments);
-                    insurancePayments.EndGridUpdate();
+                    insurancePayments.RefreshView();
                     insuranceGrid.Enabled = false;
                     insuranceGrid.UnSelectAllRow();
                 }

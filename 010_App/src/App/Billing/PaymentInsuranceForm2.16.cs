@@ -24,7 +24,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 null, false, false, ParentFormState.Locked);
 
-            using (var form = await InvoiceInsuranceForm.CreateAsync2(insurancePayments.GetRowIds().First()))
+            using (var form = await InvoiceInsuranceForm.CreateAsync(insurancePayments.GetRowIds().First()))
             {
                 // The splash is closed before the modal dialog opens, so it does not stay over the
                 // invoice form while the user works in it.

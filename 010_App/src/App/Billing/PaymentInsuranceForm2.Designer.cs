@@ -37,7 +37,7 @@ namespace App.Billing
                     }
                     insurancePayments.AddRange(loaded.ToList());
                 }
-                insurancePayments.EndGridUpdate();
+                insurancePayments.RefreshView();
                 insuranceGrid.Enabled = false;
                 insuranceGrid.UnSelectAllRow();
             }

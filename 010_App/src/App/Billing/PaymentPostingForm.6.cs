@@ -110,7 +110,7 @@ namespace App.Billing {
             this.saveButton.Size = new System.Drawing.Size(121, 23);
             this.saveButton.TabIndex = 1;
             this.saveButton.Text = "aeaf8d7f6926b16e3be8eb0eacb95a9e4";
-            this.saveButton.Click += new System.EventHandler(this.OnFormShownAsync);
+            this.saveButton.Click += new System.EventHandler(this.SavePayments);
             // 
             // addButton
             // 

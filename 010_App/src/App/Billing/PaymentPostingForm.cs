@@ -290,12 +290,12 @@ namespace App.Billing
         {
             patients = expressGrid.CreateGridBuilder<PaymentPatientDTO>(BuildToolbar);
             List<EnumItem> filterItems = (from type in Enum.GetValues(typeof(FilterInvoiceType)).Cast<FilterInvoiceType>()
-                select CreateInvoiceTypeOption(type)).ToList();
+                select new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(type, true), type)).ToList();
             // Filter options are built from every invoice-type value in declaration order, and the
             // first one is preselected.
             expressGrid.SetFilterItems(filterItems, 0);
             expressGrid.RowSelected += OnRowSelected;
-            expressGrid.FilterChanged += OnInvoiceFilterChanged;
+            expressGrid.ValueChanged += OnInvoiceFilterChanged;
             patients.SetGuard((Func<bool>)delegate
             {
                 // This parse runs before the checksum test on every guarded grid action, so an
@@ -317,7 +317,7 @@ namespace App.Billing
         {
             IEnumerable<BillingCreditCardType> cardTypes = Enum.GetValues(typeof(BillingCreditCardType)).Cast<BillingCreditCardType>();
             cardTypeCombo.Properties.Items.AddRange((from cardType in cardTypes
-                select CreateCreditCardTypeOption(cardType)).ToList());
+                select new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(cardType, true), cardType)).ToList());
         }
 
         private void OnAmountCellChanged(object sender, CellValueChangedEventArgs e)

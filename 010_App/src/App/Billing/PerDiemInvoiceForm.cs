@@ -94,7 +94,7 @@ namespace App.Billing
                 // FirstOrDefault gives null when there are no patients, and SetPatientDates then
                 // sets both editors to null.
                 SetPatientDates(patients.FirstOrDefault());
-                _patientGrid.RemoveRow(patients);
+                _patientGrid.BindRows(patients);
                 _patientGrid.SetReadOnly(true);
                 _patientResultGridEdit.UnSelectAllRow();
             }
@@ -211,7 +211,7 @@ namespace App.Billing
                 _patientResultGridEdit.Clear();
                 _patientPerDiemChargeGridEdit.Clear();
                 IList<PatientPerDiemDTO> patients = service.GetPatientDto(_clientId.Value, _fromDate.Value, _toDate.Value);
-                _patientGrid.RemoveRow(patients);
+                _patientGrid.BindRows(patients);
                 _patientGrid.SetReadOnly(true);
                 _patientResultGridEdit.UnSelectAllRow();
             }
@@ -300,7 +300,7 @@ namespace App.Billing
             // If no client is selected, _clientId.Value throws. OnSearchClick checks for a client
             // first; CreateForConfigAsync sets one through SetSearchParameters.
             List<PatientPerDiemDTO> patients = await FetchPatientsAsync(_clientId.Value, _fromDate.Value, _toDate.Value);
-            _patientGrid.RemoveRow(patients);
+            _patientGrid.BindRows(patients);
             _patientGrid.SetReadOnly(true);
             _patientResultGridEdit.UnSelectAllRow();
         }

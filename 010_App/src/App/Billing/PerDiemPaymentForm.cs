@@ -94,7 +94,7 @@ namespace App.Billing
         {
             // BuildToolbar is passed as the toolbar builder, and the returned presenter is what
             // every balance helper below reads rows from.
-            paymentList = paymentGrid.GridEditEntity<PaymentPerDiemDTO>(BuildToolbar);
+            paymentList = paymentGrid.CreateGridBuilder<PaymentPerDiemDTO>(BuildToolbar);
             paymentGrid.RowSelected += OnRowSelected;
         }
 
@@ -106,7 +106,7 @@ namespace App.Billing
         private void BindCreditCardTypes()
         {
             var cardTypes = Enum.GetValues(typeof(BillingCreditCardType)).Cast<BillingCreditCardType>();
-            cardTypeEdit.Properties.Items.AddRange(cardTypes.Select(ToCreditCardOption).ToList());
+            cardTypeEdit.Properties.Items.AddRange(cardTypes.Select(cardType => new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(cardType, true), cardType)).ToList());
         }
 
         private void ResetDefaults()

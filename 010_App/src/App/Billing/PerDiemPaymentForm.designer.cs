@@ -97,7 +97,7 @@ namespace App.Billing
             this.processButton.Size = new Size(121, 23);
             this.processButton.TabIndex = 1;
             this.processButton.Text = "Salvează";
-            this.processButton.Click += new System.EventHandler(this.OnPaymentMethodChangedAsync);
+            this.processButton.Click += new System.EventHandler(this.OnConfirmPaymentClick);
             this.secondaryButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             ((DevExpress.XtraEditors.BaseStyleControl)this.secondaryButton).Appearance.FontSizeDelta = 1;
             ((DevExpress.XtraEditors.BaseStyleControl)this.secondaryButton).Appearance.Options.UseFont = true;

@@ -62,7 +62,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
     /// <summary>
     /// Initializes the form and, when requested, rebuilds the filters.
     /// </summary>
-    private async Task ReloadAsync(bool finalize)
+    internal async Task ReloadAsync(bool finalize)
     {
         await LoadSearchResultsAsync();
 

@@ -83,7 +83,7 @@ namespace App.Billing
 
             // In delete mode the lists start grayed, so "select all" is left open rather than set
             // to yes or no. Grayed must be allowed before the indeterminate state is assigned.
-            if (commandBar.MainMode == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 SetTriStateAllowed(true);
                 clientList.selectAllCheck.CheckState = CheckState.Indeterminate;
@@ -377,7 +377,7 @@ namespace App.Billing
         {
             // Only in delete mode is an emptied gender selection restored to "Undefined" when
             // focus leaves.
-            if (commandBar.MainMode == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 if (diagnosisComboBox.SelectedIndex == -1)
                 {

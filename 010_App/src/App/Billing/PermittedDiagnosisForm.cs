@@ -131,8 +131,8 @@ namespace App.Billing
          payerList.ShowSelectColumn = false;
          // Handlers are attached on every SetUpForm call; calling it twice on one form would
          // subscribe them twice.
-         commandBar.EditEnded += OnBillTypeUnchecked;
-         commandBar.EditStarted += OnBillTypeChecked;
+         commandBar.AdvancedClicked += OnBillTypeUnchecked;
+         commandBar.PartialStarted += OnBillTypeChecked;
          commandBar.ModeChanged += OnEditorModeChanged;
          diagnosisComboBox.SelectedIndexChanged += OnGenderLeave;
          _BindDataGrid(queryable);
@@ -158,8 +158,8 @@ namespace App.Billing
          clientList.ShowSelectColumn = false;
          billTypeList.ShowSelectColumn = false;
          payerList.ShowSelectColumn = false;
-         commandBar.EditEnded += OnBillTypeUnchecked;
-         commandBar.EditStarted += OnBillTypeChecked;
+         commandBar.AdvancedClicked += OnBillTypeUnchecked;
+         commandBar.PartialStarted += OnBillTypeChecked;
          commandBar.ModeChanged += OnEditorModeChanged;
          diagnosisComboBox.SelectedIndexChanged += OnGenderLeave;
          _BindDataGrid();

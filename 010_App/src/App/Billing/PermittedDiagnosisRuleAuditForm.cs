@@ -139,7 +139,7 @@ namespace App.Billing
             // the modal dialog is shown, so the two never overlap.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            using (var editForm = new AgeSelectionForm(ids))
+            using (var editForm = new AgeSelectionForm(rule => ids.Contains(rule.Id)))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(editForm, this);

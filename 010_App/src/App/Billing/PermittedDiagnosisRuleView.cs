@@ -206,8 +206,8 @@ namespace App.Billing
                     combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(
                     e => e.DateTime,
-                    this.dateRangeFilter.DateFrom,
-                    this.dateRangeFilter.DateTo,
+                    this.dateRangeFilter.StartEditor,
+                    this.dateRangeFilter.EndEditor,
                     selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue,
                     "",
                     "")

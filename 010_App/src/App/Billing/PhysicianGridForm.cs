@@ -228,7 +228,7 @@ namespace App.Billing
             InvokeOnUiThread3(() =>
             {
                 _gridView.FilterRows(i => physicians.Any(physician => physician.Id == i.Id));
-                _gridView.RemoveRow(physicians);
+                _gridView.AddRange(physicians);
                 _gridView.SaveLayout();
                 expressGridEditEntity1.UnSelectAllRow();
             });

@@ -385,7 +385,7 @@ namespace App.Billing
 
             using BillingGridFilters x =
                         new(
-                        auditIds
+                        rule => auditIds.Contains(rule.Id)
                     );
 
             SplashHelper.CloseSplash(true);

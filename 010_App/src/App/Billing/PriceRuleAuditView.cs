@@ -215,8 +215,8 @@ namespace App.Billing
                     combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(
                     x => x.DateTime,
-                    this.dateRangeFilter.FromDateSelector,
-                    this.dateRangeFilter.ToDateSelector,
+                    this.dateRangeFilter.StartEditor,
+                    this.dateRangeFilter.EndEditor,
                     dateSelector => dateSelector.Value.HasValue ? dateSelector.Value.Value.ToUniversalTime() : DateTimeSqlRange.MinValue,
                     "",
                     "")

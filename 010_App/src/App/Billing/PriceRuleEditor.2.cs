@@ -126,7 +126,7 @@ namespace App.Billing
 
             // In Delete mode the checks are set to Indeterminate instead of unchecked, so no yes
             // or no value is shown.
-            if (this.commandBar.Mode == CommentPermissions.Delete)
+            if (this.commandBar.Permissions == CommentPermissions.Delete)
             {
                 this.billToInsuranceCheck.CheckState = System.Windows.Forms.CheckState.Indeterminate;
                 this.billToClientCheck.CheckState = System.Windows.Forms.CheckState.Indeterminate;

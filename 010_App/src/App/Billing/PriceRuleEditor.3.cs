@@ -62,7 +62,7 @@ namespace App.Billing
             this.chargeComboBox.EditValue = new EnumItem(EnumHelper.ValueToString(entity.Charge, true), entity.Charge);
             // Runs before the picker's row id is set below; the call is not awaited, so it may
             // still be running when the later steps execute.
-            this.HandleRefreshAsync(this, new EventArgs());
+            this.ChargeComboBox_SelectedIndexChanged(this, new EventArgs());
             this.effectiveDate.EditValue = entity.EffectiveDate;
 
             // Picks the id column that matches the stored charge; an unlisted charge leaves the

@@ -226,7 +226,7 @@ namespace App.Billing
 
             // Only in this command-bar mode are the parent checkbox states rebuilt from the child
             // pickers.
-            if (commandBar.Mode == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 SetCheckStatesFromChildren();
             }

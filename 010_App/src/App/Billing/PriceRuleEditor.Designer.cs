@@ -238,7 +238,7 @@ namespace App.Billing
             chargeComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[]{new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             chargeComboBox.Size = new System.Drawing.Size(248, 20);
             chargeComboBox.TabIndex = 1;
-            chargeComboBox.SelectedIndexChanged += new System.EventHandler(HandleRefreshAsync);
+            chargeComboBox.SelectedIndexChanged += new System.EventHandler(ChargeComboBox_SelectedIndexChanged);
             percentEdit.DesignTimeElementType = null;
             percentEdit.SelectedRowId = default(System.Nullable<int>);
             percentEdit.Enabled = false;
@@ -250,7 +250,7 @@ namespace App.Billing
             percentEdit.Size = new System.Drawing.Size(248, 24);
             percentEdit.TabIndex = 2;
             percentEdit.ToolTipText = "";
-            percentEdit.ActionPerformed += new SearchLookUpEditor.RuleRowChangedHandler(StartAsyncLoad);
+            percentEdit.ActionPerformed += (s, a) => PercentEdit_EditValueChanged(s, System.EventArgs.Empty);
             effectiveDate.EditValue = null;
             effectiveDate.Location = new System.Drawing.Point(138, 97);
             effectiveDate.Name = ResourceStrings.GetString2(350004);

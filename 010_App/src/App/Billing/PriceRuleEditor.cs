@@ -264,8 +264,8 @@ namespace App.Billing
             this.commentButtons.AfterSave += this.SaveComment;
             this.Activated += this.OnFormActivated;
             this.Deactivate += this.OnFormDeactivated;
-            this.commandBar.ProgressChanged += this.HandleSelectAllOff;
-            this.commandBar.Loaded += this.HandleSelectAllOn;
+            this.commandBar.AdvancedClicked += this.HandleSelectAllOff;
+            this.commandBar.PartialStarted += this.HandleSelectAllOn;
 
             this.cancelButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
             this.acceptButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;

@@ -125,7 +125,7 @@ namespace App.Billing
 
         private void ConfigureResultGrid(EntityGridController<QCBResultDTO, QCResultGrid> grid)
         {
-            grid.AddFilters(new Expression<Func<QCBResultDTO, bool>>[] { x => selectedControlsId.Contains(x.ControlId) })
+            grid.SetFilter(new Expression<Func<QCBResultDTO, bool>>[] { x => selectedControlsId.Contains(x.ControlId) })
                 .AddColumn(x => x.Id,
                     c => c.WithCaption("Id").WithVisible(false).HideFromCustomization(),
                     null, null, null, false, Priority2.None, null, false)
@@ -235,7 +235,7 @@ namespace App.Billing
 
                     ResultBindingList.FilterRows(x => resultGrid.ControlId == x.Id);
                     List<QCControlResultDTO> controls = await GetControlsWithoutResultsAsync(new[] { resultGrid.ControlId });
-                    ResultBindingList.RemoveRow(controls);
+                    ResultBindingList.AddRange(controls);
                     ClearControlSelection();
                     SplashHelper.CloseSplash(true);
                 }
@@ -353,7 +353,7 @@ namespace App.Billing
             List<QCControlResultDTO> reloadedControls = await GetControlsWithoutResultsAsync(ids);
             InvokeOnUiThread3(() =>
             {
-                ResultBindingList.RemoveRow(reloadedControls);
+                ResultBindingList.AddRange(reloadedControls);
                 ClearControlSelection();
             });
             RefreshSelectionState();
@@ -404,7 +404,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
                 ResultBindingList.FilterRows(x => selectedIds.Contains(x.Id));
                 List<QCControlResultDTO> controls = await GetControlsWithoutResultsAsync(selectedIds);
-                ResultBindingList.RemoveRow(controls);
+                ResultBindingList.AddRange(controls);
                 ClearControlSelection();
                 SplashHelper.CloseSplash(true);
             }

@@ -17,7 +17,7 @@ namespace App.Billing
     {
         #region Search
 
-        private void ApplyResults(IEnumerable<OrderResultBase> ordersToApply)
+        protected void ApplyResults(IEnumerable<OrderResultBase> ordersToApply)
         {
             // The input is materialized once so a lazy query is not re-evaluated while the loaded
             // orders are updated.
@@ -62,11 +62,11 @@ namespace App.Billing
 
             // The context state is switched only around the selection check and dropped before the
             // ids are queued.
-            this.OrderData.ChangeContextState();
+            this.OrderData.BeginUpdate2();
 
             // Higher numbers come first, so the loader receives the newest orders first.
             var orders = ordersToRefresh
-                             .OrderByDescending(o => o.Number);
+                             .OrderByDescending(o => o.Id);
 
             foreach (var order in orders)
             {
@@ -74,19 +74,19 @@ namespace App.Billing
                     orderIdsToLoad.Add(order.Id);
             }
 
-            this.OrderData.DropChangedContext();
+            this.OrderData.EndUpdate3();
 
             this.ResultLoader3.AddToLoad(orderIdsToLoad);
         }
 
         private void Release()
         {
-            this.OrderData.DropChangedContext();
+            this.OrderData.EndUpdate3();
         }
 
         private bool ComputeOrderFlags(IEnumerable<int> orderIds)
         {
-            this.OrderData.ChangeContextState();
+            this.OrderData.BeginUpdate2();
 
             // Starts from true and stays true only if every id is found and editable; an empty id
             // list yields true.
@@ -95,18 +95,18 @@ namespace App.Billing
             // Changes are saved before the changed context is dropped; reversing the order would
             // lose them.
             this.OrderData.SaveChanges();
-            this.OrderData.DropChangedContext();
+            this.OrderData.EndUpdate3();
             return result;
         }
 
         private bool ComputeResultFlags(IEnumerable<int> testResultIdsToLoad)
         {
-            this.ResultData.ChangeContextState();
+            this.ResultData.BeginUpdate2();
 
             var result = testResultIdsToLoad.Aggregate(true, CombineResultFlag);
 
             this.ResultData.SaveChanges();
-            this.ResultData.DropChangedContext();
+            this.ResultData.EndUpdate3();
             return result;
         }
 

@@ -317,16 +317,17 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Maps the source grid selection count to 0 → NoSelected, 1 → SelectedOne, more →
-        /// SelectedMulti. The result is passed to the callback stored by UnsubscribeLevel.
+        /// Maps the source grid selection count to 0 → None, 1 → Warning, more → Error (the
+        /// levels RelationDialog reads as no row, one row and several rows selected). The result
+        /// is passed to the callback stored by UnsubscribeLevel.
         /// </summary>
         private void ChildSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ValidationLevel state = sourceView.SelectedRowsCount == 1 ?
-                ValidationLevel.SelectedOne :
+                ValidationLevel.Warning :
                 sourceView.SelectedRowsCount > 1 ?
-                    ValidationLevel.SelectedMulti :
-                    ValidationLevel.NoSelected;
+                    ValidationLevel.Error :
+                    ValidationLevel.None;
 
             sourceSelectionChanged?.Invoke(state);
         }
@@ -338,10 +339,10 @@ namespace App.Billing
         private void ParentSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ValidationLevel state = targetView.SelectedRowsCount == 1 ?
-                      ValidationLevel.SelectedOne :
+                      ValidationLevel.Warning :
                       targetView.SelectedRowsCount > 1 ?
-                          ValidationLevel.SelectedMulti :
-                          ValidationLevel.NoSelected;
+                          ValidationLevel.Error :
+                          ValidationLevel.None;
 
 
             targetSelectionChanged?.Invoke(state);
@@ -460,7 +461,7 @@ namespace App.Billing
             List<LISDTO> listMoved = new List<LISDTO>();
             var eventArg =
                 new MovingRelationEventArgs(
-                    rowsToMove.CreateEntitiesFromDataRows<T>().Cast<LISDTO>().ToList());
+                    DataRowConverter.ConvertRows<T>(rowsToMove).Cast<LISDTO>().ToList());
             RelationMoving?.Invoke(ownerForm, eventArg);
 
             if (eventArg.Cancel)
@@ -556,8 +557,8 @@ namespace App.Billing
             if (!selectedIndexes.Any()) return;
 
             var eventArg = new MovingRelationEventArgs(
-                selectedIndexes.Select(targetView.GetDataRow).ToList()
-                    .CreateEntitiesFromDataRows<T>().Cast<LISDTO>().ToList());
+                DataRowConverter.ConvertRows<T>(selectedIndexes.Select(targetView.GetDataRow).ToList())
+                    .Cast<LISDTO>().ToList());
 
             RelationMoveStarting?.Invoke(ownerForm, eventArg);
 
@@ -830,7 +831,7 @@ namespace App.Billing
                 draggedRows.Add(sourceGridView.GetDataRow(sourceHandle));
             }
 
-            var eventArg = new MovingRelationEventArgs(draggedRows.CreateEntitiesFromDataRows<T>().Cast<LISDTO>().ToList());
+            var eventArg = new MovingRelationEventArgs(DataRowConverter.ConvertRows<T>(draggedRows).Cast<LISDTO>().ToList());
             RelationMoving?.Invoke(ownerForm, eventArg);
 
             if (eventArg.Cancel)
@@ -844,7 +845,7 @@ namespace App.Billing
 
             // Captured before the rows are moved, so RelationMoved reports exactly what was
             // inserted.
-            List<T> entities = draggedRows.CreateEntitiesFromDataRows<T>();
+            List<T> entities = DataRowConverter.ConvertRows<T>(draggedRows);
 
             if (rowLimit != -1 && draggedRows.Count + targetTable.Select().Count() <= rowLimit || rowLimit == -1)
             {
@@ -1002,7 +1003,7 @@ namespace App.Billing
                 {
                     if (all.Any())
                     {
-                        obj.Content.SetForeignIds(all.ToList());
+                        obj.Content.SetSelectedIds(all.ToList());
                     }
 
                     SplashHelper.CloseSplash(true);
@@ -1015,7 +1016,7 @@ namespace App.Billing
                 {
                     if (all.Any())
                     {
-                        obj.DialogHost.SetForeignIds(all.ToList());
+                        obj.DialogHost.ApplyFilter(all.ToList());
                     }
 
                     SplashHelper.CloseSplash(true);
@@ -1079,7 +1080,7 @@ namespace App.Billing
                 var rowsToMove =
                     sourceView.GetSelectedRows().Select(sourceView.GetDataRow).ToList();
 
-                var eventArg = new MovingRelationEventArgs(rowsToMove.CreateEntitiesFromDataRows<T>().Cast<LISDTO>().ToList());
+                var eventArg = new MovingRelationEventArgs(DataRowConverter.ConvertRows<T>(rowsToMove).Cast<LISDTO>().ToList());
 
                 RelationMoving?.Invoke(ownerForm, eventArg);
 
@@ -1130,7 +1131,7 @@ namespace App.Billing
                 var rowsToMove =
                     targetView.GetSelectedRows().Select(targetView.GetDataRow).ToList();
 
-                var eventArg = new MovingRelationEventArgs(rowsToMove.CreateEntitiesFromDataRows<T>().Cast<LISDTO>().ToList());
+                var eventArg = new MovingRelationEventArgs(DataRowConverter.ConvertRows<T>(rowsToMove).Cast<LISDTO>().ToList());
 
                 RelationMoveStarting?.Invoke(ownerForm, eventArg);
 
@@ -1163,7 +1164,7 @@ namespace App.Billing
         {
             var data = targetGrid.DataSource as DataTable;
             if (data != null)
-                return data.Select().CreateEntitiesFromDataRows<T>();
+                return DataRowConverter.ConvertRows<T>(data.Select());
             return Enumerable.Empty<LISDTO>();
         }
 
@@ -1174,7 +1175,7 @@ namespace App.Billing
         public IEnumerable<LISDTO> GetRelations()
         {
             var filter = CriteriaToWhereClauseHelper.GetDataSetWhere(targetView.ActiveFilterCriteria);
-            return (targetGrid.DataSource as DataTable).Select(filter).CreateEntitiesFromDataRows<T>();
+            return DataRowConverter.ConvertRows<T>((targetGrid.DataSource as DataTable).Select(filter));
         }
 
         /// <summary>
@@ -1412,22 +1413,22 @@ namespace App.Billing
             DataTable resultDt = new DataTable();
             resultDt.Merge(firstDt);
             resultDt.Merge(secondDt);
-            return resultDt.CreateEntitiesFromDataRows<ENTITY>();
+            return DataRowConverter.ConvertRows<ENTITY>(resultDt.Select());
         }
 
         public IEnumerable<ENTITY> GetPending<ENTITY>() where ENTITY : LISDTO
         {
-            return (sourceGrid.DataSource as DataTable).CreateEntitiesFromDataRows<ENTITY>();
+            return DataRowConverter.ConvertRows<ENTITY>((sourceGrid.DataSource as DataTable).Select());
         }
 
         public IEnumerable<ENTITY> GetActive<ENTITY>() where ENTITY : LISDTO
         {
-            return (targetGrid.DataSource as DataTable).CreateEntitiesFromDataRows<ENTITY>();
+            return DataRowConverter.ConvertRows<ENTITY>((targetGrid.DataSource as DataTable).Select());
         }
 
         public IEnumerable<ENTITY> GetAll<ENTITY>() where ENTITY : LISDTO
         {
-            return (targetGrid.DataSource as DataTable).CreateEntitiesFromDataRows<ENTITY>();
+            return DataRowConverter.ConvertRows<ENTITY>((targetGrid.DataSource as DataTable).Select());
         }
 
         public IEnumerable<object> GetSecondaryObjects()
@@ -1519,9 +1520,8 @@ namespace App.Billing
             Redo();
             var primary = sourceGrid.DataSource as DataTable;
             if (primary != null)
-                return primary.Select()
-                    .Where(x => idsFromSearch.Contains(x.Field<int>(@"Id")))
-                    .CreateEntitiesFromDataRows<T>()
+                return DataRowConverter.ConvertRows<T>(primary.Select()
+                    .Where(x => idsFromSearch.Contains(x.Field<int>(@"Id"))))
                     .OrderBy(r => idsFromSearch.ToList().IndexOf(r.Id));
             return Enumerable.Empty<LISDTO>();
         }
@@ -1558,7 +1558,7 @@ namespace App.Billing
 
             if (rowsToMove.Any())
             {
-                List<T> entities = rowsToMove.CreateEntitiesFromDataRows<T>();
+                List<T> entities = DataRowConverter.ConvertRows<T>(rowsToMove);
 
                 using (DataTable dt2 = rowsToMove.CopyToDataTable())
                 {

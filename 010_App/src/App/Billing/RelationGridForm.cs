@@ -289,7 +289,7 @@ namespace App.Billing
             var converter = new CriteriaToExpressionConverter();
             using (IBasicOperationService<TModelIn> service = CreateService())
             {
-                var query = (IQueryable<TModelOut>)CriteriaToQueryableExtender.AppendWhere(GetSourceQuery(service), converter, sourceView.ActiveFilterCriteria);
+                var query = (IQueryable<TModelOut>)LinqQueryableHelpers.AppendWhere(GetSourceQuery(service), converter, sourceView.ActiveFilterCriteria);
                 List<int> ids = query.Where(e => e != null).Select(e => e.Id).ToList();
 
                 // The limit check counts every id that passes the current source filter, not only
@@ -384,7 +384,7 @@ namespace App.Billing
             {
                 // The target grid's active filter is translated into the same LINQ query. Only
                 // rows currently visible in the target grid are unlinked.
-                var query = (IQueryable<TModelOut>)CriteriaToQueryableExtender.AppendWhere(GetTargetQuery(service), converter, targetView.ActiveFilterCriteria);
+                var query = (IQueryable<TModelOut>)LinqQueryableHelpers.AppendWhere(GetTargetQuery(service), converter, targetView.ActiveFilterCriteria);
                 List<int> ids = query.Where(e => e != null).Select(e => e.Id).ToList();
 
                 // When no rows match, the data sources are not refreshed.
@@ -458,7 +458,7 @@ namespace App.Billing
                 {
                     if (ids.Any())
                     {
-                        form.Content.SelectIds(ids.ToList());
+                        form.Content.SetSelectedIds(ids.ToList());
                     }
                     // The splash screen is closed before the modal dialog is shown, so it does not
                     // stay on top of the form.
@@ -472,7 +472,7 @@ namespace App.Billing
                 {
                     if (ids.Any())
                     {
-                        form.DialogHost.SelectIds(ids.ToList());
+                        form.DialogHost.ApplyFilter(ids.ToList());
                     }
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(form, ownerForm);
@@ -963,8 +963,8 @@ namespace App.Billing
 
         private void OnSourceSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ListMode mode = sourceView.SelectedRowsCount == 1 ? ListMode.SelectOneRow
-                : sourceView.SelectedRowsCount > 1 ? ListMode.SelectBoundsRows
+            ListMode mode = sourceView.SelectedRowsCount == 1 ? ListMode.Single
+                : sourceView.SelectedRowsCount > 1 ? ListMode.Multiple
                 : ListMode.None;
 
             sourceSelectionChanged?.Invoke(mode);
@@ -972,8 +972,8 @@ namespace App.Billing
 
         private void OnTargetSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ListMode mode = targetView.SelectedRowsCount == 1 ? ListMode.SelectOneRow
-                : targetView.SelectedRowsCount > 1 ? ListMode.SelectBoundsRows
+            ListMode mode = targetView.SelectedRowsCount == 1 ? ListMode.Single
+                : targetView.SelectedRowsCount > 1 ? ListMode.Multiple
                 : ListMode.None;
 
             targetSelectionChanged?.Invoke(mode);

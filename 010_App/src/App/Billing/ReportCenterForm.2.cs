@@ -28,14 +28,14 @@ namespace App.Billing
             switch (reportType)
             {
                 case (ReportTypeEnum)7:
-                    RunOrderReport(AllOrderStatuses, (BillingStatus)7, AllTestTypes, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(AllOrderStatuses, (BillingStatus)7, AllTestTypes, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)12:
                 case (ReportTypeEnum)120:
                     // Kinds 12 and 120 share one preset, including the allResultFlagLabels list;
                     // kind 121 below passes resultFlagLabels instead.
-                    RunOrderReport((OrderStatus)28, AllBillingStatuses, (TestType)71, NoFilter, false, NoReportType, allResultFlagLabels);
+                    ShowOrderEntryReport((OrderStatus)28, AllBillingStatuses, (TestType)71, NoFilter, false, NoReportType, allResultFlagLabels);
                     break;
 
                 case (ReportTypeEnum)15:
@@ -46,7 +46,7 @@ namespace App.Billing
                     // whatever path that routine takes.
                     using (ClientEditForm clientForm = new ClientEditForm())
                     {
-                        ShowClientReportForm(clientForm, NoReportType);
+                        PerformReportRelatedReportOperationRelatedToOrdering(clientForm, NoReportType);
                     }
                     break;
 
@@ -54,51 +54,51 @@ namespace App.Billing
                     // This kind always runs in format 1 and ignores the format the caller passed
                     // in.
                     reportFormat = (ReportFormat)1;
-                    RunOrderReport(AllOrderStatuses, AllBillingStatuses, AllTestTypes, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(AllOrderStatuses, AllBillingStatuses, AllTestTypes, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)70:
                 case (ReportTypeEnum)71:
                 case (ReportTypeEnum)123:
                 case (ReportTypeEnum)124:
-                    RunAccountReport();
+                    OpenBillingTransactions();
                     break;
 
                 case (ReportTypeEnum)109:
                 case (ReportTypeEnum)113:
                 case (ReportTypeEnum)168:
-                    RunRequisitionReport((RequisitionStatus)1);
+                    ShowRequisitionReport((RequisitionStatus)1);
                     break;
 
                 case (ReportTypeEnum)101:
                 case (ReportTypeEnum)117:
                 case (ReportTypeEnum)122:
-                    RunProviderReport();
+                    ShowMissingInformationReport();
                     break;
 
                 case (ReportTypeEnum)162:
-                    RunPaymentReport(true);
+                    PerformReportRelatedOperationsForIpRevenue(true);
                     break;
 
                 case (ReportTypeEnum)78:
                 case (ReportTypeEnum)164:
-                    RunPaymentReport(false);
+                    PerformReportRelatedOperationsForIpRevenue(false);
                     break;
 
                 case (ReportTypeEnum)42:
                 case (ReportTypeEnum)43:
                 case (ReportTypeEnum)134:
                 case (ReportTypeEnum)135:
-                    RunSpecimenReport();
+                    PerformReportRelatedOperations();
                     break;
 
                 case (ReportTypeEnum)93:
                 case (ReportTypeEnum)156:
-                    RunBatchReport();
+                    ShowOrderEntrySortReport();
                     break;
 
                 case (ReportTypeEnum)126:
-                    RunAuditReport();
+                    ShowReportSelection();
                     break;
 
                 case (ReportTypeEnum)86:
@@ -111,40 +111,40 @@ namespace App.Billing
                 case (ReportTypeEnum)176:
                 case (ReportTypeEnum)180:
                 case (ReportTypeEnum)184:
-                    RunOrderReport(AllOrderStatuses, AllBillingStatuses, AllTestTypes, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(AllOrderStatuses, AllBillingStatuses, AllTestTypes, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)80:
                 case (ReportTypeEnum)81:
                 case (ReportTypeEnum)127:
                 case (ReportTypeEnum)128:
-                    RunStatisticsReport();
+                    PerformReportRelatedOperationsForBillingStatistics();
                     break;
 
                 case (ReportTypeEnum)154:
                     // unchecked is required because a negative constant cast to the enum fails to
                     // compile in a checked constant context; -33 is ~32, so every bit is set
                     // except the one worth 32.
-                    RunOrderReport(unchecked((OrderStatus)(-33)), (BillingStatus)3, AllTestTypes, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(unchecked((OrderStatus)(-33)), (BillingStatus)3, AllTestTypes, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)56:
-                    RunOrderReport(unchecked((OrderStatus)(-33)), (BillingStatus)1, AllTestTypes, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(unchecked((OrderStatus)(-33)), (BillingStatus)1, AllTestTypes, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)121:
-                    RunOrderReport((OrderStatus)30, AllBillingStatuses, (TestType)67, NoFilter, false, NoReportType, resultFlagLabels);
+                    ShowOrderEntryReport((OrderStatus)30, AllBillingStatuses, (TestType)67, NoFilter, false, NoReportType, resultFlagLabels);
                     break;
 
                 case (ReportTypeEnum)114:
-                    RunOrderReport(AllOrderStatuses, AllBillingStatuses, (TestType)71, NoFilter, false, NoReportType, null);
+                    ShowOrderEntryReport(AllOrderStatuses, AllBillingStatuses, (TestType)71, NoFilter, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)118:
                 case (ReportTypeEnum)175:
                     // Only these two kinds pass true for the fifth argument; every other order
                     // report passes false.
-                    RunOrderReport((OrderStatus)15, AllBillingStatuses, AllTestTypes, NoFilter, true, NoReportType, null);
+                    ShowOrderEntryReport((OrderStatus)15, AllBillingStatuses, AllTestTypes, NoFilter, true, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)36:
@@ -153,13 +153,13 @@ namespace App.Billing
                 case (ReportTypeEnum)110:
                 case (ReportTypeEnum)111:
                 case (ReportTypeEnum)112:
-                    RunResultReport();
+                    ShowCumulativeReport();
                     break;
 
                 case (ReportTypeEnum)115:
                     // Kinds 115 and 172 hand their own kind through to RunOrderReport, while the
                     // other order presets pass NoReportType.
-                    RunOrderReport(unchecked((OrderStatus)(-33)), AllBillingStatuses, (TestType)512, (OrderSearchFilter)1, false, (ReportTypeEnum)115, null);
+                    ShowOrderEntryReport(unchecked((OrderStatus)(-33)), AllBillingStatuses, (TestType)512, (OrderSearchFilter)1, false, (ReportTypeEnum)115, null);
                     break;
 
                 case (ReportTypeEnum)35:
@@ -167,72 +167,72 @@ namespace App.Billing
                 case (ReportTypeEnum)116:
                 case (ReportTypeEnum)132:
                 case (ReportTypeEnum)169:
-                    RunOrderReport((OrderStatus)31, AllBillingStatuses, (TestType)512, (OrderSearchFilter)6, false, NoReportType, null);
+                    ShowOrderEntryReport((OrderStatus)31, AllBillingStatuses, (TestType)512, (OrderSearchFilter)6, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)172:
-                    RunOrderReport(unchecked((OrderStatus)(-33)), AllBillingStatuses, (TestType)512, (OrderSearchFilter)17, false, (ReportTypeEnum)172, null);
+                    ShowOrderEntryReport(unchecked((OrderStatus)(-33)), AllBillingStatuses, (TestType)512, (OrderSearchFilter)17, false, (ReportTypeEnum)172, null);
                     break;
 
                 case (ReportTypeEnum)51:
-                    RunOrderReport(AllOrderStatuses, AllBillingStatuses, (TestType)512, (OrderSearchFilter)10, false, NoReportType, null);
+                    ShowOrderEntryReport(AllOrderStatuses, AllBillingStatuses, (TestType)512, (OrderSearchFilter)10, false, NoReportType, null);
                     break;
 
                 case (ReportTypeEnum)136:
                 case (ReportTypeEnum)159:
                 case (ReportTypeEnum)174:
-                    RunCollectionReport();
+                    ShowCollectionLetters();
                     break;
 
                 case (ReportTypeEnum)48:
                 case (ReportTypeEnum)140:
                 case (ReportTypeEnum)182:
-                    RunSupplyReport();
+                    ShowConsolidatedReport();
                     break;
 
                 case (ReportTypeEnum)40:
                 case (ReportTypeEnum)41:
                 case (ReportTypeEnum)133:
                 case (ReportTypeEnum)138:
-                    RunSalesReport();
+                    ShowSalesCommissionReport();
                     break;
 
                 case (ReportTypeEnum)142:
-                    RunCustomReport();
+                    ShowReportPickerWithParameters();
                     break;
 
                 case (ReportTypeEnum)62:
                 case (ReportTypeEnum)63:
                 case (ReportTypeEnum)66:
                     // Kind 66 passes true for the first flag, while kinds 62 and 63 pass false.
-                    RunActivityReport(reportType == (ReportTypeEnum)66, false);
+                    ShowReportPicker(reportType == (ReportTypeEnum)66, false);
                     break;
 
                 // Among the activity kinds, only 161 passes true for the second flag.
                 case (ReportTypeEnum)161:
-                    RunActivityReport(true, true);
+                    ShowReportPicker(true, true);
                     break;
 
                 case (ReportTypeEnum)145:
-                    RunActivityReport(true, false);
+                    ShowReportPicker(true, false);
                     break;
 
                 case (ReportTypeEnum)163:
-                    RunActivityReport(false, false);
+                    ShowReportPicker(false, false);
                     break;
 
                 case (ReportTypeEnum)143:
                 case (ReportTypeEnum)173:
-                    RunCommissionReport();
+                    ShowSalesCommissionReport();
                     break;
 
                 case (ReportTypeEnum)177:
-                    RunInventoryReport();
+                    OpenPerDiemTransactions();
                     break;
 
                 case (ReportTypeEnum)178:
                     reportType = (ReportTypeEnum)178;
-                    RunCustomReport();
+                    ShowReportPickerWithParameters();
                     break;
 
                 // A kind without a case runs nothing and reports no error, so each new report kind

@@ -118,10 +118,10 @@ namespace App.Billing {
 				}
 			}
 		
-		private void ShowSalesCommissionReport()
+		private async void ShowSalesCommissionReport()
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-				using (SalesCommissionForm optionsForm = new SalesCommissionForm { CurrentReportType = reportType })
+				using (SalesCommissionReportForm optionsForm = await SalesCommissionReportForm.CreateAsync())
 				{
 					SplashHelper.CloseSplash(true);
 					WinFormsHelpers.ShowDialogTracked(optionsForm, this);
@@ -170,7 +170,7 @@ namespace App.Billing {
 			{
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				using (OrderEntryForm2 f = new OrderEntryForm2(
-					status,
+					new LIS.Express.Forms.Orders.OrderStatusArgs { Visible = status, Checked = status },
 					billingStatus,
 					BillingType.Client,
 					testType,
@@ -242,7 +242,7 @@ namespace App.Billing {
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				using (ReportSelectionForm form = new ReportSelectionForm(ExtraValues))
 				{
-					form.ReportKind = reportType;
+					form.ReportType = reportType;
 					SplashHelper.CloseSplash(true);
 					WinFormsHelpers.ShowDialogTracked(form, this);
 				}
@@ -304,7 +304,7 @@ namespace App.Billing {
 		/// </summary>
 		private void LoadDefaultReportsGrid()
 			{
-				List<DefaultReportDTO> list = DefaultReports.GetList();
+				List<DefaultReportDTO> list = MIVITIX.LIS.Reports.Express.ViewModels.ReportCenter.DefaultReports.GetList();
 				// An Ungrouped row is always appended, whether or not the fetched list already
 				// holds one.
 				var o = new DefaultReportDTO();

@@ -34,7 +34,7 @@ namespace App.Billing
         #region events
         void OnRefreshRequested(object sender, EventArgs e)
         {
-            RefreshReports();
+            LoadDefaultReports();
         }
 
         void OnCloseClicked(object sender, EventArgs e)
@@ -162,7 +162,7 @@ namespace App.Billing
 
         void OnRefreshCategoriesClick(object sender, EventArgs e)
         {
-            RefreshCategoriesAsync();
+            LoadCustomReports();
         }
 
         void OnEmptyClick(object sender, EventArgs e)
@@ -230,7 +230,7 @@ namespace App.Billing
                 // no matching definition gets the default version. SingleOrDefault throws if a
                 // type has more than one definition.
                 ReportTypeEnum reportType = report.Report == ReportTypeEnum.JobReport ? ReportTypeEnum.InstrumentCharts : report.Report;
-                var defaultReport = defaultReports.SingleOrDefault(x => x.DefaultReport == reportType);
+                var defaultReport = defaultReports.SingleOrDefault(x => x.ReportType == reportType);
                 report.CurrentVersion = defaultReport?.Version ?? default;
             }
         }

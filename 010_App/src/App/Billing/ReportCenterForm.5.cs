@@ -285,7 +285,7 @@ namespace App.Billing {
             this.refreshButton.Size = new System.Drawing.Size(75, LongNameThreshold);
             this.refreshButton.TabIndex = 0;
             this.refreshButton.Text = ResourceStrings.GetString2(176524);
-            this.refreshButton.Click += new System.EventHandler(this.OnResetDefaultsClick);
+            this.refreshButton.Click += new System.EventHandler(this.OnDefaultReportsChanged);
             // 
             // mainTabPage
             // 

@@ -37,7 +37,7 @@ namespace App.Billing
                 .OrderBy(DelegateCache.Instance.GetCategory)
                 .ThenBy(DelegateCache.Instance.GetPosition)
                 .ToList();
-            InitializeDefaultReports(reports);
+            SetDefaultReports(reports);
             // BeginUpdate/EndUpdate wrap the data source swap so the grid repaints once instead of
             // per change.
             defaultReportGrid.BeginUpdate();
@@ -82,7 +82,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Limits the transactions report to rows with BillTo 1 and Type 0.
             Expression<Func<vwTransactions, bool>> filter = q => (int)q.BillTo == 1 && (int)q.Type == 0;
-            using (BillingTransactionsForm form = await BillingTransactionsForm.CreateWithFilterAsync(true, filter, true))
+            using (BillingTransactionsForm form = await BillingTransactionsForm.OpenAsync(true, filter, true))
             {
                 form.Text = GetReportTitle();
                 form.OutputFormat = reportFormat;

@@ -9,7 +9,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Only transactions with BillTo 2 and Type 0 are listed; the splash stays up while the
             // filtered form is built asynchronously.
-            using (BillingTransactionsForm form = await BillingTransactionsForm.CreateWithFilterAsync(true, t => (int)t.BillTo == 2 && (int)t.Type == 0, true))
+            using (BillingTransactionsForm form = await BillingTransactionsForm.OpenAsync(true, t => (int)t.BillTo == 2 && (int)t.Type == 0, true))
             {
                 form.Text = GetReportTitle();
                 form.ReportKind = reportType;
@@ -29,12 +29,12 @@ namespace App.Billing
         private async void OpenPerDiemTransactions()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            using (PerDiemTransactionsForm form = new PerDiemTransactionsForm(HasOutstandingBalance))
+            using (PerDiemTransactionsForm form = new PerDiemTransactionsForm())
             {
                 form.ReportType = reportType;
                 // Report type must be set before generating, since the load is awaited with it in
                 // place.
-                await form.GenerateReportAsync(true);
+                await form.ReloadAsync(true);
                 form.SetReportFormat(reportFormat);
                 form.SetReportParams(ExtraValues);
                 SplashHelper.CloseSplash(true);

@@ -28,7 +28,7 @@ namespace App.Billing
 			SplashHelper.CloseSplash(true);
 			// ShowDialog blocks here until the user closes the window. Everything below runs after
 			// closing.
-			System.Windows.Forms.DialogResult result = WinFormsHelpers.ShowDialog(this, owner);
+			System.Windows.Forms.DialogResult result = WinFormsHelpers.ShowDialogTracked(this, owner);
 			// ActiveDesignPanel is null when no panel is active, for example if the report was
 			// already closed from inside the designer. Hence the check before closing it.
 			DevExpress.XtraReports.UserDesigner.XRDesignPanel designPanel = mdiController.ActiveDesignPanel;

@@ -37,7 +37,7 @@ namespace App.Billing
             SetReportRestriction(preparedReport);
             if (!IsGeneralReport(preparedReport))
             {
-                ApplyWatermark(preparedReport);
+                ApplyWatermark(preparedReport, ReportFormat.Preview);
             }
             DcoumnetViewer.PrintingSystem.CreateDocumentException += (object _, ExceptionEventArgs ea) =>
             {

@@ -77,7 +77,7 @@ namespace App.Billing
             controller
                 .WithSourceFilter(_actionFilter)
                 .AddColumn(o => o.Entry, c => c.WithSortOrder(ColumnSortOrder.Descending), null, null, DetailsText, false, Priority2.None, null, false)
-                .GroupByColumn(ExpressionHelper.GetExpressionPath<RequisitionAuditEntryGrid, string>(o => o.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<RequisitionAuditEntryGrid, string>(o => o.Entry), 0)
                 .AddColumn(o => o.DateTime, c => c.WithCaption(Resources.DateTimeLabel), null, dt => dt.ToLocalTime().ToString(LIS.Express.Helpers.ExpressFormatHelper.SortableDateTimeFormat), null, false, Priority2.None, null, false)
                 .AddColumn(o => o.UserName, c => c.WithCaption(Resources.UsernameLabel), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.Type, c => c.WithCaption(Resources.TypeLabel), null, null, null, false, Priority2.None, null, false)
@@ -256,7 +256,7 @@ namespace App.Billing
                 // The splash is closed before the requisition form opens so that it does not stay
                 // over the form for the whole editing session.
                 SplashHelper.CloseSplash(true);
-                await frm.OpenRequisitionAsync(requisitionId, this, true);
+                await frm.OpenRequisitionAsync(requisitionId, true, this);
                 // The grid is refreshed only when the form reports a change, which avoids a reload
                 // after a cancelled edit.
                 if (frm.Updated)

@@ -44,7 +44,7 @@ namespace App.Billing
             using (ExpressOrderRequisitionForm updateOperation = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await updateOperation.OpenRequisitionAsync(selected.SelectedRequisition.Id, this, true);
+                await updateOperation.OpenRequisitionAsync(selected.SelectedRequisition.Id, true, this);
                 // When the editor reports no change, the grid is left untouched and no reload is
                 // done.
                 if (!updateOperation.Updated)

@@ -55,7 +55,7 @@ namespace App.Billing
 
         private IGridPresenter<RequisitionSearchDTO> CreateRequisitionGrid()
         {
-            var grid = requisitionGrid.CreateEditor<RequisitionSearchDTO>(BuildGridToolbar);
+            var grid = requisitionGrid.CreateGridBuilder<RequisitionSearchDTO>(BuildGridToolbar);
             requisitionGrid.ClearRadioButtons();
             requisitionGrid.RowSelected += OnRowSelected;
             requisitionGrid.Reload += OnReloadRequested;
@@ -82,9 +82,7 @@ namespace App.Billing
             // Ids are captured before the dialog opens, so the requisitions marked afterwards are
             // the ones that were selected when the dialog was opened.
             var requisitionIds = dataSource.GetRowIds().ToArray();
-            // Value is read without a null check, so a listed row with no patient id throws here,
-            // after the splash from above is already showing.
-            var patientIds = dataSource.GetRows().Select(m => m.PatientId.Value).ToArray();
+            var patientIds = dataSource.GetRows().Select(m => m.PatientId).ToArray();
             using (var form = new PatientForm(p => patientIds.Contains(p.Id)))
             {
                 // The splash is closed before the modal dialog is shown, so the locked splash does
@@ -95,7 +93,7 @@ namespace App.Billing
                 {
                     // Requisitions are marked again only when the patient dialog reports an
                     // update; a dialog closed without changes leaves them as they were.
-                    MarkRequisitionsAsync(requisitionIds);
+                    RefreshRequisitions(requisitionIds);
                 }
             }
         }
@@ -245,7 +243,7 @@ namespace App.Billing
             // out of the reload.
             var visibleRows = dataSource.GetVisibleRows();
             var requisitionIds = visibleRows.Select(m => m.Id).ToList();
-            MarkRequisitionsAsync(requisitionIds);
+            RefreshRequisitions(requisitionIds);
             SplashHelper.CloseSplash(true);
         }
     }

@@ -126,7 +126,7 @@ namespace App.Billing
 
         /// <summary>
         /// The grid starts bound to an empty list. Rows come only through the OnDataChanged
-        /// callback, RefreshAsync.
+        /// callback, which reloads the listed requisitions.
         /// </summary>
         private void ConfigureGrid(IGridView<RequisitionPickerDTO> gridView)
         {
@@ -140,7 +140,7 @@ namespace App.Billing
             ).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem()
             {
                 Name = "removeItem",
-                Caption = LIS.Localization.LocalizableStrings.DeleteLabel,
+                Caption = LIS.Properties.Resources.DeleteLabel,
                 Image = LIS.Properties.Resources.Minus,
                 ClickEvent = OnMinusClicked
 
@@ -148,7 +148,7 @@ namespace App.Billing
             .AddBarItem(new LIS.Express.Core.BarItems.LISBarItem()
             {
                 Name = "selectItem",
-                Caption = LIS.Localization.LocalizableStrings.DetailsLabel,
+                Caption = LIS.Properties.Resources.DetailsLabel,
                 Image = LIS.Properties.Resources.search_oclimg16,
                 ClickEvent = OnLoadClickedAsync,
                 DefaultEnabled = true
@@ -156,20 +156,20 @@ namespace App.Billing
             .AddBarItem(new LIS.Express.Core.BarItems.LISBarItem()
             {
                 Name = "editItem",
-                Caption = LIS.Localization.LocalizableStrings.EditLabel,
+                Caption = LIS.Properties.Resources.EditLabel,
                 Image = LIS.Properties.Resources.edit_oclimg16,
                 ClickEvent = OnSearchClickedAsync
             }).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem()
             {
                 Name = "LoadRequisition",
-                Caption = LIS.Localization.LocalizableStrings.RequisitionPicker_LoadRequisition,
+                Caption = LIS.Properties.Resources.RequisitionPicker_LoadRequisition,
                 Image = LIS.Properties.Resources.loadRequisition_img18x17,
                 ClickEvent = OnEditClickedAsync
             })
             .AddBarItem(new LIS.Express.Core.BarItems.LISBarItem()
             {
                 Name = "dropDownListOption",
-                Caption = LIS.Localization.LocalizableStrings.GridOptionsShowLabel,
+                Caption = LIS.Properties.Resources.GridOptionsShowLabel,
                 Children = new List<LIS.Express.Core.BarItems.LISBarItem>()
                 {
                     new LIS.Express.Core.BarItems.LISBarItem()
@@ -178,83 +178,83 @@ namespace App.Billing
                         // the handler given in its ClickEvent, not a handler chosen from the
                         // item's Name.
                         Name = "billable",
-                        Caption = LIS.Localization.LocalizableStrings.RequisitionBillable_Email_Ftp,
+                        Caption = LIS.Properties.Resources.RequisitionBillable_Email_Ftp,
                         Image = LIS.Properties.Resources.CalculatorBilling,
                         ClickEvent = OnTravelFeeClicked
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "additionalFee",
-                        Caption = LIS.Localization.LocalizableStrings.RequisitionAdditional_Fees,
+                        Caption = LIS.Properties.Resources.RequisitionAdditional_Fees,
                         Image = LIS.Properties.Resources.AdditionalFee,
                         ClickEvent = OnMoreOptionsClickedAsync
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "preAnalyticalErrors",
-                        Caption = LIS.Localization.LocalizableStrings.PreAnalyticalErrorsWindowFormTitle,
+                        Caption = LIS.Properties.Resources.PreAnalyticalErrorsWindowFormTitle,
                         Image = LIS.Properties.Resources.Patient_img16,
                         ClickEvent = OnCommentsClickedAsync
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "cancelRequisition",
-                        Caption = LIS.Localization.LocalizableStrings.Cancel_Requisition,
+                        Caption = LIS.Properties.Resources.Cancel_Requisition,
                         Image = LIS.Properties.Resources.Block,
                         ClickEvent = OnEditPatientsClickedAsync,
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "standingOrders",
-                        Caption = LIS.Localization.LocalizableStrings.StandingOrdersFormTitle,
+                        Caption = LIS.Properties.Resources.StandingOrdersFormTitle,
                         Image = LIS.Properties.Resources.NewStandingOrder,
                         ClickEvent = OnBlockPatientsClickedAsync
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "comments",
-                        Caption = LIS.Localization.LocalizableStrings.Comments,
+                        Caption = LIS.Properties.Resources.Comments,
                         Image = LIS.Properties.Resources.Comments_img16,
                         ClickEvent = OnAuditClickedAsync
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "resultHistory",
-                        Caption = LIS.Localization.LocalizableStrings.ResultHistory,
+                        Caption = LIS.Properties.Resources.ResultHistory,
                         Image = LIS.Properties.Resources.Result_History_16,
                         ClickEvent = OnTagClickedAsync
                     },
                      new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "attachment",
-                        Caption = LIS.Localization.LocalizableStrings.Attachment,
+                        Caption = ResourceStrings.GetString2(16329),
                         Image = LIS.Properties.Resources.Attachment,
                         ClickEvent = OnDocumentsClicked
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "orderInformation",
-                        Caption = LIS.Localization.LocalizableStrings.Information,
+                        Caption = LIS.Properties.Resources.Information_message,
                         Image = LIS.Properties.Resources.Information,
                         ClickEvent = OnCollectedByClicked
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "openReport",
-                        Caption = LIS.Localization.LocalizableStrings.ResultEntryFormTitle,
+                        Caption = LIS.Properties.Resources.ResultEntryFormTitle,
                         Image = LIS.Properties.Resources.Result_entry_16,
                         ClickEvent = OnStandingOrdersClickedAsync
                     },
                     new LIS.Express.Core.BarItems.LISBarItem()
                     {
                         Name = "serumSeparatorTubes",
-                        Caption = LIS.Localization.LocalizableStrings.Serum_Tube_Labels, 
+                        Caption = LIS.Properties.Resources.Serum_Tube_Labels, 
                         Image = LIS.Properties.Resources.Tags_16,
                         ClickEvent = OnAdditionalFeeClickedAsync
                     },
                 }
             })
-            .OnDataChanged(RefreshAsync)
+            .OnDataChanged(async () => await LoadRequisitionsAsync(true, null))
             .SetShowGroupPanel(true)
             .SetAutoFilter(false)
             .SortBy(rpDTO => rpDTO.Id, DevExpress.Data.ColumnSortOrder.Descending);

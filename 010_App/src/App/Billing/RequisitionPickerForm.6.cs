@@ -77,7 +77,7 @@ namespace App.Billing
             using (ExpressOrderRequisitionForm form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.OpenRequisitionAsync(requisitionId, this, true);
+                await form.OpenRequisitionAsync(requisitionId, true, this);
 
                 if (form.DialogResult == DialogResult.OK)
                 {
@@ -99,7 +99,7 @@ namespace App.Billing
             using (OrderRequisitionForm2 form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await form.ProcessOrderAsync(requisitionId, null);
+                await form.OpenOrderForm(requisitionId, null);
             }
         }
 

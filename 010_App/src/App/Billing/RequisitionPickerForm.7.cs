@@ -82,14 +82,14 @@ namespace App.Billing
 
         private async Task LoadRequisitionsAsync(bool useCachedSource, IEnumerable<int> patientIds)
         {
-            var loader = new PickerLoader();
+            var loader = new PickerRequisitionLoader();
             // When useCachedSource is true the ids come from the pickers already shown and the
             // second argument is ignored, so callers may pass null; otherwise the given ids are
             // loaded.
-            loader.RequisitionIds = useCachedSource
+            loader.RequisitionIds = (useCachedSource
                 ? ((IEnumerable<RequisitionPickerDTO>)SelectedIds.GetVisibleRows()).Select(DelegateCache.Instance.SelectId)
-                : patientIds;
-            using (loader.RequisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
+                : patientIds).ToList();
+            using (loader.PickerService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {
                 List<RequisitionPickerDTO> pickers = await Task.Run(new Func<List<RequisitionPickerDTO>>(loader.LoadPickerRequisitions));
                 SetPickerItems(pickers);

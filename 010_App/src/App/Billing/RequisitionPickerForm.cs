@@ -102,9 +102,9 @@ namespace App.Billing
         /// </summary>
         private void BindGridEvents()
         {
-            // The presenter returned by LoadEntities is kept in SelectedIds. Every later grid read
+            // The presenter returned by CreateGridBuilder is kept in SelectedIds. Every later grid read
             // and write goes through it.
-            this.SelectedIds = this.RequisitionGrid.LoadEntities<RequisitionPickerDTO>(this.ConfigureGrid);
+            this.SelectedIds = this.RequisitionGrid.CreateGridBuilder<RequisitionPickerDTO>(this.ConfigureGrid);
             this.RequisitionGrid.RowSelected += this.OnRowSelected;
         }
 
@@ -397,8 +397,8 @@ namespace App.Billing
             // When every requested id is already in the grid, no download happens.
             if (requisitionIdNotExistsList.Count > 0)
             {
-                var requisitionPickerDtos = await GridLookupHelper<RequisitionPickerDTO>.DownloadFilteredDataAsync(new RequisitionsBySearchFilter(requisitionIdNotExistsList));
-                this.SelectedIds.AddRowEntity(requisitionPickerDtos);
+                var requisitionPickerDtos = await Task.Run(() => { using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService>()) { return service.GetPickerRequisitionByIds(requisitionIdNotExistsList).ToList(); } });
+                this.SelectedIds.AddRange(requisitionPickerDtos);
             }
             
         }
@@ -412,7 +412,7 @@ namespace App.Billing
                 // Rows are skipped when their Id matches an existing row, so the same requisition
                 // is not added twice.
                 var requisitionNotExists = requisitions.Where(requisition => this.SelectedIds.GetRows().All(entity => entity.Id != requisition.Id));
-                this.SelectedIds.AddRowEntity(requisitionNotExists);
+                this.SelectedIds.AddRange(requisitionNotExists);
             });
         }
 

@@ -92,9 +92,9 @@ internal partial class RequisitionScanForm : ScannerForm, ISelectionTracker
 
     private static void PrintZebraLabels(ZebraPrinterConnection connection, ZebraPrintSettings settings, IEnumerable<ZebraLabel<ZebraOrderDataFieldSet>> labels)
     {
-        // Labels are grouped by their joined patient label text, so each distinct text is sent as
-        // one print job and marked printed once.
-        IEnumerable<IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>>> labelGroups = labels.GroupBy((ZebraLabel<ZebraOrderDataFieldSet> pr) => string.Join(ResourceStrings.GetString2(278968), pr.GetLabels().Select((ZebraOrderDataFieldSet fieldSet) => fieldSet.sOrderLabelTable.PatientLabel.ToLabelText(fieldSet))));
+        // Labels are grouped by their category, the order code, so each order's labels are sent
+        // as one print job and marked printed once.
+        IEnumerable<IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>>> labelGroups = labels.GroupBy(DelegateCache.Instance.GetZebraCategory);
         using IOrderServices orderServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
         foreach (IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>> item in labelGroups)
         {
@@ -114,7 +114,7 @@ internal partial class RequisitionScanForm : ScannerForm, ISelectionTracker
         {
             // SingleOrDefault throws if two items share a requisition ID. IDs not on the list are
             // skipped.
-            RequisitionSummary requisition = items.SingleOrDefault((RequisitionSummary prt) => prt.RequisitionJobID == requisitionId);
+            RequisitionSummary requisition = items.SingleOrDefault((RequisitionSummary prt) => prt.Id == requisitionId);
             if (requisition != null)
             {
                 items.Remove(requisition);

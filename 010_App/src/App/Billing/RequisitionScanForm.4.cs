@@ -28,10 +28,10 @@ namespace App.Billing
 				.AddColumn(x => x.BirthDate, DelegateCache.Instance.ConfigureExpiryColumn, null, null, null, null)
 				.AddColumn(x => x.PatientCode, DelegateCache.Instance.SizePayerColumn, null, null, null, null)
 				.AddColumn(x => x.Unit, DelegateCache.Instance.HideColumn, null, null, null, null)
-				.AddColumn(x => x.Payer, DelegateCache.Instance.HideColumnByKey, null, null, null, null)
-				.AddColumn(x => x.Reference, DelegateCache.Instance.DisableColumnSorting, null, null, null, null)
-				.AddColumn(x => x.Owner, DelegateCache.Instance.ConfigureColumnWidth, null, null, null, DelegateCache.Instance.GetCode)
-				.AddColumn(x => x.Region, DelegateCache.Instance.ConfigureCodeColumn, null, null, null, null)
+				.AddColumn(x => x.RoomAndBed, DelegateCache.Instance.HideColumnByKey, null, null, null, null)
+				.AddColumn(x => x.TestList, DelegateCache.Instance.DisableColumnSorting, null, null, null, null)
+				.AddColumn(x => x.CombinedAlerts, DelegateCache.Instance.ConfigureColumnWidth, null, null, null, DelegateCache.Instance.GetCode)
+				.AddColumn(x => x.UnansweredAoesMessage, DelegateCache.Instance.ConfigureCodeColumn, null, null, null, null)
 				.AddBarItem(new LISBarItem
 				{
 					Name = ResourceStrings.GetString2(278069),

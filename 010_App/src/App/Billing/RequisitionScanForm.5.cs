@@ -16,7 +16,7 @@ namespace App.Billing
         {
             // Several requisitions can belong to one patient, so the patient ids are de-duplicated
             // before the patient screen is filtered by them.
-            List<int> patientIds = feeGrid.FetchOrders<RequisitionSummary>().Select(DelegateCache.Instance.GetBillingPatientId).Distinct().ToList();
+            List<int> patientIds = feeGrid.GetSelectedRowObjects<RequisitionSummary>().Select(DelegateCache.Instance.GetBillingPatientId).Distinct().ToList();
             Expression<Func<Patient, bool>> filter = patient => patientIds.Contains(patient.Id);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162808), false, false, ParentFormState.Locked);
             // The splash stays up while the patient form is constructed, and is closed before the
@@ -28,7 +28,7 @@ namespace App.Billing
                 // Fees are saved only when the patient dialog reports a change; closing it without
                 // edits saves nothing.
                 if (patientForm.Updated)
-                    await SaveFeesAsync(feeGrid.SelectedRequisitionIds.Distinct().ToList());
+                    await SaveFeesAsync(feeGrid.SelectedIds.Distinct().ToList());
             }
         }
 
@@ -37,12 +37,12 @@ namespace App.Billing
             string fullTextSQL = default;
             // Only the first distinct selected requisition is converted; an id of zero or less
             // means nothing usable is selected.
-            int requisitionId = feeGrid.SelectedRequisitionIds.Distinct().FirstOrDefault();
+            int requisitionId = feeGrid.SelectedIds.Distinct().FirstOrDefault();
             if (requisitionId > 0)
             {
                 using (var requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
                 {
-                    if (requisitionService.IsConvertedRequisition(requisitionId, ref fullTextSQL))
+                    if (requisitionService.IsConvertedRequisition(requisitionId, out fullTextSQL))
                     {
                         // An already converted requisition is only warned about and is neither
                         // converted again nor marked done.
@@ -52,7 +52,7 @@ namespace App.Billing
                     // The order form is created once and then reused for later conversions.
                     if (dataComponent == null)
                         dataComponent = new OrderRequisitionForm2();
-                    await dataComponent.ProcessOrderAsync(requisitionId, null);
+                    await dataComponent.OpenOrderForm(requisitionId, null);
                     // If the order was not saved, the requisition stays open and stays in the
                     // list.
                     if (!dataComponent.Updated)

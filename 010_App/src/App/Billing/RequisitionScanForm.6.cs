@@ -41,28 +41,10 @@ namespace App.Billing
                     Identifier = string.Format(ResourceStrings.GetString2(403029), item.Id),
                     LISConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(133863)).ConnectionString,
                     HangfireConnectionString = ProfileService.Instance.GetSqlConnection(ResourceStrings.GetString2(259044)).ConnectionString,
-                    CollectionDateTime = endDateEdit.DateTime,
-                    ReceivedDateTime = fromDate.DateTime,
-                    AdditionalFees = ((IEnumerable)billingGrid.DataSource).Cast<AditionalFeeDTO>().Select(x => new M2MBillingAdditionalFeeOrderDTO
-                    {
-                        TestCatalogID = x.TestCatalogID,
-                        TestID = x.TestID,
-                        Cost = x.Cost,
-                        IsBillable = x.IsBillable,
-                        PayerID = x.PayerID,
-                        ResponsiblePartyID = x.ResponsiblePartyID,
-                        IsNew = x.IsNew,
-                    }).ToList(),
-                    TravelFees = ((IEnumerable)calculatorGrid.DataSource).Cast<TravelFeeVM>().Select(x => new M2MBillingTravelFeeOrderDTO
-                    {
-                        TestCatalogID = x.TestCatalogID,
-                        TestID = x.TestID,
-                        Cost = x.Cost,
-                        IsBillable = x.IsBillable,
-                        PayerID = x.PayerID,
-                        ResponsiblePartyID = x.ResponsiblePartyID,
-                        IsNew = x.IsNew,
-                    }).ToList(),
+                    CollectionDateTime = endDateEdit.Value,
+                    ReceivedDateTime = fromDate.Value,
+                    AdditionalFees = billingGrid.SelectedRecords.Cast<AditionalFeeDTO>().Select(DelegateCache.Instance.MapToAdditionalFeeOrder).ToList(),
+                    TravelFees = calculatorGrid.AvailableItems.Cast<TravelFeeVM>().Where(DelegateCache.Instance.IsTravelFeeSet).Select(DelegateCache.Instance.MapToTravelFeeOrder).ToList(),
                     UserId = UserAuthenticator.CurrentUserId,
                     Origin = LocationType.Requisition,
                     CreateDocument = SettingsStore.GetGeneralSetting().CreateAutomaticOrderDocuments
@@ -104,7 +86,7 @@ namespace App.Billing
                 // The splash covers only the construction of the editor and is closed before the
                 // editor opens, so it does not sit over the edited requisition.
                 SplashHelper.CloseSplash(true);
-                await requisitionForm.OpenRequisitionAsync(id, this, true);
+                await requisitionForm.OpenRequisitionAsync(id, true, this);
                 // Processing and saving fees happen only when the requisition was changed in the
                 // editor; an unchanged one is left as it was.
                 if (requisitionForm.Updated)

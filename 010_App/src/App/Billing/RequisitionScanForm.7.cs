@@ -29,14 +29,14 @@ namespace App.Billing
 
 			using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService>())
 			{
-				var requisitions = await System.Threading.Tasks.Task.Run(() => service.GetRequisitionsToReturnPending(requisitionPatientOrderIdsToAdd));
+				var requisitions = await System.Threading.Tasks.Task.Run(() => service.GetRequisitionToOrder(requisitionPatientOrderIdsToAdd).ToList());
 				// Distinct keeps the payer-comment lookup to one id per requisition even when the
 				// service returns repeated rows.
 				var requisitionIds = requisitions.Select(x => x.Id).Distinct().ToList();
 
 				using (var patientService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients.PatientServices>())
 				{
-					var patientBillingInfo = await System.Threading.Tasks.Task.Run(() => patientService.GetPayerComments(requisitionIds));
+					var patientBillingInfo = await System.Threading.Tasks.Task.Run(() => patientService.GetPayerAlertsByPatient(requisitions.Select(x => x.PatientId).Distinct().ToList()));
 
 					foreach (var requisition in requisitions)
 					{
@@ -66,7 +66,7 @@ namespace App.Billing
 							ABNStatus = requisition.ABNStatus,
 							BillingInfoType = requisition.BillingInfoType,
 							RequisitionStatusJob = requisition.RequisitionStatusJob,
-							PayerAlertComments = patientBillingInfo.Where(x => x.Id == requisition.Id).Select(x => x.PayerComments).ToList(),
+							PayerAlertComments = patientBillingInfo.Where(x => x.PatientId == requisition.PatientId).Select(DelegateCache.Instance.GetPayerOrderEntryAlert).ToList(),
 							Active = true
 						};
 
@@ -85,7 +85,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 			// Selected ids are read before the await, so a selection change during processing does
 			// not alter the batch.
-			var selectedIds = this.feeSubscription.GetSelectedItems().ToList().Select(x => x.Id);
+			var selectedIds = this.feeGrid.GetSelectedRowObjects<RequisitionSummary>().ToList().Select(x => x.Id);
 			await this.ProcessIdsAsync(selectedIds);
 			SplashHelper.CloseSplash(true);
 		}

@@ -158,8 +158,8 @@ namespace App.Billing
             foreach (int requisitionId in requisitionIds)
             {
                 var holder = new RequisitionHolder();
-                holder.RequisitionId = requisitionId;
-                RequisitionSummary item = items.Single(holder.Matches);
+                holder.id = requisitionId;
+                RequisitionSummary item = items.Single(holder.MatchesId);
                 items.Remove(item);
             }
 

@@ -34,7 +34,7 @@ namespace App.Billing
 
     private async void SaveButtonClick(object sender, EventArgs e)
     {
-      string internalCommentText = busyIndicator.GetCommentText();
+      string internalCommentText = busyIndicator.GetDisplayName();
 
       // With no comment text, nothing is shown or saved.
       if (string.IsNullOrEmpty(internalCommentText))
@@ -45,7 +45,7 @@ namespace App.Billing
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
       // Distinct keeps a requisition listed on several fee rows from getting the comment more than
       // once.
-      List<int> requisitionIds = feeGrid.RequisitionIds.Distinct().ToList();
+      List<int> requisitionIds = items.Select(DelegateCache.Instance.GetRequisitionRowId).Distinct().ToList();
 
       using (RequisitionService requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
       {
@@ -61,13 +61,13 @@ namespace App.Billing
 
         // Runs on a worker thread so the wait dialog keeps painting while the same comment is
         // inserted for every listed requisition.
-        await Task.Run(() => requisitionService.InsertRequisitionInternalCommentsForRequisitions(requisitionIds, dto));
+        await Task.Run(() => requisitionService.AddInternalComments(requisitionIds, dto));
         // Internal comment end
       }
 
       // The text is cleared only after the insert finishes, so it stays in the box while the save
       // runs.
-      busyIndicator.SetCommentText(string.Empty);
+      busyIndicator.AddComment(string.Empty);
       SplashHelper.CloseSplash(true);
     }
   }

@@ -60,7 +60,7 @@ namespace App.Billing
                 switch (dialog.ShowOwnedDialog(this))
                 {
                     case DialogResult.Yes:
-                        var selectedIds = await this.GetSelectedIdsAsync(new RequisitionSummary[] { currentItem });
+                        var selectedIds = await this.CreateOrdersAsync(new RequisitionSummary[] { currentItem });
 
                         List<RequisitionSummary> itemsToProcess;
                         // An empty id list means the item was not approved, so nothing is
@@ -75,7 +75,7 @@ namespace App.Billing
                             itemsToProcess.Add(currentItem);
                         }
 
-                        await this.ProcessItemsAsync(itemsToProcess);
+                        await this.ProcessConvertedOrdersAsync(itemsToProcess);
                         this.RemoveRequisitionIds(selectedIds);
                         await this.ProcessIdsAsync(selectedIds);
                         break;
@@ -83,7 +83,7 @@ namespace App.Billing
                     case DialogResult.No:
                         // Answering No removes the requisition from the list without releasing it;
                         // Cancel leaves it untouched.
-                        await this.RemoveRequisitionAsync(items.First().Id);
+                        await this.RemoveRequisitionsAsync(new[] { items.First().Id });
                         break;
                 }
 
@@ -95,11 +95,11 @@ namespace App.Billing
             // reviewItems was built from items.
             var otherItems = items.Except(reviewItems).ToList();
 
-            approvedIds = await this.GetSelectedIdsAsync(otherItems);
+            approvedIds = await this.CreateOrdersAsync(otherItems);
 
             // Only items whose ids came back approved are processed, e.g. five selected, two
             // flagged and one refused leaves two released.
-            await this.ProcessItemsAsync(otherItems.Where(item => approvedIds.Contains(item.Id)).ToList());
+            await this.ProcessConvertedOrdersAsync(otherItems.Where(item => approvedIds.Contains(item.Id)).ToList());
             this.RemoveRequisitionIds(approvedIds);
             await this.ProcessIdsAsync(approvedIds);
 
@@ -155,7 +155,7 @@ namespace App.Billing
                 return new List<int>();
             }
 
-            var lockedCaptions = await this.BuildCaptionsAsync(requisitionIds);
+            var lockedCaptions = await this.GetLockedRequisitionNamesAsync(requisitionIds);
 
             remainingIds = requisitionIds.ToList();
             if (lockedCaptions.Any())
@@ -167,7 +167,7 @@ namespace App.Billing
                 this.ShowConcurrenceAlert(lockedCaptions);
             }
 
-            await Task.Run(() => this.GetLockedRequisitionIds(remainingIds));
+            await Task.Run(() => this.LockRequisitions(remainingIds));
 
             return remainingIds;
         }

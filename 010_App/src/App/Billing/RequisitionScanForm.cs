@@ -158,14 +158,14 @@ namespace App.Billing
 
         private void InitializeCalculatorGrid()
         {
-            TravelFeeLookUp lookUp = new TravelFeeLookUp();
+            TravelFeeQuery lookUp = new TravelFeeQuery();
             // The travel fee service is disposed at the end of this block, so all fees are copied
             // into a list before it closes; the lookup then queries that in-memory copy.
             using (MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>())
             {
-                lookUp.Fees = System.Linq.Queryable.AsQueryable<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(service.GetAll()));
+                lookUp.travelFees = System.Linq.Queryable.AsQueryable<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>(service.GetAll()));
                 MultiSelectLookUp lookUpEdit = calculatorGrid.AddActionButton(ResourceStrings.GetString2(278025), LIS.Properties.Resources.CalculatorBilling, new System.EventHandler(OnCalculatorClick), "").WithEditorType(typeof(TravelFeeForm));
-                System.Action<GridLookUpBuilder<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>> configure = new System.Action<GridLookUpBuilder<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>>(lookUp.ConfigureLookUp);
+                System.Action<GridLookUpBuilder<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>> configure = new System.Action<GridLookUpBuilder<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO>>(lookUp.BuildLookUp);
                 System.Func<MIVITIX.Core.DataTransferObjects.Billing.TravelFees.TravelFeeDTO, LIS.Express.Forms.Orders.ViewModels.TravelFeeVM> mapper = DelegateCache.TravelFeeToViewModel;
                 if (mapper == null)
                 {

@@ -59,7 +59,7 @@ namespace App.Billing
                 // The splash is closed before the requisition form opens, because the splash locks
                 // the parent form and would stay over the dialog.
                 SplashHelper.CloseSplash(true);
-                await orderRequisitionForm.OpenRequisitionAsync(selectedRequisition.Id, this, true);
+                await orderRequisitionForm.OpenRequisitionAsync(selectedRequisition.Id, true, this);
                 // If nothing was saved, the grid is left untouched and no second splash is shown.
                 if (!orderRequisitionForm.Updated)
                     return;
@@ -72,7 +72,7 @@ namespace App.Billing
             // handed to the grid only after FilterRows has run on the old rows.
             _requisitionsGridViewModel.FilterRows(r => selectedRequisition.Id == r.Id);
             var searchResult = await GetRequisitionsAsync(new[] { selectedRequisition.Id });
-            _requisitionsGridViewModel.RemoveRow(searchResult);
+            _requisitionsGridViewModel.AddRange(searchResult);
             requisitionsGrid.UnSelectAllRow();
             SplashHelper.CloseSplash(true);
         }
@@ -95,7 +95,7 @@ namespace App.Billing
         {
             // The grid entity must be created before the handlers are attached, and this runs
             // after InitializeComponent because requisitionsGrid has to exist.
-            var gridEntity = requisitionsGrid.InitEntity<RequisitionSearchDTO>(ConfigureRequisitionGrid);
+            var gridEntity = requisitionsGrid.CreateGridBuilder<RequisitionSearchDTO>(ConfigureRequisitionGrid);
             requisitionsGrid.ClearRadioButtons();
             requisitionsGrid.RowSelected += RequisitionsRadioButtonsOnStateChanged;
             requisitionsGrid.Reload += RequisitionsGridOnReload;
@@ -271,7 +271,7 @@ namespace App.Billing
                     .Select(d => d.Id)
                     .ToList());
                 var documentPickerItems = await Task.Run(() => documentService.GetPickerByIds(documentIds).ToList());
-                documentPicker.LoadDocuments(documentPickerItems);
+                documentPicker.LoadDataByIds(documentPickerItems);
                 SplashHelper.CloseSplash(true);
 
                 if (WinFormsHelpers.ShowDialogTracked(documentPicker, this) != DialogResult.OK)
@@ -348,7 +348,7 @@ namespace App.Billing
             var searchResult = await GetRequisitionsAsync(requisitionIds);
             InvokeOnUiThread3(() =>
             {
-                _requisitionsGridViewModel.RemoveRow(searchResult);
+                _requisitionsGridViewModel.AddRange(searchResult);
                 requisitionsGrid.UnSelectAllRow();
             });
             // Button state is recomputed after the grid changes, so the toolbar reflects the
@@ -523,7 +523,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             _requisitionsGridViewModel.FilterRows(r => selectedRequisitionIds.Contains(r.Id));
             var result = await GetRequisitionsAsync(selectedRequisitionIds);
-            _requisitionsGridViewModel.RemoveRow(result);
+            _requisitionsGridViewModel.AddRange(result);
             requisitionsGrid.UnSelectAllRow();
             SplashHelper.CloseSplash(true);
         }

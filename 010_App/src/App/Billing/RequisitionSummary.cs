@@ -55,6 +55,10 @@ namespace App.Billing
         /// the list is read. An empty sequence gives an empty string.
         /// </summary>
         public string TestList { get { return string.Join(", ", Tests); } }
+        /// <summary>
+        /// True once tests are entered on the requisition, so it can be released as an order.
+        /// </summary>
+        public bool IsTestOrderEntered { get { return Tests != null && Tests.Any(); } }
         public string OrderEntryAlertText
         {
             get

@@ -28,7 +28,7 @@ namespace App.Billing
 		protected override void OnShowDetailsClick(object sender, ItemClickEventArgs e)
 		{
 			// No selection gives a message and opens nothing.
-			if (!grid.HasSelection(false))
+			if (!grid.HasSelectedItems(false))
 			{
 				MessageDialogs.ShowMessage(Resources.AuditDetailsAlertNoDataRowSelected, ReviewStage.Draft, MessageBoxButtons.OK, string.Empty, this, new object[0]);
 				return;

@@ -39,10 +39,10 @@ namespace App.Billing
 			List<int> orderIds = new List<int>();
 			foreach (int rowHandle in grid.SelectedRowHandles.ToList())
 			{
-				if (grid.MainView.IsGroupRow(rowHandle))
+				if (grid.GridView.IsGroupRow(rowHandle))
 				{
 					ArrayList childRows = new ArrayList();
-					grid.CollectChildRows(grid.MainView, rowHandle, childRows);
+					grid.CollectGroupDataRows(grid.GridView, rowHandle, childRows);
 					foreach (object childRow in childRows)
 					{
 						// Child rows come back wrapped in async-mode proxies, so each one is
@@ -76,7 +76,7 @@ namespace App.Billing
 				SplashHelper.CloseSplash(true);
 				DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(feesForm, this);
 				// The grid is reloaded whatever the dialog result, so any fee changes show up.
-				grid.RefreshData();
+				grid.RefreshSelection();
 			}
 		}
 

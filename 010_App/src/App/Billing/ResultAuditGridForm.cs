@@ -47,10 +47,10 @@ namespace App.Billing
             // data rows are added below.
             foreach (var rowHandle in grid.SelectedRowHandles.ToList())
             {
-                if (!grid.View.IsGroupRow(rowHandle)) continue;
+                if (!grid.GridView.IsGroupRow(rowHandle)) continue;
 
                 var groupRows = new ArrayList();
-                grid.CollectGroupRows(grid.View, rowHandle, groupRows);
+                grid.CollectGroupDataRows(grid.GridView, rowHandle, groupRows);
 
                 foreach (var row in groupRows)
                 {
@@ -99,7 +99,7 @@ namespace App.Billing
             WinFormsHelpers.ShowDialogTracked(resultEntryForm, this);
             // The grid is reloaded after the dialog so changes made in result entry show up in the
             // audit.
-            grid.RefreshData();
+            grid.RefreshSelection();
         }
     }
 }

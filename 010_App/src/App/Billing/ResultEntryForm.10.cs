@@ -39,6 +39,14 @@ namespace App.Billing
 		/// returns false instead of throwing, so a failed confirmation never stops the comment
 		/// save.
 		/// </summary>
+		/// <summary>
+		/// The results of the confirmed orders are rebuilt only when the id lookup has finished.
+		/// </summary>
+		private bool ProcessResultIds(Task<IEnumerable<int>> task)
+		{
+			return task.IsCompleted && TryBuildResults(task.Result.ToList());
+		}
+
 		private async Task<bool> ConfirmOrderAsync(PatientOrder order)
 		{
 			List<TestResultItem> results = order.Results.Cast<TestResultItem>().ToList();
@@ -61,7 +69,7 @@ namespace App.Billing
 			{
 				using (OrderServices orderServices = ProviderService.Create<OrderServices>())
 				{
-					await Task.Run(() => orderServices.UpdateBatch(commentList));
+					await Task.Run(() => orderServices.AddOrUpdateInternalComments(commentList));
 				}
 			}
 			catch (Exception ex)
@@ -85,7 +93,7 @@ namespace App.Billing
 				using (ResultStandardServices resultServices = ProviderService.Create<ResultStandardServices>())
 				{
 					IEnumerable<ResultStandardDTO> standardResults = LISMapper.Instance.Mapper.Map<IEnumerable<TestResultItem>, IEnumerable<ResultStandardDTO>>(resultList.ToList());
-					await Task.Run(() => resultServices.ConfirmResults(standardResults));
+					await Task.Run(() => resultServices.Save(standardResults));
 				}
 			}
 			catch (Exception ex)

@@ -15,7 +15,7 @@ namespace App.Billing {
                 var firstResult = selectedResults.First();
                 // The patient comes only from the first selected result's order, so every test id
                 // is looked up for that one patient; no history opens when the order isn't found.
-                var patientId = OrderDataSource.SingleOrDefault(x => x.OrderId == firstResult.OrderId)?.PatientId;
+                var patientId = OrderDataSource.SingleOrDefault(x => x.Id == firstResult.OrderId)?.PatientId;
 
                 if (patientId.HasValue) {
                     var testIds = selectedResults.Select(x => x.TestId).ToList();
@@ -52,7 +52,7 @@ namespace App.Billing {
 
             // Only released results are passed for editing; nothing is saved if the comment prompt
             // returns false.
-            if (!TryGetCommentsForResults(selectedItems.Where(x => x.IsReleased), out UpdatedResultAdditionalInfoDTO additionalInfo)) {
+            if (!TryGetCommentsForResults(selectedItems.Where(x => x.Released), out UpdatedResultAdditionalInfoDTO additionalInfo)) {
                 return;
             }
 
@@ -67,7 +67,7 @@ namespace App.Billing {
                 ParentFormState.Locked
                 );
 
-            await UpdateAdditionalInfoAsync(additionalInfo);
+            await ApplyCommentChanges(additionalInfo);
 
             SplashHelper.CloseSplash(true);
         }

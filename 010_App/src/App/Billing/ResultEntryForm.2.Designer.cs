@@ -35,6 +35,10 @@ namespace App.Billing {
                 builder.WithCaption(ResourceStrings.GetString2(221224)).WithSortOrder(DevExpress.Data.ColumnSortOrder.Ascending).WithAllowFocus(false).WithVisible(false).HideFromCustomization();
             }
 
+            internal int GetTestId(TestResultItem item) {
+                return item.TestId;
+            }
+
             internal bool SelectIsLocked(TestResultItem item) {
                 return item.IsLocked;
             }
@@ -85,6 +89,34 @@ namespace App.Billing {
 
             internal IEnumerable<EditableResult> SelectResultCollection(PatientOrder order) {
                 return order.Results;
+            }
+        }
+
+        /// <summary>
+        /// Holds one loaded order while its saved status, internal comments and results are
+        /// looked up among the reloaded groups.
+        /// </summary>
+        private sealed class OrderCommentMatcher {
+            public PatientOrder orderResult;
+
+            internal bool MatchesStatusGroup(OrderCommentGroup<int, MIVITIX.Core.Shared.Enums.OrderStatus, List<MIVITIX.Core.DataTransferObjects.Common.Comments.OrderInternalCommentDTO>> group) {
+                return group.Id == this.orderResult.Id;
+            }
+
+            internal bool MatchesCommentGroup(OrderCommentGroup<int, MIVITIX.Core.Shared.Enums.OrderStatus, List<MIVITIX.Core.DataTransferObjects.Common.Comments.OrderInternalCommentDTO>> group) {
+                return group.Id == this.orderResult.Id;
+            }
+
+            internal bool MatchesTestGroup(IGrouping<int, TestResultItem> group) {
+                return group.Key == this.orderResult.Id;
+            }
+        }
+
+        private sealed class ResultMatcher {
+            public TestResultItem savedResult;
+
+            internal bool MatchesResult(EditableResult result) {
+                return result.Id == this.savedResult.Id;
             }
         }
 

@@ -61,7 +61,7 @@ namespace App.Billing
                 TestResultDTO test;
                 if (Code.HasValue && TestResults.TryGetValue(Code.Value, out test))
                 {
-                    var positiveRuleResults = test.ClinicalRangesAlpha.Where(range => range.IsPositive).Select(range => range.ClinicalNote).ToList();
+                    var positiveRuleResults = test.ClinicalRangesAlpha.Where(range => range.IsPositive).Select(range => range.Result).ToList();
 
                     // The current value is added when it is not one of the positive clinical
                     // notes, so an existing free-text result can still be chosen in the combo box.
@@ -273,7 +273,7 @@ namespace App.Billing
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(214305));
             if (Preferences.CheckDeltaChecks)
             {
-                if (results.Any(item => item.AnyDeltaCheckAlerted))
+                if (results.Any(item => item.HasDelta))
                 {
                     SplashHelper.CloseSplash(true);
 
@@ -292,7 +292,7 @@ namespace App.Billing
                                 // Excluded orders are unchecked before the filter is applied, so
                                 // the filtered grid shows only delta-check rows.
                                 IncludeOrdersCheck.Checked = false;
-                                ResultData.SetFilterProperty<TestResultItem, string>(lambda, criteria);
+                                ResultData.ApplyColumnFilter<TestResultItem, string>(lambda, criteria);
                                 return false;
                             }
 

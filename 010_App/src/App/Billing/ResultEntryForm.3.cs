@@ -26,7 +26,7 @@ namespace App.Billing
     {
         /// <summary>
         /// Opens the comment dialog for one result. Returns true when the edit is accepted; on
-        /// cancel it returns false only when ReportSettings.CommentCorrectedResults is set, so
+        /// cancel it returns false only when Preferences.CommentCorrectedResults is set, so
         /// cancelling blocks the caller just when corrected results must carry a comment.
         /// </summary>
         private bool EditResultComments(TestResultItem testData)
@@ -47,7 +47,7 @@ namespace App.Billing
 
                 if (WinFormsHelpers.ShowDialogTracked(repCommentForm, this) == DialogResult.Cancel)
                 {
-                    return !ReportSettings.CommentCorrectedResults;
+                    return !Preferences.CommentCorrectedResults;
                 }
 
                 string newReportComments = repCommentForm.Info.ReportComments;
@@ -62,7 +62,7 @@ namespace App.Billing
                     // SingleOrDefault throws if two loaded orders share this OrderId; when no
                     // order matches, the internal comment is skipped silently.
                     PatientOrder modelToSave = orders
-                        .SingleOrDefault(o => o.OrderId == testData.SampleSelectedData.OrderId);
+                        .SingleOrDefault(o => o.Id == testData.OrderId);
 
                     // With no current user id, GetValueOrDefault passes 0 as the author.
                     modelToSave?.AddInternalComment(newInternalComments, LocationType.Order, UserAuthenticator.CurrentUserId.GetValueOrDefault());
@@ -113,7 +113,7 @@ namespace App.Billing
                         InternalComments = string.Empty,
                     };
 
-                    return !ReportSettings.CommentCorrectedResults;
+                    return !Preferences.CommentCorrectedResults;
                 }
 
                 updatedResultAdditionalInfo = new UpdatedResultAdditionalInfoDTO
@@ -133,12 +133,12 @@ namespace App.Billing
         /// </summary>
         private bool ShowUnreportableWarning(string message)
         {
-            if (!ReportSettings.CheckUnreportableResults)
+            if (!Preferences.CheckUnreportableResults)
             {
                 return true;
             }
 
-            MessageDialogs.ShowMessage(message, ReviewStage.Submitted, MessageBoxButtons.OK, Resources.Information, this);
+            MessageDialogs.ShowMessage(message, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
 
             return false;
         }
@@ -154,7 +154,7 @@ namespace App.Billing
 
             foreach (TestResultItem item in DraggedItems)
             {
-                if (item.TestStatus == TestStatus.Validated)
+                if (item.Status == TestStatus.Validated)
                 {
                     if (await AddAnimationStatus(item))
                     {
@@ -162,7 +162,7 @@ namespace App.Billing
                         // this TestId.
                         trays.FirstOrDefault(it => it.TestId == item.TestId)?.AddToEllipseChangesStatuses(new EllipseStatusChange
                         {
-                            OriginalStatus = item.TestStatus
+                            OriginalStatus = item.Status
                         });
                     }
                     else
@@ -250,7 +250,8 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MIVITIXExceptionHandler.ShowMessage(ex);
+                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
+                using (var notifyForm = new ExceptionNotifyForm(ex)) WinFormsHelpers.ShowDialogTracked(notifyForm, this);
             }
         }
 
@@ -276,7 +277,7 @@ namespace App.Billing
                 OpenTestByDetail(testDetailDTO, TestEntryViewMode.OnlyValidated);
             }
 
-            if (trayType != TrayType.Brought_forward || selectedTest.TestStatus != TestStatus.OnHold)
+            if (trayType != TrayType.Brought_forward || selectedTest.Status != TestStatus.OnHold)
             {
                 return;
             }
@@ -308,7 +309,8 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MIVITIXExceptionHandler.ShowMessage(ex);
+                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
+                using (var notifyForm = new ExceptionNotifyForm(ex)) WinFormsHelpers.ShowDialogTracked(notifyForm, this);
             }
         }
 
@@ -320,7 +322,8 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                MIVITIXExceptionHandler.ShowMessage(ex);
+                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
+                using (var notifyForm = new ExceptionNotifyForm(ex)) WinFormsHelpers.ShowDialogTracked(notifyForm, this);
             }
         }
 
@@ -347,7 +350,7 @@ namespace App.Billing
                 OpenTestByDetail(testDetailDTO, TestEntryViewMode.OnlyValidated);
             }
 
-            if (trayType != TrayType.Brought_forward || selectedTest.TestStatus != TestStatus.OnHold)
+            if (trayType != TrayType.Brought_forward || selectedTest.Status != TestStatus.OnHold)
             {
                 return;
             }
@@ -378,7 +381,7 @@ namespace App.Billing
 
             // Only rows that already have a result receive the panel text, and any existing
             // comment on them is overwritten.
-            foreach (TestResultItem result in results.Where(HasResult))
+            foreach (TestResultItem result in results.Where(r => r.HasResult))
             {
                 result.Comments = commentPanel.CommentsText;
             }

@@ -91,7 +91,7 @@ namespace App.Billing
                         if (TestResults.TryGetValue(test.TestId, out MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestResultDTO testResult))
                         {
                             // Only the alpha values from ranges marked negative become choices.
-                            var resultOptions = testResult.ClinicalRangesAlpha.Where(p => p.IsNegative).Select(p => p.AlphaResult).ToList();
+                            var resultOptions = testResult.ClinicalRangesAlpha.Where(p => p.IsNegative).Select(p => p.Result).ToList();
 
                             // The blank first item (index 0) lets the user clear the result.
                             int useEmptySelectionAction = comboBoxMIC.Items.Add(string.Empty);
@@ -213,7 +213,7 @@ namespace App.Billing
 
         protected override async void OnRefreshCompleted(object sender, System.EventArgs e)
         {
-            await base.AddTestAsync();
+            ConfirmSelectedOrders();
         }
 
         /// <summary>
@@ -357,13 +357,66 @@ namespace App.Billing
         {
             // The view is configured before the base call, so the base works with the
             // multi-select, editable setup.
-            var editor = ResultData.Configure<TestResultItem>(BuildFilters).WithMultiSelect(true).WithEditable(true);
+            var editor = ResultData.CreateEngine<TestResultItem>(BuildFilters).WithMultiSelect(true).WithEditable(true);
 
             // Locked rows get their own row style, and the editor buttons are always shown instead
             // of only appearing on focus.
             editor.WithRowStyle(item => item.IsLocked, null).WithShowButtonMode(DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways);
 
             base.ConfigureResultView();
+        }
+
+        /// <summary>
+        /// The cell text editors select their whole text when clicked, so a new value replaces the
+        /// old one.
+        /// </summary>
+        private void SelectAllOnFocus(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.TextEdit edit = sender as DevExpress.XtraEditors.TextEdit;
+            if (edit != null) edit.SelectAll();
+        }
+
+        private void SelectAllOnEnter(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.TextEdit edit = sender as DevExpress.XtraEditors.TextEdit;
+            if (edit != null) edit.SelectAll();
+        }
+
+        private void SelectAllOnClick(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.TextEdit edit = sender as DevExpress.XtraEditors.TextEdit;
+            if (edit != null) edit.SelectAll();
+        }
+
+        private void SelectAllOnGotFocus(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.TextEdit edit = sender as DevExpress.XtraEditors.TextEdit;
+            if (edit != null) edit.SelectAll();
+        }
+
+        /// <summary>
+        /// Return in an open combo list takes the highlighted item, as in the toxicology result
+        /// entry.
+        /// </summary>
+        private void SelectComboItemOnEnter(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
+            {
+                DevExpress.XtraEditors.ComboBoxEdit edit = sender as DevExpress.XtraEditors.ComboBoxEdit;
+                if (edit != null)
+                {
+                    DevExpress.XtraEditors.Popup.ComboBoxPopupListBoxForm popup = edit.GetPopupEditForm();
+                    if (popup != null)
+                    {
+                        edit.SelectedIndex = popup.SelectedItemIndex;
+                    }
+                }
+            }
+        }
+
+        private void SelectComboItemOnKey(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            SelectComboItemOnEnter(sender, e);
         }
     }
 }

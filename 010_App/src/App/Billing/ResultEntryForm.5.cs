@@ -44,7 +44,7 @@ namespace App.Billing
 			{
 				var orderResults = new
 				{
-					orderResult = orders.SingleOrDefault(f => f.OrderId == x.Key),
+					orderResult = orders.SingleOrDefault(f => f.Id == x.Key),
 					results = x
 				};
 

@@ -146,7 +146,7 @@ namespace App.Billing
             this.c85ff5ea80db01c2c2312eb4ddd96ea30.Size = new System.Drawing.Size(96, 23);
             this.c85ff5ea80db01c2c2312eb4ddd96ea30.TabIndex = 5;
             this.c85ff5ea80db01c2c2312eb4ddd96ea30.Text = ResourceStrings.GetString2(216065);
-            this.c85ff5ea80db01c2c2312eb4ddd96ea30.Click += new System.EventHandler(this.HandleCommentsChangedAsync);
+            this.c85ff5ea80db01c2c2312eb4ddd96ea30.Click += new System.EventHandler((s, e) => this.HandleCommentsChanged());
             // 
             // MobileLabel
             // 

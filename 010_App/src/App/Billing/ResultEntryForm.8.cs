@@ -74,7 +74,7 @@ internal partial class ResultEntryForm : ResultEntryForm3
     {
         ResultEntryForm form = new ResultEntryForm(options);
         // Null test or group filters become empty sequences; order ids are passed as given.
-        await form.InitializeAsync(orderIds, testIds ?? Enumerable.Empty<int>(), groupIds ?? Enumerable.Empty<int>());
+        await form.LoadResultsAsync(orderIds, testIds ?? Enumerable.Empty<int>(), groupIds ?? Enumerable.Empty<int>());
         return form;
     }
 }

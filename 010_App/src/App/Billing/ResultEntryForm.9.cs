@@ -23,37 +23,36 @@ namespace App.Billing
             }
 
             // Several selected results can share one order, so order ids are de-duplicated.
-            var orderIds = tests.Select(s => s.OrderId).Distinct().ToList();
-            var resultIds = tests.Select(s => s.ItemId).ToList();
+            var loader = new ResultLoader { Page = this, Tests = tests, AdditionalInfo = dto };
+            loader.OrderIds = tests.Select(s => s.OrderId).Distinct().ToList();
+            loader.ResultIds = tests.Select(s => s.Id).ToList();
             // Results in the same orders that have ratio formulas tied to the selected ids are
             // loaded as well, since a comment change on a selected result can affect them.
-            var extraResultIds = orders
-                .Where(o => ContainsResultId(o, resultIds))
+            loader.ExtraResultIds = orders
+                .Where(loader.ContainsResultId)
                 .SelectMany(o => o.Results)
-                .Where(r => HasRatioFormulas(r, resultIds))
-                .Select(r => r.TestResultId)
+                .Where(loader.HasRatioFormulas)
+                .Select(r => r.Id)
                 .ToList();
 
-            using (var resultServices = ProviderService.Create<ResultStandardServices>())
+            using (loader.ResultServices = ProviderService.Create<ResultStandardServices>())
             {
                 // Marked results are rerun before loading, so the reload below returns their rerun
                 // values rather than the earlier ones.
-                await Task.Run(() => RerunMarkedResults(resultServices, tests));
+                await Task.Run(loader.RerunMarkedResults);
 
-                var results = await Task.Run(() => LoadResults(resultServices, orderIds, resultIds, extraResultIds));
+                var results = await Task.Run(loader.LoadResults);
 
-                var testGroups = results.GroupBy(g => g.OrderId).ToList();
+                loader.TestGroups = results.GroupBy(g => g.OrderId).ToList();
 
                 using (var orderServices = ProviderService.Create<OrderServices>())
                 {
-                    // Only orders that returned results have a group key here, so an order with
-                    // none gets no internal comments fetched.
-                    var comments = await Task.Run(() =>
-                        orderServices.GetInternalCommentsByOrderIds(
-                            testGroups.Select(s => s.Key).ToList()));
+                    loader.OrderServices = orderServices;
+                    // The internal comments and statuses are read for the selected orders.
+                    loader.CommentGroups = await Task.Run(loader.LoadOrderComments);
 
                     // Action to evaluate and apply comment changes
-                    InvokeOnUiThread3(() => SaveResults(resultServices, dto, tests, testGroups, comments));
+                    InvokeOnUiThread3(loader.SaveResults);
                 }
             }
         }
@@ -102,7 +101,7 @@ namespace App.Billing
                 await ProcessOrderDataAsync(sections);
             }
 
-            return sections.Select(o => o.OrderItemId);
+            return sections.Select(o => o.Id);
         }
     }
 }

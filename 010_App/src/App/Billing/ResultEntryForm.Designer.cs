@@ -44,13 +44,61 @@ namespace App.Billing
                 .AddColumn<string>(a => a.OrderCode, DelegateCache.Instance.ConfigureCodeColumn, null, null, null, null)
                 .AddColumn<int>(a => a.Sort, DelegateCache.Instance.ConfigureSortColumn, null, null, null, null)
                 .AddBarItem(new LISBarItem() { Name = "barItemDeleteTest", Caption = "Delete Test", Image = LIS.Properties.Resources.Minus, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditResultClick) })
-                .AddBarItem(new LISBarItem() { Name = "barItemItemComment", Caption = "Item Comment", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnMinusOrderClick) })
+                .AddBarItem(new LISBarItem() { Name = "barItemItemComment", Caption = "Item Comment", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.HandleEditClick) })
                 .AddBarItem(new LISBarItem() { Name = this.editItemName, Caption = "Show Message", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.HandleEditClickAsync) })
                 .AddBarItem(new LISBarItem() { Name = this.deleteItemName, Caption = "Instrument Information", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OpenCases) })
                 .AddBarItem(new LISBarItem() { Name = this.commentHeaderText, Caption = "Result Comment", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditCommentsClick) })
                 .AddBarItem(new LISBarItem() { Name = this.exportItemName, Caption = "Print Tube Labels", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnMassiveUpdateClick) })
-                .AddBarItem(new LISBarItem() { Name = this.emptyEntryMessage, Caption = "Print Order Label and Tube Labels", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick) })
-                .AddBarItem(new LISBarItem() { Name = this.closeItemName, Caption = "Format&»", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OnDocumentsClick) });
+                .AddBarItem(new LISBarItem() { Name = this.emptyEntryMessage, Caption = "Print Order Label and Tube Labels", ClickEvent = (s, e) => this.RefreshSelectedResults() })
+                .AddBarItem(new LISBarItem() { Name = this.closeItemName, Caption = "Format&»", ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(this.OpenDocuments) });
+        }
+
+        /// <summary>
+        /// The id column is kept out of sight, as the result entry grid of ResultEntryForm2 does.
+        /// </summary>
+        private void ApplyIntValue(GridColumnBuilder2<TestResultItem, int> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(82514))
+                .WithVisible(false)
+                .HideFromCustomization();
+        }
+
+        private void ApplyReadOnlyText(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(172419)).WithAllowFocus(false);
+        }
+
+        private void ApplyHeaderStyle(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(6776)).WithWidth(200).WithAllowFocus(false);
+        }
+
+        /// <summary>
+        /// Report-as, cut-off, flag, delta-check and unit columns are shown for reading only.
+        /// </summary>
+        private void ApplyNoEditStyle(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithAllowFocus(false);
+        }
+
+        private void ApplyReadOnlyStyle(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithAllowFocus(false);
+        }
+
+        private void ClearStatusText(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithAllowFocus(false);
+        }
+
+        private void ApplyBoldStyle(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithAllowFocus(false);
+        }
+
+        private void ApplyDisabledStyle(GridColumnBuilder2<TestResultItem, string> column)
+        {
+            column.WithAllowFocus(false);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace App.Billing
                 // 1000 and 500.
                 var fullTests = ids
                            .Split(1000)
-                           .SelectMany(x => testService.GetTestsById(x, IsUse: true))
+                           .SelectMany(x => GetTestResultsByIds(testService, x))
                            .ToList();
 
                 using var ratioFormulaService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RatioFormulaService>();
@@ -91,7 +91,7 @@ namespace App.Billing
 
             var fullTests = ids
                 .Split(1000)
-                .SelectMany(x => testService.GetTestsById(x, IsUse: true))
+                .SelectMany(x => GetTestResultsByIds(testService, x))
                 .ToList();
 
             using var ratioFormulaService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RatioFormulaService>();
@@ -129,7 +129,7 @@ namespace App.Billing
                 // existing order results.
                 if (forceReload)
                 {
-                    ResultsDataSource = listResult;
+                    ResultDataSource = listResult;
                     return;
                 }
 
@@ -229,13 +229,13 @@ namespace App.Billing
 
             // ToList forces the save sequence to run; without it the deferred query would never
             // execute.
-            changeSet.SaveResults<M2MOrderTest>(results.Select(r => r.Id), ConcurrenceArea).ToList();
+            changeSet.AcquireLocks<M2MOrderTest>(results.Select(r => r.Id), ConcurrenceArea).ToList();
         }
 
         private void PersistTestResults(IReadOnlyCollection<EditableResult> results)
         {
             var ids = results.Select(r => r.Id);
-            var lockedUserNames = changeSet.GetLockedUserNames<M2MOrderTest>(ids, ConcurrenceArea);
+            var lockedUserNames = changeSet.GetLockOwners<M2MOrderTest>(ids, ConcurrenceArea);
 
             // Results with no lock entry get LockedUserName null, clearing any name left from an
             // earlier save.

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using System.Windows.Forms;
 using LIS.Properties;
 

@@ -17,9 +17,9 @@ async Task ReloadOrdersAsync(IList<int> orderIds)
 OrderData.BeginUpdate();
 OrderData.Clear();
 foreach(var orderId in distinctIds)
-foreach(var order in OrderDataSource.Where((m)=>m.OrderId==orderId).ToList()){var
+foreach(var order in OrderDataSource.Where((m)=>m.Id==orderId).ToList()){var
 canEdit=CanEditOrder(order);}
-await LoadOrdersAsync(distinctIds,SelectedIds.ToList(),FilteredIds.ToList());
+await LoadResultsAsync(distinctIds,SelectedIds.ToList(),FilteredIds.ToList());
 OrderData.EndUpdate();}
 private async
 Task<IEnumerable<int>>SaveOrdersAsync(IEnumerable<RatioOrderResult> sourceItems)
@@ -39,10 +39,10 @@ if((await
 UpdateResultsAsync(changedResults)==false)){MessageDialogs.ShowMessage(LIS.Properties.Resources.ResultEntryAlertRunSaveFailed,ReviewStage.Draft,MessageBoxButtons.OK,string.Empty,this);return
 Enumerable.Empty<int>();}
 SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description,ResourceStrings.GetString2(397100));
-// Only entered results flagged IsUpdated are confirmed. Ratio results are always added, whether or
+// Only entered results flagged Updated are confirmed. Ratio results are always added, whether or
 // not they changed.
 var
-confirmedResults=items.SelectMany(item=>item.Results).Cast<ResultStandardItem>().Where(result=>result.IsUpdated).ToList();
+confirmedResults=items.SelectMany(item=>item.Results).Cast<ResultStandardItem>().Where(result=>result.Updated).ToList();
 // Unions the ratio results with the confirmed entered results, then keeps one result per order and
 // test so the same test isn't confirmed twice. When both exist, the entered result wins because it
 // comes first.

@@ -93,7 +93,7 @@ namespace App.Billing
 
             // Asks only when some selected result is already updated; answering No keeps every
             // state as it is.
-            if (selected.Any(result => result.IsUpdated) && MessageDialogs.ShowMessage(ResourceStrings.GetString2(214439), ReviewStage.Approved, MessageBoxButtons.YesNo, "", this) == DialogResult.No)
+            if (selected.Any(result => result.Updated) && MessageDialogs.ShowMessage(ResourceStrings.GetString2(214439), ReviewStage.Approved, MessageBoxButtons.YesNo, "", this) == DialogResult.No)
             {
                 return;
             }
@@ -137,7 +137,7 @@ namespace App.Billing
             // active results not yet updated.
             var candidates = OrderData.GetSelectedRowObjects<RatioOrderResult>().ToList()
                 .SelectMany(order => order.Results).Cast<ResultStandardItem>()
-                .Where(result => result.IsActive && !result.IsUpdated);
+                .Where(result => result.Active && !result.Updated);
             var selected = candidates.ToList();
             // Returns quietly when nothing qualifies, so AcceptAll never runs on an empty list.
             if (!selected.Any())
@@ -245,7 +245,7 @@ namespace App.Billing
             // Active means at least one result is still not updated and no order holds the same
             // test twice; one repeated (OrderId, TestId) pair turns it off for the whole
             // selection.
-            var hasActive = items.Any(item => item.IsActive && !item.IsUpdated) && items.GroupBy(item => new OrderTestKey<int, int>(item.OrderId, item.TestId)).All(group => group.Count() == 1);
+            var hasActive = items.Any(item => item.Active && !item.Updated) && items.GroupBy(item => new OrderTestKey<int, int>(item.OrderId, item.TestId)).All(group => group.Count() == 1);
             var hasDuplicates = items.GroupBy(item => new OrderTestKey<int, int>(item.OrderId, item.TestId)).Any(group => group.Count() > 1);
             // Running needs at least one order and no repeated order/test pair, so two orders
             // sharing a test in the same order id leave it disabled.

@@ -31,7 +31,7 @@ namespace App.Billing {
 			using IOrderServices orderService = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderServices>();
 			var orders = orderService.GetOrderResultsFromView(orderFilterPredicate).ProjectTo<RatioOrderResult>(LISMapper.Instance.ConfigurationProvider).ToList();
 			using var resultServices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ResultStandardServices>();
-			var orderIds = orders.Select(x => x.OrderId);
+			var orderIds = orders.Select(x => x.Id);
 			Expression<Func<ResultDTO, bool>> resultsFilterPredicate = expressionx =>
 				(int)expressionx.Type != 8 && (int)expressionx.Type != 16 && !expressionx.Released && !expressionx.Cancelled;
 			// Run numbers are grouped per order in one query instead of one query per order.
@@ -39,7 +39,7 @@ namespace App.Billing {
 			var expandedOrderResults = new List<RatioOrderResult>();
 			foreach (var order in orders) {
 				// Orders with no matching results fall back to an empty list and produce no rows.
-				var runNumber = resultsByOrders.FirstOrDefault(x => x.OrderId == order.OrderId)?.RunNumbers ?? new List<int>();
+				var runNumber = resultsByOrders.FirstOrDefault(x => x.OrderId == order.Id)?.RunNumbers ?? new List<int>();
 				foreach (int number in runNumber) {
 					// Each row needs its own clone, because setting RunNumber on a shared instance
 					// would give every row the last run number.
@@ -60,7 +60,7 @@ namespace App.Billing {
 				return false;
 			}
 			if (Orders.Any(e => 
-				e.OrderId == orderResult.OrderId && e.RunNumber == orderResult.RunNumber) || Orders.Count >= Preferences.StandardMaxAllowedOrdersResultEntry) {
+				e.Id == orderResult.Id && e.RunNumber == orderResult.RunNumber) || Orders.Count >= Preferences.StandardMaxAllowedOrdersResultEntry) {
 				return false;
 			}
 			Orders.Add(orderResult);
@@ -73,7 +73,7 @@ namespace App.Billing {
 			// returned value depends on InvokeOnUiThread3 having run it by the time it returns.
 			InvokeOnUiThread3(() => {
 				var itemsToRemove = Orders
-					.Where(e => orderIds.Contains(e.OrderId))
+					.Where(e => orderIds.Contains(e.Id))
 					.ToList();
 				if (!itemsToRemove.Any()) return;
 				
@@ -89,7 +89,7 @@ namespace App.Billing {
 			var removed = false;
 			InvokeOnUiThread3(() => {
 				var itemsToRemove = Orders
-					.Where(e => e.OrderId == orderId && e.RunNumber == runNumber)
+					.Where(e => e.Id == orderId && e.RunNumber == runNumber)
 					.ToList();
 				if (!itemsToRemove.Any()) return;
 				
@@ -116,7 +116,7 @@ namespace App.Billing {
 			const TestType testType = TestType.Analytical;
 			var orderSearchFilter = filterCheckBox.Checked ? (OrderSearchFilter)14 : (OrderSearchFilter)12;
 			var sexTooltip = Resources.InterfaceResults;
-			return new OrderEntryForm2(orderStatus, billStatus, billType, testType, orderSearchFilter, false, dateTimeArgs, sexTooltip, null, PermissionFlags2.FullAccess, null);
+			return new OrderEntryForm2(new OrderStatusArgs { Visible = orderStatus, Checked = orderStatus }, billStatus, billType, testType, orderSearchFilter, false, dateTimeArgs, sexTooltip, null, PermissionFlags2.FullAccess, null);
 		}
 
 		protected override void ConfigureResultView() {
@@ -163,7 +163,7 @@ namespace App.Billing {
 			
 			foreach (var order in orderDataSources)
 			{
-				var orderResults = resultDataSources.Where(e => e.OrderId == order.OrderId).ToList();
+				var orderResults = resultDataSources.Where(e => e.OrderId == order.Id).ToList();
 				// Clearing first keeps a rebuild from adding the same results to a group twice.
 				order.Results.Clear();
 				order.Results.AddRange(orderResults);

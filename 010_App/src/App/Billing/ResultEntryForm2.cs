@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPivotGrid;
@@ -249,6 +250,24 @@ namespace App.Billing
         /// one. If no matching result is found in Orders, the flags are left untouched, including
         /// the item's own.
         /// </summary>
+        /// <summary>
+        /// Finds, in the runs of the item's order, the results of the same test.
+        /// </summary>
+        private sealed class DeltaCheckContext
+        {
+            public ResultStandardItem Order;
+
+            internal bool MatchesOrderId(RatioOrderResult order)
+            {
+                return order.Id == Order.OrderId;
+            }
+
+            internal EditableResult FindMatchingResult(RatioOrderResult order)
+            {
+                return order.Results.FirstOrDefault(result => result.TestId == Order.TestId);
+            }
+        }
+
         private void MarkResultUpdated(ResultStandardItem item)
         {
             var context = new DeltaCheckContext();

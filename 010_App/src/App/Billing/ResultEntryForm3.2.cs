@@ -66,7 +66,7 @@ namespace App.Billing
         protected virtual OrderEntryForm2 CreateDefaultSearchCriteria()
         {
             return new OrderEntryForm2(
-                OrderStatus.ALL_ANY_HELD,
+                new LIS.Express.Forms.Orders.OrderStatusArgs { Visible = OrderStatus.ALL_ANY_HELD, Checked = OrderStatus.ALL_ANY_HELD },
                 BillingStatus.ALL_ANY,
                 BillingType.ALL_ANY,
                 TestType.All,

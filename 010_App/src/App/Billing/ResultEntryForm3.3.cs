@@ -9,10 +9,11 @@ namespace App.Billing
 	internal partial class ResultEntryForm3 : ScannerForm
 	{
 		/// <summary>
-		/// All returns true for an empty OrderDataSource, so with no orders this reports a match
-		/// for any option.
+		/// True when no loaded order has this id, so only orders not yet on screen are loaded. All
+		/// returns true for an empty OrderDataSource, so with no orders this reports a match for any
+		/// option.
 		/// </summary>
-		private bool AllOrdersMatchId(int option) => OrderDataSource.All(order => order.IsPreviouslyGained(option));
+		private bool AllOrdersMatchId(int option) => OrderDataSource.All(order => order.Id != option);
 
 		// Called by this form (ProcessIdsAsync, ConfigureResultView, ResultEntryForm3.cs), written by each
 		// derived form.
@@ -60,11 +61,78 @@ namespace App.Billing
 				.AddColumn<string>(dto => dto.Comments, ConfigureTitleColumn, null, new Func<string, string>(GetOrderCommentText), null, null)
 				.AddColumn<OrderStatus>(dto => dto.Status, ConfigureStatusColumn, null, new Func<OrderStatus, string>(StatusText), null, null)
 				.AddColumn<DateTime?>(dto => dto.CollectionDate, ConfigureDeadlineColumn2, null, null, null, null)
-				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_165, Caption = LIS.Express.Properties.Resources.msg_002, Image = LIS.Properties.Resources.Minus, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnMinusResultClick) })
-				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_167, Caption = LIS.Express.Properties.Resources.msg_004, Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnEditOrderClick) })
-				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_166, Caption = LIS.Express.Properties.Resources.msg_009, Children = new List<LIS.Express.Core.BarItems.LISBarItem>() { new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_164, Caption = LIS.Express.Properties.Resources.msg_015, Image = LIS.Properties.Resources.Cases, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnCasesClick) }, new LIS.Express.Core.BarItems.LISBarItem() { Name = LIS.Express.Properties.Resources.msg_164, Caption = LIS.Express.Properties.Resources.msg_016, Image = LIS.Properties.Resources.Attachment, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OpenDocuments) } } })
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnMinusResultClick) })
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(212676), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnEditOrderClick) })
+				.AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(211408), Caption = ResourceStrings.GetString2(186313), Children = new List<LIS.Express.Core.BarItems.LISBarItem>() { new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = LIS.Properties.Resources.Cases, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnCasesClick) }, new LIS.Express.Core.BarItems.LISBarItem() { Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = LIS.Properties.Resources.Attachment, ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OpenDocuments) } } })
 				.WithMultiSelect(true)
 				.SetAfterLoadHandler(new Action(InitializeAsync));
+		}
+
+		protected void SortColumnByIdDesc(GridColumnBuilder2<PatientOrder, int> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(82514))
+				.WithVisible(false)
+				.HideFromCustomization()
+				.WithSortOrder(DevExpress.Data.ColumnSortOrder.Descending);
+		}
+
+		protected void ConfigureHiddenColumn(GridColumnBuilder2<PatientOrder, bool> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(396907)).WithWidth(90).WithVisible(false);
+		}
+
+		protected void ConfigureNameColumn2(GridColumnBuilder2<PatientOrder, string> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(150837)).WithWidth(90);
+		}
+
+		protected void ConfigureCaptionColumn(GridColumnBuilder2<PatientOrder, string> column)
+		{
+			column.WithWidth(80);
+		}
+
+		protected void ConfigureNullableDateColumn(GridColumnBuilder2<PatientOrder, DateTime?> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(106938))
+				.WithDisplayFormat(ResourceStrings.GetString2(13978));
+		}
+
+		protected void ConfigureNoteColumn(GridColumnBuilder2<PatientOrder, string> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(151094));
+		}
+
+		protected void SetDateValue(GridColumnBuilder2<PatientOrder, DateTime> column)
+		{
+			column.WithDisplayFormat(ResourceStrings.GetString2(13978));
+		}
+
+		protected void ConfigureAutoSizeColumn(GridColumnBuilder2<PatientOrder, string> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(18281))
+				.WithAllowFilter(false)
+				.WithAllowSort(false)
+				.WithAutoSizeMode(System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells);
+		}
+
+		protected void ConfigureTitleColumn(GridColumnBuilder2<PatientOrder, string> column)
+		{
+			column.WithCaption(ResourceStrings.GetString2(109878));
+		}
+
+		protected void ConfigureStatusColumn(GridColumnBuilder2<PatientOrder, OrderStatus> column)
+		{
+			column.WithHeaderAndCellAlignment(DevExpress.Utils.HorzAlignment.Near, DevExpress.Utils.VertAlignment.Center);
+		}
+
+		protected string StatusText(OrderStatus status)
+		{
+			return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(status, true);
+		}
+
+		protected void ConfigureDeadlineColumn2(GridColumnBuilder2<PatientOrder, DateTime?> column)
+		{
+			column.WithVisible(false).WithDisplayFormat(ResourceStrings.GetString2(13978));
 		}
 
 		private bool MatchesWorkSheet(EditableResult result)

@@ -15,6 +15,8 @@ namespace App.Billing
     {
         private sealed partial class RatioFormulaLookup
         {
+            public MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests.RatioFormulaService RatioFormulaService;
+
             internal IEnumerable<MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.RatioFormulas.RatioFormulaDTO> FilterRatioFormulas(IEnumerable<int> testIds)
             {
                 var context = new ResultEntryForm3.RatioTestIdsContext();
@@ -94,6 +96,119 @@ namespace App.Billing
                 Owner.ResultData.EndUpdate();
             }
         }
+        /// <summary>
+        /// Carries the order ids into the UI-thread check of TryBuildResults; Result is true when
+        /// every order is loaded and editable (ComputeOrderFlags).
+        /// </summary>
+        private sealed class BuildResultsState
+        {
+            public ResultEntryForm3 Synchronizer;
+            public IEnumerable<int> Ids;
+            public bool Result;
+
+            internal void ComputeOrderFlags()
+            {
+                Result = Synchronizer.ComputeOrderFlags(Ids);
+            }
+        }
+
+        /// <summary>
+        /// Same as BuildResultsState for result ids (ComputeResultFlags).
+        /// </summary>
+        private sealed class RefreshResultsState
+        {
+            public ResultEntryForm3 Synchronizer;
+            public IEnumerable<int> Ids;
+            public bool Result;
+
+            internal void ComputeResultFlags()
+            {
+                Result = Synchronizer.ComputeResultFlags(Ids);
+            }
+        }
+
+        private sealed class OrderSelectionState
+        {
+            public ResultEntryForm3 Synchronizer;
+            public IEnumerable<PatientOrder> Orders;
+
+            internal void LoadSortedIds()
+            {
+                Synchronizer.LoadSortedIds(Orders);
+            }
+
+            internal void Release()
+            {
+                Synchronizer.Release();
+            }
+        }
+
+        private sealed class GroupKeyMatcher
+        {
+            public IGrouping<int, EditableResult> Group;
+
+            internal bool MatchesGroupKey(OrderResultBase order)
+            {
+                return ResultEntryForm3.MatchesGroupKey(order, Group);
+            }
+        }
+
+        private sealed class ContainsIdFilterBuilder
+        {
+            public ResultEntryForm3 Synchronizer;
+            public IEnumerable<int> Ids;
+
+            internal ICollection<PatientOrder> BuildFilteredOrders()
+            {
+                return Synchronizer.BuildFilteredOrders(Ids);
+            }
+
+            internal bool HasMatchingOrders(Task<ICollection<PatientOrder>> findTask)
+            {
+                return Synchronizer.HasMatchingOrders(findTask);
+            }
+        }
+
+        private sealed class FillBatchClosure
+        {
+            public ResultEntryForm3 Synchronizer;
+            public System.Linq.Expressions.Expression<Func<PatientOrder, bool>> Filter;
+
+            internal ICollection<PatientOrder> GetMatchingOrders()
+            {
+                return Synchronizer.GetMatchingOrders(Filter);
+            }
+
+            internal bool HasMatchingOrders(Task<ICollection<PatientOrder>> findTask)
+            {
+                return Synchronizer.HasMatchingOrders(findTask);
+            }
+        }
+
+        /// <summary>
+        /// Matches the order a result belongs to.
+        /// </summary>
+        private sealed class ResultOrderMatcher
+        {
+            public EditableResult Result;
+
+            internal bool MatchesOrder(PatientOrder order)
+            {
+                return order.Id == Result.OrderId;
+            }
+        }
+
+        private sealed class OrderResultApplier
+        {
+            public IEnumerable<OrderResultBase> Orders;
+            public ResultEntryForm3 Synchronizer;
+
+            internal void ApplyResults()
+            {
+                Synchronizer.ApplyResults(Orders);
+            }
+        }
+
         private sealed class IdMatcher
         {
             public int TargetId;
@@ -169,6 +284,23 @@ namespace App.Billing
                 Owner.changeSet.ReleaseLocks<M2MOrderTest>(Results.Select(DelegateCache.ItemTestIdSort ?? (DelegateCache.ItemTestIdSort = new Func<EditableResult, int>(DelegateCache.Instance.ItemIdOfPair))), Owner.ConcurrenceArea);
             }
         }
+        /// <summary>
+        /// Applies the reflex rules to the given orders; runs ProcessOrderDataStateMachine, which
+        /// asks before applying the rules of an order whose rules do not match.
+        /// </summary>
+        protected Task ProcessOrderDataAsync(IReadOnlyCollection<PatientOrder> orders)
+        {
+            var stateMachine = new ProcessOrderDataStateMachine
+            {
+                builder = AsyncTaskMethodBuilder.Create(),
+                Owner = this,
+                RuleEntities = orders,
+                State = -1
+            };
+            stateMachine.builder.Start(ref stateMachine);
+            return stateMachine.builder.Task;
+        }
+
         private struct ProcessOrderDataStateMachine : IAsyncStateMachine
         {
             public int State;
@@ -293,6 +425,23 @@ namespace App.Billing
                 this.builder.SetStateMachine(stateMachine);
             }
         }
+        /// <summary>
+        /// Opens the order in the requisition editor and reloads it afterwards; runs
+        /// OrderEditRunner.
+        /// </summary>
+        protected Task LoadOrdersAsync(int orderId)
+        {
+            var stateMachine = new OrderEditRunner
+            {
+                builder = AsyncTaskMethodBuilder.Create(),
+                Owner = this,
+                OrderId = orderId,
+                State = -1
+            };
+            stateMachine.builder.Start(ref stateMachine);
+            return stateMachine.builder.Task;
+        }
+
         private struct OrderEditRunner : IAsyncStateMachine
         {
             public int State;
@@ -314,7 +463,7 @@ namespace App.Billing
                         SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                         // Order data is reset before the requisition form loads, so that the
                         // reload below works from a fresh state.
-                        owner.OrderData.Reset();
+                        owner.OrderData.ResetEngine();
                         requisitionForm = new OrderRequisitionForm2();
                     }
 

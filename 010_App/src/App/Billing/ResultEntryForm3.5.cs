@@ -40,14 +40,14 @@ namespace App.Billing {
             MinusOrderButton.Enabled = EditOrderButton.Enabled = selectedCount > 0;
         }
 
-        private async void InitializeOrders() {
+        protected async void InitializeAsync() {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396920), false, false, ParentFormState.Unlocked);
             List<int> ids = OrderDataSource.Select(DelegateCache.Instance.ResultIdFrom).ToList();
             await ProcessIdsAsync(ids);
             SplashHelper.CloseSplash(true);
         }
 
-        private async Task LoadResultsAsync(IEnumerable<int> ids, IEnumerable<int> loadedIds, IEnumerable<int> pendingIds) {
+        protected async Task LoadResultsAsync(IEnumerable<int> ids, IEnumerable<int> loadedIds, IEnumerable<int> pendingIds) {
             ContainsIdFilterBuilder filter = new ContainsIdFilterBuilder();
             filter.Synchronizer = this;
             filter.Ids = ids;

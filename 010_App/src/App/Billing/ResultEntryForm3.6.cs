@@ -46,7 +46,7 @@ namespace App.Billing
 			await LoadOrderDataAsync(OrderDataSource.ToList());
 		}
 
-		private async void SaveDocuments()
+		protected async void OnCasesClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			var ids = OrderData.SelectedIds.ToArray();
 			// With no selected orders there are no cases to link, so nothing is called.
@@ -73,7 +73,7 @@ namespace App.Billing
 
 			using (var dialog = new DocumentPickerForm())
 			{
-				await dialog.LoadDocumentsAsync(saveState.DocumentIds);
+				await dialog.LoadDataByIds((IEnumerable<int>)saveState.DocumentIds);
 				// The splash closes before the modal dialog opens, so it never covers the picker.
 				SplashHelper.CloseSplash(true);
 
@@ -130,6 +130,50 @@ namespace App.Billing
 
 					SplashHelper.CloseSplash(true);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Holds the selected result rows, the picked documents and the result service for the
+		/// background saves of the e-mail document picker.
+		/// </summary>
+		private sealed class ResultSaveState
+		{
+			public List<EditableResult> Rows;
+			public List<int> DocumentIds;
+			public List<int> TestIds;
+			public ResultServices Services;
+
+			internal bool MatchesSingleRow(EditableResult result)
+			{
+				return result.Id == Rows.First().Id;
+			}
+
+			/// <summary>
+			/// The single selected result takes the picked list as-is.
+			/// </summary>
+			internal void SaveSingleRow()
+			{
+				Services.UpdateDocuments(Rows.First().Id, DocumentIds);
+			}
+
+			/// <summary>
+			/// The picked documents are added to every selected result; documents already attached
+			/// stay.
+			/// </summary>
+			internal void SaveRows()
+			{
+				Services.AddDocuments(TestIds, DocumentIds);
+			}
+		}
+
+		private sealed class ResultItemContext
+		{
+			public EditableResult Result;
+
+			internal bool MatchesRow(EditableResult row)
+			{
+				return row.Id == Result.Id;
 			}
 		}
     }

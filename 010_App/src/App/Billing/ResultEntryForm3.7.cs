@@ -10,7 +10,7 @@ namespace App.Billing
 {
     internal partial class ResultEntryForm3 : ScannerForm
     {
-        private async void QueryAllOrdersButton_Click(object sender, EventArgs e)
+        protected async void OnEditOrderClick(object sender, EventArgs e)
         {
             PatientOrder currentOrder = this.OrderData.GetSelectedRowObjects<PatientOrder>().FirstOrDefault();
             if (currentOrder == null) return;
@@ -86,7 +86,7 @@ namespace App.Billing
                     this.TryBuildResults(new int[] { order.Id });
                 }
 
-                await this.LoadOrderDataAsync(group.ToList());
+                await this.LoadTestsAsync(group.ToList());
 
                 this.TryRefreshResults(group.Select(r => r.Id));
             }
@@ -95,7 +95,7 @@ namespace App.Billing
             this.OrderData.EndUpdate();
         }
 
-        private async void QueryOrdersButton_Click(object sender, EventArgs e)
+        protected async void OnMinusResultClick(object sender, EventArgs e)
         {
             List<PatientOrder> orders = this.OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             if (!orders.Any()) return;

@@ -25,6 +25,8 @@ namespace App.Billing
 
             internal int ItemIdOfGroup(EditableResult result) => result.Id;
 
+            internal int ItemId(EditableResult result) => result.Id;
+
             internal int ItemTestIdFrom(EditableResult result) => result.TestId;
 
             internal bool ItemHasPendingChanges(EditableResult result) => result.HasChanges;

@@ -35,8 +35,8 @@ internal class ResultHistoryForm2 : OrderEntryForm
         // for this DTO, details and grid type.
         this.LoadEntities<ResultHistoryMicrobiologyDTO, ResultHistoryMicrobiologyDetails, ResultHistoryMicrobiologyGrid>(ConfigureEditor, null, false, true);
         grid.ShowFooter = false;
-        grid.ShowFindPanel = true;
-        grid.Selected.OptionsFind.FindPanelLocation = DevExpress.XtraGrid.Views.Grid.GridFindPanelLocation.GroupPanel;
+        grid.GridView.ShowFindPanel();
+        grid.GridView.OptionsFind.FindPanelLocation = DevExpress.XtraGrid.Views.Grid.GridFindPanelLocation.GroupPanel;
         // Printed as the result history report, as the standard result history does.
         grid.ReportType = ReportTypeEnum.ResultHistory;
     }

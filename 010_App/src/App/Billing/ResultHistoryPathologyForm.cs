@@ -31,8 +31,8 @@ internal class ResultHistoryPathologyForm : OrderEntryForm
         // for this DTO, details and grid type.
         this.LoadEntities<ResultHistoryPathologyDTO, ResultHistoryPathologyDetails, ResultHistoryPathologyGrid>(ConfigureEditor, null, false, true);
         grid.ShowFooter = false;
-        grid.ShowFindPanel = true;
-        grid.Selected.OptionsFind.FindPanelLocation = DevExpress.XtraGrid.Views.Grid.GridFindPanelLocation.GroupPanel;
+        grid.GridView.ShowFindPanel();
+        grid.GridView.OptionsFind.FindPanelLocation = DevExpress.XtraGrid.Views.Grid.GridFindPanelLocation.GroupPanel;
         // The report types are combined as flags, so the grid can print any of these six reports.
         grid.ReportType = ReportTypeEnum.AnalyzerOrderPrint | ReportTypeEnum.ClinicPathology | ReportTypeEnum.Urinalysis | ReportTypeEnum.Hematology | ReportTypeEnum.Therapeutic | ReportTypeEnum.Toxicology;
     }

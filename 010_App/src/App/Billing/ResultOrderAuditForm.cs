@@ -24,11 +24,14 @@ namespace App.Billing
     {
         private const int MicrobiologyResultType = 64;
 
+        private const string DetailsCaption = "Details";
+        private const string DeleteCaption = "Delete";
+
         private System.ComponentModel.IContainer components;
 
         public ResultOrderAuditForm() : base()
         {
-            Text = Translation.GetTranslatedText(Constants.UserAuditCaption);
+            Text = ResourceStrings.GetString2(217895);
         }
 
         #region Overriden methods
@@ -81,14 +84,14 @@ namespace App.Billing
                     })
                     .AddBarItem(new LISBarItem()
                     {
-                        Name = Constants.UntranslatedInfoButtonName,
+                        Name = BarItemChanges,
                         Caption = DetailsCaption,
                         Image = Resources.info_icon_16,
                         ClickEvent = OnShowDetailsClick
                     })
                     .AddBarItem(new LISBarItem()
                     {
-                        Name = Constants.UntranslatedRemoveButtonName,
+                        Name = BarItemRemove,
                         Caption = DeleteCaption,
                         Image = Resources.remove,
                         ClickEvent = OnRemoveClick
@@ -100,7 +103,7 @@ namespace App.Billing
 
             grid.ApplyBarItemVisibility(
                 UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never,
-                new[] { Constants.UntranslatedRemoveButtonName });
+                new[] { BarItemRemove });
         }
 
         protected override void OnShowDetailsClick(object sender,
@@ -123,8 +126,8 @@ namespace App.Billing
                 this,
                 true,
                 true,
-                Constants.Loading,
-                Constants.Loading,
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(14725),
                 false,
                 false,
                 ParentFormState.Unlocked);
@@ -150,8 +153,8 @@ namespace App.Billing
                 this,
                 true,
                 true,
-                Constants.Loading,
-                Constants.Loading,
+                ResourceStrings.GetString2(14725),
+                ResourceStrings.GetString2(14725),
                 false,
                 false,
                 ParentFormState.Unlocked);

@@ -90,10 +90,10 @@ namespace App.Billing
             // The tooltip is built as HTML markup. The alert message is reduced to plain text
             // first, so any markup it carries does not mix with this formatting.
             return
-                "<b>" + LIS.Express.Resources.ResultScreenColumnHeaderDeltaCheck + "</b>" +
-                (deltaCheck.IsMore ? LIS.Express.Resources.ResultScreenColumnHeaderIsMore : LIS.Express.Resources.ResultScreenColumHeaderIsLess)  +
-                LIS.Express.Resources.ResultScreenColumnHeaderDeltaValue + string.Format(LIS.Express.Resources.ResultScreenColumnHeaderValue, deltaCheck.DeltaValue, deltaCheck.IsPercent ? LIS.Express.Resources.ResultScreenColumnHeaderPercent : LIS.Express.Resources.ResultScreenColumHeaderAbsolute ) +
-                LIS.Express.Resources.ResultScreenColumnHeaderDays + string.Format(LIS.Express.Resources.ResultScreenColumnHeaderValue, deltaCheck.Days) +
+                "<b>" + LIS.Properties.Resources.ResultScreenColumnHeaderDeltaCheck + "</b>" +
+                (deltaCheck.IsMore ? LIS.Properties.Resources.ResultScreenColumnHeaderIsMore : LIS.Properties.Resources.ResultScreenColumHeaderIsLess)  +
+                LIS.Properties.Resources.ResultScreenColumnHeaderDeltaValue + string.Format(LIS.Properties.Resources.ResultScreenColumnHeaderValue, deltaCheck.DeltaValue, deltaCheck.IsPercent ? LIS.Properties.Resources.ResultScreenColumnHeaderPercent : LIS.Properties.Resources.ResultScreenColumHeaderAbsolute ) +
+                LIS.Properties.Resources.ResultScreenColumnHeaderDays + string.Format(LIS.Properties.Resources.ResultScreenColumnHeaderValue, deltaCheck.Days) +
                 (string.IsNullOrEmpty(deltaCheck.AlertMessage) ? "" : HtmlHelper.ExtractPlainText(deltaCheck.AlertMessage)) +
                 "<br>";
         }
@@ -111,7 +111,7 @@ namespace App.Billing
                 // ReleaseManual shows its own resource text. Every other status uses the enum's
                 // display string.
                 case TestStatus.ReleaseManual:
-                    return LIS.Express.Resources.ReleaseManual;
+                    return LIS.Properties.Resources.ReleaseManual;
                 default:
                     return ts.ValueToString(true);
             }
@@ -131,7 +131,7 @@ namespace App.Billing
             var deltaCheckTestIds = results.Select(r => r.TestId).ToList();
             // The splash locks the parent form while the history loads and is closed before the
             // dialog appears.
-            SplashHelper.ShowSplashForm(this, true, true, "Please wait", LIS.Express.Resources.LoadingDeltaChecks,
+            SplashHelper.ShowSplashForm(this, true, true, "Please wait", LIS.Properties.Resources.LoadingDeltaChecks,
                 false, false, ParentFormState.Locked);
             // The history covers a 30-day window for the selected test ids. The `using` disposes
             // the form once the dialog closes.
@@ -254,7 +254,7 @@ namespace App.Billing
 
         protected override void ConfigureReviewList()
         {
-            var resultGrid = ErrorProvider.LoadEntities<ResultReleaseStandardModel>(InsertGridColumn)
+            var resultGrid = ErrorProvider.CreateEngine<ResultReleaseStandardModel>(InsertGridColumn)
                 .WithMultiSelect(true).WithEditable(true);
             // Locked results get the row style, so they stand out from editable rows.
             resultGrid.WithRowStyle(result => result.IsLocked, null);
@@ -270,16 +270,16 @@ namespace App.Billing
                     column => column.WithCaption("Id").WithVisible(false).HideFromCustomization(),
                     null, null, null, null)
                 .AddColumn(result => result.TestCode,
-                    column => column.WithCaption(LIS.Express.Resources.TestCode).WithAllowFocus(false),
+                    column => column.WithCaption(LIS.Properties.Resources.TestCode).WithAllowFocus(false),
                     null, null, null, null)
                 .AddColumn(result => result.TestName,
-                    column => column.WithCaption(LIS.Express.Resources.TestName).WithWidth(200).WithAllowFocus(false),
+                    column => column.WithCaption(LIS.Properties.Resources.TestName).WithWidth(200).WithAllowFocus(false),
                     null, null, null, null)
                 .AddColumn(result => result.ResultFormatted,
                     column => column.WithCaption(LIS.Properties.Resources.ColumnResult),
                     null, null, null, null)
                 .AddColumn(result => result.ReportAs,
-                    column => column.WithCaption(LIS.Express.Resources.ResultAs).WithAllowFocus(false).WithVisible(false),
+                    column => column.WithCaption(LIS.Properties.Resources.ResultAs).WithAllowFocus(false).WithVisible(false),
                     null, null, null, null)
                 .AddColumn(result => result.CutOff,
                     column => column.WithCaption(LIS.Properties.Resources.ColumnCO).WithAllowFocus(false),
@@ -291,7 +291,7 @@ namespace App.Billing
                     column => column.WithCaption(LIS.Properties.Resources.ColumnDelta).WithAllowFocus(false).WithWidth(80),
                     null, null, null, GetDeltaCheckTooltipText)
                 .AddColumn(result => result.MeasuringUnit,
-                    column => column.WithCaption(LIS.Express.Resources.MeasuringUnit).WithAllowFocus(false),
+                    column => column.WithCaption(LIS.Properties.Resources.MeasuringUnit).WithAllowFocus(false),
                     null, null, null, null)
                 .AddColumn(result => result.ReferenceRange,
                     column => column.WithCaption(LIS.Properties.Resources.ReferenceRange).WithAllowFocus(false),
@@ -312,7 +312,7 @@ namespace App.Billing
                         .WithVisible(false).WithAllowFocus(false),
                     null, TestStatusToString, null, null)
                 .AddColumn(result => result.OrderId,
-                    column => column.WithCaption(LIS.Express.Resources.Order).WithVisible(false).WithAllowFocus(false),
+                    column => column.WithCaption(LIS.Properties.Resources.Order).WithVisible(false).WithAllowFocus(false),
                     null, null, null, null)
                 .AddColumn(result => result.OrderCode,
                     column => column.WithCaption(LIS.Properties.Resources.SampleIDs).WithVisible(false).WithAllowFocus(false),
@@ -325,7 +325,7 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = "removeSampleMenu",
-                    Caption = LIS.Express.Resources.RemoveNoteBookItem,
+                    Caption = LIS.Properties.Resources.RemoveNoteBookItem,
                     Image = Resources.Minus,
                     ClickEvent = HandleCancelItemClick
                 }).AddBarItem(new LISBarItem
@@ -341,12 +341,12 @@ namespace App.Billing
                 }).AddBarItem(new LISBarItem
                 {
                     Name = DuplicateMessage,
-                    Caption = LIS.Express.Resources.MenuOrdersSearch,
+                    Caption = LIS.Properties.Resources.MenuOrdersSearch,
                     ClickEvent = HandleHelpItemClick
                 }).AddBarItem(new LISBarItem
                 {
                     Name = ReleasedMessage,
-                    Caption = LIS.Express.Resources.FindOrdersByPatient,
+                    Caption = LIS.Properties.Resources.FindOrdersByPatient,
                     ClickEvent = OnToolbarItemClick
                 }).AddBarItem(new LISBarItem
                 {

@@ -186,7 +186,7 @@ namespace App.Billing
         {
             // The result list allows multiple selection and editing. Rows whose result is locked
             // get the special row style.
-            ErrorProvider.LoadEntities<ResultReleaseMicrobiologyAlphaModel>(ConfigureResultColumns)
+            ErrorProvider.CreateEngine<ResultReleaseMicrobiologyAlphaModel>(ConfigureResultColumns)
                 .WithMultiSelect(true)
                 .WithEditable(true)
                 .WithRowStyle(result => result.IsLocked, null);

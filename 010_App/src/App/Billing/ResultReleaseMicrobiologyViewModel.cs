@@ -10,7 +10,7 @@ namespace App.Billing
     /// <summary>
     /// Model for a Microbiology Result Release.
     /// </summary>
-    internal class MicrobiologyResultRelease : ResultReleaseModel
+    internal class MicrobiologyResultRelease : ResultReleaseModel, System.ComponentModel.INotifyPropertyChanged
     {
         #region Constructors
 
@@ -39,11 +39,18 @@ namespace App.Billing
 
         #region Events
 
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
+
         public override string ToString()
         {
             // Field order in the display string follows the resource format: code, name, micro
             // flag, status.
-            return string.Format(Resource.Microbiology_AuditTestResults_DisplayFormat, TestCode, TestName, MicroFlag, Status);
+            return string.Format(LIS.Properties.Resources.Microbiology_AuditTestResults_DisplayFormat, TestCode, TestName, MicroFlag, Status);
         }
 
         public bool HasFinalResultComments => !string.IsNullOrEmpty(FinalResultComment);
@@ -65,9 +72,9 @@ namespace App.Billing
         public string MicroFlag
         {
             get { return _microFlag; }
-            // Setting the flag raises a change notification keyed by a resource string, so the
-            // resource value must match what listeners expect.
-            set { _microFlag = value; OnPropertyChanged(Resource.ResultReleaseMicrobiologyViewModel_FlagChanged); }
+            // Setting the flag raises a change notification keyed by the property name, as the
+            // microbiology result model does.
+            set { _microFlag = value; OnPropertyChanged(nameof(MicroFlag)); }
         }
 
         /// <summary>
@@ -84,7 +91,7 @@ namespace App.Billing
         {
             get { return _isLoaded; }
             // Also notifies on every set, even when the value is unchanged.
-            set { _isLoaded = value; OnPropertyChanged(Resource.ResultReleaseMicrobiologyViewModel_IsLoadedChanged); }
+            set { _isLoaded = value; OnPropertyChanged(nameof(IsLoaded)); }
         }
 
         public List<int> OrderCollectionSites { get; set; }

@@ -51,7 +51,7 @@ namespace App.Billing
         {
             // The parts are joined with commas. Result and Flag are empty, not null, when there is
             // no valid run.
-            return TestCode + Constants.COMMA_STRING + TestName + Constants.COMMA_STRING + Result + Constants.COMMA_STRING + Flag;
+            return TestCode + "," + TestName + "," + Result + "," + Flag;
         }
 
         /// <summary>

@@ -28,6 +28,24 @@ namespace App.Billing
 
 		protected const string DocumentsItemName = "barItemEntityDocuments";
 		protected const string CasesItemName = "barItemEntityCases";
+
+		/// <summary>
+		/// Names of this view's toolbar items, so the items can be found again by name to show,
+		/// hide or enable them.
+		/// </summary>
+		private static class KnownBarButtonNames
+		{
+			public const string View = "barItemView";
+			public const string View_Documents = "barItemViewDocuments";
+			public const string View_All_Sent = "barItemViewAllSent";
+			public const string Delete = "barItemDelete";
+		}
+
+		private static class BarButtonNames
+		{
+			public const string LIS_View_Log = "barItemViewLog";
+			public const string LIS_Button_CASE = "barItemCase";
+		}
 		private IContainer components;
 
 		public StandingOrderAuditView(Expression<Func<StandingOrderAuditEntryDTO, bool>> externalFilter = null)
@@ -83,7 +101,7 @@ namespace App.Billing
 			controller
 				.WithSourceFilter(externalFilter)
 				.AddColumn(row => row.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, BarItemChildrenCaption, false, Priority2.None, null, false)
-				.GroupByColumn(ExpressionHelper.GetExpressionPath<StandingOrderAuditEntryGrid, string>(row => row.Entry), 0)
+				.GroupBy(ExpressionHelper.GetExpressionPath<StandingOrderAuditEntryGrid, string>(row => row.Entry), 0)
 				.AddColumn(row => row.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null,
 					date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
 				.AddColumn(row => row.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)

@@ -170,7 +170,7 @@ namespace App.Billing
                 var allTemplates = this.templates.SelectMany(x => x.Value).OrderBy(x => x.Caption).ToList();
                 this.PopulateTemplateCategoryComboBox(allTemplates);
             }
-            else if (EnumHelper.TryStringToValue<PathologyTemplateCategory>(selectedCategory, ref selectedCategoryType))
+            else if (EnumHelper.TryStringToValue<PathologyTemplateCategory>(selectedCategory, out selectedCategoryType))
             {
                 // Every category that can be parsed here must have been added in
                 // PopulateTemplateDictionary, or the indexer throws KeyNotFoundException.

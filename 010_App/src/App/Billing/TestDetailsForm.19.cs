@@ -68,18 +68,18 @@ namespace App.Billing
             // The service is created per save and disposed when the background save finishes.
             using (updater.service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>())
             {
-                (string, string) resultComments = filterBinding.GetFormattedText(ResourceStrings.GetString2(403762));
+                (string, string) resultComments = filterBinding.GetFieldPair(ResourceStrings.GetString2(403762));
                 updater.comment = new TestCommentDTO
                 {
                     Id = RowLimit.Value,
-                    SpecimenRequirements = filterBinding.GetText(ResourceStrings.GetString2(403721)),
-                    Methodology = filterBinding.GetText(ResourceStrings.GetString2(291769)),
+                    SpecimenRequirements = filterBinding.GetFieldValue(ResourceStrings.GetString2(403721)),
+                    Methodology = filterBinding.GetFieldValue(ResourceStrings.GetString2(291769)),
                     ResultReportComments = resultComments.Item1,
                     ResultReportPlainTextComments = resultComments.Item2,
-                    BillingComments = filterBinding.GetText(ResourceStrings.GetString2(403803)),
-                    WorksheetComments = filterBinding.GetText(ResourceStrings.GetString2(403834)),
-                    ClinicalSignificance = filterBinding.GetText(ResourceStrings.GetString2(403869)),
-                    OrderEntryAlert = filterBinding.GetText(ResourceStrings.GetString2(281691)),
+                    BillingComments = filterBinding.GetFieldValue(ResourceStrings.GetString2(403803)),
+                    WorksheetComments = filterBinding.GetFieldValue(ResourceStrings.GetString2(403834)),
+                    ClinicalSignificance = filterBinding.GetFieldValue(ResourceStrings.GetString2(403869)),
+                    OrderEntryAlert = filterBinding.GetFieldValue(ResourceStrings.GetString2(281691)),
                 };
                 // The save runs off the UI thread; the splash closes only after it completes.
                 await Task.Run(updater.SaveComments);

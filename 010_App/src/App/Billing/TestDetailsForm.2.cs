@@ -36,16 +36,16 @@ internal partial class TestDetailsForm : EntityEditForm
         BuildTestFilters();
         WireMenuEvents();
         InitializeCptCodeBinding();
-        _ = SaveTestDataAsync();
-        LoadCategoriesAsync();
-        _ = LoadRatiosAsync();
-        _ = LoadTestDataAsync();
+        _ = LoadLocationsAsync();
+        _ = LoadDepartmentsAsync();
+        _ = LoadLoincCodesAsync();
+        _ = LoadReferenceLabsAsync();
         PopulateTestTypes();
         PopulateBodyFluidTypes();
         PopulateResultTypes(TestType.Normal);
         PopulateRatioFormulas(TestType.Normal);
         LoadTestCategories();
-        _ = RefreshResultTypesAsync();
+        _ = LoadWorksheetsAsync();
         ApplyTestTypeLayout();
 
         // An index of -1 leaves the category box with no selection until a test is chosen.
@@ -65,11 +65,11 @@ internal partial class TestDetailsForm : EntityEditForm
             .WithOrdering<Test>(t => t.WorksheetComments, ResourceStrings.GetString2(296504), "")
             .WithOrdering<Test>(t => t.ClinicalSignificance, ResourceStrings.GetString2(296541), "")
             .WithOrdering<Test>(t => t.OrderEntryAlert, ResourceStrings.GetString2(296584), "")
-            .Map<TestCommentDTO>(dto => dto.ResultReportComments, ResourceStrings.GetString2(296619), ResourceStrings.GetString2(296664), "");
+            .SetStringComment<TestCommentDTO>(dto => dto.ResultReportComments, ResourceStrings.GetString2(296619), ResourceStrings.GetString2(296664), "");
 
         // These handlers run on every save of the comment fields, before and after the save.
-        filterBinding.BeforeSave += HandleLoadAsync;
-        filterBinding.AfterSave += OnFormLoadAsync;
+        filterBinding.BeforeSave += frmTestComment_FormClosed;
+        filterBinding.AfterSave += (sender, args) => SaveTestComment();
     }
 
     /// <summary>Build all the elements needed to support the multi source mapping feature.</summary>
@@ -137,7 +137,7 @@ internal partial class TestDetailsForm : EntityEditForm
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
         // Open the Grid Rules
-        using var form = new BillingGridFilters(priceRuleIds);
+        using var form = new BillingGridFilters(rule => priceRuleIds.Contains(rule.Id));
         // Closing here, after the form exists but before it is shown, keeps the splash from
         // blocking input to the modal dialog.
         SplashHelper.CloseSplash(true);

@@ -134,7 +134,7 @@ namespace App.Billing
             // it.
             this.criticalRangeEdit.Enabled = !testInfo.CptCodes.Any();
 
-            this.filterBinding.SetHasComments(testInfo.HasComments);
+            this.filterBinding.SetBadgeVisible(testInfo.HasComments);
         }
         /// <summary>
         /// Versions, resistance and titration tests are the only types not counted as standard.
@@ -189,12 +189,7 @@ namespace App.Billing
         {
             var bft = Enum.GetValues(typeof(BodyFluidType))
                           .Cast<BodyFluidType>()
-                          .Select(x => new EnumItem
-                          {
-                              Name = x.GetDescription(),
-                              Value = x,
-                              Index = (int)x,
-                          })
+                          .Select(x => new EnumItem(x.GetDescription(), x))
                           .ToList();
             this.bodyFluidCombo.Properties.CharacterCasing =
                 System.Windows.Forms.CharacterCasing.Upper;
@@ -267,12 +262,7 @@ namespace App.Billing
                                   .Cast<ResultType>()
                                   .Except(new[] { ResultType.All })
                                   .Where(results)
-                                  .Select(x => new EnumItem
-                                  {
-                                      Name = x.GetDescription(),
-                                      Value = x,
-                                      Index = (int)x,
-                                  })
+                                  .Select(x => new EnumItem(x.GetDescription(), x))
                                   .ToList();
 
             this.resultTypeCombo.Properties.Items.Clear();
@@ -302,12 +292,7 @@ namespace App.Billing
             var types = Enum.GetValues(typeof(TestType))
                             .Cast<TestType>()
                             .Except(new[] { TestType.All, TestType.Versions })
-                            .Select(x => new EnumItem
-                            {
-                                Name = x.GetDescription(),
-                                Value = x,
-                                Index = (int)x,
-                            })
+                            .Select(x => new EnumItem(x.GetDescription(), x))
                             .ToList();
 
             this.testTypeCombo.Properties.CharacterCasing =

@@ -599,7 +599,7 @@ namespace App.Billing
             this.associatedTestsButton.Size = new global::System.Drawing.Size(115, 23);
             this.associatedTestsButton.TabIndex = 0;
             this.associatedTestsButton.Text = "В протоколы";
-            this.associatedTestsButton.Click += new global::System.EventHandler(this.OpenDetailDialogAsync);
+            this.associatedTestsButton.Click += new global::System.EventHandler(this.OnEditTestRelationsClick);
             // 
             // filterBinding
             // 

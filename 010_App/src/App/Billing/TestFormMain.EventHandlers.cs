@@ -23,9 +23,8 @@ namespace App.Billing
     {
       internal List<int> LoadSourceIds()
       {
-        // Returns only the ResultSourceKey values of the test's sources, in the order the service
-        // gives them.
-        return TestService.GetSources(Owner.RowLimit.Value).Select(x => x.ResultSourceKey).ToList();
+        // Returns only the ids of the test's sources, in the order the service gives them.
+        return TestService.GetSources(Owner.RowLimit.Value).Select(x => x.Id).ToList();
       }
 
       internal void SaveSources()
@@ -39,7 +38,7 @@ namespace App.Billing
 
     private async void EditTimeRange()
     {
-      var scheduleSync = new ScheduleSync { Owner = this };
+      var scheduleSync = new ScheduleSync { owner = this };
 
       // A missing or non-positive RowLimit means there is no saved test yet, so there is no time
       // range to load; the method returns before any splash or service is created.
@@ -99,14 +98,14 @@ namespace App.Billing
 
         // Comment fields are cleared first, then refilled from the freshly loaded DTO, so nothing
         // left over from before the edit survives.
-        filterBinding.ResetComments();
-        filterBinding.UpdateCommentTextBox(nameof(comment.SpecimenRequirements), comment.SpecimenRequirements);
-        filterBinding.UpdateCommentTextBox(nameof(comment.Methodology), comment.Methodology);
-        filterBinding.UpdateCommentRichTextBox(nameof(comment.ResultReportComments), comment.ResultReportComments, comment.ResultReportPlainTextComments);
-        filterBinding.UpdateCommentTextBox(nameof(comment.BillingComments), comment.BillingComments);
-        filterBinding.UpdateCommentTextBox(nameof(comment.WorksheetComments), comment.WorksheetComments);
-        filterBinding.UpdateCommentTextBox(nameof(comment.ClinicalSignificance), comment.ClinicalSignificance);
-        filterBinding.UpdateCommentTextBox(nameof(comment.OrderEntryAlert), comment.OrderEntryAlert);
+        filterBinding.ClearComments();
+        filterBinding.SetField(nameof(comment.SpecimenRequirements), comment.SpecimenRequirements);
+        filterBinding.SetField(nameof(comment.Methodology), comment.Methodology);
+        filterBinding.UpdateComment(nameof(comment.ResultReportComments), comment.ResultReportComments, comment.ResultReportPlainTextComments);
+        filterBinding.SetField(nameof(comment.BillingComments), comment.BillingComments);
+        filterBinding.SetField(nameof(comment.WorksheetComments), comment.WorksheetComments);
+        filterBinding.SetField(nameof(comment.ClinicalSignificance), comment.ClinicalSignificance);
+        filterBinding.SetField(nameof(comment.OrderEntryAlert), comment.OrderEntryAlert);
 
         // Autocomplete lists are rebuilt last, after every comment field holds its reloaded text.
         filterBinding.SetCommentAutoCompleteStringCollections();

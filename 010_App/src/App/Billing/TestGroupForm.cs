@@ -99,7 +99,7 @@ namespace App.Billing
 					service.UpdateOrderTestGroup(source);
 				}
 			});
-			reportGrid.RefreshData();
+			reportGrid.RefreshCache();
 		}
 
 		#endregion Data - Init/Update

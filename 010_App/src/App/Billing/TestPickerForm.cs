@@ -32,7 +32,7 @@ namespace App.Billing
 			TestsPicker.BlankRequisitionRequested += OnBlankRequisitionRequested;
 			TestsPicker.SelectionChanged += OnTestsRefreshing;
 			TestsChecker.TestsAdded += OnTreeTestsChanged;
-			TestTree.HideActionButtons();
+			TestTree.ButtonsHidden = true;
 		}
 
 		/// <summary>

@@ -26,8 +26,8 @@ namespace App.Billing
                 // touched from the background task.
                 var data = new TestReferenceLabCommentsDTO
                 {
-                    SpecimenHandle = this.commentsEdit.GetHtmlText(ResourceStrings.GetString2(403467)),
-                    SpecimenStorage = this.commentsEdit.GetHtmlText(ResourceStrings.GetString2(403496))
+                    SpecimenHandle = this.commentsEdit.GetFieldValue(ResourceStrings.GetString2(403467)),
+                    SpecimenStorage = this.commentsEdit.GetFieldValue(ResourceStrings.GetString2(403496))
                 };
                 // The update runs on a pool thread so the window keeps repainting behind the
                 // splash; the await resumes on the UI thread, where the splash is closed and the

@@ -74,9 +74,9 @@ namespace App.Billing
                 // Both notes are appended after the refresh and only then applied, so handling
                 // appears before storage.
                 this.commentsEdit.Refresh();
-                this.commentsEdit.AppendComment(ResourceStrings.GetString2(403467), testReferenceLabComments.SpecimenHandle);
-                this.commentsEdit.AppendComment(ResourceStrings.GetString2(403496), testReferenceLabComments.SpecimenStorage);
-                this.commentsEdit.ApplyComments();
+                this.commentsEdit.SetField(ResourceStrings.GetString2(403467), testReferenceLabComments.SpecimenHandle);
+                this.commentsEdit.SetField(ResourceStrings.GetString2(403496), testReferenceLabComments.SpecimenStorage);
+                this.commentsEdit.RefreshBadge();
             }
         }
 

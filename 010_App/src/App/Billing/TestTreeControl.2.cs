@@ -58,7 +58,7 @@ namespace App.Billing
                     // joined into one list.
                     var requisitions = selectedIds
                         .Split(1000)
-                        .SelectMany(ids => testService.GetTestOrderRequisitions(ids))
+                        .SelectMany(ids => testService.GetAll().Where(t => ids.Contains(t.Id)))
                         .ToList();
 
                     ApplyOrderRequisitions(requisitions);
@@ -323,7 +323,7 @@ namespace App.Billing
         {
             // A test whose Id equals its ParentId counts as a top-level test; only then is the
             // user asked to confirm, and any answer other than Yes stops the rebuild.
-            if(!testInfoList.Where(x => x.Id == x.ParentId).Select(x => x.Name).ToList().Any())
+            if(!testInfoList.Where(x => x.Id == x.ParentId).Select(x => x.TestName).ToList().Any())
                return true;
 
             return NotificationDialogs

@@ -201,7 +201,7 @@ internal partial class TestTreeControl : UserControl
 	{
 		List<string> enumerable = (from x in testsToValidate
 			where !x.IsAlreadyInserted
-			select x.Name).ToList();
+			select x.TestName).ToList();
 		if (enumerable.Any())
 		{
 			return MessageDialogs.ShowMessage(string.Concat(string.Concat(string.Concat(string.Concat(string.Format(ResourceStrings.GetString2(375098), enumerable.Count, (enumerable.Count > 1) ? ResourceStrings.GetString2(18281) : ResourceStrings.GetString2(128173), (enumerable.Count > 1) ? ResourceStrings.GetString2(375251) : ResourceStrings.GetString2(375244)) + Environment.NewLine + ResourceStrings.GetString2(375260), Environment.NewLine), Environment.NewLine), string.Join(Environment.NewLine, enumerable.Take(3))), (enumerable.Count > 3) ? (Environment.NewLine + ResourceStrings.GetString2(105929)) : ""), ReviewStage.Approved, MessageBoxButtons.YesNo, "", ParentForm) == DialogResult.Yes;
@@ -226,7 +226,7 @@ internal partial class TestTreeControl : UserControl
 		List<int> list2 = GetTests().Where((TreeTestInfo x) => testToLabel.Contains(x?.Id ?? 0)).Select((TreeTestInfo x) => x.Id).ToList();
 		if (!list2.Any())
 		{
-			list = (from x in GetTests().Where((TreeTestInfo x) => x.IsArrayTest).SelectMany((TreeTestInfo x) => GetTests().Where((TreeTestInfo y) => y.ParentTestId == x.Id && testToLabel.Contains(y.Id)))
+			list = (from x in GetTests().Where((TreeTestInfo x) => x.HasChildren).SelectMany((TreeTestInfo x) => GetTests().Where((TreeTestInfo y) => y.ParentId == x.Id && testToLabel.Contains(y.Id)))
 				select x.Id).ToList();
 		}
 		else

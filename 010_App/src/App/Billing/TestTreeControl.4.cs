@@ -222,9 +222,9 @@ namespace App.Billing
             {
                 if (this.testInfos.Any())
                 {
-                    int countDone = this.testInfos.Count(d => d.IsDone);
-                    int countPending = this.testInfos.Count(d => !d.IsDone);
-                    int countChecked = this.testInfos.Count(d => d.IsChecked);
+                    int countDone = this.testInfos.Count(d => d.IsAlreadyInserted);
+                    int countPending = this.testInfos.Count(d => !d.IsAlreadyInserted);
+                    int countChecked = this.testInfos.Count(d => d.IsSelected);
                     int total = this.testInfos.Count;
 
                     // Done and pending always add up to total, so the last branch is reached only

@@ -105,7 +105,7 @@ namespace App.Billing
         {
             foreach (TestOrderRequisitionDTO tor in requisitions)
             {
-                TreeTestInfo treeTestInfo = this.testInfos.FirstOrDefault((TreeTestInfo info) => tor.TestId == info.TestId);
+                TreeTestInfo treeTestInfo = this.testInfos.FirstOrDefault((TreeTestInfo info) => tor.TestId == info.Id);
                 if (treeTestInfo != null)
                 {
                     treeTestInfo.Code = tor.Code;

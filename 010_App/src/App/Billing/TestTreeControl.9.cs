@@ -44,7 +44,7 @@ namespace App.Billing
 
             using (var tSelector = new DocumentPickerForm())
             {
-                await tSelector.LoadAsync(selectedTestsIds);
+                await tSelector.LoadDataByIds(selectedTestsIds);
 
                 // The splash is closed before the modal dialog opens so it does not sit over the
                 // picker.

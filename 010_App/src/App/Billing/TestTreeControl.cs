@@ -226,8 +226,7 @@ namespace App.Billing
             get => testInfos;
         }
         /// <summary>
-        /// Only tests whose Flag equals 1 are returned; Equals(1) compares against a boxed int, so
-        /// a Flag of another numeric type never matches.
+        /// Only active tests are returned.
         /// </summary>
         public List<int> ActiveTestIds
         {
@@ -238,7 +237,7 @@ namespace App.Billing
                 {
                     return null;
                 }
-                return a.Where(x => x.Flag.Equals(1)).Select(x => (int)x.Id).ToList();
+                return a.Where(x => x.TestActive).Select(x => (int)x.Id).ToList();
 
             }
         }

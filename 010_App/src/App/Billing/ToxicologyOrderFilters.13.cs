@@ -46,24 +46,24 @@ namespace App.Billing
             }
 
             /// <summary>
-            /// Sets only the caption, looked up through GetString so it follows the localized
-            /// resource.
+            /// Sets only the caption, looked up through ResourceStrings.GetString2 so it follows the string
+            /// table.
             /// </summary>
             internal void ClearLastNameCriteria(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_FirstLastName));
+                column.WithCaption(ResourceStrings.GetString2(151852));
             }
 
             internal void ReadFirstNameCriteria(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_SecondLastName));
+                column.WithCaption(ResourceStrings.GetString2(151808));
             }
 
             internal void ResetStatusCriteria(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
                 // The status column alone is sized to fit its content; the name columns keep their
                 // default width.
-                column.WithCaption(GetString(FullName.Employee_Form_Status)).FitToBestWidth();
+                column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth();
             }
 
             /// <summary>
@@ -87,19 +87,19 @@ namespace App.Billing
 
             internal void ClearLastNameCriteriaSecondary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_FirstLastName));
+                column.WithCaption(ResourceStrings.GetString2(151852));
             }
 
             internal void ReadFirstNameCriteriaSecondary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_SecondLastName));
+                column.WithCaption(ResourceStrings.GetString2(151808));
             }
 
             internal void ResetStatusCriteriaSecondary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
                 // Must stay identical to ResetStatusCriteria so the status column looks the same
                 // in every grid.
-                column.WithCaption(GetString(FullName.Employee_Form_Status)).FitToBestWidth();
+                column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth();
             }
 
             /// <summary>
@@ -119,12 +119,12 @@ namespace App.Billing
 
             internal void ClearLastNameCriteriaTertiary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_FirstLastName));
+                column.WithCaption(ResourceStrings.GetString2(151852));
             }
 
             internal void ReadFirstNameCriteriaTertiary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_SecondLastName));
+                column.WithCaption(ResourceStrings.GetString2(151808));
             }
 
             /// <summary>
@@ -160,19 +160,19 @@ namespace App.Billing
 
             internal void ClearLastNameCriteriaQuaternary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_FirstLastName));
+                column.WithCaption(ResourceStrings.GetString2(151852));
             }
 
             internal void ReadFirstNameCriteriaQuaternary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
-                column.WithCaption(GetString(FullName.Employee_Form_SecondLastName));
+                column.WithCaption(ResourceStrings.GetString2(151808));
             }
 
             internal void ResetStatusCriteriaQuaternary(GridColumnBuilder2<EmployeeGlassDTO, string> column)
             {
                 // The delegate for this callback is cached in StatusFilterTertiary, not in a
                 // Quaternary field.
-                column.WithCaption(GetString(FullName.Employee_Form_Status)).FitToBestWidth();
+                column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth();
             }
         }
     }

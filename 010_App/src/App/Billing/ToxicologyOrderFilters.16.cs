@@ -13,6 +13,12 @@ namespace App.Billing {
         private sealed partial class DelegateCache {
             public static Action<GridColumnConfigurator<AditionalFeeDTO>> FeeNameSortAction;
             public static Action<GridColumnConfigurator<TagDTO>> TagCodeFilterAction;
+            public static Action<GridColumnConfigurator<TagDTO>> TagCodeSortAction;
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagDisplayAction;
+            public static Action<GridColumnBuilder2<TagDTO, string>> TagNameAction;
+            public static Action<GridColumnConfigurator<AditionalFeeDTO>> FeeCodeSortAction;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> FeeDisplayAction;
+            public static Action<GridColumnBuilder2<AditionalFeeDTO, string>> FeeNameAction;
             /// <summary>
             /// Adds physician columns in the order NPI, LastName, FirstName; each call chains on
             /// the binder returned by the previous one.
@@ -203,6 +209,20 @@ namespace App.Billing {
                 }
 
                 nameColumn.AddEditableColumn<string>(fee => fee.ActiveDisplay, displayAction, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            internal void ApplyFallbackText(GridColumnBuilder2<AditionalFeeDTO, string> builder) {
+                builder.WithCaption(ResourceStrings.GetString2(13842));
+            }
+
+            /// <summary>
+            /// Builds the same Code, Name, ActiveDisplay column chain as ApplyFeeCodeFilter, but
+            /// through a separate cached caption delegate, as ApplyTagNameSort does for tags.
+            /// </summary>
+            internal void BuildSortExpression(GridColumnConfigurator<AditionalFeeDTO> configurator) {
+                GridColumnConfigurator<AditionalFeeDTO> codeColumn = configurator.AddEditableColumn<string>(fee => fee.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                GridColumnConfigurator<AditionalFeeDTO> nameColumn = codeColumn.AddEditableColumn<string>(fee => fee.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                nameColumn.AddEditableColumn<string>(fee => fee.ActiveDisplay, FeeNameAction ?? (FeeNameAction = new Action<GridColumnBuilder2<AditionalFeeDTO, string>>(Instance.ApplyFallbackText)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(162639),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = Owner.OnPrintLabelsClickedAsync
+                        ClickEvent = Owner.EditOrder_Click
                     })
                     .AddBarItem(new LISBarItem
                     {
@@ -57,14 +57,14 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(275505),
                                 Caption = ResourceStrings.GetString2(147732),
                                 Image = Resources.TransactionsImg,
-                                ClickEvent = Owner.RunPreviewActionAsync
+                                ClickEvent = (s, e) => Owner.ShowSelectedOrderTransactions()
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(257899),
                                 Caption = ResourceStrings.GetString2(19044),
                                 Image = Resources.AdditionalFee,
-                                ClickEvent = Owner.RunSaveActionAsync
+                                ClickEvent = (s, e) => Owner.ChargeAditionalFee()
                             },
                             new LISBarItem
                             {
@@ -97,7 +97,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(275904),
                                 Caption = ResourceStrings.GetString2(118930),
                                 Image = Resources.CreateInvoice,
-                                ClickEvent = Owner.RunSubmitActionAsync
+                                ClickEvent = Owner.InvoiceSelectedOrders_Click
                             },
                             new LISBarItem
                             {
@@ -132,14 +132,14 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(276047),
                                 Caption = ResourceStrings.GetString2(327493),
                                 Image = Resources.Cancel_No_charge,
-                                ClickEvent = Owner.RunRefreshActionAsync
+                                ClickEvent = Owner.OnBillingExportClick
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(257985),
                                 Caption = ResourceStrings.GetString2(272641),
                                 Image = Resources.Update_billing_info_by_order_16,
-                                ClickEvent = Owner.RunExportActionAsync
+                                ClickEvent = (s, e) => Owner.ShowEditedBillingOrders()
                             },
                             new LISBarItem
                             {
@@ -153,7 +153,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258104),
                                 Caption = ResourceStrings.GetString2(359481),
                                 Image = Resources.excel_16,
-                                ClickEvent = Owner.RunClientActionAsync
+                                ClickEvent = Owner.ExportExcel_Click
                             },
                             new LISBarItem
                             {
@@ -195,7 +195,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258141),
                                 Caption = ResourceStrings.GetString2(398919),
                                 Image = Resources.Block,
-                                ClickEvent = Owner.CloseOrdersAsync
+                                ClickEvent = (s, e) => Owner.RecoverPatientComment()
                             },
                             new LISBarItem
                             {
@@ -230,7 +230,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(258180),
                                 Caption = ResourceStrings.GetString2(17576),
                                 Image = Resources.Tags_16,
-                                ClickEvent = Owner.ReviewOrdersAsync
+                                ClickEvent = (s, e) => Owner.EditSelectedOrderTags()
                             },
                             new LISBarItem
                             {
@@ -244,7 +244,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(275812),
                                 Caption = ResourceStrings.GetString2(401885),
                                 Image = Resources.Physician_icon_16,
-                                ClickEvent = Owner.ShowDocumentsAsync
+                                ClickEvent = Owner.processPhysicianOrderToolStripMenuItem_Click
                             },
                             new LISBarItem
                             {

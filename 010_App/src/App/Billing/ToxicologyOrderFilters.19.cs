@@ -161,5 +161,65 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
             }
         }
+
+        /// <summary>
+        /// Holds the selected order ids and the fee service for the background load of the fees
+        /// those orders already carry.
+        /// </summary>
+        private sealed class AdditionalFeeIdsContext
+        {
+            public int[] OrderIds;
+            public AditionalFeeService AdditionalFeeService;
+
+            internal List<int> GetAdditionalFeeIds()
+            {
+                return AdditionalFeeService.GetAdditionalFeeIdsByOrderIds(OrderIds).Distinct().ToList();
+            }
+        }
+
+        /// <summary>
+        /// Saves the fees left selected in the browser on every order of the linked ids context.
+        /// </summary>
+        private sealed class AdditionalFeesContext
+        {
+            public AdditionalFeeIdsContext Context;
+            public List<M2MBillingAdditionalFeeOrderDTO> AdditionalFeeOrders;
+
+            internal void UpdateAdditionalFees()
+            {
+                Context.AdditionalFeeService.UpdateAdditionalFeesMultipleOrders(Context.OrderIds, AdditionalFeeOrders);
+            }
+        }
+
+        /// <summary>
+        /// Adds the one chosen travel fee to every selected order.
+        /// </summary>
+        private sealed class AddTravelFeesContext
+        {
+            public List<int> OrderIds;
+            public M2MBillingTravelFeeOrderDTO TravelFeeOrder;
+
+            internal void AddTravelFees()
+            {
+                using (var travelFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>())
+                {
+                    travelFeeService.AddTravelFeeToOrder(OrderIds, new List<M2MBillingTravelFeeOrderDTO> { TravelFeeOrder });
+                }
+            }
+        }
+
+        private sealed partial class DelegateCache
+        {
+            /// <summary>
+            /// Only the fee Id is carried into the order link.
+            /// </summary>
+            internal M2MBillingAdditionalFeeOrderDTO ToAdditionalFeeOrder(AditionalFeeDTO fee)
+            {
+                return new M2MBillingAdditionalFeeOrderDTO
+                {
+                    AdditionalFeeId = fee.Id
+                };
+            }
+        }
     }
 }

@@ -47,7 +47,7 @@ namespace App.Billing {
             var billTo = orders.FirstOrDefault()?.BillTo;
 
             var sameBillTo = orders.All(e => e.BillTo == billTo);
-            var hasLegalHold = orders.Any(e => e.PatientLegalHold.HasValue);
+            var hasLegalHold = orders.Any(e => !string.IsNullOrEmpty(e.PatientLegalHold));
             var noPatientRequestHold = orders.All(e => e.IsPatientRequestHold == false);
             var noDischargeAmount = orders.All(e => e.DischargeAmount == 0);
 
@@ -84,7 +84,7 @@ namespace App.Billing {
             var hasExpireDate = orders.Any(e => e.ExpireDate.HasValue);
             var hasExpired = orders.Any(e => e.ExpireDate.HasValue && e.ExpireDate.Value.Date < DateTime.Now.Date);
             var checkTherapy = hasOrders && (!hasExpireDate || !hasExpired);
-            var noLegalHold = orders.All(e => !e.PatientLegalHold.HasValue || e.PatientLegalHold.Value == false);
+            var noLegalHold = orders.All(e => string.IsNullOrEmpty(e.PatientLegalHold) || e.PatientLegalHold == bool.FalseString);
 
             this.toxicologyOrders.Load(checkTherapy && allDischarged, new[] {
                 "This patient’s therapy is completed, please check and review the facility Order Entry",
@@ -101,7 +101,7 @@ namespace App.Billing {
                 return null;
             }
 
-            var testStatuses = this.ClientGrid.SelectedItems.Cast<TestItem>().ToDictionary(e => e.Id, e => e.Status);
+            var testStatuses = this.ClientGrid.SelectedItems.Cast<TestItem>().ToDictionary(e => e.Id, e => e.TestStatus);
             var matchingIds = searchServices.GetOrderTestToFilter(testStatuses);
             return e => matchingIds.Contains(e.Id);
         }

@@ -53,7 +53,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.Client:
-                    using (var form = await InvoiceForm2.CreateForIdsAsync(toxOrderIdList, false, true))
+                    using (var form = await InvoiceForm2.Task_ctor_with_ids(false, toxOrderIdList, true))
                     {
                         SplashHelper.CloseSplash(true);
 
@@ -63,7 +63,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.Patient:
-                    using (var form = await InvoiceForm3.OpenForPatientsAsync(toxOrderIdList, false, true))
+                    using (var form = await InvoiceForm3.CreateAndRunAsync(false, toxOrderIdList, true))
                     {
                         SplashHelper.CloseSplash(true);
 
@@ -103,7 +103,7 @@ namespace App.Billing
         }
         private async void Hl7BillPost_Click(object sender, EventArgs e)
         {
-            await ExportHl7Async(HL7ExportType.BillPost);
+            await createHL7FileForEachInvoiceToolStripMenuItem_Click(HL7ExportType.BillPost);
         }
         private async void ExportExcel_Click(object sender, EventArgs e)
         {
@@ -147,7 +147,7 @@ namespace App.Billing
                         {
                             // The export data is loaded on a worker thread so the UI stays
                             // responsive; the file write below runs back on the UI thread.
-                            var excelExportList = await Task.Run(() => excelExportHelperService.GetExcelExportData(toxOrderIdList, mode));
+                            var excelExportList = await Task.Run(() => excelExportHelperService.GetOrderExportData(toxOrderIdList, mode));
 
                             // Export to Excel
                             try

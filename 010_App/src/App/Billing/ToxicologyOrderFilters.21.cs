@@ -104,7 +104,7 @@ namespace App.Billing
 
         private async void OnBillingExportClick(object sender, EventArgs e)
         {
-            BillingExportContext billingContext = new BillingExportContext();
+            RestoreWaivedOrdersContext billingContext = new RestoreWaivedOrdersContext();
             List<ToxicologyOrderDTO> selectedOrders = toxicologyOrders.GetItems().ToList();
 
             // With an empty selection, billing is skipped without showing the busy indicator.
@@ -161,7 +161,7 @@ namespace App.Billing
 
         private async void OnExportHl7Click(object sender, EventArgs e)
         {
-            await ExportHl7Async(HL7ExportType.Billing);
+            await createHL7FileForEachInvoiceToolStripMenuItem_Click(HL7ExportType.Billing);
         }
     }
 }

@@ -116,5 +116,21 @@ namespace App.Billing
             // Refreshes after the billing form closes, since orders may have been edited there.
             this.RefreshOrders();
         }
+
+        /// <summary>
+        /// Carries the first selected order and the transaction service into the worker thread
+        /// that loads the order's transaction ids.
+        /// </summary>
+        private sealed class TransactionFilterContext
+        {
+            public ToxicologyOrderDTO ToxicologyOrder;
+            public TransactionService TransactionService;
+            public IList<int> TransactionIds;
+
+            internal IList<int> GetTransactionIds()
+            {
+                return TransactionService.GetTransactionsByOrder(ToxicologyOrder.Id);
+            }
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace App.Billing
             {
                 // The service is disposed only after the awaited work finishes, because the using
                 // block encloses the await.
-                await Task.Run(() => orderService.ProcessPhysicianOrdersForPendingAccess(assignedOrderIds));
+                await Task.Run(() => orderService.UpdatePrimaryPhysicianToOrder(assignedOrderIds));
             }
 
             SplashHelper.CloseSplash(true);
@@ -56,7 +56,7 @@ namespace App.Billing
 
             // The result check runs off the UI thread. The export mode setting is read on the UI
             // thread first and passed in.
-            var missingInvoiceRequiredResults = await Task.Run(() => billingOrderService.GetMissingInvoiceRequiredResults(assignedOrderIds, hl7BillingExportMode));
+            var missingInvoiceRequiredResults = await Task.Run(() => billingOrderService.CheckDftExportMissingInfo(assignedOrderIds, hl7BillingExportMode, export));
 
             var missingInvoiceRequiredResultOrderIds = missingInvoiceRequiredResults.Select(x => x.OrderId).ToList();
 
@@ -68,9 +68,9 @@ namespace App.Billing
             {
                 // The export log entries are taken from the grid rows already in memory, not
                 // fetched again.
-                var hl7ExportLogDtos = assignedOrders.Where(e => orderIdsToExport.Contains(e.Id)).Select(e => e.HL7ExportLog).ToList();
+                var hl7ExportLogDtos = assignedOrders.Where(e => orderIdsToExport.Contains(e.Id)).Select(new ExportLogFactory { exportType = export }.CreateExportLog).ToList();
 
-                await Task.Run(() => hL7ExportLogService.MHSCreateHL7FileByInvoice(hl7ExportLogDtos, export));
+                await Task.Run(() => hL7ExportLogService.Insert(hl7ExportLogDtos));
 
                 // The splash is closed on both branches before any dialog appears, so a message
                 // box never sits behind it.

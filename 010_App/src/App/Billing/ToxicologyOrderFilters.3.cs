@@ -47,7 +47,7 @@ namespace App.Billing
             // The checked ids are passed on in chunks of at most 1000, so 2500 ids make three
             // calls of 1000, 1000 and 500, and the results are joined into one sequence.
             var ids = MIVITIX.Core.Shared.Extensions.EnumerableHelper.Split(this.FilterThree.CheckedIds, 1000)
-                .SelectMany(chunk => this.FilterOrderPhysicians(chunk));
+                .SelectMany(chunk => this.searchServices.GetOrderPhysiciansToFilter(chunk));
             // The ids sequence is lazy, so the chunked lookups run each time the expression is
             // evaluated, not when the filter is built.
             return o => ids.Contains(o.Id);
@@ -198,7 +198,7 @@ namespace App.Billing
                 // The service call runs on a pool thread, and the form thread blocks on the
                 // result. GetAwaiter().GetResult() throws the original exception rather than an
                 // AggregateException.
-                var instruments = Task.Run(() => { return service.GetAll(GlobalConfiguration.SessionData); }).GetAwaiter().GetResult();
+                var instruments = Task.Run(() => { return service.GetActives(); }).GetAwaiter().GetResult();
 
                 foreach (var instrument in instruments.OrderBy(o => o.Name))
                 {

@@ -38,11 +38,11 @@ namespace App.Billing
                 return;
             }
 
-            var orderIdentifiers = orders.Select(x => x.Identifier).ToList();
+            var orderIdentifiers = orders.Select(x => x.Id).ToList();
 
             // The splash covers reading the stored billing path; it is closed again before the
             // folder dialog opens so it does not sit over the dialog.
-            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             var userFolderPath = SettingsStore.GetBillingSetting().Path;
             var folderBrowserDialog = new FolderBrowserDialog { RootFolder = Environment.SpecialFolder.Desktop };
 
@@ -63,7 +63,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.StripGenerated, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             // A new list is handed to the exporter, so it does not share the identifier list built
             // above.
@@ -72,7 +72,7 @@ namespace App.Billing
                 Orders = orderIdentifiers.ToList()
             };
 
-            using (var form = new ProgressForm(customModelExport) { Text = LocalisedMessage.Hl7Export })
+            using (var form = new ProgressForm(customModelExport) { Text = ResourceStrings.GetString2(82058) })
             {
                 // The job is started before the splash closes and the progress dialog is shown
                 // modally, so the splash stays up while the export begins.
@@ -111,7 +111,7 @@ namespace App.Billing
         {
             List<int> orderIdentifiers = toxicologyOrders.GetIds().ToList();
 
-            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, LocalisedMessage.ForecastLoading, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
 
@@ -121,7 +121,7 @@ namespace App.Billing
                 // the results are joined into one list.
                 var orders = orderIdentifiers
                     .Split(1000)
-                    .SelectMany(identifiers => orderService.Repository.GetOrdersWithOrganisations(identifiers))
+                    .SelectMany(identifiers => orderService.GetAllEntities().Where(o => identifiers.Contains(o.Id)))
                     .ToList();
 
                 using (var form = ReportFactory.Instance.CreateReport<Order>(orders, ReportTypeEnum.OrderStatus, ReportFormat.Document, null, null, null))
@@ -148,7 +148,7 @@ namespace App.Billing
         {
             // Each picker below is bound with no preselected identifiers and gets its own sort for
             // the list and for the loaded data.
-            ClientGrid.BindLoader<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.Test, DelegateCache.Instance.SortAndGroupByTest)
+            ClientGrid.BindLoader<TestWithoutRelationsDTO, TestSummary, TestDetailsForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18281), DelegateCache.Instance.SortAndGroupByTest)
                 .InitializeData<TestWithoutRelationsDTO, TestSummary>(DelegateCache.Instance.BuildTestOrderSort);
             ClientGrid.ToggleCustomization();
             ClientGrid.Enabled = true;
@@ -158,7 +158,7 @@ namespace App.Billing
 
         private void LoadClients()
         {
-            FilterTwo.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), LocalisedMessage.Client, DelegateCache.Instance.ApplyClientGlassSort)
+            FilterTwo.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyClientGlassSort)
                 .InitializeData<ClientDTO, ClientGlassDTO>(DelegateCache.Instance.BuildClientCodeSort);
             FilterTwo.ToggleCustomization();
             FilterTwo.CheckPanelVisible = false;
@@ -170,7 +170,7 @@ namespace App.Billing
 
         private void LoadPatients()
         {
-            DocumentGrid.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), LocalisedMessage.Patient, DelegateCache.Instance.ApplyPatientSort)
+            DocumentGrid.BindLoader<PatientDTO, PatientModel2, PatientForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18050), DelegateCache.Instance.ApplyPatientSort)
                 .InitializeData<PatientDTO, PatientModel2>(DelegateCache.Instance.AddPatientCodeNameColumns);
             DocumentGrid.ToggleCustomization();
             DocumentGrid.CheckPanelVisible = false;
@@ -179,7 +179,7 @@ namespace App.Billing
 
         private void LoadEmployees()
         {
-            FilterSeven.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), LocalisedMessage.MedicalAttention, DelegateCache.Instance.SortEmployeesDescending)
+            FilterSeven.BindLoader<EmployeeDto, EmployeeGlassDTO, EmployeeDetailsForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(175095), DelegateCache.Instance.SortEmployeesDescending)
                 .InitializeData<EmployeeDto, EmployeeGlassDTO>(DelegateCache.Instance.ApplyTertiaryFilters);
             FilterSeven.ToggleCustomization();
             FilterSeven.Enabled = true;
@@ -199,7 +199,7 @@ namespace App.Billing
 
         private void LoadWorksheets()
         {
-            FilterSix.BindLoader<WorksheetDTO, WorksheetGlassDTO, WorksheetForm>(Enumerable.Empty<int>(), LocalisedMessage.Worksheet, DelegateCache.Instance.SortWorksheetGlassRows)
+            FilterSix.BindLoader<WorksheetDTO, WorksheetGlassDTO, WorksheetForm>(Enumerable.Empty<int>(), ResourceStrings.GetString2(18350), DelegateCache.Instance.SortWorksheetGlassRows)
                 .InitializeData<WorksheetDTO, WorksheetGlassDTO>(DelegateCache.Instance.SortWorksheetDtoByCode);
             FilterSix.ToggleCustomization();
             FilterSix.Enabled = true;

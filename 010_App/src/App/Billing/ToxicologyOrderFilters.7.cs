@@ -41,10 +41,10 @@ namespace App.Billing
                         return;
                     }
 
-                    foreach (var group in labels.GroupBy(x => x.Details.LabelName))
+                    foreach (var group in labels.GroupBy(x => x.Category))
                     {
                         // Each label group is sent as one job, and the count it returns is then
-                        // stored on the orders whose CodeValue equals that group's label name.
+                        // stored on the orders whose CodeValue equals that group's category (the order code).
                         var printed = global::MIVITIX.LIS.Zebra.Thermal.Printing.ZebraBus.Default.SendPrintJobs(group, settingsForm.Connection, settingsForm.Settings);
 
                         unitOfWork.Update<global::MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>(x => x.CodeValue == group.Key, _ => new global::MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order

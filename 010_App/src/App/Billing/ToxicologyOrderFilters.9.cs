@@ -15,6 +15,9 @@ namespace App.Billing {
             /// once.
             /// </summary>
             public static readonly DelegateCache Instance = new DelegateCache();
+            public static Converter<object, string> ToStringConverter;
+            public static Converter<object, OrderStatus> OrderStatusConverter;
+            public static Converter<object, BillingStatus> BillingStatusConverter;
 
             /// <summary>
             /// Enum.GetValues sorts by underlying value, not by declaration order. Members that

@@ -166,7 +166,10 @@ namespace App.Billing
             query.FilterFieldRequested += this.OnFilterFieldValueNeeded;
             // The predicate passed to the constructor is captured here and handed to ApplyFilters
             // together with the data source on every filter run.
-            this.toxicologyOrders = this.Configure<ToxicologyOrderDTO>(new FilterClosure { Owner = this, Query = query, Predicate = orderSearchPredicate }.ApplyFilters);
+            var orderFilter = new GridFilter<ToxicologyOrderDTO>(this, this.searchButton, this.resetButton);
+            new FilterClosure { Owner = this, Query = query, Predicate = orderSearchPredicate }.ApplyFilters(orderFilter);
+            orderFilter.Reset();
+            this.toxicologyOrders = orderFilter;
 
             this.gridEditor.OnPrintClick(this.ShowOrderReport);
             this.gridEditor.RowSelected += this.OnRowSelected;

@@ -771,6 +771,18 @@ namespace App.Billing {
             }
         }
 
+        /// <summary>
+        /// True when the result has a delta check but no comment yet.
+        /// </summary>
+        public bool IsUncommentedWithDeltaFlag {
+            get {
+                if ((this.HasDelta == false)) {
+                    return false;
+                }
+                return string.IsNullOrEmpty(this.Comments);
+            }
+        }
+
         public bool HasDelta {
             get {
                 return (this.DeltaCheck != null);

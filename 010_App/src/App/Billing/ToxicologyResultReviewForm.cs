@@ -352,7 +352,7 @@ namespace App.Billing
         /// </summary>
         protected override void ConfigureReviewList()
         {
-            GridEditor2<ToxicologyResultReleaseModel> editor = ErrorProvider.LoadEntities<ToxicologyResultReleaseModel>(ConfigureResultGrid)
+            GridEditor2<ToxicologyResultReleaseModel> editor = ErrorProvider.CreateEngine<ToxicologyResultReleaseModel>(ConfigureResultGrid)
                 .WithMultiSelect(true)
                 .WithEditable(true);
             // Rows with locked results get their own row style.

@@ -23,39 +23,41 @@ namespace App.Billing
             }
 
             // Distinct, so each order is queried once even when several of its tests are selected.
-            var orderIds = tests.Select(SelectOrderId)
+            var state = new ApplyResultsState { Form = this, Tests = tests, AdditionalInfo = additionalInfo };
+            state.OrderIds = tests.Select(DelegateCache2.Instance.SelectOrderId)
                                 .Distinct()
                                 .ToList();
 
-            var resultIdsToRerun = tests.Select(SelectItemId)
+            state.ResultIdsToRerun = tests.Select(DelegateCache2.Instance.SelectItemId)
                                         .ToList();
 
             // Results of the same orders whose ratio formula matches the additional info are also
             // sent for rerun, besides the selected rows.
-            var extraResultIds = this.orders.Where(order => this.MatchesOrderId(order, orderIds))
-                                            .SelectMany(FilterResultsOfType)
-                                            .Where(result => this.HasMatchingRatioFormula(result, additionalInfo))
-                                            .Select(SelectResultId)
+            state.ExtraResultIds = this.orders.Where(state.MatchesOrderId)
+                                            .SelectMany(DelegateCache2.Instance.FilterResultsOfType)
+                                            .Where(state.HasMatchingRatioFormula)
+                                            .Select(DelegateCache2.Instance.SelectResultId)
                                             .ToList();
 
-            using (var toxicologyService = this.ProviderService.Create<ResultToxicologyServices>())
+            using (state.ToxicologyService = this.ProviderService.Create<ResultToxicologyServices>())
             {
                 // Reruns are marked and awaited before the reload, so the tests loaded next
                 // already carry the rerun flags.
-                await Task.Run(() => this.MarkResultsForRerun(toxicologyService, resultIdsToRerun, extraResultIds));
+                await Task.Run(state.MarkResultsForRerun);
 
-                var entries = await Task.Run(() => this.LoadToxicologyTests(toxicologyService, orderIds));
+                var entries = await Task.Run(state.LoadToxicologyTests);
 
-                var resultGroups = entries.GroupBy(SelectParentOrderId)
+                state.ResultGroups = entries.GroupBy(DelegateCache2.Instance.SelectParentOrderId)
                                           .ToList();
 
                 using (var orderServices = this.ProviderService.Create<OrderServices>())
                 {
-                    var orderComments = await Task.Run(() => this.LoadOrderComments(orderServices, orderIds));
+                    state.OrderServices = orderServices;
+                    state.OrderComments = await Task.Run(state.LoadOrderComments);
 
                     // The awaits above may resume off the UI thread, so applying results is
                     // marshalled back to it.
-                    this.InvokeOnUiThread3(() => this.ApplyResults(resultGroups, orderComments, additionalInfo));
+                    this.InvokeOnUiThread3(state.ApplyResults);
                 }
             }
         }

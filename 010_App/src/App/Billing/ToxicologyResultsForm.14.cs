@@ -56,7 +56,7 @@ namespace App.Billing
 
             // SingleOrDefault throws if two orders share this OrderId; a missing order gives null
             // and the handler returns without showing anything.
-            var patientId = OrderDataSource.SingleOrDefault(c => c.OrderId == firstResult.OrderId)?.PatientId;
+            var patientId = OrderDataSource.SingleOrDefault(c => c.Id == firstResult.OrderId)?.PatientId;
 
             if (patientId == null)
             {
@@ -90,7 +90,7 @@ namespace App.Billing
 
             // Only released results are passed to the comment editor. A false result from the
             // dialog ends the handler before anything is saved.
-            if (selectedResults.Any() && TryEditComments(selectedResults.Where(c => c.IsReleased), out updatedInfo) == false)
+            if (selectedResults.Any() && TryEditComments(selectedResults.Where(c => c.Released), out updatedInfo) == false)
             {
                 return;
             }

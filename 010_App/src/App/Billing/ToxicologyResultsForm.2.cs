@@ -46,7 +46,7 @@ namespace App.Billing
                 // Results are posted per order because PostAndUpdateResult works on a whole order
                 // DTO; results whose order is no longer in OrderDataSource are skipped, not
                 // failed.
-                foreach (var group in seletedResults.GroupBy(item => item.OrderDtoId))
+                foreach (var group in seletedResults.GroupBy(item => item.OrderId))
                 {
                     // SingleOrDefault throws if two rows in OrderDataSource share the same Id, so
                     // the data source must hold each order once.

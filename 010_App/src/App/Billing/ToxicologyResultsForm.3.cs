@@ -382,7 +382,7 @@ namespace App.Billing
                 // Mouse wheel input is turned off so scrolling the grid cannot change a numeric
                 // value by accident.
                 textEdit.AllowMouseWheel = false;
-                textEdit.Click += SelectAllOnEnter;
+                textEdit.Click += DelegateCache2.Instance.SelectAllOnEnter;
                 view.GridControl.RepositoryItems.Add(textEdit);
                 repositoryItems[key] = textEdit;
             }

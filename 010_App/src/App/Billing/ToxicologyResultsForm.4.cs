@@ -127,10 +127,10 @@ namespace App.Billing
                         item.Appearance.ForeColor = Color.Black;
                         item.TextEditStyle = TextEditStyles.HideTextEditor;
                         // With the dropdown never shown and the text editor hidden, a value is
-                        // chosen through EditorKeyDown and not by typing or the mouse.
+                        // chosen through CommitComboSelection and not by typing or the mouse.
                         item.ShowDropDown = ShowDropDown.Never;
                         item.AllowMouseWheel = false;
-                        item.KeyDown += EditorKeyDown;
+                        item.KeyDown += DelegateCache2.Instance.CommitComboSelection;
                         grid.GridControl.RepositoryItems.Add(item);
                         // If the test has no entry in TestResults, the combo box is still cached,
                         // with no items at all.
@@ -190,7 +190,7 @@ namespace App.Billing
             // The list is built once so that the base class and ApplyOrderDetails both work on the
             // same materialized rows.
             base.OnResultsLoaded(sender, orderRows);
-            InvokeOnUiThread3(() => ApplyOrderDetails(orderRows));
+            InvokeOnUiThread3(new ApplyOrdersClosure { Form = this, OrderRows = orderRows }.ApplyOrderDetails);
         }
 
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> ids)

@@ -15,19 +15,19 @@ namespace App.Billing
         private void ApplyColumnBindings(GridEditor2<ToxicologyResult2> editor)
         {
             editor.WithDataSource(filteredResults)
-                .AddColumn<int>(r => r.Sort, ConfigureSortAscending, null, null, null, null)
-                .AddColumn<int>(r => r.Id, ConfigureSortDescending, null, null, null, null)
-                .AddColumn<string>(r => r.TestCode, ConfigureTextColumn2, null, null, null, null)
-                .AddColumn<string>(r => r.TestName, ConfigureNameColumn, null, null, null, null)
+                .AddColumn<int>(r => r.Sort, DelegateCache2.Instance.ConfigureSortAscending, null, null, null, null)
+                .AddColumn<int>(r => r.Id, DelegateCache2.Instance.ConfigureSortDescending, null, null, null, null)
+                .AddColumn<string>(r => r.TestCode, DelegateCache2.Instance.ConfigureTextColumn2, null, null, null, null)
+                .AddColumn<string>(r => r.TestName, DelegateCache2.Instance.ConfigureNameColumn, null, null, null, null)
                 .AddColumn<decimal?>(r => r.DecimalResult, ConfigureDecimalColumn, OnCustomRowCellEdit, null, null, null)
                 .AddColumn<string>(r => r.ReportAs, ConfigureReportAsColumn, CustomizeCellEditor, null, null, null)
-                .AddColumn<string>(r => r.CutOffOrReferenceRange, ConfigureCodeColumn, null, null, null, null)
-                .AddColumn<string>(r => r.DeltaCheckText, ConfigureShortColumn, null, null, null, BuildDeltaCheckText)
-                .AddColumn<ToxicologyRxVerification>(r => r.RxVerification, ConfigureRxVerificationColumn, null, GetRxVerificationText, null, null)
-                .AddColumn<string>(r => r.Flag, ConfigureRemarksColumn, null, ClearPlaceholderText, null, null)
-                .AddColumn<string>(r => r.Comments, ConfigureDescriptionColumn, null, GetResultCommentText, null, null)
-                .AddColumn<int>(r => r.OrderId, ConfigureCountColumn, null, null, null, null)
-                .AddColumn<string>(r => r.OrderCode, ConfigureLabelColumn, null, null, null, null)
+                .AddColumn<string>(r => r.CutOffOrReferenceRange, DelegateCache2.Instance.ConfigureCodeColumn, null, null, null, null)
+                .AddColumn<string>(r => r.DeltaCheckText, DelegateCache2.Instance.ConfigureShortColumn, null, null, null, BuildDeltaCheckText)
+                .AddColumn<ToxicologyRxVerification>(r => r.RxVerification, DelegateCache2.Instance.ConfigureRxVerificationColumn, null, GetRxVerificationText, null, null)
+                .AddColumn<string>(r => r.Flag, DelegateCache2.Instance.ConfigureRemarksColumn, null, ClearPlaceholderText, null, null)
+                .AddColumn<string>(r => r.Comments, DelegateCache2.Instance.ConfigureDescriptionColumn, null, GetResultCommentText, null, null)
+                .AddColumn<int>(r => r.OrderId, DelegateCache2.Instance.ConfigureCountColumn, null, null, null, null)
+                .AddColumn<string>(r => r.OrderCode, DelegateCache2.Instance.ConfigureLabelColumn, null, null, null, null)
                 .AddBarItem(new LISBarItem
                 {
                     Name = "BarItemReviewResult",
@@ -76,7 +76,7 @@ namespace App.Billing
                 {
                     Name = exportTitle,
                     Caption = ResourceStrings.GetString2(16329),
-                    ClickEvent = OnDocumentsClick
+                    ClickEvent = OpenDocuments
                 });
         }
 
@@ -117,7 +117,7 @@ namespace App.Billing
                 .WithReadOnly(false)
                 .WithAllowFocus(true)
                 .WithPostEdit(SaveToxicologyResult, true)
-                .WithBorder(NeedsComment, GetHighlightBrush, BuildCommentRequirementMessage)
+                .WithBorder(NeedsComment, DelegateCache2.Instance.GetHighlightBrush, BuildCommentRequirementMessage)
                 .WithReadOnlyWhen(CanEditResult2, null);
         }
 

@@ -378,7 +378,7 @@ namespace App.Billing
             var result = indexedResult.Item;
             if (result == null)
                 return Enumerable.Empty<int>();
-            var order = OrderDataSource.SingleOrDefault(x => x.OrderId == result.OrderId) as EditableOrderResult;
+            var order = OrderDataSource.SingleOrDefault(x => x.Id == result.OrderId) as EditableOrderResult;
             if (order == null)
                 return Enumerable.Empty<int>();
             // Both order and result are mapped to DTOs so the service works on copies and leaves

@@ -71,7 +71,7 @@ namespace App.Billing
             // A row is refused if its order entry is already selected or the cap is reached; with
             // a cap of 5, the sixth distinct row is refused. Only accepted rows are added to
             // comments.
-            if (comments.Any(x => x.IsSameOrderEntry(selected)) || comments.Count >= ReportSettings.ToxicologyMaxAllowedOrdersResultEntry)
+            if (comments.Any(x => x.Id == selected.Id && x.RunNumber == selected.RunNumber) || comments.Count >= Preferences.ToxicologyMaxAllowedOrdersResultEntry)
             {
                 return false;
             }

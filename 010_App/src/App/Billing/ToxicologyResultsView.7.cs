@@ -200,7 +200,7 @@ namespace App.Billing
             {
                 // Status is shown as text through the enum's string conversion instead of its
                 // number.
-                return EnumExtensions.ValueToString<OrderStatus>(status, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderStatus>(status, true);
             }
 
             internal void ConfigureDateFilter(GridColumnBuilder2<OrderResultEntity, System.DateTime?> column)

@@ -9,6 +9,10 @@ namespace App.Billing {
     internal partial class ToxicologyResultsView : ResultEntryForm3 {
         private sealed partial class MergeContext {
             public ToxicologyResultsView Owner;
+            public MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry.IOrderServices OrderServices;
+            public List<int> OrderIds;
+            public List<OrderCommentGroup<int, OrderStatus, List<OrderInternalCommentDTO>>> CommentsByStatus;
+            public List<ToxicologyResult2> Sources;
             internal List<OrderCommentGroup<int, OrderStatus, List<OrderInternalCommentDTO>>> LoadOrderComments() {
                 return OrderServices.GetOrderResultsFromView(OrderIds)
                     .ProjectTo<OrderResultEntity>(LIS.Automapper.LISMapper.Instance.ConfigurationProvider)

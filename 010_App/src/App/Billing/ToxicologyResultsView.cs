@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 
 namespace App.Billing
 {
@@ -189,6 +190,24 @@ namespace App.Billing
             ResultRulesSettings applicationSetting = SettingsStore.GetResultSetting();
             consistentToxicology = applicationSetting.ConsistentToxicology ?? ((ToxicologyRxVerification)1).ValueToString(true);
             inconsistentToxicology = applicationSetting.InconsistentToxicology ?? ((ToxicologyRxVerification)2).ValueToString(true);
+        }
+
+        /// <summary>
+        /// Finds, in the runs of the target's order, the results of the same test.
+        /// </summary>
+        private sealed class DeltaCheckContext
+        {
+            public ResultToxicology Target;
+
+            internal bool MatchesOrder(OrderResultEntity order)
+            {
+                return order.Id == Target.OrderId;
+            }
+
+            internal EditableResult FindMatchingResult(OrderResultEntity order)
+            {
+                return order.Results.FirstOrDefault(result => result.TestId == Target.TestId);
+            }
         }
 
         private void MarkDeltaCheckUpdated(ResultToxicology result)

@@ -35,7 +35,7 @@ namespace App.Billing
                     // Grid rows come back wrapped in a thread-safe proxy, so the row must be
                     // unwrapped through OriginalRow before it can be read as a
                     // TransactionSearchDTO; the cast throws if the row is not such a proxy.
-                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.Selected.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
                     this.BillTransaction(transaction, true);
                 }
             }
@@ -48,7 +48,7 @@ namespace App.Billing
                 // cells go on to the placeholder checks.
                 if (!string.IsNullOrEmpty(e.CellValue as string))
                 {
-                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.Selected.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+                    var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
                     // A cell showing the empty-invoice placeholder text means the transaction has
                     // no invoice yet, so clicking it bills the transaction and skips the payment
                     // check below.

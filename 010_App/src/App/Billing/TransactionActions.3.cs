@@ -14,7 +14,7 @@ namespace App.Billing
 
         public IEnumerable<TransactionSearchDTO> GetSelectedTransactions()
         {
-            var gridView = reportGrid.ActiveGrid;
+            var gridView = reportGrid.MainGridView;
 
             // Each selected row handle is turned into its bound object, and anything that is not a
             // TransactionSearchDTO is dropped, so group rows never reach callers. ToList gives

@@ -116,7 +116,7 @@ namespace App.Billing
       // reportGrid
       // 
       this.reportGrid.ShowFindPanel = true;
-      this.reportGrid.ShowAutoFilterRow = true;
+      this.reportGrid.ShowFilterRow = true;
       this.reportGrid.AutoSizeColumns = true;
       this.reportGrid.Size = new System.Drawing.Size(1107, 351);
       this.reportGrid.Tag = ResourceStrings.GetString2(11963);

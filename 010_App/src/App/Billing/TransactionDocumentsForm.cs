@@ -97,9 +97,9 @@ namespace App.Billing
         private void SetToolTips()
         {
             toolTipController.SetToolTip(btnSort, "Gridgegevens sorteren");
-            toolTipController.SetToolTip(btnReload, Resource.Refresh);
-            toolTipController.SetToolTip(btnReset, Resource.Reset);
-            toolTipController.SetToolTip(btnPrint, Resource.Print);
+            toolTipController.SetToolTip(btnReload, LIS.Properties.Resources.Refresh);
+            toolTipController.SetToolTip(btnReset, LIS.Properties.Resources.Reset);
+            toolTipController.SetToolTip(btnPrint, LIS.Properties.Resources.Print);
             toolTipController.SetToolTip(btnDelete, "Geselecteerde document(en) verwijderen");
             toolTipController.SetToolTip(btnSearch, "Document toevoegen");
             toolTipController.SetToolTip(btnEdit, ResourceStrings.GetString2(161678));
@@ -384,7 +384,7 @@ namespace App.Billing
         /// <param name="e">The e.</param>
         private void BtnDeleteClick(object sender, EventArgs e)
         {
-            if (MessageDialogs.ShowMessage(Resource.DeleteConfirmationMessage, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this) == DialogResult.Yes)
+            if (MessageDialogs.ShowMessage(LIS.Properties.Resources.DeleteConfirmationMessage, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this) == DialogResult.Yes)
             {
                 // The document is removed only from the local list. Nothing is stored until Save.
                 int rowHandle = this.gridView.FocusedRowHandle;

@@ -69,7 +69,7 @@ namespace App.Billing
 			{
 				// Grid rows arrive wrapped in a thread-safe proxy, so the DTO has to be taken from
 				// OriginalRow; a row of another type yields null and is ignored downstream.
-				var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.View.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+				var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
 				await this.FetchTransactionsAsync(transaction);
 			}
 
@@ -79,7 +79,7 @@ namespace App.Billing
 			{
 				if (!string.IsNullOrEmpty(e.CellValue as string))
 				{
-					var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.View.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
+					var transaction = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)this.reportGrid.MainGridView.GetRow(e.RowHandle)).OriginalRow as TransactionSearchDTO;
 					// The placeholder text marks the cell, so the resource strings decide which
 					// action runs; any other non-empty text does nothing.
 					if (((string)e.CellValue).Equals(Resources.EmptyInvoiceFieldText))

@@ -100,7 +100,7 @@ namespace App.Billing
         /// </summary>
         public IEnumerable<TransactionSearchDTO> GetSelectedTransactions()
         {
-            var view = reportGrid.ActiveGrid;
+            var view = reportGrid.MainGridView;
             return (from index in view.GetSelectedRows()
                     select view.GetRow(index)
                     into row

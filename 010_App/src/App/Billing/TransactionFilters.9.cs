@@ -100,7 +100,7 @@ namespace App.Billing
                                 Name = "mnuEntity",
                                 Caption = "الكيان",
                                 Image = Properties.Resources.Update_billing_info_by_date_16,
-                                ClickEvent = Owner.OnSaveItemClick
+                                ClickEvent = Owner.SaveItemClick
                             },
                             new LISBarItem
                             {
@@ -114,14 +114,14 @@ namespace App.Billing
                                 Name = "mnuSending",
                                 Caption = "الإرسال",
                                 Image = Properties.Resources.Sent,
-                                ClickEvent = Owner.OnCloseItemClick
+                                ClickEvent = Owner.CloseItemClick
                             },
                             new LISBarItem
                             {
                                 Name = "mnuNotSending",
                                 Caption = "عدم الإرسال",
                                 Image = Properties.Resources.Unsent,
-                                ClickEvent = Owner.OnExportAllItemClick
+                                ClickEvent = Owner.ExportAllItemClick
                             },
                             new LISBarItem
                             {
@@ -177,21 +177,21 @@ namespace App.Billing
                                 Name = "mnuCaseAttachments",
                                 Caption = "مرفقات الحالة",
                                 Image = Properties.Resources.Cases,
-                                ClickEvent = Owner.PrintItemClickAsync
+                                ClickEvent = (s, e) => Owner.SetTransactionsToCasesLink()
                             },
                             new LISBarItem
                             {
                                 Name = "mnuPatientBillingInfo",
                                 Caption = "عرض بيانات الفوترة للحالات",
                                 Image = Properties.Resources.Update_billing_info_by_order_16,
-                                ClickEvent = Owner.ClientSearchItemClickAsync
+                                ClickEvent = Owner.ClientSearchItemClick
                             },
                             new LISBarItem
                             {
                                 Name = "mnuTransaction",
                                 Caption = "الفاتورة",
                                 Image = Properties.Resources.Transmission_16,
-                                ClickEvent = Owner.RefreshItemClickAsync
+                                ClickEvent = (s, e) => Owner.RefreshSelectedTransaction()
                             },
                             new LISBarItem
                             {

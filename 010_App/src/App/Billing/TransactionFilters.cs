@@ -217,7 +217,7 @@ namespace App.Billing
             this.reportGrid.CellStyling += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ColorRowCells);
             this.reportGrid.PrintRequested += new BillingSummaryPanel.GridEventHandler(this.OnRefreshRequested);
             this.reportGrid.AddDataChangedCallback(new System.Action<Dictionary<string, object>>(this.ExportTransactions));
-            this.commandBar.ActionCompleted += new ActionCompletedHandler(this.OnRefreshRequested);
+            this.commandBar.PartialCancelRequested += new ActionCompletedHandler(this.OnRefreshRequested);
             this.ValidateSelection();
             this.reportGrid.ShowFilterRow = true;
         }

@@ -104,7 +104,7 @@ namespace App.Billing
 
             this.commandBar.Permissions = CommentPermissions.Export;
 
-            this.commandBar.ResetRequested += new CloseHandler(this.ResetFilters);
+            this.commandBar.ResetClicked += new CloseHandler(this.ResetFilters);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace App.Billing
 
             this.commandBar.Permissions = CommentPermissions.Export;
 
-            this.commandBar.ResetRequested += new CloseHandler(this.ResetFilters);
+            this.commandBar.ResetClicked += new CloseHandler(this.ResetFilters);
 
             this.CreationDateRange.Caption = ResourceStrings.GetString2(167893);
 

@@ -66,8 +66,8 @@ namespace App.Billing
             // Converts the selection count into a level: exactly one row, more than one, or none.
             ValidationLevel selectedRowEventArgs = targetView.SelectedRowsCount switch
             {
-                1 => ValidationLevel.SingleRowSelected,
-                > 1 => ValidationLevel.MultipleRowsSelected,
+                1 => ValidationLevel.Warning,
+                > 1 => ValidationLevel.Error,
                 _ => ValidationLevel.None,
             };
             targetSelectionChanged?.Invoke(selectedRowEventArgs);
@@ -77,8 +77,8 @@ namespace App.Billing
         {
             ValidationLevel selectedRowEventArgs = sourceView.SelectedRowsCount switch
             {
-                1 => ValidationLevel.SingleRowSelected,
-                > 1 => ValidationLevel.MultipleRowsSelected,
+                1 => ValidationLevel.Warning,
+                > 1 => ValidationLevel.Error,
                 _ => ValidationLevel.None,
             };
             sourceSelectionChanged?.Invoke(selectedRowEventArgs);

@@ -38,9 +38,9 @@ namespace App.Billing {
 			CloseOnModalUpdate = false;
 			CloseOnModalAdd = false;
 			statusSwitcher.Status = EntityStatus.Active;
-			commandBar.ComponentAfterInsertRecordEvent += commandBar_ComponentAfterInsertRecordEvent;
-			commandBar.ComponentSelectedChangedEvent += commandBar_ComponentSelectedChangedEvent;
-			commandBar.ComponentBeforeFocusEvent += commandBar_ComponentBeforeFocusEvent;        
+			commandBar.PartialStarted += commandBar_ComponentAfterInsertRecordEvent;
+			commandBar.ModeChanged += commandBar_ComponentSelectedChangedEvent;
+			commandBar.AfterPartialStarted += commandBar_ComponentBeforeFocusEvent;        
             reportGrid.DetailItemVisible = true;
         }
 
@@ -139,8 +139,8 @@ namespace App.Billing {
 		[Browsable(false)]
 		public CommentPermissions Source
 		{
-			get { return commandBar.ActualState; }
-			set { commandBar.ActualState = value; }
+			get { return commandBar.Permissions; }
+			set { commandBar.Permissions = value; }
 		}
 
 		[Browsable(false)]
@@ -211,7 +211,7 @@ namespace App.Billing {
 		/// </summary>
 		private void commandBar_ComponentAfterInsertRecordEvent(object sender, EventArgs e)
 		{
-			SplashHelper.ShowSplashForm(this, true, true, Lis.ApplicationResources.AddingRecord_Message, null, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.AddingRecord_Message, null, false, false, ParentFormState.Locked);
         }
 
 		protected override void OnShown(EventArgs e)
@@ -294,7 +294,7 @@ namespace App.Billing {
 			// touching the data layer.
 			if (actionIModalForm == null)
 			{
-				throw new ArgumentNullException(Lis.ApplicationResources.IModalForm_Is_Null);
+				throw new ArgumentNullException(LIS.Properties.Resources.IModalForm_Is_Null);
 			}
 			// The SQL provider service is required, and each call builds a new repository from it.
 			ISqlProviderService sqlProviderService = GlobalConfiguration.Current.Services.Get<ISqlProviderService>();
@@ -400,21 +400,21 @@ namespace App.Billing {
 				switch (this.Source)
 				{
 					case CommentPermissions.Read:
-						this.commandBar.PerformCancel();
+						this.commandBar.ClickReset();
 						break;
 					case CommentPermissions.Write:
-						this.commandBar.PerformAdd();
+						this.commandBar.ClickPartial();
 						break;
 					case CommentPermissions.Delete:
 					case CommentPermissions.Export:
-						this.commandBar.PerformSearch();
+						this.commandBar.ClickSearch();
 						break;
 				}
 			}
 			else if (e.KeyCode == Keys.F && e.Modifiers == Keys.Control)
 			{
 				e.SuppressKeyPress = true;
-				this.commandBar.PerformSearch();
+				this.commandBar.ClickSearch();
 			}
 			else if (e.KeyCode == Keys.E && e.Modifiers == Keys.Control)
 			{
@@ -481,7 +481,7 @@ namespace App.Billing {
 					case Keys.Home:
 						break;
 					case Keys.F3:
-						this.commandBar.PerformSearch();
+						this.commandBar.ClickSearch();
 						break;
 					case Keys.F7:
 						// F7 flips the active/inactive switch. Pressing it twice returns to the
@@ -553,8 +553,8 @@ namespace App.Billing {
                 m_Modal?.Dispose();
 				this.m_Modal = null; 
 				this.ctlAdvancedModal = null;
-                commandBar.ComponentAfterInsertRecordEvent -= commandBar_ComponentAfterInsertRecordEvent;
-                commandBar.ComponentBeforeFocusEvent -= commandBar_ComponentBeforeFocusEvent;
+                commandBar.PartialStarted -= commandBar_ComponentAfterInsertRecordEvent;
+                commandBar.AfterPartialStarted -= commandBar_ComponentBeforeFocusEvent;
             }
             base.Dispose(disposing);
         }

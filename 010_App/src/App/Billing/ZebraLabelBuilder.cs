@@ -210,14 +210,14 @@ namespace App.Billing
             var info = new ZebraOrderDataFieldSet
             {
                 OrderNumber = order.CodeValue,
-                OrderDate = order.OrderDate.ToString(CultureInfoExt.ColombiaDateTimeCustom()),
+                OrderDate = order.OrderDate.ToString(ResourceStrings.GetString2(13975)),
                 OrderRun = order.Run,
                 CollectionSite = order.CollectionSitesDisplayText(),
                 PatientName = order.Patient.FullName(),
                 PatientAddress = order.PatientAddress,
                 PatientId = order.Patient.Code,
                 CollectionDate = order.CollectionDate.HasValue
-                    ? order.CollectionDate.Value.ToString(CultureInfoExt.ColombiaDateTimeCustom())
+                    ? order.CollectionDate.Value.ToString(ResourceStrings.GetString2(13975))
                     : string.Empty,
                 PatientDob = order.PatientDOB() == null ? string.Empty : order.PatientDOB()?.ToShortDateString(),
                 PatientCity = order.PatientCity != null ? $"{order.PatientCity}" : string.Empty,
@@ -236,12 +236,12 @@ namespace App.Billing
             var info = new ZebraOrderDataFieldSet
             {
                 OrderNumber = requisition.CodeValue,
-                OrderDate = requisition.OrderDate.ToString(CultureInfoExt.ColombiaDateTimeCustom()),
+                OrderDate = requisition.OrderDate.ToString(ResourceStrings.GetString2(13975)),
                 CollectionSite = CollectionSitesDisplayText(requisition),
                 PatientName = requisition.Patient.FullName(),
                 PatientAddress = requisition.PatientAddress,
                 PatientId = requisition.Patient.Code,
-                CollectionDate = requisition.CollectionDate.ToString(CultureInfoExt.ColombiaDateTimeCustom()),
+                CollectionDate = requisition.CollectionDate.ToString(ResourceStrings.GetString2(13975)),
                 PatientDob = requisition.PatientDOB() == null ? string.Empty : requisition.PatientDOB()?.ToShortDateString(),
                 PatientCity = requisition.PatientCity != null ? $"{requisition.PatientCity}" : string.Empty,
                 PatientStateCode = requisition.PatientState != null ? requisition.PatientState.USPCode : string.Empty,
@@ -263,7 +263,7 @@ namespace App.Billing
 
             // Each site name is followed by the separator, so the joined text always ends with one
             // separator that must then be removed.
-            var index = sites.Aggregate("", (current, t) => current + t.Name + CultureInfoExt.ZebraLabelSeparator());
+            var index = sites.Aggregate("", (current, t) => current + t.Name + ResourceStrings.GetString2(6584));
 
             // Drops the last two characters to strip the trailing separator, so this relies on the
             // separator being two characters long. With one site the result is the bare site name.
@@ -381,7 +381,7 @@ namespace App.Billing
                     ? string.Empty
                     : specimenDictionary![labelTestGroup.SpecimenTypeId.Value];
 
-                var testInLabel = string.Join($"{CultureInfoExt.ZebraLabelSeparator()}", testNameInGroup);
+                var testInLabel = string.Join($"{ResourceStrings.GetString2(6584)}", testNameInGroup);
 
                 var dataset = (ZebraOrderDataFieldSet)data.Clone();
                 dataset.Tests = testInLabel;

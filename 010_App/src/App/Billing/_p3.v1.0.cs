@@ -21,7 +21,7 @@ namespace App.Billing
         private async void OnBillInsurances(object sender, EventArgs e)
         {
             InvoiceInsuranceForm c = this;
-            List<InvoiceInsuranceDTO> items = c.invoiceInsurances.GetActiveItems().ToList();
+            List<InvoiceInsuranceDTO> items = c.invoiceInsurances.GetRows().ToList();
             SplashHelper.ShowSplashForm(c, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The billing dialog is created before the splash closes, so the busy indicator covers
             // its asynchronous construction; the splash is closed only once the form exists,
@@ -34,7 +34,7 @@ namespace App.Billing
                 // Saves the items captured before the dialog opened, regardless of the dialog
                 // result, so anything the dialog changed on those entries is written back even if
                 // it was cancelled.
-                await c.SaveChangesAsync(items.Select(DelegateCache.Instance.GetInvoiceInsuranceId), false, true);
+                await c.LoadInvoiceInsurancesAsync(items.Select(DelegateCache.Instance.GetInvoiceInsuranceId), false, true);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -47,11 +47,11 @@ namespace App.Billing
             // Checked ids are captured before removal, because once the rows are gone they can no
             // longer be read from the list; the same array drives both the removal filter and the
             // refresh.
-            c2.ids = c.invoiceInsurances.GetCheckedIds().ToArray();
-            c.invoiceInsurances.RemoveItems(c2.ContainsId);
+            c2.ids = c.invoiceInsurances.GetRowIds().ToArray();
+            c.invoiceInsurances.FilterRows(c2.ContainsId);
             c.ReloadAll();
             c.RefreshAll();
-            await c.RefreshAsync(c2.ids);
+            await c.ReprocessInvoicesAsync(c2.ids);
             SplashHelper.CloseSplash(true);
         }
 
@@ -59,7 +59,7 @@ namespace App.Billing
         {
             InvoiceInsuranceForm c = this;
             DiagnosisAddContext c3 = new DiagnosisAddContext();
-            c3.BatchOrderIds = c.invoiceInsurances.GetCheckedIds().ToList();
+            c3.BatchOrderIds = c.invoiceInsurances.GetRowIds().ToList();
             using (RelationSearchForm c4 = new RelationSearchForm())
             {
                 // The search dialog starts with no preselected diagnoses; the returned diagram is
@@ -79,7 +79,7 @@ namespace App.Billing
                         await Task.Run(c3.AddDiagnosisToOrder);
                         SplashHelper.CloseSplash(true);
                         SplashHelper.ShowSplashForm(c, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412234), false, true, ParentFormState.Unlocked);
-                        await c.SaveIdsAsync(c3.BatchOrderIds);
+                        await c.SaveAllInvoicesAsync(c3.BatchOrderIds);
                         SplashHelper.CloseSplash(true);
                     }
                 }
@@ -94,7 +94,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(c, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Unlocked);
                 // Invoice identifiers are collected before waiving because the rows are removed
                 // afterwards and the same list is needed for the refresh.
-                c2.InvoiceIds = c.invoiceInsurances.GetActiveItems().Select(DelegateCache.Instance.GetInvoiceLisIdentifier).ToList();
+                c2.InvoiceIds = c.invoiceInsurances.GetRows().Select(DelegateCache.Instance.GetInvoiceLisIdentifier).ToList();
                 ChargeWaiveContext c3 = new ChargeWaiveContext();
                 c3.FilterContext = c2;
                 c3.ChargeManager = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>();
@@ -109,9 +109,45 @@ namespace App.Billing
                     }
                 }
                 c3 = null;
-                c.invoiceInsurances.RemoveItems(c2.InvoiceIdInList);
-                await c.RefreshAsync(c2.InvoiceIds);
+                c.invoiceInsurances.FilterRows(c2.InvoiceIdInList);
+                await c.ReprocessInvoicesAsync(c2.InvoiceIds);
                 SplashHelper.CloseSplash(true);
+            }
+        }
+
+        private sealed partial class DiagnosisAddContext
+        {
+            public List<int> BatchOrderIds;
+            public List<int> BatchDiagnosisCodes;
+            public DiagnosisService BatchDiagnosisManager;
+        }
+
+        /// <summary>
+        /// The invoices whose charges are waived; InvoiceIdInList picks their rows for removal.
+        /// </summary>
+        private sealed class InvoiceIdFilter
+        {
+            public List<int> InvoiceIds;
+
+            internal bool InvoiceIdInList(InvoiceInsuranceDTO invoice)
+            {
+                return InvoiceIds.Contains(invoice.Id);
+            }
+        }
+
+        private sealed class ChargeWaiveContext
+        {
+            public InvoiceIdFilter FilterContext;
+            public ChargeService ChargeManager;
+            public BillingOrderService BillingOrderManager;
+
+            /// <summary>
+            /// Waives the charges of the orders, then recomputes their billing status.
+            /// </summary>
+            internal void WaiveAndUpdateBilling()
+            {
+                ChargeManager.WaiveOrderCharges(FilterContext.InvoiceIds);
+                BillingOrderManager.UpdateBillingStatus((IEnumerable<int>)FilterContext.InvoiceIds);
             }
         }
     }

@@ -81,7 +81,7 @@ namespace App.Billing
 
             // Only invoices that pass IsJobPendingApproval are processed; the rest are refreshed
             // but left alone.
-            ProcessSelectedInvoices(aInvoices.Where(IsJobPendingApproval).ToList());
+            ProcessSelectedInvoices(aInvoices.Where(DelegateCache.Instance.IsJobPendingApproval).ToList());
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace App.Billing
         {
             var ids = invoiceInsurances.GetRowIds().ToList();
             // A set removes duplicates when several invoices share one patient.
-            var patientIds = new HashSet<int>(invoiceInsurances.GetRows().Select(GetInvoicePatientId));
+            var patientIds = new HashSet<int>(invoiceInsurances.GetRows().Select(DelegateCache.Instance.GetInvoicePatientId));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
 

@@ -44,7 +44,7 @@ namespace App.Billing
 
             // Order ids are read from the grid selection after the rebill call, so they must still
             // match the invoices captured above.
-            IEnumerable<int> orderIds = invoiceTransactions.GetSelectedValues<int>(ResourceStrings.GetString2(343386));
+            IEnumerable<int> orderIds = invoiceTransactions.GetColumnValues<int>(ResourceStrings.GetString2(343386));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
 

@@ -2490,5 +2490,341 @@ namespace LIS.Properties {
                 return ResourceManager.GetString("License", resourceCulture);
             }
         }
+        
+        public static string FindOrdersByPatient {
+            get {
+                return ResourceManager.GetString("FindOrdersByPatient", resourceCulture);
+            }
+        }
+        
+        public static string LoadingDeltaChecks {
+            get {
+                return ResourceManager.GetString("LoadingDeltaChecks", resourceCulture);
+            }
+        }
+        
+        public static string MeasuringUnit {
+            get {
+                return ResourceManager.GetString("MeasuringUnit", resourceCulture);
+            }
+        }
+        
+        public static string MenuOrdersSearch {
+            get {
+                return ResourceManager.GetString("MenuOrdersSearch", resourceCulture);
+            }
+        }
+        
+        public static string ReleaseManual {
+            get {
+                return ResourceManager.GetString("ReleaseManual", resourceCulture);
+            }
+        }
+        
+        public static string RemoveNoteBookItem {
+            get {
+                return ResourceManager.GetString("RemoveNoteBookItem", resourceCulture);
+            }
+        }
+        
+        public static string ResultAs {
+            get {
+                return ResourceManager.GetString("ResultAs", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumHeaderAbsolute {
+            get {
+                return ResourceManager.GetString("ResultScreenColumHeaderAbsolute", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumHeaderIsLess {
+            get {
+                return ResourceManager.GetString("ResultScreenColumHeaderIsLess", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderDays {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderDays", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderDeltaCheck {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderDeltaCheck", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderDeltaValue {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderDeltaValue", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderIsMore {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderIsMore", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderPercent {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderPercent", resourceCulture);
+            }
+        }
+        
+        public static string ResultScreenColumnHeaderValue {
+            get {
+                return ResourceManager.GetString("ResultScreenColumnHeaderValue", resourceCulture);
+            }
+        }
+        
+        public static string AddingRecord_Message {
+            get {
+                return ResourceManager.GetString("AddingRecord_Message", resourceCulture);
+            }
+        }
+        
+        public static string IModalForm_Is_Null {
+            get {
+                return ResourceManager.GetString("IModalForm_Is_Null", resourceCulture);
+            }
+        }
+        
+        public static string DeleteLabel {
+            get {
+                return ResourceManager.GetString("DeleteLabel", resourceCulture);
+            }
+        }
+        
+        public static string DetailsLabel {
+            get {
+                return ResourceManager.GetString("DetailsLabel", resourceCulture);
+            }
+        }
+        
+        public static string EditLabel {
+            get {
+                return ResourceManager.GetString("EditLabel", resourceCulture);
+            }
+        }
+        
+        public static string RequisitionPicker_LoadRequisition {
+            get {
+                return ResourceManager.GetString("RequisitionPicker_LoadRequisition", resourceCulture);
+            }
+        }
+        
+        public static string GridOptionsShowLabel {
+            get {
+                return ResourceManager.GetString("GridOptionsShowLabel", resourceCulture);
+            }
+        }
+        
+        public static string RequisitionBillable_Email_Ftp {
+            get {
+                return ResourceManager.GetString("RequisitionBillable_Email_Ftp", resourceCulture);
+            }
+        }
+        
+        public static string RequisitionAdditional_Fees {
+            get {
+                return ResourceManager.GetString("RequisitionAdditional_Fees", resourceCulture);
+            }
+        }
+        
+        public static string PreAnalyticalErrorsWindowFormTitle {
+            get {
+                return ResourceManager.GetString("PreAnalyticalErrorsWindowFormTitle", resourceCulture);
+            }
+        }
+        
+        public static string Cancel_Requisition {
+            get {
+                return ResourceManager.GetString("Cancel_Requisition", resourceCulture);
+            }
+        }
+        
+        public static string StandingOrdersFormTitle {
+            get {
+                return ResourceManager.GetString("StandingOrdersFormTitle", resourceCulture);
+            }
+        }
+        
+        public static string ResultHistory {
+            get {
+                return ResourceManager.GetString("ResultHistory", resourceCulture);
+            }
+        }
+        
+        public static string ResultEntryFormTitle {
+            get {
+                return ResourceManager.GetString("ResultEntryFormTitle", resourceCulture);
+            }
+        }
+        
+        public static string Serum_Tube_Labels {
+            get {
+                return ResourceManager.GetString("Serum_Tube_Labels", resourceCulture);
+            }
+        }
+        
+        public static string Abn {
+            get {
+                return ResourceManager.GetString("Abn", resourceCulture);
+            }
+        }
+        
+        public static string Alternative_assays {
+            get {
+                return ResourceManager.GetString("Alternative_assays", resourceCulture);
+            }
+        }
+        
+        public static string mnuMantRelTestReferenceLabConfiguration {
+            get {
+                return ResourceManager.GetString("mnuMantRelTestReferenceLabConfiguration", resourceCulture);
+            }
+        }
+        
+        public static string mnuAOEByTest {
+            get {
+                return ResourceManager.GetString("mnuAOEByTest", resourceCulture);
+            }
+        }
+        
+        public static string toolMedicationAdjust {
+            get {
+                return ResourceManager.GetString("toolMedicationAdjust", resourceCulture);
+            }
+        }
+        
+        public static string tests_type_justified_results {
+            get {
+                return ResourceManager.GetString("tests_type_justified_results", resourceCulture);
+            }
+        }
+        
+        public static string CreationDate {
+            get {
+                return ResourceManager.GetString("CreationDate", resourceCulture);
+            }
+        }
+        
+        public static string FileNameRexExpression {
+            get {
+                return ResourceManager.GetString("FileNameRexExpression", resourceCulture);
+            }
+        }
+        
+        public static string Open {
+            get {
+                return ResourceManager.GetString("Open", resourceCulture);
+            }
+        }
+        
+        public static string Path {
+            get {
+                return ResourceManager.GetString("Path", resourceCulture);
+            }
+        }
+        
+        public static string TransactionProcessingDataForScannedBarcode {
+            get {
+                return ResourceManager.GetString("TransactionProcessingDataForScannedBarcode", resourceCulture);
+            }
+        }
+        
+        public static string UserFirstName {
+            get {
+                return ResourceManager.GetString("UserFirstName", resourceCulture);
+            }
+        }
+        
+        public static string UserLastName {
+            get {
+                return ResourceManager.GetString("UserLastName", resourceCulture);
+            }
+        }
+        
+        public static string DataDownloading {
+            get {
+                return ResourceManager.GetString("DataDownloading", resourceCulture);
+            }
+        }
+        
+        public static string DataWaitingPlease {
+            get {
+                return ResourceManager.GetString("DataWaitingPlease", resourceCulture);
+            }
+        }
+        
+        public static string ButtonLoadStackedOrders {
+            get {
+                return ResourceManager.GetString("ButtonLoadStackedOrders", resourceCulture);
+            }
+        }
+        
+        public static string EditActionReview {
+            get {
+                return ResourceManager.GetString("EditActionReview", resourceCulture);
+            }
+        }
+        
+        public static string Reports_Header {
+            get {
+                return ResourceManager.GetString("Reports_Header", resourceCulture);
+            }
+        }
+        
+        public static string ResultReport_Title {
+            get {
+                return ResourceManager.GetString("ResultReport_Title", resourceCulture);
+            }
+        }
+        
+        public static string Label {
+            get {
+                return ResourceManager.GetString("Label", resourceCulture);
+            }
+        }
+        
+        public static string Report_Technician_Short {
+            get {
+                return ResourceManager.GetString("Report_Technician_Short", resourceCulture);
+            }
+        }
+        
+        public static string Microbiology_AuditTestResults_DisplayFormat {
+            get {
+                return ResourceManager.GetString("Microbiology_AuditTestResults_DisplayFormat", resourceCulture);
+            }
+        }
+        
+        public static string Refresh {
+            get {
+                return ResourceManager.GetString("Refresh", resourceCulture);
+            }
+        }
+        
+        public static string Reset {
+            get {
+                return ResourceManager.GetString("Reset", resourceCulture);
+            }
+        }
+        
+        public static string Print {
+            get {
+                return ResourceManager.GetString("Print", resourceCulture);
+            }
+        }
+        
+        public static string DeleteConfirmationMessage {
+            get {
+                return ResourceManager.GetString("DeleteConfirmationMessage", resourceCulture);
+            }
+        }
     }
 }

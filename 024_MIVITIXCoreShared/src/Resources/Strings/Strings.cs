@@ -43,6 +43,8 @@ namespace MIVITIX.Core.Shared.Resources.Strings
 
         public static string Dossage => ResourceManager.GetString("Dossage", Culture);
 
+        public static string AuditModifierRules => ResourceManager.GetString("AuditModifierRules", Culture);
+
         /// <summary>Captions of the wait form.</summary>
         public static class WaitForm
         {

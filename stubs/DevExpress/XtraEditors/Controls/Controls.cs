@@ -49,7 +49,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : List<EditorButton>
     {
-        public new void Add(EditorButton button) { button.Index = Count; base.Add(button); }
+        /// <summary>Adds the button and returns its index.</summary>
+        public new int Add(EditorButton button) { button.Index = Count; base.Add(button); return button.Index; }
         public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
     }
 

@@ -119,7 +119,7 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.OrderEntry
 
         void SetAdditionalCopiesTests(int id, IList<M2MOrderTestDTO> tests);
 
-        void SetNewDocumentByOrder(int orderId, int? createdById);
+        void SetNewDocumentByOrder(int orderId, int? createdById, bool allowWebAccess = false, bool allowOnHl7Messages = false, IEnumerable<int> documentIds = null);
 
         /// <summary>
         /// Returns an int and takes a start and end date, so the update is bounded by that date

@@ -113,6 +113,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions
             return _daoVw.ProjectionTransactionSearch;
         }
 
+        /// <summary>
+        /// The transaction DAO's projection of BillingTransaction rows to TransactionSearchDTO, the
+        /// table twin of ProjectionFastTransactionSearch.
+        /// </summary>
+        public Func<IQueryable<Domain.Data.Entities.Billing.Transactions.BillingTransaction>, IQueryable<TransactionSearchDTO>> ProjectionTransactionSearch()
+        {
+            return _dao.ProjectionTransactionSearch;
+        }
+
         public IQueryable<TransactionSearchDTO> GetAllTransactionSearch()
         {
             return this._dao.GetAllTransactionSearch();

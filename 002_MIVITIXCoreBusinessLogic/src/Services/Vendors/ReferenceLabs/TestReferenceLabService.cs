@@ -5,10 +5,9 @@ using MIVITIX.Core.Domain.Services.TestReferenceLabs;
 namespace MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs
 {
     /// <summary>
-    /// Owns its DAO and exposes Dispose without implementing IDisposable, so using blocks cannot
-    /// wrap it.
+    /// Owns its DAO and disposes it with itself.
     /// </summary>
-    public class TestReferenceLabService
+    public class TestReferenceLabService : global::System.IDisposable
     {
         private readonly IDAOTestReferenceLab _dao;
 

@@ -35,7 +35,7 @@ namespace LIS.Express.Helpers
                 {
                     // The busy indicator stays up while the picker loads its data and is closed
                     // before the dialog opens, so it never sits over the modal picker.
-                    await form.SetData(standingOrderResult);
+                    await form.LoadDataByIds(standingOrderResult);
                     SplashHelper.CloseSplash(true);
 
                     WinFormsHelpers.ShowDialogTracked(form, owner);
@@ -78,6 +78,21 @@ namespace LIS.Express.Helpers
                 // form from taking input.
                 await Task.Run(() => LinkDocument(documentIds, transactionDocuments));
                 SplashHelper.CloseSplash(true);
+            }
+        }
+
+        /// <summary>
+        /// Links the picked documents to the transactions: one transaction gets its document set
+        /// replaced, several each get the documents added.
+        /// </summary>
+        private static void LinkDocument(List<int> transactionIds, List<int> documentIds)
+        {
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.TransactionService>())
+            {
+                if (transactionIds.Count == 1)
+                    service.UpdateDocumentFromTransaction(documentIds, transactionIds.First());
+                else
+                    service.AddDocumentToTransaction(documentIds, transactionIds);
             }
         }
     }

@@ -417,24 +417,6 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                     )).ToList();
         }
 
-        public IList<CaseOrderDTO> GetCasesByOrderId(IEnumerable<int> orderIds)
-        {
-            // Only orders with at least one case on billing hold are read, and only their held
-            // cases are returned; an order without held cases contributes nothing.
-            return _context.GetRepository<Order>().GetAll(false)
-                .Where(t => orderIds.Contains(t.Id) && t.Cases.Any(x => x.HoldBilling))
-                .SelectMany(
-                    t => t.Cases.Where(x => x.HoldBilling),
-                    (o, c) => new CaseOrderDTO
-                    {
-                        Id = c.Id,
-                        CaseCode = c.Code,
-                        OrderId = o.Id,
-                        HoldBilling = c.HoldBilling,
-                        OrderCode = o.CodeValue
-                    }).ToList();
-        }
-
         /// <summary>
         /// With reCalculate set, charges are rebuilt by the stored procedure before they are read,
         /// so the result reflects the recalculation.

@@ -4,6 +4,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces.Services.Billing.Transactions.Invoic
 using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Billing.Charges;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
 using MIVITIX.Core.Domain.Data;
@@ -312,6 +313,28 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                     Orders = x.Orders.Select(o => o.Id),
                     Status = x.Status
                 });
+        }
+
+        /// <summary>
+        /// The held-billing cases of the orders, for every kind of invoice (moved here from
+        /// InvoiceInsuranceServices, which inherits it).
+        /// </summary>
+        public IList<CaseOrderDTO> GetCasesByOrderId(IEnumerable<int> orderIds)
+        {
+            // Only orders with at least one case on billing hold are read, and only their held
+            // cases are returned; an order without held cases contributes nothing.
+            return _context.GetRepository<Order>().GetAll(false)
+                .Where(t => orderIds.Contains(t.Id) && t.Cases.Any(x => x.HoldBilling))
+                .SelectMany(
+                    t => t.Cases.Where(x => x.HoldBilling),
+                    (o, c) => new CaseOrderDTO
+                    {
+                        Id = c.Id,
+                        CaseCode = c.Code,
+                        OrderId = o.Id,
+                        HoldBilling = c.HoldBilling,
+                        OrderCode = o.CodeValue
+                    }).ToList();
         }
     }
 }

@@ -206,7 +206,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
                 var tmpData = await Task.Run(GetStartDocuments);
 
                 // Устанавливаем в контрол
-                m_expressData.RemoveRow(tmpData.ToList());
+                m_expressData.BindRows(tmpData.ToList());
 
                 // Обновляем грид
                 RefreshData();
@@ -257,7 +257,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
         /// </summary>
         public void SetInfo(List<DocumentOrderRequisitionDTO> info)
         {
-            m_expressData.RemoveRow(info);
+            m_expressData.BindRows(info);
         }
 
         /// <summary>Метод, очищающий элемент контрола</summary>

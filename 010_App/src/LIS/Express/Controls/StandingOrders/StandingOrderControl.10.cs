@@ -1,4 +1,5 @@
 using System;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -179,6 +180,68 @@ namespace LIS.Express.Controls.StandingOrders
             // This is reached only on success, because the failure path closes the busy screen
             // itself before returning.
             SplashHelper.CloseSplash(true);
+        }
+
+        /// <summary>
+        /// The selected standing orders and the fee service, for the fee dialog.
+        /// </summary>
+        private sealed class AdditionalFeeLookup
+        {
+            public List<int> Ids;
+            public AditionalFeeService FeeService;
+
+            /// <summary>
+            /// The fees the first selected standing order holds now.
+            /// </summary>
+            internal List<M2MBillingAdditionalFeeStandingOrderDTO> GetAdditionalFees()
+            {
+                return FeeService.GetByStandingOrder(Ids.First()).ToList();
+            }
+        }
+
+        private sealed class AdditionalFeeSaver
+        {
+            public AdditionalFeeLookup Lookup;
+            public List<int> FeeIds;
+
+            /// <summary>
+            /// Replaces the fee set of the one selected standing order.
+            /// </summary>
+            internal void UpdateAdditionalFee()
+            {
+                Lookup.FeeService.UpdateStandingOrder(Lookup.Ids.First(), FeeIds);
+            }
+
+            /// <summary>
+            /// Adds the chosen fees to every selected standing order.
+            /// </summary>
+            internal void AddAdditionalFee()
+            {
+                Lookup.FeeService.AddAdditionalFeeToStandingOrder(Lookup.Ids, FeeIds);
+            }
+        }
+
+        private sealed class AdditionalCopiesSaver
+        {
+            public List<StandingOrderDTO> Orders;
+            public List<StandingOrderAdditionalCopyDTO> Copies;
+            public StandingOrderService OrderService;
+
+            /// <summary>
+            /// Replaces the copy set of the one selected standing order.
+            /// </summary>
+            internal void UpdateCopies()
+            {
+                OrderService.UpdateAdditionalCopies(Orders.First().Id, Copies);
+            }
+
+            /// <summary>
+            /// Adds the chosen copies to every selected standing order.
+            /// </summary>
+            internal void AddCopies()
+            {
+                OrderService.AddAdditionalCopies(Orders.Select(order => order.Id), Copies);
+            }
         }
     }
 }

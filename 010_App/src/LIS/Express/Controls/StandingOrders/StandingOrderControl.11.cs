@@ -7,6 +7,7 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.Core.Shared.Enums;
 using System;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.StandingOrders;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -205,6 +206,83 @@ namespace LIS.Express.Controls.StandingOrders
                 RaiseRequisitionsModified();
 
                 SplashHelper.CloseSplash(true);
+            }
+        }
+
+        /// <summary>
+        /// The selected standing orders and the diagnosis service, for the diagnosis dialog.
+        /// </summary>
+        private sealed class CopySelectionState
+        {
+            public List<int> Ids;
+            public DiagnosisService DiagnosisService;
+
+            /// <summary>
+            /// The diagnoses the first selected standing order holds now.
+            /// </summary>
+            internal List<int> GetDiagnoses()
+            {
+                return DiagnosisService.GetByStandingOrder(Ids.First()).ToList();
+            }
+        }
+
+        private sealed class CancelState
+        {
+            public CopySelectionState Lookup;
+            public List<int> DiagnosisIds;
+
+            /// <summary>
+            /// Replaces the diagnosis set of the one selected standing order.
+            /// </summary>
+            internal void UpdateDiagnosis()
+            {
+                Lookup.DiagnosisService.UpdateStandingOrder(Lookup.Ids.First(), DiagnosisIds);
+            }
+
+            /// <summary>
+            /// Adds the chosen diagnoses to every selected standing order.
+            /// </summary>
+            internal void AddDiagnosis()
+            {
+                Lookup.DiagnosisService.AddDiagnosisToStandingOrder(Lookup.Ids, DiagnosisIds);
+            }
+        }
+
+        private sealed class ConcurrencyState
+        {
+            public StandingOrderControl Control;
+            public List<int> OrderIds;
+
+            /// <summary>
+            /// Cancels the selected standing orders in one call; Locked when another user holds
+            /// some of them.
+            /// </summary>
+            internal OperationDbResult CancelOrders()
+            {
+                return Control.SaveStandingOrder(OrderIds);
+            }
+        }
+
+        private sealed class CasesSaver
+        {
+            public List<StandingOrderDTO> Orders;
+            public StandingOrderService OrderService;
+            public IEnumerable<int> CaseIds;
+
+            /// <summary>
+            /// Replaces the case set of the one selected standing order.
+            /// </summary>
+            internal void SaveCases()
+            {
+                OrderService.UpdateCases(Orders.First().Id, CaseIds.ToList());
+            }
+
+            /// <summary>
+            /// Adds the chosen cases to every selected standing order.
+            /// </summary>
+            internal void AppendCases()
+            {
+                OrderService.AddCases(Orders.Select(order => order.Id).ToList(), CaseIds.ToList());
             }
         }
     }

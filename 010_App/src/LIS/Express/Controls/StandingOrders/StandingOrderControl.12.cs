@@ -37,7 +37,7 @@ namespace LIS.Express.Controls.StandingOrders
 
 					using (DocumentPickerForm documentPickerForm = new DocumentPickerForm())
 					{
-						await documentPickerForm.LoadAsync(selectedDocumentIDs);
+						await documentPickerForm.LoadDataByIds(selectedDocumentIDs);
 
 						// The splash closes before the modal dialog opens, so a cancelled pick
 						// returns below with no splash left open.
@@ -70,7 +70,7 @@ namespace LIS.Express.Controls.StandingOrders
 								.UpdateDocuments(
 									standingOrders
 									.First(),
-									selectedDocumentIDs
+									selectedDocumentIDs.ToList()
 								);
 						});
 					}
@@ -81,7 +81,7 @@ namespace LIS.Express.Controls.StandingOrders
 							standingOrderService
 								.AddDocuments(
 									standingOrders,
-									selectedDocumentIDs
+									selectedDocumentIDs.ToList()
 								);
 						});
 					}
@@ -104,11 +104,11 @@ namespace LIS.Express.Controls.StandingOrders
 
 			if (standingOrders.Count == 1)
 			{
-				await SaveOrderAsync(standingOrders.First());
+				await UpdateStandingOrder(standingOrders.First());
 			}
 			else
 			{
-				await RemoveOrdersAsync(standingOrders);
+				await CreateStandingOrder(standingOrders);
 			}
 		}
 

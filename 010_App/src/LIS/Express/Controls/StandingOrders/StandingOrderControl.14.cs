@@ -164,5 +164,34 @@ namespace LIS.Express.Controls.StandingOrders
 
             SplashHelper.CloseSplash(true);
         }
+
+        private sealed partial class CommentsUpdater
+        {
+            /// <summary>
+            /// Reloads the updated standing orders by id from the service.
+            /// </summary>
+            internal List<StandingOrderDTO> FetchOrders()
+            {
+                return OrderService.GetById(Context.Orders.Select(order => order.Id)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Matches fetched and listed standing orders to one target order by Id.
+        /// </summary>
+        private sealed class OrderMatchContext
+        {
+            public StandingOrderDTO Target;
+
+            internal bool MatchesTarget(StandingOrderDTO order)
+            {
+                return order.Id == Target.Id;
+            }
+
+            internal bool IsSameTarget(StandingOrderDTO order)
+            {
+                return order.Id == Target.Id;
+            }
+        }
     }
 }

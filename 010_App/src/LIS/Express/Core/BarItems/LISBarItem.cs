@@ -28,6 +28,12 @@ namespace LIS.Express.Core.BarItems
 
         public bool BeginGroup { get; set; }
 
+        /// <summary>
+        /// Name of the item whose Children holds this one; set when the Children tree is flattened
+        /// into one list, null for a top-level item.
+        /// </summary>
+        public string ParentName { get; set; }
+
         public void Dispose()
         {
             Image?.Dispose();

@@ -38,6 +38,7 @@ namespace LIS.Express.Core.ExpressGridEditEntity
             this.gridView.OptionsFind.FindPanelLocation = GridFindPanelLocation.GroupPanel;
             this.UseScannerIndicator = false;
             this.gridView.OptionsFind.FindPanelLocation = GridFindPanelLocation.GroupPanel;
+            this.gridView.SelectionChanged += this.gridView_SelectionChanged;
         }
         #endregion
 
@@ -64,6 +65,12 @@ namespace LIS.Express.Core.ExpressGridEditEntity
         internal event ValueChangedHandler ValueChanged;
 
         internal event EventHandler FilterChanged;
+
+        /// <summary>
+        /// Raised on every selection change of the grid view (sender = the GridView), for hosts that
+        /// follow the selection itself rather than the RowSelected summary.
+        /// </summary>
+        internal event EventHandler SelectionChanged;
 
         /// <summary>Raised when the grid's data source changes (rows bound, edited or removed), after the row count is updated.</summary>
         internal event EventHandler DataChanged;

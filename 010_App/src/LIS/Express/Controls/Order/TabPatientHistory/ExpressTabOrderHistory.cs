@@ -110,7 +110,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
       // here without touching the grid.
       if (_canceltoken.IsCancellationRequested) return;
 
-      _orderHistoryGridedit.RemoveRow(result);
+      _orderHistoryGridedit.BindRows(result);
     }
 
     private void UpdateActionButtons()

@@ -234,7 +234,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
                 {
                     return;
                 }
-                _view.RemoveRow(dataSource);
+                _view.BindRows(dataSource);
                 // This reapplies the status filter currently chosen in the radio group to the
                 // freshly loaded rows. Through LoadData it also unselects all rows and refreshes
                 // the toolbar. It is called with null arguments, which the handler never reads.

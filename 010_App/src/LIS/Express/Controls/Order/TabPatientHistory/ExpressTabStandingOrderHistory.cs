@@ -134,7 +134,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
                 {
                     return;
                 }
-                _expressGrid.RemoveRow(standingOrderList);
+                _expressGrid.BindRows(standingOrderList);
 
                 reGroup_StatusFilter_SelectedIndexChanged(null, null);
             }
