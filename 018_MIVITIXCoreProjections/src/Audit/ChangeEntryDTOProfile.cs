@@ -27,6 +27,8 @@ namespace MIVITIX.Core.Projections.Audit
             CreateMap<ChangeEntry, StandingOrderChangeEntryDTO>().IncludeBase<ChangeEntry, ChangeEntryBaseDTO>();
             CreateMap<ChangeEntry, TestChangeEntryDTO>().IncludeBase<ChangeEntry, ChangeEntryBaseDTO>();
             CreateMap<ChangeEntry, ResultChangeEntryDTO>().IncludeBase<ChangeEntry, ChangeEntryBaseDTO>();
+            CreateMap<ChangeEntry, PatientChangeEntryDTO>().IncludeBase<ChangeEntry, ChangeEntryBaseDTO>();
+            CreateMap<ChangeEntry, RequisitionChangeEntryDTO>().IncludeBase<ChangeEntry, ChangeEntryBaseDTO>();
         }
     }
 }

@@ -84,6 +84,8 @@ namespace DevExpress.XtraCharts
 
     public class ChartTitleCollection : Collection<ChartTitle>
     {
+        /// <summary>Adds the title and returns its index.</summary>
+        public new int Add(ChartTitle title) { base.Add(title); return Count - 1; }
         public void AddRange(ChartTitle[] titles) { foreach (var t in titles) Add(t); }
     }
 
@@ -152,6 +154,8 @@ namespace DevExpress.XtraCharts
 
     public class ConstantLineCollection : Collection<ConstantLine>
     {
+        /// <summary>Adds the line and returns its index.</summary>
+        public new int Add(ConstantLine line) { base.Add(line); return Count - 1; }
         public void AddRange(ConstantLine[] lines) { foreach (var l in lines) Add(l); }
     }
 
@@ -194,6 +198,8 @@ namespace DevExpress.XtraCharts
 
     public class SecondaryAxisYCollection : Collection<SecondaryAxisY>
     {
+        /// <summary>Adds the axis and returns its index.</summary>
+        public new int Add(SecondaryAxisY axis) { base.Add(axis); return Count - 1; }
         public void AddRange(SecondaryAxisY[] axes) { foreach (var a in axes) Add(a); }
     }
     public class SecondaryAxisXCollection : Collection<SecondaryAxisX>
@@ -377,6 +383,8 @@ namespace DevExpress.XtraCharts
 
     public class SeriesCollection : Collection<Series>
     {
+        /// <summary>The series with this name, or null when none has it.</summary>
+        public Series this[string name] => this.FirstOrDefault(s => s.Name == name);
         public void AddRange(Series[] series) { foreach (var s in series) Add(s); }
     }
 

@@ -206,7 +206,7 @@ namespace App.Billing
             if (requisitionGridForm == null)
                 requisitionGridForm = new ExpressOrderRequisitionForm();
 
-            await requisitionGridForm.OpenRequisitionAsync(SelectedId.Value, this, true);
+            await requisitionGridForm.OpenRequisitionAsync(SelectedId.Value, true, this);
 
             // This runs after the editor's await, so the grid reloads with any changes made there.
             RefreshRequisitionsData();

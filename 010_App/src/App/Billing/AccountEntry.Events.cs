@@ -28,7 +28,7 @@ namespace App.Billing
             // The invoice grid goes through the async handler while the charge grid below uses the
             // synchronous one. Both receive the current selected count and all rows, with no
             // lookup editors.
-            OnRowSelectedAsync(invoiceInsurances.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, InvoiceSelectedIndex, _invoiceItems));
+            OnInsuranceListGridViewRowSelected(invoiceInsurances.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, InvoiceSelectedIndex, _invoiceItems));
 
             int ChargeselectedIndex = chargeInsurances.GetSelectedCount();
             var _chargeItems = chargeInsurances.GetRows();
@@ -37,7 +37,7 @@ namespace App.Billing
 
         private void HandleRowSelected(object sender, StatusEventArgs e)
         {
-            OnGridSelectionChanged(e);
+            AddTravelFee(e);
         }
 
         private void RefreshInsuranceData()

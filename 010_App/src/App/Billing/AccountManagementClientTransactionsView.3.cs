@@ -15,7 +15,6 @@ namespace App.Billing
     using MIVITIX.LIS.Environment;
     using MIVITIX.LIS.ExpressBasicForm;
     using LIS.Express.Core;
-    using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
     using LIS.Express.Core.ExpressGridEditEntity;
     using LIS.Express.Forms.Billing.Enums;
     using DevExpress.XtraBars;
@@ -217,29 +216,22 @@ namespace App.Billing
         
         async void OnExportItemClickAsync(object sender, ItemClickEventArgs e)
         {
-            // Shows the billing trail of the first selected transaction in a filtered transaction list.
-            var transaction = transactionsBinding.GetRows().FirstOrDefault();
-            if (transaction == null)
-                return;
+			await AsyncHelpers.RunAsync(async () =>
+			{
+				if (!transactionFilter.SelectedId.HasValue)
+					return;
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401205), false, false, ParentFormState.Locked);
+				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            List<int> billingTrail;
-            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>())
-                billingTrail = await Task.Run(() => service.GetBillingTrail(transaction.Id).ToList());
+				var clientId = transactionFilter.SelectedId.Value;
+				using (var form = new ClientEditForm(client => client.Id == clientId))
+				{
+					SplashHelper.CloseSplash(true);
 
-            if (!billingTrail.Any())
-            {
-                SplashHelper.CloseSplash(true);
-                return;
-            }
-
-            using (var trailForm = new BillingTransactionsForm(true, v => billingTrail.Contains(v.Id), false, false, BillingTransactionsForm.FormKinds.Off, false, null))
-            {
-                trailForm.SetDefaultMode();
-                SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(trailForm, this);
-            }
+					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
+						RefreshAccount();
+				}
+			}).ConfigureAwait(false);
         }
         
         async void OnPrintItemClickAsync(object sender, ItemClickEventArgs e)
@@ -249,7 +241,25 @@ namespace App.Billing
         
         async void OnEmailItemClickAsync(object sender, ItemClickEventArgs e)
         {
-            await CaseLinkHelpers.LinkTransactionCasesAsync(this, transactionsBinding.GetRowIds());
+			await AsyncHelpers.RunAsync(async () =>
+			{
+				if (!transactionFilter.SelectedId.HasValue)
+					return;
+
+				// Selected rows are read before the splash is shown; an empty selection gives an
+				// empty number list.
+				var transactions = gridEditEntity.GetSelectedRows<AccountManagementClientTransactionsDTO>().ToList();
+
+				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+
+				using (var form = new EmailTransactionsForm(transactionFilter.SelectedId.Value, transactions.Select(rx => (Int32?)rx.TransactionNumber).ToList(), false))
+				{
+					SplashHelper.CloseSplash(true);
+
+					if (WinFormsHelpers.ShowDialogTracked(form, this) == DialogResult.OK)
+						RefreshAccount();
+				}
+			}).ConfigureAwait(false);
         }
         
         async void OnRefundItemClickAsync(object sender, ItemClickEventArgs e)

@@ -4,6 +4,8 @@ namespace App.Billing
 {
     partial class AdditionalFeesForm : ResultEntryForm3
     {
+        private System.ComponentModel.IContainer components;
+
         private ReportTabsControl dataService;
         // Methods
         protected override int GetPollIntervalMs()

@@ -32,9 +32,9 @@ namespace App.Billing
         private BindingList<PathologyReportItem> resultItems;
         protected override void OpenCases(object sender, ItemClickEventArgs e)
         {
-            OrderSelectionState selection = new OrderSelectionState();
-            selection.Order = ResultData.GetSelectedRowObjects<EditableResult>().FirstOrDefault();
-            if (selection.Order == null)
+            ResultOrderMatcher selection = new ResultOrderMatcher();
+            selection.Result = ResultData.GetSelectedRowObjects<EditableResult>().FirstOrDefault();
+            if (selection.Result == null)
                 return;
 
             // SingleOrDefault throws if more than one loaded order matches the selected result;
@@ -47,7 +47,7 @@ namespace App.Billing
             // the modal window.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(212721), false, false, ParentFormState.Unlocked);
 
-            using OrderResultGridConfigurator history = OrderResultGridConfigurator.CreateForHistory(patientId.Value, selection.Order.TestId, default(TimeSpan));
+            using OrderResultGridConfigurator history = OrderResultGridConfigurator.CreateForHistory(patientId.Value, selection.Result.TestId, default(TimeSpan));
             history.Text = ResourceStrings.GetString2(110920);
             history.ButtonEnabled = false;
             SplashHelper.CloseSplash(true);

@@ -3,6 +3,8 @@ using DevExpress.Data.Async.Helpers;
 using LIS.Express.ViewModels.Rules;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+using LIS.Express.ViewModels;
 
 namespace App.Billing
 {
@@ -103,6 +105,68 @@ namespace App.Billing
             // leaves tied.
             query.SortBy(SortPayersByCodeNameDisplay, ColumnSortOrder.Descending)
                 .ThenSortBy(ApplyPayerCodeNameSort, ColumnSortOrder.Descending);
+        }
+
+        private static void SortPayersByCodeNameDisplay(GridColumnConfigurator<PayerDTO> columns)
+        {
+            columns
+                .AddEditableColumn(payer => payer.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn(payer => payer.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn(payer => payer.ActiveDisplay, OnPayerStatusSorted, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+        }
+
+        private static void ApplyPayerCodeNameSort(GridColumnConfigurator<PayerDTO> columns)
+        {
+            columns
+                .AddEditableColumn(payer => payer.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn(payer => payer.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn(payer => payer.ActiveDisplay, OnPayerStatusSorted, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+        }
+
+        private static void OnPayerStatusSorted(GridColumnBuilder2<PayerDTO, string> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(13842));
+        }
+
+        private static void BuildPayerCodeNameSort(GridConfigurator<PayerDTO> grid)
+        {
+            grid
+                .AddEditableColumn(payer => payer.Code, null, null, null, null)
+                .AddEditableColumn(payer => payer.Name, null, null, null, null);
+        }
+
+        /// <summary>
+        /// Diagnosis browser: code, name and status columns, sorted descending on both passes, as
+        /// the bill types and payers are.
+        /// </summary>
+        private static void SortDiagnosesByCode(IDtoQuery2<DiagnosisDTO> query)
+        {
+            query.SortBy(SetupDiagnosisCodeOrder, ColumnSortOrder.Descending)
+                .ThenSortBy(SetupDiagnosisNameOrder, ColumnSortOrder.Descending);
+        }
+
+        private static void SortClientsByCodeAndName(IDtoQuery<ClientDTO, ClientGlassDTO> query)
+        {
+            query.OrderBy(ConfigureClientCodeSort, ColumnSortOrder.Descending)
+                .ThenOrderBy(ConfigureClientCodeSort, ColumnSortOrder.Descending);
+        }
+
+        private static void ConfigureClientCodeSort(GridColumnConfigurator<ClientGlassDTO> columns)
+        {
+            columns.AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn<string>(x => x.StatusFormatted, OnClientStatusSorted, null, null, null, null, false, Priority2.None, null, null, null, null, false);
+        }
+
+        private static void OnClientStatusSorted(GridColumnBuilder2<ClientGlassDTO, string> column)
+        {
+            column.WithCaption(ResourceStrings.GetString2(13842));
+        }
+
+        private static void BuildClientCodeNameSort(GridBinder<ClientDTO, ClientGlassDTO> binder)
+        {
+            binder.AddColumn<string>(x => x.Code, null, null, null, null)
+                .AddColumn<string>(x => x.Name, null, null, null, null);
         }
     }
 }

@@ -13,6 +13,11 @@ namespace App.Billing
 {
     internal partial class AgeSelectionForm
     {
+        /// <summary>
+        /// The diagnoses of the rule being edited, in the user's chosen order.
+        /// </summary>
+        private List<int> diagnosisIds = new List<int>();
+
         private async void LoadCommentsAsync()
         {
             // With no selected rule (RowLimit null) there is nothing to load, and the comment

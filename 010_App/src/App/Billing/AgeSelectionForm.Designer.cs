@@ -321,7 +321,7 @@ namespace App.Billing
             this.quantityButton.Size = new System.Drawing.Size(145, 28);
             this.quantityButton.TabIndex = 92;
             this.quantityButton.TotalAmount = 0;
-            this.quantityButton._buttonClickedEvent += new ExpressQuantityButton.ButtonClickedEvent(this.OnLoadAsync);
+            this.quantityButton._buttonClickedEvent += new ExpressQuantityButton.ButtonClickedEvent((sender, e) => this.ConfigurationAsync());
             // 
             // clearButton
             // 

@@ -146,8 +146,8 @@ namespace App.Billing
             primaryCheckBox.ShowSelectColumn = false;
             // These toolbar events are wired before data loading, so events raised during the
             // first load are already handled.
-            this.toolbar.StateChanged += this.OnEditEnded;
-            this.toolbar.Saved += this.OnEditStarted;
+            this.toolbar.StateChanged += (sender, e) => this.OnEditEnd(sender, EventArgs.Empty);
+            this.toolbar.Saved += this.OnEditBegin;
             this.toolbar.Completed += this.OnModeChanged;
             this.modeComboBox.SelectedIndexChanged += this.EnsureDefaultSelection;
 
@@ -180,8 +180,8 @@ namespace App.Billing
 
             this.commentsButton.WithTypeComment(TypeComment.Comment);
 
-            this.commentsButton.BeforeSave += this.LoadDataAsync;
-            this.commentsButton.AfterSave += this.RefreshAsync;
+            this.commentsButton.BeforeSave += (sender, e) => this.LoadCommentsAsync();
+            this.commentsButton.AfterSave += (sender, e) => this.AddAsync();
             this.grid.SelectionChanged += this.OnSelectedRowsChanged;
         }
 

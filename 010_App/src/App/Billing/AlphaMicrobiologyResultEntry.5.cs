@@ -48,7 +48,7 @@ namespace App.Billing
                     Name = "EditResult",
                     Caption = "Edit Result/Add Comment",
                     Image = LIS.Properties.Resources.edit_oclimg16,
-                    ClickEvent = OnMinusOrderClick
+                    ClickEvent = OnEditOrderClick
                 })
                 .AddBarItem(new LISBarItem()
                 {

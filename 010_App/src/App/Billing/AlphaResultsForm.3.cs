@@ -97,7 +97,7 @@ namespace App.Billing
             {
                 // Runs on both paths, so the loading indicator never stays on after a failure.
                 resultGrid.SetLoading(false);
-                resultGrid.RefreshGridAsync();
+                resultGrid.RefreshRows();
             }
         }
 

@@ -25,7 +25,7 @@ namespace App.Billing
                 // The loading splash closes before the dialog shows, because it locks the parent
                 // form that owns the dialog.
                 SplashHelper.CloseSplash(true);
-                dialog.Content.LoadItem(lotId);
+                dialog.Content.SetCount(lotId);
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
                 if (dialog.DialogResult == DialogResult.OK)
                 {
@@ -52,7 +52,7 @@ namespace App.Billing
             using (QCControlEditor editor = new QCControlEditor())
             {
                 SplashHelper.CloseSplash(true);
-                editor.Content.LoadItem(itemId);
+                editor.Content.SetCount(itemId);
                 WinFormsHelpers.ShowDialogTracked(editor, this);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 await this.SaveResultsAsync(new int[] { itemId });
@@ -134,7 +134,7 @@ namespace App.Billing
                         {
                             // No opens the setup for this control and ends the review, so only one
                             // editor opens per pass.
-                            await this.LoadResultsAsync(qcalphaResultDTO.ControlId);
+                            await this.EditControlAsync(qcalphaResultDTO.ControlId);
                             return;
                         }
                     }
@@ -179,7 +179,7 @@ namespace App.Billing
         {
             // Single throws unless exactly one control is selected.
             int controlId = this.controlResults.GetRowIds().Single<int>();
-            await this.LoadResultsAsync(controlId);
+            await this.EditControlAsync(controlId);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using MIVITIX.Core.DataTransferObjects.QC.QCControls;
 using System.Linq;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.Shared.Enums;
@@ -84,5 +86,31 @@ namespace App.Billing {
         }
 
         #endregion
+
+        /// <summary>
+        /// The control result rows to drop after the class is accepted.
+        /// </summary>
+        private sealed class FilterState
+        {
+            public IEnumerable<int> ResultIds;
+
+            internal bool HasResultId(QCControlAlphaResultDTO result)
+            {
+                return ResultIds.Contains(result.Id);
+            }
+        }
+
+        /// <summary>
+        /// The controls picked for rejection; their rows are dropped before they are reloaded.
+        /// </summary>
+        private sealed class IdListFilter
+        {
+            public List<int> Ids;
+
+            internal bool ContainsId(QCControlAlphaResultDTO result)
+            {
+                return Ids.Contains(result.Id);
+            }
+        }
     }
 }

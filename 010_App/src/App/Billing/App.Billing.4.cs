@@ -23,7 +23,7 @@ namespace App.Billing
     /// </summary>
     private async void SubmitInvoices()
     {
-      MissingInfoEnumState missingInfo = new MissingInfoEnumState();
+      MissingInfoCheckState missingInfo = new MissingInfoCheckState();
       // In Update status nothing is submitted; the form just closes.
       if (this.formStatus == InvoiceFormStatus.Update)
       {
@@ -34,13 +34,13 @@ namespace App.Billing
       // without saving turns it back on.
       this.reloadButton.Enabled = false;
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-      missingInfo.InvoicePatients = this.invoices.GetRows();
+      missingInfo.Patients = this.invoices.GetRows().ToList();
       // The service is disposed when this block ends, so the background lookup is awaited inside
       // it.
-      using (missingInfo.Invoices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
+      using (missingInfo.InvoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
       {
         // The lookup runs off the UI thread so the splash form can stay responsive.
-        List<RequiredResultDTO> requiredResultDtoList = await Task.Run<List<RequiredResultDTO>>(new Func<List<RequiredResultDTO>>(missingInfo.GetMissingInfo));
+        List<RequiredResultDTO> requiredResultDtoList = await Task.Run<List<RequiredResultDTO>>(new Func<List<RequiredResultDTO>>(missingInfo.RunMissingInfoCheck));
         SplashHelper.CloseSplash(true);
         if (requiredResultDtoList.Any<RequiredResultDTO>())
         {
@@ -51,7 +51,7 @@ namespace App.Billing
           }
           // The splash is shown again here but not closed in this method.
           SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-          this.ValidateRequiredResults(requiredResultDtoList);
+          this.ShowRequiredResultsReport(requiredResultDtoList);
           this.reloadButton.Enabled = true;
           return;
         }
@@ -66,7 +66,7 @@ namespace App.Billing
           {
             // Yes saves every row, including orders with cancelled tests.
             case DialogResult.Yes:
-              await this.SaveInvoicesAsync(patients);
+              await this.InvoicePatientsAsync(patients);
               this.ShowCompletionMessage();
               break;
             // No saves nothing and narrows the grid to rows with a cancelled-test value, sorted by
@@ -92,9 +92,23 @@ namespace App.Billing
             this.reloadButton.Enabled = true;
             return;
           }
-          await this.SaveInvoicesAsync(patients);
+          await this.InvoicePatientsAsync(patients);
           this.ShowCompletionMessage();
         }
+      }
+    }
+
+    /// <summary>
+    /// The invoices to check for missing billing information, and the service that checks them.
+    /// </summary>
+    private sealed class MissingInfoCheckState
+    {
+      public List<InvoiceClientPatientDTO> Patients;
+      public InvoiceClientService InvoiceService;
+
+      internal List<RequiredResultDTO> RunMissingInfoCheck()
+      {
+        return InvoiceService.CheckMissingInfo(Patients);
       }
     }
   }

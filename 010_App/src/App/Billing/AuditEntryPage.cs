@@ -234,7 +234,7 @@ namespace App.Billing
 
 		private void ConfigureEditor(EntityEditor2<TestAuditEntryDTO, TestAuditEntryDetails, TestAuditEntryGrid> editor)
 		{
-			editor.BindEach<ActionType, CheckedComboBoxEdit>((TestAuditEntryDetails details) => details.Type, this.actionTypeCombo, (CheckedComboBoxEdit combo) => combo.Properties.Items.GetCheckedValues().ConvertAll<ActionType>((object value) => (ActionType)value)).BindRange<DateTime, DateTimeSelector>((TestAuditEntryDetails details) => details.DateTime, this.dateRangeFilter.StartDate, this.dateRangeFilter.EndDate, delegate(DateTimeSelector selector)
+			editor.BindEach<ActionType, CheckedComboBoxEdit>((TestAuditEntryDetails details) => details.Type, this.actionTypeCombo, (CheckedComboBoxEdit combo) => combo.Properties.Items.GetCheckedValues().ConvertAll<ActionType>((object value) => (ActionType)value)).BindRange<DateTime, DateTimeSelector>((TestAuditEntryDetails details) => details.DateTime, this.dateRangeFilter.StartEditor, this.dateRangeFilter.EndEditor, delegate(DateTimeSelector selector)
 			{
 				// An empty selector maps to DateTimeSqlRange.MinValue instead of null, so an
 				// open-ended range stays within what SQL date columns accept.

@@ -260,7 +260,7 @@ namespace App.Billing
             editor
                 .BindEach<ActionType, CheckedComboBoxEdit>(x => x.Type, actionTypeCombo,
                     combo => ((List<object>)combo.Properties.Items.GetCheckedValues()).ConvertAll(value => (ActionType)value))
-                .BindRange<DateTime, DateTimeSelector>(x => x.DateTime, dateRangeFilter.StartDate, dateRangeFilter.EndDate,
+                .BindRange<DateTime, DateTimeSelector>(x => x.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
                     dateSelector =>
                     {
                         // An empty start or end selector becomes DateTimeSqlRange.MinValue instead

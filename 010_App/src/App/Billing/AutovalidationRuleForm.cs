@@ -338,7 +338,7 @@ namespace App.Billing
         {
             // The splash locks the parent form while saving, which keeps a second click from
             // starting another save.
-            SplashHelper.ShowSplashForm(this, true, true, LIS.Common.Constants.Loading, LIS.Common.Constants.PleaseWait, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, LIS.Properties.Resources.PleaseWait, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             // The form closes only on success. On a validation failure it stays open with the
             // errors shown.
             bool isSaved = this.SaveAndApplyAutovalidationConfiguration();

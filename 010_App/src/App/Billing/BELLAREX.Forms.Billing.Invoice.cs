@@ -91,7 +91,7 @@ namespace App.Billing
                 // before the refresh call.
                 chargeFilter = ch => true;
             }
-            else if (selected == ChargesFilters.NonZeroPrice)
+            else if (selected == ChargesFilters.WithPrice)
             {
                 chargeFilter = ch => ch.Price != 0;
             }

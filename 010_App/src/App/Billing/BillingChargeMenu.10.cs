@@ -22,6 +22,29 @@ namespace App.Billing
     {
         private sealed partial class DelegateCache
         {
+            internal int ChargeOrderNumber(ChargeClientPatientDTO charge)
+            {
+                return charge.OrderId;
+            }
+
+            /// <summary>
+            /// An invoice whose order job is pending still waits for its charges.
+            /// </summary>
+            internal bool IsChargeLoadPending(InvoiceClientPatientDTO invoice)
+            {
+                return invoice.OrderJobStatus == OrderRequisitionStatus.Pending;
+            }
+
+            internal void RequestChargeLoad(InvoiceClientPatientDTO invoice)
+            {
+                invoice.LoadCharges = true;
+            }
+
+            internal void MarkOrderJobPendingAgain(InvoiceClientPatientDTO invoice)
+            {
+                invoice.OrderJobStatus = OrderRequisitionStatus.Pending;
+            }
+
             public static Action<GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO>> InvoiceRowSetter;
             public static Func<ChargeClientPatientDTO, bool> ChargeFilter4;
             public static Func<ChargeClientPatientDTO, bool> ChargeFilter5;

@@ -72,7 +72,7 @@ namespace App.Billing
 
                 // Refreshes every loaded invoice for the edited patients, not only the selected
                 // ones, since an address change affects all of that patient's invoices.
-                var invoiceIds = invoiceSource.GetVisibleRows().Where(r => patientIds.Contains(r.PatientId)).Select(r => r.InvoiceId);
+                var invoiceIds = invoiceSource.GetVisibleRows().Where(r => patientIds.Contains(r.PatientID)).Select(r => r.InvoiceId);
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 

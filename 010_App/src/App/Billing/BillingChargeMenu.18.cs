@@ -3,6 +3,10 @@ using LIS.Express.Forms.Orders.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
 using System;
+using System.Collections.Generic;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.LIS.Environment;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -71,5 +75,30 @@ namespace App.Billing
         }
 
         #endregion
+
+        /// <summary>
+        /// The orders and charges of the screen, written back when a checksum shows a change.
+        /// </summary>
+        private sealed class LoadInvoicesData
+        {
+            public List<int> OrderIdList;
+            public List<ChargeClientPatientDTO> Charges;
+
+            internal void UpdateOrderChargesInService()
+            {
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
+                {
+                    service.UpdateOrderCharges(OrderIdList, Charges);
+                }
+            }
+
+            internal void UpdateModifierChargesInService()
+            {
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierChargeServices>())
+                {
+                    service.UpdateModifierCharges(Charges);
+                }
+            }
+        }
     }
 }

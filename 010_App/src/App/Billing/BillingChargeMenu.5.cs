@@ -160,7 +160,7 @@ namespace App.Billing {
             var orderIds = invoiceSource.GetRowIds().ToList();
             // Only selected rows whose OrderId is among the grid's row ids are marked Pending.
             var invoices = invoiceSource.GetSelectedRows3().Where(toInvoice => orderIds.Contains(toInvoice.OrderId));
-            invoices.ForEach(toInvoice => toInvoice.OrderJobStatus = OrderRequisitionStatus.Pending);
+            invoices.ToList().ForEach(toInvoice => toInvoice.OrderJobStatus = OrderRequisitionStatus.Pending);
             // The layout is saved before the refresh so that it can be restored afterwards.
             invoiceSource.SaveLayout();
             ScheduleRefresh();

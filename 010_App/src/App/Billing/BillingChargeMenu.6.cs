@@ -108,7 +108,7 @@ namespace App.Billing
         private void ApplyCharges(IList<ChargeClientPatientDTO> obj)
         {
             var accumulator = new ChargeAccumulator { Billing = this, Invoices = obj };
-            accumulator.Invoices.ForEach(accumulator.AddCharge);
+            accumulator.Invoices.ToList().ForEach(accumulator.AddCharge);
             InvokeOnUiThread3(accumulator.ReportProgress);
         }
 
@@ -171,7 +171,7 @@ namespace App.Billing
         {
             var invoices = invoiceSource.GetSelectedRows3();
             invoices.Where(DelegateCache.Instance.IsChargeLoadPending)
-                .ForEach(DelegateCache.Instance.RequestChargeLoad);
+                .ToList().ForEach(DelegateCache.Instance.RequestChargeLoad);
         }
 
         public bool Updated
@@ -193,7 +193,7 @@ namespace App.Billing
             // Only selected rows that are also in the current row id list are marked pending again
             // before the reload.
             invoiceSource.GetSelectedRows3().Where(filter.ContainsId)
-                .ForEach(DelegateCache.Instance.MarkOrderJobPendingAgain);
+                .ToList().ForEach(DelegateCache.Instance.MarkOrderJobPendingAgain);
             invoiceSource.SaveLayout();
             ScheduleRefresh();
             // The charge grid is cleared before the reload so charges from the previous load are

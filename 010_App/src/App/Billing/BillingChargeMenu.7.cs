@@ -43,7 +43,7 @@ using LIS.Express.Core.GridEntity2;
 				Name = ResourceStrings.GetString2(210373),
 				Caption = ResourceStrings.GetString2(159609),
 				Image = LIS.Properties.Resources.Minus,
-				ClickEvent = OnRemoveSelectedClick
+				ClickEvent = OnFilterSelectedInvoicesItemClick
 			})
 			.AddBarItem
 			(
@@ -51,7 +51,7 @@ using LIS.Express.Core.GridEntity2;
 							 Name = ResourceStrings.GetString2(215330),
 							 Caption = ResourceStrings.GetString2(161678),
 							 Image = LIS.Properties.Resources.edit_oclimg16,
-							 ClickEvent = OnEditInvoiceClick
+							 ClickEvent = (sender, e) => EditButton_Click()
 						 })
 			.AddBarItem
 						(
@@ -86,13 +86,13 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(338386), 
 									Caption = ResourceStrings.GetString2(339946),
 									Image = LIS.Properties.Resources.Physician_icon_16,
-									ClickEvent =  OnPhysicianClick
+									ClickEvent =  ConfirmAndRun_Click
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(337860), 
 									Caption = ResourceStrings.GetString2(149997),
 									Image = LIS.Properties.Resources.Locations_16,
-									ClickEvent =  OnLocationClick
+									ClickEvent =  _3in1toolStripButton_Click
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338437), 
@@ -110,7 +110,7 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(338474), 
 									Caption = ResourceStrings.GetString2(121997),
 									Image = LIS.Properties.Resources.CalculatorBilling,
-									ClickEvent =  OnRecalculateClick
+									ClickEvent =  _UNPstripButton_Click
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(339979), 
@@ -156,19 +156,19 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(337919), 
 									Caption = ResourceStrings.GetString2(272641),
 									Image = LIS.Properties.Resources.Update_billing_info_by_order_16,
-									ClickEvent =  OnUpdateBillingInfoByOrderClick
+									ClickEvent =  CloseBatch_Click
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(337974), 
 									Caption = ResourceStrings.GetString2(340047),
 									Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-									ClickEvent =  OnDiagnosisCodesClick
+									ClickEvent =  (sender, e) => DepositCharges()
 							},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338025), 
 									Caption = ResourceStrings.GetString2(340082),
 									Image = LIS.Properties.Resources.Diagnosis_Codes_16,
-									ClickEvent =  OnButtonClickAsync
+									ClickEvent =  (sender, e) => DepositImportCharges()
 							 },
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338072), 
@@ -250,7 +250,7 @@ using LIS.Express.Core.GridEntity2;
 					Name = ResourceStrings.GetString2(323361), 
 					Caption = ResourceStrings.GetString2(323712),
 					Image = LIS.Properties.Resources.PriceLists,
-					ClickEvent =  OnPriceListsClick
+					ClickEvent =  OnEditBillingChargeItemClick
 				 },
 				new LISBarItem {
 					Name = ResourceStrings.GetString2(338933), 

@@ -45,7 +45,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The splash closes only after the payment form has loaded, so it covers the load but
             // not the dialog itself.
-            using (PaymentInsuranceForm2 form = await PaymentInsuranceForm2.LoadPaymentsAsync(ids))
+            using (PaymentInsuranceForm2 form = await PaymentInsuranceForm2.CreateAsync(ids))
             {
                 SplashHelper.CloseSplash(true);
                 form.ShowDialog(this);

@@ -124,7 +124,7 @@ namespace App.Billing
                         // The insurance form loads its data asynchronously before it is returned,
                         // so the indicator covers that load and closes only once the form is
                         // ready.
-                        using (PaymentInsuranceForm insuranceForm = await PaymentInsuranceForm.OpenAsync(transaction.Id, transaction.Type, includeVoided))
+                        using (PaymentInsuranceForm insuranceForm = await PaymentInsuranceForm.CreateAsync(transaction.Id, transaction.Type, includeVoided))
                         {
                             SplashHelper.CloseSplash(true);
 

@@ -159,7 +159,7 @@ namespace App.Billing
             switch (transaction.BillTo)
             {
                 case BillingType.Patient:
-                    using (InvoiceInsuranceForm form = await InvoiceInsuranceForm.CreateAsync2(transaction.Id))
+                    using (InvoiceInsuranceForm form = await InvoiceInsuranceForm.CreateAsync(transaction.Id))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(form, this);

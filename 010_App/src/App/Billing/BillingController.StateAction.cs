@@ -46,7 +46,7 @@ namespace App.Billing
 
                 using (var documentPicker = new DocumentPickerForm())
                 {
-                    await documentPicker.LoadAsync(documentIds);
+                    await documentPicker.LoadDataByIds(documentIds);
                     // The splash is closed before the modal picker opens, so it does not sit over
                     // the dialog.
                     SplashHelper.CloseSplash(true);

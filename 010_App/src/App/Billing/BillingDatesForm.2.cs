@@ -33,7 +33,7 @@ namespace App.Billing
             var patients               = datesGrid.DataSource as List<PatientBillingUpdateByDateDTO>;
             // Needs DataSource to be a List of PatientBillingUpdateByDateDTO; any other source
             // gives null here and Sum then throws.
-            decimal footerTotalBillingDays = patients.Sum(p => p.TotalDays);
+            int footerTotalBillingDays = (int)patients.Sum(p => p.TotalDays);
             totalEdit.Text  = footerTotalBillingDays.ToString();
             // Amount is rate times total days, for example 150 * 12 = 1800. A rate of zero or less
             // shows a resource text instead of 0.

@@ -63,6 +63,13 @@ namespace App.Billing {
             }
 
             /// <summary>
+            /// A day column's caption is its day number.
+            /// </summary>
+            internal int ParseColumnCaption(GridColumn column) {
+                return int.Parse(column.Caption);
+            }
+
+            /// <summary>
             /// The patient picker shows Code then Name; each caption handler is created once and
             /// kept in its field.
             /// </summary>

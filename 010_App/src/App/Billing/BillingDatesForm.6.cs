@@ -22,7 +22,7 @@ namespace App.Billing
             var payerId = billToControl.PayerId;
 
             int? clientId = clientLookUp.Value;
-            var billingDate = startDateField.SelectedDate;
+            var billingDate = startDateField.Value;
             int? month = billingDate?.Month;
             int? year = billingDate?.Year;
 

@@ -138,7 +138,7 @@ namespace App.Billing
                         }
                     case BillingType.Cash:
                         {
-                            using (InvoiceForm2 canBillSar2 = await InvoiceForm2.CreateForIdsAsync(patientsIds, false, true))
+                            using (InvoiceForm2 canBillSar2 = await InvoiceForm2.Task_ctor_with_ids(false, patientsIds, true))
                             {
                                 SplashHelper.CloseSplash(true);
                                 WinFormsHelpers.ShowDialogTracked(canBillSar2, this);
@@ -147,7 +147,7 @@ namespace App.Billing
                         }
                     case BillingType.Credit:
                         {
-                            using (InvoiceForm3 canBillSar3 = await InvoiceForm3.OpenForPatientsAsync(patientsIds, false, true))
+                            using (InvoiceForm3 canBillSar3 = await InvoiceForm3.CreateAndRunAsync(false, patientsIds, true))
                             {
                                 SplashHelper.CloseSplash(true);
                                 WinFormsHelpers.ShowDialogTracked(canBillSar3, this);

@@ -62,7 +62,7 @@ namespace App.Billing
 			}
 			request.Charge = (BillingCharge)item.Value;
 			List<CptCodeDTO> codes = await Task.Run<List<CptCodeDTO>>(request.FetchCptCodes);
-			cptCodeGrid.SetDataSource(codes);
+			cptCodeGrid.SetItems(codes);
 		}
 
 		private async void ApplyChargeSelection()

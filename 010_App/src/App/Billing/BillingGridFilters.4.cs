@@ -100,9 +100,9 @@ namespace App.Billing
                 .WithMultiSelect(true)
                 .AddColumn<string>(t => t.Name, null, null, null, null, false, Priority2.None, null, false)
                 .AddColumn<BillingCharge>(t => t.Charge, null, null, null, null, false, Priority2.None, null, false)
-                .AddColumn<string>(t => t.Item, (s) => s.SetPriceRuleCaption(), null, null, null, false, Priority2.None, null, false)
+                .AddColumn<string>(t => t.Item, DelegateCache.Instance.SetPriceRuleCaption, null, null, null, false, Priority2.None, null, false)
                 .AddColumn<decimal>(t => t.Price, null, null, null, null, false, Priority2.None, null, false)
-                .AddColumn<string>(t => t.StatusFormatted, (s) => s.SetStatusColor(), null, null, null, false, Priority2.None, null, false);
+                .AddColumn<string>(t => t.StatusFormatted, DelegateCache.Instance.SetPriceRuleLabel, null, null, null, false, Priority2.None, null, false);
         }
         private List<int> GetBillTypeIds()
         {
@@ -147,7 +147,7 @@ namespace App.Billing
                 .SetValueMember(ResourceStrings.GetString2(82514))
                 .AddColumn<string>(t => t.Code, null, null, null, null)
                 .AddColumn<string>(t => t.Name, null, null, null, null)
-                .AddColumn<string>(t => t.StatusFormatted, (s) => s.SetStatusColor(), null, null, null);
+                .AddColumn<string>(t => t.StatusFormatted, DelegateCache.Instance.ConfigureTestValue, null, null, null);
         }
         #endregion Api GetTest
 
@@ -161,7 +161,7 @@ namespace App.Billing
                 .SetValueMember(ResourceStrings.GetString2(82514))
                 .AddColumn<string>(t => t.Code, null, null, null, null)
                 .AddColumn<string>(t => t.Name, null, null, null, null)
-                .AddColumn<string>(t => t.StatusFormatted, (s) => s.SetStatusColor(), null, null, null);
+                .AddColumn<string>(t => t.StatusFormatted, DelegateCache.Instance.ResetAdditionalFeeValue, null, null, null);
         }
         #endregion Api AditionalFees
     }

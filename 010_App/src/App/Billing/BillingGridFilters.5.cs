@@ -44,7 +44,7 @@ namespace App.Billing
                 .AddColumn(x => x.Code)
                 .AddColumn(x => x.Name)
                 .AddColumn(x => x.StatusFormatted,
-                  SortOrganisms);
+                  DelegateCache.Instance.ConfigureOrganismValue);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace App.Billing
                 .AddColumn(x => x.Code)
                 .AddColumn(x => x.Name)
                 .AddColumn(x => x.StatusFormatted,
-                  SortSensitivities);
+                  DelegateCache.Instance.ConfigureSensitivityValue);
         }
     }
 }

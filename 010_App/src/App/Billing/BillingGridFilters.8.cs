@@ -190,6 +190,14 @@ namespace App.Billing
             {
                 column.WithCaption(ResourceStrings.GetString2(13842));
             }
+            internal void ConfigureOrganismValue(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Organisms.OrganismDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+            internal void ConfigureSensitivityValue(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Sensitivities.SensitivityDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
         }
     }
 }

@@ -180,7 +180,7 @@ namespace App.Billing
             adjustmentGroupCodeGrid.CommitSelection();
             // In the Delete form type the select-all boxes are left Indeterminate. In every other
             // type they are cleared to false.
-            if (toolbar.FormType == CommentPermissions.Delete)
+            if (toolbar.State == CommentPermissions.Delete)
             {
                 billTypeList.selectAllCheck.CheckState = CheckState.Indeterminate;
                 payerList.selectAllCheck.CheckState = CheckState.Indeterminate;

@@ -19,6 +19,24 @@ namespace App.Billing
             public static readonly Callbacks Instance = new Callbacks();
 
             /// <summary>
+            /// Rows still being fetched by the grid come back as NotLoadedObject placeholders.
+            /// </summary>
+            internal bool IsLoadedRow(object row)
+            {
+                return !(row is NotLoadedObject);
+            }
+
+            /// <summary>
+            /// Rows from an asynchronous source come wrapped in a thread-safe proxy; either way the
+            /// row is returned as a posting-rule grid row, or null for another type.
+            /// </summary>
+            internal LIS.Express.ViewModels.Rules.BillingPaymentPostingRuleGridDTO AsGridRow(object row)
+            {
+                var proxy = row as DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread;
+                return (proxy != null ? proxy.OriginalRow : row) as LIS.Express.ViewModels.Rules.BillingPaymentPostingRuleGridDTO;
+            }
+
+            /// <summary>
             /// Sorts bill types descending by the columns ApplyBillTypeSortKeys adds, then
             /// descending by those of ApplyBillTypeDisplayOrder; both delegates are created once
             /// and cached in their fields, so later calls reuse the same instances.

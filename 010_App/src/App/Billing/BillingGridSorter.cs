@@ -130,7 +130,7 @@ namespace App.Billing
         {
             // Only rows that have finished loading are returned; placeholder rows in the selection
             // are dropped.
-            var rowLookup = new GridRowLookup { GridView = grid.Selected };
+            var rowLookup = new GridRowLookup { GridView = grid.GridView };
 
             return rowLookup.GridView.GetSelectedRows()
                 .Select(rowLookup.GetGridRow)

@@ -74,13 +74,13 @@ namespace App.Billing
                 case BillingType.PerPatient:
                     // Task.Run keeps the rebilling work off the UI thread while the splash is
                     // shown.
-                    transactionIds = await Task.Run(() => ReBillInsuranceInvoices(invoiceIds));
+                    transactionIds = await Task.Run(() => new ProcessingContext { View = this, InvoiceIds = invoiceIds }.ReBillInsuranceInvoices());
                     break;
                 case BillingType.ByGroup:
-                    transactionIds = await Task.Run(() => ReBillClientInvoices(invoiceIds));
+                    transactionIds = await Task.Run(() => new ProcessingContext { View = this, InvoiceIds = invoiceIds }.ReBillClientInvoices());
                     break;
                 case BillingType.PrimaryClient:
-                    transactionIds = await Task.Run(() => ReBillPatientInvoices(invoiceIds));
+                    transactionIds = await Task.Run(() => new ProcessingContext { View = this, InvoiceIds = invoiceIds }.ReBillPatientInvoices());
                     break;
                 default:
                     break;

@@ -68,7 +68,7 @@ namespace App.Billing
             }
             else
             {
-                using (InvoiceForm3 form = await InvoiceForm3.OpenAsync(((LISDTO)transaction).Id))
+                using (InvoiceForm3 form = await InvoiceForm3.ConfirmAsync(((LISDTO)transaction).Id))
                 {
                     global::App.Billing.SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(form, this);
@@ -84,7 +84,7 @@ namespace App.Billing
             // set.
             if (!transactionSearchDTOs.Any())
             {
-                transactionSearchDTOs = transactionBinder.GetAll().ToList();
+                transactionSearchDTOs = transactionBinder.GetRows().ToList();
             }
             replacer.AllowedIds = transactionSearchDTOs.Select(DelegateCache.Instance.GetIdForSelection).ToList();
             // The replacement runs off the UI thread; validation is reset only after it completes.

@@ -42,8 +42,8 @@ namespace App.Billing
                 // the user sees, not which rows are loaded.
                 view.ConfigureGrid(ConfigureQuery)
                     .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(216760), Caption = ResourceStrings.GetString2(183021), Image = Resources.Barcode_img16, ClickEvent = Owner.PrintOrderLabels })
-                    .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = Owner.ClearPrintedFlagsAsync })
-                    .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(258308), Caption = ResourceStrings.GetString2(401940), Image = Resources.resetJob, ClickEvent = Owner.OnPrintItemClick })
+                    .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = (s, e) => Owner.EditSelectedOrder() })
+                    .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(258308), Caption = ResourceStrings.GetString2(401940), Image = Resources.resetJob, ClickEvent = Owner.ConfirmOrderButton_Click })
                     .AddBarItem(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(162518), Caption = ResourceStrings.GetString2(186313),
@@ -57,22 +57,22 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(257860), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling,
                                 Children = new List<LISBarItem>
                                 {
-                                    new LISBarItem { Name = ResourceStrings.GetString2(257946), Caption = ResourceStrings.GetString2(398859), Image = Resources.Add, ClickEvent = Owner.PrintSelectedLabelsAsync },
+                                    new LISBarItem { Name = ResourceStrings.GetString2(257946), Caption = ResourceStrings.GetString2(398859), Image = Resources.Add, ClickEvent = (s, e) => Owner.AddTravelFeeToSelectedOrders() },
                                     new LISBarItem { Name = ResourceStrings.GetString2(257708), Caption = ResourceStrings.GetString2(398888), Image = Resources.edit_oclimg16, ClickEvent = Owner.ShowOrderSummaryAsync }
                                 }
                             },
 
                             new LISBarItem { Name = ResourceStrings.GetString2(258034), Caption = ResourceStrings.GetString2(272705), Image = Resources.eligibility_check, ClickEvent = Owner.RecalculateButton_Click },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275904), Caption = ResourceStrings.GetString2(118930), Image = Resources.CreateInvoice, ClickEvent = Owner.OpenClientOrderAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275904), Caption = ResourceStrings.GetString2(118930), Image = Resources.CreateInvoice, ClickEvent = (s, e) => Owner.ShowSelectedOrderInvoices() },
                             new LISBarItem { Name = ResourceStrings.GetString2(275585), Caption = ResourceStrings.GetString2(378937), Image = Resources.Account, ClickEvent = Owner.OpenPatientOrder },
                             new LISBarItem { Name = ResourceStrings.GetString2(275544), Caption = ResourceStrings.GetString2(379003), Image = Resources.Account, ClickEvent = Owner.OpenClientOrder },
-                            new LISBarItem { Name = ResourceStrings.GetString2(270955), Caption = ResourceStrings.GetString2(272680), Image = Resources.Price_search_16, ClickEvent = Owner.ExportOrdersWithProgressAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(270955), Caption = ResourceStrings.GetString2(272680), Image = Resources.Price_search_16, ClickEvent = (s, e) => Owner.EditSelectedOrderCharges() },
                             new LISBarItem { Name = ResourceStrings.GetString2(276090), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = Owner.PrintOrderLabelsAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(276047), Caption = ResourceStrings.GetString2(327493), Image = Resources.Cancel_No_charge, ClickEvent = Owner.ExportOrdersAsync },
-                            new LISBarItem { Name = ResourceStrings.GetString2(257985), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = Owner.OpenOrderWithProgressAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(276047), Caption = ResourceStrings.GetString2(327493), Image = Resources.Cancel_No_charge, ClickEvent = (s, e) => Owner.RestoreOrderCharges() },
+                            new LISBarItem { Name = ResourceStrings.GetString2(257985), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = (s, e) => Owner.ProcessSelectedOrders() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258073), Caption = ResourceStrings.GetString2(17804), Image = Resources.Comments_img16, ClickEvent = (s, e) => Owner.ShowSelectedOrderComments() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258104), Caption = ResourceStrings.GetString2(359481), Image = Resources.excel_16, ClickEvent = (s, e) => Owner.ExportBillingToExcel(0) },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275673), Caption = ResourceStrings.GetString2(401791), Image = Resources.cancel_oclimg16, ClickEvent = Owner.FilterByOrderIdsAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275673), Caption = ResourceStrings.GetString2(401791), Image = Resources.cancel_oclimg16, ClickEvent = (s, e) => Owner.CancelExportedOrders() },
                             new LISBarItem { Name = ResourceStrings.GetString2(162602), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = Owner.FilterByOrderIds },
                             new LISBarItem { Name = ResourceStrings.GetString2(258141), Caption = ResourceStrings.GetString2(398919), Image = Resources.Block, ClickEvent = (s, e) => Owner.BlockSelectedPatients() },
                             new LISBarItem { Name = ResourceStrings.GetString2(162561), Caption = ResourceStrings.GetString2(113851), Image = Resources.Result_inqyuiry_16, ClickEvent = Owner.ShowOrderSelectionDialog },

@@ -83,7 +83,7 @@ internal partial class BillingOrderActions : GridEditForm
         }
         break;
       case BillingType.Client:
-        using (InvoiceForm2 clientForm = await InvoiceForm2.CreateForIdsAsync((IEnumerable<int>) orderIds, false, true))
+        using (InvoiceForm2 clientForm = await InvoiceForm2.Task_ctor_with_ids(false, (IEnumerable<int>) orderIds, true))
         {
           SplashHelper.CloseSplash(true);
           clientForm.autoRefresh = false;
@@ -92,7 +92,7 @@ internal partial class BillingOrderActions : GridEditForm
         }
         break;
       case BillingType.Patient:
-        using (InvoiceForm3 patientForm = await InvoiceForm3.OpenForPatientsAsync((IEnumerable<int>) orderIds, false, true))
+        using (InvoiceForm3 patientForm = await InvoiceForm3.CreateAndRunAsync(false, (IEnumerable<int>) orderIds, true))
         {
           SplashHelper.CloseSplash(true);
           patientForm.CloseWhenDone = false;

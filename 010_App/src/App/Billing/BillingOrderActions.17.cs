@@ -16,7 +16,7 @@ namespace App.Billing
         private async void ExportHl7(int actionIndex)
         {
             var exportType = MIVITIX.Core.Shared.Enums.HL7ExportType.Billing;
-            await ExportHl7Async(exportType);
+            await SendOrdersHl7Async(exportType);
         }
 
         /// <summary>
@@ -194,6 +194,27 @@ namespace App.Billing
                 {
                     orderService.Dispose();
                 }
+            }
+        }
+
+
+        /// <summary>
+        /// Runs a task on the calling thread's terms: Start starts a task that was created but
+        /// not started yet (a running one is left as it is), Wait blocks until it has finished.
+        /// </summary>
+        private static class TaskRunner
+        {
+            internal static void Start(Task task)
+            {
+                if (task.Status == TaskStatus.Created)
+                {
+                    task.Start();
+                }
+            }
+
+            internal static void Wait(Task task)
+            {
+                task.Wait();
             }
         }
     }

@@ -37,7 +37,7 @@ namespace App.Billing
 
 		private async void ExportBillingHl7()
 		{
-			await ExportHl7Async(HL7ExportType.Billing);
+			await SendOrdersHl7Async(HL7ExportType.Billing);
 		}
 
 		private async void ShowSelectedOrderPatient()

@@ -187,13 +187,13 @@ namespace App.Billing
         /// </summary>
         private void RegisterColumnGetters()
         {
-            // The enum-backed columns take their values from AdvanceSearch lists. ToArray runs on
-            // every call, so each caller gets a new array.
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, BillingType>((x) => x.OrderBillTo)] = () => AdvanceSearch.TransmitBillingOptions.ToArray();
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, BillingStatus>((x) => x.OrderBillingStatus)] = () => AdvanceSearch.BillingStatus.ToArray();
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, OrderRequisitionStatus>((x) => x.OrderStatusJob)] = () => AdvanceSearch.OrderRequisitionStatus.ToArray();
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, OrderStatus>((x) => x.OrderStatus)] = () => AdvanceSearch.OrderStatuses.ToArray();
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, string>((x) => x.PatientGender)] = () => AdvanceSearch.PatientGender.ToArray();            
+            // The enum-backed columns take their values from the enum lists in DelegateCache, built
+            // on every call, so each caller gets a new array.
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, BillingType>((x) => x.OrderBillTo)] = DelegateCache.Instance.GetBillingTypes;
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, BillingStatus>((x) => x.OrderBillingStatus)] = DelegateCache.Instance.GetBillingStatuses;
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, OrderRequisitionStatus>((x) => x.OrderStatusJob)] = DelegateCache.Instance.GetOrderRequisitionStatuses;
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, OrderStatus>((x) => x.OrderStatus)] = DelegateCache.Instance.GetOrderStatuses;
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, string>((x) => x.PatientGender)] = DelegateCache.Instance.GetGenderLabels;            
             columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, string>((x) => x.Client)] = GetClientLookup;
             columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, string>((x) => x.BillType)] = GetBillTypeLookup;
             // Payer, Payer2 and Payer3 share one lookup, so all three columns offer the same payer
@@ -203,7 +203,7 @@ namespace App.Billing
             columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, string>((x) => x.Payer3)] = GetPayerLookup;
             // The key is taken from a nullable property, so the getter must be registered against
             // EligibilityProcessingStatus? to match the DTO type.
-            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, EligibilityProcessingStatus?>((x) => x.EligibilityCheckStatus)] = () => AdvanceSearch.EligibilityProcessingStatuses.ToArray();
+            columnGetters[TypeUtils.GetPropertyName<BillingOrderSearchDTO, EligibilityProcessingStatus?>((x) => x.EligibilityCheckStatus)] = DelegateCache.Instance.GetEligibilityProcessingStatuses;
 
         }
         #endregion

@@ -119,5 +119,75 @@ namespace App.Billing
 
             RefreshParentView();
         }
+
+        private sealed class ChargeUpdateContext
+        {
+            public int[] orderIds;
+
+            /// <summary>
+            /// Recalculates the charges and billing status of the orders.
+            /// </summary>
+            internal void UpdateCharges()
+            {
+                using (var billingOrderServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry.BillingOrderServices>())
+                {
+                    billingOrderServices.UpdateChargesAndBillingSatus(orderIds);
+                }
+            }
+        }
+
+        private sealed class AdditionalFeeIdsContext
+        {
+            public ChargeUpdateContext chargeContext;
+            public AditionalFeeService additionalFeeService;
+
+            /// <summary>
+            /// The additional fees already linked to any of the orders, each once.
+            /// </summary>
+            internal List<int> GetAdditionalFeeIds()
+            {
+                return additionalFeeService.GetAdditionalFeeIdsByOrderIds(chargeContext.orderIds).Distinct().ToList();
+            }
+        }
+
+        private sealed class AdditionalFeeUpdateContext
+        {
+            public AdditionalFeeIdsContext feeContext;
+            public List<M2MBillingAdditionalFeeOrderDTO> additionalFees;
+
+            internal void UpdateAdditionalFees()
+            {
+                feeContext.additionalFeeService.UpdateAdditionalFeesMultipleOrders(feeContext.chargeContext.orderIds, additionalFees);
+            }
+        }
+
+        private sealed class EligibilityCheckContext
+        {
+            public List<BillingOrderSearchDTO> billingOrders;
+            public List<int> orderIds;
+            public EligibilityLogServices eligibilityService;
+            public Dictionary<int, string> patientNamesById;
+
+            /// <summary>
+            /// Checks the patients' eligibility of the orders; every order with a problem gets its
+            /// message in patientNamesById.
+            /// </summary>
+            internal void CheckEligibility()
+            {
+                eligibilityService.CheckOrdersPatientEligibility(orderIds, out IDictionary<int, string> errors);
+                foreach (var error in errors ?? new Dictionary<int, string>())
+                {
+                    patientNamesById[error.Key] = error.Value;
+                }
+            }
+
+            /// <summary>
+            /// One line per order: its code, the separator, then the message.
+            /// </summary>
+            internal string BuildEligibilityMessage(KeyValuePair<int, string> entry)
+            {
+                return billingOrders.Where(order => order.Id == entry.Key).Select(DelegateCache.Instance.GetOrderCode).FirstOrDefault() + ResourceStrings.GetString2(13297) + entry.Value;
+            }
+        }
     }
 }

@@ -95,7 +95,7 @@ namespace App.Billing
                 }
                 case BillingType.Client:
                 {
-                    using (var form = await InvoiceForm2.CreateForIdsAsync(ids, false, true))
+                    using (var form = await InvoiceForm2.Task_ctor_with_ids(false, ids, true))
                     {
                         SplashHelper.CloseSplash(true);
                         form.autoRefresh = false;
@@ -107,7 +107,7 @@ namespace App.Billing
                 }
                 case BillingType.Patient:
                 {
-                    using (var form = await InvoiceForm3.OpenForPatientsAsync(ids, false, true))
+                    using (var form = await InvoiceForm3.CreateAndRunAsync(false, ids, true))
                     {
                         SplashHelper.CloseSplash(true);
                         form.CloseWhenDone = false;

@@ -53,7 +53,7 @@ namespace App.Billing
 
         private async void exportHL7BarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ExportHl7Async(HL7ExportType.Manual);
+            await CreateHL7ForInvoiceOrders(HL7ExportType.Manual);
         }
 
         private async void excelExportBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)

@@ -44,7 +44,7 @@ namespace App.Billing
 
         private async void ExportHl7()
         {
-            await ExportHl7Async(HL7ExportType.Patient);
+            await CreateHL7ForInvoiceOrders(HL7ExportType.Patient);
         }
 
         private async void OpenPatientSelection()
@@ -118,12 +118,63 @@ namespace App.Billing
                             ResourceStrings.GetString2(400859),
                             string.Join(ResourceStrings.GetString2(6235), context.orderIds),
                             ResourceStrings.GetString2(400880),
-                            string.Join(ResourceStrings.GetString2(6235), context.tagSource.GetSelectedIds())));
+                            string.Join(ResourceStrings.GetString2(6235), context.tagSource.GetAll().Select(tag => tag.Id))));
                     }
 
                     SplashHelper.CloseSplash(true);
                     RefreshParentView();
                 }
+            }
+        }
+
+
+        private sealed class ChargeWaiveContext
+        {
+            public List<int> orderIds;
+
+            /// <summary>
+            /// Creates the missing charges of the orders.
+            /// </summary>
+            internal void CreateCharges()
+            {
+                using (var invoiceChargeServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceChargeServices>())
+                {
+                    invoiceChargeServices.CreateChargesBySp(orderIds);
+                }
+            }
+
+            /// <summary>
+            /// Marks the orders' charges as waived (no charge).
+            /// </summary>
+            internal void WaiveOrders()
+            {
+                using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry.BillingOrderService>())
+                {
+                    billingOrderService.WaiveOrders(orderIds);
+                }
+            }
+        }
+
+        private sealed class OrderTagsContext
+        {
+            public List<int> orderIds;
+            public OrderService orderService;
+            public IRelationEngine tagSource;
+
+            /// <summary>
+            /// The tags of the first order, to preselect in the tag picker.
+            /// </summary>
+            internal IList<int> GetFirstOrderTags()
+            {
+                return orderService.GetTags(orderIds.First()).ToList();
+            }
+
+            /// <summary>
+            /// Gives every order the tags picked in the tag browser.
+            /// </summary>
+            internal void UpdateOrderTags()
+            {
+                orderService.UpdateTags(orderIds, tagSource.GetAll().Select(tag => tag.Id).ToList());
             }
         }
     }

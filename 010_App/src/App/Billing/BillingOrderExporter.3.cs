@@ -133,7 +133,7 @@ namespace App.Billing
 			reportGrid.ResetView();
 			ValidateSelectedOrders();
 			reportGrid.SetTitle(Resources.OrderSearch);
-			reportGrid.SetFilter(null);
+			reportGrid.ApplyFilter(null);
 		}
 
 		private void OnSearchRefreshed(object sender, SelectedRowsEventArgs e)

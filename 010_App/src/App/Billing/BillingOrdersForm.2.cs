@@ -37,6 +37,15 @@ namespace App.Billing
             }
         }
 
+        /// <summary>
+        /// Takes the selected orders off the list; the other orders stay.
+        /// </summary>
+        private void RemoveSelectedOrders()
+        {
+            var selectedIds = orderList.GetRowIds().ToList();
+            orderList.FilterRows(order => selectedIds.Contains(order.Id));
+        }
+
         private void OnRefreshItemClick(object sender, ItemClickEventArgs e)
         {
             RemoveSelectedOrders();
@@ -71,9 +80,9 @@ namespace App.Billing
             // order's OrderBillTo, so the whole batch is billed as that one order's type.
             BillingType billingType = billToControl.BillTypeSelected == BillingType.Multiple ? GetDefaultBillingType() : billToControl.BillTypeSelected;
 
-            // BillOrdersAsync is not awaited, so the splash closes and the selection is cleared
+            // BillOrders is not awaited, so the splash closes and the selection is cleared
             // while billing may still be running.
-            BillOrdersAsync(billingType, e.Items);
+            BillOrders(billingType, e.Items);
             SplashHelper.CloseSplash(true);
             RemoveSelectedOrders();
             billToControl.Clear();

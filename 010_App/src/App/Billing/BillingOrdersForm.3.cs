@@ -79,7 +79,7 @@ namespace App.Billing
             this.buttonEdit.Size = new System.Drawing.Size(134, 23);
             this.buttonEdit.TabIndex = 2;
             this.buttonEdit.Text = ResourceStrings.GetString2(327282);
-            this.buttonEdit.Click += new System.EventHandler(this.OnSelectionChangedAsync);
+            this.buttonEdit.Click += delegate { this.MassBillingUpdate(); };
             this.gridPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.gridPanel.Controls.Add(this.gridEdit);
             this.gridPanel.Dock = DockStyle.Fill;
@@ -125,7 +125,7 @@ namespace App.Billing
             this.buttonSubmit.Size = new System.Drawing.Size(123, 23);
             this.buttonSubmit.TabIndex = 1;
             this.buttonSubmit.Text = ResourceStrings.GetString2(326026);
-            this.buttonSubmit.Click += new System.EventHandler(this.OnLoadDataAsync);
+            this.buttonSubmit.Click += delegate { this.SubmitSelected(); };
             this.buttonSubmitAll.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.25F);
             this.buttonSubmitAll.Appearance.Options.UseFont = true;
             this.buttonSubmitAll.Enabled = false;
@@ -135,7 +135,7 @@ namespace App.Billing
             this.buttonSubmitAll.Size = new System.Drawing.Size(130, 23);
             this.buttonSubmitAll.TabIndex = 2;
             this.buttonSubmitAll.Text = ResourceStrings.GetString2(109761);
-            this.buttonSubmitAll.Click += new System.EventHandler(this.OnLoadAsync);
+            this.buttonSubmitAll.Click += delegate { this.SubmitAll(); };
             this.Appearance.BackColor = System.Drawing.Color.White;
             this.Appearance.ForeColor = System.Drawing.Color.Black;
             this.Appearance.Options.UseBackColor = true;
@@ -230,7 +230,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(147757),
                         Caption = ResourceStrings.GetString2(147732),
                         Image = LIS.Properties.Resources.TransactionsImg,
-                        ClickEvent = this.OnClearItemClick
+                        ClickEvent = delegate { this.ShowTransactions(); }
                     },
                     new LISBarItem
                     {

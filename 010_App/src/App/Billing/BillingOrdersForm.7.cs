@@ -66,7 +66,7 @@ namespace App.Billing
 
                 case BillingType.Client:
 
-                    using (var form = await InvoiceForm2.CreateForIdsAsync(orderIds, false, true))
+                    using (var form = await InvoiceForm2.Task_ctor_with_ids(false, orderIds, true))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(form, this);
@@ -76,7 +76,7 @@ namespace App.Billing
 
                 case BillingType.Patient:
 
-                    using (var form = await InvoiceForm3.OpenForPatientsAsync(orderIds, false, true))
+                    using (var form = await InvoiceForm3.CreateAndRunAsync(false, orderIds, true))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(form, this);

@@ -41,7 +41,7 @@ namespace App.Billing
 
             // Under Delete permission the filters start indeterminate, so they stay tri-state;
             // otherwise tri-state is turned off and each filter starts unchecked.
-            if (toolbar.Permission == CommentPermissions.Delete)
+            if (toolbar.State == CommentPermissions.Delete)
             {
                 SetTriStateAllowed(true);
                 allClientsFilter.selectAllCheck.CheckState = CheckState.Indeterminate;
@@ -101,7 +101,7 @@ namespace App.Billing
 
         private void EnsureDefaultSelection(object sender, EventArgs e)
         {
-            if (toolbar.Permission == CommentPermissions.Delete)
+            if (toolbar.State == CommentPermissions.Delete)
             {
                 // An index of -1 means nothing is selected, so the default item is set only when
                 // the box is empty.

@@ -102,7 +102,7 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 		allPayersFilter.ShowSelectColumn = false;
 		toolbar.StateChanged += OnRecordClosed;
 		toolbar.Saved += OnRecordOpened;
-		toolbar.Completed += OnModeChanged;
+		toolbar.StateChanged += OnModeChanged;
 		diagnosisComboBox.SelectedIndexChanged += EnsureDefaultSelection;
 		ConfigureGrid();
 		PopulateGenderItems();

@@ -154,7 +154,7 @@ namespace App.Billing
             }
 
             // At least one CPT code row is required, whatever the rule mode.
-            if (cptCodeQuery.RowHandles.Count() == 0)
+            if (cptCodeQuery.SelectedIndexes.Count() == 0)
             {
                 SetFieldError(cptCodeQuery, ReviewStage.Submitted, Resources.RequiredFieldMessage,
                     ErrorIconAlignment.MiddleRight);
@@ -203,7 +203,7 @@ namespace App.Billing
 
             billingTypeComboBox.SelectedIndex = -1;
 
-            cptCodeQuery.ClearValue();
+            cptCodeQuery.ClearSelection();
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace App.Billing
                     billingTypeComboBox.SelectedIndex = (int)billingRuleDTO.RemainingType;
                 }
 
-                this.cptCodeQuery.DataSource = billingRuleDTO.CptCodes;
+                this.cptCodeQuery.SetItems(billingRuleDTO.CptCodes);
             }
 
             SplashHelper.CloseSplash(true);

@@ -182,6 +182,37 @@ namespace App.Billing
                 column.WithCaption(ResourceStrings.GetString2(13842));
             }
 
+            /// <summary>
+            /// Code, Name and ActiveDisplay, the order every lookup sort of this form uses.
+            /// </summary>
+            internal void ApplyTestRequisitionSort(GridColumnConfigurator<TestOrderRequisitionDTO> columns)
+            {
+                columns.AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(x => x.ActiveDisplay, ConfigureRequisitionName ?? (ConfigureRequisitionName = Instance.SetRequisitionStatusCaption), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            internal void ApplyTestRequisitionSortWithDisplay(GridColumnConfigurator<TestOrderRequisitionDTO> columns)
+            {
+                columns.AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                       .AddEditableColumn<string>(x => x.ActiveDisplay, ConfigureRequisitionLabel ?? (ConfigureRequisitionLabel = Instance.SetRequisitionStatusCaption), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+            }
+
+            internal void SetRequisitionStatusCaption(GridColumnBuilder2<TestOrderRequisitionDTO, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842));
+            }
+
+            /// <summary>
+            /// The lookup grid shows Code then Name.
+            /// </summary>
+            internal void OrderTestRequisitionsByCodeName(GridConfigurator<TestOrderRequisitionDTO> grid)
+            {
+                grid.AddColumn<string>(x => x.Code, null, null, null, null)
+                    .AddColumn<string>(x => x.Name, null, null, null, null);
+            }
+
             internal void ApplyRequisitionSort(IDtoQuery2<TestOrderRequisitionDTO> query)
             {
                 // Each sort delegate is created on first use and stored in its static field, so

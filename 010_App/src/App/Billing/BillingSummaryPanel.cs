@@ -241,6 +241,14 @@ namespace App.Billing
         }
 
         /// <summary>
+        /// Filters the rows shown by the given criteria; null shows every row.
+        /// </summary>
+        public void ApplyFilter(DevExpress.Data.Filtering.CriteriaOperator filter)
+        {
+            gridView.ActiveFilterCriteria = filter;
+        }
+
+        /// <summary>
         /// Redraws the rows from the data already loaded, without reading the source again.
         /// </summary>
         public void RefreshView()
@@ -257,6 +265,13 @@ namespace App.Billing
         public bool ShowFindPanel { get => gridView.OptionsFind.AlwaysVisible; set => gridView.OptionsFind.AlwaysVisible = value; }
 
         public bool AllowFiltering { get => gridView.OptionsCustomization.AllowFilter; set => gridView.OptionsCustomization.AllowFilter = value; }
+
+        /// <summary>Lets the grid show its scroll bars when the rows or columns overflow.</summary>
+        public bool AllowScrollBars
+        {
+            get => gridControl.ScrollBars != ScrollBars.None;
+            set => gridControl.ScrollBars = value ? ScrollBars.Both : ScrollBars.None;
+        }
 
         /// <summary>Shows or hides the grid's border (designers set it).</summary>
         public bool UseBorder

@@ -56,12 +56,12 @@ namespace App.Billing {
                                 // Each child pairs a Name with its ClickEvent handler on Owner,
                                 // and the handler is the action that runs, whatever the Name or
                                 // Caption says. Many pairs do not match by name: "mi_editAccount"
-                                // is wired to OnCloseClick, "mi_SentIn" to OnExportClick, and
+                                // is wired to OnCloseClick, "mi_SentIn" to MarkSelectedInvoicesSent, and
                                 // "GENERAR CUENTA DE COBRO" to BlockSelectedRecords. Renaming a
                                 // caption therefore leaves the action unchanged, and moving an
                                 // item means carrying its handler with it. Both "mi_SendInvoice"
                                 // and "mi_SendModifiedInvoice" show the Transmission_16 image but
-                                // call different handlers, OnEmptyClick and OnReportClickAsync.
+                                // call different handlers, OnEmptyClick and ExportInsuranceEdi.
                                 // The async handlers, such as OnBarItemClickAsync and
                                 // OnVoidClickAsync, are attached through the same ClickEvent
                                 // property as the synchronous ones.

@@ -123,7 +123,7 @@ namespace App.Billing
 
                 using (var picker = new DocumentPickerForm())
                 {
-                    await picker.LoadDocumentsAsync(documentIds);
+                    await picker.LoadDataByIds(documentIds);
                     SplashHelper.CloseSplash(true);
 
                     WinFormsHelpers.ShowDialogTracked(picker, ParentForm);

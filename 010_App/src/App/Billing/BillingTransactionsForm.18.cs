@@ -120,7 +120,7 @@ namespace App.Billing
             }
             // The payment form is loaded for the transaction ids of the selection and disposed
             // once its dialog closes.
-            using (PaymentInsuranceForm2 form = await PaymentInsuranceForm2.LoadPaymentsAsync(transactions.Select(DelegateCache.Instance.GetTransactionId).ToList()))
+            using (PaymentInsuranceForm2 form = await PaymentInsuranceForm2.CreateAsync(transactions.Select(DelegateCache.Instance.GetTransactionId).ToList()))
             {
                 form.ShowDialog(this);
             }

@@ -34,7 +34,7 @@ namespace App.Billing
                 }
                 case BillingType.Insurer:
                 {
-                    using (var frmActions = await InvoiceInsuranceForm.CreateAsync2(objDTO.Id))
+                    using (var frmActions = await InvoiceInsuranceForm.CreateAsync(objDTO.Id))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(frmActions, this);
@@ -58,7 +58,7 @@ namespace App.Billing
                     }
                     else 
                     {
-                        using (var frmActions = await InvoiceForm3.OpenAsync(objDTO.Id))
+                        using (var frmActions = await InvoiceForm3.ConfirmAsync(objDTO.Id))
                         {
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(frmActions, this);

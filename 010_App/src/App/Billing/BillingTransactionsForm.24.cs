@@ -38,7 +38,7 @@ namespace App.Billing
                         }
                         else
                         {
-                            using PaymentInsuranceForm paymentInsuranceForm = await PaymentInsuranceForm.OpenAsync(transactionSearch.Id, transactionSearch.Type, includeAll);
+                            using PaymentInsuranceForm paymentInsuranceForm = await PaymentInsuranceForm.CreateAsync(transactionSearch.Id, transactionSearch.Type, includeAll);
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(paymentInsuranceForm, this);
                         }

@@ -41,7 +41,7 @@ namespace App.Billing
 
                 // The slot codes of rows already in the grid are compared with the picked order
                 // ids.
-                var orderIDsInserted = invoiceInsurances.GetAll().Select(x => DelegateCache.Instance.GetInvoiceSlotCode(x)).ToList();
+                var orderIDsInserted = invoiceInsurances.GetRows().Select(x => DelegateCache.Instance.GetInvoiceSlotCode(x)).ToList();
 
                 var orderIDsLeft = orderIDs.Except(orderIDsInserted).ToList();
 
@@ -97,7 +97,7 @@ namespace App.Billing
 
                     SplashHelper.CloseSplash(true);
 
-                    invoiceInsurances.AddItems(invoices);
+                    invoiceInsurances.AddRange(invoices);
                     QueueChargeLoad();
 
                     // Only invoices whose job is still open go on to processing.

@@ -33,7 +33,7 @@ namespace App.Billing
             ApplyToxicologyFields(c);
             ApplyPathologyResult(c);
 
-            using (var service = ServiceFactory.Create<CallRuleService>())
+            using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CallRuleService>())
             {
                 var result = service.Update(c);
                 var callRules = service.GetAll();
@@ -70,7 +70,7 @@ namespace App.Billing
             callRule.TestType = !string.IsNullOrEmpty((string)this.testTypeCombo.EditValue) 
                 ? EnumHelper.StringToValue<TestType>((string)this.testTypeCombo.EditValue) 
                 : TestType.None;
-            callRule.Comments = this.commentHelper.GetComments();
+            callRule.Comments = this.commentHelper.GetSelectionKey();
         }
 
         private void ApplyPathologyResult(CallRuleDTO callRule)

@@ -71,7 +71,7 @@ namespace App.Billing
 
             using (var caseSelectionForm = new DocumentPickerForm())
             {
-                await caseSelectionForm.LoadDocumentsAsync(documentIds);
+                await caseSelectionForm.LoadDataByIds(documentIds);
                 // The loading splash is closed before the modal dialog is shown, so the splash
                 // does not sit over the picker.
                 SplashHelper.CloseSplash(true);

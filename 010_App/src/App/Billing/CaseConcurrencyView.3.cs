@@ -93,7 +93,15 @@ namespace App.Billing
 
         protected abstract void ValidateSelection();
 
-        protected abstract void OnResultsLoaded(object sender, IEnumerable<PatientOrderDto> orders);
+        /// <summary>
+        /// Applies the loaded orders to the orders already listed (results, cases, comments),
+        /// on the UI thread; the derived forms call this first and then do their own part.
+        /// </summary>
+        protected virtual void OnResultsLoaded(object sender, IEnumerable<PatientOrderDto> orders)
+        {
+            var copier = new OrderCopier { OrderUpdates = orders, Owner = this };
+            InvokeOnUiThread3(copier.CopyOrderUpdates);
+        }
 
         protected abstract List<PatientOrderDto> CreateResultGroups(IEnumerable<int> orderIds);
 

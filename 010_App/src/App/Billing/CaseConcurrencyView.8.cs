@@ -56,7 +56,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async Task LoadResultEntriesAsync(IEnumerable<int> rowIds)
+        protected async Task LoadResultEntriesAsync(IEnumerable<int> rowIds)
         {
             var query = new ContainsQuery();
             query.Owner = this;

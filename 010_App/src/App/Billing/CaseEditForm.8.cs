@@ -79,7 +79,7 @@ namespace App.Billing
 
                 using (DocumentPickerForm form = new DocumentPickerForm())
                 {
-                    form.SetDocuments(documents);
+                    form.LoadDataByIds(documents);
                     SetButtonsVisibility(false);
                     SplashHelper.CloseSplash(true);
 

@@ -156,17 +156,17 @@ namespace App.Billing {
             // by the names, when tracing what a button does.
             findEditOrderButton._buttonClickedEvent += OnDeleteClickedAsync;
             quantityButton07._buttonClickedEvent += OnSearchClickedAsync;
-            patientButton._buttonClickedEvent += OnReloadClickedAsync;
+            patientButton._buttonClickedEvent += delegate { PickPatients(); };
             quantityButton08._buttonClickedEvent += OnClearClickedAsync;
             attachmentButton._buttonClickedEvent += OnCloseClickedAsync;
             quantityButton06._buttonClickedEvent += OnExportClickedAsync;
             findEditButton._buttonClickedEvent += OnPrintClickedAsync;
-            physicianButton._buttonClickedEvent += OnApplyFilterClickedAsync;
-            quantityButton12._buttonClickedEvent += OnTabChangedAsync2;
-            destinationButton._buttonClickedEvent += OnFormLoadedAsync;
-            quantityButton10._buttonClickedEvent += OnFormLoadAsync;
-            controlsButton._buttonClickedEvent += OnTabChangedAsync;
-            lotButton._buttonClickedEvent += OnRefreshClickAsync;
+            physicianButton._buttonClickedEvent += delegate { PickPhysiciansForQCLot(); };
+            quantityButton12._buttonClickedEvent += delegate { InvokeSalesmanPicker(); };
+            destinationButton._buttonClickedEvent += delegate { AddAllDestinationsToOrders(); };
+            quantityButton10._buttonClickedEvent += delegate { TestsUpdate(); };
+            controlsButton._buttonClickedEvent += delegate { PickQCControlsForQCLot(); };
+            lotButton._buttonClickedEvent += delegate { PickQCLotsForQCControl(); };
         }
 
         private void InitializeServices() {
@@ -202,8 +202,8 @@ namespace App.Billing {
             // added. That later assignment is the one that matches an actual item.
             filterGroup.SelectedIndex = 0;
             reportGrid.ShowFooter = false;
-            reportGrid.RefreshRequested += OnRefreshRequested;
-            reportGrid.SetPrintHandler(PrintCaseReport);
+            reportGrid.RefreshRequested += () => OnRefreshRequested(reportGrid, EventArgs.Empty);
+            reportGrid.AddDataChangedCallback(PrintCaseReport);
         }
 
         private void InitializeFilterOptions() {

@@ -232,7 +232,7 @@ namespace App.Billing
         private async void barButtonAddCase_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (var frm = new CaseEditForm() { Permissions = CommentPermissions.Delete })
+            using (var frm = new CaseEditForm() { Source = CommentPermissions.Delete })
             {
                 // The splash is closed before the modal dialog opens, so it never sits over the
                 // dialog.

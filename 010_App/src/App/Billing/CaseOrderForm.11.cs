@@ -118,7 +118,7 @@ namespace App.Billing
                         ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
                     using (var frm = new DocumentPickerForm())
                     {
-                        await frm.LoadAsync(documents);
+                        await frm.LoadDataByIds(documents);
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(frm, reportGrid.Options);
                         if (frm.DialogResult != DialogResult.OK)

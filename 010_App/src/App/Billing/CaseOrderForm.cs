@@ -139,7 +139,7 @@ namespace App.Billing
                 orderPracticeFusionService.GetAllEntities() :
                 orderPracticeFusionService.GetAllEntities().Where(orderFilter);
 
-            LoadGrid<Order, OrderPracticeFusionDTO>(DelegateCache.Instance.ReturnOrderQuery, editor => BuildFilters(editor, orders), null, false, true);
+            LoadGrid<Order, OrderPracticeFusionDTO>(DelegateCache.Instance.ReturnOrderQuery, new FilterClosure { Owner = this, orders = orders }.BuildFilters, null, false, true);
             // The grid must be loaded before the item availability, the event handlers and the
             // selection check are applied.
             Content.Reload();

@@ -318,7 +318,7 @@ namespace App.Billing
 
                 // No selected case Id means the dialog was closed without choosing a case, so the
                 // grid is left unchanged.
-                if (ctrModal.SelectedCaseId == null)
+                if (ctrModal.SelectedId == null)
                 {
                     return;
                 }
@@ -328,7 +328,7 @@ namespace App.Billing
                 {
                     // The lookup runs on a pool thread and this handler waits for its result
                     // before updating the grid.
-                    var newCase = Task.Run(() => caseService.GetByIdCaseForOrderRequisition(ctrModal.SelectedCaseId.Value)).Result;
+                    var newCase = Task.Run(() => caseService.GetByIdCaseForOrderRequisition(ctrModal.SelectedId.Value)).Result;
                     // Drops the row of the case that was opened for editing so that the reloaded
                     // copy inserted at index 0 takes its place instead of appearing next to it.
                     this.editGridEntity.FilterRows(x => x.Id == caseOrderRequisition.Id);
@@ -381,18 +381,18 @@ namespace App.Billing
             SplashHelper.ShowSplashControl(this, true, true, "0", null, false, false);
             var ctrModal = new CaseEditForm();
             // This form is opened with a permission setting that the edit handler does not apply.
-            ctrModal.Permissions = CommentPermissions.Delete;
+            ctrModal.Source = CommentPermissions.Delete;
             using (ctrModal)
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(ctrModal, this.ParentForm);
 
-                if (ctrModal.SelectedCaseId == null)
+                if (ctrModal.SelectedId == null)
                 {
                     return;
                 }
 
-                var caseId = ctrModal.SelectedCaseId.Value;
+                var caseId = ctrModal.SelectedId.Value;
                 SplashHelper.ShowSplashControl(this, true, true, "0", null, false, false);
                 using (var caseService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CaseService>())
                 {

@@ -188,7 +188,7 @@ namespace App.Billing
                 }
             }
 
-            chargeGrid.RefreshData(true);
+            chargeGrid.RefreshRows();
         }
 
         private void OnAssignModifiersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -214,7 +214,7 @@ namespace App.Billing
                 vm.Modifier = string.Join(ResourceStrings.GetString2(248822), selectedModifiers.Where(MappingDelegates.HasModifierCode).Select(MappingDelegates.GetModifierDtoLabel));
             }
 
-            chargeGrid.RefreshData(true);
+            chargeGrid.RefreshRows();
         }
     }
 }

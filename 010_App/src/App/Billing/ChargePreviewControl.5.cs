@@ -61,9 +61,9 @@ namespace App.Billing
 
             // The rows are changed in place, so the grid is redrawn from the same list. The event
             // then lets listeners recompute totals.
-            chargeGrid.RefreshGridDataSourcePartially(true);
+            chargeGrid.RefreshRows();
 
-            chargesChanged?.Invoke(this, e: new EventArgs());
+            Refreshed?.Invoke(this, e: new EventArgs());
         }
 
         private void CancelNoCharge(object? sender, ItemClickEventArgs e)
@@ -75,9 +75,9 @@ namespace App.Billing
                 charge.Status = BillingChargeStatus.Canceled;
             }
 
-            chargeGrid.RefreshGridDataSourcePartially(true);
+            chargeGrid.RefreshRows();
 
-            chargesChanged?.Invoke(this, e: new EventArgs());
+            Refreshed?.Invoke(this, e: new EventArgs());
         }
 
         private void EditPriceList(object? sender, ItemClickEventArgs e)
@@ -140,7 +140,7 @@ namespace App.Billing
 
             // The refresh runs after the dialog closes, so any price changes made in the editor
             // show in the grid.
-            chargeGrid.RefreshGridDataSourcePartially(true);
+            chargeGrid.RefreshRows();
         }
 
         private void EditCptCode(object? sender, ItemClickEventArgs e)

@@ -32,7 +32,7 @@ namespace App.Billing
             // The reload runs on a worker thread; grid refresh and splash close resume after the
             // await on the calling context.
             await Task.Run(() => ReloadOnChangeB());
-            chargeGrid.RefreshGrid(true);
+            chargeGrid.RefreshRows();
             chargeGrid.UnSelectAllRow();
             SplashHelper.CloseSplash(true);
             // Set only after the reload finishes; an exception in the reload leaves it unset and
@@ -44,7 +44,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(402856), false, false, ParentFormState.Locked);
             await Task.Run(() => ReloadOnChangeA());
-            chargeGrid.RefreshGrid(true);
+            chargeGrid.RefreshRows();
             chargeGrid.UnSelectAllRow();
             // Passes an empty row selection so button states match the cleared selection.
             UpdateButtonStates(actionBar.GetSender(), new RowselectedEventArgs(null, 0, null));

@@ -31,8 +31,8 @@ namespace App.Billing
                 t => t.StatementsComment, ResourceStrings.GetString2(306465), "");
             actionPanel.WithOrdering<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients.Client>(
                 t => t.OtherComment, ResourceStrings.GetString2(282544), "");
-            actionPanel.BeforeSave += OnCommentsBeforeSave;
-            actionPanel.AfterSave += OnCommentsAfterSave;
+            actionPanel.BeforeSave += loadComments_Click;
+            actionPanel.AfterSave += barButtonItemSaveComments_ItemClick;
         }
 
         /// <summary>
@@ -53,14 +53,35 @@ namespace App.Billing
             EditIntegrationPeers();
         }
 
+        /// <summary>
+        /// Edits the selected client's business hours and saves them when the editor is confirmed.
+        /// </summary>
+        private async void OnBusinessHoursButtonClick(object sender, EventArgs e)
+        {
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
+
+            using (var hours = new TimeRangeEditorForm(GetClientBusinessHours(), businessHoursButton.Text))
+            {
+                if (WinFormsHelpers.ShowDialogTracked(hours, this) != System.Windows.Forms.DialogResult.OK)
+                {
+                    return;
+                }
+
+                await SaveBusinessHours(hours);
+            }
+        }
+
         private void WireClickHandlers()
         {
             reportRulesButton.Click += ReportRulesButtonClick;
             callRulesButton.Click += CallRulesButtonClick;
             unitsRoomsButton.Click += UnitsButtonClick;
             businessHoursButton.Click += OnBusinessHoursButtonClick;
-            scheduleButton.Click += OnScheduleButtonClick;
-            organismsButton.Click += OnOrganismsButtonClick;
+            scheduleButton.Click += PickUpDaysButtonClick;
+            organismsButton.Click += EpidemiologyReportButtonClick;
             cancellationRulesButton.Click += CancellationRulesButtonClick;
         }
 

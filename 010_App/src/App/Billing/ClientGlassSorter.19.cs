@@ -80,7 +80,7 @@ namespace App.Billing
             if (!requisitions.Any()) return;
             var ids = requisitions.Select(row => row.Id).ToList();
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (var billingForm = await OrderBillingForm.CreateForRequisitionsAsync(ids, BillingStatus.ReadyForBilling, false))
+            using (var billingForm = await OrderBillingForm.CreateAsync(BillingStatus.ReadyForBilling, false, ids))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(billingForm, reportGrid.Options);
@@ -88,6 +88,40 @@ namespace App.Billing
             // Runs whatever the billing dialog returned, since billing may change requisition
             // status.
             RefreshAll();
+        }
+
+
+        /// <summary>
+        /// The tags of the single selected requisition, to preselect them in the tag browser.
+        /// </summary>
+        private static IList<int> LoadTags(RequisitionService requisitionService, List<int> requisitionIds)
+        {
+            return requisitionService.GetTags(requisitionIds.First()).ToList();
+        }
+
+        /// <summary>
+        /// Gives every selected requisition the tags picked in the browser.
+        /// </summary>
+        private static void UpdateTags(RequisitionService requisitionService, List<int> requisitionIds, IRelationEngine tags)
+        {
+            requisitionService.UpdateTags(requisitionIds, tags.GetAll().Select(tag => tag.Id).ToList());
+        }
+
+        /// <summary>
+        /// The tag browser sorts descending by its Code, Name and ActiveDisplay columns, as the
+        /// order screens' tag browsers do.
+        /// </summary>
+        private static void ConfigureTagColumns(IDtoQuery2<TagDTO> query)
+        {
+            query.SortBy(ConfigureTagSortColumns, DevExpress.Data.ColumnSortOrder.Descending)
+                 .ThenSortBy(ConfigureTagSortColumns, DevExpress.Data.ColumnSortOrder.Descending);
+        }
+
+        private static void ConfigureTagSortColumns(GridColumnConfigurator<TagDTO> columns)
+        {
+            columns.AddEditableColumn<string>(tag => tag.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                   .AddEditableColumn<string>(tag => tag.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                   .AddEditableColumn<string>(tag => tag.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null, null, false, Priority2.None, null, null, null, null, false);
         }
     }
 }

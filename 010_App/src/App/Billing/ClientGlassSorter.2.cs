@@ -195,7 +195,7 @@ namespace App.Billing
 		/// </summary>
 		private void RefreshAll()
 		{
-			this.reportGrid.RefreshAll();
+			this.reportGrid.RefreshCache();
 		}
 	}
 

@@ -17,7 +17,7 @@ namespace App.Billing
             if (!IsLoading)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                var invoiceGuidIds = invoiceSource.GetSelectedInvoiceIds().ToList();
+                var invoiceGuidIds = invoiceSource.GetRowIds().ToList();
                 // Charges for all selected invoices are fetched in one call and split per invoice
                 // below.
                 var invoiceFilterClientPatientInvoiceCopyList = await GetChargesAsync(invoiceGuidIds, false);

@@ -328,8 +328,8 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
 
                     switch (MessageDialogs.ShowMessage(LIS.Properties.Resources.Error,
-                                            LIS.Forms.Shared.Localization.BillingModifierAlreadyExistDetailUniqueViolation,
-                                            LIS.Forms.Shared.Localization.BillingModifierAlreadyExist,
+                                            LIS.Properties.Resources.BillingModifierAlreadyExistDetailUniqueViolation,
+                                            LIS.Properties.Resources.BillingModifierAlreadyExist,
                                             string.Empty,
                                             ReviewStage.Approved,
                                             MessageBoxButtons.AbortRetryIgnore, "", this,
@@ -350,7 +350,7 @@ namespace App.Billing
                         // the splash that was closed before the dialog, so the save continues
                         // behind it.
                         case DialogResult.Retry:
-                            SplashHelper.ShowSplashForm(this, true, true, LIS.Forms.Shared.Localization.ModifierRuleFeedback02, LIS.Forms.Shared.Localization.ModifierRuleFeedback03, false, false, ParentFormState.Unlocked);
+                            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.ModifierRuleFeedback02, LIS.Properties.Resources.ModifierRuleFeedback03, false, false, ParentFormState.Unlocked);
 
                             result = true;
                             break;

@@ -259,7 +259,7 @@ namespace App.Billing
 			// Handlers are added each time BindRules runs, so calling it again on the same form
 			// would raise each event more than once.
 			this.commandBar.AdvancedClicked += this.OnTestCheckClicked;
-			this.commandBar.PartialStarted += this.OnTestCheckChanged;
+			this.commandBar.PartialStarted += this.OnTestCheckedChanged;
 			this.cacheWriter.ActionPerformed += this.OnRuleGridRowChangedAsync;
 			// The grid is bound before the lookups are loaded, so the lookups are built after the
 			// rule grid is in place.

@@ -62,7 +62,7 @@ namespace App.Billing
             // 
             this.badgeNotification.Properties.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
             this.badgeNotification.Properties.Image = global::LIS.Properties.Resources.new_exclamation_icon;
-            this.badgeNotification.Properties.Location = new System.Nullable<System.Drawing.ContentAlignment>(System.Drawing.ContentAlignment.MiddleRight);
+            this.badgeNotification.Properties.Location = System.Drawing.ContentAlignment.MiddleRight;
             this.badgeNotification.Properties.PaintStyle = new System.Nullable<DevExpress.Utils.VisualEffects.BadgePaintStyle>(DevExpress.Utils.VisualEffects.BadgePaintStyle.Dot);
             this.badgeNotification.Properties.StretchImage = DevExpress.Utils.DefaultBoolean.False;
             this.badgeNotification.Properties.TrimByParent = DevExpress.Utils.DefaultBoolean.False;

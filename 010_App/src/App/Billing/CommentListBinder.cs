@@ -56,7 +56,7 @@ namespace App.Billing
                 Date = DateTime.Now,
                 Origin = _currentLocation,
                 EmployeeId = UserAuthenticator.CurrentUserId,
-                EmployeeName = UserAuthenticator.Instance.CurrentUser.Name
+                EmployeeName = UserAuthenticator.Instance.CurrentUser.DisplayName
             };
 
             feedbackSource.Add(newInternalComment);

@@ -99,7 +99,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), "Saving comments....", false, true, ParentFormState.Locked);
             labService.SetComments(
                 id: SelectedId.Value,
-                comments: commentControl.GetSelectionKey());
+                comment: commentControl.GetSelectionKey());
             SplashHelper.CloseSplash(true);
         }
 

@@ -35,9 +35,9 @@ namespace App.Billing
             this.phoneEdit.Clear();
             this.mobileEdit.Clear();
             this.faxEdit.Clear();
-            // Email and comments use Reset, while the plain text boxes use Clear. Gender and
+            // Email and comments use their own clear methods, while the plain text boxes use Clear. Gender and
             // anniversary are set to null so that no value stays selected.
-            this.emailEdit.Reset();
+            this.emailEdit.ClearText();
             this.addressControl.ClearAll();
             this.comments.ClearComments();
             this.employerIds.Clear();

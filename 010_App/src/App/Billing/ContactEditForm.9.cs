@@ -43,7 +43,7 @@ namespace App.Billing
                     .BindValue(x => x.FirstName, Form.firstNameEdit, advancedTextEdit => advancedTextEdit.Text)
                     .BindValue(x => x.MiddleName, Form.middleNameEdit, advancedTextEdit => advancedTextEdit.Text)
                     .BindValue(x => x.NickName, Form.nickNameEdit, advancedTextEdit => advancedTextEdit.Text)
-                    .BindValue(x => x.BirthDate, Form.birthDateAge, expressBirthDateAge => expressBirthDateAge.BirthDate)
+                    .BindValue(x => x.BirthDate, Form.birthDateAge, expressBirthDateAge => expressBirthDateAge.Value)
                     .BindValue(x => x.Department, Form.departmentEdit, advancedTextEdit => advancedTextEdit.Text)
                     .BindValue(x => x.JobTitle, Form.jobTitleEdit, advancedTextEdit => advancedTextEdit.Text)
                     .BindValue(x => x.Phone, Form.phoneEdit, advancedTextEdit => advancedTextEdit.Text)

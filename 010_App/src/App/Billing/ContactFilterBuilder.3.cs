@@ -356,7 +356,7 @@ partial class ContactFilterBuilder : GridForm
        this.contactsButton.Size = new System.Drawing.Size(118, 28);
        this.contactsButton.TabIndex = 18;
        this.contactsButton.TotalAmount = 0;
-       this.contactsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.EditContacts);
+       this.contactsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.PeContact);
        // 
        // commentsControl
        // 
@@ -555,7 +555,7 @@ partial class ContactFilterBuilder : GridForm
        this.clientsButton.Size = new System.Drawing.Size(118, 28);
        this.clientsButton.TabIndex = 17;
        this.clientsButton.TotalAmount = 0;
-       this.clientsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.EditClients);
+       this.clientsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.PeSubscriber);
        // 
        // destinationsButton
        // 
@@ -567,7 +567,7 @@ partial class ContactFilterBuilder : GridForm
        this.destinationsButton.Size = new System.Drawing.Size(118, 28);
        this.destinationsButton.TabIndex = 16;
        this.destinationsButton.TotalAmount = 0;
-       this.destinationsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.EditDestinations);
+       this.destinationsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.Pedestination);
        // 
        // taxonomyEdit
        // 

@@ -129,11 +129,11 @@ namespace App.Billing
             var controlIds = controlResults.GetRowIds();
             if (editMode == ToggleState3.Off)
             {
-                LoadNewAsync();
+                FilterResults();
             }
             else
             {
-                LoadEditAsync();
+                FilterFailedResults();
             }
             controlResults.FilterRows(control => !controlIds.Contains(control.Id));
             controlsGrid.UnSelectAllRow();

@@ -100,7 +100,7 @@ namespace App.Billing
             // The selected ids are copied before the grids are cleared below, since the selection
             // is lost at that point.
             var ids = this.controlResults.GetRowIds().ToArray();
-            this.LoadNewAsync();
+            this.FilterResults();
             await this.ProcessIdsAsync(ids);
             this.controlsGrid.UnSelectAllRow();
             this.pendingGrid.Clear();

@@ -97,7 +97,7 @@ namespace App.Billing
                 .ConfigureColumn<decimal>(item => item.Price, column => column.FitToBestWidth(), null, null, null, false, Priority2.None, null, false)
                 .ConfigureColumn<int?>(item => item.Pos, column => column.FitToBestWidth(), null, null, null, false, Priority2.None, null, false)
                 .ConfigureColumn<int?>(item => item.Tos, column => column.FitToBestWidth(), null, null, null, false, Priority2.None, null, false)
-                .ConfigureColumn<string>(item => item.StatusFormatted, column => column.WithCaption(Resources.CptCodes.ActiveState).FitToBestWidth(), null, null, null, false, Priority2.None, null, false);
+                .ConfigureColumn<string>(item => item.StatusFormatted, column => column.WithCaption(LIS.Properties.Resources.ActiveState).FitToBestWidth(), null, null, null, false, Priority2.None, null, false);
         }
 
         private static IQueryable<CptCodeDTO> ToCptCodeDtos(IQueryable<BillingCptCode> query)
@@ -147,9 +147,9 @@ namespace App.Billing
             // the user is asked to confirm deactivation.
             if (response)
             {
-                var deactivate = Localization.GetString(Resources.CptCodes.DeactivateButtonText);
+                var deactivate = LIS.Properties.Resources.DeactivateButtonText;
                 var cancel = DevExpress.XtraEditors.Controls.Localizer.Active.GetLocalizedString(DevExpress.XtraEditors.Controls.StringId.XtraMessageBoxCancelButtonText);
-                var result = MessageDialogs.ShowMessage(Localization.GetString(Resources.CptCodes.ExistsRelationTestAndPriceRulesWithCpt, MessageFormatType.NewLines)
+                var result = MessageDialogs.ShowMessage(LIS.Properties.Resources.ExistsRelationTestAndPriceRulesWithCpt
                 , "", deactivate, cancel, ReviewStage.Approved, MessageBoxButtons.OKCancel, "", this, SwitchState.Off);
                 // Only the deactivate button returns OK; cancel or closing the dialog keeps the
                 // save from going through.
@@ -222,10 +222,10 @@ namespace App.Billing
         {
             string[] invalidStrings =
             {
-                Resources.CptCodes.X12EDIStartChars,
-                Resources.CptCodes.X12EDISeparator,
-                Resources.CptCodes.X12EDIEndChars,
-                Resources.CptCodes.X12EDIReleaseChars,
+                LIS.Properties.Resources.X12EDIStartChars,
+                LIS.Properties.Resources.X12EDISeparator,
+                LIS.Properties.Resources.X12EDIEndChars,
+                LIS.Properties.Resources.X12EDIReleaseChars,
             };
 
             // The three fields are joined with no separator, so a reserved sequence split across
@@ -257,7 +257,7 @@ namespace App.Billing
 
         private void BtnCommentsOnAfterSave(object sender, EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, Localization.GetString(Library.Resources.Loading), "", false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, "", false, true, ParentFormState.Locked);
             var service = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
                                         .Create<MIVITIX.Core.BusinessLogic.Services.Billing.CptCodes.CptCodeService>();
             // SelectedId is read here without a HasValue check, so this handler expects a row to
@@ -406,7 +406,7 @@ namespace App.Billing
             // The linked test ids are fetched before the splash is shown, so the form is not
             // locked while that lookup runs.
             List<int> testIds = await testIdsToDeactivate(SelectedId.Value);
-            SplashHelper.ShowSplashForm(this, true, true, Localization.GetString(Library.Resources.Loading), null, false, false,
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false,
                 ParentFormState.Locked);
 
             // The splash closes only after the details form is built, so the screen stays locked
@@ -426,7 +426,7 @@ namespace App.Billing
                 return;
             }
             List<int> relatedIds = await priceRulesToDeactivate(SelectedId.Value);
-            SplashHelper.ShowSplashForm(this, true, true, Localization.GetString(Library.Resources.Loading), null, false, false,
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false,
                 ParentFormState.Locked);
 
             using (PriceRuleEditor win = new PriceRuleEditor(relatedIds))
@@ -445,7 +445,7 @@ namespace App.Billing
             }
 
             int cptCodeId = SelectedId.Value;
-            SplashHelper.ShowSplashForm(this, true, true, Localization.GetString(Library.Resources.Loading), null, false, false,
+            SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false,
                 ParentFormState.Locked);
 
             using (RelationSearchForm check = new RelationSearchForm())
@@ -470,7 +470,7 @@ namespace App.Billing
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(this, true, true, Localization.GetString(Library.Resources.Loading), Resources.SavingChanges, false, false,
+                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, Resources.SavingChanges, false, false,
                     ParentFormState.Locked);
                 // The ids are read on the UI thread before the background save starts; the service
                 // call receives the whole selected list for this code.
@@ -485,7 +485,7 @@ namespace App.Billing
         {
             columns.AddEditableColumn<string>(code => code.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                    .AddEditableColumn<string>(code => code.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                   .AddEditableColumn<string>(code => code.StatusFormatted, column => column.WithCaption(Resources.CptCodes.ActiveState), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                   .AddEditableColumn<string>(code => code.StatusFormatted, column => column.WithCaption(LIS.Properties.Resources.ActiveState), null, null, null, null, false, Priority2.None, null, null, null, null, false);
         }
 
         #region Async methods

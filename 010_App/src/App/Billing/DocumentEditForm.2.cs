@@ -85,8 +85,8 @@ namespace App.Billing
             LoadEleventhCountAsync(selectedItem.Id).ContinueWith(ApplyEleventhCount);
 
             int commentsNumber = selectedItem.InternalComments.Count();
-            commentService.UpdateTabTitle(commentsNumber);
-            commentService.LoadInternalComments();
+            commentService.SetPendingCount(commentsNumber);
+            commentService.SetComments(selectedItem.InternalComments);
         }
 
         private void SaveDocument(Document attachment, bool isInsert)

@@ -95,13 +95,13 @@ namespace App.Billing
 
 			casesButton._buttonClickedEvent += (sender, args) => ShowCases();
 			editOrderButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(btnPickOrders_Click);
-			findEditOrderButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnHistoryClickAsync);
+			findEditOrderButton._buttonClickedEvent += (sender, args) => OnFindEditOrderResult(sender, null);
 			firstQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(patientsButton_Click);
-			findEditOrderSecondaryButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnRefreshClickAsync);
-			fifthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnSaveClickAsync);
-			fourthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnDeleteClickAsync);
+			findEditOrderSecondaryButton._buttonClickedEvent += (sender, args) => OnFindEditOrderSecondaryResult(sender, null);
+			fifthQuantityButton._buttonClickedEvent += (sender, args) => CountPendingTransactions();
+			fourthQuantityButton._buttonClickedEvent += (sender, args) => CountApprovedTransactions();
 			clientButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(BtnPickClients_Click);
-			ninthQuantityButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnTestsButtonClicked);
+			ninthQuantityButton._buttonClickedEvent += (sender, args) => ComputeSelection();
 			ordersButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(ordersButton_Click);
 			labResultsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(labResultsButton_Click);
 

@@ -78,7 +78,7 @@ namespace App.Billing
         {
             var document = await GetDocumentsByTransactionIdAsync(transactionId);
 
-            documentDataSource.RemoveRow(document);
+            documentDataSource.BindRows(document);
 
             gridEntity.UnSelectAllRow();
         }
@@ -120,7 +120,7 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem { Name = searchTag, Caption = LIS.Properties.Resources.Search, Image = LIS.Properties.Resources.search_oclimg16, ClickEvent = BarButtonSearch_ItemClick, DefaultEnabled = true })
                 .AddBarItem(new LISBarItem { Name = editTag, Caption = LIS.Properties.Resources.Edit, Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = BarButtonEdit_ItemClick })
                 .AddBarItem(new LISBarItem { Name = openTag, Caption = LIS.Properties.Resources.Open, Image = LIS.Properties.Resources.Media_Play, ClickEvent = BarButtonOpen_ItemClick })
-                .AddBarItem(new LISBarItem { Name = addTag, Caption = LIS.Properties.Resources.Add, Image = LIS.Properties.Resources.Add, ClickEvent = BarButtonAdd_ItemClick, DefaultEnabled = true })
+                .AddBarItem(new LISBarItem { Name = addTag, Caption = LIS.Properties.Resources.AddButtonText, Image = LIS.Properties.Resources.Add, ClickEvent = BarButtonAdd_ItemClick, DefaultEnabled = true })
                 .OnDataChanged(ReloadGrid)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
@@ -450,7 +450,7 @@ namespace App.Billing
             InvokeOnUiThread3(() =>
             {
                 documentDataSource.FilterRows(o => selected.Any(y => y.Id == o.Id));
-                documentDataSource.RemoveRow(selected);
+                documentDataSource.AddRange(selected);
                 documentDataSource.SaveLayout();
 
                 gridEntity.UnSelectAllRow();

@@ -64,7 +64,7 @@ namespace App.Billing
                 }
                 catch (Exception ex)
                 {
-                    LogMessage.LogError(ex.ToString());
+                    MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
                 }
             }
         }

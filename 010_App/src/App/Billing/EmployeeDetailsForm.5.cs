@@ -34,7 +34,7 @@ namespace App.Billing
             {
                 // Loaded off the UI thread; the await resumes on the UI thread, so the dialog
                 // below is built and shown there.
-                var assignedClients = await Task.Run(() => service.IS.GetEmployeeClients(RowLimit.Value));
+                var assignedClients = await Task.Run(() => service.GetEmployeeClients(RowLimit.Value));
                 // Sort decides the order the dialog lists the assigned clients in; only the ids
                 // are passed on.
                 var clientIds = assignedClients
@@ -69,11 +69,7 @@ namespace App.Billing
                     });
                 }
                 // The list sent is the whole selection, empty if every client was removed.
-                await Task.Run(() => service.IS.AddClientsToEmployee(new M2MClientEmployeesUpdateDTO()
-                {
-                    EmployeeInfo = new(),
-                    ClientInfo = clients
-                }));
+                await Task.Run(() => service.UpdateEmployeeClients(RowLimit.Value, clients));
 
                 // Updated only after the save call has returned.
                 clientsButton.SelectedAmount = ClientInfo.Count;
@@ -108,7 +104,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EmployeeServices>())
             {
-                var employeeCommentsDTO = await Task.Run(() => service.IS.GetEmployeeComments(RowLimit.Value));
+                var employeeCommentsDTO = await Task.Run(() => service.GetEmployeeComments(RowLimit.Value));
                 // The same two keys are read back in SaveComments, so the loaded values go out
                 // unchanged unless edited.
                 commentsPanel.SetField(ResourceStrings.GetString2(306596), employeeCommentsDTO.Comments);
@@ -132,7 +128,7 @@ namespace App.Billing
                     Comments = commentsPanel.GetFieldValue(ResourceStrings.GetString2(306596)),
                     TerminatedReason = commentsPanel.GetFieldValue(ResourceStrings.GetString2(306502)),
                 };
-                await Task.Run(() => service.IS.UpdateEmployeeComments(RowLimit.Value, request));
+                await Task.Run(() => service.SetEmployeeComments(RowLimit.Value, request));
                 SplashHelper.CloseSplash(true);
             }
         }

@@ -117,12 +117,12 @@ internal partial class EmployeeDetailsForm : EntityEditForm
 
         refreshButton.Click += OnPrintRequested;
 
-        clientsButton._buttonClickedEvent += OnExportRequested;
+        clientsButton._buttonClickedEvent += (sender, args) => AssignClients();
 
         // This handler runs before the comment panel saves, and the one on AfterSave runs after
         // it.
-        commentsPanel.BeforeSaveAsync += OnFormShownAsync;
-        commentsPanel.AfterSave       += OnRefreshRequested;
+        commentsPanel.BeforeSaveAsync += (sender, args) => LoadComments();
+        commentsPanel.AfterSave       += (sender, args) => SaveComments();
     }
 
     private void ShowMaxOnlineUsers()

@@ -257,10 +257,10 @@ namespace App.Billing
             Action<EntityGrid<TEntity, TDto>> attach = AttachSession;
             // The grid is rebuilt, so every handler must be attached again to the new queryBuilder
             // instance.
-            queryBuilder = model.LoadGrid<TEntity, TDto>(attach);
+            queryBuilder = model.CreateDataSource<TEntity, TDto>(attach);
             queryBuilder.CurrentRowProvider += GetMode;
             queryBuilder.EditModeChanged += ResetState;
-            queryBuilder.SetRowSelectedHandler(OnRowSelected);
+            queryBuilder.SetRowSelectedHandler(OnEntityUpdated);
             queryBuilder.LoadCompleted += OnViewModelLoaded;
             queryBuilder.AfterRefresh += OnViewModelChanged;
 
@@ -268,7 +268,7 @@ namespace App.Billing
             {
                 if (entry.Key == GridMode.Default)
                 {
-                    ((GridRowDragController<TEntity, TDto>)(object)entry.Value).Initialize(queryBuilder.View, model.BehaviorManager);
+                    ((GridRowDragController<TEntity, TDto>)(object)entry.Value).Initialize(queryBuilder.View, model.behaviorManager);
                 }
             }
 
@@ -324,7 +324,7 @@ namespace App.Billing
             {
                 OnUpdateEntityStarted();
                 _onLoadCompleted(null, null);
-                ReloadData();
+                _refreshSelectedEntity();
                 Viewer.RemoveUnchangedEntries();
                 Viewer.MarkUnchanged();
             }
@@ -487,11 +487,11 @@ namespace App.Billing
             onEntityLoaded = OnEntityChanged;
             if (searchController.IsEditing)
             {
-                _ = SaveRecord();
+                _ = SaveEntity_Click();
             }
             else
             {
-                LoadRecord();
+                _refreshSelectedEntity();
             }
 
             onEntityLoaded = null;

@@ -233,8 +233,8 @@ namespace App.Billing {
 								.Current.Services.Get<ISqlProviderService>().Create())
 				orderDb = uow.GetRepository<TEntity>().GetById(orderId);
 
-			var clientTimestamp = Converters.TimestampToDouble(order.RowVersion);
-			var dbTimestamp = Converters.TimestampToDouble(orderDb.RowVersion);
+			var clientTimestamp = Convert.ToDouble(Converters.TimestampToDouble(order.RowVersion));
+			var dbTimestamp = Convert.ToDouble(Converters.TimestampToDouble(orderDb.RowVersion));
 
 			// Row versions are compared as doubles; any difference larger than double.Epsilon
 			// counts as a change by another user.

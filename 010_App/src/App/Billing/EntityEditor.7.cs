@@ -21,7 +21,7 @@ namespace App.Billing
         private void AttachSession(EntityGrid<TEntity, TDto> grid)
         {
             grid.SetGuard(CanProceed);
-            grid.AddPendingAction(ProcessPending);
+            grid.AddPendingAction(ProcessDeferredFields);
             grid.AddDeferredAction(HandleFormLoad);
             grid.SetSelectionClearedCallback(ResetAfterCancel);
             grid.SetMultipleSelectedCallback(BeginEdit);

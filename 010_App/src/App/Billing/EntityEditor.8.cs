@@ -216,7 +216,7 @@ namespace App.Billing
             internal Expression<Func<TEntity, bool>> GetPredicate()
             {
                 if (!this.Exclude(this.Control))
-                    return ExpressionUtility.Or<TEntity>(this.Filter.Predicate, this.OtherFilter.Predicate);
+                    return MIVITIX.Core.Domain.Data.EntityFramework.Extensions.ExpressionUtility.Or<TEntity>(this.Filter.Predicate, this.OtherFilter.Predicate);
                 return null;
             }
         }

@@ -102,7 +102,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
     {
         // The force argument is not read; both calls always run.
         Clear();
-        ResetEditors();
+        ResetEditor();
         Presenter.MarkUnchanged();
     }
 

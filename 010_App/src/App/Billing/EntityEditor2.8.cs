@@ -61,7 +61,7 @@ namespace App.Billing
             NotifySaved(model);
             statusSwitcher.Status = EnumHelper.StatusFromBool(active);
             // With Delete permission the lock state is left unchanged.
-            if (editorState.DialogType.HasFlag(CommentPermissions.Delete))
+            if (editorState.State.HasFlag(CommentPermissions.Delete))
                 return;
             SetLockState(active);
         }

@@ -68,7 +68,7 @@ namespace App.Billing
 
                 // Detail trackers are pushed only after the main record has saved. Clearing
                 // HasChanged keeps the next save from sending the same detail changes again.
-                foreach (KeyValuePair<GridMode, ChangeTrackerBase<TEntity, TListItem>> pair in TrackedEntities)
+                foreach (KeyValuePair<GridMode, ChangeTrackerBase<TEntity, TListItem>> pair in views)
                 {
                     if (pair.Value != null && pair.Value.HasChanged)
                     {
@@ -107,7 +107,7 @@ namespace App.Billing
                 return false;
             }
 
-            OnEntitySaved(dto);
+            HandleItemUpdated(dto);
             RefreshGrid(dto);
             SplashHelper.CloseSplash(true);
             return true;
@@ -131,7 +131,7 @@ namespace App.Billing
         public async void LoadSelectedEntity(bool isForced)
         {
             // With no selected id, both the editor and the detail lists are cleared.
-            if (!Selection.SelectedEntityId.HasValue)
+            if (!filter.SelectedEntityId.HasValue)
             {
                 ResetSelection();
                 ResetDetails(null, null);
@@ -152,7 +152,7 @@ namespace App.Billing
                 return;
             }
 
-            if (!await LinkEntityAsync(entity, Selection.SelectedEntityId.Value))
+            if (!await LinkEntityAsync(entity, filter.SelectedEntityId.Value))
             {
                 ResetSelection();
                 return;

@@ -75,7 +75,7 @@ namespace App.Billing
                             CommentPermissions.Delete);
             if (canEdit)
             {
-                TreeWalks.BFS(
+                TreeWalks.BFS<System.Windows.Forms.Control>(
                         statusSwitcher,
                         x => x.Controls.Cast<System.Windows.Forms.Control>(),
                         p =>

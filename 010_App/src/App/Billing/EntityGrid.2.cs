@@ -424,7 +424,7 @@ namespace App.Billing
             {
                 // The display text handler is attached per column builder and fires for every
                 // column; configuring the same column twice attaches it twice.
-                gridView.CustomColumnDisplayText += gridColumnBehavior.GridControl_CustomColumnDisplayText;
+                AddCustomDisplayText(gridColumnBehavior);
             }
 
             // The auto-created column is swapped for the builder's column; Columns[name] returns

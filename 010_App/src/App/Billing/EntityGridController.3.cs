@@ -216,7 +216,7 @@ namespace App.Billing
             {
                 foreach (var column in this.GridView.Columns)
                 {
-                    var statusColumn = this.GridStatus.Columns.SingleOrDefault(status => status.FieldName.Equals(column.FieldName));
+                    var statusColumn = this.GridStatus.Columns.SingleOrDefault(status => status.Name.Equals(column.FieldName));
                     // Grouping is copied from GridStatus by field name. Columns missing there are
                     // ungrouped (-1), not left as they were.
                     column.GroupIndex = statusColumn?.GroupIndex ?? -1;

@@ -390,11 +390,11 @@ namespace App.Billing
                     // With zero selected ids, the dialog opens with no record preselected.
                     if (locIds.Count == 1)
                     {
-                        localEditor.DialogHost.SelectRecord(locIds[0]);
+                        localEditor.DialogHost.ChangePage(locIds[0]);
                     }
                     else if (locIds.Count > 1)
                     {
-                        localEditor.DialogHost.SelectRecords(locIds);
+                        localEditor.DialogHost.ApplyFilter(locIds);
                     }
                     // The splash is closed before the modal dialog opens, then shown again while
                     // the selection is synced.
@@ -416,11 +416,11 @@ namespace App.Billing
                     List<int> locIds2 = this.gridControlDataBinder.SelectedIds.ToList();
                     if (locIds2.Count == 1)
                     {
-                        localEditor2.Content.SelectRecord(locIds2[0]);
+                        localEditor2.Content.SetSelectedRow(locIds2[0]);
                     }
                     else if (locIds2.Count > 1)
                     {
-                        localEditor2.Content.SelectRecords(locIds2);
+                        localEditor2.Content.SetSelectedIds(locIds2);
                     }
                     SplashHelper.CloseSplash(true);
                     DialogResult locResult2 = WinFormsHelpers.ShowDialogTracked(localEditor2, this);

@@ -99,10 +99,10 @@ namespace App.Billing
 
         private void SendError(string errorMessage = null)
         {
-            LISLogger.WriteErrorLog(@"Unhandled exception!", new object[]
+            LISLogger.WriteErrorLog(@"Unhandled exception! " + string.Join(": ", new object[]
             {
                 @"Error message", errorMessage
-            });
+            }));
         }
 
         #endregion

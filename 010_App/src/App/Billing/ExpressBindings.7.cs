@@ -83,12 +83,12 @@ namespace App.Billing
 
                     // FillAddress touches controls, so it is marshalled back to the UI thread
                     // rather than run where the await resumes.
-                    this.InvokeOnUiThread(addressScope.FillAddress);
+                    this.InvokeOnUiThread3(addressScope.FillAddress);
                 }
             }
             else
             {
-                this.InvokeOnUiThread(cacheScope.ClearAllCaches);
+                this.InvokeOnUiThread3(cacheScope.ClearAllCaches);
             }
         }
 
@@ -113,7 +113,7 @@ namespace App.Billing
                 // shown while that call runs.
                 SplashHelper.CloseSplash(true);
 
-                await this.requisitionForm.ShowRequisitionAsync(this.RowLimit.Value, this);
+                await this.requisitionForm.ShowActiveOrdersWorkFlow(this, this.RowLimit.Value);
             }
         }
 
@@ -134,7 +134,7 @@ namespace App.Billing
 
                 // Unlike ShowRequisition, the wait screen stays up until the requisition has
                 // finished loading.
-                await this.expressRequisitionForm.LoadRequisitionAsync(this.RowLimit.Value, null);
+                await this.expressRequisitionForm.ShowRequisitionAsync(this.RowLimit.Value, null);
 
                 SplashHelper.CloseSplash(true);
             }

@@ -193,7 +193,7 @@ namespace App.Billing
             StartLoadAsync();
             LoadPhysicians(null);
             LoadComboDateFormat();
-            LoadComboLanguages();
+            LoadLanguages();
 
             // The comment button is set up as tabbed comments with a patient internal comment.
             // Each WithOrdering call after it binds one Patient comment property to a captioned
@@ -221,8 +221,8 @@ namespace App.Billing
                 new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnDiagnosisButtonClicked);
             addQuantityButton._buttonClickedEvent +=
                 new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(OnMedicationButtonClicked);
-            toolbar.StateChanged += new StateChangedHandler(OnGenerateReferenceCode);
-            toolbar.Saved += new SavedHandler(OnReferenceCodeEnable);
+            toolbar.StateChanged += (sender, args) => OnGenerateReferenceCode(sender, EventArgs.Empty);
+            toolbar.Saved += new StatusChangedHandler3(OnReferenceCodeEnable);
             // After the comment button finishes a save, the comment fields are gathered into a
             // patient DTO.
             commentService.AfterSave += new CommentButton.AfterSaveEventHandler(OnFormActivated);

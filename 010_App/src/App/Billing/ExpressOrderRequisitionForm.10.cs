@@ -101,8 +101,8 @@ internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelection
 				// SelectedTests.
 				if (copy.SelectedTestsId != null)
 				{
-					copy.SelectedTests = (from test in testsTree.GetAllTests()
-										  where copy.SelectedTestsId.Contains(test.TestSiteId)
+					copy.SelectedTests = (from test in testsTree.GetTests()
+										  where copy.SelectedTestsId.Contains(test.Id)
 										  select test).ToList();
 				}
 				list.Add(copy);

@@ -414,10 +414,10 @@ namespace App.Billing
 					// RefreshTree runs.
 					if (owner.requisitionId.HasValue)
 					{
-						owner.testsTree.SetRequisitionId(owner.requisitionId.Value);
+						owner.testsTree.SetOrderId(owner.requisitionId.Value);
 					}
 
-					owner.testsTree.SetTests(owner.BuildTreeTests(result.TestsDto));
+					owner.testsTree.ReplaceTests(owner.BuildTreeTests(result.TestsDto));
 					// The cached delegate is created once and reused on later loads.
 					owner.alertOnInactiveTests = result.TestsDto.Any(DelegateCache.RequisitionTestIsActive ?? (DelegateCache.RequisitionTestIsActive = new Func<RequisitionTestDTO, bool>(DelegateCache.Instance.IsRequisitionTestInactive)));
 					owner.requisitionHeader.SetRequisitionStatus(result.Status);
@@ -426,7 +426,7 @@ namespace App.Billing
 					owner.urgentCheckBox.Checked = result.SendNotification == true;
 					owner.priorityComboBox.EditValue = result.Priority;
 					owner.clinicalInfoComboBox.EditValue = result.Fasting;
-					owner.testsTree.SetCollectionSites(result.CollectionSitesIds.ToList());
+					owner.testsTree.SetCheckedIds(result.CollectionSitesIds.ToList());
 					owner.testsTree.RefreshTree();
 					owner.requisitionHeader.RefreshControl();
 					owner.SetSpecimens(result.SpecimensDto);

@@ -63,7 +63,7 @@ namespace App.Billing
                 SplashHelper.SetDescription(ResourceStrings.GetString2(399708));
                 var testIds = GetSelectedTestIds();
                 var labels = GetLabelDtos(testIds);
-                await LabelPrintWorkflow.PrintRequisitionLabelsFromDto(orderRequisitionMainDTO.Id, testsTree.OrderedTestIds.ToList(), labels, this, LabelPrintPreferenceScope.Requisition, false);
+                await LabelPrintWorkflow.PrintRequisitionLabelsFromDto(orderRequisitionMainDTO.Id, testsTree.TestIds.ToList(), labels, this, LabelPrintPreferenceScope.Requisition, false);
                 SplashHelper.ShowSplashForm(this, true, true, string.Empty, Resources.SavingRequisition, false, false, ParentFormState.Locked);
             }
 
@@ -236,7 +236,7 @@ namespace App.Billing
                     using (var requisitionForm = new ExpressOrderRequisitionForm())
                     {
                         SplashHelper.CloseSplash(true);
-                        await requisitionForm.OpenRequisitionAsync(orderRequisitionMainDTO.Id, this, false);
+                        await requisitionForm.OpenRequisitionAsync(orderRequisitionMainDTO.Id, false, this);
                     }
                 }
                 else

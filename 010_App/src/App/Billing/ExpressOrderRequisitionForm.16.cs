@@ -96,7 +96,7 @@ namespace App.Billing
                             {
                                 using (ExpressOrderRequisitionForm existingForm = new ExpressOrderRequisitionForm())
                                 {
-                                    await existingForm.OpenRequisitionAsync(existsRequisition.Value, this, true);
+                                    await existingForm.OpenRequisitionAsync(existsRequisition.Value, true, this);
                                 }
                                 return false;
                             }
@@ -106,14 +106,14 @@ namespace App.Billing
                     }
                 }
             }
-            List<TreeTestInfo> list = this.testsTree.GetSelectedTests().ToList();
+            List<TreeTestInfo> list = this.testsTree.GetTests().ToList();
             // An empty test selection is allowed when the user confirms with Yes.
             if (!Enumerable.Any<TreeTestInfo>(list) &&
                 MessageDialogs.ShowMessage(Resources.NoTest, ReviewStage.Approved, MessageBoxButtons.YesNo, "", this) == DialogResult.No)
                 return false;
             // Groups the selected tests by TestID; any group with more than one entry means the
             // same test was picked twice, e.g. IDs 5, 7, 5 give a group of two for 5.
-            if (Enumerable.Any<IGrouping<int, TreeTestInfo>>(Enumerable.GroupBy<TreeTestInfo, int>(list, test => test.TestID), group => group.Count() > 1))
+            if (Enumerable.Any<IGrouping<int, TreeTestInfo>>(Enumerable.GroupBy<TreeTestInfo, int>(list, test => test.Id), group => group.Count() > 1))
             {
                 MessageDialogs.ShowMessage(Resources.OrderRequisitionFormErrorDuplicateTest, ReviewStage.Submitted, MessageBoxButtons.OK, ResourceStrings.GetString2(399837), this);
                 return false;

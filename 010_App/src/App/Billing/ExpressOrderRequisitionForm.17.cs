@@ -81,9 +81,9 @@ namespace App.Billing
         {
             await this.LoadDataAsync();
             this.BindRequisitionGrid();
-            IEnumerable<TreeTestInfo> selectedTests = this.testsTree.GetSelectedTests();
+            IEnumerable<TreeTestInfo> selectedTests = this.testsTree.GetTests();
             List<int> list2 = (selectedTests == null) ? null : (from _ in selectedTests
-                select _.TestId).ToList();
+                select _.Id).ToList();
             if (list2 == null)
             {
                 list2 = new List<int>();

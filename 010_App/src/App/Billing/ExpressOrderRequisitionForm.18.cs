@@ -39,7 +39,7 @@ namespace App.Billing
                     billingControl.WithPatientId(patientId);
                     billingControl.WithClientId(clientId);
                     billingControl.WithPriorAuthorization(currentOrderNumber);
-                    billingControl.SetTestIds(testsTree.SelectedTestIds);
+                    billingControl.SetTestIds(testsTree.TestIds);
                     billingControl.SetReadOnly(true);
 
                     // With a requisition or while busy, billing info is fetched and loaded;

@@ -101,7 +101,7 @@ namespace App.Billing
             // ChildrenIds holds ids as strings, so each requisition Id is converted before
             // matching; a null ChildrenIds yields no children.
             var childTests = this.activeRequisitions.Where(
-                                        test => (panelTestAdd.ChildrenIds?.Contains(test.Id.ToString()) == true));
+                                        test => (panelTestAdd.ChildrenIds?.Contains(test.Id) == true));
 
             // Panels and groups among the members are left out, so a panel never expands past one
             // level.
@@ -152,7 +152,7 @@ namespace App.Billing
             testAllLevelTreeInfoList.Add(groupTestAdd);
 
             var groupChildren = this.activeRequisitions.Where(
-                                        test => (groupTestAdd.ChildrenIds?.Contains(test.Id.ToString()) == true)).ToList();
+                                        test => (groupTestAdd.ChildrenIds?.Contains(test.Id) == true)).ToList();
 
             // Nested groups are skipped, so a group inside a group adds no rows.
             var singleTestList = groupChildren.Where(test => test.Type != TestType.Panel && test.Type != TestType.Group)
@@ -199,7 +199,7 @@ namespace App.Billing
                 // Unlike the top-level panel case, panel members are not filtered by type, so a
                 // panel or group listed as a member is added as a Level 2 row.
                 var childTests = this.activeRequisitions.Where(
-                                    test => (panelTest.ChildrenIds?.Contains(test.Id.ToString()) == true));
+                                    test => (panelTest.ChildrenIds?.Contains(test.Id) == true));
 
                 testAllLevelTreeInfoList.AddRange(childTests
                                     .Select(test => new TreeTestInfo

@@ -82,7 +82,7 @@ namespace App.Billing
                     var requisitionBilling = requisitionService.GetBillingDTO(this.requisitionId.Value);
                     result.BillingType = requisitionBilling.BillingType;
                     result.PriorAuthorization = requisitionBilling.BillingPriorAuthorization;
-                    result.Billings = patientBillingInformationService.GetByRequisitionDto(this.requisitionId.Value).Select(e => e.Billing).ToList();
+                    result.Billings = patientBillingInformationService.GetByRequisitionDto(this.requisitionId.Value).Select(e => { var billing = patientBillingInformationService.GetById(e.BillingInformationId); billing.Position = e.Position; return billing; }).ToList();
                     result.Diagnoses = diagnosisService.GetByRequisition(requisitionId.Value).ToList();
                     billingSaveState.TreeTests = this.testsTree.Tests;
                     var payers = requisitionTestsPayerService.GetRequisitionTestPayerInfo(this.requisitionId.Value,

@@ -65,7 +65,7 @@ namespace App.Billing
 
             using (var requisitionForm = new ExpressOrderRequisitionForm())
             {
-                await requisitionForm.OpenRequisitionAsync(requisitionId, this, true);
+                await requisitionForm.OpenRequisitionAsync(requisitionId, true, this);
 
                 // Save is re-enabled only when a patient is set.
                 saveButton.Enabled = patientId != 0;
@@ -93,7 +93,7 @@ namespace App.Billing
             // Tests already checked in the tree start out checked in the picker.
             using (var picker = new BlankRequisitionTestPickerForm())
             {
-                List<int> selectedIds = testsTree.GetSelectedTests().Select(DelegateCache.Instance.SelectTreeTestRowId).ToList();
+                List<int> selectedIds = testsTree.GetTests().Select(DelegateCache.Instance.SelectTreeTestRowId).ToList();
 
                 using (var testService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>())
                 {

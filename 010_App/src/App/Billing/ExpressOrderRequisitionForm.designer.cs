@@ -408,7 +408,7 @@ namespace App.Billing
 			((System.Windows.Forms.Control)this).MaximumSize = new System.Drawing.Size(1024, 3000);
 			((System.Windows.Forms.Control)this).MinimumSize = new System.Drawing.Size(1024, 682);
 			((System.Windows.Forms.Control)this).Name = "ExpressOrderRequisitionWithFolderView";
-			base.Style = MIVITIX.LIS.ExpressBasicForm.ColorStyle.SuperDark;
+			base.Style = MIVITIX.LIS.ExpressBasicForm.ColorStyle.Black;
 			((System.Windows.Forms.Control)this).Text = "Order Requisition";
 			((System.Windows.Forms.Control)this).Controls.SetChildIndex((System.Windows.Forms.Control)separatorLine, 0);
 			((System.Windows.Forms.Control)this).Controls.SetChildIndex((System.Windows.Forms.Control)HeaderPanel, 0);

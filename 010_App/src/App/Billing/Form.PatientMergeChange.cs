@@ -187,7 +187,7 @@ namespace App.Billing
         {
             // Edit is enabled only when exactly one row is selected. The literal here must stay
             // equal to BarItemEditName, or the button will not be found.
-            gridControlData.SetBarItemEnabled(e.RowCount == 1, "barItemEdit");
+            gridControlData.SetBarItemEnabled(e.RowCount == 1, new[] { "barItemEdit" });
         }
 
         private void BarItemEdit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -239,7 +239,7 @@ namespace App.Billing
             using (var form = new ExpressOrderRequisitionForm())
             {
                 SplashHelper.CloseSplash(true);
-                await form.OpenRequisitionAsync(orderId, this, true);
+                await form.OpenRequisitionAsync(orderId, true, this);
             }
         }
 

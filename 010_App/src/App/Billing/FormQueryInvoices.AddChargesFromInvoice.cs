@@ -38,7 +38,7 @@ namespace App.Billing
 
           // The charges take the invoice's status before the next step overwrites it, so this must
           // stay ahead of the status change.
-          invoice.Charges.ForEach(charge => { charge.OrderJobStatus = invoice.OrderJobStatus; charge.LoadCharges = true; });
+          invoice.Charges.ToList().ForEach(charge => { charge.OrderJobStatus = invoice.OrderJobStatus; charge.LoadCharges = true; });
 
           // After its charges are attached, the invoice row itself is set to Cancelada.
           invoice.OrderJobStatus = OrderRequisitionStatus.Cancelada;
@@ -81,7 +81,7 @@ namespace App.Billing
       // Every displayed invoice of the selected patients is reprocessed, not only the selected
       // rows.
       List<int> invoiceIds = invoices.GetVisibleRows()
-        .Where(x => patientIds.Contains(x.IdPatient))
+        .Where(x => patientIds.Contains(x.PatientID))
         .Select(x => x.IdClientInvoicePatient)
         .ToList();
 

@@ -91,8 +91,8 @@ namespace App.Billing
                 }
             }
         }
-        public IEnumerable<LISDTO> Items => FilteredData();
-        public IEnumerable<int> SelectedIds => FilteredData().Select(d => d.Id);
+        public IEnumerable<LISDTO> Items => gridView.GetSelectedRows().Select(GetSelectedDto);
+        public IEnumerable<int> SelectedIds => gridView.GetSelectedRows().Select(GetSelectedDto).Select(d => d.Id);
 
         IEnumerable<object> IInvoiceSelection.Selection
         {

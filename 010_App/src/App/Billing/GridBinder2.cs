@@ -207,7 +207,7 @@ namespace App.Billing
                     // unchanged.
                     if (!((GridType)item).Active)
                     {
-                        MessageDialogs.ShowMessage(DefaultResources.Default_AddingDeactivatedItem_Text,
+                        MessageDialogs.ShowMessage(LIS.Properties.Resources.Default_AddingDeactivatedItem_Text,
                                ReviewStage.Rejected,
                                MessageBoxButtons.OK,
                                "", ControlExtensions.FindParentForm(gridControl));

@@ -597,7 +597,7 @@ namespace App.Billing
                 case EntityStatus.Inactive:
                     value = nameof(EntityStatus.Inactive);
                     break;
-                case EntityStatus.None:
+                case EntityStatus.Both:
                     value = "";
                     break;
                 default:

@@ -498,7 +498,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(form, true, true, ExceptionMessages.Processing, "", false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(form, true, true, LIS.Properties.Resources.Processing, "", false, false, ParentFormState.Unlocked);
             using (ScannerForm rpt = ReportFactory.Instance.CreateReport<int>(ids, type, format, null, null, ownerParameters))
             {
                 // The splash is closed before the modal preview opens, so it does not stay over
@@ -525,7 +525,7 @@ namespace App.Billing
             string[] columns = df.CommentLines;
             df.Dispose();
 
-            SplashHelper.ShowSplashForm(form, true, true, ExceptionMessages.Processing, "", false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(form, true, true, LIS.Properties.Resources.Processing, "", false, false, ParentFormState.Unlocked);
 
             ISqlProviderService sqlProviderService = GlobalConfiguration.Current.Services.Get<ISqlProviderService>();
 

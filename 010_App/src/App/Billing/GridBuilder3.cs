@@ -519,13 +519,13 @@ namespace App.Billing
             switch (entityStatus)
             {
                 case EntityStatus.Active:
-                    txt = "Inactive";
-                    break;
-                case EntityStatus.Inactive:
                     txt = "Active";
                     break;
-                case EntityStatus.Default:
-                    // Empty filter text is used for Default.
+                case EntityStatus.Inactive:
+                    txt = "Inactive";
+                    break;
+                case EntityStatus.Both:
+                    // Empty filter text is used for Both.
                     txt = "";
                     break;
                 default:

@@ -81,7 +81,7 @@ namespace App.Billing
 
             // A column is either a button column or a translated value column, never both. Either
             // one may be null, and with both null the plain ToString() path is used.
-            if (fieldValueTranslator != null && buttonDisplayText != null) { throw new ArgumentException(Messages.ColumnCanOnlyBeButtonColumnOrHaveValueTranslator); }
+            if (fieldValueTranslator != null && buttonDisplayText != null) { throw new ArgumentException(LIS.Properties.Resources.ColumnCanOnlyBeButtonColumnOrHaveValueTranslator); }
             else if (fieldValueTranslator != null)
             {
                 FieldValueSelector = (entity) =>
@@ -327,7 +327,7 @@ namespace App.Billing
             {
                 // Disabling filtering overwrites the tooltip, so an earlier WithToolTip call is
                 // lost. A later one replaces this message.
-                Column.ToolTip = Messages.FilteringIsNotAllowed;
+                Column.ToolTip = LIS.Properties.Resources.FilteringIsNotAllowed;
             }
 
             return this;

@@ -43,7 +43,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(162639),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = this.Owner.SendIxteVoReportAsync,
+                        ClickEvent = (sender, e) => this.Owner.PullOrder(),
                     })
                     .AddBarItemTree(new LISBarItem()
                     {
@@ -68,7 +68,7 @@ namespace App.Billing
                             new LISBarItem()
                             {
                                 Name = ResourceStrings.GetString2(160034), Caption = ResourceStrings.GetString2(16329),
-                                ClickEvent = this.Owner.OnConfirmClickAsync,
+                                ClickEvent = this.Owner.ConfirmClick,
                             },
                             new LISBarItem()
                             {

@@ -254,13 +254,13 @@ namespace App.Billing
             copyItem.Enabled = false;
 
             // Order matters: bar manager first, then custom columns, then grid initialization,
-            // then the initial Create status and read-only options, all before the controller
+            // then the initial Active status and read-only options, all before the controller
             // becomes the panel's data source.
             var gridEntityStyle = new EntityGridController<TDTO, Vr>(gridControl, gridView, Behaviors);
             gridEntityStyle.AttachRadialMenu(barManager, mainBar);
             registerCustomColumns(gridEntityStyle);
             gridEntityStyle.InitializeGrid();
-            gridEntityStyle.SetStatus(EntityStatus.Create);
+            gridEntityStyle.SetStatus(EntityStatus.Active);
             gridEntityStyle.ApplyReadOnlyOptions();
             gridEntityStyle.SetRowChangedHandler(UpdateSelectionState);
             // Subscribing on every call adds another handler, so calling this method twice would
@@ -302,16 +302,16 @@ namespace App.Billing
         /// </summary>
         private void ApplyStatusFromSelection()
         {
-            // Index 0 maps to Create, index 1 to Pending, and any other index, including -1 for no
-            // choice, maps to Done.
-            var status = EntityStatus.Done;
+            // Index 0 maps to Active, index 1 to Inactive, and any other index, including -1 for
+            // no choice, maps to Both.
+            var status = EntityStatus.Both;
             if (choiceGroup.SelectedIndex == 0)
             {
-                status = EntityStatus.Create;
+                status = EntityStatus.Active;
             }
             else if (choiceGroup.SelectedIndex == 1)
             {
-                status = EntityStatus.Pending;
+                status = EntityStatus.Inactive;
             }
             dataSource.SetStatus(status);
         }

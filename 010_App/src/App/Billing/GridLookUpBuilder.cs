@@ -356,7 +356,7 @@ namespace App.Billing
                     gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Inactive}");
                     break;
             
-                case EntityStatus.None:
+                case EntityStatus.Both:
                     // An empty filter removes the status filter, so rows of every status are
                     // shown.
                     gridColumn.FilterInfo = new ColumnFilterInfo("");

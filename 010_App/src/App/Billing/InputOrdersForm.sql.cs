@@ -147,7 +147,7 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(162847), false, false, ParentFormState.Locked);
-            using (var form = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(GetRowId).ToList()))
+            using (var form = OrderResultGridConfigurator.CreateForOrderIds(orders.Select(order => order.Id).ToList()))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, reportGrid.Options);

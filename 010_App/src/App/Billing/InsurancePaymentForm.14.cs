@@ -101,7 +101,7 @@ namespace App.Billing
                 }
 
                 invoiceTransactions.RefreshView();
-                expressGrid.RefreshGrid(false);
+                expressGrid.SaveLayout(false);
                 expressGrid.UnSelectAllRow();
             }
             SplashHelper.CloseSplash(true);

@@ -120,7 +120,7 @@ namespace App.Billing
                                     {
                                         payment.ImportedPayment = false;
                                     }
-                                    expressGrid.RefreshData(false);
+                                    expressGrid.SaveLayout(false);
                                 }
 
                                 DisableActionButtons();

@@ -40,7 +40,7 @@ namespace App.Billing
         {
             // Statuses are applied only after the orders finish processing. The ids are enumerated
             // again on the next line.
-            await ProcessOrdersAsync(ids);
+            await RunInBackgroundAsync(ids);
             await ApplyStatusesAsync(ids.ToList());
         }
 

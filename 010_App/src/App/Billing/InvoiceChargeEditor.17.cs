@@ -21,6 +21,17 @@ namespace App.Billing
         }
 
         /// <summary>
+        /// Creates the charges of the orders (as InvoiceForm's ChargeCreator does).
+        /// </summary>
+        private static void CreateCharges(IEnumerable<int> orderIds)
+        {
+            using (ChargeService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ChargeService>())
+            {
+                service.CreateChargeBySp(orderIds);
+            }
+        }
+
+        /// <summary>
         /// The charge grid's reload button reloads the charges of the selected invoices (all
         /// invoices when none is selected), recalculating them.
         /// </summary>

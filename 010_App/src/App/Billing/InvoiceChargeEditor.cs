@@ -149,7 +149,7 @@ namespace App.Billing
         /// </summary>
         private void HandlePresenterChanged(object sender, JobFinishedEventArgs e)
         {
-            ReloadOrderAsync(e.JobId);
+            ProcessClient(e.JobId);
         }
 
         /// <summary>

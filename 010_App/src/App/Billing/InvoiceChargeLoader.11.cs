@@ -35,7 +35,7 @@ namespace App.Billing
 
                 List<int> invoiceIds = invoices.Select(invoice => invoice.Id).ToList();
 
-                await ValidateIdsAsync(invoiceIds);
+                await RunInBackgroundAsync(invoiceIds);
 
                 // Captured before removal so that only the invoices sent to the service leave the
                 // selection list; entries added later are not touched.

@@ -112,7 +112,7 @@ namespace App.Billing
 
             // Ids are taken from all rows, not only the selected ones.
             var ids = this.invoiceClientPatients.GetRows().Select(DelegateCache.Instance.GetInvoiceIdForBatch).ToArray();
-            await this.ValidateIdsAsync(ids);
+            await this.RunInBackgroundAsync(ids);
 
             SplashHelper.CloseSplash(true);
         }

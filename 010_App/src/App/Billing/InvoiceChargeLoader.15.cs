@@ -88,7 +88,7 @@ namespace App.Billing
 
             invoiceClientPatients.FilterRows(chargeBatch.IsSelectedInvoice);
 
-            await ValidateIdsAsync(chargeBatch.SelectedInvoiceIds);
+            await RunInBackgroundAsync(chargeBatch.SelectedInvoiceIds);
 
             RefreshInvoiceGrid();
 

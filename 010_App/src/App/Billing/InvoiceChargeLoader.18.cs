@@ -95,7 +95,7 @@ namespace App.Billing
 
 
 
-            await this.ValidateIdsAsync(ls);
+            await this.RunInBackgroundAsync(ls);
 
             //Ajuste para ouullir elementos seleccionados.
 
@@ -203,7 +203,7 @@ namespace App.Billing
 
 
 
-                        await ValidateIdsAsync(invoiceIds);
+                        await RunInBackgroundAsync(invoiceIds);
 
                         invoiceClientPatients.FilterRows(x => invoiceIds.Contains(x.InvoiceId));
 

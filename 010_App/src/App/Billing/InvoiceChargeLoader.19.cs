@@ -36,7 +36,7 @@ namespace App.Billing
             this.RefreshInvoiceGrid();
             this.NotifyRowSelected();
 
-            await this.ValidateIdsAsync(invoiceFilter.InvoiceIds);
+            await this.RunInBackgroundAsync(invoiceFilter.InvoiceIds);
 
             SplashHelper.CloseSplash(true);
         }
@@ -64,7 +64,7 @@ namespace App.Billing
             // selection.
             this.invoiceClientPatients.FilterRows(orderFilter.ContainsOrder);
 
-            await this.ValidateIdsAsync(orderFilter.OrderIds);
+            await this.RunInBackgroundAsync(orderFilter.OrderIds);
 
             SplashHelper.CloseSplash(true);
         }

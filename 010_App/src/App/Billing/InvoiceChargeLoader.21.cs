@@ -101,7 +101,7 @@ namespace App.Billing
 
             using (var patientResultService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
             {
-                List<RequiredResultDTO> requiredResultList = await Task.Run(() => patientResultService.GetRequiredResults(selectedInvoiceClientPatients.Select(x => x.Id).ToList()));
+                List<RequiredResultDTO> requiredResultList = await Task.Run(() => patientResultService.CheckMissingInfo(selectedInvoiceClientPatients));
 
                 // Any missing required result blocks invoicing for the whole selection; the user
                 // may open the rejection report, and either answer returns without refreshing.

@@ -107,7 +107,7 @@ namespace App.Billing
 		{
 			var invoiceRowId = invoiceClientPatients.GetSelectedCount();
 			var invoices = invoiceClientPatients.GetRows();
-			OnRowSelectedAsync(invoiceClientPatients.GetGridView(),
+			FillBillingGrid(invoiceClientPatients.GetGridView(),
 				new RowselectedEventArgs(null, invoiceRowId, invoices));
 
 			var chargeRowId = chargeFilters.GetSelectedCount();

@@ -156,8 +156,8 @@ namespace App.Billing
             loadCancellation = new CancellationTokenSource();
             // This blocks on the service call while the splash is shown. loadCancellation is
             // created first so ReorderChargesAsync has a token to use.
-            var patients = Task.Run(() => service.GetOrdersBilling(invoiceId)).Result;
-            invoiceClientPatients.RemoveRow(patients);
+            var patients = Task.Run(() => service.GetInvoiceByID(invoiceId).ToList()).Result;
+            invoiceClientPatients.BindRows(patients);
             //reset everything on top
             chargeGrid.UnSelectAllRow();
             cancelLoadButton.Visible = false;
@@ -204,7 +204,7 @@ namespace App.Billing
             chargeGrid.EnableSelectAll(false);
 
             using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
-            var patients = Task.Run(() => service.GetOrdersBilling(orderIds)).Result;
+            var patients = Task.Run(() => service.GetInvoicesByOrderIds(orderIds).ToList()).Result;
             cancelLoadButton.Visible = !hideCancelButton;
             // Only the first fiscal year returned is used, even when the orders span several. Wait
             // blocks until loading finishes so the grid refresh below sees the loaded data.
@@ -213,7 +213,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
             // The splash is closed before the grids are touched, so the locked parent form is
             // released even if the refresh below is slow.
-            invoiceClientPatients.RemoveRow(patients);
+            invoiceClientPatients.BindRows(patients);
             RefreshInvoiceGrid();
 
             //show orders after operation
@@ -237,7 +237,7 @@ namespace App.Billing
             // Filter items come from the MissingTypes enum, and index 0 is preselected.
             chargeGrid.SetFilterItems(createdUpdatedOptions, 0);
 
-            chargeGrid.RowSelected += OnRowSelectedAsync;
+            chargeGrid.RowSelected += FillBillingGrid;
             chargeGrid.ValueChanged += OnMissingTypeChanged;
             chargeGrid.DataChanged += OnGridChanged;
         }

@@ -252,7 +252,7 @@ namespace App.Billing
 
             // The splash closes only after the invoice form has loaded. It must close before the
             // modal dialog, or it would stay over the dialog.
-            using (var invoiceForm = await InvoiceForm3.OpenAsync(invoiceId.Value))
+            using (var invoiceForm = await InvoiceForm3.ConfirmAsync(invoiceId.Value))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(invoiceForm, this);
@@ -454,7 +454,7 @@ namespace App.Billing
 
                 using (var documentPicker = new DocumentPickerForm())
                 {
-                    await documentPicker.LoadDocumentsAsync(documentIds);
+                    await documentPicker.LoadDataByIds(documentIds);
 
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(documentPicker, ParentForm);

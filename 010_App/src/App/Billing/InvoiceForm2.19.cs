@@ -63,7 +63,7 @@ namespace App.Billing {
         private async void RefreshCharges(bool forceRefresh, bool preserveSelection) {
             // The splash locks the form while charges are applied; it is closed only after the
             // view is refreshed.
-            SplashHelper.ShowSplashForm(_parentForm: this, enableCondition: true, isCursorWaitingEnabled: true, defaultMessage: ResourceStrings.GetString2(14725), searchingMessage: ResourceStrings.GetString2(408951), isProgressMessageVisible: false, isWaitFormVisible: false, parentFormState: ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(parent: this, useFadeIn: true, useFadeOut: true, message: ResourceStrings.GetString2(14725), tag: ResourceStrings.GetString2(408951), useDarkSkin: false, refreshIfOpen: false, parentFormState: ParentFormState.Locked);
             var selectedIds = invoices.GetRowIds().ToList();
             // With no selected invoices, every listed invoice is used and the selection is not
             // preserved, whatever the caller asked.

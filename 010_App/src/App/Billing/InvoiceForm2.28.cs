@@ -11,5 +11,9 @@ namespace App.Billing
                 return invoice.LisId;
             }
         }
+            private sealed partial class InvoiceOrderMatcher
+        {
+            public InvoiceClientPatientDTO Invoice;
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace App.Billing
                 {
                     // Charges reload only when the edit form reports a change; cancelling leaves
                     // the grid as it was.
-                    ReloadChargesAsync();
+                    RefreshCharges(true, true);
                 }
             }
         }

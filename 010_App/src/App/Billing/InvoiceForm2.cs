@@ -150,7 +150,7 @@ namespace App.Billing
         {
             // The call is not awaited, so the event handler returns at once and any failure in the
             // patient lookup is not seen here.
-            SelectPatientAsync(e.JobId);
+            ReleaseAndRefreshOrder(e.JobId);
         }
 
         #endregion

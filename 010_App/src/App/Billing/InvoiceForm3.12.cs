@@ -72,7 +72,7 @@ namespace App.Billing
             // Record ids are read after creation, so they reflect the invoices the creator just
             // produced.
             creator.ids = creator.invoices.Select(DelegateCache.Instance.GetInvoiceRecordId2).ToList();
-            await RefreshChargesAsync(creator.ids);
+            await UpdateChargeOrderAsync(creator.ids);
 
             // Patients whose invoices were just created are taken out of the grid, so the same
             // charges cannot be invoiced twice.
@@ -114,7 +114,7 @@ namespace App.Billing
                         return;
                     }
 
-                    ApplyRequiredResultsAsync(requiredResults);
+                    ShowRequiredResultsReport(requiredResults);
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace App.Billing
 			while (!isApproved && attempt < 10)
 			{
 				attempt++;
-				OrderRequisitionStatus status = await GetOrderStatusAsync(id);
+				OrderRequisitionStatus status = await Task.Run(new GetOrderStatusClosure { OrderId = id }.FetchOrderStatus);
 				// Any non-default status counts as approved here.
 				isApproved = status != default(OrderRequisitionStatus);
 				if (!isApproved)

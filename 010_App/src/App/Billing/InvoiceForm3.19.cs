@@ -102,7 +102,7 @@ namespace App.Billing
             // then passed on to be refreshed.
             var chargeIds = invoices.Where(x => x.Charges.Count == 0).Select(x => x.InvoiceId).ToList();
             invoiceGrid.FilterRows(x => chargeIds.Contains(x.InvoiceId));
-            await RefreshChargesAsync(chargeIds);
+            await UpdateChargeOrderAsync(chargeIds);
         }
 
         public async void HandleMenuEditAllChargesWaive_Click(object sender, EventArgs e)

@@ -30,7 +30,7 @@ namespace App.Billing
             RefreshGrids();
             // The invoice ids are captured in filter before the rows are removed, so the charge
             // refresh still gets the removed ids after the grid no longer holds them.
-            await RefreshChargesAsync(filter.allowedIds);
+            await UpdateChargeOrderAsync(filter.allowedIds);
             SplashHelper.CloseSplash(true);
         }
 
@@ -58,7 +58,7 @@ namespace App.Billing
             // Rows are removed only after the waiver work has finished, matching on the order ids
             // captured before the work ran.
             invoiceGrid.FilterRows(new Predicate<InvoiceClientPatientDTO>(batch.MatchesListedOrder));
-            await RefreshChargesAsync(batch.OrderIds);
+            await UpdateChargeOrderAsync(batch.OrderIds);
             SplashHelper.CloseSplash(true);
         }
 

@@ -90,7 +90,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // This call is not awaited, so the button is enabled again before the results are
                 // applied.
-                ApplyRequiredResultsAsync(invoicePatientsThatCantBeConsolidatedInvoices);
+                ShowRequiredResultsReport(invoicePatientsThatCantBeConsolidatedInvoices);
                 continueButton.Enabled = true;
                 return;
             }

@@ -41,7 +41,7 @@ namespace App.Billing
             var chargeClientPatientDTO = chargeGrid.GetRows().Single();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(339035), false, true, ParentFormState.Locked);
             OrderSelectionHelper.EditBillingCharge(this, chargeClientPatientDTO.ChargeType, chargeClientPatientDTO.ChargeId, BillingType.Charges);
-            ReloadInvoices();
+            RefreshInvoices();
         }
 
         private void OnEditChargeClicked(object sender, ItemClickEventArgs e)
@@ -62,7 +62,7 @@ namespace App.Billing
             // Aggregate with no seed throws InvalidOperationException when no invoice has canceled
             // tests, so callers must pass invoices with at least one. Example: orders 101 and 205
             // give "101, 205".
-            var orderString = invoices.SelectMany(e => e.CanceledTests).Select(e => e.OrderNumber).Aggregate((a, b) => a + ", " + b);
+            var orderString = invoices.SelectMany(e => e.CanceledTests).Select(e => e.OrderNumber.ToString()).Aggregate((a, b) => a + ", " + b);
 
             return orderString;
         }

@@ -26,7 +26,7 @@ namespace App.Billing
                         .OnDataChanged(new System.Action(StartLoad))
                         .SetShowGroupPanel(true)
                         .SetAutoFilter(false)
-                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = ItemClickAsync16 })
+                        .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = (sender, e) => RemoveSelectedInvoices() })
                         .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditInvoiceOrder() })
                         .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = LIS.Properties.Resources.Patient_img16, ClickEvent = (sender, e) => UpdateInvoiceAsync() })
                         .AddBarItem(new LISBarItem()
@@ -35,9 +35,9 @@ namespace App.Billing
                             Caption = ResourceStrings.GetString2(186313),
                             Children = new List<LISBarItem>()
                             {
-                                new LISBarItem(){Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image=LIS.Properties.Resources.Cases, ClickEvent = ItemClickAsync01},
+                                new LISBarItem(){Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image=LIS.Properties.Resources.Cases, ClickEvent = (sender, e) => ManageCases()},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image=LIS.Properties.Resources.Attachment, ClickEvent = (sender, e) => ManageDocuments()},
-                                new LISBarItem(){Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image=LIS.Properties.Resources.Physician_icon_16, ClickEvent = ItemClickAsync03},
+                                new LISBarItem(){Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image=LIS.Properties.Resources.Physician_icon_16, ClickEvent = menuAssignPhysician_Click},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image=LIS.Properties.Resources.Locations_16, ClickEvent = OnAddCommentClicked},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image=LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ApplyWaiverToSelectedOrders() }
                                 ,new LISBarItem(){Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = OnVoidClicked }
@@ -49,15 +49,15 @@ namespace App.Billing
                                     Children = new List<LISBarItem>()
                                     {
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = LIS.Properties.Resources.Test_img16, ClickEvent = HandleMenuEditSelectedTests_Click },
-                                        new LISBarItem(){Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = ItemClickAsync08 },
+                                        new LISBarItem(){Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = menuAdditionalFee_Click },
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image=LIS.Properties.Resources.Procedure_img16, ClickEvent = ItemClickAsync09},
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = LIS.Properties.Resources.ResultEntry_img128, ClickEvent = ItemClickAsync10},
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image=LIS.Properties.Resources.Antibiotic_img16, ClickEvent=ItemClickAsync11}
                                     }
                                 },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = OnPostInvoiceClicked },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = ItemClickAsync12 },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = OnDeleteClicked },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AddDiagnosesToSelectedOrders() },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AddDiagnosesToSelectedPatients() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(310034), Image = LIS.Properties.Resources.Comments_16, ClickEvent = OnAddCommentClicked },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = LIS.Properties.Resources.Reports_16, ClickEvent = (sender, e) => ValidateInvoice() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = LIS.Properties.Resources.General_Settings, ClickEvent = OnRecalculateClicked },

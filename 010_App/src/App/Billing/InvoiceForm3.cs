@@ -157,14 +157,14 @@ namespace App.Billing
         {
             // The job id is passed straight through as the argument. The returned task is not
             // awaited, so this handler returns before the reload completes.
-            OnPatientSelectedAsync(e.JobId);
+            ValidateAndRecalculateOrder(e.JobId);
         }
 
         private Task<List<InvoiceClientPatientDTO>> LoadInvoicesAsync(int patientId)
         {
             // Task.Run moves the reload off the UI thread. Its result must be handed back to the
             // UI thread before BindInvoices touches any grid or control.
-            return Task.Run<List<InvoiceClientPatientDTO>>(() => { return ReloadInfoPatientGrid(patientId); });
+            return Task.Run<List<InvoiceClientPatientDTO>>(() => { return new InvoiceLoader { PatientId = patientId }.LoadPatientInvoiceList(); });
         }
 
         private void BindInvoices(List<InvoiceClientPatientDTO> invoices)
@@ -234,7 +234,7 @@ namespace App.Billing
             chargeEditGrid.SetFilterItems(chargesFilters, 0);
             chargeEditGrid.RowSelected += OnRowSelected;
             chargeEditGrid.ValueChanged += OnChargesFilterChanged;
-            chargeEditGrid.Reload += OnChargeGridReloaded;
+            chargeEditGrid.Reload += OnGridSelectionChanged;
         }
     }
 }

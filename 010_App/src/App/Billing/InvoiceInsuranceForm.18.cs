@@ -35,7 +35,7 @@ namespace App.Billing
                 invoice.CasesWithHoldBilling = cases.Any(x => x.OrderId == invoice.OrderId && x.AdvancedBillingHoldInsurance == true)
                     ? string.Join(", ", cases
                         .Where(x => x.OrderId == invoice.OrderId && x.AdvancedBillingHoldInsurance == true)
-                        .Select(insurance => insurance.FolioNumberString))
+                        .Select(insurance => insurance.CaseCode))
                     : string.Empty;
                 // Only the first billing record for the order is used; null when the order has
                 // none.

@@ -17,7 +17,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm
         {
             return;
         }
-        await UpdateSelectedItemsAsync(new int[1] { countLogger.count });
+        await GetChargesAsync(new int[1] { countLogger.count });
         await ProcessInvoiceAsync(countLogger.count);
         await Task.Run(countLogger.LogCount);
     }
@@ -50,7 +50,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm
                 break;
             }
             attempts++;
-            OrderRequisitionStatus result = await GetRequisitionStatusAsync(requisitionId);
+            OrderRequisitionStatus result = await Task.Run(new OrderStatusQuery { orderId = requisitionId }.GetOrderRequisitionStatus);
             // Any non-default status counts as ready; the default value means not ready yet.
             isReady = result != default(OrderRequisitionStatus);
             if (!isReady)

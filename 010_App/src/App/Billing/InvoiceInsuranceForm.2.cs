@@ -309,7 +309,7 @@ namespace App.Billing
             var missingType = (MissingTypes)e.SelectedValue;
             // MissingOnly keeps invoices that report missing information. Every other filter value
             // keeps only invoices that can be completed.
-            invoiceFilter = missingType == MissingTypes.MissingOnly ? new Func<InvoiceInsuranceDTO, bool>(m => m.IsMissingInfo(out _)) : new Func<InvoiceInsuranceDTO, bool>(i => i.CanComplete);
+            invoiceFilter = missingType == MissingTypes.MissingOnly ? new Func<InvoiceInsuranceDTO, bool>(m => m.MissingType == MissingTypes.Rejected) : new Func<InvoiceInsuranceDTO, bool>(i => i.CanComplete);
             // The filter is applied by reloading, so the summary is recomputed after the new row
             // set is in place.
             ReloadAll();

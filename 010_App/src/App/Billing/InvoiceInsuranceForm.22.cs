@@ -23,7 +23,7 @@ namespace App.Billing
 				return;
 			}
 
-			await Task.Run(() => RefreshOrders(chargeIds));
+			await Task.Run(() => new OrderRefresher { Form = this, OrderIds = chargeIds }.RefreshOrders());
 		}
 
 		private async Task SaveChargesAsync(List<ChargeInsuranceDTO> charges, OrderingPhysicianDTO physician)

@@ -99,8 +99,8 @@ namespace App.Billing
             // The grid is touched only through the UI thread because this method can run on a
             // worker task; the empty update pair makes the view repaint the changed rows.
             InvokeOnUiThread3(() => { 
-                gridView1.BeginUpdate();
-                gridView1.EndUpdate();
+                invoiceInsurances.GetGridView().BeginUpdate();
+                invoiceInsurances.GetGridView().EndUpdate();
             });
         }
 

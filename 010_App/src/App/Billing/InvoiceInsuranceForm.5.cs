@@ -68,7 +68,7 @@ namespace App.Billing
             primaryButton.Size = new Size(134, 23);
             primaryButton.TabIndex = 3;
             primaryButton.Text = ResourceStrings.GetString2(118930);
-            primaryButton.Click += new EventHandler(OnFormActivated);
+            primaryButton.Click += new EventHandler(PrimaryButton_Click);
             invoiceGrid.CurrentReportType = ReportTypeEnum.None;
             invoiceGrid.DataSource = null;
             invoiceGrid.Dock = DockStyle.Fill;

@@ -92,7 +92,7 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceLocation", Caption = ResourceStrings.GetString2(149997),
-                            Image = Resources.Locations_16, ClickEvent = SaveInvoicesAsync
+                            Image = Resources.Locations_16, ClickEvent = (sender, e) => SaveClick()
                         },
                         new LISBarItem
                         {

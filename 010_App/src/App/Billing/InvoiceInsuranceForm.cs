@@ -151,7 +151,7 @@ namespace App.Billing
         {
             // The returned value is not kept, so this event handler returns before the refresh has
             // finished.
-            OnGridRowChangedAsync(e.JobId);
+            CheckAndRun(e.JobId);
         }
 
         /// <summary>
@@ -173,14 +173,14 @@ namespace App.Billing
         private Task ProcessInvoiceAsync(int workflowElementId)
         {
             // A single invoice goes through the same path as a batch, as a one-element array.
-            return ProcessInvoicesAsync(new[] {workflowElementId});
+            return ReprocessInvoicesAsync(new[] {workflowElementId});
         }
 
         private Task<List<InvoiceInsuranceDTO>> FetchInvoiceInsurancesAsync(int invoiceId)
         {
             // LoadInvoices runs on a thread-pool thread, so the caller must return to the UI
             // thread before touching the grids with the result.
-            var task = Task.Run(() => LoadInvoices(invoiceId));
+            var task = Task.Run(() => new FetchInsurancesClosure { invoiceId = invoiceId }.LoadInvoices());
             return task;
         }
 
@@ -214,7 +214,7 @@ namespace App.Billing
             var message = string.Format(LIS.Properties.Resources.OrderConcurrenceAlert, orderIds.Count()) + Environment.NewLine + details;
             // The dialog is raised through InvokeOnUiThread3, so this method can be called from a
             // background continuation.
-            InvokeOnUiThread3(() => ShowMessage(message));
+            InvokeOnUiThread3(() => MessageDialogs.ShowMessage(message, ReviewStage.Approved, System.Windows.Forms.MessageBoxButtons.OK, "", this));
         }
 
         private void ConfigureUpdateButton()

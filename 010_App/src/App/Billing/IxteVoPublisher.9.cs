@@ -45,7 +45,7 @@ namespace App.Billing
                 {
                     // The splash stays up until the picker has loaded its documents, then closes
                     // before the modal dialog appears.
-                    await picker.LoadDocumentsAsync(state.DocumentIds);
+                    await picker.LoadDataByIds(state.DocumentIds);
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(picker, reportGrid.Options);
                     if (picker.DialogResult != DialogResult.OK)

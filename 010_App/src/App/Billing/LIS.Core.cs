@@ -11,7 +11,7 @@ namespace App.Billing {
 				// locked wait form.
 				SplashHelper.CloseSplash(true);
 				WinFormsHelpers.ShowDialogTracked(searchForm, this);
-				int[] array = searchForm.OrderIds.ToArray();
+				int[] array = searchForm.SelectedOrderIds.ToArray();
 				if (!array.Any()) {
 					return;
 				}

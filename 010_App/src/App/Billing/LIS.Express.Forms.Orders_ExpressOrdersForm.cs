@@ -61,6 +61,35 @@ namespace App.Billing
             // The result is awaited back on the calling context before SetPickerItems is called.
             SetPickerItems(source);
         }
+
+        private sealed class InitialiseContext
+        {
+            public List<int> RequisitionIds;
+
+            public List<M2MBillingTravelFeeRequisitionDTO> TravelFeeRequisitions;
+
+            public TravelFeeService TravelFeeService;
+
+            /// <summary>
+            /// The one fee entry goes to every selected requisition.
+            /// </summary>
+            internal void AddTravelFees()
+            {
+                TravelFeeService.AddTravelFeeMultipleRequisitions(RequisitionIds, TravelFeeRequisitions);
+            }
+        }
+
+        private sealed class PickerByIdsLoader
+        {
+            public IList<int> RequisitionIds;
+
+            public RequisitionService RequisitionService;
+
+            internal List<RequisitionPickerDTO> LoadPickerRequisitionsByIds()
+            {
+                return RequisitionService.GetPickerRequisitionByIds(RequisitionIds).ToList();
+            }
+        }
     }
 }
 

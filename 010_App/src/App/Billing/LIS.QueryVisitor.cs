@@ -236,7 +236,7 @@ namespace App.Billing
                 }
 
                 var lambdaName = MIVITIX.Core.BusinessLogic.Utils.StringHelpers.GetLambdaName(_expression);       // Filter field
-                var entityName = lambdaName.GetPropertyDisplayName<T>();           // Filter field name
+                var entityName = MIVITIX.Core.BusinessLogic.Utils.StringHelpers.GetPropertyDisplayName<T>(lambdaName);           // Filter field name
                 // Address fields hold IDs, so the caption asks the control for the selected text.
                 if (_control is ExpressAddressControl expressAddressControl)
                 {

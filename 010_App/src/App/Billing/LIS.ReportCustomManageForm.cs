@@ -646,7 +646,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
             using (var documentList = new DocumentPickerForm())
             {
-                await documentList.LoadDocumentsAsync(documentIds);
+                await documentList.LoadDataByIds(documentIds);
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(documentList, this);
                 if (documentList.DialogResult != DialogResult.OK)

@@ -153,7 +153,7 @@ namespace App.Billing
         private void ConfigureGrid(EntityGrid<LabelTestGroup, LabelTestGroupDTO> grid)
         {
             // Multi-select lets several groups be selected in the grid at once.
-            grid.SetSource(this.labelTestService.GetAllEntities(), DAOLabelTestGroup.GridProjection(), GridDataSourceType.FeedBack)
+            grid.BindRows(this.labelTestService.GetAllEntities(), DAOLabelTestGroup.GridProjection(), GridDataSourceType.FeedBack)
                 .WithMultiSelect(true)
                 .ConfigureColumn(e => e.Code, null, null, null, null, false, Priority2.None, null, false)
                 .ConfigureColumn(e => e.Name, null, null, null, null, false, Priority2.None, null, false)

@@ -326,7 +326,7 @@ namespace App.Billing
         private void ConfigureGrid(EntityGridController<CustomLayoutDTO, CustomLayoutListItem> gridController)
         {
             gridController.WithMultiSelect(true)
-                .WithFilter(new Expression<Func<CustomLayoutDTO, bool>>[]
+                .SetFilter(new Expression<Func<CustomLayoutDTO, bool>>[]
                 {
                     layout => layout.Form == form && layout.UserId == UserAuthenticator.CurrentUserId.Value
                 })

@@ -336,7 +336,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(966, 352);
-            this.reportGrid.ShowRowNumbers = true;
+            this.reportGrid.ShowRowIndicator = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

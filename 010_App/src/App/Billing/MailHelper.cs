@@ -10,6 +10,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Services;
+using Google.Apis.Gmail.v1;
+using Google.Apis.Gmail.v1.Data;
 
 namespace App.Billing
 {
@@ -142,6 +144,36 @@ namespace App.Billing
                 return null;
             }
             return (T)attributes[0];
+        }
+
+        /// <summary>
+        /// Runs an action until it succeeds, at most the given number of attempts, waiting the
+        /// given delay between attempts. When every attempt fails, the failures are thrown together
+        /// as one AggregateException.
+        /// </summary>
+        private static class RetryHelper
+        {
+            internal static void Retry(Action action, TimeSpan delay, int attempts)
+            {
+                var failures = new System.Collections.Generic.List<Exception>();
+                for (int attempt = 0; attempt < attempts; attempt++)
+                {
+                    try
+                    {
+                        action();
+                        return;
+                    }
+                    catch (Exception ex)
+                    {
+                        failures.Add(ex);
+                    }
+                    if (attempt < attempts - 1)
+                    {
+                        System.Threading.Thread.Sleep(delay);
+                    }
+                }
+                throw new AggregateException(failures);
+            }
         }
     }
 }

@@ -29,7 +29,7 @@ namespace App.Billing
                 var existingIds = findingPreliminaryResults.Select(x => x.Finding.Id).ToList();
 
                 var dataSource = formSelector.ShowSearchDialog<FindingDTO, FindingSource, FindingEditForm>(
-                    existingIds, ResourceStrings.GetString2(17331), query => query.Where(predicate), false);
+                    existingIds, ResourceStrings.GetString2(17331), query => query.WhereMatches(predicate), false);
 
                 if (WinFormsHelpers.ShowDialogTracked(formSelector, this) == DialogResult.OK)
                 {
@@ -89,7 +89,7 @@ namespace App.Billing
                 var existingIds = sources.Select(x => x.Id).ToList();
 
                 var dataSource = formSelector.ShowSearchDialog<SourceDTO, SourceGlassDTO, SourceEditForm>(
-                    existingIds, ResourceStrings.GetString2(17419), query => query.Where(predicate), false);
+                    existingIds, ResourceStrings.GetString2(17419), query => query.WhereMatches(predicate), false);
 
                 if (WinFormsHelpers.ShowDialogTracked(formSelector, this) == DialogResult.OK)
                 {

@@ -1,4 +1,5 @@
 using System;
+using DevExpress.XtraBars;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -113,6 +114,26 @@ namespace App.Billing
             }
         }
 
+        /// <summary>
+        /// Search item of the organism grid: loads every organism (the refresh path with no
+        /// filter), like the search items of the findings and sources grids.
+        /// </summary>
+        private void OnSubmitClick(object sender, ItemClickEventArgs e)
+        {
+            var stateMachine = new RefreshStateMachine { Owner = this, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
+        /// <summary>
+        /// Filter item of the organism grid: loads only the organisms in cultureIdList, like the
+        /// filter items of the findings and sources grids.
+        /// </summary>
+        private void OnRefreshClick(object sender, ItemClickEventArgs e)
+        {
+            var stateMachine = new FilterOrganismsStateMachine { Owner = this, Builder = AsyncVoidMethodBuilder.Create(), State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
         [StructLayout(LayoutKind.Auto)]
         private struct FilterOrganismsStateMachine : IAsyncStateMachine
         {
@@ -135,7 +156,7 @@ namespace App.Billing
                     {
                         // Only organisms whose id is in cultureIdList pass this filter, so an
                         // empty cultureIdList loads no organisms through this path.
-                        pending = form.LoadOrganismsAsync(organism => form.cultureIdList.Contains(organism.Id)).GetAwaiter();
+                        pending = form.LoadOrganisms(organism => form.cultureIdList.Contains(organism.Id)).GetAwaiter();
                         if (!pending.IsCompleted)
                         {
                             // State 0 marks a suspended await, so the next MoveNext takes the
@@ -195,9 +216,9 @@ namespace App.Billing
                     TaskAwaiter pending;
                     if (this.State != 0)
                     {
-                        // A null filter is handed to LoadOrganismsAsync, unlike the filtered path,
+                        // A null filter is handed to LoadOrganisms, unlike the filtered path,
                         // which passes a predicate on cultureIdList.
-                        pending = form.LoadOrganismsAsync(null).GetAwaiter();
+                        pending = form.LoadOrganisms(null).GetAwaiter();
                         if (!pending.IsCompleted)
                         {
                             this.State = 0;

@@ -28,7 +28,7 @@ namespace App.Billing
                 IRelationDiagram diagram = searchForm.ShowSearchDialog<OrganismDTO, OrganismGlassDTO, OrganismEditForm>(
                     selectedIds,
                     ResourceStrings.GetString2(17379),
-                    query => query.Where(filter),
+                    query => query.WhereMatches(filter),
                     false);
 
                 // On cancel the list is left untouched. The splash is already closed at this

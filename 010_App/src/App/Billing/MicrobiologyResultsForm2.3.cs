@@ -38,7 +38,7 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(253094),
                     Caption = ResourceStrings.GetString2(161678),
                     Image = Resources.edit_oclimg16,
-                    ClickEvent = OnProcessClickAsync
+                    ClickEvent = handleEditOrder
                 })
                 .SortBy(order => order.OrderId, ColumnSortOrder.Descending);
         }
@@ -66,7 +66,7 @@ namespace App.Billing
                 {
                     Name = ResourceStrings.GetString2(253139),
                     Caption = ResourceStrings.GetString2(16329),
-                    ClickEvent = OnExportClickAsync
+                    ClickEvent = handleOpenDocument
                 })
                 .SortBy(test => test.OrderTestId, ColumnSortOrder.Descending);
         }

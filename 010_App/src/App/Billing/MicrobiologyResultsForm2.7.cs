@@ -34,7 +34,7 @@ internal partial class MicrobiologyResultsForm2 : ScannerForm
 			{
 				return;
 			}
-			SplashHelper.ShowSplashForm(this, faticaAllPageControls: true, fboolview: true, ResourceStrings.GetString2(14725), delegateFillComboAndLoadInformation: null, fvisibles: false, badding: false, ParentFormState.Unlocked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			AntibioticContext context = new AntibioticContext();
 			context.FinalContext = finalCommentContext;
 			DetailsTabSelectedPage? page = interfaceDetails.GetCurrentDetailsTabPage();

@@ -78,8 +78,8 @@ namespace App.Billing
             // one target.
             DisableCommentEditor();
             commentEditor.UseAsyncLoad = true;
-            commentEditor.BeforeSaveAsync += OnCommentSavingAsync;
-            commentEditor.AfterSave += OnCommentSavedAsync;
+            commentEditor.BeforeSaveAsync += (sender, e) => AddCommentsAsync();
+            commentEditor.AfterSave += (sender, e) => SaveComments();
         }
         private void DisableCommentEditor()
         {
@@ -91,11 +91,11 @@ namespace App.Billing
         }
         private void LoadOrderResults()
         {
-            orderResults = orderGrid.AddDataSet<OrderMicrobiologyResultDTO>(new Action<IGridView<OrderMicrobiologyResultDTO>>(ConfigureOrderGrid));
+            orderResults = orderGrid.CreateGridBuilder<OrderMicrobiologyResultDTO>(new Action<IGridView<OrderMicrobiologyResultDTO>>(ConfigureOrderGrid));
         }
         private void LoadTestResults()
         {
-            testResults = detailsGrid.AddDataSet<MicrobiologyResultTestDTO>(new Action<IGridView<MicrobiologyResultTestDTO>>(ConfigureTestGrid));
+            testResults = detailsGrid.CreateGridBuilder<MicrobiologyResultTestDTO>(new Action<IGridView<MicrobiologyResultTestDTO>>(ConfigureTestGrid));
         }
         private void AddUniqueOrderResults(IEnumerable<OrderMicrobiologyResultDTO> orders)
         {

@@ -57,7 +57,7 @@ namespace App.Billing
         if (WinFormsHelpers.ShowDialogTracked(orderFilter, this) != DialogResult.OK)
           return;
         // Duplicate order ids are removed so no order is processed twice.
-        List<int> list = orderFilter.SelectedIds.Distinct<int>().ToList<int>();
+        List<int> list = orderFilter.SelectedOrderIds.Distinct<int>().ToList<int>();
         if (!list.Any<int>())
           return;
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);

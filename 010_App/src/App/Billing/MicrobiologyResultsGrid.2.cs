@@ -127,7 +127,7 @@ namespace App.Billing
                     // If the details tab has no procedure, the lambda compares null with each key,
                     // so unless a key is null no procedure matches and the tab gets no comment.
                     ProcedureAction test = selectedResult.Procedures.FirstOrDefault(p =>
-                        procedure?.RelatedArea.Key == p.RelatedArea.Key);
+                        procedure?.Procedure?.Id == p.Procedure?.Id);
                     if (test == null)
                     {
                         break;
@@ -162,7 +162,7 @@ namespace App.Billing
                         // Only the first organism shown in the details grid is paired with the
                         // result's organism, matched by OIDRef; other organisms shown get no
                         // comment section.
-                        var dtoOrganism = selectedResult.Organisms.FirstOrDefault(x => x.Organism.Id.OIDRef == firstOrganism?.Organism.Id.OIDRef);
+                        var dtoOrganism = selectedResult.Organisms.FirstOrDefault(x => x.Organism.Id == firstOrganism?.Organism.Id);
                         if (dtoOrganism != null)
                         {
                             commentSection.WithSort(ResourceStrings.GetString2(247609), ResourceStrings.GetString2(247648), ResourceStrings.GetString2(247648));
@@ -176,8 +176,8 @@ namespace App.Billing
                                 // antibiotic row selected under a different organism does not
                                 // match and is skipped.
                                 var dtoAntibiotic = selectedResult.Organisms
-                                    .FirstOrDefault(x => x.Organism.Id.OIDRef == firstOrganism?.Organism.Id.OIDRef)?
-                                    .Antibiotics.FirstOrDefault(x => x.Antibiotic.Id.OIDRef == firstAntibiotic?.Antibiotic.Id.OIDRef);
+                                    .FirstOrDefault(x => x.Organism.Id == firstOrganism?.Organism.Id)?
+                                    .Antibiotics.FirstOrDefault(x => x.Antibiotic.Id == firstAntibiotic?.Antibiotic.Id);
                                 if (dtoAntibiotic != null)
                                 {
                                     commentSection.WithSort(

@@ -17,6 +17,7 @@ using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
+using MIVITIX.Core.Shared.Enums;
 
 namespace App.Billing
 {

@@ -425,13 +425,13 @@ namespace App.Billing
                 {
                     using (var editForm = (EntityEditForm)Activator.CreateInstance(this.editorType))
                     {
-                        // Zero keys opens the form with no entity set. One key uses SetEntityId,
-                        // and two or more use SetEntityIds.
+                        // Zero keys opens the form with no entity set. One key selects that entity,
+                        // and two or more are applied as a filter.
                         var ids = this.GridIstance.Keys.ToList();
                         if (ids.Count == 1)
-                            editForm.DialogHost.SetEntityId(ids[0]);
+                            editForm.SetRowLimit(ids[0]);
                         else if (ids.Count > 1)
-                            editForm.DialogHost.SetEntityIds(ids);
+                            editForm.DialogHost.ApplyFilter(ids);
 
                         // Runs after the modal dialog closes. The grid keys are then reapplied
                         // behind a splash that is closed only after the await.
@@ -450,9 +450,9 @@ namespace App.Billing
                     {
                         var ids = this.GridIstance.Keys.ToList();
                         if (ids.Count == 1)
-                            gridForm.Content.SetEntityId(ids[0]);
+                            gridForm.SetSelectedId(ids[0]);
                         else if (ids.Count > 1)
-                            gridForm.Content.SetEntityIds(ids);
+                            gridForm.Content.SetSelectedIds(ids);
 
                         WinFormsHelpers.ShowDialogTracked(gridForm, this);
                         SplashHelper.ShowSplashControl(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(362115), false, false);

@@ -411,7 +411,7 @@ namespace App.Billing
             toolbar.Appearance.BackColor = SystemColors.ControlLightLight;
             toolbar.Appearance.Options.UseBackColor = true;
             toolbar.Location = new Point(14, 10);
-            toolbar.Permissions = CommentPermissions.Export;
+            toolbar.State = CommentPermissions.Export;
             toolbar.Size = new Size(76, 134);
             // 
             // HeaderPanel

@@ -10,6 +10,7 @@ namespace App.Billing
 	using LIS.Properties;
 	using MIVITIX.Core.DataTransferObjects.Audit;
 	using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+	using MIVITIX.Core.Shared.Enums;
 
     [AreaAttribute(typeof(AuditMenuItem))]
     internal class OrderAuditForm2 : ResultOrderAuditForm2

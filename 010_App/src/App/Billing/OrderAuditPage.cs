@@ -42,7 +42,7 @@ namespace App.Billing
         public override string Text => Labels.AuditForm_AuditTitle;
 
         private string GetEntryDisplay(OrderAuditEntryGrid row)
-            => $"{Labels.Date}: " + row.DateTime.ToLocalTime().ToString(ExpressConstants.Format_Date) + $"{Labels.User}: " + row.UserName + $" {Labels.Order}: " + row.OrderCode + $" {Labels.Lastname}: " + row.LastName + " " + row.FirstName;
+            => $"{Labels.Date}: " + row.DateTime.ToLocalTime().ToString(ResourceStrings.GetString2(13978)) + $"{Labels.User}: " + row.UserName + $" {Labels.Order}: " + row.OrderCode + $" {Labels.Lastname}: " + row.LastName + " " + row.FirstName;
 
         private void InitializeComponent()
         {
@@ -236,7 +236,7 @@ namespace App.Billing
                 .AddColumn(row => row.OrderCode, column => column.WithCaption(Labels.OrderCode))
                 .AddColumn(row => row.LastName, column => column.WithCaption(Labels.Lastname))
                 .AddColumn(row => row.FirstName, column => column.WithCaption(Labels.Firstname))
-                .AddColumn(row => row.BirthDate, column => column.WithDisplayFormat(ExpressConstants.Format_Date))
+                .AddColumn(row => row.BirthDate, column => column.WithDisplayFormat(ResourceStrings.GetString2(13978)))
                 .AddBarItem(new LISBarItem
                 {
                     Name = ResourceStrings.GetString2(160530),
@@ -307,7 +307,7 @@ namespace App.Billing
             columns.AddEditableColumn(patient => patient.Code, column => column.WithCaption(Labels.OrderCode))
                 .AddEditableColumn(patient => patient.LastName, column => column.WithCaption(Labels.Lastname))
                 .AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(Labels.Firstname))
-                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString2(106938)).WithDisplayFormat(ExpressConstants.Format_Date))
+                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString2(106938)).WithDisplayFormat(ResourceStrings.GetString2(13978)))
                 .AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)));
         }
 
@@ -316,7 +316,7 @@ namespace App.Billing
             columns.AddEditableColumn(patient => patient.Code, column => column.WithCaption(Labels.OrderCode))
                 .AddEditableColumn(patient => patient.LastName, column => column.WithCaption(Labels.Lastname))
                 .AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(Labels.Firstname))
-                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString2(106938)).WithDisplayFormat(ExpressConstants.Format_Date))
+                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(ResourceStrings.GetString2(106938)).WithDisplayFormat(ResourceStrings.GetString2(13978)))
                 .AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)));
         }
 

@@ -21,14 +21,15 @@ namespace App.Billing
 
             var requisitions = await requisitionsTask;
             var billTypePayerInfo = await billTypesTask;
-            // Several billing descriptions for one requisition collapse into a single string, e.g.
-            // "A" and "B" become "A / B".
-            var billing = (await payerInfoTask).GroupBy(a => a.RequisitionId).Select(x => new { RequisitionId = x.Key, PatientBillingInfo = string.Join(" / ", x.Select(y => y.Description)) }).ToArray();
+            // The insurance rows are per patient (Id is the patient's id). Several bill type and
+            // payer entries of one patient collapse into a single string, e.g. "A" and "B" become
+            // "A / B", each entry written as in the order version of this screen.
+            var billing = (await payerInfoTask).GroupBy(a => a.Id).Select(x => new { PatientId = x.Key, PatientBillingInfo = string.Join(" / ", x.Select(y => y.BillType + ResourceStrings.GetString2(6227) + y.Payer)) }).ToArray();
 
             foreach (var requisition in requisitions)
             {
                 // Requisitions without billing rows get null here.
-                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.RequisitionId == requisition.Id)?.PatientBillingInfo;
+                requisition.PatientBillingInfo = billing.FirstOrDefault(a => a.PatientId == requisition.PatientId)?.PatientBillingInfo;
                 // Only the first bill-type/payer row per requisition is used; without one,
                 // existing BillType and Payer stay unchanged.
                 var item = billTypePayerInfo.FirstOrDefault(x => x.Id == requisition.Id);

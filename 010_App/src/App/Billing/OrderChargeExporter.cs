@@ -325,7 +325,7 @@ namespace App.Billing
 
                         // Every charge carries this order's id, so at most one id is passed. If
                         // the order has no billable items, none is passed.
-                        billingOrderService.UpdateBillingStatus(allCharges.Select(c => c.OrderId).Distinct(), null);
+                        billingOrderService.UpdateBillingStatus(allCharges.Select(c => c.OrderId).Distinct());
                     }
                 }
             }

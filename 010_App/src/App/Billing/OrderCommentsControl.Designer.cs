@@ -58,7 +58,7 @@ namespace App.Billing
 
             using (form)
             {
-                form.Text = ResourceService.InternalComments;
+                form.Text = LIS.Properties.Resources.InternalComments;
                 form.AddContent(this.formLayoutControl);
 
                 WinFormsHelpers.ShowDialogTracked(form, this.ParentForm);

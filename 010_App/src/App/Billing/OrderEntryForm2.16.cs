@@ -51,14 +51,14 @@ namespace App.Billing
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandBilling", Caption = "Billing Info", Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                     {
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingInformation", Caption = "Billing Information", Image = LIS.Properties.Resources.TransactionsImg, ClickEvent = Owner.OnShowTransactionsClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = (s, e) => Owner.ReportDeleteOrders() },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.OnFilterClickAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingCodesPopUp", Caption = "Billing Codes", Image = LIS.Properties.Resources.CalculatorBilling, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAddCodes", Caption = "Add", Image = LIS.Properties.Resources.Add, ClickEvent = Owner.OnSaveClickAsync },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandEditCodes", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.OnExportClickAsync2 },
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCheckEligibility", Caption = "Check Eligibility", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnCheckEligibilityClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCreateInvoice", Caption = "Create Invoice", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = Owner.OnEmailReportClick },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCreateInvoice", Caption = "Create Invoice", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = (s, e) => Owner.ReportDeleteOrders() },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillToPatient", Caption = "Bill to Patient", Image = LIS.Properties.Resources.Account, ClickEvent = Owner.OnOpenClientHistoryClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillToClient", Caption = "Bill To Client", Image = LIS.Properties.Resources.Account, ClickEvent = Owner.OnOpenPatientHistoryClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPriceTest", Caption = "Price Test", Image = LIS.Properties.Resources.Price_search_16, ClickEvent = (s, e) => Owner.EditOrder() },

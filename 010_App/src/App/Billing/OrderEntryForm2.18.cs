@@ -52,7 +52,7 @@ namespace App.Billing
                 {
                     // Fee ids are fetched off the UI thread so the busy indicator keeps painting
                     // during the lookup.
-                    var orderIds = await Task.Run(() => GetAdditionalFeeIds(selectedOrderIds));
+                    var orderIds = await Task.Run(() => additionalFeeService.GetAdditionalFeeIdsByOrderIds(selectedOrderIds).ToList());
 
                     IDtoRepository<AditionalFeeDTO> request = new AdditionalFeeRelation
                     {

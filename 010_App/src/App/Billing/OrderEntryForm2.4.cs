@@ -148,6 +148,12 @@ namespace App.Billing
             flagCheckThree.Checked = false;
         }
 
+        /// <summary>
+        /// Ids of the orders selected in the grid, in selection order; read by the screens that
+        /// open this form as an order picker.
+        /// </summary>
+        public IEnumerable<int> SelectedOrderIds => GetSelectedOrders().Select(order => order.Id).ToList();
+
         public IEnumerable<OrderViewDTO> GetSelectedOrders()
         {
             var xyz = reportGrid.MainGridView;

@@ -133,9 +133,9 @@ namespace App.Billing
                        .Get<IProviderService>()
                        .Create<M2MClientIntegrationPeerService>())
             {
-                // Integration settings are per healthcare organization, so orders are grouped by
-                // Healthcare.Id and each group is checked once.
-                foreach (var orderGrouped in selectedOrders.GroupBy(x => x.Healthcare.Id))
+                // Integration settings are per client (the healthcare organization), so orders are
+                // grouped by ClientId and each group is checked once.
+                foreach (var orderGrouped in selectedOrders.GroupBy(x => x.ClientId))
                 { 
                     if (!clientIntegrationPeerService.HasEnabledIntegration(orderGrouped.Key,
                             ResourceStrings.GetString2(162440)))

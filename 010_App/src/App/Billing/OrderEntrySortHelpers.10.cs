@@ -59,11 +59,11 @@ namespace App.Billing
             {
                 // The service call runs off the UI thread so the wait screen stays responsive; the
                 // service is disposed only after this await finishes.
-                await Task.Run(() => standingOrderService.UpdateCases(standingOrders.First().Id, selectedValues));
+                await Task.Run(() => standingOrderService.UpdateCases(standingOrders.First().Id, selectedValues.ToList()));
             }
             else
             {
-                await Task.Run(() => standingOrderService.AddCases(standingOrders.Select(s => s.Id), selectedValues));
+                await Task.Run(() => standingOrderService.AddCases(standingOrders.Select(s => s.Id).ToList(), selectedValues.ToList()));
             }
 
             // The filter is refreshed only after the save completes, so it shows the saved data.
@@ -107,7 +107,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
             if (uniqueStandingOrder)
             {
-                await Task.Run(() => standingOrderService.UpdateDocuments(standingOrders.First().Id, selectedValues));
+                await Task.Run(() => standingOrderService.UpdateDocuments(standingOrders.First().Id, selectedValues.ToList()));
             }
             else
             {

@@ -79,7 +79,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(filterForm, ParentForm);
                 // The chosen IDs are read after the dialog closes. An empty list ends the handler
                 // here, after the indicator has already been closed.
-                loader.OrderIds = filterForm.SelectedIds.ToList();
+                loader.OrderIds = filterForm.SelectedOrderIds.ToList();
                 if (!loader.OrderIds.Any())
                 {
                     return;

@@ -43,7 +43,7 @@ namespace App.Billing
                    Name = ResourceStrings.GetString2(215330),
                    Caption = ResourceStrings.GetString2(161678),
                    Image = LIS.Properties.Resources.edit_oclimg16,
-                   ClickEvent = OnToolbarItemClickAsync
+                   ClickEvent = async (sender, e) => await EditSelectedRequisitionAsync()
                });
         }
 

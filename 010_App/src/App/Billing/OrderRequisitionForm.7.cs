@@ -26,7 +26,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(dialog, this);
-                requisitionFilter.ids = dialog.SelectedIds.ToArray();
+                requisitionFilter.ids = dialog.SelectedOrderIds.ToArray();
             }
             // An empty selection, including a dialog closed without picking anything, skips the
             // reload, so the grid is left unchanged.

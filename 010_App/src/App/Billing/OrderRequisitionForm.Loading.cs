@@ -31,6 +31,27 @@ namespace App.Billing
         }
 
         /// <summary>
+        /// The order ids picked for loading; matches their rows already in the grid.
+        /// </summary>
+        private sealed class RequisitionIdFilter
+        {
+            public int[] ids;
+
+            internal bool MatchesRequisitionId(OrderRequisitionDTO row) => ids.Contains(row.Id);
+        }
+
+        /// <summary>
+        /// The requisition ids picked for loading; matches their requisition rows already in the
+        /// grid.
+        /// </summary>
+        private sealed class DialogRequisitionSelection
+        {
+            public int[] ids;
+
+            internal bool MatchesRequisitionFlag(OrderRequisitionDTO row) => row.IsRequisition && ids.Contains(row.Id);
+        }
+
+        /// <summary>
         /// The order rows, read on a pool thread; the service lives only for the query.
         /// </summary>
         private Task<List<OrderRequisitionDTO>> QueryRequisitionsAsync(IList<int> orderIds)

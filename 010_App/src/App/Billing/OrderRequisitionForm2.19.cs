@@ -137,7 +137,7 @@ namespace App.Billing
 
                 if (this.caseRequisitionLoader != null)
                 {
-                    orderEditDto._tabCommentsInfo = caseRequisitionLoader.GetTabBillingInfo();
+                    orderEditDto._tabCommentsInfo = caseRequisitionLoader.BuildComments();
                 }
                 else
                 {
@@ -154,11 +154,11 @@ namespace App.Billing
             {
                 // Medical necessity counts as initialized for any requisition-based order, even
                 // when copiesTab is absent or not initialized.
-                orderEditDto._tabMedicalNecessityInited = this.requisitionId != null || (this.copiesTab != null && this.copiesTab.IsInitialized());
+                orderEditDto._tabMedicalNecessityInited = this.requisitionId != null || (this.copiesTab != null && this.copiesTab.IsSubmitted());
 
                 if (this.copiesTab != null)
                 {
-                    orderEditDto._tabMedicalNecessityInfo = this.copiesTab.GetTabBillingInfo();
+                    orderEditDto._tabMedicalNecessityInfo = this.copiesTab.BuildMedicalNecessityInfo();
                 }
                 else
                 {
@@ -193,8 +193,8 @@ namespace App.Billing
             {
                 try
                 {
-                    orderEditDto._tabBillingInvoicePreviewInited = this.invoicePreview.IsInitialized();
-                    orderEditDto._tabBillingInvoicePreviewInfo = this.invoicePreview.GetTabBillingInfo();
+                    orderEditDto._tabBillingInvoicePreviewInited = this.invoicePreview.IsReady();
+                    orderEditDto._tabBillingInvoicePreviewInfo = this.invoicePreview.BuildPreviewInfo();
 
                     // Charges are stamped with the order id. A null Charges list throws, and that
                     // is reported through the same message as any other failure in this tab.
@@ -215,8 +215,8 @@ namespace App.Billing
             {
                 try
                 {
-                    orderEditDto._tabAOInited = this.dataSource.IsInitialized();
-                    orderEditDto._tabAdditionalOptionsInfo = this.dataSource.GetTabBillingInfo();
+                    orderEditDto._tabAOInited = this.dataSource.IsLoaded();
+                    orderEditDto._tabAdditionalOptionsInfo = this.dataSource.BuildViewModel();
                 }
                 catch (Exception ex)
                 {
@@ -256,8 +256,8 @@ namespace App.Billing
             {
                 try
                 {
-                    orderEditDto._tabCasesInited = this.barcodeReader.IsInitializedAndHasData();
-                    orderEditDto._tabCasesInfo = this.barcodeReader.GetTabBillingInfo();
+                    orderEditDto._tabCasesInited = this.barcodeReader.HasChanges();
+                    orderEditDto._tabCasesInfo = this.barcodeReader.GetCases();
                 }
                 catch (Exception ex)
                 {
@@ -269,7 +269,7 @@ namespace App.Billing
             // Documents are not reloaded here. The result decides between the retry prompt and the
             // partial-save message.
             var create = orderEditDto.TryBuildDtoAndUpdate(
-                reloadTabDocuments: false);
+                isUpdate: false);
 
             // History is recorded whether or not the update succeeded. Tests lists only the
             // top-level tests, joined by the resource separator.

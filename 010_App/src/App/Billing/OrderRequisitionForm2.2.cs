@@ -54,7 +54,7 @@ namespace App.Billing
 		{
 			// The task is stored, not awaited, so the code below runs while initialization is
 			// still going on.
-			this.loadTask = this.InitializeAsync();
+			this.loadTask = this.InitializeTestsAsync();
 			bool flag = !this.isDirty;
 			if (flag)
 			{

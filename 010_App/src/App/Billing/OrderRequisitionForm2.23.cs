@@ -73,7 +73,7 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
         // The requisition context is set before the tests, so the test tree is built against this
         // requisition.
         if (this.requisitionId.HasValue)
-            this.orderModel.SetRequisitionId(this.requisitionId.Value);
+            this.orderModel.SetOrderId(this.requisitionId.Value);
         this.orderModel.ReplaceTests(BuildTestTree((IEnumerable<RequisitionTestDTO>)requisition.TestsDto));
 
         // The form counts as initialized only when it has a requisition and at least one test is

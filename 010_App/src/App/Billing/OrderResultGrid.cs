@@ -233,7 +233,7 @@ internal partial class OrderResultGrid : ScannerForm
         mainGridLoader = gridEditEntity.CreateGridBuilder<OrderDTO>(BuildMenu);
         gridEditEntity.RowSelected += OnRowSelectedAsync;
         gridEditEntity.Reload += OnFormLoad;
-        gridEditEntity.OnPrintClick(PrintSelectedReports);
+        gridEditEntity.OnPrintClick(OnGridPrint);
         // The main grid starts with no rows selected.
         mainGridLoader.ClearSelection6();
     }

@@ -43,16 +43,16 @@ namespace App.Billing
         private void OnRemoveOrdersItemClick(object sender, ItemClickEventArgs e)
         {
             // With nothing selected, the confirmation is skipped and the service is never called.
-            if (_gridEntity.SelectedRows.Count == 0)
+            if (!Grid.SelectedIds.Any())
                 return;
 
             // A "No" answer leaves every slot untouched; the slots are cleared only after a "Yes".
-            if (!LismMessageBox.YesNoQuestion(this, $"Stai per liberare slot contenenti cloni appartenenti a più campioni, Sicuro?"))
+            if (MessageDialogs.ShowMessage($"Stai per liberare slot contenenti cloni appartenenti a più campioni, Sicuro?", ReviewStage.Rejected, System.Windows.Forms.MessageBoxButtons.YesNo, "", this) != System.Windows.Forms.DialogResult.Yes)
                 return;
 
             // The ids are copied into a list before Execute runs, so ClearSlots receives the
             // selection as it stood when the user confirmed.
-            List<int> ids = _gridEntity.SelectedRows.Select(m => m.Id).ToList();
+            List<int> ids = Grid.SelectedIds.ToList();
             Execute(() =>
             {
                 rackService.ClearSlots(ids);

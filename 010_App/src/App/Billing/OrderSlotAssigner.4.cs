@@ -127,7 +127,7 @@ internal partial class OrderSlotAssigner : GridForm
 								// grid is rebound.
 								awaiter.GetResult();
 								capture.Form.BindSlots(capture.Form.slots);
-								capture.Form.Grid.Source.Clear3(true);
+								capture.Form.Grid.RefreshCache();
 								capture.Form.MoveFocusedCell();
 								capture.Form.isReady = false;
 								SplashHelper.CloseSplash(true);
@@ -254,7 +254,7 @@ internal partial class OrderSlotAssigner : GridForm
 					if (state != 0)
 					{
 						context = new OrderAssignmentContext();
-						context.Barcode = Barcode;
+						context.CellValue = Barcode;
 						context.Form = Owner;
 						SplashHelper.ShowSplashControl(owner.commandBar, true, true, ResourceStrings.GetString2(14725), null, false, false);
 						awaiter = OrderEntryForm2.LoadOrdersAsync(OrderStatus.All, BillingStatus.All, null).GetAwaiter();
@@ -289,9 +289,9 @@ internal partial class OrderSlotAssigner : GridForm
 						// Only the first selected order is used. If nothing is selected the order
 						// is null, and the slot is cleared.
 						context.Order = form.GetSelectedOrders().FirstOrDefault();
-						context.Slot = owner.slots.FirstOrDefault(context.MatchesCoordinates);
+						context.Slot = owner.slots.FirstOrDefault(context.MatchesCellValue);
 						context.Slot.OrderId = context.Order?.Id;
-						assignTask = Task.Run(new Action(context.AssignOrderToSlot)).GetAwaiter();
+						assignTask = Task.Run(new Action(context.AssignOrder)).GetAwaiter();
 						if (!assignTask.IsCompleted)
 						{
 							state = 1;
@@ -310,7 +310,7 @@ internal partial class OrderSlotAssigner : GridForm
 					}
 					assignTask.GetResult();
 					owner.BindSlots(owner.slots);
-					owner.Grid.Source.Clear3(true);
+					owner.Grid.RefreshCache();
 					SplashHelper.CloseSplash(true);
 				}
 				finally

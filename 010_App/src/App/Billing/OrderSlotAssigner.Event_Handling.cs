@@ -82,7 +82,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, false, false, ResourceStrings.GetString2(14725), null, false, false,
                                         ParentFormState.Locked);
 
-            selectedRack.SelectedId = locationBus.SelectedId;
+            selectedRack.LocationId = locationBus.SelectedId;
             selectedRack.Direction = (FillingDirection)fillingDirectionGroup.EditValue;
             selectedRack.Active = statusSwitcher.Status == EntityStatus.Active;
 
@@ -133,7 +133,7 @@ namespace App.Billing
             BindSlots(slots);
             // Selection is emptied because the cleared cells no longer hold orders.
             pivotGrid.Cells.MultiSelection.SetSelection(Array.Empty<Point>());
-            Grid.SelectionHost.RefreshSelection(true);
+            Grid.RefreshCache();
             SplashHelper.CloseSplash(true);
         }
 
@@ -168,7 +168,7 @@ namespace App.Billing
                 ToDefaultValues();
                 return;
             }
-            locationBus.SelectedId = selectedRack.SelectedId;
+            locationBus.SelectedId = selectedRack.LocationId;
             fillingDirectionGroup.EditValue = (int)selectedRack.Direction;
             // The slot list is wrapped in a binding list so later order changes show in the grid.
             slots = new BindingList<SlotDTO>(selectedRack.Slots);

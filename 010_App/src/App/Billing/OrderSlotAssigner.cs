@@ -158,7 +158,7 @@ namespace App.Billing
             this.firstLookup.Size = new System.Drawing.Size(313, 24);
             this.firstLookup.TabIndex = 64;
             this.firstLookup.ToolTipText = "";
-            this.firstLookup.ValueChanged += new SearchLookUpControl.ValueChangedEventHandler(this.OnFormLoad);
+            this.firstLookup.ValueChanged += (sender, e) => this.EnableControls();
             // 
             // locationBus
             // 
@@ -242,7 +242,7 @@ namespace App.Billing
             this.clearButton.ToolTip = ResourceStrings.GetString2(159328);
             this.clearButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Hand;
             this.clearButton.ToolTipTitle = ResourceStrings.GetString2(159349);
-            this.clearButton.Click += new System.EventHandler(this.OnClearButtonClick);
+            this.clearButton.Click += (sender, e) => this.ClearSlotOrders();
             // 
             // refreshButton
             // 
@@ -256,7 +256,7 @@ namespace App.Billing
             this.refreshButton.ToolTip = ResourceStrings.GetString2(186849);
             this.refreshButton.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Hand;
             this.refreshButton.ToolTipTitle = ResourceStrings.GetString2(159349);
-            this.refreshButton.Click += new System.EventHandler(this.OnRefreshButtonClick);
+            this.refreshButton.Click += (sender, e) => this.SaveRack();
             // 
             // OrderSlotAssigner
             // 

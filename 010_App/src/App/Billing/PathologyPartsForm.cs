@@ -217,7 +217,7 @@ namespace App.Billing
                     // neighbour and NewStartingIndex the moved part. Swapping their Sort values
                     // keeps Sort in list order; with sorts 3 and 4, the part moved up takes 3 and
                     // the other takes 4.
-                    var x = _parts[e.OldStartingIndex], y = _parts[e.NewStartingIndex];
+                    PathologyPartDTO x = _parts[e.OldStartingIndex], y = _parts[e.NewStartingIndex];
                     int sortX = x.Sort, sortY = y.Sort;
                     // The server is updated before the local Sort values, so if the call throws
                     // the DTOs keep their old Sort values.

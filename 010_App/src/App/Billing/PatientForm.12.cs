@@ -167,9 +167,9 @@ namespace App.Billing
 
                 var messages = new string[]
                 {
-                    Language.Translate(nameof(Resources.TRACE_MSG_SUBSCRIBER_BILLING_EMS_REMOVED), this.GetType()),
-                    Language.Translate(nameof(Resources.BASE_MSG_SUBSCRIBER_BILLING_IT_EM_REMOVED), this.GetType()),
-                    Language.Translate(nameof(Resources.BASE_MSG_SUBSCRIBER_BILLING_REMOVED), this.GetType())
+                    Resources.TRACE_MSG_SUBSCRIBER_BILLING_EMS_REMOVED,
+                    Resources.BASE_MSG_SUBSCRIBER_BILLING_IT_EM_REMOVED,
+                    Resources.BASE_MSG_SUBSCRIBER_BILLING_REMOVED
                 };
 
                 // When the grid has no current view, the null-conditional call skips the

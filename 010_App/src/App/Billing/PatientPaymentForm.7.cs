@@ -39,7 +39,7 @@ namespace App.Billing
         if (!this.patients.GetRowIds().Any<int>())
           return;
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-        using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(this.patients.GetRowIds().First<int>()))
+        using (InvoiceForm3 invoiceForm = await InvoiceForm3.CreateForPatientAsync(this.patients.GetRowIds().First<int>()))
         {
           // The splash is closed before the modal dialog so it does not stay over the invoice
           // while the dialog blocks.

@@ -101,11 +101,11 @@ namespace App.Billing
         private static void ConfigurePatientColumns(GridColumnConfigurator<PatientModel2> columns)
         {
             columns
-                .AddEditableColumn(patient => patient.Code, column => column.WithCaption(Localizer.PatientPickerCode))
-                .AddEditableColumn(patient => patient.LastName, column => column.WithCaption(Localizer.PatientPickerLastName))
-                .AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(Localizer.PatientPickerFirstName))
-                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(Localizer.PatientPickerDOBStatus).WithDisplayFormat(ResourceStrings.GetString2(13978)))
-                .AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(Localizer.PatientPickerStatus));
+                .AddEditableColumn(patient => patient.Code, column => column.WithCaption(LIS.Properties.Resources.PatientPickerCode))
+                .AddEditableColumn(patient => patient.LastName, column => column.WithCaption(LIS.Properties.Resources.PatientPickerLastName))
+                .AddEditableColumn(patient => patient.FirstName, column => column.WithCaption(LIS.Properties.Resources.PatientPickerFirstName))
+                .AddEditableColumn(patient => patient.DateOfBirth, column => column.WithCaption(LIS.Properties.Resources.PatientPickerDOBStatus).WithDisplayFormat(ResourceStrings.GetString2(13978)))
+                .AddEditableColumn(patient => patient.StatusFormatted, column => column.WithCaption(LIS.Properties.Resources.PatientPickerStatus));
         }
 
         /// <summary>
@@ -118,13 +118,13 @@ namespace App.Billing
             this.patientPickerControl
                 .BindLoader<PatientDTO, PatientModel2, PatientForm>(
                     Enumerable.Empty<int>(),
-                    Localizer.PatientPicker,
+                    LIS.Properties.Resources.PatientPicker,
                     query => query
                         .OrderBy(ConfigurePatientColumns, ColumnSortOrder.Descending)
                         .ThenOrderBy(ConfigurePatientColumns, ColumnSortOrder.Descending))
                 .InitializeData<PatientDTO, PatientModel2>(
                     binder => binder
-                        .AddColumn(patient => patient.Code, column => column.WithCaption(Localizer.PatientPickerCode))
+                        .AddColumn(patient => patient.Code, column => column.WithCaption(LIS.Properties.Resources.PatientPickerCode))
                         .AddColumn(patient => patient.Name, column => column.WithCaption(ResourceStrings.GetString2(160931))));
 
             // These three settings run after the designer code, so they win over the designer's
@@ -143,7 +143,7 @@ namespace App.Billing
             // through the patient entity query below.
             if (this.SelectedReportType == ReportTypeEnum.ArSummaryReport)
             {
-                SplashHelper.ShowSplashForm(this, true, true, Localizer.ArSummaryReport, Localizer.ArSummaryDialogReport, false, false, ParentFormState.Locked);
+                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.ArSummaryReport, LIS.Properties.Resources.ArSummaryDialogReport, false, false, ParentFormState.Locked);
 
                 var pickerConfig = new PickerClientReportConfig[]
                 {
@@ -340,7 +340,7 @@ namespace App.Billing
             this.panelControl5.TabIndex = 5;
 
             // patientPickerControl
-            this.patientPickerControl.CheckText = Localizer.PatientPicker;
+            this.patientPickerControl.CheckText = LIS.Properties.Resources.PatientPicker;
             this.patientPickerControl.IsChecked = false;
             this.patientPickerControl.Dock = DockStyle.Fill;
             this.patientPickerControl.IgnoredOnSearch = true;
@@ -370,8 +370,8 @@ namespace App.Billing
             this.radioGroupBalance.Name = "radioGroupBalance";
             this.radioGroupBalance.Properties.BorderStyle = BorderStyles.NoBorder;
             this.radioGroupBalance.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(0), Localizer.ARSummaryAgingOpenBalance),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(1), Localizer.ARSummaryAgingTransactions)});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(0), LIS.Properties.Resources.ARSummaryAgingOpenBalance),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(1), LIS.Properties.Resources.ARSummaryAgingTransactions)});
             this.radioGroupBalance.Size = new System.Drawing.Size(122, 56);
             this.radioGroupBalance.TabIndex = 7;
 

@@ -18,7 +18,7 @@ namespace App.Billing
         private void AddPaymentInsuranceBarItems(IGridView<PaymentInsuranceDTO> gridDefinition)
         {
             // The grid starts bound to an empty list of PaymentInsuranceDTO, so its row type is
-            // fixed before any rows exist. OnDataChanged calls RefreshViewAsync each time the data
+            // fixed before any rows exist. OnDataChanged calls RefreshAllPayments each time the data
             // changes, and the sort is applied at the end of the chain.
             gridDefinition
                     .SetDataSourceWithType(GridDataSourceType.List, new List<PaymentInsuranceDTO>())
@@ -28,12 +28,12 @@ namespace App.Billing
                     .AddBarItem(new LISBarItem
                     {
                         Name = "", Caption = Resources.Remove, Image = Properties.Resources.Minus,
-                        ClickEvent = PostPaymentsAsync
+                        ClickEvent = (sender, args) => DeleteInsurancePayments()
                     })
                     .AddBarItem(new LISBarItem
                     {
                         Name = "", Caption = Resources.Edit, Image = Properties.Resources.edit_oclimg16,
-                        ClickEvent = RefundAsync
+                        ClickEvent = (sender, args) => OpenInvoiceInsurance()
                     })
                     .AddBarItem(new LISBarItem
                     {
@@ -58,7 +58,7 @@ namespace App.Billing
                             new LISBarItem
                             {
                                 Name = "", Caption= Caption.Information, Image = Properties.Resources.Cases,
-                                ClickEvent = ApplyPaymentsAsync
+                                ClickEvent = LinkCases_Click
                             },
                             new LISBarItem
                             {
@@ -68,7 +68,7 @@ namespace App.Billing
                             new LISBarItem
                             {
                                 Name = "", Caption= Caption.Observations, Image = Properties.Resources.Comments_img16,
-                                ClickEvent = ConfirmDeleteAsync
+                                ClickEvent = (sender, args) => AddComment()
                             },
                             new LISBarItem
                             {
@@ -97,7 +97,7 @@ namespace App.Billing
                             }
                         }
                     })
-                    .OnDataChanged(RefreshViewAsync)
+                    .OnDataChanged(RefreshAllPayments)
                     .SortBy(x => x.OrderCode, ColumnSortOrder.Descending)
 
                 ;

@@ -189,8 +189,8 @@ namespace App.Billing
          commentsEdit.WithTypeComment(TypeComment.Comment);
          // Each bind adds these comment handlers again, so rebinding the grid would run them more
          // than once per save.
-         commentsEdit.BeforeSave += HandleCommentAddedAsync;
-         commentsEdit.AfterSave += HandleCommentRemovedAsync;
+         commentsEdit.BeforeSave += (sender, args) => LoadComments();
+         commentsEdit.AfterSave += (sender, args) => SaveComments();
       }
 
       private void _BindDataGrid()
@@ -206,8 +206,8 @@ namespace App.Billing
             queryable = queryable.Where(p => selectedIds.Contains(p.Id));
          LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnosisQuery, editor => BuildBindings(editor, queryable), null, false, true);
          commentsEdit.WithTypeComment(TypeComment.Comment);
-         commentsEdit.BeforeSave += HandleCommentAddedAsync;
-         commentsEdit.AfterSave += HandleCommentRemovedAsync;
+         commentsEdit.BeforeSave += (sender, args) => LoadComments();
+         commentsEdit.AfterSave += (sender, args) => SaveComments();
       }
 
       /// <summary>

@@ -232,7 +232,7 @@ namespace App.Billing
             controller
                 .WithSourceFilter(this.modelFilter)
                 .AddColumn<string>(e => e.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, this.GetAuditEntryName, false, Priority2.None, null, false)
-                .GroupBy(ExpressionHelper.GetExpressionPath<PermittedDiagnosisRuleAuditEntryGrid, string>(e => e.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<PermittedDiagnosisRuleAuditEntryGrid, string>(e => e.Entry), 0)
                 .AddColumn<DateTime>(e => e.DateTime, column => column.WithCaption("Vrijeme izmjene"), null, dateTime => dateTime.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
                 .AddColumn<string>(e => e.UserName, column => column.WithCaption("Korisnik"), null, null, null, false, Priority2.None, null, false)
                 .AddColumn<ActionType>(e => e.Type, column => column.WithCaption(ResourceStrings.GetString2(173193)), null, null, null, false, Priority2.None, null, false)

@@ -259,14 +259,14 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = Btn_BarButtonMinus_Name,
-                    Caption = HeaderText.BarButtonMinus_Caption,
+                    Caption = ResourceStrings.GetString2(159609),
                     Image = global::LIS.Properties.Resources.Minus,
                     ClickEvent = BarButtonRemoveItemClick
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = Btn_BarButtonSearch_Name,
-                    Caption = HeaderText.BarButtonSearch_Caption,
+                    Caption = ResourceStrings.GetString2(259469),
                     Image = global::LIS.Properties.Resources.search_oclimg16,
                     ClickEvent = BarButtonSearchItemClick,
                     DefaultEnabled = true
@@ -274,7 +274,7 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = Btn_BarButtonEdit_Name,
-                    Caption = HeaderText.BarButtonUpdate_Caption,
+                    Caption = ResourceStrings.GetString2(161678),
                     Image = global::LIS.Properties.Resources.edit_oclimg16,
                     ClickEvent = BarButtonEditItemClick
                 })

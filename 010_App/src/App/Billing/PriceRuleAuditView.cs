@@ -241,7 +241,7 @@ namespace App.Billing
             controller
                 .WithSourceFilter(this.conditions)
                 .AddColumn<string>(x => x.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, this.GetEntryDescription, false, Priority2.None, null, false)
-                .GroupBy(ExpressionHelper.GetExpressionPath<PriceRuleAuditEntryGrid, string>(x => x.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<PriceRuleAuditEntryGrid, string>(x => x.Entry), 0)
                 .AddColumn<DateTime>(x => x.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null, value => value.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)
                 .AddColumn<ActionType>(x => x.Type, column => column.WithCaption(ResourceStrings.GetString2(173193)), null, null, null, false, Priority2.None, null, false)

@@ -56,7 +56,7 @@ namespace App.Billing
         {
             // Same projection as GetActiveProcedures but without the active filter, so inactive
             // procedures are included. It is also deferred until enumeration.
-            return _unitOfWork.GetRepository<Procedure>().GetAll<Procedure>(true).Select(x => new TestPanel()
+            return _unitOfWork.GetRepository<Procedure>().GetAll(true).Select(x => new TestPanel()
             { 
                 Id = x.Id,
                 Active = x.Active,

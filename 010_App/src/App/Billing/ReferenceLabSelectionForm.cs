@@ -125,15 +125,15 @@ internal class ReferenceLabSelectionForm : ScannerForm
 
         // Extra options are merged with Add, so a key that is already present, such as
         // "ReferenceLabIds", throws ArgumentException.
-        ExtraParameters?.ForEach(item => parameters.Add(item.Key, item.Value));
+        ExtraParameters?.ToList().ForEach(item => parameters.Add(item.Key, item.Value));
 
-        using var orderForm = new OrderEntryForm2(OrderStatus.AllOrders, BillingStatus.AllOrders, BillingType.AllBills, TestType.AllTests,
+        using var orderForm = new OrderEntryForm2(new LIS.Express.Forms.Orders.OrderStatusArgs { Visible = OrderStatus.AllOrders, Checked = OrderStatus.AllOrders }, BillingStatus.AllOrders, BillingType.AllBills, TestType.AllTests,
             OrderSearchFilter.AllOrders, false, null, title, null, PermissionFlags2.FullAccess, null);
 
         orderForm.SetSelectedIds(referenceLabIds);
-        orderForm.CurrentReportTypeEnum = CurrentReportType;
-        orderForm.CurrentReportFormat = CurrentReportFormat;
-        orderForm.CustomReportOptions = parameters;
+        orderForm.ReportKind = CurrentReportType;
+        orderForm.OutputFormat = CurrentReportFormat;
+        orderForm.ReportParams = parameters;
 
         orderForm.Refresh();
         // The splash is closed before the report dialog opens, so it does not sit over the modal
@@ -146,7 +146,7 @@ internal class ReferenceLabSelectionForm : ScannerForm
     private void InitializeGroupByControl()
     {
         // In the designer, the "All" entry and the check handler are left out.
-        if (DesignTimeTools.IsDesignMode) return;
+        if (WinFormsHelpers.IsInDesignMode(this)) return;
 
         chkReferenceLabs.Items.Add(checkedListBoxItemAll, false);
         chkReferenceLabs.ItemCheck += referenceLabsGroupBySelector1_ItemCheck;

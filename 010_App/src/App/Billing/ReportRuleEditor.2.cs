@@ -48,7 +48,7 @@ namespace App.Billing
                 // with nothing checked.
                 if (e.Any())
                 {
-                    destinationForm.Content.SelectIds(e.ToList());
+                    destinationForm.Content.SetSelectedIds(e.ToList());
                 }
 
                 // The splash is closed before the modal dialog is shown, so it does not stay over
@@ -60,7 +60,7 @@ namespace App.Billing
 
         private void PopulateCategories()
         {
-            List<string> channelTypes = includedReports.Select(reportFilter => reportFilter.Type).ToList();
+            List<string> channelTypes = includedReports.Select(reportFilter => reportFilter.Category).ToList();
 
             // Distinct keeps one dropdown entry per type, even when several included reports share
             // it.

@@ -72,7 +72,7 @@ namespace App.Billing
                     this.categoryEdit.EditValue = ResourceStrings.GetString2(166303);
 
                     //The after assign report for control
-                    var report = this.includedReports.SingleOrDefault(i => i.CustomReportId == entity.CustomReportId);
+                    var report = this.includedReports.SingleOrDefault(i => i.CustomReport == entity.CustomReportId);
                     if (report?.CustomReport != null)
                     {
                         this.reportTypeCombo.EditValue = report.CustomReport;
@@ -197,7 +197,7 @@ namespace App.Billing
             };
             FillRuleDto(dto);
             // Here the DTO keeps the rule's scheduler and registers the job, unlike SaveBasicRule.
-            RegisterScheduledJob(dto);
+            TryScheduleRuleJob(dto);
         }
 
         private void FillRuleDto(ReportRuleDTO dto)
@@ -228,7 +228,7 @@ namespace App.Billing
                         // Single throws if no definition, or more than one, has this custom report
                         // id.
                         ReportDefinition report = includedReports
-                            .Where(r => r.CustomReportId == customReportId)
+                            .Where(r => r.CustomReport == customReportId)
                             .Select(r => r)
                             .Single();
                         // A custom report also stores its underlying report type alongside its id.
@@ -272,7 +272,7 @@ namespace App.Billing
             }
 
             ConfigureSchedule(selected);
-            ReloadRules();
+            LoadReportRules();
         }
 
         private void OnRulesReloaded(object sender, EventArgs e)

@@ -184,7 +184,7 @@ namespace App.Billing
 			{
 				using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CustomReportService>())
 				{
-					return service.GetLabResultCustomReports().ToList();
+					return service.GetRequisitionResultCustomReports().ToList();
 				}
 			});
 		}

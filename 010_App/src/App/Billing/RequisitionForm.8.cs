@@ -17,7 +17,7 @@ namespace App.Billing {
             try {
                 var selectedIds = this.dataSource.GetRows();
                 var massCancelIds = this.cancellationState.RequisitionIds.ToArray();
-                var comments = this.BuildInternalComments(selectedIds);
+                var comments = this.BuildInternalComments(selectedIds.Select(x => x.Id));
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(399527), false, false, ParentFormState.Unlocked);
                 // The cancel call runs on a worker thread so the UI stays responsive behind the
                 // splash; the await resumes on the UI thread, so the grid edits that follow are

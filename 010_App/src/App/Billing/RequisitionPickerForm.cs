@@ -146,19 +146,7 @@ namespace App.Billing
         /// <param name="e">Click event arguments</param>
         private async void OnSearchClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            var filter = await OrderLookup.ShowOrderLookupFilterFormAsync(this);
-
-            // A null or boolean result means the filter dialog ended without a filter. The splash
-            // must be closed here, or it stays open after the early return.
-            if (filter == null || filter is bool)
-            {
-                SplashHelper.CloseSplash(true);
-                return;
-            }
-            var requisitionPickerDtos = await GridLookupHelper<RequisitionPickerDTO>.DownloadFilteredDataAsync(filter);
-            this.SelectedIds.AddRowEntity(requisitionPickerDtos);
-            SplashHelper.CloseSplash(true);
+            this.OnLoadClicked(sender, e);
         }
         /// <summary>
         /// Handle BarButtonEdit Click event
@@ -167,27 +155,7 @@ namespace App.Billing
         /// <param name="e">The arguments</param>
         private async void OnEditClickedAsync(object sender, ItemClickEventArgs e)
         {
-            if (!this.SelectedIds.GetRows().Any())
-            {
-                return;
-            }
-            // Only the first row from GetRowList is opened, even when more rows are listed.
-            var selectedRequisition = this.SelectedIds.GetRowList().First();
-            if (!selectedRequisition.IsRequisition)
-            {
-                // Rows that are not requisitions are passed through FixNonRogueData first. If that
-                // returns false, the handler stops before the splash is shown, so there is nothing
-                // to close.
-                var dataFixSuccess = await this.FixNonRogueData(selectedRequisition);
-
-                if (!dataFixSuccess)
-                {
-                    return;
-                }
-            }
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await RequisitionPickerForm.LookUpRequisitionAsync(selectedRequisition.Id);
-            SplashHelper.CloseSplash(true);
+            this.OnEditClicked(sender, e);
         }
         /// <summary>
         /// Handle BarButtonLoad Click event
@@ -196,12 +164,7 @@ namespace App.Billing
         /// <param name="e">The arguments</param>
         private async void OnLoadClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            var requisitionInfo = this.SelectedIds.GetSelectedRow();
-            // The information log is written before the draft requisition is looked up.
-            await this.CreateInformationLogForCorrectionCount(requisitionInfo);
-            await RequisitionPickerForm.LookUpDraftRequisitionAsync(requisitionInfo);
-            SplashHelper.CloseSplash(true);
+            this.OnOpenRequisitionClicked(sender, e);
         }
 
         private void OnTravelFeeClicked(object sender, ItemClickEventArgs e)
@@ -247,47 +210,17 @@ namespace App.Billing
 
         private async void OnCommentsClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-
-            var requisitionIds = this.GetRequisitionIds();
-
-            // The comments dialog receives every id from GetRequisitionIds.
-            var dialogResult = await ExpressRequisitionHelper.ShowCommentsDialog(requisitionIds, this);
-            SplashHelper.CloseSplash(true);
+            this.OnAuditClicked(sender, e);
         }
 
         private async void OnEditPatientsClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-
-            var requisitionIds = this.GetRequisitionIds();
-            // Patient editing needs exactly one requisition. With several ids, the user is warned
-            // and the splash is closed before returning.
-            if (requisitionIds.Count() > 1)
-            {
-                ExpressMessageHelper.ShowWarningMessageDialog(this, Localization.Lookup_OrderEntryRequisitins_EditPatients_SingleSelect_Text);
-                SplashHelper.CloseSplash(true);
-                return;
-            }
-            var requisitionId = requisitionIds.Single();
-
-            var requisitionBll = new RequisitionBLL();
-            var blocked = await requisitionBll.IsBlocked(requisitionId);
-            // The blocked state is read before the form is built and passed in, so the edit form
-            // opens with the current block status.
-            var editForm = new RequisitionClinicForm(false, true, isRequisitionBlocked: blocked, requisitionId: requisitionId);
-            SplashHelper.CloseSplash(true);
-            editForm.ShowDialog();
-            SplashHelper.CloseSplash(true);
+            this.OnEditPatientsClicked(sender, e);
         }
 
         private async void OnBlockPatientsClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            // The block dialog receives a list copy of every id from GetRequisitionIds.
-            var blockPatients = new BlockPatients(this.GetRequisitionIds().ToList());
-            SplashHelper.CloseSplash(true);
-            blockPatients.ShowDialog(this.ParentForm);
+            this.OnBlockPatientsClicked(sender, e);
         }
         /**
     * Handles the BarButtonDocuments' click event
@@ -304,11 +237,7 @@ namespace App.Billing
         }
         private async void OnAuditClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            // The audit form receives every id from GetRequisitionIds.
-            var viewAuditForm = new ViewAuditForm(this.GetRequisitionIds().ToList());
-            SplashHelper.CloseSplash(true);
-            viewAuditForm.ShowDialog(this.ParentForm);
+            this.OnAuditClicked(sender, e);
         }
 
         private void OnCollectedByClicked(object sender, ItemClickEventArgs e)
@@ -339,42 +268,12 @@ namespace App.Billing
 
         private async void OnTagClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            var model = new TagLookupFormModel(TagWindowType.Window);
-
-            using (var tagsLookup = new TagsLookup(model))
-            {
-                DialogResult result = tagsLookup.ShowDialog(this.ParentForm);
-                // Any result other than OK leaves the requisitions untagged.
-                if (result != DialogResult.OK)
-                {
-                    SplashHelper.CloseSplash(true);
-                    return;
-                }
-
-                var tagBll = new TagBLL();
-                // The chosen tags are applied to every id from GetRequisitionIds, not only to the
-                // first one.
-                var changeResult = await tagBll.AddTagToRequisitionsAsync(this.GetRequisitionIds(), model.SelectedTags.Select(m => m.Id).ToArray());
-                // When the save fails, the splash is closed before the message is shown, so the
-                // message is not left behind it.
-                if (!changeResult)
-                {
-                    SplashHelper.CloseSplash(true);
-                    ExpressMessageHelper.ShowInformationMessageDialog(this.ParentForm, ExpressStrings.Information_Txt, Localization.ExpressUiStrings_StatusBarText_Save_Failure);
-                    return;
-                }
-            }
-
-            SplashHelper.CloseSplash(true);
+            this.OnAdditionalFeeClicked(sender, e);
         }
 
         private async Task HandleRowSelectedAsync(StatusEventArgs e)
         {
-            // The row index is compared to SelectedRows plus one. For example, index 0 is marked
-            // when SelectedRows contains 1, and index 4 when it contains 5.
-            this.SelectedIds.SetValueMemberFor(index => e.SelectedRows.Contains(index + 1));
-            await RequisitionPickerForm.DownloadAndDisplayCorrespondingRequisitionContactsData(e);
+            await this.HandleRowSelected(e);
         }
 
         #endregion

@@ -65,7 +65,7 @@ namespace App.Billing
             }
 
             selectedOrderIds.AddRange(
-                grid.GetSelectedRows<ResultAuditEntryGrid>().Select(_ => _.OrderId).ToList()
+                grid.SelectedRowHandles.Select(grid.GridView.GetRow).OfType<ResultAuditEntryGrid>().Select(_ => _.OrderId).ToList()
             );
 
             // With nothing selected, no splash or entry window is opened.

@@ -20,6 +20,48 @@ namespace App.Billing
             public static System.Func<RatioOrderResult, System.Collections.Generic.IEnumerable<EditableResult>> OrderTestRunsAlt;
             public static System.Func<TestRunDTO, bool> ActiveRunFilter;
             public static System.Func<ResultStandardItem, bool> ChangedEntryFilter;
+            public static System.Func<TestResultItem, bool> TypedEntryMatches;
+            public static System.Func<TestResultItem, bool> TypedEntryFlag;
+
+            internal int SelectEntryOrderId(ResultStandardItem item)
+            {
+                return item.OrderId;
+            }
+
+            internal int SelectId(ResultStandardItem item)
+            {
+                return item.Id;
+            }
+
+            internal IEnumerable<ResultStandardItem> SelectRatioResultsThree(RatioOrderResult order)
+            {
+                return order.RatioResults;
+            }
+
+            internal int SelectEntryId(ResultStandardItem item)
+            {
+                return item.Id;
+            }
+
+            /// <summary>
+            /// Ratio results (TestType.TestRatio) are copied in their own pass; these split the
+            /// loaded records into ratio and non-ratio ones.
+            /// </summary>
+            internal bool IsNotTypeTwo(TestResultItem item)
+            {
+                return item.Type != TestType.TestRatio;
+            }
+
+            internal bool IsTypeTwoTyped(TestResultItem item)
+            {
+                return item.Type == TestType.TestRatio;
+            }
+
+            internal bool IsTestTypeTwo(ResultStandardItem item)
+            {
+                return item.Type == TestType.TestRatio;
+            }
+
             public static System.Func<IGrouping<int, TestRunDTO>, int> GroupTestRunCount;
             public static System.Func<ResultDTO, IEnumerable<TestRunDTO>> ResultTestRuns;
             public static System.Func<TestRunDTO, int> RunNumberSelector;
@@ -394,6 +436,78 @@ namespace App.Billing
             internal void ConfigureCommentsColumn(GridColumnBuilder2<ResultStandardItem, string> column)
             {
                 column.WithCaption(ResourceStrings.GetString2(172419)).WithAllowFocus(false);
+            }
+
+            /// <summary>
+            /// Report-as, cut-off, flag, delta-check and unit are shown for reading only.
+            /// </summary>
+            internal void ConfigureIncludes(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            internal void ConfigureFilter(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            internal void ExcludeDeleted(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            internal void SetLimit(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            internal void IncludeTests(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            /// <summary>
+            /// The reference range, comments, status, order and sort columns are set up as in the
+            /// standard result entry grid of ResultEntryForm.
+            /// </summary>
+            internal void IncludeResults(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(396263)).WithAllowFocus(false);
+            }
+
+            internal void IncludeRatios(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(397046)).WithAllowFocus(false);
+            }
+
+            internal void ConfigureStatusColumn2(GridColumnBuilder2<ResultStandardItem, MIVITIX.Core.Shared.Enums.TestStatus> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center).WithAllowFocus(false);
+            }
+
+            internal void ConfigureActiveFlag(GridColumnBuilder2<ResultStandardItem, bool> column)
+            {
+                column.WithAllowFocus(false);
+            }
+
+            internal void ConfigureNameColumn2(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(13842)).WithAllowFocus(false);
+            }
+
+            internal void ConfigureCountColumn2(GridColumnBuilder2<ResultStandardItem, int> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(390535)).WithVisible(false).WithAllowFocus(false);
+            }
+
+            internal void ConfigureTextColumn2(GridColumnBuilder2<ResultStandardItem, string> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(6824)).WithVisible(false).WithAllowFocus(false);
+            }
+
+            internal void ConfigureSortOrder2(GridColumnBuilder2<ResultStandardItem, int> column)
+            {
+                column.WithCaption(ResourceStrings.GetString2(221224)).WithSortOrder(ColumnSortOrder.Ascending).WithAllowFocus(false).WithVisible(false).HideFromCustomization();
             }
 
             internal void ConfigureNoteColumn(GridColumnBuilder2<ResultStandardItem, string> column)

@@ -18,6 +18,38 @@ namespace App.Billing
             public MIVITIX.Core.BusinessLogic.Services.Results.Standard.ResultStandardServices ResultServices;
             public ResultEntryForm2 Owner;
             public System.Func<RatioOrderResult, bool> OrderFilter;
+            public List<ResultStandardItem> orderTests;
+            public List<int> OrderIds;
+            public List<int> ResultIds;
+            public List<int> SecondaryResultIds;
+            public List<TestResultItem> ResultRecords;
+            public List<OrderCommentGroup<int, OrderStatus, List<OrderInternalCommentDTO>>> CommentSets;
+
+            /// <summary>
+            /// An order takes part when it holds one of the tests on screen.
+            /// </summary>
+            internal bool IsAllowedOrder(RatioOrderResult order)
+            {
+                return OrderIds.Contains(order.Id);
+            }
+
+            /// <summary>
+            /// A ratio result takes part when one of its formulas uses a test on screen, as
+            /// ResultEntryForm's ResultLoader.HasRatioFormulas does.
+            /// </summary>
+            internal bool HasMatchingRatio(ResultStandardItem result)
+            {
+                return result.Test.RatioFormulas.Any(formula => orderTests.Select(test => test.TestId).Contains(formula.FormulaItemTestId.GetValueOrDefault()));
+            }
+
+            /// <summary>
+            /// Marks the results on screen for rerun before they are read again.
+            /// </summary>
+            internal void MarkRerun()
+            {
+                ResultServices.MarkForRerun(ResultIds, null, LocationType.ResultEntry, UserAuthenticator.CurrentUserId);
+            }
+
             internal List<TestResultItem> LoadResultRecords()
             {
                 // Values 8 and 16 of the type are left out, as are released and cancelled results,

@@ -154,7 +154,7 @@ namespace App.Billing
                     }
 
                     // The grid is refreshed once after every group is filled, not per result.
-                    Owner.OrderData.RefreshGrid(false);
+                    Owner.OrderData.RefreshEngine(false);
                 }
             }
         }

@@ -15,7 +15,7 @@ async Task ReloadOrdersAsync(IList<int> orderIds)
 // The grid is cleared and refilled between BeginUpdate and EndUpdate, so it redraws once rather
 // than for every order.
 OrderData.BeginUpdate();
-OrderData.Clear();
+OrderData.RemoveRows<RatioOrderResult>();
 foreach(var orderId in distinctIds)
 foreach(var order in OrderDataSource.Where((m)=>m.Id==orderId).ToList()){var
 canEdit=CanEditOrder(order);}
@@ -36,7 +36,7 @@ changedResults=items.SelectMany(item=>item.Results).Union(ratioResults).Cast<Res
 // Each stage returns early on failure, so the stages after it never run. The caller then gets an
 // empty list, and nothing is reloaded.
 if((await
-UpdateResultsAsync(changedResults)==false)){MessageDialogs.ShowMessage(LIS.Properties.Resources.ResultEntryAlertRunSaveFailed,ReviewStage.Draft,MessageBoxButtons.OK,string.Empty,this);return
+SaveTestRunsAsync(changedResults)==false)){MessageDialogs.ShowMessage(LIS.Properties.Resources.ResultEntryAlertRunSaveFailed,ReviewStage.Draft,MessageBoxButtons.OK,string.Empty,this);return
 Enumerable.Empty<int>();}
 SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description,ResourceStrings.GetString2(397100));
 // Only entered results flagged Updated are confirmed. Ratio results are always added, whether or

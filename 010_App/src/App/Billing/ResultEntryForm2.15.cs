@@ -57,9 +57,9 @@ private async void ConfirmOrderResults()
 
     // Runs only after the user confirms; the splash stays up until the reload task completes and
     // is validated, then the minus button follows whether rows remain.
-    await LoadResultIdsAsync(mergedOrders).ContinueWith<bool>(ValidateCompletedTask);
+    await SaveOrdersAsync(mergedOrders).ContinueWith<bool>(ValidateCompletedTask);
     SplashHelper.CloseSplash(true);
-    MinusOrderButton.Enabled = OrderData.HasRows;
+    MinusOrderButton.Enabled = OrderData.HasAnyRows();
 }
 
 private async Task<bool> SaveCommentsAsync(IEnumerable<OrderInternalCommentDTO> comments)

@@ -188,7 +188,7 @@ namespace App.Billing
         /// <summary>
         /// Matches the order a result belongs to.
         /// </summary>
-        private sealed class ResultOrderMatcher
+        protected sealed class ResultOrderMatcher
         {
             public EditableResult Result;
 

@@ -15,6 +15,6 @@ internal class ResultFlagMicroHolder(ResultFlagMicro ResultFlagMicro)
     {
         // Display text comes from ValueToString with true, so list and selection controls that
         // call ToString show this readable flag text.
-        return ResultFlagMicro.ValueToString(true);
+        return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<ResultFlagMicro>(this.ResultFlagMicro, true);
     }
 }

@@ -85,6 +85,6 @@ internal class ResultHistoryForm2 : OrderEntryForm
             .AddColumn<string>(row => row.Result, column => column.WithCaption("Result"), null, null, null, false, Priority2.None, null, false)
             .AddColumn<string>(row => row.Flag, column => column.WithCaption("Flag"), null, null, null, false, Priority2.None, null, false)
             .AddColumn<string>(row => row.Units, column => column.WithCaption("Units"), null, null, null, false, Priority2.None, null, false)
-            .AddColumn<TestStatus>(row => row.Status, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, status => EnumExtensions.ValueToString<TestStatus>(status, true), null, false, Priority2.None, null, false);
+            .AddColumn<TestStatus>(row => row.Status, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, status => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<TestStatus>(status, true), null, false, Priority2.None, null, false);
     }
 }

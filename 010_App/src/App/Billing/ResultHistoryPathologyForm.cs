@@ -124,6 +124,6 @@ internal class ResultHistoryPathologyForm : OrderEntryForm
             .AddColumn<string>(row => row.FirstName, column => column.WithCaption(ResourceStrings.GetString2(151808)), null, null, null, false, Priority2.None, null, false)
             .AddColumn<string>(row => row.TestCode, column => column.WithCaption(ResourceStrings.GetString2(172419)), null, null, null, false, Priority2.None, null, false)
             .AddColumn<string>(row => row.TestName, column => column.WithCaption(ResourceStrings.GetString2(6776)), null, null, null, false, Priority2.None, null, false)
-            .AddColumn<TestStatus>(row => row.Status, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, status => EnumExtensions.ValueToString<TestStatus>(status, true), null, false, Priority2.None, null, false);
+            .AddColumn<TestStatus>(row => row.Status, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, status => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<TestStatus>(status, true), null, false, Priority2.None, null, false);
     }
 }

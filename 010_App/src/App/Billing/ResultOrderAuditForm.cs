@@ -84,14 +84,14 @@ namespace App.Billing
                     })
                     .AddBarItem(new LISBarItem()
                     {
-                        Name = BarItemChanges,
+                        Name = BarItemChangesName,
                         Caption = DetailsCaption,
                         Image = Resources.info_icon_16,
                         ClickEvent = OnShowDetailsClick
                     })
                     .AddBarItem(new LISBarItem()
                     {
-                        Name = BarItemRemove,
+                        Name = BarItemRemoveName,
                         Caption = DeleteCaption,
                         Image = Resources.remove,
                         ClickEvent = OnRemoveClick
@@ -103,7 +103,7 @@ namespace App.Billing
 
             grid.ApplyBarItemVisibility(
                 UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never,
-                new[] { BarItemRemove });
+                new[] { BarItemRemoveName });
         }
 
         protected override void OnShowDetailsClick(object sender,

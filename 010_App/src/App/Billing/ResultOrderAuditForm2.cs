@@ -260,7 +260,7 @@ namespace App.Billing
             toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             toolbar.Appearance.Options.UseBackColor = true;
             toolbar.Location = new System.Drawing.Point(14, 10);
-            toolbar.Permissions = CommentPermissions.Export;
+            toolbar.State = CommentPermissions.Export;
             toolbar.Size = new System.Drawing.Size(76, 134);
             // 
             // HeaderPanel

@@ -197,7 +197,7 @@ namespace App.Billing
             // StandardMaxAllowedOrdersReviewRelease. Otherwise it is added here as a side effect,
             // so true means it now appears in the order grid.
             if (_standardModel.Contains(newOrder)
-                || _standardModel.Count >= ReportSettings.StandardMaxAllowedOrdersReviewRelease)
+                || _standardModel.Count >= releaseSession.StandardMaxAllowedOrdersReviewRelease)
                 return false;
 
             _standardModel.Add(newOrder);
@@ -362,7 +362,7 @@ namespace App.Billing
         /// </summary>
         protected override int GetMaxRowCount()
         {
-            return ReportSettings.StandardMaxAllowedOrdersReviewRelease;
+            return releaseSession.StandardMaxAllowedOrdersReviewRelease;
         }
 
         protected override IPreviewResultConfig ConvertToPreviewConfig(

@@ -14,6 +14,8 @@ namespace App.Billing
     {
         private sealed partial class MicrobiologyIdFilter
         {
+            public List<int> Ids;
+
             /// <summary>
             /// An order is releasable only if its id is in Ids and every microbiology result and
             /// every test result passes its release check. An order with no results of either kind
@@ -28,6 +30,54 @@ namespace App.Billing
 
                 // An empty microbiology list counts as released, so only orders that have
                 // microbiology results are checked by IsMicroReleasedCheck.
+                var microbiologyReleased = !order.MicrobiologyResults.Any()
+                    || order.MicrobiologyResults.All(DelegateCache.Instance.IsMicroReleasedCheck);
+                if (!microbiologyReleased)
+                {
+                    return false;
+                }
+
+                return !order.Results.Any() || order.Results.All(DelegateCache.Instance.IsResultReleasedCheck);
+            }
+        }
+
+        /// <summary>
+        /// Carries the orders whose results are sent back from reviewed, and the results found for
+        /// them, into the background cancel.
+        /// </summary>
+        private sealed class OrderCancelReviewScope
+        {
+            public IEnumerable<int> OrderIds;
+            public List<OrderResultDTO> Orders;
+            public ResultServices ResultServices;
+
+            internal bool IsOrderIdInCancelSet(OrderResultDTO result)
+            {
+                return OrderIds.Contains(result.OrderId);
+            }
+
+            internal void CancelReviewOrders()
+            {
+                ResultServices.CancelReview(Orders.Select(result => result.Id).ToList());
+            }
+        }
+
+        /// <summary>
+        /// Holds the order ids of the results to release; an order passes when its id is among
+        /// them and all its results pass their release checks, as MicrobiologyIdFilter does for
+        /// microbiology results.
+        /// </summary>
+        private sealed class ReleaseEligibility
+        {
+            public List<int> ReviewIds;
+
+            internal bool CanReleaseOrder(ReviewReleaseOrderDTO order)
+            {
+                if (!ReviewIds.Contains(order.Id))
+                {
+                    return false;
+                }
+
                 var microbiologyReleased = !order.MicrobiologyResults.Any()
                     || order.MicrobiologyResults.All(DelegateCache.Instance.IsMicroReleasedCheck);
                 if (!microbiologyReleased)

@@ -128,6 +128,16 @@ namespace App.Billing
                 return result.Released;
             }
 
+            internal MIVITIX.LIS.Reports.Express.ReportConfig.Preview.IPreviewResultConfig CreateResultTestPreviewConfig(OrderResultDTO result)
+            {
+                return new MIVITIX.LIS.Reports.Express.ReportConfig.Preview.TestPreviewResultConfig { OrderId = result.OrderId, TestId = result.TestId };
+            }
+
+            internal MIVITIX.LIS.Reports.Express.ReportConfig.Preview.IPreviewResultConfig CreateMicroTestPreviewConfig(OrderMicrobiologyResultDTO result)
+            {
+                return new MIVITIX.LIS.Reports.Express.ReportConfig.Preview.TestPreviewResultConfig { OrderId = result.OrderId };
+            }
+
             internal bool IsResultReleasedCheck(OrderResultDTO result)
             {
                 return result.Released;

@@ -29,7 +29,7 @@ namespace App.Billing {
             // Unmarking touches the grid, so it is marshalled to the UI thread after the await.
             InvokeOnUiThread3(() => documentsGrid.UnmarkReviewed(microbiologyResults));
             UpdateMicrobiologyBarItems(microbiologyResults);
-            documentsGrid.RefreshData(true);
+            documentsGrid.RefreshRows();
             // The splash is closed only on this path; an exception above leaves it open and the
             // form locked.
             SplashHelper.CloseSplash(true);
@@ -48,7 +48,7 @@ namespace App.Billing {
                 .ToList();
             InvokeOnUiThread3(() => grid.UnmarkReviewed(results));
             UpdateResultBarItems(grid, results);
-            grid.RefreshData(true);
+            grid.RefreshRows();
             SplashHelper.CloseSplash(true);
         }
         //-----------------------------------------------------------------

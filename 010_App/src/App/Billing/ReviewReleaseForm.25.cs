@@ -33,7 +33,7 @@ namespace App.Billing {
             // Single throws unless exactly one order is selected, so this handler only suits a
             // single selection.
             int num = reviewGrid.GetRowIds().Single<int>();
-            await ReloadOrderPageAsync(num);
+            await ReloadReviewReleaseOrdersAsync(new[] { num });
         }
 
         private async void OnOrderNotify(object sender, EventArgs e) {

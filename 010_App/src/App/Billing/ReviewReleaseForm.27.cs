@@ -21,15 +21,15 @@ namespace App.Billing
             // which results are marked.
             var listObj = grid.SelectedEntityIds.ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Unlocked);
-            await this.LoadReviewsAsync(listObj);
+            await this.ReviewResultsAsync(listObj);
             // Only results belonging to the selected orders are kept.
-            var data = this.reviewOrders.SelectMany(x => x.OrderResultDTO).Where(x => listObj.Contains(x.OrderId)).ToList();
+            var data = this.reviewOrders.SelectMany(x => x.Results).Where(x => listObj.Contains(x.OrderId)).ToList();
             this.InvokeOnUiThread3(() =>
             {
                 foreach (var result in data)
-                    result.IsReviewed = true;
+                    result.Reviewed = true;
             });
-            grid.RefreshGrid(true);
+            grid.RefreshRows();
             this.UpdateResultBarItems(grid, data);
             SplashHelper.CloseSplash(true);
         }

@@ -80,7 +80,7 @@ namespace App.Billing
         return;
 
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
-      IEnumerable<IPreviewResultConfig> previewResult = tstIds.Select(x => new OrderPreviewResultConfig(x));
+      IEnumerable<IPreviewResultConfig> previewResult = tstIds.Select(x => new OrderPreviewResultConfig { OrderId = x });
 
       // The splash is closed only after the report form exists, so the wait screen covers report
       // creation but not the modal preview.
@@ -99,7 +99,7 @@ namespace App.Billing
     private void PreviewMicrobiologyReport(IEnumerable<OrderResultDTO> testsOrderResult)
     {
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
-      IEnumerable<IPreviewResultConfig> previewResult = testsOrderResult.Select(x => new TestPreviewResultConfig(x));
+      IEnumerable<IPreviewResultConfig> previewResult = testsOrderResult.Select(x => new TestPreviewResultConfig { OrderId = x.OrderId, TestId = x.TestId });
 
       using (ScannerForm form = ReportFactory.Instance.CreateReport<IPreviewResultConfig>(previewResult, ReportTypeEnum.ResultReport, ReportFormat.Html, null, null, null))
       {
@@ -115,16 +115,16 @@ namespace App.Billing
       List<TestPreviewResultConfig> previewResult = new List<TestPreviewResultConfig>();
 
       var rstOps = orderResultsQuinary.GetVisibleRows().ToList();
-      previewResult.AddRange(BuildTestPreviewResults(rstOps, ReportCategory.Test));
+      previewResult.AddRange(BuildTestPreviewResults(rstOps, ReportCategory.Standard));
 
       var rstMicro = microbiologyGrid.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstMicro, ReportCategory.Microbiology));
 
       var rstPrimary = orderResultsPrimary.GetVisibleRows().ToList();
-      previewResult.AddRange(BuildTestPreviewResults(rstPrimary, ReportCategory.Test));
+      previewResult.AddRange(BuildTestPreviewResults(rstPrimary, ReportCategory.Standard));
 
       var rstOpiat = editResultsLoader.GetVisibleRows().ToList();
-      previewResult.AddRange(BuildTestPreviewResults(rstOpiat, ReportCategory.OpiateRel));
+      previewResult.AddRange(BuildTestPreviewResults(rstOpiat, ReportCategory.Toxicology));
 
       var rstAud = casesLoader.GetVisibleRows().ToList();
       previewResult.AddRange(BuildTestPreviewResults(rstAud, ReportCategory.ResultRelAud));

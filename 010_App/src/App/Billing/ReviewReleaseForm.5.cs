@@ -21,6 +21,61 @@ namespace App.Billing
         #region Preview Results
 
         /// <summary>
+        /// Turns a test result into a preview entry of the given report category.
+        /// </summary>
+        private sealed class OrderResultMapper
+        {
+            public ReportCategory Category;
+
+            internal TestPreviewResultConfig CreatePreviewConfig(OrderResultDTO result)
+            {
+                return new TestPreviewResultConfig { Category = Category, OrderId = result.OrderId, TestId = result.TestId };
+            }
+        }
+
+        /// <summary>
+        /// Turns a microbiology order result into a preview entry of the given report category.
+        /// </summary>
+        private sealed class MicrobiologyPreviewBuilder
+        {
+            public ReportCategory Category;
+
+            internal TestPreviewResultConfig CreatePreviewConfig(OrderMicrobiologyResultDTO result)
+            {
+                return new TestPreviewResultConfig { Category = Category, OrderId = result.OrderId };
+            }
+        }
+
+        private sealed class IdFilter
+        {
+            public IEnumerable<int> Ids;
+
+            internal bool MatchesIds(ReviewReleaseOrderDTO order)
+            {
+                return Ids.Contains(order.Id);
+            }
+        }
+
+        /// <summary>
+        /// Matches results to the review order they belong to.
+        /// </summary>
+        private sealed class OrderMatcher
+        {
+            public ReviewReleaseOrderDTO Order;
+
+            internal bool MatchesMicrobiologyOrder(OrderMicrobiologyResultDTO result)
+            {
+                return result.OrderId == Order.Id;
+            }
+
+            internal bool MatchesResultOrder(OrderResultDTO result)
+            {
+                return result.OrderId == Order.Id;
+            }
+        }
+
+
+        /// <summary>
         /// Each result maps to exactly one preview config, so the output count always matches the
         /// input count.
         /// </summary>

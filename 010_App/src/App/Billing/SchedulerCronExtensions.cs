@@ -22,7 +22,7 @@ namespace App.Billing
         public static string ToCronExpression(this Entities.Common.Scheduler scheduler)
         {
             if (scheduler == null)
-                throw new ArgumentNullException(HL7.Resource.BillingFileGenerator.SchedulerCantBeNull);
+                throw new ArgumentNullException(nameof(scheduler));
 
             string result = "";
 
@@ -79,7 +79,7 @@ namespace App.Billing
         public static string ToCronExpression(this SchedulerDTO scheduler)
         {
             if (scheduler == null)
-                throw new ArgumentNullException(HL7.Resource.BillingFileGenerator.SchedulerCantBeNull);
+                throw new ArgumentNullException(nameof(scheduler));
 
             string result = "";
 

@@ -207,7 +207,7 @@ namespace App.Billing
 				{
 					if (editor.Tag != null)
 					{
-						gridForm.Content.LoadById((int)editor.Tag);
+						gridForm.SetSelectedId((int)editor.Tag);
 					}
 					SplashHelper.CloseSplash(useFadeOut: true);
 					WinFormsHelpers.ShowDialogTracked(gridForm, base.ParentForm);

@@ -147,7 +147,7 @@ namespace App.Billing
         {
             if (action == null)
             {
-                throw new ArgumentNullException(LS.Value(MessageID.ACTION_IS_NULL));
+                throw new ArgumentNullException(nameof(action));
             }
 
             // Attach runs before the action, so the caller configures an editor that is already
@@ -166,7 +166,7 @@ namespace App.Billing
         {
             if (action == null)
             {
-                throw new ArgumentNullException(LS.Value(MessageID.ACTION_IS_NULL));
+                throw new ArgumentNullException(nameof(action));
             }
 
             // A feedback source is bound with BindTo and is never loaded or highlighted by this

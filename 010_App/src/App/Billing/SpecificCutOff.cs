@@ -154,7 +154,7 @@ internal class SpecificCutOff : LISDTO
                 return result <= ResultComparer;
             case ClinicalRangeSpecificCutSign.GreaterThanEquals:
                 return result >= ResultComparer;
-            case ClinicalRangeSpecificCutSign.Equals:
+            case ClinicalRangeSpecificCutSign.Equal:
                 return result == ResultComparer;
             default:
                 // Any Sign value outside the five handled cases throws rather than quietly
@@ -201,7 +201,7 @@ internal class SpecificCutOff : LISDTO
     {
         return Sign switch
         {
-            ClinicalRangeSpecificCutSign.Equals => 0, 
+            ClinicalRangeSpecificCutSign.Equal => 0, 
             ClinicalRangeSpecificCutSign.LessThanEquals => 1, 
             ClinicalRangeSpecificCutSign.GreaterThanEquals => 2, 
             ClinicalRangeSpecificCutSign.LessThan => 3, 

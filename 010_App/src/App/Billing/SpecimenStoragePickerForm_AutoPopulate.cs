@@ -55,7 +55,7 @@ namespace App.Billing
 
         private void InitControlCustom()
         {
-            spDTO = gridCustomControl1.MakeCurrentGrid<SpecimenStoragePickerDTO>(grid =>
+            spDTO = gridCustomControl1.CreateGridBuilder<SpecimenStoragePickerDTO>(grid =>
             {
                 grid.SetDataSourceWithType(GridDataSourceType.List, new List<SpecimenStoragePickerDTO>())
                     .ConfigureGrid(column =>
@@ -140,7 +140,7 @@ namespace App.Billing
                 // Keeps only grid rows whose Id occurs in the new collection. Rows matched on Id
                 // count as the same slot.
                 spDTO.FilterRows(x => moduleCollection.Any(y => y.Id == x.Id));
-                spDTO.RemoveRow(moduleCollection);
+                spDTO.AddRange(moduleCollection);
                 spDTO.SaveLayout();
                 // Clears the selection after a reload, so GetSelectedItems reflects only choices
                 // made since the rows were last applied.

@@ -101,7 +101,7 @@ namespace App.Billing
 			controller
 				.WithSourceFilter(externalFilter)
 				.AddColumn(row => row.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, BarItemChildrenCaption, false, Priority2.None, null, false)
-				.GroupBy(ExpressionHelper.GetExpressionPath<StandingOrderAuditEntryGrid, string>(row => row.Entry), 0)
+				.SetGridStatus(ExpressionHelper.GetExpressionPath<StandingOrderAuditEntryGrid, string>(row => row.Entry), 0)
 				.AddColumn(row => row.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)), null,
 					date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
 				.AddColumn(row => row.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)), null, null, null, false, Priority2.None, null, false)

@@ -50,8 +50,8 @@ namespace App.Billing
         /// </summary>
         private void ConfigureComponents()
         {
-            _grid = expressGridEditEntity1.SetExpressGrid<StandingOrderPickerDTO>(ConfigureGrid);
-            expressGridEditEntity1.RowSelectedEvent += ExpressGridEditEntity1_RowSelectedEvent;
+            _grid = expressGridEditEntity1.CreateGridBuilder<StandingOrderPickerDTO>(ConfigureGrid);
+            expressGridEditEntity1.RowSelected += ExpressGridEditEntity1_RowSelectedEvent;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace App.Billing
                 // up with rows already in the grid. This filter runs before the loaded list goes
                 // to RemoveRow.
                 _grid.FilterRows(p => pickerSelectList.Any(s => s.Id == p.Id));
-                _grid.RemoveRow(pickerSelectList);
+                _grid.AddRange(pickerSelectList);
                 // The layout is saved after the rows change and before the selection is cleared.
                 _grid.SaveLayout();
                 expressGridEditEntity1.UnSelectAllRow();

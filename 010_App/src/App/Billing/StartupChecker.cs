@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Hangfire;
+using Hangfire.SqlServer;
 using LIS.Enums;
 using LIS.Properties;
 using LIS.Services.Setting;
@@ -292,9 +293,9 @@ namespace App.Billing
 
                 // Each failed job is retried up to five times, three seconds apart, regardless of
                 // the attempt number.
-                _ = GlobalJobFilters.Filters.Add(new AutomaticRetryAttribute { Attempts = 5, DelayInSecondsByAttemptFunc = _ => 3 });
-                _ = GlobalJobFilters.Filters.Add(new QueueRoutingFilter());
-                _ = GlobalJobFilters.Filters.Add(new HubNotificationFilter());
+                GlobalJobFilters.Filters.Add(new AutomaticRetryAttribute { Attempts = 5, DelayInSecondsByAttemptFunc = _ => 3 });
+                GlobalJobFilters.Filters.Add(new QueueRoutingFilter());
+                GlobalJobFilters.Filters.Add(new HubNotificationFilter());
 
                 // Hub profiles run as Arbitro and all others as LIS; the host type is part of the
                 // queue names, so each host only picks up its own queues.

@@ -195,10 +195,10 @@ namespace App.Billing
                         .AddEditableColumn(x => x.Name)
                         .AddEditableColumn(x => x.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842))), ColumnSortOrder.Descending))
                 .Configure<SubTabAdditionalOptionsMedicationVM>(grid => grid
-                    .DisableMasterView()
+                    .DisableMasterViewMode()
                     .AddColumn(x => x.Code)
                     .AddColumn(x => x.Name)
-                    .AddColumnWithChangeHandler(x => x.Confirm, column => column
+                    .AddDisplayingColumn(x => x.Confirm, column => column
                         .WithCaption(ResourceStrings.GetString2(413319))
                         .WithToolTip(ResourceStrings.GetString2(413334))
                         .AddRepositoryItem((CommentFlags)33, editor => { }), null, this.Medications_CellValueChanged, null, null));

@@ -110,8 +110,8 @@ namespace App.Billing
                 // The Source sort is built from two separate delegates, as Pathology and Procedure
                 // are; each is created on first use and then reused from its field, so both the
                 // primary and secondary sort stay in sync across calls.
-                query.SortBy(SourceClearAction ?? (SourceClearAction = Instance.OrderSourceByCodeName), ColumnSortOrder.Descending)
-                     .ThenSortBy(SourceNameThenSort ?? (SourceNameThenSort = Instance.OrderSourceByCodeNameChain), ColumnSortOrder.Descending);
+                query.SortBy(SourceClearAction ?? (SourceClearAction = Instance.AddSourceColumnsWithStatus), ColumnSortOrder.Descending)
+                     .ThenSortBy(SourceNameThenSort ?? (SourceNameThenSort = Instance.AddSourceColumns), ColumnSortOrder.Descending);
             }
         }
     }

@@ -113,7 +113,7 @@ namespace App.Billing
                     return medicationAccessor.GetConfirmatoryMedications();
                 });
 
-                var relationDiagram = relationSearchForm.ShowSearchDialog<MIVITIX.Core.DataTransferObjects.Common.Medications.MedicationBaseInfoDTO, MedicationModel2, MedicationEditForm>(medications.Select(DelegateCache.Instance.GetMedicationId).ToList(), ResourceStrings.GetString2(17459), DelegateCache.Instance.ApplyMedicationSort, false);
+                var relationDiagram = relationSearchForm.ShowSearchDialog<MIVITIX.Core.DataTransferObjects.Common.Medications.MedicationBaseInfoDTO, MedicationModel2, MedicationEditForm>(medications.Select(DelegateCache.Instance.GetMedicationId).ToList(), ResourceStrings.GetString2(17459), DelegateCache.Instance.ConfigureMedicationQuery, false);
 
                 SplashHelper.CloseSplash(true);
 

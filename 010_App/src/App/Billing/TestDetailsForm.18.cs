@@ -96,7 +96,7 @@ namespace App.Billing {
                     .Select(o => o.ID).ToList();
 
                 var selection = searchForm.ShowSearchDialog<MedicationBaseInfoDTO, MedicationModel2, MedicationEditForm>(
-                    medicationIds, ResourceStrings.GetString2(17459), query => query.Map(o => o.Name), false);
+                    medicationIds, ResourceStrings.GetString2(17459), DelegateCache.Instance.ConfigureMedicationQuery2, false);
 
                 // The splash is closed before the modal dialog opens, so it does not sit over the
                 // dialog.

@@ -37,7 +37,7 @@ namespace App.Billing
                     relation.ListIds = await Task.Run(selection.GetQuestionIds);
                     // The setter is cached on first use and reused by later calls instead of being
                     // rebound each time.
-                    IRelationEngine engine = dialog.ShowBrowserForSource<QuestionDTO, QuestionEditForm2>(relation, ResourceStrings.GetString2(404004), DelegateCache.QuestionPairSetter ?? (DelegateCache.QuestionPairSetter = DelegateCache.Instance.ConfigureQuestionQuery), false);
+                    IRelationEngine engine = dialog.ShowBrowserForSource<QuestionDTO, QuestionEditForm>(relation, ResourceStrings.GetString2(404004), DelegateCache.QuestionPairSetter ?? (DelegateCache.QuestionPairSetter = DelegateCache.Instance.SortQuestions), false);
                     // The loading splash must close before the modal dialog opens, or the locked
                     // splash would sit over the dialog the user has to answer.
                     SplashHelper.CloseSplash(true);

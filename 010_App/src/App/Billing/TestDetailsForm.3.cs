@@ -20,10 +20,10 @@ namespace App.Billing
             this.minimumEdit.Text = testInfo.Name;
             this.shortNameEdit.Text = testInfo.ShortName;
             this.resultValueEdit.Text = testInfo.AbbreviatedName;
-            this.alternateNameEditor.Clear();
+            this.alternateNameEditor.ResetEditor();
             if (!string.IsNullOrEmpty(testInfo.AlternateNames))
             {
-                this.alternateNameEditor.Names =
+                this.alternateNameEditor.ItemTexts =
                     testInfo.AlternateNames.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
 
@@ -206,11 +206,11 @@ namespace App.Billing
             switch (type)
             {
                 case TestType.Qualitative:
-                    cbk = RatioConfiguration.NormalRatios.Select(x => x.CbL)
+                    cbk = RatioConfiguration.NormalRatios.Select(DelegateCache.Instance.GetRatioFormulaDisplay)
                                             .ToArray();
                     break;
                 case TestType.Toxicology:
-                    cbk = RatioConfiguration.ToxicologyRatios.Select(x => x.CbL)
+                    cbk = RatioConfiguration.ToxicologyRatios.Select(DelegateCache.Instance.GetRatioFormulaLabel)
                                             .ToArray();
                     break;
             }
@@ -270,7 +270,7 @@ namespace App.Billing
 
             // The previous result type is kept when the new type still allows it; otherwise a lone
             // choice is picked, or the selection is cleared so the user must choose.
-            if (resultTypes.Any(x => x.Value == capturedResultType))
+            if (resultTypes.Any(x => (ResultType)x.Value == capturedResultType))
             {
                 this.SelectedResultType = capturedResultType;
             }

@@ -226,7 +226,7 @@ namespace App.Billing {
             updateTestObject.details.ShortName = shortNameEdit.Text.Trim();
             updateTestObject.details.Type = SelectedTestType;
             updateTestObject.details.AbbreviatedName = resultValueEdit.Text.Trim();
-            updateTestObject.details.AlternateNames = string.Join(ResourceStrings.GetString2(6235), alternateNameEditor.SelectedValues);
+            updateTestObject.details.AlternateNames = string.Join(ResourceStrings.GetString2(6235), alternateNameEditor.ItemTexts);
             updateTestObject.details.LocationId = limitSelector.SelectedId;
             updateTestObject.details.WorksheetId = frequencySelector.SelectedId;
             updateTestObject.details.ReferenceLabId = bodyFluidSelector.SelectedId;
@@ -254,9 +254,8 @@ namespace App.Billing {
             updateTestObject.details.RVS = descriptionEdit.Text.Trim();
             updateTestObject.details.DetectionWindow = nameEdit.Text.Trim();
             updateTestObject.details.DoNotPrintOnRequisitions = chkActive.Checked;
-            // The CPT code grid's DataSource must be a List<M2MBillingCptCodeTestDTO>; any other
-            // source makes this cast throw before the codes are saved.
-            var hbbCptCodeDtoList = (List<M2MBillingCptCodeTestDTO>)categoryLookup.DataSource;
+            // The CPT codes listed in the lookup are the ones saved with the test.
+            var hbbCptCodeDtoList = categoryLookup.AvailableItems.Cast<M2MBillingCptCodeTestDTO>().ToList();
             // Each CPT code row is stamped with this test's id before the list is attached to the
             // record.
             hbbCptCodeDtoList.ForEach(updateTestObject.SetTestId);
@@ -265,7 +264,7 @@ namespace App.Billing {
             // ToxicologyType was reset to NotSpecified just above, so a category that is not a
             // TestCategoryDTO, or none at all, leaves it unspecified. This early return must stay
             // the last step, or the fields after it would be skipped.
-            if (!(lookupExtra.SelectedValue is TestCategoryDTO category)) return;
+            if (!(lookupExtra.CurrentDataObject is TestCategoryDTO category)) return;
             // The category name is cleaned with the pattern and then parsed case-insensitively; a
             // name matching no ToxicologyType member keeps NotSpecified.
             if (Enum.TryParse(Regex.Replace(category.Name, ResourceStrings.GetString2(297009), string.Empty), true, out ToxicologyType categoryType)) updateTestObject.details.ToxicologyType = categoryType;

@@ -16,7 +16,7 @@ namespace App.Billing
 
             // The formula list is joined one per line, so the tooltip grows by one line per entry
             // in RatioConfiguration.Ratios; with no entries it shows only the heading text.
-            string tooltipRatio = $"{LocalizedStrings.MasterFilesTestsRatioFormula}{string.Join(Environment.NewLine, RatioConfiguration.Ratios.Select(x => x.Info))}";
+            string tooltipRatio = $"{LocalizedStrings.MasterFilesTestsRatioFormula}{string.Join(Environment.NewLine, RatioConfiguration.Ratios.Select(DelegateCache.Instance.FormatRatio))}";
 
             #endregion
 
@@ -54,7 +54,7 @@ namespace App.Billing
             ToolTips.SetToolTip(cboCategory, LocalizedStrings.MasterFilesTestsResultMask);
             // This field's tooltip is the ratio formula list built above, not a single localized
             // caption.
-            ToolTipHelper.SetToolTip (cboUnit, tooltipRatio);
+            ToolTips.SetToolTip(cboUnit, tooltipRatio);
             ToolTips.SetToolTip(dstPeriod, LocalizedStrings.MasterFilesTestsStatTime);
             ToolTips.SetToolTip(codeLookup, LocalizedStrings.MasterFilesTestsRoutineTime);
             ToolTips.SetToolTip(loincCodeLookUp, LocalizedStrings.MasterFilesTestsLoincCode);

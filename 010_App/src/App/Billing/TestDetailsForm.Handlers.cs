@@ -55,9 +55,29 @@ namespace App.Billing
         private sealed partial class DelegateCache
         {
             /// <summary>
+            /// Cached primary and tie-breaking sorts of the specimen source list.
+            /// </summary>
+            public static System.Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Results.Microbiology.SourceDTO>> SourceClearAction;
+
+            public static System.Action<GridColumnConfigurator<MIVITIX.Core.DataTransferObjects.Results.Microbiology.SourceDTO>> SourceNameThenSort;
+
+            /// <summary>
+            /// Cached sort of the question browser.
+            /// </summary>
+            public static System.Action<IDtoQuery2<MIVITIX.Core.DataTransferObjects.OrderEntry.Questions.QuestionDTO>> QuestionPairSetter;
+
+            /// <summary>
             /// A billing code picked in the lookup becomes a test link with quantity 1; a null pick
             /// adds nothing.
             /// </summary>
+            /// <summary>
+            /// The CPT lookup's status column, captioned like the other lookups' status columns.
+            /// </summary>
+            internal void ApplyCptCodeText(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Billing.CptCodes.CptCodeDTO, string> builder)
+            {
+                builder.WithCaption(ResourceStrings.GetString2(13842));
+            }
+
             internal MIVITIX.Core.DataTransferObjects.Billing.CptCodes.M2MBillingCptCodeTestDTO MapToBillingTest(MIVITIX.Core.DataTransferObjects.Billing.CptCodes.CptCodeDTO cptCode)
             {
                 if (cptCode == null)
@@ -85,6 +105,23 @@ namespace App.Billing
                     .AddColumn(element => element.Code, null, null, null, null)
                     .AddColumn(element => element.Name, null, null, null, null)
                     .AddDisplayColumn(element => element.Quantity, null, null, null, null);
+            }
+        }
+
+        private sealed partial class LocationFilterClosure
+        {
+            /// <summary>
+            /// The location list shows the active locations: code, name and status, keyed by id
+            /// and showing the name, as the department list does.
+            /// </summary>
+            internal void ApplyLocationFilters(LookupEditor<MIVITIX.Core.DataTransferObjects.LabManagement.LocationDTO> editor)
+            {
+                editor.SetSource(Locations, null, ResourceStrings.GetString2(82514))
+                      .SetDisplayMember(ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.LabManagement.LocationDTO, string>(l => l.Name))
+                      .SetValueMember(ExpressionHelper.GetExpressionPath<MIVITIX.Core.DataTransferObjects.LabManagement.LocationDTO, int>(l => l.Id))
+                      .AddColumn(l => l.Code, null, null, null, null)
+                      .AddColumn(l => l.Name, null, null, null, null)
+                      .AddColumn(l => l.ActiveDisplay, DelegateCache.Instance.ApplyLocationCaption, null, null, null);
             }
         }
     }

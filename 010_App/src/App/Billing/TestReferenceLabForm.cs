@@ -154,10 +154,10 @@ namespace App.Billing
                 .WithOrdering<TestReferenceLab>(p => p.SpecimenHandle, ResourceStrings.GetString2(294695), "")
                 .WithOrdering<TestReferenceLab>(p => p.SpecimenStorage, ResourceStrings.GetString2(127552), "");
 
-            // Saving from the comments control first runs the form's save and afterwards reloads,
-            // so the comments are stored against the same record the form just saved.
-            commentsEdit.BeforeSave += OnSaveClickedAsync;
-            commentsEdit.AfterSave += OnReloadClickedAsync;
+            // The comments control loads the saved test's comments before it opens and stores
+            // them against that record after it closes with OK.
+            commentsEdit.BeforeSave += (sender, args) => LoadTestComments();
+            commentsEdit.AfterSave += (sender, args) => OnSaveComments();
             // Kept disabled until a test is loaded or saved; without a saved record there is
             // nothing for the comments to attach to.
             commentsEdit.Enabled = false;

@@ -66,7 +66,7 @@ namespace App.Billing
             this.InconsisntentToxicology = EnumHelper.ValueToString(ToxicologyRxVerification.Inconsistent, true);
 
             this.FilterTests(
-                x => (int) x.Type == (int) TestTypeEnum.Single || (int) x.Type == (int) TestTypeEnum.Panel);
+                x => (int) x.Type == (int) TestType.Single || (int) x.Type == (int) TestType.Panel);
         }
 
         public ToxicologyResultHistoryForm(int patientId, List<int> testIds, TimeSpan span) : this()
@@ -75,7 +75,7 @@ namespace App.Billing
             this.PatientGrid.SyncSelection(testIds);
             this.DateFilter2.EndDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 23, 59, 00);
             this.FilterTests(
-                x => (int) x.Type == (int) TestTypeEnum.Single || (int) x.Type == (int) TestTypeEnum.Panel);
+                x => (int) x.Type == (int) TestType.Single || (int) x.Type == (int) TestType.Panel);
         }
 
         public static async Task<ToxicologyResultHistoryForm> CreateAsync(int patientId, List<int> testIds, TimeSpan span)
@@ -96,7 +96,7 @@ namespace App.Billing
 
         private string GetReferenceRange(ResultHistoryToxicologyGrid obj)
         {
-            if (obj.ResultType == ResultTypeEnum.Cutoff)
+            if (obj.ResultType == ResultType.Cutoff)
               return obj.CutOff;
             else
               return obj.ReferenceRange;
@@ -234,7 +234,7 @@ namespace App.Billing
 
             if (result == null) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, LISStrings.MessageExecuting, "Opening order...", false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), "Opening order...", false, false, ParentFormState.Unlocked);
 
             using (var orderEditor = new OrderRequisitionForm2())
             {
@@ -249,7 +249,7 @@ namespace App.Billing
 
             if (!results.Any()) return;
 
-            SplashHelper.ShowSplashForm(this, true, true, LISStrings.MessageExecuting, null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             IEnumerable<int> orders = results.Select(r => r.PatientId);
 

@@ -270,7 +270,7 @@ namespace App.Billing
             {
                 return false;
             }
-            else if (_gvParentDataSource.Count >= ReportSettings.ToxicologyMaxAllowedOrdersReviewRelease)
+            else if (_gvParentDataSource.Count >= releaseSession.ToxicologyMaxAllowedOrdersReviewRelease)
             {
                 return false;
             }
@@ -453,7 +453,7 @@ namespace App.Billing
         /// <returns>The max allowed</returns>
         protected override int GetMaxRowCount()
         {
-            return ReportSettings.ToxicologyMaxAllowedOrdersReviewRelease;
+            return releaseSession.ToxicologyMaxAllowedOrdersReviewRelease;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace App.Billing
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397100));
             List<ToxicologyResult2> changedResults = items.SelectMany(o => o.Results)
                                                           .Cast<ToxicologyResult2>()
-                                                          .Where(r => r.IsChanged)
+                                                          .Where(r => r.HasChanges)
                                                           .ToList();
             // Only results flagged as changed are confirmed. If that fails, comments are not saved
             // and no rows are returned for refresh.
@@ -48,9 +48,9 @@ namespace App.Billing
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397178));
             await ProcessOrderDataAsync(items);
 
-            // Row indexes of every processed order are returned, not only those with changed
-            // results, so all of them get refreshed.
-            return items.Select(o => o.RowIndex);
+            // Ids of every processed order are returned, not only those with changed results, so
+            // all of them get rebuilt (TryBuildResults takes order ids).
+            return items.Select(o => o.Id);
         }
 
         private async void SaveOrderResults()

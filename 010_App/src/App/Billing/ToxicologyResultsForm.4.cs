@@ -136,7 +136,7 @@ namespace App.Billing
                         // with no items at all.
                         if (TestResults.TryGetValue(entity.TestId, out var result))
                         {
-                            var li = (from x in result.ClinicalRangesAlpha where x.Value.HasValue() select x.Value).ToList();
+                            var li = (from x in result.ClinicalRangesAlpha where !string.IsNullOrEmpty(x.Value) select x.Value).ToList();
                             // The empty first item allows a value to be cleared back to blank.
                             var index = item.Items.Add(string.Empty);
                             item.Items.AddRange(li.ToArray());

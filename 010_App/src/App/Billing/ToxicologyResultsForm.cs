@@ -32,6 +32,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Text;
@@ -138,7 +139,10 @@ namespace App.Billing
             SelectionOptions options = SelectionOptions.None)
         {
             await Task.Delay(1);
-            return new ToxicologyResultsForm(workSheetIds.ToList(), orderIds.ToList(), testIds.ToList(), options);
+            // Null test or worksheet filters become empty sequences, as ResultEntryForm.CreateAsync does.
+            ToxicologyResultsForm form = new ToxicologyResultsForm(options);
+            await form.LoadResultsAsync(workSheetIds.ToList(), (orderIds ?? Enumerable.Empty<int>()).ToList(), (testIds ?? Enumerable.Empty<int>()).ToList());
+            return form;
         }
         #endregion
 
@@ -203,7 +207,7 @@ namespace App.Billing
             {
                 bool success = false;
                 success = ExportOrdersToFile(fileName, null);
-                if (!success) DXMessageBox.Show(CommonResourceText.NoOrderFoundText, CommonResourceText.AbandonScanText);
+                if (!success) DXMessageBox.Show(LIS.Properties.Resources.NoOrderFoundText, LIS.Properties.Resources.AbandonScanText);
                 return success;
             }
             catch (Exception ex)

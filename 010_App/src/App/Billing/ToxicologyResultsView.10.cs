@@ -35,7 +35,7 @@ namespace App.Billing
 							if (applyRatio)
 							{
 								resultToxicologyDataSource.RatioResults.Clear();
-								resultToxicologyDataSource.RatioResults.AddRange(item.Results.Cast<ResultToxicology>().Where(r => r.IsRatio));
+								resultToxicologyDataSource.RatioResults.AddRange(item.Results.Cast<ResultToxicology>().Where(r => r.Type == TestType.TestRatio));
 								applyRatio = false;
 							}
 

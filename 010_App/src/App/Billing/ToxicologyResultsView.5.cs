@@ -58,7 +58,7 @@ namespace App.Billing
                 {
                     Name = ResourceStrings.GetString2(214621),
                     Caption = ResourceStrings.GetString2(211512),
-                    ClickEvent = ApplySelectedAsync
+                    ClickEvent = OnApplySelectedClick
                 }).AddBarItem(new LISBarItem()
                 {
                     Name = ResourceStrings.GetString2(211408),

@@ -299,9 +299,9 @@ namespace App.Billing
             internal IEnumerable<ResultToxicology> GetChangedRatioResults(OrderResultEntity order)
             {
                 // Wraps the order in a context object so that the projection passed to Select can
-                // get to it through context.SelectRatioResult.
+                // get to it through context.CloneResult.
                 FilterContext2 context = new FilterContext2();
-                context.Source2 = order;
+                context.Run = order;
                 // The changed-entry filter is cached lazily in the same way as the other fields,
                 // so later calls reuse the delegate bound to Instance.
                 if (ChangedEntryFilter == null)
@@ -310,9 +310,9 @@ namespace App.Billing
                 // only when the caller enumerates the sequence, not when this method returns. If
                 // the results change between the call and the enumeration, the enumeration sees
                 // the newer state.
-                return context.Source2.RatioResults
+                return context.Run.RatioResults
                     .Where(ChangedEntryFilter)
-                    .Select(context.SelectRatioResult);
+                    .Select(context.CloneResult);
             }
 
             internal bool HasChangedRatio(ResultToxicology result)

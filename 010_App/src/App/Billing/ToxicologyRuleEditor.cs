@@ -551,13 +551,13 @@ namespace App.Billing
             // 
             // toolbar
             // 
-            this.toolbar.Appearance.BackColor = SystemColors.ControlLightLight;
-            this.toolbar.Appearance.Options.UseBackColor = true;
+            this.commandBar.Appearance.BackColor = SystemColors.ControlLightLight;
+            this.commandBar.Appearance.Options.UseBackColor = true;
             // 
             // grid
             // 
-            this.grid.AutoSizeColumns = true;
-            this.grid.ShowFooter = true;
+            this.reportGrid.AutoSizeColumns = true;
+            this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel
             // 

@@ -106,5 +106,51 @@ namespace App.Billing
                     break;
             }
         }
+
+        /// <summary>
+        /// Sets the sending status of the selected transactions' invoices to Pending.
+        /// </summary>
+        private sealed class PendingStatusUpdater
+        {
+            public List<TransactionSearchDTO> SearchResults;
+            public InvoiceService InvoiceService;
+
+            internal void MarkPending()
+            {
+                InvoiceService.UpdateSendingStatus(SearchResults.Select(DelegateCache.Instance.GetTransactionId), MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus.Pending);
+            }
+        }
+
+        /// <summary>
+        /// Re-bills the selected invoices through the service of their bill-to type, as
+        /// TransactionFilters' InvoiceRebiller does.
+        /// </summary>
+        private sealed class ReBillContext
+        {
+            public TransactionActions BillingActions;
+            public List<TransactionSearchDTO> SearchResults;
+            public List<int> InvoiceIds;
+
+            internal bool DiffersFromFirstBillTo(TransactionSearchDTO transaction)
+            {
+                return transaction.BillTo != SearchResults.First().BillTo;
+            }
+
+            internal List<int> ReBillPatient()
+            {
+                using (var service = BillingActions.providerService.Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoicePatientServices>())
+                {
+                    return service.ReBillInvoices(InvoiceIds);
+                }
+            }
+
+            internal List<int> ReBillInsurance()
+            {
+                using (var service = BillingActions.providerService.Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceServices>())
+                {
+                    return service.ReBillInvoices(InvoiceIds);
+                }
+            }
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace App.Billing {
             // splash shown.
             switch (transaction.BillTo) {
                 case BillingType.Client:
-                    using (var insuranceInvoiceForm = await InvoiceInsuranceForm.CreateAsync2(transaction.Id)) {
+                    using (var insuranceInvoiceForm = await InvoiceInsuranceForm.CreateAsync(transaction.Id)) {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(insuranceInvoiceForm, this);
                     }

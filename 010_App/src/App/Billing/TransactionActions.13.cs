@@ -73,7 +73,7 @@ namespace App.Billing
                 return;
             }
 
-            using (var invoiceForm = await InvoiceForm3.OpenAsync(transaction.Id))
+            using (var invoiceForm = await InvoiceForm3.ConfirmAsync(transaction.Id))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(invoiceForm, this);
@@ -104,13 +104,13 @@ namespace App.Billing
 
             // The grid reloads only after the holds are removed, so the list shows the updated
             // state.
-            this.reportGrid.ReloadData();
+            this.reportGrid.RefreshCache();
             SplashHelper.CloseSplash(true);
         }
 
         private async void AddPaymentsClick(object sender, EventArgs e)
         {
-            this.Grid.SetColumnVisibility(
+            this.Grid.ApplyItemAvailability(
                 false,
                 new[] { ResourceStrings.GetString2(274272) });
 
@@ -125,7 +125,7 @@ namespace App.Billing
 
             // The grid reloads after the payment dialog closes so that recorded payments appear in
             // the list.
-            this.reportGrid.ReloadData();
+            this.reportGrid.RefreshCache();
         }
     }
 }

@@ -134,5 +134,34 @@ namespace App.Billing
                 }
             }
         }
+
+        /// <summary>
+        /// Looks up the id of the order a transaction names by code (TransactionFilters keeps the
+        /// same lookup).
+        /// </summary>
+        private sealed class OrderCodeLookup
+        {
+            public TransactionSearchDTO SearchDto;
+            public MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService OrderService;
+
+            internal int LookupOrderId()
+            {
+                return OrderService.GetByCode(SearchDto.Order);
+            }
+        }
+
+        /// <summary>
+        /// Loads the billing trail of one transaction (TransactionFilters keeps the same loader).
+        /// </summary>
+        private sealed class BillingTrailLoader
+        {
+            public TransactionService TransactionService;
+            public TransactionSearchDTO SearchDto;
+
+            internal List<int> LoadBillingTrail()
+            {
+                return TransactionService.GetBillingTrail(SearchDto.Id).ToList();
+            }
+        }
     }
 }

@@ -75,11 +75,10 @@ namespace App.Billing
                     : Enumerable.Empty<int>();
                 SplashHelper.ShowSplashForm(ParentForm, true, true, $"{ResourcesCore.Messages.PleaseWait}", $"{ResourcesCore.Transaction.BindDritVoiceMessage}", false, false, ParentFormState.Unlocked);
 
-                using (var transfer = new DocumentPickerForm())
+                // Loading runs before the wait screen closes, so the user never sees a
+                // half-filled picker.
+                using (var transfer = await DocumentPickerForm.ShowForIdsAsync(selectedCase))
                 {
-                    // Loading runs before the wait screen closes, so the user never sees a
-                    // half-filled picker.
-                    await transfer.LoadAsync(selectedCase);
                     SplashHelper.CloseSplash(true);
                     var result = WinFormsHelpers.ShowDialogTracked(transfer, ParentForm);
                     if (transfer.DialogResult != DialogResult.OK)

@@ -47,7 +47,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(162639),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = new ItemClickEventHandler(Report.OnSaveClicked)
+                        ClickEvent = new ItemClickEventHandler(Report.OrderEditClick)
                     })
                     .AddBarItemTree(new LISBarItem
                     {
@@ -65,14 +65,14 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(160034),
                                 Caption = ResourceStrings.GetString2(16329),
                                 Image = Resources.Attachment,
-                                ClickEvent = new ItemClickEventHandler(Report.ExportTransactionsAsync)
+                                ClickEvent = (s, e) => Report.MergeDocument()
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(160009),
                                 Caption = ResourceStrings.GetString2(15981),
                                 Image = Resources.Cases,
-                                ClickEvent = new ItemClickEventHandler(Report.PrintTransactionsAsync)
+                                ClickEvent = (s, e) => Report.MergeCases()
                             },
                             new LISBarItem
                             {
@@ -102,14 +102,14 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(274143),
                         Caption = ResourceStrings.GetString2(159609),
                         Image = Resources.Delete_img16,
-                        ClickEvent = new ItemClickEventHandler(Report.OnPrintClicked)
+                        ClickEvent = new ItemClickEventHandler(Report.RemoveHoldsClick)
                     })
                     .AddBarItemTree(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(274272),
                         Caption = ResourceStrings.GetString2(401014),
                         Image = Resources.Payments,
-                        ClickEvent = new ItemClickEventHandler(Report.OnExportClicked)
+                        ClickEvent = new ItemClickEventHandler(Report.AddPaymentsClick)
                     });
             }
         }

@@ -255,18 +255,18 @@ namespace App.Billing
         private void cmdNew_Clicked(Object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            CaseEditForm _caseEditor = new CaseEditForm() { Permissions = CommentPermissions.Delete };
+            CaseEditForm _caseEditor = new CaseEditForm() { Source = CommentPermissions.Delete };
             SplashHelper.CloseSplash(true);
             DialogResult result = WinFormsHelpers.ShowDialogTracked(_caseEditor, this);
 
             // Only ItemId decides whether a case was created. The dialog result is not checked, so
             // a null id, whatever the button used, adds nothing.
-            if (_caseEditor.ItemId == null)
+            if (_caseEditor.SelectedId == null)
             {
                 return;
             }
 
-            Int32 caseId = _caseEditor.ItemId.Value;
+            Int32 caseId = _caseEditor.SelectedId.Value;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // The case is fetched again by id so the row holds what the editor saved.
             TransactionCaseDTO _case = new TransactionCaseDTO(
@@ -287,7 +287,7 @@ namespace App.Billing
             // The finally block disposes the editor even if LoadCase or the dialog throws.
             try
             {
-                _caseEditor.Workspace.LoadCase(item.Id);
+                _caseEditor.ctrCaseSearch.LoadInitialData(item.Id);
                 // The editor closes itself after a modal update, so the row is refreshed right
                 // after it returns.
                 _caseEditor.CloseOnModalUpdate = true;

@@ -304,7 +304,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The splash only covers the construction of the dialog and is closed before the
             // dialog is shown.
-            DocumentEditForm dialog = new DocumentEditForm { Permissions = CommentPermissions.Delete };
+            DocumentEditForm dialog = new DocumentEditForm { Source = CommentPermissions.Delete };
             SplashHelper.CloseSplash(true);
 
             // A null SelectedId means nothing was chosen. In that case nothing is added, even if

@@ -23,7 +23,7 @@ namespace App.Billing
                 case BillingType.Guarantor:
                     // The splash closes only after the form is built and before the modal dialog
                     // opens, so the dialog is never hidden behind it.
-                    using (var frm = await InvoiceInsuranceForm.CreateAsync2(((LISDTO)dtoSearch).Id))
+                    using (var frm = await InvoiceInsuranceForm.CreateAsync(((LISDTO)dtoSearch).Id))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(frm, this);
@@ -51,7 +51,7 @@ namespace App.Billing
                     }
                     else
                     {
-                        using (var frm = await InvoiceForm3.OpenAsync(((LISDTO)dtoSearch).Id))
+                        using (var frm = await InvoiceForm3.ConfirmAsync(((LISDTO)dtoSearch).Id))
                         {
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(frm, this);

@@ -26,7 +26,7 @@ namespace App.Billing
                 case BillingType.Private:
                     // HasImportedPayment runs on a worker thread so the UI thread stays free to
                     // draw the busy indicator while it is checked.
-                    if (await Task.Run(() => HasImportedPayment(transaction)))
+                    if (await Task.Run(new BillingPromptContext { Form = this, Transaction = transaction }.HasImportedPayment))
                     {
                         // Transactions with an imported payment go to PaymentInsuranceForm2, all
                         // other private ones to PaymentInsuranceForm.
@@ -38,7 +38,7 @@ namespace App.Billing
                     }
                     else
                     {
-                        using (var billingParameters = await PaymentInsuranceForm.OpenAsync(transaction.Id, transaction.Type, forceRefresh))
+                        using (var billingParameters = await PaymentInsuranceForm.CreateAsync(transaction.Id, transaction.Type, forceRefresh))
                         {
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(billingParameters, this);

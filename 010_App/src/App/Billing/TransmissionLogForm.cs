@@ -74,7 +74,7 @@ namespace App.Billing
                                   .WithMultiSelect(true)
                                   .SetGroupBy(x => x.DestinationValue)
                                   .ConfigureColumn(x => x.Scope,
-                                      columnName => columnName.WithCaption(LanguageConstants.Id)
+                                      columnName => columnName.WithCaption(LIS.Express.Helpers.LanguageConstants.Id)
                                             .WithWidth(120)
                                                 .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
                                       null, scope => scope.ValueToString(true), null, false, Priority2.None, null, false)
@@ -83,7 +83,7 @@ namespace App.Billing
                                           .WithAllowSort(false).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.Fill),
                                       null, null, null, false, Priority2.None, null, false)
                                   .ConfigureColumn(x => x.CreationDate,
-                                      columnCreationDateTime => columnCreationDateTime.WithCaption(LanguageConstants.CreationDateTime)
+                                      columnCreationDateTime => columnCreationDateTime.WithCaption(LIS.Express.Helpers.LanguageConstants.CreationDateTime)
                                             .WithWidth(120)
                                             .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
                                       null,
@@ -193,7 +193,7 @@ namespace App.Billing
                 // stay up while the user works in the order form.
                 SplashHelper.CloseSplash(true);
                 // The order form is disposed only after OpenRequisitionAsync completes.
-                await orderForm.OpenRequisitionAsync(requisitionIds.First(), sender as Form, true);
+                await orderForm.OpenRequisitionAsync(requisitionIds.First(), true, sender as Form);
             }
         }
 

@@ -74,7 +74,7 @@ namespace App.Billing {
                         .BindValue(c => c.Type, cmbType, combo => (BillingTravelFeeType)combo.SelectedIndex)
                         .OnCompleted(ucButtonCommentsSpecial_ButtonCommentsChangeMode)
                         .OnQueryBuilt(grid => grid
-                            .SetSource(fees, projection, GridDataSourceType.FeedBack)
+                            .BindRows(fees, projection, GridDataSourceType.FeedBack)
                             .WithMultiSelect(true)
                             .ConfigureColumn(c => c.Code, column => column.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells), null, null, null, false, Priority2.None, null, false)
                             .ConfigureColumn(c => c.Name, null, null, null, null, false, Priority2.None, null, false)

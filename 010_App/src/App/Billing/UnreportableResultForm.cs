@@ -263,7 +263,7 @@ namespace App.Billing {
         /// Refreshes information in the grid.
         /// </summary>
         private void RefreshGrid() {
-            grid.NotifyChanged();
+            grid.RefreshSelection();
         }
 
         /// <summary>

@@ -116,7 +116,7 @@ namespace App.Billing
             // only while fetches run one after another and the counter is reset when the
             // configuration changes.
             return
-                SourceLinqResult(info).Skip(_skipRows).Take(batchSize).ToListAsync()
+                SourceLinqResult(info).Cast<TSourceDto>().Skip(_skipRows).Take(batchSize).ToListAsync()
                     .Result.Cast<TSourceDto>();
         }
 
@@ -167,7 +167,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                ex.WriteErrorLog();
+                LISLogger.WriteErrorLog(ex);
             }
 
             return new object[0];
@@ -187,7 +187,7 @@ namespace App.Billing
 
                 // The total is recounted with the current filter and sort on every batch, so
                 // RecordCount follows filter changes. It costs one COUNT query per batch.
-                RecordCount = SourceLinqResult(e.ConfigurationInfo).Count();
+                RecordCount = SourceLinqResult(e.ConfigurationInfo).Cast<TSourceDto>().Count();
                 var rows =
                    GetSourceDto(e.ConfigurationInfo).ToList();
 

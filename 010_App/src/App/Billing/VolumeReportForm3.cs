@@ -146,7 +146,7 @@ namespace App.Billing
         {
             using (var sfd = new SaveFileDialog())
             {
-                sfd.Filter = Messages.ExcelFileToBeGenerated;
+                sfd.Filter = LIS.Properties.Resources.ExcelFilter;
 
                 if (sfd.ShowDialog() == DialogResult.Cancel) return;
 

@@ -156,10 +156,10 @@ namespace App.Billing
         {
             await LoadServices();
             var job = new WindowsServiceJob();
-            // Each poll also queues a Refresh job with an empty service name, so the server's list
+            // Each poll also queues an Update job with an empty service name, so the server's list
             // is renewed for the next tick. The view reads what is stored now, so a change shows
             // up one tick later at the earliest.
-            m_hangfireScheduleClient.Enqueue(() => job.Execute(string.Empty, WindowsServiceAction.Refresh));
+            m_hangfireScheduleClient.Enqueue(() => job.Execute(string.Empty, WindowsServiceAction.Update));
         }
 
         private async void StopSelectedServices(object sender, EventArgs e)

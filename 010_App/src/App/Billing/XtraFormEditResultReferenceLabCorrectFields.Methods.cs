@@ -143,14 +143,14 @@ namespace App.Billing
         /// </summary>
         private List<int> GetTestIds()
         {
-            IEnumerable<TreeTestInfo> treeTests = orderModel.GetTreeTests();
+            IEnumerable<TreeTestInfo> treeTests = orderModel.GetTests();
 
             int[] topLevelIds = treeTests
                 .Where<TreeTestInfo>(DelegateCache.Instance.IsTopLevelTest)
                 .Select<TreeTestInfo, int>(DelegateCache.Instance.GetTreeTestId)
                 .ToArray();
 
-            int[] nestedIds = orderModel.GetTreeTests()
+            int[] nestedIds = orderModel.GetTests()
                 .Where<TreeTestInfo>(DelegateCache.Instance.IsSpecialTestType)
                 .SelectMany<TreeTestInfo, TreeTestInfo>(FilterTreeTests)
                 .Select<TreeTestInfo, int>(DelegateCache.Instance.GetTreeTestIdentifier)
@@ -238,20 +238,20 @@ namespace App.Billing
             // The order date defaults to the current local time, while the collection and first
             // timestamps start empty.
             orderDateValue.SetValue(System.DateTime.Now);
-            physicianSelection.Reset();
-            orderPanel.SetDefault();
-            orderModel.SetDefault();
+            physicianSelection.ResetSelection();
+            orderPanel.ClearFilters();
+            orderModel.ResetState();
             requisitionHeader.ClearAll();
-            caseRequisitionLoader?.Reset();
-            copiesTab?.Reset();
+            caseRequisitionLoader?.ClearComments();
+            copiesTab?.ClearState();
             billingControl?.Reset();
             additionalOptionsTab?.Reset();
             invoicePreview?.Reset();
-            dataSource?.Reset();
-            printerComponent?.Reset();
+            dataSource?.ResetOptions();
+            printerComponent?.ClearCopies();
             documentsControl?.Clear();
-            barcodeReader?.Reset();
-            patientHistoryTab?.Reset();
+            barcodeReader?.ResetView();
+            patientHistoryTab?.ResetHistory();
             ShowEditMode(false);
         }
     }

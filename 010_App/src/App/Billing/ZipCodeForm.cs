@@ -5,6 +5,7 @@ using MIVITIX.Core.BusinessLogic.Services.Locations;
 using MIVITIX.Core.BusinessLogic.Utils;
 using MIVITIX.Core.DataTransferObjects.Locations;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.Abstractions;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using System;
@@ -190,7 +191,7 @@ namespace App.Billing
 
         private void Validations(ValidationState validation)
         {
-            var regexZip = new Regex(MIVITIX.Core.BusinessLogic.Constants.Constants.RegularExpressions.REGEX_ZIP_CODE);
+            var regexZip = new Regex(ResourceStrings.GetString2(192518));
 
             if (string.IsNullOrEmpty(_txtZipCode.Text))
             {

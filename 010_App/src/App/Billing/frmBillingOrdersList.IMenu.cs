@@ -13,6 +13,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.LIS.Environment;
 
 internal partial class BillingOrderExporter : GridForm {
@@ -86,5 +87,30 @@ internal partial class BillingOrderExporter : GridForm {
       await Task.Run(context.UpdatePrimaryPhysician);
 
     SplashHelper.CloseSplash(true);
+  }
+
+  /// <summary>
+  /// The order whose billing transactions are shown, and the transactions found for it.
+  /// </summary>
+  private sealed class BillingContext {
+    public BillingOrderSearchDTO order;
+    public TransactionService transactionService;
+    public IList<int> transactionIds;
+
+    internal IList<int> GetTransactionIds() {
+      return transactionService.GetTransactionsByOrder(order.Id);
+    }
+  }
+
+  /// <summary>
+  /// The orders whose primary physician is brought up to date.
+  /// </summary>
+  private sealed class OrderContext {
+    public List<int> orderIds;
+    public OrderService orderService;
+
+    internal void UpdatePrimaryPhysician() {
+      orderService.UpdatePrimaryPhysicianToOrder(orderIds);
+    }
   }
 }

@@ -46,9 +46,9 @@ namespace App.Billing
 
             // A single order and a batch of several go through different save paths.
             if (selectedOrders.Count == 1)
-                await SaveStandingOrderAsync(selectedOrders.First());
+                await EditScheduleAsync(selectedOrders.First());
             else
-                await ProcessStandingOrdersAsync(selectedOrders);
+                await ScheduleOrdersAsync(selectedOrders);
         }
     }
 }

@@ -2826,5 +2826,161 @@ namespace LIS.Properties {
                 return ResourceManager.GetString("DeleteConfirmationMessage", resourceCulture);
             }
         }
+        
+        public static string PatientPickerCode {
+            get {
+                return ResourceManager.GetString("PatientPickerCode", resourceCulture);
+            }
+        }
+        
+        public static string PatientPickerLastName {
+            get {
+                return ResourceManager.GetString("PatientPickerLastName", resourceCulture);
+            }
+        }
+        
+        public static string PatientPickerFirstName {
+            get {
+                return ResourceManager.GetString("PatientPickerFirstName", resourceCulture);
+            }
+        }
+        
+        public static string PatientPickerDOBStatus {
+            get {
+                return ResourceManager.GetString("PatientPickerDOBStatus", resourceCulture);
+            }
+        }
+        
+        public static string PatientPickerStatus {
+            get {
+                return ResourceManager.GetString("PatientPickerStatus", resourceCulture);
+            }
+        }
+        
+        public static string PatientPicker {
+            get {
+                return ResourceManager.GetString("PatientPicker", resourceCulture);
+            }
+        }
+        
+        public static string ArSummaryReport {
+            get {
+                return ResourceManager.GetString("ArSummaryReport", resourceCulture);
+            }
+        }
+        
+        public static string ArSummaryDialogReport {
+            get {
+                return ResourceManager.GetString("ArSummaryDialogReport", resourceCulture);
+            }
+        }
+        
+        public static string ARSummaryAgingOpenBalance {
+            get {
+                return ResourceManager.GetString("ARSummaryAgingOpenBalance", resourceCulture);
+            }
+        }
+        
+        public static string ARSummaryAgingTransactions {
+            get {
+                return ResourceManager.GetString("ARSummaryAgingTransactions", resourceCulture);
+            }
+        }
+        
+        public static string NoOrderFoundText {
+            get {
+                return ResourceManager.GetString("NoOrderFoundText", resourceCulture);
+            }
+        }
+        
+        public static string AbandonScanText {
+            get {
+                return ResourceManager.GetString("AbandonScanText", resourceCulture);
+            }
+        }
+        
+        public static string ColumnCanOnlyBeButtonColumnOrHaveValueTranslator {
+            get {
+                return ResourceManager.GetString("ColumnCanOnlyBeButtonColumnOrHaveValueTranslator", resourceCulture);
+            }
+        }
+        
+        public static string FilteringIsNotAllowed {
+            get {
+                return ResourceManager.GetString("FilteringIsNotAllowed", resourceCulture);
+            }
+        }
+        
+        public static string Default_AddingDeactivatedItem_Text {
+            get {
+                return ResourceManager.GetString("Default_AddingDeactivatedItem_Text", resourceCulture);
+            }
+        }
+        
+        public static string ActiveState {
+            get {
+                return ResourceManager.GetString("ActiveState", resourceCulture);
+            }
+        }
+        
+        public static string DeactivateButtonText {
+            get {
+                return ResourceManager.GetString("DeactivateButtonText", resourceCulture);
+            }
+        }
+        
+        public static string ExistsRelationTestAndPriceRulesWithCpt {
+            get {
+                return ResourceManager.GetString("ExistsRelationTestAndPriceRulesWithCpt", resourceCulture);
+            }
+        }
+        
+        public static string X12EDIStartChars {
+            get {
+                return ResourceManager.GetString("X12EDIStartChars", resourceCulture);
+            }
+        }
+        
+        public static string X12EDISeparator {
+            get {
+                return ResourceManager.GetString("X12EDISeparator", resourceCulture);
+            }
+        }
+        
+        public static string X12EDIEndChars {
+            get {
+                return ResourceManager.GetString("X12EDIEndChars", resourceCulture);
+            }
+        }
+        
+        public static string X12EDIReleaseChars {
+            get {
+                return ResourceManager.GetString("X12EDIReleaseChars", resourceCulture);
+            }
+        }
+        
+        public static string BillingModifierAlreadyExistDetailUniqueViolation {
+            get {
+                return ResourceManager.GetString("BillingModifierAlreadyExistDetailUniqueViolation", resourceCulture);
+            }
+        }
+        
+        public static string BillingModifierAlreadyExist {
+            get {
+                return ResourceManager.GetString("BillingModifierAlreadyExist", resourceCulture);
+            }
+        }
+        
+        public static string ModifierRuleFeedback02 {
+            get {
+                return ResourceManager.GetString("ModifierRuleFeedback02", resourceCulture);
+            }
+        }
+        
+        public static string ModifierRuleFeedback03 {
+            get {
+                return ResourceManager.GetString("ModifierRuleFeedback03", resourceCulture);
+            }
+        }
     }
 }

@@ -36,17 +36,25 @@ namespace DevExpress.XtraBars.Docking
         public Control Form { get; set; }
         public List<DockPanel> Panels { get; } = new List<DockPanel>();
         public List<DockPanel> RootPanels => Panels.Where(p => !(p.Parent is DockPanel)).ToList();
-        public string[] TopZIndexControls { get; set; } = new string[0];
+        /// <summary>Full type names of the form's controls that stay above the dock panels.</summary>
+        public System.Collections.Specialized.StringCollection TopZIndexControls { get; } = new System.Collections.Specialized.StringCollection();
         public BarAndDockingController Controller { get; set; }
         public DockingPropertiesOptions DockingOptions { get; } = new DockingPropertiesOptions();
         public void BeginInit() { }
-        public void EndInit() { }
+        public void EndInit() => BringTopZIndexControlsToFront();
         public DockPanel AddPanel(DockingStyle dock)
         {
             var panel = new DockPanel { Dock = dock };
             Panels.Add(panel);
             Form?.Controls.Add(panel);
+            BringTopZIndexControlsToFront();
             return panel;
+        }
+        private void BringTopZIndexControlsToFront()
+        {
+            if (Form == null || TopZIndexControls.Count == 0) return;
+            foreach (var control in Form.Controls.Cast<Control>().Where(c => TopZIndexControls.Contains(c.GetType().FullName)).ToList())
+                control.BringToFront();
         }
     }
 

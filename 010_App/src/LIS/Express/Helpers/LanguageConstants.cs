@@ -10,5 +10,7 @@ namespace LIS.Express.Helpers
     {
         internal const string LIS_Express_Tools = nameof(LIS_Express_Tools);
         internal const string LIS_Express_Refresh = nameof(LIS_Express_Refresh);
+        internal const string Id = nameof(Id);
+        internal const string CreationDateTime = nameof(CreationDateTime);
     }
 }

@@ -321,11 +321,11 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
         {
             SplashHelper.ShowSplashControl(this, true, true, "Загрузка", null, false, false);
             var searchDialog = new DocumentEditForm();
-            searchDialog.Permissions = CommentPermissions.Delete;
+            searchDialog.Source = CommentPermissions.Delete;
             using (searchDialog)
             {
                 SplashHelper.CloseSplash(true);
-                var documentIds = searchDialog.SelectDocuments(this.ParentForm).ToList();
+                var documentIds = searchDialog.PickIds(this.ParentForm).ToList();
                 // The dialog was closed without a choice; nothing is loaded.
                 if (!searchDialog.SelectedId.HasValue)
                     return;
@@ -384,12 +384,12 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
             SplashHelper.ShowSplashControl(this, true, true, "Загрузка", null, false, false);
             using (var documentdialog = new DocumentEditForm())
             {
-                documentdialog.CurrentData.SetId(file.Id);
+                documentdialog.Content.SetCount(file.Id);
                 documentdialog.CloseOnModalUpdate = true;
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(documentdialog, this.ParentForm);
                 // No Id means the edit dialog was cancelled; the row is left unchanged.
-                if (!documentdialog.Id.HasValue)
+                if (!documentdialog.SelectedId.HasValue)
                     return;
 
                 SplashHelper.ShowSplashControl(this, true, true, "Загрузка", null, false, false);
@@ -397,7 +397,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
                 {
                     // The edited document is read again so the row shows the values saved in the
                     // dialog.
-                    var tmpdata = Task.Run(() => documentService2.GetByIdDocumentForOrderRequisition(documentdialog.Id.Value)).Result;
+                    var tmpdata = Task.Run(() => documentService2.GetByIdDocumentForOrderRequisition(documentdialog.SelectedId.Value)).Result;
 
                     // The row's mode flags are not stored with the document, so they are copied
                     // from the old row; otherwise the replaced row would drop out of filters and

@@ -133,13 +133,13 @@ namespace LIS.Express.Controls.StandingOrders
 			{
 				await RefreshAsync(standingOrders.First().Id);
 
-				await ProcessOrderAsync(standingOrders.First());
+				await UpdateQuantityButtonsAsync(standingOrders.First());
 
 				ApplyComments(standingOrders.First());
 			}
 			else
 			{
-				await ReloadAsync(patientId);
+				await LoadRequisitionAsync(patientId);
 			}
 		}
 		#endregion

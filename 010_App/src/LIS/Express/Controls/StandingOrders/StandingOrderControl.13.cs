@@ -17,13 +17,13 @@ namespace LIS.Express.Controls.StandingOrders
         /// <summary>
         /// Loads the standing orders and the lookup data
         /// </summary>
-        async Task<StandingOrderControl> InitializeAsync()
+        internal async Task<StandingOrderControl> InitializeAsync()
         {
             // The steps are awaited one after another, so each starts only when the previous one
             // has finished.
             await LoadStandingOrdersAsync();
-            await ReloadAsync();
-            await ApplyChangesAsync();
+            await LoadPatientHistoryAsync();
+            await LoadHistoryListAsync();
 
             return this;
         }
@@ -31,6 +31,23 @@ namespace LIS.Express.Controls.StandingOrders
         /// <summary>
         /// Shows the number of diagnoses and additional fees on the quantity buttons
         /// </summary>
+        /// <summary>
+        /// Initializes the control, then opens it on the given patient (as choosing the patient
+        /// in the finder does).
+        /// </summary>
+        internal async Task<StandingOrderControl> InitializeAsync(int patientId)
+        {
+            await InitializeAsync();
+
+            this.patientId = patientId;
+            patientFinder.Visible = false;
+            requisitionHeader.SetPatientId(patientId);
+            requisitionHeader.ShowAllAlerts();
+            OnPatientChanged(patientId);
+
+            return this;
+        }
+
         async Task RefreshQuantitiesAsync()
         {
             using (var diagnosisService = providerService.Create<DiagnosisService>())
@@ -78,7 +95,7 @@ namespace LIS.Express.Controls.StandingOrders
         {
             PatientOrderRequisitionDTO @patientOrderRequisitionDTO = null;
             using (var patientService = providerService.Create<PatientService>())
-                @patientOrderRequisitionDTO = await Task.Run(() => patientService.GetPatientById(patientId));
+                @patientOrderRequisitionDTO = await Task.Run(() => patientService.GetById(patientId));
 
             requisitionHeader.SetInfo(@patientOrderRequisitionDTO);
 

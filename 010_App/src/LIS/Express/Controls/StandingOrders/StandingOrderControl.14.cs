@@ -88,7 +88,7 @@ namespace LIS.Express.Controls.StandingOrders
         {
             var fetchContext = new OrderFetchContext();
             fetchContext.Orders = orders;
-            fetchContext.Comments = asyncTextControl.GetText(commentsLabelText);
+            fetchContext.Comments = asyncTextControl.GetFieldValue(commentsLabelText);
 
             bool updateRequisitionComments;
             // With a single order, a write happens only when the text differs from that order's
@@ -109,7 +109,7 @@ namespace LIS.Express.Controls.StandingOrders
                 updateRequisitionComments = false;
             }
 
-            List<StandingOrderInternalComment> internalComments = asyncTextControl.GetItems<StandingOrderInternalComment>().ToList();
+            List<StandingOrderInternalComment> internalComments = asyncTextControl.GetComments<StandingOrderInternalComment>().ToList();
             bool hasInternalComments = internalComments.Any();
             if (!updateRequisitionComments && !hasInternalComments)
             {

@@ -19,12 +19,12 @@ namespace LIS.Express.Controls.StandingOrders
             asyncTextControl.SetComments(from comment in order.InternalComments
                                         select new StandingOrderInternalComment
                                         {
-                                            Comment = comment.Comment,
-                                            CommentTimestamp = comment.CommentTimestamp,
+                                            Text = comment.Comment,
+                                            Date = comment.CommentTimestamp.GetValueOrDefault(),
                                             StandingOrderId = order.Id,
                                             EmployeeId = comment.EmployeeId
                                         } into comment
-                                        orderby comment.CommentTimestamp
+                                        orderby comment.Date
                                         select comment, false);
         }
 
@@ -32,7 +32,7 @@ namespace LIS.Express.Controls.StandingOrders
         {
             // With no subscribers the handler is null and nothing is raised. The field is read
             // once, so the null check and the call use the same delegate.
-            this.changedHandler?.Invoke(this, EventArgs.Empty);
+            this.RequisitionsModified?.Invoke(this, EventArgs.Empty);
         }
 
         private void ShowAddFailedMessage()

@@ -180,7 +180,7 @@ namespace LIS.Express.Controls.StandingOrders
             {
                 // Each standing order is passed to billing as a DTO carrying only its Id. Billing
                 // receives no other field from these orders.
-                billingStandingOrderService.UpdateFutureRequisitionFromStandingOrders(standingOrders.Select(s => new BillingStandingOrderDTO() {  StandingOrderId = s.Id }));
+                billingStandingOrderService.UpdateFutureRequisitionFromStandingOrders(standingOrders.Select(s => new BillingStandingOrderDTO() {  Id = s.Id }));
             }
         }
 

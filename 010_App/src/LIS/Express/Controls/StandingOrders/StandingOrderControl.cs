@@ -128,7 +128,7 @@ namespace LIS.Express.Controls.StandingOrders
           ResourceStrings.GetString2(376936),
           Resc.StandingOrderTooltipRemarkComments);
 
-      asyncTextControl.AfterSave += OnFocusedRowChangedAsync;
+      asyncTextControl.AfterSave += async (sender, e) => await SaveCommentsAsync(standingOrderFilter.GetRows().ToList());
 
       commentsLabelText = ExpressionHelper.GetExpressionPath<StandingOrder, string>
       (
@@ -150,7 +150,7 @@ namespace LIS.Express.Controls.StandingOrders
     /// </summary>
     private void SetGridSelection(bool enabled = true, bool enableStandingOrderInternalComment = true)
     {
-      gridEdit.AllowsToAdd(enableStandingOrderInternalComment);
+      gridEdit.AllowAddNewRow(enableStandingOrderInternalComment);
       if (enabled) gridEdit.UnSelectAllRow();
     }
 

@@ -188,7 +188,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
         private void LoadSearchFilterSub()
         {
             _expressGrid.AddFilters(filters.ToArray());
-            expressGridEditEntity.ApplyFilter(true);
+            expressGridEditEntity.SaveLayout(true);
 
             expressGridEditEntity.UnSelectAllRow();
         }

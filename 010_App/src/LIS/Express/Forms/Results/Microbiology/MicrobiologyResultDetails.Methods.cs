@@ -38,7 +38,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 if (!antibioticsByOrganism.TryGetValue(organismResult.Organism.Id, out availableAntibiotics))
                 {
                     using OrganismServices service = providerService.Create<OrganismServices>();
-                    availableAntibiotics = await Task.Run(() => service.GetAntibiotics(organismResult.Organism.Id));
+                    availableAntibiotics = await Task.Run(() => service.GetAntibiotics(organismResult.Organism.Id).ToList());
                     antibioticsByOrganism[organismResult.Organism.Id] = availableAntibiotics;
                 }
 
