@@ -15,7 +15,7 @@ namespace App.Billing
             // Multi-select lets several diagnoses be chosen at once. Name and Gender keep default
             // captions, while CptCodeName and StatusFormatted are relabelled "Code" and "Status".
             // StatusFormatted is not declared on the grid DTO itself.
-            grid.SetFilter(diagnosisFilter).WithMultiSelect(true)
+            grid.SetFilter(currentExpressionFilter).WithMultiSelect(true)
                 .AddColumn(
                     c => c.Name
                     , null, null, null, null, false, Priority2.None, null, false

@@ -355,7 +355,7 @@ namespace App.Billing
             // The splash covers construction of the review form, which loads its own data. It is
             // closed before ShowDialog so it does not sit over the modal form.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(348449), false, false, ParentFormState.Locked);
-            var editFor = new AgeSelectionForm(candidateIds);
+            var editFor = new AgeSelectionForm(dto => candidateIds.Contains(dto.Id));
             SplashHelper.CloseSplash(true);
             // The review form is modal and owned by this form, so the save that was cancelled
             // stays blocked until the review form is closed.

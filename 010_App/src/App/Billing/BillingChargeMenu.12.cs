@@ -22,12 +22,12 @@ namespace App.Billing
 			IList<ChargeClientPatientDTO> charges = await chargesTask;
 			foreach (InvoiceClientPatientDTO item in invoices)
 			{
-				ChargeFilterContext2 filter = new ChargeFilterContext2();
+				InvoiceOrderIdMatcher filter = new InvoiceOrderIdMatcher();
 				filter.Invoice = item;
 				filter.Invoice.LoadCharges = true;
 				// A charge can match more than one invoice if IsSameOrder allows it; each match
 				// takes the later invoice as Parent.
-				List<ChargeClientPatientDTO> list = charges.Where(filter.IsSameOrder).ToList();
+				List<ChargeClientPatientDTO> list = charges.Where(filter.MatchesInvoiceOrder).ToList();
 				foreach (ChargeClientPatientDTO charge in list)
 				{
 					charge.Parent = filter.Invoice;
@@ -55,7 +55,7 @@ namespace App.Billing
 				invoiceClientPatientDTO.LoadCharges = true;
 				// Every invoice gets the same list, built from all returned case orders rather
 				// than those tied to this invoice. An empty case-order list gives an empty string.
-				invoiceClientPatientDTO.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select((CaseOrderDTO cs) => cs.OrderPatient.PatientPerson.CaseHexID).ToArray());
+				invoiceClientPatientDTO.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), caseOrders.Select((CaseOrderDTO cs) => cs.CaseCode).ToArray());
 			}
 			if (shouldPersist)
 			{
@@ -76,7 +76,7 @@ namespace App.Billing
 			foreach (InvoiceClientPatientDTO current in invoices)
 			{
 				current.LoadCharges = true;
-				current.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), list.Select((CaseOrderDTO cs) => cs.OrderPatient.PatientPerson.CaseHexID).ToArray());
+				current.CasesWithHoldBilling = string.Join(ResourceStrings.GetString2(6584), list.Select((CaseOrderDTO cs) => cs.CaseCode).ToArray());
 			}
 			return invoices;
 		}

@@ -27,9 +27,9 @@ namespace App.Billing
             pendingCount = 0;
             // Stale rows for these charges are removed before the fetch so the re-added invoices
             // are not duplicated.
-            invoiceSource.FilterRows(invoice => IsExistingId(ids, invoice));
+            invoiceSource.FilterRows(new ExistingIdFilter { Ids = ids }.IsExistingId);
 
-            var invoices = await FetchInvoicesAsync(ids);
+            var invoices = await FetchInvoicesAndCaseOrdersNoPersistAsync(ids);
             invoiceSource.AddRange(invoices);
 
             RefreshMissingFilter();
@@ -42,7 +42,7 @@ namespace App.Billing
         {
             // chargeIds is enumerated twice, here and in ApplyChargeOrder, so it is passed the
             // order it should keep.
-            var invoices = await FetchInvoicesAsync(chargeIds.ToList());
+            var invoices = await FetchInvoicesAndCaseOrdersNoPersistAsync(chargeIds.ToList());
             ApplyChargeOrder(chargeIds, invoices);
         }
 
@@ -68,7 +68,7 @@ namespace App.Billing
             // checked invoices.
             var ids = invoiceSource.GetRowIds();
 
-            await Task.Run(() => AddTravelFees(ids, travelFees));
+            await Task.Run(new TravelFeeAssigner { Ids = ids, TravelFees = travelFees }.AddTravelFees);
             // The first splash is closed before the second opens, so each stage shows its own
             // message.
             SplashHelper.CloseSplash(true);
@@ -98,8 +98,8 @@ namespace App.Billing
 
                 // Per-charge statuses are set before the bulk order update, which then runs over
                 // the distinct order ids.
-                await Task.Run(() => UpdateStatusForOrders(chargeService, orderIds, chargeStatus));
-                await Task.Run(() => BulkUpdateOrderStatus(billingOrderService, bulkOrderIds, chargeStatus));
+                await Task.Run(() => chargeService.UpdateStatus(orderIds, chargeStatus));
+                await Task.Run(() => billingOrderService.BulkUpdateBillingStatus(bulkOrderIds));
                 await ReloadInvoicesAsync(bulkOrderIds);
 
                 RefreshMissingFilter();

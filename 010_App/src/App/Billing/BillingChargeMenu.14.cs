@@ -38,7 +38,7 @@ namespace App.Billing
                 {
                     invoice.Charges = charges.Where(x => x.OrderId == id).ToList();
                     // Each charge points back to its owning invoice.
-                    invoice.Charges.ForEach(x => x.Invoice = invoice);
+                    invoice.Charges.ToList().ForEach(x => x.Parent = invoice);
                     invoice.OrderJobStatus = OrderRequisitionStatus.Completed;
                     invoice.LoadCharges = true;
                 }
@@ -54,10 +54,10 @@ namespace App.Billing
 
             // Only charges whose status is Charge go on to the billing updates; other selected
             // rows are ignored.
-            var selectedOrders = this.chargeSource.GetRows().Where(x => x.ChargeStatus == ChargeStatus.Charge).ToList();
+            var selectedOrders = this.chargeSource.GetRows().Where(x => x.ChargeStatus == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Charge).ToList();
             // One order may carry several charges, so the ids are made distinct before the
             // per-diem step.
-            var orderIds = selectedOrders.Select(x => x.IdOrder).Distinct().ToList();
+            var orderIds = selectedOrders.Select(x => x.OrderId).Distinct().ToList();
 
             // The three service steps are awaited one after another, in this order: per-diem, then
             // client/patient charges, then job invoice charges. Each runs off the UI thread and

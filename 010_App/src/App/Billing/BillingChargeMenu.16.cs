@@ -24,7 +24,7 @@ namespace App.Billing
                 return;
             }
 
-            await DepositCharges(BillingChargeStatus.Deposit);
+            DepositCharges();
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace App.Billing
                 {
                     await Task.Run(() =>
                     {
-                        service.DepositBillingCharges(ids, selectedIds);
+                        service.AddDiagnosisToOrder(ids, selectedIds);
                     });
 
                     // Statuses are refreshed only after the deposit task completes, so they
@@ -128,7 +128,7 @@ namespace App.Billing
                 {
                     await Task.Run(() =>
                     {
-                        service.Save(ids, selectedIds);
+                        service.AddDiagnosisToOrder(ids, selectedIds);
                     });
                 }
 

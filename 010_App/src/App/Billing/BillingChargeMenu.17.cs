@@ -107,7 +107,7 @@ namespace App.Billing
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
                     // Runs on a worker thread so the UI thread stays free to draw the wait form.
-                    await Task.Run(() => UpdatePhysicians(invoiceIds, orderIds));
+                    await Task.Run(new PhysicianOrderUpdater { PhysicianIds = orderIds.ToArray(), OrderIds = invoiceIds.ToList() }.UpdatePhysicians);
 
                     await ReloadInvoicesAsync(invoiceIds);
 

@@ -39,7 +39,7 @@ namespace App.Billing
                     // The invoice is marked complete only when the order form closes with OK. Any
                     // other result leaves its status as it was.
                     invoice.OrderJobStatus = OrderRequisitionStatus.COMPLETE;
-                    this.invoiceSource.RefreshView(true);
+                    this.invoiceSource.RefreshView();
                     SplashHelper.CloseSplash(true);
                 }
             }

@@ -171,7 +171,7 @@ namespace App.Billing
             // Void charges and invoices without a charge list are left out; Sum of an empty set
             // gives 0.
             var sumTotal = insertedItems.Where(i => i.Charges != null)
-                                        .SelectMany(i => i.ChargeClientPatientDTOs)
+                                        .SelectMany(i => i.Charges)
                                         .Where(x => !x.Void)
                                         .Sum(x => x.Amount);
 

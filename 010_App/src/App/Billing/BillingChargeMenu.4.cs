@@ -96,7 +96,7 @@ namespace App.Billing
             {
                 // Null rows and invoices whose DownloadedBy has a value are hidden even when they
                 // are selected.
-                return invoice != null && selectedIds.Contains(invoice.BillId) && !invoice.DownloadedBy.HasValue;
+                return invoice != null && selectedIds.Contains(invoice.BillId) && string.IsNullOrEmpty(invoice.DownloadedBy);
             });
             RefreshMissingFilter();
             ScheduleRefresh();

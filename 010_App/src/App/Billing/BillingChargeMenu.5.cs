@@ -211,7 +211,7 @@ namespace App.Billing {
             {
                 return;
             }
-            ReloadChargesAsync(false);
+            LoadCharges(false);
         }
 
         private void SetPendingOrderStatus(IList<InvoiceClientPatientDTO> invoices)

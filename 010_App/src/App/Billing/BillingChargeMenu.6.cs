@@ -35,7 +35,7 @@ namespace App.Billing
             {
                 using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientServices>())
                 {
-                    var data = invoiceService.GetCaseOrders(casesId);
+                    var data = invoiceService.GetCasesByOrderId(casesId);
                     return data;
                 }
             });

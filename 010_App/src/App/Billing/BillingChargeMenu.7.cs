@@ -98,13 +98,13 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(338437), 
 									Caption = ResourceStrings.GetString2(327474),
 									Image = LIS.Properties.Resources.no_charge,
-									ClickEvent =  OnNoChargeClick
+									ClickEvent =  OnSetNoChargeClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338513), 
 									Caption = ResourceStrings.GetString2(19044),
 									Image = LIS.Properties.Resources.AdditionalFee,
-									ClickEvent =  OnAdditionalFeeClick
+									ClickEvent =  OnEditAdditionalFeesClick
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338474), 

@@ -14,6 +14,7 @@ using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
+using LIS.Express.Forms.Billing.Enums;
 
 namespace App.Billing {
 
@@ -151,7 +152,7 @@ namespace App.Billing {
 		private void HandlePresenterEvent(object sender, JobFinishedEventArgs e) {
 			// The returned task is not awaited, so the event handler returns at once and any
 			// failure does not surface here.
-			RefreshChargesAsync(e.JobId);
+			ReloadChargeAsync(e.JobId);
 		}
 
 		private bool HasInvoiceFor(int invoiceId) {
@@ -162,7 +163,7 @@ namespace App.Billing {
 
 		private Task ReloadChargeAsync(int chargeId) {
 			// Wraps a single ID in an array so single and bulk reloads share one path.
-			return ReloadChargesAsync(new int[] { chargeId });
+			return ReloadInvoicesAsync(new int[] { chargeId });
 		}
 
 		/// <summary>

@@ -67,7 +67,7 @@ namespace App.Billing
                             new LISBarItem { Name = ResourceStrings.GetString2(275585), Caption = ResourceStrings.GetString2(378937), Image = Resources.Account, ClickEvent = Owner.OpenPatientOrder },
                             new LISBarItem { Name = ResourceStrings.GetString2(275544), Caption = ResourceStrings.GetString2(379003), Image = Resources.Account, ClickEvent = Owner.OpenClientOrder },
                             new LISBarItem { Name = ResourceStrings.GetString2(270955), Caption = ResourceStrings.GetString2(272680), Image = Resources.Price_search_16, ClickEvent = (s, e) => Owner.EditSelectedOrderCharges() },
-                            new LISBarItem { Name = ResourceStrings.GetString2(276090), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = Owner.PrintOrderLabelsAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(276090), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = (s, e) => Owner.ProcessBillingBatch() },
                             new LISBarItem { Name = ResourceStrings.GetString2(276047), Caption = ResourceStrings.GetString2(327493), Image = Resources.Cancel_No_charge, ClickEvent = (s, e) => Owner.RestoreOrderCharges() },
                             new LISBarItem { Name = ResourceStrings.GetString2(257985), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = (s, e) => Owner.ProcessSelectedOrders() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258073), Caption = ResourceStrings.GetString2(17804), Image = Resources.Comments_img16, ClickEvent = (s, e) => Owner.ShowSelectedOrderComments() },

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 using LIS.Express.Core;
@@ -216,14 +217,14 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(324769),
                         Caption = ResourceStrings.GetString2(327474),
                         Image = LIS.Properties.Resources.no_charge,
-                        ClickEvent = this.OnSaveItemClick
+                        ClickEvent = delegate { WaiveOrders(this.orderList.GetSelectedRows3().Select(order => order.Id)); this.ReloadGridIfNeeded(true); }
                     },
                     new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(324792),
                         Caption = ResourceStrings.GetString2(327493),
                         Image = LIS.Properties.Resources.Cancel_No_charge,
-                        ClickEvent = this.OnSendItemClick
+                        ClickEvent = delegate { this.RestoreWaivedOrders(); }
                     },
                     new LISBarItem
                     {

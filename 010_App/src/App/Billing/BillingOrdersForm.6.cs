@@ -96,8 +96,8 @@ namespace App.Billing
         {
             // Old rows are removed before the refetched rows are added, so each order appears once
             // in the grid instead of twice.
-            orderList.RemoveOrders(order => selectedIds.Contains(order.Id));
-            orderList.AddOrders(rows);
+            foreach (var order in orderList.GetRows().Where(order => selectedIds.Contains(order.Id)).ToList()) orderList.RemoveRow(order);
+            orderList.AddRange(rows);
             // Clears the selection so later actions do not run on rows that were just replaced.
             gridEdit.UnSelectAllRow();
         }
@@ -135,7 +135,7 @@ namespace App.Billing
             // change mid-operation.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407129), false, false, ParentFormState.Locked);
 
-            IEnumerable<int> orderIds = orderList.GetSelectedOrders().Select(order => order.Id);
+            IEnumerable<int> orderIds = orderList.GetSelectedRows3().Select(order => order.Id);
 
             // The service call runs on a worker thread to keep the UI responsive.
             await Task.Run(() =>

@@ -22,8 +22,8 @@ namespace App.Billing
 			}
 			// A missing bill type fails the check, while a missing payer passes it; the payer call
 			// is skipped when PayerId is null.
-			bool billTypeValid = selection.BillTypeId.HasValue && await CheckOrderPaidAsync(selection.BillTypeId.Value);
-			bool payerValid = !selection.PayerId.HasValue || await CheckOrderBalanceAsync(selection.PayerId.Value);
+			bool billTypeValid = selection.BillTypeId.HasValue && await Task.Run(() => IsBillTypeActive(selection.BillTypeId.Value));
+			bool payerValid = !selection.PayerId.HasValue || await Task.Run(() => IsPayerActive(selection.PayerId.Value));
 			if (billTypeValid && payerValid)
 			{
 				return true;
@@ -35,7 +35,7 @@ namespace App.Billing
 		private async Task ProcessOrdersAsync(IEnumerable<int> orderIds, bool addSameItem)
 		{
 			IList<BillingOrderSearchDTO> orders = await Task.Run(() => FetchOrdersAsync(orderIds.ToList()));
-			orderList.SetOrders(orders);
+			orderList.BindRows(orders);
 			ConfigureCommentButton();
 			// This adds a handler on every call and none is removed here, so repeated calls make
 			// OnCommentChangedAsync run more than once per save.

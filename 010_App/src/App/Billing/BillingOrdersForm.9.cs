@@ -45,8 +45,8 @@ namespace App.Billing
                 IList<BillingOrderSearchDTO> orders = await FetchOrdersAsync(updateState.OrderIds);
                 // Remove the orders matched by the selected ids before adding the re-loaded ones,
                 // so each order appears once in the list instead of being duplicated.
-                orderList.RemoveOrders(updateState.Matches);
-                orderList.AddOrders(orders.ToList());
+                foreach (var order in orderList.GetRows().Where(updateState.Matches).ToList()) orderList.RemoveRow(order);
+                orderList.AddRange(orders.ToList());
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -56,7 +56,7 @@ namespace App.Billing
             var filterState = new TransactionFilterState();
             // Only the first selected order is used; with no selection nothing is shown and no
             // splash is opened.
-            filterState.SearchCriteria = orderList.GetSelectedOrders().FirstOrDefault();
+            filterState.SearchCriteria = orderList.GetSelectedRows3().FirstOrDefault();
             if (filterState.SearchCriteria == null)
                 return;
 
@@ -82,7 +82,7 @@ namespace App.Billing
             BillingRequest request = BuildBillingRequest();
             // The button stays disabled while submitting so the same orders are not submitted
             // twice; it is re-enabled only when submission is refused.
-            if (!await SubmitBillingAsync(request))
+            if (!await ValidateAndSubmitAsync(request))
             {
                 buttonSubmit.Enabled = true;
                 return;
@@ -92,14 +92,14 @@ namespace App.Billing
             // runs.
             BatchSaver2 saver = new BatchSaver2(this, 200, null, null, Evento.Billing);
             saver.SaveCompleted += OnBillOrdersItemClick;
-            saver.SaveItems(request.OrderIds, CreateIdFilter(request));
+            saver.SaveItems(request.OrderIds, ids => ApplyBillingInfo(request, ids));
         }
 
         private async void SubmitAll()
         {
             buttonSubmitAll.Enabled = false;
             BillingRequest request = BuildBillingRequest();
-            if (!await SubmitBillingAsync(request))
+            if (!await ValidateAndSubmitAsync(request))
             {
                 buttonSubmitAll.Enabled = true;
                 return;
@@ -108,7 +108,7 @@ namespace App.Billing
             BatchSaver2 saver = new BatchSaver2(this, 200, null, null, Evento.Billing);
             // After submitting all orders, the selection is cleared once saving completes.
             saver.SaveCompleted += ClearSelection;
-            saver.SaveItems(request.OrderIds, CreateIdFilter(request));
+            saver.SaveItems(request.OrderIds, ids => ApplyBillingInfo(request, ids));
         }
     }
 }

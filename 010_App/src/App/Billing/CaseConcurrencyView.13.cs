@@ -41,9 +41,9 @@ namespace App.Billing
       {
         OrderList.BeginUpdate();
         ErrorProvider.BeginUpdate();
-        // Grouping by OrderId.Value throws if any displayed result has no order id.
+        // Results are grouped by their OrderId.
         foreach (var group in results
-          .GroupBy(g => g.OrderId.Value))
+          .GroupBy(g => g.OrderId))
         {
           var order = OrderDataSource.SingleOrDefault(s => s.Id == group.Key);
           if (order != null)
@@ -54,7 +54,7 @@ namespace App.Billing
               group.Select(q => q.Id).Contains(r.Id));
             if (order.Results.Any() is false)
             {
-              ValidateOrderIds(new[]
+              ValidateIds(new[]
               {
                 order.Id,
               });
@@ -81,7 +81,7 @@ namespace App.Billing
       if (orders.Any())
       {
         await RunAsync(orders);
-        ValidateOrderIds(orders.Select(o => o.Id));
+        ValidateIds(orders.Select(o => o.Id));
       }
     }
 

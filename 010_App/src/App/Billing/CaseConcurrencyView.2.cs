@@ -49,7 +49,7 @@ namespace App.Billing
 
             // SingleOrDefault throws if two loaded orders share this OrderId; a result whose order
             // is not loaded gives null and ends the method below.
-            OrderResultViewModel order = OrderDataSource.SingleOrDefault(j => j.OrderId == result.OrderId);
+            OrderResultViewModel order = OrderDataSource.SingleOrDefault(j => j.Id == result.OrderId);
             int? patientId = order?.PatientId;
 
             // Without a patient the history query has no key, so the splash is never shown and

@@ -290,7 +290,7 @@ namespace App.Billing
         {
             if (task.IsCompleted)
             {
-                return ValidateOrderIds(task.Result.ToList());
+                return ValidateIds(task.Result.ToList());
             }
             return false;
         }

@@ -86,7 +86,7 @@ namespace App.Billing
                     .Where(DelegateCache.Instance.AreAllBatchResultsReleased)
                     .Select(DelegateCache.Instance.SelectOrderId)
                     .ToList();
-                Context.Owner.ValidateOrderIds(releasedOrderIds);
+                Context.Owner.ValidateIds(releasedOrderIds);
                 Context.Owner.LoadOrders();
 
                 Context.Owner.OrderList.BeginUpdate();

@@ -29,7 +29,7 @@ namespace App.Billing
             {
                 // task.Result is read only after IsCompleted is true, so this never blocks the UI
                 // thread waiting for the load.
-                return ValidateOrderIds(task.Result.ToList());
+                return ValidateIds(task.Result.ToList());
             }
             return false;
         }

@@ -172,8 +172,8 @@ namespace App.Billing
             // Looks up the requested ids across every result of every loaded order; ids not found
             // there are not part of selectedResults.
             var selectedResults = OrderDataSource
-                .SelectMany(GetBatchResultsAll)
-                .Where(result => resultIds.Contains(GetResultIdOf(result)))
+                .SelectMany(DelegateCache.Instance.GetResults)
+                .Where(result => resultIds.Contains(DelegateCache.Instance.GetItemId(result)))
                 .ToList();
             var reRunResults = selectedResults.Where(IsResultMarkedForReRun).ToList();
             // With no re-run results, the caller gets back the very sequence it passed in and no
@@ -208,7 +208,7 @@ namespace App.Billing
                 // Retry means skip: only the found results that are not marked for re-run remain,
                 // so ids not found among the loaded orders are dropped as well.
                 case DialogResult.Retry:
-                    return selectedResults.Except(reRunResults).Select(GetResultIdOf);
+                    return selectedResults.Except(reRunResults).Select(DelegateCache.Instance.GetItemId);
                 case DialogResult.Cancel:
                     return Enumerable.Empty<int>();
                 // Any other outcome, such as closing the dialog, releases nothing, the same as

@@ -94,7 +94,7 @@ namespace App.Billing
             {
                 // The lookup uses the assignee selection, not empId. If that selection is null,
                 // .Value throws.
-                var email = view.GetAllEntities().Where(o => o.Id == assigneeLookup.SelectedValue.Value).Select(o => o.Email).FirstOrDefault();
+                var email = view.GetAllEntities().Where(o => o.Id == assigneeLookup.SelectedId.Value).Select(o => o.Email).FirstOrDefault();
                 // With no e-mail on file, an info entry is logged and no mail is sent.
                 if (string.IsNullOrEmpty(email))
                 {
@@ -102,9 +102,10 @@ namespace App.Billing
                     return;
                 }
 
-                var ocView = await Task.Run(() => StoredSelectedCase.GetCase(includeChildren: true));
+                var fetcher = new CaseFetcher { Owner = this, CaseId = empId, NotificationType = caseNotificationType };
+                var ocView = await Task.Run(() => fetcher.FetchCase());
 
-                await Task.Run(() => ocView.SendEmail(email, caseNotificationType));
+                await new CaseMailSender { Recipient = email, Case = ocView, Fetcher = fetcher }.SendNotificationAsync();
             }
         }
         #endregion Private Methods

@@ -534,7 +534,7 @@ namespace App.Billing
             this.closeButton.Size = new System.Drawing.Size(127, 23);
             this.closeButton.TabIndex = 13;
             this.closeButton.Text = "Send Alert";
-            this.closeButton.Click += new System.EventHandler(this.OnFormClosedAsync);
+            this.closeButton.Click += new System.EventHandler((sender, e) => this.NotifySelectedCase());
             // 
             // lotButton
             // 

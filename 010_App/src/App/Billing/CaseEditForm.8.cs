@@ -36,7 +36,7 @@ namespace App.Billing
                 // Copied so the picker works on its own list; caseDto.Destinations is replaced
                 // only after a successful save.
                 List<int> orderDestinations = caseDto.Destinations.ToList();
-                IRelationDiagram picker = form.ShowSearchDialog<DestinationDTO, DestinationGlassDTO, DestinationForm>(orderDestinations, ResourceStrings.GetString2(17880), SortDestinations, false);
+                IRelationDiagram picker = form.ShowSearchDialog<DestinationDTO, DestinationGlassDTO, DestinationForm>(orderDestinations, ResourceStrings.GetString2(17880), SortDelegateCache.Instance.SortDestinations, false);
                 // The splash covers only the list loading; it must close before the modal picker
                 // opens, or the locked parent would hide it.
                 SplashHelper.CloseSplash(true);
@@ -49,7 +49,7 @@ namespace App.Billing
                     List<int> activeDestinations = picker.GetSelectedIds().ToList();
                     // Runs on a worker thread so the splash keeps painting; the statements after
                     // it resume on the UI thread and touch controls.
-                    await Task.Run(() => UpdateCaseDestination(activeDestinations));
+                    await Task.Run(() => caseService.UpdateCaseDestination(SelectedId.Value, activeDestinations));
                     destinationButton.SelectedAmount = activeDestinations.Count;
                     // Updated after the save, so a failed save leaves the cached list unchanged.
                     caseDto.Destinations = activeDestinations;
@@ -74,8 +74,8 @@ namespace App.Billing
             // task still uses it.
             using (DocumentService documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
             {
-                // Loads every document off the UI thread while the splash is shown.
-                List<DocumentPickerDTO> documents = await Task.Run(() => documentService.GetAll().Records.ToList());
+                // Loads the selected case's documents off the UI thread while the splash is shown.
+                List<DocumentPickerDTO> documents = await Task.Run(() => documentService.GetPickerByCaseId(SelectedId.Value).ToList());
 
                 using (DocumentPickerForm form = new DocumentPickerForm())
                 {
@@ -87,7 +87,7 @@ namespace App.Billing
                     {
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
                         List<int> documentIds = form.GetAllPickerIds().ToList();
-                        await Task.Run(() => SaveDocuments(documentService, documentIds));
+                        await Task.Run(() => caseService.UpdateCaseDocuments(SelectedId.Value, documentIds));
                         // The count is the number of picked ids, so duplicates in the list are
                         // counted each time.
                         attachmentButton.SelectedAmount = documentIds.Count;
@@ -110,7 +110,7 @@ namespace App.Billing
             // Kept open for both the load and the background order update below.
             using (OrderService orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
-                List<OrderPickerDTO> orders = await Task.Run(() => orderService.GetAll().Records.ToList());
+                List<OrderPickerDTO> orders = await Task.Run(() => orderService.GetPickerOrdersByCaseId(SelectedId.Value).ToList());
 
                 using (OrderPickerForm form = new OrderPickerForm())
                 {
@@ -122,7 +122,7 @@ namespace App.Billing
                     {
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
                         List<int> orderIds = form.MapOrdersToIds().ToList();
-                        await Task.Run(() => UpdateCaseOrders(orderService, orderIds));
+                        await Task.Run(() => caseService.UpdateCaseOrders(SelectedId.Value, orderIds));
                         findEditOrderButton.SelectedAmount = orderIds.Count;
                         SplashHelper.CloseSplash(true);
                     }

@@ -128,9 +128,9 @@ namespace App.Billing {
             InitializeStatusItems();
             InitializePriorityItems();
             InitializeFilterOptions();
-            LoadLookupsAsync();
-            LoadCaseDataAsync();
-            RefreshCasesAsync();
+            LoadClients();
+            LoadEmployees();
+            LoadCaseCategories();
             // Tabs are switched on and off with form activation, so they only respond while this
             // window has focus.
             Activated += EnableTabs;
@@ -154,13 +154,13 @@ namespace App.Billing {
             findEditButton.ButtonImage = LIS.Properties.Resources.Find_and_Edit;
             // Handler names do not match the buttons they are attached to. Go by this wiring, not
             // by the names, when tracing what a button does.
-            findEditOrderButton._buttonClickedEvent += OnDeleteClickedAsync;
-            quantityButton07._buttonClickedEvent += OnSearchClickedAsync;
+            findEditOrderButton._buttonClickedEvent += delegate { AddAllOrderSimilarPatients(); };
+            quantityButton07._buttonClickedEvent += delegate { InvokeTransferSelected(); };
             patientButton._buttonClickedEvent += delegate { PickPatients(); };
-            quantityButton08._buttonClickedEvent += OnClearClickedAsync;
-            attachmentButton._buttonClickedEvent += OnCloseClickedAsync;
-            quantityButton06._buttonClickedEvent += OnExportClickedAsync;
-            findEditButton._buttonClickedEvent += OnPrintClickedAsync;
+            quantityButton08._buttonClickedEvent += delegate { InvokeOutboxLog(); };
+            attachmentButton._buttonClickedEvent += delegate { AddAllPatientSamples(); };
+            quantityButton06._buttonClickedEvent += delegate { UpdateHoldUnselectedCount(); };
+            findEditButton._buttonClickedEvent += delegate { UpdateHoldSelectedCount(); };
             physicianButton._buttonClickedEvent += delegate { PickPhysiciansForQCLot(); };
             quantityButton12._buttonClickedEvent += delegate { InvokeSalesmanPicker(); };
             destinationButton._buttonClickedEvent += delegate { AddAllDestinationsToOrders(); };

@@ -64,7 +64,7 @@ namespace App.Billing
 
             // Counts transactions whose HoldCriteria is 1; the unheld count below uses 0 with the
             // other filter slot and flag.
-            int count = await CountTransactionsAsync(null, t => (int)t.HoldCriteria == 1, true);
+            int count = await DisplayAllBillingTransactionsAsync(true, null, t => (int)t.HoldCriteria == 1);
             // A negative count leaves the previously shown amount unchanged.
             findEditButton.SelectedAmount = count >= 0 ? count : findEditButton.SelectedAmount;
         }
@@ -76,7 +76,7 @@ namespace App.Billing
                 return;
             }
 
-            int count = await CountTransactionsAsync(t => (int)t.HoldCriteria == 0, null, false);
+            int count = await DisplayAllBillingTransactionsAsync(false, t => (int)t.HoldCriteria == 0, null);
             quantityButton06.SelectedAmount = count >= 0 ? count : quantityButton06.SelectedAmount;
         }
 
@@ -98,7 +98,7 @@ namespace App.Billing
             categoryLookup.Delete();
             // The save handler is attached only after binding and Delete, so those steps do not
             // trigger a save.
-            categoryLookup.ValueChanged += OnSaveClickedAsync;
+            categoryLookup.ValueChanged += delegate { LoadSubcategories(); };
         }
     }
 }

@@ -63,7 +63,7 @@ namespace App.Billing
                 Physicians = initInfo.Physicians,
                 AdditionalFees = initInfo.AdditionalFees,
                 TravelFees = initInfo.TravelFees,
-                Diagnosis = diagnoses.Select(d => d.Diagnosis).ToList()
+                Diagnosis = diagnoses.Select(MapDiagnosisToDto).ToList()
             };
             using (var diagnosisService = providerService.Create<PermittedDiagnosisService>())
             using (var chargeService = providerService.Create<ChargeService>())

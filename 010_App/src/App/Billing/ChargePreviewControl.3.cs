@@ -116,7 +116,7 @@ namespace App.Billing
                 ShowDropDown = DevExpress.XtraEditors.Controls.ShowDropDown.DoubleClick
             };
             editor.EditValueChanging += OnValueChanging;
-            OrderDiagnosesByCodeAndName(new GridColumnBuilder3<DiagnosisViewModel>(editor.PopupView));
+            SortDiagnosesByCodeAndName(new GridColumnBuilder3<DiagnosisViewModel>(editor.PopupView));
             // A charge without diagnoses, or a row that is not a charge, gets an empty list rather
             // than a null source.
             editor.DataSource = charge?.Diagnosis ?? Enumerable.Empty<DiagnosisViewModel>();

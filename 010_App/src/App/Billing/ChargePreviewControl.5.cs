@@ -69,7 +69,7 @@ namespace App.Billing
         private void CancelNoCharge(object? sender, ItemClickEventArgs e)
         {
             // New rows are skipped. Only charges that already exist get the canceled status.
-            var rows = actionBar.GetRows().Where(predicate: r => !r.IsNew());
+            var rows = actionBar.GetRows().Where(predicate: ChargeHasId);
             foreach (ChargeViewModel charge in rows)
             {
                 charge.Status = BillingChargeStatus.Canceled;
@@ -298,7 +298,7 @@ namespace App.Billing
                         {
                             // Each menu item's Name is the key for its view. The actions act on
                             // the rows the action bar reports as selected.
-                            Name = ViewName.MarkAsNoCharge,
+                            Name = WaiveChargeButtonName,
                             Caption = ApplicationLabels.MarkAsNoCharge,
                             Image = LIS.Properties.Resources.no_charge,
                             ClickEvent = MarkNoCharge
@@ -306,7 +306,7 @@ namespace App.Billing
 
                         new LISBarItem
                         {
-                            Name = ViewName.CancelMarkAsNoCharge,
+                            Name = CancelWaiveChargeButtonName,
                             Caption = ApplicationLabels.CancelMarkAsNoCharge,
                             Image = LIS.Properties.Resources.Cancel_No_charge,
                             ClickEvent = CancelNoCharge
@@ -314,14 +314,14 @@ namespace App.Billing
 
                         new LISBarItem
                         {
-                            Name = ViewName.ViewService,
+                            Name = PriceListButtonName,
                             Caption = ApplicationLabels.ViewService,
                             Image = LIS.Properties.Resources.PriceLists,
                             ClickEvent = EditPriceList
                         },
                         new LISBarItem
                         {
-                            Name = ViewName.ViewCPTCode,
+                            Name = DxRuleButtonName,
                             Caption = ApplicationLabels.ViewCPTCode,
                             Image = LIS.Properties.Resources.DX_rule_copier_16,
                             ClickEvent = EditCptCode
@@ -329,7 +329,7 @@ namespace App.Billing
 
                         new LISBarItem
                         {
-                            Name = ViewName.ViewBillingRule,
+                            Name = BillingRuleButtonName,
                             Caption = ApplicationLabels.ViewBillingRule,
                             Image = LIS.Properties.Resources.Billing_Rules_16,
                             ClickEvent = EditBillingRule
@@ -337,7 +337,7 @@ namespace App.Billing
 
                         new LISBarItem
                         {
-                            Name = ViewName.AddDiagnosis,
+                            Name = DiagnosisButtonName,
                             Caption = ApplicationLabels.AddDiagnosis,
                             Image = LIS.Properties.Resources.Diagnosis_img32,
                             ClickEvent = OnApplyDiagnosisRulesClick
@@ -345,7 +345,7 @@ namespace App.Billing
 
                         new LISBarItem
                         {
-                            Name = ViewName.AddModifiers,
+                            Name = ModifiersButtonName,
                             Caption = ApplicationLabels.AddModifiers,
                             Image = LIS.Properties.Resources.General_Settings,
                             ClickEvent = OnAssignModifiersClick

@@ -74,7 +74,7 @@ namespace App.Billing
 
             // The task is not awaited, so the constructor returns before async setup finishes and
             // its exceptions are not observed here.
-            var initializeTask = InitializeAsync();
+            var initializeTask = BillingStatusToggleAsync();
         }
 
         private void SubscribeCheckChanges()

@@ -216,7 +216,7 @@ namespace App.Billing
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(406598), false, false, ParentFormState.Locked);
 
-            using (var invoiceForm = await InvoiceForm3.OpenAsync(SelectedId.Value))
+            using (var invoiceForm = await InvoiceForm3.ConfirmAsync(SelectedId.Value))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(invoiceForm, this);

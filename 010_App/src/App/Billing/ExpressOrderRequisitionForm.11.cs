@@ -25,7 +25,7 @@ internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelection
             TabBillingInfo billingInfo;
             // A billing tab that is already loaded supplies the current, possibly unsaved,
             // billing. Otherwise the billing is fetched.
-            if (billingControl != null && billingControl.IsLoaded())
+            if (billingControl != null && billingControl.HasBillingData())
             {
                 billingInfo = billingControl.GetBillingInfo();
             }
@@ -86,7 +86,7 @@ internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelection
             AbnBillingClosure abnClosure = new AbnBillingClosure();
             abnClosure.Holder = billingClosure;
             TabBillingInfo tabBilling;
-            if (billingControl != null && billingControl.IsLoaded())
+            if (billingControl != null && billingControl.HasBillingData())
             {
                 tabBilling = billingControl.GetBillingInfo();
             }

@@ -133,7 +133,7 @@ namespace App.Billing
 						}
 					}
 
-					if (state == 0 || !owner.orderingSection.IsLoaded())
+					if (state == 0 || !owner.orderingSection.IsRefreshed())
 					{
 						TaskAwaiter<TabCommentsInfo> commentsAwaiter;
 						if (state == 0)
@@ -146,7 +146,7 @@ namespace App.Billing
 						{
 							// Edit mode is set before the fetch starts, so the panel reflects
 							// isBusy while the data is still loading.
-							owner.orderingSection.SetEditMode(owner.isBusy);
+							owner.orderingSection.LoadRequisitionCommentsFiltered(owner.isBusy);
 							commentsAwaiter = owner.GetCommentsTabAsync().GetAwaiter();
 							if (!commentsAwaiter.IsCompleted)
 							{
@@ -159,7 +159,7 @@ namespace App.Billing
 
 						var result = commentsAwaiter.GetResult();
 						// A missing requisitionId is passed as 0.
-						owner.orderingSection.SetTabInfo(owner.requisitionId ?? 0, result).MarkLoaded();
+						owner.orderingSection.LoadRequisitionComments(owner.requisitionId ?? 0, result).MarkRefreshed();
 					}
 				}
 				catch (Exception exception)
@@ -406,7 +406,7 @@ namespace App.Billing
 					// none as removed, so dependent parts update as if the user had picked them.
 					if (result.Physicians.Any())
 					{
-						owner.physicianList.PhysicianIds = result.Physicians;
+						owner.physicianList.SelectedHandles = result.Physicians;
 						owner.OnPhysicianChanged(owner.physicianList, new CollectionChangedEventArgs(result.Physicians.ToList(), Enumerable.Empty<int>().ToList()));
 					}
 

@@ -13,19 +13,19 @@ namespace App.Billing
                 clientService = TabPanelFactory.AddWideTabEditor(mainTabControl, resultsTab, clientService);
             }
 
-            if (clientService.IsLoaded())
+            if (clientService.IsSubmitted())
             {
                 return;
             }
 
             // Marked before the await so a second call arriving during the fetch returns early
             // instead of loading the tab twice.
-            clientService.MarkLoaded();
+            clientService.Submit();
 
             TabMedicalNecessityInfo medicalNecessityInfo = await GetMedicalNecessityTabAsync();
 
             // A missing requisition number is passed as zero.
-            clientService.Load(requisitionId.HasValue ? requisitionId.Value : 0, medicalNecessityInfo).Refresh();
+            clientService.StartEditing(requisitionId.HasValue ? requisitionId.Value : 0, medicalNecessityInfo).Submit();
         }
     }
 }

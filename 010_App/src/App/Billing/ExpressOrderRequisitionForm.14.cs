@@ -68,7 +68,7 @@ namespace App.Billing
             }
 
             // The order is reloaded with the saved Id before the builder is filled in.
-            await LoadOrderAsync(orderRequisitionMainDTO.Id);
+            await OpenRequisitionWithoutFormAsync(orderRequisitionMainDTO.Id, true);
             string errors = string.Empty;
 
             // Collect Orders DTO
@@ -85,7 +85,7 @@ namespace App.Billing
                 requisitionBuilder._tabBillingInited = true;
                 // If the billing control exists and is initialized, its live values are used.
                 // Otherwise the billing tab is loaded asynchronously.
-                requisitionBuilder._tabBillingInfo = billingControl != null && billingControl.IsInitialized() ? billingControl.GetInfo() :
+                requisitionBuilder._tabBillingInfo = billingControl != null && billingControl.HasBillingData() ? billingControl.GetBillingInfo() :
                                                                                                                   await GetBillingTabAsync();
                 // Billing test rows may come back null. When they exist, each one is tied to the
                 // saved requisition Id.
@@ -107,7 +107,7 @@ namespace App.Billing
                 // As with billing, the comments flag stays true even if reading the comments tab
                 // fails.
                 requisitionBuilder._tabCommentsInited = true;
-                requisitionBuilder._tabCommentsInfo = orderingSection != null ? orderingSection.GetInfo() : await GetCommentsTabAsync();
+                requisitionBuilder._tabCommentsInfo = orderingSection != null ? orderingSection.BuildComments() : await GetCommentsTabAsync();
             }
             catch (Exception ex)
             {
@@ -121,8 +121,8 @@ namespace App.Billing
             {
                 try
                 {
-                    requisitionBuilder._tabMedicalNecessityInited = clientService.ShouldSave();
-                    requisitionBuilder._tabMedicalNecessityInfo = clientService.GetInfo();
+                    requisitionBuilder._tabMedicalNecessityInited = clientService.IsSubmitted();
+                    requisitionBuilder._tabMedicalNecessityInfo = clientService.BuildMedicalNecessityInfo();
 
                 }
                 catch (Exception ex)
@@ -135,8 +135,8 @@ namespace App.Billing
             {
                 try
                 {
-                    requisitionBuilder._tabBillingFeesInited = labelSection.ShouldSave();
-                    requisitionBuilder._tabBillingFeesInfo = labelSection.GetInfo();
+                    requisitionBuilder._tabBillingFeesInited = labelSection.HasPendingChanges();
+                    requisitionBuilder._tabBillingFeesInfo = labelSection.BuildFeesInfo();
 
                 }
                 catch (Exception ex)
@@ -149,8 +149,8 @@ namespace App.Billing
             {
                 try
                 {
-                    requisitionBuilder._tabAOInited = billingSection.ShouldSave();
-                    requisitionBuilder._tabAdditionalOptionsInfo = billingSection.GetInfo();
+                    requisitionBuilder._tabAOInited = billingSection.IsLoaded();
+                    requisitionBuilder._tabAdditionalOptionsInfo = billingSection.BuildViewModel();
 
                 }
                 catch (Exception ex)
@@ -191,8 +191,8 @@ namespace App.Billing
             {
                 try
                 {
-                    requisitionBuilder._tabCasesInited = documentsSection.IsInitialized();
-                    requisitionBuilder._tabCasesInfo = documentsSection.GetInfo();
+                    requisitionBuilder._tabCasesInited = documentsSection.HasChanges();
+                    requisitionBuilder._tabCasesInfo = documentsSection.GetCases();
                 }
                 catch (Exception ex)
                 {

@@ -85,7 +85,7 @@ namespace App.Billing
                     OnSectionTabChanged(detailTabControl, new TabPageChangedEventArgs(historyTab, historyTab));
                     break;
                 case 3:
-                    await SubmitRequisitionAsync();
+                    await LoadAdditionalOptionsTabAsync();
                     break;
                 case 4:
                     await ValidateRequisitionAsync();

@@ -47,7 +47,7 @@ namespace App.Billing
             await this.LoadDataInBackground();
             // activeRequisitions must be filled by LoadDataInBackground before this mapping runs.
             IQueryable<TestDefinition> candidates = Enumerable.Select<TestOrderRequisitionDTO, TestDefinition>(this.activeRequisitions, this.MapTestOrder).AsQueryable();
-            this.requisitionGrid.LoadDataSource(candidates);
+            this.requisitionGrid.SetDataSource(candidates);
         }
 
         private async Task<bool> ValidateRequisitionAsync()

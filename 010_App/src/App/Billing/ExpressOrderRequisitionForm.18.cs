@@ -97,7 +97,7 @@ namespace App.Billing
                     break;
 
                 case 2:
-                    await ClosePendingAsync();
+                    await LoadMedicalNecessityTabAsync();
                     break;
             }
         }

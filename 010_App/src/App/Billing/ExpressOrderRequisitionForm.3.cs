@@ -245,38 +245,22 @@ namespace App.Billing
 
         private async Task<TabBillingInfo> GetBillingTabAsync()
         {
-            // Both DTOs are read from the view models at call time; Task.FromResult wraps a result
-            // built synchronously.
-            var tabBillingInfo = new TabBillingInfo
-            {
-                TestOrderBillingPreviewDto = _testOrderBillingPreviewViewModel.TestOrderBilling,
-                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
-            };
+            // Task.FromResult wraps a result built synchronously.
+            var tabBillingInfo = BuildBillingTab();
 
             return await Task.FromResult(tabBillingInfo);
         }
 
         private async Task<TabBillingFeesInfo> GetFeesTabAsync()
         {
-            // The fees preview comes from its own view model, while the requisition DTO is the
-            // same one shared with the other tabs.
-            var tabBillingFeeInfo = new TabBillingFeesInfo
-            {
-                TestOrderBillingPreviewDto = _testOrderBillingFeesPreviewViewModel.TestOrderBillingFees,
-                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
-            };
+            var tabBillingFeeInfo = BuildFeesTab();
 
             return await Task.FromResult(tabBillingFeeInfo);
         }
 
         private async Task<TabMedicalNecessityInfo> GetMedicalNecessityTabAsync()
         {
-            // Medical necessity uses a separate billing preview view model from the billing tab.
-            var tabMedicalNecessityInfo = new TabMedicalNecessityInfo
-            {
-                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO,
-                TestOrderBillingPreviewDto = _testOrderBillingPreviewMedicalNecessityViewModel.TestOrderBilling
-            };
+            var tabMedicalNecessityInfo = BuildMedicalNecessityTab();
 
             return await Task.FromResult(tabMedicalNecessityInfo);
         }
@@ -291,10 +275,7 @@ namespace App.Billing
         /// </returns>
         private async Task<List<DocumentOrderRequisitionDTO>> GetDocumentsAsync()
         {
-            // A new document object is created on each call, and its rows are returned as they
-            // stand at that moment.
-            var doc = _documentFactory.CreateDocument();
-            var documents = doc.GetOrderRequisitionDocumentsDataRows();
+            var documents = LoadDocuments();
 
             return await Task.FromResult(documents);
         }
@@ -303,15 +284,9 @@ namespace App.Billing
         #region cases
         private async Task<List<CaseOrderRequisitionDTO>> GetCasesAsync()
         {
-            var ca = _caseFactory.CreateCase();
+            var cases = LoadCases();
 
-            // The case rows are read before the orchestrator task runs, so the returned list
-            // reflects the state before that step completes.
-            var cases = ca.GetOrderRequisitionCasesDataRows();
-
-            await _caseOrderRequisitionOrchestrator.CompleteOrderRequisitionCaseTaskAsync();
-
-            return cases;
+            return await Task.FromResult(cases);
         }
 
         #endregion cases
@@ -319,9 +294,7 @@ namespace App.Billing
 
         private async Task<List<AdditionalCopyVM>> GetAdditionalCopiesAsync()
         {
-            // ToList takes a snapshot, so later changes to AdditionalCopies do not affect the
-            // returned list.
-            return await Task.FromResult(AdditionalCopies.ToList());
+            return await LoadAdditionalCopiesAsync();
         }
 
         #endregion additional copies
@@ -339,11 +312,7 @@ namespace App.Billing
 
         private async Task<TabCommentsInfo> GetCommentsTabAsync()
         {
-            // Only the requisition DTO is passed; the comments tab gets no billing preview.
-            var tabCommentsInfo = new TabCommentsInfo
-            {
-                TestOrderRequisitionDto = _testOrderRequisitionViewModel.TestOrderRequisitionDTO
-            };
+            var tabCommentsInfo = LoadCommentsTab();
 
             return await Task.FromResult(tabCommentsInfo);
         }

@@ -87,22 +87,7 @@ namespace App.Billing
                     billingSaveState.TreeTests = this.testsTree.Tests;
                     var payers = requisitionTestsPayerService.GetRequisitionTestPayerInfo(this.requisitionId.Value,
                         this.testsTree.TestIds);
-                    var orderRequisitionTestInfo = payers.Select(x => new OrderRequisitionTestInfo()
-                    {
-                        PriorAuthorizationNo = x.PriorAuthorizationNumber,
-                        TestOrderRequisitionId = x.RequisitionId,
-                        AuthorizationNumberOne = x.AuthorizationNumberOne,
-                        AuthorizationNumberTwo = x.AuthorizationNumberTwo,
-                        AuthorizationNumberThree = x.AuthorizationNumberThree,
-                        AuthorizationNumberFour = x.AuthorizationNumberFour,
-                        AuthorizationNumberFive = x.AuthorizationNumberFive,
-                        PatientResponsabilityAmount = x.PatientResponsibilityAmount,
-                        PatientPaymentDiscountAmount = x.PatientPaymentDiscountAmount,
-                        InsurancePaymentDiscountAmount = x.InsurancePaymentDiscountAmount,
-                        ExpectedInsurancePaymentAmount = x.ExpectedInsurancePaymentAmount,
-                        RequisitionTestBillingInformationId = x.RequisitionTestBillingInformationId,
-                        BillingPatientInformationId = x.BillingPatientInformationId
-                    }).ToList();
+                    var orderRequisitionTestInfo = payers.Select(DelegateCache.Instance.ToOrderRequisitionTestInfo).ToList();
                     // Each payer row is handed to the save state after TreeTests is set, since
                     // ApplyTestInfo works against that save state; keep the assignment above this
                     // call.
@@ -148,15 +133,7 @@ namespace App.Billing
 
             result.TravelFees = requisitionId == null ? Enumerable.Empty<TravelFeeVM>() :
                 travelFeeService.GetRequisitionTravelFeeByRequisitionId(requisitionId.Value).
-                Select(e => new TravelFeeVM()
-                {
-                    Id = e.Id,
-                    Code = e.Code,
-                    Name = e.Name,
-                    RequisitionId = e.RequisitionId,
-                    TravelFeeVisitId = e.TravelFeeVisitId,
-                    Active = e.Active
-                });
+                Select(DelegateCache.Instance.ToTravelFeeViewModel);
             return result;
         }
 

@@ -72,15 +72,7 @@ namespace App.Billing
                     ReportComments = commentDto.ReportComments,
                     RequisitionComments = commentDto.RequisitionComments,
                     RefLabRequisitionComments = commentDto.RefLabRequisitionComments,
-                    RequisitionInternalComments = commentDto.RequisitionInternalComments.Select(c =>
-                        new RequisitionInternalComment
-                        {
-                            CreatedBy = c.CreatedBy,
-                            CreationDate = c.CreationDate,
-                            IsRead = c.IsRead,
-                            RequisitionInternalCommentId = c.RequisitionInternalCommentId,
-                            UserComment = c.UserComment
-                        }).ToList()
+                    RequisitionInternalComments = commentDto.RequisitionInternalComments.Select(DelegateCache.Instance.ToInternalCommentEntity).ToList()
 
                 };
             }
@@ -120,7 +112,7 @@ namespace App.Billing
             // through InvokeOnUiThread3 so the controls are touched on the UI thread.
             InvokeOnUiThread3(() =>
             {
-                orderRequisitionsHistoryBackBtn.UpdateRequisitions(lastRequisitions);
+                new HistoryClosure { Owner = this, RequisitionHistory = lastRequisitions }.UpdateRequisitionHistory();
             });
         }
 
@@ -130,7 +122,7 @@ namespace App.Billing
 
             InvokeOnUiThread3(() =>
             {
-                patientsHistoryBackButton.UpdatePatientInformation(lastPatients);
+                new PatientHistoryClosure { Owner = this, PatientHistory = lastPatients }.UpdatePatientHistory();
 
             });
         }
@@ -163,20 +155,7 @@ namespace App.Billing
 
             // Select runs lazily. The view models are created each time Medications is enumerated,
             // not once here.
-            subTabAdditionalOptions.Medications = dto.Medications.Select(c => new SubTabAdditionalOptionsMedicationVM
-            {
-                Instructions = c.Instructions,
-                MedicationId = c.MedicationId,
-                PerformingLabId = c.PerformingLabId,
-                PrintMedicationInvoiceLabel = c.PrintMedicationInvoiceLabel,
-                PrintMedicationPatientLabel = c.PrintMedicationPatientLabel,
-                RequisitionId = c.RequisitionId,
-                RequisitionMedicationId = c.RequisitionMedicationId,
-                RequisitionTestId = c.RequisitionTestId,
-                RequisitionTestOrderId = c.RequisitionTestOrderId,
-                TestId = c.TestId,
-                TestOrderPt = c.TestOrderPt
-            });
+            subTabAdditionalOptions.Medications = dto.Medications.Select(DelegateCache.Instance.ToMedicationViewModel);
             subTabAdditionalOptions.AllMedicationsTestsChecked = dto.AllMedicationsTestsChecked;
 
             subTabAdditionalOptions.RelatedAuto = dto.RelatedAuto;

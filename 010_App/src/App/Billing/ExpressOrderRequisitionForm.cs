@@ -326,15 +326,15 @@ namespace App.Billing
             this.saveButton.Click += this.OnLoadAsync;
             this.cancelButton.Click += this.OnResetClicked;
             this.closeButton.Click += this.OnLoadAsync;
-            this.requisitionHeader.ClientChanged += this.OnTabChangedAsync;
+            this.requisitionHeader.ClientChanged += (header, id) => this.LoadClientTests(id);
             this.requisitionHeader.PrimaryPhysicianChanged += this.AutoSelectOrderingPhysician;
-            this.backWithHistory.ItemSelected += this.OnPatientSelected;
-            this.patientFinder.ItemSelected += this.ProcessTestSelectionAsync;
-            this.mainTabControl.SelectedPageChanged += this.OnCloseClickedAsync;
-            this.requisitionGrid.BlankRequisitionRequested += this.OnTestsTabShownAsync;
+            this.backWithHistory.ItemSelected += this.OpenRequisitionInNewWindow;
+            this.patientFinder.ItemSelected += this.LoadPatient;
+            this.mainTabControl.SelectedPageChanged += (s, e) => this.RefreshCurrentTab();
+            this.requisitionGrid.BlankRequisitionRequested += (s, e) => this.ShowBlankRequisitionTestPicker();
             this.testsTree.Cleared += this.ShowTestsTab;
             this.testsTree.RowIndexChanged += this.SelectTest;
-            this.testsTree.TestsAdded += this.OnPhysiciansChangedAsync;
+            this.testsTree.TestsAdded += (s, tests) => this.NotifySpecimensChanged(tests);
             // Only scanner events of the Alert kind are subscribed for this form.
             this.SubscriptionScannerEvents = SubscriptionEvent.Barcode;
         }

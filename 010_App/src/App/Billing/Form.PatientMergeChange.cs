@@ -259,7 +259,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The invoice form is disposed only after its modal dialog has been closed.
-            using (var form = await InvoiceForm3.OpenAsync(invoiceId))
+            using (var form = await InvoiceForm3.ConfirmAsync(invoiceId))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);

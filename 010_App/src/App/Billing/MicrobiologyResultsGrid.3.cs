@@ -26,7 +26,7 @@ namespace App.Billing
             // The splash locks the parent form while comments are copied, and it is closed after
             // the switch on every path that gets past the null check; an exception inside the
             // switch would leave it open.
-            SplashHelper.ShowSplashForm(this, true, true, SharedTexts.LOADING, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, MIVITIX_Common_Constants.LOADING, null, false, false, ParentFormState.Locked);
             ProcedureAction currentProcedure;
             // Which model field receives the edited comment depends on the details tab currently
             // shown; a tab not listed here changes nothing but still shows and closes the splash.

@@ -59,22 +59,22 @@ namespace App.Billing
 		{
 			if (!this.commentSection.Enabled)
 			{
-				ToolTipHelper.ShowHint(Resources.MicrobiologyRRCommentsToolTip, this.commentSection, ToolTipLocation.BottomLeft);
+				ToolTipController.DefaultController.ShowHint(Resources.MicrobiologyRRCommentsToolTip, this.commentSection, ToolTipLocation.BottomLeft);
 				return;
 			}
 
-			ToolTipHelper.HideHint();
+			ToolTipController.DefaultController.HideHint();
 		}
 
-		private void HideCommentsHint(object sender, EventArgs e) => ToolTipHelper.HideHint();
+		private void HideCommentsHint(object sender, EventArgs e) => ToolTipController.DefaultController.HideHint();
 		#endregion Events
 
 		#region Methods
 		protected override ICollection<PatientOrder> FindOrders(Expression<Func<PatientOrder, bool>> expression)
 		{
-			// Orders with status Anulado are dropped here, so the mapped query below never returns
+			// Cancelled orders are dropped here, so the mapped query below never returns
 			// cancelled orders.
-			var orderStatusesCondition = expression.And(_ => _.Status != ResultStatus.Anulado);
+			var orderStatusesCondition = expression.And(_ => _.Status != OrderStatus.Cancelled);
 
 			// The order filter is written against PatientOrder, so it is mapped to an
 			// OrderResultDTO expression before the view query can use it.
@@ -183,8 +183,8 @@ namespace App.Billing
 				// Symptomatology and Elution results are excluded at the service call, so they
 				// never reach the result grid.
 				var results = services
-						.GetResultByOrderId(orders, _ => _.Type != ResultType.Symptomatology
-													  && _.Type != ResultType.Elution)
+						.GetResultByOrderId(orders, _ => _.ResultType != ResultType.Symptomatology
+													  && _.ResultType != ResultType.Elution)
 						.Cast<MicrobiologyResultTestDTO>()
 						.AsQueryable()
 						.ProjectTo<MicrobiologyResultModel>(LISMapper.Instance.ConfigurationProvider)

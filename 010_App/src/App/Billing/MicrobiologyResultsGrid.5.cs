@@ -11,6 +11,7 @@ using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.Enums;
 using MIVITIX.LIS.Reports.Express.ReportConfig.Preview;
+using EnumExtensions = MIVITIX.Core.Shared.Utils.EnumUtils;
 
 namespace App.Billing
 {
@@ -29,7 +30,7 @@ namespace App.Billing
             base.GroupOrderTests(orderIds, deleteOldPreviewConfig);
 
             // Only tests of the first order id are checked, even when several orders were grouped.
-            var orderTest = orderItems.SelectMany(s => s.OrderTest)
+            var orderTest = orderItems.SelectMany(s => s.Results)
                 .Where(w => w.OrderId == orderIds.First());
             CheckAnyItems(orderTest.Cast<MicrobiologyResultModel>());
         }
@@ -53,12 +54,12 @@ namespace App.Billing
                     // Client lookups use only the first order id, so for other orders in
                     // orderResults the client id is null, no client info matches, and their alert
                     // flag keeps its projected value.
-                    var orderAndTest = orderItems.Where(w => w.OrderId == ids.First());
+                    var orderAndTest = orderItems.Where(w => w.Id == ids.First());
                     var orderTestIds = orderAndTest
                         .Select(s => new
                         {
-                            s.OrderId,
-                            ClientId = s.ClientInfo.Id,
+                            OrderId = s.Id,
+                            ClientId = s.ClientId,
                         })
                         .ToList();
 
@@ -67,7 +68,7 @@ namespace App.Billing
                     foreach (var item in orderResults)
                     {
                         var orderTestId = orderTestIds.FirstOrDefault(f => f.OrderId == item.Id)?.ClientId;
-                        var clientInfo = clientAdditionalInfo.FirstOrDefault(f => f.ClientId == orderTestId);
+                        var clientInfo = clientAdditionalInfo.FirstOrDefault(new ClientInfoContext { ClientId = orderTestId }.MatchesClient);
                         // Orders whose client has no additional info are skipped and keep the
                         // default alert flag.
                         if (clientInfo == null)
@@ -167,9 +168,9 @@ namespace App.Billing
 
             foreach (var organism in result.Organisms)
             {
-                // Culture quantities are matched by value, and a value with no match leaves the
+                // Culture quantities are matched by id, and an id with no match leaves the
                 // quantity name null rather than failing.
-                var name = cultureQuantities.FirstOrDefault(w => w.Value == organism.ResultValue);
+                var name = cultureQuantities.FirstOrDefault(w => w.Id == organism.CultureQuantityId);
                 var testResult = config.AddOrganim(organism.Id, organism.Organism.Name, name?.Name,
                     organism.Organism.Comments, organism.Comments);
                 // Organisms with a null antibiotic list add no susceptibilities, but the organism
@@ -192,7 +193,7 @@ namespace App.Billing
             {
                 foreach (var finding in result.Findings)
                 {
-                    var name = cultureQuantities.FirstOrDefault(w => w.Value == finding.ResultValue);
+                    var name = cultureQuantities.FirstOrDefault(w => w.Id == finding.CultureQuantityId);
                     var testResult = config.AddSource(finding.Finding.Id, finding.Finding.Name, name?.Name);
                 }
             }

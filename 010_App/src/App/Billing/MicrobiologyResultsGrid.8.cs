@@ -63,7 +63,7 @@ namespace App.Billing
                 {
                     Name = closeItemName,
                     Caption = ResourceStrings.GetString2(16329),
-                    ClickEvent = OnDocumentsClick
+                    ClickEvent = OpenDocuments
                 });
         }
         #endregion

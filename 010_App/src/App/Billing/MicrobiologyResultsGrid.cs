@@ -22,6 +22,7 @@ using MIVITIX.Core.DataTransferObjects.Results.Microbiology;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.BusinessLogic.Services.Common;
 using MIVITIX.Core.Shared.Constants;
+using MIVITIX.Core.Domain.Data.EntityFramework.Extensions;
 
 namespace App.Billing;
 
@@ -106,7 +107,7 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
         //Filter by Status
         if (IncludeOrdersCheck.Checked)
         {
-            predicates.Add(o => o.Status == (int) TestStatus.ResultEntry);
+            predicates.Add(o => o.Status == TestStatus.ResultEntry);
         }
 
         //Filter by Work areas
@@ -143,7 +144,7 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
         // the field is cleared.
         if (cultureQuantities is not null) return;
         using var service = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CultureQuantityServices>();
-        cultureQuantities = service.GetAll().ToList().Select(o => LISMapper.Instance.Map<LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO>(o)).ToList();
+        cultureQuantities = service.GetAll().ToList().Select(o => LISMapper.Instance.Mapper.Map<LIS.Express.ViewModels.Results.Microbiology.CultureQuantityDTO>(o)).ToList();
     }
 
     private IEnumerable<MicrobiologyTestDetails> GetResultDetails(IEnumerable<int> Ids)

@@ -43,7 +43,7 @@ namespace App.Billing
                     var bilingDto = requisitionService.GetBillingDTO(requisitionId.Value);
                     tabBillingInfoResult.BillingType = bilingDto.BillingType;
                     tabBillingInfoResult.PriorAuthorization = bilingDto.BillingPriorAuthorization;
-                    tabBillingInfoResult.Billings = patientBillingInformationService.GetByRequisitionDto(requisitionId.Value).Select(m2MBillingInformationRequisitionDto => m2MBillingInformationRequisitionDto.PatientBillingInformation);
+                    tabBillingInfoResult.Billings = patientBillingInformationService.GetByRequisitionDto(requisitionId.Value).Select(e => { var billing = patientBillingInformationService.GetById(e.BillingInformationId); billing.Position = e.Position; return billing; }).ToList();
                     tabBillingInfoResult.Diagnoses = billingDiagnosisService.GetByRequisition(requisitionId.Value).ToList();
                 }
                 else
@@ -58,7 +58,7 @@ namespace App.Billing
                             var billingDto = orderService.GetBillingDTO(orderId.Value);
                             tabBillingInfoResult.BillingType = billingDto.BillingType;
                             tabBillingInfoResult.PriorAuthorization = billingDto.PriorAuthorization;
-                            tabBillingInfoResult.Billings = patientBillingInformationService.GetByOrderDto(orderId.Value).Select(m2MBillingInformationOrderDto => m2MBillingInformationOrderDto.PatientBillingInformation);
+                            tabBillingInfoResult.Billings = patientBillingInformationService.GetByOrderDto(orderId.Value).Select(e => { var billing = patientBillingInformationService.GetById(e.BillingInformationId); billing.Position = e.Position; return billing; }).ToList();
                             tabBillingInfoResult.Diagnoses = billingDiagnosisService.GetByOrder(orderId.Value);
                             // Payer info covers only the tests in orderModel.TestIds. Each
                             // row is stamped with the model's patient id.
@@ -114,7 +114,7 @@ namespace App.Billing
                         // cancellationOrder and requisitionDto are the same object, so the saved
                         // Id is also visible through cancellationOrder. The builder lines below
                         // depend on this when they read cancellationOrder.Id.
-                        requisitionDto.Id = await Task.Run(() => requisitionService.Save(cancellationOrder));
+                        requisitionDto.Id = await Task.Run(() => requisitionService.SetRequisitionMain(null, cancellationOrder, true));
 
                         // The builder gets the flag, the new requisition, its Id and the rule
                         // together, so the order being built records which rule produced the

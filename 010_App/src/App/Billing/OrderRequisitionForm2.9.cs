@@ -87,10 +87,10 @@ namespace App.Billing
                     invoicePreviewInfo.PatientGender = requisitionHeader.GetPatientGender();
                     invoicePreviewInfo.BirthDate = requisitionHeader.GetPatientBirthDate();
                     invoicePreviewInfo.BillTo = billingInfo.BillingType;
-                    // Bill type comes from the billing with the lowest Order value; when Billings
+                    // Bill type comes from the billing with the lowest Position; when Billings
                     // is null or empty it falls back to 0.
-                    invoicePreviewInfo.BillTypeId = billingInfo.Billings?.OrderBy((PatientBillingInformationDTO billing) => billing.Order).FirstOrDefault()?.BillTypeId ?? 0;
-                    // PayerId takes the first billing in list order, not the one ordered by Order,
+                    invoicePreviewInfo.BillTypeId = billingInfo.Billings?.OrderBy(DelegateCache.Instance.GetBillingInformationPosition).FirstOrDefault()?.BillTypeId ?? 0;
+                    // PayerId takes the first billing in list order, not the one ordered by Position,
                     // so it can come from a different billing than BillTypeId.
                     invoicePreviewInfo.PayerId = billingInfo.Billings?.FirstOrDefault()?.PayerId ?? 0;
                     // An unsaved order has no id, so the status is the enum default and the order

@@ -29,14 +29,14 @@ namespace App.Billing
                 // Uses the billing already on the billing tab when it has one, so unsaved edits
                 // count; otherwise the billing is loaded.
                 TabBillingInfo correctBilling = billingControl != null && billingControl.HasBillingData() ? billingControl.GetBillingInfo() : await GetBillingTabInfoDto();
-                // Billings are ranked by the numeric value of RelationToPatient, and the lowest is
+                // Billings are ranked by Position, and the lowest is
                 // taken as the main one; an empty list gives null, which skips the notice.
-                var selectedBilling = correctBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
+                var selectedBilling = correctBilling.Billings.OrderBy(DelegateCache.Instance.GetBillingPosition).FirstOrDefault();
                 if (correctBilling.BillingType == BillingType.Public && selectedBilling is not null && selectedBilling.ABNCheck && orderModel.GetTests().Any(s => s.HasABN))
                 {
                     using (var abnService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AbnService>())
                     {
-                        await Task.Run(() => abnService.SaveCheckWithoutWindow(orderId));
+                        await Task.Run(() => abnService.UpdateOrderAbnStatus(new[] { orderId }.ToList(), ABNStatus.Pending));
                     }
 
                     // The splash is closed before the question so it cannot cover the message box.
@@ -74,7 +74,7 @@ namespace App.Billing
                     // The status is read before the checks, so the service call is made even when
                     // they return early.
                     ABNStatus abnStatus = await Task.Run(() => abnService.GetOrderAbnStatus(orderId));
-                    var selectedBilling = tabBilling.Billings.OrderBy(b => (int)b.Insurance.RelationToPatient).FirstOrDefault();
+                    var selectedBilling = tabBilling.Billings.OrderBy(DelegateCache.Instance.GetBillingPositionOrder).FirstOrDefault();
                     if (tabBilling.BillingType != BillingType.Public || selectedBilling is null || !selectedBilling.ABNCheck || !orderModel.GetTests().Any(s => s.HasABN) || abnStatus == ABNStatus.Signed)
                         return;
 
@@ -85,13 +85,13 @@ namespace App.Billing
                         // Cancel, or any other answer, leaves the notice status unchanged.
                         case DialogResult.Yes:
                             SplashHelper.ShowSplashForm(this, false, false, Resources.BtnShowFavouritesText, ResourceStrings.GetString2(399679), false, false, ParentFormState.Locked);
-                            await Task.Run(() => abnService.UpdateAbnStatus(orderId));
+                            await Task.Run(() => abnService.UpdateOrderAbnStatus(new[] { orderId }.ToList(), ABNStatus.Pending));
                             break;
                         // This choice updates the status another way and then opens the notice
                         // window for the order.
                         case DialogResult.No:
                             SplashHelper.ShowSplashForm(this, false, false, Resources.BtnShowFavouritesText, ResourceStrings.GetString2(399679), false, false, ParentFormState.Locked);
-                            await Task.Run(() => abnService.UpdateAbnStatusAlternate(orderId));
+                            await Task.Run(() => abnService.UpdateOrderAbnStatus(new[] { orderId }.ToList(), ABNStatus.Pending));
                             SplashHelper.SetDescription(Resources.TestsTabTitle);
                             using (var abnOrdersForm = new AbnOrdersForm(true, o => o.Id == orderId))
                             {

@@ -32,18 +32,18 @@ namespace App.Billing
             // Materialized before the worker call so the same id list feeds both the query and the
             // removal below, even if the selection changes meanwhile.
             var listTransactionId = patients.GetRowIds().ToList();
-            var result = await Task.Run(() => paymentPatientBC.GetListPaymentPatientEntriesByTransactionIds(listTransactionId));
+            var result = await GetInvoicesInfoAsync(listTransactionId);
             // Entries without a positive net balance are dropped, so a fully paid transaction
             // disappears from the grid instead of being reloaded.
-            var data = result.Where(HasPositiveNetBalance).ToList();
+            var data = result.Where(DelegateCache.Instance.HasPositiveNetBalance).ToList();
 
             // All rows for the queried ids are removed first, then only the still-unpaid ones are
             // added back; without this, refreshed rows would sit beside stale copies.
             patients.FilterRows(x => listTransactionId.Contains(x.TransactionId));
 
-            patients.AssignData(data);
+            patients.AddRange(data);
             paymentGrid.UnSelectAllRow();
-            patients.SetStateForGridAndDataPanelDependingOfFlagParentData();
+            patients.RefreshView();
             if (!allowEmptySelection) { ResetInputFields(); }
             SplashHelper.CloseSplash(true);
         }
@@ -56,7 +56,7 @@ namespace App.Billing
                 return;
             }
 
-            await Task.Run(() => ProcessIds(ids));
+            await Task.Run(() => paymentSession.ReleaseLocks<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(ids, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice));
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace App.Billing
         private Task<int> GetRecordCountAsync(string identityCardNumber) =>
             Task.Run(() =>
             {
-                var results = new PaymentPatientService().GetPatientPriorityId(identityCardNumber);
+                var results = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPatientServices>().GetInvoiceIdbyCode(identityCardNumber);
                 return results;
             });
 

@@ -29,7 +29,7 @@ namespace App.Billing
 
         private void OnAddCommentItemClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, LanguageHandler.GetTextByCode("W_FRM_PAYMENT_EDIT", 10), null, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             using (var commentForm = new CommentDialog())
             {
@@ -49,7 +49,7 @@ namespace App.Billing
                     return;
                 }
 
-                SplashHelper.ShowSplashForm(this, true, true, LanguageHandler.GetTextByCode("W_FRM_PAYMENT_EDIT", 10), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
 
                 using (var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceService>())
                 {
@@ -140,13 +140,13 @@ namespace App.Billing
 
             // A patient holder gets the patient's name and address. An insurance holder clears
             // them, and any other value leaves the fields as they are.
-            if (typeWeidgetDate == HolderTypeConst.PATIENT)
+            if (typeWeidgetDate == ResourceStrings.GetString2(152077))
             {
                 balanceColumn.Text = payment1.LastName + @", " + payment1.FirstName;
                 addressControl.Fill(payment1.Address, payment1.ZipCodeExtra, payment1.ZipCodeId, payment1.CityId, payment1.StateId, payment1.CountryId);
                 return;
             }
-            if (typeWeidgetDate == HolderTypeConst.INSURANCE)
+            if (typeWeidgetDate == ResourceStrings.GetString2(336516))
             {
                 balanceColumn.Text = string.Empty;
                 addressControl.ClearAll();
@@ -160,7 +160,7 @@ namespace App.Billing
             checkDateEdit.EditValue = DateTime.Now;
             expirationDateEdit.EditValue = DateTime.Now;
             amountEdit2.Clear();
-            amountEdit2.EditValue = PaymentPatientDtoConst.EMPTY_STRING_VALUE;
+            amountEdit2.EditValue = ResourceStrings.GetString2(266481);
             // Index 1 is the default holder type. ResetForm applies the same default.
             filterRadioGroup.SelectedIndex = 1;
         }
@@ -170,7 +170,7 @@ namespace App.Billing
             paymentMethodCombo.EditValue = new EnumItem(EnumHelper.ValueToString(MIVITIX.Core.Shared.Enums.Transactions.Payments.PaymentMethod.CuentaPorAplicar, true), MIVITIX.Core.Shared.Enums.Transactions.Payments.PaymentMethod.CuentaPorAplicar);
             cardTypeCombo.EditValue = new EnumItem(EnumHelper.ValueToString(BillingCreditCardType.CuentaPorAplicar, true), BillingCreditCardType.CuentaPorAplicar);
             amountEdit2.Clear();
-            amountEdit2.EditValue = PaymentPatientDtoConst.EMPTY_STRING_VALUE;
+            amountEdit2.EditValue = ResourceStrings.GetString2(266481);
             amountEdit.ClearText();
             checkDateEdit.EditValue = DateTime.Now;
             balanceColumn.ClearText();

@@ -121,8 +121,7 @@ namespace App.Billing
         private async Task<Dictionary<int, string>> ResolveNamesAsync(IEnumerable<int> caseIds)
         {
             var caseIdsList = caseIds.ToList();
-            return await paymentSession.Case.Query
-                .GetOrderNumbersAndInvoiceIdsFromCaseIdsAsync(caseIdsList)
+            return await Task.Run(() => paymentSession.GetLockOwners<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(caseIdsList, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice))
                 .ConfigureAwait(false);
         }
 
@@ -142,7 +141,7 @@ namespace App.Billing
 
             // The query calls use ConfigureAwait(false), so this method can run off the UI thread
             // and must show the warning through the UI-thread invoke.
-            InvokeOnUiThread3(() => ShowWarning(message));
+            InvokeOnUiThread3(() => MessageDialogs.ShowMessage(message, ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", this));
         }
 
         protected override void Dispose(bool disposing)

@@ -97,7 +97,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(336237),
                             Caption = ResourceStrings.GetString2(147732),
                             Image = LIS.Properties.Resources.TransactionsImg,
-                            ClickEvent = OnToolbarItemClick
+                            ClickEvent = delegate { LoadTransactions(); }
                         }
                     }
                 }

@@ -2,6 +2,7 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.Domain.Data.Views.Billing;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
@@ -18,8 +19,8 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             Expression<Func<vwTransactions, bool>> filter = transaction =>
-                transaction.Type == TransactionTypes.Invoice
-                && transaction.BillTo == BillToTypes.Patient
+                transaction.Type == BillingTransactionType.Invoice
+                && transaction.BillTo == BillingType.Patient
                 && (transaction.InvoiceStatus == BillingInvoiceStatus.Open || transaction.InvoiceStatus == BillingInvoiceStatus.PartiallyPaid)
                 && transaction.Balance > 0;
 
@@ -47,7 +48,7 @@ namespace App.Billing
             }
 
             SplashHelper.CloseSplash(true);
-            await LoadInvoicesAsync(availableIds);
+            await AddMissingPatientsAsync(availableIds);
         }
 
         private async Task<List<int>> ResolveIdsAsync(IEnumerable<int> ids)
@@ -69,7 +70,7 @@ namespace App.Billing
 
             // Only records no other user holds are locked, and only after the warning has been
             // shown.
-            await Task.Run(() => LockIds(availableIds));
+            await Task.Run(() => paymentSession.AcquireLocks<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(availableIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice));
             return availableIds;
         }
 
@@ -77,7 +78,7 @@ namespace App.Billing
         {
             var form = new PatientPaymentForm(reload);
             List<int> availableIds = await form.ResolveIdsAsync(ids);
-            await form.LoadInvoicesAsync(availableIds);
+            await form.AddMissingPatientsAsync(availableIds);
             // The online payment is applied after the invoices load, so it has invoices to go
             // against.
             form.ApplyOnlinePayment(payment);

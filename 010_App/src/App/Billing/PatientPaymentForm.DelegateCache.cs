@@ -19,6 +19,8 @@ namespace App.Billing
 
             internal bool HasPaymentOrAdjustmentOrCredit(PaymentPatientDTO payment) => payment.Payment != 0m || payment.Adjustment != 0m || payment.AppliedCredit != 0m;
 
+            internal bool HasPositiveNetBalance(PaymentPatientDTO payment) => payment.NetBalance > 0m;
+
             internal decimal GetNetBalance(PaymentPatientDTO payment) => payment.NetBalance;
 
             internal decimal GetPaymentAmount(PaymentPatientDTO payment) => payment.Payment;

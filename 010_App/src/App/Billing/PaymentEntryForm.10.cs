@@ -30,7 +30,7 @@ namespace App.Billing
                 gridEditor.UnSelectAllRow();
                 paymentGrid.RefreshView();
                 // Inputs are kept while an adjustment is in progress.
-                if (!isAdjusting) ResetInputs();
+                if (!isAdjusting) ResetForm();
                 SplashHelper.CloseSplash(true);
             }
         }

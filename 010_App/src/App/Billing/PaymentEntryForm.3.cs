@@ -106,7 +106,7 @@ namespace App.Billing
 					// triggers the prompt.
 					var isClosed = isAdjusting ?
 						HasChecksumChanged() :
-						paymentGrid.GetVisibleRows().Where(HasPaymentOrCreditRow).Any();
+						paymentGrid.GetVisibleRows().Where(DelegateCache.Instance.HasPaymentOrCredit).Any();
 					// The close is cancelled only when the user answers No. A cancel already set
 					// by someone else skips the prompt entirely.
 					e.Cancel = isClosed && (NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this) == DialogResult.No);

@@ -32,7 +32,7 @@ namespace App.Billing {
             // grid signals a data change. Items under Stickers appear as a submenu rather than as
             // toolbar buttons. Auto filter and the group panel let staff narrow and group payments
             // without reloading.
-            IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO> handler = grid.SetDataSourceWithType(LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List, new System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO>()).ConfigureGrid(new System.Action<GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO>>(this.BuildPaymentColumns)).SetShowGroupPanel(true).OnDataChanged(new System.Action(this.LoadPaymentsData)).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
+            IGridView<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO> handler = grid.SetDataSourceWithType(LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List, new System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO>()).ConfigureGrid(new System.Action<GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO>>(this.BuildPaymentColumns)).SetShowGroupPanel(true).OnDataChanged(new System.Action(async () => await this.Initialize())).AddBarItem(new LIS.Express.Core.BarItems.LISBarItem() {
               Name = "RemovePayment", 
               Caption = "Remove", 
               Image = global::LIS.Properties.Resources.Minus, 
@@ -69,7 +69,7 @@ namespace App.Billing {
                   Name = "Transactions", 
                   Caption = "Transactions", 
                   Image = global::LIS.Properties.Resources.TransactionsImg, 
-                  ClickEvent = this.OnToolbarItemClickAsync}}}).SetAutoFilter(true);
+                  ClickEvent = delegate { this.FilterTransactions(); }}}}).SetAutoFilter(true);
             // The single parameter shared by the sort lambda's body and its parameter list; both
             // must be this same instance.
             System.Linq.Expressions.ParameterExpression param = System.Linq.Expressions.Expression.Parameter(typeof(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO), "item");

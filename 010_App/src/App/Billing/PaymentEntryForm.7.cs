@@ -73,7 +73,7 @@ namespace App.Billing
                 await ProcessIds(paidSelection.Ids);
 
                 paymentGrid.RefreshView();
-                LockEditing();
+                UpdateValidationState(0);
             }
             else
             {
@@ -90,7 +90,7 @@ namespace App.Billing
                 // Editing is locked only once nothing is left selected.
                 if (!paymentGrid.GetRowIds().Any())
                 {
-                    LockEditing();
+                    UpdateValidationState(0);
                 }
             }
         }
@@ -154,9 +154,9 @@ namespace App.Billing
 
                     // The inputs are reset before Initialize reloads the data, and
                     // PostPayment is set only after a validated post.
-                    ResetInputs();
+                    ResetForm();
                     await Initialize();
-                    LockEditing();
+                    UpdateValidationState(0);
                     PostPayment = true;
                 }
 

@@ -16,11 +16,11 @@ namespace App.Billing
     {
         private async void simpleButtonStart_Click(object sender, EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, SplashScreenDescription.Plugins, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // Only payer-billed sales invoices still waiting, or waiting for confirmation, are
             // offered for selection.
-            Expression<Func<vwTransactions, bool>> predicate = x => x.Type == TransactionType.Sales && x.BillTo == BillToType.Payer && (x.InvoiceStatus == BillingInvoiceStatus.Waiting || x.InvoiceStatus == BillingInvoiceStatus.WaitingForConfirmation);
+            Expression<Func<vwTransactions, bool>> predicate = x => x.Type == TransactionType.Sales && x.BillTo == MIVITIX.Core.Shared.Enums.BillingType.Payer && (x.InvoiceStatus == BillingInvoiceStatus.Waiting || x.InvoiceStatus == BillingInvoiceStatus.WaitingForConfirmation);
             List<TransactionSearchDTO> searchData;
             using (var f = new BillingTransactionsForm(true, predicate, true, false, BillingTransactionsForm.FormKinds.Off, false, null))
             {
@@ -32,7 +32,7 @@ namespace App.Billing
             }
             List<int> transactionIds = searchData.Select(x => x.Id).ToList();
 
-            SplashHelper.ShowSplashForm(this, true, true, SplashScreenDescription.Plugins, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var codeTransactionIds = await CollectIdsAsync(transactionIds);
 
@@ -45,7 +45,7 @@ namespace App.Billing
             }
 
             SplashHelper.CloseSplash(true);
-            await LoadInvoicesAsync(codeTransactionIds);
+            await RefreshInvoicesAsync(codeTransactionIds);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace App.Billing
         {
             var processor = new PaymentEntryForm(sandbox);
             var codeTransactionIds = await processor.CollectIdsAsync(transactionIds);
-            await processor.LoadInvoicesAsync(codeTransactionIds);
+            await processor.RefreshInvoicesAsync(codeTransactionIds);
             processor.ApplyOnlinePayment(payment);
             return processor;
         }

@@ -22,11 +22,11 @@ namespace App.Billing
             // ForwardBarCode; they are only logged here.
             if (string.IsNullOrEmpty(e?.Data))
             {
-                LISLogger.WriteWarningLog(LocaleEntry52.Warning + GetType().Name + LocaleEntry52.WarningLog);
+                LISLogger.WriteWarningLog(ResourceStrings.GetString2(278261) + GetType().Name + ResourceStrings.GetString2(215633));
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, true, LocaleEntry52.WaitMessage, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // The awaited result is treated as a visit id; zero means no match, so the splash is
             // closed and nothing is added.
@@ -34,7 +34,7 @@ namespace App.Billing
 
             if (visitId == 0)
             {
-                LISLogger.WriteWarningLog(LocaleEntry52.CouldNotFindVisitId + e.Data + LocaleEntry52.WarningLog);
+                LISLogger.WriteWarningLog(ResourceStrings.GetString2(408439) + e.Data + ResourceStrings.GetString2(215633));
                 SplashHelper.CloseSplash(true);
                 return;
             }
@@ -66,7 +66,7 @@ namespace App.Billing
             {
                 // The form may have closed while the check ran; updating the label then would
                 // touch a disposed control.
-                if (FormDisposeOrCloseOrClosingOrDisposing())
+                if (IsDisposed || Disposing)
                 {
                     return;
                 }
@@ -79,7 +79,7 @@ namespace App.Billing
 
         private async void ProcessPaymentsOnClosing()
         {
-            SplashHelper.ShowSplashForm(this, true, true, LocaleEntry52.WaitMessage, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // Every loaded row's VisitID is passed, including repeats if the grid holds several
             // rows per visit.
@@ -101,14 +101,14 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, true, LocaleEntry52.WaitMessage, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var payments = await FetchInvoicesInfoAsync(missingIds);
 
             // The grid is changed on the UI thread because the await may resume elsewhere.
             InvokeOnUiThread3(() =>
             {
-                paymentGrid.InitializingData(payments);
+                paymentGrid.AddRange(payments);
                 paymentGrid.RefreshView();
             });
 
@@ -127,7 +127,7 @@ namespace App.Billing
                 return;
             }
 
-            SplashHelper.ShowSplashForm(this, true, true, LocaleEntry52.WaitMessage, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var offlineVisitIds = await Task.Run(() => PaymentManager.Default.GetOfflineVisitIds(scanNotLogon));
 

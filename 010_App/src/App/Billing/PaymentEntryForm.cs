@@ -148,7 +148,7 @@ namespace App.Billing
             InitializePaymentClients();
             LoadPaymentMethods();
             LoadCardTypes();
-            LockEditing();
+            UpdateValidationState(0);
             SetDefaultValues();
             // The form listens for both device plug-and-play events and barcode scans.
             this.SubscriptionScannerEvents = SubscriptionEvent.PnP | SubscriptionEvent.Barcode;
@@ -229,37 +229,37 @@ namespace App.Billing
         private void OnGridCellValueChanged(object sender, CellValueChangedEventArgs e)
         {
             var gridview = (GridView)sender;
-            var amount = (decimal)gridview.GetRowCellValue(e.RowHandle, COMPARAMETER75);
-            var copay = (decimal)gridview.GetRowCellValue(e.RowHandle, COMPARAMETER87);
+            var amount = (decimal)gridview.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335483));
+            var copay = (decimal)gridview.GetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335498));
             var amountDue = CalculateUnallocated(gridview, e.RowHandle);
             var balance = CalculateNetDue(gridview, e.RowHandle);
             // The paid amount plus the copay is compared against the net due. For example, with
             // amount 40, copay 10 and balance 45, the user is asked to confirm.
             if(amount + copay > balance)
             {
-                var result = MessageDialogs.ShowMessage(COMPARAMETER111, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this);
+                var result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(335527), ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this);
 
                 if (result == DialogResult.No)
                 {
                     // If the user declines, the paid amount is reset to 0 and the derived columns
                     // are left untouched.
-                    gridview.SetRowCellValue(e.RowHandle, COMPARAMETER75, 0);
+                    gridview.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335483), 0);
                     return;
                 }
             }
 
             // The derived columns are written only after the check passes. For example, amount 40
             // and copay 10 store 50.
-            gridview.SetRowCellValue(e.RowHandle, COMPARAMETER88, amount + copay);
-            gridview.SetRowCellValue(e.RowHandle, COMPARAMETER101, amountDue);
-            gridview.SetRowCellValue(e.RowHandle, COMPARAMETER95, CalculateCarriedOver(gridview, e.RowHandle));
+            gridview.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335671), amount + copay);
+            gridview.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(334801), amountDue);
+            gridview.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(335696), CalculateCarriedOver(gridview, e.RowHandle));
         }
 
         private void OnGridPaidAmountChanged(object sender, CellValueChangedEventArgs e)
         {
             var gridView = (GridView)sender;
 
-            gridView.SetRowCellValue(e.RowHandle, COMPARAMETER101,
+            gridView.SetRowCellValue(e.RowHandle, ResourceStrings.GetString2(334801),
                 CalculateUnallocated(gridView, e.RowHandle));
         }
 
@@ -275,7 +275,7 @@ namespace App.Billing
             {
                 message.IsEnabled = false;
 
-                message.SearchText = COMPARAMETER85;
+                message.SearchText = ResourceStrings.GetString2(335711);
             }
 
             return message;
@@ -300,7 +300,7 @@ namespace App.Billing
             {
                 message.IsEnabled = false;
 
-                message.SearchText = COMPARAMETER85;
+                message.SearchText = ResourceStrings.GetString2(335711);
 
                 return message;
             }
@@ -311,7 +311,7 @@ namespace App.Billing
             {
                 message.IsEnabled = false;
 
-                message.SearchText = COMPARAMETER86;
+                message.SearchText = ResourceStrings.GetString2(335776);
             }
             return message;
         }

@@ -2,6 +2,7 @@ using DevExpress.XtraSplashScreen;
 using MIVITIX.Core.Domain.Data.Views.Billing;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using System;
 using System.Collections.Generic;
@@ -15,8 +16,8 @@ namespace App.Billing
     {
         private async void LoadPayments()
         {
-            SplashHelper.ShowSplashForm(this, true, true, LocalizedMessagesResource.PleaseWaitText, null, false, false, ParentFormState.Locked);
-            Expression<Func<vwTransactions, bool>> whereClause = r => r.Type == TransactionType.Payment && r.BillTo == TransactionBillTo.Patient &&
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            Expression<Func<vwTransactions, bool>> whereClause = r => r.Type == BillingTransactionType.Payment && r.BillTo == BillingType.Patient &&
                 (r.InvoiceStatus == BillingInvoiceStatus.Completed || r.InvoiceStatus == BillingInvoiceStatus.Open) && r.Balance > 0;
             List<TransactionSearchDTO> selectedTransactions;
             using (BillingTransactionsForm searchForm = new BillingTransactionsForm(false, whereClause, true, false, BillingTransactionsForm.FormKinds.Off, false, null))
@@ -28,7 +29,7 @@ namespace App.Billing
                 selectedTransactions = searchForm.GetSelectedTransactions().ToList();
             }
             var transactionIds = selectedTransactions.Select(t => t.Id).ToList();
-            SplashHelper.ShowSplashForm(this, true, true, LocalizedMessagesResource.PleaseWaitText, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             List<int> payableIds = await this.ProcessIdsAsync(transactionIds);
             SplashHelper.CloseSplash(true);
             // Skips the refresh when nothing is left, either because nothing was picked or because

@@ -87,7 +87,7 @@ namespace App.Billing
             // off the UI thread.
             InvokeOnUiThread3(() =>
                 {
-                    InfoMessageBox(ss);
+                    MessageDialogs.ShowMessage(ss, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 }
             );
 

@@ -21,7 +21,7 @@ namespace App.Billing
 		{
 			var fetcher = new InvoiceInfoFetcher();
 			fetcher.InvoiceIds = patientIds
-				.Except(patients.GetVisibleRows().Select(GetPatientRecordId))
+				.Except(patients.GetVisibleRows().Select(i => i.Id))
 				.ToList();
 			// Returning before the splash is shown avoids opening a splash that nothing would
 			// close.
@@ -47,7 +47,7 @@ namespace App.Billing
 			// Ids already listed as visit records are skipped, so a patient is not posted twice
 			// from this call.
 			var ids = patientIds
-				.Except(patients.GetVisibleRows().Select(GetVisitRecordId))
+				.Except(patients.GetVisibleRows().Select(i => i.Id))
 				.ToList();
 			if (!ids.Any())
 				return;
@@ -108,7 +108,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
 			var ids = patients.GetVisibleRows()
-				.Select(GetRecordId)
+				.Select(i => i.Id)
 				.ToArray();
 
 			await ValidateIdsAsync(ids);

@@ -233,7 +233,7 @@ namespace App.Billing
         {
             // The prompt appears only once the form is initialized, has pending changes and saving
             // is allowed; otherwise the close goes ahead.
-            if (!base.IsInitialized || !HasPendingChanges() || !IsSaveAllowed())
+            if (!base.IsInitialized || !HasChecksumChanged() || !IsSaveAllowed())
             {
                 return;
             }

@@ -92,7 +92,7 @@ namespace App.Billing
 			base.UpdateActionStates(selectedResults);
 			var selectedRowsCount = selectedResults.Count;
 
-			var hasWellCasss = selectedResults.Any(f => f.Type == ResultType.WellCase);
+			var hasWellCasss = selectedResults.Any(f => f.ResultType == ResultType.WellCase);
 			var vialVolumeDataInvalid = selectedResults.Any(f => f.VolumeConsumptionByVial == null || f.VolumeConsumptionByVial <= 0);
 			var resultDataCoverAge = selectedResults.Any(f => f.CoveragePercentage == null || f.CoveragePercentage < 0);
 			// True when the selection spans more than one order. Delete is only enabled for
@@ -124,7 +124,7 @@ namespace App.Billing
 				resultServices.GetResultByOrderId(
 					orderIdCollection,
 					x =>
-					x.Type != ResultType.Canceled && x.Type != ResultType.Aspirated)
+					x.ResultType != ResultType.Canceled && x.ResultType != ResultType.Aspirated)
 				.Cast<ResultStandardDTO>()
 				.AsQueryable()
 				.ProjectTo<TestResultItem>(LISMapper.Instance.ConfigurationProvider)

@@ -194,7 +194,7 @@ internal partial class ResultEntryForm2 : ResultEntryForm3
 
       // A critical result stops the save here, even when its comments were gathered before,
       // because this check uses IsCritical rather than IsUncommentedCritical.
-      if (Preferences.AllowCriticalAdditionalInfo && results.Any(r => r.IsCritical))
+      if (Preferences.AllowCriticalAdditionalInfo && results.Any(r => r.HasCriticalData))
       {
         // The splash is closed before the modal message so the locked parent form does not hide
         // the dialog.

@@ -44,7 +44,7 @@ namespace App.Billing
 					else
 						activeRuns = activeRuns.Where(m => m.RepeatedInValidRun == false);
 					// Rows are built per run, so a test with two qualifying runs yields two rows.
-					items.AddRange(activeRuns.Select(run => new ResultStandardItem(result, run)));
+					items.AddRange(activeRuns.Select(run => CreateRunItem(result, run)));
 				}
 				return items;
 			}

@@ -316,7 +316,7 @@ namespace App.Billing
             // Bulk edit is refused when the same test appears more than once for one order, for
             // example the same test from two runs. An empty selection also turns it off.
             var hasDuplicateTests = orderResults
-                .GroupBy(result => new { result.OrderEntity.Id, result.TestId })
+                .GroupBy(result => new { result.OrderId, result.TestId })
                 .Any(group => group.Count() > 1);
 
             ResultData.AllowBulkEdit = resultCount >= 1 && !hasDuplicateTests;

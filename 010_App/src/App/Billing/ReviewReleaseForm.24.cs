@@ -65,7 +65,7 @@ namespace App.Billing {
         async void EnterResultsForSelectedOrders() {
             // Several selected results can share one order; Distinct opens each order once in the
             // entry dialog.
-            List<int> orderIds = reportGrid.GetSelectedResults().Select(result => result.OrderId).Distinct().ToList();
+            List<int> orderIds = GetSelectedGridEntity().GetSelectedRows<OrderResultDTO>().Select(result => result.OrderId).Distinct().ToList();
             if (!orderIds.Any()) { return; }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396789), false, false, ParentFormState.Locked);
             using (ResultEntryForm3 dialog = await AlphaMicrobiologyResultEntry.CreateAsync(orderIds, null, null, SelectionOptions.None)) {

@@ -84,7 +84,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396831), false, true, ParentFormState.Locked);
             // The continuation result is discarded, but awaiting it keeps the splash up and the
             // toolbar unchanged until the selection has been gathered.
-            await GetSelectedOrderIdsAsync(reviewOrders).ContinueWith<bool>(IsSelectionComplete);
+            await ReleaseCheckAsync(reviewOrders).ContinueWith<bool>(IsSelectionComplete);
             ApplyToolbarState(false, false);
             SplashHelper.CloseSplash(true);
         }

@@ -100,7 +100,7 @@ namespace App.Billing
             ToxicologyResultsForm presenter = new ToxicologyResultsForm(context);
             // A null second or fallback list becomes an empty sequence; first is passed on
             // unchanged.
-            await presenter.RunQuery(first, second ?? Enumerable.Empty<int>(), fallback ?? Enumerable.Empty<int>());
+            await presenter.LoadResultsAsync(first, second ?? Enumerable.Empty<int>(), fallback ?? Enumerable.Empty<int>());
             return presenter;
         }
 

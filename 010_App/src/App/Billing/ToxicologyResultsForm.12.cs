@@ -69,10 +69,10 @@ namespace App.Billing
             this.HookInputControls(this);
 
             // Scanner logging runs on the single-thread scheduler, and its result decides the
-            // order grid's sort direction.
+            // order grid's scanner status icon.
             var completed = await Task<bool>.Factory.StartNew(LogConnectedScanners, SingleThreadTaskScheduler.Instance);
 
-            this.OrderData.SortOrder = completed ? SortOrder2.Ascending : SortOrder2.Descending;
+            this.OrderData.ReportOptions = completed ? SortOrder2.Ascending : SortOrder2.Descending;
         }
 
         private async Task DrainPendingBarcodesAsync()

@@ -36,7 +36,7 @@ namespace App.Billing
 
             // The splash closes only after the reload finishes; an exception or cancellation here
             // skips CloseSplash, and the parent form stays locked.
-            await Task.Run(() => ReloadResults(testIds), CancelSource.Token);
+            await Task.Run(() => TryRefreshResults(testIds), CancelSource.Token);
 
             SplashHelper.CloseSplash(true);
         }

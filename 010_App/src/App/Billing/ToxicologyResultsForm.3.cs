@@ -317,7 +317,7 @@ namespace App.Billing
                 int num = source.Count();
                 if (num > 0)
                 {
-                    ShowWarningMessage(string.Format(ResourceStrings.GetString2(204852), num));
+                    MessageDialogs.ShowMessage(string.Format(ResourceStrings.GetString2(204852), num), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
                 }
             }
             catch

@@ -74,7 +74,7 @@ namespace App.Billing
             // The order codes are queried here on the calling thread; only the interpretation step
             // is moved to the background.
             var lk = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create().GetRepository<Order>().GetActives()
-                .Where(x => x.Status != (short)OrderState.Closed)
+                .Where(x => x.Status != OrderStatus.Closed)
                 .Where(x =>  x.Tests.Any(c => !c.Cancelled && (c.Test.Type == (short)ScatergamTestTypes.Sysmex ||
                 c.Test.Type == (short)ScatergamTestTypes.Beckman))).Select(x => x.CodeValue)
                 .ToList();

@@ -107,7 +107,7 @@ namespace App.Billing
             // Only results of the requested orders are saved, even though every open order is
             // scanned.
             var resultsCB = orders.SelectMany(order => order.Results).Where(r =>
-                    orderIds.Contains(r.Order.Id));
+                    orderIds.Contains(r.OrderId));
 
             SaveToxicologyResults(resultsCB.Cast<ToxicologyResult2>());
         }
@@ -293,7 +293,7 @@ namespace App.Billing
             // The status strip is shown as busy only around the load, and is reset after it unless
             // the load throws.
             LoadStatusStrip(true);
-            await LoadBarCodeProcessAsync();
+            await DrainPendingBarcodesAsync();
             LoadStatusStrip();
         }
     }
