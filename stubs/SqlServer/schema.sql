@@ -8939,6 +8939,7 @@ CREATE TABLE "TransmissionItems" (
   "EndDate" datetime,
   "Attention" nvarchar,
   "AttentionComment" nvarchar,
+  "IncludeLabResultsDocuments" bit NOT NULL,
   "Active" bit NOT NULL,
   "CreatedDate" datetime,
   "LastModifiedDate" datetime,

@@ -40,5 +40,10 @@ namespace MIVITIX.Core.DataTransferObjects.Results
         public bool MarkedForReRun { get; set; }
         public bool Cancelled { get; set; }
         public List<int> DocumentIds { get; set; }
+        /// <summary>
+        /// Display order of the test: its group's ordinal number times 1000 plus the test's sort,
+        /// as OrderResultDTO.Sort.
+        /// </summary>
+        public int Sort { get; set; }
     }
 }

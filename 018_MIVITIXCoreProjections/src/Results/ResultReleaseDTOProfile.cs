@@ -24,6 +24,7 @@ public class ResultReleaseDTOProfile : Profile
                .ForMember(x => x.OrderId, m => m.MapFrom(m => m.OrderId))
                .ForMember(x => x.ResultType, m => m.MapFrom(m => m.Test.ResultType))
                .ForMember(x => x.Type, m => m.MapFrom(m => m.Test.Type))
-               .ForMember(x => x.DocumentIds, m => m.MapFrom(m => m.Documents.Select(d => d.Id)));
+               .ForMember(x => x.DocumentIds, m => m.MapFrom(m => m.Documents.Select(d => d.Id)))
+               .ForMember(x => x.Sort, m => m.MapFrom(m => (m.Test.TestGroup != null ? m.Test.TestGroup.OrdinalNumber : 0) * 1000 + m.Test.Sort));
     }
 }

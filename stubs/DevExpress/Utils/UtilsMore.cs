@@ -40,6 +40,7 @@ namespace DevExpress.Utils
     }
 
     public enum ContextItemPosition { Default, Near, Center, Far }
+    public enum GroupElementLocation { Default, BeforeText, AfterText }
 
     public class ContextItemAlignmentOptions
     {

@@ -81,6 +81,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         /// Adds the same list of fee links to every order in orderIds.
         /// </summary>
         public void AddTravelFeeMultipleOrders(IEnumerable<int> orderIds, List<M2MBillingTravelFeeOrderDTO> travelFees) => this._daoTravelFee.AddTravelFeeMultipleOrders(orderIds, travelFees);
+
+        public void RemoveTravelFeeMultipleOrders(IEnumerable<int> orderIds) => this._daoTravelFee.RemoveTravelFeeMultipleOrders(orderIds);
         
         public void AddTravelFeeToOrder(IList<int> orderIds, IList<M2MBillingTravelFeeOrderDTO> m2mDto) => this._daoTravelFee.AddTravelFeeToOrder(orderIds, m2mDto);
         /// <summary>

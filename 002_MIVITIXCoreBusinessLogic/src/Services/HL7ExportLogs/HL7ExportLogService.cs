@@ -69,6 +69,42 @@ namespace MIVITIX.Core.BusinessLogic.Services.HL7ExportLogs
             }
         }
 
+        /// <summary>
+        /// Like Insert, but a log whose order already has a log of the same export type (pending
+        /// or exported) is skipped, so an order is queued once per export type.
+        /// </summary>
+        public void AddGenerateOnlyOnlyNotExported(IEnumerable<HL7ExportLogDTO> hl7Logs)
+        {
+            using (var context = new EfUnitOfWork(_connectionString))
+            {
+                var logs = hl7Logs.ToList();
+                var orderIds = logs.Select(x => x.OrderId).Distinct().ToList();
+                var logged = context.GetRepository<HL7ExportLog>()
+                    .GetAll(false)
+                    .Where(item => orderIds.Contains(item.OrderId))
+                    .Select(item => new { item.OrderId, item.ExportType })
+                    .ToList();
+
+                foreach (var hl7Log in logs)
+                {
+                    if (logged.Any(x => x.OrderId == hl7Log.OrderId && x.ExportType == hl7Log.ExportType))
+                    {
+                        continue;
+                    }
+
+                    var entity = new HL7ExportLog
+                    {
+                        OrderId = hl7Log.OrderId,
+                        ExportType = hl7Log.ExportType,
+                        ExportedDate = hl7Log.ExportedDate
+                    };
+                    context.Insert(entity);
+                    logged.Add(new { entity.OrderId, entity.ExportType });
+                }
+                context.Commit();
+            }
+        }
+
         public IQueryable<HL7ExportLogDTO> GetAll()
         {
             return new EfUnitOfWork(_connectionString).GetRepository<HL7ExportLog>()

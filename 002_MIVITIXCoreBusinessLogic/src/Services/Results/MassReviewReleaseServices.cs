@@ -20,7 +20,7 @@ using MIVITIX.Core.Shared.Extensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results;
 
-public class MassReviewReleaseServices : IMassReviewReleaseServices
+public class MassReviewReleaseServices : IMassReviewReleaseServices, MIVITIX.Core.BusinessLogic.Interfaces.ISearchOperationService<ReviewReleaseOrderDTO>
 {
         protected readonly IUnitOfWork _context;
 

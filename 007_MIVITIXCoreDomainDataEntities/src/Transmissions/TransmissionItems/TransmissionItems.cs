@@ -25,6 +25,11 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems
         public string AttentionComment { get; set; }
 
         /// <summary>
+        /// Whether the lab results' documents go with the transmission.
+        /// </summary>
+        public bool IncludeLabResultsDocuments { get; set; }
+
+        /// <summary>
         /// The ids of the records in the set; a set kind that lists no records returns none.
         /// </summary>
         public virtual IEnumerable AsEnumerable()

@@ -44,6 +44,11 @@ namespace MIVITIX.Core.Domain.Services.Billing.Interfaces
 
         void AddTravelFeeMultipleOrders(IEnumerable<int> orderIds, List<M2MBillingTravelFeeOrderDTO> travelFees);
 
+        /// <summary>
+        /// Removes every travel fee link of the given orders.
+        /// </summary>
+        void RemoveTravelFeeMultipleOrders(IEnumerable<int> orderIds);
+
         void UpdateComments(TravelFeeDTO dto);
 
         void AddTravelFeeToOrder(IList<int> orderIds, IList<M2MBillingTravelFeeOrderDTO> m2mDto);

@@ -445,6 +445,28 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
         }
 
         /// <summary>
+        /// Removes the travel fees of multiple orders
+        /// </summary>
+        /// <param name="orderIds"></param>
+        public void RemoveTravelFeeMultipleOrders(IEnumerable<int> orderIds)
+        {
+            // Order ids are queried in chunks of 1000, as in AddTravelFeeFastToOrder; every link of
+            // those orders is deleted and the deletes are saved in one commit.
+            var links = orderIds.Distinct().ToArray().Split(1000)
+                .SelectMany(chunk => _context.GetRepository<M2MBillingTravelFeeOrder>().GetAll(false)
+                    .Where(x => chunk.Contains(x.OrderId))
+                    .ToList())
+                .ToList();
+
+            foreach (var m2m in links)
+            {
+                _context.Delete(m2m);
+            }
+
+            _context.Commit();
+        }
+
+        /// <summary>
         /// Add travel fees to multiple orders fast way
         /// </summary>
         /// <param name="orderIds"></param>

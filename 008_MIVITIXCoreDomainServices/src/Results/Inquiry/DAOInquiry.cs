@@ -75,7 +75,8 @@ namespace MIVITIX.Core.Domain.Services.Results.Inquiry
                     RXVerification = x.ValidRun.ToxicologyVerificationValue,
                     TestGroupSort = x.Test.TestGroup.OrdinalNumber,
                     TestSort = x.Test.Sort,
-                    Level = x.Level
+                    Level = x.Level,
+                    IsReleased = x.Released
                 }).ToList();
         }
 

@@ -29,7 +29,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (InvoiceForm3 invoiceForm = await InvoiceForm3.OpenAsync(patients.GetRowIds().First()))
+            using (InvoiceForm3 invoiceForm = await InvoiceForm3.ConfirmAsync(patients.GetRowIds().First()))
             {
                 // The splash closes once the invoice has loaded, before the modal dialog takes
                 // focus.
@@ -40,7 +40,7 @@ namespace App.Billing
 
         private async void PostPayments(object sender, EventArgs e)
         {
-            List<int> accountIds = patients.GetVisibleRows().Select(payment => GetAccountRecordId(payment)).ToList();
+            List<int> accountIds = patients.GetVisibleRows().Select(CachedDelegates.Instance.GetInvoiceRecordId).ToList();
 
             // Asks only when some payment already has activity; any answer but Yes leaves the list
             // unfiltered and nothing validated.
@@ -60,13 +60,13 @@ namespace App.Billing
             // While busy only changed payments are sent as updates; otherwise the full list is
             // saved as new payments.
             List<PaymentPatientDTO> paymentList = isBusy
-                ? patients.GetChangedPayments().ToList()
+                ? patients.GetChangedRows().ToList()
                 : patients.GetVisibleRows().ToList();
 
             if (isBusy)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await Task.Run(() => UpdatePayments(paymentList));
+                await Task.Run(new PaymentSaver { Payments = paymentList, Owner = this }.UpdatePayments);
                 SplashHelper.CloseSplash(true);
                 return;
             }
@@ -79,20 +79,21 @@ namespace App.Billing
                 // Disabled before the background save so a second click cannot post the same list
                 // twice; ResetInputs and LockControls below set the controls again afterwards.
                 saveButton.Enabled = false;
-                await Task.Run(() => SavePayments(paymentList));
+                PaymentSaver saver = new PaymentSaver { Payments = paymentList, Owner = this };
+                await Task.Run(saver.SavePayments);
 
                 if (!string.IsNullOrEmpty(confirmationEmail) && (PaymentMethod)paymentMethodCombo.EditValue == PaymentMethod.CreditCard)
                 {
                     string reportName = ResourceStrings.GetString2(408042) + SettingsStore.GetReportSetting().LaboratoryNameHeader;
                     PaymentPatientDTO firstPayment = paymentList.First();
                     StringBuilder paymentLines = new StringBuilder();
-                    paymentList.ForEach(payment => AppendPaymentLine(paymentLines, payment));
+                    paymentList.ForEach(new PaymentReportBuilder { Report = paymentLines }.AppendPaymentLine);
 
                     StringBuilder body = new StringBuilder();
                     body.Append(ResourceStrings.GetString2(408079) + firstPayment.FirstName + ResourceStrings.GetString2(6227) + firstPayment.LastName + ResourceStrings.GetString2(408088));
                     // The total is the sum of every payment posted in this batch, not just the
                     // first patient's; the receipt's name comes from the first payment only.
-                    decimal total = paymentList.Sum(payment => GetPaymentAmount(payment));
+                    decimal total = paymentList.Sum(payment => payment.Payment);
                     body.Append(ResourceStrings.GetString2(408109)
                         + total.ToString(CultureInfo.GetCultureInfo(ResourceStrings.GetString2(407899)))
                         + ResourceStrings.GetString2(408142)
@@ -102,16 +103,24 @@ namespace App.Billing
                     body.Append(ResourceStrings.GetString2(408390));
                     body.Append(paymentLines);
 
-                    await Task.Run(() => ShowReport(reportName, body));
+                    await Task.Run(new PaymentReportBuilder { ReportName = reportName, ReportBody = body, Saver = saver }.ShowReport);
                 }
 
                 ResetInputs();
-                await InitializeAsync();
+                LoadData();
                 LockControls();
                 this.PostPayment = true;
             }
 
             SplashHelper.CloseSplash(true);
+        }
+
+        /// <summary>
+        /// True when the row already carries a payment, an adjustment or an applied credit.
+        /// </summary>
+        private static bool HasAnyPaymentActivity(PaymentPatientDTO payment)
+        {
+            return payment.Payment != 0m || payment.Adjustment != 0m || payment.AppliedCredit != 0m;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace App.Billing
 
             if (transactions == (BillingTransactionType)0)
             {
-                using (var form = await InvoiceForm3.OpenAsync(transactionSource.GetRowIds().First()))
+                using (var form = await InvoiceForm3.ConfirmAsync(transactionSource.GetRowIds().First()))
                 {
                     // The splash is closed only after the form has finished loading and before the
                     // modal dialog shows, so it never sits over the dialog.

@@ -23,7 +23,7 @@ namespace App.Billing {
                 this.pendingBarcodes.TryDequeue(out code);
                 // ConfigureAwait(true) resumes on the UI thread, which the splash and form
                 // controls require.
-                await this.MatchCodeAsync<PatientOrder>(_ => _.Code == code)
+                await this.FillBatchAsync(_ => _.Code == code)
                     .ConfigureAwait(true);
             }
             SplashHelper.CloseSplash(true);
@@ -75,7 +75,7 @@ namespace App.Billing {
                     .Map<IEnumerable<PathologyResult2>, IEnumerable<ResultPathologyDTO>>(resultList
                         .ToList());
                 await Task.Run(() =>
-                    service.SaveResults(resultDtos));
+                    service.Save(resultDtos));
                 return true;
             } catch (Exception ex) {
                 LISLogger.WriteErrorLog(ex, null);

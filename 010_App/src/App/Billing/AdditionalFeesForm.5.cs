@@ -26,7 +26,7 @@ namespace App.Billing
                 IRelationDiagram selection = cpFrm.ShowSearchDialog<PathologyPrefixDTO, PathologyPrefix2, PathologyPrefixForm>(
                     new List<int>(),
                     ResourceStrings.GetString2(16979),
-                    query => query.OrderBy(prefix => prefix.Code),
+                    DelegateCache.Instance.BuildPathologyCodeSort,
                     false);
 
                 // Cancelling the prefix dialog leaves the orders unchanged and shows no splash.
@@ -47,7 +47,7 @@ namespace App.Billing
 
                 // The save runs off the UI thread; the locked splash keeps the form from being
                 // used meanwhile, and the grid rows are updated only after the save completes.
-                await Task.Run(() => dataService.UpdateOrderPrefixes(orderIds, cpsId));
+                await Task.Run(() => { using (var prefixServices = ProviderService.Create<MIVITIX.Core.BusinessLogic.Services.Results.Pathology.PathologyPrefixServices>()) { prefixServices.UpdatePrefixesMultipleOrders(orderIds, cpsId); } });
 
                 // Rows are updated in place with the codes in dialog order, joined by spaces, and
                 // then deselected by case id.

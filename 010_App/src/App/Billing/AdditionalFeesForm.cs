@@ -56,28 +56,11 @@ namespace App.Billing
 
         protected override void OnGridSelectionChangedAsync(object sender, SelectedRowsEventArgs e)
         {
-            List<PatientOrder> selectedOrders = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
-            UpdateAlertState(selectedOrders);
             base.OnGridSelectionChangedAsync(sender, e);
         }
 
         protected override void OnResultsSelectionChanged(object sender, SelectedRowsEventArgs e)
         {
-            List<PathologyResult2> xtraResult = ResultData.GetSelectedRowObjects<PathologyResult2>().ToList();
-            resultItems.Clear();
-            IncludeOrdersCheck.Enabled = false;
-            // Reports, mapping and check state load only for a single selected row; with none or
-            // several the report list stays cleared and the include check disabled.
-            if (e.SelectedRows == 1)
-            {
-                // Single() is reached only when exactly one row is selected, so it does not throw
-                // here.
-                PathologyResult2 result = xtraResult.Single();
-
-                LoadSortedReports(result);
-                ApplyResultMapping(result);
-                BindCheckState(result);
-            }
             base.OnResultsSelectionChanged(sender, e);
         }
 
@@ -158,16 +141,7 @@ namespace App.Billing
 
         protected override void BindPreviewConfigs(IReadOnlyCollection<EditableResult> results)
         {
-            IEnumerable<PathologyResult2> orderResults = results.Cast<PathologyResult2>();
-
-            // Each result yields one preview config per report; a result with no reports adds
-            // nothing.
-            IEnumerable<IPreviewResultConfig> reports =
-                orderResults
-                .SelectMany(res => GetReportsOrEmpty(res), (res, val) => BuildPathologyPreviewConfig(res, val))
-                .ToList();
-
-            ShowReportPreview(reports);
+            base.BindPreviewConfigs(results);
         }
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> testIds)
@@ -177,8 +151,8 @@ namespace App.Billing
             // remaining types are shown and refreshed.
             List<PathologyResult2> results = resultServices
                 .GetResultByOrderId(testIds,
-                    item => item.Type != ResultType.Hl7
-                            && item.Type != ResultType.Manual)
+                    item => item.ResultType != ResultType.Hl7
+                            && item.ResultType != ResultType.Manual)
                 .Cast<ResultPathologyDTO>()
                 .AsQueryable()
                 .ProjectTo<PathologyResult2>(LISMapper.Instance.ConfigurationProvider)
@@ -207,23 +181,15 @@ namespace App.Billing
 
         protected override void OnResultsLoaded(object sender, IEnumerable<OrderResultBase> e)
         {
-            OrderLoadContext context = new OrderLoadContext();
-            context.Owner = this;
-            context.ReportItems = e.ToList();
-            // The list is materialised once so the base handler and the UI-thread callback see the
-            // same items.
-            base.OnResultsLoaded(sender, context.ReportItems);
-            // Order details are applied through the UI thread because this handler may be raised
-            // from another thread.
-            InvokeOnUiThread3(context.ApplyOrderDetails);
+            base.OnResultsLoaded(sender, e);
         }
 
         protected override List<OrderResultBase> CreateResultGroups(IEnumerable<int> orderIds)
         {
-            using IOrderPathologyServices pathologyServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderPathologyServices>();
-            return pathologyServices
-                .GetOrderXtraInfo(orderIds)
-                .ProjectTo<ClientInfo>(LISMapper.Instance.ConfigurationProvider)
+            using var orderServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
+            return orderServices
+                .GetOrderResults(orderIds)
+                .ProjectTo<OrderResultModel>(LISMapper.Instance.ConfigurationProvider)
                 .ToList()
                 .Cast<OrderResultBase>()
                 .ToList();

@@ -130,11 +130,11 @@ namespace App.Billing
             // When no physician is set, the address group and death date are locked, and the save
             // runs with the opposite flag.
             addressGroup.Enabled = !noPhysicianCheck.Checked;
-            deathDate.IsEditable = !noPhysicianCheck.Checked;
+            deathDate.Enabled = !noPhysicianCheck.Checked;
             await LoadClientData(!noPhysicianCheck.Checked);
         }
 
-        private async Task InitializeDataAsync()
+        internal async Task InitializeDataAsync()
         {
             // Order matters: data is refreshed before the client is loaded and the save runs last,
             // with false.

@@ -60,7 +60,7 @@ namespace App.Billing {
                 await this.LoadRoomAsync(clientId);
                 // The check result decides whether a birth date must be entered for this client.
                 this.isClientRequired = await this.RunCheckAsync(clientId.Value);
-                this.birthDate.IsRequired = this.isClientRequired;
+                this.birthDate.BadgeVisible = this.isClientRequired;
                 // The physician list is rebuilt only while privateRoomCheck is checked. Otherwise
                 // the existing list is kept.
                 if (this.privateRoomCheck.Checked) {

@@ -22,7 +22,7 @@ namespace App.Billing
                   .AddSaved(PopulateView)
                   .AddValueChanged(FillDto)
                   .AddSearchControls(new Control[] { cptCodeLookup })
-                  .AddValidating(ResetForm, true)
+                  .AddValidating(OnClearClick, true)
                   .AddLoaded(ValidateRequiredFields)
                   .AddItemsLoaded(ValidatePermittedDiagnosis)
                   .AddStateChanged(DuplicateEntity)

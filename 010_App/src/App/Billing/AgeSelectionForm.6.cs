@@ -26,11 +26,11 @@ namespace App.Billing
                 return;
 
             var comments = await Task.Run(() => LoadPermittedDxComments());
-            // The Begin/EndUpdate pair batches the refresh. It runs after the await, back on the
-            // UI thread.
-            commentButtons.BeginUpdate();
-            commentButtons.SetComments(comments);
-            commentButtons.EndUpdate();
+            // The comments are replaced and the badge refreshed after the await, back on the UI
+            // thread.
+            commentButtons.ClearComments();
+            commentButtons.AddComment(comments);
+            commentButtons.RefreshBadge();
         }
 
         private async void AddAsync()
@@ -43,7 +43,7 @@ namespace App.Billing
                     var permittedDiagnosisDTO = new PermittedDiagnosisDTO
                     {
                         Id = RowLimit.Value,
-                        Comments = commentButtons.GetComments()
+                        Comments = commentButtons.GetSelectionKey()
                     };
                     // The service is disposed only after the awaited update finishes, because the
                     // using block spans the await.
@@ -56,7 +56,7 @@ namespace App.Billing
         private async void ApplyGridRowAsync(BillingPermittedDiagnosisGridDTO permittedDiagnosisGridDTO, IList<int> diagnosisIds)
         {
             genderComboBox.SelectedItem = permittedDiagnosisGridDTO.Gender.ValueToString(true);
-            cptCodeLookup.CptCodeId = permittedDiagnosisGridDTO.CptCodeId;
+            cptCodeLookup.SelectedRowId = permittedDiagnosisGridDTO.CptCodeId;
 
             var result = await LoadPermittedDiagnosesAsync(RowLimit, diagnosisIds);
             // If the user does not confirm the picker, the selection is cleared to an empty list

@@ -21,13 +21,13 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Declared async void, so exceptions from SaveAsync are not returned to the caller.
+        /// Declared async void, so exceptions from LoadDataAsync are not returned to the caller.
         /// </summary>
         private async void LoadCptCodes()
         {
-            cptCodeLookup.WithEditForm(typeof(CptCodeEditForm)).Attach<CptCodeDTO>(SortCptCodes);
-            cptCodeLookup.Show();
-            await cptCodeLookup.SaveAsync();
+            cptCodeLookup.SetEntityType(typeof(CptCodeEditForm)).BindList<CptCodeDTO>(SortCptCodes);
+            cptCodeLookup.ReloadData();
+            await cptCodeLookup.LoadDataAsync();
         }
 
         private async void LoadBillType()
@@ -57,7 +57,7 @@ namespace App.Billing
             // the list is empty.
             if (diagnosisIds.Any())
             {
-                args.Entity.Diagnosis = diagnosisIds.Select(CreatePermittedDiagnosisLink);
+                args.Entity.Diagnosis = diagnosisIds.Select(CreateBillingDiagnosisLink);
             }
             else
             {
@@ -78,7 +78,7 @@ namespace App.Billing
             // mapping.
             BillingPermittedDiagnosisDTO dto = LISMapper.Instance.Mapper.Map<BillingPermittedDiagnosisDetailsDTO, BillingPermittedDiagnosisDTO>(args.Entity);
 
-            if (!CheckConflictedDiagnoses(dto))
+            if (!CheckIfRowRulesAreValid(dto))
                 args.Cancel = true;
         }
 
@@ -93,13 +93,13 @@ namespace App.Billing
             {
                 // The diagnosis source is loaded only once per form; later calls reuse it and only
                 // reset Id and ListIds.
-                if (!components2.IsLoaded)
-                    await components2.LoadAsync();
+                if (!columnsManager.IsLoaded)
+                    await columnsManager.LoadAsync();
 
-                components2.Id = id;
-                components2.ListIds = listIds;
+                columnsManager.Id = id;
+                columnsManager.ListIds = listIds;
 
-                IRelationEngine relation = dataScope.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(components2, ResourceStrings.GetString2(151221), SortDiagnosesByCode, true);
+                IRelationEngine relation = dataScope.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(columnsManager, ResourceStrings.GetString2(151221), SortDiagnosesByCode, true);
 
                 SplashHelper.CloseSplash(true);
 

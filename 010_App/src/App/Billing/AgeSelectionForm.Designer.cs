@@ -350,8 +350,8 @@ namespace App.Billing
             this.MinimumSize = new System.Drawing.Size(1154, 707);
             this.Name = global::App.Billing.ResourceStrings.GetString2(354875);
             this.Text = global::App.Billing.ResourceStrings.GetString2(117816);
-            this.Activated += new System.EventHandler(this.EnableSelection);
-            this.Deactivate += new System.EventHandler(this.DisableSelection);
+            this.Activated += new System.EventHandler(this.OnEditBegin);
+            this.Deactivate += new System.EventHandler(this.OnEditEnd);
             ((System.ComponentModel.ISupportInitialize)(this.topPanel)).EndInit();
             this.topPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridPanel)).EndInit();

@@ -148,8 +148,8 @@ namespace App.Billing
             // first load are already handled.
             this.toolbar.StateChanged += (sender, e) => this.OnEditEnd(sender, EventArgs.Empty);
             this.toolbar.Saved += this.OnEditBegin;
-            this.toolbar.Completed += this.OnModeChanged;
-            this.modeComboBox.SelectedIndexChanged += this.EnsureDefaultSelection;
+            this.toolbar.StateChanged += this.OnModeChanged;
+            this.modeComboBox.SelectedIndexChanged += this.OnGenderComboBoxLeave;
 
             // The entity grid and its events are set up first, and the lookup panels are filled
             // after that.

@@ -111,7 +111,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
                 // outcomes never pass.
                 default:
                 {
-                    MessageDialogs.ShowMessage(Strings.UNKNOWN_ERROR, ReviewStage.Submitted,
+                    MessageDialogs.ShowMessage(error, ReviewStage.Submitted,
                         MessageBoxButtons.OK, string.Empty, this);
                     return false;
                 }
@@ -238,7 +238,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
             // The internal comment goes to the matching order item, if any. When none matches, it
             // is silently skipped.
             if (originalInternalComments != internalComments)
-                orderItems.SingleOrDefault(x => x.Identifier == result.RecId)
+                orderItems.SingleOrDefault(x => x.Id == result.OrderId)
                     ?.AddInternalComment(internalComments, LocationType.Tab,
                         UserAuthenticator.CurrentUserId.GetValueOrDefault());
 
@@ -308,7 +308,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
                 return EnumHelper.ValueToString(TestStatus.InProgress, true);
             // Canceled tests are displayed with the rejected text instead of their enum name.
             case TestStatus.Canceled:
-                return Strings.Rejected;
+                return EnumHelper.ValueToString(TestStatus.Rejected, true);
             default:
                 return EnumHelper.ValueToString(status, true);
         }
@@ -340,7 +340,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
 
         // The patient is looked up through the order owning the first selected result. Both a
         // missing result and a missing patient end the command silently.
-        var patientId = OrderDataSource.SingleOrDefault(x => x.Identifier == result.RecId)?.PatientId;
+        var patientId = OrderDataSource.SingleOrDefault(x => x.Id == result.OrderId)?.PatientId;
 
         if (patientId == null)
             return;
@@ -361,7 +361,7 @@ internal partial class AlphaMicrobiologyResultEntry : ResultEntryForm3
     {
         // ConfigureAwait(true) resumes on the UI thread, which the form's callers need to touch
         // controls.
-        return await ResultEntryFormInstance.UpdateResults(orders).ConfigureAwait(true);
+        return await UpdateResults(orders).ConfigureAwait(true);
     }
 
     private void ApplyCommentsToSelection(object sender, EventArgs e)

@@ -124,11 +124,7 @@ namespace App.Billing
 
         protected override void OnResultsLoaded(object sender, IEnumerable<OrderResultBase> orderResults)
         {
-            // The sequence is materialised once, so the base handler and the UI-thread callback
-            // work on the same items without enumerating the source twice.
-            var loadedResults = orderResults.ToList();
-            base.OnResultsLoaded(sender, loadedResults);
-            InvokeOnUiThread3(() => MarkEntriesLoaded(loadedResults));
+            base.OnResultsLoaded(sender, orderResults);
         }
 
         protected override void OnShown2()
@@ -138,7 +134,7 @@ namespace App.Billing
 
         protected override void ConfigureResultView()
         {
-            ResultData.CreateGridEditor<MicrobiologyTestResult>(ConfigureColumns)
+            ResultData.CreateEngine<MicrobiologyTestResult>(ConfigureColumns)
                 .WithMultiSelect(true)
                 .WithEditable(true)
                 .WithRowStyle(r => r.IsLocked, null)
@@ -167,7 +163,7 @@ namespace App.Billing
         {
             using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>();
             var results = service
-                .GetResultAlphaByOrderId(orderIds, r => r.Type != ResultType.Header && r.Type != ResultType.Comment)
+                .GetResultAlphaByOrderId(orderIds, r => r.ResultType != ResultType.Header && r.ResultType != ResultType.Comment)
                 .Cast<ResultMicrobiologyAlphaDTO>()
                 .AsQueryable()
                 .ProjectTo<MicrobiologyTestResult>(LISMapper.Instance.ConfigurationProvider)

@@ -114,7 +114,7 @@ namespace App.Billing
 			this.actionButton.Size = new System.Drawing.Size(96, 23);
 			this.actionButton.TabIndex = 5;
 			this.actionButton.Text = "c480c9dce1aba01568a7b2f9bf38bb73a";
-			this.actionButton.Click += new System.EventHandler(this.OnRefreshAsync);
+			this.actionButton.Click += (sender, e) => this.SaveProcessUpdatedResults();
 			//
 			// commentViewModel
 			//

@@ -28,11 +28,11 @@ namespace App.Billing
                 .AddColumn<string>(x => x.TestCode, DelegateCache.Instance.ConfigureCommentColumn)
                 .AddColumn<string>(x => x.TestName, DelegateCache.Instance.ConfigureNotesColumn)
                 .AddColumn<string>(x => x.Result, FormatResultCell, ConfigureCellEditor)
-                .AddColumn<string>(x => x.Flag, ConfigureHiddenColumn)
+                .AddColumn<string>(x => x.Flag, DelegateCache.Instance.ConfigureHiddenColumn)
                 .AddColumn<string>(x => x.MeasuringUnit, DelegateCache.Instance.ConfigureResultColumn)
                 .AddColumn<string>(x => x.ReferenceRange, DelegateCache.Instance.ConfigureUnitColumn)
                 .AddColumn<string>(x => x.Comments, DelegateCache.Instance.ConfigureRangeColumn, null, GetResultCommentText)
-                .AddColumn<TestStatus>(x => x.Status, ConfigureStatusColumn, null, GetTestStatusText)
+                .AddColumn<TestStatus>(x => x.Status, DelegateCache.Instance.ConfigureStatusColumn, null, GetTestStatusText)
                 .AddColumn<int>(x => x.OrderId, DelegateCache.Instance.ConfigureSortableIdColumn)
                 .AddColumn<string>(x => x.OrderCode, DelegateCache.Instance.ConfigureLabelColumn)
                 .AddColumn<int>(x => x.Sort, DelegateCache.Instance.ConfigureSortedColumn)
@@ -54,7 +54,7 @@ namespace App.Billing
                 {
                     Name = HeaderText,
                     Caption = "See Comments",
-                    ClickEvent = OnTestItemClickAsync
+                    ClickEvent = TestItem_ItemClick
                 })
                 .AddBarItem(new LISBarItem()
                 {
@@ -72,7 +72,7 @@ namespace App.Billing
                 {
                     Name = WarningText,
                     Caption = "See Order Details",
-                    ClickEvent = OnDocumentsClick
+                    ClickEvent = OpenDocuments
                 });
         }
 

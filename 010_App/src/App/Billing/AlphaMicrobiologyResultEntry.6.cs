@@ -402,11 +402,11 @@ namespace App.Billing
                     // Rethrows any save failure. Because this is async void, the exception goes to
                     // the synchronization context, not to a caller.
                     awaiter.GetResult();
-                    // The selection is cleared, then the grid is refreshed and marked modified,
-                    // and this happens only after the save has succeeded.
+                    // The selection is cleared, then the grid is refreshed and the selection
+                    // notification raised, and this happens only after the save has succeeded.
                     entry.ClearResultSelection();
                     entry.ResultData.RefreshRows();
-                    entry.ResultData.SetModified(true);
+                    entry.ResultData.UpdateSelection(true);
                 }
                 catch (Exception exception)
                 {
@@ -458,7 +458,7 @@ namespace App.Billing
                         Service = new AlphaMicrobiologyResultEntry(Context);
                         // Null extra and other Id lists become empty sequences. A null OrderIds is
                         // passed through as is.
-                        awaiter = Service.LoadOrdersAsync(OrderIds, ExtraIds ?? Enumerable.Empty<int>(), OtherIds ?? Enumerable.Empty<int>()).GetAwaiter();
+                        awaiter = Service.LoadResultsAsync(OrderIds, ExtraIds ?? Enumerable.Empty<int>(), OtherIds ?? Enumerable.Empty<int>()).GetAwaiter();
                         if (!awaiter.IsCompleted)
                         {
                             int awaitingState = 0;

@@ -23,7 +23,7 @@ namespace App.Billing
             SaveContext context = new SaveContext();
             context.UpdatedAdditionalInfo = additionalInfo;
             context.Owner = this;
-            context.ResultIds = ResultData.ResultIds.ToList();
+            context.ResultIds = ResultData.SelectedIds.ToList();
 
             // With no result IDs, nothing is marked or loaded and no service is created.
             if (!context.ResultIds.Any())
@@ -69,7 +69,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
 
             // When comments are not confirmed, the method returns before the splash is closed.
-            if (!ConfirmCommentsBeforeSave(results))
+            if (!ValidateResults(results))
             {
                 MinusOrderButton.Enabled = true;
                 return;

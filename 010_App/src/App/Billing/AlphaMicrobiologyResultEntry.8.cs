@@ -62,7 +62,7 @@ namespace App.Billing
                     // Results are mapped to DTOs inside the try so a mapping failure is also
                     // logged and reported as false.
                     var alphaResults = LISMapper.Instance.Mapper.Map<IEnumerable<MicrobiologyTestResult>, IEnumerable<ResultMicrobiologyAlphaDTO>>(testResults.ToList());
-                    await Task.Run(() => microbiologyServices.AlphaResults(alphaResults));
+                    await Task.Run(() => microbiologyServices.Save(alphaResults));
                 }
             }
             catch (Exception ex)
@@ -87,7 +87,7 @@ namespace App.Billing
             {
                 // Only released results are offered for comment editing; declining the dialog
                 // aborts before the busy screen appears.
-                if (!TryEditAdditionalComments(testResults.Where(result => result.IsReleased), out additionalInfo))
+                if (!TryEditAdditionalComments(testResults.Where(result => result.Released), out additionalInfo))
                 {
                     return;
                 }

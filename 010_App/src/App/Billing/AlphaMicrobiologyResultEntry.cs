@@ -70,7 +70,7 @@ namespace App.Billing
             AlphaMicrobiologyResultEntry microInfoForm = new(options);
             // ConfigureAwait(true) resumes on the UI context, so the returned form is used on the
             // thread that owns its controls.
-            await (microInfoForm.LoadAsync(orderIds, extraIds, otherIds)).ConfigureAwait(true);
+            await (microInfoForm.LoadResultsAsync(orderIds, extraIds ?? Enumerable.Empty<int>(), otherIds ?? Enumerable.Empty<int>())).ConfigureAwait(true);
             return microInfoForm;
         }
         
@@ -85,7 +85,7 @@ namespace App.Billing
 
             if (IncludeOrdersCheck.Checked)
             {
-                // Predicate representing the predicate 'x => x.Status == ResultStatusValues.Entered'
+                // Predicate representing the predicate 'x => x.Status == TestStatus.Entered'
                 ParameterExpression parameter = Expression.Parameter(typeof(MicrobiologyTestResult));
                 // Status is converted to int so the comparison matches the int-typed constant.
                 // Expression.Equal throws if the two operand types differ.
@@ -96,7 +96,7 @@ namespace App.Billing
                                 Expression.Property(parameter,
                                     typeof(EditableResult).GetMethod("get_Status") ?? throw new InvalidOperationException()),
                                 typeof(int)),
-                            Expression.Constant(ResultStatusValues.Entered, typeof(int))),
+                            Expression.Constant((int)TestStatus.Entered, typeof(int))),
                         parameter));
             }
 
@@ -155,13 +155,12 @@ namespace App.Billing
             // The filters are folded left to right, so with three filters the result is (a
             // combined with b) combined with c. Null means no filter is active, which differs from
             // a filter that matches nothing.
-            return filterPredicates.Any() ? filterPredicates.Aggregate((result,next)=>result.Combine(next,true)) : null;
+            return filterPredicates.Any() ? filterPredicates.Aggregate((result,next)=>LinqKit.PredicateBuilder.And(result, next)) : null;
         }
 
         private async Task SaveAdditionalInfoAsync(UpdatedResultAdditionalInfoDTO additionalInfo)
         {
-            await RefreshResults();
-            RefreshResultEntryControls();
+            await SaveMicrobiologyResultsAsync(additionalInfo);
         }
 
         private IEnumerable<int> SaveSingleResult(IndexedItem<MicrobiologyTestResult> indexedItem)
@@ -194,7 +193,7 @@ namespace App.Billing
                 {
                     // The refresh is only for a successful save. A failed save leaves the row as
                     // the user edited it.
-                    InvokeOnUiThread3(() => RefreshResult(testResult.Id));
+                    InvokeOnUiThread3(() => TryRefreshResults(new[] { testResult.Id }));
                 }
                 return Enumerable.Empty<int>();
         }
@@ -254,7 +253,7 @@ namespace App.Billing
 
                 // The refresh goes through the UI-thread helper because saving may run off the UI
                 // thread. Grid-bound lists must only change on the UI thread.
-                InvokeOnUiThread3(()=>RefreshOrder(orderId));
+                InvokeOnUiThread3(()=>TryBuildResults(new[] { orderId }));
             }
 
         }

@@ -23,9 +23,9 @@ namespace App.Billing
 {
     internal partial class AlphaResultsForm : ScannerForm
     {
-        private async void OnLoadClicked(object sender, ItemClickEventArgs e)
+        private void OnLoadClicked(object sender, ItemClickEventArgs e)
         {
-            await ApplyRangeAsync(decimal.MinValue);
+            OnSaveSelected(sender, e);
         }
 
         private void OnClearResultsClicked(object sender, ItemClickEventArgs e)
@@ -216,58 +216,12 @@ namespace App.Billing
 
         private async Task SaveResultsAsync(IEnumerable<int> controlIds)
         {
-            // Buttons stay disabled while the load runs in the background and are set again in
-            // finally from the requested id count, even if binding throws.
-            UpdateButtonStates(false, false);
-            QCLevel level = cbqcLevel.Enum<QCLevel>();
-
-            List<int> ids = new List<int>();
-            ids.AddRange(controlIds);
-
-            List<QCControlAlphaResultDTO> controls = await LoadControlResultsAsync(ids);
-
-            // Both bars and grid are held in update mode so binding repaints once at the end.
-            bmm.BeginUpdate();
-            try
-            {
-                resultGrid.BeginDataUpdate();
-
-                BindControlResults(controls, level.GetFlags());
-            }
-            finally
-            {
-                UpdateButtonStates(ids.Count == 1, ids.Count > 0);
-                bmm.EndUpdate();
-                resultGrid.EndDataUpdate();
-            }
-
-            // Enabled only after a load that completed; an exception thrown by the load skips it.
-            dpControlTimer.Enabled = true;
+            await ReloadControlResultsAsync(controlIds);
         }
 
-        private async void OnFormShownAsync(object sender, EventArgs e)
+        private void OnFormShownAsync(object sender, EventArgs e)
         {
-            QCLevel level = cbqcLevel.Enum<QCLevel>();
-
-            if (!bbqcControl1.QCControlActiveOnDate)
-            {
-                htmlControlNotActiveError.Enabled = true;
-            }
-
-            // Nothing is loaded until a level is chosen; the error is shown and the method
-            // returns.
-            if (level == QCLevel.NotSet)
-            {
-                lqcLevelNotSelectedError.Enabled = true;
-                return;
-            }
-
-            // With no checked controls the load is called with an empty id list.
-            List<int> controlIds = bbqcControl1.QCControlsResultChecked?
-                                       .Select(o => o.Id)
-                                       .ToList() ?? new List<int>();
-
-            await SaveResultsAsync(controlIds);
+            OnSaveSelected(sender, e);
         }
 
         private Task<List<QCControlAlphaResultDTO>> LoadControlResultsAsync(List<int> controlIds)
@@ -277,27 +231,14 @@ namespace App.Billing
             return Task.Run(() =>
             {
 
-                return cqcConrtolResultQuery.QCControlAlphaResultGrid(controlIds);
+                return Bg_GetControlWithNewResultsFromDataBase(controlIds);
                 
             });
         }
 
-        private async void OnRefreshAsync(object sender, EventArgs e)
+        private void OnRefreshAsync(object sender, EventArgs e)
         {
-            QCLevel level = cbqcLevel.Enum<QCLevel>();
-
-            if (!bbqcControl1.QCControlActiveOnDate)
-            {
-                hbqcControlActiveError.Enabled = true;
-            }
-
-            if (level == QCLevel.NotSet)
-            {
-                lqcLevelNotSelectedError.Enabled = true;
-                return;
-            }
-
-            await ApplyRangeAsync(decimal.MinValue);
+            OnSaveSelected(sender, e);
         }
 
         private void OnResetResultsClicked(object sender, EventArgs e)

@@ -44,19 +44,13 @@ namespace App.Billing
         {
             // The save runs on a thread-pool thread, so it must not touch controls. The caller
             // gets the task to await.
-            Task task = Task.Run(new Action(new AlphaResultsForm.ExportResultsClosure
-            {
-                Results = results
-            }.SaveResults));
+            Task task = Task.Run(() => Bg_SaveAsync(results));
             return task;
         }
 
         private Task ArchiveResultsAsync(IEnumerable<QCAlphaResultDTO> results)
         {
-            Task task = Task.Run(new Action(new AlphaResultsForm.ArchiveResultsClosure
-            {
-                Results = results
-            }.UpdateResults));
+            Task task = Task.Run(() => Bg_UpdateResultsAsync(results));
             return task;
         }
 
@@ -91,7 +85,7 @@ namespace App.Billing
             }
             catch (Exception ex)
             {
-                alphaResults.ShowError(ex);
+                XtraMessageBox.Show(ex.Message);
             }
             finally
             {

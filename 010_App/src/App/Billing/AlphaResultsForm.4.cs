@@ -21,7 +21,7 @@ internal partial class AlphaResultsForm : ScannerForm
     {
         // The empty list keeps the grid typed and bound before any results are loaded.
         grid.SetDataSourceWithType(GridDataSourceType.List, new List<QCControlAlphaResultDTO>())
-                    .ConfigureGrid(x => x.AttachAlphaResultMenu())
+                    .ConfigureGrid(BuildControlGrid)
                     .AddBarItem(new LISBarItem
                     {
                         Name = "minusResultsItem",

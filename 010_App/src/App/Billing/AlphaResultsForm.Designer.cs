@@ -92,7 +92,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.editButton).Size = new System.Drawing.Size(134, 23);
             ((System.Windows.Forms.Control)this.editButton).TabIndex = 7;
             ((System.Windows.Forms.Control)this.editButton).Text = ResourceStrings.GetString2(262514);
-            ((System.Windows.Forms.Control)this.editButton).Click += new System.EventHandler(this.OnValidateAsync);
+            ((System.Windows.Forms.Control)this.editButton).Click += new System.EventHandler(this.OnViewResults);
             // 
             // exportButton
             // 

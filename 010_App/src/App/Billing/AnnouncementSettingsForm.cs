@@ -71,7 +71,7 @@ namespace App.Billing
                         if (this.dpPeriod.EndDate == null) { SetFieldError(this.dpPeriod, ReviewStage.Submitted, null, ErrorIconAlignment.MiddleRight); vp.HasErrors = true; }
                         // Ordering is checked only when both dates are present. Equal start and
                         // end dates pass, so a one-day period is allowed.
-                        if (this.dpPeriod.StartDate != null && this.dpPeriod.EndDate != null && this.dpPeriod.StartDate > this.dpPeriod.EndDate) { SetFieldError(this.dpPeriod, ReviewStage.Submitted, BLMessages.invalidValueWebPortalAnnouncementStartDate, ErrorIconAlignment.MiddleRight); vp.HasErrors = true; }
+                        if (this.dpPeriod.StartDate != null && this.dpPeriod.EndDate != null && this.dpPeriod.StartDate > this.dpPeriod.EndDate) { SetFieldError(this.dpPeriod, ReviewStage.Submitted, global::LIS.Properties.Resources.DateRangeStartDateGreaterThanEndDate, ErrorIconAlignment.MiddleRight); vp.HasErrors = true; }
                     })
                     .BindControl(dto => dto.AnnouncementText, meAnnouncementText, tb => tb.Text, null)
                     .AddGridLoaded(gc => gc

@@ -339,9 +339,9 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
 
             if(testsId.Count() > 1)
-                editOrderTestAoeForm.DialogHost.SetIdsToEdit(testsId);
+                editOrderTestAoeForm.DialogHost.ApplyFilter(testsId);
             else
-                editOrderTestAoeForm.DialogHost.SetIdToEdit(testsId.FirstOrDefault());
+                editOrderTestAoeForm.DialogHost.SelectPage(testsId.FirstOrDefault());
 
             WinFormsHelpers.ShowDialogTracked(editOrderTestAoeForm, this);
         }

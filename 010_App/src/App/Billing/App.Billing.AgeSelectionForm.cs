@@ -14,47 +14,22 @@ namespace App.Billing {
         /// </summary>
         private void OnSelectedRowsChanged(object sender, SelectedRowsEventArgs e) {
             int count = grid.SelectedRowCount;
-            ContentPanel2.Messages.AddRuleMessages(count == 1, 
-                    ResourceStrings.GetString2(162518), ResourceStrings.GetString2(351675));
+            grid.ApplyColumnFilter(count == 1, 
+                    new[] { ResourceStrings.GetString2(162518), ResourceStrings.GetString2(351675) });
         }
 
         /// <summary>
-        /// Async void because it is an event handler, so exceptions thrown after the await are not
-        /// returned to any caller.
+        /// Saves through the toolbar's save button, which runs the editor's validation and save.
         /// </summary>
-        private async void OnSaveClick(object sender, EventArgs e) {
-            List<IPageTitleLengthValidator> validators = new List<IPageTitleLengthValidator>();
-            CollectValidators<IPageTitleLengthValidator>(validators);
-            // With no validators registered, the save goes straight through without a prompt.
-            if (validators.Any()) {
-                if(await ConfirmValidatorsAsync(validators, PageTitleLengthMessages.Prompt)) {
-                    ApplyValidationResults();
-                }
-                else {
-                    // A declined confirmation ends the save here, so neither the validation
-                    // results nor the changes are applied.
-                    return;
-                }
-            }
-            ProceedWithChanges();
+        private void OnSaveClick(object sender, EventArgs e) {
+            toolbar.ClickSave();
         }
 
         /// <summary>
-        /// Follows the same confirm-then-proceed sequence as save, but collects cancel validators
-        /// and shows the cancel prompt.
+        /// Cancels through the toolbar's cancel button.
         /// </summary>
-        private async void OnCancelClick(object sender, EventArgs e) {
-            List<ICancelEvaluationValidator> validators = new List<ICancelEvaluationValidator>();
-            CollectValidators<ICancelEvaluationValidator>(validators);
-            if (validators.Any()) {
-                if(await ConfirmValidatorsAsync(validators, CancelEvaluationMessages.Prompt)) {
-                    ApplyValidationResults();
-                }
-                else {
-                    return;
-                }
-            }
-            ProceedWithChanges();
+        private void OnCancelClick(object sender, EventArgs e) {
+            toolbar.ClickCancel();
         }
 
         private void OnClearClick(object sender, EventArgs e) {
@@ -68,7 +43,7 @@ namespace App.Billing {
 
             // In Delete mode the select-all checks are set to indeterminate, so grayed states must
             // be allowed first or that state could not be shown.
-            if (toolbar.CurrentMode == CommentPermissions.Delete) {
+            if (toolbar.State == CommentPermissions.Delete) {
                 SetAllowGrayed(true);
                 clientFilter.selectAllCheck.CheckState = System.Windows.Forms.CheckState.Indeterminate;
                 billTypeFilter.selectAllCheck.CheckState = System.Windows.Forms.CheckState.Indeterminate;
@@ -123,7 +98,7 @@ namespace App.Billing {
         private void OnGenderComboBoxLeave(object sender, EventArgs e) {
             // In Delete mode, leaving the combo box with nothing selected puts back the default
             // resource entry.
-            if (toolbar.CurrentMode == CommentPermissions.Delete &&
+            if (toolbar.State == CommentPermissions.Delete &&
                 genderComboBox.SelectedIndex == -1) {
                 genderComboBox.SelectedItem = ResourceStrings.GetString2(145833);
             }
@@ -131,13 +106,13 @@ namespace App.Billing {
 
         private void OnSaveDiagnosisClick(object sender, EventArgs e) {
             // First() throws when no diagnosis row is selected.
-            BillingPermittedDiagnosisGridDTO row = GetSelectedDiagnosisRows().First();
+            BillingPermittedDiagnosisGridDTO row = GetSelectedEntities().First();
             // The ids are copied before the edit ends, so the save uses the selection as it was at
             // the click.
             var ids = diagnosisIds.ToList();
-            toolbar.EndEdit();
+            toolbar.IsEditing = false;
             // Not awaited, so this handler returns before the save finishes.
-            SaveDiagnosisAsync(row, ids);
+            ApplyGridRowAsync(row, ids);
         }
 
         protected override void Dispose(bool disposing) {

@@ -267,7 +267,7 @@ namespace App.Billing
 				// Grouping by Entry with a descending sort lists the newest entry groups first,
 				// and GetEntryGroupText supplies each group's header.
 				column.WithSortOrder(ColumnSortOrder.Descending);
-			}, null, null, new Func<TestAuditEntryGrid, string>(this.GetEntryGroupText), false, Priority2.None, null, false).GroupBy(ExpressionHelper.GetExpressionPath<TestAuditEntryGrid, string>((TestAuditEntryGrid entry) => entry.Entry), 0).AddColumn<DateTime>((TestAuditEntryGrid entry) => entry.DateTime, delegate(GridColumnBuilder2<TestAuditEntryGrid, DateTime> column)
+			}, null, null, new Func<TestAuditEntryGrid, string>(this.GetEntryGroupText), false, Priority2.None, null, false).SetGridStatus(ExpressionHelper.GetExpressionPath<TestAuditEntryGrid, string>((TestAuditEntryGrid entry) => entry.Entry), 0).AddColumn<DateTime>((TestAuditEntryGrid entry) => entry.DateTime, delegate(GridColumnBuilder2<TestAuditEntryGrid, DateTime> column)
 			{
 				column.WithCaption(ResourceStrings.GetString2(395433));
 			}, null, (DateTime date) => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false).AddColumn<string>((TestAuditEntryGrid entry) => entry.UserName, delegate(GridColumnBuilder2<TestAuditEntryGrid, string> column)

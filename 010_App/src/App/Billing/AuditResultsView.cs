@@ -304,7 +304,7 @@ namespace App.Billing
                 .WithSourceFilter(CreateAuditTestTypeFilter())
                 .AddColumn<string>(x => x.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending),
                     null, null, FormatEntry, false, Priority2.None, null, false)
-                .WithGroupIndex(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(x => x.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(x => x.Entry), 0)
                 .AddColumn<DateTime>(x => x.DateTime, column => column.WithCaption(ResourceStrings.GetString2(395433)),
                     null, date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)), null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.UserName, column => column.WithCaption(ResourceStrings.GetString2(160123)),
@@ -315,7 +315,7 @@ namespace App.Billing
                     null, null, null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.TestName, column => column.WithCaption(ResourceStrings.GetString2(6776)),
                     null, null, null, false, Priority2.None, null, false)
-                .WithGroupIndex(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(x => x.TestName), 1)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(x => x.TestName), 1)
                 .AddColumn<string>(x => x.LastName, column => column.WithCaption(ResourceStrings.GetString2(151852)),
                     null, null, null, false, Priority2.None, null, false)
                 .AddColumn<string>(x => x.FirstName, column => column.WithCaption(ResourceStrings.GetString2(151808)),

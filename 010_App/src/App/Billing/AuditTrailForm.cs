@@ -64,7 +64,7 @@ namespace App.Billing
             InitializeComponent();
             InitializeGrid();
             dateRangeFilter.Caption = ResourceStrings.GetString2(160369);
-            toolbar.StatusChanged += Toolbar_StatusChanged;
+            toolbar.StateChanged += (sender, e) => Toolbar_StatusChanged(sender, EventArgs.Empty);
             ProviderService = GlobalConfiguration.Current.Services.Get<IProviderService>();
             ConfigureFilters();
             InitializeGridControl();
@@ -218,7 +218,7 @@ namespace App.Billing
                     {
                         List<int> documentIds = await Task.Run(() => auditEntryServices.GetDocuments(ids.First()).ToList());
                         List<DocumentPickerDTO> documents = await Task.Run(() => documentService.GetPickerByIds(documentIds).ToList());
-                        form.SetSelectedDocuments(documents);
+                        form.LoadDataByIds(documents);
                         // The loading splash must close before the modal picker opens, and a
                         // saving splash is shown only after the user confirms.
                         SplashHelper.CloseSplash(true);
@@ -472,7 +472,7 @@ namespace App.Billing
             this.toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.toolbar.Appearance.Options.UseBackColor = true;
             this.toolbar.Location = new System.Drawing.Point(14, 10);
-            this.toolbar.Permissions = CommentPermissions.Export;
+            this.toolbar.State = CommentPermissions.Export;
             this.toolbar.Size = new System.Drawing.Size(76, 134);
             // 
             // grid

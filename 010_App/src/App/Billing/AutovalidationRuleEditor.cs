@@ -96,7 +96,7 @@ namespace App.Billing
             // means the code is already taken, so the alert is shown before the save is refused.
             if (FindRuleCodeIds(code).GetAwaiter().GetResult().Any())
             {
-                MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.DuplicateCodeAlert, ResourcesHelper.GetModuleResourceString(SpecialModuleResourcesHelper.MasterTable_AutovalidationRuleModuleName)), ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
+                MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.DuplicateCodeAlert, this.Text), ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 return true;
             }
 

@@ -62,7 +62,7 @@ namespace App.Billing
             // All returns true on an empty list, so this flag, like isForMedicareMedicaid, holds
             // for no charges; the RowCount >= 1 check is what hides the actions then.
             var isNotApplicableToPayer = charges.All(q =>
-                (q.IsChargeRevoked != IsRevokedStatus.No || q.ChargeStatus == Status.Verified) && !q.DoNotSubmitChargeToInsurance);
+                (q.IsChargeRevoked || q.ChargeStatus == Status.Verified) && !q.DoNotSubmitChargeToInsurance);
 
             var isForMedicareMedicaid = charges.All(q => q.DoNotSubmitChargeToInsurance);
 

@@ -343,8 +343,8 @@ namespace App.Billing
                     IsScannerAvailable,
                     SingleThreadTaskScheduler.Instance);
             this._BatchGridView.ActiveFilter = scannerAvailable
-                ? SortOrder2.Available
-                : SortOrder2.NoAvailableDevice;
+                ? SortOrder2.Ascending
+                : SortOrder2.Descending;
         }
 
         protected override void OnBarcodeScanned(BarCode b)
@@ -424,8 +424,8 @@ namespace App.Billing
 
             InvokeOnUiThread3(() =>
                 this._BatchGridView.ActiveFilter = pnPEventScanned == PnPEventType.Attached
-                    ? SortOrder2.Available
-                    : SortOrder2.NoAvailableDevice);
+                    ? SortOrder2.Ascending
+                    : SortOrder2.Descending);
         }
 
         private void ConfigureGrid(EntityGrid<Order, BatchExportDTO> grid)

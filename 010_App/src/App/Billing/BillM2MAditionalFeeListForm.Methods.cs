@@ -21,12 +21,12 @@ namespace App.Billing
     {
         /// <summary>
         /// Null excluded or reserved ids count as empty. Requested ids are passed as given, and the
-        /// form is returned only after MatchCodeAsync completes.
+        /// form is returned only after LoadResultsAsync completes.
         /// </summary>
         public static async Task<AdditionalFeesForm> CreateAsync(IEnumerable<int> requestedIds, IEnumerable<int> excludedIds, IEnumerable<int> reservedIds, SelectionOptions options)
         {
             AdditionalFeesForm processor = new AdditionalFeesForm(options);
-            await processor.MatchCodeAsync(
+            await processor.LoadResultsAsync(
                 requestedIds,
                 excludedIds ?? Enumerable.Empty<int>(),
                 reservedIds ?? Enumerable.Empty<int>()
@@ -54,7 +54,7 @@ namespace App.Billing
                     );
             // Sort direction follows scanner detection: ascending when scanners are found,
             // descending otherwise.
-            this.OrderData.SortOrder =
+            this.OrderData.ReportOptions =
                 scannersDetected
                     ? SortOrder2.Ascending
                     : SortOrder2.Descending;
@@ -68,8 +68,8 @@ namespace App.Billing
         {
             ChargeUpdateContext chargeContext = new ChargeUpdateContext();
             chargeContext.OrderIds =
-                this.OrderData.GetSelectedRowObjects<ListItem>()
-                    .Select<ListItem, int>(DelegateCache.Instance.GetRecordId)
+                this.OrderData.GetSelectedRowObjects<AdditionalFeeItem>()
+                    .Select<AdditionalFeeItem, int>(DelegateCache.Instance.GetRecordId)
                     .ToList();
             // With no selected orders, nothing is shown or saved.
             if (!chargeContext.OrderIds.Any())

@@ -22,10 +22,10 @@ internal static partial class BillableItemBuilder
         var sensitivityCharges = exportScope == ConfirmResult.Confirm
             ? unitOfWork.GetRepository<SensitivityCharge>()
                 .GetAll(false)
-                .Where(x => x.OrderId == order.Id && x.Status == EntityStatus.Active)
+                .Where(x => x.OrderId == order.Id && x.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Active)
             : unitOfWork.GetRepository<SensitivityCharge>()
                 .GetAll(false)
-                .Where(x => x.OrderId == order.Id && x.Status == EntityStatus.Billed);
+                .Where(x => x.OrderId == order.Id && x.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Billed);
 
         // Numbering advances only for items actually yielded, so skipped charges leave no gaps;
         // for example, items one and two stay consecutive around a rejected charge.
@@ -38,7 +38,7 @@ internal static partial class BillableItemBuilder
             {
                 yield return new BilleableItem
                 {
-                    Name = $"{OrganismBillingCodesConstants.OrganismCptCodeName} {itemNum++}",
+                    Name = $"{BillableType.Organism} {itemNum++}",
                     Code = sensitivityCharge.Organism.Code,
                     Type = BillableType.Organism.ToString(),
                     CptCode = string.Empty
@@ -55,7 +55,7 @@ internal static partial class BillableItemBuilder
             yield return new BilleableItem
             {
                 Code = sensitivityCharge.Organism.Code,
-                Name = $"{OrganismBillingCodesConstants.OrganismCptCodeName} {itemNum++}",
+                Name = $"{BillableType.Organism} {itemNum++}",
                 Type = BillableType.Organism.ToString(),
                 CptCode = cptCode.Code,
                 Price = cptCode.Price,

@@ -45,18 +45,18 @@ namespace App.Billing
             if (scope == ConfirmResult.Confirm)
             {
                 userTravelFeeCharges = unitOfWork.GetRepository<TravelFeeCharge>()
-                    .GetAll(asNoTracking: false)
+                    .GetAll(noTracking: false)
                     .Where(e => e.OrderId == order.Id && (int)e.Status == 1);
             }
             else
             {
                 userTravelFeeCharges = unitOfWork.GetRepository<TravelFeeCharge>()
-                    .GetAll(asNoTracking: false)
+                    .GetAll(noTracking: false)
                     .Where(e => e.OrderId == order.Id && (int)e.Status == 32);
             }
 
             IQueryable<M2MBillingTravelFeeOrder> m2M =
-                unitOfWork.GetRepository<M2MBillingTravelFeeOrder>().GetAll(asNoTracking: false)
+                unitOfWork.GetRepository<M2MBillingTravelFeeOrder>().GetAll(noTracking: false)
                     .Where(e => e.OrderId == order.Id);
 
             // The link rows are loaded once into memory, so the loop does not query the database
@@ -139,7 +139,7 @@ namespace App.Billing
             // documentIndex is matched against Document.OrderId, so it must be an order id; an
             // order with no documents yields an empty sequence.
             IQueryable<Document> orderDocuments = unitOfWork.GetRepository<Document>()
-                .GetAll(asNoTracking: false)
+                .GetAll(noTracking: false)
                 .Where(x => x.OrderId == documentIndex);
             foreach (Document orderDocument in orderDocuments)
             {

@@ -30,11 +30,11 @@ namespace App.Billing
             // marked billed.
             if (mode == ConfirmResult.Confirm)
             {
-                charges = unitOfWork.GetRepository<BillingRuleCharge>().GetAll(false).Where(f => f.OrderId == order.Id && f.Status == ChargeStatus.Pending);
+                charges = unitOfWork.GetRepository<BillingRuleCharge>().GetAll(false).Where(f => f.OrderId == order.Id && f.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Pending);
             }
             else
             {
-                charges = unitOfWork.GetRepository<BillingRuleCharge>().GetAll(false).Where(f => f.OrderId == order.Id && f.Status == ChargeStatus.Billed);
+                charges = unitOfWork.GetRepository<BillingRuleCharge>().GetAll(false).Where(f => f.OrderId == order.Id && f.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Billed);
             }
 
             // The query is deferred and runs lazily as the caller enumerates; BillingRule, CptCode
@@ -83,7 +83,7 @@ namespace App.Billing
                     Amount = billableCptCode.Price * x.Units,
                     Units = x.Units,
                     FillerOrderNumber = order.CodeValue,
-                    AdvancedAmbulatoryCode = order.ABNStatus == ABNStatus.Required ? PayerPriorityCode.PRCODE_A.ToString() : PayerPriorityCode.PRCODE_WITH_ADVANCED_AMBULATORY_AFTER_PRIMARY_PAYMENT.ToString(),
+                    AdvancedAmbulatoryCode = order.ABNStatus == ABNStatus.Required ? ResourceStrings.GetString2(82413) : ResourceStrings.GetString2(82410),
                     PerformedByIdentifier = x.OrderingPhysician?.NPI ?? string.Empty,
                     PerformedByFirstname = x.OrderingPhysician?.FirstName ?? string.Empty,
                     PerformedByLastname = x.OrderingPhysician?.LastName ?? string.Empty

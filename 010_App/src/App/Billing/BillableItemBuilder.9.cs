@@ -22,8 +22,8 @@ namespace App.Billing
             // Confirm takes pending charges; any other filter value takes charges whose billing
             // failed, so a retry scope resends only failures.
             IQueryable<OrganismCharge> query = filter == ConfirmResult.Confirm
-                ? baseData.Where(i => i.OrderId == order.Id && i.Status == ChargeStatus.Pending)
-                : baseData.Where(i => i.OrderId == order.Id && i.Status == ChargeStatus.BillingFailed);
+                ? baseData.Where(i => i.OrderId == order.Id && i.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Pending)
+                : baseData.Where(i => i.OrderId == order.Id && i.Status == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.BilledWithError);
 
             foreach (var charge in query)
             {

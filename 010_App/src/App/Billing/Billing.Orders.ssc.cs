@@ -8,6 +8,9 @@ namespace App.Billing
 {
 	internal partial class BillingOrderExporter : GridForm	{
 		private sealed partial class ColumnConfigurator	{
+			/// <summary>The billing order search query the grid rows are bound to (set by BindBillingOrderGrid).</summary>
+			public System.Linq.IQueryable<vwBillingOrders> Query;
+
 			/// <summary>
 			/// Builds the whole order grid in one fluent chain: row binding and multi-select, the
 			/// export formatter, one ConfigureColumn call per view column, then the bar item menu.
@@ -82,15 +85,15 @@ namespace App.Billing
 							new LISBarItem(){Name = ResourceStrings.GetString2(257946) , Caption = ResourceStrings.GetString2(398859) , Image = LIS.Properties.Resources.Add, ClickEvent = Owner.Menu_AssignTravelFee_ItemClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257708) , Caption = ResourceStrings.GetString2(398888) , Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.Menu_RemoveTravelFee_ItemClick}
 							}}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(275904) , Caption = ResourceStrings.GetString2(118930) , Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = Owner.CancelOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(275904) , Caption = ResourceStrings.GetString2(118930) , Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = Owner.btnReportMulti_Click}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275585) , Caption = ResourceStrings.GetString2(378937) , Image = LIS.Properties.Resources.Account, ClickEvent = Owner.ShowPatientOrderDialog}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275544) , Caption = ResourceStrings.GetString2(379003) , Image = LIS.Properties.Resources.Account, ClickEvent = Owner.ShowClientOrderDialog}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(270955) , Caption = ResourceStrings.GetString2(272680) , Image = LIS.Properties.Resources.Price_search_16, ClickEvent = Owner.ReprintOrdersAsync}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(276090) , Caption = ResourceStrings.GetString2(327474) , Image = LIS.Properties.Resources.no_charge, ClickEvent = Owner.SendOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(270955) , Caption = ResourceStrings.GetString2(272680) , Image = LIS.Properties.Resources.Price_search_16, ClickEvent = Owner.btnReport_Click}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(276090) , Caption = ResourceStrings.GetString2(327474) , Image = LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => Owner.RunExportSteps()}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(276047) , Caption = ResourceStrings.GetString2(327493) , Image = LIS.Properties.Resources.Cancel_No_charge, ClickEvent = Owner.CloseOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257985) , Caption = ResourceStrings.GetString2(272641) , Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = Owner.ReviewOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258034) , Caption = ResourceStrings.GetString2(272705) , Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnCheckEligibilityClick}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(258073) , Caption = ResourceStrings.GetString2(17804) , Image = LIS.Properties.Resources.Comments_img16, ClickEvent = Owner.ArchiveOrdersAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(258073) , Caption = ResourceStrings.GetString2(17804) , Image = LIS.Properties.Resources.Comments_img16, ClickEvent = Owner.btnReportShowAll_Click}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258104) , Caption = ResourceStrings.GetString2(359481) , Image = LIS.Properties.Resources.excel_16, ClickEvent = Owner.excelExportBarButtonItem_ItemClick}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275673) , Caption = ResourceStrings.GetString2(401791) , Image = LIS.Properties.Resources.cancel_oclimg16, ClickEvent = Owner.ShowFilteredOrdersAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(162602) , Caption = ResourceStrings.GetString2(215595) , Image = LIS.Properties.Resources.Patient_img16, ClickEvent = Owner.ShowFilteredOrders}
@@ -98,7 +101,7 @@ namespace App.Billing
 							,new LISBarItem(){Name = ResourceStrings.GetString2(162561) , Caption = ResourceStrings.GetString2(113851) , Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = Owner.ShowOrderDocumentsDialog}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(257749) , Caption = ResourceStrings.GetString2(16556) , Image = LIS.Properties.Resources.standing_orders, ClickEvent = Owner.SelectAllOrdersDocumentsAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(160034) , Caption = ResourceStrings.GetString2(16329) , Image = LIS.Properties.Resources.Attachment, ClickEvent = Owner.SelectAllOrdersDocuments}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(160009) , Caption = ResourceStrings.GetString2(15981) , Image = LIS.Properties.Resources.Cases, ClickEvent = Owner.HandleRefreshClickAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(160009) , Caption = ResourceStrings.GetString2(15981) , Image = LIS.Properties.Resources.Cases, ClickEvent = Owner.openToolStripButton_Click}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258180) , Caption = ResourceStrings.GetString2(17576) , Image = LIS.Properties.Resources.Tags_16, ClickEvent = (sender, e) => Owner.EditOrderTags()}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258203) , Caption = ResourceStrings.GetString2(16023) , Image = LIS.Properties.Resources.Audit, ClickEvent = Owner.ProcessBillingOrders}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(275812) , Caption = ResourceStrings.GetString2(401885) , Image = LIS.Properties.Resources.Physician_icon_16, ClickEvent = Owner.HandleSearchClickAsync}

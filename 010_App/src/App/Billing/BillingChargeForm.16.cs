@@ -44,6 +44,15 @@ namespace App.Billing
             stateMachine.Builder.Start(ref stateMachine);
         }
 
+        /// <summary>
+        /// Test-diagnoses-codes toolbar item: runs ExportClickStateMachine (diagnosis assignment).
+        /// </summary>
+        private void OnPostClicked(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            var stateMachine = new ExportClickStateMachine { Builder = AsyncVoidMethodBuilder.Create(), Owner = this, State = -1 };
+            stateMachine.Builder.Start(ref stateMachine);
+        }
+
         private partial struct ExportClickStateMachine : IAsyncStateMachine
         {
             public int State;

@@ -62,7 +62,7 @@ namespace App.Billing
 
         private async void CustomizeFeesButton_ItemClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), EmbeddedResources.RetrieveInvoicesMessage, false, true, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409320), false, true, ParentFormState.Unlocked);
             var selectedIds = invoiceSource.GetRowIds().ToList();
 
             using (var dialog = new AdditionalFeeSelectionForm())
@@ -70,14 +70,14 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
                 if (WinFormsHelpers.ShowDialogTracked(dialog, this) != DialogResult.OK) return;
 
-                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), EmbeddedResources.ApplyingCustomization, false, true, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409373), false, true, ParentFormState.Unlocked);
                 var selectedCustomizationId = dialog.GetSelectedIds().ToList();
 
                 IProviderService serviceProvider = GlobalConfiguration.Current.Services.Get<IProviderService>();
 
                 using (AditionalFeeService feeService = serviceProvider.Create<AditionalFeeService>())
                 {
-                    BillingAditionalFee[] customizationFeesToApply = await Task.Run(() => feeService.GetByIds(selectedCustomizationId.ToArray()));
+                    BillingAditionalFee[] customizationFeesToApply = await Task.Run(() => feeService.GetAllEntities().Where(fee => selectedCustomizationId.Contains(fee.Id)).ToArray());
 
                     // The patient query is deferred and runs only inside the fee customization
                     // call, against the list as it stands then.
@@ -85,7 +85,7 @@ namespace App.Billing
 
                     using (InvoiceClientService clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>())
                     {
-                        await Task.Run(() => clientService.CustomizeBillFees(patients, customizationFeesToApply));
+                        await Task.Run(() => clientService.AddAdditionalFeeCharge(patients, customizationFeesToApply));
                     }
 
                     // Charges are reloaded after the fees are applied so the charge grid reflects
@@ -102,7 +102,7 @@ namespace App.Billing
             // Single throws unless exactly one patient is selected.
             var entity = invoiceSource.GetRows().Single();
 
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), EmbeddedResources.ApplyingCustomizationIndividually, false, false, ParentFormState.Unlocked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397315), false, false, ParentFormState.Unlocked);
 
             using (var editForm = new OrderRequisitionForm2())
             {

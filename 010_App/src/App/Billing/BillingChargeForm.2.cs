@@ -251,12 +251,12 @@ namespace App.Billing
         private async void ReloadGridAsync()
         {
             InvokeOnUiThread3(() => BeginReload());
-            var criteria = invoiceGrid.GetCriteria();
+            var criteria = invoiceSource.GetRowIds().ToList();
             var invoices = await LoadInvoicesAsync(criteria).ConfigureAwait(false);
             invoices = TakeSelectedInvoices(invoices);
-            // Rows are marked before the new data source is bound.
-            invoices.Where(invoiceFilter).ToList().ForEach(invoiceSource.MarkRow);
-            invoiceSource.DataSource = new BindingList<InvoiceClientPatientDTO>(invoices);
+            // Rows matching the filter are marked (selected) once the new rows are bound.
+            invoiceSource.BindRows(new BindingList<InvoiceClientPatientDTO>(invoices));
+            invoiceSource.SelectRows(invoices.Where(invoiceFilter).Select(i => i.Id).ToList());
             invoiceSource.RefreshView();
             // Jobs are queued only when at least one billable invoice remains.
             if (invoices.Count > 0)

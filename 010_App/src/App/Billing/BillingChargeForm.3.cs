@@ -174,7 +174,7 @@ namespace App.Billing
             var mustHaveSelection = e.RowCount == 1;
 
             // If any loaded invoice is Closed, every action below is hidden.
-            var isClosed = !(this.invoiceSource.GetRows().Any(m => m.InvoiceStatusId == (int)InvoiceStatusType.Closed)) ? false : true;
+            var isClosed = !(this.invoiceSource.GetRows().Any(m => m.InvoiceStatusId == (int)MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus.Closed)) ? false : true;
 
             this.UpdateTotalLabel(sender);
 
@@ -189,7 +189,7 @@ namespace App.Billing
 
             this.chargeList.SetColumnsVisibility(
                 mustHaveSelection && !isClosed,
-                new[] { nameof(this.btnableEdit) });
+                new[] { "ModifyClient_LISBarItem" });
 
             // editableItem is null unless exactly one row is selected; the ChargeType checks are
             // then combined with mustHaveSelection, so a null item never shows delete or pending.
@@ -199,7 +199,7 @@ namespace App.Billing
             // for service charges.
             this.chargeList.SetColumnsVisibility(
                 mustHaveSelection && editableItem?.ChargeType != BillingCharge.Service && !isClosed,
-                new[] { nameof(this.btnDelete) });
+                new[] { "Remove_LISBarItem" });
 
             this.chargeList.SetColumnsVisibility(
                 mustHaveSelection && editableItem?.ChargeType == BillingCharge.Service && !isClosed,
@@ -236,7 +236,7 @@ namespace App.Billing
 
         private void ApplyTravelFees(StatusEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, nameof(this.CloseTask), nameof(this.TestFormShow), false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(338988), false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
             // The event arguments carry the billing units in Code and the travel fee id in Count.
             var billingUnits = e.Code;
@@ -253,12 +253,16 @@ namespace App.Billing
 
             try
             {
-                // The recalculation runs on a pool thread but is awaited synchronously; the locked
+                // The fee links are added on a pool thread but awaited synchronously; the locked
                 // splash keeps the form from taking input meanwhile.
                 Task
-                    .Run(() => invoiceClientService.RecalculateM2MBillingTravelFee(
-                        invoices,
-                        travelFeeOrders))
+                    .Run(() =>
+                    {
+                        using (var travelFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>())
+                        {
+                            travelFeeService.AddTravelFeeFastToOrder(invoices.Select(invoice => invoice.Id), travelFeeOrders);
+                        }
+                    })
                     .Wait();
             }
             finally

@@ -198,11 +198,7 @@ namespace App.Billing
 
         private async void OnChargesReload(object sender, EventArgs e)
         {
-            base.Reload();
-            // The reload asks only for invoices in the UpdatePending status. Whatever comes back
-            // is marked as sent straight away.
-            var result = await this.invoiceSource.ReloadGridAsync(EnumItem.GetEnumItems<BillingStatus>().Where(x => (int)x.EnumImpl == (int)this.UnknownBillingStatus), false);
-            this.MarkInvoicesBilled(result);
+            await this.LoadChargesFromInvoicesAsync(true);
         }
 
         private void OnAnimationTick(object sender, EventArgs e)

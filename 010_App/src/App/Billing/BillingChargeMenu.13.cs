@@ -40,10 +40,7 @@ namespace App.Billing
 
         private async Task ReloadChargeOrderAsync(IEnumerable<int> chargeIds)
         {
-            // chargeIds is enumerated twice, here and in ApplyChargeOrder, so it is passed the
-            // order it should keep.
-            var invoices = await FetchInvoicesAndCaseOrdersNoPersistAsync(chargeIds.ToList());
-            ApplyChargeOrder(chargeIds, invoices);
+            await ReloadInvoicesAsync(chargeIds);
         }
 
         #endregion Invoices

@@ -66,7 +66,7 @@ namespace App.Billing
             {
                 await Task.Run(() =>
                 {
-                    perDiemServices.FillPerDiemChargeToInvoiceOrders(selectedOrders, orderIds);
+                    perDiemServices.AddToPerDiem(selectedOrders);
                 });
             }
 
@@ -77,7 +77,7 @@ namespace App.Billing
             {
                 await Task.Run(() =>
                 {
-                    invoiceChargeServices.GetListChargesClientPatient(selectedOrders);
+                    invoiceChargeServices.SetChargePerdiem(selectedOrders.Select(x => x.LisId));
                 });
             }
 
@@ -89,7 +89,7 @@ namespace App.Billing
                 await Task.Run(() =>
                 {
                     billingOrderService
-                        .LoadInvoiceOrderJobInvoiceCharge(selectedOrders);
+                        .UpdateBillingStatus(orderIds);
                 });
             }
 

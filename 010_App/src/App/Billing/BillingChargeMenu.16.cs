@@ -34,6 +34,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.PleaseWait, Resources.BillingCharge, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             var ids = this.invoiceSource.GetRows().Select(z => z.Id).ToList();
+            var chargeIds = this.invoiceSource.GetRows().Where(z => z.Charges != null).SelectMany(z => z.Charges).Select(c => c.Id).ToList();
             using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
             using (var billingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
             {
@@ -43,7 +44,7 @@ namespace App.Billing
                 {
                     try
                     {
-                        billingOrderService.UpdateInvoice(ids);
+                        billingOrderService.UpdateBillingStatus(ids);
                     }
                     catch (Exception exception)
                     {
@@ -51,7 +52,7 @@ namespace App.Billing
                     }
                     finally
                     {
-                        chargeService.MarkAsBilled(ids);
+                        chargeService.UpdateStatus(chargeIds, BillingChargeStatus.Billed);
                     }
                 });
             }

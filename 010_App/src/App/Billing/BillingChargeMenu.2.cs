@@ -47,21 +47,21 @@ namespace App.Billing
 
         private void ChargesFilterChanged(object sender, SelectedValueEventArgs e)
         {
-            var missingType = (Enums.ChargesFilters)e.SelectedValue;
+            // The combo is filled with the ChargesFilters of the charges grid (BindChargeGrid).
+            var missingType = (LIS.Express.Forms.Billing.Enums.ChargesFilters)e.SelectedValue;
 
-            if (missingType == Enums.ChargesFilters.Posted)
+            if (missingType == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithPrice)
             {
-                // Status is compared with the upper-cased enum name, for example Posted gives
-                // "POSTED". The match is exact and case-sensitive.
-                chargeFilter = c => c.Status == BillingChargeStatus.Posted.ToString().ToUpper();
+                // Pending charges with a non-zero price.
+                chargeFilter = DelegateCache.Instance.IsBillableCharge;
             }
-            else if (missingType == Enums.ChargesFilters.Pending)
+            else if (missingType == LIS.Express.Forms.Billing.Enums.ChargesFilters.WithoutPrice)
             {
-                chargeFilter = c => c.Status == BillingChargeStatus.Pending.ToString().ToUpper();
+                chargeFilter = DelegateCache.Instance.IsZeroPriceCharge;
             }
             else
             {
-                chargeFilter = c => c.Status == Enums.ChargesFilters.Hold.ToString().ToUpper();
+                chargeFilter = DelegateCache.Instance.IncludeAllCharges;
             }
 
             RefreshChargeFilter();

@@ -52,14 +52,14 @@ namespace App.Billing
             var result = new QueryOptions();
             var isValid = true;
 
-            if (columnName == chBalTrans.FieldName)
+            if (columnName == nameof(ChargeClientPatientDTO.Price))
             {
                 // A price or qty of zero or less fails; the unboxing casts assume the editor
                 // supplies decimal and int.
                 isValid = (decimal)value > 0;
             }
 
-            if (columnName == chQty.FieldName)
+            if (columnName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
                 isValid = (int)value > 0;
             }
@@ -77,10 +77,10 @@ namespace App.Billing
         {
             var dev = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
 
-            if (e.Column.FieldName == chQty.FieldName)
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.NumberOfUnits))
             {
-                var col1 = dev.Columns[chBalTrans.FieldName];
-                var col2 = dev.Columns[chAmt.FieldName];
+                var col1 = dev.Columns[nameof(ChargeClientPatientDTO.Price)];
+                var col2 = dev.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
 
                 var value1 = dev.GetRowCellValue(e.RowHandle, col1);
@@ -110,10 +110,10 @@ namespace App.Billing
         {
             var dev = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
 
-            if (e.Column.FieldName == chBalTrans.FieldName)
+            if (e.Column.FieldName == nameof(ChargeClientPatientDTO.Price))
             {
-                var qtyColumn = dev.Columns[chQty.FieldName];
-                var amountColumn = dev.Columns[chAmt.FieldName];
+                var qtyColumn = dev.Columns[nameof(ChargeClientPatientDTO.NumberOfUnits)];
+                var amountColumn = dev.Columns[nameof(ChargeClientPatientDTO.Amount)];
 
                 var qty = dev.GetRowCellValue(e.RowHandle, qtyColumn);
                 var price = Convert.ToDecimal(e.Value);
@@ -140,7 +140,7 @@ namespace App.Billing
                 // Only unselected, open, zero-amount charges with no price rule are yellow, and
                 // only in the amount cell, so unpriced charges stand out.
                 if (view.GetRow(e.RowHandle) is ChargeClientPatientDTO dto
-                    && e.Column.FieldName == chAmt.FieldName
+                    && e.Column.FieldName == nameof(ChargeClientPatientDTO.Amount)
                     && !view.IsRowSelected(e.RowHandle)
                     && dto.ChargeStatus == BillingChargeStatus.Open
                     && dto.Amount == 0
@@ -172,7 +172,7 @@ namespace App.Billing
             // gives 0.
             var sumTotal = insertedItems.Where(i => i.Charges != null)
                                         .SelectMany(i => i.Charges)
-                                        .Where(x => !x.Void)
+                                        .Where(x => !x.IsCancelled)
                                         .Sum(x => x.Amount);
 
             chargeTotalLabel.Text = FormatTotalText(sumTotal);
@@ -214,15 +214,15 @@ namespace App.Billing
             // so the result equals &&.
             chargeSource.SetColumnsVisibility((e.RowCount >= 1 && !isThereAnyInvoice)
                                               & areAllChargesExistingOnInvoice,
-                new[] { nameof(this.InsertTransactionFromInsuranceBalMenu.Visible) });
+                new[] { ResourceStrings.GetString2(338847) });
             chargeSource.SetColumnsVisibility((e.RowCount >= 1 && !isThereAnyInvoice)
                                               & areAllChargesExistingOnInsurance,
-                new[] { nameof(this.InsertLIS.Enabled) });
+                new[] { ResourceStrings.GetString2(340273) });
             chargeSource.SetColumnsVisibility(e.RowCount >= 1 && !isThereAnyInvoice,
-                new[] { nameof(this.btn_Insurance.Enabled), nameof(this.barEditItem2.Enabled) });
+                new[] { ResourceStrings.GetString2(338896), ResourceStrings.GetString2(344633) });
 
             chargeSource.SetColumnsVisibility(isRowspecific && !isThereAnyInvoice,
-             new[] { nameof(this.barEdit2.Enabled) });
+             new[] { ResourceStrings.GetString2(162639) });
 
             // Null ListDto would throw here, unlike line 179, which falls back to empty;
             // FirstOrDefault is only the single selected charge because isRowspecific requires
@@ -230,13 +230,13 @@ namespace App.Billing
             chargeSource.SetColumnsVisibility(isRowspecific
                                               && (e.ListDto.FirstOrDefault() as ChargeClientPatientDTO)?.ChargeType != BillingCharge.TechnicalFeeInitial1
                                               && !isThereAnyInvoice,
-                new[] { nameof(this.btn_Clear.Enabled) });
+                new[] { ResourceStrings.GetString2(323361) });
             // Exactly one of Clear and modifier1 is enabled for a single uninvoiced charge:
             // modifier1 only for TechnicalFeeInitial1, Clear for every other type.
             chargeSource.SetColumnsVisibility(isRowspecific
                                               && (e.ListDto.FirstOrDefault() as ChargeClientPatientDTO)?.ChargeType == BillingCharge.TechnicalFeeInitial1
                                               && !isThereAnyInvoice,
-                new[] { nameof(this.modifier1.Enabled) });
+                new[] { ResourceStrings.GetString2(338933) });
         }
 
         private void ScheduleRefresh()

@@ -34,7 +34,7 @@ namespace App.Billing {
             }
 
             // The splash locks the parent form while the editor is being constructed.
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Forms.Common.Messages.ProcessingMsg, false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(339080), false, true, ParentFormState.Locked);
             // The using block disposes the editor when the dialog returns; the dialog result is
             // not acted on.
             using (var chargeForm = new BillingRuleEditForm(_DataSourceAssigned.ChargeId))
@@ -61,7 +61,7 @@ namespace App.Billing {
                     // before base.OnClosing.
                     if (IsLoading)
                     {
-                        MessageDialogs.ShowMessage(Forms.Common.Messages.CannotSaveRecordBecauseHasDynamicLockMsg, ReviewStage.Approved, MessageBoxButtons.OK, "", this);
+                        MessageDialogs.ShowMessage(ResourceStrings.GetString2(339129), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
                         e.Cancel = true;
                         return;
                     }

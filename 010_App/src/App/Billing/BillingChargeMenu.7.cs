@@ -74,13 +74,13 @@ using LIS.Express.Core.GridEntity2;
 									Name = ResourceStrings.GetString2(210307), 
 									Caption = ResourceStrings.GetString2(15981),
 									Image = LIS.Properties.Resources.Cases,
-									ClickEvent =  OnApplyClickAsync
+									ClickEvent =  DeleteSelectedOrdersButton_ClickAsync
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(210336), 
 									Caption = ResourceStrings.GetString2(16329),
 									Image = LIS.Properties.Resources.Attachment,
-									ClickEvent =  OnPostClickAsync
+									ClickEvent =  BtnUpdate_Click
 									},
 								new LISBarItem {
 									Name = ResourceStrings.GetString2(338386), 
@@ -262,7 +262,7 @@ using LIS.Express.Core.GridEntity2;
 					Name = ResourceStrings.GetString2(347757), 
 					Caption = ResourceStrings.GetString2(347860),
 					Image = LIS.Properties.Resources.InvoicePerdiem,
-					ClickEvent =  OnPerDiemClick
+					ClickEvent =  BtnReadMessage_ClickAsync
 				 },
 					 }
 				})

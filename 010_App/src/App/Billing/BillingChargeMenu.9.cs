@@ -53,7 +53,7 @@ namespace App.Billing {
 
         private void OnGridRowSelected(object sender, StatusEventArgs e)
         {
-            Invoices_DataSourceChanged(e);
+            ApplyTravelFee(e);
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace App.Billing
             applyButton.Size = new System.Drawing.Size(134, 23);
             applyButton.TabIndex = 4;
             applyButton.Text = ResourceStrings.GetString2(69289);
-            applyButton.Click += new System.EventHandler(OnLoadAsync);
+            applyButton.Click += (sender, e) => EditButton_Click();
             chargeGrid.CurrentReportType = MIVITIX.Core.Shared.Enums.ReportTypeEnum.Html;
             chargeGrid.DataSource = null;
             chargeGrid.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -115,7 +115,7 @@ namespace App.Billing
             // rows it receives an empty list.
             var serviceCodesIds = AdjustmentExpressGridEditEntity.GetRows().ToList().Select(y => y.Id).ToList();
             AdjustmentCodeForm dialog = new AdjustmentCodeForm();
-            dialog.Content.LoadIds(serviceCodesIds);
+            dialog.Content.SetSelectedIds(serviceCodesIds);
             // Modal; the call blocks until the dialog closes. The grid is not reloaded afterwards.
             DialogResult result = WinFormsHelpers.ShowDialogTracked(dialog, this.ParentForm);
         }
@@ -126,7 +126,7 @@ namespace App.Billing
             // go to RemarkCodeForm.
             var serviceCodesIds = RemarkCodesExpressGridEditEntity.GetRows().ToList().Select(y => y.Id).ToList();
             RemarkCodeForm dialog = new RemarkCodeForm();
-            dialog.Content.LoadIds(serviceCodesIds);
+            dialog.Content.SetSelectedIds(serviceCodesIds);
             WinFormsHelpers.ShowDialogTracked(dialog, this.ParentForm);
         }
 

@@ -65,7 +65,7 @@ namespace App.Billing
 
             // Codes go out in groups of 50, each on its own task, and all run at once; 120 codes
             // make three calls of 50, 50 and 20.
-            List<TransactionSearchDTO>[] results = await Task.WhenAll(list.Split(50).ToList().Select((IEnumerable<string> batch) => Task.Run(() => ApiServices.SearchTransactionsByCodes(batch.ToList()))));
+            List<TransactionSearchDTO>[] results = await Task.WhenAll(list.Split(50).ToList().Select((IEnumerable<string> batch) => Task.Run(new PendingSearch { TransactionCodes = batch.ToList() }.FetchTransactionsByCode)));
             // Batch results are joined in batch order, not in completion order.
             List<TransactionSearchDTO> list2 = results.SelectMany((List<TransactionSearchDTO> r) => r).ToList();
             if (!list2.Any())

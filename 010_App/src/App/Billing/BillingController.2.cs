@@ -129,7 +129,7 @@ namespace App.Billing
             {
                 // Clients are loaded while the splash is still showing, and it closes only before
                 // the modal opens.
-                clientEditForm.Content.LoadClients(clientIds);
+                clientEditForm.Content.SetSelectedIds(clientIds);
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(clientEditForm, this);
             }

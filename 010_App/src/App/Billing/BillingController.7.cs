@@ -263,7 +263,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(274272),
                             Caption = ResourceStrings.GetString2(401014),
                             Image = LIS.Properties.Resources.Payments,
-                            ClickEvent = new ItemClickEventHandler(form.MarkSentAsync),
+                            ClickEvent = delegate { form.ShowPaymentInsuranceForm(); },
                         },
                         new LISBarItem()
                         {
@@ -291,14 +291,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(273952),
                             Caption = ResourceStrings.GetString2(56488),
                             Image = LIS.Properties.Resources.Update_billing_info_by_date_16,
-                            ClickEvent = new ItemClickEventHandler(form.ResumePaymentAsync),
+                            ClickEvent = delegate { form.ReBillSelected(); },
                         },
                         new LISBarItem()
                         {
                             Name = ResourceStrings.GetString2(274221),
                             Caption = ResourceStrings.GetString2(333555),
                             Image = LIS.Properties.Resources.TransactionsImg,
-                            ClickEvent = new ItemClickEventHandler(form.OnBlockTransactionsClick),
+                            ClickEvent = new ItemClickEventHandler(form.mnuEditTransactions_Click),
                         },
                         new LISBarItem()
                         {
@@ -333,7 +333,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(274368),
                             Caption = ResourceStrings.GetString2(20200),
                             Image = LIS.Properties.Resources.cancel_oclimg16,
-                            ClickEvent = new ItemClickEventHandler(form.OnBlockPatientsClick),
+                            ClickEvent = delegate { form.AddInvoiceComment(); },
                         },
                         new LISBarItem()
                         {
@@ -347,7 +347,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(160009),
                             Caption = ResourceStrings.GetString2(15981),
                             Image = LIS.Properties.Resources.Cases,
-                            ClickEvent = new ItemClickEventHandler(form.OnRemoveBlockClick),
+                            ClickEvent = new ItemClickEventHandler(form.mnuAddCases_Click),
                         },
                         new LISBarItem()
                         {
@@ -375,14 +375,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(184164),
                             Caption = ResourceStrings.GetString2(395223),
                             Image = LIS.Properties.Resources.Reports_16,
-                            ClickEvent = new ItemClickEventHandler(form.OnExportTransactionsClick),
+                            ClickEvent = delegate { form.ExportCms1500(); },
                         },
                         new LISBarItem()
                         {
                             Name = ResourceStrings.GetString2(273919),
                             Caption = ResourceStrings.GetString2(401155),
                             Image = LIS.Properties.Resources.Batch_Export_16,
-                            ClickEvent = new ItemClickEventHandler(form.OnReportClick),
+                            ClickEvent = delegate { form.ImportCsvTransactionsInBatches(); },
                         },
                         new LISBarItem()
                         {

@@ -175,7 +175,7 @@ namespace App.Billing
                     ExcludeAndRefresh(context.Transaction);
                     break;
                 case BillingTransactionType.COB:
-                    await ExcludeAndRefreshAsync(context.Transaction);
+                    ExcludeAndRefresh(context.Transaction);
                     break;
                 case BillingTransactionType.Invoice:
                     RemoveAndRefresh(context.Transaction);
@@ -184,7 +184,7 @@ namespace App.Billing
                     break;
                 case BillingTransactionType.Payment:
                     // This call is not awaited, so the reload below can start before it finishes.
-                    ApplyRemovalAsync(context.Transaction);
+                    ApplyRemoval(context.Transaction);
                     break;
                 case BillingTransactionType.Deposit:
                     SkipAndRefresh(context.Transaction);
@@ -193,7 +193,7 @@ namespace App.Billing
                     DismissAndRefresh(context.Transaction);
                     break;
                 case BillingTransactionType.ChargeInvoice:
-                    await RemoveAndRefreshAsync(context.Transaction);
+                    RemoveAndRefresh(context.Transaction);
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -99,7 +99,7 @@ namespace App.Billing
                        .Create<InvoiceInsuranceService>())
             {
                 var exportEDIResult =
-                    await Task.Run(() => invoiceInsuranceService.ExportInvoicesEDI(GetTransactions()));
+                    await Task.Run(() => invoiceInsuranceService.CheckEdiExportMissingInfo(GetTransactions()));
 
                 // Any returned row means the export found problems; statuses are not updated and
                 // the user may open them as a report.
@@ -127,7 +127,7 @@ namespace App.Billing
                 // GetTransactions is read again here, so the ids come from the current selection
                 // at this point.
                 var invoiceIds = GetTransactions().Select(o => o.Id).ToList();
-                await Task.Run(() => invoicesService.UpdateStatusWhenExportVNEID(invoiceIds));
+                await Task.Run(() => invoicesService.SetInvoiceEDIStatus(invoiceIds, MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceEDIStatus.Sent));
                 ResetValidation();
             }
 
@@ -153,7 +153,7 @@ namespace App.Billing
             var invoiceIds = transactions.Select(o => o.Id).ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false,
                 ParentFormState.Unlocked);
-            await Task.Run(() => SetSendingStatusSent(invoiceIds));
+            await Task.Run(new DocumentIdsContext { InvoiceIds = invoiceIds }.SetSendingStatusSent);
             await LoadTransactionsAsync();
             SplashHelper.CloseSplash(true);
         }

@@ -182,7 +182,8 @@ namespace App.Billing
                 // the highlight, which forms a crosshair with the column header.
                 if (e.RowHandle == this.focusedRowHandle)
                 {
-                    CellBorderPainter.DrawMonthCell(view, e);
+                    e.Cache.FillRectangle(Color.LightBlue, e.Bounds);
+                    e.Appearance.DrawString(e.Cache, e.DisplayText, e.Bounds);
                     CellBorderPainter.DrawBorder(e, null);
                     e.Handled = true;
                 }

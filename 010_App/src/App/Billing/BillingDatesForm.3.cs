@@ -15,9 +15,9 @@ namespace App.Billing
 
                 if (info.InRowCell)
                 {
-                    if (info.Column.FieldName == Resources.AuditLog.audit_log_viewcol_Message)
+                    if (info.Column.FieldName == ResourceStrings.GetString2(325408))
                     {
-                        string evalue = view.GetRowCellDisplayText(info.RowHandle, Resources.AuditLog.audit_log_viewcol_Message);
+                        string evalue = view.GetRowCellDisplayText(info.RowHandle, ResourceStrings.GetString2(325408));
                         // The id combines row handle and column, so moving to another cell counts
                         // as a new tooltip object.
                         string id = info.RowHandle.ToString() + ":" + info.Column.ToString();
@@ -31,7 +31,7 @@ namespace App.Billing
                     // this one.
                     if ((info.Column.AbsoluteIndex >= 3) && (info.Column.AbsoluteIndex < SelectColumnIndex))
                     {
-                        string evalue = view.GetRowCellDisplayText(info.RowHandle, Resources.AuditLog.audit_log_viewcol_Message) + ":" + info.Column.Caption;
+                        string evalue = view.GetRowCellDisplayText(info.RowHandle, ResourceStrings.GetString2(325408)) + ":" + info.Column.Caption;
                         string id = info.RowHandle.ToString() + ":" + info.Column.ToString();
                         e.Info = new DevExpress.Utils.ToolTipControlInfo(id, evalue);
                     }

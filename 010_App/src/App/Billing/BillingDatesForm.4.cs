@@ -214,7 +214,7 @@ namespace App.Billing
             this.exportButton.Size = new Size(24, 24);
             this.exportButton.TabIndex = 17;
             this.exportButton.ToolTip = ResourceStrings.GetString2(215595);
-            this.exportButton.Click += new EventHandler(this.OnPrintClickedAsync);
+            this.exportButton.Click += (sender, e) => this.EditFocusedPatient();
             // 
             // filterGroup
             // 
@@ -376,7 +376,7 @@ namespace App.Billing
             this.resetButton.Size = new Size(75, 23);
             this.resetButton.TabIndex = 3;
             this.resetButton.Text = ResourceStrings.GetString2(24113);
-            this.resetButton.Click += new EventHandler(this.OnFormLoadAsync);
+            this.resetButton.Click += (sender, e) => this.LoadScannedPatients();
             // 
             // monthLabel
             // 
@@ -396,7 +396,7 @@ namespace App.Billing
             this.saveButton.Size = new Size(126, 23);
             this.saveButton.TabIndex = 6;
             this.saveButton.Text = ResourceStrings.GetString2(326026);
-            this.saveButton.Click += new EventHandler(this.OnSaveClickedAsync);
+            this.saveButton.Click += (sender, e) => this.ConfirmBilling();
             // 
             // closeButton
             // 
@@ -406,7 +406,7 @@ namespace App.Billing
             this.closeButton.Size = new Size(124, 23);
             this.closeButton.TabIndex = 7;
             this.closeButton.Text = ResourceStrings.GetString2(109761);
-            this.closeButton.Click += new EventHandler(this.OnRecalculateClickedAsync);
+            this.closeButton.Click += new EventHandler(this.OnCheckPendingCharges);
             // 
             // bottomPanel
             // 

@@ -35,8 +35,8 @@ namespace App.Billing
         {
             // Copy the IDs before Reset clears the presenter, otherwise the list would be emptied
             // before it is used.
-            List<int> patientsIds = this.presenter.PatientIds.ToList();
-            this.presenter.Reset();
+            List<int> patientsIds = this.presenter.CheckedIds.ToList();
+            this.presenter.CommitSelection();
             if (this.datesGrid.DataSource == null)
             {
                 GridControl gridControl = this.datesGrid;
@@ -116,7 +116,7 @@ namespace App.Billing
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(406926), false, false, ParentFormState.Locked);
             // The grid is unbound after the computation whether or not anything is billable.
-            IList<int> patientsIds = await this.ComputeBillDaysAsync();
+            IList<int> patientsIds = await this.UpdateBilling();
             SplashHelper.CloseSplash(true);
             this.datesGrid.DataSource = null;
             if (patientsIds.Any<int>())

@@ -34,10 +34,10 @@ namespace App.Billing
             ParentFormState.Unlocked
             );
             
-            // The splash closes only after ComputeBillDaysAsync completes; if it throws,
+            // The splash closes only after UpdateBilling completes; if it throws,
             // CloseSplash is skipped and the async void handler lets the exception escape to the
             // UI thread.
-            IList<int> Result = await ComputeBillDaysAsync(); SplashHelper.CloseSplash(true);
+            IList<int> Result = await UpdateBilling(); SplashHelper.CloseSplash(true);
 
             // An empty list means no charges are waiting to be billed, so the user is warned; the
             // form is reset either way.
@@ -56,7 +56,7 @@ namespace App.Billing
             // the UI thread before the picker is touched.
             List<ClientDTO> Data = await Task.Run(() => {
                 return client_services
-                .GetClients(false, false, false, true); });
+                .GetAll().ToList(); });
 
             clientLookUp.Populate<ClientDTO, ClientEditForm>(
                         Data,
@@ -72,10 +72,10 @@ namespace App.Billing
             var dto = await Task.Run(() =>{
                 // The date and client are read on the UI thread when the lambda is created, not
                 // later; the cast fails if no client is selected.
-                return billingOrderServices.GetPatientBillingUpdateByDate(
-                        txtbDate.DateTime,
-                        (int)clientLookUp.GetValueMember(),
-                        false);});
+                return billingOrderServices.GetPatients(
+                        (int)clientLookUp.Value,
+                        startDateField.Value.Value,
+                        endDateField.Value.Value).ToList();});
             
             datesGrid.DataSource = dto;
         }

@@ -135,7 +135,7 @@ namespace App.Billing
             selectColumn = datesGridView.Columns[SelectColumnIndex];
             monthLengthColumn = datesGridView.Columns[MonthLengthColumnIndex];
             billingOrderDate = new BillingOrderDateDTO();
-            LoadDatesAsync();
+            Populate_DDL_Clients();
             LoadPatients();
             // Both date fields start empty so that no month is chosen until the user picks one and
             // ValidateDates still reports them as required.
@@ -237,7 +237,7 @@ namespace App.Billing
             billingOrderDate.PerdiemRate = selclient.PerDiemRate;
             perDiemRateEdit.Text = selclient.PerDiemRate.ToString(ResourceStrings.GetString2(266481));
 
-            CalculateTotalsAsync();
+            Populate_ChargesByClientDate();
         }
 
         #region Helper Methods

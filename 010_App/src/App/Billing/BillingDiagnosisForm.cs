@@ -275,12 +275,12 @@ namespace App.Billing
             TableLifeStage.WithElementType(typeof(BillingLifeStageForm))
                 .ConfigureLookup<BillingLifeStage, LifeStageDTO>(lookup =>
                 {
-                    lookup.SetQuery(lifeStageQuery, null, null, ResourceStrings.GetString2(82514))
-                        .SetDisplayMember(dto => dto.Name)
-                        .SetValueMember(dto => dto.Id)
-                        .AddColumn(dto => dto.Code, null, null, null, null)
-                        .AddColumn(dto => dto.Name, null, null, null, null)
-                        .AddColumn(dto => dto.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null);
+                    lookup.LoadData(lifeStageQuery, null, null, ResourceStrings.GetString2(82514))
+                        .WithDisplayMember(ExpressionHelper.GetExpressionPath<LifeStageDTO, string>(dto => dto.Name))
+                        .WithValueMember(ExpressionHelper.GetExpressionPath<LifeStageDTO, int>(dto => dto.Id))
+                        .AddCustomColumn(dto => dto.Code, null, null, null, null)
+                        .AddCustomColumn(dto => dto.Name, null, null, null, null)
+                        .AddCustomColumn(dto => dto.ActiveDisplay, column => column.WithCaption(ResourceStrings.GetString2(13842)), null, null, null);
                 })
                 .ConfigureGrid<LifeStageDTO>(grid =>
                 {

@@ -48,10 +48,10 @@ namespace App.Billing
 			{
 				return;
 			}
-			request.EntityId = chargeTarget.SelectedRowId;
+			request.DepartmentId = chargeTarget.SelectedRowId;
 			// With no row chosen in the lookup there is nothing to fetch codes for, and the grid
 			// keeps its current rows.
-			if (!request.EntityId.HasValue)
+			if (!request.DepartmentId.HasValue)
 			{
 				return;
 			}

@@ -17,11 +17,11 @@ namespace App.Billing
 
 		private void ShowLimitMessage(object sender, SelectedRowsEventArgs e)
 		{
-			int selectedCount = ContentPanel2.SelectedCount;
+			int selectedCount = grid.SelectedRowCount;
 
 			// The first message is used when exactly one row is selected and the second otherwise,
 			// including when none are selected.
-			ContentPanel2.Messages.AddRuleMessages(selectedCount == 1, new[] { SharedMessages.DeletePriceRuleSingular, SharedMessages.DeletePriceRulePlural });
+			grid.ApplyColumnFilter(selectedCount == 1, new[] { MoreOptionsBarItemName, CopyFromBarItemName });
 		}
 
 		private void SaveComment(object sender, EventArgs e)
@@ -29,7 +29,7 @@ namespace App.Billing
 			string comment = commentButton.GetSelectionKey();
 
 			// With no comment selected nothing is saved, and the service below is never created.
-			if (!SelectedCommentId.HasValue)
+			if (!RowLimit.HasValue)
 			{
 				return;
 			}
@@ -37,7 +37,7 @@ namespace App.Billing
 			var priceRuleService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PriceRuleService>();
 			try
 			{
-				priceRuleService.UpdateComment(SelectedCommentId.Value, comment);
+				priceRuleService.UpdateComment(RowLimit.Value, comment);
 			}
 			finally
 			{
@@ -67,7 +67,7 @@ namespace App.Billing
 
 			// In delete mode every filter is shown as indeterminate instead of cleared, so the
 			// user sees no filter chosen rather than all filters unchecked.
-			if (ApplicationEvents.CurrentAction == CommentPermissions.Delete)
+			if (toolbar.State == CommentPermissions.Delete)
 			{
 				allPayersCheck.CheckState = CheckState.Indeterminate;
 				billToClientCheck.CheckState = CheckState.Indeterminate;

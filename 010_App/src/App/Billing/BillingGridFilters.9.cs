@@ -158,6 +158,16 @@ namespace App.Billing
             /// </summary>
             public int? DepartmentId;
 
+            /// <summary>
+            /// The CPT codes of the chosen chargeable item, read with a service of its own.
+            /// </summary>
+            internal List<CptCodeDTO> FetchCptCodes()
+            {
+                using (var cptCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.CptCodes.CptCodeService>())
+                {
+                    return cptCodeService.GetCptCodeByChargeId(Charge, DepartmentId.Value).ToList();
+                }
+            }
         }
     }
 }

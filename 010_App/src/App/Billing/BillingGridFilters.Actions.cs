@@ -67,7 +67,7 @@ namespace App.Billing
                 false, false, ParentFormState.Unlocked);
             // The splash covers the time spent building the new form and is closed before the
             // modal dialog opens, so it never stays on screen behind it.
-            var conflictedPriceRulesForm = new BillingGridFilters(priceRulesIds);
+            var conflictedPriceRulesForm = new BillingGridFilters(rule => priceRulesIds.Contains(rule.Id));
             SplashHelper.CloseSplash(true);
             conflictedPriceRulesForm.ShowDialog(this);
         }
@@ -128,9 +128,9 @@ namespace App.Billing
                 dt.BillingPriceRuleId = 0;
             });
             priceRuleDetailsDataTransferObject.CptCodes = cptCodes;
-            // The price is the sum of the selected codes' total charges, with a missing charge
-            // counted as 0. For example, charges of 12.50, null and 7.50 give 20.00.
-            priceRuleDetailsDataTransferObject.Price = cptCodes.Any() ? cptCodes.Sum(dt => dt.CptCode!.TotalCharge ?? 0m) : 0m;
+            // The price is the sum of the selected codes' prices. For example, prices of 12.50
+            // and 7.50 give 20.00.
+            priceRuleDetailsDataTransferObject.Price = cptCodes.Any() ? cptCodes.Sum(dt => dt.Price) : 0m;
             priceRuleDetailsDataTransferObject.AllBillTypes = billTypeSelector.SelectAll;
             priceRuleDetailsDataTransferObject.AllPayers = billTypeGroup.SelectAll;
             priceRuleDetailsDataTransferObject.AllClients = clientSelector.IsChecked;
@@ -155,7 +155,7 @@ namespace App.Billing
                 priceRuleDataTransferObject.Charge);
             // The same handler as the charge change event is called by hand. It is not awaited, so
             // any later work it does may finish after the steps below.
-            SaveRulesAsync(this, new EventArgs());
+            ApplyChargeSelection();
 
             effectiveDateEdit.EditValue = priceRuleDataTransferObject.EffectiveDate;
             chargeTarget.SelectedRowId = priceRuleDataTransferObject.Charge switch

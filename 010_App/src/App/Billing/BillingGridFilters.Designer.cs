@@ -319,7 +319,7 @@ namespace App.Billing
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.chargeComboBox.Size = new System.Drawing.Size(248, 20);
 			this.chargeComboBox.TabIndex = 1;
-			this.chargeComboBox.SelectedIndexChanged += new System.EventHandler(this.SaveRulesAsync);
+			this.chargeComboBox.SelectedIndexChanged += (sender, e) => this.ApplyChargeSelection();
 			// 
 			// chargeTarget
 			// 
@@ -334,7 +334,7 @@ namespace App.Billing
 			this.chargeTarget.Size = new System.Drawing.Size(248, 24);
 			this.chargeTarget.TabIndex = 2;
 			this.chargeTarget.ToolTipText = "";
-			this.chargeTarget.ActionPerformed += new SearchLookUpEditor.RuleRowChangedHandler(this.ApplyFeeRulesAsync);
+			this.chargeTarget.ActionPerformed += (sender, e) => this.LoadCptCodes();
 			// 
 			// effectiveDateEdit
 			// 

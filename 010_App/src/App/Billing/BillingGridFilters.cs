@@ -89,16 +89,16 @@ namespace App.Billing
 
         /// <summary>
         /// Opens the form preset for one chargeable item. The charge type is set first so that
-        /// SaveRulesAsync can run for that charge before the item id is pushed into chargeTarget.
+        /// ApplyChargeSelection can run for that charge before the item id is pushed into chargeTarget.
         /// </summary>
         public BillingGridFilters(BillingCharge charge, int associatedItemId, BillingType billingType = BillingType.FinalBill)
             : this()
         {
             chargeComboBox.EditValue = new EnumItem(charge.ValueToString(true), charge);
 
-            // Called synchronously from the constructor with this form as sender. Its result is
-            // not awaited, so the lines after it run as soon as the call returns.
-            SaveRulesAsync(this, new EventArgs());
+            // Called synchronously from the constructor. It is async void, so the lines after
+            // it run as soon as the call returns.
+            ApplyChargeSelection();
 
             var model = chargeTarget;
 
@@ -141,7 +141,7 @@ namespace App.Billing
         {
             chargeComboBox.EditValue = new EnumItem(selectedBillingPriceRule.Charge.ValueToString(true), selectedBillingPriceRule.Charge);
 
-            SaveRulesAsync(this, new EventArgs());
+            ApplyChargeSelection();
 
             effectiveDateEdit.EditValue = selectedBillingPriceRule.EffectiveDate;
 
@@ -200,10 +200,10 @@ namespace App.Billing
             organismLookup.ShowLoadingForm = false;
 
             // The load calls below run in this order during construction. Two of them are
-            // async-named and not awaited, so their data may arrive after the form is shown.
-            LoadAsync();
+            // async and not awaited, so their data may arrive after the form is shown.
+            LoadBillTypes();
             ChoosePayers();
-            StartLoadingAsync();
+            LoadClients();
             LoadPatients();
             PopulateChargeItems();
             LoadCptCodes();
@@ -216,7 +216,7 @@ namespace App.Billing
             Activated += EnableRuleEditing;
             Deactivate += DisableRuleEditing;
 
-            toolbar.StateChanged += ClearAllRules;
+            toolbar.StateChanged += (sender, e) => ClearAllRules(sender, EventArgs.Empty);
             toolbar.Saved += SelectAllRules;
 
             unsavedChangesButton.ToolTip = Resources.NoEditedFieldAlert;

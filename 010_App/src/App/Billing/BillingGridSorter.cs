@@ -83,10 +83,10 @@ namespace App.Billing
             adjustmentGroupCodeGrid.ShowLoadingForm = false;
             adjustmentGroupCodeGrid.CheckPanelVisible = false;
             amountButton.ButtonImage = LIS.Properties.Resources.Cases;
-            amountButton._buttonClickedEvent += OnCasesButtonClicked;
+            amountButton._buttonClickedEvent += new ExpressQuantityButton.ButtonClickedEvent((sender, e) => PostPayment());
 
             // initialize grids
-            LoadLookupDataAsync();
+            LoadCaseIds();
             LoadPayers2();
             LoadAdjustmentCodes();
             LoadRemarkCodes();

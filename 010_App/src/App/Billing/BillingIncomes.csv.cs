@@ -57,7 +57,7 @@ namespace App.Billing
             // open the invoice dialog.
             if (transaction.PatientResponsability)
             {
-                using (InvoiceForm form = await InvoiceForm.CreateChargesAsync(new int[]
+                using (InvoiceForm form = await InvoiceForm.CreateForChargesAsync(new int[]
                        {
                            ((LISDTO)transaction).Id
                        }, true))

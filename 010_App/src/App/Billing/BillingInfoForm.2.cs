@@ -159,7 +159,7 @@ namespace App.Billing
             // Reading Result blocks the UI thread until the bill types are loaded, so the lookup
             // is filled synchronously despite the method name.
             var result = Task.Run(() => GetBillTypes());
-            this.billTypeLookUp.Populate<BillTypeDTO, BillTypeEditor>(result.Result, ResourceStrings.GetString2(82514), ResourceStrings.GetString2(160931), item => item.Columns.AddVisible(nameof(BillTypeEditor.Economico), BillTypeEditor.Economico.ToDescription()));
+            this.billTypeLookUp.Populate<BillTypeDTO, BillTypeEditor>(result.Result, ResourceStrings.GetString2(82514), ResourceStrings.GetString2(160931), item => item.AddColumn(ResourceStrings.GetString2(160931), ResourceStrings.GetString2(160931)));
             this.isLoadingBillTypes = false;
         }
 
@@ -173,7 +173,7 @@ namespace App.Billing
             // selection, and the lookup is disabled.
             if (!billTypeId.HasValue)
             {
-                this.payerLookUp.Populate<PayerDTO, PayerEditorBinder>(new List<PayerDTO>(), ResourceStrings.GetString2(82514), ResourceStrings.GetString2(160931), item => item.Columns.AddVisibleDescription(nameof(PayerEditorBinder.Name), PayerEditorBinder.Name));
+                this.payerLookUp.Populate<PayerDTO, PayerEditorBinder>(new List<PayerDTO>(), ResourceStrings.GetString2(82514), ResourceStrings.GetString2(160931), item => item.AddColumn(ResourceStrings.GetString2(160931), ResourceStrings.GetString2(160931)));
                 this.payerLookUp.Value = (-1);
                 this.payerLookUp.Enabled = false;
             }

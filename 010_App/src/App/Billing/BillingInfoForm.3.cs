@@ -279,7 +279,7 @@ namespace App.Billing {
 
         private void OnRefreshClick(object sender, EventArgs e)
         {
-            RefreshAsync();
+            RefreshAsync(billingInfoId);
             
         }
 

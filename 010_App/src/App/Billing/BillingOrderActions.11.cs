@@ -82,8 +82,8 @@ namespace App.Billing
                             new LISBarItem { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = Resources.Tags_16, ClickEvent = (s, e) => Owner.TagSelectedOrders() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258203), Caption = ResourceStrings.GetString2(16023), Image = Resources.Audit_icon_16x16, ClickEvent = Owner.PrintSelectedOrders },
                             new LISBarItem { Name = ResourceStrings.GetString2(275812), Caption = ResourceStrings.GetString2(401885), Image = Resources.Physician_icon_16, ClickEvent = (s, e) => Owner.UpdatePrimaryPhysicians() },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275765), Caption = ResourceStrings.GetString2(401838), Image = Resources.export_icon, ClickEvent = Owner.OnTestItemClick },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275945), Caption = ResourceStrings.GetString2(401659), Image = Resources.export_icon, ClickEvent = Owner.OnReportItemClick },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275765), Caption = ResourceStrings.GetString2(401838), Image = Resources.export_icon, ClickEvent = (s, e) => Owner.ExportHl7(0) },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275945), Caption = ResourceStrings.GetString2(401659), Image = Resources.export_icon, ClickEvent = (s, e) => Owner.GenerateHl7Logs(0) },
                             new LISBarItem { Name = ResourceStrings.GetString2(275994), Caption = ResourceStrings.GetString2(401722), Image = Resources.export_icon, ClickEvent = Owner.OnPrintItemClick2 },
                             new LISBarItem { Name = ResourceStrings.GetString2(276987), Caption = ResourceStrings.GetString2(402342), Image = Resources.force_reset, ClickEvent = (s, e) => Owner.ForceResetOrders(0) }
                         }

@@ -28,7 +28,7 @@ namespace App.Billing
                 // overlay locks the parent.
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    OrderJobs.Restart(ids);
+                    LIS.Services.Hangfires.HangfireBackgroundService.RestartOrderJobs(ids);
                 });
 
                 SplashHelper.CloseSplash(true);
@@ -56,12 +56,12 @@ namespace App.Billing
                         foreach (var item in ordersIds)
                         {
                             // Each order is checked one by one on a single worker thread, so the
-                            // plain dictionary is only written from that thread. The message is
-                            // read right after its own check, before the next order replaces it.
-                            var isValid = eligibilityLogService.IsEligible(item);
+                            // plain dictionary is only written from that thread. Each order's
+                            // messages are added right after its own check.
+                            eligibilityLogService.CheckOrdersPatientEligibility(new[] { item }, out IDictionary<int, string> itemErrors);
 
-                            if (!isValid)
-                                errors.Add(item, eligibilityLogService.GetLastMessage());
+                            foreach (var itemError in itemErrors)
+                                errors.Add(itemError.Key, itemError.Value);
                         }
                     });
 
@@ -101,10 +101,7 @@ namespace App.Billing
                             : new List<int>()
                     };
 
-                    var aditionalFees = aditionalFeesDialog.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(relation, ResourceStrings.GetString2(19044), (o) =>
-                    {
-                        o.isClient = true;
-                    }, false);
+                    var aditionalFees = aditionalFeesDialog.ShowBrowserForSource<AditionalFeeDTO, AdditionalFeeForm>(relation, ResourceStrings.GetString2(19044), DelegateCache.Instance.ApplyAdditionalFeeSort, false);
 
                     // The wait overlay is closed before the modal dialog so the user can work with
                     // the picker. It is shown again only after OK.
@@ -130,7 +127,7 @@ namespace App.Billing
                     // fees are included.
                     await System.Threading.Tasks.Task.Run(() =>
                     {
-                        CalculateClaims(orderIds);
+                        new UpdateChargesClosure { OrderIds = orderIds }.UpdateCharges();
                     });
 
                     SplashHelper.CloseSplash(true);

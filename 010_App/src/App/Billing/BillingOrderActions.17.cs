@@ -69,22 +69,12 @@ namespace App.Billing
                     var exportService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.ExcelExport.ExcelExportService>();
                     try
                     {
-                        // The cost query and the price list lookup run on a worker thread, so the
-                        // dialogs and splash stay on the UI thread around the await.
-                        IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.ExcelExport.ExcelExportDataDTO> exportData = await Task.Run(delegate
-                        {
-                            // Only the non-detailed worksheet modes load the price list for
-                            // PricelistId; both detailed modes pass null, so they never depend on
-                            // a price list.
-                            object? obj =
-                                !(exportSettings.WorksheetMode is MIVITIX.Core.Shared.Enums.ExcelExport.WorksheetMode.BillingExportDetailed or MIVITIX.Core.Shared.Enums.ExcelExport.WorksheetMode.BillingExportDetailedIncludeZeroBalanceOrders)
-                                    ? exportService.Get(exportSettings.PricelistId)
-                                    : null;
-                            return exportService.GetEnumerableForOrderCosts(exportSettings, orderIds, (MIVITIX.Core.Domain.Models.Billing.Pricelists.BillingPricelist?)obj);
-                        });
+                        // The export query runs on a worker thread, so the dialogs and splash stay
+                        // on the UI thread around the await.
+                        IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.ExcelExport.ExcelExportDataDTO> exportData = await Task.Run(new BillingExportState { ExportService = exportService, OrderIds = orderIds, ExportSettings = exportSettings }.GetExportData);
                         try
                         {
-                            OfficeFileApiHelper.ExcelExportDetailed(enumerable: exportData.ToList(), worksheetMode: exportSettings.WorksheetMode, columnNames: ExcelColumnBuilder.GetColumnNames(exportSettings), fieldNames: ExcelColumnBuilder.GetFieldNames(exportSettings), filename: saveDialog.FileName, verticalAlignment: 200, lisTestSettingsViewModels: null);
+                            OfficeFileApiHelper.ExcelExportDetailed(exportData.ToList(), exportSettings.WorksheetMode, ExcelColumnBuilder.GetColumnNames(exportSettings), ExcelColumnBuilder.GetFieldNames(exportSettings), saveDialog.FileName, 200, null);
                         }
                         catch (IOException)
                         {
@@ -177,7 +167,7 @@ namespace App.Billing
                 {
                     // The reset task is started and then waited on inside the worker thread, so
                     // the outer await finishes only when the reset is done.
-                    Task resetTask = orderService.ForceResetAsync(orderIds);
+                    Task resetTask = new Task(() => orderService.ForceResetOrderJobStatus(orderIds));
                     TaskRunner.Start(resetTask);
                     Task task = resetTask;
                     TaskRunner.Wait(task);

@@ -102,7 +102,7 @@ namespace App.Billing
 					LISLogger.WriteErrorLog(exception, null);
 					// The failing order ids and the chosen tag ids are logged. The exception is
 					// not rethrown, so the grid is still refreshed.
-					LISLogger.WriteErrorLog(ResourceStrings.GetString2(400859) + string.Join(ResourceStrings.GetString2(6235), batchState.OrderIds) + ResourceStrings.GetString2(400880) + string.Join(ResourceStrings.GetString2(6235), batchState.tagHolder.GetSelectedIds()));
+					LISLogger.WriteErrorLog(ResourceStrings.GetString2(400859) + string.Join(ResourceStrings.GetString2(6235), batchState.OrderIds) + ResourceStrings.GetString2(400880) + string.Join(ResourceStrings.GetString2(6235), batchState.tagHolder.GetAll().Select(tag => tag.Id)));
 				}
 				SplashHelper.CloseSplash(true);
 				gridEditor.ReloadData();

@@ -75,19 +75,17 @@ namespace App.Billing
             dataSource.FilterFieldRequested += OnFilterFieldValueNeeded;
 
             // Fill Grid With The Billing Order Search DTO
-            orderSearchSource = this.Configure<BillingOrderSearchDTO>((e) =>
-            {
-                e.DataSource = dataSource;
-                e.Filter = filter;
-                // Newest orders come first by default.
-                e.OrderByCriteria = new MIVITIX.Core.Domain.Data.Models.Search.OrderByCriteria<BillingOrderSearchDTO>(o => o.OrderDate
-                , MIVITIX.Core.Domain.Data.Models.Search.SortDirection.Descending);
-            });
+            // FilterBuilder registers the search criteria and the base filter, then binds the grid
+            // to the data source with its columns and toolbar, newest orders first.
+            var gridFilter = new GridFilter<BillingOrderSearchDTO>(this, searchButton, resetButton);
+            new FilterBuilder { Owner = this, BaseFilter = filter, Builder = dataSource }.BuildFilter(gridFilter);
+            gridFilter.Reset();
+            orderSearchSource = gridFilter;
 
             gridEditor.OnPrintClick(PrintOrderReports);
 
             // Row Selected
-            gridEditor.RowSelected += OnGridRowSelected;
+            gridEditor.RowSelected += (sender, e) => ValidateResults();
 
             // Grid View
             gridEditor.CustomDrawRowIndicator += OnRowIndicatorCustomDraw;

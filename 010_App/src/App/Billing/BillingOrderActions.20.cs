@@ -57,9 +57,9 @@ namespace App.Billing
                     // The log rows are built from the selected order objects, not only their ids,
                     // so each order's details go into its log.
                     var Logs = orders.Where(o => ExportedOrderIds.Contains(o.InvoiceChargeId))
-                        .Select(hl7LogService.ConvertBillingOrderToHl7ExportLogDTO)
+                        .Select(DelegateCache.Instance.CreateHl7ExportLog)
                         .ToList();
-                    await Task.Run(() => hl7LogService.Save(Logs));
+                    await Task.Run(() => hl7LogService.Insert(Logs));
 
                     SplashHelper.CloseSplash(true);
                     MessageDialogs

@@ -54,7 +54,7 @@ namespace App.Billing
 
                     // Labels are sent one accession number at a time, so each order's printed flag
                     // reflects only its own print result.
-                    var labelGroups = labels.GroupBy(g => g.DataItem.AccessionNumber);
+                    var labelGroups = labels.GroupBy(g => g.DataFields.OrderNumber);
 
                     foreach (var labelGroup in labelGroups)
                     {

@@ -66,7 +66,7 @@ internal partial class BillingOrderActions
 
         // With at least one held-result order present, rule messages are added instead of those
         // actions being enabled.
-        ContentPanel2.Messages.AddRuleMessages(anyOrder & existHoldedResult, new[] { ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987) });
+        this.orderSearchSource.Load(anyOrder & existHoldedResult, new[] { ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987) });
 
         // The single & operators still evaluate both sides; the result is the same as with &&
         // because every operand is a plain bool.

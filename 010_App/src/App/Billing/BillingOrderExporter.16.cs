@@ -58,9 +58,9 @@ namespace App.Billing
                         // The service is created and disposed on that thread.
                         await Task.Run(() =>
                         {
-                            using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
+                            using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>())
                             {
-                                _service.AssignMultipleTravelFeeToBillingOrder(travelFeeOrder, billingOrderIds);
+                                _service.AddTravelFeeMultipleOrders(billingOrderIds, new System.Collections.Generic.List<M2MBillingTravelFeeOrderDTO> { travelFeeOrder });
                             }
                         });
 
@@ -112,11 +112,22 @@ namespace App.Billing
 
                 // The using block spans the await, so the service is disposed only after the
                 // background call finishes.
-                using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>())
+                using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>())
+                using (var orderServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderServices>())
                 {
                     await Task.Run(() =>
                     {
-                        _service.RemoveMultipleTravelFeeToBillingOrder(ids, comment);
+                        // The fee links are removed and the typed comment is kept as an internal
+                        // comment of each order.
+                        _service.RemoveTravelFeeMultipleOrders(ids);
+                        orderServices.AddOrUpdateInternalComments(ids.Select(id => new MIVITIX.Core.DataTransferObjects.Common.Comments.OrderInternalCommentDTO
+                        {
+                            OrderId = id,
+                            Text = comment,
+                            Date = DateTime.Now,
+                            EmployeeId = UserAuthenticator.CurrentUserId,
+                            Origin = LocationType.Billing
+                        }).ToList());
                     });
                 }
 
@@ -160,12 +171,12 @@ namespace App.Billing
 
                 SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-                using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderServices>())
+                using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.TravelFeeService>())
                 {
                     await Task.Run(() =>
                     {
                         // Only the order ids are passed here; this removal takes no comment.
-                        _service.RemoveMultipleTravelFeeToBillingOrder(ids);
+                        _service.RemoveTravelFeeMultipleOrders(ids);
                     });
                 }
 

@@ -88,7 +88,7 @@ namespace App.Billing
                     var pageColumnsModel = excelSettingsForm.ExportSettings;
                     using var exportService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ExcelExportService>();
 
-                    var exportTask = Task.Run(() => exportService.GetExportData(orderIds, pageColumnsModel));
+                    var exportTask = Task.Run(() => exportService.GetOrderExportData(orderIds, pageColumnsModel));
 
                     // The export query runs on a pool thread so the UI stays responsive; the await
                     // resumes on the UI thread, which the splash and dialog calls below need.
@@ -127,10 +127,10 @@ namespace App.Billing
 
             using var hlExportLogService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<HL7ExportLogService>();
 
-            // The create action is sent for all selected orders; the confirmation message below
-            // follows whenever the call returns, as it reports only that messages will be created
-            // shortly.
-            await Task.Run(() => hlExportLogService.ResendHl7OnOrderMessageEditAsync(selectedOrderRows, HL7ExportActionType.Create, null, false));
+            // A billing log is queued for each selected order not yet exported (as the twin order
+            // screen does for this menu item); the confirmation message below follows whenever the
+            // call returns, as it reports only that messages will be created shortly.
+            await Task.Run(() => hlExportLogService.AddGenerateOnlyOnlyNotExported(selectedRows.Select(o => CreateHl7ExportLog(o, HL7ExportType.Billing)).ToList()));
 
             SplashHelper.CloseSplash(true);
 

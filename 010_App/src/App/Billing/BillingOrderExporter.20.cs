@@ -52,8 +52,8 @@ namespace App.Billing
                 {
                     // Logs are built from the selected rows rather than the ids because
                     // CreateHl7ExportLog needs the whole order.
-                    var hl7ExportLogs = billingOrdersSearch.Where(x => unprocessedBillingOrderIds.Contains(x.Id)).Select(x => hl7ExportService.CreateHl7ExportLog(x, hl7ExportType)).ToList();
-                    var createHl7TransactionQueueTask = Task.Run(() => hl7ExportLogService.Create(hl7ExportLogs));
+                    var hl7ExportLogs = billingOrdersSearch.Where(x => unprocessedBillingOrderIds.Contains(x.Id)).Select(x => CreateHl7ExportLog(x, hl7ExportType)).ToList();
+                    var createHl7TransactionQueueTask = Task.Run(() => hl7ExportLogService.Insert(hl7ExportLogs));
                     await createHl7TransactionQueueTask;
 
                     // The splash is closed before the message box so the dialog is not hidden

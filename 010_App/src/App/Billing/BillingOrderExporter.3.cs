@@ -130,10 +130,11 @@ namespace App.Billing
 		{
 			// The view is reset and the selection checked before the title and filter are set, so
 			// the order search opens unfiltered.
-			reportGrid.ResetView();
+			reportGrid.ResetReport();
 			ValidateSelectedOrders();
-			reportGrid.SetTitle(Resources.OrderSearch);
+			reportGrid.ShowViewer(Resources.OrderSearch);
 			reportGrid.ApplyFilter(null);
+			reportGrid.HideViewer(null);
 		}
 
 		private void OnSearchRefreshed(object sender, SelectedRowsEventArgs e)

@@ -54,7 +54,7 @@ namespace App.Billing
 
                     // Each account gets one SendPrintJobs call, so a selection that spans three
                     // accounts sends three batches.
-                    foreach (IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>> accountNumber in labels.GroupBy((ZebraLabel<ZebraOrderDataFieldSet> label) => label.AccountNumber))
+                    foreach (IGrouping<string, ZebraLabel<ZebraOrderDataFieldSet>> accountNumber in labels.GroupBy((ZebraLabel<ZebraOrderDataFieldSet> label) => label.DataFields.OrderNumber))
                     {
                         var printJobStatuses = ZebraBus.Default.SendPrintJobs(accountNumber, ctrl.Connection, ctrl.Settings);
 

@@ -10,10 +10,10 @@ namespace App.Billing
             // Registers the Id, Code, Name and TestStatus columns in this order. Only Id gets a
             // shared setup delegate and only TestStatus gets ApplyTestStatus.
             configurator
-                .Column<int>(x => x.Id, DelegateCache.Instance.ApplyIdSortFlag, null, null, null)
-                .Column<string>(x => x.Code, null, null, null, null)
-                .Column<string>(x => x.Name, null, null, null, null)
-                .EnumColumn<TestStatus>(x => x.TestStatus, ApplyTestStatus, null, null, null, null);
+                .AddColumn<int>(x => x.Id, DelegateCache.Instance.ApplyIdSortFlag, null, null, null)
+                .AddColumn<string>(x => x.Code, null, null, null, null)
+                .AddColumn<string>(x => x.Name, null, null, null, null)
+                .AddDisplayingColumn<TestStatus>(x => x.TestStatus, ApplyTestStatus, null, null, null, null);
         }
 
         private void ApplyTestStatus(GridColumnBuilder2<TestItem, TestStatus> column)

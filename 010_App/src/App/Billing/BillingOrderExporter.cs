@@ -201,7 +201,7 @@ namespace App.Billing
 			configurator.Query = billingOrdersQuery;
 
 			LoadGrid<vwBillingOrders, BillingOrderSearchDTO>(DelegateCache.Instance.IdentityQuery,
-			                                                 configurator.Configure,
+			                                                 configurator.ConfigureEditor,
 			                                                 null,
 			                                                 false,
 			                                                 true);

@@ -33,7 +33,7 @@ namespace App.Billing
                 // The list is reloaded after the dialog closes, because edits made in the patient
                 // form can change the orders shown.
                 WinFormsHelpers.ShowDialogTracked(patientForm, this);
-                OnFormLoadAsync();
+                ReloadGridIfNeeded(true);
             }
         }
 

@@ -256,7 +256,7 @@ namespace App.Billing
                     }
                 }
             })
-            .OnDataChanged(this.OnFormLoadAsync);
+            .OnDataChanged(() => this.ReloadGridIfNeeded(true));
 
             // Sorts by Id, largest first. This sort is applied after the toolbar and data hooks
             // are set up.

@@ -198,7 +198,7 @@ namespace App.Billing
             /// <summary>
             /// Ids is handed on as a lazy sequence; it is enumerated by the callee, not here.
             /// </summary>
-            internal Task RemoveByIdsAsync() => Service.ProcessOrderIdsAsync(Ids);
+            internal Task RemoveByIdsAsync() => Service.ProcessOrdersAsync(Ids, false);
         }
         /// <summary>
         /// Holds the id set used to keep only matching orders.

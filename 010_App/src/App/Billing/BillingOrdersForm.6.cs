@@ -158,7 +158,7 @@ namespace App.Billing
 
             // Task.Run unwraps the Task returned by LoadOrdersAsync, so the form is returned only
             // after the orders have finished loading.
-            await Task.Run(() => form.LoadOrdersAsync(orderIds));
+            await Task.Run(() => form.LoadAndSelectOrdersAsync(orderIds));
 
             return form;
         }

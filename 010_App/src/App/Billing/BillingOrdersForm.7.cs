@@ -23,7 +23,7 @@ namespace App.Billing
         {
             var form = await ProcessOrdersByStatusAsync(status, forceReload);
 
-            await form.OpenFormAsync(FormEnum.Billing);
+            await form.ApplyFormModeAsync(FormEnum.Billing);
             // The orders are processed only after the window has been opened.
             await form.ProcessOrdersAsync(orderIds, forceReload);
 
@@ -37,7 +37,7 @@ namespace App.Billing
         {
             var form = new BillingOrdersForm(status, forceReload);
 
-            await form.OpenFormAsync(FormEnum.Billing);
+            await form.ApplyFormModeAsync(FormEnum.Billing);
 
             return form;
         }
@@ -112,11 +112,11 @@ namespace App.Billing
                 ParentFormState.Locked);
 
             // Only the order ids are needed from the search results.
-            var ids = orderList.GetSearchOrders().ToList().Select(x => x.OrderId).ToArray();
+            var ids = orderList.GetRows().ToList().Select(x => x.Id).ToArray();
 
             // An empty search skips processing, but the wait indicator is still closed below.
             if (ids.Any())
-                await ProcessOrderIdsAsync(ids);
+                await ProcessOrdersAsync(ids, false);
 
             SplashHelper.CloseSplash(true);
         }

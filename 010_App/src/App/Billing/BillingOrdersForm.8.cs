@@ -58,7 +58,7 @@ namespace App.Billing
 
 		private async Task ApplyFormModeAsync(FormEnum mode)
 		{
-			await gridEdit.SetModeAsync(mode);
+			await gridEdit.BuildLayoutAsync(mode);
 		}
 
 		/// <summary>

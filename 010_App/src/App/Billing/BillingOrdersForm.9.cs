@@ -90,7 +90,7 @@ namespace App.Billing
 
             // Orders are saved in batches of 200; after the save completes, the billing handler
             // runs.
-            BatchSaver2 saver = new BatchSaver2(this, 200, null, null, Evento.Billing);
+            BatchSaver2 saver = new BatchSaver2(this, 200, null, null, 1);
             saver.SaveCompleted += OnBillOrdersItemClick;
             saver.SaveItems(request.OrderIds, ids => ApplyBillingInfo(request, ids));
         }
@@ -105,7 +105,7 @@ namespace App.Billing
                 return;
             }
 
-            BatchSaver2 saver = new BatchSaver2(this, 200, null, null, Evento.Billing);
+            BatchSaver2 saver = new BatchSaver2(this, 200, null, null, 1);
             // After submitting all orders, the selection is cleared once saving completes.
             saver.SaveCompleted += ClearSelection;
             saver.SaveItems(request.OrderIds, ids => ApplyBillingInfo(request, ids));

@@ -73,7 +73,7 @@ namespace App.Billing
 
         private void LoadOrderList()
         {
-            this.orderList = this.gridEdit.GetRowTemplate<BillingOrderSearchDTO>(new Action<IGridView<BillingOrderSearchDTO>>(this.BuildToolbar));
+            this.orderList = this.gridEdit.CreateGridBuilder<BillingOrderSearchDTO>(new Action<IGridView<BillingOrderSearchDTO>>(this.BuildToolbar));
             this.orderList.ResetLayout();
             this.gridEdit.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(this.OnRowSelected);
         }

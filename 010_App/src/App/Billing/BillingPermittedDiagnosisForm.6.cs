@@ -43,7 +43,7 @@ namespace App.Billing
 					};
 					// The service is disposed only after the background store completes, because
 					// the await runs inside the using block.
-					await Task.Run(() => this.StorePermittedDiagnosis(service, permittedDiagnosis));
+					await Task.Run(() => service.UpdatePermittedDiagnosisComments(permittedDiagnosis));
 				}
 			}
 			// Reached even when RowLimit has no value, so the splash shown above is always closed

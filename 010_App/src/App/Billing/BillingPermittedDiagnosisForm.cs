@@ -100,14 +100,14 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 		allClientsFilter.ShowLoadingForm = false;
 		allBillTypesFilter.ShowSelectColumn = false;
 		allPayersFilter.ShowSelectColumn = false;
-		toolbar.StateChanged += OnRecordClosed;
+		toolbar.StateChanged += (sender, e) => OnRecordClosed(sender, EventArgs.Empty);
 		toolbar.Saved += OnRecordOpened;
 		toolbar.StateChanged += OnModeChanged;
 		diagnosisComboBox.SelectedIndexChanged += EnsureDefaultSelection;
 		ConfigureGrid();
 		PopulateGenderItems();
-		LoadPayersAsync();
-		LoadClientsAsync();
+		LoadCptCodes();
+		LoadBillTypes();
 		LoadPayerList();
 		LoadClientGlasses();
 		LoadDiagnosisControls();
@@ -121,8 +121,8 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 	{
 		LoadEntities<BillingPermittedDiagnosisDTO, BillingPermittedDiagnosisDetailsDTO, BillingPermittedDiagnosisGridDTO>(new Action<EntityEditor2<BillingPermittedDiagnosisDTO, BillingPermittedDiagnosisDetailsDTO, BillingPermittedDiagnosisGridDTO>>(ConfigureFilters), null, false, true);
 		codeLookup.WithTypeComment(ButtonComments.TypeComment.Comment);
-		codeLookup.BeforeSave += LoadPermittedDataAsync;
-		codeLookup.AfterSave += SaveSelectionAsync;
+		codeLookup.BeforeSave += (sender, e) => LoadComments();
+		codeLookup.AfterSave += (sender, e) => SavePermittedDiagnosis();
 		grid.SelectionChanged += HandleModeChanged;
 	}
 
@@ -249,7 +249,7 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 		SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Information_message, LIS.Properties.Resources.There_is_an_incongruity_between_the_gender_of_client_and_the_selected_diag, false, false, ParentFormState.Locked);
 		// The new form receives the conflicting ids as its criteria, so it lists only the rules
 		// that clashed with the one being saved.
-		BillingPermittedDiagnosisForm billingPermittedDiagnosisForm = new BillingPermittedDiagnosisForm(iparams);
+		BillingPermittedDiagnosisForm billingPermittedDiagnosisForm = new BillingPermittedDiagnosisForm(dto => iparams.Contains(dto.Id));
 		SplashHelper.CloseSplash(true);
 		billingPermittedDiagnosisForm.ShowDialog(this);
 	}

@@ -179,7 +179,7 @@ namespace App.Billing
             // user-chosen filters.
             gridController.WithSourceFilter(ExpressionOptions)
                           .AddColumn(c => c.Entry, column => column.WithSortOrder(ColumnSortOrder.Descending), null, null, _CellEntryFormat, false, Priority2.None, null, false)
-                          .SetColumnWidth(ExpressionHelper.GetExpressionPath<BillingRuleAuditEntryGrid, string>(c => c.Entry), 0)
+                          .SetGridStatus(ExpressionHelper.GetExpressionPath<BillingRuleAuditEntryGrid, string>(c => c.Entry), 0)
                           .AddColumn(c => c.DateTime,
                                      column => column.WithCaption(ResourceStrings.GetString2(395433)),
                                      null,

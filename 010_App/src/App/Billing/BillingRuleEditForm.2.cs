@@ -85,13 +85,13 @@ namespace App.Billing
             // The rule mode is compared by the enum name, not the description.
             if ((string)ruleModeGroup.EditValue == BillingRuleType.Accession.ToString())
             {
-                if (relationEditor.SelectedIds.Count() == 0)
+                if (relationEditor.SelectedIdsView.Count() == 0)
                 {
                     // An empty test selection is accepted when the editor is showing its "all
                     // selected" message.
-                    if (!relationEditor.HasSelectedAllMessage)
+                    if (!relationEditor.SelectAll)
                     {
-                        SetFieldError(relationEditor.TestNames, ReviewStage.Submitted, Resources.RequiredFieldMessage,
+                        SetFieldError(relationEditor, ReviewStage.Submitted, Resources.RequiredFieldMessage,
                             ErrorIconAlignment.MiddleRight);
                         boolWrapper.HasErrors = true;
                     }
@@ -184,8 +184,8 @@ namespace App.Billing
             cancelButton.Enabled = false;
             patientBinding.Enabled = false;
 
-            relationEditor.ClearValue();
-            relationEditor.HasSelectedAllMessage = false;
+            relationEditor.SetSelectedIds(Enumerable.Empty<int>());
+            relationEditor.SelectAll = false;
 
             descriptionTextEdit.Clear();
             codeTextEdit.Clear();
@@ -429,7 +429,7 @@ namespace App.Billing
             // The cache is filled before Attach, so the sort callback has the bill types available
             // when the editor first uses it.
             billTypeCache.BillTypes = billTypeService.GetAll();
-            billTypeInput.WithEditor(typeof(BillTypeEditor)).Attach<BillTypeDTO>(billTypeCache.ApplyBillTypeSort);
+            billTypeInput.SetFormType(typeof(BillTypeEditor)).BindList<BillTypeDTO>(billTypeCache.ApplyBillTypeSort);
 
             billTypeInput.Show();
         }

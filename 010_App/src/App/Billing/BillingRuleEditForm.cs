@@ -128,8 +128,8 @@ namespace App.Billing
             LoadCptCodes();
             PopulateRemainingTypes();
 
-            // A new form starts in the NoAddCatalogLab mode until the user picks another.
-            ruleModeGroup.EditValue = EnumHelper.ValueToString(BillingRuleLabelType.NoAddCatalogLab);// Default
+            // A new form starts in the Accession mode until the user picks another.
+            ruleModeGroup.EditValue = BillingRuleType.Accession.ToString();// Default
         }
 
         private BillingType ParseBillingType(object value)

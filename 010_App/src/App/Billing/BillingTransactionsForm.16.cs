@@ -23,7 +23,7 @@ namespace App.Billing {
                         // Only a single transaction preloads its unprocessed cases into the
                         // picker; with several selected the picker starts empty, since their
                         // existing cases differ.
-                        caseIds = await Task.Run(() => service.GetUnprocessedCasesForTransaction(transactions.First().Id));
+                        caseIds = await Task.Run(() => service.GetTransactionCases(transactions.First().Id).Select(c => c.Id));
                     } else
                         caseIds = Enumerable.Empty<int>();
                     // The splash locks the parent while the case picker loads; it must be closed
@@ -59,7 +59,7 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110211), false, false, ParentFormState.Locked);
                 OrderService service = providerService.Create<OrderService>();
                 try {
-                    int orderId = await Task.Run(() => service.GetOrderIdByAccountNumber(transaction.Order));
+                    int orderId = await Task.Run(() => service.GetByCode(transaction.Order));
                     SplashHelper.CloseSplash(true);
                     // An id of zero means no order matched the account number, and no form is
                     // opened.

@@ -51,7 +51,7 @@ namespace App.Billing
                 {
                     // The blocked-claim check runs off the UI thread while the splash shows. The
                     // splash is closed before any dialog, so the dialog is not hidden behind it.
-                    var invoices = await Task.Run(() => invoiceInsuranceService.IsClaimBlockedForCMSFormat(transactions));
+                    var invoices = await Task.Run(() => invoiceInsuranceService.CheckCMD100ExportMissingInfo(transactions));
                     SplashHelper.CloseSplash(true);
                     // If any claim is blocked, the whole export stops. The user may only view the
                     // attachment report for the blocked invoices.
@@ -98,7 +98,7 @@ namespace App.Billing
                         {
                             // Only the data fetch runs in the background. The write below runs on
                             // the UI thread.
-                            var cmsList = await Task.Run(() => new InvoiceExporter().GetTransactionData(transactionIds));
+                            var cmsList = await Task.Run(() => new Cms1500Loader { View = this, InvoiceIds = transactionIds }.LoadCms1500Data());
                             new InvoiceExporter().WriteHCFMA1500File(FileStream, cmsList);
                             FileStream.Close();
                         }
@@ -136,12 +136,12 @@ namespace App.Billing
         /// </summary>
         public async Task PostTransactionAsync(TransactionSearchDTO transaction)
         {
-            await ChangeTransactionTypeAsync(transaction, BillingTransactionType.Payment, false);
+            await SingleBillingFlow(transaction, BillingTransactionType.Payment, false);
         }
 
         public async Task ReverseTransactionAsync(TransactionSearchDTO transaction)
         {
-            await ChangeTransactionTypeAsync(transaction, BillingTransactionType.Reversal, false);
+            await SingleBillingFlow(transaction, BillingTransactionType.Reversal, false);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace App.Billing
         /// </summary>
         private async Task Recalculate(TransactionSearchDTO row, bool partialResults) 
         {
-            await ChangeTransactionTypeAsync(row, BillingTransactionType.Progress, partialResults);
+            await SingleBillingFlow(row, BillingTransactionType.Progress, partialResults);
         }
 
         private async Task RefundRow(TransactionSearchDTO row)
@@ -98,7 +98,7 @@ namespace App.Billing
         /// </summary>
         private async Task Recalculate(TransactionSearchDTO row)
         {
-            await ChangeTransactionTypeAsync(row, BillingTransactionType.Final, false);
+            await SingleBillingFlow(row, BillingTransactionType.Final, false);
         }
         #endregion
     }

@@ -39,7 +39,7 @@ namespace App.Billing {
                     break;
                 // Draft returns here, so ResetSettings is skipped for drafts only.
                 case BillingTransactionType.Draft:
-                    AuditTransactionAsync(transaction);
+                    CreateInvoice(transaction);
                     return;
                 // Void runs no action but still reaches ResetSettings.
                 case BillingTransactionType.Void:
@@ -69,7 +69,7 @@ namespace App.Billing {
                     // Only the placeholder texts for a pending invoice or payment open anything;
                     // real names and order numbers do nothing.
                     if(((string) e.CellValue).Equals(Resources.EmptyInvoiceFieldText))
-                        AuditTransactionAsync(transaction);
+                        CreateInvoice(transaction);
                     else if (((string)e.CellValue).Equals(Resources.EmptyPaymentFieldText))
                         await SendReceiptAsync(transaction, false);
                 }

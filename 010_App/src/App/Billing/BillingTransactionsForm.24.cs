@@ -27,7 +27,7 @@ namespace App.Billing
                         // is true the transaction opens in PaymentInsuranceForm2 for the given
                         // billing type, otherwise in PaymentInsuranceForm by the transaction's own
                         // Type.
-                        if (await Task.Run(() => HasInsuranceTransactions(transactionSearch)))
+                        if (await Task.Run(new FlowClosure { Owner = this, Transaction = transactionSearch }.IsPaymentImported))
                         {
                             using PaymentInsuranceForm2 paymentInsuranceForm = await PaymentInsuranceForm2.ApplyTransactionAsync(transactionSearch.Id, billingTransactionType, includeAll);
                             // The splash is closed only after the dialog has finished loading and
@@ -77,7 +77,7 @@ namespace App.Billing
                 case BillingType.Insurance:
                     // Lazy query: it is re-evaluated on every Any, Contains and Except below,
                     // including inside the filter of the review grid for each row.
-                    var alreadyBilled = GetSelectedTransactions().Where(t => MIVITIX.Core.Shared.Constants.Transactions.TransactionTasksConstants.ConcatenatedTransactionBilledInvoicesGuids.Contains(t.Guid)).Select(t => t.Id).Intersect(transactions.Select(t => t.Id));
+                    var alreadyBilled = GetSelectedTransactions().Where(DelegateCache.Instance.IsOnHold).Select(t => t.Id).Intersect(transactions.Select(t => t.Id));
                     if (alreadyBilled.Any())
                     {
                         // Abort opens the on-hold items for review, Retry bills only the other

@@ -56,7 +56,7 @@ namespace App.Billing
                     // Codes go out in chunks of at most 50, all queried at once. 120 codes make
                     // three queries of 50, 50 and 20.
                     var idBatches = (await Task.WhenAll(
-                        codes.Split(50).ToList().Select(chunk => QueryTransactionIdsAsync(chunk))
+                        codes.Split(50).ToList().Select(chunk => DelegateCache.Instance.LoadIdsAsync2(chunk))
                     )).ToList();
 
                     // Different codes can map to the same transaction, so ids are de-duplicated

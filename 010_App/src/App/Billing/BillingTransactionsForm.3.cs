@@ -160,9 +160,9 @@ namespace App.Billing
 
             // Rows with a zero or missing PatientId are left out, so a selection with only client
             // charges blocks no patient.
-            var patientIds = selectedTransactions.Where(excludeDto => excludeDto.PatientId.GetValueOrDefault() != 0).Select(dtoInfo => dtoInfo.PatientId).ToList();
+            var patientIds = selectedTransactions.Where(excludeDto => excludeDto.PatientId.GetValueOrDefault() != 0).Select(dtoInfo => dtoInfo.PatientId.Value).ToList();
             
-            var clientIds = selectedTransactions.Where(excludeDto => excludeDto.ClientId.GetValueOrDefault() != 0).Select(dtoInfo => dtoInfo.ClientId).ToList();
+            var clientIds = selectedTransactions.Where(excludeDto => excludeDto.ClientId.GetValueOrDefault() != 0).Select(dtoInfo => dtoInfo.ClientId.Value).ToList();
             
             // Patients and clients are blocked through separate services with the same comment
             // text, origin and user; if the patient call throws, the clients are not blocked.
@@ -219,7 +219,7 @@ namespace App.Billing
 
             // The call is not awaited, so the completed callback and the settings reset run
             // without waiting for it to finish.
-            this.ApplyActionStatesAsync(adjustScope.Transactions);
+            this.BatchBillingFlow(adjustScope.Transactions);
 
             this.completed?.Invoke(this);
 

@@ -359,7 +359,7 @@ namespace App.Billing
 
 				if (_selected_RenlaviaTestDTO.Count == 1)
 				{
-					form.TestList.FocusTest(_selected_RenlaviaTestDTO.ElementAt(0).TestId);
+					form.SetRowLimit(_selected_RenlaviaTestDTO.ElementAt(0).TestId);
 				}
 				form.CloseOnModalUpdate = true;
 				WinFormsHelpers.ShowDialogTracked(form, this);

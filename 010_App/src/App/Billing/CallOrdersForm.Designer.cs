@@ -188,7 +188,7 @@ namespace App.Billing
             this.gridView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridView.FilterPanelEnabled = true;
             this.gridView.SelectedEntityId = null;
-            this.gridView.EntityStatusSelection = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Saved;
+            this.gridView.EntityStatusSelection = MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active;
             this.gridView.GridStatus = null;
             this.gridView.SelectionLocked = false;
             this.gridView.IsReady = false;

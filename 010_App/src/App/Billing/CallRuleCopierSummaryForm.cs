@@ -148,7 +148,7 @@ namespace App.Billing
 
         private void SetupGrid()
         {
-            _gridManager = _gridHost.SetupGrid<CallRuleCopierSummaryDTO>(gridDataSource =>
+            _gridManager = _gridHost.CreateGridBuilder<CallRuleCopierSummaryDTO>(gridDataSource =>
             {
                 gridDataSource.SetDataSourceWithType(GridDataSourceType.List, new List<CallRuleCopierSummaryDTO>())
                               .ConfigureGrid(columns =>

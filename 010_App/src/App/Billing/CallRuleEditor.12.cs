@@ -14,7 +14,7 @@ namespace App.Billing
         {
             DialogResult answer;
 
-            using (var message = new MessageDialog2(Resources.LISCaption + ResourceStrings.GetString2(6227) + Resources.CaptionWarning, Resources.CallRuleFormAssociateContactAtLeast, MessageBoxButtons.YesNo, SystemIcons.Warning, "", ResourceStrings.GetString2(406274), ResourceStrings.GetString2(406295), null, null, SwitchState.Default2))
+            using (var message = new MessageDialog2(Resources.LISCaption + ResourceStrings.GetString2(6227) + Resources.CaptionWarning, Resources.CallRuleFormAssociateContactAtLeast, MessageBoxButtons.YesNo, SystemIcons.Warning, "", ResourceStrings.GetString2(406274), ResourceStrings.GetString2(406295), null, null, SwitchState.Off))
             {
                 var closed = false;
                 // The handler records only how the dialog was closed; it runs before
@@ -31,10 +31,10 @@ namespace App.Billing
 
                 // Yes links physicians, No links other contacts; any other answer does nothing.
                 if (answer == DialogResult.Yes)
-                    await GetContactInfoAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Physician);
+                    await ShowContactSelectionAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Physician);
 
                 if (answer == DialogResult.No)
-                    await GetContactInfoAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Contact);
+                    await ShowContactSelectionAsync(CallRuleId, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.Contact);
             }
         } //Initialize()
 

@@ -66,7 +66,7 @@ namespace App.Billing
         {
             if (SelectedId.HasValue)
             {
-                await GetContactInfoAsync(SelectedId.Value, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.None);
+                await ShowContactSelectionAsync(SelectedId.Value, global::LIS.Express.Controls.Clients.ExpressContactInfo.ContactType.None);
             }
         }
 

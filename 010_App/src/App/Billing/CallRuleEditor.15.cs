@@ -1,4 +1,5 @@
 using MIVITIX.Core.BusinessLogic.Services.Rules.Calls;
+using MIVITIX.Core.DataTransferObjects.Rules.Calls;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -25,9 +26,9 @@ namespace App.Billing
                 {
                     // The load runs off the UI thread, and the await resumes on it, so the form
                     // can be updated safely afterwards.
-                    var selection = await Task.Run(() => ruleService.GetContactSelection(callRuleId));
+                    var selection = await Task.Run(() => ruleService.GetById(callRuleId));
 
-                    contactForm.UpdateSelectedIds(selection.Contacts, selection.Physicians);
+                    contactForm.UpdateSelectedIds(selection.Contacts.Select(c => c.Contact), selection.Physicians.Select(p => p.Physician));
                     // The splash closes before the modal dialog opens so it does not cover the
                     // picker.
                     SplashHelper.CloseSplash(true);
@@ -46,12 +47,12 @@ namespace App.Billing
 
                     var physiciansSaved = await Task.Run(() => ruleService.UpdatePhysicians(
                         callRuleId,
-                        contacts
+                        contacts.Where(CachedDelegates.Instance.IsPhysicianContact).Select((c, i) => new CallRulePhysicianDTO { Physician = c.Id, CallRule = callRuleId, Order = i }).ToList()
                     ));
 
                     var contactsSaved = await Task.Run(() => ruleService.UpdateContacts(
                         callRuleId,
-                        contacts
+                        contacts.Where(CachedDelegates.Instance.IsGeneralContact).Select((c, i) => new CallRuleContactDTO { Contact = c.Id, CallRule = callRuleId, Order = i }).ToList()
                     ));
 
                     SplashHelper.CloseSplash(true);

@@ -278,7 +278,7 @@ namespace App.Billing
             {
                 if (!callRule.Physicians.Any())
                 {
-                    LoadRuleDetailsAsync(callRule.Id);
+                    Initialize(callRule.Id);
                 }
             }
         }

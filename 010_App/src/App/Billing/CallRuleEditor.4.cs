@@ -44,7 +44,7 @@ namespace App.Billing
                 if (!callRules.Where(x => x.Id == callRule.Id)
                     .Any(x => x.Physicians.Any() || x.Contacts.Any()))
                 {
-                    this.LoadRuleDetailsAsync(callRule.Id);
+                    this.Initialize(callRule.Id);
                 }
             }
         }

@@ -23,7 +23,7 @@ namespace App.Billing
             this.cancelButton.Click += new System.EventHandler(this.CancelButton_Click);
 
             // UI
-            this.searchableComboBox.SetSingleSelectionMode();
+            this.searchableComboBox.ConfigureSelection();
             // These override the designer values in InitializeComponent, which enable the check
             // panel, required mark and a caption; changing them in the designer alone has no
             // effect.
@@ -97,7 +97,7 @@ namespace App.Billing
                 ListIds = new List<int>() 
             };
 
-            this.searchableComboBox.BindRepository<CancellationReasonDTO, CancellationReasonForm2>(cancellationReasonRelation, "", query =>
+            this.searchableComboBox.SetSource<CancellationReasonDTO, CancellationReasonForm2>(cancellationReasonRelation, "", query =>
             {
                 // Both sort passes are descending on the same columns, so reasons are listed
                 // newest codes first.

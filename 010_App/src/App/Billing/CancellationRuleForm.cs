@@ -123,7 +123,7 @@ namespace App.Billing
                     .OnResultLoaded(ValidateControls)
                     .BindValue(it => it.Code, uiExpressMaskedTextCode, textEdit => textEdit.Text)
                     .OnQueryBuilt(grid => grid
-                        .WithQuery(gridEntityQuery, _cancellationRuleService.GridProjection(), LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.FeedBack)
+                        .BindRows(gridEntityQuery, _cancellationRuleService.GridProjection(), LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.FeedBack)
                         .WithMultiSelect(true)
                         .ConfigureColumn(t => t.Code, column => column.WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells))
                         .ConfigureColumn(t => t.CancellationReasonName, column => column.WithCaption(ResourceStrings.GetString2(160931)))

@@ -34,12 +34,12 @@ namespace App.Billing
                         Owner.attachmentButton, Owner.controlsButton, Owner.lotButton, Owner.closeButton
                     })
                     .SetShowStatus(false)
-                    .OnDtoLoaded(Owner.StartSaveCase)
+                    .OnDtoLoaded((MIVITIX.Core.DataTransferObjects.Common.Cases.CaseDTO caseDto) => Owner.LoadCaseAsync(caseDto))
                     .AddRowAction(Owner.ApplyCaseChanges)
                     .AddEventHandler(Owner.ResetTabs, true)
                     .OnResultLoaded(Owner.ValidateRequiredFields)
                     .OnEntityChanged(Owner.ProcessCaseAsync)
-                    .AddChangeHandler(Owner.UpdateCaseAsync)
+                    .AddChangeHandler(Owner.SubmitCase)
                     .AddPredicate(Owner.BuildHoldFilter)
                     .AddPredicate(Owner.BuildSearchFilter)
                     .BindValue<string, AdvancedTextEdit>(property, Owner.codeTextEdit, SortDelegateCache.Instance.ReadEditText)
@@ -53,7 +53,7 @@ namespace App.Billing
                     .BindWithPredicate<int?, LookUpEdit>(entity => entity.CaseSubcategoryId, Owner.clientLookup, SortDelegateCache.Instance.ReadLookUpId, SortDelegateCache.Instance.IsLookUpEmpty)
                     .BindValue<string, AdvancedTextEdit>(entity => entity.Subject, Owner.detailEditThree, SortDelegateCache.Instance.ReadAdvancedText)
                     .BindValue<string, ExpressCommentPanel>(entity => entity.Description, Owner.commentPanel, SortDelegateCache.Instance.ReadCommentText)
-                    .OnCompleted(Owner.SetEditable)
+                    .OnCompleted(Owner.SetButtonsVisibility)
                     .OnQueryBuilt(ConfigureCaseGrid);
             }
 

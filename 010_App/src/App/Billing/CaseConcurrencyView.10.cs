@@ -20,16 +20,16 @@ namespace App.Billing
             // An empty review set returns before any data source is read or any dialog is shown.
             if (!reviewIds.Any()) return Enumerable.Empty<int>();
 
-            var orderIds = this.ResultDataSource.Where(e1 => reviewIds.Contains(e1.iResultID)).Select(e2 => e2.iOrderID).Distinct().ToList();
-            var orders = this.OrderDataSource.Where(e4 => orderIds.Contains(e4.iOrderID)).ToList();
+            var orderIds = this.ResultDataSource.Where(e1 => reviewIds.Contains(e1.Id)).Select(e2 => e2.OrderId).Distinct().ToList();
+            var orders = this.OrderDataSource.Where(e4 => orderIds.Contains(e4.Id)).ToList();
 
-            var releasableOrders = orders.Where(e => !e.bOnHold).ToList();
+            var releasableOrders = orders.Where(e => !e.IsOnHoldResult).ToList();
             // Only reviewed results are released, even when a releasable order carries other
             // results.
-            var releasedIds = releasableOrders.SelectMany(e => e.Results).Where(e6 => reviewIds.Contains(e6.iResultID)).Select(e5 => e5.iResultID).ToList();
-            if (releasedIds.Any()) await this.ReleaseBatchAsync(releasedIds);
+            var releasedIds = releasableOrders.SelectMany(e => e.Results).Where(e6 => reviewIds.Contains(e6.Id)).Select(e5 => e5.Id).ToList();
+            if (releasedIds.Any()) await this.ReleaseDataSource(releasedIds);
 
-            var heldOrders = orders.Where(e => e.bOnHold).ToList();
+            var heldOrders = orders.Where(e => e.IsOnHoldResult).ToList();
 
             if (heldOrders.Any())
             {
@@ -38,22 +38,22 @@ namespace App.Billing
                 {
                     // Aggregate without a seed throws on an empty sequence; heldOrders is known to
                     // be non-empty here.
-                    accessionNumbers = heldOrders.Select(e => e.sACCESSIONNO).Aggregate((a, b) => a + ", " + b);
+                    accessionNumbers = heldOrders.Select(e => e.Code).Aggregate((a, b) => a + ", " + b);
 
                 }
                 // Reviewed IDs not released, including any whose result is not found in
                 // ResultDataSource.
                 var unreleasedIds = reviewIds.Except(releasedIds).ToList();
 
-                var heldResults = heldOrders.SelectMany(e => e.Results).Where(e => unreleasedIds.Contains(e.iResultID)).ToList();
+                var heldResults = heldOrders.SelectMany(e => e.Results).Where(e => unreleasedIds.Contains(e.Id)).ToList();
                 var testNames = "";
                 if (heldResults.Any())
                 {
-                    testNames = heldResults.Select(e => e.sTestName).Aggregate((a, b) => a + ", " + b);
+                    testNames = heldResults.Select(e => e.TestName).Aggregate((a, b) => a + ", " + b);
 
                 }
 
-                var heldCases = heldOrders.SelectMany(e => e.Cases).Where(e => e.OnHold).ToList();
+                var heldCases = heldOrders.SelectMany(e => e.Cases).Where(e => e.IsOnHoldResult).ToList();
                 var resultPlural = heldResults.Count() > 1 ? ResourceStrings.GetString2(8867) : "";
                 // The order plural follows the count of all matched orders, not only held ones, so
                 // one held order among two still takes the plural.
@@ -61,7 +61,7 @@ namespace App.Billing
                 var casePlural = heldCases.Count() > 1 ? ResourceStrings.GetString2(8867) : "";
                 // Aggregate over heldCases has no seed and throws if no held order carries a case
                 // with OnHold set.
-                var result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + resultPlural + ResourceStrings.GetString2(209944) + testNames + ResourceStrings.GetString2(396548) + orderPlural + ResourceStrings.GetString2(209944) + accessionNumbers + ResourceStrings.GetString2(396675) + casePlural + ResourceStrings.GetString2(396465) + casePlural + ResourceStrings.GetString2(13297) + heldCases.Select(e => e.CaseNo).Aggregate((a, b) => a + ", " + b), this.ShowSelectedCases, heldCases.Select(e => e.ID), ResourceStrings.GetString2(396486) + casePlural, ReviewStage.Deleted, ResourceStrings.GetString2(396505), this.ParentForm);
+                var result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(209907) + resultPlural + ResourceStrings.GetString2(209944) + testNames + ResourceStrings.GetString2(396548) + orderPlural + ResourceStrings.GetString2(209944) + accessionNumbers + ResourceStrings.GetString2(396675) + casePlural + ResourceStrings.GetString2(396465) + casePlural + ResourceStrings.GetString2(13297) + heldCases.Select(e => e.Code).Aggregate((a, b) => a + ", " + b), this.ShowSelectedCases, heldCases.Select(e => e.Id), ResourceStrings.GetString2(396486) + casePlural, ReviewStage.Deleted, ResourceStrings.GetString2(396505), this.ParentForm);
             }
             return releasedIds;
         }
@@ -70,9 +70,9 @@ namespace App.Billing
         {
             if (!orderIds.Any()) return;
 
-            var orders = this.OrderDataSource.Where(e => orderIds.Contains(e.iOrderID)).ToList();
+            var orders = this.OrderDataSource.Where(e => orderIds.Contains(e.Id)).ToList();
             // Releases every result of the matched orders, with no on-hold check.
-            await this.ReleaseBatchAsync(orders.SelectMany(e => e.Results).Select(e => e.iResultID));
+            await this.ReleaseDataSource(orders.SelectMany(e => e.Results).Select(e => e.Id));
         }
     }
 }

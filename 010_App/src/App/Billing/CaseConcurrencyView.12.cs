@@ -34,7 +34,7 @@ namespace App.Billing
             // before the splash closes.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Unlocked);
 
-            await ReleaseResultsAsync(ids);
+            await ReleaseDataSource(ids);
 
             ErrorProvider.SelectCollectionContainerAll(false);
             SplashHelper.CloseSplash(true);
@@ -142,7 +142,7 @@ namespace App.Billing
                 return;
             }
 
-            await LoadTestResultAsync(orderId);
+            await LoadResultsAsync(new[] { orderId });
         }
     }
 }

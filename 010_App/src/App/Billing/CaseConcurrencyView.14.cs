@@ -64,7 +64,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Unlocked);
 
-            await ConfirmAndReleaseAsync(lstTestResults);
+            await ReleaseDataSource(lstTestResults);
 
             // The reload runs after the release so the list shows the released state before the
             // splash goes away.

@@ -67,7 +67,7 @@ namespace App.Billing
             OrderResultGridConfigurator controller = OrderResultGridConfigurator.CreateForHistory(patientId.Value, result.TestId, default(TimeSpan));
             try
             {
-                controller.Text = StringHelper.ResourceManager.GetString("testIdCaption");
+                controller.Text = ResourceStrings.GetString2(110920);
                 controller.ButtonEnabled = false;
                 // The splash must close before the modal dialog is shown, otherwise it stays over
                 // the dialog while the user works.

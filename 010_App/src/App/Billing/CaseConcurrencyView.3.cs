@@ -56,14 +56,14 @@ namespace App.Billing
             int
                 count = results.Count;
             bool
-                hasAnyCorrectionMade = results.Any(result => result.WorksheetNumber > 0),
-                hasResultWithoutAnyValidation = results.Any(result => result.Finding == (int)FindingTypesEnum.ReguiredValidation),
-                hasResultWithAnyBlockValidation = results.Any(result => result.Finding == (int)FindingTypesEnum.BlockingFormula),
-                hasResultWithWorksheet = results.Any(result => result.WorksheetNumber > 0),
-                hasResultWithAnyLI = results.Any(result => result.Finding == (int)FindingTypesEnum.LimitIncluded);
+                hasAnyCorrectionMade = results.Any(result => result.IsLocked),
+                hasResultWithoutAnyValidation = results.Any(result => !result.Reviewed),
+                hasResultWithAnyBlockValidation = results.Any(result => !result.Released),
+                hasResultWithWorksheet = results.Any(result => result.Released),
+                hasResultWithAnyLI = results.Any(result => result.MarkedForReRun);
             // Every export option after this one also requires count > 0. With no results, each
             // option gets false.
-            ErrorProvider.SetExportOptions(count > 0, new[] { NoResultsMessage, Translate(nameof(TORVODORStringsForms.ResultEntrySampleNumberReleasedColumn)) });
+            ErrorProvider.SetExportOptions(count > 0, new[] { NoResultsMessage });
             ErrorProvider.SetExportOptions(count > 0 && !hasAnyCorrectionMade, new[] { InvalidStatusMessage });
             ErrorProvider.SetExportOptions((count > 0 && !hasAnyCorrectionMade) && hasResultWithoutAnyValidation, new[] { DuplicateMessage });
             ErrorProvider.SetExportOptions((count > 0 && !hasAnyCorrectionMade) && hasResultWithAnyBlockValidation && !hasResultWithAnyLI, new[] { ReleasedMessage });
@@ -131,13 +131,13 @@ namespace App.Billing
             // The grouping is materialised with ToList before the loop, so the GroupBy query runs
             // once.
             foreach (IGrouping<int, ResultReleaseModel>
-                         grouping in results.GroupBy(result => result.CntSpcIDNoe).ToList())
+                         grouping in results.GroupBy(result => result.OrderId).ToList())
             {
                 Action
                     action = delegate
                     {
                         PatientOrderDto
-                                order = orders.SingleOrDefault(item => item.CntSpcIDNoe == grouping.Key);
+                                order = orders.SingleOrDefault(item => item.Id == grouping.Key);
                         if (order != null)
                         {
                             // Clearing first means a group replaces an order's earlier results
@@ -167,7 +167,7 @@ namespace App.Billing
         protected virtual void LoadTestResults(List<ResultReleaseModel> results)
         {
             List<int>
-                missingTestIds = results.Select(result => result.CentralTestId).Except(TestResults.Keys).ToList();
+                missingTestIds = results.Select(result => result.TestId).Except(TestResults.Keys).ToList();
             // The test service is only created when at least one CentralTestId is absent from the
             // TestResults cache.
             if (missingTestIds.Any())
@@ -186,9 +186,7 @@ namespace App.Billing
 
             foreach (ResultReleaseModel result in results)
             {
-                // Entries are filled from the test service keyed by CentralTestId, but looked up
-                // here by TestId; a result whose TestId is not already a key keeps its current
-                // Test value.
+                // A result whose TestId is not a key keeps its current Test value.
                 if (TestResults.ContainsKey(result.TestId))
                 {
                     result.Test = TestResults[result.TestId];

@@ -85,7 +85,7 @@ namespace App.Billing
             this.SearchButton.Size = new System.Drawing.Size(134, 23);
             this.SearchButton.TabIndex = 5;
             this.SearchButton.Text = "Search";
-            this.SearchButton.Click += new System.EventHandler(this.HandleLoad);
+            this.SearchButton.Click += (sender, e) => this.BtnLoadOrders_ItemClick(sender, null);
             // 
             // filterPanel
             // 

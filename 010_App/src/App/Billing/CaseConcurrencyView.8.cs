@@ -19,12 +19,11 @@ namespace App.Billing
 
             ValidateOrderSelection(selectedOrders);
 
-            // Only selected orders that have an accession number and whose results are not yet
-            // loaded are queued; the cast is safe because null accession numbers are filtered out
-            // first, and the highest numbers go first.
+            // Only selected orders whose results are not yet loaded are queued, the highest ids
+            // first.
             var toLoadAccessions = selectedOrders
-                .Where(da => !da.AccessionLoaded && da.AccessionNumber != null)
-                .Select(da => (int)da.AccessionNumber).OrderByDescending(da => da).ToList();
+                .Where(da => !da.IsLoaded)
+                .Select(da => da.Id).OrderByDescending(da => da).ToList();
 
             // When every selected order is already loaded, no splash is shown and the await is
             // skipped.
@@ -48,8 +47,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396920), false, false, ParentFormState.Locked);
 
-            // The cast throws if any order in the data source has no accession number.
-            var ordersToAdd = OrderDataSource.Select(or => (int)or.AccessionNumber).ToList();
+            var ordersToAdd = OrderDataSource.Select(or => or.Id).ToList();
 
             await LoadResultsAsync(ordersToAdd);
 

@@ -129,14 +129,14 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(210373),
                     Caption = ResourceStrings.GetString2(159609),
                     Image = Resources.Minus,
-                    ClickEvent = HandleSendItemClick
+                    ClickEvent = HandleCancelItemClick
                 })
                     .AddBarItem(new LISBarItem
                     {
                         Name = ResourceStrings.GetString2(212676),
                         Caption = ResourceStrings.GetString2(161678),
                         Image = Resources.edit_oclimg16,
-                        ClickEvent = HandleReportItemClick
+                        ClickEvent = ShowTestDetails
                     })
                     .AddBarItem(new LISBarItem
                     {
@@ -149,19 +149,19 @@ namespace App.Billing
                         {
                             Name = ResourceStrings.GetString2(210420),
                             Caption = ResourceStrings.GetString2(211352),
-                            ClickEvent = HandleCloseItemClick
+                            ClickEvent = HandleSearchItemClick
                         })
                             .AddBarItem(new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(210561),
                                 Caption = ResourceStrings.GetString2(211385),
-                                ClickEvent = HandleRefreshItemClick
+                                ClickEvent = HandleHelpItemClick
                             })
                             .AddBarItem(new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(210158),
                                 Caption = ResourceStrings.GetString2(211512),
-                                ClickEvent = HandlePrintItemClick
+                                ClickEvent = OnToolbarItemClick
                             })
                                 .AddBarItem(new LISBarItem
                                 {
@@ -191,9 +191,9 @@ namespace App.Billing
             // Multi-select lets the toolbar actions work on several selected orders at once.
             var multiSelectView = withCollectionDate.WithMultiSelect(true);
 
-            // Registered last, so HandleStartupLoad runs only after the grid has all its columns
+            // Registered last, so LoadTable runs only after the grid has all its columns
             // and bar items.
-            multiSelectView.SetAfterLoadHandler(HandleStartupLoad);
+            multiSelectView.SetAfterLoadHandler(LoadTable);
         }
 
         /// <summary>

@@ -22,35 +22,9 @@ namespace App.Billing {
         #region Methods
 
         private async void OnFormLoadAsync(object sender, EventArgs e) {
-            try {
-                employeeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<EmployeeService>();
-                clientService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<ClientService>();
-                caseCategoryService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CaseCategoryService>();
-                caseService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CaseService>();
-
-                // The loaded case replaces editedCase, so from here on only its Id has been read
-                // from the instance passed in; every later step works on the fresh copy.
-                caseDto = await Task.Run(() => caseService.GetCaseDtoById(editedCase.Id));
-                editedCase = caseDto;
-                internalComments = caseDto.InternalComments.ToList();
-
-                BindCase();
-                LoadLookupData();
-                ConfigureTabs();
-                SetButtonsVisibility(DisabledUIManager);
-
-                // A failed attachment panel closes the form, but execution continues to the
-                // subcategory and comment loads below, which then run against a closing form.
-                if (!additionalInfoTab.LoadAttachmentPanel()) {
-                    ExpressMessageBox.ShowError($"{ResourcesText.UnhandledErrorText } {ResourcesText.ClosingWindow}");
-                    Close();
-                }
-                subcategories = await LoadSubcategoriesAsync(caseDto.CaseCategoryId);
-                await commentsTab.LoadCommentsAsync();
-            } catch (Exception ex) {
-                ExpressMessageBox.ShowError($"{ResourcesText.UnhandledErrorText} {ResourcesText.ClosingWindow}");
-                Close();
-            }
+            // Other-version body (single-case editor of another program) replaced: the form's load
+            // (services, cases, lookups) is Initialize.
+            Initialize(caseFilter);
         }
 
         private void SetButtonsVisibility(bool visible) {
@@ -115,8 +89,8 @@ namespace App.Billing {
         public async Task SaveCaseAsync(CaseDTO caseData) {
             // The notification is sent only after the update completes; if Update throws, no
             // notification goes out.
-            await caseService.Update(caseData.Id, caseData);
-            await caseService.NotifyCaseUpdatedAsync();
+            await Task.Run(() => caseService.UpdateBaseCaseRelations(caseData.Id, caseData));
+            await SendCaseNotificationAsync(caseData.Id, MIVITIX.Core.BusinessLogic.Enums.CaseNotificationType.Updated);
         }
 
         #endregion

@@ -130,7 +130,7 @@ namespace App.Billing
                     {
                         if (additionalInfoTab == null)
                         {
-                            additionalInfoTab = global::LIS.Express.Forms.CustomerServices.Cases.Builders.CaseTabBuilder.BuildAdditionalInfoTab(tabControl, commentsPage);
+                            additionalInfoTab = BuildAdditionalInfoTab(commentsPage);
                             additionalInfoTab.ShareChanged += OnShareChanged;
 
                             if (caseDto != null)
@@ -146,7 +146,7 @@ namespace App.Billing
                     {
                         if (commentsTab == null)
                         {
-                            commentsTab = global::LIS.Express.Forms.CustomerServices.Cases.Builders.CaseTabBuilder.BuildCommentsTab(tabControl, additionalInfoPage2);
+                            commentsTab = BuildCommentsTab(additionalInfoPage2);
 
                             if (caseDto != null)
                             {

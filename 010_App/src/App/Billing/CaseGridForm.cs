@@ -88,7 +88,7 @@ namespace App.Billing
         private void InitializeEntityGrid()
         {
             CaseGridEngine = this.expressGridEditEntity
-                .InializeGrid<CaseDTO>((gridEditEngine) =>
+                .CreateGridBuilder<CaseDTO>((gridEditEngine) =>
                 {
                     // The grid starts with an empty list. Rows arrive only through the load paths.
                     gridEditEngine.SetDataSourceWithType(GridDataSourceType.List, new List<CaseDTO>())
@@ -148,10 +148,10 @@ namespace App.Billing
             var caseStatus = EnumItem.GetDescribedEnumItems<FilterCasesPicker>();
             // The described FilterCasesPicker items become the grid's context filter menu, with
             // item 0 passed as the starting index.
-            this.expressGridEditEntity.SetCustomItemContextMenu(caseStatus, 0);
+            this.expressGridEditEntity.SetFilterItems(caseStatus, 0);
             this.expressGridEditEntity.Reload += new EventHandler(ExpressGridEditEntity_Reload);
-            this.expressGridEditEntity.OnRowSelected += new ExpressGridEditEntity.RowSelectedHandler(ExpressGridEditEntity_OnRowSelected);
-            this.expressGridEditEntity.OnSelectedMenuChanged += new ExpressGridEditEntity.ValueChangedHandler(this.ExpressGridEditEntity_OnSelectedMenuChanged);
+            this.expressGridEditEntity.RowSelected += new ExpressGridEditEntity.RowSelectedHandler(ExpressGridEditEntity_OnRowSelected);
+            this.expressGridEditEntity.ValueChanged += new ExpressGridEditEntity.ValueChangedHandler(this.ExpressGridEditEntity_OnSelectedMenuChanged);
         }
 
         private async void ExpressGridEditEntity_Reload(object sender, EventArgs e)
@@ -265,7 +265,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var frm = new CaseEditForm())
             {
-                frm.Workspace.LoadCase(caseIdSelected);
+                frm.SetSelectedId(caseIdSelected);
                 // With this flag set, the edit form closes itself on a modal update, and control
                 // returns here to refresh the edited case.
                 frm.CloseOnModalUpdate = true;

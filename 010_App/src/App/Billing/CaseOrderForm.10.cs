@@ -40,7 +40,7 @@ namespace App.Billing
                         Name = "EditResultButton",
                         Caption = LIS.Properties.Resources.Edit,
                         Image = LIS.Properties.Resources.edit_oclimg16,
-                        ClickEvent = Owner.RunClientImportAsync,
+                        ClickEvent = Owner.OnSelectDocuments,
                     })
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem
                     {
@@ -64,13 +64,13 @@ namespace App.Billing
                                 Name = "ViewDocumentButton",
                                 Caption = LIS.Properties.Resources.Document,
                                 Image = LIS.Properties.Resources.Attachment,
-                                ClickEvent = Owner.RunOrderImportAsync
+                                ClickEvent = Owner.ImportOrderPracticeFusion
                             },
                             new LIS.Express.Core.BarItems.LISBarItem {
                                 Name = "ViewCaseButton",
                                 Caption = LIS.Properties.Resources.Case,
                                 Image = LIS.Properties.Resources.Cases,
-                                ClickEvent = Owner.RunOrderReviewAsync
+                                ClickEvent = Owner.OnBatchDemographics
                             },
                             new LIS.Express.Core.BarItems.LISBarItem {
                                 Name = "ViewTransmissionLogButton",

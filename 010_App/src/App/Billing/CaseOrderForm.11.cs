@@ -131,10 +131,10 @@ namespace App.Billing
                         ResourceStrings.GetString2(391368), false, false, ParentFormState.Locked);
                     if (singleOrder)
                         await Task.Run(() =>
-                            service.SetOrderCases(orders.First().Id, documents.ToList()));
+                            service.SetOrderDocuments(orders.First().Id, documents.ToList()));
                     else
                         await Task.Run(() =>
-                            service.AddCases(orders.Select(x => x.Id).ToList(), documents.ToList()));
+                            service.AddDocuments(orders.Select(x => x.Id).ToList(), documents.ToList()));
 
                     RefreshGrid();
                     SplashHelper.CloseSplash(true);

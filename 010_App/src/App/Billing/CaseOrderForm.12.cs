@@ -26,27 +26,20 @@ namespace App.Billing
 				return;
 			}
 
+			// The wait form uses the form's usual wait caption (the other program's caption table
+			// does not exist here).
 			SplashHelper.ShowSplashForm(reportGrid.Options, true, true,
-				TextConstants.Common.SendingReports.FixTranslateWithCapitalLetter(),
-				TextConstants.Common.PleaseWaitDotted.FixTranslateWithCapitalLetter(),
+				ResourceStrings.GetString2(14725),
+				null,
 				false, false, ParentFormState.Unlocked);
 
-			// The service is disposed only after every parallel send has finished, because the
-			// await ends inside the using block.
+			// The service is disposed only after the send has finished, because the await ends
+			// inside the using block. The orders are sent with SendOrdersClosure (one batch, one
+			// send time) instead of the other program's message threads.
 			using (OrderService orderService = providerService.Create<OrderService>())
 			{
-				await Task.Run(() =>
-				{
-					// All orders share one OrderService instance across threads.
-					Parallel.ForEach(orderIds,
-						(orderId) =>
-						{
-							MessageThread thread =
-								orderService.GetMessageThreadForSystemMessage(orderId, true);
-
-							orderService.UpdateMessageThread(thread);
-						});
-				});
+				var closure = new SendOrdersClosure { orderIds = orderIds, orderService = orderService };
+				await Task.Run(new System.Action(closure.SendOrders));
 			}
 
 			// If any send throws, this close is skipped and the wait form stays up.

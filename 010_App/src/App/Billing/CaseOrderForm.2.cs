@@ -52,10 +52,10 @@ namespace App.Billing
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            reportGrid.LoadLayout();
+            reportGrid.RestoreLayout();
             ValidateSelection();
             reportGrid.ApplyFilter(null);
-            reportGrid.ApplySorting(null);
+            reportGrid.ApplySort(null);
         }
 
         private void OnSelectionEdited(object sender, SelectedRowsEventArgs e)

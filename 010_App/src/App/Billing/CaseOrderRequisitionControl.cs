@@ -101,7 +101,7 @@ namespace App.Billing
         /// </summary>
         private void InitializeControls()
         {
-            this.editGridEntity = this.grdDataControl.CreateGridEditEntity<CaseOrderRequisitionDTO>(
+            this.editGridEntity = this.grdDataControl.CreateGridBuilder<CaseOrderRequisitionDTO>(
                 x =>
                 {
                     x.SetDataSourceWithType(
@@ -114,7 +114,7 @@ namespace App.Billing
                         new LISBarItem()
                         {
                             Name = "barButtomEdit",
-                            Caption = Resources.Common.EditText,
+                            Caption = ResourceStrings.GetString2(161678),
                             Image = Resources.edit_oclimg16,
                             ClickEvent = new ItemClickEventHandler(this.OnEditCaseHandler),
                         }
@@ -123,7 +123,7 @@ namespace App.Billing
                         new LISBarItem()
                         {
                             Name = ButtonRemoveBarName,
-                            Caption = Resources.Common.RemoveText,
+                            Caption = ResourceStrings.GetString2(159609),
                             Image = Resources.Minus,
                             ClickEvent = new ItemClickEventHandler(this.OnRemoveCaseHandler),
                         }
@@ -132,7 +132,7 @@ namespace App.Billing
                             new LISBarItem()
                             {
                                 Name = ButtonSearchBarName,
-                                Caption = Resources.Common.SearchText,
+                                Caption = ButtonSearchBarName,
                                 Image = Resources.search_oclimg16,
                                 ClickEvent = new ItemClickEventHandler(this.ShowSearchForm),
                             }
@@ -307,7 +307,7 @@ namespace App.Billing
             var ctrModal = new CaseEditForm();
             try
             {
-                ctrModal.ctrCaseSearch.LoadInitialData(caseOrderRequisition.Id);
+                ctrModal.SetSelectedId(caseOrderRequisition.Id);
 
                 ctrModal.CloseOnModalUpdate = true;
 

@@ -55,23 +55,23 @@ namespace App.Billing
       switch (row.ChangeType)
       {
         case MIVITIX.Core.Shared.Enums.ChangeType.Added:
-          return Literal.Added;
+          return "Add";
         case MIVITIX.Core.Shared.Enums.ChangeType.Deleted:
-          return Literal.Deleted;
+          return "Remove";
         case MIVITIX.Core.Shared.Enums.ChangeType.Modify:
           if ((string.IsNullOrEmpty(row.OldValue) && !string.IsNullOrEmpty(row.Value)))
           {
-            return Literal.Added;
+            return "Add";
           }
 
           if ((!string.IsNullOrEmpty(row.OldValue) && string.IsNullOrEmpty(row.Value)))
           {
-            return Literal.Removed;
+            return "Delete";
           }
 
           if ((!string.IsNullOrEmpty(row.OldValue) && !string.IsNullOrEmpty(row.Value)))
           {
-            return Literal.Updated;
+            return "Update";
           }
 
           break;
@@ -103,29 +103,29 @@ namespace App.Billing
       columns
           .WithSourceFilter(x => this.selectedIds.Contains(x.ChangeEntryId))
           .AddColumn(x => x.CreatedDate,
-              item => item.WithCaption(Literal.ModificationDate),
+              item => item.WithCaption(Resources.AuditDetailsTimeStampHeader),
               null,
               date => date.HasValue ? date.Value.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss") : string.Empty,
               null, false, Priority2.None, null, false)
           .AddColumn(x => x.PropertyName,
-              item => item.WithCaption(Literal.PropertyName),
+              item => item.WithCaption(Resources.AuditDetailsAction),
               null, null, null, false, Priority2.None, null, false)
           .AddColumn(x => x.ChangeType,
-              item => item.WithCaption(Literal.ChangeType).WithAutoFilter(false),
+              item => item.WithCaption(Resources.AuditDetailsChangeTypeHeader).WithAutoFilter(false),
               null, null, this.GetChangeType, false, Priority2.None, null, false)
           .AddColumn(x => x.Value,
-              item => item.WithCaption(Literal.Value),
+              item => item.WithCaption(Resources.AuditDetailsValueHeader),
               null, this.TruncateText, null, false, Priority2.None, null, false)
           .AddColumn(x => x.OldValue,
-              item => item.WithCaption(Literal.OldValue),
+              item => item.WithCaption(Resources.AuditDetailsOldValueHeader),
               null, this.TruncateText, null, false, Priority2.None, null, false)
           .AddColumn(x => x.Comments,
-              item => item.WithCaption(Literal.Comments).WithVisible(false),
+              item => item.WithCaption(Resources.AuditDetailsCommentsHeader).WithVisible(false),
               null, null, null, false, Priority2.None, null, false)
           .AddBarItem(new LISBarItem
           {
             Name = BarItemRemove,
-            Caption = Literal.RemoveAuditEntry,
+            Caption = Resources.ViewAuditRemoveCaption,
             Image = Resources.remove,
             ClickEvent = this.RemoveEntriesClick
           });
@@ -133,7 +133,7 @@ namespace App.Billing
 
     private void LoadReport(Dictionary<string, object> parameters)
     {
-      SplashHelper.ShowSplashForm(this, true, true, Literal.PleaseWait, null, false, false, ParentFormState.Locked);
+      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
       var query = this.GridView.GetSelectedEntities<ChangeDetailEntryGrid>().AsQueryable().ProjectTo<ChangeEntryBaseDTO>(LISMapper.Instance.ConfigurationProvider);
       using (ScannerForm report = ReportFactory.Instance.CreateReport<ChangeEntryBaseDTO>(query, ReportTypeEnum.AuditEntriesReport, ReportFormat.Preview, null, null, null))
       {
@@ -160,7 +160,7 @@ namespace App.Billing
                 Resources.AuditAlertRemove,
                 ReviewStage.Approved,
                 MessageBoxButtons.YesNo,
-                Literal.AuditEntriesHaveBeenSuccessfullyRemoved,
+                ResourceStrings.GetString2(392725),
                 this);
 
         if (response == DialogResult.No)
@@ -172,8 +172,8 @@ namespace App.Billing
             this,
             true,
             true,
-            Literal.PleaseWait,
-            Literal.DeletingMultipleAuditEntries,
+            ResourceStrings.GetString2(14725),
+            ResourceStrings.GetString2(392849),
             false,
             false,
             ParentFormState.Locked);
@@ -236,7 +236,7 @@ namespace App.Billing
 
     private void InitializeComponent()
     {
-      var resources = new System.ComponentModel.ComponentResourceManager(typeof(ChangeEntryForm));
+      var resources = new System.ComponentModel.ComponentResourceManager(typeof(ChangeDetailForm));
       this.panel1 = new DevExpress.XtraEditors.PanelControl();
       this.GridView = new GridExportPanel();
       this.panelControl1 = new DevExpress.XtraEditors.PanelControl();

@@ -87,7 +87,7 @@ namespace App.Billing
 
         private void InitializeGrid()
         {
-            this._gridPresenter = this.expressGridEditEntity.CreateEditor<T>(this.ConfigureGridView);
+            this._gridPresenter = this.expressGridEditEntity.CreateGridBuilder<T>(this.ConfigureGridView);
             this.expressGridEditEntity.ShowRadioButtonFilters = false;
             this.expressGridEditEntity.RowSelected += this.ExpressGridEditEntity_RowSelectEvent;
             this._gridPresenter.SetBarItemVisibility(UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { BarItemRemove });
@@ -105,14 +105,14 @@ namespace App.Billing
         private void ExpressGridEditEntity_RowSelectEvent(object sender, RowselectedEventArgs e)
         {
             this._gridPresenter.SetBarItemVisibility(UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { BarItemRemove });
-            this.expressGridEditEntity.SetBarItemEnabled(this.expressGridEditEntity.GetVisibleRows<T>().Any(x => x.HasChanges), new[] { BarItemChanges });
+            this.expressGridEditEntity.SetBarItemEnabled(this._gridPresenter.GetVisibleRows().Any(x => x.HasChanges), new[] { BarItemChanges });
             this.expressGridEditEntity.SetBarItemEnabled(e.RowCount > 0, new[] { BarItemRemove });
 
         }
         private void PrintClick(Dictionary<string, object> details)
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.SplashCaption, null, false, false, FormState.Locked);
-            var auditData = this.expressGridEditEntity.GetVisibleRows<T>().Cast<ChangeEntryBaseDTO>();
+            var auditData = this._gridPresenter.GetVisibleRows().Cast<ChangeEntryBaseDTO>();
             using (var report = ReportFactory.Instance.CreateReport(auditData, ReportTypeEnum.AuditServices, ReportFormat.Print, null, null, null))
             {
                 SplashHelper.CloseSplash(true);
@@ -164,7 +164,7 @@ namespace App.Billing
             {
                 return;
             }
-            var result = MessageDialogs.ShowMessage(Resources.AuditAlertRemove, ReviewStage.Approved, MessageBoxButtons.YesNo, Messages.Yes, this);
+            var result = MessageDialogs.ShowMessage(Resources.AuditAlertRemove, ReviewStage.Approved, MessageBoxButtons.YesNo, ResourceStrings.GetString2(392725), this);
             if (result == DialogResult.No)
             {
                 return;

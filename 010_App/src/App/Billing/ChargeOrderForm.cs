@@ -193,7 +193,7 @@ namespace App.Billing
             expressGridEditEntity.RowSelected += GridChargeOrder_OnRowSelected;
             // The grid is created and bound to listAllCharges while the list is still empty; later
             // loads fill that same instance.
-            gridChargeOrder = expressGridEditEntity.CreateExpressGrid<ChargeOrderDTO>(InitiaLizeGridValues);
+            gridChargeOrder = expressGridEditEntity.CreateGridBuilder<ChargeOrderDTO>(InitiaLizeGridValues);
             expressGridEditEntity.ShowFooter = true;
             expressGridEditEntity.ShowRadioButtonFilters = false;
         }
@@ -625,27 +625,27 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = barSubItemMoreOptions,
-                    Caption = LocalizedStrings.More,
+                    Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>
                     {
                         new LISBarItem
                         {
                             Name = barItemNoCharge,
-                            Caption = LocalizedStrings.NoCharge,
+                            Caption = ResourceStrings.GetString2(340146),
                             Image = Resources.no_charge,
                             ClickEvent = barItemCancelCharge_ItemClick
                         },
                         new LISBarItem
                         {
                             Name = barItemCancelNoCharge,
-                            Caption = LocalizedStrings.CleanCancel,
+                            Caption = ResourceStrings.GetString2(340493),
                             Image = Resources.Cancel_No_charge,
                             ClickEvent = barItemCancelExportedCharge_ItemClick
                         },
                         new LISBarItem
                         {
                             Name = barItemCancelExportedCharge,
-                            Caption = LocalizedStrings.CancellationReasons,
+                            Caption = barItemCancelExportedCharge,
                             Image = Resources.Cancellation_reasons_16,
                             ClickEvent = barItemShowCancellationReasons_ItemClick
                         }
@@ -670,13 +670,13 @@ namespace App.Billing
                 .AddMaskedTextColumn(chargeOrderDTO => chargeOrderDTO.NumberOfUnits, SetCustomerOrderNumberOfUnits, null, null, null)
                 .AddTextColumn(chargeOrderDTO => chargeOrderDTO.Amount, SetCustomerOrderAmount, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(chargeOrderDTO => chargeOrderDTO.Status, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddColumnSummary(chargeOrderDTO => chargeOrderDTO.Amount, SummaryItemType.Sum, LocalizedStrings.AmountTotalWithParameters, null);
+                .AddColumnSummary(chargeOrderDTO => chargeOrderDTO.Amount, SummaryItemType.Sum, ResourceStrings.GetString2(337777), null);
         }
 
         private void SetCustomerOrderId(GridColumnBuilder2<ChargeOrderDTO, int> column)
         {
             // Id stays as a hidden column; the bulk actions and the checksum key on it.
-            column.WithCaption(LocalizedStrings.Id).WithAllowFocus(false).WithVisible(false);
+            column.WithCaption(ResourceStrings.GetString2(82514)).WithAllowFocus(false).WithVisible(false);
         }
 
         private void SetCustomerOrderAmount(GridColumnBuilder2<ChargeOrderDTO, float> column)
@@ -696,7 +696,7 @@ namespace App.Billing
 
         private void SetCustomerOrderModifier(GridColumnBuilder2<ChargeOrderDTO, string> column)
         {
-            column.WithCaption(LocalizedStrings.BillingChargeModifer);
+            column.WithCaption(nameof(ChargeOrderDTO.Modifier));
         }
 
         private void SetCustomerOrderDiagnosis1(GridColumnBuilder2<ChargeOrderDTO, string> column)
@@ -721,22 +721,22 @@ namespace App.Billing
 
         private void SetCustomerOrderCptCode(GridColumnBuilder2<ChargeOrderDTO, string> column)
         {
-            column.WithCaption(LocalizedStrings.ChargeOrderCpt).WithAllowFocus(false);
+            column.WithCaption(ResourceStrings.GetString2(322866)).WithAllowFocus(false);
         }
 
         private void SetCustomerOrderBillMode(GridColumnBuilder2<ChargeOrderDTO, BillingChargeBillMode> column)
         {
-            column.WithCaption(LocalizedStrings.ChargeOrderBillMode).WithAllowFocus(false);
+            column.WithCaption(nameof(ChargeOrderDTO.BillMode)).WithAllowFocus(false);
         }
 
         private void SetCustomerOrderDescription(GridColumnBuilder2<ChargeOrderDTO, string> column)
         {
-            column.WithCaption(LocalizedStrings.Description).WithFixedWidth().WithAllowFocus(false).WithWidth(150);
+            column.WithCaption(ResourceStrings.GetString2(105570)).WithFixedWidth().WithAllowFocus(false).WithWidth(150);
         }
 
         private void SetCustomerOrderType(GridColumnBuilder2<ChargeOrderDTO, BillingCharge> column)
         {
-            column.WithCaption(LocalizedStrings.ChargeOrderType).WithAllowFocus(false);
+            column.WithCaption(ResourceStrings.GetString2(173193)).WithAllowFocus(false);
         }
 
         #endregion Data Grid Settings

@@ -17,7 +17,7 @@ namespace App.Billing
             {
                 return;
             }
-            actionBar.SetButtonsEnabled(HasOrder, new string[1] { ResourceStrings.GetString2(162518) });
+            chargeGrid.SetBarItemEnabled(HasOrder, new string[1] { ResourceStrings.GetString2(162518) });
             chargeGrid.Editable = HasOrder;
             // The handler is detached while Checked is set from the stored status and reattached
             // after, so this programmatic change never raises OnChargesRefreshed.
@@ -47,7 +47,7 @@ namespace App.Billing
             chargeGrid.RefreshRows();
             chargeGrid.UnSelectAllRow();
             // Passes an empty row selection so button states match the cleared selection.
-            UpdateButtonStates(actionBar.GetSender(), new RowselectedEventArgs(null, 0, null));
+            UpdateButtonStates(chargeGrid, new RowselectedEventArgs(null, 0, null));
             SplashHelper.CloseSplash(true);
         }
     }

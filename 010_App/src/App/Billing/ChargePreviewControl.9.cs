@@ -30,6 +30,8 @@ namespace App.Billing
         private static class MappingDelegates
         {
             public static bool IsNotExcludedCharge(ChargeViewModel charge) => charge.Status != BillingChargeStatus.Excluded;
+            // A billed charge keeps its status: the grid offers no status action on billed charges.
+            public static bool IsEligibleCharge(ChargeViewModel charge) => charge.Status != BillingChargeStatus.Billed;
 
             public static string TrimModifierPart(string part) => part.Trim();
 

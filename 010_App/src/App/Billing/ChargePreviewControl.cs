@@ -89,7 +89,7 @@ namespace App.Billing
 
         private void SubscribeGridEvents()
         {
-            actionBar = chargeGrid.Bind<ChargeViewModel>(InitializeGrid);
+            actionBar = chargeGrid.CreateGridBuilder<ChargeViewModel>(InitializeGrid);
             chargeGrid.RowSelected += UpdateButtonStates;
             chargeGrid.Reload += OnGridReloaded;
         }

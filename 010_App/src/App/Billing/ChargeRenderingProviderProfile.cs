@@ -18,7 +18,7 @@ namespace App.Billing
                 .ForMember(t => t.RenderingProviderPhysicianIdOld, setting => setting.MapFrom(master => master.RenderingProviderPhysicianId))
                 .ForMember(t => t.RenderingProviderLabIdOld, setting => setting.MapFrom(master => master.RenderingProviderLabId))
                 .ReverseMap()
-                .ForMember(t => t.HasChange, setting => setting.MapFrom(master => master.HasChange))
+                .ForMember(t => t.HasChange, setting => setting.MapFrom(master => master.RenderingProviderChanged))
                 .ForMember(t => t.RenderingProviderPhysicianId, setting => setting.MapFrom(master => master.RenderingProviderPhysicianId))
                 .ForMember(t => t.RenderingProviderLabId, setting => setting.MapFrom(master => master.RenderingProviderLabId));
         }

@@ -55,14 +55,14 @@ namespace App.Billing
                                 Caption = ResourceStrings.GetString2( 16329 ),
                                 Name = ResourceStrings.GetString2( 304541 ),
                                 Image = Resources.Attachment,
-                                ClickEvent = new ItemClickEventHandler( Form.ShowAttachments )
+                                ClickEvent = new ItemClickEventHandler( Form.BarButtonCurrentDocuments_ItemClick )
                             },
                             new LISBarItem()
                             {
                                 Caption = ResourceStrings.GetString2( 405202 ),
                                 Name = ResourceStrings.GetString2( 311411 ),
                                 Image = Resources.Blank_requisitions_16,
-                                ClickEvent = new ItemClickEventHandler( Form.ShowBlankRequisitions )
+                                ClickEvent = new ItemClickEventHandler( Form.barButtonBlockClient_ItemClick )
                             },
                             new LISBarItem()
                             {

@@ -80,7 +80,7 @@ namespace App.Billing
             if (peer.Code == ResourceStrings.GetString2(162440))
             {
               SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(290547), false, false, ParentFormState.Unlocked);
-              using (var formPeer = new IxtevoSettingsForm(peer.Id))
+              using (var formPeer = new IxtevoSettingsForm2())
               {
                 // The splash closes after the settings form is built, so it covers the form's
                 // loading time but not its dialog.

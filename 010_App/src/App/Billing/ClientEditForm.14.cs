@@ -130,7 +130,7 @@ namespace App.Billing
 
                         // Select is lazy, so the ExistByCode probe for each destination runs just
                         // before its Create, in list order.
-                        destinationDTOs.ToList().ForEach(destination => service.Create(destination));
+                        destinationDTOs.ToList().ForEach(destination => service.Insert(destination));
                     });
 
                     SplashHelper.CloseSplash(true);

@@ -98,7 +98,7 @@ namespace App.Billing
             LoadGrid<Client, ClientDTO>(DelegateCache.Instance.PassThroughClients, setup.ConfigureClientBindings, null, false, true);
             // This subscribes on every load, so calling LoadClients more than once adds the print
             // handler again and runs it once per call.
-            reportGrid.PrintRequested += OnReportGridPrintRequested;
+            reportGrid.PrintRequested += reportGrid_SelectionChanged;
         }
 
         private Expression<Func<Client, bool>> BuildClientFilter()
@@ -136,7 +136,7 @@ namespace App.Billing
             maskedSpinEdit.Value = client.NumberOfBeds;
             unknownStateIdEdit.Text = client.UnknownStateId;
             websiteEdit.Text = client.WebSite;
-            UpdateLimitCredit(client.Blocked);
+            SetActiveChecked(client.Blocked);
             // This walks ZipCode to City to State, so a client must have its zip code, city and
             // state loaded; a null anywhere along that path throws here.
             addressControl.Fill(client.Address,
@@ -171,7 +171,7 @@ namespace App.Billing
             // The badge shows when either billing comments exist or any client comment field has
             // text, and is hidden only when both are empty.
             actionPanel.SetBadgeVisible(o || c);
-            EnableUserCommands(client.Id);
+            LoadQuantities(client.Id);
         }
 
         private void CopyFormToClient(Client client,

@@ -10,10 +10,10 @@ namespace App.Billing
                     AddToolbarControls(Form.destinationsButton, Form.firstQuantityButton, Form.quantityButtonOne, Form.reportRulesButton, Form.callRulesButton, Form.eighthQuantityButton, Form.fourthQuantityButton, Form.contactsButton, Form.integrationsButton, Form.confidentialButton, Form.unitsRoomsButton, Form.businessHoursButton, Form.scheduleButton, Form.organismsButton, Form.cancellationRulesButton, Form.actionPanel).
                         OnDtoLoaded(Form.ShowClient).
                         AddRowAction(Form.CopyFormToClient).
-                        AddEventHandler(Form.HandleEditorEvent, true).
-                        OnResultLoaded(Form.ShowValidationResult).
-                        OnEntityChanged(Form.HandleClientChanged).
-                        AddChangeHandler(Form.HandleClientModified)
+                        AddEventHandler(Form.clear, true).
+                        OnResultLoaded(Form.validateRequiredFields).
+                        OnEntityChanged(Form.AddDestinations).
+                        AddChangeHandler(Form.LoadClient)
                     .BindControl((client) => client.Code, Form.codeEdit, "", false, "", false, false)
                     .AddPredicate(Form.BuildClientFilter)
                     .BindValue<string, LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit>((client) => client.Code, Form.codeEdit,
@@ -55,7 +55,7 @@ namespace App.Billing
                     .BindValue<int?, LIS.Express.Controls.AddressControl.ExpressAddressControl>((client) => client.ZipCode.City.State.CountryId, Form.addressControl,
                         DelegateCache.AddressCountryIdGetter ?? (DelegateCache.AddressCountryIdGetter = DelegateCache.Instance.GetCountryId))
 
-                    .OnCompleted(Form.HandleEditCompleted).OnQueryBuilt(applyToClient ?? (applyToClient = ConfigureColumns));
+                    .OnCompleted(Form.SetEditMode).OnQueryBuilt(applyToClient ?? (applyToClient = ConfigureColumns));
             }
         }
     }

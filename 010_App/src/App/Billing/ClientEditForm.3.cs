@@ -34,7 +34,7 @@ namespace App.Billing
 			}
 
 			// This check marks an error but sets no field error icon here.
-			if (addressControl.GetSelectedOption() == AccessFlags.Read)
+			if (addressControl.Validate() == AccessFlags.Read)
 			{
 				e.HasErrors = true;
 			}
@@ -84,7 +84,7 @@ namespace App.Billing
 			this.unblockedCheckBox.Checked = false;
 			this.blockedCheckBox.Checked = false;
 			this.billToRadioGroup.SelectedIndex = 0;
-			this.EnabledGroupsGDPR(false);
+			this.SetActiveChecked(false);
 			this.destinationsButton.SelectedAmount = 0;
 			this.firstQuantityButton.SelectedAmount = 0;
 			this.quantityButtonOne.SelectedAmount = 0;
@@ -245,7 +245,7 @@ namespace App.Billing
 				}
 
 				// Cancel or close the dialog doesn´t block the client
-				EnabledGroupsGDPR(!activeCheckBox.Checked);
+				SetActiveChecked(!activeCheckBox.Checked);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace App.Billing
 				// Other billing comment
 				this.actionPanel.SetField(ResourceStrings.GetString2(281722), cl.OtherComment);
 
-				this.actionPanel.LoadAllComments();
+				this.actionPanel.RefreshBadge();
 				SplashHelper.CloseSplash(true);
 			}
 		}

@@ -144,7 +144,7 @@ namespace App.Billing
                 columns
                     .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                     .AddEditableColumn<string>(x => x.Name, ChargeCodeNameAction ?? (ChargeCodeNameAction = Instance.SortByChargeCodeName), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                    .AddEditableColumn<string>(x => x.ce3919b5b68f252c56a52939a8b249a13, ChargeCodeDisplayAction ?? (ChargeCodeDisplayAction = Instance.AddNameOrder), null, null, null, null, false, Priority2.None, null, null, null, null, false);
+                    .AddEditableColumn<string>(x => x.TypeName, ChargeCodeDisplayAction ?? (ChargeCodeDisplayAction = Instance.AddNameOrder), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void SortByChargeCodeName(GridColumnBuilder2<TestItem, string> column)

@@ -400,9 +400,9 @@ namespace App.Billing
 
             // The form's buttons are shown when the form is activated and hidden when it is
             // deactivated, so they are visible only while this form has focus.
-            this.Activated += ShowButtons;
+            this.Activated += (sender, e) => SetActionButtonsVisible(true);
 
-            this.Deactivate += HideButtons;
+            this.Deactivate += (sender, e) => SetActionButtonsVisible(false);
 
             this.FormHelpSection = ErrorCode.Code75;
         }
@@ -461,13 +461,13 @@ namespace App.Billing
             // allowed while ".5", "1." and "5%%" are rejected.
             maskedSpinEdit.Properties.Mask.EditMask = @"^[-+]?\d+(\.\d+)?%?$";
 
-            // Rating changes are routed through RatingControl_EditValueChanging, which can inspect
+            // Rating changes are routed through checkEditClientIsBlocked_CheckStateChanging, which can inspect
             // or cancel a change before it is applied.
-            this.ratingControl.EditValueChanging += RatingControl_EditValueChanging;
+            this.ratingControl.EditValueChanging += checkEditClientIsBlocked_CheckStateChanging;
 
-            this.activeCheckBox.CheckedChanged += ActiveCheckBox_CheckedChanged;
+            this.activeCheckBox.CheckedChanged += checkEditClientIsBlocked_CheckedChanged;
 
-            this.tabControl.SelectedPageChanged += TabControl_SelectedPageChanged;
+            this.tabControl.SelectedPageChanged += (sender, e) => LoadAdditionalInfoTab();
 
             // Each text editor's maximum length is taken from the matching Client property, so
             // input cannot exceed what that property allows.

@@ -59,7 +59,7 @@ namespace App.Billing
             using (var form = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await form.ProcessOrderAsync(requisitionId, reportGrid.Options);
+                await form.ShowOrder(reportGrid.Options, LIS.Express.Forms.Orders.Enums.OrderEditSource.Default, requisitionId, true);
                 if (form.Updated)
                 {
                     RefreshAll();

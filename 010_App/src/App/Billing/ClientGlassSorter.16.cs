@@ -32,8 +32,7 @@ namespace App.Billing
 
             // The restart runs on a worker thread so the UI stays responsive while the splash is
             // up; the handler resumes on the UI thread afterwards.
-            await Task.Run(() => RestartJobs(requisitionIds,
-                GlobalConfiguration.Current.LastSessionContext.UserSession.EmployeeDTO.Id));
+            await Task.Run(() => global::LIS.Services.Hangfires.HangfireBackgroundService.RestartRequisitionJobs(requisitionIds));
 
             SplashHelper.CloseSplash(true);
             // The confirmation only says the request was submitted, and the list is not refreshed
@@ -59,17 +58,18 @@ namespace App.Billing
                     {
                         // The lambda replaces the whole dictionary; an empty result means no
                         // requisition reported a problem and no message is shown.
-                        requisitionMessages = RequisitionRemote.BatchUnrelease(list, GlobalConfiguration.Current.LastSessionContext.UserSession.EmployeeDTO.Id);
+                        eligibilityLogServices.CheckRequisitionsPatientEligibility(list, out IDictionary<int, string> errors);
+                        requisitionMessages = new Dictionary<int, string>(errors ?? new Dictionary<int, string>());
                     });
                     // The splash is closed before any message box so the dialog is not hidden
                     // behind it.
                     SplashHelper.CloseSplash(true);
                     if (requisitionMessages.Any())
                     {
-                        // Each entry becomes one line of id, accession number and message. If a
+                        // Each entry becomes one line of accession number, separator and message. If a
                         // returned id is not among the selected rows, 0 is shown in place of the
-                        // accession number, e.g. key 57 with "x" gives 57, 0, x.
-                        List<string> list2 = requisitionMessages.Select(kv => requisitions.Any(w => w.Id == kv.Key) ? string.Format(Strings.RequestInvalidConfiguration, kv.Key, requisitions.First(w => w.Id == kv.Key).AccessionNumber, kv.Value) : string.Format(Strings.RequestInvalidConfiguration, kv.Key, 0, kv.Value)).ToList();
+                        // accession number.
+                        List<string> list2 = requisitionMessages.Select(kv => (requisitions.Any(w => w.Id == kv.Key) ? requisitions.First(w => w.Id == kv.Key).AccessionNumber.ToString() : "0") + ResourceStrings.GetString2(13297) + kv.Value).ToList();
                         MessageDialogs.ShowMessage(string.Join(Environment.NewLine, list2), ReviewStage.Submitted, MessageBoxButtons.OK, "", this.reportGrid.Options);
                     }
                     // The list is refreshed whether or not problems were reported.

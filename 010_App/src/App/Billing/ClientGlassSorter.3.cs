@@ -146,15 +146,15 @@ namespace App.Billing
 		{
 			using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InstrumentServices>())
 			{
-				// Task.Run starts the async cache call on a pool thread and this thread blocks
-				// until it ends, which avoids waiting on the UI context the call might resume on.
-				var instrumentFilterDS = System.Threading.Tasks.Task.Run(async () =>
-					await service.GetOrSetFromCacheAsync<System.Collections.Generic.List<InstrumentDTO>>()).GetAwaiter().GetResult();
+				// Task.Run reads the active instruments on a pool thread and this thread blocks
+				// until it ends.
+				var instrumentFilterDS = System.Threading.Tasks.Task.Run(() =>
+					service.GetActives().ToList()).GetAwaiter().GetResult();
 
 				foreach (var instrument in instrumentFilterDS
 						.OrderBy(instrument => instrument.Name))
 				{
-					instrumentsComboBox.Properties.Items.Add(new CheckedListBoxItem(instrument.Name, instrument.Name, CheckState.Unchecked));
+					instrumentsComboBox.Properties.Items.Add(new CheckedListBoxItem(instrument.Name, instrument.Name, false));
 				}
 			}
 		}

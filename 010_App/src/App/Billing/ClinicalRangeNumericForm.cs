@@ -189,8 +189,8 @@ namespace App.Billing
             // keep the comment button's marker visible only while this window has focus.
             this.Activated += this.OnActivated;
             this.Deactivate += this.OnDeactivated;
-            this.commentButton.BeforeSave += this.HandleCommentRequested;
-            this.commentButton.AfterSave += this.HandleCommentClosed;
+            this.commentButton.BeforeSave += (sender, e) => this.LoadComments();
+            this.commentButton.AfterSave += (sender, e) => this.OnCommentClosed();
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace App.Billing
             PopulateGenderItems();
             // The data load is started here, at the end of the constructor path. It runs after the
             // genders are populated, so the gender items exist before any record is shown.
-            LoadDataAsync();
+            LoadUnitsOfMeasure();
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace App.Billing
                                     // In edit mode, the row being edited (RowLimit) is left out,
                                     // so the check never compares the record with its own stored
                                     // unit.
-                                    var measuringUnitIds = service.GetAll().Where(x => x.TestId == this.initialTestId && x.Active && (!this.IsEditMode || x.Id != this.RowLimit)).Select(x => x.MeasuringUnitId).ToArray();
+                                    var measuringUnitIds = service.GetAll().Where(x => x.TestId == this.initialTestId && x.Active && (!this.HasRowLimit || x.Id != this.RowLimit)).Select(x => x.MeasuringUnitId).ToArray();
                                     var selectedUnitId = this.comboBoxEditUnitOfMeasure.SelectedId;
                                     // All() returns true for an empty array, so the first active
                                     // range of a test always passes this check. Otherwise every

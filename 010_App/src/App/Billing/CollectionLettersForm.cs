@@ -96,7 +96,7 @@ namespace App.Billing
                         c => c.WithCaption(ResourceStrings.GetString2(147337)),
                         null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn(x => x.Date,
-                        c => c.WithCaption(ResourceStrings.GetString2(392900)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(150).WithDisplayFormat(FormattingConfig.Default.DateTimeFormat),
+                        c => c.WithCaption(ResourceStrings.GetString2(392900)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.NotSet).WithWidth(150).WithDisplayFormat(ResourceStrings.GetString2(393068)),
                         null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn(x => x.CollectionLetterLevel,
                         c => c.WithCaption(ResourceStrings.GetString2(406550)).WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
@@ -344,7 +344,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
             using (var documentsEditorDialog = new DocumentPickerForm())
             {
-                await documentsEditorDialog.LoadAsync(selectedDocumentIds);
+                await documentsEditorDialog.LoadDataByIds(selectedDocumentIds);
                 SplashHelper.CloseSplash(true);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(documentsEditorDialog, ParentForm);
                 if (documentsEditorDialog.DialogResult != DialogResult.OK)

@@ -80,7 +80,7 @@ namespace App.Billing
             commandBar.Appearance.Options.UseBackColor = true;
             reportGrid.AutoSizeColumns = true;
             reportGrid.Size = new System.Drawing.Size(770, 309);
-            reportGrid.WayToSpecifyHeight = true;
+            reportGrid.AllowScrollBars = true;
             reportGrid.ShowFooter = true;
             HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
             HeaderPanel.Appearance.Options.UseBackColor = true;

@@ -425,7 +425,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)this.organismsButton).TabIndex = 4;
             this.organismsButton.TotalAmount = 0;
             ((System.Windows.Forms.Control)this.organismsButton).Visible = false;
-            this.organismsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.OnDataChanged);
+            this.organismsButton._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this.btnModifierList_Click);
             // 
             // firstQuantityButton
             // 

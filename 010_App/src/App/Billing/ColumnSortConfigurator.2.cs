@@ -44,7 +44,7 @@ namespace App.Billing
         {
             notesEdit.Clear();
             chargeComboBox.SelectedIndex = -1;
-            cacheWriter.ClearAllBindings();
+            cacheWriter.CancelEditing();
             cacheWriter.Enabled = false;
             effectiveDateEdit.EditValue = null;
             countSpinEdit.Value = 0;
@@ -71,15 +71,15 @@ namespace App.Billing
             testCheck.Checked = false;
             includeInactiveCheck.Checked = false;
             onlyActiveCheck.Checked = false;
-            billTypeList.ClearAllBindings();
-            chargeList.ClearAllBindings();
-            payerList.ClearAllBindings();
-            loadingOverlay.ClearAllBindings();
-            modifierLoader.ClearAllBindings();
+            billTypeList.ReloadSelection();
+            chargeList.ReloadSelection();
+            payerList.ReloadSelection();
+            loadingOverlay.CommitSelection();
+            modifierLoader.ReloadSelection();
             // In Delete mode, the check boxes and check-all buttons are allowed to show a grayed
             // state and are set to Indeterminate, so none of them shows a definite value. In every
             // other mode they are set to a plain unchecked state.
-            if (commandBar.CurrentAction == CommentPermissions.Delete)
+            if (commandBar.Permissions == CommentPermissions.Delete)
             {
                 // AllowGrayed has to be switched on before CheckState is set to Indeterminate.
                 SetAllowGrayed(true);
@@ -160,7 +160,7 @@ namespace App.Billing
                 {
                     if (payerList.SelectedIdsView.Count() == 0)
                     {
-                        SetFieldError(payerList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+                        SetFieldError(payerList, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
                     }
                 }
@@ -187,7 +187,7 @@ namespace App.Billing
                 {
                     if (billTypeList.SelectedIdsView.Count() == 0)
                     {
-                        SetFieldError(billTypeList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+                        SetFieldError(billTypeList, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
                     }
                 }
@@ -201,7 +201,7 @@ namespace App.Billing
                 {
                     if (chargeList.SelectedIdsView.Count() == 0)
                     {
-                        SetFieldError(chargeList.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+                        SetFieldError(chargeList, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
                     }
                 }
@@ -213,7 +213,7 @@ namespace App.Billing
                 {
                     if (loadingOverlay.CheckedIds.Count() == 0)
                     {
-                        SetFieldError(loadingOverlay.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+                        SetFieldError(loadingOverlay, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                         validationState.HasErrors = true;
                     }
                 }
@@ -245,7 +245,7 @@ namespace App.Billing
             // check-all alternative.
             if (modifierLoader.SelectedIdsView.Count() == 0)
             {
-                SetFieldError(modifierLoader.GridLookUpEdit, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+                SetFieldError(modifierLoader, ReviewStage.Submitted, LIS.Properties.Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
                 validationState.HasErrors = true;
             }
         }
@@ -335,13 +335,12 @@ namespace App.Billing
                                             MessageBoxButtons.AbortRetryIgnore, "", this,
                                             SwitchState.Off))
                     {
-                        // Abort disposes every rule that conflicts with this one and then rejects
-                        // the save, so the caller cancels the insert or update.
+                        // Abort opens the rules that conflict with this one for review and then
+                        // rejects the save, so the caller cancels the insert or update.
                         case DialogResult.Abort:
-                            // The disposal is marshalled onto the UI thread through
-                            // InvokeOnUiThread3 because the rules in the conflict list may be
-                            // bound to controls on this form.
-                            InvokeOnUiThread3(() => existingModifierRuleWithUniqueViolation.ForEach(x => x.Dispose()));
+                            // The review form is opened on the UI thread through
+                            // InvokeOnUiThread3.
+                            InvokeOnUiThread3(() => ShowRuleEditor(existingModifierRuleWithUniqueViolation));
 
                             result = false;
                             break;
@@ -386,7 +385,7 @@ namespace App.Billing
 
             // Recalculation is requested only after the relations are stored, so affected charges
             // are priced against the new links.
-            if (Session.HasBillingLicense())
+            if (SettingsStore.LoadSetting<LicenseSetting>()?.IsFeatureEnabled(LIS.Enums.LicenseModule.Billing) ?? false)
             {
                 MarkChargesForRecalculation(newRule.Id);
             }

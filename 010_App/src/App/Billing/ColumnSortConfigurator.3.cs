@@ -91,7 +91,7 @@ namespace App.Billing
                 // Patient
                 this.loadingOverlay.IsChecked = dto.AllPatients;
                 if (!dto.AllPatients)
-                    this.loadingOverlay.SelectIds(dto.Patients);
+                    this.loadingOverlay.SetPreselectedIds(dto.Patients);
 
                 // Modifier
                 this.modifierLoader.SelectAll = false;
@@ -133,7 +133,7 @@ namespace App.Billing
                 #region CptCodes
 
                 // Clears the current CPT selection before the rule's own codes are loaded.
-                this.cptCodeCacheWriter.ReloadSelection();
+                this.cptCodeCacheWriter.ClearSelection();
 
                 var cptCodesList = new List<M2MBillingCptCodeModifierRuleDTO>();
                 foreach (var cptCode in e.CptCodes)
@@ -149,7 +149,7 @@ namespace App.Billing
                         CptCodeActive = cptCode.CptCode.Active,
                     });
                 }
-                this.cptCodeCacheWriter.DataRecords = cptCodesList;
+                this.cptCodeCacheWriter.SelectedItems = cptCodesList;
 
                 #endregion
 
@@ -280,7 +280,7 @@ namespace App.Billing
             //Modifier
             billingModifierRulesDTO.Modifiers = this.modifierLoader.SelectedIdsView.ToList();
             // Cpt Codes
-            var cptCodesList = this.cptCodeCacheWriter.SelectedRecords.Cast<M2MBillingCptCodeModifierRuleDTO>().ToList();
+            var cptCodesList = this.cptCodeCacheWriter.SelectedItems.Cast<M2MBillingCptCodeModifierRuleDTO>().ToList();
             // The CPT code ids are stored, not the link row ids.
             var cptCodesIds = cptCodesList.Select(a => a.CptCodeId);
             billingModifierRulesDTO.CptCodes = cptCodesIds.ToList();

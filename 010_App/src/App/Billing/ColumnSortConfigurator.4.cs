@@ -20,7 +20,7 @@ namespace App.Billing {
 			chargeList.ShowRequiredMark = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
 			((Control) loadingOverlay).Enabled = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
 			loadingOverlay.WarningVisible = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
-			if (AppSession.CurrentPermission == CommentPermissions.Delete)
+			if (commandBar.Permissions == CommentPermissions.Delete)
 				SyncGroupStates();
 		}
 

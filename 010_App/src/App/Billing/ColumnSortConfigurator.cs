@@ -234,8 +234,8 @@ namespace App.Billing
         private void CreateServices()
         {
             this.testService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>();
-            this.procedureService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ProcedureServices>();
-            this.organismService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrganismServices>();
+            this.procedureService = GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<ProcedureDTO>();
+            this.organismService = GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<OrganismDTO>();
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace App.Billing
 			// would raise each event more than once.
 			this.commandBar.AdvancedClicked += this.OnTestCheckClicked;
 			this.commandBar.PartialStarted += this.OnTestCheckedChanged;
-			this.cacheWriter.ActionPerformed += this.OnRuleGridRowChangedAsync;
+			this.cacheWriter.ActionPerformed += (sender, args) => this.RevealEditedFields();
 			// The grid is bound before the lookups are loaded, so the lookups are built after the
 			// rule grid is in place.
 			this.BindRuleDtos(itemsModifier);

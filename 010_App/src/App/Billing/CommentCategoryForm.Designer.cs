@@ -85,7 +85,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(728, 359);
-            this.reportGrid.ShouldScroll = true;
+            this.reportGrid.AllowScrollBars = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

@@ -107,7 +107,7 @@ namespace App.Billing
         {
             var relation = new ClientRelation { ListIds = new List<int>() };
             // Both sort passes use the same columns in descending order.
-            ClientGrid.BindRepository<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), query => query
+            ClientGrid.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(p => p.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
                         .AddEditableColumn(p => p.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)

@@ -141,19 +141,15 @@ namespace App.Billing
 
         private void InitializeBindings()
         {
-            Func<IQueryable<Contact>, IQueryable<ContactDTO>> selector = it => it.AsDto<ContactDTO>();
+            Func<IQueryable<Contact>, IQueryable<ContactDTO>> selector = it => AutoMapper.QueryableExtensions.Extensions.ProjectTo<ContactDTO>(it, MIVITIX.Core.Projections.DataAccessMapper.Instance.ConfigurationProvider);
 
-            // Task.Run with .Result blocks the UI thread until the query finishes; running it on a
+            // Task.Run with .Result blocks the UI thread until the query is built; running it on a
             // pool thread keeps any captured synchronization context out of the wait.
-            // criteriaEdit.Text is read when the query runs, so it holds whatever the filter box
-            // had while the form was being constructed.
             var query = Task.Run(() =>
-                contactService.GetAll(_ => _.FilterByName(criteriaEdit.Text),
-                    selector)).Result;
+                contactService.GetAllEntities()).Result;
 
-            // The grid receives the query built above as its data source, so the grid rows are
-            // ContactDTO projections rather than Contact entities.
-            LoadGrid<Contact, ContactDTO>(filterData => filterData, editor => editor.DataSource = query, null, false, true);
+            // The grid rows are the contacts projected to ContactDTO by the selector above.
+            LoadGrid<Contact, ContactDTO>(filterData => filterData, new BindingClosure { Form = this, Contacts = query, ContactQuery = selector }.BindFields, null, false, true);
 
             PopulateGenderList();
 
@@ -174,7 +170,7 @@ namespace App.Billing
             var gndr = ((Gender[]) System.Enum.GetValues(typeof(Gender))).Cast<Gender>();
 
             genderCombo.Properties.Items.AddRange(gndr.Select(s =>
-                new EnumItem { Name = s.ToNameOrString().ToUpper(), Id = (int)s }).ToList());
+                new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<Gender>(s, true).ToUpper(), s)).ToList());
             // Items are EnumItem objects, so assigning the int 2 sets SelectedItem to something
             // that is not one of the added items.
             genderCombo.SelectedItem = 2;

@@ -134,14 +134,14 @@ namespace App.Billing
 
             // The grid buttons are shown only while this form is the active window and hidden when
             // focus moves away.
-            Activated += ShowButtons;
-            Deactivate += HideButtons;
+            Activated += OnBeforeFill;
+            Deactivate += OnAfterFill;
 
             // The comment handlers are attached around the comment type setting. BeforeSave loads
             // the comments and AfterSave persists them.
-            commentsControl.BeforeSave += LoadComments;
+            commentsControl.BeforeSave += OnFillWorkspace;
             commentsControl.WithTypeComment(TypeComment.Comment);
-            commentsControl.AfterSave += SaveComments;
+            commentsControl.AfterSave += PeSave;
         }
 
         private void LoadPhysician(Physician physician)

@@ -111,13 +111,13 @@ namespace App.Billing
                     // A flags enum whose text equals the localized "All" matches any record whose
                     // flags are a subset of it: (All & field) == field, so All = 7 keeps a record
                     // with 5 but drops one with 8.
-                    if (value.ToString() == SystemMessages.Global.Forms.All && value.GetType().GetAttribute<FlagsAttribute>() != null)
+                    if (value.ToString() == LIS.Properties.Resources.All && value.GetType().GetAttribute<FlagsAttribute>() != null)
                     {
                         Expression right = Expression.Convert(propertyExpression.Body, typeof(int));
                         int num = (int) value;
                         expression = Expression.Equal(Expression.And(Expression.Constant(num), right), right);
                     }
-                    else if (value.ToString() == SystemMessages.Common.Any)
+                    else if (value.ToString() == LIS.Properties.Resources.Any)
                     {
                         return null;    
                     }
@@ -174,9 +174,9 @@ namespace App.Billing
     		{
     			return false;
     		}
-    		// -1 is the "nothing selected" index and SqlStatusBar.All is the "all" entry; both
+    		// -1 is the "nothing selected" index and LIS.Properties.Resources.All is the "all" entry; both
     		// mean no condition.
-    		if (this.control is ComboBox && (value.Equals(-1) || value.ToString() == SqlStatusBar.All))
+    		if (this.control is ComboBox && (value.Equals(-1) || value.ToString() == LIS.Properties.Resources.All))
     		{
     			return false;
     		}

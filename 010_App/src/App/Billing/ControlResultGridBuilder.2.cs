@@ -62,8 +62,8 @@ namespace App.Billing
 
                 Action<IQueryBuilder2<QCControlInstrumentDTO>> setupPopupView = cc =>
                     {
-                        cc.FieldName = nameof(QCControlInstrumentDTO.Name);
-                        cc.Caption = nameof(QCControlInstrumentDTO.Name);
+                        // One popup column: field Name, captioned with the field name.
+                        cc.Include(instrument => instrument.Name, nameof(QCControlInstrumentDTO.Name));
                     };
                 setupPopupView(new GridColumnBuilder3<QCControlInstrumentDTO>(qcResultlForQCControl.PopupView));
 
@@ -191,13 +191,13 @@ namespace App.Billing
             string commentsFromUser = commentPanel.CommentsText;
             // One comment is written to every row id in the results grid, not only the selected
             // rows.
-            results.SetFieldValues(qcResultIds, FieldNameText, commentsFromUser);
+            results.SetFieldValues(qcResultIds, nameof(QCResultDTO.Comment), commentsFromUser);
         }
 
         private void ReplaceResults(IList<QCResultDTO> qcResults)
         {
             results.BindRows(qcResults);
-            pendingGrid.RefreshEditValue(false);
+            pendingGrid.RefreshRows();
             pendingGrid.UnSelectAllRow();
         }
 

@@ -14,7 +14,7 @@ namespace App.Billing
                 // The splash covers only editor construction; it closes before the modal dialog
                 // opens.
                 SplashHelper.CloseSplash(true);
-                editor.Presenter.LoadControl(controlId);
+                editor.Content.SetCount(controlId);
                 WinFormsHelpers.ShowDialogTracked(editor, this);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // The splash stays up through the reload; the grid selection and pending changes

@@ -23,7 +23,7 @@ namespace App.Billing
                 // The splash is closed before the modal editor opens, because
                 // ParentFormState.Locked would otherwise leave the form locked behind the dialog.
                 SplashHelper.CloseSplash(true);
-                form.Content.LoadLot(lotId);
+                form.Content.SetCount(lotId);
                 WinFormsHelpers.ShowDialogTracked(form, this);
                 // A cancelled edit returns here with no reload, and the splash is already closed
                 // at this point.
@@ -55,13 +55,13 @@ namespace App.Billing
         {
             // Rows for these ids are removed before the reload, so each control appears once after
             // the reloaded rows are added back.
-            this.InvokeOnUiThread3(() => this.RemoveMatchingControls(controlIds));
+            this.InvokeOnUiThread3(() => this.controlResults.FilterRows(control => controlIds.Contains(control.Id)));
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>())
             {
                 // The controls are loaded on a worker thread so the splash can keep painting; the
                 // grid is touched again only through InvokeOnUiThread3.
-                var loaded = await Task.Run(() => this.LoadControlsByIds(service, controlIds));
-                this.InvokeOnUiThread3(() => this.ClearSelection(loaded));
+                var loaded = await Task.Run(() => service.GetControlDtoByIds(controlIds).ToList());
+                this.InvokeOnUiThread3(() => this.controlResults.AddRange(loaded));
                 this.ResetSelection();
             }
         }

@@ -20,7 +20,7 @@ namespace App.Billing {
                     using (var controlService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.QC.QCControlService>()) {
                         // The fetch runs on a worker thread so the splash keeps animating; the
                         // lines after the await resume on the UI thread and may touch the grids.
-                        var results = await System.Threading.Tasks.Task.Run(() => controlService.GetControlResults(controlIds, true));
+                        var results = await System.Threading.Tasks.Task.Run(() => controlService.GetControlDtoByIds(controlIds));
                         controlResults.AddRange(results);
                     }
                     controlsGrid.UnSelectAllRow();

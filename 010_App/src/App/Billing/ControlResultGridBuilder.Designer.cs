@@ -84,7 +84,7 @@ namespace App.Billing
             saveButton.Size = new global::System.Drawing.Size(134, 23);
             saveButton.TabIndex = 7;
             saveButton.Text = ResourceStrings.GetString2(262514);
-            saveButton.Click += OnRefreshAsync;
+            saveButton.Click += (sender, e) => FilterResults();
             // 
             // autoFillButton
             // 
@@ -111,7 +111,7 @@ namespace App.Billing
             removeButton.Size = new global::System.Drawing.Size(134, 23);
             removeButton.TabIndex = 5;
             removeButton.Text = ResourceStrings.GetString2(61887);
-            removeButton.Click += HandleLoadAsync;
+            removeButton.Click += (sender, e) => LoadControlIds();
             // 
             // footerPanel
             // 

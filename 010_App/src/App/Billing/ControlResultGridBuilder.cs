@@ -113,18 +113,19 @@ namespace App.Billing
 
         private void InitializeControlsGrid()
         {
-            controlResults = this.controlsGrid.CreateAndBindExpressGrid<QCControlResultDTO>(InitializeControlResultGrid);
+            controlResults = this.controlsGrid.CreateGridBuilder<QCControlResultDTO>(InitializeControlResultGrid);
             this.controlsGrid.RowSelected += OnControlsRowSelected;
             this.controlsGrid.Reload += OnControlsReloaded;
         }
 
         /// <summary>
-        /// The handler is async void because it is an event handler. An exception from
-        /// LoadQCResults is not observed by the caller.
+        /// The handler is async void because it is an event handler. An exception from the
+        /// reload is not observed by the caller.
         /// </summary>
         private async void OnControlsReloaded(object sender, EventArgs e)
         {
-            await LoadQCResults();
+            // The visible controls are reloaded, as the remove button's LoadControlIds does.
+            await ProcessIdsAsync(controlResults.GetVisibleRows().Select(GetControlResultId).ToArray());
         }
 
         private void RemoveSelectedControls(object sender, ItemClickEventArgs e)
@@ -154,7 +155,7 @@ namespace App.Billing
                 var lots = args.ListDto.Cast<QCControlResultDTO>().ToList();
                 // Null entries are dropped before validation, so a control with missing result
                 // slots does not pass nulls on.
-                var noneResults = lots.SelectMany(x => x.NoneResults).Where(r => r != null).ToList();
+                var noneResults = lots.SelectMany(x => x.Results).Where(r => r != null).ToList();
                 ValidateResults(noneResults);
 
                 var results = lots.SelectMany(x => x.Results).Where(r => r != null).ToList();
@@ -183,7 +184,7 @@ namespace App.Billing
 
         private void InitializeResultsGrid()
         {
-            results = this.pendingGrid.CreateAndBindExpressGrid<QCResultDTO>(InitializeQCResultGrid);
+            results = this.pendingGrid.CreateGridBuilder<QCResultDTO>(InitializeQCResultGrid);
             pendingGrid.CustomRowCellEdit += ConfigureRowCellEditor;
             pendingGrid.RowSelected += OnResultsRowSelected;
         }

@@ -87,23 +87,23 @@ namespace App.Billing
                     var custctrl = _control as ExpressAddressControl;
 
                     if (exp ==
-                        ExpressionHelper.GetPropertyName<TEntity>(s => s.Country))
+                        "Country")
                     {
                         _valueDsiplay = custctrl.GetCountrySeletedText();
                     }
 
-                    if (exp == ExpressionHelper.GetPropertyName<TEntity>(s => s.City))
+                    if (exp == "City")
                     {
                         _valueDsiplay = custctrl.GetCitySelectedText();
                     }
 
                     if (exp ==
-                        ExpressionHelper.GetPropertyName<TEntity>(s => s.StateID))
+                        "StateID")
                     {
                         _valueDsiplay = custctrl.GetStateSelectedText();
                     }
 
-                    if (exp == ExpressionHelper.GetPropertyName<TEntity>(s => s.Zip))
+                    if (exp == "Zip")
                     {
                         _valueDsiplay = custctrl.GetZipCodeSeletedText();
                     }

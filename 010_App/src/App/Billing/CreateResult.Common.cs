@@ -64,9 +64,9 @@ namespace App.Billing
                             RequiredVisible = false
                         };
                         // The lookup is added to the panel before its tests load, so it is visible
-                        // while LoadTestsAsync runs.
+                        // while LoadOrganismsAsync runs.
                         this.criteriaPanel.Controls.Add(this.microbiologyMatchPanel);
-                        await this.LoadTestsAsync();
+                        await this.LoadOrganismsAsync();
                     }
                     break;
 

@@ -570,7 +570,7 @@ namespace App.Billing {
             this.attachLogoButton.Size = new System.Drawing.Size(103, 23);
             this.attachLogoButton.TabIndex = 23;
             this.attachLogoButton.Text = global::App.Billing.ResourceStrings.GetString2(287640);
-            this.attachLogoButton.Click += new System.EventHandler(this.SaveAsync);
+            this.attachLogoButton.Click += new System.EventHandler(this.ConfigureReferenceLab_Click);
             // 
             // logoCaptionLabel
             // 

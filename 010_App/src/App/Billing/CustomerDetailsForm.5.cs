@@ -29,8 +29,8 @@ namespace App.Billing {
                     // The stored configuration and the import settings are both fetched off the UI
                     // thread before they are merged, so the dialog always opens with the merged
                     // values.
-                    ReferenceLabConfigurationExportDTO exported = await Task.Run(() => service.Export(SelectedId.Value));
-                    ReferenceLabConfigurationImportDTO imported = await Task.Run(() => service.GetPathConfigurationImport());
+                    ReferenceLabConfigurationExportDTO exported = await Task.Run(() => service.GetReferenceLabExportConfiguration(SelectedId.Value));
+                    ReferenceLabConfigurationImportDTO imported = await Task.Run(() => service.GetReferenceLabImportConfiguration(SelectedId.Value));
                     var configuration = MergeConfigurations(exported, imported);
                     var dialog = new ReferenceLabSettingsForm(configuration);
                     using (dialog) {
@@ -39,8 +39,8 @@ namespace App.Billing {
                             configuration = dialog.Configuration;
                             // The dialog's edited configuration is saved first, then the second
                             // step runs; both run off the UI thread and only after OK.
-                            await Task.Run(() => this.CreateLogTenantData3(configuration));
-                            await Task.Run(() => this.CreateLogTenantData4());
+                            await Task.Run(() => service.UpdateConfigExport(configuration));
+                            await Task.Run(() => service.UpdateConfigImport(configuration));
                         }
                     }
                 } finally {

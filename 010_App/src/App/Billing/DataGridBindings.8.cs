@@ -55,7 +55,7 @@ namespace App.Billing
             EmployeeGridScope scope = new EmployeeGridScope();
             scope.Host = this;
 
-            IQueryable<EmployeeDto> employees = await Task.Run(() => scope.FetchEmployees());
+            IQueryable<EmployeeDto> employees = await Task.Run(() => scope.GetAllEmployees());
             // The result is stored on the scope before binding, because BuildEmployeeGrid reads it
             // from there.
             scope.Employees = employees;

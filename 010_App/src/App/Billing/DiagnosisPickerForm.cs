@@ -49,7 +49,7 @@ namespace App.Billing
             diagnosisRelation.ListIds = new List<int>();
             // Each ?? stores the delegate in a static field on first use, so later forms reuse the
             // same instance.
-            this.lookupPanel.SetDataSource<DiagnosisDTO, BillingDiagnosisForm>(diagnosisRelation, ResourceStrings.GetString2(151221),
+            this.lookupPanel.SetSource<DiagnosisDTO, BillingDiagnosisForm>(diagnosisRelation, ResourceStrings.GetString2(151221),
                 DelegateCache.ApplyFilterAction ?? (DelegateCache.ApplyFilterAction = DelegateCache.Instance.SortByCode))
                 .Configure<DiagnosisDTO>(DelegateCache.ApplyActiveFilterAction ??
                     (DelegateCache.ApplyActiveFilterAction = DelegateCache.Instance.FilterByCodeAndName));

@@ -69,7 +69,8 @@ namespace App.Billing
 
                 using (var view = new OrderPickerForm())
                 {
-                    view.SetSelectedOrderIds(searchIds);
+                    using var pickerOrderService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService>();
+                    view.SetSelectedOrderIds(await Task.Run(() => pickerOrderService.GetPickerOrdersByIds(searchIds).ToList()));
 
                     this.ShowUIManagers(false);
                     SplashHelper.CloseSplash(true);

@@ -1,29 +1,74 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Common;
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-  internal partial class DocumentEditForm : GridForm
-  {
-    private async System.Threading.Tasks.Task SaveClientsAsync(MIVITIX.Core.BusinessLogic.Services.Common.DocumentService service, int documentId, System.Collections.Generic.IList<int> clientIds)
+    internal partial class DocumentEditForm
     {
-      await System.Threading.Tasks.Task.Run(() =>
-      {
-        service.UpdateDocumentClients(documentId, clientIds);
-      });
-      // The await returns to the UI thread captured by the form, so setting the button here is
-      // allowed; the count is shown only after the save finishes, and an exception skips it.
-      this.clientButton.SelectedAmount = clientIds.Count();
-    }
+        /// <summary>
+        /// Before the comment panel opens, the selected document's internal comments are loaded
+        /// into it.
+        /// </summary>
+        private async void OnCommentRemoved(object sender, EventArgs args)
+        {
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
 
-    private async System.Threading.Tasks.Task SavePatientsAsync(MIVITIX.Core.BusinessLogic.Services.Common.DocumentService service, int documentId, System.Collections.Generic.IList<int> patientIds)
-    {
-      await System.Threading.Tasks.Task.Run(() =>
-      {
-        service.UpdateDocumentPatients(documentId, patientIds);
-      });
-      // Same order as for clients: the patient count reaches the button only when SavePatients has
-      // completed without throwing.
-      this.firstQuantityButton.SelectedAmount = patientIds.Count();
+            using (var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
+            {
+                var loader = new CommentLoadContext { Owner = this, DocumentService = documentService };
+                var comments = await Task.Run(() => loader.LoadInternalComments().ToList());
+                commentService.ClearComments();
+                commentService.SetComments(comments);
+                commentService.RefreshBadge();
+            }
+        }
+
+        /// <summary>
+        /// After the comment panel saves, its internal comments are stored for the selected
+        /// document.
+        /// </summary>
+        private async void OnCommentAdded(object sender, EventArgs args)
+        {
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
+
+            using (var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
+            {
+                var saver = new DocumentSaveContext
+                {
+                    Owner = this,
+                    Documents = documentService,
+                    Comments = commentService.GetComments<DocumentInternalComment>().ToList()
+                };
+                await Task.Run(saver.UpdateComments);
+            }
+        }
+
+        /// <summary>
+        /// Stores the document's client links off the UI thread.
+        /// </summary>
+        private Task SaveClientsAsync(DocumentService service, int documentId, IList<int> clientIds)
+        {
+            return Task.Run(new ClientsSaver { Service = service, DocumentId = documentId, ClientIds = clientIds }.SaveClients);
+        }
+
+        /// <summary>
+        /// Stores the document's patient links off the UI thread.
+        /// </summary>
+        private Task SavePatientsAsync(DocumentService service, int documentId, IList<int> patientIds)
+        {
+            return Task.Run(new PatientsSaver { Service = service, DocumentId = documentId, PatientIds = patientIds }.SavePatients);
+        }
     }
-  }
 }

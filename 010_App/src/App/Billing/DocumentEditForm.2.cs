@@ -61,7 +61,7 @@ namespace App.Billing
                 // Tags are stored as one semicolon-separated string. Empty entries are dropped, so
                 // "a;;b;" becomes the tokens a and b. When Tags is null or empty, the existing
                 // tokens are left as they are.
-                commentsHelper.Tokens = selectedItem.Tags.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                commentsHelper.ItemTexts = selectedItem.Tags.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
 
             documentTypeCombo.EditValue = new EnumItem(EnumHelper.ValueToString(selectedItem.Type, true), selectedItem.Type);
@@ -118,7 +118,7 @@ namespace App.Billing
 
             // Joined with the same separator that LoadDocument splits on, so tags round-trip
             // between save and load.
-            attachment.Tags = string.Join(";", commentsHelper.Tokens);
+            attachment.Tags = string.Join(";", commentsHelper.ItemTexts);
         }
 
         private void ResetFields(object sender, EventArgs e)
@@ -132,7 +132,7 @@ namespace App.Billing
             this.labResultsCheck.Enabled = false;
             this.labResultsCheck.Checked = false;
             this.hl7OrdersCheck.Checked = false;
-            this.commentsHelper.Reset();
+            this.commentsHelper.ResetEditor();
             this.documentTypeCombo.EditValue = new EnumItem(EnumHelper.ValueToString(DocumentType.General, true), DocumentType.General);
             this.firstQuantityButton.SelectedAmount = 0;
             this.clientButton.SelectedAmount = 0;
@@ -151,7 +151,7 @@ namespace App.Billing
 
         private void ValidateInput(ValidationState e)
         {
-            if (commandBar.Mode is CommentPermissions.Read)
+            if (commandBar.Permissions is CommentPermissions.Read)
             {
                 if (string.IsNullOrWhiteSpace(this.documentName) || string.IsNullOrWhiteSpace(this.documentTitleEdit.Text))
                 {

@@ -44,7 +44,7 @@ return;
 
 // The parent form stays locked while the splash is shown. If OpenDocument throws, CloseSplash is
 // never reached.
-SplashHelper.ShowSplashForm(this, true, true, Text, Constants.FORM_PROCESSING_MESSAGE, false, false, ParentFormState.Locked);
+SplashHelper.ShowSplashForm(this, true, true, Text, LIS.Properties.Resources.Common_Processing, false, false, ParentFormState.Locked);
 
 DocumentArchiveSync.OpenDocument(this, SelectedId.Value);
 SplashHelper.CloseSplash(true);
@@ -66,7 +66,7 @@ using (var dlg = new FolderBrowserDialog())
 // A cancelled dialog saves nothing and shows no splash.
 if (WinFormsHelpers.ShowCommonDialog(dlg, this) == DialogResult.OK)
 {
-SplashHelper.ShowSplashForm(this, true, true, Text, Constants.FORM_PROCESSING_MESSAGE, false, false, ParentFormState.Locked);
+SplashHelper.ShowSplashForm(this, true, true, Text, LIS.Properties.Resources.Common_Processing, false, false, ParentFormState.Locked);
 
 DocumentArchiveSync.SaveDocumentToFolder(this, SelectedId.Value, dlg.SelectedPath);
 SplashHelper.CloseSplash(true);

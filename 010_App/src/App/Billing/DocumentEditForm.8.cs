@@ -33,8 +33,8 @@ namespace App.Billing
                     .ConfigureColumn(d => d.CreatedFirstName, DelegateCache.Instance.ConfigureDocumentDescriptionColumn, null, null, null, false, Priority2.None, null, false)
                     .ConfigureColumn(d => d.CreationDate, DelegateCache.Instance.ConfigureDocumentDateColumn, null, DelegateCache.Instance.FormatLocalDateTime, null, false, Priority2.None, null, false)
                     .ConfigureColumn(d => d.StatusFormatted, DelegateCache.Instance.ConfigureDocumentStatusColumn, null, null, null, false, Priority2.None, null, false)
-                    .AddBarItemTree(new LISBarItem { Name = nameof(EmailQueryBarItem), Caption = EmailQueryBarItem, Image = Resources.Export, ClickEvent = Editor.OnExportClick })
-                    .AddBarItemTree(new LISBarItem { Name = nameof(FrmInOutBarItem), Caption = FrmInOutBarItem, Image = Resources.OpenDocument2, ClickEvent = Editor.OnBarButtonItemClick });
+                    .AddBarItemTree(new LISBarItem { Name = ResourceStrings.GetString2(163547), Caption = EmailQueryBarItem, Image = Resources.Export, ClickEvent = Editor.OnExportClick })
+                    .AddBarItemTree(new LISBarItem { Name = ResourceStrings.GetString2(163600), Caption = FrmInOutBarItem, Image = Resources.OpenDocument2, ClickEvent = Editor.OnBarButtonItemClick });
             }
         }
 

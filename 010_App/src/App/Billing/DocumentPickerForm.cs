@@ -98,7 +98,7 @@ namespace App.Billing
 
         private void initializeComponents()
         {
-            documentDataSource = gridEntity.AddDataSource<DocumentPickerDTO>(SetupGrid);
+            documentDataSource = gridEntity.CreateGridBuilder<DocumentPickerDTO>(SetupGrid);
 
             gridEntity.RowSelected += GridEntity_RowSelected;
         }
@@ -193,7 +193,7 @@ namespace App.Billing
 
             // Selected is read after the dialog closes, whatever its result. An empty selection
             // does nothing.
-            var selectedIds = editForm.Selected.ToList();
+            var selectedIds = editForm.SelectedIds.ToList();
 
             if (selectedIds.Any())
             {
@@ -222,7 +222,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            editForm.ShowForIds(selectedIds, this);
+            editForm.ShowSelected(selectedIds, this);
 
             // A reload happens when the dialog returned OK or when it reports Updated. Either one
             // is enough.
@@ -310,7 +310,7 @@ namespace App.Billing
             // Only the resulting flag is applied to the grid.
             var hasScanner = await Task<bool>.Factory.StartNew(IsBarcodeScannerEnabled, SingleThreadTaskScheduler.Instance);
 
-            gridEntity.ScannerStatus = hasScanner ? SortOrder2.Connected : SortOrder2.Disconnected;
+            gridEntity.ScannerState = hasScanner ? SortOrder2.Descending : SortOrder2.Ascending;
         }
         #endregion
 
@@ -394,7 +394,7 @@ namespace App.Billing
             // disconnected.
             InvokeOnUiThread3(() =>
             {
-                gridEntity.ScannerStatus = eventType == PnPEventType.Attached ? SortOrder2.Connected : SortOrder2.Disconnected;
+                gridEntity.ScannerState = eventType == PnPEventType.Attached ? SortOrder2.Descending : SortOrder2.Ascending;
             });
         }
         #endregion

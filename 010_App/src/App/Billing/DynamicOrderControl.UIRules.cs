@@ -33,7 +33,7 @@ namespace App.Billing
 
 		        // Only the first row of the grid is looked up; an empty grid leaves the tooltip
 		        // unchanged but still resets the site flag.
-		        ModifierRuleDTO firstRelevance = reportGrid.DataSource<ModifierRuleDTO>().FirstOrDefault();
+		        ModifierRuleDTO firstRelevance = reportGrid.MainGridView.GetRow(0) as ModifierRuleDTO;
                 
 				List<string> editedFieldsList = new List<string>();
 
@@ -57,27 +57,27 @@ namespace App.Billing
 				        // sensitivity) is the order the codes appear in the tooltip.
 				        if (testId.HasValue)
 				        {
-				            editedFieldsList.AddRange(await Task.Run(() => service.GetByTestId(testId.Value)));
+				            editedFieldsList.AddRange(await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TEST, testId.Value).Select(c => c.Code)));
 				        }
 
 				        if (procedureId.HasValue)
 				        {
-				            editedFieldsList.AddRange(await Task.Run(() => service.GetByProcedureId(procedureId.Value)));
+				            editedFieldsList.AddRange(await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.PROCEDURE, procedureId.Value).Select(c => c.Code)));
 				        }
 
 				        if (organismId.HasValue)
 				        {
-				            editedFieldsList.AddRange(await Task.Run(() => service.GetByOrganismId(organismId.Value)));
+				            editedFieldsList.AddRange(await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.ORGANISM, organismId.Value).Select(c => c.Code)));
 				        }
 
 				        if (additionalFeeId.HasValue)
 				        {
-				            editedFieldsList.AddRange(await Task.Run(() => service.GetByAdditionalFeeId(additionalFeeId.Value)));
+				            editedFieldsList.AddRange(await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.ADDITIONAL_FEE, additionalFeeId.Value).Select(c => c.Code)));
 				        }
 
 				        if (travelFeeId.HasValue)
 				        {
-				            CptCodeDTO travelFee = await Task.Run(() => service.GetByTravelFeeId(travelFeeId.Value));
+				            CptCodeDTO travelFee = await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.TRAVEL_FEE, travelFeeId.Value).FirstOrDefault());
 				            // Travel and sensitivity fees give a single CPT code that may be
 				            // missing, so a null DTO or null code is skipped instead of added.
 				            if (travelFee?.Code != null)
@@ -88,7 +88,7 @@ namespace App.Billing
 
 				        if (sensitivityId.HasValue)
 				        {
-				            CptCodeDTO sensitivity = await Task.Run(() => service.GetBySensitivityId(sensitivityId.Value));
+				            CptCodeDTO sensitivity = await Task.Run(() => LoadCptCodesByCharge(MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.SENSIBILITY, sensitivityId.Value).FirstOrDefault());
 				            if (sensitivity?.Code != null)
 				            {
 				                editedFieldsList.Add(sensitivity.Code);
@@ -167,7 +167,7 @@ namespace App.Billing
                         };
 
                         var selection = form.ShowBrowserForSource<Organism2, OrganismEditForm>(relation, LIS.Properties.Resources.CmbModifierHint,
-                            (contentContainer) => CodeList.Of<Code>().ConfigureCodeList(contentContainer), false);
+                            DelegateCache.Instance.ConfigureItemSort, false);
 
                         var dlgResult = WinFormsHelpers.ShowDialogTracked(form, this);
 
@@ -194,7 +194,7 @@ namespace App.Billing
                             // leaves the charges untouched.
                             if (ValidateRule(modifierRule, false))
                             {
-                                await Task.Run(() => service.Save(modifierRule));
+                                await Task.Run(() => service.Update(modifierRule));
                                 var list = selection.GetIds();
                                 selectedPayerIds = list.ToList();
                                 organismsButton.SelectedAmount = list.Count();

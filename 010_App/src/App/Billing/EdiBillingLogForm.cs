@@ -39,7 +39,7 @@ namespace App.Billing
 
             providerService = GlobalConfiguration.Current.Services.Get<IProviderService>();
 
-            commandBar.FormState = CommentPermissions.Export;
+            commandBar.Permissions = CommentPermissions.Export;
 
             LoadEDILogSelect();
         }

@@ -13,7 +13,7 @@ namespace App.Billing
 	/// Five-button vertical strip whose layout follows Permissions. Each SetUI* method records
 	/// the mode first, raising ModeChanged, and then sets the buttons.
 	/// </summary>
-	internal class EditorState2 : XtraUserControl
+	internal partial class EditorState2 : XtraUserControl
 	{
 		//Localization Constants
 		private const string SEARCH_ACTION_TOOL_TIP_TITLE = "&Search";

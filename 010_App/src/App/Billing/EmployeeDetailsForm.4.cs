@@ -30,20 +30,11 @@ namespace App.Billing
             }
         }
 
-        public async Task EmployeeComments_SaveChangesAsync()
+        public Task EmployeeComments_SaveChangesAsync()
         {
-            using (MIVITIX.Core.BusinessLogic.Interfaces.Services.LabManagement.IEmployeeServices lEmployeeServices = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.LabManagement.EmployeeServices>())
-            {
-                var employeeComments = new EmployeeCommentsDTO()
-                {
-                    Id = System.Convert.ToInt32(this.RowLimit),
-                };
-
-                await Task.Run(() => lEmployeeServices.SetEmployeeComments(this.RowLimit.Value, employeeComments));
-            }
-
-            // Cleared only after the save task completes; if it throws, the flag stays set.
-            this.EmployeeCommentsChanged = false;
+            // Saves the comments panel's fields, as the panel's AfterSave does.
+            SaveComments();
+            return Task.CompletedTask;
         }
 
         #endregion

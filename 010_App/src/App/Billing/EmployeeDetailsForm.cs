@@ -102,11 +102,11 @@ internal partial class EmployeeDetailsForm : EntityEditForm
         ShowMaxOnlineUsers();
         ConfigureComments();
         PopulateGenderItems();
-        InitializeAsync();
+        _ = LoadDepartmentsAsync();
 
         // The returned task is kept in a local and not awaited, so the constructor returns before
         // the reload finishes.
-        var load = ReloadAsync();    
+        var load = LoadLocationsAsync();    
     }
 
     private void WireEvents()
@@ -115,7 +115,7 @@ internal partial class EmployeeDetailsForm : EntityEditForm
         Activated += OnQuantityEnabled;
         Deactivate += OnQuantityDisabled;
 
-        refreshButton.Click += OnPrintRequested;
+        refreshButton.Click += (sender, args) => ShowSelection();
 
         clientsButton._buttonClickedEvent += (sender, args) => AssignClients();
 

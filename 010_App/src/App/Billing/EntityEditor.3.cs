@@ -84,7 +84,6 @@ namespace App.Billing
 
         private void InitializeNewRecord()
         {
-            ClearFields();
             PrepareEmptyState();
         }
 

@@ -93,7 +93,6 @@ namespace App.Billing
             }
 
             OnEntityChanged(inserted);
-            CheckModalFormAndCloseIt(inserted);
             return true;
         }
 
@@ -336,7 +335,6 @@ namespace App.Billing
             // Post-edit handling and a possible modal close happen while the splash is still up.
             // It is closed last.
             _onTakeOnUpdated(entity);
-            CheckModalFormAndCloseIt(entity);
             SplashHelper.CloseSplash(true);
             return true;
         }

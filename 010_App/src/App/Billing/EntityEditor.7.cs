@@ -20,7 +20,7 @@ namespace App.Billing
         /// </summary>
         private void AttachSession(EntityGrid<TEntity, TDto> grid)
         {
-            grid.SetGuard(CanProceed);
+            grid.SetGuard(IsReady);
             grid.AddPendingAction(ProcessDeferredFields);
             grid.AddDeferredAction(HandleFormLoad);
             grid.SetSelectionClearedCallback(ResetAfterCancel);

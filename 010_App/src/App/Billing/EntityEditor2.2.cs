@@ -90,7 +90,7 @@ namespace App.Billing {
       }
 
       if (CanClose()) {
-        PrepareClose();
+        CloseEditor();
 
         // Without the Delete permission the screen is locked only for Completed or Cancelled
         // status; any other status other than None unlocks it, and None leaves the lock as it was.

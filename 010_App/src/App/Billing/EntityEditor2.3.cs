@@ -25,7 +25,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
     /// <return>Returns a boolean indicating whether there are no errors or the user has chosen to ignore warnings.</return>
     private bool ConfirmWithValidator()
     {
-        PrepareValidation();
+        NotifyClosing();
         var validationState = new ValidationState();
         validator?.Invoke(validationState);
         // Errors end the check at once with no dialog; the warning prompt is shown only when there
@@ -45,7 +45,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
     /// <return>Returns a boolean indicating whether there are no errors or the user has chosen to ignore warnings.</return>
     private bool ValidateInput()
     {
-        PrepareValidation();
+        NotifyClosing();
         var validationState = new ValidationState();
         // When no extended validator is set, the state stays empty and the input counts as valid.
         extendedValidator?.Invoke(validationState);

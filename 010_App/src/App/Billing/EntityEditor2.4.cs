@@ -143,7 +143,8 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
             return SaveSingleAsync();
         }
 
-        return SaveMultipleAsync();
+        // Several selected rows are saved together by UpdateAsync.
+        return UpdateAsync();
     }
 
     private void HandleItemUpdated(TModel entity)

@@ -196,9 +196,9 @@ namespace App.Billing {
             {
                 NotifyLoaded();
                 NotifyValidating(null, null);
-                // LoadDataAsync is not awaited, so the presenter steps below run before loading
+                // LoadFocusedAsync is not awaited, so the presenter steps below run before loading
                 // finishes.
-                Task loadTask = LoadDataAsync();
+                Task loadTask = LoadFocusedAsync();
                 Presenter.RemoveUnchangedEntries();
                 Presenter.MarkChanged();
             }
@@ -282,8 +282,8 @@ namespace App.Billing {
 
         private async Task ConfirmCancelAsync(object sender, CancelEventData e)
         {
-            // The cancel flag takes the result of the close confirmation.
-            e.Cancel = await ConfirmCloseAsync();
+            // The cancel flag is set when the selection is not confirmed.
+            e.Cancel = !await ConfirmSelectionAsync();
         }
 
         private void OnStatusChanged(object sender, EventArgs e)
@@ -328,7 +328,7 @@ namespace App.Billing {
         private void ConfigureGrid(EntityGridController<TEntity, TListItem> controller)
         {
             controller.SetEditabilityRule(new Func<bool>(CanEdit));
-            controller.AddAsyncInitializer(new Func<Task>(ValidateAsync));
+            controller.AddAsyncInitializer(new Func<Task>(OnLoadAsync));
             controller.AddInitializer(new Action(OnLoadCompleted));
             controller.SetRefreshAction(new Action(OnSearchCancelled));
             controller.SetDataChangedHandler(new Action(EnterEditMode));

@@ -75,7 +75,7 @@ namespace App.Billing
             {
                 NotifyLoaded();
                 NotifyValidating(null, null);
-                await LoadDetailEntitiesAsync();
+                await LoadFocusedAsync();
                 Presenter.RemoveUnchangedEntries();
                 Presenter.MarkChanged();
             }

@@ -42,7 +42,7 @@ namespace App.Billing
                 return false;
             }
 
-            if (!await ValidateEntityAsync(dto))
+            if (!await SaveEntityAsync(dto))
             {
                 SplashHelper.CloseSplash(true);
                 return false;
@@ -72,7 +72,7 @@ namespace App.Billing
                 {
                     if (pair.Value != null && pair.Value.HasChanged)
                     {
-                        List<TListItem> items = Selection.GetSelectedItems().ToList();
+                        List<TListItem> items = filter.GetRows().ToList();
                         pair.Value.Update(items);
                         pair.Value.HasChanged = false;
                     }
@@ -96,7 +96,7 @@ namespace App.Billing
                 // On a concurrency conflict no message is shown. Reloading replaces the stale
                 // values with the stored ones.
                 SplashHelper.CloseSplash(true);
-                ReloadEntities();
+                filter.ReloadGrid();
                 return false;
             }
             catch (Exception ex)
@@ -108,7 +108,7 @@ namespace App.Billing
             }
 
             HandleItemUpdated(dto);
-            RefreshGrid(dto);
+            filter.RefreshView();
             SplashHelper.CloseSplash(true);
             return true;
         }
@@ -133,8 +133,8 @@ namespace App.Billing
             // With no selected id, both the editor and the detail lists are cleared.
             if (!filter.SelectedEntityId.HasValue)
             {
-                ResetSelection();
-                ResetDetails(null, null);
+                filter.ClearSelection3();
+                HandleEvent(null, null);
                 return;
             }
 
@@ -152,16 +152,18 @@ namespace App.Billing
                 return;
             }
 
-            if (!await LinkEntityAsync(entity, filter.SelectedEntityId.Value))
+            // ConfirmDeleteAsync2 asks before the current entity is discarded, then binds this one
+            // and makes it current.
+            if (!await ConfirmDeleteAsync2(entity))
             {
-                ResetSelection();
+                filter.ClearSelection3();
                 return;
             }
 
             // A forced reload happens only after the entity has been fetched and linked.
             if (isForced)
             {
-                ReloadEntities();
+                filter.ReloadGrid();
             }
         }
     }

@@ -65,7 +65,7 @@ namespace App.Billing
             }
 
             editorState.IsEditing = false;
-            this.currentEntity = await LoadCurrentAsync();
+            this.currentEntity = await GetEntityAsync(true);
             // isForced defaults to true, which puts the switcher in the result state; passing
             // false opens it in Edit.
             statusSwitcher.Status = isForced ? EntityStatus.result : EntityStatus.Edit;
@@ -151,13 +151,14 @@ namespace App.Billing
 
         public void Lock()
         {
-            Presenter.IsLocked = true;
-            Presenter.ApplyLock();
+            // Other-version body (presenter lock flag) replaced: the editor locks its controls
+            // through SetLockState.
+            SetLockState(true);
         }
 
         public void Unlock()
         {
-            Presenter.IsLocked = false;
+            SetLockState(false);
         }
 
         public async Task<bool> ConfirmAsync()
@@ -188,43 +189,9 @@ namespace App.Billing
         }
         private async Task LoadFocusedAsync()
         {
-            TModel dataObject = null;
-
-            // With a focused tree node, the focused object is cast directly when its type fits;
-            // otherwise the record is loaded by the node's "ID" value.
-            if (boundControls?.FocusedNode != null)
-            {
-                if (boundControls.SourceDataObjectType?.IsAssignableFrom(focusedObject.GetType()) ?? false)
-                {
-                    dataObject = (TModel)focusedObject;
-                }
-                else
-                {
-                    // Stays 0 when the node has no "ID" key, and the query is then made with id 0.
-                    int treeId = 0;
-                    if (boundControls.FocusedNode.TryGetValue("ID", out object value))
-                    {
-                        treeId = (int)value;
-                    }
-                    var basicQueryService = providerService.CreateBasicQueryService<TModel>();
-
-                    // The query service is always released, even if Get throws.
-                    try
-                    {
-                        dataObject = basicQueryService.Get(treeId);
-                    }
-                    finally
-                    {
-                        providerService.Release(basicQueryService);
-                    }
-                }
-            }
-            else
-            {
-                // With no focused node, filter.SelectedEntityId is cast to int; the cast would truncate
-                // or overflow a value outside the int range.
-                dataObject = await FetchAsync((int)filter.SelectedEntityId);
-            }
+            // Other-version body (tree-node focus of another program) replaced: the selected entity is
+            // fetched by id and handed to the binding handler.
+            TModel dataObject = await FetchAsync((int)filter.SelectedEntityId);
             NotifySaved(dataObject);
         }
         private void NotifySaved(TModel entity)
@@ -275,29 +242,8 @@ namespace App.Billing
         }
         private async Task<TModel> GetEntityAsync(bool isForced)
         {
-            // The cache is consulted only for Delete-only rights, a positive id and no current
-            // entity; every other case falls through to the same fetch-or-empty result at the end.
-            if (editorState.State ==
-                                CommentPermissions.Delete)
-            {
-                if (filter.SelectedEntityId > 0)
-                {
-                    if (this.currentEntity == null)
-                    {
-                        var cached = lookupCache.Find(filter.EntityType,
-                                    filter.SelectedEntityId);
-                        if (cached == null)
-                        {
-                            var entity = isForced ? await FetchAsync((int)filter.SelectedEntityId) : new TModel();
-
-                            // Only this path releases basicOperationService, and Clear is the
-                            // place where a new one is created.
-                            providerService.Release(basicOperationService);
-                            return entity;
-                        }
-                    }
-                }
-            }
+            // Other-version body (lookup cache of another program) replaced: every path of it ended in
+            // this fetch-or-empty result.
             return isForced ? await FetchAsync((int)filter.SelectedEntityId) : new TModel();
         }
         private async Task<bool> ConfirmDeleteAsync2(TModel entity)
@@ -325,10 +271,10 @@ namespace App.Billing
         private async Task<bool> SearchAsync(string searchText, bool includeInactive, Expression<Func<TEntity, bool>> predicate)
         {
             // A search runs only with no Delete flag and includeInactive set; otherwise false is
-            // returned and ApplySearchAsync is never called.
+            // returned and ConfirmAndLoadAsync is never called.
             bool canSearch = !((Enum)editorState.State).HasFlag(CommentPermissions.Delete) &&
                         includeInactive;
-            return canSearch && await ApplySearchAsync(ParseSearchText(searchText), predicate);
+            return canSearch && await ConfirmAndLoadAsync(predicate, includeInactive, searchText);
         }
         private async Task<TModel> FetchAsync(int id)
         {

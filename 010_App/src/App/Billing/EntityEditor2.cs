@@ -139,7 +139,7 @@ namespace App.Billing
 
             editorState.
                 Saved +=
-                ResetDetails;
+                HandleEvent;
 
             editorState.
                 CancelRequested +=

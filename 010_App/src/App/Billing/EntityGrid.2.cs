@@ -326,16 +326,10 @@ namespace App.Billing
             }
             else
             {
-                // Instant feedback loads rows on demand; the key is the first entry of
-                // DefaultGridEntityInformations.EntityProperties, so that list must hold at least
-                // one property or indexing throws.
+                // Instant feedback loads rows on demand, keyed by the Id property.
                 instantFeedbackSource = new EntityInstantFeedbackSource
                 {
-                    KeyExpression =
-                        DefaultGridEntityInformations
-                            .EntityProperties[0]
-                            .Value
-                            .GetPropertyName(),
+                    KeyExpression = nameof(LISDTO.Id),
                     DesignTimeElementType = typeof(TDTO),
                     AreSourceRowsThreadSafe = false,
                 };

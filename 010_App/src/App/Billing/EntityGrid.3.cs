@@ -147,7 +147,7 @@ namespace App.Billing
 			// end up with black text.
 			e.Appearance.ForeColor = Color.Black;
 
-			e.Appearance.BackColor = DefaultColorCodes.HighlightRowsWhen;
+			e.Appearance.BackColor = Color.FromArgb(150, Color.Red);
 		};
 
 		return this;
@@ -204,7 +204,7 @@ namespace App.Billing
 
 		// BeginUpdate above is matched by EndUpdate on every path, including the early returns
 		// after buildAction.
-		if (dataSourceType == LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.QueryableSource)
+		if (dataSourceType == LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.FeedBack)
 		{
 			if (instantFeedbackSource != null)
 			{

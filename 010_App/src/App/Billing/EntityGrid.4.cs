@@ -100,7 +100,7 @@ namespace App.Billing
             {
                 selectedItems = GetVisibleRows().ToList();
             }
-            await ReportGenerateHelper.ExportToXslt<TEntity, TDTO>(null, selectedItems, sourceName, () => this.CloseSplashScreenIfVisible());
+            await System.Threading.Tasks.Task.Run(() => GridRowsExport.ToExcel(gridView, selectedItems, sourceName));
         }
 
         public EntityGrid<TEntity, TDTO> MarkClean()

@@ -394,7 +394,7 @@ namespace App.Billing
             if (dataSourceType == GridDataSourceType.DataTable)
             {
                 if (gridControl.DataSource is DataTable dt)
-                    return dt.ToList<TDTO>();
+                    return DataRowConverter.ConvertRows<TDTO>(dt.Select());
             }
 
             // Any other source type, or a DataTable slot holding something else, yields an empty

@@ -36,7 +36,7 @@ namespace App.Billing
             {
                 IEnumerable<TDTO> data;
                 if (idList.Any())
-                    data = EnumerableHelper.Split(idList, 1000).SelectMany(ids => FilterRows(ids));
+                    data = EnumerableHelper.Split(idList, 1000).SelectMany(ids => queryModifier(query.Where(e => ids.Contains(e.Id))).ToList());
                 else
                     data = (await queryModifier(query)
                         .AppendWhere(filterConverter, gridView.ActiveFilterCriteria)
@@ -47,7 +47,7 @@ namespace App.Billing
                 // order, so each caption stays paired with its field.
                 var captions = gridView.Columns.Where(c => c.Visible).Select(c => c.Caption).ToList();
                 var columns = gridView.Columns.Where(c => c.Visible).Select(c => c.FieldName).ToList();
-                OfficeFileApiHelper.ExcelExport(data, captions, columns, fileName, 150, cellFormatter);
+                OfficeFileApiHelper.ExcelExport<TDTO>(data, captions, columns, fileName, 150, cellFormatter);
             });
         }
 

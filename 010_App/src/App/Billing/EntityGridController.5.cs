@@ -133,10 +133,10 @@ namespace App.Billing
             {
                 if (!hitInfo.InGroupRow)
                 {
-                    // Clicking a row other than the focused one while remote access is available
+                    // Clicking a row other than the focused one while an editability rule blocks
                     // stops here; in selection mode the click is consumed and the ID of the
                     // still-focused row is taken, or null if it has none.
-                    if (hitInfo.RowHandle != this.focusedRowHandle && this.RemoteAccessIsAvailable())
+                    if (hitInfo.RowHandle != this.focusedRowHandle && this.HasBlockingGuard())
                     {
                         if (this.IsSelectingRow)
                         {

@@ -340,7 +340,7 @@ namespace App.Billing
             this.IconOptions.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.IconOptions.Icon")));
             this.IconOptions.ShowIcon = false;
             this.Name = "EpidemiologyReportForm";
-            this.Text = global::MIVITIX.LIS.ResourceManager.Reports.Microbiology.Microbiology_Epidemiology_Report_Form_Title;
+            this.Text = "EpidemiologyReportForm";
             this.Controls.SetChildIndex(this.HeaderPanel, 0);
             this.Controls.SetChildIndex(this.buttonPanel, 0);
             this.Controls.SetChildIndex(this.optionsPanel, 0);

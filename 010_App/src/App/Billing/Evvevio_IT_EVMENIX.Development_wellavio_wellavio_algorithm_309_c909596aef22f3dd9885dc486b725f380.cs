@@ -33,7 +33,7 @@ namespace App.Billing
                 // for the same invoice.
                 this.invoices.FilterRows(new Predicate<InvoiceClientPatientDTO>(invoiceIds.IsAllowedInvoice));
 
-                var loadedInvoices = await this.LoadInvoicesAsync(invoiceIds.AllowedIds);
+                var loadedInvoices = await this.GetInvoicesAsync(invoiceIds.AllowedIds);
 
                 this.invoices.AddRange(loadedInvoices);
 
@@ -45,7 +45,7 @@ namespace App.Billing
 
         private async Task RefreshCharges(IEnumerable<int> invoiceClientIds)
         {
-            var loadedInvoices = await this.LoadInvoicesAsync(invoiceClientIds.ToList());
+            var loadedInvoices = await this.GetInvoicesAsync(invoiceClientIds.ToList());
 
             this.AttachInvoices(invoiceClientIds, loadedInvoices);
         }

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LIS.Automapper;
 using LIS.Express.Controls.ExpressTestsTree.ViewModels;
 using LIS.Express.Helpers;
 using LIS.Properties;
@@ -11,6 +12,7 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs;
 using MIVITIX.Core.Domain.Data.Entities.Common.Labels;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Specimens;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using MIVITIX.LIS.Environment;
 using System;
@@ -150,9 +152,9 @@ namespace App.Billing
                 return;
             }
 
-            // Each empty panel is mapped to a TestDTO and shown on its own line, joined by a
-            // newline plus a resource string.
-            string emptyPanelTests = string.Join(System.Environment.NewLine + ResourceStrings.GetString2(6227), requiredTestOrderRequisitions.Select(x => API.OrderEntry.Resolver.Resolve<IMapper>().Map<TestDTO>(x.Test).ToString()));
+            // Each empty panel's test is shown on its own line, joined by a newline plus a
+            // resource string.
+            string emptyPanelTests = string.Join(System.Environment.NewLine + ResourceStrings.GetString2(6227), requiredTestOrderRequisitions.Select(x => x.Test));
 
             MessageDialogs.ShowMessage(Resources.EmptyPanels + System.Environment.NewLine + emptyPanelTests, ReviewStage.Approved, MessageBoxButtons.OK, Resources.PanelWithoutTest, this);
         }
@@ -168,9 +170,9 @@ namespace App.Billing
             // checked below.
             IEnumerable<int> trayBarcodesIds = barcodes.Select(DelegateCache.Instance.SelectRequisitionEntityId);
 
-            // One warning covers the whole tray, shown as soon as any listed test has a non-empty
-            // AOE list.
-            if (this.activeRequisitions.Where(x => trayBarcodesIds.Contains(x.Id)).Any(x => !API.OrderEntry.Resolver.Resolve<IMapper>().Map<TestDTO>(x.Test).AOE.IsNullOrEmpty()))
+            // One warning covers the whole tray, shown as soon as any listed test has AOE
+            // questions.
+            if (this.activeRequisitions.Where(x => trayBarcodesIds.Contains(x.Id)).Any(x => x.HasAOEs))
             {
                 MessageDialogs.ShowMessage(Resources.TestWithAOE, ReviewStage.Approved, MessageBoxButtons.OK, Resources.TestAOECaption, this);
             }
@@ -202,7 +204,7 @@ namespace App.Billing
         {
             // Distinct runs on the groups before mapping, so each matching group gives exactly one
             // label.
-            return this.labelTestGroups.Where(x => orderIds.Contains(x.Id)).Distinct().Select(Mapper.Map<LabelDTO>).ToList();
+            return this.labelTestGroups.Where(x => orderIds.Contains(x.Id)).Distinct().Select(x => LISMapper.Instance.Mapper.Map<LabelDTO>(x)).ToList();
         }
 
         /// <summary>
@@ -211,15 +213,15 @@ namespace App.Billing
         /// <returns></returns>
         private List<int> GetSelectedTestIds()
         {
-            // Only ATOMIC and PANEL entries add their own requisition id here; MULTIPLE_PANEL
-            // entries are expanded in the next query instead.
+            // Only single tests and panels add their own id here; profiles (several panels) are
+            // expanded in the next query instead.
             int[] trayBarcodesIds = this.testsTree.GetTests()
-                .Where(x => x.Type == TestOrderRequisitionType.ATOMIC || x.Type == TestOrderRequisitionType.PANEL)
-                .Select(x => x.TestOrderRequisitionId).ToArray();
+                .Where(x => x.TestType == TestType.Single || x.TestType == TestType.Panel)
+                .Select(x => x.Id).ToArray();
 
             int[] trayBarcodes = this.testsTree.GetTests()
-                .Where(x => x.Type == TestOrderRequisitionType.MULTIPLE_PANEL)
-                .SelectMany(this.FilterTreeTests).Select(x => x.TestOrderRequisitionId).ToArray();
+                .Where(x => x.TestType == TestType.Profile)
+                .SelectMany(this.FilterTreeTests).Select(x => x.Id).ToArray();
 
             // Union drops duplicates, so a test reached both directly and through a multiple panel
             // is recorded once.

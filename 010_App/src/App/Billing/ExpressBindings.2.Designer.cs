@@ -339,7 +339,7 @@ namespace App.Billing
             clientLookup.Size = new System.Drawing.Size(332, 24);
             clientLookup.TabIndex = 11;
             clientLookup.ToolTipText = "";
-            clientLookup.ValueChanged += new SearchLookUpControl.ValueChangedEventHandler(tariffCb_SelectedIndexChanged);
+            clientLookup.ValueChanged += new SearchLookUpControl.ValueChangedEventHandler(CmbClient_EditValueChanged);
             generateCodeButton.DesignTimeElementType = null;
             generateCodeButton.SelectedId = null;
             generateCodeButton.Enabled = false;
@@ -446,7 +446,7 @@ namespace App.Billing
             printCheck.Properties.Caption = "Pay Oncollection";
             printCheck.Size = new System.Drawing.Size(97, 19);
             printCheck.TabIndex = 0;
-            printCheck.CheckedChanged += new System.EventHandler(chkPayOnPickup_CheckedChanged);
+            printCheck.CheckedChanged += new System.EventHandler(btnLoadAllPatients_ClickAsync);
             middleNameLabel.Appearance.FontSizeDelta = 1;
             middleNameLabel.Appearance.Options.UseFont = true;
             middleNameLabel.Location = new System.Drawing.Point(8, 169);

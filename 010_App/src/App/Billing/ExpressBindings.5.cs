@@ -28,8 +28,8 @@ namespace App.Billing
                     .AddNewControls(new Control[]
                     {
                         Owner.btnSaveComments,
-                        Owner.additionalControl1,
-                        Owner.additionalControl2,
+                        Owner.btnPrintWorkSheet,
+                        Owner.btnBillPreviewPrint,
                         Owner.btnCancel,
                         Owner.diagnosisButton,
                         Owner.addQuantityButton,

@@ -14,7 +14,7 @@ namespace App.Billing
         /// </summary>
         private async void CmbClient_EditValueChanged(object sender, EventArgs e)
         {
-            int? _clientId = clientLookup.SelectedValue;
+            int? _clientId = clientLookup.SelectedId;
 
             // The dependent inputs follow the selection, so with no client none of them can be
             // used.
@@ -40,12 +40,12 @@ namespace App.Billing
                 countyLookup.Properties.DataSource = null;
                 FillRoomList(_clientId.Value);
 
-                generateCodeButton.Reset();
-                // The requirement is read before the awaited load and applied to clientOptions
-                // only after it finishes.
+                generateCodeButton.Reload();
+                // The requirement is read before the awaited load and shown on the organization
+                // label's badge only after it finishes.
                 requireSecondaryClient = LoadUnitsForClient(_clientId.Value);
                 await generateCodeButton.LoadAsync();
-                clientOptions.RequireSecondaryClient = requireSecondaryClient;
+                organizationLabel.BadgeVisible = requireSecondaryClient;
             }
             else
             {
@@ -53,14 +53,14 @@ namespace App.Billing
                 // without refilling.
                 countyLookup.EditValue = null;
                 countyLookup.Properties.DataSource = null;
-                generateCodeButton.Reset();
+                generateCodeButton.Reload();
             }
 
             // Patients reload only when the box is both enabled and checked, which here also means
             // a client is selected.
             if (printCheck.Enabled && printCheck.Checked)
             {
-                await LoadPatientsAsync();
+                await FetchClientAsync();
             }
         }
         #endregion
@@ -71,10 +71,10 @@ namespace App.Billing
         /// <param name="sender">The control that fired the event.</param>
         private async void btnLoadAllPatients_ClickAsync(object sender, EventArgs e)
         {
-            // The busy screen covers the whole load. If LoadPatientsAsync throws, CloseSplash is
+            // The busy screen covers the whole load. If FetchClientAsync throws, CloseSplash is
             // not reached.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            await LoadPatientsAsync();
+            await FetchClientAsync();
 
             SplashHelper.CloseSplash(true);
         }

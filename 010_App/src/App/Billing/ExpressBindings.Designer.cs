@@ -133,7 +133,7 @@ namespace App.Billing
 
 		private void ResetForm(object sender, EventArgs e)
 		{
-			if (AppSession.CurrentPermission != CommentPermissions.Delete)
+			if (Source != CommentPermissions.Delete)
 			{
 				patientNameEdit.Clear();
 				patientNameEdit.Text = GenerateReferenceCode();

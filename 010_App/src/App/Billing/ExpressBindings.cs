@@ -190,9 +190,9 @@ namespace App.Billing
             FillEthnicityItems();
             ConfigureRaceEdit();
             ConfigureCivilStatusEdit();
-            StartLoadAsync();
+            LoadGuarantorCountries();
             LoadPhysicians(null);
-            LoadComboDateFormat();
+            LoadClients();
             LoadLanguages();
 
             // The comment button is set up as tabbed comments with a patient internal comment.

@@ -22,8 +22,8 @@ namespace App.Billing
             var totalAmount = this.invoiceGrid.GetRows()
                 .Where(x => x.Charges != null)
                 .SelectMany(x => x.Charges)
-                .Where(x => x.RowStatus != RowStatus.Deleted)
-                .Sum(x => x.TotalAmount);
+                .Where(x => x.RowStatus != MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Deleted.ToString())
+                .Sum(x => x.Amount);
             this.totalLabel.Text = this.FormatAmountText(totalAmount);
         }
 
@@ -70,27 +70,27 @@ namespace App.Billing
                  e.RowCount >= 1 &&
                  !isAlreadyInvoiced) &
                  isAllWithDepartment,
-                new[] { nameof(this.buttonSaveInvoice.Enabled) });
+                new[] { nameof(this.actionButton.Enabled) });
 
             this.chargeGrid.SetColumnsVisibility(
                 (this.formStatus == InvoiceFormStatus.Add &&
                  e.RowCount >= 1 &&
                  !isAlreadyInvoiced) &
                  isAllAdvance,
-                new[] { nameof(this.buttonSaveInvoice.Enabled) });
+                new[] { nameof(this.actionButton.Enabled) });
 
             this.chargeGrid.SetColumnsVisibility(
                 (this.formStatus == InvoiceFormStatus.Add &&
                  e.RowCount >= 1 &&
                  !isAlreadyInvoiced),
-                new[] { nameof(this.buttonSaveInvoice.Enabled) });
+                new[] { nameof(this.actionButton.Enabled) });
 
             // These rules apply only when exactly one row is picked.
             this.chargeGrid.SetColumnsVisibility(
                 (this.formStatus == InvoiceFormStatus.Add &
                 isSingleRowSelected &&
                 !isAlreadyInvoiced),
-                new[] { nameof(this.buttonSaveInvoice.Enabled) });
+                new[] { nameof(this.actionButton.Enabled) });
 
             // The first picked charge decides this rule: it applies when that charge is not a
             // registration fee.
@@ -99,14 +99,14 @@ namespace App.Billing
                 isSingleRowSelected &&
                 ((e.ListDto.FirstOrDefault() as ChargeClientPatientDTO)?.ChargeType != BillingCharge.RegFee &&
                 !isAlreadyInvoiced)),
-               new[] { nameof(this.buttonSaveInvoice.Enabled) });
+               new[] { nameof(this.actionButton.Enabled) });
 
             // This rule does not test the form mode.
             this.chargeGrid.SetColumnsVisibility(
                 (isSingleRowSelected &&
                  ((e.ListDto.FirstOrDefault() as ChargeClientPatientDTO)?.ChargeType == BillingCharge.RegFee &&
                  !isAlreadyInvoiced)),
-                new[] { nameof(this.gridExpressInvoice.Enabled) });
+                new[] { nameof(this.chargeEditEntity.Enabled) });
         }
     }
 }

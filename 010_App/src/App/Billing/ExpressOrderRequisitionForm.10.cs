@@ -16,38 +16,38 @@ namespace App.Billing;
 internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelectionHost, IDisposable
 {
 		/// <summary>
-		/// Runs only after ValidateAsync passes. If HasVisibleTests is true, the user decides
+		/// Runs only after ValidateRequisitionAsync passes. If HasVisibleTests is true, the user decides
 		/// between going back and saving; otherwise the save path runs directly. async void, so
 		/// exceptions are not observed by any caller.
 		/// </summary>
 		private async void ConfirmAndSaveRequisition()
 		{
-			if (!await ValidateAsync())
+			if (!await ValidateRequisitionAsync())
 			{
 				return;
 			}
 			if (HasVisibleTests())
 			{
-				// Yes returns to InitializeAsync2 without saving; No continues with the same save
+				// Yes opens the AOE answers without saving; No continues with the same save
 				// path as when no tests are visible.
 				DialogResult dialogResult = MessageDialogs.ShowMessage(Resources.PendingAOEsAlert, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", this, Array.Empty<object>());
 				switch (dialogResult)
 				{
 				case DialogResult.Yes:
-					await InitializeAsync2();
+					await OpenAoeAnswersAsync();
 					break;
 				case DialogResult.No:
 					SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingRequisition, false, false, ParentFormState.Unlocked);
-					// When isBusy is false the form refreshes tests and resets for the next order
-					// instead of closing.
+					// When isBusy is false the form saves and resets for the next order instead
+					// of closing.
 					if (!isBusy)
 					{
-						await RefreshTestsAsync();
+						await SaveActionProcessor();
 						ResetForm();
 						break;
 					}
-					// A failed second validation leaves the form open with no reset.
-					if (!await ValidateAsync2())
+					// A failed save leaves the form open with no reset.
+					if (!await SaveAndConfirmAsync())
 					{
 						return;
 					}
@@ -60,11 +60,11 @@ internal partial class ExpressOrderRequisitionForm : ScannerForm, IGridSelection
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingRequisition, false, false, ParentFormState.Unlocked);
 			if (!isBusy)
 			{
-				await RefreshTestsAsync();
+				await SaveActionProcessor();
 				ResetForm();
 				return;
 			}
-			if (!await ValidateAsync2())
+			if (!await SaveAndConfirmAsync())
 			{
 				return;
 			}

@@ -427,7 +427,7 @@ namespace App.Billing
 					owner.priorityComboBox.EditValue = result.Priority;
 					owner.clinicalInfoComboBox.EditValue = result.Fasting;
 					owner.testsTree.SetCheckedIds(result.CollectionSitesIds.ToList());
-					owner.testsTree.RefreshTree();
+					owner.testsTree.GetCheckedIds();
 					owner.requisitionHeader.RefreshControl();
 					owner.SetSpecimens(result.SpecimensDto);
 					// The splash is closed last, after every control has been filled.

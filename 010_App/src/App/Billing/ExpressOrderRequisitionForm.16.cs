@@ -27,17 +27,15 @@ namespace App.Billing
         {
             using (TestService testService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>())
             {
-                // The service calls run on a worker thread so the form stays responsive; the
-                // result is only the allowed IDs that are also report test IDs.
+                // The service call runs on a worker thread so the form stays responsive; the
+                // result is the client's test ids (as OrderRequisitionForm2.SelectClient reads them).
                 List<int> list = (await Task.Run<IEnumerable<int>>(() =>
                 {
-                    IEnumerable<int> typeOrderTestIdAllowingRejectExpress = testService.GetTestIDsByTypeOrderRecursivelyAllowingRejectExpress();
-                    List<int> first = testService.FilterTestIDsByLaboratoryAreaIfApplicable(typeOrderTestIdAllowingRejectExpress);
-                    return first.Intersect<int>(HL7ConnectionHelper.SelectReportTestIDs());
+                    return testService.GetClientTestById(clientId);
                 })).ToList<int>();
                 // Runs back on the UI thread after the await, so the grid can be updated directly;
                 // clientId is set only once loading succeeds.
-                this.requisitionGrid.SetTestIds(list);
+                this.requisitionGrid.SetSelectedIds(list);
                 this.clientId = clientId;
             }
         }

@@ -50,15 +50,15 @@ namespace App.Billing
             // path validates and closes with OK.
             if (!this.isBusy)
             {
-                await this.RefreshTestsAsync();
-                await this.InitializeAsync();
+                await this.SaveActionProcessor();
+                await this.LoadAllAsync();
                 this.ResetForm();
                 return;
             }
-            // A failed validation leaves the form open with no result set.
-            if (await this.ValidateAsync2())
+            // A failed save leaves the form open with no result set.
+            if (await this.SaveAndConfirmAsync())
             {
-                await this.InitializeAsync();
+                await this.LoadAllAsync();
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }

@@ -57,7 +57,7 @@ namespace App.Billing
             // True only when at least one test is billed to a reference lab and is an assay
             // without children; an empty tree gives false.
             return interpretativeTests.Any(x =>
-                x.BillingType == BillingType.ReferenceLab && x.TestType == TestType.AssayWithoutChildren);
+                x.BillingType == MIVITIX.Core.Shared.Enums.ReferenceLab.TestBillingType.SentToVendor && x.TestType == TestType.AssayWithoutChildren);
         }
         /// <summary>
         /// Selects the tests tab page.
@@ -81,46 +81,11 @@ namespace App.Billing
         /// <param name="parentControl">The source of the new tests</param>
         public async void ApplySelectionAsync(ICollection<int> ids, Control parentControl)
         {
-            // Don't process orders when any of special tests is added - those will be parts of the set up tree
-            if (expressTestsTreeControl1.View.TestsTree.HasPostprocessedStartTests) return;
-
-            IList<RequisitionTestDTO> physicianQualitySamplingTests = null;
-            
-            if (selectTestsControl1.Tag == parentControl)
-            {
-                // Quality sampling configuration is checked only when the selection came from the
-                // control whose Tag is parentControl; selections from other sources keep their ids
-                // unchanged.
-                physicianQualitySamplingTests = CheckOrderEntryPQSConfigurationsForTests(ids);
-
-                // A null or empty result leaves the user's ids as they are and the tree editable.
-                if (physicianQualitySamplingTests != null && physicianQualitySamplingTests.Any())
-                {
-                    // When sampling tests apply, they replace the user's selection entirely, and
-                    // the tree is locked so the sampled set cannot be edited.
-                    ids = physicianQualitySamplingTests.Select(x => x.Id).ToList();
-                    expressTestsTreeControl1.View.IsReadOnly = true;
-                }
-            }
-
-            // A null or empty selection publishes nothing, so subscribers never receive an empty
-            // NewTestIdsSelectedMessage.
+            // A null or empty selection adds nothing; the picked ids are added to the tree the
+            // same way the test picker adds them.
             if (ids != null && ids.Any())
             {
-                    // The ids are copied with ToList, and the sampling tests are wrapped
-                    // read-only, so the message does not share the caller's mutable lists.
-                    var newTestsMessage =
-                    new LIS.Express.MessageHandling.OrderEntrySubscriptions.NewTestIdsSelectedMessage(
-                        ids.ToList(),
-                        physicianQualitySamplingTests != null
-                            ? new ReadOnlyCollection<RequisitionTestDTO>(physicianQualitySamplingTests)
-                            : null, // QUALITY SAMPLING
-                        parentControl, // QUALITY SAMPLING
-                        GetSelectTestsSource(parentControl));
-
-                    // This method is async void, so the caller cannot await the publish and any
-                    // exception from it is not returned to the caller.
-                    await _screenFiber.PublishAsync(newTestsMessage);
+                OnTestPicked(parentControl, new TestPickedEventArgs(this.activeRequisitions.Where(x => ids.Contains(x.Id)).Select(MapTestOrder).ToList()));
             }
         }
 

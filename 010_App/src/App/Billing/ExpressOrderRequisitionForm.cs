@@ -384,9 +384,9 @@ namespace App.Billing
         private void RunInBackground()
         {
             // The task is started and not awaited or stored, so exceptions from
-            // LoadRequisitionAsync are not observed here and the caller cannot wait for
+            // LoadDataAsync are not observed here and the caller cannot wait for
             // completion.
-            Task task = Task.Run(() => this.LoadRequisitionAsync());
+            Task task = Task.Run(() => this.LoadDataAsync());
         }
 
         /// <summary>

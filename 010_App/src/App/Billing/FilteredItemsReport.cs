@@ -48,9 +48,9 @@ namespace App.Billing
         protected override IQueryable<Order> ApplyFilters(IQueryable<Order> query)
         {
             // The filters here are added before the base filters run. They keep only orders in the
-            // given id list, with an Id below the current invoice's Id, and billed as commercial
+            // given id list, with an Id below the current invoice's Id, and billed to
             // insurance. An empty id list gives no orders and so no items.
-            return base.ApplyFilters(query.Where(order => _orderIds.Contains(order.Id) && order.Id < Invoice.Id && order.BillingInfoType == BillingInfoType.CommercialInsurance));
+            return base.ApplyFilters(query.Where(order => _orderIds.Contains(order.Id) && order.Id < Invoice.Id && order.BillingInfoType == MIVITIX.Core.Shared.Enums.BillingType.Insurance));
         }
     }
 }

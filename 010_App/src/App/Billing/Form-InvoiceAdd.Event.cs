@@ -47,7 +47,7 @@ namespace App.Billing
                 // Reloads only when the editor reports a change; cancelling leaves the grids as
                 // they are.
                 if (form_ChargeAdd.Updated)
-                    ReloadData(true, true);
+                    RefreshInvoices();
             }
         }
         #endregion EditChargeClick
@@ -94,7 +94,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(form_CptCodeCharges, this);
                 // Unlike the charge editor, this reloads every time the dialog closes, whether or
                 // not anything changed.
-                ReloadData(true, true);
+                RefreshInvoices();
             }
         }
         #endregion
@@ -122,7 +122,7 @@ namespace App.Billing
             // is summed. With charges of 100 (share 20) and 50 (share 0), the total is 100. With
             // no selected invoices, the total is 0.
             decimal total = selectedInvoices
-                .SelectMany(x => x.ChargesInsuranceDTO).Where(y => y.PatientShareAmount > 0).Sum(y => y.Amount);
+                .SelectMany(x => x.Charges).Where(y => y.PatientShareAmount > 0).Sum(y => y.Amount);
 
             primaryLabel.Text = FormatAmount(total);
         }
@@ -148,7 +148,7 @@ namespace App.Billing
         private void LoadCharges(IEnumerable<BillingChargeInsuranceDataTransferObject.InvoiceInsuranceDTO> invoices)
         {
             var chargesOfSelectedInsurance = invoices
-                .Where(t => t.IsSelected).SelectMany(x => x.ChargesInsuranceDTO).ToList();
+                .Where(t => t.IsSelected).SelectMany(x => x.Charges).ToList();
 
             chargeInsurances.BindRows(chargesOfSelectedInsurance);
             chargeInsurances.AddFilters(new[] { chargeFilter });

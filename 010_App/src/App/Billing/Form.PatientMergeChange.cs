@@ -141,7 +141,7 @@ namespace App.Billing
 
         private void InitGridAndElements()
         {
-            _patientMergeChangeDetailGrid = gridControlData.InitializeGrid<PatientMergeChangeDetailEntryDTO>(ConfigureDetailGrid);
+            _patientMergeChangeDetailGrid = gridControlData.CreateGridBuilder<PatientMergeChangeDetailEntryDTO>(ConfigureDetailGrid);
             // This overrides the designer setting of true, so the radio-button filters stay hidden
             // for this grid.
             gridControlData.ShowRadioButtonFilters = false;

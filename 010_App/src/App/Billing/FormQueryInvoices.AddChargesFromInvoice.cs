@@ -38,7 +38,7 @@ namespace App.Billing
 
           // The charges take the invoice's status before the next step overwrites it, so this must
           // stay ahead of the status change.
-          invoice.Charges.ToList().ForEach(charge => { charge.OrderJobStatus = invoice.OrderJobStatus; charge.LoadCharges = true; });
+          invoice.Charges.ToList().ForEach(charge => { charge.JobStatus = invoice.OrderJobStatus.ToString(); charge.LoadCharges = true; });
 
           // After its charges are attached, the invoice row itself is set to Cancelada.
           invoice.OrderJobStatus = OrderRequisitionStatus.Cancelada;
@@ -46,7 +46,7 @@ namespace App.Billing
         }
       }
 
-      InvokeOnUiThread3(LoadData);
+      InvokeOnUiThread3(RefreshInvoiceView);
     }
 
     private async void BtnLinkCases_ItemClick(object sender, ItemClickEventArgs e)
@@ -82,7 +82,7 @@ namespace App.Billing
       // rows.
       List<int> invoiceIds = invoices.GetVisibleRows()
         .Where(x => patientIds.Contains(x.PatientID))
-        .Select(x => x.IdClientInvoicePatient)
+        .Select(x => x.Id)
         .ToList();
 
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Locked);

@@ -36,7 +36,7 @@ namespace App.Billing
             // resumes on the UI thread because async void handlers capture the WinForms
             // synchronization context.
             this.invoiceInsurances.FilterRows(_ => invoiceIds.Contains(_.Id));
-            await this.QueueReorderChargeIdsAsync(invoiceIds);
+            await this.SendInvoicesAsync(invoiceIds);
             SplashHelper.CloseSplash(true);
         }
 

@@ -104,7 +104,7 @@ namespace App.Billing
             PrintButton.Size = new Size(134, 23);
             PrintButton.TabIndex = 5;
             PrintButton.Text = ResourceStrings.GetString2(61887);
-            PrintButton.Click += new System.EventHandler(OnFormLoadedAsync);
+            PrintButton.Click += (sender, e) => ExportReportForSelection(null);
             buttonPanel.BorderStyle = BorderStyles.NoBorder;
             buttonPanel.Controls.Add(OrderData);
             buttonPanel.Dock = DockStyle.Top;

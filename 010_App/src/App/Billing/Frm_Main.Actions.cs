@@ -180,5 +180,40 @@ namespace App.Billing
 		}
 
 		#endregion
+
+		// State of the three pickers above, written like SalesmanDialogState in CaseEditForm.13.cs:
+		// the picked ids are saved for the selected case.
+		private sealed class PhysicianUpdateState
+		{
+			public CaseEditForm Owner;
+			public List<int> Ids;
+
+			internal void UpdateCasePhysicians()
+			{
+				Owner.caseService.UpdateCasePhysicians(Owner.SelectedId.Value, Ids);
+			}
+		}
+
+		private sealed class QcControlUpdateState
+		{
+			public CaseEditForm Owner;
+			public int[] Ids;
+
+			internal void UpdateCaseQcControl()
+			{
+				Owner.caseService.UpdateCaseQCControl(Owner.SelectedId.Value, Ids);
+			}
+		}
+
+		private sealed class QcLotUpdateState
+		{
+			public CaseEditForm Owner;
+			public int[] Ids;
+
+			internal void UpdateCaseQcLot()
+			{
+				Owner.caseService.UpdateCaseQCLot(Owner.SelectedId.Value, Ids);
+			}
+		}
 	}
 }

@@ -270,7 +270,8 @@ namespace App.Billing
         {
             // Columns added here get addFilter true, so they take part in the find panel built in
             // Initialize.
-            var sortedColumn = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, fieldValueSelector: fieldValueSelector, addFilter: true);
+            var sortedColumn = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, null, null, null, null, null, fieldValueSelector, true);
+            sortedColumn.Column.OptionsFilter.AllowFilter = true;
             if (columnConfigurationFunc != null)
             {
                 columnConfigurationFunc(sortedColumn);
@@ -315,7 +316,8 @@ namespace App.Billing
         public GridBuilder3<TLISDTO> AddColumn<TResult>(Expression<Func<TLISDTO, TResult>> e, Action<GridColumnBuilder2<TLISDTO, TResult>> columnConfigurationFunc = null, Action<object, CustomRowCellEditEventArgs> customRowCellEditFunc = null, Func<TResult, string> valueDisplayTextSelector = null,
             Func<TLISDTO, string> fieldValueSelector = null)
         {
-            var plainColumn = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, fieldValueSelector: fieldValueSelector, addFilter: false);
+            var plainColumn = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, null, null, null, null, null, fieldValueSelector, true);
+            plainColumn.Column.OptionsFilter.AllowFilter = false;
             if (columnConfigurationFunc != null)
             {
                 columnConfigurationFunc(plainColumn);
@@ -354,7 +356,8 @@ namespace App.Billing
             Action<object, CustomRowCellEditEventArgs> customRowCellEditFunc = null, Func<TResult, string> valueDisplayTextSelector = null,
             Func<TLISDTO, string> fieldValueSelector = null)
         {
-            var column = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, fieldValueSelector: fieldValueSelector, addFilter: true);
+            var column = new GridColumnBuilder2<TLISDTO, TResult>(e, valueDisplayTextSelector, null, null, null, null, null, fieldValueSelector, true);
+            column.Column.OptionsFilter.AllowFilter = true;
 
             // A default repository item is always added, so the loop below runs at least once.
             column.AddRepositoryItem(CommentFlags.None, null);

@@ -50,7 +50,7 @@ namespace App.Billing
         {
             if (relationships == null)
             {
-                throw new Exception(ResourceLanguageManager.GetString("MessageDataNotFound"));
+                throw new Exception(LIS.Properties.Resources.ResourceManager.GetString("MessageDataNotFound"));
             }
             this.relationships = relationships;
             this.lookUpRepositories = new Dictionary<string, RepositoryItemSearchLookUpEdit>();

@@ -38,7 +38,7 @@ namespace App.Billing
 
                 using (DocumentPickerForm dialogContext = new DocumentPickerForm())
                 {
-                    await dialogContext.LoadDocumentsAsync(context.DocumentIds);
+                    await dialogContext.LoadDataByIds(context.DocumentIds);
                     // The splash is closed before the modal dialog opens so the dialog is not
                     // hidden behind the locked parent.
                     SplashHelper.CloseSplash(true);

@@ -84,7 +84,7 @@ namespace App.Billing
                 // sort.
                 query
                     .SortBy(ApplyPhysicianRowFormat ?? (ApplyPhysicianRowFormat = AddPhysicianSortChain), ColumnSortOrder.Descending)
-                    .ThenSortBy(ApplyPhysicianRowStyle ?? (ApplyPhysicianRowStyle = ApplyPhysicianSort), ColumnSortOrder.Descending);
+                    .ThenSortBy(ApplyPhysicianRowStyle ?? (ApplyPhysicianRowStyle = AddPhysicianSortChain), ColumnSortOrder.Descending);
             }
 
             /// <summary>

@@ -73,7 +73,7 @@ namespace App.Billing
                             new LISBarItem()
                             {
                                 Name = ResourceStrings.GetString2(160009), Caption = ResourceStrings.GetString2(15981),
-                                ClickEvent = this.Owner.OnItemClickAsync,
+                                ClickEvent = (sender, e) => this.Owner.PullOrders(),
                             },
                             new LISBarItem()
                             {

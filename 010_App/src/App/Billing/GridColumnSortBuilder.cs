@@ -215,7 +215,7 @@ namespace App.Billing
             var relation = new ClientRelation
             {
                 Filter = t => t.IntegrationPeers.Any(m =>
-                    m.IntegrationPeer.Code == IxteVoDefaultValues.IxtevoIntegrationPeerCode),
+                    m.IntegrationPeer.Code == MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo.OrderIxteVoService.IxteVoPublisherIntegrationCode),
                 ListIds = new List<int>()
             };
 

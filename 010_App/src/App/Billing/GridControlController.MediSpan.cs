@@ -2,7 +2,7 @@ namespace App.Billing {
     partial class OrderBillingForm : ScannerForm {
         /// <summary>
         /// Sets up the requisition grid with an empty typed list, shows the group panel, turns auto
-        /// filter off, adds the toolbar items and reloads through InitializeAsync when the data
+        /// filter off, adds the toolbar items and updates the create-invoice button when the data
         /// changes.
         /// </summary>
         private void AddRequisitionBarItems(IGridView<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionViewExtendedDTO> gridView)
@@ -35,7 +35,7 @@ namespace App.Billing {
                     Image = 
                         LIS.Properties.Resources.edit_oclimg16, 
                     ClickEvent = new 
-                        DevExpress.XtraBars.ItemClickEventHandler(PrintAsync)
+                        DevExpress.XtraBars.ItemClickEventHandler((sender, e) => OpenSelectedRequisition())
                 }).
                 AddBarItem(new 
                     LIS.Express.Core.BarItems.LISBarItem()
@@ -83,7 +83,7 @@ namespace App.Billing {
                             DevExpress.XtraBars.ItemClickEventHandler(ShowOrderDocuments)
                     }}
                 }).
-                OnDataChanged(InitializeAsync);
+                OnDataChanged(UpdateCreateInvoiceState);
         }
     }
 }

@@ -865,7 +865,7 @@ namespace App.Billing
         /// </summary>
         public void ResetLayout()
         {
-            string fieldName = string.IsNullOrEmpty(_fieldNameToGroupBy) ? nameof(LISDTO.Code) : _fieldNameToGroupBy;
+            string fieldName = string.IsNullOrEmpty(_fieldNameToGroupBy) ? "Code" : _fieldNameToGroupBy;
 
             GridColumn column = gridView.Columns[fieldName];
             if (column == null)
@@ -920,7 +920,7 @@ namespace App.Billing
         /// </summary>
         public void SortBy<TKey>(Expression<Func<T, TKey>> vppropertyNameExpression = null, ColumnSortOrder columnSortOrderToGroupBy = ColumnSortOrder.Descending)
         {
-            _fieldNameToGroupBy = vppropertyNameExpression != null ? ExpressionHelper.GetExpressionPath<T, TKey>(vppropertyNameExpression) : nameof(LISDTO.Code);
+            _fieldNameToGroupBy = vppropertyNameExpression != null ? ExpressionHelper.GetExpressionPath<T, TKey>(vppropertyNameExpression) : "Code";
             _columnSortOrderToGroupBy = columnSortOrderToGroupBy;
         }
 

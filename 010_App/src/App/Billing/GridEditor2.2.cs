@@ -410,7 +410,7 @@ namespace App.Billing
                     return;
 
                 var index =
-                    selectedRows.RandomAlwaysOneOrFirstSelectedRow(MessageText);
+                    selectedRows.FirstOrDefault();
                 
                 // Pending window messages are processed before scrolling, which can re-enter other
                 // grid handlers.

@@ -300,7 +300,7 @@ namespace App.Billing
                 // The row handle is mapped to its index in the source list, because handles change
                 // when the view is sorted or grouped.
                 int index = GridView.GetDataSourceRowIndex(handler.HitInfo.RowHandle);
-                if (rows.TryGetValue(index, out TDto row))
+                if (index >= 0 && index < rows.Count && rows[index] is TDto row)
                 {
                     string text = TooltipProviders[handler.HitInfo.Column.FieldName]?.Invoke(row);
                     string key = string.Format(ResourceStrings.GetString2(6451), handler.HitInfo.RowHandle, handler.HitInfo.Column);

@@ -370,11 +370,11 @@ namespace App.Billing
                 // descriptor is sent hidden so any earlier message is cleared.
                 if (Parent.ResultPredicate(LoadedRows))
                 {
-                    Parent.Host.selectionChangedHandler?.Invoke(null, new ColumnDescriptor() { Visible = true, Text = Parent.MessageText });
+                    Parent.Host.SelectionChanged?.Invoke(null, new ColumnDescriptor() { Visible = true, Text = Parent.MessageText });
                     return;
                 }
 
-                Parent.Host.selectionChangedHandler?.Invoke(null, new ColumnDescriptor() { Visible = false });
+                Parent.Host.SelectionChanged?.Invoke(null, new ColumnDescriptor() { Visible = false });
             }
         }
 

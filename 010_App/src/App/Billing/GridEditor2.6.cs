@@ -89,7 +89,7 @@ namespace App.Billing
                     if (Parent.Formatter.Brush != null
                         && Parent.Host.GridControl.FocusedView is GridView view)
                     {
-                        CellBorderPainter.DrawDefaultCell(view, CellDrawArgs);
+                        CellDrawArgs.DefaultDraw();
                         CellBorderPainter.DrawBorder(CellDrawArgs, Parent.Formatter.Brush(gridRow));
                         CellDrawArgs.Handled = true;
                     }

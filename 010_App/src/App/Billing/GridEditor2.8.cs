@@ -45,15 +45,15 @@ namespace App.Billing
             {
                 // The grid's active filter is converted and added to the query, so the export
                 // holds the rows the grid shows, further limited by the selected ids.
-                var query = CriteriaToQueryableExtender.AppendWhere(BuildQuery().Where(filter), converter, GridView.ActiveFilterCriteria);
+                var query = BuildQuery().Where(filter).AppendWhere(converter, GridView.ActiveFilterCriteria);
 
                 try
                 {
                     await Task.Run(async () =>
                     {
                         var rows = await query.ToListAsync();
-                        var hiddenColumns = GridView.Columns.Where(IsHiddenColumn).Select(GetHiddenColumnName).ToList();
-                        var mergeColumns = GridView.Columns.Where(IsMergeColumn).Select(GetMergeColumnName).ToList();
+                        var hiddenColumns = GridView.Columns.Where(c => c.GroupIndex < 0).Select(c => c.Caption ?? c.FieldName).ToList();
+                        var mergeColumns = GridView.Columns.Where(c => c.GroupIndex < 0).Select(c => c.FieldName).ToList();
                         OfficeFileApiHelper.ExcelExport<TDto>(rows, hiddenColumns, mergeColumns, filePath, 150, cellFormatFactory);
                     });
                 }

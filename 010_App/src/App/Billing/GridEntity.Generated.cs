@@ -22,101 +22,11 @@ namespace App.Billing
 
         }
         
-        public async void ExportToFile(System.Windows.Forms.Form ownerForm, System.Collections.Generic.IEnumerable<int> selectedIds, string filePath)
+        public void ExportToFile(System.Windows.Forms.Form ownerForm, System.Collections.Generic.IEnumerable<int> selectedIds, string filePath)
         {
-            // The ids are used as positions into the data source list, not as entity ids, so each
-            // value must be a valid index into that list or the indexer throws.
-            int[] selectedIndexes = selectedIds.ToArray<int>();
-            // This cast assumes the grid is bound to a List of Specimen regardless of TDto; any
-            // other data source type makes the cast throw before the try block.
-            System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> dataSource = ((System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>)this.GridControl.DataSource);
-            System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen> selectedSpecimens = new System.Collections.Generic.List<LIS.Svc.Reception.Core.GridEntity.Specimen>();
-            foreach (int index in selectedIndexes)
-            {
-                selectedSpecimens.Add(dataSource[index]);
-            }
-
-            string layoutname = "";
-            // filePath is treated as a directory and created when missing; CreateDirectory also
-            // creates any missing parent directories.
-            if (!System.IO.Directory.Exists(filePath))
-            {
-                System.IO.Directory.CreateDirectory(filePath);
-            }
-            try
-            {
-                Boolean IsSudo = false;
-                // IsSudo becomes true only when the selected specimens belong to more than one
-                // patient; it later blocks the sample id layout and is passed on to the print
-                // action.
-                System.Collections.Generic.List<int> selectedSpecimensPatientIds = new System.Collections.Generic.List<int>(MIVITIX.Core.BusinessLogic.Queries.Patient.SpecimenPatientQuery.get_patients_ids_by_specimen_ids(LIS.Environment.User.connection_string, selectedSpecimens.Select(s => s.Id).ToList()));
-                if (selectedSpecimensPatientIds.Count > 1)
-                {
-                    IsSudo = true;
-                }
-                Boolean result = false;
-
-                // The "_NoID" layout is chosen only in screening mode and only when the first
-                // selected specimen's identity parses as a number; with no selection
-                // FirstOrDefault yields null, TryParse fails and the default layout is kept.
-                if (Screening_Variables.IsScreening) {
-                    if (double.TryParse(selectedSpecimens.Select(s => s.SpecimenIdentity).FirstOrDefault(), out double parsed))
-                    {
-                        result= true;
-
-                    }
-
-                
-                }
-                
-                if (result)
-                {
-                    layoutname = "BarcodeLabelPatientId_NoID";
-
-                }
-                else
-                {
-                    layoutname = "BarcodeLabelPatientId";
-                }
-
-                // The custom settings are checked in this order and the first one set to 1 wins,
-                // overriding the layout picked above. The sample id layout is skipped for
-                // multi-patient selections, which then fall through to the thermal checks.
-                if (TD.Variables.Custom_Barcode_Label_Sample_Id == 1 && !IsSudo)
-                {
-                    layoutname = "Sample_Id_Barcodes";
-                }
-                else if (TD.Variables.Custom_Barcode_VeriCheck == 1)
-                {
-                    layoutname = "BarcodeLabelPatientId_Thermal_VeriCheck";
-                }else if (TD.Variables.Custom_Barcode_TDH == 1)
-                {
-                    layoutname = "BarcodeLabelPatientId_Thermal_TDH";
-                }
-                else if (TD.Variables.Custom_Barcode_LE == 1)
-                {
-                    layoutname = "BarcodeLabelPatientId_Thermal_LE";
-                }
-                else if (TD.Variables.Custom_Barcode_Temple == 1)
-                {
-                    layoutname = "BarcodeLabelPatientId_Thermal_Temple";
-                }
-               
-
-                MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport.ReceptionBarcodeReportPrintAction receptionBarcodeReportPrintAction = new MIVITIX.LIS.Svc.Reception.Feature.ReceptionBarcodeReport.ReceptionBarcodeReportPrintAction(LIS.Environment.User, ownerForm, selectedSpecimens, LIS.Environment.User.PreferencesProvider.PrinterCheckinQueueManagerPreferencesProvider.CurrentReceptionBarcodeLabel, LIS.Environment.User.PreferencesProvider.PrinterCheckinQueueManagerPreferencesProvider.CurrentReceptionBarcodeEncode, MIVITIX.Core.Shared.Enums.ReportTypeEnum.SpecimenIndividualLabel_N, false, bIsForSelectedRows: true, isSudo: IsSudo);
-
-                // The chosen layout name is passed here; the print action itself is built with the
-                // user's current label and encoding preferences.
-                receptionBarcodeReportPrintAction.InvokeGeneratePreviewBarcodeReport(PrintActionType.PrintNow,layoutname);
-
-            }
-            catch (System.Exception exception)
-            {
-                // Any failure is rethrown wrapped with a fixed message, keeping the original as
-                // the inner exception. Because the method is async void, the exception goes to the
-                // synchronization context rather than to the caller.
-                throw new System.Exception("GridEntity2.41", exception);
-            }
+            // The selected rows (every row passing the grid filter when none are selected) are
+            // written with the visible columns to the Excel file at filePath.
+            ExportToExcel(selectedIds, filePath, ownerForm);
         }
 
         public void SaveLayout()

@@ -114,9 +114,9 @@ namespace App.Billing
 			GridStatus = new GridDefinition();
 		
 			// Creates one GridColumn2 per grid column, hidden ones included. Each records its
-			// caption, visible index, width, visibility, cell fore color and filter, so GridStatus
-			// is a full snapshot that replaces any earlier one.
-			GridStatus.Columns = gridView.Columns.Select(col => new GridColumn2(col.FieldName, col.Caption, col.VisibleIndex, col.Width, col.Visible, col.AppearanceCell.ForeColor, col.FilterInfo)).ToList();
+			// field name and group index, so GridStatus is a full snapshot that replaces any
+			// earlier one.
+			GridStatus.Columns = gridView.Columns.Select(col => new GridColumn2 { Name = col.FieldName, GroupIndex = col.GroupIndex }).ToList();
 		}
 		
 		public void RunReport()
@@ -251,7 +251,7 @@ namespace App.Billing
 				if (gridView.SelectedRowsCount > 0)
 				{
 					int rowHandle = gridView.GetSelectedRows().First();
-					int? id = gridView.GetRowCellValue(rowHandle, MIVITIX.LIS.Express.Base.Constants.ColumnFieldNameConstants.PkID) as int?;
+					int? id = gridView.GetRowCellValue(rowHandle, nameof(LISEntity.Id)) as int?;
 
 					if (id != null)
 						return id;
@@ -352,7 +352,7 @@ namespace App.Billing
 			var bindingList = gridView.DataSource as IEnumerable<LISEntity>;
 			// The Select is lazy, so PkID is read when the result is enumerated. A data source
 			// that is not an IEnumerable<LISEntity> makes Select throw ArgumentNullException here.
-			return bindingList.Select(entity => entity.PkID);
+			return bindingList.Select(entity => entity.Id);
 		}
 		
 		/// <summary>

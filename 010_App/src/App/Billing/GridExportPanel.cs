@@ -288,7 +288,7 @@ namespace App.Billing
                 .Select(GetTypedRow<T>)
                 .Where(row => row != null).Select(
                     row =>
-                        row.ToDto<T>())
+                        RowDelegateCache<T>.Instance.SafeUnwrapRow(row))
                 .ToList();
         }
 

@@ -40,7 +40,7 @@ namespace App.Billing
             // Configurators added later reach the grid only on the next Reset, because they run
             // while the grid is being configured.
             Action<IGridView<TDto>> action = ConfigureView;
-            gridEditor = gridEditEntity.Configure<TDto>(action);
+            gridEditor = gridEditEntity.CreateGridBuilder<TDto>(action);
         }
 
         /// <summary>

@@ -340,7 +340,7 @@ namespace App.Billing
         }
 		public void FilterByStatus(EntityStatus status)
 		{
-			var gridColumn = gridView.Columns[nameof(IEntityStatusFilter.Status)];
+			var gridColumn = gridView.Columns["Status"];
 
             if (gridColumn == null)
                 return;
@@ -349,11 +349,11 @@ namespace App.Billing
             {
                 case EntityStatus.Active:
                     // The status is compared by its byte value in the filter criteria string.
-                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Active}");
+                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{"Status"}]={(byte)EntityStatus.Active}");
                     break;
             
                 case EntityStatus.Inactive:
-                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{nameof(IEntityStatusFilter.Status)}]={(byte)EntityStatus.Inactive}");
+                    gridColumn.FilterInfo = new ColumnFilterInfo($"[{"Status"}]={(byte)EntityStatus.Inactive}");
                     break;
             
                 case EntityStatus.Both:

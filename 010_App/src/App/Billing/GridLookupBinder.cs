@@ -429,14 +429,14 @@ namespace App.Billing
 
         public void SetStatus(EntityStatus entityStatus)
         {
-            var c = _gridView.Columns[nameof(LISDTO.Status)];
+            var c = _gridView.Columns["Status"];
             if (c == null) return;
            
             // For All, the empty filter value imposes no status restriction.
             string status = entityStatus switch
             {
-                EntityStatus.Active => Status.Active.ToString(),
-                EntityStatus.Inactive => Status.Inactive.ToString(),
+                EntityStatus.Active => EntityStatus.Active.ToString(),
+                EntityStatus.Inactive => EntityStatus.Inactive.ToString(),
                 EntityStatus.Both => "",
                 _ => throw new ArgumentOutOfRangeException(nameof(entityStatus), entityStatus, null)
             };

@@ -79,7 +79,7 @@ namespace App.Billing
                         // cast yield null and Select throws.
                         dataRows = (_gridView.GridControl.DataSource as DataTable).Select();
                     }
-                    List<LISDTOType> dataSource = dataRows.ToList<LISDTOType>();
+                    List<LISDTOType> dataSource = DataRowConverter.ConvertRows<LISDTOType>(dataRows);
                     builder.ConfigureFor(dataSource, sqlProviderService);
                     builder.Build();
                     // The splash closes only after Build succeeds; an exception in ConfigureFor or

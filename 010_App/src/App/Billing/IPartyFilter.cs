@@ -432,7 +432,7 @@ namespace App.Billing {
             commandBar.Appearance.Options.UseBackColor = true;
             reportGrid.AutoSizeColumns = true;
             reportGrid.Size = new Size(1166, 359);
-            reportGrid.ShowHeaderPanel = true;
+            reportGrid.ShowGroupPanel = true;
             reportGrid.ShowFooter = true;
             HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
             HeaderPanel.Appearance.Options.UseBackColor = true;

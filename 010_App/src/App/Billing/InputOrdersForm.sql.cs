@@ -49,7 +49,7 @@ namespace App.Billing
 
             PhysicianPanel
                 .SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042), DelegateCache.Instance.ApplyPhysicianSort)
-                .Configure<PhysicianDTO>(ApplyPhysicianOrdering);
+                .Configure<PhysicianDTO>(DelegateCache.Instance.BuildPhysicianFilters);
 
             PhysicianPanel.RefreshLayout();
             PhysicianPanel.Enabled = true;
@@ -59,7 +59,7 @@ namespace App.Billing
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            reportGrid.LoadLayout();
+            reportGrid.RestoreLayout();
             ValidateSelection();
             // Filter and sort are cleared after the saved layout loads, so they don't carry over
             // from the last session.

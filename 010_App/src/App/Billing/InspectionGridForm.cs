@@ -99,18 +99,18 @@ namespace App.Billing
             // own toolbar setup, in the order they were added.
             configureToolbar += AddEditItem;
 
-            if (this.inspectionType == EditableInspectionType.AccessionEditState)
+            if (this.inspectionType == EditableInspectionType.Order)
             {
-                // The More Options items are added only for AccessionEditState. OnRowSelected uses
+                // The More Options items are added only for orders. OnRowSelected uses
                 // the same condition to decide their visibility.
                 configureToolbar += AddMoreOptionsItems;
             }
 
-            this.reportHost = this.gridEditEntity.c0065f9fd25726ba38809d448e46146e9<TDto>(configureToolbar);
+            this.reportHost = this.gridEditEntity.CreateGridBuilder<TDto>(configureToolbar);
             // Clearing the selection before OnRowSelected is attached means the toolbar starts
             // with no row-selection notification from this form.
             this.gridEditEntity.UnSelectAllRow();
-            this.gridEditEntity.c4b029605848ea2c9232cd68be0d3ebeb += OnRowSelected;
+            this.gridEditEntity.RowSelected += OnRowSelected;
 
             // Each call adds another Reload and selection handler, so BindToolbar is meant to be
             // called once per form; a second call would run every handler twice.
@@ -216,9 +216,9 @@ namespace App.Billing
             // The edit item's visibility follows the selection: it is shown only while at least
             // one row is selected.
             reportHost.SetColumnsVisibility(selectedIds.Any(), new[] { EditButtonName });
-            // The extra items exist only for AccessionEditState, so for other types this call
+            // The extra items exist only for orders, so for other types this call
             // always hides them.
-            reportHost.SetColumnsVisibility(this.inspectionType == EditableInspectionType.AccessionEditState && selectedIds.Any(), new[] { MoreOptionsSubItemName, ResultInquiryItemName, ResendCopiesItemName });
+            reportHost.SetColumnsVisibility(this.inspectionType == EditableInspectionType.Order && selectedIds.Any(), new[] { MoreOptionsSubItemName, ResultInquiryItemName, ResendCopiesItemName });
         }
 
         /// <summary>

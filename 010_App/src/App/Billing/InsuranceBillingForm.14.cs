@@ -52,7 +52,7 @@ internal partial class InsuranceBillingForm : ScannerForm
         bool isAnySelected = e.RowCount > 0;
 
         if (isAnySelected)
-            await SaveChangesAsync(false);
+            await BuildChargeStatusAsync(false);
         else
         {
             // With nothing selected, the total is zeroed and the charge grid is cleared instead of

@@ -57,25 +57,24 @@ namespace App.Billing
                 // while the charge list is still being rewritten.
                 refreshButton.Enabled = false;
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, true, ParentFormState.Unlocked);
-                List<int> analysesChargesInOrder = invoiceInsurances.GetAnalysesInBillingQueue().ToList();
-                List<ChargeInsuranceDTO> existingCharges = chargeInsurances.GetInvoiceChargeList().ToList();
+                List<int> analysesChargesInOrder = invoiceInsurances.GetVisibleRows().Select(invoice => invoice.OrderId).Distinct().ToList();
+                List<ChargeInsuranceDTO> existingCharges = chargeInsurances.GetVisibleRows().ToList();
+                var chargeUpdate = new InvoiceChargeUpdateAction { OrderIds = analysesChargesInOrder, Charges = existingCharges };
                 await Task.Run(delegate
                 {
-                    IProgress<ProgressData> progress = CreateWaitContainerProgress();
-                    // Existing charges are added or removed to match the analyses in the billing
-                    // queue. Whether the invoice data is modified is read before the task runs.
-                    existingCharges = LabAnalysisBL.AddOrRemoveExistingCharges(analysesChargesInOrder, existingCharges, progress, BillingConfig, PARENT_FORM_LIST, invoiceInsurances.FormDataState == FormDataStates.Modified, isFormLoading: true).ToList<ChargeInsuranceDTO>();
+                    // The charge rows of the invoices' orders are saved first; charges of those
+                    // orders that are no longer listed are removed.
+                    chargeUpdate.UpdateInvoiceCharges();
                 });
-                // Sorting needs the charge list that the previous step produced, so these tasks
-                // run one after another.
+                // The modifiers and diagnoses carried on the charges are saved after the charge
+                // rows, so these tasks run one after another.
                 await Task.Run(delegate
                 {
-                    IProgress<ProgressData> progress = CreateWaitContainerProgress();
-                    LabAnalysisBL.CheckAndSortChargesBasedOnBillingConfiguration(true, ImmutableExtensions.ToImmutableDictionary<int, ProcessingQueue>(invoiceInsurances.getProcessingQueueDictionary()), existingCharges, BillingConfig, PARENT_FORM_LIST, progress);
+                    chargeUpdate.UpdateModifierCharges();
                 });
                 await Task.Run(delegate
                 {
-                    DelegateCache.Instance.UpdateDiagnosisCharges(analysesChargesInOrder, existingCharges);
+                    chargeUpdate.UpdateDiagnosisCharges();
                 });
                 List<InvoiceInsuranceDTO> invoices = invoiceInsurances.GetVisibleRows().ToList<InvoiceInsuranceDTO>();
                 UpdateChargeChecksums(invoices);

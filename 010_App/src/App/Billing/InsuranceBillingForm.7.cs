@@ -81,7 +81,7 @@ namespace App.Billing
             this.refreshButton.Size = new System.Drawing.Size(134, 23);
             this.refreshButton.TabIndex = 4;
             this.refreshButton.Text = "simpleButtonSaveFile";
-            this.refreshButton.Click += new System.EventHandler(this.HandleLoadedAsync);
+            this.refreshButton.Click += (sender, e) => this.FormDataStateUpdated();
             // 
             // chargeGrid2
             // 

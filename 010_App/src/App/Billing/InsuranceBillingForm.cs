@@ -198,45 +198,20 @@ namespace App.Billing
         }
 
         private async global::System.Threading.Tasks.Task ReloadRowsAsync(global::System.Collections.Generic.IEnumerable<int> ids) {
-
-            int[] idArray = ids.ToArray<int>();
-
-            // An empty id set returns here, so nothing is fetched, nothing is sent to the service
-            // and the grid is not redrawn.
-            if (global::System.Linq.Enumerable.Count(idArray) == 0) {
-                return;
-            }
-
-            global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> insurances = await this.FetchInvoiceInsurancesAsync(idArray);
-            // The rows go to the service before they are shown, so the grid displays the same list
-            // that was just sent.
-            global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
-                                                                             .Create<global::MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceService>()
-                                                                             .UpdateInvoicesInsurance(insurances);
-
-            this.ShowInvoiceInsurances(insurances);
+            // The rows of these ids are fetched again and put in place of the old ones by
+            // ProcessInvoicesAsync (InsuranceBillingForm.16.cs); an empty id set changes nothing.
+            await this.ProcessInvoicesAsync(ids);
         }
         
         private async global::System.Threading.Tasks.Task LoadChargesAsync(global::System.Collections.Generic.IList<int> ids)  {
-
-            // A blank or whitespace payer never matches. Any other payer is compared with the
-            // resource string, ignoring case.
-            Func<global::MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices.InvoiceInsurance, bool> payerFilter = (_) =>
-                {
-                    string payer = ResourceStrings.GetString2(207863);
-                    return !string.IsNullOrWhiteSpace(_.Payer) && payer.Equals(_.Payer, StringComparison.OrdinalIgnoreCase);
-                };
-
-            var invoices = global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
-                                                                                         .Create<global::MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceService>()
-                                                                                         .UpdateCardiologyInvoices(ids.ToArray(), payerFilter);
-
-            this.ShowInvoiceInsurances(invoices);
+            // The charges of these invoices are loaded and attached by LoadInsuranceChargesAsync
+            // (InsuranceBillingForm.Part23.cs).
+            await this.LoadInsuranceChargesAsync(ids);
         }
 
         private async global::System.Threading.Tasks.Task<global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO>> FetchInvoiceInsurancesAsync(global::System.Collections.Generic.IList<int> ids) {
             
-            global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> selected = this.invoiceInsurances.GetSelectedRows3();
+            global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> selected = this.invoiceInsurances.GetSelectedRows3().ToList();
 
             // Only rows that are selected in the invoice grid can be reloaded, so an id with no
             // selected row is dropped. For ids {3, 5} with rows 3 and 7 selected, only row 3 goes
@@ -251,41 +226,13 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Saves the edited invoice insurances and records an audit of the remittances
+        /// Saves the edited invoice insurances through the form's SaveInvoicesAsync
         /// </summary>
         /// <returns></returns>
         private async Task SaveChangesAsync(global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> invoices) {
-
-            // One audit covers the whole batch. It is keyed by the order of the first invoice, and
-            // an invoice with no OrderId gives order id 0 through GetValueOrDefault.
-            global::MIVITIX.Core.Domain.Data.Entities.Administration.Audit.BanagerAudit audit = new global::MIVITIX.Core.Domain.Data.Entities.Administration.Audit.BanagerAudit(global::MIVITIX.Core.Shared.Enums.AuditScope.ChargeInsurance, new global::MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order() { Id = invoices.FirstOrDefault().OrderId.GetValueOrDefault()}.Id, 1,
-                global::MIVITIX.Core.Shared.Enums.AuditActionType.TransactionTypeChange,
-                "Manuel cambio de Remittance");
-
-            foreach (var invoice in invoices)
-            {
-                // Each invoice adds one detail that records its remittance as text, so the audit
-                // keeps a value for every row saved in this call.
-                audit.Details.Add(new
-                global::MIVITIX.Core.Domain.Data.Entities.Administration.Audit.BanagerAuditDetail(new global::MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices.InvoiceInsuranceId()
-                { Id = invoice.Id.Value },
-                    new global::MIVITIX.Core.Domain.Data.Entities.Administration.Audit.BanagerAuditAttribute(ResourceStrings.GetString2(207993), $"{invoice.Remittance}"), global::MIVITIX.Core.Domain.Data.Entities.Automation.AutomationRule.SourceType.Web));
-            }
-
-
-            // The service calls run on a worker thread so the form stays responsive. The invoices
-            // are updated before the audit is inserted.
-            Task t1 = Task.Run(() =>
-            {
-                global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
-                        .Create<global::MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceInsuranceService>()
-                        .UpdateInvoicesInsurance(invoices);
-                global::MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<global::MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
-                        .Create<AuditService>()
-                        .InsertAudits(audit);
-                return Task.CompletedTask;
-            });
-            await t1;
+            // The body was another program's remittance audit (BanagerAudit, AuditService,
+            // UpdateInvoicesInsurance), none of which exists here; the form's own save is used.
+            await this.SaveInvoicesAsync(invoices);
         }
 
         private IEnumerable<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> FilterInsurances(global::System.Collections.Generic.List<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> insurances) {
@@ -312,9 +259,9 @@ namespace App.Billing
             // Initialize the Missing Amount Reason
             var missingTypes = EnumItem.GetEnumItems<global::MIVITIX.Core.DataTransferObjects.Billing.Enums.MissingTypes>();
             // The missing type values feed the editor at index 0 of the grid.
-            this.chargeGrid.SetRepositoryItems(missingTypes, 0);
+            this.chargeGrid.SetFilterItems(missingTypes, 0);
 
-            this.chargeGrid.RowSelected += this.OnRowSelectedAsync;
+            this.chargeGrid.RowSelected += this.OnInsuranceListGridViewRowSelected;
 
             this.chargeGrid.ValueChanged += this.MissingTypeChanged;
             this.chargeGrid.DataChanged += this.HandleGridDataChanged;
@@ -354,14 +301,14 @@ namespace App.Billing
             this.chargeGrid2.CustomRowCellEdit += new global::DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.HandleCustomRowCellEdit);
 
             var chargesFilters = EnumItem.GetEnumItems<global::LIS.Express.Forms.Billing.Enums.ChargesFilters>();
-            this.chargeGrid2.SetRepositoryItems(chargesFilters, 0);
+            this.chargeGrid2.SetFilterItems(chargesFilters, 0);
 
             this.chargeGrid2.RowSelected += OnChargeRowSelected;
 
             // Hook the edit value changed event
             this.chargeGrid2.ValueChanged += ChargesFilterChanged;
 
-            this.chargeGrid2.Reload += OnViewLoadedAsync;
+            this.chargeGrid2.Reload += (sender, e) => ReloadCharges(false);
 
             // Column filters are applied last, after the presenter and all handlers are in place.
             this.ApplyColumnFilters();

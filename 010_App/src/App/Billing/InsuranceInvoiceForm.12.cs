@@ -338,7 +338,7 @@ namespace App.Billing
                 // The ids are taken from the same snapshot that was sent to the batch, so the
                 // reorder step and the removal below act on exactly the rows that were invoiced.
                 context.SelectedIds = context.InvoiceInsurances.Select(InsuranceInvoiceForm.DelegateCache.InvoiceKey13 ?? (InsuranceInvoiceForm.DelegateCache.InvoiceKey13 = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, int>(InsuranceInvoiceForm.DelegateCache.Instance.GetInvoiceSlotKey))).ToList();
-                await this.QueueReorderChargeIdsAsync(context.SelectedIds);
+                await this.SendInvoicesAsync(context.SelectedIds);
                 // This drops the processed rows from the grid's source list. A row the user
                 // selected after the snapshot is not removed.
                 this.invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(context.IsSelected));

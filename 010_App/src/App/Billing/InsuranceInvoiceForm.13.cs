@@ -31,19 +31,19 @@ namespace App.Billing
 
             using (var serviceProxy = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
             {
-                var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+                var orderRequisitionIds = this.invoiceInsurances.GetRows().Select(c => c.OrderRequisitionId).ToList();
 
                 // The service call runs on a worker thread so the form stays responsive; the
                 // continuation resumes on the UI thread, which LoadCharges then relies on.
-                var invoiceInsurances = await Task.Run(() => serviceProxy.UpdateSmartTAT(orderRequisitionIds));
+                var invoiceInsurances = await Task.Run(() => serviceProxy.GetInvoicesByOrderIds(orderRequisitionIds).ToList());
 
-                var currentInvoiceInsurances = this.invoiceInsurances.GetInvoiceInsurances().ToList();
+                var currentInvoiceInsurances = this.invoiceInsurances.GetVisibleRows().ToList();
                 foreach (var invoiceInsurance in currentInvoiceInsurances)
                 {
-                    // Find returns null when the service sends no invoice with this OrderNumber,
+                    // Find returns null when the service sends no invoice with this Code,
                     // so the Charges read then throws; every listed invoice needs a match in the
                     // reply.
-                    invoiceInsurance.Charges = invoiceInsurances.Find(c => c.OrderNumber == invoiceInsurance.OrderNumber).Charges;
+                    invoiceInsurance.Charges = invoiceInsurances.Find(c => c.Code == invoiceInsurance.Code).Charges;
                 }
 
                 this.LoadCharges(currentInvoiceInsurances);
@@ -60,22 +60,22 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
             var rowKeys = this.invoiceInsurances.GetRowList().Select(DelegateCache.Instance.GetInvoiceRowKey).ToArray();
-            await this.QueueReorderChargeIdsAsync(rowKeys);
+            await this.SendInvoicesAsync(rowKeys);
 
             SplashHelper.CloseSplash(true);
         }
 
         private async Task ReloadSelectedInvoicesAsync()
         {
-            var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+            var orderRequisitionIds = this.invoiceInsurances.GetRows().Select(c => c.OrderRequisitionId).ToList();
 
             using (var serviceProxy = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
             {
-                var updatedInvoiceInsurances = await Task.Run(() => serviceProxy.GetInvoiceInsurancesByOrderRequisitionIds(orderRequisitionIds));
+                var updatedInvoiceInsurances = await Task.Run(() => serviceProxy.GetInvoicesByOrderIds(orderRequisitionIds).ToList());
 
-                foreach (var invoiceInsurance in this.invoiceInsurances.GetVisibleRows().Where(c => IsOrderSelected(orderRequisitionIds, c)))
+                foreach (var invoiceInsurance in this.invoiceInsurances.GetVisibleRows().Where(c => orderRequisitionIds.Contains(c.OrderRequisitionId)))
                 {
-                    var tempInvoiceInsurance = updatedInvoiceInsurances.FirstOrDefault(c => c.OrderNumber == invoiceInsurance.OrderNumber);
+                    var tempInvoiceInsurance = updatedInvoiceInsurances.FirstOrDefault(c => c.Code == invoiceInsurance.Code);
                     if (tempInvoiceInsurance != null)
                     {
                         // Only invoices found in the reply are reset to Pending and given fresh
@@ -87,7 +87,7 @@ namespace App.Billing
 
                 // Clearing the selection is marshalled to the UI thread because, once awaited
                 // here, this code is not guaranteed to be on it.
-                this.InvokeOnUiThread3(() => ClearSelection(orderRequisitionIds));
+                this.InvokeOnUiThread3(() => invoiceGrid.UnSelectAllRow());
             }
         }
 
@@ -95,7 +95,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408951), false, false, ParentFormState.Unlocked);
 
-            var orderRequisitionIds = this.invoiceInsurances.GetAllOrderRequisitionIds().ToList();
+            var orderRequisitionIds = this.invoiceInsurances.GetRows().Select(c => c.OrderRequisitionId).ToList();
             List<InvoiceInsuranceDTO> processedInvoiceInsurances;
 
             // With no order requisition ids, the slot numbers of every filtered invoice are
@@ -105,7 +105,7 @@ namespace App.Billing
                 await this.SubmitIdsAsync(orderRequisitionIds);
                 // Only filtered invoices whose ids were submitted count as processed, so hidden
                 // rows are not passed on.
-                processedInvoiceInsurances = this.invoiceInsurances.GetRowList().Where(c => IsListed(orderRequisitionIds, c)).ToList();
+                processedInvoiceInsurances = this.invoiceInsurances.GetRowList().Where(c => orderRequisitionIds.Contains(c.OrderRequisitionId)).ToList();
             }
             else
             {

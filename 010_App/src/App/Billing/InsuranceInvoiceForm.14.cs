@@ -22,7 +22,7 @@ namespace App.Billing
         private async void OnSendToBillingPreviewItemClick(object sender, EventArgs e)
         {
             var invoices = invoiceInsurances.GetRows()
-                .Where(invoice => invoice.BillingMode == 1).ToList();
+                .Where(invoice => (int)invoice.BillingMode == 1).ToList();
             // Nothing qualifies, so the splash is never shown and the grid state is left
             // untouched.
             if (!invoices.Any())
@@ -48,7 +48,7 @@ namespace App.Billing
             // reflects what was saved.
             invoiceInsurances.SetFieldValue(ResourceStrings.GetString2(409533),
                 BillingSystemStatus.ReadyForBillingPreview);
-            invoiceInsurances.SetFieldValues(invoices.Select(invoice => invoice.InvoiceSequence).ToList(),
+            invoiceInsurances.SetFieldValues(invoices.Select(invoice => invoice.Id).ToList(),
                 ResourceStrings.GetString2(409556), OrderRequisitionStatus.ReadyForBillingPreview);
             // Pending ids are reset before the unfinished rows are processed again.
             pendingIds = new List<int>();
@@ -90,7 +90,7 @@ namespace App.Billing
                 var service = new OrderBillingUpdater();
                 try
                 {
-                    await Task.Run(() => service.RemoveAllNonInvoicedChargesFromAPatient(service, comment, invoiceIds, locationType));
+                    await Task.Run(() => service.ProcessRequisitionsInParallel(invoiceIds, comment, locationType));
                 }
                 finally
                 {
@@ -130,7 +130,7 @@ namespace App.Billing
             // ChargeType has bit 32 set; the save still uses only the selected ids.
             var chargeIds = invoiceInsurances.GetRows()
                 .SelectMany(invoice => invoice.Charges)
-                .Where(charge => (charge.ChargeType & 32) != 0)
+                .Where(charge => ((int)charge.ChargeType & 32) != 0)
                 .Select(charge => charge.ChargeId).ToList();
             // Returning false skips the save and leaves the splash open.
             if (!OrderSelectionHelper.EditSensitivitySelection(this, chargeIds))

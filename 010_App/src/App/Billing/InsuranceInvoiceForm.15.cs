@@ -41,7 +41,7 @@ namespace App.Billing
                 {
                     await global::System.Threading.Tasks.Task.Run(context.BulkUpdateBilling);
 
-                    await this.QueueReorderChargeIdsAsync(context.BillingIds);
+                    await this.SendInvoicesAsync(context.BillingIds);
 
                     // Rows are removed only after the bulk update and reorder have been awaited,
                     // so a failure there leaves them on screen.
@@ -100,7 +100,7 @@ namespace App.Billing
             this.invoiceInsurances.FilterRows(filter.IsInIds);
             this.QueueChargeLoad();
             this.ScheduleFormAction();
-            await this.QueueReorderChargeIdsAsync(filter.Ids);
+            await this.SendInvoicesAsync(filter.Ids);
             global::App.Billing.SplashHelper.CloseSplash(true);
         }
     }

@@ -73,7 +73,7 @@ namespace App.Billing
         {
             // New creates invoices, Update only closes the form, and any other status does
             // nothing.
-            if (formStatus == InvoiceFormStatus.New)
+            if (formStatus == InvoiceFormStatus.Add)
             {
                 InvoiceInsuranceContext context = new InvoiceInsuranceContext();
                 context.Invoices = invoiceInsurances.GetRows();

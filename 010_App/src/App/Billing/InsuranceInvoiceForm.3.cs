@@ -24,7 +24,7 @@ namespace App.Billing
             // When any invoice row already carries the claim number typed in the box, every charge
             // column below except ProviderCode is hidden or locked.
             var matchingClaimNumberDtos = invoiceInsurances.GetRows()
-                .Any(x => x.ClaimNumber == txtClaimNumber.Text);
+                .Any(x => x.ClaimNumber.ToString() == txtClaimNumber.Text);
 
             UpdatePrimaryTotal(sender);
             // Despite its name, isUpdate is true when the form is not in Update mode, so every
@@ -94,8 +94,8 @@ namespace App.Billing
             // Any filter value other than the two named ones shows all charges.
             chargeFilter = rdgSelectedChargesFilter switch
             {
-                ChargesFilters.NotDisplayingReviewed => x => x.IsChargeForReview == false,
-                ChargesFilters.DisplayReviewed => x => x.IsChargeForAccountingOnly,
+                ChargesFilters.WithPrice => x => x.Price != decimal.Zero,
+                ChargesFilters.WithoutPrice => x => x.Price == decimal.Zero,
                 _ => x => true
             };
 

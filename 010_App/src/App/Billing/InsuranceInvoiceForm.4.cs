@@ -101,8 +101,8 @@ namespace App.Billing
         {
             // Insurances with no charges are skipped before flattening, so SelectMany never sees
             // an empty or missing charge list.
-            var chargesInsurance = insuranceInformation.Where(insurance => insurance.Charges.HasContent())
-                                                       .SelectMany(insurance => insurance.ChargesInsurance)
+            var chargesInsurance = insuranceInformation.Where(insurance => insurance.Charges != null && insurance.Charges.Any())
+                                                       .SelectMany(insurance => insurance.Charges)
                                                        .ToList();
 
             chargeInsuranceRules.BindRows(chargesInsurance);
@@ -121,7 +121,7 @@ namespace App.Billing
 
             // Groups are collapsed and the selection cleared after every reload, so no row stays
             // selected from a previous load.
-            chargeGrid.CollapseAllGroups(false);
+            chargeInsuranceRules.GetGridView().CollapseAllGroups();
             chargeGrid.UnSelectAllRow();
         }
 

@@ -63,17 +63,12 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Exports charge properties for every Id in the master grid while the report panel is
-        /// open. The panel is closed only after the export completes; an exception skips the close.
+        /// Creates the invoices once the required results are complete (SubmitInvoices, Add mode),
+        /// through CreateInvoicesAsync (InsuranceInvoiceForm.12.cs).
         /// </summary>
         private async Task RunInsuranceAsync()
         {
-            PrintReportsHelper.OpenReport(this);
-            using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
-            {
-                await orderService.ExportChargesProps(masterGridPanelControl.GetValuesList<int>("Id"));
-            }
-            PrintReportsHelper.CloseReport();
+            await CreateInvoicesAsync();
         }
 
         private void ScheduleFormAction()
@@ -82,20 +77,21 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Sets all orders in the master grid to ReadyForBilling and Billing, then reloads the
-        /// form. The reload runs after the service is disposed and the panel is closed.
+        /// Sets the orders of all invoices in the grid to ReadyForBilling and Billing, then
+        /// reloads the invoices. The reload runs after the service is disposed and the splash is
+        /// closed.
         /// </summary>
         private async Task LoadAsync()
         {
-            PrintReportsHelper.OpenReport(this);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
             {
-                var orderIds =  masterGridPanelControl.GetValuesList<int>("Id");
+                var orderIds =  invoiceInsurances.GetVisibleRows().Select(invoice => invoice.OrderId).ToList();
                 orderService.UpdateBillingSystemStatus(BillingSystemStatus.ReadyForBilling, orderIds);
                 orderService.UpdateOrderJobStatus(orderIds, OrderRequisitionStatus.Billing);
             }
-            PrintReportsHelper.CloseReport();
-            this.LoadActionFunction();
+            SplashHelper.CloseSplash(true);
+            this.RefreshAsync();
         }
 
         /// <summary>
@@ -136,69 +132,23 @@ namespace App.Billing
 
             using (travelFeeService)
             {
-                // Wait blocks the calling thread until invoice generation finishes, so the service
+                // Wait blocks the calling thread until the travel fees are added, so the service
                 // is not disposed while the task still uses it. Exceptions surface wrapped in an
                 // AggregateException.
-                Task.Run(()=> travelFeeService.GenerateInvoice(orderIds, travelFeeOrders)).Wait();
+                Task.Run(()=> travelFeeService.AddTravelFeeFastToOrder(orderIds, travelFeeOrders)).Wait();
             }
 
             SplashHelper.CloseSplash(true);
         }
 
         /// <summary>
-        /// For each checked order, the charge amount is reset, automatic charges are ordered and
-        /// the schedule practice rule is applied. After that, insurance coverage is associated and
-        /// invoices are generated for all checked orders.
+        /// Generates the invoices of the selected rows.
         /// </summary>
         private async void OnFormLoaded(object sender, EventArgs e)
         {
-            OpenReport();
-            var orderIds = advBandedGridView.GetCheckedRowObjectSelectedValues<int>("OrderId");
-
-            foreach (var orderId in orderIds)
-            {
-                BillingHelpers.ResetChargeAmount(orderId);
-
-                using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
-                {
-                    chargeService.OrderAutomaticCharge(orderId);
-
-                    var chargeCreationOrderingParameter = new ChargeCreationOrderingParameter()
-                    {
-                        OrderId = orderId,
-                        ReferenceId = (int)CurrentOrder.ReferenceType
-                    };
-
-                    chargeService.UpdateChargeWithSchedulePraticeRule(chargeCreationOrderingParameter, CurrentOrder.ServiceType.Id);
-                }
-
-                // Failures here are swallowed so that one order cannot stop the loop over the
-                // remaining orders. These two services are not disposed.
-                try
-                {
-                    var _insuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<LIS.Functions.Services.InsuranceService>();
-
-                    var _chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>();
-
-                    _insuranceService.AssociateInsuranceCoverageWithCharges(orderId, CurrentOrder.Client);
-
-                    // This update uses CurrentOrder.Id rather than the loop's orderId.
-                    _chargeService.UpdateChargeWithSchedulePraticeRule(new ChargeCreationOrderingParameter() { OrderId = CurrentOrder.Id, ReferenceId = (int)CurrentOrder.ReferenceType }, CurrentOrder.ServiceType.Id);
-                }
-                catch (Exception)
-                {
-                }
-            }
-
-            var invoiceOrders=0;
-
-            await Task.Run(() => GlobalConfiguration.Current.Services.Get<OrderService>().GenerateInvoice(orderIds));
-
-            // invoiceOrders is never changed after being set to 0, so this always sets Cancel.
-            DialogResult = invoiceOrders > 0 ? DialogResult.OK : DialogResult.Cancel;
-
-            CloseReport();
-            LoadActionFunction();
+            // Invoices are generated for the selected invoices by CreateInvoicesAsync
+            // (InsuranceInvoiceForm.12.cs), which asks for confirmation first.
+            await CreateInvoicesAsync();
         }
 
         private void OnAnimationTick(object sender, EventArgs e)
@@ -218,9 +168,11 @@ namespace App.Billing
         /// </summary>
         private async void OnFormClosing(object sender, CancelEventArgs e)
         {
-            gridBilling.DataSource = null;
-            loaderGif.Free();
-            await loaderGif.CleanupAsync().ConfigureAwait(false);
+            invoiceGrid.DataSource = null;
+            // The loader animation is stopped and the last frame it handed out (a clone the
+            // caller must dispose) is released.
+            refreshTimer.Stop();
+            await Task.Run(() => currentFrame?.Dispose()).ConfigureAwait(false);
             Dispose();
             GC.Collect();
         }
@@ -252,10 +204,10 @@ namespace App.Billing
             if (!orders.Any())
                 return orders;
 
-            var predicate = this.GetShowInvoiceInsurancePredicate();
+            var predicate = this.invoiceFilter;
             var unbilledOrders = orders.Where(predicate).ToList();
 
-            unbilledOrders.ForEach(io => io.BillingSystemStatus = BillingSystemStatus.Discarded);
+            unbilledOrders.ForEach(io => io.BillingMode = BillingSystemStatus.Discarded);
             var discardedOrderIds = unbilledOrders.Select(io => io.OrderId);
             // discardedOrderIds is a deferred query, so Contains re-enumerates unbilledOrders once
             // for every selected row.
@@ -269,16 +221,13 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Starts the loader animation without waiting for it. currentFrame is cleared only after
-        /// the animation ends, whether it runs to completion or stops through the token.
+        /// Starts the automatic refresh without waiting for it; it stops through the token.
         /// </summary>
         public void ExecuteAsync(CancellationToken cancellationToken)
         {
-            var task = Task.Run(async () =>
-            {
-                await loaderGif.RunAnimationAsync(cancellationToken);
-                currentFrame = null;
-            });
+            // The automatic refresh (LoadAutoRefresh, InsuranceInvoiceForm.Events.cs) follows the
+            // billing jobs until the token is cancelled; it is not awaited.
+            var task = LoadAutoRefresh(cancellationToken);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace App.Billing {
 
 		private void ReorderInvoiceCharges() {
 			using (var currentProvider = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>()) {
-				var charges = invoiceInsurances.GetVisibleRows().Where(x => !x.IsSchedule).SelectMany(x => x.InsuranceCharges);
+				var charges = invoiceInsurances.GetVisibleRows().Where(x => !x.IsSchedule).SelectMany(x => x.Charges);
 				currentProvider.ReorderCharges(charges);
 			}
 		}
@@ -45,7 +45,7 @@ namespace App.Billing {
 				if (invoice == null) { continue; }
 				// An invoice under a charge filter is kept only if at least one of its charges is
 				// selected.
-				if (invoice.InsuranceCharges.Any(w => w.IsSelected)) {
+				if (invoice.Charges.Any(IsChargeSelected)) {
 					newSelectedIndexes.Add(invoice.Id);
 				}
 			}
@@ -63,9 +63,9 @@ namespace App.Billing {
 			foreach (var selectedId in selectedIds) {
 				var invoice = invoices.FirstOrDefault(x => x.Id== selectedId);
 				if (invoice == null) { continue; }
-				var insuranceCharges = invoice.InsuranceCharges.ToList();
-				var allSelected = insuranceCharges.TrueForAll(q => q.IsSelected);
-				var isOneSelected = insuranceCharges.Any(q => q.IsSelected);
+				var insuranceCharges = invoice.Charges.ToList();
+				var allSelected = insuranceCharges.TrueForAll(IsChargeSelected);
+				var isOneSelected = insuranceCharges.Any(IsChargeSelected);
 				// Keeps an invoice whose charges are all selected or none selected, so a partial
 				// selection drops it; an invoice with no charges is kept.
 				if (allSelected || isOneSelected == false) {

@@ -215,7 +215,7 @@ namespace App.Billing
                         Name = "ClaimDeivceSettings",
                         Caption = "Claim Device Settings",
                         Image = global::LIS.Properties.Resources.General_Settings,
-                        ClickEvent = new ItemClickEventHandler(ItemClickAsync13)
+                        ClickEvent = new ItemClickEventHandler(OnBillingStatusItemClick)
                     },
 
                     new LISBarItem

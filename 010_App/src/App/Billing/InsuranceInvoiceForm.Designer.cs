@@ -28,6 +28,7 @@ namespace App.Billing
             chargesPanel = new DevExpress.XtraEditors.PanelControl();
             readOnlyGridPanel = new DevExpress.XtraEditors.PanelControl();
             contentPanel = new DevExpress.XtraEditors.PanelControl();
+            txtClaimNumber = new DevExpress.XtraEditors.TextEdit();
             ((System.ComponentModel.ISupportInitialize)RequiredErrorProvider).BeginInit();
 
             ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).BeginInit();
@@ -88,6 +89,7 @@ namespace App.Billing
             invoicePanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             invoicePanel.Controls.Add((System.Windows.Forms.Control)applyButton);
             invoicePanel.Controls.Add((System.Windows.Forms.Control)actionButton);
+            invoicePanel.Controls.Add((System.Windows.Forms.Control)txtClaimNumber);
             invoicePanel.Dock = System.Windows.Forms.DockStyle.Top;
             invoicePanel.Location = new System.Drawing.Point(0, 0);
             invoicePanel.Name = "ucHeader";
@@ -106,6 +108,13 @@ namespace App.Billing
             actionButton.TabIndex = 2;
             actionButton.Text = "View Selected Mnemonics";
             actionButton.Click += OnFormLoaded;
+            //
+            // txtClaimNumber
+            //
+            txtClaimNumber.Location = new System.Drawing.Point(4, 5);
+            txtClaimNumber.Name = "txtClaimNumber";
+            txtClaimNumber.Size = new System.Drawing.Size(160, 20);
+            txtClaimNumber.TabIndex = 1;
             //
             // chargePanel
             //

@@ -44,8 +44,9 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            using (var pickerDialog = new PhysicianPickerForm(physicianIds, 1, null))
+            using (var pickerDialog = new PhysicianGridForm())
             {
+                await pickerDialog.LoadPhysiciansAsync(physicianIds);
                 var scope = new PhysicianMatchScope();
                 scope.ParentScope = context;
 

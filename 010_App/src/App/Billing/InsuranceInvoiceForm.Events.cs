@@ -104,7 +104,7 @@ namespace App.Billing {
         private Task<IEnumerable<int>> GetOrdersByIds(IEnumerable<int> ids) {
             // Locking, name lookup and release all use ConcurrenceArea.BillInvoiceForm. A release
             // only matches orders taken under that same area.
-            return Task.Run(() => this.billingState.GetAllWithKey<Order>(ids.ToArray(), ConcurrenceArea.BillInvoiceForm));
+            return Task.Run(() => this.billingState.AcquireLocks<Order>(ids.ToArray(), ConcurrenceArea.BillInvoiceForm));
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace App.Billing {
         /// <param name="ids">The ids.</param>
         /// <returns></returns>
         private Task<Dictionary<int, string>> GetOrderNamesByIds(IEnumerable<int> ids) {
-            return Task.Run(() => this.billingState.GetAllNamesWithKey<Order>(ids, ConcurrenceArea.BillInvoiceForm));
+            return Task.Run(() => this.billingState.GetLockOwners<Order>(ids, ConcurrenceArea.BillInvoiceForm));
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace App.Billing {
         private Task ReleaseOrders(IEnumerable<int> ids) {
             // Call this with the same ids that were taken through GetOrdersByIds, so other screens
             // can edit those orders again.
-            return Task.Run(() => this.billingState.RemoveRange<Order>(ids, ConcurrenceArea.BillInvoiceForm));
+            return Task.Run(() => this.billingState.ReleaseLocks<Order>(ids, ConcurrenceArea.BillInvoiceForm));
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace App.Billing {
 
             // Group rows and invalid handles return something other than an InvoiceInsuranceDTO,
             // so they fall through to default drawing.
-            drawIndicator(this.gvInvoice.GetRow(e.RowHandle));
+            drawIndicator(this.invoiceInsurances.GetGridView().GetRow(e.RowHandle));
         }
 
         #endregion Grid Custom

@@ -112,7 +112,7 @@ namespace App.Billing
             IEnumerable<int> invoiceIds = invoices.Where(DelegateCache.Instance.AllChargesNotPending).Select(DelegateCache.Instance.GetInvoiceRowId);
             invoiceInsurances.FilterRows(invoice => invoiceIds.Contains(DelegateCache.Instance.GetInvoiceRowId(invoice)));
 
-            await QueueReorderChargeIdsAsync(invoiceIds);
+            await SendInvoicesAsync(invoiceIds);
 
             // The removed rows may still be selected or shown in the grids, so the selection and
             // the charge grid are reset before the scheduled refresh.

@@ -82,6 +82,7 @@ namespace App.Billing
         private DevExpress.XtraEditors.PanelControl readOnlyGridPanel;
         private DevExpress.XtraEditors.PanelControl contentPanel;
 
+        private DevExpress.XtraEditors.TextEdit txtClaimNumber;
         #region Constants
 
         private const string MinusOrderGridButtonName = "barButtonMinusOrderGrid";
@@ -166,7 +167,7 @@ namespace App.Billing
             {
                 // Blocks until all rows for this invoice id are read; an id with no rows gives an
                 // empty list.
-                var invoices = Task.Run(() => invoiceInsService.RetriveAll(x => x.InvoiceId == invoiceId).ToList()).Result;
+                var invoices = Task.Run(() => invoiceInsService.GetInvoiceByID(invoiceId).ToList()).Result;
                 invoiceInsurances.BindRows(invoices);
                 invoiceGrid.UnSelectAllRow();
                 // formStatus is readonly, so it can be set only here in a constructor; the other
@@ -200,8 +201,9 @@ namespace App.Billing
                 patientIDs = patientIdList.Take(acceptedItems).ToList();
             }
             // Task.Run(...).Result blocks the UI thread until the lookup finishes, so the splash
-            // shown above stays up for the whole load.
-            var orderIds = Task.Run(() => FetchOrderIdsAsync(patientIDs)).Result;
+            // shown above stays up for the whole load. Only the orders this form could lock
+            // (GetOrdersByIds) are loaded; ReleaseOrders gives them back.
+            var orderIds = Task.Run(() => GetOrdersByIds(patientIDs)).Result;
             // No orders means nothing to bill: the splash is closed and the constructor returns
             // early, leaving the form with the empty grids set up by the base constructor and
             // skipping the trailing unselect/clear.
@@ -218,7 +220,7 @@ namespace App.Billing
 
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
             {
-                var invoices = Task.Run(() => LoadInvoices(service, orderIds)).Result;
+                var invoices = Task.Run(() => service.GetInvoicesByOrderIds(orderIds).ToList()).Result;
                 actionButton.Visible = !hideRefreshButton;
 
                 // Modifiers and account numbers are updated and awaited before the splash closes
@@ -231,7 +233,7 @@ namespace App.Billing
                 QueueChargeLoad();
                 // Only invoices whose status is exactly Missing are passed on; a status combining
                 // Missing with other flags does not match this equality test.
-                ProcessSelectedInvoices(invoices.Where(i => i.Status == BillingStatus.Missing).ToList());
+                ProcessSelectedInvoices(invoices.Where(i => i.BillingStatus == BillingStatus.Missing).ToList());
             }
             invoiceGrid.UnSelectAllRow();
             chargeGrid.Clear();
@@ -259,12 +261,12 @@ namespace App.Billing
         /// </summary>
         private void InitializeInvoiceGrid()
         {
-            invoiceInsurances = invoiceGrid.ExpressGridStoredDTO<InvoiceInsuranceDTO>(ConfigureInvoiceInsuranceGrid);
+            invoiceInsurances = invoiceGrid.CreateGridBuilder<InvoiceInsuranceDTO>(ConfigureInvoiceInsuranceGrid);
             var missingTypes = EnumItem.GetEnumItems<MissingTypes>();
-            invoiceGrid.LoadMasterDetail_slf(missingTypes, 0);
-            invoiceGrid.ExpressGridViewFocusedRowChanged += OnRowSelected;
-            invoiceGrid.CellEditValueChanged += OnMissingTypeChanged;
-            invoiceGrid.RowChanged += OnDataChanged;
+            invoiceGrid.SetFilterItems(missingTypes, 0);
+            invoiceGrid.RowSelected += OnRowSelected;
+            invoiceGrid.ValueChanged += OnMissingTypeChanged;
+            invoiceGrid.DataChanged += OnDataChanged;
         }
 
         /// <summary>
@@ -273,13 +275,13 @@ namespace App.Billing
         /// </summary>
         private void InitializeChargeGrid()
         {
-            chargeInsuranceRules = chargeGrid.ExpressGridStoredDTO<ChargeInsuranceDTO>(ConfigureChargeInsuranceGrid);
+            chargeInsuranceRules = chargeGrid.CreateGridBuilder<ChargeInsuranceDTO>(ConfigureChargeInsuranceGrid);
             var chargeFilters = EnumItem.GetEnumItems<ChargesFilters>();
-            chargeGrid.LoadMasterDetail_slf(chargeFilters, 0);
-            chargeGrid.ExpressGridViewFocusedRowChanged += OnRowSelected2;
-            chargeGrid.CellEditValueChanged += OnChargesFilterChanged;
-            // A reload request from the charge grid reruns the form-shown handler.
-            chargeGrid.Reload += OnFormShownAsync;
+            chargeGrid.SetFilterItems(chargeFilters, 0);
+            chargeGrid.RowSelected += OnRowSelected2;
+            chargeGrid.ValueChanged += OnChargesFilterChanged;
+            // A reload request from the charge grid reloads the selected invoices' charges.
+            chargeGrid.Reload += (sender, e) => RefreshAsync();
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(transactionsForm, this);
 
-                    await MarkPaymentsAsync(transactionsForm.GetSelectedTransactions().Select(_ => _.Id).ToList());
+                    await RefreshPaymentsAsync(transactionsForm.GetSelectedTransactions().Select(_ => _.Id).ToList());
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace App.Billing
                     invoiceTransactions.AddRange(newPayments);
                 }
                 invoiceTransactions.RefreshView();
-                expressGrid.EnableSelection(false);
+                expressGrid.EnableSelectAll(false);
                 expressGrid.UnSelectAllRow();
             }
             SplashHelper.CloseSplash(true);
@@ -104,7 +104,7 @@ namespace App.Billing
                         invoiceTransactions.AddRange(duplicatedTransactionReport.ToList());
                     }
                     invoiceTransactions.RefreshView();
-                    expressGrid.EnableSelection(false);
+                    expressGrid.EnableSelectAll(false);
                     expressGrid.UnSelectAllRow();
                 }
                 SplashHelper.CloseSplash(true);

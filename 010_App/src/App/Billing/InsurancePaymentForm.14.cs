@@ -29,8 +29,7 @@ namespace App.Billing
                 var paymentMethodInfo = paymentMethod.PaymentMethodInfo;
                 await Task.Run(() =>
                 {
-                    serviceReg.PaymentMethodInfo = paymentMethodInfo;
-                    serviceReg.SaveRequestGeneralPaymentsFeedback(_selectedDataTransferObjects);
+                    serviceReg.UpdatePostPaymentsAllChanges(_selectedDataTransferObjects, paymentMethodInfo, UserAuthenticator.CurrentUserId);
                 });
 
                 // The chosen method is cleared only after the save has finished.
@@ -45,21 +44,21 @@ namespace App.Billing
         private async Task ConfirmPaymentsAsync(IEnumerable<int> _paymentIds)
         {
             List<PaymentInsuranceDTO> _selectedDataTransferObjects = invoiceTransactions.GetVisibleRows().Where(x => _paymentIds.Contains(x.ObjectProviderIdentifier)).ToList();
-            // Rows both saved and pending for payment count as imported and go through
-            // CheckStatus; every other selected row goes to the cross table, so each id is in
-            // exactly one list.
+            // Rows both saved and pending for payment count as imported and are reloaded as
+            // imported transactions; every other selected row is reloaded from its invoice, so
+            // each id is in exactly one list.
             List<int> _importedIds = _selectedDataTransferObjects.Where(x => x.SaveProcess == true && x.IsPendingForPayment == true).Select(x => x.ObjectProviderIdentifier).ToList();
             List<int> _invoiceIds = _selectedDataTransferObjects.Where(x => !(x.SaveProcess == true && x.IsPendingForPayment == true)).Select(x => x.ObjectProviderIdentifier).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             using (var serviceReg = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
             {
-                // Recalculate mode reloads every id as editable data and skips the imported and
+                // Pending (editing) mode reloads every id as editable data and skips the imported and
                 // invoiced split.
-                if (mode == EditMode.Recalculate)
+                if (mode == OrderStatus2.Pending)
                 {
                     PaymentInsuranceEditabledDTO pauments;
-                    pauments = await Task.Run(() => serviceReg.GetEditableDataTransferObjects(_paymentIds));
+                    pauments = await Task.Run(() => new PaymentInsuranceEditabledDTO { Invoices = serviceReg.GetEditableTransactionsByInvoice(_paymentIds).ToList() });
 
                     List<PaymentInsuranceDTO> _invoices = pauments.Invoices.ToList();
                     foreach (var dto in _invoices)
@@ -78,7 +77,7 @@ namespace App.Billing
                     if (_importedIds.Any())
                     {
                         List<PaymentInsuranceDTO> _notValidReg;
-                        _notValidReg = await Task.Run(() => serviceReg.CheckStatus(_importedIds));
+                        _notValidReg = await Task.Run(() => serviceReg.GetImportedTransactions(_importedIds).ToList());
 
                         foreach (var dto in _notValidReg)
                         {
@@ -90,7 +89,7 @@ namespace App.Billing
                     if (_invoiceIds.Any())
                     {
                         IList<PaymentInsuranceDTO> _dataTransferObjectsCrossTable;
-                        _dataTransferObjectsCrossTable = await Task.Run(() => serviceReg.GetLastPaymentFromCrossTable(_invoiceIds));
+                        _dataTransferObjectsCrossTable = await Task.Run(() => serviceReg.GetInvoicesInfo(_invoiceIds));
 
                         foreach (var dto in _dataTransferObjectsCrossTable)
                         {

@@ -20,7 +20,7 @@ namespace App.Billing {
                     .Get<IProviderService>()
                     .Create<PaymentInsuranceService>();
 
-                paymentInsuranceService.UpdatePaymentMethod(paymentInsurances, paymentMethodInfo);
+                paymentInsuranceService.UpdateImportedOverPayments(paymentInsurances, UserAuthenticator.CurrentUserId);
             });
         }
 
@@ -42,11 +42,7 @@ namespace App.Billing {
             // Billing status is updated only after the posted payments have been saved, using the
             // same snapshot of selected payments.
             await Task.Run(() => {
-                InvoiceInsuranceService invoiceInsuranceService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services
-                        .Get<IProviderService>()
-                        .Create<InvoiceInsuranceService>();
-
-                invoiceInsuranceService.UpdateBillingStatus(testServiceDtos, paymentMethodInfo);
+                new PaymentInsuranceClosure { Payments = testServiceDtos, PaymentInfo = paymentMethodInfo }.UpdateBillingStatusForInvoices();
             });
         }
 
@@ -62,7 +58,7 @@ namespace App.Billing {
                 var paymentMethodInfo = paymentMethod.PaymentMethodInfo;
 
                 await Task.Run(() => {
-                    paymentInsuranceService.UpdatePaymentMethodPaid(testServiceDtos, paymentMethodInfo);
+                    paymentInsuranceService.PostPayment(testServiceDtos, paymentMethodInfo, UserAuthenticator.CurrentUserId);
                 });
             }
         }

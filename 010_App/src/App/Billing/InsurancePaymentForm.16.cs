@@ -104,14 +104,14 @@ namespace App.Billing
             {
                 this.SetChargesOnHold(paymentsImported);
 
-                await this.ProcessPaymentsAsync(paymentsImported);
+                await this.UpdatePaymentMethodAsync(paymentsImported);
             }
 
             if (insurancePayments.Any())
             {
                 this.SetChargesOnHold(insurancePayments);
 
-                await this.SaveSelectedPaymentsAsync(insurancePayments);
+                await this.SavingData(insurancePayments);
             }
 
             // The reset runs after both awaits, so the filter, row selection and charge grid are

@@ -36,7 +36,7 @@ internal partial class InsurancePaymentForm : ScannerForm
 		if (selectedPayments.Any())
 		{
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725));
-			await SaveSelectedPaymentsAsync(selectedPayments);
+			await SavingData(selectedPayments);
 			// Edited payments replace the new ones, so only the saved edits are loaded and opened
 			// in the charges window.
 			newPayments = selectedPayments;
@@ -52,7 +52,7 @@ internal partial class InsurancePaymentForm : ScannerForm
 
 		// The splash stays up until the charges window has been built, then closes before the
 		// modal dialog shows.
-		using (var invoiceForm = await InvoiceForm.CreateChargesAsync(context.OrderIdList, false))
+		using (var invoiceForm = await InvoiceForm.CreateForChargesAsync(context.OrderIdList, false))
 		{
 			SplashHelper.CloseSplash(true);
 			WinFormsHelpers.ShowDialogTracked(invoiceForm, this);

@@ -36,7 +36,7 @@ namespace App.Billing
                 // Several charges can share one transaction, so Distinct keeps each transaction id
                 // once, e.g. charges on transactions 7, 7 and 9 give [7, 9].
                 _taskCompleted.serviceCharge_ids = charges
-                                                     .Select(charge => charge.ServiceLine.Transaction.ID)
+                                                     .Select(charge => charge.ChargeId)
                                                      .Distinct()
                                                      .ToList();
 
@@ -79,11 +79,11 @@ namespace App.Billing
             // counts as no charges.
             var paymentInsuranceCharges = invoiceTransactions.GetSelectedRows3()
                 .Where(payment => paymentOrderIds.Contains(payment.Id))
-                .SelectMany(x => (x.PaymentInsuranceCharges ?? Enumerable.Empty<PaymentInsuranceChargesDTO>())).ToArray();
+                .SelectMany(x => (x.Charges ?? Enumerable.Empty<PaymentInsuranceChargesDTO>())).ToArray();
             // The sums are tested, not single charges, so a charge of 50 paid and one of -50 paid
             // give 0 and count as nothing to post.
-            var checkAdjustmentChanges2 = paymentInsuranceCharges.Sum(c => c.AmountPaid) > 0;
-            var checkAdjustmentChanges = paymentInsuranceCharges.Sum(a => a.Adjustments1) > 0;
+            var checkAdjustmentChanges2 = paymentInsuranceCharges.Sum(c => c.Payment) > 0;
+            var checkAdjustmentChanges = paymentInsuranceCharges.Sum(a => a.Adjustment) > 0;
             // True when either the paid total or the adjustment total is positive.
             return checkAdjustmentChanges2 || checkAdjustmentChanges;
         }
@@ -105,7 +105,7 @@ namespace App.Billing
             var AdjusmentCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AdjusmentCodeService>();
             var activesAdjCodes = AdjusmentCodeService.GetActives();
             // Active adjustment codes are listed in code order.
-            adjustmentCodeService.SetFormType(typeof(AdjustmentCodeForm)).BindList<AdjusmentCodeDTO>(editor => editor.WithDataSource(activesAdjCodes.OrderBy(code => code.Code)));
+            adjustmentCodeService.SetFormType(typeof(AdjustmentCodeForm)).BindList<AdjusmentCodeDTO>(new AdjustmentCodeLoadContext { AdjustmentCodes = activesAdjCodes.OrderBy(code => code.Code).AsQueryable() }.BuildSortedAdjustmentCodes);
             // The handler is added each time this runs, so calling it again makes
             // ApplySelectedCodes run more than once per change.
             adjustmentCodeService.ValueChanged += OnAdjustmentCodesLoaded;
@@ -129,7 +129,7 @@ namespace App.Billing
             // chosen remark code and adjustment group code.
             invoiceTransactions.AddFilters(new Func<PaymentInsuranceDTO, bool>[1]
             {
-                (PaymentInsuranceDTO payment) => !payment.ServiceLines.SelectMany((transaction) => transaction.PaymentInsuranceCharges).Any((charge) => charge.RemarkCodes.Any((code) => code.Code == remarkCode && code.AdjustmentGroup.Code == adjustmentCode))
+                (PaymentInsuranceDTO payment) => !payment.Charges.Any((charge) => (charge.RemarkCodesList?.Contains(remarkCode) ?? false) && (charge.GroupCodeList?.Contains(adjustmentCode) ?? false))
             });
             expressGrid.SaveLayout(false);
             // Runs after filtering, so the selection and buttons match the rows left.
@@ -173,7 +173,7 @@ namespace App.Billing
             // Remark Codes
             RemarkCodeService remarkCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RemarkCodeService>();
             var listOfremarkCodes = remarkCodeService.GetActives();
-            invoiceGridView.SetFormType(typeof(RemarkCodeForm)).BindList<RemarkCodeDTO>(editor => editor.WithDataSource(listOfremarkCodes.OrderBy(code => code.Code)));
+            invoiceGridView.SetFormType(typeof(RemarkCodeForm)).BindList<RemarkCodeDTO>(new RemarkCodeLoadContext { RemarkCodes = listOfremarkCodes.OrderBy(code => code.Code).AsQueryable() }.BuildSortedRemarkCodes);
             invoiceGridView.ValueChanged += OnRemarkCodesLoaded;
             invoiceGridView.Delete();
         }

@@ -74,7 +74,7 @@ namespace App.Billing
         private void OnHoldChargesClick(object sender, ItemClickEventArgs e)
         {
             var selectedCharges = charges.GetRows();
-            var chargeIds = selectedCharges.SelectMany(charge => charge.Parent.Id);
+            var chargeIds = selectedCharges.Select(charge => charge.Parent.Id);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             using (var form = new BillingCodesForm(chargeIds))
             {

@@ -36,10 +36,10 @@ namespace App.Billing
                     switch (mode)
                     {
                         case OrderStatus2.Pending:
-                            await RefreshGridAsync();
+                            await PostPaymentInsurancesAsync();
                             break;
                         case OrderStatus2.Completed:
-                            await ReloadAsync();
+                            await MarkPaymentInsurancesPaidAsync();
                             break;
                         default:
                             var records = invoiceTransactions.GetRows().ToList();
@@ -75,7 +75,7 @@ namespace App.Billing
                                         // On Retry, non-imported payments are saved before charges
                                         // are rebuilt, and the flag set below keeps them from
                                         // being saved a second time.
-                                        await SaveSelectedPaymentsAsync(otherPayment);
+                                        await SavingData(otherPayment);
                                         SplashHelper.CloseSplash(true);
 
                                         List<int> invoiceIds = retryPayment.Select(x => x.InvoiceId).ToList();
@@ -86,7 +86,7 @@ namespace App.Billing
                                         // The charge dialog is disposed when the using block ends,
                                         // so the splash is closed inside it first to keep it from
                                         // covering the modal dialog.
-                                        using (var result = await InvoiceForm.CreateChargesAsync(invoiceIds, false))
+                                        using (var result = await InvoiceForm.CreateForChargesAsync(invoiceIds, false))
                                         {
                                             SplashHelper.CloseSplash(true);
                                             DialogResult retryResult = WinFormsHelpers.ShowDialogTracked(result, this);
@@ -103,7 +103,7 @@ namespace App.Billing
                                 // answered with neither Cancel nor Retry.
                                 if (!finished)
                                 {
-                                    await SaveSelectedPaymentsAsync(otherPayment);
+                                    await SavingData(otherPayment);
                                 }
                             }
 
@@ -111,7 +111,7 @@ namespace App.Billing
                             {
                                 if (importedPayment.Any())
                                 {
-                                    await ProcessPaymentsAsync(importedPayment);
+                                    await UpdatePaymentMethodAsync(importedPayment);
 
                                     // Imported rows are flagged as no longer imported once
                                     // processed, so a later run treats them as regular payments.

@@ -153,7 +153,7 @@ namespace App.Billing
             this.applyButton.Size = new System.Drawing.Size(134, 23);
             this.applyButton.TabIndex = 7;
             this.applyButton.Text = ResourceStrings.GetString2(120370);
-            this.applyButton.Click += new System.EventHandler(this.RefreshChargesAsync);
+            this.applyButton.Click += new System.EventHandler(this.OnPostPaymentsClick);
             // 
             // applyAdjustmentButton
             // 
@@ -208,7 +208,7 @@ namespace App.Billing
             this.removeButton.TabIndex = 4;
             this.removeButton.Text = ResourceStrings.GetString2(329571);
             this.removeButton.Enabled = false;
-            this.removeButton.Click += new System.EventHandler(this.CloseDialogAsync);
+            this.removeButton.Click += (sender, e) => this.RunAddPatientInsurancePayment();
             // 
             // cancelPaymentButton
             // 
@@ -218,7 +218,7 @@ namespace App.Billing
             this.cancelPaymentButton.Size = new System.Drawing.Size(134, 23);
             this.cancelPaymentButton.TabIndex = 3;
             this.cancelPaymentButton.Text = ResourceStrings.GetString2(61887);
-            this.cancelPaymentButton.Click += new System.EventHandler(this.ReloadPaymentsAsync);
+            this.cancelPaymentButton.Click += new System.EventHandler(this.OnPendingReviewClick);
             // 
             // reversePaymentButton
             // 
@@ -228,7 +228,7 @@ namespace App.Billing
             this.reversePaymentButton.TabIndex = 2;
             this.reversePaymentButton.Text = ResourceStrings.GetString2(342963);
             this.reversePaymentButton.Enabled = false;
-            this.reversePaymentButton.Click += new System.EventHandler(this.HandleLoadedAsync);
+            this.reversePaymentButton.Click += (sender, e) => this.ApplyPayment();
             // 
             // chargeDetailsButton
             // 
@@ -238,7 +238,7 @@ namespace App.Billing
             this.chargeDetailsButton.Size = new System.Drawing.Size(134, 23);
             this.chargeDetailsButton.TabIndex = 1;
             this.chargeDetailsButton.Text = ResourceStrings.GetString2(41178);
-            this.chargeDetailsButton.Click += new System.EventHandler(this.OnRefreshClickedAsync);
+            this.chargeDetailsButton.Click += (sender, e) => this.OpenInvoice();
             // 
             // addButton
             // 

@@ -133,9 +133,9 @@ namespace App.Billing
 		public InsurancePaymentForm(System.Collections.Generic.IEnumerable<int> invoiceIds, bool hideCancel = false)
 		{
 			InitializeControls(hideCancel);
-			// This task is not awaited, so the form opens before the release finishes and any
-			// exception stays inside the task.
-			System.Threading.Tasks.Task releaseTask = ReleasePaymentsAsync(invoiceIds);
+			// This task is not awaited, so the form opens before the invoices' payments are loaded
+			// and any exception stays inside the task.
+			System.Threading.Tasks.Task releaseTask = RefreshPaymentsAsync(invoiceIds);
 		}
 
 		void LoadTransaction(int id, MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType type, bool isUpdate)

@@ -205,9 +205,9 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, "", ResourceStrings.GetString2(290547), false, false, ParentFormState.Locked);
 
-                // SelectedId.Value throws InvalidOperationException when no row is selected, so a
-                // record must be selected before this runs.
-                var _LABORATORY_PROFILE_REPORT = new IxtevoSettingsForm(this.SelectedId.Value);
+                // The IxteVo settings (IxtevoSettingsForm2) are stored once, not per record, so the
+                // form takes no record id.
+                var _LABORATORY_PROFILE_REPORT = new IxtevoSettingsForm2();
 
                 try
                 {

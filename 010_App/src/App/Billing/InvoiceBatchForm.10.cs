@@ -26,7 +26,7 @@ namespace App.Billing
             {
                 InvoiceBatchForm.IdsInvoiceLoader loader = new InvoiceBatchForm.IdsInvoiceLoader();
                 loader.Context = context;
-                loader.Ids = invoiceList.GetVisibleRows().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
+                loader.Ids = invoiceList.GetVisibleRows().Select((InvoiceClientPatientDTO c) => c.Id).ToArray<int>();
                 List<InvoiceClientPatientDTO> list;
                 if (this.isEditAllowed)
                 {
@@ -50,16 +50,15 @@ namespace App.Billing
                     invoice.Charges = charges;
                 }
             }
-            // Not awaited, so the splash closes as soon as the totals refresh starts, not when it
-            // finishes.
-            this.RefreshTotalsAsync();
+            // The total label is refreshed from the charge grid before the splash closes.
+            this.UpdateTotalLabel(this.chargeList.GetGridView());
             SplashHelper.CloseSplash(true);
         }
 
         private async void ApplySelectedInvoices()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            int[] source = invoiceList.GetRows().Select((InvoiceClientPatientDTO c) => c.PatientVisit.id).ToArray<int>();
+            int[] source = invoiceList.GetRows().Select((InvoiceClientPatientDTO c) => c.Id).ToArray<int>();
             await this.ApplyIdsAsync(source);
             SplashHelper.CloseSplash(true);
         }

@@ -29,14 +29,14 @@ namespace App.Billing
                 .SelectMany<InvoiceClientPatientDTO, ChargeClientPatientDTO>(DelegateCache.Instance.GetCharges)
                 .ToList();
             chargeList.BindRows(charges);
-            chargeList.ResetFilter(true);
+            chargeList.ResetLayout();
             // Without edit rights the charge list is limited to one status, and the ResetFilter
-            // call above clears any earlier column filter first.
+            // call above resets any earlier layout first.
             if (!isEditAllowed)
             {
                 string statusField = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(x => x.Status);
                 string filter = ResourceStrings.GetString2(263271) + statusField + ResourceStrings.GetString2(338740) + BillingChargeStatus.Pending.ToString().ToUpper() + ResourceStrings.GetString2(329880);
-                chargeList.SetColumnFilter(statusField, filter);
+                chargeList.SortBy(statusField, filter);
             }
             chargeGrid.UnSelectAllRow();
         }
@@ -46,7 +46,7 @@ namespace App.Billing
             ChargeContext filter = new ChargeContext();
             filter.IsFiltered = isForced;
             filter.View = this;
-            filter.Ids = invoiceList.GetSelectedValues<int>(ResourceStrings.GetString2(408553)).ToArray();
+            filter.Ids = invoiceList.GetColumnValues<int>(ResourceStrings.GetString2(408553)).ToArray();
             // Apply runs on the UI thread before loading starts, because the context holds this
             // view.
             InvokeOnUiThread3(filter.Apply);

@@ -23,82 +23,19 @@ namespace App.Billing
     internal partial class InvoiceBatchForm : ScannerForm
     {
         /// <summary>
-        /// When editing is allowed, the changes are only validated and saved. Nothing is reloaded
-        /// or reselected.
+        /// Reloads the selected invoices (every loaded invoice when includeHidden is set).
         /// </summary>
         private async Task ProcessInvoicesAsync(bool includeHidden, bool isBatch)
         {
-            if (isEditAllowed)
-            {
-                await ValidateAndSaveAsync(includeHidden, isBatch);
-                return;
-            }
-
-            var selectedIds = invoiceList.GetRowIds().ToArray();
-            var selectedInvoices = invoiceList.GetRows().ToArray();
-
-            if (includeHidden)
-            {
-                selectedIds = selectedInvoices.Select(x => x.LisId).ToArray();
-            }
-
-            // Invoices from this list whose client matches the selection are reloaded from the
-            // service. Invoices whose patient matches the selection are saved. One invoice can end
-            // up in both sets.
-            var allIds = selectedInvoices.Where(x => IsSelectedClient(x, selectedIds)).Select(x => x.LisId).ToArray();
-            var selectedRowIds = selectedInvoices.Where(x => IsSelectedPatient(x, selectedIds)).Select(x => x.LisId).ToArray();
-
-            if (allIds.Any())
-            {
-                // The affected rows are removed before the fetch, so fresh patient data replaces
-                // them rather than duplicating them. If the fetch throws, those rows stay removed.
-                invoiceList.FilterRows(x => allIds.Contains(x.LisId));
-
-                using (var invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
-                {
-                    // The blocking .Result runs on a pool thread, so the UI thread is not held
-                    // while the patient data loads.
-                    var invoicePatientDTOList = await Task.Run(() => invoicePatientService.GetInvoicePatientsTf(allIds).Result);
-                    invoiceList.SetInvoicesPatientData(invoicePatientDTOList);
-                }
-            }
-
-            if (selectedRowIds.Any())
-            {
-                await SaveChangesAsync(selectedRowIds);
-            }
-
-            // int.Parse throws on a JobStatus that is not numeric. Rows with status 3 are left out
-            // of the update.
-            UpdateSelectedInvoices(invoiceList.GetRows().Where(x => int.Parse(x.JobStatus) != 3).ToList());
-            // The selection is restored from selectedIds as they were captured. When includeHidden
-            // is set, this is every loaded invoice.
-            InvokeOnUiThread3(() => ResetSelection(selectedIds));
+            // The selected invoices (every loaded invoice when includeHidden is set) are loaded again
+            // and put in place of their rows by ApplyIdsAsync (InvoiceBatchForm.20.cs).
+            await ApplyIdsAsync(includeHidden ? invoiceList.GetVisibleRows().Select(x => x.Id).ToList() : invoiceList.GetRowIds().ToList());
         }
 
         private async Task StoreInvoiceTF(IEnumerable<int> orderIds)
         {
-
-            InvokeOnUiThread3(() =>
-            {
-                ShowHideProgressSplashScreen(true, LanguagesManager.GetMessage(Langs.PRINTING_INVOICES));
-            });
-
-            using var invoicePatientResponsabilityService =
-                        GlobalConfiguration.Current.Services.Get<IProviderService>().
-                        Create<InvoicePatientResponsabilityService>();
-
-            var invoicePatientResponsabilityDTOList =
-                await Task.Run(() => invoicePatientResponsabilityService.GetInvoicePatientsResponsability(orderIds).Result);
-
-            // Applying the data and hiding the splash run together on the UI thread, so the splash
-            // stays up until the grid holds the new data.
-            InvokeOnUiThread3(() =>
-            {
-                invoiceList.SetInvoicesPatientData(invoicePatientResponsabilityDTOList);
-
-                ShowHideProgressSplashScreen(false);
-            });
+            // The invoices are loaded again and put in place of their rows.
+            await ApplyIdsAsync(orderIds);
         }
 
         /// <summary>
@@ -123,7 +60,7 @@ namespace App.Billing
 
             using (var orderTravelFeesService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>())
             {
-                await Task.Run(() => orderTravelFeesService.UpdateM2MBillingTravelFeeOrder(ids, travelFees));
+                await Task.Run(() => orderTravelFeesService.AddTravelFeeToOrder(ids, travelFees));
             }
 
             SplashHelper.CloseSplash(true);
@@ -134,7 +71,7 @@ namespace App.Billing
             // With no order ids, no background work is started.
             if (orderIds.Any())
             {
-                await Task.Run(() => ReleaseOrders(orderIds));
+                await Task.Run(() => billingSession.ReleaseLocks<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Order>(orderIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Order));
             }
         }
     }

@@ -26,8 +26,8 @@ namespace App.Billing {
                     // execution back to the UI thread, because the grid and list updates below
                     // touch controls.
                     await Task.Run(() => {
-                        var orders = orderService.GetOrdersFromInvoiceClientPatientRecord(invoices.ToList());
-                        orderService.SetOrdersRequisitionStatus(orderIds: orders.ToList(), status: OrderRequisitionStatus.None);
+                        var orders = invoices.Select(GetLisIdEleventh);
+                        orderService.UpdateOrderJobStatus(orderIds: orders.ToList(), status: OrderRequisitionStatus.None);
                     }).ConfigureAwait(true);
                 }
                 // The grid is updated locally so that it matches the status written by the service
@@ -95,8 +95,7 @@ namespace App.Billing {
                 using (var service = new OrderBillingUpdater()) {
                     await Task.Run(() =>
                     {
-                        var result = service.OrderProcessInvoiceClientPatint(comment, ids, locationType);
-                        service.CompleteProcess(result);
+                        service.ProcessRequisitionsInParallel(ids, comment, locationType);
                     }).ConfigureAwait(true);
                 }
                 SplashHelper.CloseSplash(true);

@@ -32,7 +32,7 @@ namespace App.Billing
                         SelectMany
                         (invoice => invoice.Charges).
                         Where(item => item.ChargeTypeId == 32)
-                    select charge.ClientPatientChargeId
+                    select charge.ChargeId
                 ).ToList();
             if (!OrderSelectionHelper.EditSensitivitySelection(this, chargeIds))
             {

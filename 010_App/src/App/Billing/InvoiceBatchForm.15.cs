@@ -116,7 +116,7 @@
 
                     try
                     {
-                        await Task.Run(() => billingOrderService.WaiveCharges(invoiceClientPatientsForBilling, chargeService));
+                        await Task.Run(() => { chargeService.WaiveOrderCharges(invoiceClientPatientsForBilling); billingOrderService.UpdateBillingStatus(invoiceClientPatientsForBilling); });
                     }
                     finally
                     {

@@ -22,7 +22,7 @@ namespace App.Billing
             // The selection is copied into an array first, so the save works on a fixed set even
             // if the grid changes while it runs.
             var selectedIds = invoiceList.GetRowIds().ToArray();
-            await SaveChangesAsync(selectedIds);
+            await ApplyIdsAsync(selectedIds);
             this.ApplyInvoiceFilter();
             SplashHelper.CloseSplash(true);
         }

@@ -70,7 +70,7 @@ namespace App.Billing
                 // The check runs off the UI thread; the dialog and report calls after it run back
                 // on the form's context.
                 var result = await Task.Run(rejectionContext.RunMissingInfoCheckList);
-                // Any missing-info row stops processing: data is not reloaded whether or not the
+                // Any missing-info row stops processing: no invoice is created whether or not the
                 // report is opened.
                 if (result.Any())
                 {
@@ -84,7 +84,7 @@ namespace App.Billing
                     return;
                 }
 
-                await LoadDataAsync();
+                await CreateInvoicesAsync();
             }
         }
 
@@ -124,7 +124,7 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true,
                         ParentFormState.Locked);
-                    var result = await TransformIdsAsync(ids);
+                    var result = await ExcludeConcurrentIdsAsync(ids);
                     var args2 = new NonRequisitionFilter
                     {
                         OrderIds = result

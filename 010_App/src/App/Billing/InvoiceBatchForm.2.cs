@@ -188,7 +188,7 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Any value other than All or Complete falls through to the incomplete filter.
+        /// Any value other than All or WithPrice falls through to the zero-amount filter.
         /// </summary>
         private void OnChargesFilterChanged(object sender, SelectedValueEventArgs e)
         {
@@ -199,13 +199,13 @@ namespace App.Billing
                 // on the UI thread so the new predicate takes effect.
                 chargeFilter = dto => true;
             }
-            else if (selectedValue == ChargesFilters.Complete)
+            else if (selectedValue == ChargesFilters.WithPrice)
             {
-                chargeFilter = dto => dto.IsComplete;
+                chargeFilter = dto => dto.ChargeStatus == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Charged && dto.Amount != decimal.Zero;
             }
             else
             {
-                chargeFilter = dto => !dto.IsComplete;
+                chargeFilter = dto => dto.ChargeStatus == MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Charged && dto.Amount == decimal.Zero;
 
             }
             ApplyChargeFilter();
@@ -255,9 +255,9 @@ namespace App.Billing
             SetButtonStates(onlyOneSelected, hasRows, allAreComplete);
             if (hasRows)
             {
-                // Totals are refreshed asynchronously; the label may show the old total until the
-                // refresh completes.
-                RefreshTotalsAsync();
+                // The charges (and so the totals) are reloaded asynchronously; the label may show
+                // the old total until the reload completes.
+                ReloadCharges();
             }
             else
             {

@@ -28,7 +28,7 @@ namespace App.Billing
             OrderSelectionHelper.EditBillingCharge(this, chargeSelected.ChargeType, chargeSelected.ChargeId, BillingType.Client);
             // Reloads after editing so the grid reflects the billed charge; the call is not
             // awaited.
-            this.ReloadAsync();
+            this.ReloadCharges();
         }
 
         private void OnEditChargeItemClick(object sender, ItemClickEventArgs e)

@@ -27,7 +27,7 @@ namespace App.Billing
                    Name = ResourceStrings.GetString2(338896),
                    Caption = ResourceStrings.GetString2(159609),
                    Image = Resources.Minus,
-                   ClickEvent = OnFilterClick
+                   ClickEvent = RemoveChargesButton_Click
                }
                )
                .AddBarItem(
@@ -39,7 +39,7 @@ namespace App.Billing
                new LISBarItem() { Name = ResourceStrings.GetString2(313924), Caption = ResourceStrings.GetString2(186313), Children = new List<LISBarItem>()
                {
                    new LISBarItem() { Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image = Resources.no_charge,
-                       ClickEvent = OnRemoveChargeItemClick
+                       ClickEvent = ProcessChargesButton_Click
                    },
 
                    new LISBarItem() { Name = ResourceStrings.GetString2(323361), Caption = ResourceStrings.GetString2(323712), Image = Resources.PriceLists,
@@ -60,7 +60,7 @@ namespace App.Billing
 
             bar.SetDataSourceWithType(GridDataSourceType.List, Invoices)
                .ConfigureGrid(DelegateCache.Instance.BuildGridQuery)
-               .OnDataChanged(ReloadAsync)
+               .OnDataChanged(ReloadCharges)
                .SetShowGroupPanel(true)
                .SetAutoFilter(false)
                .AddBarItem(
@@ -69,12 +69,12 @@ namespace App.Billing
                    Name = ResourceStrings.GetString2(210373),
                    Caption = ResourceStrings.GetString2(159609),
                    Image = Resources.Minus,
-                   ClickEvent = OnPaymentClick
+                   ClickEvent = PaymentButton_Click
                }
                )
                 .AddBarItem(
                new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16,
-                   ClickEvent = OnReportClick
+                   ClickEvent = EditChargesButton_Click
                }
                )
                 .AddBarItem(
@@ -85,42 +85,42 @@ namespace App.Billing
                .AddBarItem(
                new LISBarItem() { Name = ResourceStrings.GetString2(339891), Caption = ResourceStrings.GetString2(186313), Children = new List<LISBarItem>() {
                    new LISBarItem() { Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases,
-                       ClickEvent = OnExportClick
+                       ClickEvent = ExportClick
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment,
                        ClickEvent = SelectDocumentsClick
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = Resources.Physician_icon_16,
-                       ClickEvent = OnPrintClick
+                       ClickEvent = (sender, e) => ShowPhysicianSelectionDialog()
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = Resources.Locations_16,
-                       ClickEvent = OnEditClick
+                       ClickEvent = RefreshClick
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge,
-                       ClickEvent = OnSaveClick
+                       ClickEvent = (sender, e) => WaiveCheckedCharges()
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee,
-                       ClickEvent = OnValidateChecksumsItemClick
+                       ClickEvent = (sender, e) => ShowAdditionalFeeDialog()
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling,
-                       ClickEvent = OnCloseClick
+                       ClickEvent = (sender, e) => ReloadCharges()
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(339979), Caption = ResourceStrings.GetString2(340022), Children = new List<LISBarItem>()
                        {
                            new LISBarItem() { Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16,
-                               ClickEvent = OnPrintPreviewClick
+                               ClickEvent = EditOrderTestsButton_Click
                            },
                            new LISBarItem() { Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee,
-                               ClickEvent = OnSendClick
+                               ClickEvent = SendClick
                            },
                            new LISBarItem() { Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16,
-                           ClickEvent = OnDeleteClick
+                           ClickEvent = EditProceduresButton_Click
                            },
                            new LISBarItem() { Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = Resources.ResultEntry_img128,
-                               ClickEvent = OnApplyClick
+                               ClickEvent = EditOrganismsButton_Click
                            },
                            new LISBarItem() { Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = Resources.Antibiotic_img16,
-                               ClickEvent = OnCancelClick
+                               ClickEvent = EditSensitivitiesButton_Click
                            }
                        }
                    },
@@ -134,19 +134,19 @@ namespace App.Billing
                        ClickEvent = AssignDiagnoses_Click
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(17804),
-                       ClickEvent = OnReorderChargesItemClick
+                       ClickEvent = (sender, e) => ReorderCharges()
                    },
                    new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = Resources.Reports_16,
-                        ClickEvent = OnSaveInvoicesItemClick
+                        ClickEvent = (sender, e) => ShowRejectionReport()
                        },
-                       new LISBarItem() { Name = ResourceStrings.GetString2(338560), ClickEvent = OnExportItemClick,
+                       new LISBarItem() { Name = ResourceStrings.GetString2(338560), ClickEvent = ChangeBillingStatus_Click,
                        Caption = ResourceStrings.GetString2(340428), Image = Resources.General_Settings
                    },
 
                    new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = Resources.Auto_validation_16,
-                       ClickEvent = OnPrintItemClick
+                       ClickEvent = async (sender, e) => await CreateInvoicesAsync()
                    },
-                   new LISBarItem() { Name = ResourceStrings.GetString2(340916), ClickEvent = OnSaveChargesItemClick, Caption = ResourceStrings.GetString2(341158)}
+                   new LISBarItem() { Name = ResourceStrings.GetString2(340916), ClickEvent = AddDiagnoses_Click, Caption = ResourceStrings.GetString2(341158)}
                }
                }
                )

@@ -134,7 +134,7 @@ namespace App.Billing
 
             internal Task<IEnumerable<int>> LoadOrderIdsAsync()
             {
-                return this.Owner.TransformIdsAsync(this.OrderIds);
+                return this.Owner.ExcludeConcurrentIdsAsync(this.OrderIds);
             }
         }
 

@@ -105,7 +105,7 @@ namespace App.Billing
             // The ids are validated before the lock check runs on a worker thread. The result is
             // read back from the context, so the context's OrderIds must end up holding the
             // filtered list.
-            excludeIdsContext.OrderIds = await this.ValidateIdsAsync(ids);
+            excludeIdsContext.OrderIds = await this.CheckConcurrenceAsync(ids);
             await Task.Run<IEnumerable<int>>(new Func<IEnumerable<int>>(excludeIdsContext.ResolveOrderIds));
             return excludeIdsContext.OrderIds;
         }

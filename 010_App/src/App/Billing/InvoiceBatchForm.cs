@@ -122,7 +122,7 @@ namespace App.Billing
             // exist before any data is loaded.
             SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
         
-            LoadChargesAsync(ids);
+            AppendInvoices(ids);
 
             // The splash closes as soon as the load call returns, which can be before an
             // asynchronous load finishes.
@@ -135,7 +135,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, true, ParentFormState.Locked);
 
-            LoadInvoicesAsync(ids);
+            AppendInvoicesForOrders(ids);
 
             SplashHelper.CloseSplash(true);
 
@@ -208,7 +208,7 @@ namespace App.Billing
             chargeGrid.SetFilterItems(missingsCheckTypesBilling, 0);
             chargeGrid.RowSelected += OnRowSelected;
             chargeGrid.ValueChanged += OnChargesFilterChanged;
-            chargeGrid.Reload += OnRefreshRequestedAsync;
+            chargeGrid.Reload += (sender, e) => ReloadCharges();
         }
 
 
@@ -293,7 +293,7 @@ namespace App.Billing
                 var r = currentLoadingFrame;
                 // The frame is scaled to 25x25 and drawn 4 pixels inside the indicator bounds. The
                 // default indicator is painted first, so the spinner sits on top of it.
-                r = r.Resize(25, 25);
+                r = new System.Drawing.Bitmap(r, 25, 25);
                 e.Graphics.DrawImage(r, e.Bounds.X + 4, e.Bounds.Y + 4);
             });
         }
@@ -304,9 +304,9 @@ namespace App.Billing
             // twice adds its id twice.
             selectedIds.AddRange(invoices.Select(r => r.Id).ToArray());
 
-            // The refresh runs on a thread-pool thread. OnReorderCompleted is called however that
-            // task ends, including when it faults.
-            Task.Run(() => RefreshInvoices(invoices)).ContinueWith(OnReorderCompleted);
+            // The billing jobs are queued on a thread-pool thread. OnReorderCompleted is called
+            // however that task ends, including when it faults.
+            Task.Run(() => QueueOrderJobs(invoices)).ContinueWith(OnReorderCompleted);
         }
         #endregion
     }

@@ -85,7 +85,7 @@ namespace App.Billing
             actionButton2.Size = new System.Drawing.Size(134, 23);
             actionButton2.TabIndex = 4;
             actionButton2.Text = ResourceStrings.GetString2(118930);
-            actionButton2.Click += new System.EventHandler(OnFormShownAsync);
+            actionButton2.Click += new System.EventHandler(ProcessButton_Click);
             // chargeGrid
             chargeGrid.CurrentReportType = MIVITIX.Core.Shared.Enums.ReportTypeEnum.Unknown;
             chargeGrid.DataSource = null;
@@ -117,7 +117,7 @@ namespace App.Billing
             actionButton.Size = new System.Drawing.Size(134, 23);
             actionButton.TabIndex = 2;
             actionButton.Text = ResourceStrings.GetString2(327282);
-            actionButton.Click += new System.EventHandler(OnBillingRefreshAsync);
+            actionButton.Click += (sender, e) => SaveAndRefreshInvoices();
             // invoiceGrid
             invoiceGrid.CurrentReportType = MIVITIX.Core.Shared.Enums.ReportTypeEnum.Unknown;
             invoiceGrid.DataSource = null;

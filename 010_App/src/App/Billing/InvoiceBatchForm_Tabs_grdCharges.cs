@@ -39,7 +39,7 @@ namespace App.Billing
         .AddFormattedTextColumn(t => t.Price, DelegateCache.Instance.FormatChargeDecimalColumn, OnChargeCellValueChanged, ValidateChargeCell, null)
         .AddTextColumn(t => t.NumberOfUnits, DelegateCache.Instance.LocateChargeIntColumn, null, null, null, null, false, Priority2.None, null, false)
         .AddTextColumn(t => t.Amount, DelegateCache.Instance.FormatChargeTaxColumn, null, null, null, null, false, Priority2.None, null, false)
-        .AddColumnSummary(t => t.Amount, SummaryItemType.Sum, LocalizationManager.StaticStringsById(1046) + "={0:c2}", null)
+        .AddColumnSummary(t => t.Amount, SummaryItemType.Sum, "{0:c2}", null)
         .AddTextColumn(t => t.OrderNumber, DelegateCache.Instance.ConfigureChargeStringColumnHidden, null, null, null, null, false, Priority2.None, null, false)
         .AddTextColumn(t => t.ChargeType, DelegateCache.Instance.ConfigureChargeBillingColumn, null, null, null, null, false, Priority2.None, null, false)
         .AddTextColumn(t => t.Status, null, null, null, null, null, false, Priority2.None, null, false)

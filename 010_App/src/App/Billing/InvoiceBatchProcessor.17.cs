@@ -25,8 +25,8 @@ namespace App.Billing
         private async void OnAuditItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true,
-                CommonResourceManager.Localize(eLocaleKeys.Common_Phrase_FormStateParent),
-                CommonResourceManager.Localize(eLocaleKeys.Common_Info_Updating), false, true,
+                ResourceStrings.GetString2(14725),
+                null, false, true,
                 ParentFormState.Unlocked);
 
             using (var chargeService = GlobalConfiguration.Current.Services
@@ -41,9 +41,9 @@ namespace App.Billing
                     var invoicesIds = Enumerable.ToList(fieldAccess.GetRowIds());
                     var chargeIds = Enumerable.ToList(chargeBinding.GetRowIds());
 
-                    // The charge versions are raised before the reload, so LoadChargesByIdsAsync
-                    // shows the state after this change.
-                    await Task.Run(() => chargeService.IncreaseChargeVersion(chargeIds));
+                    // The selected charges are set to Cancelled (the item is the no-charge action)
+                    // before the reload, so LoadChargesByIdsAsync shows the state after this change.
+                    await Task.Run(() => chargeService.UpdateStatus(chargeIds, MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Cancelled));
 
                     await LoadChargesByIdsAsync(invoicesIds);
 
@@ -78,15 +78,15 @@ namespace App.Billing
         private async void OnChargeInvoicesItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true,
-                CommonResourceManager.Localize(eLocaleKeys.Common_Phrase_FormStateParent),
-                CommonResourceManager.Localize(eLocaleKeys.Common_Info_Calculating), false, false,
+                ResourceStrings.GetString2(14725),
+                null, false, false,
                 ParentFormState.Unlocked);
 
             var invoiceClientPatientIds =
                 Enumerable.ToList(fieldAccess.GetRows().Select(DelegateCache.Instance.SelectInvoiceId));
 
             using (var chargesFromRescheduleService = GlobalConfiguration.Current.Services
-                       .Get<IProviderService>().Create<ChargeService>())
+                       .Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceChargeServices>())
             {
                 using (var billingOrderService =
                        GlobalConfiguration.Current.Services.Get<IProviderService>()
@@ -94,7 +94,7 @@ namespace App.Billing
                 {
                     // The selected invoices are removed from the grid once recalculation finishes.
                     // They are matched by SelectInvoiceId, the same key passed to ReCalculate.
-                    await Task.Run(() => chargesFromRescheduleService.ReCalculate(invoiceClientPatientIds, false, null));
+                    await Task.Run(() => chargesFromRescheduleService.ReCalculateChargesBySp(invoiceClientPatientIds));
                 }
             }
 
@@ -106,7 +106,7 @@ namespace App.Billing
         private async void OnDiagnosisItemClick(object sender, ItemClickEventArgs e)
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true,
-                CommonResourceManager.Localize(eLocaleKeys.Common_Phrase_FormStateParent),
+                ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(409252), false, true,
                 ParentFormState.Unlocked);
 
@@ -120,8 +120,8 @@ namespace App.Billing
                 if (WinFormsHelpers.ShowDialogTracked(form, this) != DialogResult.OK) return;
 
                 SplashHelper.ShowSplashForm(this, true, true,
-                    CommonResourceManager.Localize(eLocaleKeys.Common_Phrase_FormStateParent),
-                    CommonResourceManager.Localize(eLocaleKeys.Common_Info_Updating), false, true,
+                    ResourceStrings.GetString2(14725),
+                    null, false, true,
                     ParentFormState.Unlocked);
 
                 var diagnosisIds = Enumerable.ToList(form.GetSelectedIds());

@@ -72,7 +72,7 @@ namespace App.Billing
             fieldAccess.GetSelectedRows3()
                 .Where(w => !selectedIds.Contains(w.Id))
                 .ToList()
-                .ForEach(w => fieldAccess.UnselectRow(w));
+                .ForEach(w => fieldAccess.GetGridView().UnselectRow(fieldAccess.GetGridView().FindRow(w)));
             // The layout is saved before all rows are unselected and the charge grid is cleared.
             invoiceGrid.SaveLayout(false);
             invoiceGrid.UnSelectAllRow();
@@ -278,33 +278,9 @@ namespace App.Billing
 
         private async void OnRowSelected2(object arg1, RowselectedEventArgs arg2)
         {
-            // Nothing changes when no row has focus.
-            var dr = invoiceGrid.GetFocusedDataRow();
-            if (dr != null)
-            {
-                masterControlChargesInvoice1.Show();
-                chargeListView1.Show();
-                payList.Show();
-                // Processing is offered only when the process box is checked and the focused row
-                // is eligible; otherwise eligibility is passed as false.
-                if (cb_process.Checked)
-                {
-                    if (IsEligibleToBeApplied(dr))
-                    {
-                        // Single selection counts the rows in the event; the general flag needs
-                        // select-all enabled and at least one selected row.
-                        UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, true);
-                    }
-                    else
-                    {
-                        UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, false);
-                    }
-                }
-                else
-                {
-                    UpdateButtonStates(arg2.SelectedRows.Length == 1, invoiceGrid.AllowSelectAll && invoiceGrid.SelectedRows.Length > 0, false);
-                }
-            }
+            // The invoice grid selection is handled by the row-selected handler in
+            // InvoiceBatchProcessor.19.cs (button states, charge reload and balance).
+            OnRowSelected(arg1, false, arg2, arg1);
         }
 
         /// <summary>

@@ -291,7 +291,7 @@ namespace App.Billing
 
             internal void AssignDiagnosesToOrders()
             {
-                DiagnosisOperations.AddDiagnosisToOrder(DiagnosisIds, TargetOrderIds);
+                DiagnosisOperations.AddDiagnosisToOrder(TargetOrderIds, DiagnosisIds);
             }
         }
 

@@ -31,9 +31,9 @@ namespace App.Billing
             // status change.
             if (!HasInvoiceForOrder(clientId)) return;
 
-            await SelectChargesAsync(new[] {clientId});
+            await RunLoadAsync(new[] {clientId});
             await SetOrderStatusAsync(clientId);
-            await Task.Run(() => LogCount(clientId));
+            await Task.Run(() => MIVITIX.LIS.Logging.NLog.LISLogger.WriteInfoLog(string.Format(ResourceStrings.GetString2(408789), clientId)));
         }
 
         private async Task SaveIdsAsync(IEnumerable<int> ids)
@@ -41,7 +41,7 @@ namespace App.Billing
             // Statuses are applied only after the orders finish processing. The ids are enumerated
             // again on the next line.
             await RunInBackgroundAsync(ids);
-            await ApplyStatusesAsync(ids.ToList());
+            await RefreshCharges(ids.ToList());
         }
 
         private static async Task RunInBackgroundAsync(IEnumerable<int> ids)

@@ -4,6 +4,10 @@ using DevExpress.XtraSplashScreen;
 using LIS.Express.Forms.Orders.Enums;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.LIS.Environment;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -56,7 +60,12 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 await Task.Run(delegate
                 {
-                    OrderManager.RevalidateLoadSample(physicianIds.ToArray(), onlySelf: false);
+                    using (OrderService orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
+                    using (PhysicianService physicianService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PhysicianService>())
+                    {
+                        physicianService.AddPhysicianToOrders(physicianIds.ToArray(), ids.ToList());
+                        orderService.UpdatePhysicianToAllOrderTest(physicianIds.ToArray());
+                    }
                 });
                 await SaveSelectedAsync(ids);
                 invoiceGrid.UnSelectAllRow();
@@ -108,17 +117,19 @@ namespace App.Billing
             // The selected ids and every charge row are copied to lists on the UI thread before
             // the work moves to a background thread.
             List<ChargeClientPatientDTO> UpdatedChargeRows = charges.GetRows().ToList();
+            List<InvoiceClientPatientDTO> UpdatedInvoiceRows = invoices.GetRows().ToList();
+            using var reconciliationServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
 
             await Task.Run(delegate
             {
-                reconciliationServices.UpdateInvoices(InvoiceIds, UpdatedChargeRows);
+                reconciliationServices.UpdateOrderCharges(UpdatedChargeRows.Select(c => c.OrderId).Distinct().ToList(), UpdatedChargeRows);
             });
 
-            // Runs only after UpdateInvoices has finished, so the reconciliation check for other
-            // charges works on the invoices as just saved.
+            // Runs only after the charges are saved, so the invoices are saved over the charges as
+            // just saved.
             await Task.Run(delegate
             {
-                reconciliationServices.UpdateCheckReconciliationForOtherCharges(InvoiceIds);
+                reconciliationServices.UpdateInvoices(UpdatedInvoiceRows);
             });
 
             // Checksums are refreshed after the saves, so the saved rows no longer count as

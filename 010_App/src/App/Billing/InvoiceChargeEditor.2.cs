@@ -34,7 +34,7 @@ namespace App.Billing
             var expression = $"x.{memberPath}.ToUpper().Equals(\"{BillingChargeStatus.Pending.ToString().ToUpper()}\")";
             charges.SortBy(memberPath, expression);
 
-            chargeGrid.EnableChanged(false);
+            chargeGrid.SaveLayout(false);
             chargeGrid.UnSelectAllRow();
         }
 

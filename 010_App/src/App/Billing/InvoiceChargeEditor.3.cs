@@ -30,8 +30,8 @@ namespace App.Billing {
             UpdateTotal(aSender);
             // Each status action needs all selected charges to share that status; a mix of
             // statuses hides both.
-            Boolean lIsOnHold           = lCharges.All(x => x.InvoiceStatus == InvoiceStatus.ONHOLD );
-            Boolean lIsPosted           = lCharges.All(x => x.InvoiceStatus == InvoiceStatus.POSTED);
+            Boolean lIsOnHold           = lCharges.All(x => x.InvoiceStatus == BillingChargeStatus.onHold.ToString().ToUpper());
+            Boolean lIsPosted           = lCharges.All(x => x.InvoiceStatus == BillingChargeStatus.Posted.ToString().ToUpper());
 
             // The non-short-circuit & still evaluates the status flag, but it only reads the
             // precomputed booleans, so the result is the same as &&.

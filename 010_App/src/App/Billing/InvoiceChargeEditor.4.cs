@@ -276,9 +276,9 @@ namespace App.Billing
             // The ids are captured before ReloadData so the same invoices can be loaded again
             // afterwards.
             var ids = this.invoices.GetRowIds().ToList();
-            // Child rows whose ParentId matches a current row id are marked Deleted before the
-            // reload.
-            this.invoices.GetSelectedRows3().Where(invoice => ids.Contains(invoice.ParentId)).ToList().ForEach(invoice => invoice.State = ExpressEditableBaseState.Deleted.ToByte());
+            // Child rows whose ParentId matches a current row id are marked deleted (inactive)
+            // before the reload.
+            this.invoices.GetSelectedRows3().Where(invoice => ids.Contains(invoice.ParentId)).ToList().ForEach(invoice => invoice.Active = false);
             // The layout is saved before ReloadData so the grid keeps its columns and sorting
             // after the reload.
             this.invoices.SaveLayout();

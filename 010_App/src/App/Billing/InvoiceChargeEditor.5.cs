@@ -151,9 +151,9 @@ namespace App.Billing
                 order.LoadCharges     = true;
                 order.OrderJobStatus = OrderRequisitionStatus.InProgress;
 
-                // The price as loaded is kept in OriginalBasePrice so that later edits to
-                // BasePrice can be compared against it.
-                charges.ForEach(x => x.OriginalBasePrice = x.BasePrice);
+                // The price as loaded is kept in originalChargePrices so that later edits to
+                // Price can be compared against it.
+                charges.ForEach(x => originalChargePrices[x.Id] = x.Price);
             }
 
             pendingCount += orders.Count();

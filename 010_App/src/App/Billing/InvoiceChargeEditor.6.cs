@@ -65,7 +65,7 @@ namespace App.Billing
                                              Name = "OpenRequisitionEdition",
                                              Caption = ResourceStrings.GetString2(339946),
                                              Image = Resources.Physician_icon_16,
-                                             ClickEvent = HandleItemClickAsync3
+                                             ClickEvent = (sender, e) => ReconcileAllInvoices()
                                          },
                                          new LISBarItem()
                                          {
@@ -115,7 +115,7 @@ namespace App.Billing
                                                      Name = "tsmiOpenResultEntry",
                                                      Caption = ResourceStrings.GetString2(17379),
                                                      Image = Resources.ResultEntry_img128,
-                                                     ClickEvent = HandleItemClickAsync10
+                                                     ClickEvent = (sender, e) => EditOrganisms()
                                                  },
                                                  new LISBarItem()
                                                  {

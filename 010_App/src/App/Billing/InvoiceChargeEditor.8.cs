@@ -54,7 +54,7 @@ namespace App.Billing
 
         private void HandleRowSelected(object sender, StatusEventArgs e)
         {
-            HandleRowSelectedAsync(e);
+            PrintAddedChargesSlipClick(e);
         }
 
         private void OnLoadCompleted(Task task)

@@ -166,7 +166,7 @@ namespace App.Billing
         /// </summary>
         private Task SetOrderStatusAsync(int orderCollectionId)
         {
-            return SetOrderStatusesAsync(new int[1] { orderCollectionId });
+            return LoadCharges(new int[1] { orderCollectionId });
         }
 
         void InitializeInvoiceGrid()

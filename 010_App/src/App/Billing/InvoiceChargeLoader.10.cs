@@ -88,7 +88,7 @@ namespace App.Billing
                                     if (finalizedIds.Any())
                                     {
                                         var charges = invoiceClientService.GetChargesByOrderIds(finalizedIds);
-                                        InvokeOnUiThread2<Dictionary<int, List<ChargeClientPatientDTO>>>(LoadFinalizedCharges, charges);
+                                        InvokeOnUiThread2<Dictionary<int, List<ChargeClientPatientDTO>>>(ApplyChargeFilter, charges);
                                         // Runs on this background thread, not through the
                                         // UI-thread invoke.
                                         RefreshSelectionState();

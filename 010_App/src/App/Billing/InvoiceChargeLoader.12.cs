@@ -33,7 +33,7 @@ namespace App.Billing
             // created but left unused.
             if (!personsIds.Any()) return Enumerable.Empty<Int32>();
 
-            scope.OrderIds = await this.LoadIdsInternalAsync(personsIds);
+            scope.OrderIds = await this.GetGraciousChargesForDependentViewState(personsIds);
             // The fetch runs off the UI thread and its result is discarded; the method returns
             // scope.OrderIds, which GetOrdersByIds may have updated.
             await Task.Run<IEnumerable<Int32>>(scope.GetOrdersByIds);
@@ -95,7 +95,7 @@ namespace App.Billing
                     attacher.Invoice.Charges = invoiceClientPatientResult.Find(attacher.HasSameId).Charges;
                 }
 
-                await this.LoadDataAsync();
+                await this.LoadPatientBillAsync();
             }
 
             // The splash closes only when every step succeeds; an exception above leaves it open

@@ -44,12 +44,12 @@ namespace App.Billing
                             var invoiceCharges = await Task.Run(() =>
                             {
                                 return new Dictionary<int, List<ChargeClientPatientDTO>>(
-                                    invoiceService.GetAll().Where(x =>
-                                        ids.Contains(x.Id) && x.Charges != null && x.Charges.Any(y =>
+                                    invoiceService.GetChargesByOrderIds(ids).Where(x =>
+                                        x.Value != null && x.Value.Any(y =>
                                             y.Status == pending))
                                         .ToDictionary(
-                                            key => key.Id,
-                                            value => value.Charges.Where(y =>
+                                            key => key.Key,
+                                            value => value.Value.Where(y =>
                                                     y.Status == pending)
                                                 .ToList()));
                             });
@@ -81,9 +81,9 @@ namespace App.Billing
             }
 
             // Invoices with JobStatus 3 alone never trigger ApplyUnselectedInvoices.
-            if (invoices.Any(x => x.JobStatus != 3))
+            if (invoices.Any(x => int.Parse(x.JobStatus) != 3))
             {
-                await Task.Run(() => this.ApplyUnselectedInvoices(invoices));
+                await Task.Run(() => this.ProcessOrderStatuses(invoices));
             }
 
             // Charges from every selected invoice are flattened into one list, including invoices
@@ -99,7 +99,7 @@ namespace App.Billing
                 var statusColumn = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(x => x.Status);
                 var filter = ResourceStrings.GetString2(263271) + statusColumn + ResourceStrings.GetString2(338740)
                              + BillingChargeStatus.PENDING.ToString().ToUpper() + ResourceStrings.GetString2(329880);
-                this.chargeFilters.SetColumnFilter(statusColumn, filter);
+                this.chargeFilters.SortBy(statusColumn, filter);
             }
 
             this.invoiceGrid.UnSelectAllRow();
@@ -115,7 +115,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", ResourceStrings.GetString2(408951), false, false, ParentFormState.Locked);
 
-            var expandedIds = this.invoiceClientPatients.GetExpandedIds().ToList();
+            var expandedIds = this.expandedIds.ToList();
 
             // With nothing expanded, every invoice id is applied and all invoices are passed on.
             if (expandedIds.Any())
@@ -132,7 +132,7 @@ namespace App.Billing
 
             this.RefreshInvoiceGrid();
             // Invoices with JobStatus 3 are never passed on as selected.
-            this.OnInvoicesSelected(invoices.Where(x => x.JobStatus != 3).ToList());
+            this.OnInvoicesSelected(invoices.Where(x => int.Parse(x.JobStatus) != 3).ToList());
             SplashHelper.CloseSplash(true);
         }
     }

@@ -60,7 +60,7 @@ namespace App.Billing
 
             // A HashSet keeps each account once, even when several selected rows share the same
             // account.
-            HashSet<int> patientIds = new HashSet<int>(invoiceClientPatients.GetRows().Select(a => a.Account.Id));
+            HashSet<int> patientIds = new HashSet<int>(invoiceClientPatients.GetRows().Select(a => a.PatientID));
 
             // The splash is shown before the selection editor opens, then shown again with the
             // plain wait text for the reload.
@@ -118,7 +118,7 @@ namespace App.Billing
                 {
                     // The service call runs on a worker thread so the UI keeps responding while
                     // the comment is saved.
-                    await System.Threading.Tasks.Task.Run(() => clientService.AddInternalComment(comment, itemIds));
+                    await System.Threading.Tasks.Task.Run(() => clientService.AddInternalComment(comment, itemIds, MIVITIX.Core.Shared.Enums.LocationType.BillingWindow, UserAuthenticator.CurrentUserId));
                 }
 
                 SplashHelper.CloseSplash(true);

@@ -17,10 +17,11 @@ namespace App.Billing
 
             // The queue is read before the dialog opens, so the reload works on the patients
             // queued when the command started.
-            var patientIds = this.invoiceClientPatients.GetPatientQueues().ToArray();
-            // Only patients whose validation succeeded are offered to the sensitivity dialog,
+            var patientIds = this.invoiceClientPatients.GetSelectedRows3().Select(invoiceClient => invoiceClient.Id).ToArray();
+            // As in the twin InsuranceInvoiceForm.OnSensitivityItemClick, the charges of the
+            // visible rows whose ChargeType has bit 32 set are offered to the sensitivity dialog,
             // while the reload below still uses every queued id from patientIds.
-            var availablePatientIds = this.invoiceClientPatients.GetVisibleRows().SelectMany(invoiceClient => invoiceClient.GetPatientForInvoice()).Where(chargeClientPatient => chargeClientPatient.ValidationStatus == ValidationStatus.Success).Select(chargeClientPatient => chargeClientPatient.InvoicePatientId).ToList();
+            var availablePatientIds = this.invoiceClientPatients.GetVisibleRows().SelectMany(invoiceClient => invoiceClient.Charges).Where(charge => ((int)charge.ChargeType & 32) != 0).Select(charge => charge.ChargeId).ToList();
             // A false result means nothing was edited, and the method returns without reloading.
             if (!OrderSelectionHelper.EditSensitivitySelection(this, availablePatientIds))
             {
@@ -45,7 +46,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409092), false, true, ParentFormState.Locked);
             // The full queue goes both to the organism dialog and to the reload, with no
             // validation filter.
-            var patientIds = this.invoiceClientPatients.GetPatientQueues().ToArray();
+            var patientIds = this.invoiceClientPatients.GetSelectedRows3().Select(invoiceClient => invoiceClient.Id).ToArray();
 
             if (!OrderSelectionHelper.EditOrganismSelection(this, patientIds))
             {
@@ -64,7 +65,7 @@ namespace App.Billing
         public async void InvoiceInsurances()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409133), false, true, ParentFormState.Locked);
-            var patientIds = this.invoiceClientPatients.GetPatientQueues().ToArray();
+            var patientIds = this.invoiceClientPatients.GetSelectedRows3().Select(invoiceClient => invoiceClient.Id).ToArray();
 
             if (!OrderSelectionHelper.EditProcedureSelection(this, patientIds))
             {
@@ -84,7 +85,7 @@ namespace App.Billing
         public async void EditOrderTests()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409176), false, true, ParentFormState.Locked);
-            var patientIds = this.invoiceClientPatients.GetPatientQueues().ToArray();
+            var patientIds = this.invoiceClientPatients.GetSelectedRows3().Select(invoiceClient => invoiceClient.Id).ToArray();
 
             if (!OrderSelectionHelper.EditOrderTestSelection(this, patientIds))
             {

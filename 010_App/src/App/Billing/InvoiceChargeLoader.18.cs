@@ -167,7 +167,7 @@ namespace App.Billing
                     // counts as zero and the invoice is unbilled.
                     List<int> invoiceIds = invoiceClientPatients.GetRows()
 
-                        .Where(x => x.Charges.All(c => Math.Round((decimal)c.AmountNotBilled, 2) == 0))
+                        .Where(x => x.Charges.All(c => Math.Round(Convert.ToDecimal(c.AmountNotBilled), 2) == 0))
 
                         .Select(x => x.InvoiceId)
 

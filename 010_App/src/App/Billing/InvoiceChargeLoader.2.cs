@@ -61,7 +61,7 @@ namespace App.Billing
             {
                 chargeFilter = DelegateCache.Instance.AcceptAllCharges;
             }
-            else if (userFilter == ChargesFilters.NotInvoiced)
+            else if (userFilter == ChargesFilters.WithPrice)
             {
                 chargeFilter = DelegateCache.Instance.HasPricedActiveCharge;
             }

@@ -43,7 +43,7 @@ namespace App.Billing
                 // The service call runs on a worker thread so the UI thread stays responsive; the
                 // order and fee ID lists are built before this point so the worker only reads
                 // plain lists, not grid state.
-                await Task.Run(() => additionalFeeService.ApplyDefinedAditionalFee(patientRunOrderIds, additionalFeeIds));
+                await Task.Run(() => additionalFeeService.AddAdditionalFeeToOrder(patientRunOrderIds, additionalFeeIds));
 
                 // Reloading must finish before the selection is cleared and the invoice grid is
                 // emptied, so the charge grid shows the fees just applied.
@@ -134,7 +134,7 @@ namespace App.Billing
                     return;
                 }
 
-                await RefreshAsync();
+                await LoadPatientBillAsync();
             }
         }
     }

@@ -85,7 +85,7 @@ namespace App.Billing
 
         private async void FillBillingGrid(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
         {
-            bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(HasMatchingJobStatus);
+            bool allMatch = e.ListDto.Cast<InvoiceClientPatientDTO>().All(HasJobStatusNotThree);
             int rowCount = e.RowCount;
             bool isSingle = rowCount == 1;
             bool hasAny = rowCount > 0;
@@ -94,7 +94,7 @@ namespace App.Billing
 
             if (hasAny)
             {
-                await LoadDataAsync();
+                await LoadPatientBillAsync();
             }
             else
             {

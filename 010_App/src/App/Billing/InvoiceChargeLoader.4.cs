@@ -70,7 +70,7 @@ namespace App.Billing
 				ResourceStrings.GetString2(339035), false, true, ParentFormState.Unlocked);
 			var reOrdered = OrderSelectionHelper.EditBillingCharge(this, charge.ChargeType, charge.ChargeId,
 				BillingType.Clinical);
-			RefreshAsync2();
+			RefreshInvoiceGrid();
 		}
 
 		private void EditChargeClick(object sender, ItemClickEventArgs e)
@@ -94,7 +94,7 @@ namespace App.Billing
 
 				// The lists are refreshed only when the dialog reports that something changed.
 				if (chargViewModel.Updated)
-					RefreshAsync2();
+					RefreshInvoiceGrid();
 			}
 		}
 

@@ -52,19 +52,19 @@ namespace App.Billing
             .ConfigureGrid(DelegateCache.ChargeListAction ?? (DelegateCache.ChargeListAction = DelegateCache.Instance.ConfigureColumns))
             .SetShowGroupPanel(true).SetRowStyle(OnRowCellStyle)
             .SetAutoFilter(false)
-            .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = global::LIS.Properties.Resources.Minus, ClickEvent = OnBarItemClick14 })
-            .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = global::LIS.Properties.Resources.edit_oclimg16, ClickEvent = OnBarItemClick15 })
+            .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = global::LIS.Properties.Resources.Minus, ClickEvent = btnRemoveUI_ClickAsync })
+            .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = global::LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditCharge() })
             .AddBarItem(new LISBarItem()
             {
                 Name = ResourceStrings.GetString2(313924),
                 Caption = ResourceStrings.GetString2(186313),
                 Children = new List<LISBarItem>
             {
-                new LISBarItem() { Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image = global::LIS.Properties.Resources.no_charge, ClickEvent = ChargeItemClickAsync },
+                new LISBarItem() { Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image = global::LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ProcessSelectedCharges() },
                 new LISBarItem() { Name = ResourceStrings.GetString2(323361), Caption = ResourceStrings.GetString2(323712), Image = global::LIS.Properties.Resources.PriceLists, ClickEvent = ChargeItemClick },
                 new LISBarItem() { Name = ResourceStrings.GetString2(338933), Caption = ResourceStrings.GetString2(340173), Image = global::LIS.Properties.Resources.Billing_Rules_16, ClickEvent = EditChargeClick },
 
-                new LISBarItem() { Name = ResourceStrings.GetString2(347757), Caption = ResourceStrings.GetString2(347860), Image = global::LIS.Properties.Resources.InvoicePerdiem, ClickEvent = OnBarItemClick22 }
+                new LISBarItem() { Name = ResourceStrings.GetString2(347757), Caption = ResourceStrings.GetString2(347860), Image = global::LIS.Properties.Resources.InvoicePerdiem, ClickEvent = (sender, e) => ProcessSelectedCharges() }
             }
             })
             .SortBy<int>(x => x.position, DevExpress.Data.ColumnSortOrder.Ascending);
@@ -77,21 +77,21 @@ namespace App.Billing
         {
             // Binds the grid to an empty list of InvoiceClientPatientDTO. The ApplyPatientFilters
             // delegate is cached in DelegateCache.InvoiceListAction on first use, so later calls
-            // reuse the same instance. RefreshAsync2 runs whenever the grid's data changes. Rows
+            // reuse the same instance. RefreshInvoiceGrid runs whenever the grid's data changes. Rows
             // are shown in descending Id order, so the highest Id appears first.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
-    .ConfigureGrid(DelegateCache.InvoiceListAction ?? (DelegateCache.InvoiceListAction = DelegateCache.Instance.ApplyPatientFilters))
-    .OnDataChanged(RefreshAsync2)
+    .ConfigureGrid(DelegateCache.InvoiceListAction ?? (DelegateCache.InvoiceListAction = ApplyPatientFilters))
+    .OnDataChanged(RefreshInvoiceGrid)
     .SetShowGroupPanel(true)
     .SetAutoFilter(false)
-    .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = global::LIS.Properties.Resources.Minus, ClickEvent = OnBarItemClick16 }) //xóa
-    .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = global::LIS.Properties.Resources.edit_oclimg16, ClickEvent = OnBarItemClick17 })
+    .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = global::LIS.Properties.Resources.Minus, ClickEvent = btnAddNewInvoice_ClickAsync }) //xóa
+    .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = global::LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditCharge() })
     .AddBarItem(new LISBarItem()
     {
         Name = ResourceStrings.GetString2(215375),
         Caption = ResourceStrings.GetString2(215595),
         Image = global::LIS.Properties.Resources.Patient_img16,
-        ClickEvent = OnBarItemClick04
+        ClickEvent = EditPatientSelectionItemClick
     })
 
     .AddBarItem(new LISBarItem()
@@ -101,12 +101,12 @@ namespace App.Billing
         Children = new List<LISBarItem>
         {
             new LISBarItem() { Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = global::LIS.Properties.Resources.Cases, ClickEvent = LinkCasesItemClick },
-            new LISBarItem() { Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = global::LIS.Properties.Resources.Attachment, ClickEvent = OnBarItemClick02 },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = global::LIS.Properties.Resources.Physician_icon_16, ClickEvent = OnBarItemClick03 },
-            new LISBarItem() { Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = global::LIS.Properties.Resources.Locations_16, ClickEvent = OnBarItemClick13 },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = global::LIS.Properties.Resources.no_charge, ClickEvent = OnBarItemClick05 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = global::LIS.Properties.Resources.Attachment, ClickEvent = SelectDocumentsItemClick },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = global::LIS.Properties.Resources.Physician_icon_16, ClickEvent = (sender, e) => DoUpdatePhysicians() },
+            new LISBarItem() { Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = global::LIS.Properties.Resources.Locations_16, ClickEvent = (sender, e) => DoUpdatePatientAddress() },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = global::LIS.Properties.Resources.no_charge, ClickEvent = btnWaiveCharges_ClickAsync },
             new LISBarItem() { Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = global::LIS.Properties.Resources.AdditionalFee, ClickEvent = (sender, e) => _applyAdditionalFees() },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = global::LIS.Properties.Resources.CalculatorBilling, ClickEvent = OnBarItemClick06 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = global::LIS.Properties.Resources.CalculatorBilling, ClickEvent = btnCharges_ClickAsync },
             new LISBarItem()
             {
                 Name = ResourceStrings.GetString2(339979),
@@ -122,15 +122,15 @@ namespace App.Billing
             },
 
             new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = global::LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (sender, e) => LoadInvoices() },
-            new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = OnBarItemClick12 },
-            new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = DeleteChargeClickAsync },
+            new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = btnAddPatientDiagnosis_ClickAsync },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = global::LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = btnAddOrderDiagnosis_ClickAsync },
 
 
-            new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(17804), ClickEvent = OnBarItemClick18 },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(17804), ClickEvent = (sender, e) => ReorderCharges() },
 
             new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = global::LIS.Properties.Resources.Reports_16, ClickEvent = OnBarItemClick21 },
 
-            new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = global::LIS.Properties.Resources.General_Settings, ClickEvent = ReorderClickAsync },
+            new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = global::LIS.Properties.Resources.General_Settings, ClickEvent = (sender, e) => UpdateBillingStatus() },
             new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = global::LIS.Properties.Resources.Auto_validation_16, ClickEvent = (sender, e) => SubmitSystemInvoices() }
         }
     })

@@ -263,7 +263,8 @@ namespace App.Billing
             // afterwards would stop the new load instead.
             loadCancellation?.Cancel();
             loadCancellation = new CancellationTokenSource();
-            List<InvoiceClientPatientDTO> patientsinvoice = await Task.Run(() => invoiceLoader.LoadInvoices(false, loadCancellation.Token));
+            using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
+            List<InvoiceClientPatientDTO> patientsinvoice = await Task.Run(() => service.GetInvoiceByID(orderId.Value).ToList(), loadCancellation.Token);
             //cancel processing files
             expandedIds.Clear();
             invoiceClientPatients.AddRange(patientsinvoice);

@@ -26,7 +26,7 @@ internal partial class InvoiceForm:ScannerForm
     public static async Task<InvoiceForm> CreateForChargesAsync(IEnumerable<int> ids, bool includeArchived)
     {
         InvoiceForm form = new InvoiceForm();
-        await form.ApplyChargeSelectionAsync(ids, includeArchived);
+        await form.LoadInvoicesByChargeDeletedAsync(ids, includeArchived, false);
 
         return form;
     }

@@ -48,7 +48,7 @@ namespace App.Billing
                 var chargeIds = chargeSource.GetRowIds().ToList();
                 await Task.Run(() =>
                 {
-                    m_ChargeService.ProcessCharges(chargeIds);
+                    m_ChargeService.UpdateStatus(chargeIds, MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Cancelled);
                 });
 
                 await LoadInvoicesByChargeDeletedAsync(orderIds, false, false);
@@ -67,7 +67,7 @@ namespace App.Billing
                     {
                         foreach (int invoiceId in cancelledInvoiceIds)
                         {
-                            m_BillingOrderService.ProcessOrderChargeAssignments(invoiceId);
+                            m_BillingOrderService.UpdateBillingStatus(invoiceId);
                         }
                     });
                     // Reprocess before dropping the rows so the ids still match loaded invoices.

@@ -51,7 +51,7 @@ namespace App.Billing
                         // The fee IDs and order IDs are captured before the service call runs on a
                         // worker thread, so the grid can change without affecting which orders
                         // receive fees.
-                        await Task.Run(() => feeService.AddFeesToOrders(orderIds, feeIds));
+                        await Task.Run(() => feeService.AddAdditionalFeeToOrder(orderIds, feeIds));
                         // Reloads using the same order IDs that received fees, so the grid shows
                         // the new charges even when the fee dialog was the last thing to change
                         // the selection.

@@ -173,10 +173,7 @@ namespace App.Billing
 			// Marshalled to the UI thread so the alert can be raised from background work.
 			InvokeOnUiThread3(new Action(() =>
 			{
-				using (var form = new OrderHaveDifferentTests(message))
-				{
-					form.ShowDialog();
-				}
+				MessageDialogs.ShowMessage(message, ReviewStage.Approved, System.Windows.Forms.MessageBoxButtons.OK, "", this);
 			}));
 		}
 

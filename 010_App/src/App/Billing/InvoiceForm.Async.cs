@@ -131,11 +131,11 @@ namespace App.Billing
 
             var invoiceIdCollection = this.invoiceInsurances.GetRowIds().ToArray();
 
-            // Only charges flagged for insurance authorization are offered; an empty list is still
+            // Only sensitivity charges are offered; an empty list is still
             // passed to the dialog.
             var chargeInsurances = this.invoiceInsurances.GetRows().SelectMany(x => x.Charges)
-                .Where(x => x.RequestInsuranceAuthorization)
-                .Select(x => x.ChargeInsuranceId)
+                .Where(x => x.ChargeType == BillingCharge.Sensitivity)
+                .Select(x => x.Id)
                 .ToList();
 
             if (!OrderSelectionHelper.EditSensitivitySelection(this, chargeInsurances))

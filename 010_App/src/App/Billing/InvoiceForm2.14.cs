@@ -166,7 +166,7 @@ namespace App.Billing
             // These keys come from the patients passed in, not from the ids returned above, and
             // they decide which rows leave the invoice list below.
             creation.SelectedIds = creation.Patients.Select(DelegateCache.Instance.GetInvoiceKey).ToList();
-            await ProcessIdsAsync(creation.SelectedIds);
+            await LoadInvoiceClientPatientsIdsAsync(creation.SelectedIds);
 
             // Handled patients are dropped from the local list before the grids refresh, so they
             // no longer show as pending.
@@ -210,7 +210,7 @@ namespace App.Billing
                     return;
                 }
 
-                ValidateRequiredResults(requiredResults);
+                ShowRequiredResultsReport(requiredResults);
             }
         }
     }

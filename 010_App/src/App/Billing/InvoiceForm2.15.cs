@@ -37,7 +37,7 @@ namespace App.Billing
             {
                 using (var tagDialog = new RelationDialog())
                 {
-                    AccessDbRelation.TagAccessDbRelation tagAccessDbRelation = new AccessDbRelation.TagAccessDbRelation
+                    LIS.Express.AccessDbRelation.TagAccessDbRelation tagAccessDbRelation = new LIS.Express.AccessDbRelation.TagAccessDbRelation
                     {
                         ListIds = await Task.Run(context.LoadTags)
                     };
@@ -123,7 +123,7 @@ namespace App.Billing
                     var perDiemForm = await PerDiemInvoiceForm.CreateForConfigAsync(context.CreateConfig);
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(perDiemForm, this);
-                    AssignChargesAsync(context.CreateConfig.orderIds);
+                    AssignCharges(context.CreateConfig.orderIds);
                     break;
                 // Cancel takes the invoices whose orders are in the config off the list; any other
                 // answer keeps them unchanged.

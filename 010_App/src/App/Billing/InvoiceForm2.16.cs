@@ -21,25 +21,25 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// include_archived chooses RefreshAsync over LoadChargeDataAsync for the same ids.
+        /// include_archived chooses LoadSelectedIdsAsync over LoadSelectedInvoicesAsync for the same ids.
         /// </summary>
         internal static async Task<InvoiceForm2> Task_ctor_with_ids(bool include_archived, IEnumerable<int> ids, bool verbose)
         {
             InvoiceForm2 obj = new InvoiceForm2();
             if (include_archived)
-                await obj.RefreshAsync(ids, verbose);
+                await obj.LoadSelectedIdsAsync(ids, verbose);
             else
-                await obj.LoadChargeDataAsync(ids, verbose);
+                await obj.LoadSelectedInvoicesAsync(ids, verbose);
             return obj;
         }
 
         internal static async Task<InvoiceForm2> Task_ctor_with_invoice(int invoice_id)
         {
             InvoiceForm2 obj = new InvoiceForm2();
-            // Charges load only when CanDeleteAsync returns true; otherwise the form comes back
+            // Charges load only when WaitForRequisitionStatusAsync returns true; otherwise the form comes back
             // empty.
-            if (await obj.CanDeleteAsync(invoice_id))
-                await obj.LoadChargeDataAsync(new int[] { invoice_id }, false);
+            if (await obj.WaitForRequisitionStatusAsync(invoice_id))
+                await obj.LoadSelectedInvoicesAsync(new int[] { invoice_id }, false);
             return obj;
         }
 
@@ -51,7 +51,7 @@ namespace App.Billing
         {
             this.RefreshInvoiceRows();
             this.InvokeOnUiThread3(new Action(this.HideLoadingIndicator));
-            await this.LoadInvoiceDataAsync();
+            await this.LoadCurrentInvoiceAsync();
             this.RefreshGrids();
         }
     }

@@ -46,7 +46,7 @@ namespace App.Billing
 			}
 			// Release comes before the refresh so the refreshed patient data reflects the released
 			// order.
-			await this.ReleaseOrdersAsync(new int[] { logWriter.OrderId });
+			await this.LoadClientPatientInvoicesIdsAsync(new int[] { logWriter.OrderId });
 			await this.RefreshForPatientAsync(logWriter.OrderId);
 			await Task.Run(new Action(logWriter.LogOrderInfo));
 		}
@@ -56,7 +56,7 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			// Only the invoices currently selected are sent on.
 			int[] ids = this.invoices.GetRows().Select(DelegateCache.Instance.GetInvoiceIdNumber).ToArray();
-			await this.ProcessIdsAsync(ids);
+			await this.LoadInvoiceClientPatientsIdsAsync(ids);
 			SplashHelper.CloseSplash(true);
 		}
 

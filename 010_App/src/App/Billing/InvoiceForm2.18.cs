@@ -22,7 +22,7 @@ namespace App.Billing
             invoices.FilterRows(filter.ContainsInvoiceId);
             invoices.AddRange(patients);
 
-            await ProcessInvoicesAsync(patients);
+            await InvoicePatientsAsync(patients.ToList());
             RefreshInvoiceView();
             SplashHelper.CloseSplash(true);
         }
@@ -124,7 +124,7 @@ namespace App.Billing
 
             hideButton.Visible = !hideControl;
 
-            state.Invoices = await FetchInvoicesAsync(state.OrderIds, false);
+            state.Invoices = await LoadClientOrdersAsync(state.OrderIds, false);
             InvokeOnUiThread3(state.ResetInvoiceRows);
         }
     }

@@ -68,11 +68,11 @@ namespace App.Billing {
             // With no selected invoices, every listed invoice is used and the selection is not
             // preserved, whatever the caller asked.
             if (selectedIds.Any()) {
-                await ApplyChargesAsync(selectedIds, forceRefresh, preserveSelection);
+                await LoadNewInvoicesAsync(selectedIds, preserveSelection);
             } else {
                 var invoiceIds = invoices.GetVisibleRows().Select(x
                     => x.InvoiceId).ToArray();
-                await ApplyChargesAsync(invoiceIds, forceRefresh, false);
+                await LoadNewInvoicesAsync(invoiceIds, false);
             }
             RefreshInvoiceView();
             SplashHelper.CloseSplash(true);
@@ -85,7 +85,7 @@ namespace App.Billing {
             if (formStatus == InvoiceFormStatus.Update &&
                 invoiceId.HasValue) {
                 invoiceEditEntity.Clear();
-                await SaveInvoicesAsync();
+                await LoadCurrentInvoiceAsync();
                 return;
             }
             // While the form is loading, charges are not reassigned.
@@ -98,7 +98,7 @@ namespace App.Billing {
                             .ToList();
                 // This call is not awaited, so ReloadCharges returns before the charges are
                 // assigned.
-                AssignChargesAsync(invoiceIds);
+                AssignCharges(invoiceIds);
             }
         }
 

@@ -180,7 +180,7 @@ namespace App.Billing
             charges.AddFilters(new[] { chargeFilter });
             // The grid is editable if any invoice's charges are still not loaded.
             charges.IsEditing = InvoicesDataSource.Any(DelegateCache.Instance.IsChargesNotLoaded);
-            chargeEditEntity.AllowEditing(false);
+            chargeEditEntity.Editable = false;
             chargeEditEntity.UnSelectAllRow();
         }
 
@@ -223,9 +223,9 @@ namespace App.Billing
 
             if (!(view.GetRow(e.RowHandle) is ChargeClientPatientDTO row))
                 return;
-            // Only the Ertebat cell is coloured: a charged line with zero amount and no price rule
+            // Only the amount cell is coloured: a charged line with zero amount and no price rule
             // turns yellow.
-            if (e.Column.FieldName == nameof(row.Ertebat))
+            if (e.Column.FieldName == ResourceStrings.GetString2(170995))
             {
                 if (row.ChargeStatus == BillingChargeStatus.Charged)
                 {

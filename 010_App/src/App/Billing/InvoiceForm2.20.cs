@@ -13,7 +13,7 @@ namespace App.Billing
         private async Task LoadInvoiceClientPatientsIdsAsync(IEnumerable<int> invoiceIds)
         {
             // Any phase other than Idle drops the request rather than queuing it.
-            if (formStatus != Phase.Idle) return;
+            if (formStatus != LIS.Express.Forms.Billing.Enums.InvoiceFormStatus.Add) return;
 
             // Materialized once so the emptiness check and the query enumerate the same ids
             // instead of re-running a deferred source.
@@ -54,7 +54,7 @@ namespace App.Billing
 
             // The assignment runs off the UI thread; the form stays locked by the splash
             // meanwhile.
-            await Task.Run(() => AssignTravelFees(OrderIds, TravelFees));
+            await Task.Run(new TravelFeeAssignment { OrderIds = OrderIds.ToList(), TravelFees = TravelFees }.AssignTravelFees);
 
             SplashHelper.CloseSplash(true);
             // The first splash is closed before a second one opens for the rule-application phase.
@@ -72,7 +72,7 @@ namespace App.Billing
             // An empty sequence skips the background task entirely.
             if (!OrderIds.Any()) return;
 
-            await Task.Run(() => ProcessOrderConcurrency(OrderIds));
+            await Task.Run(new FilterContext { Form = this, OrderIds = OrderIds.ToList() }.GetOrderIds);
         }
 
         private async Task SetChargeStatusAsync(BillingChargeStatus status)

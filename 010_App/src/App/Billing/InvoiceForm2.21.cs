@@ -86,7 +86,7 @@ namespace App.Billing
             await Task.Run(state.PostChargesToPerDiem);
             // Reapplies charges for all listed invoices, not only those behind the selected
             // charges.
-            await ApplyChargesAsync(invoices.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceId).ToList(), false, false);
+            await LoadNewInvoicesAsync(invoices.GetVisibleRows().Select(DelegateCache.Instance.GetInvoiceId).ToList(), false);
             RefreshInvoiceView();
             SplashHelper.CloseSplash(true);
         }

@@ -40,7 +40,7 @@ namespace App.Billing
 
                 // Charges are recalculated for the invoicing options captured before case
                 // selection, so a selection change made later in the grid does not alter this run.
-                await ApplyChargesAsync(myInvoicingOptionsIdentifiers, false, false);
+                await LoadNewInvoicesAsync(myInvoicingOptionsIdentifiers, false);
 
                 // The grid selection and the charge editor are reset only after the recalculation
                 // completes, so they are not cleared while charges are still being computed.
@@ -72,7 +72,7 @@ namespace App.Billing
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-                await ApplyChargesAsync(myInvoicingOptionsIdentifiers, false, false);
+                await LoadNewInvoicesAsync(myInvoicingOptionsIdentifiers, false);
 
                 invoiceEditEntity.UnSelectAllRow();
 
@@ -91,7 +91,7 @@ namespace App.Billing
             // client.
             var myClientIdentifiers = new HashSet<int>(
                 invoices.GetRows()
-                    .Select(c => c.Client.Identifier));
+                    .Select(c => c.ClientId));
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(111658), false, true, ParentFormState.Unlocked);
 
@@ -106,7 +106,7 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-                await SaveInvoicesAsync();
+                await LoadCurrentInvoiceAsync();
 
                 SplashHelper.CloseSplash(true);
             }

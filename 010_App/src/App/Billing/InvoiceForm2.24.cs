@@ -27,7 +27,7 @@ namespace App.Billing {
 
 				// Matches on charge code, so every charge on the invoice with that code goes, not
 				// only the selected row.
-				invoiceCharges.RemoveAll(invoiceCharge => invoiceCharge.Code == charge.Code);
+				invoiceCharges.RemoveAll(invoiceCharge => invoiceCharge.Charge == charge.Charge);
 				invoice.Charges = invoiceCharges;
 			}
 
@@ -35,9 +35,9 @@ namespace App.Billing {
 			RefreshChargesView();
 			// Only invoices that still have charges are reloaded; an invoice emptied by the
 			// removal stays in the grid and is not reprocessed.
-			var invoiceIds = (from invoice in invoiceList where invoice.Charges != null && invoice.Charges.Count > 0 select invoice.Code).ToList();
-			invoices.FilterRows(row => invoiceIds.Contains(row.Code));
-			await ProcessIdsAsync(invoiceIds);
+			var invoiceIds = (from invoice in invoiceList where invoice.Charges != null && invoice.Charges.Count > 0 select invoice.Id).ToList();
+			invoices.FilterRows(row => invoiceIds.Contains(row.Id));
+			await LoadInvoiceClientPatientsIdsAsync(invoiceIds);
 			chargeEditEntity.UnSelectAllRow();
 			RefreshGrids();
 		}
@@ -66,8 +66,8 @@ namespace App.Billing {
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 				// Deferred query over a list captured before the dialog opened, so choices made in
 				// the menu do not change which invoices are reapplied.
-				var invoiceIds = selectedInvoices.Select(invoice => invoice.Code);
-				await ApplyChargesAsync(invoiceIds, false, false);
+				var invoiceIds = selectedInvoices.Select(invoice => invoice.Id);
+				await LoadNewInvoicesAsync(invoiceIds, false);
 				SplashHelper.CloseSplash(true);
 			}
 		}
@@ -75,26 +75,26 @@ namespace App.Billing {
 		private async void refreshInvoicesButton_Click(object sender, EventArgs e) {
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 			var selectedIds = invoices.GetRowIds().ToArray();
-			invoices.FilterRows(row => selectedIds.Contains(row.Code));
+			invoices.FilterRows(row => selectedIds.Contains(row.Id));
 			RefreshInvoiceView();
 			RefreshGrids();
-			await ProcessIdsAsync(selectedIds);
+			await LoadInvoiceClientPatientsIdsAsync(selectedIds);
 			SplashHelper.CloseSplash(true);
 		}
 
 		private async void waiveInvoiceChargesButton_Click(object sender, EventArgs e) {
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409209), false, false, ParentFormState.Unlocked);
-			var invoiceIds = invoices.GetRows().Select(invoice => invoice.Code).ToList();
+			var invoiceIds = invoices.GetRows().Select(invoice => invoice.Id).ToList();
 
 			using (var chargeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Charges.ChargeService>())
 			using (var billingOrderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry.BillingOrderService>()) {
-				await Task.Run(() => chargeService.WaiveCharges(invoiceIds, billingOrderService));
+				await Task.Run(() => { chargeService.WaiveOrderCharges(invoiceIds); billingOrderService.UpdateBillingStatus(invoiceIds); });
 			}
 
 			// Rows are removed only after the waive call returns; if it throws, the grid is left
 			// as it was but the splash stays open.
-			invoices.FilterRows(row => invoiceIds.Contains(row.Code));
-			await ProcessIdsAsync(invoiceIds);
+			invoices.FilterRows(row => invoiceIds.Contains(row.Id));
+			await LoadInvoiceClientPatientsIdsAsync(invoiceIds);
 			SplashHelper.CloseSplash(true);
 		}
 	}

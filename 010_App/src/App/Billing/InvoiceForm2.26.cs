@@ -39,7 +39,7 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
 
-                    await SaveInvoicesAsync();
+                    await LoadCurrentInvoiceAsync();
 
                     SplashHelper.CloseSplash( true );
                 }
@@ -84,17 +84,17 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
 
-                    // Runs off the UI thread in this order: clear, add, update, then save, so each
-                    // order ends up with exactly the picked physicians.
+                    // Runs off the UI thread; each order ends up with exactly the picked
+                    // physicians.
                     await Task.Run(() => {
-                        invoices.ClearOrderPhysicians(orderIds);
-                        invoices.AddOrderPhysicians(orderIds, physicianIds);
-                        invoices.UpdateOrderPhysicians(orderIds);
-                        invoices.SaveOrderPhysicians(orderIds);
+                        using (var physicianService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.PhysicianService>())
+                        {
+                            physicianService.UpdatePhysicianOrders(orderIds, physicianIds.ToArray());
+                        }
                     });
 
                     // Charges are recomputed only after the physician save finishes.
-                    await ApplyChargesAsync( orderIds, false, false );
+                    await LoadNewInvoicesAsync( orderIds, false);
 
                     this.invoiceEditEntity.UnSelectAllRow();
 
@@ -136,7 +136,7 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
 
-                await SaveInvoicesAsync();
+                await LoadCurrentInvoiceAsync();
 
                 SplashHelper.CloseSplash( true );
             }
@@ -146,11 +146,11 @@ namespace App.Billing
 
                 SplashHelper.ShowSplashForm( this, true, true, ResourceStrings.GetString2( 14725 ), null, false, false, ParentFormState.Unlocked );
 
-                var canDelete = await CanDeleteAsync( invoiceId );
+                var canDelete = await WaitForRequisitionStatusAsync( invoiceId );
                 // Charge data is reloaded only when CanDeleteAsync returns true for the invoice.
                 if ( canDelete )
                 {
-                    await LoadChargeDataAsync( new[] { invoiceId }, false );
+                    await LoadSelectedInvoicesAsync( new[] { invoiceId }, false );
                 }
 
                 SplashHelper.CloseSplash( true );

@@ -51,7 +51,7 @@ namespace App.Billing
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
-                List<int> invoiceIds = await LoadInvoiceIdsAsync(filter.ChargeIds);
+                List<int> invoiceIds = await GetAndSaveOrders(filter.ChargeIds);
                 if (!invoiceIds.Any())
                 {
                     SplashHelper.CloseSplash(true);

@@ -53,7 +53,7 @@ namespace App.Billing
                 SetOrderJobStatus(invoicesDto);
             }
             // Removal touches grid data bound to controls, so it is marshalled to the UI thread.
-            InvokeOnUiThread3(() => RemoveSelectedInvoices(orderIds, invoicesDto));
+            InvokeOnUiThread3(() => ReplaceInvoiceRows(invoicesDto, orderIds.ToList()));
         }
 
         private void CollectInvoiceIds(List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> invoicesDto)
@@ -108,7 +108,7 @@ namespace App.Billing
 
         private void SetOrderJobStatus(IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> invoicesDto)
         {
-            foreach (var invoiceTest in invoicesDto.Where(i => i.InvoiceType == InvoiceTypeDTO.Cancelled))
+            foreach (var invoiceTest in invoicesDto.Where(i => i.Status == OrderStatus.Canceled))
             {
                 invoiceTest.OrderJobStatus = OrderRequisitionStatus.Cancelled;
             }

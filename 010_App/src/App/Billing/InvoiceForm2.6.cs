@@ -65,17 +65,17 @@ namespace App.Billing
             // listInvoice is lazy, so Count() runs the selection and filter again against the
             // current rows; the counter grows across calls and is never reset here.
             pendingLoads += listInvoice.Count();
-            InvokeOnUiThread3(() => SetSpeakerMessageGetInvoice(pendingLoads));
+            InvokeOnUiThread3(() => progressBar.PerformStep());
         }
 
         private Task<CreateConfigPerDiemDTO> LoadPerDiemConfigAsync(IEnumerable<int> orderIds)
         {
             var taskPerDiem = Task.Run(() =>
             {
-                using var srvcConfig = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientConfigurationService>();
+                var configLoader = new PerDiemConfigLoader { InvoiceIds = orderIds.ToList() };
                 // orderIds is enumerated on the worker thread, so a lazy sequence is evaluated
                 // there and not on the caller's thread.
-                var configBilling = srvcConfig.ClientConfigDayPerInit(orderIds.ToList());
+                var configBilling = configLoader.GetCreateConfigPerDiem();
                 return configBilling;
             });
             return taskPerDiem;
@@ -89,9 +89,9 @@ namespace App.Billing
         {
             InvokeOnUiThread3(() =>
             {
-                ApplyListDayPer();
-                ReloadGridDetail();
-                SetSpeakerListDayPer();
+                RefreshInvoiceView();
+                RefreshChargesView();
+                HideLoadingIndicator();
             });
         }
 

@@ -213,7 +213,7 @@ namespace App.Billing
         {
             // This wraps the single id in a one-element array so the patient refresh goes through
             // the same path as a multi-invoice refresh.
-            return RefreshInvoicesAsync(new[] { invoiceId });
+            return LoadClientPatientInvoicesIdsAsync(new[] { invoiceId });
         }
     }
 }

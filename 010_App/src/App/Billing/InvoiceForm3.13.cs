@@ -9,8 +9,8 @@ namespace App.Billing {
         /// </summary>
         public static async System.Threading.Tasks.Task<InvoiceForm3> ConfirmAsync(int Choice) {
             var form = new InvoiceForm3();
-            if(await form.HasUnbilledChargesAsync(Choice)) {
-                await form.ProcessChargeBatchAsync(new int[] { Choice }, true);
+            if(await form.WaitForOrderApprovalAsync(Choice)) {
+                await form.DoRefreshData(true, new int[] { Choice });
             }
             return form;
         }
@@ -28,12 +28,12 @@ namespace App.Billing {
             var groupedCanceledTests = await canceledTestsTask;
             foreach(var invoice in invoices) {
                 invoice.LoadCharges = true;
-                invoice.CanceledTests = groupedCanceledTests.Where(ct => ct.ClientPatientId == invoice.ClientPatientId).ToList();
-                // Lists every held case for this patient as "PublicId (report description)" joined
-                // by commas, e.g. "C1 (Panel), C2 ()"; a missing client report gives empty
-                // parentheses, and no held case gives an empty string.
-                invoice.CasesWithHoldBilling = cases.Any(cp => cp.ClientPatientId == invoice.ClientPatientId && cp.HoldBilling) ?
-                            string.Join(", ", cases.Where(c => c.ClientPatientId == invoice.ClientPatientId && c.HoldBilling).Select(c => $"{c.PublicId} ({c.ClientReport?.Description ?? string.Empty})")) :
+                var matcher = new CaseOrderMatcher { invoice = invoice };
+                invoice.CanceledTests = groupedCanceledTests.Where(matcher.MatchesCanceledTestAlt).ToList();
+                // Lists every held case of this invoice's order by its case code, joined by
+                // commas, e.g. "C1, C2"; no held case gives an empty string.
+                invoice.CasesWithHoldBilling = cases.Any(cp => matcher.MatchesCaseOrderC(cp) && cp.HoldBilling) ?
+                            string.Join(", ", cases.Where(c => matcher.MatchesCaseOrderD(c) && c.HoldBilling).Select(c => c.CaseCode)) :
                             string.Empty;
                 var charges = allCharges.Where(c => c.ClientPatientId == invoice.ClientPatientId).ToList();
                 // Each charge is linked back to its owning invoice before the list is assigned.

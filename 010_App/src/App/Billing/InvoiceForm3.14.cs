@@ -45,7 +45,7 @@ namespace App.Billing
 			// orders are not listed twice.
 			invoiceGrid.FilterRows(filter.MatchesPatientInvoice);
 			invoiceGrid.AddRange(invoices);
-			await SaveInvoicesAsync(invoices);
+			CheckConcurrency(invoices.ToList());
 			ApplyMissingTypeFilter();
 			SplashHelper.CloseSplash(true);
 		}

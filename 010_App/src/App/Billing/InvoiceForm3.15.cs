@@ -20,14 +20,12 @@ namespace App.Billing {
         /// shown modeless once the notifications are generated.
         /// </summary>
         async void ShowRequiredResultsReport(IList<RequiredResultDTO> requiredResults) {
-            // Several required results can share a sample, so IDs are de-duplicated before the
-            // request.
-            var ids = requiredResults.Select(c => c.RequiredResult.SampleId).Distinct();
+            // Several required results can share an order, so the order ids are de-duplicated
+            // before the missing information is added to them.
+            var ids = requiredResults.Select(c => c.Id).Distinct();
 
             using (var missingInfoServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MissingInformationServices>()) {
-                await Task.Run(() => missingInfoServices.GenerateRequiredResultsNotifications(new MissingInformationRequestDTO {
-                    SampleIds = ids.ToList()
-                }));
+                await Task.Run(() => missingInfoServices.SetExtraInfoRequiredResult(ref requiredResults, ids));
 
                 var report = ReportFactory.Instance.CreateReport<RequiredResultDTO>(requiredResults, ReportTypeEnum.RequiredResultsOfSamples, ReportFormat.Pdf, null, null, null);
 
@@ -94,8 +92,8 @@ namespace App.Billing {
         async Task SaveRequiredResultsAsync(IEnumerable<int> resultIds) {
             // Charges are reloaded before the selection is refreshed, so the refresh sees current
             // data.
-            await ReloadChargesAsync(resultIds);
-            await RefreshSelectionAsync(resultIds.ToList());
+            await LoadPatientIdsAsync(resultIds);
+            await RefreshPatientsAsync(resultIds.ToList());
         }
 
         static async Task CreateChargesAsync(IEnumerable<int> orderIds) {

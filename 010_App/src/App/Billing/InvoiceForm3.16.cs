@@ -24,14 +24,14 @@ namespace App.Billing
 
             if (selectedInvoiceIds.Any())
             {
-                await ProcessInvoiceChargesAsync(selectedInvoiceIds, isFirstRun, forceRefresh);
+                await SyncPatientsAsync(selectedInvoiceIds, forceRefresh, isFirstRun);
             }
             else
             {
                 var allInvoiceIds = this.invoiceGrid.GetVisibleRows().Select(invoice => invoice.InvoiceId).ToArray();
                 // With nothing selected every invoice is processed, and forceRefresh is ignored,
                 // so a full pass is never forced.
-                await ProcessInvoiceChargesAsync(allInvoiceIds, isFirstRun, false);
+                await SyncPatientsAsync(allInvoiceIds, false, isFirstRun);
             }
 
             this.ApplyMissingTypeFilter();
@@ -60,7 +60,7 @@ namespace App.Billing
             }
 
             // Not awaited, so this method returns before the ids are processed.
-            ProcessIdsAsync(selectedInvoiceIds);
+            _ = LoadPatientIdsAsync(selectedInvoiceIds);
         }
         #endregion charges
 
@@ -93,7 +93,7 @@ namespace App.Billing
             var invoices = await LoadInvoicesAsync(ids);
             InvokeOnUiThread3(() => ApplySelection(ids, invoices));
 
-            var invoiceIds = invoices.Select(invoice => invoice.invoiceId).ToList();
+            var invoiceIds = invoices.Select(invoice => invoice.InvoiceId).ToList();
             StartReorderProgress(invoiceIds);
         }
 

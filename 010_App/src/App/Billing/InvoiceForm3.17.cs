@@ -38,10 +38,10 @@ private async Task LoadInvoiceChargesAsync(IList<InvoiceClientPatientDTO> invoic
                     // LoadCharges is set even when the invoice has no matching charges, which
                     // leaves it with an empty list.
                     patient.LoadCharges = true;
-                    // Charges are matched to an invoice by the charge's Patient.Id equal to the
-                    // invoice Id, so a charge whose Patient.Id matches no invoice is left
+                    // Charges are matched to an invoice by the charge's OrderId equal to the
+                    // invoice Id, so a charge whose OrderId matches no invoice is left
                     // unattached.
-                    List<ChargeClientPatientDTO> patientCharges = (from w in charges where w.Patient.Id == patient.Id select w).ToList();
+                    List<ChargeClientPatientDTO> patientCharges = (from w in charges where w.OrderId == patient.Id select w).ToList();
                     foreach (var parentCharge in patientCharges)
                     {
                         // Each charge keeps a back reference to its owning invoice, so a charge
@@ -95,7 +95,7 @@ private async void ManageCases()
                 // The splash is shown only after case selection returns, so it does not lock the
                 // form while the selection dialog is open.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await ProcessInvoiceChargesAsync(orders, false, false);
+                await SyncPatientsAsync(orders, false, false);
                 chargeEditEntity.UnSelectAllRow();
                 chargeEditGrid.Clear();
                 SplashHelper.CloseSplash(true);
@@ -113,7 +113,7 @@ private async void ManageDocuments()
                 // This call is not awaited, so reprocessing starts as soon as it returns.
                 ExpressDocumentHelper.SelectOrdersDocuments(orders, this, null);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                await ProcessInvoiceChargesAsync(orders, false, false);
+                await SyncPatientsAsync(orders, false, false);
                 chargeEditEntity.UnSelectAllRow();
                 chargeEditGrid.Clear();
                 SplashHelper.CloseSplash(true);

@@ -128,7 +128,7 @@ namespace App.Billing
                 WinFormsHelpers.ShowDialogTracked(editor, this);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
                 // Charges are reprocessed however the editor was closed.
-                await ProcessInvoiceChargesAsync(selectedInvoices.Select(x => x.InvoiceId), false, false);
+                await SyncPatientsAsync(selectedInvoices.Select(x => x.InvoiceId), false, false);
                 SplashHelper.CloseSplash(true);
             }
         }

@@ -97,7 +97,7 @@ namespace App.Billing
             {
                 chargeFilter = a => true;
             }
-            else if (tmpStatus == ChargesFilters.Priced)
+            else if (tmpStatus == ChargesFilters.WithPrice)
             {
                 // Priced means a charged line with a non-zero amount; any status other than
                 // Charged is excluded here.
@@ -142,11 +142,11 @@ namespace App.Billing
             }
             else if (tmpStatus == MissingTypes.Complete)
             {
-                invoiceFilter = ci => !ci.HasMissingInvoice();
+                invoiceFilter = ci => ci.MissingType != MissingTypes.Rejected;
             }
             else if (tmpStatus == MissingTypes.Incomplete)
             {
-                invoiceFilter = ci => ci.HasMissingInvoice();
+                invoiceFilter = ci => ci.MissingType == MissingTypes.Rejected;
             }
 
             ApplyMissingTypeFilter();
@@ -235,7 +235,7 @@ namespace App.Billing
                 ResourceStrings.GetString2(338691),
                 ResourceStrings.GetString2(338634)
             });
-            invoiceGrid.SetColumnsVisibility(single & allWithInvoice, new[] { nameof(PermissionKeysForms.btnBillNewInvoice) });
+            invoiceGrid.SetColumnsVisibility(single & allWithInvoice, new[] { "btnBillNewInvoice" });
             // "&" binds tighter than "||", so Update mode always enables Continue, while Add mode
             // needs selectedAfterInvoiced.
             continueButton.Enabled = formStatus == InvoiceFormStatus.Update || formStatus == InvoiceFormStatus.Add & selectedAfterInvoiced;
@@ -258,7 +258,7 @@ namespace App.Billing
 
             // The custom sort by status is applied only when the form is in neither Add nor Update
             // mode.
-            if (formStatus == InvoiceFormStatus.None)
+            if (formStatus == InvoiceFormStatus.Manual)
             {
                 var statusField = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(c => c.Status);
                 var sortExpression = string.Concat(
@@ -304,15 +304,15 @@ namespace App.Billing
 
         private string FormatAmountText(decimal amount)
         {
-            // Format "##,0.00" groups thousands and always shows two decimals, e.g. 1234.5 gives
-            // "1,234.50" under an invariant-like culture.
-            return $"{LanguageHelper.GetText(nameof(TotalToInvoice))}: {amount.ToString("##,0.00")}";
+            // The caption and the number format come from the resource table, as in InvoicePatientForm's amount
+            // summary.
+            return ResourceStrings.GetString2(338751) + amount.ToString(ResourceStrings.GetString2(338784));
         }
 
         private string FormatTotalText(decimal amount)
         {
-            // Builds the same text as FormatAmountText.
-            return $"{LanguageHelper.GetText(nameof(TotalToInvoice))}: {amount.ToString("##,0.00")}";
+            // The total's caption, with the same number format as FormatAmountText.
+            return ResourceStrings.GetString2(338803) + amount.ToString(ResourceStrings.GetString2(338784));
         }
     }
 }

@@ -126,7 +126,7 @@ namespace App.Billing
             // Assignment runs off the UI thread; charges are reprocessed only after it completes.
             await Task.Run(() => AssignPhysicians(orderIds, physicianIds));
 
-            await ProcessInvoiceChargesAsync(orderIds, false, false);
+            await SyncPatientsAsync(orderIds, false, false);
 
             chargeEditEntity.UnSelectAllRow();
             chargeEditGrid.Clear();

@@ -46,9 +46,9 @@ namespace App.Billing
 
             // Charges are processed only when the order has unbilled charges, so an edit with
             // nothing pending creates no charge batch.
-            if (await HasUnbilledChargesAsync(invoiceId))
+            if (await WaitForOrderApprovalAsync(invoiceId))
             {
-                await ProcessChargeBatchAsync(new[] { invoiceId }, true);
+                await DoRefreshData(true, new[] { invoiceId });
             }
 
             SplashHelper.CloseSplash(true);
@@ -74,7 +74,7 @@ namespace App.Billing
 
             using var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
             // The service call runs off the UI thread so the splash keeps painting while it works.
-            var invoicePatientsThatCantBeConsolidatedInvoices = await Task.Run(() => patientService.GetRequiredResult(nonConsolidatedInvoicePatients));
+            var invoicePatientsThatCantBeConsolidatedInvoices = await Task.Run(() => patientService.CheckMissingInfo(nonConsolidatedInvoicePatients));
             SplashHelper.CloseSplash(true);
 
             // Orders that are missing required results block the whole batch, and nothing is
@@ -111,7 +111,7 @@ namespace App.Billing
                 switch (dialog)
                 {
                     case DialogResult.Yes:
-                        await ProcessInvoicesAsync(invoicePatientsList);
+                        await ApplyChargesAsync(invoicePatientsList);
                         ShowInfoAndClose();
                         break;
                     case DialogResult.No:
@@ -139,7 +139,7 @@ namespace App.Billing
             // Orders with canceled tests are excluded. For example, 5 selected with 2 canceled
             // leaves 3 to invoice.
             var invoicesToInvoice = invoicePatientsList.Where(p => !recordsWithSingleInvoiceAndNoInvoiceNumber.Contains(DelegateCache.Instance.GetInvoiceOrderId(p))).ToList();
-            await ProcessInvoicesAsync(invoicesToInvoice);
+            await ApplyChargesAsync(invoicesToInvoice);
 
             // The form stays open after the alert so the excluded orders remain visible.
             if (recordsWithSingleInvoiceAndNoInvoiceNumber.Any())

@@ -51,7 +51,7 @@ namespace App.Billing
                     }
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
-                    List<int> resultIds = await GetChargeIdsAsync(patientIds);
+                    List<int> resultIds = await ResolveIdsAsync(patientIds);
 
                     if (resultIds.Any())
                     {

@@ -54,7 +54,7 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowDialogTracked(frmComment, ParentForm);
             // The grids are refreshed only when the edit form reports a change.
-            if(frmComment.Updated) RefreshGridAsync(true, true);
+            if(frmComment.Updated) LoadClients(true, true);
         }
 
         private string BuildCanceledTestsText(List<InvoiceClientPatientDTO> invoices)

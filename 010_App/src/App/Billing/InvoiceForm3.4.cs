@@ -74,7 +74,7 @@ namespace App.Billing
             }
 
             // Selection is cleared on the UI thread even when the user is not notified.
-            InvokeOnUiThread3(() => ClearSelection(ids, invoices));
+            InvokeOnUiThread3(() => ApplySelection(ids, invoices));
         }
 
         private void CheckConcurrency(List<InvoiceClientPatientDTO> invoices)

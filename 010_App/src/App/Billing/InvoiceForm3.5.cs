@@ -77,7 +77,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)continueButton).Size = new Size(134, 23);
             ((System.Windows.Forms.Control)continueButton).TabIndex = 4;
             ((System.Windows.Forms.Control)continueButton).Text = "Save Status";
-            ((BaseButton)continueButton).Click += new EventHandler(OnFormLoadAsync);
+            ((BaseButton)continueButton).Click += (sender, e) => ValidateInvoice();
             // 
             // chargeEditGrid
             // 
@@ -120,7 +120,7 @@ namespace App.Billing
             ((System.Windows.Forms.Control)actionButton).Size = new Size(134, 23);
             ((System.Windows.Forms.Control)actionButton).TabIndex = 2;
             ((System.Windows.Forms.Control)actionButton).Text = "Disregard";
-            ((BaseButton)actionButton).Click += new EventHandler(OnViewLoadedAsync);
+            ((BaseButton)actionButton).Click += (sender, e) => RefreshInvoices();
             // 
             // chargeEditEntity
             // 

@@ -23,7 +23,7 @@ namespace App.Billing
             // sort order are all in place before any rows arrive.
             view.SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
                         .ConfigureGrid(DelegateCache.Instance.AddColumns)
-                        .OnDataChanged(new System.Action(StartLoad))
+                        .OnDataChanged(new System.Action(ReorderCharges))
                         .SetShowGroupPanel(true)
                         .SetAutoFilter(false)
                         .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = (sender, e) => RemoveSelectedInvoices() })
@@ -40,8 +40,8 @@ namespace App.Billing
                                 new LISBarItem(){Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image=LIS.Properties.Resources.Physician_icon_16, ClickEvent = menuAssignPhysician_Click},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image=LIS.Properties.Resources.Locations_16, ClickEvent = OnAddCommentClicked},
                                 new LISBarItem(){Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image=LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ApplyWaiverToSelectedOrders() }
-                                ,new LISBarItem(){Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = OnVoidClicked }
-                                ,new LISBarItem(){Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image=LIS.Properties.Resources.CalculatorBilling, ClickEvent = ItemClickAsync06 }
+                                ,new LISBarItem(){Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = (sender, e) => UncheckBillingAsync() }
+                                ,new LISBarItem(){Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image=LIS.Properties.Resources.CalculatorBilling, ClickEvent = (sender, e) => ReorderCharges() }
                                 ,new LISBarItem()
                                 {
                                     Name = ResourceStrings.GetString2(339979),
@@ -50,19 +50,19 @@ namespace App.Billing
                                     {
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = LIS.Properties.Resources.Test_img16, ClickEvent = HandleMenuEditSelectedTests_Click },
                                         new LISBarItem(){Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image=LIS.Properties.Resources.AdditionalFee, ClickEvent = menuAdditionalFee_Click },
-                                        new LISBarItem(){Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image=LIS.Properties.Resources.Procedure_img16, ClickEvent = ItemClickAsync09},
-                                        new LISBarItem(){Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = LIS.Properties.Resources.ResultEntry_img128, ClickEvent = ItemClickAsync10},
-                                        new LISBarItem(){Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image=LIS.Properties.Resources.Antibiotic_img16, ClickEvent=ItemClickAsync11}
+                                        new LISBarItem(){Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image=LIS.Properties.Resources.Procedure_img16, ClickEvent = (sender, e) => CancelInvoicesAsync()},
+                                        new LISBarItem(){Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = LIS.Properties.Resources.ResultEntry_img128, ClickEvent = (sender, e) => ApproveInvoicesAsync()},
+                                        new LISBarItem(){Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image=LIS.Properties.Resources.Antibiotic_img16, ClickEvent = (sender, e) => UncheckBillingOnChargeViewAsync()}
                                     }
                                 },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = OnPostInvoiceClicked },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (sender, e) => LoadClients(false, false) },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AddDiagnosesToSelectedOrders() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = LIS.Properties.Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AddDiagnosesToSelectedPatients() },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(310034), Image = LIS.Properties.Resources.Comments_16, ClickEvent = OnAddCommentClicked },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = LIS.Properties.Resources.Reports_16, ClickEvent = (sender, e) => ValidateInvoice() },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = LIS.Properties.Resources.General_Settings, ClickEvent = OnRecalculateClicked },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(338560), Caption = ResourceStrings.GetString2(340428), Image = LIS.Properties.Resources.General_Settings, ClickEvent = (sender, e) => OnCheckRequiredResultsClick(sender, e) },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(338599), Caption = ResourceStrings.GetString2(340451), Image = LIS.Properties.Resources.Auto_validation_16, ClickEvent = (sender, e) => UpdateSelectedInvoicesBillingStatus() },
-                                new LISBarItem() { Name = ResourceStrings.GetString2(338634), Caption = ResourceStrings.GetString2(340470), Image = LIS.Properties.Resources.Service_manager, ClickEvent = OnRefreshItemClick },
+                                new LISBarItem() { Name = ResourceStrings.GetString2(338634), Caption = ResourceStrings.GetString2(340470), Image = LIS.Properties.Resources.Service_manager, ClickEvent = (sender, e) => LoadClients(false, true) },
                                 new LISBarItem() { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = LIS.Properties.Resources.Tags_16, ClickEvent = (sender, e) => EditOrderTags() }
                             }
                         })
@@ -80,7 +80,7 @@ namespace App.Billing
                 .SetShowGroupPanel(true)
                 .SetRowStyle(new RowCellStyleEventHandler(HighlightUnpricedCharges))
                 .SetAutoFilter(false)
-                .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = ItemClickAsync14 })
+                .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = LIS.Properties.Resources.Minus, ClickEvent = (sender, e) => HandleMenuRemoveSelectedCharges_Click(sender, e) })
                 .AddBarItem(new LISBarItem() { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (sender, e) => EditInvoiceOrder() })
                 .AddBarItem(new LISBarItem()
                 {
@@ -89,7 +89,7 @@ namespace App.Billing
                     Children = new List<LISBarItem>()
                     {
                         new LISBarItem(){Name = ResourceStrings.GetString2(338847), Caption = ResourceStrings.GetString2(340146), Image=LIS.Properties.Resources.no_charge, ClickEvent = (sender, e) => ApplyWaiverToSelectedOrders() },
-                        new LISBarItem(){Name = ResourceStrings.GetString2(340273), Caption = ResourceStrings.GetString2(340493), Image=LIS.Properties.Resources.Cancel_No_charge, ClickEvent = OnSendStatementClicked },
+                        new LISBarItem(){Name = ResourceStrings.GetString2(340273), Caption = ResourceStrings.GetString2(340493), Image=LIS.Properties.Resources.Cancel_No_charge, ClickEvent = (sender, e) => UpdateBillingStatus() },
                         new LISBarItem(){Name = ResourceStrings.GetString2(323361), Caption = ResourceStrings.GetString2(323712), Image = LIS.Properties.Resources.PriceLists, ClickEvent = OnAdjustChargeClicked },
                         new LISBarItem(){Name = ResourceStrings.GetString2(338933), Caption = ResourceStrings.GetString2(340173), Image=LIS.Properties.Resources.Billing_Rules_16, ClickEvent = OnEditChargeClicked }
                     }
@@ -123,7 +123,7 @@ namespace App.Billing
         private void HandleLoadRequested(object sender, StatusEventArgs request)
         {
             // The load request is passed on unchanged to the row-selection handler.
-            OnRowSelectedAsync(request);
+            UpdateM2MBillingTravelFeeOrder(request);
         }
 
         private void OnLoadTaskContinued(Task loadViewTask)

@@ -188,7 +188,7 @@ namespace App.Billing
             actionButton.Visible = false;
             // While loading, the continue button shows a progress caption but stays enabled. The
             // other action button is hidden.
-            continueButton.Text = $"{I("Loading patients")}...";
+            continueButton.Text = ResourceStrings.GetString2(98680);
             continueButton.Enabled = true;
         }
 
@@ -202,7 +202,7 @@ namespace App.Billing
         private Task RecalculatePatientAsync(int invoiceId)
         {
             // Single-order wrapper around the batch recalculation.
-            return RecalculateChargesAsync(new[] { invoiceId });
+            return RefreshPatientsAsync(new[] { invoiceId });
         }
 
         private void InitializeInvoiceGrid()

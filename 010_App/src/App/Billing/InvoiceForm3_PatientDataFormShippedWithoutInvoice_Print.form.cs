@@ -94,9 +94,9 @@ namespace App.Billing {
         internal static async Task<InvoiceForm3> CreateAndRunAsync(bool isNew, IEnumerable<int> ids, bool forceSave) {
             InvoiceForm3 form = new InvoiceForm3();
             if (isNew) {
-                await form.RecalculateAsync(ids, forceSave);
+                await form.LoadInvoicesVariantAsync(ids, forceSave);
             } else {
-                await form.ProcessChargeBatchAsync(ids, forceSave);
+                await form.DoRefreshData(forceSave, ids);
             }
             return form;
         }

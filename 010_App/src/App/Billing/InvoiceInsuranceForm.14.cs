@@ -244,7 +244,7 @@ namespace App.Billing
                 using var invoiceInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
                 // The service is disposed when this method exits, after the returned list has been
                 // produced.
-                return invoiceInsuranceService.CreateInvoicesBySp(invoices, charges, batchSize, ref createdInvoiceIds);
+                return invoiceInsuranceService.CreateInvoicesBySp(invoices, charges, batchSize, out createdInvoiceIds);
             }
 
             internal bool IsChargeIdInList(InvoiceInsuranceDTO invoice)

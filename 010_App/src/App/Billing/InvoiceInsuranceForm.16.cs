@@ -30,7 +30,7 @@ internal partial class InvoiceInsuranceForm : ScannerForm {
                     ?? (DelegateCache.InvoiceInsuranceIntSelectorCache18 = DelegateCache.Instance.GetInvoiceSequence)).ToList();
                 // Only the invoices held in this lookup state are reloaded, and only after the
                 // user answers Yes; any other answer leaves the grid untouched.
-                Form.invoiceInsurances.LoadData(invoiceIds);
+                _ = Form.ReprocessInvoicesAsync(invoiceIds);
             }
         }
     }

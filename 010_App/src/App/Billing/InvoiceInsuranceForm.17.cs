@@ -39,7 +39,7 @@ namespace App.Billing
         public static async Task<InvoiceInsuranceForm> CreateAsync(IEnumerable<int> ids, bool includeInactive)
         {
             InvoiceInsuranceForm invoice = new InvoiceInsuranceForm();
-            await invoice.SyncItemsAsync(ids, includeInactive);
+            await invoice.SearchUnbilledInvoicesBasedOnSearchCriteria(ids, includeInactive);
             return invoice;
         }
 

@@ -50,9 +50,11 @@ namespace App.Billing
             }
             catch(Exception ex)
             {
-                // Any failure while showing the message goes to the shared exception dialog; async
-                // void means nothing outside this handler can catch it.
-                await ExpressMessageBox.Shared.ShowExceptionAsync(ex, this);
+                // Any failure while showing the message is shown in the message dialog, as the load
+                // failures are (OnLoadCompleted2); async void means nothing outside this handler can
+                // catch it.
+                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
+                MessageDialogs.ShowMessage(ex.GetBaseException().Message, ReviewStage.Approved, MessageBoxButtons.OK, "", this);
             }
         }
 

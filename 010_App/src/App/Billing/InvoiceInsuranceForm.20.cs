@@ -135,7 +135,7 @@ namespace App.Billing
 
             this.cancelButton.Visible = !keepVisible;
 
-            filter.Invoices = await this.FetchInsurancesAsync(filter.OrderIds, false);
+            filter.Invoices = await this.GetInvoicesInsurance(filter.OrderIds, false);
             // The reset touches grid controls, so it is marshalled onto the UI thread after the
             // await.
             this.InvokeOnUiThread3(filter.ResetSelection);

@@ -19,14 +19,14 @@ namespace App.Billing
         private async Task LoadInvoiceInsurancesAsync(IEnumerable<int> invoiceIds, bool forceRefresh, bool sendNotifications)
         {
             // Loading is skipped while the form is busy or not yet ready; callers get no error.
-            if (formStatus != FormStatus.Ready)
+            if (formStatus != LIS.Express.Forms.Billing.Enums.InvoiceFormStatus.Add)
             {
                 return;
             }
 
             // The ids are materialized once so the fetch and the filter use the same set.
             var invoiceIdList = invoiceIds.ToList();
-            var insurances = await FetchInsurancesAsync(invoiceIdList, forceRefresh);
+            var insurances = await GetInvoicesInsurance(invoiceIdList, forceRefresh);
             ApplyFilter(invoiceIdList, insurances, sendNotifications);
         }
 
@@ -36,7 +36,7 @@ namespace App.Billing
         /// <param name="invoiceIds">invoice ids</param>
         private async Task ReprocessInvoicesAsync(IEnumerable<int> invoiceIds)
         {
-            if (formStatus != FormStatus.Ready)
+            if (formStatus != LIS.Express.Forms.Billing.Enums.InvoiceFormStatus.Add)
             {
                 return;
             }

@@ -31,13 +31,13 @@ namespace App.Billing
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, true, ParentFormState.Locked);
                 using (var service = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>()) {
-                    var diagnosis = await Task.Run(() => service.GetDiagnosisIdsOnInvoiceInsurance(invoiceId));
+                    var diagnosis = await Task.Run(() => service.GetByOrder(invoiceId));
                     // The picker is scoped to the invoice's patient, and the diagnoses already on
                     // the invoice are preselected before it opens.
-                    var getDiagToTransactionService = new DiagnosisGlassForm(new int?(patientId));
+                    var getDiagToTransactionService = new DiagnosisPickerForm(null, 0);
                     try
                     {
-                        getDiagToTransactionService.SetPatientIds(diagnosis);
+                        getDiagToTransactionService.SetSelectedIds(diagnosis);
                         // The splash is closed before the modal dialog so it does not lock the
                         // form while the user picks.
                         SplashHelper.CloseSplash(true);
@@ -45,11 +45,11 @@ namespace App.Billing
                         if (WinFormsHelpers.ShowDialogTracked(getDiagToTransactionService, this) == DialogResult.OK)
                         {
                             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(321208), false, true, ParentFormState.Locked);
-                            var diagnosisIds = getDiagToTransactionService.GetPatientIds()
+                            var diagnosisIds = getDiagToTransactionService.GetSelectedIds()
                                  .ToList();
                             // Diagnoses are attached through the same service instance, which
                             // stays open until the using block ends.
-                            await Task.Run(() => service.AddDiagnosisToInvoice(invoiceId, diagnosisIds));
+                            await Task.Run(() => service.UpdateOrders(invoiceId, diagnosisIds));
                             SplashHelper.CloseSplash(true);
                             
                             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412234), false, true, ParentFormState.Locked);

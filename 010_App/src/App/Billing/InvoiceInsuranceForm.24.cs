@@ -96,7 +96,7 @@ namespace App.Billing
             // Data is reloaded only when the edit dialog reports a change.
             if (changed)
             {
-                await LoadDataAsync();
+                RefreshInvoices();
             }
         }
 

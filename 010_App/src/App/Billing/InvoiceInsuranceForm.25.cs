@@ -23,11 +23,11 @@ namespace App.Billing
             List<int> patientDiagnosisIds = invoiceInsurances.GetRowIds().ToList();
             // The await sits inside the using block, so the service is disposed only after the
             // background copy completes.
-            using (IDiagnosisService diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
+            using (var diagnosisService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
             {
                 await Task.Run(() =>
                 {
-                    diagnosisService.CopyDiagnosesFromPatient(patientDiagnosisIds);
+                    diagnosisService.CopyDxFromPatientToOrder(patientDiagnosisIds);
                 });
             }
             // The same ids passed to the copy are saved afterwards, once the service is already
@@ -40,7 +40,7 @@ namespace App.Billing
         {
             List<int> PatientIds = invoiceInsurances.GetRows().Select(e => e.PatientID).ToList();
             List<int> DiagnosisIds = new List<int>();
-            using (IDiagnosisService DiagnosisManager = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
+            using (var DiagnosisManager = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
             {
                 // With exactly one patient, that patient's current diagnoses are loaded to
                 // preselect them in the dialog. With several patients, the dialog opens with no
@@ -48,7 +48,7 @@ namespace App.Billing
                 bool isSingleItem = PatientIds.Count == 1;
                 if (isSingleItem)
                 {
-                    DiagnosisIds = await Task.Run(() => DiagnosisManager.GetPatientDiagnosis(PatientIds));
+                    DiagnosisIds = await Task.Run(() => DiagnosisManager.GetByPatient(PatientIds.Single()).ToList());
                 }
                 using (RelationSearchForm dialog = new RelationSearchForm())
                 {
@@ -66,14 +66,14 @@ namespace App.Billing
                         {
                             await Task.Run(() =>
                             {
-                                DiagnosisManager.UpdatePatientDiagnosis(PatientIds, DiagnosisCodes);
+                                DiagnosisManager.UpdatePatients(PatientIds.Single(), DiagnosisCodes);
                             });
                         }
                         else
                         {
                             await Task.Run(() =>
                             {
-                                DiagnosisManager.AddPatientDiagnosis(PatientIds, DiagnosisCodes);
+                                DiagnosisManager.AddDiagnosisToPatient(PatientIds, DiagnosisCodes);
                             });
                         }
                         SplashHelper.CloseSplash(true);

@@ -124,7 +124,7 @@ namespace App.Billing
                 // still closed.
                 if (result)
                 {
-                    await this.LoadAsync(new int[] { invoiceId }, false);
+                    await this.LoadInvoiceInsurancesAsync(new int[] { invoiceId }, false, false);
                 }
 
                 SplashHelper.CloseSplash(true);

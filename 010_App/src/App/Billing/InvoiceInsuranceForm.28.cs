@@ -49,7 +49,7 @@ namespace App.Billing
                         // The splash is shown again here and this method does not close it
                         // afterwards.
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                        this.ApplyRequiredResults(requiredResults);
+                        this.ExportReport(requiredResults);
                         this.primaryButton.Enabled = true;
                         return;
                     }
@@ -67,7 +67,7 @@ namespace App.Billing
                         switch (dialogResult)
                         {
                             case DialogResult.Yes:
-                                this.SelectedIds = await this.GetInsuranceIdsAsync(invoices);
+                                this.SelectedIds = await this.GetInsuranceIdsAsync(invoices.ToList());
                                 this.PromptAndClose();
                                 break;
                             case DialogResult.No:

@@ -38,10 +38,7 @@ namespace App.Billing
         }
 
         private Task QueueChargeLoad(IEnumerable<int> orderIds, bool forceRetrieval = false) {
-            var task = Task.Run(() => {
-                using var orderLevelTransactionService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderLevelTransactionService>();
-                orderLevelTransactionService.AssignedOrderToTechFromCaseOrder(orderIds, forceRetrieval);
-            });
+            var task = Task.Run(new ChargeInsurancePipeline { Form = this, OrderIds = orderIds.ToList(), IncludeInactive = forceRetrieval }.RunPipeline);
 
             return task;
         }
@@ -76,10 +73,10 @@ namespace App.Billing
             var orderIds = charges.Select(s => s.OrderId).Distinct();
             // Only selected rows whose patient owns at least one order present in this batch are
             // touched; rows for other batches keep their current charges.
-            var invoices = invoiceInsurances.GetSelectedRows3().Where(f => f.Patient.OrderIds.Any(orderIds.Contains));
+            var invoices = invoiceInsurances.GetSelectedRows3().Where(f => orderIds.Contains(f.Id));
 
             foreach (var patientRow in invoices) {
-                var patientCharges = charges.Where(f => f.OrderId.IsIn(patientRow.Patient.OrderIds)).ToList();
+                var patientCharges = charges.Where(f => f.OrderId == patientRow.Id).ToList();
                 patientRow.Charges = patientCharges;
                 patientRow.LoadCharges = true;
                 // Only rows still waiting move to the computed state, so a row already in another

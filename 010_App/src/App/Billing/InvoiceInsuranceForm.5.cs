@@ -95,7 +95,7 @@ namespace App.Billing
             cancelButton.Size = new Size(134, 23);
             cancelButton.TabIndex = 2;
             cancelButton.Text = ResourceStrings.GetString2(327282);
-            cancelButton.Click += new EventHandler(OnFormShown);
+            cancelButton.Click += new EventHandler(AsyncInvokeJob);
             bottomPanel.Appearance.BackColor = Color.White;
             bottomPanel.Appearance.Options.UseBackColor = true;
             bottomPanel.BorderStyle = BorderStyles.NoBorder;

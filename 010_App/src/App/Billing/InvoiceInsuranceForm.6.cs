@@ -75,7 +75,7 @@ namespace App.Billing
                             // submenu. Each child's Name is set separately from its Caption, so
                             // changing a resource caption leaves the Name as it is.
                             Name = "ChargeInsuranceCase", Caption = ResourceStrings.GetString2(15981),
-                            Image = Resources.Cases, ClickEvent = OnCancelClickAsync
+                            Image = Resources.Cases, ClickEvent = (sender, e) => ChangeTransactionToOrder()
                         },
                         new LISBarItem
                         {
@@ -110,7 +110,7 @@ namespace App.Billing
                         {
                             Name = "ChargeInsuranceCalculateCoveredFee",
                             Caption = ResourceStrings.GetString2(121997),
-                            Image = Resources.CalculatorBilling, ClickEvent = RefreshChargesAsync
+                            Image = Resources.CalculatorBilling, ClickEvent = (sender, e) => ReorderCharges()
                         },
                         new LISBarItem
                         {
@@ -181,18 +181,18 @@ namespace App.Billing
                         {
                             Name = "ChargeInsuranceDiagnosisCodeList",
                             Caption = ResourceStrings.GetString2(345127),
-                            Image = Resources.Diagnosis_img32, ClickEvent = MergeInvoicesAsync
+                            Image = Resources.Diagnosis_img32, ClickEvent = (sender, e) => ExecuteShowPatientDiseases()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceShowChargeDiagnosisOrder",
                             Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16,
-                            ClickEvent = NotifyInsurerAsync
+                            ClickEvent = (sender, e) => ExecutePatientDiseases()
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceComment", Caption = ResourceStrings.GetString2(310034),
-                            Image = Resources.Comments_16, ClickEvent = OpenInternalCommentsDialog
+                            Image = Resources.Comments_16, ClickEvent = ShowCommentsDialog
                         },
                         new LISBarItem
                         {
@@ -202,7 +202,7 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceFormSetting", Caption = ResourceStrings.GetString2(340428),
-                            Image = Resources.General_Settings, ClickEvent = ValidateClaimsAsync
+                            Image = Resources.General_Settings, ClickEvent = (sender, e) => PrimaryButton_Click(sender, e)
                         },
                         new LISBarItem
                         {
@@ -275,13 +275,13 @@ namespace App.Billing
                             Name = "ChargeInsuranceno_charge_cancel",
                             Caption = ResourceStrings.GetString2(340493),
                             Image = Resources.Cancel_No_charge,
-                            ClickEvent = VoidClaimsAsync
+                            ClickEvent = RemoveWaivedCharges
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsurancePriceListPeriodsEvent",
                             Caption = ResourceStrings.GetString2(323712),
-                            Image = Resources.PriceLists, ClickEvent = ReviewSingleCharge
+                            Image = Resources.PriceLists, ClickEvent = ApplyChargeRuleAndRun
                         },
                         new LISBarItem
                         {
@@ -306,13 +306,13 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = "ChargeInsurancePhysicianCopier",
-                            Caption = ___InvoicingResource.ChargeInsurancePhysicianCopier,
-                            Image = Resources.Physician_16, ClickEvent = ReloadClick
+                            Caption = "ChargeInsurancePhysicianCopier",
+                            Image = Resources.Physician_16, ClickEvent = AssignPhysicianButtonItemOnItemClick
                         },
                         new LISBarItem
                         {
                             Name = "ChargeInsuranceProviderCopier",
-                            Caption = ___InvoicingResource.ChargeInsuranceProviderCopier,
+                            Caption = "ChargeInsuranceProviderCopier",
                             Image = Resources.Provider_img16, ClickEvent = HandleItemClickAsync
                         }
                     }

@@ -19,7 +19,7 @@ namespace App.Billing {
                 modifiers = service.GetActives().ToList();
         }
         void OnSelectionChanged(object sender, StatusEventArgs e) {
-            OnLoadCompleted(e);
+            OnLoaded(e);
         }
         void ResetInvoices() {
             // The filter is applied before the reload so the reloaded grid shows only the filtered
@@ -62,7 +62,7 @@ namespace App.Billing {
             invoiceInsurances.SaveLayout();
             // The loading pipeline runs only after the indicators are hidden and the invoice
             // layout is saved.
-            RunLoadPipeline();
+            NotifyRowsSelected();
         }
         void FinishChargeLoad() {
             loadingLabel.Visible = false;

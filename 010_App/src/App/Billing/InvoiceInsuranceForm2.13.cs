@@ -28,8 +28,8 @@ namespace App.Billing
             var orderIds = invoices.Select(n => n.Id).ToList();
             // The service calls block, so they run off the UI thread; the grid updates below
             // resume on the UI thread after the awaits.
-            await Task.Run(() => orderService.UpdateBillingSystemStatus(orderIds));
-            await Task.Run(() => orderService.UpdateOrderJobStatus(orderIds));
+            await Task.Run(() => orderService.UpdateBillingSystemStatus(BillingSystemStatus.Submitted, orderIds));
+            await Task.Run(() => orderService.UpdateOrderJobStatus(orderIds, OrderRequisitionStatus.Billed));
             // Charge rows are selected only while the invoice fields are set, then unselected
             // again.
             chargeGrid.SelectAllRow();
@@ -81,7 +81,7 @@ namespace App.Billing
 
             if (selectedAnyRows)
             {
-                await SaveAllAsync(false);
+                await RefreshChargesAsync(false);
             }
             else
             {

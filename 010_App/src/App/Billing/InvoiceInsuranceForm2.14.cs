@@ -18,7 +18,7 @@ namespace App.Billing
         /// </summary>
         private async Task RefreshChargesAsync(bool forceReload)
         {
-            var charges = invoiceGrid.GetRows().Where(HasChargeList).SelectMany(GetChargeEnumerable).ToList();
+            var charges = invoiceGrid.GetRows().Where(DelegateCache2.Instance.HasCharges).SelectMany(DelegateCache2.Instance.GetCharges2).ToList();
 
             chargeGrid2.BindRows(charges);
             // The filter runs after the data source is set so that it applies to the newly bound
@@ -37,7 +37,7 @@ namespace App.Billing
             string statusField = ExpressionHelper.GetExpressionPath<ChargeInsuranceDTO, string>(charge => charge.Status);
             string criteria = ResourceStrings.GetString2(263271) + statusField + ResourceStrings.GetString2(338740) + BillingChargeStatus.Active.ToString().ToUpper() + ResourceStrings.GetString2(329880);
 
-            chargeGrid2.ApplyFilterCriteria(statusField, criteria);
+            chargeGrid2.SortBy(statusField, criteria);
             expressGrid.UnSelectAllRow();
         }
 

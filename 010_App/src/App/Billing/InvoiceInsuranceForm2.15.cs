@@ -93,7 +93,7 @@ namespace App.Billing
             {
                 // The assignment runs on a worker thread so the UI thread keeps the splash
                 // responsive; the updater is disposed only after the task completes.
-                await Task.Run(() => updater.AssignLocation(idOrders, locationType, comment));
+                await Task.Run(() => updater.ProcessRequisitionsInParallel(idOrders, comment, locationType));
             }
 
             SplashHelper.CloseSplash(true);
@@ -125,7 +125,7 @@ namespace App.Billing
             // to the selection editor.
             List<int> idCharges = invoiceGrid.GetVisibleRows()
                 .SelectMany(invoice => invoice.Charges)
-                .Where(charge => charge.IsAdditionalFee)
+                .Where(charge => charge.ChargeType == MIVITIX.Core.Shared.Enums.MasterFiles.BillingCharge.AdditionalFee)
                 .Select(charge => charge.Id)
                 .ToList();
 

@@ -100,7 +100,7 @@ namespace App.Billing
                         // the second call runs only after the first completes.
                         await Task.Run(() => physicianService.AddPhysicianToOrders(orderIds, physicianIds));
 
-                        await Task.Run(() => orderService.UpdatePhysicianForAllOrders(orderIds, physicianIds));
+                        await Task.Run(() => physicianService.UpdatePhysicianOrders(orderIds.ToArray(), physicianIds.ToArray()));
                     }
                 }
 
@@ -141,7 +141,7 @@ namespace App.Billing
                         .Create<AditionalFeeService>())
                 {
                     BillingAditionalFee[] additionalFees =
-                        await Task.Run(() => additionalFeeService.GetAdditionalFees(feeIds));
+                        await Task.Run(() => additionalFeeService.GetAllEntities().Where(fee => feeIds.Contains(fee.Id)).ToArray());
 
                     // Compares patient ids against the ids returned by GetSelectedIds, and is
                     // enumerated inside the worker task.
@@ -156,7 +156,7 @@ namespace App.Billing
                     }
 
                     // Persists the new charges; the splash closes only after the save finishes.
-                    await SaveAllAsync(true);
+                    await RefreshChargesAsync(true);
 
                     SplashHelper.CloseSplash(true);
                 }

@@ -28,7 +28,7 @@ namespace App.Billing
             this.expressGrid.SetFilterItems(names, 0);
 
             this.expressGrid.RowSelected += this.OnRowSelected;
-            this.expressGrid.OnFilterApplying += this.ApplyChargesFilter;
+            this.expressGrid.ValueChanged += this.ApplyChargesFilter;
             this.expressGrid.Reload += this.OnLoadedAsync;
 
             // Must run after the charge grid is built, since it walks that grid's columns.
@@ -39,7 +39,7 @@ namespace App.Billing
         {
             // The load runs on a thread-pool task that is not awaited, so completion and errors
             // are not observed here; cancellation goes through the token.
-            Task task = Task.Run(new Func<Task>(new LoadInvoicesContext { OwnerForm = this, CancelToken = cancellationToken }.LoadAsync));
+            Task task = Task.Run(new Func<Task>(new LoadState { OwnerForm = this, CancelToken = cancellationToken }.LoadAsync));
         }
 
         /// <summary>

@@ -54,13 +54,12 @@ namespace App.Billing
         private async void OnLoadedAsync(object sender, EventArgs e)
         {
             // Modifiers load first so the charge screen can map modifier codes to their entries.
-            await LoadAllModifiers();
+            modifiers = await Task.Run(() => LoadModifiers().ToList());
 
-            await LoadDefaultChargesScreenAsync();
+            await RefreshChargesAsync(true);
 
-            // The page-load callback runs only after both loads finish; if either throws it never
-            // runs.
-            _onPageLoadEvent();
+            // The totals are shown only after both loads finish; if either throws they are not.
+            UpdateTotals(chargeGrid2.GetGridView());
         }
 
         private void LoadChargesForInvoices(IEnumerable<InvoiceInsuranceDTO> getInvoiceDTOs)
@@ -83,7 +82,7 @@ namespace App.Billing
             string statusFilter = string.Concat(ResourceStrings.GetString2(263271), statusField, ResourceStrings.GetString2(338740), BillingChargeStatus.Ready.ToString().ToUpper(), ResourceStrings.GetString2(329880));
             chargeGrid2.SortBy(statusField, statusFilter);
 
-            expressGrid.RefreshDataSource(false);
+            expressGrid.RefreshRows();
 
             // Selection is cleared after rebinding so old row handles do not point at the new
             // rows.
@@ -92,14 +91,14 @@ namespace App.Billing
 
         private async void ReloadAsync()
         {
-            await LoadSearchGridDataAsync();
+            ReloadInvoices();
         }
 
         private async Task LoadInvoicesAsync(IEnumerable<int> selectedRowHandlers)
         {
             // The finally block always closes the loading form, even when saving throws, so the
             // modal form cannot stay open.
-            LoadingManager.ShowModalLoadingForm();
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             try
             {
                 await SaveData(selectedRowHandlers);
@@ -110,7 +109,7 @@ namespace App.Billing
             }
             finally
             {
-                LoadingManager.CloseModalLoadingForm();
+                SplashHelper.CloseSplash(true);
             }
         }
 

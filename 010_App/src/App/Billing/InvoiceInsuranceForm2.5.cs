@@ -50,7 +50,7 @@ namespace App.Billing
                 {
                     foreach (InvoiceInsuranceDTO invoiceDTO in invoices)
                     {
-                        invoiceService.UpdateTravelFeeOrder(invoiceDTO.Id, m2MBillingTravelFeeOrderDTO);
+                        invoiceService.AddTravelFeeCharge(new[] { invoiceDTO }, m2MBillingTravelFeeOrderDTO);
                     }
                 }).Wait();
             }

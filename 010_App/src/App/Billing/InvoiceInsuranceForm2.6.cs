@@ -28,7 +28,7 @@ namespace App.Billing
             }
 
             // Reloading lets the grid show the status values changed in place.
-            expressGrid.ReloadData(true);
+            expressGrid.RefreshRows();
         }
 
         private void ShowCptCodeDetail(object sender, ItemClickEventArgs e)

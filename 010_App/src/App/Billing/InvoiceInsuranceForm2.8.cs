@@ -23,7 +23,7 @@ namespace App.Billing
             // Passes the invoice grid's selected count and all its rows as if a selection event
             // had fired, so the panels that depend on the selected invoices refresh without user
             // input.
-            HandleRowSelectedAsync(invoiceGrid.GetGridView(), new RowselectedEventArgs(null, row1, items1));
+            gvInvoiceInsurance_RowSelected(invoiceGrid.GetGridView(), new RowselectedEventArgs(null, row1, items1));
             var row = this.chargeGrid2.GetSelectedCount();
             var items = this.chargeGrid2.GetRows();
             // Does the same for chargeGrid2, so both selection handlers run.

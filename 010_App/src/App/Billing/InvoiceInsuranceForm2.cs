@@ -35,7 +35,7 @@ namespace App.Billing
         /// These are the column headers for the modifier grid, in display order. The order must
         /// match the columns.
         /// </summary>
-        private string[] headerTexts = new string[] { DebtorModifierExpressGridEditEntity.Reference.Property.TestCode, DebtorModifierExpressGridEditEntity.Reference.Property.Description, DebtorModifierExpressGridEditEntity.Reference.Property.Decrement, DebtorModifierExpressGridEditEntity.Reference.Property.Increment, DebtorModifierExpressGridEditEntity.Reference.Property.TotalPrice };
+        private string[] headerTexts = new string[] { "TestCode", "Description", "Decrement", "Increment", "TotalPrice" };
         private List<int> selectedIds;
         private LIS.Express.Helpers.AnimatedGifImageHelper animatedGifHelper;
         private System.Drawing.Image currentFrame;
@@ -169,7 +169,7 @@ namespace App.Billing
             {
                 // Only visible rows whose job is active are passed in. An empty result makes the
                 // method return without touching the grid.
-                LoadChargesForInvoices(invoiceGrid.GetVisibleRows().Where(IsJobActive).ToList());
+                LoadChargesForInvoices(invoiceGrid.GetVisibleRows().Where(DelegateCache2.Instance.IsInvoiceNotCancelled).ToList());
             }
             else
             {
@@ -198,10 +198,10 @@ namespace App.Billing
             var result = FilterInvoices(invoices);
             // The ids are recorded before the save starts, so they are already present while the
             // background task is still running.
-            selectedIds.AddRange(result.Select(SelectInvoiceIdValue).ToArray());
+            selectedIds.AddRange(result.Select(DelegateCache2.Instance.ReadInvoiceId).ToArray());
             // ContinueWith runs whether the save succeeds or fails, so the charges are reordered
             // even after an error.
-            var task = Task.Run(() => SaveInvoices(result)).ContinueWith(OnBackgroundTaskCompleted);
+            var task = Task.Run(() => QueueOrderJobs(result)).ContinueWith(OnBackgroundTaskCompleted);
         }
 
         /// <summary>
@@ -216,15 +216,16 @@ namespace App.Billing
             }
 
             var completeInvoices = invoices.Where(IsInsuranceInfoComplete).ToList();
-            completeInvoices.ForEach(SelectInvoice);
+            var holder = new RecordIdHolder { Owner = this };
+            completeInvoices.ForEach(holder.SelectInvoice);
 
             // This query is deferred, so the identifiers are read again for each selected row that
             // IsNewInvoice checks.
-            var existingIds = completeInvoices.Select(GetInvoiceIdentifier);
+            holder.ExistingIds = completeInvoices.Select(DelegateCache2.Instance.ReadLisId);
 
             // ToList takes a snapshot of the selected rows first, so marking rows cannot change
             // the sequence while it is being enumerated.
-            invoiceGrid.GetSelectedRows3().Where(invoice => IsNewInvoice(invoice, existingIds)).ToList().ForEach(MarkInvoiceAsCompleted);
+            invoiceGrid.GetSelectedRows3().Where(holder.IsNewInvoice).ToList().ForEach(holder.MarkInvoiceAsCompleted);
 
             chargeGrid.SaveLayout(false);
 
@@ -246,7 +247,7 @@ namespace App.Billing
             // selected initially.
             IList<EnumItem> missingTypes = EnumItem.GetEnumItems<MissingTypes>();
             chargeGrid.SetFilterItems(missingTypes, 0);
-            chargeGrid.RowSelected += HandleRowSelectedAsync;
+            chargeGrid.RowSelected += gvInvoiceInsurance_RowSelected;
             chargeGrid.ValueChanged += ApplyMissingTypeFilter;
             chargeGrid.Reload += OnGridReloaded;
         }
@@ -261,7 +262,7 @@ namespace App.Billing
             GridView view = sender as GridView;
             // The status image is drawn once the row's data is loaded, so rows that are still
             // loading get no image yet.
-            view.EnsureRowLoaded(e.RowHandle, rowData => DrawStatusImage(e, rowData));
+            view.EnsureRowLoaded(e.RowHandle, new RowIndicatorPainter { IndicatorArgs = e, OwnerForm = this }.DrawStatusImage);
         }
     }
     #endregion

@@ -22,7 +22,7 @@ namespace App.Billing
             {
                 List<int> invoiceIds = invoiceActions.GetRowIds().ToList();
 
-                List<InvoiceClientPatientDTO> invoices = await Task.Run(() => service.GetListWithPatientByInvoiceId(new InvoiceIdList { Ids = invoiceIds.ToArray() }));
+                List<InvoiceClientPatientDTO> invoices = await Task.Run(() => service.GetInvoicesByOrderIds(invoiceIds).ToList());
 
                 foreach (InvoiceClientPatientDTO invoiceClient in invoiceActions.GetRows())
                 {
@@ -33,7 +33,7 @@ namespace App.Billing
                     invoiceClient.Charges = charges;
                 }
 
-                await RefreshAsync();
+                await ShowInvoiceChargesAsync();
             }
 
             // Runs only when the using block completes. If the service call or the refresh throws,
@@ -67,7 +67,7 @@ namespace App.Billing
             // The grid gets one flat list of charges from every invoice, in invoice order.
             List<ChargeClientPatientDTO> charges = invoices.SelectMany(p => p.Charges).ToList();
             chargeActions.BindRows(charges);
-            chargeActions.SetVisible(true);
+            chargeGrid.Visible = true;
 
             // The pending-status filter is applied only when the form is not busy. Otherwise the
             // grid keeps its current filter.
@@ -84,7 +84,7 @@ namespace App.Billing
                     BillingChargeStatus.Pending.ToString().ToUpper(),
                     ResourceStrings.GetString2(329880)
                 });
-                chargeActions.ApplyFilter(fieldName, filter);
+                chargeActions.SortBy(fieldName, filter);
             }
 
             chargeGrid.UnSelectAllRow();

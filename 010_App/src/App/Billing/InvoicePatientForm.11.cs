@@ -21,10 +21,10 @@ namespace App.Billing
             {
                 // The service is disposed only after the background load finishes, because the
                 // await sits inside the using block.
-                List<InvoiceClientPatientDTO> invoices = await Task.Run(() => LoadInvoices(invoicePatientService, patientIds));
+                List<InvoiceClientPatientDTO> invoices = await Task.Run(() => invoicePatientService.GetInvoicesByOrderIds(patientIds).ToList());
                 // The grid is refreshed through the UI-thread helper, since the invoice rows may
                 // come back after work on another thread.
-                InvokeOnUiThread3(() => RefreshInvoiceGrid(invoices));
+                InvokeOnUiThread3(() => invoiceActions.AddRange(invoices));
             }
         }
 
@@ -76,12 +76,12 @@ namespace App.Billing
                 }
 
                 invoiceActions.SetFieldValue(ResourceStrings.GetString2(409533), BillingSystemStatus.Viewed);
-                invoiceActions.SetFieldValues(invoices.Select(GetInvoiceIdForCreate).ToList(), ResourceStrings.GetString2(409556), OrderRequisitionStatus.WrappingDone);
+                invoiceActions.SetFieldValues(invoices.Select(DelegateCache.Instance.GetInvoiceId).ToList(), ResourceStrings.GetString2(409556), OrderRequisitionStatus.WrappingDone);
 
                 // Pending order ids are reset before the charge ids are applied, so ids from an
                 // earlier submit are not carried over.
                 pendingOrderIds = new List<int>();
-                await ApplyChargeIdsAsync(invoices.Select(GetInvoiceIdForSelection));
+                await ApplyChargeIdsAsync(invoices.Select(DelegateCache.Instance.GetInvoiceRowId));
 
                 invoiceGrid.UnSelectAllRow();
                 chargeGrid.Clear();

@@ -22,7 +22,7 @@ namespace App.Billing
         /// </summary>
         protected async void SelectSelectedDocuments()
         {
-            var invoiceIds = invoiceActions.GetRows().ToList();
+            var invoiceIds = invoiceActions.GetRowIds().ToList();
             ExpressDocumentHelper.SelectOrdersDocuments(invoiceIds, this);
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             await RemoveChargeIdsAsync(invoiceIds);
@@ -40,7 +40,7 @@ namespace App.Billing
             // selection do not alter this list.
             var parentChargeIds = invoiceActions.GetVisibleRows()
                                                 .Where(invoice => invoiceIds.Contains(invoice.InvoiceId))
-                                                .Select(invoice => invoice.ParentChargeId ?? invoice.InvoiceId)
+                                                .Select(invoice => invoice.ParentChargeId != 0 ? invoice.ParentChargeId : invoice.InvoiceId)
                                                 .ToList();
 
             // This wait screen stays up while the patient selection is edited; the second call
@@ -75,7 +75,7 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Unlocked);
-            var ids = invoiceActions.GetRows();
+            var ids = invoiceActions.GetRowIds();
             var locationType = LocationType.Billing;
 
             // The update runs on a worker thread and is awaited inside the using block, so the
@@ -84,7 +84,7 @@ namespace App.Billing
             {
                 void UpdateLocation()
                 {
-                    locationService.UpdateLocation(ids, locationType, locationName);
+                    locationService.ProcessRequisitionsInParallel(ids, locationName, locationType);
                 }
                 await Task.Run(() => UpdateLocation());
             }
@@ -94,7 +94,7 @@ namespace App.Billing
         protected async void SendSentryToPath()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(408992), false, true, ParentFormState.Unlocked);
-            var invoiceIds = invoiceActions.GetRows().ToArray();
+            var invoiceIds = invoiceActions.GetRowIds().ToArray();
             // If the fee editor returns false, the method returns without applying any charge.
             if (!OrderSelectionHelper.EditAdditionalFees(this, invoiceIds))
                 return;
@@ -107,7 +107,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Unlocked);
 
-            var invoiceIds = invoiceActions.GetRows().ToArray();
+            var invoiceIds = invoiceActions.GetRowIds().ToArray();
 
             // Only procedure charges are offered for sensitivity selection, but the apply step
             // below uses the selected invoice ids.

@@ -3,6 +3,7 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
+using MIVITIX.Core.Shared.Enums.MasterFiles;
 using MIVITIX.LIS.Environment;
 using System;
 using System.Collections.Generic;
@@ -30,15 +31,15 @@ namespace App.Billing
                 var ChargeIds = this.chargeActions.GetRowIds().ToList();
                 // Runs on a worker thread so the form and splash stay responsive during the
                 // service call.
-                await Task.Run(() => ChargeService.CreateInvoiceSummaryInvoice(InvoiceDateHelper.GetInvoiceDate(ServerClock.GetDate()), GlobalConfiguration.Current.CurrentUser.UserName, GlobalConfiguration.Current.CurrentFacility.TreatingFacilityId, ChargeIds));
+                await Task.Run(() => ChargeService.UpdateStatus(ChargeIds, BillingChargeStatus.Cancelled));
                 await this.RemoveChargeIdsAsync(chargeIds);
-                var BillingOrderIds = this.invoiceActions.GetRows().Where(invoice => invoice.ChargeStatusId == (int)ChargeStatus.Cancelled).Select(invoice => invoice.InvoiceId).ToList();
+                var BillingOrderIds = this.invoiceActions.GetRows().Where(invoice => invoice.ChargeStatusId == (int)BillingChargeStatus.Cancelled).Select(invoice => invoice.InvoiceId).ToList();
 
                 // When no listed invoice is in cancelled status, the regeneration, reordering and
                 // grid reset are all skipped.
                 if (BillingOrderIds.Any())
                 {
-                    await Task.Run(() => BillingOrderService.GenerateBillingChargesByOrderIds(BillingOrderIds));
+                    await Task.Run(() => BillingOrderService.UpdateBillingStatus(BillingOrderIds));
 
                     await this.ReorderChargesAsync(BillingOrderIds);
 

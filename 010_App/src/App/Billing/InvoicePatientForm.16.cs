@@ -55,7 +55,7 @@ namespace App.Billing
                 // change.
                 var guaranteeAccountIds = invoiceActions.GetVisibleRows()
                     .Where(i => patientIds.Contains(i.PatientID))
-                    .Select(i => i.GuaranteeAccount.Id);
+                    .Select(i => i.Id);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 await ApplyChargeIdsAsync(guaranteeAccountIds);
                 invoiceGrid.UnSelectAllRow();
@@ -87,7 +87,7 @@ namespace App.Billing
                 {
                     // The service is used inside Task.Run and is disposed only after that task
                     // completes.
-                    await Task.Run(() => AssignPhysician(physicianService, orderIds, physicianOrderIds));
+                    await Task.Run(() => physicianService.AddPhysicianToOrders(orderIds, physicianOrderIds));
                 }
                 // Here charges are removed rather than reapplied.
                 await RemoveChargeIdsAsync(orderIds);
@@ -112,7 +112,7 @@ namespace App.Billing
                 var FeeIds = additionalFeeForm.GetSelectedIds().ToList();
                 using (var AdditionalFeeService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>())
                 {
-                    await Task.Run(() => AddFeesToOrder(AdditionalFeeService, OrderIds, FeeIds));
+                    await Task.Run(() => AdditionalFeeService.AddAdditionalFeeToOrder(OrderIds, FeeIds));
                     await ApplyChargeIdsAsync(OrderIds);
                     invoiceGrid.UnSelectAllRow();
                     chargeGrid.Clear();

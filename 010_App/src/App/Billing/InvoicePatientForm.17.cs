@@ -65,13 +65,13 @@ namespace App.Billing
 
             using (var invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             {
-                var result = await Task.Run(() => invoicePatientService.GetRequireResult(invoices.Select(x => x.Id).ToList()));
+                var result = await Task.Run(() => invoicePatientService.CheckMissingInfo(invoices));
 
                 // Any missing required result stops the whole action, whether or not the report is
                 // viewed.
                 if (result.Any())
                 {
-                    if (MessageDialogs.ShowMessage(LIS.Properties.Resources.InvoiceRejectionReport, null, Messages.Question_ToInform_YesNo, null, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", this.ParentForm, SwitchState.Off) == DialogResult.Yes)
+                    if (MessageDialogs.ShowMessage(LIS.Properties.Resources.InvoiceRejectionReport, null, ResourceStrings.GetString2(304792), null, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", this.ParentForm, SwitchState.Off) == DialogResult.Yes)
                     {
                         WinFormsHelpers.ShowModeless(ReportFactory.Instance.CreateReport<RequiredResultDTO>(result, ReportTypeEnum.Invoice_Clients_Rejected, ReportFormat.Preview, null, null, null), this.ParentForm, true, true);
                     }
@@ -83,7 +83,7 @@ namespace App.Billing
                 {
                     var invoiceId = invoices.Select(x => x.Id).ToList();
 
-                    IEnumerable<int> responseInvoiceId = await Task.Run(() => invoicePatientResponsibilityService.GetInvoiceClientPatientsByDatesThreshold());
+                    IEnumerable<int> responseInvoiceId = await Task.Run(() => invoicePatientResponsibilityService.GetOrderPatientResponsability());
 
                     // Only the selected invoices that are also past the date threshold are
                     // flagged; selected invoices under the threshold never reach the batch form.
@@ -109,10 +109,10 @@ namespace App.Billing
                             // result it returned.
                             await this.RemoveChargeIdsAsync(missingInvoiceIds);
 
-                            this.FilterInvoicesById(missingInvoiceIds);
+                            this.invoiceActions.FilterRows(x => missingInvoiceIds.Contains(x.Id));
                         }
                         else if (msgDialogResult == DialogResult.Retry)
-                            await this.LoadAndReorderAsync();
+                            await this.CreateInvoicesAsync();
 
                         return;
                     }
@@ -120,7 +120,7 @@ namespace App.Billing
 
                 // Reached only when no required results are missing and no selected invoice is
                 // past the threshold.
-                await this.LoadAndReorderAsync();
+                await this.CreateInvoicesAsync();
             }
         }
         #endregion

@@ -66,7 +66,7 @@ namespace App.Billing
             this.confirmButton.Size = new System.Drawing.Size(134, 23);
             this.confirmButton.TabIndex = 4;
             this.confirmButton.Text = "Tested";
-            this.confirmButton.Click += new System.EventHandler(this.OnFormLoad);
+            this.confirmButton.Click += new System.EventHandler(this.btnImprimir_Click);
             // 
             // invoiceGrid
             // 

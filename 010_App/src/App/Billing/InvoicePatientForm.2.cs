@@ -282,16 +282,15 @@ namespace App.Billing
 
             switch (enumSelected)
             {
-                case ChargesFilters.TODAS:
-                    // The charge filter compares JobStatus with the enum member name as text.
+                case ChargesFilters.All:
                     this.chargeFilter = (x) => true;
                     break;
-                case ChargesFilters.CONFIRMADA:
-                    this.chargeFilter = (x) => x.JobStatus.Equals(ChargesFilters.CONFIRMADA.ToString());
+                case ChargesFilters.WithPrice:
+                    this.chargeFilter = DelegateCache.Instance.HasPricedPendingCharge;
                     break;
                 default:
-                    // The default case covers COBRADAS and every other filter value.
-                    this.chargeFilter = (x) => x.JobStatus.Equals(ChargesFilters.COBRADAS.ToString());
+                    // The default case covers WithoutPrice and every other filter value.
+                    this.chargeFilter = DelegateCache.Instance.HasZeroPriceCharge;
                     break;
             }
 

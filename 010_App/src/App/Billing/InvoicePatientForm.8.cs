@@ -31,7 +31,7 @@ namespace App.Billing
                     {
                         // The status is compared as the string produced by EnumHelper, because
                         // JobStatus on the DTO is held as text.
-                        var pendingIds = Owner.invoiceActions.GetInvoices()
+                        var pendingIds = Owner.invoiceActions.GetRowList()
                             .Where(invoice => invoice.JobStatus != EnumHelper.ValueToString(OrderRequisitionStatus.COMPLETED, true))
                             .Select(invoice => invoice.Id)
                             .ToArray();
@@ -50,7 +50,7 @@ namespace App.Billing
                                 // marshalled back through the owner before touching any control.
                                 Owner.InvokeOnUiThread2<List<InvoiceClientPatientDTO>>(
                                     Owner.ProcessInvoices,
-                                    Owner.invoiceActions.GetInvoices().Where(filter.Matches).ToList());
+                                    Owner.invoiceActions.GetRowList().Where(filter.Matches).ToList());
                             }
 
                             // While any selected invoice is still pending, select-all stays
@@ -177,7 +177,7 @@ namespace App.Billing
 
             internal Task<IEnumerable<int>> LoadOrderIds()
             {
-                return worker.FetchChargesAsync(orderIds);
+                return worker.FilterOrdersAsync(orderIds);
             }
         }
 

@@ -32,7 +32,7 @@ namespace App.Billing
 
             try
             {
-                await Task.Run(() => CreatePatientInvoices(invoiceClientPatient, chargeClientPatient, invoiceService));
+                await Task.Run(() => invoiceService.CreatePatientInvoices(invoiceClientPatient, chargeClientPatient));
 
                 var listInvoiceClientPatientIds = invoiceClientPatient.Select(el => el.Id).ToList();
 
@@ -82,7 +82,7 @@ namespace App.Billing
 
                 try
                 {
-                    var listRequiredResult = await Task.Run(() => GetMissingInfoResults(invoiceClientPatient, invoiceService));
+                    var listRequiredResult = await Task.Run(() => invoiceService.CheckMissingInfo(invoiceClientPatient));
 
                     // With no missing results the splash is closed before the message, and no
                     // report is built.
@@ -120,7 +120,7 @@ namespace App.Billing
                 return Enumerable.Empty<int>();
             }
 
-            var orderIds = await ProcessChargesAsync(arrToCheck);
+            var orderIds = await ExcludeConcurrentOrdersAsync(arrToCheck);
 
             // Reassigns orderIds inside the background task; the awaited task finishes before the
             // return reads it.

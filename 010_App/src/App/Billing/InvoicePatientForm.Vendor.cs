@@ -45,7 +45,7 @@ namespace App.Billing
         {
             // Only active orders billed to the patient are offered in the search dialog.
             Expression<Func<BillingOrderSearchDTO, bool>> filter =
-                x => x.OrderBillTo == OrderBillTo.Patient && x.Active;
+                x => x.OrderBillTo == BillingType.Patient && x.Active;
 
             using (var orderActions = new BillingOrderActions(
                 OrderStatus.I,
@@ -105,7 +105,7 @@ namespace App.Billing
                     true,
                     ParentFormState.Locked);
 
-                var result = await FetchChargesAsync(invoiceNos);
+                var result = await FilterOrdersAsync(invoiceNos);
 
                 if (!result.Any())
                 {
@@ -123,15 +123,15 @@ namespace App.Billing
                     .Get<IProviderService>()
                     .Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoicePatientService>();
 
-                var clientPatients = await Task.Run(() => invoiceService.GetClientPatients(result));
+                var clientPatients = await Task.Run(() => invoiceService.GetInvoicesByOrderIds(result).ToList());
 
                 // Charges are updated before the rows are added, so the grid receives patients
                 // whose charges have already been processed.
                 await Task.Run(() =>
-                    invoiceService.Invoices.UpdateCharges(
-                        clientPatients.SelectMany(x => x.Charges.GetItems())));
+                    invoiceService.UpdateOrderCharges(result.ToList(),
+                        clientPatients.SelectMany(x => x.Charges).ToList()));
 
-                invoiceActions.RemoveRow(clientPatients);
+                invoiceActions.AddRange(clientPatients);
                 ApplyMissingTypeFilter();
                 // Only invoices whose job is not completed go on to further processing.
                 ProcessInvoices(clientPatients.Where(x => !x.JobCompleted).ToList());
@@ -160,13 +160,13 @@ namespace App.Billing
             UpdateButtonState(noCheck, coverRow, all);
 
             if (coverRow)
-                await RefreshAsync();
+                await ShowInvoiceChargesAsync();
             else
             {
                 // With nothing selected, the caption shows a zero total and the charge list is
                 // emptied instead of being refreshed.
                 captionLabel.Text =
-                    FormatChargesTotal(0);
+                    FormatSecondarySummary(0);
                 chargeGrid.Clear();
             }
 

@@ -133,20 +133,20 @@ namespace App.Billing
         /// </summary>
         public InvoicePatientForm(int invoiceId) : this()
         {
-            SplashHelper.ShowSplashForm(this, true, true, Strings.LOADING_DATA, null, false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 
             using var invoiceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
             // The invoice id is stored in the orderId field.
             orderId = invoiceId;
             // The call is wrapped in Task.Run and read through .Result, so the constructor blocks
             // until the service answers.
-            var invoices = Task.Run(() => invoiceService.GetPatientBillingNotified(invoiceId, isInteractive)).Result;
+            var invoices = Task.Run(() => invoiceService.GetInvoiceByID(invoiceId).ToList()).Result;
 
-            invoiceActions.RemoveRow(invoices);
+            invoiceActions.AddRange(invoices);
             invoiceGrid.UnSelectAllRow();
 
             secondaryButton.Visible = false;
-            confirmButton.Text = Strings.UPDATE_INFORMATION;
+            confirmButton.Text = ResourceStrings.GetString2(98680);
             confirmButton.Enabled = true;
 
             // isBusy is set to true here, after the single invoice has loaded.
@@ -157,7 +157,7 @@ namespace App.Billing
         public InvoicePatientForm(IEnumerable<int> ids, bool hideSecondaryButton = false) : this()
         { 
             //205 Limit records retreve to 1000 in this case(02 001)
-            SplashHelper.ShowSplashForm(this, true, true, Strings.LOADING_DATA, null, false, true, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
             var idList = ids.ToList();
 
             // A list of exactly MaxElementAmount ids passes through without a warning. Only counts
@@ -178,7 +178,7 @@ namespace App.Billing
 
             // This blocks the UI thread until the order ids are resolved. The splash form is
             // already shown, so the screen stays locked while it waits.
-            var orderIds = Task.Run(() => LoadOrderIdsAsync(ids)).Result;
+            var orderIds = Task.Run(() => FilterOrdersAsync(ids)).Result;
 
             // If no order ids come back, the splash is closed and the constructor returns early.
             // The grids then stay empty and the buttons keep their designer state.
@@ -191,7 +191,7 @@ namespace App.Billing
             invoiceGrid.EnableSelectAll(false);
 
             using var invoiceService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>();
-            var invoices = Task.Run(() => invoiceService.GetPatientBillingNotified(orderIds, isInteractive)).Result;
+            var invoices = Task.Run(() => invoiceService.GetInvoicesByOrderIds(orderIds).ToList()).Result;
 
             secondaryButton.Visible = !hideSecondaryButton;
 
@@ -202,12 +202,12 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            invoiceActions.RemoveRow(invoices);
+            invoiceActions.AddRange(invoices);
             ApplyMissingTypeFilter();
 
             // Only invoices whose job status still differs after the update are passed on for
             // processing.
-            ProcessInvoices(invoices.Where(c => c.HasNonMatchingJobStatus()).ToList());
+            ProcessInvoices(invoices.Where(DelegateCache.Instance.IsJobNotCompleted).ToList());
         }
 
         #endregion
@@ -221,7 +221,7 @@ namespace App.Billing
         /// </summary>
         private void MarkInvoicesAsBilled(ref List<InvoiceClientPatientDTO> invoices)
         {
-            var orderIds = invoices.Where(c => c.ValidateReSendResources()).Select(c => c.GetLisId()).ToList();
+            var orderIds = invoices.Where(DelegateCache.Instance.IsJobNotCompleted).Select(DelegateCache.Instance.GetInvoiceId).ToList();
 
             // If no invoice qualifies, the method returns before any service call, and the
             // invoices keep their loaded status.
@@ -258,7 +258,7 @@ namespace App.Billing
             // The filter starts on the first item of the list, at index 0.
             invoiceGrid.SetFilterItems(items, 0);
 
-            invoiceGrid.RowSelected += OnRowSelected2;
+            invoiceGrid.RowSelected += InvoiceGrid_RowSelected;
             invoiceGrid.ValueChanged += OnMissingTypeChanged;
             invoiceGrid.Reload += OnGridRefresh;
         }
@@ -275,7 +275,7 @@ namespace App.Billing
             // Charge filter items use the enum member name as the caption and its integer value as
             // the key. The filter starts on index 0.
             chargeGrid.SetFilterItems(items, 0);
-            chargeGrid.RowSelected += OnRowSelected;
+            chargeGrid.RowSelected += ChargeGrid_RowSelected;
             chargeGrid.ValueChanged += OnChargesFilterChanged;
 
             chargeGrid.Reload += OnChargeGridReload;
@@ -304,13 +304,8 @@ namespace App.Billing
                 return;
             }
 
-            view.EnsureRowLoaded(e.RowHandle, args =>
-            {
-                var bounds = IndicatorLayout.CalculateImageBounds(e.Info.ImageIndent,
-                                                                    loaderFrame.Width, loaderFrame.Height, e.Bounds);
-
-                e.Graphics.DrawImage(loaderFrame, bounds);
-            });
+            var painter = new RequisitionIndicatorPainter { indicatorArgs = e, worker = this };
+            view.EnsureRowLoaded(e.RowHandle, painter.PaintRequisitionIndicator);
         }
 
         #endregion

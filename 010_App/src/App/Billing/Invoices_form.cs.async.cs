@@ -83,7 +83,7 @@ namespace App.Billing
             }
 
             // Validation finishes before recalculation starts, and logging runs only after both.
-            await ValidateOrdersAsync(new int[] { context.OrderId });
+            await ResolveIdsAsync(new int[] { context.OrderId });
             await RecalculatePatientAsync(context.OrderId);
             await Task.Run(new Action(context.LogOrderInfo));
         }
@@ -93,7 +93,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             int[] ids = invoiceGrid.GetRows().Select(DelegateCache.Instance.GetInvoicePatientId2).ToArray();
-            await RefreshChargesAsync(ids);
+            await UpdateChargeOrderAsync(ids);
 
             SplashHelper.CloseSplash(true);
         }

@@ -50,7 +50,7 @@ namespace App.Billing
             // client while rows are shown.
             publisherSettings = orderIxtevoServices.GetResultIxtevoPublisherSettingByClient();
 
-            LoadGrid<vwOrderIxtevo, OrderIxtevoViewDTO>(DelegateCache.Instance.PassThroughIxtevoQuery, editor => ConfigureOrdersEditor(editor, orders), null, false, true);
+            LoadGrid<vwOrderIxtevo, OrderIxtevoViewDTO>(DelegateCache.Instance.PassThroughIxtevoQuery, new LoadClosure { Owner = this, Orders = orders }.ConfigureEditor, null, false, true);
             Content.Reload();
 
             reportGrid.ApplyItemAvailability(true, new string[] { ResourceStrings.GetString2(162462), ResourceStrings.GetString2(162485) });

@@ -81,7 +81,7 @@ namespace App.Billing
             /// </summary>
             internal string FormatStatus(OrderStatus status)
             {
-                return EnumExtensions.ValueToString<OrderStatus>(status, true);
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderStatus>(status, true);
             }
 
             internal void ConfigureTextAutoSize(GridColumnBuilder2<OrderIxtevoViewDTO, string> column)

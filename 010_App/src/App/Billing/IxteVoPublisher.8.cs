@@ -59,7 +59,7 @@ namespace App.Billing
                                                        // args to a handler on Owner, so the action runs
                                                        // against the form's state and not against this
                                                        // closure.
-                                                       Owner.OnPublishItemClicked(sender, e);
+                                                       Owner.AttachDocuments();
                                                    }
                                                  })
                     .AddBarItemTree(new LISBarItem()

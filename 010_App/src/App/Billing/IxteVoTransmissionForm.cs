@@ -31,7 +31,7 @@ namespace App.Billing
 
         public IxteVoTransmissionForm(int orderId)
         {
-            _securityPropertyName = CHelp.GetResFileString((int)LSRes.Security_Property_Create_Feed_Back_Transmissions);
+            _securityPropertyName = "mpExportMessage";
 
             InitializeComponent();
             // In the designer there is no service registry, so the grid is never bound and the
@@ -47,7 +47,7 @@ namespace App.Billing
         }
 
         public override string Text
-            => CHelp.GetResFileString(IDC.FRM_IXTEVO_TRANSMISSION_CONSOLE);
+            => "IxteVo Publisher Console";
 
         #region grids
 
@@ -152,7 +152,7 @@ namespace App.Billing
             // message. The button is looked up by the same security property name that was used as
             // its Name when it was added.
             bool isEnabled = GetSelectedTransmissions().Any(item => item.Message != null);
-            Grid.SetItemEnableBySecurityPropertyName(isEnabled, _securityPropertyName);
+            Grid.ApplyItemAvailability(isEnabled, new[] { _securityPropertyName });
         }
 
         #endregion grids
@@ -206,9 +206,9 @@ namespace App.Billing
             toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)statusPanel).BeginInit();
             statusPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)panelMain).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)panelDownBorder).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)xtraScrollableControl1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)ContentPanel).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)FooterPanel).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)HeaderPanel).BeginInit();
             SuspendLayout();
             // 
             // topPanel
@@ -254,11 +254,11 @@ namespace App.Billing
             reportGrid.Size = new Size(625, 306);
             reportGrid.AutoRefresh = true;
             // 
-            // xtraScrollableControl1
+            // HeaderPanel
             // 
-            xtraScrollableControl1.Appearance.BackColor = Color.FromArgb(204, 204, 204);
-            xtraScrollableControl1.Appearance.Options.UseBackColor = true;
-            xtraScrollableControl1.Size = new Size(625, 2);
+            HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
+            HeaderPanel.Size = new Size(625, 2);
             // 
             // recreateSendTransmissionBarButtonItem
             // 
@@ -302,9 +302,9 @@ namespace App.Billing
             toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)statusPanel).EndInit();
             statusPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)panelMain).EndInit();
-            ((System.ComponentModel.ISupportInitialize)panelDownBorder).EndInit();
-            ((System.ComponentModel.ISupportInitialize)xtraScrollableControl1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)ContentPanel).EndInit();
+            ((System.ComponentModel.ISupportInitialize)FooterPanel).EndInit();
+            ((System.ComponentModel.ISupportInitialize)HeaderPanel).EndInit();
             ResumeLayout(false);
         }
 

@@ -14,7 +14,7 @@ namespace App.Billing
         /// </summary>
         private async void ckDontIncludeThisOrderInBilling_CheckedChanged(object sender, EventArgs e)
         {
-            actionBar.ShowMessages(!billingStatusCheckEdit.Checked, new[] { ResourceStrings.GetString2(379555), ResourceStrings.GetString2(379592) });
+            actionBar.SetBarItemVisibility(billingStatusCheckEdit.Checked ? DevExpress.XtraBars.BarItemVisibility.Never : DevExpress.XtraBars.BarItemVisibility.Always, new[] { ResourceStrings.GetString2(379555), ResourceStrings.GetString2(379592) });
 
             chargeGrid.ReadOnly = billingStatusCheckEdit.Checked;
             // Editing needs an order id and billing enabled.
@@ -29,7 +29,7 @@ namespace App.Billing
             await Task.Run(ReloadOnChangeC);
 
             SplashHelper.CloseSplash(true);
-            chargeGrid.UpdateState(true);
+            chargeGrid.RefreshRows();
         }
 
         private async Task LoadModifiersAsync()

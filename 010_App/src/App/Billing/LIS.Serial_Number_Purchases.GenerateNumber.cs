@@ -26,13 +26,13 @@ namespace App.Billing
             // Selected ids are captured before the post, while the grid selection is still the one
             // the user made.
             List<int> lstIds = invoiceGrid.GetRowIds().ToList();
-            // Only one order is posted, with the chosen fee id and units; it is not tied to the
-            // selected invoices.
+            // One travel fee entry, with the chosen fee id and units, is added to the selected
+            // orders.
             List<M2MBillingTravelFeeOrderDTO> listPostOrder = new List<M2MBillingTravelFeeOrderDTO>
             {
                 new M2MBillingTravelFeeOrderDTO { TravelFeeId = request.Count, BillingUnits = request.Code }
             };
-            await Task.Run(() => ACustomProvider.M2MTravelFeeOrder.PostM2MBillingTravelFeeOrder(listPostOrder));
+            await Task.Run(new AddTravelFeesState { InvoiceIds = lstIds, TravelFeeOrders = listPostOrder }.AddTravelFeesToOrder);
             SplashHelper.CloseSplash(true);
 
             // The first splash is closed before this one opens, so the two waits never overlap.
@@ -63,7 +63,7 @@ namespace App.Billing
             List<int> lstChargeIds = chargeGrid.GetRowIds().ToList();
             await SetChargeStatusAsync(lstChargeIds, status);
             // Statuses are set before the charges are reloaded, so the reload sees the new values.
-            await RunInBackgroundAsync(lstInvoiceIds);
+            await RefreshPatientsAsync(lstInvoiceIds);
             await UpdateChargeOrderAsync(lstInvoiceIds);
             ApplyMissingTypeFilter();
             SplashHelper.CloseSplash(true);
@@ -82,12 +82,12 @@ namespace App.Billing
                     var invoice = invoiceGrid.GetVisibleRows()?.FirstOrDefault(p => p.InvoiceId == iId);
                     if (invoice != null)
                     {
-                        // Replaces the invoice's charges with only those loaded for this id; an
+                        // Replaces the invoice's charges with only those loaded for its order; an
                         // invoice with none gets an empty list.
-                        invoice.Charges = lstTravelFeeInvoice.Where(q => q.InvoiceId == iId).ToList();
+                        invoice.Charges = lstTravelFeeInvoice.Where(q => q.OrderId == invoice.Id).ToList();
                         invoice.Charges.ToList().ForEach(q =>
                         {
-                            q.Status = BillingChargeStatus.Charged;
+                            q.ChargeStatus = BillingChargeStatus.Charged;
                         });
                         invoice.OrderJobStatus = OrderRequisitionStatus.Posted;
                         invoice.LoadCharges = true;

@@ -16,7 +16,7 @@ namespace App.Billing {
                     // Only results whose OrderId is in the chosen set are considered; ids the grid
                     // selected but the release prompt dropped are left out.
                     var microbiologyResults = reviewOrders.SelectMany(c => c.MicrobiologyResults).Where(c => selectedIds.Contains(c.OrderId)).ToList();
-                    var selectedIdSet = await FindMicrobiologyRowsAsync(microbiologyResults);
+                    var selectedIdSet = await FindResultRowsAsync(microbiologyResults);
                     // Deferred query: it is evaluated again each time it is enumerated, so the
                     // loop below and GetUnreleasedMicrobiologyOrderIds each re-filter
                     // microbiologyResults against selectedIdSet.
@@ -32,7 +32,7 @@ namespace App.Billing {
                     // Orders still awaiting release are computed from the rows marked above and
                     // reloaded before the splash closes, so the busy indicator covers the reload.
                     var orderIds = GetUnreleasedMicrobiologyOrderIds(released);
-                    await LoadSelectedOrdersAsync(orderIds);
+                    await ReloadReviewReleaseOrdersAsync(orderIds.ToList());
                     SplashHelper.CloseSplash(true);
                 }
             }
@@ -62,7 +62,7 @@ namespace App.Billing {
                         grid.ReloadData();
                     });
                     var orderIds = GetUnreleasedOrderIds(ordersToRelease);
-                    await LoadSelectedOrdersAsync(orderIds);
+                    await ReloadReviewReleaseOrdersAsync(orderIds.ToList());
                     SplashHelper.CloseSplash(true);
                 }
             }
@@ -77,7 +77,7 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396831), false, false, ParentFormState.Locked);
                 // The splash stays up until both the selection lookup and its IsSelectionDone
                 // continuation finish.
-                var selectionDone = await GetSelectedOrderIdsAsync(orders).ContinueWith(IsSelectionDone);
+                var selectionDone = await ReleaseCheckAsync(orders).ContinueWith(IsSelectionDone);
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -85,7 +85,10 @@ namespace App.Billing {
         private async void ReviewMicrobiology_Click(object sender, EventArgs e) {
             var resultIds = documentsGrid.SelectedEntityIds.ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Locked);
-            await LoadReviewsAsync(resultIds);
+            using (var microbiologyServices = providerService.Create<MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.MicrobiologyResultServices>())
+            {
+                await System.Threading.Tasks.Task.Run(() => microbiologyServices.Review(resultIds));
+            }
             // The filter here is by result Id, not OrderId, because resultIds come from the
             // selected result rows.
             var microbiologyResults = reviewOrders.SelectMany(c => c.MicrobiologyResults).Where(c => resultIds.Contains(c.Id)).ToList();

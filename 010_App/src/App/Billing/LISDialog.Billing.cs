@@ -5,6 +5,7 @@ using LIS.Express.Core.GridEntity2.Enum;
 using LIS.Properties;
 using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace App.Billing
 {
@@ -36,43 +37,43 @@ namespace App.Billing
             gridView
                 .SetDataSourceWithType(GridDataSourceType.List, new List<InvoiceClientPatientDTO>())
                 .ConfigureGrid(ConfigureColumns)
-                .OnDataChanged(BeginRefresh)
+                .OnDataChanged(ReorderChargesForPatient)
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(false)
-                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = SaveChargesAsync })
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(210373), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = async (sender, e) => await RemoveInvoicesAsync(invoiceSource.GetRowIds().ToArray()) })
                 .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215330), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = EditSelectedOrder })
-                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = OnInvoiceExportClick })
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(215375), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = (sender, e) => CancelInvoiceNow() })
                 .AddBarItem(new LISBarItem
                 {
                     Name = ResourceStrings.GetString2(339891),
                     Caption = ResourceStrings.GetString2(186313),
                     Children = new List<LISBarItem>()
                     {
-                        new LISBarItem{Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases, ClickEvent = OnChargeUpdateClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment, ClickEvent = OnInvoiceSaveClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = Resources.Physician_icon_16, ClickEvent = OnInvoicePrintClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = Resources.Locations_16, ClickEvent = OnInvoiceDeleteClick},
+                        new LISBarItem{Name = ResourceStrings.GetString2(210307), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases, ClickEvent = (sender, e) => SelectCases()},
+                        new LISBarItem{Name = ResourceStrings.GetString2(210336), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment, ClickEvent = (sender, e) => SelectDocuments()},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338386), Caption = ResourceStrings.GetString2(339946), Image = Resources.Physician_icon_16, ClickEvent = (sender, e) => ChangePhysician()},
+                        new LISBarItem{Name = ResourceStrings.GetString2(337860), Caption = ResourceStrings.GetString2(149997), Image = Resources.Locations_16, ClickEvent = ShowCommentsDialog},
                         new LISBarItem{Name = ResourceStrings.GetString2(338437), Caption = ResourceStrings.GetString2(327474), Image = Resources.no_charge, ClickEvent = (sender, e) => WaiveCharges()},
                         new LISBarItem{Name = ResourceStrings.GetString2(338513), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = AddAdditionalFees},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling, ClickEvent = OnInvoiceRefreshClick},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338474), Caption = ResourceStrings.GetString2(121997), Image = Resources.CalculatorBilling, ClickEvent = (sender, e) => ReorderChargesForPatient()},
                         new LISBarItem
                         {
                             Name = ResourceStrings.GetString2(339979),
                             Caption = ResourceStrings.GetString2(340022),
                             Children = new List<LISBarItem>()
                             {
-                                new LISBarItem{Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = OnInvoiceCopyClick},
+                                new LISBarItem{Name = ResourceStrings.GetString2(338115), Caption = ResourceStrings.GetString2(18281), Image = Resources.Test_img16, ClickEvent = (sender, e) => EditOrderTestsOfSelection()},
                                 new LISBarItem{Name = ResourceStrings.GetString2(338160), Caption = ResourceStrings.GetString2(19044), Image = Resources.AdditionalFee, ClickEvent = AddAdditionalFees},
-                                new LISBarItem{Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = OnInvoiceSearchClick},
-                                new LISBarItem{Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = Resources.ResultEntry_img128, ClickEvent = OnInvoiceFilterClick},
+                                new LISBarItem{Name = ResourceStrings.GetString2(338223), Caption = ResourceStrings.GetString2(17398), Image = Resources.Procedure_img16, ClickEvent = (sender, e) => EditProceduresOfSelection()},
+                                new LISBarItem{Name = ResourceStrings.GetString2(338278), Caption = ResourceStrings.GetString2(17379), Image = Resources.ResultEntry_img128, ClickEvent = (sender, e) => EditOrganismsOfSelection()},
                                 new LISBarItem{Name = ResourceStrings.GetString2(338329), Caption = ResourceStrings.GetString2(62490), Image = Resources.Antibiotic_img16, ClickEvent = (sender, e) => EditSensitivitiesOfSelection()}
                             }
                         },
-                        new LISBarItem{Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = ConfirmAdjustmentAsync},
-                        new LISBarItem{Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = Resources.Diagnosis_Codes_16, ClickEvent = OnInvoiceReportClick},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16, ClickEvent = ValidateChargesAsync},
+                        new LISBarItem{Name = ResourceStrings.GetString2(337919), Caption = ResourceStrings.GetString2(272641), Image = Resources.Update_billing_info_by_order_16, ClickEvent = (sender, e) => RefreshInvoices(invoiceSource.GetRowIds().ToList())},
+                        new LISBarItem{Name = ResourceStrings.GetString2(337974), Caption = ResourceStrings.GetString2(340047), Image = Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AssignOrderDiagnoses()},
+                        new LISBarItem{Name = ResourceStrings.GetString2(338025), Caption = ResourceStrings.GetString2(340082), Image = Resources.Diagnosis_Codes_16, ClickEvent = (sender, e) => AssignPatientDiagnoses()},
                         new LISBarItem{Name = ResourceStrings.GetString2(338072), Caption = ResourceStrings.GetString2(310034), Image = Resources.Comments_16, ClickEvent = ShowCommentsDialog},
-                        new LISBarItem{Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = Resources.Reports_16, ClickEvent = RefreshGridAsync}
+                        new LISBarItem{Name = ResourceStrings.GetString2(338691), Caption = ResourceStrings.GetString2(340113), Image = Resources.Reports_16, ClickEvent = (sender, e) => OnClearingInvoiceReport(sender, e)}
                     }
                 })
                 .SetRowStyle(OnRowCellStyle)
@@ -95,7 +96,7 @@ namespace App.Billing
                 .SetShowGroupPanel(true)
                 .SetRowStyle(HighlightUnpricedCharges)
                 .SetAutoFilter(true)
-                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = OnInvoiceCloseClick })
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(338896), Caption = ResourceStrings.GetString2(159609), Image = Resources.Minus, ClickEvent = (sender, e) => CompletePatientProcess() })
                 .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(162639), Caption = ResourceStrings.GetString2(161678), Image = Resources.edit_oclimg16, ClickEvent = EditSelectedOrder })
                 .AddBarItem(new LISBarItem
                 {

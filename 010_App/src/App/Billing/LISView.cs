@@ -32,12 +32,12 @@ namespace App.Billing
 
         public async Task<IEnumerable<int>> GetSelectedIdsAsync()
         {
-            // When every data row is selected, the ids come from dataSource.AllIds instead of
+            // When every data row is selected, the ids come from dataSource.VisibleRowIds instead of
             // being read cell by cell, which skips one awaited read per row. The check counts rows
             // only, so a group row inside the selection could make the counts match early.
             if (gridView.DataRowCount == gridView.SelectedRowsCount)
             {
-                return dataSource.AllIds;
+                return dataSource.VisibleRowIds;
             }
 
             var selectedIds = await GetSelectedIdListAsync();

@@ -167,7 +167,7 @@ namespace App.Billing
 
                 ThermalLabel newLabel = ThermalLabel.CreateFromXmlTemplate(File.ReadAllText(fileName));
 
-                LabelDocument labelEditor = new LabelDocument(newLabel);
+                LabelDocument labelEditor = new LabelDocument(File.ReadAllText(fileName));
 
                 if (WinFormsHelpers.ShowDialogTracked(labelEditor, this) != DialogResult.OK)
                 {

@@ -104,22 +104,22 @@ namespace App.Billing
                     // Entry sorts descending and shows the MapWorkOrderNumber text instead of its
                     // raw value.
                     ccp.AddTextColumn(i => i.Entry, e => e.WithSortOrder(ColumnSortOrder.Descending), null, null, MapWorkOrderNumber, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.Id, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE__ID).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.UserId, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE__USER_ID).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.Username, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_USER_NAME).WithVisible(true), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.OrderId, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_ORDER_ID).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.OrderCode, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_WORK_ORDER_NUMBER), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.ClientCode, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_CLIENT_CODE).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.ClientName, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_CLIENT), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.PatientLastName, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_LASTNAME), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.PatientFirstName, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_FIRSTNAME), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.PatientBirthdate, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_BIRTHDATE), null, index => index?.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.LockTime, e => e.WithCaption(Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE__TIMESTAMP).WithVisible(false).HideFromCustomization(), null, index => index.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false);
+                       .AddTextColumn(i => i.Id, e => e.WithCaption(nameof(LockedOrderDTO.Id)).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.UserId, e => e.WithCaption(nameof(LockedOrderDTO.UserId)).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.Username, e => e.WithCaption(nameof(LockedOrderDTO.Username)).WithVisible(true), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.OrderId, e => e.WithCaption(nameof(LockedOrderDTO.OrderId)).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.OrderCode, e => e.WithCaption(nameof(LockedOrderDTO.OrderCode)), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.ClientCode, e => e.WithCaption(nameof(LockedOrderDTO.ClientCode)).WithVisible(false), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.ClientName, e => e.WithCaption(nameof(LockedOrderDTO.ClientName)), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.PatientLastName, e => e.WithCaption(nameof(LockedOrderDTO.PatientLastName)), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.PatientFirstName, e => e.WithCaption(nameof(LockedOrderDTO.PatientFirstName)), null, null, null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.PatientBirthdate, e => e.WithCaption(nameof(LockedOrderDTO.PatientBirthdate)), null, index => index?.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.LockTime, e => e.WithCaption(nameof(LockedOrderDTO.LockTime)).WithVisible(false).HideFromCustomization(), null, index => index.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false);
                 }));
 
             // Columns are matched by Name against the work-order caption key; if none matches, no
             // grouping is applied.
-            var groupedBy = ((ColumnView)BillingOrderSource.GetGridView()).Columns.FirstOrDefault(i => i.Name == Part.OrderEntry.Data.Orders.HistoryOrder.EXPRESSGRID_COLUMN_TITLE_E_WORK_ORDER_NUMBER);
+            var groupedBy = ((ColumnView)BillingOrderSource.GetGridView()).Columns.FirstOrDefault(i => i.Name == nameof(LockedOrderDTO.OrderCode));
 
             groupedBy?.Group();
 
@@ -160,7 +160,7 @@ namespace App.Billing
         /// </summary>
         private async void UnlockButtonClick(object sender, EventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, Part.Modules.OrderEntry.Localization.Messages.LOADING, "Unlocking orders...", false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), "Unlocking orders...", false, false, ParentFormState.Locked);
 
             // The Select is lazy, so it is enumerated inside the Task.Run below, on a worker
             // thread, when UnlockOrders walks it.
@@ -183,7 +183,7 @@ namespace App.Billing
         /// </summary>
         private async Task ReloadAsync()
         {
-            SplashHelper.ShowSplashForm(this, true, true, Part.Modules.OrderEntry.Localization.Messages.LOADING, null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             await Task.Run(() => LoadLockedOrders());
 

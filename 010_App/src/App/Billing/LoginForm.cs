@@ -100,7 +100,7 @@ namespace App.Billing
             // content, so the user can tell a local module problem from a bad license.
             if (offlineLicense.Type == RequirementResponseType.CommunicationModule)
             {
-                this.LogError(ErrorMessage.UNRESPONSIVE_MODULE);
+                this.LogError(StartupStatusMessages.ConnectionIssues);
                 return false;
             }
 
@@ -281,7 +281,7 @@ namespace App.Billing
                 LISLogger.WriteErrorLog(StartupStatusMessages.RequirementFail);
                 if (profileResponse.Type == RequirementResponseType.CommunicationModule)
                 {
-                    this.LogError(ErrorMessage.UNRESPONSIVE_MODULE);
+                    this.LogError(StartupStatusMessages.ConnectionIssues);
                     return;
                 }
 

@@ -440,7 +440,7 @@ namespace App.Billing
         {
             // Only applies when the view has an IsDeleted column; otherwise the entity status is
             // left unfiltered.
-            GridColumn stateGridColumn = this.gridView.Columns[nameof(ISoftDelete.IsDeleted)];
+            GridColumn stateGridColumn = this.gridView.Columns["IsDeleted"];
 
             if (stateGridColumn == null) { return; }
 
@@ -451,11 +451,11 @@ namespace App.Billing
 
             switch (entityState)
             {
-                case EntityStatus.NotDeleted:
+                case EntityStatus.Active:
                     filterString = "[IsDeleted] = 0";
                     operator_ = "AND";
                     break;
-                case (EntityStatus.IsDeleted):
+                case (EntityStatus.Inactive):
                     filterString = "[IsDeleted] = needsToBeImplementedForClassesMissingIsDeleteFieldFromCore";
                     operator_ = "OR";
                     break;

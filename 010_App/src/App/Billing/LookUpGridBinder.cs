@@ -437,7 +437,7 @@ namespace App.Billing
                     activeRemovedValue = "[Status] <> 'Removed'";
                     activeRemovedDescription = "Show active rows";
                     break;
-                case EntityStatus.Removed:
+                case EntityStatus.Inactive:
 
                     activeRemovedValue = "[Status] = 'Removed'";
                     activeRemovedDescription = "Show removed rows";

@@ -322,7 +322,7 @@ namespace App.Billing
 
         public void SetStatus(EntityStatus entityStatus)
         {
-            GridColumn statusColumn = mGridView.Columns[C.Constants.PropertyNameEntityStatus];
+            GridColumn statusColumn = mGridView.Columns[nameof(LISDTO.Active)];
             if (statusColumn == null)
             {
                 return;
@@ -333,13 +333,13 @@ namespace App.Billing
             {
                 case EntityStatus.Active:
                 {
-                    statusComparisonString = C.Constants.FilterByIsActive;
+                    statusComparisonString = "[Active] = true";
                     break;
                 }
 
                 case EntityStatus.Inactive:
                 {
-                    statusComparisonString = C.Constants.FilterByIsNotActive;
+                    statusComparisonString = "[Active] = false";
                     break;
                 }
 
@@ -378,7 +378,7 @@ namespace App.Billing
                     columnBuilder: columnBuilder =>
                     {
                         columnBuilder
-                            .WithCaption(C.Constants.PropertyNameId)
+                            .WithCaption(nameof(LISDTO.Id))
                             .WithAllowSort(true)
                             .WithSortOrder(DevExpress.Data.ColumnSortOrder.Descending)
                             .WithVisible(false);

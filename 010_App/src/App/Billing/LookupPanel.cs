@@ -438,8 +438,8 @@ namespace App.Billing
             // customises it.
             entityCache =
                 new GridConfigurator<TInfo>()
-                    .SetGridControl(ChargeGrid)
-                    .SetGridView(gridView);
+                    .SetControlView(ChargeGrid)
+                    .SetControlView(gridView);
             configure(
                 (GridConfigurator<TInfo>)entityCache);
             return this;

@@ -71,7 +71,7 @@ namespace App.Billing
                     // opens with no master ids set.
                     var ids = SelectedRecords.Select(r => r.Id).ToList();
                     if (ids.Any())
-                        _this.DialogHost.SetMasterEntityId(ids);
+                        _this.DialogHost.ApplyFilter(ids);
                 }
 
 
@@ -249,7 +249,7 @@ namespace App.Billing
         {
             if (elementType == null)
                 throw new ArgumentNullException(
-                    MIVITIX.Core.Domain.MainBL.Constants.ExceptionParameters.ElementType);
+                    nameof(elementType));
 
             // Every call replaces the row source with a new binder. The old binder is not disposed
             // here.
@@ -303,7 +303,7 @@ namespace App.Billing
 
             switch (buttonType)
             {
-                case ButtonType.Reset:
+                case ButtonType.ClearAll:
                     Reset();
                     ResetRequested?.Invoke(this, EventArgs.Empty);
                     ActionPerformed?.Invoke(sender, new EventArgs());
@@ -314,7 +314,7 @@ namespace App.Billing
                 case ButtonType.Add:
                     AddRequested?.Invoke(this, EventArgs.Empty);
                     break;
-                case ButtonType.Reload:
+                case ButtonType.Refresh:
                     ReloadRequested?.Invoke(this, EventArgs.Empty);
                     break;
                 default:
@@ -404,7 +404,7 @@ namespace App.Billing
                 // other.
                 if (!lisdto.Active && e.Action == CollectionChangeAction.Add)
                 {
-                    MessageDialogs.ShowMessage(LIS.Messages.Resources.StripControlBLUpdate_BarButtonItemUpdateMiddleware_ItemMiddleware_IsNotActive, ReviewStage.Rejected, MessageBoxButtons.OK, "", ParentForm);
+                    MessageDialogs.ShowMessage(LIS.Properties.Resources.AddingInactiveEntityFromGlassControl, ReviewStage.Rejected, MessageBoxButtons.OK, "", ParentForm);
                 }
                 else
                 {
@@ -488,12 +488,12 @@ namespace App.Billing
             // to be a LayoutControlItem, and ActiveControl is assumed to be a
             // SearchEditLookUpPopup. Otherwise the cast or the null access throws.
             if (popupForm != null)
-                ((LayoutControlItem)(popupForm.ActiveControl as SearchEditLookUpPopup).lcgAction.Items[1]).Control.Text = LIS.Messages.Resources.Button_Add_Text;
+                ((LayoutControlItem)(popupForm.ActiveControl as SearchEditLookUpPopup).lcgAction.Items[1]).Control.Text = "Add";
 
             if (rowSource is null) return;
-            // Each popup without pending changes marks the row source as invalid.
+            // Each popup without pending changes shows only the active rows of the row source.
             if (!rowSource.HasChanges)
-                rowSource.SetStatus(EntityStatus.Invalid);
+                rowSource.SetStatus(EntityStatus.Active);
 
 
         }
@@ -606,10 +606,10 @@ namespace App.Billing
             serializableAppearanceObject20.Options.UseBackColor = true;
             this.searchLookUpEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions1, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, serializableAppearanceObject2, serializableAppearanceObject3, serializableAppearanceObject4, "", null, null, DevExpress.Utils.ToolTipAnchor.Default),
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions2, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, serializableAppearanceObject6, serializableAppearanceObject7, serializableAppearanceObject8, LIS.Messages.Resources.Button_Add_Text, ButtonType.Add, null, DevExpress.Utils.ToolTipAnchor.Default),
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions2, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, serializableAppearanceObject6, serializableAppearanceObject7, serializableAppearanceObject8, "Add", ButtonType.Add, null, DevExpress.Utils.ToolTipAnchor.Default),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions3, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject9, serializableAppearanceObject10, serializableAppearanceObject11, serializableAppearanceObject12, ResourceStrings.GetString2(161678), ButtonType.Edit, null, DevExpress.Utils.ToolTipAnchor.Default),
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions4, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject13, serializableAppearanceObject14, serializableAppearanceObject15, serializableAppearanceObject16, ResourceStrings.GetString2(369323), ButtonType.Reload, null, DevExpress.Utils.ToolTipAnchor.Default),
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions5, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject17, serializableAppearanceObject18, serializableAppearanceObject19, serializableAppearanceObject20, ResourceStrings.GetString2(158215), ButtonType.Reset, null, DevExpress.Utils.ToolTipAnchor.Default)});
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions4, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject13, serializableAppearanceObject14, serializableAppearanceObject15, serializableAppearanceObject16, ResourceStrings.GetString2(369323), ButtonType.Refresh, null, DevExpress.Utils.ToolTipAnchor.Default),
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "", -1, true, true, false, editorButtonImageOptions5, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject17, serializableAppearanceObject18, serializableAppearanceObject19, serializableAppearanceObject20, ResourceStrings.GetString2(158215), ButtonType.ClearAll, null, DevExpress.Utils.ToolTipAnchor.Default)});
             this.searchLookUpEdit1.Properties.NullText = "";
             this.searchLookUpEdit1.Properties.PopupBorderStyle = DevExpress.XtraEditors.Controls.PopupBorderStyles.Flat;
             this.searchLookUpEdit1.Properties.PopupView = this.gridView1;

@@ -360,7 +360,7 @@ namespace App.Billing
                 {
                     // pass the selected Ids
                     if (_lookupControl.SelectedIds.FirstOrDefault() > 0)
-                        searchPopup.DialogHost.ReloadList(_lookupControl.SelectedIds.ToList());
+                        searchPopup.DialogHost.ApplyFilter(_lookupControl.SelectedIds.ToList());
 
                     WinFormsHelpers.ShowDialogTracked(searchPopup, this);
 
@@ -383,9 +383,9 @@ namespace App.Billing
                     // A single id opens that one item. Several ids load a list. With no ids the
                     // dialog opens without a preset.
                     if (selectedIds.Count == 1)
-                        searchPopup.Content.LoadItem(selectedIds[0]);
+                        searchPopup.Content.SetSelectedRow(selectedIds[0]);
                     else if (selectedIds.Count > 1)
-                        searchPopup.Content.ReloadList(selectedIds);
+                        searchPopup.Content.SetSelectedIds(selectedIds);
 
                     WinFormsHelpers.ShowDialogTracked(searchPopup, this);
 

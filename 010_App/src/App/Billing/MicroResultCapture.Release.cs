@@ -280,9 +280,8 @@ namespace App.Billing
 
             internal List<MicrobiologyTestResult> LoadMicrobiologyResults()
             {
-                // Culture and DST results are left out. The Type values are compared as ints
-                // because the result type and ResultModel are separate enums.
-                return MicrobiologyServices.GetResultAlphaById(ResultIds, r => (int)r.Type != (int)ResultModel.Culture && (int)r.Type != (int)ResultModel.Dst)
+                // Culture and DST (antibiogram) results are left out.
+                return MicrobiologyServices.GetResultAlphaById(ResultIds, r => r.Type != MIVITIX.Core.Shared.Enums.TestType.Culture && r.Type != MIVITIX.Core.Shared.Enums.TestType.Antibiogram)
                     .Cast<ResultMicrobiologyAlphaDTO>()
                     .AsQueryable()
                     .ProjectTo<MicrobiologyTestResult>(LISMapper.Instance.ConfigurationProvider)

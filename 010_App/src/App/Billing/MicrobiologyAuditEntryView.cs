@@ -37,7 +37,7 @@ namespace App.Billing
         /// Overrides the base title so the screen shows the antibiogram audit caption.
         /// </summary>
         public override string Text =>
-            LIS.Shared.Properties.Resources.Results_AntibiogramPresenter_antibiogram_audit_title;
+            ResourceStrings.GetString2(301288);
 
         private string GetEntryString(ResultAuditEntryGrid entry)
         {
@@ -187,7 +187,7 @@ namespace App.Billing
                 .AddColumn<string>(item => item.Entry,
                     column => column.WithSortOrder(ColumnSortOrder.Descending),
                     null, null, GetEntryString, false, Priority2.None, null, false)
-                .GroupBy(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(item => item.Entry), 0)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(item => item.Entry), 0)
                 .AddColumn<DateTime>(item => item.DateTime,
                     column => column.WithCaption(ResourceStrings.GetString2(395433)),
                     null, date => date.ToLocalTime().ToString(ResourceStrings.GetString2(393068)),
@@ -204,7 +204,7 @@ namespace App.Billing
                 .AddColumn<string>(item => item.TestName,
                     column => column.WithCaption(ResourceStrings.GetString2(6776)),
                     null, null, null, false, Priority2.None, null, false)
-                .GroupBy(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(item => item.TestName), 1)
+                .SetGridStatus(ExpressionHelper.GetExpressionPath<ResultAuditEntryGrid, string>(item => item.TestName), 1)
                 .AddColumn<string>(item => item.LastName,
                     column => column.WithCaption(ResourceStrings.GetString2(151852)),
                     null, null, null, false, Priority2.None, null, false)

@@ -270,7 +270,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
             case TestStatus.Cancelled:
                 return EnumHelper.ValueToString(TestStatus.Cancelled, true);
             case TestStatus.ForcedCancellation:
-                return Resource.GetResource(ResourceKey.HC_ForcedCancellation);
+                return EnumHelper.ValueToString(TestStatus.ForcedCancellation, true);
             default:
                 return EnumHelper.ValueToString(testStatus, true);
         }
@@ -544,7 +544,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         // microbiology limit. On success the order is added here, so a true result also means the
         // order is now in the data source.
         if (_orderDataSource.Contains(order) || _orderDataSource.Count >=
-            MaxOrdersConfig.MicrobiologyMaxAllowedOrdersReviewRelease)
+            releaseSession.MicrobiologyMaxAllowedOrdersReviewRelease)
         {
             return false;
         }
@@ -610,7 +610,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
     protected override void ConfigureReviewList()
     {
         // Result rows allow multiple selection, and locked rows get their own row style.
-        ErrorProvider.Configure<MicrobiologyResultRelease>(ConfigureResultColumns)
+        ErrorProvider.CreateEngine<MicrobiologyResultRelease>(ConfigureResultColumns)
             .WithMultiSelect(true)
             .WithEditable(true)
             .WithRowStyle(row => row.IsLocked, null);
@@ -736,7 +736,7 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
     /// </summary>
     protected override int GetMaxRowCount()
     {
-        return MaxOrdersConfig.MicrobiologyMaxAllowedOrdersReviewRelease;
+        return releaseSession.MicrobiologyMaxAllowedOrdersReviewRelease;
     }
 
     protected override IPreviewResultConfig ConvertToPreviewConfig(ResultReleaseModel resultGenericRow, bool allTest = false)

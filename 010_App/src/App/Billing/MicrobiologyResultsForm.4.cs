@@ -62,7 +62,7 @@ namespace App.Billing
             column.WithCaption(ResourceStrings.GetString2(17251))
                 .WithAllowEdit(defaultItemsEnabled)
                 .WithReadOnly(!defaultItemsEnabled)
-                .WithFilterPopupExcelData(OnCultureQuantityFilterPopup);
+                .WithFilterPopupExcelData(FormatCultureQuantityFilterItems);
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace App.Billing
             column.WithCaption(ResourceStrings.GetString2(17251))
                 .WithAllowEdit(defaultItemsEnabled)
                 .WithReadOnly(!defaultItemsEnabled)
-                .WithFilterPopupExcelData(OnCultureQuantityFilterPopup);
+                .WithFilterPopupExcelData(FormatCultureQuantityFilterItems);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace App.Billing
             {
                 // With 2,500 held ids the split gives batches of 1000, 1000 and 500, and the
                 // results of all batches are joined in that order.
-                IEnumerable<IEnumerable<int>> batches = EnumerableHelper.Split<int>(this.IdHolder.OrganismIds, 1000);
+                IEnumerable<IEnumerable<int>> batches = EnumerableHelper.Split<int>(this.IdHolder.SelectedIds, 1000);
                 return batches.SelectMany(ids => this.FetchByIds(ids)).ToList();
             }
 

@@ -271,12 +271,12 @@ namespace App.Billing
             // into a list.
             using var service = providerService.Create<CultureQuantityServices>();
 
-            cultureQuantities = service.GetAll().ToList().Select(quantity => (CultureQuantityViewModel)quantity).ToList();
+            cultureQuantities = service.GetAll().ToList().Select(DelegateCache.Instance.ToCultureQuantityViewModel).ToList();
         }
 
         private void SetupResultFlagComboBox()
         {
-            var flagItems = Enum.GetValues(typeof(ResultFlagMicro)).Cast<ResultFlagMicro>().Select(flag => (EnumItem)flag).ToList();
+            var flagItems = Enum.GetValues(typeof(ResultFlagMicro)).Cast<ResultFlagMicro>().Select(DelegateCache.Instance.ToResultFlagItem).ToList();
 
             // The editor is disabled, so users can only pick one of the listed enum values, shown
             // upper-cased.

@@ -30,7 +30,7 @@ namespace App.Billing
 
             using (DocumentPickerForm form = new DocumentPickerForm())
             {
-                await form.LoadDocumentsAsync(documentIds);
+                await form.LoadDataByIds(documentIds);
 
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);
@@ -70,7 +70,7 @@ namespace App.Billing
                     // Results are reloaded only when the order edit was confirmed; the selection
                     // is cleared afterwards.
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                    await ProcessIdsAsync(new int[] { orderResult.Id });
+                    await GetOrderResults(new int[] { orderResult.Id });
                     ClearGridSelection();
                     SplashHelper.CloseSplash(true);
                 }

@@ -48,7 +48,7 @@ namespace App.Billing
 						// The text is read here on the UI thread, before Task.Run, because editor
 						// controls must not be touched from the worker thread.
 						string preliminaryComments = commentEditor.GetSelectionKey();
-						await Task.Run(() => SavePreliminaryFindingComments(resultServices, preliminaryFinding, preliminaryComments));
+						await Task.Run(() => resultServices.SetPreliminaryFindingComments(resultTest.OrderTestId, preliminaryFinding.Finding.Id, preliminaryComments));
 						// The flag is updated only after the save finishes; an empty comment
 						// clears it.
 						preliminaryFinding.HasComment = !string.IsNullOrEmpty(preliminaryComments);
@@ -64,14 +64,14 @@ namespace App.Billing
 						// The text is read before Task.Run so the editor is only accessed on the
 						// UI thread.
 						string procedureComments = commentEditor.GetSelectionKey();
-						await Task.Run(() => SaveProcedureComments(resultServices, orderProcedure, procedureComments));
+						await Task.Run(() => resultServices.SetProcedureComments(resultTest.OrderTestId, orderProcedure.Procedure.Id, procedureComments));
 						orderProcedure.HasComment = !string.IsNullOrEmpty(procedureComments);
 						break;
 					}
 					case DetailsTabSelectedPage.FinalResult:
 					{
 						string finalComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248654));
-						await Task.Run(() => SaveFinalResultComments(resultServices, resultTest, finalComments));
+						await Task.Run(() => resultServices.SetFinalResultComments(resultTest.OrderTestId, finalComments));
 						resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
 						List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
 						List<AntibioticOrganismMicrobiologyFinalResultDTO> list2 = interfaceDetails.GetSelectedAntibiotics().ToList();
@@ -88,7 +88,7 @@ namespace App.Billing
 							return;
 						}
 						string organismComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(247609));
-						await Task.Run(() => SaveFinalResultOrganismComments(resultServices, organismResult, organismComments));
+						await Task.Run(() => resultServices.SetFinalResultOrganismComments(resultTest.OrderTestId, organismResult.Organism.Id, organismComments));
 						organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
 						if (!list2.Any())
 						{
@@ -102,7 +102,7 @@ namespace App.Billing
 						string antibioticComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248699));
 						// The antibiotic comment is saved together with its organism, so it needs
 						// the organism chosen above.
-						await Task.Run(() => SaveFinalResultAntibioticComments(resultServices, organismResult, antibioticResult, antibioticComments));
+						await Task.Run(() => resultServices.SetFinalResultOrganismAntibioticComments(organismResult.Id, antibioticResult.Antibiotic.Id, antibioticComments));
 						antibioticResult.HasComment = !string.IsNullOrEmpty(antibioticComments);
 						break;
 					}
@@ -118,7 +118,7 @@ namespace App.Billing
 		{
 			using (MicrobiologyResultServices resultServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MicrobiologyResultServices>())
 			{
-				List<OrderMicrobiologyResultDTO> orderResults = await Task.Run(() => LoadOrderResults(resultServices, orderIds));
+				List<OrderMicrobiologyResultDTO> orderResults = await Task.Run(new OrderResultLoader { services = resultServices, OrderIds = orderIds }.LoadOrderResults);
 				// This resumes on the UI thread after the await, so the loaded results are added
 				// there.
 				AddUniqueOrderResults(orderResults);
@@ -143,7 +143,7 @@ namespace App.Billing
 			}
 			using (DocumentService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
 			{
-				await Task.Run(() => UpdateDocuments(service, documents));
+				await Task.Run(() => service.UpdateDocumentM2MOrderTests(documents));
 			}
 		}
 	}

@@ -67,8 +67,8 @@ namespace App.Billing
         }
         private void SubscribeToEvents()
         {
-            CommentButton.Click += OnCommentButtonClick;
-            ClearButton.Click += OnClearButtonClick;
+            CommentButton.Click += (sender, e) => ViewAnyLiveResults();
+            ClearButton.Click += (sender, e) => TaskStartDownloadMicrobiology();
             orderGrid.RowSelected += OnOrderRowSelected;
             detailsGrid.RowSelected += OnRowSelected;
             interfaceDetails.DetailsGridSelectionChanged += OnDetailsGridSelectionChanged;
@@ -136,7 +136,7 @@ namespace App.Billing
             // previous order selection do not remain.
             detailsGrid.Clear();
             var orders = orderResults.GetRows();
-            testResults.RemoveRow(orders.SelectMany(o => o.Results.Where(r => r.TestStatus == ResultStatus.Final)).ToList());
+            testResults.AddRange(orders.SelectMany(o => o.Tests.Where(r => r.Status == TestStatus.Final)).ToList());
             UpdateDetailsView();
         }
         private void ClearGridSelection()

@@ -28,7 +28,7 @@ namespace App.Billing
         // The send runs off the UI thread so the form keeps repainting behind the splash. If it
         // throws, nothing is removed and the splash stays open, because the close call below is
         // skipped.
-        await Task.Run((Action) (() => services.SendOrders(list)));
+        await Task.Run((Action) (() => services.SaveResults(list)));
         // Only results that were part of the sent list are dropped, back on the UI thread after
         // the await.
         this.orderResults.FilterRows((Predicate<OrderMicrobiologyResultDTO>) (done => list.Contains(done)));
@@ -61,7 +61,7 @@ namespace App.Billing
         if (!list.Any<int>())
           return;
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);
-        await this.ProcessIdsAsync(list);
+        await this.GetOrderResults(list);
         SplashHelper.CloseSplash(true);
       }
     }

@@ -135,7 +135,7 @@ namespace App.Billing
         {
             var loader = new MicrobiologyResultsGrid(siteLoader);
             // Null extra or optional id lists are treated as empty.
-            await loader.LoadData(idsToLoad, extraIds ?? Enumerable.Empty<int>(), optionalIds ?? Enumerable.Empty<int>());
+            await loader.LoadResultsAsync(idsToLoad, extraIds ?? Enumerable.Empty<int>(), optionalIds ?? Enumerable.Empty<int>());
             return loader;
         }
 

@@ -57,7 +57,7 @@ namespace App.Billing
             {
                 var firstResult = matches.First();
                 var selection = LISMapper.Instance.Mapper.Map<MicrobiologyResultModel, MicrobiologyResultSelection>(firstResult);
-                this.resultDetails.BindDetails(selection);
+                this.resultDetails.LoadDetails(selection);
                 this.resultDetails.EnableGrids(true);
             }
             else
@@ -68,7 +68,7 @@ namespace App.Billing
 
             // Runs after the details are bound or cleared so the tab reflects the current state.
             this.UpdateDetailsTab();
-            this.DispatchToBase(context, options);
+            base.OnGridSelectionChangedAsync(context, options);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace App.Billing
 
             // This check runs first and closes the splash before the message, because the dialog
             // cannot be answered behind it.
-            if (this.Preferences.CommentCorrectedResults && results.Any(HasUncommentedReleasedChange))
+            if (this.Preferences.CommentCorrectedResults && results.Any(result => result.IsUncommentedReleasedChanged))
             {
                 SplashHelper.CloseSplash(true);
                 MessageDialogs.ShowMessage(LIS.Properties.Resources.ForceCommentsOfReleasedResultChange, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);

@@ -34,7 +34,7 @@ namespace App.Billing
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397100));
 
             //Save the results
-            if (!(await HasPendingResultsAsync(cTests.SelectMany(c => c.Results).Cast<MicrobiologyResultModel>().Where(x => x.ShouldSave).ToList())))
+            if (!(await HasPendingResultsAsync(cTests.SelectMany(c => c.Results).Cast<MicrobiologyResultModel>().Where(x => x.HasChanges).ToList())))
             {
                 // Stopping here means comments and order processing are never attempted, so a
                 // results failure leaves comments unsaved.
@@ -60,7 +60,7 @@ namespace App.Billing
 
             // Ids are taken from the materialised list, so an empty result always means either no
             // tests or a failed save.
-            return cTests.Select(c => c.OrderTestId);
+            return cTests.Select(c => c.Id);
         }
 
         /// <summary>

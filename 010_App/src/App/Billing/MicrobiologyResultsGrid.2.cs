@@ -58,7 +58,7 @@ namespace App.Billing
             TestResultDTO testToUpdate = selectedResult.First().Test;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(250732), false, false, ParentFormState.Unlocked);
 
-            using (MicrobiologyResultsForm control = new MicrobiologyResultsForm(testToUpdate.Id, testToUpdate.CultureQuantities, testToUpdate.Organisms))
+            using (MicrobiologyResultsForm control = new MicrobiologyResultsForm(testToUpdate.Id, testToUpdate.Organisms, testToUpdate.CultureQuantities))
             {
                 // The splash covers only the dialog's construction; it is closed before the modal
                 // dialog opens so it does not sit over the dialog.
@@ -67,7 +67,7 @@ namespace App.Billing
                 var res = WinFormsHelpers.ShowDialogTracked(control, this);
                 if (res == DialogResult.OK)
                 {
-                    MicrobiologyResultSelection obj = control.CreateDto();
+                    MicrobiologyResultSelection obj = control.GetSelection();
 
                     // Sources, findings and organisms taken from the first selected result's
                     // dialog are merged into every selected result, keyed by Id; only the findings
@@ -90,8 +90,8 @@ namespace App.Billing
                         ApplyOrganismComments(organism, EventArgs.Empty);
                     }
 
-                    ResultFlagMicro? flag = control.QuickFlag();
-                    string comment = control.Comment();
+                    ResultFlagMicro? flag = control.GetResultFlag();
+                    string comment = control.GetComments();
                     foreach (var test in selectedResult)
                     {
                         // A dialog with no quick flag clears any existing flag on every selected

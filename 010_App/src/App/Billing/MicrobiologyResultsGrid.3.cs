@@ -37,7 +37,7 @@ namespace App.Billing
                     // When the details list is empty, currentProcedure is null and the lookup
                     // compares against a null id, so normally no procedure matches and nothing is
                     // written.
-                    var workFlowProcedure = currentVisit.Procedures.FirstOrDefault(x => x.TestSampleId == currentProcedure?.TestSampleId);
+                    var workFlowProcedure = currentVisit.Procedures.FirstOrDefault(x => x.Id == currentProcedure?.Id);
                     if (workFlowProcedure != null)
                     {
                         var workFlowComments = commentSection.GetSelectionKey();
@@ -108,7 +108,7 @@ namespace App.Billing
 
         private void ApplyResultItems(object sender, IEnumerable<MicrobiologyTestDetails> items)
         {
-            InvokeOnUiThread3(() => ApplyResultChanges(items));
+            InvokeOnUiThread3(new CollectionSitesBindingClosure { SourceItems = items, Owner = this }.ApplyResultChanges);
         }
 
         private void BindCollectionSites(object sender, EventArgs e)

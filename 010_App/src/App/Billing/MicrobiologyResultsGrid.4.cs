@@ -135,7 +135,7 @@ namespace App.Billing
 			base.OnResultsLoaded(sender, orderGroups);
 			// Collection sites are assigned on the UI thread because this handler may run on a
 			// loader thread.
-			InvokeOnUiThread3(() => AssignCollectionSites(orderGroups));
+			InvokeOnUiThread3(new CollectionSiteAssigner { Items = orderGroups, Loader = this }.AssignCollectionSites);
 
 			var resultIds = orderGroups
 				.SelectMany(GetSiteResults)
@@ -203,13 +203,8 @@ namespace App.Billing
 
 		protected override void OnTestIdsChanged(IEnumerable<int> teoIds)
 		{
-			foreach (var id in teoIds)
-			{
-				// Combo box cache keys are the test Id followed by the type name, so removing them
-				// forces new editors for the changed tests.
-				var key = $"{id}{nameof(RepositoryItemComboBox)}";
-				var result = this.comboBoxItems.Remove(key);
-			}
+			// This grid keeps no per-test combo box cache, so there is nothing to drop here.
+			base.OnTestIdsChanged(teoIds);
 
 		}
 		#endregion Methods

@@ -102,9 +102,9 @@ namespace App.Billing
             };
 
             return new OrderEntryForm2(orderStatus, billingStatus: BillingStatus.All, billingType: BillingType.Email,
-                testType: TestType.Microbiology, orderSearchFilter: OrderSearchFilter.TestType,
-                isUrgent: false, dateTimeArgs, filter: null,
-                organisms: null,
+                testTypeToCheck: TestType.Microbiology, orderSearchFilter: OrderSearchFilter.TestType,
+                enableRtLabel: false, dateTimeArgs, searchText: null,
+                columnFieldList: null,
                 PermissionFlags2.ReadOnly | PermissionFlags2.WriteOnly,
                 null);
         }
@@ -127,7 +127,7 @@ namespace App.Billing
 
         protected override int GetPollIntervalMs()
         {
-            return ReportSettings.MicrobiologyMaxAllowedOrdersResultEntry;
+            return Preferences.MicrobiologyMaxAllowedOrdersResultEntry;
         }
 
         protected override void InitializeResultsLoader()

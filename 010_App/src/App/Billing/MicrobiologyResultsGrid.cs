@@ -39,11 +39,11 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
     {
         // With no cached orders there is nothing to save, so the method returns false rather than
         // true.
-        var ds = OrderData.GetCachedOrders<MicrobiologyResultEntity>().ToList();
+        var ds = OrderData.GetItems<MicrobiologyResultEntity>().ToList();
         if (!ds.Any())
             return false;
 
-        var groups = ds.SelectMany(o => o.Deltas).Cast<MicrobiologyResultModel>().Where(o => o.MicroFlagId == (int) ResultFlagMicro.Delta).ToList();
+        var groups = ds.SelectMany(o => o.Results).Cast<MicrobiologyResultModel>().Where(o => o.MicroFlag == ResultFlagMicro.Delta.ValueToString(true)).ToList();
 
         // Counts distinct test codes, not flagged results. Three Delta results on one test give
         // testCount 1, so the flag dialog opens once for all three.

@@ -45,7 +45,7 @@ namespace App.Billing
             // The relation starts with an empty id list, so no client is preselected when the form
             // opens.
             var relation = new ClientRelation { ListIds = new List<int>() };
-            this.ClientSelector.SetSource<ClientSummary, ClientEditForm>(relation, Resources.Clients, ApplyCodeSort)
+            this.ClientSelector.SetSource<ClientSummary, ClientEditForm>(relation, ResourceStrings.GetString2(17756), ApplyCodeSort)
                 .Configure<ClientSummary>(BuildCodeNameFilter);
             this.ClientSelector.RefreshLayout();
         }
@@ -407,7 +407,7 @@ namespace App.Billing
             // 
             // ClientSelector
             // 
-            this.ClientSelector.CaptionText = Resources.Clients;
+            this.ClientSelector.CaptionText = ResourceStrings.GetString2(17756);
             this.ClientSelector.SelectAll = false;
             this.ClientSelector.IgnoredOnSearch = true;
             this.ClientSelector.Location = new System.Drawing.Point(0, 9);

@@ -270,7 +270,7 @@ namespace App.Billing
             control1.ImageOptions.Image = image;
             control1.ToolTip = tooltip;
             control1.Click += buttonClickHandler;
-            DevExpress.XtraLayout.LayoutControlItem layoutControlItem = this.layoutControl.Root.AddItem(control1.Name + MessageHelper.GetMessage(MessageManager.Link), control1);
+            DevExpress.XtraLayout.LayoutControlItem layoutControlItem = this.layoutControl.Root.AddItem(control1.Name + "Link", control1);
             layoutControlItem.Control = (System.Windows.Forms.Control)control1;
             layoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(4, 0, 1, 2);
             return this;
@@ -288,7 +288,7 @@ namespace App.Billing
             where TLookupSelector : MIVITIX.Core.DataTransferObjects.LISDTO
         {
             if (afterAssignment == null)
-                throw new ArgumentNullException(MessageHelper.GetMessage(MessageManager.ArgumentNullException));
+                throw new ArgumentNullException("cannot be null");
 
             // pop_Popup is assigned before afterAssignment runs, so the callback can use it.
             // repoType and type are set only afterwards.
@@ -324,7 +324,7 @@ namespace App.Billing
             where TLookupSelectorRepo : MIVITIX.Core.DataTransferObjects.LISDTO
         {
             if (afterAssignment == null)
-                throw new ArgumentNullException(MessageHelper.GetMessage(MessageManager.ArgumentNullException));
+                throw new ArgumentNullException("cannot be null");
 
             // GridIstance is set before the callback, which receives the same builder instance.
             this.GridIstance = new GridBuilder<TLookupSelectorRepo>().SetGridControl(this.gridControl).SetGridView(this.grv_Grid);
@@ -514,9 +514,9 @@ namespace App.Billing
             if (((DevExpress.Utils.Win.IPopupControl)sender).PopupWindow is DevExpress.XtraEditors.Popup.PopupSearchLookUpEditForm popupWindow)
             {
                 var searchControl = popupWindow.ActiveControl as DevExpress.XtraGrid.Editors.SearchEditLookUpPopup;
-                ((DevExpress.XtraLayout.LayoutControlItem)searchControl.lcgAction.Items[1]).Control.Text = MessageHelper.GetMessage(MessageManager.Add);
+                ((DevExpress.XtraLayout.LayoutControlItem)searchControl.lcgAction.Items[1]).Control.Text = "Add";
 
-                var btnadd = ((DevExpress.XtraLayout.LayoutControlItem)searchControl.lcgAction.Items.FindByName(MessageHelper.GetMessage(MessageManager.ButtonAdd))).Control as DevExpress.XtraEditors.SimpleButton;
+                var btnadd = ((DevExpress.XtraLayout.LayoutControlItem)searchControl.lcgAction.Items.FindByName("ButtonAdd")).Control as DevExpress.XtraEditors.SimpleButton;
                 if (btnadd != null)
                 {
                     // Popup fires every time the drop-down opens. Removing the handler before
@@ -888,7 +888,7 @@ namespace App.Billing
             this.btn_Add.Size = new System.Drawing.Size(24, 22);
             this.btn_Add.StyleController = this.layoutControl;
             this.btn_Add.TabIndex = 0;
-            this.btn_Add.ToolTip = MessageHelper.GetMessage(MessageManager.Add);
+            this.btn_Add.ToolTip = "Add";
             this.btn_Add.Click += new System.EventHandler(this.txtLookup_EditValueChanged);
             // 
             // btn_Remove

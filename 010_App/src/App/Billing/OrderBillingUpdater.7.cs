@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
@@ -51,72 +52,29 @@ namespace App.Billing
                         // Only top-level tests (Level 0) are listed. Client and unit fall back to
                         // an empty string when the client, room or unit is missing.
                         var requisitions = unitOfWork.GetRepository<Requisition>().GetActives().Include(c => c.Physicians)
-                            .Where(x => asd.Contains(x.Id)).Select(x => new
+                            .Where(x => asd.Contains(x.Id)).Select(x => new OrderRecord3<int, string, BillingType, string, string, DateTime?, string, string, DateTime, DateTime, bool, RequisitionStatus, IEnumerable<string>, int, ICollection<Physician>>
                                 {
-                                    x.Id,
-                                    x.CodeValue,
-                                    x.BillingInfoType,
-                                    x.PatientLastName,
-                                    x.PatientFirstName,
-                                    PatientBirthDate = x.Patient.BirthDate,
+                                    Id = x.Id,
+                                    CodeValue = x.CodeValue,
+                                    BillingInfoType = x.BillingInfoType,
+                                    PatientLastName = x.PatientLastName,
+                                    PatientFirstName = x.PatientFirstName,
+                                    BirthDate = x.Patient.BirthDate,
                                     PatientClient = x.PatientClient != null ? x.PatientClient.Name : String.Empty,
-                                    PatientUnit = (x.PatientRoom != null && x.PatientRoom.Unit != null ) ? x.PatientRoom.Unit.Code : String.Empty,
-                                    x.OrderDate,
-                                    x.CollectionDate,
+                                    PatientRoom = (x.PatientRoom != null && x.PatientRoom.Unit != null ) ? x.PatientRoom.Unit.Code : String.Empty,
+                                    OrderDate = x.OrderDate,
+                                    CollectionDate = x.CollectionDate,
                                     Active = x.Active,
-                                    x.Status,
-                                    RequisitionTests = x.Tests.Where(y => y.Level == 0).Select(y => y.Test.ShortName),
-                                    x.PatientId,
-                                    x.Physicians
+                                    Status = x.Status,
+                                    Tests = x.Tests.Where(y => y.Level == 0).Select(y => y.Test.ShortName),
+                                    PatientId = x.PatientId,
+                                    Physicians = x.Physicians
                                 })
                             .ToArray();
                         // The join is keyed on requisition id, so every requisition read yields
                         // exactly one update, whether or not it has a form link.
-                        finalList.AddRange(requisitions.GroupJoin(formIds, c => c.Id, d => d.RequisitionId, 
-                            (c, forms) =>
-                            {
-                                // Only the first linked form is used. An order without one gets a
-                                // blank link, so its form, buffer, device and position fields take
-                                // default values.
-                                var d = forms.FirstOrDefault() ?? new M2MRequisitionBillingInformation();
-                                return new OrderBillingUpdateDTO
-                                {
-                                    Active = c.Active,
-                                    Buffer = d.BufferName,
-                                    ClientUnit = c.PatientClient,
-                                    DeviceType = (MachineType)d.DeviceType,
-                                    Form = new DocumentInformation
-                                    {
-                                        Code = d.DocumentCode,
-                                        Id = d.DocumentId,
-                                        Category = d.DocumentCategory
-                                    },
-                                    InformationType = (BillingType)c.BillingInfoType,
-                                    PatientBirthday = c.PatientBirthDate,
-                                    PatientFirstName = c.PatientFirstName,
-                                    OrderId = c.Id,
-                                    OrderCode = c.CodeValue,
-                                    Position = d.Position,
-                                    RequisitionStatus = (RequisitionStatus)c.Status,
-                                    PatientRequisitionTests = c.RequisitionTests,
-                                    PatientLastName = c.PatientLastName,
-                                    CollectionDate = c.CollectionDate,
-                                    OrderDate = c.OrderDate,
-                                    PatientBillingCodeInformation = patients.Where(x => x.PatientId == c.PatientId).Select(x => new PatientBillingCodeInformation
-                                    {
-                                        Code = x.Code,
-                                        CodeIdentifier = x.TerminalKey,
-                                        ProductCode = x.FormType
-                                    }).ToList(),
-                                    PatientUnit = c.PatientUnit,
-                                    PhysicianBillingCodeInformation = c.Physicians.Select(x => new PhysicianBillingCodeInformation
-                                    {
-                                        Code = x.Code,
-                                        CodeIdentifier = x.TerminalKey,
-                                        ProductCode = x.FormType
-                                    }).ToList(),
-                                };
-                            }).ToList());
+                        var state = new BillingQueryState() { OrderIds = asd, PatientIds = patientIds, PatientBillingInfos = patients, Owner = this };
+                        finalList.AddRange(requisitions.GroupJoin(formIds, c => c.Id, d => d.RequisitionId, state.CreateOrderBillingDto).ToList());
                     }
                 }
                 // An empty orderIds gives an empty list.

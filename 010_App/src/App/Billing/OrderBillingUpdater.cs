@@ -31,40 +31,14 @@ namespace App.Billing
             {
                 var orderRepository = unitOfWork.GetRepository<Order>();
                 // Only the id filter and active check run in the database. After ToList the
-                // projection runs in memory, so Requisitions, OrderBillingInformation,
-                // ClinicalDetail and OrderEntryBillingInformation are read per order as navigation
-                // properties. Deleted rows there are dropped here, not by the query.
+                // projection runs in memory, so Patient, PatientClient, PatientRoom, Physicians and
+                // the tests are read per order as navigation properties.
+                var state = new BillingUpdateState() { Ids = OrderdIDs, Owner = this };
                 var query = orderRepository
                     .GetActives()
                     .Where(o => OrderdIDs.Contains(o.Id))
                     .ToList()
-                    .Select(order => new OrderBillingUpdateDTO()
-                    {
-                        Id = order.Id,
-                        BillType = order.BillType,
-                        FinalBill = order.FinalBill,
-                        PayorIdInfo = order.PayorIdInfo,
-                        RequisitionsBillingInformation = order.Requisitions.Where(x => !x.IsDeleted).ToList().SelectMany(x => x.BillingInformationMerge).ToList(),
-                        OrderBillingInformation = order.OrderBillingInformation.Where(x => !x.IsDeleted).ToList(),
-                        SubmitClaim = order.SubmitClaim,
-                        CHPF = order.CHPF,
-                        ICD10Code = order.ICD10Code,
-                        Remarks = order.Remarks,
-                        DateCollected = order.DateCollected,
-                        DateTimeReceived = order.DateTimeReceived,
-                        DateResultted = order.DateResultted,
-                        Urgency = order.Urgency,
-                        PayorPolicyNo = order.PayorPolicyNo,
-                        Physician = order.Physician,
-                        Payor = order.Payor,
-                        InstitutionType = order.InstitutionType,
-                        WardLocation = order.WardLocation,
-                        SpecialRoom = order.SpecialRoom,
-                        InpatientLocation = order.ClinicalDetail.InpatientLocation,
-                        NursingUnit = order.ClinicalDetail.NursingUnit,
-                        BillingInfoType = order.BillingInfoType,
-                        OrderEntryBillingInformation = order.OrderEntryBillingInformation.Where(x => !x.IsDeleted).ToList(),
-                    });
+                    .Select(state.MapOrder);
                 // Materialises the projection inside the using block, so every navigation property
                 // is read before the unit of work is disposed.
                 data = query.ToList();
@@ -182,37 +156,12 @@ namespace App.Billing
                 using (var unitOfWork = sqlProviderService?.Create())
                 {
                     var orderRepository = unitOfWork.GetRepository<Order>();
+                    var state = new BillingUpdateState() { Ids = OrderdIDs, Owner = this };
                     var query = orderRepository
                         .GetActives()
                         .Where(o => OrderdIDs.Contains(o.Id))
                         .ToList()
-                        .Select(order => new OrderBillingUpdateDTO()
-                        {
-                            Id = order.Id,
-                            BillType = order.BillType,
-                            FinalBill = order.FinalBill,
-                            PayorIdInfo = order.PayorIdInfo,
-                            RequisitionsBillingInformation = order.Requisitions.Where(r => !r.IsDeleted).ToList().SelectMany(x => x.BillingInformationMerge.Where(b => !b.Requisition.IsDeleted)).ToList(),
-                            OrderBillingInformation = order.OrderBillingInformation.Where(x => !x.IsDeleted).ToList(),
-                            SubmitClaim = order.SubmitClaim,
-                            CHPF = order.CHPF,
-                            ICD10Code = order.ICD10Code,
-                            Remarks = order.Remarks,
-                            DateCollected = order.DateCollected,
-                            DateTimeReceived = order.DateTimeReceived,
-                            DateResultted = order.DateResultted,
-                            Urgency = order.Urgency,
-                            PayorPolicyNo = order.PayorPolicyNo,
-                            Physician = order.Physician,
-                            Payor = order.Payor,
-                            InstitutionType = order.InstitutionType,
-                            WardLocation = order.WardLocation,
-                            SpecialRoom = order.SpecialRoom,
-                            InpatientLocation = order.ClinicalDetail.InpatientLocation,
-                            NursingUnit = order.ClinicalDetail.NursingUnit,
-                            BillingInfoType = order.BillingInfoType,
-                            OrderEntryBillingInformation = order.OrderEntryBillingInformation.Where(x => !x.IsDeleted).ToList(),
-                        });
+                        .Select(state.MapOrder);
 
                     data = query.ToList();
                 };

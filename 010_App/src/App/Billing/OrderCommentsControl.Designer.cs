@@ -222,7 +222,7 @@ namespace App.Billing
         {
             this.isOrder = true;
             this.isRequisition = false;
-            this.ExecuteOnMainThread(() => this.multitabComments.CreateDataSource<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(LocationType.OrderInternalComments, lockTabs ? InternalCommentsControl.CommentSourceMode.ReadOnly : InternalCommentsControl.CommentSourceMode.Editable, true));
+            this.ExecuteOnMainThread(() => this.multitabComments.CreateDataSource<OrderInternalCommentDTO, OrderInternalCommentGridDTO>(LocationType.OrderInternalComments, lockTabs ? InternalCommentsControl.CommentSourceMode.Virtual : InternalCommentsControl.CommentSourceMode.Simple, true));
             return this;
         }
 
@@ -230,7 +230,7 @@ namespace App.Billing
         {
             this.isOrder = false;
             this.isRequisition = true;
-            this.ExecuteOnMainThread(() => this.multitabComments.CreateDataSource<RequisitionInternalCommentDTO, RequisitionInternalCommentGridDTO>(LocationType.RequisitionInternalComments, lockTabs ? InternalCommentsControl.CommentSourceMode.ReadOnly : InternalCommentsControl.CommentSourceMode.Editable, true));
+            this.ExecuteOnMainThread(() => this.multitabComments.CreateDataSource<RequisitionInternalCommentDTO, RequisitionInternalCommentGridDTO>(LocationType.RequisitionInternalComments, lockTabs ? InternalCommentsControl.CommentSourceMode.Virtual : InternalCommentsControl.CommentSourceMode.Simple, true));
             return this;
         }
 

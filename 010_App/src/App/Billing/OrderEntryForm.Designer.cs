@@ -89,7 +89,7 @@ namespace App.Billing
             this.toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.toolbar.Appearance.Options.UseBackColor = true;
             this.toolbar.Location = new System.Drawing.Point(14, 10);
-            this.toolbar.Permissions = CommentPermissions.Export;
+            this.toolbar.State = CommentPermissions.Export;
             this.toolbar.Size = new System.Drawing.Size(76, 134);
             // 
             // grid

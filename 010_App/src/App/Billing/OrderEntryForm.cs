@@ -71,8 +71,8 @@ namespace App.Billing
 
             // The search box is focused after the grid has loaded, so typing starts in the find
             // panel.
-            toolbar.LoadGrid(true);
-            toolbar.FocusSearch();
+            toolbar.EnableSearch(true);
+            toolbar.ClickSearch();
         }
 
         /// <summary>

@@ -86,8 +86,8 @@ namespace App.Billing
                         {
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedResu", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResultReleaseClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedResul", Caption = "Released Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => Owner.ShowOrders() },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelResu", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnTravelFeeClickAsync },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuCl", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnAdditionalFeeClickAsync },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelResu", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnTravelFeeClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuCl", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnAdditionalFeesClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuCl", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResetBackgroundTaskClickAsync }
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandResultInquiry", Caption = "Results Inquiry", Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = Owner.OnExportOrdersClick },

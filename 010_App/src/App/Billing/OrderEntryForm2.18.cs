@@ -78,8 +78,8 @@ namespace App.Billing
                         // Fees are stored on the orders before billing charges are recalculated;
                         // the second step reads what the first wrote, so the two awaits must stay
                         // in this order.
-                        await Task.Run(() => UpdateOrderAdditionalFees(orderIdsUpdate));
-                        await Task.Run(() => UpdateBillingCharges(orderIdsUpdate));
+                        await Task.Run(() => UpdateOrderAdditionalFees(selectedOrderIds, orderIdsUpdate));
+                        await Task.Run(() => UpdateBillingCharges(selectedOrderIds));
                         SplashHelper.CloseSplash(true);
                         RefreshView();
                     }
@@ -124,7 +124,7 @@ namespace App.Billing
 
                     // One service call adds the same fee and billing units to every selected order
                     // and updates their billing together.
-                    await Task.Run(() => providerService.AddTravelFeesAndUpdateBilling(orderIds, travelFeeOrder));
+                    await Task.Run(() => AddTravelFeesAndUpdateBilling(providerService, orderIds, travelFeeOrder));
                     SplashHelper.CloseSplash(true);
                 }
             }

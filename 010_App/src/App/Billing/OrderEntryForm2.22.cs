@@ -40,7 +40,7 @@ namespace App.Billing
             if (!orderIds.Any())
                 return;
 
-            await ValidateSelectionAsync(orderIds);
+            await MarkForDispatchRetryAsync(orderIds);
             // The success message is shown only after validation completes without throwing.
             MessageDialogs.ShowMessage(() => LIS.Properties.Resources.SuccessfulReportSent, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
         }

@@ -67,8 +67,8 @@ namespace App.Billing
                 // only while it is incomplete and has no finalized date, while the Demographic
                 // modes log every included order.
                 var Logs = orders.Where(x => IncludedIds.Contains(x.Id) && ((ExportMode == (int)HL7BillingExportMode.Demographic || ExportMode == (int)HL7BillingExportMode.DemographicAndPrice) || (ExportMode == (int)HL7BillingExportMode.Invoice && x.InComplete && x.FinalizedDate == null)))
-                                .Select(x => new HL7ExportLogDTO { OrderRecID = x.OrderNumber, HL7ExportTypeEnum = exportType }).ToList();
-                await Task.Run(() => LogService.CreateHL7ExportLog(Logs));
+                                .Select(x => new HL7ExportLogDTO { OrderId = x.Id, ExportType = exportType }).ToList();
+                await Task.Run(() => LogService.Insert(Logs));
                 SplashHelper.CloseSplash(true);
                 var answerResult = MessageDialogs.ShowMessage(Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", reportGrid.Options);
             }

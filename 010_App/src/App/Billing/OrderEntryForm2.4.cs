@@ -172,9 +172,9 @@ namespace App.Billing
         {
             // Captions are set before the null check, so they are applied even when no
             // configuration is passed.
-            collectionDateControl.Caption = OrderMenu.ADVANCED_FILTER_SEARCH_COLLECTION_DATE;
-            dueDateRange.Caption = OrderMenu.ADVANCED_FILTER_SEARCH_RESULT_DATE;
-            dateRangeFilter.Caption = OrderMenu.ADVANCED_FILTER_SEARCH_ORDER_DATE;
+            collectionDateControl.Caption = LIS.Properties.Resources.CollectionDate;
+            dueDateRange.Caption = LIS.Properties.Resources.ReceivedDate;
+            dateRangeFilter.Caption = LIS.Properties.Resources.OrderDate;
 
             if (dateTimeArgs == null)
             {

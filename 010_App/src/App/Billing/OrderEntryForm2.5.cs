@@ -123,7 +123,7 @@ namespace App.Billing
                     // Labels are grouped by order code so each order's print result is recorded
                     // once. An order whose labels are sent in a later group keeps the status of
                     // its own group, not of the whole batch.
-                    foreach (var labelGroup in labels.GroupBy(label => label.DataFields.CodeValue))
+                    foreach (var labelGroup in labels.GroupBy(label => label.DataFields.OrderNumber))
                     {
                         bool printed = ZebraBus.Default.SendPrintJobs(labelGroup, settingsForm.Connection, settingsForm.Settings);
 

@@ -46,29 +46,13 @@ namespace App.Billing
         }
 
         private async void OnSelectOrdersClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<OrderViewDTO> orderViewDto = new List<OrderViewDTO>(GetSelectedOrders());if (!orderViewDto.Any()) {
-                return;
-            }
-
-            reportGrid.ShowLoading();
-            // The loading indicator is hidden only after the service call finishes. The document
-            // selection then reopens for the orders selected now.
-            await OMService.metCloseOrdersAsync((from x in orderViewDto
-                                                 select x.Id).ToList());
-            reportGrid.HideLoading();
-            OpenOrderDocuments(null, null);
+            // "Technician Comments" (tags icon): edits the tags of the selected orders.
+            EditTags_Click(sender, e);
         }
 
         private async void OnExportClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<OrderViewDTO> orderViewDto = new List<OrderViewDTO>(GetSelectedOrders());if (!orderViewDto.Any()) {
-                return;
-            }
-
-            reportGrid.ShowLoading();
-            await OMService.metCancelOrdersdAsync((from x in orderViewDto
-                                                   select x.Id).ToList());
-            reportGrid.HideLoading();
-            OpenOrderDocuments(null, null);
+            // "Work in Process Info" (cases icon): links the selected orders' cases.
+            LinkOrderCases();
         }
 
         private void OpenOrderDocuments(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -85,23 +69,10 @@ namespace App.Billing
             ExpressDocumentHelper.SelectOrdersDocuments(source2, ParentForm.Owner, patientIds);
         }
 
-        private async void OnOpenDocumentsClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            IEnumerable<OrderViewDTO> orderViewDtos = GetSelectedOrders();
-            List<int> orderIds = orderViewDtos.Select((OrderViewDTO od) => od.Id).ToList();
-            List<string> distinctReceptionUrls = await OMService.GetDistinctReceptionUrlByOrderIdsAsync(orderIds);
-            // These ids are the subset of orderIds whose orders use the invoice billing type. They
-            // go to the reception-bills action as the emitted orders.
-            List<int> emitedOrderIds = orderViewDtos.Where((OrderViewDTO x) => x.IsInvoiceBillingType).Select((OrderViewDTO x) => x.Id).ToList();
-            // The fallback opens the documents directly when the service finds no reception URLs
-            // or when the new reception-bills action returns false. Only when that action succeeds
-            // is the plain document view skipped.
-            if (distinctReceptionUrls == null || !distinctReceptionUrls.Any() || !NewReceptionBills.ExecuteNewReceptionBillsAction(distinctReceptionUrls, orderIds, emitedOrderIds)) {
-                // ConfigureAwait(false) means the code after this await may run off the UI thread,
-                // so it must not touch controls.
-                await reportGrid.RunAsync(delegate {
-                    OpenOrderDocuments(sender, e);
-                }).ConfigureAwait(continueOnCapturedContext: false);
-            }
+        private void OnOpenDocumentsClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            // Opens the selected orders' documents (the reception-bills step of another version
+            // has no counterpart here).
+            OpenOrderDocuments(sender, e);
         }
 
         private void OnRowIndicatorCustomDraw(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e) {
@@ -141,22 +112,9 @@ namespace App.Billing
         }
 
         private async void OnRefreshClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            // Orders with an empty path are left out of the copied text. They are also left out of
-            // the drive folder check.
-            IEnumerable<OrderViewDTO> orderViewDtos = from od in GetSelectedOrders()
-                                                      where od.Path != string.Empty
-                                                      select od;
-            // This check is needed because Aggregate throws on an empty sequence. For paths "a"
-            // and "b" the clipboard gets "a @b".
-            if (orderViewDtos.Any()) {
-                List<int> foldersId = orderViewDtos.Select((OrderViewDTO x) => x.DriveFolderId).ToList();
-                // The paths are copied only when the folder check passes for every collected
-                // DriveFolderId.
-                if (await reportGrid.ValidateDriveFoldersAsync(foldersId)) {
-                    ClipboardHelper.Copy(value: (from f in orderViewDtos
-                                                 select f.Path).Aggregate((string a, string b) => a + " @" + b), container: this, localizedMessage: "Pathes has been copied to the clipboard!");
-                }
-            }
+            // "Resubmit" (reset job icon): resets the selected orders sent to the reference lab,
+            // so they are sent again.
+            OnResetSentOrdersClick(sender, e);
         }
 
         private void OnOkClicked(object sender, EventArgs e) {
@@ -173,20 +131,8 @@ namespace App.Billing
         }
 
         private async void OnReportClickedAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
-            if (orderIds.Any()) {
-                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
-                // A null or empty result means the orders belong to no work-list group, and
-                // nothing is shown.
-                if (workListGroupIds != null && workListGroupIds.Any()) {
-                    // Only a positive group id runs the action. Any other value leaves the orders
-                    // untouched.
-                    int num = SelectWorkListGroup(workListGroupIds);
-                    if (num > 0) {
-                        WorkListActions.ShowReport(num, orderIds);
-                    }
-                }
-            }
+            // "Export HL7": exports the selected orders' billing as HL7.
+            ExportBillingHl7(e);
         }
 
         private async void OnBatchActionAAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -38,12 +38,11 @@ namespace App.Billing
         private Expression<Func<vwOrders, bool>> GetInstrumentFilter()
         {
             Expression<Func<vwOrders, bool>> filter = null;
-            // GetCheckedValues is cast to List<object>; each checked item is expected to be an
-            // InstrumentViewModel, and its Code is used as the filter key.
+            // GetCheckedValues is cast to List<object>; each checked value is an instrument name
+            // (LoadInstruments), and the service filters on the instrument name.
             IEnumerable<string> checkedValues =
                 ((List<object>)this.instrumentComboBox.Properties.Items.GetCheckedValues())
-                .Cast<InstrumentViewModel>()
-                .Select(x => x.Code);
+                .Cast<string>();
 
             if (checkedValues.Any())
             {
@@ -146,7 +145,7 @@ namespace App.Billing
                     var isUseOnlyFinalResults = clientIntegrationPeerService.GetIntegrationPublisherSettingBy(
                         orderGrouped.Key, ResourceStrings.GetString2(162440)).UseOnlyFinalResults;
                     ordersToSend.AddRange(isUseOnlyFinalResults
-                        ? orderGrouped.Where(x => x.IsOrderCompleted)
+                        ? orderGrouped.Where(x => x.Status == MIVITIX.Core.Shared.Enums.OrderStatus.Final)
                         : orderGrouped);
                 }
             }

@@ -39,7 +39,7 @@ namespace App.Billing
                 // The list is materialised here so each group holds its own copy instead of
                 // re-running the filter against the shared list.
                 IEnumerable<EditableResult> validResults = resultGridViewsGridItems
-                        .Where(p => p.OrderId == item.CurrentOrderId)
+                        .Where(p => p.OrderId == item.Id)
                         .ToList();
 
                 // Clearing first keeps a group from holding rows from an earlier load; a group
@@ -102,7 +102,7 @@ namespace App.Billing
                             && !w.ResultValue.Equals(Constants.QNS)));
                 }
 
-                testResions.AddRange(validRuns.Select(MapToRunItem));
+                testResions.AddRange(validRuns.Select(new ResultClosure { Source = result }.ToResult));
             }
 
             return testResions;
@@ -125,12 +125,13 @@ namespace App.Billing
 
         protected override void OnResultsLoaded(object sender, IEnumerable<OrderResultBase> orders)
         {
-            InvokeOnUiThread3(() => ProcessOrders(orders));
+            var callback = new CallbackClosure { Processor = this, Orders = orders };
+            InvokeOnUiThread3(callback.ProcessOrders);
         }
 
         protected override int GetPollIntervalMs()
         {
-            return ReportSettings.ToxicologyMaxAllowedOrdersResultEntry;
+            return Preferences.ToxicologyMaxAllowedOrdersResultEntry;
         }
 
         protected override void Dispose(bool disposing)
@@ -155,8 +156,8 @@ namespace App.Billing
 
         protected override void LoadResultRows(Dictionary<string, object> options)
         {
-            var source = ResultData.UseCachedSource
-                ? ResultData.GetCachedItems<EditableResult>().ToList()
+            var source = ResultData.HasSelection
+                ? ResultData.GetRows<EditableResult>().ToList()
                 : ResultDataSource.ToList();
 
             // Cumulative and combo results, disabled rows and released rows are left out of the
@@ -165,7 +166,7 @@ namespace App.Billing
                 result => (
                     result.Type != TestType.Cumulative
                     && result.Type != TestType.Combo)
-                    && result.Enabled && !result.Released)
+                    && result.Active && !result.Released)
                 .ToList();
 
             // With nothing left to preview, the preview settings are not bound at all.
@@ -251,7 +252,7 @@ namespace App.Billing
 
             // The delta-check refresh runs only when the setting is on, and always after the base
             // grouping.
-            if (!ReportSettings.CheckDeltaChecks)
+            if (!Preferences.CheckDeltaChecks)
             {
                 return;
             }
@@ -283,7 +284,7 @@ namespace App.Billing
                 // The refresh runs on the calling thread, while copying the delta-check id onto
                 // the row is sent to the UI thread.
                 resultToxicologyServices.RefreshDeltaCheck(deltaCheckToRefresh);
-                InvokeOnUiThread3(() => CopyDeltaCheckId(result, deltaCheckToRefresh));
+                InvokeOnUiThread3(() => result.DeltaCheckId = deltaCheckToRefresh.DeltaCheckId);
             }
         }
 

@@ -92,7 +92,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Locked);
             using (var documentPickerForm = new DocumentPickerForm())
             {
-                await documentPickerForm.LoadAsync(selectedValues);
+                await documentPickerForm.LoadDataByIds(selectedValues);
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(documentPickerForm, reportGrid.Options);
                 if (documentPickerForm.DialogResult != DialogResult.OK)
@@ -155,8 +155,8 @@ namespace App.Billing
                     // billing update starts only after the order update returns.
                     await Task.Run(() =>
                     {
-                        standingOrderService.UpdateSchedule(standingOrder.Id, recurrence, occurrences);
-                        billingStandingOrderService.UpdateSchedule(standingOrder.Id, recurrence, occurrences);
+                        standingOrderService.UpdateSchedule(standingOrder, recurrence, occurrences, new MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor.ActionLogMetadata { UserId = UserAuthenticator.CurrentUserId, Location = MIVITIX.Core.Shared.Enums.LocationType.StandingOrders });
+                        billingStandingOrderService.UpdateFutureRequisitionFromStandingOrders(billingStandingOrderService.GetAll().Where(x => x.Id == standingOrder.Id).ToList());
                     });
                 }
 

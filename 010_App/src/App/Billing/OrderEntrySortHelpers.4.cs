@@ -63,6 +63,24 @@ namespace App.Billing
                 return edit.Properties.Items.GetCheckedValues().ConvertAll<string>(ToStringValue);
             }
 
+            /// <summary>
+            /// Checked frequency items as recurrence types: an item that already holds a RecurrenceType is
+            /// taken as is, a text item is matched by name ignoring case (the box shows upper case); other
+            /// items are skipped.
+            /// </summary>
+            internal IEnumerable<MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.RecurrenceType> GetCheckedRecurrenceTypes(CheckedComboBoxEdit edit)
+            {
+                var result = new List<MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.RecurrenceType>();
+                foreach (var value in edit.Properties.Items.GetCheckedValues())
+                {
+                    if (value is MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.RecurrenceType type)
+                        result.Add(type);
+                    else if (value is string text && Enum.TryParse(text, true, out MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.RecurrenceType parsed))
+                        result.Add(parsed);
+                }
+                return result;
+            }
+
             internal string ToStringValue(object value)
             {
                 // This is a cast, not a ToString call: a null passes through as null and a

@@ -49,10 +49,10 @@ namespace App.Billing
                         order => order.TestId.HasValue ? order.TestId.Value : -1,
                         Owner.procedureCodesList,
                         SortDelegates.Instance.SelectVisibleIds)
-                    .BindValues<string, CheckedComboBoxEdit>(
+                    .BindValues<MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.RecurrenceType, CheckedComboBoxEdit>(
                         order => order.Schedule.Type,
                         Owner.checkedFrequencyBox,
-                        SortDelegates.Instance.GetCheckedValues)
+                        SortDelegates.Instance.GetCheckedRecurrenceTypes)
                     .BindRange<DateTime, DateTimeSelector>(
                         order => order.Schedule.EndDate.Value,
                         Owner.filterPanel.StartEditor,

@@ -91,7 +91,7 @@ internal class OrderFeedbackListener : IDisposable
         if (hubSetting == null)
         {
             // With no hub setting, the placeholder text is used as the url.
-            return GeneralTexts.NoHubConfigured;
+            return "NoHubConfigured";
         }
 
         return isClient ? hubSetting.RemoteUrl : hubSetting.Url;

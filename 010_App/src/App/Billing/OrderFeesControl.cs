@@ -135,11 +135,11 @@ namespace App.Billing
                 // whole set; with none it opens without a preselection.
                 if (travelFeeIds.Count == 1)
                 {
-                    travelFeeForm.Content.SelectTravelFee(travelFeeIds[0]);
+                    travelFeeForm.Content.SetCount(travelFeeIds[0]);
                 }
                 else if (travelFeeIds.Count > 1)
                 {
-                    travelFeeForm.Content.SelectTravelFees(travelFeeIds);
+                    travelFeeForm.Content.SetSelectedIds(travelFeeIds);
                 }
                 WinFormsHelpers.ShowDialogTracked(travelFeeForm, this);
                 // The splash appears only after the dialog closes and is closed once the grid has

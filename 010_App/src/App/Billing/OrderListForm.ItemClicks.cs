@@ -114,8 +114,10 @@ internal partial class OrderEntryForm2 : GridForm
         if (orderIds.Any())
         {
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            using IOrderService orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
-            await Task.Run(() => orderService.ResendOrders(orderIds));
+            // Resending puts the orders' sent reference-lab tests back to Requested (as
+            // OrderEntryForm2.OnResetSentOrdersClick does), so they are sent again.
+            using OrderServices orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>();
+            await Task.Run(() => orderService.ResetOrdersSentToReferenceLabData(orderIds));
             SplashHelper.CloseSplash(true);
             // Reloads the grid so the reset processing status becomes visible.
             RefreshView();

@@ -83,7 +83,7 @@ namespace App.Billing
             // selection cleared.
             ReapplyRequisitionTestFilter();
 
-            gridEditor.SetData(false);
+            gridEditor.RefreshRows();
 
             gridEditor.UnSelectAllRow();
         }

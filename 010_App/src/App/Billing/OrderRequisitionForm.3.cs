@@ -248,7 +248,7 @@ namespace App.Billing
             this.associateButton.Size = new System.Drawing.Size(141, 23);
             this.associateButton.TabIndex = 6;
             this.associateButton.Text = "Quitar asignación";
-            this.associateButton.Click += new System.EventHandler(this.HandlePrintAsync);
+            this.associateButton.Click += new System.EventHandler(this.OnAddOrdersClick);
             // 
             // showAssociatedButton
             // 
@@ -258,7 +258,7 @@ namespace App.Billing
             this.showAssociatedButton.Size = new System.Drawing.Size(141, 23);
             this.showAssociatedButton.TabIndex = 5;
             this.showAssociatedButton.Text = "Limpiar seleccion";
-            this.showAssociatedButton.Click += new System.EventHandler(this.HandleRefreshAsync);
+            this.showAssociatedButton.Click += new System.EventHandler(this.OnAddClientOrdersClick);
             // 
             // countLabel
             // 

@@ -19,6 +19,9 @@ namespace App.Billing
         /// </summary>
         private void LoadOrderIdsAsync(IList<int> orderIds, IList<int> associatedIds)
         {
+            loadedIds = orderIds;
+            loadedAssociatedIds = associatedIds;
+            loadedByRequisition = false;
             ReloadRequisitions(orderIds, associatedIds);
         }
 
@@ -27,6 +30,9 @@ namespace App.Billing
         /// </summary>
         private void LoadRequisitionIdsAsync(IList<int> requisitionIds, IList<int> associatedIds)
         {
+            loadedIds = requisitionIds;
+            loadedAssociatedIds = associatedIds;
+            loadedByRequisition = true;
             ReloadRequisitionsByIds(requisitionIds, associatedIds);
         }
 

@@ -80,9 +80,9 @@ namespace App.Billing
             var columnsAll = EnumItem.GetDescribedEnumItems<filterOrderRequistionEnum>();
             // The order-kind filter goes on column 0 of the order grid, while the test filter goes
             // on column 1 of the result grid.
-            orderGrid.AddColumnsFilter(columnsAll, 0);
+            orderGrid.SetFilterItems(columnsAll, 0);
             orderGrid.RowSelected += OnOrderRowSelected;
-            orderGrid.ColumnFilterChanged += OnOrderFilterChanged;
+            orderGrid.ValueChanged += OnOrderFilterChanged;
             orderGrid.OnPrintClick(PrintReport);
             return gridOrder;
         }
@@ -106,10 +106,9 @@ namespace App.Billing
             // controls.
             InvokeOnUiThread3(() =>
             {
-                // The filter on column 3 is cleared before the new one is set, so the previous
-                // order-kind filter is replaced rather than combined.
-                gridEditor.ClearAdvancedFilter(_ =>_.ColumnIndex == 3);                            
-                gridEditor.SetAdvancedFilter(filter);                 
+                // The new filter replaces the previous order-kind filter rather than being
+                // combined with it (as SetResultFilter does for the tests).
+                OrderRequisitionSource.AddFilters(new[] { filter });
             });
         }
 
@@ -149,8 +148,8 @@ namespace App.Billing
         {
             var gridResult = gridEditor.CreateGridBuilder<OrderRequisitionResultDTO>(AddResultBars);
             var columnsAll = EnumItem.GetDescribedEnumItems<filterOrderRequisitionTestEnum>();
-            gridEditor.AddColumnsFilter(columnsAll, 1);
-            gridEditor.ColumnFilterChanged += OnRequisitionTestFilterChanged;
+            gridEditor.SetFilterItems(columnsAll, 1);
+            gridEditor.ValueChanged += OnRequisitionTestFilterChanged;
             gridEditor.OnPrintClick(OnPrintRequested);
             gridResult.ResetLayout();
             gridEditor.RowSelected += OnResultRowSelected;
@@ -239,7 +238,7 @@ namespace App.Billing
         {
             ResultSource.SetColumnsVisibility(true, new[] { "barButtonHL7" });
             ResultSource.SetColumnsVisibility(false, new[] { "barButtonPrint" });
-            ResultSource.SetFieldValue(CommonStringsForSimpleExpressComponents.PersistenceMode, false);
+            ResultSource.SetFieldValue(nameof(MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionResultDTO.Associated), false);
         }
 
         /// <summary>
@@ -250,7 +249,7 @@ namespace App.Billing
         {
             ResultSource.SetColumnsVisibility(true, new[] { "barButtonPrint" });
             ResultSource.SetColumnsVisibility(false, new[] { "barButtonHL7" });
-            ResultSource.SetFieldValue(CommonStringsForSimpleExpressComponents.PersistenceMode, true);
+            ResultSource.SetFieldValue(nameof(MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionResultDTO.Associated), true);
         }
 
         private void OnPrintRequested(Dictionary<string, object> parameters)

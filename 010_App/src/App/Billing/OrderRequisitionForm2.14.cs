@@ -77,7 +77,7 @@ namespace App.Billing
 			// Confirmation runs only when submission succeeds.
 			if (await SubmitOrderAsync(true))
 			{
-				await ConfirmOrderAsync(true);
+				await ShowChargeOrderDialogAsync(true);
 			}
 			EnableSubmitButtons();
 		}

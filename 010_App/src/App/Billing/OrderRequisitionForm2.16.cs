@@ -62,7 +62,7 @@ namespace App.Billing
                             tabBillingInfoResult.Diagnoses = billingDiagnosisService.GetByOrder(orderId.Value);
                             // Payer info covers only the tests in orderModel.TestIds. Each
                             // row is stamped with the model's patient id.
-                            List<OrderRequisitionTestInfo> testInfo = orderTestsPayerService.GetOrderTestPayerInfo(orderId.Value, orderModel.TestIds).Select(orderTest => OrderRequisitionTestInfo.Create(orderTest)).ToList();
+                            List<OrderRequisitionTestInfo> testInfo = orderTestsPayerService.GetOrderTestPayerInfo(orderId.Value, orderModel.TestIds).Select(orderTest => DelegateCache.Instance.ToOrderRequisitionTestInfo(orderTest)).ToList();
                             testInfo.ForEach(x => x.PatientId = orderModel.PatientId);
                             tabBillingInfoResult.OrderRequisitionTestInfo = testInfo;
                             // Returns early so the default block below does not overwrite the
@@ -89,7 +89,7 @@ namespace App.Billing
         {
             return await Task.Run(async () =>
             {
-                return await CreateInvoicePreviewAsync();
+                return await BuildInvoicePreviewAsync();
             });
         }
 

@@ -1,3 +1,4 @@
+using LIS.Express.Controls.ExpressAdditionalCopies;
 using LIS.Express.Controls.ExpressAdditionalCopies.ViewModels;
 using LIS.Express.Controls.ExpressOrderCommentsControl.ViewModels;
 using LIS.Express.Controls.ExpressOrderRequisitionDocuments;
@@ -22,7 +23,7 @@ namespace App.Billing
 		{
 			if (documentsControl == null)
 			{
-				documentsControl = TabPanelFactory.AddRequisitionDocumentsTab(tabControl, documentsTabPage, documentsControl);
+				documentsControl = TabPanelFactory.AddRequisitionDocumentsTab(tabControl, imagesTabPage, documentsControl);
 				documentsControl.SetControlMode(ControlMode.ORDER);
 			}
 			documentsControl.SetPatientId(patientId);
@@ -131,7 +132,7 @@ namespace App.Billing
 				{
 					AdditionalCopiesControl copiesControl = printerComponent;
 					int? selectedOrderId = orderId;
-					List<AdditionalCopyVM> result = await LoadAdditionalCopiesAsync();
+					List<AdditionalCopyVM> result = await LoadAdditionalCopyDestinations();
 					copiesControl.SetCopies(selectedOrderId, result).Initialize();
 				}
 				else

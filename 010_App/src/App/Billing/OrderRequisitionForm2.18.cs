@@ -132,7 +132,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.ClinicalLaboratoryInterpreting:
-                    using (var invoiceForm = await InvoiceForm2.OpenAsync(orderId.Value))
+                    using (var invoiceForm = await InvoiceForm2.Task_ctor_with_invoice(orderId.Value))
                     {
                         SplashHelper.CloseSplash(true);
 
@@ -140,7 +140,7 @@ namespace App.Billing
                     }
                     break;
                 case BillingType.PatientBilling:
-                    using (var patientInvoiceForm = await InvoiceForm3.OpenForPatientAsync(orderId.Value))
+                    using (var patientInvoiceForm = await InvoiceForm3.CreateForPatientAsync(patientId))
                     {
                         SplashHelper.CloseSplash(true);
 

@@ -98,7 +98,7 @@ namespace App.Billing
                 _allowHl7OrderAutomaticDocuments = createHl7OrderAutomaticDocuments
             };
 
-            await this.BuildOrderAsync(orderEditDto, orderDTO);
+            await this.SaveTabCancellationInfo(orderDTO, orderEditDto);
 
             // Each tab section appends its own resource message to orderRequisitionsInitMsg, one
             // per line. That text is shown only when the update succeeds.

@@ -95,7 +95,7 @@ namespace App.Billing {
             switch (this.tabControl.SelectedTabPageIndex)
             {
                 case 1:
-                    await this.SubmitRequisitionAsync();
+                    await this.RefreshDataAsync();
                     break;
                 case 2:
                     // Not awaited, so the splash can close before this tab change handler
@@ -103,16 +103,16 @@ namespace App.Billing {
                     this.OnTabPageChangedAsync(this.secondaryTabs, new TabPageChangedEventArgs(this.billingOptions, this.billingOptions));
                     break;
                 case 3:
-                    await this.PrintRequisitionAsync();
+                    await this.RefreshAdditionalOptionsUi();
                     break;
                 case 4:
-                    await this.LoadInvoiceAsync();
+                    await this.RefreshDocumentInfoAsync();
                     break;
                 case 5:
                     this.ShowPatientHistory();
                     break;
                 case 6:
-                    await this.ReloadRequisitionAsync();
+                    await this.LoadOrderHistoryAsync();
                     break;
                 case 7:
                     await this.SaveRequisitionAsync();

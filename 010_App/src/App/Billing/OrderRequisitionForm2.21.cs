@@ -85,7 +85,7 @@ namespace App.Billing
             // Confirmation runs only after a successful submit, but the filters are reapplied
             // either way.
             if (await SubmitOrderAsync(false))
-                await ConfirmOrderAsync(false);
+                await ShowChargeOrderDialogAsync(false);
 
             await ApplyFiltersAsync(true);
 
@@ -110,7 +110,7 @@ namespace App.Billing
             using (lookup.TestService)
             {
                 List<int> testIds = (await Task.Run(() => lookup.GetClientTestIds())).ToList();
-                orderPanel.SetAvailableTests(testIds);
+                orderPanel.SetSelectedIds(testIds);
                 // The client id is stored only after its tests have loaded.
                 this.clientId = lookup.ClientId;
             }

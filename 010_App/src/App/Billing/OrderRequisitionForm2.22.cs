@@ -25,7 +25,7 @@ namespace App.Billing
             }
 
             var tests = requisitionTests.Select(ToRequisitionTestItem).AsQueryable();
-            orderPanel.BindTests(tests);
+            orderPanel.SetTests(tests);
         }
 
         private async Task<bool> SaveOrderFormPrivate()
@@ -73,7 +73,7 @@ namespace App.Billing
 
                 // Check if matching record exists.
                 var orderBroker = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
-                var testIds = orderModel.GetTabBillingInfo().Where(a => a.IsSelected && a.RecordStatus == BaseLookup.Status.Active).Select(a => a.ProfileId).ToList();
+                var testIds = orderModel.ActiveTestIds;
                 // Only reached when no warnings are shown or the user chose OK. This needs
                 // orderDateValue to have a value, since .Value throws when it is null.
                 var dateOnly = orderDateValue.Value.Value;
@@ -119,8 +119,8 @@ namespace App.Billing
                     return false;
                 }
             }
-            else if (distinctTests.GroupBy(x => x.TestId)
-                         .Any(g => g.Where(x => !x.IsDynamicProfile && x.RealTestsInPanel.Count < 2).Count() > 1))
+            else if (distinctTests.GroupBy(x => x.Id)
+                         .Any(g => g.Where(x => x.TestType != MIVITIX.Core.Shared.Enums.TestType.DynamicTest && (x.ChildrenIds?.Count ?? 0) < 2).Count() > 1))
             {
                 MessageDialogs.ShowMessage(Resources.OrderRequisitionFormErrorDuplicateTest, ReviewStage.Submitted,
                     MessageBoxButtons.OK, ResourceStrings.GetString2(399837), this);
@@ -136,7 +136,7 @@ namespace App.Billing
             // over.
             ResetForm();
 
-            await LoadPatientAsync(requisitionId);
+            await PopulateRequisition(requisitionId);
             if (requestedBy != null)
             {
                 WinFormsHelpers.ShowDialogTracked(this, requestedBy);

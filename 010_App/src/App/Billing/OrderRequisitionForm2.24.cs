@@ -32,7 +32,7 @@ namespace App.Billing
                 EnableSubmitButtons();
                 return;
             }
-            await ConfirmOrderAsync(false);
+            await ShowChargeOrderDialogAsync(false);
             await ClearSelectionAsync();
             // Re-reads isDirty after the confirm and clear steps, so a reload resets the form only
             // if they left it clean. Both operands are bools, so & gives the same result as &&.

@@ -65,8 +65,8 @@ namespace App.Billing
                             invoicePreview = TabPanelFactory.AddWideTabViewer(tabControl, invoiceOptions, invoicePreview);
                             // The handlers are attached only where the viewer is created, so
                             // repeat visits do not subscribe them twice.
-                            invoicePreview.SpecimenSelected += NotifySpecimenSelected;
-                            invoicePreview.BillingStatusChanged += UpdateBillingStatus;
+                            invoicePreview.ValueChanged += NotifySpecimenSelected;
+                            invoicePreview.Refreshed += UpdateBillingStatus;
                         }
                         if (!invoicePreview.IsReady())
                         {
@@ -80,7 +80,7 @@ namespace App.Billing
                             {
                                 // The preview's current billing system status is kept rather than
                                 // the newly fetched one, so a reload does not reset it.
-                                initInfo.BillingSystemStatus = invoicePreview.GetBillingInfo().BillingSystemStatus;
+                                initInfo.BillingSystemStatus = invoicePreview.BuildPreviewInfo().BillingSystemStatus;
                                 await invoicePreview.WithInitInfo(initInfo).LoadAsync();
                             }
                         }
@@ -88,7 +88,7 @@ namespace App.Billing
                         // other header status leaves the preview's own status unchanged.
                         if (requisitionHeader.GetBillingStatus() == BillingStatus.Billed || requisitionHeader.GetBillingStatus() == BillingStatus.Invoiced)
                         {
-                            invoicePreview.SetBillingStatus(requisitionHeader.GetBillingStatus());
+                            invoicePreview.ApplyBillingStatus(requisitionHeader.GetBillingStatus());
                         }
                         SplashHelper.CloseSplash(true);
                         break;
@@ -106,7 +106,7 @@ namespace App.Billing
                             billingControl = TabPanelFactory.AddOrderEditTabPanel(tabControl, billingOptions, billingControl, editSource);
                             billingControl.BillingTypeChanged += ApplyBillingType;
                             // Both handlers are attached only at creation, as with the preview.
-                            billingControl.InvoiceRequested += OnBillingRefreshAsync;
+                            billingControl.InvoiceRequested += async (s, e) => await OpenBillingDialogAsync();
                         }
                         // Ids are applied only before the first load. A loaded control keeps its
                         // ids even if the form's values change later.
@@ -145,7 +145,7 @@ namespace App.Billing
                         // preview first.
                         if (invoicePreview != null && invoicePreview.IsReady())
                         {
-                            List<int> ChargeTypes = InvoicePreviewUtils.BuildDiagnosis(invoicePreview.GetBillingInfo().Charges).ToList();
+                            List<int> ChargeTypes = InvoicePreviewUtils.BuildDiagnosis(invoicePreview.BuildPreviewInfo().Charges).ToList();
                             billingControl.UpdateDiagnoses(ChargeTypes);
                         }
                         break;

@@ -280,7 +280,7 @@ namespace App.Billing
             this.orderPanel.Size = new System.Drawing.Size(748, 46);
             this.orderPanel.TabIndex = 0;
             this.orderPanel.TestsSelected += new MovingRelationHandler(this.OnTestPicked);
-            this.orderPanel.SelectionChanged += new System.EventHandler(this.OnTreeRefreshed);
+            this.orderPanel.SelectionChanged += (sender, e) => this.LoadTests();
             // 
             // dateOfBirthLabel
             // 

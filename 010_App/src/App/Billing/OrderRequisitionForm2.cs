@@ -242,13 +242,13 @@ namespace App.Billing
             requisitionHeader.ClientChanged += (header, id) => SelectClient(id);
             requisitionHeader.PrimaryPhysicianChanged += AutoSelectPhysician;
             requisitionHeader.BillingStatusClicked += RefreshTree;
-            backWithHistory.ItemSelected += RefreshTestsAsync;
+            backWithHistory.ItemSelected += async id => await LoadOrderAsync(id, true);
             patientFinder.ItemSelected += ApplyPatient;
             tabControl.SelectedPageChanged += (s, e) => goToTabPage();
             orderPanel.BlankRequisitionRequested += (s, e) => ShowBlankRequisitionTestPicker();
             orderModel.Cleared += ShowBillingTab;
             orderModel.RowIndexChanged += SelectTestById;
-            orderModel.TestsAdded += OnTestsChangedAsync;
+            orderModel.TestsAdded += (s, tests) => UpdateTreeView(tests);
             // The form receives barcode and scanner-selection notifications only for the flags
             // listed here.
             SubscriptionScannerEvents = SubscriptionEvent.Barcode | SubscriptionEvent.PnP;

@@ -107,7 +107,7 @@ namespace App.Billing
 
             // Only the first rule in comparator order that also fits the tests is taken, so the
             // comparator decides which of several matching rules wins.
-            cSortedRuleList.Sort(new CReactivationRuleComparator());
+            cSortedRuleList.Sort(new CancellationRuleComparer());
 
             // Sorting both id lists lets them be compared position by position as sets. For
             // example, order tests {5, 3} and rule tests {3, 5} both become [3, 5] and match.
@@ -277,12 +277,12 @@ namespace App.Billing
             if (_order.InternalComments != null)
                 if (_order.InternalComments.Count > 0)
                     _requisition.InternalComments =
-                        _order.InternalComments.Select(x => x.ConvertFromOrderToRequisition()).ToList();
+                        _order.InternalComments.Select(x => InternalCommentHelper.ConvertFromOrderToRequisition(x)).ToList();
 
             if (_order.AdditionalCopies != null)
                 if (_order.AdditionalCopies.Count > 0)
                     _requisition.AdditionalCopies =
-                        _order.AdditionalCopies.Select(x => x.ConvertFromOrderToRequisition()).ToList();
+                        _order.AdditionalCopies.Select(x => AdditionalCopyHelper.ConvertFromOrderToRequisition(x)).ToList();
 
             if (_order.Specimens != null)
                 if (_order.Specimens.Count > 0)

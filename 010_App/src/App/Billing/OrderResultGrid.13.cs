@@ -25,18 +25,18 @@ namespace App.Billing
             // Comments column passes Priority2.Urgent, and only Comments and Status get a
             // formatter (GetResultCommentUrl, GetDescription).
             gridDataSource
-              .AddTextColumn(x => x.Id, (gridColumn) => gridColumn.WithCaption("CodusEntregado").WithWidth(20).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Id, (gridColumn) => gridColumn.WithCaption("CodusEntregado").WithWidth(20).WithAllowEdit(false), null, null, null, null, false, Priority2.None, null, false)
 
-              .AddTextColumn(x => x.TestCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Code)).WithWidth(10).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.TestName, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Parameter)).WithWidth(30).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.TestType, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Type)).AsEnum<TestType>().WithWidth(5).HiddenInGridEditor(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.Comments, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Comment)).WithWidth(10).HiddenInGridEditor().WithCustomRenderer(typeof(ProtocolCommentEditorWindow)), null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
+              .AddTextColumn(x => x.TestCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Code)).WithWidth(10).WithAllowEdit(false), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestName, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Parameter)).WithWidth(30).WithAllowEdit(false), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.TestType, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Type)).WithWidth(5).WithAllowEdit(false), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Comments, (gridColumn) => gridColumn.WithCaption(nameof(Labels.Comment)).WithWidth(10).WithAllowEdit(false), null, GetResultCommentUrl, null, null, false, Priority2.Urgent, null, false)
 
-              .AddTextColumn(x => x.Status, (gridColumn) => gridColumn.WithCaption(nameof(Labels.TestStatus)).WithWidth(15 ).HiddenInGridEditor(), null, GetDescription, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Status, (gridColumn) => gridColumn.WithCaption(nameof(Labels.TestStatus)).WithWidth(15 ).WithAllowEdit(false), null, GetDescription, null, null, false, Priority2.None, null, false)
 
-              .AddTextColumn(x => x.CallRuleNameFormatted, (gridColumn) => gridColumn.WithCaption(nameof(Labels.CallRule)).HiddenInGridEditor().WithExpressionBlocked(), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.OrderCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.OrderCode)).WithWidth(10).WithStyleFormatRule(new LIS.Express.Core.Styles.StyleFormatRule()), null, null, null, null, false, Priority2.None, null, false)
-              .AddTextColumn(x => x.Sort, (gridColumn) => gridColumn.HiddenInGridEditor().Hidden(), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.CallRuleNameFormatted, (gridColumn) => gridColumn.WithCaption(nameof(Labels.CallRule)).WithAllowEdit(false).WithAllowFilter(false), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.OrderCode, (gridColumn) => gridColumn.WithCaption(nameof(Labels.OrderCode)).WithWidth(10), null, null, null, null, false, Priority2.None, null, false)
+              .AddTextColumn(x => x.Sort, (gridColumn) => gridColumn.WithAllowEdit(false).WithVisible(false).HideFromCustomization(), null, null, null, null, false, Priority2.None, null, false)
               ;
 
         }

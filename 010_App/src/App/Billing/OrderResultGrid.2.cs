@@ -21,10 +21,10 @@ namespace App.Billing
             // filter.
             var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
             var microResults = orders.SelectMany(t => t.MicrobiologyResults).ToList();
-            // Results with a null CallOrderResults are skipped, so an order without call orders
+            // Results with a null CallRules are skipped, so an order without call orders
             // adds nothing instead of throwing.
-            var ids = results.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.CallRuleId).ToList();
-            ids.AddRange(microResults.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.CallRuleId).ToList());
+            var ids = results.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.CallRuleId).ToList();
+            ids.AddRange(microResults.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.CallRuleId).ToList());
             // The same rule can be hit by several results, so duplicates are removed; an empty
             // grid gives an empty list.
             return ids.Distinct().ToList();
@@ -38,8 +38,8 @@ namespace App.Billing
         {
             var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
             var microResults = orders.SelectMany(t => t.MicrobiologyResults).ToList();
-            var ids = results.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.Id).ToList();
-            ids.AddRange(microResults.Where(t => t.CallOrderResults != null).SelectMany(t => t.CallOrderResults).Select(t => t.Id).ToList());
+            var ids = results.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.Id).ToList();
+            ids.AddRange(microResults.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.Id).ToList());
             return ids.Distinct().ToList();
         }
 
@@ -113,9 +113,9 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);
             var result = reviewedResults.GetRows();
-            // Unlike the helpers above, there is no null check on CallOrderResults here, so a
+            // Unlike the helpers above, there is no null check on CallRules here, so a
             // result with a null collection would throw.
-            var ids = result.SelectMany(t => t.CallOrderResults).Select(t => t.Id).Distinct();
+            var ids = result.SelectMany(t => t.CallRules).Select(t => t.Id).Distinct();
             var orderIds = ids.ToList();
             // With no call orders the splash must still be closed before returning, or the parent
             // form would stay locked.

@@ -33,7 +33,7 @@ namespace App.Billing
             // single selection.
             var orderId = mainGridLoader.GetRowIds().Single();
 
-            await LoadOrdersAsync(orderId);
+            await EditOrderAsync(orderId);
         }
 
         private async void RefreshSelectedOrders()

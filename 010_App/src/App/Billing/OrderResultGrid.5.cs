@@ -149,7 +149,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(256802), false, false, ParentFormState.Locked);
             // Distinct prevents opening the editor with the same call rule twice when several
             // selected results share it.
-            var callRuleIds = selectedResults.SelectMany(result => result.CallOrderResults)
+            var callRuleIds = selectedResults.SelectMany(result => result.CallRules)
                 .Select(callOrderResult => callOrderResult.Id).Distinct().ToList();
             if (!callRuleIds.Any())
             {

@@ -59,7 +59,7 @@ namespace App.Billing
 			editor.Show(this.ParentForm);
 			// Reload before recomputing the toolbar so the grid reflects any changes made through
 			// the editor.
-			grid.ReloadData(true);
+			grid.ReloadData();
 			this.UpdateMicrobiologyBarItems(microbiologyResults);
 			SplashHelper.CloseSplash(true);
 		}

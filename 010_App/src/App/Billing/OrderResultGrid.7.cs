@@ -46,7 +46,7 @@ namespace App.Billing
                 var orders = unitOfWork.GetRepository<Order>().GetById(transmissionItemsDto.Orders, false, 1000).ToList();
                 if (!orders.Any())
                 {
-                    throw new Exception(ExceptionMessages.NoPendingResults);
+                    throw new Exception(LIS.Properties.Resources.ClinicalInformacionCantBeRetrievedForNoOrders);
                 }
 
                 var laboratoryTransmissionItems = new LaboratoryOrderTransmissionItems(orders)

@@ -30,7 +30,7 @@ namespace App.Billing
                 Name = ResourceStrings.GetString2(210516),
                 Caption = ResourceStrings.GetString2(161678),
                 Image = LIS.Properties.Resources.edit_oclimg16,
-                ClickEvent = new ItemClickEventHandler(OnPrintOrdersClick)
+                ClickEvent = (s, e) => OpenSelectedOrder()
             })
             .AddBarItem(new LISBarItem
             {
@@ -64,7 +64,7 @@ namespace App.Billing
                         Name = ResourceStrings.GetString2(210307),
                         Caption = ResourceStrings.GetString2(15981),
                         Image = LIS.Properties.Resources.Cases,
-                        ClickEvent = new ItemClickEventHandler(OnPrintAsyncClick)
+                        ClickEvent = (s, e) => LinkSelectedOrderCases()
                     },
                     new LISBarItem
                     {

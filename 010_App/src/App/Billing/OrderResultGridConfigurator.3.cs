@@ -222,20 +222,13 @@ namespace App.Billing {
                     var creationDate = unitOfWork.GetUTCServerTime();
 
 
-                    // One ReportTransmission is created per destination, each carrying the full
-                    // order list, and each starts as not successful.
-                    var destinations = filter.Destinations.Select(item => new ReportTransmission() {
-                        ClientId = item.ClientId,
-                        CreationDate = creationDate,
-                        IsSuccessed = false,
-                        Orders = filter.Orders,
-                        DestinationId = item.Id,
-                        PreTransmissionAction = DI.CreatePreTransmissionAction(item.PreTransmissionAction, item.FormName, item.PreTransmissionActionHandler),
-                        TransmissionType = filter.TransmissionType,
-                        ReportFormat = DI.CreateFormat(item.ReportFormat, item.FormName),
-                        ItemWithTransmissionItems = DI.CreateTransmissionItemsForItem(item, clients, items, transmissionRecipients),
-                        Recipient = item.Email
-                    }).ToList();
+                    // One ReportTransmission is created per destination for each item set that was
+                    // built, and each starts with the shared creation date and clients.
+                    var destinations = new List<ReportTransmission>();
+                    foreach (var transmissionItems in new[] { items, orderTestItems }.Where(x => x != null)) {
+                        var state = new TransmissionBuildState() { Destinations = transmissionRecipients, Items = transmissionItems, CreationDate = creationDate, Clients = clients };
+                        destinations.AddRange(filter.Destinations.Select(state.BuildReportTransmission));
+                    }
 
 
                     foreach (var destination in destinations) {

@@ -104,7 +104,7 @@ namespace App.Billing
             {
                 List<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.M2MOrderTest> orderTests = _ut.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.M2MOrderTest>()
                     .GetById(dto.Results, false, 1000)
-                    .Where(i => i.Test.Type == MIVITIX.LIS.Security.orderTestType.Urinalysis)
+                    .Where(i => i.Test.Type == MIVITIX.Core.Shared.Enums.TestType.Urinalysis)
                     .ToList();
                 // Returns null when none of the selected results is a urinalysis test, so callers
                 // must handle a missing item set as well as an empty selection.

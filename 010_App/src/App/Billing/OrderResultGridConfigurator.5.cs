@@ -25,11 +25,11 @@ namespace App.Billing
             view.SetDataSourceObject((IDataSource2<OrderDTO>)orderDataSource)
               .ConfigureGrid(new Action<GridColumnBuilder5<OrderDTO>>(ConfigureOrderColumns))
               .AddBarItem(new LISBarItem { Name = "[Order][ExamBtn]", Caption = Resources.Cmsg[0426], Image = LIS.Properties.Resources.Minus, ClickEvent = ClearRemovedOrders })
-              .AddBarItem(new LISBarItem { Name = "[Order][CommentsBtn]", Caption = Resources.Cmsg[0427], Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = PrintOrdersAsync })
+              .AddBarItem(new LISBarItem { Name = "[Order][CommentsBtn]", Caption = Resources.Cmsg[0427], Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (s, e) => ProcessSelectedOrder() })
               .AddBarItem(new LISBarItem
               {
                   Name = "[Order][MenuBtn]", Caption = Resources.Cmsg[0639],
-                  Children = new List<LISBarItem> {    new LISBarItem { Name = "[Order][CaseNoBtn]", Caption = Resources.Cmsg[0362], Image = LIS.Properties.Resources.Cases, ClickEvent = ExportOrdersAsync },
+                  Children = new List<LISBarItem> {    new LISBarItem { Name = "[Order][CaseNoBtn]", Caption = Resources.Cmsg[0362], Image = LIS.Properties.Resources.Cases, ClickEvent = (s, e) => LinkSelectedOrderCases() },
                                                        new LISBarItem { Name = "[Order][FilesBtn]", Caption = Resources.Cmsg[1424], Image = LIS.Properties.Resources.Attachment, ClickEvent = ShowOrderDocuments }
                   }
               }).SetShowGroupPanel(true)

@@ -232,7 +232,7 @@ namespace App.Billing
             // once per instance.
             fieldValueProviders.Add(
              TypeUtils.GetPropertyName((OrderDTO order) => order.Status),
-             () => OrderStatusUtils.OrderStatusesMapping.Values.ToArray());
+             DelegateCache.Instance.GetOrderStatusValues);
         }
 
         private void HandleFilterFieldValues(object sender, FilterFieldEventArgs e)

@@ -393,7 +393,7 @@ namespace App.Billing
             using (var form = new TestDetailsForm())
             {
                 SplashHelper.CloseSplash(true);
-                form.DialogHost.OpenRecord(id);
+                form.DialogHost.SelectPage(id);
                 var dialogResult = WinFormsHelpers.ShowDialogTracked(
                     form,
                     parent);

@@ -201,7 +201,7 @@ namespace App.Billing
             internal void ConfigureEditor(EntityEditor<RackSlot, SlotDTO> editor)
             {
                 editor.SetShowStatus(false)
-                      .OnQueryBuilt(new Action<EntityGrid<RackSlot, SlotDTO>>(BuildColumns));
+                      .OnQueryBuilt(Form.InitializeUncompleteOrderGridDataSource(Slots));
             }
         }
     }

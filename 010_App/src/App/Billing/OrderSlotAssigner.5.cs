@@ -9,7 +9,7 @@ namespace App.Billing
         {
             // Only cells of summaryField start processing, and clicks are ignored while Grid is
             // sorted ascending; the Space key handler below applies no such sort check.
-            if (e.DataField != summaryField || Grid.SortOrder == SortOrder2.Ascending)
+            if (e.DataField != summaryField || Grid.ActiveFilter == SortOrder2.Ascending)
             {
                 return;
             }

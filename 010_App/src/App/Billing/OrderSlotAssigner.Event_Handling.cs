@@ -53,7 +53,7 @@ namespace App.Billing
         private async void ValidateBarCode(BarCode barCode)
         {
             var capture = new BarCodeCapture { Form = this, BarCode = barCode };
-            OnBarCodeScanned(barCode);
+            OnBarcodeScanned(barCode);
             // A null barcode and one with empty data are treated the same: logged as empty and not
             // processed. The scan event above is still raised for both.
             if (string.IsNullOrEmpty(barCode?.Data))
@@ -144,7 +144,7 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(395607), null, false, false,
                                         ParentFormState.Locked);
-            await LoadLocation(firstLookup.SelectedId.Value);
+            await LoadRack(firstLookup.SelectedId.Value);
             refreshButton.Enabled = true;
             clearButton.Enabled = true;
             SplashHelper.CloseSplash(true);

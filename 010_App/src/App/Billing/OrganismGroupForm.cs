@@ -71,7 +71,7 @@ namespace App.Billing
             this.LoadGrid<OrganismGroup, OrganismGroupDTO>(query => query, editor => editor
                 .AddHeaderControls(new Control[] { _expressTextBoxCode })
                 .AddToolbarControls(new Control[] { _expressButtonComments, _expressQuantityButton })
-                .OnDtoLoaded(entity =>
+                .OnDtoLoaded((OrganismGroupDTO entity) =>
                 {
                     _expressTextBoxCode.Text = entity.Code;
                     _expressTextBoxShortName.Text = entity.ShortName;

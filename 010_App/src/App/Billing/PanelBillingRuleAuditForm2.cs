@@ -148,7 +148,7 @@ namespace App.Billing
 			grid.SelectionChanged+=OnSelectionChanged;
 			grid.HideBarItems();
 			grid.ApplyBarItemVisibility(UserAuthenticator.IsAnonymousUser?BarItemVisibility.Always:BarItemVisibility.Never,new[]{ResourceStrings.GetString2(159656)});
-			grid.EntityStatusSelection=EntityStatus.AssociatedLog;
+			grid.EntityStatusSelection=EntityStatus.Both;
 		}
 
 		private void OnViewChangesClick(object sender,ItemClickEventArgs e)

@@ -51,9 +51,9 @@ namespace App.Billing
                     // before the result is inserted.
                     using (RichEditDocumentServer server = new RichEditDocumentServer())
                     {
-                        server.CalculateDocumentVariable += this.OnCalculateDocumentVariableAsync;
+                        server.CalculateDocumentVariable += this.RichEditControlOnCalculateDocumentVariable;
                         richEditDocumentServer.MailMerge(server.Document);
-                        server.CalculateDocumentVariable -= this.OnCalculateDocumentVariableAsync;
+                        server.CalculateDocumentVariable -= this.RichEditControlOnCalculateDocumentVariable;
 
                         this.InsertContent(server.RtfText, ContentFormat.Tertiary);
                     }

@@ -68,7 +68,7 @@ namespace App.Billing
 						keys = specimenResult.Split(';');
 					}
 
-					var previousResults = await GetOrderSummariesAsync(keys);
+					var previousResults = await LoadStandardHistoryAsync(keys);
 					string rtf = MailMergeRtf(previousResults, Resources.PreviousResultPathologyTemplate);
 					RichEditor.Document.InsertRtfText(caretPosition, rtf);
 					caretPosition = RichEditor.Document.CaretPosition;

@@ -148,7 +148,7 @@ namespace App.Billing
         protected override bool CanProcessOrder(OrderResultViewModel order)
         {
             // With a limit of 0 or less, every order is rejected.
-            if (orderBindingList.Contains(order) || orderBindingList.Count >= ReportSettings.PathologyMaxAllowedOrdersReviewRelease)
+            if (orderBindingList.Contains(order) || orderBindingList.Count >= releaseSession.PathologyMaxAllowedOrdersReviewRelease)
             {
                 return false;
             }
@@ -217,7 +217,7 @@ namespace App.Billing
 
         protected override void ConfigureReviewList()
         {
-            ErrorProvider.ConfigureGrid<PathologyResultModel>(ConfigureColumns)
+            ErrorProvider.CreateEngine<PathologyResultModel>(ConfigureColumns)
                 .WithMultiSelect(true)
                 .WithEditable(true)
                 .WithRowStyle(x => x.IsLocked, null);
@@ -238,30 +238,30 @@ namespace App.Billing
                    .WithWidth(100)
                    .WithAllowFocus(false), null, null, null, null)
                 .AddColumn(m => m.TestName, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.TestСolumn_Caption)
+                   .WithCaption(LIS.Properties.Resources.TestName)
                    .WithAutoSizeMode(DataGridViewAutoSizeColumnMode.Fill)
                    .WithAllowFocus(false), null, null, null, null)
                 .AddColumn(m => m.Reviewed, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.ReviewedColumn_Caption)
+                   .WithCaption("Reviewed")
                    .WithWidth(100)
                    .WithAllowFocus(false)
                    .WithAutoFilter(false), resultsView_CustomRowCellEdit, Converters.BoolToYesNo, null, null)
                 .AddColumn(m => m.Released, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.ReleasedColumn_Caption)
+                   .WithCaption("Released")
                    .WithWidth(100)
                    .WithAllowFocus(false)
                    .WithAutoFilter(false), resultsView_CustomRowCellEdit, Converters.BoolToYesNo, null, null)
                 .AddColumn(m => m.Status, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.StatusColumn_Caption)
+                   .WithCaption("Status")
                    .WithHeaderAndCellAlignment(HorzAlignment.Near, VertAlignment.Center)
                    .WithVisible(false)
                    .WithAllowFocus(false), null, GetTestStatus, null, null)
                 .AddColumn(m => m.OrderId, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.OrderId_Caption)
+                   .WithCaption(LIS.Properties.Resources.Order)
                    .WithVisible(false)
                    .WithAllowFocus(false), null, null, null, null)
                 .AddColumn(m => m.OrderCode, c => c
-                   .WithCaption(Resources.LISPathology.Results.ResultReleasePathologyForm.OrderCode_Caption)
+                   .WithCaption(LIS.Properties.Resources.SampleIDs)
                    .WithVisible(false)
                    .WithAllowFocus(false), null, null, null, null)
                 .AddColumn(m => m.Sort, c => c
@@ -273,38 +273,38 @@ namespace App.Billing
                 .AddBarItem(new LISBarItem
                 {
                     Name = "btnRemove",
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.Button_Include,
+                    Caption = LIS.Properties.Resources.RemoveNoteBookItem,
                     Image = LIS.Properties.Resources.Minus,
                     ClickEvent = HandleCancelItemClick,
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = NoResultsMessage,
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.Button_Exclude,
+                    Caption = LIS.Properties.Resources.AddOrderMenu,
                     ClickEvent = ShowTestDetails,
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = InvalidStatusMessage,
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.TestСolumn_Caption,
+                    Caption = LIS.Properties.Resources.CleanOrderMenu,
                     ClickEvent = HandleSearchItemClick,
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = DuplicateMessage,
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.ReviewedColumn_Caption,
+                    Caption = LIS.Properties.Resources.MenuOrdersSearch,
                     ClickEvent = HandleHelpItemClick,
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = ReleasedMessage,
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.StatusColumn_Caption,
+                    Caption = LIS.Properties.Resources.FindOrdersByPatient,
                     ClickEvent = OnToolbarItemClick,
                 })
                 .AddBarItem(new LISBarItem
                 {
                     Name = CancelledMessage,
-                    Caption = Resources.LISPathology.Results.ResultReleasePathologyForm.ReleasedColumn_Caption,
+                    Caption = "Filter",
                     ClickEvent = HandleFilterItemClick,
                 });
         }
@@ -421,7 +421,7 @@ namespace App.Billing
         /// </summary>
         protected override int GetMaxRowCount()
         {
-            return ReportSettings.PathologyMaxAllowedOrdersReviewRelease;
+            return releaseSession.PathologyMaxAllowedOrdersReviewRelease;
         }
 
         protected override void ShowPreview(IReadOnlyCollection<ResultReleaseModel> results)
@@ -432,7 +432,7 @@ namespace App.Billing
             IEnumerable<IPreviewResultConfig> previewResults = results.Cast<PathologyResultModel>().SelectMany(x => x.Reports.Where(r => !r.Deleted), (x, report) => new PathologyPreviewResultConfig
             {
                 ShowAllTest = false,
-                Category = MIVITIX.LIS.Reports.Express.Enums.ReportCategory.PathologyResultReport,
+                Category = MIVITIX.LIS.Reports.Express.Enums.ReportCategory.Pathology,
                 OrderId = x.OrderId,
                 TestId = x.TestId,
                 Status = report.Status,
@@ -487,11 +487,11 @@ namespace App.Billing
             // 
             // OrderList
             // 
-            OrderList.AutoConfigure = true;
+            OrderList.AutoFit = true;
             // 
             // ErrorProvider
             // 
-            ErrorProvider.AutoConfigure = true;
+            ErrorProvider.AutoFit = true;
             ErrorProvider.Size = new Size(1272, 277);
             // 
             // HeaderPanel

@@ -46,12 +46,12 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Grid status events are passed unchanged to OnRowSelectionChanged. The sender is ignored,
+        /// Grid status events are passed unchanged to ChangeInvoicesStates. The sender is ignored,
         /// so every grid wired here is handled the same way.
         /// </summary>
         private void HandleGridEvent(object sender, StatusEventArgs e)
         {
-            OnRowSelectionChanged(e);
+            ChangeInvoicesStates(e);
         }
 
         /// <summary>

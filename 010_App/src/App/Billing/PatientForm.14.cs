@@ -16,7 +16,7 @@ namespace App.Billing
         {
             // Only the first selected row is used; with no selection nothing opens and no splash
             // is shown.
-            PatientDTO patient = reportGrid.GetSelectedRows<PatientDTO>().FirstOrDefault();
+            PatientDTO patient = reportGrid.MainGridView.GetSelectedRows().Select(reportGrid.MainGridView.GetRow).OfType<PatientDTO>().FirstOrDefault();
             if (patient == null)
             {
                 return;
@@ -26,7 +26,7 @@ namespace App.Billing
             {
                 // The splash stays up while the dialog loads its data and is closed before the
                 // modal dialog appears, so it never sits over the dialog.
-                await patientDialog.LoadDataAsync();
+                await patientDialog.InitializeDataAsync();
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(patientDialog, this);
             }

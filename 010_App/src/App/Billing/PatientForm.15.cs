@@ -61,7 +61,7 @@ namespace App.Billing
                 this.guarantorRequired = this.LoadClientUnits(selectedPatientId.Value);
                 await this.guarantorLookup.LoadAsync();
                 this.guarantorLookup.ValueChanged += this.ResetClientLookup;
-                this.diagnosisField.Required = this.guarantorRequired;
+                this.diagnosisField.BadgeVisible = this.guarantorRequired;
                 if (this.allPhysiciansCheck.Checked)
                 {
                     this.invoiceAddressField.Reload();

@@ -36,13 +36,13 @@ namespace App.Billing
             bool selectOneRow = ((selectedRows == 1));
             bool selectedRow = selectedRows > 0;
 
-            reportGrid.SetEnabled(selectedRow, new[]
+            reportGrid.ApplyItemAvailability(selectedRow, new[]
             {
                 ResourceStrings.GetString2(304453),
                 ResourceStrings.GetString2(304504),
                 ResourceStrings.GetString2(304541)
             });
-            reportGrid.SetEnabled(selectOneRow, new[]
+            reportGrid.ApplyItemAvailability(selectOneRow, new[]
             {
                 ResourceStrings.GetString2(304586),
                 ResourceStrings.GetString2(147819),

@@ -83,10 +83,10 @@ namespace App.Billing
             // the caller allows it and billing is licensed; the other fields never trigger it.
             if (!withoutUpdateBilling && (changedGender || dateChanged))
             {
-                var licenseSetting = SettingsStore.LoadSetting<LicenseSetting>();
+                var licenseSetting = SettingsStore.LoadSetting<LIS.Services.Setting.LicenseSetting>();
                 // Without a license setting or the billing feature, the method returns here; all
                 // fields have already been written to the patient by this point.
-                if (licenseSetting == null || !licenseSetting.IsFeatureEnabled(LicenseModule.Billing))
+                if (licenseSetting == null || !licenseSetting.IsFeatureEnabled(LIS.Enums.LicenseModule.Billing))
                 {
                     return;
                 }
@@ -147,7 +147,7 @@ namespace App.Billing
             this.SetFormTitle(CommentPermissions.Write);
             this.isInitialized = false;
 
-            this.busyIndicator.RefreshCommentState(patient.Id, this.HasPatientComment);
+            this.busyIndicator.SetAdornerVisible(this.HasPatientComment(patient.Id));
             // The handler is detached while the stored value is set so that loading does not start
             // a save, and it is attached again afterwards.
             this.invoiceAddressCheck.CheckedChanged -= this.OnSaveAsync;

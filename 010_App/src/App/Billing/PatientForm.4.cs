@@ -35,7 +35,7 @@ namespace App.Billing
 
             // The units list is bound even when it is empty. The return value comes from a
             // separate query against active units only.
-            guarantorLookup.SetFormType(typeof(UnitEditForm)).BindList<UnitDTO>(editor => editor.EditValuesSource = units);
+            guarantorLookup.SetFormType(typeof(UnitEditForm)).BindList<UnitDTO>(editor => editor.SetSource(units));
             guarantorLookup.Delete();
             // True only if the client has at least one active unit.
             return HasUnitForClient(clientId);
@@ -65,7 +65,7 @@ namespace App.Billing
                 physicians = prePhysicians.GetAll();
             }
 
-            invoiceAddressField.SetFormType(typeof(ContactFilterBuilder)).BindFeedback<PhysicianDTO>(source => source.EditValuesSource = physicians);
+            invoiceAddressField.SetFormType(typeof(ContactFilterBuilder)).BindFeedback<PhysicianDTO>(source => source.WithQuery(physicians.AsQueryable()));
             invoiceAddressField.Delete();
         }
 
@@ -166,7 +166,7 @@ namespace App.Billing
                 false,
                 ParentFormState.Unlocked);
 
-            using (DiagnosisGlassForm newForm = new DiagnosisGlassForm(null))
+            using (DiagnosisPickerForm newForm = new DiagnosisPickerForm(null, 0))
             {
                 using (DiagnosisService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>())
                 {
@@ -176,7 +176,7 @@ namespace App.Billing
                     // empty list leaves the picker's defaults.
                     if (patientDiangosis.Count > 0)
                     {
-                        newForm.SetPatientIds(patientDiangosis);
+                        newForm.SetSelectedIds(patientDiangosis);
                     }
                     newForm.StartPosition = FormStartPosition.CenterParent;
                     // Close the loading splash before showing the modal dialog so it does not sit
@@ -197,7 +197,7 @@ namespace App.Billing
 
                         // ToList snapshots the selection once, so the update, the count and the
                         // Any check all see the same items.
-                        IList<int> selectedItems = newForm.GetPatientIds().ToList();
+                        IList<int> selectedItems = newForm.GetSelectedIds().ToList();
 
                         service.UpdatePatients(patientId, selectedItems);
                         // The button count and its indicator follow the saved selection. An empty

@@ -47,7 +47,7 @@ namespace App.Billing
                     .OnFilterApplied(owner.OnBeforeSave)
                     .OnJoinAdded(owner.OnBeforeEntitySave)
                     .OnEntityChanged(owner.OnPatientSaved)
-                    .AddChangeHandler(owner.SavePatientAsync)
+                    .AddChangeHandler(owner.RemovePatientBillingInformationItem)
                     .AddEventHandler(owner.ResetForm, true)
                     .OnResultLoaded(owner.ValidatePatient)
                     .BindValue<string, AdvancedTextEdit>(x => x.Code, owner.titleEdit, DelegateCache.Instance.GetEditorText)

@@ -35,8 +35,7 @@ namespace App.Billing
                 .ForMember(dest => dest.AddtionalFees, act => { act.Ignore(); })
                 .ForMember(dest => dest.SpecimenCollected, act => { act.Ignore(); })
                 .ForMember(dest => dest.CollectionSites, act => { act.Ignore(); })
-                .ForMember(dest => dest.LifeStages, act => { act.Ignore(); })
-                .ForMember(dest => dest.AuxiliaryValue, act => { act.Ignore(); });
+                .ForMember(dest => dest.LifeStages, act => { act.Ignore(); });
 
             //Mapping for test results
             CreateMap<PathologyResult2, OrderReport>()

@@ -62,12 +62,12 @@ namespace App.Billing
 
             snapshot.patientSnapshot = patients.GetRows().ToList();
 
-            // Posting stops if any row in the grid, not only a selected one, counts as the same
-            // entity as the snapshot.
+            // Posting stops if any row in the grid, not only a selected one, belongs to another
+            // patient than the first row.
             if (snapshot.patientSnapshot.Any(snapshot.IsSameEntity))
             {
                 _ = MessageDialogs.ShowMessage(
-                    string.Format(LIS.Properties.Resources.PaymentPostingSameEntityFormat, Enum.GetName(typeof(PaymentEntity), PaymentEntity.InvoicePayment)),
+                    string.Format(LIS.Properties.Resources.PaymentPostingSameEntityFormat, LIS.Properties.Resources.Patient),
                     ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
 
                 return;

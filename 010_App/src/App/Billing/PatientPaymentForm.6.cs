@@ -30,7 +30,7 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(336206),
                     Caption = ResourceStrings.GetString2(159609),
                     Image = LIS.Properties.Resources.Minus,
-                    ClickEvent = SavePaymentsAsync
+                    ClickEvent = (s, e) => ConfirmPost()
                 })
             .AddBarItem(
                 new LISBarItem()
@@ -38,7 +38,7 @@ namespace App.Billing
                     Name = ResourceStrings.GetString2(336288),
                     Caption = ResourceStrings.GetString2(161678),
                     Image = LIS.Properties.Resources.edit_oclimg16,
-                    ClickEvent = ExportPaymentsAsync
+                    ClickEvent = (s, e) => OpenInvoice()
                 })
             .AddBarItem(
                 new LISBarItem()
@@ -76,14 +76,14 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(210307),
                             Caption = ResourceStrings.GetString2(15981),
                             Image = LIS.Properties.Resources.Cases,
-                            ClickEvent = ShowSplitPaymentAsync
+                            ClickEvent = (s, e) => LinkTransactionCases()
                         },
                         new LISBarItem()
                         {
                             Name = ResourceStrings.GetString2(210336),
                             Caption = ResourceStrings.GetString2(16329),
                             Image = LIS.Properties.Resources.Attachment,
-                            ClickEvent = ReloadPatientsAsync
+                            ClickEvent = (s, e) => SelectTransactionDocuments()
                         },
                         new LISBarItem()
                         {

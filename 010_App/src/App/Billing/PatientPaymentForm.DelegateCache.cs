@@ -7,7 +7,7 @@ namespace App.Billing
         /// <summary>
         /// Cached row selectors and filters of the patient payment grid.
         /// </summary>
-        private sealed class DelegateCache
+        private sealed partial class DelegateCache
         {
             public static readonly DelegateCache Instance = new DelegateCache();
 

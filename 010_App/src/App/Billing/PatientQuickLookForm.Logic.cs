@@ -17,29 +17,29 @@ namespace App.Billing
             // sorted by Id descending, so a higher Id is treated as newer and appears first.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<OrderMicrobiologyResultDTO>())
                 .ConfigureGrid(ConfigureColumns)
-                .SetRowHighlight(HasCallRules, GetAlertColor)
-                .AddBarItem(new LISBarItem { Name = CellValuesForGridEntity.Common.Unit, Caption = CommonTitles.Repeat, ClickEvent = OnTransmitClick })
+                .SetRowHighlight(DelegateCache.Instance.HasCallRules, DelegateCache.Instance.GetAlertColor)
+                .AddBarItem(new LISBarItem { Name = ResourceStrings.GetString2(256835), Caption = ResourceStrings.GetString2(256305), ClickEvent = OnTransmitClick })
                 .SetShowGroupPanel(true)
                 .SortBy(p => p.Id, ColumnSortOrder.Descending);
         }
 
         /// <summary>
         /// Columns appear in the order they are added here. HaveSensitivity and Status pass their
-        /// values through FormatBoolean and FormatStatus instead of showing them raw.
+        /// values through GetBooleanText and GetDescription instead of showing them raw.
         /// </summary>
         private void ConfigureColumns(GridColumnBuilder5<OrderMicrobiologyResultDTO> columns)
         {
             columns
-                .AddTextColumn(p => p.Id, SortMicroIntColumnDescending, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.TestCode, SelectMicroTextColumnA, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.TestName, SetMicroTextColumnWidth200, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.Id, DelegateCache.Instance.SortMicroIntColumnDescending, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.TestCode, DelegateCache.Instance.SelectMicroTextColumnA, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.TestName, DelegateCache.Instance.SetMicroTextColumnWidth200, null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(p => p.Organism, null, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.Quantity, ReadMicroTextColumnA, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.Flag, DisableMicroTextColumnEditing, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.HaveSensitivity, ConfigureCenteredColumn, null, FormatBoolean, null, null, false, Priority2.Urgent, null, false)
-                .AddTextColumn(p => p.CollectionSiteFormatted, SetColumnCaption, null, null, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.Status, ConfigureStatusColumn, null, FormatStatus, null, null, false, Priority2.None, null, false)
-                .AddTextColumn(p => p.OrderCode, ConfigureReadOnlyColumn, null, null, null, null, false, Priority2.None, null, false);
+                .AddTextColumn(p => p.Quantity, DelegateCache.Instance.ReadMicroTextColumnA, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.Flag, DelegateCache.Instance.DisableMicroTextColumnEditing, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.HaveSensitivity, DelegateCache.Instance.ConfigureCenteredColumn, null, GetBooleanText, null, null, false, Priority2.Urgent, null, false)
+                .AddTextColumn(p => p.CollectionSiteFormatted, DelegateCache.Instance.SetColumnCaption, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.Status, DelegateCache.Instance.ConfigureStatusColumn, null, GetDescription, null, null, false, Priority2.None, null, false)
+                .AddTextColumn(p => p.OrderCode, DelegateCache.Instance.ConfigureReadOnlyColumn, null, null, null, null, false, Priority2.None, null, false);
         }
 
         private bool IsInCallOrders(OrderMicrobiologyResultDTO result)

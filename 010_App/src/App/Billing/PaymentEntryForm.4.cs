@@ -61,9 +61,7 @@ namespace App.Billing {
       // Label updates are marshalled to the UI thread because this may be called from a background
       // thread.
       InvokeOnUiThread3(() => {
-        uxMsgLabel.Text = message;
-        uxMsgLabel.ForeColor = System.Drawing.Color.Red;
-        ArrangeControlByGPSTFlag();
+        MessageDialogs.ShowMessage(message, ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", this);
       });
     }
 

@@ -20,7 +20,7 @@ namespace App.Billing
 
             // Only payer-billed sales invoices still waiting, or waiting for confirmation, are
             // offered for selection.
-            Expression<Func<vwTransactions, bool>> predicate = x => x.Type == TransactionType.Sales && x.BillTo == MIVITIX.Core.Shared.Enums.BillingType.Payer && (x.InvoiceStatus == BillingInvoiceStatus.Waiting || x.InvoiceStatus == BillingInvoiceStatus.WaitingForConfirmation);
+            Expression<Func<vwTransactions, bool>> predicate = x => x.Type == 0 && x.BillTo == MIVITIX.Core.Shared.Enums.BillingType.Payer && (x.InvoiceStatus == BillingInvoiceStatus.Waiting || x.InvoiceStatus == BillingInvoiceStatus.WaitingForConfirmation);
             List<TransactionSearchDTO> searchData;
             using (var f = new BillingTransactionsForm(true, predicate, true, false, BillingTransactionsForm.FormKinds.Off, false, null))
             {

@@ -71,9 +71,7 @@ namespace App.Billing
                     return;
                 }
 
-                labelFooterScanner.Text = isAnyScannerConnected ?
-                  LocaleEntry52.ScannerConnected :
-                  LocaleEntry52.ScannerDisconnected;
+                gridEditor.ScannerState = isAnyScannerConnected ? SortOrder2.Ascending : SortOrder2.Descending;
             });
         }
 
@@ -129,9 +127,9 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            var offlineVisitIds = await Task.Run(() => PaymentManager.Default.GetOfflineVisitIds(scanNotLogon));
+            var offlineVisitIds = await FetchInvoicesInfoAsync(scanNotLogon);
 
-            paymentGrid.InitializingData(offlineVisitIds);
+            paymentGrid.AddRange(offlineVisitIds);
             paymentGrid.RefreshView();
 
             SplashHelper.CloseSplash(true);

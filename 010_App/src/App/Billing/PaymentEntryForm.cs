@@ -160,7 +160,10 @@ namespace App.Billing
         }
         private async void OnFormClosing(object sender, CancelEventArgs e)
         {
-            await ownedResources.InvoiceSwitchCancelDataseach();
+            // Once the close goes ahead, this form's locks on the listed invoices are released.
+            if (e.Cancel)
+                return;
+            await ProcessIds(paymentGrid.GetVisibleRows().Select(p => p.Id).ToList());
         }
         protected override void OnLoad(EventArgs e)
         {

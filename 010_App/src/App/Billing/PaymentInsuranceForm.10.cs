@@ -105,7 +105,7 @@ namespace App.Billing
             if (!ids.Any())
                 return Enumerable.Empty<int>();
 
-            Dictionary<int, string> existsIds = await GetErrorMessagesAsync(ids);
+            Dictionary<int, string> existsIds = await GetLockedInvoicesAsync(ids);
 
             query.invoiceIds = ids.ToList();
             // Locked invoices are reported to the user and removed before the query runs, so only

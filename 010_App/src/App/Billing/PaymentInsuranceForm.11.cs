@@ -41,7 +41,7 @@ namespace App.Billing
         /// </summary>
         private async Task ShowPaymentsAsync(IEnumerable<int> paymentIds)
         {
-            using (var paymentInsuranceForm = await PaymentInsuranceForm2.LoadPaymentsAsync(paymentIds))
+            using (var paymentInsuranceForm = await PaymentInsuranceForm2.CreateAsync(paymentIds))
             {
                 paymentInsuranceForm.ShowDialog(this);
             }
@@ -54,7 +54,7 @@ namespace App.Billing
         private async Task AddPaymentInsurancesAsync(IEnumerable<int> primaryKeys)
         {
             List<int> unassignedIds = primaryKeys.Except(InvoiceList
-                .GetInformationOriginatedInterface().Select(x => x.PK)).ToList();
+                .GetVisibleRows().Select(x => x.Id)).ToList();
 
             if (!unassignedIds.Any()) return;
 
@@ -63,7 +63,7 @@ namespace App.Billing
             using (var paymentInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>()
                 .Create<PaymentInsuranceService>())
             {
-                IList<PaymentInsuranceDTO> paymentInsuranceDTOs = await Task.Run(() => paymentInsuranceService.GetPaymentInsurances(unassignedIds));
+                IList<PaymentInsuranceDTO> paymentInsuranceDTOs = await Task.Run(() => paymentInsuranceService.GetInvoicesInfo(unassignedIds));
 
                 if (paymentInsuranceDTOs.Any())
                 {
@@ -73,14 +73,14 @@ namespace App.Billing
                             paymentInsuranceDTO.Id));
                     }
 
-                    InvoiceList.InformationOriginatedInterface(paymentInsuranceDTOs
+                    InvoiceList.AddRange(paymentInsuranceDTOs
                         .ToList());
                 }
 
                 // Runs even when the service returns nothing, so the grid is refreshed and left
                 // with no rows selected either way.
-                InvoiceList.RefreshGridViewCompleted();
-                InvoiceGrid.EnableLayoutManager(false);
+                InvoiceList.RefreshView();
+                InvoiceGrid.Enabled = false;
                 InvoiceGrid.UnSelectAllRow();
             }
 

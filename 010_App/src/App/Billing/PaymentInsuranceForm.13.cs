@@ -31,9 +31,9 @@ namespace App.Billing
 
             // Posted payments are updated before billing status, and the second task waits for the
             // first to finish.
-            await Task.Run(() => UpdatePostedPayments(currentPayments));
+            await Task.Run(() => UpdatePostedPayments(currentPayments, paymentMethodInfo));
 
-            await Task.Run(() => UpdateInvoiceBillingStatus(paymentMethodInfo));
+            await Task.Run(() => UpdateInvoiceBillingStatus(currentPayments));
         }
 
         private static async Task CheckCardBillUsedShiftAsync(List<PaymentInsuranceDTO> currentPayments)
@@ -50,7 +50,7 @@ namespace App.Billing
             // loading.
             using (var invoiceInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
             {
-                List<int> invoiceIds = await Task.Run(() => LoadPendingReviewInvoiceIds(invoiceInsuranceService));
+                List<int> invoiceIds = await Task.Run(() => System.Linq.Enumerable.ToList(invoiceInsuranceService.GetInvoicesIdsWithPendingReviewPayments()));
 
                 List<int> selectedIds = System.Linq.Enumerable.ToList(selected_objects);
                 // Only selected invoices that are also pending review count as already used; an

@@ -53,7 +53,7 @@ namespace App.Billing
 				// Opened only after a non-empty comment is confirmed, so a cancel or an empty text
 				// never leaves a splash showing.
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
-				context.CommentTargetIds = InvoiceList.GetRows<int>(ResourceStrings.GetString2(343386));
+				context.CommentTargetIds = InvoiceList.GetColumnValues<int>(ResourceStrings.GetString2(343386));
 				int? employeeId = UserAuthenticator.CurrentUserId;
 				context.Comment = new OrderInternalCommentDTO
 				{

@@ -26,7 +26,7 @@ namespace App.Billing
 			// Changed invoice ids are captured before any rows are removed from InvoiceList. The
 			// refresh and save at the end therefore still cover invoices whose rows were turned
 			// into charges.
-			var invoiceIds = InvoiceList.GetChangedInvoiceIds().ToList();
+			var invoiceIds = InvoiceList.GetChangedRows().Select(x => x.Id).ToList();
 			var valuesExceedsBilledAlert = GetDistinctPayerNames().ToList();
 			
 			// A non-empty list stops the post before the splash or any button change. Nothing is
@@ -38,7 +38,7 @@ namespace App.Billing
 				MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.PaymentExceedsBilled, invoices), ReviewStage.Submitted, MessageBoxButtons.OK, "", this, Array.Empty<object>());
 				return;
 			}
-			SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, null, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			
 			// Re-enabled near the end, once the save has finished.
 			TitleButton.Enabled = false;
@@ -62,7 +62,7 @@ namespace App.Billing
 					var alertPatientResponsibility = DialogResult.None;
 					if (patientResponsibilityRows.Any())
 					{
-						alertPatientResponsibility = MessageDialogs.ShowMessage(LIS.Properties.Resources.PatientResponsibilityBilledAlert, Resource_Class.CONFIRM, Resource_Class.CONTINUE, Resource_Class.CANCEL, ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, "", this, SwitchState.On);
+						alertPatientResponsibility = MessageDialogs.ShowMessage(LIS.Properties.Resources.PatientResponsibilityBilledAlert, ResourceStrings.GetString2(410367), ResourceStrings.GetString2(410402), ResourceStrings.GetString2(106295), ReviewStage.Draft, MessageBoxButtons.AbortRetryIgnore, "", this, SwitchState.On);
 					}
 					switch (alertPatientResponsibility)
 					{
@@ -74,7 +74,7 @@ namespace App.Billing
 						case DialogResult.Retry:
 							if (State == OrderStatus2.Completed)
 							{
-								await ProcessInsurancesAsync(selectedInvoiceItems);
+								await PostPaymentMethodAsync(selectedInvoiceItems);
 							}
 							else
 							{
@@ -84,9 +84,9 @@ namespace App.Billing
 							SplashHelper.CloseSplash(true);
 
 							// Ids are taken before RemoveAll drops these rows from InvoiceList.
-							var listPaymentInsuranceIds = patientResponsibilityRows.Select(wService => wService.PaymentInsuranceId).ToList();
+							var listPaymentInsuranceIds = patientResponsibilityRows.Select(wService => wService.Id).ToList();
 							
-							SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, Resource_Class.BILLING_SET_PATIENTRESPONSIBILITY_AMOUNTS, false, false, ParentFormState.Locked);
+							SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(410443), false, false, ParentFormState.Locked);
 							await BuildChargeSummaryAsync(patientResponsibilityRows);
 
 							// The splash is closed before the modal dialog so it does not cover
@@ -100,7 +100,7 @@ namespace App.Billing
 							InvoiceList.FilterRows(x => listPaymentInsuranceIds.Contains(x.Id));
 							// Built from selectedInvoiceItems, a separate list made by ToList, so
 							// the RemoveAll above does not empty it.
-							var paymentInsuranceIdsToUpdate = selectedInvoiceItems.Where(x => listPaymentInsuranceIds.Contains(x.PaymentInsuranceId)).Select(wService => wService.PaymentInsuranceId).ToList();
+							var paymentInsuranceIdsToUpdate = selectedInvoiceItems.Where(x => listPaymentInsuranceIds.Contains(x.Id)).Select(wService => wService.Id).ToList();
 							
 							await ReleaseInvoiceLocksAsync(paymentInsuranceIdsToUpdate);
 							ChargeGrid.Clear();
@@ -108,7 +108,7 @@ namespace App.Billing
 						default:
 							if (State == OrderStatus2.Completed)
 							{
-								await ProcessInsurancesAsync(selectedInvoiceItems);
+								await PostPaymentMethodAsync(selectedInvoiceItems);
 							}
 							else
 							{
@@ -127,7 +127,7 @@ namespace App.Billing
 			}
 
 			// Reached from every branch, including Pending and an empty selection.
-			SplashHelper.ShowSplashForm(this, true, true, Resource_Class.LBL_SAVE_DOTS, null, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 			RefreshChargeTotalsAsync(invoiceIds);
 			await SaveAdjustmentsAsync(invoiceIds);
 			InvoiceGrid.UnSelectAllRow();

@@ -46,7 +46,7 @@ namespace App.Billing
 
                 // Order ids are read while the rebilled payments are still listed and selected, so
                 // this must run before RemoveAll.
-                var orderIds = InvoiceList.GetRows<int>(ResourceStrings.GetString2(343386));
+                var orderIds = InvoiceList.GetColumnValues<int>(ResourceStrings.GetString2(343386));
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                     ResourceStrings.GetString2(391095), false, false, ParentFormState.Locked);
@@ -114,7 +114,7 @@ namespace App.Billing
             // Picked transactions whose ids are absent from the returned charge ids count as on
             // hold.
             var onHoldIds = transactions.Where(t => !candidateIds.Contains(t.Id))
-                .Select(t => t.TransactionId).ToList();
+                .Select(t => t.Id).ToList();
 
             if (!onHoldIds.Any())
             {

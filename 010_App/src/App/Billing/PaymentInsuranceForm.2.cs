@@ -14,12 +14,12 @@ namespace App.Billing
     {
         private PaymentInsuranceTransactionsDTO CreateInsuranceTransaction(decimal amount, int invoiceId)
         {
-            // New transactions start as pending and editable, take the current local time and copy
+            // New transactions start open and editable, take the current local time and copy
             // the payment info the editor currently shows.
             return new PaymentInsuranceTransactionsDTO
             {
                 Code = ResourceStrings.GetString2(343363),
-                Status = (int)TransactionStatus.Pending,
+                Status = (int)BillingTransactionStatus.Open,
                 Date = DateTime.Now,
                 TransactionType = BillingTransactionType.Payment,
                 Amount = amount,

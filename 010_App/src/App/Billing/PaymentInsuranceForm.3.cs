@@ -155,7 +155,7 @@ namespace App.Billing
             string message = string.Format(LIS.Properties.Resources.InvoiceConcurrence, idsInvoices.Count()) + Environment.NewLine + numbersInvoice;
             // The reassignment calls are awaited, so the log is written through the UI thread
             // helper.
-            this.InvokeOnUiThread3(() => this.AddLog(message));
+            this.InvokeOnUiThread3(() => MessageDialogs.ShowMessage(message, ReviewStage.Submitted, MessageBoxButtons.OK, "", this));
         }
         private void OnSelectChargesClicked(object sender, ItemClickEventArgs e)
         {

@@ -42,7 +42,7 @@ namespace App.Billing
                     })
                     .AddBarItem(new LISBarItem
                     {
-                        Name = "", Caption = Caption.BillingInformation,
+                        Name = "", Caption = ResourceStrings.GetString2(186313),
                         Children = new List<LISBarItem>
                         {
                             new LISBarItem
@@ -53,47 +53,47 @@ namespace App.Billing
                                 // handler. Any code that looks an item up by Name cannot tell them
                                 // apart.
                                 Name = "", Caption= Resources.Edit, Image = Properties.Resources.edit_oclimg16,
-                                ClickEvent = DeleteSelectedAsync
+                                ClickEvent = ButtonSearch_Click
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.Information, Image = Properties.Resources.Cases,
+                                Name = "", Caption= ResourceStrings.GetString2(15981), Image = Properties.Resources.Cases,
                                 ClickEvent = LinkCases_Click
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.Modifiers, Image = Properties.Resources.Attachment,
-                                ClickEvent = ApplyAdjustmentsAsync
+                                Name = "", Caption= ResourceStrings.GetString2(16329), Image = Properties.Resources.Attachment,
+                                ClickEvent = Print_Click
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.Observations, Image = Properties.Resources.Comments_img16,
+                                Name = "", Caption= ResourceStrings.GetString2(17804), Image = Properties.Resources.Comments_img16,
                                 ClickEvent = (sender, args) => AddComment()
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.Transactions, Image = Properties.Resources.TransactionsImg,
+                                Name = "", Caption= ResourceStrings.GetString2(147732), Image = Properties.Resources.TransactionsImg,
                                 ClickEvent = OpenInvoice
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.AdditionalOptions, Image = Properties.Resources.Find_and_Edit,
-                                ClickEvent = ExportToFileAsync
+                                Name = "", Caption= ResourceStrings.GetString2(343183), Image = Properties.Resources.Find_and_Edit,
+                                ClickEvent = (sender, args) => OpenOrderTransactions()
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.UpdateBillingInformation, Image = Properties.Resources.Update_billing_info_by_order_16,
-                                ClickEvent = RefreshListAsync
+                                Name = "", Caption= ResourceStrings.GetString2(272641), Image = Properties.Resources.Update_billing_info_by_order_16,
+                                ClickEvent = (sender, args) => ScanSelectedOrders()
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.AdditionalRoutines, Image = Properties.Resources.Price_search_16,
-                                ClickEvent = PrintReportAsync
+                                Name = "", Caption= ResourceStrings.GetString2(272680), Image = Properties.Resources.Price_search_16,
+                                ClickEvent = ButtonChargeOrder_Click
                             },
                             new LISBarItem
                             {
-                                Name = "", Caption= Caption.RecalculatePrice, Image = Properties.Resources.Price_rules_16,
-                                ClickEvent = SaveChangesAsync
+                                Name = "", Caption= ResourceStrings.GetString2(405255), Image = Properties.Resources.Price_rules_16,
+                                ClickEvent = ActionButtonRebillClick
                             }
                         }
                     })
@@ -116,7 +116,7 @@ namespace App.Billing
                     .ConfigureGrid(ConfigureColumns)
                     .SetShowGroupPanel(true)
                     .SetAutoFilter(true)
-                    .AddBarItem(new LISBarItem { Name = "", Caption = Resources.BillinRules, Image = Properties.Resources.BillinRules,
+                    .AddBarItem(new LISBarItem { Name = "", Caption = ResourceStrings.GetString2(204887), Image = Properties.Resources.BillinRules,
                         ClickEvent = OnSelectChargesClicked,
                     })
                     .SortBy(x=> x.Position, ColumnSortOrder.Descending);

@@ -40,7 +40,7 @@ internal partial class PaymentInsuranceForm : ScannerForm
 
         if (rowEntity != null)
         {
-            await ValidateInsuranceAsync(rowEntity);
+            await OpenPatientAccountAsync(rowEntity);
         }
     }
 

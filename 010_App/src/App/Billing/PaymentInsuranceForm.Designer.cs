@@ -147,7 +147,7 @@ namespace App.Billing
             this.PostButton.Size = new System.Drawing.Size(134, 23);
             this.PostButton.TabIndex = 7;
             this.PostButton.Text = ResourceStrings.GetString2(120370);
-            this.PostButton.Click += new System.EventHandler(this.OnRefreshRemarksClicked);
+            this.PostButton.Click += delegate { this.UploadPayment(); };
             // 
             // CloseButton
             // 
@@ -167,7 +167,7 @@ namespace App.Billing
             this.ClearButton.Size = new System.Drawing.Size(134, 23);
             this.ClearButton.TabIndex = 5;
             this.ClearButton.Text = ResourceStrings.GetString2(56488);
-            this.ClearButton.Click += new System.EventHandler(this.ApplyPaymentAmountsAsync);
+            this.ClearButton.Click += new System.EventHandler(this.ApplyPaymentAmounts);
             // 
             // RefreshButton
             // 
@@ -200,7 +200,7 @@ namespace App.Billing
             this.TitleButton.Size = new System.Drawing.Size(134, 23);
             this.TitleButton.TabIndex = 4;
             this.TitleButton.Text = ResourceStrings.GetString2(329571);
-            this.TitleButton.Click += new System.EventHandler(this.OnValidateClicked);
+            this.TitleButton.Click += new System.EventHandler(this.ButtonOkClick);
             // 
             // EditToggleButton
             // 
@@ -210,7 +210,7 @@ namespace App.Billing
             this.EditToggleButton.Size = new System.Drawing.Size(134, 23);
             this.EditToggleButton.TabIndex = 3;
             this.EditToggleButton.Text = ResourceStrings.GetString2(61887);
-            this.EditToggleButton.Click += new System.EventHandler(this.OnRefreshInsurancesClicked);
+            this.EditToggleButton.Click += new System.EventHandler(this.ActionButtonLoadDataClick);
             // 
             // ApplyButton
             // 

@@ -90,7 +90,7 @@ namespace App.Billing
             this.State = OrderStatus2.Pending;
             this.TransactionType = transactionType;
             this.IsEdit = isReverse;
-            this.TitleButton.Text = this.GetMessage(MessagesMember.PaymentPostingOperationAdd);
+            this.TitleButton.Text = ResourceStrings.GetString2(109761);
 
             using (PaymentInsuranceService paymentInsuranceService = GlobalConfiguration.Current
                 .Services
@@ -218,9 +218,9 @@ namespace App.Billing
         private void OnPaymentAmountChanged(Object sender, EventArgs e)
         {
             List<PaymentInsuranceDTO> invoices = this.InvoiceList.GetRows().ToList();
-            // Any row whose editor is an EntityPerson blocks the whole allocation; nothing is
-            // changed in that case.
-            if (invoices.Any(i => i.EditorType == EntityType.EntityPerson))
+            // Rows of more than one bill type block the whole allocation (as InsurancePaymentForm
+            // does before posting); nothing is changed in that case.
+            if (invoices.Any(i => i.BillTypeId != invoices.First().BillTypeId))
             {
                 MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.PaymentPostingSameEntityFormat, String.Empty), ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 return;

@@ -38,7 +38,7 @@ namespace App.Billing
                 await Task.Run<List<PaymentRuleMatch>>(closure.ApplyPostingRules);
 
             var matchedPayments =
-                paymentMatchList.Select(paymentRuleMatch => paymentRuleMatch.PaymentInsuranceRepresentation)
+                paymentMatchList.Select(paymentRuleMatch => paymentRuleMatch.Payment)
                     .ToList();
 
             // Deferred query, evaluated only when the rows are reselected, after posting has run.
@@ -48,7 +48,7 @@ namespace App.Billing
             // over the empty match list.
             if (matchedPayments.Any())
             {
-                await RunInBackground(matchedPayments);
+                await UpdatePaymentsAsync(matchedPayments);
             }
 
             // Distinct keeps a case linked to several matched payments from receiving more than
@@ -60,7 +60,7 @@ namespace App.Billing
                 await CaseMailBuilder.SendNotificationMail(caseId, CaseNotificationType.AutoMatched);
             }
 
-            SelectRowsAsync(insuranceIds);
+            insurancePayments.SelectRows(insuranceIds);
             insuranceGrid.UnSelectAllRow();
             chargesGrid2.Clear();
 

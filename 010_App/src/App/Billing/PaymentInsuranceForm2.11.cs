@@ -90,7 +90,7 @@ namespace App.Billing
                 ShowConcurrenceWarning(lockedInvoices);
             }
 
-            await Task.Run(() => GetLockedInvoiceIds(allowedIds));
+            await Task.Run(() => dataLoader.GetLockedIds<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(allowedIds));
 
             return allowedIds;
         }
@@ -101,7 +101,7 @@ namespace App.Billing
             (
                 () =>
                 {
-                    return GetLockedInvoiceMap(transactionIds);
+                    return dataLoader.GetLockOwners<MIVITIX.Core.DataTransferObjects.Billing.Transactions.LockedInvoiceDTO>(transactionIds, MIVITIX.Core.Shared.Enums.ConcurrenceArea.Invoice);
                 }
             );
         }

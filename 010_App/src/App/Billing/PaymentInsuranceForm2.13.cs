@@ -59,8 +59,7 @@ namespace App.Billing
         private async void OnClickSaveAsync(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            // Every listed payment has to have an Id, because Id.Value throws when it is null.
-            int[] insuranceIds = this.insurancePayments.GetVisibleRows().Select(x => x.Id.Value).ToArray();
+            int[] insuranceIds = this.insurancePayments.GetVisibleRows().Select(x => x.Id).ToArray();
             await this.RunGridUpdateAsync(insuranceIds);
             SplashHelper.CloseSplash(true);
         }
@@ -75,7 +74,7 @@ namespace App.Billing
             if (this.AllPaymentsMatch())
             {
                 this.firstActionButton.Enabled = false;
-                await this.ReloadPaymentsAsync();
+                await this.LoadInsurancesAsync(this.insurancePayments.GetVisibleRows().Select(p => p.Id));
                 return;
             }
 
@@ -103,16 +102,14 @@ namespace App.Billing
                     // Payments whose IdValue was listed in the warning are left out, so only the
                     // payments that are not paid over stay selected.
                     var selectedIdsToUpdate = this.insurancePayments.GetVisibleRows()
-                        .Where(x => !alreadyLinkedPaymentIdsSet.Contains(x.Id))
-                        .Select(x => x.Id.Value)
+                        .Where(x => !alreadyLinkedPaymentIdsSet.Contains(DelegateCache.Instance.GetInvoiceCode(x)))
+                        .Select(x => x.Id)
                         .ToList();
                     // Every row is cleared first, so that rows listed in the warning do not stay
                     // selected after only the remaining rows are marked again.
                     this.insuranceGrid.UnSelectAllRow();
 
-                    this.insurancePayments.UpdateAllCurrentItems(
-                        selectedIdsToUpdate,
-                        x => x.IsSelected = true);
+                    this.insurancePayments.SelectRows(selectedIdsToUpdate);
                     // Nothing is applied here; the user sees the reduced selection and has to save
                     // again.
                     return;
@@ -126,7 +123,7 @@ namespace App.Billing
                 // The button is disabled before the await, so a second click cannot apply the same
                 // payments twice while the first apply is still running.
                 this.firstActionButton.Enabled = false;
-                await this.ApplyPaymentsAsync(paymentsToSave);
+                await this.AddPaymentToView(paymentsToSave);
             }
         }
     }

@@ -39,7 +39,7 @@ namespace App.Billing
                     // shows the resulting invoice before removing the payments.
                     case DialogResult.Retry:
                         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                        await ValidatePaymentsAsync(payments);
+                        await UpdatePaymentsAsync(payments);
                         SplashHelper.CloseSplash(true);
 
                         List<int> selectedIds;
@@ -65,7 +65,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await ValidatePaymentsAsync(payments);
+            await UpdatePaymentsAsync(payments);
 
             if (insuranceRecords.Any())
             {
@@ -85,7 +85,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var ids = insurancePayments.GetRows().Select(DelegateCache.Instance.GetRecordRef).ToList();
-            await ReleaseChargesAsync(ids);
+            await RunGridUpdateAsync(ids);
 
             insuranceGrid.UnSelectAllRow();
             chargesGrid2.Clear();

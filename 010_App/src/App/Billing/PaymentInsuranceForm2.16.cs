@@ -66,7 +66,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                     ResourceStrings.GetString2(304632), false, true, ParentFormState.Locked);
 
-                var paymentInsurers = insurancePayments.InsurerList();
+                var paymentInsurers = insurancePayments.GetVisibleRows();
 
                 // The comment goes to the orders of every listed insurer payment, not just the
                 // selected ones.
@@ -100,7 +100,7 @@ namespace App.Billing
 
             // The charge ids are captured before RemoveAll empties the list, because the later
             // validation needs them.
-            filter.ChargeIds = insurancePayments.InsurerList()
+            filter.ChargeIds = insurancePayments.GetRows()
                 .Select(DelegateCache.Instance.GetRecordId).ToList();
 
             insurancePayments
@@ -110,7 +110,7 @@ namespace App.Billing
 
             chargesGrid2.UnSelectAllRow();
             chargesGrid2.Clear();
-            insurancePayments.SetEnabled();
+            insurancePayments.SetReadOnly(false);
 
             await RunGridUpdateAsync(filter.ChargeIds);
 
@@ -138,10 +138,10 @@ namespace App.Billing
             // still reset and the splash is closed.
             if (count.Any())
             {
-                await RunInBackground(count);
+                await UpdatePaymentsAsync(count);
             }
 
-            SelectRowsAsync(identify);
+            insurancePayments.SelectRows(identify);
             insuranceGrid.UnSelectAllRow();
             chargesGrid2.Clear();
 

@@ -20,7 +20,7 @@ namespace App.Billing
         /// </summary>
         private async void buttonPostInsurancePayments_Click(object sender, EventArgs e)
         {
-            var allPayments = insurancePayments.Payments()
+            var allPayments = insurancePayments.GetVisibleRows()
                 .ToList();
             // Payments with insurance lines but no assignment. These are posted as they stand when
             // no assigned payment exists.
@@ -59,7 +59,7 @@ namespace App.Billing
                     null,
                     false, false,
                     ParentFormState.Unlocked);
-                await ValidatePaymentsAsync(selectedPayments);
+                await UpdatePaymentsAsync(selectedPayments);
                 await ComputeChargeTotalsAsync(selectedPayments);
                 // Only the validated payments are posted from here on, so the unassigned payments
                 // found above are dropped whenever any assigned payment exists.
@@ -116,7 +116,7 @@ namespace App.Billing
             }
 
             // Get all invoices.
-            var payments = insurancePayments.Payments()
+            var payments = insurancePayments.GetVisibleRows()
                 .ToList();
             var invoiceIds = payments.Select(x => x.Id).ToList();
             // Holds the same ids as invoiceIds. Both are captured before processing, so rows that

@@ -71,7 +71,7 @@ namespace App.Billing
 
             this.AdjustmentCodeBinder.SetFormType(typeof(AdjustmentCodeForm)).BindList<AdjusmentCodeDTO>(adjusment =>
             {
-                adjusment.LookUpDataSrc = actives;
+                adjusment.SetSource(actives);
             });
 
             // The handler is attached after binding so that the Delete call below raises it and
@@ -127,7 +127,7 @@ namespace App.Billing
 
             this.insuranceGridPanel.SetFormType(typeof(RemarkCodeForm)).BindList<RemarkCodeDTO>(remark =>
             {
-                remark.LookUpDataSrc = actives;
+                remark.SetSource(actives);
             });
 
             // Attached before Delete for the same reason as the adjustment codes, so clearing the
@@ -148,7 +148,7 @@ namespace App.Billing
 
             var charges = payments
                 .Where(payment => payment.Charges != null)
-                .SelectMany(payment => payment.PaymentInsuraceCharges)
+                .SelectMany(payment => payment.Charges)
                 .ToList();
 
             this.chargesGrid.BindRows(charges);
@@ -159,7 +159,7 @@ namespace App.Billing
         {
             // Charge order ids are flattened across all listed charges, so the dialog receives one
             // sequence covering every row.
-            var insuranceChargesIdList = this.chargesGrid.GetRows().SelectMany(PaymentCharges => PaymentCharges.PatientInsuranceChargeOrderId);
+            var insuranceChargesIdList = this.chargesGrid.GetRows().SelectMany(PaymentCharges => PaymentCharges.PaymentChargeDetailIds);
 
             SplashHelper.ShowSplashForm(this, true, true, "LBLADVANCEFIND", null, false, false, ParentFormState.Locked);
 

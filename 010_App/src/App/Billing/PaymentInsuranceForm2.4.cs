@@ -175,7 +175,7 @@ namespace App.Billing
             this.acceptButton.Size = new Size(134, 23);
             this.acceptButton.TabIndex = 7;
             this.acceptButton.Text = ResourceStrings.GetString2(120370);
-            this.acceptButton.Click += new EventHandler(this.HandleSaveClickAsync);
+            this.acceptButton.Click += new EventHandler(this.OnClickSaveAsync);
             // 
             // clearAllButton
             // 
@@ -185,7 +185,7 @@ namespace App.Billing
             this.clearAllButton.Size = new Size(134, 23);
             this.clearAllButton.TabIndex = 5;
             this.clearAllButton.Text = ResourceStrings.GetString2(56488);
-            this.clearAllButton.Click += new EventHandler(this.HandleLoadAsync);
+            this.clearAllButton.Click += delegate { this.ClearSelection(); };
             // 
             // chargesPanel
             // 
@@ -209,7 +209,7 @@ namespace App.Billing
             this.firstActionButton.Size = new Size(134, 23);
             this.firstActionButton.TabIndex = 4;
             this.firstActionButton.Text = ResourceStrings.GetString2(329571);
-            this.firstActionButton.Click += new EventHandler(this.HandleRefreshAsync);
+            this.firstActionButton.Click += new EventHandler(this.buttonPostInsurancePayments_Click);
             // 
             // applyButton
             // 
@@ -219,7 +219,7 @@ namespace App.Billing
             this.applyButton.Size = new Size(134, 23);
             this.applyButton.TabIndex = 2;
             this.applyButton.Text = ResourceStrings.GetString2(342963);
-            this.applyButton.Click += new EventHandler(this.HandleExportAsync);
+            this.applyButton.Click += new EventHandler(this.buttonRePostInsurancePayments_Click);
             // 
             // loadRequisitionButton
             // 
@@ -229,7 +229,7 @@ namespace App.Billing
             this.loadRequisitionButton.Size = new Size(134, 23);
             this.loadRequisitionButton.TabIndex = 1;
             this.loadRequisitionButton.Text = ResourceStrings.GetString2(41178);
-            this.loadRequisitionButton.Click += new EventHandler(this.OnRefreshClicked);
+            this.loadRequisitionButton.Click += delegate { this.OpenSelectedOrder(); };
             // 
             // refundButton
             // 

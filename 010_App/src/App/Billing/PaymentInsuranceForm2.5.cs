@@ -30,16 +30,16 @@ namespace App.Billing
             instance.SetDataSourceWithType(GridDataSourceType.List, new List<PaymentInsuranceDTO>())
                 .ConfigureGrid(new Action<GridColumnBuilder5<PaymentInsuranceDTO>>(ConfigureSummaries)).SetShowGroupPanel(true).SetAutoFilter(false).AddBarItem(new LISBarItem
                 {
-                    Name = "btnDeletePaymentType" + Utility.CSharpToolBar.ButtonDelete + "3",
-                    Caption = "btn_Del_line".UI(),
+                    Name = "btnDeletePaymentType3",
+                    Caption = Properties.Resources.Remove,
                     Image = Properties.Resources.Minus,
-                    ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnEditPaymentClick)
+                    ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(ButtonDeleteReport_Click)
                 }).AddBarItem(new LISBarItem
                 {
-                    Name = "btnEditPaymentEdit" + Utility.CSharpToolBar.ButtonEdit + "3",
-                    Caption = "btn_Edit".UI(),
+                    Name = "btnEditPaymentEdit3",
+                    Caption = Properties.Resources.Edit,
                     Image = Properties.Resources.edit_oclimg16,
-                    ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnDeletePaymentClick)
+                    ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(ButtonEditComment_Click)
                 }).AddBarItem(new LISBarItem
                 {
                     Name = "btnPreviewPrintPayment",
@@ -59,28 +59,28 @@ namespace App.Billing
                             Name = "btnChangePaymentInsuranceAmount",
                             Caption = "تغيير المبلغ",
                             Image = Properties.Resources.edit_oclimg16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnPrintReceiptClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => OpenSelectedOrder())
                         },
                         new LISBarItem
                         {
                             Name = "btnOpenVisit",
                             Caption = "فتح الزيارة",
                             Image = Properties.Resources.Cases,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnRefundClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => LinkSelectedCases())
                         },
                         new LISBarItem
                         {
                             Name = "btnListAttach",
                             Caption = "قائمة المرفقات",
                             Image = Properties.Resources.Attachment,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnVoidPaymentClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => PrintSelectedDocuments())
                         },
                         new LISBarItem
                         {
                             Name = "showPaymentComments",
                             Caption = "التعليقات",
                             Image = Properties.Resources.Comments_img16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnRefreshGridClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(ButtonSaveComment_Click)
                         },
                         new LISBarItem
                         {
@@ -94,35 +94,35 @@ namespace App.Billing
                             Name = "btnTestPrice",
                             Caption = "تفاصيل قيم الطلبات",
                             Image = Properties.Resources.Find_and_Edit,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender,e) => OnOpenChargeDetailsClick(sender, e))
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender,e) => ExportPayments())
                         },
                         new LISBarItem
                         {
                             Name = "btnUpdateOrderInsuranceData",
                             Caption = "تحديث بيانات التأمين",
                             Image = Properties.Resources.Update_billing_info_by_order_16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender,e) => OnExportClick(sender, e))
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender,e) => OpenCheckedPaymentOrders())
                         },
                         new LISBarItem
                         {
                             Name = "btnPriceSearch",
                             Caption = "السعر في الجدول الزمني",
                             Image = Properties.Resources.Price_search_16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnApplyClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => RefundPayment())
                         },
                         new LISBarItem
                         {
                             Name = "btnSpecialPriceSearch",
                             Caption = "الأسعار الخاصة للمريض",
                             Image = Properties.Resources.Price_rules_16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnAdjustClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(buttonRePostInsurancePayments_Click)
                         },
                         new LISBarItem
                         {
                             Name = "btnModifiersSearch",
                             Caption = "قواعد الحسومات",
                             Image = Properties.Resources.Modifier_rules_16,
-                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler(OnAddPaymentClick)
+                            ClickEvent = new DevExpress.XtraBars.ItemClickEventHandler((sender, e) => AddPayment())
                         }
                         }
                 }

@@ -91,60 +91,60 @@ namespace App.Billing
                     .WithSortOrder(ColumnSortOrder.Descending)
                     .WithSortIndex(0),
                     null,
-                    d => d.ToShortFormattedDate())
+                    d => d.ToShortDateString())
 
                 .AddTextColumn(i => i.Billed, c => c
                     .WithCaption(Resources.BilledAmount)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.PreviousPatientResponsibility, c => c
                     .WithCaption(Resources.Previous_patient_responsibility)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.PatientResponsibilityEdit, c => c
                     .WithCaption(Resources.Patient_responsibility)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Adjusted, c => c
                     .WithCaption(Resources.Avaiable_for_payments)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Adjustment, c => c
                     .WithCaption(Resources.Adjusted)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.TotalPaid, c => c
                     .WithCaption(Resources.Paid)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.OtherPayment, c => c
                     .WithCaption(Resources.PaymentFromOtherResource)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Payment, c => c
                     .WithCaption(Resources.PatientResponsibility)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.Balance, c => c
                     .WithCaption(Resources.Balance)
                     .WithWidth(60)
-                    .WithDisplayFormat(i => i.ToStringPrice())
+                    .WithFormat(DevExpress.Utils.FormatType.Numeric, ResourceStrings.GetString2(340957))
                     .WithReadOnly(true))
 
                 .AddTextColumn(i => i.ImportedPaymentIdentifier, c => c

@@ -18,7 +18,7 @@ namespace App.Billing {
             // replacing or filling this source; the configuration chain runs on that empty source
             // and must finish before the sort is applied.
             var source = gridControleChargeClaims.SetDataSourceWithType(GridDataSourceType.List, new List<PaymentInsuranceChargesDTO>())
-                .ConfigureGrid(DelegateCache.ChargesGridInitializer ?? (DelegateCache.ChargesGridInitializer = DelegateCache.Instance.ConfigureColumns))
+                .ConfigureGrid(DelegateCache.ChargesGridInitializer ?? (DelegateCache.ChargesGridInitializer = ConfigureColumns))
                 .SetShowGroupPanel(true)
                 .SetAutoFilter(true)
                 .AddBarItem(new LISBarItem() {

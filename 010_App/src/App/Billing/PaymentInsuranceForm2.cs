@@ -129,7 +129,7 @@ namespace App.Billing
 
         private void BindPaymentGrid()
         {
-            insurancePayments = insuranceGrid.ConfigureMasterForEditWithQuickSave<PaymentInsuranceDTO>(AddPaymentInsuranceBarItems);
+            insurancePayments = insuranceGrid.CreateGridBuilder<PaymentInsuranceDTO>(AddPaymentInsuranceBarItems);
             insuranceGrid.RowSelected += HandleRowSelected;
         }
 
@@ -151,7 +151,7 @@ namespace App.Billing
 
         private void BindChargesGrid()
         {
-            chargesGrid = chargesGrid2.ConfigureMasterForEditWithQuickSave<PaymentInsuranceChargesDTO>(BuildChargesGrid);
+            chargesGrid = chargesGrid2.CreateGridBuilder<PaymentInsuranceChargesDTO>(BuildChargesGrid);
             chargesGrid2.RowSelected += OnChargeRowSelected;
         }
 

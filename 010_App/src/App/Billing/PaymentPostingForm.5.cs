@@ -64,10 +64,8 @@ namespace App.Billing
 
         private async Task ValidateIdsAsync(IEnumerable<int> invoiceIds)
         {
-            await new CustomerPaymentsBP().WriteOffCustomerPaymentInvoice(new CancelInvoicesDTO
-            {
-                InvoiceIds = invoiceIds.ToList()
-            });
+            // As PaymentEntryForm.ProcessIds: this form's locks on the listed invoices are released.
+            await RefreshSelectionAsync(invoiceIds);
         }
 
         private void ShowConcurrencyWarning(Dictionary<int, string> invoices)

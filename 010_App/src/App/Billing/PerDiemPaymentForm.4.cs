@@ -72,7 +72,7 @@ namespace App.Billing
                             Name = ResourceStrings.GetString2(336237),
                             Caption = ResourceStrings.GetString2(147732),
                             Image = Resources.TransactionsImg,
-                            ClickEvent = new ItemClickEventHandler(OnPostPaymentClick)
+                            ClickEvent = new ItemClickEventHandler((sender, args) => ShowPerDiemTransactions())
                         }
                     }
                 })

@@ -72,7 +72,7 @@ namespace App.Billing
                         // Rows whose balance reached zero are dropped before the reload, so only
                         // payments still owing stay visible.
                         paymentList.FilterRows(x => x.Balance == 0);
-                        await RunPaymentAsync();
+                        await RefreshPerDiemListAsync();
                         UpdateButtonStates();
                     }
                 }
@@ -106,14 +106,14 @@ namespace App.Billing
                 // dialog result itself is not checked.
                 if (selectedIds.Any())
                 {
-                    await RefreshPaymentsAsync(selectedIds);
+                    await LoadPerDiemListAsync(selectedIds);
                 }
             }
         }
 
         private async Task OnConfirmPaymentFromSearchBy(IEnumerable<int> clientPaymentIds)
         {
-            await RefreshPaymentsAsync(clientPaymentIds);
+            await LoadPerDiemListAsync(clientPaymentIds);
         }
     }
 }

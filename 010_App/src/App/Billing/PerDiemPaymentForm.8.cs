@@ -27,7 +27,7 @@ namespace App.Billing
       }
     }
 
-    private async Task LoadPerDiemListAsync(IEnumerable<int> paymentPerDiemIDs)
+    internal async Task LoadPerDiemListAsync(IEnumerable<int> paymentPerDiemIDs)
     {
       // Only IDs not already in the list are fetched, so a payment is never added twice; an empty
       // or fully loaded input returns before any splash is shown.

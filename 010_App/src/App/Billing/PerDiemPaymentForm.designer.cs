@@ -107,7 +107,7 @@ namespace App.Billing
             this.secondaryButton.Size = new Size(107, 23);
             this.secondaryButton.TabIndex = 0;
             this.secondaryButton.Text = "Preia adresă";
-            this.secondaryButton.Click += new System.EventHandler(this.OnLoadAsync);
+            this.secondaryButton.Click += new System.EventHandler(this.OnConfirmPaymentClick);
             this.paymentInfoPanel.BorderStyle = BorderStyles.NoBorder;
             this.paymentInfoPanel.Controls.Add(this.cardPanel);
             this.paymentInfoPanel.Controls.Add(this.bankPanel);

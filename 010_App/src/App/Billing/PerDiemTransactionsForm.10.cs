@@ -24,7 +24,7 @@ namespace App.Billing
 
             // After marking sent, the cached list switches to NotSent clients, so the ones just
             // sent drop out.
-            gridBinding.createListCachedData(ResourceStrings.GetString2(407722), System.Enum.GetName(typeof(BillingSendingStatus), BillingSendingStatus.NotSent));
+            gridBinding.ApplyFieldRule(ResourceStrings.GetString2(407722), null, System.Enum.GetName(typeof(BillingSendingStatus), BillingSendingStatus.NotSent));
             ApplyFilters(true);
             SplashHelper.CloseSplash(true);
         }

@@ -43,7 +43,7 @@ namespace App.Billing
         private void LoadTransactions()
         {
             var clientRelation = new ClientRelation { ListIds = new List<int>() };
-            var lookupPanel = rowSelection.Bind<ClientSummary, ClientEditForm>(clientRelation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeNameSort);
+            var lookupPanel = rowSelection.SetSource<ClientSummary, ClientEditForm>(clientRelation, ResourceStrings.GetString2(17756), DelegateCache.Instance.ApplyCodeNameSort);
             lookupPanel.Configure<ClientSummary>(DelegateCache.Instance.AddCodeAndNameOrdering);
             rowSelection.RefreshLayout();
             rowSelection.ShowCheckPanel = false;

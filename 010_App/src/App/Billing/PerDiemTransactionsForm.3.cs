@@ -11,7 +11,7 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(273722), false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             List<int> clientIds = rows.Select(DelegateCache.Instance.GetClientIdForFilter).ToList();
             using (ClientEditForm clientForm = new ClientEditForm()) {
-                clientForm.Content.LoadClients(clientIds);
+                clientForm.Content.SetSelectedIds(clientIds);
                 // The splash is closed before the modal dialog opens so it does not stay locked
                 // over the client editor.
                 SplashHelper.CloseSplash(true);
@@ -32,8 +32,8 @@ namespace App.Billing {
             // empty list instead. For example, "A,B" gives ["A","B"].
             criteria.Types = types != string.Empty ? types.Split(',').ToList() : new List<string>();
             criteria.ClientIds = rowSelection.SelectedIdsView.ToList();
-            criteria.FromDate = toDateEdit.Value;
-            criteria.ToDate = fromDateEdit.Value;
+            criteria.FromDate = fromDateEdit.Value;
+            criteria.ToDate = toDateEdit.Value;
             // Each criterion adds a predicate only when it has a value, so an empty field does not
             // narrow the grid.
             if (criteria.FromDate.HasValue) {

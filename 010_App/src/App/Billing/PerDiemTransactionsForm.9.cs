@@ -104,7 +104,7 @@ namespace App.Billing
 			{
 				// Payments are loaded before the splash closes, so the dialog opens already
 				// filled.
-				await paymentForm.LoadPaymentsAsync(selectedIds);
+				await paymentForm.LoadPerDiemListAsync(selectedIds);
 				SplashHelper.CloseSplash(true);
 				WinFormsHelpers.ShowDialogTracked(paymentForm, this);
 			}
@@ -128,7 +128,7 @@ namespace App.Billing
 			}
 			// Only the selected grid rows are updated in place instead of reloading the whole
 			// grid.
-			gridBinding.UpdateSelectedRowsValue(ResourceStrings.GetString2(407722), Enum.GetName(typeof(BillingSendingStatus), BillingSendingStatus.SentToOasisBilling));
+			gridBinding.SetFieldValue(ResourceStrings.GetString2(407722), Enum.GetName(typeof(BillingSendingStatus), BillingSendingStatus.SentToOasisBilling));
 			ApplyFilters(true);
 			SplashHelper.CloseSplash(true);
 		}

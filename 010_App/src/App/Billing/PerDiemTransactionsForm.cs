@@ -181,7 +181,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
     private void ConfigureGrid()
     {
         // The grid binding must exist before the event hookups below, which read its grid view.
-        gridBinding = expressGrid.CreateGridBinding<TransactionSearchPerDiemDTO>(ConfigureGrid);
+        gridBinding = expressGrid.CreateGridBuilder<TransactionSearchPerDiemDTO>(ConfigureGrid);
         expressGrid.RemoveSelectOptions();
 
         var sendingStatusItems = EnumItem.GetEnumItems<BillingSendingStatus>();

@@ -31,7 +31,7 @@ namespace App.Billing
 
 				using (var providerService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisService>())
 				{
-					var diagnosis = await Task.Run(() => providerService.GetRuleDataByObjectResult(queryState));
+					var diagnosis = await Task.Run(() => providerService.GetById(queryState.Id.Value));
 					// Sorting by Position lets the dialog open with the saved order preselected.
 					queryState.ListIds = diagnosis.Diagnosis.OrderBy(x => x.Position).Select(x => x.BillingDiagnosisId).ToList();
 					var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), DelegateCache.Instance.ApplyDiagnosisCodeSort, true);
@@ -59,7 +59,7 @@ namespace App.Billing
 					// is found.
 					if (ValidateConflicts(diagnosis, false))
 					{
-						await Task.Run(() => providerService.Save(diagnosis));
+						await Task.Run(() => providerService.UpdatePermittedDiagnosisDiagnosis(diagnosis));
 
 						quantityButton.SelectedAmount = selectedIds.Length;
 						diagnosisIds = selectedIds.ToList();

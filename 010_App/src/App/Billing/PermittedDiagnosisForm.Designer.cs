@@ -285,7 +285,7 @@ namespace App.Billing
             quantityButton.Size = new System.Drawing.Size(112, 28);
             quantityButton.TabIndex = 7;
             quantityButton.TotalAmount = 0;
-            quantityButton._buttonClickedEvent += OnLoadAsync;
+            quantityButton._buttonClickedEvent += delegate { GetDataMapSelectedValue(); };
             // 
             // clientList
             // 

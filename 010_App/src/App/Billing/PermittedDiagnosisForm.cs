@@ -85,7 +85,7 @@ namespace App.Billing
          SetUpForm(predicate);
          // Summary results are attached after the grid is bound, so the grid is already loaded
          // when they are applied.
-         Grid.SetSummaryResults(summaryDic);
+         Grid.AddSummaryColumn(summaryDic);
       }
 
       /// <summary>
@@ -185,7 +185,7 @@ namespace App.Billing
 
       private void _BindDataGrid(IQueryable<BillingPermittedDiagnosis> queryable)
       {
-         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnoses, editor => BindFilters(editor, queryable), null, false, true);
+         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnoses, editor => new DiagnosisQueryState { Owner = this, PermittedDiagnoses = queryable }.BindFilters(editor), null, false, true);
          commentsEdit.WithTypeComment(TypeComment.Comment);
          // Each bind adds these comment handlers again, so rebinding the grid would run them more
          // than once per save.
@@ -204,7 +204,7 @@ namespace App.Billing
          // appear.
          if (selectedIds != null)
             queryable = queryable.Where(p => selectedIds.Contains(p.Id));
-         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnosisQuery, editor => BuildBindings(editor, queryable), null, false, true);
+         LoadGrid<BillingPermittedDiagnosis, PermittedDiagnosisDTO>(DelegateCache.Instance.PassThroughDiagnosisQuery, editor => new DiagnosisQueryState { Owner = this, PermittedDiagnoses = queryable }.BindFilters(editor), null, false, true);
          commentsEdit.WithTypeComment(TypeComment.Comment);
          commentsEdit.BeforeSave += (sender, args) => LoadComments();
          commentsEdit.AfterSave += (sender, args) => SaveComments();

@@ -92,7 +92,7 @@ namespace App.Billing
                         y.AddBarItem(new LISBarItem()
                         {
                             Name = "EditBarItem",
-                            Caption = BarEditCaption,
+                            Caption = "Modify",
                             Image = LIS.Properties.Resources.edit_oclimg16,
                             ClickEvent = EditRule
                         })
@@ -105,7 +105,7 @@ namespace App.Billing
                         })
                         .AddBarItem(new LISBarItem()
                         {
-                            Name = BarItems.DELETE_STRING_BARITEM,
+                            Name = "deleteItem",
                             Caption = "Delete permission",
                             Image = LIS.Properties.Resources.remove,
                             ClickEvent = DeleteEntries
@@ -120,8 +120,8 @@ namespace App.Billing
 
             // The delete bar item's visibility depends only on UserAuthenticator.IsAnonymousUser,
             // not on the row selection.
-            grid.ApplyBarItemVisibility(UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { BarItems.DELETE_STRING_BARITEM });
-            grid.EntityStatusSelection = EntityStatus.Loaded;
+            grid.ApplyBarItemVisibility(UserAuthenticator.IsAnonymousUser ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { "deleteItem" });
+            grid.EntityStatusSelection = EntityStatus.Both;
         }
 
         private void EditRule(object sender, ItemClickEventArgs e)

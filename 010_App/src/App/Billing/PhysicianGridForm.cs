@@ -113,13 +113,13 @@ namespace App.Billing
 
             List<int> selectedIds;
 
-            using (var chooseRelatedPhysicianForm = new ContactFilterBuilder { Permission = CommentPermissions.Delete })
+            using (var chooseRelatedPhysicianForm = new ContactFilterBuilder { Source = CommentPermissions.Delete })
             {
                 SplashHelper.CloseSplash(true);
 
                 DialogResult result = WinFormsHelpers.ShowDialogTracked(chooseRelatedPhysicianForm, ParentForm);
 
-                selectedIds = chooseRelatedPhysicianForm.SelectedReferingPhysicianIds.ToList();
+                selectedIds = chooseRelatedPhysicianForm.SelectedIds.ToList();
 
                 if (!selectedIds.Any())
                 {
@@ -150,7 +150,7 @@ namespace App.Billing
             List<int> referingPhysiciansIds = _gridView.GetRowIds().ToList();
             using (var form = new ContactFilterBuilder())
             {
-                form.Presenter.SetPhysicianIds(referingPhysiciansIds);
+                form.Content.SetSelectedIds(referingPhysiciansIds);
                 SplashHelper.CloseSplash(true);
 
                 DialogResult result = WinFormsHelpers.ShowDialogTracked(form, ParentForm);

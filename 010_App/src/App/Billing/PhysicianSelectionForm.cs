@@ -59,14 +59,14 @@ namespace App.Billing
             relation.ListIds = new List<int>();
 
             var panel = _choose
-                   .SimpleCriteriaFromDatabase<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042),
+                   .SetSource<PhysicianDTO, ContactFilterBuilder>(relation, ResourceStrings.GetString2(150042),
                         query => query
                             .SortBy(AddPhysicianColumns, ColumnSortOrder.Descending)
                             .ThenSortBy(AddPhysicianColumns, ColumnSortOrder.Descending));
 
             panel.Configure<PhysicianDTO>(grid => grid
-                   .WithSearchColumn<string>(x => x.LastName, null, null, null, null)
-                   .WithSearchColumn<string>(x => x.FirstName, null, null, null, null));
+                   .AddColumn<string>(x => x.LastName, null, null, null, null)
+                   .AddColumn<string>(x => x.FirstName, null, null, null, null));
 
             _choose.RefreshLayout();
             // Subscribed after RefreshLayout, so changes raised during layout do not reach the

@@ -25,7 +25,7 @@ namespace App.Billing {
             // The query runs off the UI thread; the await resumes on the UI thread, so the summary
             // control is updated there.
             var cptCodes = await Task.Run<List<CptCodeDTO>>(loader.LoadCptCodesByCharge);
-            this.billingSummary.SetCptCodes(cptCodes);
+            this.billingSummary.SetItems(cptCodes);
         }
 
         private async void ChargeComboBox_SelectedIndexChanged(object sender, EventArgs args) {

@@ -156,7 +156,7 @@ namespace App.Billing
             // Enum.GetValues returns them.
             this.chargeComboBox.Properties.Items.AddRange(Enum.GetValues(typeof(BillingCharge))
                 .Cast<BillingCharge>()
-                .Where(x => GetEnumComboSource().Contains(x))
+                .Where(x => DelegateCache.Instance.IsChargeSelectable(x))
                 .Select(x => new EnumItem(EnumHelper.ValueToString(x, true), x))
                 .ToList());
         }

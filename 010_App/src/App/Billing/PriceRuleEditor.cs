@@ -154,7 +154,7 @@ namespace App.Billing
             this.LoadRules(rules);
             // Runs after LoadRules because the grid is created and bound there; the summary values
             // are then attached to the rows already loaded.
-            this.Grid.SetSummaryResults(summaryResults);
+            this.Grid.AddSummaryColumn(summaryResults);
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace App.Billing
             this.chargeComboBox.EditValue = new EnumItem(EnumHelper.ValueToString(charge, true), charge);
             // Refreshes with the preset charge type before choosing an item, so the item list
             // matches that charge type.
-            this.HandleRefreshAsync(this, new EventArgs());
+            this.ChargeComboBox_SelectedIndexChanged(this, new EventArgs());
 
             int selectedId;
             // Only these charge types carry an item id of their own; for any other type the given
@@ -238,7 +238,7 @@ namespace App.Billing
             this.ResetEditStates();
             // The editor callback binds the given rules; the grid query itself is passed through
             // unchanged, so any filtering must already be applied to rules.
-            this.LoadGrid<BillingPriceRule, PriceRuleDTO>(query => query, editor => this.BindPriceRule(editor, rules), null, false, true);
+            this.LoadGrid<BillingPriceRule, PriceRuleDTO>(query => query, editor => new PriceRuleBindings { Owner = this, Rules = rules }.BindPriceRule(editor), null, false, true);
 
             // Inactive payers are hidden from the payer selector for every rule shown.
             this.payersSelector.ExcludeInactive = true;

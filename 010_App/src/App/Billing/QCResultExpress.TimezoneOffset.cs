@@ -31,7 +31,7 @@ namespace App.Billing
                     Name = "LM13-002",
                     Caption = "Comments",
                     Image = LIS.Properties.Resources.edit_oclimg16,
-                    ClickEvent = OnRemoveClick
+                    ClickEvent = (sender, args) => OnRemoveClick()
                 })
                 .SetShowGroupPanel(true)
                 .SortBy<int>(item => item.Id, ColumnSortOrder.Descending);

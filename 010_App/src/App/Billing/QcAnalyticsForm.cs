@@ -250,7 +250,7 @@ namespace App.Billing
                     // A null cell value becomes empty text here instead of breaking the string.
                     // The <b> tags bold the prompt where the crosshair label renders HTML-style
                     // markup.
-                    string text = "QCType: " + rowView[QCResultDefinition.C_QC_TYPE_NAME]?.ToString() + Environment.NewLine +
+                    string text = "QCType: " + rowView["QCTypeName"]?.ToString() + Environment.NewLine +
                         "Prompt:<b> " + rowView["Prompt"]?.ToString() + "</b>" + Environment.NewLine +
                         "LotNumber: " + rowView["QCTypeName"]?.ToString() + Environment.NewLine +
                         "Index: " + rowView["Shift"]?.ToString();

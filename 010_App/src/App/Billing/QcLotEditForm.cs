@@ -368,7 +368,7 @@ namespace App.Billing
         private void UpdateBarItems()
         {
             var hasSelection = reportGrid.SelectedRowCount > 0;
-            Grid.SetItemsAvailability(hasSelection, new[] { BarItemDocuments, BarItemCases });
+            Grid.ApplyItemAvailability(hasSelection, new[] { BarItemDocuments, BarItemCases });
         }
 
         private void BtnQCControl_Click(object sender, EventArgs e)

@@ -435,7 +435,7 @@ namespace App.Billing
             using (QCControlEditor editor = new QCControlEditor())
             {
                 SplashHelper.CloseSplash(true);
-                editor.Content.LoadControl(controlId);
+                editor.SetSelectedId(controlId);
                 WinFormsHelpers.ShowDialogTracked(editor, this);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
                 await ReloadControls(new[] { controlId });

@@ -25,9 +25,9 @@ namespace App.Billing
                 .ForMember(x => x.ServiceFacilityPhysicianId, x => x.MapFrom(src => src.ServiceFacilityPhysicianId))
                 .ForMember(x => x.ServiceFacilityLabId, x => x.MapFrom(src => src.ServiceFacilityLabId))
                 .ForMember(x => x.ReferenceLabCost, x => x.MapFrom(src => src.ReferenceLabCost))
-                .ForMember(x => x.HasOrderChanges, x => x.MapFrom(src => src.HasOrderChanges))
-                .ForMember(x => x.HasBillingInfoChanges, x => x.MapFrom(src => src.HasBillingInfoChanges))
-                .ForMember(x => x.HasBillingInvoicesChanges, x => x.MapFrom(src => src.HasBillingInvoicesChanges));
+                .ForMember(x => x.HasOrderChanges, x => x.MapFrom(src => src.IsOrderCollectionDateChanged))
+                .ForMember(x => x.HasBillingInfoChanges, x => x.MapFrom(src => src.IsBillingInfoChanged))
+                .ForMember(x => x.HasBillingInvoicesChanges, x => x.MapFrom(src => src.HasServiceFacilityChanges));
         }
     }
 }

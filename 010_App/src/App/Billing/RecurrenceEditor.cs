@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence;
 using MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators;
 using MIVITIX.Core.Domain.Data.Entities.Common;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
@@ -257,8 +258,8 @@ namespace App.Billing
 
             // The week-of-month choices are listed in enum declaration order, so their indices
             // follow that order.
-            comboBoxEdit3.Properties.Items.AddRange(Enum.GetValues(typeof(WeekOfMonth))
-                .Cast<WeekOfMonth>()
+            comboBoxEdit3.Properties.Items.AddRange(Enum.GetValues(typeof(MonthlySpecificDatePartOne))
+                .Cast<MonthlySpecificDatePartOne>().Where(k => k != MonthlySpecificDatePartOne.None)
                 .Select(k => new ComboBoxItem(k))
                 .ToList());
 

@@ -111,7 +111,7 @@ namespace App.Billing
             // 
             // cOrlAmount
             // 
-            this.ThirdToggle.LabelText = LocalizationHandler.GetString("OrLabel");
+            this.ThirdToggle.LabelText = LIS.Properties.Resources.OrLabel;
             this.ThirdToggle.Location = new System.Drawing.Point(0, 101);
             this.ThirdToggle.Name = "cOrlAmount";
             this.ThirdToggle.BadgeVisible = false;
@@ -122,7 +122,7 @@ namespace App.Billing
             // 
             // cAndOperator
             // 
-            this.SecondToggle.LabelText = LocalizationHandler.GetString("AndLabel");
+            this.SecondToggle.LabelText = LIS.Properties.Resources.AndLabel;
             this.SecondToggle.Location = new System.Drawing.Point(0, 69);
             this.SecondToggle.Name = "cAndOperator";
             this.SecondToggle.BadgeVisible = false;
@@ -133,7 +133,7 @@ namespace App.Billing
             // 
             // cIfResultIs
             // 
-            this.FirstToggle.LabelText = LocalizationHandler.GetString("IfResultIsLabel");
+            this.FirstToggle.LabelText = LIS.Properties.Resources.IfResultIsLabel;
             this.FirstToggle.Location = new System.Drawing.Point(0, 37);
             this.FirstToggle.Name = "cIfResultIs";
             this.FirstToggle.BadgeVisible = true;

@@ -92,7 +92,6 @@ namespace App.Billing
 
             if (!hasLicense)
             {
-                ApplyWatermark(report);
                 ApplyWatermark(report, reportFormat);
             }
             Text = EmptyReportName(EnumHelper.ValueToString(reportType));

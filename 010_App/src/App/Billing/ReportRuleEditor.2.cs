@@ -94,12 +94,11 @@ namespace App.Billing
                 return;
             }
 
-            // The "SMS" category (resource 166303) drops reports flagged UseAsSMS; every other
-            // category drops those flagged UseAsEmail. Find returns null when no patient type
-            // shares the report's Id, and reading .Image then throws.
-            List<ImageComboBoxItem> reportPatientTypes = category == ResourceStrings.GetString2(166303) ? includedReports.Where(reportPatientType => reportPatientType.Type == category).Where(reportPatientType => !reportPatientType.UseAsSMS).Select(reportPatientType => new ImageComboBoxItem(reportPatientType.Description, reportPatientType.Id,
-                image: EnviromentConfiguration.GetSingleton().PatientTypes.Find(patientType => patientType.Id == reportPatientType.Id).Image)).ToList() : includedReports.Where(reportPatientType => reportPatientType.Type == category && !reportPatientType.UseAsEmail).Select(reportPatientType => new ImageComboBoxItem(reportPatientType.Description, reportPatientType.Id,
-                image: EnviromentConfiguration.GetSingleton().PatientTypes.Find(patientType => patientType.Id == reportPatientType.Id).Image)).ToList();
+            // The custom-report category (resource 166303) lists its active custom reports by
+            // id; every other category lists its report types.
+            List<ImageComboBoxItem> reportPatientTypes = category == ResourceStrings.GetString2(166303)
+                ? includedReports.Where(new CategoryFilterContext { Category = category }.IsCategory).Where(DelegateCache.Instance.IsActive).Select(DelegateCache.Instance.CreateCustomReportItem).ToList()
+                : includedReports.Where(new CategoryFilterContext { Category = category }.IsSameCategory).Select(DelegateCache.Instance.CreateReportTypeItem).ToList();
 
             reportTypeCombo.Properties.CharacterCasing = CharacterCasing.Upper;
             reportTypeCombo.Properties.Items.AddRange(reportPatientTypes);

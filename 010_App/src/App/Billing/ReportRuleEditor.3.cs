@@ -165,7 +165,7 @@ namespace App.Billing
                 {
                     // The splash is closed before the modal dialog opens, so it does not stay over
                     // the opened rule.
-                    form.Content.OpenAddChildForm(duplicatedEntity.Id);
+                    form.SetSelectedId(duplicatedEntity.Id);
                     SplashHelper.CloseSplash(false);
                     WinFormsHelpers.ShowDialogTracked(form, this);
                 }

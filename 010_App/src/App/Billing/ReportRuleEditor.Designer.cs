@@ -604,7 +604,7 @@ namespace App.Billing {
             this.configureButton.TabIndex = 2;
             this.configureButton.Text = "Print";
             this.configureButton.Visible = false;
-            this.configureButton.Click += new global::System.EventHandler(this.OnScheduleButtonClickAsync);
+            this.configureButton.Click += delegate { this.PreviewTransmission(); };
             this.printButton.ImageOptions.Image =
                 global::LIS.Properties.Resources.Task_img16;
             this.printButton.Location = new global::System.Drawing.Point(0, 10);

@@ -108,7 +108,7 @@ namespace App.Billing
             var reportRules = reportRuleService.GetAllEntities().Where(x => x.ClientId == clientId);
             LoadGrid<MIVITIX.Core.Domain.Data.Entities.Rules.ReportRule, MIVITIX.Core.DataTransferObjects.Rules.ReportRuleDTO>(
                 DelegateCache.Instance.PassThroughRules,
-                editor => BindEditors(editor, reportRules),
+                editor => new BindingState { Owner = this, ReportRules = reportRules }.BindEditors(editor),
                 null,
                 false,
                 true);
@@ -146,7 +146,7 @@ namespace App.Billing
                     DelegateCache.Instance.SortTestsWithoutRelations)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.
                         TestWithoutRelationsDTO, TestSummary>(
-                    DelegateCache.Instance.SetupTestColumns);
+                    DelegateCache.Instance.BindTestColumns);
             FilterEditor.ToggleCustomization();
             FilterEditor.Enabled = true;
             FilterEditor.WarningVisible = false;
@@ -192,7 +192,7 @@ namespace App.Billing
                     ResourceStrings.GetString2(162451),
                     ApplyClientFilter)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Clients.UnitDTO,
-                        LIS.Express.ViewModels.UnitGlassDTO>(DelegateCache.Instance.SetupUnitColumns);
+                        LIS.Express.ViewModels.UnitGlassDTO>(DelegateCache.Instance.BindUnitColumns);
             OutputEditor.ToggleCustomization();
             OutputEditor.Enabled = true;
             OutputEditor.WarningVisible = false;
@@ -232,7 +232,7 @@ namespace App.Billing
             RecipientEditor.BindLoader<MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, LIS.Express.ViewModels.Physicians.PhysicianGlassDTO, ContactFilterBuilder>(
                     Enumerable.Empty<int>(),
                     ResourceStrings.GetString2(150042),
-                    FilterPhysicians)
+                    DelegateCache.Instance.SortPhysicians)
                 .InitializeData<MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, LIS.Express.ViewModels.Physicians.PhysicianGlassDTO>(
                     DelegateCache.Instance.ApplyPhysicianDtoSort);
             RecipientEditor.ToggleCustomization();

@@ -124,7 +124,7 @@ namespace App.Billing
 			/// </summary>
 			private void LoadCbxLisReportType()
 			{
-				var types = ReportTypeRegistry.GetReports(ReportCategoryType.Result)
+				var types = ReportDefinition.GetStandardReports().Select(r => Tuple.Create(r.ReportName, r.ReportType))
 					.Where(this.MatchesResultReportType)
 					.Select(t => new EnumItem(t.Item1, t.Item2))
 					.ToList();

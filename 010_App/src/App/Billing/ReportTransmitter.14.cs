@@ -41,7 +41,7 @@ namespace App.Billing
         private void ValidateTransmission(ReportTransmission transmission)
         {
             // The check's outcome is stored locally and not returned or acted on here.
-            bool result = IsValidTransmission(transmission);
+            bool result = ScheduleInstantTransmission(transmission);
         }
     }
 }

@@ -271,7 +271,7 @@ namespace App.Billing
                 // Orders are materialized once up front so a lazily evaluated sequence is not
                 // re-enumerated while grid rows are being updated.
                 List<OrderDTO> orders = Orders.ToList<OrderDTO>();
-                GridView gridView = Owner.OrderSelection.c2b98745b549d057ed798bc47915597c0();
+                GridView gridView = Owner.OrderSelection.GetGridView();
                 foreach (OrderDTO item in orders)
                 {
                     ReportTransmitter.OrderRefreshContext context = new ReportTransmitter.OrderRefreshContext();

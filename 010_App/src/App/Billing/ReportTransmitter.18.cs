@@ -61,12 +61,12 @@ namespace App.Billing
 
             internal bool Evaluate()
             {
-                return Form.CanSendReport(Row);
+                return Form.SendReports(Row);
             }
 
             internal void ApplyEvaluation(Task<bool> task)
             {
-                Form.PromptReportSend(task.Result);
+                Form.InvokeOnUiThread3(new EnabledStateContext { Form = Form, IsEnabled = task.Result }.ApplyEnabled);
             }
         }
 

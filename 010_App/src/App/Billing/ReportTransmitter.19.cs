@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using MIVITIX.LIS.Messaging.Enums;
@@ -44,7 +45,7 @@ namespace App.Billing
                 MessageDialogs.ShowMessage(() => Resources.TransmissionInquiryAllPendingOrUnreleased, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
             }
 
-            var destinations = destinationPicker.GetDestinations().ToList();
+            var destinations = destinationPicker.GetDestinations().Select(ToDestination).ToList();
 
             if (!destinations.Any())
             {
@@ -68,15 +69,10 @@ namespace App.Billing
                 AttentionComment = commentPanel.CommentsText
             };
 
-            // The lists are cleared only when processing reports success, while the selections
-            // below are cleared either way.
-            await RunOnBackgroundAsync<bool>(() => params_.ProcessTransmission()).ContinueWith((t) =>
-            {
-                if (t.Result)
-                {
-                    ClearAllLists();
-                }
-            });
+            // The transmissions are built and saved off the UI thread; the outcome is then shown
+            // (ShowReportSentMessage), while the selections below are cleared either way.
+            var evaluation = new EvaluationContext { Form = this, Row = params_ };
+            await Task.Run(evaluation.Evaluate).ContinueWith(evaluation.ApplyEvaluation);
 
             ClearSelections();
             SplashHelper.CloseSplash(true);

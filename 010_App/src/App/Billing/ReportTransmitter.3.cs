@@ -80,12 +80,9 @@ namespace App.Billing
 
         protected virtual void ApplyOrders(object sender, IEnumerable<OrderDTO> orders)
         {
-            // The orders are reloaded on the UI thread through InvokeOnUiThread3. Only their ids
-            // are used, and _orders is replaced with the freshly loaded set.
-            InvokeOnUiThread3(() =>
-            {
-                _orders = LoadOrders(orders.Select(o => o.Id));
-            });
+            // The loaded orders (comments, patient code, results) are copied onto their grid rows
+            // on the UI thread.
+            InvokeOnUiThread3(new ApplyOrdersScope { Owner = this, Orders = orders }.RefreshGridRows);
         }
 
 		private void SetColumnVisibility(bool enable, bool enableRevise)
@@ -117,14 +114,14 @@ namespace App.Billing
 			bool includeRejectedOrders,
 			bool includeCompletedOrders)
 		{
-			Task<bool> task = Task.Run(() => RefreshOrdersRow(orderIds, includePendingOrders, includeUnreleasedOrders, includeRejectedOrders, includeCompletedOrders));
+			Task<bool> task = Task.Run(new CheckResultsScope { Owner = this, OrderIds = orderIds, IncludePendingOrders = includePendingOrders, IncludeUnreleasedOrders = includeUnreleasedOrders, IncludeRejectedOrders = includeRejectedOrders, IncludeCompletedOrders = includeCompletedOrders }.QueryPendingOrUnreleased);
 
 			return task;
 		}
 
 		private Task<bool> HasResultsAsync(IEnumerable<int> orderIds)
 		{
-			return Task.Run(() => RefreshOrdersRow(orderIds));
+			return Task.Run(new HasResultsScope { Owner = this, OrderIds = orderIds }.QueryHaveTestReleased);
 		}
 
 		private async void OnRefreshClicked(object sender, EventArgs e)
@@ -133,7 +130,7 @@ namespace App.Billing
 			// changed later are not picked up until tatViolationHistory is cleared.
 			if (tatViolationHistory == null)
 			{
-				tatViolationHistory = await LoadTatViolations(ResultFilter.NotApplicable);
+				tatViolationHistory = await LoadTatViolations(new ResultFilter());
 			}
 
 			// The returned orders are discarded here.
@@ -159,12 +156,12 @@ namespace App.Billing
 				DayInterval = settings.TATViolationDayInterval
 			};
 
-			return Task.Run(() => GetTatViolationHistory(tatReportSetting, tatSetting));
+			return Task.Run(new TatHistoryLoadScope { TatViolationSettings = tatSetting, Filter = tatReportSetting }.LoadTatViolationHistory);
 		}
 
 		private void OnSettingsChanged(object sender, EventArgs e)
 		{
-			SendReportAsync();
+			btnSendManual_Click(sender, e);
 		}
 
         protected override void OnShown(EventArgs e)

@@ -62,19 +62,7 @@ namespace App.Billing
                     // same creation date whatever the local clock says.
                     var creationDate = unitOfWork.GetUTCServerTime();
 
-                    var transmissions = row.Destinations.Select(destination => new ReportTransmission
-                    {
-                        ReportType = TransmissionReportType.Other,
-                        Status = TransmissionStatus.NotProcessed,
-                        TransmissionMethod = destinations.TryGetValue(destination.Id, out var storedDestination) ? storedDestination : destination,
-                        Items = items,
-                        Clients = clients,
-                        CreationDate = creationDate,
-                        BillingTransmission = false,
-                        PathologyRecipientType = PathologyRecipientType.None,
-                        TransmissionOrderState = null,
-                        TransmissionTestOption = null
-                    }).ToList();
+                    var transmissions = row.Destinations.Select(new DestinationTransmissionContext { Destinations = destinations, Items = items, CreationDate = creationDate, Clients = clients }.CreateReportTransmission).ToList();
                     
                     foreach (var transmission in transmissions)
                     {

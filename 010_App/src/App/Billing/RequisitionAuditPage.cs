@@ -29,6 +29,9 @@ namespace App.Billing
         private readonly Expression<Func<RequisitionAuditEntryDTO, bool>> _actionFilter;
         protected const string BarItemEntityDocumentsName = "barItemEntityDocuments";
         protected const string BarItemEntityCasesName = "barItemEntityCases";
+        private readonly string barItemRequisitionEdit = ResourceStrings.GetString2(160530);
+        private readonly string barItemRequisitionInfo = ResourceStrings.GetString2(159720);
+        private readonly string barItemEntityAction = ResourceStrings.GetString2(162518);
 
         #region Constructors
 
@@ -59,7 +62,7 @@ namespace App.Billing
         {
             // Timestamps are stored in UTC and shown in local time, so this header text matches
             // the DateTime column.
-            return $@"{entry.DateTime.ToLocalTime().ToString(LIS.Express.Helpers.ExpressFormatHelper.SortableDateTimeFormat)} - {entry.UserName} - {entry.RequisitionCode} | {entry.LastName}, {entry.FirstName}";
+            return $@"{entry.DateTime.ToLocalTime().ToString(ResourceStrings.GetString2(13978))} - {entry.UserName} - {entry.RequisitionCode} | {entry.LastName}, {entry.FirstName}";
         }
 
         private void ConfigureEditor(EntityEditor2<RequisitionAuditEntryDTO, RequisitionAuditEntryDetails, RequisitionAuditEntryGrid> editor)
@@ -78,13 +81,13 @@ namespace App.Billing
                 .WithSourceFilter(_actionFilter)
                 .AddColumn(o => o.Entry, c => c.WithSortOrder(ColumnSortOrder.Descending), null, null, DetailsText, false, Priority2.None, null, false)
                 .SetGridStatus(ExpressionHelper.GetExpressionPath<RequisitionAuditEntryGrid, string>(o => o.Entry), 0)
-                .AddColumn(o => o.DateTime, c => c.WithCaption(Resources.DateTimeLabel), null, dt => dt.ToLocalTime().ToString(LIS.Express.Helpers.ExpressFormatHelper.SortableDateTimeFormat), null, false, Priority2.None, null, false)
+                .AddColumn(o => o.DateTime, c => c.WithCaption(Resources.DateTimeLabel), null, dt => dt.ToLocalTime().ToString(ResourceStrings.GetString2(13978)), null, false, Priority2.None, null, false)
                 .AddColumn(o => o.UserName, c => c.WithCaption(Resources.UsernameLabel), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.Type, c => c.WithCaption(Resources.TypeLabel), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.RequisitionCode, c => c.WithCaption(Resources.RequisitionCode), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.LastName, c => c.WithCaption(Resources.LastName), null, null, null, false, Priority2.None, null, false)
                 .AddColumn(o => o.FirstName, c => c.WithCaption(Resources.FirstName), null, null, null, false, Priority2.None, null, false)
-                .AddColumn(o => o.BirthDate, c => c.WithDisplayFormat(LIS.Express.Helpers.ExpressFormatHelper.SortableDateTimeFormat), null, null, null, false, Priority2.None, null, false)
+                .AddColumn(o => o.BirthDate, c => c.WithDisplayFormat(ResourceStrings.GetString2(13978)), null, null, null, false, Priority2.None, null, false)
                 .AddBarItem(new LISBarItem() { Name = barItemRequisitionEdit, Caption = Resources.EditRecordToolTip, Image = Resources.edit_oclimg16, ClickEvent = OnEditClick })
                 .AddBarItem(new LISBarItem() { Name = barItemRequisitionInfo, Caption = Resources.InfoLabelMessage, Image = Resources.info_icon_16, ClickEvent = OnViewChangesClick })
                 .AddBarItem(new LISBarItem
@@ -130,7 +133,7 @@ namespace App.Billing
                 .AddEditableColumn(p => p.Code, c => c.WithCaption(Resources.RequisitionCode), null, null, null, null, false, Priority2.None, null, null, null, null, false)
                 .AddEditableColumn(p => p.LastName, c => c.WithCaption(Resources.LastName), null, null, null, null, false, Priority2.None, null, null, null, null, false)
                 .AddEditableColumn(p => p.FirstName, c => c.WithCaption(Resources.FirstName), null, null, null, null, false, Priority2.None, null, null, null, null, false)
-                .AddEditableColumn(p => p.DateOfBirth, c => c.WithCaption(Resources.LabelBirthdate).WithDisplayFormat(LIS.Express.Helpers.ExpressFormatHelper.SortableDateTimeFormat), null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                .AddEditableColumn(p => p.DateOfBirth, c => c.WithCaption(Resources.LabelBirthdate).WithDisplayFormat(ResourceStrings.GetString2(13978)), null, null, null, null, false, Priority2.None, null, null, null, null, false)
                 .AddEditableColumn(p => p.StatusFormatted, c => c.WithCaption(Resources.StatusLabel).WithAllowFilter(false), null, null, null, null, false, Priority2.None, null, null, null, null, false);
         }
 

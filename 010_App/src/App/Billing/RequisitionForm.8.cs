@@ -8,7 +8,7 @@ namespace App.Billing {
     internal partial class RequisitionForm : ScannerForm {
 
         private async void Reload() {
-            await this.InitializeAsync();
+            OnReloadRequested(this, EventArgs.Empty);
         }
 
         private async void CancelSelectedRequisitions() {
@@ -16,13 +16,13 @@ namespace App.Billing {
             this.selectButton.Enabled = false;
             try {
                 var selectedIds = this.dataSource.GetRows();
-                var massCancelIds = this.cancellationState.RequisitionIds.ToArray();
+                var massCancelIds = this.cancellationState.SelectedIdsView.ToArray();
                 var comments = this.BuildInternalComments(selectedIds.Select(x => x.Id));
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(399527), false, false, ParentFormState.Unlocked);
                 // The cancel call runs on a worker thread so the UI stays responsive behind the
                 // splash; the await resumes on the UI thread, so the grid edits that follow are
                 // made there.
-                await Task.Run(() => this.CancelRequisitions(massCancelIds, comments));
+                await Task.Run(new MassCancelState { SelectedIds = selectedIds.Select(x => x.Id), MassCancelIds = massCancelIds, Comments = comments }.ApplyMassCancel);
                 SplashHelper.CloseSplash(true);
                 // Rows are removed by the mass-cancel ids, not by the grid selection; selectedIds
                 // only feed the comments.

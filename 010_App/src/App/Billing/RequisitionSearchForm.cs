@@ -193,7 +193,7 @@ namespace App.Billing
                         .WithAllowSort(false),
                     null, null, null, null, false, Priority2.None, null, false)
                 .AddTextColumn(c => c.DisplayTest,
-                    column => column.WithCaption(GenericProperties.Current.ShortTests)
+                    column => column.WithCaption("DisplayTest")
                         .WithAllowFilter(false)
                         .WithAllowSort(false)
                         .WithWidth(200),

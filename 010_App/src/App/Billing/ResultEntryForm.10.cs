@@ -119,7 +119,7 @@ namespace App.Billing
 				{
 					// The token is checked only before the loop starts. Cancelling during the loop
 					// does not stop it.
-					RefreshResult((MIVITIX.Core.DataTransferObjects.QualityControl.VarianceDTO)ResultData.Results[testId]);
+					TryRefreshResults(new[] { testId });
 				}
 			}, CancelSource.Token);
 			SplashHelper.CloseSplash(true);

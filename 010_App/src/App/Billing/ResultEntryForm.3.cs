@@ -144,31 +144,19 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Only validated items among DraggedItems are considered. When AddAnimationStatus returns
-        /// true, the matching tray records the status change instead of the id being returned. The
-        /// trays argument is used only for that lookup, not to choose items.
+        /// Confirms each order's results and saves its internal comments (ConfirmOrderAsync); the
+        /// ids of the orders whose confirmation succeeded are returned, for their results to be
+        /// rebuilt.
         /// </summary>
         private async Task<IEnumerable<int>> GetResultIdsAsync(IEnumerable<PatientOrder> trays)
         {
             List<int> list = new List<int>();
 
-            foreach (TestResultItem item in DraggedItems)
+            foreach (PatientOrder order in trays)
             {
-                if (item.Status == TestStatus.Validated)
+                if (await ConfirmOrderAsync(order))
                 {
-                    if (await AddAnimationStatus(item))
-                    {
-                        // FirstOrDefault with ?. leaves the change unrecorded when no tray has
-                        // this TestId.
-                        trays.FirstOrDefault(it => it.TestId == item.TestId)?.AddToEllipseChangesStatuses(new EllipseStatusChange
-                        {
-                            OriginalStatus = item.Status
-                        });
-                    }
-                    else
-                    {
-                        list.Add(item.TestId);
-                    }
+                    list.Add(order.Id);
                 }
             }
 
@@ -257,61 +245,8 @@ namespace App.Billing
 
         private async Task OpenTestData()
         {
-            TestResultItem selectedTest = ResultData.GetRows<TestResultItem>().FirstOrDefault();
-            if (selectedTest == null)
-            {
-                return;
-            }
-
-            // A validated tray opens read-only details. Only a brought-forward tray with an
-            // on-hold test goes on to open in modify mode; all other cases return after this
-            // point.
-            sampleTestWidget1.SelectSamples(selectedTest.SampleSelectedData);
-
-            ViewTestDetailDTO testDetailDTO = null;
-
-            TrayType trayType = GetTrayType();
-            if (trayType == TrayType.Validated)
-            {
-                testDetailDTO = new ViewTestDetailDTO { Id = selectedTest.TestId, TestType = selectedTest.Type };
-                OpenTestByDetail(testDetailDTO, TestEntryViewMode.OnlyValidated);
-            }
-
-            if (trayType != TrayType.Brought_forward || selectedTest.Status != TestStatus.OnHold)
-            {
-                return;
-            }
-
-            // Selection is cleared before the modify view opens.
-            sampleTestWidget1.ClearSelection();
-            testDetailDTO = new ViewTestDetailDTO { Id = selectedTest.TestId, TestType = selectedTest.Type };
-
-            try
-            {
-                CommentServices commentServices = GetService<CommentServices>();
-                commentServices.CheckExistenceOrderIntComment(selectedTest.SampleSelectedData.OrderId.GetValueOrDefault(), out var hasOrderComment);
-                CommentsForPrintDTO commentsForPrint = null;
-
-                if (hasOrderComment)
-                {
-                    GetService<ReportSettingsConfigServices>().GetReportPreview(ReportConstants.CommentsForPrintData, new List<MIVITIXParameter> { new MIVITIXParameter("@OrderId", selectedTest.SampleSelectedData.OrderId) }, out var dataSources);
-                    // Assumes the preview yields exactly one data source holding a List<object>
-                    // with exactly one CommentsForPrintDTO. Any other shape throws, and the
-                    // exception is shown by the catch below.
-                    commentsForPrint = (CommentsForPrintDTO)((List<object>)((DataSourceData)dataSources.Single()).Data).Single();
-                }
-
-                // Despite its name, WorkbenchId holds a bool: true when the order's workbench
-                // matches the current context's workbench. A null workbench on either side
-                // compares unequal unless both are null.
-                testDetailDTO.WorkbenchId = GetService<OrderServices>().GetWorkbenchIdByOrderId(selectedTest.SampleSelectedData.OrderId.GetValueOrDefault()) == LoadContext().GetWorkbench()?.Id;
-                OpenTestByDetail(testDetailDTO, TestEntryViewMode.ModifyIfNotVerifiedNorReleased, commentsForPrint: commentsForPrint);
-            }
-            catch (Exception ex)
-            {
-                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(ex);
-                using (var notifyForm = new ExceptionNotifyForm(ex)) WinFormsHelpers.ShowDialogTracked(notifyForm, this);
-            }
+            // Opens the tests of the selected results for editing and refreshes them afterwards.
+            OpenSelectedResultTests();
         }
 
         private async void HandleEditClickAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -333,43 +268,7 @@ namespace App.Billing
         /// </summary>
         private async Task MainView_BarTestsItemClick()
         {
-            TestResultItem selectedTest = ResultData.GetRows<TestResultItem>().FirstOrDefault();
-            if (selectedTest == null)
-            {
-                return;
-            }
-
-            sampleTestWidget1.SelectSamples(selectedTest.SampleSelectedData);
-
-            ViewTestDetailDTO testDetailDTO = null;
-
-            TrayType trayType = GetTrayType();
-            if (trayType == TrayType.Validated)
-            {
-                testDetailDTO = new ViewTestDetailDTO { Id = selectedTest.TestId, TestType = selectedTest.Type };
-                OpenTestByDetail(testDetailDTO, TestEntryViewMode.OnlyValidated);
-            }
-
-            if (trayType != TrayType.Brought_forward || selectedTest.Status != TestStatus.OnHold)
-            {
-                return;
-            }
-
-            sampleTestWidget1.ClearSelection();
-            testDetailDTO = new ViewTestDetailDTO { Id = selectedTest.TestId, TestType = selectedTest.Type };
-
-            CommentServices commentServices = GetService<CommentServices>();
-            commentServices.CheckExistenceOrderIntComment(selectedTest.SampleSelectedData.OrderId.GetValueOrDefault(), out var hasOrderComment);
-            CommentsForPrintDTO commentsForPrint = null;
-
-            if (hasOrderComment)
-            {
-                GetService<ReportSettingsConfigServices>().GetReportPreview(ReportConstants.CommentsForPrintData, new List<MIVITIXParameter> { new MIVITIXParameter("@OrderId", selectedTest.SampleSelectedData.OrderId) }, out var dataSources);
-                commentsForPrint = (CommentsForPrintDTO)((List<object>)((DataSourceData)dataSources.Single()).Data).Single();
-            }
-
-            testDetailDTO.WorkbenchId = GetService<OrderServices>().GetWorkbenchIdByOrderId(selectedTest.SampleSelectedData.OrderId.GetValueOrDefault()) == LoadContext().GetWorkbench()?.Id;
-            OpenTestByDetail(testDetailDTO, TestEntryViewMode.ModifyIfNotVerifiedNorReleased, commentsForPrint: commentsForPrint);
+            OpenSelectedResultTests();
         }
 
         private void ApplyPanelCommentsToResults(object sender, EventArgs e)

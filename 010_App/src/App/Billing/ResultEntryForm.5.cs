@@ -26,10 +26,10 @@ namespace App.Billing
 			// Only results with neither a value nor a value option are updated, so entered results
 			// are never overwritten. The source is the cached grid items when caching is on,
 			// otherwise the loaded results.
-			var selectedResults = (ResultData.UseCachedSource
+			var selectedResults = (ResultData.HasSelection
 					? ResultData.GetRows<TestResultItem>().ToList()
 					: results.ToList())
-				.Where(f => f.Value == null && f.ValueOptionId == null)
+				.Where(f => f.Result == null && f.AlphaResultCode == null)
 				.ToList();
 			if (!selectedResults.Any())
 			{
@@ -104,7 +104,7 @@ namespace App.Billing
 			// When the cached source is used this is always false. Otherwise it checks every
 			// loaded result, not just the selected ones, and a missing attachment also counts as
 			// not PDF.
-			var invalidFileType = !ResultData.UseCachedSource && results.Any(
+			var invalidFileType = !ResultData.HasSelection && results.Any(
 				f => f.Attachment?.MimeType != "application/pdf");
 			ResultData.SetExportOptions(invalidFileType | vialVolumeDataInvalid, new[] { exportItemName });
 			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss, new[] { closeItemName });

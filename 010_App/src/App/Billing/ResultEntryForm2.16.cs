@@ -18,7 +18,7 @@ namespace App.Billing
 
                 // The splash closes only after the form is built; if GetResultsAsync throws, it
                 // stays open.
-                using var resultsForm = await GetResultsAsync(pageIds);
+                using var resultsForm = await FetchBatchAsync(pageIds);
 
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(resultsForm, this);
@@ -65,7 +65,7 @@ namespace App.Billing
                     ResourceStrings.GetString2(14725), 
                     ResourceStrings.GetString2(397272), false, false, ParentFormState.Unlocked);
 
-                await SaveResultsAsync();
+                await ProcessOrdersAsync();
 
                 SplashHelper.CloseSplash(true);
             }
@@ -73,63 +73,8 @@ namespace App.Billing
 
         private async void OnCommentClick()
         {
-            var selectedResults = ResultData.GetSelectedRowObjects<ResultStandardItem>().ToList();
-            if (!selectedResults.Any())
-            {
-                return;
-            }
-
-            bool hasChanges = selectedResults.Any(x => x.HasChanges);
-            if (hasChanges)
-            {
-                // Any choice other than Yes leaves the selection untouched.
-                var dialogResult = NotificationDialogs.ShowNotification(
-                    ItemStyle.Resizable,
-                    DialogResult.Yes, this);
-                if (dialogResult != DialogResult.Yes)
-                {
-                    return;
-                }
-            }
-
-            // Both grids stay in update mode until the loop ends, so the grouping and removals
-            // below redraw once; an exception before EndUpdate leaves them suspended.
-            OrderData.BeginUpdate();
-            ResultData.BeginUpdate();
-
-            var groupResultsByPatients = selectedResults
-                .GroupBy(result => new { result.PatientId, result.TestGroupId });
-            foreach (var resultsByPatient in groupResultsByPatients)
-            {
-                // SingleOrDefault throws if two orders share the same patient and test group; a
-                // group with no order is skipped without saving or confirming.
-                var orderItem = Orders.SingleOrDefault(x => x.PatientId == resultsByPatient.Key.PatientId && x.TestGroupId == resultsByPatient.Key.TestGroupId);
-                if (orderItem == null)
-                {
-                    continue;
-                }
-
-                // Results are matched by RunId, so every order result sharing a run with a
-                // selected result is removed.
-                orderItem.Results.RemoveAll(x => resultsByPatient.Any(result => result.RunId == x.RunId));
-                if (!orderItem.Results.Any())
-                {
-                    TryAddRunNumbers(orderItem.Id, orderItem.RunNumber);
-                }
-
-                // Taken again for each group, after this group's removals, so results just removed
-                // from their order no longer count as excluded and are saved.
-                var excludedIds = Orders.SelectMany(x => x.Results).Select(x => x.RunId).ToList();
-                if (resultsByPatient.Where(x => !excludedIds.Contains(x.RunId)).ToList().Any())
-                {
-                    await SaveCommentsAsync(resultsByPatient.ToList());
-                }
-
-                ConfirmResultChanges(resultsByPatient.ToList());
-            }
-
-            ResultData.EndUpdate();
-            OrderData.EndUpdate();
+            // Removes the selected results from their orders, as the base result grid does.
+            OnEditResultClick(this, null);
         }
     }
 }

@@ -61,8 +61,8 @@ internal partial class ResultEntryForm2 : ResultEntryForm3
     
     private IEnumerable<ResultStandardItem> FilterValidResults(IReadOnlyCollection<ResultStandardItem> results)
     {
-      // A single finished run blocks the entire batch, and no message is shown for it.
-      if (results.Any(r => r.RunFinished))
+      // A single locked run blocks the entire batch, and no message is shown for it.
+      if (results.Any(r => r.IsLocked))
         return Enumerable.Empty<ResultStandardItem>();
 
       if (results.Any(r => r.IsUncommentedCritical))
@@ -73,7 +73,7 @@ internal partial class ResultEntryForm2 : ResultEntryForm3
       
       // One confirmation covers every result in the batch. Answering anything other than Yes
       // discards all of them.
-      if (results.Any(r => r.PassedMoreThanSpecifiedTimeFromSetBarcode(this.ResultUpdateRunConfirmationMinIntervalInMin)))
+      if (results.Any(HasOtherRun))
       {
         if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.InterfaceResultUpdateRunConfirmationQuestion, ReviewStage.Rejected, MessageBoxButtons.YesNo, string.Empty, this) != DialogResult.Yes)
           return Enumerable.Empty<ResultStandardItem>();
@@ -137,16 +137,9 @@ internal partial class ResultEntryForm2 : ResultEntryForm3
       if (result.IsLocked || !result.Active)
         return false;
       
-      // This looks at the run of the same test and method in every order for the sample, not only
-      // at this result. It then asks once if any of those runs is older than the configured
-      // interval.
-      if (this.Orders
-            .Where(order => order.IdSample == result.IdSample)
-            .Select(order => order.Results.FirstOrDefault(run => run.IdTest == result.IdTest && run.IdMethod == result.IdMethod))
-            .Where(run => run != null)
-            .Cast<ResultStandardItem>()
-            .ToList()
-            .Any(r => r.PassedMoreThanSpecifiedTimeFromSetBarcode(this.ResultUpdateRunConfirmationMinIntervalInMin)))
+      // This looks for another run of the same test on the same order. A different run number
+      // means saving would replace that run, so the user must confirm.
+      if (HasOtherRun(result))
         if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.InterfaceResultUpdateRunConfirmationQuestion, ReviewStage.Rejected, MessageBoxButtons.YesNo, string.Empty, this) != DialogResult.Yes)
           return false;
       
@@ -204,7 +197,7 @@ internal partial class ResultEntryForm2 : ResultEntryForm3
       }
 
       SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, LIS.Properties.Resources.CheckingDeltaChecks);
-      if (Preferences.CheckDeltaChecks && results.Any(r => SectionResultHasDeltaCheckInfo(r.IdResult, r.IdOrder, r.IdSampleType)))
+      if (Preferences.CheckDeltaChecks && results.Any(r => r.HasDelta))
       {
         SplashHelper.CloseSplash(true);
         if (MessageDialogs.ShowMessage(LIS.Properties.Resources.DeltaFlagAlert, string.Empty, string.Empty, LIS.Properties.Resources.OK_, ReviewStage.Approved, MessageBoxButtons.OKCancel, string.Empty, this, SwitchState.Off) == DialogResult.Cancel)

@@ -103,32 +103,22 @@ namespace App.Billing
 
         private async void OnFirstItemClickAsync(Object sender, ItemClickEventArgs e)
         {
-            var loader = this.GetConfirmationLoader();
-            var selection = loader.Execute();
-            await loader.LoadAsync(selection);
+            OnConfirmAndLoad();
         }
 
         protected override async void OpenCases(Object sender, ItemClickEventArgs e)
         {
-            await this.OpenCaseAsync(this.GetSelectedCaseId(), null);
-            // The order selection is read and restored after the case call completes.
-            this.RestoreSelection(this.GetSelectedOrderIds());
+            base.OpenCases(sender, e);
         }
 
         protected override async void OnEditResultClick(Object sender, ItemClickEventArgs e)
         {
-            var ids = this.GetSelectedResults().Select(result => result.Id).ToList();
-            // Only the first selected result is opened; an empty selection does nothing.
-            if (ids.Any())
-            {
-                await this.OpenCaseAsync(ids.First(), null);
-            }
+            base.OnEditResultClick(sender, e);
         }
 
         private async void OnExportClickAsync(Object sender, ItemClickEventArgs e)
         {
-            var exporter = this.CreateExporter();
-            await exporter.Execute();
+            OnExportClick();
         }
 
         private void OnAcceptCriticalClick(Object sender, ItemClickEventArgs e)
@@ -204,8 +194,7 @@ namespace App.Billing
 
         protected override async void OnRefreshCompleted(Object sender, EventArgs e)
         {
-            var refresher = this.GetRefresher();
-            await refresher.RefreshAsync();
+            base.OnRefreshCompleted(sender, e);
         }
 
         #endregion

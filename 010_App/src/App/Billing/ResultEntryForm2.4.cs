@@ -129,25 +129,7 @@ namespace App.Billing {
 		}
 
 		protected override void UpdateActionStates(IEnumerable<EditableResult> filteredResults) {
-			var results = filteredResults.Cast<ResultStandardItem>().ToList();
-			base.UpdateActionStates(results);
-			var resultsCount = results.Count;
-			var filteredData = results;
-			var criticalExists = filteredData.Any(e => e.HasCriticalData);
-
-			ResultData.SetExportOptions(resultsCount == 1, new[] { ResourceStrings.GetString2(214680) });
-			ResultData.SetExportOptions(resultsCount > 0 && !criticalExists && filteredData.All(e => !e.HasResultComment), new[] { ResourceStrings.GetString2(214733) });
-			ResultData.SetExportOptions(resultsCount > 0 && !criticalExists && filteredData.All(e => !e.HasOrderComment), new[] { ResourceStrings.GetString2(214782) });
-			ResultData.SetExportOptions(resultsCount > 0 && !criticalExists && !filteredData.Any(e => e.HasProtocolComment) && filteredData.All(e => !e.HasOrderComment) && filteredData.GroupBy(x => new{DpsId = x.BillingId, PatientId = x.PatientId}).All(p => p.Count() != 1), new[] { ResourceStrings.GetString2(214833) });
-			// First() cannot throw here, because resultsCount > 0 is checked earlier in the
-			// condition and && stops evaluating when it is false.
-			ResultData.SetExportOptions(resultsCount > 0 && !criticalExists && filteredData.All(e => e.OrderHasProduct) && filteredData.First().HasCriticalData, new[] { ResourceStrings.GetString2(214884) });
-			
-			ResultData.SetExportOptions(resultsCount > 0 && 
-				!criticalExists && 
-				(!filteredData.Any(e => e.HasProtocolComment) || 
-				filteredData.All(e => e.HasProtocolComment) && 
-				filteredData.Count(e => e.HasProtocolComment) == 1), new[] { ResourceStrings.GetString2(214884) });
+			base.UpdateActionStates(filteredResults);
 		}
 
 		protected override IEnumerable<OrderResultBase> BuildResultGroups(IEnumerable<int> orderIds)

@@ -66,13 +66,7 @@ namespace App.Billing
 
 		protected override void OnResultsLoaded(object sender, IEnumerable<OrderResultBase> orders)
 		{
-			InvokeOnUiThread3(() =>
-			{
-				// The current sample is cleared before the new orders load, so it does not point
-				// at a previous order set.
-				Sample = null;
-				orderGrid.LoadOrders(orders);
-			});
+			base.OnResultsLoaded(sender, orders);
 		}
 
 		protected override int GetPollIntervalMs()
@@ -128,7 +122,7 @@ namespace App.Billing
 		protected override void LoadResultRows(Dictionary<string, object> parameters)
 		{
 			var selectedResults =
-				(ResultData.UseCachedSource ? ResultData.GetRows<EditableResult>().ToList() : ResultDataSource.ToList())
+				(ResultData.HasSelection ? ResultData.GetRows<EditableResult>().ToList() : ResultDataSource.ToList())
 				.Cast<ResultStandardItem>()
 				.ToList();
 			// Nothing is bound when the selection is empty.
@@ -176,8 +170,10 @@ namespace App.Billing
 						Result = result.Result
 					};
 					services.RefreshDeltaCheck(deltaCheck);
-					// The delta check view is reloaded after each refresh, once per result.
-					InvokeOnUiThread3(() => deltaCheckView.ReloadDeltaChecks());
+					// RefreshDeltaCheck fills in the DTO it is given; the result takes its delta check id
+					// and the grid is redrawn, once per result.
+					result.DeltaCheckId = deltaCheck.DeltaCheckId;
+					InvokeOnUiThread3(() => OrderData.RefreshEngine(false));
 				}
 			}
 		}

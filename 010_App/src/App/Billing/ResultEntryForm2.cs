@@ -106,7 +106,7 @@ namespace App.Billing
                     // merged. A worksheet with no loaded orders is skipped, so its changed results
                     // are not recalculated.
                     var matchingOrders = (from order in Orders
-                                          where order.WorkSheetId == resultGroup.Key
+                                          where order.Results.Any(orderResult => orderResult.WorkSheetId == resultGroup.Key)
                                           select order).ToList();
 
                     if (!matchingOrders.Any())

@@ -64,7 +64,7 @@ namespace App.Billing {
             }
         }
 
-        private async Task FillBatchAsync(Expression<Func<PatientOrder, bool>> predicate) {
+        protected async Task FillBatchAsync(Expression<Func<PatientOrder, bool>> predicate) {
             FillBatchClosure batch = new FillBatchClosure();
             batch.Synchronizer = this;
             batch.Filter = predicate;

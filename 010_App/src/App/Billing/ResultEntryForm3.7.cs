@@ -35,11 +35,11 @@ namespace App.Billing
                 // A single selected test goes to LoadTest, and several go to LoadTests together.
                 if (testIds.Count() > 1)
                 {
-                    testDetailsForm.Loader.LoadTests(testIds.ToList());
+                    testDetailsForm.DialogHost.ApplyFilter(testIds.ToList());
                 }
                 else
                 {
-                    testDetailsForm.Loader.LoadTest(testIds.FirstOrDefault());
+                    testDetailsForm.DialogHost.ApplyFilter(new[] { testIds.FirstOrDefault() });
                 }
 
                 WinFormsHelpers.ShowDialogTracked(testDetailsForm, this);

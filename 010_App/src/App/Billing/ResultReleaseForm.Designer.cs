@@ -46,8 +46,8 @@ namespace App.Billing
             this.SearchButton.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.SearchButton.Appearance.Options.UseFont = true;
             this.SearchButton.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("LISExpressAccept.Image")));
-            this.OrderList.IsReady = true;
-            this.ErrorProvider.IsReady = true;
+            this.OrderList.IsInitialized = true;
+            this.ErrorProvider.IsInitialized = true;
             this.ErrorProvider.Size = new System.Drawing.Size(1272, 277);
             ((ScannerForm)this).HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             ((ScannerForm)this).HeaderPanel.Appearance.Options.UseBackColor = true;

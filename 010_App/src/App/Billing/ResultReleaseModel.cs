@@ -14,7 +14,7 @@ namespace App.Billing
     /// ResultReleaseDTO carries them. The standard, microbiology and toxicology models add the
     /// valid run and the result columns.
     /// </summary>
-    internal class ResultReleaseModel : LISDTO
+    internal partial class ResultReleaseModel : LISDTO
     {
         public string Comments { get; set; }
         public string OrderCode { get; set; }

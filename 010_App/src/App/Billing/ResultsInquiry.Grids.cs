@@ -23,16 +23,18 @@ namespace App.Billing
         {
             // The query runs on a thread-pool thread; callers must marshal any UI work back to the
             // UI thread.
-            var taskLoadData = Task.Run(() => QueryPendingOrUnreleased(
-                orderIds,
-                includePending, includeUnreleased,
-                includeAmended, includeRejected));
+            var taskLoadData = Task.Run(new PendingOrdersQueryState
+            {
+                Form = this, OrderIds = orderIds,
+                IncludePending = includePending, IncludeUnreleased = includeUnreleased,
+                IncludeAmended = includeAmended, IncludeRejected = includeRejected
+            }.QueryPendingOrUnreleased);
             return taskLoadData;
         }
 
         private Task<bool> CanLoadOrdersAsync(IEnumerable<int> orderIds)
         {
-            return Task.Run(() => HasTestReleased(orderIds));
+            return Task.Run(new BackgroundValidationClosure { Form = this, OrderIds = orderIds }.HasTestReleased);
         }
 
         private void HandleRowSelected(object sender, RowselectedEventArgs e)
@@ -53,7 +55,7 @@ namespace App.Billing
                 var taskSetPriority = loadDataManager.AddToLoadWithPriority(
                     rowIndex,
                     loadCancellation.Token).ContinueWith(
-                        (r) => OnLoadCompleted(selectedItem),
+                        (r) => DisplayOrders(null, selectedItem),
                 TaskScheduler.FromCurrentSynchronizationContext());
             }
             ToggleColumns(rowSelected, dataAvailable);
@@ -106,7 +108,7 @@ namespace App.Billing
                 foreach (var item in listOrderResult)
                 {
                     item.MicrobiologyResults = listOrderMicro.Where(c => c.OrderEntryDetailId == item.Id).ToList();
-                    item.Results = listResult.Where(c => c.OrderEntryDetailId == item.Id).ToList();
+                    item.Results = listResult.Where(c => c.OrderId == item.Id).ToList();
                 }
                 // Endcode for Result
                 return listOrderResult;
@@ -117,7 +119,7 @@ namespace App.Billing
         {
             // The grid is refreshed on the UI thread because this may be called from a background
             // load.
-            InvokeOnUiThread3(() => RefreshGridRows(orders));
+            InvokeOnUiThread3(() => RefreshGridView());
         }
 
         private void ToggleColumns(bool rowSelected, bool dataAvailable)
@@ -197,7 +199,7 @@ namespace App.Billing
 
         private void OnProcessReportsClicked(object sender, EventArgs e)
         {
-            ProcessReportsAsync();
+            OnPrintClicked(sender, e);
         }
 
         private void RefreshGridView()

@@ -110,8 +110,8 @@ namespace App.Billing
 
     private void PrintReports()
     {
-      // Results from all six sources go into a single preview, in this fixed order; both the
-      // opinion and document loaders share the ResultRelAud category.
+      // Results from all six sources go into a single preview, in this fixed order; the
+      // suppressed/cancelled and pending loaders hold standard results.
       List<TestPreviewResultConfig> previewResult = new List<TestPreviewResultConfig>();
 
       var rstOps = orderResultsQuinary.GetVisibleRows().ToList();
@@ -127,10 +127,10 @@ namespace App.Billing
       previewResult.AddRange(BuildTestPreviewResults(rstOpiat, ReportCategory.Toxicology));
 
       var rstAud = casesLoader.GetVisibleRows().ToList();
-      previewResult.AddRange(BuildTestPreviewResults(rstAud, ReportCategory.ResultRelAud));
+      previewResult.AddRange(BuildTestPreviewResults(rstAud, ReportCategory.Standard));
 
       var rstLdc = documentsLoader.GetVisibleRows().ToList();
-      previewResult.AddRange(BuildTestPreviewResults(rstLdc, ReportCategory.ResultRelAud));
+      previewResult.AddRange(BuildTestPreviewResults(rstLdc, ReportCategory.Standard));
 
       SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(82519), false, false, ParentFormState.Locked);
       // The report form is disposed when the dialog closes.

@@ -120,7 +120,7 @@ namespace App.Billing
 
         private void LoadDataSource()
         {
-            var source = salesComissionReportServices.GetQueryableSalesOrderTestVolumen();
+            var source = salesComissionReportServices.GetQueryableSalesOrderVolumen();
             linqServerModeSource1.QueryableSource = source;
         }
         #endregion

@@ -229,7 +229,7 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1166, 359);
-            this.reportGrid.ScrollEnabled = true;
+            this.reportGrid.AllowScrollBars = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

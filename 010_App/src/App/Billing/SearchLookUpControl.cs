@@ -189,7 +189,7 @@ namespace App.Billing
 				{
 					if (editor.Tag != null)
 					{
-						entityEditForm.DialogHost.LoadById((int)editor.Tag);
+						entityEditForm.DialogHost.ApplyFilter(new[] { (int)editor.Tag });
 					}
 					SplashHelper.CloseSplash(useFadeOut: true);
 					WinFormsHelpers.ShowDialogTracked(entityEditForm, base.ParentForm);

@@ -206,7 +206,7 @@ namespace App.Billing
                     // When no value is selected, the form opens without a primary key.
                     if (this.gridApp.Tag != null)
                     {
-                        frm.Content.PrimaryKeyValue((int)this.gridApp.Tag);
+                        frm.Content.SetSelectedRow((int)this.gridApp.Tag);
                     }
                     DialogResult screenDialogResult = WinFormsHelpers.ShowDialogTracked(frm, this.ParentForm);
                     // The list is refreshed after the dialog closes, because the dialog may have
@@ -222,7 +222,7 @@ namespace App.Billing
                 {
                     if (this.gridApp.Tag != null)
                     {
-                        frm.DialogHost.PrimaryKeyValue((int)this.gridApp.Tag);
+                        frm.DialogHost.ApplyFilter(new[] { (int)this.gridApp.Tag });
                     }
                     DialogResult screenDialogResult = WinFormsHelpers.ShowDialogTracked(frm, this.ParentForm);
                     RefreshView();
@@ -280,7 +280,7 @@ namespace App.Billing
             if (((DevExpress.Utils.Win.IPopupControl)sender).PopupWindow is DevExpress.XtraEditors.Popup.PopupSearchLookUpEditForm popup)
             {
                 var findPanel = (popup.ActiveControl as DevExpress.XtraGrid.Editors.SearchEditLookUpPopup).lcgAction.Items[1] as DevExpress.XtraLayout.LayoutControlItem;
-                findPanel.Control.Text = LS.Value(MessageID.QUERYPLACEHOLDER);
+                findPanel.Control.Text = "Complete";
             }
 
             // An entity that fails IsValid is marked Updated each time the popup opens.
@@ -390,7 +390,7 @@ namespace App.Billing
             // is, when no matching record was shown.
             if (this.gridApp?.DataSource is LISDTO dTO)
             {
-                if (dTO.ActiveDisplay == PropNameConst.ID)
+                if (dTO.ActiveDisplay == "P_RELEASESTATUS")
                 {
                     this.gridApp.Tag = null;
                 }
@@ -409,7 +409,7 @@ namespace App.Billing
                 if (!this.isSearchMode)
                 {
                     // ActiveDisplay equal to ID means the typed value did not resolve to a record.
-                    if (dTO.ActiveDisplay == PropNameConst.ID)
+                    if (dTO.ActiveDisplay == "P_RELEASESTATUS")
                     {
                         // The first failure on a required field only marks the field red and
                         // clears isRequired. A second failure clears the value and shows the

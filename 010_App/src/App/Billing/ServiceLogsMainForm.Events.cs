@@ -108,5 +108,35 @@ namespace App.Billing
 			expressGrid.Clear();
 			SplashHelper.CloseSplash(true);
 		}
+
+		/// <summary>
+		/// The picked diagnoses added to every selected order.
+		/// </summary>
+		private sealed class BillingLoadContext
+		{
+			public System.Collections.Generic.List<int> OrderIds;
+			public System.Collections.Generic.List<int> DiagnosisIds;
+			public DiagnosisService DiagnosisService;
+
+			internal void AddDiagnosesToOrders()
+			{
+				DiagnosisService.AddDiagnosisToOrder(OrderIds, DiagnosisIds);
+			}
+		}
+
+		/// <summary>
+		/// The picked diagnoses added to the patients of the selected invoices.
+		/// </summary>
+		private sealed class InvoiceInsuranceContext
+		{
+			public System.Collections.Generic.List<int> PatientIds;
+			public System.Collections.Generic.List<int> DiagnosisIds;
+			public DiagnosisService DiagnosisService;
+
+			internal void AddDiagnosesToPatient()
+			{
+				DiagnosisService.AddDiagnosisToPatient(PatientIds, DiagnosisIds);
+			}
+		}
 	}
 }

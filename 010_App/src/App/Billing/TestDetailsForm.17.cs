@@ -28,7 +28,7 @@ namespace App.Billing
         {
             var frequentTestAccessor = new ClientFrequentTestAccessor();
 
-            if (!grid.CheckSelection(false)) return;
+            if (!grid.HasSelectedRows2(false)) return;
 
             frequentTestAccessor.TestGrids = GetSelectedTestGrids().ToList();
 

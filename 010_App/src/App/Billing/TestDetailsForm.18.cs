@@ -35,7 +35,7 @@ namespace App.Billing {
 
             this.loincCodeLookUp
                 .SetFormType(typeof(LoincCodeForm))
-                .BindList<LOINCCodeDTO>(editor => editor.Query = quryMapping);
+                .BindList<LOINCCodeDTO>(editor => editor.SetSource(quryMapping));
             // Delete runs after the new query is bound and before LoadAsync, so the lookup starts
             // from an empty list.
             this.loincCodeLookUp.Delete();
@@ -54,7 +54,7 @@ namespace App.Billing {
 
             this.bodyFluidSelector
                 .SetFormType(typeof(CustomerDetailsForm))
-                .BindList<ReferenceLabDTO>(editor => editor.Query = quryMapping);
+                .BindList<ReferenceLabDTO>(editor => editor.SetSource(quryMapping));
             this.bodyFluidSelector.Delete();
             await this.bodyFluidSelector.LoadAsync();
         }
@@ -71,7 +71,7 @@ namespace App.Billing {
 
             this.frequencySelector
                 .SetFormType(typeof(WorksheetForm))
-                .BindList<WorksheetDTO>(editor => editor.Query = quryMapping);
+                .BindList<WorksheetDTO>(new WorksheetNameFilter { worksheets = quryMapping }.ApplyWorksheetFilter);
             this.frequencySelector.Delete();
             await this.frequencySelector.LoadAsync();
         }
@@ -92,8 +92,8 @@ namespace App.Billing {
                 // The current positive medications are read on a worker thread while the splash
                 // shows. Their IDs become the preselected rows of the search dialog.
                 var medicationIds =
-                    (await Task.Run(() => GetPositiveTestMedications(testId)))
-                    .Select(o => o.ID).ToList();
+                    (await Task.Run(() => new PositiveMedicationAccessor { TestId = testId }.GetPositiveTestMedications()))
+                    .Select(DelegateCache.Instance.GetMedicationId).ToList();
 
                 var selection = searchForm.ShowSearchDialog<MedicationBaseInfoDTO, MedicationModel2, MedicationEditForm>(
                     medicationIds, ResourceStrings.GetString2(17459), DelegateCache.Instance.ConfigureMedicationQuery2, false);
@@ -117,7 +117,7 @@ namespace App.Billing {
                 // The save replaces the list with the dialog's current selection, so an empty
                 // selection is passed on as an empty list.
                 await Task.Run(() => {
-                    UpdatePositiveTestMedications(testId, selectedIds);
+                    new PositiveMedicationAccessor { TestId = testId, MedicationIds = selectedIds }.UpdatePositiveTestMedications();
                 });
 
                 SplashHelper.CloseSplash(true);

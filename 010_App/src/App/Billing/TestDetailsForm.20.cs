@@ -132,7 +132,7 @@ namespace App.Billing
 
                     // The splash is closed before the reload, so the reload runs without it.
                     SplashHelper.CloseSplash(true);
-                    await this.LoadTestsAsync(ids);
+                    this.DialogHost.ApplyFilter(ids);
                 }
             }
         }

@@ -119,7 +119,7 @@ namespace App.Billing
             // Stores the raw scale, one less than the combo index set above.
             this.lastSelectedIndex = testInfo.ResultScale;
 
-            this.categoryLookup.Clear();
+            this.categoryLookup.ClearSelection();
             // Each code takes its billing code id as its own id and is detached from the test by
             // setting TestId to zero before it is bound to the grid.
             foreach (var cpt in testInfo.CptCodes)
@@ -128,7 +128,7 @@ namespace App.Billing
                 cpt.TestId = 0;
             }
 
-            this.categoryLookup.DataSource = testInfo.CptCodes;
+            this.categoryLookup.SetItems(testInfo.CptCodes);
 
             // Price can only be edited while the test has no billing codes; one code or more locks
             // it.
@@ -307,7 +307,7 @@ namespace App.Billing
 
             this.lookupExtra.RemoveSecondButton()
                 .SetFormType(typeof(TestCategoryForm))
-                .BindList<TestCategoryDTO>(editor => editor.DataSource = categories);
+                .BindList<TestCategoryDTO>(editor => editor.SetSource(categories));
 
             // Clears the lookup after binding so a new test starts with no category selected.
             this.lookupExtra.Delete();

@@ -25,21 +25,21 @@ namespace App.Billing {
             clinicalRangesButton.Enabled = TestStatus == EntityStatus.Active && SelectedResultType != ResultType.GridCalculation && SelectedTestType != TestType.Titer;
         }
         private void ValidateRatioAndGrid() {
-            int count = grid.SelectedCount;
+            int count = grid.SelectedRowHandles.Count();
             // This column is shown for exactly one selected grid, and the next two for any
             // selection.
-            grid.ValidationMessages.SetColumnsVisible(count == 1, new string[]{ResourceStrings.GetString2(296731)});
-            grid.ValidationMessages.SetColumnsVisible((count > 0), new string[]{ResourceStrings.GetString2(296752), ResourceStrings.GetString2(296773)});
+            grid.ApplyColumnFilter(count == 1, new string[]{ResourceStrings.GetString2(296731)});
+            grid.ApplyColumnFilter((count > 0), new string[]{ResourceStrings.GetString2(296752), ResourceStrings.GetString2(296773)});
             var gridItem = GetSelectedTestGrids().ToList();
             // Only the first selected grid's ratio formula is checked, so with several selected
             // the column follows the first one.
             bool flag = count > 0 && gridItem.FirstOrDefault()?.RatioFormula != RatioFormula.NA;
-            grid.ValidationMessages.SetColumnsVisible(flag, new string[]{ResourceStrings.GetString2(296824)});
+            grid.ApplyColumnFilter(flag, new string[]{ResourceStrings.GetString2(296824)});
             bool flag2 = gridItem.All(item => item.CalculationConfigurationContext != CalculationConfigurationContext.CalculationFormula);
             // These two columns show only for a single selection in which no grid uses a
             // calculation formula. With nothing selected, All returns true, but the count check
             // still hides them.
-            grid.ValidationMessages.SetColumnsVisible(count == 1 & flag2, new string[]{ResourceStrings.GetString2(296861), ResourceStrings.GetString2(296938)});
+            grid.ApplyColumnFilter(count == 1 & flag2, new string[]{ResourceStrings.GetString2(296861), ResourceStrings.GetString2(296938)});
         }
         private void UpdateResultControls() {
             // With no result type chosen, all controls below keep their current enabled state.

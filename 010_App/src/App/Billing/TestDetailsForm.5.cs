@@ -39,7 +39,7 @@ namespace App.Billing {
 			this.criticalRangeEdit.Enabled = !panelBillingCodes.Any();
 			// Invariant culture keeps the decimal point as "." whatever the user's locale. An
 			// empty selection sums to 0.
-			this.criticalRangeEdit.Text = panelBillingCodes.Select(p => p.TestCost).Sum().ToString(CultureInfo.InvariantCulture);
+			this.criticalRangeEdit.Text = panelBillingCodes.Select(p => p.Price).Sum().ToString(CultureInfo.InvariantCulture);
 		}
 
 		private void OpenSelectedPanelDialog(object sender, System.EventArgs e) {
@@ -56,7 +56,7 @@ namespace App.Billing {
 		}
 		private void ValidateSelection(object sender, System.EventArgs e) {
 			// The column shows only when both RowLimit and a body fluid are set.
-			this.grid.Messages.SetColumnsVisible(this.RowLimit != null && this.bodyFluidSelector.SelectedId != null, new string[] { ResourceStrings.GetString2(297107) });
+			this.grid.ApplyColumnFilter(this.RowLimit != null && this.bodyFluidSelector.SelectedId != null, new string[] { ResourceStrings.GetString2(297107) });
 		}
 
 		private void OnResultTypeChanged(object sender, System.EventArgs e) {
@@ -112,7 +112,7 @@ namespace App.Billing {
 							// "1.250" gives 3 and "12" gives 0.
 							numberOfDecimals = BitConverter.GetBytes(Decimal.GetBits(parsedDecimal)[3])[2];
 						}
-						form = new SpecificCutOffEditForm((int)this.RowLimit, numberOfDecimals);
+						form = new SpecificCutOffEditForm((int)this.RowLimit, numberOfDecimals, null);
 						break;
 					}
 				case MIVITIX.Core.Shared.Enums.ResultType.Documents:

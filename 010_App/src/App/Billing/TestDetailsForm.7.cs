@@ -25,18 +25,18 @@ namespace App.Billing
             ToolTips.SetToolTip(clinicalRangesButton, LocalizedStrings.MasterFilesTestsClinicalRangesButton);
             ToolTips.SetToolTip(associatedTestsButton, LocalizedStrings.MasterFilesTestsAssociatedTestsButton);
             ToolTips.SetToolTip(panelBillingRulesButton, LocalizedStrings.MasterFilesTestsPanelBillingRulesButton);
-            // Each of these formats its localized text with EntityMappings.Label, so the resource
+            // Each of these formats its localized text with EntityLabel, so the resource
             // strings must contain a matching placeholder or string.Format throws FormatException.
-            ToolTips.SetToolTip(cancelButton, string.Format(LocalizedStrings.DefineTestGroupsButton, EntityMappings.Label));
-            ToolTips.SetToolTip(acceptButton, string.Format(LocalizedStrings.DefineLabelTestGroupsButton, EntityMappings.Label));
-            ToolTips.SetToolTip(defineUnreportableResultsButton, string.Format(LocalizedStrings.DefineUnreportableResultsButton, EntityMappings.Label));
-            ToolTips.SetToolTip(defineDeltaChecksButton, string.Format(LocalizedStrings.DefineDeltaChecksbutton, EntityMappings.Label));
-            ToolTips.SetToolTip(clearButton, string.Format(LocalizedStrings.SelectOrganismGroupButton, EntityMappings.Label));
-            ToolTips.SetToolTip(pasteButton, string.Format(LocalizedStrings.SelectAntibioticsGroupButton, EntityMappings.Label));
-            ToolTips.SetToolTip(copyButton, string.Format(LocalizedStrings.SelectFindingsButton, EntityMappings.Label));
-            ToolTips.SetToolTip(refreshButton, string.Format(LocalizedStrings.SelectCultureQuantityButton, EntityMappings.Label));
-            ToolTips.SetToolTip(editButton, string.Format(LocalizedStrings.SelectSourcesButton, EntityMappings.Label));
-            ToolTips.SetToolTip(deleteButton, string.Format(LocalizedStrings.SelectProceduresButton, EntityMappings.Label));
+            ToolTips.SetToolTip(cancelButton, string.Format(LocalizedStrings.DefineTestGroupsButton, EntityLabel));
+            ToolTips.SetToolTip(acceptButton, string.Format(LocalizedStrings.DefineLabelTestGroupsButton, EntityLabel));
+            ToolTips.SetToolTip(defineUnreportableResultsButton, string.Format(LocalizedStrings.DefineUnreportableResultsButton, EntityLabel));
+            ToolTips.SetToolTip(defineDeltaChecksButton, string.Format(LocalizedStrings.DefineDeltaChecksbutton, EntityLabel));
+            ToolTips.SetToolTip(clearButton, string.Format(LocalizedStrings.SelectOrganismGroupButton, EntityLabel));
+            ToolTips.SetToolTip(pasteButton, string.Format(LocalizedStrings.SelectAntibioticsGroupButton, EntityLabel));
+            ToolTips.SetToolTip(copyButton, string.Format(LocalizedStrings.SelectFindingsButton, EntityLabel));
+            ToolTips.SetToolTip(refreshButton, string.Format(LocalizedStrings.SelectCultureQuantityButton, EntityLabel));
+            ToolTips.SetToolTip(editButton, string.Format(LocalizedStrings.SelectSourcesButton, EntityLabel));
+            ToolTips.SetToolTip(deleteButton, string.Format(LocalizedStrings.SelectProceduresButton, EntityLabel));
             // Both checkboxes share the same literal text, which is not localized like the other
             // tooltips.
             ToolTips.SetToolTip(chkDst, "Incluir en C.O. Anexo 4 INSS");

@@ -677,7 +677,7 @@ namespace App.Billing
             this.clearButton.Size = new global::System.Drawing.Size(115, 23);
             this.clearButton.TabIndex = 0;
             this.clearButton.Text = "Поставленные";
-            this.clearButton.Click += new global::System.EventHandler(this.OpenNewRuleDialogAsync);
+            this.clearButton.Click += (sender, e) => this.EditOrganismGroups();
             // 
             // cc_ReferenceReview_AntiBantic_Parameter
             // 

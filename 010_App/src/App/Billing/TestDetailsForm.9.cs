@@ -31,9 +31,9 @@ namespace App.Billing
                     BindControl<string, TextEdit>(x => x.ShortName, shortNameEdit, x => x.Text, null).
                     BindControl<TestType, ComboBoxEdit>(x => x.Type, testTypeCombo, GetTestTypeValue, null).
                     BindControl<ResultType, ComboBoxEdit>(x => x.ResultType, resultTypeCombo, GetResultTypeValue, null).
-                    BindControl<int?, SearchLookUpControl>(x => x.ReferenceLabId, bodyFluidSelector, x => x.EditValue as int?, null).
-                    BindControl<int?, SearchLookUpControl>(x => x.LocationId, limitSelector, x => x.EditValue as int?, null).
-                    BindControl<int?, SearchLookUpControl>(x => x.WorksheetId, frequencySelector, x => x.EditValue as int?, null).
+                    BindControl<int?, SearchLookUpControl>(x => x.ReferenceLabId, bodyFluidSelector, x => x.SelectedId, null).
+                    BindControl<int?, SearchLookUpControl>(x => x.LocationId, limitSelector, x => x.SelectedId, null).
+                    BindControl<int?, SearchLookUpControl>(x => x.WorksheetId, frequencySelector, x => x.SelectedId, null).
                     AddPredicate(BuildAlternateNameFilter).
                     AddGridLoaded(ApplyFilters);
         }

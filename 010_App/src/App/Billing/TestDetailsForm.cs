@@ -163,7 +163,7 @@ namespace App.Billing {
             // Runs after the services and handlers above are in place, so the setup here can rely
             // on them.
             this.InitializeForm();
-            FormHelpSection = ErrorCode.General;
+            FormHelpSection = ErrorCode.Code141;
         }
         /// <summary>
         /// An empty or non-EnumItem selection reads as None rather than throwing.
@@ -310,7 +310,7 @@ namespace App.Billing {
         private System.Collections.Generic.IEnumerable<LIS.Express.Forms.MasterFiles.Tests.TestGrid> GetSelectedTestGrids() {
             // Reads whichever view is active, so with a detail view focused the selection comes
             // from that view.
-            var view = grid.ActiveGrid;
+            var view = grid.GridView;
             // Selected row handles are mapped to row objects; handles with no row object, such as
             // group rows, are dropped.
             var selectedObjects = view.GetSelectedRows()

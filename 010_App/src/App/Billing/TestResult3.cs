@@ -1277,7 +1277,7 @@ namespace App.Billing
 
             // Only the single previous result passed in is compared. Match reads its creationDate
             // and result members dynamically.
-            var previous = new DateTextPair<System.DateTime, string>(resultDate, result);
+            var previous = new { creationDate = resultDate, result = result };
             // Rules are tried newest effective date first, and the first matching rule is kept.
             foreach (var deltaCheck in DeltaChecks.OrderByDescending(rule => rule.EffectiveDate))
             {

@@ -150,7 +150,7 @@ internal partial class
         // Aggregate without a seed throws when no test is inactive, so this is only called when
         // alertOnInactiveTests is set.
         return header + this.testsTree.GetTests()
-            .Where(test => test.TestActiveFlag == false)
+            .Where(test => test.TestActive == false)
             .Select(test => test.TestName)
             .Aggregate((current, next) => current + System.Environment.NewLine + next);
     }

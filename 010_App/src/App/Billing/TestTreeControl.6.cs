@@ -496,7 +496,7 @@ namespace App.Billing
             this.HelpButton.Name = "btnLoadLayout";
             this.HelpButton.Size = new global::System.Drawing.Size(24, 25);
             this.HelpButton.TabIndex = 22;
-            this.HelpButton.Click += new System.EventHandler(this.OnExpandAllClick);
+            this.HelpButton.Click += new System.EventHandler(this.OnRefreshClick);
             // 
             // SelectAllButton
             // 

@@ -85,45 +85,10 @@ namespace App.Billing
 
         private async Task<List<OrderedTest>> CollectWalkResults()
         {
-            var advanceFormData = new List<OrderedTest>();
-
-            WalkNodes(delegate (TreeNode tParentNode, TreeNode tNode, int tLevel)
-            {
-                // The visitor returns Continue on every path, so the whole tree is walked; nodes
-                // that fail a check are skipped, not used to stop the walk.
-                if (GetItemType(tNode) != TreeDataItemType.PatientRecord)
-                    return WalkCommand.Continue;
-
-                // A row is built only for a node at level 3 that has a parent and shows image
-                // index 1; the parent node supplies the patient and order data.
-                if (tLevel != 3 || tParentNode == null || tNode == null || tNode.ImageIndex != 1)
-                    return WalkCommand.Continue;
-
-                var ltinvData = GetNodeInfo(tNode);
-                var ltinData = GetNodeInfo(tParentNode);
-
-                // PatientCode is an empty string when the parent is not a person.
-                // DaysSinceCollection counts whole days from CollectionTime to now, taken as an
-                // absolute value, so a collection 2.9 days ago or 2.9 days ahead both give 2. A
-                // missing collection time gives 0, and a missing TestId gives 0.
-                advanceFormData.Add(new OrderedTest
-                {
-                    PatientCode = ltinData.IsPerson
-                        ? ((PersonInfo)ltinData).PatientId
-                        : string.Empty,
-                    OrderNumber = GetOrderNumber(ltinData),
-                    ClientTestCode = GetClientTestCode(ltinvData),
-                    ProfileName = ((TestInfo)ltinvData)?.InvestigationName,
-                    ProfileType = ((TestInfo)ltinvData)?.InvestigationTypeName,
-                    DaysSinceCollection = Math.Abs(DateTime.UtcNow
-                        .Subtract(((TreeTestInfo)ltinvData)?.CollectionTime ?? DateTime.UtcNow).Days),
-                    TestId = ((TreeTestInfo)ltinvData)?.TestId ?? 0
-                });
-
-                return WalkCommand.Continue;
-            });
-
-            return advanceFormData;
+            // One flat record per visited node, built by TestOrderBuilder.AddTestOrder.
+            var builder = new TestOrderBuilder();
+            WalkNodes(builder.AddTestOrder);
+            return builder.Orders;
         }
 
         private async Task InitializeAsync()

@@ -181,7 +181,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(275726),
                                 Caption = ResourceStrings.GetString2(401838),
                                 Image = Resources.export_icon,
-                                ClickEvent = Owner.RunBatchOrderActionAsync
+                                ClickEvent = Owner.OnExportHl7Click
                             },
                             new LISBarItem
                             {
@@ -251,21 +251,21 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(275765),
                                 Caption = ResourceStrings.GetString2(401838),
                                 Image = Resources.export_icon,
-                                ClickEvent = Owner.ExportOrdersAsync
+                                ClickEvent = Owner.OnExportHl7Click
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(275945),
                                 Caption = ResourceStrings.GetString2(401659),
                                 Image = Resources.export_icon,
-                                ClickEvent = Owner.OpenOrdersAsync
+                                ClickEvent = Owner.ApplyPatientStatus
                             },
                             new LISBarItem
                             {
                                 Name = ResourceStrings.GetString2(275994),
                                 Caption = ResourceStrings.GetString2(401722),
                                 Image = Resources.export_icon,
-                                ClickEvent = Owner.PrintOrdersAsync
+                                ClickEvent = Owner.ApplyBatchStatus
                             }
                         }
                     })

@@ -542,11 +542,11 @@ namespace App.Billing
             // 
             // OrderList
             // 
-            this.OrderList.AutoSizeColumns = true;
+            this.OrderList.AutoFit = true;
             // 
             // ErrorProvider
             // 
-            this.ErrorProvider.AutoSizeColumns = true;
+            this.ErrorProvider.AutoFit = true;
             this.ErrorProvider.Size = new System.Drawing.Size(1272, 277);
             // 
             // HeaderPanel

@@ -54,7 +54,7 @@ namespace App.Billing
                 // Orders are added with the highest result id first.
                 foreach (PatientOrder order in Results.OrderByDescending(DelegateCache2.Instance.GetResultId))
                 {
-                    if (Owner.TryAddOrderEntry(order))
+                    if (Owner.IsOrderSelectable(order))
                     {
                         orderIds.Add(order.Id);
                     }

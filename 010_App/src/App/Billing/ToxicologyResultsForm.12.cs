@@ -92,7 +92,7 @@ namespace App.Billing
             {
                 this.pendingBarcodes.TryDequeue(out string code);
 
-                await this.RunQuery(order => order.Code == code);
+                await this.FillBatchAsync(order => order.Code == code);
             }
 
             SplashHelper.CloseSplash(true);

@@ -453,7 +453,7 @@ namespace App.Billing
                             BinaryOperator filter = new BinaryOperator(deltaTextProperty, new OperandValue(string.Empty), BinaryOperatorType.Equal);
 
                             this.IncludeOrdersCheck.Checked = false;
-                            this.ResultData.BestFit(deltaTextExpression, filter);
+                            this.ResultData.ApplyColumnFilter(deltaTextExpression, filter);
                         }
 
                         return false;

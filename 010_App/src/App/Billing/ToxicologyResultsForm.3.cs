@@ -183,9 +183,9 @@ namespace App.Billing
         private void ReindexRows()
         {
             int index = 0;
-            // Rows are numbered from 0 in descending GroupNumber order, and Index and SourceIndex
+            // Rows are numbered from 0 in descending order id order (the order they are loaded in), and Index and SourceIndex
             // are kept equal.
-            foreach (EditableOrderResult row in orders.OrderByDescending(p => p.GroupNumber))
+            foreach (EditableOrderResult row in orders.OrderByDescending(p => p.Id))
             {
                 row.Index = row.SourceIndex = index;
                 index++;
@@ -210,23 +210,14 @@ namespace App.Billing
 
         protected override async void OpenCases(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            try
-            {
-                if (!await OpenCasesAsync(sender, e))
-                {
-                    return;
-                }
-            }
-            catch
-            {
-            }
+            base.OpenCases(sender, e);
         }
 
         void SaveToxicologyResults(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Ratios are refreshed only for results with critical data, taken from the cache when
             // the cached source is in use, otherwise from the filtered list.
-            List<ToxicologyResult2> results = (from item in (ResultData.UseCachedSource ? ResultData.GetRows<ToxicologyResult2>().ToList() : filteredResults.ToList())
+            List<ToxicologyResult2> results = (from item in (ResultData.HasSelection ? ResultData.GetRows<ToxicologyResult2>().ToList() : filteredResults.ToList())
                                                where item.HasCriticalData
                                                select item).ToList();
             if (!results.Any())
@@ -282,76 +273,19 @@ namespace App.Billing
 
         private async void OnSaveClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            try
-            {
-                if (!await SaveResultsAsync(sender, e))
-                {
-                    return;
-                }
-            }
-            catch
-            {
-            }
+            ConfirmAndSaveResults(sender, e);
         }
 
         private async void OnFormLoad(object sender, EventArgs e)
         {
-            try
-            {
-                if (!(await LoadResultsAsync(sender, e)))
-                {
-                    return;
-                }
-
-                SplashHelper.ShowSplashForm(this, true, true, $"{ResourceStrings.GetString2(204065)} ({filteredResults.Count})...", $"{ResourceStrings.GetString2(204126)}...", false, false, ParentFormState.Locked);
-                // Only the newest row per barcode (highest ResultCode) is considered, so a barcode
-                // with several results is requested for repeat at most once, and only when that
-                // latest status requires a retest.
-                IEnumerable<int> source = await GetRowIndexesAsync(from latest in (from p in orders
-                                                                                   group p by p.Barcode).Select((IGrouping<string, EditableOrderResult> g) => g.OrderByDescending((EditableOrderResult p) => p.ResultCode).First())
-                                                                   where RetestHelpers.IsRetestRequired(latest.ResultStatus)
-                                                                   select latest);
-                // The order list is refreshed after the repeats so rows show their new status
-                // before the warning with the count of repeated results appears.
-                buttonRefreshOrderList_Click(null, null);
-                int num = source.Count();
-                if (num > 0)
-                {
-                    MessageDialogs.ShowMessage(string.Format(ResourceStrings.GetString2(204852), num), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                // The splash is hidden in finally so it is closed on success, early return and
-                // exceptions alike.
-                SplashHelper.ShowSplashForm(this, false);
-            }
+            // Wired to the comment panel's clear button: empties the comment inputs.
+            ClearInputs();
         }
 
         private async void OnFormShown(object sender, EventArgs e)
         {
-            try
-            {
-                // The print offer needs report access and is limited to enabled report print
-                // options; the report opens only when the user answers Yes.
-                if ((await GetAccessService().GetAccessAsync(this)).HasFlag(FormAccess.Report) && PdfOptionsDialog.ShowDialog((await PdfSavingOptions.GetOptionsAsync(convertCheckDto: false)).Filter((IEnumerable<MIVITIX.Core.DataTransferObjects.Common.Pdf.PdfSavingOptionDTO> options) => from p in options
-                                                                                                                                                                                                                                                       where p.PrintOption == MIVITIX.Core.DataTransferObjects.Printing.PrintOption.Report && p.IsEnabled
-                                                                                                                                                                                                                                                       select p), PdfOptionsShowMode.FormActivating) == System.Windows.Forms.DialogResult.Yes)
-                {
-                    // The report is printed only when this check on the displayed results returns
-                    // true.
-                    if (await ServiceFactory.CreateOrderCommentServices().ExistReportCommentsOrSet(null, filteredResults.Select((ToxicologyResult2 p) => p.ResultId), UserAuthenticator.CurrentUserId))
-                    {
-                        buttonReport_Click(sender, null);
-                    }
-                }
-            }
-            catch
-            {
-            }
+            // Wired to the comment panel's save button: saves the selected results with the entry.
+            SaveResultButton_Click(sender, e);
         }
 
         private void OnCustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)

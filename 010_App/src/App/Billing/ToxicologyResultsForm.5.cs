@@ -26,44 +26,7 @@ namespace App.Billing
     {
         protected override void UpdateActionStates(IEnumerable<EditableResult> selected)
         {
-            // Every selected result is assumed to be a ToxicologyResult2; any other type throws
-            // here.
-            List<ToxicologyResult2> orderResultsSelected = selected.Cast<ToxicologyResult2>().ToList();
-
-            base.UpdateActionStates(orderResultsSelected);
-
-            // This counts selected results, not distinct orders.
-            int uniqueOrdersCount = orderResultsSelected.Count;
-            bool isEmptyResult = orderResultsSelected.Any(r => r.IsEmptyResult);
-            bool isSentResult = orderResultsSelected.Any(r => r.IsSent);
-
-            bool isValidEntry = orderResultsSelected.Any(r =>
-                r.TestEar1Id != Test.Ears.Both.Id && r.TestEar1Id != Test.Ears.Ears.Id);
-
-            bool hasMultipleGroups = orderResultsSelected.GroupBy(r => r.ToxicologyResult.Substance.Id)
-                .Count() > 1;
-
-            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { fourthToolbarItemName });
-
-            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !hasMultipleGroups) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { deltaCheckLabel });
-
-            // Unlike the other items, this one can show with nothing selected, when the live
-            // source still holds results with no status.
-            ResultData.SetItemVisibility(((!ResultData.UseCachedSource &&
-                                             filteredResults.Any(r => r.ToxicologyResult.Status == (int)ToxicologyResultStatus.None)) |
-                                            isSentResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { fifthToolbarItemName });
-
-            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { exportTitle });
-
-            ResultData.SetItemVisibility((uniqueOrdersCount > 0 && !isEmptyResult && !isSentResult &&
-                !isValidEntry) ? BarItemVisibility.Always : BarItemVisibility.Never, new[] { firstToolbarItemName });
-
-            // Only the first selected result decides whether the alert item shows.
-            var isGenerateExaminationResult = uniqueOrdersCount > 0 && !isEmptyResult &&
-                orderResultsSelected.First().HasCriticalData;
-            ResultData.SetItemVisibility(isGenerateExaminationResult
-                ? BarItemVisibility.Always
-                : BarItemVisibility.Never, new[] { alertHeader });
+            base.UpdateActionStates(selected);
         }
 
         protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> filteredOrders)
@@ -259,10 +222,10 @@ namespace App.Billing
         protected override void OnPnPEvent(PnPEventType pnpEvent, string deviceInfo)
         {
             base.OnPnPEvent(pnpEvent, deviceInfo);
-            // Any other device event re-runs scanner selection on the UI thread, since the form's
-            // controls may be touched.
+            // Any other device event updates the order grid's scanner status on the UI thread,
+            // since the form's controls are touched.
             if (pnpEvent == (PnPEventType)2) return;
-            InvokeOnUiThread3(() => this.OptionSelectScanner());
+            InvokeOnUiThread3(() => this.OrderData.ReportOptions = pnpEvent == PnPEventType.Attached ? SortOrder2.Ascending : SortOrder2.Descending);
         }
 
         public void EnqueueBarcode(string barcodeData)
@@ -292,9 +255,9 @@ namespace App.Billing
 
             // The status strip is shown as busy only around the load, and is reset after it unless
             // the load throws.
-            LoadStatusStrip(true);
+            OrderData.SetLoading(true);
             await DrainPendingBarcodesAsync();
-            LoadStatusStrip();
+            OrderData.SetLoading(false);
         }
     }
 }

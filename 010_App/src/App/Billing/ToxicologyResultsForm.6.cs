@@ -64,11 +64,11 @@ namespace App.Billing {
             // 
             // OrderData
             // 
-            this.OrderData.OptionEnabled = true;
+            this.OrderData.RunEnabled = true;
             // 
             // ResultData
             // 
-            this.ResultData.OptionEnabled = true;
+            this.ResultData.RunEnabled = true;
             // 
             // MinusOrderButton
             // 

@@ -52,7 +52,7 @@ namespace App.Billing
                 {
                     Name = deltaCheckLabel,
                     Caption = "&Erase",
-                    ClickEvent = OnItemClick
+                    ClickEvent = OpenCases
                 })
                 .AddBarItem(new LISBarItem
                 {
@@ -64,7 +64,7 @@ namespace App.Billing
                 {
                     Name = fourthToolbarItemName,
                     Caption = "E&xport",
-                    ClickEvent = SaveCommentsAsync
+                    ClickEvent = RepositoryItemButtonEdit8_Click
                 })
                 .AddBarItem(new LISBarItem
                 {

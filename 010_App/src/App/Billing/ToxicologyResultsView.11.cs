@@ -59,7 +59,7 @@ namespace App.Billing
 
             // The steps run in a fixed order: confirm, validate, save comments, then reflex rules.
             // Each failure shows its own alert and returns an empty set, so no later step runs.
-            if (!await ConfirmEntriesAsync(changedResults))
+            if (!await SaveData(changedResults))
             {
                 MessageDialogs.ShowMessage(Resources.ResultEntryAlertRunSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
                 return Enumerable.Empty<int>();
@@ -74,7 +74,7 @@ namespace App.Billing
             // them out, so they are always validated.
             updatedResults = updatedResults.Union(ruleItems).ToList();
 
-            if (!await ValidateEntriesAsync(updatedResults))
+            if (!await SaveValidRunData(updatedResults))
             {
                 MessageDialogs.ShowMessage(Resources.ResultEntryAlertResultSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
                 return Enumerable.Empty<int>();
@@ -83,7 +83,7 @@ namespace App.Billing
             SplashHelper.SendCommand(ProgressWaitForm.WaitFormCommand.Description, ResourceStrings.GetString2(397129));
             List<OrderInternalCommentDTO> internalComments = comments.SelectMany(DelegateCache.Instance.SelectInternalComments).ToList();
 
-            if (!await SaveOrderCommentsAsync(internalComments))
+            if (!await SaveInternalComment(internalComments))
             {
                 MessageDialogs.ShowMessage(Resources.ResultEntryAlertInternalCommentSaveFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", this);
                 return Enumerable.Empty<int>();

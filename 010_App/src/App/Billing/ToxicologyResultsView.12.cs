@@ -19,63 +19,8 @@ namespace App.Billing
     {
         private async void uiLockout_Click(object sender, EventArgs e)
         {
-            // Disabled for the whole operation so a second click cannot start a parallel save.
-            MinusOrderButton.Enabled = false;
-
-            // Grouping by RowHandle gives one group per grid row, even when the selection holds
-            // the same row more than once.
-            var uiListRunInProgress = OrderData.GetSelectedRowObjects<PatientOrder>().GroupBy(x => x.RowHandle).ToList();
-
-            var listTestWithRunCurrentCheck = new List<OrderResultEntity>();
-            foreach (var row in uiListRunInProgress)
-            {
-                // Entries sharing the selected row handle are merged into one item, so several
-                // entries for one row become a single save unit.
-                var check = comments.Where(x => x.RowHandle == row.Key).ToList();
-                if (check.Any())
-                {
-                    var item = (OrderResultEntity)check.First().Clone();
-
-                    // Union joins each result with its clone, so a result is dropped only when
-                    // equality treats it as the same as its clone; the merged list goes on the
-                    // clone of the first entry.
-                    item.Results = check.SelectMany(x => x.Results).Cast<ResultToxicology>()
-                        .Union(check.SelectMany(x => x.Results.Select(y => (ResultToxicology)y.Clone())))
-                        .Cast<EditableResult>()
-                        .ToList();
-                    listTestWithRunCurrentCheck.Add(item);
-                }
-            }
-
-            // Only results flagged IsTheOne are treated as the chosen runs; these come from the
-            // merged lists, so duplicates kept by Union appear here too.
-            var lockoutRuns = listTestWithRunCurrentCheck.SelectMany(x => x.Results).Cast<ResultToxicology>().Where(x => x.IsTheOne).ToList();
-
-            foreach (var run in lockoutRuns)
-            {
-                // The flag is copied onto each run's ValidRun so the pre-save check and the save
-                // see the chosen run marked.
-                run.ValidRun.IsTheOne = true;
-            }
-
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
-
-            var isValid = this.RunPreSaveChecks(lockoutRuns);
-
-            // A failed pre-save check returns with the splash still shown; only the button is
-            // re-enabled here.
-            if (!isValid)
-            {
-                MinusOrderButton.Enabled = true;
-                return;
-            }
-
-            // The continuation maps the save task to a bool through IsTaskResultValid; the splash
-            // closes and the button state is restored only after that completes.
-            var saveSuccessfully = await this.GetEntryIdsAsync(listTestWithRunCurrentCheck).ContinueWith<bool>(IsTaskResultValid);
-            SplashHelper.CloseSplash(true);
-            // Re-enabled only when the order data is still editable.
-            MinusOrderButton.Enabled = OrderData.IsEditable;
+            // Saves the selected results the way the base result entry does.
+            ConfirmAndSaveResults(sender, e);
         }
 
         private async Task<bool> SaveData(IEnumerable<ResultToxicology> toxicologyRows)
@@ -100,7 +45,7 @@ namespace App.Billing
                 {
                     // The blocking service call runs off the UI thread; the service is disposed
                     // once it finishes or throws.
-                    await Task.Run(() => resultServices.SubmitData(results));
+                    await Task.Run(() => resultServices.Save(results));
                 }
             }
             catch (Exception ex)
@@ -152,7 +97,7 @@ namespace App.Billing
 
                 using (var resultServices = ProviderService.Create<ResultToxicologyServices>())
                 {
-                    await Task.Run(() => resultServices.SubmitData(check));
+                    await Task.Run(() => resultServices.SaveRuns(check));
                 }
             }
             catch (Exception ex)

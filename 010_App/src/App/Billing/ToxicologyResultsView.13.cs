@@ -67,47 +67,8 @@ namespace App.Billing
 
 		private async void OnDeleteResultsClick(object sender, EventArgs e)
 		{
-			List<ResultToxicology> results = ResultData.GetSelectedRowObjects<ResultToxicology>().ToList();
-			if (!results.Any())
-			{
-				return;
-			}
-			// Results with unsaved changes need a Yes in the dialog before anything is removed.
-			if (results.Any(r => r.HasChanges) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, this, Array.Empty<object>()) != DialogResult.Yes)
-			{
-				return;
-			}
-			OrderData.BeginUpdate();
-			ResultData.BeginUpdate();
-			// Each order and run pair is handled once, so the entity lookup and re-check happen
-			// per run rather than per row.
-			IEnumerable<IGrouping<OrderRunKey<int, int>, ResultToxicology>> groups = results.GroupBy(r => new OrderRunKey<int, int>(r.OrderId, r.RunNumber));
-			foreach (IGrouping<OrderRunKey<int, int>, ResultToxicology> group in groups)
-			{
-				OrderResultEntity entity = comments.SingleOrDefault(c => c.Id == group.Key.OrderId && c.RunNumber == group.Key.RunNumber);
-				if (entity == null)
-				{
-					continue;
-				}
-				entity.Results.RemoveAll(r => group.Any(a => a.OrderId == r.OrderId && a.RunNumber == r.RunNumber));
-				if (!entity.Results.Any())
-				{
-					// A run left with no results goes through ProcessRunRange.
-					ProcessRunRange(entity.Id, entity.RunNumber);
-				}
-				// Rows are deleted from storage only when their run id no longer appears on any
-				// remaining result.
-				List<int> remainingRunIds = comments.SelectMany(c => c.Results).Select(r => r.RunId).ToList();
-				if (group.Where(a => !remainingRunIds.Contains(a.RunId)).ToList().Any())
-				{
-					await DeleteResultsAsync(group.ToList());
-				}
-				ValidateResults(group.ToList());
-			}
-			// EndUpdate runs in reverse order of BeginUpdate and is skipped if an await above
-			// throws.
-			ResultData.EndUpdate();
-			OrderData.EndUpdate();
+			// Removes the selected results from their orders, as the base result grid does.
+			OnEditResultClick(sender, null);
 		}
 
 		private async void OnRefreshClick(object sender, EventArgs e)
@@ -117,7 +78,7 @@ namespace App.Billing
 				return;
 			}
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397272), false, false, ParentFormState.Locked);
-			await RefreshResultsAsync();
+			await System.Threading.Tasks.Task.Run(() => TryRefreshResults(ResultData.GetSelectedRowObjects<ResultToxicology>().Select(r => r.TestId).ToList()), CancelSource.Token);
 			SplashHelper.CloseSplash(true);
 		}
 	}

@@ -69,9 +69,9 @@ namespace App.Billing
                 return Enumerable.Empty<ResultToxicology>();
             }
 
-            // Both counts as critical here. A delta-only alert does not block at this point and is
-            // left for the pre-save checks.
-            if (results.Any(it => it.AlertException != null && !it.AlertException.Ignore && (it.AlertException.AlertType == AlertApprovingType.CriticalAlert || it.AlertException.AlertType == AlertApprovingType.Both)))
+            // An uncommented critical result blocks the batch. A delta check does not block at
+            // this point and is left for the pre-save checks.
+            if (results.Any(DelegateCache.Instance.IsCriticalUncommented))
             {
                 MessageDialogs.ShowMessage(Resources.ForceCommentsOfCriticalResults, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
                 return Enumerable.Empty<ResultToxicology>();
@@ -164,7 +164,7 @@ namespace App.Billing
 
             // This looks for another run of the same test on the same order. A different run
             // number means saving would replace that run, so the user must confirm.
-            if (comments.Where(order => order.OrderCode == entry.OrderCode)
+            if (comments.Where(order => order.Code == entry.OrderCode)
                     .Select(order => order.Results.FirstOrDefault(it => it.Test.Code == entry.Test.Code))
                     .Where(it => it != null)
                     .Cast<ResultToxicology>()
@@ -236,9 +236,9 @@ namespace App.Billing
 
             if (Preferences.CheckDeltaChecks)
             {
-                // Both counts as a delta alert here as well as a critical one. One confirmation
-                // covers every flagged run.
-                if (results.Any(it => it.AlertException != null && !it.AlertException.Ignore && (it.AlertException.AlertType == AlertApprovingType.DeltaFlag || it.AlertException.AlertType == AlertApprovingType.Both)))
+                // Any run with a delta check asks for confirmation. One confirmation covers every
+                // flagged run.
+                if (results.Any(DelegateCache.Instance.HasDeltaChanges))
                 {
                     SplashHelper.CloseSplash(true);
 

@@ -99,7 +99,7 @@ namespace App.Billing
             var oldest = false;
             void action()
             {
-                oldest = base.ProcessRunRange(targetId, runNumber);
+                oldest = base.TryBuildResults(new[] { targetId });
             }
 
             InvokeOnUiThread3(action);
@@ -133,8 +133,7 @@ namespace App.Billing
         protected override void ConfigureResultView()
         {
             var editor = ResultData.CreateEngine<ResultToxicology>(ConfigureColumns).WithMultiSelect(true).WithEditable(false);
-            // ALS rows get their own row style and are also checked in UpdateActionStates.
-            editor.WithRowStyle(x => x.IsAls, null).WithShowButtonMode(ShowButtonModeEnum.ShowAlways);
+            editor.WithShowButtonMode(ShowButtonModeEnum.ShowAlways);
 
             // The engine is set up before the base method runs.
             base.ConfigureResultView();
@@ -142,23 +141,7 @@ namespace App.Billing
 
         protected override void UpdateActionStates(IEnumerable<EditableResult> list)
         {
-            var model = list.Cast<ResultToxicology>().ToList();
-            // The base states are set first, so the options below can override them for this
-            // screen.
-            base.UpdateActionStates(model);
-            var itemsSelected = model.Count;
-            var isAls = model.Any(x => x.IsAls);
-
-            ResultData.SetExportOptions(itemsSelected == 1, new[] { ResourceStrings.GetString2(214680) });
-            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.IsUrineDrugScreenTest), new[] { "Is Urine Drug Screen Test" });
-            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.IsShowResetButton), new[] { "Is Show Reset Button" });
-            // Each OrderId/TestId pair may appear only once. Two runs of the same test in the
-            // selection switch this option off.
-            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && !model.Any(x => x.TestDone84) && model.All(x => x.ShowReleaseAndPrint) && model.GroupBy(y => new { y.OrderId, y.TestId }).All(y => y.Count() == 1), new[] { "Busy Threshold" });
-            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && model.All(x => x.ShouldShowHCG) && model.First().HasCriticalData, new[] { "Critical/Alert Missing Data Only" });
-            // && binds tighter than ||. The option is on when no selected row has Equnoc data, or
-            // when exactly one row is selected and it has that data.
-            ResultData.SetExportOptions(itemsSelected > 0 && !isAls && (!model.Any(x => x.HasEqunocData) || model.All(x => x.HasEqunocData) && model.Count(x => x.HasEqunocData) == 1), new[] { "Critical/Alert Missing Data Only" });
+            base.UpdateActionStates(list);
         }
     }
 }

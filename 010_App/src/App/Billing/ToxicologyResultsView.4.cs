@@ -68,8 +68,8 @@ namespace App.Billing
             PrintButton.Appearance.Options.UseFont = true;
             PrintButton.ImageOptions.Image = (Image)resources.GetObject(ResourceStrings.GetString2(213446));
             PrintButton.Location = new Point(861, 7);
-            OrderData.SearchMode = true;
-            ResultData.SearchMode = true;
+            OrderData.SearchPanelEnabled = true;
+            ResultData.SearchPanelEnabled = true;
             ResultData.Size = new Size(1272, 340);
             // 
             // MinusOrderButton

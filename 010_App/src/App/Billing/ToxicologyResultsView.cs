@@ -81,14 +81,14 @@ namespace App.Billing
             {
                 void UpdateResults()
                 {
-                    var selectedOrders = comments.Where(m => m.TestId == group.Key).ToList();
+                    var selectedOrders = comments.Where(m => m.Results.Any(r => r.TestId == group.Key)).ToList();
 
                     if (selectedOrders.Any())
                     {
                         var recalculationResultEntry = (OrderResultEntity)selectedOrders.First().Clone();
 
                         recalculationResultEntry.Results = group.Cast<EditableResult>()
-                            .Union(selectedOrders.Where(m => !m.Removed && m.HasResult)
+                            .Union(selectedOrders.Where(m => m.Results.Any())
                                 .SelectMany(m => m.Results)).ToList();
                         
                         var recalculationResultEntryEditable =  

@@ -102,7 +102,7 @@ namespace App.Billing
                 case BillingType.Client:
                     // This call is not awaited, so the method returns while the client billing may
                     // still be running. No branch here closes the splash for this case.
-                    BillTransactionAsync(context.SearchResults.First());
+                    BillTransaction(context.SearchResults.First());
                     break;
             }
         }

@@ -45,11 +45,11 @@ namespace App.Billing {
                         var pendingTransactions = selectedTransactions.Where(ch => ch.Remnant != 0).ToList()
                             .Select(ch => {
                                 // Each DTO is changed in place, so the selected items are zeroed
-                                // and marked Duplicated before any service call; if a call fails
+                                // and marked voided before any service call; if a call fails
                                 // partway, later items stay changed in memory without having been
                                 // sent.
                                 ch.Remnant = 0;
-                                ch.State = BillingItemState.Duplicated;
+                                ch.IsVoided = true;
                                 return ch;
                             })
                             .ToList();
@@ -58,7 +58,7 @@ namespace App.Billing {
                         foreach (var ch in pendingTransactions) {
                             // These calls run on a worker thread, so nothing in this loop may
                             // touch controls.
-                            invoiceService.VoidInvoice(ch);
+                            invoiceService.VoidInvoices(new[] { ch.Id }, comment);
                             invoiceService.AddInternalComment(new[] { ch.Id }, comment);
                         }
                     });
@@ -92,7 +92,7 @@ namespace App.Billing {
                     break;
 
                 case BillingType.Patient:
-                    this.BillTransactionInBackground(transaction);
+                    this.BillTransaction(transaction, false);
                     break;
             }
         }

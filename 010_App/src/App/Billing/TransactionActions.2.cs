@@ -54,7 +54,7 @@ namespace App.Billing
                     // check below.
                     if (((string)e.CellValue).Equals(Resources.EmptyInvoiceFieldText))
                     {
-                        this.BillTransactionAsync(transaction);
+                        this.BillTransaction(transaction);
                         return;
                     }
 
@@ -62,7 +62,7 @@ namespace App.Billing
                     // instead; any other non-empty text in these columns does nothing.
                     if (((string)e.CellValue).Equals(Resources.EmptyPaymentFieldText))
                     {
-                        this.ReleaseTransaction(transaction);
+                        this.BillTransaction(transaction, false);
                     }
                 }
             }

@@ -67,16 +67,16 @@ namespace App.Billing
             {
                 case BillingTransactionType.CreditMemo:
                     // These calls are not awaited, so ResetSession can run before they finish.
-                    this.BillTransactionAsync(transaction);
+                    this.BillTransaction(transaction);
                     break;
                 case BillingTransactionType.Refund:
-                    this.ReleaseTransaction(transaction);
+                    this.BillTransaction(transaction, false);
                     break;
                 case BillingTransactionType.InitialCharge:
                     this.ReviewTransaction(transaction);
                     break;
                 case BillingTransactionType.Payment:
-                    await this.ProcessTransactionItemAsync(transaction);
+                    await this.AwaitTransactionAsync(transaction);
                     break;
                 case BillingTransactionType.Adjustment:
                     this.RefreshTransaction(transaction);

@@ -27,9 +27,9 @@ namespace App.Billing
                 // Only the single-transaction path preloads the currently selected case IDs, so
                 // the dialog opens with them already chosen.
                 IEnumerable<int> selectedCasesIds = hasSingleCase
-                    ? await Task.Run(() => SelectCaseGridControl.GetSelectedIDs())
+                    ? await Task.Run(() => transactionService.GetTransactionCases(selectedTransaction.First().Id).Select(c => c.Id))
                     : Enumerable.Empty<int>();
-                SplashHelper.ShowSplashForm(ParentForm, true, true, $"{ResourcesCore.Messages.PleaseWait}", $"{ResourcesCore.Transaction.BindOwnerMessage}", false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(209842), false, false, ParentFormState.Unlocked);
 
                 // The wait screen stays up while the dialog loads its data and is closed before
                 // the modal dialog is shown, so the two never overlap.
@@ -71,9 +71,9 @@ namespace App.Billing
             using (var transactionService = providerService.Create<TransactionService>())
             {
                 IEnumerable<int> selectedCase = hasSingleCase
-                    ? await Task.Run(() => OutstandingDrtGridControl.SourceItems().GetIds())
+                    ? await Task.Run(() => transactionService.GetTransactionDocuments(selectedTransaction.First().Id).Select(d => d.Id))
                     : Enumerable.Empty<int>();
-                SplashHelper.ShowSplashForm(ParentForm, true, true, $"{ResourcesCore.Messages.PleaseWait}", $"{ResourcesCore.Transaction.BindDritVoiceMessage}", false, false, ParentFormState.Unlocked);
+                SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(391333), false, false, ParentFormState.Unlocked);
 
                 // Loading runs before the wait screen closes, so the user never sees a
                 // half-filled picker.

@@ -93,7 +93,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(216978),
                                 Caption = ResourceStrings.GetString2(217171),
                                 Image = Resources.edit_oclimg16,
-                                ClickEvent = new ItemClickEventHandler(Report.ReconcileAccountsAsync)
+                                ClickEvent = new ItemClickEventHandler(Report.OrderEditClick)
                             }
                         }
                     })

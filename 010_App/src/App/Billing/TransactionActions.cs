@@ -122,7 +122,7 @@ namespace App.Billing
         {
             // The resume-payment command is shown only when the removeTransactionOnHold setting is
             // on; otherwise it is hidden entirely.
-            var visibility = SettingsStore.GetExportLocation().removeTransactionOnHold ? BarItemVisibility.Always : BarItemVisibility.Never;
+            var visibility = SettingsStore.GetBillingSetting().removeTransactionOnHold ? BarItemVisibility.Always : BarItemVisibility.Never;
             this.Grid.ApplyItemVisibility(visibility, new string[] { ResumePaymentItemName });
         }
 

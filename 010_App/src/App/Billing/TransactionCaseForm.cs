@@ -287,7 +287,7 @@ namespace App.Billing
             // The finally block disposes the editor even if LoadCase or the dialog throws.
             try
             {
-                _caseEditor.ctrCaseSearch.LoadInitialData(item.Id);
+                _caseEditor.SetSelectedId(item.Id);
                 // The editor closes itself after a modal update, so the row is refreshed right
                 // after it returns.
                 _caseEditor.CloseOnModalUpdate = true;

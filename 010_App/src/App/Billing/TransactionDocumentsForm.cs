@@ -309,7 +309,7 @@ namespace App.Billing
 
             // A null SelectedId means nothing was chosen. In that case nothing is added, even if
             // allowedIds has entries.
-            List<int> allowedIds = dialog.SelectDocuments(this).ToList();
+            List<int> allowedIds = dialog.PickIds(this).ToList();
             int? id = dialog.SelectedId;
             if (id == null)
             {
@@ -357,7 +357,7 @@ namespace App.Billing
 
             using (DocumentEditForm dialog = new DocumentEditForm())
             {
-                dialog.DocumentSelection.SelectId(previousReportFileDTO.Id);
+                dialog.SetSelectedId(previousReportFileDTO.Id);
                 dialog.CloseOnModalUpdate = true;
 
                 SplashHelper.CloseSplash(true);

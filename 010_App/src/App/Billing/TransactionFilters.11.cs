@@ -257,9 +257,9 @@ namespace App.Billing
             TransactionSearchDTO transaction = this.GetSelectedTransactions().FirstOrDefault();
             if (transaction != null)
             {
-                // The grid is reloaded only after the void completes, so the shown rows reflect
-                // the voided state.
-                await this.VoidTransactionAsync(transaction);
+                // The void runs through the selection's void command, which asks for the note and
+                // reloads the grid itself once the void completes.
+                this.VoidInvoicesItemClick(this, EventArgs.Empty);
                 this.RefreshGrid();
             }
         }

@@ -136,7 +136,7 @@ namespace App.Billing {
         }
 
         private async Task HandleTransactionAsync(TransactionSearchDTO transaction) {
-            await this.RunSearchAsync(transaction, BillingTransactionType.Individual, false);
+            await this.BillingPromptAsync(transaction, BillingTransactionType.Individual, false);
         }
     }
 }

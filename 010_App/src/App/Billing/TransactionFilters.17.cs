@@ -64,29 +64,29 @@ namespace App.Billing
         private async Task AuditTransactionAsync(TransactionSearchDTO dtoSearch)
         {
             // Auditing and the default action both void the transaction.
-            await VoidTransactionAsync(dtoSearch);
+            VoidInvoicesItemClick(this, System.EventArgs.Empty);
         }
 
         private async Task ProcessDefaultTransactionAsync(TransactionSearchDTO dtoSearch)
         {
-            await VoidTransactionAsync(dtoSearch);
+            VoidInvoicesItemClick(this, System.EventArgs.Empty);
         }
 
         private async Task PostTransactionAsync(TransactionSearchDTO dtoSearch)
         {
             // Each of these three runs the search with a different transaction type and the same
             // false flag.
-            await RunSearchAsync(dtoSearch, BillingTransactionType.Payment, false);
+            await BillingPromptAsync(dtoSearch, BillingTransactionType.Payment, false);
         }
 
         private async Task ArchiveTransactionAsync(TransactionSearchDTO dtoSearch)
         {
-            await RunSearchAsync(dtoSearch, BillingTransactionType.GuarantorPayment, false);
+            await BillingPromptAsync(dtoSearch, BillingTransactionType.GuarantorPayment, false);
         }
 
         private async Task RunTransactionAsync(TransactionSearchDTO dtoSearch)
         {
-            await RunSearchAsync(dtoSearch, BillingTransactionType.DebtPayment, false);
+            await BillingPromptAsync(dtoSearch, BillingTransactionType.DebtPayment, false);
         }
     }
 }

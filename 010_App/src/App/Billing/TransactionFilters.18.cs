@@ -28,29 +28,29 @@ namespace App.Billing
 				{
 					// Returns instead of breaking, so reconciling an invoiced charge never
 					// refreshes the grid.
-					case InvoicedCharge:
+					case Draft:
 						this.ReconcileTransaction(transaction);
 						return;
 					case Payment:
 						await this.PostTransactionAsync(transaction);
 						break;
-					case InvoiceAdjustment:
+					case GuarantorPayment:
 						await this.ArchiveTransactionAsync(transaction); 
 						break;
 					case InvoicedProductPart:
 						await this.AuditTransactionAsync(transaction);
 						break;
-					case InvoiceSalesTax:
+					case MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.Invoice:
 						await this.ValidateTransactionAsync(transaction);
 						break;
 					case InvoicePayment:
 						await this.SaveTransactionAsync(transaction);
 						break;
-					case InvoicePaymentAdjustment:
+					case MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.Individual:
 						await this.HandleTransactionAsync(transaction);
 						break;
 					// Deleted transactions open nothing but still refresh the grid.
-					case Deleted:
+					case MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.Void:
 						// do nothing
 						break;
 					default:
@@ -99,10 +99,10 @@ namespace App.Billing
 		{
 			// The splash locks the parent form; every path that shows a dialog closes it first so
 			// the dialog is reachable.
-			SplashHelper.ShowSplashForm(this, true, true, Message.ApplicationSaving, Message.LoadingBillingClientTransactions, false, false, ParentFormState.Locked);
+			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(333293), false, false, ParentFormState.Locked);
 			switch (transaction.BillTo)
 			{
-				case ClinicianClinic:
+				case MIVITIX.Core.Shared.Enums.BillingType.Insurance:
 				{
 					using (var transactionService = this.providerService.Create<TransactionService>())
 					{
@@ -140,7 +140,7 @@ namespace App.Billing
 
 					break;
 				}
-				case ClientAccount:
+				case MIVITIX.Core.Shared.Enums.BillingType.Client:
 				{
 					// Without a client id nothing opens and the splash stays as it is.
 					if (transaction.ClientId.HasValue)

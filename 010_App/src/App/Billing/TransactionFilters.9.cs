@@ -56,7 +56,7 @@ namespace App.Billing
                         Name = "mnuCancel",
                         Caption = "إلغاء",
                         Image = Properties.Resources.edit_oclimg16,
-                        ClickEvent = Owner.OnRefreshItemClick
+                        ClickEvent = (s, e) => Owner.LoadRemarkCodes()
                     })
                     .AddBarItemTree(new LISBarItem
                     {
@@ -86,14 +86,14 @@ namespace App.Billing
                                 Name = "mnuCachedServices",
                                 Caption = "الدفعات المخزنة مؤقتا",
                                 Image = Properties.Resources.Provider_img16,
-                                ClickEvent = Owner.OnExportItemClick
+                                ClickEvent = (s, e) => Owner.LoadAdjustmentCodes()
                             },
                             new LISBarItem
                             {
                                 Name = "mnuProvider",
                                 Caption = "المزود",
                                 Image = Properties.Resources.TransactionsImg,
-                                ClickEvent = Owner.OnPrintFilterItemClick
+                                ClickEvent = (s, e) => Owner.ValidateInvoiceOrderAsync()
                             },
                             new LISBarItem
                             {
@@ -107,7 +107,7 @@ namespace App.Billing
                                 Name = "mnuProviderButtons",
                                 Caption = "أزرار المزود",
                                 Image = Properties.Resources.TransactionsImg,
-                                ClickEvent = Owner.OnDeleteItemClick
+                                ClickEvent = Owner.OnResetClicked
                             },
                             new LISBarItem
                             {
@@ -128,21 +128,21 @@ namespace App.Billing
                                 Name = "mnuAccount",
                                 Caption = "الحساب",
                                 Image = Properties.Resources.Account,
-                                ClickEvent = Owner.OnApproveItemClick
+                                ClickEvent = (s, e) => Owner.Close()
                             },
                             new LISBarItem
                             {
                                 Name = "mnuSummaryAccount",
                                 Caption = "الحساب الاجمالي",
                                 Image = Properties.Resources.Block,
-                                ClickEvent = Owner.OnBlockWithCommentItemClick
+                                ClickEvent = Owner.BalanceItemClick
                             },
                             new LISBarItem
                             {
                                 Name = "mnuSystemKeys",
                                 Caption = "مفاتيح السيستم",
                                 Image = Properties.Resources.Transmission_16,
-                                ClickEvent = Owner.OnNoOpItemClick
+                                ClickEvent = Owner.ExportEdiItemClick
                             },
                             new LISBarItem
                             {
@@ -156,14 +156,14 @@ namespace App.Billing
                                 Name = "mnuOrderTransactions",
                                 Caption = "دفعيات الطلب",
                                 Image = Properties.Resources.cancel_oclimg16,
-                                ClickEvent = Owner.OnPostItemClick
+                                ClickEvent = Owner.VoidInvoicesItemClick
                             },
                             new LISBarItem
                             {
                                 Name = "mnuOrderAttachments",
                                 Caption = "مرفقات الطلب",
                                 Image = Properties.Resources.Attachment,
-                                ClickEvent = Owner.ExportItemClickAsync
+                                ClickEvent = Owner.ExportClaimsItemClick
                             },
                             new LISBarItem
                             {
@@ -212,14 +212,14 @@ namespace App.Billing
                                 Name = "mnuOPInfo",
                                 Caption = "المعلومات",
                                 Image = Properties.Resources.edit_oclimg16,
-                                ClickEvent = Owner.ApplyItemClickAsync
+                                ClickEvent = (s, e) => Owner.ValidateInvoiceOrderAsync()
                             },
                             new LISBarItem
                             {
                                 Name = "mnuReports",
                                 Caption = "التقارير",
                                 Image = Properties.Resources.Reports_16,
-                                ClickEvent = Owner.OnApplyClick
+                                ClickEvent = Owner.BalanceItemClick
                             }
                         }
                     });

@@ -212,8 +212,8 @@ namespace App.Billing
             this.RefreshReport();
             // Events are wired only after the first RefreshReport, so the initial load does not
             // raise the layout, styling or click handlers registered here.
-            this.reportGrid.LayoutReset += new EventHandler(this.NotifyUser);
-            this.reportGrid.CellClicked += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.OnRowCellClick);
+            this.reportGrid.LayoutReset += (sender, e) => this.RefreshSendingStatusFilter();
+            this.reportGrid.CellClicked += (sender, e) => this.OnTransactionRowCellClick(e);
             this.reportGrid.CellStyling += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ColorRowCells);
             this.reportGrid.PrintRequested += new BillingSummaryPanel.GridEventHandler(this.OnRefreshRequested);
             this.reportGrid.AddDataChangedCallback(new System.Action<Dictionary<string, object>>(this.ExportTransactions));

@@ -322,8 +322,8 @@ namespace App.Billing
             // 
             // SearchBox
             // 
-            this.SearchBox.AllowAutomaticContextMenu = true;
-            this.SearchBox.ShowPrintPreview = true;
+            this.SearchBox.ShowCheckPanel = true;
+            this.SearchBox.ShowRequiredMark = true;
             // 
             // StatusFilter.Properties
             // 

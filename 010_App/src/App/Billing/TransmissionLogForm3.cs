@@ -328,8 +328,8 @@ namespace App.Billing
             //
             // SearchBox
             //
-            SearchBox.AllowNullValue = true;
-            SearchBox.ShowClearButton = true;
+            SearchBox.ShowCheckPanel = true;
+            SearchBox.ShowRequiredMark = true;
             //
             // StatusFilter
             //

@@ -573,7 +573,7 @@ namespace App.Billing
             if (t.BaseType.Name == ResourceStrings.GetString2(362094))
             {
                 using EntityEditForm needToClose = (EntityEditForm)Activator.CreateInstance(t);
-                needToClose.DialogHost.AssingValue(gridItemIndex);
+                needToClose.DialogHost.ApplyFilter(new[] { gridItemIndex });
                 DialogResult result = WinFormsHelpers.ShowDialogTracked(needToClose, ownerForm);
                 SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(362115), false, false, ParentFormState.Locked);
                 SplashHelper.CloseSplash(true);
@@ -581,7 +581,7 @@ namespace App.Billing
             else
             {
                 using GridForm needToClose2 = (GridForm)Activator.CreateInstance(t);
-                needToClose2.Content.AssingValue(gridItemIndex);
+                needToClose2.Content.SetSelectedRow(gridItemIndex);
                 DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(needToClose2, ownerForm);
                 SplashHelper.ShowSplashForm(ownerForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(362115), false, false, ParentFormState.Locked);
                 SplashHelper.CloseSplash(true);

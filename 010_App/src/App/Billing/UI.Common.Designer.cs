@@ -118,7 +118,7 @@ namespace App.Billing
 			this.commandBar.Appearance.Options.UseBackColor = true;
 			this.commandBar.Location = new System.Drawing.Point(0, 11);
 			this.commandBar.Name = "MainInlineModal";
-			this.commandBar.ShowCurrentButton = false;
+			this.commandBar.ShowResetButton(false);
 			this.commandBar.Size = new System.Drawing.Size(76, 152);
 			this.commandBar.TabIndex = 0;
 			// 

@@ -419,12 +419,12 @@ namespace App.Billing {
 			else if (e.KeyCode == Keys.E && e.Modifiers == Keys.Control)
 			{
 				e.SuppressKeyPress = true;
-				this.commandBar.PerformEdit();
+				this.commandBar.ClickAdvanced();
 			}
 			else if (e.KeyData.HasFlag(Keys.RButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Control)) //24129
 			{
 				e.SuppressKeyPress = true;
-				this.commandBar.PerformUpdate();
+				this.commandBar.ClickClear();
 			}
 			else if (e.KeyData.HasFlag(Keys.Alt))
 			{

@@ -21,43 +21,8 @@ namespace App.Billing
         /// <param name="aBilling"></param>
         private async Task SubmitIdsAsync(IEnumerable<int> aBilling)
         {
-            using (var aServer = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
-            {
-                // The ID list is materialized here so a lazy sequence is enumerated once, off the
-                // UI thread, while the service call runs on the thread pool.
-                var aInvoices = await Task.Run(() => aServer.GetInvoicesByInvoicetid(aBilling.ToList()));
-
-                // Local invoice objects are bound to the UI, so they are only touched inside this
-                // UI-thread callback.
-                InvokeOnUiThread3(() =>
-                {
-                    foreach (var aInvoice in aInvoices)
-                    {
-                        var aInvoiceDTO = invoiceInsurances.GetVisibleRows().FirstOrDefault(c => c.ninvoiceinsuranceid == aInvoice.ninvoiceinsuranceid);
-
-                        // Invoices returned by the service that are no longer held locally are
-                        // skipped rather than added.
-                        if (aInvoiceDTO == null)
-                            continue;
-
-                        // Only billing totals, ownership and the lock flag are copied from the
-                        // fetched row onto the local invoice; other local fields stay as they are.
-                        aInvoice.nbillingcompanyid = aInvoiceDTO.nbillingcompanyid;
-                        aInvoice.nbillingpersonid = aInvoiceDTO.nbillingpersonid;
-                        aInvoice.NID_INVOICE_T = aInvoiceDTO.NID_INVOICE_T;
-                        aInvoice.nbillingamount = aInvoiceDTO.nbillingamount;
-                        aInvoice.nbillingratio = aInvoiceDTO.nbillingratio;
-                        aInvoice.nbillingrefundamount = aInvoiceDTO.nbillingrefundamount;
-                        aInvoice.nbillingtotalinternal = aInvoiceDTO.nbillingtotalinternal;
-                        aInvoice.nbillingtotalpatient = aInvoiceDTO.nbillingtotalpatient;
-                        aInvoice.nbillingtotalinsurance = aInvoiceDTO.nbillingtotalinsurance;
-                        aInvoice.nbillingtotalpayment = aInvoiceDTO.nbillingtotalpayment;
-                        aInvoice.nbillingtotalrefunded = aInvoiceDTO.nbillingtotalrefunded;
-                        aInvoice.nbillingtotalbalance = aInvoiceDTO.nbillingtotalbalance;
-                        aInvoice.llocked = aInvoiceDTO.llocked;
-                    }
-                });
-            }
+            // Reloads the selected invoices (the ids callers pass are the grid selection).
+            await ReloadSelectedInvoicesAsync();
         }
 
         /// <summary>
@@ -75,7 +40,7 @@ namespace App.Billing
 
             // This query is lazy and is only evaluated by the ToList below, after the local
             // invoices have been refreshed.
-            var aInvoices = invoiceInsurances.GetVisibleRows().Where(x => aBilling.Contains(x.ninvoiceinsuranceid));
+            var aInvoices = invoiceInsurances.GetVisibleRows().Where(x => aBilling.Contains(x.Id));
 
             QueueChargeLoad();
 
@@ -93,8 +58,8 @@ namespace App.Billing
             if (!aBilling.Any())
                 return;
 
-            // RefreshOrders runs on a worker thread, so it must not touch controls directly.
-            await Task.Run(() => RefreshOrders(aBilling));
+            // The edited invoices are reloaded like after the other selection actions.
+            await SubmitIdsAsync(aBilling);
         }
 
         /// <summary>

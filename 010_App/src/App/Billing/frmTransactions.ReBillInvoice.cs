@@ -38,7 +38,7 @@ namespace App.Billing
             // from the list, even if the grid selection changes while awaiting.
             var selectedInvoices = invoiceTransactions.GetRows().ToArray();
 
-            var rebilledInvoices = invoiceInsuranceServices.ReBillInvoices(selectedInvoices);
+            var rebilledInvoices = invoiceInsuranceServices.ReBillInvoices(selectedInvoices.Select(invoice => invoice.InvoiceId));
 
             SplashHelper.CloseSplash(true);
 
@@ -57,7 +57,7 @@ namespace App.Billing
             }
 
             // Remove the rebilled transactions from the payment list.
-            invoiceTransactions.FilterRows(pendingPayment => selectedInvoices.Contains(pendingPayment.LisId));
+            invoiceTransactions.FilterRows(pendingPayment => selectedInvoices.Contains(pendingPayment));
             chargeGrid.Clear();
         }
 

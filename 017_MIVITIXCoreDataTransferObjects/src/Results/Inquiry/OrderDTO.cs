@@ -106,6 +106,11 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Inquiry
         public string CollectionSite { get; set; }
         public int Level { get; set; }
         /// <summary>
+        /// Whether the result is released, as loaded; the review screen sets it when it releases
+        /// the row.
+        /// </summary>
+        public bool IsReleased { get; set; }
+        /// <summary>
         /// Returns null for text that does not parse, which keeps non-numeric results unrounded.
         /// </summary>
         private decimal? GetDecimalResult(string pResult)

@@ -104,7 +104,7 @@ namespace MIVITIX.Core.Shared.Enums.MasterFiles
         RegularMileageCharge = 85,
         Rule = 86,
         Sample = 87,
-        SENSIBILITY = 88,
+        SENSIBILITY = Sensitivity,
         Sensitivities = 89,
         Sensitivity = 90,
         SensitivityCharge = 91,

@@ -16,6 +16,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     public enum TableLayoutType { Autofit, Fixed }
     [Flags] public enum SearchOptions { None = 0, CaseSensitive = 1, WholeWord = 2 }
     public enum SearchDirection { Forward, Backward }
+    public enum InsertOptions { KeepSourceFormatting, MatchDestinationFormatting, KeepTextOnly, UseDestinationStyles }
 
     public class DocumentPosition
     {
@@ -414,6 +415,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         public DocumentRange InsertHtmlText(DocumentPosition position, string html) => InsertText(position, DocumentIO.HtmlToText(html));
+        // The HTML goes in as text, so every InsertOptions value inserts the same text.
+        public DocumentRange InsertHtmlText(DocumentPosition position, string html, InsertOptions options) => InsertHtmlText(position, html);
         public DocumentRange AppendText(string text) => InsertText(Range.End, text);
         public DocumentRange AppendHtmlText(string html) => InsertHtmlText(Range.End, html);
         public DocumentRange AppendRtfText(string rtf) => InsertRtfText(Range.End, rtf);

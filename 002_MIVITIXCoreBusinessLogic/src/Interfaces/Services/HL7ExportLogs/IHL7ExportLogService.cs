@@ -20,5 +20,10 @@ namespace MIVITIX.Core.BusinessLogic.Interfaces.Services.HL7ExportLogs
         /// Batch insert of log entries.
         /// </summary>
         void Insert(IEnumerable<HL7ExportLogDTO> hl7Logs);
+
+        /// <summary>
+        /// Batch insert of log entries for orders that have no log of the same export type yet.
+        /// </summary>
+        void AddGenerateOnlyOnlyNotExported(IEnumerable<HL7ExportLogDTO> hl7Logs);
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using AutoMapper.QueryableExtensions;
 
 using MIVITIX.Core.DataTransferObjects.Vendors.IxteVo;
 using MIVITIX.Core.Domain.Data;
@@ -14,6 +15,7 @@ using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.Entities.Vendors.Integrations;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.BusinessLogic.Interfaces.Services.Vendors.IxteVo;
+using MIVITIX.Core.Projections;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo
 {
@@ -44,6 +46,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.IxteVo
         public IQueryable<vwOrderIxtevo> GetAllEntities()
         {
             return _context.GetRepository<vwOrderIxtevo>().GetAll(true);
+        }
+
+        /// <summary>
+        /// Projects the IxteVo order view rows onto the grid DTO.
+        /// </summary>
+        public static Func<IQueryable<vwOrderIxtevo>, IQueryable<OrderIxtevoViewDTO>> ProjectionSearch()
+        {
+            return query => query.ProjectTo<OrderIxtevoViewDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace DevExpress.XtraGrid.Views.Layout
     /// <summary>The card template: a layout group of the fields.</summary>
     public class LayoutViewCard : DevExpress.XtraLayout.LayoutControlGroup
     {
-        public object HeaderButtonsLocation { get; set; }
+        public DevExpress.Utils.GroupElementLocation HeaderButtonsLocation { get; set; }
         public LayoutViewOptionsItemText OptionsItemText { get; } = new LayoutViewOptionsItemText();
     }
 

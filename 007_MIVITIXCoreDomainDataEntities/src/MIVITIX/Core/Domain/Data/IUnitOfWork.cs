@@ -83,6 +83,11 @@ namespace MIVITIX.Core.Domain.Data
         void BulkDeleteMultiple<T>(IEnumerable<T> entities) where T : LISEntity;
 
         /// <summary>
+        /// Whether the entity has pending changes (added, modified or deleted).
+        /// </summary>
+        bool HasChanged<T>(T entity) where T : LISEntity;
+
+        /// <summary>
         /// Saves the pending changes; returns true if successful.
         /// </summary>
         bool Commit(bool checkConcurrency = true);

@@ -810,7 +810,7 @@ namespace LIS.Express.Controls.AddressControl
                 if (form is not null)
                 {
                     if (form.ActiveControl is EditorState2 editorState
-                        && editorState.NavigationMode == BillingStep.Closed
+                        && editorState.Mode == BillingStep.Closed
                     )
                         return;
                 }

@@ -290,7 +290,7 @@ namespace LIS.Express.Controls.ExpressCustomLayoutComBox
                             if (cboLayout.SelectedIndex > 0)
                             {
                                 CustomLayoutListItem selectedLayout = (CustomLayoutListItem)cboLayout.EditValue;
-                                customLayout.DialogHost.EditLayoutById(selectedLayout.Id);
+                                customLayout.DialogHost.SelectPage(selectedLayout.Id);
                                 customLayout.SetLayoutData(currentLayout);
                             }
                         }

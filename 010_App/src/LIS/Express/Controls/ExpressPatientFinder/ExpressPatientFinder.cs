@@ -138,7 +138,7 @@ namespace LIS.Express.Controls.ExpressPatientFinder {
 
             int? patientId;
             using (var patientSearchForm = new PatientForm(true)) {
-                patientSearchForm.PatientClientRelationship = CommentPermissions.Delete;
+                patientSearchForm.Source = CommentPermissions.Delete;
                 // The handler is attached only for the dialog's lifetime and removed right after
                 // it. This way a dialog that is reused or closes late cannot call back into this
                 // control.

@@ -112,13 +112,10 @@ namespace LIS.Express.Controls.StandingOrders
 			}
 		}
 
-		private async void CancelOrder()
+		private void CancelOrder()
 		{
-			SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-
-			await CancelAsync();
-
-			SplashHelper.CloseSplash(true);
+			// Cancels the selected standing orders (confirmation, splash and reload included).
+			CancelOrdersItemClick(this, null);
 		}
 
 		private async void OnSelectionChanged(object sender, LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs e)
@@ -148,7 +145,7 @@ namespace LIS.Express.Controls.StandingOrders
 
 		private async Task ConfigureStandingOrderControls()
 		{
-			await ValidateAsync();
+			await LoadPatientHistoryAsync();
 
 			patientFinder
 								.ItemSelected

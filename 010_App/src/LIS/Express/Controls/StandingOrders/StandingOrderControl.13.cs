@@ -61,10 +61,10 @@ namespace LIS.Express.Controls.StandingOrders
 
         async Task SubmitAndSubscribeAsync()
         {
-            await SubmitAsync();
+            await LoadHistoryListAsync();
 
-            // The handler is attached only if SubmitAsync completes without throwing.
-            backButton.ItemSelected += RefreshToolbarAsync;
+            // The handler is attached only if LoadHistoryListAsync completes without throwing.
+            backButton.ItemSelected += RefreshGridAsync;
         }
 
         /// <summary>The grid's reload (and a modified requisition) loads the standing orders again.</summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using App.Billing;
+using ChangesMonitor = MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor;
+using MIVITIX.Core.Shared.Enums;
 using DevExpress.XtraSplashScreen;
 using LIS.Enums;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
@@ -114,7 +116,12 @@ namespace LIS.Express.Controls.StandingOrders
             {
                 try
                 {
-                    await Task.Run(() => service.CancelAllActiveAsync(ids, force));
+                    await Task.Run(() => service.Cancel(ids, new ChangesMonitor.ActionLogMetadata()
+                    {
+                        UserId = UserAuthenticator.CurrentUserId,
+                        LisOnlineUserName = null,
+                        Location = LocationType.ExpressLIS
+                    }));
                 }
                 catch (Exception ex)
                 {

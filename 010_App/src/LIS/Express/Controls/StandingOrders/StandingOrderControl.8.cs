@@ -199,7 +199,8 @@ namespace LIS.Express.Controls.StandingOrders
                 // The selected order is moved to the front so that callers reading the first entry
                 // get it. For example, fetched ids 5, 9, 12 with 9 selected come back as 9, 5, 12.
                 // Remove drops only the first matching reference.
-                StandingOrderDTO firstElement = standingOrderIds.FirstOrDefault(c => c.Id == _selectedStandingOrder.Id);
+                StandingOrderDTO selectedStandingOrder = standingOrderFilter.GetRows().First();
+                StandingOrderDTO firstElement = standingOrderIds.FirstOrDefault(c => c.Id == selectedStandingOrder.Id);
                 standingOrderIds.Remove(firstElement);
                 standingOrderIds.Insert(0, firstElement);
                 return standingOrderIds;

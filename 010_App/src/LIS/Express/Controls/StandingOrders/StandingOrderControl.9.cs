@@ -94,8 +94,8 @@ namespace LIS.Express.Controls.StandingOrders
 			this.OnPatientChanged(0);
 			this.patientFinder.Visible = true;
 
-			await this.ValidateAsync();
-			await this.SubmitAsync();
+			await this.LoadPatientHistoryAsync();
+			await this.LoadHistoryListAsync();
 
 			SplashHelper.CloseSplash(true);
 		}

@@ -125,7 +125,7 @@ namespace LIS.Express.Controls.StandingOrders
 			this.moreOptionsButton.Size = new System.Drawing.Size(83, 23);
 			this.moreOptionsButton.TabIndex = 28;
 			this.moreOptionsButton.Text = "Reset";
-			this.moreOptionsButton.Click += new System.EventHandler(this.OnLayoutChangedAsync);
+			this.moreOptionsButton.Click += new System.EventHandler(this.closeQueueButton_Click);
 			// 
 			// buttonPanel
 			// 

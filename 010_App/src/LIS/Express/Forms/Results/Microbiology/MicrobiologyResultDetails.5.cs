@@ -166,7 +166,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                 // When any organism ids are marked as changed, only culture quantities whose
                 // OrganismMaterialId is among them are offered; otherwise the full list is used.
                 // The filter is applied once, when the editor is first cached for this key.
-                control.DataSource = changedOrganismIds.Any() ? cultureQuantities.Where(x => changedOrganismIds.Contains(x.OrganismMaterialId))?.ToList() : cultureQuantities;
+                control.DataSource = changedOrganismIds.Any() ? cultureQuantities.Where(x => changedOrganismIds.Contains(x.Id))?.ToList() : cultureQuantities;
                 control.ValueMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, int>(x => x.Id);
                 control.DisplayMember = ExpressionHelper.GetExpressionPath<CultureQuantityDTO, string>(x => x.Name);
                 

@@ -25,7 +25,7 @@ namespace LIS.Express.Forms.Results.Microbiology
         private async Task AssignAntibioticsPerOrganism()
         {
             antibioticFinalResults.Clear();
-            List<OrganismFinalResultDetails> organismResults = detailGrid.GetResults<OrganismFinalResultDetails>().ToList();
+            List<OrganismFinalResultDetails> organismResults = detailGrid.GetItems<OrganismFinalResultDetails>().ToList();
             // Antibiotic lines are built only when exactly one organism is present; with none or
             // several the list stays empty after the clear above.
             if (organismResults.Count == 1)

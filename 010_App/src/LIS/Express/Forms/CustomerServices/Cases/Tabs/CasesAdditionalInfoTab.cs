@@ -71,7 +71,7 @@ namespace LIS.Express.Forms.CustomerServices.Cases.Tabs
             };
 
             grdcrRequestContacts
-                .InitMultiselectGridControl<ContactDTO, ContactEditForm>(settings, "", query => query
+                .SetSource<ContactDTO, ContactEditForm>(settings, "", query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(x => x.Code)
                         .AddEditableColumn(x => x.LastName)
@@ -98,7 +98,7 @@ namespace LIS.Express.Forms.CustomerServices.Cases.Tabs
             };
 
             grdcrSharedEmployees
-                .InitMultiselectGridControl<EmployeeDto, EmployeeDetailsForm>(settings, ResourceStrings.GetString2(148441), query => query
+                .SetSource<EmployeeDto, EmployeeDetailsForm>(settings, ResourceStrings.GetString2(148441), query => query
                     .SortBy(columns => columns
                         .AddEditableColumn(x => x.Code)
                         .AddEditableColumn(x => x.LastName)

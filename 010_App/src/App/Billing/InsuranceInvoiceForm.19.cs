@@ -1,0 +1,17 @@
+using System;
+
+namespace App.Billing
+{
+    internal partial class InsuranceInvoiceForm
+    {
+        /// <summary>
+        /// The apply (save) button submits the form: in Add mode the invoices are created once the
+        /// required results are complete, in Update mode the form closes (SubmitInvoices,
+        /// InsuranceInvoiceForm.17.cs). Its enabled state follows the same two modes (.3.cs).
+        /// </summary>
+        private void OnFormActivated(object sender, EventArgs e)
+        {
+            SubmitInvoices();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Linq;
+using App.Billing;
+using LIS.Forms.Main;
+using Xunit;
+
+namespace LIS.Tests
+{
+    /// <summary>The main window as Program builds it (runs under Xvfb).</summary>
+    public class MainWindowTests : Desktop
+    {
+        [Fact]
+        public void MainWindow_ClientInvoicesMenuItem_OpensTheInvoiceScreenOwnedByTheMainWindow()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+
+            Click(main, "OpenPanel06");
+
+            Assert.Single(main.OwnedForms.OfType<InvoiceForm2>());
+        }
+    }
+}
