@@ -115,14 +115,14 @@ namespace App.Billing
         private void GenerateOrderReport(Dictionary<string, object> printArgs)
         {
             var selectedIds = this.reportGrid.SelectedIds.ToList();
-            // With no rows selected, every row id in ValidationMessages is reported instead.
-            var labOrderIds = selectedIds.Any() ? selectedIds : this.reportGrid.ValidationMessages.RowIds.ToList();
+            // With no rows selected, every row id of the grid is reported instead.
+            var labOrderIds = selectedIds.Any() ? selectedIds : this.reportGrid.GetFilteredRows<BillingOrderSearchDTO>().Select(x => x.Id).ToList();
             SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, "Loading Saved Result Reports", null, false, false, ParentFormState.Locked);
             using (OrderService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<OrderService>())
             {
-                // Ids are fetched in batches of 1000 per GetByIds call. For example, 2500 ids make
+                // Ids are fetched in batches of 1000 per query. For example, 2500 ids make
                 // three calls of 1000, 1000 and 500.
-                List<Order> orders = labOrderIds.Split(1000).SelectMany(x => service.GetByIds(x.ToList(), Order.LoadPaths.SenderDetails.ToArray())).ToList();
+                List<Order> orders = labOrderIds.Split(1000).SelectMany(x => service.GetAllEntities().Where(o => x.Contains(o.Id))).ToList();
                 using (ScannerForm report = ReportFactory.Instance.CreateReport<Order>(orders, ReportTypeEnum.SavedResultReport, ReportFormat.Default, null, null, null))
                 {
                     report.BringToFront();

@@ -88,6 +88,18 @@ namespace App.Billing
             public System.Linq.Expressions.Expression<Func<Patient, bool>> PatientFilter;
 
             internal int? GetSelectedLookupId(LookUpEdit lookup) => (int?)lookup.EditValue;
+
+            /// <summary>
+            /// The duplicate check the editor runs before a save: another patient with the same
+            /// last and first name as entered. The field names are the captions of the labels
+            /// beside the two edits.
+            /// </summary>
+            internal void ApplyNameFilter(QueryBuilder<Patient> builder)
+            {
+                builder
+                    .AddControlFilter<string, AdvancedTextEdit>(x => x.LastName, Owner.lastNameEdit, DelegateCache.Instance.GetEditorText, ResourceStrings.GetString2(151852))
+                    .AddControlFilter<string, AdvancedTextEdit>(x => x.FirstName, Owner.firstNameEdit, DelegateCache.Instance.GetEditorText, ResourceStrings.GetString2(151808));
+            }
         }
 
         private sealed partial class MappingScope

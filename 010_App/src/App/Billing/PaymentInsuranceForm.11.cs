@@ -96,7 +96,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            int[] ids = InvoiceList.GetInformationOriginatedInterface().Select(x => x.PK).ToArray();
+            int[] ids = InvoiceList.GetRows().Select(x => x.Id).ToArray();
             await ReleaseInvoiceLocksAsync(ids);
 
             SplashHelper.CloseSplash(true);

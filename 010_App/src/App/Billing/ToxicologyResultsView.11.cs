@@ -21,7 +21,7 @@ namespace App.Billing
 
             foreach (int TargetId in orderIDs)
             {
-                var resultsForOrder = this.OrderDataSource.Where(p1 => p1.oTestResultView.OrderID == TargetId).ToList();
+                var resultsForOrder = this.OrderDataSource.Where(p1 => p1.Id == TargetId).ToList();
                 foreach (PatientOrder resultRow in resultsForOrder)
                 {
                     bool Saved = CanEditOrder(resultRow);
@@ -33,7 +33,7 @@ namespace App.Billing
 
             // Reflex processing runs before RefreshData, so the refreshed view includes its
             // changes.
-            await this.ResultReflex(orderIDs, TestResultIDs, TestResultIDs_Influenced);
+            await this.ProcessOrderDataAsync(this.OrderDataSource.Where(p1 => orderIDs.Contains(p1.Id)).ToList());
 
             OrderData.RefreshGrid();
         }
