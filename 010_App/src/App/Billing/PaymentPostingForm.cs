@@ -229,10 +229,38 @@ namespace App.Billing
             base.Closing += new CancelEventHandler(OnFormClosing);
         }
 
-        private void OnFormClosing(object sender, CancelEventArgs e)
+        private async void OnFormClosing(object sender, CancelEventArgs e)
         {
-            // The unsaved-changes prompt is OnClosing's (PaymentPostingForm.4.cs), which raises this
-            // event once it has decided; a second prompt here would ask twice.
+            // The prompt appears only once the form is initialized, has pending changes and saving
+            // is allowed; otherwise the close goes ahead.
+            if (!base.IsInitialized || !HasChecksumChanged() || !IsSaveAllowed())
+            {
+                return;
+            }
+            // Yes validates and saves before closing; No discards the edit row and closes; any
+            // other answer cancels the close.
+            DialogResult dialogResult = NotificationDialogs.ShowNotification(ItemStyle.Enabled, DialogResult.Yes, this);
+            if (dialogResult != DialogResult.Yes)
+            {
+                if (dialogResult == DialogResult.No)
+                {
+                    // The edit row is reset before closing, so the discarded edit is not kept.
+                    editRowHandle = GridRowHandle.Reset();
+                    Close();
+                }
+                else
+                {
+                    e.Cancel = true;
+                }
+            }
+            else if (PaymentPostingForm.ValidateBeforeClose(this, e))
+            {
+                // The handler is async, so the close event has already been allowed to continue by
+                // the time this await resumes; Close is then called again after the save.
+                await SaveChangesAsync();
+                editRowHandle = GridRowHandle.From(PaymentRows.Current());
+                Close();
+            }
         }
 
         protected override void OnPnPEvent(PnPEventType eventType, string message)
