@@ -9,6 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.HL7ExportLogs;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Projections;
+using MIVITIX.Core.Shared.Enums;
 
 namespace MIVITIX.Core.BusinessLogic.Services.HL7ExportLogs
 {
@@ -75,34 +76,21 @@ namespace MIVITIX.Core.BusinessLogic.Services.HL7ExportLogs
         /// </summary>
         public void AddGenerateOnlyOnlyNotExported(IEnumerable<HL7ExportLogDTO> hl7Logs)
         {
+            var logs = hl7Logs.ToList();
+            var orderIds = logs.Select(x => x.OrderId).Distinct().ToList();
+            HashSet<(int, HL7ExportType)> logged;
             using (var context = new EfUnitOfWork(_connectionString))
             {
-                var logs = hl7Logs.ToList();
-                var orderIds = logs.Select(x => x.OrderId).Distinct().ToList();
-                var logged = context.GetRepository<HL7ExportLog>()
+                logged = new HashSet<(int, HL7ExportType)>(context.GetRepository<HL7ExportLog>()
                     .GetAll(false)
                     .Where(item => orderIds.Contains(item.OrderId))
                     .Select(item => new { item.OrderId, item.ExportType })
-                    .ToList();
-
-                foreach (var hl7Log in logs)
-                {
-                    if (logged.Any(x => x.OrderId == hl7Log.OrderId && x.ExportType == hl7Log.ExportType))
-                    {
-                        continue;
-                    }
-
-                    var entity = new HL7ExportLog
-                    {
-                        OrderId = hl7Log.OrderId,
-                        ExportType = hl7Log.ExportType,
-                        ExportedDate = hl7Log.ExportedDate
-                    };
-                    context.Insert(entity);
-                    logged.Add(new { entity.OrderId, entity.ExportType });
-                }
-                context.Commit();
+                    .AsEnumerable()
+                    .Select(item => (item.OrderId, item.ExportType)));
             }
+
+            // HashSet.Add is false for a pair already logged, or already queued in this batch.
+            Insert(logs.Where(hl7Log => logged.Add((hl7Log.OrderId, hl7Log.ExportType))).ToList());
         }
 
         public IQueryable<HL7ExportLogDTO> GetAll()

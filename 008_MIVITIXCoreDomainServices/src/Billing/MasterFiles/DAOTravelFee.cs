@@ -453,9 +453,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             // Order ids are queried in chunks of 1000, as in AddTravelFeeFastToOrder; every link of
             // those orders is deleted and the deletes are saved in one commit.
             var links = orderIds.Distinct().ToArray().Split(1000)
-                .SelectMany(chunk => _context.GetRepository<M2MBillingTravelFeeOrder>().GetAll(false)
-                    .Where(x => chunk.Contains(x.OrderId))
-                    .ToList())
+                .SelectMany(chunk => GetTravelFeeEntitiesByOrderIds(chunk).ToList())
                 .ToList();
 
             foreach (var m2m in links)
