@@ -719,6 +719,7 @@ CREATE TABLE "BillingBillTypes" (
   "PrintSignature" bit NOT NULL,
   "MedicalNecessity" bit NOT NULL,
   "HCFA" bit NOT NULL,
+  "Inhouse" bit NOT NULL,
   "AllPayers" bit NOT NULL,
   "RequiredInfoId" int,
   "ClearingHouseId" int,

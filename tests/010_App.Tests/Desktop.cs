@@ -45,7 +45,7 @@ namespace LIS.Tests
             int id;
             using (IUnitOfWork unitOfWork = Data())
             {
-                var employee = new Employee { Code = "ADM", Username = UserName, FirstName = "Ada", LastName = "Admin", Password = new byte[0], Active = true };
+                var employee = new Employee { Code = "ADM", Username = UserName, FirstName = "Ada", LastName = "Admin", Phone = "555-0100", Position = "Technologist", Password = new byte[0], Active = true };
                 unitOfWork.Insert(employee);
                 unitOfWork.Commit();
                 id = employee.Id;

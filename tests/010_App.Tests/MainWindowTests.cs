@@ -9,14 +9,14 @@ namespace LIS.Tests
     public class MainWindowTests : Desktop
     {
         [Fact]
-        public void MainWindow_ClientInvoicesMenuItem_OpensTheInvoiceScreenOwnedByTheMainWindow()
+        public void MainWindow_BlankRequisitionMenuItem_OpensItsScreenOwnedByTheMainWindow()
         {
             SignIn();
             ExpressMainForm main = MainWindow();
 
-            Click(main, "OpenPanel06");
+            Click(main, "OpenEighthReportMenuItem");
 
-            Assert.Single(main.OwnedForms.OfType<InvoiceForm2>());
+            Assert.Single(main.OwnedForms.OfType<ReportSelectionForm>());
         }
     }
 }

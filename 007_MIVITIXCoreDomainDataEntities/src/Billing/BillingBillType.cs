@@ -78,6 +78,9 @@ namespace MIVITIX.Core.Domain.Data.Entities.Billing
 
         public bool HCFA { get; set; }
 
+        // An in-house bill type (the lab bills it itself); 010's billing summary lists only these.
+        public bool Inhouse { get; set; }
+
         /// <summary>
         /// AllPayers is a flag kept separately from the Payers collection; nothing here keeps the
         /// two consistent.

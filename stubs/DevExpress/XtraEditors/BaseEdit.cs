@@ -14,7 +14,8 @@ namespace DevExpress.XtraEditors
 {
     public class BaseControl : Control
     {
-        public BaseControl() { LookAndFeel = new UserLookAndFeel(this); }
+        // Like the library's controls, every control may take a transparent background (its parent's shows through).
+        public BaseControl() { LookAndFeel = new UserLookAndFeel(this); SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public UserLookAndFeel LookAndFeel { get; }
         public BorderStyles BorderStyle { get; set; }
         public ToolTipController ToolTipController { get; set; }

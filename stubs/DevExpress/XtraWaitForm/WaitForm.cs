@@ -35,7 +35,7 @@ namespace DevExpress.XtraWaitForm
 
         public ProgressPanel()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.SupportsTransparentBackColor, true);
             Appearance.Changed += (s, e) => { Appearance.ApplyTo(this); Invalidate(); };
             AppearanceCaption.Changed += (s, e) => Invalidate();
             AppearanceDescription.Changed += (s, e) => Invalidate();

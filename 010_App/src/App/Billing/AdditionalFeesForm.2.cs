@@ -176,11 +176,5 @@ namespace App.Billing
             this.HeaderPanel.EndInit();
             base.ResumeLayout(false);
         }
-        private bool IsCompletedWithAny(System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<int>> task)
-        {
-            // task.Result is read only after IsCompleted, so this never blocks; a faulted task
-            // would throw here.
-            return task.IsCompleted && this.TryBuildResults(System.Linq.Enumerable.ToList<int>(task.Result));
-        }
     }
 }

@@ -157,7 +157,7 @@ namespace App.Billing
                 .AsQueryable()
                 .ProjectTo<PathologyResult2>(LISMapper.Instance.ConfigurationProvider)
                 .ToList();
-            results.ForEach(RefreshOrderTest);
+            results.ForEach(result => result.UpdateCheckSum());
             return results;
         }
 

@@ -81,7 +81,7 @@ namespace App.Billing
         /// </summary>
         private void FormatResultCell(GridColumnBuilder2<MicrobiologyTestResult, string> column)
         {
-            // The validator is tied to the CriticalParameters property name, and every committed
+            // The validator carries the result column's validation message, and every committed
             // edit calls SaveSingleResult. The border uses CanAddComment with GetHighlightBrush
             // and GetMissingCommentsMessage, and IsEditableResult decides when the cell becomes
             // read-only.
@@ -90,7 +90,7 @@ namespace App.Billing
                 .WithAllowEdit(true)
                 .WithReadOnly(false)
                 .WithAllowFocus(true)
-                .WithValidator(ValidateResultComment, nameof(MicrobiologyTestResult.CriticalParameters))
+                .WithValidator(ValidateResultComment, ResourceStrings.GetString2(216374))
                 .WithPostEdit(SaveSingleResult, true)
                 .WithBorder(
                     CanAddComment,

@@ -343,13 +343,13 @@ namespace App.Billing
                 var result_values = current_row.QcLotDto?.AlphaResults;
                 if (result_values != null && result_values.Any())
                 {
-                    // Only values that do not have to be informed are offered, each listed once;
-                    // if the lot has no alpha results the combo box stays empty and has no blank
-                    // entry either.
+                    // Only the lot's active values are offered (the result's flag is looked up
+                    // among them), each listed once; if the lot has no alpha results the combo
+                    // box stays empty and has no blank entry either.
                     var possible_values =
                         result_values
-                        .Where(avt => !avt.HasToBeInformed(avt.ValueType))
-                        .Select(avt => avt.Value)
+                        .Where(avt => avt.Active)
+                        .Select(avt => avt.Result)
                         .Distinct()
                         .ToList();
                     // The blank entry must be added before the possible values so that it sits at

@@ -62,7 +62,7 @@ namespace App.Billing
             // All returns true on an empty list, so this flag, like isForMedicareMedicaid, holds
             // for no charges; the RowCount >= 1 check is what hides the actions then.
             var isNotApplicableToPayer = charges.All(q =>
-                (q.IsChargeRevoked || q.ChargeStatus == Status.Verified) && !q.DoNotSubmitChargeToInsurance);
+                (q.IsChargeRevoked || q.ChargeStatus == BillingChargeStatus.Reviewed) && !q.DoNotSubmitChargeToInsurance);
 
             var isForMedicareMedicaid = charges.All(q => q.DoNotSubmitChargeToInsurance);
 
@@ -105,26 +105,22 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Returns the permitted diagnosis ids of every known modifier listed in charge.Modifier,
-        /// joined with commas. For example, Modifier "3, 7" with modifier 3 allowing 10,11 and
-        /// modifier 7 allowing 12 gives "10,11,12". Ids with no matching modifier are skipped, and
-        /// an empty or null Modifier or null modifiers gives an empty string.
+        /// Shows the descriptions of the modifiers listed in charge.Modifier, as the twin insurance
+        /// invoice screen does: codes are split on commas and trimmed, matched on the modifier value,
+        /// and the descriptions joined with hyphens; no match or no modifiers gives an empty string.
         /// </summary>
         private string BuildModifierText(ChargeInsuranceDTO charge)
         {
             var result = string.Empty;
-            const string commaSeparator = ",";
             var strIds = !string.IsNullOrEmpty(charge.Modifier)
                 ? charge.Modifier.Split(',').Select(x => x.Trim()).ToArray()
                 : new string[0];
-            var permittedDxIds = modifiers?.Where(x => strIds.Contains(x.Id.ToString()))
-                .Select(z => string.Join(commaSeparator, z.PermittedDX.Select(x => x.PermittedDXId.ToString())))
+            var modifierDescriptions = modifiers?.Where(x => strIds.Contains(x.Value))
+                .Select(x => x.Description)
                 .ToList();
-            if (permittedDxIds != null && permittedDxIds.Any())
+            if (modifierDescriptions != null && modifierDescriptions.Any())
             {
-                // A modifier with no permitted diagnoses adds an empty piece, which can leave
-                // adjacent commas in the result.
-                result = permittedDxIds.Aggregate((left, right) => left + commaSeparator + right);
+                result = modifierDescriptions.Aggregate((left, right) => left + "-" + right);
             }
             return result;
         }

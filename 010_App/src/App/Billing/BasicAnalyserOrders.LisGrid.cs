@@ -68,7 +68,7 @@ namespace App.Billing
                         new LISBarItem
                         {
                             Name = $"{this.Name}MenuAnalyserOrdersReportsHeaderPreview",
-                            Caption = Messages.Preview,
+                            Caption = DevExpressTranslatorForm.Preview,
                             Image = Resources.Cases,
                             ClickEvent = this.OnCasesClick
                         },
@@ -91,5 +91,11 @@ namespace App.Billing
                 .WithMultiSelect(true)
                 .SetAfterLoadHandler(this.InitializeAsync);
         }
+
+        /// <summary>
+        /// The technician report item prints the results, as the result grid's own print button does
+        /// (LoadResultRows): the selected results, or every loaded result when none is selected.
+        /// </summary>
+        private void OnPrintClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) => this.LoadResultRows(null);
     }
 }

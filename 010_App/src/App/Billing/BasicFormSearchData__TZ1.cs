@@ -189,11 +189,11 @@ namespace App.Billing
 			this.searchController.SearchClicked += this.OnClosingCheck;
 			this.searchController.SaveClicked += this.OnValidatingForm;
 			this.searchController.SaveClicking += this.HandleChange;
-			this.searchController.Activated += this.OnActivatedSearch;
+			this.searchController.SearchClickCompleted += this.OnActivatedSearch;
 			this.searchController.ModeChanged += this.OnModeChanged;
 			this.searchController.PartialStarted += this.OnLoadSearch;
 			this.searchController.ResetClicked += this.OnResetClick;
-			this.model.SelectionChanged2 += this.OnSearchClick;
+			this.model.SelectionChanged2 += (sender, e) => this.OnSearchClick(sender, null);
 			this.model.ActionRequested += this.ShouldWarnChangeFilter;
 			this.model.RowDataChanged += this.ShouldConfirmChangeOrder;
 			this.model.DataRefreshed += this.OnReloadClick;
@@ -224,7 +224,7 @@ namespace App.Billing
 
 		public FormChangeGuard Viewer
 		{
-			get { return this.context.Viewer; }
+			get { return this.context.CloseGuard; }
 		}
 
 		public List<Control> FilterControls
@@ -313,13 +313,13 @@ namespace App.Billing
 				this.PrepareEmptyState();
 
 				// The editing mode follows the status filter only when the permissions lack Delete
-				// and a status filter is set. New or Modified turns editing on, and any other
+				// and a status filter is set. Active turns editing on, and any other
 				// status turns it off.
 				if (!this.searchController.Permissions.HasFlag(CommentPermissions.Delete))
 				{
 					if (this.model.StatusFilter != 0)
 					{
-						SetEditingMode(this.model.StatusFilter == EntityStatus.New || this.model.StatusFilter == EntityStatus.Modified);
+						SetEditingMode(this.model.StatusFilter == EntityStatus.Active);
 					}
 				}
 				return true;
@@ -341,7 +341,7 @@ namespace App.Billing
 			// The editor is flagged as secondary and the controller is prepared before the grid is
 			// filtered.
 			this.IsLikeSecondary = true;
-			this.searchController.PrepareSecondary();
+			this.searchController.SetUISearchResultsReady();
 
 			var csPrxMgr = this.queryBuilder;
 			// This requires the grid to be assigned already. It narrows the grid to the record

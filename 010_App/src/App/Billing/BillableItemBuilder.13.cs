@@ -136,19 +136,7 @@ namespace App.Billing
             int documentIndex,
             IUnitOfWork unitOfWork)
         {
-            // documentIndex is matched against Document.OrderId, so it must be an order id; an
-            // order with no documents yields an empty sequence.
-            IQueryable<Document> orderDocuments = unitOfWork.GetRepository<Document>()
-                .GetAll(noTracking: false)
-                .Where(x => x.OrderId == documentIndex);
-            foreach (Document orderDocument in orderDocuments)
-            {
-                yield return new DocumentModel
-                {
-                    Name = orderDocument.FileName,
-                    Description = orderDocument.Description
-                };
-            }
+            return GetExportableDocuments(unitOfWork, documentIndex);
         }
     }
 }

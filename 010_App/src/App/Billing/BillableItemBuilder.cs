@@ -275,46 +275,7 @@ namespace App.Billing
         /// <returns>List of BilleableItem</returns>
         internal static IEnumerable<BilleableItem> CollectAdditionalFeeItems(IUnitOfWork unitOfWork, Order order, ConfirmResult mode, bool includeAll)
         {
-            // HasAdditionalFees is checked first, so the fee table is queried only when the order
-            // claims to have fees.
-            if (order.HasAdditionalFees)
-            {
-                foreach (
-                    var addFee in unitOfWork.Context.AdditionalFees.Where(t => t.OrderId == order.EntityKey))
-                {
-                    // A null TestId compares as false here, so it falls through to the fee-marker
-                    // branch with nothing lifted. TestId values of 0 or below take the same path.
-                    if (addFee.TestId > 0)
-                    {
-                        // Fees tied to a test are recorded as a Test marker in Testing mode, not
-                        // as an AdditionalFee marker. Because of that, they are never deduplicated
-                        // by fee id.
-                        order.AddTestChargeItem(addFee.TestId.Value, HL7BillingTestExportMode.Testing, mode, includeAll);
-
-
-                        // With a linked test, two items are yielded: this test item, then the fee
-                        // item below. That second yield does not depend on any marker check.
-                        yield return new BilleableItem
-                        {
-                            TestId = addFee.TestId
-                        };
-                    }
-                    else
-                    {
-                        // Only with Confirm can this return false. In that case, a fee that was
-                        // already exported is skipped.
-                        if (!order.AddAdditionalFeeItem(addFee.EntityKey, mode, includeAll))
-                        {
-                            continue;
-                        }
-                    }
-                    
-                    yield return new BilleableItem
-                    {
-                        AdditionalFeeId = addFee.EntityKey
-                    };
-                }
-            }
+            return GetAdditionalFeeItems(unitOfWork, order, mode, includeAll);
         }
 
         /// <summary>
@@ -382,38 +343,7 @@ namespace App.Billing
         /// <returns>List of BilleableItem</returns>
         internal static IEnumerable<BilleableItem> CollectTravelFeeItems(this IUnitOfWork unitOfWork, Order order, ConfirmResult scope, bool includeUnbilled)
         {
-            // order.Travels() is enumerated lazily, so any markers added during this loop happen
-            // while it is being iterated.
-            foreach (var addFee in order.Travels())
-            {
-                // The travel item is built first but yielded last. The test item for a linked test
-                // always comes out before its travel item.
-                var billableItem = new BilleableItem
-                {
-                    TravelFeeId = addFee.EntityKey
-                };
-
-                if (addFee.TestId > 0)
-                {
-                    // As with additional fees, the linked test is recorded as a Test marker in
-                    // Testing mode, and this call's result is ignored.
-                    order.AddTestChargeItem(addFee.TestId.Value, HL7BillingTestExportMode.Testing, scope, includeUnbilled);
-
-                    yield return new BilleableItem
-                    {
-                        TestId = addFee.TestId
-                    };
-                }
-
-                // Only a Confirm duplicate returns false. It suppresses the travel item, but the
-                // linked test item has already been yielded.
-                if (!order.AddTravelFeeItem(addFee.EntityKey, scope, includeUnbilled))
-                {
-                    continue;
-                }
-
-                yield return billableItem;
-            }
+            return TravelFeeBillableItems(order, scope, unitOfWork, includeUnbilled);
         }
 
         /// <summary>
@@ -486,47 +416,7 @@ namespace App.Billing
         /// <returns>List of BilleableItem</returns>
         internal static IEnumerable<BilleableItem> CollectOrganismItems(IUnitOfWork unitOfWork, Order order, ConfirmResult filter)
         {
-            // The same result set is queried in both branches. filter changes only the duplicate
-            // handling inside AddOrganismTestItem.
-            var resultIds = order.View_OrganimsComplete();
-            if (filter == ConfirmResult.Confirm)
-            {
-                // The query runs against TestRepository while markers are added to the order. This
-                // is a live query, evaluated as the loop advances.
-                foreach (var test in unitOfWork.TestRepository
-                    .Query()
-                    .Where(t => resultIds.Contains(t.ResultId))
-                    .Where(t => t.IsInSpecimenOrganism))
-                {
-                    // A null OrganismResultId is stored as 0. All such tests share organism 0, and
-                    // their duplicate check is by test id alone.
-                    order.AddOrganismTestItem(test.OrganismResultId ?? 0, test.TestId, filter);
-
-                    yield return new BilleableItem()
-                    {
-                        OrganismId = test.OrganismResultId ?? 0,
-                        TestId = test.TestId
-                    };
-                }
-            }
-            else
-            {
-                // This branch is the same as the Confirm branch. The two modes differ only in the
-                // Add helper.
-                foreach (var test in unitOfWork.TestRepository
-                    .Query()
-                    .Where(t => resultIds.Contains(t.ResultId))
-                    .Where(t => t.IsInSpecimenOrganism))
-                {
-                    order.AddOrganismTestItem(test.OrganismResultId ?? 0, test.TestId, filter);
-
-                    yield return new BilleableItem()
-                    {
-                        OrganismId = test.OrganismResultId ?? 0,
-                        TestId = test.TestId
-                    };
-                }
-            }
+            return GetOrganismCharges(order, unitOfWork, filter);
         }
 
         /// <summary>
@@ -588,47 +478,7 @@ namespace App.Billing
         /// <returns>List of BilleableItem</returns>
         internal static IEnumerable<BilleableItem> CollectOrganismPanelItems(IUnitOfWork unitOfWork, Order order, ConfirmResult exportScope)
         {
-            // This uses the batch-complete view, not the organism view. Only tests that belong to
-            // a batch qualify.
-            var resultIds = order.View_BatchComplete();
-            if (exportScope == ConfirmResult.Confirm)
-            {
-                // The BatchTestId != EntityKey filter leaves out the batch's own head test and
-                // keeps only its members.
-                foreach (var test in unitOfWork.TestRepository
-                    .Query()
-                    .Where(t => resultIds.Contains(t.ResultId))
-                    .Where(t => t.BatchTestId.HasValue && t.BatchTestId.Value != t.EntityKey))
-                {
-                    // Panel markers use the test's EntityKey rather than a TestId column. A null
-                    // organism is stored as 0.
-                    order.AddOrganismPanelItem(test.OrganismResultId ?? 0, test.EntityKey, exportScope);
-
-                    // OrganismId is not copied to the item, so the output shows the panel member
-                    // only as a test.
-                    yield return new BilleableItem()
-                    {
-                        TestId = test.EntityKey
-                    };
-                }
-            }
-            else
-            {
-                // This branch is the same as the Confirm branch. exportScope only changes what the
-                // Add helper returns.
-                foreach (var test in unitOfWork.TestRepository
-                    .Query()
-                    .Where(t => resultIds.Contains(t.ResultId))
-                    .Where(t => t.BatchTestId.HasValue && t.BatchTestId.Value != t.EntityKey))
-                {
-                    order.AddOrganismPanelItem(test.OrganismResultId ?? 0, test.EntityKey, exportScope);
-
-                    yield return new BilleableItem()
-                    {
-                        TestId = test.EntityKey
-                    };
-                }
-            }
+            return CollectOrganismPanelItems(order, exportScope, unitOfWork);
         }
 
         /// <summary>

@@ -26,10 +26,10 @@ namespace App.Billing
 		public override List<BillingCodeMap> BuildItems()
 		{
 			// An entry counts only if it has a CPT code, its invoice has a bill type equal to the
-			// current invoice's, and its payer matches. An "X" on any of the four modifiers
-			// excludes it. A missing modifier does not exclude.
+			// current invoice's, and its payer matches. A billed entity carries no modifiers, so
+			// no modifier excludes it.
 			return this.GetOrders().SelectMany(order =>
-				order.BilledEntities.Where(e => e.CptCodeId is not null && e.Invoice.BillTypeId is not null && e.Invoice.BillTypeId == this.Invoice.BillTypeId && e.Invoice.PayerId == this.Invoice.PayerId && e.Modifier1?.Code != "X" && e.Modifier2?.Code != "X" && e.Modifier3?.Code != "X" && e.Modifier4?.Code != "X")
+				order.BilledEntities.Where(e => e.CptCodeId != null && e.Invoice.BillTypeId != null && e.Invoice.BillTypeId == this.Invoice.BillTypeId && e.Invoice.PayerId == this.Invoice.PayerId)
 					.Select(e => new BillingCodeMap { CptCodeId = e.CptCodeId!.Value, ItemId = e.BillableEntity.ItemId(), BillableType = e.BillableEntity.BillableType })).ToList();
 		}
 	}

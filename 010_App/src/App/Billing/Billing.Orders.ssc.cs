@@ -99,7 +99,7 @@ namespace App.Billing
 							,new LISBarItem(){Name = ResourceStrings.GetString2(162602) , Caption = ResourceStrings.GetString2(215595) , Image = LIS.Properties.Resources.Patient_img16, ClickEvent = Owner.ShowFilteredOrders}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258141) , Caption = ResourceStrings.GetString2(398919) , Image = LIS.Properties.Resources.Block, ClickEvent = Owner.ShowOrderDocumentsDialogAsync}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(162561) , Caption = ResourceStrings.GetString2(113851) , Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = Owner.ShowOrderDocumentsDialog}
-							,new LISBarItem(){Name = ResourceStrings.GetString2(257749) , Caption = ResourceStrings.GetString2(16556) , Image = LIS.Properties.Resources.standing_orders, ClickEvent = Owner.SelectAllOrdersDocumentsAsync}
+							,new LISBarItem(){Name = ResourceStrings.GetString2(257749) , Caption = ResourceStrings.GetString2(16556) , Image = LIS.Properties.Resources.standing_orders, ClickEvent = Owner.SelectAllOrdersDocuments}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(160034) , Caption = ResourceStrings.GetString2(16329) , Image = LIS.Properties.Resources.Attachment, ClickEvent = Owner.SelectAllOrdersDocuments}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(160009) , Caption = ResourceStrings.GetString2(15981) , Image = LIS.Properties.Resources.Cases, ClickEvent = Owner.openToolStripButton_Click}
 							,new LISBarItem(){Name = ResourceStrings.GetString2(258180) , Caption = ResourceStrings.GetString2(17576) , Image = LIS.Properties.Resources.Tags_16, ClickEvent = (sender, e) => Owner.EditOrderTags()}

@@ -77,9 +77,9 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409043), false, true, ParentFormState.Locked);
 
-            // Only the ids of patient-kind charges go to the sensitivity editor. The reprocessing
-            // below still works on all the selected orders.
-            var listChargesIdsOfPatients = this.invoiceSource.GetRows().SelectMany(x => x.Charges).Where(x => (x.Kind == EnumKind.WorkList.ForPatient))
+            // Only the ids of charges marked IsSelected go to the sensitivity editor. The
+            // reprocessing below still works on all the selected orders.
+            var listChargesIdsOfPatients = this.invoiceSource.GetRows().SelectMany(x => x.Charges).Where(x => x.IsSelected)
                                                                                                            .Select(x => x.Id).ToList();
 
             if (OrderSelectionHelper.EditSensitivitySelection(this, listChargesIdsOfPatients))

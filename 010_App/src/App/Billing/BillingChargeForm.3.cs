@@ -182,9 +182,9 @@ namespace App.Billing
                 e.RowCount >= 1 && !isClosed,
                 new[]
                 {
-                    nameof(this.btnAddCharge),
-                    nameof(this.btnAddTransaction),
-                    nameof(this.btnAddNewCharge)
+                    "btnAddCharge",
+                    "btnAddTransaction",
+                    "btnAddNewCharge"
                 });
 
             this.chargeList.SetColumnsVisibility(
@@ -203,7 +203,7 @@ namespace App.Billing
 
             this.chargeList.SetColumnsVisibility(
                 mustHaveSelection && editableItem?.ChargeType == BillingCharge.Service && !isClosed,
-                new[] { nameof(this.btnpendingGrid) });
+                new[] { "btnpendingGrid" });
         }
 
         private void StyleUnpricedRow(object sender, RowCellStyleEventArgs e)

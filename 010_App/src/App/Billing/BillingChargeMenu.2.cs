@@ -33,17 +33,6 @@ namespace App.Billing
                 }
             }
         }
-        private List<InvoiceClientPatientDTO> FilterUnbilledInvoices(List<InvoiceClientPatientDTO> transactions)
-        {
-            if (!transactions.Any())
-            {
-                return transactions;
-            }
-
-            // Newborn invoices are dropped. An empty input is returned as the same list instance,
-            // not a copy.
-            return transactions.Where(i => !i.PatientInfo.IsNewborn).ToList();
-        }
 
         private void ChargesFilterChanged(object sender, SelectedValueEventArgs e)
         {
@@ -132,7 +121,7 @@ namespace App.Billing
         {
             var transationsSelected = eventArgs.ListDto.Cast<InvoiceClientPatientDTO>();
             // All() returns true for an empty selection, so with no rows selected this is true.
-            var newbornDtos = transationsSelected.All(i => i.PatientInfo.IsNewborn);
+            var newbornDtos = transationsSelected.All(DelegateCache.Instance.IsOrderCompleted);
             var rowsCount = eventArgs.RowCount;
 
             // True only when exactly one invoice row is selected.
@@ -158,7 +147,7 @@ namespace App.Billing
         private void SetButtonStates(bool single, bool multi, bool newborns)
         {
             // The bulk columns and the apply button only show when something is selected and every
-            // selected invoice is a newborn. One non-newborn in the selection hides them.
+            // selected invoice's order is completed. One other invoice in the selection hides them.
             var anySelected = multi && newborns;
             invoiceSource.SetColumnsVisibility(multi, new string[]
                 {
@@ -193,32 +182,6 @@ namespace App.Billing
                 });
 
             applyButton.Enabled = anySelected;
-        }
-
-        private void LoadChargesFor(IEnumerable<InvoiceClientPatientDTO> transactionForSummarize)
-        {
-            if (transactionForSummarize == null)
-            {
-                return;
-            }
-
-            // Charges of newborn invoices are left out of the charge grid.
-            var patientChargesForSummarize = transactionForSummarize.Where(transaction => !transaction.PatientInfo.IsNewborn).SelectMany(tran => tran.Charges).ToList();
-
-            chargeSource.BindRows(patientChargesForSummarize);
-            // The current status filter is applied after binding, so a new charge list keeps the
-            // chosen status filter.
-            chargeSource.AddFilters(new Func<ChargeClientPatientDTO, bool>[] { chargeFilter });
-
-            var statusField = ExpressionHelper.GetExpressionPath<ChargeClientPatientDTO, string>(c => c.Status);
-            var text = BillingChargeStatus.Posted.ToString().ToUpper();
-            // The sort expression puts the upper-cased Posted status first, so posted charges list
-            // above the others.
-            var sortExpression = ResourceStrings.GetString2(263271) + statusField + ResourceStrings.GetString2(338740) + text + ResourceStrings.GetString2(329880);
-            chargeSource.SortBy(statusField, sortExpression);
-
-            chargeGrid.SaveLayout(false);
-            chargeGrid.UnSelectAllRow();
         }
 
         private void LoadCharges(bool forceReload = false)

@@ -127,14 +127,6 @@ namespace App.Billing {
 			// rows.
 			invoiceSource.BindRows(invoiceClientPatientDTOs);
 
-			// Only invoices whose patient has per-diem integration reference info get their order
-			// statuses updated; the rest load unchanged.
-			var invoiceClientPatientDTOsToUpdate = invoiceClientPatientDTOs
-													  .Where(dto => PatientHasPerDiemIntegrationReferenceInfo(dto)).ToList();
-			if (invoiceClientPatientDTOsToUpdate.Any()) {
-				UpdateOrderStatuses(invoiceClientPatientDTOsToUpdate);
-			}
-
 			// Charges are requested by invoice ID, so duplicate invoices in the input produce
 			// duplicate IDs here.
 			var invoiceIds = invoiceClientPatientDTOs.Select(dto => dto.Id).ToList();

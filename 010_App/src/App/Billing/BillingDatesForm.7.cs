@@ -97,7 +97,7 @@ namespace App.Billing
                     }
                     this.InvokeOnUiThread3(delegate
                     {
-                        PatientRowHelper.UpdateRow(ResourceStrings.GetString2(121932), ResourceStrings.GetString2(57241), patientDTO2);
+                        this.UpdatePatientRow(focusedRowHandle, patientDTO2);
                     });
                 }
             }

@@ -155,7 +155,7 @@ namespace App.Billing
 			var priceRulesDeleteUpdate = priceRules.GetRange(0, priceRules.Count);
 			// Pending edits are cleared before binding, so the copied rule replaces any unsaved
 			// edits rather than merging with them.
-			ApplicationEvents.ClearEdits();
+			ResetForm(sender, e);
 
 			BindGridRule(priceRuleDTO, priceRulesDeleteUpdate);
 		}

@@ -148,7 +148,7 @@ namespace App.Billing
             CptCodeServiceHandle service = new CptCodeServiceHandle();
             // With no panel chosen the list stays empty, so both branches below that clear and
             // disable the grid behave the same.
-            List<TestItem> tests = panelId.HasValue ? service.GetTestsByPanelId(panelId.Value).ToList() : new List<TestItem>();
+            List<TestItem> tests = panelId.HasValue ? GetPanelTests(panelId.Value) : new List<TestItem>();
 
             if (panelId.HasValue)
             {

@@ -115,7 +115,6 @@ namespace App.Billing
             // 
             this.reportGrid.AutoSizeColumns = true;
             ((System.Windows.Forms.Control)(this.reportGrid)).Size = new System.Drawing.Size(1187, 396);
-            this.reportGrid.IsCommentExpanded = true;
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

@@ -362,10 +362,10 @@ namespace App.Billing
             // stored rule id.
             GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PanelBillingRuleService>().Update(dto);
 
-            // Orders are flagged for recalculation only when the data loader is available and the
-            // license has the Billing module. A missing license setting skips the step without
-            // error.
-            if (DataLoader.IsAvailable())
+            // Orders are flagged for recalculation only when the license has the Billing module
+            // (as the twin BillingRuleEditForm and the other rule and code forms do; this program
+            // has no data-loader availability to check). A missing license setting skips the step
+            // without error.
             {
                 var licenseSetting = SettingsStore.LoadSetting<LicenseSetting>();
                 if (licenseSetting != null && licenseSetting.IsFeatureEnabled(LicenseModule.Billing))

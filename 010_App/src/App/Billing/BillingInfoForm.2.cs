@@ -244,9 +244,9 @@ namespace App.Billing
             entity.PatientId = billingInfoId;
             entity.InsuredPhone = this.phoneEdit.Text.Trim();
             entity.InsuredDifferentThanPatient = this.differentThanPatientCheck.Checked;
-            // With date tracking on and the status changed by hand, the dates are cleared and the
+            // With the status changed by hand, the dates are cleared and the
             // status switch decides Active.
-            if (this.commandBar.IsDateTrackingEnabled && entityStatus != this.statusSwitcher.Status)
+            if (entityStatus != this.statusSwitcher.Status)
             {
                 entity.StarDate = null;
                 entity.EndDate = null;
@@ -342,7 +342,6 @@ namespace App.Billing
             // The loaded status is kept to detect later changes in OnBillingStatusChanged and
             // FillBillingInformation.
             entityStatus = EnumHelper.StatusFromBool(entityData.Active);
-            this.reportGrid.hasChanges = entityData.Active;
             SubscribeEvents();
         }
         #endregion Utils

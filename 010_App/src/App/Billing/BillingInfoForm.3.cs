@@ -180,8 +180,6 @@ namespace App.Billing {
             isLoading = false;
 
             ApplyPatientToInsured();
-
-            reportGrid.hasChanges = false;
         }
 
         private void OnRefreshWithoutEvents(object sender, System.EventArgs e)

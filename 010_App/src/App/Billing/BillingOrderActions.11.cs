@@ -76,7 +76,7 @@ namespace App.Billing
                             new LISBarItem { Name = ResourceStrings.GetString2(162602), Caption = ResourceStrings.GetString2(215595), Image = Resources.Patient_img16, ClickEvent = Owner.FilterByOrderIds },
                             new LISBarItem { Name = ResourceStrings.GetString2(258141), Caption = ResourceStrings.GetString2(398919), Image = Resources.Block, ClickEvent = (s, e) => Owner.BlockSelectedPatients() },
                             new LISBarItem { Name = ResourceStrings.GetString2(162561), Caption = ResourceStrings.GetString2(113851), Image = Resources.Result_inqyuiry_16, ClickEvent = Owner.ShowOrderSelectionDialog },
-                            new LISBarItem { Name = ResourceStrings.GetString2(257749), Caption = ResourceStrings.GetString2(16556), Image = Resources.standing_orders, ClickEvent = Owner.SendOrderDocumentsAsync },
+                            new LISBarItem { Name = ResourceStrings.GetString2(257749), Caption = ResourceStrings.GetString2(16556), Image = Resources.standing_orders, ClickEvent = Owner.SendOrderDocuments },
                             new LISBarItem { Name = ResourceStrings.GetString2(160034), Caption = ResourceStrings.GetString2(16329), Image = Resources.Attachment, ClickEvent = Owner.SendOrderDocuments },
                             new LISBarItem { Name = ResourceStrings.GetString2(160009), Caption = ResourceStrings.GetString2(15981), Image = Resources.Cases, ClickEvent = (s, e) => Owner.LinkSelectedOrderCases() },
                             new LISBarItem { Name = ResourceStrings.GetString2(258180), Caption = ResourceStrings.GetString2(17576), Image = Resources.Tags_16, ClickEvent = (s, e) => Owner.TagSelectedOrders() },
@@ -84,7 +84,7 @@ namespace App.Billing
                             new LISBarItem { Name = ResourceStrings.GetString2(275812), Caption = ResourceStrings.GetString2(401885), Image = Resources.Physician_icon_16, ClickEvent = (s, e) => Owner.UpdatePrimaryPhysicians() },
                             new LISBarItem { Name = ResourceStrings.GetString2(275765), Caption = ResourceStrings.GetString2(401838), Image = Resources.export_icon, ClickEvent = (s, e) => Owner.ExportHl7(0) },
                             new LISBarItem { Name = ResourceStrings.GetString2(275945), Caption = ResourceStrings.GetString2(401659), Image = Resources.export_icon, ClickEvent = (s, e) => Owner.GenerateHl7Logs(0) },
-                            new LISBarItem { Name = ResourceStrings.GetString2(275994), Caption = ResourceStrings.GetString2(401722), Image = Resources.export_icon, ClickEvent = Owner.OnPrintItemClick2 },
+                            new LISBarItem { Name = ResourceStrings.GetString2(275994), Caption = ResourceStrings.GetString2(401722), Image = Resources.export_icon, ClickEvent = (s, e) => Owner.ExportOrdersToFolder(ConfirmResult.Cancel) },
                             new LISBarItem { Name = ResourceStrings.GetString2(276987), Caption = ResourceStrings.GetString2(402342), Image = Resources.force_reset, ClickEvent = (s, e) => Owner.ForceResetOrders(0) }
                         }
                     })

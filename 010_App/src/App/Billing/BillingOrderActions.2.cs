@@ -204,9 +204,9 @@ namespace App.Billing
                 // service answers.
                 var diagnosisResults = Task.Run<Dictionary<string, string>>(async () =>
                 {
-                    using var icdDiagnosisCodesServices = new MIVITIX.Core.BusinessLogic.Services.Cdtki.IcdDiagnosisCodesServices(GlobalConfiguration.Current.Settings.Section["Cdankr"]?.Value, MIVITIX.LIS.Environment.Helper.SessionProvider.SkippedPetitionerId);
+                    using var icdDiagnosisCodesServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisService>();
 
-                    var diagnosisResult = await icdDiagnosisCodesServices.GetDiagnosisCodesByCodes(codesWithoutDescription);
+                    var diagnosisResult = await Task.Run(() => icdDiagnosisCodesServices.GetAll().Where(o => codesWithoutDescription.Contains(o.Code)).ToList().GroupBy(o => o.Code).ToDictionary(o => o.Key, o => o.First().Description));
 
                     return diagnosisResult.ToDictionary(o => o.Key, o => o.Value);
 

@@ -33,7 +33,7 @@ namespace App.Billing
                 // The list is materialized once, so the id list and the log rows come from the
                 // same selection.
                 var orders = orderSearchSource.GetItems().ToList();
-                var OrderIds = orders.Select(x => x.InvoiceChargeId).ToList();
+                var OrderIds = orders.Select(x => x.Id).ToList();
                 // Charges must exist or be recalculated before the required-result check and log
                 // creation, since both read the current charge data.
                 if (exportType == HL7ExportType.FirstBilling)
@@ -44,10 +44,10 @@ namespace App.Billing
                 var testExportMode = SettingsStore.GetBillingSetting().HL7BillingExportMode;
 
                 // Each returned row is an order still lacking a required result. Its
-                // InvoiceChargeId is matched against the selected ids below.
-                var results = await Task.Run(() => hl7LogService.GetRequiredResults(OrderIds, exportType));
+                // OrderId is matched against the selected ids below.
+                var results = await Task.Run(() => billingOrderService.CheckDftExportMissingInfo(OrderIds, testExportMode, exportType));
 
-                var okChargeIds = results.Select(t => t.InvoiceChargeId).ToList();
+                var okChargeIds = results.Select(t => t.OrderId).ToList();
                 // Orders absent from the missing-results list are the ones to export. Except also
                 // drops duplicate ids, so an order picked twice gets one log. Example: picked 1,
                 // 2, 3 with 2 missing results gives 1 and 3.
@@ -56,7 +56,7 @@ namespace App.Billing
                 {
                     // The log rows are built from the selected order objects, not only their ids,
                     // so each order's details go into its log.
-                    var Logs = orders.Where(o => ExportedOrderIds.Contains(o.InvoiceChargeId))
+                    var Logs = orders.Where(o => ExportedOrderIds.Contains(o.Id))
                         .Select(DelegateCache.Instance.CreateHl7ExportLog)
                         .ToList();
                     await Task.Run(() => hl7LogService.Insert(Logs));

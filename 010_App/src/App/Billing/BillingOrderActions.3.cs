@@ -123,10 +123,10 @@ namespace App.Billing {
             var orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             try
             {
-                // Ids are sent to SearchOrderForHL7ResultFile in chunks of 1000 and the results
+                // Ids are sent to GetAllEntities in chunks of 1000 and the results
                 // are concatenated, so a batch of 2500 selected orders makes three calls of 1000,
                 // 1000 and 500.
-                var orders = orderIds.Split(1000).SelectMany(chunk => orderService.SearchOrderForHL7ResultFile(chunk)).ToList();
+                var orders = orderIds.Split(1000).SelectMany(chunk => orderService.GetAllEntities().Where(o => chunk.Contains(o.Id))).ToList();
                 using (var report = ReportFactory.Instance.CreateReport(orders, ReportTypeEnum.ExportOrderResults, ReportFormat.Preview, null, null, null))
                 {
                     report.BringToFront();

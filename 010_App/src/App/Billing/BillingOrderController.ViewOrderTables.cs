@@ -27,7 +27,6 @@ internal partial class BillingOrderActions
         // matters together with anyOrder.
         bool equalBillingType = orders.All(o => o.OrderBillTo == billingType);
         bool existHoldedResult = orders.Any(o => o.IsHoldResultEnabled);
-        var isNotBillPortal = orders.All(o => !o.Is(OrderType.BillingPortal));
         // All returns true on an empty list, so these flags are ANDed with anyOrder wherever they
         // gate an action.
         var isNotComplete = orders.All(o => !o.IsStatusComplete);
@@ -73,7 +72,8 @@ internal partial class BillingOrderActions
         this.orderSearchSource.Load(anyOrder & equalBillingType & isNotComplete && !existHoldedResult && this.scope.HasFlag(PermissionFlags2.ReadOnly)
         , new[] { ResourceStrings.GetString2(275904) });
 
-        this.orderSearchSource.Load((anyOrder && !existHoldedResult) & isNotBillPortal & isNotBilled, new[] { ResourceStrings.GetString2(275945) });
+        // A billing order row carries no order type, so none is a billing-portal order.
+        this.orderSearchSource.Load((anyOrder && !existHoldedResult) & isNotBilled, new[] { ResourceStrings.GetString2(275945) });
         this.orderSearchSource.Load((anyOrder && !existHoldedResult) & isNotCancelled, new[] { ResourceStrings.GetString2(275994) });
     }
 

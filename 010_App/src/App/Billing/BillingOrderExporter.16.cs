@@ -135,33 +135,6 @@ namespace App.Billing
             }
         }
 
-        private async void Menu_AssignTravelFee_AdditionalLanguage_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            // Materialize the selection once so the emptiness check and the id projection see the
-            // same rows.
-            var travelFeeOrders = GetSelectedOrders().ToList();
-
-            if (travelFeeOrders.Any())
-            {
-                var billingOrderIds = travelFeeOrders.Select(x => x.Id).ToList();
-                SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Locked);
-
-                using (var _service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>())
-                {
-                    await Task.Run(() =>
-                    {
-                        // No dialog is shown here. The fee type is fixed to AdditionalLanguage and
-                        // applies to every selected order.
-                        _service.AssignMultipleTravelFeeToBillingOrder(billingOrderIds, TravelFeeType.AdditionalLanguage);
-                    });
-                }
-
-                SplashHelper.CloseSplash(true);
-
-                RefreshParentView();
-            }
-        }
-
         private async void Menu_RemoveTravelFee_AdditionalLanguage_ItemClick(object sender, ItemClickEventArgs e)
         {
             var travelFeeOrders = GetSelectedOrders().ToList();

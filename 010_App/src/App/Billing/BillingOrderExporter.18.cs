@@ -148,14 +148,46 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             var selectedOrderRows = selectedRows.Select(o => o.Id).ToList();
-            
-            using var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
 
-            await Task.Run(() => orderService.ActivateNewOrderMessagesAsync(selectedOrderRows));
+            // The selected orders' billing messages are written again, with their charges
+            // recalculated, into a folder the user picks (as the twin order screens do for this
+            // menu item: BillingOrderActions' ExportOrdersToFolder(ConfirmResult.Cancel)).
+            string exportLocation = SettingsStore.GetBillingSetting().Path;
+            var folderDialog = new FolderBrowserDialog { RootFolder = Environment.SpecialFolder.Desktop };
+            if (Directory.Exists(exportLocation))
+            {
+                folderDialog.SelectedPath = exportLocation;
+            }
 
             SplashHelper.CloseSplash(true);
 
-            // The grid is reloaded so rows show the state after the messages are reactivated.
+            if (WinFormsHelpers.ShowCommonDialog(folderDialog, reportGrid.Options) != DialogResult.OK || string.IsNullOrEmpty(folderDialog.SelectedPath))
+                return;
+
+            SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+
+            var exporter = new OrderChargeExporter(folderDialog.SelectedPath, ConfirmResult.Cancel)
+            {
+                Orders = selectedOrderRows
+            };
+            using (var progressForm = new ProgressForm(exporter) { Text = ResourceStrings.GetString2(82058) })
+            {
+                progressForm.StartJob();
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(progressForm, reportGrid.Options);
+            }
+
+            // Orders held back for missing results get an optional PDF report.
+            var requiredResults = exporter.RequiredResults;
+            if (requiredResults.Any())
+            {
+                if (MessageDialogs.ShowMessage(() => Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", reportGrid.Options) == DialogResult.Yes)
+                {
+                    WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport(requiredResults, ReportTypeEnum.ExportOrdersNotResultedReport, ReportFormat.PDF, null, null, null), reportGrid.Options);
+                }
+            }
+
+            // The grid is reloaded so rows show the state after the export.
             RefreshParentView();
         }
     }

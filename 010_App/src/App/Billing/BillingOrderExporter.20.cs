@@ -39,12 +39,12 @@ namespace App.Billing
                 {
                     invoiceChargeServices.ReCalculateChargesBySp(billingOrderIds);
                 }
-                // GetForHL7Export returns the orders that are still missing required results, so
+                // CheckDftExportMissingInfo returns the orders that are still missing required results, so
                 // those are the ones left out of the export.
                 var hl7BillingExportMode = SettingsStore.GetBillingSetting().HL7BillingExportMode;
-                var billingOrderListTask = Task.Run(() => billingOrderService.GetForHL7Export(billingOrderIds, hl7BillingExportMode));
+                var billingOrderListTask = Task.Run(() => billingOrderService.CheckDftExportMissingInfo(billingOrderIds, hl7BillingExportMode, hl7ExportType));
                 var requiredResult = await billingOrderListTask;
-                var requiredOrderIds = requiredResult.Select(x => x.BillingOrderId).ToList();
+                var requiredOrderIds = requiredResult.Select(x => x.OrderId).ToList();
                 // Except also drops duplicate ids, so each order gets at most one export log
                 // entry.
                 var unprocessedBillingOrderIds = billingOrderIds.Except(requiredOrderIds).ToList();

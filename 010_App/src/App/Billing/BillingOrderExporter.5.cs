@@ -125,7 +125,6 @@ namespace App.Billing
             BillingType? billTo = orders.FirstOrDefault()?.OrderBillTo;
             bool sameBillTo = orders.All(o => o.OrderBillTo == billTo);
             bool anyPrintable = orders.Any(IsPrintable);
-            bool allPending = orders.All(HasPendingLabels);
             bool allNotVoided = orders.All(IsNotVoided);
 
             reportGrid.ApplyItemAvailability(anySelected & anyPrintable, new string[] { ResourceStrings.GetString2(258308), ResourceStrings.GetString2(276987) });
@@ -164,9 +163,10 @@ namespace App.Billing
             });
 
             bool noneWithoutPrintedLabel = !orders.Any(HasNoPrintedLabel);
-            // This message applies only when the selected orders are not printable, all of them
-            // are pending, and none lacks a printed label.
-            reportGrid.ApplyItemAvailability((anySelected && !anyPrintable) & allPending & noneWithoutPrintedLabel, new string[] { ResourceStrings.GetString2(275945) });
+            // This message applies only when the selected orders are not printable and none lacks a
+            // printed label. A billing order row carries no order type, so none is a billing-portal
+            // order (as on the twin screen, BillingOrderController).
+            reportGrid.ApplyItemAvailability((anySelected && !anyPrintable) & noneWithoutPrintedLabel, new string[] { ResourceStrings.GetString2(275945) });
 
             bool noneBillable = !orders.Any(IsBillable);
             reportGrid.ApplyItemAvailability((anySelected && !anyPrintable) & noneBillable, new string[] { ResourceStrings.GetString2(275994) });

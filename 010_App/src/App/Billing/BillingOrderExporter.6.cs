@@ -49,9 +49,11 @@ namespace App.Billing
                 // an AggregateException.
                 var newCodesDictionary = Task.Run(() =>
                 {
-                    using (MIVITIX.Core.BusinessLogic.Services.Terminology.CodingSearchService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Terminology.CodingSearchService>())
+                    using (MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.DiagnosisService>())
                     {
-                        return service.GetAllWithPrimaryCodeDescriptions("hl7-Diagnosis", true, newCodes);
+                        // The active diagnoses with these codes, one description per code.
+                        return service.GetActives().Where(x => newCodes.Contains(x.Code)).ToList()
+                            .GroupBy(x => x.Code).ToDictionary(g => g.Key, g => g.First().Name);
                     }
                 }).Result;
 

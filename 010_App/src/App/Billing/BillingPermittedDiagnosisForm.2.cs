@@ -332,7 +332,7 @@ namespace App.Billing
         {
             var selectedCount = grid.SelectedRowCount;
             // The payer rule message is added when exactly one grid row is selected.
-            grid.Messages.AddRuleMessages(selectedCount == 1, new[] { "AllowPayerSelection", "Bill Type have Any Payer only one can be selected" });
+            grid.ApplyColumnFilter(selectedCount == 1, new[] { "AllowPayerSelection", "Bill Type have Any Payer only one can be selected" });
         }
 
     }

@@ -21,9 +21,9 @@ namespace App.Billing
             // they are passed on.
             List<int> range = list.GetRange(0, list.Count);
 
-            // The wait form is shown before FillDetails so it stays visible while the details are
-            // filled.
-            toolbar.ShowWaitForm();
+            // The form is reset before FillDetails, so the copied row replaces any unsaved edits
+            // rather than merging with them (as BillingGridFilters' copy does).
+            ResetForm(sender, e);
 
             FillDetails(selectedRow, range);
         }

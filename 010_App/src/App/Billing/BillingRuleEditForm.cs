@@ -173,10 +173,9 @@ namespace App.Billing
             //If new ruleByCptCode selected.
             service.InsertM2MBillingRuleCptCode(@lCptCodeSelects);
 
-            // Orders are marked for charge recalculation only under a cloud session with a loaded
-            // license that enables the Billing module; otherwise existing charges are left
-            // untouched.
-            if (Session.IsCloudEnabled())
+            // Orders are marked for charge recalculation only with a loaded license that enables
+            // the Billing module (as the other rule and code forms do; this program has no cloud
+            // session to check); otherwise existing charges are left untouched.
             {
                 var license = SettingsStore.LoadSetting<LIS.Services.Setting.LicenseSetting>();
 
@@ -215,7 +214,7 @@ namespace App.Billing
             //If ruleByCptCode selected.
             billingRulesService.UpdateM2MBillingRuleCptCode(@lCptCodeSelects);
 
-            if (Session.IsCloudEnabled())
+            // Gated only by the license's Billing module, as in SaveNewRule.
             {
                 var license = SettingsStore.LoadSetting<LIS.Services.Setting.LicenseSetting>();
 

@@ -510,18 +510,7 @@ namespace App.Billing
 
 		private void _wNavigatorRefreshButton_Click_1(object sender, EventArgs e)
 		{
-			SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Common_Processing, null, false, false, ParentFormState.Locked);
-
-			using (BlankRequisitionSettingForm dlg = new BlankRequisitionSettingForm(_blankRequisitionSettingsDTO.Id))
-			{
-				SplashHelper.CloseSplash(true);
-				if (WinFormsHelpers.ShowDialogTracked(dlg, this) != DialogResult.OK)
-				{
-					return;
-				}
-				
-				LoadAsync();
-			}
+			_wAddButton_Click(sender, e);
 		}
 
 		private void _wNavigatorReloadButton_Click(object sender, EventArgs e)

@@ -36,10 +36,6 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
             }
 
-            // The notice shows when at least one selected order is not a third-party accession; an
-            // empty selection hides it.
-            MessageLabel.Visible = selectedOrders.Any(da => da.IsThirdPartyAccession == false);
-
             OnOrdersLoaded(selectedRows > 0, selectedOrders);
         }
 

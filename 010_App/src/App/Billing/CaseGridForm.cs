@@ -200,9 +200,9 @@ namespace App.Billing
             InvokeOnUiThread3(() =>
             {
                 this.CaseGridEngine.AddFilters(new[] { this.barButtoneditGridCaseFilterPredicate });
-                // Changing the filter clears selection and resets default-enabled items. No row
+                // Changing the filter clears selection and disables the items that need a selection. No row
                 // stays selected from the old filter.
-                this.expressGridEditEntity.SetDefaultEnabled(false);
+                this.expressGridEditEntity.SetBarItemEnabled(false, new[] { barButtonRemoveCaseName, barButtoneditGridCaseActionName });
                 this.expressGridEditEntity.UnSelectAllRow();
             });
         }

@@ -73,34 +73,6 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// The Read methods reload one kind of data for the selected client. They do nothing when
-        /// no client is selected.
-        /// </summary>
-        private async void ReadClient()
-        {
-            if (this.SelectedId.HasValue == true)
-            {
-                await this.ReloadClientAsync(this.SelectedId.Value, true);
-            };
-        }
-
-        private async void ReadPeer()
-        {
-            if (this.SelectedId.HasValue == true)
-            {
-                await this.ReloadPeersAsync(this.SelectedId.Value, true);
-            };
-        }
-
-        private async void ReadIntegrationPeer()
-        {
-            if (this.SelectedId.HasValue == true)
-            {
-                await this.ReloadIntegrationPeersAsync(this.SelectedId.Value, true);
-            };
-        }
-
-        /// <summary>
         /// Works like EditContacts, but for integration partners. Editing items is hidden, so only
         /// selection is possible.
         /// </summary>

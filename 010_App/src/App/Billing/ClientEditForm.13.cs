@@ -52,14 +52,6 @@ namespace App.Billing
       }
     }
 
-    private async void ValidateSelectedClient()
-    {
-      if (this.SelectedId.HasValue)
-      {
-        await ValidateClientAsync(this.SelectedId.Value, true);
-      }
-    }
-
     private async void ShowClientIntegrationPeer(IEnumerable<int> entityIds, object parentForm)
     {
       // An empty id list does nothing. Only the first id is used, even when several are selected.

@@ -136,25 +136,11 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                 }
             }
-
-            // These steps run whether or not destinations were created, and in this order, each
-            // awaiting the previous one.
-            var clientId = client.Id;
-
-            await RegisterAsync(clientId, isNew: false);
-
-            OpenClientBillingData(clientId);
-
-            await RegisterBillingDataAsync(clientId, false);
-
-            OpenClientBillingTariffs(clientId);
-
-            await OpenClientServicesAsync(clientId, false);
         }
 
         private async void LoadClient(Client client)
         {
-            await LoadClientAsync(client.Id);
+            await SyncPatientAddressAsync(client.Id);
         }
 
         private async Task SaveDestinationsAsync(int clientId, bool shouldUpdateAmount)

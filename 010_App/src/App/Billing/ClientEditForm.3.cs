@@ -138,16 +138,6 @@ namespace App.Billing
 			additionalInfoTab?.SearchMode(false);
 		}
 
-		private void eventOn_CheckedChanged(object sender, System.EventArgs e)
-		{
-			this.ShowConnectOrBillSigte(true);
-		}
-
-		private void event_CheckedChanged(object sender, System.EventArgs e)
-		{
-			this.ShowConnectOrBillSigte(false);
-		}
-
 		private void reportGrid_SelectionChanged(object sender, SelectedRowsEventArgs e)
 		{
 			bool anySelected = this.reportGrid.SelectedIds.Any();

@@ -211,7 +211,7 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(257749),
                                 Caption = ResourceStrings.GetString2(16556),
                                 Image = Resources.standing_orders,
-                                ClickEvent = Owner.SelectDocumentsAsync
+                                ClickEvent = Owner.SelectDocuments
                             },
                             new LISBarItem
                             {

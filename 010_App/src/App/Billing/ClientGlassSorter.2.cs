@@ -171,11 +171,11 @@ namespace App.Billing
 		{
 			// The grid is initialized before the action buttons are updated and before data is
 			// loaded, so both run against a set-up grid.
-			this.reportGrid.Initialize();
+			this.reportGrid.ResetReport();
 			UpdateActionButtons();
 			// Null is passed for both the load and the filter, so the grid opens with no report
 			// filter applied.
-			this.reportGrid.LoadData(null);
+			this.reportGrid.RefreshCache();
 			this.reportGrid.ApplyFilter(null);
 		}
 

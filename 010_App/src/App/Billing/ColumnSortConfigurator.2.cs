@@ -104,7 +104,6 @@ namespace App.Billing
                 includeInactiveCheck.Checked = false;
                 onlyActiveCheck.Checked = false;
             }
-            payerList.IsLoading = false;
             // Payers are refreshed after the bill-type and check states have been reset, because
             // the payer list depends on them.
             RefreshBillTypePayers();

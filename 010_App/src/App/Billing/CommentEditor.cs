@@ -485,15 +485,15 @@ namespace App.Billing
 		}
 
 		/// <summary>
-		/// HTML view of the document. The setter replaces the content by parsing the given HTML.
-		/// The getter returns the output of WrapExportedHtml rather than the control's raw
-		/// HtmlText, so reading back a value just set can give different markup.
+		/// HTML view of the document. The setter replaces the content by parsing the given HTML,
+		/// and the getter returns the control's exported HtmlText, so reading back a value just set
+		/// can give different markup.
 		/// </summary>
 		public string HtmlContent
 		{
 			get
 			{
-				return WrapExportedHtml();
+				return richEditControl.HtmlText;
 			}
 			set
 			{

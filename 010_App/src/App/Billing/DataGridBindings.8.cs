@@ -24,8 +24,8 @@ namespace App.Billing
             {
                 // The reload must finish before the save, and the save before the query, so the
                 // departments are read only after the form's data has been refreshed and written.
-                await Host.ReloadAsync();
-                await Host.SaveAsync();
+                await Host.LoadLocationsAsync();
+                await Host.LoadEmployeesAsync();
                 return Host.departmentService.GetAllEntities();
             }
         }

@@ -22,17 +22,15 @@ namespace App.Billing
 		{
 		    if (cacheWriter != null)
 		    {
-		        // With no charge selected, the tooltip shows only the no-edits text and the site
-		        // flag goes back to its default before returning.
+		        // With no charge selected, the tooltip shows only the no-edits text.
 		        if (chargeComboBox.SelectedIndex == -1)
 		        {
 		            resetButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
-		            cacheWriter.IsExpandedDynamicSite = cacheWriter.IsExpandedDynamicSiteDefault;
 		            return;
 		        }
 
 		        // Only the first row of the grid is looked up; an empty grid leaves the tooltip
-		        // unchanged but still resets the site flag.
+		        // unchanged.
 		        ModifierRuleDTO firstRelevance = reportGrid.MainGridView.GetRow(0) as ModifierRuleDTO;
                 
 				List<string> editedFieldsList = new List<string>();
@@ -132,7 +130,6 @@ namespace App.Billing
 				    }
 				}
 
-				cacheWriter.IsExpandedDynamicSite = cacheWriter.IsExpandedDynamicSiteDefault;
 			}
 		}
 

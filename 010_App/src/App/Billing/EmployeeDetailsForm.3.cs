@@ -788,7 +788,7 @@ namespace App.Billing
             saveButton.Size = new System.Drawing.Size(89, 23);
             saveButton.TabIndex = 22;
             saveButton.Text = ResourceStrings.GetString2(307550);
-            saveButton.Click += new System.EventHandler(OnDeleteRequestedAsync);
+            saveButton.Click += (sender, args) => LoadBusinessHours();
             // 
             // cancelButton
             // 

@@ -189,11 +189,11 @@ namespace App.Billing {
 
 				this.sortControls.Clear();
 				// A new entity leaves editing mode once the search is reset.
-				if (this.statusSwitcher.Status == EntityStatus.New) {
+				if (!this.queryBuilder.CachedValue.HasValue) {
 					this.SetEditingMode(false);
 				}
 
-				this.Viewer.AfterViewStateSetForNotActiveOrder();
+				this.Viewer.MarkUnchanged();
 				// Without write permission the filter overrides are dropped.
 				if (!this.searchController.Permissions.HasFlag(CommentPermissions.Write)) {
 					this.filterOverrides = null;
@@ -247,8 +247,8 @@ namespace App.Billing {
 		void ApplyAndRefresh(bool notSavedByButtonClick = true)
 		{
 			this.Recalculate();
-			this.SetControlsAsFilters();
-			this.Viewer.ApplyRowStateLabel();
+			this.TryApplyFilters();
+			this.Viewer.MarkUnchanged();
 		}
 
 		void ConfirmAndApply()
@@ -270,13 +270,12 @@ namespace App.Billing {
 
 		public void Reload()
 		{
-			this.Viewer.ReturnEditValuesChanged = true;
-			this.Viewer.UpdateCurrentOrderAndSwitchOrderControlMode();
+			this.SetVisible(true);
 		}
 
 		public void Clear2()
 		{
-			this.Viewer.ReturnEditValuesChanged = false;
+			this.Viewer.ResetTracker();
 		}
 
 		/// <returns> An IQueryable that represents the current query. </returns>
@@ -341,8 +340,8 @@ namespace App.Billing {
 		/// </param>
 		private void OnClosingCheck(object sender, VetoEventArgs e)
 		{
-			// Closing is vetoed while the cascade lock has changed.
-			e.Cancel = this.IsCascadeLockChanged();
+			// Closing is vetoed while the screen holds changes not yet recorded.
+			e.Cancel = this.Viewer.IsNotTracked();
 		}
 
 		/// <param name="sender">
@@ -353,7 +352,7 @@ namespace App.Billing {
 		/// </param>
 		private void OnValidatingForm(object sender, CancelRequestEventArgs e)
 		{
-			e.Cancel = !this.IsCanChangeOrderStatus();
+			e.Cancel = !this.ValidateInput();
 		}
 
 		private void OnActivatedSearch(object sender, EventArgs e)

@@ -92,11 +92,11 @@ namespace App.Billing {
       if (CanClose()) {
         CloseEditor();
 
-        // Without the Delete permission the screen is locked only for Completed or Cancelled
-        // status; any other status other than None unlocks it, and None leaves the lock as it was.
+        // Without the Delete permission the screen is locked for any status filter other than
+        // Active; an unset (zero) filter leaves the lock as it was.
         if (!editorState.State.HasFlag(CommentPermissions.Delete)) {
-          if (defaultSelection.EntityStatusSelection != MIVITIX.Core.BusinessLogic.Enums.EntityStatus.None) {
-            SetLockState(defaultSelection.EntityStatusSelection == MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Completed || defaultSelection.EntityStatusSelection == MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Cancelled);
+          if (defaultSelection.EntityStatusSelection != 0) {
+            SetLockState(defaultSelection.EntityStatusSelection != MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active);
           }
         }
 

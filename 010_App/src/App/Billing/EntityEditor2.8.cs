@@ -103,7 +103,7 @@ namespace App.Billing
                 return false;
             }
             SplashHelper.ShowSplashForm(context, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(358874), false, false, ParentFormState.Unlocked);
-            capture.Entities = (await GetDetailEntitiesToBeUpdatedAsync()).ToList();
+            capture.Entities = (await RefreshListAsync()).ToList();
             try
             {
                 // SaveEntities runs off the UI thread so the splash stays responsive; exceptions

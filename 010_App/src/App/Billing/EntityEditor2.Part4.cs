@@ -66,9 +66,8 @@ namespace App.Billing
 
             editorState.IsEditing = false;
             this.currentEntity = await GetEntityAsync(true);
-            // isForced defaults to true, which puts the switcher in the result state; passing
-            // false opens it in Edit.
-            statusSwitcher.Status = isForced ? EntityStatus.result : EntityStatus.Edit;
+            // The switcher shows a record opened for editing as Active, forced or not.
+            statusSwitcher.Status = EntityStatus.Active;
             Presenter.RemoveUnchangedEntries();
             Presenter.MarkChanged();
             bool canEdit = !((Enum)editorState.State).HasFlag(

@@ -118,11 +118,10 @@ namespace App.Billing
         {
             var selectedInvoices = invoiceInsurances.GetRows().Where(t => t.IsSelected).ToList();
 
-            // Only charges with a positive PatientShareAmount are counted, but their full Amount
-            // is summed. With charges of 100 (share 20) and 50 (share 0), the total is 100. With
-            // no selected invoices, the total is 0.
+            // The full Amount of every charge of the selected invoices is summed. With no selected
+            // invoices, the total is 0.
             decimal total = selectedInvoices
-                .SelectMany(x => x.Charges).Where(y => y.PatientShareAmount > 0).Sum(y => y.Amount);
+                .SelectMany(x => x.Charges).Sum(y => y.Amount);
 
             primaryLabel.Text = FormatAmount(total);
         }

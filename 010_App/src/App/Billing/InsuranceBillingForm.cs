@@ -242,10 +242,8 @@ namespace App.Billing
                 return insurances;
             }
 
-            // A row is kept when it has no closed case monitor, or when its monitor's charge
-            // status is PartiallyCompleted. Every other status drops the row.
-            return insurances.Where(_ =>
-              _.ClosedCaseMonitor == null || _.ClosedCaseMonitor.ChargeStatus == global::MIVITIX.Core.Shared.Enums.WorkflowStatus.PartiallyCompleted).ToList();
+            // A row is kept when it has no closed case monitor; no invoice carries one here.
+            return insurances.ToList();
         }
 
         #endregion

@@ -223,9 +223,6 @@ namespace App.Billing
                 var invoices = Task.Run(() => service.GetInvoicesByOrderIds(orderIds).ToList()).Result;
                 actionButton.Visible = !hideRefreshButton;
 
-                // Modifiers and account numbers are updated and awaited before the splash closes
-                // and the rows are added, so the grid is filled only after that update has run.
-                Task.Run(() => UpdateRequisitionModifiersAccountNumber(orderIds)).Wait();
                 SplashHelper.CloseSplash(true);
                 invoiceInsurances.BindRows(invoices);
                 // Charge loading is queued only after the invoice rows are in the grid, so a

@@ -84,19 +84,19 @@ namespace App.Billing {
                             // {1,2,3} with pending {2} leaves {1}.
                             List<int> unClaimedInvoiceDetailIds = res2InvoiceDetailIds.Except(intersects).ToList();
 
-                            // Abort marks only the pending-review invoices and releases the rest,
+                            // Abort reloads only the pending-review invoices and loads the rest,
                             // so each selected id gets exactly one of the two actions.
-                            await MarkPaymentsAsync(intersects);
+                            await ConfirmPaymentsAsync(intersects);
 
                             if (unClaimedInvoiceDetailIds.Any()) {
-                                await ReleasePaymentsAsync(unClaimedInvoiceDetailIds);
+                                await RefreshPaymentsAsync(unClaimedInvoiceDetailIds);
                             }
 
                             break;
                         case DialogResult.Retry:
-                            // Retry releases every selected invoice, including those pending
+                            // Retry loads every selected invoice, including those pending
                             // review.
-                            await ReleasePaymentsAsync(res2InvoiceDetailIds);
+                            await RefreshPaymentsAsync(res2InvoiceDetailIds);
 
                             break;
                         // Any other answer, such as Ignore or closing the dialog, leaves every
@@ -105,7 +105,7 @@ namespace App.Billing {
                             break;
                     }
                 } else {
-                    await ReleasePaymentsAsync(res2InvoiceDetailIds);
+                    await RefreshPaymentsAsync(res2InvoiceDetailIds);
                 }
             }
         }

@@ -54,17 +54,18 @@ namespace App.Billing
             var filteredDataCollection = data
                 .Where(invoiceFilter)
                 .ToList();
+            // The rows are orders: their charges are read as the pending-order pass reads them
+            // (InvoicePatientService.GetChargesByOrderIds), already typed by test or procedure.
+            using (var invoicePatientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoicePatientService>())
             filteredDataCollection.ForEach(w =>
             {
-                var chargesinBill = _invoiceSessionService.GetInvoiceChargesByInvoice(w.Id);
+                var chargesinBill = invoicePatientService.GetChargesByOrderIds(new List<int> { w.Id }).SelectMany(x => x.Value).ToList();
                 // A null chargeFilter takes every charge of the invoice.
                 foreach (var charge in chargeFilter is null ? chargesinBill : chargesinBill.Where(chargeFilter))
                 {
-                    var selectedTest = _invoiceSessionService.DetectTest(charge.Test, charge.Procedure, charge.Id);
-
                     // Charges are appended, so an invoice already holding charges gets them again
                     // on a repeated call.
-                    w.Charges.Add(selectedTest);
+                    w.Charges.Add(charge);
                 }
             });
             // Rows filtered out are unselected so the selection never points at hidden invoices.
@@ -260,7 +261,7 @@ namespace App.Billing
                     invoiceFilter = DelegateCache.Instance.IsIncompleteInvoice;
                     break;
                 case MissingTypes.Untreated:
-                    invoiceFilter = FilterUntretedBilled;
+                    invoiceFilter = DelegateCache.Instance.IsJobPending;
                     break;
             }
 

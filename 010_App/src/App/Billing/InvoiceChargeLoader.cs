@@ -188,14 +188,9 @@ namespace App.Billing
                 orderIds = orderIds.Take(actualCount).ToList();
             }
 
-            // The fiscal year is looked up from the already trimmed list, so dropped orders never
-            // influence it. The call blocks the UI thread through .Result while the splash form is
-            // shown.
-            var fiscalyears = Task.Run(() => new InvoiceClientCrosstabServices().GetFiscalYearIdFromOrders(orderIds)).Result.ToList();
-
-            // With no fiscal year there is nothing to load. The splash is closed here because the
+            // With no order there is nothing to load. The splash is closed here because the
             // normal close further down is never reached, and the form stays with empty grids.
-            if (!fiscalyears.Any())
+            if (!orderIds.Any())
             {
                 SplashHelper.CloseSplash(true);
                 return;
@@ -206,9 +201,9 @@ namespace App.Billing
             using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientService>();
             var patients = Task.Run(() => service.GetInvoicesByOrderIds(orderIds).ToList()).Result;
             cancelLoadButton.Visible = !hideCancelButton;
-            // Only the first fiscal year returned is used, even when the orders span several. Wait
-            // blocks until loading finishes so the grid refresh below sees the loaded data.
-            Task.Run(() => LoadData(patients, fiscalyears.First(), orderIds)).Wait();
+            // The invoices are filled with their charges. Wait blocks until loading finishes so the
+            // grid refresh below sees the loaded data.
+            Task.Run(() => RefreshFilteredInvoices(service, patients)).Wait();
 
             SplashHelper.CloseSplash(true);
             // The splash is closed before the grids are touched, so the locked parent form is

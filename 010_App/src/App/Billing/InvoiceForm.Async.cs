@@ -60,7 +60,7 @@ namespace App.Billing
         private async void RunInsuranceSync()
         {
             var withInsurance = this.invoiceInsurances.GetRows()
-                .Where(x => x.HasInsuranceBeingRevalidated)
+                .Where(x => x.BillingMode == MIVITIX.Core.Shared.Enums.BillingSystemStatus.ReviewInsurance)
                 .ToList();
 
             // With nothing under revalidation, no splash is shown and nothing is sent or saved.
@@ -69,21 +69,15 @@ namespace App.Billing
                 return;
             }
 
-            var invoiceIds = withInsurance.Select(x => x.InvoiceId).ToList();
+            var invoiceIds = withInsurance.Select(x => x.Id).ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(407426), false, false, ParentFormState.Locked);
 
-            // Each request runs in turn on one pool thread so the screen stays responsive; if any
-            // request throws, the remaining ones are skipped and the flag reset and save below
-            // never run.
-            await Task.Run(() => invoiceIds.ForEach(invoiceId => new EligibilityAuthorizationHL7Request(invoiceId).GetEligibility()));
+            // The invoices under insurance review are scheduled again for the automatic billing
+            // job (their orders leave ReviewInsurance), so this list rebuilds without them.
+            await this.SaveInvoicesAsync(withInsurance);
 
-            // The flag is cleared on every cached invoice, not just the ones sent, so this list
-            // rebuilds empty on the next call and the method returns early.
-            this.invoiceInsurances.ProcessRows(invoices => invoices.ForEach(x => x.HasInsuranceBeingRevalidated = false));
-
-            // Only the invoices that were sent are saved, even though the flag was cleared on all
-            // of them.
+            // The invoices that were sent are reloaded from the store.
             await this.ReprocessInvoicesAsync(invoiceIds);
 
             SplashHelper.CloseSplash(true);

@@ -74,7 +74,6 @@ namespace App.Billing
                 // An invoice with no matching charges gets an empty list, not null.
                 var _list = _charges.Where(x => x.BillId == _context.Id).ToList();
                 _context.Charges = _list;
-                _list.ForEach(x => x.mediprices = __AccountingGlobals.PriceLists.getListPriceListMediPriceCompleteFromRawQuery(x.SALES_CODE_ID, x.PriceListId));
             }
             LoadCharges(invoices);
             SplashHelper.CloseSplash(true);

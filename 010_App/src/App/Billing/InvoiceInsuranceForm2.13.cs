@@ -73,7 +73,7 @@ namespace App.Billing
             var invoiceInsuranceList = e.ListDto.Cast<InvoiceInsuranceDTO>();
             // An empty selection counts as all patient payments, because All returns true on an
             // empty sequence.
-            var containsAllPatientPayment = invoiceInsuranceList.All(n => n.ClaimStatusId == ClaimStatus.GetInstance().PatientPayment.Id);
+            var containsAllPatientPayment = invoiceInsuranceList.All(n => n.PatientResponsability);
             bool selectedSingleRow = (e.RowCount == 1);
             bool selectedAnyRows = (e.RowCount > 0);
 

@@ -31,9 +31,9 @@ namespace App.Billing
             var title = GetAssemblyAttribute<AssemblyTitleAttribute>(assembly);
             var today = System.DateTime.Today;
             var logFileName = $"Log{today:yyyyMMdd}.txt";
-            // The log path joins the common application data folder with company, title, R.D and
+            // The log path joins the common application data folder with company, title, the logs folder and
             // today's file name, e.g. Log20240105.txt on that date.
-            attachmentPath = Path.Combine(commonAppData, company.Company, title.Title, R.D, logFileName);
+            attachmentPath = Path.Combine(commonAppData, company.Company, title.Title, "logs", logFileName);
             if (File.Exists(attachmentPath))
             {
                 try

@@ -135,7 +135,7 @@ internal partial class MicrobiologyResultsGrid : ResultEntryForm3
 
     private async Task<IEnumerable<string>> GetFlagMessagesAsync(IReadOnlyCollection<MicrobiologyResultModel> Orders)
     {
-        return await CanCommunicateResult((await GetGenericResults(Orders)).ToList(), new List<int> {38});
+        return await BuildComparisonLines(Orders);
     }
 
     private void LoadCultureQuantities()

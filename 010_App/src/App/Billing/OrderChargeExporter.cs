@@ -97,7 +97,7 @@ namespace App.Billing
                 {
                     using (var unitOfWork = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
                     {
-                        var locationModel = BillableItemBuilder.GetLocationModel(unitOfWork);
+                        var locationModel = GetLocationModel(unitOfWork);
                         // One server timestamp is shared by every order in the batch, so all
                         // models built in this run carry the same time.
                         var timestamp = unitOfWork.GetServerTime();
@@ -213,6 +213,53 @@ namespace App.Billing
                 return model.OrderDate != default;
 
             return true;
+        }
+
+        /// <summary>
+        /// The laboratory location that sends the messages and performs the charges: the location
+        /// of the signed-in employee, else the first active location, with its address, phone, fax
+        /// and first lab director (an employee, or a physician).
+        /// </summary>
+        private static LocationModel GetLocationModel(IUnitOfWork unitOfWork)
+        {
+            int? employeeId = UserAuthenticator.CurrentUserId;
+            var location = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees.Employee>().GetAll()
+                               .Where(x => x.Id == employeeId).Select(x => x.Location).FirstOrDefault()
+                           ?? unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.LabManagement.Location>().GetActives().FirstOrDefault();
+
+            if (location == null)
+                return null;
+
+            var director = location.LabDirectors?.FirstOrDefault();
+            var physicianDirector = location.LabDirectorPhysicians?.FirstOrDefault();
+
+            return new LocationModel
+            {
+                Code = location.Code,
+                Name = location.Name,
+                Phone = location.Phone,
+                Fax = location.Fax,
+                Address = new AddressModel
+                {
+                    Country = location.Country == null ? string.Empty : location.Country.ISOCode,
+                    State = location.State == null ? string.Empty : location.State.USPCode,
+                    City = location.City == null ? string.Empty : location.City.Name,
+                    ZipCode = string.IsNullOrEmpty(location.ZipCodeExtra) ? location.ZipCode == null ? string.Empty : location.ZipCode.Code : location.ZipCode?.Code + "-" + location.ZipCodeExtra,
+                    Street = location.Address
+                },
+                LabDirector = director == null ? null : new MIVITIX.LIS.Billing.HL7.Model.PhysicianModel
+                {
+                    Firstname = director.FirstName,
+                    Lastname = director.LastName,
+                    Identifier = director.Code
+                },
+                PhysicianLabDirector = physicianDirector == null ? null : new MIVITIX.LIS.Billing.HL7.Model.PhysicianModel
+                {
+                    Firstname = physicianDirector.FirstName,
+                    Lastname = physicianDirector.LastName,
+                    Identifier = physicianDirector.NPI
+                }
+            };
         }
 
         private bool TryExport(OrderModel model, LocationModel location)

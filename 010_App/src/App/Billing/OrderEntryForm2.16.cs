@@ -51,11 +51,11 @@ namespace App.Billing
                     .AddBarItemTree(new LIS.Express.Core.BarItems.LISBarItem() { Name = "expandBilling", Caption = "Billing Info", Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                     {
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingInformation", Caption = "Billing Information", Image = LIS.Properties.Resources.TransactionsImg, ClickEvent = Owner.OnShowTransactionsClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.OnFilterClickAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandInvoices", Caption = "Invoices", Image = LIS.Properties.Resources.AdditionalFee, ClickEvent = Owner.OnAdditionalFeesClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandBillingCodesPopUp", Caption = "Billing Codes", Image = LIS.Properties.Resources.CalculatorBilling, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAddCodes", Caption = "Add", Image = LIS.Properties.Resources.Add, ClickEvent = Owner.OnSaveClickAsync },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandEditCodes", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = Owner.OnExportClickAsync2 },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAddCodes", Caption = "Add", Image = LIS.Properties.Resources.Add, ClickEvent = Owner.OnTravelFeeClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandEditCodes", Caption = "Edit", Image = LIS.Properties.Resources.edit_oclimg16 },
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCheckEligibility", Caption = "Check Eligibility", Image = LIS.Properties.Resources.eligibility_check, ClickEvent = Owner.OnCheckEligibilityClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCreateInvoice", Caption = "Create Invoice", Image = LIS.Properties.Resources.CreateInvoice, ClickEvent = (s, e) => Owner.ReportDeleteOrders() },
@@ -69,26 +69,26 @@ namespace App.Billing
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandShowResults", Caption = "Show Results", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.ShowOrderDocumentEditor },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandHl7Export", Caption = "Export HL7", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnReportClickedAsync },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandManualHl7Export", Caption = "Export HL7 Manual", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnRequestInstrumentsClick },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCalEXport", Caption = "Calendar Export", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnBatchActionAAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCalEXport", Caption = "Calendar Export", Image = LIS.Properties.Resources.export_icon },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCstmExport", Caption = "Custom Export", Image = LIS.Properties.Resources.export_icon, ClickEvent = Owner.OnBatchActionBAsync },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPrintResult", Caption = "Print Results", Image = LIS.Properties.Resources.excel_16, ClickEvent = Owner.OnPrintPreviewClickAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPrintResult", Caption = "Print Results", Image = LIS.Properties.Resources.excel_16 },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandPatientProfiles", Caption = "Patient Profiles", Image = LIS.Properties.Resources.Patient_img16, ClickEvent = Owner.ShowPatientOrderSelection },
-                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCancelOrder", Caption = "Cancel Order", Image = LIS.Properties.Resources.Block, ClickEvent = Owner.OnPrintClickAsync },
+                        new LIS.Express.Core.BarItems.LISBarItem { Name = "expandCancelOrder", Caption = "Cancel Order", Image = LIS.Properties.Resources.Block },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAmend", Caption = "Amend", Image = LIS.Properties.Resources.Result_entry_16, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedRes", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnResultEntryClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedRes", Caption = "Released Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnViewResultsClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedRes", Caption = "Released Result", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.ToxicologyResults_Click },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelRes", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = Owner.OnMicrobiologyResultEntryClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuClin", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnPrintLabelsClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuClin", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = Owner.OnPrintOrdersClick },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuClin", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = (s, e) => Owner.OpenMicrobiologyResultsGrid(e) },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuClin", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = (s, e) => Owner.OpenMicrobiologyResultForm(e) },
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandRevrel", Caption = "Review and Release", Image = LIS.Properties.Resources.Review_and_release_16, Children = new List<LIS.Express.Core.BarItems.LISBarItem>
                         {
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandUnreleasedResu", Caption = "Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResultReleaseClick },
                             new LIS.Express.Core.BarItems.LISBarItem { Name = "expandReleasedResul", Caption = "Released Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => Owner.ShowOrders() },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelResu", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnTravelFeeClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuCl", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnAdditionalFeesClick },
-                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuCl", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.OnResetBackgroundTaskClickAsync }
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnrelResu", Caption = "Alpha Unreleased Result", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = Owner.ResultReview_Click },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaUnreleasedSuCl", Caption = "Alpha-Unreleased-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => Owner.OpenPathologyResultRelease(e) },
+                            new LIS.Express.Core.BarItems.LISBarItem { Name = "expandAlphaReleasedSuCl", Caption = "Alpha-Released-SuspClinCorr", Image = LIS.Properties.Resources.Review_and_release_16 }
                         } },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandResultInquiry", Caption = "Results Inquiry", Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = Owner.OnExportOrdersClick },
                         new LIS.Express.Core.BarItems.LISBarItem { Name = "expandStandingOrders", Caption = "Standing Orders", Image = LIS.Properties.Resources.standing_orders, ClickEvent = Owner.OnOpenDocumentsClickedAsync },

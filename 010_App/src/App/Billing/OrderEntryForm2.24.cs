@@ -50,23 +50,21 @@ namespace App.Billing
             var orders = GetSelectedOrders().ToList();
             var OrderIds = orders.Select(x => x.Id).ToList();
             // Charges are created or recalculated before the lookup below, so that lookup reflects
-            // this run and only orders still lacking charges are held back from export.
+            // this run and only orders still lacking required information are held back from export.
             if (exportType == HL7ExportType.OrderAdd)
                 chargeServices.CreateChargesBySp(OrderIds);
             else
                 chargeServices.ReCalculateChargesBySp(OrderIds);
             var ExportMode = SettingsStore.GetBillingSetting().HL7BillingExportMode;
-            var requiredResults = await Task.Run(() => BillingService.GetInvoiceChargeNotCreatedOrders(OrderIds));
-            var notExportIds = requiredResults.Select(x => x.OrderRecID).ToList();
+            var requiredResults = await Task.Run(() => BillingService.CheckDftExportMissingInfo(OrderIds, ExportMode, exportType));
+            var notExportIds = requiredResults.Select(x => x.OrderId).ToList();
             // Except also drops duplicate order numbers, so each order gets at most one log entry.
             var IncludedIds = OrderIds.Except(notExportIds).ToList();
 
             if (IncludedIds.Any())
             {
-                // Only orders whose charges exist are logged; in Invoice mode an order is logged
-                // only while it is incomplete and has no finalized date, while the Demographic
-                // modes log every included order.
-                var Logs = orders.Where(x => IncludedIds.Contains(x.Id) && ((ExportMode == (int)HL7BillingExportMode.Demographic || ExportMode == (int)HL7BillingExportMode.DemographicAndPrice) || (ExportMode == (int)HL7BillingExportMode.Invoice && x.InComplete && x.FinalizedDate == null)))
+                // Only orders with no missing export information are logged.
+                var Logs = orders.Where(x => IncludedIds.Contains(x.Id))
                                 .Select(x => new HL7ExportLogDTO { OrderId = x.Id, ExportType = exportType }).ToList();
                 await Task.Run(() => LogService.Insert(Logs));
                 SplashHelper.CloseSplash(true);

@@ -36,14 +36,14 @@ namespace App.Billing
             // All returns true and Any returns false on an empty selection, so every rule below
             // also tests selectedOrdersCount.
             bool allSameStatus = lockSelectedOrders.All(r => r.BillTo == billingTypeValue);
-            // This is true when at least one selected order is not SUCCESS. The rules use !notAll
-            // to mean that every selected order is SUCCESS.
-            bool notAll = lockSelectedOrders.Any(x => x.StatusEnum != StatusEnum.SUCCESS);
-            bool atLeastOnePayment = lockSelectedOrders.All(x => x.PaymentType != PaymentType.NOT_DEFINED);
+            // This is true when at least one selected order is canceled. The rules use !notAll
+            // to mean that no selected order is canceled.
+            bool notAll = lockSelectedOrders.Any(x => x.Status == OrderStatus.Canceled);
+            bool atLeastOnePayment = lockSelectedOrders.All(x => !string.IsNullOrEmpty(x.PaymentType));
             bool allHasOrderAmout = lockSelectedOrders.All(x => x.OderedAmount > 0);
-            bool allHasAmout = lockSelectedOrders.All(x => x.OrderResultsTotals.HighestDilutionFactor > 0);
+            bool allHasAmout = lockSelectedOrders.All(x => x.Status.HasFlag(OrderStatus.Final));
             bool atLeastAmoutToPaid = lockSelectedOrders.Any(x => x.NationalHealthFund > 0);
-            bool allIsPatient = lockSelectedOrders.All(x => x.Type == OderType.Patient);
+            bool allIsPatient = lockSelectedOrders.All(x => x.BillTo == BillingType.Patient);
 
             reportGrid.ApplyItemAvailability(selectedOrdersCount && allIsPatient, new[]
             {
@@ -98,13 +98,13 @@ namespace App.Billing
             reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.ExecuteOnly), new[] { ResourceStrings.GetString2(271029) });
             reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && displayFlags.HasFlag(PermissionFlags2.WriteOnly), new[] { ResourceStrings.GetString2(160034) });
 
-            // This needs every order to have HighestDilutionFactor above zero. The rule at 100
-            // needs the opposite: none of them above zero.
+            // This needs every order to have released (final) results. The rule below needs the
+            // opposite: none of them with released results.
             reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && allHasAmout, new[] { ResourceStrings.GetString2(277075) });
             // This applies only when no selected order has a positive NationalHealthFund amount.
             reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && !atLeastAmoutToPaid, new[] { ResourceStrings.GetString2(277118) });
 
-            bool allNotHasAnyResults = !lockSelectedOrders.Any(x => x.OrderResultsTotals.HighestDilutionFactor > 0);
+            bool allNotHasAnyResults = !lockSelectedOrders.Any(x => x.Status.HasFlag(OrderStatus.Final));
             reportGrid.ApplyItemAvailability(selectedOrdersCount && !notAll && allNotHasAnyResults, new[] { ResourceStrings.GetString2(277149) });
         }
 

@@ -135,30 +135,10 @@ namespace App.Billing
             ExportBillingHl7(e);
         }
 
-        private async void OnBatchActionAAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
-            if (orderIds.Any()) {
-                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
-                if (workListGroupIds != null && workListGroupIds.Any()) {
-                    int num = SelectWorkListGroup(workListGroupIds);
-                    if (num > 0) {
-                        WorkListActions.RunBatchActionA(num, orderIds);
-                    }
-                }
-            }
-        }
-
         private async void OnBatchActionBAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            List<int> orderIds = GetSelectedOrders().Select((OrderViewDTO od) => od.Id).ToList();
-            if (orderIds.Any()) {
-                List<int> workListGroupIds = await OMService.GetWorkListGroupIdByOrderIdsAsync(orderIds);
-                if (workListGroupIds != null && workListGroupIds.Any()) {
-                    int num = SelectWorkListGroup(workListGroupIds);
-                    if (num > 0) {
-                        WorkListActions.RunBatchActionB(num, orderIds);
-                    }
-                }
-            }
+            // "Custom Export": exports the selected orders with the chosen export settings (the
+            // work-list-group batch of another version has no counterpart here).
+            ExportDataItem_ItemClick(sender, e);
         }
 
         /// <summary>

@@ -96,10 +96,10 @@ namespace App.Billing
                     // Repeat runs count only when set to repeat-and-report and their value is not
                     // QNS; other repeats and non-active runs are dropped, so the entry shows one
                     // row per primary result plus each reportable repeat.
-                    validRuns = validRuns.Where(w => w.TestType.Equals((int)TestRunType.Primary)
-                        || (w.TestType.Equals((int)TestRunType.Repeat)
-                            && w.RepeatOption.Equals((int)RepeatOptionEnum.RepeatAndReport)
-                            && !w.ResultValue.Equals(Constants.QNS)));
+                    validRuns = validRuns.Where(w => w.TestType == "Primary"
+                        || (w.TestType == "Repeat"
+                            && w.RepeatOption == "RepeatAndReport"
+                            && w.ResultValue != "QNS"));
                 }
 
                 testResions.AddRange(validRuns.Select(new ResultClosure { Source = result }.ToResult));

@@ -151,10 +151,10 @@ namespace App.Billing
                             Children = new List<LISBarItem>()
                             {
                                 new LISBarItem() { Name = "{59}", Caption = "{194}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ToolStripLabel2_Click },
-                                new LISBarItem() { Name = "{75}", Caption = "{195}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = UnholdOrdersClick },
+                                new LISBarItem() { Name = "{75}", Caption = "{195}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ToolStripLabel3_Click },
                                 new LISBarItem() { Name = "{37}", Caption = "{196}", Image = LIS.Properties.Resources.Alpha_Result_Entry_16, ClickEvent = closeClick },
-                                new LISBarItem() { Name = "{38}", Caption = "{197}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ShipOrdersClick },
-                                new LISBarItem() { Name = "{39}", Caption = "{198}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ReserveOrdersClick }
+                                new LISBarItem() { Name = "{38}", Caption = "{197}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = (s, e) => OpenMicrobiologyResultsGrid() },
+                                new LISBarItem() { Name = "{39}", Caption = "{198}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = (s, e) => OpenMicrobiologyResult() }
                             }
                         },
                         new LISBarItem()
@@ -164,17 +164,17 @@ namespace App.Billing
                             {
                                 new LISBarItem() { Name = "{50}", Caption = "{194}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ToolStripLabel5_Click },
                                 new LISBarItem() { Name = "{76}", Caption = "{195}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = (s, e) => OpenResultRelease() },
-                                new LISBarItem() { Name = "{38}", Caption = "{196}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = SendOrdersClick },
-                                new LISBarItem() { Name = "{39}", Caption = "{197}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ViewOrderDetailsClick },
-                                new LISBarItem() { Name = "{40}", Caption = "{198}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = PrintLabelsClick }
+                                new LISBarItem() { Name = "{38}", Caption = "{196}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ToolStripLabel6_Click },
+                                new LISBarItem() { Name = "{39}", Caption = "{197}", Image = LIS.Properties.Resources.Review_and_release_16, ClickEvent = ToolStripLabel4_Click },
+                                new LISBarItem() { Name = "{40}", Caption = "{198}", Image = LIS.Properties.Resources.Review_and_release_16 }
                             }
                         },
                         new LISBarItem() { Name = "{57}", Caption = "{49}", Image = LIS.Properties.Resources.Result_inqyuiry_16, ClickEvent = OpenSelectedOrdersDialog },
-                        new LISBarItem() { Name = "{56}", Caption = "{199}", Image = LIS.Properties.Resources.NewStandingOrder, ClickEvent = ShowPickListClick },
+                        new LISBarItem() { Name = "{56}", Caption = "{199}", Image = LIS.Properties.Resources.NewStandingOrder },
                         new LISBarItem() { Name = "{104}", Caption = "{200}", Image = LIS.Properties.Resources.Result_transmission_log, ClickEvent = (s, e) => PrintPickListClick() },
                         new LISBarItem() { Name = "{100}", Caption = "{201}", Image = LIS.Properties.Resources.Attachment, ClickEvent = SelectDocumentsClick },
                         new LISBarItem() { Name = "{101}", Caption = "{202}", Image = LIS.Properties.Resources.Audit, ClickEvent = ProcessOrdersClick },
-                        new LISBarItem() { Name = "{102}", Caption = "{203}", Image = LIS.Properties.Resources.Result_entry_16, ClickEvent = ExportOrdersClick },
+                        new LISBarItem() { Name = "{102}", Caption = "{203}", Image = LIS.Properties.Resources.Result_entry_16 },
                         new LISBarItem() { Name = "{74}", Caption = "{204}", Image = LIS.Properties.Resources.Tags_16, ClickEvent = (s, e) => queryOrderAsync() },
                         new LISBarItem() { Name = "{197}", Caption = "{206}", Image = LIS.Properties.Resources.Comments_img16, ClickEvent = (s, e) => OpenOrderComments() },
                         new LISBarItem() { Name = "{200}", Caption = "{267}", Image = LIS.Properties.Resources.Update_billing_info_by_order_16, ClickEvent = (s, e) => CancelOrdersClick() },

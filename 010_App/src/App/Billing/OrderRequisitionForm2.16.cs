@@ -61,9 +61,9 @@ namespace App.Billing
                             tabBillingInfoResult.Billings = patientBillingInformationService.GetByOrderDto(orderId.Value).Select(e => { var billing = patientBillingInformationService.GetById(e.BillingInformationId); billing.Position = e.Position; return billing; }).ToList();
                             tabBillingInfoResult.Diagnoses = billingDiagnosisService.GetByOrder(orderId.Value);
                             // Payer info covers only the tests in orderModel.TestIds. Each
-                            // row is stamped with the model's patient id.
+                            // row is stamped with the form's patient id.
                             List<OrderRequisitionTestInfo> testInfo = orderTestsPayerService.GetOrderTestPayerInfo(orderId.Value, orderModel.TestIds).Select(orderTest => DelegateCache.Instance.ToOrderRequisitionTestInfo(orderTest)).ToList();
-                            testInfo.ForEach(x => x.PatientId = orderModel.PatientId);
+                            testInfo.ForEach(x => x.PatientId = patientId);
                             tabBillingInfoResult.OrderRequisitionTestInfo = testInfo;
                             // Returns early so the default block below does not overwrite the
                             // billing loaded from the order.

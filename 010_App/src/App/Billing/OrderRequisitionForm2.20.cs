@@ -115,7 +115,6 @@ namespace App.Billing {
                     await this.LoadOrderHistoryAsync();
                     break;
                 case 7:
-                    await this.SaveRequisitionAsync();
                     break;
                 default:
                     break;

@@ -95,8 +95,7 @@ namespace App.Billing
                     }
                 case 3:
                     {
-                        // Index 3 closes the requisition and shows no splash.
-                        await CloseRequisitionAsync();
+                        // Index 3 (paying entity) loads nothing and shows no splash.
                         break;
                     }
                 case 0:

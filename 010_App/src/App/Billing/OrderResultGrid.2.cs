@@ -30,19 +30,6 @@ namespace App.Billing
             return ids.Distinct().ToList();
         }
 
-        /// <summary>
-        /// Same walk as GetCallOrderIds but over the given orders, and it yields call order result
-        /// Ids rather than CallRuleId values.
-        /// </summary>
-        private List<int> GetCallOrderIdsFromOrders(IList<OrderDTO> orders)
-        {
-            var results = orders.SelectMany(t => t.Results).Where(t => t.IsReportable).ToList();
-            var microResults = orders.SelectMany(t => t.MicrobiologyResults).ToList();
-            var ids = results.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.Id).ToList();
-            ids.AddRange(microResults.Where(t => t.CallRules != null).SelectMany(t => t.CallRules).Select(t => t.Id).ToList());
-            return ids.Distinct().ToList();
-        }
-
         private void OnOpenPageClick(object sender, ItemClickEventArgs e)
         {
             // The splash locks the parent form while the call order form is built and is closed

@@ -31,7 +31,7 @@ namespace App.Billing
     /// splash screen before showing their dialog, so callers may open it first; each returns
     /// whether the form reports it saved changes.
     /// </summary>
-    internal class OrderSelectionHelper
+    internal partial class OrderSelectionHelper
     {
         #region Forms Methods
         
@@ -324,23 +324,6 @@ namespace App.Billing
             return null;
         }
         
-        /// <summary>
-        /// Same as PickIds, but uses the physician picker, built with mode value 1.
-        /// </summary>
-        public static IEnumerable<int> PickIdsWithMode(Form parent, IEnumerable<int> selectedIds)
-        {
-            using (var form = new PhysicianPickerForm(selectedIds, 1, null))
-            {
-                if (WinFormsHelpers.ShowDialogTracked(form, parent) ==
-                    DialogResult.OK)
-                {
-                    return form.GetSelectedIds();
-                }
-            }
-
-            return null;
-        }
-
         public static IEnumerable<ModifierDTO> PickModifiers(Form parent)
         {
             using (var form = new ModifierSelectionForm())

@@ -315,7 +315,7 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Fetches every specimen part for the case by asking for the all-parts location, on a
+        /// Fetches every specimen part of the current order test (LoadPathologyParts) on a
         /// worker thread; the service is disposed before the task completes.
         /// </summary>
         private Task<List<PathologyPartDTO>> LoadPartsAsync()
@@ -323,17 +323,9 @@ namespace App.Billing
             return Task.Run(
                 () =>
                     {
-                        using (var service = GlobalConfiguration.Current.Services
-                                                     .Get<IProviderService>()
-                            .Create<PathologyPartSingatureService>())
-                        {
-                            var parts = service.GetPathologyPartByCaseIdAndName(
-                                currentPatient.CaseId, SpecimenLocationText.AllSpecimenParts);
+                        var parts = LoadPathologyParts();
 
-                            return parts;
-                        }
-
-
+                        return parts;
                     });
         }
 
@@ -397,18 +389,18 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Looks up the signature image by id on a worker thread and disposes the service when
-        /// done.
+        /// Reads the stored template document by id on a worker thread and disposes the service
+        /// when done.
         /// </summary>
         private Task<byte[]> RenderPdfAsync(int templateId)
         {
             var signatureImgData = Task.Run(
                                        () =>
                                            {
-                                               using (var signatureSvc = GlobalConfiguration.Current.Services.Get<IProviderService>()
-                                                       .Create<PathologistSignatureViewImageService>().Create())
+                                               using (var templateSvc = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                                                       .Create<MIVITIX.Core.BusinessLogic.Services.Results.Pathology.PathologyService>())
                                                {
-                                                   return signatureSvc.FindById(templateId);
+                                                   return templateSvc.GetTemplate(templateId);
                                                }
                                            });
 

@@ -57,8 +57,6 @@ namespace App.Billing
 
                         this.InsertContent(server.RtfText, ContentFormat.Tertiary);
                     }
-
-                    this.InitializeAsync();
                 }
             }
         }

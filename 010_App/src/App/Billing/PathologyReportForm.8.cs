@@ -73,8 +73,8 @@ namespace App.Billing
 					RichEditor.Document.InsertRtfText(caretPosition, rtf);
 					caretPosition = RichEditor.Document.CaretPosition;
 
-					// Inserted at the caret after the previous results, so history follows them.
-					var documents = await BuildDocumentsAsync(keys);
+					// Inserted at the caret after the previous standard results, so the toxicology history follows them.
+					var documents = await LoadToxicologyHistoryAsync(keys);
 					rtf = MailMergeRtf(documents, Resources.PreviousResultPathologyTemplate);
 					RichEditor.Document.InsertRtfText(caretPosition, rtf);
 				}

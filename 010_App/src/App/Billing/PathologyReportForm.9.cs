@@ -110,7 +110,6 @@ namespace App.Billing
                     e.Handled = true;
                     break;
                 case PathologyTemplateDocVariables.Summary:
-                    e.Value = currentPatient.Summary;
                     e.Handled = true;
                     break;
                 // All date fields go through FormatDocumentDate, which also receives the variable

@@ -27,25 +27,6 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// This is async void, so the caller cannot await it, and an exception from SaveAsync is
-        /// raised on the form's synchronization context instead of being returned.
-        /// </summary>
-        private async void SaveSelectedRecord()
-        {
-            // With no selected patient, nothing is saved and the busy indicator keeps its page.
-            if (!SelectedId.HasValue)
-            {
-                return;
-            }
-
-            // The page index is set before the save starts, so it refers to the patient being
-            // saved.
-            busyIndicator.SetPageIndex(SelectedId.Value);
-
-            await SaveAsync();
-        }
-
-        /// <summary>
         /// Carrega os dados referente a lista de CountryDTO em um DataSource
         /// </summary>
         private async void CountryServiceGetAll()
@@ -172,9 +153,8 @@ namespace App.Billing
                     Resources.BASE_MSG_SUBSCRIBER_BILLING_REMOVED
                 };
 
-                // When the grid has no current view, the null-conditional call skips the
-                // confirmation and nothing is shown.
-                reportGrid.CurrentView?.ShowMessage(false, messages);
+                // The three confirmations are shown together, one per line.
+                MessageDialogs.ShowMessage(string.Join(Environment.NewLine, messages), ReviewStage.Draft, System.Windows.Forms.MessageBoxButtons.OK, "", this);
             }
         }
     }

@@ -36,60 +36,6 @@ namespace App.Billing
             await Task.Run(() => UpdateInvoiceBillingStatus(currentPayments));
         }
 
-        private static async Task CheckCardBillUsedShiftAsync(List<PaymentInsuranceDTO> currentPayments)
-        {
-            using (var paymentInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentInsuranceService>())
-            {
-                await Task.Run(() => paymentInsuranceService.CheckCardBillUsedShift(currentPayments));
-            }
-        }
-
-        private async Task ProcessSelectedInvoicesAsync(IEnumerable<int> selected_objects)
-        {
-            // The service stays open until every await below completes, including the charge
-            // loading.
-            using (var invoiceInsuranceService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>())
-            {
-                List<int> invoiceIds = await Task.Run(() => System.Linq.Enumerable.ToList(invoiceInsuranceService.GetInvoicesIdsWithPendingReviewPayments()));
-
-                List<int> selectedIds = System.Linq.Enumerable.ToList(selected_objects);
-                // Only selected invoices that are also pending review count as already used; an
-                // empty intersection skips the prompt and loads every selection.
-                List<int> usedPaymentIds = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Intersect(selectedIds, invoiceIds));
-
-                if (System.Linq.Enumerable.Any(usedPaymentIds))
-                {
-                    DialogResult result = MessageDialogs.ShowMessage(ResourceStrings.GetString2(410825), ResourceStrings.GetString2(410987), ResourceStrings.GetString2(411008), ResourceStrings.GetString2(106295), ReviewStage.Approved, MessageBoxButtons.AbortRetryIgnore, "", this.ParentForm, SwitchState.Off);
-
-                    switch (result)
-                    {
-                        // Abort reloads the used invoices and only loads the rest; when every
-                        // selected invoice was used, nothing more is loaded.
-                        case DialogResult.Abort:
-                            List<int> unusedPaymentIds = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Except(selectedIds, usedPaymentIds));
-                            await this.ReloadChargesAsync(usedPaymentIds);
-                            if (System.Linq.Enumerable.Any(unusedPaymentIds))
-                            {
-                                await this.LoadChargesAsync(unusedPaymentIds);
-                            }
-                            break;
-                        // Retry loads all selected invoices, including the ones pending review.
-                        case DialogResult.Retry:
-                            await this.LoadChargesAsync(selectedIds);
-                            break;
-                        // Any other answer, such as Ignore or closing the dialog, loads nothing.
-                        default:
-                            break;
-                    }
-                }
-
-                else
-                {
-                    await this.LoadChargesAsync(selectedIds);
-                }
-            }
-        }
-
         /// <summary>
         /// The async void handler lets the UI stay responsive; an exception thrown after an await
         /// is not returned to the caller.

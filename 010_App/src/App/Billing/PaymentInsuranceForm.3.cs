@@ -19,61 +19,65 @@ namespace App.Billing
         #region Methods
         private async Task ApplyAdjustmentsAsync(IEnumerable<int> resultIds)
         {
-            // The same ids are first reassigned automatically; only the charges the manager
-            // reports as "UM" are passed on to the balance reassignment below.
-            IEnumerable<int> unMatched = await this.GetChargeIdsAsync(resultIds);
-            // The charge list source is restored before reassigning the unmatched charges, so that
-            // reload works on the restored rows rather than the current view.
-            this.ChargeList.RestoreSource();
-            await this.ReloadChargesAsync(unMatched);
-            // Account mismatches are checked against every id passed in, not only the unmatched
-            // ones, and only after both reassignment passes have finished.
-            await this.SaveAdjustmentsAsync(resultIds);
-        }
-        private async Task ReloadChargesAsync(IEnumerable<int> resultIds)
-        {
-            Filter<EntityParamater, int> filter = new Filter<EntityParamater, int>(x => resultIds.Contains(x.Id));
-            IBOPaymentInsuranceCharges manager = ManagerFactory.Instance.GetManager<IBOPaymentInsuranceCharges>();
-            // Each entry returned maps an id to an invoice value; an empty result means no
-            // conflicts and nothing is logged.
-            Dictionary<int, string> resultData = await manager.ReassignInsuranceChargesBalance(filter);
-
-            if (!resultData.Any())
-                return;
-
-            this.ShowConcurrencyErrors(resultData);
+            // The picked invoices are loaded into the invoice list (as InsurancePaymentForm's
+            // RefreshPaymentsAsync): only the ones not listed yet.
+            await this.AddPaymentInsurancesAsync(resultIds);
         }
         private async Task LoadChargesAsync(IEnumerable<int> resultIds)
         {
-            Filter<EntityParamater, int> filter = new Filter<EntityParamater, int>(x => resultIds.Contains(x.Id));
-            IBOPaymentInsuranceCharges manager = ManagerFactory.Instance.GetManager<IBOPaymentInsuranceCharges>();
-            // The final false argument sets this call apart from the one in GetChargeIdsAsync,
-            // which leaves that argument at its default.
-            Dictionary<int, string> resultData = await manager.ReassignBalanceAutomatically(filter, SessionInfo.UserId, false);
+            // Saves every change of the listed payments with these ids, with the payment method
+            // read on the UI thread (as InsurancePaymentForm's SavingData).
+            List<DataTransferObject> payments = this.InvoiceList.GetVisibleRows().Where(x => resultIds.Contains(x.Id)).ToList();
+            var paymentMethodInfo = this.paymentMethodEditor.PaymentMethodInfo;
+            using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService>())
+            {
+                await Task.Run(() => service.UpdatePostPaymentsAllChanges(payments, paymentMethodInfo, UserAuthenticator.CurrentUserId));
 
-            if (!resultData.Any())
-                return;
-
-            this.ShowConcurrencyErrors(resultData);
+                // The chosen method is cleared only after the save has finished.
+                this.paymentMethodEditor.Clear();
+            }
         }
         private async Task SaveAdjustmentsAsync(IEnumerable<int> resultIds)
         {
-            IBOPaymentInsuranceCharges manager = ManagerFactory.Instance.GetManager<IBOPaymentInsuranceCharges>();
-            IEnumerable<EntityParamater> entities = await manager.GetAccountDifferents(resultIds);
+            // Reloads the given payments and swaps the fresh copies into the invoice list (as
+            // InsurancePaymentForm's ConfirmPaymentsAsync): imported payments pending for payment
+            // come back as imported transactions, every other one from its invoice.
+            List<DataTransferObject> selected = this.InvoiceList.GetVisibleRows().Where(x => resultIds.Contains(x.Id)).ToList();
+            List<int> importedIds = selected.Where(x => x.SaveProcess && x.IsPendingForPayment).Select(x => x.Id).ToList();
+            List<int> invoiceIds = selected.Where(x => !(x.SaveProcess && x.IsPendingForPayment)).Select(x => x.Id).ToList();
 
-            if (!entities.Any())
-                return;
-
-            int count = entities.Count();
-            // The count in parentheses is the number of mismatched entities, so a total of 3 shows
-            // as "(3)" after the resource text.
-            MessageBox.Show(LIS.Properties.Resources.NotExistAccountPayment + "(" + count + ")");
-
-            foreach (EntityParamater entity in entities)
+            using (var service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService>())
             {
-                // One warning is logged per entity, keyed by its IdNum, with account, medical
-                // record, test and plan joined by spaces.
-                this.AddLog(entity.IdNum, entity.AccountNumber + " " + entity.MedicalRecord + " " + entity.TestName + " " + entity.PlanNumber, string.Empty, LogGrid.Types.Warning);
+                // Pending (editing) state reloads every id as editable data.
+                if (this.State == OrderStatus2.Pending)
+                {
+                    List<DataTransferObject> invoices = await Task.Run(() => service.GetEditableTransactionsByInvoice(resultIds).ToList());
+                    foreach (DataTransferObject dto in invoices)
+                        this.InvoiceList.FilterRows(next => next == dto);
+                    this.InvoiceList.AddRange(invoices);
+                }
+                else
+                {
+                    if (importedIds.Any())
+                    {
+                        List<DataTransferObject> imported = await Task.Run(() => service.GetImportedTransactions(importedIds).ToList());
+                        foreach (DataTransferObject dto in imported)
+                            this.InvoiceList.FilterRows(next => next == dto);
+                        this.InvoiceList.AddRange(imported);
+                    }
+
+                    if (invoiceIds.Any())
+                    {
+                        IList<DataTransferObject> invoices = await Task.Run(() => service.GetInvoicesInfo(invoiceIds));
+                        foreach (DataTransferObject dto in invoices)
+                            this.InvoiceList.FilterRows(next => next == dto);
+                        this.InvoiceList.AddRange(invoices.ToList());
+                    }
+                }
+
+                this.InvoiceList.RefreshView();
+                this.InvoiceGrid.SaveLayout(false);
+                this.InvoiceGrid.UnSelectAllRow();
             }
         }
         private void DisableActionButtons()

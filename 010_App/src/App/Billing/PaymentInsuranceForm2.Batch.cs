@@ -25,15 +25,5 @@ namespace App.Billing {
                 await orderEditor.ShowOrder(this, OrderEditSource.Default, payment.OrderId, true);
             }
         }
-
-        private async void ProcessSelectedPayment () {
-            PaymentInsuranceDTO payment = this.insurancePayments.GetRows ().FirstOrDefault ();
-            // Only the first selected payment is processed; an empty selection is ignored.
-            if (payment == null) {
-                return;
-            }
-
-            await this.ProcessPaymentAsync (payment);
-        }
     }
 }

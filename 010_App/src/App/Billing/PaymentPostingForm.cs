@@ -233,7 +233,7 @@ namespace App.Billing
         {
             // The prompt appears only once the form is initialized, has pending changes and saving
             // is allowed; otherwise the close goes ahead.
-            if (!base.IsInitialized || !HasChecksumChanged() || !IsSaveAllowed())
+            if (!isBusy || !HasChecksumChanged() || !saveButton.Enabled)
             {
                 return;
             }
@@ -245,7 +245,7 @@ namespace App.Billing
                 if (dialogResult == DialogResult.No)
                 {
                     // The edit row is reset before closing, so the discarded edit is not kept.
-                    editRowHandle = GridRowHandle.Reset();
+                    editRowHandle = -1;
                     Close();
                 }
                 else
@@ -253,12 +253,12 @@ namespace App.Billing
                     e.Cancel = true;
                 }
             }
-            else if (PaymentPostingForm.ValidateBeforeClose(this, e))
+            else if (ValidatePayment())
             {
                 // The handler is async, so the close event has already been allowed to continue by
                 // the time this await resumes; Close is then called again after the save.
-                await SaveChangesAsync();
-                editRowHandle = GridRowHandle.From(PaymentRows.Current());
+                SavePayments(this, EventArgs.Empty);
+                editRowHandle = -1;
                 Close();
             }
         }

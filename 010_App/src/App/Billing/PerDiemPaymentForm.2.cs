@@ -86,69 +86,6 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Validates the payment form.
-        /// </summary>
-        /// <returns><c>true</c> when the payment data is valid.</returns>
-        private bool ValidatePaymentForm()
-        {
-            this.ClearFieldError(this.paymentMethodCombo);
-            List<PaymentPerDiemDTO> itemSourceList = this.paymentList.GetRows().ToList();
-            // Rows from more than one client end validation before any field check runs; an empty
-            // list passes this check.
-            if(itemSourceList.Any(x => x.ClientId != itemSourceList.First().ClientId)){
-                var result = MessageDialogs.ShowMessage(Resources.PaymentDifferentClientAlert, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
-                return false;
-            }
-            this.ClearFieldError(this.creditCardNumberEdit);
-            this.ClearFieldError(this.clientNameBox);
-            this.ClearFieldError(this.securityCodeEdit);
-            this.ClearFieldError(this.expirationDateEdit);
-            // The name reads backwards: true means at least one error was found, and the result is
-            // negated on return.
-            var allFine = false;
-            switch ((PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString()))
-            {
-                case PaymentMethod.CreditCard:
-                    if (string.IsNullOrEmpty(creditCardNumberEdit.Text.Trim()))
-                    {
-                        allFine = true;
-                        this.SetFieldError(creditCardNumberEdit, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
-                    }
-                    if (!string.IsNullOrEmpty(creditCardNumberEdit.Text.Trim()))
-                    {
-                        // Card numbers outside 13 to 19 characters are rejected after trimming.
-                        if (creditCardNumberEdit.Text.Trim().Length < 13 || creditCardNumberEdit.Text.Trim().Length > 19)
-                        {
-                            allFine = true;
-                            this.SetFieldError(creditCardNumberEdit, ReviewStage.Submitted, Resources.CreditCardLengthAlert, ErrorIconAlignment.MiddleRight);
-                        }
-                    }
-                    if (string.IsNullOrEmpty(clientNameBox.Text.Trim()))
-                    {
-                        allFine = true;
-                        this.SetFieldError(clientNameBox, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
-                    }
-                    if (string.IsNullOrEmpty(expirationDateEdit.Text.Trim()))
-                    {
-                        allFine = true;
-                        this.SetFieldError(expirationDateEdit, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
-                    }
-                    break;
-                case PaymentMethod.Cash:
-                case PaymentMethod.Check:
-                case PaymentMethod.PaymentArrangement:
-                case PaymentMethod.CashCollected:
-                case PaymentMethod.ElectronicTransfer:
-                // These methods need no field check here; any method not listed throws.
-                case PaymentMethod.Other:
-                    break;
-                default:
-                    throw new ArgumentOutOfRangeException();
-            }
-            return !allFine;
-        }
-
-        /// <summary>
         /// Applies the payment to the selected items.
         /// </summary>
         /// <param name="sender"> The <see cref="object" />.</param>

@@ -49,54 +49,11 @@ namespace App.Billing
             }
         }
 
-        /// <summary>
-        /// Runs as async void, so an exception from the service surfaces on the UI thread and the
-        /// splash may stay open.
-        /// </summary>
-        private async void OnConfirmPayment(object sender, EventArgs eventArgs)
-        {
-            // With canSave set, every row in the list is confirmed, not only the selected ones.
-            var selectedPayments = canSave ? paymentList.GetVisibleRows().ToList() : paymentList.GetRows().ToList();
-
-            if (!canSave)
-            {
-                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
-                if (ValidatePaymentForm())
-                {
-                    using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
-                    {
-                        // Settled rows are removed only after the service call returns; if it
-                        // throws, the list and fields stay as they were.
-                        await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiem(selectedPayments.Select(x => x.Id).ToList(), UserAuthenticator.CurrentUserId));
-                        ClearPaymentFields();
-                        // Rows whose balance reached zero are dropped before the reload, so only
-                        // payments still owing stay visible.
-                        paymentList.FilterRows(x => x.Balance == 0);
-                        await RefreshPerDiemListAsync();
-                        UpdateButtonStates();
-                    }
-                }
-                SplashHelper.CloseSplash(true);
-            }
-            else
-            {
-                SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
-                using (var paymentPerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
-                {
-                    await Task.Run(() => paymentPerDiemService.ConfirmPaymentPerDiemFromSearchBy(selectedPayments.Select(x => x.Id).ToList(), UserAuthenticator.CurrentUserId));
-                }
-                // The form closes before the splash is closed, so the user never sees the form
-                // again between the two.
-                Close();
-                SplashHelper.CloseSplash(true);
-            }
-        }
-
         private async void OnConfirmPaymentClick(object sender, EventArgs eventArgs)
         {
             SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, null, false, false, ParentFormState.Unlocked);
-            // The search lists only transactions whose state is below Confirmed.
-            using (var transactionSearchPerDiem = new PerDiemTransactionsForm(t => t.State < (int)PaymentPerDiemState.Confirmed))
+            // The search lists every per diem transaction (no confirmed state is stored for them).
+            using (var transactionSearchPerDiem = new PerDiemTransactionsForm())
             {
                 await transactionSearchPerDiem.LoadSearchResultsAsync();
                 SplashHelper.CloseSplash(true);

@@ -49,27 +49,6 @@ namespace App.Billing
       SplashHelper.CloseSplash(true);
     }
 
-    private async Task RefreshPerDiemListAsync()
-    {
-      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-      // Snapshots the current IDs before reloading, so the refresh re-reads exactly the payments
-      // already listed.
-      List<int> paymentPerDiemIDs = paymentList.GetVisibleRows().Select(p => p.Id).ToList();
-      using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PaymentPerDiemService>())
-      {
-        IList<PaymentPerDiemDTO> paymentPerDiemList = await Task.Run(() => service.GetInvoicesInfo(paymentPerDiemIDs));
-        paymentList.ValidateDataSource(x => x.IsChecked == true);
-        paymentList.BindRows(paymentPerDiemList);
-        paymentList.RefreshView();
-        // When saving is not allowed, the entry fields are cleared after the reload.
-        if (!canSave)
-        {
-          ClearPaymentFields();
-        }
-      }
-      SplashHelper.CloseSplash(true);
-    }
-
     private async Task OpenTransactionAsync(int paymentId, BillingTransactionTypePerDiem payTransactionType, bool isCorrection)
     {
       // Edit state is set up before the payment is loaded, so the fields are filled for the

@@ -31,7 +31,7 @@ internal partial class PerDiemTransactionsForm : ScannerForm
         gridBinding.BindRows(result);
         // Only after the new data is bound is the grid marked unmodified, so loading the results
         // never counts as a pending change.
-        gridBinding.SetModified(false);
+        CloseGuard.MarkUnchanged();
         RefreshSelection();
     }
 

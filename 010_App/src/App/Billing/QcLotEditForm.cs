@@ -339,7 +339,7 @@ namespace App.Billing
             }
             else if (dtpExpirationDate.Value <= DateTime.Now)
             {
-                SetFieldError(dtpExpirationDate, ReviewStage.Approved, Resources_Visual.FrmManageQCEnterprise_Grid_ControlHasErrors_The_selected_date_is_before_the_current_date_, ErrorIconAlignment.MiddleRight);
+                SetFieldError(dtpExpirationDate, ReviewStage.Approved, Resources.AreYouSureCorrectDate, ErrorIconAlignment.MiddleRight);
                 e.HasWarnings = true;
             }
         }

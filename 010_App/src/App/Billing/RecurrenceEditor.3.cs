@@ -277,10 +277,8 @@ namespace App.Billing
                 case 3:
                     // Setting the proper month values to start with
                     MonthlyRecurrenceSettings monthRcrSetting = BuildMonthlySettings();
-                    // The adjustment is cleared before building the values so each pass starts
-                    // from the unadjusted month.
-                    if (monthRcrSetting is not null)
-                        monthRcrSetting.AdjustmentValue = 0;
+                    // Each pass starts from the unadjusted month: GetValues applies no
+                    // adjustment, so there is none to clear.
 
                     // Tab Mes
                     MonthlySpecificDatePartTwo monthsOccurence = 0;

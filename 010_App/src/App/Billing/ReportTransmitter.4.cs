@@ -11,14 +11,13 @@ namespace App.Billing
     {
         private void BindResults(IList<OrderDTO> orders)
         {
-            // Only biology tests with at least one measure are kept, and every typed list except
-            // microbiology is filtered from this one, so a test without measures never reaches any
-            // tab.
-            List<OrderResultDTO> biochemTestOrderResults = orders.SelectMany(p => p.BiologyOrderTests).Where(p => !p.Measures.IsNullOrEmpty()).ToList();
-            List<OrderResultDTO> serologyTestOrderResults = biochemTestOrderResults.Where(p => TestTypeProvider.IsSerology((int)p.TestType)).ToList();
+            // Only results with a value are kept, and every typed list except microbiology is
+            // filtered from this one, so a result without a value never reaches any tab.
+            List<OrderResultDTO> biochemTestOrderResults = orders.SelectMany(p => p.Results).Where(p => !string.IsNullOrEmpty(p.Result)).ToList();
+            List<OrderResultDTO> serologyTestOrderResults = biochemTestOrderResults.Where(p => p.TestType.HasFlag(TestType.SEROLOGY)).ToList();
             List<OrderResultDTO> coronaVirologyTestOrderResults = biochemTestOrderResults.Where(p => p.TestType == TestType.CoronaVirology).ToList();
-            // Microbiology tests come straight from the orders, without the measure filter.
-            List<OrderMicrobiologyResultDTO> microbiologyTestOrderResults = orders.SelectMany(p => p.OrderMicrobiologyTests).ToList();
+            // Microbiology tests come straight from the orders, without the value filter.
+            List<OrderMicrobiologyResultDTO> microbiologyTestOrderResults = orders.SelectMany(p => p.MicrobiologyResults).ToList();
             List<OrderResultDTO> urineTestOrderResults = biochemTestOrderResults.Where(p => p.TestType == TestType.URINE).ToList();
             List<OrderResultDTO> femoFloraTestOrderResults = biochemTestOrderResults.Where(p => p.TestType == TestType.FEMOFLORA).ToList();
             List<OrderResultDTO> virologyTests = biochemTestOrderResults.Where(p => p.TestType == TestType.Virology).ToList();

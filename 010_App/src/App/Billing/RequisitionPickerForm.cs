@@ -190,11 +190,8 @@ namespace App.Billing
         /// <param name="e">Event's arguments</param>
         private async void OnMoreOptionsClickedAsync(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
-            // Each click toggles the property grid, passing the opposite of its current
-            // visibility.
-            await this.ShowOrHidePropertyDataGrid(visibleState: !this.RequisitionGrid.PropertyGridControl.Visible);
-            SplashHelper.CloseSplash(true);
+            // Wired to the additional-fee item: opens the additional fee dialog.
+            this.OnAdditionalFeeClickedAsync(sender, e);
         }
 
         private async void OnStandingOrdersClickedAsync(object sender, ItemClickEventArgs e)

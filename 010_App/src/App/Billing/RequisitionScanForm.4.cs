@@ -87,8 +87,7 @@ namespace App.Billing
 				})
 				.WithRowStyle(DelegateCache.Instance.IsCollectionOverdue, DelegateCache.Instance.GetOverdueColor)
 				.AddRowIndicatorDraw(DrawRowIndicator)
-				.WithMultiSelect(true)
-				.SetAfterLoadHandler(LoadRequisitionsAsync);
+				.WithMultiSelect(true);
 		}
 	}
 }

@@ -106,15 +106,11 @@ namespace App.Billing
 			// The scanner query runs on SingleThreadTaskScheduler rather than the thread pool, so
 			// every call to ScannerService is made from one dedicated thread.
 			var scannerConnected = await System.Threading.Tasks.Task<bool>.Factory.StartNew(MIVITIX.LIS.Zebra.Scanners.Services.ScannerService.Default.IsAnyScannerConnected, MIVITIX.LIS.Core.Extensions.Schedulers.SingleThreadTaskScheduler.Instance);
-			// The continuation after the await may not be on the UI thread, so the timer and
-			// scanner setup are marshalled back before they touch the form.
+			// The continuation after the await may not be on the UI thread, so the grid's scanner
+			// status is marshalled back before it touches the form.
 			this.InvokeOnUiThread3(() =>
 			{
-				if (!scannerConnected)
-				{
-					this.ScannerConnectionTimer.Stop();
-					this.InitializeScanner();
-				}
+				this.feeGrid.ReportOptions = scannerConnected ? SortOrder2.Ascending : SortOrder2.Descending;
 			});
 		}
 	}

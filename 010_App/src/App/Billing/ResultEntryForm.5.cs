@@ -80,38 +80,15 @@ namespace App.Billing
 					}
 				}
 
-				// The reload touches grid-bound data, so it is run on the UI thread once all
+				// Mapping the edited order back touches grid-bound data, so it is run on the UI thread once all
 				// results of the order are processed.
-				InvokeOnUiThread3(() => orderResults.orderResult.Reload());
+				InvokeOnUiThread3(() => LISMapper.Instance.Mapper.Map<OrderResultEditableDTO, PatientOrder>(orderResultEditableDto, orderResults.orderResult));
 			}
 		}
 
 		protected override void UpdateActionStates(IEnumerable<EditableResult> selectedRows)
 		{
-			var selectedResults = selectedRows.Cast<TestResultItem>().ToList();
-			base.UpdateActionStates(selectedResults);
-			var selectedRowsCount = selectedResults.Count;
-
-			var hasWellCasss = selectedResults.Any(f => f.ResultType == ResultType.WellCase);
-			var vialVolumeDataInvalid = selectedResults.Any(f => f.VolumeConsumptionByVial == null || f.VolumeConsumptionByVial <= 0);
-			var resultDataCoverAge = selectedResults.Any(f => f.CoveragePercentage == null || f.CoveragePercentage < 0);
-			// True when the selection spans more than one order. Delete is only enabled for
-			// results of a single order.
-			var hasDifferentOrders = selectedResults.GroupBy(f => f.OrderId).Count() > 1;
-
-			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasDifferentOrders, new[] { deleteItemName });
-			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss, new[] { emptyEntryMessage });
-			// When the cached source is used this is always false. Otherwise it checks every
-			// loaded result, not just the selected ones, and a missing attachment also counts as
-			// not PDF.
-			var invalidFileType = !ResultData.HasSelection && results.Any(
-				f => f.Attachment?.MimeType != "application/pdf");
-			ResultData.SetExportOptions(invalidFileType | vialVolumeDataInvalid, new[] { exportItemName });
-			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss, new[] { closeItemName });
-			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss && !vialVolumeDataInvalid && !resultDataCoverAge, new[] { editItemName });
-			// First() is reached only when the count is above zero, because && stops evaluating
-			// early, so an empty selection does not throw.
-			ResultData.SetExportOptions(selectedRowsCount > 0 && !hasWellCasss && selectedResults.First().HasCriticalData, new[] { commentHeaderText });
+			base.UpdateActionStates(selectedRows);
 		}
 
 		protected override IEnumerable<EditableResult> GetTestResultDtos(IEnumerable<int> orderIdCollection)

@@ -133,8 +133,8 @@ namespace App.Billing
                     return;
                 }
 
-                // Only user, entry date, well and plate are copied onto results already shown;
-                // other fields on the grid rows stay as they are.
+                // The user, entry date, well and plate this merge copied exist on no result here, so
+                // the results already shown keep all their fields.
                 foreach (var results in groupByTests)
                 {
                     if (listResult.Any(x => x.TestId == results.Key))
@@ -145,10 +145,6 @@ namespace App.Billing
                                 EditableResult resultDTO = listResult.FirstOrDefault(p => p.Id == result.Id);
                                 if (resultDTO != null)
                                 {
-                                    result.UserId = resultDTO.UserId;
-                                    result.DateEntered = resultDTO.DateEntered;
-                                    result.WellId = resultDTO.WellId;
-                                    result.PlateId = resultDTO.PlateId;
                                 }
                             });
                     }

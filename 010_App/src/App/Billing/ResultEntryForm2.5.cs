@@ -84,10 +84,8 @@ namespace App.Billing
 		protected override async Task ProcessIdsAsync(IList<int> orderIds)
 		{
 			var items = GetTestResultDtos(orderIds).ToList();
-			// The rows are attached on the UI thread. The validity handling is awaited afterwards
-			// on the same list.
+			// The rows are attached on the UI thread.
 			InvokeOnUiThread3(() => AttachTestResults(items));
-			await HandleResultValidityAsync(items.Cast<ResultStandardItem>().ToList());
 		}
 
 		protected override bool CanEditOrder(PatientOrder order)

@@ -11,18 +11,6 @@ namespace App.Billing
 {
     internal partial class ReviewReleaseForm : ScannerForm
     {
-        /// <summary>
-        /// Does nothing for an empty id set, so ReleaseCasesAsync is only reached with at least one
-        /// id.
-        /// </summary>
-        private async Task TryReleaseCasesAsync(IReadOnlyCollection<int> ids)
-        {
-            if (!ids.Any())
-                return;
-
-            await ReleaseCasesAsync(ids);
-        }
-
         private async Task ReleaseResultsAsync(IEnumerable<int> orderIds)
         {
             // The service is created per call and disposed when the method returns, after the

@@ -157,27 +157,23 @@ namespace App.Billing
         private void PopulateResultGrids(IList<ReviewReleaseOrderDTO> orders)
         {
             var allTestResultForReview = orders.SelectMany(x => x.Results);
-            // Keeps displayed results plus hidden results that are suppressed. Hidden,
-            // non-suppressed results are dropped from every tab.
-            var tempTestResult = allTestResultForReview.
-                    Where(x => x.IsDisplay || (!x.IsDisplay && x.IsSuppressed)).ToList();
+            // Every result is kept: reportable ones feed the working tabs, non-reportable
+            // (suppressed) ones the suppressed tab.
+            var tempTestResult = allTestResultForReview.ToList();
 
-            var forReviewTestResults = tempTestResult.Where(x => x.IsDisplay && (x.TestResultState == TestResultState.Inserted
-                        || x.TestResultState == TestResultState.Verified)).ToList();
+            var forReviewTestResults = tempTestResult.Where(x => x.IsReportable && !x.Reviewed).ToList();
 
-            // A result goes to release only when it is Reviewed and has no alert flag. Any alert
-            // flag sends it to the discrepancy tab instead, whatever its state.
-            var forReleaseTestResults = tempTestResult.Where(x => x.IsDisplay && x.TestResultState == TestResultState.Reviewed &&
-                        x.IsAlert == false && x.IsAlertAudit == false && x.IsAlertCriticalPending == false && x.IsAlertCriticalCall == false && x.IsAlertCriticalNc == false).ToList();
+            // A result goes to release only when it is reviewed, not yet released and has no flag.
+            // Any flag sends it to the discrepancy tab instead, whatever its state.
+            var forReleaseTestResults = tempTestResult.Where(x => x.IsReportable && x.Reviewed && !x.Released &&
+                        string.IsNullOrEmpty(x.Flag)).ToList();
 
-            // The test state is not checked here, so an Inserted or Verified result with an alert
-            // appears in both the review and discrepancy tabs.
-            var discrapancyTestResults = tempTestResult.Where(x => x.IsDisplay && (x.IsAlert
-                                    || x.IsAlertAudit || x.IsAlertCriticalPending || x.IsAlertCriticalCall
-                                    || x.IsAlertCriticalNc)).ToList();
+            // The review state is not checked here, so an unreviewed result with a flag appears
+            // in both the review and discrepancy tabs.
+            var discrapancyTestResults = tempTestResult.Where(x => x.IsReportable && !string.IsNullOrEmpty(x.Flag)).ToList();
 
 
-            var suppressedOrCancelledTestResults = tempTestResult.Where(x => !x.IsDisplay && x.IsSuppressed).ToList();
+            var suppressedOrCancelledTestResults = tempTestResult.Where(x => !x.IsReportable).ToList();
 
             var pendingTestResults = tempTestResult.Where(IsPendingTest).ToList();
 

@@ -1110,8 +1110,9 @@ namespace App.Billing
           LISLogger.WriteInfoLog($"Unsubscribed form on PnP device");
         }
 
-        // The form's Icon is disposed here.
-        this.Icon.Dispose();
+        // The form's Icon is disposed here. Without an icon in the resources (its name reads empty from the hidden
+        // table) the form shows the shared default icon, which must outlive the form.
+        if (LIS.Properties.Resources.Icon != null) this.Icon.Dispose();
         this.Icon = null;
 
         this.RequiredErrorProvider?.Dispose();

@@ -264,7 +264,7 @@ namespace App.Billing
 			}
 			if (editor != null && !editor.IsValid())
 			{
-				editor.SetStatus(MIVITIX.Core.BusinessLogic.Enums.EntityStatus.New);
+				editor.SetStatus(MIVITIX.Core.BusinessLogic.Enums.EntityStatus.Active);
 			}
 		}
 

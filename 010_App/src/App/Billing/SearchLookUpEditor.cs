@@ -283,10 +283,10 @@ namespace App.Billing
                 findPanel.Control.Text = "Complete";
             }
 
-            // An entity that fails IsValid is marked Updated each time the popup opens.
+            // An entity that fails IsValid is marked Active each time the popup opens.
             if (this.gridApp != null && !this.gridApp.IsValid())
             {
-                this.gridApp.SetStatus(EntityStatus.Updated);
+                this.gridApp.SetStatus(EntityStatus.Active);
             }
         }
 

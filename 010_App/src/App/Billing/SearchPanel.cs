@@ -7,7 +7,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 namespace App.Billing;
 
-internal class SearchPanel : XtraUserControl
+internal partial class SearchPanel : XtraUserControl
 {
     private const string SearchCaption = "&Search";
 

@@ -542,7 +542,7 @@ namespace App.Billing
 
         private static OperationResult CreateFaultedResponse(CommentSortOrder value)
         {
-            string natural = SplitIntoWords(typeof(CommunicationMessages), value.ToString());
+            string natural = SplitIntoWords(typeof(StartupStatusMessages), value.ToString());
             return new OperationResult(false, RequirementResponseType.CommunicationModule, natural, null);
         }
 

@@ -235,12 +235,12 @@ namespace App.Billing
                 .WithElementType(typeof(TestDetailsForm))
                 .ConfigureLookup<Test, TestItem2>(lookup =>
                 {
-                    _ = lookup.SetQuery(testsQuery, null, null, @"Tests")
-                        .SetDisplayMember(s => s.Name)
-                        .SetValueMember(s => s.Id)
-                        .AddColumn(s => s.Code, null, null, null, null)
-                        .AddColumn(s => s.Name, null, null, null, null)
-                        .AddColumn(s => s.Description, column => column.WithCaption(@"Description").FitToBestWidth(), null, null, null);
+                    _ = lookup.LoadData(testsQuery, null, null, @"Tests")
+                        .WithDisplayMember(ExpressionHelper.GetExpressionPath<TestItem2, string>(s => s.Name))
+                        .WithValueMember(ExpressionHelper.GetExpressionPath<TestItem2, int>(s => s.Id))
+                        .AddCustomColumn(s => s.Code, null, null, null, null)
+                        .AddCustomColumn(s => s.Name, null, null, null, null)
+                        .AddCustomColumn(s => s.StatusLabel, column => column.WithCaption(@"Description").FitToBestWidth(), null, null, null);
                 })
                 .ConfigureGrid<TestItem2>(grid =>
                 {
@@ -250,13 +250,28 @@ namespace App.Billing
                             // Group tests get a read-only status editor. Their default status is
                             // shown as blank text.
                             _ = column.AddRepositoryItem(CommentFlags.All, this.ConfigureStatusEditor)
-                                .AddRepositoryItem(CommentFlags.ReadOnly, editor => editor
+                                .AddRepositoryItem(CommentFlags.Urgent, editor => editor
                                     .WithFilter(s => s.TestType == TestType.Group)
                                     .WithCustomDisplayText(this.TestStatus_CustomDisplayText)
                                     .WithReadOnly(true));
                         }, null, null, null);
                 });
             this.testsContextUnitPwwTestContexts.Initialize();
+        }
+
+        /// <summary>
+        /// Status editor of the tests that are not groups: shows the status by its enum text
+        /// (as BillingOrderExporter's test-status editor does).
+        /// </summary>
+        private void ConfigureStatusEditor(ColumnEditorBuilder<TestItem2, TestStatus> editor)
+        {
+            editor
+                .WithFilter(s => s.TestType != TestType.Group)
+                .WithCustomDisplayText((sender, e) =>
+                {
+                    if (e.Value is TestStatus status)
+                        e.DisplayText = EnumHelper.ValueToString(status, false);
+                });
         }
 
         private void TestStatus_CustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)

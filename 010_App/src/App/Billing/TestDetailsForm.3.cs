@@ -91,9 +91,9 @@ namespace App.Billing
             {
                 // The period editor is only written when the time differs from the default, so
                 // with the checkbox set it keeps whatever it showed before.
-                this.dstPeriod.Days = statTime.Days;
+                this.dstPeriod.Minutes = statTime.Days;
                 this.dstPeriod.Hours = statTime.Time.Hours;
-                this.dstPeriod.Minutes = statTime.Time.Minutes;
+                this.dstPeriod.Seconds = statTime.Time.Minutes;
                 this.chkDst.Checked = false;
             }
 
@@ -101,9 +101,9 @@ namespace App.Billing
                 this.chkDrt.Checked = true;
             else
             {
-                this.codeLookup.Days = routineTime.Days;
+                this.codeLookup.Minutes = routineTime.Days;
                 this.codeLookup.Hours = routineTime.Time.Hours;
-                this.codeLookup.Minutes = routineTime.Time.Minutes;
+                this.codeLookup.Seconds = routineTime.Time.Minutes;
                 this.chkDrt.Checked = false;
             }
 

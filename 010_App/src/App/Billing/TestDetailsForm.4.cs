@@ -35,9 +35,9 @@ namespace App.Billing {
             // the column follows the first one.
             bool flag = count > 0 && gridItem.FirstOrDefault()?.RatioFormula != RatioFormula.NA;
             grid.ApplyColumnFilter(flag, new string[]{ResourceStrings.GetString2(296824)});
-            bool flag2 = gridItem.All(item => item.CalculationConfigurationContext != CalculationConfigurationContext.CalculationFormula);
+            bool flag2 = gridItem.All(item => item.RatioFormula == RatioFormula.NA);
             // These two columns show only for a single selection in which no grid uses a
-            // calculation formula. With nothing selected, All returns true, but the count check
+            // ratio formula. With nothing selected, All returns true, but the count check
             // still hides them.
             grid.ApplyColumnFilter(count == 1 & flag2, new string[]{ResourceStrings.GetString2(296861), ResourceStrings.GetString2(296938)});
         }
@@ -249,8 +249,8 @@ namespace App.Billing {
             // GenotypicDrugResistance tests; every other type gets RatioFormula.NA.
             updateTestObject.details.RatioFormula = (updateTestObject.details.Type == TestType.Quantitative) || (updateTestObject.details.Type == TestType.GenotypicDrugResistance) ? EnumHelper.RatioFormulaStringToValue((string)cboUnit.SelectedItem) : RatioFormula.NA;
             // Turnaround times keep days, hours and minutes, with seconds always zero.
-            updateTestObject.details.StatTurnAroundTime = new LongTimeSpanDTO { Days = dstPeriod.Days, Time = new TimeSpan(dstPeriod.Hours, dstPeriod.Minutes, 0) };
-            updateTestObject.details.RoutineTurnAroundTime = new LongTimeSpanDTO { Days = codeLookup.Days, Time = new TimeSpan(codeLookup.Hours, codeLookup.Minutes, 0) };
+            updateTestObject.details.StatTurnAroundTime = new LongTimeSpanDTO { Days = dstPeriod.Minutes, Time = new TimeSpan(dstPeriod.Hours, dstPeriod.Seconds, 0) };
+            updateTestObject.details.RoutineTurnAroundTime = new LongTimeSpanDTO { Days = codeLookup.Minutes, Time = new TimeSpan(codeLookup.Hours, codeLookup.Seconds, 0) };
             updateTestObject.details.RVS = descriptionEdit.Text.Trim();
             updateTestObject.details.DetectionWindow = nameEdit.Text.Trim();
             updateTestObject.details.DoNotPrintOnRequisitions = chkActive.Checked;

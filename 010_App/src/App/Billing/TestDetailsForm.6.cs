@@ -77,11 +77,9 @@ namespace App.Billing
 
         private void OnFormActivated(object sender, EventArgs e)
         {
-            // The layout is reapplied on activation only when date tracking is off.
-            if (!AppSession.IsDateTrackingEnabled)
-            {
-                ApplyTestTypeLayout();
-            }
+            // The layout is reapplied on activation (this program has no date tracking that would
+            // keep it).
+            ApplyTestTypeLayout();
         }
 
         private void OnEnableFilterClick(object sender, EventArgs e)

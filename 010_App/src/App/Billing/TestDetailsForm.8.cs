@@ -754,7 +754,6 @@ namespace App.Billing
             this.applyButton.Size = new global::System.Drawing.Size(115, 23);
             this.applyButton.TabIndex = 2;
             this.applyButton.Text = "Статус интерпретации";
-            this.applyButton.Click += new global::System.EventHandler(this.HandleCopyAsync);
             // 
             // cc_ReferenceReview_ReflexiveRule
             // 

@@ -157,9 +157,8 @@ namespace App.Billing {
             // the active one.
             Activated += this.OnEnableFilterClick;
             Deactivate += this.OnDisableFilterClick;
-            // A handler is attached to a static session event; the session keeps a reference to
-            // this form for as long as the handler stays attached.
-            AppSession.StateChanged += new StateChangedHandler(this.OnFormActivated);
+            // Each activation of the form also reapplies the test type layout.
+            Activated += new EventHandler(this.OnFormActivated);
             // Runs after the services and handlers above are in place, so the setup here can rely
             // on them.
             this.InitializeForm();

@@ -107,8 +107,8 @@ namespace App.Billing
         filterBinding.SetField(nameof(comment.ClinicalSignificance), comment.ClinicalSignificance);
         filterBinding.SetField(nameof(comment.OrderEntryAlert), comment.OrderEntryAlert);
 
-        // Autocomplete lists are rebuilt last, after every comment field holds its reloaded text.
-        filterBinding.SetCommentAutoCompleteStringCollections();
+        // The badge is refreshed last, after every comment field holds its reloaded text.
+        filterBinding.RefreshBadge();
       }
     }
 

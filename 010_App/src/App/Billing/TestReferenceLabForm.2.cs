@@ -296,7 +296,7 @@ namespace App.Billing
                 ResultTestName = frequencyEdit.Text.Trim(),
                 ReportTestName = quantityEdit.Text.Trim(),
                 ResultLOINCCodeId = quantityGroup.SelectedId,
-                ResultMask = (string)resultMaskCombo.SelectedItem ?? MIVITIX.Resources.Language.LineEmpty,
+                ResultMask = (string)resultMaskCombo.SelectedItem ?? string.Empty,
                 LocationId = location.SelectedId,
                 ResultCPTCodes = cptCodeLookup.SelectedItems.Cast<M2MTestRefLabResultBillingCptCodeDTO>().ToList()
             };

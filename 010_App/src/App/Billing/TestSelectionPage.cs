@@ -62,7 +62,7 @@ internal partial class
 
         requisitionHeader.ClearAll();
         priorityComboBox.EditValue = OrderPriority.Normal;
-        clinicalInfoComboBox.EditValue = ReferenceLab.ClinicalInfo.ShowNotSend;
+        clinicalInfoComboBox.EditValue = MIVITIX.Core.Shared.Enums.ReferenceLab.ClinicalInfo.ShowNotSend;
         busyState.Value = DateTime.Today;
         urgentCheckBox.Checked = false;
         physicianList.ResetSelection();
@@ -178,10 +178,10 @@ internal partial class
 
     private void LoadTestTreeByIds(IEnumerable<int> selectedIds)
     {
-        // Only tests with a specimen index in selectedIds are moved; they are removed from the
+        // Only tests whose id is in selectedIds are moved; they are removed from the
         // tree before being set again so none ends up twice.
         var selectedTests = this.testsTree.GetTests()
-            .Where(test => (int?) test.ProcessSpecimensIndex is { } index && selectedIds.Contains(index))
+            .Where(test => selectedIds.Contains(test.Id))
             .ToList();
         this.testsTree.RemoveTests(selectedTests);
         this.SetTestsAndRefresh(selectedTests);
@@ -189,11 +189,11 @@ internal partial class
 
     private void LoadTestTreeFromRequisition(IEnumerable<int> testIds, int medicationOwnerId)
     {
-        // Builds tree entries from active requisitions whose specimen index is among testIds;
+        // Builds tree entries from active requisitions whose id is among testIds, owned by the medication;
         // AddMissingTests adds only those not already present.
         var selectedTests = this.activeRequisitions
-            .Where(dto => (int?) dto.ProcessSpecimensIndex is { } index && testIds.Contains(index))
-            .Select(dto => new TreeTestInfo(medicationOwnerId, dto.ContainerCode, dto.Code))
+            .Where(dto => testIds.Contains(dto.Id))
+            .Select(dto => new TreeTestInfo { Id = dto.Id, Code = dto.Code, TestName = dto.Name, ReferenceLab = dto.ReferenceLab, LimitedCoverage = dto.LimitedCoverage, OrderEntryAlert = dto.OrderEntryAlert, TestType = dto.Type, BillingType = dto.BillingType, HasABN = dto.HasABN, HasAOEs = dto.HasAOEs, ConfirmatoryMedicationIdOwner = medicationOwnerId })
             .ToList();
         this.testsTree.AddMissingTests(selectedTests);
         this.NotifySpecimensChanged(selectedTests);

@@ -465,7 +465,6 @@ namespace App.Billing
             this.PrintButton.Name = "btnSaveTestsPanelLayout";
             this.PrintButton.Size = new global::System.Drawing.Size(24, 24);
             this.PrintButton.TabIndex = 25;
-            this.PrintButton.Click += new System.EventHandler(this.OnSelectIdsClick);
             // 
             // ExportButton
             // 

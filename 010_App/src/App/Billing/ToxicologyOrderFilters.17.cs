@@ -209,7 +209,6 @@ namespace App.Billing
                                 Name = ResourceStrings.GetString2(257749),
                                 Caption = ResourceStrings.GetString2(16556),
                                 Image = Resources.standing_orders,
-                                ClickEvent = Owner.ArchiveOrdersAsync
                             },
                             new LISBarItem
                             {

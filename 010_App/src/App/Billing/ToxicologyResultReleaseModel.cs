@@ -6,7 +6,7 @@ namespace App.Billing
     /// A toxicology result in the review and release list (ToxicologyResultReviewForm), mapped from
     /// ResultReleaseToxicologyDTO: the standard release fields plus the prescription check.
     /// </summary>
-    internal class ToxicologyResultReleaseModel : ResultReleaseStandardModel
+    internal partial class ToxicologyResultReleaseModel : ResultReleaseStandardModel
     {
         public ToxicologyRxVerification RxVerification { get; set; }
 

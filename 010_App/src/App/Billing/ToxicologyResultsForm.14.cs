@@ -125,7 +125,7 @@ namespace App.Billing
 
                     // The service call runs on a worker thread. The service is disposed only after
                     // the await completes.
-                    await Task.Run(() => resultSet.MarkResultsSentForPrintNoSpinner(mappedResults));
+                    await Task.Run(() => resultSet.Save(mappedResults));
                 }
             }
             catch (Exception ex)

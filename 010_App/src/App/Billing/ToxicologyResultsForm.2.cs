@@ -205,7 +205,7 @@ namespace App.Billing
         /// </summary>
         private string ClearPlaceholderText(string toEvaluateResult)
         {
-            if (!ExpressMessageProvider.GetMessage(MessagesCatalog.WorkAreaOptionEmptyResActionStringValue).Equals(toEvaluateResult, StringComparison.InvariantCultureIgnoreCase))
+            if (!ResourceStrings.GetString2(214135).Equals(toEvaluateResult, StringComparison.InvariantCultureIgnoreCase))
             {
                 return toEvaluateResult;
             }

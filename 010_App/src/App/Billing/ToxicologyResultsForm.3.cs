@@ -153,17 +153,6 @@ namespace App.Billing
 
         #region Protected
 
-        private async Task<bool> ConfirmCriticalRowAsync(EditableOrderResult order)
-        {
-            // The result lock is held for the whole repeat request and released by the using block
-            // even when the request throws.
-            using (ResultLock.Acquire(order.ResultId, order.Barcode, order.Id, true))
-            {
-                IAnalyserDataServices analyserDataServices = new MIVITIX.Core.BusinessLogic.Services.Common.Analysers.AnalyserDataServices(order.Id, order.Barcode);
-                return analyserDataServices.RequestRepeat(order.ResultId, MIVITIX.Core.Shared.Enums.ResultType.Positive, MIVITIX.Core.Shared.Enums.MessageType.MaterialDelivered, MIVITIX.Core.Shared.Enums.RepeatType.Automatically);
-            }
-        }
-
         private async Task<bool> ConfirmResultsAsync(IEnumerable<ToxicologyResult2> pendingItems)
         {
             if (pendingItems != null)
@@ -173,7 +162,7 @@ namespace App.Billing
                 IEnumerable<ToxicologyResult2> criticalResults = pendingItems.Where(p => p.HasCriticalData);
                 if (criticalResults != null && criticalResults.ToList().Any())
                 {
-                    return CriticalResultsDialog.Confirm(criticalResults) == System.Windows.Forms.DialogResult.OK;
+                    return criticalResults.All(EditCriticalData);
                 }
             }
 
@@ -261,11 +250,11 @@ namespace App.Billing
                         }
                     }
 
-                    // Validation is triggered once per order, after all of its results are
-                    // refreshed, and runs on the UI thread.
+                    // The refreshed order is mapped back onto the bound order once per order,
+                    // after all of its results are refreshed, and on the UI thread.
                     InvokeOnUiThread3(delegate
                     {
-                        analysis.TriggerValidationProcess();
+                        LISMapper.Instance.Mapper.Map<MIVITIX.Core.DataTransferObjects.Results.OrderResultEditableDTO, EditableOrderResult>(orderResult, analysis);
                     });
                 }
             }

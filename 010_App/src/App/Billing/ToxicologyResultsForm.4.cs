@@ -30,9 +30,9 @@ namespace App.Billing
         /// <param name="e"></param>
         private void ApplyCommentsText(object sender, EventArgs e)
         {
-            // Only results still in the Added state take the comment text; selected rows in any
-            // other state are left unchanged.
-            foreach (var res in ResultData.GetSelectedRowObjects<EditableResult>().ToList().Cast<ToxicologyResult2>().Where(x => (x.State & EntityState.Added) == EntityState.Added))
+            // Only unlocked results take the comment text; locked selected rows are left
+            // unchanged.
+            foreach (var res in ResultData.GetSelectedRowObjects<EditableResult>().ToList().Cast<ToxicologyResult2>().Where(x => !x.IsLocked))
             {
                 res.Comments = CommentPanel.CommentsText;
             }
@@ -62,37 +62,6 @@ namespace App.Billing
             var resultsList = ResultData.GetSelectedRowObjects<ToxicologyResult2>().ToList();
             UpdateCommentState(resultsList);
             base.OnResultsSelectionChanged(sender, e); // Keep other logic in BaseClass
-        }
-
-        /// <summary>
-        /// Load codes of active orders and process them in background
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void LoadActiveOrderCodes(object sender, EventArgs e)
-        {
-            // The order codes are queried here on the calling thread; only the interpretation step
-            // is moved to the background.
-            var lk = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create().GetRepository<Order>().GetActives()
-                .Where(x => x.Status != OrderStatus.Closed)
-                .Where(x =>  x.Tests.Any(c => !c.Cancelled && (c.Test.Type == (short)ScatergamTestTypes.Sysmex ||
-                c.Test.Type == (short)ScatergamTestTypes.Beckman))).Select(x => x.CodeValue)
-                .ToList();
-            // The token is read only when Task.Run starts, so cancelling after the loop has begun
-            // does not stop the remaining orders.
-            Task.Run(() =>
-            {
-                if (lk != null && lk.Count > 0)
-                    foreach (var n in lk)
-                    {
-                        // Each code is handled in its own try, so one order that throws does not
-                        // keep the later codes from being processed.
-                        try
-                        {
-                            MessagesManager.CalculateOrderInterpretion(n);
-                        }catch(Exception exc) { }
-                    }
-            }, CancelSource.Token);
         }
 
         /// <summary>

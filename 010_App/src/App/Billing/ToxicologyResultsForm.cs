@@ -339,22 +339,12 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// The update is applied only when the reply message reports no errors, and it runs on the
-        /// UI thread.
+        /// The additional info is applied to the results through LoadResultsAsync, which reruns,
+        /// reloads and copies them back on the UI thread.
         /// </summary>
         private async Task UpdateAdditionalInfoAsync(UpdatedResultAdditionalInfoDTO data)
         {
-            await Task.Delay(1);
-            m7c88edba313ef2be6522ee76eb8beef3.Instance.Bus.SubscribeAsync<m730e729b02d84d97b56749ee098539f4>(delegate (m730e729b02d84d97b56749ee098539f4 message)
-            {
-                if (!message.HasErrors)
-                {
-                    InvokeOnUiThread3(() =>
-                    {
-                        data.UpdateAdditionalInfo();
-                    });
-                }
-            });
+            await LoadResultsAsync(data);
         }
 
         /// <summary>
@@ -396,15 +386,15 @@ namespace App.Billing
                 // state.
                 if (!resultService.PostAndUpdateResult(orderDto, resultDto).HasErrors)
                 {
-                    // The bound objects feed grid views, so the copy back and UndoModified run on
+                    // The bound objects feed grid views, so the copy back and the panel update run on
                     // the UI thread and not on the calling thread.
                     InvokeOnUiThread3(() =>
                     {
                         LISMapper.Instance.Mapper.Map(orderDto, order);
                         LISMapper.Instance.Mapper.Map(resultDto, result);
-                        // Runs after both mappings, so the values the service returned become the
-                        // order's unmodified baseline.
-                        order.UndoModified();
+                        // Runs after both mappings: the comment panel is enabled only when the
+                        // mapped result has a value.
+                        ((Control)CommentPanel).Enabled = result.HasResult;
                     });
                 }
                 // Both outcomes return an empty sequence, so callers cannot tell a failed save

@@ -11,33 +11,6 @@ namespace App.Billing
     internal partial class ToxicologyResultsView : ResultEntryForm3
     {
 
-        private async Task ExecuteSaveTaskAsync(IList<int> Ids)
-        {
-            // Duplicate ids are removed so each order is processed once.
-            List<int> orderIDs = Ids.Distinct().ToList();
-
-            OrderData.UndoLastInformationalMessage();
-            OrderData.ClearInformationalMessages();
-
-            foreach (int TargetId in orderIDs)
-            {
-                var resultsForOrder = this.OrderDataSource.Where(p1 => p1.Id == TargetId).ToList();
-                foreach (PatientOrder resultRow in resultsForOrder)
-                {
-                    bool Saved = CanEditOrder(resultRow);
-                }
-            }
-
-            List<int> TestResultIDs = SelectedIds.ToList();
-            List<int> TestResultIDs_Influenced = FilteredIds.ToList();
-
-            // Reflex processing runs before RefreshData, so the refreshed view includes its
-            // changes.
-            await this.ProcessOrderDataAsync(this.OrderDataSource.Where(p1 => orderIDs.Contains(p1.Id)).ToList());
-
-            OrderData.RefreshGrid();
-        }
-
         private async Task<IEnumerable<int>> CollectIdsAsync(IEnumerable<OrderResultEntity> Comments)
         {
             List<OrderResultEntity> comments = Comments.ToList();

@@ -118,9 +118,9 @@ namespace App.Billing
             TestGrid.Enabled = true;
             TestGrid.WarningVisible = false;
             TestGrid.CheckPanelVisible = false;
-            // Only active tests whose type is CromatographicAssay or HeavierMetals are kept in the
+            // Only active tests whose type is Toxicology or Ratio (the toxicology test types) are kept in the
             // selector; tests of any other type, or inactive ones, cannot be picked.
-            TestGrid.RemoveFiltered<TestWithoutRelationsDTO, TestSummary>((test) => test.Active && (test.Type == TestClassType.CromatographicAssay || test.Type == TestClassType.HeavierMetals));
+            TestGrid.RemoveFiltered<TestWithoutRelationsDTO, TestSummary>((test) => test.Active && (test.Type == MIVITIX.Core.Shared.Enums.TestType.Toxicology || test.Type == MIVITIX.Core.Shared.Enums.TestType.Ratio));
         }
 
         /// <summary>

@@ -152,13 +152,5 @@ namespace App.Billing {
                     break;
             }
         }
-
-        private async Task ProcessTransactionAsync ( TransactionSearchDTO transaction ) {
-            await this.BillTransactionTask(transaction);
-        }
-
-        private async Task AwaitTransactionAsync ( TransactionSearchDTO transaction ) {
-            await this.BillTransactionTask(transaction);
-        }
     }
 }

@@ -54,50 +54,6 @@ namespace App.Billing
             }
         }
 
-        private async void SaveClick(object sender, EventArgs e)
-        {
-            TransactionSearchDTO transaction = GetSelectedTransactions().FirstOrDefault();
-
-            if (transaction == null)
-                return;
-
-            // Each transaction type maps to exactly one step; Reversal does nothing, and an
-            // unlisted type throws before the grid is reset.
-            switch (transaction.Type)
-            {
-                case BillingTransactionType.CreditMemo:
-                    // These calls are not awaited, so ResetSession can run before they finish.
-                    this.BillTransaction(transaction);
-                    break;
-                case BillingTransactionType.Refund:
-                    this.BillTransaction(transaction, false);
-                    break;
-                case BillingTransactionType.InitialCharge:
-                    this.ReviewTransaction(transaction);
-                    break;
-                case BillingTransactionType.Payment:
-                    await this.AwaitTransactionAsync(transaction);
-                    break;
-                case BillingTransactionType.Adjustment:
-                    this.RefreshTransaction(transaction);
-                    break;
-                case BillingTransactionType.VoidPayment:
-                    await this.ProcessTransactionAsync(transaction);
-                    break;
-                case BillingTransactionType.VoidCharge:
-                    this.ReprocessTransaction(transaction);
-                    break;
-                case BillingTransactionType.Reversal:
-                    break;
-                default:
-                    throw new ArgumentOutOfRangeException();
-            }
-
-            // Runs after every handled type, including Reversal, so the grid always reloads after
-            // a save.
-            this.ResetSession();
-        }
-
         private async void CloseClick(object sender, EventArgs e)
         {
             TransactionSearchDTO transaction = GetSelectedTransactions().FirstOrDefault();

@@ -81,9 +81,9 @@ internal partial class TransactionFilters : GridForm
     {
         SentStatusUpdater updater = new SentStatusUpdater();
         updater.Transactions = this.GetSelectedTransactions().ToList();
-        // Processing runs only on a non-empty selection that has no claimed and no HL7-processed
-        // transaction. Otherwise the click does nothing.
-        if ((!updater.Transactions.Any() || (updater.Transactions.Any(x => x.IsClaimed) || updater.Transactions.Any(x => x.IsHL7Processed()))))
+        // Processing runs only on a non-empty selection that has no claimed and no Ready (already
+        // processed) transaction. Otherwise the click does nothing.
+        if ((!updater.Transactions.Any() || (updater.Transactions.Any(x => x.IsClaimed) || updater.Transactions.Any(x => x.InvoiceSendingStatus == MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus.Ready))))
         {
             return;
         }
@@ -104,8 +104,8 @@ internal partial class TransactionFilters : GridForm
         TransactionListAltContext context = new TransactionListAltContext();
         context.Transactions = this.GetSelectedTransactions().ToList();
         // This is the reverse of the close rule: every selected transaction must be both claimed
-        // and HL7-processed.
-        if ((!context.Transactions.Any() || (context.Transactions.Any(x => !x.IsClaimed) || context.Transactions.Any(x => !x.IsHL7Processed()))))
+        // and Ready (processed).
+        if ((!context.Transactions.Any() || (context.Transactions.Any(x => !x.IsClaimed) || context.Transactions.Any(x => x.InvoiceSendingStatus != MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus.Ready))))
         {
             return;
         }

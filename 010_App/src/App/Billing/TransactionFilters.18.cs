@@ -37,7 +37,7 @@ namespace App.Billing
 					case GuarantorPayment:
 						await this.ArchiveTransactionAsync(transaction); 
 						break;
-					case InvoicedProductPart:
+					case MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.InvoiceCharge:
 						await this.AuditTransactionAsync(transaction);
 						break;
 					case MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType.Invoice:

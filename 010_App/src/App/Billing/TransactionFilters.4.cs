@@ -34,7 +34,6 @@ namespace App.Billing
             bool allAmountsMissing = selectedListOfTransactions.All(IsAmountMissing);
             bool allDatesMissing = selectedListOfTransactions.All(IsDateMissing);
             bool allStatusesMissing = selectedListOfTransactions.All(IsStatusMissing);
-            bool anyTagMissing = selectedListOfTransactions.Any(IsTagMissing);
             bool anyNoteMissing = selectedListOfTransactions.Any(IsNoteMissing);
             // Only one row counts; Order must be non-empty and must not be either placeholder text
             // shown for an empty invoice or payment field.
@@ -49,9 +48,7 @@ namespace App.Billing
             bool allBillTosInvalid = selectedListOfTransactions.All(IsBillToInvalid) && allSelectedRecordsAreRelatedToTheSameBillTo && selectedListOfTransactions.First().BillTo == BillingType.Account;
 
             Grid.ApplyItemAvailability(true, new[] { ResourceStrings.GetString2(273794) });
-            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allStatusesMissing && !anyTagMissing, new[] { ResourceStrings.GetString2(162639) });
-            // Editing is turned off as soon as any selected row is missing its tag.
-            Grid.SetEditingEnabled(!anyTagMissing);
+            Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allStatusesMissing, new[] { ResourceStrings.GetString2(162639) });
             Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allAccountsMissing, new[] { ResourceStrings.GetString2(273831) });
             Grid.ApplyItemAvailability(numberOfSelectedRecordsIsSingle && allAccountsMissing && anyNoteMissing, new[] { ResourceStrings.GetString2(273870) });
             Grid.ApplyItemAvailability(numberOfSelectedRecordsIsNotEmpty && allCustomersInvalid, new[] { ResourceStrings.GetString2(273952) });

@@ -47,7 +47,7 @@ namespace App.Billing
             List<TestOrderRequisitionDTO> matchingTests = requisitionTests
                 .Where<TestOrderRequisitionDTO>(filter.ContainsTestId)
                 .ToList();
-            orderModel.SetDataSource(matchingTests);
+            orderModel.ApplyOrderRequisitions(matchingTests);
         }
 
         /// <summary>

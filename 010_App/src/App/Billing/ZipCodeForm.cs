@@ -328,7 +328,7 @@ namespace App.Billing
             // 
             reportGrid.AutoSizeColumns = true;
             reportGrid.Size = new Size(766, 352);
-            reportGrid.KeepCaption = true;
+            reportGrid.HeaderVisible = true;
             reportGrid.ShowFooter = true;
             // 
             // HeaderPanel

@@ -94,16 +94,6 @@ namespace LIS.Express.Controls.StandingOrders
             }
         }
 
-        private async Task CancelBillingStandingOrders(IEnumerable<StandingOrderDTO> standingOrders)
-        {
-            using (var service = providerService.Create<BillingStandingOrderService>())
-            {
-                // Task.Run unwraps the returned task, so this await waits for CancelAsync to
-                // finish.
-                await Task.Run(() => service.CancelAsync(standingOrders));
-            }
-        }
-
         /// <summary>
         /// On failure the error is logged, the splash closed and a message shown, and
         /// RaiseRequisitionsModified is skipped.
@@ -133,24 +123,6 @@ namespace LIS.Express.Controls.StandingOrders
             }
 
             RaiseRequisitionsModified();
-            SplashHelper.CloseSplash(true);
-        }
-
-        /// <summary>
-        /// async void, so callers cannot await it and exceptions are not returned to them.
-        /// </summary>
-        private async void GetPatientStandingOrders()
-        {
-            SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409512), false, false, ParentFormState.Unlocked);
-
-            using (var service = providerService.Create<StandingOrderService>())
-            {
-                // patientId is assigned on the worker thread and read after the await on the UI
-                // thread.
-                await Task.Run(() => patientId = service.GetPatientId(requisitionId));
-            }
-
-            requisitionHeader.SetPatientId(patientId);
             SplashHelper.CloseSplash(true);
         }
     }

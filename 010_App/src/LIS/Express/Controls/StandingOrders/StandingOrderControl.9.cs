@@ -39,10 +39,12 @@ namespace LIS.Express.Controls.StandingOrders
 			{
 				SplashHelper.ShowSplashForm(this.ParentForm, true, true, "Loading...", "Processing...", false, false, ParentFormState.Unlocked);
 
-				var addedOrderIds = this.ownedComponent.TestTree.AddedStandingOrderIds.ToList();
+				// The tests picked at the top level of the tree each become a standing order of the
+				// patient.
+				var addedOrderIds = this.ownedComponent.TestTree.GetTests().Where(t => t.Level == 0).Select(t => t.Id).ToList();
 
-				// Each added order is updated in turn; the first failure logs, closes the splash,
-				// shows the error and returns, so later orders are not processed and no modified
+				// Each standing order is added in turn; the first failure logs, closes the splash,
+				// shows the error and returns, so later tests are not processed and no modified
 				// event is raised.
 				foreach (var orderId in addedOrderIds)
 				{
@@ -51,7 +53,7 @@ namespace LIS.Express.Controls.StandingOrders
 					{
 						try
 						{
-							await Task.Run(() => standingOrderService.UpdateCompletedStandingOrder(orderId));
+							await Task.Run(() => standingOrderService.AddStandingOrder(this.patientId, orderId));
 						}
 						catch (Exception ex)
 						{
@@ -98,26 +100,6 @@ namespace LIS.Express.Controls.StandingOrders
 			await this.LoadHistoryListAsync();
 
 			SplashHelper.CloseSplash(true);
-		}
-
-		public async void HandleStandingOrders()
-		{
-			var standingOrderDtos = this.standingOrderFilter.GetOpenStandingOrders();
-
-			var openStandingOrders = standingOrderDtos.ToList();
-			if (!openStandingOrders.Any())
-			{
-				return;
-			}
-
-			await this.ImportOrdersAsync(openStandingOrders);
-			this.asyncTextControl.RefreshAdditionalCopies();
-
-			// Comments are applied only when exactly one open order was imported.
-			if (openStandingOrders.Count == 1)
-			{
-				this.ApplyComments(openStandingOrders.First());
-			}
 		}
 	}
 }

@@ -16,6 +16,19 @@ namespace LIS.Express.Core.ExpressGridEditEntity
         }
 
         /// <summary>
+        /// Drops a pending cell edit of the current row, so rows just bound start unedited; with
+        /// refresh set the rows are redrawn as well.
+        /// </summary>
+        public void CleanEditedRows(bool refresh)
+        {
+            this.gridView.CancelUpdateCurrentRow();
+            if (refresh)
+            {
+                RefreshRows();
+            }
+        }
+
+        /// <summary>
         /// Handle of the row that shows the given data object, or a negative handle when no row
         /// shows it.
         /// </summary>

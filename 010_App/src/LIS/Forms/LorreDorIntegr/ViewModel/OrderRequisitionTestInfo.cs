@@ -40,5 +40,11 @@ namespace LIS.Forms.LorreDorIntegr.ViewModel
         /// </summary>
         /// <value>The order requisition id.</value>
         public int OrderRequisitionId { get; set; }
+
+        /// <summary>
+        /// Gets or sets the id of the patient the row belongs to.
+        /// </summary>
+        /// <value>The patient id.</value>
+        public int PatientId { get; set; }
     }
 }
