@@ -86,6 +86,10 @@ namespace LIS.Tests
 
         protected static T Opened<T>(Form owner) where T : Form => owner.OwnedForms.OfType<T>().Single();
 
+        /// <summary>A screen's private field (its controls), declared on the screen's type or on the given base type.</summary>
+        protected static T Field<T>(object owner, string name, Type declaring = null) =>
+            (T)(declaring ?? owner.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
         public virtual void Dispose()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

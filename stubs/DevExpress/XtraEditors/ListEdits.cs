@@ -329,8 +329,9 @@ namespace DevExpress.XtraEditors
             if (string.IsNullOrEmpty(format) && properties.CalendarTimeEditing == DefaultBoolean.True)
                 format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
             if (!string.IsNullOrEmpty(format) && format.Length > 1) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = format; }
-            if (properties.MinValue > DateTime.MinValue) picker.MinDate = properties.MinValue;
-            if (properties.MaxValue > DateTime.MinValue) picker.MaxDate = properties.MaxValue;
+            // Bounds past the picker's own range (DateTime.MaxValue for "none") leave that end at the picker's limit.
+            if (properties.MinValue > DateTime.MinValue) picker.MinDate = properties.MinValue > DateTimePicker.MinimumDateTime ? properties.MinValue : DateTimePicker.MinimumDateTime;
+            if (properties.MaxValue > DateTime.MinValue) picker.MaxDate = properties.MaxValue < DateTimePicker.MaximumDateTime ? properties.MaxValue : DateTimePicker.MaximumDateTime;
             picker.Enabled = !properties.ReadOnly;
         }
 

@@ -183,7 +183,11 @@ namespace App.Billing
             // throws, the saved values and the scheduled jobs can disagree until the next save.
             SettingsStore.SaveSetting(model);
 
-            HangfireScheduleClient hfClient = GlobalConfiguration.Current.Services.Get<HangfireScheduleClient>();
+            // The container throws for a type never registered (StartupChecker registers no client
+            // without a Hangfire connection), so Has is asked first, as RegisterRecurringJobs does.
+            HangfireScheduleClient hfClient = GlobalConfiguration.Current.Services.Has<HangfireScheduleClient>()
+                ? GlobalConfiguration.Current.Services.Get<HangfireScheduleClient>()
+                : null;
             // When no HangfireScheduleClient is registered, the settings are still saved and the
             // method still returns true, but no job is added or removed.
             if (hfClient != null)

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Billing;
+using DevExpress.XtraEditors;
+using LIS.Express.Controls.AdvancedTextEdit;
+using LIS.Forms.Main;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
+using Xunit;
+
+namespace LIS.Tests
+{
+    /// <summary>Jobs 8 (blank requisitions) and 30 (patient transfer/merge screen) from the main window (runs under Xvfb).</summary>
+    public class RequisitionAndPatientTests : Desktop
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static Client NewClient() => new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+
+        /// <summary>Answers the modal dialogs a screen opens, as the user would: OK on the message, a file name in the save dialog.</summary>
+        private static Timer Answer(string saveAs)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (dialog is MessageDialog2)
+                        Field<SimpleButton>(dialog, "middleButton").PerformClick();
+                    else if (dialog.GetType().Name == "DialogForm" && Field<object>(dialog, "owner") is FileDialog file)
+                    {
+                        Field<ComboBox>(file, "fileNameComboBox", typeof(FileDialog)).Text = saveAs;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(file, new object[] { null, EventArgs.Empty });
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static void Save(IUnitOfWork unitOfWork)
+        {
+            try { unitOfWork.Commit(); }
+            catch (System.Data.Entity.Validation.DbEntityValidationException e)
+            {
+                throw new Exception(string.Join("; ", e.EntityValidationErrors.SelectMany(v => v.ValidationErrors.Select(x => v.Entry.Entity.GetType().Name + "." + x.PropertyName + ": " + x.ErrorMessage))));
+            }
+        }
+
+        [Fact]
+        public void BlankRequisitions_GenerateForAClient_RecordsTheRunForThatClient()
+        {
+            SignIn();
+            int clientId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var client = NewClient();
+                unitOfWork.Insert(client);
+                Save(unitOfWork);
+                clientId = client.Id;
+            }
+            ExpressMainForm main = MainWindow();
+            string pdf = Path.Combine(Path.GetTempPath(), "blank-" + Guid.NewGuid().ToString("N") + ".pdf");
+
+            Click(main, "OpenEighthReportMenuItem");
+            ReportSelectionForm form = Opened<ReportSelectionForm>(main);
+            Field<SearchLookUpControl>(form, "_clientLookupEdit").SelectedId = clientId;
+            Field<AdvancedTextEdit>(form, "m2BrequisitionCount").Text = "7";
+            Pump();
+            using (Answer(pdf))
+            {
+                Field<SimpleButton>(form, "ButtonGenerate").PerformClick();
+                Pump(() => form.IsDisposed && Runs(clientId).Any(), 20000);
+            }
+
+            Assert.Equal(new[] { 7 }, Runs(clientId));
+            Assert.True(new FileInfo(pdf).Length > 0, "the blank requisitions are written to the chosen PDF");
+            Assert.True(form.IsDisposed, "the screen closes once the requisitions are generated");
+            File.Delete(pdf);
+        }
+
+        private int[] Runs(int clientId)
+        {
+            using (IUnitOfWork unitOfWork = Data())
+                return unitOfWork.GetRepository<BlankRequisition>().GetAll().Where(run => run.ClientId == clientId).Select(run => run.Quantity).ToArray();
+        }
+
+        [Fact]
+        public void PatientTransfer_ChooseAndExchangePatients_ShowsEachPatientsOrderCount()
+        {
+            SignIn();
+            int original, duplicate;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var client = NewClient();
+                var keep = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client };
+                var dup = new Patient { Code = "P-2", FirstName = "Ann", LastName = "Lee", Client = client };
+                unitOfWork.Insert(keep);
+                unitOfWork.Insert(dup);
+                unitOfWork.Insert(new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = dup, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client });
+                Save(unitOfWork);
+                (original, duplicate) = (keep.Id, dup.Id);
+            }
+            ExpressMainForm main = MainWindow();
+
+            Click(main, "OpenChildForm24");
+            PatientTransferForm form = Opened<PatientTransferForm>(main);
+            // What the two "choose" buttons do with the patient picker's answer (the picker, PatientForm, is built on the layout combo).
+            Choose(form, "_patinetSource", "LoadPatient", original);
+            Choose(form, "patientTarget", "LoadTargetPatient", duplicate);
+            typeof(PatientTransferForm).GetMethod("SetPatinetButton", Private).Invoke(form, null);
+            Assert.Equal("Orders : 0", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
+            Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientTargetCountOrders").Text);
+
+            Field<SimpleButton>(form, "buttonExchange").PerformClick();
+
+            Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
+            Assert.Equal("Orders : 0", Field<LabelControl>(form, "labelPatientTargetCountOrders").Text);
+            Assert.Equal(duplicate, Field<int>(form, "_patinetSource"));
+        }
+
+        private static void Choose(PatientTransferForm form, string field, string load, int patientId)
+        {
+            typeof(PatientTransferForm).GetField(field, Private).SetValue(form, patientId);
+            typeof(PatientTransferForm).GetMethod(load, Private).Invoke(form, new object[] { patientId });
+        }
+    }
+}
