@@ -3,22 +3,10 @@ namespace App.Billing;
 
 internal partial class SearchPanel
 {
-    private bool hasLoaded;
-
     /// <summary>
     /// Whether the editor using this strip has finished its first load (set by the editor once its
     /// load has run, whether or not details were loaded).
     /// </summary>
     [Browsable(false)]
-    public bool HasLoaded
-    {
-        get
-        {
-            return hasLoaded;
-        }
-        set
-        {
-            hasLoaded = value;
-        }
-    }
+    public bool HasLoaded { get; set; }
 }
