@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: EF6's default connection factory (named in the entityFramework configuration section).
 // It opens the SQLite file named by "Data Source" in the profile's connection string, creating it from the shipped
-// schema (schema.sql) when the file does not exist, with foreign keys enforced and the store functions bound.
+// schema (schema.sql, views.sql, computed.sql) when the file does not exist, with foreign keys enforced and the store functions bound.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -67,10 +67,14 @@ namespace SqlServer
 
         private static void CreateDatabase(string file)
         {
-            string schema;
-            using (var reader = new StreamReader(typeof(SqliteConnectionFactory).Assembly.GetManifestResourceStream("SqlServer.schema.sql")))
+            // The tables, then the views and the computed columns' triggers over them.
+            var schema = "";
+            foreach (var part in new[] { "schema", "views", "computed" })
             {
-                schema = reader.ReadToEnd();
+                using (var reader = new StreamReader(typeof(SqliteConnectionFactory).Assembly.GetManifestResourceStream("SqlServer." + part + ".sql")))
+                {
+                    schema += reader.ReadToEnd();
+                }
             }
 
             var temporary = file + ".new";

@@ -1,7 +1,8 @@
 // Stand-in for SQL Server: the functions that SQL sent to SQLite calls and SQLite lacks, bound on each connection
 // when it opens. last_rows_affected, CHARINDEX and Reverse come from the EF6 provider's SQL (inserts and updates,
-// Contains/StartsWith, EndsWith); TruncateTime, AddHours, AddMinutes, AddDays and DiffMinutes are the canonical
-// DbFunctions the provider leaves untranslated; GETDATE and GETUTCDATE are SQL Server's, called by EfUnitOfWork.
+// Contains/StartsWith, EndsWith); TruncateTime, AddHours, AddMinutes, AddDays, CreateDateTime, DiffMinutes and DiffDays
+// are the canonical DbFunctions the provider leaves untranslated; GETDATE and GETUTCDATE are SQL Server's, called by
+// EfUnitOfWork.
 using System;
 using System.Data.SQLite;
 
@@ -33,8 +34,12 @@ namespace SqlServer
             Bind(connection, "AddDays", 2, (f, a) => Nulls(a) ?? f.Date(a[0]).AddDays(Convert.ToDouble(a[1])));
             Bind(connection, "AddHours", 2, (f, a) => Nulls(a) ?? f.Date(a[0]).AddHours(Convert.ToDouble(a[1])));
             Bind(connection, "AddMinutes", 2, (f, a) => Nulls(a) ?? f.Date(a[0]).AddMinutes(Convert.ToDouble(a[1])));
+            Bind(connection, "CreateDateTime", 6, (f, a) => Nulls(a) ?? new DateTime(Convert.ToInt32(a[0]), Convert.ToInt32(a[1]), Convert.ToInt32(a[2]),
+                Convert.ToInt32(a[3]), Convert.ToInt32(a[4]), 0).AddSeconds(Convert.ToDouble(a[5])));
             // Minute boundaries crossed, as SQL Server's DATEDIFF(minute, a, b).
             Bind(connection, "DiffMinutes", 2, (f, a) => Nulls(a) ?? (long)((f.Date(a[1]).Ticks / TimeSpan.TicksPerMinute) - (f.Date(a[0]).Ticks / TimeSpan.TicksPerMinute)));
+            // Day boundaries crossed, as SQL Server's DATEDIFF(day, a, b).
+            Bind(connection, "DiffDays", 2, (f, a) => Nulls(a) ?? (long)((f.Date(a[1]).Ticks / TimeSpan.TicksPerDay) - (f.Date(a[0]).Ticks / TimeSpan.TicksPerDay)));
         }
 
         private static void Bind(SQLiteConnection connection, string name, int arguments, Func<StoreFunctions, object[], object> body)

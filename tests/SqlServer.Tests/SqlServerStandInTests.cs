@@ -6,9 +6,14 @@ using System.Linq;
 using System.Threading;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services.Impl;
+using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Domain.Services.Tests;
 using Xunit;
 
@@ -134,6 +139,27 @@ namespace SqlServer.Tests
                 var error = Assert.Throws<DbUpdateException>(() => dao.Insert(test));
                 Assert.Contains("FOREIGN KEY", error.GetBaseException().Message);
                 Assert.False(dao.GetAll(true).Any(t => t.Code == "TRIG"));
+            }
+        }
+
+        [Fact]
+        public void OrderList_vwOrders_ListsAnOrderSavedThroughTheUnitOfWork_WithItsPatientAndClient()
+        {
+            var client = new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+            var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", BirthDate = new DateTime(1980, 2, 3), Client = client };
+            using (var unitOfWork = (EfUnitOfWork)new SqlProviderService(_connectionString).Create())
+            {
+                unitOfWork.Insert(new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee",
+                    PatientClient = client, Active = true });
+                unitOfWork.Commit();
+            }
+
+            using (var unitOfWork = (EfUnitOfWork)new SqlProviderService(_connectionString).Create())
+            {
+                var row = Assert.Single(unitOfWork.Set<vwOrders>().ToList());
+                Assert.Equal(("O-1", "Lee", "Ann", "North Clinic"), (row.Code, row.PatientLastName, row.PatientFirstName, row.Client));
+                Assert.Equal(new DateTime(1980, 2, 3), row.PatientBirthDate);
             }
         }
     }

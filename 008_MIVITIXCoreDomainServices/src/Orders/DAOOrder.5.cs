@@ -3,6 +3,7 @@ using AutoMapper.QueryableExtensions;
 using MIVITIX.Core.DataTransferObjects.Common.Cases;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Cases;
@@ -166,7 +167,14 @@ namespace MIVITIX.Core.Domain.Services.Orders
                                Priority = x.Priority,
                                ReportComment = x.ReportComment,
                                PatientId = x.PatientId,
-                               CancelledDate = x.CancelledDate
+                               CancelledDate = x.CancelledDate,
+                               // OrderService.UpdateStatus reads the order's cancellation reasons and tests.
+                               CancellationReasons = x.CancellationReasons.Select(c => c.Id).ToList(),
+                               OrderTest = x.Tests.Select(t => new M2MOrderTestDTO
+                               {
+                                   Id = t.Id, OrderId = t.OrderId, TestId = t.TestId, Status = t.Status, Cancelled = t.Cancelled,
+                                   TestType = t.Test.Type, ReleaseDate = t.ReleasedDate, PreliminaryReleasedDate = t.PreliminaryReleasedDate
+                               }).ToList()
                            };
         }
 

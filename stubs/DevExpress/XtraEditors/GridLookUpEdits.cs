@@ -22,8 +22,16 @@ namespace DevExpress.XtraEditors.Repository
         private GridView view;
         public RepositoryItemGridLookUpEditBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
 
-        /// <summary>The view the drop-down shows.</summary>
-        public GridView View { get => view ?? (view = new GridView()); set => view = value; }
+        /// <summary>The view the drop-down shows; like DevExpress's, it belongs to the lookup's own grid control from the start.</summary>
+        public GridView View
+        {
+            get => view ?? (View = new GridView());
+            set
+            {
+                view = value;
+                if (value != null && value.GridControl == null) new GridControl().MainView = value;
+            }
+        }
         public GridView PopupView { get => View; set => View = value; }
         public string KeyMember { get; set; } = string.Empty;
         public Size PopupFormSize { get; set; }
@@ -133,6 +141,7 @@ namespace DevExpress.XtraEditors
             QueryPopUp?.Invoke(this, query);
             if (query.Cancel || !Properties.RaiseQueryPopUp(this)) return;
             var view = Properties.View;
+            var own = view.GridControl;
             var grid = new GridControl();
             view.GridControl = grid;
             grid.MainView = view;
@@ -168,7 +177,7 @@ namespace DevExpress.XtraEditors
             {
                 PopupWindow = null;
                 grid.Controls.Clear();
-                view.GridControl = null;
+                view.GridControl = own;
                 var args = new CloseUpEventArgs(EditValue, accepted);
                 CloseUp?.Invoke(this, args);
                 Properties.RaiseCloseUp(this, args);

@@ -10,12 +10,13 @@ using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using MIVITIX.Core.Projections;
 using AutoMapper.QueryableExtensions;
 
 namespace MIVITIX.Core.BusinessLogic.Services.Results
 {
-    public class CallResultServices : ICallResultServices
+    public class CallResultServices : ICallResultServices, Interfaces.IBasicOperationService<CallDTO>
     {
         protected readonly IUnitOfWork _context;
 
@@ -133,6 +134,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
             var query = _context.GetRepository<Call>().GetAll(true).Where(x => x.CallTime.HasValue);
             return query.ProjectTo<CallDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
+
+        // Calls are read only here, as the result history in ResultServices.
+        bool Interfaces.IBasicOperationService<CallDTO>.Add(CallDTO instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<CallDTO>.Edit(CallDTO instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<CallDTO>.Edit(IEnumerable<CallDTO> instance) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<CallDTO>.Validate(CallDTO entity, out List<string> messages, out Expression<Func<CallDTO, bool>> duplicateExpression) => throw new NotSupportedException();
+
+        bool Interfaces.IBasicOperationService<CallDTO>.Validate<TProperty>(Expression<Func<CallDTO, TProperty>> fieldSelector, TProperty propertyValue, out List<string> messages, out Expression<Func<CallDTO, bool>> duplicateExpression) => throw new NotSupportedException();
 
         #endregion IBasicOperationService<CallDTO>
     }

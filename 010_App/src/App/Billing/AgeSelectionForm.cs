@@ -56,22 +56,7 @@ namespace App.Billing
         /// </summary>
         private System.ComponentModel.IContainer components;
 
-        private LabeledStatusBox labeledStatusBox1;
-        private LabeledStatusBox labeledStatusBox2;
-        private LabeledStatusBox labeledStatusBox3;
-        private DevExpress.XtraEditors.ComboBoxEdit modeComboBox;
-        private SearchLookUpEditor diagnosisGrid;
-        private MaskedTextEditor procedureGrid;
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBoxStatus;
-        private ExpressSelectAge clientSelectAge;
-        private ExpressSelectAge regionSelectAge;
-        private LookupPanel primaryCheckBox;
-        private LookupPanel secondaryCheckBox;
-        private RelationSelector modifierCheckBox;
-        private CommentButton commentsButton;
-        private SimpleButton btn_Clean;
         private ExpressQuantityButton quantityButton;
-        private SimpleButton btn_Clone;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AgeSelectionForm"/> class.
@@ -123,7 +108,7 @@ namespace App.Billing
         {
             if (id != null)
             {
-                this.diagnosisGrid.SelectedRowId = id;
+                this.cptCodeLookup.SelectedRowId = id;
             }
         }
 
@@ -139,17 +124,17 @@ namespace App.Billing
             // copy.
             this.selectedCodeIds = new List<int>();
             this.quantityButton.Enabled = false;
-            this.primaryCheckBox.Enabled = false;
-            this.primaryCheckBox.ExcludeInactive = true;
-            modifierCheckBox.ShowLoadingForm = false;
-            secondaryCheckBox.ShowSelectColumn = false;
-            primaryCheckBox.ShowSelectColumn = false;
+            this.payerFilter.Enabled = false;
+            this.payerFilter.ExcludeInactive = true;
+            clientFilter.ShowLoadingForm = false;
+            billTypeFilter.ShowSelectColumn = false;
+            payerFilter.ShowSelectColumn = false;
             // These toolbar events are wired before data loading, so events raised during the
             // first load are already handled.
             this.toolbar.StateChanged += (sender, e) => this.OnEditEnd(sender, EventArgs.Empty);
             this.toolbar.Saved += this.OnEditBegin;
             this.toolbar.StateChanged += this.OnModeChanged;
-            this.modeComboBox.SelectedIndexChanged += this.OnGenderComboBoxLeave;
+            this.genderComboBox.SelectedIndexChanged += this.OnGenderComboBoxLeave;
 
             // The entity grid and its events are set up first, and the lookup panels are filled
             // after that.
@@ -159,9 +144,9 @@ namespace App.Billing
             this.LoadBillType();
             this.FillPayers();
             this.FillClients();
-            this.modifierCheckBox.WarningVisible = true;
-            this.secondaryCheckBox.ShowRequiredMark = true;
-            this.primaryCheckBox.ShowRequiredMark = false;
+            this.clientFilter.WarningVisible = true;
+            this.billTypeFilter.ShowRequiredMark = true;
+            this.payerFilter.ShowRequiredMark = false;
             this.SetupToolTips();
         }
 
@@ -178,10 +163,10 @@ namespace App.Billing
                 false,
                 true);
 
-            this.commentsButton.WithTypeComment(TypeComment.Comment);
+            this.commentButtons.WithTypeComment(TypeComment.Comment);
 
-            this.commentsButton.BeforeSave += (sender, e) => this.LoadCommentsAsync();
-            this.commentsButton.AfterSave += (sender, e) => this.AddAsync();
+            this.commentButtons.BeforeSave += (sender, e) => this.LoadCommentsAsync();
+            this.commentButtons.AfterSave += (sender, e) => this.AddAsync();
             this.grid.SelectionChanged += this.OnSelectedRowsChanged;
         }
 
@@ -218,12 +203,12 @@ namespace App.Billing
             // The list starts empty, so no payers are excluded or preselected when the panel first
             // loads.
             var payerRelation = new PayerRelation { ListIds = new List<int>() };
-            var payerPanel = this.primaryCheckBox.SetSource<PayerDTO, PayerEditorBinder>(
+            var payerPanel = this.payerFilter.SetSource<PayerDTO, PayerEditorBinder>(
                 payerRelation,
                 ResourceStrings.GetString2(18067),
                 SortPayers);
             payerPanel.Configure<PayerDTO>(BuildPayerCodeNameSort);
-            this.primaryCheckBox.RefreshLayout();
+            this.payerFilter.RefreshLayout();
         }
 
         /// <summary>
@@ -231,13 +216,13 @@ namespace App.Billing
         /// </summary>
         private void FillClients()
         {
-            var selector = this.modifierCheckBox;
+            var selector = this.clientFilter;
             // An empty exclusion list means every client is offered.
             var IdExclude = new List<int>();
             var title = ResourceStrings.GetString2(17756);
             selector.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(IdExclude, title, SortClientsByCodeAndName)
                 .InitializeData<ClientDTO, ClientGlassDTO>(BuildClientCodeNameSort);
-            this.modifierCheckBox.ToggleCustomization();
+            this.clientFilter.ToggleCustomization();
         }
 
         /// <summary>
@@ -255,10 +240,10 @@ namespace App.Billing
 
             // The default is chosen by its localized text, so it must match one of the items added
             // above exactly. If it does not, SelectedItem is not set.
-            this.modeComboBox.Properties.Items.AddRange(items);
+            this.genderComboBox.Properties.Items.AddRange(items);
             // Setting this may raise SelectedIndexChanged, which is wired to
             // EnsureDefaultSelection before this method runs.
-            this.modeComboBox.SelectedItem = ResourceStrings.GetString2(145833);
+            this.genderComboBox.SelectedItem = ResourceStrings.GetString2(145833);
         }
 
         /// <summary>
@@ -364,8 +349,8 @@ namespace App.Billing
 
         private void SetupToolTips()
         {
-            this.btn_Clean.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
-            this.btn_Clone.ToolTip = LIS.Properties.Resources.PermittedDxRuleCloneBtnToolTip;
+            this.clearButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert;
+            this.noEditedFieldAlertButton.ToolTip = LIS.Properties.Resources.PermittedDxRuleCloneBtnToolTip;
         }
     }
 }

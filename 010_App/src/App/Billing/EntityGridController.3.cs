@@ -190,7 +190,7 @@ namespace App.Billing
                 {
                     // Only explicitly sorted columns count, and image-edit columns are left out.
                     return (column.SortOrder == ColumnSortOrder.Ascending || column.SortOrder == ColumnSortOrder.Descending) &&
-                    column.ColumnEdit.GetType() != typeof(RepositoryItemImageEdit);
+                    column.ColumnEdit?.GetType() != typeof(RepositoryItemImageEdit);
                 });
                 this.DefaultSortInfo.AddRange(sortedColumns.Select(column => new DevExpress.XtraGrid.Columns.GridColumnSortInfo(column, column.SortOrder)).ToArray());
                 this.GridView.SortInfo.AddRange(this.DefaultSortInfo.ToArray());

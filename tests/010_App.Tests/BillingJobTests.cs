@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using App.Billing;
+using DevExpress.XtraEditors;
+using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing;
+using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.AccountCredits;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.AccountManagement;
+using MIVITIX.Core.BusinessLogic.Services.QC;
+using MIVITIX.Core.DataTransferObjects.Billing;
+using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
+using MIVITIX.Core.DataTransferObjects.Billing.Orders;
+using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Payments;
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.QC;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.Transactions;
+using MIVITIX.Core.Shared.Enums.Transactions.Payments;
+using MIVITIX.LIS.Environment;
+using Xunit;
+
+namespace LIS.Tests
+{
+    /// <summary>
+    /// Billing jobs 18-27 from the main window (runs under Xvfb). Most billing screens stop while they are built (the
+    /// layout combo on their grids reads hidden strings, EntityEditor2.SetStatusText replaces a hidden string); those
+    /// jobs run one level down, through the services the screen's own load/save code calls.
+    /// </summary>
+    public class BillingJobTests : Desktop
+    {
+        private static IProviderService Services => GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+        private static Client NewClient() => new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+
+        private int Seed<T>(T entity) where T : MIVITIX.Core.Domain.Data.Entities.LISEntity
+        {
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(entity);
+                unitOfWork.Commit();
+                return entity.Id;
+            }
+        }
+
+        [Fact]
+        public void ClientAccount_AddRefundableCredits_ShowsThemInTheClientsAccount()
+        {
+            SignIn();
+            int clientId = Seed(NewClient());
+            ExpressMainForm main = MainWindow();
+
+            // The account screen (OpenPanel08) stops in its grid's layout combo: hidden string reads empty.
+            // Its add-credit dialog (AddCreditForm) posts each credit through a new service, as here.
+            Services.Create<AccountManagementClientService>().AddCredit(clientId, 30m, BillingCreditType.Refundable, "prepaid", UserAuthenticator.CurrentUserId);
+            Services.Create<AccountManagementClientService>().AddCredit(clientId, 20m, BillingCreditType.Refundable, "prepaid", UserAuthenticator.CurrentUserId);
+
+            var account = Services.Create<AccountManagementClientService>().GetAccountInfo(clientId);
+            Assert.Equal(("C-12", "FL"), (account.Code, account.StateId));
+            Assert.Equal(50m, account.AvailableRefundableCredit);
+            Assert.Equal(50m, account.TotalRefundableCredits);
+            Assert.Equal(2, account.Transactions.Count(t => t.TransactionType == BillingTransactionType.CreditRefund));
+        }
+
+        [Fact]
+        public void PerDiemTransactions_InvoiceWithAPayment_ListsBothWithTheInvoiceBalance()
+        {
+            SignIn();
+            var invoice = new BillingInvoicePerDiem { Code = "PD-1", Amount = 300m, Date = DateTime.Today, Client = NewClient(), Status = BillingInvoiceStatus.PartiallyPaid, Active = true };
+            invoice.Payments.Add(new BillingPaymentPerDiem { Code = "PP-1", Amount = 120m, Date = DateTime.Today, PaymentMethod = new BillingPaymentCash { Active = true }, Active = true });
+            Seed(invoice);
+            ExpressMainForm main = MainWindow();
+
+            // The per-diem transactions item (menuItem70, lambda <InitializeComponent>b__456_0 → ShowPerDiemTransactions) stops in
+            // its grid's layout combo: hidden string reads empty; it lists GetAllTransactions, as here.
+            using (var service = Services.Create<TransactionSearchPerDiemService>())
+            {
+                var rows = service.GetAllTransactions();
+                var listed = rows.Single(r => r.Code == "PD-1");
+                Assert.Equal(("North Clinic", 300m, 180m), (listed.ClientName, listed.Amount, listed.Balance));
+                Assert.Contains(rows, r => r.Code == "PP-1" && r.Amount == 120m && r.ClientName == "North Clinic" && r.PaymentMethod == PaymentMethod.Cash);
+            }
+        }
+
+        [Fact]
+        public void ClientCredits_ReturnLessRefund_ListsTheClientsNetCredit()
+        {
+            SignIn();
+            var client = NewClient();
+            Seed(new BillingTransaction { Code = "T-1", Amount = 40m, Date = DateTime.Today, TransactionType = BillingTransactionType.RETURN, TransactionClient = client, Active = true });
+            int clientId = client.Id;
+            Seed(new BillingTransaction { Code = "T-2", Amount = 15m, Date = DateTime.Today, TransactionType = BillingTransactionType.REFUND, TransactionClientId = clientId, Active = true });
+            ExpressMainForm main = MainWindow();
+
+            // The client credits screen (OpenPanel11, AccountCreditsForm2) stops in its grid's layout combo: hidden string reads
+            // empty, as do the transaction items b__456_1/_2 (ShowBillingTransactions, OpenTransactionFilters).
+            using (var service = Services.Create<AccountCreditsService>())
+            {
+                var credit = service.GetClientCredits(DateTime.Today.AddDays(-1), DateTime.Today).Single();
+                Assert.Equal((clientId, "North Clinic", "Miami", 25m), (credit.Id, credit.Name, credit.City, credit.Amount));
+                Assert.Empty(service.GetClientCredits(DateTime.Today.AddDays(1), null));
+            }
+        }
+
+        [Fact]
+        public void BillingDates_BillPatientDaysToTheClient_SwitchesOnlyThoseDaysOrders()
+        {
+            SignIn();
+            var client = NewClient();
+            var ann = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
+            var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                foreach (int day in new[] { 5, 6 })
+                    unitOfWork.Insert(new Order { CodeValue = "O-" + day, OrderDate = month.AddDays(day - 1).AddHours(9), Patient = ann, PatientFirstName = "Ann", PatientLastName = "Lee",
+                        PatientClient = client, BillingStatus = BillingStatus.NotReviewed, BillingInfoType = BillingType.Patient });
+                unitOfWork.Commit();
+            }
+            ExpressMainForm main = MainWindow();
+
+            Click(main, "OpenPanel05");
+            BillingDatesForm form = Opened<BillingDatesForm>(main);
+            var clients = Field<LookUpEdit>(Field<LIS.Express.Controls.AdvancedLookUpEdit.ExpressAdvancedLookUpControl>(form, "clientLookUp"), "lookUpEditor");
+            Pump(() => clients.Properties.DataSource != null, 20000);
+            Assert.Equal(new[] { "C-12" }, ((IEnumerable<ClientDTO>)clients.Properties.DataSource).Select(c => c.Code));
+
+            // Choosing the client stops: the drop-down's value member is a hidden string that reads empty, so the chosen
+            // client is not found. The save (UpdateBilling) goes on through BillingOrderServices, as here.
+            var days = new BillingOrderDateDTO { ClientId = client.Id, StartDate = month, PatientDays = new List<PatientDayConfigDTO> { new PatientDayConfigDTO { PatientId = ann.Id, Days = new List<int> { 5 } } } };
+            using (var service = Services.Create<BillingOrderServices>())
+                Assert.Single(service.UpdateOrderBillingByDate(days, BillingType.Client, BillingUpdateMode.SameXPatient, null, null));
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var orders = unitOfWork.GetRepository<Order>().GetAll().ToDictionary(o => o.CodeValue, o => o.BillingInfoType);
+                Assert.Equal((BillingType.Client, BillingType.Patient), (orders["O-5"], orders["O-6"]));
+            }
+        }
+
+        [Fact]
+        public void QualityControl_AssignLotsToAControl_KeepsOnlyTheChosenLots()
+        {
+            SignIn();
+            int control = Seed(new QCControl { Code = "QC-1", Name = "Chem level 1", ShortName = "CH1", Active = true });
+            int lotA = Seed(new QCLot { Code = "L-A", LotNumber = "1001", Name = "Lot A", ExpirationDate = DateTime.Today.AddMonths(6), Active = true });
+            int lotB = Seed(new QCLot { Code = "L-B", LotNumber = "1002", Name = "Lot B", ExpirationDate = DateTime.Today.AddMonths(9), Active = true });
+            ExpressMainForm main = MainWindow();
+
+            // The QC control editor (OpenProductForm) stops in its grid's layout combo: hidden string reads empty. Its
+            // lot button saves the lots chosen in the relation dialog through its QCControlService, as here.
+            using (var service = Services.Create<QCControlService>())
+            {
+                service.UpdateQCLots(control, new[] { lotA, lotB });
+                Assert.Equal(new[] { lotA, lotB }, service.GetQCLotIds(control).OrderBy(id => id));
+                service.UpdateQCLots(control, new[] { lotB });
+            }
+            using (var service = Services.Create<QCControlService>())
+            {
+                Assert.Equal(new[] { lotB }, service.GetQCLotIds(control));
+                Assert.Equal(1, service.GetQCLotCount(control));
+            }
+        }
+
+        [Fact]
+        public void PatientAccount_CreditThenRefund_LowersTheAvailableCreditAndNotesTheRefund()
+        {
+            SignIn();
+            var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = NewClient(), Active = true };
+            int patientId = Seed(patient);
+            ExpressMainForm main = MainWindow();
+
+            // The patient account screen (OpenPanel14) stops in its grid's layout combo: hidden string reads empty. Its
+            // add-credit and refund dialogs post through AccountManagementPatientService, as here.
+            Services.Create<AccountManagementPatientService>().AddCredit(patientId, 80m, BillingCreditType.Refundable, null, UserAuthenticator.CurrentUserId);
+            Services.Create<AccountManagementPatientService>().AddRefund(patientId, 30m, "refund check 77", UserAuthenticator.CurrentUserId);
+
+            var account = Services.Create<AccountManagementPatientService>().GetAccountInfo(patientId);
+            Assert.Equal(("P-1", "Lee, Ann"), (account.Code, account.Name));
+            Assert.Equal((80m, 30m, 50m), (account.TotalRefundableCredits, account.TotalRefunds, account.AvailableRefundableCredit));
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal("refund check 77", unitOfWork.GetRepository<PatientInternalComment>().GetAll().Single(c => c.PatientId == patientId).Text);
+        }
+
+        [Fact]
+        public void ClearingHouses_AddThenChangeTheSenderId_ListsTheClearingHouseWithTheNewId()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+
+            // The clearing house screen (OpenPanel25) stops in its grid's layout combo: hidden string reads empty. It
+            // holds a ClearingHouseService and lists its entities through ToClearingHouseDtos, as here. (The EDI log of
+            // OpenChildForm27 cannot be listed one level down either: its projection needs an APPLY join the SQLite
+            // stand-in does not run.)
+            int id;
+            using (var service = Services.Create<ClearingHouseService>())
+            {
+                id = service.Insert(new ClearingHouseDTO { Code = "CH-1", Name = "Claims Hub", InterchangeSenderId = "LAB001", InterchangeReceiverId = "HUB", Active = true });
+                var stored = service.GetById(id);
+                stored.InterchangeSenderId = "LAB002";
+                service.Update(stored);
+            }
+            using (var service = Services.Create<ClearingHouseService>())
+            {
+                Assert.Equal(("CH-1", "Claims Hub", true), ClearingHouseForm.ToClearingHouseDtos(service.GetAllEntities()).ToList().Select(c => (c.Code, c.Name, c.Active)).Single());
+                var edited = service.GetById(id);
+                Assert.Equal(("LAB002", "HUB"), (edited.InterchangeSenderId, edited.InterchangeReceiverId));
+            }
+        }
+
+        [Fact]
+        public void AdjustmentGroupCodes_AddTwoAndRenameOne_ListsBothWithTheNewName()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+
+            // The adjustment group code editor (OpenExportForm) stops in EntityEditor2.SetStatusText: hidden string reads
+            // empty. Its save validates, then adds or edits through the screen's basic operation service, as here.
+            using (var service = Services.CreateBasicOperationService<AdjustmentGroupCodeDTO>())
+            {
+                var co = new AdjustmentGroupCodeDTO { Code = "CO", Name = "Contractual", Active = true };
+                Assert.True(service.Validate(co, out _, out _));
+                Assert.True(service.Add(co));
+                Assert.True(service.Add(new AdjustmentGroupCodeDTO { Code = "PR", Name = "Patient responsibility", Active = true }));
+                var stored = service.GetAll().Single(c => c.Id == co.Id);
+                stored.Name = "Contractual obligations";
+                Assert.True(service.Edit(stored));
+            }
+            using (var service = Services.CreateBasicOperationService<AdjustmentGroupCodeDTO>())
+                Assert.Equal(new[] { ("CO", "Contractual obligations"), ("PR", "Patient responsibility") }, service.GetAll().ToList().Select(c => (c.Code, c.Name)).OrderBy(c => c.Code));
+        }
+
+        [Fact]
+        public void PermittedDiagnosisRules_SaveARule_StoresItsDiagnosesAndFlagsAnIdenticalCopyAsOverlapping()
+        {
+            SignIn();
+            int cpt = Seed(new BillingCptCode { Code = "85025", Name = "Complete blood count", ShortName = "CBC", Active = true });
+            int anemia = Seed(new BillingDiagnosis { Code = "D64.9", Name = "Anemia, unspecified", ShortName = "Anemia", Gender = Gender.Any, Active = true });
+            ExpressMainForm main = MainWindow();
+
+            // The permitted diagnosis rules screen (OpenArchive, AgeSelectionForm) stops in EntityEditor2.SetStatusText:
+            // hidden string reads empty. Its save adds through the basic operation service, and before saving a copy it
+            // asks BillingPermittedDiagnosisServices for conflicting rules (CheckIfRowRulesAreValid), as here.
+            BillingPermittedDiagnosisDTO Rule() => new BillingPermittedDiagnosisDTO { Name = "CBC for anemia", Gender = Gender.Any, CptCodeId = cpt, AllBillTypes = true, AllPayers = true, AllClients = true,
+                BillTypes = new int[0], Payers = new int[0], Clients = new int[0], Active = true,
+                Diagnosis = new[] { new M2MBillingPermittedDiagnosisBillingDiagnosisDTO { BillingDiagnosisId = anemia, Position = 1 } } };
+            var rule = Rule();
+            using (var service = Services.CreateBasicOperationService<BillingPermittedDiagnosisDTO>())
+                Assert.True(service.Add(rule));
+
+            using (var service = Services.Create<BillingPermittedDiagnosisServices>())
+            {
+                Assert.Equal(new[] { anemia }, service.GetPermittedDxDiagnosis(rule.Id));
+                var (duplicates, overlapping) = service.GetConflictedPermittedDiagnosis(Rule());
+                Assert.Equal(new[] { rule.Id }, overlapping);
+                Assert.Empty(duplicates);
+                Assert.Empty(service.GetConflictedPermittedDiagnosis(rule).overlappingIds);
+            }
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System.Collections.Generic;
+using System.Linq;
+using App.Billing;
+using LIS.Automapper;
+using LIS.Express.Forms.MasterFiles.Tests;
+using LIS.Express.Forms.Security.ViewModels;
+using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.LabManagement;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
+using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.Organisms;
+using MIVITIX.Core.BusinessLogic.Services.Transmissions;
+using MIVITIX.Core.DataTransferObjects.Common;
+using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.DataTransferObjects.Security;
+using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using Xunit;
+using TestEntity = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test;
+
+namespace LIS.Tests
+{
+    /// <summary>
+    /// Master-file jobs 29 (clients), 31 (tests), 32 (microbiology) and 33 (users and permissions). Every one of their
+    /// main-window items stops before its screen opens (see each test), so each test runs the job through the services
+    /// the screen's own save code calls.
+    /// </summary>
+    public class MasterFileJobTests : Desktop
+    {
+        private static IProviderService Services => GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+        [Fact]
+        public void ClientEditor_NewClientWithEmail_SavesClientAndItsEmailDestination()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            // OpenAccountForm stops in ExpressCustomLayoutComboBox (Single over button tags): hidden strings read empty.
+            var client = new Client { Code = "C-40", Name = "South Clinic", Address = "2 Bay Rd", Phone = "555-0140", Email = "lab@south.example", Active = true,
+                ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                IRepository<Client> repository = unitOfWork.GetRepository<Client>();   // the editor's repository (GridForm.LoadGrid)
+                repository.Insert(client);
+                repository.Commit();
+            }
+            // ClientEditForm.AddDestinations, once the new client is added: an e-mail destination under a free code.
+            using (var service = Services.Create<DestinationService>())
+            {
+                string code = client.Code + "-EMAIL1";   // the code's format is a resource found by a hidden name (reads null)
+                Assert.False(service.ExistByCode(code));
+                service.Insert(new DestinationDTO { Code = code, DestinationName = client.Name, ShortName = client.Name, Email = client.Email,
+                    DestinationType = DestinationType.Email, Clients = new List<int> { client.Id } });
+                Assert.True(service.ExistByCode(code));
+            }
+
+            using (var clients = Services.Create<ClientService>())
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                int destinationId = Assert.Single(clients.GetDestinationIds(client.Id));
+                var stored = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.Transmissions.Destination>().GetById(destinationId);
+                Assert.Equal(("lab@south.example", DestinationType.Email, "South Clinic"), (stored.Email, stored.Type, stored.DestinationName));
+                Assert.Equal("South Clinic", unitOfWork.GetRepository<Client>().GetById(client.Id).Name);
+            }
+        }
+
+        [Fact]
+        public void TestDetails_AddNewTestThenSaveAnEdit_StoresOneTestWithTheEditedName()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            // OpenLogForm (TestDetailsForm) stops in EntityEditor2.SetStatusText: its hidden string reads empty.
+            var entered = new TestDetails { Code = "GLU", Name = "Glucose", ShortName = "Glu", Type = TestType.Test, Active = true, Price = 12.5m,
+                StatTurnAroundTime = new LongTimeSpanDTO { Time = new System.TimeSpan(2, 0, 0) }, RoutineTurnAroundTime = new LongTimeSpanDTO { Days = 1 },
+                CptCodes = new List<M2MBillingCptCodeTestDTO>() };
+            using (IBasicOperationService<TestWithoutRelationsDTO> service = Services.CreateBasicOperationService<TestWithoutRelationsDTO>())
+            {
+                // EntityEditor2.AddEntityAsync: the model is mapped to the service's DTO and added; the new id comes back.
+                var added = LISMapper.Instance.Mapper.Map<TestDetails, TestWithoutRelationsDTO>(entered);
+                Assert.True(service.Add(added));
+                entered.Id = added.Id;
+            }
+            entered.Name = "Glucose, fasting";
+            using (IBasicOperationService<TestWithoutRelationsDTO> service = Services.CreateBasicOperationService<TestWithoutRelationsDTO>())
+            {
+                // EntityEditor2.SaveSingleAsync: the stored record is found, the edited model mapped onto it, and saved.
+                TestWithoutRelationsDTO existing = service.GetAll().SingleOrDefault(p => p.Id == entered.Id);
+                Assert.True(service.Edit(LISMapper.Instance.Mapper.Map(entered, existing)));
+            }
+
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                TestEntity stored = Assert.Single(unitOfWork.GetRepository<TestEntity>().GetAll());
+                Assert.Equal(("GLU", "Glucose, fasting", 12.5m, 1), (stored.Code, stored.Name, stored.Price, stored.RoutineTurnAroundTime.Days));
+            }
+        }
+
+        [Fact]
+        public void OrganismGroups_AssignOrganisms_GroupHoldsExactlyTheChosenOnes()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            // OpenPanelOne (OrganismGroupForm) stops in ExpressCustomLayoutComboBox (Single over button tags): hidden strings read empty.
+            int groupId;
+            int[] organisms;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var group = new OrganismGroup { Code = "GNR", Name = "Gram-negative rods", ShortName = "GNR", Abbreviation = "GNR", Active = true };
+                var found = new[] { "ECOLI", "KPNEU", "PAERU" }.Select(code => new Organism { Code = code, Name = code, ShortName = code, Abbreviation = code, Active = true }).ToArray();
+                unitOfWork.Insert(group);
+                foreach (Organism organism in found) unitOfWork.Insert(organism);
+                unitOfWork.Commit();
+                (groupId, organisms) = (group.Id, found.Select(o => o.Id).ToArray());
+            }
+
+            // The quantity button's dialog hands its whole selection to UpdateOrganisms, then the button shows the count.
+            using (var service = Services.Create<OrganismGroupService>())
+                service.UpdateOrganisms(groupId, new List<int> { organisms[0], organisms[1] });
+            using (var service = Services.Create<OrganismGroupService>())
+            {
+                Assert.Equal(2, service.GetOrganismCount(groupId));
+                service.UpdateOrganisms(groupId, new List<int> { organisms[1], organisms[2] });
+            }
+
+            using (var service = Services.Create<OrganismGroupService>())
+                Assert.Equal(new[] { organisms[1], organisms[2] }, service.GetOrganismIds(groupId).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void Permissions_GrantAnAreaToAnEmployee_ThatUserGetsAccessOnlyThere()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            // OpenUserForm (EmployeeDetailsForm) stops in EntityEditor2.SetStatusText: its hidden string reads empty.
+            int benId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var ben = new Employee { Code = "BEN", Username = "ben", FirstName = "Ben", LastName = "Bench", Phone = "555-0102", Position = "Technologist", Password = new byte[0], Active = true };
+                unitOfWork.Insert(ben);
+                unitOfWork.Commit();
+                benId = ben.Id;
+            }
+            UserAuthenticator.Instance.ResetPassword(benId, "bench");
+
+            // PermissionForm's tree rows (area names are hidden strings, so a stand-in name) and its SavePermissions.
+            var group = new PermissionDto { AreaName = Area.Microbiology, IsGroup = true, ParentPermission = new PermissionDto { IsRoot = true } };
+            var area = new PermissionDto { AreaName = "Organisms", ParentPermission = group, IsGranted = true };
+            using (var service = Services.Create<EmployeeServices>())
+                service.SaveEmployeePermissions(benId, new List<PermissionDTO> { new PermissionDTO { Active = true, Expression = area.Expression, Grant = area.Value.Value } });
+
+            using (var service = Services.Create<EmployeeServices>())
+                Assert.Equal(area.Expression, Assert.Single(service.GetEmployeeWithPermissionsById(benId).Permissions).Expression);
+            Assert.True(UserAuthenticator.Instance.Login("ben", "bench"));
+            Assert.Equal(AccessType.Grant, UserAuthenticator.Instance.CurrentUser.GetAccess(Area.Microbiology, "Organisms"));
+            Assert.Equal(AccessType.None, UserAuthenticator.Instance.CurrentUser.GetAccess(Area.Billing, "Organisms"));
+        }
+    }
+}

@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using App.Billing;
+using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Archive.Helpers;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
+using MIVITIX.Core.BusinessLogic.Services.SpecimenStorage;
+using MIVITIX.Core.BusinessLogic.Services.System;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.SpecimenStorage;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using Xunit;
+using Lock = MIVITIX.Core.Domain.Data.Entities.System.Lock;
+
+namespace LIS.Tests
+{
+    /// <summary>
+    /// Jobs 2-7 and 9 (order entry, express requisition, scan-in, requisition and order lists, standing orders, specimen
+    /// storage). Every one of these screens stops while it is built (a hidden string reads empty), so each test signs in,
+    /// builds the main window and runs the job through the services the screen's own save/load code calls.
+    /// </summary>
+    public class OrderAndRequisitionJobTests : Desktop
+    {
+        private static IProviderService Services => GlobalConfiguration.Current.Services.Get<IProviderService>();
+
+        private static Patient NewPatient() => new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee",
+            Client = new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } } };
+
+        private static Test NewTest(string code) => new Test { Code = code, Name = code, ShortName = code, Active = true };
+
+        private static Requisition NewRequisition(string code, Patient patient) => new Requisition { CodeValue = code, OrderDate = DateTime.Today,
+            CollectionDate = DateTime.Today, Priority = "ROUTINE", Status = RequisitionStatus.New, Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = patient.Client };
+
+        private static Order NewOrder(string code, Patient patient) => new Order { CodeValue = code, OrderDate = DateTime.Today, Priority = "ROUTINE",
+            Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = patient.Client };
+
+        /// <summary>Seeds a patient (with its client) and two tests.</summary>
+        private (Patient patient, int[] tests) Seed()
+        {
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var patient = NewPatient();
+                Test glucose = NewTest("GLU"), sodium = NewTest("NA");
+                unitOfWork.Insert(patient);
+                unitOfWork.Insert(glucose);
+                unitOfWork.Insert(sodium);
+                unitOfWork.Commit();
+                return (patient, new[] { glucose.Id, sodium.Id });
+            }
+        }
+
+        [Fact]
+        public void OrderEntry_SaveANewOrderWithTwoTests_StoresTheOrderWithBothTestsAndFindsItAsExisting()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            // The item (OpenMainModule) stops in TestTreeControl: its Resources images are looked up by a hidden name and read null.
+            var dto = new OrderMainTabDTO { Priority = "ROUTINE", Status = OrderStatus.Pending, OrderDate = DateTime.Today, ClientId = patient.ClientId,
+                PatientId = patient.Id, PatientFirstName = "Ann", PatientLastName = "Lee", Active = true, Physicians = new List<int>(), CreatedById = UserAuthenticator.CurrentUserId,
+                TestsDto = tests.Select(id => new M2MOrderTestDTO { Id = id, TestId = id, Active = true }).ToList() };
+
+            using (var orders = Services.Create<OrderService>())
+            {
+                Assert.Null(orders.GetExistsOrder(patient.Id, DateTime.Today, tests, null));
+                orders.SetOrderMain(null, dto, true);
+
+                Assert.True(dto.Id > 0);
+                Assert.Equal(tests, orders.GetMainTabDTO(dto.Id).TestsDto.Select(t => t.TestId).OrderBy(id => id));
+                Assert.Equal(dto.Id, orders.GetExistsOrder(patient.Id, DateTime.Today, tests, null));
+            }
+        }
+
+        [Fact]
+        public void ExpressRequisition_SaveWithTwoTests_StoresTheRequisitionWithBothTests()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            // The item (OpenFifthReportMenuItem) stops in TestTreeControl: its Resources images are looked up by a hidden name and read null.
+            var dto = new RequisitionMainTabDTO { Active = true, Priority = "STAT", Status = RequisitionStatus.New, CollectionDate = DateTime.Today, ClientId = patient.ClientId,
+                PatientId = patient.Id, PatientFirstName = "Ann", PatientLastName = "Lee", Physicians = new List<int>(), CreatedById = UserAuthenticator.CurrentUserId,
+                TestsDto = tests.Select(id => new RequisitionTestDTO { Id = id, TestId = id, Active = true }).ToList() };
+
+            using (var requisitions = Services.Create<RequisitionService>())
+            {
+                requisitions.SetRequisitionMain(null, dto, true);
+
+                RequisitionMainTabDTO saved = requisitions.GetMainTabDTO(dto.Id);
+                Assert.Equal(tests, saved.TestsDto.Select(t => t.TestId).OrderBy(id => id));
+                Assert.Equal(("STAT", patient.Id), (saved.Priority, saved.PatientId));
+            }
+        }
+
+        [Fact]
+        public void RequisitionScanIn_ScanAndConvertARequisition_MakesItsOrderAndMarksItConverted()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, _) = Seed();
+            int id;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var requisition = NewRequisition("R-7", unitOfWork.GetRepository<Patient>().GetById(patient.Id));
+                unitOfWork.Insert(requisition);
+                unitOfWork.Commit();
+                id = requisition.Id;
+            }
+            // The item (OpenFirstReportMenuItem) stops in ExpressCustomLayoutComboBox: the layout buttons' tags are hidden strings and read empty.
+            using (var requisitions = Services.Create<RequisitionService>())
+            {
+                Assert.Equal("R-7", requisitions.GetRequisitionToOrder(new[] { id }).Single().Code);
+                Assert.False(requisitions.IsConvertedRequisition(id, out _));
+                // What the screen's conversion (RequisitionItemWorker.RunConversion, on a connection it also names by a hidden string) does.
+                using (IUnitOfWork unitOfWork = Data())
+                {
+                    unitOfWork.Insert(OrderHelper.GetOrderFromRequisition(unitOfWork, unitOfWork.GetRepository<Requisition>().GetById(id)));
+                    unitOfWork.Commit();
+                }
+
+                Assert.True(requisitions.IsConvertedRequisition(id, out _));
+            }
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Order order = unitOfWork.GetRepository<Order>().GetAll().Single();
+                Assert.Equal((id, patient.Id, "ROUTINE"), (order.RelatedEntryId, order.PatientId, order.Priority));
+            }
+        }
+
+        [Fact]
+        public void RequisitionList_LoadTheChosenRequisitions_ListsThemWithTheirPatient()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, _) = Seed();
+            var ids = new List<int>();
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Patient owner = unitOfWork.GetRepository<Patient>().GetById(patient.Id);
+                var requisitions = new[] { NewRequisition("R-1", owner), NewRequisition("R-2", owner), NewRequisition("R-3", owner) };
+                foreach (var requisition in requisitions) unitOfWork.Insert(requisition);
+                unitOfWork.Commit();
+                ids.AddRange(requisitions.Take(2).Select(r => r.Id));
+            }
+            // The items (OpenSixthReportMenuItem, requisitionRevisionsButton_Click) stop in ExpressCustomLayoutComboBox: hidden layout
+            // tags read empty. RequisitionForm loads the requisitions chosen in the finder (RequisitionForm.LoadRequisitionsAsync):
+            using (var requisitions = Services.Create<RequisitionService>())
+            {
+                var rows = requisitions.GetRequisitionSearchById(ids).OrderBy(r => r.Code).ToList();
+                Assert.Equal(new[] { "R-1", "R-2" }, rows.Select(r => r.Code));
+                Assert.All(rows, r => Assert.Equal(("Lee", "Ann", patient.Id), (r.LastName, r.FirstName, r.PatientId)));
+            }
+        }
+
+        [Fact]
+        public void LockedOrders_ListAndUnlock_ShowsTheLockedOrderThenReleasesIt()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, _) = Seed();
+            int orderId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var order = NewOrder("O-1", unitOfWork.GetRepository<Patient>().GetById(patient.Id));
+                unitOfWork.Insert(order);
+                unitOfWork.Commit();
+                orderId = order.Id;
+                unitOfWork.Insert(new Lock { EntityId = orderId, Type = nameof(Order), LockTime = DateTime.Now, ReleaseTime = DateTime.Now.AddMinutes(5), UserName = "Ada Admin", UserId = 1 });
+                unitOfWork.Commit();
+            }
+            // The item (OpenChildForm29) stops in ExpressCustomLayoutComboBox: hidden layout tags read empty. LockedOrdersForm's load and unlock:
+            using (var locks = Services.Create<LockService>())
+            {
+                LockedOrderDTO locked = Assert.Single(locks.GetLockedOrders().ToList());
+                Assert.Equal((orderId, "O-1", "North Clinic", "Lee"), (locked.OrderId, locked.OrderCode, locked.ClientName, locked.PatientLastName));
+
+                locks.UnlockOrders(new[] { orderId });
+                Assert.Empty(locks.GetLockedOrders().ToList());
+            }
+        }
+
+        [Fact]
+        public void StandingOrders_AddForAPatient_ListsTheNewActiveStandingOrder()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            // The items (selectPatientButton_Click, OpenThirdReportMenuItem) stop in ExpressCustomLayoutComboBox: hidden layout tags read empty.
+            using (var standingOrders = Services.Create<StandingOrderService>())
+            {
+                standingOrders.AddStandingOrder(patient.Id, tests[0]);
+
+                var added = standingOrders.GetAll().Single();
+                Assert.Equal((patient.Id, tests[0], StandingOrderStatus.Active), (added.PatientId, added.TestId, added.Status));
+                Assert.Equal(added.Id, standingOrders.GetAllEntities().Single(s => s.Status == StandingOrderStatus.Active).Id);
+            }
+        }
+
+        [Fact]
+        public void SpecimenStorage_ScanAnOrderIntoASlot_StoresTheOrderInThatSlot()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, _) = Seed();
+            int rackId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(NewOrder("O-9", unitOfWork.GetRepository<Patient>().GetById(patient.Id)));
+                var rack = new Rack { Code = "RK1", Name = "Rack 1", RowSlots = 1, ColSlots = 2, Active = true, Slots = new List<RackSlot> {
+                    new RackSlot { RowIndex = 0, ColIndex = 0, RowCoordenate = "A", ColCoordenate = "1", Active = true },
+                    new RackSlot { RowIndex = 0, ColIndex = 1, RowCoordenate = "A", ColCoordenate = "2", Active = true } } };
+                unitOfWork.Insert(rack);
+                unitOfWork.Commit();
+                rackId = rack.Id;
+            }
+            // The item (OpenBlankView) stops in ExpressCustomLayoutComboBox: hidden layout tags read empty. What its barcode capture does:
+            using (var orders = Services.Create<OrderService>())
+            using (var racks = Services.Create<SpecimenStorageRackService>())
+            {
+                var order = orders.GetAll().FirstOrDefault(o => o.Code == "O-9");
+                var slot = racks.GetSlots().Where(s => s.RackId == rackId).OrderBy(s => s.ColIndex).ToList()[1];
+                racks.AssignOrderToSlot(slot.Id, order.Id);
+            }
+
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var slots = unitOfWork.GetRepository<RackSlot>().GetAll().Where(s => s.RackId == rackId).OrderBy(s => s.ColIndex).ToList();
+                Assert.Equal(new int?[] { null, unitOfWork.GetRepository<Order>().GetAll().Single().Id }, slots.Select(s => s.OrderId));
+                Assert.NotNull(slots[1].FillingDate);
+            }
+        }
+    }
+}

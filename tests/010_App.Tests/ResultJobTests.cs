@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using App.Billing;
+using DevExpress.XtraEditors;
+using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Results;
+using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
+using MIVITIX.Core.BusinessLogic.Services.Results.Pathology;
+using MIVITIX.Core.BusinessLogic.Services.Results.Standard;
+using MIVITIX.Core.DataTransferObjects.Results;
+using MIVITIX.Core.DataTransferObjects.Common.Comments;
+using MIVITIX.Core.DataTransferObjects.Results.MicrobiologyAlphas;
+using MIVITIX.Core.DataTransferObjects.Results.Pathology;
+using MIVITIX.Core.DataTransferObjects.Results.Standard;
+using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
+using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
+using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Environment;
+using Xunit;
+
+namespace LIS.Tests
+{
+    /// <summary>Jobs 10 to 16 (results: entry, release, calls, microbiology, toxicology, pathology, history) from the main window.</summary>
+    public class ResultJobTests : Desktop
+    {
+        private static T Service<T>() where T : class, IDisposable => GlobalConfiguration.Current.Services.Get<IProviderService>().Create<T>();
+
+        private int _seeded;
+
+        /// <summary>An order for a patient with one test of the given kind; with a value, the test carries a chosen run holding it.</summary>
+        private (int Order, int Result) SeedResult(TestType type, ResultType resultType, string value = null)
+        {
+            string code = "O-" + ++_seeded;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var client = new Client { Code = "C-" + _seeded, Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var patient = new Patient { Code = "P-" + _seeded, FirstName = "Ann", LastName = "Lee", Client = client };
+                var test = new Test { Code = "T-" + _seeded, Name = type + " test", ShortName = "T", Type = type, ResultType = resultType, Active = true };
+                var order = new Order { CodeValue = code, OrderDate = DateTime.Today, Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };
+                var result = new M2MOrderTest { Order = order, Test = test, Status = value == null ? TestStatus.Pending : TestStatus.ResultEntered };
+                unitOfWork.Insert(result);
+                unitOfWork.Commit();
+                if (value != null)
+                {
+                    var run = new TestRun { Parent = result, IsTheOne = true, RunNumber = 1, Result = value, ResultEnteredDate = DateTime.UtcNow };
+                    unitOfWork.Insert(run);
+                    unitOfWork.Commit();
+                    result.ValidRun = run;
+                    unitOfWork.Commit();
+                }
+                return (order.Id, result.Id);
+            }
+        }
+
+        private M2MOrderTest Stored(int resultId)
+        {
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                M2MOrderTest result = unitOfWork.GetRepository<M2MOrderTest>().GetAll().Single(r => r.Id == resultId);
+                _ = result.ValidRun?.Result;
+                _ = result.Order.Status;
+                return result;
+            }
+        }
+
+        /// <summary>What the entry screens do with a value typed into a result cell: a new chosen run holding it.</summary>
+        private static T Enter<T>(T result, string value) where T : ResultDTO
+        {
+            result.Runs.Add(new TestRunDTO { IsTheOne = true, Result = value, Active = true });
+            return result;
+        }
+
+        [Fact]
+        public void StandardResultEntry_SaveATypedValue_StoresItAsTheEnteredResult()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric);
+
+            // The item stops in ExpressCustomLayoutComboBox's constructor: its button tags are hidden strings that read empty.
+            // What ResultEntryForm does: load the order's results (GetTestResultDtos), then save the typed one (ConfirmResultsAsync).
+            using (var services = Service<ResultStandardServices>())
+            {
+                ResultStandardDTO result = services.GetResultByOrderId(new[] { order }, x => x.ResultType != ResultType.Canceled).Cast<ResultStandardDTO>().Single();
+                services.Save(new[] { Enter(result, "5.2") });
+            }
+
+            M2MOrderTest stored = Stored(id);
+            Assert.Equal("5.2", stored.ValidRun.Result);
+            Assert.Equal(TestStatus.ResultEntered, stored.Status);
+            using (var services = Service<ResultStandardServices>())
+                Assert.Equal("5.2", services.GetResultByOrderId(new[] { order }).Cast<ResultStandardDTO>().Single().Result);
+        }
+
+        [Fact]
+        public void ReviewRelease_ReleaseAnOrder_FinalizesItsEnteredResults()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric, "7.1");
+
+            // The item stops in ExpressCustomLayoutComboBox's constructor: its button tags are hidden strings that read empty.
+            // What ReviewReleaseForm.ReleaseResultsAsync does with the picked orders.
+            using (var services = Service<ResultServices>())
+                services.Release(services.GetResultReleaseByOrderId(new[] { order }).Select(x => x.Id).ToList());
+
+            M2MOrderTest released = Stored(id);
+            Assert.True(released.Released && released.Reviewed);
+            Assert.Equal(TestStatus.Finalized, released.Status);
+            Assert.NotNull(released.ReleasedDate);
+        }
+
+        [Fact]
+        public void CriticalCalls_SearchByOrderDate_ListsTheResultsToCall()
+        {
+            SignIn();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric, "900");
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var rule = new CallRule { Code = "CR-1", Name = "Critical potassium", Active = true };
+                M2MOrderTest result = unitOfWork.GetRepository<M2MOrderTest>().GetAll(false).Single(r => r.Id == id);
+                unitOfWork.Insert(new Call { CallRule = rule, OrderId = order, ResultsToCall = new List<M2MOrderTest> { result }, Active = true });
+                unitOfWork.Commit();
+            }
+            ExpressMainForm main = MainWindow();
+
+            Click(main, "OpenThirteenthReportMenuItem");
+            CallOrderForm form = Opened<CallOrderForm>(main);
+            Field<DateRangeSelector>(form, "datePicker").StartDate = DateTime.Today.AddDays(-1);
+            Field<DateRangeSelector>(form, "datePicker").EndDate = DateTime.Today.AddDays(1);
+            Field<SimpleButton>(form, "btnSearch").PerformClick();
+            // The list found then opens in OrderResultGrid, which stops in ExpressCustomLayoutComboBox's constructor (hidden strings read empty).
+            Pump(() => form.CallOrderResults.Any(), 15000);
+
+            CallOrderResultDTO call = Assert.Single(form.CallOrderResults);
+            Assert.Equal((order, id, "Critical potassium"), (call.OrderId, call.ResultId, call.CallName));
+        }
+
+        [Fact]
+        public void MicrobiologyAlphaEntry_SaveATypedValue_StoresItPendingRelease()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Microbiology, ResultType.Alpha);
+
+            // The item stops in ExpressCustomLayoutComboBox's constructor: its button tags are hidden strings that read empty.
+            // What AlphaMicrobiologyResultEntry does: load the order's alpha results, then save the typed one (SaveAlphaResultsAsync).
+            using (var services = Service<MicrobiologyResultServices>())
+            {
+                var result = services.GetResultAlphaByOrderId(new[] { order }).Cast<ResultMicrobiologyAlphaDTO>().Single();
+                services.Save(new[] { Enter(result, "NO GROWTH") });
+            }
+
+            M2MOrderTest stored = Stored(id);
+            Assert.Equal("NO GROWTH", stored.ValidRun.Result);
+            Assert.Equal(TestStatus.PendingForRelease, stored.Status);
+        }
+
+        [Fact]
+        public void ToxicologyResults_SaveAValue_ShowsItInThePatientsHistory()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Toxicology, ResultType.Numeric);
+
+            // The items stop in ExpressCustomLayoutComboBox's constructor (the history screen in its CreateAsync): hidden strings read empty.
+            // What ToxicologyResultsView saves (Save), then what ToxicologyResultHistoryForm lists for the patient and test.
+            using (var services = Service<ResultToxicologyServices>())
+                services.Save(new[] { Enter(services.GetResultByOrderId(new[] { order }).Cast<ResultToxicologyDTO>().Single(), "250") });
+            int patient = Stored(id).Order.PatientId, test = Stored(id).TestId;
+            DateTime from = DateTime.Today.AddDays(-30);
+            List<ResultHistoryToxicologyDTO> history;
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<ResultHistoryToxicologyDTO>())
+                history = service.GetAll().Where(x => x.PatientId == patient && x.TestId == test && x.OrderDate >= from).ToList();
+
+            ResultHistoryToxicologyDTO row = Assert.Single(history);
+            Assert.Equal(("250", "O-1"), (row.Result, row.OrderCode));
+            Assert.NotEqual(TestStatus.Pending, row.Status);
+        }
+
+        [Fact]
+        public void PathologyRelease_SaveAReportThenRelease_FinalizesTheReport()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Pathology, ResultType.Comment);
+
+            // The items stop in ExpressCustomLayoutComboBox's constructor: its button tags are hidden strings that read empty.
+            // What PathologyResultReleaseForm does through its result services: save the written report, then release it.
+            using (var services = Service<ResultPathologyServices>())
+            {
+                var result = services.GetResultByOrderId(new[] { order }).Cast<ResultPathologyDTO>().Single();
+                result.Reports = new List<TestRunResultCommentDTO> { new TestRunResultCommentDTO { ReportName = "Diagnosis", ResultComment = "Benign nevus", Key = "k1", Status = PathologyReportStatus.Blank } };
+                services.Save(new[] { result });
+                Assert.Equal(TestStatus.ResultEntered, Stored(id).Status);
+                services.Release(services.GetResultReleaseByOrderId(new[] { order }).Select(x => x.Id).ToList());
+            }
+
+            M2MOrderTest stored = Stored(id);
+            Assert.True(stored.Released);
+            Assert.Equal(TestStatus.ReleasedPreliminary, stored.Status);
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                TestRunResultComment report = unitOfWork.GetRepository<TestRunResultComment>().GetAll().Single(r => r.TestRunId == stored.ValidRunId);
+                Assert.Equal(("Benign nevus", PathologyReportStatus.Final), (report.ResultComment, report.Status));
+            }
+        }
+
+        [Fact]
+        public void ResultHistory_ForAPatientAndTest_ListsTheStoredResults()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric, "4.4");
+            int patient = Stored(id).Order.PatientId, test = Stored(id).TestId;
+            DateTime from = DateTime.Today.AddDays(-30);
+
+            // The item (resultHistoryButton_Click) stops in ResultHistoryForm.CreateAsync at ExpressCustomLayoutComboBox's
+            // constructor, and OpenTwentyFourthReportMenuItem in EntityEditor2.SetStatusText: hidden strings read empty.
+            // What ResultHistoryForm's editor loads for the chosen patient, test and order dates.
+            List<ResultHistoryStandardDTO> history;
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().CreateBasicOperationService<ResultHistoryStandardDTO>())
+                history = service.GetAll().Where(x => x.PatientId == patient && x.TestId == test && x.OrderDate >= from).ToList();
+
+            ResultHistoryStandardDTO row = Assert.Single(history);
+            Assert.Equal(("4.4", "O-1", "Ann"), (row.Result, row.OrderCode, row.FirstName));
+        }
+    }
+}
