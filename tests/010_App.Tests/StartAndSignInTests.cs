@@ -25,7 +25,8 @@ namespace LIS.Tests
             splash.Show();
             Control closeButton = Field<Control>(splash, "LISCloseButton");
 
-            Pump(() => closeButton.Visible, 20000);
+            // Until its checks have ended: a form disposed while they run would have their Invoke calls run on the pool thread.
+            Pump(() => Field<System.Threading.Tasks.Task>(splash, "loadingTask")?.IsCompleted == true, 60000);
 
             Assert.True(closeButton.Visible);
             Assert.False(splash.Availability);
