@@ -22,6 +22,9 @@ namespace LIS.Tests
         {
             // As Program.Main builds it; its Load runs the checks on a pool thread.
             var splash = new SplashForm();
+            // Mono raises Load from inside the window's creation, before the form records its UI thread,
+            // so the checks' first Invoke could run on the pool thread: the window is created first.
+            _ = splash.Handle;
             splash.Show();
             Control closeButton = Field<Control>(splash, "LISCloseButton");
 
