@@ -35,6 +35,9 @@ namespace App.Billing
             InitializeDeserializationProtection();
 
             SplashForm splashForm = new SplashForm();
+            // Its window is made before it is shown: Mono raises Load while making a shown window, before the
+            // form knows its UI thread, and the Invoke calls of the checks that Load starts would run on their own.
+            _ = splashForm.Handle;
             // The splash form runs its own message loop. The exception handlers below are attached
             // only after it closes, so errors during the splash are not routed to them.
             Application.Run(splashForm);
