@@ -106,6 +106,15 @@ public class PatchSqliteEf6 : Task
                       + "<Type Name=\"time\" PrimitiveTypeKind=\"Time\"><FacetDescriptions><Precision Minimum=\"0\" Maximum=\"7\" DefaultValue=\"7\" Constant=\"false\" /></FacetDescriptions></Type>"
                       + "<Type Name=\"rowversion\" PrimitiveTypeKind=\"Binary\"><FacetDescriptions><MaxLength DefaultValue=\"8\" Constant=\"true\" /><FixedLength DefaultValue=\"true\" Constant=\"true\" /></FacetDescriptions></Type>";
             xml = xml.Replace("</Types>", types + "</Types>");
+            // SQL Server's own functions (SqlFunctions: DATEDIFF, DATEPART, DATENAME, GETDATE, GETUTCDATE) are looked up in
+            // the manifest's namespace, so it takes SQL Server's, and DATENAME is declared. The SQL generator's own DATEPART,
+            // GETDATE and GETUTCDATE (strftime; no quarter, UTC for GETDATE) get keys that no function has, so those calls are
+            // written as calls to the stand-in's (StoreFunctions).
+            xml = xml.Replace("Namespace=\"SQLite\"", "Namespace=\"SqlServer\"").Replace("</Functions>", "<Function Name=\"DATENAME\" BuiltIn=\"true\">"
+                + "<ReturnType Type=\"String\" /><Parameter Name=\"datepart\" Type=\"String\" Mode=\"In\" /><Parameter Name=\"date\" Type=\"DateTime\" Mode=\"In\" /></Function></Functions>");
+            var handlers = module.GetType("System.Data.SQLite.EF6.SqlGenerator").Methods.Single(m => m.Name == "InitializeBuiltInFunctionHandlers");
+            foreach (var key in handlers.Body.Instructions.Where(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Ldstr && (string)i.Operand != "CONCAT"))
+                key.Operand = "SQLite " + key.Operand;
             module.Resources.Remove(resource);
             module.Resources.Add(new Mono.Cecil.EmbeddedResource(name, resource.Attributes, System.Text.Encoding.UTF8.GetBytes(xml)));
             module.Write(Output);

@@ -1,10 +1,11 @@
 // Stand-in for SQL Server: the functions that SQL sent to SQLite calls and SQLite lacks, bound on each connection
 // when it opens. last_rows_affected, CHARINDEX and Reverse come from the EF6 provider's SQL (inserts and updates,
 // Contains/StartsWith, EndsWith); TruncateTime, AddHours, AddMinutes, AddDays, CreateDateTime, DiffMinutes and DiffDays
-// are the canonical DbFunctions the provider leaves untranslated; GETDATE and GETUTCDATE are SQL Server's, called by
-// EfUnitOfWork.
+// are the canonical DbFunctions the provider leaves untranslated; GETDATE, GETUTCDATE, DATEDIFF, DATEPART and DATENAME
+// are SQL Server's, called by EfUnitOfWork and through SqlFunctions.
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 
 namespace SqlServer
 {
@@ -36,10 +37,72 @@ namespace SqlServer
             Bind(connection, "AddMinutes", 2, (f, a) => Nulls(a) ?? f.Date(a[0]).AddMinutes(Convert.ToDouble(a[1])));
             Bind(connection, "CreateDateTime", 6, (f, a) => Nulls(a) ?? new DateTime(Convert.ToInt32(a[0]), Convert.ToInt32(a[1]), Convert.ToInt32(a[2]),
                 Convert.ToInt32(a[3]), Convert.ToInt32(a[4]), 0).AddSeconds(Convert.ToDouble(a[5])));
-            // Minute boundaries crossed, as SQL Server's DATEDIFF(minute, a, b).
-            Bind(connection, "DiffMinutes", 2, (f, a) => Nulls(a) ?? (long)((f.Date(a[1]).Ticks / TimeSpan.TicksPerMinute) - (f.Date(a[0]).Ticks / TimeSpan.TicksPerMinute)));
-            // Day boundaries crossed, as SQL Server's DATEDIFF(day, a, b).
-            Bind(connection, "DiffDays", 2, (f, a) => Nulls(a) ?? (long)((f.Date(a[1]).Ticks / TimeSpan.TicksPerDay) - (f.Date(a[0]).Ticks / TimeSpan.TicksPerDay)));
+            Bind(connection, "DiffMinutes", 2, (f, a) => Nulls(a) ?? Boundaries("minute", f.Date(a[1])) - Boundaries("minute", f.Date(a[0])));
+            Bind(connection, "DiffDays", 2, (f, a) => Nulls(a) ?? Boundaries("day", f.Date(a[1])) - Boundaries("day", f.Date(a[0])));
+            Bind(connection, "DATEDIFF", 3, (f, a) => Nulls(a) ?? Boundaries(Unit(a[0]), f.Date(a[2])) - Boundaries(Unit(a[0]), f.Date(a[1])));
+            Bind(connection, "DATEPART", 2, (f, a) => Nulls(a) ?? Part(Unit(a[0]), f.Date(a[1])));
+            // The month's and the weekday's names; for the other parts, DATEPART's number as text.
+            Bind(connection, "DATENAME", 2, (f, a) => Nulls(a) ?? (Unit(a[0]) == "month" ? f.Date(a[1]).ToString("MMMM", CultureInfo.InvariantCulture)
+                : Unit(a[0]) == "weekday" ? f.Date(a[1]).DayOfWeek.ToString() : Part(Unit(a[0]), f.Date(a[1])).ToString(CultureInfo.InvariantCulture)));
+        }
+
+        // SQL Server's datepart abbreviations, by the part's name.
+        private static string Unit(object datepart)
+        {
+            switch (datepart.ToString().ToLowerInvariant())
+            {
+                case "yy": case "yyyy": return "year";
+                case "qq": case "q": return "quarter";
+                case "mm": case "m": return "month";
+                case "dy": case "y": return "dayofyear";
+                case "dd": case "d": return "day";
+                case "wk": case "ww": return "week";
+                case "dw": case "w": return "weekday";
+                case "hh": return "hour";
+                case "mi": case "n": return "minute";
+                case "ss": case "s": return "second";
+                case "ms": return "millisecond";
+                default: return datepart.ToString().ToLowerInvariant();
+            }
+        }
+
+        // The part's boundaries from 0001-01-01 (a Monday) to the date; DATEDIFF counts the boundaries crossed, weeks
+        // beginning on Sunday.
+        private static long Boundaries(string unit, DateTime date)
+        {
+            switch (unit)
+            {
+                case "year": return date.Year;
+                case "quarter": return date.Year * 4L + (date.Month - 1) / 3;
+                case "month": return date.Year * 12L + date.Month;
+                case "dayofyear": case "day": case "weekday": return date.Ticks / TimeSpan.TicksPerDay;
+                case "week": return (date.Ticks / TimeSpan.TicksPerDay + 1) / 7;
+                case "hour": return date.Ticks / TimeSpan.TicksPerHour;
+                case "minute": return date.Ticks / TimeSpan.TicksPerMinute;
+                case "second": return date.Ticks / TimeSpan.TicksPerSecond;
+                case "millisecond": return date.Ticks / TimeSpan.TicksPerMillisecond;
+                default: throw new ArgumentException(unit + " is not a datepart of DATEDIFF");
+            }
+        }
+
+        // DATEPART, with SQL Server's default first day of the week: Sunday is weekday 1, and week 1 holds January 1.
+        private static long Part(string unit, DateTime date)
+        {
+            switch (unit)
+            {
+                case "year": return date.Year;
+                case "quarter": return (date.Month + 2) / 3;
+                case "month": return date.Month;
+                case "dayofyear": return date.DayOfYear;
+                case "day": return date.Day;
+                case "week": return (date.DayOfYear + (int)new DateTime(date.Year, 1, 1).DayOfWeek - 1) / 7 + 1;
+                case "weekday": return (int)date.DayOfWeek + 1;
+                case "hour": return date.Hour;
+                case "minute": return date.Minute;
+                case "second": return date.Second;
+                case "millisecond": return date.Millisecond;
+                default: throw new ArgumentException(unit + " is not a datepart of DATEPART");
+            }
         }
 
         private static void Bind(SQLiteConnection connection, string name, int arguments, Func<StoreFunctions, object[], object> body)

@@ -5,7 +5,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Billing;
+using AutoMapper.QueryableExtensions;
 using DevExpress.XtraEditors;
+using LIS.Automapper;
+using LIS.Express.ViewModels.Audit.Tests;
 using LIS.Forms.Main;
 using LIS.Services.Setting;
 using MIVITIX.Core.BusinessLogic.Interfaces;
@@ -91,6 +94,11 @@ namespace LIS.Tests
                 Assert.True(SpinWait.SpinUntil(() => services.GetAll().Count(entry => entry.TestId == id) == 2, 10000), "the insert and the rename are audited");
                 TestAuditDTO audited = Assert.Single(((IBasicOperationService<TestAuditDTO>)services).GetAll().ToList());
                 Assert.Equal((id, "GLU"), (audited.Id, audited.Code));
+                // Its entries page (AuditEntryPage) groups the entries by what its grid's projection writes: the hours
+                // from 0001-01-01 (SQL Server's DATEDIFF), the user and the test.
+                List<TestAuditEntryGrid> entries = services.GetAll().Where(entry => entry.TestId == id).ProjectTo<TestAuditEntryGrid>(LISMapper.Instance.ConfigurationProvider).ToList();
+                Assert.Equal(2, entries.Count);
+                Assert.All(entries, entry => Assert.Equal($"{entry.DateTime.Ticks / TimeSpan.TicksPerHour}{entry.UserName}{id}", entry.Entry));
             }
             using (IUnitOfWork unitOfWork = Data())
             {
