@@ -46,9 +46,6 @@ namespace LIS.Tests
     {
         private static IProviderService Services => GlobalConfiguration.Current.Services.Get<IProviderService>();
 
-        private static Client NewClient() => new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
-
         private int Seed<T>(T entity) where T : MIVITIX.Core.Domain.Data.Entities.LISEntity
         {
             using (IUnitOfWork unitOfWork = Data())

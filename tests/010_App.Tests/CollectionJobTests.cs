@@ -5,7 +5,6 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions.Invoices;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Shared.Enums.Transactions;
@@ -21,8 +20,7 @@ namespace LIS.Tests
         public void CollectionLetters_MarkAPendingInvoiceSent_MovesItToTheLetterHistoryAtLevel1()
         {
             SignIn();
-            var client = new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true, ZipCode = new ZipCode { Code = "33101",
-                City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+            var client = NewClient();
             var ann = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true };
             using (IUnitOfWork unitOfWork = Data())
             {

@@ -11,6 +11,8 @@ using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services.Impl;
 using MIVITIX.LIS.Environment;
@@ -38,6 +40,10 @@ namespace LIS.Tests
         protected string ConnectionString { get; }
 
         protected IUnitOfWork Data() => GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create();
+
+        /// <summary>A client with the address its table requires, down to the country.</summary>
+        protected static Client NewClient(string code = "C-12") => new Client { Code = code, Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
+            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
 
         /// <summary>Adds an employee, sets the password through the program's own reset, and signs in as the login form does.</summary>
         protected void SignIn()

@@ -14,7 +14,6 @@ using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
@@ -37,9 +36,7 @@ namespace LIS.Tests
     {
         private static IProviderService Services => GlobalConfiguration.Current.Services.Get<IProviderService>();
 
-        private static Patient NewPatient() => new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee",
-            Client = new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } } };
+        private static Patient NewPatient() => new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = NewClient() };
 
         private static Test NewTest(string code) => new Test { Code = code, Name = code, ShortName = code, Active = true };
 

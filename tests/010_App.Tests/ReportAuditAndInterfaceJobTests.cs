@@ -19,7 +19,6 @@ using MIVITIX.Core.DataTransferObjects.Audit;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.Reports.Volume.ClinicalRange;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
@@ -38,9 +37,6 @@ namespace LIS.Tests
     public class ReportAuditAndInterfaceJobTests : Desktop
     {
         private static IProviderService Provider => GlobalConfiguration.Current.Services.Get<IProviderService>();
-
-        private static Client NewClient() => new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
 
         [Fact]
         public void ClinicalRangeVolumeReport_TestsWithAndWithoutRanges_ListsEachActiveTestOnce()

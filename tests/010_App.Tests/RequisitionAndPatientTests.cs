@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Forms.Main;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
@@ -21,9 +20,6 @@ namespace LIS.Tests
     public class RequisitionAndPatientTests : Desktop
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static Client NewClient() => new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-            ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
 
         /// <summary>Answers the modal dialogs a screen opens, as the user would: OK on the message, a file name in the save dialog.</summary>
         private static Timer Answer(string saveAs)

@@ -17,7 +17,6 @@ using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.DataTransferObjects.Results.Toxicology;
 using MIVITIX.Core.BusinessLogic.Services.Results.Toxicology;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
@@ -44,8 +43,7 @@ namespace LIS.Tests
             string code = "O-" + ++_seeded;
             using (IUnitOfWork unitOfWork = Data())
             {
-                var client = new Client { Code = "C-" + _seeded, Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", Active = true,
-                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } } };
+                var client = NewClient("C-" + _seeded);
                 var patient = new Patient { Code = "P-" + _seeded, FirstName = "Ann", LastName = "Lee", Client = client };
                 var test = new Test { Code = "T-" + _seeded, Name = type + " test", ShortName = "T", Type = type, ResultType = resultType, Active = true };
                 var order = new Order { CodeValue = code, OrderDate = DateTime.Today, Patient = patient, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };

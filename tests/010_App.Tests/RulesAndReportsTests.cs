@@ -8,7 +8,6 @@ using LIS.Forms.Main;
 using LIS.Services.Setting;
 using MIVITIX.Core.DataTransferObjects.Rules;
 using MIVITIX.Core.Domain.Data;
-using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Rules;
 using MIVITIX.Core.Shared.Enums;
@@ -48,8 +47,7 @@ namespace LIS.Tests
             SignIn();
             using (IUnitOfWork unitOfWork = Data())
             {
-                var zip = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA", ISOCode = "US" } } } };
-                var client = new Client { Code = "C-12", Name = "North Clinic", Address = "1 Main St", Phone = "555-0101", ZipCode = zip, Active = true };
+                var client = NewClient();
                 unitOfWork.Insert(new ReportRule { Code = "RR-2", Name = "Weekly finals", Client = client, ReportType = ReportTypeEnum.CustomReport, Active = true });
                 unitOfWork.Insert(new ReportRule { Code = "RR-1", Name = "Daily pending", Client = client, ReportType = ReportTypeEnum.CustomReport, Active = true });
                 unitOfWork.Commit();
