@@ -41,15 +41,14 @@ namespace SqlServer
             Bind(connection, "DiffDays", 2, (f, a) => Nulls(a) ?? Boundaries("day", f.Date(a[1])) - Boundaries("day", f.Date(a[0])));
             Bind(connection, "DATEDIFF", 3, (f, a) => Nulls(a) ?? Boundaries(Unit(a[0]), f.Date(a[2])) - Boundaries(Unit(a[0]), f.Date(a[1])));
             Bind(connection, "DATEPART", 2, (f, a) => Nulls(a) ?? Part(Unit(a[0]), f.Date(a[1])));
-            // The month's and the weekday's names; for the other parts, DATEPART's number as text.
-            Bind(connection, "DATENAME", 2, (f, a) => Nulls(a) ?? (Unit(a[0]) == "month" ? f.Date(a[1]).ToString("MMMM", CultureInfo.InvariantCulture)
-                : Unit(a[0]) == "weekday" ? f.Date(a[1]).DayOfWeek.ToString() : Part(Unit(a[0]), f.Date(a[1])).ToString(CultureInfo.InvariantCulture)));
+            Bind(connection, "DATENAME", 2, (f, a) => Nulls(a) ?? Name(Unit(a[0]), f.Date(a[1])));
         }
 
         // SQL Server's datepart abbreviations, by the part's name.
         private static string Unit(object datepart)
         {
-            switch (datepart.ToString().ToLowerInvariant())
+            var name = datepart.ToString().ToLowerInvariant();
+            switch (name)
             {
                 case "yy": case "yyyy": return "year";
                 case "qq": case "q": return "quarter";
@@ -62,7 +61,7 @@ namespace SqlServer
                 case "mi": case "n": return "minute";
                 case "ss": case "s": return "second";
                 case "ms": return "millisecond";
-                default: return datepart.ToString().ToLowerInvariant();
+                default: return name;
             }
         }
 
@@ -102,6 +101,17 @@ namespace SqlServer
                 case "second": return date.Second;
                 case "millisecond": return date.Millisecond;
                 default: throw new ArgumentException(unit + " is not a datepart of DATEPART");
+            }
+        }
+
+        // DATENAME: the month's and the weekday's names; for the other parts, DATEPART's number as text.
+        private static string Name(string unit, DateTime date)
+        {
+            switch (unit)
+            {
+                case "month": return date.ToString("MMMM", CultureInfo.InvariantCulture);
+                case "weekday": return date.DayOfWeek.ToString();
+                default: return Part(unit, date).ToString(CultureInfo.InvariantCulture);
             }
         }
 
