@@ -1,5 +1,6 @@
 // Stand-in for SQL Server, build step (not compiled into the stand-in): an MSBuild inline task that makes the EF6
-// provider System.Data.SQLite.EF6 1.0.115.5 run on System.Data.SQLite 2.0.4, with Mono.Cecil, from the restored package.
+// provider System.Data.SQLite.EF6 1.0.115.5 run on System.Data.SQLite 2.0.4, and 2.0.4's parameter collection take the
+// SqlParameters that the program hands SQL Server, with Mono.Cecil, from the restored packages.
 using System;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,7 @@ public class PatchSqliteEf6 : Task
     [Required] public string Source { get; set; }
     [Required] public string Output { get; set; }
     [Required] public string SqliteDll { get; set; }
+    [Required] public string SqliteOutput { get; set; }
     [Required] public string CecilDll { get; set; }
 
     public override bool Execute()
@@ -19,6 +21,7 @@ public class PatchSqliteEf6 : Task
         var cecil = System.Reflection.Assembly.LoadFrom(CecilDll);
         AppDomain.CurrentDomain.AssemblyResolve += (s, e) => e.Name.StartsWith("Mono.Cecil,") ? cecil : null;
         Patch();
+        PatchParameters();
         return true;
     }
 
@@ -118,6 +121,52 @@ public class PatchSqliteEf6 : Task
             module.Resources.Remove(resource);
             module.Resources.Add(new Mono.Cecil.EmbeddedResource(name, resource.Attributes, System.Text.Encoding.UTF8.GetBytes(xml)));
             module.Write(Output);
+        }
+    }
+
+    // SQLiteParameterCollection.Add(object) and AddRange(Array) cast each parameter to SQLiteParameter, so the SqlParameters
+    // that EfUnitOfWork.ExecuteUpdateQuery passes (EF adds them with AddRange) threw before the command ran. Each cast now
+    // goes through an added FromDbParameter, which takes another provider's parameter as a SQLiteParameter of the same name
+    // and value (DBNull included).
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void PatchParameters()
+    {
+        using (var module = Mono.Cecil.ModuleDefinition.ReadModule(SqliteDll, new Mono.Cecil.ReaderParameters { InMemory = true }))
+        {
+            var parameter = module.GetType("System.Data.SQLite.SQLiteParameter");
+            var collection = module.GetType("System.Data.SQLite.SQLiteParameterCollection");
+            var getName = (Mono.Cecil.MethodReference)collection.Methods.Single(m => m.Name == "Add" && m.Parameters.Count == 1 && m.Parameters[0].ParameterType == parameter)
+                .Body.Instructions.First(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Callvirt).Operand;
+            var getValue = new Mono.Cecil.MethodReference("get_Value", module.TypeSystem.Object, getName.DeclaringType) { HasThis = true };
+            var create = parameter.Methods.Single(m => m.IsConstructor && m.Parameters.Count == 2
+                && m.Parameters[0].ParameterType == module.TypeSystem.String && m.Parameters[1].ParameterType == module.TypeSystem.Object);
+
+            var convert = new Mono.Cecil.MethodDefinition("FromDbParameter", Mono.Cecil.MethodAttributes.Private | Mono.Cecil.MethodAttributes.Static | Mono.Cecil.MethodAttributes.HideBySig, parameter);
+            convert.Parameters.Add(new Mono.Cecil.ParameterDefinition(module.TypeSystem.Object));
+            var il = convert.Body.GetILProcessor();
+            var done = il.Create(Mono.Cecil.Cil.OpCodes.Ret);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Ldarg_0);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Isinst, parameter);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Dup);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Brtrue, done);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Pop);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Ldarg_0);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Castclass, getName.DeclaringType);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Callvirt, getName);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Ldarg_0);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Castclass, getName.DeclaringType);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Callvirt, getValue);
+            il.Emit(Mono.Cecil.Cil.OpCodes.Newobj, create);
+            il.Append(done);
+            collection.Methods.Add(convert);
+
+            foreach (var cast in collection.Methods.Where(m => m.Name == "Add" || m.Name == "AddRange").Where(m => m.HasBody).SelectMany(m => m.Body.Instructions)
+                .Where(i => i.OpCode == Mono.Cecil.Cil.OpCodes.Castclass && i.Operand == parameter).ToList())
+            {
+                cast.OpCode = Mono.Cecil.Cil.OpCodes.Call;
+                cast.Operand = convert;
+            }
+            module.Write(SqliteOutput);
         }
     }
 }

@@ -8,15 +8,17 @@ using DevExpress.XtraEditors;
 using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Forms.Main;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
+using MIVITIX.Core.Shared.Enums.Transactions;
 using Xunit;
 
 namespace LIS.Tests
 {
-    /// <summary>Jobs 8 (blank requisitions) and 30 (patient transfer/merge screen) from the main window (runs under Xvfb).</summary>
+    /// <summary>Jobs 8 (blank requisitions) and 30 (patient transfer and merge) from the main window (runs under Xvfb).</summary>
     public class RequisitionAndPatientTests : Desktop
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -105,14 +107,7 @@ namespace LIS.Tests
                 Save(unitOfWork);
                 (original, duplicate) = (keep.Id, dup.Id);
             }
-            ExpressMainForm main = MainWindow();
-
-            Click(main, "OpenChildForm24");
-            PatientTransferForm form = Opened<PatientTransferForm>(main);
-            // What the two "choose" buttons do with the patient picker's answer (the picker, PatientForm, is built on the layout combo).
-            Choose(form, "_patinetSource", "LoadPatient", original);
-            Choose(form, "patientTarget", "LoadTargetPatient", duplicate);
-            typeof(PatientTransferForm).GetMethod("SetPatinetButton", Private).Invoke(form, null);
+            PatientTransferForm form = OpenTransfer(original, duplicate);
             Assert.Equal("Orders : 0", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
             Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientTargetCountOrders").Text);
 
@@ -121,6 +116,54 @@ namespace LIS.Tests
             Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
             Assert.Equal("Orders : 0", Field<LabelControl>(form, "labelPatientTargetCountOrders").Text);
             Assert.Equal(duplicate, Field<int>(form, "_patinetSource"));
+        }
+
+        [Fact]
+        public void PatientMerge_FromTheMergeButton_MovesTheDuplicatesOrderAndBillingOntoTheKeptPatientAndDeletesIt()
+        {
+            SignIn();
+            int original, duplicate, order, transaction;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var client = NewClient();
+                var keep = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client };
+                var dup = new Patient { Code = "P-2", FirstName = "Ann", LastName = "Lee", Client = client };
+                var dupOrder = new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = dup, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };
+                var payment = new BillingTransaction { Code = "T-1", Amount = 40m, Date = DateTime.Today, TransactionType = BillingTransactionType.RETURN, TransactionPatient = dup, TransactionClient = client, Active = true };
+                unitOfWork.Insert(keep);
+                unitOfWork.Insert(dup);
+                unitOfWork.Insert(dupOrder);
+                unitOfWork.Insert(payment);
+                Save(unitOfWork);
+                (original, duplicate, order, transaction) = (keep.Id, dup.Id, dupOrder.Id, payment.Id);
+            }
+            PatientTransferForm form = OpenTransfer(original, duplicate);
+            Field<SimpleButton>(form, "buttonMerge").PerformClick();
+
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Assert.Equal(original, unitOfWork.GetRepository<Order>().GetAll().Single(o => o.Id == order).PatientId);
+                Assert.Equal(original, unitOfWork.GetRepository<BillingTransaction>().GetAll().Single(t => t.Id == transaction).TransactionPatientId);
+                Assert.False(unitOfWork.GetRepository<Patient>().GetAll().Any(p => p.Id == duplicate), "the duplicate is deleted");
+            }
+            Assert.Equal(new[] { duplicate }, form.MergedPatientIds);
+            Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
+            Assert.False(Field<SimpleButton>(form, "buttonMerge").Enabled, "the merged patient cannot be merged again");
+        }
+
+        /// <summary>
+        /// The transfer screen from the main window, with the two patients chosen as its two "choose" buttons do with the
+        /// patient picker's answer (the picker, PatientForm, is built on the layout combo).
+        /// </summary>
+        private static PatientTransferForm OpenTransfer(int source, int target)
+        {
+            ExpressMainForm main = MainWindow();
+            Click(main, "OpenChildForm24");
+            PatientTransferForm form = Opened<PatientTransferForm>(main);
+            Choose(form, "_patinetSource", "LoadPatient", source);
+            Choose(form, "patientTarget", "LoadTargetPatient", target);
+            typeof(PatientTransferForm).GetMethod("SetPatinetButton", Private).Invoke(form, null);
+            return form;
         }
 
         private static void Choose(PatientTransferForm form, string field, string load, int patientId)
