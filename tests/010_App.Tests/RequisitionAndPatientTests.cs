@@ -95,18 +95,7 @@ namespace LIS.Tests
         public void PatientTransfer_ChooseAndExchangePatients_ShowsEachPatientsOrderCount()
         {
             SignIn();
-            int original, duplicate;
-            using (IUnitOfWork unitOfWork = Data())
-            {
-                var client = NewClient();
-                var keep = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client };
-                var dup = new Patient { Code = "P-2", FirstName = "Ann", LastName = "Lee", Client = client };
-                unitOfWork.Insert(keep);
-                unitOfWork.Insert(dup);
-                unitOfWork.Insert(new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = dup, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client });
-                Save(unitOfWork);
-                (original, duplicate) = (keep.Id, dup.Id);
-            }
+            (int original, int duplicate, _, _) = SeedDuplicatePatient();
             PatientTransferForm form = OpenTransfer(original, duplicate);
             Assert.Equal("Orders : 0", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
             Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientTargetCountOrders").Text);
@@ -122,21 +111,7 @@ namespace LIS.Tests
         public void PatientMerge_FromTheMergeButton_MovesTheDuplicatesOrderAndBillingOntoTheKeptPatientAndDeletesIt()
         {
             SignIn();
-            int original, duplicate, order, transaction;
-            using (IUnitOfWork unitOfWork = Data())
-            {
-                var client = NewClient();
-                var keep = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client };
-                var dup = new Patient { Code = "P-2", FirstName = "Ann", LastName = "Lee", Client = client };
-                var dupOrder = new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = dup, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };
-                var payment = new BillingTransaction { Code = "T-1", Amount = 40m, Date = DateTime.Today, TransactionType = BillingTransactionType.RETURN, TransactionPatient = dup, TransactionClient = client, Active = true };
-                unitOfWork.Insert(keep);
-                unitOfWork.Insert(dup);
-                unitOfWork.Insert(dupOrder);
-                unitOfWork.Insert(payment);
-                Save(unitOfWork);
-                (original, duplicate, order, transaction) = (keep.Id, dup.Id, dupOrder.Id, payment.Id);
-            }
+            (int original, int duplicate, int order, int transaction) = SeedDuplicatePatient();
             PatientTransferForm form = OpenTransfer(original, duplicate);
             Field<SimpleButton>(form, "buttonMerge").PerformClick();
 
@@ -149,6 +124,25 @@ namespace LIS.Tests
             Assert.Equal(new[] { duplicate }, form.MergedPatientIds);
             Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
             Assert.False(Field<SimpleButton>(form, "buttonMerge").Enabled, "the merged patient cannot be merged again");
+        }
+
+        /// <summary>Two patients of one client; the duplicate has an order and a billing transaction. Their ids.</summary>
+        private (int original, int duplicate, int order, int transaction) SeedDuplicatePatient()
+        {
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var client = NewClient();
+                var keep = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client };
+                var dup = new Patient { Code = "P-2", FirstName = "Ann", LastName = "Lee", Client = client };
+                var dupOrder = new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = dup, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };
+                var payment = new BillingTransaction { Code = "T-1", Amount = 40m, Date = DateTime.Today, TransactionType = BillingTransactionType.RETURN, TransactionPatient = dup, TransactionClient = client, Active = true };
+                unitOfWork.Insert(keep);
+                unitOfWork.Insert(dup);
+                unitOfWork.Insert(dupOrder);
+                unitOfWork.Insert(payment);
+                Save(unitOfWork);
+                return (keep.Id, dup.Id, dupOrder.Id, payment.Id);
+            }
         }
 
         /// <summary>
