@@ -31,11 +31,11 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Audit.Changes.ChangesMonitor
                 return client.Name;
             });
 
-            // The unit is read through UnitName(). The room line reads Room.Name directly, with no
-            // null check on Room.
+            // The unit is read through UnitName(). The room line reads Room.Name, or null when no
+            // room is assigned.
             AddStringProperty(p=>p.UnitName(), "UNIT");
 
-            AddStringProperty(p => p.Room.Name, "ROOM");
+            AddStringProperty(p => p.Room != null ? p.Room.Name : null, "ROOM");
 
             AddStringProperty(p => p.Bed, "BED");
 
