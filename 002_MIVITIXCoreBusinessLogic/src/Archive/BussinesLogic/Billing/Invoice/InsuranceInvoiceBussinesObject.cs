@@ -228,6 +228,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.BussinesLogic.Billing.Invoice
                     continue;
                 }
 
+                patient.Diagnoses ??= new List<Diagnosis>();
                 foreach (var diagnosisId in diagnosesId)
                 {
                     // Existing diagnoses stay; this path never removes any.
