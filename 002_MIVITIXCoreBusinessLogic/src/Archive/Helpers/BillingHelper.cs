@@ -35,9 +35,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 
             adjustment.TransactionType = TransactionType.Adjustment;
             adjustment.Date = DateTime.Now;
-            // The count parameter is ignored here and 1 is always passed, unlike CreateRefund and
-            // CreateCredit.
-            adjustment.Code = CodeCalculatorHelper.CalculateCode<Adjustment>(adjustment, "ADJ", context, 5, 1);
+            // The count parameter is passed through, as in CreateRefund and CreateCredit.
+            adjustment.Code = CodeCalculatorHelper.CalculateCode<Adjustment>(adjustment, "ADJ", context, 5, count);
 
             return adjustment;
         }
