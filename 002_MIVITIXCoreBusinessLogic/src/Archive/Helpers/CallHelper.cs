@@ -149,6 +149,10 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                     var arg = tests.AsEnumerable().Where(m => CallRuleHelper.Check(callRule, m)).ToArray();
 
                     var allPeople = ContactInfoHelper.FilterByCallRuleId(repoCallRules, ruleId, context).ToArray();
+                    // Orders with a locked open call for this rule are not stamped, so their skipped
+                    // results are fetched again on a later run.
+                    var lockedOrderIds = arg.Select(t => t.OrderId).Distinct().Where(o => HasLockedOpenCall(repoCalls, ruleId, o, context)).ToArray();
+                    orderIds.RemoveAll(o => lockedOrderIds.Contains(o));
                     GenerateCall(arg, allPeople, context, repoCalls, ruleId);
                 }
 
@@ -160,6 +164,14 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             // Runs only after every client is done; a failure before this leaves orders unstamped
             // and they are fetched again next run.
             UpdateCallRuleDateInOrders(orderIds, context);
+        }
+
+        private static bool HasLockedOpenCall(IRepository<Call> repoCalls, int ruleId, int orderId, IUnitOfWork context)
+        {
+            return repoCalls.GetActives()
+                .Where(t => t.CallRuleId == ruleId && t.OrderId == orderId && t.CallTime == null)
+                .ToArray()
+                .Any(t => t.IsLocked(context));
         }
 
         private static void UpdateCallRuleDateInOrders(List<int> orderIds, IUnitOfWork context)
