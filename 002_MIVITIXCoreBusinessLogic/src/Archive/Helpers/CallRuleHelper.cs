@@ -163,7 +163,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             }
             if (result && callRule.ToxicologySpecificCutOffFlag != SpecificCutOffFlag.NoMatter)
             {
-                SpecificCutOffFlag flag = EnumHelper.StringToValue<SpecificCutOffFlag>(callRuleFlags);
+                var orderTestFlag = orderTest.GetFlag();
+                if (string.IsNullOrEmpty(orderTestFlag))
+                {
+                    return false;
+                }
+                SpecificCutOffFlag flag = EnumHelper.StringToValue<SpecificCutOffFlag>(orderTestFlag);
                 return callRule.ToxicologySpecificCutOffFlag.HasFlag(flag);
             }
             return result;
@@ -171,7 +176,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 
         private static bool CheckPathology(CallRule callRule, M2MOrderTest orderTest)
         {
-            return orderTest.ValidRun.ResultComments.Select(x => x.ResultComment).Any(x => x.Contains(callRule.PathologyResult));
+            return orderTest.ValidRun != null && orderTest.ValidRun.ResultComments.Select(x => x.ResultComment).Any(x => x.Contains(callRule.PathologyResult));
         }
 
         private static bool CheckMicrobiology(CallRule callRule, M2MOrderTest orderTest)
@@ -273,7 +278,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             
             // An order test without a physician passes this filter. Only tests with a physician
             // are checked against the rule's physicians.
-            if (callRule.RulePhysicians != null)
+            if (callRule.RulePhysicians != null && callRule.RulePhysicians.Any())
             {
                 if (orderTest.PhysicianId.HasValue && !callRule.RulePhysicians.Any(x => x.Id == orderTest.PhysicianId.Value))
                 {
