@@ -29,16 +29,22 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             }
 
             // Code pattern is "<code>-<first letter of type>-<n>". For example, code "C12" with
-            // two active email destinations already starting with "C12-E" gives "C12-E-3".
+            // active email destinations starting with "C12-E" whose highest number is 2 gives "C12-E-3".
             Destination p = repository.New();
 
             //calculate the destination code
             string mcode = code + "-" + type.ToString().Substring(0, 1);
 
-            // get the count of destinations which start with the new code
-            int totalCount = repository.GetActives().Count(m => m.Code.StartsWith(mcode));
+            // get the highest sequence number of destinations which start with the new code
+            int totalCount = repository.GetActives()
+                .Where(m => m.Code.StartsWith(mcode + "-"))
+                .Select(m => m.Code)
+                .ToList()
+                .Select(c => { int n; return int.TryParse(c.Substring(mcode.Length + 1), out n) ? n : 0; })
+                .DefaultIfEmpty(0)
+                .Max();
 
-            // The sequence number comes from a count of active rows, not the highest number used.
+            // The sequence number follows the highest number used by active rows.
             p.Code = mcode + "-" + (totalCount + 1);
             p.ShortName = name;
             p.DestinationName = string.Format("{0} {1}", name, type);
