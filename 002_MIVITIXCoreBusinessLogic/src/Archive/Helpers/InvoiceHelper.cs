@@ -652,7 +652,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 // instead of loading a second copy.
                 var order = context.GetRepository<Order>().Local.FirstOrDefault(m => m.Id == orderId) ??
                             context.GetRepository<Order>().GetById(orderId);
-                foreach (var invoiceBilledEntity in invoice.BilledEntities.Where(t => t.BillableEntity.OrderId == orderId))
+                foreach (var invoiceBilledEntity in invoice.BilledEntities.Where(t => t.BillableEntity.OrderId == orderId).ToList())
                 {
                     // The InvoiceData snapshot is created from the billed entity before that
                     // entity and its billable entity are deleted.
