@@ -780,10 +780,11 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 var month = entryCode.Substring(2, 2);
                 var year = "20" + entryCode.Substring(4, 2);
 
-                // The code is read as DDMMYY followed by a five-digit sequence, yet the DateTime
-                // arguments are year, then the characters at positions 0-1, then those at 2-3. Any
-                // out-of-range part throws and is caught, so an impossible date returns null
-                // rather than failing.
+                // The code is MMDDYY followed by a five-digit sequence, as the order triggers and
+                // CodeCalculatorHelper write it (the variables above are named the other way round),
+                // so the DateTime arguments are year, then the characters at positions 0-1, then
+                // those at 2-3. Any out-of-range part throws and is caught, so an impossible date
+                // returns null rather than failing.
                 return new DateTime(int.Parse(year), int.Parse(day), int.Parse(month));
             }
             catch (Exception)
