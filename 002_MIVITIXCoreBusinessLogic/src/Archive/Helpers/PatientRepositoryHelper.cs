@@ -224,14 +224,13 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             if (isActive)
             {
               // Activation restores only requisitions parked in PendingFinalization whose
-              // LastStatus records Active. Deactivation matches LastStatus Inactive, and both
-              // branches write the same Status and LastStatus, so those rows are left unchanged in
-              // state.
+              // LastStatus records Active. Deactivation parks Active requisitions in
+              // PendingFinalization with LastStatus Active.
               requisitionExp = o => o.Status == RequisitionStatus.PendingFinalization && o.LastStatus == RequisitionStatus.Active;
             }
             else
             {
-              requisitionExp = o => o.Status == RequisitionStatus.PendingFinalization && o.LastStatus == RequisitionStatus.Inactive;
+              requisitionExp = o => o.Status == RequisitionStatus.Active;
             }
             var statusOff = RequisitionStatus.PendingFinalization;
             foreach (var requisition in requisitionRepo.GetActives().Where(so => so.PatientId == patientId).Where(requisitionExp))
@@ -280,10 +279,13 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
       // Random.Next excludes the upper bound, so this is always 8 digits (10000000..99999998) and
       // the next is always 2 digits (10..98); codes are therefore always 10 characters and never
       // start with zero.
-      var first = Random.Next(10000000, 99999999);
-      var second = Random.Next(10, 99);
-      return first.ToString(CultureInfo.InvariantCulture) +
-        second.ToString(CultureInfo.InvariantCulture);
+      lock (Random)
+      {
+        var first = Random.Next(10000000, 99999999);
+        var second = Random.Next(10, 99);
+        return first.ToString(CultureInfo.InvariantCulture) +
+          second.ToString(CultureInfo.InvariantCulture);
+      }
     }
 
     public static IEnumerable<int> GetAssociatedClients(IEnumerable<int> patients, IUnitOfWork context)
