@@ -143,7 +143,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
 
             // Keeps the rule's Sort order and only the diagnoses of the requested ICD version that
             // fit the patient gender.
-            var diagnoses = possiblePermittedDiagnoses.M2MDiagnosisPermitedDiagnosis.OrderBy(t => t.Sort).Select(t => t.Diagnosis).Where(m => m.IcdVersion == filter.DxVersion && (filter.Gender == Gender.Any ||
+            var diagnoses = possiblePermittedDiagnoses.M2MDiagnosisPermitedDiagnosis.Where(t => t.Active).OrderBy(t => t.Sort).Select(t => t.Diagnosis).Where(m => m.IcdVersion == filter.DxVersion && (filter.Gender == Gender.Any ||
                                                                                                                                                                                   m.ApplyOnlyToGender == Gender.Any ||
                                                                                                                                                                                   m.ApplyOnlyToGender == filter.Gender)).ToList();
 
