@@ -27,7 +27,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             // SqlFunctions.GetDate runs on the database server, so the server clock decides what
             // counts as expired.
-            return c => c.QCLots.Any(l => l.QCLot.ExpirationDate >= SqlFunctions.GetDate());
+            return c => c.QCLots.Any(l => l.QCLot.EffectiveDate <= SqlFunctions.GetDate() &&
+                                          l.QCLot.ExpirationDate >= SqlFunctions.GetDate());
         }
 
         private static void ChangeActiveStatusOnQCLots(IUnitOfWork context)
