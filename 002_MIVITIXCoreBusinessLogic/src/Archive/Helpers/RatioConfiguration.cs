@@ -226,7 +226,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             }
 
             currentRatio.Result = result;
-            ratio.ToxicologyColumnsRefresh(currentRatio);
+            ratio.ToxicologyColumnsRefresh?.Invoke(currentRatio);
 
             // This follows the same dependent-ratio cascade as the ordered-test overload, but
             // within the supplied list.
@@ -333,7 +333,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                     // Age is raised to at least 1 year so that an infant's age of 0 never goes
                     // into a negative power, which would give infinity. Example: creatinine 1.0,
                     // male, age 60 gives 186 x 1 x 60^-0.203 ≈ 186 x 0.436 ≈ 81.0.
-                    if (results[creatinineSerum] == 0 || string.IsNullOrEmpty(order.PatientGender) || order.PatientGender.Trim().Length <= 1 || order.Patient.Age() is null)
+                    if (order == null || results[creatinineSerum] == 0 || string.IsNullOrEmpty(order.PatientGender) || order.PatientGender.Trim().Length <= 1 || order.Patient.Age() is null)
                     {
                         return null;
                     }
@@ -350,7 +350,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 {
                     // Same rules as the standard estimate, with a further factor of 1.212.
                     // Example: creatinine 1.0, male, age 60 gives about 81.0 x 1.212 ≈ 98.2.
-                    if (results[creatinineSerum] == 0 || string.IsNullOrEmpty(order.PatientGender) || order.PatientGender.Trim().Length <= 1 || order.Patient.Age() is null)
+                    if (order == null || results[creatinineSerum] == 0 || string.IsNullOrEmpty(order.PatientGender) || order.PatientGender.Trim().Length <= 1 || order.Patient.Age() is null)
                     {
                         return null;
                     }
