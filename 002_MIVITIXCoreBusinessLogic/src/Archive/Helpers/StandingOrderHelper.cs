@@ -484,9 +484,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 else
                 {
                     requisition.Tests.Remove(testToUpdate);
+                    context.Delete(testToUpdate);
                 }
-
-                context.Delete(testToUpdate);
             }
         }
 
@@ -909,9 +908,10 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             // cancellation.
             var standingOrdersMonitors = StartStandingOrderMonitors(standingOrders, context);
 
-            // Each requisition is processed in parallel. Deletions and monitors go into concurrent
-            // collections and are applied after the loop on a single thread.
-            Parallel.ForEach(requisitions, requisition =>
+            // Each requisition is processed one at a time, because the unit of work is shared.
+            // Deletions and monitors go into concurrent collections and are applied after the loop
+            // on a single thread.
+            Parallel.ForEach(requisitions, new ParallelOptions { MaxDegreeOfParallelism = 1 }, requisition =>
             {
                 //This prevents standing orders from being deleted when they dont belong to a foreign standing order
                 var modifiedTestsSet = new HashSet<int>(
@@ -1259,6 +1259,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
