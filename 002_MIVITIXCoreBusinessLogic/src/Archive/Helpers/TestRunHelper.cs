@@ -67,11 +67,10 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers {
             string result = useSpecialResult ? self.SpecialResult : self.Result;
 
             // A range is looked up only when there is something to match: either a non-empty
-            // special result on an alpha-result test, or a result together with its entry date.
-            // The lookup still dereferences ResultEnteredDate, so that date must be set whenever
-            // SpecialResult alone is present.
+            // special result on an alpha-result test, or a result, and in both cases an entry date.
+            // The lookup dereferences ResultEnteredDate, so no lookup is made without that date.
             ClinicalRangeAlpha clinicalRange = (!useSpecialResult || string.IsNullOrEmpty(self.SpecialResult)) &&
-                                               (string.IsNullOrEmpty(self.Result) || self.ResultEnteredDate == null)
+                                               string.IsNullOrEmpty(self.Result) || self.ResultEnteredDate == null
                 ? null
                 : ClinicalRangeAlphaHelper.GetMatchingClinicalRange(repoAlpha, self.Parent.TestId,
                     self.ResultEnteredDate.Value, result);
