@@ -419,7 +419,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         M2MOrderTest iTest = orderedRatioTest.Order.NotCancelledTests().FirstOrDefault(m => m.TestId == iron);
                         M2MOrderTest tibcTest = orderedRatioTest.Order.NotCancelledTests().FirstOrDefault(m => m.TestId == tibc);
 
-                        if (iTest == null || !iTest.HasResult() || !iTest.GetDecimalResult().HasValue || tibcTest == null || tibcTest.RatioFormula() == null || !tibcTest.GetDecimalResult().HasValue)
+                        if (iTest == null || !iTest.HasResult() || !iTest.GetDecimalResult().HasValue || tibcTest == null || !tibcTest.HasResult() || !tibcTest.GetDecimalResult().HasValue)
                         {
                             return;
                         }
