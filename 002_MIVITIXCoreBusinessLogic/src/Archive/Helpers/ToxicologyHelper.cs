@@ -86,7 +86,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             }
             else
             {
+                var reportAs = toxicologyTest.ReportAs;
                 ClearResults(toxicologyTest);
+                toxicologyTest.ReportAs = reportAs;
             }
         }
 
