@@ -327,16 +327,17 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Microbiology
                                           .Include(x => x.MicrobiologyFinalResult)
                                           .FirstOrDefault(x => x.Id == id);
             
-            // Only in preview are missing results created in memory, and both are replaced
-            // together only when the final result is missing; outside preview the test is returned
-            // as loaded, which may be null.
+            // Only in preview are missing results created in memory, each one only when it is
+            // missing; outside preview the test is returned as loaded, which may be null.
             if (preview)
             {
                 if (test.MicrobiologyFinalResult == null)
                 {
                     test.MicrobiologyFinalResult = GetContext(preview).New<MicrobiologyFinalResult>();
                     test.MicrobiologyFinalResult.Parent = test;
-                    
+                }
+                if (test.MicrobiologyPreliminaryResult == null)
+                {
                     test.MicrobiologyPreliminaryResult = GetContext(preview).New<MicrobiologyPreliminaryResult>();
                     test.MicrobiologyPreliminaryResult.Parent = test;
                 }
@@ -524,7 +525,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Microbiology
             if (oldProcedureIds != null && oldProcedureIds.Any())
             {
                 SplitCollections(oldProcedureIds.ToList(), procedureIds, createIds, ref removeIds, ref updateIds);
-                foreach(var procedure in oldTest.M2MProcedureM2MOrderTests.Where(x => removeIds.Contains(x.ProcedureId)))
+                foreach(var procedure in oldTest.M2MProcedureM2MOrderTests.Where(x => removeIds.Contains(x.ProcedureId)).ToList())
                 {
                     removeIds.Remove(procedure.ProcedureId);
                     GetContext(preview).GetRepository<M2MProcedureM2MOrderTest>().Delete(procedure);
@@ -701,7 +702,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Microbiology
                         GetContext(preview).GetRepository<M2MOrganismMicrobiologyFinalResult>().Update(dbOrganism);
                     }
                     //check organisms sensitivities now
-                    foreach (var sensitivity in dbOrganism.M2MAntibioticM2MOrganismMicrobiologyFinalResults)
+                    foreach (var sensitivity in dbOrganism.M2MAntibioticM2MOrganismMicrobiologyFinalResults.ToList())
                     {
                         // Matching is by AntibioticId only; a sensitivity that the new values do
                         // not list is deleted from the saved organism.
@@ -728,6 +729,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Microbiology
                             }
                         }
 
+                    }
+                    foreach (var addedSensitivity in valuesDict[organismId].Item2
+                        .Where(x => dbOrganism.M2MAntibioticM2MOrganismMicrobiologyFinalResults.All(y => y.AntibioticId != x.AntibioticId)).ToList())
+                    {
+                        dbOrganism.M2MAntibioticM2MOrganismMicrobiologyFinalResults.Add(addedSensitivity);
+                        GetContext(preview).GetRepository<M2MAntibioticM2MOrganismMicrobiologyFinalResult>().Insert(addedSensitivity);
                     }
                 }
             }
@@ -1007,6 +1014,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Microbiology
                 switch (entry.State)
                 {
                     case EntityState.Modified:
+                        entry.CurrentValues.SetValues(entry.OriginalValues);
                         entry.State = EntityState.Unchanged;
                         break;
                     case EntityState.Deleted:
