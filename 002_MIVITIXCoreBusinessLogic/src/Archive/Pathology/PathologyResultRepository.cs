@@ -206,7 +206,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Pathology
             {
                 var previousresults
                     = _context.GetRepository<M2MOrderTest>().GetAll()
-                        .Where(t => t.Order.PatientId == patientid && t.Test.Code == code)
+                        .Where(t => t.Order.PatientId == patientid && t.Test.Code == code &&
+                                    t.OrderId <= orderId)
                         .OrderByDescending(t => t.Id).Take(4).ToList();
 
                 var previousresult = GetPreviousResult(previousresults);
