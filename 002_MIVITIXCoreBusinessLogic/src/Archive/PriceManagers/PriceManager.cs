@@ -80,7 +80,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.PriceManagers
             // none, overwriting any price it had.
             var rules = PriceFactory.GetPriceManagerType(item).GetCptCodes();
 
-            if (rules.Any())
+            if (rules != null && rules.Any())
                 item.Price = rules.Select(c => c.Price).Sum();
             else
                 item.Price = 0;
