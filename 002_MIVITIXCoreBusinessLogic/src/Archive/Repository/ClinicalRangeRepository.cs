@@ -120,9 +120,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Repository
                 }
             }
 
-            // Accepts any range whose flags include Male or Female, so a male-only or female-only
-            // range also qualifies here.
-            ClinicalRangeNumeric bothRange = agedRanges.FirstOrDefault(cr => cr.Gender.HasFlag(Gender.Male) || cr.Gender.HasFlag(Gender.Female));
+            // Accepts only a range whose flags include both Male and Female.
+            ClinicalRangeNumeric bothRange = agedRanges.FirstOrDefault(cr => cr.Gender.HasFlag(Gender.Male) && cr.Gender.HasFlag(Gender.Female));
 
             if (string.IsNullOrEmpty(patientGender))
                 return bothRange;
