@@ -41,9 +41,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Repository
         }
         public static void CancelRequisitionsForClient(IUnitOfWork context, int clientId, string cancelationReasonCode)
         {
-            // This query filters on the client only and does not check the current status. Nothing
+            // This query filters on the client and keeps only requisitions still pending. Nothing
             // is saved here, so the caller must commit.
-            var pendingReqs = context.GetRepository<Requisition>().GetAll(false).Where(t => t.PatientClientId == clientId);
+            var pendingReqs = context.GetRepository<Requisition>().GetAll(false).Where(t => t.PatientClientId == clientId && t.Status == RequisitionStatus.Pending);
             // The reason with this code is fetched, or built from the template when it does not
             // exist yet. All cancelled requisitions share that one instance.
             var cancellationReason = StandingOrderHelper.GetOrCreateStandingOrderCancellationReason(context.GetRepository<CancellationReason>(), cancelationReasonCode
