@@ -138,13 +138,13 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Billing
         
             // Child items are converted in list order, so the on-hold record keeps the same order
             // as this view model.
-            foreach(var adjustmentVM in Adjusments)
+            foreach(var adjustmentVM in Adjusments ?? new List<BilledEntityAdjustmentViewModel>())
             {
                 var adjustmentOH = adjustmentVM.CreateAdjustmentOnHold();
                 billedPaymentOnHold.Adjusments.Add(adjustmentOH);
             }
         
-            foreach(var remarkVM in Remarks)
+            foreach(var remarkVM in Remarks ?? new List<BilledEntityRemarkViewModel>())
             {
                 var remarkOH = remarkVM.CreateRemarkOnHold();
                 billedPaymentOnHold.Remarks.Add(remarkOH);
