@@ -169,9 +169,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 		/// </summary>
 		public IEnumerable<string> OthersPhonesList
 		{
-			// Splitting drops empty entries, so "555;;777;" yields two phones. Throws if
-			// OthersPhones is null.
-			get => Case.OthersPhones.Split(new []{';'}, StringSplitOptions.RemoveEmptyEntries);
+			// Splitting drops empty entries, so "555;;777;" yields two phones. A null
+			// OthersPhones yields no phones.
+			get => (Case.OthersPhones ?? "").Split(new []{';'}, StringSplitOptions.RemoveEmptyEntries);
 			set
 			{
 				// The input is materialized once to count it. An empty sequence stores "" rather
@@ -200,13 +200,6 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 		/// <param name="documents"></param>
 		public void SetDocuments(IList<Document> documents)
 		{
-			// When the Case has no Documents collection loaded, the call does nothing and the
-			// argument is ignored.
-			if (Case.Documents == null)
-			{
-				return;
-			}
-
 			// This replaces the collection reference rather than merging, so items in the old
 			// collection are no longer reachable here.
 			Case.Documents = documents;
@@ -256,12 +249,6 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 		/// <param name="transactions"></param>
 		public void SetTransactions(IList<Transaction> transactions)
 		{
-			// The same rule as SetDocuments applies: a null collection means the call is a no-op.
-			if (Case.Transactions == null)
-			{
-				return;
-			}
-
 			Case.Transactions = transactions;
 		}
 
@@ -297,12 +284,6 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 		/// <param name="paymentOnHolds"></param>
 		public void SetPaymentsOnHold(IList<PaymentOnHold> paymentOnHolds)
 		{
-			// When PaymentOnHolds is null, the new list is dropped without any signal.
-			if (Case.PaymentOnHolds == null)
-			{
-				return;
-			}
-
 			Case.PaymentOnHolds = paymentOnHolds;
 		}
 
