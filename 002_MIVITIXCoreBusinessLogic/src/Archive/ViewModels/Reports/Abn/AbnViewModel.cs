@@ -43,7 +43,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.Abn
         /// </summary>
         public byte[] BarCode { get { return this.Abn.BarCode; } }
         // Computed Values
-        public bool HasReason { get { return string.IsNullOrEmpty(this.Reason); } }
+        public bool HasReason { get { return !string.IsNullOrEmpty(this.Reason); } }
         public string OrderCode { get { return this.Abn.OrderCode; } }
         public string FirstName { get { return this.Abn.FirstName; } }
         public string PatientName { get { return this.Abn.PatientName; } }
