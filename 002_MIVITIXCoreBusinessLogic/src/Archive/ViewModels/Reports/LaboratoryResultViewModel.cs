@@ -671,11 +671,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
                 {
                     if (!string.IsNullOrEmpty(Flag))
                     {
-                        // The short flag is "C" plus the first letter when the flag contains
-                        // "CRITICAL", and just the first letter otherwise. "CRITICAL HIGH" gives
-                        // "CC" and "LOW" gives "L". Because it reads Flag, the result is empty
-                        // while the test is pending or cancelled.
-                        return (Flag.Contains("CRITICAL") ? "C" : string.Empty) + Flag.Substring(0, 1);
+                        // The short flag is "C" plus the first letter of the rest of the flag when
+                        // the flag contains "CRITICAL", and just the first letter otherwise.
+                        // "CRITICAL HIGH" gives "CH" and "LOW" gives "L". Because it reads Flag, the
+                        // result is empty while the test is pending or cancelled.
+                        var rest = Flag.Replace("CRITICAL", string.Empty).Trim();
+                        return Flag.Contains("CRITICAL") ? "C" + (rest.Length > 0 ? rest : Flag).Substring(0, 1) : Flag.Substring(0, 1);
                     }
                     return Flag;
                 }
@@ -922,8 +923,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
             /// </value>
             public bool IsCritical
             {
-                // The match is case-sensitive and checks the formatted result text, not the flag.
-                get { return Result != null && Result.Contains("CRITICAL"); }
+                // The match is case-sensitive and checks the formatted result text and the flag.
+                get { return (Result != null && Result.Contains("CRITICAL")) || (Flag != null && Flag.Contains("CRITICAL")); }
             }
 
             /// <summary>
