@@ -189,9 +189,9 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
                                 break;
                             case PaymentMethods.CreditCard:
                                 Comment = string.Format("Credit Card: {0} \r\n", payment.CreditCardType);
-                                Comment += "Card Number: " + payment.CreditCardNumber + " \r\n";
+                                Comment += "Card Number: " + MaskCardNumber(Convert.ToString(payment.CreditCardNumber)) + " \r\n";
                                 Comment += string.Format("Expiration Date: {0} \r\n", payment.ExpirationDate); ;
-                                Comment += "Security Code: " + payment.SecurityCode + " ";
+                                Comment += "Security Code: *** ";
                                 break;
                             case PaymentMethods.ElectronicCheck:
                             case PaymentMethods.MoneyOrder:
@@ -232,6 +232,16 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
                 default:
                     break;
             }
+        }
+
+        private static string MaskCardNumber(string number)
+        {
+            if (string.IsNullOrEmpty(number))
+            {
+                return number;
+            }
+            var visible = number.Length > 4 ? number.Substring(number.Length - 4) : string.Empty;
+            return new string('*', number.Length - visible.Length) + visible;
         }
     }
 }
