@@ -84,11 +84,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         {
             if (!Validate(instance, out _, out _))
                 return false;
-            // This inserts a new entry built from the DTO instead of loading and changing a stored
-            // one, so each call adds a row to the trail.
-            var change = new PermittedDiagnosisRuleAuditEntry();
+            // The stored entry is loaded by id and changed in place; a missing id returns false.
+            var change = _context.GetRepository<PermittedDiagnosisRuleAuditEntry>().GetById(instance.Id);
+            if (change == null)
+                return false;
             UpdateFromAuditEntryDTO(instance, ref change);
-            _context.Insert(change);
             _context.Commit(true);
             return true;
         }
@@ -103,7 +103,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             var ids = validInstances.Select(x => x.Id).ToList();
             foreach (var chunkIds in ids.Split(1000))
             {
-                var dtosChunk = _context.GetRepository<PermittedDiagnosisRuleAuditEntry>().GetById(ids, false, 1000);
+                var dtosChunk = _context.GetRepository<PermittedDiagnosisRuleAuditEntry>().GetById(chunkIds.ToList(), false, 1000);
                 foreach (var range in dtosChunk.ToList())
                 {
                     // SingleOrDefault throws if two valid DTOs share an Id, so callers must not
