@@ -89,12 +89,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             if (!Validate(instance, out List<string> messages, out Expression<Func<RequisitionAuditEntryDTO, bool>> duplicateExpression))
                 return false;
 
-            // This inserts a new row rather than updating the existing one, so each edit of a
-            // single DTO adds an entry.
-            var entity = new RequisitionAuditEntry();
+            // The existing row is loaded by id and updated in place; a missing id returns false.
+            var entity = _context.GetRepository<RequisitionAuditEntry>().GetById(instance.Id);
+            if (entity == null)
+                return false;
 
             UpdateFromRequisitionAuditEntryDTO(instance, ref entity);
-            _context.Insert(entity);
             _context.Commit();
             return true;
         }
