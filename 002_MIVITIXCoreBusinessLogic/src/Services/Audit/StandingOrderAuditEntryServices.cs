@@ -72,17 +72,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         /// <summary>
-        /// Edit appends a new entry rather than changing the stored row, so audit history is only
-        /// added to, never overwritten.
+        /// Edit loads the stored row by id and changes it in place; a missing id returns false.
         /// </summary>
         public bool Edit(StandingOrderAuditEntryDTO instance)
         {
             if (!Validate(instance, out var messages, out _))
                 return false;
 
-            var child = new StandingOrderAuditEntry();
+            var child = _context.GetRepository<StandingOrderAuditEntry>().GetById(instance.Id);
+            if (child == null)
+                return false;
             UpdateFromStandingOrderAuditEntryDTO(instance, ref child);
-            _context.Insert(child);
             _context.Commit();
             return true;
         }
@@ -119,12 +119,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         /// <summary>
-        /// Checked against the OrderAuditEntry repository, not the StandingOrderAuditEntry one.
+        /// Checked against the StandingOrderAuditEntry repository.
         /// </summary>
         public bool Validate(StandingOrderAuditEntryDTO entity, out List<string> messages, out global::System.Linq.Expressions.Expression<Func<StandingOrderAuditEntryDTO, bool>> duplicateExpression)
         {
             var validator = new Validator<StandingOrderAuditEntryDTO>();
-            return validator.Validate(_context.GetRepository<OrderAuditEntry>(), entity, out messages, out duplicateExpression);
+            return validator.Validate(_context.GetRepository<StandingOrderAuditEntry>(), entity, out messages, out duplicateExpression);
         }
 
         /// <summary>
