@@ -180,9 +180,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 ApplyPanelBillingRule(order);
             }
 
-            // Only tests marked RecallCharge, or top-level (Level 0) tests marked DoNotBill, go to
-            // the test charge service.
-            var filteredTests = order.Tests.Where(x => x.BillStatus == ChargeBillStatus.RecallCharge || (x.Level == 0 && x.BillStatus == ChargeBillStatus.DoNotBill)).ToList();
+            // Only tests marked RecallCharge, or top-level (Level 0) tests that no rule has marked
+            // (None or Pending), go to the test charge service.
+            var filteredTests = order.Tests.Where(x => x.BillStatus == ChargeBillStatus.RecallCharge || (x.Level == 0 && (x.BillStatus == ChargeBillStatus.None || x.BillStatus == ChargeBillStatus.Pending))).ToList();
             
 
             IEnumerable<ChargeDTO> testCharges = _testChargeService.GetCharges(order, filteredTests.Select(x => x.Id).ToList());
