@@ -284,7 +284,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                     break;
                 case TravelFeeCharge travelFeeCharge:
                     _context.Delete<HL7FT1BilleableItem>(x =>
-                        x.OrderId == charge.OrderId && x.TestId == travelFeeCharge.TravelFeeId);
+                        x.OrderId == charge.OrderId && x.TravelFeeId == travelFeeCharge.TravelFeeId);
                     break;
             }
         }
