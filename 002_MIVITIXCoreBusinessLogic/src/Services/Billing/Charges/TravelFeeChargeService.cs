@@ -126,9 +126,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 
         public IEnumerable<ChargeExtendedDTO> GetTravelFeeChargesDftExport(IEnumerable<int> orderIds, BillingChargeStatus status)
         {
-            // This unit of work is created per call and is not disposed here; it is separate from
-            // the DAO that Dispose releases.
-            var context = new EfUnitOfWork(_connectionString);
+            // This unit of work is created per call and disposed once the results are loaded; it is
+            // separate from the DAO that Dispose releases.
+            using var context = new EfUnitOfWork(_connectionString);
             var repo = context.GetRepository<TravelFeeCharge>();
 
             // Order ids are sent in groups of 1000 so each query's IN list stays bounded; every
