@@ -185,8 +185,35 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         /// </summary>
         public void UpdateStandingOrder(int standingOrderId, IEnumerable<int> diagnosisIds)
         {
-            _daoDiagnosis.UpdateStandingOrder(standingOrderId, diagnosisIds);
-            UpdateFutureRequisitionFromStandingOrder(new[] { standingOrderId }, diagnosisIds);
+            var previousIds = _daoDiagnosis.GetDiagnosisByStandingOrder(standingOrderId).ToList();
+            var newIds = diagnosisIds.ToList();
+            _daoDiagnosis.UpdateStandingOrder(standingOrderId, newIds);
+            UpdateFutureRequisitionFromStandingOrder(new[] { standingOrderId }, newIds);
+            var removedIds = previousIds.Except(newIds).ToList();
+            if (removedIds.Count > 0)
+                RemoveDiagnosisFromPendingRequisitions(standingOrderId, removedIds);
+        }
+
+        private void RemoveDiagnosisFromPendingRequisitions(int standingOrderId, IList<int> removedIds)
+        {
+            SqlConfiguration configuration = _configuration is null
+                ? null
+                : new SqlConfiguration
+                {
+                    AutoDetectChangesEnabled = _configuration.AutoDetectChangesEnabled,
+                    LazyLoadingEnabled = _configuration.LazyLoadingEnabled,
+                    EnableProxy = _configuration.EnableProxy
+                };
+
+            using (RequisitionTestService requisitionTestService = new RequisitionTestService(_connectionString, configuration))
+            {
+                var requisitionsIds = requisitionTestService.GetPendingRequisitionBySO(new[] { standingOrderId }).ToList();
+                foreach (int requisitionId in requisitionsIds)
+                {
+                    var remaining = _daoDiagnosis.GetDiagnosisByRequisition(requisitionId).Except(removedIds).ToList();
+                    _daoDiagnosis.UpdateRequisitions(requisitionId, remaining);
+                }
+            }
         }
 
         /// <summary>
