@@ -68,14 +68,14 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
         // This is the unfiltered set used as the inner side of the GroupJoin. Inactive rows are
         // not excluded from it, only from the outer side.
         var contactQuery = _context.GetRepository<ResponsiblePartyContacts>().GetAll();
-        // The GroupJoin matches a row's Id against PatientId, so the ordered first match becomes
+        // The GroupJoin matches rows on PatientId, so the ordered first match becomes
         // the guarantor. When nothing matches, DefaultIfEmpty adds a null element, and
         // FirstOrDefault then yields an empty or null contact.
         var contacts = patientsIds.Split(1000)
                                   .SelectMany(chunkIds => _context.GetRepository<ResponsiblePartyContacts>().GetActives()
                                                                   .Where(t => chunkIds.Contains(t.PatientId))
                                                                   .GroupJoin(contactQuery,
-                                                                             p => p.Id,
+                                                                             p => p.PatientId,
                                                                              p => p.PatientId,
                                                                              (patient, contact) => new
                                                                                                    {
@@ -84,7 +84,7 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
                                                                                                    })
                                                                   .Select(t => new
                                                                                {
-                                                                                   PatientId = t.Patient.Id,
+                                                                                   PatientId = t.Patient.PatientId,
                                                                                    Contact = t.Contact
                                                                                               .OrderBy(c => c.Order)
                                                                                               .Select(c => new ResponsiblePartyDTO
@@ -106,7 +106,7 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
                                    .SelectMany(chunkIds => _context.GetRepository<ResponsiblePartyAttorney>().GetActives()
                                                                    .Where(t => chunkIds.Contains(t.PatientId))
                                                                    .GroupJoin(attorneyQuery,
-                                                                              p => p.Id,
+                                                                              p => p.PatientId,
                                                                               p => p.PatientId,
                                                                               (patient, attorney) => new
                                                                                                      {
@@ -115,7 +115,7 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
                                                                                                      })
                                                                    .Select(t => new
                                                                                 {
-                                                                                    PatientId = t.Patient.Id,
+                                                                                    PatientId = t.Patient.PatientId,
                                                                                     Attorney = t.Attorney
                                                                                                 .OrderBy(c => c.Order)
                                                                                                 .Select(c => new ResponsiblePartyDTO
@@ -177,14 +177,14 @@ public class InvoicePatientReportServices : IInvoicePatientReportServices, IDisp
             // each row gets every active child transaction of its invoice. Rows that share an
             // invoice get the same transaction list.
             item.Transactions = transactions.Where(t => t.ParentTransactionId == item.Id).ToList();
-            // SingleOrDefault throws when a patient id appears twice in the attorney list. That
+            // A patient id can appear more than once in the attorney list, so the first entry is taken. That
             // happens whenever one patient's invoices fall into different chunks, or when two ids
             // in one chunk belong to the same patient, because each chunk query returns one entry
             // per matching attorney row.
-            item.ResponsiblePartyAttorney = attorneys.SingleOrDefault(t => t.PatientId == item.PatientRecordId)?.Attorney;
+            item.ResponsiblePartyAttorney = attorneys.FirstOrDefault(t => t.PatientId == item.PatientRecordId)?.Attorney;
             // Contacts follow the same rule as attorneys. A patient that appears more than once in
-            // the contact list makes this line throw.
-            item.ResponsiblePartyContact = contacts.SingleOrDefault(t => t.PatientId == item.PatientRecordId)?.Contact;
+            // the contact list takes its first entry.
+            item.ResponsiblePartyContact = contacts.FirstOrDefault(t => t.PatientId == item.PatientRecordId)?.Contact;
             item.BilledItems = billedItemsDetails.Where(t => t.OwnerId == item.Id).ToList();
             // This runs three or four database queries for every order row, so the cost grows with
             // the number of orders and not with the number of chunks.
