@@ -118,13 +118,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Reports
             // both lists are kept.
             var clientIds = clients.Select(t => t.ClientId).Where(t => !config.clientids.Any() || config.clientids.Contains(t)).ToList();
             var orderTransactionServices = new OrderTransactionServices(_context);
-            // Transactions are fetched for the whole date range, not only this salesman's clients.
+            // Transactions are fetched for the whole date range, then kept only for the selected
+            // clients of this salesman.
             var data = orderTransactionServices.GetOrderTransactions(config.StarDate, config.EndDate);
-            var result = DataAccessMapper.Instance.Mapper.Map<IEnumerable<OrderTransactionDTO>, IEnumerable<SalesComissionReportDTO>>(data).ToList();
+            var result = DataAccessMapper.Instance.Mapper.Map<IEnumerable<OrderTransactionDTO>, IEnumerable<SalesComissionReportDTO>>(data).Where(t => clientIds.Contains(t.ClientId)).ToList();
             var clientinfo = _context.GetRepository<Client>().GetAll(false).Where(t => clientIds.Contains(t.Id)).ProjectTo<ClientDTO>(DataAccessMapper.Instance.ConfigurationProvider).ToList();
 
-            // Rows whose client is outside the selected ids keep their mapped values and stay in
-            // the result without salesman or client details.
+            // Only rows of the selected clients of this salesman are kept, so each gets the
+            // salesman and client details.
             foreach (var sale in result)
             {
                 // SingleOrDefault throws if a client id appears twice in either list.
