@@ -620,7 +620,8 @@ public class ModifierRulesService : IModifierRuleService
         }
 
         // This is reached when the basic checks failed, or when no non-empty combine list shared
-        // an id with the order.
-        return result;
+        // an id with the order; the rule then applies only when it lists no combination.
+        return result && !rule.CombineTests.Any() && !rule.CombineAdditionalFees.Any() && !rule.CombineTravelFees.Any()
+            && !rule.CombineOrganisms.Any() && !rule.CombineSensitivities.Any() && !rule.CombineProcedures.Any();
     }
 }
