@@ -452,19 +452,19 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                            rule.Gender.HasFlag(string.IsNullOrEmpty(order.Gender) ? Gender.Unknown : order.Gender.StringToValue<Gender>());
 
             // Check Age Range if it exists. If the range is 0 - 0, then it means that there is no range
-            int finalYear = rule.FinalYear == null || rule.FinalYear == 0 ? DateTime.MinValue.Year : rule.FinalYear.Value;
-            int finalMonth = rule.FinalMonth == null || rule.FinalMonth == 0 ? DateTime.MinValue.Month : rule.FinalMonth.Value;
-            int finalDay = rule.FinalDay == null || rule.FinalDay == 0 ? DateTime.MinValue.Day : rule.FinalDay.Value;
+            int finalYear = rule.FinalYear ?? 0;
+            int finalMonth = rule.FinalMonth ?? 0;
+            int finalDay = rule.FinalDay ?? 0;
 
-            int initYear = rule.InitYear == null || rule.InitYear == 0 ? DateTime.MinValue.Year : rule.InitYear.Value;
-            int initMonth = rule.InitMonth == null || rule.InitMonth == 0 ? DateTime.MinValue.Month : rule.InitMonth.Value;
-            int initDay = rule.InitDay == null || rule.InitDay == 0 ? DateTime.MinValue.Day : rule.InitDay.Value;
+            int initYear = rule.InitYear ?? 0;
+            int initMonth = rule.InitMonth ?? 0;
+            int initDay = rule.InitDay ?? 0;
 
             // Rules without an age limit store zero or null in every part, so both ends fall back
             // to DateTime.MinValue and compare equal; the age check is then skipped and the rule
             // stays applicable. A range such as 0y 6m 0d to 2y 0m 0d compares greater than zero
             // and runs the check below.
-            var comparison = DateTime.Compare(new DateTime(finalYear, finalMonth, finalDay), new DateTime(initYear, initMonth, initDay));
+            var comparison = DateTime.Compare(DateTime.MinValue.AddYears(finalYear).AddMonths(finalMonth).AddDays(finalDay), DateTime.MinValue.AddYears(initYear).AddMonths(initMonth).AddDays(initDay));
             if (applies && comparison > 0)
             {
                 // Without a birth date the age limit is not checked and the rule still applies if
@@ -472,12 +472,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                 if (order.BirthDate != null)
                 {
                     // Get the start and end dates based on the birth date
-                    DateTime startDate = (DateTime)order.BirthDate + TimeSpan.FromTicks(new DateTime(initYear, initMonth, initDay).Ticks);
-                    // Adding the date's ticks as a span also counts the time from year 1, so a
-                    // stored year of 2 adds about one year and a stored year of 1 adds nothing to
-                    // the birth date.
-                    DateTime endDate = (DateTime)order.BirthDate + TimeSpan.FromTicks(new DateTime(finalYear, finalMonth, finalDay).Ticks);
-                    applies = (DateTime)order.BirthDate >= startDate && (DateTime)order.BirthDate <= endDate;
+                    DateTime startDate = ((DateTime)order.BirthDate).Date.AddYears(initYear).AddMonths(initMonth).AddDays(initDay);
+                    // The years, months and days of each limit are added to the birth date, and
+                    // the patient's current age must fall between the two limits.
+                    DateTime endDate = ((DateTime)order.BirthDate).Date.AddYears(finalYear).AddMonths(finalMonth).AddDays(finalDay);
+                    applies = DateTime.Today >= startDate && DateTime.Today <= endDate;
                 }
             }
 
