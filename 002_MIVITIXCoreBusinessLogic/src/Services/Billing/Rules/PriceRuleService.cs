@@ -133,7 +133,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
                     {
                         if ((!e.BillToClient && !dto.BillToClient) || (e.BillToClient != dto.BillToClient && !fromCopier) || ((e.BillToClient && !dto.BillToClient) && fromCopier))
                         {
-                            if ((!e.BillToPatient && !dto.BillToPatient) || (e.BillToPatient != dto.BillToPatient && !fromCopier))
+                            if ((!e.BillToPatient && !dto.BillToPatient) || (e.BillToPatient != dto.BillToPatient && !fromCopier) || ((e.BillToPatient && !dto.BillToPatient) && fromCopier))
                             {
                                 continue;
                             }
