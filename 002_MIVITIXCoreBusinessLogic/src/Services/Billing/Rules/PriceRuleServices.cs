@@ -86,8 +86,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Rules
             // An unknown client is ignored silently and nothing is committed.
             if (client == null)
                 return;
-            // Existing links are read from PricingRules but new ones are added to PriceRules.
-            var existings = client.PricingRules.Select(x => x.Id).ToList();
+            // Existing links are read from PriceRules, the same collection new ones are added to.
+            var existings = client.PriceRules.Select(x => x.Id).ToList();
 
             // Only ids not already linked are loaded, so a rule already on the client is never
             // added twice. Duplicate ids in the input are dropped by Except. Ids are fetched in
