@@ -26,7 +26,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                 .GetAll(false)
                 .Where(t => t.InvoiceId == invoiceId)
                 .Select(t => t.Charge)
-                .Where(t => orderIds.Contains(t.OrderId) &&
+                .Where(t => chunkIds.Contains(t.OrderId) &&
                             t.BillMode != BillingChargeBillMode.DoNoteBill)
                 .GroupJoin(modifiersCharges, charge => charge.Id, modi => modi.Id,
                     (charge, modi) => modi.Select(x => new { mCharges = charge, mModifier = x })
