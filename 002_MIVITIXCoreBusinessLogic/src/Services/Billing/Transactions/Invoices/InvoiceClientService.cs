@@ -42,11 +42,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 
 		/// <summary>
 		/// Hides the base Dispose with new, so a call through an InvoiceService reference does not
-		/// dispose _dao; the interface call disposes only the DAO.
+		/// dispose _dao; the interface call disposes _dao and then the base service.
 		/// </summary>
 		public new void Dispose()
 		{
 			((IDisposable)_dao)?.Dispose();
+			base.Dispose();
 		}
 
 		#endregion
