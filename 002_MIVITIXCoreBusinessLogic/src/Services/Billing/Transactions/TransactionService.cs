@@ -173,7 +173,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions
 
             transactionIds.AddRange(invocesIds);
 
-            this._dao.UpdateOnHoldTransaction(transactionIds, false);
+            this._dao.UpdateOnHoldTransaction(transactionIds, onHold);
         }
 
         public void RemovePaymentsPendingReview(IEnumerable<int> invoiceIds)
