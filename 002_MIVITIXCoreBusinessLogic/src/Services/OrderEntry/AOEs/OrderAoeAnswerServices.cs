@@ -168,9 +168,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs
                 .GetAll().Where(t => t.OrderId == orderId).ToList()
                 .Where(t => questionIds.Contains(t.QuestionId)).ToList();
 
-            // Only dtos without an AnswerId are inserted; a dto whose AnswerId is set but has no
-            // stored row is neither updated nor inserted.
-            var newAnswers = dtos.Where(t => !t.AnswerId.HasValue).ToList();
+            // Only dtos without an AnswerId whose question has no stored row are inserted; a dto
+            // whose AnswerId is set but has no stored row is neither updated nor inserted.
+            var newAnswers = dtos.Where(t => !t.AnswerId.HasValue && !currentAnswers.Any(a => a.QuestionId == t.QuestionId)).ToList();
 
             foreach (var upd in currentAnswers)
             {
@@ -212,7 +212,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs
                 .GetAll().Where(t => t.OrderId == orderId).ToList()
                 .Where(t => questionIds.Contains(t.QuestionId)).ToList();
 
-            var newAnswers = dtos.Where(t => !t.AnswerId.HasValue).ToList();
+            var newAnswers = dtos.Where(t => !t.AnswerId.HasValue && !currentAnswers.Any(a => a.QuestionId == t.QuestionId && a.TestId == t.TestId)).ToList();
 
             foreach (var upd in currentAnswers)
             {
