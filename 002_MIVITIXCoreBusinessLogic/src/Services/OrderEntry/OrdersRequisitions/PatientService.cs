@@ -32,7 +32,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrdersRequisitions
             this._daoPatient = new DAOPatient(connectionString, configuration);
             this._daoOrder = new DAOOrder(connectionString, configuration);
             this._daoRequisition = new DAORequisition(connectionString, configuration);
-            this._daoOrder = new DAOOrder(connectionString, configuration);
+            this._daoStandingOrder = new DAOStandingOrder(connectionString, configuration);
         }
         
         /// <summary>
