@@ -112,7 +112,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
                     // Example: born 2000-03-20, today 2024-05-10 gives 24 years, 5-3-1 = 1 month,
                     // and 30-20+10 = 20 days, because April has 30 days.
                     months = today.Month - dob.Month - 1;
-                    days = DateTime.DaysInMonth(today.Year, lastMonth) - dob.Day + today.Day;
+                    days = Math.Max(0, DateTime.DaysInMonth(today.Year, lastMonth) - dob.Day) + today.Day;
                 }
             }
             else
@@ -132,7 +132,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
                     // In January the previous month is December of last year, so the year passed
                     // to DaysInMonth drops by one. Example: born 2000-08-15, today 2024-01-10
                     // gives 23 years, 4+1-1 = 4 months, and 31-15+10 = 26 days.
-                    days = DateTime.DaysInMonth(today.Month == 1 ? today.Year - 1 : today.Year, lastMonth) - dob.Day + today.Day;
+                    days = Math.Max(0, DateTime.DaysInMonth(today.Month == 1 ? today.Year - 1 : today.Year, lastMonth) - dob.Day) + today.Day;
                 }
             }
 
@@ -169,7 +169,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
                 else
                 {
                     months = today.Month - dob.Month - 1;
-                    days = DateTime.DaysInMonth(today.Year, lastMonth) - dob.Day + today.Day;
+                    days = Math.Max(0, DateTime.DaysInMonth(today.Year, lastMonth) - dob.Day) + today.Day;
                 }
             }
             else
@@ -184,7 +184,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
                 else
                 {
                     months = lastYearMonths + today.Month - 1;
-                    days = DateTime.DaysInMonth(today.Month == 1 ? today.Year - 1 : today.Year, lastMonth) - dob.Day + today.Day;
+                    days = Math.Max(0, DateTime.DaysInMonth(today.Month == 1 ? today.Year - 1 : today.Year, lastMonth) - dob.Day) + today.Day;
                 }
             }
 
@@ -326,7 +326,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
                 var state = city?.State?.USPCode;
                 // The calls are awaited one after another, so only one lookup request is in flight
                 // at a time.
-                await RecalculatePatientAddress(patient, tempAddress, cityname, state, code, parseZipCode);
+                await RecalculatePatientAddress(patient, tempAddress, cityname, state, parseZipCode, code);
             }
 
             _dao.SaveChanges();
@@ -401,14 +401,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
         }
 
         /// <summary>
-        /// Each call to UpdateOrderApi returns at its first await, so this method can return before
-        /// any order has been looked up or saved.
+        /// Each order is looked up and saved in turn, and this method returns only after all of
+        /// them are done.
         /// </summary>
         public void UpdateByApi(int[] orderids)
         {
             foreach (var orderid in orderids)
             {
-                UpdateOrderApi(orderid);
+                Task.Run(() => UpdateOrderApi(orderid)).GetAwaiter().GetResult();
             }
         }
 
@@ -416,7 +416,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
         /// Each order is loaded and, when it changed, saved separately, so one order's outcome does
         /// not hold back the others.
         /// </summary>
-        private async void UpdateOrderApi(int orderId)
+        private async Task UpdateOrderApi(int orderId)
         {
             var order = _daoOrder.GetById(orderId);
             var parseZipCode = order.PatientZipCodeId;
@@ -433,7 +433,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
             var state = city?.State?.USPCode;
 
             // The save happens only when the lookup produced at least one non-empty field.
-            var updated = await CheckZipCodesAndValidateAddress(order, address, cityname, state, code, extra);
+            var updated = await CheckZipCodesAndValidateAddress(order, address, cityname, state, extra, code);
             if (updated)
             {
                 _daoOrder.SaveChanges();
