@@ -59,11 +59,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 				return false;
 			}
 
-			// Note that this new entity is never added to a repository here, so Commit sees only
-			// what the unit of work already tracks.
+			// The new entity is added to the patient repository so that Commit inserts it.
 			var entity = new MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients.Patient();
 
 			UpdateFromPatientDTO(instance, ref entity);
+
+			_context.GetRepository<Domain.Data.Entities.OrderEntry.Patients.Patient>().Insert(entity);
 
 			return _context.Commit(true);
 		}
@@ -235,7 +236,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 					monthDiff = refToday.Month - birthDate.Month - 1;
 					// Borrow case: born 20 Mar 2000 and today 5 Jun 2024 gives 2 months and 31 -
 					// 20 + 5 = 16 days, using May's 31 days.
-					dayDiff = DateTime.DaysInMonth(refToday.Year, previousMonth) - birthDate.Day + refToday.Day;
+					dayDiff = Math.Max(0, DateTime.DaysInMonth(refToday.Year, previousMonth) - birthDate.Day) + refToday.Day;
 				}
 			}
 			else
@@ -255,7 +256,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 					monthDiff = birthCount + refToday.Month - 1;
 					// The previous month is looked up in last year's calendar, which matters for
 					// February in leap years.
-					dayDiff = DateTime.DaysInMonth(refToday.Year - 1, previousMonth) - birthDate.Day + refToday.Day;
+					dayDiff = Math.Max(0, DateTime.DaysInMonth(refToday.Year - 1, previousMonth) - birthDate.Day) + refToday.Day;
 				}
 			}
 
@@ -429,11 +430,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 		/// <param name="orderids"></param>
 		public void UpdateByApi(int[] orderids)
 		{
-			// Each call starts without being awaited, so this method returns before any lookup
-			// finishes, and a failure inside one call is not reported back here.
+			// Each order is processed to completion before the next one starts, and a failure
+			// inside one call is reported back here.
 			foreach (var row_order in orderids)
 			{
-				UpdateOrderApi(row_order);
+				Task.Run(() => UpdateOrderApi(row_order)).GetAwaiter().GetResult();
 			}
 		}
 
@@ -441,7 +442,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients
 		/// Metodo que sirve para llamar todos los demás metodos que se encargan de actualizar la orden
 		/// </summary>
 		/// <param name="orderId"></param>
-		private async void UpdateOrderApi(int orderId)
+		private async Task UpdateOrderApi(int orderId)
 		{
 			var order = this._daoOrder.GetById(orderId);
 
