@@ -53,18 +53,18 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
         {
             try
             {
-                // This is a deferred query, so it runs once for the parallel loop and again for
+                // This is a deferred query, so it runs once for the cancellation loop and again for
                 // the specimen loop; the second pass may yield different entity instances if the
                 // context does not track them.
                 var requisitions = GetPendingRequisitions(ids);
                 var cancellationReason = GetOrCreateStandingOrderCancellationReason();
                 var standingOrders = _context.GetRepository<StandingOrder>().GetById(ids).ToList();
-                // A concurrent bag because the loop below runs in parallel; items are split by
-                // type afterwards, so the order they are added in does not matter.
+                // Items are split by type afterwards, so the order they are added in does not
+                // matter.
                 var itemsToDelete = new ConcurrentBag<LISEntity>();
 
                 //Asociated requisition cancelling tests
-                Parallel.ForEach(requisitions, requisition =>
+                foreach (var requisition in requisitions.ToList())
                 {
                     //Obtains all the requisition's tests
                     var requisitionTestIds = new HashSet<int>(requisition.Tests.Select(t => t.TestId));
@@ -134,11 +134,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
                     }
 
                     // A requisition is cancelled only when every one of its tests is removed; the
-                    // count compares RequisitionTest ids with distinct TestIds, so duplicate
-                    // TestIds in one requisition make the counts differ and the requisition stays
-                    // pending.
-                    if (standingOrderOrderTestIds.Count != requisitionTestIds.Count)
-                        return;
+                    // count compares the removed RequisitionTest ids with all the requisition's
+                    // test rows.
+                    if (standingOrderOrderTestIds.Count != requisition.Tests.Count)
+                        continue;
 
                     // The same reason instance is shared by every requisition cancelled in this
                     // call.
@@ -147,7 +146,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry
                     // With a reason now present, this sets the status to Canceled and returns
                     // before additional copies are touched.
                     UpdateStatusRequisition(requisition);
-                });
+                }
 
                 //Cancelling standing Orders
                 foreach (var standingOrder in standingOrders)
