@@ -116,11 +116,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     ComplexEvaluateFunc = (results, orderFields) =>
                     {
                         // A result comes back only if creatinine is non-zero, gender is non-blank
-                        // and longer than one character after trimming, and age parses as an int.
+                        // and not empty after trimming, and age parses as an int.
                         // Otherwise it is null. Age is clamped to at least 1 so that an age of 0
                         // cannot raise 0 to a negative power. Example: creatinine 1, age 1, not
                         // female gives 186 x 1 x 1 = 186.
-                        return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 1 && int.TryParse(orderFields[PatientAge], out var age) ?
+                        return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 0 && int.TryParse(orderFields[PatientAge], out var age) ?
                             (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
                     }
                 }
@@ -136,7 +136,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // Same guards and age clamp as the formula above, with the extra 1.212
                         // factor. Example: creatinine 1, age 1, not female gives 186 x 1.212 =
                         // 225.432.
-                        return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 1 && int.TryParse(orderFields[PatientAge], out var age) ?
+                        return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 0 && int.TryParse(orderFields[PatientAge], out var age) ?
                             (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
                     }
                 }
@@ -145,9 +145,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                 RatioFormula.NON_HDL_CHOL, new RatioConfigurationDTO
                 {
                     RatioFormula = RatioFormula.NON_HDL_CHOL,
-                    MathFormula = $"{totalProtein} - {albumin}",
-                    FormulaTestsNames = new List<string> { totalProtein, albumin },
-                    BasicEvaluateFunc = results => results[totalProtein] - results[albumin]
+                    MathFormula = $"{cholesterol} - {hdl}",
+                    FormulaTestsNames = new List<string> { cholesterol, hdl },
+                    BasicEvaluateFunc = results => results[cholesterol] - results[hdl]
                 }
             },
             {
