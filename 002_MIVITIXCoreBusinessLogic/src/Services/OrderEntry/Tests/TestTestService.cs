@@ -207,6 +207,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     OwnerId = test.Id,
                     ChildId = childId,
                     OrdinalNumber = ++ordinalNumber,
+                    Active = dtos.First(x => x.OwnerId == test.Id).Active,
                 };
                 
                 _context.Insert(newOwner);
