@@ -48,7 +48,7 @@ public class ClinicalRangeMicrobiologyServices : IDisposable, IClinicalRangeMicr
         var dao = new ClinicalRangeMicro();
         UpdateEntityFromDTO(instance, ref dao);
         _context.Insert(dao);
-        _context.Commit(true);
+        if (!_context.Commit(true)) return false;
         instance.Id = dao.Id;
         return true;
     }
@@ -61,9 +61,9 @@ public class ClinicalRangeMicrobiologyServices : IDisposable, IClinicalRangeMicr
     public bool Edit(ClinicalRangeMicroDTO instance)
     {
         if (!Validate(instance, out _, out _)) return false;
-        // If the id does not exist, GetById's result goes straight to UpdateEntityFromDTO, which
-        // dereferences it.
+        // If the id does not exist, the edit reports failure without writing.
         var dao = _context.GetRepository<ClinicalRangeMicro>().GetById(instance.Id);
+        if (dao == null) return false;
         UpdateEntityFromDTO(instance, ref dao);
         // Commits only when the tracked entity actually changed. An edit with no changes reports
         // success without writing.
