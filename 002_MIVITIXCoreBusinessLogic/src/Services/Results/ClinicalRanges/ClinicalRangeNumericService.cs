@@ -229,8 +229,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
             entity = new ClinicalRangeNumeric();
             this.UpdateEntityFromDTO(instance, ref entity);
             this._context.Insert(entity);
-            this._context.Commit(true);
-            return true;
+            return this._context.Commit(true);
         }
 
         public bool Edit(ClinicalRangeNumericDTO instance)
@@ -243,6 +242,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
             }
             ClinicalRangeNumeric entity;
             entity = this._repo.GetById(instance.Id);
+            if (entity == null)
+            {
+                return false;
+            }
             this.UpdateEntityFromDTO(instance, ref entity);
             // The commit is skipped when nothing differs from the stored row; that still returns
             // true.
