@@ -42,8 +42,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
 
         /// <summary>
         /// Picks the titer range for a test, sex and age. It returns null when no active range is
-        /// in effect, or when the sex is anything but Male or Female. Unlike the static overload,
-        /// Other falls to null here rather than to the sex-neutral range.
+        /// in effect, or when the sex is anything but Male, Female or Other. As in the static
+        /// overload, Other falls to the sex-neutral range.
         /// </summary>
         public ClinicalRangeTiterDTO GetBestTiterClinicalRange(int testId, Gender patientGender, AgeDTO patientAge)
         {
@@ -105,6 +105,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
                 case Gender.Female:
                     var femaleRange = filteredRanges.FirstOrDefault(cr => cr.Gender == Gender.Female);
                     return femaleRange ?? undefinedGenderRange;
+                case Gender.Other:
+                    return undefinedGenderRange;
                 default:
                     return null;
             }
@@ -205,6 +207,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges
                 return false;
 
             var entity = _context.GetRepository<ClinicalRangeTiter>().GetById(instance.Id);
+            if (entity == null)
+                return false;
             UpdateEntityFromDTO(instance, ref entity);
 
             // Returns true without a commit when the DTO brings no change.
