@@ -31,9 +31,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
 
         public void Dispose()
         {
-            // Only the DAO is disposed here; the unit of work made in the constructor is left as
-            // it is.
+            // Disposes the DAO and the unit of work made in the constructor.
             _dao?.Dispose();
+            _context?.Dispose();
         }
 
         public IQueryable<Finding> GetAllEntities()
