@@ -232,7 +232,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
                 return false;
             }
 
-            return MatchStandard(result, previousResults);
+            return !MatchStandard(result, previousResults);
         }
 
         public void Save(IEnumerable<ResultMicrobiologyDTO> results)
@@ -255,11 +255,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
 
         public bool ValidateUnreportableResult(ResultMicrobiologyDTO result, string resultValue)
         {
-            // A non-empty value that does not parse as a decimal is rejected. Because of this,
-            // only numeric text is accepted here.
+            // A non-empty value that does not parse as a decimal is not checked against the
+            // numeric unreportable rules, so text values pass here.
             if (!decimal.TryParse(resultValue, out var decimalValue))
             {
-                return false;
+                return true;
             }
 
             using (UnreportableResultService service = new UnreportableResultService(_connectionString, _configuration))
@@ -309,9 +309,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
                 var testIds = formulaItems.Where(x => x.FormulaItemTestId.HasValue).Select(x => x.FormulaItemTestId.Value).ToList();
                 // Keys are the formula item names and values the order's numeric results.
                 // Corrected results and results with no DecimalResult are dropped, so a variable
-                // can be missing from the dictionary. ToDictionary throws if two order results
-                // share a TestId, or if two formula items with different tests share a name.
-                var orderInnerTests = orderResults.ToList().Where(x => testIds.Contains(x.TestId) && x.Status != TestStatus.Corrected).Where(x => x.DecimalResult != null).ToDictionary(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName, t => (decimal)t.DecimalResult);
+                // can be missing from the dictionary. When two order results match the same item
+                // name, e.g. the same test added twice to an order, the first one is used.
+                var orderInnerTests = orderResults.ToList().Where(x => testIds.Contains(x.TestId) && x.Status != TestStatus.Corrected).Where(x => x.DecimalResult != null).GroupBy(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName).ToDictionary(g => g.Key, g => (decimal)g.First().DecimalResult);
 
                 // The patient's age in whole years and the gender are passed to the formula as
                 // extra variables, next to the test values.
