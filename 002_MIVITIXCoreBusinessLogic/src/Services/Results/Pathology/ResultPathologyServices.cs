@@ -129,7 +129,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                     result.ReferenceLabResultStatus = Shared.Enums.ReferenceLab.ReferenceLabStatus.NA;
                     result.ResultsSentFromReferenceLabDate = null;
                     result.ReviewedDate = utcServerTime;
-                    result.Status = isMarkedForRerun ? TestStatus.ReRunRequested : TestStatus.ReleasedPreliminary;
+                    result.Status = isMarkedForRerun ? TestStatus.ReleasedPreliminary : TestStatus.Released;
                     result.ReleasedById = releasedById;
 
                     // Every report on the valid run is moved to its release status in the same
@@ -145,7 +145,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 List<int> parentIds = instruments.Where(x => x.ParentTestId.HasValue).Select(x => x.ParentTestId.Value).ToList();
                 if (parentIds.Any())
                 {
-                    foreach (M2MOrderTest parentTest in list2.Where(x => parentIds.Contains(x.TestId)))
+                    foreach (M2MOrderTest parentTest in instruments.Where(x => parentIds.Contains(x.TestId)))
                     {
                         this.RefreshStatus(parentTest, list2, releasedById, utcServerTime);
                     }
@@ -233,7 +233,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
 
                 if (resultDto?.ValidRun == null)
                 {
-                    // A result without a valid run gets a first run flagged as the chosen one.
+                    // A result without a valid run gets a new run flagged as the only chosen one.
                     TestRun validRun = new TestRun
                     {
                         ResultEnteredDate = utcServerTime,
@@ -242,14 +242,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                         ParentId = resultDto.Id,
                     };
 
+                    foreach (TestRun run in result.Runs)
+                    {
+                        run.IsTheOne = false;
+                    }
+
                     result.Runs.Add(validRun);
                 }
 
-                // A null ValidRun here means a new run was just added above, so
-                // resultDto.ValidRun.Id is not read for it: the HasValue test is false only when
-                // no run was set, and a DTO without a run reaches this point only in that case if
-                // ValidRunId is empty.
-                if (!result.ValidRunId.HasValue || result.ValidRunId.Value != resultDto.ValidRun.Id)
+                // A null ValidRun here means a new run was just added above, so the stored valid
+                // run is replaced by it.
+                if (!result.ValidRunId.HasValue || result.ValidRunId.Value != resultDto.ValidRun?.Id)
                 {
                     // With no run in the DTO, the run flagged IsTheOne is taken; Single throws if
                     // none or more than one run carries that flag.
