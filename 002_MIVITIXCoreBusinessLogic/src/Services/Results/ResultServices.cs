@@ -570,6 +570,8 @@
              result.Reviewed = false;
              result.ReleasedDate = null;
              result.ReviewedDate = null;
+             result.PreliminaryReleased = false;
+             result.PreliminaryReleasedDate = null;
 
              result.ReferenceLabResultStatus = ReferenceLabStatus.None;
              result.ResultsSentFromReferenceLabDate = null;
