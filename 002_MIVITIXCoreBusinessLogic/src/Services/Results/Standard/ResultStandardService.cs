@@ -69,10 +69,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             // Cancelled tests are excluded so they neither feed ratio formulas nor get
             // recalculated as ratio results.
             List<ResultStandardDTO> orderResults = _dao.GetResultsByOrder(resultStandard.OrderId).Where(x => x.Status != TestStatus.Cancelled).ToList();
+            orderResults.RemoveAll(x => x.Id == resultStandard.Id);
+            orderResults.Add(resultStandard);
 
-            // Ranges, delta check and ratios are refreshed in memory only; this method does not
-            // call Save, so persisting is left to the caller.
+            // Ranges, delta check and ratios are refreshed; other results changed here are saved,
+            // while persisting the edited result itself is left to the caller.
             PostEditResult(resultStandard, orderResults);
+            Save(orderResults.Where(x => x.HasChanges && x != resultStandard));
 
             return true;
         }
@@ -323,10 +326,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
                 return false;
             }
 
-            // Alpha results skip the numeric check. Every other type must parse as a decimal, so a
-            // titer such as "1:64" is checked by ValidateUnreportableResult, where it fails to
-            // parse and returns false.
-            return result.ResultType == ResultType.Alpha || ValidateUnreportableResult(result, resultValue);
+            // Alpha and titer results skip the numeric check. Every other type must parse as a
+            // decimal and is checked by ValidateUnreportableResult.
+            return result.ResultType == ResultType.Alpha || result.ResultType == ResultType.Titer || ValidateUnreportableResult(result, resultValue);
         }
 
         public bool ValidateUnreportableResult(ResultStandardDTO result, string resultValue)
@@ -385,13 +387,15 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             List<int> formulaItemTestIds = formulaItems.Where(x => x.FormulaItemTestId.HasValue).Select(x => x.FormulaItemTestId.Value).ToList();
 
             // Formula item values are keyed by formula item name, and items without a decimal
-            // value are left out. ToDictionary throws if two order results match item names that
-            // are equal, e.g. the same test added twice to an order.
+            // value are left out. When two order results match the same item name, e.g. the same
+            // test added twice to an order, the first one is used.
             Dictionary<string, decimal> formulaItemResults = orderResults
                 .Where(x => formulaItemTestIds.Contains(x.TestId) && x.Status != TestStatus.Cancelled).ToList()
-                .Where(x => x.DecimalResult != null).ToDictionary(
-                    t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName,
-                    t => t.DecimalResult.Value);
+                .Where(x => x.DecimalResult != null)
+                .GroupBy(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName)
+                .ToDictionary(
+                    g => g.Key,
+                    g => g.First().DecimalResult.Value);
 
             PatientDTO patient = patientService.GetPatientByOrder(ratioResult.OrderId);
 
@@ -653,11 +657,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
                 return null;
             }
 
-            // Only the denominator of the titer is compared, e.g. "1:128" becomes 128. The
-            // previous result must already be a plain number, so a stored "1:64" never parses and
-            // yields no delta.
+            // Only the denominators of the current and previous titers are compared, e.g. "1:128"
+            // becomes 128.
             if (!decimal.TryParse(result.Result.Split(':')[1], out var resultValue) ||
-                !decimal.TryParse(previousResult, out var previousResultValue))
+                !decimal.TryParse(previousResult?.Split(':').ElementAtOrDefault(1), out var previousResultValue))
             {
                 return null;
             }
