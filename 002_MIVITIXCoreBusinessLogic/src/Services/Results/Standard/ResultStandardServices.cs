@@ -353,9 +353,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
 
             // Operand values are keyed by the formula item name that the formula expression refers
             // to. Operands without a decimal value are left out, so the evaluator sees the
-            // variable as missing. A test listed by more than one formula item would fail
-            // ToDictionary with a duplicate key.
-            var ratios = currentTestOperandResults.Where(x => x.DecimalResult.HasValue).ToDictionary(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName, t => t.DecimalResult.Value);
+            // variable as missing. When two operands match the same item name, e.g. the same test
+            // added twice to an order, the first one is used.
+            var ratios = currentTestOperandResults.Where(x => x.DecimalResult.HasValue).GroupBy(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName).ToDictionary(g => g.Key, g => g.First().DecimalResult.Value);
 
             Dictionary<string, string> contextValues = new()
             {
@@ -1154,10 +1154,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
             }
 
             // Titer results are stored as "1:N"; only the denominator N is compared. A result of
-            // "1:64" against a normal of "<1:32" compares 64 with 32 and flags High. Validate only
-            // checks the "1:N" mask when a value is entered, so a stored result without a colon
-            // throws here.
-            var resultValue = int.Parse(result.Result.Split(':')[1]);
+            // "1:64" against a normal of "<1:32" compares 64 with 32 and flags High. A result
+            // without a whole-number denominator leaves the flag NotSet.
+            var resultParts = result.Result.Split(':');
+            if (resultParts.Length < 2 || !int.TryParse(resultParts[1], out var resultValue))
+            {
+                return ResultFlagNumeric.NotSet;
+            }
+
             var normalSign = clinicalRange.NormalSign;
             // The range's Normal and Critical values use the same "1:N" form, so their
             // denominators are compared directly with the result's.
@@ -1411,9 +1415,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
                 return null;
             }
 
-            // Only the titer denominator is compared with the previous result. A titer stored as
-            // "1:N" as the previous result fails decimal parsing, so no delta is found.
-            if (!decimal.TryParse(result.Result.Split(':')[1], out var resultValue) || !decimal.TryParse(previousResult, out var previousResultValue))
+            // Only the titer denominators of the current and previous results are compared.
+            if (!decimal.TryParse(result.Result.Split(':')[1], out var resultValue) || !decimal.TryParse(previousResult?.Split(':').ElementAtOrDefault(1), out var previousResultValue))
             {
                 return null;
             }
