@@ -52,7 +52,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             EditValidRun(resultToxicology, resultValue);
             // Canceled results are left out, so they never feed ratio formulas or get saved here.
             var orderResult = _dao.GetResultsByOrder(resultToxicology.OrderId).Where(x => x.Status != TestStatus.Canceled).ToList();
+            orderResult.RemoveAll(x => x.Id == resultToxicology.Id);
+            orderResult.Add(resultToxicology);
             PostEditResult(resultToxicology, orderResult);
+            Save(orderResult.Where(x => x.HasChanges));
 
             return true;
         }
@@ -243,6 +246,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                 return false;
             }
 
+            if (result.ResultType == ResultType.TITER || result.ResultType == ResultType.ALPHANUMERIC || result.ResultType == ResultType.TEXT)
+            {
+                return true;
+            }
+
             return ValidateUnreportableResult(result, resultValue);
         }
 
@@ -294,9 +302,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
                 var formulaItems = ratioFormulaService.GetRatioFormulaByTest(ratioResult.TestId).Where(x => x.RatioFormula == ratioResult.RatioFormula && x.FormulaItemTestId != null && x.Active).ToList();
                 var formulaItemTestIds = formulaItems.Where(x => x.FormulaItemTestId != null).Select(x => x.FormulaItemTestId.Value).ToList();
                 // Components are keyed by formula item name, taken from the first item that
-                // matches the test. Only non-canceled results with a numeric value contribute. Two
-                // items sharing a name would make ToDictionary throw.
-                var compoResults = orderResults.ToList().Where(x => formulaItemTestIds.Contains(x.TestId) && x.Status != TestStatus.Canceled).Where(x => x.DecimalResult != null).ToDictionary(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName, t => t.DecimalResult.Value);
+                // matches the test. Only non-canceled results with a numeric value contribute. When
+                // two results match the same item name, the first one is used.
+                var compoResults = orderResults.ToList().Where(x => formulaItemTestIds.Contains(x.TestId) && x.Status != TestStatus.Canceled).Where(x => x.DecimalResult != null).GroupBy(t => formulaItems.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName).ToDictionary(g => g.Key, g => g.First().DecimalResult.Value);
 
                 var order = patientService.GetPatientByOrder(ratioResult.OrderId);
                 // Age is passed as whole years, in the form the formula evaluator expects as text.
