@@ -316,19 +316,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
             var match = ResultType.Alphanumeric == result.ResultType;
 
             // The numeric cut-off and unreportable-result checks run only when the rule holds a
-            // value; with an empty rule value, only the result type and delta check apply.
+            // value; with an empty rule value, only the result type, flag filter and delta check apply.
             if (match && !string.IsNullOrEmpty(rule.Result))
             {
                 match = MatchNumericValue(rule.Expression, rule.Result, result.RunToCheck.Result);
-                if (!match)
-                    return false;
-
-                // NoFlag and Critical both mean that no flag filter applies. Any other value
-                // requires the run to carry a flag contained in the rule's flag set; a run without
-                // a flag then fails.
-                if (rule.FlagSpecificCutOff != SpecificCutOffFlag.NoFlag && rule.FlagSpecificCutOff != SpecificCutOffFlag.Critical)
-                    match = !string.IsNullOrEmpty(result.RunToCheck.Flag) && rule.FlagSpecificCutOff.HasFlag(result.RunToCheck.Flag.StringToValue<SpecificCutOffFlag>());
-
                 if (!match)
                     return false;
 
@@ -342,6 +333,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
                         Type = result.Type
                     }, result.RunToCheck.Result);
             }
+
+            // NoFlag and Critical both mean that no flag filter applies. Any other value
+            // requires the run to carry a flag contained in the rule's flag set; a run without
+            // a flag then fails.
+            if (match && rule.FlagSpecificCutOff != SpecificCutOffFlag.NoFlag && rule.FlagSpecificCutOff != SpecificCutOffFlag.Critical)
+                match = !string.IsNullOrEmpty(result.RunToCheck.Flag) && rule.FlagSpecificCutOff.HasFlag(result.RunToCheck.Flag.StringToValue<SpecificCutOffFlag>());
 
             // When delta checks are not ignored, a run that is not a standard run, or that already
             // has a delta check, never matches. Otherwise a new delta check against the collection
