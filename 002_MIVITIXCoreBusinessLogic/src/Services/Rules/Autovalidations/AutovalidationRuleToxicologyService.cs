@@ -108,8 +108,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.Autovalidations
                     // given together and the operator must come from
                     // ToxicologyComparisonOperators. If neither is given, the rule must still
                     // check something, so a prescription verification other than None is required.
-                    return ( dto.Result.HasValue || ToxicologyComparisonOperators.Contains( dto.Expression ) ) 
-                           ? ( dto.Result.HasValue && ToxicologyComparisonOperators.Contains( dto.Expression ) )
+                    return ( dto.Result.HasValue || dto.Expression != ComparisonOperator.None ) 
+                           ? ( dto.Result.HasValue && dto.Expression != ComparisonOperator.None && ToxicologyComparisonOperators.Contains( dto.Expression ) )
                            : ( dto.RxVerification != ToxicologyRxVerification.None ) ;
             }
 
