@@ -79,9 +79,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.ReflexRules
 
             var entity = _context.GetRepository<ReflexRule>().GetById(instance.Id);
             UpdateFromReflexRuleDTO(instance, ref entity);
-            _context.Commit();
-
-            return true;
+            return _context.Commit();
         }
 
         /// <summary>
@@ -113,9 +111,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.ReflexRules
                 }
             }
 
-            _context.Commit();
-
-            return true;
+            return _context.Commit();
         }
 
         /// <summary>
