@@ -109,9 +109,12 @@ namespace MIVITIX.Core.BusinessLogic.Services.SpecimenStorage
                 if (item is not null)
                 {
                     UpdateFromRackDto(item, ref rack);
-                    // Slots are not rebuilt here, unlike the single Edit, so a size change in this
-                    // path leaves the old slots in place.
+                    // Slots are rebuilt only for empty racks, as in the single Edit.
                     _unitOfWork.Commit();
+                    if (!HasAtLeastOneOrder(rack.Id))
+                    {
+                        UpdateSlots(ref rack);
+                    }
                 }
             }
 
