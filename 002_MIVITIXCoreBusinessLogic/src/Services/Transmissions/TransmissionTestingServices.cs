@@ -120,13 +120,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Transmissions
                 return Enumerable.Empty<Transmission>();
             }
 
-            // An order is kept when the rule has no tests, or when it has one of the rule's tests
-            // and the rule has no physician filter, or when any of its physicians is one of the
+            // An order is kept when the rule has no tests or the order has one of the rule's tests,
+            // and the rule has no physician filter or any of the order's physicians is one of the
             // rule's physicians. For example, with tests {5} and physicians {9}, an order holding
             // test 5 but no physician 9 is dropped.
             var filteredOrders = orders.Where(o => (allTests ||
-                                                    (o.Tests.Any(t => testIds.Contains(t.TestId)) && o.Tests.Any() && !filterPhysicians) ||
-                                                    o.Physicians.Any(p => physiciansId.Contains(p.Id))))
+                                                    o.Tests.Any(t => testIds.Contains(t.TestId))) &&
+                                                   (!filterPhysicians || o.Physicians.Any(p => physiciansId.Contains(p.Id))))
                 .ToList();
             if (filteredOrders.Count <= 0)
             {
@@ -201,8 +201,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Transmissions
             }
 
             var filteredOrders = orders.Where(o => (allTests ||
-                                                    (o.Tests.Any(t => testIds.Contains(t.TestId)) && o.Tests.Any() && !filterPhysicians) ||
-                                                    o.Physicians.Any(p => physiciansId.Contains(p.Id))))
+                                                    o.Tests.Any(t => testIds.Contains(t.TestId))) &&
+                                                   (!filterPhysicians || o.Physicians.Any(p => physiciansId.Contains(p.Id))))
                 .ToList();
             if (filteredOrders.Count <= 0)
             {
