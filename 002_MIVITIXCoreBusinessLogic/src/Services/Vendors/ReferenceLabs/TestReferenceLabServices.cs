@@ -52,12 +52,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Vendors.ReferenceLabs
         }
 
         /// <summary>
-        /// GetById may return null for an unknown Id. UpdateFromDto dereferences the entity without
-        /// checking, so the caller must pass an Id that exists.
+        /// GetById may return null for an unknown Id. In that case nothing is written and false is
+        /// returned.
         /// </summary>
         public bool Edit(TestReferenceLabDTO instance)
         {
             var entity = _context.GetRepository<TestReferenceLab>().GetById(instance.Id);
+            if (entity == null)
+            {
+                return false;
+            }
             UpdateFromDto(instance, ref entity);
             _context.Update(entity);
             _context.Commit(true);
