@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace MIVITIX.Core.BusinessLogic.Utils.AddressChecker
 {
-    public interface IAddressValidatorApi
+    public partial interface IAddressValidatorApi
     {
         [Get("/addresses/v3/address")]
         Task<AddressValidationResponse> ValidateAddress(
