@@ -104,10 +104,8 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                 }
 
 
-                // Day difference between the two dates by day of year. It assumes both fall in the
-                // same year, so it can go negative when the last month boundary is in the next
-                // year.
-                days = maxdate.DayOfYear - BirthDate.DayOfYear;
+                // Day difference between the last counted month boundary and the birth date.
+                days = (maxdate - BirthDate.Date).Days;
             }
 
             return new Tuple<int, int, int>(years, months, days);
@@ -196,10 +194,9 @@ namespace MIVITIX.Core.BusinessLogic.Utils
         }
         public static string GetFormattedHour(int hour)
         {
-            if (hour < 12)
+            if (hour != 0 && hour < 12)
             {
-                // Covers 0 to 11, so 0 gives "00 AM" here; the hour == 0 branch below is never
-                // reached.
+                // Covers 1 to 11; 0 is handled by the hour == 0 branch below.
                 return string.Format("{0}{1} AM", hour < 10 ? "0" : "", hour);
             }
 
