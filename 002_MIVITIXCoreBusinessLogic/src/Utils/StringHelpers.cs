@@ -169,9 +169,9 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     var prevLen = prev.Length;
                     var prefixLen = pattern.Length;
                     var currLen = current.Length;
-                    var index = prevLen - prefixLen;
+                    var index = m.Index + prevLen - prefixLen;
                     var length = prefixLen + currLen + 2;
-                    var removeN = prevLen + currLen + 2;
+                    var removeN = m.Index + prevLen + currLen + 2;
                     if (comment.Length > removeN && comment[removeN] == '\n')
                     {
                         length++;
@@ -190,7 +190,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                 }
 
                 // change
-                return $"{prev}'{text}'{suffix}";
+                return comment.Substring(0, m.Index) + $"{prev}'{text}'{suffix}" + comment.Substring(m.Index + m.Length);
             }
 
             // not found
@@ -345,7 +345,14 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                 string tmp = string.Empty;
                 if (str.TrimEnd().Length <= rowLength)
                 {
-                    builder.AppendLine(str.TrimEnd());
+                    if (lines.Count == 0)
+                    {
+                        builder.Append(str.TrimEnd());
+                    }
+                    else
+                    {
+                        builder.AppendLine(str.TrimEnd());
+                    }
                     continue;
                 }
                 else
