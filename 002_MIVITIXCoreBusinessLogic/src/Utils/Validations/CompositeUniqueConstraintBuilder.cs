@@ -36,12 +36,12 @@ namespace MIVITIX.Core.BusinessLogic.Utils.Validations
         public Expression<Func<T, bool>> GetPredicate(T entity)
         {
             // Null predicates are skipped, and the rest are joined with LinqKit And, so every
-            // field must match. If no constraint was added or every predicate is null, Aggregate
-            // throws InvalidOperationException.
+            // field must match. If no constraint was added or every predicate is null, the
+            // result is null.
             return _uniqueConstraints
                         .Select(x => x.Predicate(entity))
                         .Where(x => x != null)
-                        .Aggregate((accumulate, current) => accumulate.And(current));
+                        .Aggregate((Expression<Func<T, bool>>)null, (accumulate, current) => accumulate == null ? current : accumulate.And(current));
         }
 
         /// <summary>
