@@ -157,9 +157,9 @@ namespace Aoe {
 							Code = orderCode
 						}).ToList();
 
-						// The panel header row is not counted, so a panel plus its wrapped lines
-						// can total 76.
-						int currentChildTests = this.blankRequisitionTests.Count + childList.Count();
+						// The panel header row is counted, so a panel plus its wrapped lines
+						// never goes past 75.
+						int currentChildTests = this.blankRequisitionTests.Count + 1 + childList.Count();
 						// The panel is added in full or not at all, so its header and child lines
 						// are never split by the cap.
 						if(currentChildTests <= MaxFirstTestsCount) {
