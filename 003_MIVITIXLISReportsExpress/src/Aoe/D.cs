@@ -114,11 +114,10 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
 
         public SendOutManager(IEnumerable<Order> items)
         {
-            // Cancelled tests, micro tests, send-out tests and tests without a reference lab are
-            // excluded, so every row has a lab name and code.
+            // Cancelled tests, micro tests and tests without a reference lab are excluded, so
+            // every row has a lab name and code.
             results = items.SelectMany(order => order.NotCancelledTests())
                 .Where(test => test.Test.Type != TestType.Micro &&
-                               test.Test.Type != TestType.SendOut &&
                                test.Test.ReferenceLab != null)
                 .Select(test => new SendOutViewModel
                 {
