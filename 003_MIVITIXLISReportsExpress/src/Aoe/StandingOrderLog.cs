@@ -90,7 +90,7 @@ namespace Aoe
 
             if (diagnosis.Length > 1)
             {
-                diagnosis = diagnosis.Substring(0, diagnosis.Length - 3);
+                diagnosis = diagnosis.Substring(0, diagnosis.Length - 2);
             }
 
             return diagnosis;
