@@ -73,10 +73,13 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
                 // root tests listed below for this order.
                 var rootTestIds = this.ApplyDomainRestrinctions(item.Tests.Select(t => t.Test)).Select(t => t.Id);
 
-                // Single throws if the order was removed by the restrictions above or appears
-                // twice in the input, so every order in items must survive
-                // ApplyDomainRestrinctions exactly once.
-                var order = result.Single(r => r.Id == item.Id);
+                // Orders removed by the restrictions above have no row and are skipped;
+                // SingleOrDefault still throws if an order appears twice in the input.
+                var order = result.SingleOrDefault(r => r.Id == item.Id);
+                if (order == null)
+                {
+                    continue;
+                }
 
                 // Lists active top-level tests as short names, each followed by a space, e.g. "CBC
                 // BMP " with a trailing space; an order with none gets an empty string.
