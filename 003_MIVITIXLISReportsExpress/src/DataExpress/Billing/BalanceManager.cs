@@ -55,8 +55,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Billing
         }
 
         /// <summary>
-        /// Invoice ids already in the list are skipped, but the same invoice reached through two
-        /// transactions is added twice.
+        /// Invoice ids already in the list are skipped, and the same invoice reached through two
+        /// transactions is added only once.
         /// </summary>
         private IEnumerable<InvoiceBase> ManageTrasaction(IEnumerable<Transaction> transactions, int[] invoiceIds)
         {
@@ -86,7 +86,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Billing
                 }
             }
 
-            return allTransactions;
+            return allTransactions.GroupBy(x => x.Id).Select(g => g.First());
         }
     }
 }
