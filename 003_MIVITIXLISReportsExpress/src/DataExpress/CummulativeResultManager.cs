@@ -93,11 +93,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
                 // cColumns runs, newest order date first and then highest id. Grouping happens in
                 // memory after ToList.
                 var resultsToDisplay = queryableResults
-                    .OrderByDescending(m => new
-                    {
-                        m.Order.OrderDate,
-                        m.Id
-                    })
+                    .OrderByDescending(m => m.Order.OrderDate)
+                    .ThenByDescending(m => m.Id)
                     .Take(cColumns).ToList()
                     .GroupBy(m => new
                     {
