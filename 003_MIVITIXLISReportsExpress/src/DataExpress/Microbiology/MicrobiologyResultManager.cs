@@ -40,7 +40,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Microbiology
             // ToList runs the projection now, so every manager is read inside the constructor.
             // HaveConfidentialTests is true only when the order's client has at least one
             // confidential test; a client with no entry gives false.
-            _results = items.Select(o =>
+            _results = items.Where(o => microbiologyNormalRegion.GetResults(o.Id).Cast<MicrobiologyNormalResultViewModel>().Any()).Select(o =>
                 new LaboratoryResultViewModel
                 {
                     Client = ClientInfoManager.Get(o),
