@@ -30,8 +30,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
             var viewModel = GetOrderInfoViewModel(o, physicians);
             if (allTestAreNotPathology && o.Status.Equals(OrderStatus.Reportable))
             {
-                // Every test must have a ValidRun here, or the SelectMany dereferences null.
-                var anyCommentReport = o.Tests.SelectMany(t => t.ValidRun.ResultComments).Any(c => c.Status==PathologyReportStatus.Reportable);
+                // Tests without a ValidRun are skipped, as they have no result comments to check.
+                var anyCommentReport = o.Tests.Where(t => t.ValidRun != null).SelectMany(t => t.ValidRun.ResultComments).Any(c => c.Status==PathologyReportStatus.Reportable);
                 if (anyCommentReport)
                 {
                     viewModel.StatusCategoryOrder = EnumHelper.ValueToString(OrderCategoryStatus.ReportInPart, true);
