@@ -50,7 +50,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Pathology
             {
                 // Test previews keep only pathology configs; if none are pathology the id list is
                 // empty and the build falls through to placeholder lines for tests without a run.
-                var testIds = previewTestResultConfig.Where(ptrc => ptrc.Category == ReportCategory.Pathology)
+                var testIds = previewTestResultConfig.Where(ptrc => ptrc != null && ptrc.Category == ReportCategory.Pathology)
                     .Select(ptrc => ptrc.TestId).ToArray();
                 Build(items, testIds, false);
                 return;
