@@ -72,9 +72,9 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
                 return new PhysicianDTO();
 
             // Physicians can still be null here when a primary physician id exists, so these calls
-            // depend on the collection being non-null.
-            var physician = requisition.Physicians.FirstOrDefault();
-            var hasMultiplePhysicians = (requisition.Physicians.Count() > 1);
+            // tolerate a null collection.
+            var physician = requisition.Physicians?.FirstOrDefault();
+            var hasMultiplePhysicians = (requisition.Physicians?.Count() > 1);
 
             var orderingPhysician = new PhysicianDTO
             {
@@ -97,8 +97,8 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress
             if (order == null || ((order.Physicians == null || !order.Physicians.Any()) && !order.PatientPrimaryPhysicianId.HasValue))
                 return new PhysicianDTO();
 
-            var physician = order.Physicians.FirstOrDefault();
-            var hasMultiplePhysicians = (order.Physicians.Count() > 1);
+            var physician = order.Physicians?.FirstOrDefault();
+            var hasMultiplePhysicians = (order.Physicians?.Count() > 1);
 
             var orderingPhysician = new PhysicianDTO
             {
