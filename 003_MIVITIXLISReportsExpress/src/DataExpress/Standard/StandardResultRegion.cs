@@ -24,10 +24,10 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
         private readonly ToxicologyType[] _toxicologyTypes = { ToxicologyType.DrugOfAbuse, ToxicologyType.Other };
         private IEnumerable<StandardResultViewModel> _data = new List<StandardResultViewModel>();
         /// <summary>
-        /// This stays null until a Build overload fills it. The category-only return path never
-        /// sets it, so GetAbnormalResults then fails.
+        /// This stays empty until a Build overload fills it. The category-only return path never
+        /// sets it, so GetAbnormalResults then returns nothing.
         /// </summary>
-        private List<StandardResultViewModel> _abnormal;
+        private List<StandardResultViewModel> _abnormal = new List<StandardResultViewModel>();
 
 
         public StandardResultRegion(IEnumerable<ClientConfidentialTestDTO> confidentialTests, Dictionary<int, Dictionary<int, PhysicianOrderDTO>> physicians) : base(confidentialTests, physicians)
@@ -53,7 +53,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
             {
                 // Only test settings of the Standard category count. The ids are matched against
                 // the order-test row Id, not against TestId.
-                var tests = testconfgiurations.Where(c => c.Category == ReportCategory.Standard).Select(c => c.TestId).ToArray();
+                var tests = testconfgiurations.Where(c => c != null && c.Category == ReportCategory.Standard).Select(c => c.TestId).ToArray();
 
                 Build(items, tests);
                 return;
