@@ -22,7 +22,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Toxicology
             // A missing or unparseable setting counts as true, which keeps every medication,
             // including ones already shown earlier.
             var showPreviewData = ReportHelper.ParseBoolOrDefault(reportParams.GetValue(ReportParams.ESP001Urine), true);
-            var medicationResults = items.Join(previewResults.Where(c => c.ToxicologyVerificationValue == "2656" || c.ToxicologyVerificationValue == "90050" && c.SpecialResult == "UNENG"),
+            var medicationResults = items.Join(previewResults.Where(c => (c.ToxicologyVerificationValue == "2656" || c.ToxicologyVerificationValue == "90050") && c.SpecialResult == "UNENG"),
                 t => new { t.OrderId, t.TestId }, c => new { c.OrderId, c.TestId }, (t, c) => new { t, c })
                 .ToList()
                 .SelectMany(c => c.t.Test.Medications.Where(m => medications.Where(_ => _.Item1 == c.t.OrderId).SelectMany(_ => _.Item2).Contains(m.Id)),
