@@ -57,7 +57,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         }
         /// <summary>
         /// Running cost sum for the current group, shared by the two handlers below; it is set back
-        /// to zero whenever the group header prints.
+        /// to zero whenever the group footer prints.
         /// </summary>
         double total = 0;
         private void xrTableCell88_BeforePrint(object sender, CancelEventArgs e)
@@ -74,9 +74,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 
         private void xrTableCell88_BeforePrint_2(object sender, CancelEventArgs e)
         {
-            // Wired to the group header's BeforePrint, so each account's running sum starts again
-            // from zero. The header repeats on every page, so it also clears the sum at each page
-            // break inside a group.
+            // Wired to the group footer's BeforePrint, so the next account's running sum starts again
+            // from zero. The footer prints once per group, so page breaks inside a group keep the
+            // sum.
             total = 0;
         }
 
@@ -344,7 +344,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.groupHeaderBand.KeepTogether = true;
             this.groupHeaderBand.Name = StringLookup.Get(6897);
             this.groupHeaderBand.RepeatEveryPage = true;
-            this.groupHeaderBand.BeforePrint += new BeforePrintEventHandler(this.xrTableCell88_BeforePrint_2);
+            this.groupFooterBand.BeforePrint += new BeforePrintEventHandler(this.xrTableCell88_BeforePrint_2);
             // 
             // lblGroupSubtitle
             // 
