@@ -221,8 +221,8 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
         xrSubreport1.ParameterBindings.Add(
             new DevExpress.XtraReports.UI.ParameterBinding(
                 "TestName",
-                null,
-                "Parameter1"));
+                CummulativeResultDataSource,
+                "TestName"));
         xrSubreport1.ParameterBindings.Add(
             new DevExpress.XtraReports.UI.ParameterBinding(
                 "Fax",
@@ -232,7 +232,7 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
             new DevExpress.XtraReports.UI.ParameterBinding(
                 "Phone",
                 null,
-                "Parameter1"));
+                "Phone"));
         xrSubreport1.ReportSource = new subCumulativeResult();
         xrSubreport1.SizeF = new System.Drawing.SizeF(413.6664F, 23F);
         //
