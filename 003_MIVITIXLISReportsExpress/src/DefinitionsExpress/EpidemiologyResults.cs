@@ -285,11 +285,11 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
 
             // Integer arithmetic that multiplies before dividing, so the share is truncated toward
             // zero rather than rounded. For val 7 and key 30 this gives 700 / 30 = 23. Dividing
-            // first would give 7 / 30 = 0, then 0 * 100 = 0. A key of 0 throws
-            // DivideByZeroException. The default unchecked context wraps 100 * val once val
+            // first would give 7 / 30 = 0, then 0 * 100 = 0. A key of 0 gives a share of
+            // 0. The default unchecked context wraps 100 * val once val
             // exceeds 21,474,836. A value above key gives a share over 100, and negative inputs
             // give a negative share.
-            int percent = 100 * val / key;
+            int percent = key == 0 ? 0 : 100 * val / key;
 
             ((XRLabel)sender).Text = string.Format(StringLookup.Get(24217), percent);
         }
