@@ -780,7 +780,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
             xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Group;
             this.termsLabel.Summary = xrSummary3;
             this.termsLabel.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
-            this.termsLabel.TextFormatString = "{0:0.00}%";
+            this.termsLabel.TextFormatString = "{0:0.00}";
             // 
             // invoiceGroupHeader
             // 
@@ -1276,7 +1276,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
             this.taxTotalCell.StylePriority.UsePadding = false;
             this.taxTotalCell.StylePriority.UseTextAlignment = false;
             this.taxTotalCell.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
-            this.taxTotalCell.TextFormatString = "{0:0.00}%";
+            this.taxTotalCell.TextFormatString = "{0:0.00}";
             this.taxTotalCell.Weight = 0.2518891687657431D;
             // 
             // itemsSubBand
