@@ -201,6 +201,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             this.pageNumberInfo.LocationFloat = new DevExpress.Utils.PointFloat(526.6665F, 9.999974F);
             this.pageNumberInfo.Name = "lbPrintDateTime";
             this.pageNumberInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.pageNumberInfo.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
             this.pageNumberInfo.SizeF = new System.Drawing.SizeF(269.3334F, 18F);
             this.pageNumberInfo.StylePriority.UseFont = false;
             this.pageNumberInfo.StylePriority.UseTextAlignment = false;
@@ -213,7 +214,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             this.pageCountInfo.LocationFloat = new DevExpress.Utils.PointFloat(280.9848F, 9.999974F);
             this.pageCountInfo.Name = "cbPagination";
             this.pageCountInfo.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.pageCountInfo.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
+            this.pageCountInfo.PageInfo = DevExpress.XtraPrinting.PageInfo.NumberOfTotal;
             this.pageCountInfo.SizeF = new System.Drawing.SizeF(226.052F, 18F);
             this.pageCountInfo.StylePriority.UseFont = false;
             this.pageCountInfo.StylePriority.UseTextAlignment = false;
@@ -728,7 +729,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // xrPictureBox2
             // 
             this.logoPicture.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "BarCodeText", "[BarCode]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "ImageSource", "[BarCode]")});
             this.logoPicture.LocationFloat = new DevExpress.Utils.PointFloat(20.29199F, 27.00002F);
             this.logoPicture.Name = "xrPictureBox2";
             this.logoPicture.SizeF = new System.Drawing.SizeF(175F, 82F);
@@ -1066,7 +1067,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             this.richTextSub1,
             this.richTextSub2});
             this.subBand.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Visible", "[CommentTest1] != null or [CommentTest2] != null")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Visible", "[CommentTest0] != null or [CommentTest1] != null or [CommentTest2] != null")});
             this.subBand.HeightF = 18.08332F;
             this.subBand.Name = "Comment1";
             // 
