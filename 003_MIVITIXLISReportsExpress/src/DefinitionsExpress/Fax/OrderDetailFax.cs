@@ -142,8 +142,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
         public OrderDetailFax()
         {
             InitializeComponent();
-            // Created after InitializeComponent and never cleared, so a second document build on
-            // the same instance keeps the pages recorded by the first.
+            // Created after InitializeComponent and emptied by ApplyWatermarks once a document
+            // build has been watermarked, so a later build starts with no recorded pages.
             watermarkValues = new Dictionary<int, WatermarkValues>();
         }
 
@@ -195,7 +195,11 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
 
                 }
             }
-            finally { (_pageEnumerator as IDisposable)?.Dispose(); }
+            finally
+            {
+                (_pageEnumerator as IDisposable)?.Dispose();
+                watermarkValues.Clear();
+            }
 
         }
 
