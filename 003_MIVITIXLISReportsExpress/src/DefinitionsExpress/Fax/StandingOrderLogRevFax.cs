@@ -135,7 +135,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // xrLabel5
             // 
             xrLabel5.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[SampleType]", "XRLabel1.Text = [SampleType]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SampleType]")});
             xrLabel5.Font = new DevExpress.Drawing.DXFont("Arial", 10F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel5.LocationFloat = new DevExpress.Utils.PointFloat(25.62501F, 0F);
             xrLabel5.Name = "xrLabel5";
@@ -148,7 +148,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // xrLabel6
             // 
             xrLabel6.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[SampleType]", "XrLabel2.Text = [SampleTypeDisplayValue]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SampleTypeDisplayValue]")});
             xrLabel6.Font = new DevExpress.Drawing.DXFont("Arial", 10F, DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel6.LocationFloat = new DevExpress.Utils.PointFloat(323.5417F, 0F);
             xrLabel6.Name = "xrLabel6";
@@ -185,7 +185,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // xrLabel17
             // 
             xrLabel17.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[SampleType]", "xrLabel17.Text = [Title]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Title]")});
             xrLabel17.Font = new DevExpress.Drawing.DXFont("Times New Roman", 16F, DevExpress.Drawing.DXFontStyle.Bold);
             xrLabel17.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 61F);
             xrLabel17.Multiline = true;
@@ -215,8 +215,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // xrLabel7
             // 
             xrLabel7.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[SampleType]", "XrLabel3.Text = [Title]"),
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[Description]", "XrLabel3.Text = [Description]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Description]")});
             xrLabel7.Font = new DevExpress.Drawing.DXFont("Arial", 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel7.ForeColor = System.Drawing.Color.Black;
             xrLabel7.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 112.125F);
@@ -260,7 +259,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             xrPageInfo2.LocationFloat = new DevExpress.Utils.PointFloat(315.7083F, 0F);
             xrPageInfo2.Name = "xrPageInfo2";
             xrPageInfo2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            xrPageInfo2.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
+            xrPageInfo2.PageInfo = DevExpress.XtraPrinting.PageInfo.NumberOfTotal;
             xrPageInfo2.SizeF = new System.Drawing.SizeF(173.9583F, 22.83331F);
             xrPageInfo2.StylePriority.UseFont = false;
             xrPageInfo2.StylePriority.UseTextAlignment = false;
@@ -270,8 +269,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // CopyOfWorkReportText
             // 
             CopyOfWorkReportText.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[SampleType]", "Text = [GeneratedDateTime]"),
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "[RenderedBy]", "Text = [GeneratedDateTime]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[GeneratedDateTime]")});
             CopyOfWorkReportText.Font = new DevExpress.Drawing.DXFont("Arial", 7F);
             CopyOfWorkReportText.ForeColor = System.Drawing.Color.Black;
             CopyOfWorkReportText.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
