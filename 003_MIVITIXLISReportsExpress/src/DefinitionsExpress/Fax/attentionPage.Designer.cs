@@ -68,7 +68,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
             // 
             // labelToContact
             // 
-            labelToContact.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Parameters.toContact]") });
+            labelToContact.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Parameters.pContactName]") });
             labelToContact.Font = new DevExpress.Drawing.DXFont("Arial", 16F);
             labelToContact.LocationFloat = new DevExpress.Utils.PointFloat(25F, 97.75008F);
             labelToContact.Multiline = true;
