@@ -182,8 +182,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress{
             // headerSubtitleLabel
             // 
             this.headerSubtitleLabel.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[InvoiceClientDTO.Status]"),
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[InvoiceClientDTO1.Companies].[CompanyName]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[InvoiceClientDTO.Status]")});
             this.headerSubtitleLabel.Font = new DevExpress.Drawing.DXFont("Arial", 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             this.headerSubtitleLabel.ForeColor = System.Drawing.Color.SteelBlue;
             this.headerSubtitleLabel.LocationFloat = new DevExpress.Utils.PointFloat(13.99999F, 79.79166F);
