@@ -174,9 +174,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             InitializeComponent();
 
             // Created after InitializeComponent, so no handler attached there should run before
-            // this line. The map is never cleared here, so entries from an earlier document
-            // generation stay in it for later runs.
+            // this line. The map is cleared before each document generation, so entries from an
+            // earlier run do not carry over.
             this.watermarkValues = new Dictionary <int, WatermarkValues>();
+            this.BeforePrint += (s, e) => this.watermarkValues.Clear();
         }
 
         #region Set Logo
