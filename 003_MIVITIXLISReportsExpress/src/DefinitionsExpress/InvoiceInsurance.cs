@@ -143,8 +143,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         public InvoiceInsurance()
         {
             InitializeComponent();
-            // Created after InitializeComponent and never cleared, so entries from one build stay
-            // in place if the same instance builds again.
+            // Created after InitializeComponent and emptied once its entries have been applied,
+            // so each build of the same instance starts with no entries.
             watermarks = new Dictionary<int, WatermarkValues>();
         }
 
@@ -190,6 +190,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark((PageWatermark)ReportHelper.CreateWatermark(value, watermarks[page.Index].color));
                 }
             }
+            watermarks.Clear();
         }
 
         /// <summary>
@@ -216,10 +217,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                         Text = status.ToString(),
                         color = System.Drawing.Color.Red
                     };
-                    // Dictionary.Add throws if this page index already has an entry. A second
-                    // status label printed on the same page, or a rebuild that does not clear the
-                    // dictionary, would fail here.
-                    watermarks.Add(e.PageIndex, values);
+                    // A later status label printed on the same page replaces the earlier entry.
+                    watermarks[e.PageIndex] = values;
                 }
                 else
               if (status == BillingInvoiceStatus.Paid)
@@ -231,7 +230,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                         color = System.Drawing.Color.Green,
 
                     };
-                    watermarks.Add(e.PageIndex, values);
+                    watermarks[e.PageIndex] = values;
                 }
             }
         }
