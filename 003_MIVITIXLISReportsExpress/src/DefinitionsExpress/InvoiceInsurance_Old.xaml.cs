@@ -143,8 +143,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         public InvoiceInsurance_Old()
         {
             InitializeComponent();
-            // Filled by AddPageWatermark and never cleared here, so a second CreateDocument on the
-            // same instance would re-add existing page indices and throw.
+            // Filled by AddPageWatermark and cleared by ApplyPageWatermarks once applied, so a
+            // second CreateDocument on the same instance starts from an empty dictionary.
             pageWatermarks = new Dictionary<int, WatermarkValues>();
         }
 
@@ -245,6 +245,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     currentPage.AssignWatermark(ReportHelper.CreateWatermark(text, pageWatermarks[currentPage.Index].color));
                 }
             }
+            pageWatermarks.Clear();
         }
 
         /// <summary>
