@@ -181,10 +181,10 @@ using System.Linq;
             // its value is missing, pos is null.
             var pos = this.Parameters["LogoPosition"]?.Value?.ToString();
 
-            // Only the exact strings "Left" and "Center" are matched. Null, any other text, or a
-            // different letter case falls through to MiddleCenter.
+            // Only the exact strings "Left" and "Right" are matched. Null, "Center", any other
+            // text, or a different letter case falls through to MiddleCenter.
             logoPicture.ImageAlignment =  pos == "Left" ? ImageAlignment.MiddleLeft :
-                 pos == "Center" ? ImageAlignment.MiddleRight :
+                 pos == "Right" ? ImageAlignment.MiddleRight :
                 ImageAlignment.MiddleCenter;
         }
 
@@ -217,6 +217,7 @@ using System.Linq;
                 }
 
             }
+            watermarks.Clear();
            
         }
 
@@ -239,9 +240,9 @@ using System.Linq;
                     var waterMarkInvoiceParams = new WatermarkValues() { Page = e.PageIndex, Text = _tag.ToString(), color = System.Drawing.Color.Red };
 
                     // The dictionary is keyed by page index, so each page holds at most one entry.
-                    // Add throws if a second Cancelled, Deleted or Draft label prints on a page
-                    // that already has an entry.
-                    this.watermarkByPage.Add(e.PageIndex, waterMarkInvoiceParams);
+                    // A second Cancelled, Deleted or Draft label that prints on a page which
+                    // already has an entry replaces that entry.
+                    this.watermarkByPage[e.PageIndex] = waterMarkInvoiceParams;
                 }
                 else if (_tag == BillingInvoiceStatus.Draft)
                 {
@@ -250,7 +251,7 @@ using System.Linq;
                     var waterMarkQuotationParams = new WatermarkValues() { Page = e.PageIndex,Text = InvoiceBillingStatus.Quotation.ToString(),
                         color = System.Drawing.Color.Green};
 
-                    this.watermarkByPage.Add(e.PageIndex, waterMarkQuotationParams);
+                    this.watermarkByPage[e.PageIndex] = waterMarkQuotationParams;
                 }
             }
         }
