@@ -422,7 +422,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // cellTaxTotal
             // 
             this.cellTaxTotal.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "DECODE ( [REPT_CELL_DESCR], null, \'\', [PAT_MRN])"),
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[INV_DATE]"),
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Visible", "Iif(IsNullOrEmpty([INV_DATE]), false, true)")});
             this.cellTaxTotal.Font = new DevExpress.Drawing.DXFont("Courier New", 9F);
             this.cellTaxTotal.Name = "INV_DATE";
