@@ -88,6 +88,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark(ReportHelper.CreateWatermark(text, watermarksPages[page.Index].color));
                 }
             }
+            watermarksPages.Clear();
         }
 
         /// <summary>
