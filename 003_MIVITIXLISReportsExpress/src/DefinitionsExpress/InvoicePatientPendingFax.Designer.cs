@@ -1453,8 +1453,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // parameter5
             // 
             this.parameter5.Name = "InvoiceRefKey";
-            this.parameter5.Type = typeof(bool);
-            this.parameter5.ValueInfo = "True";
+            this.parameter5.Type = typeof(string);
+            this.parameter5.ValueInfo = "";
             // 
             // parameter6
             // 
