@@ -26,7 +26,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         public InvoicePerDiemAdvanced()
         {
             InitializeComponent();
-            // Created empty here and only added to afterward.
+            // Created empty here; ApplyPageWatermarks empties it after each pass.
             this.watermarkValues = new Dictionary<int, Express.ViewModels.Base.WatermarkValues>();
         }
 
@@ -79,6 +79,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark(ReportHelper.CreateWatermark(wmark, watermarkValues[page.Index].color));
                 }
             }
+            watermarkValues.Clear();
         }
 
         /// <summary>
@@ -106,10 +107,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     Text = invStatus.ToString(),
                     color = System.Drawing.Color.Red
                 };
-                // Dictionary.Add throws if the page index is already recorded, so at most one
-                // status label per page may reach this branch in a print pass, and the dictionary
-                // is never cleared between passes.
-                this.watermarkValues.Add(e.PageIndex, e1);
+                // A later status label on an already recorded page index replaces the earlier
+                // entry; ApplyPageWatermarks clears the dictionary after each pass.
+                this.watermarkValues[e.PageIndex] = e1;
             }
             else if ((invStatus == Shared.Enums.Transactions.BillingInvoiceStatus.Paid))
             {
@@ -121,7 +121,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     Text = Shared.Enums.InvoiceBillingStatus.Paid.ToString(),
                     color = System.Drawing.Color.Green
                 };
-                this.watermarkValues.Add(e.PageIndex, e1);
+                this.watermarkValues[e.PageIndex] = e1;
             }
         }
         #endregion
