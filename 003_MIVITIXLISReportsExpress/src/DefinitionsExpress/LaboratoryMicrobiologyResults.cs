@@ -951,6 +951,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             this.tableCell21.BorderColor = System.Drawing.Color.LightGray;
             this.tableCell21.Borders = DevExpress.XtraPrinting.BorderSide.Bottom;
+            this.tableCell21.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Request.Patient.Forename_1] + \' \' + [Request.Patient.Forename_2] + \' \' + [Requ" +
+                        "est.Patient.Forename_3]")});
             this.tableCell21.Font = new DevExpress.Drawing.DXFont("Arial", 9F);
             this.tableCell21.Name = "tableCell21";
             this.tableCell21.StylePriority.UseBorderColor = false;
@@ -1349,6 +1352,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // tableCell9
             // 
             this.tableCell9.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.tableCell9.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Request.Request_Name] + \'\r\n\'")});
             this.tableCell9.Font = new DevExpress.Drawing.DXFont("Arial", 9F);
             this.tableCell9.Name = "tableCell9";
             this.tableCell9.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 0, 0, 0, 100F);
