@@ -15,9 +15,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 
             // Determine picture alignment based on the user's choice in the Parameters Dialog.
             this.xrPictureBox1.ImageAlignment =
-                (alignment == "Center") ? DevExpress.XtraPrinting.ImageAlignment.MiddleLeft :
+                (alignment == "Center") ? DevExpress.XtraPrinting.ImageAlignment.MiddleCenter :
                 (alignment == "Right") ? DevExpress.XtraPrinting.ImageAlignment.MiddleRight :
-                DevExpress.XtraPrinting.ImageAlignment.MiddleCenter;
+                DevExpress.XtraPrinting.ImageAlignment.MiddleLeft;
         }
 
         private void GroupHeader2_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
