@@ -258,7 +258,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // xrLabel33
             // 
-            xrLabel33.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "DevExResolveSOCIETYXSubReportxrLabel(\'SubscriptionNo\')"), new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "DevExResolveSOCIETYXSubReportxrLabel(\'SocietyName\')") });
+            xrLabel33.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "DevExResolveSOCIETYXSubReportxrLabel(\'SubscriptionNo\')") });
             xrLabel33.Font = new DevExpress.Drawing.DXFont("Tahoma", 7F, DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic);
             xrLabel33.ForeColor = System.Drawing.Color.SteelBlue;
             xrLabel33.LocationFloat = new DevExpress.Utils.PointFloat(3.999996F, 98.58331F);
