@@ -398,7 +398,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             GroupHeader_Employee.HeightF = 23F;
             GroupHeader_Employee.Level = 1;
             GroupHeader_Employee.Name = "GroupHeader_Employee";
-            GroupHeader_Employee.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
+            GroupHeader_Employee.PageBreak = DevExpress.XtraReports.UI.PageBreak.BeforeBand;
             GroupHeader_Employee.RepeatEveryPage = true;
             GroupHeader_Employee.SubBands.AddRange(new DevExpress.XtraReports.UI.SubBand[] { SubBand_Header });
             // 
