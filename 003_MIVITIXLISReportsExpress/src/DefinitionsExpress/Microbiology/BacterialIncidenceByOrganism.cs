@@ -148,7 +148,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             // testCodeCell
             // 
             this.testCodeCell.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Organism]}")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Organism]")});
             this.testCodeCell.Font = new DevExpress.Drawing.DXFont("Segoe UI", 9F);
             this.testCodeCell.Name = "testCodeCell";
             this.testCodeCell.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 0, 0, 0, 100F);
@@ -172,7 +172,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             // rejectionReasonCell
             // 
             this.rejectionReasonCell.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[PercentageIncidence] % expr ")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[PercentageIncidence]")});
             this.rejectionReasonCell.Font = new DevExpress.Drawing.DXFont("Segoe UI", 9F);
             this.rejectionReasonCell.Name = "rejectionReasonCell";
             this.rejectionReasonCell.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 5, 0, 0, 100F);
