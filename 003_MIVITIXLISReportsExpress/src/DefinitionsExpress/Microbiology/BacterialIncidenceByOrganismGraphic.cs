@@ -202,7 +202,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             xrLabel5.SizeF = new System.Drawing.SizeF(800F, 27.66666F);
             xrLabel5.StylePriority.UseFont = false;
             xrLabel5.StylePriority.UseTextAlignment = false;
-            xrLabel5.Text = "Graphique d'incidence des bactéries par espèces sur la période du 01/01/2022 au 31/12/2022";
+            xrLabel5.Text = "Graphique d'incidence des bactéries par espèces";
+            xrLabel5.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text",
+                "'Graphique d''incidence des bactéries par espèces sur la période du ' + FormatString('{0:dd/MM/yyyy}', ?BeginDate) + ' au ' + FormatString('{0:dd/MM/yyyy}', ?EndDate)"));
             xrLabel5.TextAlignment = TextAlignment.TopCenter;
             // 
             // obdsForData
@@ -218,7 +220,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             FilterString = "this.HospitalisationEntryDate.Date >= ?BeginDate.Date And this.HospitalisationEntryDate.Date <= ?EndDate.Date";
             Font = new DXFont("Tahoma", 9.75F);
             Margins = new DXMargins(25F, 25F, 58F, 59F);
-            Parameters.AddRange(new Parameter[] { prmNoFonctionnel });
+            Parameter prmBeginDate = new Parameter { Name = "BeginDate", Description = "BeginDate", Type = typeof(DateTime) };
+            Parameter prmEndDate = new Parameter { Name = "EndDate", Description = "EndDate", Type = typeof(DateTime) };
+            Parameters.AddRange(new Parameter[] { prmNoFonctionnel, prmBeginDate, prmEndDate });
             ReportPrintOptions.PrintOnEmptyDataSource = false;
             Version = "21.1";
             ((ISupportInitialize)xyDiagram1).EndInit();
