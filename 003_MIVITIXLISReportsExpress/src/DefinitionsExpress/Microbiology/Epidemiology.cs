@@ -102,7 +102,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             ((SusceptibilitySummary)SusceptibilitySummaryReport.ReportSource).DataSource = objDST.SelectMany(p => p.SusceptibilitySummary).ToList();
             ((MultiDrugOrganismIncidence)MultiDrugOrganismIncidenceReport.ReportSource).DataSource = objDST.SelectMany(p => p.MultiDrugOrganismIncidence).ToList();
             ((IncidenceInfectionOrganismGraphi)IncidenceOfInfectionByOrganismReport.ReportSource).DataSource = objDST.SelectMany(p => p.IncidenceOfInfectionByOrganism).ToList();
-            ((BacterialIncidenceByOrganismGraphic)IncidenceOfInfectionByOrganismSummaryReport.ReportSource).DataSource = objDST.SelectMany(p => p.IncidenceOfInfectionByOrganism).ToList();
+            ((BacterialIncidenceByOrganismGraphic)IncidenceOfInfectionByOrganismSummaryReport.ReportSource).DataSource = objDST.SelectMany(p => p.BacterieIncidenceOrganism).ToList();
             ((InfectionRateFormFacility)InfectionRateReport.ReportSource).DataSource = objDST.SelectMany(p => p.InfectionRate).ToList();
         }
 
@@ -364,6 +364,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             this.IncidenceOfInfectionByOrganismSummaryReport.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
             this.IncidenceOfInfectionByOrganismSummaryReport.Name = "IncidenceOfInfectionByOrganismSummaryReport";
             this.IncidenceOfInfectionByOrganismSummaryReport.ParameterBindings.Add(new ParameterBinding("Id", null, "Id"));
+            this.IncidenceOfInfectionByOrganismSummaryReport.ParameterBindings.Add(new ParameterBinding("BeginDate", null, "StartDate"));
+            this.IncidenceOfInfectionByOrganismSummaryReport.ParameterBindings.Add(new ParameterBinding("EndDate", null, "EndDate"));
             this.IncidenceOfInfectionByOrganismSummaryReport.ReportSource = new BacterialIncidenceByOrganismGraphic();
             this.IncidenceOfInfectionByOrganismSummaryReport.SizeF = new SizeF(800F, 23F);
             // 
