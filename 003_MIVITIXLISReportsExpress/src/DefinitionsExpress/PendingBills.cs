@@ -682,7 +682,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             this.totalSummaryLabel.StylePriority.UseBackColor = false;
             this.totalSummaryLabel.StylePriority.UseFont = false;
             this.totalSummaryLabel.StylePriority.UseTextAlignment = false;
-            totalSummary.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            totalSummary.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.totalSummaryLabel.Summary = totalSummary;
             this.totalSummaryLabel.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             this.totalSummaryLabel.TextFormatString = Aoe.StringLookup.Get(27275);
