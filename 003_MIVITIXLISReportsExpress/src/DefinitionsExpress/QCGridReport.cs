@@ -275,6 +275,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             txtFooterLeft.LocationFloat = new DevExpress.Utils.PointFloat(449F, 67.00001F);
             txtFooterLeft.Name = "txtFooterLeft";
             txtFooterLeft.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
+            txtFooterLeft.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
             txtFooterLeft.SizeF = new System.Drawing.SizeF(313F, 23F);
             txtFooterLeft.StylePriority.UseFont = false;
             txtFooterLeft.TextAlignment = TextAlignment.TopRight;
@@ -284,7 +285,6 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             txtFooterRight.LocationFloat = new DevExpress.Utils.PointFloat(0F, 67.00001F);
             txtFooterRight.Name = "txtFooterRight";
             txtFooterRight.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
-            txtFooterRight.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
             txtFooterRight.SizeF = new System.Drawing.SizeF(313F, 23F);
             txtFooterRight.StylePriority.UseFont = false;
             // paramStartDate
