@@ -23,8 +23,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
     public class QCLotChartReport : XtraReport, ILogoSettable
     {
         private readonly ConstantLineCollection lines;
-        private readonly float min;
-        private readonly float max;
+        private readonly float min = float.NaN;
+        private readonly float max = float.NaN;
 
         private IContainer components;
         private TopMarginBand TopMargin;
@@ -128,11 +128,10 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                 float v = Convert.ToSingle(((ConstantLine)line).AxisValue);
                 values.Add(v);
             }
-            // min and max are always added, so when either was not passed its field stays 0 and 0
-            // joins the range; e.g. lines at 90 and 110 with no min or max give an axis of 0 to
-            // 110.
-            values.Add(min);
-            values.Add(max);
+            // min and max are added only when they were passed; an unset one stays NaN and is left
+            // out of the range.
+            if (!float.IsNaN(min)) values.Add(min);
+            if (!float.IsNaN(max)) values.Add(max);
             // The whole range spans every constant line plus min and max, so no limit line falls
             // outside the visible axis; a value beyond the lines widens the range, one inside them
             // has no effect.
