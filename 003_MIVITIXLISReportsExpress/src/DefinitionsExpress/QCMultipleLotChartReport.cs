@@ -49,8 +49,9 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             var dsProductOverview = dataSource?.Cast<QCLotChartReportConfig>().ToList();
             if (dsProductOverview?.Count > 0)
             {
-                // ChartCounter is not bounded here, so more prints than config items would index
-                // past the end of the list.
+                // ChartCounter wraps around the list, so a regenerated document starts again at
+                // the first config item.
+                ChartCounter %= dsProductOverview.Count;
                 var chartLines = dsProductOverview[ChartCounter].ChartLines;
                 var data = dsProductOverview[ChartCounter].Table;
                 var minValue = dsProductOverview[ChartCounter].MinValue;
@@ -96,6 +97,16 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                         // auto-scaling, so charts stay comparable. This and the limit lines only
                         // apply when ChartLines is not null.
                         diagram.AxisY.WholeRange.SetMinMaxValues(minValue, maxValue);
+                    }
+                }
+                else
+                {
+                    XYDiagram staleDiagram = chartPerformance.Diagram as XYDiagram;
+                    if (staleDiagram != null) {
+                        staleDiagram.AxisY.ConstantLines.Clear();
+                        staleDiagram.SecondaryAxesY.Clear();
+                        staleDiagram.SecondaryAxesX.Clear();
+                        staleDiagram.AxisY.WholeRange.Auto = true;
                     }
                 }
                 // Advance only after a chart was configured; an empty or missing data source
