@@ -165,7 +165,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.ReportPageNumberLabel.LocationFloat = new DevExpress.Utils.PointFloat(6.5F, 38.5F);
             this.ReportPageNumberLabel.Name = "ReportPageNumberLabel";
             this.ReportPageNumberLabel.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.ReportPageNumberLabel.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
+            this.ReportPageNumberLabel.PageInfo = DevExpress.XtraPrinting.PageInfo.NumberOfTotal;
             this.ReportPageNumberLabel.SizeF = new System.Drawing.SizeF(313F, 23F);
             this.ReportPageNumberLabel.StylePriority.UseFont = false;
             // 
@@ -175,6 +175,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.ReportGenerateDateLabel.LocationFloat = new DevExpress.Utils.PointFloat(462.0002F, 38.50002F);
             this.ReportGenerateDateLabel.Name = "ReportGenerateDateLabel";
             this.ReportGenerateDateLabel.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.ReportGenerateDateLabel.PageInfo = DevExpress.XtraPrinting.PageInfo.DateTime;
             this.ReportGenerateDateLabel.SizeF = new System.Drawing.SizeF(313F, 23F);
             this.ReportGenerateDateLabel.StylePriority.UseFont = false;
             this.ReportGenerateDateLabel.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
