@@ -31,7 +31,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // missing or unrecognised value, including null, falls through to MiddleCenter.
             var imagePosition = (Parameters[nameof(LogoPositions)]?.Value?.ToString()) switch
             {
-                nameof(LogoPositions.CenterTop) => ImageAlignment.MiddleLeft,
+                nameof(LogoPositions.LeftTop) => ImageAlignment.MiddleLeft,
                 nameof(LogoPositions.RightTop) => ImageAlignment.MiddleRight,
                 _ => ImageAlignment.MiddleCenter
             };
