@@ -523,7 +523,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.pageNumberInfo.StylePriority.UseFont = false;
             this.pageNumberInfo.StylePriority.UseTextAlignment = false;
             this.pageNumberInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            this.pageNumberInfo.TextFormatString = "{0:t}";
+            this.pageNumberInfo.TextFormatString = "Page {0} of {1}";
             // 
             // printDateInfo
             // 
@@ -536,7 +536,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             this.printDateInfo.StylePriority.UseFont = false;
             this.printDateInfo.StylePriority.UseTextAlignment = false;
             this.printDateInfo.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
-            this.printDateInfo.TextFormatString = "Page {0} of {1}";
+            this.printDateInfo.TextFormatString = "{0:t}";
             // 
             // groupTitleLabel
             // 
