@@ -41,11 +41,12 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 
         #region Groups
         /// <summary>
-        /// Attached to the report's BeforePrint event. The body is empty, so it neither changes nor
-        /// cancels printing.
+        /// Attached to the report's BeforePrint event. It clears the last seen group key so the
+        /// first group of each run resets the running balance; it does not cancel printing.
         /// </summary>
         private void group1_BeforePrint(object sender, CancelEventArgs e)
         {
+            lastGroupKey = null;
         }
 
         /// <summary>
@@ -66,8 +67,14 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         private void group4_BeforePrint_1(object sender, CancelEventArgs e)
         {
             // Reset when GroupHeader1 prints, so the running balance restarts at zero for each
-            // account group. GroupHeader1 has RepeatEveryPage set, so this reset also runs when
-            // the header repeats on a new page.
+            // account group. GroupHeader1 has RepeatEveryPage set, so the group key is compared
+            // and a repeated header on a new page keeps the running balance.
+            var groupKey = Tuple.Create(GetCurrentColumnValue("key"), GetCurrentColumnValue("businessPartnerAccountStatement.businessPartnerName"));
+            if (groupKey.Equals(lastGroupKey))
+            {
+                return;
+            }
+            lastGroupKey = groupKey;
             cumAmt = 0;
         }
         #endregion Groups
@@ -1252,6 +1259,11 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         /// above, and its state carries from one printed row to the next.
         /// </summary>
         private double cumAmt;
+
+        /// <summary>
+        /// Group key of the last GroupHeader1 print, used to tell a new group from a repeated header.
+        /// </summary>
+        private Tuple<object, object> lastGroupKey;
         #endregion
 
         private System.ComponentModel.IContainer components = null;
