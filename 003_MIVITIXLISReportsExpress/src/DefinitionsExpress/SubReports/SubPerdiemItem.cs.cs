@@ -49,8 +49,13 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.SubReports
             // renaming that property keeps the lookup in step with the data source.
             var invoceFlag = GetCurrentColumnValue<string>($"{nameof(MIVITIX.Core.DataTransferObjects.Billing.BillingDTO.InvoiceNo)}");
 
-            // Rows that carry an invoice number leave both bands as they are and print normally.
-            if (!string.IsNullOrEmpty(invoceFlag)) return;
+            // Rows that carry an invoice number show both bands and print normally.
+            if (!string.IsNullOrEmpty(invoceFlag))
+            {
+                DetailBand1.Visible = true;
+                GroupFooterBand1.Visible = true;
+                return;
+            }
 
             // A null or empty invoice number hides this row's detail band, and its group footer is
             // hidden with it so no running total prints for an unbilled line.
