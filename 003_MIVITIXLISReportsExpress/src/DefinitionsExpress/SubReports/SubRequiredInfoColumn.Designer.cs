@@ -70,7 +70,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.SubReports
             // 
             // xrLabel1
             // 
-            xrLabel1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("Text", "IIF(?requiredIndex = 1,[Required], IIF(?requiredIndex = 2,[Required2] , IIF(?requiredIndex =" + " 3, [Required3], IIF(?requiredIndex = 4, [Required4])))", "'*' + [Required] + '*'") });
+            xrLabel1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "IIF(?requiredIndex = 1,[Required], IIF(?requiredIndex = 2,[Required2] , IIF(?requiredIndex =" + " 3, [Required3], IIF(?requiredIndex = 4, [Required4])))") });
             xrLabel1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
             xrLabel1.Multiline = true;
             xrLabel1.Name = "xrLabel1";
