@@ -209,8 +209,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             Bands.AddRange(new DevExpress.XtraReports.UI.Band[] { Detail, TopMargin, BottomMargin });
             ComponentStorage.AddRange(new System.ComponentModel.IComponent[] { objectDataSource1 });
             DataSource = objectDataSource1;
-            FilterString = "[ComponentType]== '2' and [ResultType] == '1' and New [Positive]>0 or New [TotalTest]>0" +
-    " or New [Negative]>0";
+            FilterString = "[ComponentType]== '2' and [ResultType] == '1' and (New [Positive]>0 or New [TotalTest]>0" +
+    " or New [Negative]>0)";
             Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 0F, 0F);
             Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] { parameter1, parameter2 });
             Version = "23.1";
