@@ -163,9 +163,9 @@ namespace MIVITIX.LIS.Reports.Express.Extensions
         /// </summary>
         public static string ToShortDate(this DateTime date)
         {
-            // This non-nullable form does convert to local time, so the two ToShortDate overloads
-            // can print different days for the same value.
-            var date_Temp = date.ToLocalTime();
+            // This non-nullable form also formats the stored value without converting it to local
+            // time, so both ToShortDate overloads print the same day for the same value.
+            var date_Temp = date;
             return date_Temp.ToString(ReportResources.DateFormat);
         }
 
