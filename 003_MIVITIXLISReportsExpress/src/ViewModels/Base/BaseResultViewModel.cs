@@ -28,7 +28,7 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Base
             TestCode = ot.TestCode();
             TestName = ot.Test.Name;
             TestShortName = ot.Test.ShortName;
-            CalConcentration = ot.GetResult();
+            Result = ot.GetResult();
             testComment = ot.Test.ResultReportComments;
             // For a cancelled test the cancellation comments replace the ordinary result comments.
             resultComment = ot.Cancelled? ot.CanceledComments :ot.Comments ;
