@@ -115,7 +115,7 @@ namespace MIVITIX.LIS.Reports.Express.ViewModels.Standard
 
             var b = m2mot.GetDecimalResult();
             // Non-numeric results are returned unrounded.
-            return b == null ? m2mot.GetResult() : decimal.Round((decimal)b, scale).ToString("F" + new string('0', scale),CultureInfo.InvariantCulture);
+            return b == null ? m2mot.GetResult() : decimal.Round((decimal)b, scale).ToString("F" + scale.ToString(CultureInfo.InvariantCulture),CultureInfo.InvariantCulture);
         }
 
         public string GetSymbol(M2MOrderTest m2mot)
