@@ -37,9 +37,8 @@ namespace MIVITIX.Core.Domain.Data.Extensions
 
         public static void SetCases(this ICase self, IList<Case> cases)
         {
-            // The replacement only happens when a collection already exists, so a null Cases stays
-            // null.
-            if (self.Cases == null) return;
+            // The given collection replaces the current one, even when Cases is still null.
+            if (ReferenceEquals(self.Cases, cases)) return;
             self.Cases = cases;
         }
 
