@@ -37,11 +37,11 @@ public static class DocumentExtension
     }
 
     /// <summary>
-    /// Replaces the collection only when one is already present; a null Documents is left as is.
+    /// Replaces the collection, including when no collection is present yet.
     /// </summary>
     public static void SetDocuments(this IDocumentable self, ICollection<Document> documents)
     {
-        if (self.Documents == null)
+        if (ReferenceEquals(self.Documents, documents))
             return;
         self.Documents = documents;
     }
