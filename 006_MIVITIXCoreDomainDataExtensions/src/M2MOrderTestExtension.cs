@@ -106,6 +106,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         public static bool HasMicroFinalResult(this M2MOrderTest self)
         {
             return self.MicrobiologyFinalResult != null &&
+                   self.MicrobiologyFinalResult.Organisms != null &&
                    self.MicrobiologyFinalResult.Organisms.Any();
         }
 
@@ -486,9 +487,9 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                     RunNumber = (self.Runs == null || !self.Runs.Any() ? 1 : self.Runs.Count + 1),
                     IsTheOne = true
                 };
-                // Numeric toxicology values go to SpecialResult so they are read back through the
-                // same branch GetResult uses.
-                if (self.Test.ResultType == ResultType.NUMERIC &&
+                // Numeric and formula toxicology values go to SpecialResult so they are read back
+                // through the same branch GetResult uses.
+                if ((self.Test.ResultType == ResultType.NUMERIC || self.Test.ResultType == ResultType.FORMULA) &&
                     (self.Test.Type == TestType.CALC_TOX || self.Test.Type == TestType.CONF_TOX))
                     self.ValidRun.SpecialResult = value;
                 else
@@ -503,7 +504,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
             }
             else
             {
-                if (self.Test.ResultType == ResultType.NUMERIC &&
+                if ((self.Test.ResultType == ResultType.NUMERIC || self.Test.ResultType == ResultType.FORMULA) &&
                     (self.Test.Type == TestType.CALC_TOX || self.Test.Type == TestType.CONF_TOX))
                     self.ValidRun.SpecialResult = value;
                 else
