@@ -25,8 +25,6 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         /// <param name="paymentOnHolds">The payment on hold list.</param>
         public static void SetPaymentsOnHold<T>(this T self, IList<PaymentOnHold> paymentOnHolds) where T : IOnHold
         {
-            if (self.PaymentOnHolds == null) return;
-
             self.PaymentOnHolds = paymentOnHolds;
         }
 
