@@ -539,6 +539,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
             return
                 self.NotCancelledTests().Any(
                     t => t.Released && t.MicrobiologyFinalResult != null &&
+                         t.MicrobiologyFinalResult.Organisms != null &&
                          t.MicrobiologyFinalResult.Organisms.Any(
                              o => o.Organism != null && o.Organism.MultiDrugResistant))
                     ? "MDRO"
