@@ -44,7 +44,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                     months = today.Month - birthDate.Month - 1;
                     // Borrows the previous month's days, e.g. born on the 20th, today the 5th,
                     // previous month of 30 days gives 30 - 20 + 5 = 15 days.
-                    days = DateTime.DaysInMonth(today.Year, birthMonth) - birthDate.Day + today.Day;
+                    days = Math.Max(DateTime.DaysInMonth(today.Year, birthMonth) - birthDate.Day, 0) + today.Day;
                 }
             }
             else
@@ -62,7 +62,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                 {
                     months = monthsBetweenBirthday + today.Month - 1;
                     // Uses the prior year for the borrowed month's length.
-                    days = DateTime.DaysInMonth(today.Year - 1, birthMonth) - birthDate.Day + today.Day;
+                    days = Math.Max(DateTime.DaysInMonth(today.Year - 1, birthMonth) - birthDate.Day, 0) + today.Day;
                 }
             }
 
