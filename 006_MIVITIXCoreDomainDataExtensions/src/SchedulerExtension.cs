@@ -496,9 +496,9 @@ namespace MIVITIX.Core.Domain.Data.Extensions
             // so skipped occurrences still use up the limit.
             var iterations = scheduler.After ?? int.MaxValue;
             var count = 0;
-            // Here BeforeNotificationValue is taken as a tick count, unlike
+            // Here BeforeNotificationValue is taken as whole hours, like
             // GetRecurrenceStartDate, which reads it as whole hours.
-            var start = scheduler.StartDate.Subtract(TimeSpan.FromTicks(scheduler.BeforeNotificationValue ?? 0));
+            var start = scheduler.StartDate.AddHours(-scheduler.BeforeNotificationValue ?? 0);
 
             if (scheduler.IsMinute ?? false)
             {
