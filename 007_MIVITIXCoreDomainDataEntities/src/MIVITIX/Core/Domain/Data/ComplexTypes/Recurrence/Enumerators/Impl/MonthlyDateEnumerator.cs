@@ -68,6 +68,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             // Counts the selected days of the month; Skip divides by this value, so an empty
             // selection would make it divide by zero.
             _selectedCount = _selectedDays.ToDays().Count();
+            Reset();
         }
 
         /// <summary>
