@@ -58,6 +58,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             _intervalCount = 7200 / (int)interval;
             _startDate = startDate;
             _originalInterval = interval;
+            Reset();
         }
 
         /// <summary>
@@ -115,11 +116,13 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             var nextSunday = previousSaturday.AddDays(2);
 
             // Date falls in the same week as the iteration position, so the position moves to the
-            // last slot before Saturday.
+            // slot at the date within that week.
             if (nextSaturday > previousSaturday)
             {
-                _iterationStartDate = _iterationStartDate.AddMinutes(reachNextSaturdayIterationCount * (int)_interval.TotalMinutes);
-                _iterationOccurrencies += reachNextSaturdayIterationCount;
+                var weekStart = _iterationStartDate > nextSunday ? _iterationStartDate : nextSunday;
+                var sameWeekIterations = date > weekStart ? (int)((date - weekStart).TotalMinutes / _interval.TotalMinutes) : 0;
+                _iterationStartDate = weekStart.AddMinutes(sameWeekIterations * (int)_interval.TotalMinutes);
+                _iterationOccurrencies += sameWeekIterations;
                 return;
             }
             else if (nextSunday > date)
@@ -133,8 +136,8 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             var preSkipeedWeekIterations = (int)((previousSaturday - nextSaturday).TotalDays / 7) * _intervalCount;
             var remainingIterations = (int)((date - nextSunday).TotalMinutes / _interval.TotalMinutes);
             _iterationStartDate = nextSunday.AddMinutes(remainingIterations * (int)_interval.TotalMinutes);
-            // The counter is assigned here rather than added to, so any earlier count is replaced.
-            _iterationOccurrencies = reachNextSaturdayIterationCount + preSkipeedWeekIterations + remainingIterations;
+            // The skipped iterations are added to the earlier count.
+            _iterationOccurrencies += reachNextSaturdayIterationCount + preSkipeedWeekIterations + remainingIterations;
         }
 
         /// <summary>
@@ -226,7 +229,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
         /// <returns>cloned enumerator</returns>
         public IRecurrenceEnumerator GetClone()
         {
-            // The clone starts unpositioned and needs Reset before use.
+            // The clone starts at the start date, as a new enumerator does.
             return new WeekdayIntervalEnumerator(_startDate, _originalInterval);
         }
     }
