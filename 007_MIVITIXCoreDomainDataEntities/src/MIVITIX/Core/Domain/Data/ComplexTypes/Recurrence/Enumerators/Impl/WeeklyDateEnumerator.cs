@@ -67,6 +67,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             _regenEveryXWeeks = regenEveryXWeeks;
             // Skip divides by this count, so an empty day selection would make it divide by zero.
             _selectedCount = _selectedDays.ToDayOfWeeks().Count();
+            Reset();
         }
 
         /// <summary>
@@ -129,6 +130,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             {
                 // move iteration start date to the next iteration.
                 _iterationStartDate = _iterationStartDate.AddDays(7 * _regenEveryXWeeks);
+                _iterationOccurrencies += _selectedCount;
 
                 // no need for enqueueing, the date lies between two iterations
                 return;
