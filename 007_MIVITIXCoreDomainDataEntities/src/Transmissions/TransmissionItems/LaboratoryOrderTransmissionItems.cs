@@ -25,6 +25,7 @@ namespace MIVITIX.Core.Domain.Data.Entities.Transmissions.TransmissionItems
         /// </summary>
         public LaboratoryOrderTransmissionItems(IEnumerable<Order> orders)
         {
+            Type = TransmissionItemsType.OrdersWithResults;
             Orders = new List<Order>(orders);
         }
 
