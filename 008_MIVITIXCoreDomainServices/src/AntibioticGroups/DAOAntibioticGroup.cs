@@ -41,12 +41,12 @@ namespace MIVITIX.Core.Domain.Services.AntibioticGroups
 
         public IQueryable<AntibioticGroupDTO> GetActiveAntibioticGroups()
         {
-            return Projection(GetAll(true));
+            return Projection(GetActives());
         }
 
         public IQueryable<AntibioticGroupDTO> GetAllAntibioticGroups()
         {
-            return Projection(GetActives());
+            return Projection(GetAll(true));
         }
 
         public string GetCommentById(int id)
