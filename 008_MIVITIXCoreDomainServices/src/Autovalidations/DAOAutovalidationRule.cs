@@ -37,6 +37,7 @@ namespace MIVITIX.Core.Domain.Services.Autovalidations
                 Type = x.Type,
                 ResultType = x.ResultType,
                 AutovalidationAction = x.Action,
+                Comments = x.Comments,
                 Tests = x.Tests.Select(t => t.Id).ToList(),
                 Clients = x.Clients.Select(t => t.Id).ToList(),
                 Patients = x.Patients.Select(t => t.Id).ToList(),
@@ -58,8 +59,8 @@ namespace MIVITIX.Core.Domain.Services.Autovalidations
         }
 
         /// <summary>
-        /// Comments is written here although Projection never fills it, so a DTO built from
-        /// Projection clears it unless the caller sets it.
+        /// Comments is written here and Projection fills it, so a DTO built from Projection
+        /// keeps the stored comments unless the caller changes them.
         /// </summary>
         public void Update(AutovalidationRuleDTO dto)
         {
