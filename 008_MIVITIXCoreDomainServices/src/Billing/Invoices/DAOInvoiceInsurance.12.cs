@@ -36,7 +36,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     Charge = t.TravelFee.Code,
                     Description = t.TravelFee.Description,
                     CptCodeId = t.CptCode.Id,
-                    CptCode = t.CptCode.Name,
+                    CptCode = t.CptCode.Code,
                     Pos = t.POS,
                     Tos = t.TOS,
                     Price = t.Price,
