@@ -30,7 +30,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             var lstOrderIds = charges.Select(x => x.OrderId);
 
-            var additionalFees = additionalFeeRepo.GetById(lstOrderIds, false, 1000).ToList();
+            var additionalFees = additionalFeeRepo.GetById(aditionalFeeIds, false, 1000).ToList();
 
             foreach (var item in additionalFees)
             {
@@ -40,7 +40,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 // Ids already present in existOrders are skipped, so a repeated run adds no
                 // duplicate link or charge. ToList materialises the filter before Orders is
                 // modified.
-                foreach (var orderId in aditionalFeeIds.Where(x => !existOrders.Contains(x)).ToList())
+                foreach (var orderId in charges.Where(x => x.ChargeId == item.Id).Select(x => x.OrderId).Distinct().Where(x => !existOrders.Contains(x)).ToList())
                 {
                     item.Orders.Add(new M2MBillingAditionalFeeOrder
                     {
@@ -106,14 +106,14 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
             var lstOrderIds = charges.Select(x => x.OrderId);
 
-            var travelFees = travelFeeRepo.GetById(lstOrderIds, false, 1000).ToList();
+            var travelFees = travelFeeRepo.GetById(travelFeeIds, false, 1000).ToList();
 
             foreach (var travelFee in travelFees)
             {
                 // First throws if no incoming charge carries this fee's id.
                 var chargeTravelFee = charges.First(x => x.ChargeId == travelFee.Id);
                 var existOrders = travelFee.Orders.Select(x => x.OrderId).ToList();
-                foreach (var orderId in travelFeeIds.Where(x => !existOrders.Contains(x)).ToList())
+                foreach (var orderId in charges.Where(x => x.ChargeId == travelFee.Id).Select(x => x.OrderId).Distinct().Where(x => !existOrders.Contains(x)).ToList())
                 {
                     travelFee.Orders.Add(new M2MBillingTravelFeeOrder
                     {
