@@ -102,9 +102,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // GetById is assumed to return the invoice; a missing id makes invoice null and the
             // next line throws.
             BillingInvoice invoice = _context.GetRepository<BillingInvoicePatient>().GetById(InvoiceId);
-            // Only the first order of the invoice is used; an invoice with no orders leaves o null
-            // and the property reads below throw.
+            // Only the first order of the invoice is used; an invoice with no orders returns no
+            // rows.
             Order o = invoice.Orders.FirstOrDefault();
+            if (o == null)
+            {
+                return Enumerable.Empty<InvoiceClientPatientDTO>();
+            }
             List<BillingInvoiceData> data = invoice.InvoiceData.ToList();
 
             InvoiceClientPatientDTO[] results = new[]
@@ -116,7 +120,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     PatientCode = o.Patient.Code,
                     PatientLastName = o.PatientLastName,
                     PatientFirstName = o.PatientFirstName,
-                    PatientClient = o.PatientClient.Name,
+                    PatientClient = o.PatientClient?.Name,
                     ClientCode = o.PatientClient != null ? o.PatientClient.Code : string.Empty,
                     PatientPhone = o.Patient.Phone,
                     Address = o.PatientAddress,
@@ -173,7 +177,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 PatientCode = t.order.Patient.Code,
                 PatientLastName = t.order.PatientLastName,
                 PatientFirstName = t.order.PatientFirstName,
-                PatientClient = t.order.PatientClient.Name,
+                PatientClient = t.order.PatientClient?.Name,
                 ClientCode = t.order.PatientClient != null ? t.order.PatientClient.Code : string.Empty,
                 PatientPhone = t.order.Patient != null ? t.order.Patient.Phone : string.Empty,
                 Address = t.order.PatientAddress,
