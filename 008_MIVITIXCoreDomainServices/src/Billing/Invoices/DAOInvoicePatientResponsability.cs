@@ -219,7 +219,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 PatientCode = t.order.Patient.Code,
                 PatientLastName = t.order.PatientLastName,
                 PatientFirstName = t.order.PatientFirstName,
-                PatientClient = t.order.PatientClient.Name,
+                PatientClient = t.order.PatientClient?.Name,
                 Address = t.order.PatientAddress,
                 City = t.order.PatientCityId.HasValue ? t.order.PatientCity.Name : string.Empty,
                 State = t.order.PatientStateId.HasValue ? t.order.PatientState.Name : string.Empty,
@@ -320,7 +320,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                               Charge = t.TravelFee.Code,
                               Description = t.TravelFee.Description,
                               CptCodeId = t.CptCode.Id,
-                              CptCode = t.CptCode.Name,
+                              CptCode = t.CptCode.Code,
                               Price = t.Price,
                               NumberOfUnits = t.Units,
                               ChargeStatus = t.Status
@@ -371,7 +371,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                               Charge = t.Sensitivity.Name,
                               Description = t.Sensitivity.Name,
                               CptCodeId = t.CptCode.Id,
-                              CptCode = t.CptCode.Name,
+                              CptCode = t.CptCode.Code,
                               Price = t.Price,
                               NumberOfUnits = t.Units,
                               ChargeStatus = t.Status
