@@ -92,7 +92,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             var batchToCreate = new Dictionary<int, List<ChargeInsuranceDTO>>();
             var cptCodeIds = cptCodes.Select(t => t.Key);
 
-            foreach (var batch in _batchList)
+            foreach (var batch in _batchList.ToList())
             {
                 var foundCPTCodeIds = new List<int>();
                 // Only charges whose CPT code is a key of cptCodes are checked. The list of each
@@ -104,19 +104,24 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     if (foundCPTCodeIds.Contains(cpt.CptCodeId.Value)) continue;
                     var tempChildCptCodes = cptCodes[cpt.CptCodeId.Value];
                     // Nothing is moved unless the batch holds at least one listed code.
-                    if (!batch.Charges.Any(t => tempChildCptCodes.Contains(t.CptCodeId.Value))) continue;
+                    if (!batch.Charges.Any(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value))) continue;
                     // new
                     if (!batchToCreate.ContainsKey(cpt.Batch))
                     {
-                        batchToCreate.Add(cpt.Batch, batch.Charges.Where(t => tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
+                        batchToCreate.Add(cpt.Batch, batch.Charges.Where(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
                         foundCPTCodeIds.AddRange(tempChildCptCodes);
                     }
                     // existing
                     else 
                     {
-                        batchToCreate[cpt.Batch].AddRange(batch.Charges.Where(t => tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
+                        batchToCreate[cpt.Batch].AddRange(batch.Charges.Where(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
                         foundCPTCodeIds.AddRange(tempChildCptCodes);
                     }
+                }
+                if (batchToCreate.Any())
+                {
+                    CreateNewBatchForRelocationCharges(batchToCreate);
+                    batchToCreate.Clear();
                 }
             }
 
@@ -175,18 +180,18 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     if (foundCPTCodeIds.Contains(cpt.CptCodeId.Value)) continue;
 
                     var tempChildCptCodes = cptCodes[cpt.CptCodeId.Value];
-                    if (!batch.Charges.Any(t => tempChildCptCodes.Contains(t.CptCodeId.Value))) continue;
+                    if (!batch.Charges.Any(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value))) continue;
 
                     var key = (cpt.Batch, cpt.OrderId);
 
                     if (!batchToCreate.ContainsKey(key))
                     {
-                        batchToCreate.Add(key, batch.Charges.Where(t => tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
+                        batchToCreate.Add(key, batch.Charges.Where(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
                         foundCPTCodeIds.AddRange(tempChildCptCodes);
                     }
                     else
                     {
-                        batchToCreate[key].AddRange(batch.Charges.Where(t => tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
+                        batchToCreate[key].AddRange(batch.Charges.Where(t => t.CptCodeId.HasValue && tempChildCptCodes.Contains(t.CptCodeId.Value)).ToList());
                         foundCPTCodeIds.AddRange(tempChildCptCodes);
                     }
                 }
