@@ -504,8 +504,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 
                 foreach (var chunk in _order.Split(1000))
                 {
-                    // Gathers every fee id linked to any order in the batch. Below, an incoming
-                    // fee is only inserted if no order in the batch already has it.
+                    // Gathers every fee id linked to any order in the batch.
                     fullExistFees.AddRange(m2mFeeRepo.GetAll(false).Where(m => chunk.Contains(m.OrderId)).Select(t => t.AditionalFeeId));
                 }
 
@@ -545,10 +544,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 
                     foreach (M2MBillingAdditionalFeeOrderDTO m2M in additionalFees)
                     {
-                        // A fee is added only when this order lacks it and it is absent from every
-                        // order in the batch. The fullExistFees list is read once before the loop
-                        // and does not grow with these inserts.
-                        if (existFees.SingleOrDefault(x => x.AditionalFeeId == m2M.AdditionalFeeId) == null && !fullExistFees.Contains(m2M.AdditionalFeeId))
+                        // A fee is added only when this order lacks it.
+                        if (existFees.SingleOrDefault(x => x.AditionalFeeId == m2M.AdditionalFeeId) == null)
                         {
                             if (!orderIdsWithDeletedAdditionalFees.Contains(orderId))
                             {
