@@ -129,13 +129,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
 
             foreach (var m2m in relationsToUpdate)
             {
-                // Only Quantity is copied on update; a changed Active flag on an existing link is
-                // not applied.
+                // Quantity and Active are copied on update to the existing link.
                 var toUpdate = existingRelations.SingleOrDefault(x => x.BillingCptCodeId == m2m.BillingCptCodeId);
 
                 if (toUpdate != null)
                 {
                     toUpdate.Quantity = m2m.Quantity;
+                    toUpdate.Active = m2m.Active;
 
                     _context.Update(toUpdate);
                 }
