@@ -83,7 +83,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                         .Select(x => new
                         {
                             PayerId = x.Id,
-                            OrderTests = x.OrderTests.Select(ot => new { ot.OrderId, ot.TestId })
+                            OrderTests = x.OrderTests.Where(ot => ot.OrderId == orderId && testIds.Contains(ot.TestId)).Select(ot => new { ot.OrderId, ot.TestId })
                         });
             var result = new List<OrderTestBillingInfoDTO>();
             foreach (var item in query)
