@@ -173,6 +173,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 UPIN = payerProjection.RequiredInfo.UPIN,
                 OrderDate = payerProjection.RequiredInfo.OrderDate,
                 NumberOfDiagnoses = payerProjection.RequiredInfo.NumberOfDiagnoses,
+                InsuredZipCodeExtra = payerProjection.RequiredInfo.InsuredZipCodeExtra,
                 Active = payerProjection.RequiredInfo.Active
             };
 
@@ -244,7 +245,6 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             entity.ABNCheck = model.ABNCheck;
             entity.Comments = model.Comments;
             entity.Active = model.Active;
-            entity.BillTypes = null;
 
             entity.RequiredInfo.PatientBirthdate = model.RequiredInfo.PatientBirthdate;
             entity.RequiredInfo.PatientGender = model.RequiredInfo.PatientGender;
