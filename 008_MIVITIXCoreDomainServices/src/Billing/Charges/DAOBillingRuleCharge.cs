@@ -186,6 +186,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
                 BillingRuleId = dto.BillingRuleId,
                 OrderId = dto.OrderId,
                 OrderingPhysicianId = dto.OrderingPhysicianId,
+                RenderingProviderId = dto.RenderingProviderId,
                 Status = dto.Status,
                 ParentChargeId = dto.ParentChargeId,
                 CptCode = dto.CptCodeId.HasValue ? _context.GetRepository<BillingCptCode>().GetById(dto.CptCodeId) : null,

@@ -285,6 +285,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
                 TestId = charge.TestId,
                 OrderId = charge.OrderId,
                 OrderingPhysicianId = charge.OrderingPhysicianId,
+                RenderingProviderId = charge.RenderingProviderId,
                 Status = charge.Status,
                 ParentChargeId = charge.ParentChargeId,
                 CptCode = charge.CptCodeId != null ? _context.GetRepository<MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes.BillingCptCode>()

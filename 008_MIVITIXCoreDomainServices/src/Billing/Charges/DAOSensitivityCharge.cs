@@ -216,6 +216,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
 				TestId = charge.TestId,
 				OrderId = charge.OrderId,
 				OrderingPhysicianId = charge.OrderingPhysicianId,
+				RenderingProviderId = charge.RenderingProviderId,
 				Status = charge.Status,
 				ParentChargeId = charge.ParentChargeId,
 				CptCode = charge.CptCodeId.HasValue ? _context.GetRepository<Core.Domain.Data.Entities.Billing.CptCodes.BillingCptCode>().GetById(charge.CptCodeId) : null,

@@ -259,6 +259,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
 
                 OrderId = charge.OrderId,
                 OrderingPhysicianId = charge.OrderingPhysicianId,
+                RenderingProviderId = charge.RenderingProviderId,
                 Status = charge.Status,
                 ParentChargeId = charge.ParentChargeId,
                 CptCode = charge.CptCodeId == null ? null : _context.GetRepository<BillingCptCode>().GetById(charge.CptCodeId),

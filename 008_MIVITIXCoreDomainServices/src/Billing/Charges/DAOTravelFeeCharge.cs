@@ -227,6 +227,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Charges
                 TravelFeeId = charge.TravelFeeId,
                 OrderId = charge.OrderId,
                 OrderingPhysicianId = charge.OrderingPhysicianId,
+                RenderingProviderId = charge.RenderingProviderId,
                 Status = charge.Status,
                 ParentChargeId = charge.ParentChargeId,
                 CptCode = charge.CptCodeId.HasValue ? _context.GetRepository<BillingCptCode>().GetById(charge.CptCodeId) : null,
