@@ -15,13 +15,11 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         }
 
         /// <summary>
-        /// Does nothing when the current collection is null, so this only replaces an existing
-        /// collection.
+        /// Replaces the current collection, even when it is still null.
         /// </summary>
         public static void SetTransactions(this ITransactionable self,
             IList<Transaction> transactions)
         {
-            if (self.Transactions == null) return;
             self.Transactions = transactions;
         }
 
