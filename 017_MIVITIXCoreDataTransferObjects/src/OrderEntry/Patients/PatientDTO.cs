@@ -255,7 +255,7 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
                         // Borrows a month: born on the 20th, today the 5th of a 31-day previous
                         // month gives 31 - 20 + 5 = 16 days.
                         months = today.Month - dateOfBirth.Month - 1;
-                        days = DateTime.DaysInMonth(today.Year, previousMonth) - dateOfBirth.Day + today.Day;
+                        days = Math.Max(DateTime.DaysInMonth(today.Year, previousMonth) - dateOfBirth.Day, 0) + today.Day;
                     }
                 }
                 else
@@ -274,7 +274,7 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Patients
                         months = monthsUntilEndOfYear + today.Month - 1;
                         // Counts days in the previous month of last year, which differs from this
                         // year's only when that month is February.
-                        days = DateTime.DaysInMonth(today.Year - 1, previousMonth) - dateOfBirth.Day + today.Day;
+                        days = Math.Max(DateTime.DaysInMonth(today.Year - 1, previousMonth) - dateOfBirth.Day, 0) + today.Day;
                     }
                 }
 
