@@ -27,6 +27,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
 
             _interval = interval;
             _startDate = startDate;
+            Reset();
         }
 
         public DateTime StartDate

@@ -76,6 +76,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators.Impl
             // Counts the flags set in partTwo; Skip divides by this value, so a partTwo with no
             // flags set would make Skip divide by zero.
             _selectedCount = partTwo.GetFlags().Count();
+            Reset();
         }
 
         /// <summary>
