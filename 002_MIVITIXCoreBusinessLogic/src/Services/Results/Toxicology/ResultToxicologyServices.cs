@@ -353,8 +353,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Toxicology
             }
 
             // Operands are keyed by the formula item name, and results without a decimal value are
-            // left out. For example, items A=12.5 and B=2.5 reach Evaluate as {A:12.5, B:2.5}.
-            var operands = results.Where(x => x.DecimalResult.HasValue).ToDictionary(t => formulaConfiguration.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName, t => t.DecimalResult.Value);
+            // left out. For example, items A=12.5 and B=2.5 reach Evaluate as {A:12.5, B:2.5}. When
+            // two results match the same item name, e.g. the same test added twice, the first is used.
+            var operands = results.Where(x => x.DecimalResult.HasValue).GroupBy(t => formulaConfiguration.First(c => c.FormulaItemTestId == t.TestId).FormulaItemName).ToDictionary(g => g.Key, g => g.First().DecimalResult.Value);
             // The patient's age in whole years and gender are passed as formula variables. Either
             // one is null when it is unknown.
             var vars = new Dictionary<string, string>
