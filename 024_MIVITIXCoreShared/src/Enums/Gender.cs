@@ -19,6 +19,7 @@ namespace MIVITIX.Core.Shared.Enums
         Femenino = 4 << 3,
         ICantCheckMyGender = 5 << 3,
         Indeterminado = 6 << 3,
+        M = 7 << 3,
         MALE = Male,
         Masculino = 8 << 3,
         NA = 9 << 3,
