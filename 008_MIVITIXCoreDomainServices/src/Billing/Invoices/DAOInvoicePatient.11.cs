@@ -100,7 +100,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                     PatientCode = t.order.Patient.Code,
                     PatientLastName = t.order.PatientLastName,
                     PatientFirstName = t.order.PatientFirstName,
-                    PatientClient = t.order.PatientClient.Name,
+                    PatientClient = t.order.PatientClient?.Name,
                     ClientCode = t.order.PatientClient != null ? t.order.PatientClient.Code : string.Empty,
                     PatientPhone = t.order.Patient != null ? t.order.Patient.Phone : string.Empty,
                     Address = t.order.PatientAddress,
