@@ -136,10 +136,11 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
             {
                 if (!string.IsNullOrEmpty(Flag))
                 {
-                    // Critical flags get a "C" prefix before the first letter of the flag, e.g.
-                    // "CRITICAL HIGH" becomes "CC", while "High" becomes "H"; the check is
-                    // case-sensitive.
-                    return ( ( Flag.Contains("CRITICAL")) ? "C" : string.Empty) + Flag.Substring(0,1);
+                    // Critical flags get a "C" prefix before the first letter of the rest of the
+                    // flag, e.g. "CRITICAL HIGH" becomes "CH", while "High" becomes "H"; the check
+                    // is case-sensitive.
+                    var rest = Flag.Replace("CRITICAL", string.Empty).Trim();
+                    return Flag.Contains("CRITICAL") ? "C" + (rest.Length > 0 ? rest : Flag).Substring(0, 1) : Flag.Substring(0,1);
                 }
                 // Null or empty flags pass through unchanged.
                 return Flag;
@@ -172,8 +173,8 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels
 
         public bool IsCritical
         {
-            // Checks the result text, not the flag, for the uppercase word "CRITICAL".
-            get { return Result != null && Result.Contains("CRITICAL"); }
+            // Checks the result text and the flag for the uppercase word "CRITICAL".
+            get { return (Result != null && Result.Contains("CRITICAL")) || (Flag != null && Flag.Contains("CRITICAL")); }
         }
 
         public string MicrobiologyInterpretationTypeShort

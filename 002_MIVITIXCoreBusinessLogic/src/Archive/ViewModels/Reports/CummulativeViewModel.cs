@@ -88,12 +88,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports
             get
             {
                 // Null or empty flags are returned unchanged. Otherwise the result is the first
-                // letter, with "C" in front when the flag contains "CRITICAL". Example: "CRITICAL
-                // HIGH" gives "CC".
+                // letter, or "C" and the first letter of the rest when the flag contains "CRITICAL".
+                // Example: "CRITICAL HIGH" gives "CH".
+                var rest = Flag?.Replace("CRITICAL", string.Empty).Trim();
                 return string.IsNullOrEmpty(Flag) ? 
                     Flag :
-                    (Flag.Contains("CRITICAL") ? "C" : string.Empty)
-                        + Flag.Substring(0, 1);
+                    Flag.Contains("CRITICAL") ? "C" + (rest.Length > 0 ? rest : Flag).Substring(0, 1) : Flag.Substring(0, 1);
             }
         }
         public string MicroFlag { get; private set; }
