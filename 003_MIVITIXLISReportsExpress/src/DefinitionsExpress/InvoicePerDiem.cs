@@ -56,6 +56,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     Item.AssignWatermark(ReportHelper.CreateWatermark(Text, PageOfEachWatermark[Item.Index].color));
                 }
             }
+            PageOfEachWatermark.Clear();
         }
 
         private void WatermarkBilling(object sender, PrintOnPageEventArgs e)

@@ -110,6 +110,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark((PageWatermark)ReportHelper.CreateWatermark(Canceled, Color.Gray));
                 }
             }
+            this.listWatermarks.Clear();
         }
 
         private void GroupHeader_ReportType_BeforePrint(object sender, CancelEventArgs e)

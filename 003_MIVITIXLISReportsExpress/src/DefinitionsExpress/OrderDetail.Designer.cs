@@ -53,6 +53,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark(ReportHelper.CreateWatermark(t, _watermark[page.Index].color));
                 }
             }
+            _watermark.Clear();
         }
 
         private void xrTableCell21_PrintOnPage(object sender, DevExpress.XtraReports.UI.PrintOnPageEventArgs e)

@@ -202,6 +202,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     page.AssignWatermark(ReportHelper.CreateWatermark(textWatermark, _watermark[page.Index].color));
                 }
             }
+            _watermark.Clear();
         }
 
         /// <summary>

@@ -171,6 +171,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
 					page.AssignWatermark(ReportHelper.CreateWatermark(text, _watermark[page.Index].color));
 				}
 			}
+			_watermark.Clear();
 		}
 		#endregion
 

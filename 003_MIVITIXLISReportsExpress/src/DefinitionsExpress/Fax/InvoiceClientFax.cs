@@ -72,6 +72,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
                     page.AssignWatermark(ReportHelper.CreateWatermark(text, pageWatermarks[page.Index].color));
                 }
             }
+            pageWatermarks.Clear();
         }
 
         /// <summary>
@@ -120,8 +121,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
         }
         /// <summary>
         /// Maps a page index to the watermark for that page. It is filled during printing and read
-        /// in ApplyPageWatermarks. It is never cleared in the code shown, so entries from an
-        /// earlier build stay in the map on a rebuild.
+        /// in ApplyPageWatermarks, which empties it once applied, so entries from an earlier build
+        /// do not carry over to a rebuild.
         /// </summary>
         private Dictionary<int, WatermarkValues> pageWatermarks;
 

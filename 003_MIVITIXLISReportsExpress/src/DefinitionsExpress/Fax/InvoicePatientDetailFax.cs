@@ -184,6 +184,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
                     // RecordStatusWatermark stored for that page index.
                     pg.AssignWatermark(ReportHelper.CreateWatermark(text,watermarkByPage[pg.Index].color));
                 }
+            watermarkByPage.Clear();
         }
 
         /// <summary>
@@ -212,17 +213,16 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
                 {
                     case MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus.Cancelled:
                     case MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus.Deleted:
-                        // Dictionary.Add throws if this page index already has an entry. That
-                        // happens when a second status label prints on the same page, for example
-                        // two invoices sharing one page. The first status recorded for a page is
-                        // the one whose watermark is kept.
-                        watermarkByPage.Add(e.PageIndex, new WatermarkValues() { Page = e.PageIndex, Text=bis.ToString(), color = System.Drawing.Color.DarkGray });
+                        // A second status label that prints on a page which already has an entry,
+                        // for example two invoices sharing one page, replaces that entry. The last
+                        // status recorded for a page is the one whose watermark is kept.
+                        watermarkByPage[e.PageIndex] = new WatermarkValues() { Page = e.PageIndex, Text=bis.ToString(), color = System.Drawing.Color.DarkGray };
                         break;
                     case MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus.Open:
                         // Open invoices are stamped with the Preliminary text of
                         // InvoiceBillingStatus, not with their own status name. Other statuses
                         // fall through the switch and leave the page without a watermark.
-                        watermarkByPage.Add(e.PageIndex, new WatermarkValues() { Page = e.PageIndex, Text = MIVITIX.Core.Shared.Enums.InvoiceBillingStatus.Preliminary.ToString(), color = System.Drawing.Color.DarkGray });
+                        watermarkByPage[e.PageIndex] = new WatermarkValues() { Page = e.PageIndex, Text = MIVITIX.Core.Shared.Enums.InvoiceBillingStatus.Preliminary.ToString(), color = System.Drawing.Color.DarkGray };
                         break;
                 }
             }

@@ -174,6 +174,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
                     p.AssignWatermark(Aoe.ReportHelper.CreateWatermark(value, watermarkByPage[p.Index].color));
                 }
             }
+            watermarkByPage.Clear();
         }
 
         /// <summary>
