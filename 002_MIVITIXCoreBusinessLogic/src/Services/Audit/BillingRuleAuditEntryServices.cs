@@ -89,11 +89,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
                 return false;
             }
 
-            // A new entity is built and inserted, and the DTO's Id is never copied onto it.
-            var data = new BillingRuleAuditEntry();
+            // The stored entity is loaded by the DTO's Id and updated in place; a missing id returns false.
+            var data = _context.GetRepository<BillingRuleAuditEntry>().GetById(instance.Id);
+            if (data == null)
+            {
+                return false;
+            }
             UpdateFromAuditEntryDTO(instance, ref data);
 
-            _context.Insert(data);
             _context.Commit();
 
             return true;

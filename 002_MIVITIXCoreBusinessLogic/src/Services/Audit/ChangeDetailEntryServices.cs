@@ -54,11 +54,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
                 return false;
             }
 
-            // A fresh entity is inserted. The DTO's Id is not carried over.
-            var data = new ChangeDetailEntry();
+            // The stored entity is loaded by the DTO's Id and updated in place; a missing id returns false.
+            var data = _context.GetRepository<ChangeDetailEntry>().GetById(instance.Id);
+            if (data == null)
+            {
+                return false;
+            }
             UpdateFromChangeDetailEntryDTO(instance, ref data);
 
-            _context.Insert(data);
             _context.Commit();
 
             return true;

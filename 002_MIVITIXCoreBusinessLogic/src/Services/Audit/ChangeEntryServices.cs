@@ -51,11 +51,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             {
                 return false;
             }
-            // Edit behaves exactly like Add: it inserts a fresh row instead of changing the
-            // existing one.
-            var currentChange = new ChangeEntry();
+            // The existing row is loaded by id and changed in place; a missing id returns false.
+            var currentChange = _context.GetRepository<ChangeEntry>().GetById(instance.Id);
+            if (currentChange is null) return false;
             UpdateFromChangeEntryDTO(instance, ref currentChange);
-            _context.Insert(currentChange);
             _context.Commit();
             return true;
         }

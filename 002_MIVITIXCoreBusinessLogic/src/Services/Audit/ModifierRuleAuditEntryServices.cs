@@ -92,10 +92,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
                 return false;
             }
 
-            // Like Add, this always inserts a new row and never changes an existing one.
-            var currentModifier = new ModifierRuleAuditEntry();
+            // The existing row is loaded by id and changed in place; a missing id returns false.
+            var currentModifier = _context.GetRepository<ModifierRuleAuditEntry>().GetById(instance.Id);
+            if (currentModifier is null) return false;
             UpdateFromAuditEntryDTO(instance, ref currentModifier);
-            _context.Insert(currentModifier);
             _context.Commit();
             return true;
         }

@@ -88,11 +88,13 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
             {
                 return false;
             }
-            // Despite its name, this Edit inserts a new row and never updates an existing one, so
-            // every call adds another audit entry.
-            var change = new OrderAuditEntry();
+            // The stored row is loaded by id and updated in place; a missing id returns false.
+            var change = this._context.GetRepository<OrderAuditEntry>().GetById(instance.Id);
+            if (change == null)
+            {
+                return false;
+            }
             this.UpdateFromOrderAuditEntryDTO(instance, ref change);
-            this._context.Insert(change);
             this._context.Commit(true);
             return true;
         }

@@ -85,18 +85,18 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         /// <summary>
-        /// Edit also inserts a new row rather than updating one, so every edit adds a further audit
-        /// record.
+        /// Edit loads the stored row by id and updates it in place; a missing id returns false.
         /// </summary>
         public bool Edit(PanelBillingRuleAuditEntryDTO instance)
         {
             if (!Validate(instance, out _, out _))
                 return false;
 
-            var change = new PanelBillingRuleAuditEntry();
+            var change = _context.GetRepository<PanelBillingRuleAuditEntry>().GetById(instance.Id);
+            if (change == null)
+                return false;
             UpdateFromAuditEntryDTO(instance, ref change);
 
-            _context.Insert(change);
             _context.Commit();
 
             return true;

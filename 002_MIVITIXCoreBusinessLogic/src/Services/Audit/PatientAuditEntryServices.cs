@@ -92,17 +92,18 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         /// <summary>
-        /// Edit inserts a new entry instead of changing an old one, so history keeps every edit.
+        /// Edit loads the stored entry by id and changes it in place; a missing id returns false.
         /// </summary>
         public bool Edit(PatientAuditEntryDTO instance)
         {
             if (!Validate(instance, out _, out _))
                 return false;
 
-            var change = new PatientAuditEntry();
+            var change = _context.GetRepository<PatientAuditEntry>().GetById(instance.Id);
+            if (change == null)
+                return false;
             UpdateFromPatientAuditEntryDTO(instance, ref change);
 
-            _context.Insert(change);
             _context.Commit();
 
             return true;

@@ -83,12 +83,14 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
                 return false;
             }
 
-            // Inserts a new entry and leaves the existing row untouched, so an edit adds another
-            // record to the trail.
-            var entity = new PriceRuleAuditEntry();
+            // The stored entry is loaded by id and changed in place; a missing id returns false.
+            var entity = _context.GetRepository<PriceRuleAuditEntry>().GetById(instance.Id);
+            if (entity is null)
+            {
+                return false;
+            }
             UpdateFromAuditEntryDTO(instance, ref entity);
 
-            _context.Insert(entity);
             _context.Commit(true);
 
             return true;

@@ -75,17 +75,17 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
         }
 
         /// <summary>
-        /// Edit appends a new entry rather than changing the stored row, so audit history is only
-        /// added to.
+        /// Edit loads the stored row by id and changes it in place; a missing id returns false.
         /// </summary>
         public bool Edit(TestAuditEntryDTO instance)
         {
             if (!Validate(instance, out var messages, out _))
                 return false;
 
-            var entity = new TestAuditEntry();
+            var entity = _context.GetRepository<TestAuditEntry>().GetById(instance.Id);
+            if (entity == null)
+                return false;
             UpdateEntityFromDTO(instance, ref entity);
-            _context.Insert(entity);
             return _context.Commit();
         }
 
