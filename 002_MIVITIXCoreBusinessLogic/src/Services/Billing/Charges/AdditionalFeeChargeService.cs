@@ -134,16 +134,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
         #region DFT exports
 
         /// <summary>
-        /// Returns a lazy sequence: the unit of work is created here but never disposed, and each
-        /// chunk runs its own query only when enumerated.
+        /// Returns a loaded list: each chunk runs its own query before the unit of work created here
+        /// is disposed.
         /// </summary>
         public IEnumerable<ChargeExtendedDTO> GetAdditionalFeeChargesDftExport(IEnumerable<int> orderIds, Shared.Enums.MasterFiles.BillingChargeStatus status)
         {
-            IUnitOfWork context = new EfUnitOfWork(_connectionString);
+            using IUnitOfWork context = new EfUnitOfWork(_connectionString);
             IRepository<AdditionalFeeCharge> repo = context.GetRepository<AdditionalFeeCharge>();
 
             //Divite in chunks of 1000 orders due to SQL limitation of 2100 in IN clause
-            return orderIds.Split(1000).SelectMany(ids => repo.GetActives().Where(c => ids.Contains(c.OrderId) && c.Status == status).ProjectTo<ChargeExtendedDTO>(DataAccessMapper.Instance.ConfigurationProvider));
+            return orderIds.Split(1000).SelectMany(ids => repo.GetActives().Where(c => ids.Contains(c.OrderId) && c.Status == status).ProjectTo<ChargeExtendedDTO>(DataAccessMapper.Instance.ConfigurationProvider)).ToList();
         }
 
         #endregion

@@ -171,8 +171,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
         /// <returns>The collection of organism charges.</returns>
         public IEnumerable<ChargeExtendedDTO> GetOrganismChargesDftExport(IEnumerable<int> orderIds, Shared.Enums.MasterFiles.BillingChargeStatus status)
         {
-            // This unit of work is created per call and never disposed here.
-            var context = new EfUnitOfWork(this._connectionString);
+            // This unit of work is created per call and disposed once the results are loaded.
+            using var context = new EfUnitOfWork(this._connectionString);
             var repo = context.GetRepository<Domain.Data.Entities.Billing.Charges.OrganismCharge>();
             // Order ids are queried in chunks of 1000 so each generated IN list stays bounded; for
             // 2500 ids this runs three queries of 1000, 1000 and 500. The status is compared as an
@@ -181,8 +181,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 .Where(c => ids.Contains(c.OrderId) && (int)c.Status == (int)status)
                 .ProjectTo<ChargeExtendedDTO>(DataAccessMapper.Instance.ConfigurationProvider));
 
-            // ToList forces every chunk query to run now, while the unit of work is still
-            // reachable.
+            // ToList forces every chunk query to run now, before the unit of work is disposed.
             return charges.ToList();
         }
     }

@@ -135,8 +135,8 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 
         public IEnumerable<ChargeExtendedDTO> GetProcedureChargesDftExport(IEnumerable<int> orderIds, BillingChargeStatus status)
         {
-            // A separate unit of work is opened here, apart from the service's DAOs.
-            var entityFrameworkUnitOfWork = new EfUnitOfWork(_connectionString);
+            // A separate unit of work is opened here, apart from the service's DAOs, and disposed on return.
+            using var entityFrameworkUnitOfWork = new EfUnitOfWork(_connectionString);
             var repo = entityFrameworkUnitOfWork.GetRepository<ProcedureCharge>();
 
             // Ids go in chunks of 1000 to bound the size of the SQL IN list. ToList runs every

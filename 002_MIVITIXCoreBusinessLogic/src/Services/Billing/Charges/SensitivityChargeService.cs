@@ -121,11 +121,11 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
 
         /// <summary>
         /// Results are loaded with ToList before returning, because the unit of work made here is
-        /// never disposed and later enumeration must not depend on it.
+        /// disposed on return and later enumeration must not depend on it.
         /// </summary>
         public IEnumerable<ChargeExtendedDTO> GetSensitivityChargesDftExport(IEnumerable<int> orderIds, BillingChargeStatus status)
         {
-            var context = new EfUnitOfWork(_connectionString);
+            using var context = new EfUnitOfWork(_connectionString);
             var repo = context.GetRepository<SensitivityCharge>();
 
             // Ids are sent in groups of 1000 so each Contains list stays within SQL Server's
