@@ -175,9 +175,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs
                 .ToList()
                 .Where(t => questionIds.Contains(t.QuestionId)).ToList();
 
-            // Rows without an AnswerId are inserted as new records. Rows that carry an AnswerId
-            // are only written through the update loop.
-            var toInsert = dtos.Where(t => !t.AnswerId.HasValue).ToList();
+            // Rows without an AnswerId whose question has no stored answer are inserted as new
+            // records. Rows that carry an AnswerId are only written through the update loop.
+            var toInsert = dtos.Where(t => !t.AnswerId.HasValue && !toUpdate.Any(a => a.QuestionId == t.QuestionId)).ToList();
 
             foreach (var upd in toUpdate)
             {
@@ -217,7 +217,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs
                 .Where(t => questionIds.Contains(t.QuestionId))
                 .ToList();
 
-            var toInsert = dtos.Where(t => !t.AnswerId.HasValue).ToList();
+            var toInsert = dtos.Where(t => !t.AnswerId.HasValue && !toUpdate.Any(a => a.QuestionId == t.QuestionId && a.TestId == t.TestId)).ToList();
 
             foreach (var upd in toUpdate)
             {
