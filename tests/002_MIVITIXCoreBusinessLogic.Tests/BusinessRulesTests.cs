@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Services;
 using MIVITIX.Core.BusinessLogic.Services.Audit;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
@@ -20,6 +21,11 @@ using MIVITIX.Core.DataTransferObjects.Results.ClinicalRanges;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Rules;
+using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.MasterFiles;
 using Xunit;
@@ -130,6 +136,27 @@ namespace MIVITIX.Core.BusinessLogic.Tests
                 Assert.Contains("pr", compiled.GroupCodes);
                 Assert.Empty(compiled.RemarkCodes);
             }
+        }
+
+        // Call results: each rule is checked against the order's tests; a rule with an empty physician list applies to
+        // any physician, a test with no valid run (microbiology results only) fails a pathology rule, and a toxicology
+        // rule's cut-off flags are matched against the test's flag.
+        [Fact]
+        public void Calls_RuleCheck_PathologyAndToxicologyRules()
+        {
+            var pathology = new CallRule { TestType = TestType.Pathology, PathologyResult = "MALIGNANT", Priority = OrderPriority.None, RulePhysicians = new List<Physician>() };
+            var commented = new M2MOrderTest { PhysicianId = 5, ValidRun = new TestRun { ResultComments = new List<TestRunResultComment> { new TestRunResultComment { ResultComment = "MALIGNANT CELLS SEEN" } } } };
+            var toxicology = new CallRule
+            {
+                TestType = TestType.Toxicology, Priority = OrderPriority.None, ToxicologyCalculatedConcentration = "", ToxicologyResultExpression = ComparisonOperator.NoMatter,
+                ToxicologyRxVerification = ToxicologyRxVerification.NoMatter, ToxicologySpecificCutOffFlag = SpecificCutOffFlag.Critical
+            };
+            M2MOrderTest Tox(string flag) => new M2MOrderTest { Test = new Test(), ValidRun = new TestRun { Result = "900", SpecialResult = "POSITIVE", Flag = flag } };
+
+            Assert.True(CallRuleHelper.Check(pathology, commented));
+            Assert.False(CallRuleHelper.Check(pathology, new M2MOrderTest { PhysicianId = 5 }));
+            Assert.True(CallRuleHelper.Check(toxicology, Tox("CRITICAL")));
+            Assert.False(CallRuleHelper.Check(toxicology, Tox("N")));
         }
 
         // Price, billing, modifier and diagnosis rules find their overlapping rules by comparing id lists.

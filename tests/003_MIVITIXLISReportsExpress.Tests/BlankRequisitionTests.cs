@@ -70,5 +70,26 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 Assert.Equal("T75", line.Tests.Last().Test);
             }
         }
+
+        [Fact]
+        public void APanelWhoseLinesPassSeventyFiveIsLeftOutWhole()
+        {
+            var settings = Settings(74);
+            var panel = new Test
+            {
+                Id = 100, ShortName = "LIPID", Code = "KP", Type = TestType.PROFILE,
+                Children = new List<M2MTestTest> { new M2MTestTest { OrdinalNumber = 1, Child = new Test { Id = 101, ShortName = "HDL", Type = TestType.Test } } },
+            };
+            settings.Add(new M2MBlankRequisitionSettingTest { BlankRequisitionSetting = settings[0].BlankRequisitionSetting, Order = 75, ShowChildren = "Yes", Test = panel });
+            using (var builder = new BlankTestRequisitionSettingReportBuilder(ReportTypeEnum.BlankTestRequisitionsLabel, ReportFormat.Pdf))
+            {
+                builder.ConfigureFor(settings, null);
+                builder.Build();
+                var line = ((IList)builder.Report.DataSource).Cast<BlankRequisitionLinesViewModel>().Single();
+
+                Assert.Equal(74, line.Tests.Count());
+                Assert.Equal("T74", line.Tests.Last().Test);
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.Archive;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Reports.Express.BuilderExpress;
+using MIVITIX.LIS.Reports.Express.DataExpress.Billing;
 using Xunit;
 
 namespace MIVITIX.LIS.Reports.Express.Tests
@@ -31,6 +32,25 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 Assert.Contains("INV-0103", pdf);
                 Assert.DoesNotContain("PAY-0102", pdf);
             }
+        }
+
+        [Fact]
+        public void BillingTrailListsAnInvoiceOnceWhenTwoPaymentsApplyToIt()
+        {
+            var invoice = new LoadedInvoice { Id = 5, Code = "INV-0105", TransactionType = TransactionType.Invoice };
+            Payment Pay(int id, string code)
+            {
+                var payment = new Payment { Id = id, Code = code, TransactionType = TransactionType.Payment };
+                var applied = new TransactionManager { InvoiceId = invoice.Id, Invoice = invoice, PaymentId = id, Payment = payment, PaymentValue = 10m };
+                payment.TransactionManagers.Add(applied);
+                invoice.TransactionManagers.Add(applied);
+                return payment;
+            }
+
+            // The balance rows that the billing trail and consolidated statements print.
+            var rows = new BalanceManager(new Transaction[] { Pay(6, "PAY-0106"), Pay(7, "PAY-0107") }).ToList();
+
+            Assert.Equal(1, rows.Count);
         }
     }
 }

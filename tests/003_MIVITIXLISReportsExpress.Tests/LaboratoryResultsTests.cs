@@ -76,5 +76,42 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 Assert.Contains("104", pdf);
             }
         }
+
+        [Fact]
+        public void ANumericResultPrintsRoundedToItsTestsScale()
+        {
+            var connectionString = "Data Source=" + _file + ";Initial Catalog=LIS;Integrated Security=True";
+            GlobalConfiguration.Current.Services.Clear<IProviderService>();
+            GlobalConfiguration.Current.Services.Add<IProviderService>(new ProviderService(connectionString));
+            var order = new Order
+            {
+                Id = 22, CodeValue = "ORD-0022", OrderDate = new DateTime(2024, 5, 7), Status = OrderStatus.Completed,
+                PatientFirstName = "Ana", PatientLastName = "Rivera", Patient = new Patient { Id = 2, Code = "P-77" },
+                PatientGender = "Female", PatientClientId = 1, PrefixesPathology = new List<PathologyPrefix>(),
+                PatientClient = new Client
+                {
+                    Id = 1, Code = "C-12", Name = "North Clinic",
+                    ZipCode = new ZipCode { Code = "33101", City = new City { Name = "Miami", State = new State { Name = "Florida", USPCode = "FL", Country = new Country { Name = "USA" } } } },
+                },
+            };
+            order.Tests = new List<M2MOrderTest>
+            {
+                new M2MOrderTest
+                {
+                    Id = 32, OrderId = 22, Order = order, TestId = 5, Released = true, Status = TestStatus.Valid,
+                    Test = new Test { Id = 5, Code = "K", Name = "Potassium", ShortName = "Potassium", Type = TestType.Test, ResultType = ResultType.Numeric,
+                        ResultScale = 2, ToxicologyType = ToxicologyType.NotSpecified },
+                    ValidRun = new TestRun { Result = "4.256" },
+                }
+            };
+
+            using (var builder = new ReportBuilderExpressLocator().Resolve<Order>(ReportTypeEnum.LaboratoryResultsDefault, ReportFormat.Pdf))
+            {
+                builder.ConfigureFor(new[] { order }, new SqlProviderService(connectionString));
+                builder.Build();
+
+                Assert.Contains("(4.26)", System.Text.Encoding.ASCII.GetString(builder.ExportToPdf()));
+            }
+        }
     }
 }

@@ -60,5 +60,18 @@ namespace MIVITIX.LIS.Reports.Express.Tests
                 Assert.DoesNotContain("HIV", pdf);
             }
         }
+
+        [Fact]
+        public void OrderLogSkipsTheOrdersThatTheDomainRestrictionsExclude()
+        {
+            using (var builder = new OrderLogBuilder(ReportTypeEnum.OrderLog, ReportFormat.Pdf))
+            {
+                builder.AddDomainRestriction<Order>(o => o.CodeValue != "ORD-0010");
+                var pdf = Export(builder, NewOrder(9, "ORD-0009", NewTest(1, "CBC")), NewOrder(10, "ORD-0010", NewTest(2, "BMP")));
+
+                Assert.Contains("ORD-0009", pdf);
+                Assert.DoesNotContain("ORD-0010", pdf);
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
+using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.Extensions;
 using MIVITIX.Core.Shared.Enums;
 using Xunit;
@@ -42,6 +43,30 @@ namespace MIVITIX.Core.Domain.Data.Extensions.Tests
             Assert.Equal(TestStatus.FINALREPORTED, group.Status);
             Assert.True(group.Released);
             Assert.NotNull(group.ReleasedDate);
+        }
+
+        [Fact]
+        public void AFormulaToxicologyResultIsReadBackAsEntered()
+        {
+            var test = new M2MOrderTest { Runs = new List<TestRun>(), Test = new Test { Type = TestType.CONF_TOX, ResultType = ResultType.FORMULA } };
+
+            test.SetResult("12.5");
+            Assert.Equal("12.5", test.GetResult());
+            test.SetResult("13");
+            Assert.Equal("13", test.GetResult());
+        }
+
+        [Fact]
+        public void AReleasedMicrobiologyResultWithoutOrganismsHasNoAlert()
+        {
+            var order = new Order();
+            var culture = new M2MOrderTest { Order = order, Released = true, Test = new Test { Type = TestType.CULTURE },
+                MicrobiologyFinalResult = new MicrobiologyFinalResult() };
+            order.Tests = new List<M2MOrderTest> { culture };
+
+            Assert.False(culture.HasMicroFinalResult());
+            Assert.Equal("", order.Alert());
+            Assert.False(order.HasAlert());
         }
     }
 }

@@ -29,6 +29,15 @@ namespace MIVITIX.Core.Domain.Data.Extensions.Tests
         }
 
         [Fact]
+        public void AnHourlyNoticeMovesTheRunsEarlierByThatManyHours()
+        {
+            var scheduler = EverySixHours();
+            scheduler.BeforeNotificationValue = 2;
+
+            Assert.Equal(new DateTime(2026, 3, 10, 12, 0, 0), scheduler.GetNextOccurency(new DateTime(2026, 3, 10, 10, 0, 0)));
+        }
+
+        [Fact]
         public void AScheduleWithoutRunsBeforeItsEndDateHasNoNextRun()
         {
             var next = EverySixHours(endDate: new DateTime(2026, 3, 10, 12, 0, 0)).GetNextOccurency(new DateTime(2026, 3, 10, 10, 0, 0));

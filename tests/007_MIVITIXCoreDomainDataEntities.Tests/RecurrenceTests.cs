@@ -60,6 +60,29 @@ namespace MIVITIX.Core.Domain.Data.Entities.Tests
                 values.Dates().ToArray());
         }
 
+        /// <summary>
+        /// The standing order job jumps to today: a series ending after a number of occurrences
+        /// still counts those before today.
+        /// </summary>
+        [Fact]
+        public void JumpingAheadKeepsTheOccurrenceCount()
+        {
+            // every other week on Monday and Wednesday, six times: Jan 5, 7, 19, 21, Feb 2, 4
+            Assert.Equal(
+                new[] { Monday.AddDays(14), Monday.AddDays(16), Monday.AddDays(28), Monday.AddDays(30) },
+                new WeeklyRecurrenceSettings(Monday, 6).GetValues(2, SelectedDayOfWeekValues.Monday | SelectedDayOfWeekValues.Wednesday)
+                    .JumpTo(new DateTime(2026, 1, 14)).Dates().ToArray());
+
+            // every weekday from Monday Jan 5, ten times: Jan 5 to 9 and 12 to 16
+            var weekdays = new DailyRecurrenceSettings(Monday.Date, 10).GetValues(1, DailyRegenType.OnEveryWeekday);
+            Assert.Equal(
+                new[] { 7, 8, 9, 12 },
+                weekdays.JumpTo(new DateTime(2026, 1, 7)).Until(new DateTime(2026, 1, 12)).Dates().Select(d => d.Day).ToArray());
+            Assert.Equal(
+                new[] { 14, 15, 16 },
+                weekdays.Reset().JumpTo(new DateTime(2026, 1, 7)).JumpTo(new DateTime(2026, 1, 14)).Dates().Select(d => d.Day).ToArray());
+        }
+
         [Fact]
         public void MonthlyScheduleOnDaysOfTheMonthOrOnAnOrdinalDay()
         {

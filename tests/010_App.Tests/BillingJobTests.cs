@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Charges;
 using MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Rules;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions;
@@ -13,6 +14,7 @@ using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.AccountCredits;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.AccountManagement;
 using MIVITIX.Core.BusinessLogic.Services.QC;
 using MIVITIX.Core.DataTransferObjects.Billing;
+using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
@@ -266,6 +268,37 @@ namespace LIS.Tests
                 Assert.Equal(new[] { rule.Id }, overlapping);
                 Assert.Empty(duplicates);
                 Assert.Empty(service.GetConflictedPermittedDiagnosis(rule).overlappingIds);
+            }
+        }
+
+        [Fact]
+        public void ChargePreview_OrderWithAPanelAndItsComponent_ChargesThePanelAtItsPrice()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+
+            // The order's charge preview (ChargePreviewControl) builds the order's tests, as here, and lists what
+            // ChargeService.CreateCharges returns.
+            var order = new OrderBillingRuleDTO { BillTo = BillingType.Client, Physicians = new List<int>(), Diagnosis = new List<DiagnosisDTO>(), AdditionalFees = new(), TravelFees = new(),
+                Tests = new List<OrderBillingRuleTestDTO> { new OrderBillingRuleTestDTO { Id = 11, Level = 0, Price = 25m }, new OrderBillingRuleTestDTO { Id = 12, ParentId = 11, Level = 1, Price = 10m } } };
+            using (var service = Services.Create<ChargeService>())
+                Assert.Equal(new[] { (11, 25m) }, service.CreateCharges(order).OfType<TestChargeDTO>().Select(c => (c.TestId, c.Price)));
+        }
+
+        [Fact]
+        public void PermittedDiagnosisRules_AgeLimitInDays_AppliesOnlyToPatientsOfThatAge()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+
+            // Insurance charges get their diagnoses from the permitted diagnosis rule that PermittedDiagnosisService finds
+            // applicable (ChargeService.ApplyDiagnosisRule): here a rule for patients from 45 days to 2 years old.
+            var rule = new PermittedDiagnosisDTO { CptCodeId = 7, Gender = Gender.Any, InitDay = 45, FinalYear = 2, AllBillTypes = true, AllClients = true, AllPayers = true };
+            OrderBillingRuleDTO Born(int yearsAgo) => new OrderBillingRuleDTO { Gender = "Female", BirthDate = DateTime.Today.AddYears(-yearsAgo) };
+            using (var service = Services.Create<PermittedDiagnosisService>())
+            {
+                Assert.True(service.IsRuleApplicable(rule, Born(1), new TestChargeDTO { CptCodeId = 7 }));
+                Assert.False(service.IsRuleApplicable(rule, Born(5), new TestChargeDTO { CptCodeId = 7 }));
             }
         }
     }

@@ -6,16 +6,19 @@ using LIS.Express.Forms.MasterFiles.Tests;
 using LIS.Express.Forms.Security.ViewModels;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing.Payers;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Clients;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology.Organisms;
 using MIVITIX.Core.BusinessLogic.Services.Transmissions;
+using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Security;
 using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -159,6 +162,26 @@ namespace LIS.Tests
             Assert.True(UserAuthenticator.Instance.Login("ben", "bench"));
             Assert.Equal(AccessType.Grant, UserAuthenticator.Instance.CurrentUser.GetAccess(Area.Microbiology, "Organisms"));
             Assert.Equal(AccessType.None, UserAuthenticator.Instance.CurrentUser.GetAccess(Area.Billing, "Organisms"));
+        }
+
+        [Fact]
+        public void PayerEditor_EditAStoredPayer_SavesTheEditAndItsRequiredInfo()
+        {
+            SignIn();
+            int id;
+            using (var service = Services.Create<PayerService>())
+            {
+                id = service.Insert(new PayerDTO { Code = "P-1", ClearingHouseCode = "BC1", Name = "Blue Cross", ShortName = "BCBS", Active = true, BillTypes = new List<int>(),
+                    RequiredInfo = new RequiredInfoDTO { InsuredZipCodeExtra = true, Active = true } });
+                PayerDTO saved = service.Update(new PayerDTO { Id = id, Code = "P-1", ClearingHouseCode = "BC1", Name = "Blue Cross Florida", ShortName = "BCBS", Active = true, BillTypes = new List<int>(),
+                    RequiredInfo = new RequiredInfoDTO { InsuredZipCodeExtra = true, Active = true } });
+                Assert.Equal("Blue Cross Florida", saved.Name);
+            }
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                BillingPayer stored = unitOfWork.GetRepository<BillingPayer>().GetById(id);
+                Assert.Equal(("Blue Cross Florida", true), (stored.Name, stored.RequiredInfo.InsuredZipCodeExtra));
+            }
         }
     }
 }

@@ -6,15 +6,18 @@ using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions;
 using MIVITIX.Core.BusinessLogic.Services.SpecimenStorage;
 using MIVITIX.Core.BusinessLogic.Services.System;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.AOEs;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders.History;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Orders;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
@@ -209,6 +212,29 @@ namespace LIS.Tests
         }
 
         [Fact]
+        public void StandingOrders_RefreshThePatientsDetails_CopiesTheNewNameOntoItsStandingOrders()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            // What StandingOrderControl does after the patient's details change (UpdatePatientInformation by patient).
+            using (var standingOrders = Services.Create<StandingOrderService>())
+            {
+                standingOrders.AddStandingOrder(patient.Id, tests[0]);
+                using (IUnitOfWork unitOfWork = Data())
+                {
+                    unitOfWork.GetRepository<Patient>().GetById(patient.Id).LastName = "Park";
+                    unitOfWork.Commit();
+                }
+
+                Assert.Equal(1, standingOrders.UpdatePatientInformation(patient.Id));
+            }
+
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal("Park", unitOfWork.GetRepository<StandingOrder>().GetAll().Single().PatientLastName);
+        }
+
+        [Fact]
         public void SpecimenStorage_ScanAnOrderIntoASlot_StoresTheOrderInThatSlot()
         {
             SignIn();
@@ -240,6 +266,60 @@ namespace LIS.Tests
                 Assert.Equal(new int?[] { null, unitOfWork.GetRepository<Order>().GetAll().Single().Id }, slots.Select(s => s.OrderId));
                 Assert.NotNull(slots[1].FillingDate);
             }
+        }
+
+        [Fact]
+        public void SpecimenStorage_WidenAnEmptyRackInABatchEdit_RebuildsItsSlots()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            int rackId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var rack = new Rack { Code = "RK2", Name = "Rack 2", RowSlots = 1, ColSlots = 2, Active = true, Slots = new List<RackSlot> {
+                    new RackSlot { RowIndex = 0, ColIndex = 0, RowCoordenate = "A", ColCoordenate = "1", Active = true },
+                    new RackSlot { RowIndex = 0, ColIndex = 1, RowCoordenate = "A", ColCoordenate = "2", Active = true } } };
+                unitOfWork.Insert(rack);
+                unitOfWork.Commit();
+                rackId = rack.Id;
+            }
+            // What the rack list saves for the racks edited in its grid (Edit of several racks).
+            using (var racks = Services.Create<SpecimenStorageRackService>())
+            {
+                var edited = racks.GetAll().Single(r => r.Id == rackId);
+                edited.ColSlots = 3;
+                Assert.True(racks.Edit(new[] { edited }));
+            }
+
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal(3, unitOfWork.GetRepository<RackSlot>().GetAll().Count(s => s.RackId == rackId));
+        }
+
+        [Fact]
+        public void OrderAoeAnswers_SaveTheSameAnswersTwice_KeepsOneAnswerPerQuestion()
+        {
+            SignIn();
+            MainWindow();
+            var question = new Question { Code = "Q-1", Name = "Fasting", Text = "Fasting?", Level = QuestionLevel.Test, TestType = TestType.Normal, Active = true };
+            Order order = NewOrder("O-1", NewPatient());
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(question);
+                unitOfWork.Insert(order);
+                unitOfWork.Commit();
+            }
+
+            // The order's AOE dialog (AoeAnswersForm through OrderAoeAnswerGateway.SaveAnswersAsync) saves the answers it shows with
+            // OrderAoeAnswerServices.SaveTestTypeAnswers; saved again without reloading, they still carry no AnswerId.
+            var answers = new List<AoeAnswerDto> { new AoeAnswerDto { OrderId = order.Id, QuestionId = question.Id, Level = QuestionLevel.Test, AnswerText = "Yes" } };
+            using (var service = Services.Create<OrderAoeAnswerServices>())
+            {
+                service.SaveTestTypeAnswers(answers);
+                answers[0].AnswerText = "No";
+                service.SaveTestTypeAnswers(answers);
+            }
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal(new[] { "No" }, unitOfWork.GetRepository<OrderTestTypeAnswer>().GetAll().Where(a => a.OrderId == order.Id).Select(a => a.Text).ToArray());
         }
     }
 }

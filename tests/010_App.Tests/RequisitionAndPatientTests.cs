@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,13 +8,20 @@ using App.Billing;
 using DevExpress.XtraEditors;
 using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.Billing;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Transactions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
+using MIVITIX.LIS.Environment;
 using Xunit;
 
 namespace LIS.Tests
@@ -124,6 +132,48 @@ namespace LIS.Tests
             Assert.Equal(new[] { duplicate }, form.MergedPatientIds);
             Assert.Equal("Orders : 1", Field<LabelControl>(form, "labelPatientSrcCountOrders").Text);
             Assert.False(Field<SimpleButton>(form, "buttonMerge").Enabled, "the merged patient cannot be merged again");
+        }
+
+        [Fact]
+        public void StandingOrderDiagnoses_DropOne_DropsItFromThePendingRequisitionToo()
+        {
+            SignIn();
+            var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = NewClient() };
+            var test = new Test { Code = "CBC", Name = "CBC", ShortName = "CBC", Active = true };
+            var anemia = new BillingDiagnosis { Code = "D64.9", Name = "Anemia", ShortName = "Anemia", Gender = Gender.Any, Active = true };
+            var fatigue = new BillingDiagnosis { Code = "R53.83", Name = "Fatigue", ShortName = "Fatigue", Gender = Gender.Any, Active = true };
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(patient);
+                unitOfWork.Insert(test);
+                unitOfWork.Insert(anemia);
+                unitOfWork.Insert(fatigue);
+                Save(unitOfWork);
+            }
+            var services = GlobalConfiguration.Current.Services.Get<IProviderService>();
+            int standingOrderId;
+            using (var standingOrders = services.Create<StandingOrderService>())
+            {
+                standingOrders.AddStandingOrder(patient.Id, test.Id);
+                standingOrderId = standingOrders.GetAll().Single().Id;
+            }
+            var requisition = new Requisition { CodeValue = "R-1", OrderDate = DateTime.Today, CollectionDate = DateTime.Today, Priority = "ROUTINE", PatientId = patient.Id, PatientFirstName = "Ann",
+                PatientLastName = "Lee", PatientClientId = patient.ClientId, Tests = new List<RequisitionTest> { new RequisitionTest { TestId = test.Id, StandingOrderOwnerId = standingOrderId, Active = true } } };
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(requisition);
+                Save(unitOfWork);
+            }
+            ExpressMainForm main = MainWindow();
+
+            // The standing order screen (StandingOrderControl) saves its diagnoses through DiagnosisService.UpdateStandingOrder, as here.
+            using (var diagnoses = services.Create<DiagnosisService>())
+            {
+                diagnoses.UpdateStandingOrder(standingOrderId, new[] { anemia.Id, fatigue.Id });
+                diagnoses.UpdateStandingOrder(standingOrderId, new[] { anemia.Id });
+            }
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal(new[] { anemia.Id }, unitOfWork.GetRepository<M2MBillingDiagnosisRequisition>().GetAll().Where(d => d.RequisitionId == requisition.Id).Select(d => d.DiagnosisId).ToArray());
         }
 
         /// <summary>Two patients of one client; the duplicate has an order and a billing transaction. Their ids.</summary>

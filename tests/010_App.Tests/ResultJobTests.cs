@@ -5,6 +5,7 @@ using App.Billing;
 using DevExpress.XtraEditors;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Interfaces;
+using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
 using MIVITIX.Core.BusinessLogic.Services.Results;
 using MIVITIX.Core.BusinessLogic.Services.Results.Microbiology;
 using MIVITIX.Core.BusinessLogic.Services.Results.Pathology;
@@ -208,12 +209,73 @@ namespace LIS.Tests
 
             M2MOrderTest stored = Stored(id);
             Assert.True(stored.Released);
-            Assert.Equal(TestStatus.ReleasedPreliminary, stored.Status);
+            Assert.Equal(TestStatus.Released, stored.Status);
             using (IUnitOfWork unitOfWork = Data())
             {
                 TestRunResultComment report = unitOfWork.GetRepository<TestRunResultComment>().GetAll().Single(r => r.TestRunId == stored.ValidRunId);
                 Assert.Equal(("Benign nevus", PathologyReportStatus.Final), (report.ResultComment, report.Status));
             }
+        }
+
+        [Fact]
+        public void PathologyEntry_SaveAReportWithNoChosenRun_StoresItOnANewChosenRun()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Pathology, ResultType.Comment, "Draft");
+
+            // The screen's result save when no run of a result that already has one is chosen.
+            using (var services = Service<ResultPathologyServices>())
+            {
+                var result = services.GetResultByOrderId(new[] { order }).Cast<ResultPathologyDTO>().Single();
+                result.Runs.ForEach(r => r.IsTheOne = false);
+                result.Reports = new List<TestRunResultCommentDTO> { new TestRunResultCommentDTO { ReportName = "Diagnosis", ResultComment = "Benign nevus", Key = "k1", Status = PathologyReportStatus.Blank } };
+                services.Save(new[] { result });
+            }
+
+            M2MOrderTest stored = Stored(id);
+            Assert.Equal(TestStatus.ResultEntered, stored.Status);
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Assert.Equal(new[] { stored.ValidRunId.Value }, unitOfWork.GetRepository<TestRun>().GetAll().Where(r => r.ParentId == id && r.IsTheOne).Select(r => r.Id));
+                Assert.Equal("Benign nevus", unitOfWork.GetRepository<TestRunResultComment>().GetAll().Single(r => r.TestRunId == stored.ValidRunId).ResultComment);
+            }
+        }
+
+        [Fact]
+        public void ResultEntry_MarkAPreliminarilyReleasedResultForRerun_ClearsItsPreliminaryRelease()
+        {
+            SignIn();
+            MainWindow();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric, "6.3");
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                M2MOrderTest result = unitOfWork.GetRepository<M2MOrderTest>().GetAll(false).Single(r => r.Id == id);
+                result.PreliminaryReleased = true;
+                result.PreliminaryReleasedDate = DateTime.UtcNow;
+                unitOfWork.Commit();
+            }
+
+            // What ResultEntryForm's rerun button does for the chosen results.
+            using (var services = Service<ResultStandardServices>())
+                services.MarkForRerun(new[] { id });
+
+            M2MOrderTest stored = Stored(id);
+            Assert.True(stored.MarkedForRerun);
+            Assert.Equal((false, (DateTime?)null), (stored.PreliminaryReleased, stored.PreliminaryReleasedDate));
+        }
+
+        [Fact]
+        public void RatioResults_NonHdlCholesterolAndFemaleEgfr_AreWorkedOutFromTheirOperands()
+        {
+            // What result entry evaluates for a ratio test from its operands' results and the patient's age and gender.
+            string nonHdl = RatioFormulaService.Evaluate(RatioFormulaService.GetRatioConfiguration(RatioFormula.NON_HDL_CHOL),
+                new Dictionary<string, decimal> { { "Cholesterol", 200m }, { "HDL", 50m } }, null);
+            string egfr = RatioFormulaService.Evaluate(RatioFormulaService.GetRatioConfiguration(RatioFormula.EGFR),
+                new Dictionary<string, decimal> { { "Creatinine Serum", 1m } }, new Dictionary<string, string> { { RatioFormulaService.PatientAge, "1" }, { RatioFormulaService.PatientGender, "F" } });
+
+            Assert.Equal("150", nonHdl);
+            Assert.Equal(138.012m, decimal.Parse(egfr));
         }
 
         [Fact]
