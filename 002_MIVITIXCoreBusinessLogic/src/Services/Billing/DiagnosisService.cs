@@ -196,16 +196,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
 
         private void RemoveDiagnosisFromPendingRequisitions(int standingOrderId, IList<int> removedIds)
         {
-            SqlConfiguration configuration = _configuration is null
-                ? null
-                : new SqlConfiguration
-                {
-                    AutoDetectChangesEnabled = _configuration.AutoDetectChangesEnabled,
-                    LazyLoadingEnabled = _configuration.LazyLoadingEnabled,
-                    EnableProxy = _configuration.EnableProxy
-                };
-
-            using (RequisitionTestService requisitionTestService = new RequisitionTestService(_connectionString, configuration))
+            using (RequisitionTestService requisitionTestService = NewRequisitionTestService())
             {
                 var requisitionsIds = requisitionTestService.GetPendingRequisitionBySO(new[] { standingOrderId }).ToList();
                 foreach (int requisitionId in requisitionsIds)
@@ -233,6 +224,21 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
         /// </summary>
         private void UpdateFutureRequisitionFromStandingOrder(IEnumerable<int> standingOrderIds, IEnumerable<int> diagnosisIds)
         {
+            // The requisition-test service is disposed when the block ends, while the diagnosis
+            // data-access object stays open for later calls.
+            using (RequisitionTestService requisitionTestService = NewRequisitionTestService())
+            {
+                // ToList materializes the requisition ids before the insert, because
+                // AddDiagnosisToRequisitions takes an IList.
+                var requisitionsIds = requisitionTestService.GetPendingRequisitionBySO(standingOrderIds).ToList();
+                // diagnosisIds is enumerated again here after the earlier write, so a one-shot
+                // sequence passed by the caller would be empty at this point.
+                _daoDiagnosis.AddDiagnosisToRequisitions(requisitionsIds, diagnosisIds.ToList());
+            }
+        }
+
+        private RequisitionTestService NewRequisitionTestService()
+        {
             // The requisition-test service gets its own configuration object with the three flags
             // copied, so it never shares the instance this service holds. A null configuration
             // passes through as null.
@@ -245,17 +251,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing
                     EnableProxy = _configuration.EnableProxy
                 };
 
-            // The requisition-test service is disposed when the block ends, while the diagnosis
-            // data-access object stays open for later calls.
-            using (RequisitionTestService requisitionTestService = new RequisitionTestService(_connectionString, configuration))
-            {
-                // ToList materializes the requisition ids before the insert, because
-                // AddDiagnosisToRequisitions takes an IList.
-                var requisitionsIds = requisitionTestService.GetPendingRequisitionBySO(standingOrderIds).ToList();
-                // diagnosisIds is enumerated again here after the earlier write, so a one-shot
-                // sequence passed by the caller would be empty at this point.
-                _daoDiagnosis.AddDiagnosisToRequisitions(requisitionsIds, diagnosisIds.ToList());
-            }
+            return new RequisitionTestService(_connectionString, configuration);
         }
 
         public IEnumerable<M2MBillingDiagnosisOrderDTO> GetM2MDiagnosisOrderDtoByOrders(IList<int> orderIds)
