@@ -272,9 +272,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
             Update(entityToUpdate);
             // Runs after Update so the bulk diagnosis changes come after the scalar fields and the
             // bill type, payer and client sets are saved. It works on the entity's Diagnosis
-            // collection as loaded, and the returned DTO is built from that same entity.
+            // collection as loaded, and the returned DTO is read back from the database afterwards.
             UpdateDiagnosis(entityToUpdate, permittedDiagnosisProjection);
-            return new PermittedDiagnosisDTO(entityToUpdate);
+            return Projection()(GetAll()).Single(x => x.Id == entityToUpdate.Id);
         }
 
         /// <summary>
