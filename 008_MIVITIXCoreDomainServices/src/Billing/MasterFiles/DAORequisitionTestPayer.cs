@@ -83,7 +83,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 .Select(x => new
                 {
                     x.Id,
-                    RequisitionTests = x.RequisitionTests.Select(ot => new
+                    RequisitionTests = x.RequisitionTests.Where(ot => ot.RequisitionId == requisitionId && testIds.Contains(ot.TestId)).Select(ot => new
                     {
                         ot.RequisitionId,
                         ot.TestId
