@@ -77,19 +77,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports
                 })
                 .ToList();
 
-            var contactQuery = _context.GetRepository<ResponsiblePartyContacts>().GetAll(false);
-
-            var responsibleParties = patientIds.Split(1000).SelectMany(chunkIds =>
+            var responsibleParties = patientIds.Distinct().ToList().Split(1000).SelectMany(chunkIds =>
                 {
                     return _context.GetRepository<ResponsiblePartyContacts>().GetActives().Where(t => chunkIds.Contains(t.PatientId))
-                        .GroupJoin(contactQuery, patient => patient.Id, contact => contact.PatientId, (patient, contact) => new
+                        .GroupBy(t => t.PatientId).Select(t => new
                         {
-                            Patient = patient,
-                            Contact = contact.DefaultIfEmpty()
-                        }).Select(t => new
-                        {
-                            PatientId = t.Patient.Id,
-                            Contact = t.Contact.OrderBy(c => c.Order).Select(c => new ResponsiblePartyDTO
+                            PatientId = t.Key,
+                            Contact = t.OrderBy(c => c.Order).Select(c => new ResponsiblePartyDTO
                             {
                                 GuarantorName = c.Contact.LastName + ", " + c.Contact.FirstName,
                                 GuarantorAddress = c.Contact.Address,
@@ -103,19 +97,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Reports
                 })
                 .ToList();
 
-            var attorneyQuery = _context.GetRepository<ResponsiblePartyAttorney>().GetAll(false);
-
-            var attorneyResponsibleParties = patientIds.Split(1000).SelectMany(chunkIds =>
+            var attorneyResponsibleParties = patientIds.Distinct().ToList().Split(1000).SelectMany(chunkIds =>
                 {
                     return _context.GetRepository<ResponsiblePartyAttorney>().GetActives().Where(t => chunkIds.Contains(t.PatientId))
-                        .GroupJoin(attorneyQuery, patient => patient.Id, attorney => attorney.PatientId, (patient, attorney) => new
+                        .GroupBy(t => t.PatientId).Select(t => new
                         {
-                            Patient = patient,
-                            Attorney = attorney.DefaultIfEmpty()
-                        }).Select(t => new
-                        {
-                            PatientId = t.Patient.Id,
-                            Attorney = t.Attorney.OrderBy(c => c.Order).Select(c => new ResponsiblePartyDTO
+                            PatientId = t.Key,
+                            Attorney = t.OrderBy(c => c.Order).Select(c => new ResponsiblePartyDTO
                             {
                                 GuarantorName = c.Attorney.LastName + ", " + c.Attorney.FirstName,
                                 GuarantorAddress = c.Attorney.Address,
