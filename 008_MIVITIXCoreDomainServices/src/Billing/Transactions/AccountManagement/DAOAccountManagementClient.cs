@@ -73,6 +73,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.AccountManagement
         {
             AccountManagementClientDTO result = new AccountManagementClientDTO();
             var client = _context.GetRepository<Core.Domain.Data.Entities.OrderEntry.Clients.Client>().GetById(clientId);
+            if (client == null)
+            {
+                return null;
+            }
             // Union (not Concat) collapses rows whose every projected field matches; invoices are
             // excluded from GetTransactions so each invoice comes only from
             // GetInvoiceTransactions. The query stays deferred, so Any() here and ToList() below
