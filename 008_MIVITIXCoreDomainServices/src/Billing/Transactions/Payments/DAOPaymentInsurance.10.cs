@@ -82,9 +82,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     if (payment != null)
                     {
                         payment.Amount = dto.Payment;
-                        // An existing payment takes the shared method, which stays null when no
-                        // new method was inserted in this call.
-                        payment.PaymentMethod = paymentMethod;
+                        // An existing payment takes the shared method when one was inserted in
+                        // this call; otherwise it keeps its stored method.
+                        if (paymentMethod != null)
+                            payment.PaymentMethod = paymentMethod;
                         payment.HoldCriteria = dto.OnHold ? BillingHoldCriteria.OnHold : BillingHoldCriteria.Non;
                         chargesIdToGenerate.Add(payment);
 
