@@ -26,7 +26,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             BillingPaymentMethod paymentMethod = null;
 
             var editablePayment = invoiceArray.SelectMany(t => t.Charges)
-                .Select(t => t.EditablePayment).FirstOrDefault();
+                .Select(t => t.EditablePayment).FirstOrDefault(p => p != null && p.Id <= 0);
 
             if (editablePayment != null && editablePayment.Id <= 0)
             {
