@@ -97,12 +97,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
             foreach (var transaction in paymentsImported)
             {
-                // Single requires exactly one row per invoice id. Because the query yields one row
-                // per order, an invoice with no active row, or with several orders, throws
-                // InvalidOperationException here.
+                // The query yields one row per order, so the first row for the invoice id is taken.
+                // An invoice with no active row is skipped.
                 var invoice =
-                    chargesImported.Single(
+                    chargesImported.FirstOrDefault(
                         t => t.Id == transaction.InvoiceId);
+                if (invoice == null)
+                    continue;
 
                 // The parent payment's id comes first, followed by the ids of its held children.
                 // For example, parent 10 with children 11 and 12 gives [10, 11, 12].
@@ -111,9 +112,12 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                     transactionChildren.Where(t => t.PaymentId == transaction.Id)
                         .Select(t => t.Id)
                         .ToList());
-                // Keyed by invoice id. A second top-level held payment on the same invoice makes
-                // Add throw ArgumentException.
-                dic.Add(invoice.Id, child);
+                // Keyed by invoice id. A second top-level held payment on the same invoice adds
+                // its ids to the existing entry.
+                if (dic.ContainsKey(invoice.Id))
+                    dic[invoice.Id] = dic[invoice.Id].Concat(child).ToList();
+                else
+                    dic.Add(invoice.Id, child);
 
             }
 
@@ -122,7 +126,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
             foreach (var transaction in paymentsImported)
             {
-                var invoice = chargesImported.Single(i => i.Id == transaction.InvoiceId);
+                var invoice = chargesImported.FirstOrDefault(i => i.Id == transaction.InvoiceId);
+                if (invoice == null)
+                    continue;
                 // The payment method may yield null, and then ChekNumber stays null.
                 var ptm = GetPaymentMethodDTO(transaction.PaymentMethod);
                 var invoices2 = new PaymentInsuranceDTO
