@@ -129,12 +129,16 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 // invoices, add nothing to the header. A null identifier is grouped the same way,
                 // because this comparison runs in memory.
                 var transaction = batches.First(t => t.InsurancePaymentIdentifier == pId);
-                // First throws InvalidOperationException when the batch's invoice has no row in
+                // The identifier is skipped when the batch's invoice has no row in
                 // invoiceData1. That happens when the invoice is not active, since this query uses
                 // GetActives while batches uses GetAll(false), or when the invoice has no orders.
                 // For an invoice with several orders, the patient and order come from the first
                 // order row.
-                var rData = invoiceData1.First(x => x.InvoiceId == transaction.InvoiceId);
+                var rData = invoiceData1.FirstOrDefault(x => x.InvoiceId == transaction.InvoiceId);
+                if (rData == null)
+                {
+                    continue;
+                }
 
                 // paymentInfo may be null, so the check number is read with a null-conditional and
                 // stays null in that case.
