@@ -78,8 +78,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             var data = new List<PaymentChargeBasicDTO>();
 
             // Ids are passed in chunks of 1000 to GetChargesInfo, the same batch size as the
-            // invoice ids above. A duplicated charge id is not removed first.
-            foreach (var chunkIds in charges.Select(t => t.Id).Split(1000))
+            // invoice ids above. A duplicated charge id is removed first.
+            foreach (var chunkIds in charges.Select(t => t.Id).Distinct().Split(1000))
             {
                 data.AddRange(GetChargesInfo(chunkIds));
             }
@@ -90,8 +90,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             foreach (var item in charges)
             {
                 // Single throws when no row or more than one row in data has this Id. A charge
-                // billed on several invoices appears once per invoice in charges, so its id is
-                // fetched and added to data more than once, and this lookup then fails.
+                // billed on several invoices appears once per invoice in charges, but its id is
+                // fetched and added to data only once.
                 var some = data.Single(t => t.Id == item.Id);
                 if (item.RemarkCodesList != null) item.InsRemarks = string.Join(", ", item.RemarkCodesList);
                 if (item.AdjustmentCodesList != null) item.InsAdjusted = string.Join(", ", item.AdjustmentCodesList);
