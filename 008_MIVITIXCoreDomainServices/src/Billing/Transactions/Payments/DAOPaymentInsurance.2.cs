@@ -79,9 +79,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             // separately.
             foreach (var transaction in queryCharges.Where(t => !childIds.Contains(t.Id)))
             {
-                // Throws unless exactly one invoice row matches the payment's invoice. Rows are
-                // one per order, so this holds only when that invoice has a single order.
-                var invoice = invoices.Single(x => x.ParentTransactionId == transaction.InvoiceId);
+                // Takes the first invoice row that matches the payment's invoice. Rows are one per
+                // order, so an invoice with several orders uses the details of its first order.
+                var invoice = invoices.First(x => x.Id == transaction.InvoiceId);
 
                 // The payment method may resolve to null, so the check number is read with ?. and
                 // stays null in that case.
