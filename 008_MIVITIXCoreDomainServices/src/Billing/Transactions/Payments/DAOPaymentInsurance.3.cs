@@ -119,9 +119,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 // chargeIds, and each line still needs exactly one matching row.
                 var chargeInfo = chargesInfo.Single(t=> t.Id == item.Id);
                 // When no adjustment exists, the lists can come back empty or null. string.Join
-                // throws on a null list, so both code lists must hold a value before this point.
-                item.InsRemarks = string.Join(", ", item.RemarkCodesList);
-                item.InsAdjusted = string.Join(", ", item.AdjustmentCodesList);
+                // throws on a null list, so a null code list gives an empty string here.
+                item.InsRemarks = item.RemarkCodesList == null ? string.Empty : string.Join(", ", item.RemarkCodesList);
+                item.InsAdjusted = item.AdjustmentCodesList == null ? string.Empty : string.Join(", ", item.AdjustmentCodesList);
                 item.ChargeType = chargeInfo.ChargeType;
                 item.ChargeId = chargeInfo.ChargeId;
                 item.Charge = chargeInfo.Charge;
