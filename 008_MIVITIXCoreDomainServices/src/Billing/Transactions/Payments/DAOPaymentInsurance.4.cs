@@ -81,7 +81,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 var method = _context.GetRepository<BillingPayment>()
                     .GetAll(false)
                     .Where(t => t.Id == transactionId)
-                    .Select(t => t.Payment.PaymentMethod)
+                    .Select(t => t.Payment != null ? t.Payment.PaymentMethod : t.PaymentMethod)
                     .Single();
                 dto.PaymentInfo = GetPaymentMethodDTO(method);
                 var transaction = _context.GetRepository<BillingPayment>()
