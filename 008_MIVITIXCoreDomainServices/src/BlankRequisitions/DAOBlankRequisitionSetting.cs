@@ -124,10 +124,11 @@ namespace MIVITIX.Core.Domain.Services.BlankRequisitions
             // that case the quantity stays 0 and the default date is returned.
             if (lastDate != new DateTime())
             {
-                // This counts the batch rows whose timestamp exactly equals the newest one. It is
-                // not the sum of their Quantity values.
-                quantity = _context.GetRepository<BlankRequisition>().GetAll(false).Count(t => t.ClientId == clientId 
-                                                                                            && t.CreationDate == lastDate);
+                // This sums the Quantity values of the batch rows whose timestamp exactly equals
+                // the newest one.
+                quantity = _context.GetRepository<BlankRequisition>().GetAll(false).Where(t => t.ClientId == clientId 
+                                                                                            && t.CreationDate == lastDate)
+                                                                                   .Sum(t => t.Quantity);
             }
             
             
