@@ -89,6 +89,7 @@ namespace MIVITIX.Core.Domain.Services.Calls
                 ToxicologyResultExpression =  x.ToxicologyResultExpression,
                 ToxicologyRxVerification = x.ToxicologyRxVerification,
                 ToxicologySpecificCutOffFlag = x.ToxicologySpecificCutOffFlag,
+                PathologyResult = x.PathologyResult,
                 Tests = x.Tests.Select(t => t.Id).ToList(),
                 Units = x.Units.Select(t => t.Id).ToList(),
                 Patients = x.Patients.Select(t => t.Id).ToList(),
@@ -550,6 +551,8 @@ namespace MIVITIX.Core.Domain.Services.Calls
             newRule.NormalResultExpression = callRule.NormalResultExpression;
             newRule.NormalResultFlags = callRule.NormalResultFlags;
             newRule.NormalResultValue = callRule.NormalResultValue;
+            newRule.NormalAlphaResultValue = callRule.NormalAlphaResultValue;
+            newRule.NormalAlphaFlag = callRule.NormalAlphaFlag;
             // The copy references the same Organism and Test entities, so only new links are
             // created, not new organisms or tests.
             newRule.Organisms = callRule.Organisms.ToList();
@@ -608,6 +611,8 @@ namespace MIVITIX.Core.Domain.Services.Calls
             entity.NormalResultExpression = callRule.NormalResultExpression;
             entity.NormalResultFlags = callRule.NormalResultFlags;
             entity.NormalResultValue = callRule.NormalResultValue;
+            entity.NormalAlphaResultValue = callRule.NormalAlphaResultValue;
+            entity.NormalAlphaFlag = callRule.NormalAlphaFlag;
 
 
             //We add the differences in organisms
