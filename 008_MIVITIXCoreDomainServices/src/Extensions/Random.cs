@@ -9,6 +9,8 @@ namespace MIVITIX.Core.Domain.Services.Extensions
 {
     public static class Random
     {
+        private static readonly System.Random Source = new System.Random();
+
         /// <summary>
         /// Builds a string of length decimal digits, each 0 to 9, so leading zeros are kept; zero
         /// or negative length gives an empty string.
@@ -16,13 +18,16 @@ namespace MIVITIX.Core.Domain.Services.Extensions
         public static string Generate(int length)
         {
             var builder = new System.Text.StringBuilder();
-            // A new System.Random per call is time-seeded, so calls in quick succession can repeat
-            // codes.
-            var random = new System.Random();
+            // One shared System.Random, locked because it is not thread-safe, so calls in quick
+            // succession continue the same sequence.
+            var random = Source;
 
-            for (int i = 0; i < length; i++)
+            lock (random)
             {
-                builder.Append(random.Next(10));
+                for (int i = 0; i < length; i++)
+                {
+                    builder.Append(random.Next(10));
+                }
             }
 
             return builder.ToString();
