@@ -34,7 +34,7 @@ namespace MIVITIX.Core.Domain.Services.IntegrationPeer
                     Name = x.IntegrationPeer.Name,
                     ClientId = x.ClientId,
                     CreationDate = x.CreationDate,
-                    IntegrationSetting = x.IntegrationSetting != null ? x.IntegrationPeer.Id : 0,
+                    IntegrationSetting = x.IntegrationSetting != null ? x.IntegrationSetting.Id : 0,
                     Active = x.Active
                 }
             );
