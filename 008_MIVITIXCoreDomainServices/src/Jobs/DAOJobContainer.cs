@@ -54,9 +54,8 @@ namespace MIVITIX.Core.Domain.Services.Jobs
                 SerializedData = job.SerializedData
             };
 
-            // Any exception from the insert or commit stops here and never reaches the caller. In
-            // that case the returned Id is whatever the entity held before saving, so callers
-            // cannot use it to tell success from failure.
+            // Any exception from the insert or commit is passed on to the caller, so an Id is
+            // only returned once the container has been saved.
             try
             {
                 _context.Insert<JobContainer>(container);
@@ -64,6 +63,7 @@ namespace MIVITIX.Core.Domain.Services.Jobs
             }
             catch (Exception)
             {
+                throw;
             }
             return container.Id;
         }
