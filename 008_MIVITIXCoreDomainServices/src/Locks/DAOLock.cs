@@ -20,13 +20,19 @@ namespace MIVITIX.Core.Domain.Services.Locks
     /// </summary>
     public class DAOLock  : DAO<Lock>, IDAOLock
     {
-        private SortedSet<List<Lock>> _currentLocks;
+        private SortedSet<List<Lock>> _currentLocks = new SortedSet<List<Lock>>(Comparer<List<Lock>>.Create(CompareBatches));
         /// <summary>
         /// Every claim is given ReleaseTime = LockTime + 1 minute; for example, a claim made at
         /// 10:00:00 runs out at 10:01:00.
         /// </summary>
         private TimeSpan TimeOut = TimeSpan.FromMinutes(1);
-        private CancellationTokenSource _cancellationTokenSorted;
+        private CancellationTokenSource _cancellationTokenSorted = new CancellationTokenSource();
+
+        private static int CompareBatches(List<Lock> a, List<Lock> b)
+        {
+            int byRelease = a.Min(x => x.ReleaseTime).CompareTo(b.Min(x => x.ReleaseTime));
+            return byRelease != 0 ? byRelease : a.Min(x => x.EntityId).CompareTo(b.Min(x => x.EntityId));
+        }
 
         public DAOLock(string connectionString, SqlConfiguration configuration)
             : base(connectionString, configuration)
@@ -107,11 +113,7 @@ namespace MIVITIX.Core.Domain.Services.Locks
             // left out.
             _context.Commit(true);
            
-            Task.Run(() =>
-            {
-                AddLockBatch(ids, type, userId);
-
-            });
+            AddLockBatch(ids, type, userId);
 
             return notLockedIds.ToList();
         }
