@@ -28,7 +28,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             var m2ms = m2mRepo.GetAll(false).Where(x => x.OrderId == entity.Id).ToList();
             // An existing medication link is kept only if the submitted list has the same
             // medication and order pair. All other links for this order are deleted.
-            foreach (var item in m2ms.ToList().Where(x => !dto.Any(y => y.MedicationId == x.MedicationId && y.OrderId == x.OrderId)))
+            foreach (var item in m2ms.ToList().Where(x => dto == null || !dto.Any(y => y.MedicationId == x.MedicationId && y.OrderId == x.OrderId)))
             {
                 m2mRepo.Delete(item);
             }
@@ -123,7 +123,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
                     item.Fax = m2m.Fax;
                     item.SelectAutomaticallyAllTests = m2m.SelectAutomaticallyAllTests;
                     item.IncludeLabResultsDocuments = m2m.IncludeLabResultsDocuments;
-                    if (item.Tests != null)
+                    if (item.Tests != null && m2m.Tests != null)
                     {
                         UpdateAdditionalCopySelectedTests(item, m2m.Tests.ToList());
                     }
@@ -151,7 +151,8 @@ namespace MIVITIX.Core.Domain.Services.Orders
                 // A copy that selects all tests automatically takes every test in the list. Any
                 // other copy keeps only tests it already had, so this path never adds a test to
                 // it. For example, a copy holding {3,5} with tests {3,4} ends with {3}.
-                var selecteds = ac.SelectAutomaticallyAllTests ? m2ms : m2ms.Where(x => ac.Tests.Select(t => t.TestId).Contains(x.TestId)).ToList();
+                var selecteds = (ac.SelectAutomaticallyAllTests ? m2ms : m2ms.Where(x => ac.Tests.Select(t => t.TestId).Contains(x.TestId)).ToList())
+                    .Select(x => new TestSelectedDTO { TestId = x.TestId, Level = x.Level, IsSelected = ac.Tests.Where(t => t.TestId == x.TestId).Select(t => t.IsSelected).DefaultIfEmpty(true).First() }).ToList();
                 UpdateAdditionalCopySelectedTests(ac, selecteds);
             }
             _context.BulkCommit(true);
