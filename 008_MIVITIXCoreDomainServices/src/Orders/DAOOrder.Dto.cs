@@ -29,12 +29,12 @@ namespace MIVITIX.Core.Domain.Services.Orders
             // filter against the submitted list then runs in memory.
             foreach (var item in orderAdditionalCopyRepository.GetAll(false)
                          .Where(x => x.OrderId == entity.Id).ToList()
-                         .Where(x => dto.AdditionalCopies.All(c => c.Id != x.Id)).ToList())
+                         .Where(x => dto.AdditionalCopies != null && dto.AdditionalCopies.All(c => c.Id != x.Id)).ToList())
             {
                 orderAdditionalCopyRepository.Delete(item);
             }
 
-            // The null check comes after the delete pass, which already reads the submitted list.
+            // The delete pass removes nothing when the submitted list is null; the method then returns here.
             if (dto.AdditionalCopies == null)
                 return;
 
@@ -83,8 +83,8 @@ namespace MIVITIX.Core.Domain.Services.Orders
                     orderTest.SelectAutomaticallyAllTests = m2m.SelectAutomaticallyAllTests;
 
                     // The selected tests are synced only when the stored copy already has a Tests
-                    // collection, and the submitted Tests are then read with ToList.
-                    if (orderTest.Tests != null)
+                    // collection and Tests were submitted; the submitted Tests are then read with ToList.
+                    if (orderTest.Tests != null && m2m.Tests != null)
                     {
                         UpdateAdditionalCopySelectedTests(orderTest, m2m.Tests.ToList());
                     }
