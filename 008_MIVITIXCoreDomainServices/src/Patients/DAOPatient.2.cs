@@ -119,6 +119,7 @@ namespace MIVITIX.Core.Domain.Services.Patients
             var cityId = city.Id;
             var stateId = city.StateId;
             var country = city.State.CountryId;
+            var trimmedZipCodeExtra = zipCodeExtra?.Trim();
 
             // This is one set-based update run in the database; the patients are not loaded first,
             // and the affected row count is returned.
@@ -129,7 +130,7 @@ namespace MIVITIX.Core.Domain.Services.Patients
                 CityId = pcityId ?? cityId,
                 StateId = pstateId ?? stateId,
                 ZipCodeId = zipCodeId,
-                ZipCodeExtra = !string.IsNullOrEmpty(zipCodeExtra.Trim()) ? zipCodeExtra.Trim() : t.ZipCodeExtra,
+                ZipCodeExtra = !string.IsNullOrEmpty(trimmedZipCodeExtra) ? trimmedZipCodeExtra : t.ZipCodeExtra,
                 CountryId = pcountryId ?? country,
 
             });
