@@ -55,7 +55,7 @@ namespace MIVITIX.Core.Domain.Services.Patients
                 CityId = cityId ?? mcityId,
                 StateId = stateId ?? mstateId,
                 ZipCodeId = zipCodeId,
-                ZipCodeExtra = !String.IsNullOrEmpty(zipCodeExtra.Trim()) ? zipCodeExtra.Trim(): t.ZipCodeExtra,
+                ZipCodeExtra = !String.IsNullOrEmpty((zipCodeExtra ?? "").Trim()) ? (zipCodeExtra ?? "").Trim(): t.ZipCodeExtra,
                 CountryId = countryId ?? mcountry
             });
         }
