@@ -100,7 +100,7 @@ namespace MIVITIX.Core.Domain.Services.Patients.Unit
             {
                 Code = dto.Code,
                 Name = dto.Name,
-                ShortName = dto.Name,
+                ShortName = dto.ShortName,
                 ClientId = dto.ClientId,
                 Active = true
             };
