@@ -150,10 +150,10 @@ namespace MIVITIX.Core.Domain.Services.Physicians
         {
             // Each order is replaced independently with the same physician set and committed on
             // its own.
-            System.Threading.Tasks.Parallel.ForEach(orderids, orderid =>
+            foreach (var orderid in orderids)
             {
                 UpdateOrderPhysicians(orderid, physicianIds);
-            });
+            }
         }
 
         /// <summary>
