@@ -204,7 +204,7 @@ namespace MIVITIX.Core.Domain.Services.QC.QCLots
         {
             // The test ids are collected across all controls linked to the lot. A test shared by
             // two controls appears twice.
-            return GetAll().Where(t => t.Id == id).SelectMany(t => t.QCControls).Select(t => t.QCControl).SelectMany(t => t.Tests).Select(t => t.Id).ToList();
+            return GetAll().Where(t => t.Id == id).SelectMany(t => t.QCControls).Select(t => t.QCControl).SelectMany(t => t.Tests).Select(t => t.TestId).ToList();
         }
     }
 }
