@@ -77,9 +77,9 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                     r.Fax = m2m.Fax;
                     r.SelectAutomaticallyAllTests = m2m.SelectAutomaticallyAllTests;
 
-                    // Tests are synced only when the copy's Tests collection is non-null. If sync
-                    // runs and leaves no tests, the copy itself is deleted.
-                    if (r.Tests != null)
+                    // Tests are synced only when both the copy's and the DTO's test lists are
+                    // non-null. If sync runs and leaves no tests, the copy itself is deleted.
+                    if (r.Tests != null && m2m.Tests != null)
                     {
                         UpdateAdditionalCopySelectedTests(r, m2m.Tests.ToList());
                     }
@@ -102,7 +102,8 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                 // Copies set to auto-select receive every requisition test. Other copies keep only
                 // the tests they already had that are still on the requisition. Example:
                 // requisition tests {1,2,3} and copy tests {2,5} give {2}, so test 5 is removed.
-                var data = ac.SelectAutomaticallyAllTests ? testDTOs : testDTOs.Where(x => ac.Tests.Select(t => t.TestId).Contains(x.TestId)).ToList();
+                var data = (ac.SelectAutomaticallyAllTests ? testDTOs : testDTOs.Where(x => ac.Tests.Select(t => t.TestId).Contains(x.TestId)).ToList())
+                    .Select(x => new TestSelectedDTO() { TestId = x.TestId, Level = x.Level, IsSelected = ac.Tests.Where(t => t.TestId == x.TestId).Select(t => t.IsSelected).DefaultIfEmpty(true).First() }).ToList();
                 UpdateAdditionalCopySelectedTests(ac, data);
             }
             _context.BulkCommit(true);
@@ -213,9 +214,9 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                         dbAC.Fax = m2m.Fax;
                         dbAC.SelectAutomaticallyAllTests = m2m.SelectAutomaticallyAllTests;
 
-                        // Tests are replaced only when the stored copy's Tests collection is
-                        // non-null.
-                        if (dbAC.Tests != null)
+                        // Tests are replaced only when both the stored copy's Tests collection and
+                        // the DTO's test list are non-null.
+                        if (dbAC.Tests != null && m2m.Tests != null)
                         {
                             UpdateAdditionalCopyTestSelected(dbAC, m2m);
                         }
