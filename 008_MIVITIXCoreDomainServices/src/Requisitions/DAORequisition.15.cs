@@ -126,7 +126,7 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
         var query = this.GetFromRequisitionDto(requisition, checkDuplicate);
         var result = query.FirstOrDefault();
         
-        if (result != null)
+        if (checkDuplicate && result != null)
         {
             // Success follows the Result value of DUPLICATEDREQUISITIONERROR rather than being set
             // to a constant. A duplicate is reported as successful only if that Result equals 1.
@@ -139,20 +139,21 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
                " for Patient: " +result.ExtendedData[nameof(result.PatientName)] +
                 " for collection date: " + result.ExtendedData[nameof(result.CollectionDate)] +
                  " with Client: " + result.ExtendedData[nameof(result.ClientName)] +
-                  " for Physician Npi(s): '" + result.ExtendedData[nameof(result.PhysicianNpis)] +
+                  " for Physician Npi(s): '" + result.ExtendedData[nameof(result.PhysicianNPIs)] +
                    "' for Test(s): '" + result.ExtendedData[nameof(result.Tests)] + "' in exactly in this order.";
 
             return result;
         }
 
-        // When no duplicate is found, the mapped requisition is saved through AddOrUpdate. Its
-        // result is not inspected, and the method returns Success false with StatusCode Unknown.
-        this.AddOrUpdate(Mapper.Map<RequisitionDAODTO>(requisition));
+        // When no duplicate is found, the mapped requisition is saved through AddOrUpdate, and
+        // the method reports the outcome of that save.
+        var saveResult = this.AddOrUpdate(Mapper.Map<RequisitionDAODTO>(requisition));
 
         var createResult = new OperationResult
         {
-            Success = false,
-            StatusCode = StatusCode.Unknown
+            Success = saveResult.Success,
+            Message = saveResult.Message,
+            StatusCode = saveResult.StatusCode
         };
 
         return createResult;
@@ -692,7 +693,7 @@ public partial class DAORequisition : DAO<Requisition>, IDAORequisition
         // The requisition is deactivated only when this query finds no tests left for the first
         // cancelled test's requisition. The lookup uses testStorage[0], which is why the empty
         // case returns early above.
-        if (context.Set<RequisitionTest>().Any(x => x.RequisitionId == testStorage[0].RequisitionId)) return;
+        if (context.Set<RequisitionTest>().Where(x => x.RequisitionId == testStorage[0].RequisitionId).ToList().Any(x => context.Entry(x).State != EntityState.Deleted)) return;
         var requisition = context.Set<Requisition>().FirstOrDefault(x => x.Id == testStorage[0].RequisitionId);
 
         if (requisition == null) return;
