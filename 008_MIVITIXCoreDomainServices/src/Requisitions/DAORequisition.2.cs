@@ -83,7 +83,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
         /// <summary>
         /// Creates the requisition when requisitionId is null, otherwise updates it. It returns the
         /// stored Id and also writes the Id and Code back into dto. buildLog selects the full save
-        /// path: basic fields, collection sites, specimens and creation logs.
+        /// path: basic fields, collection sites, specimens and, for new requisitions, creation logs.
         /// </summary>
         public int SetRequisitionMain(int? requisitionId, RequisitionMainTabDTO dto, bool buildLog)
         {
@@ -130,7 +130,10 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
                 UpdateSpecimen(entity, dto.SpecimensDto);
 
-                BuildActionLogs(entity, dto);
+                if (requisitionId == null)
+                {
+                    BuildActionLogs(entity, dto);
+                }
             }
 
             // Only new entities are inserted; an existing one came from GetById and is already
@@ -150,8 +153,8 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
         /// <summary>
         /// Writes two Create entries stamped with local time: one on the requisition and one on the
-        /// patient. Both are attributed to dto.CreatedById. SetRequisitionMain calls this on every
-        /// buildLog save, including updates.
+        /// patient. Both are attributed to dto.CreatedById. SetRequisitionMain calls this only on
+        /// buildLog saves that create a requisition.
         /// </summary>
         private void BuildActionLogs(Requisition entity, RequisitionMainTabDTO dto)
         {
