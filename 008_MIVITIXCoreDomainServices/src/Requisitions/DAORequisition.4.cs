@@ -193,6 +193,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                 // Uses the database server's clock rather than the local one, so every requisition
                 // in the batch gets a server-side timestamp.
                 requisition.LastModifiedDate = _context.GetServerTime();
+                requisition.CancelledDate = _context.GetServerTime();
                 UpdateCancellationReasons(requisition, cancellationIds);
 
                 // Only comments tagged with this requisition's id are handed over, so one shared
