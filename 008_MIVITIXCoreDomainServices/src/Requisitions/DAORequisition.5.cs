@@ -304,9 +304,9 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
         {
             IRepository<RequisitionSpecimen> rtrepo = _context.GetRepository<RequisitionSpecimen>();
             List<RequisitionSpecimen> existingM2M = rtrepo.GetAll().Where(x => x.RequisitionId == entity.Id).ToList();
-            // The delete loop reads listSpecimens before the null check below, so the list must be
-            // non-null by the time this runs.
-            foreach (RequisitionSpecimen rtd in existingM2M.ToList().Where(x => !listSpecimens.Select(y => y.SpecimenTypeId).Contains(x.SpecimenTypeId)))
+            // The delete loop reads listSpecimens before the null check below, so a null list
+            // deletes nothing here.
+            foreach (RequisitionSpecimen rtd in existingM2M.ToList().Where(x => listSpecimens != null && !listSpecimens.Select(y => y.SpecimenTypeId).Contains(x.SpecimenTypeId)))
             {
                 rtrepo.Delete(rtd);
             }
