@@ -67,6 +67,7 @@ namespace MIVITIX.Core.Domain.Services.Results
 
         SourceReleased = x.Released,
         PreliminaryReleased = x.PreliminaryReleased,
+        PreliminaryReleasedDate = x.PreliminaryReleasedDate,
         SourceReviewed = x.Reviewed
       });
     }
@@ -80,6 +81,8 @@ namespace MIVITIX.Core.Domain.Services.Results
       entity.ReleasedDate = result.ReleasedDate;
       entity.Reviewed = result.Reviewed;
       entity.ReviewedDate = result.ReviewedDate;
+      entity.PreliminaryReleased = result.PreliminaryReleased;
+      entity.PreliminaryReleasedDate = result.PreliminaryReleasedDate;
       entity.ReleasedById = result.ReleasedById;
       // Any release change sends the result back to Pending for the reference lab and clears the
       // date it was sent, so the lab sends it again.
