@@ -188,7 +188,7 @@ namespace MIVITIX.Core.Domain.Services.Tests
                     Id = t.Id,
                     Code = t.Code,
                     Name = t.ShortName,
-                    Sort = t.TestGroupId.HasValue ? t.Sort : 0,
+                    Sort = t.TestGroupId == id ? t.Sort : 0,
                     TestGroupName = t.TestGroup != null ? t.TestGroup.Name : string.Empty
                 }).ToArray();
         }
