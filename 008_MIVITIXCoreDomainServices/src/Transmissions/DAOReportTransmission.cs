@@ -136,11 +136,11 @@ namespace MIVITIX.Core.Domain.Services.Transmissions
 
 		private IEnumerable<M2MOrderTest> GetTestsFromTransmissionItems(AdditionalCopyTransmissionItems additionalCopyTransmissionItems)
 		{
-			// Only order-based additional copies carry tests. For anything else this returns null
-			// rather than an empty list.
+			// Only order-based additional copies carry tests. For anything else this returns an
+			// empty list.
 			if (additionalCopyTransmissionItems?.Copy is not OrderAdditionalCopy orderAdditionalCopy)
 			{
-				return null;
+				return Enumerable.Empty<M2MOrderTest>();
 			}
 
 			// Only the test IDs that are ticked on the copy are kept.
@@ -307,9 +307,8 @@ namespace MIVITIX.Core.Domain.Services.Transmissions
 		{
 			// A test is dropped when it or any ancestor is confidential, unless the transmission
 			// explicitly selected it or one of its ancestors.
+			itemTests ??= Enumerable.Empty<Test>();
 			tests = tests.Where(t => itemTests.Any(m => GetTestTreeIds(t).Any(i => m.Id == i)) || confidentialTests.All(m => GetTestTreeIds(t).All(i => m.Id != i)));
-
-			tests = tests.Where(t => itemTests.Any(m => t.Id == m.Id) || confidentialTests.All(m => m.Id != t.Id));
 
 			return tests;
 		}
