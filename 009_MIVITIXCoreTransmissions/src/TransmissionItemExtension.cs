@@ -87,13 +87,13 @@ namespace MIVITIX.Core.Transmissions
             
             // When SelectAutomaticallyAllTests is set, every test on the order is sent and the
             // per-test selection is ignored.
-            var testsResult = orderAdditionalCopy.SelectAutomaticallyAllTests 
+            var testsResult = orderAdditionalCopy?.SelectAutomaticallyAllTests == true
                 ? orderAdditionalCopy.Order.Tests.ToList()
                 : orderAdditionalCopy?.Order.Tests
                     .Where(x => selectedTestIds.Contains(x.TestId))
                     .ToList();
 
-            return testsResult;
+            return testsResult ?? Enumerable.Empty<M2MOrderTest>();
         }
 
         public static IEnumerable<int> GetRequisitions(this RequisitionTransmissionItems items)
