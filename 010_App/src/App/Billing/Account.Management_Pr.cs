@@ -75,17 +75,21 @@ namespace App.Billing
                 // selection are passed through unchanged.
                 var masterIds = selectedMasters.Select(item => item.Id).ToList();
 
-                if (masterIds.Any())
+                try
                 {
-                    // The service instance is disposed right after the single batch call.
-                    using (var services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientServices>())
-                        services.VoidInvoices(masterIds, commentDTO);
+                    if (masterIds.Any())
+                    {
+                        // The service instance is disposed right after the single batch call.
+                        using (var services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceClientServices>())
+                            services.VoidInvoices(masterIds, commentDTO);
+                    }
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
                 }
 
-                // The splash is closed and the account refreshed only when the void call returns
-                // without throwing.
-                SplashHelper.CloseSplash(true);
-
+                // The account is refreshed only when the void call returns without throwing.
                 RefreshAccount();
             }
         }
