@@ -110,14 +110,20 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            // Both dates are passed as null, so this load is unfiltered and ignores whatever is in
-            // the date pickers.
-            var credits = await GetResult(null, null);
-            entityCache.BindRows(credits);
-            // Rows are unselected after every rebind so the account management item does not stay
-            // enabled for a row from the previous result set.
-            expressGridEditEntity.UnSelectAllRow();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                // Both dates are passed as null, so this load is unfiltered and ignores whatever is in
+                // the date pickers.
+                var credits = await GetResult(null, null);
+                entityCache.BindRows(credits);
+                // Rows are unselected after every rebind so the account management item does not stay
+                // enabled for a row from the previous result set.
+                expressGridEditEntity.UnSelectAllRow();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async Task<List<PatientCreditsDTO>> GetResult(DateTime? startDate, DateTime? endDate)
@@ -146,12 +152,18 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            // Nullable values are passed as they are, so an empty picker means that side of the
-            // range is open.
-            var credits = await GetResult(deStartDate.Value, deEndDate.Value);
-            entityCache.BindRows(credits);
-            expressGridEditEntity.UnSelectAllRow();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                // Nullable values are passed as they are, so an empty picker means that side of the
+                // range is open.
+                var credits = await GetResult(deStartDate.Value, deEndDate.Value);
+                entityCache.BindRows(credits);
+                expressGridEditEntity.UnSelectAllRow();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void barButtonAccountManagement_ItemClick(object sender, ItemClickEventArgs e)
