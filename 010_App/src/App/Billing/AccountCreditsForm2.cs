@@ -158,16 +158,21 @@ namespace App.Billing
         /// </summary>
         private async void ReloadGridData()
         {
-            // This is async void, so an exception from the load is not returned to the caller, and
-            // CloseSplash is then never reached.
+            // This is async void, so an exception from the load is not returned to the caller; the
+            // splash is closed in finally.
             SplashHelper.ShowSplashForm(this, true, true, "Loading, please wait...", null, false, false, ParentFormState.Unlocked);
 
-            // The data-changed reload ignores the date pickers and always loads every credit, even
-            // when a range is entered.
-            gridDataSource.BindRows(await LoadGridDataAsync(null, null));
-            expressGridEditEntity.UnSelectAllRow();
-
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                // The data-changed reload ignores the date pickers and always loads every credit, even
+                // when a range is entered.
+                gridDataSource.BindRows(await LoadGridDataAsync(null, null));
+                expressGridEditEntity.UnSelectAllRow();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
@@ -209,12 +214,17 @@ namespace App.Billing
             // splash to close.
             SplashHelper.ShowSplashForm(this, true, true, "Loading, please wait...", null, false, false, ParentFormState.Unlocked);
 
-            // Either date may be null, and a null bound is passed to the service as is. A range is
-            // compared only when both dates are set.
-            gridDataSource.BindRows(await LoadGridDataAsync(dateRangeControl1.Value, dateRangeControl2.Value));
-            expressGridEditEntity.UnSelectAllRow();
-
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                // Either date may be null, and a null bound is passed to the service as is. A range is
+                // compared only when both dates are set.
+                gridDataSource.BindRows(await LoadGridDataAsync(dateRangeControl1.Value, dateRangeControl2.Value));
+                expressGridEditEntity.UnSelectAllRow();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
