@@ -50,7 +50,8 @@ namespace App.Billing
 
                 case BillingTransactionType.ExpenseType:
 
-                    // This branch never closes the splash shown above.
+                    // This branch closes the splash shown above before the dialog.
+                    SplashHelper.CloseSplash(true);
                     this.ShowPaymentDialog();
                     break;
 
