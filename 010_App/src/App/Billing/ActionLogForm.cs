@@ -149,8 +149,8 @@ namespace App.Billing
         #region Button Actions
         private void Search()
         {
-            // The splash locks the parent form while the filter is applied. CloseSplash below is
-            // the only close, so an exception in between would leave it open.
+            // The splash locks the parent form while the filter is applied. CloseSplash in the
+            // finally block below closes it even when applying the filter throws.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(158729), false, false, ParentFormState.Locked);
 
             // Start from an always-true predicate so every optional filter can be ANDed on. With
@@ -213,9 +213,15 @@ namespace App.Billing
 
             // The previous filter is replaced with this single combined predicate. Selection is
             // cleared afterwards because the old selected row may no longer be in the results.
-            this.gridController.SetFilter(new[] { predicate });
-            this.gridController.ClearSelection3();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                this.gridController.SetFilter(new[] { predicate });
+                this.gridController.ClearSelection3();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
         #endregion
 
