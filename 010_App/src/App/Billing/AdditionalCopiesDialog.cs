@@ -178,8 +178,11 @@ namespace App.Billing
             {
                 var testData = _orderRequisitions.FirstOrDefault(i => i.Id == testId);
                 // testData is null when the id is not among the active tests loaded by
-                // LoadTestsAsync, and reading Type then throws. Callers must pass only ids of
-                // active tests.
+                // LoadTestsAsync. Such ids are skipped.
+                if (testData == null)
+                {
+                    continue;
+                }
                 if (testData.Type == TestType.Profile)
                 {
                     var parent = new TreeTestInfo
