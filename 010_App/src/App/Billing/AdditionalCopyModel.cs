@@ -118,9 +118,9 @@ internal class AdditionalCopyModel
         result.Status = Status;
         result.Attention = Attention;
         result.Body = Body;
-        // A null destination stores a null DestinationId; the copy then relies on its own Email or
-        // Fax.
-        result.DestinationId = Destination?.Id;
+        // A null destination, or one with no stored Id, stores a null DestinationId; the copy then
+        // relies on its own Email or Fax.
+        result.DestinationId = Destination?.Id > 0 ? Destination?.Id : null;
         result.Email = Email;
         result.Fax = Fax;        
         result.SelectAutomaticallyAllTests = SelectAutomaticallyAllTests;
@@ -171,7 +171,7 @@ internal class AdditionalCopyModel
 
         // A copy without a stored destination gets a synthetic one typed from its own contact:
         // email if one is present, otherwise fax, even when the fax is empty too. Its Id stays 0,
-        // so ToStandingOrder later writes DestinationId 0 instead of null.
+        // so ToStandingOrder later writes a null DestinationId for it.
         this.Destination = additional.Destination == null 
             ? new DestinationModel()
             {
