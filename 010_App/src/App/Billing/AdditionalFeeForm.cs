@@ -152,8 +152,14 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Locked);
                 // The splash locks the parent form while the description is written off the UI
                 // thread; it is closed only after the await finishes.
-                await Task.Run(() => this.UpdateDescription());
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => this.UpdateDescription());
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
