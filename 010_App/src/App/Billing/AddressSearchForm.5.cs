@@ -104,19 +104,24 @@ namespace App.Billing
             if (clientId.HasValue && sameAddressCheck.Checked)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(180835), false, false, ParentFormState.Locked);
-                using (var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>())
+                try
                 {
-                    // The client is fetched off the UI thread while the splash locks the parent
-                    // form; the service stays alive until the await returns because it is disposed
-                    // only after the using block ends.
-                    var clientDTO = await Task.Run(() => clientService.GetById(clientId.Value));
-                    addressControl.Fill(clientDTO.Address, clientDTO.ZipCodeExtra, clientDTO.ZipCodeId, clientDTO.CityId,
-                        clientDTO.StateId, clientDTO.CountryId);
+                    using (var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClientService>())
+                    {
+                        // The client is fetched off the UI thread while the splash locks the parent
+                        // form; the service stays alive until the await returns because it is disposed
+                        // only after the using block ends.
+                        var clientDTO = await Task.Run(() => clientService.GetById(clientId.Value));
+                        addressControl.Fill(clientDTO.Address, clientDTO.ZipCodeExtra, clientDTO.ZipCodeId, clientDTO.CityId,
+                            clientDTO.StateId, clientDTO.CountryId);
+                    }
                 }
-
-                // The splash is closed only on this path; it was shown only when a client is
-                // selected and the box is checked, so the else branch has none to close.
-                SplashHelper.CloseSplash(true);
+                finally
+                {
+                    // The splash is closed only on this path; it was shown only when a client is
+                    // selected and the box is checked, so the else branch has none to close.
+                    SplashHelper.CloseSplash(true);
+                }
             }
             else
             {
