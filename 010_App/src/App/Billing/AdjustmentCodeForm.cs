@@ -128,6 +128,11 @@ namespace App.Billing
         /// </summary>
         private void OnButtonCommentDetailSaved(object sender, EventArgs e)
         {
+            if (!SelectedId.HasValue)
+            {
+                return;
+            }
+
             // The splash must be closed by CloseSplash below, or the form stays locked.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(281506), false, true, ParentFormState.Locked);
 
