@@ -89,6 +89,7 @@ namespace App.Billing
         }
         private async void OnShowUpdatePanel(object sender, EventArgs e)
         {
+            if (!RowLimit.HasValue) return;
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving..", false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             var reportComments = buttonComments.GetSelectionKey();
             using (var service = _services.Create<MIVITIX.Core.BusinessLogic.Services.Results.ClinicalRanges.ClinicalRangeAlphaService>())
