@@ -20,9 +20,11 @@ namespace App.Billing
             TXT_ReferenceRange.Text = entity.ReferenceRange;
             CHK_IsExpected.Checked = entity.IsExpected;
             DTP_Date.Value = entity.EffectiveDate;
-            // When the entity has no flag the combo is not reset and keeps the previous selection.
+            // When the entity has no flag the combo selection is cleared.
             if (entity.Flag.HasValue)
                 Cmb_Flag.EditValue = new EnumItem(EnumHelper.ValueToString(entity.Flag.Value, true), entity.Flag);
+            else
+                Cmb_Flag.SelectedIndex = -1;
 
             btncomm_result.ClearComments();
             btncomm_result.AddComment(entity.Comment);
@@ -40,11 +42,15 @@ namespace App.Billing
             entity.Result = Txt_Result.Text.Trim();
             entity.ReferenceRange = TXT_ReferenceRange.Text.Trim();
             entity.IsExpected = CHK_IsExpected.Checked;
-            // With no item selected, entity.Flag keeps its earlier value and is not cleared.
+            // With no item selected, entity.Flag is cleared.
             if (Cmb_Flag.SelectedItem != null)
             {
                 var item = (EnumItem)Cmb_Flag.SelectedItem;
                 entity.Flag = (ResultFlagAlpha)item.Value;
+            }
+            else
+            {
+                entity.Flag = null;
             }
             // An emptied date falls back to the current date and time, whereas a cleared editor
             // starts at today's date with no time.
@@ -90,8 +96,14 @@ namespace App.Billing
 
             int sourceLotId = Btn_SearchQCLot.SelectedId.Value;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Unlocked);
-            await Task.Run(() => _qcAlphaResultService.CopyAlphaResultLot(sourceLotId, _qcLotId));
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await Task.Run(() => _qcAlphaResultService.CopyAlphaResultLot(sourceLotId, _qcLotId));
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             // Refreshes so the copied rows appear, then resets the lookup so the next copy needs a
             // fresh choice.
             reportGrid.RefreshCache();
