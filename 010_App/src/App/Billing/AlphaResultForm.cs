@@ -66,14 +66,10 @@ namespace App.Billing
 
             LoadFlagResult();
 
-            // Blocks the constructor until the lookup is filled and every result is fetched, so
-            // the grid is bound before the form is shown. Wrapping the work in Task.Run keeps its
-            // awaits from trying to resume on the blocked UI thread.
-            var allAlphaResultLots = Task.Run(async () =>
-            {
-                await LoadDataAsync();
-                return _qcAlphaResultService.GetAllEntities();
-            }).Result;
+            // Starts filling the lookup on the UI thread, where its awaits resume, and fetches
+            // every result so the grid is bound before the form is shown.
+            _ = LoadDataAsync();
+            var allAlphaResultLots = _qcAlphaResultService.GetAllEntities();
 
             // The grid filter keeps only rows whose QCLotId equals this lot, even though every
             // entity is fetched.
