@@ -112,7 +112,7 @@ namespace App.Billing
                 GridView view = (GridView)sender;
                 GridColumn column = view.Columns.ColumnByFieldName(nameof(QCAlphaResultDTO.ControlLevelRangeId));
 
-                if (column == null)
+                if (column == null || e.Column != column)
                 {
                     // wrong column to update others
                     return;
@@ -169,9 +169,9 @@ namespace App.Billing
                 IEnumerable<QCControlInstrumentDTO> instruments = controlResults.GetRows().Single(o => o.Id == result.ControlId)
                     .Instruments;
 
-                // One editor is cached per test id, so rows with the same TestId share one lookup
-                // and its instrument list is taken from the first row that built it.
-                string key = string.Format("d_{0}_{1}", result.TestId, typeof(RepositoryItemSearchLookUpEdit).Name);
+                // One editor is cached per test id and control id, so rows with the same TestId and
+                // ControlId share one lookup and its instrument list.
+                string key = string.Format("d_{0}_{1}_{2}", result.TestId, result.ControlId, typeof(RepositoryItemSearchLookUpEdit).Name);
 
                 RepositoryItemSearchLookUpEdit editor;
                 if (!editorCache.ContainsKey(key))
