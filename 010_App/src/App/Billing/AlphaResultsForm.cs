@@ -312,9 +312,8 @@ namespace App.Billing
                         (s as DevExpress.XtraEditors.ComboBoxEdit)?.ShowPopup();
                     }
                 };
-                // The handler captures column_view and e from the first call, so e.RowHandle is
-                // the row that created the cached editor, not necessarily the row being edited
-                // when the value changes.
+                // The handler captures column_view from the first call and writes to the focused
+                // row, which is the row being edited when the value changes.
                 cboResultValues.EditValueChanged += new EventHandler((s, ea) =>
                 {
                     var edit = (s as DevExpress.XtraEditors.ComboBoxEdit);
@@ -334,7 +333,7 @@ namespace App.Billing
                     // cleared.
                     if (edit.Properties.Items.IndexOf(column_view.ActiveEditor.EditValue) == 0)
                     {
-                        column_view.SetRowCellValue(e.RowHandle, nameof(QCAlphaResultDTO.Result), null);
+                        column_view.SetRowCellValue(column_view.FocusedRowHandle, nameof(QCAlphaResultDTO.Result), null);
                     }
                 });
 
