@@ -69,7 +69,8 @@ namespace App.Billing
 
                 // Fetches the stored comment off the UI thread, then replaces the button's list
                 // with that single entry before editing begins.
-                string comment = await Task.Run(GetSelectedComment);
+                int selectedId = SelectedId.Value;
+                string comment = await Task.Run(() => GetSelectedComment(selectedId));
                 commentButton.ClearComments();
                 commentButton.AddComment(comment);
                 commentButton.RefreshBadge();
@@ -80,17 +81,21 @@ namespace App.Billing
                 if (!SelectedId.HasValue)
                     return;
 
-                // The splash covers the save round trip and is closed only after UpdateComments
-                // returns, so the user cannot change the selection mid-save. If UpdateComments
-                // throws, CloseSplash is not reached.
+                // The splash covers the save round trip and is closed once UpdateComments
+                // finishes, whether or not it succeeds.
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, true, ParentFormState.Unlocked);
-                // The selected id is read again on the worker thread inside the lambda, after the
-                // await starts, so it reflects the selection at that moment rather than when the
-                // button was pressed.
+                // The selected id is captured on the UI thread before the await, so it reflects
+                // the selection when the button was pressed.
+                var selectedId = SelectedId.Value;
                 var commentText = commentButton.GetSelectionKey();
-                await Task.Run(() => antibioticService.UpdateComments(SelectedId.Value, commentText));
-
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => antibioticService.UpdateComments(selectedId, commentText));
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             };
 
             FormHelpSection = ErrorCode.Code27;
@@ -260,9 +265,9 @@ namespace App.Billing
         /// Requires SelectedId to have a value; the BeforeSave handler checks this before calling
         /// it.
         /// </summary>
-        private string GetSelectedComment()
+        private string GetSelectedComment(int selectedId)
         {
-            return antibioticService.GetCommentById(SelectedId.Value);
+            return antibioticService.GetCommentById(selectedId);
         }
         #endregion
 
