@@ -27,6 +27,9 @@ namespace App.Billing
     {
         private readonly AntibioticGroupService _primaryEntityService;
 
+        // Incremented on every row load; background results from an older load are ignored.
+        private int _loadVersion;
+
         /// <summary>
         /// Marks this form as the antibiotic source for the relation dialog through
         /// IDtoRepository&lt;AntibioticDTO&gt;.
@@ -144,7 +147,8 @@ namespace App.Billing
             DynamicGridEntityAbbrevviation.Text = dto.Abbreviation;
             DynamicGridEntityName.Text = dto.Name;
             // These three loads run without waiting and can finish in any order. Each one writes
-            // only its own control, so the order does not matter.
+            // only its own control, so the order does not matter. Results from an earlier row are dropped.
+            _loadVersion++;
             QuantityEntity(dto.Id);
             QuantitySensitivities(dto.Id);
             LoadComment(dto.Id);
@@ -215,6 +219,7 @@ namespace App.Billing
         {
             // Each background load creates its own service and disposes it when the count returns.
             // The form's _primaryEntityService stays with the UI thread.
+            int version = _loadVersion;
             Task<int> task = Task.Run(() =>
             {
                 using (AntibioticGroupService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AntibioticGroupService>())
@@ -229,8 +234,11 @@ namespace App.Billing
                 int amount = ctask.Result;
                 InvokeOnUiThread3(delegate
                 {
-                    EbntAntibiotic.SelectedAmount = amount;
-                    EbntAntibiotic.ShowUIManager(amount > 0);
+                    if (version == _loadVersion)
+                    {
+                        EbntAntibiotic.SelectedAmount = amount;
+                        EbntAntibiotic.ShowUIManager(amount > 0);
+                    }
                 });
             });
         }
@@ -239,6 +247,7 @@ namespace App.Billing
         {
             // The count comes from the same sensitivity query the relation dialog uses, so the
             // badge matches what the dialog preselects.
+            int version = _loadVersion;
             Task<int> task = Task.Run(() =>
             {
                 using (SensitivityService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SensitivityService>())
@@ -251,14 +260,18 @@ namespace App.Billing
                 int amount = ctask.Result;
                 InvokeOnUiThread3(delegate
                 {
-                    EbntSensitivity.SelectedAmount = amount;
-                    EbntSensitivity.ShowUIManager(amount > 0);
+                    if (version == _loadVersion)
+                    {
+                        EbntSensitivity.SelectedAmount = amount;
+                        EbntSensitivity.ShowUIManager(amount > 0);
+                    }
                 });
             });
         }
 
         private void LoadComment(int comboGeneralResult)
         {
+            int version = _loadVersion;
             Task<string> task = Task.Run(() =>
             {
                 using (AntibioticGroupService service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AntibioticGroupService>())
@@ -271,9 +284,12 @@ namespace App.Billing
                 string comment = ctask.Result;
                 InvokeOnUiThread3(delegate
                 {
-                    ExpressButtonComments.ClearComments();
-                    ExpressButtonComments.AddComment(comment);
-                    ExpressButtonComments.RefreshBadge();
+                    if (version == _loadVersion)
+                    {
+                        ExpressButtonComments.ClearComments();
+                        ExpressButtonComments.AddComment(comment);
+                        ExpressButtonComments.RefreshBadge();
+                    }
                 });
             });
         }
