@@ -251,9 +251,15 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.WaintingMessage_ForCM, LIS.Properties.Resources.SavingChanges, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
 
-            await this.SaveChangesAsync();
+            try
+            {
+                await this.SaveChangesAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
-            SplashHelper.CloseSplash(true);
             this.Close();
         }
 
@@ -294,8 +300,14 @@ namespace App.Billing
                 if (dr == System.Windows.Forms.DialogResult.Yes)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.WaintingMessage_ForCM, LIS.Properties.Resources.SavingChanges, false, false, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
-                    await this.SaveChangesAsync();
-                    SplashHelper.CloseSplash(true);
+                    try
+                    {
+                        await this.SaveChangesAsync();
+                    }
+                    finally
+                    {
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
             }
 
