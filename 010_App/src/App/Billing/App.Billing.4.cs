@@ -79,6 +79,7 @@ namespace App.Billing
               // Keeps only rows whose cancelled-test text is neither null nor empty.
               groupOperator.Operands.Add(new DevExpress.Data.Filtering.UnaryOperator(DevExpress.Data.Filtering.UnaryOperatorType.Not, new DevExpress.Data.Filtering.FunctionOperator(DevExpress.Data.Filtering.FunctionOperatorType.IsNullOrEmpty, new DevExpress.Data.Filtering.OperandProperty(member))));
               this.invoiceEditEntity.AddColumnFilter<InvoiceClientPatientDTO, string>(expression, groupOperator);
+              this.reloadButton.Enabled = true;
               break;
             case DialogResult.Cancel:
               this.reloadButton.Enabled = true;
