@@ -127,7 +127,10 @@ namespace App.Billing
         public void Dispose()
         {
             // Disposing a Task that has not completed throws InvalidOperationException.
-            this.loadTask?.Dispose();
+            if (this.loadTask != null && this.loadTask.IsCompleted)
+            {
+                this.loadTask.Dispose();
+            }
             this.diagnoses = null;
         }
     }
