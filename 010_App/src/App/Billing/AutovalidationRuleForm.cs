@@ -345,10 +345,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, LIS.Properties.Resources.Loading, LIS.Properties.Resources.PleaseWait, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             // The form closes only on success. On a validation failure it stays open with the
             // errors shown.
-            bool isSaved = this.SaveAndApplyAutovalidationConfiguration();
-            // The splash is closed outside any try/finally, so an exception from saving or
-            // scheduling leaves it open.
-            SplashHelper.CloseSplash(true);
+            bool isSaved;
+            try
+            {
+                isSaved = this.SaveAndApplyAutovalidationConfiguration();
+            }
+            finally
+            {
+                // The splash is closed in a finally block, so an exception from saving or
+                // scheduling does not leave it open.
+                SplashHelper.CloseSplash(true);
+            }
             if (isSaved)
             {
                 this.Close();
