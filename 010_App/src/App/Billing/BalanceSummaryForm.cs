@@ -38,7 +38,7 @@ namespace App.Billing
             if (DesignMode)
                 return;
 
-            if (hideCredits)
+            if (hideCredits && !hideFilters)
             {
                 txtRefundAmount.Visible = false;
                 labelControl4.Visible = false;
@@ -294,7 +294,7 @@ namespace App.Billing
             labelControl9.Name = "labelControl9";
             labelControl9.Size = new Size(64, 13);
             labelControl9.TabIndex = 42;
-            labelControl9.Text = "VoidedAmount:";
+            labelControl9.Text = "Rebilled Amt:";
             // 
             // labelControl8
             // 
@@ -302,7 +302,7 @@ namespace App.Billing
             labelControl8.Name = "labelControl8";
             labelControl8.Size = new Size(59, 13);
             labelControl8.TabIndex = 41;
-            labelControl8.Text = "Rebilled Amt:";
+            labelControl8.Text = "VoidedAmount:";
             // 
             // txtVoidedAmount
             // 
