@@ -76,8 +76,13 @@ namespace App.Billing {
                 // Only this task appends to savedItems, so the list is never written by two
                 // threads at once.
                 var task2 = Task.Run(() => {
-                    foreach (var chunk in blockingCollection2.GetConsumingEnumerable()) {
-                        HandleChunk(chunk);
+                    try {
+                        foreach (var chunk in blockingCollection2.GetConsumingEnumerable()) {
+                            HandleChunk(chunk);
+                        }
+                    } catch {
+                        blockingCollection2.CompleteAdding();
+                        throw;
                     }
                 });
 
@@ -151,9 +156,9 @@ namespace App.Billing {
                 OnSaveFailed(saveTask);
             }
 
-            // IsCompleted is also true for a faulted task, so after a failure SaveCompleted is
-            // raised as well.
-            if (saveTask.IsCompleted) {
+            // IsCompleted is also true for a faulted task, so it is checked only when the task
+            // did not fail.
+            else if (saveTask.IsCompleted) {
                 OnSaveCompleted(saveTask);
             }
         }
