@@ -163,14 +163,14 @@ namespace App.Billing
                 this.OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             // With no orders selected, every order in the data source is checked and reprocessed.
             orders = orders.Any() ? orders : this.OrderDataSource.ToList();
-            // && binds tighter than ||, so this returns when nothing has changes, and otherwise
-            // asks for confirmation and returns unless the answer is Yes. The dialog only appears
+            // When some order or result has changes, this asks for confirmation and returns
+            // unless the answer is Yes. The dialog only appears
             // when some order or result has changes.
             if (
-                !orders.Any(DelegateCache.Instance.GetHasChanges)
-                &&
-                !results.Any(DelegateCache.Instance.GetRecordHasChanges)
+                (orders.Any(DelegateCache.Instance.GetHasChanges)
                 ||
+                results.Any(DelegateCache.Instance.GetRecordHasChanges))
+                &&
                 NotificationDialogs.ShowNotification(
                     ItemStyle.Resizable,
                     DialogResult.Yes,
