@@ -131,10 +131,10 @@ namespace App.Billing
                 var viewModels = this.orders[orderId];
                 foreach (var model in viewModels)
                 {
-                    // Skips an entry when it is not in the billed items, or when it already
-                    // carries the modifier code, so only billed entries still lacking the code are
+                    // Skips an entry when it is in the billed items, or when it does not carry
+                    // the modifier code, so only not-billed entries carrying the code are
                     // yielded.
-                    if (!this.AlreadyBilled(model) || model.HasModifierByCode(ResourceStrings.GetString2(13437)))
+                    if (this.AlreadyBilled(model) || !model.HasModifierByCode(ResourceStrings.GetString2(13437)))
                     {
                         continue;
                     }
