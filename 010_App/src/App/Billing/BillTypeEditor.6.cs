@@ -54,22 +54,28 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, "Saving changes", Resources.SavingChanges, false, true, ParentFormState.Unlocked);
-            using (var billTypeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>())
+            try
             {
-                var billType = new BillTypeDTO()
+                using (var billTypeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>())
                 {
-                    Id = this.SelectedId.Value,
-                    Description = this.entityGrid.GetFieldValue("ColumnDescription"),
-                    Comments = this.entityGrid.GetFieldValue("ColumnComments")
-                };
+                    var billType = new BillTypeDTO()
+                    {
+                        Id = this.SelectedId.Value,
+                        Description = this.entityGrid.GetFieldValue("ColumnDescription"),
+                        Comments = this.entityGrid.GetFieldValue("ColumnComments")
+                    };
 
-                // The update runs on a thread pool thread so the form stays responsive behind the
-                // splash; the using block disposes the service only after this await completes.
-                await Task.Run(() => billTypeService.UpdateComments(billType));
+                    // The update runs on a thread pool thread so the form stays responsive behind the
+                    // splash; the using block disposes the service only after this await completes.
+                    await Task.Run(() => billTypeService.UpdateComments(billType));
+                }
             }
-            // The splash closes only after the service has been disposed, so it covers the whole
-            // save.
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                // The splash closes only after the service has been disposed, so it covers the whole
+                // save.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
