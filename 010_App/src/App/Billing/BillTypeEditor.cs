@@ -155,17 +155,18 @@ namespace App.Billing
 
         /// <summary>
         /// This is async void, so an exception from the call is raised on the UI context and not
-        /// returned to the button. Both quantity handlers request id 1 rather than the selected
-        /// type.
+        /// returned to the button. Both quantity handlers request the selected bill type.
         /// </summary>
         private async void OnRemoveQuantityClicked(object sender, EventArgs e)
         {
-            requiredInfo = await GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetInfoRequiredByIdAsync(1);
+            if (!SelectedId.HasValue) { return; }
+            requiredInfo = await GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetInfoRequiredByIdAsync(SelectedId.Value);
         }
 
         private async void OnAddQuantityClicked(object sender, EventArgs e)
         {
-            requiredInfo = await GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetInfoRequiredByIdAsync(1);
+            if (!SelectedId.HasValue) { return; }
+            requiredInfo = await GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillTypeService>().GetInfoRequiredByIdAsync(SelectedId.Value);
         }
         #endregion
 
