@@ -100,9 +100,9 @@ namespace App.Billing
                     bool billItem = AddTravelFeeItem(order, item.TravelFeeId, scope, includeUnbilled);
                     if (!billItem)
                     {
-                        // A false result ends the whole sequence, not just this charge, so no
-                        // later travel fees are yielded even if they would pass.
-                        yield break;
+                        // A false result skips only this charge; later travel fees are still
+                        // yielded if they pass.
+                        continue;
                     }
 
                     yield return new BilleableItem
