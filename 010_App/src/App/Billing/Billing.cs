@@ -42,9 +42,9 @@ namespace App.Billing
 				{
 					return null;
 				}
-				// Enumerable has only one two-parameter Contains, the (source, value) overload;
-				// the comparer overload takes three, so Single finds exactly one method.
-				MethodInfo c = typeof(Enumerable).GetMethods().Single((MethodInfo m) => m.Name == "Contains" && m.GetParameters().Length == 2).MakeGenericMethod(typeof(TItem));
+				// Enumerable has only one two-parameter Any, the (source, predicate) overload;
+				// the other overload takes one, so Single finds exactly one method.
+				MethodInfo c = typeof(Enumerable).GetMethods().Single((MethodInfo m) => m.Name == "Any" && m.GetParameters().Length == 2).MakeGenericMethod(typeof(TItem));
 				Expression<Func<TItem, bool>> e = item => items.Contains(item);
 				return Expression.Lambda<Func<TDto, bool>>(Expression.Call(c, propertySelector.Body, e), propertySelector.Parameters);
 			}
@@ -91,11 +91,11 @@ namespace App.Billing
 					}
 					// String input matches by substring, not by equality.
 					Expression<Func<string, bool>> s = item => item.Contains(theFilterString);
-					c = Expression.Call(typeof(Enumerable).GetMethods().Single((MethodInfo m) => m.Name == "Contains" && m.GetParameters().Length == 2).MakeGenericMethod(typeof(TItem)), propertySelector.Body, s);
+					c = Expression.Call(typeof(Enumerable).GetMethods().Single((MethodInfo m) => m.Name == "Any" && m.GetParameters().Length == 2).MakeGenericMethod(typeof(TItem)), propertySelector.Body, s);
 				}
 				else
 				{
-					Expression<Func<TItem, bool>> e = Expression.Lambda<Func<TItem, bool>>(Expression.Equal(propertySelector.Body, Expression.Constant(b)), Array.Empty<ParameterExpression>());
+					Expression e = Expression.Constant(b, typeof(TItem));
 					c = Expression.Call(typeof(Enumerable).GetMethods().Single((MethodInfo m) => m.Name == "Contains" && m.GetParameters().Length == 2).MakeGenericMethod(typeof(TItem)), propertySelector.Body, e);
 				}
 				return Expression.Lambda<Func<TDto, bool>>(c, propertySelector.Parameters);
@@ -148,8 +148,8 @@ namespace App.Billing
 				if (text == "")
 				{
 					// When only the second box is filled, its term may appear in either property.
-					BinaryExpression left2 = Expression.AndAlso(left, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
-					BinaryExpression right3 = Expression.AndAlso(right2, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
+					BinaryExpression left2 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
+					BinaryExpression right3 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
 					BinaryExpression body3 = Expression.OrElse(left2, right3);
 					ParameterReplacer param3 = new ParameterReplacer(secondProperty.Parameters[0]);
 					Expression<Func<TDto, bool>> expr3 = Expression.Lambda<Func<TDto, bool>>(body3, firstProperty.Parameters);
@@ -172,7 +172,7 @@ namespace App.Billing
 				BinaryExpression right5 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
 				BinaryExpression left5 = Expression.AndAlso(left4, right5);
 				BinaryExpression right6 = Expression.AndAlso(left, Expression.Call(firstProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str1)));
-				BinaryExpression right7 = Expression.AndAlso(left, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
+				BinaryExpression right7 = Expression.AndAlso(right2, Expression.Call(secondProperty.Body, typeof(string).GetMethod("Contains"), Expression.Constant(str2)));
 				BinaryExpression right8 = Expression.AndAlso(right6, right7);
 				BinaryExpression body5 = Expression.OrElse(left5, right8);
 				ParameterReplacer param5 = new ParameterReplacer(firstProperty.Parameters[0]);
