@@ -29,52 +29,77 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this.ParentForm, true, true,
                 ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            // Only pending charges are carried forward; if none are selected as pending, the three
-            // services still run with empty lists.
-            chargeScope.Charges = chargeList.GetRows().Where(DelegateCache.Instance.IsChargeStatusPending).ToList();
-            // Distinct keeps each order id once even when several selected charges belong to the
-            // same order.
-            chargeScope.ChargeIds = chargeScope.Charges.Select(DelegateCache.Instance.GetChargeOrderId).Distinct().ToList();
-
-            var perDiemScope = new PerDiemPostScope();
-            perDiemScope.Selection = chargeScope;
-            perDiemScope.PerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PerDiemService>();
-            // Each service is disposed as soon as its own pass finishes, so the three are never
-            // open at the same time.
-            using (perDiemScope.PerDiemService)
+            try
             {
-                await Task.Run(() => perDiemScope.AddToPerDiem());
-            }
+                // Only pending charges are carried forward; if none are selected as pending, the three
+                // services still run with empty lists.
+                chargeScope.Charges = chargeList.GetRows().Where(DelegateCache.Instance.IsChargeStatusPending).ToList();
+                // Distinct keeps each order id once even when several selected charges belong to the
+                // same order.
+                chargeScope.ChargeIds = chargeScope.Charges.Select(DelegateCache.Instance.GetChargeOrderId).Distinct().ToList();
 
-            var perDiemUpdateScope = new PerDiemUpdateScope();
-            perDiemUpdateScope.Selection = chargeScope;
-            perDiemUpdateScope.InvoiceChargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
-            using (perDiemUpdateScope.InvoiceChargeService)
+                var perDiemScope = new PerDiemPostScope();
+                perDiemScope.Selection = chargeScope;
+                perDiemScope.PerDiemService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PerDiemService>();
+                // Each service is disposed as soon as its own pass finishes, so the three are never
+                // open at the same time.
+                using (perDiemScope.PerDiemService)
+                {
+                    await Task.Run(() => perDiemScope.AddToPerDiem());
+                }
+
+                var perDiemUpdateScope = new PerDiemUpdateScope();
+                perDiemUpdateScope.Selection = chargeScope;
+                perDiemUpdateScope.InvoiceChargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceChargeServices>();
+                using (perDiemUpdateScope.InvoiceChargeService)
+                {
+                    await Task.Run(() => perDiemUpdateScope.SetChargePerDiem());
+                }
+
+                var billingStatusScope = new BillingStatusScope();
+                billingStatusScope.Selection = chargeScope;
+                billingStatusScope.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
+                using (billingStatusScope.BillingOrderService)
+                {
+                    await Task.Run(() => billingStatusScope.UpdateChargeBillingStatus());
+                }
+
+                // Reloads every invoice in the source, not only the selected ones, so the outstanding
+                // check below reads refreshed billing status.
+                await ProcessOrderIdsAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.ReadInvoiceLisId).ToList());
+
+                chargeScope.PerDiemPatientIds = invoiceSource.GetVisibleRows()
+                    .Where(DelegateCache.Instance.IsBillingStatusOutstanding)
+                    .Select(DelegateCache.Instance.ReadInvoiceKey)
+                    .ToList();
+                // Invoices still outstanding after the reload are dropped from the grid by their key.
+                invoiceSource.FilterRows(chargeScope.IsPerDiemPatient);
+
+                RefreshMissingGrid();
+            }
+            finally
             {
-                await Task.Run(() => perDiemUpdateScope.SetChargePerDiem());
+                SplashHelper.CloseSplash(true);
             }
+        }
 
-            var billingStatusScope = new BillingStatusScope();
-            billingStatusScope.Selection = chargeScope;
-            billingStatusScope.BillingOrderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingOrderService>();
-            using (billingStatusScope.BillingOrderService)
+        /// <summary>
+        /// Reloads the orders' charges under the splash the caller shows, then clears both grids. The
+        /// splash is closed also when the reload throws.
+        /// </summary>
+        private async Task ReloadOrdersAsync(IEnumerable<int> orderIds)
+        {
+            try
             {
-                await Task.Run(() => billingStatusScope.UpdateChargeBillingStatus());
+                await ProcessOrderIdsAsync(orderIds);
+
+                invoiceGrid.UnSelectAllRow();
+                chargeGrid.Clear();
             }
-
-            // Reloads every invoice in the source, not only the selected ones, so the outstanding
-            // check below reads refreshed billing status.
-            await ProcessOrderIdsAsync(invoiceSource.GetVisibleRows().Select(DelegateCache.Instance.ReadInvoiceLisId).ToList());
-
-            chargeScope.PerDiemPatientIds = invoiceSource.GetVisibleRows()
-                .Where(DelegateCache.Instance.IsBillingStatusOutstanding)
-                .Select(DelegateCache.Instance.ReadInvoiceKey)
-                .ToList();
-            // Invoices still outstanding after the reload are dropped from the grid by their key.
-            invoiceSource.FilterRows(chargeScope.IsPerDiemPatient);
-
-            RefreshMissingGrid();
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async void ApplyInvoiceSelection()
@@ -88,11 +113,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true,
                 ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            await ProcessOrderIdsAsync(selectedIds);
-
-            invoiceGrid.UnSelectAllRow();
-            chargeGrid.Clear();
-            SplashHelper.CloseSplash(true);
+            await ReloadOrdersAsync(selectedIds);
         }
 
         private async void SelectOrderDocuments()
@@ -104,11 +125,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true,
                 ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            await ProcessOrderIdsAsync(orderIds);
-
-            invoiceGrid.UnSelectAllRow();
-            chargeGrid.Clear();
-            SplashHelper.CloseSplash(true);
+            await ReloadOrdersAsync(orderIds);
         }
 
         private async void CollectClientPatients()
@@ -127,11 +144,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true,
                 ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-            await ProcessOrderIdsAsync(orderIds);
-
-            invoiceGrid.UnSelectAllRow();
-            chargeGrid.Clear();
-            SplashHelper.CloseSplash(true);
+            await ReloadOrdersAsync(orderIds);
         }
     }
 }
