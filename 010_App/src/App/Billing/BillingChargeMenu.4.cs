@@ -81,6 +81,9 @@ namespace App.Billing
                 case BillingCharge.BundlerPriceAssignment:
                     flag = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
             // The invoice selection is cleared only when the editor reports true.
             if (flag)
