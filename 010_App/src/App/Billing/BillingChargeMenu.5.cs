@@ -85,7 +85,7 @@ namespace App.Billing {
 
         private bool HasChargeChecksumMismatch()
         {
-            foreach (var invoiceClientPatient in invoiceSource.GetVisibleRows())
+            foreach (var invoiceClientPatient in invoiceSource.GetVisibleRows().Where(toInvoice => toInvoice.IsInvoice))
             {
                 foreach (var chargeClientPatient in invoiceClientPatient.Charges)
                 {
@@ -101,7 +101,7 @@ namespace App.Billing {
 
         private bool HasInvoiceChecksumMismatch()
         {
-            foreach (var invoiceClientPatient in invoiceSource.GetVisibleRows().ToList())
+            foreach (var invoiceClientPatient in invoiceSource.GetVisibleRows().Where(toInvoice => toInvoice.IsInvoice).ToList())
             {
                 if (!ComputeInvoiceChecksum(invoiceClientPatient).Equals(invoiceClientPatient.CheckSum))
                 {
