@@ -72,9 +72,9 @@ namespace App.Billing
                 if (WinFormsHelpers.ShowDialogTracked(view, this) != DialogResult.OK)
                 {
                     // On cancel, the selection event is cancelled only when the originally
-                    // selected fee id is already in the list, so a new selection never proceeds
+                    // selected fee id is not yet in the list, so a new selection never proceeds
                     // unedited.
-                    e.Cancel = travelFeeForm.Items.Cast<TravelFeeVM>().Any(x => x.TravelFeeId == travelFeeId);
+                    e.Cancel = !travelFeeForm.Items.Cast<TravelFeeVM>().Any(x => x.TravelFeeId == travelFeeId);
 
                     return;
                 }
