@@ -74,7 +74,7 @@ namespace App.Billing
         /// <summary>
         /// Refreshes the price grid for the chosen tests, additional fees and travel fees. The edit
         /// button is disabled and the busy notice is shown for the whole lookup. Both are restored
-        /// only when the method runs to its end.
+        /// when the method runs to its end or when the lookup throws.
         /// </summary>
         private async void RefreshServicesResults()
         {
@@ -137,6 +137,12 @@ namespace App.Billing
 
                         gridEditEntities.UnSelectAllRow();
                     }
+                }
+                catch
+                {
+                    SplashHelper.CloseSplash(true);
+                    editButton.Enabled = true;
+                    throw;
                 }
                 finally
                 {
