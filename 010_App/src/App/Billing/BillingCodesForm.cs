@@ -70,17 +70,22 @@ namespace App.Billing
         #region Private Events
         /// <summary>
         /// Async void because it is an event handler. The two loads run one after another, not in
-        /// parallel. If either throws, CloseSplash is never reached and the parent form stays
-        /// locked.
+        /// parallel. If either throws, CloseSplash still runs, so the parent form is released.
         /// </summary>
         private async void OnLoad(object sender, EventArgs e)
         {
             // ParentFormState.Locked blocks the parent while both service calls run; only the
             // CloseSplash below releases it.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            await LoadPaymentReciepts();
-            await LoadCharges();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await LoadPaymentReciepts();
+                await LoadCharges();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void InitializeComboBoxes()
