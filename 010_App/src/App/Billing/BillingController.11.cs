@@ -75,7 +75,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(401268), false, false, ParentFormState.Locked);
 
             // Only the first row's BillTo is read; the checks above make it representative. Any
-            // other BillTo value leaves the splash open and skips the dialog.
+            // other BillTo value closes the splash and skips the dialog.
             switch (context.Transactions.First().BillTo)
             {
                 case BillingType.Insurance:
@@ -98,6 +98,9 @@ namespace App.Billing
                         }
                         break;
                     }
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
 
             // Runs only after a re-bill attempt. The early returns above leave validation
