@@ -105,6 +105,7 @@ namespace App.Billing
                 // the user may open them as a report.
                 if (exportEDIResult.Any())
                 {
+                    SplashHelper.CloseSplash(true);
                     if (MessageDialogs.ShowMessage(
                             () => Resources.CaptionInvoiceExportEDIError,
                             ReviewStage.Submitted,
@@ -116,7 +117,7 @@ namespace App.Billing
                             true);
                     }
 
-                    // This path returns without calling CloseSplash.
+                    // This path closes the splash before asking the user, then returns.
                     return;
                 }
             }
