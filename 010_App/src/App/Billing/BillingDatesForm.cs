@@ -266,7 +266,7 @@ namespace App.Billing
                     billingOrderDate.MonthLength = 30;
                     break;
                 // For this month type, days 30 and 31 are always hidden. Day 29 is hidden only
-                // when GetDaysInMonth returns 28, so a 29-day February leaves it as it was.
+                // when GetDaysInMonth returns 28, and shown for a 29-day February.
                 case WorkMode.ReadWrite:
                     datesGridView.Columns[33].Visible = false;
                     datesGridView.Columns[32].Visible = false;
@@ -274,6 +274,10 @@ namespace App.Billing
                     if (days == 28)
                     {
                         datesGridView.Columns[31].Visible = false;
+                    }
+                    else
+                    {
+                        datesGridView.Columns[31].Visible = true;
                     }
                     billingOrderDate.MonthLength = days;
                     break;
