@@ -151,14 +151,12 @@ namespace App.Billing
             string text = selected?.ToString();
             // Any item other than the resource 145833 entry maps to Gender by position plus one,
             // so the order of items added in MyInitForm must match the Gender enum starting at 1.
-            // Selecting the 145833 entry clears the selection and yields Gender value -1.
+            // Selecting the 145833 entry yields Gender value -1.
             if (text != ResourceStrings.GetString2(145833))
             {
                 return (Gender)(combo.SelectedIndex + 1);
             }
-            // The assignment expression evaluates to -1, so this both empties the combo and
-            // returns (Gender)(-1).
-            return (Gender)(combo.SelectedIndex = -1);
+            return (Gender)(-1);
         }
 
         /// <summary>
@@ -192,19 +190,23 @@ namespace App.Billing
             var descriptionAdditionalCommentValue = CommentsBox.GetFieldValue("Description");
             var commentsAdditionalCommentValue = CommentsBox.GetFieldValue("Comments");
 
-            await Task.Run(() =>
+            try
             {
-                using (var diagnosisServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisServices>())
+                await Task.Run(() =>
                 {
-                    // The argument order here is comments first, then description, which is the
-                    // reverse of how the fields are read above.
-                    diagnosisServices.UpdateDiagnosisComments(SelectedId.Value, commentsAdditionalCommentValue, descriptionAdditionalCommentValue);
-                }
-            });
-
-            // The splash is closed only when the update returns. An exception thrown inside
-            // Task.Run surfaces at the await in this async void handler and skips this line.
-            SplashHelper.CloseSplash(true);
+                    using (var diagnosisServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DiagnosisServices>())
+                    {
+                        // The argument order here is comments first, then description, which is the
+                        // reverse of how the fields are read above.
+                        diagnosisServices.UpdateDiagnosisComments(SelectedId.Value, commentsAdditionalCommentValue, descriptionAdditionalCommentValue);
+                    }
+                });
+            }
+            finally
+            {
+                // The splash is closed whether the update returns or throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async void TreeListPermittedDiagnosisBilling_Click(object sender, EventArgs e)
@@ -429,7 +431,7 @@ namespace App.Billing
 
         /// <summary>
         /// In Delete mode, an empty gender selection is refilled, which keeps DataEdit from calling
-        /// ToString on a null SelectedItem. This is needed after GetGender clears the selection.
+        /// ToString on a null SelectedItem.
         /// </summary>
         private void EnsureDefaultSelection(object sender, EventArgs e)
         {
@@ -509,14 +511,13 @@ namespace App.Billing
                 textNameAlt.ItemTexts = input.AlternateNames.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
 
-            // The six age parts are read with .Value, so a record with any null age part throws
-            // here.
-            textAgeRangeInit.Years = input.InitYear.Value;
-            textAgeRangeInit.Months = input.InitMonth.Value;
-            textAgeRangeInit.Days = input.InitDay.Value;
-            textAgeRangeEnd.Years = input.FinalYear.Value;
-            textAgeRangeEnd.Months = input.FinalMonth.Value;
-            textAgeRangeEnd.Days = input.FinalDay.Value;
+            // A null age part is shown as zero.
+            textAgeRangeInit.Years = input.InitYear.GetValueOrDefault();
+            textAgeRangeInit.Months = input.InitMonth.GetValueOrDefault();
+            textAgeRangeInit.Days = input.InitDay.GetValueOrDefault();
+            textAgeRangeEnd.Years = input.FinalYear.GetValueOrDefault();
+            textAgeRangeEnd.Months = input.FinalMonth.GetValueOrDefault();
+            textAgeRangeEnd.Days = input.FinalDay.GetValueOrDefault();
 
             TableLifeStage.Refresh();
             var lifeStagesSelected = new List<int>();
