@@ -236,7 +236,7 @@ namespace App.Billing
 
             // The case count runs off the UI thread; the continuation reads the result, so a
             // failed count task surfaces as an exception in OnCaseCountLoaded.
-            CountCasesAsync(data.Id).ContinueWith(OnCaseCountLoaded);
+            CountCasesAsync(data.Id).ContinueWith(OnCaseCountLoaded, TaskScheduler.FromCurrentSynchronizationContext());
 
             var selectedAdjusmentcode = data.AdjustmentCodes.Select((o) => (int)o);
             adjustmentCodeGrid.SyncSelection(selectedAdjusmentcode);
