@@ -99,6 +99,10 @@ namespace App.Billing
                     ResetSettings();
                 }
             }
+            else
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         #endregion
