@@ -525,7 +525,7 @@ namespace App.Billing
         }
         /// <summary>
         /// Builds the baseline and the current value for IsBillingInfoChanged from the
-        /// insured-person and plan fields only. Payer, BillType, PatientId, InsuredZipCodeId,
+        /// insured-person and plan fields only. Payer, BillType, PatientId,
         /// orders and service facility fields are not included, so editing them never flips
         /// IsBillingInfoChanged. Any new billing field must be appended here, or its edits will go
         /// unnoticed.
@@ -547,6 +547,7 @@ namespace App.Billing
                 .Append(InsuredZipCodeExtra)
                 .Append((object)InsuredCityId)
                 .Append((object)InsuredStateId)
+                .Append((object)InsuredZipCodeId)
                 .Append((object)InsuredCountryId);
             // The phone is passed through a regex replace before hashing. Edits that only touch
             // the characters that pattern removes or rewrites do not change the checksum. Skipping
