@@ -328,15 +328,22 @@ namespace App.Billing
             // previous row.
             this.addressControl.ClearAll();
             this.addressControl.Fill(entityData.InsuredAddress, entityData.InsuredZipCodeExtra, entityData.InsuredZipCodeId, entityData.InsuredCityId, entityData.InsuredStateId, entityData.InsuredCountryId);
-            // Dates are written only when present, so a missing date leaves the editor's current
-            // value in place.
+            // Dates are written when present; a missing date clears the editor.
             if (entityData.StarDate.HasValue)
             {
                 this.admissionDateEdit.EditValue = entityData.StarDate.Value;
             }
+            else
+            {
+                this.admissionDateEdit.EditValue = null;
+            }
             if (entityData.EndDate.HasValue)
             {
                 this.birthDateEdit2.EditValue = entityData.EndDate.Value;
+            }
+            else
+            {
+                this.birthDateEdit2.EditValue = null;
             }
             this.phoneEdit.Text = entityData.InsuredPhone;
             // The loaded status is kept to detect later changes in OnBillingStatusChanged and
