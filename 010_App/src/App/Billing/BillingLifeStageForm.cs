@@ -58,10 +58,9 @@ namespace App.Billing
                         string selected = control.SelectedItem?.ToString();
                         if (selected == Properties.Resources.Any)
                         {
-                            // Choosing the "Any" entry clears the selection (index -1) and
-                            // converts -1 to Gender, so "Any" is stored as that value rather than
-                            // as a named member.
-                            return (Gender)(control.SelectedIndex = -1);
+                            // Choosing the "Any" entry converts -1 to Gender, so "Any" is stored
+                            // as that value rather than as a named member.
+                            return (Gender)(-1);
                         }
                         // The Gender value is the combo index plus one, so the item order filled
                         // in CharacteristicsFillGridOHIS must match the enum: index 1 (Male) gives
@@ -122,22 +121,27 @@ namespace App.Billing
         private void txtSearch_SearchButtonClickEventArgs(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", Properties.Resources.GridGetDataInProcess, false, true, ParentFormState.Locked);
-            LifeStageService lifeStageService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<LifeStageService>();
-            // SelectedId is read without a check. This handler is attached to AfterSave, and the
-            // BeforeSave handler returns early when nothing is selected.
-            LifeStageDTO item = lifeStageService.GetById(this.SelectedId.Value);
-            
-            item.Description = CommentsBox.GetFieldValue(Properties.Resources.Description);
-            item.ExtendedDescription = CommentsBox.GetFieldValue(Properties.Resources.ExtendDescription);
-            item.Comments = CommentsBox.GetFieldValue(Properties.Resources.Comments);
-            
-            // The panel's three fields replace the stored description texts on a record fetched
-            // fresh. The code, name, gender and age are taken from that fetched record, not from
-            // the header controls.
-            LifeStageDTO result = lifeStageService.Update(item);
-            // The splash is closed only after Update returns. If the fetch or the update throws,
-            // it is never closed.
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                LifeStageService lifeStageService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<LifeStageService>();
+                // SelectedId is read without a check. This handler is attached to AfterSave, and the
+                // BeforeSave handler returns early when nothing is selected.
+                LifeStageDTO item = lifeStageService.GetById(this.SelectedId.Value);
+
+                item.Description = CommentsBox.GetFieldValue(Properties.Resources.Description);
+                item.ExtendedDescription = CommentsBox.GetFieldValue(Properties.Resources.ExtendDescription);
+                item.Comments = CommentsBox.GetFieldValue(Properties.Resources.Comments);
+
+                // The panel's three fields replace the stored description texts on a record fetched
+                // fresh. The code, name, gender and age are taken from that fetched record, not from
+                // the header controls.
+                LifeStageDTO result = lifeStageService.Update(item);
+            }
+            finally
+            {
+                // The splash is closed once the fetch and update finish, whether or not they throw.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
