@@ -100,6 +100,9 @@ internal partial class BillingOrderActions : GridEditForm
           flag = true;
         }
         break;
+      default:
+        SplashHelper.CloseSplash(true);
+        break;
     }
     // The list refreshes after any invoice window closes, whether or not anything changed.
     if (flag)
