@@ -54,6 +54,7 @@ namespace App.Billing
 			var loPatientId = loItems.First().PatientId;
 			if (!PatientValidation.ValidatePatientById(loPatientId))
 			{
+				SplashHelper.CloseSplash(true);
 				return;
 			}
 			using (var patientForm = await SelectPatientForm.CreateForPatientAsync(loPatientId))
