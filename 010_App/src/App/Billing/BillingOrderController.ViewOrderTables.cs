@@ -96,9 +96,9 @@ internal partial class BillingOrderActions
             containsExpressions.Add(o => physicians.Contains(o.Id));
         }
 
-        // The per-chunk predicates are joined with And, so an order must be contained in every
-        // chunk's result to match.
-        return containsExpressions.Aggregate(PredicateBuilder.And);
+        // The per-chunk predicates are joined with Or, so an order matches when it is contained in
+        // any chunk's result.
+        return containsExpressions.Aggregate(PredicateBuilder.Or);
     }
 
     private Expression<Func<BillingOrderSearchDTO, bool>> BuildTestFilter()
@@ -116,8 +116,8 @@ internal partial class BillingOrderActions
             containsExpressions.Add(o => tests.Contains(o.Id));
         }
 
-        // As with physicians, the chunk predicates are joined with And, not Or.
-        return containsExpressions.Aggregate(PredicateBuilder.And);
+        // As with physicians, the chunk predicates are joined with Or, not And.
+        return containsExpressions.Aggregate(PredicateBuilder.Or);
     }
 
     private Expression<Func<BillingOrderSearchDTO, bool>> BuildFlagFilter()
