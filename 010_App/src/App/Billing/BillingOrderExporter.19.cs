@@ -59,10 +59,11 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             int patientId = orders.First().PatientId;
-            // When validation fails, this returns before the splash that was shown above is
-            // closed.
+            // When validation fails, the splash that was shown above is closed before this
+            // returns.
             if (!PatientValidation.ValidatePatientById(patientId))
             {
+                SplashHelper.CloseSplash(true);
                 return;
             }
 
