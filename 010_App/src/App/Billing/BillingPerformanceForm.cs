@@ -105,9 +105,15 @@ namespace App.Billing
             DateTime? endDate = dateRangeSelector.EndDate;
             SplashHelper.ShowSplashForm(this, true, true, "Loading...", null, false, false, ParentFormState.Locked);
             DevExpressPivotGrid.PivotGridControl pivotGrid = pivotGridControl;
-            // If the fetch throws, CloseSplash below never runs.
-            pivotGrid.DataSource = await GetPerformanceItemsAsync(startDate, endDate);
-            SplashHelper.CloseSplash(true);
+            // If the fetch throws, the splash is still closed.
+            try
+            {
+                pivotGrid.DataSource = await GetPerformanceItemsAsync(startDate, endDate);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
         private string BuildDateCriterion(DateTime date, bool isStart)
 
@@ -161,8 +167,14 @@ namespace App.Billing
             }
             SplashHelper.ShowSplashForm(this, true, true, "Loading...", null, false, false, ParentFormState.Locked);
             // This recalculates payment data for the range but does not reload the grid.
-            await RecalculatePaymentsAsync(startDate, endDate);
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await RecalculatePaymentsAsync(startDate, endDate);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
         private void BtnPrint_Click(object sender, System.EventArgs e)
 
