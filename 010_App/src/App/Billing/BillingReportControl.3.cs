@@ -29,8 +29,8 @@ namespace App.Billing
             SummaryResults = summary;
             gridView.CustomUnboundColumnData += OnCustomColumnData;
 
-            // The new column is placed one slot before the existing reference column. If that
-            // column is hidden its VisibleIndex is -1, so the target index becomes -2.
+            // The new column is placed one slot before the existing reference column. The target
+            // index is kept at zero or above, so the new column stays visible.
             // ColumnByName returning null throws here.
             int index = gridView.Columns.ColumnByName(ResourceStrings.GetString2(359118)).VisibleIndex;
 
@@ -40,7 +40,7 @@ namespace App.Billing
                 FieldName = ResourceStrings.GetString2(135036),
                 UnboundType = DevExpress.Data.UnboundColumnType.String,
                 Visible = true,
-                VisibleIndex = index - 1,
+                VisibleIndex = Math.Max(index - 1, 0),
             };
             gridView.Columns.Add(column);
 
@@ -86,9 +86,13 @@ namespace App.Billing
         }
         public void RemoveRows<TEntity>(Func<TEntity, bool> whereCondition = null)
         {
-            // If the data source is not an IEnumerable of TEntity this is null. The filter below
-            // would then throw, and without a filter the foreach would throw on the null list.
+            // If the data source is not an IEnumerable of TEntity this is null, and nothing is
+            // removed.
             var gridDataSource = gridView.DataSource as IEnumerable<TEntity>;
+            if (gridDataSource == null)
+            {
+                return;
+            }
             if (whereCondition != null)
             {
                 gridDataSource = gridDataSource.Where(whereCondition);
