@@ -287,13 +287,16 @@ namespace App.Billing
         {
             if (e.Column.FieldName == ResourceStrings.GetString2(135036))
             {
-                if (!gridView.IsRowLoaded(e.ListSourceRowIndex))
+                int rowHandle = gridView.GetRowHandle(e.ListSourceRowIndex);
+                if (!gridView.IsRowLoaded(rowHandle))
                 {
-                    gridView.LoadRow(e.ListSourceRowIndex);
+                    gridView.LoadRow(rowHandle);
                     return;
                 }
 
-                string value = gridView.GetRowCellValue(e.ListSourceRowIndex, ResourceStrings.GetString2(82514)).ToString();
+                object? rawValue = gridView.GetListSourceRowCellValue(e.ListSourceRowIndex, ResourceStrings.GetString2(82514));
+                if (rawValue is null or DBNull) return;
+                string value = rawValue.ToString();
 
                 if (e.IsGetData)
                 {
