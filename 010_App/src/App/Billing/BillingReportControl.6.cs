@@ -78,9 +78,9 @@ namespace App.Billing
 
         public async Task<IEnumerable<int>> GetSelectedRowIds()
         {          
-            // When the count of data rows equals the count of selected rows, the IDs come from the
+            // When the count of data rows equals the count of selected data rows, the IDs come from the
             // engine instead of being read row by row.
-            if (gridView.DataRowCount == gridView.SelectedRowsCount)
+            if (gridView.DataRowCount == gridView.GetSelectedRows().Count(IsDataRowIndex))
                 return Engine.SelectedRowIds;
             return await LoadColumnsAsync();
         }
