@@ -95,14 +95,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, string.Empty, LIS.Properties.Resources.SavingBillingSetting, false, false, ParentFormState.Unlocked);
             // The splash screen is closed on both the failure path and the success path.
             // Validation errors stay on screen while the form remains open.
-            if (!await TryToSaveAsync())
+            bool saved;
+            try
+            {
+                saved = await TryToSaveAsync();
+            }
+            finally
             {
                 SplashHelper.CloseSplash(true);
-                return;
             }
-
-            SplashHelper.CloseSplash(true);
-            Close();
+            if (saved)
+                Close();
         }
 
         private async Task<bool> TryToSaveAsync()
