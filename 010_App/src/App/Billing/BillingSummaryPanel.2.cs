@@ -291,15 +291,16 @@ namespace App.Billing
             {
                 // A row that is not loaded yet is only requested here, and its value is left unset
                 // for this call.
-                if (!this.gridView.IsRowLoaded(e.ListSourceRowIndex))
+                int rowHandle = this.gridView.GetRowHandle(e.ListSourceRowIndex);
+                if (!this.gridView.IsRowLoaded(rowHandle))
                 {
-                    this.gridView.LoadRow(e.ListSourceRowIndex);
+                    this.gridView.LoadRow(rowHandle);
                     return;
                 }
 
                 // The Id cell must hold a whole number that is a key in SummaryResults; otherwise
                 // the conversion or the dictionary lookup throws.
-                var sr = this.gridView.GetRowCellValue(e.ListSourceRowIndex, "Id").ToString();
+                var sr = this.gridView.GetListSourceRowCellValue(e.ListSourceRowIndex, "Id").ToString();
                 if (e.IsGetData)
                     e.Value = this.SummaryResults[Convert.ToInt32(sr)];
             }
