@@ -42,8 +42,8 @@ namespace App.Billing
                 List<RequiredResultDTO> missing = await Task.Run(query.GetEdiMissingInfo);
                 if (missing.Any())
                 {
-                    // The splash stays open on this path and on the return that follows, because
-                    // CloseSplash is reached only after a successful export.
+                    // The splash is closed before the missing-data message is shown.
+                    SplashHelper.CloseSplash(true);
                     if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.CaptionInvoiceExportEDIError, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", ParentForm) == DialogResult.Yes)
                     {
                         WinFormsHelpers.ShowModeless(ReportFactory.Instance.CreateReport(missing, ReportTypeEnum.InvoiceRequiredResults, ReportFormat.Pdf, null, null, null), ParentForm, true, true);
