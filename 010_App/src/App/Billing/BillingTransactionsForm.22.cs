@@ -67,6 +67,11 @@ namespace App.Billing
 
                     break;
                 }
+                default:
+                {
+                    SplashHelper.CloseSplash(true);
+                    break;
+                }
             }
         }
         
