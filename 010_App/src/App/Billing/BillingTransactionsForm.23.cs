@@ -123,6 +123,9 @@ namespace App.Billing {
 
                         break;
                     }
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
         }
     }
