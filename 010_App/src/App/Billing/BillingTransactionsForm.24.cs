@@ -14,7 +14,7 @@ namespace App.Billing
     {
         /// <summary>
         /// Opens the payment or posting dialog for one transaction, chosen by BillTo. A BillTo
-        /// outside the three cases matches nothing, so the splash shown first is never closed here.
+        /// outside the three cases opens nothing and only closes the splash shown first.
         /// </summary>
         private async Task SingleBillingFlow(TransactionSearchDTO transactionSearch, BillingTransactionType billingTransactionType, bool includeAll)
         {
@@ -58,6 +58,9 @@ namespace App.Billing
                         WinFormsHelpers.ShowDialogTracked(patientPaymentForm, this);
                         break;
                     }
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
         }
 
@@ -104,6 +107,10 @@ namespace App.Billing
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(paymentInsuranceForm, this);
                         }
+                        else
+                        {
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                     else
                     {
@@ -127,6 +134,9 @@ namespace App.Billing
                         WinFormsHelpers.ShowDialogTracked(paymentPostingForm, this);
                         break;
                     }
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
         }
     }
