@@ -483,7 +483,12 @@ namespace App.Billing
 				viewModelList[newRowIndex].Order = newRowIndex + 1;
 			}
 
-			int carbonCopies = int.Parse(_wCarbonCopiesText.Text.Trim());
+			if (!int.TryParse(_wCarbonCopiesText.Text.Trim(), out int carbonCopies))
+			{
+				SplashHelper.CloseSplash(true);
+				_wCarbonCopiesText.Focus();
+				return;
+			}
 
 			var blankRequsitionSettingsViewModel = new BlankRequisitionSettingsDTO()
             {
