@@ -127,7 +127,15 @@ namespace App.Billing
                                 .Select<OrderPriority, string>((Func<OrderPriority, string>)(op => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderPriority>(op, true))).ToList<string>();
             IEnumerable<int> clientIds = this.clientSearchPopup.CheckedIds;
             IEnumerable<int> unitIds = this.unitSearchPopup.CheckedIds;
-            this.CallOrderResults = await this.GetCalls(list, clientIds, unitIds, this.datePicker.StartDate, this.datePicker.EndDate);
+            try
+            {
+                this.CallOrderResults = await this.GetCalls(list, clientIds, unitIds, this.datePicker.StartDate, this.datePicker.EndDate);
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
 
             if (this._searchMethod == LaunchMode.ShowMainForm)
             {
