@@ -71,9 +71,8 @@ namespace App.Billing
             // started, not when it finishes.
             presenter.ReloadOrdersAsync();
             SplashHelper.CloseSplash(true);
-            // Runs the legacy Closing handlers too, so code subscribed to either closing event
-            // still sees this close.
-            OnClosing(e);
+            // Raises FormClosing, so code subscribed to the closing event still sees this close.
+            base.OnFormClosing(e);
         }
 
         private void OnSelectionChanged(object sender, EventArgs e)
