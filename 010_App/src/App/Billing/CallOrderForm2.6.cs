@@ -93,9 +93,9 @@ namespace App.Billing
                     if (state != 0)
                     {
                         SplashHelper.ShowSplashForm(owner, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                        // The splash is shown before the refresh starts and closed only after it
-                        // succeeds. If RefreshAsync throws, the exception reaches the builder
-                        // without closing the splash.
+                        // The splash is shown before the refresh starts and closed after it
+                        // succeeds. If RefreshAsync throws, the splash is closed before the
+                        // exception reaches the builder.
                         taskAwaiter = owner.presenter.RefreshAsync().GetAwaiter();
                         if (!taskAwaiter.IsCompleted)
                         {
@@ -122,6 +122,7 @@ namespace App.Billing
                 }
                 catch (Exception exception)
                 {
+                    SplashHelper.CloseSplash(true);
                     // -2 marks the method as finished. For an async void method, SetException
                     // passes the error to the synchronization context rather than to a caller.
                     this.State = -2;
@@ -190,13 +191,14 @@ namespace App.Billing
 
                     taskAwaiter.GetResult();
                     // Runs only after GetResult returns. If processing throws, the grid keeps its
-                    // rows, the buttons stay enabled, and the splash is not closed here.
+                    // rows, the buttons stay enabled, and the splash is closed in the catch.
                     owner.resultGrid.Clear();
                     owner.DisableActionButtons();
                     SplashHelper.CloseSplash(true);
                 }
                 catch (Exception exception)
                 {
+                    SplashHelper.CloseSplash(true);
                     this.State = -2;
                     this.Builder.SetException(exception);
                     return;
