@@ -141,7 +141,7 @@ namespace App.Billing
             CallOrderResultDTO[] resultOrderResults;
             if (pendingTasks != null)
             {
-                // Created tasks are started here and then waited on with the running ones, so
+                // Created tasks are started here and then waited on with the running and queued ones, so
                 // results are bound only after every selected order has been refreshed. This
                 // blocks the calling thread until they finish.
                 var waitTasks = pendingTasks.Where(p => selectedIds.Contains(p.Key))
@@ -156,7 +156,7 @@ namespace App.Billing
 
                 // Read after the starts above, so a task just started and now running can appear
                 // in the list twice; waiting on it twice is harmless.
-                waitTasks.AddRange(pendingTasks.Where(p => selectedIds.Contains(p.Key)).Select(p => p.Value).Where(p => p.Status == TaskStatus.Running).ToArray());
+                waitTasks.AddRange(pendingTasks.Where(p => selectedIds.Contains(p.Key)).Select(p => p.Value).Where(p => p.Status == TaskStatus.Running || p.Status == TaskStatus.WaitingToRun).ToArray());
 
                 Task.WaitAll(waitTasks.ToArray());
             }
