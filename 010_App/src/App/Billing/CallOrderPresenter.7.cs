@@ -38,7 +38,7 @@ namespace App.Billing
                 runningTask.Wait();
 
             List<int> orderIds = concurrencyService.RetrieveOrderIdsFromCalls<MIVITIX.Core.Domain.Data.Entities.Rules.Calls.Call>(callsIds).ToList();
-            calls = calls.Where(call => !orderIds.Contains(call.Id));
+            calls = calls.Where(call => !orderIds.Contains(call.OrderId));
 
             if (calls.Any(call => !call.ResultsToCall.Any()))
             {
@@ -120,7 +120,7 @@ namespace App.Billing
                     pendingOrders.Add(order);
 
                 return true;
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
 
             if (!loaded)
                 return;
