@@ -163,8 +163,7 @@ namespace App.Billing
 				   try
 				   {
 					   var iunit = this.sqlProviderService.Create();
-					   // The query result is a local that nothing reads, and callOrderID is never
-					   // used here.
+					   // The query result is added to the pending orders through TryPrepareOrders.
 					   List<CallOrderDTO> callOrderDTOs = iunit.QueryObjects<CallOrderDTO>(
 						   (
 						   from order in iunit.All<Order>().Where(orderExpression)
@@ -201,6 +200,7 @@ namespace App.Billing
 										 }
 						   }
 						   ).ToList()).ToList();
+					   TryPrepareOrders(callOrderDTOs, callOrderID);
 				   }
 				   catch (Exception ex)
 				   {
