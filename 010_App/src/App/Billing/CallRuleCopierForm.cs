@@ -64,9 +64,9 @@ namespace App.Billing
             SetupDataGrid(clientId);
             SetupClient();
 
-            // The constructor blocks until LoadData finishes on a pool thread, so the
-            // source-client lookup is bound and preselected before the form is first shown.
-            Task.Run(() => LoadData(clientId)).Wait();
+            // LoadData starts on the UI thread and its awaits resume there, so the
+            // source-client lookup is bound and preselected on the UI thread once the query completes.
+            _ = LoadData(clientId);
             SetupForm();
         }
 
