@@ -183,31 +183,36 @@ namespace App.Billing
                 return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, true, ParentFormState.Unlocked);
-            using (var headerService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CancellationReasonService>())
+            try
             {
-                // The update runs off the UI thread so the window stays responsive. The service
-                // instance is created only for this save, so the form-level service is not shared
-                // with the background task.
-                await Task.Run(() => headerService.UpdateComments(SelectedId.Value, _buttonComments.GetSelectionKey()));
+                using (var headerService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CancellationReasonService>())
+                {
+                    // The update runs off the UI thread so the window stays responsive. The service
+                    // instance is created only for this save, so the form-level service is not shared
+                    // with the background task.
+                    await Task.Run(() => headerService.UpdateComments(SelectedId.Value, _buttonComments.GetSelectionKey()));
+                }
             }
-            // The progress window closes only after the await completes. If UpdateComments throws,
-            // this line is skipped and the exception surfaces through the async void handler.
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                // The progress window closes after the await completes, also when it throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
         /// <summary>
         /// Runs before the comment button saves. It reloads the reason by id so the button holds
         /// the stored comments, not the ones captured when the row was loaded.
         /// </summary>
-        private async void AddCommentProperty(object sender, EventArgs e)
+        private void AddCommentProperty(object sender, EventArgs e)
         {
             if (!SelectedId.HasValue)
                 return;
 
             using (var headerService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<CancellationReasonService>())
             {
-                // The read runs on a worker thread. The lines after the await resume on the UI
-                // thread, which is needed because they touch the button.
-                var entity = await Task.Run(() => headerService.GetById(SelectedId.Value));
+                // The read runs on the UI thread and completes before the button saves, which is
+                // needed because the lines below touch the button.
+                var entity = headerService.GetById(SelectedId.Value);
 
                 // Clearing first keeps comments from being added twice, because AddComment appends
                 // to what the button already holds.
