@@ -227,7 +227,7 @@ namespace App.Billing
 
             // The test count is fetched on a background task and the task is discarded, so the
             // rest of this method does not wait for it. The continuation runs off the UI thread,
-            // which is why the manager call is marshalled through InvokeOnUiThread3.
+            // which is why the button calls are marshalled through InvokeOnUiThread3.
             _ = AddTestsToGridControl(dto.Id).ContinueWith(t =>
             {
                 var countTests = t.Result;
@@ -237,16 +237,19 @@ namespace App.Billing
                 if (countTests <= 0)
                     return;
 
-                this.InvokeOnUiThread3(() => this.uiExpressQuantityButtonTest.ShowUIManager(true));
-                this.uiExpressQuantityButtonTest.SelectedAmount = countTests;
+                this.InvokeOnUiThread3(() =>
+                {
+                    this.uiExpressQuantityButtonTest.ShowUIManager(true);
+                    this.uiExpressQuantityButtonTest.SelectedAmount = countTests;
+                });
             });
 
             // Setting SelectedId on the lookups shows the stored reason, physician and patient.
             // Any of them may be null.
+            this.uiExpressCheckEditFilterByCancellationRuleLab.Checked = dto.FilterbyClientPhysician;
             this.uiExpressGridCancellationRulePhysician.SelectedId = dto.PhysicianId;
             this.uiExpressGridCancellationRuleReason.SelectedId = dto.CancellationReasonId;
             this.uiExpressGridCancellationRulePatient.SelectedId = dto.PatientId;
-            this.uiExpressCheckEditFilterByCancellationRuleLab.Checked = dto.FilterbyClientPhysician;
             // The reschedule count is shown as plain digits for the numeric mask.
             this.uiExpressTextBoxRescheduleCancellationRule.Text = dto.RescheduleTimes.ToString();
         }
@@ -443,6 +446,9 @@ namespace App.Billing
         /// <param name="e"> event argument </param>
         private async void UiExpressButtonCommentsPanelCommentRuleSaveClicked(object sender, EventArgs e)
         {
+            if (this.SelectedId is null)
+                return;
+
             // The form is locked by the splash while the comments are written.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
             using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CancellationRuleService>())
