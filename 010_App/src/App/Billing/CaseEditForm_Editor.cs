@@ -40,15 +40,24 @@ namespace App.Billing
                 if (WinFormsHelpers.ShowDialogTracked(searchForm, this) == DialogResult.OK)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, ParentFormState.Unlocked);
-                    dialogState.Ids = diagram.GetSelectedIds().ToList();
-                    // Runs the save off the UI thread; the continuation resumes on the UI thread,
-                    // so the control updates below need no marshalling.
-                    await Task.Run(() => dialogState.UpdateCaseTests());
-                    quantityButton10.SelectedAmount = dialogState.Ids.Count;
-                    // The case's test list is replaced only after the save completes, so a failed
-                    // save leaves the previous list in place.
-                    caseDto.Tests = dialogState.Ids;
-                    SplashHelper.CloseSplash(true);
+                    try
+                    {
+                        dialogState.Ids = diagram.GetSelectedIds().ToList();
+                        // Runs the save off the UI thread; the continuation resumes on the UI thread,
+                        // so the control updates below need no marshalling.
+                        await Task.Run(() => dialogState.UpdateCaseTests());
+                        quantityButton10.SelectedAmount = dialogState.Ids.Count;
+                        // The case's test list is replaced only after the save completes, so a failed
+                        // save leaves the previous list in place.
+                        caseDto.Tests = dialogState.Ids;
+                        SplashHelper.CloseSplash(true);
+                    }
+                    catch
+                    {
+                        SplashHelper.CloseSplash(true);
+                        SetButtonsVisibility(true);
+                        throw;
+                    }
                 }
 
                 SetButtonsVisibility(true);
