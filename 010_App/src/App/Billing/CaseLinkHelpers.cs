@@ -263,22 +263,28 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(parent, true, true, ResourceStrings.GetString2(14725),
                     null, false, false, ParentFormState.Locked);
                 var caseIds = form.GetCaseIds().ToList();
-                await Task.Run(() =>
+                try
                 {
-                    var service = GlobalConfiguration.Current.Services.Get<IProviderService>()
-                        .Create<TransactionService>();
-                    // A single transaction has its cases updated from the selection; several
-                    // transactions only have the selected cases added.
-                    if (transactionIds.Count() == 1)
+                    await Task.Run(() =>
                     {
-                        service.UpdateCasesFromTransaction(caseIds, transactionIds.First());
-                        return;
-                    }
+                        var service = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                            .Create<TransactionService>();
+                        // A single transaction has its cases updated from the selection; several
+                        // transactions only have the selected cases added.
+                        if (transactionIds.Count() == 1)
+                        {
+                            service.UpdateCasesFromTransaction(caseIds, transactionIds.First());
+                            return;
+                        }
 
-                    service.AddCasesToTransaction(caseIds, transactionIds.ToList());
-                });
-                // If the save throws, this line is skipped and the splash stays open.
-                SplashHelper.CloseSplash(true);
+                        service.AddCasesToTransaction(caseIds, transactionIds.ToList());
+                    });
+                }
+                finally
+                {
+                    // The splash is closed whether or not the save succeeds.
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
         #endregion
