@@ -74,7 +74,13 @@ namespace App.Billing
 
         #region Constructors
         public CaseOrderForm()
+            : this(null)
         {
+        }
+
+        public CaseOrderForm(Expression<Func<Order, bool>> orderFilter = null)
+        {
+            this.orderFilter = orderFilter;
             InitializeComponent();
 
             // Only the export permission is granted on the command bar.
@@ -93,12 +99,6 @@ namespace App.Billing
             providerService = GlobalConfiguration.Current.Services.Get<IProviderService>();
 
             InitializeOrdersView();
-        }
-
-        public CaseOrderForm(Expression<Func<Order, bool>> orderFilter = null)
-            : this()
-        {
-            this.orderFilter = orderFilter;
         }
         #endregion
 
