@@ -47,13 +47,14 @@ namespace App.Billing
 		}
 
         /// <summary>
-        /// Leaves IsOldPasswordRequired as the designer set it, with the old password box disabled,
+        /// Sets IsOldPasswordRequired to false, with the old password box disabled,
         /// so saving resets the password without the old one.
         /// </summary>
         public ChangePasswordForm(int userId)
         {
 			_userId = userId;
 			InitializeComponent();
+			IsOldPasswordRequired = false;
 			FormHelpSection = ErrorCode.Code139;
 		}
 
