@@ -134,6 +134,7 @@ namespace App.Billing
             {
                 // A failure while opening the editor is only logged. Returning here skips the grid
                 // refresh, because nothing was saved.
+                SplashHelper.CloseSplash(true);
                 LISLogger.WriteErrorLog(ex, null);
                 return;
             }
