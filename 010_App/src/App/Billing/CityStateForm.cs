@@ -57,7 +57,7 @@ namespace App.Billing
 
         #region Methods
 
-        private void ConfigureGrid()
+        private async void ConfigureGrid()
         {
             // Flattens each City into a CityDTO inside the query, so the state name is taken from
             // the State navigation rather than loaded separately.
@@ -68,15 +68,12 @@ namespace App.Billing
                 StateName = x.State.Name,
                 Active = x.Active
             });
-            // Blocks the constructor until states are bound and cities are fetched, so the lookup
+            // The grid is loaded only after states are bound and cities are fetched, so the lookup
             // has its list before the grid first binds a row to it.
-            var cities = Task.Run(async () =>
-            {
-                // States load first so that rows bound through BindValue find their StateId
-                // already present in the lookup.
-                await LoadStates();
-                return _cityService.GetAllEntities();
-            }).Result;
+            // States load first so that rows bound through BindValue find their StateId
+            // already present in the lookup.
+            await LoadStates();
+            var cities = await Task.Run(() => _cityService.GetAllEntities());
 
             LoadGrid<City, CityDTO>(query => query, editor => editor
                 .AddHeaderControls(new Control[] { _tbDescription })
