@@ -306,7 +306,7 @@ namespace App.Billing
                                 lbItems.Sort();
                             }
                             foreach (string item in lbItems) {
-                                sb.AppendFormat(item);
+                                sb.Append(item);
                                 sb.AppendLine();
                             }
                         }
