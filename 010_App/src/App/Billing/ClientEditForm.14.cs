@@ -111,11 +111,11 @@ namespace App.Billing
 
                         // Codes are probed again on a fresh service inside the task, because
                         // another user may have taken the code found before the confirmation
-                        // dialog. Each DTO's Code already ends in a suffix, so a second suffix is
-                        // appended, e.g. a code ending in "1" becomes one ending in "11".
+                        // dialog. The suffix is probed again starting from the formatted code
+                        // without a suffix, for each destination type.
                         var destinationDTOs = addedDestinations.Select((destination, index) =>
                         {
-                            var destinationCode = destination.Code;
+                            var destinationCode = destination.DestinationType == DestinationType.Email ? string.Format(Resources.FormatClientEmailDestinationCode, code) : string.Format(Resources.FormatClientFaxDestinationCode, code);
                             var destinationCodeSuffix = 1;
 
                             while (service.ExistByCode(string.Format($"{destinationCode}{{0}}", destinationCodeSuffix)))
