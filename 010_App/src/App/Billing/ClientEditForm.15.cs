@@ -62,7 +62,7 @@ namespace App.Billing
             using (var form = new PhysicianGridForm())
             {
                 var physicianIds = await Task.Run(() => LoadPhysicianIds(service, clientId));
-                form.LoadPhysiciansAsync(physicianIds);
+                await form.LoadPhysiciansAsync(physicianIds);
                 SplashHelper.CloseSplash(true);
                 SetFormEnabled(false);
 
