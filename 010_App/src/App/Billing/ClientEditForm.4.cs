@@ -230,10 +230,10 @@ namespace App.Billing
                 return;
             }
 
-            // Showing the button is marshalled to the UI thread. The amount assignment that
-            // follows runs on the continuation thread without marshalling.
+            // Showing the button is marshalled to the UI thread, and so is the amount assignment
+            // that follows.
             InvokeOnUiThread3(new Action(ShowQuantityButtonOne));
-            firstQuantityButton.SelectedAmount = count;
+            InvokeOnUiThread3(new Action(() => firstQuantityButton.SelectedAmount = count));
         }
 
         private Task<int> LoadIntegrationCountAsync(int clientId)
@@ -250,7 +250,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(new Action(ShowQuantityButtonTwo));
-            integrationsButton.SelectedAmount = count;
+            InvokeOnUiThread3(new Action(() => integrationsButton.SelectedAmount = count));
         }
 
         private Task<int> LoadContactCountAsync(int clientId)
@@ -267,7 +267,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(new Action(ShowQuantityButtonThree));
-            contactsButton.SelectedAmount = count;
+            InvokeOnUiThread3(new Action(() => contactsButton.SelectedAmount = count));
         }
 
         private Task<int> LoadSalesRepresentativeCountAsync(int clientId)
@@ -284,7 +284,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(new Action(ShowQuantityButtonFour));
-            fourthQuantityButton.SelectedAmount = count;
+            InvokeOnUiThread3(new Action(() => fourthQuantityButton.SelectedAmount = count));
         }
 
         private Task<int> LoadDestinationCountAsync(int clientId)
@@ -301,7 +301,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(new Action(ShowQuantityButtonFive));
-            destinationsButton.SelectedAmount = count;
+            InvokeOnUiThread3(new Action(() => destinationsButton.SelectedAmount = count));
         }
 
         private Task<int> LoadFrequentTestCountAsync(int clientId)
