@@ -48,10 +48,9 @@ namespace App.Billing
             if (contactId <= 0)
                 return;
 
-            // Showing the button goes through the UI thread, while SelectedAmount below is set on
-            // the calling thread.
+            // Showing the button and setting SelectedAmount below both go through the UI thread.
             InvokeOnUiThread3(ShowQuantityButtonSix);
-            quantityButtonOne.SelectedAmount = contactId;
+            InvokeOnUiThread3(() => quantityButtonOne.SelectedAmount = contactId);
         }
 
         private Task<int> LoadFirstQuantityAsync(int clientId)
@@ -68,7 +67,7 @@ namespace App.Billing
                 return;
 
             InvokeOnUiThread3(ShowQuantityButtonSeven);
-            eighthQuantityButton.SelectedAmount = contactId;
+            InvokeOnUiThread3(() => eighthQuantityButton.SelectedAmount = contactId);
         }
 
         private Task<int> LoadThirdQuantityAsync(int clientId)
@@ -86,7 +85,7 @@ namespace App.Billing
                 return;
 
             InvokeOnUiThread3(ShowQuantityButtonEight);
-            confidentialButton.SelectedAmount = contactId;
+            InvokeOnUiThread3(() => confidentialButton.SelectedAmount = contactId);
         }
         #endregion
     }
