@@ -33,9 +33,9 @@ namespace App.Billing
             if (requisitions.Count != 1) return;
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var patientId = requisitions.First().PatientId;
-            // If validation fails the method returns here, before the splash shown above is
+            // If validation fails the method returns here, after the splash shown above is
             // closed.
-            if (!PatientValidation.ValidatePatientById(patientId)) return;
+            if (!PatientValidation.ValidatePatientById(patientId)) { SplashHelper.CloseSplash(true); return; }
             using (var patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
                 SplashHelper.CloseSplash(true);
