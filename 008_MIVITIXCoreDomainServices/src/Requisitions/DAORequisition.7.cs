@@ -116,7 +116,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                     // Test selections are synced only when the stored copy already has a Tests
                     // collection; a copy saved without one keeps none, even if the dto now lists
                     // tests.
-                    if (currentAdditionalCopy.Tests != null)
+                    if (currentAdditionalCopy.Tests != null && m2m.Tests != null)
                     {
                       UpdateAdditionalCopyTestSelected(currentAdditionalCopy, m2m);
                     }

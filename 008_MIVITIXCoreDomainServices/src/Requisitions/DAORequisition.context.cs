@@ -10,7 +10,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
 
          // Links whose Id is missing from the incoming list are deleted. Later matching uses the
          // medication and requisition pair instead of Id.
-         foreach (var orm in m2m.GetAll(false).Where(x => x.RequisitionId == entity.Id).ToList().Where(x => !dto.Select(m => m.Id).ToList().Contains(x.Id)))
+         foreach (var orm in m2m.GetAll(false).Where(x => x.RequisitionId == entity.Id).ToList().Where(x => dto == null || !dto.Select(m => m.Id).ToList().Contains(x.Id)))
          {
             m2m.Delete(orm);
          }

@@ -75,6 +75,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.AccountManagement
             var accountManagementPatientDTO = new AccountManagementPatientDTO();
 
             var patient = _context.GetRepository<Patient>().GetById(patientId);
+            if (patient == null)
+            {
+                return null;
+            }
 
             // Union removes rows that are equal in every projected field. Two transactions with
             // different ids never merge. The combined query runs in the database once at Any() and

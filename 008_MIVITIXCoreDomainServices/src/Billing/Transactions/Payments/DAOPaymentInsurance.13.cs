@@ -164,9 +164,9 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
             }
 
             // The ids are gathered so that charge details are fetched in one call for all lines
-            // rather than once per line. Repeated ids appear here when a charge is on several
-            // invoices.
-            var chargeIds = charges.Select(t => t.Id).ToArray();
+            // rather than once per line. A charge on several invoices repeats here, so its id is
+            // removed first.
+            var chargeIds = charges.Select(t => t.Id).Distinct().ToArray();
 
             var chargesInfo = GetChargesInfo(chargeIds).ToList();
 
