@@ -78,19 +78,21 @@ namespace App.Billing {
             int? roomId = this.roomLookup.SelectedId;
             if (roomId.HasValue) {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, false, ParentFormState.Locked);
-                using (var rooms = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RoomService>()) {
-                    // The lookup runs on a worker thread so the UI stays responsive. The service
-                    // is disposed only after the awaited result returns.
-                    RoomDTO room = await Task.Run(() => rooms.GetById(roomId.Value));
-                    if (room.UnitId != null) {
-                        // Units for the current client are loaded into physicianSelector before
-                        // rooms, so a unit id taken from a room can be selected here.
-                        this.physicianSelector.SelectedId = (int)room.UnitId;
+                try {
+                    using (var rooms = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RoomService>()) {
+                        // The lookup runs on a worker thread so the UI stays responsive. The service
+                        // is disposed only after the awaited result returns.
+                        RoomDTO room = await Task.Run(() => rooms.GetById(roomId.Value));
+                        if (room.UnitId != null) {
+                            // Units for the current client are loaded into physicianSelector before
+                            // rooms, so a unit id taken from a room can be selected here.
+                            this.physicianSelector.SelectedId = (int)room.UnitId;
+                        }
                     }
+                } finally {
+                    SplashHelper.CloseSplash(true);
                 }
             }
-            // This runs even when no room is selected, where no splash was shown.
-            SplashHelper.CloseSplash(true);
         }
     }
 }

@@ -26,30 +26,36 @@ namespace App.Billing
             if (unitId.HasValue)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, false, ParentFormState.Unlocked);
-                using (UnitService units = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<UnitService>())
+                try
                 {
-                    UnitDTO unit = await Task.Run(() => units.GetById(unitId.Value));
-                    // A NumberingType other than 0, 1 or 2 leaves clientLabel showing whatever
-                    // text it already had.
-                    if (unit.NumberingType == 0)
+                    using (UnitService units = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<UnitService>())
                     {
-                        clientLabel.Text = ResourceStrings.GetString2(321351);
+                        UnitDTO unit = await Task.Run(() => units.GetById(unitId.Value));
+                        // A NumberingType other than 0, 1 or 2 leaves clientLabel showing whatever
+                        // text it already had.
+                        if (unit.NumberingType == 0)
+                        {
+                            clientLabel.Text = ResourceStrings.GetString2(321351);
+                        }
+                        else if (unit.NumberingType == 1)
+                        {
+                            clientLabel.Text = ResourceStrings.GetString2(321364);
+                        }
+                        else if (unit.NumberingType == 2)
+                        {
+                            clientLabel.Text = ResourceStrings.GetString2(321377);
+                        }
                     }
-                    else if (unit.NumberingType == 1)
-                    {
-                        clientLabel.Text = ResourceStrings.GetString2(321364);
-                    }
-                    else if (unit.NumberingType == 2)
-                    {
-                        clientLabel.Text = ResourceStrings.GetString2(321377);
-                    }
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
                 }
             }
             else
             {
                 clientLabel.Text = ResourceStrings.GetString2(151124);
             }
-            SplashHelper.CloseSplash(true);
         }
 
         /// <summary>

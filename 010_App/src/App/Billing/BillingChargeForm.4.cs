@@ -76,6 +76,9 @@ internal partial class BillingChargeForm : ScannerForm
             case BillingCharge.Identifier:
                 result = OrderSelectionHelper.EditIdentifierById(this, charge.ChargeId);
                 break;
+            default:
+                SplashHelper.CloseSplash(true);
+                break;
         }
 
         // Selection is cleared only when the editor reports success.

@@ -98,6 +98,7 @@ namespace App.Billing
 					res = OrderSelectionHelper.EditIdentifierById(this, charge.ChargeId);
 					break;
 				default:
+					SplashHelper.CloseSplash(true);
 					break;
 			}
 			// The invoice selection is cleared only when the editor reports success; unknown

@@ -115,6 +115,10 @@ namespace App.Billing
 
                 await this.requisitionForm.ShowActiveOrdersWorkFlow(this, this.RowLimit.Value);
             }
+            else
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async void ShowExpressRequisition()
@@ -136,6 +140,10 @@ namespace App.Billing
                 // finished loading.
                 await this.expressRequisitionForm.ShowRequisitionAsync(this.RowLimit.Value, null);
 
+                SplashHelper.CloseSplash(true);
+            }
+            else
+            {
                 SplashHelper.CloseSplash(true);
             }
         }
@@ -163,6 +171,10 @@ namespace App.Billing
                 SplashHelper.CloseSplash(true);
 
                 WinFormsHelpers.ShowDialogTracked(this.selectPatientForm, this);
+            }
+            else
+            {
+                SplashHelper.CloseSplash(true);
             }
         }
     }

@@ -115,6 +115,10 @@ namespace App.Billing {
                         hasCloned = OrderSelectionHelper.EditIdentifierById(this, selectedCharge.ChargeId);
                         break;
                     }
+                default: {
+                        SplashHelper.CloseSplash(true);
+                        break;
+                    }
             }
 
             // The selection is cleared only when the editor reports a clone.

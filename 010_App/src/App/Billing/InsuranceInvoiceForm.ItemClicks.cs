@@ -75,6 +75,9 @@ namespace App.Billing
                 case BillingCharge.Identifier:
                     edited = OrderSelectionHelper.EditIdentifierById(this, charge.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
 
             if (!edited)

@@ -115,6 +115,9 @@ namespace App.Billing
                 case BillingCharge.Identification:
                     r = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
             // The selection is cleared only when the editor reports a change.
             if (r)

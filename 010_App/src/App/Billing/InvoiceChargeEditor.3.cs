@@ -89,6 +89,7 @@ namespace App.Billing {
                 case BillingCharge.PAYMENT_CASH:   lShow = OrderSelectionHelper.EditOrganismById(this, lCharge.ChargeId);        break;
                 case BillingCharge.PAYMENT_CHEQUE: lShow = OrderSelectionHelper.EditSensitivityById(this, lCharge.ChargeId);     break;
                 case BillingCharge.TEST:           lShow = OrderSelectionHelper.EditIdentifierById(this, lCharge.ChargeId);      break;
+                default:                           SplashHelper.CloseSplash(true);                                               break;
             }
 
             // The invoice selection is cleared only when the editor call returns true.

@@ -134,6 +134,9 @@ namespace App.Billing
                 case BillingCharge.Identifier:
                     edited = OrderSelectionHelper.EditIdentifierById(this, charge.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
 
             if (!edited)

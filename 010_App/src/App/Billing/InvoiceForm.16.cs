@@ -97,6 +97,9 @@ namespace App.Billing
                 case BillingCharge.AdjustmentCharge:
                     flag = OrderSelectionHelper.EditIdentifierById(this, first.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
             // A confirmed edit reloads every invoice currently in the grid, not only the one that
             // holds the charge. No splash is closed here.

@@ -103,6 +103,9 @@ namespace App.Billing
 			case BillingCharge.Identifier:
 				flag = OrderSelectionHelper.EditIdentifierById(this, chargeClientPatientDTO.ChargeId);
 				break;
+			default:
+				SplashHelper.CloseSplash(true);
+				break;
 			}
 			if (flag)
 			{

@@ -65,6 +65,9 @@ namespace App.Billing
                 case BillingCharge.PackageItem:
                     result = OrderSelectionHelper.EditIdentifierById(this, selectedCharges.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
             if (!result)
             {

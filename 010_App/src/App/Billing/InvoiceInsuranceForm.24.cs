@@ -91,6 +91,9 @@ namespace App.Billing
                 case BillingCharge.Identifier:
                     changed = OrderSelectionHelper.EditIdentifierById(this, charge.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
 
             // Data is reloaded only when the edit dialog reports a change.

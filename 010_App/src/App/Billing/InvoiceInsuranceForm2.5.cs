@@ -117,6 +117,7 @@ namespace App.Billing
                     break;
 
                 default:
+                    SplashHelper.CloseSplash(true);
                     break;
             }
             // A charge type not listed above leaves succeeded false, so the invoice selection is

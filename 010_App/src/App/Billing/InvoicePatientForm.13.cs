@@ -88,6 +88,9 @@ namespace App.Billing
                 case BillingCharge.Identifier:
                     edited = OrderSelectionHelper.EditIdentifierById(this, selectedCharge.ChargeId);
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
 
             if (!edited)

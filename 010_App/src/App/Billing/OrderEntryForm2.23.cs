@@ -30,7 +30,10 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             var patientId = orderItems.First().PatientId;
             if (!PatientValidation.ValidatePatientById(patientId))
+            {
+                SplashHelper.CloseSplash(true);
                 return;
+            }
 
             using (var patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
             {

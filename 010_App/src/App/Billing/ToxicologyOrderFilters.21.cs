@@ -146,6 +146,7 @@ namespace App.Billing
 
             if (!PatientValidation.ValidatePatientById(patientId))
             {
+                SplashHelper.CloseSplash(true);
                 return;
             }
 

@@ -47,13 +47,12 @@ internal partial class TransactionFilters : GridForm
             List<RequiredResultDTO> requiredResults = await Task.Run(() => validation.GetMissingEdiInfo());
             if (requiredResults.Any())
             {
+                SplashHelper.CloseSplash(true);
                 if (MessageDialogs.ShowMessage(() => Resources.CaptionInvoiceExportEDIError, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", this.ParentForm) == DialogResult.Yes)
                 {
                     WinFormsHelpers.ShowModeless(ReportFactory.Instance.CreateReport(requiredResults, ReportTypeEnum.RequiredResultExcel, ReportFormat.Excel, null, null, null), this.ParentForm, true, true);
                 }
 
-                // Returning here leaves the splash form shown, since only the success path closes
-                // it.
                 return;
             }
         }

@@ -58,6 +58,10 @@ namespace App.Billing
                         }
                     }
                     break;
+
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
         }
 

@@ -15,8 +15,8 @@ namespace App.Billing
         /// <summary>
         /// Opens the billing dialog that matches whom the transaction is billed to. The splash
         /// shown first is closed by each branch only after its dialog has been built, just before
-        /// it is shown modally. A BillTo value outside the three cases matches no branch, so the
-        /// splash is left open.
+        /// it is shown modally. A BillTo value outside the three cases opens nothing and only
+        /// closes the splash.
         /// </summary>
         private async Task BillingPromptAsync(TransactionSearchDTO transaction, BillingTransactionType billingType, bool forceRefresh)
         {
@@ -58,6 +58,9 @@ namespace App.Billing
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(billsParameters, this);
                     }
+                    break;
+                default:
+                    SplashHelper.CloseSplash(true);
                     break;
             }
         }
@@ -108,6 +111,9 @@ namespace App.Billing
                                 }
 
                                 break;
+                            default:
+                                SplashHelper.CloseSplash(true);
+                                break;
                         }
                         // Keeps the whole batch from also being billed below once the prompt was
                         // shown.
@@ -136,6 +142,9 @@ namespace App.Billing
                         WinFormsHelpers.ShowDialogTracked(trans, this);
                     }
 
+                    break;
+                default:
+                    SplashHelper.CloseSplash(true);
                     break;
             }
         }
