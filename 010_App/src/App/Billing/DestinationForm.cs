@@ -676,8 +676,8 @@ namespace App.Billing
                 // Get selected IDs
                 var data = transmissionsDestinationService.GetById(this.SelectedId.Value);
                 model.ListIds = data.Physicians.ToList();
-                // Loading starts before the dialog opens and runs while it is shown.
-                var loadTask = physicianForm.LoadPhysiciansAsync((IEnumerable<int>)model.ListIds);
+                // Loading finishes before the dialog opens, so the grid holds the linked physicians.
+                await physicianForm.LoadPhysiciansAsync((IEnumerable<int>)model.ListIds);
                 SplashHelper.CloseSplash(true);
 
                 // On cancel the using block still disposes the physician form. The splash is

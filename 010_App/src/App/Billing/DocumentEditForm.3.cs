@@ -308,7 +308,7 @@ namespace App.Billing
             // the UI thread.
             this.InvokeOnUiThread3(ShowEighthQuantityPanel);
 
-            this.editOrderButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.editOrderButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadSecondCountAsync(int targetId)
@@ -327,7 +327,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowSecondQuantityPanel);
 
-            this.labResultsButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.labResultsButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadThirdCountAsync(int targetId)
@@ -346,7 +346,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowThirdQuantityPanel);
 
-            this.ordersButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.ordersButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadFourthCountAsync(int targetId)
@@ -365,7 +365,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowSeventhQuantityPanel);
 
-            this.findEditOrderSecondaryButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.findEditOrderSecondaryButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadFifthCountAsync(int targetId)
@@ -384,7 +384,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowSixthQuantityPanel);
 
-            this.findEditOrderButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.findEditOrderButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadSixthCountAsync(int targetId)
@@ -403,7 +403,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowNinthQuantityPanel);
 
-            this.ninthQuantityButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.ninthQuantityButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadSeventhCountAsync(int targetId)
@@ -422,7 +422,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowEleventhQuantityPanel);
 
-            this.casesButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.casesButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadEighthCountAsync(int targetId)
@@ -441,7 +441,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowTenthQuantityPanel);
 
-            this.clientButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.clientButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadNinthCountAsync(int targetId)
@@ -460,7 +460,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowFirstQuantityPanel);
 
-            this.firstQuantityButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.firstQuantityButton.SelectedAmount = count);
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowFifthQuantityPanel);
 
-            this.fifthQuantityButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.fifthQuantityButton.SelectedAmount = count);
         }
 
         private async Task<int> LoadEleventhCountAsync(int targetId)
@@ -502,7 +502,7 @@ namespace App.Billing
 
             this.InvokeOnUiThread3(ShowFourthQuantityPanel);
 
-            this.fourthQuantityButton.SelectedAmount = count;
+            this.InvokeOnUiThread3(() => this.fourthQuantityButton.SelectedAmount = count);
         }
         #endregion
     }

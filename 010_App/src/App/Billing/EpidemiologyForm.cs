@@ -68,18 +68,13 @@ namespace App.Billing
             base.Dispose(disposing);
         }
 
-        private void BuildGrid()
+        private async void BuildGrid()
         {
             var projection = DAOEpidemiology.Projection();
-            // Task.Run moves the async work off the UI thread before blocking on Result; awaiting
-            // on the UI thread and then blocking there would deadlock. The client lookup is also
-            // filled here, before the grid binds, so rows can show and edit ClientId.
-            var epidemiologies = Task.Run(async () =>
-            {
-                await LoadClientsAsync();
-                // Runs only after the client list has loaded; the result feeds BindRows below.
-                return _epidemiologyService.GetAllEntities();
-            }).Result;
+            // The client lookup is filled on the UI thread before the grid binds, so rows can show
+            // and edit ClientId.
+            await LoadClientsAsync();
+            var epidemiologies = _epidemiologyService.GetAllEntities();
             LoadGrid<Epidemiology, EpidemiologyDTO>(query => query, editor => editor
                 .AddToolbarControls(new Control[] { emsCommentsGrid })
                 .OnDtoLoaded(FillControls)

@@ -173,11 +173,10 @@ namespace App.Billing
 
             if (orderIds.Any())
             {
-                // Only showing the button is sent to the UI thread; the amount below is set from
-                // the continuation thread.
+                // Showing the button and setting the amount below are sent to the UI thread.
                 InvokeOnUiThread3(() => diagnosisButton.ShowUIManager(true));
                 // Count() is evaluated twice with Any() above, which is harmless for an IList.
-                diagnosisButton.SelectedAmount = orderIds.Count();
+                InvokeOnUiThread3(() => diagnosisButton.SelectedAmount = orderIds.Count());
             }
         }
 
@@ -193,7 +192,7 @@ namespace App.Billing
             var medicationIds = task.Result.Item1;
             var commentIds = task.Result.Item2;
 
-            addQuantityButton.SelectedAmount = medicationIds.Count();
+            InvokeOnUiThread3(() => addQuantityButton.SelectedAmount = medicationIds.Count());
             commentService.SetPendingCount(commentIds.Count());
             commentService.RefreshBadge();
         }

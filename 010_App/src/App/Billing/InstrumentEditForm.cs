@@ -79,20 +79,15 @@ namespace App.Billing
             _txtFileId.CharacterCasing = CharacterCasing.Normal;
         }
 
-        private void GridSetup()
+        private async void GridSetup()
         {
-            // Wrapping the loads in Task.Run means their awaits resume on pool threads, not the UI
-            // context. Blocking on .Result from the constructor therefore cannot deadlock waiting
-            // for the UI thread. The form is not built until locations, departments and the
-            // instrument query have all returned.
-            IQueryable<Instrument> instruments = Task.Run(async () =>
-            {
-                // Locations load before departments. Each lookup is bound and filled before the
-                // grid is configured, so SelectedId assignments on row load find their items.
-                await LoadComboBoxDataGrid_cbStationId();
-                await LoadComboBoxDataGrid_cbDepartmentId();
-                return _instrumentService.GetAllEntities();
-            }).Result;
+            // The loads run on the UI thread, where their awaits resume. The grid is not built until
+            // locations, departments and the instrument query have all returned.
+            // Locations load before departments. Each lookup is bound and filled before the grid
+            // is configured, so SelectedId assignments on row load find their items.
+            await LoadComboBoxDataGrid_cbStationId();
+            await LoadComboBoxDataGrid_cbDepartmentId();
+            IQueryable<Instrument> instruments = _instrumentService.GetAllEntities();
 
             // The query fetched above is captured here and bound to the grid later, when
             // OnQueryBuilt fires in SetGridColumns.
@@ -407,7 +402,7 @@ namespace App.Billing
             {
                 // ShowUIManager touches the control, so it is sent to the UI thread.
                 InvokeOnUiThread3(() => _txtQuantityResult.ShowUIManager(true));
-                _txtQuantityResult.SelectedAmount = count;
+                InvokeOnUiThread3(() => _txtQuantityResult.SelectedAmount = count);
             }
         }
 

@@ -41,7 +41,7 @@ namespace App.Billing
             base.Dispose(disposing);
         }
 
-        private void InitGridEntity()
+        private async void InitGridEntity()
         {
             // Projects entities into grid rows. The status captions are read once per query build
             // rather than per row. Because they are captured as constants, the Active test stays
@@ -60,15 +60,12 @@ namespace App.Billing
                     StatusFormatted = x.Active ? activeText : inactiveText
                 });
             };
-            // Blocks the UI thread until the unit list is loaded and all entities are fetched, so
-            // the unit lookup is populated before any row is shown. The unit list is loaded first
-            // because DisplayEntity sets cbUnitOfMeasures.SelectedId, which needs the lookup's
-            // source in place.
-            var dataSource = Task.Run(async () =>
-            {
-                await LoadUnitOfMeasuresAsync();
-                return _service.GetAllEntities();
-            }).Result;
+            // The grid is loaded only after the unit list is loaded on the UI thread, so the unit
+            // lookup is populated before any row is shown. The unit list is loaded first because
+            // DisplayEntity sets cbUnitOfMeasures.SelectedId, which needs the lookup's source in
+            // place.
+            await LoadUnitOfMeasuresAsync();
+            var dataSource = _service.GetAllEntities();
             this.LoadGrid<LoincCode, LOINCCodeDTO>(x => x, editor =>
             {
                 editor

@@ -204,8 +204,7 @@ namespace App.Billing
 
         /// <summary>
         /// Reading Result rethrows a faulted load as AggregateException on the continuation thread.
-        /// The count is written here outside the UI-thread invoke, unlike the call that shows the
-        /// button.
+        /// The count is written through the UI-thread invoke, like the call that shows the button.
         /// </summary>
         private void OnPatientIdsLoaded(Task<IList<int>> task)
         {
@@ -215,7 +214,7 @@ namespace App.Billing
             {
                 this.InvokeOnUiThread3(new Action(this.ShowProgress));
 
-                this.diagnosesButton.SelectedAmount = ids.Count();
+                this.InvokeOnUiThread3(() => this.diagnosesButton.SelectedAmount = ids.Count());
             }
         }
 
@@ -233,12 +232,13 @@ namespace App.Billing
 
         /// <summary>
         /// Only the first item of the pair, the medication ids, is used here. This runs on the
-        /// continuation thread without an invoke, and a faulted task throws when Result is read.
+        /// continuation thread, so the count is set through an invoke; a faulted task throws when
+        /// Result is read.
         /// </summary>
         private void OnMedicationIdsLoaded(Task<Tuple<IEnumerable<int>, IEnumerable<int>>> task)
         {
             var medicationIds = task.Result.Item1;
-            this.medicationButton.SelectedAmount = medicationIds.Count();
+            this.InvokeOnUiThread3(() => this.medicationButton.SelectedAmount = medicationIds.Count());
         }
 
         private void LoadEthnicityItems()

@@ -308,7 +308,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(ShowQuantityButtonThird);
-            this.quantityButtonThird.SelectedAmount = actionAmount;
+            InvokeOnUiThread3(() => this.quantityButtonThird.SelectedAmount = actionAmount);
         }
 
         private Task<int> CountSamplesAsync(int qpControlId)
@@ -326,7 +326,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(ShowQuantityButtonSecond);
-            this.instrumentQuantityButton.SelectedAmount = documentAmount;
+            InvokeOnUiThread3(() => this.instrumentQuantityButton.SelectedAmount = documentAmount);
         }
 
         private Task<int> CountTestsAsync(int qpControlId)
@@ -344,7 +344,7 @@ namespace App.Billing
             }
 
             InvokeOnUiThread3(ShowQuantityButtonFirst);
-            this.lotQuantityButton.SelectedAmount = actionAmount;
+            InvokeOnUiThread3(() => this.lotQuantityButton.SelectedAmount = actionAmount);
         }
 
         private void ShowNoRecordsMessage()

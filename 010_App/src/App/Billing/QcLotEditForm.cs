@@ -257,10 +257,9 @@ namespace App.Billing
                     return;
                 }
 
-                // Only ShowUIManager is marshalled to the UI thread; the SelectedAmount assignment
-                // after it runs on the continuation's thread.
+                // ShowUIManager and the SelectedAmount assignment are marshalled to the UI thread.
                 InvokeOnUiThread3(() => btnQCControl.ShowUIManager(true));
-                btnQCControl.SelectedAmount = count;
+                InvokeOnUiThread3(() => btnQCControl.SelectedAmount = count);
             });
 
             _ = GetQCLotRangeCount(((LISEntity)entity).Id, entity.QcLotType).ContinueWith(task =>
@@ -269,7 +268,7 @@ namespace App.Billing
                 if (count > 0)
                 {
                     InvokeOnUiThread3(() => btnQC.ShowUIManager(true));
-                    btnQC.SelectedAmount = count;
+                    InvokeOnUiThread3(() => btnQC.SelectedAmount = count);
                 }
             });
         }

@@ -195,13 +195,12 @@ namespace App.Billing
 			SplashHelper.CloseSplash(true);
 		}
 
-		private async void RefreshComments(object sender, EventArgs e)
+		private void RefreshComments(object sender, EventArgs e)
 		{
 			if (!SelectedId.HasValue)
 				return;
-			// The comment is fetched on a worker, and the badge is updated back on the UI thread
-			// after the await.
-			string comment = await Task.Run<string>(GetSelectedComment);
+			// The comment is fetched before the comment dialog opens.
+			string comment = GetSelectedComment();
 			ButtonCommentReadOnly.ClearComments();
 			ButtonCommentReadOnly.AddComment(comment);
 			ButtonCommentReadOnly.RefreshBadge();
@@ -233,7 +232,7 @@ namespace App.Billing
 			// Showing the button goes through the UI thread because this continuation can run on a
 			// worker.
 			InvokeOnUiThread3(new Action(ShowTestButton));
-			AddTestButton.SelectedAmount = testCount;
+			InvokeOnUiThread3(new Action(() => AddTestButton.SelectedAmount = testCount));
 		}
 
 		private Task<int> GetMaxOrdinalNumberAsync()

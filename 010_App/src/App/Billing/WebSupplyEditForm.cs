@@ -82,17 +82,13 @@ namespace App.Billing
 
         #region Methods
 
-        private void InitializeGrid()
+        private async void InitializeGrid()
         {
             var projection = DAOWebSupply.Projection();
-            // The grid rows are fetched only after the category lookup has finished loading, and
-            // .Result blocks the UI thread until both are done, so the form is fully populated
-            // when the constructor returns.
-            var supplies = Task.Run(async () =>
-            {
-                await LoadChecksAsync();
-                return _webSupplyService.GetAllEntities();
-            }).Result;
+            // The grid rows are fetched only after the category lookup has finished loading on the
+            // UI thread.
+            await LoadChecksAsync();
+            var supplies = _webSupplyService.GetAllEntities();
             LoadGrid<WebSupply, WebSupplyDTO>((q) => q, (editor) => editor
                 .AddHeaderControls(new Control[] { ctrlCode_TextEdit })
                 .AddToolbarControls(new Control[] { ctrlEntityButtonComments })
@@ -243,13 +239,11 @@ namespace App.Billing
         /// Runs before the comment editor saves and reloads the stored comments first, so the edit
         /// starts from the current server text rather than what was loaded with the row.
         /// </summary>
-        private async void EntityButtonComments_EventSetGetComent(object sender, EventArgs e)
+        private void EntityButtonComments_EventSetGetComent(object sender, EventArgs e)
         {
             if (SelectedId.HasValue)
             {
-                // Until this await completes, the badge still shows the comments loaded with the
-                // row.
-                string postits = await Task.Run(() => _webSupplyService.GetComments(SelectedId.Value));
+                string postits = _webSupplyService.GetComments(SelectedId.Value);
                 ctrlEntityButtonComments.ClearComments();
                 ctrlEntityButtonComments.AddComment(postits);
                 ctrlEntityButtonComments.RefreshBadge();

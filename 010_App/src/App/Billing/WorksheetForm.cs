@@ -65,7 +65,7 @@ namespace App.Billing
         /// Wires the grid editor. The load handler, row save, clear and validation callbacks all
         /// run against the controls bound here.
         /// </summary>
-        private void InitializeData()
+        private async void InitializeData()
         {
             Func<IQueryable<Worksheet>, IQueryable<WorksheetDTO>> worksheetProjection = query => query.Select(worksheet => new WorksheetDTO()
             {
@@ -79,20 +79,15 @@ namespace App.Billing
                 StatusFormatted = worksheet.Active ? Resources.Active : Resources.Inactive
             });
 
-            // Blocks the UI thread until the three lookup lists are loaded. The lookups load one
-            // after another, so each is bound before the grid query is taken. If any load throws,
-            // the exception surfaces here wrapped in an AggregateException and the form is never
-            // built.
-            IQueryable<Worksheet> worksheets = Task.Run(async () =>
-            {
-                await LoadInstrumentsAsync();
-                await LoadLocationsAsync();
-                await LoadDepartmentsAsync();
-                // Returns a query rather than rows. BindRows projects it through
-                // worksheetProjection, so a worksheet with no Instrument, Department or Location
-                // depends on how the provider translates the navigation.
-                return _service.GetAllEntities();
-            }).Result;
+            // The grid is loaded only after the three lookup lists are loaded on the UI thread. The
+            // lookups load one after another, so each is bound before the grid query is taken.
+            await LoadInstrumentsAsync();
+            await LoadLocationsAsync();
+            await LoadDepartmentsAsync();
+            // Returns a query rather than rows. BindRows projects it through worksheetProjection, so
+            // a worksheet with no Instrument, Department or Location depends on how the provider
+            // translates the navigation.
+            IQueryable<Worksheet> worksheets = _service.GetAllEntities();
 
             LoadGrid<Worksheet, WorksheetDTO>(
                 query => query,

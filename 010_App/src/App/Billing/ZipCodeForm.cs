@@ -61,7 +61,7 @@ namespace App.Billing
             base.Dispose(disposing);
         }
 
-        private void CreateGrid()
+        private async void CreateGrid()
         {
             // The status text and the city, state and country names are projected in the query, so
             // the grid shows them without loading the entities.
@@ -76,15 +76,11 @@ namespace App.Billing
                 StatusFormatted = entity.Active ? "Active" : "Inactive"
             });
 
-            // Blocks the constructor until the state and city lookups are filled and the zip code
-            // query is obtained, so the grid is bound with both lookups already populated.
-            var zipCodesQuery = Task.Run(async () =>
-            {
-                await FillCountries();
-                await FillCities(null);
-
-                return _zipCodeService.GetAllEntities();
-            }).Result;
+            // The grid is loaded only after the state and city lookups are filled on the UI thread,
+            // so it is bound with both lookups already populated.
+            await FillCountries();
+            await FillCities(null);
+            var zipCodesQuery = _zipCodeService.GetAllEntities();
 
             this.LoadGrid<ZipCode, ZipCodeDTO>(query => query, editor => editor
                 .AddHeaderControls(new Control[] { _txtZipCode })
