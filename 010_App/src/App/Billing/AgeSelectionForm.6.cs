@@ -18,16 +18,15 @@ namespace App.Billing
         /// </summary>
         private List<int> diagnosisIds = new List<int>();
 
-        private async void LoadCommentsAsync()
+        private void LoadCommentsAsync()
         {
             // With no selected rule (RowLimit null) there is nothing to load, and the comment
             // buttons keep their current content.
             if (!RowLimit.HasValue)
                 return;
 
-            var comments = await Task.Run(() => LoadPermittedDxComments());
-            // The comments are replaced and the badge refreshed after the await, back on the UI
-            // thread.
+            var comments = LoadPermittedDxComments();
+            // The comments are replaced and the badge refreshed before the comment dialog opens.
             commentButtons.ClearComments();
             commentButtons.AddComment(comments);
             commentButtons.RefreshBadge();

@@ -13,7 +13,7 @@ namespace App.Billing
 {
 	internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 	{
-		private async void LoadComments()
+		private void LoadComments()
 		{
 			// With no RowLimit there is no record to read comments for, so the lookup keeps its
 			// current text.
@@ -21,9 +21,8 @@ namespace App.Billing
 			{
 				return;
 			}
-			// The lookup is touched only after the await, which resumes on the UI thread, so the
-			// control is never updated from the worker thread.
-			string comments = await Task.Run<string>(new Func<string>(this.LoadPermittedDxComments));
+			// The comments are read before the comment dialog opens.
+			string comments = this.LoadPermittedDxComments();
 			this.codeLookup.ClearComments();
 			this.codeLookup.AddComment(comments);
 			this.codeLookup.RefreshBadge();

@@ -122,7 +122,7 @@ namespace App.Billing
             btnComment.SetAdornerVisible(false);
         }
 
-        private async void btnComments_CommentSaved(object sender, EventArgs e)
+        private void btnComments_CommentSaved(object sender, EventArgs e)
         {
             if (!RowLimit.HasValue)
                 return;
@@ -131,7 +131,7 @@ namespace App.Billing
 
             using (var serv = _providerService.Create<ClinicalRangeAlphaMicroServices>())
             {
-                string comment = await Task.Run(() => serv.GetReportCommentById(RowLimit.Value));
+                string comment = serv.GetReportCommentById(RowLimit.Value);
                 btnComment.ClearComments();
                 btnComment.AddComment(comment);
                 btnComment.RefreshBadge();

@@ -45,7 +45,7 @@ namespace App.Billing
             }
         }
 
-        private async void LoadComments()
+        private void LoadComments()
         {
             var context = new CommentsContext();
             context.Page = this;
@@ -57,13 +57,10 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.LoadingComments, false, true, ParentFormState.Unlocked);
 
-            // The service is disposed only after the awaited fetch returns, so the background call
-            // never runs against a disposed service.
             using (context.RangeService = this.providerService.Create<ClinicalRangeNumericService>())
             {
-                // The comment fetch runs on a worker thread; the button updates below resume on
-                // the UI thread after the await.
-                string comment = await Task.Run<string>(context.GetSelectedReportComment);
+                // The comment is fetched before the comment dialog opens.
+                string comment = context.GetSelectedReportComment();
 
                 this.commentButton.ClearComments();
                 this.commentButton.AddComment(comment);

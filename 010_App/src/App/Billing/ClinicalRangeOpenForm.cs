@@ -196,7 +196,7 @@ namespace App.Billing
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
-        private async void buttonComments_BeforeSave(object sender, EventArgs e)
+        private void buttonComments_BeforeSave(object sender, EventArgs e)
         {
             // Without a current row there is no stored comment to fetch. Returning here also keeps
             // RowLimit.Value below from throwing.
@@ -209,9 +209,8 @@ namespace App.Billing
 
             using (var service = this.providerService.Create<ClinicalRangeOpenService>())
             {
-                // The fetch runs off the UI thread. The continuation resumes on the UI thread, so
-                // the button and splash calls that follow can touch the controls.
-                var comment = await Task.Run(() => service.GetCommentById(this.RowLimit.Value));
+                // The fetch completes before the comment dialog opens.
+                var comment = service.GetCommentById(this.RowLimit.Value);
 
                 // The existing comments are cleared first so the fetched comment replaces them
                 // instead of being appended to them.

@@ -538,7 +538,7 @@ namespace App.Billing {
             this.buttonComments.SetAdornerVisible(false);
         }
 
-        private async void OnCommentsBeforeSave(object sender, System.EventArgs e)
+        private void OnCommentsBeforeSave(object sender, System.EventArgs e)
         {
             if (!this.RowLimit.HasValue)
             {
@@ -549,7 +549,7 @@ namespace App.Billing {
 
             using (ClinicalRangeTiterService titerService = this.providerService.Create<ClinicalRangeTiterService>())
             {
-                string comment = await Task.Run(() => titerService.GetCommentById(this.RowLimit.Value));
+                string comment = titerService.GetCommentById(this.RowLimit.Value);
 
                 this.buttonComments.ClearComments();
                 this.buttonComments.AddComment(comment);

@@ -171,16 +171,15 @@ namespace App.Billing
 
         /// <summary>
         /// Runs as the comment control's BeforeSave handler: the selected site's comments are
-        /// fetched again on a worker thread and replace those shown, but only when a row is
-        /// selected. Being async void, the awaited fetch can finish after the save has already
-        /// started.
+        /// fetched again and replace those shown before the dialog opens, but only when a row is
+        /// selected.
         /// </summary>
-        private async void CommentsButton_LoadComments(object sender,
+        private void CommentsButton_LoadComments(object sender,
                                                         EventArgs e)
         {
             if (SelectedId is not null)
             {
-                var comment = await Task.Run(() => _service.GetCommentById(SelectedId.Value));
+                var comment = _service.GetCommentById(SelectedId.Value);
                 CommentSiderBar.ClearComments();
                 CommentSiderBar.AddComment(comment);
                 CommentSiderBar.RefreshBadge();

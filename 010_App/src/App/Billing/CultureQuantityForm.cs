@@ -50,14 +50,13 @@ namespace App.Billing
             }
         }
 
-        private async void CommentDisplayAsync(object sender, EventArgs e)
+        private void CommentDisplayAsync(object sender, EventArgs e)
         {
             if (SelectedId.HasValue)
             {
                 // Does nothing when no record is selected, so the comment control keeps whatever
                 // it showed before.
-                var task = Task.Run(() => service.GetCommentById(SelectedId.Value));
-                var comments = await task;
+                var comments = service.GetCommentById(SelectedId.Value);
                 // The control is cleared before the loaded comment is added, so it never shows a
                 // comment left from another record.
                 buttonComments1.ClearComments();

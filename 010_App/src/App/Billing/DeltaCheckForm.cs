@@ -41,19 +41,18 @@ namespace App.Billing
             InitializeDeltaCheckForm();
         }
         #region Events
-        async void OnCheckCommentClick(object sender, EventArgs e)
+        void OnCheckCommentClick(object sender, EventArgs e)
         {
             // Comments belong to a stored rule; with no current row id there is nothing to load.
             if (RowLimit.HasValue == false)
                 return;
-            // The splash locks the parent form while the lookup runs off the UI thread, so the
-            // user cannot edit the rule in the meantime.
+            // The splash locks the parent form while the lookup runs, so the user cannot edit the
+            // rule in the meantime.
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Loading comments", false, true, ParentFormState.Locked);
             using (var deltaCheckService = _ProviderService.Create<DeltaCheckService>())
             {
-                // Only the service call runs on the thread pool; the button updates below run back
-                // on the UI thread after the await.
-                var comment = await Task.Run(() => deltaCheckService.GetCommentById(RowLimit.Value));
+                // The lookup completes before the comment dialog opens.
+                var comment = deltaCheckService.GetCommentById(RowLimit.Value);
                 // Clearing first keeps the button showing a single comment, the one stored for the
                 // current rule.
                 btnComments.ClearComments();

@@ -15,7 +15,7 @@ namespace App.Billing
         /// Before the comment panel opens, the selected document's internal comments are loaded
         /// into it.
         /// </summary>
-        private async void OnCommentRemoved(object sender, EventArgs args)
+        private void OnCommentRemoved(object sender, EventArgs args)
         {
             if (!SelectedId.HasValue)
             {
@@ -25,7 +25,7 @@ namespace App.Billing
             using (var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>())
             {
                 var loader = new CommentLoadContext { Owner = this, DocumentService = documentService };
-                var comments = await Task.Run(() => loader.LoadInternalComments().ToList());
+                var comments = loader.LoadInternalComments().ToList();
                 commentService.ClearComments();
                 commentService.SetComments(comments);
                 commentService.RefreshBadge();

@@ -210,22 +210,17 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
         
-        private async void LoadComments(
+        private void LoadComments(
             object sender, EventArgs e)
         {
             if (!SelectedId.HasValue) return;
 
-            // The old comments are cleared before the await, so the button never shows the
-            // previous finding's comments next to the new ones while the fetch is still running.
+            // The old comments are cleared first, so the button never shows the previous
+            // finding's comments next to the new ones.
             this.ControlsTable_ButtonComments.ClearComments();
 
-            // SelectedId is read inside the lambda, so a selection change during the fetch makes
-            // it load the newer row's comments.
-            var comments = await Task.Run(() =>
-                this.Service.GetComments(SelectedId.Value));
+            var comments = this.Service.GetComments(SelectedId.Value);
 
-            // The code after the await runs on the UI thread again because the Windows Forms
-            // synchronization context is captured, so touching the control here is allowed.
             this.ControlsTable_ButtonComments.AddComment(comments);
             this.ControlsTable_ButtonComments.RefreshBadge();
         }

@@ -191,7 +191,7 @@ namespace App.Billing
             statusLookup.SetAdornerVisible(false);
         }
 
-        private async void LoadComments(object sender, EventArgs e)
+        private void LoadComments(object sender, EventArgs e)
         {
             // Comments belong to one saved range. With no row selected there is nothing to load.
             if (!RowLimit.HasValue)
@@ -202,11 +202,11 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, true, ParentFormState.Locked);
             using (IClinicalRangeMicrobiologyServices services = serviceFactory.Create<ClinicalRangeMicrobiologyServices>())
             {
-                // Reads the active ranges off the UI thread and takes the comment of the selected
-                // row. If that row is not among the actives, comment is null.
-                string comment = await Task.Run(() => services.GetActives()
+                // Reads the active ranges and takes the comment of the selected row. If that row
+                // is not among the actives, comment is null.
+                string comment = services.GetActives()
                     .Select(x => new { x.Id, x.ReportComment })
-                    .FirstOrDefault(x => x.Id == RowLimit.Value)?.ReportComment);
+                    .FirstOrDefault(x => x.Id == RowLimit.Value)?.ReportComment;
                 // The list is cleared before adding, so comments from an earlier row never pile
                 // up.
                 statusLookup.ClearComments();

@@ -243,14 +243,13 @@ namespace App.Billing
             });
         }
 
-        private async void buttonComments2_OnOpenComment(object sender, EventArgs e)
+        private void buttonComments2_OnOpenComment(object sender, EventArgs e)
         {
             if (SelectedId == null)
                 return;
 
-            // The BeforeSave handler reloads the stored comments before the edit. After the await
-            // the code resumes on the UI thread, so the button can be updated directly.
-            var comments = await Task.Run(_GetComments);
+            // The BeforeSave handler reloads the stored comments before the edit.
+            var comments = _GetComments();
             _expressButtonComments.ClearComments();
             _expressButtonComments.AddComment(comments);
             _expressButtonComments.RefreshBadge();

@@ -228,15 +228,14 @@ namespace App.Billing
             SplashHelper.CloseSplash(true);
         }
 
-        private async void _onLoadComment(object sender, EventArgs e)
+        private void _onLoadComment(object sender, EventArgs e)
         {
             if (!SelectedId.HasValue)
             {
                 return;
             }
 
-            // FetchComment reads SelectedId on the worker thread, after the null check above.
-            string comment = await Task.Run(() => FetchComment());
+            string comment = FetchComment();
             btnComment.ClearComments();
             btnComment.AddComment(comment);
             btnComment.RefreshBadge();

@@ -93,9 +93,9 @@ namespace App.Billing
         private async Task LoadCommentsAsync()
         {
             var context = new CommentLoader { page = this };
-            PatientCommentDTO comments = await Task.Run(() => context.LoadOwnerComments());
+            // The comments are read and bound before the comment dialog opens.
+            PatientCommentDTO comments = context.LoadOwnerComments();
             context.comments = comments;
-            // Binding is marshalled back to the UI thread because the load ran on a pool thread.
             InvokeOnUiThread3(context.BindCommentFields);
         }
 

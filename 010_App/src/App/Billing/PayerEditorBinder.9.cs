@@ -18,16 +18,16 @@ namespace App.Billing
     internal partial class PayerEditorBinder : GridForm, IDtoRepository<BillTypeDTO>
     {
         /// <summary>
-        /// Async void event handler: runs on the UI thread, and each await resumes there, so
-        /// buttonBar is only touched on the UI thread after the background load.
+        /// Runs on the UI thread before the comment dialog opens, so buttonBar holds the stored
+        /// comments when it is shown.
         /// </summary>
-        private async void OnLoadComments(object sender, EventArgs e)
+        private void OnLoadComments(object sender, EventArgs e)
         {
             // Loads only when a row is selected; with no selection the form keeps its current
             // values.
             if (SelectedId.HasValue)
             {
-                var results = await Task.Run(GetPayerComments);
+                var results = GetPayerComments();
 
                 // Clears the previous payer's values before filling in the new ones.
                 buttonBar.ClearComments();

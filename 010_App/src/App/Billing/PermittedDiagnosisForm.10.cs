@@ -33,13 +33,12 @@ namespace App.Billing
 		/// <summary>
 		/// Async void; with no selection the editor keeps its previous text.
 		/// </summary>
-		private async void LoadComments()
+		private void LoadComments()
 		{
 			if(SelectedId.HasValue) {
 				using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisService>();
-				// The lookup runs on a worker thread. After the await, execution resumes on the UI
-				// thread, so the editor calls below can touch controls.
-				var comments = await Task.Run(() => service.GetCommentsById(SelectedId.Value));
+				// The comments are read before the comment dialog opens.
+				var comments = service.GetCommentsById(SelectedId.Value);
 
 				commentsEdit.ClearComments();
 				commentsEdit.AddComment(comments);

@@ -118,7 +118,7 @@ namespace App.Billing
             // comments with the one held for that row and refreshes the badge. A null comment
             // becomes an empty string, so AddComment never gets null. With no row selected nothing
             // is loaded.
-            commentButton.BeforeSave += async (object sender, EventArgs e) =>
+            commentButton.BeforeSave += (object sender, EventArgs e) =>
             {
                 if (!RowLimit.HasValue)
                     return;
@@ -126,7 +126,7 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(404831), false, true, ParentFormState.Locked);
                 using (var rangeSpecificCutOffService = serviceFactory.Create<ClinicalRangeSpecificCutOffService>())
                 {
-                    string rangeCommentFromDatabase = await Task.Run(() => rangeSpecificCutOffService.GetRangeCommentById(RowLimit.Value)) ?? "";
+                    string rangeCommentFromDatabase = rangeSpecificCutOffService.GetRangeCommentById(RowLimit.Value) ?? "";
                     commentButton.ClearComments();
                     commentButton.AddComment(rangeCommentFromDatabase);
                     commentButton.RefreshBadge();

@@ -56,7 +56,7 @@ namespace App.Billing
             }
         }
 
-        private async void LoadTestComments()
+        private void LoadTestComments()
         {
             var context = new CommentsLoadContext();
             context.Form = this;
@@ -70,7 +70,7 @@ namespace App.Billing
             context.LabServices = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestReferenceLabServices>();
             using (context.LabServices)
             {
-                TestReferenceLabCommentsDTO testReferenceLabComments = await Task.Run<TestReferenceLabCommentsDTO>(context.LoadComments);
+                TestReferenceLabCommentsDTO testReferenceLabComments = context.LoadComments();
                 // Both notes are appended after the refresh and only then applied, so handling
                 // appears before storage.
                 this.commentsEdit.Refresh();

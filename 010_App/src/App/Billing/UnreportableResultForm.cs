@@ -119,15 +119,11 @@ namespace App.Billing {
         /// <summary>
         /// Gets detail comment from server and shows it
         /// </summary>
-        private async void LoadComment(object sender, EventArgs e) {
-            // Being async void, this handler returns to CommentButton at the first await, so the
-            // comments are filled in only after the server answers.
+        private void LoadComment(object sender, EventArgs e) {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(403546), false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             using (var service = providerService
                 .Create<UnreportableResultService>()) {
-                // The service stays open until the awaited call completes because the using block
-                // wraps the await.
-                var comment = await Task.Run(() => service.GetCommentById(RowLimit.Value));
+                var comment = service.GetCommentById(RowLimit.Value);
 
                 // Cleared first so the button holds only the comment for the current row.
                 commentButton.ClearComments();
