@@ -163,9 +163,9 @@ namespace App.Billing
             get
             {
                 var handle = gridView.GetSelectedRows().FirstOrDefault();
-                // If nothing is selected, FirstOrDefault yields handle 0, so the first row's Id
-                // can still be returned. 0 comes back only when that handle is not loaded.
-                if (gridView.IsRowLoaded(handle))
+                // If nothing is selected, FirstOrDefault yields handle 0, a valid row, so the
+                // selection count is checked too. 0 comes back when nothing loaded is selected.
+                if (gridView.SelectedRowsCount > 0 && gridView.IsRowLoaded(handle))
                 {
                     return (int)(gridView.GetRowCellValue(handle, "Id"));
                 }

@@ -516,9 +516,10 @@ namespace App.Billing
             {
                 // Rows not loaded yet get no value now; LoadRow requests them so the cell is
                 // filled on a later pass.
-                if (gridView.IsRowLoaded(e.ListSourceRowIndex))
+                int rowHandle = gridView.GetRowHandle(e.ListSourceRowIndex);
+                if (gridView.IsRowLoaded(rowHandle))
                 {
-                    var dr = gridView.GetRowCellValue(e.ListSourceRowIndex, "LisTestMedicalRecord");
+                    var dr = gridView.GetListSourceRowCellValue(e.ListSourceRowIndex, "LisTestMedicalRecord");
                     string a = dr.ToString();
                     if (e.IsGetData)
                     {
@@ -529,7 +530,7 @@ namespace App.Billing
                 }
                 else
                 {
-                    gridView.LoadRow(e.ListSourceRowIndex);
+                    gridView.LoadRow(rowHandle);
                 }
             }
         }

@@ -155,10 +155,10 @@ namespace App.Billing
                 var firstRowHandle = 
                     gridView.GetSelectedRows().FirstOrDefault();
 
-                // Gives 0 when the first selected row has not been loaded, so callers treat 0 as
-                // "no usable ID".
+                // Gives 0 when nothing is selected or the first selected row has not been loaded,
+                // so callers treat 0 as "no usable ID".
                 return
-                    gridView.IsRowLoaded(firstRowHandle) ? 
+                    gridView.SelectedRowsCount > 0 && gridView.IsRowLoaded(firstRowHandle) ? 
                         (int)gridView.GetRowCellValue(
                             firstRowHandle, 
                             ResourceStrings.GetString2(82514)

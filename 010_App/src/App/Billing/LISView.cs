@@ -33,9 +33,9 @@ namespace App.Billing
         public async Task<IEnumerable<int>> GetSelectedIdsAsync()
         {
             // When every data row is selected, the ids come from dataSource.VisibleRowIds instead of
-            // being read cell by cell, which skips one awaited read per row. The check counts rows
-            // only, so a group row inside the selection could make the counts match early.
-            if (gridView.DataRowCount == gridView.SelectedRowsCount)
+            // being read cell by cell, which skips one awaited read per row. Only selected data
+            // rows are counted, so a group row inside the selection cannot make the counts match.
+            if (gridView.DataRowCount == gridView.GetSelectedRows().Count(IsDataRowAt))
             {
                 return dataSource.VisibleRowIds;
             }
