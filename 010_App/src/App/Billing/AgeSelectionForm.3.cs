@@ -63,7 +63,7 @@ namespace App.Billing
             string selected = combo.SelectedItem?.ToString();
             if (selected == ResourceStrings.GetString2(145833))
             {
-                return (Gender)(combo.SelectedIndex = -1);
+                return (Gender)(-1);
             }
             return (Gender)(combo.SelectedIndex + 1);
         }

@@ -85,7 +85,7 @@ namespace App.Billing
                     Country = x.InsuredCountry == null ? string.Empty : x.InsuredCountry.Name,
                     State = x.InsuredState == null ? string.Empty : x.InsuredState.Name,
                     City = x.InsuredCity == null ? string.Empty : x.InsuredCity.Name,
-                    ZipCode = string.IsNullOrEmpty(x.InsuredZipCodeExtra) ? (x.InsuredZipCode == null ? string.Empty : x.InsuredZipCode.Code) : x.InsuredZipCode.Code + ResourceStrings.GetString2(6576) + x.InsuredZipCodeExtra,
+                    ZipCode = string.IsNullOrEmpty(x.InsuredZipCodeExtra) || x.InsuredZipCode == null ? (x.InsuredZipCode == null ? string.Empty : x.InsuredZipCode.Code) : x.InsuredZipCode.Code + ResourceStrings.GetString2(6576) + x.InsuredZipCodeExtra,
                     Street = x.InsuredAddress
                 }
             }).ToList();

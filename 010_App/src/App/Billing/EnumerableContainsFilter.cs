@@ -40,9 +40,9 @@ namespace App.Billing
                     return null;
                 }
 
-                // Single works because Enumerable has exactly one Contains overload with two
-                // parameters; the other also takes a comparer.
-                var collectionMethod = typeof(Enumerable).GetMethods().Single(m => m.Name == "Contains" && m.GetParameters().Length == 2)
+                // Single works because Enumerable has exactly one Any overload with two
+                // parameters, the (source, predicate) one.
+                var collectionMethod = typeof(Enumerable).GetMethods().Single(m => m.Name == "Any" && m.GetParameters().Length == 2)
                     .MakeGenericMethod(new[] { typeof(TEnumerable) });
 
                 // The captured values sequence is enumerated again each time the matcher runs.

@@ -52,7 +52,7 @@ namespace App.Billing
                 // mExpression.Body stay bound to the new lambda.
                 return Expression.Lambda<Func<TEntity, bool>>(
                     Expression.Call(
-                        typeof(Enumerable).GetMethods().Single(m => m.Name == "Contains" && m.GetParameters().Length == 2)
+                        typeof(Enumerable).GetMethods().Single(m => m.Name == "Any" && m.GetParameters().Length == 2)
                             .MakeGenericMethod(new[] { typeof(string) }),
                         mExpression.Body,
                         matcher
