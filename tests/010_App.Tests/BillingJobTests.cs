@@ -152,6 +152,65 @@ namespace LIS.Tests
         }
 
         [Fact]
+        public void BillingExport_OrderWhoseFirstTravelFeeWentOutBefore_StillExportsTheNextTravelFee()
+        {
+            SignIn();
+            var client = NewClient();
+            var order = new Order { CodeValue = "O-1", OrderDate = DateTime.Today, Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, Active = true },
+                PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client };
+            var cpt = new BillingCptCode { Code = "99082", Name = "Travel", ShortName = "Travel", Price = 12m, Active = true };
+            var fees = new[] { "T-1", "T-2" }.Select(code => new MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees.BillingTravelFee { Code = code, Name = code, CptCode = cpt, Active = true }).ToList();
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(order);
+                foreach (var fee in fees)
+                {
+                    unitOfWork.Insert(new MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees.M2MBillingTravelFeeOrder { Order = order, TravelFee = fee, BillingUnits = 2, Active = true });
+                    unitOfWork.Insert(new MIVITIX.Core.Domain.Data.Entities.Billing.Charges.TravelFeeCharge { Order = order, TravelFee = fee, CptCode = cpt, Status = MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Active, Price = 12m, Units = 2, Active = true });
+                }
+                unitOfWork.Commit();
+                // T-1 went out with an earlier export.
+                unitOfWork.Insert(new MIVITIX.Core.Domain.Data.Entities.Archive.HL7FT1BilleableItem { OrderId = order.Id, TravelFeeId = fees[0].Id, Type = BillableType.TravelFee, ExportedDatetime = DateTime.Now, Active = true });
+                unitOfWork.Commit();
+            }
+
+            // The charge export (OrderChargeExporter) builds each order's items through BillableItemBuilder.
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Order stored = unitOfWork.GetRepository<Order>().GetById(order.Id);
+                Assert.Equal(new[] { "T-2" }, BillableItemBuilder.CollectTravelFeeItems(unitOfWork, stored, ConfirmResult.Confirm, false).Select(i => i.Code).ToArray());
+            }
+        }
+
+        [Fact]
+        public void BillingExport_PatientWithAZipExtensionButNoZipCode_BuildsTheOrderModel()
+        {
+            SignIn();
+            var client = NewClient();
+            var order = new Order { CodeValue = "O-1", OrderDate = DateTime.Today, PatientFirstName = "Ann", PatientLastName = "Lee", PatientClient = client,
+                Patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Client = client, ZipCodeExtra = "1234", Active = true } };
+            Seed(order);
+
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var model = BillableItemBuilder.GetOrderModel(unitOfWork, unitOfWork.GetRepository<Order>().GetById(order.Id), ConfirmResult.Cancel, DateTime.Now);
+                Assert.Equal(("P-1", ""), (model.Patient.Code, model.Patient.Address.ZipCode));
+            }
+        }
+
+        [Fact]
+        public void InsuranceInvoiceQuickEdit_ChangeOnlyTheInsuredZipCode_SendsTheBillingInfoToBeSaved()
+        {
+            // The quick edit (EditInsuranceInvoiceForm) takes the checksum when it loads the invoice; its save sends the
+            // edit only when HasAnyChanges, and the service writes the insured fields only when HasBillingInfoChanges.
+            var info = new BillingInfoDto { InsuranceId = "INS-1", InsuredLastName = "Lee", InsuredZipCodeId = 1, InsuredCityId = 1, InsuredStateId = 1, InsuredCountryId = 1 };
+            info.UpdateCheckSum();
+            info.InsuredZipCodeId = 2;
+            Assert.True(info.HasAnyChanges);
+            Assert.True(LIS.Automapper.LISMapper.Instance.Mapper.Map<BillingInfoDto, MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.Insurance.QuitEditInsuranceInvoiceDTO>(info).HasBillingInfoChanges);
+        }
+
+        [Fact]
         public void QualityControl_AssignLotsToAControl_KeepsOnlyTheChosenLots()
         {
             SignIn();

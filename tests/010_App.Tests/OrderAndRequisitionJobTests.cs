@@ -87,6 +87,32 @@ namespace LIS.Tests
         }
 
         [Fact]
+        public void ExpressRequisitionBilling_PayerOfTwoTests_ListsOnlyTheAskedTestForThatPayer()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            Requisition requisition = NewRequisition("R-1", patient);
+            foreach (int id in tests)
+                requisition.Tests.Add(new RequisitionTest { TestId = id, Active = true });
+            var payer = new MIVITIX.Core.Domain.Data.Entities.Billing.BillingPayer { Code = "PY-1", ClearingHouseCode = "CH-1", Name = "Acme Health", ShortName = "Acme",
+                Active = true, RequisitionTests = requisition.Tests.ToList() };
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(requisition);
+                unitOfWork.Insert(payer);
+                unitOfWork.Commit();
+            }
+
+            // The express requisition's billing tab (ExpressOrderRequisitionForm) reads the payer of each test of its tree this way.
+            using (var service = Services.Create<MIVITIX.Core.BusinessLogic.Services.Billing.Payers.RequisitionTestsPayerService>())
+            {
+                var rows = service.GetRequisitionTestPayerInfo(requisition.Id, new[] { tests[0] }).ToList();
+                Assert.Equal(new[] { (payer.Id, tests[0]) }, rows.Select(r => (r.PayerId, r.TestId)));
+            }
+        }
+
+        [Fact]
         public void ExpressRequisition_SaveWithTwoTests_StoresTheRequisitionWithBothTests()
         {
             SignIn();
@@ -140,6 +166,35 @@ namespace LIS.Tests
                 Order order = unitOfWork.GetRepository<Order>().GetAll().Single();
                 Assert.Equal((id, patient.Id, "ROUTINE"), (order.RelatedEntryId, order.PatientId, order.Priority));
             }
+        }
+
+        [Fact]
+        public void RequisitionSave_WithTheCopiesTabUntouched_KeepsTheTestsTheCopySelected()
+        {
+            SignIn();
+            MainWindow();
+            var (patient, tests) = Seed();
+            int id;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var requisition = NewRequisition("R-5", unitOfWork.GetRepository<Patient>().GetById(patient.Id));
+                requisition.AdditionalCopies = new List<MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies.RequisitionAdditionalCopy>
+                {
+                    new MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies.RequisitionAdditionalCopy { Email = "copy@north.test",
+                        Tests = tests.Select(t => new MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies.TestSelected(t, 0, true)).ToList() }
+                };
+                unitOfWork.Insert(requisition);
+                unitOfWork.Commit();
+                id = requisition.Id;
+            }
+
+            // What RequisitionCreationJob does after saving the main tab when the copies tab was not changed.
+            using (var requisitions = Services.Create<RequisitionService>())
+                requisitions.SetAdditionalCopyTests(id, tests.Select(t => new RequisitionTestDTO { TestId = t, Active = true }).ToList());
+
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal(new[] { true, true }, unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.Transmissions.AdditionalCopies.TestSelected>()
+                    .GetAll().OrderBy(t => t.TestId).Select(t => t.IsSelected).ToArray());
         }
 
         [Fact]
@@ -208,6 +263,27 @@ namespace LIS.Tests
                 var added = standingOrders.GetAll().Single();
                 Assert.Equal((patient.Id, tests[0], StandingOrderStatus.Active), (added.PatientId, added.TestId, added.Status));
                 Assert.Equal(added.Id, standingOrders.GetAllEntities().Single(s => s.Status == StandingOrderStatus.Active).Id);
+            }
+        }
+
+        [Fact]
+        public void StandingOrderCopies_ForATestSinceMadeInactive_OpenWithTheActiveTests()
+        {
+            SignIn();
+            ExpressMainForm main = MainWindow();
+            var (patient, tests) = Seed();
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.GetRepository<Test>().GetById(tests[1]).Active = false;
+                unitOfWork.Commit();
+            }
+            // What StandingOrderControl's copies item does: the dialog loads the active tests, then the selected standing orders' tests.
+            var created = AdditionalCopiesDialog.CreateAsync();
+            Pump(() => created.IsCompleted);
+            using (AdditionalCopiesDialog dialog = created.Result)
+            {
+                dialog.LoadSelectedTests(tests);
+                Assert.Equal(new[] { tests[0] }, Field<LIS.Express.Controls.ExpressAdditionalCopies.AdditionalCopiesControl>(dialog, "_uxAdditionalCopies").AvailableTests.Select(t => t.Id).ToArray());
             }
         }
 

@@ -135,6 +135,29 @@ namespace LIS.Tests
         }
 
         [Fact]
+        public void PatientAddress_SameAsAClientWithNoZipExtra_CopiesTheClientsAddress()
+        {
+            SignIn();
+            MainWindow();
+            var patient = new Patient { Code = "P-1", FirstName = "Ann", LastName = "Lee", Address = "9 Old Rd", Client = NewClient() };
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(patient);
+                Save(unitOfWork);
+            }
+
+            // What PatientAddressForm's associate button does with "same address as the client" checked.
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Patients.PatientService>())
+                service.UpdatePatientAddressSameAsClient(new[] { patient.Id });
+
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                Patient stored = unitOfWork.GetRepository<Patient>().GetAll().Single(p => p.Id == patient.Id);
+                Assert.Equal(("1 Main St", true), (stored.Address, stored.FillAddressClient));
+            }
+        }
+
+        [Fact]
         public void StandingOrderDiagnoses_DropOne_DropsItFromThePendingRequisitionToo()
         {
             SignIn();

@@ -243,6 +243,30 @@ namespace LIS.Tests
         }
 
         [Fact]
+        public void Autovalidation_ReviewAPreliminarilyReleasedResult_KeepsItsPreliminaryReleaseDate()
+        {
+            SignIn();
+            MainWindow();
+            (_, int id) = SeedResult(TestType.Standard, ResultType.Numeric, "4.4");
+            var preliminary = new DateTime(2026, 3, 2, 8, 30, 0);
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                M2MOrderTest result = unitOfWork.GetRepository<M2MOrderTest>().GetAll(false).Single(r => r.Id == id);
+                result.PreliminaryReleased = true;
+                result.PreliminaryReleasedDate = preliminary;
+                unitOfWork.Commit();
+            }
+
+            // What AutovalidationRuleService.ReviewResults does with the results its rules pass.
+            using (var service = Service<ResultService>())
+                service.Review(service.GetResultById(new[] { id }).ToList());
+
+            M2MOrderTest stored = Stored(id);
+            Assert.True(stored.Reviewed);
+            Assert.Equal(preliminary, stored.PreliminaryReleasedDate);
+        }
+
+        [Fact]
         public void ResultEntry_MarkAPreliminarilyReleasedResultForRerun_ClearsItsPreliminaryRelease()
         {
             SignIn();
