@@ -266,7 +266,7 @@ namespace App.Billing
             // again each time.
             this.gridView.CustomUnboundColumnData += this.FillSummaryColumn;
             // This throws if the grid has no column named BillingTransactionType3, and the new
-            // column is placed one position before it.
+            // column is placed one position before it, at zero or above so that it stays visible.
             var index = this.gridView.Columns.ColumnByName("BillingTransactionType3")
                               .VisibleIndex;
             GridColumn unboundColumn = new GridColumn
@@ -275,7 +275,7 @@ namespace App.Billing
                 FieldName = "PaymentTypes",
                 UnboundType = DevExpress.Data.UnboundColumnType.String,
                 Visible = true,
-                VisibleIndex = index - 1,
+                VisibleIndex = Math.Max(index - 1, 0),
             };
             var result = this.gridView.Columns.Add(unboundColumn);
         }
