@@ -131,10 +131,26 @@ namespace DevExpress.XtraEditors
         /// <summary>Where the items lie, for hit tests.</summary>
         public ViewInfo.RadioGroupViewInfo GetViewInfo() => new ViewInfo.RadioGroupViewInfo(this, panel);
 
+        private int selectedIndex = -1;
+
+        /// <summary>The chosen item. Items may share a value, so the chosen index is kept while its value is the edit value.</summary>
         public int SelectedIndex
         {
-            get { for (int i = 0; i < properties.Items.Count; i++) if (Equals(properties.Items[i].Value, EditValue)) return i; return -1; }
-            set => EditValue = value >= 0 && value < properties.Items.Count ? properties.Items[value].Value : null;
+            get
+            {
+                if (selectedIndex >= 0 && selectedIndex < properties.Items.Count && Equals(properties.Items[selectedIndex].Value, EditValue)) return selectedIndex;
+                for (int i = 0; i < properties.Items.Count; i++) if (Equals(properties.Items[i].Value, EditValue)) return i;
+                return -1;
+            }
+            set
+            {
+                if (value == SelectedIndex) return;
+                selectedIndex = value;
+                var itemValue = value >= 0 && value < properties.Items.Count ? properties.Items[value].Value : null;
+                if (!Equals(itemValue, EditValue)) { EditValue = itemValue; return; }
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                RefreshDisplay();
+            }
         }
 
         protected override void OnEditValueChanged()
@@ -154,7 +170,7 @@ namespace DevExpress.XtraEditors
             {
                 var item = properties.Items[i];
                 var button = new RadioButton { Text = item.Description, Enabled = item.Enabled && !properties.ReadOnly, AutoSize = true, Tag = item };
-                button.CheckedChanged += (s, e) => { var b = (RadioButton)s; if (b.Checked) TakeValue(((RadioGroupItem)b.Tag).Value); };
+                button.CheckedChanged += (s, e) => { var b = (RadioButton)s; if (b.Checked && panel.Controls.IndexOf(b) != SelectedIndex) SelectedIndex = panel.Controls.IndexOf(b); };
                 button.MouseDown += (s, e) => { var at = PointToClient(((Control)s).PointToScreen(e.Location)); OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, at.X, at.Y, e.Delta)); };
                 properties.Appearance.ApplyTo(button);
                 panel.Controls.Add(button);
@@ -166,7 +182,8 @@ namespace DevExpress.XtraEditors
 
         protected override void ShowValue()
         {
-            foreach (RadioButton b in panel.Controls) b.Checked = Equals(((RadioGroupItem)b.Tag).Value, EditValue);
+            int selected = SelectedIndex;
+            for (int i = 0; i < panel.Controls.Count; i++) ((RadioButton)panel.Controls[i]).Checked = i == selected;
         }
     }
 
