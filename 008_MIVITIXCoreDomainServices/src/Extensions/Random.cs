@@ -20,13 +20,11 @@ namespace MIVITIX.Core.Domain.Services.Extensions
             var builder = new System.Text.StringBuilder();
             // One shared System.Random, locked because it is not thread-safe, so calls in quick
             // succession continue the same sequence.
-            var random = Source;
-
-            lock (random)
+            lock (Source)
             {
                 for (int i = 0; i < length; i++)
                 {
-                    builder.Append(random.Next(10));
+                    builder.Append(Source.Next(10));
                 }
             }
 

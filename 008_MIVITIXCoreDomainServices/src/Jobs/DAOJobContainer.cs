@@ -56,15 +56,8 @@ namespace MIVITIX.Core.Domain.Services.Jobs
 
             // Any exception from the insert or commit is passed on to the caller, so an Id is
             // only returned once the container has been saved.
-            try
-            {
-                _context.Insert<JobContainer>(container);
-                _context.Commit(true);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            _context.Insert<JobContainer>(container);
+            _context.Commit(true);
             return container.Id;
         }
 

@@ -145,7 +145,7 @@ namespace App.Billing
                 // With no selection FirstOrDefault yields 0, which is itself a valid row handle,
                 // so the selection count check is what stops a read of row 0 when nothing is picked.
                 var rowHandle = gridView.GetSelectedRows().FirstOrDefault();
-                if (gridView.GetSelectedRows().Length > 0 && gridView.IsRowLoaded(rowHandle))
+                if (gridView.SelectedRowsCount > 0 && gridView.IsRowLoaded(rowHandle))
                 {
                     // The cast assumes the "Id" cell holds a boxed int; a null or other type
                     // throws here, unlike SelectedRowHandles, which skips null values.

@@ -50,13 +50,15 @@ namespace App.Billing
                         // The case's test list is replaced only after the save completes, so a failed
                         // save leaves the previous list in place.
                         caseDto.Tests = dialogState.Ids;
-                        SplashHelper.CloseSplash(true);
                     }
                     catch
                     {
-                        SplashHelper.CloseSplash(true);
                         SetButtonsVisibility(true);
                         throw;
+                    }
+                    finally
+                    {
+                        SplashHelper.CloseSplash(true);
                     }
                 }
 

@@ -73,7 +73,7 @@ namespace App.Billing
             // States load first so that rows bound through BindValue find their StateId
             // already present in the lookup.
             await LoadStates();
-            var cities = await Task.Run(() => _cityService.GetAllEntities());
+            var cities = _cityService.GetAllEntities();
 
             LoadGrid<City, CityDTO>(query => query, editor => editor
                 .AddHeaderControls(new Control[] { _tbDescription })
