@@ -141,6 +141,9 @@ namespace App.Billing
 
         private async void btnComments_BeforeOpenComment(object sender, EventArgs e)
         {
+            if (!RowLimit.HasValue)
+                return;
+
             SplashHelper.ShowSplashForm(this, true, true, "Veuillez patienter...", "Enregistrement des commentaires...", false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             string comment = btnComment.GetSelectionKey();
             using (var serv = _providerService.Create<ClinicalRangeAlphaMicroServices>())
