@@ -12,20 +12,29 @@ namespace App.Billing
     {
         /// <summary>
         /// Runs when the comment editor closes. Being async void, an exception from the save is not
-        /// returned to any caller, and the splash is closed only after a successful save.
+        /// returned to any caller, and the splash is closed in either case.
         /// </summary>
         private async void OnCommentClosed()
         {
+            if (!this.RowLimit.HasValue)
+                return;
+
             var worker = new ReloadContext();
             worker.Page = this;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingComments, false, true, ParentFormState.Locked);
             // The service is disposed only after the awaited save finishes, so the background work
             // never uses a disposed service.
-            using (worker.RangeService = providerService.Create<ClinicalRangeNumericService>())
+            try
             {
-                // Saving runs on a pool thread so the form stays responsive while the locked
-                // splash is shown.
-                await Task.Run(worker.SaveReportComment);
+                using (worker.RangeService = providerService.Create<ClinicalRangeNumericService>())
+                {
+                    // Saving runs on a pool thread so the form stays responsive while the locked
+                    // splash is shown.
+                    await Task.Run(worker.SaveReportComment);
+                }
+            }
+            finally
+            {
                 SplashHelper.CloseSplash(true);
             }
         }
