@@ -228,6 +228,12 @@ namespace App.Billing
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private async void buttonComments_AfterSave(object sender, EventArgs e)
         {
+            // Without a current row there is nothing to write the comment against.
+            if (!this.RowLimit.HasValue)
+            {
+                return;
+            }
+
             // The form stays locked behind the splash until the update has finished.
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comments...", false, true, ParentFormState.Locked);
 
