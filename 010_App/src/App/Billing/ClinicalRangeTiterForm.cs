@@ -560,6 +560,11 @@ namespace App.Billing {
 
         private async void OnCommentsAfterSave(object sender, System.EventArgs e)
         {
+            if (!this.RowLimit.HasValue)
+            {
+                return;
+            }
+
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(404738), false, true, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
             using (ClinicalRangeTiterService titerService = this.providerService.Create<ClinicalRangeTiterService>())
@@ -731,10 +736,10 @@ namespace App.Billing {
                 state.HasErrors = true;
             }
 
-            using (ClinicalRangeNumericService numericService = this.providerService.Create<ClinicalRangeNumericService>())
+            using (ClinicalRangeTiterService titerService = this.providerService.Create<ClinicalRangeTiterService>())
             {
-                int?[] unitIds = numericService.GetByTestId(this.testId)
-                    .Where(x => x.Active && (!this.HasRowLimit || x.Id != this.RowLimit))
+                int?[] unitIds = titerService.GetAll()
+                    .Where(x => x.TestId == this.testId && x.Active && (!this.HasRowLimit || x.Id != this.RowLimit))
                     .Select(x => x.MeasuringUnitId)
                     .ToArray();
                 int? measuringUnitId = this.unitOfMeasureSelector.SelectedId;
