@@ -57,6 +57,8 @@ namespace App.Billing
                 CollectorId = ((selection.EmployeeId != 0) ? selection.EmployeeId : null),
                 NonLabEmployeeName = selection.NonLabEmployeeName
             };
+            try
+            {
             if (forRequisitions)
             {
                 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService>();
@@ -75,10 +77,13 @@ namespace App.Billing
                     orderService.UpdateCollectedBy(ids, collector.CollectorId, collector.NonLabEmployeeName);
                 });
             }
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
-            // If the update throws, this point is never reached, so the splash stays open and
-            // Updated stays false.
-            SplashHelper.CloseSplash(true);
+            // If the update throws, this point is never reached, so Updated stays false.
             // Set before Close so the caller reads true once the dialog is gone; cancelling leaves
             // it false.
             Updated = true;
