@@ -63,14 +63,20 @@ internal class CollectionDateForm : ScannerForm
 		SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 		// The await sits inside the using, so the service is disposed only after the update has
 		// finished.
-		using (RequisitionService requisitionService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RequisitionService>())
+		try
 		{
-			await Task.Run(delegate
+			using (RequisitionService requisitionService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RequisitionService>())
 			{
-				requisitionService.UpdateCollectionDate(requisitionIds, collectionDate, isConfirmed);
-			});
+				await Task.Run(delegate
+				{
+					requisitionService.UpdateCollectionDate(requisitionIds, collectionDate, isConfirmed);
+				});
+			}
 		}
-		SplashHelper.CloseSplash(true);
+		finally
+		{
+			SplashHelper.CloseSplash(true);
+		}
 		Close();
 	}
 
