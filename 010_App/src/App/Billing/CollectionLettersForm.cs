@@ -470,7 +470,7 @@ namespace App.Billing
             await MarkAsSent(invoiceCollectionLetters);
 
             var invoiceIds = invoiceCollectionLetters.Select(c => c.Id);
-            var report = ReportFactory.Instance.CreateReport(invoiceIds, ReportTypeEnum.CollectionLetter, OutputFormat, null, null, parameters);
+            var report = ReportFactory.Instance.CreateReport(invoiceIds, reportGrid.ReportType, OutputFormat, null, null, parameters);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowDialogTracked(report, this);
             this.RefreshDataSource();
