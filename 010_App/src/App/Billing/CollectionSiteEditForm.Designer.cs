@@ -19,10 +19,10 @@ namespace App.Billing
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && components is not null)
+            if (disposing)
             {
                 _service.Dispose();
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }
