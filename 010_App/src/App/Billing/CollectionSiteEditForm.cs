@@ -196,10 +196,16 @@ namespace App.Billing
             if (SelectedId is not null)
             {
                 // The splash locks the parent form while the update runs off the UI thread. It
-                // closes only when the update returns normally; an exception skips the close.
+                // closes when the update finishes, whether it returns normally or throws.
                 SplashHelper.ShowSplashForm(this, true, true, "", Resources.SavingChanges, false, true, ParentFormState.Locked);
-                await Task.Run(() => _service.UpdateComments(SelectedId.Value, CommentSiderBar.GetSelectionKey()));
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => _service.UpdateComments(SelectedId.Value, CommentSiderBar.GetSelectionKey()));
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
