@@ -57,7 +57,7 @@ namespace App.Billing
             if (SelectedId.HasValue)
             {
                 var modifierRuleDTO = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRulesService>().GetById(SelectedId.Value);
-                modifierRuleIds = modifierRuleDTO.Patients.ToList();
+                modifierRuleIds = modifierRuleDTO.Modifiers.ToList();
                 criteria.Id = SelectedId.Value;
             }
 
