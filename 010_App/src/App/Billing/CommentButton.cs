@@ -502,12 +502,11 @@ namespace App.Billing
         /// </summary>
         /// <param name="count">The count.</param>
         /// <param name="func">The function.</param>
-        public void CheckCommentsAsync(int count, Func<int, bool> func)
+        public async void CheckCommentsAsync(int count, Func<int, bool> func)
         {
             // The function runs on a thread-pool thread, so it must not touch controls itself. Its
             // result becomes the badge visibility once it completes.
-            Task.Run(() => func(count))
-                .ContinueWith(x => this.badgeNotification.Visible = x.Result);
+            this.badgeNotification.Visible = await Task.Run(() => func(count));
         }
 
         /// <summary>
