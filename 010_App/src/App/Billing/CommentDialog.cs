@@ -241,10 +241,9 @@ namespace App.Billing
                         ((ExpressCommentPanel)_currentCommentPanel).Clear();
                         break;
                     case TypeComment.InternalComment:
-                        // In this case _localInternalCommentEditControl is dereferenced without a
-                        // null check, so LoadComments must have run. The table control is
-                        // optional.
-                        _localInternalCommentEditControl.ClearComments();
+                        // In this case both internal-comment controls are optional, since
+                        // LoadComments needs the tab panel.
+                        _localInternalCommentEditControl?.ClearComments();
                         _internalCommentEditControl?.ClearEditor();
                         break;
                     case TypeComment.TabComment:
@@ -281,7 +280,7 @@ namespace App.Billing
                     case TypeComment.InternalComment:
                         // The short-circuit checks the local panel first. The table control counts
                         // only when it exists and HasData is true.
-                        return _localInternalCommentEditControl.HasComments || _internalCommentEditControl?.HasData == true;
+                        return _localInternalCommentEditControl?.HasComments == true || _internalCommentEditControl?.HasData == true;
                     case TypeComment.TabComment:
                         return ((CommentTabControl)_currentCommentPanel).HasComments();
                 }
