@@ -60,6 +60,7 @@ namespace App.Billing
             };
 
             feedbackSource.Add(newInternalComment);
+            RecordCount = feedbackSource.Count;
         }
 
         /// <summary>
@@ -77,8 +78,7 @@ namespace App.Billing
         }
         public bool HasChanges()
         {
-            // RecordCount is never assigned in this class, so this stays false even when comments
-            // have been typed.
+            // RecordCount follows the number of comments typed into the in-memory list.
             return RecordCount > 0;
         }
 
