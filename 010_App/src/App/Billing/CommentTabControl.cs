@@ -861,12 +861,13 @@ namespace App.Billing
         #region protected/private (implementation) methods
 
         /// <summary>
-        /// Builds a detached TabControl that mirrors tcComments for the maximize dialog. Only the
-        /// first child control of each page is looked at, and pages without children are dropped.
+        /// Builds a detached TabControl that mirrors tcComments for the maximize dialog. The type of
+        /// the first child control of each page decides how it is handled, and pages without
+        /// children are dropped.
         /// InternalCommentsControl and CommentTabPageMultiple are re-parented rather than copied,
         /// which also removes them from the original page. CommentsPanel, CommentEditor and
-        /// CommentTabPageComposite get new instances with their content copied. Any other control
-        /// type leaves an empty tab in the clone.
+        /// CommentTabPageComposite get new instances with their content copied. For any other
+        /// control type, the page's controls are re-parented to the clone.
         /// </summary>
         private TabControl CurrentClone(TabControl tabControl)
         {
@@ -906,15 +907,16 @@ namespace App.Billing
                     }
                     else if (ctrl is CommentEditor ctlEditor)
                     {
-                        // Only the name and DocumentText are copied. The clone is not hooked to
-                        // DescriptionOnChanged, so edits in the dialog do not move the marker of
-                        // this tab.
+                        // Only the name and HtmlContent are copied. The clone is wired to the same
+                        // handlers as the original.
                         var ctlEditorClone = new CommentEditor
                         {
                             Dock = DockStyle.Fill,
-                            DocumentText = ctlEditor.DocumentText,
+                            HtmlContent = ctlEditor.HtmlContent,
                             Name = ctlEditor.Name
                         };
+                        ctlEditorClone.ContentChanged += DescriptionOnChanged;
+                        ctlEditorClone.EditorKeyDown += DescriptionKeyUp;
                         tabClone.Controls.Add(ctlEditorClone);
                     }
                     else if (ctrl is CommentTabPageComposite ctlRichText)
@@ -954,6 +956,13 @@ namespace App.Billing
                         else
                         {
                             UpdateActiveState(tabClone);
+                        }
+                    }
+                    else
+                    {
+                        foreach (var other in tabpage.Controls.Cast<Control>().ToList())
+                        {
+                            tabClone.Controls.Add(other);
                         }
                     }
 
