@@ -71,10 +71,10 @@ namespace App.Billing {
             HookInputControls(this);
         }
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e) {
-            // Pressing Return anywhere in the form clicks Close, not Save, so the dialog closes
-            // without setting Info or an OK result. Other keys are not passed to the base handler.
+            // Pressing Return anywhere in the form clicks Save, so the dialog validates and closes
+            // with Info and an OK result. Other keys are not passed to the base handler.
             if (e.KeyCode == System.Windows.Forms.Keys.Return) {
-                closeButton.PerformClick();
+                saveButton.PerformClick();
                 e.Handled = true;
             }
         }
