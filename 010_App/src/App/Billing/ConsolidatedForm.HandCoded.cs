@@ -182,6 +182,9 @@ namespace App.Billing
             // The splash locks the form while the report is built. It is closed before the preview
             // dialog opens, so the preview is not covered.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(180835), false, false, FormState.Locked);
+            ScannerForm report;
+            try
+            {
             IEnumerable<ConsolidateReportConfig> configs = new[]
             {
                 new  ConsolidateReportConfig()
@@ -196,9 +199,13 @@ namespace App.Billing
                    ,OpenBalance=rgSortType.SelectedIndex==0
                 }
             };
-            ScannerForm report = ReportFactory.Instance
+            report = ReportFactory.Instance
                           .CreateReport(configs, CurrentReportType, ReportFormat.HTML, null, null, null);
-            SplashHelper.CloseSplash(true);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
             // The preview is modal, so validation errors stay visible until the user closes it.
             DialogResult result = WinFormsHelpers.ShowDialogTracked(report, this);
