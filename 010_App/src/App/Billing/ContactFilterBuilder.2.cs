@@ -49,7 +49,7 @@ namespace App.Billing
                 // Actualiza los destinos
                 this.physicianService.UpdateDestinations(this.SelectedId.Value, bof);
 
-                this.clientIds = bof.ToList();
+                this.destinationIds = bof.ToList();
 
                 // Muestra la cuenta de destinos
                 this.destinationsButton.SelectedAmount = bof.Count();
