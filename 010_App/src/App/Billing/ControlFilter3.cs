@@ -41,7 +41,7 @@ namespace App.Billing
                 // Returns null, not an empty delegate, for the same "no filter" cases HasValue
                 // rejects, so no summary line is shown for an unset control; the NumericUpDown
                 // check throws if the value text is not an integer.
-                if (value == null || typeof(TValue).Name == "ExpressMultiSelector`7" && value.Equals("") || (checkBox != null && checkBox.CheckState == CheckState.Indeterminate) || (typeof(TValue).FullName.Contains("System.Nullable") && value == null) || (this.control is ComboBox && value.Equals(-1) || (this.control is NumericUpDown && ((this.control as NumericUpDown).Minimum > Int32.Parse(value.ToString()))))) return null;
+                if (value == null || typeof(TValue).Name == "ExpressMultiSelector`7" && value.Equals("") || (checkBox != null && (checkBox.CheckState == CheckState.Indeterminate || !checkBox.Checked)) || (typeof(TValue).FullName.Contains("System.Nullable") && value == null) || (this.control is ComboBox && (value.Equals(-1) || value.ToString() == LIS.Properties.Resources.All) || (this.control is NumericUpDown && ((this.control as NumericUpDown).Minimum > Int32.Parse(value.ToString()))))) return null;
                 
                 string propertyName = StringHelpers.GetLambdaName(propertyExpression);
                 string displayName = StringHelpers.GetPropertyDisplayName<TEntity>(propertyName);
