@@ -96,7 +96,7 @@ namespace App.Billing
                 // example, "00" gives the mask "0.00".
                 if (!string.IsNullOrEmpty(qcControlResultDto.DecimalValues))
                 {
-                    repositoryItemTextEditForTestColumn.DisplayFormat.FormatString = qcControlResultDto.DecimalValues;
+                    repositoryItemTextEditForTestColumn.DisplayFormat.FormatString = $"0.{qcControlResultDto.DecimalValues}";
                     repositoryItemTextEditForTestColumn.Mask.EditMask = $"0.{qcControlResultDto.DecimalValues}";
                 }
                 else
@@ -108,7 +108,7 @@ namespace App.Billing
                     repositoryItemTextEditForTestColumn.Mask.UseMaskAsDisplayFormat = true;
                 }
 
-                repositoryItemTextEditForTestColumn.Mask.MaskType = MaskType.Numeric;
+                repositoryItemTextEditForTestColumn.Mask.MaskType = string.IsNullOrEmpty(qcControlResultDto.DecimalValues) ? MaskType.RegEx : MaskType.Numeric;
                 repositoryItemTextEditForTestColumn.Mask.SaveLiteral = false;
                 // Only editors built here get the Tab handler, and each is built once per key, so
                 // the handler is attached once per editor.
