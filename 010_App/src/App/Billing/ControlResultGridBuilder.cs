@@ -72,9 +72,10 @@ namespace App.Billing
         public static async Task<ControlResultGridBuilder> CreateAsync(int qcTestParameterId, int qcControlTypeId)
         {
             var form = new ControlResultGridBuilder();
-            // Loading runs on a worker thread, and the caller receives the form only after the
+            // Loading runs on the calling thread, and the caller receives the form only after the
             // load has finished.
-            await Task.Run(() => form.LoadControlResults(qcTestParameterId, qcControlTypeId));
+            form.LoadControlResults(qcTestParameterId, qcControlTypeId);
+            await Task.FromResult(0);
             return form;
         }
 
