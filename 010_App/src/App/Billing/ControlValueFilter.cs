@@ -183,8 +183,8 @@ namespace App.Billing
                                  .Contains(value.GetType()))
                     {
                         body = Expression.Equal(
-                            Expression.Property(expression.Body, "Date"),
-                            Expression.Constant(value));
+                            expression.Body,
+                            Expression.Constant(value, typeof(TControlPropertyType)));
                     }
                     else if (value.GetType().IsEnum)
                     {
