@@ -18,6 +18,7 @@ namespace App.Billing
     internal partial class CultureQuantityForm : GridForm
     {
         private readonly CultureQuantityService service;
+        private int commentLoadVersion;
 
         /// <summary>
         /// InitializeComponent must run first, because BindingGrid and the comment wiring use the
@@ -45,8 +46,14 @@ namespace App.Billing
                 // to Task.Run.
                 var comment = buttonComments1.GetSelectionKey();
 
-                await Task.Run(() => service.UpdateComments(SelectedId.Value, comment));
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => service.UpdateComments(SelectedId.Value, comment));
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
@@ -201,6 +208,7 @@ namespace App.Billing
         {
             // Loads the comment for the displayed record off the UI thread, so binding a row does
             // not wait on the database.
+            var loadVersion = ++commentLoadVersion;
             Task<string> displayInformationTask = Task.Run(() =>
             {
                 // This call uses its own service instance, created and disposed inside the task.
@@ -220,6 +228,10 @@ namespace App.Billing
                 var commentText = task.Result;
                 InvokeOnUiThread3(() =>
                 {
+                    if (loadVersion != commentLoadVersion)
+                    {
+                        return;
+                    }
                     buttonComments1.ClearComments();
                     buttonComments1.AddComment(commentText);
                     buttonComments1.RefreshBadge();
