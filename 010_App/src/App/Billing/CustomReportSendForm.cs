@@ -46,7 +46,7 @@ namespace App.Billing
         /// <summary>
         /// Async method to send email
         /// </summary>
-        private async void SendEmailToSupport()
+        private async Task SendEmailToSupport()
         {
             string subject = "Custom report";
 
@@ -87,13 +87,18 @@ namespace App.Billing
         /// Send email of the selected custom report to support. Body email is the custom report
         /// information and the report file is attached
         /// </summary>
-        private void buttonSendEmail_Click(object sender, EventArgs e)
+        private async void buttonSendEmail_Click(object sender, EventArgs e)
         {
-            // The splash locks the parent form. SendEmailToSupport is async void, so control
-            // returns here at its first await.
+            // The splash locks the parent form until the send has finished or failed.
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Sending email to support...", false, false, ParentFormState.Locked);
-            SendEmailToSupport();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await SendEmailToSupport();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected override void Dispose(bool disposing)
