@@ -156,12 +156,18 @@ namespace App.Billing
             pathologistCountButton.Enabled = true;
             labDirectorsButton.Enabled = true;
 
-            // With no stored logo file name, the label and logoFile keep whatever the previous
-            // selection left in them.
+            // With no stored logo file name, the label and logoFile are cleared, and a file chosen
+            // for the previous selection is dropped.
+            hasLogoFile = false;
             if (!string.IsNullOrEmpty(laboratory.LogoFileName))
             {
                 logoFile = new FileInfo(laboratory.LogoFileName);
                 logoFileLabel.Text = logoFile.Name;
+            }
+            else
+            {
+                logoFile = null;
+                logoFileLabel.ClearText();
             }
         }
 
