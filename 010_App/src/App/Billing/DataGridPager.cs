@@ -277,7 +277,7 @@ namespace App.Billing
 
         public DataGridPager<TEntity> AddColumn<TProperty>(Expression<Func<TEntity, TProperty>> propertyExpression, Action<GridColumnBuilder<TEntity, TProperty>> optionsCallback = null, Func<TProperty, string> formatFunc = null, Func<TEntity, string> cellToolTipFunc = null, Func<TEntity, string> textFunc = null)
         {
-            var opts = new GridColumnBuilder<TEntity, TProperty>(propertyExpression, ReportFormat2.Pdf, null, null, null, null);
+            var opts = new GridColumnBuilder<TEntity, TProperty>(propertyExpression, ReportFormat2.Pdf, null, textFunc, null, null);
 
             optionsCallback?.Invoke(opts);
             // _col1 starts at -1, so the first column added gets key 0. Keys follow the order of
