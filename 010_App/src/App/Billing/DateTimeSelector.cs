@@ -241,9 +241,9 @@ namespace App.Billing
             var item = popupControl.GetHitInfo(e);
             switch (item.HitTest)
             {
-                // The apply button in the popup calendar resets the value instead of applying the
-                // pick: empty when allowed, otherwise now.
-                case CalendarHitInfoType.ApplyButton:
+                // The clear button in the popup calendar resets the value: empty when allowed,
+                // otherwise now.
+                case CalendarHitInfoType.Clear:
                     {
                         if (AllowEmptyDate)
                             SetValue();
