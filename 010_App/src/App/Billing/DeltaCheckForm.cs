@@ -64,6 +64,9 @@ namespace App.Billing
 
         async void OnShowCommentsClick(object sender, EventArgs e)
         {
+            // Comments belong to a stored rule; with no current row id there is nothing to save.
+            if (RowLimit.HasValue == false)
+                return;
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comments", false, true, ParentFormState.Locked);
             using (var deltaCheckService = _ProviderService.Create<DeltaCheckService>())
             {
