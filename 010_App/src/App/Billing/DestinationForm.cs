@@ -474,7 +474,7 @@ namespace App.Billing
         {
             // Comments are saved only with write permission. Otherwise the edits in the button are
             // not stored.
-            if (this.Source == CommentPermissions.Write)
+            if (this.Source == CommentPermissions.Write && this.SelectedId.HasValue)
             {
                 SplashHelper.ShowSplashForm(this, true, true, "TabComment", LIS.Properties.Resources.ChangesTabComment, false, true, ParentFormState.Unlocked);
 
