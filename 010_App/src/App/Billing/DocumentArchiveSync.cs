@@ -64,9 +64,9 @@ namespace App.Billing
         private static void ViewDocumentFile(Document doc, byte[] fileContent)
         {
             // Takes everything from the last '.' on, dot included, e.g. "report.pdf" gives ".pdf".
-            // A name with no dot gives -1 here and Substring throws.
+            // A name with no dot gives an empty extension.
             int posExt = doc.Name.LastIndexOf('.');
-            string file_ext = doc.Name.Substring(posExt);
+            string file_ext = posExt >= 0 ? doc.Name.Substring(posExt) : string.Empty;
             string tempFile = Path.GetTempFileName();
             if (string.IsNullOrEmpty(tempFile))
             {
