@@ -36,7 +36,7 @@ namespace App.Billing
 
                 using (PatientPickerForm picker = new PatientPickerForm())
                 {
-                    picker.BindPatientIdsAsync(patientIds);
+                    await picker.BindPatientIdsAsync(patientIds);
                     this.ShowUIManagers(false);
                     // ShowUIManagers(false) runs before the splash closes here but after it in the
                     // other handlers; either way, the managers stay hidden for the whole modal

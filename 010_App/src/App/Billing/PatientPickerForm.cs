@@ -358,7 +358,7 @@ namespace App.Billing
         /// This overload fetches picker rows for the given ids, then passes them to the DTO
         /// overload, which does the grid work.
         /// </summary>
-        public async void BindPatientIdsAsync(IList<int> ids)
+        public async Task BindPatientIdsAsync(IList<int> ids)
         {
             IList<PatientPickerDTO> patients;
 
