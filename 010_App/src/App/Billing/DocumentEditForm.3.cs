@@ -92,7 +92,7 @@ namespace App.Billing
                 // The path is the one kept by BrowseDocumentFile; FileMode.Open throws when the
                 // file is gone, and sharing errors surface as IOException, handled below by
                 // cancelling the save.
-                var fileStream = new FileStream(this.documentName!, FileMode.Open);
+                using var fileStream = new FileStream(this.documentName!, FileMode.Open);
 
                 var provider = SettingsStore
                                    .GetDocumentSetting().DocumentServiceProvider;
