@@ -124,9 +124,8 @@ namespace App.Billing
 				            }
 				        }
 
-				        // The no-edits text always comes first, so the header alone appears when
-				        // the list is empty.
-				        resetButton.ToolTip = LIS.Properties.Resources.NoEditedFieldAlert + Environment.NewLine + editedFields;
+				        // The no-edits text appears only when the list is empty.
+				        resetButton.ToolTip = editedFieldsList.Any() ? editedFields : LIS.Properties.Resources.NoEditedFieldAlert;
 				    }
 				}
 
