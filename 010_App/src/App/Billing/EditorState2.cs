@@ -301,6 +301,10 @@ namespace App.Billing
 			this.btnPartial.Enabled = false;
 			this.btnAdvanced.Visible = true;
 			this.btnAdvanced.Enabled = true;
+			if (m_btnsPositionsChanged)
+			{
+				LocateButton(false);
+			}
 			this.btnReset.Visible = true;
 			this.btnReset.Enabled = false;
 		}
@@ -378,10 +382,10 @@ namespace App.Billing
 		/// </summary>
 		public void EnableSearchButton(bool enabled)
 		{
-			// This always enables the button, whatever the argument. The flag stays set, so later
-			// busy and error layouts keep partial enabled too.
-			m_bSearchActive = true;
-			this.btnPartial.Enabled = true;
+			// The flag follows the argument, so later busy and error layouts use the same
+			// enabled state for partial.
+			m_bSearchActive = enabled;
+			this.btnPartial.Enabled = enabled;
 		}
 
 		/// <summary>
@@ -463,10 +467,10 @@ namespace App.Billing
 				// The reset button takes the advanced button's slot, (0,87) in the designer
 				// layout. BringToFront keeps it above the hidden button at the same place.
 				this.btnAdvanced.Visible = false;
-				this.btnReset.Location = this.btnAdvanced.Location;
-				// The saved slot becomes the advanced slot, so a later ShowResetButton(true)
-				// leaves reset at (0,87).
+				// The current slot is saved before moving, so a later ShowResetButton(true)
+				// puts reset back there.
 				m_btnResetEnabledLocation = this.btnReset.Location;
+				this.btnReset.Location = this.btnAdvanced.Location;
 				this.btnReset.BringToFront();
 			}
 		}
