@@ -65,8 +65,8 @@ namespace App.Billing
         #region EMPLOYEE BUSINESS HOURS
 
         /// <summary>
-        /// Async void: callers cannot await it, and an exception from loading or saving, or from
-        /// the splash left open on a failed save, surfaces on the UI synchronization context
+        /// Async void: callers cannot await it, and an exception from loading or saving
+        /// surfaces on the UI synchronization context
         /// instead of returning to the caller.
         /// </summary>
         public async void LoadBusinessHours()
@@ -95,8 +95,14 @@ namespace App.Billing
                             // The same service instance fetched the hours before the dialog, so it
                             // stays open across the whole user edit and is disposed only after
                             // this save finishes.
-                            await Task.Run(() => lEmployeeServices.SetBusinessHours(this.RowLimit.Value, this.ToTimeRangeDto(loadBusinessHoursDialog.SelectedTimeRange)));
-                            SplashHelper.CloseSplash(true);
+                            try
+                            {
+                                await Task.Run(() => lEmployeeServices.SetBusinessHours(this.RowLimit.Value, this.ToTimeRangeDto(loadBusinessHoursDialog.SelectedTimeRange)));
+                            }
+                            finally
+                            {
+                                SplashHelper.CloseSplash(true);
+                            }
                         }
                     }
                 }
