@@ -152,10 +152,14 @@ internal partial class EmployeeDetailsForm : EntityEditForm
         codeEdit2.EditValue = employee.Username;
         nickNameEdit.EditValue = employee.NickName;
 
-        // With no stored gender the combo keeps its current value and is not cleared.
+        // With no stored gender the combo is cleared.
         if (!string.IsNullOrEmpty(employee.Gender))
         {
             genderCombo.EditValue = new EnumItem(employee.Gender, employee.Gender);
+        }
+        else
+        {
+            genderCombo.EditValue = null;
         }
 
         credentialsEdit.EditValue = employee.Credentials;      
@@ -228,11 +232,14 @@ internal partial class EmployeeDetailsForm : EntityEditForm
         // cases.
         employee.StartedDate    = startDateEdit.EditValue != null ? startDateEdit.DateTime.Date : DateTime.Today;
 
-        // TerminatedDate is written only when a date is entered, so a cleared editor leaves the
-        // value already on the employee.
+        // TerminatedDate takes the entered date, and a cleared editor clears it.
         if (endDateEdit.EditValue != null)
         {
             employee.TerminatedDate = endDateEdit.DateTime;
+        }
+        else
+        {
+            employee.TerminatedDate = null;
         }
     }
 
