@@ -325,10 +325,9 @@ namespace App.Billing
         protected override void OnKeyDown(KeyEventArgs e)
         {
             ScannerForm.AltKeyHeld = false;
-            // HasFlag tests bits, so any key whose code shares bits with Enter also matches while
-            // Ctrl is held. The toolbar state picks the action: add in Read, save in Write, search
-            // in Delete or Export.
-            if (e.KeyData.HasFlag(Keys.Control | Keys.Enter))
+            // Ctrl+Enter runs the toolbar action. The toolbar state picks the action: add in
+            // Read, save in Write, search in Delete or Export.
+            if (e.KeyCode == Keys.Enter && e.Control)
             {
                 e.SuppressKeyPress = true;
                 switch (toolbar.State)
@@ -368,8 +367,8 @@ namespace App.Billing
                 // Only visible buttons count toward the index.
                 var numKeysFirstRange = new List<Keys?>() { Keys.D1, Keys.D2, Keys.D3, Keys.D4, Keys.D5, Keys.D6, Keys.D7, Keys.D8, Keys.D9 };
                 var numKeysSecondRange = new List<Keys?>() { Keys.NumPad1, Keys.NumPad2, Keys.NumPad3, Keys.NumPad4, Keys.NumPad5, Keys.NumPad6, Keys.NumPad7, Keys.NumPad8, Keys.NumPad9 };
-                var numKey1 = numKeysFirstRange.FirstOrDefault(key => e.KeyData.HasFlag(key));
-                var numKey2 = numKeysSecondRange.FirstOrDefault(key => e.KeyData.HasFlag(key));
+                var numKey1 = numKeysFirstRange.FirstOrDefault(key => key == e.KeyCode);
+                var numKey2 = numKeysSecondRange.FirstOrDefault(key => key == e.KeyCode);
                 if (advancedControl != null)
                 {
                     if (numKey1 != null || numKey2 != null)
