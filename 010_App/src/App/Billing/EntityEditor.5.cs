@@ -319,16 +319,16 @@ namespace App.Billing
                 if (controlQuery == null)
                     continue;
 
-                // Takes the first stored record that matches this control's exists-query. The loop
-                // never compares its Id with pEntityID, so only new records are stopped here.
-                var entity = ApplyFilter(repository.GetAll(false)).FirstOrDefault(controlQuery);
+                // Takes the first stored record that matches this control's exists-query. For an
+                // update, the record's own Id is skipped, so only another record counts.
+                var entity = ApplyFilter(repository.GetAll(false)).Where(controlQuery).FirstOrDefault(e => pIsNew || e.Id != pEntityID);
 
                 if (entity == null)
                     continue;
 
-                // An update that matches an existing record passes this check. Only a new record
-                // raises the question.
-                if (pIsNew)
+                // For an update, a match with the record's own Id is not a duplicate. Only another
+                // record, or any match for a new record, raises the question.
+                if (pIsNew || pEntityID != entity.Id)
                 {
                     // A custom owner message, when set, replaces the generic "same fields
                     // combination" text built from the field name.
