@@ -107,9 +107,9 @@ namespace App.Billing
 
                 if (validateMethod != null)
                 {
-                    // A true result from the non-public ValidateChildren stops the save at the
+                    // A false result from the non-public ValidateChildren stops the save at the
                     // first such entry, and the remaining entries are not checked.
-                    if ((bool)validateMethod.Invoke(entry.Key, null))
+                    if (!(bool)validateMethod.Invoke(entry.Key, null))
                     {
                         entry.Value.Permitted = false;
                         return false;
