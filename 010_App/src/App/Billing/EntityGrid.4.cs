@@ -85,6 +85,7 @@ namespace App.Billing
             }
             finally
             {
+                SplashHelper.CloseSplash(true);
                 builder?.Dispose();
             }
         }
@@ -166,6 +167,8 @@ namespace App.Billing
                 var result = !filterExpressions.Any() ? baseQuery : RepositoryHelpers.Where(baseQuery, filterExpressions);
                 var query = getData(result).AppendWhere(criteriaConverter, gridView.ActiveFilterCriteria);
 
+                if (gridView.SortInfo.Count == 0)
+                    return ((IQueryable<TDTO>)query).Select(c => c.Id);
                 var column = gridView.SortInfo[0].Column;
                 var source1 = (IQueryable<TDTO>)query
                     .MakeOrderBy(criteriaConverter, new ServerModeOrderDescriptor(
