@@ -137,8 +137,8 @@ namespace App.Billing
             // More than one item is selected.
             else if (selectedCount > 1)
             {
-                // The flag is set before the callback runs, so IsMultiSelected already reads true
-                // inside it.
+                // The flag is set before the callback runs, so HighlightSelection already reads
+                // true inside it.
                 isLoading = true;
                 OnMultipleSelected();
             }
@@ -414,8 +414,8 @@ namespace App.Billing
 
         public bool IsMultiSelected
         {
-            // This reads the same flag that multi-selection sets and that HighlightSelection uses.
-            get { return isLoading; }
+            // This reads the grid's selected row count.
+            get { return gridView.SelectedRowsCount > 1; }
         }
 
         public bool IsReadOnly
