@@ -74,7 +74,7 @@ namespace App.Billing
 				int visibleRowCount = ((List<GridRowInfo>)(Owner.gridView.GetViewInfo() as GridViewInfo).RowsInfo).Count;
 				loadClosure.VisibleHandles = new List<int>();
 
-				for (int i = 0; i < Owner.gridView.DataRowCount && loadClosure.VisibleHandles.Count < visibleRowCount; i++)
+				for (int i = 0; i < Owner.gridView.RowCount && loadClosure.VisibleHandles.Count < visibleRowCount; i++)
 				{
 					var rowHandle = Owner.gridView.GetVisibleRowHandle(i);
 					// Negative handles are group rows, which carry no record and are skipped.
