@@ -175,7 +175,7 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
 
                 topLevelBarItems.Add(barItem);
             }
-            else if (this.flatBarItems.Any(removeChild => barItems.Children.Any(child => child.Name == removeChild.ParentName)))
+            else if (!barItems.Children.Any() || this.flatBarItems.Any(removeChild => barItems.Children.Any(child => child.Name == removeChild.ParentName)))
             {
                 if (!barItems.Children.Any())
                 {
@@ -288,6 +288,7 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
                 string tp = LIS.Properties.Resources.SearchCriteriaTooltip;
                 string id = string.Format("{0} : {1}", info.RowHandle, info.Column);
                 evt.Info = new DevExpress.Utils.ToolTipControlInfo(id, tp);
+                return;
             }
 
             // Formatted cell tooltips apply only to columns that have a provider registered under
