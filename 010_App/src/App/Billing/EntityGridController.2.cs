@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using DevExpress.Data;
+using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using LIS.Express.Core.BarItems;
@@ -143,9 +144,9 @@ namespace App.Billing
         public void SelectRows(IEnumerable<int> ids)
         {
             var list = GridControl.DataSource as IList<TDTO>;
-            for (int num = 0; num < GridView.DataRowCount; num++)
+            for (int num = 0; num < list.Count; num++)
             {
-                if (ids.Contains(list[num].Id))
+                if (ids.Contains(list[num].Id) && GridView.GetRowHandle(num) != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
                 {
                     GridView.FocusedRowHandle = GridView.GetRowHandle(num);
                     GridView.SelectRow(GridView.FocusedRowHandle);
@@ -216,7 +217,7 @@ namespace App.Billing
             }
             // The filter text takes the form "[column] = value". For example, column Status with
             // value 3 gives "[Status] = 3".
-            ViewColumnFilterInfo filterInfo = new ViewColumnFilterInfo(GridView.Columns[columnName], new ColumnFilterInfo($"[{columnName}] = {value}", displayText ?? ""));
+            ViewColumnFilterInfo filterInfo = new ViewColumnFilterInfo(GridView.Columns[columnName], new ColumnFilterInfo(new BinaryOperator(columnName, value).ToString(), displayText ?? ""));
             int num = GridView.ActiveFilter.Add(filterInfo);
         }
 
