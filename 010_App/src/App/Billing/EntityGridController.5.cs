@@ -82,12 +82,19 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(form, true, true, string.Empty, string.Empty, false, false, ParentFormState.Locked);
-            using (var report = ReportFactory.Instance.CreateReport<int>(ids, reportType, reportFormat, null, null, designParams))
+            try
             {
-                // The splash is closed once the report is built and before the dialog opens, so
-                // the progress screen never covers the dialog.
+                using (var report = ReportFactory.Instance.CreateReport<int>(ids, reportType, reportFormat, null, null, designParams))
+                {
+                    // The splash is closed once the report is built and before the dialog opens, so
+                    // the progress screen never covers the dialog.
+                    SplashHelper.CloseSplash(true);
+                    var result = WinFormsHelpers.ShowDialogTracked(report, form);
+                }
+            }
+            finally
+            {
                 SplashHelper.CloseSplash(true);
-                var result = WinFormsHelpers.ShowDialogTracked(report, form);
             }
         }
 
@@ -109,9 +116,9 @@ namespace App.Billing
                 this.SelectRowByIndex(0);
             }
 
-            if (this.BeforeLoad != null)
+            if (this.AfterLoad != null)
             {
-                this.BeforeLoad();
+                this.AfterLoad();
             }
         }
 
@@ -212,7 +219,7 @@ namespace App.Billing
                     e.Info = new ToolTipControlInfo(s, t);
                 }
 
-                if (hitInfo.InRowCell)
+                else if (hitInfo.InRowCell)
                 {
                     if (this.ColumnTooltipProviders.Keys.Contains(hitInfo.Column.FieldName))
                     {
