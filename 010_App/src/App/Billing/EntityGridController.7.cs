@@ -125,10 +125,11 @@ namespace App.Billing
                 {
                     MessageDialogs.ShowMessage(Resources.UnauthorizedAccess, ReviewStage.Submitted, MessageBoxButtons.OK, "", parentForm);
                 }
-
-                // Reached only after the two handled file errors or a successful export; any other
-                // exception skips it and leaves the splash open.
-                SplashHelper.CloseSplash(true);
+                finally
+                {
+                    // Reached after any outcome of the export, so the splash is always closed.
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
