@@ -180,8 +180,7 @@ namespace App.Billing
 
         /// <summary>
         /// Builds the query on the server side, so only the Id values of rows passing the grid's
-        /// active filter come back, in the grid's order. At least one sort column must be set,
-        /// because SortInfo[0] is read without a check.
+        /// active filter come back, in the grid's order; with no sort column, in the query's order.
         /// </summary>
         public IEnumerable<int> VisibleRowIds
         {
@@ -194,6 +193,8 @@ namespace App.Billing
                     // query, so the result matches what the user has filtered, not the whole
                     // table.
                     var dataQuery = GetProjection(dbService).AppendWhere(converter, gridView.ActiveFilterCriteria);
+                    if (gridView.SortInfo.Count == 0)
+                        return ((IQueryable<TDTO>)dataQuery).Select(i => i.Id).ToList();
                     // Only the first sort column is used. Any later sort columns in the grid do
                     // not affect the order of the returned Ids.
                     var columns = gridView.SortInfo[0].Column;
