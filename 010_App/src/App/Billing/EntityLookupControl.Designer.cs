@@ -372,8 +372,14 @@ namespace App.Billing
             if (!this.controlEditor.IsReady)
             {
                 SplashHelper.ShowSplashControl(this, true, true, "frmRegistration", "Editing Data...", false, false);
-                await this.controlEditor.SaveAsync();
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await this.controlEditor.SaveAsync();
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
         #endregion
