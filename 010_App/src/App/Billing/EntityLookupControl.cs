@@ -460,11 +460,10 @@ namespace App.Billing
         private void unSelectAllClick(object sender, EventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.GridView locGDV = this.gridLookUpEditUpEditView1;
-            // The current selection is copied first, because SelectAll replaces it. The loop then
-            // deselects exactly those rows, so the rows left selected are the ones that were not
-            // selected before.
+            // The current selection is copied first and then cleared. The loop then deselects
+            // exactly those rows, so no row is left selected.
             int[] locSelectedRows = locGDV.GetSelectedRows();
-            locGDV.SelectAll();
+            locGDV.ClearSelection();
             locGDV.BeginSelection();
             foreach (int row in locSelectedRows)
             {
@@ -480,7 +479,7 @@ namespace App.Billing
             this.gridLookUpEditUpEditView1.BeginSelection();
             foreach (int row in this.selectedRowsInAdmitClickClear)
             {
-                int localRow = row;
+                int localRow = this.gridLookUpEditUpEditView1.GetRowHandle(row);
                 this.gridLookUpEditUpEditView1.SelectRow(localRow);
             }
             this.gridLookUpEditUpEditView1.EndSelection();
@@ -488,9 +487,19 @@ namespace App.Billing
 
         private void gridView1_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {
-            // SelectionChanged reports one row at a time, so the row's index is toggled: removed
-            // if already tracked, otherwise added. Data source indexes are used because row
-            // handles shift when the filter changes.
+            // A refresh action reports no single row, so the tracked indexes are rebuilt from the
+            // view. Otherwise the row's index is toggled: removed if already tracked, otherwise
+            // added. Data source indexes are used because row handles shift when the filter
+            // changes.
+            if (e.Action == CollectionChangeAction.Refresh)
+            {
+                this.selectedRowsInAdmitClickClear.Clear();
+                foreach (int handle in this.gridLookUpEditUpEditView1.GetSelectedRows())
+                {
+                    this.selectedRowsInAdmitClickClear.Add(this.gridLookUpEditUpEditView1.GetDataSourceRowIndex(handle));
+                }
+                return;
+            }
             int locDataIndex = this.gridLookUpEditUpEditView1.GetDataSourceRowIndex(e.ControllerRow);
             // A duplicate can never build up, since an index already present is removed instead of
             // added again.
