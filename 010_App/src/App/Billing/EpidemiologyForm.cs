@@ -178,10 +178,16 @@ namespace App.Billing
                 return;
             }
             // The splash locks the parent form during the synchronous service call and is closed
-            // afterwards.
+            // afterwards, also when the call throws.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Locked);
-            _epidemiologyService.SetComments(SelectedId.Value, emsCommentsGrid.GetSelectionKey());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                _epidemiologyService.SetComments(SelectedId.Value, emsCommentsGrid.GetSelectionKey());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void LoadComments(object sender, EventArgs e)
