@@ -485,7 +485,7 @@ namespace App.Billing
             emailEdit.Location = new System.Drawing.Point(253, 166);
             emailEdit.Name = "txtEmailAddress";
             emailEdit.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            emailEdit.Properties.Mask.EditMask = ".+@.+\\.";
+            emailEdit.Properties.Mask.EditMask = ".+@.+\\..+";
             emailEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             emailEdit.SaveLiteral = true;
             emailEdit.Size = new System.Drawing.Size(148, 20);
