@@ -30,12 +30,14 @@ namespace App.Billing
         private async Task SaveActionProcessor()
         {
             // The buttons and history stay disabled for the whole save so the same requisition
-            // can't be saved or left twice. They are turned back on only at the end, so an
-            // exception that escapes this method leaves them disabled.
+            // can't be saved or left twice. They are turned back on at the end, even when an
+            // exception escapes this method.
             saveButton.Enabled = false;
             closeButton.Enabled = false;
             cancelButton.Enabled = false;
             backWithHistory.Enabled = false;
+            try
+            {
 
             var orderRequisitionMainDTO = BuildRequisitionMainTab();
 
@@ -247,11 +249,19 @@ namespace App.Billing
                     }
                 }
             }
-
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            finally
+            {
             saveButton.Enabled = true;
             closeButton.Enabled = true;
             cancelButton.Enabled = true;
             backWithHistory.Enabled = true;
+            }
         }
     }
 }
