@@ -95,7 +95,7 @@ namespace App.Billing
 
         private List<CaseOrderRequisitionDTO> LoadCases()
         {
-            var requisitionService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>();
+            using var requisitionService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>();
 
             // A requisition that has not been saved has no linked cases, so an empty list is
             // returned.
