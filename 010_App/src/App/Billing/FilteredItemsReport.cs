@@ -16,7 +16,7 @@ namespace App.Billing
     /// </summary>
     internal class FilteredItemsReport : ReportBase
     {
-        private readonly List<int> _orderIds;
+        private readonly List<int> _orderIds = new List<int>();
 
         public FilteredItemsReport(int organizationId, IRepository<Order> orderRepository)
             : base(organizationId, orderRepository)
