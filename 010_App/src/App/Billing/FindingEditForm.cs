@@ -117,6 +117,7 @@ namespace App.Billing
             this.ControlsTable_AdvancedTextEdit_Name.Text = entity.Name;
             this.ControlsTable_AdvancedTextEdit_ShortName.Text = entity.ShortName;
             this.ControlsTable_AdvancedTextEdit_Abbreviation.Text = entity.Abbreviation;
+            this.ControlsTable_ButtonComments.ClearComments();
             this.ControlsTable_ButtonComments.AddComment(entity.Comments);
             this.ControlsTable_ButtonComments.RefreshBadge();
         }
@@ -201,13 +202,17 @@ namespace App.Billing
 
             // SetComments runs on a worker thread, but GetSelectionKey is called inside the
             // lambda, so the comment control is read from that thread rather than the UI thread.
-            await Task.Run(() =>
-                this.Service.SetComments(
-                  SelectedId.Value, this.ControlsTable_ButtonComments.GetSelectionKey()));
-
-            // The splash is closed only after SetComments finishes; if it throws, this line is
-            // skipped and the splash stays up.
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await Task.Run(() =>
+                    this.Service.SetComments(
+                      SelectedId.Value, this.ControlsTable_ButtonComments.GetSelectionKey()));
+            }
+            finally
+            {
+                // The splash is closed after SetComments finishes, also when it throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
         
         private void LoadComments(
