@@ -133,7 +133,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(valueExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, valueExpression.ToString()));
                     }
 
                     return string.Empty;
@@ -153,7 +153,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(valueExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, valueExpression.ToString()));
                     }
 
                     return string.Empty;
@@ -175,7 +175,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(valueExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, valueExpression.ToString()));
                     }
 
                     return string.Empty;
