@@ -295,7 +295,7 @@ namespace App.Billing
                                 if (args.Column != gridViewColumnBuilder.Column)
                                     return;
 
-                                var entity = (TEntity)gridView.GetRow(args.RowHandle);
+                                var entity = (gridView.GetRow(args.RowHandle) as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity;
                                 if (entity != null)
                                 {
                                     if (repositoryItemTuple.Item2.Invoke(entity))
@@ -319,7 +319,9 @@ namespace App.Billing
                         return;
                     }
 
-                    args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke((TEntity)args.Value);
+                    gridView.EnsureRowLoaded(args.ListSourceRowIndex, entityObj =>
+                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(
+                            (entityObj as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity));
                 };
             var column = gridView.Columns[gridViewColumnBuilder.Column.Name];
 
@@ -353,7 +355,8 @@ namespace App.Billing
                     }
 
                     gridView.EnsureRowLoaded(args.ListSourceRowIndex, entityObj =>
-                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(entityObj as TEntity));
+                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(
+                            (entityObj as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity));
                 };
 
             var column = gridView.Columns[gridViewColumnBuilder.Column.Name];
@@ -388,7 +391,9 @@ namespace App.Billing
 
         public IEnumerable<TEntity> GetSelectedEntities(Expression<Func<TEntity, bool>> predicate = null )
         {
-            var query = gridView.GetSelectedRows().Select(GetSelectedDto) as IQueryable<TEntity>;
+            var query = gridView.GetSelectedRows().Select(GetGridSelectedObjects)
+                .OfType<ReadonlyThreadSafeProxyForObjectFromAnotherThread>()
+                .Select(p => p.OriginalRow).OfType<TEntity>().AsQueryable();
 
             if (predicate != null)
                 query = query.Where(predicate);
@@ -405,7 +410,7 @@ namespace App.Billing
                 if (args.RowHandle >= 0)
                 {
                     var grid = _ as CustomGridView;
-                    TEntity lisEntity = (TEntity)grid.GetRow(args.RowHandle);
+                    TEntity lisEntity = (grid.GetRow(args.RowHandle) as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity;
                     if (lisEntity == null)
                         return;
 
