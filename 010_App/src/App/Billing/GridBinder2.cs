@@ -166,7 +166,7 @@ namespace App.Billing
                     {
                         GridType dragData = draggingData[i];
                         baklistData.Remove(dragData);
-                        baklistData.Insert(insertIndex, dragData);
+                        baklistData.Insert(dstIndex < selectedIndices[0] ? insertIndex + i : insertIndex, dragData);
                         gridView.RefreshData();
                     }
                     break;
@@ -174,13 +174,13 @@ namespace App.Billing
                     // When the rows come from above the target, removing them moves the target one
                     // place up, so the insert index is one less.
                     insertIndex = dstIndex > selectedIndices[selectedIndices.Length - 1] ? dstIndex - 1 : dstIndex;
-                    // Rows are inserted from last to first at the same index, so each earlier row
-                    // pushes the later ones down and the dragged rows keep their relative order.
+                    // Rows are inserted from last to first: the last at the insert index, each
+                    // earlier one right before the one after it, so they keep their relative order.
                     for (int i = draggingData.Count - 1; i >= 0; i--)
                     {
                         GridType dragData = draggingData[i];
                         baklistData.Remove(dragData);
-                        baklistData.Insert(insertIndex, dragData);
+                        baklistData.Insert(i == draggingData.Count - 1 ? insertIndex : baklistData.IndexOf(draggingData[i + 1]), dragData);
                         gridView.RefreshData();
                     }
                     break;
@@ -281,19 +281,18 @@ namespace App.Billing
 
         public Task SaveAsync(IEnumerable<object> items)
         {
-            var task = Task.Run(() =>
+            foreach (var item in items.Cast<GridType>().ToList())
             {
-                foreach (var item in items.Cast<GridType>().ToList())
-                {
-                    // Each saved item replaces the entry with the same Id at the same position, so
-                    // row order is kept.
-                    int itemIndex = feedbackSource.FindIndex(c => c.Id == item.Id);
-                    feedbackSource.RemoveAt(itemIndex);
-                    feedbackSource.Insert(itemIndex, item);
-                }
-                Refresh();
-            });
-            return task;
+                // Each saved item replaces the entry with the same Id at the same position, so
+                // row order is kept.
+                int itemIndex = feedbackSource.FindIndex(c => c.Id == item.Id);
+                if (itemIndex < 0)
+                    continue;
+                feedbackSource.RemoveAt(itemIndex);
+                feedbackSource.Insert(itemIndex, item);
+            }
+            Refresh();
+            return Task.FromResult(0);
         }
 
         public GridColumnSortInfoCollection DefaultSortInfo
@@ -320,9 +319,14 @@ namespace App.Billing
         {
             query = queryableCollection;
 
-            // The list is filled on a pool thread and the method returns at once, so the grid can
-            // show the old list until RefreshAsync or a later refresh runs.
-            var task = Task.Run(() => feedbackSource = queryableCollection.ToList());
+            // The list is filled on a pool thread and the method returns at once, so the grid
+            // shows the old list until the loaded list is bound on the UI thread.
+            var task = Task.Run(() => queryableCollection.ToList())
+                .ContinueWith(t =>
+                {
+                    feedbackSource = t.Result;
+                    gridControl.DataSource = feedbackSource;
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             return this;
         }
 
@@ -360,7 +364,7 @@ namespace App.Billing
                         int rowHandle = gridView.GetRowHandle(args.ListSourceRowIndex);
                         gridView.EnsureRowLoaded(rowHandle, (row) =>
                         {
-                            GridType grObject = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as GridType;
+                            GridType grObject = row as GridType ?? (row as DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as GridType;
 
                             args.DisplayText = view.FieldValueSelector?.Invoke(grObject);
                         });
@@ -448,8 +452,13 @@ namespace App.Billing
         public void RefreshAsync()
         {
             // The query is run again in the background and its result replaces the list reference.
-            // The grid's DataSource is not set to the new list here.
-            var task = Task.Run(() => feedbackSource = query.ToList());
+            // The new list is then bound to the grid on the UI thread.
+            var task = Task.Run(() => query.ToList())
+                .ContinueWith(t =>
+                {
+                    feedbackSource = t.Result;
+                    gridControl.DataSource = feedbackSource;
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void View_InvalidValueException(object sender, InvalidValueExceptionEventArgs e)
