@@ -87,7 +87,7 @@ namespace App.Billing
         /// Este método realiza varias operaciones:
         /// <list type="bullet">
         ///     <item><description>Establece <see cref="GridView.AutoFillColumn"/> en la columna configurada, si existe.</description></item>
-        ///     <item><description>Establece <see cref="GridControl.DataSource"/> en una fuente de datos vacía.</description></item>
+        ///     <item><description>Establece <see cref="GridControl.DataSource"/> en la fuente de datos cargada o, si no la hay, en una vacía.</description></item>
         ///     <item><description>Activa el indicador de espera de la vista.</description></item>
         ///     <item><description>Establece la lista de Búsqueda y Filtro de Columnas separada por comas.</description></item>
         /// </list>
@@ -100,7 +100,7 @@ namespace App.Billing
             if (columnNames.Contains(groupByField))
                 gridView.AutoFillColumn = gridView.Columns[groupByField];
             // Inicializar la fuente de datos.
-            feedbackSource = new List<TEntity>();
+            feedbackSource = feedbackSource ?? new List<TEntity>();
             // Establecer la fuente de datos.
             gridControl.DataSource = feedbackSource;
 
@@ -204,13 +204,13 @@ namespace App.Billing
                         ? insertToSourceRow + 1
                         : insertToSourceRow;
 
-                    // Each dragged item is removed and then reinserted at newTargetRowHandle,
-                    // which stays fixed for the whole loop.
+                    // The first dragged item is reinserted at newTargetRowHandle, and each later
+                    // item right after the one before it.
                     for (var i = 0; i < list.Count; i++)
                     {
                         var o = list[i];
                         var removedItem = ds.Remove(o);
-                        ds.Insert(newTargetRowHandle, o);
+                        ds.Insert(i == 0 ? newTargetRowHandle : ds.IndexOf(list[i - 1]) + 1, o);
 
                         // The view is refreshed after every move, so its row handles follow the
                         // list as it changes.
@@ -226,13 +226,13 @@ namespace App.Billing
                         ? insertToSourceRow - 1
                         : insertToSourceRow;
 
-                    // Items are taken from last to first, and each one is reinserted at the same
-                    // index.
+                    // Items are taken from last to first. The last one is reinserted at
+                    // newTargetRowHandle, and each earlier one right before the one after it.
                     for (var i = list.Count - 1; i >= 0; i--)
                     {
                         var o = list[i];
                         var removedItem = ds.Remove(o);
-                        ds.Insert(newTargetRowHandle, o);
+                        ds.Insert(i == list.Count - 1 ? newTargetRowHandle : ds.IndexOf(list[i + 1]), o);
 
                         gridView.RefreshData();
                     }
@@ -380,9 +380,9 @@ namespace App.Billing
         /// <remarks>Each object keeps the position of the object with the same Id in the <see cref="IList"/> data source</remarks>
         public Task SaveItemsAsync(IEnumerable<object> entities)
         {
-            // The replacement runs on a thread-pool thread, and the returned task completes after
+            // The replacement is run on the UI thread, and the returned task completes after
             // the refresh.
-            Task task = Task.Run(() =>
+            Task task = Task.Run(() => gridControl.Invoke((Action)(() =>
             {
                 foreach (TEntity o2 in entities.Cast<TEntity>().ToList())
                 {
@@ -395,7 +395,7 @@ namespace App.Billing
                 }
 
                 RefreshDataSource();
-            });
+            })));
             return task;
         }
 
@@ -410,7 +410,8 @@ namespace App.Billing
             // The sequence is kept so that WithFilter and ReloadRowsAsync can build on it later.
             query = dtos;
             // Inicializar la fuente de datos no navegacional
-            Task<List<TEntity>> task = Task.Run(() => feedbackSource = dtos.ToList());
+            Task<List<TEntity>> task = Task.Run(() => dtos.ToList());
+            BindWhenLoaded(task);
             return this;
         }
 
@@ -547,7 +548,7 @@ namespace App.Billing
         /// <summary>
         /// Recarga en segundo plano los objetos a partir del origen de datos.
         /// </summary>
-        public void ReloadRowsAsync() => Task.Run(() => feedbackSource = query.ToList());
+        public void ReloadRowsAsync() => BindWhenLoaded(Task.Run(() => query.ToList()));
 
         #endregion
 
@@ -564,7 +565,7 @@ namespace App.Billing
                 {
                     // In async mode the row arrives as a thread-safe proxy, and OriginalRow holds
                     // the entity. A missing proxy yields a null entity passed to the selector.
-                    e.DisplayText = name.FieldValueSelector?.Invoke(((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)o)?.OriginalRow as TEntity);
+                    e.DisplayText = name.FieldValueSelector?.Invoke(o as TEntity ?? (o as DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity);
                 });
             }
         }
@@ -575,6 +576,15 @@ namespace App.Billing
         }
 
         private object GetRowObject(int rowHandle) { return gridView.GetRow(rowHandle); }
+
+        private void BindWhenLoaded(Task<List<TEntity>> load)
+        {
+            load.ContinueWith(t =>
+            {
+                feedbackSource = t.Result;
+                gridControl.DataSource = feedbackSource;
+            }, TaskScheduler.FromCurrentSynchronizationContext());
+        }
 
         #endregion
 
