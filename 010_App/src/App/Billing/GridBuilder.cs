@@ -173,13 +173,14 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// On a thread-pool task, copies the value of every non-read-only column from each incoming
+        /// On the grid's UI thread, copies the value of every non-read-only column from each incoming
         /// record onto the loaded record with the same Id, matching properties by column field
         /// name. Incoming records with no loaded counterpart are skipped.
         /// </summary>
         public System.Threading.Tasks.Task SaveAsync(IEnumerable<object> datasource)
         {
-            var x = System.Threading.Tasks.Task.Run(() => {
+            var x = System.Threading.Tasks.Task.FromResult(0);
+            _grid.Invoke(new Action(() => {
                 List<T> cast = datasource.Cast<T>().ToList();
                 var trg = cast.FirstOrDefault();
                 // Properties are read from the first record's runtime type and reused for all
@@ -207,7 +208,7 @@ namespace App.Billing
                 }
 
                 this.RefreshUI();
-            } );
+            }));
 
             return x;
         }
@@ -227,7 +228,7 @@ namespace App.Billing
         public GridBuilder<T> LoadItems(IEnumerable<T> datasource, string idFieldCaption = "Id")
         {
             _source = datasource;
-            Task.Run(() => _targets = datasource.ToList());
+            LoadInBackground(datasource);
             
             return this;
         }
@@ -264,13 +265,13 @@ namespace App.Billing
                     if (e.Column == columnTemplate.Column)
                     {
                         // Cells use the field value selector applied to the full row, not
-                        // customColumnDisplayText. The row arrives wrapped in a thread-safe proxy,
-                        // so the record is read from OriginalRow.
+                        // customColumnDisplayText. The row may arrive wrapped in a thread-safe proxy,
+                        // in which case the record is read from OriginalRow.
                         int rowHandle = _gridview.GetRowHandle(e.ListSourceRowIndex);
                         _gridview.EnsureRowLoaded(rowHandle, new OperationCompleted(row =>
                         {
                             e.DisplayText = columnTemplate.FieldValueSelector?.Invoke(
-                                ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as T);
+                                (row as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as T ?? row as T);
                         }));
                     }
                 });
@@ -462,8 +463,9 @@ namespace App.Billing
                 {
                     if (e.Column == columnTemplate.Column)
                     {
-                        // e.Value is cast to T here, so the cell value must be the record itself.
-                        e.DisplayText = columnTemplate.FieldValueSelector?.Invoke((T) e.Value);
+                        // The record is read from the row, since the cell value is the property value.
+                        e.DisplayText = columnTemplate.FieldValueSelector?.Invoke(
+                            _gridview.GetRow(_gridview.GetRowHandle(e.ListSourceRowIndex)) as T);
                     }
                 });
             }
@@ -572,7 +574,7 @@ namespace App.Billing
         /// </summary>
         public void ReloadItemsAsync()
         {
-            Task.Run(() => _targets = _source.ToList());
+            LoadInBackground(_source);
         }
 
         /// <summary>
@@ -679,6 +681,19 @@ namespace App.Billing
             MessageDialogs.ShowMessage(e.ErrorText, ReviewStage.Submitted, 
                 MessageBoxButtons.OK, e.WindowCaption,
                     ControlExtensions.FindParentForm(this._grid));
+        }
+
+        private void LoadInBackground(IEnumerable<T> source)
+        {
+            Task.Run(() =>
+            {
+                var list = source.ToList();
+                _grid.BeginInvoke(new Action(() =>
+                {
+                    _targets = list;
+                    _grid.DataSource = _targets;
+                }));
+            });
         }
 
         #endregion
