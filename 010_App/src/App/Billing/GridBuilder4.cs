@@ -135,7 +135,7 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 		// Adds the selected items to the list, despite the method name. Inactive items are dropped
 		// unless inactive records are allowed, and items already present are skipped, so repeated
 		// calls add no duplicates.
-		foreach (TItem item in list.Except(inactiveItems).Where((TItem candidate) => !feedbackSource.Contains(candidate)))
+		foreach (TItem item in list.Except(_allowInactive ? Enumerable.Empty<TItem>() : inactiveItems).Where((TItem candidate) => !feedbackSource.Contains(candidate)))
 		{
 			feedbackSource.Add(item);
 		}
@@ -181,9 +181,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 
 	public Task SaveAsync(IEnumerable<object> sortedItems)
 	{
-		// Runs on a thread-pool thread, so the list is changed and Update touches the grid control
-		// off the UI thread.
-		return Task.Run(delegate
+		// Runs on the calling thread, which is expected to be the UI thread that owns the grid
+		// control.
+		return RunOnCallerThread(delegate
 		{
 			foreach (TItem sortedItem in sortedItems.Cast<TItem>().ToList())
 			{
@@ -201,10 +201,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 	public GridBuilder4<TItem> LoadAsync(IEnumerable<TItem> items, string idFieldName = "Id")
 	{
 		query = items;
-		// The list is replaced in the background and this returns at once. The grid stays bound to
-		// the list set in Initialize until a new DataSource is assigned, and callers cannot await
-		// the load.
-		Task.Run(() => feedbackSource = items.ToList());
+		// The list is loaded on the calling thread and bound to the grid before this returns.
+		feedbackSource = items.ToList();
+		gridControl.DataSource = feedbackSource;
 		return this;
 	}
 
@@ -233,10 +232,10 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 					int rowHandle = gridView.GetRowHandle(args.ListSourceRowIndex);
 					gridView.EnsureRowLoaded(rowHandle, delegate(object row)
 					{
-						// Here the row is a proxy from the async data source. The original row is
+						// If the row is a proxy from an async data source, the original row is
 						// taken from it before the selector runs, so a non-TItem row gives the
 						// selector a null argument.
-						args.DisplayText = columnBuilder.FieldValueSelector?.Invoke(((ReadonlyThreadSafeProxyForObjectFromAnotherThread)row)?.OriginalRow as TItem);
+						args.DisplayText = columnBuilder.FieldValueSelector?.Invoke(((row as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow ?? row) as TItem);
 					});
 				}
 			};
@@ -315,9 +314,8 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 			{
 				if (args.Column == columnBuilder.Column)
 				{
-					// Casts the cell value itself, not the row, to TItem. This only holds when the
-					// column's value is the item.
-					args.DisplayText = columnBuilder.FieldValueSelector?.Invoke((TItem)args.Value);
+					// The selector receives the row item for the cell, not the cell value.
+					args.DisplayText = columnBuilder.FieldValueSelector?.Invoke(gridView.GetRow(gridView.GetRowHandle(args.ListSourceRowIndex)) as TItem);
 				}
 			};
 		}
@@ -406,9 +404,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 
 	public void RefreshAsync()
 	{
-		// The task is not awaited. The loaded list replaces the field but is not rebound to the
-		// grid.
-		Task<List<TItem>> task = Task.Run(GetItemsAsync);
+		// The list is loaded on the calling thread and bound to the grid.
+		List<TItem> items = GetItemsAsync();
+		gridControl.DataSource = items;
 	}
 
 	public void SetStatus(EntityStatus status)
@@ -422,9 +420,9 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 		switch (status)
 		{
 		case EntityStatus.Active:
-			// Rows with a null Active value count as active, because IsNull maps them to False and
-			// the second condition then matches.
-			value = "[Active] = true OR IsNull ([Active], False) = false";
+			// Rows with a null Active value count as active, because the second condition matches
+			// them.
+			value = "[Active] = true OR [Active] Is Null";
 			break;
 		case EntityStatus.Inactive:
 			value = "[Active] = false";
@@ -526,6 +524,19 @@ internal class GridBuilder4<TItem> : IEntityGrid, IDisposable where TItem : LISD
 	private List<TItem> GetItemsAsync()
 	{
 		return feedbackSource = query.ToList();
+	}
+
+	private static Task RunOnCallerThread(Action action)
+	{
+		try
+		{
+			action();
+			return Task.CompletedTask;
+		}
+		catch (Exception ex)
+		{
+			return Task.FromException(ex);
+		}
 	}
 
 	private void Update()
