@@ -363,10 +363,10 @@ namespace App.Billing
             {
                 AutoHeight = false,
             };
-            // The mask type is set after the expression, so the numeric mask type applies to this
-            // expression.
+            // The mask type is set after the expression, so the regular-expression mask type
+            // applies to this expression.
             repositoryItemAcceptsEnterTextEdit.Mask.EditMask = "(?i)(?!\\s)(?s).*(?<!\\s)";
-            repositoryItemAcceptsEnterTextEdit.Mask.MaskType = MaskType.Numeric;
+            repositoryItemAcceptsEnterTextEdit.Mask.MaskType = MaskType.RegEx;
             repositoryItemAcceptsEnterTextEdit.KeyDown += RepositoryItemAcceptsEnterMemoExEdit_KeyDown;
             column.ColumnEdit = repositoryItemAcceptsEnterTextEdit;
 
