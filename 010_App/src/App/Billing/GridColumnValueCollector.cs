@@ -23,7 +23,7 @@ namespace App.Billing
             object result = gridView.GetRowCellValue(rowHandle, column);
             // Null and the default of T are both dropped, so a zero or false value never takes
             // part in grouping.
-            if (result == null || result.Equals(default(T)))
+            if (result == null || result is System.DBNull || result.Equals(default(T)))
             {
                 return;
             }
