@@ -194,7 +194,8 @@ namespace App.Billing
 
 		public  Task SaveAsync(IEnumerable<object> updatedItemList)
         {
-			Task task = Task.Run(() =>
+			Task task;
+			try
 			{
 				// Each updated entity is put back at the same index, so its row position is kept.
 				foreach (var updatedEntity in updatedItemList.Cast<T>().ToList())
@@ -206,7 +207,12 @@ namespace App.Billing
 					_items.Insert(index, updatedEntity);
 				}
 				RefreshDataSource();
-			});
+				task = Task.CompletedTask;
+			}
+			catch (Exception ex)
+			{
+				task = Task.FromException(ex);
+			}
 
 			return task;
 		}
@@ -214,9 +220,10 @@ namespace App.Billing
 		public GridConfigurator<T> SetSubItems(IEnumerable<T> list, string value = "Id")
 		{
 			_source = list;
-			// _items is replaced on a pool thread when the task finishes. The caller gets no
-			// handle to wait for it.
-			_ = Task.Run(() => _items = list.ToList());
+			// _items is replaced at once and, if the grid is already bound, rebound to the new list.
+			_items = list.ToList();
+			if (_currentControl?.DataSource is not null)
+				_currentControl.DataSource = _items;
 			return this;
 		}
 
@@ -363,7 +370,7 @@ namespace App.Billing
 				_currentView.CustomColumnDisplayText += new CustomColumnDisplayTextEventHandler((sender, e) =>
 			{
 				if (e.Column == configurator.Column)
-					e.DisplayText = configurator.FieldValueSelector?.Invoke((T)e.Value);
+					e.DisplayText = configurator.FieldValueSelector?.Invoke(_currentView.GetRow(_currentView.GetRowHandle(e.ListSourceRowIndex)) as T);
 			});
 
 			var tempColumn = _currentView.Columns[configurator.Column.Name];
@@ -459,13 +466,13 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// The task is not returned, so _items changes at some later point with no signal to the
-        /// caller.
+        /// _items is replaced with the source contents and bound to the grid before this returns.
         /// </summary>
-        public void FillGridWithSourceData() => Task.Run(() =>
+        public void FillGridWithSourceData()
 		{
 			_items = _source.ToList();
-		});
+			_currentControl.DataSource = _items;
+		}
 
 		public void ApplyColumnStatusFilter(EntityStatus status)
 		{
