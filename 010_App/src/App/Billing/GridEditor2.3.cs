@@ -60,10 +60,10 @@ internal partial class GridEditor2<TDto> :
                 var definition = enumerator.Current;
                 BarItem? barItem = default;
 
-                // An item that no other definition names as its parent becomes a top-level item,
-                // even if it is itself listed as some item's child.
+                // An item that no other definition lists among its children becomes a top-level
+                // item.
                 if (!flattenedBarItems.Any(
-                        c => c != definition && c.ParentName == definition.Name))
+                        c => c != definition && c.Children != null && c.Children.Contains(definition)))
                 {
                     // A definition with children becomes a submenu; one without becomes a plain
                     // button, and only buttons take DefaultEnabled.
