@@ -161,9 +161,9 @@ namespace App.Billing
 
                 List<int> result = new List<int>();
 
-                // Only as many visible indexes as the view currently shows rows are checked, so
-                // rows outside that range are never annotated.
-                for (int i = 0; i < gridViewInfo.RowsInfo.Count; i++)
+                // Every visible index of the view is checked, so rows outside the current screen
+                // are annotated as well.
+                for (int i = 0; i < view.RowCount; i++)
                 {
                     var dataRowHandle = view.GetVisibleRowHandle(i);
 
