@@ -67,10 +67,11 @@ namespace App.Billing
                 {
                     MessageDialogs.ShowMessage(Resources.UnauthorizedAccess, ReviewStage.Submitted, MessageBoxButtons.OK, "", ownerForm, Array.Empty<object>());
                 }
-
-                // The splash is closed only here, after a successful export or after one of the
-                // two handled errors.
-                SplashHelper.CloseSplash(true);
+                finally
+                {
+                    // The splash is closed here, after the export finishes or fails.
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
     }
