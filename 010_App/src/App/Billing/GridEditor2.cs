@@ -54,16 +54,20 @@ namespace App.Billing
                     var source = BuildQuery().AppendWhere(converter, ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).ActiveFilterCriteria);
 
 
-                    // SortInfo[0] throws when the view has no sort column; callers need at least
-                    // one sorted column before reading this property. Only the first sort column
-                    // is honoured, so a secondary sort in the grid is not reflected in the order
-                    // of the returned ids.
-                    var column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SortInfo[0].Column;
-                    // The descending flag is true only for Descending; an unsorted column order is
-                    // treated as ascending.
-                    var sortCriteria = new DevExpress.Data.ServerModeOrderDescriptor(new DevExpress.Data.Filtering.OperandProperty(column.FieldName),
-                        column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
-                    var sorted = (IQueryable<TDto>)source.MakeOrderBy(converter, sortCriteria);
+                    // When the view has no sort column the ids are returned unordered. Only the
+                    // first sort column is honoured, so a secondary sort in the grid is not
+                    // reflected in the order of the returned ids.
+                    var sortInfo = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SortInfo;
+                    var sorted = (IQueryable<TDto>)source;
+                    if (sortInfo.Count > 0)
+                    {
+                        var column = sortInfo[0].Column;
+                        // The descending flag is true only for Descending; an unsorted column order is
+                        // treated as ascending.
+                        var sortCriteria = new DevExpress.Data.ServerModeOrderDescriptor(new DevExpress.Data.Filtering.OperandProperty(column.FieldName),
+                            column.SortOrder == DevExpress.Data.ColumnSortOrder.Descending);
+                        sorted = (IQueryable<TDto>)source.MakeOrderBy(converter, sortCriteria);
+                    }
 
                     // The Id selector is built as an expression tree rather than a compiled lambda
                     // so the projection stays translatable by the query provider instead of
