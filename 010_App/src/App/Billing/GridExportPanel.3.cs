@@ -191,15 +191,15 @@ namespace App.Billing
 		[DefaultValue(true)]
 		public bool ExportItemVisible
 		{
-			get { return (exportItem.Visibility == BarItemVisibility.Never); }
-			set { exportItem.Visibility = BarItemVisibility.Never; }
+			get { return (exportItem.Visibility == BarItemVisibility.Always); }
+			set { exportItem.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never; }
 		}
 		
 		[DefaultValue(true)]
 		public bool PrintItemVisible
 		{
-			get { return (clearItem.Visibility == BarItemVisibility.Never); }
-			set { clearItem.Visibility = BarItemVisibility.Never; }
+			get { return (clearItem.Visibility == BarItemVisibility.Always); }
+			set { clearItem.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never; }
 		}
 		
 		public bool FilterPanelEnabled
