@@ -293,9 +293,9 @@ namespace App.Billing
 
         private void RaiseRowIdsRequested(Object sender, EventArgs e)
         {
-            // Selected row handle 0 is the first visible row, so a selection that includes it
-            // raises nothing at all, not even an empty list.
-            if (((ColumnView)gridView).GetSelectedRows().Contains(0))
+            // A selection that includes the invalid row handle raises nothing at all, not even an
+            // empty list.
+            if (((ColumnView)gridView).GetSelectedRows().Contains(DevExpress.XtraGrid.GridControl.InvalidRowHandle))
             {
                 return;
             }
