@@ -269,7 +269,7 @@ namespace App.Billing
 
                 var selectedEntities = new List<T>();
 
-                foreach (int selectedDataSourceIndex in gridView.GetSelectedRows())
+                foreach (int selectedDataSourceIndex in gridView.GetSelectedRows().Where(rowHandle => rowHandle >= 0))
                 {
                     // A row handle is a position in the view after sorting and filtering. It must
                     // be mapped back to the index in the bound list. For example, after sorting,
