@@ -176,10 +176,11 @@ namespace App.Billing
                             }
                             try
                             {
-                                // The cast throws when the edited value is not a TValue; that
-                                // exception and any thrown by the condition are logged, and the
-                                // edit is then accepted as valid.
-                                if (definition.Validator.Condition(item, (TValue)e.Value))
+                                // A value of another type is converted to TValue; when that fails,
+                                // or the condition throws, the exception is logged and the edit is
+                                // rejected.
+                                TValue value = e.Value == null || e.Value is TValue ? (TValue)e.Value : (TValue)Convert.ChangeType(e.Value, Nullable.GetUnderlyingType(typeof(TValue)) ?? typeof(TValue));
+                                if (definition.Validator.Condition(item, value))
                                 {
                                     return;
                                 }
@@ -189,6 +190,8 @@ namespace App.Billing
                             catch (Exception ex)
                             {
                                 LISLogger.WriteErrorLog(ex, null);
+                                e.Valid = false;
+                                e.ErrorText = definition.Validator.ErrorMessage;
                             }
                         });
                     }
