@@ -159,7 +159,7 @@ namespace App.Billing
 				gridView.CustomColumnDisplayText += (sender, e) =>
 				{
 					if (e.Column == builder.Column)
-						e.DisplayText = builder.FieldValueSelector?.Invoke((T)gridView.GetRow(e.ListSourceRowIndex));
+						e.DisplayText = builder.FieldValueSelector?.Invoke((T)gridView.GetRow(gridView.GetRowHandle(e.ListSourceRowIndex)));
 				};
 			}
 			// A column with the same name is removed first, so each field is shown only once.
@@ -295,12 +295,18 @@ namespace App.Billing
         {
 			// This reloads only the given ids from the source query. Each fresh record is swapped
 			// into the same position in the cached list, so row order and the other rows are kept.
+			// A record not yet in the cached list is appended.
 			loadTask = Task.Run(() =>
 			{
 				var typedQuery = query;
 				foreach (var item in typedQuery.Where(entity => ids.Contains(entity.Id)).ToList())
 				{
 					var index = items.FindIndex(entity => entity.Id == item.Id);
+					if (index < 0)
+					{
+						items.Add(item);
+						continue;
+					}
 				
                     items.RemoveAt(index);
 					items.Insert(index, item);
