@@ -187,7 +187,7 @@ namespace App.Billing
                     // Every column shares one CustomColumnDisplayText event, so each handler only
                     // handles its own column.
                     if (e.Column != commonCalculatedColumn.Column) return;
-                    e.DisplayText = commonCalculatedColumn.FieldValueSelector?.Invoke((T)_gridView.GetRow(e.ListSourceRowIndex));
+                    e.DisplayText = commonCalculatedColumn.FieldValueSelector?.Invoke((T)_gridView.GetRow(_gridView.GetRowHandle(e.ListSourceRowIndex)));
                 };
             }
 
@@ -263,6 +263,7 @@ namespace App.Billing
                 foreach (var refreshedRecord in refreshedRecords)
                 {
                     int index = _dataSource.FindIndex(e => e.Id == refreshedRecord.Id);
+                    if (index < 0) continue;
                     _dataSource.RemoveAt(index);
                     _dataSource.Insert(index, refreshedRecord);
                 }
@@ -441,7 +442,7 @@ namespace App.Billing
                 _ => throw new ArgumentOutOfRangeException(nameof(entityStatus), entityStatus, null)
             };
 
-            var filter = new ColumnFilterInfo(status);
+            var filter = entityStatus == EntityStatus.Both ? new ColumnFilterInfo(status) : new ColumnFilterInfo(new DevExpress.Data.Filtering.BinaryOperator(c.FieldName, status));
             var activeFilter = new ViewColumnFilterInfo(c, filter);
 
             _gridView.ActiveFilter.Add(activeFilter);
@@ -531,7 +532,8 @@ namespace App.Billing
 
         private static string GetPropertyName<TKey>(Expression<Func<TKey, object>> expression)
         {
-            if (expression.Body is MemberExpression memberExpression)
+            var body = expression.Body is UnaryExpression unaryExpression ? unaryExpression.Operand : expression.Body;
+            if (body is MemberExpression memberExpression)
             {
                 if (memberExpression.Member is PropertyInfo propertyInfo)
                 {
@@ -540,8 +542,8 @@ namespace App.Billing
             }
 
             // Selectors on value-type properties, such as e => e.Id, box the value. Their body is
-            // then a Convert node rather than a MemberExpression, so they return an empty string
-            // here.
+            // then a Convert node, which is unwrapped above. Other selectors return an empty
+            // string here.
             return string.Empty;
         }
 
