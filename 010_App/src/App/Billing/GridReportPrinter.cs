@@ -71,7 +71,7 @@ namespace App.Billing
                     {
                         // Selected row handles can include group rows, for which GetDataRow
                         // returns null.
-                        dataRows = _gridView.GetSelectedRows().Select(i => _gridView.GetDataRow(i));
+                        dataRows = _gridView.GetSelectedRows().Select(i => _gridView.GetDataRow(i)).Where(r => r != null);
                     }
                     else
                     {
