@@ -198,6 +198,8 @@ namespace App.Billing
             var view = e.Target as DevExpress.XtraGrid.Views.Grid.GridView;
             var sourceView = (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Source as DevExpress.XtraGrid.Views.Grid.GridView;
 
+            this.CurrentScrollDirection = ScrollDirection.None;
+
             if (e.Action == DevExpress.Utils.DragDrop.DragDropActions.Cancel)
             {
                 return;
@@ -328,6 +330,10 @@ namespace App.Billing
 
                         dt.Rows.Remove(row);
                         dt.Rows.InsertAt(newRow, targetIndex);
+                        if (targetSourceRowIndex < indexes[0])
+                        {
+                            targetIndex++;
+                        }
                     }
 
                     break;
@@ -338,8 +344,10 @@ namespace App.Billing
                     // position after the removal.
                     targetIndex = (targetSourceRowIndex > indexes[indexes.Length - 1]) ? targetSourceRowIndex - 1 : targetSourceRowIndex;
 
-                    // Rows are inserted at one fixed index from last to first, so each earlier row
-                    // pushes the later ones down and the dragged rows keep their relative order.
+                    // Rows are inserted from last to first, so each earlier row pushes the later
+                    // ones down and the dragged rows keep their relative order. When the target lies
+                    // below, the index is lowered after each insert because removing an earlier row
+                    // shifts the inserted ones up.
                     for (int i = list.Count - 1; i >= 0; i--)
                     {
                         var row = list[i];
@@ -349,6 +357,10 @@ namespace App.Billing
 
                         dt.Rows.Remove(row);
                         dt.Rows.InsertAt(newRow, targetIndex);
+                        if (targetSourceRowIndex > indexes[indexes.Length - 1])
+                        {
+                            targetIndex--;
+                        }
                     }
 
                     break;
