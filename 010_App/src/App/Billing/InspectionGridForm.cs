@@ -197,13 +197,17 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, "Resend" + "Result… " + " (0%)", "Resend additional copies is on queue…", false, false, ParentFormState.Locked);
 
-            using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
+            try
             {
-                // The service call runs off the UI thread so the busy screen can repaint. If it
-                // throws, CloseSplash is skipped and the exception escapes this async void
-                // handler.
-                await Task.Run(() => orderService.ResendAdditionalCopies(selectedIds));
-
+                using (var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>())
+                {
+                    // The service call runs off the UI thread so the busy screen can repaint. If it
+                    // throws, the busy screen is still closed and the error goes on to the handler.
+                    await Task.Run(() => orderService.ResendAdditionalCopies(selectedIds));
+                }
+            }
+            finally
+            {
                 SplashHelper.CloseSplash(true);
             }
         }
