@@ -189,8 +189,8 @@ internal partial class InsuranceBillingForm : ScannerForm
 
 	private bool HasChargeChecksumMismatch()
 	{
-		// Unlike UpdateChargeChecksums, this does not skip invoices whose Charges is null.
-		IEnumerable<ChargeInsuranceDTO> chargesDto = invoiceInsurances.GetVisibleRows().SelectMany(x => x.Charges);
+		// Like UpdateChargeChecksums, this skips invoices whose Charges is null.
+		IEnumerable<ChargeInsuranceDTO> chargesDto = invoiceInsurances.GetVisibleRows().Where(x => x.Charges != null).SelectMany(x => x.Charges);
 		foreach (ChargeInsuranceDTO charge in chargesDto)
 		{
 			if (!ComputeChargeChecksum(charge).Equals(charge.CheckSum))
