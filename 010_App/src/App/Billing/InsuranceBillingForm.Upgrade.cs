@@ -39,9 +39,8 @@ namespace App.Billing
                 item.LoadCharges = true;
                 item.Billing = billingInfos.FirstOrDefault(p => p.OrderId == item.OrderId);
                 item.OrderingPhysicians = orderingPhysicians.Where(p => p.OrderId == item.OrderId).ToList();
-                // Every invoice receives the ids of all fetched diagnoses, not only those of its
-                // own invoice.
-                item.DiagnosisIds = diagnoses.Select(d => d.Id).ToList();
+                // Every invoice receives only the ids of the diagnoses fetched for its own order.
+                item.DiagnosisIds = diagnoses.Where(d => d.OrderIds.Contains(item.OrderId)).Select(d => d.Id).ToList();
                 var invoiceCharges = charges.Where(c => c.InvoiceId == item.Id).ToList();
                 foreach (var charge in invoiceCharges)
                 {
