@@ -130,6 +130,7 @@ namespace App.Billing
         /// </summary>
         public async static global::System.Threading.Tasks.Task<InsuranceBillingForm> CreateAsync(global::System.Collections.Generic.IList<global::MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO> invoices) {
             InsuranceBillingForm form = new InsuranceBillingForm(invoices);
+            await form.SaveInvoicesAsync(invoices);
             return form;
         }
         #endregion
