@@ -322,33 +322,39 @@ namespace App.Billing
             using (context.InvoiceService)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(267362), false, false, ParentFormState.Locked);
-                // These are snapshots taken with ToList. Later changes to the grid selection do
-                // not affect the batch.
-                context.InvoiceInsurances = this.invoiceInsurances.GetRows().ToList();
-                context.ChargeInsurances = this.chargeInsuranceRules.GetRows().ToList();
-                context.InvoiceType = SettingsStore.GetBillingSetting().MaximumDXsAllowedPerInvoice;
-                // ShouldSave is true only when the setting is exactly Allow. Any other value gives
-                // false.
-                context.ShouldSave = SettingsStore.GetBillingSetting().MoreThanOneChargeSameCPTCode == BillingSettingCPTCode.Allow;
-                // CreateInvoiceBatch runs on a thread-pool thread and reads only the context, so
-                // every context field must be filled in before this line. The grid reads above
-                // stay on the UI thread. The await resumes on the WinForms UI context, so the grid
-                // calls below are made on the UI thread.
-                this.ChargeIds = await Task.Run(new Func<IList<int>>(context.CreateInvoiceBatch));
-                // The ids are taken from the same snapshot that was sent to the batch, so the
-                // reorder step and the removal below act on exactly the rows that were invoiced.
-                context.SelectedIds = context.InvoiceInsurances.Select(InsuranceInvoiceForm.DelegateCache.InvoiceKey13 ?? (InsuranceInvoiceForm.DelegateCache.InvoiceKey13 = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, int>(InsuranceInvoiceForm.DelegateCache.Instance.GetInvoiceSlotKey))).ToList();
-                await this.SendInvoicesAsync(context.SelectedIds);
-                // This drops the processed rows from the grid's source list. A row the user
-                // selected after the snapshot is not removed.
-                this.invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(context.IsSelected));
-                this.ScheduleFormAction();
-                this.QueueChargeLoad();
-                this.invoiceGrid.UnSelectAllRow();
-                this.chargeGrid.Clear();
-                // The splash is closed before the confirmation, so the message box is not shown
-                // behind it.
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    // These are snapshots taken with ToList. Later changes to the grid selection do
+                    // not affect the batch.
+                    context.InvoiceInsurances = this.invoiceInsurances.GetRows().ToList();
+                    context.ChargeInsurances = this.chargeInsuranceRules.GetRows().ToList();
+                    context.InvoiceType = SettingsStore.GetBillingSetting().MaximumDXsAllowedPerInvoice;
+                    // ShouldSave is true only when the setting is exactly Allow. Any other value gives
+                    // false.
+                    context.ShouldSave = SettingsStore.GetBillingSetting().MoreThanOneChargeSameCPTCode == BillingSettingCPTCode.Allow;
+                    // CreateInvoiceBatch runs on a thread-pool thread and reads only the context, so
+                    // every context field must be filled in before this line. The grid reads above
+                    // stay on the UI thread. The await resumes on the WinForms UI context, so the grid
+                    // calls below are made on the UI thread.
+                    this.ChargeIds = await Task.Run(new Func<IList<int>>(context.CreateInvoiceBatch));
+                    // The ids are taken from the same snapshot that was sent to the batch, so the
+                    // reorder step and the removal below act on exactly the rows that were invoiced.
+                    context.SelectedIds = context.InvoiceInsurances.Select(InsuranceInvoiceForm.DelegateCache.InvoiceKey13 ?? (InsuranceInvoiceForm.DelegateCache.InvoiceKey13 = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO, int>(InsuranceInvoiceForm.DelegateCache.Instance.GetInvoiceSlotKey))).ToList();
+                    await this.SendInvoicesAsync(context.SelectedIds);
+                    // This drops the processed rows from the grid's source list. A row the user
+                    // selected after the snapshot is not removed.
+                    this.invoiceInsurances.FilterRows(new Predicate<InvoiceInsuranceDTO>(context.IsSelected));
+                    this.ScheduleFormAction();
+                    this.QueueChargeLoad();
+                    this.invoiceGrid.UnSelectAllRow();
+                    this.chargeGrid.Clear();
+                }
+                finally
+                {
+                    // The splash is closed before the confirmation, so the message box is not shown
+                    // behind it.
+                    SplashHelper.CloseSplash(true);
+                }
                 MessageDialogs.ShowMessage(ResourceStrings.GetString2(340334), ReviewStage.Draft, MessageBoxButtons.OK, "", this, new object[0]);
                 // Setting DialogResult on a form shown modally closes it. On a modeless form it
                 // only sets the value.
