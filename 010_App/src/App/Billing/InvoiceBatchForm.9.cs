@@ -35,10 +35,15 @@ namespace App.Billing
                 // captured before the call.
                 await Task.Run<IList<int>>(new Func<IList<int>>(invoiceCreation.CreateInvoiceIds));
             }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
             finally
             {
-                // The service is disposed even if creation throws. In that case the splash stays
-                // open and the list is left untouched.
+                // The service is disposed even if creation throws. In that case the splash is
+                // closed and the list is left untouched.
                 if (invoiceCreation.Service != null)
                     invoiceCreation.Service.Dispose();
             }
@@ -83,6 +88,11 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowModeless(baseReport, this.ParentForm, true, true);
                 }
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
             }
             finally
             {
