@@ -251,9 +251,8 @@ namespace App.Billing
 
             if (lines.Contains(e.Column.FieldName))
             {
-                // This reads the column named by the whole GridNameEditInvoice string, not by the
-                // edited field. With more than one name in that list, no column matches that key.
-                var preciousValue = (decimal)view.GetRowCellValue(e.RowHandle, view.Columns[Resources.GridNameEditInvoice]);
+                // This reads the value of the edited field's column.
+                var preciousValue = (decimal)view.GetRowCellValue(e.RowHandle, e.Column);
 
                 // Quantity must be a boxed int, or the cast throws.
                 var quantity = (int)view.GetRowCellValue(e.RowHandle, view.Columns["Quantity"]);
