@@ -237,7 +237,7 @@ namespace App.Billing
             // Only charges that are selected count toward the total, and only under invoice rows
             // that are not themselves selected.
             var totalClientAmount = invoiceClientPatients
-                .Where(x => x.IsSelected == false)
+                .Where(x => x.IsSelected == false && x.Charges != null)
                 .SelectMany(x => x.Charges)
                 .Where(x => x.IsSelected)
                 .Sum(x => x.Amount);
