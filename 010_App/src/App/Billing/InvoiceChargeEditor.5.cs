@@ -104,9 +104,9 @@ namespace App.Billing
             var clientPatients =
                 Task.Run(() =>
                 {
-                   // Both the fetch and the row updates run on a thread-pool thread, so anything
-                   // that touches controls from here has to be marshalled to the UI thread.
-                   ApplyPatientCharges(LoadPatientCharges(invoiceClientPatientIds, shouldRefresh));
+                   // The fetch runs on a thread-pool thread; the row updates are sent to the UI
+                   // thread.
+                   InvokeOnUiThread2(ApplyPatientCharges, LoadPatientCharges(invoiceClientPatientIds, shouldRefresh));
                 });
 
             return clientPatients;
