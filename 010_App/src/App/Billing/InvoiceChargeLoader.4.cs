@@ -191,7 +191,7 @@ namespace App.Billing
 			await Task.Run(() =>
 			{
 				var selectedChargeIds = expandedIds.Select(x => x);
-				var selectedInvoiceIds = selectedIds.Select(x => x);
+				var selectedInvoiceIds = selectedIds.Select(x => x).ToList();
 
 				expandedIds.Clear();
 				selectedIds.Clear();
