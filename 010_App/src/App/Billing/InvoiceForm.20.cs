@@ -66,8 +66,8 @@ internal partial class InvoiceForm
                     var count = selectedIds.Count - allowed;
                     MessageDialogs.
                         ShowMessage(string.Format(global::LIS.Properties.Resources.ElementAmountRestriction1000, count), ReviewStage.Approved, global::System.Windows.Forms.MessageBoxButtons.OK, string.Empty, this);
-                    // Only the first allowed ids are kept, in the order the dialog returned them.
-                    selectedIds = selectedIds.Take(allowed).ToList();
+                    // Only the first allowed new ids are kept, in the order the dialog returned them.
+                    selectedIds = newIds.Take(allowed).ToList();
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, global::LIS.Properties.Resources.PleaseWait, null, false, true, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
