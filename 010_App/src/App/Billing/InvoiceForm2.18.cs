@@ -43,9 +43,10 @@ namespace App.Billing
                 int overflow = query.ChargeIds.Count - limit;
                 MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.ElementAmountRestriction1000, overflow), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
 
-                // ChargeIds keeps the full uncut list, and BeginLoading later receives that list,
-                // not the trimmed one.
-                ids = query.ChargeIds.Take(limit).ToList(); // Will get the first n list
+                // ChargeIds is cut to the same list, so BeginLoading later receives the trimmed
+                // ids.
+                query.ChargeIds = query.ChargeIds.Take(limit).ToList(); // Will get the first n list
+                ids = query.ChargeIds;
             }
 
             Dictionary<int, string> codeNames = await BuildOrderLookupAsync(ids);
