@@ -66,6 +66,7 @@ namespace App.Billing
 				// dropped.
 				var newIds = query.PatientIds.Take(amountOfOverLimit);
 				ids = newIds.ToList();
+				query.PatientIds = ids.ToList();
 			}
 			Dictionary<int, string> validInvoiceFilter = await LoadOrderMessagesAsync(ids);
 			// Orders that LoadOrderMessagesAsync returns are treated as already handled and are
