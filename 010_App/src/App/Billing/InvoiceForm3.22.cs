@@ -145,6 +145,7 @@ namespace App.Billing
             if (recordsWithSingleInvoiceAndNoInvoiceNumber.Any())
             {
                 MessageDialogs.ShowMessage(() => LIS.Properties.Resources.InvoiceCanceledTestAlert, ReviewStage.Approved, MessageBoxButtons.OK, "", this);
+                continueButton.Enabled = true;
                 return;
             }
 
