@@ -38,7 +38,7 @@ namespace App.Billing
                 DialogResult result = MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.ElementAmountRestriction1000, rowsLost), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
 
                 //Remove items:
-                servicesUnbilledIdList = invoiceMap.ids.Take(maxRows).ToList();
+                servicesUnbilledIdList = invoiceMap.ids = invoiceMap.ids.Take(maxRows).ToList();
             }
 
             var unbilledInvoicesIds = await this.MapIdNamesAsync(servicesUnbilledIdList);
@@ -85,8 +85,7 @@ namespace App.Billing
             this.ReloadAll();
             this.chargeGrid.UnSelectAllRow();
             this.invoiceGrid.Clear();
-            // Receives invoiceMap.ids, which is the list before the cap, not the capped or
-            // filtered list.
+            // Receives invoiceMap.ids, which is the capped list, not the filtered list.
             this.BeginLoad(invoiceMap.ids);
         }
 
