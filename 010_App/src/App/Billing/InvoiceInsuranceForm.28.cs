@@ -101,11 +101,16 @@ namespace App.Billing
                             if (checker.ExcludedOrderIds.Any())
                             {
                                 DialogResult canceledAlertResult = MessageDialogs.ShowMessage(() => global::LIS.Properties.Resources.InvoiceCanceledTestAlert, ReviewStage.Approved, MessageBoxButtons.OK, "", this);
+                                this.primaryButton.Enabled = true;
                             }
                             else
                             {
                                 this.PromptAndClose();
                             }
+                        }
+                        else
+                        {
+                            this.primaryButton.Enabled = true;
                         }
                     }
                 }
