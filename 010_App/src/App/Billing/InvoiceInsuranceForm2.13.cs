@@ -43,24 +43,30 @@ namespace App.Billing
         /// </summary>
         private async void LoadCharges()
         {
-            // The splash locks the parent form; an exception before CloseSplash would leave it
-            // open, since there is no finally.
+            // The splash locks the parent form; the finally closes it even when an exception is
+            // thrown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
-            var invoiceOrderIds = invoiceGrid.GetRowIds().ToList();
-            // Invoice rows the service does not return make Find yield null, and reading Charges
-            // from it then throws.
-            var invoiceInsuranceDTOs = await Task.Run(() => service.GetInvoicesByOrderIds(invoiceOrderIds).ToList());
-            // Charges are copied onto the grid's own row objects so that the rows shown keep their
-            // data and only gain charges.
-            var result = invoiceGrid.GetRows().ToList();
-            foreach (var invoiceInsuranceDTO in result)
+            try
             {
-                var charges = invoiceInsuranceDTOs.Find(n => n.Id == invoiceInsuranceDTO.Id).Charges;
-                invoiceInsuranceDTO.Charges = charges;
+                using var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<InvoiceInsuranceService>();
+                var invoiceOrderIds = invoiceGrid.GetRowIds().ToList();
+                // Invoice rows the service does not return make Find yield null, and reading Charges
+                // from it then throws.
+                var invoiceInsuranceDTOs = await Task.Run(() => service.GetInvoicesByOrderIds(invoiceOrderIds).ToList());
+                // Charges are copied onto the grid's own row objects so that the rows shown keep their
+                // data and only gain charges.
+                var result = invoiceGrid.GetRows().ToList();
+                foreach (var invoiceInsuranceDTO in result)
+                {
+                    var charges = invoiceInsuranceDTOs.Find(n => n.Id == invoiceInsuranceDTO.Id).Charges;
+                    invoiceInsuranceDTO.Charges = charges;
+                }
+                LoadChargesForInvoices(result);
             }
-            LoadChargesForInvoices(result);
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
