@@ -121,13 +121,13 @@ namespace App.Billing
 
             if (getCharge == null) { return; }
 
-            // Slot N of the selection fills ModifierN, so the selection must hold at least four
-            // strings; fewer throws ArgumentOutOfRangeException. A code with no match leaves that
-            // modifier null, and duplicate codes in modifiers make SingleOrDefault throw.
-            getCharge.Modifier1 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAt(0)));
-            getCharge.Modifier2 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAt(1)));
-            getCharge.Modifier3 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAt(2)));
-            getCharge.Modifier4 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAt(3)));
+            // Slot N of the selection fills ModifierN; a missing slot yields no code. A code with
+            // no match leaves that modifier null, and duplicate codes in modifiers make
+            // SingleOrDefault throw.
+            getCharge.Modifier1 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAtOrDefault(0)));
+            getCharge.Modifier2 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAtOrDefault(1)));
+            getCharge.Modifier3 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAtOrDefault(2)));
+            getCharge.Modifier4 = ToInsuranceModifier(modifiers.SingleOrDefault(x => x.Code == selectedObject.Cast<string>().ElementAtOrDefault(3)));
         }
 
         private ModifierInsuranceDTO ToInsuranceModifier(ModifierDTO modifierDTO)
