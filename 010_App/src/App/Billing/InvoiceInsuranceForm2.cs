@@ -185,7 +185,7 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Select-all stays disabled while the background save runs. When the save completes, the
+        /// Select-all stays disabled while the background save runs. When the save succeeds, the
         /// charges are reordered on whatever thread runs the continuation.
         /// </summary>
         private void LoadChargesForInvoices(List<InvoiceInsuranceDTO> invoices)
@@ -199,8 +199,8 @@ namespace App.Billing
             // The ids are recorded before the save starts, so they are already present while the
             // background task is still running.
             selectedIds.AddRange(result.Select(DelegateCache2.Instance.ReadInvoiceId).ToArray());
-            // ContinueWith runs whether the save succeeds or fails, so the charges are reordered
-            // even after an error.
+            // ContinueWith runs whether the save succeeds or fails; the charges are reordered only
+            // after a successful save, and an error is logged.
             var task = Task.Run(() => QueueOrderJobs(result)).ContinueWith(OnBackgroundTaskCompleted);
         }
 
@@ -234,6 +234,11 @@ namespace App.Billing
 
         private void OnBackgroundTaskCompleted(Task task)
         {
+            if (task.IsFaulted)
+            {
+                MIVITIX.LIS.Logging.NLog.LISLogger.WriteErrorLog(task.Exception);
+                return;
+            }
             ReorderCharges();
         }
 
