@@ -56,6 +56,16 @@ namespace App.Billing
                                                                          DateTime.UtcNow));
 
                 SplashHelper.CloseSplash(true);
+                if (failedCodes.Any())
+                {
+                    MessageDialogs.ShowMessage(LIS.Properties.Resources.IxteVoReportSendingError + "\n" + string.Join(", ", failedCodes),
+                                               ReviewStage.Submitted,
+                                               MessageBoxButtons.OK,
+                                               "",
+                                               reportGrid.Options);
+
+                    return;
+                }
                 MessageDialogs.ShowMessage(LIS.Properties.Resources.SuccessfulReportSent,
                                            ReviewStage.Draft,
                                            MessageBoxButtons.OK,
