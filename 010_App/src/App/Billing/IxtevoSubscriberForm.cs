@@ -30,6 +30,8 @@ namespace App.Billing
             InitializeComponent();
             this.subscriberId = subscriberId;
 
+            okButton.Enabled = false;
+            modeRadioGroup.Enabled = false;
             LoadSettings(subscriberId);
         }
 
@@ -57,6 +59,8 @@ namespace App.Billing
             InvokeOnUiThread3(() =>
             {
                 modeRadioGroup.SelectedIndex = setting.IsProductionProcessingMode ? 1 : 0;
+                modeRadioGroup.Enabled = true;
+                okButton.Enabled = true;
             });
         }
 
