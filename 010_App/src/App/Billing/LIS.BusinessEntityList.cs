@@ -50,15 +50,15 @@ namespace App.Billing
         [DefaultValue(true)]
         public bool PrintItemVisible
         {
-            get { return printItem.Visibility == BarItemVisibility.Never; }
-            set { printItem.Visibility = BarItemVisibility.Never; }
+            get { return printItem.Visibility != BarItemVisibility.Never; }
+            set { printItem.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never; }
         }
 
         [DefaultValue(true)]
         public bool ExportItemVisible
         {
-            get { return exportItem.Visibility == BarItemVisibility.Never; }
-            set { exportItem.Visibility = BarItemVisibility.Never; }
+            get { return exportItem.Visibility != BarItemVisibility.Never; }
+            set { exportItem.Visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never; }
         }
 
         public bool ContentEnabled
