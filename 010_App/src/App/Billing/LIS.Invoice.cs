@@ -119,12 +119,17 @@ namespace App.Billing
                 // Two workers share the order id queue. GetConsumingEnumerable hands each batch to
                 // exactly one worker, so no order is fetched twice. Charge batches can therefore
                 // reach the consumer in any order.
-                Task.WaitAll(Enumerable.Range(0, 2).Select(pipeline.StartBatchWorker).ToArray());
-
-                // This must follow WaitAll. Add after CompleteAdding throws
-                // InvalidOperationException. Without this call, the consumer's loop never ends and
-                // consumer.Wait hangs.
-                pipeline.ChargeBatches.CompleteAdding();
+                try
+                {
+                    Task.WaitAll(Enumerable.Range(0, 2).Select(pipeline.StartBatchWorker).ToArray());
+                }
+                finally
+                {
+                    // This must follow WaitAll. Add after CompleteAdding throws
+                    // InvalidOperationException. Without this call, the consumer's loop never ends and
+                    // consumer.Wait hangs.
+                    pipeline.ChargeBatches.CompleteAdding();
+                }
                 consumer.Wait();
             }
         }
