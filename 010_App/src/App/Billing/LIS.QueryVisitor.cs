@@ -75,7 +75,7 @@ namespace App.Billing
             }
             else if (typeof(TProperty) == typeof(DateTime?) && DateTime.TryParse(value.ToString(), out var date))
             {
-                body = Expression.Equal(Expression.Property(expression.Body, "Value"), Expression.Constant(date));
+                body = Expression.AndAlso(Expression.Property(expression.Body, "HasValue"), Expression.Equal(Expression.Property(expression.Body, "Value"), Expression.Constant(date)));
             }
             else if (value.GetType().IsGenericType &&
                 value.GetType().GetGenericTypeDefinition() == typeof(Nullable<>) &&
@@ -87,7 +87,7 @@ namespace App.Billing
                typeof(TProperty).GetGenericTypeDefinition() == typeof(Nullable<>) &&
                typeof(TProperty).GetGenericArguments().Contains(value.GetType()))
             {
-                body = Expression.Equal(Expression.Property(expression.Body, "Value"), Expression.Constant(value));
+                body = Expression.AndAlso(Expression.Property(expression.Body, "HasValue"), Expression.Equal(Expression.Property(expression.Body, "Value"), Expression.Constant(value)));
             }
 
             else if (value.GetType().IsEnum)
