@@ -180,6 +180,7 @@ namespace App.Billing
 				employee.Password = this.hashService.ComputeHash(bytes);
 				unitOfWork.Update<Employee>(employee);
 				bool flag = unitOfWork.Commit(true);
+				return flag;
 			}
 
 			return true;
