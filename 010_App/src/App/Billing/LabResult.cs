@@ -508,6 +508,7 @@ namespace App.Billing
             // values.
             Updated = Deleted = false;
             MarkedForReRun = WasMarkedForReRun;
+            Flag = SourceFlag;
             ApplyAlphaResult();
         }
 
