@@ -153,10 +153,11 @@ namespace App.Billing
                 case DevExpress.Utils.DragDrop.InsertType.After:
                     {
                         // Dropping after a row that lies below the moved row shifts the target
-                        // down by one once the moved row is removed, so the insert index is
-                        // reduced by one. Example: moving row 2 after row 5 removes it, row 5
-                        // becomes index 4, and inserting at 4 places it right after that row.
-                        newTargetRowIndex = dropTargetRowIndex > droppedIndicesInSourceGridHandles[droppedIndicesInSourceGridHandles.Length - 1] ? dropTargetRowIndex - 1 : dropTargetRowIndex;
+                        // up by one once the moved row is removed, so the target index itself is
+                        // the slot after it. Example: moving row 2 after row 5 removes it, row 5
+                        // becomes index 4, and inserting at 5 places it right after that row.
+                        // Dropping after a row above the moved row inserts one past the target.
+                        newTargetRowIndex = dropTargetRowIndex >= gridViewSource.GetDataSourceRowIndex(droppedIndicesInSourceGridHandles[droppedIndicesInSourceGridHandles.Length - 1]) ? dropTargetRowIndex : dropTargetRowIndex + 1;
                         // Rows are reinserted in reverse at a fixed index so that they keep their
                         // original relative order after the target.
                         for (int i = selectedTarget.Count - 1; i >= 0; i--)
@@ -170,10 +171,10 @@ namespace App.Billing
                     break;
                 case DevExpress.Utils.DragDrop.InsertType.Before:
                     {
-                        // Dropping before a row that lies above the moved row has the opposite
-                        // shift, so the index is raised by one. Example: moving row 5 before row 2
-                        // gives an insert index of 3.
-                        newTargetRowIndex = dropTargetRowIndex < droppedIndicesInSourceGridHandles[0] ? dropTargetRowIndex + 1 : dropTargetRowIndex;
+                        // Dropping before a row that lies below the moved row shifts the target
+                        // up by one once the moved row is removed, so the index is reduced by one.
+                        // Example: moving row 2 before row 5 gives an insert index of 4.
+                        newTargetRowIndex = dropTargetRowIndex > gridViewSource.GetDataSourceRowIndex(droppedIndicesInSourceGridHandles[0]) ? dropTargetRowIndex - 1 : dropTargetRowIndex;
                         foreach (var row in selectedTarget)
                         {
                             list.Remove(row);
