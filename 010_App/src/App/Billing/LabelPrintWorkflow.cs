@@ -269,7 +269,7 @@ namespace App.Billing
                 return;
             }
 
-            await PrintRequisitionLabels(orderId, testIds, parentForm, LabelPrintPreferenceScope.REQUISICION);
+            await PrintOrderLabels(orderId, testIds, parentForm, LabelPrintPreferenceScope.REQUISICION);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace App.Billing
                 return;
             }
 
-            await PrintOrderLabels(requisitionId, testIds, parentForm, default(LabelPrintPreferenceScope));
+            await PrintRequisitionLabels(requisitionId, testIds, parentForm, default(LabelPrintPreferenceScope));
         }
 
         /// <summary>
