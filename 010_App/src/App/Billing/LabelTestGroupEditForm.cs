@@ -176,11 +176,12 @@ namespace App.Billing
             // Set the "Specimen type"
             if (e.SpecimenTypeId.HasValue)
             {
-                // The lookup list has to finish loading before SelectedId is set, so the id can
+                // SelectedId is set again once the lookup list finishes loading, so the id can
                 // match an item in the list.
-                if (!this.cbSpecimenTypes.LoadAsync().IsCompleted)
+                Task specimenTypesLoad = this.cbSpecimenTypes.LoadAsync();
+                if (!specimenTypesLoad.IsCompleted)
                 {
-                    this.cbSpecimenTypes.LoadAsync().RunSynchronously();
+                    specimenTypesLoad.ContinueWith(t => this.cbSpecimenTypes.SelectedId = e.SpecimenTypeId, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 this.cbSpecimenTypes.SelectedId = e.SpecimenTypeId;
             }
@@ -188,9 +189,10 @@ namespace App.Billing
             // Set the "Instrument"
             if (e.InstrumentId.HasValue)
             {
-                if (!this.cbInstruments.LoadAsync().IsCompleted)
+                Task instrumentsLoad = this.cbInstruments.LoadAsync();
+                if (!instrumentsLoad.IsCompleted)
                 {
-                    this.cbInstruments.LoadAsync().RunSynchronously();
+                    instrumentsLoad.ContinueWith(t => this.cbInstruments.SelectedId = e.InstrumentId, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 this.cbInstruments.SelectedId = e.InstrumentId;
             }
@@ -282,10 +284,13 @@ namespace App.Billing
             using (LabelFormatEditor frmSelect = new LabelFormatEditor())
             {
                 WinFormsHelpers.ShowDialogTracked(frmSelect, this);
-                // The id is taken whatever result the dialog returns.
-                this.selectedItemId = frmSelect.SelectedId;
+                // The id is taken only when the dialog returns one.
+                if (frmSelect.SelectedId.HasValue)
+                {
+                    this.selectedItemId = frmSelect.SelectedId;
 
-                this.UpdateLabelFormatImage(frmSelect.SelectedId);
+                    this.UpdateLabelFormatImage(frmSelect.SelectedId);
+                }
             }
         }
 
@@ -330,15 +335,20 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), LIS.Properties.Resources.SavingChanges, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
-                    int[] selectedTestItems = relationEngine.GetIds();
+                    try
+                    {
+                        int[] selectedTestItems = relationEngine.GetIds();
 
-                    await Task.Run(() => this.labelTestService.UpdateLabelTestGroupTests(this.SelectedId.Value, selectedTestItems));
+                        await Task.Run(() => this.labelTestService.UpdateLabelTestGroupTests(this.SelectedId.Value, selectedTestItems));
 
-                    this.btnTests.SelectedAmount = selectedTestItems.Length;
+                        this.btnTests.SelectedAmount = selectedTestItems.Length;
 
-                    this.selectedTestIdsList = selectedTestItems.ToList();
-
-                    SplashHelper.CloseSplash(true);
+                        this.selectedTestIdsList = selectedTestItems.ToList();
+                    }
+                    finally
+                    {
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
 
                 this.UpdateFilterButtonState(true);
