@@ -13,6 +13,7 @@ namespace App.Billing
     {
         private FormEnum form;
         private byte[] layoutData;
+        private bool layoutSupplied;
         private CustomLayoutListItem selectedLayout;
         private IContainer components;
         private LabeledStatusBox nameCaption;
@@ -54,9 +55,9 @@ namespace App.Billing
             // The loaded record's form replaces the one given to the constructor, so later saves
             // keep the record's own form.
             form = model.Form;
-            // Only take the stored layout when none is held yet, so bytes passed in through
-            // SetLayoutData before a record loads are kept and saved instead of the stored ones.
-            if (layoutData == null)
+            // Take the stored layout unless bytes passed in through SetLayoutData are still held,
+            // so those are kept and saved instead of the stored ones.
+            if (layoutData == null || !layoutSupplied)
             {
                 layoutData = model.Layout;
             }
@@ -123,6 +124,7 @@ namespace App.Billing
         internal void SetLayoutData(byte[] layout)
         {
             layoutData = layout;
+            layoutSupplied = true;
             // Setting both flags is what lets UpdateSelectedLayout record the result. Without
             // SetLayoutData, SelectedLayout stays null.
             CloseOnModalAdd = true;
