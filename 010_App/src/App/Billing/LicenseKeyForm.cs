@@ -141,8 +141,13 @@ namespace App.Billing
 
         private bool SaveSettings()
         {
-            // Requires a provider to be selected, because the cast reads EditValue without a null
-            // check.
+            // Requires a provider to be selected before the cast reads EditValue.
+            if (providerComboBox.EditValue == null)
+            {
+                MessageDialogs.ShowMessage(LIS.Properties.Resources.AddEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
+                return false;
+            }
+
             var provider = (DocumentServiceProvider)((EnumItem)providerComboBox.EditValue).Value;
 
             var settings = new DocumentSettings();
