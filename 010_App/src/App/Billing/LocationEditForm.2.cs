@@ -36,17 +36,21 @@ namespace App.Billing
             if (WinFormsHelpers.ShowDialogTracked(PathologistSelectionUserControl, this) == DialogResult.OK)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
-
-                // The ids are enumerated several times below (save, cache, count); the saved list,
-                // the cached list and the button total all come from this one selection.
-                var pathologistSelectionList = expressRelation.GetIds();
-                // Saving comes before updating the cached ids and the count, so if the update
-                // throws, the screen keeps showing the previous assignment.
-                locationService.UpdatePathologist(SelectedId.Value, pathologistSelectionList);
-                pathologistIds = pathologistSelectionList.ToList();
-                pathologistQuantityButton.SelectedAmount = pathologistSelectionList.Count();
-
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    // The ids are enumerated several times below (save, cache, count); the saved list,
+                    // the cached list and the button total all come from this one selection.
+                    var pathologistSelectionList = expressRelation.GetIds();
+                    // Saving comes before updating the cached ids and the count, so if the update
+                    // throws, the screen keeps showing the previous assignment.
+                    locationService.UpdatePathologist(SelectedId.Value, pathologistSelectionList);
+                    pathologistIds = pathologistSelectionList.ToList();
+                    pathologistQuantityButton.SelectedAmount = pathologistSelectionList.Count();
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
@@ -71,12 +75,17 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
 
-                var physicianSelectionList = expressRelation.GetIds();
-                locationService.UpdatePhysician(SelectedId.Value, physicianSelectionList);
-                labDirectorPhysicianIds = physicianSelectionList.ToList();
-                labDirectorsButton.SelectedAmount = physicianSelectionList.Count();
-
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    var physicianSelectionList = expressRelation.GetIds();
+                    locationService.UpdatePhysician(SelectedId.Value, physicianSelectionList);
+                    labDirectorPhysicianIds = physicianSelectionList.ToList();
+                    labDirectorsButton.SelectedAmount = physicianSelectionList.Count();
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
 
