@@ -360,10 +360,9 @@ namespace App.Billing
                 // Wakes 30 seconds before the earliest release time, measured by the database
                 // clock rather than the local one. With the one-minute duration, a lock taken at
                 // 10:00:00 is renewed at about 10:00:30.
-                var delay = (releaseTime - unitOfWork.GetServerTime() - new TimeSpan(0, 0, 30)).Value;
-
                 try
                 {
+                    var delay = (releaseTime - unitOfWork.GetServerTime() - new TimeSpan(0, 0, 30)).Value;
                     if (delay > TimeSpan.Zero)
                     {
                         // Cancelling during this wait means a new batch was scheduled, possibly
@@ -417,8 +416,9 @@ namespace App.Billing
                     var newReleaseTime = firstLock.ReleaseTime.Add(_lockDuration);
                     var lockIds = queuedLocks.Select(lockItem => lockItem.EntityId);
                     var lockType = firstLock.Type;
-                    // This renews by type and id only, whoever holds the lock now.
-                    unitOfWork.Update<Lock>(lockItem => lockItem.Type == lockType && lockIds.Contains(lockItem.EntityId), lockItem => new Lock
+                    var userId = firstLock.UserId;
+                    // This renews by type, id and owner, so rows now held by another user are left alone.
+                    unitOfWork.Update<Lock>(lockItem => lockItem.Type == lockType && lockItem.UserId == userId && lockIds.Contains(lockItem.EntityId), lockItem => new Lock
                     {
                         ReleaseTime = newReleaseTime
                     });
@@ -427,7 +427,7 @@ namespace App.Billing
                     // rows deleted in the meantime drop out, and an empty result ends renewal for
                     // that batch.
                     refreshedLocks = unitOfWork.GetRepository<Lock>().GetAll(false).Where(lockItem => lockItem.Type == lockType
-                    && lockIds.Contains(lockItem.EntityId)).ToList();
+                    && lockItem.UserId == userId && lockIds.Contains(lockItem.EntityId)).ToList();
                     unitOfWork.Commit(true);
                     if (refreshedLocks.Any())
                     {
