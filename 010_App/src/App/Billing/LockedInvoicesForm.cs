@@ -112,7 +112,7 @@ namespace App.Billing
 			        null, null, null, null, false, Priority2.None, null, false)
 		        .AddTextColumn(lidto => lidto.PatientBirthdate,
 			        column => column.WithCaption("Birthdate"),
-			        null, birthdate => birthdate.HasValue ? birthdate.Value.ToLocalTime().ToString("dd.MM.yyyy") : null, null, null, false, Priority2.None, null, false)
+			        null, birthdate => birthdate.HasValue ? birthdate.Value.ToString("dd.MM.yyyy") : null, null, null, false, Priority2.None, null, false)
 		        .AddTextColumn(lidto => lidto.LockTime,
 			        column => column.WithCaption("Lock time").WithVisible(false).HideFromCustomization(),
 			        null, lockTime => lockTime.ToLocalTime().ToString("dd.MM.yyyy HH:mm:ss"), null, null, false, Priority2.None, null, false);
@@ -135,9 +135,14 @@ namespace App.Billing
 
 	        // Loading runs off the UI thread so the splash screen stays responsive; the splash is
 	        // closed only after the rows are bound.
-	        await Task.Run(() => this.LoadData());
-
-	        SplashHelper.CloseSplash(true);
+	        try
+	        {
+		        await Task.Run(() => this.LoadData());
+	        }
+	        finally
+	        {
+		        SplashHelper.CloseSplash(true);
+	        }
         }
 
         private void LoadData()
@@ -173,14 +178,19 @@ namespace App.Billing
             // runs inside the background task.
             IEnumerable<int> invoiceIds = this._gridEntity.GetRows().Select(lidto => lidto.InvoiceId);
 
-            await Task.Run(() =>
-				_lockSerivce.UnlockInvoices(invoiceIds));
+            try
+            {
+                await Task.Run(() =>
+				    _lockSerivce.UnlockInvoices(invoiceIds));
 
-            // The list is reloaded after unlocking so rows the service released drop out; the
-            // reload runs only once the unlock task has finished.
-            await Task.Run(() => this.LoadData());
-
-			SplashHelper.CloseSplash(true);
+                // The list is reloaded after unlocking so rows the service released drop out; the
+                // reload runs only once the unlock task has finished.
+                await Task.Run(() => this.LoadData());
+            }
+            finally
+            {
+			    SplashHelper.CloseSplash(true);
+            }
         }
 
         private void OnGridRowSelected(object sender, RowselectedEventArgs e)
