@@ -106,20 +106,25 @@ namespace App.Billing
                       .AddTextColumn(x => x.ClientName, column => column.WithCaption(ResourceStrings.GetString2(6589)), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.PatientLastName, column => column.WithCaption(ResourceStrings.GetString2(392981)), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.PatientFirstName, column => column.WithCaption(ResourceStrings.GetString2(393014)), null, null, null, null, false, Priority2.None, null, false)
-                      .AddTextColumn(x => x.PatientBirthdate, column => column.WithCaption(ResourceStrings.GetString2(269344)), null, x => x?.ToLocalTime().ToString("yyyy-MM-dd"), null, null, false, Priority2.None, null, false)
+                      .AddTextColumn(x => x.PatientBirthdate, column => column.WithCaption(ResourceStrings.GetString2(269344)), null, x => x?.ToString("yyyy-MM-dd"), null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.LockTime, column => column.WithCaption(ResourceStrings.GetString2(393049)).WithVisible(false).HideFromCustomization(), null, x => x.ToLocalTime().ToString("dd.MM.yyyy HH:mm:ss"), null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.TestName, column => column.WithCaption("Test"), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.TestType, column => column.WithCaption(ResourceStrings.GetString2(172760)), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.Status, column => column.WithCaption("Test Status"), null, null, null, null, false, Priority2.None, null, false)));
-            ((ColumnView)grdUnpositionedTests.GetGridView()).Columns.FirstOrDefault(column => column.Name == ResourceStrings.GetString2(393085)).Group();
+            ((ColumnView)grdUnpositionedTests.GetGridView()).Columns.FirstOrDefault(column => column.Name == ResourceStrings.GetString2(393085))?.Group();
             // The splash is shown before the background reload and closed after the awaited task,
-            // so it stays up for the whole reload. If the reload throws, the close call is not
-            // reached.
+            // so it stays up for the whole reload.
             gridEntity.Reload += async (o, e) =>
             {
                 SplashHelper.ShowSplashForm(this, true, true, "Reloading manual tests from locks", null, false, false, ParentFormState.Unlocked);
-                await Task.Run(() => reloadLockedOrderTests());
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => reloadLockedOrderTests());
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             };
             gridEntity.RowSelected += (s, ee) =>
             {
@@ -151,7 +156,7 @@ namespace App.Billing
 
         /// <summary>
         /// async void is used because this is an event handler. Exceptions from the awaited tasks
-        /// surface on the UI thread and skip closing the splash.
+        /// surface on the UI thread after the splash is closed.
         /// </summary>
         private async void btnUnlockSelectedManualTests_Click(object sender, EventArgs e)
         {
@@ -161,9 +166,15 @@ namespace App.Billing
             IEnumerable<int> testIds = grdUnpositionedTests.GetRows().Select(x => x.OrderTestId);
             // Unlock and reload run in sequence off the UI thread; the reload starts only after
             // the unlock task completes, so the grid shows the state after the release.
-            await Task.Run(() => lockService.UnlockOrderTests(testIds));
-            await Task.Run(() => reloadLockedOrderTests());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await Task.Run(() => lockService.UnlockOrderTests(testIds));
+                await Task.Run(() => reloadLockedOrderTests());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         #endregion Private Methods
