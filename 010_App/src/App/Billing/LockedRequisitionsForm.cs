@@ -79,7 +79,7 @@ namespace App.Billing
                     .AddTextColumn(d => d.PatientLastName, column => column.WithCaption("Last Name"), null, null, null, null, false, Priority2.None, null, false)
                     .AddTextColumn(d => d.PatientFirstName, column => column.WithCaption("First Name"), null, null, null, null, false, Priority2.None, null, false)
                     .AddTextColumn(d => d.PatientBirthdate, column => column.WithCaption("Birthdate"), null,
-                        birthdate => birthdate.HasValue ? birthdate.Value.ToLocalTime().ToString("MM/dd/yyyy hh:mm tt") : null,
+                        birthdate => birthdate.HasValue ? birthdate.Value.ToString("MM/dd/yyyy") : null,
                         null, null, false, Priority2.None, null, false)
                     .AddTextColumn(d => d.LockTime, column => column.WithCaption("Lock Time").WithVisible(false).HideFromCustomization(), null,
                         lockTime => lockTime.ToLocalTime().ToString("MM/dd/yyyy hh:mm tt"),
@@ -95,14 +95,19 @@ namespace App.Billing
             _gridEditEntity.RowSelected += GridRowSelected;
 
             // The splash locks the parent form while the service call runs in the background. If
-            // ReloadGridData throws, CloseSplash is never reached.
+            // ReloadGridData throws, the splash is still closed.
             _gridEditEntity.Reload += async (o, e) =>
             {
                 SplashHelper.ShowSplashForm(this, true, true, "Please wait ...", null, false, false, ParentFormState.Locked);
 
-                await Task.Run(() => ReloadGridData());
-
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await Task.Run(() => ReloadGridData());
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             };
 
             _gridEditEntity.ShowRadioButtonFilters = false;
@@ -136,11 +141,17 @@ namespace App.Billing
             // sequence on the worker thread; the ids are the rows bound at that moment, every
             // shown row, not only selected ones.
             var requisitionIds = _gridPresenter.GetRows().Select(d => d.RequisitionId);
-            await Task.Run(() => { _lockService.UnlockRequisitions(requisitionIds); });
-            // Reload only after the unlock task has finished, so the list reflects the locks that
-            // were just released.
-            await Task.Run(() => ReloadGridData());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await Task.Run(() => { _lockService.UnlockRequisitions(requisitionIds); });
+                // Reload only after the unlock task has finished, so the list reflects the locks that
+                // were just released.
+                await Task.Run(() => ReloadGridData());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected override void Dispose(bool disposing)
