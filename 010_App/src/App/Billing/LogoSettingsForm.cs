@@ -112,7 +112,12 @@ namespace App.Billing
         {
             var ms = new System.IO.MemoryStream();
             ms.Write(imageBytes, 0, Convert.ToInt32(imageBytes.Length));
-            var image = new Bitmap(ms, false);
+            ms.Position = 0;
+            Bitmap image;
+            using (var decoded = new Bitmap(ms, false))
+            {
+                image = new Bitmap(decoded);
+            }
             ms.Dispose();
 
             return image;
