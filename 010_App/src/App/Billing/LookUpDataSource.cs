@@ -512,11 +512,9 @@ namespace App.Billing
         {
             get
             {
-                // Returns no ids when the view's data source is not an enumerable of LISDTO, which
-                // includes the instant-feedback source.
-                if (!(this.gridView.DataSource is IEnumerable<LISDTO> arrayList))
-                    return Enumerable.Empty<int>();
-                return arrayList.Select(item => item.Id);
+                // Reads the "Id" value of each selected row, which also works with the
+                // instant-feedback source.
+                return this.gridView.GetSelectedRows().Select(rowHandle => this.gridView.GetRowCellValue(rowHandle, "Id")).OfType<int>().ToList();
             }
         }
 
@@ -532,10 +530,8 @@ namespace App.Billing
 
         public IEnumerable<TDataTransferObject> GetFilteredSelection(Expression<Func<TDataTransferObject, bool>> getDataTransferObject)
         {
-            // Data-source row indexes of the selected rows, captured before any server query runs.
-            // They are later used as positions into the re-queried, re-ordered id list, so they
-            // only line up when the query below returns rows in the same order the grid shows.
-            IEnumerable<int> allSelectedRowsFocusIndexes = this.gridView.GetSelectedRows().Select(rowHandle => this.gridView.GetDataSourceRowIndex(rowHandle));
+            // Ids of the selected rows, captured before any server query runs.
+            List<int> allSelectedRowIds = this.gridView.GetSelectedRows().Select(rowHandle => this.gridView.GetRowCellValue(rowHandle, "Id")).OfType<int>().ToList();
 
             CriteriaToExpressionConverter criteriaToExpressionConverter = new CriteriaToExpressionConverter();
             // Translates the grid's active filter criteria into a LINQ Where on the original
@@ -544,19 +540,16 @@ namespace App.Billing
 
             // add order according to the way they were ordered in the grid before we get them from server.
             // that's why we use gridView.SortInfo
-            GridColumn sortingColumn = this.gridView.SortInfo[0].Column;
+            GridColumn sortingColumn = this.gridView.SortInfo.Count > 0 ? this.gridView.SortInfo[0].Column : null;
 
             // Only the first sort column is carried over; secondary sort columns in the grid are
-            // ignored. This assumes the grid has at least one sort column, for example one added
-            // by SortById, since SortInfo[0] is read unconditionally.
-            IQueryable<TDataTransferObject> orderedDataQueryable = (IQueryable<TDataTransferObject>)dataQueryable.MakeOrderBy(
+            // ignored. Without a sort column the query is left unordered.
+            IQueryable<TDataTransferObject> orderedDataQueryable = sortingColumn == null ? (IQueryable<TDataTransferObject>)dataQueryable : (IQueryable<TDataTransferObject>)dataQueryable.MakeOrderBy(
                                                                                     criteriaToExpressionConverter,
                                                                                     new ServerModeOrderDescriptor(
                                                                                             new OperandProperty(sortingColumn.FieldName),
                                                                                             sortingColumn.SortOrder == ColumnSortOrder.Descending));
-            // The caller's extra predicate is applied after ordering. It can drop rows, so the
-            // selected row indexes captured above can then point at different ids or fall past the
-            // end of the list.
+            // The caller's extra predicate is applied after ordering and can drop rows.
             if (getDataTransferObject != null)
             {
                 orderedDataQueryable = orderedDataQueryable.Where(getDataTransferObject);
@@ -570,13 +563,8 @@ namespace App.Billing
                 return orderedDataQueryable;
             }
 
-            // Materialises all ids in grid order so the selected positions can be mapped back to
-            // ids. For example, rows at indexes 0 and 2 in an id list [7, 3, 9] give ids 7 and 9.
-            List<int> allDataQueryIds  = orderedDataQueryable.Select(LISDTO => LISDTO.Id).ToList();
-            IEnumerable<int> allSelectedIds = allSelectedRowsFocusIndexes.Select(i => allDataQueryIds[i]);
             // Keeps the server ordering while restricting the result to the selected ids.
-            // allSelectedIds is lazy and is evaluated again each time the result is enumerated.
-            return orderedDataQueryable.Where(x => allSelectedIds.Contains(x.Id));
+            return orderedDataQueryable.Where(x => allSelectedRowIds.Contains(x.Id));
         }
 
 
