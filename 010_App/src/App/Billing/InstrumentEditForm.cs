@@ -213,8 +213,7 @@ namespace App.Billing
             _txtFileId.Clear();
             _cbLocationId.CancelEdit();
             _cbDepartmentId.CancelEdit();
-            // Resetting the badge here matters because UpdateTestCount never lowers it for an
-            // instrument with no tests.
+            // The badge is reset here so a cleared record shows no tests.
             _txtQuantityResult.SelectedAmount = 0;
         }
 
@@ -392,18 +391,14 @@ namespace App.Billing
 
         /// <summary>
         /// countTask.Result rethrows the fetch's failure as an AggregateException. A count of zero
-        /// leaves the badge as it was. ClearRecord and the relation dialog are the places that
-        /// reset it.
+        /// hides the badge and resets it to zero.
         /// </summary>
         private void UpdateTestCount(Task<int> countTask)
         {
             int count = countTask.Result;
-            if (count > 0)
-            {
-                // ShowUIManager touches the control, so it is sent to the UI thread.
-                InvokeOnUiThread3(() => _txtQuantityResult.ShowUIManager(true));
-                InvokeOnUiThread3(() => _txtQuantityResult.SelectedAmount = count);
-            }
+            // ShowUIManager touches the control, so it is sent to the UI thread.
+            InvokeOnUiThread3(() => _txtQuantityResult.ShowUIManager(count > 0));
+            InvokeOnUiThread3(() => _txtQuantityResult.SelectedAmount = count);
         }
 
         /// <summary>
