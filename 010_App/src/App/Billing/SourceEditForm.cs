@@ -211,9 +211,9 @@ namespace App.Billing
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
-                components.Dispose();
+                components?.Dispose();
                 this.microbiologySourceService?.Dispose();
             }
 

@@ -87,9 +87,9 @@ namespace App.Billing
         #endregion
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
-                components.Dispose();
+                components?.Dispose();
                 oService.Dispose();
             }
 
