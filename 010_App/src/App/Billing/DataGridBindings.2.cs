@@ -89,8 +89,14 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Unlocked);
             // What gets stored is the editor's selection key, not its displayed text.
-            departmentService.SetComments(SelectedId.Value, commentsEditor.GetSelectionKey());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                departmentService.SetComments(SelectedId.Value, commentsEditor.GetSelectionKey());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void OnLoadComments(object sender, EventArgs e)

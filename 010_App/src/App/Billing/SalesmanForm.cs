@@ -396,8 +396,14 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, Resources.Data, Resources.Saving_Comments, false, true, ParentFormState.Locked);
-            this._salesmanService.SetComments(this.SelectedId.Value, this.commentsEditor.GetSelectionKey());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                this._salesmanService.SetComments(this.SelectedId.Value, this.commentsEditor.GetSelectionKey());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void LoadComments(object sender, EventArgs e)

@@ -181,10 +181,16 @@ namespace App.Billing
                 false,
                 true,
                 ParentFormState.Locked);
-            // The splash locks the parent form while the call runs; if SetComments throws,
-            // CloseSplash is skipped.
-            this.microbiologySourceService.SetComments(this.SelectedId.Value, this.CCMENTButtonComments.GetSelectionKey());
-            SplashHelper.CloseSplash(true);
+            // The splash locks the parent form while the call runs and is closed also when
+            // SetComments throws.
+            try
+            {
+                this.microbiologySourceService.SetComments(this.SelectedId.Value, this.CCMENTButtonComments.GetSelectionKey());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>

@@ -375,16 +375,21 @@ namespace App.Billing
                 return;
             }
 
-            // The splash is closed only after SetComments returns, so an exception from the
-            // service leaves it open.
+            // The splash is closed after SetComments returns, also when the service throws.
             SplashHelper.ShowSplashForm(
                 this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true,
                 ParentFormState.Unlocked);
 
             // The comment set is saved under the row selected at save time, so changing the
             // selection while the comment button is open redirects the save to that row.
-            _specimenTypeService.SetComments(SelectedId.Value, btnComments.GetSelectionKey());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                _specimenTypeService.SetComments(SelectedId.Value, btnComments.GetSelectionKey());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void LoadComments(

@@ -229,10 +229,15 @@ namespace App.Billing
             if (SelectedId.HasValue)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, true, ParentFormState.Locked);
-                // The splash is closed only after a normal return, so an exception from
-                // SetComments leaves it open.
-                await Task.Run(() => { _webSupplyService.SetComments(SelectedId.Value, ctrlEntityButtonComments.GetSelectionKey()); });
-                SplashHelper.CloseSplash(true);
+                // The splash is closed also when SetComments throws.
+                try
+                {
+                    await Task.Run(() => { _webSupplyService.SetComments(SelectedId.Value, ctrlEntityButtonComments.GetSelectionKey()); });
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
         /// <summary>
