@@ -103,7 +103,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(fieldExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, fieldExpression.ToString()));
                     }
 
                     return string.Empty;
@@ -121,7 +121,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(fieldExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, fieldExpression.ToString()));
                     }
 
                     return string.Empty;
@@ -148,7 +148,7 @@ namespace App.Billing
                     }
                     catch (NullReferenceException ex)
                     {
-                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, JsonConvert.SerializeObject(fieldExpression)));
+                        LISLogger.WriteErrorLog(ex, string.Format(ResourceStrings.GetString2(389742), entity, fieldExpression.ToString()));
                     }
 
                     return string.Empty;
