@@ -151,10 +151,10 @@ namespace App.Billing
                 LISBarItem localItem = lisBarItem;
 
                 BarItem barItem = null;
-                // An item that no other item names as its parent is treated as top level and goes
+                // An item whose parent is not among the items is treated as top level and goes
                 // into buttonItems. Only those items are linked directly onto the toolbar in the
                 // second loop.
-                if (!this.barItemSources.Any(x => x.ParentName == localItem.Name))
+                if (!this.barItemSources.Any(x => x.Name == localItem.ParentName))
                 {
                     if (localItem.Children.Any())
                     {
@@ -176,7 +176,7 @@ namespace App.Billing
 
                     this.buttonItems.Add(barItem);
                 }
-                else if (this.barItemSources.Any(x => x.ParentName == localItem.Name))
+                else if (this.barItemSources.Any(x => x.Name == localItem.ParentName))
                 {
                     if (!localItem.Children.Any())
                     {
