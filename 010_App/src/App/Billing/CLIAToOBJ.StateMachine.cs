@@ -47,7 +47,7 @@ namespace App.Billing
 
                 // Cap the grid at MaxElementCount rows. With a cap of 1000, 900 rows already
                 // loaded and 300 picked, delta is 100, so the warning reports 200 and only the
-                // first 100 picked ids are kept.
+                // first 100 new picked ids are kept.
                 if (orderIDsInserted.Count + orderIDsLeft.Count > MaxElementCount)
                 {
                     var delta = MaxElementCount - orderIDsInserted.Count;
@@ -60,7 +60,7 @@ namespace App.Billing
                         "",
                         this);
 
-                    orderIDs = orderIDs.Take(delta).ToList();
+                    orderIDs = orderIDsLeft.Take(delta).ToList();
                 }
 
                 SplashHelper.ShowSplashForm(

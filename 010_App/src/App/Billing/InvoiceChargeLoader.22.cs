@@ -47,9 +47,8 @@ namespace App.Billing
                     var countSelected = MaxSelectableItems - gridOrderIds.Count;
                     var countnotselected = orders.Count - countSelected;
                     MessageDialogs.ShowMessage(string.Format(Resources.ElementAmountRestriction1000, countnotselected), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
-                    // Take keeps the first picks in dialog order, and those may include orders
-                    // already in the grid.
-                    orders = orders.Take(countSelected).ToList();
+                    // Take keeps the first new picks in dialog order.
+                    orders = Difference.Take(countSelected).ToList();
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, "", null, false, true, (ParentFormState)1);

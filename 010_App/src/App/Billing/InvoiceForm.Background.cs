@@ -31,7 +31,7 @@ namespace App.Billing
                 int numberAllowed = DefaultPageLimit;
                 int remainder = closure.PatientIds.Count - numberAllowed;
                 MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.ElementAmountRestriction1000, remainder), ReviewStage.Approved, MessageBoxButtons.OK, nameof(LIS.Properties.Resources.ElementAmountRestriction1000), this);
-                List<int> allowedIdList = closure.PatientIds.Take(numberAllowed).ToList();
+                List<int> allowedIdList = closure.PatientIds = closure.PatientIds.Take(numberAllowed).ToList();
                 ids = allowedIdList;
             }
 

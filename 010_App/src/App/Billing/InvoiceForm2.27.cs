@@ -47,7 +47,7 @@ namespace App.Billing
                     int skipped = filter.ChargeIds.Count - allowed;
                     Form invoice = this;
                     MessageDialogs.ShowMessage(string.Format(Resources.ElementAmountRestriction1000, skipped), ReviewStage.Approved, MessageBoxButtons.OK, "", invoice);
-                    filter.ChargeIds = filter.ChargeIds.Take(allowed).ToList();
+                    filter.ChargeIds = elementIds2.Take(allowed).ToList();
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);

@@ -45,9 +45,9 @@ namespace App.Billing
                         var form = this;
                         DialogResult dialogResult = MessageDialogs.ShowMessage(String.Format(Resources.ElementAmountRestriction1000, remainingPatientCount), ReviewStage.Approved, MessageBoxButtons.OK, "", form);
 
-                        // Keeps the first ids in search order, and these may include patients
-                        // already loaded. The rest are dropped after the warning.
-                        patientIds = patientIds.Take(canProcessPatientCount).ToList();
+                        // Keeps the first new ids in search order. The rest are dropped after the
+                        // warning.
+                        patientIds = newPatientIds.Take(canProcessPatientCount).ToList();
                     }
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
 

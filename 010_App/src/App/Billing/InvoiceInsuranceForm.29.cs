@@ -43,7 +43,7 @@ namespace App.Billing
                     int remaining = MaxDisplayedCount - existingOrderOids.Count;
                     int skipped = buffer.InvoiceIds.Count - remaining;
                     MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.ElementAmountRestriction1000, skipped), ReviewStage.Approved, MessageBoxButtons.OK, "", this);
-                    buffer.InvoiceIds = buffer.InvoiceIds.Take(remaining).ToList();
+                    buffer.InvoiceIds = newOrderOids.Take(remaining).ToList();
                 }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
                 List<int> filteredOrderOids = await FilterIdsAsync(buffer.InvoiceIds);

@@ -90,9 +90,8 @@ namespace App.Billing
                         this
                     );
 
-                    // Keeps the first allowedCount ids in pick order, whether or not they are
-                    // already in the grid.
-                    invoiceNos = invoiceNos.Take(allowedCount).ToList();
+                    // Keeps the first allowedCount new ids in pick order.
+                    invoiceNos = newIds.Take(allowedCount).ToList();
                 }
 
                 SplashHelper.ShowSplashForm(
