@@ -138,7 +138,7 @@ namespace App.Billing{
 			/// only after both workers have finished, so the consumer's loop can end. Calling it
 			/// any earlier would make the workers' Add throw.
 			/// </summary>
-			internal void RunChargeLoad(){ var state=new ChargeLoadState(); state.owner=this; state.orderBatches=this.form.SplitIntoBatches(this.orderIds); state.chargeBatches=new System.Collections.Concurrent.BlockingCollection<IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO>>(500); var consumer=Task.Run(new System.Action(state.WriteChargeBatches)); Task.WaitAll(Enumerable.Range(0, 2).Select(state.StartWorker).ToArray()); state.chargeBatches.CompleteAdding(); consumer.Wait(); }
+			internal void RunChargeLoad(){ var state=new ChargeLoadState(); state.owner=this; state.orderBatches=this.form.SplitIntoBatches(this.orderIds); state.chargeBatches=new System.Collections.Concurrent.BlockingCollection<IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO>>(500); var consumer=Task.Run(new System.Action(state.WriteChargeBatches)); try { Task.WaitAll(Enumerable.Range(0, 2).Select(state.StartWorker).ToArray()); } finally { state.chargeBatches.CompleteAdding(); } consumer.Wait(); }
 		}
 		private sealed class ChargeLoadState
 		{

@@ -424,12 +424,18 @@ namespace App.Billing
                 // This starts two producer tasks that share the one input queue. The index from
                 // Enumerable.Range is ignored and only sets the number of producers. WaitAll
                 // returns only after both have finished adding.
-                Task.WaitAll(Enumerable.Range(0, 2).Select(worker.StartProducerTask).ToArray());
-                // CompleteAdding must follow WaitAll. The consumer's loop ends only once adding is
-                // complete and the queue is empty. Without this call, consumer.Wait below would
-                // block forever. Called before the producers finish, a later Add would throw
-                // InvalidOperationException.
-                worker.ChargeBatches.CompleteAdding();
+                try
+                {
+                    Task.WaitAll(Enumerable.Range(0, 2).Select(worker.StartProducerTask).ToArray());
+                }
+                finally
+                {
+                    // CompleteAdding must follow WaitAll. The consumer's loop ends only once adding is
+                    // complete and the queue is empty. Without this call, consumer.Wait below would
+                    // block forever. Called before the producers finish, a later Add would throw
+                    // InvalidOperationException.
+                    worker.ChargeBatches.CompleteAdding();
+                }
                 // Waiting here keeps RunChargePipeline from returning until every queued batch has
                 // been applied. An exception thrown in the consumer surfaces here as an
                 // AggregateException.

@@ -289,10 +289,16 @@ namespace App.Billing {
 				// applies them. WaitAll returns only after both producers finish, so
 				// CompleteAdding must come after it; calling it earlier would make Add throw in a
 				// producer still working.
-				Task.WaitAll(Enumerable.Range(0, 2).Select(new Func<int, Task>(state.StartOrderWorker)).ToArray());
-				// Marking the charge queue complete ends the consumer's foreach once it has
-				// drained what is left. Without it, consumer.Wait would block forever.
-				state.ChargeBatches.CompleteAdding();
+				try
+				{
+					Task.WaitAll(Enumerable.Range(0, 2).Select(new Func<int, Task>(state.StartOrderWorker)).ToArray());
+				}
+				finally
+				{
+					// Marking the charge queue complete ends the consumer's foreach once it has
+					// drained what is left. Without it, consumer.Wait would block forever.
+					state.ChargeBatches.CompleteAdding();
+				}
 				consumer.Wait();
 			}
 		}
