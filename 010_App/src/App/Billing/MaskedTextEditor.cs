@@ -159,7 +159,7 @@ namespace App.Billing
         {
             // Returns a fixed string and does not look at the current text or any validation
             // result.
-            return "(([0-9a-zA-Z_%-])+[.])+|([0-9a-zA-Z_%-])+)+@((([0-9a-zA-Z_-])+[.])+|([0-9a-zA-Z_-])+)+";
+            return EmailPattern;
         }
 
         public string GetMaskMessage()
