@@ -216,7 +216,7 @@ namespace App.Billing
 			switch (e.InsertType)
 			{
 				case InsertType.After:
-					newRowIndex = dataSourceRowIndex < draggedRows[0] ? dataSourceRowIndex + 1 : dataSourceRowIndex;
+					newRowIndex = dataSourceRowIndex < source.GetDataSourceRowIndex(draggedRows[0]) ? dataSourceRowIndex + 1 : dataSourceRowIndex;
 					for (int i = 0; i < testOrders.Count; i++)
 					{
 						bool removed = list.Remove(testOrders[i]);
@@ -224,7 +224,7 @@ namespace App.Billing
 					}
 					break;
 				case InsertType.Before:
-					newRowIndex = dataSourceRowIndex > draggedRows[draggedRows.Length - 1] ? dataSourceRowIndex - 1 : dataSourceRowIndex;
+					newRowIndex = dataSourceRowIndex > source.GetDataSourceRowIndex(draggedRows[draggedRows.Length - 1]) ? dataSourceRowIndex - 1 : dataSourceRowIndex;
 					for (int i = testOrders.Count - 1; i >= 0; i--)
 					{
 						var transaction1 = testOrders[i];

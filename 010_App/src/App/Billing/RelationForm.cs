@@ -775,7 +775,7 @@ namespace App.Billing
                     // When dropping before a row that lies below the dragged block, removing the
                     // dragged rows shifts the target up by one. Example: dragging handle 1 before
                     // index 4 inserts at 3.
-                    newRowIndex = targetRowIndex > sourceHandles[sourceHandles.Length - 1] ? targetRowIndex - 1 : targetRowIndex;
+                    newRowIndex = targetRowIndex > sourceGridView.GetDataSourceRowIndex(sourceHandles[sourceHandles.Length - 1]) ? targetRowIndex - 1 : targetRowIndex;
                     // Inserting at a fixed index in reverse order keeps the dragged rows in their
                     // original relative order.
                     for (int i = draggedRows.Count - 1; i >= 0; i--)
@@ -790,7 +790,7 @@ namespace App.Billing
                 case InsertType.After:
                     // When dropping after a row that lies above the dragged block, the insert goes
                     // one past the target. Example: dragging handle 5 after index 2 inserts at 3.
-                    newRowIndex = targetRowIndex < sourceHandles[0] ? targetRowIndex + 1 : targetRowIndex;
+                    newRowIndex = targetRowIndex < sourceGridView.GetDataSourceRowIndex(sourceHandles[0]) ? targetRowIndex + 1 : targetRowIndex;
                     for (int i = 0; i < draggedRows.Count; i++)
                     {
                         var oldRow = draggedRows[i];

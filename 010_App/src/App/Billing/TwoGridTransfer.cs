@@ -365,7 +365,7 @@ namespace App.Billing
                         // dragged rows does not shift it, so the insert goes one past it;
                         // otherwise removal has already moved it up by one. Example: dropping rows
                         // 5 and 6 after row 2 inserts at 3, but after row 8 it inserts at 8.
-                        targetNewIndex = targetRowIndex < sourceRows[0] ? targetRowIndex + 1 : targetRowIndex;
+                        targetNewIndex = targetRowIndex < gridView.GetDataSourceRowIndex(sourceRows[0]) ? targetRowIndex + 1 : targetRowIndex;
                         int i = 0;
                         // Inserting each item at the same index in forward order would reverse
                         // them, but every Remove before the insert keeps the earlier items in
@@ -384,7 +384,7 @@ namespace App.Billing
                         // Mirror of the After case: a drop row past the last dragged row moves up
                         // by one once the dragged rows are removed. Example: dropping rows 2 and 3
                         // before row 7 inserts at 6.
-                        targetNewIndex = targetRowIndex > sourceRows[sourceRows.Length - 1] ? targetRowIndex - 1 : targetRowIndex;
+                        targetNewIndex = targetRowIndex > gridView.GetDataSourceRowIndex(sourceRows[sourceRows.Length - 1]) ? targetRowIndex - 1 : targetRowIndex;
                         // Inserting from the last item to the first at one fixed index leaves the
                         // block in its original order.
                         for (int i = itemstoMove.Count - 1; i >= 0; i--)
