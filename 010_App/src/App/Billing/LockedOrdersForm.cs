@@ -113,7 +113,7 @@ namespace App.Billing
                        .AddTextColumn(i => i.ClientName, e => e.WithCaption(nameof(LockedOrderDTO.ClientName)), null, null, null, null, false, Priority2.None, null, false)
                        .AddTextColumn(i => i.PatientLastName, e => e.WithCaption(nameof(LockedOrderDTO.PatientLastName)), null, null, null, null, false, Priority2.None, null, false)
                        .AddTextColumn(i => i.PatientFirstName, e => e.WithCaption(nameof(LockedOrderDTO.PatientFirstName)), null, null, null, null, false, Priority2.None, null, false)
-                       .AddTextColumn(i => i.PatientBirthdate, e => e.WithCaption(nameof(LockedOrderDTO.PatientBirthdate)), null, index => index?.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false)
+                       .AddTextColumn(i => i.PatientBirthdate, e => e.WithCaption(nameof(LockedOrderDTO.PatientBirthdate)), null, index => index?.ToString("yyyy-MM-dd"), null, null, false, Priority2.None, null, false)
                        .AddTextColumn(i => i.LockTime, e => e.WithCaption(nameof(LockedOrderDTO.LockTime)).WithVisible(false).HideFromCustomization(), null, index => index.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss"), null, null, false, Priority2.None, null, false);
                 }));
 
@@ -166,16 +166,19 @@ namespace App.Billing
             // thread, when UnlockOrders walks it.
             var lockedOrderIds = BillingOrderSource.GetRows().Select(i => i.OrderId);
 
-            // Unlock must finish before the reload, so the refreshed list no longer contains the
-            // released orders.
-            await Task.Run(() => _lockService.UnlockOrders(lockedOrderIds));
-            // LoadLockedOrders queries on this worker thread and marshals only the grid binding
-            // back to the UI thread.
-            await Task.Run(() => LoadLockedOrders());
-
-            // Runs only if both tasks complete; an exception from either skips this line and
-            // leaves the splash open.
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                // Unlock must finish before the reload, so the refreshed list no longer contains the
+                // released orders.
+                await Task.Run(() => _lockService.UnlockOrders(lockedOrderIds));
+                // LoadLockedOrders queries on this worker thread and marshals only the grid binding
+                // back to the UI thread.
+                await Task.Run(() => LoadLockedOrders());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
@@ -185,9 +188,14 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
-            await Task.Run(() => LoadLockedOrders());
-
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await Task.Run(() => LoadLockedOrders());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void InitializeComponent()
