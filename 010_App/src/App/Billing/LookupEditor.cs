@@ -401,12 +401,7 @@ namespace App.Billing
         {
             get
             {
-                // This returns the ids of every row bound to the grid, not only the selected rows.
-                if (!(mGridView.DataSource is IEnumerable<LISDTO> dataSource))
-                {
-                    return Enumerable.Empty<int>();
-                }
-                return dataSource.Select(dataRow => dataRow.Id);
+                return SelectedIds2;
             }
         }
 
@@ -414,18 +409,17 @@ namespace App.Billing
 
         public IEnumerable<TDto> GetSelectedItems(Expression<Func<TDto, bool>> expression)
         {
-            // Selected row handles become data-source indices, with duplicates removed, so they
-            // can be matched against positions in the re-run query.
-            var dataSourceRowIndices = mGridView.GetSelectedRows().Select(rowHandle => mGridView.GetDataSourceRowIndex(rowHandle)).ToList().Distinct().ToList();
+            // Ids of the selected rows, matched against the ids of the re-run query.
+            var selectedRowIds = SelectedIds2.ToList();
             DevExpress.Data.Linq.CriteriaToExpressionConverter converter = new DevExpress.Data.Linq.CriteriaToExpressionConverter();
 
             // The grid's active filter and its first sort column are applied to the query, so the
-            // query's row order matches the grid's. SortInfo must hold at least one entry, which
-            // Show ensures through SortById.
+            // query's row order matches the grid's. Without a sort column the query is left
+            // unordered.
             var columnFilteredQuery = mDataQuery.AppendWhere(converter, mGridView.ActiveFilterCriteria);
-            var columnSortFilterColumn = mGridView.SortInfo[0].Column;
+            var columnSortFilterColumn = mGridView.SortInfo.Count > 0 ? mGridView.SortInfo[0].Column : null;
 
-            var filteredSortedQuery = (IQueryable<TDto>)columnFilteredQuery.MakeOrderBy
+            var filteredSortedQuery = columnSortFilterColumn == null ? (IQueryable<TDto>)columnFilteredQuery : (IQueryable<TDto>)columnFilteredQuery.MakeOrderBy
                 (
                     converter,
                     new DevExpress.Data.ServerModeOrderDescriptor
@@ -442,12 +436,7 @@ namespace App.Billing
             if (mGridView.SelectedRowsCount == mGridView.DataRowCount)
                 return filteredSortedQuery;
 
-            var selectedIds = filteredSortedQuery.Select(row => row.Id).ToList();
-            // The positions map to ids. For example, if the query yields ids [7, 5, 3] and the
-            // selected indices are [0, 2], the result is ids 7 and 3.
-            var selectedRowIndicesById = dataSourceRowIndices.Select(rowIndex => selectedIds[rowIndex]);
-
-            return filteredSortedQuery.Where(row => selectedRowIndicesById.Contains(row.Id));
+            return filteredSortedQuery.Where(row => selectedRowIds.Contains(row.Id));
 
         }
         public void ClearItems()
