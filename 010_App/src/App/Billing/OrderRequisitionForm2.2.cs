@@ -86,10 +86,10 @@ namespace App.Billing
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			// Keys is a flags enum, so HasFlag tests bits, not an exact chord: any key whose code
-			// contains these bits also matches. The chain order decides which shortcut wins when
-			// several bit sets match.
-			bool flag = e.KeyData.HasFlag(Keys.LButton | Keys.MButton | Keys.Back | Keys.Control);
+			// Keys is a flags enum, so the HasFlag tests below test bits, not an exact chord: any key
+			// whose code contains these bits also matches. The chain order decides which shortcut
+			// wins when several bit sets match.
+			bool flag = e.KeyCode == Keys.Enter && e.Control;
 			if (flag)
 			{
 				e.SuppressKeyPress = true;

@@ -157,9 +157,8 @@ internal partial class
 
     protected override void OnKeyDown(KeyEventArgs e)
     {
-        // HasFlag is true whenever both Control and Enter bits are present, so the combination
-        // also matches with Shift or Alt held.
-        if (e.KeyData.HasFlag(Keys.Control | Keys.Enter))
+        // Ctrl+Enter loads; it also matches with Shift or Alt held.
+        if (e.KeyCode == Keys.Enter && e.Control)
         {
             e.SuppressKeyPress = true;
             this.OnLoadAsync(this, new EventArgs());

@@ -391,8 +391,7 @@ namespace App.Billing {
 			// Reset on every key so that only an Alt+digit press handled below leaves the flag
 			// set.
 			ScannerForm.AltKeyHeld = false;
-			// HasFlag is true only when every bit of the combined mask is present in KeyData.
-			if (e.KeyData.HasFlag(Keys.LButton | Keys.MButton | Keys.Back | Keys.Control)) //027
+			if (e.KeyCode == Keys.Enter && e.Control) //027
 			{
 				e.SuppressKeyPress = true;
 				// The same shortcut maps to a different command depending on the current command
@@ -434,8 +433,8 @@ namespace App.Billing {
 				// stopping.
 				var kvpDigits = new List<Keys?>() {Keys.D1,Keys.D2,Keys.D3,Keys.D4,Keys.D5,Keys.D6,Keys.D7,Keys.D8,Keys.D9};
 				var kvpNumpad = new List<Keys?>() {Keys.NumPad1, Keys.NumPad2, Keys.NumPad3, Keys.NumPad4, Keys.NumPad5, Keys.NumPad6, Keys.NumPad7, Keys.NumPad8, Keys.NumPad9 };
-				Keys? digitKey = kvpDigits.FirstOrDefault(key => e.KeyData.HasFlag(key));
-				Keys? numKey = kvpNumpad.FirstOrDefault(key => e.KeyData.HasFlag(key));
+				Keys? digitKey = kvpDigits.FirstOrDefault(key => key == e.KeyCode);
+				Keys? numKey = kvpNumpad.FirstOrDefault(key => key == e.KeyCode);
 				// Alt+digit does nothing until an anchor control has been set through
 				// AnchorControl.
 				if (ctlAdvancedModal != null)
