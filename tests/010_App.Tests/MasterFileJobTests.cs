@@ -1,10 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Billing;
 using LIS.Automapper;
+using LIS.Controls.DevExpressControls.GridControl;
 using LIS.Express.Forms.MasterFiles.Tests;
 using LIS.Express.Forms.Security.ViewModels;
 using LIS.Forms.Main;
+using MIVITIX.Core.BusinessLogic.Enums;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.Billing.Payers;
 using MIVITIX.Core.BusinessLogic.Services.LabManagement;
@@ -14,11 +17,13 @@ using MIVITIX.Core.BusinessLogic.Services.Transmissions;
 using MIVITIX.Core.DataTransferObjects.Billing;
 using MIVITIX.Core.DataTransferObjects.Common;
 using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
+using MIVITIX.Core.DataTransferObjects.LabManagement;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.DataTransferObjects.Security;
 using MIVITIX.Core.DataTransferObjects.Transmissions.Destinations;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing;
+using MIVITIX.Core.Domain.Data.Entities.LabManagement;
 using MIVITIX.Core.Domain.Data.Entities.LabManagement.Employees;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
@@ -182,6 +187,64 @@ namespace LIS.Tests
                 BillingPayer stored = unitOfWork.GetRepository<BillingPayer>().GetById(id);
                 Assert.Equal(("Blue Cross Florida", true), (stored.Name, stored.RequiredInfo.InsuredZipCodeExtra));
             }
+        }
+
+        [Fact]
+        public void LookupFilter_NullableIdPickedInALookup_FindsTheRowsWithThatId()
+        {
+            int hematology;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var department = new Department { Code = "HEM", Name = "Hematology" };
+                unitOfWork.Insert(new Employee { Code = "BEN", Username = "ben", FirstName = "Ben", LastName = "Bench", Phone = "555-0102", Position = "Technologist", Password = new byte[0], Active = true, Department = department });
+                unitOfWork.Insert(new Employee { Code = "CAL", Username = "cal", FirstName = "Cal", LastName = "Cole", Phone = "555-0103", Position = "Technologist", Password = new byte[0], Active = true });
+                unitOfWork.Commit();
+                hematology = department.Id;
+            }
+
+            // The condition an editor's search builds from a department lookup (EntityEditor's ControlBinding3).
+            var lookup = new SearchLookUpControl().BindList<DepartmentDTO>(list => { });
+            lookup.SelectedId = hematology;
+            var filter = new ControlValueFilter<Employee, int?, SearchLookUpControl>(lookup, e => e.DepartmentId, c => c.SelectedId);
+
+            using (IUnitOfWork unitOfWork = Data())
+                Assert.Equal(new[] { "BEN" }, unitOfWork.GetRepository<Employee>().GetAll().Where(filter.Predicate).Select(e => e.Code).ToArray());
+        }
+
+        private static GridBuilder4<BillTypeDTO> BillTypeGrid(out CustomGridView view)
+        {
+            var grid = new CustomGridControl();
+            view = new CustomGridView();
+            grid.MainView = view;
+            GridBuilder4<BillTypeDTO> builder = new GridBuilder4<BillTypeDTO>().SetGridControl(grid).SetGridView(view)
+                .SetAllowInactive(true)
+                .AddEditableColumn<string>(bt => bt.Code)
+                .AddEditableColumn<bool>(bt => bt.Active);
+            builder.Initialize();
+            return builder;
+        }
+
+        [Fact]
+        public void LookupGrid_InactiveAllowed_ChosenInactiveBillTypeIsKept()
+        {
+            GridBuilder4<BillTypeDTO> builder = BillTypeGrid(out _);
+
+            builder.RemoveItems(new object[] { new BillTypeDTO { Id = 1, Code = "A", Active = true }, new BillTypeDTO { Id = 2, Code = "B", Active = false } });
+
+            Assert.Equal(new[] { 1, 2 }, builder.VisibleIds.OrderBy(id => id).ToArray());
+        }
+
+        [Fact]
+        public void LookupGrid_ActiveStatus_ShowsOnlyActiveRows()
+        {
+            GridBuilder4<BillTypeDTO> builder = BillTypeGrid(out CustomGridView view);
+            builder.AddItem(new BillTypeDTO { Id = 1, Code = "A", Active = true });
+            builder.AddItem(new BillTypeDTO { Id = 2, Code = "B", Active = false });
+
+            builder.SetStatus(EntityStatus.Active);
+
+            Assert.Equal(1, view.DataRowCount);
+            Assert.Equal("A", ((BillTypeDTO)view.GetRow(0)).Code);
         }
     }
 }
