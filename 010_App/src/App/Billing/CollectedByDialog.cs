@@ -59,24 +59,24 @@ namespace App.Billing
             };
             try
             {
-            if (forRequisitions)
-            {
-                using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService>();
-                // The service call runs off the UI thread so the splash stays responsive; the
-                // service is disposed only after the await completes.
-                await Task.Run(delegate
+                if (forRequisitions)
                 {
-                    requisitionService.UpdateCollectedBy(ids, collector.CollectorId, collector.NonLabEmployeeName);
-                });
-            }
-            else
-            {
-                using MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService>();
-                await Task.Run(delegate
+                    using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService requisitionService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.Requisitions.RequisitionService>();
+                    // The service call runs off the UI thread so the splash stays responsive; the
+                    // service is disposed only after the await completes.
+                    await Task.Run(delegate
+                    {
+                        requisitionService.UpdateCollectedBy(ids, collector.CollectorId, collector.NonLabEmployeeName);
+                    });
+                }
+                else
                 {
-                    orderService.UpdateCollectedBy(ids, collector.CollectorId, collector.NonLabEmployeeName);
-                });
-            }
+                    using MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService orderService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.OrderEntry.OrderService>();
+                    await Task.Run(delegate
+                    {
+                        orderService.UpdateCollectedBy(ids, collector.CollectorId, collector.NonLabEmployeeName);
+                    });
+                }
             }
             finally
             {

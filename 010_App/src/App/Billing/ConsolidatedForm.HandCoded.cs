@@ -185,22 +185,22 @@ namespace App.Billing
             ScannerForm report;
             try
             {
-            IEnumerable<ConsolidateReportConfig> configs = new[]
-            {
-                new  ConsolidateReportConfig()
+                IEnumerable<ConsolidateReportConfig> configs = new[]
                 {
-                    // Value cannot throw here, because ValidateChildClient has already returned
-                    // false for an empty selection.
-                    ParentClientId=clientId.Value,
-                    ChildclientIds=childIds
-                   ,StarDate=cefParameter.StartDate
-                   ,EndDate=cefParameter.EndDate
-                   ,AllTransactions=rgSortType.SelectedIndex==1
-                   ,OpenBalance=rgSortType.SelectedIndex==0
-                }
-            };
-            report = ReportFactory.Instance
-                          .CreateReport(configs, CurrentReportType, ReportFormat.HTML, null, null, null);
+                    new  ConsolidateReportConfig()
+                    {
+                        // Value cannot throw here, because ValidateChildClient has already returned
+                        // false for an empty selection.
+                        ParentClientId=clientId.Value,
+                        ChildclientIds=childIds
+                       ,StarDate=cefParameter.StartDate
+                       ,EndDate=cefParameter.EndDate
+                       ,AllTransactions=rgSortType.SelectedIndex==1
+                       ,OpenBalance=rgSortType.SelectedIndex==0
+                    }
+                };
+                report = ReportFactory.Instance
+                              .CreateReport(configs, CurrentReportType, ReportFormat.HTML, null, null, null);
             }
             finally
             {

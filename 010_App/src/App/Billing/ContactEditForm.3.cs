@@ -111,13 +111,13 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Unlocked);
                 // The comments control's selection key is what gets stored for the contact.
                 try
-                {
-                contactService.SetComments(SelectedId.Value, comments.GetSelectionKey());
-                }
+                    {
+                    contactService.SetComments(SelectedId.Value, comments.GetSelectionKey());
+                    }
                 finally
-                {
-                SplashHelper.CloseSplash(true);
-                }
+                    {
+                    SplashHelper.CloseSplash(true);
+                    }
                 }
             }
 

@@ -69,14 +69,13 @@ namespace App.Billing
             editMode = ToggleState3.Off;
         }
 
-        public static async Task<ControlResultGridBuilder> CreateAsync(int qcTestParameterId, int qcControlTypeId)
+        public static Task<ControlResultGridBuilder> CreateAsync(int qcTestParameterId, int qcControlTypeId)
         {
             var form = new ControlResultGridBuilder();
             // Loading runs on the calling thread, and the caller receives the form only after the
             // load has finished.
             form.LoadControlResults(qcTestParameterId, qcControlTypeId);
-            await Task.FromResult(0);
-            return form;
+            return Task.FromResult(form);
         }
 
         private void LoadControlResults(int parameterId, int controlLotId)

@@ -321,12 +321,7 @@ namespace App.Billing
 
             // The list is filled on a pool thread and the method returns at once, so the grid
             // shows the old list until the loaded list is bound on the UI thread.
-            var task = Task.Run(() => queryableCollection.ToList())
-                .ContinueWith(t =>
-                {
-                    feedbackSource = t.Result;
-                    gridControl.DataSource = feedbackSource;
-                }, TaskScheduler.FromCurrentSynchronizationContext());
+            BindWhenLoaded(Task.Run(() => queryableCollection.ToList()));
             return this;
         }
 
@@ -453,12 +448,16 @@ namespace App.Billing
         {
             // The query is run again in the background and its result replaces the list reference.
             // The new list is then bound to the grid on the UI thread.
-            var task = Task.Run(() => query.ToList())
-                .ContinueWith(t =>
-                {
-                    feedbackSource = t.Result;
-                    gridControl.DataSource = feedbackSource;
-                }, TaskScheduler.FromCurrentSynchronizationContext());
+            BindWhenLoaded(Task.Run(() => query.ToList()));
+        }
+
+        private void BindWhenLoaded(Task<List<GridType>> load)
+        {
+            load.ContinueWith(t =>
+            {
+                feedbackSource = t.Result;
+                gridControl.DataSource = feedbackSource;
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         private void View_InvalidValueException(object sender, InvalidValueExceptionEventArgs e)

@@ -179,7 +179,6 @@ namespace App.Billing
         /// </summary>
         public System.Threading.Tasks.Task SaveAsync(IEnumerable<object> datasource)
         {
-            var x = System.Threading.Tasks.Task.FromResult(0);
             _grid.Invoke(new Action(() => {
                 List<T> cast = datasource.Cast<T>().ToList();
                 var trg = cast.FirstOrDefault();
@@ -210,7 +209,7 @@ namespace App.Billing
                 this.RefreshUI();
             }));
 
-            return x;
+            return System.Threading.Tasks.Task.CompletedTask;
         }
 
         public GridColumnSortInfoCollection DefaultSortInfo

@@ -179,11 +179,8 @@ namespace App.Billing
 				byte[] bytes = Encoding.Unicode.GetBytes(newPassword);
 				employee.Password = this.hashService.ComputeHash(bytes);
 				unitOfWork.Update<Employee>(employee);
-				bool flag = unitOfWork.Commit(true);
-				return flag;
+				return unitOfWork.Commit(true);
 			}
-
-			return true;
 		}
 
 		private string HashPassword(string password)

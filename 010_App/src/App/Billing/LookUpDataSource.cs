@@ -531,7 +531,7 @@ namespace App.Billing
         public IEnumerable<TDataTransferObject> GetFilteredSelection(Expression<Func<TDataTransferObject, bool>> getDataTransferObject)
         {
             // Ids of the selected rows, captured before any server query runs.
-            List<int> allSelectedRowIds = this.gridView.GetSelectedRows().Select(rowHandle => this.gridView.GetRowCellValue(rowHandle, "Id")).OfType<int>().ToList();
+            List<int> allSelectedRowIds = this.SelectedIds.ToList();
 
             CriteriaToExpressionConverter criteriaToExpressionConverter = new CriteriaToExpressionConverter();
             // Translates the grid's active filter criteria into a LINQ Where on the original
