@@ -226,7 +226,7 @@ namespace App.Billing
                 {
                     if (e.Column == col.Column)
                     {
-                        e.DisplayText = col.FieldValueSelector?.Invoke(_gridView.GetRow(e.ListSourceRowIndex) as TDto);
+                        e.DisplayText = col.FieldValueSelector?.Invoke(_gridView.GetRow(_gridView.GetRowHandle(e.ListSourceRowIndex)) as TDto);
                     }
                 };
             }
@@ -500,6 +500,16 @@ namespace App.Billing
             {
                 var dtos = _gridView.DataSource as IEnumerable<LISDTO>;
 
+                if (dtos == null && _dtoTransformAction != null)
+                {
+                    var source = _dtoTransformAction(_contextQueryable);
+
+                    if (_initialFilterExpression != null)
+                        source = source.Where(_initialFilterExpression);
+
+                    return source.Select(x => x.Id);
+                }
+
                 if (dtos == null)
                 {
                     return Enumerable.Empty<int>();
@@ -542,6 +552,7 @@ namespace App.Billing
 
             var column = _gridView.SortInfo[0].Column;
             var orderByData = (IQueryable<TDto>)data.MakeOrderBy(criteriaOperator, new[] { new ServerModeOrderDescriptor(new OperandProperty(column.FieldName), column.SortOrder == ColumnSortOrder.Descending) });
+            var unfilteredOrderByData = orderByData;
 
             if (expression != null)
             {
@@ -551,7 +562,7 @@ namespace App.Billing
             if (_gridView.SelectedRowsCount == _gridView.DataRowCount)
                 return orderByData;
 
-            var visibleDataSourceIndices = orderByData.Select(x => x.Id).ToList();
+            var visibleDataSourceIndices = unfilteredOrderByData.Select(x => x.Id).ToList();
 
             var visibleDataFilteredSelectedRowHandles = visibleGridSelectedRows.Select(i => visibleDataSourceIndices[i]);
 
