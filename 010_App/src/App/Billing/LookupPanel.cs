@@ -380,6 +380,7 @@ namespace App.Billing
             List<int> list = SelectedRecords.Select((LISDTO item) => item.Id).ToList();
             List<int> list2 = list.Except(ids).ToList();
             List<int> list3 = ids.Except(list).ToList();
+            entityCache.ClearAll();
             SelectedRecords = source;
             if (!rowsCollapsed)
             {
@@ -1068,8 +1069,9 @@ namespace App.Billing
             object obj = activeEditor?.OldEditValue;
             if (obj != null && e.Value != null)
             {
-                if ((bool)gridView.ActiveEditor.OldEditValue != (bool)e.Value && useCheckColumn &&
-                    checkFieldName != string.Empty && !isApplyingSelectAll && selectAllCheck.Checked)
+                if (e.Column.FieldName == checkFieldName && useCheckColumn &&
+                    checkFieldName != string.Empty && !isApplyingSelectAll && selectAllCheck.Checked &&
+                    (bool)gridView.ActiveEditor.OldEditValue != (bool)e.Value)
                 {
                     if (e.Column.FieldName == checkFieldName)
                     {
