@@ -644,11 +644,9 @@ namespace App.Billing
 
         private void itemUnselectaAll_Click(object sender, EventArgs e)
         {
-            // The current selection is captured before SelectAll. Deselecting those rows
-            // afterwards inverts the selection: rows that were checked become unchecked, and the
-            // rest become checked.
+            // The current selection is captured, then each of those rows is deselected, so no
+            // row stays checked.
             int[] items = grid.GetSelectedRows();
-            grid.SelectAll();
 
             grid.BeginSelection();
             foreach (int item in items)
@@ -667,7 +665,7 @@ namespace App.Billing
 
             foreach (var row in _selectedRowIndexes)
             {
-                grid.SelectRow(row);
+                grid.SelectRow(grid.GetRowHandle(row));
             }
 
             grid.EndSelection();
