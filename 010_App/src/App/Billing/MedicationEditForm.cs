@@ -249,9 +249,12 @@ namespace App.Billing
             if (!string.IsNullOrEmpty(medication.AlternateNames))
             {
                 // Empty entries are dropped, so "A;;B" loads as two tags, "A" and "B". A null or
-                // empty value skips this block, and the tag editor keeps whatever it already
-                // holds.
+                // empty value clears the tag editor instead.
                 richAdvancedAlternateName1.ItemTexts = medication.AlternateNames.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            else
+            {
+                richAdvancedAlternateName1.ResetEditor();
             }
 
             buttonComments1.ClearComments();
