@@ -31,7 +31,7 @@ namespace App.Billing
         #region Public Interface        
         /// <summary>
         /// result starts as the choice that counts when the dialog closes without a mapped button
-        /// click: OK, Abort or No. RetryCancel has no case and stays DialogResult.None.
+        /// click: OK, Cancel, Abort or No. RetryCancel has no case and stays DialogResult.None.
         /// </summary>
         public MessageDialog2(string caption, string message, MessageBoxButtons messageButtons, Icon icon, string leftButtonText = "", string middleButtonText = "", string rightButtonText = "", Action<IEnumerable<int>> onNo = null, IEnumerable<int> onNoArgs = null, SwitchState switchState = SwitchState.Off) : this()
         {
@@ -39,6 +39,8 @@ namespace App.Billing
             switch (messageButtons)
             {
                 case MessageBoxButtons.OKCancel:
+                    result = DialogResult.Cancel;
+                    break;
                 case MessageBoxButtons.OK:
                     result = DialogResult.OK;
                     break;
@@ -49,7 +51,7 @@ namespace App.Billing
                     result = DialogResult.No;
                     break;
                 case MessageBoxButtons.YesNoCancel:
-                    result = DialogResult.No;
+                    result = DialogResult.Cancel;
                     break;
             }
 
