@@ -39,64 +39,68 @@ namespace App.Billing
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
-
-                var glasses = diagram.GetActiveItems<OrganismGlassDTO>().ToList();
-
-                // Ids are read again after the dialog closes, so the diff below runs against the
-                // current list.
-                var existingIds = this.organismFinalResults.Select(x => x.Organism.Id).ToList();
-
-                // Existing entries that are no longer chosen get dropped. For example, existing
-                // {1,2,3} with chosen {2,4} removes 1 and 3 and adds 4.
-                var recordsToRemove = existingIds.Except(glasses.Select(x => x.Id)).ToList();
-
-                var newIds = glasses.Select(x => x.Id).Except(existingIds).ToList();
-
-                foreach (var item in recordsToRemove)
+                try
                 {
-                    var itemDetails = this.organismFinalResults.FirstOrDefault(x => x.Organism.Id == item);
-                    if (itemDetails != null)
+                    var glasses = diagram.GetActiveItems<OrganismGlassDTO>().ToList();
+
+                    // Ids are read again after the dialog closes, so the diff below runs against the
+                    // current list.
+                    var existingIds = this.organismFinalResults.Select(x => x.Organism.Id).ToList();
+
+                    // Existing entries that are no longer chosen get dropped. For example, existing
+                    // {1,2,3} with chosen {2,4} removes 1 and 3 and adds 4.
+                    var recordsToRemove = existingIds.Except(glasses.Select(x => x.Id)).ToList();
+
+                    var newIds = glasses.Select(x => x.Id).Except(existingIds).ToList();
+
+                    foreach (var item in recordsToRemove)
                     {
-                        this.organismFinalResults.Remove(itemDetails);
-                    }
-                }
-
-                // Only ids missing from the cache go to the service. Cached organisms are reused.
-                var idsToLoad = newIds.Where(id => !this.organismsById.ContainsKey(id)).ToList();
-
-                if (idsToLoad.Any())
-                {
-                    using (var organismService = this.providerService.Create<OrganismServices>())
-                    {
-                        // The load runs off the UI thread. The await resumes on the WinForms
-                        // context, so the list edits below run on the UI thread.
-                        var organisms = await Task.Run(() => organismService.LoadByIds(idsToLoad));
-
-                        foreach (var item in organisms)
+                        var itemDetails = this.organismFinalResults.FirstOrDefault(x => x.Organism.Id == item);
+                        if (itemDetails != null)
                         {
-                            this.organismsById[item.Id] = item;
+                            this.organismFinalResults.Remove(itemDetails);
                         }
                     }
-                }
 
-                if (newIds.Any())
-                {
-                    foreach (var item in glasses.Where(x => newIds.Contains(x.Id)))
+                    // Only ids missing from the cache go to the service. Cached organisms are reused.
+                    var idsToLoad = newIds.Where(id => !this.organismsById.ContainsKey(id)).ToList();
+
+                    if (idsToLoad.Any())
                     {
-                        // An id that the service did not return is skipped without adding an
-                        // entry.
-                        if (this.organismsById.TryGetValue(item.Id, out var organism))
+                        using (var organismService = this.providerService.Create<OrganismServices>())
                         {
-                            this.organismFinalResults.Add(new OrganismFinalResultDetails
+                            // The load runs off the UI thread. The await resumes on the WinForms
+                            // context, so the list edits below run on the UI thread.
+                            var organisms = await Task.Run(() => organismService.LoadByIds(idsToLoad));
+
+                            foreach (var item in organisms)
                             {
-                                Organism = organism,
-                                Active = true
-                            });
+                                this.organismsById[item.Id] = item;
+                            }
+                        }
+                    }
+
+                    if (newIds.Any())
+                    {
+                        foreach (var item in glasses.Where(x => newIds.Contains(x.Id)))
+                        {
+                            // An id that the service did not return is skipped without adding an
+                            // entry.
+                            if (this.organismsById.TryGetValue(item.Id, out var organism))
+                            {
+                                this.organismFinalResults.Add(new OrganismFinalResultDetails
+                                {
+                                    Organism = organism,
+                                    Active = true
+                                });
+                            }
                         }
                     }
                 }
-
-                SplashHelper.CloseSplash(true);
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
     }
