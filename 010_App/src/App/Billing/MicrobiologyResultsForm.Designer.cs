@@ -87,7 +87,7 @@ namespace App.Billing {
 			if (!(handler.GridView.GetRow(e.RowHandle) is LIS.Express.ViewModels.Results.Microbiology.OrganismFinalResultDetails row))
 			{ return; }
 
-			var key = string.Format(ResourceStrings.GetString2(246826), this.requestId, row.Organism.Id, nameof(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit));
+			var key = nameof(LIS.Express.ViewModels.Results.Microbiology.OrganismFinalResultDetails) + string.Format(ResourceStrings.GetString2(246826), this.requestId, row.Organism.Id, nameof(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit));
 			if (!this.repositoryItemCache.ContainsKey(key))
 			{
 				var lookUpEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit() { DefaultBorderStyleInGrid = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder, };
