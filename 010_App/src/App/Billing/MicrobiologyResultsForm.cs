@@ -201,10 +201,10 @@ namespace App.Billing
                 .WithEditable(true)
                 .WithShowButtonMode(ShowButtonModeEnum.ShowAlways);
 
-            // Each grid's ExportRequested is wired to the handler for a different list: the
-            // organism grid to OnSourcesChanged, the finding grid to OnFindingsChanged, the source
-            // grid to OnOrganismsChanged.
-            organismColumnFilter.ExportRequested += OnSourcesChanged;
+            // Each grid's ExportRequested is wired to the handler for its own list: the
+            // organism grid to OnOrganismsChanged, the finding grid to OnFindingsChanged, the source
+            // grid to OnSourcesChanged.
+            organismColumnFilter.ExportRequested += OnOrganismsChanged;
 
             // Auto refresh is off; row removals refresh the grid explicitly through ResetEngine.
             organismColumnFilter.AutoRefresh = false;
@@ -245,7 +245,7 @@ namespace App.Billing
                 .WithEditable(true)
                 .WithShowButtonMode(ShowButtonModeEnum.ShowAlways);
 
-            sourceColumnFilter.ExportRequested += OnOrganismsChanged;
+            sourceColumnFilter.ExportRequested += OnSourcesChanged;
 
             sourceColumnFilter.AutoRefresh = false;
             sourceColumnFilter.IsInitialized = true;
