@@ -33,84 +33,90 @@ namespace App.Billing
 					return;
 				}
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-				DetailsTabSelectedPage? currentDetailsTabPage = interfaceDetails.GetCurrentDetailsTabPage();
-				if (currentDetailsTabPage.HasValue)
+				try
 				{
-					switch (currentDetailsTabPage.GetValueOrDefault())
+					DetailsTabSelectedPage? currentDetailsTabPage = interfaceDetails.GetCurrentDetailsTabPage();
+					if (currentDetailsTabPage.HasValue)
 					{
-					case DetailsTabSelectedPage.PreliminaryResult:
-					{
-						FindingMicrobiologyPreliminaryResultsDTO preliminaryFinding = interfaceDetails.GetSelectedPreliminaryResults().FirstOrDefault();
-						if (preliminaryFinding == null)
+						switch (currentDetailsTabPage.GetValueOrDefault())
 						{
+						case DetailsTabSelectedPage.PreliminaryResult:
+						{
+							FindingMicrobiologyPreliminaryResultsDTO preliminaryFinding = interfaceDetails.GetSelectedPreliminaryResults().FirstOrDefault();
+							if (preliminaryFinding == null)
+							{
+								break;
+							}
+							// The text is read here on the UI thread, before Task.Run, because editor
+							// controls must not be touched from the worker thread.
+							string preliminaryComments = commentEditor.GetSelectionKey();
+							await Task.Run(() => resultServices.SetPreliminaryFindingComments(resultTest.OrderTestId, preliminaryFinding.Finding.Id, preliminaryComments));
+							// The flag is updated only after the save finishes; an empty comment
+							// clears it.
+							preliminaryFinding.HasComment = !string.IsNullOrEmpty(preliminaryComments);
 							break;
 						}
-						// The text is read here on the UI thread, before Task.Run, because editor
-						// controls must not be touched from the worker thread.
-						string preliminaryComments = commentEditor.GetSelectionKey();
-						await Task.Run(() => resultServices.SetPreliminaryFindingComments(resultTest.OrderTestId, preliminaryFinding.Finding.Id, preliminaryComments));
-						// The flag is updated only after the save finishes; an empty comment
-						// clears it.
-						preliminaryFinding.HasComment = !string.IsNullOrEmpty(preliminaryComments);
-						break;
-					}
-					case DetailsTabSelectedPage.MicrobiologyWorkflow:
-					{
-						OrderTestProcedureDTO orderProcedure = interfaceDetails.GetSelectedProcedures().FirstOrDefault();
-						if (orderProcedure == null)
+						case DetailsTabSelectedPage.MicrobiologyWorkflow:
 						{
+							OrderTestProcedureDTO orderProcedure = interfaceDetails.GetSelectedProcedures().FirstOrDefault();
+							if (orderProcedure == null)
+							{
+								break;
+							}
+							// The text is read before Task.Run so the editor is only accessed on the
+							// UI thread.
+							string procedureComments = commentEditor.GetSelectionKey();
+							await Task.Run(() => resultServices.SetProcedureComments(resultTest.OrderTestId, orderProcedure.Procedure.Id, procedureComments));
+							orderProcedure.HasComment = !string.IsNullOrEmpty(procedureComments);
 							break;
 						}
-						// The text is read before Task.Run so the editor is only accessed on the
-						// UI thread.
-						string procedureComments = commentEditor.GetSelectionKey();
-						await Task.Run(() => resultServices.SetProcedureComments(resultTest.OrderTestId, orderProcedure.Procedure.Id, procedureComments));
-						orderProcedure.HasComment = !string.IsNullOrEmpty(procedureComments);
-						break;
-					}
-					case DetailsTabSelectedPage.FinalResult:
-					{
-						string finalComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248654));
-						await Task.Run(() => resultServices.SetFinalResultComments(resultTest.OrderTestId, finalComments));
-						resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
-						List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
-						List<AntibioticOrganismMicrobiologyFinalResultDTO> list2 = interfaceDetails.GetSelectedAntibiotics().ToList();
-						// Only the first selected organism is saved, and only the first selected
-						// antibiotic after it. With no organism selected, only the final result
-						// comment is saved.
-						if (!list.Any())
+						case DetailsTabSelectedPage.FinalResult:
 						{
+							string finalComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248654));
+							await Task.Run(() => resultServices.SetFinalResultComments(resultTest.OrderTestId, finalComments));
+							resultTest.HasFinalResultComment = !string.IsNullOrEmpty(finalComments);
+							List<OrganismMicrobiologyFinalResultDTO> list = interfaceDetails.GetSelectedOrganism().ToList();
+							List<AntibioticOrganismMicrobiologyFinalResultDTO> list2 = interfaceDetails.GetSelectedAntibiotics().ToList();
+							// Only the first selected organism is saved, and only the first selected
+							// antibiotic after it. With no organism selected, only the final result
+							// comment is saved.
+							if (!list.Any())
+							{
+								break;
+							}
+							OrganismMicrobiologyFinalResultDTO organismResult = list.FirstOrDefault();
+							if (organismResult == null)
+							{
+								return;
+							}
+							string organismComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(247609));
+							await Task.Run(() => resultServices.SetFinalResultOrganismComments(resultTest.OrderTestId, organismResult.Organism.Id, organismComments));
+							organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
+							if (!list2.Any())
+							{
+								break;
+							}
+							AntibioticOrganismMicrobiologyFinalResultDTO antibioticResult = list2.FirstOrDefault();
+							if (antibioticResult == null)
+							{
+								return;
+							}
+							string antibioticComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248699));
+							// The antibiotic comment is saved together with its organism, so it needs
+							// the organism chosen above.
+							await Task.Run(() => resultServices.SetFinalResultOrganismAntibioticComments(organismResult.Id, antibioticResult.Antibiotic.Id, antibioticComments));
+							antibioticResult.HasComment = !string.IsNullOrEmpty(antibioticComments);
 							break;
 						}
-						OrganismMicrobiologyFinalResultDTO organismResult = list.FirstOrDefault();
-						if (organismResult == null)
-						{
-							return;
 						}
-						string organismComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(247609));
-						await Task.Run(() => resultServices.SetFinalResultOrganismComments(resultTest.OrderTestId, organismResult.Organism.Id, organismComments));
-						organismResult.HasComment = !string.IsNullOrEmpty(organismComments);
-						if (!list2.Any())
-						{
-							break;
-						}
-						AntibioticOrganismMicrobiologyFinalResultDTO antibioticResult = list2.FirstOrDefault();
-						if (antibioticResult == null)
-						{
-							return;
-						}
-						string antibioticComments = commentEditor.GetFieldValue(ResourceStrings.GetString2(248699));
-						// The antibiotic comment is saved together with its organism, so it needs
-						// the organism chosen above.
-						await Task.Run(() => resultServices.SetFinalResultOrganismAntibioticComments(organismResult.Id, antibioticResult.Antibiotic.Id, antibioticComments));
-						antibioticResult.HasComment = !string.IsNullOrEmpty(antibioticComments);
-						break;
-					}
 					}
 				}
-				// This is reached after every tab, including when no tab is current or nothing is
-				// selected on it.
-				SplashHelper.CloseSplash(true);
+				finally
+				{
+					// This is reached after every tab, including when no tab is current or nothing is
+					// selected on it.
+					SplashHelper.CloseSplash(true);
+				}
 			}
 		}
 
