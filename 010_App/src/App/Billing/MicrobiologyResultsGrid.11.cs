@@ -136,6 +136,7 @@ namespace App.Billing
             // dialog.
             if (messages.Any())
             {
+                SplashHelper.CloseSplash(true);
                 using (ConfirmListDialog dialog = new ConfirmListDialog
                 {
                     MessageText = LIS.Properties.Resources.NotMatchResults,
