@@ -29,8 +29,8 @@ namespace App.Billing
         public void AddReportComment(string comment)
         {
             // The service merges the new comment with the report comments from the updated
-            // additional info; this throws if UpdatedResultAdditionalInfo is null.
-            Comments = ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo.ReportComments,
+            // additional info; with no updated additional info, no report comments are passed.
+            Comments = ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo?.ReportComments,
                 comment);
         }
 
