@@ -293,7 +293,7 @@ namespace App.Billing
             {
                 // The service is disposed only after the awaited query completes, since the using
                 // block wraps the await.
-                return await Task.Run<List<UnitDTO>>(() => service.GetActive().ToList());
+                return await Task.Run<List<UnitDTO>>(() => service.GetActive().ToList()).ConfigureAwait(false);
             }
         }
 
