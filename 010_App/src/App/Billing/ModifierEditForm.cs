@@ -113,20 +113,25 @@ internal class ModifierEditForm : GridForm
     {
         SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Locked);
 
-        // With no selection the splash still opens and closes, but nothing is written.
-        if (SelectedId.HasValue)
+        try
         {
-            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierService>())
+            // With no selection the splash still opens and closes, but nothing is written.
+            if (SelectedId.HasValue)
             {
-                var entity = service.GetById(SelectedId.Value);
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierService>())
+                {
+                    var entity = service.GetById(SelectedId.Value);
 
-                entity.Description = CommentsBox.GetSelectionKey();
+                    entity.Description = CommentsBox.GetSelectionKey();
 
-                service.Update(entity);
+                    service.Update(entity);
+                }
             }
         }
-
-        SplashHelper.CloseSplash(true);
+        finally
+        {
+            SplashHelper.CloseSplash(true);
+        }
     }
 
     /// <summary>
