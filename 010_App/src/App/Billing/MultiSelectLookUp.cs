@@ -622,7 +622,7 @@ namespace App.Billing
             this.grv_Repo.BeginSelection();
             foreach (int row in this.selectedIds)
             {
-                this.grv_Repo.SelectRow(row);
+                this.grv_Repo.SelectRow(this.grv_Repo.GetRowHandle(row));
             }
             this.grv_Repo.EndSelection();
         }
@@ -634,6 +634,23 @@ namespace App.Billing
             // stores 5, and the next change on that row removes it. Data-source indexes are kept
             // rather than row handles so the record stays the same under a different sort or
             // filter.
+            // A batch change (select all, invert) has no single row, so the visible rows are read
+            // back; rows hidden by the filter keep their stored state.
+            if (e.Action == CollectionChangeAction.Refresh)
+            {
+                for (int i = 0; i < this.grv_Repo.RowCount; i++)
+                {
+                    int handle = this.grv_Repo.GetVisibleRowHandle(i);
+                    int index = this.grv_Repo.GetDataSourceRowIndex(handle);
+                    if (index < 0)
+                        continue;
+                    this.selectedIds.Remove(index);
+                    if (this.grv_Repo.IsRowSelected(handle))
+                        this.selectedIds.Add(index);
+                }
+                return;
+            }
+
             int rowIndex = this.grv_Repo.GetDataSourceRowIndex(e.ControllerRow);
             if (!this.selectedIds.Remove(rowIndex))
             {
