@@ -138,7 +138,7 @@ namespace App.Billing
                 { "tmPacienteFechaNacimiento", Order.Birthdate },
                 { "tmPruebaDescripcion", Name },
                 { "tmPruebaDescripcionCorta", ShortName },
-                { "tmPruebaClave", Order.Code },
+                { "tmPruebaClave", Code },
                 { "tmPruebaTipoResltado", "" },
                 { "tmPruebaFechaOrden", Order.OrderDate },
                 { "tmPruebaFechaRecibo", Order.OrderCollectionDate },
