@@ -190,7 +190,7 @@ namespace App.Billing
                 Name = NOTIFICATIONNAME,
                 Title = NotificationStrings.NotificationPendingCallTitle,
                 NotificationInfo = info,
-                Message = NotificationStrings.NotificationPendingCallTextFormat,
+                Message = string.Format(NotificationStrings.NotificationPendingCallTextFormat, info.PendingCallIds.Count, DateTime.Now),
                 ActionText = NotificationStrings.NotificationPendingCallButtonText
             };
             notification.Acknowledged += OnNotificationAcknowledged;
