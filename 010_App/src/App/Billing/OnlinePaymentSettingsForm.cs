@@ -61,6 +61,11 @@ namespace App.Billing
             };
             bool saved = SettingsStore.SaveSetting<OnlinePaymentSetting>(gatwaySetting);
             SplashHelper.CloseSplash(true);
+            if (!saved)
+            {
+                MessageDialogs.ShowMessage(LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
+                return;
+            }
             this.Close();
         }
 
