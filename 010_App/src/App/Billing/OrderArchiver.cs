@@ -60,6 +60,7 @@ namespace App.Billing
             catch (Exception ex)
             {
                 LISLogger.WriteErrorLog(ex);
+                throw;
             }
         }
         private static void ArchiveOrder(IRepository<Order> repository, Order order, IUnitOfWork unitOfWork)
