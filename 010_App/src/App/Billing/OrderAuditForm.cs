@@ -292,15 +292,21 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, "", "", false, false, ParentFormState.Locked);
 
-            using IOrderAuditEntryServices entryServices = GlobalConfiguration.Current.Services
-                .Get<IProviderService>()
-                .Create<OrderAuditEntryServices>();
+            try
+            {
+                using IOrderAuditEntryServices entryServices = GlobalConfiguration.Current.Services
+                    .Get<IProviderService>()
+                    .Create<OrderAuditEntryServices>();
 
-            // The delete runs on a worker thread so the UI stays responsive behind the locked
-            // splash. If it throws, nothing here closes the splash.
-            await Task.Run(() => entryServices.DeleteOrderRelatedAuditEntries(selectedIds));
+                // The delete runs on a worker thread so the UI stays responsive behind the locked
+                // splash. If it throws, the splash is still closed.
+                await Task.Run(() => entryServices.DeleteOrderRelatedAuditEntries(selectedIds));
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
-            SplashHelper.CloseSplash(true);
             grid.ShowReportPreview();
         }
 
