@@ -264,8 +264,8 @@ namespace App.Billing
 
         private bool TryExport(OrderModel model, LocationModel location)
         {
-            // This text is passed to the exporter and is also used as the file name, with ".txt"
-            // appended.
+            // This text is passed to the exporter and is also used as the file name, with characters
+            // not allowed in file names replaced and ".txt" appended.
             var message = string.Format("No se pudo exportar el archivo {0} el {1}", model.Code, DateTime.Now);
 
             try
@@ -276,7 +276,7 @@ namespace App.Billing
 
                 // OutputFolderPath is used as given, so a missing folder makes WriteAllText throw.
                 // That is caught below and the order is skipped.
-                var fileName = Path.Combine(OutputFolderPath, message + ".txt");
+                var fileName = Path.Combine(OutputFolderPath, string.Join("_", message.Split(Path.GetInvalidFileNameChars())) + ".txt");
                 File.WriteAllText(fileName, hl7Message);
             }
             catch (Exception ex)
