@@ -141,8 +141,8 @@ namespace App.Billing
             // With no selected orders, accept does nothing and the form stays open.
             if (SelectedItems.Length != 0)
             {
-                // The button stays disabled from here on, which stops a second click from starting
-                // another save while this one runs.
+                // The button stays disabled while the save runs, which stops a second click from
+                // starting another save while this one runs.
                 acceptButton.Enabled = false;
 
                 string           reportComments   = commentTabs.GetRichTextContent("ReportComment");
@@ -178,12 +178,21 @@ namespace App.Billing
 
                 // The service is disposed only after the awaited Task.Run finishes, so it is not
                 // disposed while still in use on the worker thread.
-                using (OrderServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
+                try
                 {
-                    await Task.Run(() =>
-                     {
-                         services.SetOrderComments(SelectedItems, comms);
-                     });
+                    using (OrderServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
+                    {
+                        await Task.Run(() =>
+                         {
+                             services.SetOrderComments(SelectedItems, comms);
+                         });
+                    }
+                }
+                catch
+                {
+                    SplashHelper.CloseSplash(true);
+                    acceptButton.Enabled = true;
+                    throw;
                 }
 
                 // If SetOrderComments throws, this line and Close are never reached.
