@@ -160,12 +160,11 @@ namespace App.Billing
 
         /// <summary>
         /// This runs both on toolbar status changes and as the history editor's validating handler.
-        /// The date range is reset before the selections are committed, so the refreshed query
-        /// never combines new selections with stale dates.
+        /// The chosen date range is kept when the selections are committed, so the refreshed query
+        /// combines the new selections with the requested dates.
         /// </summary>
         protected virtual void RefreshGrids(object sender, EventArgs e)
         {
-            DateFilter2.ResetDates();
             TestGrid.CommitSelection();
             PatientGrid.CommitSelection();
         }
