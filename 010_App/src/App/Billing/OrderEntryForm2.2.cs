@@ -35,7 +35,7 @@ namespace App.Billing
                     WrapText = true
                 },
                 IsDateTimeFormatString = true,
-                NetFormatString = @"mm/dd/yyyy"
+                NetFormatString = @"MM/dd/yyyy"
             };
 
             // The formatting is built on every call but returned only for the patient birth date
