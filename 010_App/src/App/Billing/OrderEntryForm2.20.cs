@@ -42,6 +42,10 @@ namespace App.Billing
             // This is a deferred query over the copied list, so each use re-enumerates that list
             // rather than the grid selection.
             IEnumerable<int> orderIds = selectedOrders.Select(q => q.Id);
+            if (!selectedOrders.Any())
+            {
+                return;
+            }
 
             SplashHelper.ShowSplashForm(this.reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
