@@ -208,6 +208,14 @@ namespace App.Billing
                     job.Execute(url, ordersToSend.ToDictionary(i => i.Id, i => i.Code), DateTime.UtcNow));
 
                 SplashHelper.CloseSplash(true);
+                if (errorOrders.Any())
+                {
+                    MessageDialogs.ShowMessage(
+                        string.Concat(Resources.ReportSendingError, " ", string.Join(", ", errorOrders)),
+                        ReviewStage.Submitted, MessageBoxButtons.OK, "", ParentForm.Owner);
+                    return;
+                }
+
                 MessageDialogs.ShowMessage(Resources.SuccessfulReportSent,
                     ReviewStage.Draft, MessageBoxButtons.OK, "", ParentForm.Owner);
                 return;
