@@ -19,15 +19,21 @@ namespace App.Billing {
 
             if (reportGrid.ReportType == ReportTypeEnum.SpecimenTubeLabels) {
                 // The parameter dictionary is created once and then reused, so a key set on an
-                // earlier call stays when its date is later cleared.
+                // earlier call is removed when its date is later cleared.
                 if (reportGrid.OtherReportParams == null)
                     reportGrid.OtherReportParams = new Dictionary<string, object>();
 
                 if (dateRangeFilter.StartDate.HasValue) {
                     reportGrid.OtherReportParams["worklistID"] = dateRangeFilter.StartDate.Value;
                 }
+                else {
+                    reportGrid.OtherReportParams.Remove("worklistID");
+                }
                 if (dateRangeFilter.EndDate.HasValue) {
                     reportGrid.OtherReportParams["worklistTypeID"] = dateRangeFilter.EndDate.Value;
+                }
+                else {
+                    reportGrid.OtherReportParams.Remove("worklistTypeID");
                 }
 
                 var agrOrderID = reportGrid.SelectedIds;
