@@ -73,8 +73,19 @@ namespace App.Billing
 
         #region Constructor
 
-        public OrderEntrySortHelpers()
+        public OrderEntrySortHelpers() : this(null, false)
         {
+        }
+
+        /// <summary>
+        /// Assigns filter and showAllOrders before SetupForm and LoadStandingOrders execute, so the
+        /// first load applies the predicate; a null predicate lists every standing order.
+        /// </summary>
+        public OrderEntrySortHelpers(Expression<Func<StandingOrder, bool>> predicate = null, bool isShowing = false)
+        {
+            filter = predicate;
+            showAllOrders = isShowing;
+
             InitializeComponent();
 
             commandBar.Permissions = CommentPermissions.Export;
@@ -91,17 +102,6 @@ namespace App.Billing
             providerService = GlobalConfiguration.Current.Services.Get<IProviderService>();
 
             SetupForm();
-        }
-
-        /// <summary>
-        /// Runs the parameterless constructor first, so SetupForm and LoadStandingOrders execute
-        /// before filter and showAllOrders are assigned; on that first load filter is still null
-        /// and every standing order is listed.
-        /// </summary>
-        public OrderEntrySortHelpers(Expression<Func<StandingOrder, bool>> predicate = null, bool isShowing = false) : this()
-        {
-            filter = predicate;
-            showAllOrders = isShowing;
         }
 
         /// <summary>
