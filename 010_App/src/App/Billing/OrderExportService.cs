@@ -389,10 +389,13 @@ namespace App.Billing
                 return;
             }
 
-            // Removal uses OrderRecord equality through Contains.
-            m_AddedOrderPrint.RemoveAll(orders.Contains);
-            // Renumbering comes before SetItems so the presenter receives sort numbers 0..n-1.
-            SetPositionOrders();
+            lock (m_AddedOrderPrint)
+            {
+                // Removal uses OrderRecord equality through Contains.
+                m_AddedOrderPrint.RemoveAll(orders.Contains);
+                // Renumbering comes before SetItems so the presenter receives sort numbers 0..n-1.
+                SetPositionOrders();
+            }
             m_LISControl.SetItems(m_AddedOrderPrint);
         }
 
@@ -435,11 +438,13 @@ namespace App.Billing
             using (var unit = GlobalConfiguration.Current.Services.Get<ISqlProviderService>().Create())
             {
                 // The ids are read before the query, and they are compared with its result below.
-                var orderIds = m_AddedOrderPrint.Select(c => c.Id).ToArray();
+                var orderIds = GetKeys().ToArray();
                 var collection = GetAllOrdersConfigured(unit, orderIds);
                 foreach (var item in collection)
                 {
-                    var currentItem = m_AddedOrderPrint.FirstOrDefault(c => c.Id == item.Id);
+                    OrderRecord currentItem;
+                    lock (m_AddedOrderPrint)
+                        currentItem = m_AddedOrderPrint.FirstOrDefault(c => c.Id == item.Id);
                     if (currentItem != null)
                     {
                         // Only order fields are refreshed here; tests and HasChange are left as
@@ -450,7 +455,10 @@ namespace App.Billing
 
                 var ordersToCancel = orderIds.Except(collection.Select(c => c.Id)).ToArray();
                 // Orders no longer returned, which are cancelled or missing, are removed by force.
-                AttachEntities(m_AddedOrderPrint.Where(c => ordersToCancel.Contains(c.Id)).ToArray(), true);
+                OrderRecord[] ordersToRemove;
+                lock (m_AddedOrderPrint)
+                    ordersToRemove = m_AddedOrderPrint.Where(c => ordersToCancel.Contains(c.Id)).ToArray();
+                AttachEntities(ordersToRemove, true);
             }
         }
 
@@ -517,6 +525,8 @@ namespace App.Billing
 
         public void Dispose()
         {
+            if (this.m_LISControl != null)
+                this.m_LISControl.SelectionChanged -= this.OnCacheChanged;
             this.m_LISControl = null;
             if (m_AddedOrderPrint != null)
             {
