@@ -35,12 +35,17 @@ namespace App.Billing
                 {
                     // Fees are applied off the UI thread so the splash stays responsive. The
                     // service is disposed only after this await completes.
-                    await Task.Run(() =>
+                    try
                     {
-                        additionalFeeService.AddAdditionalFeeToOrder(orderIds.ToList(), additionalFeeList);
-                    });
-
-                    SplashHelper.CloseSplash(true);
+                        await Task.Run(() =>
+                        {
+                            additionalFeeService.AddAdditionalFeeToOrder(orderIds.ToList(), additionalFeeList);
+                        });
+                    }
+                    finally
+                    {
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
             }
         }
