@@ -175,6 +175,9 @@ namespace App.Billing
                             WinFormsHelpers.ShowDialogTracked(asd, this.ParentForm);
                         }
                         break;
+                    default:
+                        SplashHelper.CloseSplash(true);
+                        break;
                 }
             }
 
