@@ -133,6 +133,7 @@ namespace App.Billing
 
             using (SelectPatientForm patientForm = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
+                SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(patientForm, this);
             }
         }
