@@ -82,6 +82,11 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                 }
             }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
             finally
             {
                 // This runs on every exit, including cancel and exceptions, so the order service
@@ -115,7 +120,15 @@ namespace App.Billing
                 // no message is shown.
                 context.EligibilityResults = new Dictionary<int, string>();
 
-                await Task.Run(context.CheckEligibility);
+                try
+                {
+                    await Task.Run(context.CheckEligibility);
+                }
+                catch
+                {
+                    SplashHelper.CloseSplash(true);
+                    throw;
+                }
 
                 // The splash is closed before the message box so the box can be answered.
                 SplashHelper.CloseSplash(true);
