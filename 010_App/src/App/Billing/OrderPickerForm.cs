@@ -141,9 +141,15 @@ namespace App.Billing
             SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Every row id returned by GetRowIds goes into one print job, so labels for all of
             // those orders are printed together.
-            LabelPrintJob labelPrintJob = new LabelPrintJob(this.orderPickerBindings.GetRowIds().ToList<int>(), default(LabelPrintPreferenceScope));
-            labelPrintJob.PrintOrderLabels();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                LabelPrintJob labelPrintJob = new LabelPrintJob(this.orderPickerBindings.GetRowIds().ToList<int>(), default(LabelPrintPreferenceScope));
+                labelPrintJob.PrintOrderLabels();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void OnTransactionsClick(object sender, ItemClickEventArgs e)
