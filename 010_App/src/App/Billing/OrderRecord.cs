@@ -379,8 +379,9 @@ namespace App.Billing {
         }
 
         public void ClearTests() {
-            // Only the list is emptied; the cached names string is left as it is.
+            // Empties the list and rebuilds the cached names string.
             tests.Clear();
+            this.OnTestsChanged();
         }
         
         /// <summary>
