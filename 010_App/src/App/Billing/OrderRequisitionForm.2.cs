@@ -59,7 +59,7 @@ namespace App.Billing
 
             SplashHelper.CloseSplash(true);
 
-            base.OnClosing(e);
+            base.OnFormClosing(e);
         }
 
         private void HandleLoad(object sender, EventArgs e)
