@@ -10,6 +10,7 @@ namespace App.Billing {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(382860), false, false, global::DevExpress.XtraSplashScreen.ParentFormState.Locked);
                 global::MIVITIX.Core.DataTransferObjects.Results.OrderRequisition.OrderRequisitionDTO selectedRequisition = this.OrderRequisitionSource.GetRows().FirstOrDefault();
                 if ((selectedRequisition == null)) {
+                    SplashHelper.CloseSplash(true);
                     return;
                 }
                 else {
