@@ -171,12 +171,11 @@ namespace App.Billing
             public OrderTestMatcher() { }
 
             /// <summary>
-            /// Matches on the order test's Id, not its TestId; the other matchers in this file
-            /// compare against TestId.
+            /// Matches on the order test's TestId, like the other matchers in this file.
             /// </summary>
             internal bool MatchesTestInfo(OrderRequisitionTestInfo testInfo)
             {
-                return testInfo.TestId == OrderTest.Id;
+                return testInfo.TestId == OrderTest.TestId;
             }
         }
 
