@@ -147,6 +147,9 @@ namespace App.Billing
                         var dialogResult = WinFormsHelpers.ShowDialogTracked(patientInvoiceForm, ParentForm);
                     }
                     break;
+                default:
+                    SplashHelper.CloseSplash(true);
+                    break;
             }
         }
     }
