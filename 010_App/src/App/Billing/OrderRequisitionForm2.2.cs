@@ -62,7 +62,7 @@ namespace App.Billing
 				this.StartLoadingTests();
 			}
 			this.requisitionHeader.ShowAllAlerts();
-			bool showInactiveAlert = this.isInitialized;
+			bool showInactiveAlert = this.isInitialized && this.orderModel.GetTests().Any(DelegateCache.Instance.IsTreeTestInactive);
 			if (showInactiveAlert)
 			{
 				MessageDialogs.ShowMessage(this.BuildInactiveTestAlertMessage(), ReviewStage.Approved, MessageBoxButtons.OK, ResourceStrings.GetString2(259986), this, Array.Empty<object>());
