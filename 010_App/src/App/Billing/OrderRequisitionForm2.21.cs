@@ -66,9 +66,12 @@ namespace App.Billing
             // or confirmed on this path.
             if (isDirty)
             {
-                // If this save fails the submit buttons stay disabled.
+                // If this save fails the submit buttons are re-enabled.
                 if (!await SaveAsync2())
+                {
+                    EnableSubmitButtons();
                     return;
+                }
 
                 await ApplyFiltersAsync(false);
                 Close();
