@@ -74,10 +74,10 @@ namespace App.Billing
                 // Check if matching record exists.
                 var orderBroker = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
                 var testIds = orderModel.ActiveTestIds;
-                // Only reached when no warnings are shown or the user chose OK. This needs
-                // orderDateValue to have a value, since .Value throws when it is null.
-                var dateOnly = orderDateValue.Value.Value;
-                int? orderId = orderBroker.GetExistsOrder(patientId, dateOnly, testIds, this.orderId);
+                // Only reached when no warnings are shown or the user chose OK. The matching check
+                // is skipped when orderDateValue has no value.
+                var dateOnly = orderDateValue.Value;
+                int? orderId = dateOnly.HasValue ? orderBroker.GetExistsOrder(patientId, dateOnly.Value, testIds, this.orderId) : (int?)null;
                 if (orderId != null)
                 {
                     using (var messageDialog = new MessageDialog2(Resources.LISCaption + " " + Resources.CaptionWarning, Resources.OrderExists, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(304792), ResourceStrings.GetString2(358842), ResourceStrings.GetString2(137237), null, null, SwitchState.Off))
