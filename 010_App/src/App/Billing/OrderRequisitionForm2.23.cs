@@ -105,7 +105,7 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
         var generalSetting = SettingsStore.LoadSetting<GeneralSetting>();
         // With a requisition loaded and the keep-open setting off, the form closes with OK and
         // skips the reset even when refreshOnFinish is true.
-        if (this.requisitionId.HasValue && !generalSetting.KeepOpenAfterConvertingRequisition)
+        if (this.requisitionId.HasValue && generalSetting?.KeepOpenAfterConvertingRequisition != true)
         {
             this.Updated = true;
             this.DialogResult = DialogResult.OK;
