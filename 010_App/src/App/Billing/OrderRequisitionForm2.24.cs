@@ -10,8 +10,7 @@ namespace App.Billing
     internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, IDisposable
     {
         /// <summary>
-        /// Dirty path: on a failed save the submit buttons stay disabled; only the clean path
-        /// re-enables them on failure.
+        /// Both the dirty and the clean path re-enable the submit buttons when the save fails.
         /// </summary>
         private async Task CloseFormAsync(bool reloadRequested)
         {
@@ -20,6 +19,7 @@ namespace App.Billing
             {
                 if (!await SaveAsync2())
                 {
+                    EnableSubmitButtons();
                     return;
                 }
                 await ClearSelectionAsync();
