@@ -141,9 +141,9 @@ namespace App.Billing
         private TabMedicalNecessityInfo CreateMedicalNecessityInfo()
         {
             // Notes come from the requisition whenever requisitionId is set, even if isDirty is
-            // false. Without a requisition, isDirty means an order is being generated, and
-            // orderId.Value then throws if orderId is null.
-            if (isDirty || requisitionId != null)
+            // false. Without a requisition, order notes are read only when isDirty is set and
+            // orderId is present.
+            if ((isDirty && orderId != null) || requisitionId != null)
             {
                 if (requisitionId != null)
                 {
