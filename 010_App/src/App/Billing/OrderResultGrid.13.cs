@@ -48,12 +48,12 @@ namespace App.Billing
         private void BuildSortedGrid(IGridView<OrderResultDTO> grid)
         {
             // The grid starts with an empty list, so it shows no rows until data is supplied. The
-            // highlight predicate returns true for every row, so all rows are drawn red. Rows are
-            // then sorted ascending by the hidden Sort value.
+            // rows with call rules are drawn red, as in the other result grids. Rows are then sorted
+            // ascending by the hidden Sort value.
             grid.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>())
               .ConfigureGrid(ConfigureColumnSorting)
 
-              .SetRowHighlight(c => true, c => Color.Red)
+              .SetRowHighlight(DelegateCache.Instance.HasCallRules, c => Color.Red)
               .AddBarItem(new LISBarItem()
               {
                   Name = ResourceStrings.GetString2(256835),
