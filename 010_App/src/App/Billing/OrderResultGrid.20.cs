@@ -20,9 +20,9 @@ namespace App.Billing
 				await editService.ShowOrder(this, OrderEditSource.Default, orderId, true);
 
 				SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-				// Not awaited, so the selection is cleared and the wait screen closed without
-				// waiting for the reload to finish.
-				_ = AddToLoadAsync(new[] { orderId });
+				// Awaited, so the selection is cleared and the wait screen closed only after
+				// the reload has finished.
+				await AddToLoadAsync(new[] { orderId });
 				gridEditEntity.UnSelectAllRow();
 				SplashHelper.CloseSplash(true);
 			}
