@@ -26,10 +26,18 @@ namespace App.Billing
             // The splash is closed as soon as the report is created and before the modal dialog
             // opens, so it never sits over the preview; the using disposes the report once the
             // dialog returns.
-            using (var report = ReportFactory.Instance.CreateReport(orderIds, ReportTypeEnum.OrderDocuments, ReportFormat.Express, null, null, null))
+            try
+            {
+                using (var report = ReportFactory.Instance.CreateReport(orderIds, ReportTypeEnum.OrderDocuments, ReportFormat.Express, null, null, null))
+                {
+                    SplashHelper.CloseSplash(true);
+                    WinFormsHelpers.ShowDialogTracked(report, this);
+                }
+            }
+            catch
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(report, this);
+                throw;
             }
         }
 
@@ -99,10 +107,18 @@ namespace App.Billing
             var reportConfigs = new[] { new InquiryTestReportConfig() { TestIds = testIds } };
             // Same splash order as OnGridPrint: close before ShowDialogTracked blocks, dispose the
             // report after it returns.
-            using (var report = ReportFactory.Instance.CreateReport(reportConfigs, ReportTypeEnum.OrderDocuments, ReportFormat.Express, null, null, null))
+            try
+            {
+                using (var report = ReportFactory.Instance.CreateReport(reportConfigs, ReportTypeEnum.OrderDocuments, ReportFormat.Express, null, null, null))
+                {
+                    SplashHelper.CloseSplash(true);
+                    WinFormsHelpers.ShowDialogTracked(report, this);
+                }
+            }
+            catch
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(report, this);
+                throw;
             }
         }
         #endregion
