@@ -206,10 +206,12 @@ namespace App.Billing
                 // when the call list comes back empty, so an empty list clears the selection.
                 removedOrdersFilter.Ids = this.selectedOrderIds.Except<int>((IEnumerable<int>)array).ToList<int>();
                 this.selectedOrderIds.RemoveWhere(new Predicate<int>(removedOrdersFilter.ContainsId));
-                // An empty call list ends here, after the removal above, without refreshing the
-                // grid.
+                // An empty call list ends here, after the removal above and a grid refresh.
                 if (!((IEnumerable<int>)array).Any<int>())
+                {
+                    this.RefreshGridView();
                     return;
+                }
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Unlocked);
                 foreach (int num in list)
                 {
