@@ -298,6 +298,10 @@ namespace App.Billing
         {
             // After this, the list is null. Calls that read it directly will fail, while
             // AddSummaries returns early.
+            if (_presenter != null)
+            {
+                _presenter.SelectionChanged -= OnSourceChanged;
+            }
             _presenter = null;
             if (_orders != null)
             {
