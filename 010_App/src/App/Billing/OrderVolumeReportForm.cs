@@ -68,8 +68,8 @@ namespace App.Billing
         private PivotGridField sentAutomaticallyField;
 
 		/// <summary>
-		/// The query is loaded once here with the default period. Refresh and layout changes only
-		/// change the grid filter, not this query.
+		/// The query is loaded here with the default period and reloaded on refresh. Layout changes
+		/// only change the grid filter, not this query.
 		/// </summary>
 		private OrderVolumeReportForm()
         {
@@ -265,6 +265,7 @@ namespace App.Billing
 
         private void OnRefreshClick(object sender, EventArgs e)
         {
+            LoadData();
             ApplyFilter();
         }
 
