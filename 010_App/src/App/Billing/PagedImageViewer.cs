@@ -59,6 +59,7 @@ namespace App.Billing
             // GDI+ may keep reading from the stream after FromStream returns, so the stream has to
             // stay open while this image is in use.
             paperImage = System.Drawing.Image.FromStream(stream);
+            CurrentPageIndex = 1;
 
             ShowCurrentPage();
         }
