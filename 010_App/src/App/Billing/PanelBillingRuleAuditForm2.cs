@@ -209,6 +209,11 @@ namespace App.Billing
 				SplashHelper.CloseSplash(true);
 				grid.ShowReportPreview();
 			}
+			catch
+			{
+				SplashHelper.CloseSplash(true);
+				throw;
+			}
 			finally
 			{
 				if(auditEntryService!=null)
