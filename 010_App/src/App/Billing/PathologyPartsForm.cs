@@ -16,6 +16,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -95,6 +96,7 @@ namespace App.Billing
         private readonly int _partId;
         private ObservableCollection<PathologyPartDTO> _parts;
         private bool viewMode = false;
+        private readonly SemaphoreSlim _positionLock = new SemaphoreSlim(1, 1);
 
         private System.ComponentModel.IContainer components = null;
         private PanelControl panel3;
@@ -219,24 +221,33 @@ namespace App.Billing
                     // the other takes 4.
                     PathologyPartDTO x = _parts[e.OldStartingIndex], y = _parts[e.NewStartingIndex];
                     int sortX = x.Sort, sortY = y.Sort;
-                    // The server is updated before the local Sort values, so if the call throws
-                    // the DTOs keep their old Sort values.
-                    await UpdatePartPosition(x.Id, sortY, y.Id, sortX);
+                    // The local Sort values are updated before the server call, so a following
+                    // move reads the swapped values; server calls run one at a time in order.
                     x.Sort = sortY;
                     y.Sort = sortX;
+                    await _positionLock.WaitAsync();
+                    try
+                    {
+                        await UpdatePartPosition(x.Id, sortY, y.Id, sortX);
+                    }
+                    finally
+                    {
+                        _positionLock.Release();
+                    }
                     break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
                     await RemovePart(e.OldItems.Cast<PathologyPartDTO>().Single());
                     break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Add:
-                    PathologyPartKeyDTO key = await AddPart(e.NewItems.Cast<PathologyPartDTO>().Single());
+                    var added = e.NewItems.Cast<PathologyPartDTO>().Single();
+                    PathologyPartKeyDTO key = await AddPart(added);
                     // The new part only gets its server Id here; until this await finishes it has
                     // none, and a Move or Edit started before then works with the unassigned Id.
-                    _parts[e.NewStartingIndex].Id = key.PartId;
+                    added.Id = key.PartId;
                     // Image ids are matched by position, so the server must return them in the
                     // same order as part.Images. Zip stops at the shorter list, and extra images
                     // keep their Id.
-                    UpdateImagesIds(_parts[e.NewStartingIndex], key.ImageIds);
+                    UpdateImagesIds(added, key.ImageIds);
                     // Collapsing drops the open detail view, so its image list is rebuilt from the
                     // changed part when it is next expanded.
                     gvResult.CollapseAllDetails();
@@ -244,7 +255,7 @@ namespace App.Billing
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
                     var y2 = e.NewItems.Cast<PathologyPartDTO>().Single();
                     PathologyPartKeyDTO key2 = await EditPart(y2);
-                    UpdateImagesIds(_parts[e.NewStartingIndex], key2.ImageIds);
+                    UpdateImagesIds(y2, key2.ImageIds);
                     gvResult.CollapseAllDetails();
                     break;
             }
