@@ -243,12 +243,18 @@ namespace App.Billing
 
         private string FetchComment()
         {
-            return datalayer.GetCommentById(SelectedId.Value);
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PathologyPrefixeService>())
+            {
+                return service.GetCommentById(SelectedId.Value);
+            }
         }
 
         private void CreateComment(string comment)
         {
-            datalayer.UpdateComments(SelectedId.Value, comment);
+            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PathologyPrefixeService>())
+            {
+                service.UpdateComments(SelectedId.Value, comment);
+            }
         }
 
         /// <summary>
