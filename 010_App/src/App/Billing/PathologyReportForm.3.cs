@@ -87,22 +87,22 @@ namespace App.Billing
             builder.Append("{\\rtf1{\\fonttbl{\\f0\\fswiss Helvetica;}}");
             if (includeHeader)
             {
-                builder.Append("\\par \\pard \\qc TEST\\ql}");
+                builder.Append("\\par \\pard \\qc TEST\\ql");
                 builder.Append("{\\pard \\qc TEST\\ql}");
                 builder.Append("{\\pard {RESULT\\ql}");
-                builder.Append("{\\pard REF. RANGE\\ql}}");
-                builder.Append("{\\pard FLAG\\ql}}");
-                builder.Append("{\\pard UNIT\\ql}}");
-                builder.Append("{\\pard REPORT AS\\ql}}");
-                builder.Append("{\\pard LOINC\\ql}}");
-                builder.Append("{\\pard NOTES\\ql}}");
+                builder.Append("{\\pard CUTOFF\\ql}}");
+                builder.Append("{\\pard FLAG\\ql}");
+                builder.Append("{\\pard UNIT\\ql}");
+                builder.Append("{\\pard REF. RANGE\\ql}");
+                builder.Append("{\\pard LOINC\\ql}");
+                builder.Append("{\\pard NOTES\\ql}");
                 builder.Append("\\par");
             }
             // Each result adds one paragraph, with the cells in the same order as the header
             // labels above.
             foreach (var orderResultDto in results)
             {
-                builder.Append("{\\pard ");
+                builder.Append("\\pard ");
                 builder.Append("{\\pard " + orderResultDto.TestCode + "\\ql}");
                 builder.Append("{\\pard " + orderResultDto.TestName + "\\ql}");
                 builder.Append("{\\pard " + orderResultDto.ResultFormatted + "\\ql}");
@@ -126,17 +126,17 @@ namespace App.Billing
             builder.Append("{\\rtf1{\\fonttbl{\\f0\\fswiss Helvetica;}}");
             if (includeHeader)
             {
-                builder.Append("\\par \\pard \\qc TEST\\ql}");
+                builder.Append("\\par \\pard \\qc TEST\\ql");
                 builder.Append("{\\pard \\qc TEST\\ql}");
                 builder.Append("{\\pard {RESULT\\ql}");
-                builder.Append("{\\pard REF. RANGE\\ql}}");
-                builder.Append("{\\pard REPORT AS\\ql}}");
-                builder.Append("{\\pard NOTES\\ql}}");
+                builder.Append("{\\pard UNIT\\ql}}");
+                builder.Append("{\\pard REPORT AS\\ql}");
+                builder.Append("{\\pard NOTES\\ql}");
                 builder.Append("\\par");
             }
             foreach (var orderResultDto in results)
             {
-                builder.Append("{\\pard ");
+                builder.Append("\\pard ");
                 builder.Append("{\\pard " + orderResultDto.TestCode + "\\ql}");
                 builder.Append("{\\pard " + orderResultDto.TestName + "\\ql}");
                 builder.Append("{\\pard " + orderResultDto.ReportAs + "\\ql}");
@@ -158,18 +158,18 @@ namespace App.Billing
             builder.Append("{\\rtf1{\\fonttbl{\\f0\\fswiss Helvetica;}}");
             if (includeHeader)
             {
-                builder.Append("\\par \\pard \\qc TEST\\ql}");
+                builder.Append("\\par \\pard \\qc TEST\\ql");
                 builder.Append("{\\pard \\qc TEST\\ql}");
                 builder.Append("{\\pard {RESULT\\ql}");
                 builder.Append("{\\pard Microorganism\\ql}}");
-                builder.Append("{\\pard UNIT\\ql}}");
-                builder.Append("{\\pard QUANTITY\\ql}}");
-                builder.Append("{\\pard NOTES\\ql}}");
+                builder.Append("{\\pard UNIT\\ql}");
+                builder.Append("{\\pard QUANTITY\\ql}");
+                builder.Append("{\\pard NOTES\\ql}");
                 builder.Append("\\par");
             }
             foreach (var orderMicrobiologyResultDTO in results)
             {
-                builder.Append("{\\pard ");
+                builder.Append("\\pard ");
                 builder.Append("{\\pard " + orderMicrobiologyResultDTO.TestCode + "\\ql}");
                 builder.Append("{\\pard " + orderMicrobiologyResultDTO.TestName + "\\ql}");
                 builder.Append("{\\pard " + orderMicrobiologyResultDTO.Organism + "\\ql}");
