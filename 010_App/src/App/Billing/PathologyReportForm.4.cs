@@ -80,10 +80,10 @@ namespace App.Billing
                     table.MergeCells(table.Rows[0].Cells[0], table.Rows[0].Cells[2]);
                     table.MergeCells(table.Rows[1].Cells[0], table.Rows[1].Cells[2]);
 
-                    // Both inserts go to the start of the same cell, so the code line inserted
-                    // second ends up above the description.
+                    // The code line goes to the start of row 0 and the description to the start
+                    // of row 1.
                     var captionTxtPos = doc.InsertRtfText(table.Rows[1].Cells[0].Range.Start, pathologyPart.Description);
-                    var captionE = doc.InsertSingleLineText(table.Rows[1].Cells[0].Range.Start, pathologyPart.Code + ResourceStrings.GetString2(6579));
+                    var captionE = doc.InsertSingleLineText(table.Rows[0].Cells[0].Range.Start, pathologyPart.Code + ResourceStrings.GetString2(6579));
 
                     table.EndUpdate();
 
