@@ -85,7 +85,7 @@ namespace App.Billing
             {
                 this._selectedReport.Deleted = value;
                 // Setting true twice prefixes the caption twice; clearing removes every occurrence
-                // of the label text.
+                // of the deleted prefix.
                 ReportDeleted(value);
             }
         }
@@ -137,7 +137,7 @@ namespace App.Billing
             if (deleted)
                 this.Text = ReportStrings.DeletedTabLabel + " (Deleted): " + this.Text;
             else
-                this.Text = (Text.Replace(ReportStrings.DeletedTabLabel, string.Empty)).Trim();
+                this.Text = (Text.Replace(ReportStrings.DeletedTabLabel + " (Deleted): ", string.Empty)).Trim();
         }
 
         /// <summary>
