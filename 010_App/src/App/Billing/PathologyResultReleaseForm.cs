@@ -325,8 +325,14 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Processing...", false, false, ParentFormState.Locked);
-            await SelectResultIdsAsync(resultIds);
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await SelectResultIdsAsync(resultIds);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected override bool CanCloseForm()
