@@ -297,13 +297,24 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397726), false, false, ParentFormState.Locked);
 
-            using (var frm = await PathologyTemplateForm2.CreateAsync(SelectedId.Value))
+            bool splashClosed = false;
+            try
             {
-                // The waiting screen is closed only after the detail dialog has been created and
-                // before it is shown modally, so the dialog never opens behind it. If CreateAsync
-                // throws, this close is skipped.
-                SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked(frm, this);
+                using (var frm = await PathologyTemplateForm2.CreateAsync(SelectedId.Value))
+                {
+                    // The waiting screen is closed only after the detail dialog has been created and
+                    // before it is shown modally, so the dialog never opens behind it. If CreateAsync
+                    // throws, the catch below closes it and rethrows.
+                    SplashHelper.CloseSplash(true);
+                    splashClosed = true;
+                    WinFormsHelpers.ShowDialogTracked(frm, this);
+                }
+            }
+            catch
+            {
+                if (!splashClosed)
+                    SplashHelper.CloseSplash(true);
+                throw;
             }
         }
         #endregion
