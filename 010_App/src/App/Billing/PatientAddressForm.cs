@@ -83,7 +83,7 @@ namespace App.Billing
                         return;
                     }
                 }
-                // The splash is closed only on success; the catch paths below do not close it.
+                // The splash is closed on success here; the finally below closes it on every path.
                 DialogResult = DialogResult.OK;
                 SplashHelper.CloseSplash(true);
             }
@@ -95,6 +95,10 @@ namespace App.Billing
                 if (ioEx.Message.Contains(Resources.ErrorInactiveZipCode))
                     MessageDialogs.ShowMessage(Resources.ErrorInactiveZipCode, ReviewStage.Submitted, MessageBoxButtons.OK, "", this, Array.Empty<object>());
                 else throw;
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
             }
         }
 
@@ -112,9 +116,9 @@ namespace App.Billing
             }
             else
             {
-                // Unchecking re-enables the address control even when the form was opened with
-                // address entry disabled.
-                addressControl.Enabled = true;
+                // Unchecking re-enables the address control only when the form was opened with
+                // address entry enabled.
+                addressControl.Enabled = enableAddressControl;
                 cbIsZipWebCode.Enabled = true;
             }
         }
@@ -129,7 +133,7 @@ namespace App.Billing
             }
             else
             {
-                addressControl.Enabled = true;
+                addressControl.Enabled = enableAddressControl;
                 cbIsAddressClient.Enabled = true;
             }
         }
