@@ -334,10 +334,16 @@ namespace App.Billing
             if (!result.Any()) return;
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            // The splash stays up until case selection completes. If SelectPatientCases throws,
-            // CloseSplash is never reached.
-            await CaseHelper.SelectPatientCases(this, result.Select(row => row.PatientId).Distinct().ToArray());
-            SplashHelper.CloseSplash(true);
+            // The splash stays up until case selection completes, and is closed even if
+            // SelectPatientCases throws.
+            try
+            {
+                await CaseHelper.SelectPatientCases(this, result.Select(row => row.PatientId).Distinct().ToArray());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected override async void OnViewChangesClick(object sender, ItemClickEventArgs e)
