@@ -378,8 +378,8 @@ namespace App.Billing
                 // Total is kept between 0 and the month length. Example: in a 30-day month with 29
                 // days ticked, ticking the last day makes Total 30. A further tick is not counted
                 // past 30.
-                if (!value && this.Total > 0)
-                    this.Total--;
+                if (!value)
+                    this.Total = Math.Max(0, this.Total - 1);
                 else if (this.Total < this.calendar.MonthLength)
                     this.Total++;
 
