@@ -45,8 +45,8 @@ namespace App.Billing
 
             // With allowEmptySelection set, the ceiling is the amount already paid plus what
             // remains. Paid 30 and remaining 70 allow up to 100. Without the flag, the ceiling is
-            // just the current paid amount.
-            decimal Aloowned = allowEmptySelection ? currentPaidAmount + AmountRemaining : currentPaidAmount;
+            // just the remaining amount.
+            decimal Aloowned = allowEmptySelection ? currentPaidAmount + AmountRemaining : AmountRemaining;
 
             // A value equal to the ceiling passes, because only a strictly greater amount is
             // rejected.
