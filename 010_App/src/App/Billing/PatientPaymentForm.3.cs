@@ -15,8 +15,8 @@ namespace App.Billing
         private void PostPayment2(object sender, EventArgs e)
         {
             PostingSnapshot snapshot = new PostingSnapshot();
-            // Throws if the text is not a valid decimal; nothing here catches it.
-            decimal amount = decimal.Parse(amountEdit2.Text);
+            // Text that is not a valid decimal is read as zero.
+            decimal.TryParse(amountEdit2.Text, out decimal amount);
             if (amount == decimal.Zero)
             {
                 _ = MessageDialogs.ShowMessage(
