@@ -39,10 +39,13 @@ namespace App.Billing
      buttonBar.SetField(ResourceStrings.
        GetString2(281722), payer.Comments);
      buttonBar.RefreshBadge();
-     // A null or empty list leaves the alternate-name control as it was. Empty entries, such as
+     // A null or empty list clears the alternate-name control. Empty entries, such as
      // from ";;", are dropped.
      if (!string.IsNullOrEmpty(payer.AlternateNames)){
        alternateNameList.ItemTexts = payer.AlternateNames.Split(new[] {';'}, StringSplitOptions.RemoveEmptyEntries);
+     }
+     else {
+       alternateNameList.ItemTexts = new string[0];
      }
      
      abnCheck.Checked = payer.ABNCheck;
