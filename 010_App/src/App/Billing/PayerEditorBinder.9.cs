@@ -54,16 +54,20 @@ namespace App.Billing
 
             };
 
-            await Task.Run(() =>
+            try
             {
-                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PayerService>())
+                await Task.Run(() =>
                 {
-                    service.UpdateComments(payerCommentsDTO);
-                }
-            });
-
-
-            SplashHelper.CloseSplash(true);
+                    using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PayerService>())
+                    {
+                        service.UpdateComments(payerCommentsDTO);
+                    }
+                });
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
     }
 }
