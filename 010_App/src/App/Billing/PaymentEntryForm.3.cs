@@ -320,6 +320,8 @@ namespace App.Billing
 				default:
 					throw new ArgumentOutOfRangeException();
 			}
+
+			UpdatePaymentPanels(this, new EventArgs());
 		}
 	}
 }
