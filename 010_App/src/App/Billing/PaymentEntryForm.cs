@@ -208,7 +208,7 @@ namespace App.Billing
 
         private bool ValidateAmountConfirmation()
         {
-            var amount = decimal.Parse(amountEdit.Text);
+            decimal.TryParse(amountEdit.Text, out var amount);
             if (HasChecksumChanged())
             {
                 // The guard returns true only when something has changed and the user answers No.
