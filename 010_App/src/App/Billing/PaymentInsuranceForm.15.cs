@@ -128,7 +128,7 @@ namespace App.Billing
 
 			// Reached from every branch, including Pending and an empty selection.
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-			RefreshChargeTotalsAsync(invoiceIds);
+			await RefreshChargeTotalsAsync(invoiceIds);
 			await SaveAdjustmentsAsync(invoiceIds);
 			InvoiceGrid.UnSelectAllRow();
 			ChargeGrid.Clear();
