@@ -74,14 +74,14 @@ namespace App.Billing
 					{
 						form.ResetInputs();
 					}
-					// Reached only on success; if the query throws, the catch does not close the
-					// splash.
+					// Reached only on success; if the query throws, the catch closes the splash.
 					SplashHelper.CloseSplash(true);
 				}
 				catch (Exception exception)
 				{
 					// State -2 marks completion; the closure is dropped so the query and its id
 					// list can be collected.
+					SplashHelper.CloseSplash(true);
 					this.State = -2;
 					this.Closure = null;
 					this.Builder.SetException(exception);
@@ -221,14 +221,15 @@ namespace App.Billing
 					using (BillingTransactionsForm transactionsForm = new BillingTransactionsForm(isInserting, filter, true, false, BillingTransactionsForm.FormKinds.Off, false, null))
 					{
 						// The splash closes only after the dialog is built, so the busy indicator
-						// covers its construction and stays up if the query or construction
-						// throws.
+						// covers its construction; if the query or construction throws, the catch
+						// closes it.
 						SplashHelper.CloseSplash(true);
 						DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(transactionsForm, form);
 					}
 				}
 				catch (Exception exception)
 				{
+					SplashHelper.CloseSplash(true);
 					this.State = -2;
 					this.Closure = null;
 					this.Builder.SetException(exception);
