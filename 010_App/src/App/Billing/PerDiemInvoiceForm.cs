@@ -358,7 +358,7 @@ namespace App.Billing
                 // cannot be deleted while they are being invoiced.
                 _chargeGrid.SetColumnsVisibility(false, new[] { ResourceStrings.GetString2(348022) });
                 List<PatientPerDiemDTO> patients = _patientGrid.GetRows().ToList();
-                int clientId = _clientSearchLookUpEdit.SelectedId.Value;
+                int clientId = _clientId.Value;
                 List<int> patientIds = patients.Select(x => x.Id).ToList();
                 // Interest/late-fee lines are left out of the charge and order ids, so they are
                 // not marked invoiced here and their orders get no billing status update, even
