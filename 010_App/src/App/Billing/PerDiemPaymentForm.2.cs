@@ -92,9 +92,10 @@ namespace App.Billing
         /// <param name="e"> The <see cref="EventArgs" />.</param>
         private void OnApplyPaymentClick(object sender, EventArgs e)
         {
-            // Text that is not a number makes this parse throw; an amount of zero stops here with
+            // Text that is not a number is read as zero; an amount of zero stops here with
             // an alert.
-            decimal paymentRemaining = decimal.Parse(this.amountTextBox.Text);
+            decimal paymentRemaining;
+            decimal.TryParse(this.amountTextBox.Text, out paymentRemaining);
             if (paymentRemaining == 0m)
             {
                 var result = MessageDialogs.ShowMessage(Resources.PaymentPostingAlertBalanceCero, ReviewStage.Submitted,
@@ -126,6 +127,12 @@ namespace App.Billing
                         return;
                     }
                 }
+                if (!(expirationDateEdit.EditValue is DateTime))
+                {
+                    var resultExpiration = MessageDialogs.ShowMessage(Resources.RequiredFieldMessage, ReviewStage.Submitted,
+                    MessageBoxButtons.OK, "", this);
+                    return;
+                }
                 // The card type must be chosen before the details are copied, because copying
                 // parses its value as text.
                 if (cardTypeEdit.EditValue == null)
@@ -136,6 +143,13 @@ namespace App.Billing
                 }
             }
             
+            var methodForDate = (PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString());
+            if ((methodForDate == PaymentMethod.Check || methodForDate == PaymentMethod.PaymentArrangement || methodForDate == PaymentMethod.CashCollected || methodForDate == PaymentMethod.ElectronicTransfer) && !(this.checkDateEdit.EditValue is DateTime))
+            {
+                var resultCheckDate = MessageDialogs.ShowMessage(Resources.RequiredFieldMessage, ReviewStage.Submitted,
+                MessageBoxButtons.OK, "", this);
+                return;
+            }
             List<PaymentPerDiemDTO> itemsMasters = this.paymentList.GetRows().ToList();
             // Every row must belong to the first row's client; an empty grid passes because Any is
             // false, so First is never reached.
@@ -175,7 +189,7 @@ namespace App.Billing
                 // balance, so a remainder left after earlier records lands on it; e.g. 100 over
                 // balances 60 and 50 gives 60 and then 40.
                 var paymentA = count == totalRecords.Count - 1 ? paymentRemaining : Math.Min(paymentRemaining, item.Balance);
-                item.Payment = paymentA;
+                item.Payment += paymentA;
                 // A record paid exactly to its balance is set straight to zero; otherwise the
                 // applied amount is subtracted from it.
                 item.Balance = paymentA == item.Balance ? 0 : item.Balance - paymentA;
