@@ -313,7 +313,7 @@ namespace App.Billing
             this.lookupButton.Click += new System.EventHandler(this.OnApplyPaymentClick);
             this.amountTextBox.DisabledForeColor = Color.Empty;
             this.amountTextBox.EditMask = "(00)-(00)-(0000) (00):(00):(00)";
-            this.amountTextBox.MaskKind = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.amountTextBox.MaskKind = DevExpress.XtraEditors.Mask.MaskType.Simple;
             this.amountTextBox.Location = new Point(522, 6);
             this.amountTextBox.Name = "ExpressDateEdit";
             this.amountTextBox.ShowPlaceHolderChars = true;
