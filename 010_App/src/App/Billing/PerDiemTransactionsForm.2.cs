@@ -103,8 +103,13 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(333293), false, false, ParentFormState.Locked);
             var SelectedItemSearch = gridBinding.GetRows();
-            // Only the first listed row's client is opened. First() throws
-            // InvalidOperationException when the grid has no rows.
+            if (!SelectedItemSearch.Any())
+            {
+                SplashHelper.CloseSplash(true);
+                return;
+            }
+            // Only the first listed row's client is opened. First() is reached
+            // only when the grid has rows.
             using (var clientTransactionsView = new AccountManagementClientTransactionsView(SelectedItemSearch.Select(x => DelegateCache.Instance.GetClientId(x)).First()))
             {
                 SplashHelper.CloseSplash(true);
