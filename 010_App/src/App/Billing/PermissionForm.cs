@@ -90,17 +90,21 @@ namespace App.Billing
         {
             PermissionForm form = new PermissionForm(employeeId);
             SplashHelper.ShowSplashForm(form, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
+            try
+            {
+                // Permissions are loaded before binding because SetPermissions reads
+                // _employee.Permissions.
+                form._employee = await form.GetEmployeeWithPermissionsAsync();
+                form.BindDataSource();
 
-            // Permissions are loaded before binding because SetPermissions reads
-            // _employee.Permissions.
-            form._employee = await form.GetEmployeeWithPermissionsAsync();
-            form.BindDataSource();
-
-            // Layouts are built only after data is bound, so a stored filter applies to rows that
-            // already exist.
-            await form.InitializeLayout();
-
-            SplashHelper.CloseSplash(true);
+                // Layouts are built only after data is bound, so a stored filter applies to rows that
+                // already exist.
+                await form.InitializeLayout();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             return form;
         }
 
@@ -245,35 +249,44 @@ namespace App.Billing
                 }
             }
 
-            await Task.Run(() =>
+            try
             {
-                using (IEmployeeServices employeeServices =
-                    GlobalConfiguration.Current.Services
-                        .Get<IProviderService>().Create<EmployeeServices>())
+                await Task.Run(() =>
                 {
-                    // The whole permission list is handed over in one call, so anything left out
-                    // of permissionDTOs is not sent for this employee.
-                    employeeServices.SaveEmployeePermissions(_employeeId.Value, permissionDTOs);
-                }
-            });
-
-            SplashHelper.CloseSplash(true);
+                    using (IEmployeeServices employeeServices =
+                        GlobalConfiguration.Current.Services
+                            .Get<IProviderService>().Create<EmployeeServices>())
+                    {
+                        // The whole permission list is handed over in one call, so anything left out
+                        // of permissionDTOs is not sent for this employee.
+                        employeeServices.SaveEmployeePermissions(_employeeId.Value, permissionDTOs);
+                    }
+                });
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             Close();
         }
 
         private async Task InitializeControl()
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
+            try
+            {
+                _employee = await GetEmployeeWithPermissionsAsync();
+                // Old nodes and rows are cleared before rebuilding; otherwise BindDataSource would add
+                // a second root and duplicate ids.
+                treeList1.ClearNodes();
+                _permissionDTOs.Clear();
 
-            _employee = await GetEmployeeWithPermissionsAsync();
-            // Old nodes and rows are cleared before rebuilding; otherwise BindDataSource would add
-            // a second root and duplicate ids.
-            treeList1.ClearNodes();
-            _permissionDTOs.Clear();
-
-            BindDataSource();
-
-            SplashHelper.CloseSplash(true);
+                BindDataSource();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async Task InitializeLayout()
