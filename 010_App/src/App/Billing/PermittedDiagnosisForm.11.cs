@@ -24,6 +24,9 @@ namespace App.Billing
 			if (!SelectedId.HasValue) return;
 
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, false, ParentFormState.Locked);
+			var splashShown = true;
+			try
+			{
 			using (var dialog = new RelationDialog())
 			{
 				if (!queryState.IsLoaded) await queryState.LoadAsync();
@@ -37,9 +40,11 @@ namespace App.Billing
 					var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), DelegateCache.Instance.ApplyDiagnosisCodeSort, true);
 					// The splash is closed before the modal dialog opens so it does not cover it.
 					SplashHelper.CloseSplash(true);
+					splashShown = false;
 					if (WinFormsHelpers.ShowDialogTracked(dialog, this) != DialogResult.OK) return;
 
 					SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
+					splashShown = true;
 					var selectedIds = diagnose.GetIds();
 					// The saved list is rebuilt from the selection, and Position is the selection
 					// index. For example, three picked ids get positions 0, 1 and 2. An empty
@@ -80,7 +85,13 @@ namespace App.Billing
 						}
 					}
 					SplashHelper.CloseSplash(true);
+					splashShown = false;
 				}
+			}
+			}
+			finally
+			{
+				if (splashShown) SplashHelper.CloseSplash(true);
 			}
 		}
 	}
