@@ -89,7 +89,7 @@ namespace App.Billing
 				result = true;
 			}
 
-			if (!DateRangeFilter.StartDate.HasValue || !DateRangeFilter.EndDate.HasValue)
+			if (DateRangeFilter.Visible && (!DateRangeFilter.StartDate.HasValue || !DateRangeFilter.EndDate.HasValue))
 			{
 				SetFieldError(DateRangeFilter, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
 				result = true;
@@ -112,6 +112,8 @@ namespace App.Billing
 			}
 
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(180835), false, false, ParentFormState.Locked);
+			try
+			{
 
 			// The service is disposed when this block ends, so the query must be fully
 			// materialized by ToList inside the Task.Run before leaving it.
@@ -140,6 +142,11 @@ namespace App.Billing
 					var dlgResult = WinFormsHelpers.ShowDialogTracked(report,
 						         _parentForm ?? this);
 				}
+			}
+			}
+			finally
+			{
+				SplashHelper.CloseSplash(true);
 			}
 		}
 	}
