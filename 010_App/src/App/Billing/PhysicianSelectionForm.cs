@@ -99,11 +99,16 @@ namespace App.Billing
             // returns ids from both saves, possibly duplicated.
             selectedIds.AddRange(Ids);
 
-            // Runs before DialogResult is set, so a failing sync leaves the dialog open and the
-            // splash shown; selectedIds already holds the picked ids at that point.
-            _selected.SyncPhysicians(SelectedItems, Ids, true);
-
-            SplashHelper.CloseSplash(true);
+            // Runs before DialogResult is set, so a failing sync leaves the dialog open; the
+            // splash is closed either way. selectedIds already holds the picked ids at that point.
+            try
+            {
+                _selected.SyncPhysicians(SelectedItems, Ids, true);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             DialogResult = DialogResult.OK;
         }
 
