@@ -281,7 +281,7 @@ namespace App.Billing
                 )
                 .AddColumn(
                     x => x.EffectiveDate,
-                    x => x.WithDisplayFormat("Effective Date")
+                    x => x.WithCaption("Effective Date")
                 )
                 .AddBarItem(
                     new LISBarItem
