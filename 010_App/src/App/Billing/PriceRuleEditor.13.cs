@@ -38,6 +38,7 @@ namespace App.Billing {
                     // Set before clearing and reloading so that value changes raised meanwhile are
                     // ignored by PercentEdit_EditValueChanged and fetch no procedure codes.
                     this.isLoading = true;
+                    try {
                     this.percentEdit.ClearEntity();
                     switch ((BillingCharge)e.Value) {
                     case BillingCharge.Standard:
@@ -65,8 +66,10 @@ namespace App.Billing {
 
                     this.percentEdit.Enabled = true;
                     await this.percentEdit.LoadDataAsync();
-                    // Reset only after the lookup data has finished loading.
-                    this.isLoading = false;
+                    } finally {
+                        // Reset only after the lookup data has finished loading, or failed to.
+                        this.isLoading = false;
+                    }
                     return;
                 }
             }
