@@ -67,9 +67,8 @@ namespace App.Billing
     void LoadCptCodes()
     {
       CptCodeContext context = new CptCodeContext();
-      GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>();
-      // The lookup starts from an empty code list.
-      context.CptCodes = new List<CptCodeDTO>().AsQueryable();
+      // The lookup starts from the full code list.
+      context.CptCodes = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>().GetAll().AsQueryable();
       MultiSelectLookUp lookUp = billingSummary.WithEditorType(typeof(CptCodeEditForm)).BindLookUp<M2MBillingPriceRuleCptCodeDTO, CptCodeDTO>(context.ConfigureCptCodeGrid, DelegateCache.Instance.ToPriceRuleCptCode);
       lookUp.BindSelection<M2MBillingPriceRuleCptCodeDTO>(DelegateCache.Instance.BuildCptCodeFilter);
       // Reload comes after the lookup and its selection filter are bound.
