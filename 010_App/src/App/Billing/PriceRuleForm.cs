@@ -350,7 +350,7 @@ namespace App.Billing
                         updateRule.EffectiveDate = priceRule.EffectiveDate;
 
                         priceRuleServices.Update(updateRule);
-                        existingPrices.Add(updateRule.Id, SummaryResult.Overwritten);
+                        existingPrices[updateRule.Id] = SummaryResult.Overwritten;
                     }
                 }
             }
