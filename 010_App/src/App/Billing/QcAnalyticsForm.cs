@@ -252,8 +252,8 @@ namespace App.Billing
                     // markup.
                     string text = "QCType: " + rowView["QCTypeName"]?.ToString() + Environment.NewLine +
                         "Prompt:<b> " + rowView["Prompt"]?.ToString() + "</b>" + Environment.NewLine +
-                        "LotNumber: " + rowView["QCTypeName"]?.ToString() + Environment.NewLine +
-                        "Index: " + rowView["Shift"]?.ToString();
+                        "LotNumber: " + rowView["LotNumber"]?.ToString() + Environment.NewLine +
+                        "Index: " + rowView["Index"]?.ToString();
 
                     crosshairElement.LabelElement.Text = text;
                 }
