@@ -318,6 +318,11 @@ namespace App.Billing
                 diagram.AxisY.ConstantLines.Clear();
                 foreach (var constantLine in constants)
                 {
+                    if (constantLine.AxisValue == null)
+                    {
+                        continue;
+                    }
+
                     // Each limit and mean line value joins the data min and max, so the fixed Y
                     // range covers both the points and every line. For example, data from 4 to 6
                     // with lines from 2 to 9 gives a range of 2 to 9.
