@@ -336,6 +336,11 @@ namespace App.Billing
             diagram.AxisY.ConstantLines.Clear();
             foreach (var line in lines)
             {
+                if (line.AxisValue == null)
+                {
+                    continue;
+                }
+
                 listMinMaxValues.Add((float)line.AxisValue);
                 var index = diagram.AxisY.ConstantLines.Add(line);
             }
@@ -535,6 +540,10 @@ namespace App.Billing
             this._qcResultGridControl.ForceInitialize();
             this._qcResultGridView.SelectRow(0);
             this._qcResultGridView.FocusedRowHandle = 0;
+            this._charts.Clear();
+            this._stringLayouts.Clear();
+            this._dictionaryMin.Clear();
+            this._dictionaryMax.Clear();
             this.GenerateCharts(null, EventArgs.Empty);
         }
 
@@ -940,7 +949,7 @@ namespace App.Billing
         {
             using (SaveFileDialog sf = new SaveFileDialog())
             {
-                sf.Filter = "Complete Document | *.pdf";
+                sf.Filter = "Excel Workbook | *.xlsx";
                 if (sf.ShowDialog() == DialogResult.Cancel)
                 {
                     return;
