@@ -164,13 +164,17 @@ namespace App.Billing
             cbAnswerType.SelectedIndex = (int)item.AnswerType;
             chbMultiple.Checked = item.Multiple;
 
-            // When AnswerList is null or empty, the tags from the previous record are left as they
-            // are.
+            // When AnswerList is null or empty, the editor is reset so no tags from the previous
+            // record remain.
             if (!string.IsNullOrEmpty(item.AnswerList))
             {
                 // Empty entries are dropped, so a stored value like "A;;B;" loads as two tags, A
                 // and B.
                 memAnswerList.ItemTexts = item.AnswerList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            else
+            {
+                memAnswerList.ResetEditor();
             }
 
             ceTestType.EditValue = item.TestType.HasValue ? new EnumItem(
