@@ -179,7 +179,7 @@ namespace App.Billing
             toxTest.DecimalResult = (decimal.TryParse(result, out decimal parsed) ? new decimal?(parsed) : new decimal?());
             // This runs after DecimalResult is set, so the report text it builds uses the new
             // value.
-            formula.applyResult(toxTest);
+            formula.applyResult?.Invoke(toxTest);
             var followUpTests = GetToxicologyFollowUpTests(unitOfWork, toxTest.TestId);
             if (followUpTests == null) {
                 return;
