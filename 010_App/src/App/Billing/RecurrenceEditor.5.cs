@@ -315,10 +315,10 @@ namespace App.Billing
             if (flagInsert)
                 schedulerRepository.Insert(scheduler);
 
-            // DialogResult is set before Commit so the caller gets OK only when the unit of work
-            // reports the entity as changed; a save with nothing changed returns None even after
-            // Close.
-            DialogResult = unitOfWork.HasChanged(scheduler) ? DialogResult.OK : DialogResult.None;
+            // The change state is read before Commit and applied to DialogResult only after a
+            // successful Commit, so the caller gets OK only when the unit of work reports the
+            // entity as changed; a save with nothing changed returns None even after Close.
+            var saveResult = unitOfWork.HasChanged(scheduler) ? DialogResult.OK : DialogResult.None;
 
             // salvataggio entity
             try
@@ -327,6 +327,7 @@ namespace App.Billing
                 // insert; a failure is logged and the whole save is repeated once, with
                 // isDefaultSchedule set so the nested attempt cannot recurse again.
                 schedulerRepository.Commit();
+                DialogResult = saveResult;
                 Close();
             }
             catch (Exception ex)
