@@ -157,7 +157,7 @@ namespace App.Billing
             using (var model = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ReferenceLabConfigurationService>())
             {
                 var result = await Task.Run(() =>
-               model.UpdatePathConfigurationImport(Configuration.TargetConfigurationId,
+               model.UpdatePathConfigurationImport(Configuration.ProviderConfigurationId,
                Configuration.ReferenceLabId,
                teImportConfigurationPath.Text
                ));
