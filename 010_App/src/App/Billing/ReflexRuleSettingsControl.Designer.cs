@@ -82,6 +82,7 @@ namespace App.Billing
             this.numberSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.numberSpinEdit.Properties.Mask.EditMask = "[0-9]{1,5}?([\\.,][0-9]{1,5})?";
+            this.numberSpinEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.numberSpinEdit.Size = new System.Drawing.Size(286, 20);
             this.numberSpinEdit.TabIndex = 2;
             // 
