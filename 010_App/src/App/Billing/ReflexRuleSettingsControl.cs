@@ -271,6 +271,7 @@ namespace App.Billing
             var precision = _decimalPlaces >= 0
                 ? _decimalPlaces
                 : 9;
+            numberSpinEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             numberSpinEdit.Properties.Mask.EditMask = "n" + precision;
             // The value is displayed with the same mask as it is edited, so the set number of
             // decimals also shows when the field is not focused.
