@@ -751,9 +751,8 @@ namespace App.Billing
                 e.Handled = true;
                 RefreshBothSources();
 
-                // listRowIds is never filled here, so RelationMoved receives an empty array for a
-                // drag-and-drop move.
-                RelationMoved?.Invoke(this, new MoveRelationEventArgs(listRowIds.Cast<LISDTO>().ToArray()));
+                // RelationMoved receives the moved rows for a drag-and-drop move.
+                RelationMoved?.Invoke(this, new MoveRelationEventArgs(args.ToMove.ToArray()));
                 return;
             }
 
@@ -948,6 +947,7 @@ namespace App.Billing
                 if ((rowLimit != -1 && args.ToMove.Count + relatedIds.Count <= rowLimit) || rowLimit == -1)
                 {
                     relatedIds.UnionWith(args.ToMove.Where(item => item != null).Select(item => item.Id).ToList());
+                    listRowIds = args.ToMove.ToList();
                     RefreshBothSources();
                 }
                 else
@@ -956,8 +956,8 @@ namespace App.Billing
                 }
             }
 
-            // listRowIds is never filled in this handler, so the event always carries an empty
-            // list.
+            // listRowIds holds the moved rows only when the move succeeds. Otherwise the event
+            // carries an empty list.
             RelationMoved?.Invoke(this, new MoveRelationEventArgs(listRowIds));
         }
 
@@ -1103,12 +1103,20 @@ namespace App.Billing
             // if Validate has not been called first.
             loadTask.Wait();
 
+            var previousSource = sourceView.GridControl.DataSource as EntityInstantFeedbackSource;
+            var previousTarget = targetView.GridControl.DataSource as EntityInstantFeedbackSource;
+
             sourceView.GridControl.DataSource = sourceDataSource;
             sourceView.ClearSelection();
 
             targetView.GridControl.DataSource = targetDataSource;
             targetView.ClearSorting();
             targetView.ClearSelection();
+
+            if (previousSource != null && previousSource != sourceDataSource)
+                previousSource.Dispose();
+            if (previousTarget != null && previousTarget != targetDataSource)
+                previousTarget.Dispose();
 
             // The checksum is stored right after binding, so it marks the state CanUndo compares
             // against.
@@ -1212,9 +1220,8 @@ namespace App.Billing
         {
             Validate();
             SaveAsync();
-            // Calling this again with the current set adds no new ids. It triggers a refresh only
-            // while the limit check passes.
-            SelectRelations(relatedIds);
+            // Both sources are refreshed with the current set of linked ids.
+            RefreshBothSources();
         }
 
         public void MoveItem(ViewMode mode)
