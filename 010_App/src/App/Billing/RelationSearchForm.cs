@@ -241,7 +241,7 @@ namespace App.Billing
 
         /// <summary>
         /// This is async void, so an exception thrown by SaveAsync is not observed by the caller.
-        /// If the await throws, the splash stays open.
+        /// If the await throws, the splash is still closed before the exception propagates.
         /// </summary>
         private async void RelationSearchForm_Load(object sender, EventArgs e)
         {
@@ -251,12 +251,17 @@ namespace App.Billing
 
             if (ShowLoadingForm)
                 SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, Resources.LoadingData, false, false, ParentFormState.Locked);
-            await Engine.SaveAsync();
-
-            // ShowLoadingForm is read again after the await. Changing it while the load is in
-            // progress can leave a splash open or close one that was never shown.
-            if (ShowLoadingForm)
-                SplashHelper.CloseSplash(true);
+            try
+            {
+                await Engine.SaveAsync();
+            }
+            finally
+            {
+                // ShowLoadingForm is read again after the await. Changing it while the load is in
+                // progress can leave a splash open or close one that was never shown.
+                if (ShowLoadingForm)
+                    SplashHelper.CloseSplash(true);
+            }
         }
 
         private void RelationSearchForm_Resize(object sender, EventArgs e)
