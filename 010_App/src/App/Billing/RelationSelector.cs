@@ -561,7 +561,7 @@ internal class RelationSelector : ExpressControlBase, ISearchModeToggle {
         if (!isClosed)
             entityCache.Commit();
 
-        SelectionChanged?.Invoke(this, new CollectionChangedEventArgs(removedIds, addedIds));
+        SelectionChanged?.Invoke(this, new CollectionChangedEventArgs(addedIds, removedIds));
     }
 
     /// <summary>
@@ -684,6 +684,7 @@ internal class RelationSelector : ExpressControlBase, ISearchModeToggle {
     /// </summary>
     private void StoreLeftSelection() {
         if (useCheckColumn) {
+            leftSelected.Clear();
             GridColumn column = gridViewAvailable.Columns.ColumnByFieldName(selectFieldName);
 
             for (int rowHandle = 0; rowHandle < gridViewAvailable.DataRowCount; rowHandle++) {
