@@ -116,8 +116,12 @@ namespace App.Billing
         {
             // The parent form stays locked while the save runs, which blocks other edits until
             // CloseSplash.
-            SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comment...", false, true, ParentFormState.Locked);
+            if (!SelectedId.HasValue)
+                return;
 
+            SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comment...", false, true, ParentFormState.Locked);
+            try
+            {
             RemarkCodeService remarkCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RemarkCodeService>();
             // The record is re-read before Notes is overwritten. Only the notes change, and every
             // other field keeps its stored value.
@@ -125,8 +129,11 @@ namespace App.Billing
             remarkCodeDTO.Notes = DevXbuttonSaveCommentQc.GetSelectionKey();
 
             var resl = remarkCodeService.Update(remarkCodeDTO);
-
-            SplashHelper.CloseSplash(true);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
         #endregion
 
