@@ -72,7 +72,12 @@ namespace App.Billing
         {
             // Only the first selected tile is run. The row must be a CustomReportCenterDTO;
             // otherwise nothing happens.
-            var selectedRow = customReportView.GetSelectedRows().First();
+            var selectedRows = customReportView.GetSelectedRows();
+            if (selectedRows.Length == 0)
+            {
+                return;
+            }
+            var selectedRow = selectedRows.First();
             var rowHandle = selectedRow;
             var selectedReport = customReportView.GetRow(rowHandle) as CustomReportCenterDTO;
             if (selectedReport != null)
