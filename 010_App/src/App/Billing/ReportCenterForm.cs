@@ -217,14 +217,12 @@ namespace App.Billing {
             // that enum; a null or other type throws here.
             var newCategory = (ReportDefaultCategory) e.GroupColumnValue;
             var oldCategory = (ReportDefaultCategory) e.PrevGroupColumnValue;
-            // On a move across categories, the first report in the target category is removed and
+            // On a move across categories, the blank slot in the target category is removed and
             // a blank one is added to the source category only if it has none left. Data updates
             // are batched so the view regroups once.
             if (!(oldCategory.Equals(newCategory))) {
                 defaultReportView.BeginDataUpdate();
-                // RemoveCategoryReport removes the first report found in the category, which is
-                // expected to be the blank slot; if the blank is not first in the list a real
-                // report is removed instead.
+                // RemoveCategoryReport removes only the blank slot of the category, if any.
                 RemoveCategoryReport(newCategory);
                 AddCategoryReport(oldCategory);
                 defaultReportView.EndDataUpdate();
@@ -277,7 +275,7 @@ namespace App.Billing {
             // a data update is ended.
             IList<DefaultReportDTO> reports = DefaultReports;
             DefaultReportDTO reportInTransit = reports.FirstOrDefault(
-                                                    re => re.Category == category);
+                                                    re => re.Category == category && IsDisplayNameEmpty(re));
             if (reportInTransit != null) {
                 bool _result = reports.Remove(reportInTransit);
             }
