@@ -87,7 +87,7 @@ namespace App.Billing
             // leaves the report-type list empty instead of showing stale entries.
             reportTypeCombo.Properties.Items.Clear();
 
-            string category = categoryEdit.SelectedItem as string;
+            string category = (categoryEdit.SelectedItem as ImageComboBoxItem)?.Value as string;
 
             if (string.IsNullOrEmpty(category))
             {
