@@ -210,7 +210,7 @@ namespace App.Billing
             dto.Physicians = RecipientEditor.CheckedIds.ToList();
 
             // With no category chosen, ReportType and CustomReportId keep their DTO defaults.
-            string category = categoryEdit.SelectedItem as string;
+            string category = (categoryEdit.SelectedItem as ImageComboBoxItem)?.Value as string;
             if (!string.IsNullOrEmpty(category))
             {
                 ImageComboBoxItem reportItem = reportTypeCombo.SelectedItem as ImageComboBoxItem;
