@@ -43,21 +43,26 @@ namespace App.Billing
 		{
 			SplashHelper.ShowSplashForm(_designPanel.FindForm(), true, true, ResourceStrings.GetString2(390558), ResourceStrings.GetString2(390585), false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
-			var context = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>();
-			using var service = context.Create<CustomReportService>();
+			try
+			{
+				var context = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>();
+				using var service = context.Create<CustomReportService>();
 
-			using var stream = new MemoryStream();
+				using var stream = new MemoryStream();
 
-			// Layout is serialized on the UI thread before the background call, which only
-			// receives the finished byte array.
-			_designPanel.Report.SaveLayoutToXml(stream);
-			await Task.Run(() => service.UpdateReportBinary(_reportId, stream.ToArray()));
+				// Layout is serialized on the UI thread before the background call, which only
+				// receives the finished byte array.
+				_designPanel.Report.SaveLayoutToXml(stream);
+				await Task.Run(() => service.UpdateReportBinary(_reportId, stream.ToArray()));
 
-			// Marking the report saved after the store keeps the designer from prompting about
-			// unsaved changes.
-			_designPanel.ReportState = DevExpress.XtraReports.UserDesigner.ReportState.Saved;
-
-			SplashHelper.CloseSplash(true);
+				// Marking the report saved after the store keeps the designer from prompting about
+				// unsaved changes.
+				_designPanel.ReportState = DevExpress.XtraReports.UserDesigner.ReportState.Saved;
+			}
+			finally
+			{
+				SplashHelper.CloseSplash(true);
+			}
 		}
 	}
 }
