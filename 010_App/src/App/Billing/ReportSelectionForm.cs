@@ -304,13 +304,17 @@ namespace App.Billing
                             catch (Exception exp)
                             {
                                 LISLogger.WriteErrorLog(exp);
+                                SplashHelper.CloseSplash(true);
+                                MessageDialogs.ShowMessage(exp.Message, ReviewStage.Submitted,
+                                    MessageBoxButtons.OK, "", this);
+                                return;
                             }
                         }
                     }
 
-                    // These steps also run when the export threw, because both catches swallow the
-                    // exception. The splash is closed, the run is recorded and the dialog closes
-                    // either way.
+                    // These steps also run when the export threw an I/O error, because that catch
+                    // swallows the exception. The splash is closed, the run is recorded and the
+                    // dialog closes either way.
                     SplashHelper.CloseSplash(true);
 
                     // This call is not awaited, so the record is written in the background after
