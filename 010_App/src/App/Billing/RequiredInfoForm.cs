@@ -202,13 +202,13 @@ namespace App.Billing
             // Attached to Click, not CheckedChanged, so assigning Checked here does not re-enter
             // the handler.
             checkProviderDate.Checked = false;
-            checkDate.Checked = false;
+            checkDate.Checked = true;
         }
 
         //Do not delete. Handler for check box.
         void checkProviderDate_CheckedChanged(object sender, EventArgs e)
         {
-            checkProviderDate.Checked = false;
+            checkProviderDate.Checked = true;
             checkDate.Checked = false;
         }
 
