@@ -175,8 +175,14 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", null, false, false, ParentFormState.Locked);
             // Requisition ids are deduplicated because several audit entries usually belong to the
             // same requisition.
-            await CaseHelper.SelectRequisitionCases(this, entries.Select(i => i.RequisitionId).Distinct().ToArray());
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await CaseHelper.SelectRequisitionCases(this, entries.Select(i => i.RequisitionId).Distinct().ToArray());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected override void UpdateButtonStates()
@@ -282,7 +288,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Loading changes...", false, false, ParentFormState.Locked);
             // Several selected entries can share an audit id, so duplicates are removed before
             // loading.
-            using (var editor = await ChangeEntryEditor<RequisitionChangeEntryDTO>.LoadEntriesAsync(ids.Distinct()))
+            var loadTask = ChangeEntryEditor<RequisitionChangeEntryDTO>.LoadEntriesAsync(ids.Distinct());
+            try
+            {
+                await loadTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (var editor = await loadTask)
             {
                 // The splash is closed once loading is done and before the modal dialog is shown,
                 // otherwise it would stay up while the dialog blocks.
