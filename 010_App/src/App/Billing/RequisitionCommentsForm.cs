@@ -147,16 +147,22 @@ namespace App.Billing
 			// The splash locks the parent form so the save cannot be clicked again while the write
 			// runs.
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-			using (RequisitionService requisitionService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RequisitionService>())
+			try
 			{
-				// The same DTO is applied to every requisition in the array, including the
-				// trimmed, possibly empty, text fields.
-				await Task.Run(() => requisitionService.SetRequisitionComments(this._requisitionIds, dto));
+				using (RequisitionService requisitionService = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<RequisitionService>())
+				{
+					// The same DTO is applied to every requisition in the array, including the
+					// trimmed, possibly empty, text fields.
+					await Task.Run(() => requisitionService.SetRequisitionComments(this._requisitionIds, dto));
+				}
 			}
-			SplashHelper.CloseSplash(true);
+			finally
+			{
+				SplashHelper.CloseSplash(true);
+			}
 
-			// The form closes only after the write has finished; an exception skips both
-			// CloseSplash and Close.
+			// The form closes only after the write has finished; on an exception the splash
+			// closes and the form stays open.
 			this.Close();
 		}
 
