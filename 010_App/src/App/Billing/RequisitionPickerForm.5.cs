@@ -39,10 +39,10 @@ namespace App.Billing
 
             var additionalFeesIds = formAdd.GetSelectedIds().ToList();
 
-            // Returning here leaves the saving splash from above open, because CloseSplash is only
-            // reached after the service call.
+            // The saving splash from above is closed before returning when no fee was chosen.
             if (additionalFeesIds.Any() == false)
             {
+                SplashHelper.CloseSplash(true);
                 return;
             }
 
