@@ -34,9 +34,10 @@ namespace App.Billing
                 return;
             }
 
-            // The busy indicator is not closed on this path before the patient dialog opens.
+            // The busy indicator is closed on this path before the patient dialog opens.
             using (SelectPatientForm form = await SelectPatientForm.CreateForPatientAsync(patientId))
             {
+                SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);
             }
         }
