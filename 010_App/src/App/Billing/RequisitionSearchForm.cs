@@ -83,8 +83,8 @@ namespace App.Billing
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Closing is routed to OnClosing instead of the base handler.
-            OnClosing(e);
+            // Closing is routed to the base handler.
+            base.OnFormClosing(e);
         }
 
         #endregion
