@@ -36,6 +36,10 @@ namespace App.Billing
                 // fails.
                 Updated = true;
 
+                string errorMessages;
+                bool updateSuccess;
+                try
+                {
                 if (SettingsStore.GetGeneralSetting().ShowLabelPrinterForNewRequisition)
                 {
                     // The splash locks the parent form while labels are prepared and printed.
@@ -59,7 +63,7 @@ namespace App.Billing
 
                 // Each tab failure appends a new line and a message, so an empty string means
                 // every tab that exists was read without error.
-                var errorMessages = string.Empty;
+                errorMessages = string.Empty;
 
                 // Each tab is read in its own try block, so one failing tab leaves its fields
                 // unset in the builder while the other tabs are still collected; a null tab is
@@ -177,7 +181,7 @@ namespace App.Billing
                 }
 
                 // The history entry below is added whether or not the build succeeds.
-                var updateSuccess = requisitionDTOBuilder.TryBuildDtoAndJob(true);
+                updateSuccess = requisitionDTOBuilder.TryBuildDtoAndJob(true);
 
                 // add in the internal base for back history register
                 backWithHistory.AddToDataSource(new RequisitionHistoryModel
@@ -191,9 +195,13 @@ namespace App.Billing
                     Tests = string.Join(SymbolMap.a8db6dc58f6a9fa932196581abde9a5b, requisitionDto.TestsDto.Where(t => t != null).Select(t => t.TestCode)),
                 });
 
-                // Closed before any message box is shown, so the dialogs are not hidden behind the
-                // locked splash.
-                SplashHelper.CloseSplash(true);
+                }
+                finally
+                {
+                    // Closed before any message box is shown, so the dialogs are not hidden behind the
+                    // locked splash.
+                    SplashHelper.CloseSplash(true);
+                }
 
                 if (!updateSuccess)
                 {
