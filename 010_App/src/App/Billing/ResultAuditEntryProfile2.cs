@@ -15,15 +15,15 @@ namespace App.Billing
     {
         public ResultAuditEntryProfile2()
         {
-            // Entry joins the millisecond offset from DateTime.MinValue, the user name and the
+            // Entry joins the hour offset from DateTime.MinValue, the user name and the
             // order id with no separator, so the three values abut.
             this.CreateMap<ResultAuditEntryDTO, ResultAuditEntryGrid>()
-                .ForMember(dest => dest.Entry, opt => opt.MapFrom(src => SqlFunctions.DateDiff("millisecond", DateTime.MinValue, src.DateTime) + src.UserName + src.OrderId));
+                .ForMember(dest => dest.Entry, opt => opt.MapFrom(src => SqlFunctions.DateDiff("hh", DateTime.MinValue, src.DateTime) + src.UserName + src.OrderId));
 
             // Uses the same Entry rule as standard results, so the entry text has the same shape
             // for both.
             this.CreateMap<MicrobiologyResultAuditEntryDTO, ResultAuditEntryGrid>()
-                .ForMember(dest => dest.Entry, opt => opt.MapFrom(src => SqlFunctions.DateDiff("millisecond", DateTime.MinValue, src.DateTime) + src.UserName + src.OrderId));
+                .ForMember(dest => dest.Entry, opt => opt.MapFrom(src => SqlFunctions.DateDiff("hh", DateTime.MinValue, src.DateTime) + src.UserName + src.OrderId));
         }
     }
 }
