@@ -186,7 +186,7 @@ namespace App.Billing
                         // Results of type date will only accept dates as a result.
                         textEditDevExpressDate.Appearance.BackColor = System.Drawing.Color.Transparent;
                         textEditDevExpressDate.Appearance.ForeColor = System.Drawing.Color.Black;
-                        textEditDevExpressDate.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                        textEditDevExpressDate.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTime;
                         // For example, a cell would be expected to read like 03/15/2024 14:30.
                         textEditDevExpressDate.Mask.EditMask = @"MM/dd/yyyy HH:mm";
                         textEditDevExpressDate.AllowMouseWheel = false;
