@@ -428,6 +428,9 @@ namespace App.Billing
                         columnSortFilterColumn.SortOrder == DevExpress.Data.ColumnSortOrder.Descending)
                 );
 
+            if (mDataFilter != null)
+                filteredSortedQuery = filteredSortedQuery.Where(mDataFilter);
+
             if (expression != null)
                 filteredSortedQuery = filteredSortedQuery.Where(expression);
 
