@@ -566,9 +566,8 @@ namespace App.Billing
                 return;
 
             var dtSource = sourceGrid.DataSource as DataTable;
-            var rowsToLeave = Enumerable.Range(0, targetView.RowCount)
-                .Except(selectedIndexes)
-                .Select(targetView.GetDataRow)
+            var rowsToLeave = ((targetGrid.DataSource as DataTable)?.Select() ?? Array.Empty<DataRow>())
+                .Except(selectedIndexes.Select(targetView.GetDataRow))
                 .ToArray();
 
             using (var dtLeft = rowsToLeave.Any() ? rowsToLeave.CopyToDataTable() : new DataTable())
@@ -776,15 +775,18 @@ namespace App.Billing
                     // dragged rows shifts the target up by one. Example: dragging handle 1 before
                     // index 4 inserts at 3.
                     newRowIndex = targetRowIndex > sourceGridView.GetDataSourceRowIndex(sourceHandles[sourceHandles.Length - 1]) ? targetRowIndex - 1 : targetRowIndex;
-                    // Inserting at a fixed index in reverse order keeps the dragged rows in their
-                    // original relative order.
+                    // Inserting in reverse order keeps the dragged rows in their original relative
+                    // order.
                     for (int i = draggedRows.Count - 1; i >= 0; i--)
                     {
                         var oldRow = draggedRows[i];
                         var newRow = sourceTable.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
+                        // A row taken from above the drop point shifts it up by one.
+                        bool fromAbove = sourceTable.Rows.IndexOf(oldRow) < newRowIndex;
                         sourceTable.Rows.Remove(oldRow);
                         sourceTable.Rows.InsertAt(newRow, newRowIndex);
+                        if (fromAbove) newRowIndex--;
                     }
                     break;
                 case InsertType.After:
@@ -796,8 +798,12 @@ namespace App.Billing
                         var oldRow = draggedRows[i];
                         var newRow = sourceTable.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
+                        // A row taken from below the drop point does not shift it, so the next
+                        // row goes after this one and the block keeps its order.
+                        bool fromBelow = sourceTable.Rows.IndexOf(oldRow) >= newRowIndex;
                         sourceTable.Rows.Remove(oldRow);
                         sourceTable.Rows.InsertAt(newRow, newRowIndex);
+                        if (fromBelow) newRowIndex++;
                     }
                     break;
             }
@@ -858,7 +864,7 @@ namespace App.Billing
                         }
                         break;
                     case InsertType.After:
-                        for (int i = 0; i < draggedRows.Count; i++)
+                        for (int i = draggedRows.Count - 1; i >= 0; i--)
                         {
                             MoveRow(sourceTable, targetTable, draggedRows, targetRowIndex + 1, i);
                         }
@@ -1288,8 +1294,8 @@ namespace App.Billing
         /// </summary>
         public void ProcessAction(ToggleState2 state)
         {
-            int[] ids = GetIds();
             if (_primaryElements == null) return;
+            int[] ids = GetIds();
 
             if (state == ToggleState2.Off)
             {
@@ -1334,7 +1340,7 @@ namespace App.Billing
         /// </summary>
         public void Attach(IEnumerable<int> ids)
         {
-            _primaryElements.RemoveAll(r => ids.Contains(r.Id));
+            _primaryElements?.RemoveAll(r => ids.Contains(r.Id));
             ProcessAction(ToggleState2.Off);
             ProcessAction(ToggleState2.On);
         }
@@ -1562,7 +1568,7 @@ namespace App.Billing
 
                 using (DataTable dt2 = rowsToMove.CopyToDataTable())
                 {
-                    primary.Merge(dt2);
+                    (targetGrid.DataSource as DataTable).Merge(dt2);
                 }
 
                 foreach (var row in rowsToMove)
