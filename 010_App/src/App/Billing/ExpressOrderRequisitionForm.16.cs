@@ -81,15 +81,15 @@ namespace App.Billing
                             MessageBoxButtons.YesNoCancel,
                             SystemIcons.Warning,
                             Resources.SeeBtn,
-                            Resources.CancelButton,
                             Resources.ContinueBtn,
+                            Resources.CancelButton,
                             (Action<IEnumerable<int>>)null,
                             (IEnumerable<int>)null,
                             SwitchState.Off))
                         {
                             DialogResult result = duplicateDialog.ShowOwnedDialog(this);
                             // Yes opens the existing requisition for review and stops this save;
-                            // No also stops it; any other answer falls through and continues.
+                            // Cancel (or closing the dialog) also stops it; No continues.
                             if (result == DialogResult.Yes)
                             {
                                 using (ExpressOrderRequisitionForm existingForm = new ExpressOrderRequisitionForm())
@@ -98,7 +98,7 @@ namespace App.Billing
                                 }
                                 return false;
                             }
-                            if (result == DialogResult.No)
+                            if (result == DialogResult.Cancel)
                                 return false;
                         }
                     }

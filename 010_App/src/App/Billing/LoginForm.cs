@@ -204,9 +204,9 @@ namespace App.Billing
         {
             this.BlockForm();
             this.RequiredErrorProvider.Clear();
-            // A shared profile may collide with a running Windows service; OK keeps the existing
-            // connection and aborts, Cancel stops the service (waiting up to 30 seconds) and
-            // continues.
+            // A shared profile may collide with a running Windows service; Cancel (or closing the
+            // dialog) keeps the existing connection and aborts, OK stops the service (waiting up to
+            // 30 seconds) and continues.
             if (this.fenrebexProfile.SelectedProfile.Type == ProfileType.Shared)
             {
                 if (!WindowsServiceHelper.Default.IsStarted())
@@ -214,13 +214,13 @@ namespace App.Billing
                     if (WindowsServiceHelper.Default.IsRunning())
                     {
                         bool dontShowAgain = false;
-                        switch (MessageDialogs.ShowMessage(Resources.LoginErrorOnlyOneRemoteConnection, null, ref dontShowAgain, ReviewStage.Submitted, MessageBoxButtons.OKCancel, "", this, null, null, "", "", ResourceStrings.GetString2(108172), ResourceStrings.GetString2(396189), SwitchState.Off))
+                        switch (MessageDialogs.ShowMessage(Resources.LoginErrorOnlyOneRemoteConnection, null, ref dontShowAgain, ReviewStage.Submitted, MessageBoxButtons.OKCancel, "", this, null, null, "", "", ResourceStrings.GetString2(396189), ResourceStrings.GetString2(108172), SwitchState.Off))
                         {
-                            case DialogResult.OK:
+                            case DialogResult.Cancel:
                                 this.UnblockForm();
                                 return;
 
-                            case DialogResult.Cancel:
+                            case DialogResult.OK:
                                 WindowsServiceHelper.Default.Stop(TimeSpan.FromSeconds(30));
                                 break;
                         }

@@ -80,11 +80,11 @@ namespace App.Billing
                 int? orderId = dateOnly.HasValue ? orderBroker.GetExistsOrder(patientId, dateOnly.Value, testIds, this.orderId) : (int?)null;
                 if (orderId != null)
                 {
-                    using (var messageDialog = new MessageDialog2(Resources.LISCaption + " " + Resources.CaptionWarning, Resources.OrderExists, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(304792), ResourceStrings.GetString2(358842), ResourceStrings.GetString2(137237), null, null, SwitchState.Off))
+                    using (var messageDialog = new MessageDialog2(Resources.LISCaption + " " + Resources.CaptionWarning, Resources.OrderExists, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(304792), ResourceStrings.GetString2(137237), ResourceStrings.GetString2(358842), null, null, SwitchState.Off))
                     {
                         var messageResult = messageDialog.ShowOwnedDialog(this);
-                        // Yes opens the matching order and No stops the save. Cancel falls through
-                        // and the save continues.
+                        // Yes opens the matching order and Cancel (or closing the dialog) stops the
+                        // save. No falls through and the save continues.
                         switch (messageResult) {
                             case DialogResult.Yes:
                                 using (var orderForm = new OrderRequisitionForm2())
@@ -96,7 +96,7 @@ namespace App.Billing
 
                                 return false;
 
-                            case DialogResult.No: return false;
+                            case DialogResult.Cancel: return false;
                         }
                     }
                 }
