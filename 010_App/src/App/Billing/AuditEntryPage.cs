@@ -209,7 +209,17 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
 			// Duplicate audit ids are removed before loading so each change entry is requested
 			// only once.
-			using (ChangeEntryEditor<TestChangeEntryDTO> changeEntryEditor = await ChangeEntryEditor<TestChangeEntryDTO>.LoadEntriesAsync(source.Distinct<int>()))
+			var loadTask = ChangeEntryEditor<TestChangeEntryDTO>.LoadEntriesAsync(source.Distinct<int>());
+			try
+			{
+				await loadTask;
+			}
+			catch
+			{
+				SplashHelper.CloseSplash(true);
+				throw;
+			}
+			using (ChangeEntryEditor<TestChangeEntryDTO> changeEntryEditor = await loadTask)
 			{
 				SplashHelper.CloseSplash(true);
 				DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(changeEntryEditor, this);

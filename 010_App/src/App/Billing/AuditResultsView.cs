@@ -128,7 +128,17 @@ namespace App.Billing
             // The splash locks the parent form while the result entry form loads asynchronously,
             // and it is closed inside the using block only once CreateAsync has returned.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397592), false, false, ParentFormState.Locked);
-            using (ResultEntryForm form = await ResultEntryForm.CreateAsync(orderIds, null, null, SelectionOptions.Active))
+            var createTask = ResultEntryForm.CreateAsync(orderIds, null, null, SelectionOptions.Active);
+            try
+            {
+                await createTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (ResultEntryForm form = await createTask)
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);
@@ -211,7 +221,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
             // Audit ids are made distinct before loading so that a repeated selection does not
             // load the same change entry twice.
-            using (ChangeEntryEditor<ResultChangeEntryDTO> editor = await ChangeEntryEditor<ResultChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct()))
+            var loadTask = ChangeEntryEditor<ResultChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct());
+            try
+            {
+                await loadTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (ChangeEntryEditor<ResultChangeEntryDTO> editor = await loadTask)
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(editor, this);

@@ -179,7 +179,17 @@ namespace App.Billing
             // is shown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
-            using (ChangeEntryEditor<ChangeEntryBaseDTO> form = await ChangeEntryEditor<ChangeEntryBaseDTO>.LoadEntriesAsync(ids.Distinct()))
+            var loadTask = ChangeEntryEditor<ChangeEntryBaseDTO>.LoadEntriesAsync(ids.Distinct());
+            try
+            {
+                await loadTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (ChangeEntryEditor<ChangeEntryBaseDTO> form = await loadTask)
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(form, this);
@@ -247,6 +257,7 @@ namespace App.Billing
             }
             finally
             {
+                SplashHelper.CloseSplash(true);
                 auditEntryServices?.Dispose();
             }
         }
@@ -290,6 +301,7 @@ namespace App.Billing
             }
             finally
             {
+                SplashHelper.CloseSplash(true);
                 auditEntryServices?.Dispose();
             }
         }

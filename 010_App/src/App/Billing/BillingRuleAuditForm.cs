@@ -228,14 +228,20 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(412774), false, false, ParentFormState.Locked);
             // The using block spans the await, so the service is disposed only after the delete
             // has finished.
-            using (IBillingRuleAuditEntryServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingRuleAuditEntryServices>())
+            try
             {
-                await Task.Run(() => services.DeleteRelatedAuditEntries(ids));
-                SplashHelper.CloseSplash(true);
-                // After the await, execution resumes on the UI thread, which lets the splash and
-                // the grid be touched directly here.
-                grid.ShowReportPreview();
+                using (IBillingRuleAuditEntryServices services = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<BillingRuleAuditEntryServices>())
+                {
+                    await Task.Run(() => services.DeleteRelatedAuditEntries(ids));
+                }
             }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
+            // After the await, execution resumes on the UI thread, which lets the splash and
+            // the grid be touched directly here.
+            grid.ShowReportPreview();
         }
 
         /// <summary>

@@ -25,9 +25,14 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396870), false, false, ParentFormState.Unlocked);
 
-            await SelectResultIdsAsync(lstTestResults);
-
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await SelectResultIdsAsync(lstTestResults);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private async void BtnConfirmOrderRelease_ItemClick(object sender, ItemClickEventArgs e)

@@ -177,57 +177,62 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(110591), false, false, ParentFormState.Locked);
 
-            nameEdit.Text = entity.Name;
-            diagnosisComboBox.SelectedItem = EnumHelper.ValueToString<Gender>(entity.Gender, true);
-            cptCodeLookup.SelectedRowId = entity.CptCodeId;
-            commentsEdit.AddComment(entity.Comments);
-            ageSelectTo.Years = entity.InitYear.GetValueOrDefault();
-            ageSelectTo.Months = entity.InitMonth.GetValueOrDefault();
-            ageSelectTo.Days = entity.InitDay.GetValueOrDefault();
-            ageSelectFrom.Years = entity.FinalYear.GetValueOrDefault();
-            ageSelectFrom.Months = entity.FinalMonth.GetValueOrDefault();
-            ageSelectFrom.Days = entity.FinalDay.GetValueOrDefault();
-            billTypeList.SelectAll = entity.AllBillTypes;
-
-            if (entity.AllBillTypes == false)
+            try
             {
-                IEnumerable<int> data = entity.BillTypes.Select(DelegateCache.Instance.GetBillTypeId);
+                nameEdit.Text = entity.Name;
+                diagnosisComboBox.SelectedItem = EnumHelper.ValueToString<Gender>(entity.Gender, true);
+                cptCodeLookup.SelectedRowId = entity.CptCodeId;
+                commentsEdit.AddComment(entity.Comments);
+                ageSelectTo.Years = entity.InitYear.GetValueOrDefault();
+                ageSelectTo.Months = entity.InitMonth.GetValueOrDefault();
+                ageSelectTo.Days = entity.InitDay.GetValueOrDefault();
+                ageSelectFrom.Years = entity.FinalYear.GetValueOrDefault();
+                ageSelectFrom.Months = entity.FinalMonth.GetValueOrDefault();
+                ageSelectFrom.Days = entity.FinalDay.GetValueOrDefault();
+                billTypeList.SelectAll = entity.AllBillTypes;
 
-                billTypeList.SetSelectedIds(data);
-            }
-
-            payerList.SelectAll = entity.AllPayers;
-            payerList.Enabled = entity.AllPayers || entity.Payers.Count > 0;
-
-            if (entity.AllPayers == false)
-            {
-                if (entity.Payers.Any())
+                if (entity.AllBillTypes == false)
                 {
-                    IEnumerable<int> data = entity.Payers.Select(DelegateCache.Instance.GetPayerId);
+                    IEnumerable<int> data = entity.BillTypes.Select(DelegateCache.Instance.GetBillTypeId);
 
-                    payerList.SetSelectedIds(data);
+                    billTypeList.SetSelectedIds(data);
                 }
+
+                payerList.SelectAll = entity.AllPayers;
+                payerList.Enabled = entity.AllPayers || entity.Payers.Count > 0;
+
+                if (entity.AllPayers == false)
+                {
+                    if (entity.Payers.Any())
+                    {
+                        IEnumerable<int> data = entity.Payers.Select(DelegateCache.Instance.GetPayerId);
+
+                        payerList.SetSelectedIds(data);
+                    }
+                }
+
+                LoadPayers(); // Set permitted payers
+
+                clientList.SelectAll = entity.AllClients;
+
+                if (entity.AllClients == false)
+                {
+                    IEnumerable<int> data = entity.Clients.Select(DelegateCache.Instance.GetClientId);
+                    clientList.SetSelectedIds(data);
+                }
+
+                quantityButton.SelectedAmount = entity.Diagnosis.Count;
+
+                diagnosisIds = entity.Diagnosis.Select(DelegateCache.Instance.GetBillingDiagnosisId).ToList();
+                selectedCount = entity.Diagnosis.Count;
+
+                quantityButton.Enabled = true;
             }
-
-            LoadPayers(); // Set permitted payers
-
-            clientList.SelectAll = entity.AllClients;
-
-            if (entity.AllClients == false)
+            finally
             {
-                IEnumerable<int> data = entity.Clients.Select(DelegateCache.Instance.GetClientId);
-                clientList.SetSelectedIds(data);
+                // Remove lock on screen
+                SplashHelper.CloseSplash(true);
             }
-
-            quantityButton.SelectedAmount = entity.Diagnosis.Count;
-
-            diagnosisIds = entity.Diagnosis.Select(DelegateCache.Instance.GetBillingDiagnosisId).ToList();
-            selectedCount = entity.Diagnosis.Count;
-
-            quantityButton.Enabled = true;
-
-            // Remove lock on screen
-            SplashHelper.CloseSplash(true);
         }
 
         #endregion

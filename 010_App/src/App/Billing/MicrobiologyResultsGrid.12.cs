@@ -79,19 +79,29 @@ namespace App.Billing
             // the form stays locked.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(214342), ResourceStrings.GetString2(397227), false, false, ParentFormState.Locked);
 
-            // Confirm the results
-            var bSaveSuccess = await ConfirmResultsAsync(cResults);
-            // A failed confirmation restores the button unconditionally and skips all saving, so
-            // nothing is written for unconfirmed results.
-            if (!bSaveSuccess)
+            try
             {
-                MinusOrderButton.Enabled = true;
-                SplashHelper.CloseSplash(true);
-                return;
-            }
+                // Confirm the results
+                var bSaveSuccess = await ConfirmResultsAsync(cResults);
+                // A failed confirmation restores the button unconditionally and skips all saving, so
+                // nothing is written for unconfirmed results.
+                if (!bSaveSuccess)
+                {
+                    MinusOrderButton.Enabled = true;
+                    SplashHelper.CloseSplash(true);
+                    return;
+                }
 
-            // Save the tests with their results and comments
-            var bLoadSuccess = await GetWorksheetIdsAsync(cTests).ContinueWith<bool>(HasCompletedResults);
+                // Save the tests with their results and comments
+                var bLoadSuccess = await GetWorksheetIdsAsync(cTests).ContinueWith<bool>(HasCompletedResults);
+            }
+            catch
+            {
+                // A throw closes the splash and restores the button before the error goes on.
+                SplashHelper.CloseSplash(true);
+                MinusOrderButton.Enabled = true;
+                throw;
+            }
 
             SplashHelper.CloseSplash(true);
             // After a save attempt, editing follows the data's editable state rather than simply

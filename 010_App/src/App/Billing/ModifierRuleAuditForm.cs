@@ -187,7 +187,7 @@ namespace App.Billing
 
         /// <summary>
         /// Async void, as required for an event handler: an exception from
-        /// DeleteRelatedAuditEntries is not caught here, and the splash would then stay open.
+        /// DeleteRelatedAuditEntries is not caught here, but the splash is still closed.
         /// </summary>
         private async void Delete(object sender, ItemClickEventArgs e)
         {
@@ -200,15 +200,21 @@ namespace App.Billing
 
             // The services object is disposed only after the awaited delete finishes, because the
             // await sits inside the using block.
-            using (IModifierRuleAuditEntryServices auditEntryServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRuleAuditEntryServices>())
+            try
             {
-                // The service call runs on a worker thread so the UI thread keeps pumping messages
-                // while the splash is shown; the await resumes on the UI thread, so closing the
-                // splash and refreshing the grid here touch controls safely.
-                await Task.Run(() => auditEntryServices.DeleteRelatedAuditEntries(selectedIds));
-                SplashHelper.CloseSplash(true);
-                grid.ShowReportPreview();
+                using (IModifierRuleAuditEntryServices auditEntryServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRuleAuditEntryServices>())
+                {
+                    // The service call runs on a worker thread so the UI thread keeps pumping messages
+                    // while the splash is shown; the await resumes on the UI thread, so closing the
+                    // splash and refreshing the grid here touch controls safely.
+                    await Task.Run(() => auditEntryServices.DeleteRelatedAuditEntries(selectedIds));
+                }
             }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
+            grid.ShowReportPreview();
         }
 
         protected override void HandleLoad(object sender, EventArgs e)

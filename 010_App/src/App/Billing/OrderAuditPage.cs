@@ -112,10 +112,16 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Orders are de-duplicated because several audit entries usually belong to the same
             // order.
-            await CaseHelper.SelectOrderCases(this, selectedRows.Select(row => row.OrderId).Distinct().ToArray());
-            // The splash stays open for the whole await; if SelectOrderCases throws, CloseSplash
-            // is never reached.
-            SplashHelper.CloseSplash(true);
+            // The splash stays open for the whole await and is closed even if SelectOrderCases
+            // throws.
+            try
+            {
+                await CaseHelper.SelectOrderCases(this, selectedRows.Select(row => row.OrderId).Distinct().ToArray());
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected void ShowDocumentsClick(object sender, ItemClickEventArgs e)
@@ -160,7 +166,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Unlocked);
             // The editor is disposed at the end of the method, after the dialog has closed and
             // Updated has been read.
-            using var changeEntryEditor = await ChangeEntryEditor<OrderChangeEntryDTO>.LoadEntriesAsync(selectedAuditIds.Distinct());
+            var loadTask = ChangeEntryEditor<OrderChangeEntryDTO>.LoadEntriesAsync(selectedAuditIds.Distinct());
+            try
+            {
+                await loadTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using var changeEntryEditor = await loadTask;
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowDialogTracked(changeEntryEditor, this);
             if (changeEntryEditor.Updated)

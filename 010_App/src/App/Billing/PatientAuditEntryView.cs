@@ -364,7 +364,17 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(159683), false, false, ParentFormState.Locked);
             // The ids are passed through Distinct, so an audit entry picked twice is loaded once.
             // The splash closes once loading ends, before the dialog opens.
-            using (ChangeEntryEditor<PatientChangeEntryDTO> changesEditor = await ChangeEntryEditor<PatientChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct()))
+            var loadTask = ChangeEntryEditor<PatientChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct());
+            try
+            {
+                await loadTask;
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (ChangeEntryEditor<PatientChangeEntryDTO> changesEditor = await loadTask)
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(changesEditor, this);

@@ -207,16 +207,21 @@ namespace App.Billing
 
             // The service is disposed by the using block only after the awaited delete has
             // finished, because the await sits inside the block.
-            using (var permittedDiagnosisRuleAuditEntryServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisRuleAuditEntryServices>())
+            try
             {
-                // The id list is captured by the lambda. It is not changed afterwards, so the
-                // background task sees the same ids that were checked for being non-empty.
-                await Task.Run(() => permittedDiagnosisRuleAuditEntryServices.DeleteRelatedAuditEntries(ids));
-
-                SplashHelper.CloseSplash(true);
-
-                grid.ShowReportPreview();
+                using (var permittedDiagnosisRuleAuditEntryServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisRuleAuditEntryServices>())
+                {
+                    // The id list is captured by the lambda. It is not changed afterwards, so the
+                    // background task sees the same ids that were checked for being non-empty.
+                    await Task.Run(() => permittedDiagnosisRuleAuditEntryServices.DeleteRelatedAuditEntries(ids));
+                }
             }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
+
+            grid.ShowReportPreview();
         }
 
         protected override void HandleLoad(object sender, EventArgs e)

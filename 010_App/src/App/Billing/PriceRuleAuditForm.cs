@@ -419,20 +419,26 @@ namespace App.Billing
                 ParentFormState.Unlocked
             );
 
-            using IPriceRuleAuditEntryServices auditService =
-                GlobalConfiguration
-                    .Current
-                    .Services.Get<IProviderService>()
-                    .Create<PriceRuleAuditEntryServices>();
+            try
+            {
+                using IPriceRuleAuditEntryServices auditService =
+                    GlobalConfiguration
+                        .Current
+                        .Services.Get<IProviderService>()
+                        .Create<PriceRuleAuditEntryServices>();
 
-            // The delete runs on a worker thread; the await resumes on the UI thread, so closing
-            // the splash and refreshing the grid happen on the UI thread, and only after the
-            // delete has finished.
-            await Task.Run(() =>
-                auditService.DeleteRelatedAuditEntries(auditIds)
-            );
+                // The delete runs on a worker thread; the await resumes on the UI thread, so closing
+                // the splash and refreshing the grid happen on the UI thread, and only after the
+                // delete has finished.
+                await Task.Run(() =>
+                    auditService.DeleteRelatedAuditEntries(auditIds)
+                );
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
 
-            SplashHelper.CloseSplash(true);
             // The grid is reloaded so that the removed entries disappear from it.
             this.grid.ShowReportPreview();
         }

@@ -71,7 +71,17 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397592), false, false, ParentFormState.Unlocked);
 			// The splash stays up while the fee form loads asynchronously and is closed before the
 			// modal dialog is shown.
-			using (AdditionalFeesForm feesForm = await AdditionalFeesForm.CreateAsync(orderIds, null, null, SelectionOptions.Active))
+			var createTask = AdditionalFeesForm.CreateAsync(orderIds, null, null, SelectionOptions.Active);
+			try
+			{
+				await createTask;
+			}
+			catch
+			{
+				SplashHelper.CloseSplash(true);
+				throw;
+			}
+			using (AdditionalFeesForm feesForm = await createTask)
 			{
 				SplashHelper.CloseSplash(true);
 				DialogResult dialogResult = WinFormsHelpers.ShowDialogTracked(feesForm, this);

@@ -239,7 +239,17 @@ namespace App.Billing
 
 			// Duplicate audit ids are removed before loading, so rows selected twice through a
 			// group and its children load one change list.
-			using var editor = await ChangeEntryEditor<StandingOrderChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct());
+			var loadTask = ChangeEntryEditor<StandingOrderChangeEntryDTO>.LoadEntriesAsync(auditIds.Distinct());
+			try
+			{
+				await loadTask;
+			}
+			catch
+			{
+				SplashHelper.CloseSplash(true);
+				throw;
+			}
+			using var editor = await loadTask;
 
 			// The splash must close before the modal dialog opens; otherwise the locked parent
 			// would stay covered while the dialog waits for input.
@@ -283,7 +293,17 @@ namespace App.Billing
 
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(395274), false, false, ParentFormState.Locked);
 
-			using var form = await SelectPatientForm.CreateAsync();
+			SelectPatientForm createdForm;
+			try
+			{
+				createdForm = await SelectPatientForm.CreateAsync();
+			}
+			catch
+			{
+				SplashHelper.CloseSplash(true);
+				throw;
+			}
+			using var form = createdForm;
 
 			SplashHelper.CloseSplash(true);
 
@@ -317,9 +337,14 @@ namespace App.Billing
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
 			// The splash stays up until the case selection completes.
-			await CaseHelper.SelectStandingOrderCases(this, entries.Select(entry => entry.StandingOrderId).Distinct().ToArray());
-
-			SplashHelper.CloseSplash(true);
+			try
+			{
+				await CaseHelper.SelectStandingOrderCases(this, entries.Select(entry => entry.StandingOrderId).Distinct().ToArray());
+			}
+			finally
+			{
+				SplashHelper.CloseSplash(true);
+			}
 		}
 
 		// View all documents of the selected standing orders
