@@ -181,7 +181,11 @@ namespace App.Billing
 
             // The settings are stored before any job is touched, so if the scheduling below
             // throws, the saved values and the scheduled jobs can disagree until the next save.
-            SettingsStore.SaveSetting(model);
+            if (!SettingsStore.SaveSetting(model))
+            {
+                MessageDialogs.ShowMessage(Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
+                return false;
+            }
 
             // The container throws for a type never registered (StartupChecker registers no client
             // without a Hangfire connection), so Has is asked first, as RegisterRecurringJobs does.

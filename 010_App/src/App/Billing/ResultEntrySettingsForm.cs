@@ -80,7 +80,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(163791), false, false, ParentFormState.Unlocked);
             // A new setting object is built from the controls alone, so every field is overwritten
             // on save rather than merged with the stored one.
-            SettingsStore.SaveSetting(new WebPortalResultEntrySetting()
+            bool saved = SettingsStore.SaveSetting(new WebPortalResultEntrySetting()
             {
                 ResultEntryEnabled = (Boolean)this.rgWebPortalResultEntryEnabled.EditValue,
                 ResultEntrySuperUser = this.chkSuperUser.Checked,
@@ -90,6 +90,11 @@ namespace App.Billing
             // The splash is closed before Close so it does not outlive the dialog it was shown
             // over.
             SplashHelper.CloseSplash(true);
+            if (!saved)
+            {
+                MessageDialogs.ShowMessage(Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
+                return;
+            }
             Close();
         }
 

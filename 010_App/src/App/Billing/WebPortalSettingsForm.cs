@@ -241,9 +241,14 @@ internal partial class WebPortalSettingsForm : ScannerForm
 
         setting.WebResults = list;
 
-        SettingsStore.SaveSetting<WebPortalSetting>(setting);
+        bool saved = SettingsStore.SaveSetting<WebPortalSetting>(setting);
 
         SplashHelper.CloseSplash(true);
+        if (!saved)
+        {
+            MessageDialogs.ShowMessage(LIS.Properties.Resources.UpdateEntityFailed, ReviewStage.Submitted, MessageBoxButtons.OK, string.Empty, this);
+            return;
+        }
         Close();
     }
 }
