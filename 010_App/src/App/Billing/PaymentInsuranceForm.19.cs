@@ -13,7 +13,7 @@ namespace App.Billing
         /// <summary>
         /// After a post, recomputes on a worker thread the billing status of the orders behind the
         /// posted invoices, whose totals the post changed (as UpdateInvoiceBillingStatus does after
-        /// a pending post). ButtonOkClick does not wait for it.
+        /// a pending post). ButtonOkClick awaits it before reloading.
         /// </summary>
         private Task RefreshChargeTotalsAsync(IEnumerable<int> invoiceIds)
         {

@@ -82,9 +82,9 @@ namespace App.Billing
 
         private void SavePayments(object sender, EventArgs e)
         {
-            // decimal.Parse throws on empty or non-numeric text. A zero amount is rejected before
-            // any row is changed.
-            var totalPaid = decimal.Parse(amountEdit.Text);
+            // Empty or non-numeric text is read as zero. A zero amount is rejected before any row
+            // is changed.
+            decimal.TryParse(amountEdit.Text, out var totalPaid);
             if (totalPaid == 0)
             {
                 MessageDialogs.ShowMessage(Resources.PaymentPostingAlertBalanceCero, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
@@ -167,7 +167,7 @@ namespace App.Billing
                 // per row that is processed.
                 var balance = count != selectedPaymentPatientDto.Count() - 1 && totalPaid >= paymentPatientDto.Balance ? paymentPatientDto.Balance : totalPaid;
 
-                paymentPatientDto.Payment = balance;
+                paymentPatientDto.Payment += balance;
 
                 paymentPatientDto.Overpay = balance <= paymentPatientDto.Balance ? 0 : balance - paymentPatientDto.Balance;
 

@@ -288,9 +288,6 @@ namespace App.Billing
             expressGrid.ValueChanged += OnInvoiceFilterChanged;
             patients.SetGuard((Func<bool>)delegate
             {
-                // This parse runs before the checksum test on every guarded grid action, so an
-                // empty or non-numeric amount throws here even when nothing has changed.
-                decimal amount = decimal.Parse(amountEdit.Text);
                 // The guard blocks the grid action only when something changed since the last
                 // checksum and the user answers No; it passes when nothing changed or the answer
                 // is anything else.
