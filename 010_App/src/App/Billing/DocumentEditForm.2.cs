@@ -59,9 +59,13 @@ namespace App.Billing
             if (!string.IsNullOrEmpty(selectedItem.Tags))
             {
                 // Tags are stored as one semicolon-separated string. Empty entries are dropped, so
-                // "a;;b;" becomes the tokens a and b. When Tags is null or empty, the existing
-                // tokens are left as they are.
+                // "a;;b;" becomes the tokens a and b. When Tags is null or empty, the editor is
+                // cleared.
                 commentsHelper.ItemTexts = selectedItem.Tags.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            else
+            {
+                commentsHelper.ResetEditor();
             }
 
             documentTypeCombo.EditValue = new EnumItem(EnumHelper.ValueToString(selectedItem.Type, true), selectedItem.Type);
