@@ -132,7 +132,7 @@ namespace App.Billing
         {
             // The service merges the new report comment into the existing comment text and the
             // pending report comments, and its result replaces Comments.
-            Comments = MIVITIX.Core.BusinessLogic.Services.Results.ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo.ReportComments, reportComment);
+            Comments = MIVITIX.Core.BusinessLogic.Services.Results.ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo?.ReportComments, reportComment);
         }
 
         public bool MatchesSourceResult(string result)

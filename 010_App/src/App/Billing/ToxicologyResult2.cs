@@ -241,10 +241,10 @@ namespace App.Billing {
         
         /// <summary>
         /// The service merges the comment into the existing Comments together with the updated
-        /// report comments. A null UpdatedResultAdditionalInfo would throw here.
+        /// report comments. A null UpdatedResultAdditionalInfo passes no report comments.
         /// </summary>
         public void AddReportComment(string comment) {
-            Comments = MIVITIX.Core.BusinessLogic.Services.Results.ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo.ReportComments, comment);
+            Comments = MIVITIX.Core.BusinessLogic.Services.Results.ResultServices.AddOrUpdateReportComment(Comments, UpdatedResultAdditionalInfo?.ReportComments, comment);
         }
         
         /// <summary>
