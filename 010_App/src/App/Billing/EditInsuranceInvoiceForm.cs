@@ -338,7 +338,7 @@ namespace App.Billing
             }
 
 
-            base.OnClosing(e);
+            base.OnFormClosing(e);
         }
 
         private async void OnBtnSaveClick(object sender, EventArgs e)

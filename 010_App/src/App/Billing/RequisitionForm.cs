@@ -234,7 +234,7 @@ namespace App.Billing
             SetReadOnlyColumns();
         }
 
-        protected override void OnFormClosing(FormClosingEventArgs e) => base.OnClosing((CancelEventArgs)e);
+        protected override void OnFormClosing(FormClosingEventArgs e) => base.OnFormClosing(e);
 
         private void OnReloadRequested(object sender, EventArgs e)
         {
