@@ -15,13 +15,13 @@ namespace App.Billing
 
         public PanelBillingRuleAuditEntryGridProfile()
         {
-            // Entry concatenates seconds since DateTime.MinValue, UserName and PanelBillingRuleId,
-            // e.g. 63000000000 + "jsmith" + 12 gives "63000000000jsmith12". SqlFunctions.DateDiff
+            // Entry concatenates minutes since DateTime.MinValue, UserName and PanelBillingRuleId,
+            // e.g. 1065000000 + "jsmith" + 12 gives "1065000000jsmith12". SqlFunctions.DateDiff
             // only runs inside an Entity Framework query projection, so this map must be used
             // through ProjectTo, not in-memory Map.
             CreateMap<PanelBillingRuleAuditEntryDTO, PanelBillingRuleAuditEntryGrid>()
                 .ForMember(a => a.PanelBillingRuleId, a => a.MapFrom(s => s.PanelBillingRuleId))
-                .ForMember(a => a.Entry, a => a.MapFrom(s => SqlFunctions.DateDiff("second",(DateTime?)DateTime.MinValue, s.DateTime) + s.UserName + s.PanelBillingRuleId));
+                .ForMember(a => a.Entry, a => a.MapFrom(s => SqlFunctions.DateDiff("minute",(DateTime?)DateTime.MinValue, s.DateTime) + s.UserName + s.PanelBillingRuleId));
         }
         #endregion
     }
