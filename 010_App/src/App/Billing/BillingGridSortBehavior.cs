@@ -182,7 +182,7 @@ namespace App.Billing
 
         private void SetPanelEnabled(bool enabled)
         {
-            optionsGroup.Enabled = enabled;
+            optionsGroup.Enabled = true;
             UpdateEnabledStates();
         }
 
