@@ -35,6 +35,12 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;
 using MIVITIX.LIS.Environment;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LIS.Tests
@@ -358,6 +364,82 @@ namespace LIS.Tests
             {
                 Assert.True(service.IsRuleApplicable(rule, Born(1), new TestChargeDTO { CptCodeId = 7 }));
                 Assert.False(service.IsRuleApplicable(rule, Born(5), new TestChargeDTO { CptCodeId = 7 }));
+            }
+        }
+
+        /// <summary>
+        /// PerDiemPaymentForm.OnApplyPaymentClick: a second amount applied to the same selected per-diem invoice adds
+        /// to the payment already applied, as the balance is reduced by both (the payment was overwritten with the
+        /// second amount while the balance kept both, so the first amount was lost).
+        /// </summary>
+        [Fact]
+        public void PerDiemPayment_TwoAmountsAppliedToOneInvoice_PaymentHoldsBoth()
+        {
+            // The form's grid control cannot be built here (its layout box stops on hidden button tags), so the form
+            // gets only the fields the apply reads: the amount, a cash method, and its invoice grid with one row
+            // selected. Saving is allowed, so the entry fields are kept between the two applies.
+            var invoice = new PaymentPerDiemDTO { Id = 7, ClientId = 3, Code = "PD-7", Billed = 100m, Balance = 100m };
+            var form = (PerDiemPaymentForm)FormatterServices.GetUninitializedObject(typeof(PerDiemPaymentForm));
+            var amount = new MaskedTextEditor();
+            Set(form, "amountTextBox", amount);
+            Set(form, "paymentMethodCombo", new ComboBoxEdit { EditValue = PaymentMethod.Cash });
+            Set(form, "canSave", true);
+            Set(form, "paymentList", new OneSelectedRow(invoice).GetTransparentProxy());
+            MethodInfo apply = typeof(PerDiemPaymentForm).GetMethod("OnApplyPaymentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            foreach (var text in new[] { "30", "20" })
+            {
+                amount.Text = text;
+                apply.Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+
+            Assert.Equal(50m, invoice.Balance);
+            Assert.Equal(50m, invoice.Payment);
+        }
+
+        private static void Set(object owner, string name, object value) =>
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+
+        /// <summary>The invoice grid with one row, selected: GetRows gives the selection, GetSelectedRows3 the list.</summary>
+        private sealed class OneSelectedRow : RealProxy
+        {
+            private readonly PaymentPerDiemDTO _row;
+
+            public OneSelectedRow(PaymentPerDiemDTO row) : base(typeof(IGridPresenter<PaymentPerDiemDTO>)) => _row = row;
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object result = call.MethodName == "GetRows" || call.MethodName == "GetSelectedRows3"
+                    ? new List<PaymentPerDiemDTO> { _row }
+                    : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// RequiredInfoForm: clicking "Date of Visit or Service" ticks it (and clears the other date box), so saving
+        /// stores OrderDate = true; before the mend both boxes were cleared and OrderDate was always saved false.
+        /// </summary>
+        [Fact]
+        public void RequiredInfoForm_ClickVisitDate_SavesOrderDate()
+        {
+            var info = new RequiredInfoDTO { OrderDate = false };
+            using (var form = new RequiredInfoForm(info))
+            {
+                var visitDate = (Control)typeof(RequiredInfoForm).GetField("checkProviderDate", Private).GetValue(form);
+                var injuryDate = (Control)typeof(RequiredInfoForm).GetField("checkDate", Private).GetValue(form);
+                // A user's click on the check box: the inner box toggles and raises Click.
+                var box = (CheckBox)visitDate.Controls[0];
+                typeof(CheckBox).GetMethod("OnClick", Private).Invoke(box, new object[] { EventArgs.Empty });
+
+                Assert.True(((DevExpress.XtraEditors.CheckEdit)visitDate).Checked);
+                Assert.False(((DevExpress.XtraEditors.CheckEdit)injuryDate).Checked);
+
+                typeof(RequiredInfoForm).GetMethod("SimpleButton1_Click", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.True(info.OrderDate);
             }
         }
     }

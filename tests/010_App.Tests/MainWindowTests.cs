@@ -1,6 +1,8 @@
 using System.Linq;
 using App.Billing;
 using LIS.Forms.Main;
+using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LIS.Tests
@@ -17,6 +19,27 @@ namespace LIS.Tests
             Click(main, "OpenEighthReportMenuItem");
 
             Assert.Single(main.OwnedForms.OfType<ReportSelectionForm>());
+        }
+
+        /// <summary>
+        /// MessageDialog2: an OK/Cancel question closed with the window's close box (no button clicked) answers Cancel,
+        /// so a caller that acts on OK (delete, waive, ...) does not go ahead.
+        /// </summary>
+        [Fact]
+        public void MessageDialog2_OkCancelClosedWithoutButton_ReturnsCancel()
+        {
+            using (var dialog = new MessageDialog2("Question", "Delete the part?", MessageBoxButtons.OKCancel, SystemIcons.Question))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    if (!dialog.Visible) return;
+                    timer.Stop();
+                    dialog.Close();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.Cancel, dialog.ShowOwnedDialog(null));
+            }
         }
     }
 }

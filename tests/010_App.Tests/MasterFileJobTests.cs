@@ -30,6 +30,12 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using System.Reflection;
+using DevExpress.XtraGrid.Views.Grid;
+using System.Windows.Forms;
+using DevExpress.Utils.Behaviors;
+using DevExpress.XtraGrid;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using Xunit;
 using TestEntity = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test;
 
@@ -245,6 +251,65 @@ namespace LIS.Tests
 
             Assert.Equal(1, view.DataRowCount);
             Assert.Equal("A", ((BillTypeDTO)view.GetRow(0)).Code);
+        }
+
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public class Row
+        {
+            public string Code { get; set; }
+        }
+
+        [Fact]
+        public void MultiSelectLookUp_SelectAllInThePopup_StoresEveryRow()
+        {
+            using (var lookup = new MultiSelectLookUp())
+            {
+                var popup = (GridView)typeof(MultiSelectLookUp).GetField("grv_Repo", Private).GetValue(lookup);
+                popup.GridControl.DataSource = new List<Row> { new Row { Code = "A" }, new Row { Code = "B" }, new Row { Code = "C" } };
+
+                // The popup menu's "select all" item.
+                typeof(MultiSelectLookUp).GetMethod("SelectAllItem_Click", Private).Invoke(lookup, new object[] { null, EventArgs.Empty });
+
+                var stored = (List<int>)typeof(MultiSelectLookUp).GetField("selectedIds", Private).GetValue(lookup);
+                Assert.Equal(new[] { 0, 1, 2 }, stored.OrderBy(i => i).ToArray());
+            }
+        }
+
+        /// <summary>
+        /// RelationForm.FindRelations: a code typed in the quick search moves the matching row from the available grid
+        /// into the chosen one (it was merged back into the available grid and then removed, so it was lost).
+        /// </summary>
+        [Fact]
+        public void RelationQuickSearch_MatchingRow_MovesIntoTheChosenGrid()
+        {
+            using (var owner = new Form())
+            using (var sourceGrid = new GridControl { MainView = new GridView() })
+            using (var targetGrid = new GridControl { MainView = new GridView() })
+            using (var behaviors = new BehaviorManager())
+            {
+                behaviors.SetBehaviors(targetGrid.MainView, new Behavior[] {
+                    DevExpress.Utils.DragDrop.DragDropBehavior.Create(typeof(DevExpress.XtraGrid.Extensions.ColumnViewDragDropSource), true, true, true, new DevExpress.Utils.DragDrop.DragDropEvents()) });
+                var codes = new Codes(new CptCodeDTO { Id = 1, Code = "A", Name = "Alpha" }, new CptCodeDTO { Id = 2, Code = "B", Name = "Beta" });
+                var engine = new RelationForm<CptCodeDTO, Form>(codes, sourceGrid, targetGrid, behaviors, owner);
+                engine.ResolveName(nameof(CptCodeDTO.Code));
+                engine.Reindex();
+                engine.RunAsync();
+
+                var found = engine.FindRelations("B");
+
+                Assert.Equal(2, Assert.Single(found).Id);
+                Assert.Equal(new[] { 2 }, engine.GetIds());
+                Assert.Equal(new[] { 1 }, ((System.Data.DataTable)sourceGrid.DataSource).Select().Select(r => (int)r["Id"]).ToArray());
+            }
+        }
+
+        private sealed class Codes : IDtoRepository<CptCodeDTO>
+        {
+            private readonly IList<CptCodeDTO> _codes;
+            public Codes(params CptCodeDTO[] codes) => _codes = codes;
+            public IList<CptCodeDTO> GetPrimaryAllElements() => _codes.ToList();
+            public IList<int> GetForeignIds() => new List<int>();
         }
     }
 }

@@ -27,6 +27,14 @@ using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
+using System.Reflection;
+using System.Runtime.Serialization;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
+using System.Windows.Forms;
+using DevExpress.Utils.Behaviors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 using Xunit;
 
 namespace LIS.Tests
@@ -320,6 +328,94 @@ namespace LIS.Tests
 
             ResultHistoryStandardDTO row = Assert.Single(history);
             Assert.Equal(("4.4", "O-1", "Ann"), (row.Result, row.OrderCode, row.FirstName));
+        }
+
+        /// <summary>True when the RTF's root group stays open until the last character and every group is closed.</summary>
+        private static bool IsBalanced(string rtf)
+        {
+            int depth = 0;
+            for (int i = 0; i < rtf.Length; i++)
+            {
+                if (rtf[i] == '{') depth++;
+                else if (rtf[i] == '}' && --depth == 0 && i != rtf.Length - 1) return false;
+                if (depth < 0) return false;
+            }
+            return depth == 0;
+        }
+
+        [Fact]
+        public void PathologyReportResultTextsAreWellFormedRtf()
+        {
+            // The builders read no field of the form, so an uninitialised instance is enough.
+            var form = FormatterServices.GetUninitializedObject(typeof(PathologyReportForm));
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            var results = new List<OrderResultDTO>
+            {
+                new OrderResultDTO { TestCode = "GLU", TestName = "Glucose", Unit = "mg/dL" },
+                new OrderResultDTO { TestCode = "NA", TestName = "Sodium", Unit = "mmol/L" },
+            };
+            var micro = new List<OrderMicrobiologyResultDTO> { new OrderMicrobiologyResultDTO { TestCode = "CUL", TestName = "Culture" } };
+
+            var resultsText = (string)typeof(PathologyReportForm).GetMethod("BuildResultsText", flags).Invoke(form, new object[] { results, true });
+            var summaryText = (string)typeof(PathologyReportForm).GetMethod("BuildSummaryText", flags).Invoke(form, new object[] { results, true });
+            var microText = (string)typeof(PathologyReportForm).GetMethod("BuildMicrobiologyText", flags).Invoke(form, new object[] { micro, true });
+
+            Assert.True(IsBalanced(resultsText), resultsText);
+            Assert.True(IsBalanced(summaryText), summaryText);
+            Assert.True(IsBalanced(microText), microText);
+        }
+
+        /// <summary>
+        /// RatioFormulaDefinition.RefreshToxicologyTests: a toxicology ratio test whose formula is not iron saturation
+        /// (here ACR, 1.43 x its operand) takes the value worked out from its operand instead of stopping on the
+        /// definition's missing result action.
+        /// </summary>
+        [Fact]
+        public void ToxicologyRatio_OtherThanIronSaturation_IsWorkedOutFromItsOperand()
+        {
+            int ratioTestId, operandTestId;
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                var ratio = new Test { Code = "ACR", Name = "ACR", ShortName = "ACR", Active = true, Type = TestType.ToxicologyFormula, RatioFormula = RatioFormula.Acrc };
+                var operand = new Test { Code = "ALB", Name = "Albumin", ShortName = "ALB", Active = true };
+                // The operand's name in the formula is a hidden string, which reads empty.
+                unitOfWork.Insert(new RatioFormulaItemTest { Test = ratio, FormulaItemTest = operand, FormulaItemName = string.Empty, RatioFormula = RatioFormula.Acrc });
+                unitOfWork.Commit();
+                (ratioTestId, operandTestId) = (ratio.Id, operand.Id);
+            }
+
+            var ratioResult = new ToxTest { TestId = ratioTestId, Type = TestType.ToxicologyFormula, RatioFormula = RatioFormula.Acrc };
+            var operandResult = new ToxTest { TestId = operandTestId, Type = TestType.Toxicology, DecimalResult = 2m };
+            using (IUnitOfWork unitOfWork = Data())
+                RatioFormulaDefinition.RefreshToxicologyTests(ratioResult, new List<IToxicologyTest> { operandResult }, unitOfWork);
+
+            Assert.Equal(2.86m, ratioResult.DecimalResult);
+        }
+
+        /// <summary>A result of the toxicology screen as RatioFormulaDefinition reads and writes it.</summary>
+        private sealed class ToxTest : IToxicologyTest
+        {
+            public decimal? DecimalResult { get; set; }
+            public int TestId { get; set; }
+            public string Flag { get; set; }
+            public ResultFlagAlpha AlphaFlag { get; set; }
+            public string ReferenceRange { get; set; }
+            public string SpecialResult { get; set; }
+            public string ReportAs { get; set; }
+            public string Cutoff { get; set; }
+            public HashSet<int> OrderMedicationIds { get; } = new HashSet<int>();
+            public HashSet<int> MedicationIds { get; } = new HashSet<int>();
+            public string ToxicologyVerificationValue { get; set; }
+            public ToxicologyRxVerification ToxicologyVerification { get; set; }
+            public bool IsToxicologyNegative => false;
+            public bool IsToxicologyPositive => false;
+            public int MId => 0;
+            public string Comment => string.Empty;
+            public string ClinicalRangeComment { get; set; }
+            public TestType Type { get; set; }
+            public RatioFormula? RatioFormula { get; set; }
+            public ResultType ResultType { get; set; }
+            public int Id { get; set; }
         }
     }
 }
