@@ -24,74 +24,70 @@ namespace App.Billing
 			if (!SelectedId.HasValue) return;
 
 			SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(409252), false, false, ParentFormState.Locked);
-			var splashShown = true;
 			try
 			{
-			using (var dialog = new RelationDialog())
-			{
-				if (!queryState.IsLoaded) await queryState.LoadAsync();
-				queryState.Id = SelectedId.Value;
-
-				using (var providerService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisService>())
+				using (var dialog = new RelationDialog())
 				{
-					var diagnosis = await Task.Run(() => providerService.GetById(queryState.Id.Value));
-					// Sorting by Position lets the dialog open with the saved order preselected.
-					queryState.ListIds = diagnosis.Diagnosis.OrderBy(x => x.Position).Select(x => x.BillingDiagnosisId).ToList();
-					var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), DelegateCache.Instance.ApplyDiagnosisCodeSort, true);
-					// The splash is closed before the modal dialog opens so it does not cover it.
-					SplashHelper.CloseSplash(true);
-					splashShown = false;
-					if (WinFormsHelpers.ShowDialogTracked(dialog, this) != DialogResult.OK) return;
+					if (!queryState.IsLoaded) await queryState.LoadAsync();
+					queryState.Id = SelectedId.Value;
 
-					SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
-					splashShown = true;
-					var selectedIds = diagnose.GetIds();
-					// The saved list is rebuilt from the selection, and Position is the selection
-					// index. For example, three picked ids get positions 0, 1 and 2. An empty
-					// selection saves an empty list.
-					diagnosis.Diagnosis = new List<M2MBillingPermittedDiagnosisBillingDiagnosisDTO>();
-					for (int k = 0; k < selectedIds.Length; k++)
+					using (var providerService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PermittedDiagnosisService>())
 					{
-						diagnosis.Diagnosis.Add(new M2MBillingPermittedDiagnosisBillingDiagnosisDTO
-						{
-							BillingDiagnosisId = selectedIds[k],
-							BillingPermittedDiagnosisId = diagnosis.Id,
-                            Position = k,
-                        });
-                    }
+						var diagnosis = await Task.Run(() => providerService.GetById(queryState.Id.Value));
+						// Sorting by Position lets the dialog open with the saved order preselected.
+						queryState.ListIds = diagnosis.Diagnosis.OrderBy(x => x.Position).Select(x => x.BillingDiagnosisId).ToList();
+						var diagnose = dialog.ShowBrowserForSource<DiagnosisDTO, BillingDiagnosisForm>(queryState, ResourceStrings.GetString2(151221), DelegateCache.Instance.ApplyDiagnosisCodeSort, true);
+						// The splash is closed before the modal dialog opens so it does not cover it.
+						SplashHelper.CloseSplash(true);
+						if (WinFormsHelpers.ShowDialogTracked(dialog, this) != DialogResult.OK) return;
 
-					// Saving, the button count and order flagging all happen only when no conflict
-					// is found.
-					if (ValidateConflicts(diagnosis, false))
-					{
-						await Task.Run(() => providerService.UpdatePermittedDiagnosisDiagnosis(diagnosis));
-
-						quantityButton.SelectedAmount = selectedIds.Length;
-						diagnosisIds = selectedIds.ToList();
-						var licenseSetting = SettingsStore.LoadSetting<LicenseSetting>();
-						if (licenseSetting != null)
+						SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(245014), false, false, ParentFormState.Locked);
+						var selectedIds = diagnose.GetIds();
+						// The saved list is rebuilt from the selection, and Position is the selection
+						// index. For example, three picked ids get positions 0, 1 and 2. An empty
+						// selection saves an empty list.
+						diagnosis.Diagnosis = new List<M2MBillingPermittedDiagnosisBillingDiagnosisDTO>();
+						for (int k = 0; k < selectedIds.Length; k++)
 						{
-							if (licenseSetting.IsFeatureEnabled(LIS.Enums.LicenseModule.Billing))
+							diagnosis.Diagnosis.Add(new M2MBillingPermittedDiagnosisBillingDiagnosisDTO
 							{
-								using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
+								BillingDiagnosisId = selectedIds[k],
+								BillingPermittedDiagnosisId = diagnosis.Id,
+	                            Position = k,
+	                        });
+	                    }
+
+						// Saving, the button count and order flagging all happen only when no conflict
+						// is found.
+						if (ValidateConflicts(diagnosis, false))
+						{
+							await Task.Run(() => providerService.UpdatePermittedDiagnosisDiagnosis(diagnosis));
+
+							quantityButton.SelectedAmount = selectedIds.Length;
+							diagnosisIds = selectedIds.ToList();
+							var licenseSetting = SettingsStore.LoadSetting<LicenseSetting>();
+							if (licenseSetting != null)
+							{
+								if (licenseSetting.IsFeatureEnabled(LIS.Enums.LicenseModule.Billing))
 								{
-									if (SelectedId.HasValue)
+									using (var chargeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ChargeService>())
 									{
-										chargeService.MarkOrderRecalculateByPermittedDiagnosisRule(SelectedId.Value);
+										if (SelectedId.HasValue)
+										{
+											chargeService.MarkOrderRecalculateByPermittedDiagnosisRule(SelectedId.Value);
+										}
 									}
 								}
-							}
 
+							}
 						}
+						SplashHelper.CloseSplash(true);
 					}
-					SplashHelper.CloseSplash(true);
-					splashShown = false;
-				}
 			}
 			}
 			finally
 			{
-				if (splashShown) SplashHelper.CloseSplash(true);
+				SplashHelper.CloseSplash(true);
 			}
 		}
 	}

@@ -115,33 +115,33 @@ namespace App.Billing
 			try
 			{
 
-			// The service is disposed when this block ends, so the query must be fully
-			// materialized by ToList inside the Task.Run before leaving it.
-			using (EmployeeService empServie = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EmployeeService>())
-			{
-				List<Employee> employees = await Task.Run(() => empServie.GetAllEntities()
-						.Where(p => SelectedIds.Contains(p.Id))
-						.ToList())
-					;
+				// The service is disposed when this block ends, so the query must be fully
+				// materialized by ToList inside the Task.Run before leaving it.
+				using (EmployeeService empServie = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<EmployeeService>())
+				{
+					List<Employee> employees = await Task.Run(() => empServie.GetAllEntities()
+							.Where(p => SelectedIds.Contains(p.Id))
+							.ToList())
+						;
 
-				PhlebotomyReportConfig[] list = new PhlebotomyReportConfig[]
-				{
-					new PhlebotomyReportConfig()
+					PhlebotomyReportConfig[] list = new PhlebotomyReportConfig[]
 					{
-						Employees = employees,
-						StarDate = DateRangeFilter.StartDate,
-						EndDate = DateRangeFilter.EndDate
+						new PhlebotomyReportConfig()
+						{
+							Employees = employees,
+							StarDate = DateRangeFilter.StartDate,
+							EndDate = DateRangeFilter.EndDate
+						}
+					};
+					using (var report = ReportFactory.Instance.CreateReport(list, CurrentReportType,
+						CurrentReportFormat, null, null, null))
+					{
+						// The wait screen closes only once the report has been created, just before
+						// the dialog opens.
+						SplashHelper.CloseSplash(true);
+						var dlgResult = WinFormsHelpers.ShowDialogTracked(report,
+							         _parentForm ?? this);
 					}
-				};
-				using (var report = ReportFactory.Instance.CreateReport(list, CurrentReportType,
-					CurrentReportFormat, null, null, null))
-				{
-					// The wait screen closes only once the report has been created, just before
-					// the dialog opens.
-					SplashHelper.CloseSplash(true);
-					var dlgResult = WinFormsHelpers.ShowDialogTracked(report,
-						         _parentForm ?? this);
-				}
 			}
 			}
 			finally

@@ -122,13 +122,13 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comment...", false, true, ParentFormState.Locked);
             try
             {
-            RemarkCodeService remarkCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RemarkCodeService>();
-            // The record is re-read before Notes is overwritten. Only the notes change, and every
-            // other field keeps its stored value.
-            RemarkCodeDTO remarkCodeDTO = remarkCodeService.GetById(SelectedId.Value);
-            remarkCodeDTO.Notes = DevXbuttonSaveCommentQc.GetSelectionKey();
+                RemarkCodeService remarkCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RemarkCodeService>();
+                // The record is re-read before Notes is overwritten. Only the notes change, and every
+                // other field keeps its stored value.
+                RemarkCodeDTO remarkCodeDTO = remarkCodeService.GetById(SelectedId.Value);
+                remarkCodeDTO.Notes = DevXbuttonSaveCommentQc.GetSelectionKey();
 
-            var resl = remarkCodeService.Update(remarkCodeDTO);
+                var resl = remarkCodeService.Update(remarkCodeDTO);
             }
             finally
             {

@@ -40,16 +40,16 @@ namespace App.Billing
                 bool updateSuccess;
                 try
                 {
-                if (SettingsStore.GetGeneralSetting().ShowLabelPrinterForNewRequisition)
-                {
-                    // The splash locks the parent form while labels are prepared and printed.
-                    SplashHelper.ShowSplashForm(this , true , true , Resources.PreparingLabels , SymbolMap.d8303b6b38f5fe54b33215979b403a12 , false , false , ParentFormState.Locked);
-                    var selectedTestIds = GetSelectedTestIds();
-                    var testsOnOrder = GetLabelDtos(selectedTestIds);
-                    await LabelPrintWorkflow.PrintRequisitionLabelsFromDto(requisitionDto.Id, testsTree.SelectedTubes.ToList() , testsOnOrder , this , LabelPrintPreferenceScope.Factory , false);
-                    // The splash is shown again after printing, and it stays open until
-                    // CloseSplash runs after the history entry is added.
-                    SplashHelper.ShowSplashForm(this , true , true , Resources.PreparingLabels , SymbolMap.Label919192A4D5ACF183F0191E81B1CF9DBB , false , false , ParentFormState.Locked);
+                    if (SettingsStore.GetGeneralSetting().ShowLabelPrinterForNewRequisition)
+                    {
+                        // The splash locks the parent form while labels are prepared and printed.
+                        SplashHelper.ShowSplashForm(this , true , true , Resources.PreparingLabels , SymbolMap.d8303b6b38f5fe54b33215979b403a12 , false , false , ParentFormState.Locked);
+                        var selectedTestIds = GetSelectedTestIds();
+                        var testsOnOrder = GetLabelDtos(selectedTestIds);
+                        await LabelPrintWorkflow.PrintRequisitionLabelsFromDto(requisitionDto.Id, testsTree.SelectedTubes.ToList() , testsOnOrder , this , LabelPrintPreferenceScope.Factory , false);
+                        // The splash is shown again after printing, and it stays open until
+                        // CloseSplash runs after the history entry is added.
+                        SplashHelper.ShowSplashForm(this , true , true , Resources.PreparingLabels , SymbolMap.Label919192A4D5ACF183F0191E81B1CF9DBB , false , false , ParentFormState.Locked);
                 }
 
                 // Tests are reloaded after label printing, so printing uses the tubes and tests
