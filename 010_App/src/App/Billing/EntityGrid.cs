@@ -175,7 +175,7 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
 
                 topLevelBarItems.Add(barItem);
             }
-            else if (!barItems.Children.Any() || this.flatBarItems.Any(removeChild => barItems.Children.Any(child => child.Name == removeChild.ParentName)))
+            else
             {
                 if (!barItems.Children.Any())
                 {
@@ -205,12 +205,9 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
                 parentChild.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo((DevExpress.XtraBars.BarItem)barItem));
             }
 
-            if (barItem != null)
-            {
-                barItem.ImageOptions.Image = barItems.Image;
-                barItem.ItemClick += barItems.ClickEvent;
-                allBarItems.Add(barItem);
-            }
+            barItem.ImageOptions.Image = barItems.Image;
+            barItem.ItemClick += barItems.ClickEvent;
+            allBarItems.Add(barItem);
         }
 
         // Items are registered with the bar manager only after the whole tree is built, so submenu
