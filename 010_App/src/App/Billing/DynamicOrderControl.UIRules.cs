@@ -101,7 +101,8 @@ namespace App.Billing
 				        }
 				        else
 				        {
-				            editedFields = string.Empty;
+				            // The no-edits text appears only when the list is empty.
+				            editedFields = LIS.Properties.Resources.NoEditedFieldAlert;
 				        }
 
 				        // After each item at an index divisible by three (other than zero), the
@@ -124,8 +125,7 @@ namespace App.Billing
 				            }
 				        }
 
-				        // The no-edits text appears only when the list is empty.
-				        resetButton.ToolTip = editedFieldsList.Any() ? editedFields : LIS.Properties.Resources.NoEditedFieldAlert;
+				        resetButton.ToolTip = editedFields;
 				    }
 				}
 

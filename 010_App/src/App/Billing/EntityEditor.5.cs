@@ -326,26 +326,21 @@ namespace App.Billing
                 if (entity == null)
                     continue;
 
-                // For an update, a match with the record's own Id is not a duplicate. Only another
-                // record, or any match for a new record, raises the question.
-                if (pIsNew || pEntityID != entity.Id)
-                {
-                    // A custom owner message, when set, replaces the generic "same fields
-                    // combination" text built from the field name.
-                    var validationMsg = string.IsNullOrEmpty(dtoEntityMap.OwnerMsg)
-                        ? string.Format(Resources.AnotherEntityWithSameFieldsCombination,
-                            dtoEntityMap.FielName)
-                        : dtoEntityMap.OwnerMsg;
+                // A custom owner message, when set, replaces the generic "same fields
+                // combination" text built from the field name.
+                var validationMsg = string.IsNullOrEmpty(dtoEntityMap.OwnerMsg)
+                    ? string.Format(Resources.AnotherEntityWithSameFieldsCombination,
+                        dtoEntityMap.FielName)
+                    : dtoEntityMap.OwnerMsg;
 
-                    if (!_showUpdateQuestion(entity.Id, validationMsg,
-                            dtoEntityMap.AllowUpdate,
-                            dtoEntityMap.Arguments))
-                    {
-                        // Moves focus to the control whose value caused the match, so the user can
-                        // change it before saving again.
-                        control.Select();
-                        return false;
-                    }
+                if (!_showUpdateQuestion(entity.Id, validationMsg,
+                        dtoEntityMap.AllowUpdate,
+                        dtoEntityMap.Arguments))
+                {
+                    // Moves focus to the control whose value caused the match, so the user can
+                    // change it before saving again.
+                    control.Select();
+                    return false;
                 }
             }
 

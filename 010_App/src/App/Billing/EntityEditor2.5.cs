@@ -178,11 +178,6 @@ namespace App.Billing {
             busyChanged?.Invoke(true);
         }
 
-        private void ReloadFilters()
-        {
-            editorState.EnableSearch(true);
-        }
-
         private void ReloadFiltersOnSave()
         {
             editorState.EnableSearch(true);

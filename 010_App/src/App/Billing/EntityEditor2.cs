@@ -337,10 +337,6 @@ namespace App.Billing
                 ClearSearch;
 
             gridController.
-                BeforeLoad +=
-                ReloadFilters;
-
-            gridController.
                 AfterLoad +=
                 ReloadFiltersOnSave;
 

@@ -146,9 +146,10 @@ namespace App.Billing
             var list = GridControl.DataSource as IList<TDTO>;
             for (int num = 0; num < list.Count; num++)
             {
-                if (ids.Contains(list[num].Id) && GridView.GetRowHandle(num) != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
+                int rowHandle = GridView.GetRowHandle(num);
+                if (ids.Contains(list[num].Id) && rowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
                 {
-                    GridView.FocusedRowHandle = GridView.GetRowHandle(num);
+                    GridView.FocusedRowHandle = rowHandle;
                     GridView.SelectRow(GridView.FocusedRowHandle);
                 }
             }

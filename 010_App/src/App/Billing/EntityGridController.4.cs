@@ -176,7 +176,7 @@ namespace App.Billing
 
                     this.buttonItems.Add(barItem);
                 }
-                else if (this.barItemSources.Any(x => x.Name == localItem.ParentName))
+                else
                 {
                     if (!localItem.Children.Any())
                     {
@@ -203,11 +203,6 @@ namespace App.Billing
 
                     ((BarSubItem)this.barItems.Find(x => x.Name == localParent.Name)).LinksPersistInfo
                         .Add(new LinkPersistInfo(barItem));
-                }
-
-                if (barItem == null)
-                {
-                    continue;
                 }
 
                 // This point is reached only with a created item, so the image and click handler

@@ -58,7 +58,6 @@ namespace App.Billing
 
         #endregion
 
-        public Action BeforeLoad;
         public Action AfterLoad;
         public Action<bool> ReadOnlyChanged;
         public Func<CommentPermissions> RowActivationCheck;
@@ -304,7 +303,6 @@ namespace App.Billing
             barManager = null;
             toolbar = null;
 
-            BeforeLoad = null;
             RowActivationCheck = null;
             onRowSelected = null;
             listLoader = null;

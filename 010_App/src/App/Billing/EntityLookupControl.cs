@@ -460,16 +460,7 @@ namespace App.Billing
         private void unSelectAllClick(object sender, EventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.GridView locGDV = this.gridLookUpEditUpEditView1;
-            // The current selection is copied first and then cleared. The loop then deselects
-            // exactly those rows, so no row is left selected.
-            int[] locSelectedRows = locGDV.GetSelectedRows();
             locGDV.ClearSelection();
-            locGDV.BeginSelection();
-            foreach (int row in locSelectedRows)
-            {
-                locGDV.UnselectRow(row);
-            }
-            locGDV.EndSelection();
         }
 
         private void gridView1_ColumnFilterChanged(object sender, EventArgs e)
