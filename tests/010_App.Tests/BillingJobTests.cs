@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using App.Billing;
 using DevExpress.XtraEditors;
 using LIS.Forms.Main;
@@ -18,6 +23,7 @@ using MIVITIX.Core.DataTransferObjects.Billing.Charges;
 using MIVITIX.Core.DataTransferObjects.Billing.Diagnosis;
 using MIVITIX.Core.DataTransferObjects.Billing.Orders;
 using MIVITIX.Core.DataTransferObjects.Billing.Rules;
+using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities.Billing.CptCodes;
@@ -35,12 +41,6 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.Core.Shared.Enums.Transactions;
 using MIVITIX.Core.Shared.Enums.Transactions.Payments;
 using MIVITIX.LIS.Environment;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
-using System.Runtime.Serialization;
-using MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments;
-using System.Windows.Forms;
 using Xunit;
 
 namespace LIS.Tests
@@ -367,6 +367,8 @@ namespace LIS.Tests
             }
         }
 
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         /// <summary>
         /// PerDiemPaymentForm.OnApplyPaymentClick: a second amount applied to the same selected per-diem invoice adds
         /// to the payment already applied, as the balance is reduced by both (the payment was overwritten with the
@@ -385,7 +387,7 @@ namespace LIS.Tests
             Set(form, "paymentMethodCombo", new ComboBoxEdit { EditValue = PaymentMethod.Cash });
             Set(form, "canSave", true);
             Set(form, "paymentList", new OneSelectedRow(invoice).GetTransparentProxy());
-            MethodInfo apply = typeof(PerDiemPaymentForm).GetMethod("OnApplyPaymentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo apply = typeof(PerDiemPaymentForm).GetMethod("OnApplyPaymentClick", Private);
 
             foreach (var text in new[] { "30", "20" })
             {
@@ -398,7 +400,7 @@ namespace LIS.Tests
         }
 
         private static void Set(object owner, string name, object value) =>
-            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+            owner.GetType().GetField(name, Private).SetValue(owner, value);
 
         /// <summary>The invoice grid with one row, selected: GetRows gives the selection, GetSelectedRows3 the list.</summary>
         private sealed class OneSelectedRow : RealProxy
@@ -416,8 +418,6 @@ namespace LIS.Tests
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
         }
-
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
         /// RequiredInfoForm: clicking "Date of Visit or Service" ticks it (and clears the other date box), so saving

@@ -1,8 +1,8 @@
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using App.Billing;
 using LIS.Forms.Main;
-using System.Drawing;
-using System.Windows.Forms;
 using Xunit;
 
 namespace LIS.Tests

@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using App.Billing;
+using DevExpress.Utils.Behaviors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using LIS.Automapper;
 using LIS.Controls.DevExpressControls.GridControl;
 using LIS.Express.Forms.MasterFiles.Tests;
@@ -30,12 +35,6 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using System.Reflection;
-using DevExpress.XtraGrid.Views.Grid;
-using System.Windows.Forms;
-using DevExpress.Utils.Behaviors;
-using DevExpress.XtraGrid;
-using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using Xunit;
 using TestEntity = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test;
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using App.Billing;
 using DevExpress.XtraEditors;
 using LIS.Forms.Main;
@@ -12,6 +14,7 @@ using MIVITIX.Core.BusinessLogic.Services.Results.Pathology;
 using MIVITIX.Core.BusinessLogic.Services.Results.Standard;
 using MIVITIX.Core.DataTransferObjects.Results;
 using MIVITIX.Core.DataTransferObjects.Common.Comments;
+using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
 using MIVITIX.Core.DataTransferObjects.Results.MicrobiologyAlphas;
 using MIVITIX.Core.DataTransferObjects.Results.Pathology;
 using MIVITIX.Core.DataTransferObjects.Results.Standard;
@@ -27,14 +30,6 @@ using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
-using System.Reflection;
-using System.Runtime.Serialization;
-using MIVITIX.Core.DataTransferObjects.Results.Inquiry;
-using System.Windows.Forms;
-using DevExpress.Utils.Behaviors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
-using MIVITIX.Core.DataTransferObjects.Billing.CptCodes;
 using Xunit;
 
 namespace LIS.Tests
