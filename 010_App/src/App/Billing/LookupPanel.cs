@@ -390,7 +390,8 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Same repopulation as SetSelectedIds, but it raises no SelectionChanged event.
+        /// Adds the records without clearing the grid first, unlike SetSelectedIds, and raises no
+        /// SelectionChanged event.
         /// </summary>
         public void SetRecordsWithoutSync(IEnumerable<int> ids)
         {
@@ -1073,11 +1074,8 @@ namespace App.Billing
                     checkFieldName != string.Empty && !isApplyingSelectAll && selectAllCheck.Checked &&
                     (bool)gridView.ActiveEditor.OldEditValue != (bool)e.Value)
                 {
-                    if (e.Column.FieldName == checkFieldName)
-                    {
-                        skipSelectAllApply = true;
-                        selectAllCheck.Checked = false;
-                    }
+                    skipSelectAllApply = true;
+                    selectAllCheck.Checked = false;
                 }
             }
         }

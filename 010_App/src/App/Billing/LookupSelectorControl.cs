@@ -644,14 +644,8 @@ namespace App.Billing
 
         private void itemUnselectaAll_Click(object sender, EventArgs e)
         {
-            // The current selection is captured, then each of those rows is deselected, so no
-            // row stays checked.
-            int[] items = grid.GetSelectedRows();
-
-            grid.BeginSelection();
-            foreach (int item in items)
-                grid.UnselectRow(item);
-            grid.EndSelection();
+            // Deselects every row, so no row stays checked.
+            grid.ClearSelection();
         }
 
         /// <summary>

@@ -106,31 +106,29 @@ namespace App.Billing
             // Muestro pantalla de progreso
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
                 ResourceStrings.GetString2(397592), false, false, ParentFormState.Unlocked);
-            var splashShown = true;
 
+            // Obtengo los resultados de las ordenes
+            var createTask = MicrobiologyResultsGrid.CreateAsync(orderIds, null, null, SelectionOptions.Active);
             try
             {
-                // Obtengo los resultados de las ordenes
-                using (var resultsForm = await MicrobiologyResultsGrid.CreateAsync(orderIds, null, null, SelectionOptions.Active))
-                {
-                    // Oculto pantalla de progreso
-                    SplashHelper.CloseSplash(true);
-                    splashShown = false;
-
-                    // Mostrar resultados en pantalla
-                    WinFormsHelpers.ShowDialogTracked(resultsForm, this);
-
-                    // This runs only after the results dialog is closed, because ShowDialogTracked
-                    // shows the window modally.
-                    grid.ShowReportPreview();
-                }
+                await createTask;
             }
-            finally
+            catch
             {
-                if (splashShown)
-                {
-                    SplashHelper.CloseSplash(true);
-                }
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
+            using (var resultsForm = await createTask)
+            {
+                // Oculto pantalla de progreso
+                SplashHelper.CloseSplash(true);
+
+                // Mostrar resultados en pantalla
+                WinFormsHelpers.ShowDialogTracked(resultsForm, this);
+
+                // This runs only after the results dialog is closed, because ShowDialogTracked
+                // shows the window modally.
+                grid.ShowReportPreview();
             }
         }
 

@@ -205,8 +205,8 @@ namespace App.Billing
                 using (IModifierRuleAuditEntryServices auditEntryServices = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ModifierRuleAuditEntryServices>())
                 {
                     // The service call runs on a worker thread so the UI thread keeps pumping messages
-                    // while the splash is shown; the await resumes on the UI thread, so closing the
-                    // splash and refreshing the grid here touch controls safely.
+                    // while the splash is shown; the await resumes on the UI thread, so the close and
+                    // refresh below touch controls safely.
                     await Task.Run(() => auditEntryServices.DeleteRelatedAuditEntries(selectedIds));
                 }
             }

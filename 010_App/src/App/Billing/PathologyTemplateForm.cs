@@ -297,24 +297,23 @@ namespace App.Billing
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(397726), false, false, ParentFormState.Locked);
 
-            bool splashClosed = false;
+            var createTask = PathologyTemplateForm2.CreateAsync(SelectedId.Value);
             try
             {
-                using (var frm = await PathologyTemplateForm2.CreateAsync(SelectedId.Value))
-                {
-                    // The waiting screen is closed only after the detail dialog has been created and
-                    // before it is shown modally, so the dialog never opens behind it. If CreateAsync
-                    // throws, the catch below closes it and rethrows.
-                    SplashHelper.CloseSplash(true);
-                    splashClosed = true;
-                    WinFormsHelpers.ShowDialogTracked(frm, this);
-                }
+                await createTask;
             }
             catch
             {
-                if (!splashClosed)
-                    SplashHelper.CloseSplash(true);
+                SplashHelper.CloseSplash(true);
                 throw;
+            }
+            using (var frm = await createTask)
+            {
+                // The waiting screen is closed only after the detail dialog has been created and
+                // before it is shown modally, so the dialog never opens behind it. If CreateAsync
+                // throws, the catch above closes it and rethrows.
+                SplashHelper.CloseSplash(true);
+                WinFormsHelpers.ShowDialogTracked(frm, this);
             }
         }
         #endregion

@@ -83,9 +83,7 @@ namespace App.Billing
                         return;
                     }
                 }
-                // The splash is closed on success here; the finally below closes it on every path.
                 DialogResult = DialogResult.OK;
-                SplashHelper.CloseSplash(true);
             }
             catch (InvalidOperationException ioEx)
             {
