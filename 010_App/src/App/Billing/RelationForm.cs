@@ -771,39 +771,33 @@ namespace App.Billing
             switch (e.InsertType)
             {
                 case InsertType.Before:
-                    // When dropping before a row that lies below the dragged block, removing the
-                    // dragged rows shifts the target up by one. Example: dragging handle 1 before
-                    // index 4 inserts at 3.
-                    newRowIndex = targetRowIndex > sourceGridView.GetDataSourceRowIndex(sourceHandles[sourceHandles.Length - 1]) ? targetRowIndex - 1 : targetRowIndex;
-                    // Inserting in reverse order keeps the dragged rows in their original relative
-                    // order.
+                    // The rows go in from the last to the first, each in front of the one placed
+                    // before it. Removing a row that lies above the insert point shifts that point
+                    // up by one. Example: dragging index 1 before index 4 inserts at 3.
+                    newRowIndex = targetRowIndex;
                     for (int i = draggedRows.Count - 1; i >= 0; i--)
                     {
                         var oldRow = draggedRows[i];
                         var newRow = sourceTable.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
-                        // A row taken from above the drop point shifts it up by one.
-                        bool fromAbove = sourceTable.Rows.IndexOf(oldRow) < newRowIndex;
+                        if (sourceTable.Rows.IndexOf(oldRow) < newRowIndex) newRowIndex--;
                         sourceTable.Rows.Remove(oldRow);
                         sourceTable.Rows.InsertAt(newRow, newRowIndex);
-                        if (fromAbove) newRowIndex--;
                     }
                     break;
                 case InsertType.After:
-                    // When dropping after a row that lies above the dragged block, the insert goes
-                    // one past the target. Example: dragging handle 5 after index 2 inserts at 3.
-                    newRowIndex = targetRowIndex < sourceGridView.GetDataSourceRowIndex(sourceHandles[0]) ? targetRowIndex + 1 : targetRowIndex;
+                    // The rows go in from the first to the last, each right after the one placed
+                    // before it, starting at the target. Removing a row at or above that row
+                    // shifts it up by one. Example: dragging index 5 after index 2 inserts at 3.
+                    newRowIndex = targetRowIndex;
                     for (int i = 0; i < draggedRows.Count; i++)
                     {
                         var oldRow = draggedRows[i];
                         var newRow = sourceTable.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
-                        // A row taken from below the drop point does not shift it, so the next
-                        // row goes after this one and the block keeps its order.
-                        bool fromBelow = sourceTable.Rows.IndexOf(oldRow) >= newRowIndex;
+                        if (sourceTable.Rows.IndexOf(oldRow) <= newRowIndex) newRowIndex--;
                         sourceTable.Rows.Remove(oldRow);
-                        sourceTable.Rows.InsertAt(newRow, newRowIndex);
-                        if (fromBelow) newRowIndex++;
+                        sourceTable.Rows.InsertAt(newRow, ++newRowIndex);
                     }
                     break;
             }

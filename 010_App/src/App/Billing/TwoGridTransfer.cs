@@ -361,35 +361,32 @@ namespace App.Billing
             {
                 case InsertType.After:
                     {
-                        // When the drop row lies before the first dragged row, removing the
-                        // dragged rows does not shift it, so the insert goes one past it;
-                        // otherwise removal has already moved it up by one. Example: dropping rows
-                        // 5 and 6 after row 2 inserts at 3, but after row 8 it inserts at 8.
-                        targetNewIndex = targetRowIndex < gridView.GetDataSourceRowIndex(sourceRows[0]) ? targetRowIndex + 1 : targetRowIndex;
+                        // The items go in from the first to the last, each right after the one
+                        // placed before it, starting at the drop row. Removing an item at or
+                        // above that row shifts it up by one. Example: rows 5 and 6 dropped after
+                        // row 2 end at 3 and 4, but after row 8 at 7 and 8.
+                        targetNewIndex = targetRowIndex;
                         int i = 0;
-                        // Inserting each item at the same index in forward order would reverse
-                        // them, but every Remove before the insert keeps the earlier items in
-                        // front, so the dragged block keeps its order.
                         while (i < itemstoMove.Count)
                         {
                             TDTOEntity itemToMove = itemstoMove[i];
+                            if (targetGridItemSource.IndexOf(itemToMove) <= targetNewIndex) targetNewIndex--;
                             targetGridItemSource.Remove(itemToMove);
-                            targetGridItemSource.Insert(targetNewIndex, itemToMove);
+                            targetGridItemSource.Insert(++targetNewIndex, itemToMove);
                             i++;
                         }
                         break;
                     }
                 case InsertType.Before:
                     {
-                        // Mirror of the After case: a drop row past the last dragged row moves up
-                        // by one once the dragged rows are removed. Example: dropping rows 2 and 3
-                        // before row 7 inserts at 6.
-                        targetNewIndex = targetRowIndex > gridView.GetDataSourceRowIndex(sourceRows[sourceRows.Length - 1]) ? targetRowIndex - 1 : targetRowIndex;
-                        // Inserting from the last item to the first at one fixed index leaves the
-                        // block in its original order.
+                        // Mirror of the After case: the items go in from the last to the first,
+                        // each in front of the one placed before it. Example: rows 2 and 3
+                        // dropped before row 7 end at 5 and 6.
+                        targetNewIndex = targetRowIndex;
                         for (int i = itemstoMove.Count - 1; i >= 0; i--)
                         {
                             TDTOEntity itemToMove = itemstoMove[i];
+                            if (targetGridItemSource.IndexOf(itemToMove) < targetNewIndex) targetNewIndex--;
                             targetGridItemSource.Remove(itemToMove);
                             targetGridItemSource.Insert(targetNewIndex, itemToMove);
                         }
