@@ -81,9 +81,8 @@ namespace App.Billing
 
 							}
 						}
-						SplashHelper.CloseSplash(true);
 					}
-			}
+				}
 			}
 			finally
 			{

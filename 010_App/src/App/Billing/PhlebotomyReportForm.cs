@@ -142,7 +142,7 @@ namespace App.Billing
 						var dlgResult = WinFormsHelpers.ShowDialogTracked(report,
 							         _parentForm ?? this);
 					}
-			}
+				}
 			}
 			finally
 			{
