@@ -208,7 +208,6 @@ namespace App.Billing
 
         private bool ValidateAmountConfirmation()
         {
-            decimal.TryParse(amountEdit.Text, out var amount);
             if (HasChecksumChanged())
             {
                 // The guard returns true only when something has changed and the user answers No.

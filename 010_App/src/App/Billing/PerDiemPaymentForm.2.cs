@@ -102,7 +102,8 @@ namespace App.Billing
                 MessageBoxButtons.OK, "", this);
                 return;
             }
-            if ((PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString()) == PaymentMethod.CreditCard)
+            var method = (PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString());
+            if (method == PaymentMethod.CreditCard)
             {
                 if(string.IsNullOrEmpty(clientNameBox.Text))
                 {
@@ -143,8 +144,7 @@ namespace App.Billing
                 }
             }
             
-            var methodForDate = (PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString());
-            if ((methodForDate == PaymentMethod.Check || methodForDate == PaymentMethod.PaymentArrangement || methodForDate == PaymentMethod.CashCollected || methodForDate == PaymentMethod.ElectronicTransfer) && !(this.checkDateEdit.EditValue is DateTime))
+            if ((method == PaymentMethod.Check || method == PaymentMethod.PaymentArrangement || method == PaymentMethod.CashCollected || method == PaymentMethod.ElectronicTransfer) && !(this.checkDateEdit.EditValue is DateTime))
             {
                 var resultCheckDate = MessageDialogs.ShowMessage(Resources.RequiredFieldMessage, ReviewStage.Submitted,
                 MessageBoxButtons.OK, "", this);

@@ -68,7 +68,7 @@ namespace App.Billing
     {
       CptCodeContext context = new CptCodeContext();
       // The lookup starts from the full code list.
-      context.CptCodes = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>().GetAll().AsQueryable();
+      context.CptCodes = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>().GetAll();
       MultiSelectLookUp lookUp = billingSummary.WithEditorType(typeof(CptCodeEditForm)).BindLookUp<M2MBillingPriceRuleCptCodeDTO, CptCodeDTO>(context.ConfigureCptCodeGrid, DelegateCache.Instance.ToPriceRuleCptCode);
       lookUp.BindSelection<M2MBillingPriceRuleCptCodeDTO>(DelegateCache.Instance.BuildCptCodeFilter);
       // Reload comes after the lookup and its selection filter are bound.

@@ -540,10 +540,6 @@ namespace App.Billing
             this._qcResultGridControl.ForceInitialize();
             this._qcResultGridView.SelectRow(0);
             this._qcResultGridView.FocusedRowHandle = 0;
-            this._charts.Clear();
-            this._stringLayouts.Clear();
-            this._dictionaryMin.Clear();
-            this._dictionaryMax.Clear();
             this.GenerateCharts(null, EventArgs.Empty);
         }
 
@@ -586,6 +582,12 @@ namespace App.Billing
         /// </summary>
         private void GenerateCharts(object sender, EventArgs e)
         {
+            // The cached charts, tables and limits are cleared before the rebuild, so printing
+            // reflects only the current selection.
+            this._charts.Clear();
+            this._stringLayouts.Clear();
+            this._dictionaryMin.Clear();
+            this._dictionaryMax.Clear();
             var shouldClearChart = false;
             var selectedRows = this._qcResultGridView.GetSelectedRows().ToList();
             var groupKeys = new List<int>();
@@ -853,13 +855,6 @@ namespace App.Billing
                 }
             }
             this._qcResultGridView.EndSelection();
-
-            // The cached charts, tables and limits are cleared before the rebuild, so printing
-            // reflects only the current selection.
-            this._charts.Clear();
-            this._stringLayouts.Clear();
-            this._dictionaryMin.Clear();
-            this._dictionaryMax.Clear();
             this.GenerateCharts(null, EventArgs.Empty);
         }
 

@@ -726,7 +726,6 @@ namespace App.Billing
         {
             GridView targetGridView = e.Target as GridView;
             GridView sourceGridView = e.Source as GridView;
-            List<TModelIn> listRowIds = new List<TModelIn>();
 
             Point point = targetGridView.GridControl.PointToClient(Cursor.Position);
             targetGridView.CalcHitInfo(point);

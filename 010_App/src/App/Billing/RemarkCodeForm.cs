@@ -114,11 +114,11 @@ namespace App.Billing
 
         private void DevXbuttonSaveCommentQc_CancelClickEvent(object sender, EventArgs e)
         {
-            // The parent form stays locked while the save runs, which blocks other edits until
-            // CloseSplash.
             if (!SelectedId.HasValue)
                 return;
 
+            // The parent form stays locked while the save runs, which blocks other edits until
+            // CloseSplash.
             SplashHelper.ShowSplashForm(this, true, true, "Please wait", "Saving comment...", false, true, ParentFormState.Locked);
             try
             {

@@ -234,8 +234,6 @@ namespace App.Billing
             SetReadOnlyColumns();
         }
 
-        protected override void OnFormClosing(FormClosingEventArgs e) => base.OnFormClosing(e);
-
         private void OnReloadRequested(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(259153), false, false, ParentFormState.Locked);

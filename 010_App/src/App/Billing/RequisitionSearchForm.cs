@@ -79,16 +79,6 @@ namespace App.Billing
 
         #endregion
 
-        #region Protected Methods
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            // Closing is routed to the base handler.
-            base.OnFormClosing(e);
-        }
-
-        #endregion
-
         #region Private Methods
 
         private IGridPresenter<RequisitionSearchDTO> InitRequisitionGrid()
