@@ -367,8 +367,6 @@ namespace LIS.Tests
             }
         }
 
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>
         /// PerDiemPaymentForm.OnApplyPaymentClick: a second amount applied to the same selected per-diem invoice adds
         /// to the payment already applied, as the balance is reduced by both (the payment was overwritten with the
@@ -429,8 +427,8 @@ namespace LIS.Tests
             var info = new RequiredInfoDTO { OrderDate = false };
             using (var form = new RequiredInfoForm(info))
             {
-                var visitDate = (Control)typeof(RequiredInfoForm).GetField("checkProviderDate", Private).GetValue(form);
-                var injuryDate = (Control)typeof(RequiredInfoForm).GetField("checkDate", Private).GetValue(form);
+                var visitDate = Field<Control>(form, "checkProviderDate");
+                var injuryDate = Field<Control>(form, "checkDate");
                 // A user's click on the check box: the inner box toggles and raises Click.
                 var box = (CheckBox)visitDate.Controls[0];
                 typeof(CheckBox).GetMethod("OnClick", Private).Invoke(box, new object[] { EventArgs.Empty });

@@ -63,14 +63,17 @@ namespace LIS.Tests
             }
         }
 
+        /// <summary>Instance members that are not public: a screen's controls and handlers.</summary>
+        protected const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         /// <summary>The main window as Program builds it; it becomes ExpressMainForm.Instance, which the screens use as owner.</summary>
         protected static ExpressMainForm MainWindow() => new ExpressMainForm();
 
         /// <summary>Clicks the main-window menu item whose ItemClick runs the named handler.</summary>
         protected static void Click(ExpressMainForm main, string handler)
         {
-            FieldInfo itemClick = typeof(BarItem).GetField("ItemClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            BarItem item = typeof(ExpressMainForm).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+            FieldInfo itemClick = typeof(BarItem).GetField("ItemClick", Private);
+            BarItem item = typeof(ExpressMainForm).GetFields(Private)
                 .Where(f => typeof(BarItem).IsAssignableFrom(f.FieldType))
                 .Select(f => (BarItem)f.GetValue(main))
                 .First(i => i != null && ((Delegate)itemClick.GetValue(i))?.GetInvocationList().Any(d => d.Method.Name == handler) == true);
@@ -94,7 +97,7 @@ namespace LIS.Tests
 
         /// <summary>A screen's private field (its controls), declared on the screen's type or on the given base type.</summary>
         protected static T Field<T>(object owner, string name, Type declaring = null) =>
-            (T)(declaring ?? owner.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            (T)(declaring ?? owner.GetType()).GetField(name, Private).GetValue(owner);
 
         public virtual void Dispose()
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using App.Billing;
 using DevExpress.Utils.Behaviors;
@@ -252,8 +251,6 @@ namespace LIS.Tests
             Assert.Equal("A", ((BillTypeDTO)view.GetRow(0)).Code);
         }
 
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         public class Row
         {
             public string Code { get; set; }
@@ -264,13 +261,13 @@ namespace LIS.Tests
         {
             using (var lookup = new MultiSelectLookUp())
             {
-                var popup = (GridView)typeof(MultiSelectLookUp).GetField("grv_Repo", Private).GetValue(lookup);
+                var popup = Field<GridView>(lookup, "grv_Repo");
                 popup.GridControl.DataSource = new List<Row> { new Row { Code = "A" }, new Row { Code = "B" }, new Row { Code = "C" } };
 
                 // The popup menu's "select all" item.
                 typeof(MultiSelectLookUp).GetMethod("SelectAllItem_Click", Private).Invoke(lookup, new object[] { null, EventArgs.Empty });
 
-                var stored = (List<int>)typeof(MultiSelectLookUp).GetField("selectedIds", Private).GetValue(lookup);
+                var stored = Field<List<int>>(lookup, "selectedIds");
                 Assert.Equal(new[] { 0, 1, 2 }, stored.OrderBy(i => i).ToArray());
             }
         }

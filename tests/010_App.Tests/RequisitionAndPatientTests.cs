@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using App.Billing;
 using DevExpress.XtraEditors;
@@ -29,8 +28,6 @@ namespace LIS.Tests
     /// <summary>Jobs 8 (blank requisitions) and 30 (patient transfer and merge) from the main window (runs under Xvfb).</summary>
     public class RequisitionAndPatientTests : Desktop
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>Answers the modal dialogs a screen opens, as the user would: OK on the message, a file name in the save dialog.</summary>
         private static Timer Answer(string saveAs)
         {

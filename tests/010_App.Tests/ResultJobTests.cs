@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using App.Billing;
 using DevExpress.XtraEditors;
@@ -343,7 +342,6 @@ namespace LIS.Tests
         {
             // The builders read no field of the form, so an uninitialised instance is enough.
             var form = FormatterServices.GetUninitializedObject(typeof(PathologyReportForm));
-            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
             var results = new List<OrderResultDTO>
             {
                 new OrderResultDTO { TestCode = "GLU", TestName = "Glucose", Unit = "mg/dL" },
@@ -351,9 +349,9 @@ namespace LIS.Tests
             };
             var micro = new List<OrderMicrobiologyResultDTO> { new OrderMicrobiologyResultDTO { TestCode = "CUL", TestName = "Culture" } };
 
-            var resultsText = (string)typeof(PathologyReportForm).GetMethod("BuildResultsText", flags).Invoke(form, new object[] { results, true });
-            var summaryText = (string)typeof(PathologyReportForm).GetMethod("BuildSummaryText", flags).Invoke(form, new object[] { results, true });
-            var microText = (string)typeof(PathologyReportForm).GetMethod("BuildMicrobiologyText", flags).Invoke(form, new object[] { micro, true });
+            var resultsText = (string)typeof(PathologyReportForm).GetMethod("BuildResultsText", Private).Invoke(form, new object[] { results, true });
+            var summaryText = (string)typeof(PathologyReportForm).GetMethod("BuildSummaryText", Private).Invoke(form, new object[] { results, true });
+            var microText = (string)typeof(PathologyReportForm).GetMethod("BuildMicrobiologyText", Private).Invoke(form, new object[] { micro, true });
 
             Assert.True(IsBalanced(resultsText), resultsText);
             Assert.True(IsBalanced(summaryText), summaryText);
