@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Entities;
 using MIVITIX.LIS.Logging.NLog;

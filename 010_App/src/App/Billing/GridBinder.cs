@@ -295,7 +295,7 @@ namespace App.Billing
                                 if (args.Column != gridViewColumnBuilder.Column)
                                     return;
 
-                                var entity = (gridView.GetRow(args.RowHandle) as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity;
+                                var entity = Unwrap(gridView.GetRow(args.RowHandle));
                                 if (entity != null)
                                 {
                                     if (repositoryItemTuple.Item2.Invoke(entity))
@@ -320,8 +320,7 @@ namespace App.Billing
                     }
 
                     gridView.EnsureRowLoaded(args.ListSourceRowIndex, entityObj =>
-                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(
-                            (entityObj as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity));
+                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(Unwrap(entityObj)));
                 };
             var column = gridView.Columns[gridViewColumnBuilder.Column.Name];
 
@@ -355,8 +354,7 @@ namespace App.Billing
                     }
 
                     gridView.EnsureRowLoaded(args.ListSourceRowIndex, entityObj =>
-                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(
-                            (entityObj as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity));
+                        args.DisplayText = gridViewColumnBuilder.FieldValueSelector?.Invoke(Unwrap(entityObj)));
                 };
 
             var column = gridView.Columns[gridViewColumnBuilder.Column.Name];
@@ -410,7 +408,7 @@ namespace App.Billing
                 if (args.RowHandle >= 0)
                 {
                     var grid = _ as CustomGridView;
-                    TEntity lisEntity = (grid.GetRow(args.RowHandle) as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity;
+                    TEntity lisEntity = Unwrap(grid.GetRow(args.RowHandle));
                     if (lisEntity == null)
                         return;
 
@@ -505,5 +503,8 @@ namespace App.Billing
             var info = gridView.SortInfo.Add(column,ColumnSortOrder.Descending);
         }
         #endregion Public methods
+
+        /// <summary>The entity behind a row of the instant-feedback grid, or null for any other row.</summary>
+        private static TEntity Unwrap(object row) => (row as ReadonlyThreadSafeProxyForObjectFromAnotherThread)?.OriginalRow as TEntity;
     }
 }

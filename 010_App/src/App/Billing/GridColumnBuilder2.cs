@@ -5,7 +5,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Controls.DevExpressControls.GridEntity;
-using Newtonsoft.Json;
 using MIVITIX.LIS.Logging.NLog;
 using System;
 using System.Collections.Generic;

@@ -93,9 +93,7 @@ internal partial class GridEditor2<TDto> :
 
                     rootItems.Add(barItem);
                 }
-                else if (flattenedBarItems.Any(c =>
-                             c != definition && c.Children != null &&
-                             c.Children.Contains(definition)))
+                else
                 {
                     if (!definition.Children.Any())
                     {
@@ -131,11 +129,6 @@ internal partial class GridEditor2<TDto> :
                     ((BarSubItem)parentItem).LinksPersistInfo.Add(
                         new LinkPersistInfo(barItem));
                 }
-
-                // A definition that is neither top-level nor anyone's child produces no item and
-                // gets no image or click handler.
-                if (barItem == null)
-                    continue;
 
                 barItem.ImageOptions.Image = definition.Image;
                 barItem.ItemClick += definition.ClickEvent;

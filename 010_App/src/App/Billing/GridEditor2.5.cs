@@ -154,7 +154,7 @@ namespace App.Billing
                     return;
                 }
 
-                if (!(view.GetViewInfo() is GridViewInfo gridViewInfo))
+                if (!(view.GetViewInfo() is GridViewInfo))
                 {
                     return;
                 }

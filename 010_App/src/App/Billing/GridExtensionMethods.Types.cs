@@ -184,15 +184,13 @@ namespace App.Billing
                                 {
                                     return;
                                 }
-                                e.Valid = false;
-                                e.ErrorText = definition.Validator.ErrorMessage;
                             }
                             catch (Exception ex)
                             {
                                 LISLogger.WriteErrorLog(ex, null);
-                                e.Valid = false;
-                                e.ErrorText = definition.Validator.ErrorMessage;
                             }
+                            e.Valid = false;
+                            e.ErrorText = definition.Validator.ErrorMessage;
                         });
                     }
                 };

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Reflection;
 using System.Threading.Tasks;
 
 #endregion
@@ -530,22 +529,10 @@ namespace App.Billing
             _dataSource = t.ToList();
         }
 
-        private static string GetPropertyName<TKey>(Expression<Func<TKey, object>> expression)
-        {
-            var body = expression.Body is UnaryExpression unaryExpression ? unaryExpression.Operand : expression.Body;
-            if (body is MemberExpression memberExpression)
-            {
-                if (memberExpression.Member is PropertyInfo propertyInfo)
-                {
-                    return propertyInfo.Name;
-                }
-            }
-
-            // Selectors on value-type properties, such as e => e.Id, box the value. Their body is
-            // then a Convert node, which is unwrapped above. Other selectors return an empty
-            // string here.
-            return string.Empty;
-        }
+        // Selectors on value-type properties, such as e => e.Id, box the value; the shared helper
+        // unwraps that Convert node. Selectors that are not a property give an empty string.
+        private static string GetPropertyName<TKey>(Expression<Func<TKey, object>> expression) =>
+            MIVITIX.Core.Shared.Utils.TypeUtils.GetPropertyName<TKey>(expression);
 
         public void Dispose()
         {

@@ -371,9 +371,6 @@ namespace App.Billing
                     break;
             }
 
-            // Scrolling stops once rows are dropped, so the grid does not keep moving after the
-            // drag ends.
-            this.CurrentScrollDirection = ScrollDirection.None;
             // The focused and selected row is the row handle under the cursor, which is not
             // necessarily one of the moved rows.
             view.FocusedRowHandle = rowHandle;
