@@ -264,7 +264,7 @@ namespace App.Billing
         /// </summary>
         private bool ValidateLoadResults(Task<IEnumerable<int>> material)
         {
-            if (material.IsCompleted)
+            if (material.Status == TaskStatus.RanToCompletion)
                 return TryBuildResults(material.Result.ToList());
             // A pending load yields false.
             return false;
