@@ -54,14 +54,15 @@ namespace App.Billing
         /// </summary>
         private Boolean AcceptAll(IReadOnlyCollection<ResultStandardItem> results)
         {
-            foreach (var result in FilterValidResults(results))
+            var validResults = FilterValidResults(results).ToList();
+            foreach (var result in validResults)
             {
                 MarkResultUpdated(result);
             }
 
-            // The whole collection goes to ApplyResultChanges, including results that
-            // FilterValidResults left out, so only the marking step is filtered.
-            ApplyResultChanges(results);
+            // Only the results that FilterValidResults kept go to ApplyResultChanges, as in
+            // TryAccept.
+            ApplyResultChanges(validResults);
             RefreshOrders();
             return true;
         }
