@@ -526,10 +526,16 @@ namespace App.Billing
                             this.State = num5;
                         }
 
-                        taskAwaiter.GetResult();
-                        // If LoadOrderAsync or the reload throws, this close is skipped and the
-                        // exception goes to the builder.
-                        SplashHelper.CloseSplash(true);
+                        // The splash is closed whether or not the reload throws; any exception
+                        // goes to the builder.
+                        try
+                        {
+                            taskAwaiter.GetResult();
+                        }
+                        finally
+                        {
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                     finally
                     {
