@@ -12,6 +12,8 @@ namespace App.Billing {
 
     internal partial class ResultEntryForm3 : ScannerForm {
 
+        private int selectionRequestVersion;
+
         /// <summary>
         /// async void because it is an event handler: exceptions thrown after the first await are
         /// not returned to any caller, and a second selection change can start while this one is
@@ -19,6 +21,7 @@ namespace App.Billing {
         /// </summary>
         protected virtual async void OnGridSelectionChangedAsync(object sender, SelectedRowsEventArgs e) {
             int selectedCount = e.SelectedRows;
+            int version = ++selectionRequestVersion;
             List<PatientOrder> rows = OrderData.GetSelectedRowObjects<PatientOrder>().ToList();
             // Only rows whose results are not yet loaded are queued, highest id first, so an empty
             // list skips the splash and the priority load entirely.
@@ -29,8 +32,15 @@ namespace App.Billing {
                 .ToList();
             if (ids.Any()) {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(394171), false, false, ParentFormState.Unlocked);
-                await ResultLoader3.AddToLoadWithPriority(ids, CancelSource.Token);
-                SplashHelper.CloseSplash(true);
+                try {
+                    await ResultLoader3.AddToLoadWithPriority(ids, CancelSource.Token);
+                }
+                finally {
+                    SplashHelper.CloseSplash(true);
+                }
+                if (version != selectionRequestVersion) {
+                    return;
+                }
             }
             // The lock label, button state and order callbacks run after the awaited load, so they
             // see the rows as they were when the selection changed.
@@ -105,11 +115,11 @@ namespace App.Billing {
 
         protected virtual async Task ProcessIdsAsync(IList<int> ids) {
             List<int> idList = ids.ToList();
-            // BeginUpdate and BeginDataUpdate hold repainting until all orders are checked and
-            // loaded; only EndUpdate follows, and it is skipped if LoadResultsAsync throws
+            // BeginUpdate and BeginDataUpdate (BeginUpdate2) hold repainting until all orders are checked and
+            // loaded; EndDataUpdate (EndUpdate3) and EndUpdate follow, and they are skipped if LoadResultsAsync throws
             // anything other than TaskCanceledException.
             OrderData.BeginUpdate();
-            OrderData.BeginUpdate();
+            OrderData.BeginUpdate2();
             foreach (int id in idList) {
                 IdMatcher matcher = new IdMatcher();
                 matcher.TargetId = id;
@@ -121,6 +131,7 @@ namespace App.Billing {
                 }
             }
             await LoadResultsAsync(idList, SelectedIds.ToList(), FilteredIds.ToList());
+            OrderData.EndUpdate3();
             OrderData.EndUpdate();
         }
     }
