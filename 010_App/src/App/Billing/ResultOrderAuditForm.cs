@@ -167,10 +167,18 @@ namespace App.Billing
                 .Get<IProviderService>()
                 .Create<MicrobiologyResultAuditEntryServices>())
             {
-                await Task.Run(() =>
+                try
                 {
-                    resultAuditService.DeleteResultRelatedAuditEntries(detailAuditIds);
-                });
+                    await Task.Run(() =>
+                    {
+                        resultAuditService.DeleteResultRelatedAuditEntries(detailAuditIds);
+                    });
+                }
+                catch
+                {
+                    SplashHelper.CloseSplash(true);
+                    throw;
+                }
 
                 SplashHelper.CloseSplash(true);
                 grid.ShowReportPreview();
