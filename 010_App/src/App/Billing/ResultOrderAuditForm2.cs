@@ -128,7 +128,15 @@ namespace App.Billing
                 // The delete runs on a worker thread so the form stays responsive behind the
                 // splash. The service is disposed only after the awaited call returns, because the
                 // using block spans the await.
-                await Task.Run(() => auditEntryServices.DeleteResultRelatedAuditEntries(orderIds));
+                try
+                {
+                    await Task.Run(() => auditEntryServices.DeleteResultRelatedAuditEntries(orderIds));
+                }
+                catch
+                {
+                    SplashHelper.CloseSplash(true);
+                    throw;
+                }
                 // The splash is closed before the grid is refreshed, so the refresh is not hidden
                 // behind the splash.
                 SplashHelper.CloseSplash(true);
