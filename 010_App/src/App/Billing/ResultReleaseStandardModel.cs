@@ -88,7 +88,7 @@ namespace App.Billing
         {
             // A negative ResultScale is treated as 9 digits.
             var resultDigits = ResultScale < 0 ? 9 : ResultScale;
-            return string.Format("{{0:#,0.{0}}}", resultDigits);
+            return "#,0." + new string('0', resultDigits);
         }
 
         /// <summary>
