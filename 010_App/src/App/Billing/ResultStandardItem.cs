@@ -119,11 +119,11 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// For non-quantitative tests the updated, critical, comment and active changes count.
+        /// For every type the updated, critical, comment and active changes count.
         /// Range and delta changes count for every type, and result changes count only for
         /// quantitative tests.
         /// </summary>
-        public override bool HasChanges => (Type != TestType.Quantitative && (HasUpdatedChange || HasCriticalResultInfoChange 
+        public override bool HasChanges => ((HasUpdatedChange || HasCriticalResultInfoChange 
             || HasCommentsChange || HasActiveChange)) || HasClinicalRangeChange 
             || HasDeltaChange || (Type == TestType.Quantitative && HasResultChange);
 
