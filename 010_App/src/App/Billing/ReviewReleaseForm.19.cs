@@ -12,6 +12,8 @@ namespace App.Billing
 {
     internal partial class ReviewReleaseForm : ScannerForm
     {
+        private int selectionRequestVersion;
+
         private sealed partial class MicrobiologyIdFilter
         {
             public List<int> Ids;
@@ -94,6 +96,7 @@ namespace App.Billing
         private async void gridEntity_rowSelected(object sender, RowselectedEventArgs args)
         {
             var rowSelectedCount = args.RowCount;
+            var version = ++selectionRequestVersion;
             var isOneSelect = rowSelectedCount == 1;
             var isMutiSelect = rowSelectedCount > 0;
 
@@ -106,8 +109,18 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(394171), false, false, ParentFormState.Unlocked);
                 // The selected orders are loaded before the toolbar and result grids are updated,
                 // so those views work from loaded data.
-                await loadManager.AddToLoadWithPriority(OrderIds, cancellation.Token);
-                SplashHelper.CloseSplash(true);
+                try
+                {
+                    await loadManager.AddToLoadWithPriority(OrderIds, cancellation.Token);
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
+                if (version != selectionRequestVersion)
+                {
+                    return;
+                }
             }
 
             // A selection of one or more rows counts as a multi-select. A single row also sets
