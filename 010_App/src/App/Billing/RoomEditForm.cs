@@ -111,7 +111,7 @@ namespace App.Billing
                 return;
             }
             // A name already in this unit blocks the save and puts focus back on the name box.
-            if (roomService.GetExistingRoom(cUnitId, new[] { txtName.Text}).Any())
+            if (!string.Equals(entity.Name, txtName.Text) && roomService.GetExistingRoom(cUnitId, new[] { txtName.Text}).Any())
             {
                 ok = false;
                 DialogResult result = MessageDialogs.ShowMessage(() => LIS.Properties.Resources.NameExistsWriteOtherName, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
