@@ -109,9 +109,11 @@ namespace App.Billing
             // on the date field's prefilter column, so the stored layout's criteria differ from
             // the live date-range criteria. If the column name is null, an empty string is passed
             // instead.
+            var liveCriteria = pivotGridControl1.ActiveFilterCriteria;
             pivotGridControl1.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl1.ActiveFilterCriteria, fieldFecha.PrefilterColumnName ?? "");
             MemoryStream stream = new MemoryStream();
             pivotGridControl1.SaveLayoutToStream(stream);
+            pivotGridControl1.ActiveFilterCriteria = liveCriteria;
             return stream.ToArray();
         }
         #endregion
