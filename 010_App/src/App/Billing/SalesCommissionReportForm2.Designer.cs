@@ -120,7 +120,7 @@ namespace App.Billing
             // fdtSalesPerson
             // 
             this.fdtSalesPerson.AllowedAreas = DevExpress.XtraPivotGrid.PivotGridAllowedAreas.DataArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea;
-            this.fdtSalesPerson.Area = DevExpress.XtraPivotGrid.PivotArea.DataArea;
+            this.fdtSalesPerson.Area = DevExpress.XtraPivotGrid.PivotArea.RowArea;
             this.fdtSalesPerson.AreaIndex = 0;
             this.fdtSalesPerson.Caption = DevExpressConfigurationsTranslatorForm.SalesPerson;
             this.fdtSalesPerson.FieldName = "FULL_NAME";
@@ -148,6 +148,7 @@ namespace App.Billing
             // fdnSalesOrderAmount
             // 
             this.fdnSalesOrderAmount.AllowedAreas = DevExpress.XtraPivotGrid.PivotGridAllowedAreas.DataArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea;
+            this.fdnSalesOrderAmount.Area = DevExpress.XtraPivotGrid.PivotArea.DataArea;
             this.fdnSalesOrderAmount.AreaIndex = 4;
             this.fdnSalesOrderAmount.Caption = DevExpressConfigurationsTranslatorForm.SalesOrdersAmount;
             this.fdnSalesOrderAmount.FieldName = "AMOUNT";
