@@ -100,9 +100,11 @@ namespace App.Billing
         {
             // The filter is patched against the period column before saving, because the period
             // range always comes from the picker and is rebuilt by RefreshDataSources.
-            pivotGrid.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGrid.ActiveFilterCriteria, fdtPeriod.PrefilterColumnName ?? "");
+            var activeFilter = pivotGrid.ActiveFilterCriteria;
+            pivotGrid.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(activeFilter, fdtPeriod.PrefilterColumnName ?? "");
             var ms = new MemoryStream();
             pivotGrid.SaveLayoutToStream(ms);
+            pivotGrid.ActiveFilterCriteria = activeFilter;
             return ms.ToArray();
         }
 
@@ -177,7 +179,7 @@ namespace App.Billing
             string endStrValue = endDate.HasValue ? FormatDateInteval(endDate.Value, false) : string.Empty;
             if (!string.IsNullOrEmpty(beginStrValue) && !string.IsNullOrEmpty(endStrValue))
             {
-                pivotGrid.ActiveFilterCriteria = DevExpress.Data.Filtering.CriteriaOperator.Parse(beginStrValue + " 2% " + endStrValue);
+                pivotGrid.ActiveFilterCriteria = DevExpress.Data.Filtering.CriteriaOperator.Parse(beginStrValue + " AND " + endStrValue);
             }
             else
             {
@@ -189,7 +191,7 @@ namespace App.Billing
         {
             if (dateTime.Ticks != 0)
             {
-                string result = fdtPeriod.PrefilterColumnName + (bigger ? ">=" : "<=") + Convert.ToString(dateTime, CultureInfo.InvariantCulture) + "#";
+                string result = fdtPeriod.PrefilterColumnName + (bigger ? ">=" : "<=") + "#" + Convert.ToString(dateTime, CultureInfo.InvariantCulture) + "#";
                 return result;
             }
             else
