@@ -105,7 +105,10 @@ namespace App.Billing
         // Runs on the same single-thread scheduler as SubscribeScanner, so subscribe and
         // unsubscribe run one after the other and the scannerSubscribed flag is only touched from
         // that thread.
-        Task.Factory.StarNew(this.UnsubscribeScanner, SingleThreadTaskScheduler.Instance);
+        if (!e.Cancel)
+        {
+          Task.Factory.StarNew(this.UnsubscribeScanner, SingleThreadTaskScheduler.Instance);
+        }
 
         base.OnClosing(e);
       }
@@ -413,9 +416,14 @@ namespace App.Billing
 
       SplashHelper.ShowSplashForm(this, true, true, string.Empty, null, false, false, DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
-      await task;
-
-      SplashHelper.CloseSplash(true);
+      try
+      {
+        await task;
+      }
+      finally
+      {
+        SplashHelper.CloseSplash(true);
+      }
     }
 
     protected async void ShowSplashActionAsync(
@@ -430,9 +438,14 @@ namespace App.Billing
 
       // The action runs on a pool thread, so it must reach controls through the InvokeOnUiThread
       // helpers.
-      await Task.Run(() => action());
-
-      SplashHelper.CloseSplash(true);
+      try
+      {
+        await Task.Run(() => action());
+      }
+      finally
+      {
+        SplashHelper.CloseSplash(true);
+      }
     }
 
     protected async void RunOnBackgroundAsync(
