@@ -316,7 +316,7 @@ namespace App.Billing
 			searchLookUpEdit1View.BeginSelection();
 			foreach (int rowIndex in selectedRowIndexes)
 			{
-				searchLookUpEdit1View.SelectRow(rowIndex);
+				searchLookUpEdit1View.SelectRow(searchLookUpEdit1View.GetRowHandle(rowIndex));
 			}
 			searchLookUpEdit1View.EndSelection();
 		}
