@@ -66,15 +66,18 @@ namespace App.Billing
         /// <param name="acceptInsert"></param>
         private void SetReadOnly(bool acceptInsert)
         {
-            // Each button is found by its Tag rather than its position, so each tag must appear
-            // exactly once or Single throws.
+            // Each button is found by its Tag rather than its position. The open and reset tags must
+            // appear exactly once or Single throws; the edit button may have been removed.
             var enableOpenScreen = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.OPEN_DETAIL));
-            var enableEditScreenSingle = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.EDIT));
+            var enableEditScreenSingle = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).SingleOrDefault(x => x.Tag.Equals(TagConst.EDIT));
             var enableReset = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.RESET));
             // Open and reset need both an entity type and acceptInsert. Edit needs only the entity
             // type, so a record with no value can still be edited.
             enableOpenScreen.Enabled = initWindowType != null && acceptInsert;
-            enableEditScreenSingle.Enabled = initWindowType != null;
+            if (enableEditScreenSingle != null)
+            {
+                enableEditScreenSingle.Enabled = initWindowType != null;
+            }
             enableReset.Enabled = initWindowType != null && acceptInsert;
             // Typing is locked whenever no entity type is set, and also when acceptInsert is
             // false.
