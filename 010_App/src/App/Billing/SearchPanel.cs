@@ -17,6 +17,8 @@ internal partial class SearchPanel : XtraUserControl
 
     private Point savedResetLocation;
 
+    private Point resetLocationWithCancel;
+
     private bool isCompact;
 
     private bool isEditing;
@@ -48,6 +50,7 @@ internal partial class SearchPanel : XtraUserControl
         // positions to restore.
         savedSearchLocation = cancelButton.Location;
         savedResetLocation = resetButton.Location;
+        resetLocationWithCancel = resetButton.Location;
         isCompact = false;
         SetState(CommentPermissions.Read);
     }
@@ -480,15 +483,20 @@ internal partial class SearchPanel : XtraUserControl
 
     /// <summary>
     /// Hiding cancel moves reset into its slot and stores that slot as the saved reset location, so
-    /// a later restore or compact exit puts reset there.
+    /// a compact exit while cancel is hidden puts reset there; showing cancel returns reset to its earlier slot.
     /// </summary>
     public void ShowCancelButton(bool visible)
     {
         if (visible)
         {
             cancelButton.Visible = true;
+            savedResetLocation = resetLocationWithCancel;
             resetButton.Location = savedResetLocation;
             return;
+        }
+        if (savedResetLocation != cancelButton.Location)
+        {
+            resetLocationWithCancel = savedResetLocation;
         }
         cancelButton.Visible = false;
         resetButton.Location = cancelButton.Location;
