@@ -142,10 +142,11 @@ namespace App.Billing
 
         private void DescriptionCommentButton_AfterSave(object sender, EventArgs e)
         {
+            if (!SelectedId.HasValue) return;
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Unlocked);
             var SensitivityService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.SensitivityService>();
-            // SelectedId is read without a HasValue check; this handler assumes a row is still
-            // selected after the comment save.
+            // SelectedId was checked above; the handler returns when no row is selected after
+            // the comment save.
             var sensitivityDTO = SensitivityService.GetById(SelectedId.Value);
             sensitivityDTO.Description = descriptionCommentButton.GetSelectionKey();
             SensitivityService.Update(sensitivityDTO);
