@@ -101,6 +101,9 @@ namespace App.Billing
             // parent form until the update finishes.
             commentButton.AfterSave += async (object sender, EventArgs e) =>
             {
+                if (!RowLimit.HasValue)
+                    return;
+
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(404738), false, true, ParentFormState.Locked);
                 using (var rangeSpecificCutOffService = serviceFactory.Create<ClinicalRangeSpecificCutOffService>())
                 {
