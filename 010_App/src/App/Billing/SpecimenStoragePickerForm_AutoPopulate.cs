@@ -86,8 +86,14 @@ namespace App.Billing
             // Locks the parent form while the reload runs, so the grid is not used against
             // half-applied data.
             SplashHelper.ShowSplashForm(this, true, true, "Loading data....", null, false, false, ParentFormState.Locked);
-            await RefreshDataAsync();
-            SplashHelper.CloseSplash(true);
+            try
+            {
+                await RefreshDataAsync();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void gridCustomControl1_RowSelected(object sender, RowselectedEventArgs e)
