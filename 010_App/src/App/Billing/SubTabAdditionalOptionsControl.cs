@@ -413,6 +413,7 @@ namespace App.Billing
             this._medications.ReloadSelection();
             this._attorney.CancelEdit();
             this._employers.CancelEdit();
+            this._accidentStateId.CancelEdit();
             this._uan.Checked = false;
             this._isRelatedWork.Checked = false;
             this._accidentDate.SetValue(null);
