@@ -334,9 +334,9 @@ namespace App.Billing
                         return null;
                     }
                 }
-                if (from is string)
+                if (typeof(TType) == typeof(string))
                 {
-                    if ((string)from == "" && (string)to == "")
+                    if (string.IsNullOrEmpty((string)from) && string.IsNullOrEmpty((string)to))
                     {
                         return null;
                     }
@@ -353,7 +353,7 @@ namespace App.Billing
                     }
                 }
                 // Check if text value is empty -> convert empty to default
-                if (from is string)
+                if (typeof(TType) == typeof(string))
                 {
                     if (string.IsNullOrEmpty((string)from))
                     {
@@ -379,7 +379,7 @@ namespace App.Billing
                     to = int.MaxValue;
                 }
                 // Check if text value is empty -> convert empty to default
-                if (to is string)
+                if (typeof(TType) == typeof(string))
                 {
                     if (string.IsNullOrEmpty((string)to))
                     {
