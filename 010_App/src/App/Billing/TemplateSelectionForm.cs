@@ -368,7 +368,7 @@ namespace App.Billing
             this.templateCategoryComboBox.Properties.Items.AddRange(new object[] {
             "All",
             "Common",
-            "Refencencies",
+            "Referencies",
             "Results",
             "Workstation",
             "Analytics"});
