@@ -107,9 +107,12 @@ namespace App.Billing
 				}
 				catch (Exception ex)
 				{
-					// A failed update is only logged. The splash still closes and the window still
-					// closes, with no message to the user.
+					// A failed update is logged and shown to the user, and the window stays open.
 					LISLogger.WriteErrorLog(ex);
+					SplashHelper.CloseSplash(true);
+					btnSave.Enabled = true;
+					MessageBox.Show(this, ex.Message);
+					return;
 				}
 
 				SplashHelper.CloseSplash(true);
