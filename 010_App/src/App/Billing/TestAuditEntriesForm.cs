@@ -104,10 +104,15 @@ namespace App.Billing
                                                     .Create<TestAuditEntryServices>())
             {
                 // The delete runs on a worker thread so the UI stays responsive; the splash is
-                // closed and the grid refreshed only after it finishes.
-                await Task.Run(() => services.DeleteTestRelatedAuditEntries(auditIds));
-
-                SplashHelper.CloseSplash(true);
+                // closed after it finishes or fails, and the grid refreshed after a delete.
+                try
+                {
+                    await Task.Run(() => services.DeleteTestRelatedAuditEntries(auditIds));
+                }
+                finally
+                {
+                    SplashHelper.CloseSplash(true);
+                }
                 grid.ShowReportPreview();
             }
         }
