@@ -140,17 +140,25 @@ namespace App.Billing
       // With no client selected, the previous common-test list is left as it is.
       if (_panelId <= 0)
         return;
-      using (IUnitOfWork ouow = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.Domain.Data.EntityFramework.Services.ISqlProviderService>().Create())
-          _commonTestIdList = new List<int>(ouow.GetRelatedEntities<Client, Test>(_panelId, c => c.CommonlyUsedTests).Select(t => t.Id).ToList());
+      try
+      {
+        using (IUnitOfWork ouow = GlobalConfiguration.Current.Services.Get<MIVITIX.Core.Domain.Data.EntityFramework.Services.ISqlProviderService>().Create())
+            _commonTestIdList = new List<int>(ouow.GetRelatedEntities<Client, Test>(_panelId, c => c.CommonlyUsedTests).Select(t => t.Id).ToList());
+      }
+      catch (Exception ex)
+      {
+        // A failed query is logged, and the previous common-test list stays in use.
+        LISLogger.WriteErrorLog(ex, ex.Message);
+      }
     }
 
-    private async void RaiseItemsChanged()
+    private void RaiseItemsChanged()
     {
       // Raises nothing while more work is queued, so listeners see only the state after the last
       // queued search.
       if (_actionQueue.Count > 0)
         return;
-      int index = await UpdateIndexIfItExists();
+      int index = getCommonlyUsedTestIndex();
       ItemsChanged?.Invoke(this, new FilteredTestsEventArgs(_commonlyUsedTestsCollection, index));
     }
 
