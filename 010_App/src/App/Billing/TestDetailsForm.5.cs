@@ -85,6 +85,7 @@ namespace App.Billing {
 			switch (this.SelectedResultType) {
 				case MIVITIX.Core.Shared.Enums.ResultType.Qualitative:
 					// Qualitative has no range editor here.
+					SplashHelper.CloseSplash(true);
 					return;
 				case MIVITIX.Core.Shared.Enums.ResultType.ElectroForesis:
 					form = new ClinicalRangeOpenForm((int)this.RowLimit);
