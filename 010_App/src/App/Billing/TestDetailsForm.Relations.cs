@@ -50,7 +50,15 @@ namespace App.Billing
                 {
                     // The load runs on a worker thread so the splash stays responsive; the await
                     // resumes on the UI thread, which the dialog calls below need.
-                    prefixes.ListIds = await Task.Run(() => context.GetPathologyPrefixIds());
+                    try
+                    {
+                        prefixes.ListIds = await Task.Run(() => context.GetPathologyPrefixIds());
+                    }
+                    catch
+                    {
+                        SplashHelper.CloseSplash(true);
+                        throw;
+                    }
 
                     // The browser is built from the loaded ids before the dialog opens, so the
                     // current links appear already selected.
@@ -78,11 +86,15 @@ namespace App.Billing
                         // worker never touches the dialog's controls.
                         context.prefixIds = relationEngine.GetIds();
 
-                        // If the save throws, CloseSplash below is skipped and the saving splash
-                        // stays open.
-                        await Task.Run(() => context.SavePathologyPrefixes());
-
-                        SplashHelper.CloseSplash(true);
+                        // If the save throws, the finally below still closes the saving splash.
+                        try
+                        {
+                            await Task.Run(() => context.SavePathologyPrefixes());
+                        }
+                        finally
+                        {
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                 }
             }
@@ -116,7 +128,15 @@ namespace App.Billing
                 {
                     // The procedure ids load in the background while the splash is shown and the
                     // parent form is locked.
-                    procedures.ListIds = await Task.Run(() => context.GetProcedureIds());
+                    try
+                    {
+                        procedures.ListIds = await Task.Run(() => context.GetProcedureIds());
+                    }
+                    catch
+                    {
+                        SplashHelper.CloseSplash(true);
+                        throw;
+                    }
 
                     var relationEngine = progressScope.ShowBrowserForSource<ProcedureDTO, ProcedureForm>(procedures,
                                                                                                         ResourceStrings.GetString2(17398),
@@ -139,9 +159,14 @@ namespace App.Billing
                         // SaveProcedures reads it from there.
                         context.procedureIds = relationEngine.GetIds();
 
-                        await Task.Run(() => context.SaveProcedures());
-
-                        SplashHelper.CloseSplash(true);
+                        try
+                        {
+                            await Task.Run(() => context.SaveProcedures());
+                        }
+                        finally
+                        {
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                 }
             }
@@ -174,7 +199,15 @@ namespace App.Billing
                 {
                     // This context's loader is named LoadSourceIds rather than Get…; the await
                     // returns to the UI thread as in the other two methods.
-                    sources.ListIds = await Task.Run(() => context.LoadSourceIds());
+                    try
+                    {
+                        sources.ListIds = await Task.Run(() => context.LoadSourceIds());
+                    }
+                    catch
+                    {
+                        SplashHelper.CloseSplash(true);
+                        throw;
+                    }
 
                     var relationEngine = progressScope.ShowBrowserForSource<SourceDTO, SourceEditForm>(sources,
                                                                                                       ResourceStrings.GetString2(17419),
@@ -197,9 +230,14 @@ namespace App.Billing
                         // save task starts.
                         context.SourceIds = relationEngine.GetIds();
 
-                        await Task.Run(() => context.SaveSources());
-
-                        SplashHelper.CloseSplash(true);
+                        try
+                        {
+                            await Task.Run(() => context.SaveSources());
+                        }
+                        finally
+                        {
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                 }
             }
