@@ -184,9 +184,9 @@ namespace App.Billing
                 filters.Add(t => t.Code.Contains(this.txtTestCodename.Text.Trim()));
             }
 
-            if (chkAllTests.Checked && _excludeIds.Any())
+            if (!chkAllTests.Checked && _excludeIds.Any())
             {
-                // When the box is checked and the list holds ids, only rows whose Id is in
+                // When the box is unchecked and the list holds ids, only rows whose Id is in
                 // _excludeIds are kept. An empty list leaves the rows unfiltered either way.
                 filters.Add(t => _excludeIds.Contains(t.Id));
             }
