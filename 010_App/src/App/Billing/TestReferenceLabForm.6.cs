@@ -35,20 +35,25 @@ namespace App.Billing
             using (state.LabServices)
             {
                 bool saved;
-                // A test id from an earlier save means the test exists and is edited; otherwise a
-                // new one is added.
-                if (savedTestId.HasValue)
+                try
                 {
-                    saved = await Task.Run<bool>(state.EditTest);
+                    // A test id from an earlier save means the test exists and is edited; otherwise a
+                    // new one is added.
+                    if (savedTestId.HasValue)
+                    {
+                        saved = await Task.Run<bool>(state.EditTest);
+                    }
+                    else
+                    {
+                        saved = await Task.Run<bool>(state.AddTest);
+                    }
                 }
-                else
+                finally
                 {
-                    saved = await Task.Run<bool>(state.AddTest);
+                    // The overlay closes whether or not the save succeeded; the form stays open on
+                    // failure so the user can correct and retry.
+                    SplashHelper.CloseSplash(true);
                 }
-
-                // The overlay closes whether or not the save succeeded; the form stays open on
-                // failure so the user can correct and retry.
-                SplashHelper.CloseSplash(true);
                 if (saved)
                 {
                     this.Close();
