@@ -149,7 +149,7 @@ namespace App.Billing
                                 ResultComment = comment.Value.Comment,
                                 Sort = comment.Value.Sort,
                                 Key = comment.Value.Key,
-                                TestRunId = test.ValidRun.Id,
+                                TestRun = test.ValidRun,
                                 IsProtected = comment.Value.IsProtected
                             };
                             unitOfWork.Insert(newComment);
