@@ -229,9 +229,9 @@ namespace App.Billing
         {
             get
             {
-                // Throws when DocumentIds is null. RevertToSource can copy a null
+                // False when DocumentIds is null. RevertToSource can copy a null
                 // SourceDocumentIds into it.
-                return DocumentIds.Any();
+                return DocumentIds != null && DocumentIds.Any();
             }
         }
         public bool FlagChanged              { get { return string.CompareOrdinal(SourceFlag, Flag) != 0; } }
@@ -328,14 +328,14 @@ namespace App.Billing
             if (!string.IsNullOrEmpty(Result))
             {
                 var selectedAgeRange = GetNumericRangeForResult();
-                if (selectedAgeRange == null)
+                if (selectedAgeRange == null || !NumericResult.HasValue)
                 {
                     ResetComputedValues();
                 }
                 else
                 {
-                    // NumericResult is read with .Value, so a Result that is non-empty but not a
-                    // decimal throws here.
+                    // NumericResult is read with .Value. A Result that is non-empty but not a
+                    // decimal is handled above.
                     Flag = ValidateNumericResult(selectedAgeRange, NumericResult.Value).ValueToString();
                     ClinicalRangeComment = selectedAgeRange.ReportComment;
                 }
@@ -681,7 +681,7 @@ namespace App.Billing
                 return;
             // The instrument name is split the same way as the result. Its part after the colon is
             // the value compared.
-            var test = new { CreationDate = orderCreatedDate, ResultComparer = instrumentName.Split(':')[1] };
+            var test = new { CreationDate = orderCreatedDate, ResultComparer = instrumentName.Split(':').ElementAtOrDefault(1) ?? string.Empty };
 
             foreach (var delta in DeltaChecks.OrderByDescending(a => a.EffectiveDate))
             {
@@ -754,9 +754,8 @@ namespace App.Billing
                 case ResultType.Alpha:
                     if (string.IsNullOrEmpty(result))
                         return string.Empty;
-                    // The Alpha lookup matches on ReportAs, not on the value passed in. The
-                    // argument only decides whether the result is empty.
-                    var res = AlphaClinicalRanges.FirstOrDefault(c => c.Result == ReportAs);
+                    // The Alpha lookup matches on the value passed in.
+                    var res = AlphaClinicalRanges.FirstOrDefault(c => c.Result == result);
                     return res != null ? res.Flag.ValueToString() : string.Empty;
                 default:
                     break;
