@@ -1339,7 +1339,7 @@ namespace App.Billing
             // Alpha tests keep their value in SpecialResult and others in Result. This is the same
             // split ResultChanged compares against SourceResult.
             if(ResultType == MIVITIX.Core.Shared.Enums.ResultType.Alpha)
-                SpecialResult = SourceResult;
+                SpecialResult = ReportAs = SourceResult;
             else
                 Result = SourceResult;
 
