@@ -503,8 +503,8 @@ namespace App.Billing
                     case MIVITIX.Core.Shared.Enums.ResultType.Calculated:
                     case MIVITIX.Core.Shared.Enums.ResultType.NumericAndTextAndAlphaAndTurboTest:
                         // For these result types the two values are compared as decimals, so "5.0"
-                        // and "5" are equal. If either value does not parse, the result counts as
-                        // changed, even when the two strings are identical.
+                        // and "5" are equal. If either value does not parse, the two values are
+                        // compared as exact ordinal strings.
                         if (decimal.TryParse(Result, out srcNumber))
                         {
                             if (decimal.TryParse(SourceResult, out dstNumber))
@@ -512,7 +512,7 @@ namespace App.Billing
                                 return srcNumber != dstNumber;
                             }
                         }
-                        return true;
+                        return string.CompareOrdinal(Result, SourceResult) != 0;
                     default:
                         // Other result types are compared as exact ordinal strings.
                         return string.CompareOrdinal(Result, SourceResult) != 0;
