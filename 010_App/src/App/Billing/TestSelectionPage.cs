@@ -164,7 +164,7 @@ internal partial class
             this.OnLoadAsync(this, new EventArgs());
         }
 
-        if (e.KeyData.HasFlag(Keys.Control | Keys.Delete))
+        if (e.Control && e.KeyCode == Keys.Delete)
         {
             e.SuppressKeyPress = true;
             // A busy form is never cleared by the shortcut, leaving in-progress work intact.
