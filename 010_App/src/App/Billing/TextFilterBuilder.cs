@@ -55,10 +55,10 @@ namespace App.Billing
                 // "AB" matches when the from field or the to field contains "AB".
                 if (expressionFromText == "")
                 {
-                    var toExpression = Expression.AndAlso(notNullExpressionFrom,
+                    var toExpression = Expression.AndAlso(notNullExpressionTo,
                         Expression.Call(
                             this.expressionTo.Body, typeof(string).GetMethod("Contains"), Expression.Constant(expressionTextTo)));
-                    var toExpressionResultExpression = Expression.AndAlso(notNullExpressionTo,
+                    var toExpressionResultExpression = Expression.AndAlso(notNullExpressionFrom,
                         Expression.Call(
                             this.expressionFrom.Body, typeof(string).GetMethod("Contains"), Expression.Constant(expressionTextTo)));
 
@@ -108,7 +108,7 @@ namespace App.Billing
                 var expressionDamppexpressionFrom = Expression.AndAlso(notNullExpressionFrom,
                 Expression.Call(
                 this.expressionFrom.Body, typeof(string).GetMethod("Contains"), Expression.Constant(expressionTextFrom)));
-                var expressionDampToExpression = Expression.AndAlso(notNullExpressionFrom,
+                var expressionDampToExpression = Expression.AndAlso(notNullExpressionTo,
                     Expression.Call(this.expressionTo.Body, typeof(string).GetMethod("Contains"), Expression.Constant(expressionTextTo)));
                 var expressionResultOppesite = Expression.AndAlso(expressionDamppexpressionFrom, expressionDampToExpression);
 
