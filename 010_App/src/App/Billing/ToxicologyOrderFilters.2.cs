@@ -92,7 +92,7 @@ namespace App.Billing {
                 "To make any chages, select the no (n) option, and modify the patient therapy dates using the order registration screens."
             });
             this.toxicologyOrders.Load(checkTherapy && noneDischarged, new[] { "This patient's therapy has not been started, please check and review the facility Order Entry", "To make any chages, select the no (n) option, and modify the patient therapy dates using the order registration screens." });
-            this.toxicologyOrders.Load((hasOrders && !hasLegalHold) && noLegalHold, new[] { "This patient’s therapy is has expired, please check and review the facility Order Entry", "To make any chages, select the no (n) option, and modify the patient therapy dates using the order registration screens." });
+            this.toxicologyOrders.Load((hasOrders && !hasLegalHold) && !hasExpired, new[] { "This patient’s therapy is has expired, please check and review the facility Order Entry", "To make any chages, select the no (n) option, and modify the patient therapy dates using the order registration screens." });
             this.toxicologyOrders.Load(hasOrders && !hasLegalHold && !hasExpireDate, new[] { "Patient have medicare gap contracts.", "Please request copayment from patient, it can be paid or waived." });
         }
 
