@@ -73,6 +73,7 @@ namespace App.Billing
         {
             this.TestGrid.SyncSelection(new[] {patientId});
             this.PatientGrid.SyncSelection(testIds);
+            this.DateFilter2.StartDate = DateTime.Today - span;
             this.DateFilter2.EndDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 23, 59, 00);
             this.FilterTests(
                 x => (int) x.Type == (int) TestType.Single || (int) x.Type == (int) TestType.Panel);
