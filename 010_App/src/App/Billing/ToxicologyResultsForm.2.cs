@@ -448,9 +448,9 @@ namespace App.Billing
                         {
                             Expression<Func<ToxicologyResult2, string>> deltaTextExpression = r => r.DeltaCheckText;
                             OperandProperty deltaTextProperty = new OperandProperty(ExpressionHelper.GetExpressionPath(deltaTextExpression));
-                            // This filter keeps rows whose DeltaCheckText is empty, and
+                            // This filter keeps rows whose DeltaCheckText is not empty, and
                             // include-orders is unchecked before the grid is refitted with it.
-                            BinaryOperator filter = new BinaryOperator(deltaTextProperty, new OperandValue(string.Empty), BinaryOperatorType.Equal);
+                            BinaryOperator filter = new BinaryOperator(deltaTextProperty, new OperandValue(string.Empty), BinaryOperatorType.NotEqual);
 
                             this.IncludeOrdersCheck.Checked = false;
                             this.ResultData.ApplyColumnFilter(deltaTextExpression, filter);
