@@ -93,10 +93,9 @@ namespace App.Billing
                 var resultEntryValidationResult = ResultToxicologyServices.Validate(LISMapper.Instance.Mapper.Map<ResultToxicology, ResultToxicologyEditableDTO>(result),
                     result.Result, CreateResultSetting());
 
-                // A run is held back only when every one of its errors is of kind Error. A run
-                // with a mix of Error and Critical or AutoVerification errors still counts as
-                // processible.
-                if (resultEntryValidationResult.HasErrors && resultEntryValidationResult.Errors.All(it => it.Item1 == ResultEntryValidationResult.ResultEntryValidationError.Error))
+                // A run is held back when any one of its errors is of kind Error. A run with
+                // only Critical or AutoVerification errors still counts as processible.
+                if (resultEntryValidationResult.HasErrors && resultEntryValidationResult.Errors.Any(it => it.Item1 == ResultEntryValidationResult.ResultEntryValidationError.Error))
                 {
                     resultEntryValidationResults[result.Id] = resultEntryValidationResult;
                     continue;
