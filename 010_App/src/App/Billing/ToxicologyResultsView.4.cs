@@ -196,12 +196,11 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Task.Result is read only after IsCompleted is true, so this never blocks the UI thread.
-        /// A faulted or cancelled task also counts as completed, and reading Result then throws
-        /// instead of returning false.
+        /// Task.Result is read only after the task ran to completion, so this never blocks the UI thread.
+        /// A faulted or cancelled task yields false without reading Result.
         /// </summary>
         private bool IsTaskResultValid(Task<IEnumerable<int>> task) =>
-            task.IsCompleted && TryBuildResults(task.Result.ToList());
+            task.Status == TaskStatus.RanToCompletion && TryBuildResults(task.Result.ToList());
         #endregion
     }
     #endregion
