@@ -40,7 +40,7 @@ internal partial class ToxicologyResultsView : ResultEntryForm3
             result.RunNumber = source.RunNumber != 0 ? source.RunNumber : 1;
             result.Comments = source.Comments;
             // Marked as updated only when the source's valid run is the run being filtered on.
-            result.Updated = source.ValidRunId == Run.Id;
+            result.Updated = source.Updated && source.OrderId == Run.Id && source.RunNumber == Run.RunNumber;
             result.CriticalResultData = source.CriticalResultData;
             result.UpdatedResultAdditionalInfo = source.UpdatedResultAdditionalInfo;
             // The new run is created as the counted run, with IsTheOne set, and its Source values
@@ -73,9 +73,8 @@ internal partial class ToxicologyResultsView : ResultEntryForm3
             result.SourceMeasuringUnit = source.MeasuringUnit;
             result.SourceReportAs = source.ReportAs;
             result.SourceResult = source.Result;
-            // Copies SourceSpecialResult from the source rather than SpecialResult, unlike the
-            // other Source fields here.
-            result.SourceSpecialResult = source.SourceSpecialResult;
+            // Copies SpecialResult from the source, like the other Source fields here.
+            result.SourceSpecialResult = source.SpecialResult;
             result.SourceActive = true;
             return result;
         }
