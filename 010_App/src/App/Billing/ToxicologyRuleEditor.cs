@@ -36,7 +36,7 @@ namespace App.Billing
         /// Defines the ResultTypeIndex.
         /// </summary>
         private static readonly ResultType[] ResultTypeIndex = new[] {
-                                                                         ResultType.Value, ResultType.Text
+                                                                         ResultType.Quantitative, ResultType.Text
                                                                      };
 
         /// <summary>
