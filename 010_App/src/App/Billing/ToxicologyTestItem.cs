@@ -644,7 +644,7 @@ namespace App.Billing
         public void AttachToOrder()
         {
 
-            this.Order.RemoveMedication(this);
+            this.Order.AddMedication(this);
 
         }
 
