@@ -35,7 +35,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(333646), false, false, ParentFormState.Unlocked);
 
             // Only HealthPlan and Patient open a dialog; for any other BillTo value the splash
-            // shown above is left open.
+            // shown above is closed without opening one.
             switch (model.BillTo)
             {
                 case BillingType.HealthPlan:
@@ -66,6 +66,12 @@ namespace App.Billing
 
                         var dialogResult = WinFormsHelpers.ShowDialogTracked(form2, this);
                     }
+
+                    break;
+
+                default:
+
+                    SplashHelper.CloseSplash(true);
 
                     break;
             }
