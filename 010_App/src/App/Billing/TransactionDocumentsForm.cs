@@ -372,7 +372,7 @@ namespace App.Billing
                 }
 
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                this.UpdateGridDocument(previousReportFileDTO.Id, rowHandle, previousReportFileDTO);
+                this.UpdateGridDocument(id.Value, rowHandle, previousReportFileDTO);
                 SplashHelper.CloseSplash(true);
             }
         }
