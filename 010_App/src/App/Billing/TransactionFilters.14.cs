@@ -47,9 +47,10 @@ namespace App.Billing
                     break;
             }
 
-            // When no orders come back, this returns without closing the wait screen opened above.
+            // When no orders come back, this closes the wait screen opened above and returns.
             if (!list.Any())
             {
+                SplashHelper.CloseSplash(true);
                 return;
             }
 
