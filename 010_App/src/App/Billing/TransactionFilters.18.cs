@@ -142,7 +142,7 @@ namespace App.Billing
 				}
 				case MIVITIX.Core.Shared.Enums.BillingType.Client:
 				{
-					// Without a client id nothing opens and the splash stays as it is.
+					// Without a client id nothing opens and the splash is closed.
 					if (transaction.ClientId.HasValue)
 					{
 						AccountManagementClientTransactionsView clientView = new AccountManagementClientTransactionsView((int) transaction.ClientId);
@@ -159,6 +159,10 @@ namespace App.Billing
 								((IDisposable) clientView).Dispose();
 							}
 						}
+					}
+					else
+					{
+						SplashHelper.CloseSplash(true);
 					}
 
 					break;
@@ -182,11 +186,16 @@ namespace App.Billing
 							}
 						}
 					}
+					else
+					{
+						SplashHelper.CloseSplash(true);
+					}
 
 					break;
 				}
-				// Other bill-to kinds open nothing and the splash is not closed.
+				// Other bill-to kinds open nothing and the splash is closed.
 				default:
+					SplashHelper.CloseSplash(true);
 					break;
 			}
 		}
