@@ -172,13 +172,19 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, "Please wait...", "Loading requisitions...", false, false, ParentFormState.Locked);
-            using (var serviceGrid = ProviderService.Create<RequisitionService>())
+            try
             {
-                // The query runs off the UI thread; ToList forces it to finish before the service
-                // is disposed at the end of the using block.
-                args.NewDataSource = await Task.Run(() => serviceGrid.GetRequisitionSearchById(currentRequisitions.Select(x => x.Id)).ToList());
+                using (var serviceGrid = ProviderService.Create<RequisitionService>())
+                {
+                    // The query runs off the UI thread; ToList forces it to finish before the service
+                    // is disposed at the end of the using block.
+                    args.NewDataSource = await Task.Run(() => serviceGrid.GetRequisitionSearchById(currentRequisitions.Select(x => x.Id)).ToList());
+                }
             }
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
@@ -222,6 +228,9 @@ namespace App.Billing
             if (selected.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, "Please wait...", "Loading requisitions...", false, false, ParentFormState.Locked);
+                var splashOpen = true;
+                try
+                {
 
                 // Both services stay alive until the picker dialog closes, because the dialog is
                 // shown inside these using blocks.
@@ -282,6 +291,7 @@ namespace App.Billing
                                 // The splash must be closed before the modal dialog, or it would
                                 // stay on top of the picker while it is open.
                                 SplashHelper.CloseSplash(true);
+                                splashOpen = false;
                                 // The picker is modal; it is disposed by the using block once the
                                 // dialog returns.
                                 WinFormsHelpers.ShowDialogTracked(picker, this);
@@ -290,7 +300,16 @@ namespace App.Billing
                         else
                         {
                             SplashHelper.CloseSplash(true);
+                            splashOpen = false;
                         }
+                    }
+                }
+                }
+                finally
+                {
+                    if (splashOpen)
+                    {
+                        SplashHelper.CloseSplash(true);
                     }
                 }
             }
