@@ -166,16 +166,26 @@ namespace App.Billing
                 // The lookup runs on a worker thread so the UI stays responsive under the splash;
                 // ToList forces the query there rather than later on the UI thread, while the
                 // service is still open.
-                List<int> orderIds = await Task.Run(() => service.GetOrderIds(transmissions.Select(d => d.Id)).ToList());
-                // When no transmission is linked to any order the splash must be closed here,
-                // because the normal close happens only just before the dialog is shown.
-                if (!orderIds.Any())
+                List<int> orderIds;
+                List<OrderSearchDTO> orderSearches;
+                try
+                {
+                    orderIds = await Task.Run(() => service.GetOrderIds(transmissions.Select(d => d.Id)).ToList());
+                    // When no transmission is linked to any order the splash must be closed here,
+                    // because the normal close happens only just before the dialog is shown.
+                    if (!orderIds.Any())
+                    {
+                        SplashHelper.CloseSplash(true);
+                        return;
+                    }
+
+                    orderSearches = await Task.Run(() => orderService.GetById(orderIds).ToList());
+                }
+                catch
                 {
                     SplashHelper.CloseSplash(true);
-                    return;
+                    throw;
                 }
-
-                List<OrderSearchDTO> orderSearches = await Task.Run(() => orderService.GetById(orderIds).ToList());
 
                 using (InspectionGridForm inspectionForm = new InspectionGridForm("Ordini", EditableInspectionType.Order))
                 {
@@ -254,18 +264,22 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, "Attendere", "Operazione in corso, non chiudere il programma", false, false,
                 DevExpress.XtraSplashScreen.ParentFormState.Locked);
 
-            using (OrderService orderService = ProviderService.Create<OrderService>())
+            try
             {
-                // Reload keeps the same set of orders by re-reading them by the Ids already shown,
-                // so rows change their data but orders are never added; an empty old list gives an
-                // empty new one.
-                e.NewDataSource = await Task.Run(() =>
-                    orderService.GetById(oldOrderSearchDTOs.Select(old => old.Id)).ToList());
+                using (OrderService orderService = ProviderService.Create<OrderService>())
+                {
+                    // Reload keeps the same set of orders by re-reading them by the Ids already shown,
+                    // so rows change their data but orders are never added; an empty old list gives an
+                    // empty new one.
+                    e.NewDataSource = await Task.Run(() =>
+                        orderService.GetById(oldOrderSearchDTOs.Select(old => old.Id)).ToList());
+                }
             }
-
-            // The splash is closed only after the new data source is set; an exception from
-            // GetById skips this line.
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                // The splash is closed after the new data source is set, or when GetById throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         protected async Task EditOrdersAsync(object sender, List<int> ids)
