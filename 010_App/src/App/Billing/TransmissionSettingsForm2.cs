@@ -107,7 +107,7 @@ namespace App.Billing
                     await Task.Run(() => service.SetTimeTestDestinationSetting(destinationDataTransfers.Select(p => p.Id)));
                 }
 
-                textEditDestination1.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Email.ToLower()));
+                textEditDestination1.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Type == DestinationType.Email ? p.Email.ToLower() : p.ContactInfo));
             }
         }
 
@@ -141,7 +141,7 @@ namespace App.Billing
                     await Task.Run(() => service.SetStandingOrderDestinationSetting(destinationDataTransfers.Select(p => p.Id)));
                 }
 
-                textEditDestination2.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Email.ToLower()));
+                textEditDestination2.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Type == DestinationType.Email ? p.Email.ToLower() : p.ContactInfo));
             }
         }
         /// <summary>
@@ -173,7 +173,7 @@ namespace App.Billing
                     await Task.Run(() => service.SetContactPortalDestinationSetting(destinationDataTransfers.Select(p => p.Id)));
                 }
 
-                textEditDestination3.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Email.ToLower()));
+                textEditDestination3.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Type == DestinationType.Email ? p.Email.ToLower() : p.ContactInfo));
             }
         }
         /// <summary>
@@ -205,7 +205,7 @@ namespace App.Billing
                     await Task.Run(() => service.SetStatNotificationSetting(destinationDataTransfers.Select(p => p.Id)));
                 }
 
-                textEditDestination4.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Email.ToLower()));
+                textEditDestination4.Text = string.Join(ResourceStrings.GetString2(6230), destinationDataTransfers.Select(p => p.Type == DestinationType.Email ? p.Email.ToLower() : p.ContactInfo));
             }
         }
 
