@@ -114,15 +114,17 @@ namespace App.Billing {
         private void UcButtonSaveComments_ButtonCommentsClick(object sender, EventArgs e) {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, true, ParentFormState.Locked);
 
-            var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>();
-            var entity = new TravelFeeDTO {
-                Id = SelectedId.Value,
-                Description = ucButtonCommentsSpecial.GetSelectionKey(),
-            };
-            service.UpdateComments(entity);
-
-            // Not reached if UpdateComments throws, because there is no finally around the update.
-            SplashHelper.CloseSplash(true);
+            try {
+                var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>();
+                var entity = new TravelFeeDTO {
+                    Id = SelectedId.Value,
+                    Description = ucButtonCommentsSpecial.GetSelectionKey(),
+                };
+                service.UpdateComments(entity);
+            } finally {
+                // Always reached, even if the update throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
