@@ -67,7 +67,7 @@ namespace App.Billing
 
         private bool _timed => _typeRadioGroup.SelectedIndex == 0;
 
-        private decimal _price => _timed ? _fixedPrice : _hourlyPrice;
+        private decimal _price => _timed ? _fixedTextBox.Value : (decimal.TryParse(_hourlyTextBox.Text, out decimal hourlyPrice) ? hourlyPrice : decimal.Zero);
 
         private TravelFeeForm2()
         {
