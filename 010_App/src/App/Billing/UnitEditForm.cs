@@ -137,9 +137,9 @@ namespace App.Billing
 
         private void SetUnitProperties(Unit unit, bool isNew)
         {
-            // Every saved unit takes the form's client id; with the parameterless constructor this
-            // stays 0.
-            unit.ClientId = this._clientId;
+            // A new unit takes the form's client id; with the parameterless constructor this
+            // stays 0. An existing unit keeps its own client id.
+            if (isNew) unit.ClientId = this._clientId;
             unit.Code = this._txtCode.Text.Trim();
             unit.Name = this._txtName.Text.Trim();
             unit.ShortName = this._txtShortName.Text.Trim();
@@ -201,10 +201,12 @@ namespace App.Billing
             }
 
             // The continuation runs on a thread-pool thread, so the button's UI must be shown
-            // through the UI thread; the SelectedAmount assignment below is not marshalled the
-            // same way.
-            this.InvokeOnUiThread3(this.ShowQuantityManager);
-            this._btnQuery.SelectedAmount = count;
+            // and its amount set through the UI thread.
+            this.InvokeOnUiThread3(() =>
+            {
+                this.ShowQuantityManager();
+                this._btnQuery.SelectedAmount = count;
+            });
         }
 
         private void ShowQuantityManager()
