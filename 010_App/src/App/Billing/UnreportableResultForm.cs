@@ -73,14 +73,14 @@ namespace App.Billing {
             InitializeDetails();
         }
         private void InitializeDetails() {
+            // Operators and the value range are set before LoadEntities; the combo items must exist
+            // before a saved operator is bound.
+            FillOperators();
+            InitializeValueControl(decimalPlaces);
             // RegisterBindings supplies the callbacks, so it must be ready before the editor loads
             // rows.
             this.LoadEntities<UnreportableResultDTO, UnreportableResultDetails, UnreportableResultGrid>(
                 RegisterBindings, null, false, true);
-            // Operators and the value range are set after LoadEntities; the combo items must exist
-            // before a saved operator is bound.
-            FillOperators();
-            InitializeValueControl(decimalPlaces);
             FormHelpSection = ErrorCode.Code142;
 
             // BeforeSave fetches the current comment and AfterSave writes the edited one back to
@@ -104,10 +104,15 @@ namespace App.Billing {
                 // The server call runs off the UI thread so the splash keeps painting;
                 // RowLimit.Value is read when the task runs, so it should identify the row the
                 // comment belongs to.
-                await Task.Run(() => service.UpdateCommentById(RowLimit.Value, shortComment, comment));
+                try {
+                    await Task.Run(() => service.UpdateCommentById(RowLimit.Value, shortComment, comment));
+                } catch {
+                    SplashHelper.CloseSplash(true);
+                    throw;
+                }
 
-                // The splash is closed only after a successful call; an exception thrown by the
-                // service skips this and RefreshGrid.
+                // The splash is closed here after a successful call; a failed call closes it in
+                // the catch and skips RefreshGrid.
                 SplashHelper.CloseSplash(true);
 
                 // The grid shows AlertMessagePlainText, so it is refreshed after the comment is
@@ -123,14 +128,16 @@ namespace App.Billing {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(403546), false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
             using (var service = providerService
                 .Create<UnreportableResultService>()) {
-                var comment = service.GetCommentById(RowLimit.Value);
+                try {
+                    var comment = service.GetCommentById(RowLimit.Value);
 
-                // Cleared first so the button holds only the comment for the current row.
-                commentButton.ClearComments();
-                commentButton.AddComment(comment);
-                commentButton.RefreshBadge();
-
-                SplashHelper.CloseSplash(true);
+                    // Cleared first so the button holds only the comment for the current row.
+                    commentButton.ClearComments();
+                    commentButton.AddComment(comment);
+                    commentButton.RefreshBadge();
+                } finally {
+                    SplashHelper.CloseSplash(true);
+                }
             }
         }
         /// <summary>
