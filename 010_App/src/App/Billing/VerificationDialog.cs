@@ -64,6 +64,7 @@ namespace App.Billing
                 return;
             }
 
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
@@ -217,7 +218,7 @@ namespace App.Billing
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = DialogResult.OK;
+            this.btnOk.DialogResult = DialogResult.None;
             this.btnOk.ImageOptions.Image = (Image)resources.GetObject(ResourceStrings.GetString2(190827));
             this.btnOk.Location = new Point(160, 286);
             this.btnOk.Name = ResourceStrings.GetString2(106261);
