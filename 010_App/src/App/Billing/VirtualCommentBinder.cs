@@ -39,6 +39,7 @@ namespace App.Billing
         private bool _virtualServerModeSourcePopulated;
         private int _pageSize = 10;   // Almacena el tamaño de página fijo
         private int _currentPage;     // Almacena el cursor actual para saber por donde recuperar los comentarios.
+        private int _resetPending;
 
         /// <summary>
         /// Wires the grid to a fresh virtual source at once, so the populated flag starts true and
@@ -168,24 +169,27 @@ namespace App.Billing
 
         private void OnConfigurationChanged(object sender, VirtualServerModeRowsEventArgs e)
         {
-            // Resets the paging cursor so the next fetch starts again at the first comment.
-            _currentPage = 0;
+            // Marks the paging cursor for reset so the next fetch starts again at the first comment.
+            Interlocked.Exchange(ref _resetPending, 1);
         }
 
         private void LoadData(VirtualServerModeRowsEventArgs e)
         {
-            // A fetch that is still running causes this request to be ignored, which keeps two
+            // A fetch that is still running makes this request wait for it, which keeps two
             // tasks from moving the shared cursor at once.
+            Task previousTask = null;
             if (_persistentRowsTask != null)
             {
                 if (_persistentRowsTask.IsCompleted == false)
                 {
-                    return;
+                    previousTask = _persistentRowsTask;
                 }
             }
 
+            bool reset = Interlocked.Exchange(ref _resetPending, 0) == 1;
             Func<VirtualServerModeRowsTaskResult> method = () =>
             {
+                if (reset) _currentPage = 0;
                 var enumerator = e.UserData as IEnumerator<O>;
                 bool morePagesAvailable = true;
                 // The count is read again for each page, so comments added between pages are
@@ -203,7 +207,9 @@ namespace App.Billing
                 return new VirtualServerModeRowsTaskResult(data, morePagesAvailable, enumerator);
             };
 
-            _persistentRowsTask = Task.Factory.StartNew(method, e.CancellationToken);
+            _persistentRowsTask = previousTask == null
+                ? Task.Factory.StartNew(method, e.CancellationToken)
+                : previousTask.ContinueWith(_ => method(), e.CancellationToken, TaskContinuationOptions.None, TaskScheduler.Default);
             // Listeners get RowsFetched only after the task has finished and only while the grid
             // still has a window handle.
             var result = _persistentRowsTask.ContinueWith((task) => { if (task.IsCompleted) OnLoadComlete(task.Result); });
