@@ -50,6 +50,7 @@ namespace App.Billing
         private readonly List<System.Linq.Expressions.Expression<Func<TSourceDto, bool>>> Filters;
         private NavigatableControlHelper _helper;
         private int _recordCount;
+        private volatile int _configVersion;
 
         /// <summary>
         /// Общее кол-во записей в базе.
@@ -177,10 +178,10 @@ namespace App.Billing
         private void DataSource_MoreRows(object sender, VirtualServerModeRowsEventArgs e)
         {
             // Only one fetch runs at a time; a MoreRows request that arrives while the previous
-            // batch is still loading is ignored and no RowsTask is handed back for it.
-            if (_sourceTask != null && !_sourceTask.IsCompleted)
-                return;
-            _sourceTask = Task.Factory.StartNew(() =>
+            // batch is still loading waits for it and still hands back its RowsTask.
+            var previousTask = _sourceTask != null && !_sourceTask.IsCompleted ? _sourceTask : null;
+            var version = _configVersion;
+            Func<VirtualServerModeRowsTaskResult> fetch = () =>
             {
                 var enumerator = e.UserData as IEnumerator<TSourceDto>;
                 bool hasMoreRows = true;
@@ -194,7 +195,8 @@ namespace App.Billing
                 // The offset moves on by the batch size, not by the rows returned. Example: with
                 // batchSize 1000 and RecordCount 2500, the fetches read rows 0-999, 1000-1999 and
                 // 2000-2499, and the third fetch reports no more rows because 3000 >= 2500.
-                _skipRows = _skipRows + batchSize;
+                if (version == _configVersion)
+                    _skipRows = _skipRows + batchSize;
 
                 // If nothing matches, the first fetch reports no more rows right away, since 1000
                 // >= 0.
@@ -202,7 +204,10 @@ namespace App.Billing
                     hasMoreRows = false;
 
                 return new VirtualServerModeRowsTaskResult(rows, hasMoreRows, enumerator);
-            }, e.CancellationToken);
+            };
+            _sourceTask = previousTask == null
+                ? Task.Factory.StartNew(fetch, e.CancellationToken)
+                : previousTask.ContinueWith(_ => fetch(), e.CancellationToken, TaskContinuationOptions.None, TaskScheduler.Default);
             // The continuation runs on a worker thread. A faulted task still counts as completed,
             // so reading t.Result would rethrow there.
             _ = _sourceTask.ContinueWith((t) =>
@@ -236,6 +241,7 @@ namespace App.Billing
         private void OnVirtualServerModeSourceConfigurationChanged(object sender, VirtualServerModeRowsEventArgs e)
         {
             // Any filter or sort change from the grid starts paging again from the first row.
+            _configVersion++;
             _skipRows = 0;
         }
 
