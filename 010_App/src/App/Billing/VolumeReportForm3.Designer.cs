@@ -197,7 +197,7 @@ namespace App.Billing
             ExcelBtn.Name = "ExcelBtn";
             ExcelBtn.Size = new System.Drawing.Size(134, 23);
             ExcelBtn.TabIndex = 91;
-            ExcelBtn.Text = "Export to Excel";
+            ExcelBtn.Text = "Chart";
             ExcelBtn.Click += AdvancedFilterBtn_Click;
             // 
             // LoadBtn
@@ -220,7 +220,7 @@ namespace App.Billing
             exportItem.Name = "PrintBtn";
             exportItem.Size = new System.Drawing.Size(134, 23);
             exportItem.TabIndex = 89;
-            exportItem.Text = "Print Preview";
+            exportItem.Text = "Export to Excel";
             exportItem.Click += ExcelBtn_Click;
             // 
             // AdvancedFilterBtn
