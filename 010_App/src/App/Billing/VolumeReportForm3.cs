@@ -276,7 +276,7 @@ namespace App.Billing
             // The range is capped at 90 days by moving the end date, never the start. For example,
             // a start 100 days back and an end of today gives a 100-day span, so the end becomes
             // 10 days back.
-            if ((dateTo - dateFrom).TotalDays > 90)
+            if ((dateTo.Date - dateFrom.Date).TotalDays > 90)
             {
                 dateTo = dateFrom.AddDays(90);
             }
