@@ -92,9 +92,11 @@ namespace App.Billing {
         }
 
         private byte[] GetLayoutData() {
+            var liveCriteria = pivotGridControl.ActiveFilterCriteria;
             pivotGridControl.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl.ActiveFilterCriteria, dateField.PrefilterColumnName ?? "");
             MemoryStream stream = new MemoryStream();
             pivotGridControl.SaveLayoutToStream(stream);
+            pivotGridControl.ActiveFilterCriteria = liveCriteria;
             return stream.ToArray();
         }
 
@@ -143,8 +145,11 @@ namespace App.Billing {
         private async void RefreshData() {
             if (pivotGridControl.DataSource == null) {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                pivotGridControl.DataSource = await LoadAdjustmentCodeVolumeAsync();
-                SplashHelper.CloseSplash(true);
+                try {
+                    pivotGridControl.DataSource = await LoadAdjustmentCodeVolumeAsync();
+                } finally {
+                    SplashHelper.CloseSplash(true);
+                }
             }
 
             DateTime? startDate = dateRangeSelector.StartDate;
