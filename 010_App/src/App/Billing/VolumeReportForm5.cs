@@ -134,7 +134,7 @@ namespace App.Billing
             // Builds a criteria-language comparison such as "<column> >= #<date>#". The date is
             // written with the invariant culture so that CriteriaOperator.Parse reads it the same
             // way whatever the user's regional settings are.
-            return this.pivotGridFieldDepartment.PrefilterColumnName + " " +
+            return this.dateTimePickerDateType1.PrefilterColumnName + " " +
                    (greaterThan ? " >= " : " <= ") + "#" +
                    Convert.ToString(date, CultureInfo.InvariantCulture)
                    + "#";
@@ -152,14 +152,17 @@ namespace App.Billing
             {
                 SplashHelper.ShowSplashForm(this, true, true, "Cargando...", null, false, false, ParentFormState.Locked);
 
-                var list = await this.GetRemarkCodeVolume();
+                try
+                {
+                    var list = await this.GetRemarkCodeVolume();
 
-                this.pivotGridControl1.DataSource = list;
-
-                // This runs only if the fetch completes. If GetRemarkCodeVolume throws, the
-                // exception surfaces from this async void method and the splash is not closed
-                // here.
-                SplashHelper.CloseSplash(true);
+                    this.pivotGridControl1.DataSource = list;
+                }
+                finally
+                {
+                    // The splash is closed also when GetRemarkCodeVolume throws.
+                    SplashHelper.CloseSplash(true);
+                }
             }
 
             // Either end of the selector may be null. A missing end becomes an empty string and is
@@ -629,11 +632,13 @@ namespace App.Billing
             // The active filter is passed through CriteriaPatcherSkipProperties before saving,
             // using the same prefilter column name that the date filter is built on. A null column
             // name is passed as an empty string.
-            this.pivotGridControl1.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(this.pivotGridControl1.ActiveFilterCriteria, this.pivotGridFieldDepartment.PrefilterColumnName ?? "");
+            var liveCriteria = this.pivotGridControl1.ActiveFilterCriteria;
+            this.pivotGridControl1.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(this.pivotGridControl1.ActiveFilterCriteria, this.dateTimePickerDateType1.PrefilterColumnName ?? "");
             // The whole layout, including the filter patched above, is serialized and returned as
             // a byte array for the layout selector to store.
             MemoryStream stream = new MemoryStream();
             this.pivotGridControl1.SaveLayoutToStream(stream);
+            this.pivotGridControl1.ActiveFilterCriteria = liveCriteria;
             return stream.ToArray();
         }
 
