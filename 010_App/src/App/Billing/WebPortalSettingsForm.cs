@@ -183,9 +183,9 @@ internal partial class WebPortalSettingsForm : ScannerForm
 
     private void btnSave_Click(object sender, EventArgs e)
     {
-        // The check rejects six or more selections, so at most five results can be saved even
-        // though the message names six as the maximum.
-        if (lstResults.SelectedIdsView.Count() >= 6)
+        // The check rejects more than six selections, so at most six results can be saved, as
+        // the message names six as the maximum.
+        if (lstResults.SelectedIdsView.Count() > 6)
         {
             MessageDialogs.ShowMessage("The max number of results is 6, please remove some results", ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
             return;
