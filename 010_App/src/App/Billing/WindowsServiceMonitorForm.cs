@@ -56,6 +56,7 @@ namespace App.Billing
             if (m_hangfireScheduleClient == null)
             {
                 MessageDialogs.ShowMessage(LIS.Properties.Resources.UnavailableSchedulingService, ReviewStage.Approved, MessageBoxButtons.OK, "", this);
+                btnStart.Enabled = btnStop.Enabled = btnRestart.Enabled = false;
                 // When no scheduling client is found, the constructor returns before the list,
                 // grid, token and timer are set up. From here on the form works with those left
                 // unset.
@@ -246,8 +247,15 @@ namespace App.Billing
                 return;
             }
 
-            // Timer_Tick is async void, so an exception from PollServices is not caught here.
-            await PollServices();
+            // Timer_Tick is async void; a poll cancelled because the form is closing ends here,
+            // other exceptions go to the application's handler.
+            try
+            {
+                await PollServices();
+            }
+            catch (OperationCanceledException)
+            {
+            }
         }
 
         private void WindowsServices_FormClosing(object sender, FormClosingEventArgs e)
