@@ -71,7 +71,10 @@ namespace LIS.Express.Controls.AddressControl.Controller
         public List<City> GetCities(IEnumerable<int> cityIds)
         {
             // This result is not cached. An empty id list yields an empty list.
-            return cityRepository.GetActives().Where(c => cityIds.Contains(c.Id)).OrderBy(c => c.Name).ToList();
+            lock (_countryLock)
+            {
+                return cityRepository.GetActives().Where(c => cityIds.Contains(c.Id)).OrderBy(c => c.Name).ToList();
+            }
         }
 
         /// <summary>
