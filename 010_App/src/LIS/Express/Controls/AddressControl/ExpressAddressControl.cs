@@ -604,6 +604,20 @@ namespace LIS.Express.Controls.AddressControl
                     {
                         txtZipCode1.Text = address.Zip5;
                         CheckZipCodeData();
+
+                        if (address.Zip5 != zipCode1)
+                        {
+                            var previousSkip = _skipAnyChange;
+                            _skipAnyChange = true;
+                            try
+                            {
+                                FillCitiesFromZipCodes();
+                            }
+                            finally
+                            {
+                                _skipAnyChange = previousSkip;
+                            }
+                        }
                     }
 
                     if (!string.IsNullOrEmpty(address.Zip4))
