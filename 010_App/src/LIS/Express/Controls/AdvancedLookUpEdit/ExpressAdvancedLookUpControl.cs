@@ -172,10 +172,10 @@ namespace LIS.Express.Controls.AdvancedLookUpEdit
             // on the same row raises no event.
             if (!_value.Equals(e.Value))
             {
+                var oldValue = _value;
                 _value = e.Value as int?;
-                // Both old and new arguments receive the value just chosen, because _value is
-                // overwritten first.
-                var ed = new ChangingEventArgs(_value, e.Value);
+                // The old argument carries the value held before this selection.
+                var ed = new ChangingEventArgs(oldValue, e.Value);
                 if (EditValueChange != null)
                     EditValueChange(sender, ed);
             }
