@@ -128,7 +128,7 @@ namespace LIS.Express.Controls.AdvancedTextEdit
                     case TextFormat.Double:
                         Properties.Mask.ShowPlaceHolders = true;
                         Properties.Mask.EditMask = @"\d+|\d*\.?\d+";
-                        Properties.Mask.MaskType = MaskType.Numeric;
+                        Properties.Mask.MaskType = MaskType.RegEx;
                         Properties.Mask.UseMaskAsDisplayFormat = true;
                         Properties.Mask.SaveLiteral = true;
                         Properties.Mask.IgnoreMaskBlank = true;
