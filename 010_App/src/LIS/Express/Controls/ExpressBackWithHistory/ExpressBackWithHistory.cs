@@ -265,7 +265,7 @@ namespace LIS.Express.Controls.ExpressBackWithHistory
         protected override void Dispose(bool disposing)
         {
             if (disposing) components?.Dispose();
-            _datasource?.Clear();
+            _datasource = new List<BaseHistory>();
             _columnNames?.Clear();
             base.Dispose(disposing);
         }
