@@ -221,12 +221,11 @@ namespace LIS.Express.Controls.ExpressTestsTree.ViewModels
         }
 
         /// <summary>
-        /// Uses the object's own hash rather than Id, so equal-by-Id entries can hash differently
-        /// and hash-based lookups through this comparer may not match them.
+        /// Uses the entry's Id, so entries equal by Id hash the same.
         /// </summary>
         public int GetHashCode(object obj)
         {
-            return obj.GetHashCode();
+            return ((TreeTestInfo)obj).Id.GetHashCode();
         }
     }
 }
