@@ -121,9 +121,13 @@ public class ExpressTimeSelector : DevExpress.XtraEditors.XtraUserControl
 					if (hourComboBox.SelectedItem != null && hourComboBox.SelectedItem.ToString().Length > 4)
 					{
 						result = int.Parse(hourComboBox.SelectedItem.ToString().Substring(0, 2));
-						if (hourComboBox.SelectedItem.ToString().Substring(3, 2) == ResourceStrings.GetString2(378623))
+						if (hourComboBox.SelectedItem.ToString().Substring(3, 2) == ResourceStrings.GetString2(378623) && result != 12)
 						{
 							result += 12;
+						}
+						if (hourComboBox.SelectedItem.ToString() == ResourceStrings.GetString2(378471))
+						{
+							result = 0;
 						}
 					}
 					return result;
