@@ -105,7 +105,7 @@ namespace LIS.Express.Controls.Order
             // 
             // xtraTabPage1
             // 
-            this.xtraTabPage1.Controls.Add(this.expressTabPatientStandingOrderHistory1);
+            this.xtraTabPage1.Controls.Add(this.expressTabPatientOrderHistory1);
             this.xtraTabPage1.Name = "xtraTabPage1";
             this.xtraTabPage1.Size = new System.Drawing.Size(799, 397);
             this.xtraTabPage1.Text = "Orders";
@@ -127,7 +127,7 @@ namespace LIS.Express.Controls.Order
             // 
             // xtraTabPage2
             // 
-            this.xtraTabPage2.Controls.Add(this.expressTabPatientOrderHistory1);
+            this.xtraTabPage2.Controls.Add(this.expressTabPatientStandingOrderHistory1);
             this.xtraTabPage2.Name = "xtraTabPage2";
             this.xtraTabPage2.Size = new System.Drawing.Size(799, 397);
             this.xtraTabPage2.Text = "Addendums";
