@@ -37,6 +37,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
         private IGridPresenter<StandingOrderHistoryDTO> _dataMap;
         private VirtualGridDataSource<StandingOrderHistoryDTO> _searchResultPanel;
         private Expression<Func<StandingOrderHistoryDTO, bool>> _patientFilter;
+        private Expression<Func<StandingOrderHistoryDTO, bool>> _statusFilter = p => true;
         private IContainer components = null;
         private LIS.Express.Core.ExpressGridEditEntity.ExpressGridEditEntity _expressGridEditEntity;
 
@@ -59,7 +60,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
             // The lambda captures the patientId parameter, so each call builds a filter fixed to
             // that patient.
             _patientFilter = p => p.PatientId == patientId;
-            _searchResultPanel.SetFilter(_patientFilter);
+            _searchResultPanel.SetFilter(_patientFilter, _statusFilter);
 
             LoadData();
         }
@@ -84,7 +85,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
             _currentPatientId = patientId;
 
             _patientFilter = p => p.PatientId == patientId;
-            _searchResultPanel.SetFilter(_patientFilter);
+            _searchResultPanel.SetFilter(_patientFilter, _statusFilter);
 
             _dataMap.ClearSelection6();
         }
@@ -275,7 +276,9 @@ namespace LIS.Express.Controls.Order.TabPatientHistoryTabs
 
             // The status filter is always passed together with the stored patient filter. Changing
             // the status therefore keeps the list limited to the current patient.
-            _searchResultPanel.SetFilter(_patientFilter, filter);
+            _statusFilter = filter;
+            if (_currentPatientId == 0) return;
+            _searchResultPanel.SetFilter(_patientFilter, _statusFilter);
             LoadData();
         }
 
