@@ -172,7 +172,7 @@ namespace LIS.Express.Controls.OrderRequisitionAdditionalOptions
 		{
 			if (GridView1.DataSource is List<AnswerGridControlViewModel>)
 			{
-				// This counts rows whose answer is still null.
+				// This counts rows whose answer is still null or empty.
 				int total = (GridView1.DataSource as List<AnswerGridControlViewModel>).Count();
 				int answered = GetAnsweredQuestions().Count();
 				return total - answered > 0;
@@ -477,20 +477,20 @@ namespace LIS.Express.Controls.OrderRequisitionAdditionalOptions
 
 			foreach (var item in AnswerList.Properties.Items.Where(x => x.CheckState == CheckState.Checked))
 			{
-				// Rows of the checked tests are located by their index in the bound list. This
-				// relies on the grid showing rows unsorted and unfiltered, so that an index equals
-				// a row handle.
-				foreach (var id in (GridView1.DataSource as List<AnswerGridControlViewModel>).FindAll(x => x.Test == item.Value as string && x.QuestionCode == qCode).Select(x => (GridView1.DataSource as List<AnswerGridControlViewModel>).IndexOf(x)))
+				// Rows of the checked tests are located by their index in the bound list, which is
+				// converted to the grid row handle.
+				foreach (var id in (GridView1.DataSource as List<AnswerGridControlViewModel>).FindAll(x => x.Test == item.Value as string && x.QuestionCode == qCode).Select(x => GridView1.GetRowHandle((GridView1.DataSource as List<AnswerGridControlViewModel>).IndexOf(x))))
 				{
 					GridView1.SetRowCellValue(id, TypeUtils.GetPropertyName<AnswerGridControlViewModel, string>(x => x.Text), answer);
 					GridView1.SetRowCellValue(id, TypeUtils.GetPropertyName<AnswerGridControlViewModel, string>(x => x.Comments), TxtAnswer.Text);
 				}
 
-				// Only Text is written to the model here. The Comments of these rows are set
-				// through the grid above.
+				// Text and Comments are also written to the model, which covers rows hidden by a
+				// grid filter.
 				foreach (var additionalOptionModel in _additionalOptions.Where(x => x.Test == item.Value as string && x.QuestionCode == qCode))
 				{
 					additionalOptionModel.Text = answer;
+					additionalOptionModel.Comments = TxtAnswer.Text;
 				}
 			}
 
@@ -664,8 +664,8 @@ namespace LIS.Express.Controls.OrderRequisitionAdditionalOptions
 
 			if (e.RowHandle >= 0)
 			{
-				// An answer counts as missing when it is null or empty. This is stricter than
-				// GetAnsweredQuestions, which treats an empty string as answered.
+				// An answer counts as missing when it is null or empty, as in
+				// GetAnsweredQuestions.
 				if (string.IsNullOrEmpty((string)view.GetRowCellValue(e.RowHandle, TypeUtils.GetPropertyName<AnswerGridControlViewModel, string>(x => x.Text))))
 				{
 					if ((bool)view.GetRowCellValue(e.RowHandle, TypeUtils.GetPropertyName<AnswerGridControlViewModel, bool>(x => x.Required)))
@@ -703,6 +703,7 @@ namespace LIS.Express.Controls.OrderRequisitionAdditionalOptions
 			this.Required.CheckState = CheckState.Indeterminate;
 			this.TxtID.Text = string.Empty;
 			this.TxtType.Properties.Items.Clear();
+			this.TxtType.EditValue = null;
 			this.Multiple.CheckState = CheckState.Indeterminate;
 			this.Question.Text = string.Empty;
 			this.TxtAnswer.Text = string.Empty;
@@ -717,9 +718,9 @@ namespace LIS.Express.Controls.OrderRequisitionAdditionalOptions
 		{
 			var data = GetInfo();
 
-			// Only null counts as unanswered, so an empty string saved from a blank text box
-			// counts as answered in HasUnansweredAOEs.
-			return data.Where(x => x.Text != null).ToList();
+			// Null or empty counts as unanswered, so an empty string saved from a blank text box
+			// counts as unanswered in HasUnansweredAOEs.
+			return data.Where(x => !string.IsNullOrEmpty(x.Text)).ToList();
 		}
 	}
 }
