@@ -117,9 +117,11 @@ namespace LIS.Express.Controls.StandingOrders
             }
 
             // The splash is shown only after the early return, so a call with no changes never
-            // flashes it. It is closed only at the end of the method, so an exception thrown
-            // before then leaves it open.
+            // flashes it. It is closed in a finally block, so it is also closed when an
+            // exception is thrown.
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, false, ParentFormState.Unlocked);
+            try
+            {
 
             fetchContext.InternalComments = internalComments.Select(comment => DelegateCache.Instance.ToInternalCommentDto(comment)).ToList();
 
@@ -162,7 +164,11 @@ namespace LIS.Express.Controls.StandingOrders
                 }
             }
 
-            SplashHelper.CloseSplash(true);
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private sealed partial class CommentsUpdater
