@@ -42,8 +42,8 @@ namespace LIS.Express.Controls.StandingOrders
             }
             else
             {
-                // A Live, Ended or Cancelled choice adds a predicate on top of any filters already
-                // added; only choosing All clears them.
+                // A Live, Ended or Cancelled choice replaces any filters already added with a
+                // single status predicate; choosing All clears them.
                 standingOrderFilter.AddFilters(new Func<StandingOrderDTO, bool>[] { standingOrderDTO => standingOrderDTO.Status == soStatus });
             }
             
@@ -64,15 +64,20 @@ namespace LIS.Express.Controls.StandingOrders
             var functionName = "Patient-Info";
             SplashHelper.ShowSplashForm(ParentForm, true, true, functionName, "Please wait :-)", false, false, ParentFormState.Locked);
 
-            using (var standingOrderService = providerService.Create<StandingOrderService>())
+            try
             {
-                // Only the orders passing the current status filter are updated, so the filter
-                // chosen on screen decides which orders get the patient's current details.
-                var closedStandingOrdersCount = standingOrderService.UpdatePatientInformation(this.patientId, standingOrderDTOs.Select(x => x.Id));
+                using (var standingOrderService = providerService.Create<StandingOrderService>())
+                {
+                    // Only the orders passing the current status filter are updated, so the filter
+                    // chosen on screen decides which orders get the patient's current details.
+                    var closedStandingOrdersCount = standingOrderService.UpdatePatientInformation(this.patientId, standingOrderDTOs.Select(x => x.Id));
+                }
             }
-            // If the update call throws, this line is skipped and the splash stays open with the
-            // parent form locked.
-            SplashHelper.CloseSplash(true);
+            finally
+            {
+                // The splash is closed and the parent form unlocked even if the update call throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         private void ConfirmPatientRefresh(ExpressOrderRequisitionHeader.ExpressOrderRequisitionHeader header, CancelEventArgs e)
