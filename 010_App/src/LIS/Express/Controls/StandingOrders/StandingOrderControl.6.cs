@@ -98,11 +98,11 @@ namespace LIS.Express.Controls.StandingOrders
 
             internal StandingOrderInternalCommentDTO ToInternalCommentDto(StandingOrderInternalComment comment)
             {
-                // The DTO carries no StandingOrderId, unlike ToInternalCommentEntity, so the order
-                // link is lost in this direction and must be restored by the caller.
+                // The order link is copied into StandingOrder, mirroring ToInternalCommentEntity.
                 return new StandingOrderInternalCommentDTO
                 {
                     Id = comment.Id,
+                    StandingOrder = comment.StandingOrderId,
                     Date = comment.Date,
                     EmployeeId = comment.EmployeeId,
                     Origin = comment.Id == 0 ? LocationType.Express : comment.Origin,
