@@ -46,20 +46,20 @@ namespace LIS.Express.Controls.StandingOrders
             }
         }
 
-        private void SaveCase(List<StandingOrderDTO> standingOrders, IEnumerable<int> casesIds)
+        private async void SaveCase(List<StandingOrderDTO> standingOrders, IEnumerable<int> casesIds)
         {
             try
             {
                 using (var standingOrderService = providerService.Create<StandingOrderService>())
                 {
-                    Task.Run(() =>
+                    await Task.Run(() =>
                     {
                         // The first order's id is the reference for UpdateCases, while AddCases
                         // receives every order id. First() throws InvalidOperationException when
                         // the list is empty, so at least one order is required.
                         standingOrderService.UpdateCases(standingOrders.First().Id, casesIds.ToList());
                     });
-                    Task.Run(() =>
+                    await Task.Run(() =>
                     {
                         standingOrderService.AddCases(standingOrders.Select(x => x.Id).ToList(), casesIds.ToList());
                     });
@@ -71,19 +71,19 @@ namespace LIS.Express.Controls.StandingOrders
             }
         }
 
-        private void SaveDocument(List<StandingOrderDTO> standingOrders, IEnumerable<int> documentIds)
+        private async void SaveDocument(List<StandingOrderDTO> standingOrders, IEnumerable<int> documentIds)
         {
             try
             {
                 using (var standingOrderService = providerService.Create<StandingOrderService>())
                 {
-                    Task.Run(() =>
+                    await Task.Run(() =>
                     {
                         // As with cases, the first order is the reference for the update and all
                         // orders receive the additions.
                         standingOrderService.UpdateDocuments(standingOrders.First(), documentIds.ToList());
                     });
-                    Task.Run(() =>
+                    await Task.Run(() =>
                     {
                         standingOrderService.AddDocuments(standingOrders.ToList(), documentIds.ToList());
                     });
@@ -95,13 +95,13 @@ namespace LIS.Express.Controls.StandingOrders
             }
         }
 
-        private void SavePhysician(List<int> standingOrderIds, int physicianId)
+        private async void SavePhysician(List<int> standingOrderIds, int physicianId)
         {
             try
             {
                 using (var standingOrderService = providerService.Create<StandingOrderService>())
                 {
-                    Task.Run(() =>
+                    await Task.Run(() =>
                     {
                         // One call applies the same physician id to every listed order.
                         standingOrderService.UpdatePhysician(standingOrderIds, physicianId);
@@ -114,60 +114,60 @@ namespace LIS.Express.Controls.StandingOrders
             }
         }
 
-        private void SaveDiagnosis(List<int> standingOrderIds, List<int> diagnosisCodes)
+        private async void SaveDiagnosis(List<int> standingOrderIds, List<int> diagnosisCodes)
         {
             using (var diagnosisService = providerService.Create<DiagnosisService>())
             {
-                var current = Task.Run(() =>
+                var current = await Task.Run(() =>
                 {
                     // The first id serves as the reference order for reading and updating
                     // diagnoses, while AddDiagnosisToStandingOrder gets the whole id list. An
                     // empty id list makes First() throw.
                     return diagnosisService.GetByStandingOrder(standingOrderIds.First()).ToList();
                 });
-                var deleted = Task.Run(() =>
+                await Task.Run(() =>
                 {
                     diagnosisService.UpdateStandingOrder(standingOrderIds.First(), diagnosisCodes);
                 });
-                var added = Task.Run(() =>
+                await Task.Run(() =>
                 {
                     diagnosisService.AddDiagnosisToStandingOrder(standingOrderIds, diagnosisCodes);
                 });
             }
         }
 
-        private void SaveAdditionalFee(List<int> standingOrderIds, List<int> additionalFees)
+        private async void SaveAdditionalFee(List<int> standingOrderIds, List<int> additionalFees)
         {
             using (var additionalFeeService = providerService.Create<AditionalFeeService>())
             {
-                var current = Task.Run(() =>
+                var current = await Task.Run(() =>
                 {
                     // The first id is the reference for fees, and all ids get the additions. An
                     // empty list makes First() throw.
                     return additionalFeeService.GetByStandingOrder(standingOrderIds.First()).ToList();
                 });
-                var deleted = Task.Run(() =>
+                await Task.Run(() =>
                 {
                     additionalFeeService.UpdateStandingOrder(standingOrderIds.First(), additionalFees);
                 });
-                var added = Task.Run(() =>
+                await Task.Run(() =>
                 {
                     additionalFeeService.AddAdditionalFeeToStandingOrder(standingOrderIds, additionalFees);
                 });
             }
         }
 
-        private void SaveAdditionalCopies(List<StandingOrderDTO> standingOrders, List<StandingOrderAdditionalCopyDTO> additionalCopies)
+        private async void SaveAdditionalCopies(List<StandingOrderDTO> standingOrders, List<StandingOrderAdditionalCopyDTO> additionalCopies)
         {
             using (var standingOrderService = providerService.Create<StandingOrderService>())
             {
-                Task.Run(() =>
+                await Task.Run(() =>
                 {
                     // Copies are updated on the first order and then added across every selected
                     // order id.
                     standingOrderService.UpdateAdditionalCopies(standingOrders.First().Id, additionalCopies);
                 });
-                Task.Run(() =>
+                await Task.Run(() =>
                 {
                     standingOrderService.AddAdditionalCopies(standingOrders.Select(x => x.Id), additionalCopies);
                 });
