@@ -80,9 +80,9 @@ namespace LIS.Express.Controls.StandingOrders
             SplashHelper.CloseSplash(true);
             var formResult = WinFormsHelpers.ShowDialogTracked(dialogState, ParentForm);
 
-            // Anything other than exactly one selected physician, including a cancelled dialog
-            // that leaves zero, ends the action with nothing saved.
-            if (dialogState.SelectedIds.Count() != 1)
+            // A cancelled dialog, or anything other than exactly one selected physician, ends
+            // the action with nothing saved.
+            if (formResult != DialogResult.OK || dialogState.SelectedIds.Count() != 1)
                 return;
 
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), @"Saving Physician/Pathology Mapping", false, false, ParentFormState.Unlocked);
