@@ -118,7 +118,7 @@ namespace LIS.Express.Core.ExpressGridEditEntity
 
                 List<TDataSource> selectedList = new List<TDataSource>();
 
-                foreach (int row in this.gridView.GetSelectedRows())
+                foreach (int row in this.gridView.GetSelectedRows().Where(x => x >= 0))
                 {
                     int actualIndex = this.gridView.GetDataSourceRowIndex(row);
                     selectedList.Add(radTest[actualIndex]);
