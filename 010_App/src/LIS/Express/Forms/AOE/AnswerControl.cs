@@ -396,7 +396,7 @@ namespace LIS.Express.Forms.AOE
             this.btnSave.Size = new Size(75, 23);
             this.btnSave.TabIndex = 46;
             this.btnSave.Text = "Save";
-            this.btnSave.Click += new EventHandler(this.OnCancel);
+            this.btnSave.Click += new EventHandler(this.OnAnswerSaved);
             this.txtQuestionCode.Location = new Point(12, 34);
             this.txtQuestionCode.Name = "txtQuestionCode";
             this.txtQuestionCode.Properties.ReadOnly = true;
@@ -408,7 +408,7 @@ namespace LIS.Express.Forms.AOE
             this.btnClear.Size = new Size(75, 23);
             this.btnClear.TabIndex = 42;
             this.btnClear.Text = "Clear";
-            this.btnClear.Click += new EventHandler(this.OnAnswerSaved);
+            this.btnClear.Click += new EventHandler(this.OnCancel);
             this.txtQuestionText.Location = new Point(12, 74);
             this.txtQuestionText.Name = "txtQuestionText";
             this.txtQuestionText.Properties.ReadOnly = true;
