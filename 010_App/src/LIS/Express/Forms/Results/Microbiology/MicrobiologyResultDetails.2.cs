@@ -89,7 +89,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                     // Integer filter values are shown as the matching culture quantity name; if no
                     // quantity has that Id, or the quantities have not been loaded yet, the grid's
                     // own text is kept.
-                    item.Text = cultureQuantities.FirstOrDefault(a => a.Id == (int)item.Value)?.Name ?? item.Text;
+                    item.Text = cultureQuantities?.FirstOrDefault(a => a.Id == (int)item.Value)?.Name ?? item.Text;
                 }
                 else
                 {
