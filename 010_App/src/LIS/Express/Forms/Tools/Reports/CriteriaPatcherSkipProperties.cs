@@ -32,7 +32,7 @@ public class CriteriaPatcherSkipProperties : ClientCriteriaLazyPatcherBase.Aggre
 
     public override CriteriaOperator Visit(AggregateOperand theOperand)
     {
-        if (Visit(theOperand.CollectionProperty) is null)
+        if (theOperand.CollectionProperty is not null && Visit(theOperand.CollectionProperty) is null)
             return null;
         CriteriaOperator result = base.Visit(theOperand);
         // The base visitor returns the same instance only when nothing inside was removed; any
