@@ -150,35 +150,42 @@ namespace LIS.Express.Helpers
             // stays up until the picker is built, so the parent form is locked during the initial
             // load.
             SplashHelper.ShowSplashForm(parent, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var transactionIdsList = transactionIds.ToList();
-
-            using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>())
+            try
             {
-                var caseIds = transactionIdsList.Count == 1
-                    ? await Task.Run(() => service.GetTransactionCases(transactionIdsList.First()).ToList())
-                    : new List<TransactionCaseDTO>();
+                var transactionIdsList = transactionIds.ToList();
 
-                // The transaction case records are reduced to their ids, because the picker works
-                // only with case ids.
-                using (var picker = await CaseGridForm.CreateAsync(caseIds.Select(c => c.Id).ToList()))
+                using (var service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TransactionService>())
                 {
-                    // The wait screen is closed before the dialog opens so it neither covers the
-                    // picker nor keeps the parent locked while the user chooses.
-                    SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(picker, parent);
+                    var caseIds = transactionIdsList.Count == 1
+                        ? await Task.Run(() => service.GetTransactionCases(transactionIdsList.First()).ToList())
+                        : new List<TransactionCaseDTO>();
 
-                    if (picker.DialogResult == DialogResult.OK)
+                    // The transaction case records are reduced to their ids, because the picker works
+                    // only with case ids.
+                    using (var picker = await CaseGridForm.CreateAsync(caseIds.Select(c => c.Id).ToList()))
                     {
-                        // The wait screen returns only for the save, and only when the user
-                        // confirmed.
-                        SplashHelper.ShowSplashForm(parent, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-                        if (transactionIdsList.Count == 1)
-                            await Task.Run(() => service.UpdateCasesFromTransaction(picker.GetCaseIds().ToList(), transactionIdsList.First()));
-                        else
-                            await Task.Run(() => service.AddCasesToTransaction(picker.GetCaseIds().ToList(), transactionIdsList));
+                        // The wait screen is closed before the dialog opens so it neither covers the
+                        // picker nor keeps the parent locked while the user chooses.
                         SplashHelper.CloseSplash(true);
+                        WinFormsHelpers.ShowDialogTracked(picker, parent);
+
+                        if (picker.DialogResult == DialogResult.OK)
+                        {
+                            // The wait screen returns only for the save, and only when the user
+                            // confirmed.
+                            SplashHelper.ShowSplashForm(parent, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+                            if (transactionIdsList.Count == 1)
+                                await Task.Run(() => service.UpdateCasesFromTransaction(picker.GetCaseIds().ToList(), transactionIdsList.First()));
+                            else
+                                await Task.Run(() => service.AddCasesToTransaction(picker.GetCaseIds().ToList(), transactionIdsList));
+                            SplashHelper.CloseSplash(true);
+                        }
                     }
                 }
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
             }
         }
     }
