@@ -62,9 +62,8 @@ namespace LIS.Express.Helpers
                 case 3: //StangingOrders
                     {
                         var stangingOrderService = new StandingOrderService();
-                        // Throws when no standing order has RedCode equal to target, because
-                        // FirstOrDefault returns null before .Id is read.
-                        var standingOrderIds = new List<int>() { stangingOrderService.GetAllEntities(m => m.RedCode == target).FirstOrDefault().Id };
+                        // For standing orders, currentDocumentIds holds standing order ids.
+                        var standingOrderIds = new List<int>(currentDocumentIds);
                         grid.GetData = () => stangingOrderService.GetDocuments(standingOrderIds.First()).ToList();
                         grid.DataChanged = documentIds =>
                         {
@@ -85,9 +84,8 @@ namespace LIS.Express.Helpers
                 case 6: //Results
                     {
                         var resultService = new ResultService();
-                        // Throws when no result has RedCode equal to target, because
-                        // FirstOrDefault returns null before .Id is read.
-                        var resultIds = new List<int>() { resultService.GetAllEntities(m=>m.RedCode == target).FirstOrDefault().Id };
+                        // For results, currentDocumentIds holds result ids.
+                        var resultIds = new List<int>(currentDocumentIds);
                         grid.GetData = () => resultService.GetDocuments(resultIds.First()).ToList();
                         grid.DataChanged = documentIds =>
                         {
