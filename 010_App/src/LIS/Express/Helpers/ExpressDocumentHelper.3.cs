@@ -49,6 +49,8 @@ public static partial class ExpressDocumentHelper
             // order, while its data loads.
             SplashHelper.ShowSplashForm(parentForm, true, true, Language.Instance.X(L.Documents),
                 null, false, false, ParentFormState.Locked);
+            try
+            {
             using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>()
                 .Create<DocumentService>();
             using var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>()
@@ -93,6 +95,12 @@ public static partial class ExpressDocumentHelper
                     await Task.Run(()=>documentService.ResendDocuments(orderIdColl));
                     SplashHelper.CloseSplash(true);
                 }
+            }
+            }
+            finally
+            {
+                // Also closes the splash when a service call throws.
+                SplashHelper.CloseSplash(true);
             }
         }
     }
