@@ -38,6 +38,8 @@ namespace LIS.Express.Helpers
             // The busy indicator locks the parent form during loading. It must be closed before
             // the modal picker opens, or the dialog would sit behind it.
             SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            try
+            {
             using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
             using var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
             using var picker = new DocumentPickerForm();
@@ -92,6 +94,12 @@ namespace LIS.Express.Helpers
                     SplashHelper.CloseSplash(true);
                 }
             }
+            }
+            finally
+            {
+                // Also closes the splash when a service call throws.
+                SplashHelper.CloseSplash(true);
+            }
         }
 
         /// <summary>
@@ -108,6 +116,8 @@ namespace LIS.Express.Helpers
 
             var isSingle = ids.Count == 1;
             SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            try
+            {
             using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
             using var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>();
             using var picker = new DocumentPickerForm();
@@ -143,6 +153,12 @@ namespace LIS.Express.Helpers
                     await Task.Run(() => patientService.AssociatePatientsDocuments(ids, documentIds.ToList()));
                     SplashHelper.CloseSplash(true);
                 }
+            }
+            }
+            finally
+            {
+                // Also closes the splash when a service call throws.
+                SplashHelper.CloseSplash(true);
             }
         }
     }
