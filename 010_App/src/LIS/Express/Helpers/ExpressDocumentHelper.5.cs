@@ -35,6 +35,8 @@ namespace LIS.Express.Helpers
             // The splash locks the parent form while services are created and data loads; every
             // path after this point closes it before a dialog is shown.
             SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, null, false, false, ParentFormState.Locked);
+            try
+            {
 
             // These using declarations dispose the services and picker when the method ends, which
             // is after the last await, so the background lambdas still hold live objects.
@@ -93,6 +95,12 @@ namespace LIS.Express.Helpers
                     SplashHelper.CloseSplash(true);
                 }
             }
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
+            }
         }
 
         /// <summary>
@@ -109,6 +117,8 @@ namespace LIS.Express.Helpers
             bool oneOnly = patientControlLotList.Count == 1;
 
             SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, null, false, false, ParentFormState.Locked);
+            try
+            {
 
             using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>()!;
             using var qcLotService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCLotService>()!;
@@ -156,6 +166,12 @@ namespace LIS.Express.Helpers
                         () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
                     SplashHelper.CloseSplash(true);
                 }
+            }
+            }
+            catch
+            {
+                SplashHelper.CloseSplash(true);
+                throw;
             }
         }
     }
