@@ -136,7 +136,7 @@ namespace LIS.Express.ViewModels
                     // link; for example, links to 3, 5 and 7 where only 5 is already permitted
                     // give 3 and 7.
                     var result = diagnosis.Where(dg => !perDiagnosis.Any(pd => pd.BillingDiagnosisId == dg.BillingDiagnosisId)).ToList();
-                    this.BoDiagnosisSource.AddRange(result);
+                    this.BoDiagnosisSource = result;
                 }
 
                 // A separate list, so filtering what the view shows does not change
