@@ -130,7 +130,7 @@ namespace LIS.Express.ViewModels.Results.Microbiology
             }
 
             return source.InterpretationType == InterpretationType &&
-                   source.Antibiotic.Id == Antibiotic.Id &&
+                   source.Antibiotic?.Id == Antibiotic?.Id &&
                    string.CompareOrdinal(source.Dossage, Dossage) == 0 &&
                    string.CompareOrdinal(source.Mic, Mic) == 0 &&
                    string.CompareOrdinal(source.Comments, Comments) == 0;
