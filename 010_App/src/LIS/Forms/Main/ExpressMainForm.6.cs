@@ -306,7 +306,7 @@ namespace LIS.Forms.Main
         {
             get
             {
-                return Application.OpenForms.OfType<Form>().Count(form => !(form is ExpressMainForm) && !form.Modal) + MdiChildrenCount;
+                return Application.OpenForms.OfType<Form>().Count(form => !(form is ExpressMainForm) && !form.Modal && !form.IsMdiChild) + MdiChildrenCount;
             }
         }
 
@@ -342,8 +342,15 @@ namespace LIS.Forms.Main
             // The splash stays up while the window is built, which is where its loading happens,
             // and it is closed before the window is shown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = new LockedInvoicesForm();
-            SplashHelper.CloseSplash(true);
+            LockedInvoicesForm form;
+            try
+            {
+                form = new LockedInvoicesForm();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -352,8 +359,15 @@ namespace LIS.Forms.Main
             // Same sequence as for locked invoices: the splash covers construction and is closed
             // before the window is shown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            var form = new LockedRequisitionsForm();
-            SplashHelper.CloseSplash(true);
+            LockedRequisitionsForm form;
+            try
+            {
+                form = new LockedRequisitionsForm();
+            }
+            finally
+            {
+                SplashHelper.CloseSplash(true);
+            }
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
     }
