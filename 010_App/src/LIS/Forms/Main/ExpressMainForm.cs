@@ -361,11 +361,17 @@ public partial class ExpressMainForm : ExpressForm
 
         // Construction happens on the UI thread while the splash is visible, so any loading done
         // in the constructor is covered by the wait indicator.
-        OrderRequisitionForm2 p = new OrderRequisitionForm2();
-        // The splash is closed before showing the new form, so the splash does not stay on top of
-        // it. If the constructor throws, this line is skipped and the splash stays open with this
-        // form locked.
-        SplashHelper.CloseSplash(true);
+        OrderRequisitionForm2 p;
+        try
+        {
+            p = new OrderRequisitionForm2();
+        }
+        finally
+        {
+            // The splash is closed before showing the new form, so the splash does not stay on top of
+            // it. If the constructor throws, the splash is still closed and this form unlocked.
+            SplashHelper.CloseSplash(true);
+        }
         // Shown modeless with this form as owner, so the main window stays usable and the child
         // closes or minimizes along with it.
         WinFormsHelpers.ShowModeless(p, this, false, true);
