@@ -28,6 +28,7 @@ namespace MIVITIX.LIS.Zebra.Thermal.Encode
             {
                 OmitXmlDeclaration = true,
                 Indent = true,
+                Encoding = new UTF8Encoding(false),
             };
 
             using (MemoryStream stream = new MemoryStream())
@@ -37,7 +38,7 @@ namespace MIVITIX.LIS.Zebra.Thermal.Encode
                     document.WriteTo(writer);
                     writer.Flush();
                     writer.Close();
-                    // XmlWriter.Create with no encoding writes UTF-8 bytes, so they are converted
+                    // The writer is set to write UTF-8 bytes without a byte-order mark, so they are converted
                     // to UTF-16 before being decoded back to a string.
                     byte[] unicodeBytes = Encoding.Convert(Encoding.UTF8, Encoding.Unicode, stream.ToArray());
                     return Encoding.Unicode.GetString(unicodeBytes);
