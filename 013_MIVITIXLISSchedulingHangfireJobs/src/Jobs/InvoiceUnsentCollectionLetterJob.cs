@@ -29,14 +29,16 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             EnsureQueueExists();
             // ReferenceDatetime is the UTC time of this run. Wait surfaces send failures to
             // Hangfire.
-            new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
                    .Routing(r => r.TypeBased().Map<DetectUnsentCollectionLetterInvoiceCommand>(QueueName))
                    .Logging(logger => logger.NLog())
                    .Serialization(serializer => serializer.UseNewtonsoftJson())
                    .Transport(transport => transport.UseMsmqAsOneWayClient())
-                   .Start()
-                   .Send(new DetectUnsentCollectionLetterInvoiceCommand() { ReferenceDatetime = DateTime.UtcNow })
+                   .Start())
+            {
+                bus.Send(new DetectUnsentCollectionLetterInvoiceCommand() { ReferenceDatetime = DateTime.UtcNow })
                    .Wait();
+            }
         }
 
         private void EnsureQueueExists()
