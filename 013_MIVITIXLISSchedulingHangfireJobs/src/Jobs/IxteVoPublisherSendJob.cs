@@ -30,24 +30,27 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             ConfigureMsmqQueues();
 
             // setup
-            var bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
-                .Routing(r =>r.TypeBased().Map<StartNewTransmission>(Constants.IxteVoPublisher.Queue))
-                .Logging(l => l.NLog())
-                .Serialization(s => s.UseNewtonsoftJson())
-                .Transport(t => t.UseMsmqAsOneWayClient())
-                .Start();
-
-            // EventDateTime is stamped in UTC when the job runs, not when it was scheduled. The
-            // order code is carried as GroupId.
-            var command = new StartNewTransmission
+            using (var activator = new BuiltinHandlerActivator())
             {
-                OrderId = orderId,
-                GroupId = orderCode,
-                EventDateTime = DateTime.UtcNow
-            };
-            
-            // send message
-            bus.Send(command).Wait();
+                var bus = new MsmqBusFluentConfigurer(activator)
+                    .Routing(r =>r.TypeBased().Map<StartNewTransmission>(Constants.IxteVoPublisher.Queue))
+                    .Logging(l => l.NLog())
+                    .Serialization(s => s.UseNewtonsoftJson())
+                    .Transport(t => t.UseMsmqAsOneWayClient())
+                    .Start();
+
+                // EventDateTime is stamped in UTC when the job runs, not when it was scheduled. The
+                // order code is carried as GroupId.
+                var command = new StartNewTransmission
+                {
+                    OrderId = orderId,
+                    GroupId = orderCode,
+                    EventDateTime = DateTime.UtcNow
+                };
+                
+                // send message
+                bus.Send(command).Wait();
+            }
         }
 
 
