@@ -37,8 +37,8 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
                         // Null when no recurring job is registered under this Id.
                         return null;
                     }
-                    string jobId = (Convert.ToInt32(job.LastJobId) - 1).ToString();
-                    var jobData = connection.GetJobData(jobId);
+                    string jobId = job.LastJobId;
+                    var jobData = jobId is null ? null : connection.GetJobData(jobId);
                     // Null when storage has no data for that job id. Otherwise the value is
                     // returned in UTC.
                     return jobData?.CreatedAt.ToUniversalTime();
