@@ -56,19 +56,21 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             SetupMsmqQueue();
             // A new one-way bus is built on every run; it only sends, so no handlers are
             // registered on the activator.
-            var Bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var Bus = new MsmqBusFluentConfigurer(activator)
                                     .Routing(r => r.TypeBased()
                                                           .Map<ExecuteReportRuleCommand>("report-rule")
                                     )
                                     .Logging(l => l.NLog())
                                     .Serialization(s => s.UseNewtonsoftJson())
-                                    .Transport(t => t.UseMsmqAsOneWayClient()).Start();
-
+                                    .Transport(t => t.UseMsmqAsOneWayClient()).Start())
+            {
             var command = new ExecuteReportRuleCommand(reportRuleId);
 
             // Wait blocks until the send completes so a send failure surfaces as a job failure
             // Hangfire can retry.
             Bus.Send(command).Wait();
+            }
         }
 
         /// <summary>
