@@ -28,26 +28,28 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             ConfigureMsmqQueues();
 
             // setup
-            var bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                 .Routing(r =>r.TypeBased().Map<SetupRingcentralConfiguration>(Constants.Ringcentral.ConfigurationQueue))
                 .Logging(l => l.NLog())
                 .Serialization(s => s.UseNewtonsoftJson())
                 .Transport(t => t.UseMsmqAsOneWayClient())
-                .Start();
-
-            // The client secret and password travel in the message body as serialized JSON, so
-            // anything that can read this queue can read them.
-            var command = new SetupRingcentralConfiguration
+                .Start())
             {
-                Account = account,
-                ClientId = clientId,
-                ClientSecret = clientSecret,
-                Password = password,
-                ProductionEnvironment = productionEnvironment
-            };
-            
-            // send message
-            bus.Send(command).Wait();
+                // The client secret and password travel in the message body as serialized JSON, so
+                // anything that can read this queue can read them.
+                var command = new SetupRingcentralConfiguration
+                {
+                    Account = account,
+                    ClientId = clientId,
+                    ClientSecret = clientSecret,
+                    Password = password,
+                    ProductionEnvironment = productionEnvironment
+                };
+
+                // send message
+                bus.Send(command).Wait();
+            }
         }
 
 
