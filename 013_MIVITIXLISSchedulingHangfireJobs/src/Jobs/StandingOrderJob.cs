@@ -26,7 +26,9 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             // Ensures the "standing-order" queue exists and is transactional before the bus sends
             // to it; a failure throws before any send.
             SetupMsmqQueue();
-            var Bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            {
+            var Bus = new MsmqBusFluentConfigurer(activator)
                                    .Routing(r => r.TypeBased()
                                                          .Map<ExecuteStandingOrderCommand>("standing-order")
                                    )
@@ -43,6 +45,7 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             };
             // Blocking here lets a failed send fail the job so Hangfire can retry it.
             Bus.Send(command).Wait();
+            }
         }
 
 
