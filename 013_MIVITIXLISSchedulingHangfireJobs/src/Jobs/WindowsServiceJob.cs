@@ -27,12 +27,14 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             ConfigureMsmqQueues();
 
             // setup
-            var bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                 .Routing(r =>r.TypeBased().Map<WindowsServiceCommand>(Constants.WindowsService.Queue))
                 .Logging(l => l.NLog())
                 .Serialization(s => s.UseNewtonsoftJson())
                 .Transport(t => t.UseMsmqAsOneWayClient())
-                .Start();
+                .Start())
+            {
 
             // The action is queued as a request; the job does not wait for the service to start or
             // stop. Wait on Send only confirms the message was queued.
@@ -40,6 +42,7 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             
             // send message
             bus.Send(command).Wait();
+            }
         }
 
 
