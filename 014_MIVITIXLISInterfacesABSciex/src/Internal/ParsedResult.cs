@@ -31,11 +31,10 @@ namespace MIVITIX.LIS.Interfaces.ABSciex.Internal
                     if (!string.IsNullOrEmpty(_orderCode))
                     {
                         // The length check is on the untrimmed code, so a code of 11 characters or
-                        // fewer stays null rather than being returned whole.
-                        if (_orderCode.Length > 11)
+                        // fewer stays null rather than being returned whole; so does one shorter
+                        // than 11 characters once trimmed.
+                        if (_orderCode.Length > 11 && _orderCode.Trim().Length >= 11)
                         {
-                            // Trimming before Substring means a trimmed code shorter than 11
-                            // characters throws here.
                             _parsedOrderCode = _orderCode.Trim().Substring(0, 11);
                         }
                     }
