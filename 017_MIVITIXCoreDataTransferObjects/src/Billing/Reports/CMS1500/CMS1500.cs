@@ -109,9 +109,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports.CMS1500
                 var _diagnoses = new Dictionary<string, string>();
                 int _counter = 0;
                 // Letters follow the set's enumeration order, in practice first appearance for a
-                // set with no removals; a thirteenth distinct code overruns the twelve letters and
-                // throws.
-                foreach (var _dx in _distinctDX)
+                // set with no removals; distinct codes beyond the twelve letters are not mapped.
+                foreach (var _dx in _distinctDX.Take(_keys.Length))
                 {
                     _diagnoses.Add(_keys[_counter], _dx);
                     _counter++;
