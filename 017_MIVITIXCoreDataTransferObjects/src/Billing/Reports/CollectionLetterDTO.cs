@@ -33,9 +33,17 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
 
         public BillingSendingStatus SendingStatus { get; set; }
 
-        public ResponsiblePartyDTO ResponsiblePartyContact { get; set; }
+        public ResponsiblePartyDTO ResponsiblePartyContact
+        {
+            get { return base.ResponsiblePartyContact; }
+            set { base.ResponsiblePartyContact = value; }
+        }
 
-        public ResponsiblePartyDTO ResponsiblePartyAttorney { get; set; }
+        public ResponsiblePartyDTO ResponsiblePartyAttorney
+        {
+            get { return base.ResponsiblePartyAttorney; }
+            set { base.ResponsiblePartyAttorney = value; }
+        }
 
         #endregion
 
