@@ -30,7 +30,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
         /// <summary>
         /// An absent birth date prints as an empty string rather than a default date.
         /// </summary>
-        public string PatientBirthDateFormatted => PatientBirthDate is null ? string.Empty : PatientBirthDate.Value.ToLocalTime().ToShortDateString();
+        public string PatientBirthDateFormatted => PatientBirthDate is null ? string.Empty : PatientBirthDate.Value.ToShortDateString();
 
         public string ClientCityName { get; set; }
         public string ClientState { get; set; }
