@@ -26,9 +26,9 @@ public class OrderMedicationDTO : LISDTO
     {
         Id = e.Id;
         OrderId = e.OrderId;
-        // e.Medication is dereferenced here, so the null check below does not protect these lines.
-        Code = e.Medication.Code;
-        Name = e.Medication.Name;
+        // e.Medication may not be loaded, so these lines read it null-safely.
+        Code = e.Medication?.Code;
+        Name = e.Medication?.Name;
         MedicationId = e.MedicationId;
         Confirm = e.Confirm;
         Active = e.Active;
