@@ -26,9 +26,9 @@ public class RequisitionMedicationDTO : LISDTO
         RequisitionId = e.RequisitionId;
         MedicationId = e.MedicationId;
         Confirm = e.Confirm;
-        // e.Medication must be loaded; it is used before the null check below.
-        Code = e.Medication.Code;
-        Name = e.Medication.Name;
+        // Code and Name stay null when e.Medication is not loaded.
+        Code = e.Medication?.Code;
+        Name = e.Medication?.Name;
         Active = e.Active;
         Id = e.Id;
         // ConfirmatoryTestIds stays null when tests are not loaded; callers must treat null and
