@@ -26,8 +26,8 @@ namespace MIVITIX.Core.DataTransferObjects
         }
 
         /// <summary>
-        /// Overrides Equals without GetHashCode, so hash-based collections still use reference
-        /// hashing and may not treat equal-Id objects as duplicates.
+        /// Overrides Equals and GetHashCode together, so hash-based collections treat
+        /// equal-Id objects as duplicates.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -37,6 +37,11 @@ namespace MIVITIX.Core.DataTransferObjects
             }
 
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
     }
 }

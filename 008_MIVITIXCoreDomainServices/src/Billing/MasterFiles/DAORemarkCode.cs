@@ -164,9 +164,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.MasterFiles
                 var paymentChargeBasicDto = paymentChargeBasicDtoList.FirstOrDefault(x => x.Id == id);
 
                 // Several payment charges can point to the same charge, so their remark codes are
-                // merged here. Distinct compares the RemarkCodeDTO instances themselves, so a code
-                // shared by two payment charges stays duplicated unless RemarkCodeDTO defines its
-                // own equality.
+                // merged here. Distinct compares the RemarkCodeDTOs by Id, so a code shared by two
+                // payment charges is listed once.
                 var remarkCodeDTOs = billingRemarkCodesList.Where(x => x.ChargeId == id).SelectMany(x => x.RemarkCodes).Distinct().ToList();
 
                 // A charge with no remark codes adds nothing to the result.
