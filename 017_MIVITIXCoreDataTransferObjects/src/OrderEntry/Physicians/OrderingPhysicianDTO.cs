@@ -47,12 +47,13 @@ namespace MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians
         /// </param>
         public OrderingPhysicianDTO(OrderingPhysicianDTO ordering)
         {
-            // Copy constructor: NPI is not copied and stays null; a null argument throws.
+            // Copy constructor: all values are copied, including NPI; a null argument throws.
             this.Id = ordering.Id;
             this.OrderId = ordering.OrderId;
             this.Active = ordering.Active;
             this.Code = ordering.Code;
             this.Name = ordering.Name;
+            this.NPI = ordering.NPI;
         }
     }
 }
