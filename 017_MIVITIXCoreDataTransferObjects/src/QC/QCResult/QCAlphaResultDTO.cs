@@ -57,6 +57,8 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
         {
             get
             {
+                if (QcLotDto == null)
+                    return string.Empty;
                 if (QcLotDto.QCLotType != QCLotType.Numeric)
                     return QcLotDto.AlphaExpectedResult;
                 // SingleOrDefault throws when more than one active entry matches the test.
