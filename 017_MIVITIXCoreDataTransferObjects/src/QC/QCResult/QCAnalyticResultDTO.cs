@@ -94,8 +94,8 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
 
                 if (ResultType == QCLotType.Numeric)
                 {
-                    // Numeric results must be parseable, otherwise float.Parse throws.
-                    var flo = float.Parse(Result);
+                    // A numeric lot with non-numeric text gets no flag.
+                    if (!float.TryParse(Result, out var flo)) return string.Empty;
                     var qcNr = QcLotDto.NumericResults.SingleOrDefault(nr => nr.TestId == TestId);
                     if (qcNr == null)
                         return string.Empty;
@@ -109,9 +109,9 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
                         return "In";
                     }
                 }
-                // Single throws unless exactly one alpha entry matches the result.
-                var qcAr = QcLotDto.AlphaResults.Single(a => a.Result == Result);
-                return qcAr.Flag?.ToString() ?? string.Empty;
+                // Only the active alpha entry matching the result counts; no match returns no flag.
+                var qcAr = QcLotDto.AlphaResults.SingleOrDefault(a => a.Result == Result && a.Active);
+                return qcAr?.Flag?.ToString() ?? string.Empty;
             }
         }
     }
