@@ -25,9 +25,9 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
         public string QcControlMeasuringUnit { get; set; }
         /// <summary>
         /// Uses the unit of the first active numeric setting for this test in the lot, else the
-        /// control's own unit. Throws if QcLotDto or its NumericResults is null.
+        /// control's own unit, also with no lot. Throws if the lot's NumericResults is null.
         /// </summary>
-        public string MeasuringUnit => QcLotDto.NumericResults.FirstOrDefault(t => t.TestId == TestId && t.Active)?.MeasuringUnitName ?? QcControlMeasuringUnit;
+        public string MeasuringUnit => QcLotDto?.NumericResults.FirstOrDefault(t => t.TestId == TestId && t.Active)?.MeasuringUnitName ?? QcControlMeasuringUnit;
         public bool MissingLot { get; set; }
         public bool MissingLotTest { get; set; }
         public string MissingLotTests { get; set; }
@@ -64,7 +64,7 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
         /// Numeric lots show the bracketed range of the active setting for this test; other lots
         /// show the expected alpha results.
         /// </summary>
-        public string PreviewExpectedResult => QcLotDto.QCLotType == QCLotType.Numeric ?
+        public string PreviewExpectedResult => QcLotDto == null ? string.Empty : QcLotDto.QCLotType == QCLotType.Numeric ?
                 QcLotDto.NumericResults.Where(n => n.TestId == TestId && n.Active).Select(n => n.ExpectedResult).SingleOrDefault() :
                 QcLotDto.AlphaExpectedResult;
         public string PreviewResultFlag
@@ -77,8 +77,8 @@ namespace MIVITIX.Core.DataTransferObjects.QC.QCResult
 
                 if (QcLotDto.QCLotType == QCLotType.Numeric)
                 {
-                    // float.Parse throws when a numeric lot gets non-numeric text.
-                    var resultParsed = float.Parse(Result);
+                    // A numeric lot with non-numeric text gets no flag.
+                    if (!float.TryParse(Result, out var resultParsed)) return string.Empty;
                     var nr = QcLotDto.NumericResults.SingleOrDefault(n => n.TestId == TestId && n.Active);
                     // Bounds are inclusive: with range 2 to 5, a result of 5 is "In" and 5.1 is
                     // "Out". A null bound makes its comparison false, so that side never flags
