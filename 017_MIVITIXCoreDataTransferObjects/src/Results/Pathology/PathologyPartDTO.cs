@@ -44,6 +44,6 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Pathology
         /// Gets the child list.
         /// </summary>
         /// <value>The child list.</value>
-        public ArrayList ChildList => new ArrayList { Images.ToArray() };
+        public ArrayList ChildList => new ArrayList(Images.ToArray());
     }
 }
