@@ -29,9 +29,9 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             Status = entity.Status;
             SelectedTestsId = entity.Tests?.Select(x => x.TestId);
             var separador = ";"; 
-            // Tests joined with ";", e.g. "CBC;TSH"; a null Tests collection throws here, and
-            // every test needs its Test loaded.
-            SelectedTestsNames = string.Join(separador, entity.Tests?.Select(x => x.Test.Name));
+            // Tests joined with ";", e.g. "CBC;TSH"; a null Tests collection gives an empty string,
+            // and every test needs its Test loaded.
+            SelectedTestsNames = string.Join(separador, entity.Tests?.Select(x => x.Test.Name) ?? Enumerable.Empty<string>());
             SelectAutomaticallyAllTests = entity.SelectAutomaticallyAllTests;
 
             // Only Email and Fax set EmailFax; any other destination type leaves it null.
@@ -61,8 +61,8 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             Status = entity.Status;
             SelectedTestsId = entity.Tests?.Select(x => x.TestId);
             var separador = ";";
-            // Needs Tests and each Test loaded, or the join throws.
-            SelectedTestsNames = string.Join(separador, entity.Tests?.Select(x => x.Test.Name));
+            // Each test needs its Test loaded, or the join throws.
+            SelectedTestsNames = string.Join(separador, entity.Tests?.Select(x => x.Test.Name) ?? Enumerable.Empty<string>());
             SelectAutomaticallyAllTests = entity.SelectAutomaticallyAllTests;
 
             switch (DestinationType)
