@@ -38,6 +38,7 @@ public class PatientDTOProfile : Profile
             .ForMember(x => x.Medications, x => x.Ignore())
             .ForMember(x => x.Contacts, x => x.Ignore())
             .ForMember(x => x.Attorney, x => x.Ignore())
+            .ForMember(x => x.ZipCode, x => x.Ignore())
             .ForAllMembers(opts => opts.Condition((src, dest, srcMember) => srcMember != null));
     }
 }
