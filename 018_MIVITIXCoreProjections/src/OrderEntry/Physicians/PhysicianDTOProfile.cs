@@ -14,7 +14,9 @@ namespace MIVITIX.Core.Projections.OrderEntry.Physicians
             CreateMap<Physician, PhysicianDTO>()
                 .ForMember(x => x.City, x => x.MapFrom(p => p.City.Name))
                 .ForMember(x => x.State, x => x.MapFrom(p => p.State.Name))
-                .ReverseMap();
+                .ReverseMap()
+                .ForPath(p => p.City.Name, o => o.Ignore())
+                .ForPath(p => p.State.Name, o => o.Ignore());
         }
     }
 }
