@@ -124,9 +124,10 @@ namespace App.Billing
 		{
 			entity.Code = Code.Text.Trim();
 			entity.Name = GroupName.Text.Trim();
-			// The group gets the next ordinal after the current maximum, so a maximum of 7 gives
+			// A new group gets the next ordinal after the current maximum, so a maximum of 7 gives
 			// 8. The call waits synchronously for the background query.
-			entity.OrdinalNumber = GetMaxOrdinalNumberAsync().Result + 1;
+			if (registering)
+				entity.OrdinalNumber = GetMaxOrdinalNumberAsync().Result + 1;
 		}
 
 		private void LoadEntity(TestGroupDTO entity)
@@ -327,8 +328,10 @@ namespace App.Billing
 			if (disposing && (components != null))
 			{
 				components.Dispose();
-				// The form owns _serviceTest, so it is disposed together with the designer
-				// components.
+			}
+			if (disposing && (_serviceTest != null))
+			{
+				// The form owns _serviceTest, so it is disposed together with the form.
 				_serviceTest.Dispose();
 			}
 			base.Dispose(disposing);
