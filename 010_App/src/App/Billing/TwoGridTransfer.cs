@@ -445,14 +445,14 @@ namespace App.Billing
                     break;
                 case InsertType.After:
                     {
-                        // Going forwards with one fixed index pushes each earlier item down, so
-                        // items after the first land in reverse order.
+                        // Going forwards with the index stepping up by one keeps the dropped
+                        // block in source order.
                         targetNewIndex = targetRowIndex + 1;
                         int j = 0;
                         while (j < itemsToMove.Count)
                         {
                             TDTOEntity item = itemsToMove[j];
-                            targetGridItemSource.Insert(targetNewIndex, item);
+                            targetGridItemSource.Insert(targetNewIndex + j, item);
                             j++;
                         }
                         break;
@@ -466,7 +466,7 @@ namespace App.Billing
                         while (j < itemsToMove.Count)
                         {
                             TDTOEntity item = itemsToMove[j];
-                            targetGridItemSource.Insert(targetNewIndex, item);
+                            targetGridItemSource.Insert(targetNewIndex + j, item);
                             j++;
                         }
                         break;
