@@ -26,14 +26,16 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
 
             // A new one-way bus is configured for every run. Wait lets send failures propagate to
             // Hangfire as exceptions.
-            new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                    .Routing(r => r.TypeBased().Map<ExecuteAutovalidationCommand>(QueueName))
                    .Logging(logger => logger.NLog())
                    .Serialization(serializer => serializer.UseNewtonsoftJson())
                    .Transport(transport => transport.UseMsmqAsOneWayClient())
-                   .Start()
-                   .Send(new ExecuteAutovalidationCommand() { Type = autovalidationType, DateTime = DateTime.UtcNow })
-                   .Wait();
+                   .Start())
+            {
+                bus.Send(new ExecuteAutovalidationCommand() { Type = autovalidationType, DateTime = DateTime.UtcNow }).Wait();
+            }
         }
 
         private void EnsureQueueExists()

@@ -28,14 +28,16 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             // The queue must exist and be transactional before sending.
             EnsureQueueExists();
             // Wait surfaces send failures to Hangfire, which can then retry the run.
-            new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                    .Routing(r => r.TypeBased().Map<DetectExpiredStandingOrderCommand>(QueueName))
                    .Logging(logger => logger.NLog())
                    .Serialization(serializer => serializer.UseNewtonsoftJson())
                    .Transport(transport => transport.UseMsmqAsOneWayClient())
-                   .Start()
-                   .Send(new DetectExpiredStandingOrderCommand(DateTime.UtcNow))
-                   .Wait();
+                   .Start())
+            {
+                bus.Send(new DetectExpiredStandingOrderCommand(DateTime.UtcNow)).Wait();
+            }
         }
 
         private void EnsureQueueExists()

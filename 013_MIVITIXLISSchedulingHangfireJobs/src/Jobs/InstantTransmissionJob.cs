@@ -34,12 +34,13 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             // The queue must exist and be transactional before the bus starts, so the send has a
             // destination.
             EnsureQueueExists();
-            IMsmqBus bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (IMsmqBus bus = new MsmqBusFluentConfigurer(activator)
                 .Routing(r => r.TypeBased().Map<ExecuteResendTransmissionCommand>(QueueName))
                 .Logging(logger => logger.NLog())
                 .Serialization(serializer => serializer.UseNewtonsoftJson())
                 .Transport(transport => transport.UseMsmqAsOneWayClient())
-                .Start();
+                .Start())
             try
             {
                 var command = new ExecuteResendTransmissionCommand(transmissionId);

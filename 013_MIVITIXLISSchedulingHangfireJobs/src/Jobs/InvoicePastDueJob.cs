@@ -26,14 +26,16 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs
             EnsureQueueExists();
             // ReferenceDatetime is the UTC time of this run. Wait surfaces send failures to
             // Hangfire.
-            new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                    .Routing(r => r.TypeBased().Map<DetectPastDueInvoiceCommand>(QueueName))
                    .Logging(logger => logger.NLog())
                    .Serialization(serializer => serializer.UseNewtonsoftJson())
                    .Transport(transport => transport.UseMsmqAsOneWayClient())
-                   .Start()
-                   .Send(new DetectPastDueInvoiceCommand() { ReferenceDatetime = DateTime.UtcNow })
-                   .Wait();
+                   .Start())
+            {
+                bus.Send(new DetectPastDueInvoiceCommand() { ReferenceDatetime = DateTime.UtcNow }).Wait();
+            }
         }
         private void EnsureQueueExists()
         {

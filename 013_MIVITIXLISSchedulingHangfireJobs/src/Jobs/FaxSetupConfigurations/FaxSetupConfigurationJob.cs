@@ -30,13 +30,15 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.FaxSetupConfigurations
 
             // As a one-way client the bus has no input queue of its own and can only send.
             // SetupFaxPlusConfiguration is routed to the incoming command queue.
-            var bus = new MsmqBusFluentConfigurer(new BuiltinHandlerActivator())
+            using (var activator = new BuiltinHandlerActivator())
+            using (var bus = new MsmqBusFluentConfigurer(activator)
                 .Routing((router) =>
                     Routing.TypeBased(router).Map<SetupFaxPlusConfiguration>(Settings.IncomingCommandQueueName))
                 .Logging((logging) => logging.NLog())
                 .Serialization(serialization => serialization.UseNewtonsoftJson())
                 .Transport(transport => transport.UseMsmqAsOneWayClient())
-                .Start();
+                .Start())
+            {
 
             // The parameter values are copied as they are, with no checks for null or empty
             // strings.
@@ -50,6 +52,7 @@ namespace MIVITIX.LIS.Scheduling.Hangfire.Jobs.Jobs.FaxSetupConfigurations
             // Send is asynchronous. Waiting blocks the job until the command is handed to MSMQ, so
             // any send failure faults this execution instead of being lost after the job ends.
             bus.Send(command).Wait();
+            }
         }
 
         private void CheckExecutionServerMsmqInstallation()
