@@ -27,6 +27,6 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
         /// empty string.
         /// </summary>
         public string OrderDateFormatted => OrderDate?.ToLocalTime().ToShortDateString() ?? string.Empty; 
-        public string PatientBirthDateFormatted => PatientBirthDate?.ToLocalTime().ToShortDateString() ?? string.Empty;
+        public string PatientBirthDateFormatted => PatientBirthDate?.ToShortDateString() ?? string.Empty;
     }
 }

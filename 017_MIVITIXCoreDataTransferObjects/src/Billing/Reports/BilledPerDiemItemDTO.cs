@@ -18,9 +18,8 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
         public string PatientFullName { get; set; }
         public DateTime? PatientBirthDate { get; set; }
         /// <summary>
-        /// A missing birth date shows as an empty string; otherwise the date is formatted in local
-        /// time.
+        /// A missing birth date shows as an empty string; otherwise the date is formatted as stored.
         /// </summary>
-        public string PatientBirthDateFormatted => PatientBirthDate == null ? "" : PatientBirthDate.Value.ToLocalTime().ToShortDateString();
+        public string PatientBirthDateFormatted => PatientBirthDate == null ? "" : PatientBirthDate.Value.ToShortDateString();
     }
 }

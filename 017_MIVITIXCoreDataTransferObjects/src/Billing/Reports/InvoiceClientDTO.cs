@@ -46,7 +46,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
         /// <summary>
         /// A null birth date shows as an empty string.
         /// </summary>
-        public string PatientBirthDateFormatted => PatientBirthDate == null ? string.Empty : PatientBirthDate.Value.ToLocalTime().ToShortDateString();
+        public string PatientBirthDateFormatted => PatientBirthDate == null ? string.Empty : PatientBirthDate.Value.ToShortDateString();
 
         public string ClientCityName { get; set; }
         public string ClientState { get; set; }

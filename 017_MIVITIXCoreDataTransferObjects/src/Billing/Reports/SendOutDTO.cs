@@ -25,7 +25,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports
         public string ClientName { get; set; }
 
         public DateTime? PatientBirthDate { get; set; }
-        public string PatientBirthDateFormatted => PatientBirthDate == null ? string.Empty : PatientBirthDate.Value.ToLocalTime().ToShortDateString();
+        public string PatientBirthDateFormatted => PatientBirthDate == null ? string.Empty : PatientBirthDate.Value.ToShortDateString();
 
         public int TestId { get; set; }
         public string TestCode { get; set; }

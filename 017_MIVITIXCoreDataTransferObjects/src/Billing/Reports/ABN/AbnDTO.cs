@@ -31,9 +31,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Reports.ABN
                     return string.Empty;
                 }
 
-                // The birth date is converted to local time first, so a value stored as UTC
-                // midnight can show as the day before in zones west of UTC.
-                return this.PatientBirthDate.Value.ToLocalTime().ToShortDateString();
+                return this.PatientBirthDate.Value.ToShortDateString();
             }
         }
 
