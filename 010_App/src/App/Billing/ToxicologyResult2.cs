@@ -903,7 +903,7 @@ namespace App.Billing {
         
         /// <summary>
         /// Numeric results are compared as decimals, so "1.50" and "1.5" count as unchanged. If
-        /// either side fails to parse, this returns true, even when both texts are identical. Two
+        /// either side fails to parse, the two texts are compared as exact ordinal strings. Two
         /// empty values on the matching side are never a change.
         /// </summary>
         public bool HasResultChange {
@@ -929,7 +929,7 @@ namespace App.Billing {
                         }
                     }
 
-                    return true;
+                    return (string.CompareOrdinal(this.Result, this.SourceResult) != 0);
                 }
                 
                 return (string.CompareOrdinal(this.SpecialResult, this.SourceSpecialResult) != 0);

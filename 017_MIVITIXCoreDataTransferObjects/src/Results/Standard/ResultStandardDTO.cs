@@ -265,15 +265,15 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Standard
                     this.ResultType == ResultType.Calculated || this.ResultType == ResultType.Ratio)
                 {
                     // Both sides must parse before values are compared. If either side is
-                    // non-numeric, including an empty string against "5", the result counts as
-                    // changed.
+                    // non-numeric, the two values are compared as exact ordinal text, so an
+                    // empty string against "5" counts as changed.
                     if (decimal.TryParse(this.Result, out var newResult) &&
                         decimal.TryParse(this.SourceResult, out var oResult))
                     {
                         return newResult != oResult;
                     }
 
-                    return true;
+                    return string.CompareOrdinal(this.Result, this.SourceResult) != 0;
                 }
 
                 // Exact ordinal text comparison; case and whitespace differences count as changes.

@@ -97,19 +97,15 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Toxicology
                 if (string.IsNullOrEmpty(SourceResult) && string.IsNullOrEmpty(Result))
                     return false;
 
-                // Numeric results compare by value, so "5" and "5.0" count as unchanged. An
-                // unparsable current or source value always counts as changed, even when the text
-                // is the same.
-                if (ResultType == ResultType.Numeric)
+                // Numeric results compare by value, so "5" and "5.0" count as unchanged. When
+                // either value doesn't parse, the raw text is compared below.
+                if (ResultType == ResultType.Numeric &&
+                    DecimalResult != null && decimal.TryParse(SourceResult, out var sourceDecimalResult))
                 {
-                    decimal sourceDecimalResult;
-
-                    return !(DecimalResult != null &&
-                             decimal.TryParse(SourceResult, out sourceDecimalResult) &&
-                             sourceDecimalResult == DecimalResult);
+                    return sourceDecimalResult != DecimalResult;
                 }
 
-                // Special results compare SpecialResult; all other non-numeric types compare the
+                // Special results compare SpecialResult; all other types compare the
                 // raw text ordinally.
                 if (ResultType != ResultType.Special) return string.CompareOrdinal(Result, SourceResult) != 0;
 
