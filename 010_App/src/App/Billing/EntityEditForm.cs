@@ -354,7 +354,7 @@ namespace App.Billing
                 e.SuppressKeyPress = true;
                 toolbar.ClickCancel();
             }
-            else if (e.KeyData.HasFlag(Keys.Control | Keys.Delete))
+            else if (e.Control && e.KeyCode == Keys.Delete)
             {
                 e.SuppressKeyPress = true;
                 toolbar.ClickReset();
