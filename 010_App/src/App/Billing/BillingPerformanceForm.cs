@@ -90,10 +90,12 @@ namespace App.Billing
             // Patches the active filter before saving, so the saved layout leaves out the
             // condition on the index field's prefilter column. A null column name is passed as an
             // empty string.
+            var liveCriteria = pivotGridControl.ActiveFilterCriteria;
             pivotGridControl.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl.ActiveFilterCriteria, fieldIndex.PrefilterColumnName ?? "");
             using (MemoryStream stream = new MemoryStream())
             {
                 pivotGridControl.SaveLayoutToStream(stream);
+                pivotGridControl.ActiveFilterCriteria = liveCriteria;
                 return stream.ToArray();
             }
         }

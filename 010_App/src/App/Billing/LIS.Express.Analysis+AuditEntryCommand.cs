@@ -132,9 +132,11 @@ internal class AuditMetricsForm : ScannerForm
 		// The active filter is passed through CriteriaPatcherSkipProperties with the date column
 		// name before saving, so the saved bytes hold the patched criteria rather than the raw
 		// date filter.
+		var liveCriteria = pivotGridControl1.ActiveFilterCriteria;
 		pivotGridControl1.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl1.ActiveFilterCriteria, propertiesFields.PrefilterColumnName ?? "");
 		MemoryStream memoryStream = new MemoryStream();
 		pivotGridControl1.SaveLayoutToStream(memoryStream);
+		pivotGridControl1.ActiveFilterCriteria = liveCriteria;
 		return memoryStream.ToArray();
 	}
 

@@ -136,13 +136,16 @@ namespace App.Billing
         private byte[] GetLayoutData()
         {
             // Before serializing, the active filter is replaced by its patched form keyed on the
-            // period column. This keeps the period criteria handled separately from the saved
-            // layout. A null column name is passed as an empty string.
+            // period column, and the live filter is put back after saving. This keeps the period
+            // criteria handled separately from the saved layout. A null column name is passed as
+            // an empty string.
+            var liveCriteria = pivotGridControl.ActiveFilterCriteria;
             pivotGridControl.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl.ActiveFilterCriteria, periodField.PrefilterColumnName ?? "");
 
             using (var memoryStream = new MemoryStream())
             {
                 pivotGridControl.SaveLayoutToStream(memoryStream);
+                pivotGridControl.ActiveFilterCriteria = liveCriteria;
                 return memoryStream.ToArray();
             }
         }

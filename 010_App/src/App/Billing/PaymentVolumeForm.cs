@@ -112,9 +112,11 @@ namespace App.Billing
         {
             // The filter is patched before saving, so the stored layout holds the patched
             // criteria; a null prefilter column name is passed as an empty string.
+            var liveCriteria = pivotGridControl1.ActiveFilterCriteria;
             pivotGridControl1.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(pivotGridControl1.ActiveFilterCriteria, fieldNumberOfAssay.PrefilterColumnName ?? "");
             var memoryStream = new MemoryStream();
             pivotGridControl1.SaveLayoutToStream(memoryStream);
+            pivotGridControl1.ActiveFilterCriteria = liveCriteria;
             return memoryStream.ToArray();
         }
 

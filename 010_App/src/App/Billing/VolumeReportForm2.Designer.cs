@@ -124,6 +124,7 @@ namespace App.Billing {
 
         private byte[] Layout()
         {
+            var liveCriteria = _pivotGridControl.ActiveFilterCriteria;
             _pivotGridControl.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(
                 _pivotGridControl.ActiveFilterCriteria,
                 _fieldDate.PrefilterColumnName ?? ""
@@ -132,6 +133,7 @@ namespace App.Billing {
             var stream = new MemoryStream();
 
             _pivotGridControl.SaveLayoutToStream(stream);
+            _pivotGridControl.ActiveFilterCriteria = liveCriteria;
 
             return stream.ToArray();
         }

@@ -298,9 +298,11 @@ namespace App.Billing
             // Before saving, the criteria is patched with the prefilter column name, or "" when
             // that is null, so the stored layout does not carry the date filter set by
             // OcultarFtrBasico.
+            var liveCriteria = this.pivotGridControl.ActiveFilterCriteria;
             this.pivotGridControl.ActiveFilterCriteria = CriteriaPatcherSkipProperties.Patch(this.pivotGridControl.ActiveFilterCriteria, this.feIdOrden.PrefilterColumnName ?? "");
             MemoryStream stream = new MemoryStream();
             this.pivotGridControl.SaveLayoutToStream(stream);
+            this.pivotGridControl.ActiveFilterCriteria = liveCriteria;
             return stream.ToArray();
         }
 
