@@ -16,6 +16,8 @@ namespace App.Billing
 {
     internal partial class OrderResultGrid
     {
+        private int selectionRequestVersion;
+
         /// <summary>
         /// The status column's filter dropdown offers every order status, not only the ones in
         /// loaded rows (as OrderResultGridConfigurator.RegisterStatusValues). Add throws if the
@@ -60,6 +62,7 @@ namespace App.Billing
         private async void OnRowSelectedAsync(object sender, RowselectedEventArgs e)
         {
             var hasSelection = e.RowCount > 0;
+            var version = ++selectionRequestVersion;
             var selectedItems = (e.ListDto ?? Enumerable.Empty<MIVITIX.Core.DataTransferObjects.LISDTO>()).Cast<OrderDTO>().ToList();
             var nonLoadedOrders = selectedItems.Where(x => x.Code == null).Select(x => x.Id).OrderByDescending(x => x).ToList();
 
@@ -68,6 +71,8 @@ namespace App.Billing
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(394171), false, false, ParentFormState.Unlocked);
                 await orderLoader.AddToLoadWithPriority(nonLoadedOrders, cancellation.Token);
                 SplashHelper.CloseSplash(true);
+                if (version != selectionRequestVersion)
+                    return;
             }
 
             ValidateOrders(hasSelection, e.RowCount == 1, selectedItems);
