@@ -82,8 +82,8 @@ namespace App.Billing
                 if (qcControlResultDto == null) return;
 
                 // The key includes control, lot and test because DecimalValues can differ for each
-                // of them. QcLotDto must not be null here.
-                var dictionaryKeyOfControlTest = $"control_{qcControlResultDto.ControlId}_lot_{qcControlResultDto.QcLotDto.Id}_test_{qcControlResultDto.TestId}";
+                // of them. A result with no lot gets an empty lot part.
+                var dictionaryKeyOfControlTest = $"control_{qcControlResultDto.ControlId}_lot_{qcControlResultDto.QcLotDto?.Id}_test_{qcControlResultDto.TestId}";
                 if (textEditCache.ContainsKey(dictionaryKeyOfControlTest))
                 {
                     e.RepositoryItem = textEditCache[dictionaryKeyOfControlTest];
