@@ -21,6 +21,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         private GridView view;
         public RepositoryItemGridLookUpEditBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+        /// <summary>Designer code lists every button after BeginInit, so the default one goes.</summary>
+        public override void BeginInit() => Buttons.Clear();
 
         /// <summary>The view the drop-down shows; like DevExpress's, it belongs to the lookup's own grid control from the start.</summary>
         public GridView View

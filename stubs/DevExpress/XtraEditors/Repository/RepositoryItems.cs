@@ -51,7 +51,7 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseKeyDown(object sender, KeyEventArgs e) => KeyDown?.Invoke(sender, e);
         internal void RaiseClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);
 
-        public void BeginInit() { }
+        public virtual void BeginInit() { }
         public void EndInit() => OnPropertiesChanged();
         public void BeginUpdate() { }
         public void EndUpdate() => OnPropertiesChanged();
