@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using App.Billing;
 using DevExpress.Utils.Behaviors;
@@ -8,6 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using LIS.Automapper;
 using LIS.Controls.DevExpressControls.GridControl;
+using LIS.Express.Controls.AdvancedTextEdit;
 using LIS.Express.Forms.MasterFiles.Tests;
 using LIS.Express.Forms.Security.ViewModels;
 using LIS.Forms.Main;
@@ -36,6 +38,7 @@ using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.Environment;
 using Xunit;
 using TestEntity = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test;
+using TestGroup = MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.TestGroup;
 
 namespace LIS.Tests
 {
@@ -298,6 +301,30 @@ namespace LIS.Tests
                 Assert.Equal(new[] { 2 }, engine.GetIds());
                 Assert.Equal(new[] { 1 }, ((System.Data.DataTable)sourceGrid.DataSource).Select().Select(r => (int)r["Id"]).ToArray());
             }
+        }
+
+        [Fact]
+        public void TestGroups_SaveAnEdit_KeepsTheGroupsPlace()
+        {
+            SignIn();
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                unitOfWork.Insert(new TestGroup { Code = "CHEM", Name = "Chemistry", OrdinalNumber = 1, Active = true });
+                unitOfWork.Insert(new TestGroup { Code = "HEME", Name = "Hematology", OrdinalNumber = 2, Active = true });
+                unitOfWork.Commit();
+            }
+            // GridForm cannot be built here (its layout box stops on hidden button tags): the form gets only the two
+            // editors that the editor's save callback, FillEntity, reads.
+            var form = (TestGroupForm)FormatterServices.GetUninitializedObject(typeof(TestGroupForm));
+            foreach (var name in new[] { "Code", "GroupName" })
+                typeof(TestGroupForm).GetField(name, Private).SetValue(form, new AdvancedTextEdit { Text = "CHEM" });
+            var fill = typeof(TestGroupForm).GetMethod("FillEntity", Private);
+            var edited = new TestGroup { Code = "CHEM", Name = "Chemistry", OrdinalNumber = 1 };
+            var added = new TestGroup();
+            fill.Invoke(form, new object[] { edited, false });
+            fill.Invoke(form, new object[] { added, true });
+
+            Assert.Equal((1, 3), (edited.OrdinalNumber, added.OrdinalNumber));
         }
 
         private sealed class Codes : IDtoRepository<CptCodeDTO>

@@ -1,9 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using App.Billing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using LIS.Express.Controls.OrderRequisitionAdditionalOptions;
+using LIS.Express.Forms.AOE;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Archive.Helpers;
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.LorreDorIntegr;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.AOEs;
@@ -24,6 +32,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Requisitions;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.SpecimenStorage;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.ReferenceLab;
 using MIVITIX.LIS.Environment;
 using Xunit;
 using Lock = MIVITIX.Core.Domain.Data.Entities.System.Lock;
@@ -396,6 +405,49 @@ namespace LIS.Tests
             }
             using (IUnitOfWork unitOfWork = Data())
                 Assert.Equal(new[] { "No" }, unitOfWork.GetRepository<OrderTestTypeAnswer>().GetAll().Where(a => a.OrderId == order.Id).Select(a => a.Text).ToArray());
+        }
+
+        [Fact]
+        public void AoeAnswers_ClickAnUnansweredYesNoRowAfterAnAnsweredOneAndSave_KeepsItUnanswered()
+        {
+            var rows = new List<AnswerGridControlViewModel>
+            {
+                new AnswerGridControlViewModel { Test = "GLU", QuestionCode = "Q1", QuestionText = "Fasting?", AnswerType = AnswerType.YesNo, Text = "Yes" },
+                new AnswerGridControlViewModel { Test = "NA", QuestionCode = "Q2", QuestionText = "Pregnant?", AnswerType = AnswerType.YesNo },
+            };
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var aoe = new ExpressOrderRequisitionAOE { Dock = DockStyle.Fill };
+                form.Controls.Add(aoe);
+                aoe.SetInfo(rows);
+                aoe.Initialize();
+                form.Show();
+                Pump();
+
+                var view = Field<GridView>(aoe, "GridView1");
+                Point second = ((GridViewInfo)view.GetViewInfo()).RowsInfo[1].Bounds.Location + new Size(5, 5);
+                aoe.GetType().GetMethod("GridView1_MouseDown", Private).Invoke(aoe, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, second.X, second.Y, 0) });
+                Field<SimpleButton>(aoe, "BtnSave").PerformClick();
+
+                Assert.Null(rows[1].Text);
+            }
+        }
+
+        [Fact]
+        public void AoeAnswerPanel_ClearThenSave_ClearsTheTextAndOnlySaveRaisesAnswerSaved()
+        {
+            // The answer panel as AoeAnswersForm builds it (testAnswerControl / designAnswerControl).
+            var control = new AnswerControl();
+            int saved = 0;
+            control.AnswerSaved += (s, e) => saved++;
+            Control answer = Field<Control>(control, "txtAnswerText");
+            answer.Text = "Positive";
+
+            Field<Button>(control, "btnClear").PerformClick();
+            Assert.Equal((string.Empty, 0), (answer.Text, saved));
+
+            Field<Button>(control, "btnSave").PerformClick();
+            Assert.Equal(1, saved);
         }
     }
 }

@@ -6,8 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 using App.Billing;
 using AutoMapper.QueryableExtensions;
+using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using LIS.Automapper;
+using LIS.Express.Forms.Tools.Reports;
 using LIS.Express.ViewModels.Audit.Tests;
 using LIS.Forms.Main;
 using LIS.Services.Setting;
@@ -160,6 +162,16 @@ namespace LIS.Tests
             {
                 Licenses.Instance.ReleaseLicense();
             }
+        }
+
+        [Fact]
+        public void ReportLayouts_FilterWithATopLevelAggregate_IsKeptWhenTheDateFieldIsSkipped()
+        {
+            // A pivot filter holding an aggregate with no collection property, patched as the report screens do before saving.
+            CriteriaOperator filter = new BinaryOperator(new AggregateOperand(null, new OperandProperty("Amount"), Aggregate.Sum, null),
+                new OperandValue(5), BinaryOperatorType.Greater);
+
+            Assert.Same(filter, CriteriaPatcherSkipProperties.Patch(filter, "OrderDate"));
         }
 
         /// <summary>

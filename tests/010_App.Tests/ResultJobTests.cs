@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using App.Billing;
+using AutoMapper.QueryableExtensions;
 using DevExpress.XtraEditors;
+using LIS.Automapper;
 using LIS.Forms.Main;
 using MIVITIX.Core.BusinessLogic.Interfaces;
 using MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests;
@@ -28,6 +30,7 @@ using MIVITIX.Core.Domain.Data.Entities.Common.Comments;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.Entities.Rules.Calls;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.Core.Shared.Enums.Pathology;
 using MIVITIX.LIS.Environment;
 using Xunit;
 
@@ -383,6 +386,52 @@ namespace LIS.Tests
                 RatioFormulaDefinition.RefreshToxicologyTests(ratioResult, new List<IToxicologyTest> { operandResult }, unitOfWork);
 
             Assert.Equal(2.86m, ratioResult.DecimalResult);
+        }
+
+        [Fact]
+        public void ResultEntry_NumericResultStoredAsText_IsNoChangeUntilEdited()
+        {
+            SignIn();
+            (int order, int id) = SeedResult(TestType.Standard, ResultType.Numeric, ">100");
+            using (IUnitOfWork unitOfWork = Data())
+            {
+                M2MOrderTest stored = unitOfWork.GetRepository<M2MOrderTest>().GetAll().Single(r => r.Id == id);
+                (stored.Status, stored.Released) = (TestStatus.Released, true);
+                unitOfWork.Commit();
+            }
+
+            // ResultEntryForm.GetTestResultDtos loads the rows as grid items; its save sends a row whose comment alone changed.
+            using (var services = Service<ResultStandardServices>())
+            {
+                ResultStandardDTO result = services.GetResultByOrderId(new[] { order }).Cast<ResultStandardDTO>().Single();
+                Assert.False(new[] { result }.AsQueryable().ProjectTo<TestResultItem>(LISMapper.Instance.ConfigurationProvider).Single().HasChanges);
+                result.Comments = "Checked";
+                services.Save(new[] { result });
+            }
+
+            Assert.True(Stored(id).Released);
+        }
+
+        [Fact]
+        public void ResultModels_AcceptedQuantitativeAndScaledNumericResults_CountAndShowAsEntered()
+        {
+            Assert.True(new ResultStandardItem { Type = TestType.Quantitative, SourceUpdated = false, Updated = true }.HasChanges);
+
+            var model = new ResultReleaseStandardModel { ResultType = ResultType.Numeric, ResultScale = 2, ValidRun = new TestRunDTO { Result = "1234.5" } };
+            Assert.Equal(1234.5m.ToString("#,0.00"), model.ResultFormatted);
+        }
+
+        [Fact]
+        public void PathologyTemplates_PickTheReferencesCategory_ListsOnlyItsTemplates()
+        {
+            using (var form = new TemplateSelectionForm())
+            {
+                Field<ComboBoxEdit>(form, "templateCategoryComboBox").SelectedIndex = 2;
+
+                var shown = ((IEnumerable<PathologyTemplate>)Field<ListBoxControl>(form, "templateListControl").DataSource).ToList();
+                Assert.Equal(3, shown.Count);
+                Assert.All(shown, t => Assert.Equal(PathologyTemplateCategory.Referencies, t.Category));
+            }
         }
 
         /// <summary>A result of the toxicology screen as RatioFormulaDefinition reads and writes it.</summary>

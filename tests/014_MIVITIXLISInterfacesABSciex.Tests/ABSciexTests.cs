@@ -38,6 +38,8 @@ namespace MIVITIX.LIS.Interfaces.ABSciex.Tests
         [InlineData("24000000001-00", "24000000001", null)]
         [InlineData("240000000012", "24000000001", null)]
         [InlineData("24000000001", null, null)]
+        [InlineData("24000000001   ", "24000000001", 1)]
+        [InlineData("    2400000-01", null, 1)]
         public void SampleIdGivesOrderCodeAndRun(string sampleId, string orderCode, int? run)
         {
             var parsed = new ParsedResult(sampleId, "THC", "1");

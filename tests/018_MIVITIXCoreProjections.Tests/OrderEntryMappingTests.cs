@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using Xunit;
@@ -37,6 +39,18 @@ namespace MIVITIX.Core.Projections.Tests
             Assert.Equal(2, dto.MedicationCount);
             Assert.Equal(new[] { 3, 4 }, dto.Medications);
             Assert.Equal("INACTIVE", dto.StatusFormatted);
+        }
+
+        [Fact]
+        public void EditedPatientAndPhysicianMapBackWithoutNewLinkedRecords()
+        {
+            Patient patient = DataAccessMapper.Instance.Mapper.Map<PatientDTO, Patient>(new PatientDTO { Id = 5, FirstName = "Ann", ZipCodeId = 9, ZipCode = "12345" });
+            Physician physician = DataAccessMapper.Instance.Mapper.Map<PhysicianDTO, Physician>(new PhysicianDTO { Id = 4, LastName = "Lee", City = "Springfield", State = "IL" });
+
+            Assert.Equal(9, patient.ZipCodeId);
+            Assert.Null(patient.ZipCode);
+            Assert.Null(physician.City);
+            Assert.Null(physician.State);
         }
     }
 }
