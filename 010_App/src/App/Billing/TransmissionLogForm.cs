@@ -228,89 +228,83 @@ namespace App.Billing
             if (selected.Any())
             {
                 SplashHelper.ShowSplashForm(this, true, true, "Please wait...", "Loading requisitions...", false, false, ParentFormState.Locked);
-                var splashOpen = true;
                 try
                 {
-
-                // Both services stay alive until the picker dialog closes, because the dialog is
-                // shown inside these using blocks.
-                using (var service = ProviderService.Create<TransmissionService>())
-                {
-                    using (var serviceResu = ProviderService.Create<RequisitionService>())
+                    // Both services stay alive until the picker dialog closes, because the dialog is
+                    // shown inside these using blocks.
+                    using (var service = ProviderService.Create<TransmissionService>())
                     {
-                        // Transmission ids are mapped to requisition ids on a worker thread;
-                        // ToList completes the query before the service can be disposed.
-                        var ids = await Task.Run(() => service.GetRequisitionIds(selected.Select(s => s.Id)).ToList());
-
-                        // When the selected transmissions have no requisitions, the splash is
-                        // closed and no picker is opened.
-                        if (ids.Any())
+                        using (var serviceResu = ProviderService.Create<RequisitionService>())
                         {
-                            // The search rows are loaded by the requisition ids found above, in
-                            // the same worker-thread pattern.
-                            var resu = await Task.Run(() => serviceResu.GetRequisitionSearchById(ids).ToList());
+                            // Transmission ids are mapped to requisition ids on a worker thread;
+                            // ToList completes the query before the service can be disposed.
+                            var ids = await Task.Run(() => service.GetRequisitionIds(selected.Select(s => s.Id)).ToList());
 
-                            using (var picker = new InspectionGridForm(LabelConstants.RequisitionNumberUpperCase, EditableInspectionType.Requisition))
+                            // When the selected transmissions have no requisitions, the splash is
+                            // closed and no picker is opened.
+                            if (ids.Any())
                             {
-                                picker.BindToolbar<RequisitionSearchDTO>(l =>
-                                    l.SetDataSourceWithType(GridDataSourceType.List, resu)
-                                     .SetShowGroupPanel(true)
-                                     .ConfigureGrid(columns =>
-                                         columns.AddTextColumn(x => x.Code,
-                                                    column => column.WithCaption("CODE").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.LastName,
-                                                    column => column.WithCaption("LAST NAME"),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.FirstName,
-                                                    column => column.WithCaption("FIRST NAME"),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.BirthDate,
-                                                    column => column.WithCaption("BIRTH DATE").WithDisplayFormat("dd/MM/yyyy"),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.Client,
-                                                    column => column.WithCaption("CLIENT"),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.Unit,
-                                                    column => column.WithCaption("UNIT").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.RoomBed,
-                                                    column => column.WithCaption("ROOM / BED").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowSort(false),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.DisplayTest,
-                                                    column => column.WithCaption("TESTS").WithAllowSort(false),
-                                                    null, null, null, null, false, Priority2.None, null, false)
-                                                .AddTextColumn(x => x.Status,
-                                                    column => column.WithCaption("STATUS").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowSort(false),
-                                                    null, null, null, null, false, Priority2.None, null, false)));
-                                // Handlers are attached before the dialog is shown so resend and
-                                // refresh requests raised from the picker reach this form.
-                                picker.ResendRequested += ProcessRequisitionsAsync;
-                                picker.DataSourceRefreshing += RefreshRequisitionsAsync;
+                                // The search rows are loaded by the requisition ids found above, in
+                                // the same worker-thread pattern.
+                                var resu = await Task.Run(() => serviceResu.GetRequisitionSearchById(ids).ToList());
 
-                                // The splash must be closed before the modal dialog, or it would
-                                // stay on top of the picker while it is open.
+                                using (var picker = new InspectionGridForm(LabelConstants.RequisitionNumberUpperCase, EditableInspectionType.Requisition))
+                                {
+                                    picker.BindToolbar<RequisitionSearchDTO>(l =>
+                                        l.SetDataSourceWithType(GridDataSourceType.List, resu)
+                                         .SetShowGroupPanel(true)
+                                         .ConfigureGrid(columns =>
+                                             columns.AddTextColumn(x => x.Code,
+                                                        column => column.WithCaption("CODE").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.LastName,
+                                                        column => column.WithCaption("LAST NAME"),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.FirstName,
+                                                        column => column.WithCaption("FIRST NAME"),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.BirthDate,
+                                                        column => column.WithCaption("BIRTH DATE").WithDisplayFormat("dd/MM/yyyy"),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.Client,
+                                                        column => column.WithCaption("CLIENT"),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.Unit,
+                                                        column => column.WithCaption("UNIT").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.RoomBed,
+                                                        column => column.WithCaption("ROOM / BED").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowSort(false),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.DisplayTest,
+                                                        column => column.WithCaption("TESTS").WithAllowSort(false),
+                                                        null, null, null, null, false, Priority2.None, null, false)
+                                                    .AddTextColumn(x => x.Status,
+                                                        column => column.WithCaption("STATUS").WithAutoSizeMode(DataGridViewAutoSizeColumnMode.DisplayedCells).WithAllowSort(false),
+                                                        null, null, null, null, false, Priority2.None, null, false)));
+                                    // Handlers are attached before the dialog is shown so resend and
+                                    // refresh requests raised from the picker reach this form.
+                                    picker.ResendRequested += ProcessRequisitionsAsync;
+                                    picker.DataSourceRefreshing += RefreshRequisitionsAsync;
+
+                                    // The splash must be closed before the modal dialog, or it would
+                                    // stay on top of the picker while it is open.
+                                    SplashHelper.CloseSplash(true);
+                                    // The picker is modal; it is disposed by the using block once the
+                                    // dialog returns.
+                                    WinFormsHelpers.ShowDialogTracked(picker, this);
+                                }
+                            }
+                            else
+                            {
                                 SplashHelper.CloseSplash(true);
-                                splashOpen = false;
-                                // The picker is modal; it is disposed by the using block once the
-                                // dialog returns.
-                                WinFormsHelpers.ShowDialogTracked(picker, this);
                             }
                         }
-                        else
-                        {
-                            SplashHelper.CloseSplash(true);
-                            splashOpen = false;
-                        }
                     }
                 }
-                }
-                finally
+                catch
                 {
-                    if (splashOpen)
-                    {
-                        SplashHelper.CloseSplash(true);
-                    }
+                    SplashHelper.CloseSplash(true);
+                    throw;
                 }
             }
         }

@@ -51,51 +51,51 @@ public static partial class ExpressDocumentHelper
                 null, false, false, ParentFormState.Locked);
             try
             {
-            using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>()
-                .Create<DocumentService>();
-            using var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>()
-                .Create<ClientService>();
-            using var documentPickerExpressBasicEntityForm = new DocumentPickerForm();
-            if (orderCount)
-            {
-                var orderId = orderListId.First();
-                // The result is never read; this call only runs the lookup for the order.
-                var evoiceList = await Task.Run(() => clientService.EvoiceListByOrderId(orderId));
-                // Both loads run off the UI thread so the splash keeps painting; the picker itself
-                // is filled back on the UI thread.
-                var ret = await Task.Run(() => clientService.GetDocumentPickerListForOrder(orderId));
-                documentPickerExpressBasicEntityForm.LoadDocumentPickerList(ret);
-                // The splash must be closed before the modal picker opens, or it would stay over
-                // the locked parent while the dialog waits.
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(documentPickerExpressBasicEntityForm, parentForm) == DialogResult.OK)
+                using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                    .Create<DocumentService>();
+                using var clientService = GlobalConfiguration.Current.Services.Get<IProviderService>()
+                    .Create<ClientService>();
+                using var documentPickerExpressBasicEntityForm = new DocumentPickerForm();
+                if (orderCount)
                 {
-                    SplashHelper.ShowSplashForm(parentForm, true, true, Language.Instance.X(L.Documents),
-                        Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    // Only the single-order path sends this order's picked ids to
-                    // RunPrintDocumentLogic.
-                    var printList = documentPickerExpressBasicEntityForm.GetAllPickerIds();
-                    await Task.Run(() => documentService.RunPrintDocumentLogic(orderId,
-                        printList.ToList()));
+                    var orderId = orderListId.First();
+                    // The result is never read; this call only runs the lookup for the order.
+                    var evoiceList = await Task.Run(() => clientService.EvoiceListByOrderId(orderId));
+                    // Both loads run off the UI thread so the splash keeps painting; the picker itself
+                    // is filled back on the UI thread.
+                    var ret = await Task.Run(() => clientService.GetDocumentPickerListForOrder(orderId));
+                    documentPickerExpressBasicEntityForm.LoadDocumentPickerList(ret);
+                    // The splash must be closed before the modal picker opens, or it would stay over
+                    // the locked parent while the dialog waits.
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(documentPickerExpressBasicEntityForm, parentForm) == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(parentForm, true, true, Language.Instance.X(L.Documents),
+                            Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        // Only the single-order path sends this order's picked ids to
+                        // RunPrintDocumentLogic.
+                        var printList = documentPickerExpressBasicEntityForm.GetAllPickerIds();
+                        await Task.Run(() => documentService.RunPrintDocumentLogic(orderId,
+                            printList.ToList()));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
-            else
-            {
-                // With several orders the picker opens without loading any current documents.
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(documentPickerExpressBasicEntityForm, parentForm) == DialogResult.OK)
+                else
                 {
-                    SplashHelper.ShowSplashForm(parentForm, true, true, Language.Instance.X(L.Documents),
-                        Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    // The picked ids are handed to ResendDocuments as they are; the selected order
-                    // ids are not passed to it.
-                    var orderIdColl = documentPickerExpressBasicEntityForm
-                        .GetAllPickerIds().ToList();
-                    await Task.Run(()=>documentService.ResendDocuments(orderIdColl));
+                    // With several orders the picker opens without loading any current documents.
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(documentPickerExpressBasicEntityForm, parentForm) == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(parentForm, true, true, Language.Instance.X(L.Documents),
+                            Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        // The picked ids are handed to ResendDocuments as they are; the selected order
+                        // ids are not passed to it.
+                        var orderIdColl = documentPickerExpressBasicEntityForm
+                            .GetAllPickerIds().ToList();
+                        await Task.Run(()=>documentService.ResendDocuments(orderIdColl));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
             }
             finally
             {

@@ -40,60 +40,60 @@ namespace LIS.Express.Helpers
             SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             try
             {
-            using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
-            using var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
-            using var picker = new DocumentPickerForm();
+                using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
+                using var orderService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderService>();
+                using var picker = new DocumentPickerForm();
 
-            if (isSingle)
-            {
-                var orderId = ids.First();
-                // The lookup runs off the UI thread. The continuation returns to the UI thread,
-                // which is required before touching the picker.
-                var documents = await Task.Run(() => documentService.GetPatientDocumentsForOrder(orderId));
-
-                picker.SetDocuments(documents);
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                if (isSingle)
                 {
-                    // The ids are taken before the splash is shown again, while the dialog's state
-                    // is still intact.
-                    var documentIds = picker.GetAllPickerIds();
+                    var orderId = ids.First();
+                    // The lookup runs off the UI thread. The continuation returns to the UI thread,
+                    // which is required before touching the picker.
+                    var documents = await Task.Run(() => documentService.GetPatientDocumentsForOrder(orderId));
 
-                    SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    await Task.Run(() => orderService.AssignDocumentToOrder(orderId, documentIds));
-
-                    // Related patient records are processed only when some were supplied. Null and
-                    // empty are both skipped.
-                    if (patientIds != null && patientIds.Any())
-                    {
-                        // This passes the original orderIds, not the materialized list, so a lazy
-                        // sequence is enumerated again here.
-                        await ProcessOrderDocumentsAsync(orderIds, patientIds);
-                    }
-
+                    picker.SetDocuments(documents);
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                    {
+                        // The ids are taken before the splash is shown again, while the dialog's state
+                        // is still intact.
+                        var documentIds = picker.GetAllPickerIds();
+
+                        SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        await Task.Run(() => orderService.AssignDocumentToOrder(orderId, documentIds));
+
+                        // Related patient records are processed only when some were supplied. Null and
+                        // empty are both skipped.
+                        if (patientIds != null && patientIds.Any())
+                        {
+                            // This passes the original orderIds, not the materialized list, so a lazy
+                            // sequence is enumerated again here.
+                            await ProcessOrderDocumentsAsync(orderIds, patientIds);
+                        }
+
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
-            else
-            {
-                // No documents are loaded for several orders, so the load splash is closed
-                // straight away.
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                else
                 {
-                    var documentIds = picker.GetAllPickerIds().ToList();
-
-                    SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    await Task.Run(() => orderService.AssignDocumentToOrders(ids, documentIds));
-
-                    if (patientIds != null && patientIds.Any())
-                    {
-                        await ProcessOrderDocumentsAsync(orderIds, patientIds);
-                    }
-
+                    // No documents are loaded for several orders, so the load splash is closed
+                    // straight away.
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                    {
+                        var documentIds = picker.GetAllPickerIds().ToList();
+
+                        SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        await Task.Run(() => orderService.AssignDocumentToOrders(ids, documentIds));
+
+                        if (patientIds != null && patientIds.Any())
+                        {
+                            await ProcessOrderDocumentsAsync(orderIds, patientIds);
+                        }
+
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
             }
             finally
             {
@@ -118,42 +118,42 @@ namespace LIS.Express.Helpers
             SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             try
             {
-            using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
-            using var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>();
-            using var picker = new DocumentPickerForm();
+                using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>();
+                using var patientService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<PatientService>();
+                using var picker = new DocumentPickerForm();
 
-            if (isSingle)
-            {
-                var patientId = ids.First();
-                // The document lookup depends on the ids from GetUnidentified, so these two calls
-                // must run in order.
-                var unidentifiedIds = await Task.Run(() => patientService.GetUnidentified(patientId));
-
-                var documents = await Task.Run(() => documentService.GetPatientDocumentsForIdentification(unidentifiedIds));
-
-                picker.SetDocuments(documents);
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                if (isSingle)
                 {
-                    var documentIds = picker.GetAllPickerIds();
+                    var patientId = ids.First();
+                    // The document lookup depends on the ids from GetUnidentified, so these two calls
+                    // must run in order.
+                    var unidentifiedIds = await Task.Run(() => patientService.GetUnidentified(patientId));
 
-                    SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    await Task.Run(() => patientService.AssociatePatientDocuments(patientId, documentIds));
+                    var documents = await Task.Run(() => documentService.GetPatientDocumentsForIdentification(unidentifiedIds));
+
+                    picker.SetDocuments(documents);
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                    {
+                        var documentIds = picker.GetAllPickerIds();
+
+                        SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        await Task.Run(() => patientService.AssociatePatientDocuments(patientId, documentIds));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
-            else
-            {
-                SplashHelper.CloseSplash(true);
-                if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                else
                 {
-                    var documentIds = picker.GetAllPickerIds();
-
-                    SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
-                    await Task.Run(() => patientService.AssociatePatientsDocuments(ids, documentIds.ToList()));
                     SplashHelper.CloseSplash(true);
+                    if (WinFormsHelpers.ShowDialogTracked(picker, parentForm) == DialogResult.OK)
+                    {
+                        var documentIds = picker.GetAllPickerIds();
+
+                        SplashHelper.ShowSplashForm(parentForm, true, true, ResourceStrings.GetString2(14725), Resources.SavingChanges, false, false, ParentFormState.Locked);
+                        await Task.Run(() => patientService.AssociatePatientsDocuments(ids, documentIds.ToList()));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
             }
             finally
             {

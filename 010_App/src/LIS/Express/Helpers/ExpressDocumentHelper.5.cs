@@ -37,64 +37,63 @@ namespace LIS.Express.Helpers
             SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, null, false, false, ParentFormState.Locked);
             try
             {
+                // These using declarations dispose the services and picker when the method ends, which
+                // is after the last await, so the background lambdas still hold live objects.
+                using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>()!;
+                using var qcControlService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>()!;
+                using var documentPicker = new DocumentPickerForm();
 
-            // These using declarations dispose the services and picker when the method ends, which
-            // is after the last await, so the background lambdas still hold live objects.
-            using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>()!;
-            using var qcControlService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCControlService>()!;
-            using var documentPicker = new DocumentPickerForm();
-
-            if (oneOnly)
-            {
-                int qcControlId = qcControlList.First();
-
-                // The count of linked documents picks the query below: any link uses the first-lot
-                // query, and none uses the specific-file query.
-                List<int> controlDocumentIds = await Task.Run(() => qcControlService.GetDocumentIds(qcControlList.First()));
-
-                List<DocumentPickerDTO> documents = await Task.Run(
-                            () => controlDocumentIds.Count > 0 ?
-                                        documentService.GetDocumentsToDownloadFirstLotOnly(qcControlId) :
-                                        documentService.GetDocumentsToDownloadSpecificFileOnly(qcControlId));
-
-                documentPicker.SetDocuments(documents);
-
-                // The wait screen is closed before the modal picker opens so the dialog is not
-                // covered or blocked by the locked splash.
-                SplashHelper.CloseSplash(true);
-
-                if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                if (oneOnly)
                 {
-                    // Reopened with a saving caption for the background download; it is closed
-                    // only after the task completes.
-                    SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+                    int qcControlId = qcControlList.First();
 
-                    var documentIds = documentPicker.GetAllPickerIds();
+                    // The count of linked documents picks the query below: any link uses the first-lot
+                    // query, and none uses the specific-file query.
+                    List<int> controlDocumentIds = await Task.Run(() => qcControlService.GetDocumentIds(qcControlList.First()));
 
-                    await Task.Run(
-                        () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                    List<DocumentPickerDTO> documents = await Task.Run(
+                                () => controlDocumentIds.Count > 0 ?
+                                            documentService.GetDocumentsToDownloadFirstLotOnly(qcControlId) :
+                                            documentService.GetDocumentsToDownloadSpecificFileOnly(qcControlId));
+
+                    documentPicker.SetDocuments(documents);
+
+                    // The wait screen is closed before the modal picker opens so the dialog is not
+                    // covered or blocked by the locked splash.
                     SplashHelper.CloseSplash(true);
-                }
-            }
-            else
-            {
-                // With several items nothing is preloaded, so the picker opens with no documents
-                // set.
-                SplashHelper.CloseSplash(true);
 
-                if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    {
+                        // Reopened with a saving caption for the background download; it is closed
+                        // only after the task completes.
+                        SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+
+                        var documentIds = documentPicker.GetAllPickerIds();
+
+                        await Task.Run(
+                            () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                        SplashHelper.CloseSplash(true);
+                    }
+                }
+                else
                 {
-                    SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
-
-                    // ToList copies the picker's ids on the UI thread, so the background task does
-                    // not read the form while it runs.
-                    var documentIds = documentPicker.GetAllPickerIds().ToList();
-
-                    await Task.Run(
-                        () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                    // With several items nothing is preloaded, so the picker opens with no documents
+                    // set.
                     SplashHelper.CloseSplash(true);
+
+                    if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+
+                        // ToList copies the picker's ids on the UI thread, so the background task does
+                        // not read the form while it runs.
+                        var documentIds = documentPicker.GetAllPickerIds().ToList();
+
+                        await Task.Run(
+                            () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
             }
             catch
             {
@@ -119,54 +118,53 @@ namespace LIS.Express.Helpers
             SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, null, false, false, ParentFormState.Locked);
             try
             {
+                using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>()!;
+                using var qcLotService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCLotService>()!;
+                using var documentPicker = new DocumentPickerForm();
 
-            using var documentService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<DocumentService>()!;
-            using var qcLotService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<QCLotService>()!;
-            using var documentPicker = new DocumentPickerForm();
-
-            if (oneOnly)
-            {
-                int qcLotId = patientControlLotList.First();
-
-                List<int> additionalQCLotIds = await Task.Run(() => qcLotService.GetFirstLevelQcControlLotsUsedInCalibration(patientControlLotList.First()));
-
-                List<DocumentPickerDTO> documents = await Task.Run(
-                            () => additionalQCLotIds.Count > 0 ?
-                                        documentService.GetDocumentsToDownloadFirstLotOnly(qcLotId) :
-                                        documentService.GetDocumentsToDownloadSpecificFileOnly(qcLotId));
-
-                documentPicker.SetDocuments(documents);
-
-                SplashHelper.CloseSplash(true);
-
-                if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                if (oneOnly)
                 {
-                    SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+                    int qcLotId = patientControlLotList.First();
 
-                    var documentIds = documentPicker.GetAllPickerIds();
+                    List<int> additionalQCLotIds = await Task.Run(() => qcLotService.GetFirstLevelQcControlLotsUsedInCalibration(patientControlLotList.First()));
 
-                    await Task.Run(
-                        () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                    List<DocumentPickerDTO> documents = await Task.Run(
+                                () => additionalQCLotIds.Count > 0 ?
+                                            documentService.GetDocumentsToDownloadFirstLotOnly(qcLotId) :
+                                            documentService.GetDocumentsToDownloadSpecificFileOnly(qcLotId));
+
+                    documentPicker.SetDocuments(documents);
+
                     SplashHelper.CloseSplash(true);
-                }
-            }
-            else
-            {
-                // With several lots nothing is preloaded, so the picker opens with no documents
-                // set.
-                SplashHelper.CloseSplash(true);
 
-                if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+
+                        var documentIds = documentPicker.GetAllPickerIds();
+
+                        await Task.Run(
+                            () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                        SplashHelper.CloseSplash(true);
+                    }
+                }
+                else
                 {
-                    SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
-
-                    var documentIds = documentPicker.GetAllPickerIds().ToList();
-
-                    await Task.Run(
-                        () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                    // With several lots nothing is preloaded, so the picker opens with no documents
+                    // set.
                     SplashHelper.CloseSplash(true);
+
+                    if (WinFormsHelpers.ShowDialogTracked(documentPicker, parentForm) == DialogResult.OK)
+                    {
+                        SplashHelper.ShowSplashForm(parentForm, true, true, UxDisplayText.Instance().Wait, Resources.SavingChanges, false, false, ParentFormState.Locked);
+
+                        var documentIds = documentPicker.GetAllPickerIds().ToList();
+
+                        await Task.Run(
+                            () => documentService.DownloadSpecificFilesToThisComputer(documentIds));
+                        SplashHelper.CloseSplash(true);
+                    }
                 }
-            }
             }
             catch
             {

@@ -122,48 +122,46 @@ namespace LIS.Express.Controls.StandingOrders
             SplashHelper.ShowSplashForm(ParentForm, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(251710), false, false, ParentFormState.Unlocked);
             try
             {
+                fetchContext.InternalComments = internalComments.Select(comment => DelegateCache.Instance.ToInternalCommentDto(comment)).ToList();
 
-            fetchContext.InternalComments = internalComments.Select(comment => DelegateCache.Instance.ToInternalCommentDto(comment)).ToList();
-
-            var commentsUpdater = new CommentsUpdater();
-            commentsUpdater.Context = fetchContext;
-            using (commentsUpdater.OrderService = providerService.Create<StandingOrderService>())
-            {
-                // Requisition comments are written before internal comments, and the orders are
-                // fetched only after both writes have finished, so the refreshed list reflects
-                // each write.
-                if (updateRequisitionComments)
+                var commentsUpdater = new CommentsUpdater();
+                commentsUpdater.Context = fetchContext;
+                using (commentsUpdater.OrderService = providerService.Create<StandingOrderService>())
                 {
-                    await Task.Run(() => commentsUpdater.UpdateRequisitionComments());
-                }
-
-                if (hasInternalComments)
-                {
-                    await Task.Run(() => commentsUpdater.UpdateInternalComments());
-                }
-
-                List<StandingOrderDTO> updatedOrders = await Task.Run(() => commentsUpdater.FetchOrders());
-                foreach (StandingOrderDTO order in commentsUpdater.Context.Orders)
-                {
-                    var matchContext = new OrderMatchContext();
-                    matchContext.Target = order;
-                    // SingleOrDefault throws if two fetched orders match the same target. An order
-                    // missing from the fetch is skipped and keeps its old comments.
-                    StandingOrderDTO updated = updatedOrders.SingleOrDefault(matchContext.MatchesTarget);
-                    if (updated != null)
+                    // Requisition comments are written before internal comments, and the orders are
+                    // fetched only after both writes have finished, so the refreshed list reflects
+                    // each write.
+                    if (updateRequisitionComments)
                     {
-                        StandingOrderDTO existing = standingOrders.SingleOrDefault(matchContext.IsSameTarget);
-                        if (existing != null)
+                        await Task.Run(() => commentsUpdater.UpdateRequisitionComments());
+                    }
+
+                    if (hasInternalComments)
+                    {
+                        await Task.Run(() => commentsUpdater.UpdateInternalComments());
+                    }
+
+                    List<StandingOrderDTO> updatedOrders = await Task.Run(() => commentsUpdater.FetchOrders());
+                    foreach (StandingOrderDTO order in commentsUpdater.Context.Orders)
+                    {
+                        var matchContext = new OrderMatchContext();
+                        matchContext.Target = order;
+                        // SingleOrDefault throws if two fetched orders match the same target. An order
+                        // missing from the fetch is skipped and keeps its old comments.
+                        StandingOrderDTO updated = updatedOrders.SingleOrDefault(matchContext.MatchesTarget);
+                        if (updated != null)
                         {
-                            // Only the two comment fields are copied onto the existing item, so
-                            // other local state on that order stays untouched.
-                            existing.RequisitionComments = updated.RequisitionComments;
-                            existing.InternalComments = updated.InternalComments;
+                            StandingOrderDTO existing = standingOrders.SingleOrDefault(matchContext.IsSameTarget);
+                            if (existing != null)
+                            {
+                                // Only the two comment fields are copied onto the existing item, so
+                                // other local state on that order stays untouched.
+                                existing.RequisitionComments = updated.RequisitionComments;
+                                existing.InternalComments = updated.InternalComments;
+                            }
                         }
                     }
                 }
-            }
-
             }
             finally
             {
