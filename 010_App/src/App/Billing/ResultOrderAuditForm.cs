@@ -174,13 +174,11 @@ namespace App.Billing
                         resultAuditService.DeleteResultRelatedAuditEntries(detailAuditIds);
                     });
                 }
-                catch
+                finally
                 {
                     SplashHelper.CloseSplash(true);
-                    throw;
                 }
 
-                SplashHelper.CloseSplash(true);
                 grid.ShowReportPreview();
             }
         }

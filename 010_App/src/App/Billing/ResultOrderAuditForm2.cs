@@ -132,14 +132,12 @@ namespace App.Billing
                 {
                     await Task.Run(() => auditEntryServices.DeleteResultRelatedAuditEntries(orderIds));
                 }
-                catch
+                finally
                 {
+                    // The splash is closed before the grid is refreshed, so the refresh is not
+                    // hidden behind the splash.
                     SplashHelper.CloseSplash(true);
-                    throw;
                 }
-                // The splash is closed before the grid is refreshed, so the refresh is not hidden
-                // behind the splash.
-                SplashHelper.CloseSplash(true);
                 grid.ShowReportPreview();
             }
         }

@@ -123,8 +123,8 @@ namespace App.Billing
         /// Range and delta changes count for every type, and result changes count only for
         /// quantitative tests.
         /// </summary>
-        public override bool HasChanges => ((HasUpdatedChange || HasCriticalResultInfoChange 
-            || HasCommentsChange || HasActiveChange)) || HasClinicalRangeChange 
+        public override bool HasChanges => HasUpdatedChange || HasCriticalResultInfoChange 
+            || HasCommentsChange || HasActiveChange || HasClinicalRangeChange 
             || HasDeltaChange || (Type == TestType.Quantitative && HasResultChange);
 
         public bool HasUpdatedChange => !(SourceUpdated == Updated);
