@@ -342,15 +342,8 @@ namespace LIS.Forms.Main
             // The splash stays up while the window is built, which is where its loading happens,
             // and it is closed before the window is shown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            LockedInvoicesForm form;
-            try
-            {
-                form = new LockedInvoicesForm();
-            }
-            finally
-            {
-                SplashHelper.CloseSplash(true);
-            }
+            var form = new LockedInvoicesForm();
+            SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
 
@@ -359,15 +352,8 @@ namespace LIS.Forms.Main
             // Same sequence as for locked invoices: the splash covers construction and is closed
             // before the window is shown.
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            LockedRequisitionsForm form;
-            try
-            {
-                form = new LockedRequisitionsForm();
-            }
-            finally
-            {
-                SplashHelper.CloseSplash(true);
-            }
+            var form = new LockedRequisitionsForm();
+            SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(form, this, true, true);
         }
     }
