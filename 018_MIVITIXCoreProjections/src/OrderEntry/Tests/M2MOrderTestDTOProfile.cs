@@ -21,7 +21,16 @@ namespace MIVITIX.Core.Projections.OrderEntry.Tests
                 .ForMember(x => x.ReleaseDate, x => x.MapFrom(c => c.Order.ReleasedDate))
                 .ForMember(x => x.ResearchOnly, x => x.MapFrom(c => c.Test.ResearchOnly))
                 .ForMember(x => x.FrequencyLimitations, x => x.MapFrom(c => c.Test.FrequencyLimitations))
-                .ReverseMap();
+                .ReverseMap()
+                .ForMember(x => x.Documents, x => x.Ignore())
+                .ForPath(x => x.Test.Type, x => x.Ignore())
+                .ForPath(x => x.Test.Code, x => x.Ignore())
+                .ForPath(x => x.Test.Name, x => x.Ignore())
+                .ForPath(x => x.Test.ReferenceLab.Name, x => x.Ignore())
+                .ForPath(x => x.Order.OrderEntryAlert, x => x.Ignore())
+                .ForPath(x => x.Order.ReleasedDate, x => x.Ignore())
+                .ForPath(x => x.Test.ResearchOnly, x => x.Ignore())
+                .ForPath(x => x.Test.FrequencyLimitations, x => x.Ignore());
         }
     }
 }
