@@ -57,7 +57,7 @@ namespace FirewallInterop
             // accepts ports on a TCP or UDP rule and ICMP settings on an ICMP rule. Any protocol
             // other than Tcp or Udp is written as ANY.
             firewallRule.Protocol = (int)source.Protocol.ToNativeProtocol();
-            firewallRule.RemotePorts = source.RemotePorts;
+            if (source.RemotePorts != null) firewallRule.RemotePorts = source.RemotePorts;
             // The interop property name is lowercase serviceName, as declared by the type library.
             firewallRule.serviceName = source.ServiceName;
 
