@@ -60,11 +60,11 @@ namespace MIVITIX.LIS.Billing.HL7.Exporter
 				}
 			}
 
-			// Document notes take NTE repetitions starting from 0 in the same order group.
+			// Document notes take NTE repetitions after the medication notes in the same order group.
 			if (order.Documents.Any())
 			{
 				var messageOrder = message.GetCOMMON_ORDER(0).ORDER;
-				var itOrderIndex = 0;
+				var itOrderIndex = order.Medications.Count();
 				foreach (var document in order.Documents)
 				{
 					var noteSegment = messageOrder.GetNTE(itOrderIndex++);
