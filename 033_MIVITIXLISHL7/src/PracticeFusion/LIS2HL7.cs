@@ -319,28 +319,25 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
                 return string.Empty;
             }
             range = range.ReplaceInvalidCharacters();
+            // The longer prefixes that include the child category are checked before the shorter
+            // ones so that they take effect.
+            if (range.StartsWith("Female,Male,Child"))
+            {
+                return string.Format("F: {0}, M: {0}, C: {0}", range.Remove(0, 17));
+            }
+            if (range.StartsWith("Male,Female,Child"))
+            {
+                return string.Format("M: {0}, F: {0}, C: {0}", range.Remove(0, 17));
+            }
             if (range.StartsWith("Male,Female"))
             {
-                // Strips the 10 leading characters, leaving the comma, so "Male,Female1-5" becomes
-                // "M: ,1-5, F: ,1-5". The same range text is repeated for each sex.
-                return string.Format("M: {0}, F: {0}", range.Remove(0, 10));
+                // Strips the 11 leading characters, so "Male,Female1-5" becomes
+                // "M: 1-5, F: 1-5". The same range text is repeated for each sex.
+                return string.Format("M: {0}, F: {0}", range.Remove(0, 11));
             }
             if (range.StartsWith("Female,Male"))
             {
-                return string.Format("F: {0}, M: {0}", range.Remove(0, 10));
-            }
-            // Unreachable as ordered: any range starting "Female,Male,Child" already matched the
-            // "Female,Male" check above, which strips only 10 characters and keeps ",Child" in the
-            // text.
-            if (range.StartsWith("Female,Male,Child"))
-            {
-                return string.Format("F: {0}, M: {0}, C: {0}", range.Remove(0, 11));
-            }
-            // Unreachable for the same reason: "Male,Female" above catches these ranges first.
-            // Move these longer prefixes above the shorter ones for them to take effect.
-            if (range.StartsWith("Male,Female,Child"))
-            {
-                return string.Format("M: {0}, F: {0}, C: {0}", range.Remove(0, 11));
+                return string.Format("F: {0}, M: {0}", range.Remove(0, 11));
             }
             return range;
         }
