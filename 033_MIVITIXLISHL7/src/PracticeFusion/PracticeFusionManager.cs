@@ -354,9 +354,9 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
                 if (ordersWithResult[i].OrderingPhysician != null)
                 {
                     var orderingPhysician = orc.GetOrderingProvider(0);
-                    // The physician's first name goes into the middle-initial-or-name component,
+                    // The physician's first name goes into the given name component,
                     // and the NPI goes into the ID number.
-                    orderingPhysician.MiddleInitialOrName.Value = ordersWithResult[i].OrderingPhysician.FirstName;
+                    orderingPhysician.GivenName.Value = ordersWithResult[i].OrderingPhysician.FirstName;
                     orderingPhysician.FamilyName.Value = ordersWithResult[i].OrderingPhysician.LastName;
                     orderingPhysician.IDNumber.Value = ordersWithResult[i].OrderingPhysician.NPI;
                 }
