@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MIVITIX.Core.Shared;
 using MIVITIX.Core.Domain.Data;
 using MIVITIX.Core.Domain.Data.Extensions;
@@ -78,10 +79,10 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
                     else
                     {
                         decimal test;
-                        // The value must parse as a decimal under the current culture, so "12.5"
+                        // The value must parse as a decimal under the invariant culture, so "12.5"
                         // passes and "abc" or an empty value fails. The parsed number is
                         // discarded.
-                        return decimal.TryParse(data.Value, out test);
+                        return decimal.TryParse(data.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out test);
                     }
                 }
             }
