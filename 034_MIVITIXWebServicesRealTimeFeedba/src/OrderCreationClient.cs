@@ -17,6 +17,11 @@ namespace MIVITIX.WebServices.RealTimeFeedback.Client.OrderCreation
         private readonly HubConnection _connection;
 
         /// <summary>
+        /// Set once the client has been disposed, so the connection is not restarted.
+        /// </summary>
+        private volatile bool _disposed;
+
+        /// <summary>
         /// Event handler delegate for job finished returning the order id
         /// </summary>
         public delegate Task JobFinishedEventHandler(int orderId);
@@ -33,14 +38,13 @@ namespace MIVITIX.WebServices.RealTimeFeedback.Client.OrderCreation
         /// <param name="key">Connection key</param>
         public OrderCreationClient(string url, string key)
         {
-            // The token request starts here without being awaited, and this same task is the one
-            // the token provider returns, so every connect and reconnect reuses the one token
-            // fetched at construction. A failed token request shows up when the connection starts.
-            var token = GetJwtToken(url, key);
+            // The token provider requests a new token for every connect and reconnect, so a token
+            // that has expired is not presented again. A failed token request shows up when the
+            // connection starts.
             _connection = new HubConnectionBuilder()
                 .WithUrl(new Uri(url + "/order-creation-hub"), options =>
                 {
-                    options.AccessTokenProvider = () => token;
+                    options.AccessTokenProvider = () => GetJwtToken(url, key);
                 })
                 .WithAutomaticReconnect()
                 .Build();
@@ -50,8 +54,20 @@ namespace MIVITIX.WebServices.RealTimeFeedback.Client.OrderCreation
             // Next's upper bound of 5 is exclusive.
             _connection.Closed += async (error) =>
             {
-                await Task.Delay(new Random().Next(0, 5) * 1000);
-                await _connection.StartAsync();
+                while (!_disposed && _connection.State == HubConnectionState.Disconnected)
+                {
+                    await Task.Delay(new Random().Next(0, 5) * 1000);
+                    if (_disposed)
+                    {
+                        return;
+                    }
+                    try
+                    {
+                        await _connection.StartAsync();
+                        return;
+                    }
+                    catch (Exception) { }
+                }
             };
         }
 
@@ -64,7 +80,7 @@ namespace MIVITIX.WebServices.RealTimeFeedback.Client.OrderCreation
             // for every message. The method name must match what the hub sends.
             _connection.On("OnJobFinished", (int orderId) =>
             {
-                return JobFinished.Invoke(orderId);
+                return JobFinished?.Invoke(orderId) ?? Task.CompletedTask;
             });
         }
 
@@ -91,6 +107,7 @@ namespace MIVITIX.WebServices.RealTimeFeedback.Client.OrderCreation
         /// </summary>
         public void Dispose()
         {
+            _disposed = true;
             _connection?.StopAsync();
         }
 
