@@ -90,7 +90,7 @@ namespace MIVITIX.LIS.Interfaces.Parser
         {
             // Empty lines are dropped, and the first remaining line is always treated as the
             // header. The body runs lazily, only once the result is enumerated.
-            var lines = data.Split('\n').Where(line => line != string.Empty).ToList();
+            var lines = data.Split('\n').Select(line => line.TrimEnd('\r')).Where(line => line != string.Empty).ToList();
             var headerLine = lines[0];
 
             var splitResults = headerLine.Split(Separator).ToList();
