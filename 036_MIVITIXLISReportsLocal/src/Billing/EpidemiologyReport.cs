@@ -45,9 +45,8 @@ namespace Billing
                         .Count();
             };
 
-            // The type argument never narrows the count: the filter returns true for every
-            // interpretation, so all three calls below give the same total of antibiotic results
-            // for the client.
+            // Counts antibiotic results on final results for the client whose interpretation
+            // matches the type argument.
             Func<int, MicrobiologyInterpretationTypeEnum, int> totalAntibioticInterpretations = (int id, MicrobiologyInterpretationTypeEnum type) => {
                 return data
                         .Where(p => p.PatientClientId == id)
@@ -55,7 +54,7 @@ namespace Billing
                         .Where(t => t.Cancelled == false && t.MicrobiologyFinalResult != null)
                         .SelectMany(t => t.MicrobiologyFinalResult.Organisms)
                         .SelectMany(t => t.M2MAntibioticM2MOrganismMicrobiologyFinalResults)
-                        .Where(a => { return type == MicrobiologyInterpretationTypeEnum.Sensitive_1 ? true : true; })
+                        .Where(a => a.InterpretationType == type)
                         .Count();
             };
 
