@@ -35,7 +35,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var result = itemsOrder.GroupJoin(orders, 
                 x => x.OrderId, 
                 y => y.Id,
-                (x, y) => new {i = x, pg = y}).SelectMany(x => x.pg.DefaultIfEmpty(), (x, order) => new {x.i, order}).Select(
+                (x, y) => new {i = x, pg = y}).SelectMany(x => x.pg.DefaultIfEmpty(), (x, order) => new {x.i, order}).Where(x => x.order != null).Select(
                 x => new ViewInvoice {
                     ClientName = x.order.ClientName(),
                     ClientAddressShort = x.order.PatientClient.Address,
