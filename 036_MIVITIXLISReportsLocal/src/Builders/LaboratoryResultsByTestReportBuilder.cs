@@ -48,9 +48,9 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             var m2m = ApplyDomainRestrinctions<M2MOrderTest>(items).ToList();
             var labDirector = ToxicologyReportHelpers.GetLabDirector(context);
 
-            // Uses the unrestricted items, one view model per order, while the helper calls below
-            // use the domain-restricted list.
-            var normalsABnormals = from o in items
+            // Uses the domain-restricted list, one view model per order, as do the helper calls
+            // below.
+            var normalsABnormals = from o in m2m
                                    group o by o.Order
                 into gr
                                    select new MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports.LaboratoryResultViewModel(gr.Key, labDirector);
