@@ -59,12 +59,12 @@ namespace MIVITIX.LIS.Reports.Local.Builders
         public override void ConfigureForGeneric(IList<M2MOrderTest> items, IUnitOfWork context)
         {
             var viewModels = new List<LaboratoryResultViewModelPreview>();
-            // Rows passed to the section helpers go through the domain restrictions, but the
-            // header grouping uses the unrestricted items.
+            // Rows passed to the section helpers go through the domain restrictions, and the
+            // header grouping uses the same restricted rows.
             var rows = ApplyDomainRestrinctions(items).ToList();
             var labDirector = ToxicologyReportHelpers.GetLabDirector(context);
             // One header per distinct order, all sharing the same lab director.
-            var viewmodel = items.GroupBy(t => t.Order)
+            var viewmodel = rows.GroupBy(t => t.Order)
                 .Select(t => new LaboratoryResultViewModelPreview(t.Key, labDirector));
             viewModels.AddRange(viewmodel);
 
