@@ -11,8 +11,11 @@ namespace MIVITIX.LIS.Reports.Local.Builders
 
     public class TransactionsReportBuilder : ReportBuilder<Transaction>
     {
+        private readonly ReportTypeEnum _type;
+
         /// <summary>
-        /// The base always receives TransactionSample, whatever type is passed in.
+        /// The base always receives TransactionSample, so every type shares that layout; the type
+        /// passed in labels the report.
         /// </summary>
         public TransactionsReportBuilder(IReportProxy report, ReportTypeEnum type = ReportTypeEnum.None, ReportFormat format = ReportFormat.None)
             : base(report, type: ReportTypeEnum.TransactionSample, format: format)
@@ -22,12 +25,13 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             {
                 throw new InvalidOperationException();
             }
+            _type = type;
         }
 
         public override void ConfigureForGeneric(IList<Transaction> items, IUnitOfWork context)
         {
 
-            var type = Type;
+            var type = _type;
 
             // Reuses the list when the caller already passed one, avoiding a second copy.
             var transactions = items as List<Transaction> ?? items.ToList();
