@@ -32,13 +32,15 @@ namespace MIVITIX.LIS.Reports.Local.Data
                 // Id <= M2mId caps each patient/test pair at the newest run found by GetQuery.
                 // Sorting descending and taking cColumns keeps the most recent cColumns runs;
                 // cColumns of 0 yields none.
+                var selectedClients = test.SelectedClientToFilter?.ToList() ?? new List<int>();
+                var filterClients = selectedClients.Any();
                 var last2 = query.Where(TestnotCalculated)
                     .Where(_ => _.Order.PatientId == test.PatientId
                                             && _.TestId == test.TestId
                                             && _.Id <= test.M2mId)
                     .Where(_ => !test.CurrentClient || _.Order.PatientClient.Id == test.CurrentClientId)
-                    .Where(_ => !test.SelectedClientToFilter.Any() ||
-                                test.SelectedClientToFilter.Contains(_.Order.PatientClient.Id))
+                    .Where(_ => !filterClients ||
+                                selectedClients.Contains(_.Order.PatientClient.Id))
                     .Where(_ => initDate == null || _.Order.OrderDate >= initDate.Value)
                     .Where(_ => endDate == null || _.Order.OrderDate <= endDate.Value)
                     .OrderByDescending(_ => _.Id)
@@ -56,7 +58,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
                 // Both sides are cast to int so the status check is a plain integer comparison in
                 // the query.
                 return m2mot => (int)m2mot.Order.Status != (int)OrderStatus.Cancel
-                                    && testsToExclude.Contains(m2mot.Test.Type);
+                                    && !testsToExclude.Contains(m2mot.Test.Type);
             }
         }
 
@@ -123,7 +125,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
                 .GetActives().Where(o => patientIds.Contains(o.PatientId));
 
             // Distinct returns each test id only once, however many orders contain it.
-            var query = res2return.SelectMany(o => o.Tests.Where(t => testsToExclude.Contains(t.Test.Type)))
+            var query = res2return.SelectMany(o => o.Tests.Where(t => !testsToExclude.Contains(t.Test.Type)))
                 .Select(t => t.TestId).Distinct();
 
             var response = query.ToArray();
