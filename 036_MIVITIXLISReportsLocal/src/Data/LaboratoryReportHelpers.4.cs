@@ -22,10 +22,9 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // x.Order. BuildToxicologyPreviews still receives the unfiltered list.
             var selectedTests = tests.Where(x => x != null).Where(x => x.Order != null).ToList();
 
-            var orders = selectedTests.Select(x => x.Order).SelectMany(x => x.Medications, (x, m) => new { OrderId = x.Id, m.Id }).GroupBy(x => new { x.OrderId }).Select(x => new { OrderID = x.Key.OrderId, MedIDs = x.Select(e => e.Id).ToArray() }).ToList();
-            // The medication-order Ids of every entry whose OrderID equals id are joined with ",
+            // The medication-order Ids of every entry whose MedicationId equals id are joined with ",
             // ", for example "12, 15". The result is an empty string when nothing matches.
-            Func<int, string> GetMedicationOrderIDs = id => string.Join(", ", orders.Where(x => x.OrderID == id).SelectMany(x => x.MedIDs));
+            Func<int, string> GetMedicationOrderIDs = id => string.Join(", ", selectedTests.SelectMany(x => x.Order.Medications).Where(m => m.MedicationId == id).Select(m => m.Id).Distinct());
 
             var patIDs = items.Where(e => e.ToxicologyResultType == ToxicologyResultType.PatMdz).Select(e => e.M2MOrderTestId).ToArray();
             var patientMedications = selectedTests.Where(e => patIDs.Contains(e.Id))
