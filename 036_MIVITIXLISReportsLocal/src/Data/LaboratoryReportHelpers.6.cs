@@ -710,9 +710,9 @@ var viewModels = new List<LaboratoryResultViewModel>();
 var viewResult = p.toxicologies.Select(m => new LaboratoryResultViewModel(m, p.result));
 view.AddRange(viewResult.OrderByDescending(t => t.ResultDateTime));
 
-                             // The earliest entry across all result types is taken, so every
-                             // result group shares the same message source and range.
-                             var toxicology = toxicologyByTest.OrderBy(t => t.ResultTime).FirstOrDefault();
+                             // The earliest entry of this result type is taken as the group's
+                             // message source and range.
+                             var toxicology = toxicologyByTest.Where(t => t.ResultType == p.result).OrderBy(t => t.ResultTime).FirstOrDefault();
                              if (toxicology != null)
                              {
                                  if (viewResult.Any())
@@ -787,7 +787,7 @@ var viewResult =
 p.toxicologies.Select(m => new LaboratoryResultViewModelPreview(m, p.result));
 view.AddRange(viewResult.OrderByDescending(t => t.ResultDateTime));
 
-                 var toxicology = toxicologyByTest.OrderBy(t => t.ResultTime).FirstOrDefault();
+                 var toxicology = toxicologyByTest.Where(t => t.ResultType == p.result).OrderBy(t => t.ResultTime).FirstOrDefault();
                  if (toxicology != null)
                  {
                      if (viewResult.Any())
