@@ -215,7 +215,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             internal bool IsNonSpecialTestType(M2MOrderTest test)
             {
-                return test.Test.Type != TestType.Toxicology && test.Test.Type != TestType.Microbiology && test.Test.Type == TestType.Comment;
+                return test.Test.Type != TestType.Toxicology && test.Test.Type != TestType.Microbiology && test.Test.Type != TestType.Comment;
             }
 
             internal LaboratoryResultViewModel CreateCanceledCommentResult(M2MOrderTest orderTest)
