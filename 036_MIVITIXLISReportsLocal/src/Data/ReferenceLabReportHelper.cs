@@ -51,10 +51,10 @@ namespace MIVITIX.LIS.Reports.Local.Data
                 .SelectMany(x => x.SignatureImages).ToList();
             if (requisitions.Any())
             {
-                // A missing SignatureImage gives a name starting with " - " here, but the next
-                // line dereferences it without a null check.
+                // A missing SignatureImage gives a name starting with " - " here and no image on
+                // the next line.
                 var name = requisitions.First().SignatureImage?.UserName + " - " + requisitions.First().SignedDateTime.ToShortDateString() + " " + requisitions.First().SignedDateTime.ToShortTimeString();
-                fotterDetail.ImageSignature = requisitions.First().SignatureImage.ImageSignature;
+                fotterDetail.ImageSignature = requisitions.First().SignatureImage?.ImageSignature;
                 fotterDetail.SignedBy = name;
             }
             Results.Add(fotterDetail);
@@ -72,8 +72,9 @@ namespace MIVITIX.LIS.Reports.Local.Data
             var oAnswers = answers.Where(oa => oa.OrderId == order.Id);
 
             // One row per matching test and answer pair; a test with two answers produces two
-            // rows, and this join is not limited to the current lab.
+            // rows, and this join is limited to the current lab.
             var labComments = (from l in labElements
+                               where l.Test.LaboratoryId == laboratory.Laboratory.Id
                                join oa in oAnswers on l.TestId equals oa.TestId
                                select new ReferenceLabResultsViewModel(l, oa)
                                { LabId = laboratory.Laboratory.Id }).ToList();
