@@ -482,8 +482,8 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
             this.OtherClientName = o.PatientClient.OtherName;
             this.OtherClientAddress = o.PatientClient.OtherAddress;
             // The time part is only added when SendNotification is true and a collection date
-            // exists. It is appended right after the MM/dd/yyyy text with nothing in between.
-            string collectionTime = o.SendNotification.HasValue && o.SendNotification.Value ? (o.CollectionDate.HasValue ? o.CollectionDate?.ToString("HH:mm:ss") : string.Empty) : string.Empty;
+            // exists. It is appended after the MM/dd/yyyy text, separated by a single space.
+            string collectionTime = o.SendNotification.HasValue && o.SendNotification.Value ? (o.CollectionDate.HasValue ? o.CollectionDate?.ToString(" HH:mm:ss") : string.Empty) : string.Empty;
             // With no collection date, null + collectionTime gives an empty string, because string
             // concatenation treats null as empty.
             this.CollectionDate = (o.CollectionDate.HasValue ? o.CollectionDate?.ToString("MM/dd/yyyy") : null) + collectionTime;
