@@ -83,10 +83,9 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
             ClientCode = order.ClientCode();
             OtherClientName = order.PatientClient.OtherName;
             OtherClientAddress = order.PatientClient.OtherAddress;
-            // The date-only text always comes first. The date-and-time form is added only when
-            // SendNotification is true. A null CollectionDate gives an empty string, because
-            // concatenating null in C# yields empty text.
-            CollectionDate = order.CollectionDate?.ToString("MM/dd/yyyy") + (!(order.SendNotification.HasValue && order.SendNotification.Value) ? string.Empty : order.CollectionDate?.ToString("MM/dd/yyyy hh:mm tt") ?? string.Empty);
+            // The date-only text is used by default. The date-and-time form replaces it only when
+            // SendNotification is true. A null CollectionDate gives an empty string.
+            CollectionDate = (!(order.SendNotification.HasValue && order.SendNotification.Value) ? order.CollectionDate?.ToString("MM/dd/yyyy") : order.CollectionDate?.ToString("MM/dd/yyyy hh:mm tt")) ?? string.Empty;
             PatientPrimaryPhysicianName = order.PatientPrimaryPhysicianName();
             PatientGender = order.PatientGender;
             PatientFullAddress = order.PatientFullAddress();
@@ -120,7 +119,7 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
             ClientCode = order.ClientCode();
             OtherClientName = order.PatientClient.OtherName;
             OtherClientAddress = order.PatientClient.OtherAddress;
-            CollectionDate = order.CollectionDate.ToString("MM/dd/yyyy") + (!(order.SendNotification.HasValue && order.SendNotification.Value) ? string.Empty : order.CollectionDate.ToString("MM/dd/yyyy hh:mm tt"));
+            CollectionDate = !(order.SendNotification.HasValue && order.SendNotification.Value) ? order.CollectionDate.ToString("MM/dd/yyyy") : order.CollectionDate.ToString("MM/dd/yyyy hh:mm tt");
             PatientPrimaryPhysicianName = order.PatientPrimaryPhysicianName();
             PatientGender = order.PatientGender;
             PatientFullAddress = order.PatientFullAddress();
