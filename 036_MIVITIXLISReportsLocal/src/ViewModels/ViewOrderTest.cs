@@ -224,7 +224,7 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
             // This is the first letter of the flag, with "***" in front when the flag contains
             // "***". For example, "***High" gives "***H" and "Low" gives "L". A null or empty flag
             // is returned unchanged.
-            get { return !string.IsNullOrEmpty(Flag) ? (Flag.Contains("***") ? "***" : string.Empty) + Flag.Substring(0, 1) : Flag; }
+            get { return !string.IsNullOrEmpty(Flag) ? (Flag.Contains("***") ? "***" : string.Empty) + new string(Flag.Replace("***", string.Empty).Take(1).ToArray()) : Flag; }
         }
 
         internal string _ResultFormatted { get; set; }
@@ -498,7 +498,7 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
 
             if (additionalCopiesText.Length > 1)
             {
-                additionalCopiesText = additionalCopiesText.Substring(0, additionalCopiesText.Length - 2);
+                additionalCopiesText = additionalCopiesText.Substring(0, additionalCopiesText.Length - 1);
             }
 
             return additionalCopiesText;
@@ -516,7 +516,7 @@ namespace MIVITIX.LIS.Reports.Local.ViewModels
             var additionalCopiesText = m2MSourceM2MOrderTests.Aggregate("", (current, item) => current + $"{item.Source.ShortName};");
             if (additionalCopiesText.Length > 1)
             {
-                additionalCopiesText = additionalCopiesText.Substring(0, additionalCopiesText.Length - 2);
+                additionalCopiesText = additionalCopiesText.Substring(0, additionalCopiesText.Length - 1);
             }
 
             return additionalCopiesText;
