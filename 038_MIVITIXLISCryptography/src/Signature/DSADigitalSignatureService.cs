@@ -38,7 +38,7 @@ namespace MIVITIX.LIS.Cryptography.Signature
         {
             byte[] hash = _service.ComputeHash(buffer);
             DSASignatureFormatter formatter = new DSASignatureFormatter(_algorithm);
-            formatter.SetHashAlgorithm(_service.Name);
+            formatter.SetHashAlgorithm("SHA1");
             return formatter.CreateSignature(hash);
         }
 
@@ -52,7 +52,7 @@ namespace MIVITIX.LIS.Cryptography.Signature
         {
             byte[] hash = _service.ComputeHash(buffer);
             DSASignatureDeformatter deformatter = new DSASignatureDeformatter(_algorithm);
-            deformatter.SetHashAlgorithm(_service.Name);
+            deformatter.SetHashAlgorithm("SHA1");
 
             return deformatter.VerifySignature(hash, signature);
         }
