@@ -79,7 +79,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry
             {
                 PatientId = modifiedDrug.Id,
                 Changes = new List<ChangeEntry>(),
-                LogType = LogType.Access,
+                LogType = LogType.Trail,
                 Type = ActionType.Update,
                 Active = true
             };
