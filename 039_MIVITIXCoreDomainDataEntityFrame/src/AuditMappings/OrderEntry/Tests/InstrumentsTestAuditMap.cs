@@ -3,6 +3,7 @@ using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
 using MIVITIX.Core.Shared.Enums;
 using System;
 using System.Data.Entity;
+using System.Linq;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Tests
 {
@@ -36,7 +37,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Test
         /// <inheritdoc />
         protected override string GetPropertyName() => "Instrument";
         /// <inheritdoc />
-        protected override string GetValue(DbContext context, TestInstrument entity) =>
-            $"{entity.Instrument.Code} - {entity.Instrument.Name}";
+        protected override string GetValue(DbContext context, TestInstrument entity)
+        {
+            // Falls back to a query by InstrumentId when the navigation is not loaded, for example
+            // on a link row that was removed.
+            var instrument = entity.Instrument ?? context.Set<Instrument>().FirstOrDefault(x => x.Id == entity.InstrumentId);
+            return $"{instrument.Code} - {instrument.Name}";
+        }
     }
 }
