@@ -62,9 +62,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Results.Microbi
                 throw new InvalidOperationException($"Unable to find Antibiotic for M2MAntibioticM2MOrganismMicrobiologyFinalResult(M2MOrganismMicrobiologyFinalResultId = {entity.M2MOrganismMicrobiologyFinalResultId}, AntibioticId = {entity.AntibioticId})");
             }
 
-            // Reads the organism through the navigation without a lookup, so this line expects
-            // M2MOrganismMicrobiologyFinalResult and its Organism to be loaded.
-            return $"Organism:{entity.M2MOrganismMicrobiologyFinalResult.Organism.Name}   Antibiotic:{antibiotic.Code} - {antibiotic.Name}";
+            // Falls back to a database lookup of the parent organism row, with its Organism, when
+            // the navigation is not loaded.
+            var organismRow = entity.M2MOrganismMicrobiologyFinalResult?.Organism != null
+                ? entity.M2MOrganismMicrobiologyFinalResult
+                : context.Set<M2MOrganismMicrobiologyFinalResult>().Include(m => m.Organism).FirstOrDefault(m => m.Id == entity.M2MOrganismMicrobiologyFinalResultId);
+            return $"Organism:{organismRow?.Organism?.Name}   Antibiotic:{antibiotic.Code} - {antibiotic.Name}";
         }
     }
 }
