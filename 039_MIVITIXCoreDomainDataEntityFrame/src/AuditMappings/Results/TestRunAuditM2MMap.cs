@@ -75,9 +75,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Results
     /// </summary>
     private static string ResultScaleFormatter(string result, int resultScale)
     {
-      // TryParse uses the current culture, so what counts as numeric depends on the thread's
-      // culture.
-      if (!decimal.TryParse(result, out var _result))
+      // TryParse uses the invariant culture, so what counts as numeric doesn't depend on the
+      // thread's culture.
+      if (!decimal.TryParse(result, NumberStyles.Number, CultureInfo.InvariantCulture, out var _result))
         return result;
 
       // A negative scale would make Decimal.Round throw, so 9 is used instead. For example,
