@@ -58,7 +58,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework
             catch (Exception)
             {
                 // probably invalid SQL
-                return GetPageAt(pageIndex, 0, pageSize);
+                throw;
             }
         }
 
