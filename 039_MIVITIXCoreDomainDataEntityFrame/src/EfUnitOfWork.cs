@@ -208,8 +208,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
       string propertyName = property.Body.ToString().Split('.')[1];
       string propertyFilterName = propertyFilter.Body.ToString().Split('.')[1];
 
-      // Any non-null value is sent as its ToString() text, and a null value is sent as DBNull.
-      object val = (object)value?.ToString() ?? DBNull.Value;
+      // Date and numeric values are sent as typed values. Any other non-null value is sent as its
+      // ToString() text, and a null value is sent as DBNull.
+      object val = value is DateTime || value is DateTimeOffset || value is decimal || value is double || value is float ? value : (object)value?.ToString() ?? DBNull.Value;
 
       string sqlCommand = String.Format("UPDATE {0} SET {1} = @p0 WHERE {2} = @p1", entityName, propertyName, propertyFilterName);
 
@@ -256,9 +257,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
 
     public Task BulkInsertMultipleAsync<T>(IEnumerable<T> entities) where T : LISEntity {
       var entityList = entities.ToList();
-      // The continuation runs even if the insert faulted or was cancelled, so audits may be
-      // written for rows that were never stored.
+      // The continuation rethrows a fault or cancellation of the insert, so the returned task
+      // reflects it and no audits are written for rows that were never stored.
       return this.BulkInsertAsync(entityList).ContinueWith(x => {
+        x.GetAwaiter().GetResult();
         try {
           this.AuditBulk(entityList, ActionType.Insert);
         } catch (Exception exp) {
@@ -270,6 +272,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
     public Task BulkInsertMultipleAsync<T>(IEnumerable<T> entities, CancellationToken token) where T : LISEntity {
       var entityList = entities.ToList();
       return this.BulkInsertAsync(entityList, token).ContinueWith(x => {
+        x.GetAwaiter().GetResult();
         try {
           this.AuditBulk(entityList, ActionType.Insert);
         } catch (Exception exp) {
@@ -384,6 +387,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
     public Task BulkDeleteMultipleAsync<T>(IEnumerable<T> entities) where T : LISEntity {
       var entityList = entities.ToList();
       return this.BulkDeleteAsync(entityList).ContinueWith(x => {
+        x.GetAwaiter().GetResult();
         try {
           this.AuditBulk(entityList, ActionType.Delete);
         } catch (Exception exp) {
@@ -394,6 +398,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework {
     public Task BulkDeleteMultipleAsync<T>(IEnumerable<T> entities, CancellationToken token) where T : LISEntity {
       var entityList = entities.ToList();
       return this.BulkDeleteAsync(entityList, token).ContinueWith(x => {
+        x.GetAwaiter().GetResult();
         try {
           this.AuditBulk(entityList, ActionType.Delete);
         }  catch (Exception exp) {
