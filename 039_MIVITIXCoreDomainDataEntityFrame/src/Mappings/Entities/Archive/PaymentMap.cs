@@ -11,9 +11,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Mappings.Entities.Archive
 		{
 			Map(t =>
 			{
-				// Only rows with TransactionType equal to Refund go to the Payments table;
+				// Only rows with TransactionType equal to Payment go to the Payments table;
 				// TransactionType is the discriminator.
-				t.Requires(m => m.TransactionType).Equals(TransactionType.Refund);
+				t.Requires(m => m.TransactionType).Equals(TransactionType.Payment);
 			}).ToTable("Payments");
 		}
 	}
