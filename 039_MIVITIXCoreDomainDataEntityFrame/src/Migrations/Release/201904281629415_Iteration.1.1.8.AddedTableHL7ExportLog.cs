@@ -16,7 +16,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                         TotalCount = c.Int(nullable: false),
                         ExportDate = c.DateTime(),
                         IsNew = c.Boolean(nullable: false),
-                        IncidentExportIds = c.DateTime(),
+                        IncidentExportIds = c.String(),
                         DateOfServiceFrom = c.DateTime(),
                         DateOfServiceTo = c.DateTime(),
                         Version = c.Binary(nullable: false, fixedLength: true, timestamp: true, storeType: "rowversion"),
