@@ -41,13 +41,13 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                    BBT.Name                        as BillType,
                    PBI.PayerId                     as PayerId,
                    BP.Name                         as Payer,
-                   (Select STRING_AGG(Tests.ShortName, ',') WITHIN GROUP (ORDER BY Tests.ShortName)
+                   (Select STRING_AGG(CAST(Tests.ShortName AS NVARCHAR(MAX)), ', ') WITHIN GROUP (ORDER BY Tests.ShortName)
                     FROM M2MOrderTest
                              INNER JOIN
                          Tests ON M2MOrderTest.TestId = Tests.Id
                     WHERE (M2MOrderTest.OrderId = Ord.Id and M2MOrderTest.Level = 0)
                     Group by M2MOrderTest.OrderId) as TestNames,
-                   (Select STRING_AGG(T.Name, ',') WITHIN GROUP (ORDER BY T.Name)
+                   (Select STRING_AGG(CAST(T.Name AS NVARCHAR(MAX)), ', ') WITHIN GROUP (ORDER BY T.Name)
                     FROM TagOrders
                              INNER JOIN
                          Tags T on TagOrders.Tag_Id = T.Id
