@@ -30,7 +30,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             // digits. An automatically generated requisition numbered 42 on 3 September 2021
             // becomes A090321000042. The date comes from GETDATE() at insert time, not from
             // CreatedDate, so the code always carries the day of insertion. When the table is
-            // empty it is seeded once from the highest Orders.Sequence of the current day, which
+            // empty it is seeded once from the highest Requisitions.Sequence of the current day, which
             // lets numbering carry on from the numbers already used that day. Each number taken is
             // written back as a new row so that the next row in the same batch gets the next
             // number. A sequence above 999999 makes the padding length negative, and REPLICATE
@@ -70,7 +70,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 							    IF(NOT EXISTS(Select 1  FROM RequisitionSequence))
                                 BEGIN
                                         INSERT INTO RequisitionSequence(Sequence, CreateDate)
-                                        SELECT ISNULL(MAX(Sequence),0),@currentDate FROM Orders
+                                        SELECT ISNULL(MAX(Sequence),0),@currentDate FROM Requisitions
                                         WHERE datediff(DAY, CreatedDate, @currentDate) = 0
 
                                 END
