@@ -56,6 +56,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 		        BEGIN
 		
 		        DECLARE @RuleId INT
+		        SET @RuleId = NULL
 		        SELECT TOP 1 @RuleId = Id FROM @Rules
 		        WHERE CptCodeId = @CptCodeId
 
@@ -152,6 +153,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 		            BEGIN
 		
 		            DECLARE @RuleId INT
+		            SET @RuleId = NULL
 		            SELECT TOP 1 @RuleId = Id FROM @Rules
 		            WHERE CptCodeId = @CptCodeId
 		            IF (@RuleId > 0)
@@ -263,9 +265,11 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 		                @PayerId int,
 		                @PhysicianId int
 
+		                SET @PhysicianId = NULL
 		                IF((SELECT Count(Physician_Id) FROM OrderPhysicians WHERE Order_Id = @OrderId)=1)
 		                   SELECT @PhysicianId = Physician_Id FROM OrderPhysicians WHERE Order_Id = @OrderId 
 
+		                SELECT @BillTypeId = NULL, @PayerId = NULL
 		                IF(@BillTo = 0)
 		                    SELECT TOP 1 @BillTypeId = pbi1.BillTypeId, @PayerId = pbi1.PayerId FROM dbo.M2MOrderBillingInformation mb INNER JOIN dbo.PatientBillingInformations pbi1 ON mb.BillingId = pbi1.Id
 		                WHERE mb.OrderId = @OrderId AND mb.Active = 1 AND pbi1.Active = 1
