@@ -46,10 +46,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                     })
                 .PrimaryKey(t => t.Id);
             
-            // Both columns are non-nullable, so every patient row must point at an existing lookup
-            // row once the foreign keys below exist.
-            AddColumn("dbo.Patients", "SexualOrientationId", c => c.Int(nullable: false));
-            AddColumn("dbo.Patients", "GenderIdentityId", c => c.Int(nullable: false));
+            // Both columns are nullable, as the model maps them (optional references), so existing
+            // patient rows get NULL and the foreign keys below can be added.
+            AddColumn("dbo.Patients", "SexualOrientationId", c => c.Int());
+            AddColumn("dbo.Patients", "GenderIdentityId", c => c.Int());
             CreateIndex("dbo.Patients", "SexualOrientationId");
             CreateIndex("dbo.Patients", "GenderIdentityId");
             // The foreign key needs GenderIdentities to exist first, which is why the tables are
