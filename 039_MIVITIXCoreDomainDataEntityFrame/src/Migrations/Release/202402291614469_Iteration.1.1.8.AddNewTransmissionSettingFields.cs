@@ -6,8 +6,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
     public sealed partial class Iteration118AddNewTransmissionSettingFields : DbMigration
     {
         /// <summary>
-        /// Adds the two fax service settings tables and links each transmission setting row to one
-        /// row in each of them.
+        /// Adds the two fax service settings tables and an optional link from each transmission
+        /// setting row to one row in each of them.
         /// </summary>
         public override void Up()
         {
@@ -43,11 +43,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                     })
                 .PrimaryKey(t => t.Id);
             
-            // Both columns are non-nullable with no default given, so existing rows receive the
-            // column's default value, and the foreign keys added below then require a matching Id
-            // in each new table.
-            AddColumn("dbo.TransmissionSettings", "FaxPlusSettingId", c => c.Int(nullable: false));
-            AddColumn("dbo.TransmissionSettings", "EmailToFaxSettingId", c => c.Int(nullable: false));
+            // Both columns are nullable, as the model maps them (optional references), so existing
+            // rows get NULL and the foreign keys added below need no matching row yet.
+            AddColumn("dbo.TransmissionSettings", "FaxPlusSettingId", c => c.Int());
+            AddColumn("dbo.TransmissionSettings", "EmailToFaxSettingId", c => c.Int());
             // The indexes come before the foreign keys so that lookups and constraint checks on
             // these columns are indexed.
             CreateIndex("dbo.TransmissionSettings", "FaxPlusSettingId");
