@@ -82,6 +82,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 				                BEGIN
 				                SET @ApplyRuleRepeatDays = 0
 				                DECLARE @RuleId INT, @AmountDays INT
+				                SELECT @RuleId = NULL, @AmountDays = NULL
 				                SELECT @RuleId=Id, @AmountDays=AmountDays FROM	[dbo].[BillingOrder_GetModifierRules] ( @BillTo ,@ChargeType ,	@ChargeTypeId ,	@BillTypeId ,	@PayerId ,	@ClientId ,	@PatientId )
 				                if (@AmountDays>0)
 				                BEGIN
