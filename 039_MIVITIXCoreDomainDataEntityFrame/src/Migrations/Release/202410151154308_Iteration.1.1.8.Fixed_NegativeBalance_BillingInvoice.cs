@@ -112,7 +112,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release {
 				SELECT        BillingInvoicesData.InvoiceId, Charges.OrderId, SUM(Tests.Cost) AS cost, SUM(Charges.Price * Charges.Units) as Billed
 				FROM            BillingInvoicesData INNER JOIN
 										 Charges ON BillingInvoicesData.ChargeId = Charges.Id LEFT JOIN
-										 TestCharges ON TestCharges.Id = Charges.Id INNER JOIN
+										 TestCharges ON TestCharges.Id = Charges.Id LEFT JOIN
 										 Tests ON TestCharges.TestId = Tests.Id
 				GROUP BY BillingInvoicesData.InvoiceId, Charges.OrderId
 			) as InvCost on BillingInvoiceOrders.BillingInvoice_Id = InvCost.InvoiceId and BillingInvoiceOrders.Order_Id = InvCost.OrderId
@@ -146,8 +146,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release {
 				IF (@negPayment > @InvoiceBilled)
 				SET @negPayment = @InvoiceBilled
 				UPDATE #BillingData
-				Set InvoicePaid = @negPayment,
-				    OrderPaid = @negPayment
+				Set InvoicePaid = ISNULL(@negPayment,0),
+				    OrderPaid = ISNULL(@negPayment,0)
 				Where OrderId = @OrderId and InvoiceId = @InvoiceId
 			END
 			ELSE 
@@ -163,7 +163,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release {
 				  SET @PreviousInvoice = @InvoiceId
               END
 			  
-			  IF (@negPaymentRest > @OrderBilled)
+			  IF (@negPaymentRest >= @OrderBilled)
 			  BEGIN
 			    SET @OrderPayment = @OrderBilled
 				SET @negPaymentRest = @negPaymentRest - @OrderBilled
