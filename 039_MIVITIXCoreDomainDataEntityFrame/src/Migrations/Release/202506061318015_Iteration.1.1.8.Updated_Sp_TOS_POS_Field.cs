@@ -912,8 +912,8 @@ BEGIN
                 TestId)
             SELECT id, @SensitivityId, @OrganismId, @TestId FROM @NewChargeIds;
 
-            INSERT INTO #TempCharges (Id, OrderId, ChargeId ,ChargeType,CptCodeId , Status, KeepCharge, NewCharge) 
-            SELECT Id, @OrderId, @SensitivityId, 32, CptCodeId, 1, 1, 1 FROM @NewChargeIds;
+            INSERT INTO #TempCharges (Id, OrderId, ChargeId ,ChargeType,CptCodeId , Status, KeepCharge, NewCharge, OrganismId, TestId) 
+            SELECT Id, @OrderId, @SensitivityId, 32, CptCodeId, 1, 1, 1, @OrganismId, @TestId FROM @NewChargeIds;
 
             DELETE FROM @NewChargeIds;
             DELETE FROM @CptCodes;
