@@ -23,6 +23,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                 .ForeignKey("dbo.CustomReports", t => t.Id)
                 .Index(t => t.Id);
             
+            Sql("INSERT INTO dbo.CustomReportBinaries (Id, BinaryObject, DeleteAfter, CreationDate, ModificationDate) SELECT Id, ReportFile, 0, GETDATE(), NULL FROM dbo.CustomReports WHERE ReportFile IS NOT NULL");
             DropColumn("dbo.CustomReports", "ReportFile");
         }
         
