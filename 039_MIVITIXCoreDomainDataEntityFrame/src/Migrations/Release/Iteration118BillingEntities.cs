@@ -17,7 +17,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             IsYardMove = c.Int(nullable: false),
             IsCustomTrip = c.Int(nullable: false),
             CreatedBy = c.Int(nullable: false),
-            CreatedOnUtc = c.Boolean(nullable: false),
+            CreatedOnUtc = c.DateTime(nullable: false),
             CreatedOnLocal = c.DateTime(),
             ModifiedOnLocal = c.DateTime(),
             RowVersion = c.Binary(nullable: false, fixedLength: true, timestamp: true, storeType: "rowversion"),
