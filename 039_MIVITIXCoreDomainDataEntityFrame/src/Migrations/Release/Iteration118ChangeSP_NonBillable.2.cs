@@ -1252,7 +1252,8 @@ CREATE OR ALTER   PROCEDURE [dbo].[BillingOrder_CreateChargeTest]
 	                @ClientId int,
 	                @PatientId int,
 	                @ExcludeTests IntegerList READONLY,
-	                @IncludeTests IntegerList READONLY
+	                @IncludeTests IntegerList READONLY,
+					@RemainingType int 
                 AS
                 BEGIN
 	                DECLARE @CptCodes  TABLE (Price_RuleId INT,  CptCodeId INT,  Price DECIMAL(18,2),  Quantity INT  )
@@ -1261,8 +1262,13 @@ CREATE OR ALTER   PROCEDURE [dbo].[BillingOrder_CreateChargeTest]
 
                 DECLARE
 	                @TestId INT,
-	                @PhysicianId INT
+	                @PhysicianId INT,
+					@ChargeStatus INT
 
+					SET @ChargeStatus = case @RemainingType 
+										when 1 then 4
+										else 1
+										end
 
 
                 DECLARE cursor_test CURSOR
@@ -1326,7 +1332,7 @@ CREATE OR ALTER   PROCEDURE [dbo].[BillingOrder_CreateChargeTest]
 					                @orderId AS [OrderId],
 					                @PhysicianId, /* OJO que physician se debe poner, el de la orden */
 					                NULL AS [RenderingProviderId],
-					                1 ,
+					                @ChargeStatus ,
 					                c.Price,
 					                c.Quantity,
 					                1,
@@ -1538,6 +1544,8 @@ CREATE OR ALTER       PROCEDURE [dbo].[BillingOrder_CreateChargeTestModeManual]
 			                @BillTypeId int, 
 			                @PayerId int,
 			                @PhysicianId int
+
+			                SELECT @BillTypeId = NULL, @PayerId = NULL, @PhysicianId = NULL
 
 			                IF((SELECT Count(Physician_Id) FROM OrderPhysicians WHERE Order_Id = @OrderId)=1)
 			                   SELECT @PhysicianId = Physician_Id FROM OrderPhysicians WHERE Order_Id = @OrderId 
