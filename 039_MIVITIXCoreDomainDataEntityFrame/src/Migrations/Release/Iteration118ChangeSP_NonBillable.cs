@@ -1733,6 +1733,7 @@ CREATE OR ALTER         PROCEDURE [dbo].[BillingOrder_CalculateCharges]
 			                @PayerId int,
 			                @PhysicianId int
 
+			                SELECT @PhysicianId = NULL, @BillTypeId = NULL, @PayerId = NULL
 			                IF((SELECT Count(Physician_Id) FROM OrderPhysicians WHERE Order_Id = @OrderId)=1)
 			                   SELECT @PhysicianId = Physician_Id FROM OrderPhysicians WHERE Order_Id = @OrderId 
 
@@ -1742,6 +1743,7 @@ CREATE OR ALTER         PROCEDURE [dbo].[BillingOrder_CalculateCharges]
 					                ORDER BY mb.Position asc
 
                         DECLARE @RemainingTypeOUT int
+                        SET @RemainingTypeOUT = NULL
 				                IF (@BillingSystemStatus = 0)
 				                BEGIN
 
