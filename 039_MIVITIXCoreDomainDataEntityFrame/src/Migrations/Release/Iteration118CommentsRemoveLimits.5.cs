@@ -34,11 +34,11 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             AlterColumn("dbo.audCatalog", "Description", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport", "CoordinateInfo", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport", "TariffInfo", c => c.String(maxLength: 3000));
-            AlterColumn("dbo.norAirport", "HowToReach", c => c.String(maxLength: 250));
+            AlterColumn("dbo.norAirport", "HowToReach", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport", "Comments", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport_AUD", "CoordinateInfo", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport_AUD", "TariffInfo", c => c.String(maxLength: 3000));
-            AlterColumn("dbo.norAirport_AUD", "HowToReach", c => c.String(maxLength: 250));
+            AlterColumn("dbo.norAirport_AUD", "HowToReach", c => c.String(maxLength: 3000));
             AlterColumn("dbo.norAirport_AUD", "Comments", c => c.String(maxLength: 3000));
             AlterColumn("dbo.audAudit", "Description", c => c.String(maxLength: 3000));
             AlterColumn("dbo.audAudit_AUD", "Description", c => c.String(maxLength: 3000));
