@@ -87,6 +87,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
             DropColumn("dbo.ReportCriteria", "AgeMax");
             DropColumn("dbo.ReportCriteria", "AgeMin");
             DropColumn("dbo.ReportCriteria", "AgeGroupSpecCategory");
+            DropTable("dbo.ConceptHarvest");
         }
     }
 }
