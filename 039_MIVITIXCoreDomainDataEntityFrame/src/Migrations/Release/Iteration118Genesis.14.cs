@@ -17,7 +17,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                         EntityIdBase = c.Int(nullable: false, identity: true),
                         Name = c.String(nullable: false, maxLength: 3000),
                         _Archived = c.DateTime(),
-                        AuditCategoryId = c.Int(nullable: false),
+                        AuditCategoryId = c.Int(),
                         Description = c.String(),
                         Active = c.Boolean(nullable: false),
                         _DateCreated = c.DateTime(nullable: false),
@@ -25,7 +25,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                         _LastUpdated = c.Binary(nullable: false, maxLength: 100, fixedLength: true, timestamp: true, storeType: "rowversion"),
                     })
                 .PrimaryKey(t => t.EntityIdBase, clustered: false)
-                .ForeignKey("dbo.AuditCategory", t => t.AuditCategoryId, cascadeDelete: true)
+                .ForeignKey("dbo.AuditCategory", t => t.AuditCategoryId)
                 .Index(t => t.AuditCategoryId);
             
             CreateTable(
