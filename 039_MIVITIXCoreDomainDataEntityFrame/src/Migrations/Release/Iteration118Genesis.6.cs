@@ -78,7 +78,8 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                         Date = c.DateTime(),
                         LastModified = c.DateTime(),
                         RowVersion = c.Binary(nullable: false, fixedLength: true, timestamp: true, storeType: "rowversion"),
-                    });
+                    })
+                .PrimaryKey(t => t.Id);
         }
     }
 }
