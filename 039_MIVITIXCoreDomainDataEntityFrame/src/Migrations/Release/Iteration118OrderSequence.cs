@@ -68,7 +68,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
                                 Set @currentDate = GetDate()
                                set @date = format(@currentDate, 'MMddyy')
 
-                                IF(NOT EXISTS(Select 1  FROM OrderSequence))
+                                IF(NOT EXISTS(Select 1  FROM OrderSequence WITH (TABLOCKX, HOLDLOCK)))
                                 BEGIN
                                         INSERT INTO OrderSequence(Sequence, CreateDate)
                                         SELECT ISNULL(MAX(Sequence),0),@currentDate FROM Orders
@@ -76,7 +76,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Migrations.Release
 
                                 END
 
-                                SELECT @MaxSequence = MAX(Sequence) FROM OrderSequence
+                                SELECT @MaxSequence = MAX(Sequence) FROM OrderSequence WITH (TABLOCKX, HOLDLOCK)
                                 WHERE datediff(DAY, CreateDate, @currentDate) = 0
 
                                 IF(exists(SELECT  1 FROM Locations WHERE Active = 1 and OrderPrefix is not null and OrderPrefix <> ''))
