@@ -48,6 +48,8 @@ namespace MIVITIX.LIS.Network.Tcp.Client.Impl
         /// </summary>
         public ITcpClient Build()
         { 
+            if (_network == null)
+                _network = new NetworkConfigurationBuilder().Build();
             _client.KeepAlive = _network.KeepAlive;
             _client.KeepAliveTime = _network.KeepAliveTime;
             _client.KeepAliveInterval = _network.KeepAliveInterval;
