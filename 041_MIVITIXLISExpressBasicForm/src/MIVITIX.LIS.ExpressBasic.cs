@@ -14,7 +14,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
     public class ExpressForm : DevExpress.XtraEditors.XtraForm
     {
         private int c_BorderWidth = 5;
-        private ColorStyle c_Style;
+        private ColorStyle c_Style = ColorStyle.Default;
         private bool c_Resizable = true;
         private TextFormatFlags c_TextAlign;
         private int c_CaptionX = 20;
@@ -37,9 +37,9 @@ namespace MIVITIX.LIS.ExpressBasicForm
             {
                 c_BorderWidth = value;
                 // Each appearance setter forwards to _painter, which is assigned only in
-                // CreateFormBorderPainter. The painter must therefore exist before these setters
-                // run.
-                _painter.SetBorderWidth(c_BorderWidth);
+                // CreateFormBorderPainter. Before the painter exists the value is only stored and
+                // is passed on when the painter is created.
+                _painter?.SetBorderWidth(c_BorderWidth);
             }
         }
         [Browsable(true),
@@ -52,7 +52,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
             set
             {
                 c_Style = value;
-                _painter.SetAccentColor(pickColor(c_Style));
+                _painter?.SetAccentColor(pickColor(c_Style));
             }
         }
         [Category("Appearance"), DefaultValue(20), Browsable(true)]
@@ -62,7 +62,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
             set
             {
                 c_CaptionX = value;
-                _painter.SetCaptionX(c_CaptionX);
+                _painter?.SetCaptionX(c_CaptionX);
             }
         }
         [Browsable(true),
@@ -74,7 +74,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
             set
             {
                 c_CaptionY = value;
-                _painter.SetCaptionY(c_CaptionY);
+                _painter?.SetCaptionY(c_CaptionY);
             }
         }
         [Category("Appearance"), DefaultValue(TextFormatFlags.Default), Browsable(true)]
@@ -116,7 +116,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
         public SizeGripStyle SizeCustomGripStyle
         {
             get { return c_SizeGripStyle; }
-            set { c_SizeGripStyle = value; _painter.SetSizeGripStyle(c_SizeGripStyle); }
+            set { c_SizeGripStyle = value; _painter?.SetSizeGripStyle(c_SizeGripStyle); }
         }
         protected override void WndProc(ref Message m)
         {
@@ -310,9 +310,10 @@ namespace MIVITIX.LIS.ExpressBasicForm
 
         protected override FormPainter CreateFormBorderPainter()
         {
-            // The painter is kept so the property setters can push new values into it; these
-            // values are not re-sent, so a painter created later starts from its own defaults.
+            // The painter is kept so the property setters can push new values into it; the
+            // current values are sent to every new painter when it is created.
             _painter = new CustomFormPainter(this, this.LookAndFeel);
+            _painter.SetBorderWidth(c_BorderWidth).SetAccentColor(pickColor(c_Style)).SetCaptionX(c_CaptionX).SetCaptionY(c_CaptionY).SetSizeGripStyle(c_SizeGripStyle);
             return _painter;
         }
         private Color pickColor(ColorStyle colorStyle)
