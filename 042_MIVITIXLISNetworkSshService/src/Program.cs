@@ -33,10 +33,10 @@ namespace MIVITIX.LIS.Network.Ssh.Service
                     LISLogger.WriteErrorLog(exception, null);
                 });
 
-                // When no name is configured, the calling assembly's name is used for both the
+                // When no name is configured, this program's assembly name is used for both the
                 // service name and the display name.
-                configurator.SetServiceName(configuration.Name ?? Assembly.GetCallingAssembly().GetName().Name);
-                configurator.SetDisplayName(configuration.Display ?? Assembly.GetCallingAssembly().GetName().Name);
+                configurator.SetServiceName(configuration.Name ?? typeof(Program).Assembly.GetName().Name);
+                configurator.SetDisplayName(configuration.Display ?? typeof(Program).Assembly.GetName().Name);
 
                 switch (configuration.StartUpMode)
                 {
