@@ -376,16 +376,15 @@ namespace MIVITIX.LIS.HL7.PracticeFusion
                 obr.ResultsRptStatusChngDateTime.TimeOfAnEvent.Value = ordersWithResult[i].ResultReportedDate.ToString("yyyyMMddHHmmss.fff").Replace(".000", string.Empty); ;
                 obr.ResultStatus.Value = ordersWithResult[i].TestStatus.ToString();
                 // Order comments are written first, at NTE repetitions starting from 0. The notes
-                // loop below also starts from repetition 0, so it writes into the same NTE
-                // repetitions when both are present.
+                // loop below starts after them, at the next NTE repetition.
                 AddComments(orderObservation, ordersWithResult[i].CommentAboutOrder);
                 FillInOBX(orderObservation, ordersWithResult[i].Results);
-                int noteIndex = 0;
+                int noteIndex = ordersWithResult[i].CommentAboutOrder?.Count ?? 0;
                 foreach (var note in ordersWithResult[i].Notes)
                 {
                     // The post-increment takes repetition noteIndex and then advances it. This
-                    // makes the set ID one higher than the repetition index, so the first note
-                    // gets set ID 1.
+                    // makes the set ID one higher than the repetition index, so the set IDs
+                    // follow on from the order comments.
                     var nte = orderObservation.GetNTE(noteIndex++);
                     nte.SetIDNotesAndComments.Value = (noteIndex).ToString();
                     nte.GetComment(0).Value = note;
