@@ -22,7 +22,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
             // Same rule as GetOtherMedications: preview admits orders of any status, and duplicate
             // order and medication pairs collapse to one.
             var ordermedications = restrictedTests.Where(x => (x.Order.Status == OrderStatus.Completed || preview))
-                .SelectMany(z => z.Order.Medications, (t, u) => new {t.OrderId, MedicationID = u.Id})
+                .SelectMany(z => z.Order.Medications, (t, u) => new {t.OrderId, MedicationID = u.MedicationId})
                 .GroupBy(x => new {x.OrderId, x.MedicationID})
                 .Select(g => new {g.Key.OrderId, g.Key.MedicationID});
 
@@ -42,7 +42,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
         {
             // In preview, orders of any status count; otherwise only completed orders do.
             var ordermedications = restrictedTests.Where(x => x.Order.Status == OrderStatus.Completed || preview)
-                .SelectMany(z => z.Order.Medications, (t, u) => new { t.OrderId, MedicationID = u.Id })
+                .SelectMany(z => z.Order.Medications, (t, u) => new { t.OrderId, MedicationID = u.MedicationId })
                 .GroupBy(x => new { x.OrderId, x.MedicationID })
                 .Select(g => new { g.Key.OrderId, g.Key.MedicationID });
 
