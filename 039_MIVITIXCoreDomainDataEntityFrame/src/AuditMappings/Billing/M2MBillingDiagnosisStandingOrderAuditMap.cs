@@ -1,6 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.Diagnosis;
 using System.Data.Entity;
+using System.Linq;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing
 {
@@ -35,11 +36,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing
         protected override string GetPropertyName() => "Diagnosis";
 
         /// <summary>
-        /// Reads entity.Diagnosis directly; without the loaded navigation this dereferences null.
+        /// Falls back to a lookup by DiagnosisId when the navigation is not loaded.
         /// </summary>
         protected override string GetValue(DbContext context, M2MBillingDiagnosisStandingOrder entity)
         {
-            return $"{entity.Diagnosis.Code} - {entity.Diagnosis.Name}";
+            var diagnosis = entity.Diagnosis ?? context.Set<BillingDiagnosis>().FirstOrDefault(x => x.Id == entity.DiagnosisId);
+            return $"{diagnosis.Code} - {diagnosis.Name}";
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.QC;
 using MIVITIX.Core.Shared.Enums;
@@ -33,11 +34,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.QC
         }
 
         /// <summary>
-        /// QCControl must be loaded here; a null navigation throws.
+        /// Falls back to a lookup by QCControlId when the navigation is not loaded.
         /// </summary>
         protected override string GetValue(DbContext context, M2MQCControlTest entity)
         {
-            return $"{entity.QCControl.Code} - {entity.QCControl.Name}";
+            var control = entity.QCControl ?? context.Set<QCControl>().FirstOrDefault(x => x.Id == entity.QCControlId);
+            return $"{control.Code} - {control.Name}";
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Shared.Enums;
@@ -65,9 +66,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing.Billing
 		/// <returns></returns>
 		protected override string GetValue(DbContext context, M2MOrderBillingInformation entity)
 		{
-			// There is no fallback lookup here. Billing and its BillType must already be loaded,
-			// or a null reference is thrown.
-			return $"{entity.Billing.BillType.Code} - {entity.Billing.BillType.Name}";
+			// When Billing or its BillType is not loaded, the bill type is looked up by BillingId.
+			var billType = entity.Billing?.BillType ?? context.Set<PatientBillingInformation>().Where(x => x.Id == entity.BillingId).Select(x => x.BillType).FirstOrDefault();
+			return $"{billType.Code} - {billType.Name}";
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
+using MIVITIX.Core.Domain.Data.Entities.Billing;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Shared.Enums;
@@ -93,9 +95,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing.Billing
 		/// <returns></returns>
 		protected override string GetValue(DbContext context, PatientBillingInformation entity)
 		{
-			// Only the bill type identifies the row in the log. BillType must be loaded, because
-			// no lookup by id is done.
-			return $"{entity.BillType.Code} - {entity.BillType.Name}";
+			// Only the bill type identifies the row in the log. It falls back to a lookup by
+			// BillTypeId when the navigation is not loaded.
+			var billType = entity.BillType ?? context.Set<BillingBillType>().FirstOrDefault(x => x.Id == entity.BillTypeId);
+			return $"{billType.Code} - {billType.Name}";
 		}
 	}
 }

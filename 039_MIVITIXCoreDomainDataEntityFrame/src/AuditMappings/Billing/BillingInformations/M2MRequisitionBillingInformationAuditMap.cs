@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.BillingInformations;
 using MIVITIX.Core.Shared.Enums;
@@ -66,9 +67,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing.Billing
 		/// <returns></returns>
 		protected override string GetValue(DbContext context, M2MRequisitionBillingInformation entity)
 		{
-			// There is no database fallback. If Billing or BillType is not loaded, this throws a
-			// null reference.
-			return $"{entity.Billing.BillType.Code} - {entity.Billing.BillType.Name}";
+			// When Billing or its BillType is not loaded, the bill type is looked up by BillingId.
+			var billType = entity.Billing?.BillType ?? context.Set<PatientBillingInformation>().Where(x => x.Id == entity.BillingId).Select(x => x.BillType).FirstOrDefault();
+			return $"{billType.Code} - {billType.Name}";
 		}
 	}
 }

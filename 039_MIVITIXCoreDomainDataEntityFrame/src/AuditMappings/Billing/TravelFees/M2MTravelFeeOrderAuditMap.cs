@@ -1,6 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Billing.TravelFees;
 using System.Data.Entity;
+using System.Linq;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing.TravelFees
 {
@@ -36,11 +37,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Billing.TravelF
         protected override string GetPropertyName() => "Travel Fees";
 
         /// <summary>
-        /// Reads entity.TravelFee directly, so the navigation must be loaded when this runs.
+        /// Falls back to a lookup by TravelFeeId when the navigation is not loaded.
         /// </summary>
         protected override string GetValue(DbContext context, M2MBillingTravelFeeOrder entity)
         {
-            return $"{entity.TravelFee.Code} - {entity.TravelFee.Name}";
+            var travelFee = entity.TravelFee ?? context.Set<BillingTravelFee>().FirstOrDefault(x => x.Id == entity.TravelFeeId);
+            return $"{travelFee.Code} - {travelFee.Name}";
         }
     }
 }

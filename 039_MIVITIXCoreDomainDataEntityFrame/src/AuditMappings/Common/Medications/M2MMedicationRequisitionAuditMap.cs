@@ -1,6 +1,7 @@
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using System.Data.Entity;
+using System.Linq;
 
 namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Medications
 {
@@ -39,11 +40,12 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Medicati
         protected override string GetPropertyName() => "Medications";
 
         /// <summary>
-        /// Reads entity.Medication directly, so the navigation must be loaded when this runs.
+        /// Falls back to a lookup by MedicationId when the navigation is not loaded.
         /// </summary>
         protected override string GetValue(DbContext context, M2MMedicationRequisition entity)
         {
-            return $"{entity.Medication.Code} - {entity.Medication.Name}";
+            var medication = entity.Medication ?? context.Set<Medication>().FirstOrDefault(x => x.Id == entity.MedicationId);
+            return $"{medication.Code} - {medication.Name}";
         }
     }
 }

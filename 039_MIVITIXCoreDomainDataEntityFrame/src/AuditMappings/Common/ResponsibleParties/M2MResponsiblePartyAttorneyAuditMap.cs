@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Shared.Enums;
@@ -38,8 +39,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Responsi
 
         protected override string GetValue(DbContext context, ResponsiblePartyAttorney entity)
         {
-            // Attorney must be loaded here; no lookup by key is attempted.
-            return entity.Attorney.LastName + ", " + entity.Attorney.FirstName;
+            // Falls back to a lookup by AttorneyId when the navigation is not loaded.
+            var attorney = entity.Attorney ?? context.Set<Attorney>().FirstOrDefault(x => x.Id == entity.AttorneyId);
+            return attorney.LastName + ", " + attorney.FirstName;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.ResponsibleParties;
 using MIVITIX.Core.Shared.Enums;
@@ -37,8 +38,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Responsi
 
         protected override string GetValue(DbContext context, ResponsiblePartyContacts entity)
         {
-            // Contact must be loaded here; no lookup by key is attempted.
-            return entity.Contact.LastName + ", " + entity.Contact.FirstName;
+            // Falls back to a lookup by ContactId when the navigation is not loaded.
+            var contact = entity.Contact ?? context.Set<Contact>().FirstOrDefault(x => x.Id == entity.ContactId);
+            return contact.LastName + ", " + contact.FirstName;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.Shared.Enums;
@@ -33,9 +34,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.AOEs
 
         protected override string GetValue(DbContext context, OrderAnswer entity)
         {
-            // Question must already be loaded here; unlike the specimen maps there is no lookup
-            // fallback.
-            return entity.Question.Code + " - " + entity.Question.Name;
+            // Falls back to a lookup by QuestionId when the navigation is not loaded.
+            var question = entity.Question ?? context.Set<Question>().FirstOrDefault(x => x.Id == entity.QuestionId);
+            return question.Code + " - " + question.Name;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Linq;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.AOEs;
 using MIVITIX.Core.Shared.Enums;
@@ -34,9 +35,9 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.AOEs
 
         protected override string GetValue(DbContext context, RequisitionAnswer entity)
         {
-            // Relies on Question being loaded; no fallback lookup is made before reading Code and
-            // Name.
-            return entity.Question.Code + " - " + entity.Question.Name;
+            // Falls back to a lookup by QuestionId when the navigation is not loaded.
+            var question = entity.Question ?? context.Set<Question>().FirstOrDefault(x => x.Id == entity.QuestionId);
+            return question.Code + " - " + question.Name;
         }
     }
 }
