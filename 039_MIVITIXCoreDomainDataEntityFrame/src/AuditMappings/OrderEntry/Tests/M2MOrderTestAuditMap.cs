@@ -78,7 +78,7 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Test
             var ldCategory = x.Parent?.Test?.Type;
             var lsValue = (ldType & ResultType.Alpha) == ResultType.Alpha && (ldCategory & TestType.LookUp) == TestType.LookUp ? x.Result : x.SpecialResult;
 
-            if (decimal.TryParse(lsValue, out var ldValue))
+            if (decimal.TryParse(lsValue, NumberStyles.Number, CultureInfo.InvariantCulture, out var ldValue))
             {
                 // A missing parent or a negative scale falls back to 9 decimals; for example
                 // "2.50" with scale 1 becomes "2.5". Text that does not parse as a decimal is
