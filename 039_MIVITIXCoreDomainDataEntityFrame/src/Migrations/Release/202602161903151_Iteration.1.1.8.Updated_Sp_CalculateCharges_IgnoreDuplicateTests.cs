@@ -93,6 +93,8 @@ CREATE OR ALTER           PROCEDURE [dbo].[BillingOrder_CalculateCharges]
                             ELSE
 						       SELECT @PhysicianId = NULL
 
+			                SELECT @BillTypeId = NULL, @PayerId = NULL
+
 			                IF(@BillTo = 0)
 					                SELECT TOP 1 @BillTypeId = pbi1.BillTypeId, @PayerId = pbi1.PayerId FROM dbo.M2MOrderBillingInformation mb INNER JOIN dbo.PatientBillingInformations pbi1 ON mb.BillingId = pbi1.Id
 					                WHERE mb.OrderId = @OrderId AND mb.Active = 1 AND pbi1.Active = 1
@@ -100,6 +102,7 @@ CREATE OR ALTER           PROCEDURE [dbo].[BillingOrder_CalculateCharges]
 
                 -- TODO: Set parameter values here.
                         DECLARE @RemainingTypeOUT int
+                        SET @RemainingTypeOUT = NULL
                 -- TODO: Set parameter values here.
 				                IF (@BillingSystemStatus = 0)
 				                BEGIN
