@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Patients;
 using MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians;
+using MIVITIX.Core.DataTransferObjects.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
 using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using Xunit;
 
 namespace MIVITIX.Core.Projections.Tests
@@ -51,6 +53,19 @@ namespace MIVITIX.Core.Projections.Tests
             Assert.Null(patient.ZipCode);
             Assert.Null(physician.City);
             Assert.Null(physician.State);
+        }
+
+        [Fact]
+        public void OrderTestDtoWithDocumentIdsMapsBackWithoutNewLinkedRecords()
+        {
+            var dto = new M2MOrderTestDTO { Id = 5, OrderId = 9, TestId = 3, TestCode = "GLU", TestName = "Glucose", Documents = new List<int> { 1, 2 } };
+
+            M2MOrderTest entity = DataAccessMapper.Instance.Mapper.Map<M2MOrderTestDTO, M2MOrderTest>(dto);
+
+            Assert.Equal(3, entity.TestId);
+            Assert.Equal(9, entity.OrderId);
+            Assert.Null(entity.Test);
+            Assert.Null(entity.Order);
         }
     }
 }

@@ -83,5 +83,22 @@ namespace MIVITIX.LIS.Billing.HL7.Tests
             Assert.Equal("Sel^Self", fields["IN1"][17]);
             Assert.Equal("POL1", fields["IN1"][36]);
         }
+
+        [Fact]
+        public void DocumentNotesFollowTheMedicationNotes()
+        {
+            var order = Order();
+            order.Medications = new[] { new MedicationModel { Code = "M1", Name = "Aspirin" } };
+            order.Documents = new[] { new DocumentModel { Filename = "scan.pdf", Content = new byte[] { 1, 2, 3 } } };
+
+            var text = new BillingExporter().Export(order, new LocationModel { Code = "LAB", Name = "Main Lab", Address = new AddressModel() }, "MSG1");
+
+            var notes = text.Split('\r').Where(s => s.StartsWith("NTE|")).Select(s => s.Split('|')).ToList();
+            Assert.Equal(2, notes.Count);
+            Assert.Equal(new[] { "1", "LOCAL" }, notes[0].Skip(1).Take(2));
+            Assert.StartsWith("M1~Aspirin", notes[0][3]);
+            Assert.Equal(new[] { "2", "ADB_DOC" }, notes[1].Skip(1).Take(2));
+            Assert.StartsWith("PDF~BASE64~", notes[1][3]);
+        }
     }
 }

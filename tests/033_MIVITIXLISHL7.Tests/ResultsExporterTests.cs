@@ -1,13 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Shared.Enums;
 using MIVITIX.LIS.HL7.Impl;
+using MIVITIX.LIS.HL7.PracticeFusion;
+using NHapi.Base.Model;
+using NHapi.Model.V23.Datatype;
+using NHapi.Model.V23.Message;
 using Xunit;
+using ValueType = MIVITIX.LIS.HL7.PracticeFusion.ValueType;
 
 namespace MIVITIX.LIS.HL7.Tests
 {
@@ -85,6 +92,35 @@ namespace MIVITIX.LIS.HL7.Tests
             order.Patient = null;
 
             Assert.ThrowsAny<Exception>(() => new DefaultORUR01FormatExporter().Export(order, DateTime.Today));
+        }
+
+        [Fact]
+        public void SexPrefixedReferenceRangesLoseTheWholePrefix()
+        {
+            Assert.Equal("M: 1-5, F: 1-5", LIS2HL7.GetResultUnitReferenceRange("Male,Female1-5"));
+            Assert.Equal("F: 1-5, M: 1-5", LIS2HL7.GetResultUnitReferenceRange("Female,Male1-5"));
+            Assert.Equal("M: 1-5, F: 1-5, C: 1-5", LIS2HL7.GetResultUnitReferenceRange("Male,Female,Child1-5"));
+            Assert.Equal("F: 1-5, M: 1-5, C: 1-5", LIS2HL7.GetResultUnitReferenceRange("Female,Male,Child1-5"));
+            Assert.Equal("70-99", LIS2HL7.GetResultUnitReferenceRange("70-99"));
+        }
+
+        [Fact]
+        public void NumericResultWithADecimalPointIsValidUnderACommaCulture()
+        {
+            var result = new Result(ValueType.NM, new CE(new ORU_R01()), string.Empty, default(ObservationResultStatus))
+            {
+                ObservationValue = new Varies(new ORU_R01()) { Data = new NM(new ORU_R01()) { Value = "12.5" } }
+            };
+            CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.True(result.IsValid());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
         }
     }
 }

@@ -45,5 +45,16 @@ namespace MIVITIX.LIS.Interfaces.Tests
             Assert.False(comparer.Equals(Row("A"), Row("B")));
             Assert.Equal(2, new[] { Row("A"), Row("A"), Row("B") }.Distinct(comparer).Count());
         }
+
+        [Fact]
+        public void ParserDropsTheBlankLinesOfAFileWithCarriageReturnLineEndings()
+        {
+            // Instrument files written on Windows end their lines with CR LF: the blank line between the two data
+            // lines gives no record.
+            var parser = new TxtQCResultParser(new InstrumentParserConfiguration { Separator = ",", MapList = "RESULT=2", IsColumnName = false });
+            var data = "TEST,RESULT,QC CONTROL,RUN\r\nGLU,5.1,LOW,1\r\n\r\nALB,4.2,HIGH,1\r\n";
+
+            Assert.Equal(2, parser.Parse<ShimadzuQcResult>(data).Count());
+        }
     }
 }

@@ -1,12 +1,24 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using MIVITIX.Core.BusinessLogic.Archive.ViewModels.Reports;
+using MIVITIX.Core.BusinessLogic.Enums;
+using MIVITIX.Core.Domain.Data;
+using MIVITIX.Core.Domain.Data.Entities.Archive;
+using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
+using MIVITIX.Core.Domain.Data.Entities.Locations;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
+using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Antibiotics;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Findings;
 using MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Organisms;
 using MIVITIX.Core.Shared.Enums;
+using MIVITIX.LIS.Reports.Local.Builders;
 using MIVITIX.LIS.Reports.Local.Data;
 using Xunit;
 
@@ -55,6 +67,101 @@ namespace MIVITIX.LIS.Reports.Local.Tests
             Assert.Equal(new[] { "Ampicillin", null }, lines.Select(l => l.AntibioticName));
             Assert.Equal("E. coli", lines[0].OrganismName);
             Assert.Equal("Gram-negative rods", lines[1].FindingName);
+        }
+
+        private class TransactionsProbe : TransactionsReportBuilder
+        {
+            public TransactionsProbe(ReportTypeEnum type) : base(null, type, ReportFormat.Pdf) { }
+
+            public string Parameter(string name) => Parameters[name];
+        }
+
+        // The refunds, adjustments and price-change reports share the transaction layout; the report is labelled with
+        // the type the user chose.
+        [Fact]
+        public void TransactionsReportIsLabelledWithTheChosenTypeOnTheSharedLayout()
+        {
+            var builder = new TransactionsProbe(ReportTypeEnum.RefundsProcessed);
+
+            builder.ConfigureForGeneric(new List<Transaction>(), null);
+
+            Assert.Equal("RefundsProcessed", builder.Parameter("TransactionsParameter"));
+            Assert.Equal("Primary.TransactionSample.Pdf", builder.Path);
+        }
+
+        // The cumulative report screen hands the builder entries with no client list (SelectedClientToFilter null);
+        // the report keeps a patient's ordinary tests and leaves out the calculated ones (testsToExclude).
+        [Fact]
+        public void CumulativeResultsKeepOrdinaryTestsWithoutClientList()
+        {
+            var client = new Client
+            {
+                Id = 5, Name = "Clinic", ZipCode = new ZipCode { Code = "00901", City = new City { Name = "San Juan", State = new State { USPCode = "PR" } } },
+            };
+            var order = new Order
+            {
+                Id = 1, Status = OrderStatus.Completed, PatientId = 2, Patient = new Patient { Id = 2, ClientId = 5 },
+                PatientClientId = 5, PatientClient = client, OrderDate = new DateTime(2021, 3, 5),
+            };
+            M2MOrderTest OrderTest(int id, int testId, TestType type) => new M2MOrderTest
+            {
+                Id = id, OrderId = 1, Order = order, TestId = testId,
+                Test = new Test { Id = testId, Code = "T" + testId, Name = "Test " + testId, ShortName = "T" + testId, Type = type },
+            };
+            var tests = new List<M2MOrderTest> { OrderTest(10, 3, TestType.Normal), OrderTest(11, 4, TestType.Calculated) };
+            var entries = new[] { 3, 4 }.Select(testId => new CummulativeDataViewModel
+            {
+                PatientId = 2, TestId = testId, M2mId = 11, Count = 1, CurrentClient = true, CurrentClientId = 5, SelectedClientToFilter = null,
+            });
+
+            var results = CummulativeReportHelper.GetResults(entries, 7, UnitOfWork.Over(tests)).ToList();
+
+            Assert.Equal(new[] { 10 }, results.Select(r => r.Id));
+        }
+
+        // A patient's medication row of the toxicology results preview notes the order's medication entries
+        // (M2MMedicationOrder ids) for that medication.
+        [Fact]
+        public void ToxicologyPreviewNotesMedicationOrderIdsOfTheMedication()
+        {
+            var order = new Order { Id = 1, Status = OrderStatus.Completed, Medications = new List<M2MMedicationOrder>() };
+            var medication = new Medication { Id = 7, Name = "Oxycodone" };
+            order.Medications.Add(new M2MMedicationOrder { Id = 20, OrderId = 1, Order = order, MedicationId = 7, Medication = medication });
+            var test = new M2MOrderTest
+            {
+                Id = 2, OrderId = 1, Order = order, TestId = 3,
+                Test = new Test { Id = 3, Code = "OXY", Name = "Oxycodone", ShortName = "OXY", Type = TestType.Normal },
+            };
+            var items = new List<ToxicologyByTestViewModel>
+            {
+                new ToxicologyByTestViewModel { Id = 2, M2MOrderTestId = 2, ToxicologyResultType = ToxicologyResultType.PatMdz, Memo = "", ScreenOrTestName = "OXY" }
+            };
+
+            var rows = LaboratoryReportHelpers.GetToxicologyResultss(new List<M2MOrderTest> { test }, items, out _);
+
+            Assert.Equal("20", rows.Single(r => r.Description == "Oxycodone").Notes);
+        }
+
+        // A unit of work whose repositories read the given entities; nothing else is called.
+        private sealed class UnitOfWork : RealProxy
+        {
+            private readonly IList<M2MOrderTest> _tests;
+
+            private UnitOfWork(Type type, IList<M2MOrderTest> tests) : base(type) { _tests = tests; }
+
+            internal static IUnitOfWork Over(IList<M2MOrderTest> tests) => (IUnitOfWork)new UnitOfWork(typeof(IUnitOfWork), tests).GetTransparentProxy();
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object value = call.MethodName switch
+                {
+                    "GetRepository" => new UnitOfWork(typeof(IRepository<M2MOrderTest>), _tests).GetTransparentProxy(),
+                    "GetAll" or "GetActives" => _tests.AsQueryable(),
+                    _ => throw new NotSupportedException(call.MethodName),
+                };
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
         }
     }
 }

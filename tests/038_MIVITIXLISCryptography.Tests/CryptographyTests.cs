@@ -98,5 +98,19 @@ namespace MIVITIX.LIS.Cryptography.Tests
             Assert.True(verifier.Verify(buffer, signature));
             Assert.False(verifier.Verify(Encoding.UTF8.GetBytes("licence c0ntent"), signature));
         }
+
+        [Fact]
+        public void DsaSignatureWithSha1ServiceVerifiesOnlyTheSignedBuffer()
+        {
+            var provider = new DSAProviderService();
+            string privateKey = provider.GetXmlKey(1024);
+            byte[] buffer = Encoding.UTF8.GetBytes("licence content");
+
+            byte[] signature = new DSADigitalSignatureService(privateKey, new SHA1Service()).Sign(buffer);
+
+            var verifier = new DSADigitalSignatureService(provider.GetOnlyXmlPublicKey(privateKey), new SHA1Service());
+            Assert.True(verifier.Verify(buffer, signature));
+            Assert.False(verifier.Verify(Encoding.UTF8.GetBytes("licence c0ntent"), signature));
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Audit.EntityFramework;
 using MIVITIX.Core.Domain.Data.Entities.Audit;
 using MIVITIX.Core.Domain.Data.Entities.Common.Medications;
@@ -7,6 +9,7 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
 using MIVITIX.Core.Domain.Data.Entities.Results;
 using MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Common.Medications;
 using MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.EntityFramework.AuditMappings.Results;
 using MIVITIX.Core.Shared.Enums;
 using Xunit;
 
@@ -86,6 +89,32 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework.Tests
                 Assert.Equal("Medications", c.PropertyName);
                 Assert.Equal("ASP - Aspirin", c.Value);
             });
+        }
+
+        [Fact]
+        public void ARunResultStoredWithADotIsAuditedAsItIsUnderACommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var entry = new EventEntry
+                {
+                    Entity = new TestRun { ParentId = 7, RunNumber = 1, Result = "2.5" },
+                    Action = "Update",
+                    Changes = new List<EventEntryChange> { new EventEntryChange { ColumnName = "Result", OriginalValue = "1.5", NewValue = "2.5" } }
+                };
+
+                var audit = Assert.Single(new TestRunAuditM2MMap().GetAudits(null, new[] { entry }).Cast<ResultAuditEntry>());
+
+                Assert.Equal(7, audit.M2MOrderTestId);
+                var detail = Assert.Single(Assert.Single(audit.Changes).Changes);
+                Assert.Equal(("1.5", "2.5"), (detail.OldValue, detail.Value));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -84,6 +84,31 @@ namespace MIVITIX.LIS.Network.Tcp.Client.Tests
             Assert.Throws<NetworkException>(() => client.Send(new byte[] { 1 }));
             Assert.Throws<ArgumentOutOfRangeException>(() => Configuration.With(IPAddress.Loopback, 70000));
         }
+
+        [Fact]
+        public void ClientBuiltWithoutNetworkSettingsConnectsAndSends()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                ITcpClient client = Configuration.With().Build();
+
+                Assert.True(client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+                using (TcpClient server = listener.AcceptTcpClient())
+                {
+                    Assert.True(client.Send(Encoding.ASCII.GetBytes("MSH")));
+                    byte[] buffer = new byte[16];
+                    int count = server.GetStream().Read(buffer, 0, buffer.Length);
+                    Assert.Equal("MSH", Encoding.ASCII.GetString(buffer, 0, count));
+                }
+                client.Disconnect();
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 
     public class GZipCompressorTests

@@ -11,10 +11,12 @@ using MIVITIX.Core.Domain.Data.Entities.OrderEntry;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Clients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Patients;
 using MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests;
+using MIVITIX.Core.Domain.Data.Entities.Vendors.Instruments;
 using MIVITIX.Core.Domain.Data.EntityFramework;
 using MIVITIX.Core.Domain.Data.EntityFramework.Services.Impl;
 using MIVITIX.Core.Domain.Data.Views;
 using MIVITIX.Core.Domain.Services.Tests;
+using MIVITIX.Core.Shared.Enums;
 using Xunit;
 
 namespace SqlServer.Tests
@@ -160,6 +162,66 @@ namespace SqlServer.Tests
                 var row = Assert.Single(unitOfWork.Set<vwOrders>().ToList());
                 Assert.Equal(("O-1", "Lee", "Ann", "North Clinic"), (row.Code, row.PatientLastName, row.PatientFirstName, row.Client));
                 Assert.Equal(new DateTime(1980, 2, 3), row.PatientBirthDate);
+            }
+        }
+
+        private EfUnitOfWork UnitOfWork()
+        {
+            return (EfUnitOfWork)new SqlProviderService(_connectionString).Create();
+        }
+
+        // The audit is written by AuditManager's background queue through its own unit of work.
+        private ChangeEntry WaitForChange(int testId, string propertyName, ChangeType changeType)
+        {
+            using (var unitOfWork = UnitOfWork())
+            {
+                var changes = unitOfWork.Set<TestAuditEntry>().Where(a => a.TestId == testId).SelectMany(a => a.Changes)
+                    .Where(c => c.PropertyName == propertyName && c.ChangeType == changeType);
+                for (var i = 0; i < 100 && !changes.Any(); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                return changes.Single();
+            }
+        }
+
+        [Fact]
+        public void AnInstrumentLinkedToATestByKey_IsAuditedWithItsCodeAndName_WhenAddedAndRemoved()
+        {
+            var test = NewTest("GLU", "Glucose");
+            var instrument = new Instrument { Code = "AU", Name = "AU480", Active = true };
+            using (var unitOfWork = UnitOfWork())
+            {
+                unitOfWork.Insert(test);
+                unitOfWork.Insert(instrument);
+                unitOfWork.Commit();
+            }
+
+            using (var unitOfWork = UnitOfWork())
+            {
+                unitOfWork.Insert(new TestInstrument { TestId = test.Id, InstrumentId = instrument.Id, Order = true, Result = true });
+                unitOfWork.Commit();
+            }
+            Assert.Equal("AU - AU480", WaitForChange(test.Id, "Instrument", ChangeType.Add).Value);
+
+            using (var unitOfWork = UnitOfWork())
+            {
+                unitOfWork.Delete(unitOfWork.GetRepository<TestInstrument>().GetAll(false).Single(t => t.TestId == test.Id));
+                unitOfWork.Commit();
+            }
+            Assert.Equal("AU - AU480", WaitForChange(test.Id, "Instrument", ChangeType.Delete).Value);
+        }
+
+        [Fact]
+        public void AnAsyncBulkInsertThatTheDatabaseRefuses_FailsItsTask()
+        {
+            var test = NewTest("TRIG", "Triglycerides");
+            test.DepartmentId = 999;
+
+            using (var unitOfWork = UnitOfWork())
+            {
+                var error = Assert.Throws<AggregateException>(() => unitOfWork.BulkInsertMultipleAsync(new[] { test }).Wait());
+                Assert.Contains("FOREIGN KEY", error.InnerException.GetBaseException().Message);
             }
         }
     }
