@@ -48,18 +48,10 @@ namespace MIVITIX.Core.Domain.Data.EntityFramework
 
         public IPageItems<T> GetPageAt(int pageIndex, int pageSize = 20)
         {
-            try
-            {
-                // Counting first gives the total needed to clamp the index and report page
-                // numbers.
-                int itemsCount = Query.Count();
-                return GetPageAt(pageIndex, itemsCount, pageSize);
-            }
-            catch (Exception)
-            {
-                // probably invalid SQL
-                throw;
-            }
+            // Counting first gives the total needed to clamp the index and report page
+            // numbers.
+            int itemsCount = Query.Count();
+            return GetPageAt(pageIndex, itemsCount, pageSize);
         }
 
         /// <summary>

@@ -178,8 +178,6 @@ namespace App.Billing
       EnqueueAction(RaiseItemsChanged, false);
     }
 
-    private async Task<int> UpdateIndexIfItExists() => await Task.Run(new Func<int>(getCommonlyUsedTestIndex));
-
     private int FindTestCodeIndex() => _commonlyUsedTestsCollection.FindIndex(c => c.Code == _testCodeAndRefLabSearch);
 
     private int FindTestNameIndex() => _commonlyUsedTestsCollection.FindIndex(c => c.Name == _testCodeAndRefLabSearch);
