@@ -24,7 +24,8 @@ namespace MIVITIX.LIS.Reports.Local.Data
 
             // The medication-order Ids of every entry whose MedicationId equals id are joined with ",
             // ", for example "12, 15". The result is an empty string when nothing matches.
-            Func<int, string> GetMedicationOrderIDs = id => string.Join(", ", selectedTests.SelectMany(x => x.Order.Medications).Where(m => m.MedicationId == id).Select(m => m.Id).Distinct());
+            var medicationOrderIds = selectedTests.SelectMany(x => x.Order.Medications).ToLookup(m => m.MedicationId, m => m.Id);
+            Func<int, string> GetMedicationOrderIDs = id => string.Join(", ", medicationOrderIds[id].Distinct());
 
             var patIDs = items.Where(e => e.ToxicologyResultType == ToxicologyResultType.PatMdz).Select(e => e.M2MOrderTestId).ToArray();
             var patientMedications = selectedTests.Where(e => patIDs.Contains(e.Id))
