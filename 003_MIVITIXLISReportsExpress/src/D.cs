@@ -1,8 +1,8 @@
 namespace MIVITIX.LIS.Reports.Express
 {
     /// <summary>
-    /// Hidden string table keyed by name (ToxicologyNormalResultRegion reads the physician-identifier format from it;
-    /// shared/PLAN.md, Hidden strings). Its data is not in the first commit, so every entry reads as an empty string, as
+    /// Hidden string table keyed by name (ToxicologyNormalResultRegion reads the physician-identifier format from it).
+    /// Its data is not in the first commit, so every entry reads as an empty string, as
     /// 015's blank StringPool placeholder does for the offset-keyed tables.
     /// </summary>
     internal static class D

@@ -2,7 +2,7 @@ namespace MIVITIX.LIS.Reports.Local
 {
     /// <summary>
     /// The hidden string table the builders read by offset (LaboratoryResultsPreview2,
-    /// MissingInformationRequiredResultReportBuilder; shared/PLAN.md, Hidden strings): read through 015's StringPool,
+    /// MissingInformationRequiredResultReportBuilder): read through 015's StringPool,
     /// whose table is a blank placeholder, as 003's StringLookup does.
     /// </summary>
     internal static class HiddenStrings

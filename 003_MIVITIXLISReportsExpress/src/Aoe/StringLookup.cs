@@ -1,7 +1,7 @@
 namespace Aoe
 {
     /// <summary>
-    /// Hidden string table of this part (shared/PLAN.md, Hidden strings): an offset into 015's StringPool, read under the
+    /// Hidden string table of this part: an offset into 015's StringPool, read under the
     /// four names its callers use. Its data is not in the first commit; the pool is a blank placeholder, so every entry
     /// reads as an empty string.
     /// </summary>

@@ -2,8 +2,7 @@ namespace MIVITIX.LIS.Reports.Express.Properties
 {
     /// <summary>
     /// The part's resource strings (AbnormalResultManager's critical flags, LaboratoryResultsFax's watermark). The
-    /// resource file is not in the tree; as for 010's LIS.Properties.Resources (shared/PLAN.md, Resources and
-    /// settings), each string's value is its own name.
+    /// resource file is not in the tree; as for 010's LIS.Properties.Resources, each string's value is its own name.
     /// </summary>
     internal static class Resources
     {

@@ -1,7 +1,7 @@
 namespace MIVITIX.Core.Transmissions.Properties
 {
     /// <summary>
-    /// The part's texts; each reads as its own name (shared/PLAN.md, Resources and settings).
+    /// The part's texts; each reads as its own name.
     /// </summary>
     internal static class Resources
     {

@@ -1,7 +1,7 @@
 namespace AssemblyLoading
 {
     /// <summary>
-    /// Hidden string table of this part (shared/PLAN.md, Hidden strings): an offset into 015's StringPool. Its data is
+    /// Hidden string table of this part: an offset into 015's StringPool. Its data is
     /// not in the first commit; the pool is a blank placeholder, so every entry reads as an empty string.
     /// </summary>
     internal static class StringTable

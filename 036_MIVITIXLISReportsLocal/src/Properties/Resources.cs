@@ -3,7 +3,7 @@ namespace MIVITIX.LIS.Reports.Local.Properties
     /// <summary>
     /// The part's resource strings (report parameter, data source and subreport names, captions and settings keys the
     /// builders read; some callers name the class Resource or ReportRepositoryResources). The resource file is not in
-    /// the tree; as for 010's LIS.Properties.Resources (shared/PLAN.md, Resources and settings), each string's value
+    /// the tree; as for 010's LIS.Properties.Resources, each string's value
     /// is its own name.
     /// </summary>
     internal static class Resources

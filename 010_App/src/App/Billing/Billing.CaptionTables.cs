@@ -1,7 +1,7 @@
 namespace App.Billing
 {
     // Caption tables the billing screens read (button, column and page captions, bar item names). Their text was not
-    // shipped: as with Resources.resx (PLAN, Resources and settings), each caption reads as its own name.
+    // shipped: as with Resources.resx, each caption reads as its own name.
     internal static class CommonConstants
     {
         internal const string AntibioticsGroupName = nameof(AntibioticsGroupName);

@@ -85,7 +85,7 @@ namespace App.Billing
     }
 
     /// <summary>
-    /// Captions and messages of the pathology template editor. Their text is not in the tree: as PLAN says for LIS's
+    /// Captions and messages of the pathology template editor. Their text is not in the tree: as for LIS's
     /// strings, each entry reads as its own name.
     /// </summary>
     internal static class Texts

@@ -1,7 +1,7 @@
 namespace App.Billing
 {
     /// <summary>
-    /// Hidden string table (shared/PLAN.md, Hidden strings): GetResource takes an offset into 015's StringPool. Its
+    /// Hidden string table: GetResource takes an offset into 015's StringPool. Its
     /// data is not in the first commit; the pool is a blank placeholder, so every entry reads as an empty string.
     /// </summary>
     internal static class ResourceExtensions

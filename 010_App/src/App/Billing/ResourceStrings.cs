@@ -1,7 +1,7 @@
 namespace App.Billing
 {
     /// <summary>
-    /// Hidden string table of this part (shared/PLAN.md, Hidden strings): GetString2 takes a byte offset into 015's
+    /// Hidden string table of this part: GetString2 takes a byte offset into 015's
     /// StringPool. Its data is not in the first commit; the pool is a blank placeholder, so every entry reads as an
     /// empty string.
     /// </summary>

@@ -2,7 +2,7 @@ namespace App.Billing
 {
     /// <summary>
     /// Names and captions of the bar items, editor-button tags and labels the screens use. Their text is not in the
-    /// tree: as PLAN says for LIS's strings, each entry reads as its own name.
+    /// tree: as for LIS's strings, each entry reads as its own name.
     /// </summary>
     internal static class SystemConstants
     {

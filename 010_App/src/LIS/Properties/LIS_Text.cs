@@ -1,7 +1,7 @@
 namespace LIS.Properties
 {
     /// <summary>
-    /// The captions of the standing-order history tab. Their .resx is not in the tree: as PLAN says for LIS's
+    /// The captions of the standing-order history tab. Their .resx is not in the tree: as for LIS's
     /// strings, each entry reads as its own name.
     /// </summary>
     internal static class LIS_Text

@@ -3,7 +3,7 @@ namespace LIS.Properties
     public partial class Resources
     {
         /// <summary>
-        /// Hidden message table (shared/PLAN.md, Hidden strings), read by index: Cmsg[n] is the entry at offset n of
+        /// Hidden message table, read by index: Cmsg[n] is the entry at offset n of
         /// 015's StringPool. Its data is not in the first commit; the pool is a blank placeholder, so every entry
         /// reads as an empty string.
         /// </summary>

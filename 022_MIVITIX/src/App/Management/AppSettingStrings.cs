@@ -1,7 +1,7 @@
 namespace App.Management
 {
     /// <summary>
-    /// Hidden application settings of this part (shared/PLAN.md, Hidden strings), read through 015's StringPool. Their
+    /// Hidden application settings of this part, read through 015's StringPool. Their
     /// offsets and values are not in the first commit; each setting reads its own entry of the blank placeholder,
     /// so each reads as an empty string.
     /// </summary>

@@ -5,7 +5,7 @@ namespace MIVITIX.Core.Shared.Resources.Strings
 {
     /// <summary>
     /// The shared UI strings, read from Strings.resx. Its original text was not shipped, so each entry reads its own
-    /// name (PLAN, Resources and settings).
+    /// name.
     /// </summary>
     public static class Strings
     {

@@ -2,7 +2,7 @@ namespace LIS.Express.Helpers
 {
     /// <summary>
     /// Captions shared by the Express forms (bar buttons, the grid filter's blanks item). Their .resx is not in
-    /// the tree: as PLAN says for LIS's strings, each entry reads as its own name.
+    /// the tree: as for LIS's strings, each entry reads as its own name.
     /// </summary>
     internal static class FormResources
     {

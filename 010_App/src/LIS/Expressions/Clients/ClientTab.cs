@@ -1,7 +1,7 @@
 namespace LIS.Expressions.Clients
 {
     /// <summary>
-    /// Captions of the client tab. Their .resx is not in the tree: as PLAN says for LIS's strings, each entry
+    /// Captions of the client tab. Their .resx is not in the tree: as for LIS's strings, each entry
     /// reads as its own name.
     /// </summary>
     internal static class ClientTab

@@ -1,7 +1,7 @@
 namespace LIS.Express.ViewModels.ClinicalRange
 {
     /// <summary>
-    /// The clinical-range rows' captions and formats. Their .resx is not in the tree: as PLAN says for LIS's
+    /// The clinical-range rows' captions and formats. Their .resx is not in the tree: as for LIS's
     /// strings, each entry reads as its own name.
     /// </summary>
     internal static class Resource
