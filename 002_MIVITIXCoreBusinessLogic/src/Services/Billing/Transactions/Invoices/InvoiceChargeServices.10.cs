@@ -20,7 +20,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices;
 /// </summary>
 public partial class InvoiceChargeServices : IChargeServices, IDisposable
 {
-    private IEnumerable<ChargeInfoDTO> chc(IEnumerable<int> chunkIds)
+    private IEnumerable<ChargeInfoDTO> GetChargeInfoChunk(IEnumerable<int> chunkIds)
     {
         var tests = _context.GetRepository<TestCharge>()
             .GetAll()

@@ -26,7 +26,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         /// same id can match in more than one table, and each match comes back as its own row
         /// because ChargeType differs. An empty chunkIds gives an empty result.
         /// </summary>
-        private IEnumerable<ChargeInfoDTO> chd(IEnumerable<int> chunkIds)
+        private IEnumerable<ChargeInfoDTO> GetChargeInfoByIdChunk(IEnumerable<int> chunkIds)
         {
             // Every branch sets the same ChargeInfoDTO members in the same order. Entity Framework
             // needs this to combine the projections with Union, so a new member must be added to

@@ -62,7 +62,7 @@ public partial class InvoiceChargeServices : IChargeServices, IDisposable
     private IList<ChargeInfoDTO> GetChargeInfo(IEnumerable<int> orderIds)
     {
         // Ids are queried in batches of 1000, keeping each query's id list bounded.
-        return orderIds.Split(1000).SelectMany(chc).ToList();
+        return orderIds.Split(1000).SelectMany(GetChargeInfoChunk).ToList();
     }
 
     /// <summary>

@@ -65,9 +65,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
 
         public IList<InvoiceClientPatientDTO> GetClientInvoices(IEnumerable<int> orderIds)
         {
-            // Ids are queried in chunks of up to 1000, so the Contains filter in chg stays within
+            // Ids are queried in chunks of up to 1000, so the Contains filter in GetClientPatientChunk stays within
             // one bounded IN list per query. Results from all chunks are concatenated.
-            return orderIds.Split(1000).SelectMany(chunkIds => chg(chunkIds)).ToList();
+            return orderIds.Split(1000).SelectMany(chunkIds => GetClientPatientChunk(chunkIds)).ToList();
         }
 
         public IList<ChargeClientPatientDTO> GetClientCharges(IEnumerable<int> orderIds, bool reCalculate = false)
@@ -157,7 +157,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
         /// Returns only client-billed orders whose billing status is need-to-send, partial-sent or
         /// without-billing. Ids that fail these filters are silently dropped.
         /// </summary>
-        private IEnumerable<InvoiceClientPatientDTO> chg(IEnumerable<int> chunkIds)
+        private IEnumerable<InvoiceClientPatientDTO> GetClientPatientChunk(IEnumerable<int> chunkIds)
         {
             return this._context.GetRepository<vwBillingOrders>().GetAll(noTracking: false)
                 .Where(t=>t.OrderBillTo == BillingType.Client)
