@@ -46,7 +46,7 @@ namespace App.Billing
         private SortingDirection sortDirection;
         private Action<DataGridViewCellMouseEventArgs> cellMouseCallback;
         private Action<EventArgs> eventCallback;
-        // Backing delegates of the panel's events (BillingSummaryPanel.2/.3).
+        // Backing delegates of the panel's events (BillingSummaryPanel.RowsSummaryAndPrinting and .EventsAndNavigation).
         private DataRefreshHandler dataRefreshed;
         private DataBoundHandler dataBound;
         private CancelHandler cancelling;

@@ -426,7 +426,7 @@ namespace App.Billing
 
             internal void ConfigureStatusColumn(GridColumnBuilder2<ModifierRuleDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
 
-            // Bill types: a descending sort over the two column sets of ColumnSortConfigurator.5, as ApplyPayerSort does for payers.
+            // Bill types: a descending sort over the two column sets of ColumnSortConfigurator.BillTypePayerLookups, as ApplyPayerSort does for payers.
             internal void ApplyBillTypeSort(IDtoQuery2<BillTypeDTO> query)
             {
                 query

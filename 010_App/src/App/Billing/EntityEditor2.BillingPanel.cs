@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace App.Billing
 {
     // IBillingPanel as EntityEditForm drives it: its members stand in this class under other names,
-    // in the interface's order (EntityEditor2.2.cs, PanelTop/PanelLeft, Presenter).
+    // in the interface's order (EntityEditor2.BindingsAndFilters.cs, PanelTop/PanelLeft, Presenter).
     internal partial class EntityEditor2<TEntity, TModel, TListItem>
     {
         FormChangeGuard IBillingPanel.View => Presenter;

@@ -7,7 +7,7 @@ namespace App.Billing
     internal partial class EntityGrid<TEntity, TDTO>
     {
         /// <summary>
-        /// Handler of the grid's row-selection notice (moved here from EntityGrid.8.cs, which is
+        /// Handler of the grid's row-selection notice (moved here from EntityGrid.RowClosuresOtherVersion.cs, which is
         /// out of the build).
         /// </summary>
         public delegate void SelectionChangedHandler(object sender, ColumnDescriptor args);

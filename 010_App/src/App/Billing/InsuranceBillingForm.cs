@@ -200,7 +200,7 @@ namespace App.Billing
 
         private async global::System.Threading.Tasks.Task ReloadRowsAsync(global::System.Collections.Generic.IEnumerable<int> ids) {
             // The rows of these ids are fetched again and put in place of the old ones by
-            // ProcessInvoicesAsync (InsuranceBillingForm.16.cs); an empty id set changes nothing.
+            // ProcessInvoicesAsync (InsuranceBillingForm.InvoiceProcessing.cs); an empty id set changes nothing.
             await this.ProcessInvoicesAsync(ids);
         }
         

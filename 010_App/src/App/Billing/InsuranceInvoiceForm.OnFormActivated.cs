@@ -7,7 +7,7 @@ namespace App.Billing
         /// <summary>
         /// The apply (save) button submits the form: in Add mode the invoices are created once the
         /// required results are complete, in Update mode the form closes (SubmitInvoices,
-        /// InsuranceInvoiceForm.17.cs). Its enabled state follows the same two modes (.3.cs).
+        /// InsuranceInvoiceForm.FeeEditAndSubmit.cs). Its enabled state follows the same two modes (InsuranceInvoiceForm.ChargeSelection.cs).
         /// </summary>
         private void OnFormActivated(object sender, EventArgs e)
         {

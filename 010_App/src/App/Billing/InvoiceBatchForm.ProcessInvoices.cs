@@ -28,7 +28,7 @@ namespace App.Billing
         private async Task ProcessInvoicesAsync(bool includeHidden, bool isBatch)
         {
             // The selected invoices (every loaded invoice when includeHidden is set) are loaded again
-            // and put in place of their rows by ApplyIdsAsync (InvoiceBatchForm.20.cs).
+            // and put in place of their rows by ApplyIdsAsync (InvoiceBatchForm.ApplyIdsAsync.cs).
             await ApplyIdsAsync(includeHidden ? invoiceList.GetVisibleRows().Select(x => x.Id).ToList() : invoiceList.GetRowIds().ToList());
         }
 

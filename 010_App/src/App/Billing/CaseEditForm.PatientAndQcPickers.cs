@@ -181,7 +181,7 @@ namespace App.Billing
 
 		#endregion
 
-		// State of the three pickers above, written like SalesmanDialogState in CaseEditForm.13.cs:
+		// State of the three pickers above, written like SalesmanDialogState in CaseEditForm.DialogStates.cs:
 		// the picked ids are saved for the selected case.
 		private sealed class PhysicianUpdateState
 		{

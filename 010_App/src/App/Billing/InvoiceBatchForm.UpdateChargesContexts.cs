@@ -8,8 +8,8 @@ namespace App.Billing
 {
     internal partial class InvoiceBatchForm : ScannerForm
     {
-        // State of CreateInvoicesAsync and ShowRejectionReport (InvoiceBatchForm.9.cs) and of
-        // ProcessButton_Click (InvoiceBatchForm.18.cs), written from their callers: the invoices
+        // State of CreateInvoicesAsync and ShowRejectionReport (InvoiceBatchForm.CreateInvoicesAndConcurrence.cs) and of
+        // ProcessButton_Click (InvoiceBatchForm.ProcessAndRejected.cs), written from their callers: the invoices
         // and charges are handed to the invoice patient service.
 
         /// <summary>

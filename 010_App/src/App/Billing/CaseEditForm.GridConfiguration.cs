@@ -124,7 +124,7 @@ namespace App.Billing
 
             internal bool IsBillingHoldRequired(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => (int)criteria == 1;
 
-            // Physician picker: the two physician column sets of CaseEditForm.4, both descending.
+            // Physician picker: the two physician column sets of CaseEditForm.PhysicianSalesmanSorts, both descending.
             internal void ApplyPhysicianSorting(IDtoQuery<MIVITIX.Core.DataTransferObjects.OrderEntry.Physicians.PhysicianDTO, LIS.Express.ViewModels.Physicians.PhysicianGlassDTO> query)
             {
                 query

@@ -6,7 +6,7 @@ using MIVITIX.Core.Shared.Enums;
 namespace App.Billing
 {
     // InvoiceForm2 had no designer piece: its layout is InvoiceForm3's (the same screen, BuildLayout in
-    // InvoiceForm3.5.cs), over InvoiceForm2's own controls: the reload/hide buttons of the top bar, the invoice and
+    // InvoiceForm3.BuildLayout.cs), over InvoiceForm2's own controls: the reload/hide buttons of the top bar, the invoice and
     // charge grids, the summary labels and the loading indicator.
     internal partial class InvoiceForm2 : ScannerForm
     {

@@ -11,7 +11,7 @@ namespace App.Billing
 {
     internal partial class CaseEditForm
     {
-        // State of the pickers in CaseEditForm.9.cs and CaseEditForm_Editor.cs, written like the
+        // State of the pickers in CaseEditForm.PickerDialogs.cs and CaseEditForm.LoadTestsAndLookups.cs, written like the
         // StandingOrderDialogState/StandingOrderSaveState pair in CaseEditForm.Helpers.cs.
         private sealed class RequisitionDialogState
         {
@@ -57,8 +57,8 @@ namespace App.Billing
             }
         }
 
-        // State of DisplayAllBillingTransactionsAsync (CaseEditForm.11.cs): the transactions linked
-        // to the selected case are read the way RefreshCase (CaseEditForm.10.cs) counts them.
+        // State of DisplayAllBillingTransactionsAsync (CaseEditForm.TransactionsAndNotify.cs): the transactions linked
+        // to the selected case are read the way RefreshCase (CaseEditForm.LoadLookups.cs) counts them.
         private sealed class HoldRequest
         {
             public bool IsFiltered;

@@ -280,7 +280,7 @@ namespace App.Billing
         private async void OnRowSelected2(object arg1, RowselectedEventArgs arg2)
         {
             // The invoice grid selection is handled by the row-selected handler in
-            // InvoiceBatchProcessor.19.cs (button states, charge reload and balance).
+            // InvoiceBatchProcessor.RowSelection.cs (button states, charge reload and balance).
             OnRowSelected(arg1, false, arg2, arg1);
         }
 

@@ -20,7 +20,7 @@ namespace App.Billing
         }
 
         /// <summary>
-        /// Cached projections of the document-variable handler (PathologyReportForm.9.cs): they
+        /// Cached projections of the document-variable handler (PathologyReportForm.CalculateDocumentVariable.cs): they
         /// turn the loaded lists into the rows the mail-merge templates read.
         /// </summary>
         private sealed class DelegateCache

@@ -64,7 +64,7 @@ namespace App.Billing
 
         /// <summary>
         /// Creates the invoices once the required results are complete (SubmitInvoices, Add mode),
-        /// through CreateInvoicesAsync (InsuranceInvoiceForm.12.cs).
+        /// through CreateInvoicesAsync (InsuranceInvoiceForm.BillingContexts.cs).
         /// </summary>
         private async Task RunInsuranceAsync()
         {
@@ -147,7 +147,7 @@ namespace App.Billing
         private async void OnFormLoaded(object sender, EventArgs e)
         {
             // Invoices are generated for the selected invoices by CreateInvoicesAsync
-            // (InsuranceInvoiceForm.12.cs), which asks for confirmation first.
+            // (InsuranceInvoiceForm.BillingContexts.cs), which asks for confirmation first.
             await CreateInvoicesAsync();
         }
 

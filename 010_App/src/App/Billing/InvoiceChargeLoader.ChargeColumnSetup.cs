@@ -7,8 +7,8 @@ namespace App.Billing
 {
     internal partial class InvoiceChargeLoader
     {
-        // Column setup of the charge grid (InvoiceChargeLoader.9.cs), written like its line-for-line
-        // twin InvoiceForm3's charge columns (InvoiceForm3.10.cs).
+        // Column setup of the charge grid (InvoiceChargeLoader.ConfigureColumns.cs), written like its line-for-line
+        // twin InvoiceForm3's charge columns (InvoiceForm3.ChargeColumnsAndFilters.cs).
         private sealed partial class DelegateCache
         {
             /// <summary>

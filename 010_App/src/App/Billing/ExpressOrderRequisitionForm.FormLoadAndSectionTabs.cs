@@ -11,7 +11,7 @@ namespace App.Billing
 {
 	internal partial class ExpressOrderRequisitionForm
 	{
-		// Fields of the case-orders state machine in ExpressOrderRequisitionForm.12, laid out like
+		// Fields of the case-orders state machine in ExpressOrderRequisitionForm.StateMachines, laid out like
 		// those of CommentsStateMachine beside it.
 		[StructLayout(LayoutKind.Auto)]
 		private partial struct CaseOrdersStateMachine

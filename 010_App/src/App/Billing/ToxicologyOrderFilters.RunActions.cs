@@ -12,8 +12,8 @@ using MIVITIX.LIS.Environment;
 
 namespace App.Billing
 {
-    // Toolbar handlers of the order grid (ToxicologyOrderFilters.17.cs), doing the jobs of the same
-    // items (same name/caption ids and icons) of the billing order list (Billing.Orders.ssc.cs).
+    // Toolbar handlers of the order grid (ToxicologyOrderFilters.OrderBarItems.cs), doing the jobs of the same
+    // items (same name/caption ids and icons) of the billing order list (BillingOrderExporter.OrderGridColumns.cs).
     internal partial class ToxicologyOrderFilters
     {
         /// <summary>

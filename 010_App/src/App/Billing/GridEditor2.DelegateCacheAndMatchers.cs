@@ -293,7 +293,7 @@ namespace App.Billing
             }
         }
 
-        // Not the scroll handler of GridEditor2.2.cs that bears the same name: this one reports the
+        // Not the scroll handler of GridEditor2.Configuration.cs that bears the same name: this one reports the
         // rows visible on screen once they are loaded.
         private sealed class VisibleRowsHandler
         {

@@ -19,7 +19,7 @@ namespace App.Billing
             return first + ResourceStrings.GetString2(6584) + second;
         }
 
-        // Matches the loaded order with the given id (CaseConcurrencyView.11.cs).
+        // Matches the loaded order with the given id (CaseConcurrencyView.ReviewAndLock.cs).
         private sealed class OrderIdMatcher
         {
             public int OrderId;
