@@ -1,6 +1,6 @@
 -- Stand-in for SQL Server: the database's views, as SQLite views. EfUnitOfWork maps each as an entity; SchemaGenerator
 -- leaves those entities' tables out of schema.sql, and the stand-in runs this file after it. Each is
--- the T-SQL view of 039's latest EF migration that defines it (039_MIVITIXCoreDomainDataEntityFrame/src/Migrations/
+-- the T-SQL view of 039's latest EF migration that defines it (MIVITIX.Core.Domain.Data.EntityFramework/src/Migrations/
 -- Release), turned into SQLite in its plainest working form: STRING_AGG(x, sep) WITHIN GROUP (ORDER BY y) is
 -- group_concat over a subquery ordered by y; + between strings is ||; IIF is CASE; CAST(... AS BIT) is the integer;
 -- TOP 1 is LIMIT 1; the RIGHT JOINs and nested joins of vwTransmissions and vwTransactions are the same joins written

@@ -1,3 +1,0 @@
-// Lets 027's tests call FirewallInterop.FirewallMapper (internal): the firewall objects come from COM activation by
-// ProgID, which Mono does not do, so the tests hand the mapper a rule object of their own.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("027_MIVITIX.Tests")]
