@@ -22,7 +22,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                 return self.Destination.Type;
             if (!string.IsNullOrEmpty(self.Email))
                 return DestinationType.Email;
-            return !string.IsNullOrEmpty(self.Fax) ? DestinationType.Fax : (DestinationType?) null;
+            return !string.IsNullOrEmpty(self.Fax) ? DestinationType.Fax : null;
         }
 
         public static string GetDestinationValue(this AdditionalCopy self)

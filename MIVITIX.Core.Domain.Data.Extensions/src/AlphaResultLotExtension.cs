@@ -9,12 +9,12 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         public static ResultFlagAlpha? GetFlag(this AlphaResultLot self)
         {
             // Passes the nullable flag through unchanged, including null.
-            return self.Flag == null ? (ResultFlagAlpha?) null : self.Flag;
+            return self.Flag == null ? null : self.Flag;
         }
 
         public static void SetFlag(this AlphaResultLot self, ResultFlagAlpha? value)
         {
-            self.Flag = value == null ? (ResultFlagAlpha?) null : value.Value;
+            self.Flag = value == null ? null : value.Value;
         }
 
         public static string DisplayResultFlag(this AlphaResultLot self)

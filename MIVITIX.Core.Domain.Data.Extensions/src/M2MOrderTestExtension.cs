@@ -243,7 +243,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                 // Container dates are stamped with the current time on every refresh while final,
                 // so they reflect the latest recomputation rather than the children's release
                 // dates.
-                test.ReviewedDate = test.ReleasedDate = test.Status == TestStatus.FINALREPORTED ? DateTime.Now : (DateTime?)null;
+                test.ReviewedDate = test.ReleasedDate = test.Status == TestStatus.FINALREPORTED ? DateTime.Now : null;
             }
             else if (test.Test.Type == TestType.SENSITIVITY)
             {

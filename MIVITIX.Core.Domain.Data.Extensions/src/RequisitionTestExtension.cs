@@ -39,7 +39,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
         }
         public static RatioFormula? RatioFormula(this RequisitionTest self)
         {
-            return self.Test.RatioFormula == MIVITIX.Core.Shared.Enums.RatioFormula.None ? null : (RatioFormula?)self.Test.RatioFormula;
+            return self.Test.RatioFormula == MIVITIX.Core.Shared.Enums.RatioFormula.None ? null : self.Test.RatioFormula;
         }
         /// <summary>
         /// Yields at most two ancestor ids, the parent and the grandparent; higher levels are not

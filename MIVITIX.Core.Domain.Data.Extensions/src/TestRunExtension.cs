@@ -265,7 +265,7 @@ namespace MIVITIX.Core.Domain.Data.Extensions
                 case ResultType.Percentage:
                 case ResultType.MicroscopyWBC:
                     int scale = self.GetTest().ResultScale >= 0 ? self.GetTest().ResultScale : 9;
-                    return self.GetDecimalResult() == null ? null : (decimal?)decimal.Round(self.GetDecimalResult().Value, scale);
+                    return self.GetDecimalResult() == null ? null : decimal.Round(self.GetDecimalResult().Value, scale);
             }
             return null;
         }

@@ -518,7 +518,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
                 FormCaptionButton button = base[i];
                 if (base.IsMdiButton(button.Kind) == isMdi)
                 {
-                    ((DevExpress.Utils.Drawing.GraphicsInfoArgs)base[i]).Bounds = default(Rectangle);
+                    base[i].Bounds = default(Rectangle);
                     ObjectPainter objectPainter = button.GetActualPainter(painter);
                     Size size = ObjectPainter.CalcObjectMinBounds(g, objectPainter, button).Size;
                     // MDI buttons get a 4 px margin from the edge; form buttons sit flush.
@@ -541,7 +541,7 @@ namespace MIVITIX.LIS.ExpressBasicForm
                     {
                         break;
                     }
-                    ((DevExpress.Utils.Drawing.GraphicsInfoArgs)button).Bounds = rectangle;
+                    button.Bounds = rectangle;
                     if (!isMdi)
                     {
                         this.ButtonsBounds = new Rectangle(rectangle.X, bounds.Y, bounds.Right - rectangle.X, rectangle.Height);

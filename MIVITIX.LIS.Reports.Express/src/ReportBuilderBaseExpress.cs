@@ -49,7 +49,7 @@ namespace MIVITIX.LIS.Reports.Express
 		{
 			var predicates = DomainRestrictions.Values.SelectMany(l => l);
 
-			return predicates.Aggregate((IEnumerable<object>)items.Cast<object>(), (current, predicate) => current.Where(predicate));
+			return predicates.Aggregate(items.Cast<object>(), (current, predicate) => current.Where(predicate));
 		}
 		#endregion
 	}

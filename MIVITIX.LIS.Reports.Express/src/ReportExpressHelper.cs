@@ -33,7 +33,7 @@ namespace MIVITIX.LIS.Reports.Express
                         // The cast gives both branches of the conditional a common type. Without
                         // it, the two concrete report classes would not compile as one expression.
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new LaboratoryResultsFax()
+                            ? new LaboratoryResultsFax()
                             : new LaboratoryResults();
                         break;
                     }
@@ -48,7 +48,7 @@ namespace MIVITIX.LIS.Reports.Express
                 case ReportTypeEnum.AbnormalSummaryReportCritical:
                     {
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new AbnormalSummaryFax()
+                            ? new AbnormalSummaryFax()
                             : new AbnormalSummary();
                         break;
                     }
@@ -65,14 +65,14 @@ namespace MIVITIX.LIS.Reports.Express
                 case ReportTypeEnum.ReferenceLabResultReport:
                     {
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new ReferenceLabFax()
+                            ? new ReferenceLabFax()
                             : new ReferenceLab();
                         break;
                     }
                 case ReportTypeEnum.RequisitionReportLab:
                     {
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new RequisitionLabFax()
+                            ? new RequisitionLabFax()
                             : new RequisitionLab();
                         break;
                     }
@@ -136,7 +136,7 @@ namespace MIVITIX.LIS.Reports.Express
                 case ReportTypeEnum.LaboratoryResultsVersionTwo:
                     {
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new LaboratoryResultsFax()
+                            ? new LaboratoryResultsFax()
                             : new LaboratoryResults();
                         break;
                     }
@@ -145,7 +145,7 @@ namespace MIVITIX.LIS.Reports.Express
                         // Fax output uses the shared LaboratoryResultsFax, and only non-fax output
                         // uses the LaboratoryResults2 layout.
                         report = format == ReportFormat.Fax
-                            ? (DevExpress.XtraReports.UI.XtraReport)new LaboratoryResultsFax()
+                            ? new LaboratoryResultsFax()
                             : new LaboratoryResults2();
                         break;
                     }

@@ -151,7 +151,7 @@ namespace MIVITIX.LIS.Reports.Local
             using (var gfx = Graphics.FromImage(new Bitmap(1, 1)))
             {
                 //cm =  pixels * 2.54 cm/inch  / DPI (dot per inch)
-                result = (double)lenghtPixels * 2.54 / gfx.DpiY;
+                result = lenghtPixels * 2.54 / gfx.DpiY;
             }
             return result;
         }

@@ -16,7 +16,7 @@ namespace MIVITIX.LIS.Service.Topshelf
         {
             // The cast assumes the loader returns a HostServiceConfiguration; a missing section
             // gives null and stops the host before Topshelf is configured.
-            var configuration = (HostServiceConfiguration)HostServiceConfiguration.LoadFromConfigFile();
+            var configuration = HostServiceConfiguration.LoadFromConfigFile();
             if (configuration == null) { throw new ConfigurationErrorsException("The section service is not defined on app.config."); }
 
             // Taken here, in Run's own frame: inside the lambda below the calling assembly is the

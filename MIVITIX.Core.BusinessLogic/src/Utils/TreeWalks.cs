@@ -102,7 +102,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>) null
+                    ? null
                     : (n, p, d) =>
                     {
                         childrenVisitCompleted(n, p, d);
@@ -130,7 +130,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>)null
+                    ? null
                     : (n, p, d) =>
                     {
                         childrenVisitCompleted(n, d);
@@ -157,7 +157,7 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>)null
+                    ? null
                     : (n, p, d) => 
                     {
                         childrenVisitCompleted(n);
@@ -272,14 +272,14 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>)null
+                    ? null
                     : (n, p, d) =>
                     {
                         childrenVisitCompleted(n, p, d);
                         return WalkCommand.Continue;
                     },
                 levelVisitCompleted == null
-                    ? (Func<int, WalkCommand>)null
+                    ? null
                     : d =>
                     {
                         levelVisitCompleted(d);
@@ -308,14 +308,14 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>)null
+                    ? null
                     : (n, p, d) =>
                     {
                         childrenVisitCompleted(n, d);
                         return WalkCommand.Continue;
                     },
                 levelVisitCompleted == null
-                    ? (Func<int, WalkCommand>)null
+                    ? null
                     : d =>
                     {
                         levelVisitCompleted(d);
@@ -344,14 +344,14 @@ namespace MIVITIX.Core.BusinessLogic.Utils
                     return WalkCommand.Continue;
                 },
                 childrenVisitCompleted == null
-                    ? (Func<T, T, int, WalkCommand>)null
+                    ? null
                     : (n, p, d) =>
                     {
                         childrenVisitCompleted(n);
                         return WalkCommand.Continue;
                     },
                 levelVisitCompleted == null
-                    ? (Func<int, WalkCommand>)null
+                    ? null
                     : d =>
                     {
                         levelVisitCompleted(d);

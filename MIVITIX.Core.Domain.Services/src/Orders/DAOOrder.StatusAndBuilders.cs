@@ -126,7 +126,7 @@ namespace MIVITIX.Core.Domain.Services.Orders
             entity.Status = dto.Status;
             // An order that stays canceled keeps its first cancellation time, so saving it again
             // does not move that date. Any other status clears the date.
-            entity.CancelledDate = dto.Status == Shared.Enums.OrderStatus.Canceled ? (entity.CancelledDate ?? DateTime.UtcNow) : (DateTime?)null;
+            entity.CancelledDate = dto.Status == Shared.Enums.OrderStatus.Canceled ? (entity.CancelledDate ?? DateTime.UtcNow) : null;
             // A billing status value outside the enum is stored as NotBilled instead of being
             // written as is.
             entity.BillingStatus = Enum.IsDefined(typeof(Shared.Enums.BillingStatus), dto.BillingStatus) ? dto.BillingStatus : Shared.Enums.BillingStatus.NotBilled;

@@ -126,7 +126,7 @@ namespace MIVITIX.Core.Domain.Services.Patients
                 CityId = x.CityId,
                 StateId = x.StateId,
                 CountryId = x.CountryId,
-                ClientId = (int?)x.ClientId,
+                ClientId = x.ClientId,
                 PrimaryPhysicianId = x.PrimaryPhysicianId,
                 Bed = x.Bed,
                 RoomId = x.RoomId,

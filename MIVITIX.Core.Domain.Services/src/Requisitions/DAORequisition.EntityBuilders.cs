@@ -254,7 +254,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
             entity.Status = dto.Status;
             // The first cancellation stamps CancelledDate in UTC; later saves while still
             // cancelled keep that date, and any other status clears it.
-            entity.CancelledDate = dto.Status == RequisitionStatus.Cancelled ? entity.CancelledDate ?? DateTime.UtcNow : (DateTime?) null;
+            entity.CancelledDate = dto.Status == RequisitionStatus.Cancelled ? entity.CancelledDate ?? DateTime.UtcNow : null;
             entity.Fasting = dto.Fasting;
             entity.PatientId = dto.PatientId;
             entity.PatientClientId = dto.ClientId;
@@ -281,7 +281,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
             // When the patient has no unit of its own, the unit falls back to the unit of the
             // patient's room, and stays null when there is no room either. Room must be loadable
             // when RoomId is set.
-            entity.PatientUnitId = patient.UnitId ?? (patient.RoomId == null ? (int?)null : patient.Room.UnitId);
+            entity.PatientUnitId = patient.UnitId ?? (patient.RoomId == null ? null : patient.Room.UnitId);
             entity.PatientZipCodeId = patient.ZipCodeId;
             entity.PatientZipCodeExtra = patient.ZipCodeExtra;
             entity.PatientCityId = patient.CityId;

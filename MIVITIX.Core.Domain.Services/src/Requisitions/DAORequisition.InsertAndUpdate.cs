@@ -68,7 +68,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                 Level = x.Level,
                 Status = x.Status,
                 Cancelled = x.Status == TestStatus.Cancel,
-                CancelledDate = x.Status == TestStatus.Cancel ? DateTime.UtcNow : (DateTime?) null,
+                CancelledDate = x.Status == TestStatus.Cancel ? DateTime.UtcNow : null,
                 PlacerOrderNumber = x.PlacerOrderNumber,
                 Active = true
             }).ToList();

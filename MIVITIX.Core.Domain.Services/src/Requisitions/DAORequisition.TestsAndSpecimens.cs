@@ -208,7 +208,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                         rt.PhysicianId = tdto.PhysicianId;
                         // A ParentTestId of 0 means there is no parent and is stored as null. For
                         // example, ParentTestId 0 becomes null, and ParentTestId 12 stays 12.
-                        rt.ParentTestId = tdto.ParentTestId == 0 ? (int?)null : tdto.ParentTestId;
+                        rt.ParentTestId = tdto.ParentTestId == 0 ? null : tdto.ParentTestId;
                         rt.Level = tdto.Level;
                         rt.ReferenceLabBillingType = tdto.ReferenceLabBillingType;
                         rt.CancelledDate = tdto.CancelledDate;
@@ -247,7 +247,7 @@ namespace MIVITIX.Core.Domain.Services.Requisitions
                     RequisitionTest rt = entity.Tests.FirstOrDefault(x => x.TestId == tdto.TestId);
                     {
                         rt.PhysicianId = tdto.PhysicianId;
-                        rt.ParentTestId = tdto.ParentTestId == 0 ? (int?)null : tdto.ParentTestId;
+                        rt.ParentTestId = tdto.ParentTestId == 0 ? null : tdto.ParentTestId;
                         rt.Level = tdto.Level;
                         rt.ReferenceLabBillingType = tdto.ReferenceLabBillingType;
                         rt.CancelledDate = tdto.CancelledDate;

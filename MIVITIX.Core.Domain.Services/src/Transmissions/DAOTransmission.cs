@@ -117,7 +117,7 @@ namespace MIVITIX.Core.Domain.Services.Transmissions
                 Id = x.Id,
                 Target = new TransmissionTargetDTO
                 {
-                    Destination = x.Target.Destination != null ? (int?)x.Target.Destination.Id : (int?)null,
+                    Destination = x.Target.Destination != null ? x.Target.Destination.Id : null,
                     DestinationType = x.Target.Destination != null ? x.Target.Destination.Type : x.Target.DestinationType,
                     DestinationValue = x.Target.Destination != null ? (x.Target.Destination.Type == DestinationType.Email ? x.Target.Destination.Email : x.Target.Destination.Fax) : x.Target.DestinationValue
                 },

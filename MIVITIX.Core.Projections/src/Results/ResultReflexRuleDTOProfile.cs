@@ -34,7 +34,7 @@ public class ResultReflexRuleDTOProfile : Profile
                                                                ? m.ValidRun.Flag
                                                                 : string.Empty))
                .ForMember(x => x.EnteredDate, m => m.MapFrom(m => m.ValidRun != null
-                                                                      ? (DateTime?)m.ValidRun.ResultEnteredDate
+                                                                      ? m.ValidRun.ResultEnteredDate
                                                                       : null))
                .ForMember(x => x.ReflexRuleOwnerId, m => m.MapFrom(r => r.ReflexOwnerId))
                .ForMember(x => x.ReflexRules, m => m.MapFrom(r => r.Test.ReflexRules));

@@ -130,7 +130,7 @@ namespace EmbeddedResources
                 long num3 = input.Position;
                 // Whole blocks are transformed while more than one block remains. The rest goes to
                 // TransformFinalBlock, which handles padding.
-                while (num3 + (long)inputBlockSize < input.Length)
+                while (num3 + inputBlockSize < input.Length)
                 {
                     input.Read(input2, 0, inputBlockSize);
                     var num4 = transform.TransformBlock(input2, 0, inputBlockSize, output, 0);

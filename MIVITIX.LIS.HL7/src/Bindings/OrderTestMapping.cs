@@ -86,7 +86,7 @@ namespace Bindings
                 Status = test.Cancelled ? TestStatus.Cancelled : test.Status,
                 Flag = test.GetFlag(),
                 TestType = test.Test.Type,
-                ResultType = !test.Test.ResultType.Equals(null) ? test.Test.ResultType : (MIVITIX.Core.Shared.Enums.ResultType?)null,
+                ResultType = !test.Test.ResultType.Equals(null) ? test.Test.ResultType : null,
                 Symbol = test.GetSymbol(),
                 Result = test.GetResultRounded(),
                 OrderingProvider = test.Physician.ToOrderingProvider(),

@@ -45,7 +45,7 @@ internal class MsmqBusAdapter : IMsmqBus
     {
         // Routes explicitly to the named queue, bypassing the configured router; no headers are
         // attached on this path.
-        return _rebusBus.Advanced.Routing.Send(queue, (object)message);
+        return _rebusBus.Advanced.Routing.Send(queue, message);
     }
 
     /// <inheritdoc />

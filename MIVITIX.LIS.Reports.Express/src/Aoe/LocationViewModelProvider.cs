@@ -19,7 +19,7 @@ namespace Aoe
         {
             // Only the first active location is read. Any others are ignored.
             Location location = unitOfWork.GetRepository<Location>().GetActives().FirstOrDefault();
-            Laboratory lab = (Laboratory)location;
+            Laboratory lab = location;
 
             // With no lab, an empty view model is returned, so report headers still get an object.
             _locationViewModel = (lab == null) ? new LocationViewModel()

@@ -52,7 +52,7 @@ namespace MIVITIX.LIS.Reports.Express.BuilderExpress
                Client = ClientInfoManager.Get(o),
                Patient = PatientInfoManager.Get(o),
                Order = OrderInfoManager.Get(o, ReportHelpers.GetOrderPhysicianDtos(physicianPerSpecimen, o.Id)),
-               ReportType = (int)ReportType.RC,
+               ReportType = ReportType.RC,
                LabDirector = employees.Get(o.Id).LabDirector,
                LaboratoryTechnologistName = employees.Get(o.Id).LaboratoryTechnologistName,
                NormalResult = results.GetResults(o.Id),

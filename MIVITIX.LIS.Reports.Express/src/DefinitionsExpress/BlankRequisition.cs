@@ -198,7 +198,7 @@ public class BlankRequisition : XtraReport, Aoe.ILogoSettable
         // Rows are read from the single ObjectDataSource held in ComponentStorage. SingleOrDefault
         // throws if more than one is stored, and every row must be a
         // BlankRequisitionLinesViewModel or Cast throws. InitializeComponent stores exactly one.
-        var data = ((IEnumerable)this.ComponentStorage.Cast<DevExpress.DataAccess.ObjectBinding.ObjectDataSource>().ToList().SingleOrDefault()).Cast<BlankRequisitionLinesViewModel>().ToList();
+        var data = this.ComponentStorage.Cast<DevExpress.DataAccess.ObjectBinding.ObjectDataSource>().ToList().SingleOrDefault().Cast<BlankRequisitionLinesViewModel>().ToList();
         // Each column takes 25 consecutive Order values: 1–25 left, 26–50 middle, 51–75 right.
         // Rows with Order below 1 or above 75 are printed in no column.
         this.xrSubreport1.ReportSource.DataSource = data.Where(t => t.Order >= 1 && t.Order <= 25);

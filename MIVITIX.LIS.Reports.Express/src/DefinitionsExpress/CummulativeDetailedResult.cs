@@ -48,9 +48,9 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
         // other flag, including null, falls through to blue.
         if (flag is "L = Low" or "H = High")
         {
-            ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.Color =
+            e.SeriesDrawOptions.Marker.Color =
                 System.Drawing.Color.Yellow;
-            ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor =
+            e.SeriesDrawOptions.Marker.BorderColor =
                 System.Drawing.Color.Yellow;
             // Return so the blue default below does not overwrite the yellow.
             return;
@@ -60,16 +60,16 @@ public class CummulativeDetailedResult : DevExpress.XtraReports.UI.XtraReport, A
         // to succeed.
         if (flag is "N =  Non - Reference" or "N/A = Not Applicable")
         {
-            ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.Color =
+            e.SeriesDrawOptions.Marker.Color =
                 System.Drawing.Color.Red;
-            ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor =
+            e.SeriesDrawOptions.Marker.BorderColor =
                 System.Drawing.Color.Red;
             return;
         }
 
-        ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.Color =
+        e.SeriesDrawOptions.Marker.Color =
             System.Drawing.Color.Blue;
-        ((DevExpress.XtraCharts.LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor =
+        e.SeriesDrawOptions.Marker.BorderColor =
             System.Drawing.Color.Blue;
     }
 

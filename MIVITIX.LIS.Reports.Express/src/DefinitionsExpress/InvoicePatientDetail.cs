@@ -79,7 +79,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
         {
             foreach (var item in base.PrintingSystem.Pages)
             {
-                var page = (Page)item;
+                var page = item;
                 // Pages with no recorded status keep the report's default watermark.
                 if (watermarksPages.ContainsKey(page.Index))
                 {

@@ -1082,7 +1082,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerRow
             // 
-            this.headerRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerRow.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerRow.Cells.AddRange(new XRTableCell[] {
             this.headerCell1,
             this.headerCell2,

@@ -480,7 +480,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
                     // records 0 and 2. The index is added each time this event fires for the
                     // label. If the label prints more than once on a page, that page appears more
                     // than once.
-                    listWatermarks.Add((int)e.PageIndex);
+                    listWatermarks.Add(e.PageIndex);
                 }
             }
         }

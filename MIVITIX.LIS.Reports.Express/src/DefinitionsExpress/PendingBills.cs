@@ -415,7 +415,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // headerRow
             // 
-            this.headerRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerRow.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerRow.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.headerCell1,
             this.headerCell2,
@@ -657,7 +657,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // totalCaptionLabel
             // 
-            this.totalCaptionLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.totalCaptionLabel.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.totalCaptionLabel.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 10F, DevExpress.Drawing.DXFontStyle.Bold);
             this.totalCaptionLabel.LocationFloat = new DevExpress.Utils.PointFloat(0.0003178914F, 0F);
             this.totalCaptionLabel.Name = Aoe.StringLookup.Get(7414);
@@ -671,7 +671,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress {
             // 
             // totalSummaryLabel
             // 
-            this.totalSummaryLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.totalSummaryLabel.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.totalSummaryLabel.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding(Aoe.StringLookup.Get(5841), Aoe.StringLookup.Get(6057), Aoe.StringLookup.Get(61254))});
             this.totalSummaryLabel.Font = new DevExpress.Drawing.DXFont(Aoe.StringLookup.Get(5930), 10F, DevExpress.Drawing.DXFontStyle.Bold);

@@ -336,7 +336,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // summaryRow1Cell1
             // 
-            this.summaryRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.summaryRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.summaryRow1Cell1.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.summaryRow1Cell1.Multiline = true;
             this.summaryRow1Cell1.Name = "xrTableCell8";
@@ -549,7 +549,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // subDetailRow1Cell1
             // 
-            this.subDetailRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.subDetailRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.subDetailRow1Cell1.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.subDetailRow1Cell1.Multiline = true;
             this.subDetailRow1Cell1.Name = "xrTableCell1";
@@ -773,7 +773,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell1
             // 
-            this.detailRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell1.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell1.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell1.BorderWidth = 0.5F;
@@ -792,7 +792,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell6
             // 
-            this.detailRow1Cell6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell6.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell6.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell6.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell6.BorderWidth = 0.5F;
@@ -811,7 +811,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow4Cell11
             // 
-            this.detailRow4Cell11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow4Cell11.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow4Cell11.BorderColor = System.Drawing.Color.Silver;
             this.detailRow4Cell11.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow4Cell11.BorderWidth = 0.5F;
@@ -830,7 +830,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell2
             // 
-            this.detailRow1Cell2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell2.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell2.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell2.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell2.BorderWidth = 0.5F;
@@ -849,7 +849,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell3
             // 
-            this.detailRow1Cell3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell3.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell3.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell3.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell3.BorderWidth = 0.5F;
@@ -868,7 +868,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell4
             // 
-            this.detailRow1Cell4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell4.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell4.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell4.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell4.BorderWidth = 0.5F;
@@ -887,7 +887,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow1Cell5
             // 
-            this.detailRow1Cell5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow1Cell5.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow1Cell5.BorderColor = System.Drawing.Color.Silver;
             this.detailRow1Cell5.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow1Cell5.BorderWidth = 0.5F;
@@ -1102,7 +1102,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell1
             // 
-            this.detailRow3Cell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell1.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell1.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell1.BorderWidth = 0.5F;
@@ -1121,7 +1121,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell2
             // 
-            this.detailRow3Cell2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell2.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell2.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell2.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell2.BorderWidth = 0.5F;
@@ -1140,7 +1140,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell3
             // 
-            this.detailRow3Cell3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell3.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell3.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell3.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell3.BorderWidth = 0.5F;
@@ -1159,7 +1159,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell4
             // 
-            this.detailRow3Cell4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell4.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell4.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell4.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell4.BorderWidth = 0.5F;
@@ -1178,7 +1178,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell5
             // 
-            this.detailRow3Cell5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell5.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell5.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell5.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell5.BorderWidth = 0.5F;
@@ -1197,7 +1197,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell6
             // 
-            this.detailRow3Cell6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell6.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell6.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell6.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell6.BorderWidth = 0.5F;
@@ -1216,7 +1216,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell7
             // 
-            this.detailRow3Cell7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell7.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell7.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell7.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell7.BorderWidth = 0.5F;
@@ -1235,7 +1235,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell8
             // 
-            this.detailRow3Cell8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell8.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell8.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell8.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell8.BorderWidth = 0.5F;
@@ -1254,7 +1254,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell9
             // 
-            this.detailRow3Cell9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell9.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell9.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell9.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell9.BorderWidth = 0.5F;
@@ -1273,7 +1273,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // detailRow3Cell10
             // 
-            this.detailRow3Cell10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.detailRow3Cell10.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.detailRow3Cell10.BorderColor = System.Drawing.Color.Silver;
             this.detailRow3Cell10.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.detailRow3Cell10.BorderWidth = 0.5F;
@@ -1503,7 +1503,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // groupFooterCell1
             // 
-            this.groupFooterCell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.groupFooterCell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.groupFooterCell1.BorderColor = System.Drawing.Color.Silver;
             this.groupFooterCell1.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.groupFooterCell1.BorderWidth = 0.5F;

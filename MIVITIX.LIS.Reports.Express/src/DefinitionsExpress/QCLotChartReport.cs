@@ -124,8 +124,8 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             {
                 // The cast throws InvalidCastException if the collection holds anything but
                 // ConstantLine items.
-                diagram.AxisY.ConstantLines.Add((ConstantLine)line);
-                float v = Convert.ToSingle(((ConstantLine)line).AxisValue);
+                diagram.AxisY.ConstantLines.Add(line);
+                float v = Convert.ToSingle(line.AxisValue);
                 values.Add(v);
             }
             // min and max are added only when they were passed; an unset one stays NaN and is left

@@ -162,7 +162,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // commissionRow1
             // 
-            this.commissionRow1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.commissionRow1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.commissionRow1.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.commissionCell1,
             this.commissionCell2,
@@ -316,7 +316,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // commissionRow2
             // 
-            this.commissionRow2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.commissionRow2.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.commissionRow2.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.commissionCell7,
             this.commissionCell8,
@@ -662,7 +662,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // regionNameCell
             // 
-            this.regionNameCell.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.regionNameCell.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.regionNameCell.BorderColor = System.Drawing.Color.LightGray;
             this.regionNameCell.Borders = DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Bottom;
             this.regionNameCell.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
@@ -678,7 +678,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // regionCodeCell
             // 
-            this.regionCodeCell.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.regionCodeCell.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.regionCodeCell.BorderColor = System.Drawing.Color.LightGray;
             this.regionCodeCell.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             this.regionCodeCell.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
@@ -696,7 +696,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // salesRepNameCell
             // 
-            this.salesRepNameCell.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.salesRepNameCell.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.salesRepNameCell.BorderColor = System.Drawing.Color.LightGray;
             this.salesRepNameCell.Borders = DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             this.salesRepNameCell.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
@@ -1060,7 +1060,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtRow
             // 
-            this.districtRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtRow.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtRow.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.districtCell1,
             this.targetCell6,
@@ -1153,7 +1153,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // targetRow
             // 
-            this.targetRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.targetRow.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.targetRow.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.targetCell1,
             this.targetCell2,
@@ -1271,7 +1271,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtFooterCell1
             // 
-            this.districtFooterCell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtFooterCell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtFooterCell1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "String.Format(\"Grand Total for {0:c2} Payables\", [TotalPayableCalcAmt])")});
             this.districtFooterCell1.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
@@ -1284,7 +1284,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtFooterCell2
             // 
-            this.districtFooterCell2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtFooterCell2.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtFooterCell2.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.districtFooterCell2.Name = "xrTableCell38";
             this.districtFooterCell2.StylePriority.UseBackColor = false;
@@ -1296,7 +1296,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtFooterCell3
             // 
-            this.districtFooterCell3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtFooterCell3.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtFooterCell3.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.districtFooterCell3.Name = "xrTableCell39";
             this.districtFooterCell3.StylePriority.UseBackColor = false;
@@ -1308,7 +1308,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtFooterCell4
             // 
-            this.districtFooterCell4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtFooterCell4.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtFooterCell4.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.districtFooterCell4.Name = "xrTableCell40";
             this.districtFooterCell4.StylePriority.UseBackColor = false;
@@ -1320,7 +1320,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // districtFooterCell5
             // 
-            this.districtFooterCell5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.districtFooterCell5.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.districtFooterCell5.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.districtFooterCell5.Name = "xrTableCell41";
             this.districtFooterCell5.StylePriority.UseBackColor = false;

@@ -356,7 +356,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // lb_experience
             // 
-            this.lb_experience.Font = new DevExpress.Drawing.DXFont("Arial", 7F, ((DevExpress.Drawing.DXFontStyle)((DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic))));
+            this.lb_experience.Font = new DevExpress.Drawing.DXFont("Arial", 7F, (DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic));
             this.lb_experience.ForeColor = System.Drawing.Color.SteelBlue;
             this.lb_experience.LocationFloat = new DevExpress.Utils.PointFloat(4.000012F, 62.04163F);
             this.lb_experience.Name = "lb_experience";
@@ -372,7 +372,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             this.lb_details.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", StringLookup.Get(6066))});
-            this.lb_details.Font = new DevExpress.Drawing.DXFont("Arial", 7F, ((DevExpress.Drawing.DXFontStyle) ((DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic))));
+            this.lb_details.Font = new DevExpress.Drawing.DXFont("Arial", 7F, (DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic));
             this.lb_details.ForeColor = System.Drawing.Color.SteelBlue;
             this.lb_details.LocationFloat = new DevExpress.Utils.PointFloat(4.000012F, 50.04165F);
             this.lb_details.Name = "lb_details";
@@ -760,7 +760,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             this.title_fname.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[businessPartnerAccountStatement.businessPartnerName]")});
-            this.title_fname.Font = new DevExpress.Drawing.DXFont("Arial", 14F, ((DevExpress.Drawing.DXFontStyle)((DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic))));
+            this.title_fname.Font = new DevExpress.Drawing.DXFont("Arial", 14F, (DevExpress.Drawing.DXFontStyle.Bold | DevExpress.Drawing.DXFontStyle.Italic));
             this.title_fname.LocationFloat = new DevExpress.Utils.PointFloat(25.25187F, 34.62499F);
             this.title_fname.Name = StringLookup.Get(7142);
             this.title_fname.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -839,7 +839,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // footerTableRow
             // 
-            this.footerTableRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.footerTableRow.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.footerTableRow.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.freportTitle,
             this.fAmountHCell,
@@ -1018,7 +1018,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell1
             // 
-            this.headerCell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell1.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell1.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell1.InteractiveSorting.FieldName = "testCategoryName";
             this.headerCell1.InteractiveSorting.TargetBand = this.Detail;
@@ -1034,7 +1034,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell2
             // 
-            this.headerCell2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell2.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell2.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell2.Name = StringLookup.Get(12746);
             this.headerCell2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -1048,7 +1048,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell3
             // 
-            this.headerCell3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell3.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell3.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell3.Name = StringLookup.Get(12927);
             this.headerCell3.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -1062,7 +1062,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell4
             // 
-            this.headerCell4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell4.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell4.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell4.Name = StringLookup.Get(12424);
             this.headerCell4.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -1076,7 +1076,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell5
             // 
-            this.headerCell5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell5.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell5.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell5.Name = StringLookup.Get(7914);
             this.headerCell5.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -1090,7 +1090,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress
             // 
             // headerCell6
             // 
-            this.headerCell6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.headerCell6.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.headerCell6.Font = new DevExpress.Drawing.DXFont("Arial", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.headerCell6.Name = StringLookup.Get(7972);
             this.headerCell6.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);

@@ -332,7 +332,7 @@ namespace Billing
         {
             if (_context != null)
             {
-                ((IDisposable)_context).Dispose();
+                _context.Dispose();
                 _context = null;
             }
 

@@ -95,7 +95,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
             // ignored.
             if (e.ParametersCount > 0 && int.TryParse(e.GetParameterValue(0, 0), out id))
             {
-                var items = GetDataSource() as IEnumerable<Order>;
+                var items = GetDataSource();
                 var order = items?.FirstOrDefault(x => x.Id == id);
             }
         }

@@ -48,7 +48,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                 info.Where(
                         m =>
                             string.IsNullOrEmpty(m.GetResult()) &&
-                            m.Test.WorksheetId == (worksheetId != 0 ? worksheetId : (int?)null) &&
+                            m.Test.WorksheetId == (worksheetId != 0 ? worksheetId : null) &&
                             m.Test.Type != TestType.BarcodeOnly &&
                             m.Test.Type != TestType.Headline)
                     .ToList();

@@ -54,7 +54,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                 // Only tests with no result yet, on the requested worksheet, are listed.
                 var aux = m2mOrderTests.Where(m2m =>
                         string.IsNullOrEmpty(m2m.GetResult())
-                        && (m2m.Test.WorksheetId == (pdwsId != 0 ? pdwsId : (int?)null)) && m2m.Test.Type != TestType.Bacteria && m2m.Test.Type != TestType.Fungus).ToList();
+                        && (m2m.Test.WorksheetId == (pdwsId != 0 ? pdwsId : null)) && m2m.Test.Type != TestType.Bacteria && m2m.Test.Type != TestType.Fungus).ToList();
 
                 e.AddDataSource("PdWorksheet", ApplyDomainRestrinctions(aux));
             });

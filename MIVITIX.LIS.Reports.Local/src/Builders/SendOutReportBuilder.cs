@@ -54,7 +54,7 @@ namespace MIVITIX.LIS.Reports.Local.Builders
                           OrderNo = tp.Order.PatientId,
                           TestName = tp.Test.ShortName,
                           CODE = tp.Test.Code,
-                          REF_LAB = ((MIVITIX.Core.Domain.Data.Entities.LabManagement.Laboratory)tp.Test.ReferenceLab).Name
+                          REF_LAB = tp.Test.ReferenceLab.Name
                       };
 
             // Materialized once so the data source holds a fixed list rather than re-running the

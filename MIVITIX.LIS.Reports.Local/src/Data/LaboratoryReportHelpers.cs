@@ -111,7 +111,7 @@ namespace MIVITIX.LIS.Reports.Local.Data
                                     continue;
                                 }
                             }
-                            results.Add(new LaboratoryResultViewModel(s, (MicrobiologyFinalResult)null));
+                            results.Add(new LaboratoryResultViewModel(s, null));
                         }
                         // Skips the test-level line, since organism lines already stand for this
                         // test.

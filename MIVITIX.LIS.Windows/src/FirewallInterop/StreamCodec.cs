@@ -61,7 +61,7 @@ namespace FirewallInterop {
                 String tokenText = fullName.Substring(tokenIndex, 16);
                 Int64 tokenValue = Int64.Parse(tokenText, NumberStyles.HexNumber);
                 Byte[] tokenBytes = BitConverter.GetBytes(tokenValue);
-                Array.Reverse(((Array)(tokenBytes)));
+                Array.Reverse(tokenBytes);
                 return tokenBytes;
             }catch {
             }

@@ -235,15 +235,15 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1068, 4);
             // 
             // MainPanel
             // 
-            this.MainPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
+            this.MainPanel.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right);
             this.MainPanel.Controls.Add(this.expressGridEditEntity);
             this.MainPanel.Location = new System.Drawing.Point(0, 89);
             this.MainPanel.Name = "panelControlBrowse";
@@ -292,7 +292,7 @@ namespace App.Billing
             this.deEndDate.AllowEmptyDate = true;
             this.deEndDate.Location = new System.Drawing.Point(96, 51);
             this.deEndDate.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
-            this.deEndDate.MinDate = new System.DateTime(((long)(0)));
+            this.deEndDate.MinDate = new System.DateTime(0);
             this.deEndDate.Name = "deEndDate";
             this.deEndDate.TimeVisible = false;
             this.deEndDate.Size = new System.Drawing.Size(240, 22);
@@ -304,7 +304,7 @@ namespace App.Billing
             this.deStartDate.AllowEmptyDate = true;
             this.deStartDate.Location = new System.Drawing.Point(96, 23);
             this.deStartDate.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
-            this.deStartDate.MinDate = new System.DateTime(((long)(0)));
+            this.deStartDate.MinDate = new System.DateTime(0);
             this.deStartDate.Name = "deStartDate";
             this.deStartDate.TimeVisible = false;
             this.deStartDate.Size = new System.Drawing.Size(240, 22);

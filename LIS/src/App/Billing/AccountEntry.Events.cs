@@ -28,11 +28,11 @@ namespace App.Billing
             // The invoice grid goes through the async handler while the charge grid below uses the
             // synchronous one. Both receive the current selected count and all rows, with no
             // lookup editors.
-            OnInsuranceListGridViewRowSelected(invoiceInsurances.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, InvoiceSelectedIndex, _invoiceItems));
+            OnInsuranceListGridViewRowSelected(invoiceInsurances.GetGridView(), new RowselectedEventArgs(null, InvoiceSelectedIndex, _invoiceItems));
 
             int ChargeselectedIndex = chargeInsurances.GetSelectedCount();
             var _chargeItems = chargeInsurances.GetRows();
-            OnChargeRowSelected(chargeInsurances.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, ChargeselectedIndex, _chargeItems));
+            OnChargeRowSelected(chargeInsurances.GetGridView(), new RowselectedEventArgs(null, ChargeselectedIndex, _chargeItems));
         }
 
         private void HandleRowSelected(object sender, StatusEventArgs e)

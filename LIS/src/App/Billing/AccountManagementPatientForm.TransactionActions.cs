@@ -72,7 +72,7 @@ namespace App.Billing
             // gets the first selected id even when several rows are selected.
             var transactions = transactionSource.GetRows().Select(d => (d.TransactionType)).First();
 
-            if (transactions == (BillingTransactionType)0)
+            if (transactions == 0)
             {
                 using (var form = await InvoiceForm3.ConfirmAsync(transactionSource.GetRowIds().First()))
                 {

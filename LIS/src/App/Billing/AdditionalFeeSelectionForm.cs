@@ -110,7 +110,7 @@ namespace App.Billing
 			((System.ComponentModel.ISupportInitialize)(this.topPanel)).BeginInit();
 			this.topPanel.SuspendLayout();
 			this.SuspendLayout();
-			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
 			this.HeaderPanel.Appearance.Options.UseBackColor = true;
 			this.HeaderPanel.Size = new System.Drawing.Size(333, 4);
 			this.listControl.SelectedRecords = new MIVITIX.Core.DataTransferObjects.LISDTO[0];

@@ -103,7 +103,7 @@ namespace App.Billing
             // still be read from the row while users only see NPI and names. Value and display
             // members are set in the opposite order from the other lists; each is set once, so the
             // order does not change the result.
-            source.WithQuery(physicians, (Expression<Func<PhysicianDTO, bool>>)null, ResourceStrings.GetString2(82514))
+            source.WithQuery(physicians, null, ResourceStrings.GetString2(82514))
                     .WithValueMember(ResourceStrings.GetString2(82514))
                     .WithDisplayMember(ResourceStrings.GetString2(325408))
                 .AddColumn(m => m.NPI, null, null, null, null)

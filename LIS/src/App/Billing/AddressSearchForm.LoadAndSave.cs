@@ -79,11 +79,11 @@ namespace App.Billing
 
             lastNameBox.Text = clearing ? string.Empty : patient.LastName;
             firstNameBox.Text = clearing ? string.Empty : patient.FirstName;
-            clientLookup.SelectedId = clearing ? (int?)null : patient.ClientId;
-            physicianSelector.SelectedId = clearing ? (int?)null : patient.UnitId;
-            roomLookup.SelectedId = clearing ? (int?)null : patient.RoomId;
+            clientLookup.SelectedId = clearing ? null : patient.ClientId;
+            physicianSelector.SelectedId = clearing ? null : patient.UnitId;
+            roomLookup.SelectedId = clearing ? null : patient.RoomId;
             bedBox.Text = clearing ? string.Empty : patient.Bed;
-            physicianLookup.SelectedId = clearing ? (int?)null : patient.PrimaryPhysicianId;
+            physicianLookup.SelectedId = clearing ? null : patient.PrimaryPhysicianId;
             // The address box stays unchecked when clearing, whatever FillAddressClient holds.
             sameAddressCheck.Checked = !clearing && patient.FillAddressClient;
             privateRoomCheck.Checked = false;

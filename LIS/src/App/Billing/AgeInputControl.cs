@@ -59,7 +59,7 @@ namespace App.Billing
 				}
 				else
 				{
-					this.spinYears.Value = (decimal)value;
+					this.spinYears.Value = value;
 				}
 			}
 		}
@@ -79,7 +79,7 @@ namespace App.Billing
 				}
 				else
 				{
-					this.spinMonths.Value = (decimal)value;
+					this.spinMonths.Value = value;
 				}
 			}
 		}
@@ -99,7 +99,7 @@ namespace App.Billing
 				}
 				else
 				{
-					this.spinDays.Value = (decimal)value;
+					this.spinDays.Value = value;
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace App.Billing
 			// 
 			// lblDayText
 			// 
-			this.lblDayText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblDayText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblDayText.Appearance.Options.UseFont = true;
 			this.lblDayText.Location = new System.Drawing.Point(3, 3);
 			this.lblDayText.Name = ResourceStrings.GetString2(383939);
@@ -179,7 +179,7 @@ namespace App.Billing
 			// 
 			// lblMonthText
 			// 
-			this.lblMonthText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblMonthText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblMonthText.Appearance.Options.UseFont = true;
 			this.lblMonthText.Location = new System.Drawing.Point(90, 3);
 			this.lblMonthText.Margin = new System.Windows.Forms.Padding(0);
@@ -190,7 +190,7 @@ namespace App.Billing
 			// 
 			// lblYearText
 			// 
-			this.lblYearText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblYearText.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblYearText.Appearance.Options.UseFont = true;
 			this.lblYearText.Location = new System.Drawing.Point(190, 3);
 			this.lblYearText.Name = ResourceStrings.GetString2(383971);

@@ -50,7 +50,7 @@ namespace App.Billing
         /// </summary>
         private string GetControlText(MaskedTextEditor editor)
         {
-            return ((Control)editor).Text;
+            return editor.Text;
         }
 
         private int? GetNullableValue(SearchLookUpEditor editor)
@@ -95,7 +95,7 @@ namespace App.Billing
 
         private bool IsEnabledIndeterminate(LookupPanel panel)
         {
-            if (((Control)panel).Enabled)
+            if (panel.Enabled)
             {
                 return panel.selectAllCheck.CheckState == CheckState.Indeterminate;
             }

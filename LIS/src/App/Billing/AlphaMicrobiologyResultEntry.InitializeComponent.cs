@@ -74,7 +74,7 @@ namespace App.Billing
 			//
 			// FooterPanel
 			//
-			this.FooterPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+			this.FooterPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
 			this.FooterPanel.Appearance.Options.UseBackColor = true;
 			//
 			// codeGroup
@@ -108,7 +108,7 @@ namespace App.Billing
 			//
 			// actionButton
 			//
-			this.actionButton.ImageOptions.Image = ((System.Drawing.Image)(LIS.Properties.Resources.save_oclimg16));
+			this.actionButton.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
 			this.actionButton.Location = new System.Drawing.Point(490, 20);
 			this.actionButton.Name = "c35a92a8df19eb09136ec9edc7f7b51d8";
 			this.actionButton.Size = new System.Drawing.Size(96, 23);
@@ -135,7 +135,7 @@ namespace App.Billing
 			//
 			// CommentPanel
 			//
-			this.CommentPanel.Appearance.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.CommentPanel.Appearance.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.CommentPanel.Appearance.Options.UseFont = true;
 			this.CommentPanel.CommentsText = "";
 			this.CommentPanel.FormattedText = "";

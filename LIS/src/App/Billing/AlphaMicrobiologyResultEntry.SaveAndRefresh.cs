@@ -162,7 +162,7 @@ namespace App.Billing
                 // is not used.
                 PatientOrder mappedOrder = LISMapper.Instance.Mapper.Map(EditableOrderResult, Order);
                 LISMapper.Instance.Mapper.Map(MicroAlphaEditable, Result);
-                ((Control)Owner.CommentPanel).Enabled = Result.HasResult;
+                Owner.CommentPanel.Enabled = Result.HasResult;
             }
         }
 

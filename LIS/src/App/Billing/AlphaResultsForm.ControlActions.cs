@@ -160,7 +160,7 @@ namespace App.Billing
                             // The cast reads Id from the LISDTO base of the lot, and the control
                             // id is passed along so its results can be saved after the lot is
                             // edited.
-                            this.ApplyRangeAsync(((LISDTO)qcalphaResultDTO.QcLotDto).Id, qcalphaResultDTO.ControlId);
+                            this.ApplyRangeAsync(qcalphaResultDTO.QcLotDto.Id, qcalphaResultDTO.ControlId);
                             return;
                         }
                     }

@@ -67,7 +67,7 @@ namespace App.Billing
 		/// </summary>
 		private static int GetControlId(QCControlAlphaResultDTO control)
 		{
-			return ((LISDTO)control).Id;
+			return control.Id;
 		}
 		#endregion
 

@@ -123,8 +123,8 @@ namespace App.Billing
                 // The service takes lists, so the single control and lot ids are wrapped in
                 // one-element arrays.
                 var results = qcControlService.GetControlWithResults(
-                    (IEnumerable<int>)new int[] { qcControlId },
-                    (IEnumerable<int>)new int[] { qcLotId }).ToList();
+                    new int[] { qcControlId },
+                    new int[] { qcLotId }).ToList();
                 BindControlResults(results);
                 // Buttons are disabled after binding, every time data is loaded or reloaded.
                 DisableActionButtons();
@@ -338,7 +338,7 @@ namespace App.Billing
                 });
 
                 var repositoryItemCbo = column_view.GridControl.RepositoryItems.Add(cboResultValues);
-                (cboResultValues.Items as System.Collections.CollectionBase).Clear();
+                cboResultValues.Items.Clear();
                 var result_values = current_row.QcLotDto?.AlphaResults;
                 if (result_values != null && result_values.Any())
                 {

@@ -156,7 +156,7 @@ namespace App.Billing
       /// The display name comes from EnumHelper and the enum value itself is kept as the item's
       /// value, so a selection maps back to the DocumentType without parsing the text.
       /// </summary>
-      internal EnumItem CreateEnumItem(DocumentType documentType) => new EnumItem(EnumHelper.ValueToString<DocumentType>(documentType, true), (object)documentType);
+      internal EnumItem CreateEnumItem(DocumentType documentType) => new EnumItem(EnumHelper.ValueToString<DocumentType>(documentType, true), documentType);
       
       internal string GetEnumItemName(EnumItem item) => item.Name;
       
@@ -170,9 +170,9 @@ namespace App.Billing
       /// Reads the text through Control.Text, so the value is whatever the editor currently
       /// displays.
       /// </summary>
-      internal string GetAdvancedText(global::LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit edit) => ((Control)edit).Text;
+      internal string GetAdvancedText(global::LIS.Express.Controls.AdvancedTextEdit.AdvancedTextEdit edit) => edit.Text;
       
-      internal string GetMemoText(MemoEdit edit) => ((Control)edit).Text;
+      internal string GetMemoText(MemoEdit edit) => edit.Text;
       
       internal bool ReadCheckedFlag(CheckEdit edit) => edit.Checked;
       
@@ -180,7 +180,7 @@ namespace App.Billing
       
       internal bool ReadCheckedState(CheckEdit edit) => edit.Checked;
       
-      internal string GetMemoTextAlt(MemoEdit edit) => ((Control)edit).Text;
+      internal string GetMemoTextAlt(MemoEdit edit) => edit.Text;
       
       /// <summary>
       /// Returns the tag editor's search text, not its selected tags.

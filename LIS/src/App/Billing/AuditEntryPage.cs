@@ -183,7 +183,7 @@ namespace App.Billing
 			// warning and check panel are hidden.
 			this.caseSelector.ToggleCustomization();
 			this.caseSelector.CheckText = ResourceStrings.GetString2(18281);
-			((Control)this.caseSelector).Enabled = true;
+			caseSelector.Enabled = true;
 			this.caseSelector.WarningVisible = false;
 			this.caseSelector.CheckPanelVisible = false;
 		}

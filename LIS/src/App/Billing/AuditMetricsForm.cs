@@ -231,7 +231,7 @@ internal class AuditMetricsForm : ScannerForm
 	private void Pivot_CustomizeSheetHeader(ContextEventArgs e)
 	{
 		ISheetHeaderFooterExportContext exportContext = e.ExportContext;
-		((IExportContext)exportContext).AddRow(new CellObject[2]
+		exportContext.AddRow(new CellObject[2]
 		{
 			new CellObject
 			{

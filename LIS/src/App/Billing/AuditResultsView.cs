@@ -197,7 +197,7 @@ namespace App.Billing
                 .AddColumn<string>(x => x.Name, null, null, null, null));
             caseSelector.ToggleCustomization();
             caseSelector.CheckText = ResourceStrings.GetString2(18281);
-            ((Control)caseSelector).Enabled = true;
+            caseSelector.Enabled = true;
             caseSelector.WarningVisible = false;
             caseSelector.CheckPanelVisible = false;
         }
@@ -279,7 +279,7 @@ namespace App.Billing
         {
             editor
                 .BindEach<ActionType, CheckedComboBoxEdit>(x => x.Type, actionTypeCombo,
-                    combo => ((List<object>)combo.Properties.Items.GetCheckedValues()).ConvertAll(value => (ActionType)value))
+                    combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(x => x.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
                     dateSelector =>
                     {

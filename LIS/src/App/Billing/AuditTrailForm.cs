@@ -474,7 +474,7 @@ namespace App.Billing
             // 
             this.statusSwitcher.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F,
                                                                           System.Drawing.FontStyle.Regular,
-                                                                          System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+                                                                          System.Drawing.GraphicsUnit.Point, 0);
             this.statusSwitcher.Appearance.Options.UseFont = true;
             this.statusSwitcher.Location = new System.Drawing.Point(16, 0);
             this.statusSwitcher.Size = new System.Drawing.Size(74, 0);
@@ -491,7 +491,7 @@ namespace App.Billing
             // 
             this.grid.Font = new System.Drawing.Font("Tahoma", 9F,
                                                      System.Drawing.FontStyle.Regular,
-                                                     System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+                                                     System.Drawing.GraphicsUnit.Point, 0);
             this.grid.SecondaryPanelVisible = true;
             this.grid.Size = new System.Drawing.Size(816, 319);
             this.grid.IsAutoRefresh = true;
@@ -536,7 +536,7 @@ namespace App.Billing
             // 
             this.lblUser.Appearance.Font = new System.Drawing.Font("Tahoma", 9F,
                                                                    System.Drawing.FontStyle.Regular,
-                                                                   System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+                                                                   System.Drawing.GraphicsUnit.Point, 0);
             this.lblUser.Appearance.Options.UseFont = true;
             this.lblUser.Location = new System.Drawing.Point(0, 125);
             this.lblUser.Name = "lblUser";
@@ -588,7 +588,7 @@ namespace App.Billing
             this.lblAuditType.Appearance.Font = new System.Drawing.Font("Tahoma", 9F,
                                                                         System.Drawing.FontStyle.Regular,
                                                                         System.Drawing.GraphicsUnit.Point,
-                                                                        ((System.Byte)(0)));
+                                                                        0);
             this.lblAuditType.Appearance.Options.UseFont = true;
             this.lblAuditType.Location = new System.Drawing.Point(0, 92);
             this.lblAuditType.Name = "lblAuditType";

@@ -87,7 +87,7 @@ namespace App.Billing
         {
             // Setting Cancel to true vetoes the save. The check runs against the entity's Code
             // exactly as it is set at this point.
-            args.Cancel = IsCodeDuplicate(((AutovalidationRule)args.Entity).Code);
+            args.Cancel = IsCodeDuplicate(args.Entity.Code);
         }
 
         private bool IsCodeDuplicate(string code)

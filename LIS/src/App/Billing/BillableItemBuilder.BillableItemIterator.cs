@@ -109,7 +109,7 @@ namespace App.Billing
                             Type = BillableType.Procedure.ToString(),
                             CptCode = cptCode.Code,
                             Price = cptCode.Price,
-                            Amount = cptCode.Price * (decimal)procedureCharge.Units,
+                            Amount = cptCode.Price * procedureCharge.Units,
                             Units = procedureCharge.Units,
                             FillerOrderNumber = closure.order.CodeValue,
                             PerformedByIdentifier = string.Empty,

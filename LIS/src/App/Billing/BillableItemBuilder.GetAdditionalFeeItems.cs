@@ -67,7 +67,7 @@ namespace App.Billing
                     Type = BillableType.AdditionalFee.ToString(),
                     CptCode = cptCode.Code,
                     Price = cptCode.Price,
-                    Amount = cptCode.Price * (decimal)charge.Units,
+                    Amount = cptCode.Price * charge.Units,
                     Units = charge.Units,
                     FillerOrderNumber = order.CodeValue,
                     PerformedByIdentifier = string.Empty,

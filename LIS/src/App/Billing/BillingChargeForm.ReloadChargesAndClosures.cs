@@ -45,7 +45,7 @@ namespace App.Billing
                     var charges = invoice.Charges;
                     patient.Charges = charges;
                 }
-                LoadChargesFromInvoices((IEnumerable<InvoiceClientPatientDTO>)patients);
+                LoadChargesFromInvoices(patients);
                 // The splash is closed only on the normal path; an exception thrown inside the
                 // block skips this call.
                 SplashHelper.CloseSplash(true);
@@ -59,7 +59,7 @@ namespace App.Billing
             internal bool IsPatientSelected(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO patient)
             {
                 // A patient counts as selected when its LISDTO Id appears in OrderIds.
-                return OrderIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)patient).Id);
+                return OrderIds.Contains(patient.Id);
             }
         }
         private sealed class InvoiceFeeBatch
@@ -99,7 +99,7 @@ namespace App.Billing
 
             internal void ApplyAdditionalFees()
             {
-                InvoiceClientService.AddAdditionalFeeCharge(Patients, (System.Collections.Generic.IEnumerable<BillingAditionalFee>)AdditionalFees);
+                InvoiceClientService.AddAdditionalFeeCharge(Patients, AdditionalFees);
             }
         }
         private sealed class ChargeSelectionScope
@@ -118,7 +118,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsPerDiemPatient(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO patient)
             {
-                return PerDiemPatientIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)patient).Id);
+                return PerDiemPatientIds.Contains(patient.Id);
             }
         }
         private sealed class PerDiemPostScope
@@ -132,7 +132,7 @@ namespace App.Billing
 
             internal void AddToPerDiem()
             {
-                PerDiemService.AddToPerDiem((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)Selection.Charges);
+                PerDiemService.AddToPerDiem(Selection.Charges);
             }
         }
         private sealed class PerDiemUpdateScope
@@ -164,7 +164,7 @@ namespace App.Billing
             {
                 // The ids passed here are ChargeIds, whereas ChargeStatusScope passes OrderIds to
                 // the same UpdateBillingStatus call.
-                BillingOrderService.UpdateBillingStatus((System.Collections.Generic.IEnumerable<int>)Selection.ChargeIds);
+                BillingOrderService.UpdateBillingStatus(Selection.ChargeIds);
             }
         }
         private sealed class ChargeStatusScope
@@ -181,17 +181,17 @@ namespace App.Billing
             internal void SetChargesStatus()
             {
                 // Every charge in ChargeIds is moved to Revised in one call.
-                ChargeService.UpdateStatus((System.Collections.Generic.IEnumerable<int>)ChargeIds, BillingChargeStatus.Revised);
+                ChargeService.UpdateStatus(ChargeIds, BillingChargeStatus.Revised);
             }
 
             internal void UpdateOrderBillingStatus()
             {
-                BillingOrderService.UpdateBillingStatus((System.Collections.Generic.IEnumerable<int>)OrderIds);
+                BillingOrderService.UpdateBillingStatus(OrderIds);
             }
 
             internal bool IsOrderSelected(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO patient)
             {
-                return OrderIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)patient).Id);
+                return OrderIds.Contains(patient.Id);
             }
         }
         private sealed class ClearSelectionContext
@@ -292,7 +292,7 @@ namespace App.Billing
             internal void WaiveAndUpdate()
             {
                 ChargeService.WaiveOrderCharges(Filter.OrderIds);
-                BillingOrderService.UpdateBillingStatus((IEnumerable<int>)Filter.OrderIds);
+                BillingOrderService.UpdateBillingStatus(Filter.OrderIds);
             }
         }
 

@@ -145,7 +145,7 @@ namespace App.Billing
             // Each pass waits one second on a pool thread, then uses Invoke to call this method
             // again on the UI thread. That call starts the next pass, so the cycle repeats about
             // once a second for the life of the form.
-            Task.Run((Func<Task>)(async () =>
+            Task.Run(async () =>
             {
                 await Task.Delay(1000);
 
@@ -159,10 +159,10 @@ namespace App.Billing
                         this.StartBackgroundLoad(token);
                     }
 
-                    this.Invoke((Delegate)(Action)Updater);
+                    this.Invoke(Updater);
                     return;
                 }
-            }));
+            });
         }
 
         private void InitializeInvoiceGrid()
@@ -328,7 +328,7 @@ namespace App.Billing
                         }
                     }
 
-                    this.Invoke((Action)update);
+                    this.Invoke(update);
                 }
             }).ContinueWith(this.OnReorderRequested);
         }

@@ -29,7 +29,7 @@ namespace App.Billing
             // A fee whose Type is anything but None opens the dialog in out-of-pocket mode; a
             // missing item or a None type opens it as included.
             var feeType = selected != null && selected.Type != BillingTravelFeeType.None ? TravelFeeType.OutOfPocket : TravelFeeType.Included;
-            using (var view = new TravelFeeForm2(feeType, selected != null ? (int?)selected.TravelFeeId : null))
+            using (var view = new TravelFeeForm2(feeType, selected != null ? selected.TravelFeeId : null))
             {
                 if (WinFormsHelpers.ShowDialogTracked(view, this) != DialogResult.OK)
                 {
@@ -66,7 +66,7 @@ namespace App.Billing
             var selectedItems = e.Selected.Cast<TravelFeeVM>();
             var selected = selectedItems.FirstOrDefault(x => x != null);
             var feeType = selected != null && selected.Type != BillingTravelFeeType.None ? TravelFeeType.OutOfPocket : TravelFeeType.Included;
-            int? travelFeeId = selected != null ? (int?)selected.TravelFeeId : null;
+            int? travelFeeId = selected != null ? selected.TravelFeeId : null;
             using (var view = new TravelFeeForm2(feeType, travelFeeId))
             {
                 if (WinFormsHelpers.ShowDialogTracked(view, this) != DialogResult.OK)

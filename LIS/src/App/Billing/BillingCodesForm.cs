@@ -293,7 +293,7 @@ namespace App.Billing
             // 
             // FirstCaption
             // 
-            this.FirstCaption.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FirstCaption.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.FirstCaption.Appearance.Options.UseFont = true;
             this.FirstCaption.Location = new System.Drawing.Point(1, 10);
             this.FirstCaption.Name = ResourceStrings.GetString2(160096);
@@ -335,7 +335,7 @@ namespace App.Billing
             // 
             // SeparatorLabel
             // 
-            this.SeparatorLabel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.SeparatorLabel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.SeparatorLabel.Appearance.Options.UseFont = true;
             this.SeparatorLabel.Location = new System.Drawing.Point(1, 10);
             this.SeparatorLabel.Name = ResourceStrings.GetString2(160634);

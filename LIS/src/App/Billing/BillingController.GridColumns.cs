@@ -278,7 +278,7 @@ namespace App.Billing
             /// </summary>
             internal int GetSearchId(TransactionSearchDTO transaction)
             {
-                return ((LISDTO)transaction).Id;
+                return transaction.Id;
             }
 
             /// <summary>
@@ -288,7 +288,7 @@ namespace App.Billing
             /// </summary>
             internal int GetSearchRowId(TransactionSearchDTO transaction)
             {
-                return ((LISDTO)transaction).Id;
+                return transaction.Id;
             }
 
             /// <summary>
@@ -297,7 +297,7 @@ namespace App.Billing
             /// </summary>
             internal int GetSearchKey(TransactionSearchDTO transaction)
             {
-                return ((LISDTO)transaction).Id;
+                return transaction.Id;
             }
         }
     }

@@ -35,7 +35,7 @@ namespace App.Billing
                 // InvoiceService base type, the sending status. Both calls use the same invoiceIds
                 // list.
                 insuranceService.SetInvoiceEDIStatus(invoiceIds, MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceEDIStatus.Sent);
-                ((MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices.InvoiceService)insuranceService).UpdateSendingStatus(invoiceIds, MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus.Sent);
+                insuranceService.UpdateSendingStatus(invoiceIds, MIVITIX.Core.Shared.Enums.Transactions.BillingSendingStatus.Sent);
             }
         }
         private sealed class OrderLookupContext
@@ -80,7 +80,7 @@ namespace App.Billing
 
             internal System.Nullable<int> FindRelatedOrderId()
             {
-                return transactionService.GetRelatedOrderByTransactionId(((MIVITIX.Core.DataTransferObjects.LISDTO)(transaction)).Id);
+                return transactionService.GetRelatedOrderByTransactionId(transaction.Id);
             }
         }
         private sealed class OrderServiceScope

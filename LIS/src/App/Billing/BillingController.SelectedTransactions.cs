@@ -59,7 +59,7 @@ namespace App.Billing
             {
                 using (InvoiceForm form = await InvoiceForm.CreateForChargesAsync(new int[]
                        {
-                           ((LISDTO)transaction).Id
+                           transaction.Id
                        }, true))
                 {
                     global::App.Billing.SplashHelper.CloseSplash(true);
@@ -68,7 +68,7 @@ namespace App.Billing
             }
             else
             {
-                using (InvoiceForm3 form = await InvoiceForm3.ConfirmAsync(((LISDTO)transaction).Id))
+                using (InvoiceForm3 form = await InvoiceForm3.ConfirmAsync(transaction.Id))
                 {
                     global::App.Billing.SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(form, this);

@@ -213,7 +213,7 @@ namespace App.Billing
                     // The patient service is cast to InvoiceServices to reach ReBillInvoices. The
                     // returned list holds the ids the service gives back for the rebilled
                     // invoices.
-                    return ((InvoiceServices)iService).ReBillInvoices(InvoiceIds);
+                    return iService.ReBillInvoices(InvoiceIds);
                 }
             }
 
@@ -223,7 +223,7 @@ namespace App.Billing
                 {
                     // Same as the patient path, but runs through the insurance invoice service.
                     // Pick this one only when the invoices are billed to insurance.
-                    return ((InvoiceServices)iService).ReBillInvoices(InvoiceIds);
+                    return iService.ReBillInvoices(InvoiceIds);
                 }
             }
         }

@@ -21,7 +21,7 @@ namespace App.Billing
             /// </summary>
             internal int GetTransactionId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal bool IsNotBlank(string value)
             {
@@ -52,19 +52,19 @@ namespace App.Billing
             }
             internal int GetIdForOrdering(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForSelection(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForGrouping(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForProjection(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal bool IsInvoiceStatusExcluded(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -73,7 +73,7 @@ namespace App.Billing
                 // is not 2, so null returns true. For example, 0 gives false, 2 gives false, null
                 // gives true and 3 gives true.
                 System.Nullable<MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus> status = transaction.InvoiceStatus;
-                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = (MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus)0;
+                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = 0;
                 // The non-short-circuit & is harmless here because both operands are side-effect
                 // free. The test is true only for a status that is present and equal to 0.
                 if (!(status.GetValueOrDefault() == firstStatus & status.HasValue))
@@ -85,7 +85,7 @@ namespace App.Billing
             }
             internal int GetIdForFilter(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType GetTransactionType(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -97,7 +97,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsUntypedGroup(System.Linq.IGrouping<MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType, MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO> group)
             {
-                return group.Key == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return group.Key == 0;
             }
             internal decimal GetAmount(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -105,7 +105,7 @@ namespace App.Billing
             }
             internal bool IsUntypedGroupTotal(System.Linq.IGrouping<MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType, MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO> group)
             {
-                return group.Key == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return group.Key == 0;
             }
             /// <summary>
             /// Balance is nullable and is returned as is. Summing these with LINQ skips nulls, so
@@ -117,7 +117,7 @@ namespace App.Billing
             }
             internal bool IsUntypedGroupBalance(System.Linq.IGrouping<MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType, MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO> group)
             {
-                return group.Key == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return group.Key == 0;
             }
             internal bool IsInvoiceStatusFourth(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -131,7 +131,7 @@ namespace App.Billing
             }
             internal bool IsUntypedGroupMatch(System.Linq.IGrouping<MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType, MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO> group)
             {
-                return group.Key == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return group.Key == 0;
             }
             internal bool IsInvoiceStatusThird(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -191,23 +191,23 @@ namespace App.Billing
             }
             internal int GetIdForMatch(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetDocumentId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionDocumentDTO document)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)document).Id;
+                return document.Id;
             }
             internal int GetIdForLookup(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetCaseId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionCaseDTO transactionCase)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transactionCase).Id;
+                return transactionCase.Id;
             }
             internal int GetIdForKey(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal bool HasClientId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
@@ -257,30 +257,30 @@ namespace App.Billing
             }
             internal int GetIdForSorting(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForFiltering(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForCounting(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal int GetIdForPaging(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal bool IsUntypedTransaction(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return transaction.Type == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return transaction.Type == 0;
             }
             internal bool IsAllowedType(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
                 // Returns true for types 0, 1, 2, 4 and 6, and false for every other value. For
                 // example, 3 and 5 both give false. The nesting only orders the checks; the result
                 // is the same as a plain membership test.
-                if (transaction.Type != (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0 && transaction.Type != (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)1)
+                if (transaction.Type != 0 && transaction.Type != (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)1)
                 {
                     if (transaction.Type != (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)4)
                     {
@@ -302,7 +302,7 @@ namespace App.Billing
                 // path, where GetValueOrDefault gives 0, not 2, so null returns false. This means
                 // a missing status and a present 0 are treated differently.
                 System.Nullable<MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus> status = transaction.InvoiceStatus;
-                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = (MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus)0;
+                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = 0;
                 if (!(status.GetValueOrDefault() == firstStatus & status.HasValue))
                 {
                     status = transaction.InvoiceStatus;
@@ -313,7 +313,7 @@ namespace App.Billing
             internal bool IsAmountEqualsBalance(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
                 System.Nullable<MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus> status = transaction.InvoiceStatus;
-                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = (MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus)0;
+                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = 0;
                 // The status gate passes only for a present 0 or for 2. Null fails because its
                 // default of 0 is compared against 2.
                 if (!(status.GetValueOrDefault() == firstStatus & status.HasValue))
@@ -334,7 +334,7 @@ namespace App.Billing
             internal bool IsInvoiceStatusTwo(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
                 System.Nullable<MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus> status = transaction.InvoiceStatus;
-                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = (MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus)0;
+                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = 0;
                 // Same result as IsInvoiceStatusZeroOrTwo: true for a present 0 or for 2, and
                 // false for null.
                 if (!(status.GetValueOrDefault() == firstStatus & status.HasValue))
@@ -347,7 +347,7 @@ namespace App.Billing
             internal bool IsInvoiceStatusNotTwoOrOne(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
                 System.Nullable<MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus> status = transaction.InvoiceStatus;
-                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = (MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus)0;
+                MIVITIX.Core.Shared.Enums.Transactions.BillingInvoiceStatus firstStatus = 0;
                 // Returns true for statuses 0, 1 and 2, and false for null and for every other
                 // value. Null reads as 0 only after the first check has already failed, so it
                 // matches neither 2 nor 1.
@@ -366,28 +366,28 @@ namespace App.Billing
             {
                 // Both conditions must hold. Type 0 is the same untyped value used by the group
                 // predicates above.
-                return transaction.BillTo == (MIVITIX.Core.Shared.Enums.BillingType)0 && transaction.Type == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return transaction.BillTo == 0 && transaction.Type == 0;
             }
             internal bool IsBillToTwoAndUntyped(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return transaction.BillTo == (MIVITIX.Core.Shared.Enums.BillingType)2 && transaction.Type == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                return transaction.BillTo == (MIVITIX.Core.Shared.Enums.BillingType)2 && transaction.Type == 0;
             }
             internal int GetIdForCheck(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
             internal bool IsBillToOneAndUntyped(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
                 // Equivalent to IsBillToOne combined with IsUntypedTransaction.
                 if (transaction.BillTo == (MIVITIX.Core.Shared.Enums.BillingType)1)
                 {
-                    return transaction.Type == (MIVITIX.Core.Shared.Enums.Transactions.BillingTransactionType)0;
+                    return transaction.Type == 0;
                 }
                 return false;
             }
             internal int GetIdForValidation(MIVITIX.Core.DataTransferObjects.Billing.Transactions.TransactionSearchDTO transaction)
             {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)transaction).Id;
+                return transaction.Id;
             }
         }
         sealed partial class FilterBuilder

@@ -22,7 +22,7 @@ namespace App.Billing
             if (!billToControl.ValidateControls())
             {
                 RequiredErrorProvider.SetError(
-                    (Control)billToControl,
+                    billToControl,
                     Resources.RequiredFieldMessage);
                 return;
             }

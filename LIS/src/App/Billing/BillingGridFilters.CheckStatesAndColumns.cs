@@ -166,7 +166,7 @@ namespace App.Billing
             {
                 // Quantity is converted so the product is computed in decimal. For example, Price
                 // 12.50 and Quantity 3 give 37.50.
-                return priceRule.Price * (decimal)priceRule.Quantity;
+                return priceRule.Price * priceRule.Quantity;
             }
 
             /// <summary>

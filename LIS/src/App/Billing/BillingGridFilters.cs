@@ -170,12 +170,12 @@ namespace App.Billing
         /// </summary>
         private void InitializeServices()
         {
-            additionalFeeService = (AditionalFeeService)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>();
-            testService = (TestService)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>();
-            procedureService = (ProcedureService)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ProcedureService>();
-            organismService = (OrganismServices)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrganismServices>();
-            travelFeeService = (TravelFeeService)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>();
-            sensitivityService = (ISensitivityService)GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SensitivityService>();
+            additionalFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AditionalFeeService>();
+            testService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TestService>();
+            procedureService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ProcedureService>();
+            organismService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrganismServices>();
+            travelFeeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<TravelFeeService>();
+            sensitivityService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<SensitivityService>();
         }
 
         private void ConfigureRuleEditor()

@@ -26,8 +26,8 @@ namespace App.Billing
             internal void BindFilterExpressions(GridColumnConfigurator<AdjustmentGroupCodeGlassDTO> configurator)
             {
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, ResetCode, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, ResetName, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, ResetCode, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, ResetName, null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void ResetCode(GridColumnBuilder2<AdjustmentGroupCodeGlassDTO, string> column)

@@ -216,7 +216,7 @@ namespace App.Billing
             billTypeList.SelectAll = data.AllBillTypes;
             if (!data.AllBillTypes)
             {
-                var selectedBillsType = data.BillTypes.Select((o) => (int)o);
+                var selectedBillsType = data.BillTypes.Select((o) => o);
                 billTypeList.SetSelectedIds(selectedBillsType);
             }
             payerList.SelectAll = data.AllPayers;
@@ -227,7 +227,7 @@ namespace App.Billing
             {
                 if (data.Payers.Any())
                 {
-                    var selectedPayers = data.Payers.Select(o => (int)o);
+                    var selectedPayers = data.Payers.Select(o => o);
                     payerList.SetSelectedIds(selectedPayers);
                 }
             }
@@ -238,14 +238,14 @@ namespace App.Billing
             // failed count task surfaces as an exception in OnCaseCountLoaded.
             CountCasesAsync(data.Id).ContinueWith(OnCaseCountLoaded, TaskScheduler.FromCurrentSynchronizationContext());
 
-            var selectedAdjusmentcode = data.AdjustmentCodes.Select((o) => (int)o);
+            var selectedAdjusmentcode = data.AdjustmentCodes.Select((o) => o);
             adjustmentCodeGrid.SyncSelection(selectedAdjusmentcode);
 
 
-            var selectedRemarkcode = data.RemarkCodes.Select((o) => (int)o);
+            var selectedRemarkcode = data.RemarkCodes.Select((o) => o);
             remarkCodeGrid.SyncSelection(selectedRemarkcode);
 
-            var selectedAdjusmentGroupCodes = data.AdjustmentGroupCodes.Select((o) => (int)o);
+            var selectedAdjusmentGroupCodes = data.AdjustmentGroupCodes.Select((o) => o);
             adjustmentGroupCodeGrid.SyncSelection(selectedAdjusmentGroupCodes);
 
             transactionHoldOption.SelectedIndex = data.ActionTransactionOnHold ? 0 : 1;

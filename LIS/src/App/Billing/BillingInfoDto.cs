@@ -545,10 +545,10 @@ namespace App.Billing
                 .Append(InsuredRelationship)
                 .Append(InsuredAddress)
                 .Append(InsuredZipCodeExtra)
-                .Append((object)InsuredCityId)
-                .Append((object)InsuredStateId)
-                .Append((object)InsuredZipCodeId)
-                .Append((object)InsuredCountryId);
+                .Append(InsuredCityId)
+                .Append(InsuredStateId)
+                .Append(InsuredZipCodeId)
+                .Append(InsuredCountryId);
             // The phone is passed through a regex replace before hashing. Edits that only touch
             // the characters that pattern removes or rewrites do not change the checksum. Skipping
             // null or empty avoids passing null to Regex.Replace, which would throw.
@@ -559,7 +559,7 @@ namespace App.Billing
             // A null birth date appends nothing. A set date appends its DateTime.ToString text
             // under the current culture, so the baseline and the later check must run under the
             // same culture.
-            builder.Append((object)InsuredBirthDate);
+            builder.Append(InsuredBirthDate);
             return Checksum.GetCheckSum(builder.ToString());
         }
         /// <summary>

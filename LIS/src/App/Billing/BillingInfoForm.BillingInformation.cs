@@ -224,7 +224,7 @@ namespace App.Billing
             // Value is read without a check, so a bill type must be selected before saving.
             entity.BillTypeId = this.billTypeLookUp.GetValue().Value;
             // Payer ids of 0 or below, including the -1 used for no selection, are stored as null.
-            entity.PayerId = this.payerLookUp.GetValue() > 0 ? this.payerLookUp.GetValue() : (int?)null;
+            entity.PayerId = this.payerLookUp.GetValue() > 0 ? this.payerLookUp.GetValue() : null;
             entity.InsuranceId = this.insuranceIdEdit.Text.Trim();
             entity.InstanceGroupId = this.instanceGroupEdit.Text.Trim();
             entity.InsurancePlan = this.insurancePlanEdit.Text.Trim();

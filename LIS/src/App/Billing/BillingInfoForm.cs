@@ -214,10 +214,10 @@ namespace App.Billing
             // The data source index of the selected row is read before the cache refresh. Row
             // handles can change after the refresh, so the index is turned back into a handle to
             // reselect the same row.
-            int dataSourceIndex = ((ColumnView)reportGrid.MainGridView).GetDataSourceRowIndex(((ColumnView)reportGrid.MainGridView).GetSelectedRows().First());
+            int dataSourceIndex = reportGrid.MainGridView.GetDataSourceRowIndex(reportGrid.MainGridView.GetSelectedRows().First());
             reportGrid.RefreshCache();
-            int rowHandle = ((ColumnView)reportGrid.MainGridView).GetRowHandle(dataSourceIndex);
-            ((ColumnView)reportGrid.MainGridView).SelectRow(rowHandle);
+            int rowHandle = reportGrid.MainGridView.GetRowHandle(dataSourceIndex);
+            reportGrid.MainGridView.SelectRow(rowHandle);
             Content.Recalculate();
         }
 
@@ -246,10 +246,10 @@ namespace App.Billing
                 billingData.UpdatePatientBillingPosition(current.Id, billingOrder, current.Id, billingOrder);
             }
 
-            int dataSourceIndex = ((ColumnView)reportGrid.MainGridView).GetDataSourceRowIndex(((ColumnView)reportGrid.MainGridView).GetSelectedRows().First());
+            int dataSourceIndex = reportGrid.MainGridView.GetDataSourceRowIndex(reportGrid.MainGridView.GetSelectedRows().First());
             reportGrid.RefreshCache();
-            int rowHandle = ((ColumnView)reportGrid.MainGridView).GetRowHandle(dataSourceIndex);
-            ((ColumnView)reportGrid.MainGridView).SelectRow(rowHandle);
+            int rowHandle = reportGrid.MainGridView.GetRowHandle(dataSourceIndex);
+            reportGrid.MainGridView.SelectRow(rowHandle);
             Content.Recalculate();
         }
 

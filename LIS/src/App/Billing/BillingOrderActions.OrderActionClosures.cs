@@ -206,7 +206,7 @@ namespace App.Billing
                         {
                             if (billingOrderServices != null)
                             {
-                                ((IDisposable)billingOrderServices).Dispose();
+                                billingOrderServices.Dispose();
                             }
                         }
                     }

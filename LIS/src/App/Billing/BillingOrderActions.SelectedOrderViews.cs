@@ -34,7 +34,7 @@ internal partial class BillingOrderActions : GridEditForm
     SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     // The busy indicator stays up while the charge form loads and closes only once it exists, just
     // before the modal dialog shows.
-    using (ChargeOrderForm chargeForm = await ChargeOrderForm.CreateAsync(((LISDTO) first).Id, true))
+    using (ChargeOrderForm chargeForm = await ChargeOrderForm.CreateAsync(first.Id, true))
     {
       SplashHelper.CloseSplash(true);
       WinFormsHelpers.ShowDialogTracked(chargeForm, gridEditor.ParentForm);
@@ -74,7 +74,7 @@ internal partial class BillingOrderActions : GridEditForm
     switch (orders.First<BillingOrderSearchDTO>().OrderBillTo)
     {
       case BillingType.Insurance:
-        using (InvoiceInsuranceForm insuranceForm = await InvoiceInsuranceForm.CreateAsync((IEnumerable<int>) orderIds, false))
+        using (InvoiceInsuranceForm insuranceForm = await InvoiceInsuranceForm.CreateAsync(orderIds, false))
         {
           SplashHelper.CloseSplash(true);
           insuranceForm.AutoCalculate = false;
@@ -83,7 +83,7 @@ internal partial class BillingOrderActions : GridEditForm
         }
         break;
       case BillingType.Client:
-        using (InvoiceForm2 clientForm = await InvoiceForm2.Task_ctor_with_ids(false, (IEnumerable<int>) orderIds, true))
+        using (InvoiceForm2 clientForm = await InvoiceForm2.Task_ctor_with_ids(false, orderIds, true))
         {
           SplashHelper.CloseSplash(true);
           clientForm.autoRefresh = false;
@@ -92,7 +92,7 @@ internal partial class BillingOrderActions : GridEditForm
         }
         break;
       case BillingType.Patient:
-        using (InvoiceForm3 patientForm = await InvoiceForm3.CreateAndRunAsync(false, (IEnumerable<int>) orderIds, true))
+        using (InvoiceForm3 patientForm = await InvoiceForm3.CreateAndRunAsync(false, orderIds, true))
         {
           SplashHelper.CloseSplash(true);
           patientForm.CloseWhenDone = false;
@@ -115,7 +115,7 @@ internal partial class BillingOrderActions : GridEditForm
     // Editing needs exactly one selected order; none or several does nothing.
     if (list.Count != 1)
       return;
-    int orderId = ((LISDTO) list.First<BillingOrderSearchDTO>()).Id;
+    int orderId = list.First<BillingOrderSearchDTO>().Id;
     SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
     using (OrderRequisitionForm2 orderEditor = new OrderRequisitionForm2())
     {

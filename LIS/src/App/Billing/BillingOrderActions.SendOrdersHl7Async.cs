@@ -63,14 +63,14 @@ namespace App.Billing
 
                     SplashHelper.CloseSplash(true);
                     MessageDialogs
-                        .ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)gridEditor.ParentForm);
+                        .ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", gridEditor.ParentForm);
                 }
 
                 // Incomplete orders are reported whether or not any order was exported.
                 if (results.Any())
                 {
                     if (MessageDialogs
-                        .ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", (Form)gridEditor.ParentForm) == DialogResult.Yes)
+                        .ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", gridEditor.ParentForm) == DialogResult.Yes)
                     {
                         WinFormsHelpers
                             .ShowDialogTracked(ReportFactory.Instance.CreateReport(results, ReportTypeEnum.PreRejectionReceptBtn, ReportFormat.PdfFile), gridEditor.ParentForm);

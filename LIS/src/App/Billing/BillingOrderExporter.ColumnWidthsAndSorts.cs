@@ -100,7 +100,7 @@ internal partial class BillingOrderExporter : GridForm
     /// <summary>
     /// Reads Id through the LISDTO base; the cast throws if the order is not a LISDTO.
     /// </summary>
-    internal int GetOrderId(BillingOrderSearchDTO order) => ((LISDTO) order).Id;
+    internal int GetOrderId(BillingOrderSearchDTO order) => order.Id;
 
     internal int GetRecordId(TestItem item) => item.Id;
 

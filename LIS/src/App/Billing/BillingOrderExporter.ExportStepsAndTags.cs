@@ -114,7 +114,7 @@ namespace App.Billing
                     }
                     catch (Exception ex)
                     {
-                        LISLogger.WriteErrorLog(ex, (string)null);
+                        LISLogger.WriteErrorLog(ex, null);
                         LISLogger.WriteErrorLog(string.Concat(
                             ResourceStrings.GetString2(400859),
                             string.Join(ResourceStrings.GetString2(6235), context.orderIds),

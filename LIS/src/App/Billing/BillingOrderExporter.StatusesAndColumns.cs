@@ -69,7 +69,7 @@ namespace App.Billing
                 // another collection type, the cast throws InvalidCastException instead of
                 // yielding an empty set. The converter delegate is built once, on first use, and
                 // then reused for every later call.
-                return ((System.Collections.Generic.List<object>)(edit.Properties.Items.GetCheckedValues())).ConvertAll<MIVITIX.Core.Shared.Enums.OrderStatus>(OrderStatusConverter ?? (OrderStatusConverter = new Converter<object, MIVITIX.Core.Shared.Enums.OrderStatus>(Instance.ToOrderStatus)));
+                return edit.Properties.Items.GetCheckedValues().ConvertAll<MIVITIX.Core.Shared.Enums.OrderStatus>(OrderStatusConverter ?? (OrderStatusConverter = new Converter<object, MIVITIX.Core.Shared.Enums.OrderStatus>(Instance.ToOrderStatus)));
             }
 
             internal MIVITIX.Core.Shared.Enums.OrderStatus ToOrderStatus(object value) {
@@ -83,7 +83,7 @@ namespace App.Billing
                 // Same contract as the order status reader: the result must really be a
                 // List<object>, and the converter delegate is created lazily and then cached. With
                 // nothing checked, the result is an empty sequence, not null.
-                return ((System.Collections.Generic.List<object>)(edit.Properties.Items.GetCheckedValues())).ConvertAll<MIVITIX.Core.Shared.Enums.BillingStatus>(BillingStatusConverter ?? (BillingStatusConverter = new Converter<object, MIVITIX.Core.Shared.Enums.BillingStatus>(Instance.ToBillingStatus)));
+                return edit.Properties.Items.GetCheckedValues().ConvertAll<MIVITIX.Core.Shared.Enums.BillingStatus>(BillingStatusConverter ?? (BillingStatusConverter = new Converter<object, MIVITIX.Core.Shared.Enums.BillingStatus>(Instance.ToBillingStatus)));
             }
 
             internal MIVITIX.Core.Shared.Enums.BillingStatus ToBillingStatus(object value) {

@@ -53,7 +53,7 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)(this.actionPanel)).BeginInit();
             this.actionPanel.SuspendLayout();
             this.SuspendLayout();
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(204)), ((int)(204)), ((int)(204)));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1215, 4);
             this.panelHeader.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -120,7 +120,7 @@ namespace App.Billing
             this.buttonSubmit.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.25F);
             this.buttonSubmit.Appearance.Options.UseFont = true;
             this.buttonSubmit.Enabled = false;
-            this.buttonSubmit.ImageOptions.Image = (System.Drawing.Image)(LIS.Properties.Resources.save_oclimg16);
+            this.buttonSubmit.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
             this.buttonSubmit.Location = new System.Drawing.Point(140, 123);
             this.buttonSubmit.Name = ResourceStrings.GetString2(325993);
             this.buttonSubmit.Size = new System.Drawing.Size(123, 23);
@@ -130,7 +130,7 @@ namespace App.Billing
             this.buttonSubmitAll.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.25F);
             this.buttonSubmitAll.Appearance.Options.UseFont = true;
             this.buttonSubmitAll.Enabled = false;
-            this.buttonSubmitAll.ImageOptions.Image = (System.Drawing.Image)(LIS.Properties.Resources.save_oclimg16);
+            this.buttonSubmitAll.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
             this.buttonSubmitAll.Location = new System.Drawing.Point(269, 123);
             this.buttonSubmitAll.Name = ResourceStrings.GetString2(149803);
             this.buttonSubmitAll.Size = new System.Drawing.Size(130, 23);

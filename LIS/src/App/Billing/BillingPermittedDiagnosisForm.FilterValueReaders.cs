@@ -15,7 +15,7 @@ namespace App.Billing
         /// </summary>
         private string GetControlText(MaskedTextEditor editor)
         {
-            return ((Control)editor).Text;
+            return editor.Text;
         }
 
         private int? GetNullableIndex(SearchLookUpEditor editor)
@@ -60,7 +60,7 @@ namespace App.Billing
 
         private bool IsDisabledOrIndeterminate(LookupPanel panel)
         {
-            if (((Control)panel).Enabled)
+            if (panel.Enabled)
             {
                 return panel.selectAllCheck.CheckState == CheckState.Indeterminate;
             }

@@ -95,7 +95,7 @@ internal partial class BillingPermittedDiagnosisForm : EntityEditForm
 	/// </summary>
 	private void SetupControls()
 	{
-		((Control)allPayersFilter).Enabled = false;
+		allPayersFilter.Enabled = false;
 		allPayersFilter.ExcludeInactive = true;
 		allClientsFilter.ShowLoadingForm = false;
 		allBillTypesFilter.ShowSelectColumn = false;

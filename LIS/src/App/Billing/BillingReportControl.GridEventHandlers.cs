@@ -66,7 +66,7 @@ namespace App.Billing
         /// </summary>
         private void UpdateButtonState(int selectedCount)
         {
-            int? lastVisibleRowHandle = (gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Any() == true ? (int?)(gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Last().RowHandle : null;
+            int? lastVisibleRowHandle = (gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Any() == true ? ((gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Last().RowHandle) : null;
             cancelButton.Enabled = lastVisibleRowHandle.HasValue && !gridView.GetSelectedRows().Contains(lastVisibleRowHandle.Value);
             exportButton.Enabled = !gridView.GetSelectedRows().Contains(0);
             layoutEditItem.EditValue = selectedCount.ToString();
@@ -186,7 +186,7 @@ namespace App.Billing
         {
             if (pageSelectionAction != null)
             {
-                int? lastVisibleRowHandle = (gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Any() == true ? (int?)(gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Last().RowHandle : null;
+                int? lastVisibleRowHandle = (gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Any() == true ? ((gridView.GetViewInfo() as GridViewInfo)?.RowsInfo.Last().RowHandle) : null;
                 if (lastVisibleRowHandle.HasValue)
                 {
                     if (gridView.GetSelectedRows().Contains(lastVisibleRowHandle.Value)) return;

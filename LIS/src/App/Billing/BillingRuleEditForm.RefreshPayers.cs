@@ -30,7 +30,7 @@ namespace App.Billing {
                     }
                     else {
                         if (billType.MultiplePayer) {
-                            ((System.Windows.Forms.Control)(deleteButton)).Enabled = true;
+                            deleteButton.Enabled = true;
                             isInitialized = true;
                             // An empty payer set skips loading, so an enabled control can show no
                             // payers.
@@ -39,7 +39,7 @@ namespace App.Billing {
                             }
                         }
                         else {
-                            ((System.Windows.Forms.Control)(deleteButton)).Enabled = false;
+                            deleteButton.Enabled = false;
                             // The flag follows the control's enabled state, set true and false
                             // with it.
                             isInitialized = false;

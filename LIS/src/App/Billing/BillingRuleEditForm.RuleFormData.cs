@@ -224,8 +224,8 @@ namespace App.Billing
             {
                 // When details are unticked, both bounds are stored as null and not as zero.
                 // Convert.ToInt32 throws a FormatException on text that is not a whole number.
-                m_billingRuleInfo.From = detailsCheck.Checked ? Convert.ToInt32(descriptionTextEdit.Text) : (int?)null;
-                m_billingRuleInfo.To = detailsCheck.Checked ? Convert.ToInt32(codeTextEdit.Text) : (int?)null;
+                m_billingRuleInfo.From = detailsCheck.Checked ? Convert.ToInt32(descriptionTextEdit.Text) : null;
+                m_billingRuleInfo.To = detailsCheck.Checked ? Convert.ToInt32(codeTextEdit.Text) : null;
             }
             else
             {

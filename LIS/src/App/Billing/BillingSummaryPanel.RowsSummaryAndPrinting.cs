@@ -498,7 +498,7 @@ namespace App.Billing
         private DXMenuCheckItem CreateFixedColumnMenuItem(string caption, GridColumn column, FixedStyle style)
         {
             // The menu item starts checked when the column already uses this fixed style.
-            return new DXMenuCheckItem(caption, column.Fixed == style, (Image)null, this.ToggleFixedColumn)
+            return new DXMenuCheckItem(caption, column.Fixed == style, null, this.ToggleFixedColumn)
             {
                 Tag = new ColumnFixInfo(column, style)
             };

@@ -45,7 +45,7 @@ namespace App.Billing
             this.remarkCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RemarkCodeService>();
 
             // Only active remark codes are offered in the filter panel.
-            remarkCodeFilter.Codes = ((IService<RemarkCodeDTO>)this.remarkCodeService).GetActives();
+            remarkCodeFilter.Codes = remarkCodeService.GetActives();
 
             this.leftFilterPanel
                 .SetFormType(typeof(RemarkCodeForm))
@@ -61,7 +61,7 @@ namespace App.Billing
             this.adjustmentCodeService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<AdjusmentCodeService>();
 
             // Only active adjustment codes are offered to the adjustment bar.
-            adjustmentCodeFilter.Codes = ((IService<AdjusmentCodeDTO>)this.adjustmentCodeService).GetActives();
+            adjustmentCodeFilter.Codes = adjustmentCodeService.GetActives();
 
             this.adjustmentCodeBus
                 .SetFormType(typeof(AdjustmentCodeForm))

@@ -103,8 +103,8 @@ namespace App.Billing
             if (disposing)
             {
                 components?.Dispose();
-                ((IDisposable)this.adjustmentCodeService).Dispose();
-                ((IDisposable)this.remarkCodeService).Dispose();
+                adjustmentCodeService.Dispose();
+                remarkCodeService.Dispose();
                 ((IDisposable)this.transactionService)?.Dispose();
             }
             base.Dispose(disposing);

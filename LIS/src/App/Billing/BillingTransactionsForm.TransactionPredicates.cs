@@ -294,7 +294,7 @@ namespace App.Billing
                 {
                     if (b != null)
                     {
-                        ((System.IDisposable)b).Dispose();
+                        b.Dispose();
                     }
                 }
             }

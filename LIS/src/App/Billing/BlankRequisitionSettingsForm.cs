@@ -392,7 +392,7 @@ namespace App.Billing
 			ActiveOrderEntryQuery query = new ActiveOrderEntryQuery();
 			query.ListIds = list.Select(x => x.TestId).ToList();
 
-			IRelationEngine relationEngine = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>((IDtoRepository<TestItem>)query, "Tests", browser => browser
+			IRelationEngine relationEngine = dialog.ShowBrowserForSource<TestItem, TestDetailsForm>(query, "Tests", browser => browser
 				.SortBy(columns => columns
 					.AddEditableColumn(x => x.Code)
 					.AddEditableColumn(x => x.ShortName)

@@ -54,15 +54,15 @@ namespace App.Billing
 
         private void ConfigureClientSearch()
         {
-            this.clientSearchPopup.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), Resources._Client, (Action<IDtoQuery<ClientDTO, ClientGlassDTO>>)(query => query
+            this.clientSearchPopup.BindLoader<ClientDTO, ClientGlassDTO, ClientEditForm>(Enumerable.Empty<int>(), Resources._Client, query => query
                                         .OrderBy(columns => columns.AddEditableColumn(c => c.Code)
                                                                    .AddEditableColumn(c => c.Name)
                                                                    .AddEditableColumn(c => c.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842))), ColumnSortOrder.Descending)
                                         .ThenOrderBy(columns => columns.AddEditableColumn(c => c.Code)
                                                                        .AddEditableColumn(c => c.Name)
-                                                                       .AddEditableColumn(c => c.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842))), ColumnSortOrder.Descending)))
-                                  .InitializeData<ClientDTO, ClientGlassDTO>((Action<GridBinder<ClientDTO, ClientGlassDTO>>)(grid => grid.AddColumn(c => c.Code)
-                                                                                                                                          .AddColumn(c => c.Name)));
+                                                                       .AddEditableColumn(c => c.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842))), ColumnSortOrder.Descending))
+                                  .InitializeData<ClientDTO, ClientGlassDTO>(grid => grid.AddColumn(c => c.Code)
+                                                                                                                                          .AddColumn(c => c.Name));
             this.clientSearchPopup.ToggleCustomization();
             this.clientSearchPopup.CheckPanelVisible = false;
             this.clientSearchPopup.WarningVisible = false;
@@ -71,17 +71,17 @@ namespace App.Billing
 
         private void ConfigureUnitSearch()
         {
-            this.unitSearchPopup.BindLoader<UnitDTO, UnitGlassDTO, UnitEditForm>(Enumerable.Empty<int>(), Resources._Unit, (Action<IDtoQuery<UnitDTO, UnitGlassDTO>>)(query => query
+            this.unitSearchPopup.BindLoader<UnitDTO, UnitGlassDTO, UnitEditForm>(Enumerable.Empty<int>(), Resources._Unit, query => query
                                        .OrderBy(columns => columns.AddEditableColumn(u => u.Code)
                                                                   .AddEditableColumn(u => u.Name)
                                                                   .AddEditableColumn(u => u.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth()), ColumnSortOrder.Descending)
                                        .ThenOrderBy(columns => columns.AddEditableColumn(u => u.Code)
                                                                       .AddEditableColumn(u => u.Name)
-                                                                      .AddEditableColumn(u => u.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth()), ColumnSortOrder.Descending)))
-                                .InitializeData<UnitDTO, UnitGlassDTO>((Action<GridBinder<UnitDTO, UnitGlassDTO>>)(grid => grid.AddColumn(u => u.Code, column => column.WithCaption(ResourceStrings.GetString2(160893)))
-                                                                                                                            .AddColumn(u => u.Name, column => column.WithCaption(ResourceStrings.GetString2(160931)))));
+                                                                      .AddEditableColumn(u => u.StatusFormatted, column => column.WithCaption(ResourceStrings.GetString2(13842)).FitToBestWidth()), ColumnSortOrder.Descending))
+                                .InitializeData<UnitDTO, UnitGlassDTO>(grid => grid.AddColumn(u => u.Code, column => column.WithCaption(ResourceStrings.GetString2(160893)))
+                                                                                                                            .AddColumn(u => u.Name, column => column.WithCaption(ResourceStrings.GetString2(160931))));
             this.unitSearchPopup.ToggleCustomization();
-            ((Control)this.unitSearchPopup).Enabled = true;
+            unitSearchPopup.Enabled = true;
             this.unitSearchPopup.WarningVisible = false;
             this.unitSearchPopup.CheckPanelVisible = false;
         }
@@ -90,9 +90,9 @@ namespace App.Billing
         {
             this.priorityEditor.Properties.CharacterCasing = CharacterCasing.Upper;
             this.priorityEditor.Properties.EditValueType = EditValueTypeCollection.List;
-            foreach (OrderPriority orderPriority in Enum.GetValues(typeof(OrderPriority)).Cast<OrderPriority>().Where<OrderPriority>((Func<OrderPriority, bool>)(priority => priority != OrderPriority.Empty)))
+            foreach (OrderPriority orderPriority in Enum.GetValues(typeof(OrderPriority)).Cast<OrderPriority>().Where<OrderPriority>(priority => priority != OrderPriority.Empty))
             {
-                int num = (int)this.priorityEditor.Properties.Items.Add((object)new CheckedListBoxItem((object)orderPriority, EnumHelper.ValueToString<OrderPriority>(orderPriority, true)));
+                int num = this.priorityEditor.Properties.Items.Add(new CheckedListBoxItem(orderPriority, EnumHelper.ValueToString<OrderPriority>(orderPriority, true)));
             }
         }
 
@@ -120,11 +120,11 @@ namespace App.Billing
         {
             if (this.btnCancel_Required())
                 return;
-            SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             List<string> list = (this.priorityEditor.EditValue != null
                                     ? ((List<object>)this.priorityEditor.EditValue).Cast<OrderPriority>().ToList<OrderPriority>()
                                     : Enumerable.Empty<OrderPriority>().ToList<OrderPriority>())
-                                .Select<OrderPriority, string>((Func<OrderPriority, string>)(op => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderPriority>(op, true))).ToList<string>();
+                                .Select<OrderPriority, string>(op => MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<OrderPriority>(op, true)).ToList<string>();
             IEnumerable<int> clientIds = this.clientSearchPopup.CheckedIds;
             IEnumerable<int> unitIds = this.unitSearchPopup.CheckedIds;
             try
@@ -158,7 +158,7 @@ namespace App.Billing
         {
             if (this.datePicker.StartDate.HasValue)
                 return false;
-            this.SetFieldError((Control)this.datePicker, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
+            this.SetFieldError(datePicker, ReviewStage.Submitted, Resources.RequiredFieldMessage, ErrorIconAlignment.MiddleRight);
             return true;
         }
         protected override void Dispose(bool disposing)
@@ -182,72 +182,72 @@ namespace App.Billing
             ((ISupportInitialize)this.HeaderPanel).BeginInit();
             ((ISupportInitialize)this.priorityEditor.Properties).BeginInit();
             this.SuspendLayout();
-            ((XtraScrollableControl)this.HeaderPanel).Appearance.BackColor = Color.FromArgb(204, 204, 204);
-            ((XtraScrollableControl)this.HeaderPanel).Appearance.Options.UseBackColor = true;
-            ((Control)this.HeaderPanel).Size = new Size(294, 4);
+            HeaderPanel.Appearance.BackColor = Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
+            HeaderPanel.Size = new Size(294, 4);
             this.datePicker.StartDate = new DateTime?();
             this.datePicker.EndDate = new DateTime?();
-            ((Control)this.datePicker).Location = new Point(12, 385);
-            ((Control)this.datePicker).Margin = new Padding(0);
-            ((Control)this.datePicker).Name = "datePicker";
-            ((Control)this.datePicker).Size = new Size(269, 70);
+            datePicker.Location = new Point(12, 385);
+            datePicker.Margin = new Padding(0);
+            datePicker.Name = "datePicker";
+            datePicker.Size = new Size(269, 70);
             this.datePicker.LabelWidth = 60;
-            ((Control)this.datePicker).TabIndex = 46;
-            ((Control)this.priorityEditor).Location = new Point(12, 30);
-            ((Control)this.priorityEditor).Name = "priorityEditor";
+            datePicker.TabIndex = 46;
+            priorityEditor.Location = new Point(12, 30);
+            priorityEditor.Name = "priorityEditor";
             this.priorityEditor.Properties.Buttons.AddRange(new EditorButton[1]
             {
         new EditorButton(ButtonPredefines.Combo)
             });
-            ((Control)this.priorityEditor).Size = new Size(269, 20);
-            ((Control)this.priorityEditor).TabIndex = 42;
-            ((UserControl)this.clientSearchPopup).AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            priorityEditor.Size = new Size(269, 20);
+            priorityEditor.TabIndex = 42;
+            clientSearchPopup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.clientSearchPopup.CheckText = Resources._Client;
             this.clientSearchPopup.IsChecked = false;
             this.clientSearchPopup.IgnoredOnSearch = true;
-            ((Control)this.clientSearchPopup).Location = new Point(12, 58);
-            ((Control)this.clientSearchPopup).Margin = new Padding(0);
-            ((Control)this.clientSearchPopup).Name = "clientSearchPopup";
+            clientSearchPopup.Location = new Point(12, 58);
+            clientSearchPopup.Margin = new Padding(0);
+            clientSearchPopup.Name = "clientSearchPopup";
             this.clientSearchPopup.CheckPanelVisible = true;
             this.clientSearchPopup.ShowLoadingForm = true;
             this.clientSearchPopup.WarningVisible = true;
-            ((Control)this.clientSearchPopup).Size = new Size(269, 153);
-            ((Control)this.clientSearchPopup).TabIndex = 43;
+            clientSearchPopup.Size = new Size(269, 153);
+            clientSearchPopup.TabIndex = 43;
             this.clientSearchPopup.UseSelectable = true;
-            this.btnSearch.ImageOptions.Image = (Image)Resources.search_oclimg16;
-            ((Control)this.btnSearch).Location = new Point(12, 475);
-            ((Control)this.btnSearch).Name = "btnSearch";
-            ((Control)this.btnSearch).Size = new Size(92, 23);
-            ((Control)this.btnSearch).TabIndex = 45;
-            ((Control)this.btnSearch).Text = "&Search";
-            ((Control)this.btnSearch).Click += new EventHandler(this.btnSearch_Click);
-            ((UserControl)this.unitSearchPopup).AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            this.btnSearch.ImageOptions.Image = Resources.search_oclimg16;
+            btnSearch.Location = new Point(12, 475);
+            btnSearch.Name = "btnSearch";
+            btnSearch.Size = new Size(92, 23);
+            btnSearch.TabIndex = 45;
+            btnSearch.Text = "&Search";
+            btnSearch.Click += new EventHandler(this.btnSearch_Click);
+            unitSearchPopup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.unitSearchPopup.CheckText = Resources._Unit;
             this.unitSearchPopup.IsChecked = false;
             this.unitSearchPopup.IgnoredOnSearch = true;
-            ((Control)this.unitSearchPopup).Location = new Point(12, 217);
-            ((Control)this.unitSearchPopup).Margin = new Padding(0);
-            ((Control)this.unitSearchPopup).Name = "unitSearchPopup";
+            unitSearchPopup.Location = new Point(12, 217);
+            unitSearchPopup.Margin = new Padding(0);
+            unitSearchPopup.Name = "unitSearchPopup";
             this.unitSearchPopup.CheckPanelVisible = true;
             this.unitSearchPopup.ShowLoadingForm = true;
             this.unitSearchPopup.WarningVisible = true;
-            ((Control)this.unitSearchPopup).Size = new Size(269, 153);
-            ((Control)this.unitSearchPopup).TabIndex = 44;
+            unitSearchPopup.Size = new Size(269, 153);
+            unitSearchPopup.TabIndex = 44;
             this.unitSearchPopup.UseSelectable = true;
-            ((BaseButton)this.btnCancel).DialogResult = DialogResult.Cancel;
-            this.btnCancel.ImageOptions.Image = (Image)Resources.Cancel2;
-            ((Control)this.btnCancel).Location = new Point(189, 475);
-            ((Control)this.btnCancel).Name = "btnCancel";
-            ((Control)this.btnCancel).Size = new Size(92, 23);
-            ((Control)this.btnCancel).TabIndex = 47;
-            ((Control)this.btnCancel).Text = "&Cancel";
-            ((Control)this.btnCancel).Click += new EventHandler(this.btnCancel_Click);
+            btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.ImageOptions.Image = Resources.Cancel2;
+            btnCancel.Location = new Point(189, 475);
+            btnCancel.Name = "btnCancel";
+            btnCancel.Size = new Size(92, 23);
+            btnCancel.TabIndex = 47;
+            btnCancel.Text = "&Cancel";
+            btnCancel.Click += new EventHandler(this.btnCancel_Click);
             this.labelControl1.Appearance.FontSizeDelta = 1;
             this.labelControl1.Appearance.Options.UseFont = true;
-            ((Control)this.labelControl1).Location = new Point(12, 12);
-            ((Control)this.labelControl1).Name = "labelControl1";
-            ((Control)this.labelControl1).Size = new Size(37, 14);
-            ((Control)this.labelControl1).TabIndex = 48;
+            labelControl1.Location = new Point(12, 12);
+            labelControl1.Name = "labelControl1";
+            labelControl1.Size = new Size(37, 14);
+            labelControl1.TabIndex = 48;
             this.labelControl1.Text = "Priority";
             this.Appearance.BackColor = Color.White;
             this.Appearance.ForeColor = Color.Black;
@@ -259,27 +259,27 @@ namespace App.Billing
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(300, 515);
-            ((Control)this).Controls.Add((Control)this.labelControl1);
-            ((Control)this).Controls.Add((Control)this.btnCancel);
-            ((Control)this).Controls.Add((Control)this.datePicker);
-            ((Control)this).Controls.Add((Control)this.priorityEditor);
-            ((Control)this).Controls.Add((Control)this.clientSearchPopup);
-            ((Control)this).Controls.Add((Control)this.btnSearch);
-            ((Control)this).Controls.Add((Control)this.unitSearchPopup);
-            ((BaseFormIconOptions)this.IconOptions).Icon = (Icon)componentResourceManager.GetObject("$this.IconOptions.Icon");
+            this.Controls.Add(labelControl1);
+            this.Controls.Add(btnCancel);
+            this.Controls.Add(datePicker);
+            this.Controls.Add(priorityEditor);
+            this.Controls.Add(clientSearchPopup);
+            this.Controls.Add(btnSearch);
+            this.Controls.Add(unitSearchPopup);
+            IconOptions.Icon = (Icon)componentResourceManager.GetObject("$this.IconOptions.Icon");
             this.IconOptions.ShowIcon = false;
-            ((Control)this).MaximumSize = new Size(300, 515);
-            ((Control)this).MinimumSize = new Size(300, 515);
-            ((Control)this).Name = nameof(CallOrderForm);
-            ((Control)this).Text = "Call Order Search";
-            ((Control)this).Controls.SetChildIndex((Control)this.HeaderPanel, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.unitSearchPopup, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.btnSearch, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.clientSearchPopup, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.priorityEditor, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.datePicker, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.btnCancel, 0);
-            ((Control)this).Controls.SetChildIndex((Control)this.labelControl1, 0);
+            this.MaximumSize = new Size(300, 515);
+            this.MinimumSize = new Size(300, 515);
+            this.Name = nameof(CallOrderForm);
+            this.Text = "Call Order Search";
+            this.Controls.SetChildIndex(HeaderPanel, 0);
+            this.Controls.SetChildIndex(unitSearchPopup, 0);
+            this.Controls.SetChildIndex(btnSearch, 0);
+            this.Controls.SetChildIndex(clientSearchPopup, 0);
+            this.Controls.SetChildIndex(priorityEditor, 0);
+            this.Controls.SetChildIndex(datePicker, 0);
+            this.Controls.SetChildIndex(btnCancel, 0);
+            this.Controls.SetChildIndex(labelControl1, 0);
             ((ISupportInitialize)this.RequiredErrorProvider).EndInit();
             ((ISupportInitialize)this.RecommendedErrorProvider).EndInit();
             ((ISupportInitialize)this.HeaderPanel).EndInit();

@@ -17,9 +17,9 @@ namespace App.Billing
                 // Instance.SetAscending on the first call, stores it in the field, and reuses it
                 // on later calls.
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.ActiveDisplay, GridRowTextColumnAction ?? (GridRowTextColumnAction = Instance.SetAscending), null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.ActiveDisplay, GridRowTextColumnAction ?? (GridRowTextColumnAction = Instance.SetAscending), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             /// <summary>
@@ -39,9 +39,9 @@ namespace App.Billing
             internal void SortByCodeAndDisplay(GridColumnConfigurator<Organism2> configurator)
             {
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.ActiveDisplay, GridRowTextEditAction ?? (GridRowTextEditAction = Instance.SetDescending), null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.ActiveDisplay, GridRowTextEditAction ?? (GridRowTextEditAction = Instance.SetDescending), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void SetDescending(GridColumnBuilder2<Organism2, string> column)
@@ -117,9 +117,9 @@ namespace App.Billing
             internal void SortStatusItemsByCodeName(GridColumnConfigurator<TestSummary> configurator)
             {
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.StatusFormatted, OrderRecordTextAction ?? (OrderRecordTextAction = Instance.SetStatusCodeAscending), null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.StatusFormatted, OrderRecordTextAction ?? (OrderRecordTextAction = Instance.SetStatusCodeAscending), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             /// <summary>
@@ -137,9 +137,9 @@ namespace App.Billing
             internal void SortStatusItemsByCode(GridColumnConfigurator<TestSummary> configurator)
             {
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.StatusFormatted, OrderRecordEditAction ?? (OrderRecordEditAction = Instance.SetStatusNameDescending), null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.StatusFormatted, OrderRecordEditAction ?? (OrderRecordEditAction = Instance.SetStatusNameDescending), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void SetStatusNameDescending(GridColumnBuilder2<TestSummary, string> column)
@@ -154,9 +154,9 @@ namespace App.Billing
             internal void SortUnitGlassByCode(GridColumnConfigurator<UnitGlassDTO> configurator)
             {
                 configurator
-                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false)
-                    .AddEditableColumn<string>(x => x.StatusFormatted, UnitGlassNameAscending ?? (UnitGlassNameAscending = Instance.SetUnitGlassDescending), null, null, null, null, false, Priority2.None, null, (FormatType?)null, (MaskType?)null, null, false);
+                    .AddEditableColumn<string>(x => x.Code, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.Name, null, null, null, null, null, false, Priority2.None, null, null, null, null, false)
+                    .AddEditableColumn<string>(x => x.StatusFormatted, UnitGlassNameAscending ?? (UnitGlassNameAscending = Instance.SetUnitGlassDescending), null, null, null, null, false, Priority2.None, null, null, null, null, false);
             }
 
             internal void SetUnitGlassDescending(GridColumnBuilder2<UnitGlassDTO, string> column)

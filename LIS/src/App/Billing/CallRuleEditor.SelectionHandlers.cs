@@ -113,7 +113,7 @@ namespace App.Billing
 			else
 			{
 				List<int> units = callRuleDTO.Units;
-				num = ((units != null) ? new int?(units.Count) : ((int?)null));
+				num = ((units != null) ? new int?(units.Count) : null);
 				num2 = num;
 			}
 			num = num2;
@@ -127,7 +127,7 @@ namespace App.Billing
 			else
 			{
 				List<int> patients = callRuleDTO.Patients;
-				num = ((patients != null) ? new int?(patients.Count) : ((int?)null));
+				num = ((patients != null) ? new int?(patients.Count) : null);
 				num3 = num;
 			}
 			num = num3;

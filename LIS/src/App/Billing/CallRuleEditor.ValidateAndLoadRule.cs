@@ -208,7 +208,7 @@ namespace App.Billing
                             checkedListBoxItem.CheckState = callRule.NormalResultFlags.HasFlag((ResultFlagNumeric)checkedListBoxItem.Value) ? CheckState.Checked : CheckState.Unchecked;
                         }
                     }
-                    else if ((int)callRule.NormalAlphaFlag != (int)ResultFlagAlpha.None)
+                    else if (callRule.NormalAlphaFlag != (int)ResultFlagAlpha.None)
                     {
                         foreach (CheckedListBoxItem checkedListBoxItem in normalFlagsCombo.Properties.Items)
                         {
@@ -223,7 +223,7 @@ namespace App.Billing
                     if (callRule.Organisms.Any())
                         ProviderEdit.SetSelectedIds(callRule.Organisms.Select(e => e.Id));
 
-                    if ((int)callRule.MicroFlag != (int)ResultFlagMicro.None)
+                    if (callRule.MicroFlag != (int)ResultFlagMicro.None)
                     {
                         foreach (CheckedListBoxItem checkedListBoxItem in microFlagsCombo.Properties.Items)
                         {
@@ -231,7 +231,7 @@ namespace App.Billing
                         }
                     }
                     microAlphaResultEdit.Text = callRule.MicroAlphaResultValue;
-                    if ((int)callRule.AlphaMicroFlag != (int)ResultFlagAlpha.None)
+                    if (callRule.AlphaMicroFlag != (int)ResultFlagAlpha.None)
                     {
                         foreach (CheckedListBoxItem checkedListBoxItem in alphaMicroFlagsCombo.Properties.Items)
                         {

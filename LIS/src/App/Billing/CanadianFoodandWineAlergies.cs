@@ -52,9 +52,9 @@ namespace App.Billing
             // added.
             Expression<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, int>> idSelector =
                 Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, int>>(
-                    (Expression)
+                    
                         Expression.Property(
-                            (Expression)parameter,
+                            parameter,
                             typeof(MIVITIX.Core.DataTransferObjects.LISDTO).GetMethod("get_Id", new System.Type[0])
                         ),
                     new ParameterExpression[1] { parameter }
@@ -91,9 +91,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withPatientCode =
                 withId.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -132,9 +132,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withCode =
                 withPatientCode.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -170,9 +170,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withClient =
                 withCode.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -207,9 +207,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withLastName =
                 withClient.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -242,9 +242,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withFirstName =
                 withLastName.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -280,9 +280,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withDateOfBirth =
                 withFirstName.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, DateTime?>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -315,9 +315,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withTests =
                 withDateOfBirth.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -352,9 +352,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withOrderStatus =
                 withTests.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -390,9 +390,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withSubTotal =
                 withOrderStatus.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, decimal>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -430,9 +430,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withSubTotalSummary =
                 withSubTotal.AddColumnSummary(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, decimal>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -457,9 +457,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withPhysicians =
                 withSubTotalSummary.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -494,9 +494,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withCollectionDate =
                 withPhysicians.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -531,9 +531,9 @@ namespace App.Billing
             GridColumnBuilder5<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> withBillingStatus =
                 withCollectionDate.AddTextColumn(
                     Expression.Lambda<Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, string>>(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -571,9 +571,9 @@ namespace App.Billing
                     Expression.Lambda<
                         Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO, MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>
                     >(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(
@@ -613,9 +613,9 @@ namespace App.Billing
                             System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>
                         >
                     >(
-                        (Expression)
+                        
                             Expression.Property(
-                                (Expression)parameter,
+                                parameter,
                                 typeof(
                                     MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO
                                 ).GetMethod(

@@ -278,7 +278,7 @@ namespace App.Billing
             // 
             // gridPanel
             // 
-            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.gridPanel.Appearance.Options.UseBackColor = true;
             this.gridPanel.Appearance.Options.UseBorderColor = true;
             this.gridPanel.Location = new System.Drawing.Point(0, 278);
@@ -311,7 +311,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(867, 4);
             // 

@@ -47,7 +47,7 @@ namespace App.Billing
                     .BindValue<bool, CheckEdit>(entity => entity.HoldBilling, Owner.holdBillingCheck, SortDelegateCache.Instance.ReadCheckedStateAlt)
                     .BindWithPredicate<CaseStatus, ComboBoxEdit>(entity => entity.Status, Owner.primaryComboBox, ReadStatus, IsStatusEmpty)
                     .BindWithPredicate<CasePriority, ComboBoxEdit>(entity => entity.Priority, Owner.priorityCombo, ReadPriority, IsPriorityEmpty)
-                    .BindValue<int?, SearchLookUpControl>(entity => (int?)entity.AssigneeId, Owner.assigneeLookup, SortDelegateCache.Instance.ReadIdSource)
+                    .BindValue<int?, SearchLookUpControl>(entity => entity.AssigneeId, Owner.assigneeLookup, SortDelegateCache.Instance.ReadIdSource)
                     .BindValue<int?, SearchLookUpControl>(entity => entity.ClientId, Owner.clientLookup2, SortDelegateCache.Instance.ReadIdSourceAlt)
                     .BindValue<int?, SearchLookUpControl>(entity => entity.CaseCategoryId, Owner.categoryLookup, SortDelegateCache.Instance.ReadIdSourceThird)
                     .BindWithPredicate<int?, LookUpEdit>(entity => entity.CaseSubcategoryId, Owner.clientLookup, SortDelegateCache.Instance.ReadLookUpId, SortDelegateCache.Instance.IsLookUpEmpty)

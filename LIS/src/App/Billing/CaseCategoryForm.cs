@@ -105,7 +105,7 @@ namespace App.Billing
             // Runs apart from the name check, so both errors can be reported in one pass.
             if (_hayRepetidos())
             {
-                MessageDialogs.ShowMessage(() => Resources.RepeatedSubcategoriesAlert, ReviewStage.Submitted, MessageBoxButtons.OK, "", (Form)this, new object[0]);
+                MessageDialogs.ShowMessage(() => Resources.RepeatedSubcategoriesAlert, ReviewStage.Submitted, MessageBoxButtons.OK, "", this, new object[0]);
                 state.HasErrors = true;
             }
         }

@@ -43,7 +43,7 @@ namespace App.Billing
             // Conditions are combined with And, so a row must pass every selected condition. For
             // example, box checked and index 0 gives !IsLocked && !Released.
             return !filters.Any()
-                ? (System.Linq.Expressions.Expression<Func<ResultReleaseModel, bool>>)null
+                ? null
                 : filters.Aggregate((a, b) => a.And(b));
         }
         internal void ShowSelectedCases(IEnumerable<int> caseIds)

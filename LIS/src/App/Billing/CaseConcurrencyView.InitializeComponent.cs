@@ -49,7 +49,7 @@ namespace App.Billing
             // 
             // base HeaderPanel
             // 
-            base.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            base.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             base.HeaderPanel.Appearance.Options.UseBackColor = true;
             base.HeaderPanel.Size = new System.Drawing.Size(1278, 4);
             // 

@@ -53,7 +53,7 @@ namespace App.Billing
             internal List<ResultStatusTuple<int, bool, bool, TestStatus>> GetTestStatuses()
             {
                 // A null filter is passed, so the lookup is limited only by the review ids.
-                IEnumerable<ResultDTO> results = ResultServices.GetResultById(Context.ReviewIds, (Expression<Func<ResultDTO, bool>>)null);
+                IEnumerable<ResultDTO> results = ResultServices.GetResultById(Context.ReviewIds, null);
                 return results.Select(DelegateCache.Instance.ToStatusTuple).ToList();
             }
 
@@ -256,7 +256,7 @@ namespace App.Billing
                         // string gives a null gender.
                         AgeDTO age = order.BirthDate.HasValue ? PatientService.GetPatientAge(order.BirthDate.Value) : null;
                         Gender? gender = string.IsNullOrEmpty(order.Gender)
-                            ? (Gender?)null
+                            ? null
                             : EnumHelper.StringToValue<Gender>(order.Gender);
 
                         // Runs after Results is refilled, so every new result gets the order code

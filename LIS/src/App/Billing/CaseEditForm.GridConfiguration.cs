@@ -120,7 +120,7 @@ namespace App.Billing
             internal void SetCaseCategoryTextColumn(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.Common.Cases.CaseCategories.CaseCategoryDTO, string> column) => column.WithCaption(ResourceStrings.GetString2(13842));
 
             // Hold counters: criterion 0 counts as not held, 1 as held (as CaseEditForm_Editor counts them).
-            internal bool IsBillingHoldExcluded(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => (int)criteria == 0;
+            internal bool IsBillingHoldExcluded(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => criteria == 0;
 
             internal bool IsBillingHoldRequired(MIVITIX.Core.Shared.Enums.Transactions.BillingHoldCriteria criteria) => (int)criteria == 1;
 

@@ -97,7 +97,7 @@ namespace App.Billing
             // 
             // gridPanel
             // 
-            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.gridPanel.Appearance.Options.UseBackColor = true;
             this.gridPanel.Appearance.Options.UseBorderColor = true;
             this.gridPanel.Controls.Add(this.filterGroup);
@@ -132,7 +132,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1208, 4);
             // 

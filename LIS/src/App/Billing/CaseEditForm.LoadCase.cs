@@ -57,11 +57,11 @@ namespace App.Billing
             // The subcategory is set only after a category has been selected.
             if (categoryLookup.SelectedId != null &&
                 case0.CaseSubcategoryId != null)
-                clientLookup.EditValue = (object) case0.CaseSubcategoryId;
+                clientLookup.EditValue = case0.CaseSubcategoryId;
 
             if (categoryLookup.SelectedId != null &&
                 case0.CaseSubcategoryId != null)
-                clientLookup.EditValue = (object) case0.CaseSubcategoryId;
+                clientLookup.EditValue = case0.CaseSubcategoryId;
         }
 
         //SUBMIT

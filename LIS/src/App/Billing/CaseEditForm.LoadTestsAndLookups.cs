@@ -87,7 +87,7 @@ namespace App.Billing
                 return;
             }
 
-            int count = await DisplayAllBillingTransactionsAsync(false, t => (int)t.HoldCriteria == 0, null);
+            int count = await DisplayAllBillingTransactionsAsync(false, t => t.HoldCriteria == 0, null);
             quantityButton06.SelectedAmount = count >= 0 ? count : quantityButton06.SelectedAmount;
         }
 

@@ -38,7 +38,7 @@ namespace App.Billing
                 {
                     // The predicate reads IsFiltered when it runs, so release mode matches
                     // HoldCriteria 1 and awaiting mode matches 0.
-                    holdContext.Predicate = entity => holdContext.ParentState.IsFiltered ? (int)entity.HoldCriteria == 1 : (int)entity.HoldCriteria == 0;
+                    holdContext.Predicate = entity => holdContext.ParentState.IsFiltered ? (int)entity.HoldCriteria == 1 : entity.HoldCriteria == 0;
 
                     // Snapshot of case ids before the dialog opens; it is diffed against the
                     // dialog's ids afterwards to work out what to add and what to remove.

@@ -128,13 +128,13 @@ namespace App.Billing
             {
                 // A single entity goes through the one-id overload; the cast picks that overload
                 // instead of recursing into this one.
-                LinkCasesToEntities<T>(db, (IList<Case>)caseEntities, entityIds.Single());
+                LinkCasesToEntities<T>(db, caseEntities, entityIds.Single());
                 return;
             }
 
             // The cast to IEnumerable<int> selects the private multi-entity overload; without it
             // overload resolution would call this method again.
-            LinkCasesToEntities<T>(db, (IList<Case>)caseEntities, (IEnumerable<int>)entityIds);
+            LinkCasesToEntities<T>(db, caseEntities, entityIds);
         }
 
         private static void LinkCasesToEntities<T>(IUnitOfWork db, IList<Case> c,
@@ -204,13 +204,13 @@ namespace App.Billing
             {
                 // The cast to IList<Case> selects the single-order overload, which replaces the
                 // order's case collection outright.
-                AttachOrdersToCases((IList<Case>)cases, orderIds[0], db);
+                AttachOrdersToCases(cases, orderIds[0], db);
                 return;
             }
 
             // With several orders each one goes through OrderHelper.SetOrderCases with the same
             // case list.
-            AttachOrdersToCases(cases, (IEnumerable<int>)orderIds, db);
+            AttachOrdersToCases(cases, orderIds, db);
         }
 
         private static void AttachOrdersToCases(List<Case> cases, IEnumerable<int> orderIds, IUnitOfWork db)
@@ -339,11 +339,11 @@ namespace App.Billing
             {
                 // The cast selects the single-requisition overload, which replaces its case
                 // collection.
-                AttachRequisitionsToCases((IList<Case>)cases, requisitionIds[0], db);
+                AttachRequisitionsToCases(cases, requisitionIds[0], db);
                 return;
             }
 
-            AttachRequisitionsToCases(cases, (IEnumerable<int>)requisitionIds, db);
+            AttachRequisitionsToCases(cases, requisitionIds, db);
         }
 
         private static void AttachRequisitionsToCases(List<Case> cases, IEnumerable<int> requisitionIds, IUnitOfWork db)

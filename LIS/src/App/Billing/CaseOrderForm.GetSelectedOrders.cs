@@ -24,7 +24,7 @@ namespace App.Billing
             // Rows whose object is not an OrderPracticeFusionDTO are dropped, so the result can be
             // shorter than the selection. With nothing selected the list is empty. ToList fixes
             // the result when called, so later selection changes do not alter it.
-            return ((ColumnView)view).GetSelectedRows()
+            return view.GetSelectedRows()
                 .Select(rowHandle => view.GetRow(rowHandle))
                 .Where(entity => entity is OrderPracticeFusionDTO)
                 .Select(entity => (OrderPracticeFusionDTO)entity)

@@ -53,12 +53,12 @@ namespace App.Billing
             {
                 // The id comes from the LISDTO base type, so record, display, row and order ids
                 // always hold the same value.
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal int GetDisplayId(OrderPracticeFusionDTO order)
             {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal int GetPatientId(OrderPracticeFusionDTO order)
@@ -68,12 +68,12 @@ namespace App.Billing
 
             internal int GetLisRowId(OrderPracticeFusionDTO order)
             {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal int GetOrderId(OrderPracticeFusionDTO order)
             {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal bool MatchesFirstStatus(OrderPracticeFusionDTO order)

@@ -42,7 +42,7 @@ namespace App.Billing
             {
                 isValid = value is decimal price && price > 0;
             }
-            if (fieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, float>((ChargeViewModel x) => (float)x.NumberOfUnits)) 
+            if (fieldName == ExpressionHelper.GetExpressionPath<ChargeViewModel, float>((ChargeViewModel x) => x.NumberOfUnits)) 
             {
                 isValid = value is int units && units > 0;
             }

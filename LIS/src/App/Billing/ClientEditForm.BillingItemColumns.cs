@@ -125,7 +125,7 @@ namespace App.Billing
                 // The cast throws InvalidCastException for any comment that is not an
                 // LISInternalComments, and a null comment yields a NullReferenceException when
                 // Date is read.
-                return ((LISInternalComments)comment).Date;
+                return comment.Date;
             }
 
             internal void BindChargeCodes(IDtoQuery2<TestItem> query)

@@ -126,7 +126,7 @@ namespace App.Billing
 			// With an id, currentClient must already be loaded, or the Rating read throws.
 			if (SelectedId.HasValue)
 			{
-				ratingControl.Rating = (decimal)currentClient.Rating;
+				ratingControl.Rating = currentClient.Rating;
 				codeEdit.Text = currentClient.Code;
 			}
 			else

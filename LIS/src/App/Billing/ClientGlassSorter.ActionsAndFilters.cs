@@ -199,7 +199,7 @@ namespace App.Billing
         {
             // Each checked item value must be a TestType, because the cast runs on every checked
             // value.
-            List<TestType> testTypes = (reportTypeComboBox.Properties.Items.GetCheckedValues() as List<Object>).ConvertAll( _ => (TestType) _ );
+            List<TestType> testTypes = reportTypeComboBox.Properties.Items.GetCheckedValues().ConvertAll( _ => (TestType) _ );
 
             if ( !testTypes.Any() )
                 return default( Expression<Func<vwRequisitions, Boolean>> );
@@ -233,7 +233,7 @@ namespace App.Billing
 
             // The checked values must be strings, because they are passed through as instrument
             // ids.
-            String[] instrumentIds = ( instrumentsComboBox.Properties.Items.GetCheckedValues() as List<Object> ).Cast<String>().Select( _ => _ ).ToArray();
+            String[] instrumentIds =  instrumentsComboBox.Properties.Items.GetCheckedValues() .Cast<String>().Select( _ => _ ).ToArray();
 
             if ( instrumentIds.Any() )
                 filter = requisitionService.GetRequisitionsInstrumentToFilter( instrumentIds );

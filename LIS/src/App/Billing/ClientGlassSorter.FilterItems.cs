@@ -118,7 +118,7 @@ namespace App.Billing
 
 		private void LoadPriorityItems()
 		{
-			(priorityEdit.Properties as RepositoryItemTextEdit).CharacterCasing = CharacterCasing.Upper;
+			priorityEdit.Properties.CharacterCasing = CharacterCasing.Upper;
 			foreach (var enumValue in Enum.GetValues(typeof(OrderPriority)))
 			{
 				// Names are upper-cased to match the Upper casing applied to the editor above.

@@ -71,7 +71,7 @@ namespace App.Billing
             {
                 // Id is read through the LISDTO base type. A null requisition throws
                 // NullReferenceException.
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
 
             internal string GetLabelCategory(ZebraLabel<ZebraOrderDataFieldSet> label)
@@ -81,12 +81,12 @@ namespace App.Billing
 
             internal int GetRequisitionRowId(RequisitionViewDTO requisition)
             {
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
 
             internal int GetRequisitionSortId(RequisitionViewDTO requisition)
             {
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
 
             internal void ApplyAdditionalFeeCodeSort(IDtoQuery2<AditionalFeeDTO> query)
@@ -129,7 +129,7 @@ namespace App.Billing
 
             internal int GetRequisitionGroupId(RequisitionViewDTO requisition)
             {
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
 
             internal void ApplyAdditionalFeeGroupSort(IDtoQuery2<AditionalFeeDTO> query)

@@ -276,7 +276,7 @@ namespace App.Billing
                 false, 
                 ParentFormState.Locked);
 
-            var frm = new PhlebotomyReportForm(true, (Form)reportGrid.Options)
+            var frm = new PhlebotomyReportForm(true, reportGrid.Options)
             {
                 CurrentReportType = ReportTypeEnum.RequisitionDetailed,
                 OtherParams = null
@@ -310,7 +310,7 @@ namespace App.Billing
                 false,
                 ParentFormState.Locked);
 
-            var frm = new PhlebotomyReportForm(true, (Form)reportGrid.Options)
+            var frm = new PhlebotomyReportForm(true, reportGrid.Options)
             {
                 CurrentReportType = ReportTypeEnum.RequisitionLog,
                 OtherParams = null

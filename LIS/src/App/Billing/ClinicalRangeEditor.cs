@@ -341,7 +341,7 @@ namespace App.Billing
             alphaService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClinicalRangeAlphaService>();
 
             // Only active ranges for this control's test are offered.
-            IQueryable<ClinicalRangeAlphaDTO> source = ((IService<ClinicalRangeAlphaDTO>)alphaService).GetActives()
+            IQueryable<ClinicalRangeAlphaDTO> source = alphaService.GetActives()
                 .Where(g => g.TestId == testId);
 
             response1.WithEditorType(typeof(AlphaRangeForm))
@@ -421,7 +421,7 @@ namespace App.Billing
             var places = decimalPlaces >= 0 ? decimalPlaces : 9;
             specificCutOffService = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<ClinicalRangeSpecificCutOffService>();
 
-            IQueryable<ClinicalRangeSpecificCutOffDTO> source = ((IService<ClinicalRangeSpecificCutOffDTO>)specificCutOffService).GetActives()
+            IQueryable<ClinicalRangeSpecificCutOffDTO> source = specificCutOffService.GetActives()
                 .Where(g => g.TestId == testId);
 
             response1.WithEditorType(typeof(ClinicalRangeAlphaMicroForm))

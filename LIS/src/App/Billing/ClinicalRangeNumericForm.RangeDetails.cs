@@ -40,8 +40,8 @@ namespace App.Billing
         {
             var lstGenders = Enum.GetValues(typeof(Gender)).OfType<Gender>().Select(g => new EnumItem(EnumHelper.ValueToString(g, true), g)).ToList();
 
-            ((RepositoryItemButtonEdit)genderComboBox.Properties).TextEditStyle = TextEditStyles.HideTextEditor;
-            ((RepositoryItemTextEdit)genderComboBox.Properties).CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            genderComboBox.Properties.TextEditStyle = TextEditStyles.HideTextEditor;
+            genderComboBox.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
 
             genderComboBox.Properties.Items.AddRange(lstGenders);
         }

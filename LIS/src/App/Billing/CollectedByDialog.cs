@@ -129,8 +129,8 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)panelControl).BeginInit();
             panelControl.SuspendLayout();
             SuspendLayout();
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Size = new System.Drawing.Size(271, 4);
             panelControl.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             panelControl.Controls.Add(employeeSelector);

@@ -12,13 +12,13 @@ namespace App.Billing {
 		/// select-all boxes are re-synced only under Delete permission.
 		/// </summary>
 		private void RefreshGroupStates() {
-			((Control) billTypeList).Enabled = testCheck.CheckState == CheckState.Checked;
+			billTypeList.Enabled = testCheck.CheckState == CheckState.Checked;
 			billTypeList.ShowRequiredMark = testCheck.CheckState == CheckState.Checked;
-			((Control) payerList).Enabled = testCheck.CheckState == CheckState.Checked && hasPendingChanges;
+			payerList.Enabled = testCheck.CheckState == CheckState.Checked && hasPendingChanges;
 			payerList.ShowRequiredMark = testCheck.CheckState == CheckState.Checked && hasPendingChanges;
-			((Control) chargeList).Enabled = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
+			chargeList.Enabled = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
 			chargeList.ShowRequiredMark = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
-			((Control) loadingOverlay).Enabled = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
+			loadingOverlay.Enabled = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
 			loadingOverlay.WarningVisible = testCheck.CheckState == CheckState.Checked || includeInactiveCheck.CheckState == CheckState.Checked || onlyActiveCheck.CheckState == CheckState.Checked;
 			if (commandBar.Permissions == CommentPermissions.Delete)
 				SyncGroupStates();
@@ -42,7 +42,7 @@ namespace App.Billing {
 		}
 
 		private void ValidateCount() {
-			((Control) clearButton).Visible = countSpinEdit.Value == Decimal.Zero;
+			clearButton.Visible = countSpinEdit.Value == Decimal.Zero;
 			// A negative count is reset to 0, so the value never stays below zero.
 			if (countSpinEdit.Value < Decimal.Zero) {
 				countSpinEdit.Value = 0;
@@ -93,7 +93,7 @@ namespace App.Billing {
 			// A select-all box turns grayed only when its panel is enabled, the box is unchecked
 			// and nothing is selected. That marks an empty but required choice. Otherwise the box
 			// keeps its current state.
-			if (((Control) billTypeList).Enabled && billTypeList.selectAllCheck.CheckState == CheckState.Unchecked && billTypeList.SelectedIdsView.Count<int>() == 0) {
+			if (billTypeList.Enabled && billTypeList.selectAllCheck.CheckState == CheckState.Unchecked && billTypeList.SelectedIdsView.Count<int>() == 0) {
 				checkState = CheckState.Indeterminate;
 			} else {
 				checkState = billTypeList.selectAllCheck.CheckState;
@@ -101,7 +101,7 @@ namespace App.Billing {
 			billTypeCheck.CheckState = checkState;
 			CheckEdit payerCheck = payerList.selectAllCheck;
 			CheckState checkState2;
-			if (((Control) payerList).Enabled && payerList.selectAllCheck.CheckState == CheckState.Unchecked && payerList.SelectedIdsView.Count<int>() == 0) {
+			if (payerList.Enabled && payerList.selectAllCheck.CheckState == CheckState.Unchecked && payerList.SelectedIdsView.Count<int>() == 0) {
 				checkState2 = CheckState.Indeterminate;
 			} else {
 				checkState2 = payerList.selectAllCheck.CheckState;
@@ -109,7 +109,7 @@ namespace App.Billing {
 			payerCheck.CheckState = checkState2;
 			CheckEdit chargeCheck = chargeList.selectAllCheck;
 			CheckState checkState3;
-			if (((Control) chargeList).Enabled && chargeList.selectAllCheck.CheckState == CheckState.Unchecked && chargeList.SelectedIdsView.Count<int>() == 0) {
+			if (chargeList.Enabled && chargeList.selectAllCheck.CheckState == CheckState.Unchecked && chargeList.SelectedIdsView.Count<int>() == 0) {
 				checkState3 = CheckState.Indeterminate;
 			} else {
 				checkState3 = chargeList.selectAllCheck.CheckState;
@@ -118,7 +118,7 @@ namespace App.Billing {
 			CheckEdit overlayCheck = loadingOverlay.selectAllCheck;
 			CheckState checkState4;
 			// The overlay counts CheckedIds where the other panels count SelectedIdsView.
-			if (((Control) loadingOverlay).Enabled && loadingOverlay.selectAllCheck.CheckState == CheckState.Unchecked && loadingOverlay.CheckedIds.Count<int>() == 0) {
+			if (loadingOverlay.Enabled && loadingOverlay.selectAllCheck.CheckState == CheckState.Unchecked && loadingOverlay.CheckedIds.Count<int>() == 0) {
 				checkState4 = CheckState.Indeterminate;
 			} else {
 				checkState4 = loadingOverlay.selectAllCheck.CheckState;
@@ -149,11 +149,11 @@ namespace App.Billing {
 				if (this.components != null) {
 					// The services are released in the same branch as the designer components.
 					this.components.Dispose();
-					((IDisposable) this.modifierRuleService).Dispose();
-					((IDisposable) this.testService).Dispose();
-					((IDisposable) this.organismService).Dispose();
-					((IDisposable) this.procedureService).Dispose();
-					((IDisposable) this.cptCodeService).Dispose();
+					modifierRuleService.Dispose();
+					testService.Dispose();
+					organismService.Dispose();
+					procedureService.Dispose();
+					cptCodeService.Dispose();
 				}
 			}
 			// The base form is always disposed, whatever the value of disposing.

@@ -227,13 +227,13 @@ namespace App.Billing
             var tab = new TabPage
             {
                 Text = tabTitle,
-                Name = ResourceStrings.GetString2(385741) + StringHelpers.GetLambdaName((LambdaExpression) permanentProperty),
+                Name = ResourceStrings.GetString2(385741) + StringHelpers.GetLambdaName(permanentProperty),
                 ToolTipText = tabToolTip
             };
 
             var editor = new CommentEditor();
             editor.ToolbarsVisible = false;
-            editor.Name = ResourceStrings.GetString2(385750) + StringHelpers.GetLambdaName((LambdaExpression) permanentProperty);
+            editor.Name = ResourceStrings.GetString2(385750) + StringHelpers.GetLambdaName(permanentProperty);
             editor.Dock = DockStyle.Fill;
             editor.ContentChanged += DescriptionOnChanged;
             editor.EditorKeyDown += DescriptionKeyUp;
@@ -252,13 +252,13 @@ namespace App.Billing
             var tab = new TabPage
             {
                 Text = tabTitle,
-                Name = ResourceStrings.GetString2(385741) + StringHelpers.GetLambdaName((LambdaExpression) permanentProperty),
+                Name = ResourceStrings.GetString2(385741) + StringHelpers.GetLambdaName(permanentProperty),
                 ToolTipText = tabToolTip
             };
 
             var cmt = new ExpressPlainCommentPanel
             {
-                Name = ResourceStrings.GetString2(385750) + StringHelpers.GetLambdaName((LambdaExpression) permanentProperty),
+                Name = ResourceStrings.GetString2(385750) + StringHelpers.GetLambdaName(permanentProperty),
                 Dock = DockStyle.Fill
             };
             cmt.TextChanged += DescriptionOnChanged;
@@ -357,7 +357,7 @@ namespace App.Billing
             string tabToolTip = "")
             where TEntity : LISDTO
         {
-            var propertyName = StringHelpers.GetLambdaName((LambdaExpression) permanentProperty);
+            var propertyName = StringHelpers.GetLambdaName(permanentProperty);
             var tab = new TabPage
             {
                 Text = tabTitle,

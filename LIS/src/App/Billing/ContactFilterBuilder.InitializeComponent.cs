@@ -158,7 +158,7 @@ partial class ContactFilterBuilder : GridForm
        // 
        // ContactFilterBuilder.gridPanel
        // 
-       this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+       this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
        this.gridPanel.Appearance.Options.UseBackColor = true;
        this.gridPanel.Appearance.Options.UseBorderColor = true;
        this.gridPanel.Location = new System.Drawing.Point(0, 279);
@@ -183,7 +183,7 @@ partial class ContactFilterBuilder : GridForm
        // 
        // ContactFilterBuilder.HeaderPanel
        // 
-       this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+       this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
        this.HeaderPanel.Appearance.Options.UseBackColor = true;
        this.HeaderPanel.Size = new System.Drawing.Size(1106, 4);
        // 

@@ -189,12 +189,12 @@ namespace App.Billing
         internal static decimal? GetNullableValue(this System.Windows.Forms.NumericUpDown upDown)
         {
             // Null is decided by the text alone, so a zero with blank text reads as null.
-            if ((string.IsNullOrEmpty(upDown.Text))) { return ((decimal?)null); } return (decimal?)upDown.Value;
+            if ((string.IsNullOrEmpty(upDown.Text))) { return null; } return upDown.Value;
         }
 
         internal static void ClearValue(this System.Windows.Forms.NumericUpDown upDown)
         {
-            ControlExtensions.SetNullableValue(upDown, ((decimal?)null)); return;
+            ControlExtensions.SetNullableValue(upDown, null); return;
         }
 
         internal static void SelectRows(this System.Windows.Forms.DataGridView grid, System.Collections.Generic.List<int> rowIndexes)

@@ -183,7 +183,7 @@ namespace App.Billing
     		NumericUpDown numericUpDown = this.control as NumericUpDown;
     		// A value below the spinner's Minimum is treated as unset; this throws if the value is
     		// not an integer string.
-    		if (numericUpDown != null && numericUpDown.Minimum > (decimal)Int32.Parse(value?.ToString()))
+    		if (numericUpDown != null && numericUpDown.Minimum > Int32.Parse(value?.ToString()))
     		{
     			return false;
     		}

@@ -102,7 +102,7 @@ namespace App.Billing
         {
             var toStringMethod = typeof(String).GetMethod(ResourceStrings.GetString2(8902), new Type[] { });
 
-            return Expression.Call(Expression.Constant((Object)value), toStringMethod);
+            return Expression.Call(Expression.Constant(value), toStringMethod);
         }
 
         /// <summary>

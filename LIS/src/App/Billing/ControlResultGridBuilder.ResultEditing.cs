@@ -220,7 +220,7 @@ namespace App.Billing
                     var missingMessage = new MessageDialog2("There's an issue with this Control - missing " + missingItems,
                         "The " + missingItems + " for Selected Instrument should be added first in LIS then run import feature in Control Configuration before Results can be entered for control " + qcResult.ControlName,
                         MessageBoxButtons.YesNoCancel, SystemIcons.Warning, Resources.Keep, Resources.Delete,
-                        Resources.Cancel, (Action<IEnumerable<int>>)null, null, SwitchState.Off);
+                        Resources.Cancel, null, null, SwitchState.Off);
                     var result = missingMessage.ShowOwnedDialog(this);
                     if (result == DialogResult.Cancel) return;
                     if (result == DialogResult.Yes) continue;
@@ -236,7 +236,7 @@ namespace App.Billing
                 var lotTestMessage = new MessageDialog2("There's an issue with this Lot",
                     "The tests " + qcResult.MissingLotTests + " should be added first in LIS before Results can be entered for lot " + qcResult.QcLotDto.LotNumber,
                     MessageBoxButtons.YesNoCancel, SystemIcons.Warning, Resources.Keep, Resources.Delete,
-                    Resources.Cancel, (Action<IEnumerable<int>>)null, null, SwitchState.Off);
+                    Resources.Cancel, null, null, SwitchState.Off);
                 var lotTestResult = lotTestMessage.ShowOwnedDialog(this);
                 if (lotTestResult == DialogResult.Cancel) return;
                 // Only the lot's tests for this control are removed. Yes keeps them and the loop

@@ -112,7 +112,7 @@ namespace App.Billing
                 {
                     // For combo boxes the visible text is shown, not the selected value behind it.
                     _valueDsiplay =
-                        (((Control) _control).Text);
+                        (_control.Text);
                 }
                 else
                 {
@@ -155,7 +155,7 @@ namespace App.Billing
                     body = Expression.And(
                         Expression.NotEqual(expression.Body, Expression.Constant(null)),
                         Expression.Call(expression.Body, typeof(String).GetMethod("Contains"),
-                            Expression.Constant((object) text)));
+                            Expression.Constant(text)));
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace App.Billing
                         {
                             int valueAsInt = (int) value;
                             UnaryExpression property =
-                                Expression.Convert((Expression) expression.Body, typeof(int));
+                                Expression.Convert(expression.Body, typeof(int));
                             body = Expression.Equal(Expression.And(
                                     Expression.Constant(valueAsInt),
                                     property),

@@ -250,7 +250,7 @@ namespace App.Billing
         {
             var query = new ActiveOrderEntryQuery { ListIds = new List<int>() };
 
-            testLookup.SetSource<TestItem, TestDetailsForm>((IDtoRepository<TestItem>)query, Labels.Test, sort => sort
+            testLookup.SetSource<TestItem, TestDetailsForm>(query, Labels.Test, sort => sort
                     .SortBy(AddTestColumns, ColumnSortOrder.Descending)
                     .ThenSortBy(AddTestColumns, ColumnSortOrder.Descending))
                 .Configure<TestItem>(grid => grid
@@ -284,7 +284,7 @@ namespace App.Billing
         {
             var relation = new ClientRelation { ListIds = new List<int>() };
 
-            secondaryTestLookup.SetSource<ClientSummary, ClientEditForm>((IDtoRepository<ClientSummary>)relation, "Clients", sort => sort
+            secondaryTestLookup.SetSource<ClientSummary, ClientEditForm>(relation, "Clients", sort => sort
                     .SortBy(AddClientColumns, ColumnSortOrder.Descending)
                     .ThenSortBy(AddClientColumns, ColumnSortOrder.Descending))
                 .Configure<ClientSummary>(grid => grid

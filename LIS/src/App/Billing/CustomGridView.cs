@@ -36,7 +36,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<CustomGridView.AsyncBeginHandler>(ref asyncBegin, (CustomGridView.AsyncBeginHandler)System.Delegate.Combine(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
             remove {
                 CustomGridView.AsyncBeginHandler current = asyncBegin;
@@ -44,7 +44,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<CustomGridView.AsyncBeginHandler>(ref asyncBegin, (CustomGridView.AsyncBeginHandler)System.Delegate.Remove(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
         }
         public event CustomGridView.AsyncEndHandler AsyncEnd {
@@ -54,7 +54,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<CustomGridView.AsyncEndHandler>(ref asyncEnd, (CustomGridView.AsyncEndHandler)System.Delegate.Combine(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
             remove {
                 CustomGridView.AsyncEndHandler current = asyncEnd;
@@ -62,7 +62,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<CustomGridView.AsyncEndHandler>(ref asyncEnd, (CustomGridView.AsyncEndHandler)System.Delegate.Remove(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
         }
         /// <summary>

@@ -132,13 +132,13 @@ namespace App.Billing
         {
             // Reads AllowNullValues, so reset only clears the dates when both editors allow empty
             // values; otherwise start becomes today at 00:00.
-            controlDateRangeSelectorStart.SetValue(AllowNullValues ? (DateTime?)null : DateTime.Today);
+            controlDateRangeSelectorStart.SetValue(AllowNullValues ? null : DateTime.Today);
         }
 
         public void ResetEndDate()
         {
             // The non-empty default end is today at 23:59:59, matching the end-of-day rule.
-            controlDateRangeSelectorEnd.SetValue(AllowNullValues ? (DateTime?)null : DateTime.Today.Add(new TimeSpan(23, 59, 59)));
+            controlDateRangeSelectorEnd.SetValue(AllowNullValues ? null : DateTime.Today.Add(new TimeSpan(23, 59, 59)));
         }
 
         protected override void Dispose(bool disposing)

@@ -117,7 +117,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(513, 4);
             // 
@@ -228,7 +228,7 @@ namespace App.Billing
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.okButton);
             this.Controls.Add(this.xtraTabControl);
-            this.Font = new System.Drawing.Font(ResourceStrings.GetString2(134603), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Font = new System.Drawing.Font(ResourceStrings.GetString2(134603), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.MaximumSize = new System.Drawing.Size(523, 233);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(523, 233);

@@ -677,7 +677,7 @@ namespace App.Billing
                 var data = transmissionsDestinationService.GetById(this.SelectedId.Value);
                 model.ListIds = data.Physicians.ToList();
                 // Loading finishes before the dialog opens, so the grid holds the linked physicians.
-                await physicianForm.LoadPhysiciansAsync((IEnumerable<int>)model.ListIds);
+                await physicianForm.LoadPhysiciansAsync(model.ListIds);
                 SplashHelper.CloseSplash(true);
 
                 // On cancel the using block still disposes the physician form. The splash is

@@ -104,7 +104,7 @@ namespace App.Billing {
 
             if (SelectedId is not null) {
 
-                Expression<Func<vwTransactions, bool>> filter = x => (int)x.HoldCriteria == 0;
+                Expression<Func<vwTransactions, bool>> filter = x => x.HoldCriteria == 0;
 
                 var count = await CountTransactionsAsync(filter, null, false);
 

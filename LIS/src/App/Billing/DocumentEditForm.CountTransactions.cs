@@ -37,8 +37,8 @@ namespace App.Billing
                 {
                     // Release mode matches HoldCriteria 1 and awaiting mode matches 0.
                     Expression<Func<BillingTransaction, bool>> predicate = releaseMode
-                        ? (Expression<Func<BillingTransaction, bool>>)(entity => (int)entity.HoldCriteria == 1)
-                        : entity => (int)entity.HoldCriteria == 0;
+                        ? (entity => (int)entity.HoldCriteria == 1)
+                        : entity => entity.HoldCriteria == 0;
 
                     // Snapshot of the linked transaction ids before the dialog opens; it is diffed
                     // against the dialog's ids afterwards.

@@ -30,7 +30,7 @@ namespace App.Billing
         {
             if (InvokeRequired)
             {
-                Invoke((Action)(() => ShowPanel(control)));
+                Invoke(() => ShowPanel(control));
                 return;
             }
 
@@ -52,7 +52,7 @@ namespace App.Billing
         {
             if (InvokeRequired)
             {
-                return (IdentifierDataBase)Invoke((Func<IdentifierDataBase>)(() => GetNotificationInfo(id)));
+                return (IdentifierDataBase)Invoke(() => GetNotificationInfo(id));
             }
 
             return Find(id)?.NotificationInfo;
@@ -62,7 +62,7 @@ namespace App.Billing
         {
             if (InvokeRequired)
             {
-                Invoke((Action)(() => ClosePanel(id)));
+                Invoke(() => ClosePanel(id));
                 return;
             }
 
@@ -81,7 +81,7 @@ namespace App.Billing
         {
             if (InvokeRequired)
             {
-                Invoke((Action)ClearPanels);
+                Invoke(ClearPanels);
                 return;
             }
 

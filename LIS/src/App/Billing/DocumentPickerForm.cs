@@ -266,7 +266,7 @@ namespace App.Billing
 
             // The tag strings must match the designer button tags "Add" and "Cancel". Any other
             // tag falls through and just hides the popup.
-            var popupType = ((BaseButton)e.Button).Tag.ToString();
+            var popupType = e.Button.Tag.ToString();
 
             switch (popupType)
             {

@@ -336,7 +336,7 @@ namespace App.Billing
             /// </summary>
             internal GridForm CreateFilter()
             {
-                return (GridForm)Activator.CreateInstance(((object)this.Binder.context).GetType(), this.Arguments);
+                return (GridForm)Activator.CreateInstance(Binder.context.GetType(), this.Arguments);
             }
         }
 

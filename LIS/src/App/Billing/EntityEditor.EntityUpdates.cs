@@ -258,7 +258,7 @@ namespace App.Billing
 
             // The warning dialog is placed at panelLocation only while the panel is locked.
             // Otherwise the position is left to the dialog.
-            Point? location = isLocked ? panelLocation : (Point?)null;
+            Point? location = isLocked ? panelLocation : null;
 
             var result = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
 
@@ -279,7 +279,7 @@ namespace App.Billing
             if (!validator.HasWarnings)
                 return true;
 
-            Point? location = isLocked ? panelLocation : (Point?)null;
+            Point? location = isLocked ? panelLocation : null;
 
             var result = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes, location, context, new object[] { ReviewStage.Rejected });
 

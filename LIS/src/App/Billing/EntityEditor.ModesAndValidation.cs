@@ -29,7 +29,7 @@ namespace App.Billing
             }
 
             // Only a Yes answer lets the close go ahead.
-            return MessageDialogs.ShowMessage(closingHelper.Message, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", ((ContainerControl)model).ParentForm, closingHelper.Args) == DialogResult.Yes;
+            return MessageDialogs.ShowMessage(closingHelper.Message, ReviewStage.Rejected, MessageBoxButtons.YesNo, "", model.ParentForm, closingHelper.Args) == DialogResult.Yes;
         }
         #endregion
 
@@ -61,7 +61,7 @@ namespace App.Billing
             // keeps its controls locked.
             if (!searchController.Permissions.HasFlag(CommentPermissions.Delete))
             {
-                TreeWalks.BFS<Control>((Control)statusSwitcher, control => control.Controls.Cast<Control>(), control => control.Enabled = true, null, null);
+                TreeWalks.BFS<Control>(statusSwitcher, control => control.Controls.Cast<Control>(), control => control.Enabled = true, null, null);
                 SetEditingMode(true);
             }
 
@@ -76,7 +76,7 @@ namespace App.Billing
 
         private void SetCheckBoxesIndeterminate()
         {
-            foreach (var component in boundControls.OfType<CheckBox>().Select(x => { return x as CheckBox; }))
+            foreach (var component in boundControls.OfType<CheckBox>().Select(x => { return x; }))
             {
                 component.CheckState = CheckState.Indeterminate;
             }
@@ -424,8 +424,8 @@ namespace App.Billing
                                 ResourceStrings.GetString2(304792),
                                 ResourceStrings.GetString2(358842),
                                 ResourceStrings.GetString2(137237),
-                                (Action<IEnumerable<int>>)null,
-                                (IEnumerable<int>)null,
+                                null,
+                                null,
                                 SwitchState.Off);
 
                 // Yes opens the existing record, No keeps the user on the field, and Cancel or

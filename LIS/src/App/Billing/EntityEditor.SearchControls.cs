@@ -253,7 +253,7 @@ namespace App.Billing {
 
 		void ConfirmAndApply()
 		{
-			if (NotificationDialogs.ShowNotification(ItemStyle.Editable, DialogResult.OK, (Form)this.context, new object[0]) == DialogResult.OK) {
+			if (NotificationDialogs.ShowNotification(ItemStyle.Editable, DialogResult.OK, context, new object[0]) == DialogResult.OK) {
 				this.ApplyAndRefresh(true);
 			}
 		}

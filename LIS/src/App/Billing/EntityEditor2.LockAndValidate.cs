@@ -35,7 +35,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         // Only a Yes answer lets the caller go on; closing the dialog or any other answer counts
         // as a refusal.
         var dr = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes,
-            hasAnchor ? (Point?)anchorLocation : null, context, new object[] { ReviewStage.Rejected });
+            hasAnchor ? anchorLocation : null, context, new object[] { ReviewStage.Rejected });
         return dr == DialogResult.Yes;
     }
 
@@ -52,7 +52,7 @@ internal partial class EntityEditor2<TEntity, TModel, TListItem> : IBillingPanel
         if (validationState.HasErrors) return false;
         if (!validationState.HasWarnings) return true;
         var dr = NotificationDialogs.ShowNotification(ItemStyle.Required, DialogResult.Yes,
-            hasAnchor ? (Point?)anchorLocation : null, context, new object[] { ReviewStage.Rejected });
+            hasAnchor ? anchorLocation : null, context, new object[] { ReviewStage.Rejected });
         return dr == DialogResult.Yes;
     }
 

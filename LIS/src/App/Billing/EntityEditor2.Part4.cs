@@ -35,7 +35,7 @@ namespace App.Billing
             Presenter.MarkChanged();
             // canEdit is false whenever the Delete bit is set, even alongside other rights, so the
             // enable walk and SetLockState are skipped for any such combination.
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -70,7 +70,7 @@ namespace App.Billing
             statusSwitcher.Status = EntityStatus.Active;
             Presenter.RemoveUnchangedEntries();
             Presenter.MarkChanged();
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                             CommentPermissions.Delete);
             if (canEdit)
             {
@@ -100,7 +100,7 @@ namespace App.Billing
             // as it was.
             if (statusSwitcher.Status == EntityStatus.Inactive ||
                     !isDirty ||
-                    ((Enum)editorState.State).HasFlag(
+                    editorState.State.HasFlag(
                             CommentPermissions.Delete))
             {
                 return;
@@ -133,7 +133,7 @@ namespace App.Billing
 
         public bool CanSave()
         {
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                 CommentPermissions.Delete);
             // Returns true without asking the presenter when the Delete flag is set or the panel
             // is secondary (IsLikeSecondary or isSecondary); only an editable primary panel defers
@@ -143,7 +143,7 @@ namespace App.Billing
 
         public bool CanClose()
         {
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                 CommentPermissions.Delete);
             return (!canEdit) || (Presenter.ConfirmClose());
         }
@@ -162,7 +162,7 @@ namespace App.Billing
 
         public async Task<bool> ConfirmAsync()
         {
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -247,7 +247,7 @@ namespace App.Billing
         }
         private async Task<bool> ConfirmDeleteAsync2(TModel entity)
         {
-            bool canEdit = !((Enum)editorState.State).HasFlag(
+            bool canEdit = !editorState.State.HasFlag(
                 CommentPermissions.Delete);
             if (canEdit)
             {
@@ -271,7 +271,7 @@ namespace App.Billing
         {
             // A search runs only with no Delete flag and includeInactive set; otherwise false is
             // returned and ConfirmAndLoadAsync is never called.
-            bool canSearch = !((Enum)editorState.State).HasFlag(CommentPermissions.Delete) &&
+            bool canSearch = !editorState.State.HasFlag(CommentPermissions.Delete) &&
                         includeInactive;
             return canSearch && await ConfirmAndLoadAsync(predicate, includeInactive, searchText);
         }

@@ -67,7 +67,7 @@ namespace App.Billing
             {
                 if (!ignoreChanges && !isClosing)
                 {
-                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.EntityNotAdded, ReviewStage.Submitted, MessageBoxButtons.OK, "", (Form)context);
+                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.EntityNotAdded, ReviewStage.Submitted, MessageBoxButtons.OK, "", context);
                 }
 
                 // Reset here so a cancel recorded by ConfirmSaveAsync affects only this one
@@ -88,7 +88,7 @@ namespace App.Billing
                 }
                 else
                 {
-                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.AddEntityFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)context,
+                    MessageDialogs.ShowMessage(() => LIS.Properties.Resources.AddEntityFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", context,
                         StringHelpers.GetClassDisplayName(typeof(TEntity)) ?? LIS.Properties.Resources.Entity);
                     return false;
                 }
@@ -105,7 +105,7 @@ namespace App.Billing
             }
             catch (System.Exception ex)
             {
-                MessageDialogs.ShowMessage(() => LIS.Properties.Resources.AddEntityFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)context,
+                MessageDialogs.ShowMessage(() => LIS.Properties.Resources.AddEntityFailed, ReviewStage.Draft, MessageBoxButtons.OK, "", context,
                     StringHelpers.GetClassDisplayName(typeof(TEntity)) ?? LIS.Properties.Resources.Entity);
                 LISLogger.WriteErrorLog(ex);
                 return false;

@@ -441,7 +441,7 @@ namespace App.Billing
 
                 if (repositoryItem is not null)
                 {
-                    foundColumn.ColumnEdit = (RepositoryItem)repositoryItem;
+                    foundColumn.ColumnEdit = repositoryItem;
                 }
             }
             else if (columnRenderType == Priority2.Normal)
@@ -451,7 +451,7 @@ namespace App.Billing
 
                 if (repositoryItem is not null)
                 {
-                    foundColumn.ColumnEdit = (RepositoryItem)repositoryItem;
+                    foundColumn.ColumnEdit = repositoryItem;
                 }
             }
             else if (columnRenderType == Priority2.Emergency)
@@ -461,7 +461,7 @@ namespace App.Billing
 
                 if (repositoryItem is not null)
                 {
-                    foundColumn.ColumnEdit = (RepositoryItem)repositoryItem;
+                    foundColumn.ColumnEdit = repositoryItem;
                 }
             }
 

@@ -79,8 +79,8 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
         allBarItems = new System.Collections.Generic.List<DevExpress.XtraBars.BarItem>();
         topLevelBarItems = new System.Collections.Generic.List<DevExpress.XtraBars.BarItem>();
         filterExpressions = new System.Collections.Generic.List<System.Linq.Expressions.Expression<System.Func<TEntity, bool>>>();
-        ((DevExpress.XtraGrid.Views.Base.ColumnViewOptionsSelection)gridView.OptionsSelection).MultiSelect = true;
-        ((DevExpress.XtraGrid.Views.Base.ColumnView)gridView).AsyncCompleted += this.OnGridAsyncCompleted;
+        gridView.OptionsSelection.MultiSelect = true;
+        gridView.AsyncCompleted += this.OnGridAsyncCompleted;
         // The data source type is always List at this point, since it is assigned just above, so
         // the Load handler is always attached.
         if (dataSourceType == LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List)
@@ -202,7 +202,7 @@ internal partial class EntityGrid<TEntity, TDTO> : IReportHost, IDisposable, IGr
                 // AddBarItemTree adds items breadth first, placing every parent ahead of its
                 // children in flatBarItems.
                 var parentChild = (DevExpress.XtraBars.BarSubItem)allBarItems.Find(findChild => findChild.Name == dessidedChild.ParentName);
-                parentChild.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo((DevExpress.XtraBars.BarItem)barItem));
+                parentChild.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(barItem));
             }
 
             barItem.ImageOptions.Image = barItems.Image;

@@ -54,7 +54,7 @@ internal partial class ExpressBindings {
         public IQueryable<PhysicianDTO> Physicians;
 
         internal void FilterPhysicians(LookUpDataSource<PhysicianDTO> builder) {
-            builder.WithQuery(Physicians, (System.Linq.Expressions.Expression<System.Func<PhysicianDTO, bool>>)null, ResourceStrings.GetString2(82514)).WithValueMember(ResourceStrings.GetString2(82514)).WithDisplayMember(ResourceStrings.GetString2(325408))
+            builder.WithQuery(Physicians, null, ResourceStrings.GetString2(82514)).WithValueMember(ResourceStrings.GetString2(82514)).WithDisplayMember(ResourceStrings.GetString2(325408))
                 .AddColumn(physician => physician.NPI, null, null, null, null)
                 .AddColumn(physician => physician.LastName, null, null, null, null)
                 .AddColumn(physician => physician.FirstName, null, null, null, null)

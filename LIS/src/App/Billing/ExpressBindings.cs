@@ -112,7 +112,7 @@ namespace App.Billing
         /// Initializes a new instance of the ExpressBindings class.
         /// </summary>
         public ExpressBindings()
-            : this((Expression<Func<PatientDTO, bool>>)null)
+            : this(null)
         {
         }
 
@@ -121,7 +121,7 @@ namespace App.Billing
         /// </summary>
         /// <param name="patientEntityStatus"></param>
         public ExpressBindings(EntityStatus patientEntityStatus)
-            : this((Expression<Func<PatientDTO, bool>>)null)
+            : this(null)
         {
         }
 

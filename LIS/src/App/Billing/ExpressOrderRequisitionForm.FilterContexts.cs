@@ -14,21 +14,21 @@ namespace App.Billing
                 // the identity and row version the DTO carried.
                 MIVITIX.Core.Domain.Data.Entities.Common.Comments.RequisitionInternalComment requisitionInternalComment = new MIVITIX.Core.Domain.Data.Entities.Common.Comments.RequisitionInternalComment()
                 {
-                    Active = ((MIVITIX.Core.DataTransferObjects.LISDTO)comment).Active
+                    Active = comment.Active
                 };
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).Date = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).Date;
-                ((MIVITIX.Core.Domain.Data.Entities.LISEntity)requisitionInternalComment).CreatedDate = ((MIVITIX.Core.DataTransferObjects.LISDTO)comment).CreatedDate;
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).EmployeeId = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).EmployeeId;
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).EmployeeName = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).EmployeeName;
-                ((MIVITIX.Core.Domain.Data.Entities.LISEntity)requisitionInternalComment).Id = ((MIVITIX.Core.DataTransferObjects.LISDTO)comment).Id;
-                ((MIVITIX.Core.Domain.Data.Entities.LISEntity)requisitionInternalComment).LastModifiedDate = ((MIVITIX.Core.DataTransferObjects.LISDTO)comment).LastModifiedDate;
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).Origin = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).Origin;
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).OtherUser = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).OtherUser;
+                requisitionInternalComment.Date = comment.Date;
+                requisitionInternalComment.CreatedDate = comment.CreatedDate;
+                requisitionInternalComment.EmployeeId = comment.EmployeeId;
+                requisitionInternalComment.EmployeeName = comment.EmployeeName;
+                requisitionInternalComment.Id = comment.Id;
+                requisitionInternalComment.LastModifiedDate = comment.LastModifiedDate;
+                requisitionInternalComment.Origin = comment.Origin;
+                requisitionInternalComment.OtherUser = comment.OtherUser;
                 // RequisitionId is the one field declared on the requisition comment types. The
                 // rest come from the shared base types.
                 requisitionInternalComment.RequisitionId = comment.RequisitionId;
-                ((MIVITIX.Core.Domain.Data.Entities.LISEntity)requisitionInternalComment).RowVersion = ((MIVITIX.Core.DataTransferObjects.LISDTO)comment).RowVersion;
-                ((MIVITIX.Core.Domain.Data.Entities.Common.Comments.LISInternalComments)requisitionInternalComment).Text = ((MIVITIX.Core.DataTransferObjects.Common.Comments.InternalCommentDTO)comment).Text;
+                requisitionInternalComment.RowVersion = comment.RowVersion;
+                requisitionInternalComment.Text = comment.Text;
                 return requisitionInternalComment;
             }
 
@@ -37,11 +37,11 @@ namespace App.Billing
                 return new LIS.Express.Controls.OrderRequisitionAdditionalOptions.ViewModels.SubTabAdditionalOptionsMedicationVM()
                 {
                     Id = medication.MedicationId,
-                    Active = ((MIVITIX.Core.DataTransferObjects.LISDTO)medication).Active,
+                    Active = medication.Active,
                     Code = medication.Code,
                     Name = medication.Name,
                     Confirm = medication.Confirm,
-                    ConfirmatoryTestsIds = System.Linq.Enumerable.ToList<int>((System.Collections.Generic.IEnumerable<int>)medication.ConfirmatoryTestIds)
+                    ConfirmatoryTestsIds = System.Linq.Enumerable.ToList<int>(medication.ConfirmatoryTestIds)
                 };
             }
 
@@ -49,10 +49,10 @@ namespace App.Billing
             {
                 return new MIVITIX.Core.DataTransferObjects.OrderEntry.Specimens.RequisitionSpecimenDTO()
                 {
-                    Active = ((MIVITIX.Core.DataTransferObjects.LISDTO)specimen).Active,
+                    Active = specimen.Active,
                     Amount = specimen.Amount,
                     Automatic = specimen.AddedByTest,
-                    SpecimenTypeId = ((MIVITIX.Core.DataTransferObjects.LISDTO)specimen).Id,
+                    SpecimenTypeId = specimen.Id,
                     Code = specimen.Code,
                     Name = specimen.Name
                 };
@@ -74,7 +74,7 @@ namespace App.Billing
             internal bool MatchesTestId(MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestOrderRequisitionDTO test)
             {
                 // Matches a test order to the requisition test by the order's Id against TestId.
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)test).Id == this.RequisitionTest.TestId;
+                return test.Id == this.RequisitionTest.TestId;
             }
 
             internal bool MatchesPhysician(LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeOrderingPhysicianInfo physician)
@@ -114,7 +114,7 @@ namespace App.Billing
                 context.TestInfo = testInfo;
                 // Finds the first tree test with the same id. If none is found, testInfo is left
                 // as it was.
-                LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo r = System.Linq.Enumerable.FirstOrDefault<LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo>((System.Collections.Generic.IEnumerable<LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo>)this.TreeTests, new System.Func<LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo, bool>(context.IsSameTest));
+                LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo r = System.Linq.Enumerable.FirstOrDefault<LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo>(TreeTests, new System.Func<LIS.Express.Controls.ExpressTestsTree.ViewModels.TreeTestInfo, bool>(context.IsSameTest));
                 if (r == null)
                     return;
                 // These three fields are overwritten from the tree, and any values already on
@@ -151,7 +151,7 @@ namespace App.Billing
             {
                 // True when any selected id equals this tree test's id. An empty SelectedTestsId
                 // gives false.
-                return System.Linq.Enumerable.Any<int>((System.Collections.Generic.IEnumerable<int>)this.AdditionalCopies.SelectedTestsId, new System.Func<int, bool>(new ExpressOrderRequisitionForm.SelectedTestContext()
+                return System.Linq.Enumerable.Any<int>(AdditionalCopies.SelectedTestsId, new System.Func<int, bool>(new ExpressOrderRequisitionForm.SelectedTestContext()
                 {
                     SelectedTest = treeTest
                 }.MatchesSelectedId));
@@ -183,7 +183,7 @@ namespace App.Billing
             internal bool MatchesRequisitionTest(LIS.Forms.LorreDorIntegr.ViewModel.OrderRequisitionTestInfo testInfo)
             {
                 // Compares testInfo.TestId with the DTO's own Id, not with its TestId.
-                return testInfo.TestId == ((MIVITIX.Core.DataTransferObjects.LISDTO)this.RequisitionTestDto).Id;
+                return testInfo.TestId == RequisitionTestDto.Id;
             }
         }
 
@@ -256,11 +256,11 @@ namespace App.Billing
                     // The models are cast to BaseHistory and copied into a new list, because
                     // SetInfo takes the base type. Column names are set before the rows, and
                     // Initialize runs last.
-                    this.Owner.backWithHistory.SetColumnNames(dictionary).SetInfo(System.Linq.Enumerable.ToList<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(System.Linq.Enumerable.Cast<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>((System.Collections.IEnumerable)this.RequisitionHistory))).Initialize();
-                    ((Control)this.Owner.backWithHistory).Enabled = true;
+                    this.Owner.backWithHistory.SetColumnNames(dictionary).SetInfo(System.Linq.Enumerable.ToList<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(System.Linq.Enumerable.Cast<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(RequisitionHistory))).Initialize();
+                    Owner.backWithHistory.Enabled = true;
                 }
                 else
-                    ((Control)this.Owner.backWithHistory).Enabled = false;
+                    Owner.backWithHistory.Enabled = false;
             }
         }
 
@@ -302,7 +302,7 @@ namespace App.Billing
 
             internal bool MatchesReferenceLab(MIVITIX.Core.DataTransferObjects.Vendors.ReferenceLabs.TestReferenceLabDTO testReferenceLab)
             {
-                if (testReferenceLab.TestId == ((MIVITIX.Core.DataTransferObjects.LISDTO)this.TestOrder).Id)
+                if (testReferenceLab.TestId == TestOrder.Id)
                 {
                     int referenceLaboratoryId = testReferenceLab.ReferenceLaboratoryId;
                     int? referenceLabId = this.TestOrder.ReferenceLabId;
@@ -326,7 +326,7 @@ namespace App.Billing
             internal bool ContainsTestId(MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestOrderRequisitionDTO test)
             {
                 // Membership by the test's Id. A null TestIds throws.
-                return this.TestIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)test).Id);
+                return this.TestIds.Contains(test.Id);
             }
         }
 
@@ -345,7 +345,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsAllowedTest(MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestOrderRequisitionDTO test)
             {
-                if (this.AllowedTestIds.Contains<int>(((MIVITIX.Core.DataTransferObjects.LISDTO)test).Id))
+                if (this.AllowedTestIds.Contains<int>(test.Id))
                 {
                     if (test.Type != MIVITIX.Core.Shared.Enums.TestType.Cultivo_bac)
                     {
@@ -367,7 +367,7 @@ namespace App.Billing
 
             internal bool IsAllowedTestId(MIVITIX.Core.DataTransferObjects.OrderEntry.Tests.TestOrderRequisitionDTO test)
             {
-                return this.AllowedIds.Contains<int>(((MIVITIX.Core.DataTransferObjects.LISDTO)test).Id);
+                return this.AllowedIds.Contains<int>(test.Id);
             }
         }
 
@@ -393,7 +393,7 @@ namespace App.Billing
                 // A group qualifies only if it holds a selected test and its specimen type has a
                 // non-empty name. A missing specimen type, a null name or an empty name all give
                 // false.
-                if (System.Linq.Enumerable.Any<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>((System.Collections.Generic.IEnumerable<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>)tests, testFilter))
+                if (System.Linq.Enumerable.Any<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>(tests, testFilter))
                 {
                     string name = labelTestGroup.SpecimenType?.Name;
                     if (name != null)
@@ -404,7 +404,7 @@ namespace App.Billing
 
             internal bool IsGroupTest(MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test test)
             {
-                return this.GroupTestIds.Contains(((MIVITIX.Core.Domain.Data.Entities.LISEntity)test).Id);
+                return this.GroupTestIds.Contains(test.Id);
             }
         }
 
@@ -432,19 +432,19 @@ namespace App.Billing
                 {                    
                     testFilter = this.TestFilter = new System.Func<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, bool>(this.IsInTestIds);
                 }
-                return System.Linq.Enumerable.Any<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>((System.Collections.Generic.IEnumerable<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>)tests, testFilter);
+                return System.Linq.Enumerable.Any<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>(tests, testFilter);
             }
 
             internal bool IsInTestIds(MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test test)
             {
-                return this.TestIds.Contains(((MIVITIX.Core.Domain.Data.Entities.LISEntity)test).Id);
+                return this.TestIds.Contains(test.Id);
             }
 
             internal MIVITIX.Core.DataTransferObjects.Common.Labels.LabelDTO ToLabelDto(MIVITIX.Core.Domain.Data.Entities.Common.Labels.LabelTestGroup labelTestGroup)
             {
                 MIVITIX.Core.DataTransferObjects.Common.Labels.LabelDTO labelDto = new MIVITIX.Core.DataTransferObjects.Common.Labels.LabelDTO()
                 {
-                    Id = ((MIVITIX.Core.Domain.Data.Entities.LISEntity)labelTestGroup).Id,
+                    Id = labelTestGroup.Id,
                     Name = labelTestGroup.Name
                 };
                 MIVITIX.Core.DataTransferObjects.Common.Labels.LabelDTO labelDtolabel = labelDto;
@@ -462,18 +462,18 @@ namespace App.Billing
                 }
                 labelDtolabel.NumberOfLabels = num;
                 // With no label format the XML content is an empty string, never null.
-                labelDto.FormatXmlContent = (object)labelTestGroup.LabelFormat != null ? labelTestGroup.LabelFormat.XmlContent : string.Empty;
+                labelDto.FormatXmlContent = labelTestGroup.LabelFormat != null ? labelTestGroup.LabelFormat.XmlContent : string.Empty;
                 // Only tests whose ids are in TestIds go onto the label. Both delegates are
                 // created on first use and reused on later calls. The mapping delegate is shared
                 // through DelegateCache, not held per instance.
-                labelDto.Tests = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(System.Linq.Enumerable.Select<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(System.Linq.Enumerable.Where<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>((System.Collections.Generic.IEnumerable<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>)labelTestGroup.Tests, this.LabelTestFilter ?? (this.LabelTestFilter = new System.Func<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, bool>(this.IsTestInIds))), DelegateCache.TestToLabelGroupDto ?? (DelegateCache.TestToLabelGroupDto = new System.Func<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(DelegateCache.Instance.ToTestLabelTestGroupDto))));
-                ((MIVITIX.Core.DataTransferObjects.LISDTO)labelDto).Active = ((MIVITIX.Core.Domain.Data.Entities.LISEntity)labelTestGroup).Active;
+                labelDto.Tests = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(System.Linq.Enumerable.Select<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(System.Linq.Enumerable.Where<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test>(labelTestGroup.Tests, this.LabelTestFilter ?? (this.LabelTestFilter = new System.Func<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, bool>(this.IsTestInIds))), DelegateCache.TestToLabelGroupDto ?? (DelegateCache.TestToLabelGroupDto = new System.Func<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test, MIVITIX.Core.DataTransferObjects.Common.Labels.TestLabelTestGroupDTO>(DelegateCache.Instance.ToTestLabelTestGroupDto))));
+                labelDto.Active = labelTestGroup.Active;
                 return labelDto;
             }
 
             internal bool IsTestInIds(MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.Test test)
             {
-                return this.TestIds.Contains(((MIVITIX.Core.Domain.Data.Entities.LISEntity)test).Id);
+                return this.TestIds.Contains(test.Id);
             }
         }
 

@@ -83,8 +83,8 @@ namespace App.Billing
                             Resources.SeeBtn,
                             Resources.ContinueBtn,
                             Resources.CancelButton,
-                            (Action<IEnumerable<int>>)null,
-                            (IEnumerable<int>)null,
+                            null,
+                            null,
                             SwitchState.Off))
                         {
                             DialogResult result = duplicateDialog.ShowOwnedDialog(this);

@@ -175,8 +175,8 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).BeginInit();
             ((System.ComponentModel.ISupportInitialize)HeaderPanel).BeginInit();
             SuspendLayout();
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
+            HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Size = new System.Drawing.Size(548, 4);
             // 
             // clientsGrid

@@ -46,7 +46,7 @@ namespace App.Billing
             {
                 // The cast selects the GetActives defined on IService of FindingDTO; the interface
                 // variable alone is used here only through that contract.
-                return ((MIVITIX.Core.BusinessLogic.Interfaces.IService<MIVITIX.Core.DataTransferObjects.Results.Microbiology.FindingDTO>)service).GetActives().ToList();
+                return service.GetActives().ToList();
             }
         }
 

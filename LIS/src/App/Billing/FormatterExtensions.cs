@@ -148,7 +148,7 @@ namespace App.Billing
                     {
                         // The fallback formatter receives the whole entity, so it can combine
                         // several fields. Only a null entity is handled before it is called.
-                        return (object)entity == null ? string.Empty : fallbackFormatter(entity);
+                        return entity == null ? string.Empty : fallbackFormatter(entity);
                     }
                     catch (NullReferenceException ex)
                     {

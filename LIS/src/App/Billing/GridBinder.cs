@@ -135,7 +135,7 @@ namespace App.Billing
 
         private void OnInvalidValueException(object sender, InvalidValueExceptionEventArgs e)
         {
-            MessageDialogs.ShowMessage(e.ErrorText, ReviewStage.Submitted, MessageBoxButtons.OK, e.WindowCaption, (Form)null);
+            MessageDialogs.ShowMessage(e.ErrorText, ReviewStage.Submitted, MessageBoxButtons.OK, e.WindowCaption, null);
         }
 
         private void EntityInstantFeedbackSource_DismissQueryable(object sender, GetQueryableEventArgs e)

@@ -382,7 +382,7 @@ namespace App.Billing
         {
             // The replacement is run on the UI thread, and the returned task completes after
             // the refresh.
-            Task task = Task.Run(() => gridControl.Invoke((Action)(() =>
+            Task task = Task.Run(() => gridControl.Invoke(() =>
             {
                 foreach (TEntity o2 in entities.Cast<TEntity>().ToList())
                 {
@@ -395,7 +395,7 @@ namespace App.Billing
                 }
 
                 RefreshDataSource();
-            })));
+            }));
             return task;
         }
 

@@ -175,7 +175,7 @@ namespace App.Billing
 
         private void PopulateOrderPriorities()
         {
-            ((RepositoryItemTextEdit)this.orderPriorityList.Properties).CharacterCasing = CharacterCasing.Upper;
+            orderPriorityList.Properties.CharacterCasing = CharacterCasing.Upper;
             // create collection with Enum items
             foreach (OrderPriority _current in Enum.GetValues(typeof(OrderPriority)))
                 this.orderPriorityList.Properties.Items.Add(new CheckedListBoxItem(EnumHelper.ValueToString(_current)));

@@ -707,7 +707,7 @@ namespace App.Billing
             selectionCountHandler?.Invoke(selectedRowsCount);
             OnRowSelected(new RowselectedEventArgs(columnBuilder.GetLookUpEditors(),
                 selectedRowsCount,
-                (IEnumerable<LISDTO>)selectedRowsCol));
+                selectedRowsCol));
             int selectedRowHandle = 1 == selectedRowsCount ? gridView.GetSelectedRows().SingleOrDefault() : -1;
             selectedRowIndex = selectedRowHandle;
             isRowSelected = selectedRowsCount >= 1;

@@ -51,13 +51,13 @@ namespace App.Billing
                 {
                     // Applies the grid's active filter criteria on top of the base query, so the
                     // ids returned match what the user currently sees after column filtering.
-                    var source = BuildQuery().AppendWhere(converter, ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).ActiveFilterCriteria);
+                    var source = BuildQuery().AppendWhere(converter, GridView.ActiveFilterCriteria);
 
 
                     // When the view has no sort column the ids are returned unordered. Only the
                     // first sort column is honoured, so a secondary sort in the grid is not
                     // reflected in the order of the returned ids.
-                    var sortInfo = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SortInfo;
+                    var sortInfo = GridView.SortInfo;
                     var sorted = (IQueryable<TDto>)source;
                     if (sortInfo.Count > 0)
                     {
@@ -110,18 +110,18 @@ namespace App.Billing
             set
             {
                 IsSelectingRow = value;
-                ((DevExpress.XtraGrid.Views.Base.BaseView)GridView).BeginUpdate();
+                GridView.BeginUpdate();
                 // Leaving selection mode clears any existing selection so no stale rows stay
                 // marked once the focus highlight is switched off.
                 if (!IsSelectingRow)
-                    ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).ClearSelection();
+                    GridView.ClearSelection();
                 // The focus rectangle and the focused or hidden-selection appearance are shown
                 // only in selection mode; these changes sit between BeginUpdate and EndUpdate so
                 // the view repaints once.
                 GridView.FocusRectStyle = IsSelectingRow ? DrawFocusRectStyle.RowFullFocus : DrawFocusRectStyle.None;
                 GridView.OptionsSelection.EnableAppearanceFocusedRow = IsSelectingRow;
                 GridView.OptionsSelection.EnableAppearanceHideSelection = IsSelectingRow;
-                ((DevExpress.XtraGrid.Views.Base.BaseView)GridView).EndUpdate();
+                GridView.EndUpdate();
             }
         }
 
@@ -146,7 +146,7 @@ namespace App.Billing
 
             // مالتی سلکت انجام شود که بعد تسک ردیف های انتخاب شده را انجام دهیم 
             GridView.OptionsSelection.MultiSelect = true;
-            ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).AsyncCompleted += HandleRefresh;
+            GridView.AsyncCompleted += HandleRefresh;
             // Load is hooked so the data-changed handling runs once when the grid control is first
             // loaded.
             GridControl.Load += HandleDataChanged;
@@ -239,7 +239,7 @@ namespace App.Billing
                 return;
             }
 
-            ((DevExpress.XtraGrid.Views.Base.BaseView)GridView).RefreshData();
+            GridView.RefreshData();
             GridControl.EndUpdate();
         }
 
@@ -253,7 +253,7 @@ namespace App.Billing
         public void SetStatus(MIVITIX.Core.BusinessLogic.Enums.EntityStatus status)
         {
             // Grids without a Status column are left unfiltered.
-            var colStatus = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns["Status"];
+            var colStatus = GridView.Columns["Status"];
             if (colStatus == null)
                 return;
             string filterValue = "";
@@ -287,28 +287,28 @@ namespace App.Billing
         {
             // The default sort is added to any sort already on the view rather than replacing it.
             if (DefaultSortInfo != null && System.Linq.Enumerable.Any(DefaultSortInfo))
-                ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SortInfo.AddRange(DefaultSortInfo.ToArray());
+                GridView.SortInfo.AddRange(DefaultSortInfo.ToArray());
             else
                 CollapseAll();
         }
 
         public void CollapseAll()
         {
-            var column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[ResourceStrings.GetString2(82514)];
+            var column = GridView.Columns[ResourceStrings.GetString2(82514)];
             if (column == null)
             {
                 // When the id column is missing it is added first; if it still cannot be found
                 // afterwards the method returns without sorting.
                 System.Linq.Expressions.Expression<System.Func<TDto, int>> property = x => x.Id;
                 this.AddColumn(property, b => b.WithCaption(ResourceStrings.GetString2(82514)), null, null, null, null);
-                column = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).Columns[ResourceStrings.GetString2(82514)];
+                column = GridView.Columns[ResourceStrings.GetString2(82514)];
                 if (column == null)
                     return;
             }
             // The id column is ungrouped before being added as a sort column, so it sorts rows
             // rather than grouping them.
             column.GroupIndex = -1;
-            var sort = ((DevExpress.XtraGrid.Views.Base.ColumnView)GridView).SortInfo.Add(column, column.SortOrder);
+            var sort = GridView.SortInfo.Add(column, column.SortOrder);
         }
 
         public event System.EventHandler<LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs> RowSelected;

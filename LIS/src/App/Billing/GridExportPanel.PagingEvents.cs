@@ -113,13 +113,13 @@ namespace App.Billing
 
         public event CustomFilterDialogEventHandler GridCustomFilterDialog
         {
-            add => ((ColumnView)gridView).CustomFilterDialog += value;
-            remove => ((ColumnView)gridView).CustomFilterDialog -= value;
+            add => gridView.CustomFilterDialog += value;
+            remove => gridView.CustomFilterDialog -= value;
         }
         public event FilterPopupCheckedListBoxEventHandler GridFilterPopupCheckedList
         {
-            add => ((ColumnView)gridView).ShowFilterPopupCheckedListBox += value;
-            remove => ((ColumnView)gridView).ShowFilterPopupCheckedListBox -= value;
+            add => gridView.ShowFilterPopupCheckedListBox += value;
+            remove => gridView.ShowFilterPopupCheckedListBox -= value;
         }
         public event CustomRowCellEditEventHandler GridCustomRowCellEdit
         {
@@ -295,7 +295,7 @@ namespace App.Billing
         {
             // A selection that includes the invalid row handle raises nothing at all, not even an
             // empty list.
-            if (((ColumnView)gridView).GetSelectedRows().Contains(DevExpress.XtraGrid.GridControl.InvalidRowHandle))
+            if (gridView.GetSelectedRows().Contains(DevExpress.XtraGrid.GridControl.InvalidRowHandle))
             {
                 return;
             }

@@ -390,9 +390,9 @@ namespace App.Billing
                 {
                     // Handles are boxed into the ArrayList; the containment check keeps each
                     // handle once.
-                    if (!childRows.Contains((int)rh))
+                    if (!childRows.Contains(rh))
                     {
-                        var index = childRows.Add((int)rh);
+                        var index = childRows.Add(rh);
                     }
                 }
             }

@@ -119,7 +119,7 @@ namespace App.Billing
                 // Every factory runs on each search, in the order added, and each result is mapped
                 // before the whole set goes to the grid together.
                 var list = filters.Select(factory => factory())
-                    .Select(filter => LISMapper.Instance.Mapper.Map<Expression<Func<TDto, bool>>>((object)filter))
+                    .Select(filter => LISMapper.Instance.Mapper.Map<Expression<Func<TDto, bool>>>(filter))
                     .ToList();
                 gridEditor.SetFilter(list.ToArray());
             }

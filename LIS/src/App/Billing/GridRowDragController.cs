@@ -196,7 +196,7 @@ namespace App.Billing
         private void OnDragDrop(object sender, DevExpress.Utils.DragDrop.DragDropEventArgs e)
         {
             var view = e.Target as DevExpress.XtraGrid.Views.Grid.GridView;
-            var sourceView = (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Source as DevExpress.XtraGrid.Views.Grid.GridView;
+            var sourceView = e.Source as DevExpress.XtraGrid.Views.Grid.GridView;
 
             this.CurrentScrollDirection = ScrollDirection.None;
 
@@ -229,7 +229,7 @@ namespace App.Billing
         /// </param>
         private void OnDragOver(object sender, DevExpress.Utils.DragDrop.DragOverEventArgs e)
         {
-            var view = (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Target as DevExpress.XtraGrid.Views.Grid.GridView;
+            var view = e.Target as DevExpress.XtraGrid.Views.Grid.GridView;
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo viewInfo;
 
             // An empty grid has no row to insert next to, so the whole rows area is shown as the
@@ -237,15 +237,15 @@ namespace App.Billing
             if (view.RowCount > 0)
             {
                 // Only the first dragged handle is compared with the row under the cursor.
-                var dragRowHandle = ((e as DevExpress.Utils.DragDrop.DXDragEventArgs).Data as int[])[0];
-                var targetRowHandle = view.CalcHitInfo(view.GridControl.PointToClient(new System.Drawing.Point((e as DevExpress.Utils.DragDrop.DXDragEventArgs).Location.X, (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Location.Y)));
+                var dragRowHandle = (e.Data as int[])[0];
+                var targetRowHandle = view.CalcHitInfo(view.GridControl.PointToClient(new System.Drawing.Point(e.Location.X, e.Location.Y)));
 
                 // While the cursor is over another row, scrolling follows the edge band. Over the
                 // dragged row itself, scrolling stops. Outside any row, the direction is left
                 // unchanged.
                 if (targetRowHandle.InRow && targetRowHandle.RowHandle != dragRowHandle)
                 {
-                    this.CurrentScrollDirection = this.GetScrollDirection(GetViewInfo(view), view.GridControl.PointToClient(new System.Drawing.Point((e as DevExpress.Utils.DragDrop.DXDragEventArgs).Location.X, (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Location.Y)));
+                    this.CurrentScrollDirection = this.GetScrollDirection(GetViewInfo(view), view.GridControl.PointToClient(new System.Drawing.Point(e.Location.X, e.Location.Y)));
                 }
                 else if (targetRowHandle.InRow)
                 {
@@ -261,13 +261,13 @@ namespace App.Billing
 
                 e.InsertType = args.InsertType;
                 e.InsertIndicatorLocation = args.InsertIndicatorLocation;
-                (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Action = args.Action;
+                e.Action = args.Action;
                 Cursor.Current = args.Cursor;
-                (args as DevExpress.XtraGrid.Views.Grid.DragGridEventArgs).Handled = true;
+                args.Handled = true;
             }
             else
             {
-                viewInfo = ((e as DevExpress.Utils.DragDrop.DXDragEventArgs).Target as DevExpress.XtraGrid.Views.Grid.GridView).GetViewInfo() as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo;
+                viewInfo = (e.Target as DevExpress.XtraGrid.Views.Grid.GridView).GetViewInfo() as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo;
                 Cursor.Current = Cursors.Cross;
                 e.InsertType = DevExpress.Utils.DragDrop.InsertType.AsChildNode;
                 // The indicator height excludes the column header and group panel, so it covers
@@ -275,8 +275,8 @@ namespace App.Billing
                 e.InsertIndicatorSize = new System.Drawing.Size(viewInfo.Bounds.Width, viewInfo.Bounds.Height - viewInfo.ViewRects.ColumnPanelActual.Height - viewInfo.ViewRects.GroupPanel.Height);
                 // The indicator location is in screen coordinates, so the client point is
                 // converted with PointToScreen.
-                e.InsertIndicatorLocation = ((e as DevExpress.Utils.DragDrop.DXDragEventArgs).Target as DevExpress.XtraGrid.Views.Grid.GridView).GridControl.PointToScreen(new System.Drawing.Point(viewInfo.Bounds.X, viewInfo.Bounds.Y + viewInfo.ViewRects.ColumnPanelActual.Height + viewInfo.ViewRects.GroupPanel.Height));
-                (e as DevExpress.Utils.DragDrop.DXDefaultEventArgs).Handled = true;
+                e.InsertIndicatorLocation = (e.Target as DevExpress.XtraGrid.Views.Grid.GridView).GridControl.PointToScreen(new System.Drawing.Point(viewInfo.Bounds.X, viewInfo.Bounds.Y + viewInfo.ViewRects.ColumnPanelActual.Height + viewInfo.ViewRects.GroupPanel.Height));
+                e.Handled = true;
             }
         }
 
@@ -289,14 +289,14 @@ namespace App.Billing
         private void MoveRows(DevExpress.Utils.DragDrop.DragDropEventArgs e)
         {
             var view = e.Target as DevExpress.XtraGrid.Views.Grid.GridView;
-            var sourceView = (e as DevExpress.Utils.DragDrop.DXDragEventArgs).Source as DevExpress.XtraGrid.Views.Grid.GridView;
+            var sourceView = e.Source as DevExpress.XtraGrid.Views.Grid.GridView;
             // The grid's data source must be a DataTable. Row handles are mapped to table indexes
             // through GetDataSourceRowIndex, so this still works when the grid is sorted or
             // filtered.
             var dt = sourceView.GridControl.DataSource as System.Data.DataTable;
             var p = view.GridControl.PointToClient(System.Windows.Forms.Cursor.Position);
             var h = view.CalcHitInfo(p);
-            var indexes = (e as DevExpress.Utils.DragDrop.DXDragEventArgs).GetData<int[]>();
+            var indexes = e.GetData<int[]>();
             var rowHandle = h.RowHandle;
             var targetSourceRowIndex = view.GetDataSourceRowIndex(rowHandle);
             var list = new System.Collections.Generic.List<DataRow>();
@@ -375,7 +375,7 @@ namespace App.Billing
             // necessarily one of the moved rows.
             view.FocusedRowHandle = rowHandle;
             view.SelectRow(rowHandle);
-            (e as DevExpress.Utils.DragDrop.DXDefaultEventArgs).Handled = true;
+            e.Handled = true;
         }
 
         /// <summary>

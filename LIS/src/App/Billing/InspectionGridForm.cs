@@ -255,7 +255,7 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
             this.SuspendLayout();
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(800, 4);
             // 

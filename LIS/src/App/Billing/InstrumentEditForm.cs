@@ -479,15 +479,15 @@ namespace App.Billing
             this.panelControl4 = new DevExpress.XtraEditors.PanelControl();
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
             ((System.ComponentModel.ISupportInitialize)(this.topPanel)).BeginInit();
-            ((System.Windows.Forms.Control)(this.topPanel)).SuspendLayout();
+            this.topPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridPanel)).BeginInit();
-            ((System.Windows.Forms.Control)(this.gridPanel)).SuspendLayout();
+            this.gridPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.rightPanel)).BeginInit();
-            ((System.Windows.Forms.Control)(this.rightPanel)).SuspendLayout();
+            this.rightPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.toolbarPanel)).BeginInit();
-            ((System.Windows.Forms.Control)(this.toolbarPanel)).SuspendLayout();
+            this.toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).BeginInit();
-            ((System.Windows.Forms.Control)(this.statusPanel)).SuspendLayout();
+            this.statusPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
@@ -508,61 +508,61 @@ namespace App.Billing
             // 
             // topPanel
             // 
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this.panelControl3);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblFileId);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtComments);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._cbDepartmentId);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._cbLocationId);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._cboVersionToLoad);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblMethodology);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtQuantityResult);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblLocation);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblDepartment);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtSerialNumber);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtModel);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtName);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._txtCode);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblSerialNumber);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblModel);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblScanner);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.Add(this._lblVersionToLoad);
-            ((System.Windows.Forms.Control)(this.topPanel)).Size = new System.Drawing.Size(795, 275);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblVersionToLoad, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblScanner, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblModel, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblSerialNumber, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtCode, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtName, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtModel, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtSerialNumber, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex((System.Windows.Forms.Control)(this.rightPanel), 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblDepartment, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblLocation, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtQuantityResult, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblMethodology, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._cboVersionToLoad, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._cbLocationId, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._cbDepartmentId, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._txtComments, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this._lblFileId, 0);
-            ((System.Windows.Forms.Control)(this.topPanel)).Controls.SetChildIndex(this.panelControl3, 0);
+            this.topPanel.Controls.Add(this.panelControl3);
+            this.topPanel.Controls.Add(this._lblFileId);
+            this.topPanel.Controls.Add(this._txtComments);
+            this.topPanel.Controls.Add(this._cbDepartmentId);
+            this.topPanel.Controls.Add(this._cbLocationId);
+            this.topPanel.Controls.Add(this._cboVersionToLoad);
+            this.topPanel.Controls.Add(this._lblMethodology);
+            this.topPanel.Controls.Add(this._txtQuantityResult);
+            this.topPanel.Controls.Add(this._lblLocation);
+            this.topPanel.Controls.Add(this._lblDepartment);
+            this.topPanel.Controls.Add(this._txtSerialNumber);
+            this.topPanel.Controls.Add(this._txtModel);
+            this.topPanel.Controls.Add(this._txtName);
+            this.topPanel.Controls.Add(this._txtCode);
+            this.topPanel.Controls.Add(this._lblSerialNumber);
+            this.topPanel.Controls.Add(this._lblModel);
+            this.topPanel.Controls.Add(this._lblScanner);
+            this.topPanel.Controls.Add(this._lblVersionToLoad);
+            this.topPanel.Size = new System.Drawing.Size(795, 275);
+            this.topPanel.Controls.SetChildIndex(this._lblVersionToLoad, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblScanner, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblModel, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblSerialNumber, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtCode, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtName, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtModel, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtSerialNumber, 0);
+            this.topPanel.Controls.SetChildIndex(this.rightPanel, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblDepartment, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblLocation, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtQuantityResult, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblMethodology, 0);
+            this.topPanel.Controls.SetChildIndex(this._cboVersionToLoad, 0);
+            this.topPanel.Controls.SetChildIndex(this._cbLocationId, 0);
+            this.topPanel.Controls.SetChildIndex(this._cbDepartmentId, 0);
+            this.topPanel.Controls.SetChildIndex(this._txtComments, 0);
+            this.topPanel.Controls.SetChildIndex(this._lblFileId, 0);
+            this.topPanel.Controls.SetChildIndex(this.panelControl3, 0);
             // 
             // gridPanel
             // 
-            ((DevExpress.XtraEditors.XtraScrollableControl)(this.gridPanel)).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            ((DevExpress.XtraEditors.XtraScrollableControl)(this.gridPanel)).Appearance.Options.UseBackColor = true;
-            ((DevExpress.XtraEditors.XtraScrollableControl)(this.gridPanel)).Appearance.Options.UseBorderColor = true;
-            ((System.Windows.Forms.Control)(this.gridPanel)).Location = new System.Drawing.Point(0, 279);
-            ((System.Windows.Forms.Control)(this.gridPanel)).Size = new System.Drawing.Size(795, 327);
+            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
+            this.gridPanel.Appearance.Options.UseBackColor = true;
+            this.gridPanel.Appearance.Options.UseBorderColor = true;
+            this.gridPanel.Location = new System.Drawing.Point(0, 279);
+            this.gridPanel.Size = new System.Drawing.Size(795, 327);
             // 
             // rightPanel
             // 
-            ((System.Windows.Forms.Control)(this.rightPanel)).Location = new System.Drawing.Point(716, 0);
-            ((System.Windows.Forms.Control)(this.rightPanel)).Size = new System.Drawing.Size(79, 275);
+            this.rightPanel.Location = new System.Drawing.Point(716, 0);
+            this.rightPanel.Size = new System.Drawing.Size(79, 275);
             // 
             // statusPanel
             // 
-            ((System.Windows.Forms.Control)(this.statusPanel)).Size = new System.Drawing.Size(79, 122);
+            this.statusPanel.Size = new System.Drawing.Size(79, 122);
             // 
             // commandBar
             // 
@@ -572,173 +572,173 @@ namespace App.Billing
             // reportGrid
             // 
             this.reportGrid.AutoSizeColumns = true;
-            ((System.Windows.Forms.Control)(this.reportGrid)).Size = new System.Drawing.Size(795, 323);
+            this.reportGrid.Size = new System.Drawing.Size(795, 323);
             this.reportGrid.ShowFooter = true;
             // 
             // HeaderPanel
             // 
-            ((DevExpress.XtraEditors.XtraScrollableControl)(this.HeaderPanel)).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            ((DevExpress.XtraEditors.XtraScrollableControl)(this.HeaderPanel)).Appearance.Options.UseBackColor = true;
-            ((System.Windows.Forms.Control)(this.HeaderPanel)).Size = new System.Drawing.Size(795, 4);
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
+            this.HeaderPanel.Appearance.Options.UseBackColor = true;
+            this.HeaderPanel.Size = new System.Drawing.Size(795, 4);
             // 
             // _lblVersionToLoad
             // 
             this._lblVersionToLoad.Appearance.FontSizeDelta = 1;
             this._lblVersionToLoad.Appearance.Options.UseFont = true;
             this._lblVersionToLoad.LabelText = ResourceStrings.GetString2(160893);
-            ((System.Windows.Forms.Control)(this._lblVersionToLoad)).Location = new System.Drawing.Point(15, 17);
-            ((System.Windows.Forms.Control)(this._lblVersionToLoad)).Name = ResourceStrings.GetString2(158997);
+            this._lblVersionToLoad.Location = new System.Drawing.Point(15, 17);
+            this._lblVersionToLoad.Name = ResourceStrings.GetString2(158997);
             this._lblVersionToLoad.BadgeVisible = true;
-            ((System.Windows.Forms.Control)(this._lblVersionToLoad)).Size = new System.Drawing.Size(52, 22);
-            ((System.Windows.Forms.Control)(this._lblVersionToLoad)).TabIndex = 25;
-            ((System.Windows.Forms.Control)(this._lblVersionToLoad)).TabStop = false;
+            this._lblVersionToLoad.Size = new System.Drawing.Size(52, 22);
+            this._lblVersionToLoad.TabIndex = 25;
+            this._lblVersionToLoad.TabStop = false;
             // 
             // _lblScanner
             // 
             this._lblScanner.Appearance.FontSizeDelta = 1;
             this._lblScanner.Appearance.Options.UseFont = true;
             this._lblScanner.LabelText = ResourceStrings.GetString2(160931);
-            ((System.Windows.Forms.Control)(this._lblScanner)).Location = new System.Drawing.Point(301, 17);
-            ((System.Windows.Forms.Control)(this._lblScanner)).Name = ResourceStrings.GetString2(158894);
+            this._lblScanner.Location = new System.Drawing.Point(301, 17);
+            this._lblScanner.Name = ResourceStrings.GetString2(158894);
             this._lblScanner.BadgeVisible = true;
-            ((System.Windows.Forms.Control)(this._lblScanner)).Size = new System.Drawing.Size(78, 24);
-            ((System.Windows.Forms.Control)(this._lblScanner)).TabIndex = 26;
-            ((System.Windows.Forms.Control)(this._lblScanner)).TabStop = false;
+            this._lblScanner.Size = new System.Drawing.Size(78, 24);
+            this._lblScanner.TabIndex = 26;
+            this._lblScanner.TabStop = false;
             // 
             // _lblModel
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblModel.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblModel.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblModel)).Location = new System.Drawing.Point(15, 42);
-            ((System.Windows.Forms.Control)(this._lblModel)).Name = ResourceStrings.GetString2(160096);
-            ((System.Windows.Forms.Control)(this._lblModel)).Size = new System.Drawing.Size(32, 14);
-            ((System.Windows.Forms.Control)(this._lblModel)).TabIndex = 27;
-            ((System.Windows.Forms.Control)(this._lblModel)).Text = ResourceStrings.GetString2(291654);
+            _lblModel.Appearance.FontSizeDelta = 1;
+            _lblModel.Appearance.Options.UseFont = true;
+            this._lblModel.Location = new System.Drawing.Point(15, 42);
+            this._lblModel.Name = ResourceStrings.GetString2(160096);
+            this._lblModel.Size = new System.Drawing.Size(32, 14);
+            this._lblModel.TabIndex = 27;
+            this._lblModel.Text = ResourceStrings.GetString2(291654);
             // 
             // _lblSerialNumber
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblSerialNumber.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblSerialNumber.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblSerialNumber)).Location = new System.Drawing.Point(301, 42);
-            ((System.Windows.Forms.Control)(this._lblSerialNumber)).Name = ResourceStrings.GetString2(160634);
-            ((System.Windows.Forms.Control)(this._lblSerialNumber)).Size = new System.Drawing.Size(75, 14);
-            ((System.Windows.Forms.Control)(this._lblSerialNumber)).TabIndex = 28;
-            ((System.Windows.Forms.Control)(this._lblSerialNumber)).Text = ResourceStrings.GetString2(291665);
+            _lblSerialNumber.Appearance.FontSizeDelta = 1;
+            _lblSerialNumber.Appearance.Options.UseFont = true;
+            this._lblSerialNumber.Location = new System.Drawing.Point(301, 42);
+            this._lblSerialNumber.Name = ResourceStrings.GetString2(160634);
+            this._lblSerialNumber.Size = new System.Drawing.Size(75, 14);
+            this._lblSerialNumber.TabIndex = 28;
+            this._lblSerialNumber.Text = ResourceStrings.GetString2(291665);
             // 
             // _txtCode
             // 
             this._txtCode.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
-            ((System.Windows.Forms.Control)(this._txtCode)).Location = new System.Drawing.Point(104, 14);
-            ((System.Windows.Forms.Control)(this._txtCode)).Name = ResourceStrings.GetString2(183360);
+            this._txtCode.Location = new System.Drawing.Point(104, 14);
+            this._txtCode.Name = ResourceStrings.GetString2(183360);
             this._txtCode.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this._txtCode.SaveLiteral = true;
-            ((System.Windows.Forms.Control)(this._txtCode)).Size = new System.Drawing.Size(180, 20);
-            ((System.Windows.Forms.Control)(this._txtCode)).TabIndex = 0;
+            this._txtCode.Size = new System.Drawing.Size(180, 20);
+            this._txtCode.TabIndex = 0;
             // 
             // _txtName
             // 
             this._txtName.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
-            ((System.Windows.Forms.Control)(this._txtName)).Location = new System.Drawing.Point(385, 14);
-            ((System.Windows.Forms.Control)(this._txtName)).Name = ResourceStrings.GetString2(163924);
+            this._txtName.Location = new System.Drawing.Point(385, 14);
+            this._txtName.Name = ResourceStrings.GetString2(163924);
             this._txtName.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this._txtName.SaveLiteral = true;
-            ((System.Windows.Forms.Control)(this._txtName)).Size = new System.Drawing.Size(180, 20);
-            ((System.Windows.Forms.Control)(this._txtName)).TabIndex = 5;
+            this._txtName.Size = new System.Drawing.Size(180, 20);
+            this._txtName.TabIndex = 5;
             // 
             // _txtModel
             // 
             this._txtModel.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
-            ((System.Windows.Forms.Control)(this._txtModel)).Location = new System.Drawing.Point(104, 40);
-            ((System.Windows.Forms.Control)(this._txtModel)).Name = ResourceStrings.GetString2(291692);
+            this._txtModel.Location = new System.Drawing.Point(104, 40);
+            this._txtModel.Name = ResourceStrings.GetString2(291692);
             this._txtModel.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this._txtModel.SaveLiteral = true;
-            ((System.Windows.Forms.Control)(this._txtModel)).Size = new System.Drawing.Size(180, 20);
-            ((System.Windows.Forms.Control)(this._txtModel)).TabIndex = 1;
+            this._txtModel.Size = new System.Drawing.Size(180, 20);
+            this._txtModel.TabIndex = 1;
             // 
             // _txtSerialNumber
             // 
             this._txtSerialNumber.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
-            ((System.Windows.Forms.Control)(this._txtSerialNumber)).Location = new System.Drawing.Point(385, 40);
-            ((System.Windows.Forms.Control)(this._txtSerialNumber)).Name = ResourceStrings.GetString2(291709);
+            this._txtSerialNumber.Location = new System.Drawing.Point(385, 40);
+            this._txtSerialNumber.Name = ResourceStrings.GetString2(291709);
             this._txtSerialNumber.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this._txtSerialNumber.SaveLiteral = true;
-            ((System.Windows.Forms.Control)(this._txtSerialNumber)).Size = new System.Drawing.Size(180, 20);
-            ((System.Windows.Forms.Control)(this._txtSerialNumber)).TabIndex = 6;
+            this._txtSerialNumber.Size = new System.Drawing.Size(180, 20);
+            this._txtSerialNumber.TabIndex = 6;
             // 
             // _lblDepartment
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblDepartment.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblDepartment.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblDepartment)).Location = new System.Drawing.Point(301, 69);
-            ((System.Windows.Forms.Control)(this._lblDepartment)).Name = ResourceStrings.GetString2(187994);
-            ((System.Windows.Forms.Control)(this._lblDepartment)).Size = new System.Drawing.Size(66, 14);
-            ((System.Windows.Forms.Control)(this._lblDepartment)).TabIndex = 47;
-            ((System.Windows.Forms.Control)(this._lblDepartment)).Text = ResourceStrings.GetString2(285997);
+            _lblDepartment.Appearance.FontSizeDelta = 1;
+            _lblDepartment.Appearance.Options.UseFont = true;
+            this._lblDepartment.Location = new System.Drawing.Point(301, 69);
+            this._lblDepartment.Name = ResourceStrings.GetString2(187994);
+            this._lblDepartment.Size = new System.Drawing.Size(66, 14);
+            this._lblDepartment.TabIndex = 47;
+            this._lblDepartment.Text = ResourceStrings.GetString2(285997);
             // 
             // _lblLocation
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblLocation.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblLocation.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblLocation)).Location = new System.Drawing.Point(15, 69);
-            ((System.Windows.Forms.Control)(this._lblLocation)).Name = ResourceStrings.GetString2(193332);
-            ((System.Windows.Forms.Control)(this._lblLocation)).Size = new System.Drawing.Size(46, 14);
-            ((System.Windows.Forms.Control)(this._lblLocation)).TabIndex = 49;
-            ((System.Windows.Forms.Control)(this._lblLocation)).Text = ResourceStrings.GetString2(285918);
+            _lblLocation.Appearance.FontSizeDelta = 1;
+            _lblLocation.Appearance.Options.UseFont = true;
+            this._lblLocation.Location = new System.Drawing.Point(15, 69);
+            this._lblLocation.Name = ResourceStrings.GetString2(193332);
+            this._lblLocation.Size = new System.Drawing.Size(46, 14);
+            this._lblLocation.TabIndex = 49;
+            this._lblLocation.Text = ResourceStrings.GetString2(285918);
             // 
             // _txtQuantityResult
             // 
             this._txtQuantityResult.ButtonText = ResourceStrings.GetString2(128173);
-            ((System.Windows.Forms.Control)(this._txtQuantityResult)).Enabled = false;
-            ((System.Windows.Forms.Control)(this._txtQuantityResult)).Location = new System.Drawing.Point(589, 13);
-            ((System.Windows.Forms.Control)(this._txtQuantityResult)).Name = ResourceStrings.GetString2(245080);
+            this._txtQuantityResult.Enabled = false;
+            this._txtQuantityResult.Location = new System.Drawing.Point(589, 13);
+            this._txtQuantityResult.Name = ResourceStrings.GetString2(245080);
             this._txtQuantityResult.SelectedAmount = 0;
-            ((System.Windows.Forms.Control)(this._txtQuantityResult)).Size = new System.Drawing.Size(118, 28);
-            ((System.Windows.Forms.Control)(this._txtQuantityResult)).TabIndex = 8;
+            this._txtQuantityResult.Size = new System.Drawing.Size(118, 28);
+            this._txtQuantityResult.TabIndex = 8;
             this._txtQuantityResult.TotalAmount = 0;
             this._txtQuantityResult._buttonClickedEvent += new LIS.Express.Controls.Button.ExpressQuantityButton.ButtonClickedEvent(this._txtQuantityResult_ButtonClicked);
             // 
             // _txtMethodology
             // 
-            ((System.Windows.Forms.Control)(this._txtMethodology)).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)(this._txtMethodology)).Location = new System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)(this._txtMethodology)).Name = ResourceStrings.GetString2(291740);
-            ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)(this._txtMethodology.Properties)).CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            ((System.Windows.Forms.Control)(this._txtMethodology)).Size = new System.Drawing.Size(461, 112);
-            ((System.Windows.Forms.Control)(this._txtMethodology)).TabIndex = 0;
+            this._txtMethodology.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._txtMethodology.Location = new System.Drawing.Point(0, 0);
+            this._txtMethodology.Name = ResourceStrings.GetString2(291740);
+            _txtMethodology.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this._txtMethodology.Size = new System.Drawing.Size(461, 112);
+            this._txtMethodology.TabIndex = 0;
             // 
             // _lblMethodology
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblMethodology.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblMethodology.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblMethodology)).Location = new System.Drawing.Point(15, 97);
-            ((System.Windows.Forms.Control)(this._lblMethodology)).Name = ResourceStrings.GetString2(159249);
-            ((System.Windows.Forms.Control)(this._lblMethodology)).Size = new System.Drawing.Size(71, 14);
-            ((System.Windows.Forms.Control)(this._lblMethodology)).TabIndex = 53;
-            ((System.Windows.Forms.Control)(this._lblMethodology)).Text = ResourceStrings.GetString2(291769);
+            _lblMethodology.Appearance.FontSizeDelta = 1;
+            _lblMethodology.Appearance.Options.UseFont = true;
+            this._lblMethodology.Location = new System.Drawing.Point(15, 97);
+            this._lblMethodology.Name = ResourceStrings.GetString2(159249);
+            this._lblMethodology.Size = new System.Drawing.Size(71, 14);
+            this._lblMethodology.TabIndex = 53;
+            this._lblMethodology.Text = ResourceStrings.GetString2(291769);
             // 
             // _cboVersionToLoad
             // 
-            ((DevExpress.XtraEditors.BaseEdit)(this._cboVersionToLoad)).EditValue = ((short)(1));
-            ((System.Windows.Forms.Control)(this._cboVersionToLoad)).Location = new System.Drawing.Point(104, 242);
-            ((System.Windows.Forms.Control)(this._cboVersionToLoad)).Name = ResourceStrings.GetString2(291792);
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)(this._cboVersionToLoad.Properties)).BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this._cboVersionToLoad.EditValue = ((short)(1));
+            this._cboVersionToLoad.Location = new System.Drawing.Point(104, 242);
+            this._cboVersionToLoad.Name = ResourceStrings.GetString2(291792);
+            _cboVersionToLoad.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this._cboVersionToLoad.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(1), ResourceStrings.GetString2(291825)),
             new DevExpress.XtraEditors.Controls.RadioGroupItem((short)(2), ResourceStrings.GetString2(291856))});
-            ((System.Windows.Forms.Control)(this._cboVersionToLoad)).Size = new System.Drawing.Size(374, 30);
-            ((System.Windows.Forms.Control)(this._cboVersionToLoad)).TabIndex = 4;
+            this._cboVersionToLoad.Size = new System.Drawing.Size(374, 30);
+            this._cboVersionToLoad.TabIndex = 4;
             // 
             // _cbLocationId
             // 
             this._cbLocationId.DesignTimeElementType = null;
             this._cbLocationId.SelectedId = null;
             this._cbLocationId.IgnoredOnSearch = false;
-            ((System.Windows.Forms.Control)(this._cbLocationId)).Location = new System.Drawing.Point(104, 66);
-            ((System.Windows.Forms.Control)(this._cbLocationId)).MaximumSize = new System.Drawing.Size(1000, 24);
-            ((System.Windows.Forms.Control)(this._cbLocationId)).MinimumSize = new System.Drawing.Size(100, 24);
-            ((System.Windows.Forms.Control)(this._cbLocationId)).Name = ResourceStrings.GetString2(285935);
-            ((System.Windows.Forms.Control)(this._cbLocationId)).Size = new System.Drawing.Size(180, 24);
-            ((System.Windows.Forms.Control)(this._cbLocationId)).TabIndex = 2;
+            this._cbLocationId.Location = new System.Drawing.Point(104, 66);
+            this._cbLocationId.MaximumSize = new System.Drawing.Size(1000, 24);
+            this._cbLocationId.MinimumSize = new System.Drawing.Size(100, 24);
+            this._cbLocationId.Name = ResourceStrings.GetString2(285935);
+            this._cbLocationId.Size = new System.Drawing.Size(180, 24);
+            this._cbLocationId.TabIndex = 2;
             this._cbLocationId.ToolTipText = "";
             // 
             // _cbDepartmentId
@@ -746,43 +746,43 @@ namespace App.Billing
             this._cbDepartmentId.DesignTimeElementType = null;
             this._cbDepartmentId.SelectedId = null;
             this._cbDepartmentId.IgnoredOnSearch = false;
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).Location = new System.Drawing.Point(385, 66);
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).MaximumSize = new System.Drawing.Size(1000, 24);
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).MinimumSize = new System.Drawing.Size(100, 24);
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).Name = ResourceStrings.GetString2(285964);
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).Size = new System.Drawing.Size(180, 24);
-            ((System.Windows.Forms.Control)(this._cbDepartmentId)).TabIndex = 7;
+            this._cbDepartmentId.Location = new System.Drawing.Point(385, 66);
+            this._cbDepartmentId.MaximumSize = new System.Drawing.Size(1000, 24);
+            this._cbDepartmentId.MinimumSize = new System.Drawing.Size(100, 24);
+            this._cbDepartmentId.Name = ResourceStrings.GetString2(285964);
+            this._cbDepartmentId.Size = new System.Drawing.Size(180, 24);
+            this._cbDepartmentId.TabIndex = 7;
             this._cbDepartmentId.ToolTipText = "";
             // 
             // _txtComments
             // 
             this._txtComments.ButtonText = ResourceStrings.GetString2(105570);
-            ((System.Windows.Forms.Control)(this._txtComments)).Enabled = false;
-            ((System.Windows.Forms.Control)(this._txtComments)).Location = new System.Drawing.Point(589, 47);
-            ((System.Windows.Forms.Control)(this._txtComments)).Name = ResourceStrings.GetString2(245051);
-            ((System.Windows.Forms.Control)(this._txtComments)).Size = new System.Drawing.Size(118, 23);
-            ((System.Windows.Forms.Control)(this._txtComments)).TabIndex = 10;
+            this._txtComments.Enabled = false;
+            this._txtComments.Location = new System.Drawing.Point(589, 47);
+            this._txtComments.Name = ResourceStrings.GetString2(245051);
+            this._txtComments.Size = new System.Drawing.Size(118, 23);
+            this._txtComments.TabIndex = 10;
             // 
             // _txtFileId
             // 
-            ((System.Windows.Forms.Control)(this._txtFileId)).Dock = System.Windows.Forms.DockStyle.Bottom;
+            this._txtFileId.Dock = System.Windows.Forms.DockStyle.Bottom;
             this._txtFileId.Format = LIS.Express.Controls.AdvancedTextEdit.Enum.TextFormat.Text;
-            ((System.Windows.Forms.Control)(this._txtFileId)).Location = new System.Drawing.Point(0, 12);
-            ((System.Windows.Forms.Control)(this._txtFileId)).Name = ResourceStrings.GetString2(291895);
+            this._txtFileId.Location = new System.Drawing.Point(0, 12);
+            this._txtFileId.Name = ResourceStrings.GetString2(291895);
             this._txtFileId.Properties.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this._txtFileId.SaveLiteral = true;
-            ((System.Windows.Forms.Control)(this._txtFileId)).Size = new System.Drawing.Size(461, 20);
-            ((System.Windows.Forms.Control)(this._txtFileId)).TabIndex = 0;
+            this._txtFileId.Size = new System.Drawing.Size(461, 20);
+            this._txtFileId.TabIndex = 0;
             // 
             // _lblFileId
             // 
-            ((DevExpress.Utils.AppearanceObject)(this._lblFileId.Appearance)).FontSizeDelta = 1;
-            ((DevExpress.Utils.AppearanceOptions)(this._lblFileId.Appearance.Options)).UseFont = true;
-            ((System.Windows.Forms.Control)(this._lblFileId)).Location = new System.Drawing.Point(21, 224);
-            ((System.Windows.Forms.Control)(this._lblFileId)).Name = ResourceStrings.GetString2(291910);
-            ((System.Windows.Forms.Control)(this._lblFileId)).Size = new System.Drawing.Size(65, 14);
-            ((System.Windows.Forms.Control)(this._lblFileId)).TabIndex = 55;
-            ((System.Windows.Forms.Control)(this._lblFileId)).Text = ResourceStrings.GetString2(291925);
+            _lblFileId.Appearance.FontSizeDelta = 1;
+            _lblFileId.Appearance.Options.UseFont = true;
+            this._lblFileId.Location = new System.Drawing.Point(21, 224);
+            this._lblFileId.Name = ResourceStrings.GetString2(291910);
+            this._lblFileId.Size = new System.Drawing.Size(65, 14);
+            this._lblFileId.TabIndex = 55;
+            this._lblFileId.Text = ResourceStrings.GetString2(291925);
             // 
             // panelControl3
             // 
@@ -825,22 +825,22 @@ namespace App.Billing
             this.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            ((System.Windows.Forms.Form)(this)).ClientSize = new System.Drawing.Size(795, 606);
-            ((System.Windows.Forms.Control)(this)).MaximumSize = new System.Drawing.Size(829, 3000);
-            ((System.Windows.Forms.Control)(this)).MinimumSize = new System.Drawing.Size(829, 668);
-            ((System.Windows.Forms.Control)(this)).Name = ResourceStrings.GetString2(292011);
-            ((System.Windows.Forms.Control)(this)).Text = ResourceStrings.GetString2(292054);
+            this.ClientSize = new System.Drawing.Size(795, 606);
+            this.MaximumSize = new System.Drawing.Size(829, 3000);
+            this.MinimumSize = new System.Drawing.Size(829, 668);
+            this.Name = ResourceStrings.GetString2(292011);
+            this.Text = ResourceStrings.GetString2(292054);
             ((System.ComponentModel.ISupportInitialize)(this.topPanel)).EndInit();
-            ((System.Windows.Forms.Control)(this.topPanel)).ResumeLayout(false);
-            ((System.Windows.Forms.Control)(this.topPanel)).PerformLayout();
+            this.topPanel.ResumeLayout(false);
+            this.topPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridPanel)).EndInit();
-            ((System.Windows.Forms.Control)(this.gridPanel)).ResumeLayout(false);
+            this.gridPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.rightPanel)).EndInit();
-            ((System.Windows.Forms.Control)(this.rightPanel)).ResumeLayout(false);
+            this.rightPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.toolbarPanel)).EndInit();
-            ((System.Windows.Forms.Control)(this.toolbarPanel)).ResumeLayout(false);
+            this.toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusPanel)).EndInit();
-            ((System.Windows.Forms.Control)(this.statusPanel)).ResumeLayout(false);
+            this.statusPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();

@@ -189,7 +189,7 @@ namespace App.Billing
 				// does an unlisted order with status 2.
 				if (!OrderIds.Contains(invoice.OrderId) || invoice.JobStatus != (OrderRequisitionStatus)2)
 				{
-					if (invoice.JobStatus != (OrderRequisitionStatus)0)
+					if (invoice.JobStatus != 0)
 					{
 						return invoice.JobStatus == (OrderRequisitionStatus)1;
 					}

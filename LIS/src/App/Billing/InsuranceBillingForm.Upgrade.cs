@@ -48,8 +48,8 @@ namespace App.Billing
                     // A charge keeps its own place of service; only when it is null is the bill
                     // type value parsed, and a missing billing record or non-numeric text leaves
                     // it null.
-                    charge.Pos = charge.Pos ?? (int.TryParse(item.Billing?.BillTypePos, out var pos) ? (int?)pos : null);
-                    charge.Tos = charge.Tos ?? (int.TryParse(item.Billing?.BillTypeTos, out var tos) ? (int?)tos : null);
+                    charge.Pos = charge.Pos ?? (int.TryParse(item.Billing?.BillTypePos, out var pos) ? pos : null);
+                    charge.Tos = charge.Tos ?? (int.TryParse(item.Billing?.BillTypeTos, out var tos) ? tos : null);
                 }
 
                 item.Charges = invoiceCharges;

@@ -30,7 +30,7 @@ namespace App.Billing
             /// The casts require both id collections to implement IList&lt;int&gt;. Any other
             /// IEnumerable throws InvalidCastException here.
             /// </summary>
-            internal void ApplyPhysicianToOrders() => this.PhysicianService.AddPhysicianToOrders((IList<int>)this.OrderIds.TestOrderIds, (IList<int>)this.OrderIds.PhysicianOrderIds);
+            internal void ApplyPhysicianToOrders() => this.PhysicianService.AddPhysicianToOrders(OrderIds.TestOrderIds, OrderIds.PhysicianOrderIds);
         }
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace App.Billing
             {
                 // The waive runs before the billing status update on the same ids. Each call sees
                 // the result of the one before it.
-                this.ChargeService.WaiveOrderCharges((IEnumerable<int>)this.InvoiceFilter.InvoiceIds);
-                this.BillingOrderService.UpdateBillingStatus((IEnumerable<int>)this.InvoiceFilter.InvoiceIds);
+                this.ChargeService.WaiveOrderCharges(InvoiceFilter.InvoiceIds);
+                this.BillingOrderService.UpdateBillingStatus(InvoiceFilter.InvoiceIds);
             }
         }
 
@@ -113,7 +113,7 @@ namespace App.Billing
             /// OrderIds and FeeIds are passed through as they are. Both must be set, and an empty
             /// list reaches the service unchanged.
             /// </summary>
-            internal void AddFeeToOrders() => this.FeeService.AddAdditionalFeeToOrder((IList<int>)this.OrderIds, (IList<int>)this.FeeIds);
+            internal void AddFeeToOrders() => this.FeeService.AddAdditionalFeeToOrder(OrderIds, FeeIds);
         }
 
         private sealed class DiagnosisPatientContext
@@ -125,7 +125,7 @@ namespace App.Billing
             {
             }
 
-            internal void LinkDiagnosesToPatient() => this.DiagnosisService.AddDiagnosisToPatient((IEnumerable<int>)this.PatientIds, (IEnumerable<int>)this.DiagnosisIds);
+            internal void LinkDiagnosesToPatient() => this.DiagnosisService.AddDiagnosisToPatient(PatientIds, DiagnosisIds);
         }
 
         private sealed class InsuranceSelection
@@ -151,7 +151,7 @@ namespace App.Billing
             /// The invoice ids from the selection are passed as the order ids, so InvoiceFilter
             /// must be set before this call.
             /// </summary>
-            internal void LinkDiagnosesToOrder() => this.DiagnosisService.AddDiagnosisToOrder((IList<int>)this.InvoiceFilter.InvoiceIds, (IList<int>)this.DiagnosisIds);
+            internal void LinkDiagnosesToOrder() => this.DiagnosisService.AddDiagnosisToOrder(InvoiceFilter.InvoiceIds, DiagnosisIds);
         }
 
         private sealed class DiagnosisCopyContext
@@ -165,7 +165,7 @@ namespace App.Billing
             /// <summary>
             /// Only patient ids are passed. The service decides which orders receive the diagnoses.
             /// </summary>
-            internal void CopyDiagnosesToOrders() => this.DiagnosisService.CopyDxFromPatientToOrder((IEnumerable<int>)this.PatientIds);
+            internal void CopyDiagnosesToOrders() => this.DiagnosisService.CopyDxFromPatientToOrder(PatientIds);
         }
 
         private sealed class CommentContext
@@ -196,7 +196,7 @@ namespace App.Billing
             /// The result comes straight from the service for the listed invoices. An empty
             /// Invoices list is passed through as it is.
             /// </summary>
-            internal System.Collections.Generic.List<RequiredResultDTO> RunMissingInfoCheck() => this.InvoiceInsuranceService.CheckMissingInfo((System.Collections.Generic.IEnumerable<InvoiceInsuranceDTO>)this.Invoices);
+            internal System.Collections.Generic.List<RequiredResultDTO> RunMissingInfoCheck() => this.InvoiceInsuranceService.CheckMissingInfo(Invoices);
         }
 
         private sealed class InvoiceLoadContext3
@@ -298,8 +298,8 @@ namespace App.Billing
             /// <summary>
             /// Charges are marked with the Deleted status rather than removed.
             /// </summary>
-            internal void SetChargeStatus() => this.ChargeService.UpdateStatus((IEnumerable<int>)this.ChargeIds, BillingChargeStatus.Deleted);
-            internal void BulkUpdateBilling() => this.BillingOrderService.BulkUpdateBillingStatus((IEnumerable<int>)this.BillingIds);
+            internal void SetChargeStatus() => this.ChargeService.UpdateStatus(ChargeIds, BillingChargeStatus.Deleted);
+            internal void BulkUpdateBilling() => this.BillingOrderService.BulkUpdateBillingStatus(BillingIds);
             /// <summary>
             /// This matches on the invoice Id against BillingIds, which must be set before use.
             /// </summary>

@@ -160,7 +160,7 @@ namespace App.Billing
             {
                 // The cast to LISDTO reaches the Id the DTO inherits; GetInsuranceKey below does
                 // the same, so both selectors always return the same value for a payment.
-                return ((LISDTO)payment).Id;
+                return payment.Id;
             }
             internal IEnumerable<PaymentInsuranceChargesDTO> GetCharges(PaymentInsuranceDTO payment)
             {
@@ -180,7 +180,7 @@ namespace App.Billing
             {
                 // Same value as GetInsuranceId. Keep the two in step if the key source ever
                 // changes, since callers may rely on either one.
-                return ((LISDTO)payment).Id;
+                return payment.Id;
             }
             internal int GetPatientId(PaymentInsuranceDTO payment)
             {

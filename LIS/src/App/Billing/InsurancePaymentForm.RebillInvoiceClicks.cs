@@ -67,7 +67,7 @@ namespace App.Billing
 
             // Only rows with Type and BillTo equal to zero, in Rejected or Billed status, are
             // offered for billing again.
-            Expression<Func<vwTransactions, bool>> filter = x => (int)x.Type == 0 && (int)x.BillTo == 0 &&
+            Expression<Func<vwTransactions, bool>> filter = x => x.Type == 0 && x.BillTo == 0 &&
                                                                  (x.InvoiceStatus == BillingInvoiceStatus.Rejected ||
                                                                   x.InvoiceStatus == BillingInvoiceStatus.Billed);
 
@@ -99,7 +99,7 @@ namespace App.Billing
             }
             else
             {
-                var parentForm = ((ContainerControl)this).ParentForm;
+                var parentForm = this.ParentForm;
                 var onHoldDialogResult = MessageDialogs.ShowMessage(Resources.OneOrMoreHasOnHold,
                                                                     ResourceStrings.GetString2(308173),
                                                                     ResourceStrings.GetString2(411161),

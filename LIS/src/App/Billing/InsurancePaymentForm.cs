@@ -124,7 +124,7 @@ namespace App.Billing
 			using (MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService service = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>().Create<MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Payments.PaymentInsuranceService>())
 			{
 				System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO> payments = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(service.GetEditableTransactionsByInvoice(invoiceIds));
-				invoiceTransactions.BindRows((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)payments);
+				invoiceTransactions.BindRows(payments);
 				// Zero is passed as the selected invoice id.
 				ConfigureButtons(0, true);
 			}
@@ -166,7 +166,7 @@ namespace App.Billing
 		{
 			paymentMethod.LoadEditInfo(editable.PaymentInfo);
 			System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO> invoices = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(editable.Invoices);
-			invoiceTransactions.BindRows((System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)invoices);
+			invoiceTransactions.BindRows(invoices);
 			invoiceTransactions.ResetLayout();
 		}
 
@@ -236,7 +236,7 @@ namespace App.Billing
 			{
 				return string.Empty;
 			}
-			return string.Format(ResourceStrings.GetString2(342539), (int)status.Value, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.GetDisplayName((System.Enum)status.Value));
+			return string.Format(ResourceStrings.GetString2(342539), (int)status.Value, MIVITIX.Core.BusinessLogic.Utils.EnumHelper.GetDisplayName(status.Value));
 		}
 
 		void InitializeChargesGrid()
@@ -263,26 +263,26 @@ namespace App.Billing
 			context.Payments = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(invoiceTransactions.GetRows());
 			// Posting is refused when the invoice rows hold more than one bill type, so that a
 			// single payment is never spread across different payer entities.
-			if (System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)context.Payments, new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, bool>(context.HasDifferentBillType)))
+			if (System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(context.Payments, new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, bool>(context.HasDifferentBillType)))
 			{
 				MessageDialogs.ShowMessage(string.Format(LIS.Properties.Resources.PaymentPostingSameEntityFormat, ResourceStrings.GetString2(151146)), ReviewStage.Submitted, System.Windows.Forms.MessageBoxButtons.OK, "", this, System.Array.Empty<object>());
 				return;
 			}
-			context.OrderIds = System.Linq.Enumerable.Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, int>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)context.Payments, InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceId ?? (InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceId = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, int>(InsurancePaymentForm.PredicateCache.Instance.GetInsuranceId)));
+			context.OrderIds = System.Linq.Enumerable.Select<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, int>(context.Payments, InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceId ?? (InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceId = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, int>(InsurancePaymentForm.PredicateCache.Instance.GetInsuranceId)));
 			// Only selected rows accepted by the context's identifier filter take part. Their
 			// order here decides which invoice is last and so which one absorbs the excess.
 			System.Collections.Generic.List<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO> selected = System.Linq.Enumerable.ToList<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(System.Linq.Enumerable.Where<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(invoiceTransactions.GetSelectedRows3(), new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, bool>(context.ContainsLisId)));
 
 			// Earlier payments on the selected charges are cleared before the new amounts are
 			// spread, so a second post replaces the first allocation instead of adding to it.
-			foreach (var charge in System.Linq.Enumerable.SelectMany<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)selected, InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceCharges ?? (InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceCharges = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>>(InsurancePaymentForm.PredicateCache.Instance.GetCharges))))
+			foreach (var charge in System.Linq.Enumerable.SelectMany<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>(selected, InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceCharges ?? (InsurancePaymentForm.PredicateCache.SelectPaymentInsuranceCharges = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>>(InsurancePaymentForm.PredicateCache.Instance.GetCharges))))
 			{
 				charge.Payment = decimal.Zero;
 			}
 
 			// This is the combined open balance of the selected invoices, which the overpayment
 			// check compares against.
-			var balance = System.Linq.Enumerable.Sum<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>)selected, InsurancePaymentForm.PredicateCache.GetPaymentInsuranceAmount ?? (InsurancePaymentForm.PredicateCache.GetPaymentInsuranceAmount = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, decimal>(InsurancePaymentForm.PredicateCache.Instance.GetBalance)));
+			var balance = System.Linq.Enumerable.Sum<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO>(selected, InsurancePaymentForm.PredicateCache.GetPaymentInsuranceAmount ?? (InsurancePaymentForm.PredicateCache.GetPaymentInsuranceAmount = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceDTO, decimal>(InsurancePaymentForm.PredicateCache.Instance.GetBalance)));
 			var remaining = paymentMethod.GetAmount();
 			int index = 0;
 			// The overpayment question is asked only when the entered amount is greater than the
@@ -312,7 +312,7 @@ namespace App.Billing
 				var amount = (index != selected.Count - 1 && !(remaining < invoice.Balance)) ? invoice.Balance : remaining;
 				// The transaction is created before its charges are filled in, and AllocateCharges
 				// adds one line per charge it pays.
-				MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceTransactionsDTO transaction = CreateTransaction(amount, ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+				MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceTransactionsDTO transaction = CreateTransaction(amount, invoice.Id);
 				AllocateCharges(amount, invoice.Charges, transaction);
 				remaining = left;
 				// This marks the invoice as changed by this post.
@@ -331,7 +331,7 @@ namespace App.Billing
 			int index = 0;
 			// Charges are ordered by this key, so the lowest ones are paid first and the last one
 			// in this order receives any excess.
-			MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO[] ordered = System.Linq.Enumerable.ToArray<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>)System.Linq.Enumerable.OrderBy<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO, int>(invoiceCharges, InsurancePaymentForm.PredicateCache.GetChargeId ?? (InsurancePaymentForm.PredicateCache.GetChargeId = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO, int>(InsurancePaymentForm.PredicateCache.Instance.GetChargePosition))));
+			MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO[] ordered = System.Linq.Enumerable.ToArray<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO>(invoiceCharges.OrderBy<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO, int>(InsurancePaymentForm.PredicateCache.GetChargeId ?? (InsurancePaymentForm.PredicateCache.GetChargeId = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO, int>(InsurancePaymentForm.PredicateCache.Instance.GetChargePosition))));
 			foreach (MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceChargesDTO charge in ordered)
 			{
 				if (amount < decimal.Zero)
@@ -346,7 +346,7 @@ namespace App.Billing
 				// amount, including any excess over the charge balances.
 				var payment = (index != ordered.Length - 1 && !(amount < charge.Balance)) ? charge.Balance : amount;
 				charge.Payment = payment;
-				transaction.Charges.Add(new MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceTransactionChargesDTo(((MIVITIX.Core.DataTransferObjects.LISDTO)charge).Id, payment));
+				transaction.Charges.Add(new MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentInsuranceTransactionChargesDTo(charge.Id, payment));
 				amount = left;
 				index++;
 			}

@@ -135,10 +135,10 @@ namespace App.Billing
                 // Several locked orders can share the same name, so names are deduplicated before
                 // being listed one per line.
                 List<string> list = concurrenceRequests.Select<KeyValuePair<int, string>, string>(DelegateCache.Instance.GetValue).Distinct<string>().ToList<string>();
-                string str = string.Join(Environment.NewLine, (IEnumerable<string>) list);
+                string str = string.Join(Environment.NewLine, list);
                 // The alert passes a null owner. The splash is reopened afterwards so the
                 // remaining work still shows progress.
-                MessageDialogs.ShowMessage(string.Format(Resources.OrderConcurrenceAlert, (object) enumerable.Count<int>()) + Environment.NewLine + str, ReviewStage.Approved, MessageBoxButtons.OK, "", (Form) null);
+                MessageDialogs.ShowMessage(string.Format(Resources.OrderConcurrenceAlert, enumerable.Count<int>()) + Environment.NewLine + str, ReviewStage.Approved, MessageBoxButtons.OK, "", null);
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, ParentFormState.Locked);
                 // Only the locked ids are removed. For example, ids {1,2,3} with order 2 locked
                 // return {1,3}.

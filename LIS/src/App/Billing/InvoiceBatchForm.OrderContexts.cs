@@ -77,7 +77,7 @@ namespace App.Billing
 
                 // The rows are removed from the list before charges and checksums are recalculated
                 // for the same invoices.
-                owner.invoiceList.AddRange((IList<InvoiceClientPatientDTO>)this.Invoices);
+                owner.invoiceList.AddRange(Invoices);
 
                 owner.RecalculateCharges(this.Invoices);
 

@@ -30,7 +30,7 @@ namespace App.Billing
             {
                 if (MessageDialogs.ShowMessage(LIS.Properties.Resources.PatientResponsibility_BilliedNotMatch,
                         ReviewStage.Draft, MessageBoxButtons.YesNo,
-                        "", this as Form) == DialogResult.No)
+                        "", this) == DialogResult.No)
                     return;
             }
 

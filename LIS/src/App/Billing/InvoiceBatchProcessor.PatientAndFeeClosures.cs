@@ -97,7 +97,7 @@ private sealed class PatientIdFilter2
 public PatientIdFilter2() {}
 internal bool MatchesPatient(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice)
 {
-return PatientIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+return PatientIds.Contains(invoice.Id);
 }
 public System.Collections.Generic.List<int> PatientIds;
 }
@@ -124,7 +124,7 @@ private sealed class AddAdditionalFeeClosure
 public AddAdditionalFeeClosure() {}
 internal void AddAdditionalFeeCharges()
 {
-InvoiceService.AddAdditionalFeeCharge(Patients, (System.Collections.Generic.IEnumerable<MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees.BillingAditionalFee>)AdditionalFees);
+InvoiceService.AddAdditionalFeeCharge(Patients, AdditionalFees);
 }
 public System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO> Patients;
 public MIVITIX.Core.Domain.Data.Entities.Billing.AdditionalFees.BillingAditionalFee[] AdditionalFees;
@@ -136,17 +136,17 @@ public ChargeSelection() {}
 internal void ApplyChargeStatus()
 {
 // Every selected charge is set to status 4, whatever its current status.
-ChargeService.UpdateStatus((System.Collections.Generic.IEnumerable<int>)ChargeIds, (MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus)4);
+ChargeService.UpdateStatus(ChargeIds, (MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus)4);
 }
 internal void UpdateBillingStatus()
 {
-BillingOrderService.UpdateBillingStatus((System.Collections.Generic.IEnumerable<int>)OrderIds);
+BillingOrderService.UpdateBillingStatus(OrderIds);
 }
 internal bool MatchesOrder(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice)
 {
 // This compares the invoice Id against the order IDs, so it matches only where those two IDs
 // coincide.
-return OrderIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+return OrderIds.Contains(invoice.Id);
 }
 public MIVITIX.Core.BusinessLogic.Services.Billing.Charges.ChargeService ChargeService;
 public MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry.BillingOrderService BillingOrderService;
@@ -169,7 +169,7 @@ private sealed class AddDiagnosisClosure
 public AddDiagnosisClosure() {}
 internal void AddDiagnosis()
 {
-DiagnosisService.AddDiagnosisToOrder((System.Collections.Generic.IList<int>)ChargeIds, (System.Collections.Generic.IList<int>)DiagnosisIds);
+DiagnosisService.AddDiagnosisToOrder(ChargeIds, DiagnosisIds);
 }
 public System.Collections.Generic.List<int> ChargeIds;
 public System.Collections.Generic.List<int> DiagnosisIds;

@@ -69,7 +69,7 @@ namespace App.Billing
             {
                 SplashHelper.CloseSplash(true);
 
-                await orderRequisitionForm.ShowOrder(this, OrderEditSource.Default, ((LISDTO)invoiceClientPatient).Id, true);
+                await orderRequisitionForm.ShowOrder(this, OrderEditSource.Default, invoiceClientPatient.Id, true);
 
                 // Charges are reloaded only when the order form was confirmed with OK; a cancelled
                 // edit leaves the grids as they are.
@@ -77,7 +77,7 @@ namespace App.Billing
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 
-                    await ApplySelectedIdsAsync(new[] { ((LISDTO)invoiceClientPatient).Id });
+                    await ApplySelectedIdsAsync(new[] { invoiceClientPatient.Id });
 
                     chargeGrid.UnSelectAllRow();
 

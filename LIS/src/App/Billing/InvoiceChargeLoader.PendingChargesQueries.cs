@@ -59,7 +59,7 @@ namespace App.Billing
                 var personsWithChargesNames = invoiceClientPatientResult.Select(DelegateCache.Instance.GetValueFromPair).Distinct().ToList();
                 var personsWithChargesNamesCommaSeparated = string.Join(Environment.NewLine, personsWithChargesNames);
 
-                MessageDialogs.ShowMessage(string.Format(Resources.OrderConcurrenceAlert, personsWithCharges.Count()) + Environment.NewLine + personsWithChargesNamesCommaSeparated, ReviewStage.Approved, MessageBoxButtons.OK, "", (Form)null, Array.Empty<object>());
+                MessageDialogs.ShowMessage(string.Format(Resources.OrderConcurrenceAlert, personsWithCharges.Count()) + Environment.NewLine + personsWithChargesNamesCommaSeparated, ReviewStage.Approved, MessageBoxButtons.OK, "", null, Array.Empty<object>());
                 SplashHelper.ShowSplashForm(this, true, true, Resources.SearchingStatus, null, false, true, ParentFormState.Locked);
                 // The alert has already closed the waiting splash's view, so it is reopened here
                 // before the remaining persons are loaded; only persons absent from the lookup

@@ -29,7 +29,7 @@ namespace App.Billing
         {
             var chargeBatch = new ChargeBatch();
 
-            SplashHelper.ShowSplashForm(((System.Windows.Forms.ContainerControl)this).ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // Only active rows go into the batch, and every later pass works from this same list.
             chargeBatch.Charges = chargeFilters.GetRows()

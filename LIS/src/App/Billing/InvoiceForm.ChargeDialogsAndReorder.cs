@@ -135,11 +135,11 @@ namespace App.Billing
 		{
 			int invoiceRowIndex = invoiceSource.GetSelectedCount();
 			IEnumerable<InvoiceClientPatientDTO> invoices = invoiceSource.GetRows();
-			OnInvoiceRowSelected(invoiceSource.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, invoiceRowIndex, invoices));
+			OnInvoiceRowSelected(invoiceSource.GetGridView(), new RowselectedEventArgs(null, invoiceRowIndex, invoices));
 
 			int chargeRowIndex = chargeSource.GetSelectedCount();
 			IEnumerable<ChargeClientPatientDTO> charges = chargeSource.GetRows();
-			OnRowSelectionChanged(chargeSource.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, chargeRowIndex, charges));
+			OnRowSelectionChanged(chargeSource.GetGridView(), new RowselectedEventArgs(null, chargeRowIndex, charges));
 		}
 
 		private void ReorderChargesForPatient()

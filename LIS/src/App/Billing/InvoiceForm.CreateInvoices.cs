@@ -54,7 +54,7 @@ internal partial class InvoiceForm:ScannerForm
                 : string.Empty;
         });
 
-        return (IList<InvoiceClientPatientDTO>)invoices;
+        return invoices;
     }
 
     
@@ -73,7 +73,7 @@ internal partial class InvoiceForm:ScannerForm
 
             // Charges are matched by AssociatedClientInvoiceId, so a charge with no matching
             // invoice is dropped and each invoice gets only its own charges, possibly none.
-            List<ChargeClientPatientDTO> invoiceCharges = ((IEnumerable<ChargeClientPatientDTO>)charges).Where<ChargeClientPatientDTO>(charge => charge.AssociatedClientInvoiceId == invoice.InvoiceId).ToList<ChargeClientPatientDTO>();
+            List<ChargeClientPatientDTO> invoiceCharges = charges.Where<ChargeClientPatientDTO>(charge => charge.AssociatedClientInvoiceId == invoice.InvoiceId).ToList<ChargeClientPatientDTO>();
             invoice.CasesWithHoldBilling =
                 caseOrders.Any<CaseOrderDTO>(coDTO => coDTO.HoldBilling) ?
                     string.Join(", ", caseOrders.Where<CaseOrderDTO>(coDTO => coDTO.HoldBilling).Select<CaseOrderDTO, string>(coDTO => coDTO.OrderCode))
@@ -84,10 +84,10 @@ internal partial class InvoiceForm:ScannerForm
             foreach (ChargeClientPatientDTO charge in invoiceCharges)
                 charge.Parent = invoice;
 
-            invoice.Charges = (IList<ChargeClientPatientDTO>)invoiceCharges;
+            invoice.Charges = invoiceCharges;
         }
 
-        return (IList<InvoiceClientPatientDTO>)invoices;
+        return invoices;
     }
 }
 }

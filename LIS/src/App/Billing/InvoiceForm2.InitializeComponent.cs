@@ -37,20 +37,20 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).BeginInit();
             ((System.ComponentModel.ISupportInitialize)HeaderPanel).BeginInit();
             ((System.ComponentModel.ISupportInitialize)toolbarPanel).BeginInit();
-            ((System.Windows.Forms.Control)toolbarPanel).SuspendLayout();
+            toolbarPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)footerPanel).BeginInit();
-            ((System.Windows.Forms.Control)footerPanel).SuspendLayout();
+            footerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)summaryPanel).BeginInit();
-            ((System.Windows.Forms.Control)summaryPanel).SuspendLayout();
+            summaryPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)gridPanel).BeginInit();
             ((System.ComponentModel.ISupportInitialize)actionPanel).BeginInit();
-            ((System.Windows.Forms.Control)actionPanel).SuspendLayout();
+            actionPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)invoicesPanel).BeginInit();
-            ((System.Windows.Forms.Control)invoicesPanel).SuspendLayout();
+            invoicesPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)chargesPanel).BeginInit();
-            ((System.Windows.Forms.Control)chargesPanel).SuspendLayout();
+            chargesPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)filterPanel).BeginInit();
-            ((System.Windows.Forms.Control)filterPanel).SuspendLayout();
+            filterPanel.SuspendLayout();
             // Layout stays suspended until ResumeLayout(false) at the end of this method, so the
             // many Dock, Size and Location settings below cause no intermediate layout passes.
             // Every SuspendLayout here has a matching ResumeLayout, and every BeginInit has a
@@ -63,83 +63,83 @@ namespace App.Billing
             // Without UseBackColor the gray assigned above is ignored and the skin colour shows
             // instead.
             HeaderPanel.Appearance.Options.UseBackColor = true;
-            ((System.Windows.Forms.Control)HeaderPanel).Size = new Size(1305, 4);
+            HeaderPanel.Size = new Size(1305, 4);
             // 
             // reloadButton
             // 
-            ((System.Windows.Forms.Control)reloadButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            reloadButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             // All buttons and labels on this screen take their font family from the session's
             // default font name, so changing that setting restyles them together.
             reloadButton.Appearance.Font = new Font("Tahoma", 9.25f);
             // Needed for the font above to override the skin font.
             reloadButton.Appearance.Options.UseFont = true;
-            ((System.Windows.Forms.Control)reloadButton).Enabled = false;
-            ((DevExpress.Utils.ImageOptions)reloadButton.ImageOptions).Image = LIS.Properties.Resources.save_oclimg16;
-            ((System.Windows.Forms.Control)reloadButton).Location = new Point(1168, 7);
-            ((System.Windows.Forms.Control)reloadButton).Name = "btnSaveStatus";
-            ((System.Windows.Forms.Control)reloadButton).Size = new Size(134, 23);
-            ((System.Windows.Forms.Control)reloadButton).TabIndex = 4;
-            ((System.Windows.Forms.Control)reloadButton).Text = "Save Status";
-            ((BaseButton)reloadButton).Click += new EventHandler(CreateInvoicesButton_Click);
+            reloadButton.Enabled = false;
+            reloadButton.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
+            reloadButton.Location = new Point(1168, 7);
+            reloadButton.Name = "btnSaveStatus";
+            reloadButton.Size = new Size(134, 23);
+            reloadButton.TabIndex = 4;
+            reloadButton.Text = "Save Status";
+            reloadButton.Click += new EventHandler(CreateInvoicesButton_Click);
             // 
             // chargeEditEntity
             // 
             chargeEditEntity.CurrentReportType = ReportTypeEnum.EmbeddedListing;
             // The grid starts with no data and shows nothing until a source is bound at run time.
             chargeEditEntity.DataSource = null;
-            ((System.Windows.Forms.Control)chargeEditEntity).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)chargeEditEntity).Location = new Point(0, 0);
-            ((System.Windows.Forms.Control)chargeEditEntity).Name = "expGridSearch";
+            chargeEditEntity.Dock = System.Windows.Forms.DockStyle.Fill;
+            chargeEditEntity.Location = new Point(0, 0);
+            chargeEditEntity.Name = "expGridSearch";
             // Rows cannot be edited through this grid.
             chargeEditEntity.ReadOnly = true;
             chargeEditEntity.ShowBottomBorder = true;
             // Radio-button filters appear above the rows, which is part of why this grid's docked
             // area is 290 pixels high.
             chargeEditEntity.ShowRadioButtonFilters = true;
-            ((System.Windows.Forms.Control)chargeEditEntity).Size = new Size(1305, 290);
-            ((System.Windows.Forms.Control)chargeEditEntity).TabIndex = 0;
+            chargeEditEntity.Size = new Size(1305, 290);
+            chargeEditEntity.TabIndex = 0;
             // 
             // toolbarPanel
             // 
             toolbarPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)toolbarPanel).Controls.Add(reloadButton);
-            ((System.Windows.Forms.Control)toolbarPanel).Controls.Add(hideButton);
-            ((System.Windows.Forms.Control)toolbarPanel).Dock = System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)toolbarPanel).Location = new Point(0, 0);
-            ((System.Windows.Forms.Control)toolbarPanel).Name = "pnlHeader";
-            ((System.Windows.Forms.Control)toolbarPanel).Size = new Size(1305, 38);
-            ((System.Windows.Forms.Control)toolbarPanel).TabIndex = 4;
+            toolbarPanel.Controls.Add(reloadButton);
+            toolbarPanel.Controls.Add(hideButton);
+            toolbarPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            toolbarPanel.Location = new Point(0, 0);
+            toolbarPanel.Name = "pnlHeader";
+            toolbarPanel.Size = new Size(1305, 38);
+            toolbarPanel.TabIndex = 4;
             // 
             // hideButton
             // 
-            ((System.Windows.Forms.Control)hideButton).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            hideButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             // Same font and size as the other button, so both buttons render with matching height
             // and text.
             hideButton.Appearance.Font = new Font("Tahoma", 9.25f);
             hideButton.Appearance.Options.UseFont = true;
-            ((DevExpress.Utils.ImageOptions)hideButton.ImageOptions).Image = (Image)resources.GetObject("btnDisregard.ImageOptions.Image");
-            ((System.Windows.Forms.Control)hideButton).Location = new Point(1028, 7);
-            ((System.Windows.Forms.Control)hideButton).Name = "btnDisregard";
-            ((System.Windows.Forms.Control)hideButton).Size = new Size(134, 23);
-            ((System.Windows.Forms.Control)hideButton).TabIndex = 2;
-            ((System.Windows.Forms.Control)hideButton).Text = "Disregard";
-            ((BaseButton)hideButton).Click += (sender, e) => RefreshCharges(false, false);
+            hideButton.ImageOptions.Image = (Image)resources.GetObject("btnDisregard.ImageOptions.Image");
+            hideButton.Location = new Point(1028, 7);
+            hideButton.Name = "btnDisregard";
+            hideButton.Size = new Size(134, 23);
+            hideButton.TabIndex = 2;
+            hideButton.Text = "Disregard";
+            hideButton.Click += (sender, e) => RefreshCharges(false, false);
             // 
             // invoiceEditEntity
             // 
             invoiceEditEntity.CurrentReportType = ReportTypeEnum.EmbeddedListing;
             // This grid also starts unbound and shows no rows until data is assigned.
             invoiceEditEntity.DataSource = null;
-            ((System.Windows.Forms.Control)invoiceEditEntity).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)invoiceEditEntity).Location = new Point(0, 0);
-            ((System.Windows.Forms.Control)invoiceEditEntity).Name = "expGridFilterLookup";
+            invoiceEditEntity.Dock = System.Windows.Forms.DockStyle.Fill;
+            invoiceEditEntity.Location = new Point(0, 0);
+            invoiceEditEntity.Name = "expGridFilterLookup";
             // This grid is display-only.
             invoiceEditEntity.ReadOnly = true;
             invoiceEditEntity.ShowBottomBorder = true;
             // Filter radio buttons are shown here too.
             invoiceEditEntity.ShowRadioButtonFilters = true;
-            ((System.Windows.Forms.Control)invoiceEditEntity).Size = new Size(1305, 247);
-            ((System.Windows.Forms.Control)invoiceEditEntity).TabIndex = 0;
+            invoiceEditEntity.Size = new Size(1305, 247);
+            invoiceEditEntity.TabIndex = 0;
             // 
             // footerPanel
             // 
@@ -152,138 +152,138 @@ namespace App.Billing
             // With no border, the white back colour reads as part of the page, not as a framed
             // box.
             footerPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)footerPanel).Controls.Add(progressBar);
-            ((System.Windows.Forms.Control)footerPanel).Controls.Add(loadingLabel);
-            ((System.Windows.Forms.Control)footerPanel).Controls.Add(summaryPanel);
-            ((System.Windows.Forms.Control)footerPanel).Controls.Add(gridPanel);
-            ((System.Windows.Forms.Control)footerPanel).Controls.Add(actionPanel);
-            ((System.Windows.Forms.Control)footerPanel).Dock = System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)footerPanel).Location = new Point(0, 285);
-            ((System.Windows.Forms.Control)footerPanel).Name = "pnlFilter";
-            ((System.Windows.Forms.Control)footerPanel).Size = new Size(1305, 43);
-            ((System.Windows.Forms.Control)footerPanel).TabIndex = 6;
+            footerPanel.Controls.Add(progressBar);
+            footerPanel.Controls.Add(loadingLabel);
+            footerPanel.Controls.Add(summaryPanel);
+            footerPanel.Controls.Add(gridPanel);
+            footerPanel.Controls.Add(actionPanel);
+            footerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            footerPanel.Location = new Point(0, 285);
+            footerPanel.Name = "pnlFilter";
+            footerPanel.Size = new Size(1305, 43);
+            footerPanel.TabIndex = 6;
             // 
             // progressBar
             // 
-            ((System.Windows.Forms.Control)progressBar).Location = new Point(422, 12);
-            ((System.Windows.Forms.Control)progressBar).Name = "pbLoading";
+            progressBar.Location = new Point(422, 12);
+            progressBar.Name = "pbLoading";
             // The progress bar shows its title in bold at 8.25 pt, matching the loading label
             // beside it. Both start hidden and must be made visible while work runs.
             progressBar.Properties.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
-            ((DevExpress.XtraEditors.Repository.RepositoryItemBaseProgressBar)progressBar.Properties).ShowTitle = true;
-            ((System.Windows.Forms.Control)progressBar).Size = new Size(515, 16);
-            ((System.Windows.Forms.Control)progressBar).TabIndex = 6;
-            ((System.Windows.Forms.Control)progressBar).Visible = false;
+            progressBar.Properties.ShowTitle = true;
+            progressBar.Size = new Size(515, 16);
+            progressBar.TabIndex = 6;
+            progressBar.Visible = false;
             // 
             // loadingLabel
             // 
             loadingLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold loading font is ignored.
             loadingLabel.Appearance.Options.UseFont = true;
-            ((System.Windows.Forms.Control)loadingLabel).Location = new Point(250, 13);
-            ((System.Windows.Forms.Control)loadingLabel).Name = "lblPreLoading";
-            ((System.Windows.Forms.Control)loadingLabel).Size = new Size(76, 13);
-            ((System.Windows.Forms.Control)loadingLabel).TabIndex = 5;
-            ((System.Windows.Forms.Control)loadingLabel).Text = "Loading...";
-            ((System.Windows.Forms.Control)loadingLabel).Visible = false;
+            loadingLabel.Location = new Point(250, 13);
+            loadingLabel.Name = "lblPreLoading";
+            loadingLabel.Size = new Size(76, 13);
+            loadingLabel.TabIndex = 5;
+            loadingLabel.Text = "Loading...";
+            loadingLabel.Visible = false;
             // 
             // summaryPanel
             // 
-            ((System.Windows.Forms.Control)summaryPanel).AutoSize = true;
+            summaryPanel.AutoSize = true;
             // With AutoSize and GrowAndShrink, this panel's width follows its filled label's text.
             // Editing the caption text shifts where the panels to its left begin.
             summaryPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             // With no border, AutoSize measures only the label, not a frame around it.
             summaryPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)summaryPanel).Controls.Add(messageLabel);
-            ((System.Windows.Forms.Control)summaryPanel).Dock = System.Windows.Forms.DockStyle.Right;
-            ((System.Windows.Forms.Control)summaryPanel).Location = new Point(1114, 0);
-            ((System.Windows.Forms.Control)summaryPanel).Name = "pnlSearch";
-            ((System.Windows.Forms.Control)summaryPanel).Size = new Size(94, 43);
-            ((System.Windows.Forms.Control)summaryPanel).TabIndex = 9;
+            summaryPanel.Controls.Add(messageLabel);
+            summaryPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            summaryPanel.Location = new Point(1114, 0);
+            summaryPanel.Name = "pnlSearch";
+            summaryPanel.Size = new Size(94, 43);
+            summaryPanel.TabIndex = 9;
             // 
             // messageLabel
             // 
             messageLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold caption font is ignored.
             messageLabel.Appearance.Options.UseFont = true;
-            ((System.Windows.Forms.Control)messageLabel).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)messageLabel).Location = new Point(0, 0);
-            ((System.Windows.Forms.Control)messageLabel).Name = "lblSearch";
-            ((System.Windows.Forms.Control)messageLabel).Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
-            ((System.Windows.Forms.Control)messageLabel).Size = new Size(94, 19);
-            ((System.Windows.Forms.Control)messageLabel).TabIndex = 0;
-            ((System.Windows.Forms.Control)messageLabel).Text = "     Search By:  ";
+            messageLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            messageLabel.Location = new Point(0, 0);
+            messageLabel.Name = "lblSearch";
+            messageLabel.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
+            messageLabel.Size = new Size(94, 19);
+            messageLabel.TabIndex = 0;
+            messageLabel.Text = "     Search By:  ";
             // 
             // gridPanel
             // 
             gridPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)gridPanel).Dock = System.Windows.Forms.DockStyle.Right;
-            ((System.Windows.Forms.Control)gridPanel).Location = new Point(1208, 0);
-            ((System.Windows.Forms.Control)gridPanel).Name = "pnlFill";
-            ((System.Windows.Forms.Control)gridPanel).Size = new Size(18, 43);
-            ((System.Windows.Forms.Control)gridPanel).TabIndex = 8;
+            gridPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            gridPanel.Location = new Point(1208, 0);
+            gridPanel.Name = "pnlFill";
+            gridPanel.Size = new Size(18, 43);
+            gridPanel.TabIndex = 8;
             // 
             // actionPanel
             // 
-            ((System.Windows.Forms.Control)actionPanel).AutoSize = true;
+            actionPanel.AutoSize = true;
             // The panel sizes itself to the "Filter By" caption, so the 79-pixel width is only the
             // starting value.
             actionPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             // With no border, AutoSize measures only the label.
             actionPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)actionPanel).Controls.Add(statusLabel);
-            ((System.Windows.Forms.Control)actionPanel).Dock = System.Windows.Forms.DockStyle.Right;
-            ((System.Windows.Forms.Control)actionPanel).Location = new Point(1226, 0);
-            ((System.Windows.Forms.Control)actionPanel).Name = "pnlRight";
-            ((System.Windows.Forms.Control)actionPanel).Size = new Size(79, 43);
-            ((System.Windows.Forms.Control)actionPanel).TabIndex = 7;
+            actionPanel.Controls.Add(statusLabel);
+            actionPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            actionPanel.Location = new Point(1226, 0);
+            actionPanel.Name = "pnlRight";
+            actionPanel.Size = new Size(79, 43);
+            actionPanel.TabIndex = 7;
             // 
             // statusLabel
             // 
             statusLabel.Appearance.Font = new Font("Tahoma", 8.25f, FontStyle.Bold);
             // Without UseFont the bold caption font is ignored.
             statusLabel.Appearance.Options.UseFont = true;
-            ((System.Windows.Forms.Control)statusLabel).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)statusLabel).Location = new Point(0, 0);
-            ((System.Windows.Forms.Control)statusLabel).Name = "lblSpLook";
-            ((System.Windows.Forms.Control)statusLabel).Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
-            ((System.Windows.Forms.Control)statusLabel).Size = new Size(79, 19);
-            ((System.Windows.Forms.Control)statusLabel).TabIndex = 1;
-            ((System.Windows.Forms.Control)statusLabel).Text = "     Filter By:  ";
+            statusLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            statusLabel.Location = new Point(0, 0);
+            statusLabel.Name = "lblSpLook";
+            statusLabel.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
+            statusLabel.Size = new Size(79, 19);
+            statusLabel.TabIndex = 1;
+            statusLabel.Text = "     Filter By:  ";
             // 
             // invoicesPanel
             // 
             invoicesPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)invoicesPanel).Controls.Add(invoiceEditEntity);
-            ((System.Windows.Forms.Control)invoicesPanel).Dock = System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)invoicesPanel).Location = new Point(0, 38);
-            ((System.Windows.Forms.Control)invoicesPanel).Name = "pnlClient";
-            ((System.Windows.Forms.Control)invoicesPanel).Size = new Size(1305, 247);
-            ((System.Windows.Forms.Control)invoicesPanel).TabIndex = 7;
+            invoicesPanel.Controls.Add(invoiceEditEntity);
+            invoicesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            invoicesPanel.Location = new Point(0, 38);
+            invoicesPanel.Name = "pnlClient";
+            invoicesPanel.Size = new Size(1305, 247);
+            invoicesPanel.TabIndex = 7;
             // 
             // chargesPanel
             // 
             chargesPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)chargesPanel).Controls.Add(chargeEditEntity);
-            ((System.Windows.Forms.Control)chargesPanel).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)chargesPanel).Location = new Point(0, 328);
-            ((System.Windows.Forms.Control)chargesPanel).Name = "pnlControls";
-            ((System.Windows.Forms.Control)chargesPanel).Size = new Size(1305, 290);
-            ((System.Windows.Forms.Control)chargesPanel).TabIndex = 8;
+            chargesPanel.Controls.Add(chargeEditEntity);
+            chargesPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            chargesPanel.Location = new Point(0, 328);
+            chargesPanel.Name = "pnlControls";
+            chargesPanel.Size = new Size(1305, 290);
+            chargesPanel.TabIndex = 8;
             // 
             // filterPanel
             // 
             filterPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)filterPanel).Controls.Add(chargesPanel);
-            ((System.Windows.Forms.Control)filterPanel).Controls.Add(footerPanel);
-            ((System.Windows.Forms.Control)filterPanel).Controls.Add(invoicesPanel);
-            ((System.Windows.Forms.Control)filterPanel).Controls.Add(toolbarPanel);
-            ((System.Windows.Forms.Control)filterPanel).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)filterPanel).Location = new Point(0, 4);
-            ((System.Windows.Forms.Control)filterPanel).Name = "pnlPage";
-            ((System.Windows.Forms.Control)filterPanel).Size = new Size(1305, 618);
-            ((System.Windows.Forms.Control)filterPanel).TabIndex = 8;
+            filterPanel.Controls.Add(chargesPanel);
+            filterPanel.Controls.Add(footerPanel);
+            filterPanel.Controls.Add(invoicesPanel);
+            filterPanel.Controls.Add(toolbarPanel);
+            filterPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            filterPanel.Location = new Point(0, 4);
+            filterPanel.Name = "pnlPage";
+            filterPanel.Size = new Size(1305, 618);
+            filterPanel.TabIndex = 8;
             // 
             // InvoiceForm3
             // 
@@ -313,34 +313,34 @@ namespace App.Billing
             // (43 high). chargesPanel fills the remaining 618 − 328 = 290. Changing the
             // Controls.Add order reorders these bands.
             ClientSize = new Size(1305, 622);
-            ((System.Windows.Forms.Control)this).Controls.Add(filterPanel);
-            ((System.Windows.Forms.Control)this).MaximumSize = new Size(1339, 3000);
-            ((System.Windows.Forms.Control)this).MinimumSize = new Size(1339, 684);
-            ((System.Windows.Forms.Control)this).Name = "WorklistUploadStatusForm";
-            ((System.Windows.Forms.Control)this).Text = "Worklist Upload Status";
-            ((System.Windows.Forms.Control)this).Controls.SetChildIndex(HeaderPanel, 0);
-            ((System.Windows.Forms.Control)this).Controls.SetChildIndex(filterPanel, 0);
+            this.Controls.Add(filterPanel);
+            this.MaximumSize = new Size(1339, 3000);
+            this.MinimumSize = new Size(1339, 684);
+            this.Name = "WorklistUploadStatusForm";
+            this.Text = "Worklist Upload Status";
+            this.Controls.SetChildIndex(HeaderPanel, 0);
+            this.Controls.SetChildIndex(filterPanel, 0);
             ((System.ComponentModel.ISupportInitialize)RequiredErrorProvider).EndInit();
             ((System.ComponentModel.ISupportInitialize)RecommendedErrorProvider).EndInit();
             ((System.ComponentModel.ISupportInitialize)HeaderPanel).EndInit();
             ((System.ComponentModel.ISupportInitialize)toolbarPanel).EndInit();
-            ((System.Windows.Forms.Control)toolbarPanel).ResumeLayout(false);
+            toolbarPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)footerPanel).EndInit();
-            ((System.Windows.Forms.Control)footerPanel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)footerPanel).PerformLayout();
+            footerPanel.ResumeLayout(false);
+            footerPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)summaryPanel).EndInit();
-            ((System.Windows.Forms.Control)summaryPanel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)summaryPanel).PerformLayout();
+            summaryPanel.ResumeLayout(false);
+            summaryPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)gridPanel).EndInit();
             ((System.ComponentModel.ISupportInitialize)actionPanel).EndInit();
-            ((System.Windows.Forms.Control)actionPanel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)actionPanel).PerformLayout();
+            actionPanel.ResumeLayout(false);
+            actionPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)invoicesPanel).EndInit();
-            ((System.Windows.Forms.Control)invoicesPanel).ResumeLayout(false);
+            invoicesPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)chargesPanel).EndInit();
-            ((System.Windows.Forms.Control)chargesPanel).ResumeLayout(false);
+            chargesPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)filterPanel).EndInit();
-            ((System.Windows.Forms.Control)filterPanel).ResumeLayout(false);
+            filterPanel.ResumeLayout(false);
             // Passing false resumes layout without forcing an immediate pass. The panels that
             // auto-size already called PerformLayout above, so their widths are settled before the
             // form first lays out.

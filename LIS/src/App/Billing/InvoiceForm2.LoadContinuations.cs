@@ -124,7 +124,7 @@ namespace App.Billing
             invoices.FilterRows(x => invoiceIds.Contains(x.InvoiceId));
             // The rows are filtered by id first and then removed as objects, before loading
             // restarts for the same ids.
-            invoices.AddRange((IList<InvoiceClientPatientDTO>)selectedInvoices);
+            invoices.AddRange(selectedInvoices);
             BeginLoading(invoiceIds, false);
             invoiceEditEntity.UnSelectAllRow();
             chargeEditEntity.Clear();

@@ -49,7 +49,7 @@ namespace App.Billing
             // Zero rows and null lists stand for "nothing selected", so the handler resets its
             // dependent state.
             OnChargeRowSelected(charges.GetGridView(),
-                new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, 0, (IEnumerable<LISDTO>)null));
+                new RowselectedEventArgs(null, 0, null));
         }
 
         private void OnMissingTypeChanged(object sender, SelectedValueEventArgs e)

@@ -185,7 +185,7 @@ namespace App.Billing
             {
                 // The cast makes the read go through the Id member declared on LISDTO. If the
                 // invoice type declares its own Id, that member is not the one read here.
-                return ((LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             /// <summary>

@@ -127,7 +127,7 @@ namespace App.Billing
                 return;
             }
 
-            OnRowSelected(chargeGrid.GetGridView(), new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, 0, (IEnumerable<LISDTO>)null));
+            OnRowSelected(chargeGrid.GetGridView(), new RowselectedEventArgs(null, 0, null));
         }
 
         private void OnMissingTypeChanged(object sender, SelectedValueEventArgs e)

@@ -40,9 +40,9 @@ namespace App.Billing
 
             internal void SetTagNameSort(GridColumnBuilder2<MIVITIX.Core.DataTransferObjects.OrderEntry.TagDTO, string> builder) => builder.WithCaption(ResourceStrings.GetString2(13842));
 
-            internal int GetRequiredResultId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.RequiredResultDTO result) => ((LISDTO)result).Id;
+            internal int GetRequiredResultId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.RequiredResultDTO result) => result.Id;
 
-            internal int GetInvoiceId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             internal int GetChargeOrderId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => charge.OrderId;
 
@@ -96,11 +96,11 @@ namespace App.Billing
                 return charge.Amount == 0;
             }
 
-            internal int GetChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => ((LISDTO)charge).Id;
+            internal int GetChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => charge.Id;
 
-            internal int GetInvoiceRecordId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceRecordId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
-            internal int GetInvoiceKey(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceKey(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             /// <summary>
             /// Checks only for Direct; every other BillingMode value returns false.
@@ -110,7 +110,7 @@ namespace App.Billing
                 return invoice.BillingMode == MIVITIX.Core.Shared.Enums.BillingSystemStatus.Direct;
             }
 
-            internal int GetInvoiceNumber(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceNumber(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             /// <summary>
             /// Changes the listed invoices in place; the delegate is cached in BillingModeResetter
@@ -146,17 +146,17 @@ namespace App.Billing
 
             internal System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO> GetChargeItems(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Charges;
 
-            internal int GetInvoicePatientId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoicePatientId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             internal string GetPairValue(System.Collections.Generic.KeyValuePair<int, string> pair) => pair.Value;
 
-            internal int GetInvoiceRef(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceRef(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
-            internal int GetInvoiceSeq(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceSeq(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
-            internal int GetInvoiceCode(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceCode(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
-            internal int GetInvoiceToken(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceToken(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             /// <summary>
             /// Predicate that accepts every invoice, so a filter that uses it keeps all of them.
@@ -193,7 +193,7 @@ namespace App.Billing
                 invoice.LoadCharges = true;
             }
 
-            internal int GetInvoiceSequence(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ((LISDTO)invoice).Id;
+            internal int GetInvoiceSequence(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => invoice.Id;
 
             internal void MarkOrderJobReady(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice)
             {
@@ -226,12 +226,12 @@ namespace App.Billing
             /// Matches by Id, not by reference, so a different object with the same Id also
             /// matches; the Id list is rebuilt on every call.
             /// </summary>
-            internal bool MatchesChargeOrder(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => Charges.Select((MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO item) => ((LISDTO)item).Id).Contains(((LISDTO)charge).Id);
+            internal bool MatchesChargeOrder(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => Charges.Select((MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO item) => item.Id).Contains(charge.Id);
 
             /// <summary>
             /// Compares the invoice's own Id against ChargeIds, not the ids of its charges.
             /// </summary>
-            internal bool HasChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ChargeIds.Contains(((LISDTO)invoice).Id);
+            internal bool HasChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) => ChargeIds.Contains(invoice.Id);
         }
 
         private sealed partial class ChargeMatcher
@@ -249,7 +249,7 @@ namespace App.Billing
             /// <summary>
             /// Charge must be set before matching; a match is decided by equal Id alone.
             /// </summary>
-            internal bool MatchesChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => ((LISDTO)charge).Id == ((LISDTO)Charge).Id;
+            internal bool MatchesChargeId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) => charge.Id == Charge.Id;
         }
     }
 }

@@ -58,7 +58,7 @@ namespace App.Billing
                 // dereferenced without a null check, unlike the others.
                 chargeEditEntity.ValueChanged -= OnMissingTypeChanged;
                 chargeEditGrid.ValueChanged -= OnMissingTypeChanged;
-                ((Form)this).Closing -= OnFormClosing;
+                this.Closing -= OnFormClosing;
                 invoiceGrid?.Dispose();
                 chargeGrid?.Dispose();
             }

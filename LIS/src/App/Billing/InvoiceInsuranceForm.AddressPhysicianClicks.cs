@@ -105,7 +105,7 @@ namespace App.Billing
             using (var orderEditor = new OrderRequisitionForm2())
             {
                 SplashHelper.CloseSplash(true);
-                await orderEditor.ShowOrder(this, OrderEditSource.Invoice, ((LISDTO)invoice).Id, true);
+                await orderEditor.ShowOrder(this, OrderEditSource.Invoice, invoice.Id, true);
 
                 // A full reload happens only in update mode with a pending row; otherwise just
                 // this invoice is checked and reloaded.
@@ -117,7 +117,7 @@ namespace App.Billing
                     return;
                 }
 
-                var invoiceId = ((LISDTO)invoice).Id;
+                var invoiceId = invoice.Id;
                 SplashHelper.ShowSplashForm(this, true, true, Resources.Loading, null, false, false, ParentFormState.Locked);
                 var result = await this.CanSaveAsync(invoiceId);
                 // When CanSaveAsync returns false, the row is not reloaded, but the splash is

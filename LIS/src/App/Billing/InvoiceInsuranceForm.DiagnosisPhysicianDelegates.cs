@@ -97,7 +97,7 @@ namespace App.Billing {
             /// field declared on the derived type.
             /// </summary>
             internal int GetRequiredResultId(RequiredResultDTO result) {
-                return ((LISDTO)(result)).Id;
+                return result.Id;
             }
             
             /// <summary>
@@ -105,7 +105,7 @@ namespace App.Billing {
             /// LISDTO id for an invoice insurance record.
             /// </summary>
             internal int GetInvoiceInsuranceId(InvoiceInsuranceDTO invoiceInsurance) {
-                return ((LISDTO)(invoiceInsurance)).Id;
+                return invoiceInsurance.Id;
             }
             
             /// <summary>
@@ -117,7 +117,7 @@ namespace App.Billing {
             }
             
             internal int GetInvoiceId3(InvoiceInsuranceDTO invoiceInsurance) {
-                return ((LISDTO)(invoiceInsurance)).Id;
+                return invoiceInsurance.Id;
             }
             
             /// <summary>
@@ -144,13 +144,13 @@ namespace App.Billing {
             }
             
             internal int GetChargeId2(ChargeInsuranceDTO charge) {
-                return ((LISDTO)(charge)).Id;
+                return charge.Id;
             }
             
             internal bool AllChargesNotCancelled(InvoiceInsuranceDTO invoiceInsurance) {
                 // Every charge in Charges must differ from Cancelled; an empty Charges list counts
                 // as passing, since All returns true for an empty sequence.
-                return Enumerable.All<ChargeInsuranceDTO>(((IEnumerable<ChargeInsuranceDTO>)(invoiceInsurance.Charges)), DelegateCache.ChargeInsuranceBoolSelectorCache08 ?? (DelegateCache.ChargeInsuranceBoolSelectorCache08 = new Func<ChargeInsuranceDTO, bool>(DelegateCache.Instance.IsChargeNotCancelled)));
+                return Enumerable.All<ChargeInsuranceDTO>(invoiceInsurance.Charges, DelegateCache.ChargeInsuranceBoolSelectorCache08 ?? (DelegateCache.ChargeInsuranceBoolSelectorCache08 = new Func<ChargeInsuranceDTO, bool>(DelegateCache.Instance.IsChargeNotCancelled)));
             }
             
             internal bool IsChargeNotCancelled(ChargeInsuranceDTO charge) {
@@ -158,7 +158,7 @@ namespace App.Billing {
             }
             
             internal int GetInvoiceInsuranceKey(InvoiceInsuranceDTO invoiceInsurance) {
-                return ((LISDTO)(invoiceInsurance)).Id;
+                return invoiceInsurance.Id;
             }
             
             /// <summary>
@@ -174,7 +174,7 @@ namespace App.Billing {
             }
             
             internal int GetOrderingPhysicianId(OrderingPhysicianDTO orderingPhysician) {
-                return ((LISDTO)(orderingPhysician)).Id;
+                return orderingPhysician.Id;
             }
             
             internal void SortPhysiciansByNpi(IDtoQuery2<PhysicianDTO> query) {

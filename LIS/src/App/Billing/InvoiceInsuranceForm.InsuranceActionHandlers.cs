@@ -147,7 +147,7 @@ namespace App.Billing
             internal void WaiveAndUpdateBilling()
             {
                 ChargeManager.WaiveOrderCharges(FilterContext.InvoiceIds);
-                BillingOrderManager.UpdateBillingStatus((IEnumerable<int>)FilterContext.InvoiceIds);
+                BillingOrderManager.UpdateBillingStatus(FilterContext.InvoiceIds);
             }
         }
     }

@@ -38,7 +38,7 @@ namespace App.Billing {
 		private sealed partial class ChargeIdBuffer {
 			internal bool IsSelectedInvoice(InvoiceInsuranceDTO invoice) {
 				// Matches on the invoice's Id as a LISDTO, not on its OrderId.
-				return InvoiceIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+				return InvoiceIds.Contains(invoice.Id);
 			}
 
 		}
@@ -56,7 +56,7 @@ namespace App.Billing {
 				// An empty exclusion list lets every invoice through. Otherwise the invoice's
 				// OrderId must not be in the list. Unlike the Id-based checks elsewhere, this one
 				// compares OrderId.
-				return !System.Linq.Enumerable.Any<int>((System.Collections.Generic.IEnumerable<int>)ExcludedOrderIds) || !ExcludedOrderIds.Contains(invoice.OrderId);
+				return !System.Linq.Enumerable.Any<int>(ExcludedOrderIds) || !ExcludedOrderIds.Contains(invoice.OrderId);
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace App.Billing {
 
 			internal bool IsSelected(InvoiceInsuranceDTO invoice) {
 				// Compares SelectedOrderIds with the invoice Id, not with OrderId.
-				return System.Linq.Enumerable.Contains<int>(SelectedOrderIds, ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+				return System.Linq.Enumerable.Contains<int>(SelectedOrderIds, invoice.Id);
 			}
 
 		}
@@ -338,7 +338,7 @@ namespace App.Billing {
 			internal bool IsInSelectedIds(InvoiceInsuranceDTO invoice) {
 				// Matches OrderIds against the invoice Id, not OrderId, in the same way as
 				// FilterClosure.IsSelected.
-				return System.Linq.Enumerable.Contains<int>(this.OrderIds, ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+				return System.Linq.Enumerable.Contains<int>(this.OrderIds, invoice.Id);
 			}
 
 			/// <summary>
@@ -380,7 +380,7 @@ namespace App.Billing {
 
 			internal bool IsAllowedInvoice(InvoiceInsuranceDTO invoice) {
 				// Checks the invoice Id against AllowedIds. An empty list rejects every invoice.
-				return AllowedIds.Contains(((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id);
+				return AllowedIds.Contains(invoice.Id);
 			}
 		}
 

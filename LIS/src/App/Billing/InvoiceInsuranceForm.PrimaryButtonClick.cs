@@ -61,7 +61,7 @@ namespace App.Billing
                     // that case the invoice is still collected and the form closes.
                     if (invoices.Count == 1 && checker.ExcludedOrderIds.Any())
                     {
-                        MessageDialog2 dialog = new MessageDialog2(ResourceStrings.GetString2(409428), this.BuildInsuranceSummary(invoices), MessageBoxButtons.YesNo, SystemIcons.Warning, "caa6151d657dbf3f3db1043b448d43f9b", ResourceStrings.GetString2(137237), ResourceStrings.GetString2(106295), (Action<IEnumerable<int>>)null, (IEnumerable<int>)null, SwitchState.Off);
+                        MessageDialog2 dialog = new MessageDialog2(ResourceStrings.GetString2(409428), this.BuildInsuranceSummary(invoices), MessageBoxButtons.YesNo, SystemIcons.Warning, "caa6151d657dbf3f3db1043b448d43f9b", ResourceStrings.GetString2(137237), ResourceStrings.GetString2(106295), null, null, SwitchState.Off);
                         dialog.StartPosition = FormStartPosition.CenterParent;
                         DialogResult dialogResult = dialog.ShowOwnedDialog(this);
                         switch (dialogResult)

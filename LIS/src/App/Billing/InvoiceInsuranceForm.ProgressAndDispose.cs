@@ -17,7 +17,7 @@ namespace App.Billing
       this.ShowProgress(invoices.Count);
       // The continuation runs on the UI synchronization context captured here, so OnLoadCompleted
       // can touch controls; this must be called from the UI thread.
-      this.loadTask = this.QueueChargeLoad((IEnumerable<int>) invoices, true).ContinueWith(new Action<Task>(this.OnLoadCompleted), TaskScheduler.FromCurrentSynchronizationContext());
+      this.loadTask = this.QueueChargeLoad(invoices, true).ContinueWith(new Action<Task>(this.OnLoadCompleted), TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     private void ShowProgress(int recordCount)
@@ -45,7 +45,7 @@ namespace App.Billing
     {
       // Aggregate without a seed throws on an empty sequence, so at least one canceled test must
       // exist across the list.
-      return invoiceInsurance.SelectMany<InvoiceInsuranceDTO, OrderCanceledTestDTO>((Func<InvoiceInsuranceDTO, IEnumerable<OrderCanceledTestDTO>>) (x => (IEnumerable<OrderCanceledTestDTO>) x.CanceledTests)).Select<OrderCanceledTestDTO, string>((Func<OrderCanceledTestDTO, string>) (x => x.InvoiceOrderKeys)).Aggregate<string>((Func<string, string, string>) ((a, b) => a + "," + b));
+      return invoiceInsurance.SelectMany<InvoiceInsuranceDTO, OrderCanceledTestDTO>(x => x.CanceledTests).Select<OrderCanceledTestDTO, string>(x => x.InvoiceOrderKeys).Aggregate<string>((a, b) => a + "," + b);
     }
 
     private void PromptAndClose()

@@ -73,7 +73,7 @@ namespace App.Billing
             {
                 switch (invoice.JobStatus)
                 {
-                    case (OrderRequisitionStatus)0:
+                    case 0:
                         // When a job already exists for this id, it is re-run rather than a second
                         // one being created.
                         if (HangfireBackgroundService.ExistOrderJob(invoice.Id))
@@ -365,7 +365,7 @@ namespace App.Billing
                 // instance.
                 chargeFilter = DelegateCache2.IsChargeBillable ?? (DelegateCache2.IsChargeBillable = new Func<ChargeInsuranceDTO, bool>(DelegateCache2.Instance.AlwaysIncludeCharge));
             }
-            else if ((int)filter == 0)
+            else if (filter == 0)
             {
                 chargeFilter = DelegateCache2.IsChargeActive ?? (DelegateCache2.IsChargeActive = new Func<ChargeInsuranceDTO, bool>(DelegateCache2.Instance.HasNonZeroPrice));
             }

@@ -181,7 +181,7 @@ namespace App.Billing
                 // The unit price cell is unboxed as int before widening, so it must hold a boxed
                 // int; a decimal or null value throws InvalidCastException here. Example: price 12
                 // and quantity 2.5 give a total of 30.
-                var totalAmount = (decimal)((int)unitPriceObj * quantity);
+                var totalAmount = (int)unitPriceObj * quantity;
 
                 view.SetRowCellValue(e.RowHandle, totalAmountColumn, totalAmount);
 

@@ -29,28 +29,28 @@ namespace App.Billing {
 			// editors with ValidateChangedValue, so typed values are checked before they are
 			// accepted.
 			columns
-				.AddTextColumn<int>(x => x.Id, DelegateCache2.Instance.SetChargeIdSort, (Action<object, CustomRowCellEditEventArgs>)null, (Func<int, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<int>(x => x.position, DelegateCache2.Instance.SetChargeIdColumnSortAscending, (Action<object, CustomRowCellEditEventArgs>)null, (Func<int, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<string>(x => x.ChargeTypeFormat, DelegateCache2.Instance.ConfigureChargeTextColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<string>(x => x.Charge, DelegateCache2.Instance.ConfigureChargeWidthColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<string>(x => x.CptCode, DelegateCache2.Instance.ConfigureChargeCaptionColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
+				.AddTextColumn<int>(x => x.Id, DelegateCache2.Instance.SetChargeIdSort, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<int>(x => x.position, DelegateCache2.Instance.SetChargeIdColumnSortAscending, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<string>(x => x.ChargeTypeFormat, DelegateCache2.Instance.ConfigureChargeTextColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<string>(x => x.Charge, DelegateCache2.Instance.ConfigureChargeWidthColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<string>(x => x.CptCode, DelegateCache2.Instance.ConfigureChargeCaptionColumn, null, null, null, null, false, Priority2.None, null, false)
 				.AddSearchLookUpColumn<OrderingPhysicianDTO>(x => x.OrderingPhysician.Id, p => p.Id, p => p.Name, DelegateCache2.Instance.SortPhysiciansByCodeThenName, null, null, null, null)
 				.AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis1.Id, d => d.Id, d => d.Code, DelegateCache2.Instance.OrderDiagnosesByCodeAndName, null, OnCellValueChanged, ValidateCellEdit, null)
 				.AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis2.Id, d => d.Id, d => d.Code, DelegateCache2.Instance.SortDiagnosisRowsByCodeAndName, null, null, ValidateCellEdit, null)
 				.AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis3.Id, d => d.Id, d => d.Code, DelegateCache2.Instance.RankDiagnosesByCodeAndName, null, null, ValidateCellEdit, null)
 				.AddSearchLookUpColumn<DiagnosisInsuranceDTO>(x => x.Diagnosis4.Id, d => d.Id, d => d.Code, DelegateCache2.Instance.SequenceDiagnosesByCodeAndName, null, null, ValidateCellEdit, null)
 				.AddCheckedComboColumn<ModifierDTO, string>(x => x.Modifier, m => m.Code, m => m.Name, modifiers, null, ApplyModifiers, null, null)
-				.AddTextColumn<int?>(x => x.Pos, DelegateCache2.Instance.SetQuantityCaption, (Action<object, CustomRowCellEditEventArgs>)null, (Func<int?, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<decimal>(x => x.Price, DelegateCache2.Instance.FormatChargePriceColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<decimal, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
+				.AddTextColumn<int?>(x => x.Pos, DelegateCache2.Instance.SetQuantityCaption, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<decimal>(x => x.Price, DelegateCache2.Instance.FormatChargePriceColumn, null, null, null, null, false, Priority2.None, null, false)
 				.AddFormattedTextColumn<decimal>(x => x.Price, DelegateCache2.Instance.GetChargePriceColumn, OnQuantityChanged, ValidateChangedValue, null)
 				.AddMaskedTextColumn<int>(x => x.NumberOfUnits, DelegateCache2.Instance.SetChargeCountCaption, OnPriceChanged, ValidateChangedValue, null)
-				.AddTextColumn<decimal>(x => x.Amount, DelegateCache2.Instance.RightAlignChargePrice, (Action<object, CustomRowCellEditEventArgs>)null, (Func<decimal, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
+				.AddTextColumn<decimal>(x => x.Amount, DelegateCache2.Instance.RightAlignChargePrice, null, null, null, null, false, Priority2.None, null, false)
 				.AddColumnSummary<decimal>(x => x.Amount, SummaryItemType.Sum, ResourceStrings.GetString2(337777), null)
-				.AddTextColumn<string>(x => x.OrderNumber, DelegateCache2.Instance.ConfigureChargeTextColumn2, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<BillingCharge>(x => x.ChargeType, DelegateCache2.Instance.GetChargeBillingColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<BillingCharge, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<string>(x => x.Status, (Action<GridColumnBuilder2<ChargeInsuranceDTO, string>>)null, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<int?>(x => x.PriceRuleId, DelegateCache2.Instance.ConfigureChargeIdColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<int?, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false)
-				.AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, DelegateCache2.Instance.ConfigureChargeStatusColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<BillingChargeStatus, string>)null, (Func<ChargeInsuranceDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<ChargeInsuranceDTO, string>)null, false);
+				.AddTextColumn<string>(x => x.OrderNumber, DelegateCache2.Instance.ConfigureChargeTextColumn2, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<BillingCharge>(x => x.ChargeType, DelegateCache2.Instance.GetChargeBillingColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<string>(x => x.Status, null, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<int?>(x => x.PriceRuleId, DelegateCache2.Instance.ConfigureChargeIdColumn, null, null, null, null, false, Priority2.None, null, false)
+				.AddTextColumn<BillingChargeStatus>(x => x.ChargeStatus, DelegateCache2.Instance.ConfigureChargeStatusColumn, null, null, null, null, false, Priority2.None, null, false);
 		}
 	}
 }

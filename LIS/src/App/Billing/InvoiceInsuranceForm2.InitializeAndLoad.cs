@@ -49,7 +49,7 @@ namespace App.Billing
         private void DisableColumnFilters()
         {
             // enable filters only for the diagnosis and ordering physician columns
-            foreach (DevExpress.XtraGrid.Columns.GridColumn column in ((ColumnView)this.chargeGrid2.GetGridView()).Columns)
+            foreach (DevExpress.XtraGrid.Columns.GridColumn column in this.chargeGrid2.GetGridView().Columns)
             {
                 if (column.FieldName == WinFormsHelpers.GetExpressionBody<ChargeInsuranceDTO, int>(_ => _.Diagnosis1.Id)
                     || column.FieldName == WinFormsHelpers.GetExpressionBody<ChargeInsuranceDTO, int>(_ => _.Diagnosis2.Id)

@@ -80,11 +80,11 @@ namespace App.Billing {
             internal EnumItem CreateChargesFilterOption(LIS.Express.Forms.Billing.Enums.ChargesFilters filter) {
                 // The false argument selects a different text form from the true used in the
                 // JobStatus comparisons. The enum value is boxed as the item's value.
-                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<LIS.Express.Forms.Billing.Enums.ChargesFilters>(filter, false), (object)filter);
+                return new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString<LIS.Express.Forms.Billing.Enums.ChargesFilters>(filter, false), filter);
             }
 
             internal int GetInvoiceId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal bool IsJobNotCompleted(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
@@ -95,18 +95,18 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceRecordId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal bool HasCompleteAddress(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
                 // Whitespace-only values pass IsNullOrEmpty and count as filled in. A full address
                 // alone is not enough: BillingMode must also be Active.
-                if (!string.IsNullOrEmpty((string)invoice.Address) && !string.IsNullOrEmpty((string)invoice.City) && !string.IsNullOrEmpty((string)invoice.State) && !string.IsNullOrEmpty((string)invoice.ZipCode)) return invoice.BillingMode == MIVITIX.Core.Shared.Enums.BillingSystemStatus.Active;
+                if (!string.IsNullOrEmpty(invoice.Address) && !string.IsNullOrEmpty(invoice.City) && !string.IsNullOrEmpty(invoice.State) && !string.IsNullOrEmpty(invoice.ZipCode)) return invoice.BillingMode == MIVITIX.Core.Shared.Enums.BillingSystemStatus.Active;
                 return false;
             }
 
             internal int GetInvoiceRowId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             /// <summary>
@@ -145,7 +145,7 @@ namespace App.Billing {
                 // empty or the invoice has no charges. Only with a full address and at least one
                 // charge does the result depend on whether some pending charge has a zero Amount.
                 // A null Charges list throws ArgumentNullException from Enumerable.Any.
-                if (!string.IsNullOrEmpty((string)invoice.Address) && !string.IsNullOrEmpty((string)invoice.City) && !string.IsNullOrEmpty((string)invoice.State) && !string.IsNullOrEmpty((string)invoice.ZipCode) && System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)invoice.Charges)) return System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)invoice.Charges, CachedPendingZeroFilter ?? (CachedPendingZeroFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsPendingZeroAmountCharge)));
+                if (!string.IsNullOrEmpty(invoice.Address) && !string.IsNullOrEmpty(invoice.City) && !string.IsNullOrEmpty(invoice.State) && !string.IsNullOrEmpty(invoice.ZipCode) && System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(invoice.Charges)) return System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(invoice.Charges, CachedPendingZeroFilter ?? (CachedPendingZeroFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsPendingZeroAmountCharge)));
                 return true;
             }
 
@@ -161,7 +161,7 @@ namespace App.Billing {
                 // address or an empty charge list. With both present, it is true only when no
                 // pending charge has a zero Amount. A null Charges list throws
                 // ArgumentNullException.
-                if (!string.IsNullOrEmpty((string)invoice.Address) && !string.IsNullOrEmpty((string)invoice.City) && !string.IsNullOrEmpty((string)invoice.State) && !string.IsNullOrEmpty((string)invoice.ZipCode) && System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)invoice.Charges)) return !System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)invoice.Charges, CachedZeroAmountFilter ?? (CachedZeroAmountFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsZeroAmountPendingCharge)));
+                if (!string.IsNullOrEmpty(invoice.Address) && !string.IsNullOrEmpty(invoice.City) && !string.IsNullOrEmpty(invoice.State) && !string.IsNullOrEmpty(invoice.ZipCode) && System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(invoice.Charges)) return !System.Linq.Enumerable.Any<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(invoice.Charges, CachedZeroAmountFilter ?? (CachedZeroAmountFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsZeroAmountPendingCharge)));
                 return false;
             }
 
@@ -187,20 +187,20 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceKey(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal bool IsOrderNotCancelled(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
                 // Parses JobStatus back to the enum before comparing, whereas IsJobNotCompleted
                 // compares strings. The two can disagree on text that StringToValue accepts but
                 // that differs from the ValueToString output.
-                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.StringToValue<MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>((string)invoice.JobStatus) != MIVITIX.Core.Shared.Enums.OrderRequisitionStatus.Completed;
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.StringToValue<MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>(invoice.JobStatus) != MIVITIX.Core.Shared.Enums.OrderRequisitionStatus.Completed;
             }
 
             internal bool IsRequisitionActive(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
                 // Same parse-and-compare rule as IsOrderNotCancelled, so its result depends on how
                 // StringToValue handles unknown or null text.
-                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.StringToValue<MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>((string)invoice.JobStatus) != MIVITIX.Core.Shared.Enums.OrderRequisitionStatus.Completed;
+                return MIVITIX.Core.BusinessLogic.Utils.EnumHelper.StringToValue<MIVITIX.Core.Shared.Enums.OrderRequisitionStatus>(invoice.JobStatus) != MIVITIX.Core.Shared.Enums.OrderRequisitionStatus.Completed;
             }
 
             internal bool IsJobInProgress(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
@@ -214,11 +214,11 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceLookupId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal int GetInvoiceIdentity(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO> GetInvoiceChargeList(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
@@ -238,7 +238,7 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceRef(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal ClientKey<int> CreateClientKey(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
@@ -252,11 +252,11 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceIdentifier(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal int GetChargeRecordId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)charge).Id;
+                return charge.Id;
             }
 
             internal bool AllChargesSettled(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
@@ -264,7 +264,7 @@ namespace App.Billing {
                 // Enumerable.All is true for an empty list, so an invoice with no charges counts
                 // as settled. A null Charges list throws ArgumentNullException. The delegate is
                 // created on first use and stored in CachedChargeNotPaidFilter for later calls.
-                return System.Linq.Enumerable.All<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)charges, CachedChargeNotPaidFilter ?? (CachedChargeNotPaidFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsChargeNotPaid)));
+                return System.Linq.Enumerable.All<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(charges, CachedChargeNotPaidFilter ?? (CachedChargeNotPaidFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsChargeNotPaid)));
             }
 
             internal bool IsChargeNotPaid(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) {
@@ -274,11 +274,11 @@ namespace App.Billing {
             }
 
             internal int GetInvoiceTag(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal int GetInvoiceSerial(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceClientPatientDTO invoice) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+                return invoice.Id;
             }
 
             internal int GetChargeOrderId(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO charge) {
@@ -289,7 +289,7 @@ namespace App.Billing {
                 // A null Charges list yields false, but an empty list yields true because All has
                 // nothing to reject. Callers that need at least one cancelled charge must check
                 // the count themselves.
-                if (invoice.Charges != null) return System.Linq.Enumerable.All<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>((System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>)invoice.Charges, CachedCancelledFilter ?? (CachedCancelledFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsChargeStatusFour)));
+                if (invoice.Charges != null) return System.Linq.Enumerable.All<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO>(invoice.Charges, CachedCancelledFilter ?? (CachedCancelledFilter = new System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeClientPatientDTO, bool>(Instance.IsChargeStatusFour)));
                 return false;
             }
 

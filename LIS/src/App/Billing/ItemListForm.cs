@@ -134,9 +134,9 @@ namespace App.Billing
             // 
             // lstReadonlyErrors
             // 
-            this.lstReadonlyErrors.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
+            this.lstReadonlyErrors.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right);
             this.lstReadonlyErrors.FormattingEnabled = true;
             this.lstReadonlyErrors.Location = new System.Drawing.Point(22, 98);
             this.lstReadonlyErrors.Name = "lstReadonlyErrors";
@@ -145,7 +145,7 @@ namespace App.Billing
             // 
             // btnClose
             // 
-            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnClose.Image = null;
             this.btnClose.Location = new System.Drawing.Point(701, 293);
             this.btnClose.Name = "btnClose";

@@ -73,7 +73,7 @@ internal class IxtevoSettingsForm2 : EntityEditForm2
 			IxtevoSetting dataAsObject = CreateEntity() as IxtevoSetting;
 			// Saving runs off the UI thread so the splash stays responsive; a null entity counts
 			// as a failed save rather than throwing.
-			if (!await Task.Run((Func<bool>)(() => dataAsObject != null && SettingsStore.SaveSetting(dataAsObject))))
+			if (!await Task.Run(() => dataAsObject != null && SettingsStore.SaveSetting(dataAsObject)))
 			{
 				// The splash is closed on both paths before any dialog, otherwise the message box
 				// would sit behind the locked parent.

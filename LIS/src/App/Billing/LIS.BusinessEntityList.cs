@@ -164,7 +164,7 @@ namespace App.Billing
             if (gridView.SelectedRowsCount > 0)
             {
                 var val = gridView.GetRow(gridView.GetSelectedRows()[0]) as Tval;
-                return val == null ? (int?)null : idSelector(val);
+                return val == null ? null : idSelector(val);
             }
             return null;
         }

@@ -20,7 +20,7 @@ namespace App.Billing
             // Editing needs an order id and billing enabled.
             chargeGrid.Editable = initInfo != null && initInfo.OrderId.HasValue && !billingStatusCheckEdit.Checked;
 
-            var formParent = ((ContainerControl)this).ParentForm;
+            var formParent = this.ParentForm;
 
             SplashHelper.ShowSplashForm(formParent, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(402856), false, false, ParentFormState.Locked);
 

@@ -69,7 +69,7 @@ namespace App.Billing {
 			/// HasZeroPrice is the exact complement.
 			/// </summary>
 			internal bool HasNonZeroPrice(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO charge) =>
-				charge.Price != (decimal)0;
+				charge.Price != 0;
 			internal bool HasZeroPrice(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO charge) =>
 				charge.Price == 0;
 			internal bool AlwaysIncludeInvoice(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO invoice) =>
@@ -85,14 +85,14 @@ namespace App.Billing {
 			/// still passes.
 			/// </summary>
 			internal bool IsInvoiceWithCharges(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO invoice) =>
-				(object)invoice != null && invoice.Charges != null;
+				invoice != null && invoice.Charges != null;
 			internal System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO> SelectInvoiceCharges(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO invoice) =>
 				invoice.Charges;
 			/// <summary>
 			/// The Id is read through the LISDTO base type.
 			/// </summary>
 			internal int GetInvoiceId2(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.InvoiceInsuranceDTO invoice) =>
-				((MIVITIX.Core.DataTransferObjects.LISDTO)invoice).Id;
+				invoice.Id;
 			/// <summary>
 			/// Unlike IsInvoiceWithCharges, this does not check the invoice itself for null.
 			/// </summary>
@@ -105,7 +105,7 @@ namespace App.Billing {
 			/// than Cancelled passes.
 			/// </summary>
 			internal bool IsChargeNotCancelled(MIVITIX.Core.DataTransferObjects.Billing.Transactions.Invoices.ChargeInsuranceDTO charge) =>
-				(object)charge != null && charge.ChargeStatus != MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Cancelled;
+				charge != null && charge.ChargeStatus != MIVITIX.Core.Shared.Enums.MasterFiles.BillingChargeStatus.Cancelled;
 
 		}
 

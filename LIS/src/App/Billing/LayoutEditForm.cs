@@ -27,7 +27,7 @@ namespace App.Billing
             this.form = form;
             InitializeComponent();
             ConfigureEditor();
-            ((Control)userNameLabel).Text = UserAuthenticator.CurrentUserFullName;
+            userNameLabel.Text = UserAuthenticator.CurrentUserFullName;
         }
         private void ConfigureEditor()
         {
@@ -50,8 +50,8 @@ namespace App.Billing
         }
         private void FillControls(CustomLayoutModel model)
         {
-            ((Control)nameEdit).Text = model.Name;
-            ((Control)descriptionEdit).Text = model.Description;
+            nameEdit.Text = model.Name;
+            descriptionEdit.Text = model.Description;
             // The loaded record's form replaces the one given to the constructor, so later saves
             // keep the record's own form.
             form = model.Form;
@@ -64,8 +64,8 @@ namespace App.Billing
         }
         private void FillModel(CustomLayoutModel model, bool option)
         {
-            model.Name = ((Control)nameEdit).Text.Trim();
-            model.Description = ((Control)descriptionEdit).Text.Trim();
+            model.Name = nameEdit.Text.Trim();
+            model.Description = descriptionEdit.Text.Trim();
             model.Layout = layoutData;
             model.Form = form;
             // This throws if no user is signed in, because Value is read from a nullable.
@@ -73,7 +73,7 @@ namespace App.Billing
         }
         private void ValidateInput(ValidationState state)
         {
-            string text = ((Control)nameEdit).Text;
+            string text = nameEdit.Text;
             // A name of only spaces trims to empty and counts as missing, matching the trimmed
             // value FillModel stores.
             string text2 = (text?.Trim()) ?? "";
@@ -92,7 +92,7 @@ namespace App.Billing
         }
         private void ResetForm(object sender, EventArgs e)
         {
-            ((Control)descriptionEdit).Text = string.Empty;
+            descriptionEdit.Text = string.Empty;
             nameEdit.ClearText();
             // Held layout bytes are cleared on reset except under DialogHost.IsLikeSecondary,
             // where bytes supplied by the caller must survive the reset.
@@ -140,15 +140,15 @@ namespace App.Billing
             userCaption = new LabeledStatusBox();
             userNameLabel = new LabelControl();
             ((ISupportInitialize)topPanel).BeginInit();
-            ((Control)topPanel).SuspendLayout();
+            topPanel.SuspendLayout();
             ((ISupportInitialize)gridPanel).BeginInit();
-            ((Control)gridPanel).SuspendLayout();
+            gridPanel.SuspendLayout();
             ((ISupportInitialize)rightPanel).BeginInit();
-            ((Control)rightPanel).SuspendLayout();
+            rightPanel.SuspendLayout();
             ((ISupportInitialize)toolbarPanel).BeginInit();
-            ((Control)toolbarPanel).SuspendLayout();
+            toolbarPanel.SuspendLayout();
             ((ISupportInitialize)statusPanel).BeginInit();
-            ((Control)statusPanel).SuspendLayout();
+            statusPanel.SuspendLayout();
             ((ISupportInitialize)RequiredErrorProvider).BeginInit();
             ((ISupportInitialize)RecommendedErrorProvider).BeginInit();
             ((ISupportInitialize)HeaderPanel).BeginInit();
@@ -157,42 +157,42 @@ namespace App.Billing
             // 
             // topPanel
             // 
-            ((Control)topPanel).Controls.Add((Control)userNameLabel);
-            ((Control)topPanel).Controls.Add((Control)userCaption);
-            ((Control)topPanel).Controls.Add((Control)descriptionEdit);
-            ((Control)topPanel).Controls.Add((Control)nameEdit);
-            ((Control)topPanel).Controls.Add((Control)nameCaption);
-            ((Control)topPanel).Controls.Add((Control)descriptionCaption);
-            ((Control)topPanel).Size = (new Size(784, 269));
-            ((Control)topPanel).Controls.SetChildIndex((Control)rightPanel, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)descriptionCaption, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)nameCaption, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)nameEdit, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)descriptionEdit, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)userCaption, 0);
-            ((Control)topPanel).Controls.SetChildIndex((Control)userNameLabel, 0);
+            topPanel.Controls.Add(userNameLabel);
+            topPanel.Controls.Add(userCaption);
+            topPanel.Controls.Add(descriptionEdit);
+            topPanel.Controls.Add(nameEdit);
+            topPanel.Controls.Add(nameCaption);
+            topPanel.Controls.Add(descriptionCaption);
+            topPanel.Size = (new Size(784, 269));
+            topPanel.Controls.SetChildIndex(rightPanel, 0);
+            topPanel.Controls.SetChildIndex(descriptionCaption, 0);
+            topPanel.Controls.SetChildIndex(nameCaption, 0);
+            topPanel.Controls.SetChildIndex(nameEdit, 0);
+            topPanel.Controls.SetChildIndex(descriptionEdit, 0);
+            topPanel.Controls.SetChildIndex(userCaption, 0);
+            topPanel.Controls.SetChildIndex(userNameLabel, 0);
             // 
             // gridPanel
             // 
-            ((XtraScrollableControl)gridPanel).Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
-            ((XtraScrollableControl)gridPanel).Appearance.Options.UseBackColor = true;
-            ((XtraScrollableControl)gridPanel).Appearance.Options.UseBorderColor = true;
-            ((Control)gridPanel).Location = (new Point(0, 273));
-            ((Control)gridPanel).Size = (new Size(784, 180));
+            gridPanel.Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
+            gridPanel.Appearance.Options.UseBackColor = true;
+            gridPanel.Appearance.Options.UseBorderColor = true;
+            gridPanel.Location = (new Point(0, 273));
+            gridPanel.Size = (new Size(784, 180));
             // 
             // rightPanel
             // 
-            ((Control)rightPanel).Location = (new Point(695, 0));
-            ((Control)rightPanel).Size = (new Size(89, 269));
+            rightPanel.Location = (new Point(695, 0));
+            rightPanel.Size = (new Size(89, 269));
             // 
             // toolbarPanel
             // 
-            ((Control)toolbarPanel).Size = (new Size(89, 171));
+            toolbarPanel.Size = (new Size(89, 171));
             // 
             // statusPanel
             // 
-            ((Control)statusPanel).Location = (new Point(0, 171));
-            ((Control)statusPanel).Size = (new Size(89, 98));
+            statusPanel.Location = (new Point(0, 171));
+            statusPanel.Size = (new Size(89, 98));
             // 
             // toolbar
             // 
@@ -202,38 +202,38 @@ namespace App.Billing
             // grid
             // 
             grid.AutoSizeColumns = true;
-            ((Control)grid).Size = (new Size(784, 176));
+            grid.Size = (new Size(784, 176));
             grid.ShowFooter = true;
             // 
             // HeaderPanel
             // 
-            ((XtraScrollableControl)HeaderPanel).Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
-            ((XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
-            ((Control)HeaderPanel).Size = (new Size(784, 4));
+            HeaderPanel.Appearance.BackColor = Color.FromArgb(((0xCC)), ((0xCC)), ((0xCC)));
+            HeaderPanel.Appearance.Options.UseBackColor = true;
+            HeaderPanel.Size = (new Size(784, 4));
             // 
             // descriptionCaption
             // 
             descriptionCaption.LabelText = ResourceStrings.GetString2(170730);
-            ((Control)descriptionCaption).Location = (new Point(24, 99));
-            ((Control)descriptionCaption).Name = ResourceStrings.GetString2(170757);
+            descriptionCaption.Location = (new Point(24, 99));
+            descriptionCaption.Name = ResourceStrings.GetString2(170757);
             descriptionCaption.BadgeVisible = false;
             descriptionCaption.ShowLabelToolTips = true;
-            ((Control)descriptionCaption).Size = (new Size(74, 20));
-            ((Control)descriptionCaption).TabIndex = 25;
-            ((Control)descriptionCaption).TabStop = false;
+            descriptionCaption.Size = (new Size(74, 20));
+            descriptionCaption.TabIndex = 25;
+            descriptionCaption.TabStop = false;
             descriptionCaption.LabelToolTip = "";
             descriptionCaption.LabelUseMnemonic = false;
             // 
             // nameCaption
             // 
             nameCaption.LabelText = ResourceStrings.GetString2(170790);
-            ((Control)nameCaption).Location = (new Point(24, 56));
-            ((Control)nameCaption).Name = ResourceStrings.GetString2(170801);
+            nameCaption.Location = (new Point(24, 56));
+            nameCaption.Name = ResourceStrings.GetString2(170801);
             nameCaption.BadgeVisible = true;
             nameCaption.ShowLabelToolTips = true;
-            ((Control)nameCaption).Size = (new Size(52, 20));
-            ((Control)nameCaption).TabIndex = 26;
-            ((Control)nameCaption).TabStop = false;
+            nameCaption.Size = (new Size(52, 20));
+            nameCaption.TabIndex = 26;
+            nameCaption.TabStop = false;
             nameCaption.LabelToolTip = "";
             nameCaption.LabelUseMnemonic = false;
             // 
@@ -242,29 +242,29 @@ namespace App.Billing
             nameEdit.DisabledForeColor = Color.Empty;
             nameEdit.EditMask = "";
             nameEdit.MaskKind = DevExpress.XtraEditors.Mask.MaskType.None;
-            ((Control)nameEdit).Location = (new Point(104, 56));
-            ((Control)nameEdit).Name = ResourceStrings.GetString2(163924);
+            nameEdit.Location = (new Point(104, 56));
+            nameEdit.Name = ResourceStrings.GetString2(163924);
             nameEdit.ShowPlaceHolderChars = true;
-            ((Control)nameEdit).Size = (new Size(556, 20));
-            ((Control)nameEdit).TabIndex = 0;
+            nameEdit.Size = (new Size(556, 20));
+            nameEdit.TabIndex = 0;
             // 
             // descriptionEdit
             // 
-            ((Control)descriptionEdit).Location = (new Point(104, 98));
-            ((Control)descriptionEdit).Name = ResourceStrings.GetString2(170822);
-            ((Control)descriptionEdit).Size = (new Size(556, 96));
-            ((Control)descriptionEdit).TabIndex = 1;
+            descriptionEdit.Location = (new Point(104, 98));
+            descriptionEdit.Name = ResourceStrings.GetString2(170822);
+            descriptionEdit.Size = (new Size(556, 96));
+            descriptionEdit.TabIndex = 1;
             // 
             // userCaption
             // 
             userCaption.LabelText = ResourceStrings.GetString2(170851);
-            ((Control)userCaption).Location = (new Point(24, 19));
-            ((Control)userCaption).Name = ResourceStrings.GetString2(158997);
+            userCaption.Location = (new Point(24, 19));
+            userCaption.Name = ResourceStrings.GetString2(158997);
             userCaption.BadgeVisible = false;
             userCaption.ShowLabelToolTips = true;
-            ((Control)userCaption).Size = (new Size(52, 20));
-            ((Control)userCaption).TabIndex = 28;
-            ((Control)userCaption).TabStop = false;
+            userCaption.Size = (new Size(52, 20));
+            userCaption.TabIndex = 28;
+            userCaption.TabStop = false;
             userCaption.LabelToolTip = "";
             userCaption.LabelUseMnemonic = false;
             // 
@@ -272,11 +272,11 @@ namespace App.Billing
             // 
             userNameLabel.Appearance.Font = new Font(ResourceStrings.GetString2(89793), 8.25F, FontStyle.Bold);
             userNameLabel.Appearance.Options.UseFont = true;
-            ((Control)userNameLabel).Location = (new Point(104, 21));
-            ((Control)userNameLabel).Name = ResourceStrings.GetString2(170864);
-            ((Control)userNameLabel).Size = (new Size(75, 13));
-            ((Control)userNameLabel).TabIndex = 29;
-            ((Control)userNameLabel).Text = ResourceStrings.GetString2(160096);
+            userNameLabel.Location = (new Point(104, 21));
+            userNameLabel.Name = ResourceStrings.GetString2(170864);
+            userNameLabel.Size = (new Size(75, 13));
+            userNameLabel.TabIndex = 29;
+            userNameLabel.Text = ResourceStrings.GetString2(160096);
             // 
             // LayoutEditForm
             // 
@@ -297,16 +297,16 @@ namespace App.Billing
             Name = ResourceStrings.GetString2(170952);
             Text = ResourceStrings.GetString2(169287);
             ((ISupportInitialize)topPanel).EndInit();
-            ((Control)topPanel).ResumeLayout(false);
-            ((Control)topPanel).PerformLayout();
+            topPanel.ResumeLayout(false);
+            topPanel.PerformLayout();
             ((ISupportInitialize)gridPanel).EndInit();
-            ((Control)gridPanel).ResumeLayout(false);
+            gridPanel.ResumeLayout(false);
             ((ISupportInitialize)rightPanel).EndInit();
-            ((Control)rightPanel).ResumeLayout(false);
+            rightPanel.ResumeLayout(false);
             ((ISupportInitialize)toolbarPanel).EndInit();
-            ((Control)toolbarPanel).ResumeLayout(false);
+            toolbarPanel.ResumeLayout(false);
             ((ISupportInitialize)statusPanel).EndInit();
-            ((Control)statusPanel).ResumeLayout(false);
+            statusPanel.ResumeLayout(false);
             ((ISupportInitialize)RequiredErrorProvider).EndInit();
             ((ISupportInitialize)RecommendedErrorProvider).EndInit();
             ((ISupportInitialize)HeaderPanel).EndInit();
@@ -321,8 +321,8 @@ namespace App.Billing
                 .AddDeleted(UpdateSelectedLayout)
                 .AddSaving(UpdateSelectedLayout)
                 .AddLoaded(ValidateInput)
-                .BindControl<string, MaskedTextEditor>(model => model.Name, nameEdit, control => ((Control)control).Text, null)
-                .BindControl<string, MemoEdit>(model => model.Description, descriptionEdit, control => ((Control)control).Text, null)
+                .BindControl<string, MaskedTextEditor>(model => model.Name, nameEdit, control => control.Text, null)
+                .BindControl<string, MemoEdit>(model => model.Description, descriptionEdit, control => control.Text, null)
                 .AddGridLoaded(ConfigureGrid);
         }
         private void ConfigureGrid(EntityGridController<CustomLayoutDTO, CustomLayoutListItem> gridController)

@@ -55,7 +55,7 @@ namespace App.Billing
 
 	        // Rows are grouped by user so each workplace's locks appear together; if no column
 	        // carries this name, grouping is skipped without error.
-	        GridColumn groupColumn = ((ColumnView)this._gridEntity.GetGridView()).Columns
+	        GridColumn groupColumn = this._gridEntity.GetGridView().Columns
 		        .FirstOrDefault(column => column.Name == "colUsername");
 	        groupColumn?.Group();
 

@@ -111,7 +111,7 @@ namespace App.Billing
                       .AddTextColumn(x => x.TestName, column => column.WithCaption("Test"), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.TestType, column => column.WithCaption(ResourceStrings.GetString2(172760)), null, null, null, null, false, Priority2.None, null, false)
                       .AddTextColumn(x => x.Status, column => column.WithCaption("Test Status"), null, null, null, null, false, Priority2.None, null, false)));
-            ((ColumnView)grdUnpositionedTests.GetGridView()).Columns.FirstOrDefault(column => column.Name == ResourceStrings.GetString2(393085))?.Group();
+            grdUnpositionedTests.GetGridView().Columns.FirstOrDefault(column => column.Name == ResourceStrings.GetString2(393085))?.Group();
             // The splash is shown before the background reload and closed after the awaited task,
             // so it stays up for the whole reload.
             gridEntity.Reload += async (o, e) =>

@@ -119,7 +119,7 @@ namespace App.Billing
 
             // Columns are matched by Name against the work-order caption key; if none matches, no
             // grouping is applied.
-            var groupedBy = ((ColumnView)BillingOrderSource.GetGridView()).Columns.FirstOrDefault(i => i.Name == nameof(LockedOrderDTO.OrderCode));
+            var groupedBy = BillingOrderSource.GetGridView().Columns.FirstOrDefault(i => i.Name == nameof(LockedOrderDTO.OrderCode));
 
             groupedBy?.Group();
 

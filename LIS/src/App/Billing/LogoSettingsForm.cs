@@ -62,7 +62,7 @@ namespace App.Billing
             // A null or empty alignment falls back to Center for both the address and the phone
             // and fax line.
             var align = infoLogo.ResultAddressAlign ?? HorizontalAlignment.Center.ToString();
-            var hAlign = string.IsNullOrEmpty(align) ? HorizontalAlignment.Center : (HorizontalAlignment)EnumHelper.StringToValue<HorizontalAlignment>(align);
+            var hAlign = string.IsNullOrEmpty(align) ? HorizontalAlignment.Center : align.StringToValue<HorizontalAlignment>();
             txtAddress.TextAlign = hAlign;
             txtFacility.TextAlign = hAlign;
         }

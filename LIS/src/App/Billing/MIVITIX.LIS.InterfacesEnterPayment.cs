@@ -140,7 +140,7 @@ namespace App.Billing
         {
             var filter = new ChargeFilterClosure { paymentIdSet = InvoiceList.GetRowIds() };
             // Only selected rows whose ids are in the list's row-id set contribute charges.
-            var charges = InvoiceList.GetSelectedRows3().Where(filter.IsPaymentInSet).SelectMany(p => (p as PaymentInsuranceDTO)?.Charges).ToArray();
+            var charges = InvoiceList.GetSelectedRows3().Where(filter.IsPaymentInSet).SelectMany(p => p?.Charges).ToArray();
             var hasPayments = charges.Sum(p => p.Payment) > decimal.Zero;
             var hasAdjustments = charges.Sum(p => p.Adjustment) > decimal.Zero;
             // True when either the summed charge amounts or the summed discounts exceed zero.

@@ -148,7 +148,7 @@ internal class RemarkCodeProfile : global::AutoMapper.Profile {
 		/// ways. ToUniversalTime treats a value of Unspecified kind as local, so assign local times
 		/// here and UTC times to ActionDate directly.
 		/// </summary>
-		public global::System.Nullable<global::System.DateTime> ActionDateLocal { get {return ActionDate.HasValue ? ActionDate.Value.ToLocalTime() : (global::System.DateTime?)null;} set {ActionDate = value.HasValue ? value.Value.ToUniversalTime() : (global::System.DateTime?)null;} }
+		public global::System.Nullable<global::System.DateTime> ActionDateLocal { get {return ActionDate.HasValue ? ActionDate.Value.ToLocalTime() : null; } set {ActionDate = value.HasValue ? value.Value.ToUniversalTime() : null; } }
 		public global::MIVITIX.Core.DataTransferObjects.LabManagement.Employees.EmployeeDto Employee { get {return _employee;} set {_employee=value;} }
 		public global::System.Nullable<int> EmployeeId { get {return _employeeId;} set {_employeeId=value;} }
 		/// <summary>
@@ -164,16 +164,16 @@ internal class RemarkCodeProfile : global::AutoMapper.Profile {
 		/// </summary>
 		public override bool Equals(object obj) {
 			global::App.Billing.ProcedureAction other = obj as global::App.Billing.ProcedureAction;
-			if ((object)other == null) {return false;}
+			if (other == null) {return false;}
 			// Two actions are equal only when date, employee id, procedure and comments all match.
 			// Nullable == is true when both sides are null and false when only one is.
 			if (ActionDate == other.ActionDate && EmployeeId == other.EmployeeId) {
 				// When either procedure is null, they match only if both are null. Otherwise
 				// procedures are compared by Id alone, so two separate ProcedureDTO instances with
 				// the same Id count as the same procedure.
-				bool sameProcedure = (object)Procedure == null || (object)other.Procedure == null
-					? (object)Procedure == (object)other.Procedure
-					: ((global::MIVITIX.Core.DataTransferObjects.LISDTO)Procedure).Id == ((global::MIVITIX.Core.DataTransferObjects.LISDTO)other.Procedure).Id;
+				bool sameProcedure = Procedure == null || other.Procedure == null
+					? Procedure == other.Procedure
+					: Procedure.Id == other.Procedure.Id;
 				// The comparison is ordinal and case-sensitive, and two null comments compare
 				// equal. A null comment and an empty one do not, even though HasComments is false
 				// for both.

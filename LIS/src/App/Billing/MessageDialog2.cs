@@ -70,11 +70,11 @@ namespace App.Billing
             {
                 var resizedIcon =
                     ResizeIcon(icon);
-                this.iconPictureBox.Image = (Image)resizedIcon.ToBitmap();
+                this.iconPictureBox.Image = resizedIcon.ToBitmap();
             }
             else
             {
-                iconPictureBox.Image = (Image)icon.ToBitmap();
+                iconPictureBox.Image = icon.ToBitmap();
             }
 
             this.Text = caption;
@@ -314,7 +314,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(561, 4);
             // 

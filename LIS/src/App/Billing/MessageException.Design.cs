@@ -112,7 +112,7 @@ namespace App.Billing
             this.messageMemoEdit.Location = new System.Drawing.Point(73, 70);
             this.messageMemoEdit.Name = "memoEdit1";
             this.messageMemoEdit.Properties.Appearance.BackColor = System.Drawing.SystemColors.Window;
-             this.messageMemoEdit.Properties.Appearance.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+             this.messageMemoEdit.Properties.Appearance.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.messageMemoEdit.Properties.Appearance.Options.UseBackColor = true;
             this.messageMemoEdit.Properties.Appearance.Options.UseFont = true;
             this.messageMemoEdit.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -126,7 +126,7 @@ namespace App.Billing
             this.detailMemoEdit.Location = new System.Drawing.Point(73, 150);
             this.detailMemoEdit.Name = "memoEdit2";
             this.detailMemoEdit.Properties.Appearance.BackColor = System.Drawing.SystemColors.Window;
-             this.detailMemoEdit.Properties.Appearance.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+             this.detailMemoEdit.Properties.Appearance.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.detailMemoEdit.Properties.Appearance.Options.UseBackColor = true;
             this.detailMemoEdit.Properties.Appearance.Options.UseFont = true;
             this.detailMemoEdit.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;

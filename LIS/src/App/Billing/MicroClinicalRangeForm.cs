@@ -92,8 +92,8 @@ namespace App.Billing
             {
                 // ReadDetails fills these with List<int>, which implements
                 // IReadOnlyCollection<int>, so the cast holds for lists built there.
-                services.UpdateOrganisms(details.Id, (IReadOnlyCollection<int>)details.Organisms);
-                services.UpdateCultureQuantities(details.Id, (IReadOnlyCollection<int>)details.CultureQuantities);
+                services.UpdateOrganisms(details.Id, details.Organisms);
+                services.UpdateCultureQuantities(details.Id, details.CultureQuantities);
             }
         }
 
@@ -298,7 +298,7 @@ namespace App.Billing
             // becomes null. The cast truncates, so 5.9 would be stored as 5, though the editor is
             // set to integer input.
             details.MoreThanOrganisms = moreThanSpinEdit.EditValue is decimal moreThan && moreThan > decimal.Zero
-                ? (int?)(int)moreThan
+                ? (int)moreThan
                 : null;
             string flag = flagComboBox.SelectedItem as string;
             // An empty or missing selection maps back to ResultFlagMicro.None, the value LoadFlags

@@ -175,7 +175,7 @@ namespace App.Billing
             // when no employee is chosen the user filter is an empty string.
             editor
                 .BindEach<ActionType, CheckedComboBoxEdit>(details => details.Type, actionTypeCombo,
-                    combo => ((List<object>)combo.Properties.Items.GetCheckedValues()).ConvertAll(value => (ActionType)value))
+                    combo => combo.Properties.Items.GetCheckedValues().ConvertAll(value => (ActionType)value))
                 .BindRange<DateTime, DateTimeSelector>(details => details.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor,
                     selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
                 .BindControl<string, SearchLookUpControl>(details => details.UserName, employeeLookup,

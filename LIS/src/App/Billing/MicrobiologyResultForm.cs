@@ -852,33 +852,33 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         this.ucMicrobiologyResultDetails = new MicrobiologyResultDetails();
         this.pcCommentsContainer = new DevExpress.XtraEditors.PanelControl();
         ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).BeginInit();
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).SuspendLayout();
+        this.HeaderPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.BottomPanel)).BeginInit();
-        ((System.Windows.Forms.Control)(this.BottomPanel)).SuspendLayout();
+        this.BottomPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.AutoRefreshCheck.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ViewRadioGroup.Properties)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(((ScannerForm)this).HeaderPanel)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.pcWorkflowComments)).BeginInit();
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).SuspendLayout();
+        this.pcWorkflowComments.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.pcCommentsContainer)).BeginInit();
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).SuspendLayout();
+        this.pcCommentsContainer.SuspendLayout();
         this.SuspendLayout();
         // 
         // HeaderPanel
         // 
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).Controls.Add((System.Windows.Forms.Control)(this.pcCommentsContainer));
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).Controls.SetChildIndex((System.Windows.Forms.Control)(this.SearchButton), 0);
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).Controls.SetChildIndex((System.Windows.Forms.Control)(this.pcCommentsContainer), 0);
+        this.HeaderPanel.Controls.Add(this.pcCommentsContainer);
+        this.HeaderPanel.Controls.SetChildIndex(this.SearchButton, 0);
+        this.HeaderPanel.Controls.SetChildIndex(this.pcCommentsContainer, 0);
         // 
         // BottomPanel
         // 
-        ((System.Windows.Forms.Control)(this.BottomPanel)).Controls.Add((System.Windows.Forms.Control)(this.pcWorkflowComments));
-        ((System.Windows.Forms.Control)(this.BottomPanel)).Location = new System.Drawing.Point(0, 561);
-        ((System.Windows.Forms.Control)(this.BottomPanel)).Size = new System.Drawing.Size(1278, 237);
-        ((System.Windows.Forms.Control)(this.BottomPanel)).Controls.SetChildIndex((System.Windows.Forms.Control)(this.AutoRefreshCheck), 0);
-        ((System.Windows.Forms.Control)(this.BottomPanel)).Controls.SetChildIndex((System.Windows.Forms.Control)(this.pcWorkflowComments), 0);
+        this.BottomPanel.Controls.Add(this.pcWorkflowComments);
+        this.BottomPanel.Location = new System.Drawing.Point(0, 561);
+        this.BottomPanel.Size = new System.Drawing.Size(1278, 237);
+        this.BottomPanel.Controls.SetChildIndex(this.AutoRefreshCheck, 0);
+        this.BottomPanel.Controls.SetChildIndex(this.pcWorkflowComments, 0);
         // 
         // SearchButton
         // 
@@ -893,12 +893,12 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         // ErrorProvider
         // 
         this.ErrorProvider.AutoGrow = true;
-        ((System.Windows.Forms.Control)(this.ErrorProvider)).Size = new System.Drawing.Size(1272, 249);
+        this.ErrorProvider.Size = new System.Drawing.Size(1272, 249);
         // 
         // scrollPanel
         // 
-        ((DevExpress.XtraEditors.XtraScrollableControl)(((ScannerForm)this).HeaderPanel)).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-        ((DevExpress.XtraEditors.XtraScrollableControl)(((ScannerForm)this).HeaderPanel)).Appearance.Options.UseBackColor = true;
+        ((ScannerForm)this).HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
+        ((ScannerForm)this).HeaderPanel.Appearance.Options.UseBackColor = true;
         // 
         // btnOpenResultComment
         // 
@@ -912,31 +912,31 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         // pcWorkflowComments
         // 
         this.pcWorkflowComments.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).Controls.Add((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails));
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).Dock = System.Windows.Forms.DockStyle.Bottom;
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).Location = new System.Drawing.Point(0, 30);
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).Name = "pcWorkflowComments";
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).Size = new System.Drawing.Size(1278, 207);
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).TabIndex = 75;
+        this.pcWorkflowComments.Controls.Add(this.ucMicrobiologyResultDetails);
+        this.pcWorkflowComments.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.pcWorkflowComments.Location = new System.Drawing.Point(0, 30);
+        this.pcWorkflowComments.Name = "pcWorkflowComments";
+        this.pcWorkflowComments.Size = new System.Drawing.Size(1278, 207);
+        this.pcWorkflowComments.TabIndex = 75;
         // 
         // ucMicrobiologyResultDetails
         // 
-        ((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails)).Dock = System.Windows.Forms.DockStyle.Fill;
-        ((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails)).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails)).Name = "ucMicrobiologyResultDetails";
-        ((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails)).Size = new System.Drawing.Size(1278, 207);
-        ((System.Windows.Forms.Control)(this.ucMicrobiologyResultDetails)).TabIndex = 0;
+        this.ucMicrobiologyResultDetails.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.ucMicrobiologyResultDetails.Location = new System.Drawing.Point(0, 0);
+        this.ucMicrobiologyResultDetails.Name = "ucMicrobiologyResultDetails";
+        this.ucMicrobiologyResultDetails.Size = new System.Drawing.Size(1278, 207);
+        this.ucMicrobiologyResultDetails.TabIndex = 0;
         // 
         // pcCommentsContainer
         //
         this.pcCommentsContainer.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).Controls.Add((System.Windows.Forms.Control)(this.btnOpenResultComment));
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).Location = new System.Drawing.Point(1011, 7);
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).Name = "pcCommentsContainer";
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).Size = new System.Drawing.Size(127, 24);
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).TabIndex = 90;
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).MouseLeave += new System.EventHandler(this.onMouseLeaveEditConsumInFeet);
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).MouseHover += new System.EventHandler(this.onMouseHoverEditConsumInFeet);
+        this.pcCommentsContainer.Controls.Add(this.btnOpenResultComment);
+        this.pcCommentsContainer.Location = new System.Drawing.Point(1011, 7);
+        this.pcCommentsContainer.Name = "pcCommentsContainer";
+        this.pcCommentsContainer.Size = new System.Drawing.Size(127, 24);
+        this.pcCommentsContainer.TabIndex = 90;
+        this.pcCommentsContainer.MouseLeave += new System.EventHandler(this.onMouseLeaveEditConsumInFeet);
+        this.pcCommentsContainer.MouseHover += new System.EventHandler(this.onMouseHoverEditConsumInFeet);
         // 
         // MicrobiologyResultsFormLIS
         // 
@@ -947,26 +947,26 @@ internal partial class MicrobiologyResultForm : CaseConcurrencyView
         base.Appearance.Options.UseForeColor = true;
         base.Appearance.Options.UseTextOptions = true;
         base.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-        ((System.Windows.Forms.ContainerControl)(this)).AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.ClientSize = new System.Drawing.Size(1278, 798);
         base.IconOptions.Icon = ((System.Drawing.Icon)(resources.GetObject("MicrobiologyResultsFormLIS.IconOptions.Icon")));
         base.IconOptions.ShowIcon = false;
         this.Name = "MicrobiologyResultsFormLIS";
         this.Text = "Microbiology Result Release";
         ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).ResumeLayout(false);
-        ((System.Windows.Forms.Control)(this.HeaderPanel)).PerformLayout();
+        this.HeaderPanel.ResumeLayout(false);
+        this.HeaderPanel.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)(this.BottomPanel)).EndInit();
-        ((System.Windows.Forms.Control)(this.BottomPanel)).ResumeLayout(false);
+        this.BottomPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.AutoRefreshCheck.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ViewRadioGroup.Properties)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(((ScannerForm)this).HeaderPanel)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.pcWorkflowComments)).EndInit();
-        ((System.Windows.Forms.Control)(this.pcWorkflowComments)).ResumeLayout(false);
+        this.pcWorkflowComments.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.pcCommentsContainer)).EndInit();
-        ((System.Windows.Forms.Control)(this.pcCommentsContainer)).ResumeLayout(false);
+        this.pcCommentsContainer.ResumeLayout(false);
         this.ResumeLayout(false);
 
     }

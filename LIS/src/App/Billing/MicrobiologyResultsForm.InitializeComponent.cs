@@ -99,8 +99,8 @@ namespace App.Billing
             // 
             // addButton
             // 
-            this.addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.addButton.ImageOptions.Image = ((System.Drawing.Image)(LIS.Properties.Resources.save_oclimg16));
+            this.addButton.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.addButton.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
             this.addButton.Location = new System.Drawing.Point(643, 2);
             this.addButton.Name = ResourceStrings.GetString2(246495);
             this.addButton.Size = new System.Drawing.Size(100, 23);
@@ -110,8 +110,8 @@ namespace App.Billing
             // 
             // removeButton
             // 
-            this.removeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.removeButton.ImageOptions.Image = ((System.Drawing.Image)(LIS.Properties.Resources.cancel_oclimg16));
+            this.removeButton.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.removeButton.ImageOptions.Image = LIS.Properties.Resources.cancel_oclimg16;
             this.removeButton.Location = new System.Drawing.Point(749, 2);
             this.removeButton.Name = ResourceStrings.GetString2(109711);
             this.removeButton.Size = new System.Drawing.Size(100, 23);

@@ -38,7 +38,7 @@ namespace App.Billing
             {
                 // Id is read through the LISDTO base, so a null Organism throws here instead of
                 // returning a default.
-                return ((LISDTO)details.Organism).Id;
+                return details.Organism.Id;
             }
 
             internal int GetOrganismGlassId(OrganismGlassDTO organism)
@@ -53,7 +53,7 @@ namespace App.Billing
 
             internal int GetSourceId(SourceDTO source)
             {
-                return ((LISDTO)source).Id;
+                return source.Id;
             }
 
             internal void SortSources(GridColumnConfigurator<SourceGlassDTO> columns)
@@ -187,7 +187,7 @@ namespace App.Billing
             internal bool Matches(FindingPreliminaryResultDetails details)
             {
                 // A null Finding throws rather than counting as a non-match.
-                return ((LISDTO)details.Finding).Id == Id;
+                return details.Finding.Id == Id;
             }
         }
 
@@ -233,7 +233,7 @@ namespace App.Billing
 
             internal bool Matches(OrganismFinalResultDetails details)
             {
-                return ((LISDTO)details.Organism).Id == Id;
+                return details.Organism.Id == Id;
             }
         }
     }

@@ -211,14 +211,14 @@ namespace App.Billing
                 // The procedure's inner object is cast to LISDTO only to reach its Id; a procedure
                 // whose inner object is not an LISDTO throws InvalidCastException instead of
                 // returning an empty comment.
-                return FinalContext.Services.GetProcedureComments(FinalContext.Test.OrderTestId, ((LISDTO)Procedure.Procedure).Id);
+                return FinalContext.Services.GetProcedureComments(FinalContext.Test.OrderTestId, Procedure.Procedure.Id);
             }
 
             internal string GetPreliminaryFindingCommentText()
             {
                 // Same cast rule as the procedure comment: the finding's inner object must be an
                 // LISDTO, or the cast throws.
-                return FinalContext.Services.GetPreliminaryFindingComments(FinalContext.Test.OrderTestId, ((LISDTO)Finding.Finding).Id);
+                return FinalContext.Services.GetPreliminaryFindingComments(FinalContext.Test.OrderTestId, Finding.Finding.Id);
             }
         }
     }

@@ -93,8 +93,8 @@ namespace App.Billing {
             // 
             // HeaderPanel
             // 
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
+            HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Size = new System.Drawing.Size(1181, 4);
             // 
             // panelOrderGrid

@@ -19,7 +19,7 @@ namespace App.Billing
   {
     private async void TaskStartDownloadMicrobiology()
     {
-      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);
+      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
       // Sends the current selection when it has any rows, otherwise every pending result. The list
       // is copied so the removal below matches exactly what was sent.
       List<OrderMicrobiologyResultDTO> list = this.orderResults.GetRows().Any<OrderMicrobiologyResultDTO>() ? this.orderResults.GetRows().ToList<OrderMicrobiologyResultDTO>() : this.orderResults.GetVisibleRows().ToList<OrderMicrobiologyResultDTO>();
@@ -28,17 +28,17 @@ namespace App.Billing
         // The send runs off the UI thread so the form keeps repainting behind the splash. If it
         // throws, nothing is removed and the splash stays open, because the close call below is
         // skipped.
-        await Task.Run((Action) (() => services.SaveResults(list)));
+        await Task.Run(() => services.SaveResults(list));
         // Only results that were part of the sent list are dropped, back on the UI thread after
         // the await.
-        this.orderResults.FilterRows((Predicate<OrderMicrobiologyResultDTO>) (done => list.Contains(done)));
+        this.orderResults.FilterRows(done => list.Contains(done));
         SplashHelper.CloseSplash(true);
       }
     }
 
     private async void ViewAnyLiveResults()
     {
-      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);
+      SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
       DateTimeArgs configuration = new DateTimeArgs()
       {
         OrderDateConfiguration = new DateRangeSelectorConfiguration() { StartDate = new DateTime?(DateTime.Today - TimeSpan.FromDays(90.0)), EndDate = new DateTime?(DateTime.Now) }
@@ -50,7 +50,7 @@ namespace App.Billing
       OrderSearchFilter filter = OrderSearchFilter.CollectionDate;
       bool multiSelect = false;
       string title = Resources.InterfaceResults;
-      using (OrderEntryForm2 orderFilter = new OrderEntryForm2(status, billingStatus, billingType, testType, filter, multiSelect, configuration, title, (string[]) null, PermissionFlags2.FullAccess, (IReadOnlyCollection<int>) null))
+      using (OrderEntryForm2 orderFilter = new OrderEntryForm2(status, billingStatus, billingType, testType, filter, multiSelect, configuration, title, null, PermissionFlags2.FullAccess, null))
       {
         // The splash is closed before the dialog opens so it cannot cover the picker.
         SplashHelper.CloseSplash(true);
@@ -60,7 +60,7 @@ namespace App.Billing
         List<int> list = orderFilter.SelectedOrderIds.Distinct<int>().ToList<int>();
         if (!list.Any<int>())
           return;
-        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), (string) null, false, false, ParentFormState.Unlocked);
+        SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
         await this.GetOrderResults(list);
         SplashHelper.CloseSplash(true);
       }

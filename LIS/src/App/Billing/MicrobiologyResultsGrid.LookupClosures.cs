@@ -107,7 +107,7 @@ namespace App.Billing
 
             internal bool MatchesClient(ClientAdditionalInfoDTO info)
             {
-                return ((LISDTO)info).Id == ClientId;
+                return info.Id == ClientId;
             }
         }
 

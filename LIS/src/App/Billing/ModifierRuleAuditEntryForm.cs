@@ -252,7 +252,7 @@ namespace App.Billing
 
             this.caseSelector.ToggleCustomization();
             this.caseSelector.CheckText = ResourceStrings.GetString2(18644);
-            ((Control)this.caseSelector).Enabled = true;
+            caseSelector.Enabled = true;
             this.caseSelector.WarningVisible = false;
             this.caseSelector.CheckPanelVisible = false;
         }

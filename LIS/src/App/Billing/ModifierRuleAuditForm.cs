@@ -276,7 +276,7 @@ namespace App.Billing
             // 
             // statusSwitcher
             // 
-            this.statusSwitcher.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(134603), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.statusSwitcher.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(134603), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.statusSwitcher.Appearance.Options.UseFont = true;
             // 
             // toolbar

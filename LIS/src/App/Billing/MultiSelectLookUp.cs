@@ -260,18 +260,18 @@ namespace App.Billing
         {
             // A SimpleButton with the same Name makes the call a no-op, so repeated calls add the
             // button once.
-            if (this.layoutControl.Controls.Cast<System.Windows.Forms.Control>().ToList<System.Windows.Forms.Control>().Any<System.Windows.Forms.Control>((System.Func<System.Windows.Forms.Control, bool>)(l =>
+            if (this.layoutControl.Controls.Cast<System.Windows.Forms.Control>().ToList<System.Windows.Forms.Control>().Any<System.Windows.Forms.Control>(l =>
             {
                 DevExpress.XtraEditors.SimpleButton control = l as DevExpress.XtraEditors.SimpleButton;
                 return control != null && control.Name == key;
-            })))
+            }))
                 return this;
             DevExpress.XtraEditors.SimpleButton control1 = new SimpleButton() { Name = key };
             control1.ImageOptions.Image = image;
             control1.ToolTip = tooltip;
             control1.Click += buttonClickHandler;
             DevExpress.XtraLayout.LayoutControlItem layoutControlItem = this.layoutControl.Root.AddItem(control1.Name + "Link", control1);
-            layoutControlItem.Control = (System.Windows.Forms.Control)control1;
+            layoutControlItem.Control = control1;
             layoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(4, 0, 1, 2);
             return this;
         }

@@ -123,7 +123,7 @@ namespace App.Billing
             // 
             // cancelNoChargeButton
             // 
-            this.cancelNoChargeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cancelNoChargeButton.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.cancelNoChargeButton.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.cancelNoChargeButton.Appearance.Options.UseFont = true;
             this.cancelNoChargeButton.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("cancelNoChargeButton.ImageOptions.Image")));

@@ -242,7 +242,7 @@ namespace App.Billing
                 int billingInfoType = (int)matchContext.Source.BillingInfoType;
                 // Enum.GetName returns null for a value that has no named member; the
                 // null-conditional then leaves BillTo null instead of throwing.
-                orderBillingUpdateDto1.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), (object)billingInfoType)?.ToUpperInvariant();
+                orderBillingUpdateDto1.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), billingInfoType)?.ToUpperInvariant();
                 orderBillingUpdateDto1.Insurance = this.Mapper.Owner.GetOrderBillType(billings);
                 orderBillingUpdateDto1.Payer = this.Mapper.Owner.GetOrderPayerName(billings);
                 orderBillingUpdateDto1.PatientLastName = matchContext.Source.PatientLastName;
@@ -292,29 +292,29 @@ namespace App.Billing
                 int status = (int)matchContext.Source.Status;
                 // Unlike BillTo and BillingStatus, there is no null-conditional here, so an
                 // OrderStatus value with no named member throws a NullReferenceException.
-                orderBillingUpdateDto1.Status = Enum.GetName(typeof(OrderStatus), (object)status).ToUpperInvariant();
+                orderBillingUpdateDto1.Status = Enum.GetName(typeof(OrderStatus), status).ToUpperInvariant();
                 int billingStatus = (int)matchContext.Source.BillingStatus;
                 // An unnamed BillingStatus value gives a null BillingStatus rather than an
                 // exception.
-                orderBillingUpdateDto1.BillingStatus = Enum.GetName(typeof(BillingStatus), (object)billingStatus)?.ToUpperInvariant();
+                orderBillingUpdateDto1.BillingStatus = Enum.GetName(typeof(BillingStatus), billingStatus)?.ToUpperInvariant();
                 orderBillingUpdateDto1.isRequisition = false;
                 OrderBillingUpdateDTO orderBillingUpdateDto5 = orderBillingUpdateDto1;
                 string separator = ResourceStrings.GetString2(6230);
-                IEnumerable<M2MOrderTest> tests = (IEnumerable<M2MOrderTest>)matchContext.Source.Tests;
+                IEnumerable<M2MOrderTest> tests = matchContext.Source.Tests;
                 Func<M2MOrderTest, string> testNameSelector = DelegateCache.OrderTestName ?? (DelegateCache.OrderTestName = new Func<M2MOrderTest, string>(DelegateCache.Instance.GetOrderTestDisplayName));
                 var testNames = tests.Select<M2MOrderTest, string>(testNameSelector);
                 orderBillingUpdateDto5.Tests = string.Join(separator, testNames);
                 // Primary, secondary and tertiary insurance are chosen from the same
                 // patient-filtered billings, told apart only by the position argument 1, 2 or 3
                 // passed to FindBillTypeName.
-                orderBillingUpdateDto1.PrimaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>((IEnumerable<PatientBillingInformation>)this.PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatient)), 1);
-                orderBillingUpdateDto1.SecundaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>((IEnumerable<PatientBillingInformation>)this.PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientSecondary)), 2);
-                orderBillingUpdateDto1.tertiaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>((IEnumerable<PatientBillingInformation>)this.PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientTertiary)), 3);
+                orderBillingUpdateDto1.PrimaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatient)), 1);
+                orderBillingUpdateDto1.SecundaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientSecondary)), 2);
+                orderBillingUpdateDto1.tertiaryIns = this.Mapper.Owner.FindBillTypeName(Enumerable.Where<PatientBillingInformation>(PatientBillings, new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientTertiary)), 3);
                 orderBillingUpdateDto1.PatientID = matchContext.Source.PatientId;
                 // PatientBillings holds entries for every patient in the batch; only entries whose
                 // PatientId equals this order's patient feed the summary.
-                orderBillingUpdateDto1.PatientBillingInfo = this.Mapper.Owner.BuildBillingSummary(Enumerable.Where<PatientBillingInformation>((IEnumerable<PatientBillingInformation>)
-                    this.PatientBillings,
+                orderBillingUpdateDto1.PatientBillingInfo = this.Mapper.Owner.BuildBillingSummary(Enumerable.Where<PatientBillingInformation>(
+                    PatientBillings,
                     new Func<PatientBillingInformation, bool>(matchContext.IsSamePatientBilling)));
                 return orderBillingUpdateDto1;
             }
@@ -371,9 +371,9 @@ namespace App.Billing
                 orderBillingUpdateDto.Id = order.Id;
                 orderBillingUpdateDto.Code = order.CodeValue;
                 int billingInfoType = (int)order.BillingInfoType;
-                orderBillingUpdateDto.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), (object)billingInfoType)?.ToUpperInvariant();
-                orderBillingUpdateDto.Insurance = this.Owner.GetOrderBillType((IEnumerable<M2MOrderBillingInformation>)null);
-                orderBillingUpdateDto.Payer = this.Owner.GetOrderPayerName((IEnumerable<M2MOrderBillingInformation>)null);
+                orderBillingUpdateDto.BillTo = Enum.GetName(typeof(MIVITIX.Core.Shared.Enums.BillingType), billingInfoType)?.ToUpperInvariant();
+                orderBillingUpdateDto.Insurance = this.Owner.GetOrderBillType(null);
+                orderBillingUpdateDto.Payer = this.Owner.GetOrderPayerName(null);
                 orderBillingUpdateDto.PatientLastName = order.PatientLastName;
                 orderBillingUpdateDto.PatientFirstName = order.PatientFirstName;
                 OrderBillingUpdateDTO orderBillingUpdateDto1 = orderBillingUpdateDto;
@@ -443,7 +443,7 @@ namespace App.Billing
                 int status = (int)order.Status;
                 // Throws when the status has no named OrderStatus member, the same as in
                 // MapOrderBilling.
-                orderBillingUpdateDto.Status = Enum.GetName(typeof(OrderStatus), (object)status).ToUpperInvariant();
+                orderBillingUpdateDto.Status = Enum.GetName(typeof(OrderStatus), status).ToUpperInvariant();
                 orderBillingUpdateDto.PatientID = order.PatientId;
                 return orderBillingUpdateDto;
             }

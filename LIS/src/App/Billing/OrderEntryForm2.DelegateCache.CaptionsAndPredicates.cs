@@ -214,7 +214,7 @@ namespace App.Billing
 
             internal int SelectId(OrderViewDTO entry)
             {
-                return ((LISDTO)entry).Id;
+                return entry.Id;
             }
 
             internal string SelectLabelCategory(ZebraLabel<ZebraOrderDataFieldSet> label)
@@ -224,12 +224,12 @@ namespace App.Billing
 
             internal int SelectOrderIdFromView(OrderViewDTO entry)
             {
-                return ((LISDTO)entry).Id;
+                return entry.Id;
             }
 
             internal int SelectOrderId(OrderViewDTO entry)
             {
-                return ((LISDTO)entry).Id;
+                return entry.Id;
             }
 
             #endregion

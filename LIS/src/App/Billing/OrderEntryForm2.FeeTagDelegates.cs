@@ -103,7 +103,7 @@ namespace App.Billing
             /// declares its own Id with new, this getter returns the base value, while the other
             /// getters return the derived one.
             /// </summary>
-            internal int GetOrderIdKey4(OrderViewDTO order) => ((LISDTO)order).Id;
+            internal int GetOrderIdKey4(OrderViewDTO order) => order.Id;
 
             internal int GetOrderIdKey5(OrderViewDTO order) => order.Id;
 

@@ -41,7 +41,7 @@ namespace App.Billing
             // GetCheckedValues is cast to List<object>; each checked value is an instrument name
             // (LoadInstruments), and the service filters on the instrument name.
             IEnumerable<string> checkedValues =
-                ((List<object>)this.instrumentComboBox.Properties.Items.GetCheckedValues())
+                this.instrumentComboBox.Properties.Items.GetCheckedValues()
                 .Cast<string>();
 
             if (checkedValues.Any())
@@ -65,8 +65,8 @@ namespace App.Billing
             Expression<Func<vwOrders, bool>> filter = null;
 
             var checkedValues =
-                ((List<object>)this.orderFlagComboBox.Properties.Items
-                    .GetCheckedValues()).ConvertAll(x => x.ToString());
+                this.orderFlagComboBox.Properties.Items
+                    .GetCheckedValues().ConvertAll(x => x.ToString());
             if (checkedValues.Any())
             {
                 filter = this.orderService.GetOrderFlagsToFilter(checkedValues);

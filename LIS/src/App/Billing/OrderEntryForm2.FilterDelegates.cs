@@ -286,43 +286,43 @@ namespace App.Billing
             /// same number for a given row; a null row throws a null reference exception.
             /// </summary>
             internal int GetOrderId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetEntryId(OrderViewDTO item) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)item).Id;
+                return item.Id;
             }
             
             internal int GetRowId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetViewId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetDtoId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetRecordId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetItemId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetLineId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetSourceId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
             
             internal int GetKeyId(OrderViewDTO order) {
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)order).Id;
+                return order.Id;
             }
         }
     }

@@ -81,7 +81,7 @@ namespace App.Billing
                 finally
                 {
                     if (billingOrderServices != null)
-                        ((IDisposable)billingOrderServices).Dispose();
+                        billingOrderServices.Dispose();
                 }
             }
         }

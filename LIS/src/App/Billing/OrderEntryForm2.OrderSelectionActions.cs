@@ -126,7 +126,7 @@ namespace App.Billing
 
         private void OnLoadAddPanel(object sender, EventArgs e) {
             // reportGrid must be inside gridPanel before ShowPanel runs.
-            gridPanel.Controls.Add((Control)reportGrid);
+            gridPanel.Controls.Add(reportGrid);
             reportGrid.ShowPanel();
         }
 

@@ -291,7 +291,7 @@ namespace App.Billing
             reportGrid.AutoRefresh = false;
             reportGrid.PrintRequested += OnDataChanged;
             reportGrid.MainGridView.CustomDrawRowIndicator += OnRowIndicatorCustomDraw;
-            ((ColumnView)reportGrid.MainGridView).FilterPopupExcelCustomizeTemplate += OnFilterPopupExcelCustomize;
+            reportGrid.MainGridView.FilterPopupExcelCustomizeTemplate += OnFilterPopupExcelCustomize;
             // Suppresses grid events while the toolbar is trimmed and the data callback is
             // attached, so wiring the grid does not fire handlers on a half-built form.
             reportGrid.SuppressEvents = true;

@@ -49,7 +49,7 @@ namespace App.Billing
             if (radioGroup is null)
                 return;
 
-            RadioGroupViewInfo viewinfo = radioGroup.GetViewInfo() as RadioGroupViewInfo;
+            RadioGroupViewInfo viewinfo = radioGroup.GetViewInfo();
             if (viewinfo != null)
             {
                 // The hit index comes from the mouse position and is compared with the current

@@ -141,7 +141,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(reportGrid.Options, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
 
             // StandingOrderId is cast to int because the audit form takes a list of int ids.
-            using (var dialog = new StandingOrderAuditView(standingOrders.Select(stO => (int)stO.Id).ToList()))
+            using (var dialog = new StandingOrderAuditView(standingOrders.Select(stO => stO.Id).ToList()))
             {
                 // The splash is closed once the dialog has been built and before it is shown
                 // modally, so it never stays over the dialog.

@@ -166,7 +166,7 @@ namespace App.Billing
             {
                 // Reads Id through the LISDTO base type; GetLisId and GetLisRecordId return this
                 // same value.
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal string GetPickerCode(OrderPickerDTO order)
@@ -211,12 +211,12 @@ namespace App.Billing
 
             internal int GetLisId(OrderPickerDTO order)
             {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal int GetLisRecordId(OrderPickerDTO order)
             {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
 
             internal void ConfigureTagSorting(IDtoQuery2<TagDTO> query)

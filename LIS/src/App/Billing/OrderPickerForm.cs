@@ -127,7 +127,7 @@ namespace App.Billing
 
         private void OnRemoveClicked(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The rows that IsSelectedOrder matches are passed to FilterRows, which removes the
             // chosen orders from the list.
             this.orderPickerBindings.FilterRows(new Predicate<OrderPickerDTO>(this.IsSelectedOrder));
@@ -138,7 +138,7 @@ namespace App.Billing
 
         private void OnPrintLabelClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Every row id returned by GetRowIds goes into one print job, so labels for all of
             // those orders are printed together.
             try
@@ -174,14 +174,14 @@ namespace App.Billing
                     // The splash is closed before the modal dialog opens, because
                     // ShowDialogTracked blocks until the dialog is dismissed.
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked((Form)transactionsForm, this.ParentForm);
+                    WinFormsHelpers.ShowDialogTracked(transactionsForm, this.ParentForm);
                 }
             }
         }
 
         private void OnTravelFeeClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // The dialog opens with the default TravelFeeType and no id.
             using (TravelFeeForm2 travelFee = new TravelFeeForm2(default(TravelFeeType), new int?()))
             {
@@ -189,13 +189,13 @@ namespace App.Billing
                 // ends with the dialog, which is disposed when the using block exits.
                 travelFee.FeeCalculated += new TravelFeeForm2.FeeCalculatedEventHandler(this.ProcessAsync);
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked((Form)travelFee, this.ParentForm);
+                WinFormsHelpers.ShowDialogTracked(travelFee, this.ParentForm);
             }
         }
 
         private void OnAccountClick(object sender, ItemClickEventArgs e)
         {
-            SplashHelper.ShowSplashForm((Form)this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
+            SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Only the first row is used, so with several rows selected the account of the first
             // row's patient opens.
             OrderPickerDTO orderPickerDto = this.orderPickerBindings.GetRows().FirstOrDefault<OrderPickerDTO>();
@@ -209,7 +209,7 @@ namespace App.Billing
             using (AccountManagementPatientForm accountForm = new AccountManagementPatientForm(orderPickerDto.PatientId))
             {
                 SplashHelper.CloseSplash(true);
-                WinFormsHelpers.ShowDialogTracked((Form)accountForm, this.ParentForm);
+                WinFormsHelpers.ShowDialogTracked(accountForm, this.ParentForm);
             }
         }
     }

@@ -61,7 +61,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1223, 4);
             // 

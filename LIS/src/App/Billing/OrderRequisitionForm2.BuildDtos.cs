@@ -193,7 +193,7 @@ namespace App.Billing
                     testDto.OrderId = orderId.Value;
                 }
                 // A ParentId of 0 or less means a top-level test and is sent as null.
-                testDto.ParentTestId = t.ParentId > 0 ? t.ParentId : (int?)null;
+                testDto.ParentTestId = t.ParentId > 0 ? t.ParentId : null;
                 testDto.Documents = t.DocumentIds?.ToList();
                 testDto.PhysicianId = t.TreeOrderingPhysicianInfo?.Id;
                 return testDto;
@@ -246,7 +246,7 @@ namespace App.Billing
                     Active = true,
                     CanceledComments = t.CancelledComments,
                     Cancelled = t.Cancelled,
-                    CancelledDate = t.Cancelled ? DateTime.UtcNow : (DateTime?)null,
+                    CancelledDate = t.Cancelled ? DateTime.UtcNow : null,
                     ConfirmatoryMedicationOwnerId = t.ConfirmatoryMedicationIdOwner,
                     EnteredManually = t.EnteredManually,
                     Level = t.Level,
@@ -258,7 +258,7 @@ namespace App.Billing
                 {
                     testDto.RequisitionId = requisitionId.Value;
                 }
-                testDto.ParentTestId = t.ParentId > 0 ? t.ParentId : (int?)null;
+                testDto.ParentTestId = t.ParentId > 0 ? t.ParentId : null;
                 testDto.Documents = t.DocumentIds?.ToList();
                 testDto.PhysicianId = t.TreeOrderingPhysicianInfo?.Id;
                 return testDto;

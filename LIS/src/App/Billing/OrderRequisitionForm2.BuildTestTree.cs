@@ -19,13 +19,13 @@ namespace App.Billing
         {
             return new TestDefinition()
             {
-                Id = ((LISDTO)test).Id,
+                Id = test.Id,
                 Code = test.Code,
                 Name = test.Name,
                 Type = test.Type,
                 ReferenceLab = test.ReferenceLab,
                 AlternativeNames = test.AltNames,
-                Active = ((LISDTO)test).Active
+                Active = test.Active
             };
         }
         /// <summary>

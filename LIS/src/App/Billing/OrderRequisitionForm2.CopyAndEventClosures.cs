@@ -166,7 +166,7 @@ namespace App.Billing
           columnNames.Add(ResourceStrings.GetString2(160893), ResourceStrings.GetString2(399555));
           // Cast converts each history entry to BaseHistory, and ToList materializes the result
           // before SetInfo receives it.
-          owner.backWithHistory.SetColumnNames(columnNames).SetInfo(System.Linq.Enumerable.ToList<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(System.Linq.Enumerable.Cast<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>((System.Collections.IEnumerable)histories))).Initialize();
+          owner.backWithHistory.SetColumnNames(columnNames).SetInfo(System.Linq.Enumerable.ToList<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(System.Linq.Enumerable.Cast<LIS.Express.Controls.ExpressBackWithHistory.HistoryModels.BaseHistory>(histories))).Initialize();
           owner.backWithHistory.Enabled = true;
         }
         else

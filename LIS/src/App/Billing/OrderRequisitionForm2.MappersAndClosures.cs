@@ -287,7 +287,7 @@ namespace App.Billing
             {
                 var filter = new TestOrderIdFilter();
                 filter.TestOrderId = testId;
-                return ((IEnumerable<TestOrderRequisitionDTO>)Parent.requisitionTests).SingleOrDefault(filter.MatchesTestOrderIdFilter);
+                return Parent.requisitionTests.SingleOrDefault(filter.MatchesTestOrderIdFilter);
             }
 
             /// <summary>
@@ -298,7 +298,7 @@ namespace App.Billing
             {
                 var matcher = new TestOrderIdMatcher();
                 matcher.TestOrderId = testId;
-                return ((IEnumerable<TestOrderRequisitionDTO>)Parent.requisitionTests).SingleOrDefault(matcher.MatchesTestOrderId);
+                return Parent.requisitionTests.SingleOrDefault(matcher.MatchesTestOrderId);
             }
         }
 

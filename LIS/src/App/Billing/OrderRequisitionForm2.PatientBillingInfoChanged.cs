@@ -41,7 +41,7 @@ namespace App.Billing
 
                     // The splash is closed before the question so it cannot cover the message box.
                     SplashHelper.CloseSplash(true);
-                    if (MessageDialogs.ShowMessage(Resources.AbnAlertInsert, ReviewStage.Rejected, MessageBoxButtons.YesNo, Resources.BtnChooseInsuranceText, (Form)this) == DialogResult.Yes)
+                    if (MessageDialogs.ShowMessage(Resources.AbnAlertInsert, ReviewStage.Rejected, MessageBoxButtons.YesNo, Resources.BtnChooseInsuranceText, this) == DialogResult.Yes)
                     {
                         SplashHelper.ShowSplashForm(this, true, true, Resources.BtnShowFavouritesText, Resources.TestsTabTitle, false, false, ParentFormState.Locked);
                         using (var abnOrdersForm = new AbnOrdersForm(true, o => o.Id == orderId))
@@ -79,7 +79,7 @@ namespace App.Billing
                         return;
 
                     SplashHelper.CloseSplash(true);
-                    DialogResult result = MessageDialogs.ShowMessage(Resources.AbnAlertUpdate, ResourceStrings.GetString2(136491), ResourceStrings.GetString2(399652), ResourceStrings.GetString2(136520), ReviewStage.Rejected, MessageBoxButtons.YesNoCancel, Resources.BtnChooseInsuranceText, (Form)this, SwitchState.Off);
+                    DialogResult result = MessageDialogs.ShowMessage(Resources.AbnAlertUpdate, ResourceStrings.GetString2(136491), ResourceStrings.GetString2(399652), ResourceStrings.GetString2(136520), ReviewStage.Rejected, MessageBoxButtons.YesNoCancel, Resources.BtnChooseInsuranceText, this, SwitchState.Off);
                     switch (result)
                     {
                         // Cancel, or any other answer, leaves the notice status unchanged.

@@ -74,7 +74,7 @@ internal partial class OrderRequisitionForm2 : ScannerForm, IGridSelectionHost, 
         // requisition.
         if (this.requisitionId.HasValue)
             this.orderModel.SetOrderId(this.requisitionId.Value);
-        this.orderModel.ReplaceTests(BuildTestTree((IEnumerable<RequisitionTestDTO>)requisition.TestsDto));
+        this.orderModel.ReplaceTests(BuildTestTree(requisition.TestsDto));
 
         // The form counts as initialized only when it has a requisition and at least one test is
         // still pending; an empty test list gives false.

@@ -77,7 +77,7 @@ namespace App.Billing
                 // Only reached when no warnings are shown or the user chose OK. The matching check
                 // is skipped when orderDateValue has no value.
                 var dateOnly = orderDateValue.Value;
-                int? orderId = dateOnly.HasValue ? orderBroker.GetExistsOrder(patientId, dateOnly.Value, testIds, this.orderId) : (int?)null;
+                int? orderId = dateOnly.HasValue ? orderBroker.GetExistsOrder(patientId, dateOnly.Value, testIds, this.orderId) : null;
                 if (orderId != null)
                 {
                     using (var messageDialog = new MessageDialog2(Resources.LISCaption + " " + Resources.CaptionWarning, Resources.OrderExists, MessageBoxButtons.YesNoCancel, SystemIcons.Warning, ResourceStrings.GetString2(304792), ResourceStrings.GetString2(137237), ResourceStrings.GetString2(358842), null, null, SwitchState.Off))
@@ -146,7 +146,7 @@ namespace App.Billing
             {
                 WinFormsHelpers.ShowDialogTracked(this, this);
 
-                ((Form)ExpressMainForm.Instance).Activate();
+                ExpressMainForm.Instance.Activate();
             }
         }
     }

@@ -201,7 +201,7 @@ namespace App.Billing
 
         private void LoadOrderPriorities()
         {
-            ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)this.priorityCombo.Properties).CharacterCasing =
+            priorityCombo.Properties.CharacterCasing =
                                System.Windows.Forms.CharacterCasing.Upper;
 
             // Items are added in enum declaration order, so reordering the OrderPriority enum
@@ -221,7 +221,7 @@ namespace App.Billing
 
         private void LoadClinicalInfo()
         {
-            ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)this.clinicalInfoCombo.Properties).CharacterCasing =
+            clinicalInfoCombo.Properties.CharacterCasing =
                                System.Windows.Forms.CharacterCasing.Upper;
 
             // Every ClinicalInfo value is listed, including Unspecified, which is the default set

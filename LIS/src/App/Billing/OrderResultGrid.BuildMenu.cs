@@ -16,7 +16,7 @@ namespace App.Billing
             // Every menu action is chained onto the same builder before sorting, so the grid's
             // data source and columns exist before any bar item or sort is applied; reordering the
             // chain so SortBy runs first would sort a grid with no columns configured.
-            var configured = grid.SetDataSourceObject((IDataSource2<OrderDTO>)gridView)
+            var configured = grid.SetDataSourceObject(gridView)
             .ConfigureGrid(new Action<GridColumnBuilder5<OrderDTO>>(ConfigureOrderColumns))
             .AddBarItem(new LISBarItem
             {

@@ -31,7 +31,7 @@ namespace App.Billing {
                         ClickEvent = OnSelectResultsClick
                     })
                 .SetShowGroupPanel(true)
-                .SortBy((Expression<Func<OrderResultDTO, int>>)(r => r.Sort), ColumnSortOrder.Ascending);
+                .SortBy(r => r.Sort, ColumnSortOrder.Ascending);
         }
 
         /// <summary>
@@ -42,21 +42,21 @@ namespace App.Billing {
         private void ConfigureColumns2(GridColumnBuilder5<OrderResultDTO> columns) {
             columns
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, int>>)(r => r.Id),
+                    r => r.Id,
                     DelegateCache.OrderResultIntAssigner4 ?? (DelegateCache.OrderResultIntAssigner4 = DelegateCache.Instance.SortResultIdDescending))
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.TestCode),
+                    r => r.TestCode,
                     DelegateCache.OrderResultTextAssigner12 ?? (DelegateCache.OrderResultTextAssigner12 = DelegateCache.Instance.SetResultColumnCaptionAgain))
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.TestName),
+                    r => r.TestName,
                     DelegateCache.OrderResultTextAssigner13 ?? (DelegateCache.OrderResultTextAssigner13 = DelegateCache.Instance.SetResultColumnWidth200Again))
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.ReportAs),
+                    r => r.ReportAs,
                     DelegateCache.OrderResultTextAssigner14 ?? (DelegateCache.OrderResultTextAssigner14 = DelegateCache.Instance.ConfigureResultColumnTagAgain))
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.Unit))
+                    r => r.Unit)
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.Comments),
+                    r => r.Comments,
                     DelegateCache.OrderResultTextAssigner15 ?? (DelegateCache.OrderResultTextAssigner15 = DelegateCache.Instance.HideResultColumn),
                     null,
                     GetResultCommentUrl,
@@ -65,15 +65,15 @@ namespace App.Billing {
                     false,
                     Priority2.Urgent)
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, TestStatus>>)(r => r.Status),
+                    r => r.Status,
                     DelegateCache.OrderResultStatusAssigner3 ?? (DelegateCache.OrderResultStatusAssigner3 = DelegateCache.Instance.AlignStatusColumnCenter),
                     null,
                     GetDescription)
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, string>>)(r => r.OrderCode),
+                    r => r.OrderCode,
                     DelegateCache.OrderResultTextAssigner16 ?? (DelegateCache.OrderResultTextAssigner16 = DelegateCache.Instance.DisableColumnEditingText))
                 .AddTextColumn(
-                    (Expression<Func<OrderResultDTO, int>>)(r => r.Sort),
+                    r => r.Sort,
                     DelegateCache.OrderResultIntAssigner5 ?? (DelegateCache.OrderResultIntAssigner5 = DelegateCache.Instance.DisableColumnEditingInt));
         }
 
@@ -96,7 +96,7 @@ namespace App.Billing {
             // The display order is fixed by Sort ascending, not by Id, so rows keep their
             // configured order regardless of how results arrive.
             grid.SortBy(
-                (Expression<Func<OrderResultDTO, int>>)(k => k.Sort),
+                k => k.Sort,
                 ColumnSortOrder.Ascending);
         }
     }

@@ -42,7 +42,7 @@ namespace App.Billing
             List<int> ordersIdsList = ordersToLoad.ToList<int>();
             using (IOrderServices service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<OrderServices>())
             {
-                IQueryable<OrderEntryResultDTO> orderResults = service.GetOrderResults((IEnumerable<int>)ordersIdsList);
+                IQueryable<OrderEntryResultDTO> orderResults = service.GetOrderResults(ordersIdsList);
                 List<OrderDTO> ordersModel = orderResults.Select<OrderEntryResultDTO, OrderDTO>(orderResult => new OrderDTO
                 {
                     Id = orderResult.Id,
@@ -51,8 +51,8 @@ namespace App.Billing
                 }).ToList<OrderDTO>();
                 // The microbiology and standard results are each fetched once for the whole batch
                 // and then split per order in memory. This avoids one query per order.
-                List<OrderMicrobiologyResultDTO> orderMicrobiologyResultDtoList = this.inquiryService.GetMicroResult((IEnumerable<int>)ordersIdsList).ToList<OrderMicrobiologyResultDTO>();
-                List<OrderResultDTO> orderResultDtoList = this.inquiryService.GetResult((IEnumerable<int>)ordersIdsList).ToList<OrderResultDTO>();
+                List<OrderMicrobiologyResultDTO> orderMicrobiologyResultDtoList = this.inquiryService.GetMicroResult(ordersIdsList).ToList<OrderMicrobiologyResultDTO>();
+                List<OrderResultDTO> orderResultDtoList = this.inquiryService.GetResult(ordersIdsList).ToList<OrderResultDTO>();
                 foreach (OrderDTO orderDto in ordersModel)
                 {
                     OrderResultMatcher orderMatcher = new OrderResultMatcher();
@@ -60,7 +60,7 @@ namespace App.Billing
                     // Each order gets only its own microbiology rows, matched from the batch
                     // loaded for all ids at once. The list is copied with ToList so the matcher
                     // closure is not evaluated again later.
-                    orderMatcher.Order.MicrobiologyResults = (IEnumerable<OrderMicrobiologyResultDTO>)orderMicrobiologyResultDtoList.Where<OrderMicrobiologyResultDTO>(new Func<OrderMicrobiologyResultDTO, bool>(orderMatcher.MatchesMicrobiology)).ToList<OrderMicrobiologyResultDTO>();
+                    orderMatcher.Order.MicrobiologyResults = orderMicrobiologyResultDtoList.Where<OrderMicrobiologyResultDTO>(new Func<OrderMicrobiologyResultDTO, bool>(orderMatcher.MatchesMicrobiology)).ToList<OrderMicrobiologyResultDTO>();
                     // Only microbiology rows that appear in the call list get CallRules and a
                     // formatted rule name. Other rows keep whatever those properties already hold.
                     foreach (OrderMicrobiologyResultDTO microbiologyResult in orderMatcher.Order.MicrobiologyResults.Where<OrderMicrobiologyResultDTO>(new Func<OrderMicrobiologyResultDTO, bool>(this.IsInCallOrders)))
@@ -73,7 +73,7 @@ namespace App.Billing
                       // only once. The names are joined with a resource separator.
                       microbiologyMatcher.Microbiology.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallRuleName)));
                     }
-                    orderMatcher.Order.Results = (IEnumerable<OrderResultDTO>)orderResultDtoList.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(orderMatcher.MatchesResult)).ToList<OrderResultDTO>();
+                    orderMatcher.Order.Results = orderResultDtoList.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(orderMatcher.MatchesResult)).ToList<OrderResultDTO>();
                     // ToList takes a snapshot of the filter before the loop sets CallRules on the
                     // same result objects.
                     foreach (OrderResultDTO orderResultDto1 in orderMatcher.Order.Results.Where<OrderResultDTO>(new Func<OrderResultDTO, bool>(this.ContainsCallResult)).ToList<OrderResultDTO>())
@@ -87,7 +87,7 @@ namespace App.Billing
                       resultMatcher.Result.CallRuleNameFormatted = string.Join(ResourceStrings.GetString2(6230), list.GroupBy<CallOrderResultDTO, CallRoute<int, string>>(new Func<CallOrderResultDTO, CallRoute<int, string>>(DelegateCache.Instance.CreateCallRuleGroupKey)).Select<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(new Func<IGrouping<CallRoute<int, string>, CallOrderResultDTO>, string>(DelegateCache.Instance.GetCallGroupName)));
                     }
                 }
-                return (IEnumerable<OrderDTO>)ordersModel;
+                return ordersModel;
             }
         }
 
@@ -201,13 +201,13 @@ namespace App.Billing
                 int[] array = this.callOrderResults.Select<CallOrderResultDTO, int>(new Func<CallOrderResultDTO, int>(DelegateCache.Instance.GetCallOrderId)).Distinct<int>().ToArray<int>();
                 // Order ids that the call list adds and that are not yet selected, worked out
                 // before selectedOrderIds changes below.
-                List<int> list = ((IEnumerable<int>)array).Except<int>((IEnumerable<int>)this.selectedOrderIds).ToList<int>();
+                List<int> list = array.Except<int>(selectedOrderIds).ToList<int>();
                 // Selected ids that the new call list no longer contains. They are removed even
                 // when the call list comes back empty, so an empty list clears the selection.
-                removedOrdersFilter.Ids = this.selectedOrderIds.Except<int>((IEnumerable<int>)array).ToList<int>();
+                removedOrdersFilter.Ids = this.selectedOrderIds.Except<int>(array).ToList<int>();
                 this.selectedOrderIds.RemoveWhere(new Predicate<int>(removedOrdersFilter.ContainsId));
                 // An empty call list ends here, after the removal above and a grid refresh.
-                if (!((IEnumerable<int>)array).Any<int>())
+                if (!array.Any<int>())
                 {
                     this.RefreshGridView();
                     return;
@@ -224,6 +224,6 @@ namespace App.Billing
 
         private void OnRefreshClicked(object sender, EventArgs e) => this.LoadGridsAsync();
 
-        private void RefreshGridView() => ((BaseView)this.mainGridLoader.GetGridView()).RefreshData();
+        private void RefreshGridView() => this.mainGridLoader.GetGridView().RefreshData();
     }
 }

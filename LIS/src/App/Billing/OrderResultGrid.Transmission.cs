@@ -154,7 +154,7 @@ namespace App.Billing
 			}
 			catch (Exception ex)
 			{
-				LISLogger.WriteErrorLog(ex, (string)null);
+				LISLogger.WriteErrorLog(ex, null);
 				return false;
 			}
 		}
@@ -175,7 +175,7 @@ namespace App.Billing
 			}
 			catch (Exception ex)
 			{
-				LISLogger.WriteErrorLog(ex, (string)null);
+				LISLogger.WriteErrorLog(ex, null);
 				return false;
 			}
 			return true;

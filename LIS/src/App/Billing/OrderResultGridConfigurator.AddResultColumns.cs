@@ -44,7 +44,7 @@ namespace App.Billing
             // The grid starts bound to an empty list, so it shows no rows until data is assigned
             // later. The group panel is left visible so users can drag columns to group results.
             IGridView<OrderMicrobiologyResultDTO> grid = view
-                .SetDataSourceWithType(GridDataSourceType.List, (IList<OrderMicrobiologyResultDTO>)new List<OrderMicrobiologyResultDTO>())
+                .SetDataSourceWithType(GridDataSourceType.List, new List<OrderMicrobiologyResultDTO>())
                 .ConfigureGrid(ConfigureMicrobiologyColumns)
                 .SetShowGroupPanel(true);
             // Newest entry first: a higher Id sorts above a lower one. The sort is set after the

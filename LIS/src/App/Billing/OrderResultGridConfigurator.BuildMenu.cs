@@ -22,7 +22,7 @@ namespace App.Billing
         {
             // The data source is cast to IDataSource2<OrderDTO>, so a source of another type fails
             // at runtime here. The final SortBy puts the highest Id first.
-            view.SetDataSourceObject((IDataSource2<OrderDTO>)orderDataSource)
+            view.SetDataSourceObject(orderDataSource)
               .ConfigureGrid(new Action<GridColumnBuilder5<OrderDTO>>(ConfigureOrderColumns))
               .AddBarItem(new LISBarItem { Name = "[Order][ExamBtn]", Caption = Resources.Cmsg[0426], Image = LIS.Properties.Resources.Minus, ClickEvent = ClearRemovedOrders })
               .AddBarItem(new LISBarItem { Name = "[Order][CommentsBtn]", Caption = Resources.Cmsg[0427], Image = LIS.Properties.Resources.edit_oclimg16, ClickEvent = (s, e) => ProcessSelectedOrder() })

@@ -167,7 +167,7 @@ namespace App.Billing
             // The grid is bound to a new, empty List so it starts with no rows. Data is supplied
             // later through that list-typed source, and the group panel is shown from the start.
             IGridView<OrderResultDTO> grid = gridView.SetDataSourceWithType(
-            GridDataSourceType.List, (IList<OrderResultDTO>)new List<OrderResultDTO>()).ConfigureGrid(new Action<GridColumnBuilder5<OrderResultDTO>>(BuildColumnFilters)
+            GridDataSourceType.List, new List<OrderResultDTO>()).ConfigureGrid(new Action<GridColumnBuilder5<OrderResultDTO>>(BuildColumnFilters)
             ).SetShowGroupPanel(true);
 
             var parameterExpression = Expression.Parameter(typeof(OrderResultDTO), ResourceStrings.GetString2(5935));

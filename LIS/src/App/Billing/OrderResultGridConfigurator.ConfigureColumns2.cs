@@ -34,7 +34,7 @@ namespace App.Billing {
         /// </summary>
         private void SortBySortOrder(IGridView<OrderResultDTO> gridSource) {
             // The grid starts with no rows, and the list type matches GridDataSourceType.List.
-            IGridView<OrderResultDTO> fluentGrid = gridSource.SetDataSourceWithType(GridDataSourceType.List, (IList<OrderResultDTO>)new List<OrderResultDTO>()).ConfigureGrid(ConfigureColumns).SetShowGroupPanel(true);
+            IGridView<OrderResultDTO> fluentGrid = gridSource.SetDataSourceWithType(GridDataSourceType.List, new List<OrderResultDTO>()).ConfigureGrid(ConfigureColumns).SetShowGroupPanel(true);
             // The sort is applied after the columns are configured, so the Sort column already
             // exists when it is used.
             fluentGrid.SortBy(o => o.Sort, ColumnSortOrder.Ascending);

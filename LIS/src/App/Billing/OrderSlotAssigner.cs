@@ -120,7 +120,7 @@ namespace App.Billing
             // 
             // headerPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Margin = new System.Windows.Forms.Padding(9, 8, 9, 8);
             this.HeaderPanel.Size = new System.Drawing.Size(1166, 4);

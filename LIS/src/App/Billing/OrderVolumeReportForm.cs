@@ -360,7 +360,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1098, 4);
             // 
@@ -395,7 +395,7 @@ namespace App.Billing
             // 
             // statusField
             // 
-            this.statusField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.statusField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.statusField.AreaIndex = 1;
             this.statusField.Caption = "Status";
             this.statusField.FieldName = "Status";
@@ -414,7 +414,7 @@ namespace App.Billing
             // 
             // periodField
             // 
-            this.periodField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.periodField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.periodField.AreaIndex = 0;
             this.periodField.Caption = "Periode";
             this.periodField.FieldName = "InvoicePeriodStart";
@@ -424,7 +424,7 @@ namespace App.Billing
             // 
             // checkField
             // 
-            this.checkField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.checkField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.checkField.AreaIndex = 2;
             this.checkField.Caption = "Tjek";
             this.checkField.FieldName = "Tjek";
@@ -432,7 +432,7 @@ namespace App.Billing
             // 
             // noteField
             // 
-            this.noteField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.noteField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.noteField.AreaIndex = 3;
             this.noteField.Caption = "Notat";
             this.noteField.FieldName = "Note";
@@ -441,7 +441,7 @@ namespace App.Billing
             // 
             // armadaCoveredField
             // 
-            this.armadaCoveredField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.armadaCoveredField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.armadaCoveredField.AreaIndex = 4;
             this.armadaCoveredField.Caption = "Armadækket";
             this.armadaCoveredField.FieldName = "Armadaekket";
@@ -450,7 +450,7 @@ namespace App.Billing
             // 
             // makingField
             // 
-            this.makingField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.makingField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.makingField.AreaIndex = 5;
             this.makingField.Caption = "Making";
             this.makingField.FieldName = "Making";
@@ -458,7 +458,7 @@ namespace App.Billing
             // 
             // printoutField
             // 
-            this.printoutField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.printoutField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.printoutField.AreaIndex = 6;
             this.printoutField.Caption = "Udskrivning";
             this.printoutField.FieldName = "Udskrivning";
@@ -466,7 +466,7 @@ namespace App.Billing
             // 
             // refundField
             // 
-            this.refundField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.refundField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.refundField.AreaIndex = 7;
             this.refundField.Caption = "Erstattet";
             this.refundField.FieldName = "Refund";
@@ -475,7 +475,7 @@ namespace App.Billing
             // 
             // barcodeField
             // 
-            this.barcodeField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.barcodeField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.barcodeField.AreaIndex = 8;
             this.barcodeField.Caption = "Barcode";
             this.barcodeField.FieldName = "Barcode";
@@ -483,7 +483,7 @@ namespace App.Billing
             // 
             // orderIdField
             // 
-            this.orderIdField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.orderIdField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.orderIdField.AreaIndex = 9;
             this.orderIdField.Caption = "Bestil Id";
             this.orderIdField.FieldName = "OrderId";
@@ -525,7 +525,7 @@ namespace App.Billing
             // 
             // layoutLabel
             // 
-            this.layoutLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.layoutLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.layoutLabel.Appearance.Options.UseFont = true;
             this.layoutLabel.Location = new System.Drawing.Point(300, 31);
             this.layoutLabel.Name = "layoutLabel";
@@ -601,7 +601,7 @@ namespace App.Billing
             // 
             // armadaStorageField
             // 
-            this.armadaStorageField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.armadaStorageField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.armadaStorageField.AreaIndex = 10;
             this.armadaStorageField.Caption = "Armadalejer";
             this.armadaStorageField.FieldName = "Armadalejer";
@@ -609,7 +609,7 @@ namespace App.Billing
             // 
             // hemolysisField
             // 
-            this.hemolysisField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.hemolysisField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.hemolysisField.AreaIndex = 11;
             this.hemolysisField.Caption = "Hemolyse";
             this.hemolysisField.FieldName = "Hemolyse";
@@ -617,7 +617,7 @@ namespace App.Billing
             // 
             // labelPrintedField
             // 
-            this.labelPrintedField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.labelPrintedField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.labelPrintedField.AreaIndex = 12;
             this.labelPrintedField.Caption = "Label Printet";
             this.labelPrintedField.FieldName = "LabelPrinted";
@@ -625,7 +625,7 @@ namespace App.Billing
             // 
             // sentAutomaticallyField
             // 
-            this.sentAutomaticallyField.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+            this.sentAutomaticallyField.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
             this.sentAutomaticallyField.AreaIndex = 13;
             this.sentAutomaticallyField.Caption = "IsInterfaceLIS";
             this.sentAutomaticallyField.FieldName = "IsInterfaceLIS";

@@ -216,7 +216,7 @@ namespace App.Billing
             // DrawerStrip
             // 
             this.DrawerStrip.Dock = System.Windows.Forms.DockStyle.None;
-            this.DrawerStrip.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.DrawerStrip.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.DrawerStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.DrawerStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.paginationPrevButton,
@@ -241,7 +241,7 @@ namespace App.Billing
             // 
             // paginationLabel
             // 
-            this.paginationLabel.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.paginationLabel.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.paginationLabel.Name = "paginationLabel";
             this.paginationLabel.Size = new System.Drawing.Size(0, 22);
             // 

@@ -50,7 +50,7 @@ namespace App.Billing
 			this.gridPanel.Appearance.BackColor=System.Drawing.Color.FromArgb(204,204,204);
 			this.gridPanel.Appearance.Options.UseBackColor=true;
 			this.gridPanel.Appearance.Options.UseBorderColor=true;
-			this.statusSwitcher.Appearance.Font=new System.Drawing.Font(ResourceStrings.GetString2(134603),8.25F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,((byte)(0)));
+			this.statusSwitcher.Appearance.Font=new System.Drawing.Font(ResourceStrings.GetString2(134603),8.25F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point, 0);
 			this.statusSwitcher.Appearance.Options.UseFont=true;
 			this.toolbar.Appearance.BackColor=System.Drawing.SystemColors.ControlLightLight;
 			this.toolbar.Appearance.Options.UseBackColor=true;
@@ -218,7 +218,7 @@ namespace App.Billing
 			{
 				if(auditEntryService!=null)
 				{
-					((IDisposable)auditEntryService).Dispose();
+					auditEntryService.Dispose();
 				}
 			}
 		}

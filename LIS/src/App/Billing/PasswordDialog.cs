@@ -229,7 +229,7 @@ internal class PasswordDialog : ScannerForm
         // 
         // HeaderPanel
         // 
-        HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+        HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
         HeaderPanel.Appearance.Options.UseBackColor = true;
         HeaderPanel.Size = new System.Drawing.Size(328, 4);
         // 

@@ -14,7 +14,7 @@ namespace App.Billing
     {
         private async void styleEditItem_EditValueChanged(object sender, EventArgs e)
         {
-            if ((object)this.styleEditItem.EditValue == null)
+            if (styleEditItem.EditValue == null)
             {
                 return;
             }
@@ -163,10 +163,10 @@ namespace App.Billing
         {
             var templates = await this.LoadTemplatesAsync();
 
-            ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase)this.patientLookUpEdit).DisplayMember = "Name";
-            ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase)this.patientLookUpEdit).ValueMember = "Id";
+            patientLookUpEdit.DisplayMember = "Name";
+            patientLookUpEdit.ValueMember = "Id";
 
-            ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEditBase)this.patientLookUpEdit).DataSource = templates;
+            patientLookUpEdit.DataSource = templates;
         }
 
         private async Task<IEnumerable<ResultHistoryItem>> LoadStandardHistoryAsync(string[] testCodes)

@@ -14,8 +14,8 @@ internal class PatientDto : LISDTO
 	public PatientDto(Patient patient)
 	{
 		// The cast selects the Id and Active members of LISEntity.
-		this.Id = ((LISEntity)patient).Id;
-		this.Active = ((LISEntity)patient).Active;
+		this.Id = patient.Id;
+		this.Active = patient.Active;
 		this.FirstName = patient.FirstName;
 		this.LastName = patient.LastName;
 		this.Code = patient.Code;

@@ -48,7 +48,7 @@ namespace App.Billing
             {
                 // The filter argument is passed as a typed null cast so the call resolves to the
                 // expression overload rather than to some other overload.
-                lookup.WithQuery(Source, (Expression<Func<PhysicianDTO, bool>>)null, ResourceStrings.GetString2(82514))
+                lookup.WithQuery(Source, null, ResourceStrings.GetString2(82514))
                     .WithValueMember(ResourceStrings.GetString2(82514))
                     .WithDisplayMember(ResourceStrings.GetString2(325408))
                     .AddColumn<string>(f => f.NPI, null, null, null, null)

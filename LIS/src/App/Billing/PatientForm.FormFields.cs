@@ -76,7 +76,7 @@ namespace App.Billing
             patient.GenderIdentityId = this.commentsField.SelectedId;
             // Index 0 holds the blank item inserted by LoadEthnicityItems, so choosing it, or
             // choosing nothing, stores no ethnicity.
-            patient.Ethnicity = this.languageCombo.SelectedItem != null && this.languageCombo.SelectedIndex > 0 ? (Ethnicity)((EnumItem)this.languageCombo.EditValue).Value : (Ethnicity?)null;
+            patient.Ethnicity = this.languageCombo.SelectedItem != null && this.languageCombo.SelectedIndex > 0 ? (Ethnicity)((EnumItem)this.languageCombo.EditValue).Value : null;
             patient.Blocked = this.blockPatientCheck.Checked;
 
             // Orders are flagged for charge recalculation only when birth date or gender changed,

@@ -149,7 +149,7 @@ namespace App.Billing
             base.topPanel.Controls.SetChildIndex(this.busyIndicator, 0);
             base.topPanel.Controls.SetChildIndex(this.diagnosesButton, 0);
             base.topPanel.Controls.SetChildIndex(this.medicationButton, 0);
-            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.gridPanel.Appearance.Options.UseBackColor = true;
             this.gridPanel.Appearance.Options.UseBorderColor = true;
             this.gridPanel.Location = new System.Drawing.Point(0, 388);
@@ -169,7 +169,7 @@ namespace App.Billing
             this.reportGrid.AutoSizeColumns = true;
             this.reportGrid.Size = new System.Drawing.Size(1070, 311);
             this.reportGrid.ShowFooter = true;
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
             this.HeaderPanel.Size = new System.Drawing.Size(1070, 4);
@@ -443,8 +443,8 @@ namespace App.Billing
             this.phoneEdit.Properties.Mask.EditMask = ResourceStrings.GetString2(282171);
             this.phoneEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Regular;
             this.phoneEdit.Properties.Mask.UseMaskAsDisplayFormat = true;
-            ((DevExpress.Data.Mask.Internal.MaskSettings<DevExpress.XtraEditors.Mask.MaskType>)(this.phoneEdit.Properties.MaskSettings)).Set(ResourceStrings.GetString2(321488), (object)typeof(RegularMaskManager));
-            ((DevExpress.Data.Mask.Internal.MaskSettings<DevExpress.XtraEditors.Mask.MaskType>)(this.phoneEdit.Properties.MaskSettings)).Set(ResourceStrings.GetString2(149451), (object)ResourceStrings.GetString2(282171));
+            phoneEdit.Properties.MaskSettings.Set(ResourceStrings.GetString2(321488), typeof(RegularMaskManager));
+            phoneEdit.Properties.MaskSettings.Set(ResourceStrings.GetString2(149451), ResourceStrings.GetString2(282171));
             this.phoneEdit.SaveLiteral = true;
             this.phoneEdit.Size = new System.Drawing.Size(106, 20);
             this.phoneEdit.TabIndex = 2;

@@ -161,7 +161,7 @@ namespace App.Billing
 
             var selectedId = SelectedId.Value;
 
-            using (var form = new PatientTransferForm(selectedId, (int?)null))
+            using (var form = new PatientTransferForm(selectedId, null))
             {
                 SplashHelper.CloseSplash(true);
 

@@ -176,7 +176,7 @@ namespace App.Billing
         /// <summary>
         /// Inicia una nueva instancia de <see cref="PatientForm" />.
         /// </summary>
-        public PatientForm() : this((System.Linq.Expressions.Expression<System.Func<Patient, Boolean>>)null)
+        public PatientForm() : this(null)
         {
         }
 
@@ -184,7 +184,7 @@ namespace App.Billing
         /// Inicia una nueva instancia de <see cref="PatientForm" />.
         /// </summary>
         /// <param name="showFilterRow">Muestra la fila de filtro de la grilla</param>
-        public PatientForm(bool showFilterRow) : this((System.Linq.Expressions.Expression<System.Func<Patient, Boolean>>)null)
+        public PatientForm(bool showFilterRow) : this(null)
         {
             // The delegated constructor has already built the grid, so this only overrides the
             // filter-row default.
@@ -194,7 +194,7 @@ namespace App.Billing
         /// <summary>
         /// Inicia una nueva instancia de <see cref="PatientForm" />.
         /// </summary>
-        public PatientForm(EntityStatus status) : this((System.Linq.Expressions.Expression<System.Func<Patient, Boolean>>)null)
+        public PatientForm(EntityStatus status) : this(null)
         {
 
         }

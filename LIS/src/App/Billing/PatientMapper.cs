@@ -126,22 +126,22 @@ namespace App.Billing {
                             // An empty or whitespace new value clears the nullable id, which
                             // matches the empty string DiffPatients writes for a missing id. A
                             // non-numeric value throws a FormatException.
-                            order.PatientRoomId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientRoomId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
                         case PatientInfo.PrimaryPhysicianId:
-                            order.PatientPrimaryPhysicianId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientPrimaryPhysicianId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
                         case PatientInfo.ZipCodeId:
-                            order.PatientZipCodeId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientZipCodeId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
                         case PatientInfo.CityId:
-                            order.PatientCityId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientCityId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
                         case PatientInfo.StateId:
-                            order.PatientStateId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientStateId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
                         case PatientInfo.CountryId:
-                            order.PatientCountryId = !string.IsNullOrWhiteSpace(newValue) ? (int?)int.Parse(newValue) : null;
+                            order.PatientCountryId = !string.IsNullOrWhiteSpace(newValue) ? int.Parse(newValue) : null;
                             break;
 
                     }

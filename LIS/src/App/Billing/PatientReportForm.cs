@@ -396,7 +396,7 @@ namespace App.Billing
             this.panelControl4.TabIndex = 2;
 
             // ClearButton
-            this.ClearButton.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
+            this.ClearButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             this.ClearButton.Location = new System.Drawing.Point(234, 6);
             this.ClearButton.Name = "ClearButton";
             this.ClearButton.Size = new System.Drawing.Size(75, 23);
@@ -405,7 +405,7 @@ namespace App.Billing
             this.ClearButton.Click += new EventHandler(this.ClearButton_Click);
 
             // OkButton
-            this.OkButton.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
+            this.OkButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             this.OkButton.Location = new System.Drawing.Point(315, 6);
             this.OkButton.Name = "OkButton";
             this.OkButton.Size = new System.Drawing.Size(75, 23);

@@ -138,7 +138,7 @@ namespace App.Billing
 
         private void LoadPatientSrc(PatientDTO patient)
         {
-            InvokeOnUiThread3((Action)delegate ()
+            InvokeOnUiThread3(delegate ()
             {
                 labelPatientSrcName.Text = patient.FullName;
                 // An unknown birth date shows the prefix followed by an empty value.
@@ -150,7 +150,7 @@ namespace App.Billing
 
         private void LoadPatientTarget(PatientDTO patient)
         {
-            InvokeOnUiThread3((Action)delegate ()
+            InvokeOnUiThread3(delegate ()
             {
                 labelPatientTargetName.Text = patient.FullName;
                 labelPatientTargetBirthDate.Text = string.Format("Birth Date: {0}", (patient.BirthDate.HasValue ? patient.BirthDate.Value.ToShortDateString() : ""));

@@ -76,7 +76,7 @@ namespace App.Billing {
             // Sort by the Id declared on LISDTO, highest first, so payments appear newest first as
             // the grid loads. The lambda is built by hand against the base getter, so it must stay
             // an int property or the SortBy<int> lambda will not build.
-            handler.SortBy<int>(System.Linq.Expressions.Expression.Lambda<System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO, int>>((System.Linq.Expressions.Expression)(System.Linq.Expressions.Expression.Property(param, typeof(MIVITIX.Core.DataTransferObjects.LISDTO).GetMethod("get_Id"))), param), DevExpress.Data.ColumnSortOrder.Descending);
+            handler.SortBy<int>(System.Linq.Expressions.Expression.Lambda<System.Func<MIVITIX.Core.DataTransferObjects.Billing.Transactions.Payments.PaymentClientDTO, int>>(System.Linq.Expressions.Expression.Property(param, typeof(MIVITIX.Core.DataTransferObjects.LISDTO).GetMethod("get_Id")), param), DevExpress.Data.ColumnSortOrder.Descending);
         }
     }
 }

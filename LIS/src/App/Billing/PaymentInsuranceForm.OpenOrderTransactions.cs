@@ -34,7 +34,7 @@ namespace App.Billing
             }
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
-                (string)null, false, false, ParentFormState.Unlocked);
+                null, false, false, ParentFormState.Unlocked);
 
             // The service is disposed only after the dialog closes, because the filter lambda and
             // the loader keep using it while the form is open.
@@ -82,7 +82,7 @@ namespace App.Billing
                 .ToList();
 
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725),
-                (string)null, false, false, ParentFormState.Unlocked);
+                null, false, false, ParentFormState.Unlocked);
 
             using (BillingOrdersForm scanningForm = await BillingOrdersForm.ProcessOrdersAsync(selectedConsignationIds,
                 BillingStatus.Scanned, false))

@@ -139,11 +139,11 @@ namespace App.Billing
             switch (transactionType)
             {
                 case BillingTransactionType.Insurance:
-                    ((ColumnView)this.ChargeList.GetGridView()).Columns.ColumnByFieldName("Payment").OptionsColumn.AllowFocus = false;
+                    this.ChargeList.GetGridView().Columns.ColumnByFieldName("Payment").OptionsColumn.AllowFocus = false;
                     this.AllowChargeFocus = false;
                     return;
                 case BillingTransactionType.InsuranceAdjustment:
-                    ((ColumnView)this.ChargeList.GetGridView()).Columns.ColumnByFieldName("Adjustment").OptionsColumn.AllowFocus = false;
+                    this.ChargeList.GetGridView().Columns.ColumnByFieldName("Adjustment").OptionsColumn.AllowFocus = false;
                     return;
                 default:
                     throw new ArgumentOutOfRangeException();

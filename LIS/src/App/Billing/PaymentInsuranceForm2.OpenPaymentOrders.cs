@@ -52,7 +52,7 @@ namespace App.Billing
                     SplashHelper.CloseSplash(true);
                     WinFormsHelpers.ShowDialogTracked(transactionsForm, this);
 
-                    List<int> transactionIds = transactionsForm.GetSelectedTransactions().Select(t => (Int32)t.Id).ToList();
+                    List<int> transactionIds = transactionsForm.GetSelectedTransactions().Select(t => t.Id).ToList();
 
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
 

@@ -138,7 +138,7 @@ namespace App.Billing
                 {
                     form.SetDefaultMode();
                     SplashHelper.CloseSplash(true);
-                    WinFormsHelpers.ShowDialogTracked(form, ((ContainerControl)this).ParentForm);
+                    WinFormsHelpers.ShowDialogTracked(form, this.ParentForm);
                 }
             }
         }

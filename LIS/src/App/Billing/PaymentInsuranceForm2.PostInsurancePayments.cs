@@ -61,7 +61,7 @@ namespace App.Billing
                     ParentFormState.Unlocked);
 
                 // Re-Bill invoices with original charges.
-                ((InvoiceServices)invoiceServices).ReBillInvoices(chargeIdSet);
+                invoiceServices.ReBillInvoices(chargeIdSet);
 
                 // The same splash is reused for order processing, and only its text is updated.
                 SplashHelper.SetDescription(ResourceStrings.GetString2(391095));

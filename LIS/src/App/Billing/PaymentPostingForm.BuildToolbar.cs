@@ -29,7 +29,7 @@ namespace App.Billing {
 			// The grid starts bound to an empty list so columns, filters and toolbar exist before
 			// any data arrives; LoadData fills it whenever the data changes.
 			IGridView<PaymentPatientDTO> x = grid.SetDataSourceWithType(
-				GridDataSourceType.List, (System.Collections.Generic.IList<PaymentPatientDTO>)(new System.Collections.Generic.List<PaymentPatientDTO>())
+				GridDataSourceType.List, new System.Collections.Generic.List<PaymentPatientDTO>()
 			).ConfigureGrid(
 				new System.Action<GridColumnBuilder5<PaymentPatientDTO>>(ConfigurePaymentColumns)
 			).SetShowGroupPanel(

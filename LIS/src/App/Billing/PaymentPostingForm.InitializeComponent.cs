@@ -84,7 +84,7 @@ namespace App.Billing {
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1364, 4);
             // 
@@ -101,7 +101,7 @@ namespace App.Billing {
             // 
             // saveButton
             // 
-            this.saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.saveButton.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.saveButton.Appearance.FontSizeDelta = 1;
             this.saveButton.Appearance.Options.UseFont = true;
             this.saveButton.ImageOptions.Image = global::LIS.Properties.Resources.save_oclimg16;
@@ -114,7 +114,7 @@ namespace App.Billing {
             // 
             // addButton
             // 
-            this.addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.addButton.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.addButton.Appearance.FontSizeDelta = 1;
             this.addButton.Appearance.Options.UseFont = true;
             this.addButton.ImageOptions.Image = global::LIS.Properties.Resources.search_oclimg16;

@@ -200,7 +200,7 @@ namespace App.Billing
             confirmationEmail = payment.ConfirmationEmail;
             // The cast reads the card id through the base type; a null card fails here, before the
             // card fields are loaded.
-            creditCardId = ((LISDTO)payment.InfoCreditCard).Id;
+            creditCardId = payment.InfoCreditCard.Id;
             LoadOnlineCreditCard(payment.InfoCreditCard);
             // Invariant culture keeps the decimal separator fixed no matter which regional
             // settings are active.
@@ -286,7 +286,7 @@ namespace App.Billing
             expressGrid.SetFilterItems(filterItems, 0);
             expressGrid.RowSelected += OnRowSelected;
             expressGrid.ValueChanged += OnInvoiceFilterChanged;
-            patients.SetGuard((Func<bool>)delegate
+            patients.SetGuard(delegate
             {
                 // The guard blocks the grid action only when something changed since the last
                 // checksum and the user answers No; it passes when nothing changed or the answer

@@ -192,7 +192,7 @@ namespace App.Billing
 			// 
 			// HeaderPanel
 			// 
-			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
 			this.HeaderPanel.Appearance.Options.UseBackColor = true;
 			this.HeaderPanel.Size = new System.Drawing.Size(1098, 4);
 			// 
@@ -224,7 +224,7 @@ namespace App.Billing
 			// 
 			// fieldCompany
 			// 
-			this.fieldCompany.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldCompany.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldCompany.AreaIndex = 1;
 			this.fieldCompany.Caption = "Client";
 			this.fieldCompany.FieldName = "Company.NameInSystem";
@@ -242,7 +242,7 @@ namespace App.Billing
 			// 
 			// fieldNumberOfAssay
 			// 
-			this.fieldNumberOfAssay.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldNumberOfAssay.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldNumberOfAssay.AreaIndex = 0;
 			this.fieldNumberOfAssay.Caption = "Samples";
 			this.fieldNumberOfAssay.FieldName = "NumberOfAssay";
@@ -252,8 +252,8 @@ namespace App.Billing
 			// 
 			// fieldCollectionBy
 			// 
-			this.fieldCollectionBy.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldCollectionBy.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldCollectionBy.AreaIndex = 2;
 			this.fieldCollectionBy.Caption = "Primary Payments / Secondary Payments";
 			this.fieldCollectionBy.FieldName = "PaymentMethod_1";
@@ -261,8 +261,8 @@ namespace App.Billing
 			// 
 			// fieldSampleLevel
 			// 
-			this.fieldSampleLevel.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldSampleLevel.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldSampleLevel.AreaIndex = 3;
 			this.fieldSampleLevel.Caption = "Currency";
 			this.fieldSampleLevel.FieldName = "Currency";
@@ -270,8 +270,8 @@ namespace App.Billing
 			// 
 			// fieldCompanyPaymentMethod
 			// 
-			this.fieldCompanyPaymentMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldCompanyPaymentMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldCompanyPaymentMethod.AreaIndex = 4;
 			this.fieldCompanyPaymentMethod.Caption = "Company Payment Method";
 			this.fieldCompanyPaymentMethod.FieldName = "CompanyPaymentMethod";
@@ -280,8 +280,8 @@ namespace App.Billing
 			// 
 			// fieldFileServiceCompanies
 			// 
-			this.fieldFileServiceCompanies.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldFileServiceCompanies.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldFileServiceCompanies.AreaIndex = 7;
 			this.fieldFileServiceCompanies.Caption = "File Service Companies";
 			this.fieldFileServiceCompanies.FieldName = "FileServiceCompanies";
@@ -289,8 +289,8 @@ namespace App.Billing
 			// 
 			// fieldPatientPaymentMethod
 			// 
-			this.fieldPatientPaymentMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldPatientPaymentMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldPatientPaymentMethod.AreaIndex = 5;
 			this.fieldPatientPaymentMethod.Caption = "Patient Payment Method";
 			this.fieldPatientPaymentMethod.FieldName = "PacientPaymentMethod";
@@ -298,8 +298,8 @@ namespace App.Billing
 			// 
 			// fieldMethod
 			// 
-			this.fieldMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldMethod.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldMethod.AreaIndex = 6;
 			this.fieldMethod.Caption = "Hospital Payment Method";
 			this.fieldMethod.FieldName = "HospitalPaymentMethod";
@@ -307,7 +307,7 @@ namespace App.Billing
 			// 
 			// fieldPackageCode
 			// 
-			this.fieldPackageCode.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.DataArea)));
+			this.fieldPackageCode.AllowedAreas = (DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.DataArea);
 			this.fieldPackageCode.AreaIndex = 8;
 			this.fieldPackageCode.Caption = "Package Code";
 			this.fieldPackageCode.FieldName = "PackageCode";
@@ -315,8 +315,8 @@ namespace App.Billing
 			// 
 			// fieldPatientInsurance
 			// 
-			this.fieldPatientInsurance.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldPatientInsurance.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldPatientInsurance.AreaIndex = 9;
 			this.fieldPatientInsurance.Caption = "Patient Insurance";
 			this.fieldPatientInsurance.FieldName = "PatientInsurance";
@@ -324,8 +324,8 @@ namespace App.Billing
 			// 
 			// fieldIdentifier
 			// 
-			this.fieldIdentifier.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas)(((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea) 
-            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea)));
+			this.fieldIdentifier.AllowedAreas = ((DevExpress.XtraPivotGrid.PivotGridAllowedAreas.RowArea | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.ColumnArea)
+            | DevExpress.XtraPivotGrid.PivotGridAllowedAreas.FilterArea);
 			this.fieldIdentifier.AreaIndex = 10;
 			this.fieldIdentifier.Caption = "Identifier";
 			this.fieldIdentifier.FieldName = "Identifier";
@@ -376,7 +376,7 @@ namespace App.Billing
 			// 
 			// labelControl1
 			// 
-			this.labelControl1.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelControl1.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.labelControl1.Appearance.Options.UseFont = true;
 			this.labelControl1.Location = new System.Drawing.Point(300, 31);
 			this.labelControl1.Name = "labelControl1";
@@ -396,7 +396,7 @@ namespace App.Billing
 			// 
 			// plblPrint
 			// 
-			this.plblPrint.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.plblPrint.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.plblPrint.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.plblPrint.Appearance.Options.UseFont = true;
 			this.plblPrint.ImageOptions.Image = global::LIS.Properties.Resources.search_oclimg16;
@@ -419,7 +419,7 @@ namespace App.Billing
 			// 
 			// plblPreview
 			// 
-			this.plblPreview.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.plblPreview.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.plblPreview.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.plblPreview.Appearance.Options.UseFont = true;
 			this.plblPreview.ImageOptions.Image = global::LIS.Properties.Resources.print_oclimg16;

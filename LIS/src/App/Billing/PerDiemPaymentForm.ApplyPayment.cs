@@ -32,14 +32,14 @@ namespace App.Billing
             // The method is read from the combo's text, so an empty combo fails at ToString.
             var paymentInfo = new PaymentInfoDTO
             {
-                PaymentMethod = ((PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString()))
+                PaymentMethod = EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString())
             };
             switch (paymentInfo.PaymentMethod)
             {
                 case PaymentMethod.CreditCard:
                     paymentInfo.CreditCardHolder = this.clientNameBox.Text.Trim();
                     paymentInfo.CreditCardNumber = creditCardNumberEdit.Text.Trim();
-                    paymentInfo.CreditCardType = (BillingCreditCardType)EnumHelper.StringToValue<BillingCreditCardType>(this.cardTypeEdit.EditValue.ToString());
+                    paymentInfo.CreditCardType = EnumHelper.StringToValue<BillingCreditCardType>(this.cardTypeEdit.EditValue.ToString());
                     paymentInfo.SecurityCode = this.securityCodeEdit.Text.Trim();
                     // The unboxing cast needs a date in the editor; an empty value throws.
                     paymentInfo.ExpirationDate = new DateTime?((DateTime)this.expirationDateEdit.EditValue);
@@ -102,7 +102,7 @@ namespace App.Billing
                 MessageBoxButtons.OK, "", this);
                 return;
             }
-            var method = (PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString());
+            var method = EnumHelper.StringToValue<PaymentMethod>(paymentMethodCombo.EditValue.ToString());
             if (method == PaymentMethod.CreditCard)
             {
                 if(string.IsNullOrEmpty(clientNameBox.Text))
@@ -215,7 +215,7 @@ namespace App.Billing
 
         private void ApplyPaymentMethodDetails(PaymentInfoDTO paymentInfo)
         {
-            paymentInfo.PaymentMethod = (PaymentMethod)EnumHelper.StringToValue<PaymentMethod>(this.paymentMethodCombo.EditValue.ToString());
+            paymentInfo.PaymentMethod = EnumHelper.StringToValue<PaymentMethod>(this.paymentMethodCombo.EditValue.ToString());
             switch (paymentInfo.PaymentMethod)
             {
                 case PaymentMethod.CreditCard:
@@ -224,7 +224,7 @@ namespace App.Billing
                     paymentInfo.Id = -1;
                     paymentInfo.CreditCardHolder = this.clientNameBox.Text.Trim();
                     paymentInfo.CreditCardNumber = creditCardNumberEdit.Text.Trim();
-                    paymentInfo.CreditCardType = (BillingCreditCardType)EnumHelper.StringToValue<BillingCreditCardType>(this.cardTypeEdit.EditValue.ToString());
+                    paymentInfo.CreditCardType = EnumHelper.StringToValue<BillingCreditCardType>(this.cardTypeEdit.EditValue.ToString());
                     paymentInfo.SecurityCode = this.securityCodeEdit.Text.Trim();
                     paymentInfo.ExpirationDate = new DateTime?((DateTime)this.expirationDateEdit.EditValue);
                     paymentInfo.Address = this.addressControl.Address;

@@ -38,7 +38,7 @@ internal partial class PerDiemPaymentForm : ScannerForm {
     // closes only after the view is built.
     AccountManagementClientTransactionsView view = new AccountManagementClientTransactionsView(paymentList.GetRows().First<PaymentPerDiemDTO>().ClientId);
     SplashHelper.CloseSplash(true);
-    DialogResult result = WinFormsHelpers.ShowDialogTracked((Form) view, (Form) this);
+    DialogResult result = WinFormsHelpers.ShowDialogTracked(view, this);
   }
   
   private void ExecuteAsync(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -112,10 +112,10 @@ internal partial class PerDiemPaymentForm : ScannerForm {
   /// </summary>
   private void InitializeDefaults(bool resetPaymentMethod = true) {
     if (resetPaymentMethod)
-      this.paymentMethodCombo.EditValue = (object) new EnumItem(EnumHelper.ValueToString<PaymentMethod>(PaymentMethod.Cash, true), (object) PaymentMethod.Cash);
-    this.cardTypeEdit.EditValue = (object) new EnumItem(EnumHelper.ValueToString<BillingCreditCardType>(BillingCreditCardType.Visa, true), (object) BillingCreditCardType.Visa);
-    this.checkDateEdit.EditValue = (object) DateTime.Now;
-    this.expirationDateEdit.EditValue = (object) DateTime.Now;
+      this.paymentMethodCombo.EditValue = new EnumItem(EnumHelper.ValueToString<PaymentMethod>(PaymentMethod.Cash, true), PaymentMethod.Cash);
+    this.cardTypeEdit.EditValue = new EnumItem(EnumHelper.ValueToString<BillingCreditCardType>(BillingCreditCardType.Visa, true), BillingCreditCardType.Visa);
+    this.checkDateEdit.EditValue = DateTime.Now;
+    this.expirationDateEdit.EditValue = DateTime.Now;
     this.amountTextBox.ClearText();
   }
   

@@ -38,7 +38,7 @@ namespace App.Billing
                     .OnEntityChanged(this.Owner.SavePermittedDiagnosis)
                     .AddChangeHandler(this.Owner.SavePermittedDiagnosis)
                     .BindValue(x => x.Name, this.Owner.nameEdit, DelegateCache.Instance.ReadControlText)
-                    .BindValue(x => (int?)x.CptCode.Id, this.Owner.cptCodeLookup, DelegateCache.Instance.ReadOptionalInt)
+                    .BindValue(x => x.CptCode.Id, this.Owner.cptCodeLookup, DelegateCache.Instance.ReadOptionalInt)
                     .BindValue(x => x.Gender, this.Owner.diagnosisComboBox, DelegateCache.Instance.ReadGenderSelection)
                     .BindWithCollection(
                         this.Owner.billTypeList,

@@ -39,7 +39,7 @@ namespace App.Billing
         {
             // Only active codes are offered, so an inactive code on an existing record has no
             // matching picker row.
-            var source = editor.SetSource(((IService<CptCodeDTO>)cptCodeService).GetActives(), null, "CptCode")
+            var source = editor.SetSource(cptCodeService.GetActives(), null, "CptCode")
                 .SetDisplayMember("Code")
                 .SetValueMember("CptCode");
             // Columns appear in insertion order, code first, then name.

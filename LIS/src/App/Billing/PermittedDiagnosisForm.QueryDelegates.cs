@@ -106,7 +106,7 @@ namespace App.Billing
             /// </summary>
             internal string ReadControlText(MaskedTextEditor editor)
             {
-                return ((Control)editor).Text;
+                return editor.Text;
             }
 
             /// <summary>
@@ -178,7 +178,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsEnabledAndIndeterminate(LookupPanel panel)
             {
-                if (((Control)panel).Enabled)
+                if (panel.Enabled)
                 {
                     return panel.selectAllCheck.CheckState == CheckState.Indeterminate;
                 }
@@ -231,7 +231,7 @@ namespace App.Billing
 
             internal string ReadEditorText(MaskedTextEditor editor)
             {
-                return ((Control)editor).Text;
+                return editor.Text;
             }
 
             internal int? ReadOptionalIntValue(SearchLookUpEditor editor)
@@ -291,7 +291,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsEnabledAndCheckIndeterminate(LookupPanel panel)
             {
-                if (((Control)panel).Enabled)
+                if (panel.Enabled)
                 {
                     return panel.selectAllCheck.CheckState == CheckState.Indeterminate;
                 }

@@ -180,7 +180,7 @@ namespace App.Billing
 
       private void UpdateTotalAmount()
       {
-         quantityButton.TotalAmount = ((IService<PermittedDiagnosisDTO>)permittedDiagnosisService).GetAll().Count();
+         quantityButton.TotalAmount = permittedDiagnosisService.GetAll().Count();
       }
 
       private void _BindDataGrid(IQueryable<BillingPermittedDiagnosis> queryable)

@@ -281,7 +281,7 @@ namespace App.Billing
             gridPanel.Appearance.Options.UseBackColor = true;
             gridPanel.Appearance.Options.UseBorderColor = true;
 
-            statusSwitcher.Appearance.Font = new Font(ResourceStrings.GetString2(134603), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            statusSwitcher.Appearance.Font = new Font(ResourceStrings.GetString2(134603), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             statusSwitcher.Appearance.Options.UseFont = true;
 
             toolbar.Appearance.BackColor = SystemColors.ControlLightLight;

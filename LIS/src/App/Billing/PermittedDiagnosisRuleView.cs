@@ -179,7 +179,7 @@ namespace App.Billing
             // it acts purely as a filter.
             this.caseSelector.ToggleCustomization();
             this.caseSelector.CheckText = ResourceStrings.GetString2(345127);
-            ((Control)this.caseSelector).Enabled = true;
+            caseSelector.Enabled = true;
             this.caseSelector.WarningVisible = false;
             this.caseSelector.CheckPanelVisible = false;
         }

@@ -58,7 +58,7 @@ namespace App.Billing
 				ListIds = new List<int>()
 			};
 			reportList
-				.SetSource<EmployeeDto, EmployeeDetailsForm>((IDtoRepository<EmployeeDto>)employeeRelation, Labels.EmployeesKey,
+				.SetSource<EmployeeDto, EmployeeDetailsForm>(employeeRelation, Labels.EmployeesKey,
 					query => query
 						.SortBy(columns => columns
 								.AddEditableColumn(p => p.LastName, c => c.WithCaption(ResourceStrings.GetString2(151852)))

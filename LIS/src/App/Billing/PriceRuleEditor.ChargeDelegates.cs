@@ -44,7 +44,7 @@ column.WithCaption(ResourceStrings.GetString2(13842));}
 /// Quantity is converted to decimal before multiplying, so the total stays exact. For example,
 /// price 12.50 with quantity 3 gives 37.50.
 /// </summary>
-internal decimal GetTotalPrice(M2MBillingPriceRuleCptCodeDTO item) { return item.Price*(decimal)item.Quantity; }
+internal decimal GetTotalPrice(M2MBillingPriceRuleCptCodeDTO item) { return item.Price* item.Quantity; }
 internal int GetBillTypeId(BillingBillType item) { return item.Id; }
 internal int GetPayerId(BillingPayer item){return item.Id;}
 internal int GetClientId(Client item){return item.Id;}

@@ -32,7 +32,7 @@ namespace App.Billing {
             // Clear the previous choice first, so an item from the old charge type never stays
             // selected.
             this.percentEdit.ClearEntity();
-            if ((object)this.chargeComboBox.SelectedItem != null) {
+            if (chargeComboBox.SelectedItem != null) {
                 var e = this.chargeComboBox.SelectedItem as EnumItem;
                 if (e != null) {
                     // Set before clearing and reloading so that value changes raised meanwhile are

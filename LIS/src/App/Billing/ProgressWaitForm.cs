@@ -115,7 +115,7 @@ namespace App.Billing {
             this.progressPanel.Text = ResourceStrings.GetString2(208374);
             this.percentLabel.AutoSize = true;
             this.percentLabel.BackColor = System.Drawing.Color.Transparent;
-            this.percentLabel.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.percentLabel.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.percentLabel.Location = new System.Drawing.Point(154, -1);
             this.percentLabel.Margin = new System.Windows.Forms.Padding(0);
             this.percentLabel.Name = "label1";

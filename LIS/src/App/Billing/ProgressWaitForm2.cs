@@ -48,26 +48,26 @@ namespace App.Billing {
         }
         private void InitializeComponent() {
             progressPanel = new DevExpress.XtraWaitForm.ProgressPanel();
-            ((System.Windows.Forms.Control)this).SuspendLayout();
+            this.SuspendLayout();
 
             ((DevExpress.XtraEditors.BaseStyleControl)progressPanel).Appearance.BackColor = System.Drawing.Color.Transparent;
             ((DevExpress.XtraEditors.BaseStyleControl)progressPanel).Appearance.Options.UseBackColor = true;
             progressPanel.BarAnimationElementThickness = 2;
-            ((System.Windows.Forms.Control)progressPanel).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)progressPanel).Location = new System.Drawing.Point(0, 0);
-            ((DevExpress.XtraEditors.BaseControl)progressPanel).LookAndFeel.SkinName = (ResourceStrings.GetString2(388273));
-            ((DevExpress.XtraEditors.BaseControl)progressPanel).LookAndFeel.UseDefaultLookAndFeel = false;
-            ((System.Windows.Forms.Control)progressPanel).Name = (ResourceStrings.GetString2(208374));
-            ((System.Windows.Forms.Control)progressPanel).Padding = new System.Windows.Forms.Padding(5);
-            ((System.Windows.Forms.Control)progressPanel).Size = new System.Drawing.Size(203, 66);
-            ((System.Windows.Forms.Control)progressPanel).TabIndex = 1;
-            ((System.Windows.Forms.Control)progressPanel).Text = (ResourceStrings.GetString2(208374));
+            progressPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            progressPanel.Location = new System.Drawing.Point(0, 0);
+            progressPanel.LookAndFeel.SkinName = (ResourceStrings.GetString2(388273));
+            progressPanel.LookAndFeel.UseDefaultLookAndFeel = false;
+            progressPanel.Name = (ResourceStrings.GetString2(208374));
+            progressPanel.Padding = new System.Windows.Forms.Padding(5);
+            progressPanel.Size = new System.Drawing.Size(203, 66);
+            progressPanel.TabIndex = 1;
+            progressPanel.Text = (ResourceStrings.GetString2(208374));
 
-            ((System.Windows.Forms.Form)this).ClientSize = new System.Drawing.Size(203, 66);
-            ((System.Windows.Forms.Control)this).Controls.Add(progressPanel);
-            ((System.Windows.Forms.Control)this).Name = (ResourceStrings.GetString2(388314));
-            ((System.Windows.Forms.Form)this).StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            ((System.Windows.Forms.Control)this).ResumeLayout(false);
+            this.ClientSize = new System.Drawing.Size(203, 66);
+            this.Controls.Add(progressPanel);
+            this.Name = (ResourceStrings.GetString2(388314));
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
 
         }
     }

@@ -40,14 +40,14 @@ namespace App.Billing
             // The lookup-editor dictionary is passed as an explicit null. The cast picks which
             // RowselectedEventArgs constructor is called.
             OnResultsRowSelected(controlResults.GetGridView(),
-                new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, controlCount, controls));
+                new RowselectedEventArgs(null, controlCount, controls));
 
             // The result grid goes through the same steps as the control grid, but its selection
             // is routed to OnCommentRowSelected.
             int resultCount = alphaResults.GetSelectedCount();
             IEnumerable<QCAlphaResultDTO> results = alphaResults.GetRows();
             OnCommentRowSelected(alphaResults.GetGridView(),
-                new RowselectedEventArgs((Dictionary<string, RepositoryItemSearchLookUpEdit>)null, resultCount, results));
+                new RowselectedEventArgs(null, resultCount, results));
         }
     }
 }

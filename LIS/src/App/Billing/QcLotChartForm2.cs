@@ -299,8 +299,8 @@ namespace App.Billing
             diagram.AxisY.VisualRange.AutoSideMargins = true;
             diagram.AxisY.WholeRange.AlwaysShowZeroLevel = false;
 
-            ((Axis2D)diagram.AxisX).Title.Visibility = DefaultBoolean.True;
-            ((Axis2D)diagram.AxisY).Title.Visibility = DefaultBoolean.True;
+            diagram.AxisX.Title.Visibility = DefaultBoolean.True;
+            diagram.AxisY.Title.Visibility = DefaultBoolean.True;
 
             diagram.AxisX.Title.Alignment = StringAlignment.Center;
             diagram.AxisY.Title.Text = "Result";
@@ -442,7 +442,7 @@ namespace App.Billing
                 if (this._qcResultGridView.IsGroupRow(rows[i]))
                     continue;
 
-                var idStr = ((object)this._qcResultGridView.GetRowCellValue(rows[i], nameof(QCResult.Id)))?.ToString();
+                var idStr = this._qcResultGridView.GetRowCellValue(rows[i], nameof(QCResult.Id))?.ToString();
 
                 var secondQcResult = this.qcAnalyticResults.First(x => x.Id == int.Parse(idStr));
                 // With shouldChangeFirst set, the first usable row becomes the reference that
@@ -630,10 +630,10 @@ namespace App.Billing
                     if (!this._qcResultGridView.IsDataRow(selectedRows[i]))
                         continue;
 
-                    var lot = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._lotNumberGridColumnGroup)).ToString();
-                    var control = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._controlGridColumnGroup)).ToString();
-                    var mean = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._resultGridColumn)).ToString();
-                    var instrument = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._runGridColumn)).ToString();
+                    var lot = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._lotNumberGridColumnGroup).ToString();
+                    var control = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._controlGridColumnGroup).ToString();
+                    var mean = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._resultGridColumn).ToString();
+                    var instrument = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._runGridColumn).ToString();
 
                     if (selectedGroupValues.Contains(lot) && selectedControls.Contains(control) && selectedMeans.Contains(mean) && selectedInstruments.Contains(instrument))
                     {
@@ -682,17 +682,17 @@ namespace App.Billing
                 // are read as group values.
                 if (this._qcResultGridView.GroupCount <= 0)
                 {
-                    lot = ((object)this._qcResultGridView.GetRowCellValue(selectedRows[i], this._lotNumberGridColumnGroup)).ToString();
-                    control = ((object)this._qcResultGridView.GetRowCellValue(selectedRows[i], this._controlGridColumnGroup)).ToString();
-                    mean = ((object)this._qcResultGridView.GetRowCellValue(selectedRows[i], this._resultGridColumn)).ToString();
-                    instrument = ((object)this._qcResultGridView.GetRowCellValue(selectedRows[i], this._runGridColumn)).ToString();
+                    lot = this._qcResultGridView.GetRowCellValue(selectedRows[i], this._lotNumberGridColumnGroup).ToString();
+                    control = this._qcResultGridView.GetRowCellValue(selectedRows[i], this._controlGridColumnGroup).ToString();
+                    mean = this._qcResultGridView.GetRowCellValue(selectedRows[i], this._resultGridColumn).ToString();
+                    instrument = this._qcResultGridView.GetRowCellValue(selectedRows[i], this._runGridColumn).ToString();
                 }
                 else
                 {
-                    lot = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._lotNumberGridColumnGroup)).ToString();
-                    control = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._controlGridColumnGroup)).ToString();
-                    mean = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._resultGridColumn)).ToString();
-                    instrument = ((object)this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._runGridColumn)).ToString();
+                    lot = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._lotNumberGridColumnGroup).ToString();
+                    control = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._controlGridColumnGroup).ToString();
+                    mean = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._resultGridColumn).ToString();
+                    instrument = this._qcResultGridView.GetGroupRowValue(selectedRows[i], this._runGridColumn).ToString();
                 }
 
                 // The key joins lot, control, mean and instrument with "_". Selected data rows
@@ -809,7 +809,7 @@ namespace App.Billing
                     return;
                 }
 
-                var idText = ((object)view.GetRowCellValue(childRowHandle, "Id")).ToString();
+                var idText = view.GetRowCellValue(childRowHandle, "Id").ToString();
                 var qcResult = this.qcAnalyticResults.Single(x => x.Id == int.Parse(idText));
                 if (i == 0)
                 {
@@ -849,7 +849,7 @@ namespace App.Billing
             this._qcResultGridView.BeginSelection();
             foreach (var rowHandle in this._qcResultGridView.GetSelectedRows().Where(x => x >= 0))
             {
-                if (!float.TryParse(((object)this._qcResultGridView.GetRowCellValue(rowHandle, "Result")).ToString(), out _))
+                if (!float.TryParse(this._qcResultGridView.GetRowCellValue(rowHandle, "Result").ToString(), out _))
                 {
                     this._qcResultGridView.UnselectRow(rowHandle);
                 }
@@ -1060,7 +1060,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new global::System.Drawing.Size(1186, 4);
             // 

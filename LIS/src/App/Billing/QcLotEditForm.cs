@@ -223,7 +223,7 @@ namespace App.Billing
 
         private void Grid_GetDataRow(QCLot entity)
         {
-            if (((LISEntity)entity).Active)
+            if (entity.Active)
             {
                 btnQC.Enabled = true;
             }
@@ -249,7 +249,7 @@ namespace App.Billing
 
             // Counts are fetched off the UI thread so selecting a row does not wait on the
             // database. A count of zero leaves the button as reset by Grid_ResetControls.
-            _ = GetQCControlCount(((LISEntity)entity).Id).ContinueWith(task =>
+            _ = GetQCControlCount(entity.Id).ContinueWith(task =>
             {
                 var count = task.Result;
                 if (count <= 0)
@@ -262,7 +262,7 @@ namespace App.Billing
                 InvokeOnUiThread3(() => btnQCControl.SelectedAmount = count);
             });
 
-            _ = GetQCLotRangeCount(((LISEntity)entity).Id, entity.QcLotType).ContinueWith(task =>
+            _ = GetQCLotRangeCount(entity.Id, entity.QcLotType).ContinueWith(task =>
             {
                 var count = task.Result;
                 if (count > 0)
@@ -286,8 +286,8 @@ namespace App.Billing
             {
                 entity.ExpirationDate = dtpExpirationDate.Value.Value;
             }
-            ((LISEntity)entity).Active = EnumHelper.BoolFromStatus(statusSwitcher.Status);
-            statusSwitcher.Status = EnumHelper.StatusFromBool(((LISEntity)entity).Active);
+            entity.Active = EnumHelper.BoolFromStatus(statusSwitcher.Status);
+            statusSwitcher.Status = EnumHelper.StatusFromBool(entity.Active);
             // Reverses the cast in Grid_GetDataRow; reordering the radio items or the enum values
             // would silently store the wrong lot type.
             entity.QcLotType = (QCLotType)rgpQCLotType.SelectedIndex;

@@ -264,7 +264,7 @@ namespace App.Billing
                 () =>
                 {
                     MIVITIX.Core.BusinessLogic.Interfaces.Services.QC.IQCResultServices qcResultServices =
-                        (MIVITIX.Core.BusinessLogic.Interfaces.Services.QC.IQCResultServices)GlobalConfiguration
+                        GlobalConfiguration
                             .Current
                             .Services
                             .Get<MIVITIX.Core.BusinessLogic.Interfaces.IProviderService>()
@@ -391,7 +391,7 @@ namespace App.Billing
         private async void RefreshGridResults(object sender, EventArgs e)
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, true, DevExpress.XtraSplashScreen.ParentFormState.Unlocked);
-            using (QCControlSelectForm selectForm = new QCControlSelectForm((QCLotType?)null))
+            using (QCControlSelectForm selectForm = new QCControlSelectForm(null))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(selectForm, this);

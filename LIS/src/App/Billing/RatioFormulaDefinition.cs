@@ -103,12 +103,12 @@ namespace App.Billing
                 return;
             }
             MIVITIX.Core.Shared.Enums.RatioFormula itemRatio = targetRatio;
-            System.Collections.Generic.List<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest> formulaItems = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest>().GetAll(false).Where(item => item.TestId == ((MIVITIX.Core.Domain.Data.Entities.LISEntity)m2mTest.Test).Id).Where(item => (int)item.RatioFormula == (int)itemRatio).ToList();
+            System.Collections.Generic.List<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest> formulaItems = unitOfWork.GetRepository<MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest>().GetAll(false).Where(item => item.TestId == m2mTest.Test.Id).Where(item => (int)item.RatioFormula == (int)itemRatio).ToList();
             // Each non-cancelled order test that is a formula item is keyed by its
             // FormulaItemName. If two order tests map to the same name, ToDictionary throws. A
             // null Order gives a null dictionary, which the guard in CalculateFormulaResult turns
             // into an empty result.
-            string result = formula.CalculateFormulaResult(m2mTest.Order?.NotCancelledTests().Where(test => formulaItems.Any((MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest item) => item.FormulaItemTestId == ((MIVITIX.Core.Domain.Data.Entities.LISEntity)test.Test).Id)).ToDictionary(test => formulaItems.First(item => item.FormulaItemTestId == ((MIVITIX.Core.Domain.Data.Entities.LISEntity)test.Test).Id).FormulaItemName, test => test.GetDecimalResult()), m2mTest.Order);
+            string result = formula.CalculateFormulaResult(m2mTest.Order?.NotCancelledTests().Where(test => formulaItems.Any((MIVITIX.Core.Domain.Data.Entities.OrderEntry.Tests.RatioFormulaItemTest item) => item.FormulaItemTestId == test.Test.Id)).ToDictionary(test => formulaItems.First(item => item.FormulaItemTestId == test.Test.Id).FormulaItemName, test => test.GetDecimalResult()), m2mTest.Order);
             // The result is written even when it is empty, so a formula whose inputs went missing
             // has its old value cleared.
             m2mTest.SetResult(result);
@@ -139,9 +139,9 @@ namespace App.Billing
         {
             // An item counts only when its RatioFormula matches the formula currently set on its
             // owning test. Items left over from a test's earlier formula are ignored.
-            List<int> testIds = unitOfWork.GetRepository<RatioFormulaItemTest>().GetAll(false).Where(item => item.FormulaItemTestId == ((MIVITIX.Core.Domain.Data.Entities.LISEntity)m2mTest.Test).Id && (int)item.Test.RatioFormula == (int)item.RatioFormula).Select(item => item.TestId).ToList();
+            List<int> testIds = unitOfWork.GetRepository<RatioFormulaItemTest>().GetAll(false).Where(item => item.FormulaItemTestId == m2mTest.Test.Id && (int)item.Test.RatioFormula == (int)item.RatioFormula).Select(item => item.TestId).ToList();
             // This is lazy. The order's tests are filtered when the caller enumerates the result.
-            return m2mTest.Order.NotCancelledTests().Where(test => testIds.Contains(((MIVITIX.Core.Domain.Data.Entities.LISEntity)test.Test).Id));
+            return m2mTest.Order.NotCancelledTests().Where(test => testIds.Contains(test.Test.Id));
         }
 
         public static System.Collections.Generic.IEnumerable<MIVITIX.Core.BusinessLogic.Interfaces.IToxicologyTest> GetToxicologyFollowUpTests(MIVITIX.Core.Domain.Data.IUnitOfWork unitOfWork, int testId)

@@ -254,7 +254,7 @@ namespace App.Billing
                                 spinEdit6.Value = 0;
             }
 
-            ((RepositoryItemTextEdit)comboBoxEdit3.Properties).CharacterCasing = CharacterCasing.Upper;
+            comboBoxEdit3.Properties.CharacterCasing = CharacterCasing.Upper;
 
             // The week-of-month choices are listed in enum declaration order, so their indices
             // follow that order.
@@ -263,7 +263,7 @@ namespace App.Billing
                 .Select(k => new ComboBoxItem(k))
                 .ToList());
 
-            ((RepositoryItemTextEdit)comboBoxEdit2.Properties).CharacterCasing = CharacterCasing.Upper;
+            comboBoxEdit2.Properties.CharacterCasing = CharacterCasing.Upper;
 
             comboBoxEdit2.Properties.Items.AddRange(Enum.GetValues(typeof(HoursMinutes))
                 .Cast<HoursMinutes>()
@@ -366,7 +366,7 @@ namespace App.Billing
             bool minutesSelected = comboBoxEdit2.SelectedIndex == 1;
 
             spinEdit1.Properties.IsFloatValue = false;
-            ((RepositoryItemTextEdit)spinEdit1.Properties).Mask.EditMask = @"(\d?\d?\d?\d?\d)?\d?";
+            spinEdit1.Properties.Mask.EditMask = @"(\d?\d?\d?\d?\d)?\d?";
 
             if (minutesSelected)
             {

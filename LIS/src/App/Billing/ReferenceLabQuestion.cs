@@ -380,7 +380,7 @@ namespace App.Billing
             {
                 // Starts from 17 * 31 and multiplies by 31 before each next field; unchecked lets
                 // the running product wrap around instead of throwing on overflow.
-                int hashCode = (int)17 * 31;
+                int hashCode = 17 * 31;
                 hashCode = (hashCode + Level.GetHashCode()) * 31;
                 hashCode = (hashCode + QuestionId.GetHashCode()) * 31;
                 // A missing answer or test id contributes 0, so null and an id whose hash is 0

@@ -220,7 +220,7 @@ internal class ReferenceLabSelectionForm : ScannerForm
         // 
         // OkButton
         // 
-        this.OkButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+        this.OkButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
         this.OkButton.Location = new System.Drawing.Point(272, 8);
         this.OkButton.Margin = new System.Windows.Forms.Padding(8);
         this.OkButton.Name = ResourceStrings.GetString2(108161);

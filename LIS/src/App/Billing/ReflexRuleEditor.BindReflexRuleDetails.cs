@@ -19,8 +19,8 @@ namespace App.Billing
                 .AddValidating(ResetForm, true)
                 .AddAsyncLoader(CreateAsync)
                 .AddLoaded(ValidateInput)
-                .BindControl<string, AdvancedTextEdit>((details) => details.Code, codeEdit, (edit) => ((Control)edit).Text, null)
-                .BindControl<string, AdvancedTextEdit>((details) => details.Name, nameEdit, (edit) => ((Control)edit).Text, null)
+                .BindControl<string, AdvancedTextEdit>((details) => details.Code, codeEdit, (edit) => edit.Text, null)
+                .BindControl<string, AdvancedTextEdit>((details) => details.Name, nameEdit, (edit) => edit.Text, null)
                 .AddGridLoaded(FilterByTestId);
         }
 

@@ -83,7 +83,7 @@ namespace App.Billing
             // 
             // gridPanel
             // 
-            gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             gridPanel.Appearance.Options.UseBackColor = true;
             gridPanel.Appearance.Options.UseBorderColor = true;
             gridPanel.Location = new System.Drawing.Point(0, 484);
@@ -115,7 +115,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Size = new System.Drawing.Size(815, 4);
             // 

@@ -216,7 +216,7 @@ namespace App.Billing
             // reset to its minimum, so a value from the previously shown rule does not remain.
             if (reflexRuleDetails.Cascade && reflexRuleDetails.EndAfter.HasValue)
             {
-                endAfterSpin.Value = (decimal)reflexRuleDetails.EndAfter.Value;
+                endAfterSpin.Value = reflexRuleDetails.EndAfter.Value;
             }
             else
             {

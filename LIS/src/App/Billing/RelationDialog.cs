@@ -173,7 +173,7 @@ namespace App.Billing
                 this.TargetGrid,
                 this.DragBehaviorManager, this);
 
-            configure((IDtoQuery2<TDto>)transfer);
+            configure(transfer);
 
             this.Text = caption;
             this.SetToolTips(caption);
@@ -203,7 +203,7 @@ namespace App.Billing
                 this.SetOrderButtonsVisible,
                 suppressValidation);
 
-            configure((IDtoQuery2<TDto>)form);
+            configure(form);
 
             form.Reindex();
 
@@ -243,7 +243,7 @@ namespace App.Billing
                 this.SetOrderButtonsVisible,
                 false);
 
-            configure((IDtoQuery2<TDto>)form);
+            configure(form);
 
             // A value of zero or less turns the minimum-selection check off in OnFormClosing.
             this.messageOnError = minimumSelection;
@@ -1235,7 +1235,7 @@ namespace App.Billing
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.ImageOptions.Image = LIS.Properties.Resources.cancel_oclimg16;
             this.btnCancel.Location = new System.Drawing.Point(871, 6);
@@ -1246,7 +1246,7 @@ namespace App.Billing
             // 
             // btnAccept
             // 
-            this.btnAccept.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnAccept.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnAccept.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnAccept.ImageOptions.Image = LIS.Properties.Resources.save_oclimg16;
             this.btnAccept.Location = new System.Drawing.Point(770, 6);

@@ -14,8 +14,8 @@ namespace App.Billing
             const BillingStatus AllBillingStatuses = (BillingStatus)127;
             const TestType AllTestTypes = (TestType)511;
             // Zero means no flag set, so no search filter and no report kind are passed on.
-            const OrderSearchFilter NoFilter = (OrderSearchFilter)0;
-            const ReportTypeEnum NoReportType = (ReportTypeEnum)0;
+            const OrderSearchFilter NoFilter = 0;
+            const ReportTypeEnum NoReportType = 0;
 
             // The selection is stored in fields before dispatch, and some cases below overwrite
             // reportType or reportFormat afterwards, so the stored values can differ from the

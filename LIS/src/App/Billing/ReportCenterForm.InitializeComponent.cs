@@ -83,7 +83,7 @@ namespace App.Billing {
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1529, 4);
             // 
@@ -164,7 +164,7 @@ namespace App.Billing {
             // 
             this.defaultReportView.Appearance.EmptySpace.BackColor = System.Drawing.Color.White;
             this.defaultReportView.Appearance.EmptySpace.Options.UseBackColor = true;
-            this.defaultReportView.Appearance.GroupText.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.defaultReportView.Appearance.GroupText.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.defaultReportView.Appearance.GroupText.Options.UseFont = true;
             this.defaultReportView.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.defaultReportView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
@@ -322,7 +322,7 @@ namespace App.Billing {
             // 
             this.customReportView.Appearance.EmptySpace.BackColor = System.Drawing.Color.White;
             this.customReportView.Appearance.EmptySpace.Options.UseBackColor = true;
-            this.customReportView.Appearance.GroupText.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.customReportView.Appearance.GroupText.Font = new System.Drawing.Font(ResourceStrings.GetString2(89793), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.customReportView.Appearance.GroupText.Options.UseFont = true;
             this.customReportView.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.customReportView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {

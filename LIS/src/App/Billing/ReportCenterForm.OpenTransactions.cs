@@ -9,7 +9,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
             // Only transactions with BillTo 2 and Type 0 are listed; the splash stays up while the
             // filtered form is built asynchronously.
-            using (BillingTransactionsForm form = await BillingTransactionsForm.OpenAsync(true, t => (int)t.BillTo == 2 && (int)t.Type == 0, true))
+            using (BillingTransactionsForm form = await BillingTransactionsForm.OpenAsync(true, t => (int)t.BillTo == 2 && t.Type == 0, true))
             {
                 form.Text = GetReportTitle();
                 form.ReportKind = reportType;

@@ -113,7 +113,7 @@ namespace App.Billing
 
             if (hitInfo.HitTest == TileControlHitTest.Item)
             {
-                foreach (TileViewElementInfo element in ((TileItemViewInfo)hitInfo.ItemInfo).Elements)
+                foreach (TileViewElementInfo element in hitInfo.ItemInfo.Elements)
                 {
                     if (element.TextBounds.Contains(e.ControlMousePosition))
                     {
@@ -133,7 +133,7 @@ namespace App.Billing
 
             if (hitInfo.HitTest == TileControlHitTest.Item)
             {
-                foreach (TileViewElementInfo element in ((TileItemViewInfo)hitInfo.ItemInfo).Elements)
+                foreach (TileViewElementInfo element in hitInfo.ItemInfo.Elements)
                 {
                     if (element.TextBounds.Contains(e.ControlMousePosition))
                     {

@@ -81,7 +81,7 @@ namespace App.Billing
         {
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
             // Limits the transactions report to rows with BillTo 1 and Type 0.
-            Expression<Func<vwTransactions, bool>> filter = q => (int)q.BillTo == 1 && (int)q.Type == 0;
+            Expression<Func<vwTransactions, bool>> filter = q => (int)q.BillTo == 1 && q.Type == 0;
             using (BillingTransactionsForm form = await BillingTransactionsForm.OpenAsync(true, filter, true))
             {
                 form.Text = GetReportTitle();

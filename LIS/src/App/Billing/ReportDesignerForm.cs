@@ -49,7 +49,7 @@ namespace App.Billing
 			// The handler is created per panel and captures the values current at load time. A
 			// later ShowReport does not update handlers that already exist.
 			ReportSaveHandler saveHandler = new ReportSaveHandler(designPanel, reportName, pageId);
-			designPanel.AddCommandHandler((DevExpress.XtraReports.UserDesigner.ICommandHandler)saveHandler);
+			designPanel.AddCommandHandler(saveHandler);
 		}
 		/// <summary>
 		/// Holds the page id from the most recent ShowReport call, and 0 before the first call.
@@ -226,7 +226,7 @@ namespace App.Billing
 			// 
 			// HeaderPanel
 			// 
-			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+			this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
 			this.HeaderPanel.Appearance.Options.UseBackColor = true;
 			this.HeaderPanel.Location = new System.Drawing.Point(29, 88);
 			this.HeaderPanel.Size = new System.Drawing.Size(688, 4);

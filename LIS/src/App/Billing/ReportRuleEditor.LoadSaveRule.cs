@@ -245,10 +245,10 @@ namespace App.Billing
             dto.IsFinalOnly = pendingRadio.SelectedIndex == 1;
             // A hidden list saves null instead of false, so "not offered" stays distinct from
             // "unchecked".
-            dto.IncludeStandardTests = columnList.Visible ? columnList.GetItemChecked(0) : (bool?)null;
-            dto.IncludeMicrobiologyTests = columnList.Visible ? columnList.GetItemChecked(1) : (bool?)null;
-            dto.IncludeToxicologyTests = columnList.Visible ? columnList.GetItemChecked(2) : (bool?)null;
-            dto.IncludePathologyTests = columnList.Visible ? columnList.GetItemChecked(3) : (bool?)null;
+            dto.IncludeStandardTests = columnList.Visible ? columnList.GetItemChecked(0) : null;
+            dto.IncludeMicrobiologyTests = columnList.Visible ? columnList.GetItemChecked(1) : null;
+            dto.IncludeToxicologyTests = columnList.Visible ? columnList.GetItemChecked(2) : null;
+            dto.IncludePathologyTests = columnList.Visible ? columnList.GetItemChecked(3) : null;
             // This is true only when tests are checked, the group is enabled and the first option
             // is chosen. Any other state saves false.
             dto.UseTestsSelectedJustForFilteringOrders = FilterEditor.CheckedIds.Any() && reportScopeGroup.Enabled && reportScopeGroup.SelectedIndex == 0;
@@ -292,7 +292,7 @@ namespace App.Billing
                 return;
             }
 
-            var customRgViewInfo = rg.GetViewInfo() as RadioGroupViewInfo;
+            var customRgViewInfo = rg.GetViewInfo();
             if (customRgViewInfo is null)
             {
                 return;

@@ -32,7 +32,7 @@ namespace App.Billing
                 return;
             }
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Locked);
-            using (OrderEntryForm2 criteria = new OrderEntryForm2(new LIS.Express.Forms.Orders.OrderStatusArgs { Visible = (OrderStatus)127, Checked = (OrderStatus)127 }, (BillingStatus)127, (BillingType)3, (TestType)511, (OrderSearchFilter)0, false, null, null, null, PermissionFlags2.FullAccess, null))
+            using (OrderEntryForm2 criteria = new OrderEntryForm2(new LIS.Express.Forms.Orders.OrderStatusArgs { Visible = (OrderStatus)127, Checked = (OrderStatus)127 }, (BillingStatus)127, (BillingType)3, (TestType)511, 0, false, null, null, null, PermissionFlags2.FullAccess, null))
             {
                 // The splash is closed before the search dialog opens, so the wait form never
                 // covers it.

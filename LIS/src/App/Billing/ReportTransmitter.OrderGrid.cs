@@ -47,14 +47,14 @@ namespace App.Billing
             // Only the Status column supplies a formatter, GetTestStatusText, so the TestStatus
             // value is shown as text rather than as the raw enum value.
             columns
-                .AddTextColumn<int>(x => x.Id, DelegateCache.Instance.SortResultNumberColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<int, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<string>(x => x.TestCode, DelegateCache.Instance.BindResultNameColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<string>(x => x.TestName, DelegateCache.Instance.LimitResultNameLength, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<string>(x => x.CollectionSite, DelegateCache.Instance.BindResultCodeColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<TestStatus>(x => x.Status, DelegateCache.Instance.AlignTestStatusColumn, (Action<object, CustomRowCellEditEventArgs>)null, GetTestStatusText, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<string>(x => x.OrderCode, DelegateCache.Instance.ConfigureResultNotesColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<DateTime?>(x => x.ReleasedDate, DelegateCache.Instance.ConfigureReleasedDateColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<DateTime?, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false)
-                .AddTextColumn<string>(x => x.ReleasedDateFormatted, DelegateCache.Instance.BindResultLabelColumn, (Action<object, CustomRowCellEditEventArgs>)null, (Func<string, string>)null, (Func<OrderResultDTO, string>)null, (Action<SubstituteFilterEventArgs>)null, false, Priority2.None, (Func<OrderResultDTO, string>)null, false);
+                .AddTextColumn<int>(x => x.Id, DelegateCache.Instance.SortResultNumberColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.TestCode, DelegateCache.Instance.BindResultNameColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.TestName, DelegateCache.Instance.LimitResultNameLength, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.CollectionSite, DelegateCache.Instance.BindResultCodeColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<TestStatus>(x => x.Status, DelegateCache.Instance.AlignTestStatusColumn, null, GetTestStatusText, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.OrderCode, DelegateCache.Instance.ConfigureResultNotesColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<DateTime?>(x => x.ReleasedDate, DelegateCache.Instance.ConfigureReleasedDateColumn, null, null, null, null, false, Priority2.None, null, false)
+                .AddTextColumn<string>(x => x.ReleasedDateFormatted, DelegateCache.Instance.BindResultLabelColumn, null, null, null, null, false, Priority2.None, null, false);
         }
     }
 }

@@ -155,7 +155,7 @@ namespace App.Billing
                         // Matches on the Name literal assigned to checkProviderDate in
                         // InitializeComponent. Renaming that control silently drops this
                         // exception.
-                        if (((Control)c).Name == "checkDatesForProvider")
+                        if (c.Name == "checkDatesForProvider")
                             ((DevExpress.XtraEditors.CheckEdit)c).Checked = !tick;
                         else
                             ((DevExpress.XtraEditors.CheckEdit)c).Checked = tick;

@@ -68,7 +68,7 @@ namespace App.Billing
         private void ConfigureEditor(EntityEditor2<RequisitionAuditEntryDTO, RequisitionAuditEntryDetails, RequisitionAuditEntryGrid> editor)
         {
             editor
-                .BindEach(o => o.Type, actionTypeCombo, combo => ((List<object>)combo.Properties.Items.GetCheckedValues()).ConvertAll(x => (ActionType)x))
+                .BindEach(o => o.Type, actionTypeCombo, combo => combo.Properties.Items.GetCheckedValues().ConvertAll(x => (ActionType)x))
                 .BindRange(o => o.DateTime, dateRangeFilter.StartEditor, dateRangeFilter.EndEditor, selector => selector.Value?.ToUniversalTime() ?? DateTimeSqlRange.MinValue, "", "")
                 .BindControl(o => o.UserName, employeeLookup, lookup => lookup.CurrentDataObject is EmployeeDto employee ? employee.Username : string.Empty, null)
                 .BindEach(o => o.PatientId, caseSelector, selector => selector.CheckedIds)

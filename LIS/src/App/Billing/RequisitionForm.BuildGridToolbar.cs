@@ -7,7 +7,7 @@ namespace App.Billing {
         void BuildGridToolbar(IGridView<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionSearchDTO> gridView) {
             IGridView<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionSearchDTO>
                  view = gridView.SetDataSourceWithType(LIS.Express.Core.GridEntity2.Enum.GridDataSourceType.List,
-                  ( System.Collections.Generic.IList<MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionSearchDTO>)
+                  
                     new System.Collections.Generic.List<
                         MIVITIX.Core.DataTransferObjects.OrderEntry.Requisitions.RequisitionSearchDTO>());
             // The column setup delegate is created once and kept in a static field, so every form
@@ -79,7 +79,7 @@ namespace App.Billing {
                 rows = dataSource.GetRows();
             // No lookup editors are passed, so handlers must accept a null editor dictionary; the
             // rows are handed on as the base LISDTO sequence.
-            OnRowSelected(dataSource.GetGridView(), new LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs((System.Collections.Generic.Dictionary<string, DevExpress.XtraEditors.Repository.RepositoryItemSearchLookUpEdit>)null, selectedCount, (System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.LISDTO>)rows));
+            OnRowSelected(dataSource.GetGridView(), new LIS.Express.Core.ExpressGridEditEntity.RowselectedEventArgs(null, selectedCount, rows));
         }
         [System.Serializable]
         sealed partial class DelegateCache {

@@ -175,14 +175,14 @@ namespace App.Billing
             {
                 // Id is read through the LISDTO base type. The cast throws InvalidCastException if
                 // the DTO does not derive from LISDTO.
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
 
             internal int GetRequisitionIdForSort(RequisitionSearchDTO requisition)
             {
                 // This is the same value as GetRequisitionId, but the display accessor and the
                 // sort accessor are kept as separate delegates.
-                return ((LISDTO)requisition).Id;
+                return requisition.Id;
             }
         }
 

@@ -71,7 +71,7 @@ internal partial class RequisitionForm : ScannerForm
         ((System.ComponentModel.ISupportInitialize)(this.actionPanel)).BeginInit();
         this.actionPanel.SuspendLayout();
         this.SuspendLayout();
-        this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+        this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
         this.HeaderPanel.Appearance.Options.UseBackColor = true;
         this.HeaderPanel.Size = new System.Drawing.Size(1223, 4);
         // 

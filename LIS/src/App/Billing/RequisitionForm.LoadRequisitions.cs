@@ -51,7 +51,7 @@ namespace App.Billing {
 							context.RequisitionId = context.Context.GridModel.SelectedIds.First();
 							context.DocumentIds = await Task.Run(new Func<List<int>>(context.Context.GetDocumentIdsForRequisitions));
 							List<DocumentPickerDTO> documents = await Task.Run(new Func<List<DocumentPickerDTO>>(context.LoadDocumentPickers));
-							picker.LoadDataByIds((IList<DocumentPickerDTO>) documents);
+							picker.LoadDataByIds(documents);
 							// The busy panel has to close before the modal picker opens, or it
 							// would stay over the dialog while staff pick.
 							SplashHelper.CloseSplash(true);

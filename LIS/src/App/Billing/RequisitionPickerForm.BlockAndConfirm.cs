@@ -88,7 +88,7 @@ namespace App.Billing
             // second argument is ignored, so callers may pass null; otherwise the given ids are
             // loaded.
             loader.RequisitionIds = (useCachedSource
-                ? ((IEnumerable<RequisitionPickerDTO>)SelectedIds.GetVisibleRows()).Select(DelegateCache.Instance.SelectId)
+                ? SelectedIds.GetVisibleRows().Select(DelegateCache.Instance.SelectId)
                 : patientIds).ToList();
             using (loader.PickerService = MIVITIX.LIS.Environment.GlobalConfiguration.Current.Services.Get<IProviderService>().Create<RequisitionService>())
             {

@@ -46,7 +46,7 @@ namespace App.Billing
                     {
                         // An already converted requisition is only warned about and is neither
                         // converted again nor marked done.
-                        MessageDialogs.ShowMessage(() => global::LIS.Properties.Resources.RequisitionAlreadyOrder, ReviewStage.Approved, MessageBoxButtons.OK, "", (Form)this, fullTextSQL);
+                        MessageDialogs.ShowMessage(() => global::LIS.Properties.Resources.RequisitionAlreadyOrder, ReviewStage.Approved, MessageBoxButtons.OK, "", this, fullTextSQL);
                         return;
                     }
                     // The order form is created once and then reused for later conversions.

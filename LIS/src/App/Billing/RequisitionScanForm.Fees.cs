@@ -62,11 +62,11 @@ namespace App.Billing {
         internal TravelFeeVM MapToTravelFeeVm(TravelFeeDTO fee) {
             if (fee != null) {
                 return new TravelFeeVM {
-                    TravelFeeId = ((LISDTO)fee).Id,
+                    TravelFeeId = fee.Id,
                     Code = fee.Code,
                     Name = fee.Name,
                     Type = fee.Type,
-                    Active = ((LISDTO)fee).Active
+                    Active = fee.Active
                 };
             }
 
@@ -131,7 +131,7 @@ namespace App.Billing {
         /// </summary>
         internal M2MBillingAdditionalFeeOrderDTO MapToAdditionalFeeOrder(AditionalFeeDTO fee) {
             return new M2MBillingAdditionalFeeOrderDTO {
-                AdditionalFeeId = ((LISDTO)fee).Id
+                AdditionalFeeId = fee.Id
             };
         }
 

@@ -50,8 +50,8 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.BackColor = System.Drawing.Color.FromArgb(((int)((byte)(204))), ((int)((byte)(204))), ((int)((byte)(204))));
-            ((DevExpress.XtraEditors.XtraScrollableControl)HeaderPanel).Appearance.Options.UseBackColor = true;
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb((byte)(204), (byte)(204), (byte)(204));
+            HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Size = new System.Drawing.Size(1148, 4);
             // 
             // toolStripSeparator
@@ -113,7 +113,7 @@ namespace App.Billing
             // 
             // totalLabel
             // 
-            totalLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            totalLabel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
             totalLabel.Location = new System.Drawing.Point(0, 13);
             totalLabel.Name = ResourceStrings.GetString2(278516);
             totalLabel.Size = new System.Drawing.Size(97, 13);
@@ -122,7 +122,7 @@ namespace App.Billing
             // 
             // closeButton
             // 
-            closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            closeButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             closeButton.Enabled = false;
             closeButton.ImageOptions.Image = global::LIS.Properties.Resources.loadRequisition_img18x17;
             closeButton.Location = new System.Drawing.Point(1038, 133);
@@ -135,7 +135,7 @@ namespace App.Billing
             // fromDate
             // 
             fromDate.AllowEmptyDate = true;
-            fromDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            fromDate.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
             fromDate.LastHourOfDay = false;
             fromDate.Location = new System.Drawing.Point(0, 80);
             fromDate.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
@@ -149,7 +149,7 @@ namespace App.Billing
             // endDateEdit
             // 
             endDateEdit.AllowEmptyDate = true;
-            endDateEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            endDateEdit.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
             endDateEdit.LastHourOfDay = false;
             endDateEdit.Location = new System.Drawing.Point(0, 33);
             endDateEdit.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
@@ -162,7 +162,7 @@ namespace App.Billing
             // 
             // dateLabel
             // 
-            dateLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            dateLabel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
             dateLabel.Location = new System.Drawing.Point(0, 60);
             dateLabel.Name = ResourceStrings.GetString2(278677);
             dateLabel.Size = new System.Drawing.Size(95, 13);

@@ -33,7 +33,7 @@ internal partial class RequisitionScanForm : ScannerForm, ISelectionTracker
         feeGrid.SetExportOptions(selectedRows > 0, new[] { ResourceStrings.GetString2(278069), ResourceStrings.GetString2(278106), ResourceStrings.GetString2(210336), ResourceStrings.GetString2(210307) });
         // First() is reached only when exactly one row is selected, so the list is never empty
         // here; the && stops it from running on an empty selection.
-        feeGrid.SetExportOptions(selectedRows == 1 && (int)distinctRequisitionDataTableRows2.First().RequisitionStatusJob != 0, new[] { ResourceStrings.GetString2(278155) });
+        feeGrid.SetExportOptions(selectedRows == 1 && distinctRequisitionDataTableRows2.First().RequisitionStatusJob != 0, new[] { ResourceStrings.GetString2(278155) });
         busyIndicator.Enabled = selectedRows > 0;
         closeButton.Enabled = selectedRows > 0 && distinctRequisitionDataTableRows2.Any((RequisitionSummary pr) => pr.IsTestOrderEntered);
     }

@@ -140,7 +140,7 @@ namespace App.Billing
             relation.ListIds = new System.Collections.Generic.List<int>();
             // The sort delegate is created once and kept in the shared cache; later forms reuse
             // the same instance.
-            LookupPanel panel = billingGrid.SetSource<AditionalFeeDTO, AdditionalFeeForm>((IDtoRepository<AditionalFeeDTO>)relation, ResourceStrings.GetString2(151240), DelegateCache.FeeGroupSorter ?? (DelegateCache.FeeGroupSorter = new System.Action<IDtoQuery2<AditionalFeeDTO>>(DelegateCache.Instance.ConfigureFeeGroupSorting)));
+            LookupPanel panel = billingGrid.SetSource<AditionalFeeDTO, AdditionalFeeForm>(relation, ResourceStrings.GetString2(151240), DelegateCache.FeeGroupSorter ?? (DelegateCache.FeeGroupSorter = new System.Action<IDtoQuery2<AditionalFeeDTO>>(DelegateCache.Instance.ConfigureFeeGroupSorting)));
             // Same lazy caching pattern for the ordering delegate: create it on first use, then
             // store it for reuse.
             System.Action<GridConfigurator<AditionalFeeDTO>> ordering = DelegateCache.FeeGroupFilter;
@@ -230,7 +230,7 @@ namespace App.Billing
                 if (fee == null || fee.TravelFeeId != dialog.TravelFeeId)
                 {
                     fee = fee ?? new LIS.Express.Forms.Orders.ViewModels.TravelFeeVM();
-                    fee.TravelFeeId = ((MIVITIX.Core.DataTransferObjects.LISDTO)dialog.SelectedFee).Id;
+                    fee.TravelFeeId = dialog.SelectedFee.Id;
                     fee.Code = dialog.SelectedFee.Code;
                     fee.Name = dialog.SelectedFee.Name;
                     fee.Type = dialog.SelectedFee.Type;
@@ -247,7 +247,7 @@ namespace App.Billing
         private void OnFeeSelecting(object sender, SelectionEventArgs2 e)
         {
             TravelFeeFilter filter = new TravelFeeFilter();
-            System.Collections.Generic.IEnumerable<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM> selected = System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>((System.Collections.IEnumerable)e.Selected);
+            System.Collections.Generic.IEnumerable<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM> selected = System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(e.Selected);
             System.Func<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, bool> isSet = DelegateCache.TravelFeeIsValid;
             if (isSet == null)
             {
@@ -269,14 +269,14 @@ namespace App.Billing
                     // On Cancel the selection is still cancelled when a grid item matches the
                     // previous fee id, so an already listed fee stays as it was instead of being
                     // selected again.
-                    e.Cancel = System.Linq.Enumerable.Any<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>((System.Collections.IEnumerable)calculatorGrid.Items), new System.Func<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, bool>(filter.MatchesTravelFeeId));
+                    e.Cancel = System.Linq.Enumerable.Any<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(calculatorGrid.Items), new System.Func<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, bool>(filter.MatchesTravelFeeId));
                     return;
                 }
 
                 if (filter.SelectedFee == null || filter.SelectedFee.TravelFeeId != dialog.TravelFeeId)
                 {
                     filter.SelectedFee = filter.SelectedFee ?? new LIS.Express.Forms.Orders.ViewModels.TravelFeeVM();
-                    filter.SelectedFee.TravelFeeId = ((MIVITIX.Core.DataTransferObjects.LISDTO)dialog.SelectedFee).Id;
+                    filter.SelectedFee.TravelFeeId = dialog.SelectedFee.Id;
                     filter.SelectedFee.Code = dialog.SelectedFee.Code;
                     filter.SelectedFee.Name = dialog.SelectedFee.Name;
                     filter.SelectedFee.Type = dialog.SelectedFee.Type;
@@ -290,7 +290,7 @@ namespace App.Billing
                 // If an item with the same fee already exists in the grid the selection is
                 // cancelled, which keeps a travel fee from being listed twice; the billing units
                 // were still written to the edited object.
-                e.Cancel = System.Linq.Enumerable.Any<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>((System.Collections.IEnumerable)calculatorGrid.Items), new System.Func<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, bool>(filter.MatchesSelectedFee));
+                e.Cancel = System.Linq.Enumerable.Any<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(System.Linq.Enumerable.Cast<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM>(calculatorGrid.Items), new System.Func<LIS.Express.Forms.Orders.ViewModels.TravelFeeVM, bool>(filter.MatchesSelectedFee));
             }
         }
     }

@@ -22,7 +22,7 @@ namespace App.Billing
 	{
 		public ResultAuditDetailsForm()
 		{
-			((Control)this).Text = ResourceStrings.GetString2(246429);
+			this.Text = ResourceStrings.GetString2(246429);
 		}
 
 		protected override void OnShowDetailsClick(object sender, ItemClickEventArgs e)

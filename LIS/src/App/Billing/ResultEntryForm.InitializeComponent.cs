@@ -208,7 +208,7 @@ namespace App.Billing
             // 
             // commentPanel
             // 
-            this.commentPanel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(202076), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.commentPanel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(202076), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.commentPanel.Appearance.Options.UseFont = true;
             this.commentPanel.CommentsText = "";
             this.commentPanel.Enabled = false;

@@ -101,7 +101,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             // 
             // DisplayModeGroup
@@ -140,7 +140,7 @@ namespace App.Billing
             // 
             // commentPanel
             // 
-            this.commentPanel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(202076), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.commentPanel.Appearance.Font = new System.Drawing.Font(ResourceStrings.GetString2(202076), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.commentPanel.Appearance.Options.UseFont = true;
             this.commentPanel.CommentsText = "";
             this.commentPanel.FormattedText = "";
@@ -158,7 +158,7 @@ namespace App.Billing
             // 
             // filterCheckBox
             // 
-            this.filterCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.filterCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.filterCheckBox.AutoSize = true;
             // Checked and CheckState are both set so the two agree. The box starts ticked.
             this.filterCheckBox.Checked = true;

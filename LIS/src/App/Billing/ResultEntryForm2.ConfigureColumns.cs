@@ -10,7 +10,7 @@ namespace App.Billing
             // Each step returns a GridEditor2, and the next step is called on that returned value,
             // so every column and bar item is added to the same configured editor that began with
             // the results data source.
-            GridEditor2<ResultStandardItem> grid = editor.WithDataSource((object)results);
+            GridEditor2<ResultStandardItem> grid = editor.WithDataSource(results);
 
             // The id selector is kept in its own variable, while the other columns pass their
             // lambdas inline.

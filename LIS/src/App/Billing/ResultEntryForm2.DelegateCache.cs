@@ -409,7 +409,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsActiveRunWithInstrument(TestRunDTO run)
             {
-                return ((LISDTO)run).Active && run.InstrumentId.HasValue;
+                return run.Active && run.InstrumentId.HasValue;
             }
 
             internal int GetRunNumber(TestRunDTO run)

@@ -73,7 +73,7 @@ namespace App.Billing
 
 			using (var dialog = new DocumentPickerForm())
 			{
-				await dialog.LoadDataByIds((IEnumerable<int>)saveState.DocumentIds);
+				await dialog.LoadDataByIds(saveState.DocumentIds);
 				// The splash closes before the modal dialog opens, so it never covers the picker.
 				SplashHelper.CloseSplash(true);
 

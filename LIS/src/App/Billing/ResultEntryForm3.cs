@@ -112,7 +112,7 @@ namespace App.Billing
             // An empty selection opens nothing.
             if (!orderIds.Any<int>())
                 return;
-            ExpressDocumentHelper.SelectOrdersDocuments((IEnumerable<int>)orderIds, this, null);
+            ExpressDocumentHelper.SelectOrdersDocuments(orderIds, this, null);
         }
 
         protected virtual void OpenCases(
@@ -128,7 +128,7 @@ namespace App.Billing
             // result; with no match the patient id is null and the method returns without opening
             // anything.
             PatientOrder order = this.OrderDataSource.SingleOrDefault<PatientOrder>(new Func<PatientOrder, bool>(matcher.MatchesOrder));
-            int? patientId = (int?)order?.PatientId;
+            int? patientId = order?.PatientId;
             if (!patientId.HasValue)
                 return;
             // Only the first selected result picks the patient, yet every selected result
@@ -137,7 +137,7 @@ namespace App.Billing
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(212721), false, false, ParentFormState.Unlocked);
             // The splash is closed as soon as the form is constructed, before the modal dialog
             // shows; the form itself is disposed when the dialog closes.
-            using (OrderEntryForm entryForm = new OrderEntryForm(patientId.Value, (IEnumerable<int>)allpatientOrders, new TimeSpan(30, 0, 0, 0)))
+            using (OrderEntryForm entryForm = new OrderEntryForm(patientId.Value, allpatientOrders, new TimeSpan(30, 0, 0, 0)))
             {
                 SplashHelper.CloseSplash(true);
                 WinFormsHelpers.ShowDialogTracked(entryForm, this);
@@ -150,7 +150,7 @@ namespace App.Billing
             // Results come first: the dialog appears only when a selected result has pending
             // changes, and only a Yes answer releases them. If there are none, or the answer is
             // anything else, the order branch below runs instead.
-            if (selectedResults.Any<EditableResult>(ResultEntryForm3.DelegateCache.ItemLockedPredicate ?? (ResultEntryForm3.DelegateCache.ItemLockedPredicate = new System.Func<EditableResult, bool>(ResultEntryForm3.DelegateCache.Instance.ItemHasPendingChanges))) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, (Form)this, Array.Empty<object>()) == DialogResult.Yes)
+            if (selectedResults.Any<EditableResult>(ResultEntryForm3.DelegateCache.ItemLockedPredicate ?? (ResultEntryForm3.DelegateCache.ItemLockedPredicate = new System.Func<EditableResult, bool>(ResultEntryForm3.DelegateCache.Instance.ItemHasPendingChanges))) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes)
             {
                 SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(213360), false, false, ParentFormState.Unlocked);
                 List<EditableResult> resultsToRelease = selectedResults;
@@ -163,7 +163,7 @@ namespace App.Billing
                 // With no order rows selected, every loaded order is checked, so confirming
                 // without a selection can release changes across the whole list.
                 List<PatientOrder> orders = selectedOrders.Any<PatientOrder>() ? selectedOrders : this.OrderDataSource.ToList<PatientOrder>();
-                if (orders.Any<PatientOrder>(ResultEntryForm3.DelegateCache.OrderHasChangesPredicate ?? (ResultEntryForm3.DelegateCache.OrderHasChangesPredicate = new System.Func<PatientOrder, bool>(ResultEntryForm3.DelegateCache.Instance.ResultHasChanges))) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, (Form)this, Array.Empty<object>()) == DialogResult.Yes)
+                if (orders.Any<PatientOrder>(ResultEntryForm3.DelegateCache.OrderHasChangesPredicate ?? (ResultEntryForm3.DelegateCache.OrderHasChangesPredicate = new System.Func<PatientOrder, bool>(ResultEntryForm3.DelegateCache.Instance.ResultHasChanges))) && NotificationDialogs.ShowNotification(ItemStyle.Resizable, DialogResult.Yes, this, Array.Empty<object>()) == DialogResult.Yes)
                 {
                     SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(213360), false, false, ParentFormState.Unlocked);
                     List<PatientOrder> ordersToRelease = orders;

@@ -68,7 +68,7 @@ internal class ResultHistoryPathologyForm : OrderEntryForm
         gridPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(204, 204, 204);
         gridPanel.Appearance.Options.UseBackColor = true;
         gridPanel.Appearance.Options.UseBorderColor = true;
-        statusSwitcher.Appearance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+        statusSwitcher.Appearance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
         statusSwitcher.Appearance.Options.UseFont = true;
         toolbar.Appearance.BackColor = System.Drawing.SystemColors.ControlLightLight;
         toolbar.Appearance.Options.UseBackColor = true;

@@ -22,7 +22,7 @@ namespace App.Billing {
             await RefreshResultsAsync(resultIds);
             // Keep only reloaded results that were selected; ids missing after the reload are
             // skipped silently.
-            var microbiologyResults = ((IEnumerable<ReviewReleaseOrderDTO>)reviewOrders)
+            var microbiologyResults = reviewOrders
                 .SelectMany(order => order.MicrobiologyResults)
                 .Where(result => resultIds.Contains(result.Id))
                 .ToList();
@@ -42,7 +42,7 @@ namespace App.Billing {
             var resultIds = grid.SelectedEntityIds.ToList();
             SplashHelper.ShowSplashForm(this, true, true, ResourceStrings.GetString2(14725), ResourceStrings.GetString2(396752), false, false, ParentFormState.Locked);
             await RefreshResultsAsync(resultIds);
-            var results = ((IEnumerable<ReviewReleaseOrderDTO>)reviewOrders)
+            var results = reviewOrders
                 .SelectMany(order => order.Results)
                 .Where(result => resultIds.Contains(result.Id))
                 .ToList();

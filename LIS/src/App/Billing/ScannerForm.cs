@@ -1141,7 +1141,7 @@ namespace App.Billing
     public virtual bool IsWindowReady()
     {
       // An access value of 0 means the window may not be shown.
-      return (int)AreaRegistry.Instance.GetAccess(this) != 0;
+      return AreaRegistry.Instance.GetAccess(this) != 0;
     }
 
     /// <summary>

@@ -53,7 +53,7 @@ namespace App.Billing
             {
                 // Reads the state of the OPEN_DETAIL button. Single throws unless exactly one
                 // tagged button carries that tag.
-                return ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.OPEN_DETAIL)).Enabled;
+                return styleRegistrationNumber.Properties.Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.OPEN_DETAIL)).Enabled;
             }
             set
             {
@@ -68,9 +68,9 @@ namespace App.Billing
         {
             // Each button is found by its Tag rather than its position. The open and reset tags must
             // appear exactly once or Single throws; the edit button may have been removed.
-            var enableOpenScreen = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.OPEN_DETAIL));
-            var enableEditScreenSingle = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).SingleOrDefault(x => x.Tag.Equals(TagConst.EDIT));
-            var enableReset = ((RepositoryItemButtonEdit)styleRegistrationNumber.Properties).Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.RESET));
+            var enableOpenScreen = styleRegistrationNumber.Properties.Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.OPEN_DETAIL));
+            var enableEditScreenSingle = styleRegistrationNumber.Properties.Buttons.Where(x => x.Tag != null).SingleOrDefault(x => x.Tag.Equals(TagConst.EDIT));
+            var enableReset = styleRegistrationNumber.Properties.Buttons.Where(x => x.Tag != null).Single(x => x.Tag.Equals(TagConst.RESET));
             // Open and reset need both an entity type and acceptInsert. Edit needs only the entity
             // type, so a record with no value can still be edited.
             enableOpenScreen.Enabled = initWindowType != null && acceptInsert;

@@ -83,7 +83,7 @@ namespace App.Billing
         {
             // Zero or negative ids mean no patient is selected, so currentPatientId becomes null
             // and the history tabs lock again.
-            currentPatientId = e > 0 ? e : (int?)null;
+            currentPatientId = e > 0 ? e : null;
 
             // Both history tabs are reset on every patient change so that none of them keeps
             // showing the previous patient's data.

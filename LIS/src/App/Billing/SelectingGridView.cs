@@ -16,7 +16,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<SelectionHandler>(ref rowSelecting, (SelectionHandler)System.Delegate.Combine(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
             remove {
                 SelectionHandler current = rowSelecting;
@@ -24,7 +24,7 @@ namespace App.Billing {
                 do {
                     previous = current;
                     current = System.Threading.Interlocked.CompareExchange<SelectionHandler>(ref rowSelecting, (SelectionHandler)System.Delegate.Remove(previous, value), previous);
-                } while ((object)current != (object)previous);
+                } while (current != (object)previous);
             }
         }
         /// <summary>

@@ -43,7 +43,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
       }
       return default (T);
     }
@@ -63,7 +63,7 @@ namespace App.Billing
           // own name and LoadSetting<T> will not find it. A null value throws here and returns
           // false.
           string typeName = value.GetType().Name;
-          byte[] bytes = global::System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject((object) value));
+          byte[] bytes = global::System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value));
           Setting setting = unitOfWork.GetRepository<Setting>().GetAll(false).SingleOrDefault(setting1 => setting1.Type == typeName);
           if (setting == null)
           {
@@ -85,7 +85,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -285,11 +285,11 @@ namespace App.Billing
           // without null checks.
           entity = new MIVITIX.Core.Domain.Data.Entities.Settings.NotificationSetting()
           {
-            StatEmail = (ICollection<Destination>) Enumerable.Empty<Destination>().ToList<Destination>(),
-            TimeTestEmail = (ICollection<Destination>) Enumerable.Empty<Destination>().ToList<Destination>(),
-            StandingOrderEmail = (ICollection<Destination>) Enumerable.Empty<Destination>().ToList<Destination>(),
-            CollectedRequisitionEmail = (ICollection<Destination>) Enumerable.Empty<Destination>().ToList<Destination>(),
-            ContactPortalEmail = (ICollection<Destination>) Enumerable.Empty<Destination>().ToList<Destination>()
+            StatEmail = Enumerable.Empty<Destination>().ToList<Destination>(),
+            TimeTestEmail = Enumerable.Empty<Destination>().ToList<Destination>(),
+            StandingOrderEmail = Enumerable.Empty<Destination>().ToList<Destination>(),
+            CollectedRequisitionEmail = Enumerable.Empty<Destination>().ToList<Destination>(),
+            ContactPortalEmail = Enumerable.Empty<Destination>().ToList<Destination>()
           };
           unitOfWork.Insert<MIVITIX.Core.Domain.Data.Entities.Settings.NotificationSetting>(entity);
           systemSetting.NotificationSetting = entity;
@@ -305,7 +305,7 @@ namespace App.Billing
     {
       return entity == null ? new EmailDestinations() : new EmailDestinations()
       {
-        Id = ((MIVITIX.Core.Domain.Data.Entities.LISEntity) entity).Id,
+        Id = entity.Id,
         StatEmail = entity.StatEmail,
         StandingOrderEmail = entity.StandingOrderEmail,
         TimeTestEmail = entity.TimeTestEmail,
@@ -488,7 +488,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -528,7 +528,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -561,7 +561,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -615,7 +615,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -643,12 +643,12 @@ namespace App.Billing
         finally
         {
           if (unitOfWork != null)
-            ((IDisposable) unitOfWork).Dispose();
+            unitOfWork.Dispose();
         }
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -676,7 +676,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -705,7 +705,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -765,7 +765,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -788,7 +788,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -813,7 +813,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }
@@ -836,7 +836,7 @@ namespace App.Billing
       }
       catch (Exception ex)
       {
-        LISLogger.WriteErrorLog(ex, (string) null);
+        LISLogger.WriteErrorLog(ex, null);
         return false;
       }
     }

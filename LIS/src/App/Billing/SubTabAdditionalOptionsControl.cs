@@ -761,7 +761,7 @@ namespace App.Billing
             this._accidentDate.LastHourOfDay = false;
             this._accidentDate.Location = new System.Drawing.Point(665, 158);
             this._accidentDate.MaxDate = new System.DateTime(9999, 12, 31, 23, 59, 59, 999);
-            this._accidentDate.MinDate = new System.DateTime(((long)(0)));
+            this._accidentDate.MinDate = new System.DateTime(0);
             this._accidentDate.Name = ResourceStrings.GetString2(373106);
             this._accidentDate.TimeVisible = false;
             this._accidentDate.Size = new System.Drawing.Size(163, 22);

@@ -313,8 +313,8 @@ namespace App.Billing
                 // Both controls are read when Predicate is read, and for QueryBuilder2 that
                 // happens inside WithRangeFilter. The controls must already hold their values when
                 // the filter is added, not when Open runs.
-                IComparable from = (IComparable)this.readValue(this.fromControl);
-                IComparable to = (IComparable)this.readValue(this.toControl);
+                IComparable from = this.readValue(this.fromControl);
+                IComparable to = this.readValue(this.toControl);
                 if (from is DateTime)
                 {
                     DateTime fromDate = (DateTime)from;

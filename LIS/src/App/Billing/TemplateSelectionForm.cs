@@ -337,7 +337,7 @@ namespace App.Billing
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(479, 4);
             // 
@@ -732,7 +732,7 @@ namespace App.Billing
         {
             // The test lookup is editable only in filter mode. This matches its designer default
             // of Enabled = false with the first item selected.
-            this.testsContextUnitPwwTestContexts.Enabled = this.descriptionRadioGroup.SelectedIndex == (short)1;
+            this.testsContextUnitPwwTestContexts.Enabled = this.descriptionRadioGroup.SelectedIndex == 1;
         }
         #endregion
     }

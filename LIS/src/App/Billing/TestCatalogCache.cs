@@ -44,7 +44,7 @@ namespace App.Billing
         _commonlyUsedTestsCollectionType = DisplayMode.Compact;
         _testCodeAndRefLabSearch = code;
         // An empty or null code clears the filter, so every active test is listed.
-        _includeSearchFilter = string.IsNullOrEmpty(code) ? null : (Func<Test, bool>) (t => t.Code.Contains(code));
+        _includeSearchFilter = string.IsNullOrEmpty(code) ? null : (t => t.Code.Contains(code));
       }, true);
       PerformSearch();
     }
@@ -55,7 +55,7 @@ namespace App.Billing
       {
         _commonlyUsedTestsCollectionType = DisplayMode.Standard;
         _testCodeAndRefLabSearch = name;
-        _includeSearchFilter = string.IsNullOrEmpty(name) ? null : (Func<Test, bool>) (t => t.Name.Contains(name));
+        _includeSearchFilter = string.IsNullOrEmpty(name) ? null : (t => t.Name.Contains(name));
       }, true);
       PerformSearch();
     }
@@ -66,7 +66,7 @@ namespace App.Billing
       {
         _commonlyUsedTestsCollectionType = DisplayMode.Expanded;
         _testCodeAndRefLabSearch = alternateName;
-        _includeSearchFilter = string.IsNullOrEmpty(alternateName) ? null : (Func<Test, bool>) (t => t.AlternateNames != null && t.AlternateNames.Contains(alternateName));
+        _includeSearchFilter = string.IsNullOrEmpty(alternateName) ? null : (t => t.AlternateNames != null && t.AlternateNames.Contains(alternateName));
       }, true);
       PerformSearch();
     }
@@ -224,8 +224,8 @@ namespace App.Billing
       _testCodeAndRefLabSearch = string.Empty;
       // The result and the common-test id list are set to null, not emptied. The search queued
       // after this rebuilds the result.
-      _commonlyUsedTestsCollection = (List<LabTest>) null;
-      _commonTestIdList = (List<int>) null;
+      _commonlyUsedTestsCollection = null;
+      _commonTestIdList = null;
     }
 
     private bool searchTestByCode(Test x) => _includeSearchFilter(x);

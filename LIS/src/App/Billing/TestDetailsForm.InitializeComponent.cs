@@ -167,7 +167,7 @@ namespace App.Billing
             // 
             // panelNyevigator
             // 
-            this.gridPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.gridPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.gridPanel.Appearance.Options.UseBackColor = true;
             this.gridPanel.Appearance.Options.UseBorderColor = true;
             this.gridPanel.Location = new global::System.Drawing.Point(0, 504);
@@ -215,7 +215,7 @@ namespace App.Billing
             // 
             // panel2
             // 
-            this.HeaderPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = global::System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Margin = new global::System.Windows.Forms.Padding(5);
             this.HeaderPanel.Size = new global::System.Drawing.Size(985, 4);

@@ -195,7 +195,7 @@ namespace App.Billing
             {
                 // The cast picks the Id declared on LISDTO, so a member named Id declared on
                 // AntibioticGroupDTO is not used.
-                return ((LISDTO)group).Id;
+                return group.Id;
             }
 
             internal void ApplyAntibioticGroupSort(IDtoQuery2<AntibioticGroupDTO> query)

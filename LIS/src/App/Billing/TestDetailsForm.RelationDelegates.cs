@@ -138,7 +138,7 @@ namespace App.Billing
             internal int GetCultureQuantityId(CultureQuantityDTO quantity)
             {
                 // The cast to LISDTO makes the Id read go through the LISDTO member.
-                return ((LISDTO)quantity).Id;
+                return quantity.Id;
             }
 
             /// <summary>

@@ -89,7 +89,7 @@ namespace App.Billing
         {
             var context = new LocationFilterContext();
             context.Owner = this;
-            context.LocationRefLabs = this.locationService.GetActives().Where(t => t.ReferenceLaboratoryId == (Int32?)this.orderId);
+            context.LocationRefLabs = this.locationService.GetActives().Where(t => t.ReferenceLaboratoryId == orderId);
             this.location.SetFormType(typeof(LocationRefLabForm)).BindList<LocationRefLabDTO>(context.ApplyLocationFilter);
             // Existing items are cleared before reloading so a repeated load does not duplicate
             // entries.

@@ -67,7 +67,7 @@ namespace App.Billing
             {
                 // The line is cast to LISDTO to read Id; a line that is not an LISDTO throws
                 // InvalidCastException.
-                return ((LISDTO)line).Id;
+                return line.Id;
             }
 
             internal void ApplySpecimenSorting(IDtoQuery2<SpecimenTypeLine> query)

@@ -99,7 +99,7 @@ namespace App.Billing
             // AddTestButton
             // 
             this.AddTestButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.AddTestButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Collapse;
+            this.AddTestButton.ImageOptions.Image = LIS.Properties.Resources.Collapse;
             this.AddTestButton.Location = new global::System.Drawing.Point(5, 29);
             this.AddTestButton.Margin = new global::System.Windows.Forms.Padding(2);
             this.AddTestButton.Name = "butExpand";
@@ -110,7 +110,7 @@ namespace App.Billing
             // ConfirmButton2
             // 
             this.ConfirmButton2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.ConfirmButton2.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Minus;
+            this.ConfirmButton2.ImageOptions.Image = LIS.Properties.Resources.Minus;
             this.ConfirmButton2.Location = new global::System.Drawing.Point(5, 119);
             this.ConfirmButton2.Name = "butCollapse";
             this.ConfirmButton2.Size = new global::System.Drawing.Size(24, 24);
@@ -120,7 +120,7 @@ namespace App.Billing
             // MoveUpButton
             // 
             this.MoveUpButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.MoveUpButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.select_all_16;
+            this.MoveUpButton.ImageOptions.Image = LIS.Properties.Resources.select_all_16;
             this.MoveUpButton.Location = new global::System.Drawing.Point(5, 59);
             this.MoveUpButton.Name = "butSelectAll";
             this.MoveUpButton.Size = new global::System.Drawing.Size(24, 24);
@@ -130,7 +130,7 @@ namespace App.Billing
             // MoveDownButton
             // 
             this.MoveDownButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.MoveDownButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Unselect_16;
+            this.MoveDownButton.ImageOptions.Image = LIS.Properties.Resources.Unselect_16;
             this.MoveDownButton.Location = new global::System.Drawing.Point(5, 89);
             this.MoveDownButton.Name = "butUnselectAll";
             this.MoveDownButton.Size = new global::System.Drawing.Size(24, 24);
@@ -141,7 +141,7 @@ namespace App.Billing
             // 
             this.ShowAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.ShowAllButton.Enabled = false;
-            this.ShowAllButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Barcode_img16;
+            this.ShowAllButton.ImageOptions.Image = LIS.Properties.Resources.Barcode_img16;
             this.ShowAllButton.Location = new global::System.Drawing.Point(5, 239);
             this.ShowAllButton.Name = "butPrintBarcodes";
             this.ShowAllButton.Size = new global::System.Drawing.Size(24, 24);
@@ -253,7 +253,7 @@ namespace App.Billing
             // AssignButton
             // 
             this.AssignButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.AssignButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Physician_img16;
+            this.AssignButton.ImageOptions.Image = LIS.Properties.Resources.Physician_img16;
             this.AssignButton.Location = new global::System.Drawing.Point(5, 179);
             this.AssignButton.Name = "butSelectPhysician";
             this.AssignButton.Size = new global::System.Drawing.Size(24, 24);
@@ -450,7 +450,7 @@ namespace App.Billing
             // RefreshButton
             // 
             this.RefreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.RefreshButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Edit_Black;
+            this.RefreshButton.ImageOptions.Image = LIS.Properties.Resources.Edit_Black;
             this.RefreshButton.Location = new global::System.Drawing.Point(5, 149);
             this.RefreshButton.Name = "btnOrderComment";
             this.RefreshButton.Size = new global::System.Drawing.Size(24, 24);
@@ -469,7 +469,7 @@ namespace App.Billing
             // ExportButton
             // 
             this.ExportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.ExportButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Attachment;
+            this.ExportButton.ImageOptions.Image = LIS.Properties.Resources.Attachment;
             this.ExportButton.Location = new global::System.Drawing.Point(5, 209);
             this.ExportButton.Name = "butAttachmentDocument";
             this.ExportButton.Size = new global::System.Drawing.Size(24, 24);
@@ -479,7 +479,7 @@ namespace App.Billing
             // ConfirmButton
             // 
             this.ConfirmButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.ConfirmButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.CancellationReason_img21;
+            this.ConfirmButton.ImageOptions.Image = LIS.Properties.Resources.CancellationReason_img21;
             this.ConfirmButton.Location = new global::System.Drawing.Point(5, 269);
             this.ConfirmButton.Name = "btnOrderProfile";
             this.ConfirmButton.Size = new global::System.Drawing.Size(24, 24);
@@ -489,7 +489,7 @@ namespace App.Billing
             // HelpButton
             // 
             this.HelpButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.HelpButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Expand;
+            this.HelpButton.ImageOptions.Image = LIS.Properties.Resources.Expand;
             this.HelpButton.Location = new global::System.Drawing.Point(5, 0);
             this.HelpButton.Margin = new global::System.Windows.Forms.Padding(2);
             this.HelpButton.Name = "btnLoadLayout";
@@ -500,7 +500,7 @@ namespace App.Billing
             // SelectAllButton
             // 
             this.SelectAllButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.SelectAllButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.Jeringa_img124;
+            this.SelectAllButton.ImageOptions.Image = LIS.Properties.Resources.Jeringa_img124;
             this.SelectAllButton.Location = new global::System.Drawing.Point(5, 379);
             this.SelectAllButton.Name = "btnPrintBarcodes";
             this.SelectAllButton.Size = new global::System.Drawing.Size(24, 24);
@@ -510,7 +510,7 @@ namespace App.Billing
             // ClearButton
             // 
             this.ClearButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.ClearButton.ImageOptions.Image = (global::System.Drawing.Image)global::LIS.Properties.Resources.reset_oclimg16;
+            this.ClearButton.ImageOptions.Image = LIS.Properties.Resources.reset_oclimg16;
             this.ClearButton.Location = new global::System.Drawing.Point(5, 299);
             this.ClearButton.Name = "btnResetGrid";
             this.ClearButton.Size = new global::System.Drawing.Size(24, 24);

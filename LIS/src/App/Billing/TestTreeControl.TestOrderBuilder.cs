@@ -34,7 +34,7 @@ namespace App.Billing
                 };
                 // A root node has no parent, so ParentTestId stays null; any other parent node
                 // must have a name that parses as an int, or int.Parse throws.
-                order.ParentTestId = parentNode == null ? (int?)null : int.Parse(parentNode.Name);
+                order.ParentTestId = parentNode == null ? null : int.Parse(parentNode.Name);
                 order.DocumentIds = TreeNodeExtensions.GetTestData(treeNode).DocumentIds;
                 order.OrderingPhysicianId = TreeNodeExtensions.GetTestData(treeNode).OrderingPhysicianId;
                 order.OrderingPhysicianFullName = TreeNodeExtensions.GetTestData(treeNode).OrderingPhysicianFullName;

@@ -199,7 +199,7 @@ namespace App.Billing
         {
             // Clearing relies on the selection being a TreeListMultiSelection, meaning
             // multi-select is in use.
-            var multiCont = testTree.Selection as TreeListMultiSelection;
+            var multiCont = testTree.Selection;
 
             multiCont.Clear();
 

@@ -200,7 +200,7 @@ namespace App.Billing
                 if (a != null)
                 {
                     return (from b in a
-                            select (int)b.Id).ToList();
+                            select b.Id).ToList();
                 }
                 return null;
 
@@ -232,12 +232,12 @@ namespace App.Billing
         {
             get
             {
-                var a = ((BindingList<TreeTestInfo>)testInfos);
+                var a = testInfos;
                 if (a == null)
                 {
                     return null;
                 }
-                return a.Where(x => x.TestActive).Select(x => (int)x.Id).ToList();
+                return a.Where(x => x.TestActive).Select(x => x.Id).ToList();
 
             }
         }

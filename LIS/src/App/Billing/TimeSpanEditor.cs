@@ -58,7 +58,7 @@ namespace App.Billing
                     throw new ArgumentException(ResourceStrings.GetString2(383736));
                 }
 
-                _minutesEdit.Value = (decimal)value;
+                _minutesEdit.Value = value;
             }
         }
 
@@ -78,7 +78,7 @@ namespace App.Billing
                     throw new ArgumentException(ResourceStrings.GetString2(383801));
                 }
 
-                _hoursEdit.Value = (decimal)value;
+                _hoursEdit.Value = value;
             }
         }
 
@@ -96,7 +96,7 @@ namespace App.Billing
                     throw new ArgumentException(ResourceStrings.GetString2(383868));
                 }
 
-                _secondsEdit.Value = (decimal)value;
+                _secondsEdit.Value = value;
             }
         }
 

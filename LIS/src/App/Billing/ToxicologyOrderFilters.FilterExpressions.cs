@@ -130,7 +130,7 @@ namespace App.Billing {
         private Expression<Func<ToxicologyOrderDTO, bool>> BuildInstrumentFilter() {
             Expression<Func<ToxicologyOrderDTO, bool>> filter = null;
 
-            var categoryValues = ((List<object>) this.StatusFilter.Properties.Items.GetCheckedValues()).Cast<string>();
+            var categoryValues = this.StatusFilter.Properties.Items.GetCheckedValues().Cast<string>();
             var instrumentKeys = categoryValues.Select(value => value);
 
             if (instrumentKeys.Any()) {

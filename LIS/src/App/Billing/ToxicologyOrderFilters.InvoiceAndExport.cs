@@ -88,7 +88,7 @@ namespace App.Billing
             var toxOrderDTOs = toxicologyOrders.GetItems().ToList();
             if (toxOrderDTOs.Count == 1)
             {
-                var orderId = ((LISDTO)toxOrderDTOs.First()).Id;
+                var orderId = toxOrderDTOs.First().Id;
                 SplashHelper.ShowSplashForm(gridEditor.ParentForm, true, true, ResourceStrings.GetString2(14725), null, false, false, ParentFormState.Unlocked);
                 using (var form = new OrderRequisitionForm2())
                 {

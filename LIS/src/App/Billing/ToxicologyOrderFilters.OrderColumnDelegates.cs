@@ -183,13 +183,13 @@ namespace App.Billing {
             internal int GetToxicologyOrderId(ToxicologyOrderDTO order) {
                 // The id is read through the LISDTO base, so it is the shared entity id and not
                 // any other id field on the order.
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
             internal int GetLisOrderId(ToxicologyOrderDTO order) {
-                return ((LISDTO)order).Id;
+                return order.Id;
             }
             internal int GetRequiredResultId(RequiredResultDTO result) {
-                return ((LISDTO)result).Id;
+                return result.Id;
             }
             internal void SortAndGroupByTest(IDtoQuery<TestWithoutRelationsDTO, TestSummary> query) {
                 // Both delegates are created on first use and stored, so later calls reuse the

@@ -76,7 +76,7 @@ namespace App.Billing
                 // box never sits behind it.
                 SplashHelper.CloseSplash(true);
 
-                MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", (Form)gridEditor.ParentForm);
+                MessageDialogs.ShowMessage(LIS.Properties.Resources.Hl7CreatedShortly, ReviewStage.Draft, MessageBoxButtons.OK, "", gridEditor.ParentForm);
             }
             else
             {
@@ -87,7 +87,7 @@ namespace App.Billing
             // when every selected order was held back.
             if (missingInvoiceRequiredResults.Any())
             {
-                if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", (Form)gridEditor.ParentForm) == DialogResult.Yes)
+                if (MessageDialogs.ShowMessage(() => LIS.Properties.Resources.OrderRejectionReportMessage, ReviewStage.Submitted, MessageBoxButtons.YesNo, "", gridEditor.ParentForm) == DialogResult.Yes)
                 {
                     WinFormsHelpers.ShowDialogTracked(ReportFactory.Instance.CreateReport(missingInvoiceRequiredResults, ReportTypeEnum.OrderRejection, ReportFormat.Standard, null, null, null), gridEditor.ParentForm);
                 }

@@ -26,7 +26,7 @@ namespace App.Billing
                     DelegateCache.Instance.SortUnitGlassRows)
                 .InitializeData<UnitDTO, UnitGlassDTO>(DelegateCache.Instance.ConfigureUnitColumns);
             FilterOne.ToggleCustomization();
-            ((Control)FilterOne).Enabled = true;
+            FilterOne.Enabled = true;
             FilterOne.WarningVisible = false;
             FilterOne.CheckPanelVisible = false;
         }
@@ -43,7 +43,7 @@ namespace App.Billing
                     DelegateCache.Instance.SortPhysiciansDescending)
                 .InitializeData<PhysicianDTO, PhysicianGlassDTO>(DelegateCache.Instance.SortPhysiciansByName);
             FilterThree.ToggleCustomization();
-            ((Control)FilterThree).Enabled = true;
+            FilterThree.Enabled = true;
             FilterThree.WarningVisible = false;
             FilterThree.CheckPanelVisible = false;
         }

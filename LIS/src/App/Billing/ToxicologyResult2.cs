@@ -426,9 +426,9 @@ namespace App.Billing {
         /// </summary>
         public string Symbol {
             get {
-                return ((string)(((ValidRun != null) 
-                            ? ValidRun.Symbol 
-                            : null) ?? string.Empty));
+                return ((ValidRun != null)
+                            ? ValidRun.Symbol
+                            : null) ?? string.Empty;
             }
             set {
                 if ((ValidRun == null)) {
@@ -445,9 +445,9 @@ namespace App.Billing {
         /// </summary>
         public string Result {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.Result 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.Result
+                            : null) ?? string.Empty;
             }
             set {
                 if ((this.validRun == null)) {
@@ -464,9 +464,9 @@ namespace App.Billing {
         
         public string SpecialResult {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.SpecialResult 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.SpecialResult
+                            : null) ?? string.Empty;
             }
             protected set {
                 if ((this.validRun == null)) {
@@ -481,9 +481,9 @@ namespace App.Billing {
         /// </summary>
         public string Flag {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.Flag 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.Flag
+                            : null) ?? string.Empty;
             }
             protected set {
                 if ((this.validRun == null)) {
@@ -503,9 +503,9 @@ namespace App.Billing {
         /// </summary>
         public string CutOff {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.Cutoff 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.Cutoff
+                            : null) ?? string.Empty;
             }
             protected set {
                 if ((this.validRun == null)) {
@@ -524,9 +524,9 @@ namespace App.Billing {
         public string CutOffOrReferenceRange {
             get {
                 if ((this.ResultType != MIVITIX.Core.Shared.Enums.ResultType.Numeric)) {
-                    return ((string)(((this.ReferenceRange != null) 
-                                ? this.ReferenceRange.ToUpperInvariant() 
-                                : null) ?? string.Empty));
+                    return ((this.ReferenceRange != null)
+                                ? this.ReferenceRange.ToUpperInvariant()
+                                : null) ?? string.Empty;
                 }
                 return this.CutOff;
             }
@@ -534,9 +534,9 @@ namespace App.Billing {
         
         public string ReportAs {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.ReportAs 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.ReportAs
+                            : null) ?? string.Empty;
             }
             set {
                 if ((this.validRun == null)) {
@@ -554,9 +554,9 @@ namespace App.Billing {
         /// </summary>
         public string ToxicologyVerificationValue {
             get {
-                return ((string)(((this.validRun != null) 
-                            ? this.validRun.ToxicologyVerificationValue 
-                            : null) ?? string.Empty));
+                return ((this.validRun != null)
+                            ? this.validRun.ToxicologyVerificationValue
+                            : null) ?? string.Empty;
             }
             set {
                 if ((this.validRun == null)) {
@@ -716,7 +716,7 @@ namespace App.Billing {
                     return string.Empty;
                 }
 
-                return ((string)(ResourceStrings.GetString2(6238)));
+                return ResourceStrings.GetString2(6238);
             }
         }
         

@@ -335,7 +335,7 @@ namespace App.Billing
             // 
             // statusSwitcher
             // 
-            this.statusSwitcher.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.statusSwitcher.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.statusSwitcher.Appearance.Options.UseFont = true;
             // 
             // toolbar
@@ -345,7 +345,7 @@ namespace App.Billing
             // 
             // grid
             // 
-            this.grid.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.grid.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.grid.Appearance.Options.UseFont = true;
             this.grid.SecondaryPanelVisible = true;
             // 
@@ -364,7 +364,7 @@ namespace App.Billing
             // 
             // lblGridLayoutName
             // 
-            this.lblGridLayoutName.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblGridLayoutName.Appearance.Font = new Font(AppearanceObject.DefaultFont.FontFamily, 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lblGridLayoutName.Appearance.Options.UseFont = true;
             this.lblGridLayoutName.Location = new Point(3, 122);
             this.lblGridLayoutName.Name = "lblGridLayoutName";

@@ -171,7 +171,7 @@ namespace App.Billing
             {
                 LISMapper.Instance.Mapper.Map<OrderResultEditableDTO, EditableOrderResult>(OrderSource, Order);
                 LISMapper.Instance.Mapper.Map<ResultToxicologyEditableDTO, ToxicologyResult2>(ToxicologySource, Result);
-                ((Control)Form.CommentPanel).Enabled = Result.HasResult;
+                Form.CommentPanel.Enabled = Result.HasResult;
             }
         }
 
@@ -204,7 +204,7 @@ namespace App.Billing
             {
                 // Both sides are compared by their LISDTO Id, so the match is by record identity
                 // rather than by the values they hold.
-                return ((LISDTO)result).Id == ((LISDTO)ToxicologySource).Id;
+                return result.Id == ToxicologySource.Id;
             }
         }
 
@@ -290,7 +290,7 @@ namespace App.Billing
 
             internal bool MatchesToxicologySourceId(ResultEditableDTO result)
             {
-                return ((LISDTO)result).Id == ((LISDTO)ToxicologySource).Id;
+                return result.Id == ToxicologySource.Id;
             }
         }
 
@@ -408,7 +408,7 @@ namespace App.Billing
                             {
                                 var deltaCheck = new ResultDeltaCheckDTO
                                 {
-                                    TestId = ((LISDTO)result.Test).Id,
+                                    TestId = result.Test.Id,
                                     Type = result.Type,
                                     ResultType = result.ResultType,
                                     DeltaChecks = result.Test.DeltaChecks,

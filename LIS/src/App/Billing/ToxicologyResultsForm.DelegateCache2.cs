@@ -248,7 +248,7 @@ namespace App.Billing
 
             internal void MarkResultsForRerun()
             {
-                ((ResultServices)ToxicologyService).MarkForRerun(ResultIdsToRerun, AdditionalInfo, LocationType.ToxicologyResultEntry, UserAuthenticator.CurrentUserId);
+                ToxicologyService.MarkForRerun(ResultIdsToRerun, AdditionalInfo, LocationType.ToxicologyResultEntry, UserAuthenticator.CurrentUserId);
             }
 
             /// <summary>
@@ -260,7 +260,7 @@ namespace App.Billing
                 // both lists is loaded once. Profile and area profile results are filtered out;
                 // panels and other types stay. Every returned result must be a
                 // ResultToxicologyDTO, or Cast throws when the list is built.
-                return ((ResultServices)ToxicologyService)
+                return ToxicologyService
                     .GetResultById(ResultIdsToRerun.Union(ExtraResultIds), r => r.Type != TestType.Profile && r.Type != TestType.AreaProfile)
                     .Cast<ResultToxicologyDTO>()
                     .AsQueryable()

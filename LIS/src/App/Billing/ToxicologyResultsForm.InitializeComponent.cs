@@ -84,7 +84,7 @@ namespace App.Billing {
             // 
             // FooterPanel
             // 
-            this.FooterPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.FooterPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.FooterPanel.Appearance.Options.UseBackColor = true;
             // 
             // commentGroup
@@ -176,7 +176,7 @@ namespace App.Billing {
             // 
             // CommentPanel
             // 
-            this.CommentPanel.Appearance.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.CommentPanel.Appearance.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.CommentPanel.Appearance.Options.UseFont = true;
             this.CommentPanel.CommentsText = "";
             this.CommentPanel.Enabled = false;

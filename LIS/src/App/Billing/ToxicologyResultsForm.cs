@@ -178,9 +178,9 @@ namespace App.Billing
             return ResourceStrings.GetString2(214017) +
                    (dtoDeltaCheckDTO.IsMore ? ResourceStrings.GetString2(214055) : ResourceStrings.GetString2(214046)) +
                    ResourceStrings.GetString2(214064) + string.Format(
-                       ResourceStrings.GetString2(214077), (object)dtoDeltaCheckDTO.DeltaValue,
+                       ResourceStrings.GetString2(214077), dtoDeltaCheckDTO.DeltaValue,
                        (dtoDeltaCheckDTO.IsPercent ? ResourceStrings.GetString2(144177) : ResourceStrings.GetString2(214092))) +
-                   string.Format(ResourceStrings.GetString2(214105), (object)dtoDeltaCheckDTO.Days) +
+                   string.Format(ResourceStrings.GetString2(214105), dtoDeltaCheckDTO.Days) +
                    (string.IsNullOrEmpty(dtoDeltaCheckDTO.AlertMessagePlainText)
                        ? ""
                        : HtmlHelper.ExtractPlainText(dtoDeltaCheckDTO.AlertMessagePlainText)) +
@@ -394,7 +394,7 @@ namespace App.Billing
                         LISMapper.Instance.Mapper.Map(resultDto, result);
                         // Runs after both mappings: the comment panel is enabled only when the
                         // mapped result has a value.
-                        ((Control)CommentPanel).Enabled = result.HasResult;
+                        CommentPanel.Enabled = result.HasResult;
                     });
                 }
                 // Both outcomes return an empty sequence, so callers cannot tell a failed save

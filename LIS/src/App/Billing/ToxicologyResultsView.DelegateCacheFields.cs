@@ -205,7 +205,7 @@ namespace App.Billing
             /// </summary>
             internal bool IsNotNullItem(EditableResult item)
             {
-                return (object)item != null;
+                return item != null;
             }
 
             internal int SelectOrderId(ResultToxicology result)
@@ -264,7 +264,7 @@ namespace App.Billing
 
             internal bool HasValueItem(EditableResult item)
             {
-                return (object)item != null;
+                return item != null;
             }
 
             /// <summary>
@@ -279,7 +279,7 @@ namespace App.Billing
 
             internal bool IsPresent(EditableResult item)
             {
-                return (object)item != null;
+                return item != null;
             }
 
             internal bool HasCriticalUncommented(ResultToxicology result)

@@ -213,7 +213,7 @@ namespace App.Billing
                 // The non-generic cast means any item in Results that is not a ResultToxicology
                 // throws when enumerated, so this relies on every result of the order being
                 // toxicology.
-                return ((System.Collections.IEnumerable)order.Results).Cast<ResultToxicology>();
+                return order.Results.Cast<ResultToxicology>();
             }
 
             internal bool IsActiveNotUpdated(ResultToxicology result)
@@ -270,7 +270,7 @@ namespace App.Billing
             {
                 // An instrument run counts only when it is active and has an instrument assigned;
                 // active runs with no instrument are left out of the run grouping.
-                return ((LISDTO)run).Active && run.InstrumentId.HasValue;
+                return run.Active && run.InstrumentId.HasValue;
             }
 
             internal int GetRunNumber(TestRunDTO run)

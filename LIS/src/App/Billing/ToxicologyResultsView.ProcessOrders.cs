@@ -45,7 +45,7 @@ namespace App.Billing
 							// Age and gender are worked out once per entry and stay null when the
 							// birth date or gender is missing.
 							AgeDTO age = resultToxicologyDataSource.BirthDate.HasValue ? PatientService.GetPatientAge(resultToxicologyDataSource.BirthDate.Value) : null;
-							Gender? gender = string.IsNullOrEmpty(resultToxicologyDataSource.Gender) ? (Gender?) null : EnumHelper.StringToValue<Gender>(resultToxicologyDataSource.Gender);
+							Gender? gender = string.IsNullOrEmpty(resultToxicologyDataSource.Gender) ? null : EnumHelper.StringToValue<Gender>(resultToxicologyDataSource.Gender);
 							// Union drops results that appear in both lists, so a ratio result
 							// that also belongs to this run is updated once.
 							foreach (var result in resultToxicologyDataSource.Results.Union<EditableResult>(resultToxicologyDataSource.RatioResults).Cast<ResultToxicology>())

@@ -236,7 +236,7 @@ namespace App.Billing
                 IgnoreDeltaCheck = DeltaRangeCheckCheckEdit.Checked,
                 Expression = DeltaComparisonOperatorComboBox.SelectedItem is ComparisonOperatorDisplay selectedItem ? selectedItem.Value : ComparisonOperator.None,
                 Result = double.TryParse(MessageDeltaCheckTextEdit.Text.Trim(), out var quantitativeResult)
-                             ? (double?) quantitativeResult
+                             ? quantitativeResult
                              : null,
                 RxVerification = TestApplyToRadioButton.SelectedIndex == 0 ? ToxicologyRxVerification.Supplimental : TestApplyToRadioButton.SelectedIndex == 1 ? ToxicologyRxVerification.Reflex : ToxicologyRxVerification.None,
                 ClinicalRanges = TestResultSearchLookUpEdit.SelectedIdsView.ToList()

@@ -105,7 +105,7 @@ namespace App.Billing
             decimal _decimalResult;
             // A stored result that is not a number gives a null DecimalResult, which
             // UpdateRunResult later skips.
-            this.DecimalResult = (decimal.TryParse(testRun.Result, out _decimalResult) ? _decimalResult : (decimal?)null);
+            this.DecimalResult = (decimal.TryParse(testRun.Result, out _decimalResult) ? _decimalResult : null);
 
             this.Flag = testRun.Flag;
             this.SpecialResult = testRun.SpecialResult;

@@ -35,7 +35,7 @@ namespace App.Billing
 
             internal IEnumerable<BillingTransactionType> GetCheckedTransactionTypes(CheckedComboBoxEdit edit)
             {
-                return ((List<object>)edit.Properties.Items.GetCheckedValues()).ConvertAll(value => (BillingTransactionType)value);
+                return edit.Properties.Items.GetCheckedValues().ConvertAll(value => (BillingTransactionType)value);
             }
 
             internal IEnumerable<int> GetIds(LookupPanel panel) => panel.SelectedIdsView;

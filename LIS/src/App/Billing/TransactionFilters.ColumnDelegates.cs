@@ -20,7 +20,7 @@ namespace App.Billing
 				// GetCheckedValues is cast straight to List<object>, so a different list type
 				// throws InvalidCastException. The converter delegate is created on first use and
 				// then reused. If nothing is checked, the result is an empty sequence.
-				return ((List<object>)edit.Properties.Items.GetCheckedValues()).ConvertAll(ObjectToTransactionType ?? (ObjectToTransactionType = new Converter<object, BillingTransactionType>(Instance.ToTransactionType)));
+				return edit.Properties.Items.GetCheckedValues().ConvertAll(ObjectToTransactionType ?? (ObjectToTransactionType = new Converter<object, BillingTransactionType>(Instance.ToTransactionType)));
 			}
 
 			internal BillingTransactionType ToTransactionType(object value)

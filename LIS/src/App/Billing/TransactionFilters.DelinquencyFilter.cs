@@ -35,7 +35,7 @@ namespace App.Billing {
                 DateTime refDate = days > 0 ? today - TimeSpan.FromDays(days) : LIS.Utils.DateTimes.DateTimeSqlRange.MinValue;
                 // The cutoff is captured as a local so the expression compares against a fixed
                 // value rather than re-reading settings.
-                return v => (int)v.Type == 0
+                return v => v.Type == 0
                     && (int)v.BillTo == 1
                     && v.InvoiceStatus == BillingInvoiceStatus.Partial
                     && v.Balance > 0
@@ -46,7 +46,7 @@ namespace App.Billing {
                 // value 2.
                 int days = SettingsStore.LoadSetting<LIS.Services.Setting.BillingSetting>()?.PatientDelinquentDays ?? -1;
                 DateTime refDate = days > 0 ? today - TimeSpan.FromDays(days) : LIS.Utils.DateTimes.DateTimeSqlRange.MinValue;
-                return v => (int)v.Type == 0
+                return v => v.Type == 0
                     && (int)v.BillTo == 2
                     && v.InvoiceStatus == BillingInvoiceStatus.Partial
                     && v.Balance > 0

@@ -23,7 +23,7 @@ namespace App.Billing
                 case BillingType.Guarantor:
                     // The splash closes only after the form is built and before the modal dialog
                     // opens, so the dialog is never hidden behind it.
-                    using (var frm = await InvoiceInsuranceForm.CreateAsync(((LISDTO)dtoSearch).Id))
+                    using (var frm = await InvoiceInsuranceForm.CreateAsync(dtoSearch.Id))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(frm, this);
@@ -31,7 +31,7 @@ namespace App.Billing
                     break;
 
                 case BillingType.FinanciallyResponsibleEntity:
-                    using (var frm = await InvoiceForm2.CreateAsync(((LISDTO)dtoSearch).Id))
+                    using (var frm = await InvoiceForm2.CreateAsync(dtoSearch.Id))
                     {
                         SplashHelper.CloseSplash(true);
                         WinFormsHelpers.ShowDialogTracked(frm, this);
@@ -43,7 +43,7 @@ namespace App.Billing
                     // invoice forms for the same Id.
                     if (dtoSearch.PatientResponsability)
                     {
-                        using (var frm = await InvoiceForm.CreateAsync(((LISDTO)dtoSearch).Id))
+                        using (var frm = await InvoiceForm.CreateAsync(dtoSearch.Id))
                         {
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(frm, this);
@@ -51,7 +51,7 @@ namespace App.Billing
                     }
                     else
                     {
-                        using (var frm = await InvoiceForm3.ConfirmAsync(((LISDTO)dtoSearch).Id))
+                        using (var frm = await InvoiceForm3.ConfirmAsync(dtoSearch.Id))
                         {
                             SplashHelper.CloseSplash(true);
                             WinFormsHelpers.ShowDialogTracked(frm, this);

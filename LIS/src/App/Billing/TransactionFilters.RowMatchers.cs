@@ -81,7 +81,7 @@ namespace App.Billing
       internal int GetTransactionId2(TransactionSearchDTO transaction)
       {
         // The id is read through the LISDTO base type.
-        return ((LISDTO) transaction).Id;
+        return transaction.Id;
       }
 
       internal bool MatchesBillToOneTransaction(TransactionSearchDTO transaction)
@@ -91,7 +91,7 @@ namespace App.Billing
 
       internal int GetRowId(TransactionSearchDTO transaction)
       {
-        return ((LISDTO) transaction).Id;
+        return transaction.Id;
       }
 
       internal bool MatchesBillToZeroTransaction(TransactionSearchDTO transaction)
@@ -105,7 +105,7 @@ namespace App.Billing
 
       internal int GetDocumentId(TransactionSearchDTO transaction)
       {
-        return ((LISDTO) transaction).Id;
+        return transaction.Id;
       }
     }
 

@@ -115,10 +115,10 @@ namespace App.Billing {
                     // failure can leave an empty or partial file.
                     using (FileStream exportStream = new FileStream(fileName, FileMode.Create, FileAccess.Write)) {
                         List<CMS1500> cms1500List = await Task.Run(() => billingRequest.Load());
-                        new InvoiceExporter().WriteHCFMA1500File((Stream)exportStream, (ICollection<CMS1500>)cms1500List);
+                        new InvoiceExporter().WriteHCFMA1500File(exportStream, cms1500List);
                     }
                 } catch (Exception ex) {
-                    LISLogger.WriteErrorLog(ex, (string)null);
+                    LISLogger.WriteErrorLog(ex, null);
                     MessageDialogs.ShowMessage(Resources.ExportError, ReviewStage.Submitted, MessageBoxButtons.OK, "", this);
                 }
 

@@ -127,8 +127,8 @@ namespace App.Billing
             List<EnumItem> list = new List<EnumItem>
             {
                 new EnumItem(ResourceStrings.GetString2(6093), 2),
-                new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.NotSent, false), (int)1),
-                new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.Sent, false), (int)0)
+                new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.NotSent, false), 1),
+                new EnumItem(MIVITIX.Core.BusinessLogic.Utils.EnumHelper.ValueToString(BillingSendingStatus.Sent, false), 0)
             };
             this.reportGrid.FillRadioGroup(list, 0);
             this.reportGrid.SelectionChanged3 += new BillingSummaryPanel.DataEventHandler(ApplySendingStatusFilter);
@@ -266,7 +266,7 @@ namespace App.Billing
         {
             // Re-applies the sending status filter from the current radio index, for use after the
             // grid's column filters have been cleared or rebuilt.
-            this.ApplySendingStatusFilter(this, new SelectedValueEventArgs((object)this.reportGrid.StatusFilterIndex));
+            this.ApplySendingStatusFilter(this, new SelectedValueEventArgs(reportGrid.StatusFilterIndex));
         }
 
         private System.Linq.Expressions.Expression<System.Func<MIVITIX.Core.Domain.Data.Views.Billing.vwTransactions, System.Boolean>> GetRemarkCodeFilter()
@@ -276,7 +276,7 @@ namespace App.Billing
             // code restriction" rather than an empty result.
             if (this.customerFilter.CurrentDataObject is MIVITIX.Core.DataTransferObjects.Billing.RemarkCodeDTO remarkCode)
             {
-                expression4 = transactionService.GetTransactionRemarkCodeFilter(((MIVITIX.Core.DataTransferObjects.LISDTO)remarkCode).Id);
+                expression4 = transactionService.GetTransactionRemarkCodeFilter(remarkCode.Id);
             }
             return expression4;
         }
@@ -288,7 +288,7 @@ namespace App.Billing
             // null and no restriction applies.
             if (this.adjustmentCodeLookup.CurrentDataObject is MIVITIX.Core.DataTransferObjects.Billing.AdjusmentCodeDTO adjustmentCode)
             {
-                expression5 = transactionService.GetTransactionAdjusmentCodeFilter(((MIVITIX.Core.DataTransferObjects.LISDTO)adjustmentCode).Id);
+                expression5 = transactionService.GetTransactionAdjusmentCodeFilter(adjustmentCode.Id);
             }
             return expression5;
         }

@@ -220,7 +220,7 @@ namespace App.Billing
 
             this.SearchBox
                 .SetSource<ClientSummary, ClientEditForm>(
-                    (IDtoRepository<ClientSummary>)relation,
+                    relation,
                     ResourceStrings.GetString2(17756),
                     query => query
                         .SortBy(ConfigureClientColumns, ColumnSortOrder.Descending)

@@ -227,7 +227,7 @@ namespace App.Billing {
             // Replaces the service created in the constructor, and the one held in this field is
             // the one disposed with the form.
             service = GlobalConfiguration.Current.Services.Get<IProviderService>().Create<CptCodeService>();
-            var cptCodes = ((IService<CptCodeDTO>)service).GetAll();
+            var cptCodes = service.GetAll();
 
             ucDropBillingCpt
                 .SetFormType(typeof(CptCodeEditForm))

@@ -219,8 +219,8 @@ namespace App.Billing
         private void UnitEditForm_Clear(object? sender, EventArgs e)
         {
             this._txtCode.Clear();
-            ((DevExpress.XtraEditors.BaseEdit)_txtCode).ReadOnly = false;
-            ((DevExpress.XtraEditors.TextEdit)this._txtDescription).Text = string.Empty;
+            _txtCode.ReadOnly = false;
+            _txtDescription.Text = string.Empty;
             this._txtName.Clear();
             this._txtShortName.Clear();
             // -1 leaves the numbering type with no selection.

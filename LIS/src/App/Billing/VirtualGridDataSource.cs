@@ -164,7 +164,7 @@ namespace App.Billing
                 // The list is sorted with the default comparer, so mixed value types or values
                 // that cannot be compared throw. The error is logged and an empty list is
                 // returned.
-                return Task.Run(async () => (IList<object>)await GetUniqueValuesAsync(columnName)).Result.Distinct().OrderBy(x => x).ToArray();
+                return Task.Run(async () => await GetUniqueValuesAsync(columnName)).Result.Distinct().OrderBy(x => x).ToArray();
             }
             catch (Exception ex)
             {
@@ -228,7 +228,7 @@ namespace App.Billing
             {
                 // The navigator buttons are refreshed on the UI thread, but RowsLoaded is raised
                 // on the worker thread that finished the fetch.
-                gridControl.BeginInvoke((Action)OnGridControlHandleCreated);
+                gridControl.BeginInvoke(OnGridControlHandleCreated);
                 RowsLoaded?.Invoke(this, task);
             }
         }

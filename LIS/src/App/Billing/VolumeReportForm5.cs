@@ -348,14 +348,14 @@ namespace App.Billing
             ((System.ComponentModel.ISupportInitialize)(this.pivotGridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.linqServerModeSourceBills)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl2)).BeginInit();
-            ((System.Windows.Forms.Control)this.panelControl2).SuspendLayout();
+            panelControl2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
-            ((System.Windows.Forms.Control)this.panelControl1).SuspendLayout();
+            panelControl1.SuspendLayout();
             this.SuspendLayout();
             // 
             // HeaderPanel
             // 
-            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.HeaderPanel.Appearance.BackColor = System.Drawing.Color.FromArgb(((byte)(204)), ((byte)(204)), ((byte)(204)));
             this.HeaderPanel.Appearance.Options.UseBackColor = true;
             this.HeaderPanel.Size = new System.Drawing.Size(1098, 4);
             // 
@@ -462,43 +462,43 @@ namespace App.Billing
             // panelControl2
             // 
             this.panelControl2.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.dtpRequestDate);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.layout);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.label9);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.simpleButtonExcel);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.simpleButtonSearch);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.simpleButton2);
-            ((System.Windows.Forms.Control)this.panelControl2).Controls.Add((System.Windows.Forms.Control)this.simpleButton1);
-            ((System.Windows.Forms.Control)this.panelControl2).Dock = System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)this.panelControl2).Location = new System.Drawing.Point(0, 4);
-            ((System.Windows.Forms.Control)this.panelControl2).Name = "panelControl2";
-            ((System.Windows.Forms.Control)this.panelControl2).Size = new System.Drawing.Size(1098, 106);
-            ((System.Windows.Forms.Control)this.panelControl2).TabIndex = 2;
+            panelControl2.Controls.Add(dtpRequestDate);
+            panelControl2.Controls.Add(layout);
+            panelControl2.Controls.Add(label9);
+            panelControl2.Controls.Add(simpleButtonExcel);
+            panelControl2.Controls.Add(simpleButtonSearch);
+            panelControl2.Controls.Add(simpleButton2);
+            panelControl2.Controls.Add(simpleButton1);
+            panelControl2.Dock = System.Windows.Forms.DockStyle.Top;
+            panelControl2.Location = new System.Drawing.Point(0, 4);
+            panelControl2.Name = "panelControl2";
+            panelControl2.Size = new System.Drawing.Size(1098, 106);
+            panelControl2.TabIndex = 2;
             // 
             // layout
             // 
-            ((System.Windows.Forms.Control)this.layout).Location = new System.Drawing.Point(373, 27);
-            ((System.Windows.Forms.Control)this.layout).Name = "layout";
-            ((System.Windows.Forms.Control)this.layout).Size = new System.Drawing.Size(301, 22);
-            ((System.Windows.Forms.Control)this.layout).TabIndex = 97;
+            layout.Location = new System.Drawing.Point(373, 27);
+            layout.Name = "layout";
+            layout.Size = new System.Drawing.Size(301, 22);
+            layout.TabIndex = 97;
             // 
             // label9
             // 
-            this.label9.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label9.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.label9.Appearance.Options.UseFont = true;
-            ((System.Windows.Forms.Control)this.label9).Location = new System.Drawing.Point(300, 31);
-            ((System.Windows.Forms.Control)this.label9).Name = "label9";
-            ((System.Windows.Forms.Control)this.label9).Size = new System.Drawing.Size(61, 13);
-            ((System.Windows.Forms.Control)this.label9).TabIndex = 96;
+            label9.Location = new System.Drawing.Point(300, 31);
+            label9.Name = "label9";
+            label9.Size = new System.Drawing.Size(61, 13);
+            label9.TabIndex = 96;
             this.label9.Text = "Predefinido:";
             // 
             // simpleButtonExcel
             // 
             this.simpleButtonExcel.ImageOptions.Image = Resources.Excel;
-            ((System.Windows.Forms.Control)this.simpleButtonExcel).Location = new System.Drawing.Point(802, 55);
-            ((System.Windows.Forms.Control)this.simpleButtonExcel).Name = "simpleButtonExcel";
-            ((System.Windows.Forms.Control)this.simpleButtonExcel).Size = new System.Drawing.Size(134, 23);
-            ((System.Windows.Forms.Control)this.simpleButtonExcel).TabIndex = 91;
+            simpleButtonExcel.Location = new System.Drawing.Point(802, 55);
+            simpleButtonExcel.Name = "simpleButtonExcel";
+            simpleButtonExcel.Size = new System.Drawing.Size(134, 23);
+            simpleButtonExcel.TabIndex = 91;
             this.simpleButtonExcel.Text = "Excel";
             this.simpleButtonExcel.Click += new System.EventHandler(this.SimpleButtonExcelClick);
             // 
@@ -508,20 +508,20 @@ namespace App.Billing
             this.simpleButtonSearch.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.simpleButtonSearch.Appearance.Options.UseFont = true;
             this.simpleButtonSearch.ImageOptions.Image = Resources.search_oclimg16;
-            ((System.Windows.Forms.Control)this.simpleButtonSearch).Location = new System.Drawing.Point(802, 26);
-            ((System.Windows.Forms.Control)this.simpleButtonSearch).Name = "simpleButtonSearch";
-            ((System.Windows.Forms.Control)this.simpleButtonSearch).Size = new System.Drawing.Size(134, 23);
-            ((System.Windows.Forms.Control)this.simpleButtonSearch).TabIndex = 90;
+            simpleButtonSearch.Location = new System.Drawing.Point(802, 26);
+            simpleButtonSearch.Name = "simpleButtonSearch";
+            simpleButtonSearch.Size = new System.Drawing.Size(134, 23);
+            simpleButtonSearch.TabIndex = 90;
             this.simpleButtonSearch.Text = "Buscar";
             this.simpleButtonSearch.Click += new System.EventHandler(this.SimpleButton1Click1);
             // 
             // simpleButton2
             // 
             this.simpleButton2.ImageOptions.Image = Resources.bar_graph;
-            ((System.Windows.Forms.Control)this.simpleButton2).Location = new System.Drawing.Point(942, 55);
-            ((System.Windows.Forms.Control)this.simpleButton2).Name = "simpleButton2";
-            ((System.Windows.Forms.Control)this.simpleButton2).Size = new System.Drawing.Size(134, 23);
-            ((System.Windows.Forms.Control)this.simpleButton2).TabIndex = 89;
+            simpleButton2.Location = new System.Drawing.Point(942, 55);
+            simpleButton2.Name = "simpleButton2";
+            simpleButton2.Size = new System.Drawing.Size(134, 23);
+            simpleButton2.TabIndex = 89;
             this.simpleButton2.Text = "Grafica";
             this.simpleButton2.Click += new System.EventHandler(this.SimpleButton2Click);
             // 
@@ -531,10 +531,10 @@ namespace App.Billing
             this.simpleButton1.Appearance.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.simpleButton1.Appearance.Options.UseFont = true;
             this.simpleButton1.ImageOptions.Image = Resources.print_oclimg16;
-            ((System.Windows.Forms.Control)this.simpleButton1).Location = new System.Drawing.Point(942, 26);
-            ((System.Windows.Forms.Control)this.simpleButton1).Name = "simpleButton1";
-            ((System.Windows.Forms.Control)this.simpleButton1).Size = new System.Drawing.Size(134, 23);
-            ((System.Windows.Forms.Control)this.simpleButton1).TabIndex = 88;
+            simpleButton1.Location = new System.Drawing.Point(942, 26);
+            simpleButton1.Name = "simpleButton1";
+            simpleButton1.Size = new System.Drawing.Size(134, 23);
+            simpleButton1.TabIndex = 88;
             this.simpleButton1.Text = "Imprimir";
             this.simpleButton1.Click += new System.EventHandler(this.SimpleButton1Click);
             // 
@@ -542,22 +542,22 @@ namespace App.Billing
             // 
             this.dtpRequestDate.LabelWidth = 90;
             this.dtpRequestDate.EndDate = null;
-            ((System.Windows.Forms.Control)this.dtpRequestDate).Location = new System.Drawing.Point(12, 27);
-            ((System.Windows.Forms.Control)this.dtpRequestDate).Margin = new System.Windows.Forms.Padding(0);
-            ((System.Windows.Forms.Control)this.dtpRequestDate).Name = "dtpRequestDate";
-            ((System.Windows.Forms.Control)this.dtpRequestDate).Size = new System.Drawing.Size(268, 50);
+            dtpRequestDate.Location = new System.Drawing.Point(12, 27);
+            dtpRequestDate.Margin = new System.Windows.Forms.Padding(0);
+            dtpRequestDate.Name = "dtpRequestDate";
+            dtpRequestDate.Size = new System.Drawing.Size(268, 50);
             this.dtpRequestDate.StartDate = null;
             this.dtpRequestDate.TabIndex = 0;
             // 
             // panelControl1
             // 
             this.panelControl1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            ((System.Windows.Forms.Control)this.panelControl1).Controls.Add((System.Windows.Forms.Control)this.pivotGridControl1);
-            ((System.Windows.Forms.Control)this.panelControl1).Dock = System.Windows.Forms.DockStyle.Fill;
-            ((System.Windows.Forms.Control)this.panelControl1).Location = new System.Drawing.Point(0, 110);
-            ((System.Windows.Forms.Control)this.panelControl1).Name = "panelControl1";
-            ((System.Windows.Forms.Control)this.panelControl1).Size = new System.Drawing.Size(1098, 536);
-            ((System.Windows.Forms.Control)this.panelControl1).TabIndex = 3;
+            panelControl1.Controls.Add(pivotGridControl1);
+            panelControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            panelControl1.Location = new System.Drawing.Point(0, 110);
+            panelControl1.Name = "panelControl1";
+            panelControl1.Size = new System.Drawing.Size(1098, 536);
+            panelControl1.TabIndex = 3;
             // 
             // VolumeReportForm5
             // 
@@ -568,27 +568,27 @@ namespace App.Billing
             this.Appearance.Options.UseForeColor = true;
             this.Appearance.Options.UseTextOptions = true;
             this.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-            ((System.Windows.Forms.ContainerControl)this).AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            ((System.Windows.Forms.Form)this).ClientSize = new System.Drawing.Size(1098, 646);
-            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)this.panelControl1);
-            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)this.panelControl2);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(1098, 646);
+            this.Controls.Add(panelControl1);
+            this.Controls.Add(panelControl2);
             this.IconOptions.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.IconOptions.Icon")));
             this.IconOptions.ShowIcon = false;
-            ((System.Windows.Forms.Control)this).Name = "RemarkCodeVolumeForm";
+            this.Name = "RemarkCodeVolumeForm";
             this.Text = "Volumen por Comentario";
-            ((System.Windows.Forms.Control)this).Controls.SetChildIndex((System.Windows.Forms.Control)this.HeaderPanel, 0);
-            ((System.Windows.Forms.Control)this).Controls.SetChildIndex((System.Windows.Forms.Control)this.panelControl2, 0);
-            ((System.Windows.Forms.Control)this).Controls.SetChildIndex((System.Windows.Forms.Control)this.panelControl1, 0);
+            this.Controls.SetChildIndex(HeaderPanel, 0);
+            this.Controls.SetChildIndex(panelControl2, 0);
+            this.Controls.SetChildIndex(panelControl1, 0);
             ((System.ComponentModel.ISupportInitialize)(this.RequiredErrorProvider)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.RecommendedErrorProvider)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pivotGridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.linqServerModeSourceBills)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl2)).EndInit();
-            ((System.Windows.Forms.Control)this.panelControl2).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.panelControl2).PerformLayout();
+            panelControl2.ResumeLayout(false);
+            panelControl2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).EndInit();
-            ((System.Windows.Forms.Control)this.panelControl1).ResumeLayout(false);
+            panelControl1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -665,7 +665,7 @@ namespace App.Billing
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
-                ((IDisposable)this._volumeReportServices).Dispose();
+                _volumeReportServices.Dispose();
             }
 
             base.Dispose(disposing);

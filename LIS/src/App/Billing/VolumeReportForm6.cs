@@ -525,7 +525,7 @@ namespace App.Billing
             // 
             // SeparatorLabel
             // 
-            this.SeparatorLabel.Appearance.Font = new Font(ResourceStrings.GetString2(89793), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.SeparatorLabel.Appearance.Font = new Font(ResourceStrings.GetString2(89793), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.SeparatorLabel.Appearance.Options.UseFont = true;
             this.SeparatorLabel.Location = new Point(300, 31);
             this.SeparatorLabel.Name = ResourceStrings.GetString2(160634);

@@ -99,7 +99,7 @@ namespace App.Billing
                 .BindControl((e) => e.Code, ctrlCode_TextEdit, "", false, "", false, false)
                 .BindValue((e) => e.Code, ctrlCode_TextEdit, (c) => c.Text)
                 .BindValue((e) => e.Name, ctrlName_TextEdit, (c) => c.Text)
-                .BindValue((e) => (int?)e.WebSupplyCategoryId, ctrlWebSupplyCategory_DinamicSearchControl, (c) => c.SelectedId)
+                .BindValue((e) => e.WebSupplyCategoryId, ctrlWebSupplyCategory_DinamicSearchControl, (c) => c.SelectedId)
                 .OnQueryBuilt((grid) => grid
                     .BindRows(supplies, projection, GridDataSourceType.FeedBack)
                     .WithMultiSelect(true)

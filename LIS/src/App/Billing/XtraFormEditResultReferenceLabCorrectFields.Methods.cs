@@ -111,7 +111,7 @@ namespace App.Billing
             var filter = new LabelGroupFilter();
             filter.testIdList = testIds;
 
-            IEnumerable<LabelTestGroup> matchingGroups = ((IEnumerable<LabelTestGroup>)labelTestGroups)
+            IEnumerable<LabelTestGroup> matchingGroups = labelTestGroups
                 .Where<LabelTestGroup>(filter.HasSpecimenTypeForTests);
 
             var result = matchingGroups
@@ -129,7 +129,7 @@ namespace App.Billing
 
             // Distinct runs on the groups before mapping, so two groups that produce equal labels
             // can both appear.
-            var result = ((IEnumerable<LabelTestGroup>)labelTestGroups)
+            var result = labelTestGroups
                 .Where<LabelTestGroup>(filter.HasIncludedTests)
                 .Distinct()
                 .Select<LabelTestGroup, LabelDTO>(filter.ToLabelDto)

@@ -121,7 +121,7 @@ namespace App.Billing
             var cities = await Task.Run(() => stateId is not null ? _cityService.GetCitiesByStateId(stateId.Value) : _cityService.GetAll());
 
             _cmbCity.SetFormType(typeof(CityStateForm)).BindFeedback<CityDTO>(lookup => lookup
-                .WithQuery(cities, (Expression<Func<CityDTO, bool>>)null, "Id")
+                .WithQuery(cities, null, "Id")
                 .WithDisplayMember(ExpressionHelper.GetExpressionPath<CityDTO, string>(x => x.Name))
                 .WithValueMember(ExpressionHelper.GetExpressionPath<CityDTO, int>(x => x.Id))
                 .AddColumn(x => x.Name, null, null, null, null)

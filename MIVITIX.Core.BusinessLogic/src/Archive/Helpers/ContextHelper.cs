@@ -17,12 +17,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static EntityState GetState<T>(this IUnitOfWork self, T entity) where T : LISEntity
         {
-            return ((DbContext)(self as EfUnitOfWork)).Entry<T>(entity).State;
+            return (self as EfUnitOfWork).Entry<T>(entity).State;
         }
 
         public static void SetState<T>(this IUnitOfWork self, T entity, EntityState state) where T : LISEntity
         {
-            ((DbContext)(self as EfUnitOfWork)).Entry<T>(entity).State = state;
+            (self as EfUnitOfWork).Entry<T>(entity).State = state;
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             EfUnitOfWork dbContext = (self as EfUnitOfWork);
 
-            if (((DbContext)dbContext).Entry(entity).State == EntityState.Detached)
+            if (dbContext.Entry(entity).State == EntityState.Detached)
             {
                 // A positive Id counts as an existing row, so it is attached as unchanged; zero or
                 // less counts as new and is added.
@@ -56,7 +56,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 }
             }
 
-            return ((DbContext)dbContext).Entry(entity)
+            return dbContext.Entry(entity)
                             .CurrentValues
                             .Clone();
         }
@@ -69,12 +69,12 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         {
             EfUnitOfWork dbContext = (self as EfUnitOfWork);
 
-            if (((DbContext)dbContext).Entry(entity).State == EntityState.Detached)
+            if (dbContext.Entry(entity).State == EntityState.Detached)
             {
-                ((DbContext)dbContext).Entry(entity).State = EntityState.Added;
+                dbContext.Entry(entity).State = EntityState.Added;
             }
 
-            ((DbContext)dbContext).Entry(entity)
+            dbContext.Entry(entity)
                      .CurrentValues
                      .SetValues(value);
         }

@@ -14,7 +14,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
         /// </summary>
         public static List<int> GetPatientBillIds(this InvoicePerDiem invoicePerDiem, List<int> patientPerDiemIds = null)
         {
-            var patientPerDiems = patientPerDiemIds != null ? invoicePerDiem.PatientPerDiems.Where(t => patientPerDiemIds.Contains(t.Id)).ToList() : (ICollection<PatientPerDiem>)invoicePerDiem.PatientPerDiems;
+            var patientPerDiems = patientPerDiemIds != null ? invoicePerDiem.PatientPerDiems.Where(t => patientPerDiemIds.Contains(t.Id)).ToList() : invoicePerDiem.PatientPerDiems;
             var patientBillIds = new List<int>();
 
             foreach (var patientPerDiem in patientPerDiems)

@@ -39,7 +39,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             var e = (ILockable)entity;
             // Releasing clears the time to null instead of backdating it, which IsLocked treats as
             // unlocked.
-            e.LockTime = forward ? (DateTime?)context.GetServerTime() : null;
+            e.LockTime = forward ? context.GetServerTime() : null;
         }
 
         public static bool IsLocked<T>(this T entity, IUnitOfWork context) 

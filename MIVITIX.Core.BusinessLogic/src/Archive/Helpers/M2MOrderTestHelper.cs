@@ -165,7 +165,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                     decimal parsedValue;
                     // Empty or non-decimal values give no flag. Parsing uses the current culture,
                     // and the range is chosen by the patient's gender and age at the present time.
-                    var flagNumeric = string.IsNullOrEmpty(resultValue) || !decimal.TryParse(resultValue, out parsedValue) ? (ResultFlagNumeric?) null
+                    var flagNumeric = string.IsNullOrEmpty(resultValue) || !decimal.TryParse(resultValue, out parsedValue) ? null
                         : ClinicalRangeRepository.GetFlagFromResult(clinicalRangeRepository, test.Order.PatientGender, test.Order.Patient.Age(), test.TestId,
                             test.Test.ResultType, DateTime.Now, parsedValue, symbol);
 
@@ -177,7 +177,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                 case ResultType.Alpha:
                     var clinicalRangeAlphaRepository = context.GetRepository<ClinicalRangeAlpha>();
                     // Alpha results are matched by their text, without gender or age.
-                    var flagAlpha = string.IsNullOrEmpty(resultValue) ? (ResultFlagAlpha?)null
+                    var flagAlpha = string.IsNullOrEmpty(resultValue) ? null
                         : ClinicalRangeRepository.GetFlagFromResult(clinicalRangeAlphaRepository, test.TestId, DateTime.Now, resultValue);
 
                     if (flagAlpha == null)

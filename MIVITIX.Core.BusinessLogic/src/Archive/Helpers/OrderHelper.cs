@@ -1213,7 +1213,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
                         ReflexParentId = test.Id,
                         ReflexDepth = test.ReflexDepth == null ? 1 : test.ReflexDepth+1,
                         Test = tr,
-                        PhysicianId = !order.Physicians.Any() ? (int?)null : order.Physicians.First().Id
+                        PhysicianId = !order.Physicians.Any() ? null : order.Physicians.First().Id
                     };
 
                     order.Tests.Add(new_test);

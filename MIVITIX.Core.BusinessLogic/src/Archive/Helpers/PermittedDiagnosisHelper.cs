@@ -27,11 +27,11 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             // A null bill type only matches rules that also have no bill type, not every rule.
             Func<PermittedDiagnosis, bool> billTypeCompare = pd.BillTypeId.HasValue ?
                                                               d => d.BillTypeId == pd.BillTypeId :
-                                                              (Func<PermittedDiagnosis, bool>)(d => d.BillTypeId.HasValue == false);
+                                                              (d => d.BillTypeId.HasValue == false);
 
             Func<PermittedDiagnosis, bool> clientCompare = pd.ClientId.HasValue ?
                                                             d => d.ClientId == pd.ClientId :
-                                                            (Func<PermittedDiagnosis, bool>)(d => d.ClientId.HasValue == false);
+                                                            (d => d.ClientId.HasValue == false);
 
             // These are delegates, not expressions, so every active row is loaded and filtered in
             // memory.

@@ -110,7 +110,7 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers
             {
                 // Abnormal rules ignore MatchValue and only look for a Low or High flag.
                 return !string.IsNullOrEmpty(result.GetFlag()) &&
-                       (result.GetFlag() == ((ResultFlagNumeric)ResultFlagNumeric.Low).ValueToString(true) || result.GetFlag() == ((ResultFlagNumeric)ResultFlagNumeric.High).ValueToString(true));
+                       (result.GetFlag() == ResultFlagNumeric.Low.ValueToString(true) || result.GetFlag() == ResultFlagNumeric.High.ValueToString(true));
             }
 
             // Non-numeric rule types other than Abnormal cannot match comparable results.

@@ -154,10 +154,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Audit
                 .Select(a => new AuditEntryMetricDTO
                 {
                     DateTime = global::System.Data.Entity.DbFunctions.TruncateTime(
-                        global::System.Data.Entity.DbFunctions.AddHours((DateTime) a.DateTime, utcOffsetHours)).Value,
+                        global::System.Data.Entity.DbFunctions.AddHours(a.DateTime, utcOffsetHours)).Value,
                     Amount = 1, UserName = a.UserName, LogType = a.LogType, Type = a.Type,
-                    Month = global::System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Month,
-                    Year = global::System.Data.Entity.DbFunctions.AddHours((DateTime)a.DateTime, utcOffsetHours).Value.Year
+                    Month = global::System.Data.Entity.DbFunctions.AddHours(a.DateTime, utcOffsetHours).Value.Month,
+                    Year = global::System.Data.Entity.DbFunctions.AddHours(a.DateTime, utcOffsetHours).Value.Year
                 });
         }
 

@@ -31,7 +31,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Common
         {
             // The cast reaches the generic GetAll(false) on the base data-access interface, which
             // is not reachable through the site-specific interface.
-            return ((IDAO<CollectionSite>)_dao).GetAll(false);
+            return _dao.GetAll(false);
         }
 
         public IQueryable<CollectionSiteOrderRequisitionDTO> GetAllCollectionSiteOrderRequisition()

@@ -52,7 +52,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
 
         public virtual void Dispose()
         {
-            ((IDisposable)this._dao).Dispose();
+            _dao.Dispose();
         }
 
         public virtual bool EditResult(ResultDTO result, string resultValue)
@@ -243,7 +243,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
             {
                 result.Status = orderResults.Where(m => m.ParentId == result.TestId).All(t => t.Status == TestStatus.Released) ? TestStatus.Released : TestStatus.InProgress;
                 result.Reviewed = result.Released = result.Status == TestStatus.Released;
-                result.ReviewedDate = result.ReleasedDate = result.Status == TestStatus.Released ? releaseDate : (DateTime?)null;
+                result.ReviewedDate = result.ReleasedDate = result.Status == TestStatus.Released ? releaseDate : null;
             }
 
             // SingleOrDefault throws if two results in the order share the parent's TestId, so one
@@ -256,7 +256,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
         {
             // The DAO is cast to its order-test repository interface; the cast fails at runtime if
             // the DAO stops implementing it.
-            return ((IDAO<M2MOrderTest>)this._dao)
+            return _dao
                 .GetAll(true)
                 .Where(x => x.Id == orderTestId)
                 .SelectMany(x => x.Documents.Select(d => d.Id));
@@ -274,7 +274,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
             // results are passed.
             var orderIds = resultIds.Split(1000)
                                     .SelectMany(chunk =>
-                                                    ((IDAO<M2MOrderTest>)this._dao).GetAll(true)
+                                                    _dao.GetAll(true)
                                                         .Where(x => chunk.Contains(x.Id))
                                                         .Select(x => x.OrderId))
                                     .Distinct()
@@ -298,7 +298,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results
             // If no order test has this id, orderId falls back to 0 and is still passed to the
             // order service.
             var orderId =
-                ((IDAO<M2MOrderTest>)this._dao)
+                _dao
                     .GetAll(true)
                     .Where(x => x.Id == id)
                     .Select(x => x.OrderId)

@@ -23,7 +23,7 @@ namespace MIVITIX.Core.DataTransferObjects.Billing.Charges
         public decimal Amount
         {
             // Amount is always price times units, even when units is zero or negative.
-            get { return Price * (decimal)Units; }
+            get { return Price * Units; }
         }
     }
 }

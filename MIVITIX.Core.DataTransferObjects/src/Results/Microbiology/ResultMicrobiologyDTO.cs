@@ -48,7 +48,7 @@ namespace MIVITIX.Core.DataTransferObjects.Results.Microbiology
         /// <summary>
         /// Parsed with the current culture; null when Result is empty or not numeric.
         /// </summary>
-        public decimal? DecimalResult => decimal.TryParse(Result, out var result) ? result : (decimal?)null;
+        public decimal? DecimalResult => decimal.TryParse(Result, out var result) ? result : null;
 
         /// <summary>
         /// SingleOrDefault throws when more than one run is marked IsTheOne, and Runs must not be

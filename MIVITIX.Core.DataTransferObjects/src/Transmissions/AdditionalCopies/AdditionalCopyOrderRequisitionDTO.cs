@@ -23,9 +23,9 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             // With no linked destination the type is guessed from the copy's own Email: empty or
             // null means Fax.
             DestinationType = entity.Destination?.Type ??
-                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
+                              (string.IsNullOrEmpty(entity.Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
             Attention = entity.Attention;
-            Comments = ((AdditionalCopy)entity).Body;
+            Comments = entity.Body;
             Status = entity.Status;
             SelectedTestsId = entity.Tests?.Select(x => x.TestId);
             var separador = ";"; 
@@ -55,9 +55,9 @@ namespace MIVITIX.Core.DataTransferObjects.Transmissions.AdditionalCopies
             DestinationName = entity.Destination?.DestinationName;
             // Same fallback as the requisition constructor: no destination and no Email gives Fax.
             DestinationType = entity.Destination?.Type ??
-                              (string.IsNullOrEmpty(((AdditionalCopy)entity).Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
+                              (string.IsNullOrEmpty(entity.Email) ? Shared.Enums.DestinationType.Fax : Shared.Enums.DestinationType.Email);
             Attention = entity.Attention;
-            Comments = ((AdditionalCopy)entity).Body;
+            Comments = entity.Body;
             Status = entity.Status;
             SelectedTestsId = entity.Tests?.Select(x => x.TestId);
             var separador = ";";

@@ -68,7 +68,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
             // is a payment held for NoPayment and the invoice is not already in PendingReview. The
             // list is materialized here, so the query runs once, when this method is called.
             return invoices.GroupJoin(
-                       transactions, i => (int?)i.Id, t => t.ParentTransactionId, (invoice, transactions) => new
+                       transactions, i => i.Id, t => t.ParentTransactionId, (invoice, transactions) => new
                        {
                            Invoice = invoice,
                            Transactions = transactions.DefaultIfEmpty()

@@ -240,7 +240,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
 
                     //insurance Covered
                     if (totalInsuranceCoveredAmount > decimal.Zero &&
-                        transaction.Amount > (decimal) invoivePatientCoveredAmount)
+                        transaction.Amount > invoivePatientCoveredAmount)
                     {
                         if (transaction.Amount - invoivePatientCoveredAmount - totalInsuranceCoveredAmount >= decimal.Zero)
                         {

@@ -264,7 +264,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Invoices
                 charge.Parent = invoice;
                 // A charge with status Removed keeps its row but counts 0 toward the total;
                 // otherwise amount is price times units, e.g. 12.50 at 3 units gives 37.50.
-                charge.Amount = charge.ChargeStatus != BillingChargeStatus.Removed ? charge.Price * charge.NumberOfUnits : (decimal)0;
+                charge.Amount = charge.ChargeStatus != BillingChargeStatus.Removed ? charge.Price * charge.NumberOfUnits : 0;
 
                 // Modifier codes are joined with commas in slot order 1 to 4, skipping empty
                 // slots; with only slot 1 "A" and slot 3 "B" the result is "A,B". If slot 1 is

@@ -83,12 +83,12 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
                 ClientId = x.TransactionClientId,
                 Client = x.TransactionClient != null ? x.TransactionClient.Name : string.Empty,
 
-                PatientId = x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (int?)(x as BillingInvoice).Orders.FirstOrDefault().PatientId : null,
+                PatientId = x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (x as BillingInvoice).Orders.FirstOrDefault().PatientId : null,
                 PatientFirstName = x is BillingInvoiceClient
                     ? Resources.EmptyInvoiceFieldText
                     : (x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (x as BillingInvoice).Orders.FirstOrDefault().PatientFirstName : x.TransactionPatient != null ? x.TransactionPatient.FirstName : string.Empty),
                 PatientLastName = x is BillingInvoiceClient ? Resources.EmptyInvoiceFieldText : (x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (x as BillingInvoice).Orders.FirstOrDefault().PatientLastName : x.TransactionPatient != null ? x.TransactionPatient.LastName : string.Empty),
-                PatientBirthDate = x is BillingInvoiceClient ? (DateTime?)null : (x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (x as BillingInvoice).Orders.FirstOrDefault().Patient.BirthDate : x.TransactionPatient != null ? x.TransactionPatient.BirthDate : (DateTime?)null),
+                PatientBirthDate = x is BillingInvoiceClient ? null : (x is BillingInvoiceInsurance || x is BillingInvoicePatient ? (x as BillingInvoice).Orders.FirstOrDefault().Patient.BirthDate : x.TransactionPatient != null ? x.TransactionPatient.BirthDate : null),
 
                 Order =
                     x is BillingInvoiceInsurance || x is BillingInvoicePatient || x is BillingInvoiceClient ? (x as BillingInvoice).Orders.FirstOrDefault().CodeValue :
@@ -96,13 +96,13 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
                     (x.ParentTransaction is BillingPayment && x.ParentTransaction.TransactionType == BillingTransactionType.Payment && x.ParentTransaction.ParentTransaction != null && (x.ParentTransaction.ParentTransaction is BillingInvoiceInsurance || x.ParentTransaction.ParentTransaction is BillingInvoicePatient) ? (x.ParentTransaction.ParentTransaction as BillingInvoice).Orders.FirstOrDefault().CodeValue :
                     Resources.EmptyPaymentFieldText)),
 
-                InvoiceStatus = x is BillingInvoice ? (x as BillingInvoice).Status : (BillingInvoiceStatus?)null,
-                InvoiceSendingStatus = x is BillingInvoice ? (x as BillingInvoice).SendingStatus : (BillingSendingStatus?)null,
+                InvoiceStatus = x is BillingInvoice ? (x as BillingInvoice).Status : null,
+                InvoiceSendingStatus = x is BillingInvoice ? (x as BillingInvoice).SendingStatus : null,
 
                 PaymentMethod = x is BillingPayment && x.TransactionType == BillingTransactionType.Payment ?
-                                    ((x as BillingPayment).PaymentMethod is BillingPaymentCash ? PaymentMethod.Cash : ((x as BillingPayment).PaymentMethod is BillingPaymentCreditCard ? PaymentMethod.CreditCard : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Personal ? PaymentMethod.PersonalCheck : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Company ? PaymentMethod.CompanyCheck : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Government ? PaymentMethod.GovCheck : PaymentMethod.WireTransfer))))) : (PaymentMethod?)null,
+                                    ((x as BillingPayment).PaymentMethod is BillingPaymentCash ? PaymentMethod.Cash : ((x as BillingPayment).PaymentMethod is BillingPaymentCreditCard ? PaymentMethod.CreditCard : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Personal ? PaymentMethod.PersonalCheck : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Company ? PaymentMethod.CompanyCheck : ((x as BillingPayment).PaymentMethod is BillingPaymentCheck && ((x as BillingPayment).PaymentMethod as BillingPaymentCheck).CheckType == BillingCheckType.Government ? PaymentMethod.GovCheck : PaymentMethod.WireTransfer))))) : null,
 
-                Balance = x is BillingInvoice ? (x as BillingInvoice).Balance : (decimal?)null,
+                Balance = x is BillingInvoice ? (x as BillingInvoice).Balance : null,
 
                 PatientResponsability = x is BillingInvoicePatient ? (x as BillingInvoicePatient).PatientResponsability : false,
 

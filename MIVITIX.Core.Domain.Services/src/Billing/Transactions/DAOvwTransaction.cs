@@ -173,7 +173,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
             // element, which satisfies none of the Any conditions, so such invoices are dropped.
             var query =
                 from invoice in invoices
-                join t in transactions on (int?)invoice.Id equals t.ParentTransactionId
+                join t in transactions on invoice.Id equals t.ParentTransactionId
                 into innerTransaction
                 select new
                 {
@@ -183,10 +183,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
 
             // An invoice is kept when at least one child is an ImportModeWizard hold of type
             // Transactions and the invoice is not Paid, NonCollectable or WrittenOffInappropriate.
-            query = query.Where(x => x.Transactions.Any(d => (BillingHoldCriteria)d.HoldCriteria == BillingHoldCriteria.ImportModeWizard && (BillingTransactionType)d.TransactionType == BillingTransactionType.Transactions)
-                        && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.Paid
-                        && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.NonCollectable
-                        && (BillingInvoiceStatus)x.Invoice.Status != BillingInvoiceStatus.WrittenOffInappropriate);
+            query = query.Where(x => x.Transactions.Any(d => d.HoldCriteria == BillingHoldCriteria.ImportModeWizard && d.TransactionType == BillingTransactionType.Transactions)
+                        && x.Invoice.Status != BillingInvoiceStatus.Paid
+                        && x.Invoice.Status != BillingInvoiceStatus.NonCollectable
+                        && x.Invoice.Status != BillingInvoiceStatus.WrittenOffInappropriate);
 
             IQueryable<int> invoiceIds = query.Select(x => x.Invoice.Id);
 
@@ -266,8 +266,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingTransaction>().GetAll(false)
-                .Where(t => (BillingHoldCriteria)t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
-                        && (BillingTransactionType)t.TransactionType == BillingTransactionType.Transactions
+                .Where(t => t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
+                        && t.TransactionType == BillingTransactionType.Transactions
                         && t.ParentTransactionId != null
                         && t.Amount > 0)
                 .Select(t => t.ParentTransactionId);
@@ -283,8 +283,8 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions
         {
             IQueryable<int?> query =
                 _context.GetRepository<BillingTransaction>().GetAll(false)
-                .Where(t => (BillingHoldCriteria)t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
-                        && (BillingTransactionType)t.TransactionType == BillingTransactionType.Transactions
+                .Where(t => t.HoldCriteria != BillingHoldCriteria.ImportModeWizard
+                        && t.TransactionType == BillingTransactionType.Transactions
                         && t.ParentTransactionId != null
                         && t.Amount == 0)
                 .Select(t => t.ParentTransactionId);

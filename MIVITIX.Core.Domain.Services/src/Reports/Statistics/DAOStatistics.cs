@@ -82,7 +82,7 @@ namespace MIVITIX.Core.Domain.Services.Reports.Statistics
                 Results = a.Tests.GroupJoin(
                     results,
                     test => test.ValidRunId,
-                    result => (int?)result.Id,
+                    result => result.Id,
                     (test, result) => new { Test = test, Result = result.DefaultIfEmpty() })
                     .SelectMany(
                     r => r.Result,

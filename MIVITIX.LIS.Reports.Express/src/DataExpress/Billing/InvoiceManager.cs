@@ -32,7 +32,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Billing
                     InvoiceComment = i.InvoiceComment,
                     Orders = new BilledItemsManager(i.BilledEntities).Get(),
                     Transactions = transactionItemManager.Get(i.Id),
-                    Balance = (decimal)MIVITIX.Core.BusinessLogic.Archive.Invoice.InvoiceManager.Balance(i),
+                    Balance = i.Balance(),
                     SecretCode = i.SecretCode,
                     BilledDate = i.Date.ToLocalTime().ToShortDateString(),
                     Status = i.Status,

@@ -32,7 +32,7 @@ namespace MIVITIX.LIS.Reports.Express.DataExpress.Standard
         {
             // Only tests whose result type is Alpha are kept, across all orders.
             var lst = items.SelectMany(c => c.Tests)
-                .Where(c => (ResultType)c.Test.ResultType == ResultType.Alpha)
+                .Where(c => c.Test.ResultType == ResultType.Alpha)
                 .ToList();
             _results = lst.Select(c => new StandardResultViewModel(c, false)).ToList();
         }

@@ -106,18 +106,18 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax
             // marker colours and the legend stay matched only while both use the same keys.
             if (FlagShortName == StringLookup.Get(22761) || FlagShortName == StringLookup.Get(22764))
             {
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.Color = Color.Yellow;
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor = Color.Yellow;
+                e.SeriesDrawOptions.Marker.Color = Color.Yellow;
+                e.SeriesDrawOptions.Marker.BorderColor = Color.Yellow;
             }
             else if (FlagShortName == StringLookup.Get(22769) || FlagShortName == StringLookup.Get(22772))
             {
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.Color = Color.Red;
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor = Color.Red;
+                e.SeriesDrawOptions.Marker.Color = Color.Red;
+                e.SeriesDrawOptions.Marker.BorderColor = Color.Red;
             }
             else
             {
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.Color = Color.Blue;
-                ((LineDrawOptions)e.SeriesDrawOptions).Marker.BorderColor = Color.Blue;
+                e.SeriesDrawOptions.Marker.Color = Color.Blue;
+                e.SeriesDrawOptions.Marker.BorderColor = Color.Blue;
             }
         }
 

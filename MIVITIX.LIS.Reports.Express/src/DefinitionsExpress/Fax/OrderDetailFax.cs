@@ -181,7 +181,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Fax {
                 // PrintOnPageEventArgs.PageIndex gave when the page was recorded.
                 while (_pageEnumerator.MoveNext())
                 {
-                    Page _page = (Page)_pageEnumerator.Current;
+                    Page _page = _pageEnumerator.Current;
                     if (watermarkValues.ContainsKey(_page.Index))
                     {
                       var _Current = watermarkValues[_page.Index];

@@ -194,7 +194,7 @@ namespace MIVITIX.LIS.Reports.Express.DefinitionsExpress.Microbiology
             // 
             // TestNameTitleTable
             // 
-            this.TestNameTitleTable.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(189)))), ((int)(((byte)(217)))), ((int)(((byte)(247)))));
+            this.TestNameTitleTable.BackColor = System.Drawing.Color.FromArgb(((byte)(189)), ((byte)(217)), ((byte)(247)));
             this.TestNameTitleTable.Font = new DevExpress.Drawing.DXFont("Segoe UI", 8.5F, DevExpress.Drawing.DXFontStyle.Bold);
             this.TestNameTitleTable.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
             this.TestNameTitleTable.Name = "TestNameTitleTable";

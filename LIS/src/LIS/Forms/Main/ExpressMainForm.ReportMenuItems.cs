@@ -240,7 +240,7 @@ namespace LIS.Forms.Main
             // caption. It sits before CloseSplash, so the new caption is already in place when the
             // window first appears.
             OrderResultGridConfigurator x = new OrderResultGridConfigurator(OrderResultGridConfigurator.LoadState.Active, TestType.Microbiology, true, default(int?));
-            ((Control)x).Text = ResourceStrings.GetString2(110665);
+            x.Text = ResourceStrings.GetString2(110665);
             SplashHelper.CloseSplash(true);
             WinFormsHelpers.ShowModeless(x, this, true, true);
         }

@@ -65,13 +65,13 @@ namespace MIVITIX.Core.BusinessLogic.Archive.Helpers.AuxiliarEntities
         {
             get
             {
-                return this._invoiceOrders != null && this._invoiceOrders.Count != 0 && this._invoiceOrders.Any<InvoiceOrder>((Func<InvoiceOrder, bool>)(t => new InvoiceOrderBusinessObject(t).AmountPaid > Decimal.Zero));
+                return this._invoiceOrders != null && this._invoiceOrders.Count != 0 && this._invoiceOrders.Any<InvoiceOrder>(t => new InvoiceOrderBusinessObject(t).AmountPaid > Decimal.Zero);
             }
         }
 
         /// <summary>
         /// Only drops the invoice list; the counts stay as they are.
         /// </summary>
-        public void Dispose() => this._invoiceOrders = (List<InvoiceOrder>)null;
+        public void Dispose() => this._invoiceOrders = null;
     }
 }

@@ -91,7 +91,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                             AdditionalFeeId = fee.Id,
                             OrderId = order.Id,
                             Status = Shared.Enums.MasterFiles.BillingChargeStatus.Original,
-                            OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : (int?)null,
+                            OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : null,
                             CptCodeId = cptCode.BillingCptCodeId,
                             Price = cptCode.Price,
                             Units = cptCode.Quantity,
@@ -107,7 +107,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                         AdditionalFeeId = fee.Id,
                         OrderId = order.Id,
                         Status = Shared.Enums.MasterFiles.BillingChargeStatus.Original,
-                        OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : (int?)null
+                        OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : null
                     });
                 }
                 // Each charge is priced before it is yielded, so callers never see a charge whose

@@ -68,7 +68,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                         BillingRuleId = billingRule.Id,
                         CptCodeId = cptCode.CptCodeId,
                         Status = BillingChargeStatus.Original,
-                        OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : (int?)null,
+                        OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : null,
                         Price = cptCode.Price,
                         Units = cptCode.Quantity
                     });

@@ -337,10 +337,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 charge.DiagnosisForInsuranceCharge = new ChargeInsuranceDiagnosisDTO
                 {
                     PermittedDiagnosisRuleId = rule.Id,
-                    PermittedDiagnosis1Id = diagnosisBillingCodes.Count <= 0 ? (int?)null : diagnosisBillingCodes.ElementAt(0).BillingDiagnosisId,
-                    PermittedDiagnosis2Id = diagnosisBillingCodes.Count <= 1 ? (int?)null : diagnosisBillingCodes.ElementAt(1).BillingDiagnosisId,
-                    PermittedDiagnosis3Id = diagnosisBillingCodes.Count <= 2 ? (int?)null : diagnosisBillingCodes.ElementAt(2).BillingDiagnosisId,
-                    PermittedDiagnosis4Id = diagnosisBillingCodes.Count <= 3 ? (int?)null : diagnosisBillingCodes.ElementAt(3).BillingDiagnosisId
+                    PermittedDiagnosis1Id = diagnosisBillingCodes.Count <= 0 ? null : diagnosisBillingCodes.ElementAt(0).BillingDiagnosisId,
+                    PermittedDiagnosis2Id = diagnosisBillingCodes.Count <= 1 ? null : diagnosisBillingCodes.ElementAt(1).BillingDiagnosisId,
+                    PermittedDiagnosis3Id = diagnosisBillingCodes.Count <= 2 ? null : diagnosisBillingCodes.ElementAt(2).BillingDiagnosisId,
+                    PermittedDiagnosis4Id = diagnosisBillingCodes.Count <= 3 ? null : diagnosisBillingCodes.ElementAt(3).BillingDiagnosisId
                 };
             }
             else charge.DiagnosisForInsuranceCharge = null;
@@ -363,10 +363,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                 // modifiers fill slots 1 to 3 and leave slot 4 null.
                 charge.ModifierForInsuranceCharge = new ChargeInsuranceModifierDTO
                 {
-                    Modifier1Id = rule.Modifiers.Count() <= 0 ? (int?)null : rule.Modifiers.ElementAt(0),
-                    Modifier2Id = rule.Modifiers.Count() <= 1 ? (int?)null : rule.Modifiers.ElementAt(1),
-                    Modifier3Id = rule.Modifiers.Count() <= 2 ? (int?)null : rule.Modifiers.ElementAt(2),
-                    Modifier4Id = rule.Modifiers.Count() <= 3 ? (int?)null : rule.Modifiers.ElementAt(3)
+                    Modifier1Id = rule.Modifiers.Count() <= 0 ? null : rule.Modifiers.ElementAt(0),
+                    Modifier2Id = rule.Modifiers.Count() <= 1 ? null : rule.Modifiers.ElementAt(1),
+                    Modifier3Id = rule.Modifiers.Count() <= 2 ? null : rule.Modifiers.ElementAt(2),
+                    Modifier4Id = rule.Modifiers.Count() <= 3 ? null : rule.Modifiers.ElementAt(3)
                 };
             }
             else charge.ModifierForInsuranceCharge = null;

@@ -79,7 +79,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Charges
                         TravelFeeId = fee.TravelFeeId,
                         OrderId = order.Id,
                         Status = BillingChargeStatus.onHold,
-                        OrderingPhysicianId = order.Physicians.Count == 1 ? (int?)order.Physicians.First() : null,
+                        OrderingPhysicianId = order.Physicians.Count == 1 ? order.Physicians.First() : null,
                         CptCodeId = fee.CptCode?.Id,
                         Price = fee.CptCode?.Price ?? decimal.Zero,
                         Units = fee.BillingUnits,

@@ -146,7 +146,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.OrderEntry
         public void CancelExportedOrders(List<int> orderIds)
         {
             _chargeService.CancelExportedCharges(orderIds);
-            UpdateBillingStatus((IEnumerable<int>)orderIds);
+            UpdateBillingStatus(orderIds);
         }
 
         #endregion

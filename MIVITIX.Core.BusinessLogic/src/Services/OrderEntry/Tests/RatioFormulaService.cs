@@ -77,7 +77,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.ALBUMIN_GLOBULIN,
                     MathFormula = $"{albumin} ÷ {globulin}",
                     FormulaTestsNames = new List<string> { albumin, globulin },
-                    BasicEvaluateFunc = results => results[globulin] != 0 ? results[albumin] / results[globulin] : (decimal?)null
+                    BasicEvaluateFunc = results => results[globulin] != 0 ? results[albumin] / results[globulin] : null
                 }
             },
             {
@@ -95,7 +95,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.BUN_CREAT,
                     MathFormula = $"{bun} ÷ {creatinineSerum}",
                     FormulaTestsNames = new List<string> { bun, creatinineSerum },
-                    BasicEvaluateFunc = results => results[creatinineSerum] != 0 ? results[bun] / results[creatinineSerum] : (decimal?)null
+                    BasicEvaluateFunc = results => results[creatinineSerum] != 0 ? results[bun] / results[creatinineSerum] : null
                 }
             },
             {
@@ -104,7 +104,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.CREATUR_CREATSERUM,
                     MathFormula = $"{creatinineUrine} x {totalUrineVolume} ÷ ({creatinineSerum} x 1440)",
                     FormulaTestsNames = new List<string> { creatinineUrine, totalUrineVolume, creatinineSerum },
-                    BasicEvaluateFunc = results => results[creatinineSerum] != 0 ? (results[creatinineUrine] * results[totalUrineVolume]) / (results[creatinineSerum] * 1440) : (decimal?)null
+                    BasicEvaluateFunc = results => results[creatinineSerum] != 0 ? (results[creatinineUrine] * results[totalUrineVolume]) / (results[creatinineSerum] * 1440) : null
                 }
             },
             {
@@ -121,7 +121,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // cannot raise 0 to a negative power. Example: creatinine 1, age 1, not
                         // female gives 186 x 1 x 1 = 186.
                         return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 0 && int.TryParse(orderFields[PatientAge], out var age) ?
-                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
+                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : null;
                     }
                 }
             },
@@ -137,7 +137,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // factor. Example: creatinine 1, age 1, not female gives 186 x 1.212 =
                         // 225.432.
                         return results[creatinineSerum] != 0 && !string.IsNullOrEmpty(orderFields[PatientGender]) && orderFields[PatientGender].Trim().Length > 0 && int.TryParse(orderFields[PatientAge], out var age) ?
-                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : (decimal?)null;
+                            (decimal)(186 * global::System.Math.Pow((double)results[creatinineSerum], -1.154) * global::System.Math.Pow(global::System.Math.Max(age, 1), -0.203) * 1.212 * (EnumHelper.StringToValue<Gender>(orderFields[PatientGender]) == Gender.F ? 0.742 : 1)) : null;
                     }
                 }
             },
@@ -156,7 +156,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.RISK_RATIO,
                     MathFormula = $"{cholesterol} ÷ {hdl}",
                     FormulaTestsNames = new List<string> { cholesterol, hdl },
-                    BasicEvaluateFunc = results => results[hdl] != 0 ? results[cholesterol] / results[hdl] : (decimal?)null
+                    BasicEvaluateFunc = results => results[hdl] != 0 ? results[cholesterol] / results[hdl] : null
                 }
             },
             {
@@ -185,7 +185,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     FormulaTestsNames = new List<string> { microalbumin, creatinine },
                     BasicEvaluateFunc = results =>
                     {
-                        return results[creatinine] != 0 ? (results[microalbumin] * MicroAlbuminFactor) / results[creatinine] : (decimal?)null;
+                        return results[creatinine] != 0 ? (results[microalbumin] * MicroAlbuminFactor) / results[creatinine] : null;
                     }
                 }
             },
@@ -195,7 +195,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.ACR_RANDOM_URINE,
                     MathFormula = $"{microalbumin} x 100 ÷ {creatinine}",
                     FormulaTestsNames = new List<string> { microalbumin, creatinine },
-                    BasicEvaluateFunc = results => results[creatinine] != 0 ? (results[microalbumin] * 100) / results[creatinine] : (decimal?)null
+                    BasicEvaluateFunc = results => results[creatinine] != 0 ? (results[microalbumin] * 100) / results[creatinine] : null
                 }
             },
             {
@@ -222,7 +222,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                     RatioFormula = RatioFormula.TSATP,
                     MathFormula = $"({totalIron} x 100) ÷ {tibc}",
                     FormulaTestsNames = new List<string> { totalIron, tibc },
-                    BasicEvaluateFunc = results => results[tibc] != 0 ? (results[totalIron] * 100) / results[tibc] : (decimal?)null
+                    BasicEvaluateFunc = results => results[tibc] != 0 ? (results[totalIron] * 100) / results[tibc] : null
                 }
             },
             {
@@ -245,7 +245,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
                         // The ratio is turned positive and then floored, so the sign and any
                         // fraction are dropped. Example: damp 7 and lamp 3 give 233.33, which is
                         // stored as 233; damp -7 gives 233 as well.
-                        return results[lampResult] != 0 ? decimal.Floor(global::System.Math.Abs((results[dampResult] * 100) / results[lampResult])) : (decimal?)null;
+                        return results[lampResult] != 0 ? decimal.Floor(global::System.Math.Abs((results[dampResult] * 100) / results[lampResult])) : null;
                     }
                 }
             },

@@ -42,7 +42,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
             var xDao = _dao.GetByFilter(m =>
                     m.Cancelled == false
                     && m.StandingOrderOwnerId == standingOrderId && m.TestId == testId
-                    && (RequisitionStatus)m.Requisition.Status == RequisitionStatus.Pending
+                    && m.Requisition.Status == RequisitionStatus.Pending
                 ).Select(x => x.RequisitionId);
             return xDao;
         }
@@ -57,7 +57,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
             var xDao = _dao.GetByFilter(m =>
                     m.Cancelled == false
                     && m.StandingOrderOwnerId != null && ids.Contains(m.StandingOrderOwnerId.Value)
-                    && (RequisitionStatus)m.Requisition.Status == RequisitionStatus.Pending
+                    && m.Requisition.Status == RequisitionStatus.Pending
                 ).Select(x => x.RequisitionId).Distinct();
             return xDao;
         }

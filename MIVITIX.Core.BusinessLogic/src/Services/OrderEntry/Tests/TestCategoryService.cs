@@ -40,7 +40,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.OrderEntry.Tests
 	    {
             // Returns an unexecuted query, so it must be enumerated before this service is
             // disposed.
-            return ((IDAO<TestCategory>)_dao).GetAll(false);
+            return _dao.GetAll(false);
         }
 	}
 }

@@ -198,7 +198,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Reports.Billing
 
                     NumberOfUnits = d.Charge.Units,
                     Price = d.Charge.Price,
-                    Billed = d.Charge.Price * (decimal)d.Charge.Units,
+                    Billed = d.Charge.Price * d.Charge.Units,
 
                     Position = d.Position,
                     POS = d.Charge.POS,

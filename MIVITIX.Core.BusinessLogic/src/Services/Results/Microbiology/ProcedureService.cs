@@ -25,7 +25,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
 
         public void Dispose()
         {
-            ((IDisposable)_dao).Dispose();
+            _dao.Dispose();
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Microbiology
             var result = _context.GetRepository<MIVITIX.Core.Domain.Data.Entities.Results.Microbiology.Procedures.Procedure>().GetAll(true);
             // ProjectTo builds the DTO select into the query itself, so only mapped columns are
             // read and execution is deferred until enumeration.
-            return ((IQueryable)result).ProjectTo<ProcedureDTO>(DataAccessMapper.Instance.ConfigurationProvider);
+            return result.ProjectTo<ProcedureDTO>(DataAccessMapper.Instance.ConfigurationProvider);
         }
     }
 }

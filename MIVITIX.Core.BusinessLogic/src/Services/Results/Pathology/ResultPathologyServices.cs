@@ -122,9 +122,9 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Pathology
                 {
                     bool isMarkedForRerun = result.MarkedForRerun;
                     result.Released = !isMarkedForRerun;
-                    result.ReleasedDate = !isMarkedForRerun ? utcServerTime : (DateTime?)null;
+                    result.ReleasedDate = !isMarkedForRerun ? utcServerTime : null;
                     result.PreliminaryReleased = isMarkedForRerun;
-                    result.PreliminaryReleasedDate = isMarkedForRerun ? utcServerTime : (DateTime?)null;
+                    result.PreliminaryReleasedDate = isMarkedForRerun ? utcServerTime : null;
                     result.Reviewed = true;
                     result.ReferenceLabResultStatus = Shared.Enums.ReferenceLab.ReferenceLabStatus.NA;
                     result.ResultsSentFromReferenceLabDate = null;

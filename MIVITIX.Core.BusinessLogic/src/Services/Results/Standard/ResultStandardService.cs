@@ -888,7 +888,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Results.Standard
 
             string criticalSign = clinicalRange.CriticalSign;
             int? critical = string.IsNullOrEmpty(clinicalRange.Critical)
-                ? (int?)null
+                ? null
                 : int.Parse(clinicalRange.Critical.Split(':')[1]);
 
             ResultFlagNumeric flag = ResultFlagNumeric.Undefined;

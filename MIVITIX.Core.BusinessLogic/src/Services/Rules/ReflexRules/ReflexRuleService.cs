@@ -671,7 +671,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.ReflexRules
                             ReflexParentId = referResult.Id,
                             ReflexDepth = (referResult.ReflexDepth ?? 0) + 1,
                             TestId = testId,
-                            PhysicianId = order.Physicians.Any() ? order.Physicians.First() : (int?)null
+                            PhysicianId = order.Physicians.Any() ? order.Physicians.First() : null
                         });
                     }
                     else
@@ -689,7 +689,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Rules.ReflexRules
                             ReflexDepth = (referResult.ReflexDepth ?? 0) + 1,
                             TestId = testId,
                             ParentTestId = parentTest?.OwnerId,
-                            PhysicianId = order.Physicians.Any() ? order.Physicians.First() : (int?)null
+                            PhysicianId = order.Physicians.Any() ? order.Physicians.First() : null
                         });
                     }
                 }

@@ -186,7 +186,7 @@ namespace MIVITIX.Core.DataTransferObjects.Rules.Calls.Results
                 case ResultType.Scale:
                 case ResultType.Alpha_Clinical_Lab:
                     var scale = ResultScale >= 0 ? ResultScale : 9;
-                    return DecimalResult == null ? (decimal?)null : Math.Round(DecimalResult.Value, scale);
+                    return DecimalResult == null ? null : Math.Round(DecimalResult.Value, scale);
             }
             return null;
         }

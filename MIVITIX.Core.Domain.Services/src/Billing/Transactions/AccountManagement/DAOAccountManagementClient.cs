@@ -27,7 +27,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.AccountManagement
         {
             return GetAll(false)
                 .Where(x => x.TransactionClientId == client.Id &&
-                        (int)x.TransactionType != (int)BillingTransactionType.Invoice)
+                        x.TransactionType != (int)BillingTransactionType.Invoice)
                         .Select(x => new AccountManagementClientTransactionsDTO
                         {
                             Id = x.Id,

@@ -40,7 +40,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 NumberOfUnits = d.Charge.Units,
                 ChargeStatus = d.Charge.Status,
                 Position = d.Position,
-                Billed = d.Charge.Price * (decimal)d.Charge.Units,
+                Billed = d.Charge.Price * d.Charge.Units,
 
                 Payments = d.paymentCharges
                     .Where(p => (int)p.BillingPayment.TransactionType == (int)BillingTransactionType.InsurancePayment

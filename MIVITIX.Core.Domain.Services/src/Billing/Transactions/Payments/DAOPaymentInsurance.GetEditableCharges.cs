@@ -42,7 +42,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
 
                         //charge data
                         Id = d.ChargeId,
-                        CptCodeId = (int?)d.Charge.CptCode.Id,
+                        CptCodeId = d.Charge.CptCode.Id,
                         CptCode = d.Charge.CptCode.Code,
                         Price = d.Charge.Price,
                         NumberOfUnits = d.Charge.Units,

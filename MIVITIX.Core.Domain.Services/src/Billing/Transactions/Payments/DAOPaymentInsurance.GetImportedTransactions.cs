@@ -94,10 +94,10 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                             CptCodeId = d.Charge.CptCode.Id,
                             CptCode = d.Charge.CptCode.Code,
                             Price = d.Charge.Price,
-                            NumberOfUnits = (int)d.Charge.Units,
+                            NumberOfUnits = d.Charge.Units,
                             ChargeStatus = d.Charge.Status,
                             Position = d.Position,
-                            Billed = d.Charge.Price * (int)d.Charge.Units,
+                            Billed = d.Charge.Price * d.Charge.Units,
                             PaymentCharges = d.paymentCharges.Select(pc => new
                             {
                                 Id = pc.Id,

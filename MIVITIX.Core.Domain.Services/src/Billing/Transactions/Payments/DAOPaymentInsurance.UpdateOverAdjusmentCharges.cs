@@ -37,7 +37,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 _context.GetRepository<BillingInvoiceData>()
                     .GetAll()
                     .Where(t => t.InvoiceId == invoiceId)
-                    .Select(t => new { InvoiceDataId = t.Id, TotalAmount = t.Price * (decimal)t.Units })
+                    .Select(t => new { InvoiceDataId = t.Id, TotalAmount = t.Price * t.Units })
                     .ToList();
 
             // Charges missing from the edited list are zeroed, not removed, so their rows stay

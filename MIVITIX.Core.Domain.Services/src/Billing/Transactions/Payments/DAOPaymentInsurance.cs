@@ -68,7 +68,7 @@ namespace MIVITIX.Core.Domain.Services.Billing.Transactions.Payments
                 // The cast to LISDTO selects that type's Id member; with the cast removed, a
                 // different Id on the DTO could bind instead. One charge query runs per row, so an
                 // invoice with several orders has its charges fetched once per order.
-                i.Charges = GetCharges(((LISDTO)i).Id);
+                i.Charges = GetCharges(i.Id);
             }
 
             return insurances;

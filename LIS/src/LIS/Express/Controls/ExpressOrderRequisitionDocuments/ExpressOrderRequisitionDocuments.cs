@@ -438,7 +438,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionDocuments
             // Regex проверка имени файла (на спец. символы)
             Regex rgx = new Regex(@"^(([ a-zA-Z0-9.а-яА-ЯёЁ-])+)(.)([a-zA-Z0-9а-яА-Я-ёЁ]+)$");
 
-            switch (((DevExpress.XtraEditors.ButtonPanel.BaseButton)e.Button).Tag.ToString())
+            switch (e.Button.Tag.ToString())
             {
                 case "btnOK":
                     var tmp = textBox1.Text.Trim();

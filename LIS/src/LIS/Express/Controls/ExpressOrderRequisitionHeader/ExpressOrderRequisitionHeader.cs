@@ -843,7 +843,7 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionHeader
                 ClientCode.LabelText           = ResourceStrings.GetString2(263271) + headerInfo.ClientCode + ResourceStrings.GetString2(105926);
                 LabelClientName.LabelText      = headerInfo.ClientName;
                 // The client rating is converted to decimal for the rating control.
-                LabelRatingClient.Rating       = (decimal)headerInfo.ClientRating;
+                LabelRatingClient.Rating       = headerInfo.ClientRating;
                 LabelPatientCode.LabelText     = ResourceStrings.GetString2(263271) + headerInfo.Code + ResourceStrings.GetString2(105926);
                 LabelPatientFullName.LabelText = headerInfo.FullName;
 

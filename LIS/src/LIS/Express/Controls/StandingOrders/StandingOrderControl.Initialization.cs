@@ -107,8 +107,8 @@ namespace LIS.Express.Controls.StandingOrders
             // The order list is reloaded before the toolbar buttons are disabled.
             await LoadStandingOrdersAsync();
 
-            ((Control)moreOptionsButton).Enabled = false;
-            ((Control)backButton).Enabled = false;
+            moreOptionsButton.Enabled = false;
+            backButton.Enabled = false;
             
             RefreshGridAsync(standingOrderId);
 

@@ -123,7 +123,7 @@ namespace LIS.Express.Core.ExpressGridEditEntity
                 var options = new XlsxExportOptionsEx { UnboundExpressionExportMode = DevExpress.Export.UnboundExpressionExportMode.AsFormula };
                 try
                 {
-                    gridControl.ExportToXlsx(exportPath, (XlsxExportOptions)options);
+                    gridControl.ExportToXlsx(exportPath, options);
                 }
                 catch (IOException ex)
                 {

@@ -77,7 +77,7 @@ namespace LIS.Express.Forms.AOE
             this.chkMultiSelect.Checked = answer.Multiple;
             // With OnPropertyChanged, every edit is written to AnswerText at once instead of on
             // leaving the field.
-            Binding binding1 = this.txtAnswerByText.DataBindings.Add("Text", (object)answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding binding1 = this.txtAnswerByText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
 
             switch (answer.AnswerType)
             {
@@ -118,14 +118,14 @@ namespace LIS.Express.Forms.AOE
                 while (enumerator.MoveNext())
                 {
                     string current = enumerator.Current;
-                    this.cmbApplyTo.Properties.Items.Add((object)new CheckedListBoxItem((object)current));
+                    this.cmbApplyTo.Properties.Items.Add(new CheckedListBoxItem(current));
                 }
             }
 
             // The binding is added after the items exist, so the bound ApplyTo value can match
             // them. SetEditValue then shows it right away.
-            Binding binding3 = this.cmbApplyTo.DataBindings.Add("EditValue", (object)answer, "ApplyTo", true, DataSourceUpdateMode.OnPropertyChanged);
-            this.cmbApplyTo.SetEditValue((object)answer.ApplyTo);
+            Binding binding3 = this.cmbApplyTo.DataBindings.Add("EditValue", answer, "ApplyTo", true, DataSourceUpdateMode.OnPropertyChanged);
+            this.cmbApplyTo.SetEditValue(answer.ApplyTo);
         }
 
         private void cmbAnswerTextByTextAnswers(ReferenceLabQuestion answer)
@@ -133,7 +133,7 @@ namespace LIS.Express.Forms.AOE
             this.txtAnswerText.Enabled = true;
             this.cmbSelectableAnswers.Enabled = false;
             this.chkMultiSelect.Enabled = false;
-            Binding binding2 = this.txtAnswerText.DataBindings.Add("Text", (object)answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            Binding binding2 = this.txtAnswerText.DataBindings.Add("Text", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void cmbAnswerTextBySelectableAnswers(ReferenceLabQuestion answer)
@@ -150,8 +150,8 @@ namespace LIS.Express.Forms.AOE
             this.cmbSelectableAnswers.Properties.SelectAllItemVisible = false;
             this.cmbSelectableAnswers.Properties.Items.AddRange(new CheckedListBoxItem[2]
             {
-                new CheckedListBoxItem((object) "Yes"),
-                new CheckedListBoxItem((object) "No")
+                new CheckedListBoxItem( "Yes"),
+                new CheckedListBoxItem( "No")
             });
             this.cmbSelectableAnswers.Popup += new EventHandler(this.cmbSelectableAnswers_Popup);
 
@@ -166,10 +166,10 @@ namespace LIS.Express.Forms.AOE
                 this.cmbSelectableAnswers.DataBindings.Remove(binding1);
             }
 
-            this.cmbSelectableAnswers.DataBindings.Add("EditValue", (object)answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            this.cmbSelectableAnswers.DataBindings.Add("EditValue", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
             // Pushes the current answer into the editor now instead of waiting for the binding to
             // refresh.
-            this.cmbSelectableAnswers.SetEditValue((object)answer.AnswerText);
+            this.cmbSelectableAnswers.SetEditValue(answer.AnswerText);
         }
 
         /// <summary>
@@ -245,13 +245,13 @@ namespace LIS.Express.Forms.AOE
             // AnswerList is split on ';', with empty entries dropped, each trimmed and duplicates
             // removed. For example "A; B;;A" gives the items "A" and "B". A null list gives no
             // items.
-            using (List<string>.Enumerator enumerator = ((IEnumerable<string>)(answer.AnswerList ?? string.Empty).Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                .Select<string, string>((Func<string, string>)(x => x.Trim())).Distinct<string>().ToList<string>().GetEnumerator())
+            using (List<string>.Enumerator enumerator = (answer.AnswerList ?? string.Empty).Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select<string, string>(x => x.Trim()).Distinct<string>().ToList<string>().GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     string current = enumerator.Current;
-                    this.cmbSelectableAnswers.Properties.Items.Add((object)new CheckedListBoxItem((object)current));
+                    this.cmbSelectableAnswers.Properties.Items.Add(new CheckedListBoxItem(current));
                 }
             }
 
@@ -263,8 +263,8 @@ namespace LIS.Express.Forms.AOE
                 this.cmbSelectableAnswers.DataBindings.Remove(binding1);
             }
 
-            Binding binding2 = this.cmbSelectableAnswers.DataBindings.Add("EditValue", (object)answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
-            this.cmbSelectableAnswers.SetEditValue((object)answer.AnswerText);
+            Binding binding2 = this.cmbSelectableAnswers.DataBindings.Add("EditValue", answer, "AnswerText", true, DataSourceUpdateMode.OnPropertyChanged);
+            this.cmbSelectableAnswers.SetEditValue(answer.AnswerText);
             this.cmbSelectableAnswers.Popup += new EventHandler(this.cmbSelectableAnswers_Popup);
             bool multiple = answer.Multiple;
             if (multiple)
@@ -278,7 +278,7 @@ namespace LIS.Express.Forms.AOE
             if (!string.IsNullOrWhiteSpace(answer.AnswerText) && answer.AnswerText.Contains("<empty>"))
             {
                 string str = answer.AnswerText.Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault<string>() ?? string.Empty;
-                this.cmbSelectableAnswers.SetEditValue((object)str);
+                this.cmbSelectableAnswers.SetEditValue(str);
             }
         }
 
@@ -319,7 +319,7 @@ namespace LIS.Express.Forms.AOE
 
         private void OnAnswerSaved(object sender, EventArgs e)
         {
-            this.AnswerSaved?.Invoke((object)this, EventArgs.Empty);
+            this.AnswerSaved?.Invoke(this, EventArgs.Empty);
         }
 
         private void OnCancel(object sender, EventArgs e)
@@ -370,22 +370,22 @@ namespace LIS.Express.Forms.AOE
             this.pnlAnswerControl.Appearance.BorderColor = Color.Red;
             this.pnlAnswerControl.Appearance.Options.UseBorderColor = true;
             this.pnlAnswerControl.BorderStyle = BorderStyles.NoBorder;
-            this.pnlAnswerControl.Controls.Add((Control)this.lblAnswerBy);
-            this.pnlAnswerControl.Controls.Add((Control)this.lblAnswer);
-            this.pnlAnswerControl.Controls.Add((Control)this.lblApplyTo);
-            this.pnlAnswerControl.Controls.Add((Control)this.lblSelectableAnswers);
-            this.pnlAnswerControl.Controls.Add((Control)this.lblQuestionHeader);
-            this.pnlAnswerControl.Controls.Add((Control)this.lblHl7AnswerHeader);
-            this.pnlAnswerControl.Controls.Add((Control)this.btnSave);
-            this.pnlAnswerControl.Controls.Add((Control)this.txtQuestionCode);
-            this.pnlAnswerControl.Controls.Add((Control)this.btnClear);
-            this.pnlAnswerControl.Controls.Add((Control)this.txtQuestionText);
-            this.pnlAnswerControl.Controls.Add((Control)this.cmbApplyTo);
-            this.pnlAnswerControl.Controls.Add((Control)this.chkRequired);
-            this.pnlAnswerControl.Controls.Add((Control)this.cmbSelectableAnswers);
-            this.pnlAnswerControl.Controls.Add((Control)this.txtAnswerByText);
-            this.pnlAnswerControl.Controls.Add((Control)this.chkMultiSelect);
-            this.pnlAnswerControl.Controls.Add((Control)this.txtAnswerText);
+            this.pnlAnswerControl.Controls.Add(lblAnswerBy);
+            this.pnlAnswerControl.Controls.Add(lblAnswer);
+            this.pnlAnswerControl.Controls.Add(lblApplyTo);
+            this.pnlAnswerControl.Controls.Add(lblSelectableAnswers);
+            this.pnlAnswerControl.Controls.Add(lblQuestionHeader);
+            this.pnlAnswerControl.Controls.Add(lblHl7AnswerHeader);
+            this.pnlAnswerControl.Controls.Add(btnSave);
+            this.pnlAnswerControl.Controls.Add(txtQuestionCode);
+            this.pnlAnswerControl.Controls.Add(btnClear);
+            this.pnlAnswerControl.Controls.Add(txtQuestionText);
+            this.pnlAnswerControl.Controls.Add(cmbApplyTo);
+            this.pnlAnswerControl.Controls.Add(chkRequired);
+            this.pnlAnswerControl.Controls.Add(cmbSelectableAnswers);
+            this.pnlAnswerControl.Controls.Add(txtAnswerByText);
+            this.pnlAnswerControl.Controls.Add(chkMultiSelect);
+            this.pnlAnswerControl.Controls.Add(txtAnswerText);
             this.pnlAnswerControl.Dock = DockStyle.Fill;
             this.pnlAnswerControl.Location = new Point(0, 0);
             this.pnlAnswerControl.Name = "panelControlMain";
@@ -516,7 +516,7 @@ namespace LIS.Express.Forms.AOE
             this.lblAnswerBy.LabelUseMnemonic = false;
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.pnlAnswerControl);
+            this.Controls.Add(pnlAnswerControl);
             this.Name = "AnswerControl";
             this.Size = new Size(191, 505);
             ((ISupportInitialize)this.pnlAnswerControl).EndInit();

@@ -86,10 +86,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                 var diagnosis = new ChargeInsuranceDiagnosis
                 {
                     Id = charge.Id,
-                    PermittedDiagnosis1Id = charge.Diagnosis1.Id == 0 ? (int?)null : charge.Diagnosis1.Id,
-                    PermittedDiagnosis2Id = charge.Diagnosis2.Id == 0 ? (int?)null : charge.Diagnosis2.Id,
-                    PermittedDiagnosis3Id = charge.Diagnosis3.Id == 0 ? (int?)null : charge.Diagnosis3.Id,
-                    PermittedDiagnosis4Id = charge.Diagnosis4.Id == 0 ? (int?)null : charge.Diagnosis4.Id,
+                    PermittedDiagnosis1Id = charge.Diagnosis1.Id == 0 ? null : charge.Diagnosis1.Id,
+                    PermittedDiagnosis2Id = charge.Diagnosis2.Id == 0 ? null : charge.Diagnosis2.Id,
+                    PermittedDiagnosis3Id = charge.Diagnosis3.Id == 0 ? null : charge.Diagnosis3.Id,
+                    PermittedDiagnosis4Id = charge.Diagnosis4.Id == 0 ? null : charge.Diagnosis4.Id,
                 };
 
                 // Inserts are only queued here; nothing reaches the database until BulkCommit.
@@ -105,10 +105,10 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                 var dtoCharge = chargesDictionary.First(t => t.Id == diagnosis.Id);
                 // A diagnosis Id of 0 means no code was chosen and is stored as null rather than
                 // as a reference to row 0. Each DiagnosisN must be non-null or this throws.
-                diagnosis.PermittedDiagnosis1Id = dtoCharge.Diagnosis1.Id == 0 ? (int?)null : dtoCharge.Diagnosis1.Id;
-                diagnosis.PermittedDiagnosis2Id = dtoCharge.Diagnosis2.Id == 0 ? (int?)null : dtoCharge.Diagnosis2.Id;
-                diagnosis.PermittedDiagnosis3Id = dtoCharge.Diagnosis3.Id == 0 ? (int?)null : dtoCharge.Diagnosis3.Id;
-                diagnosis.PermittedDiagnosis4Id = dtoCharge.Diagnosis4.Id == 0 ? (int?)null : dtoCharge.Diagnosis4.Id;
+                diagnosis.PermittedDiagnosis1Id = dtoCharge.Diagnosis1.Id == 0 ? null : dtoCharge.Diagnosis1.Id;
+                diagnosis.PermittedDiagnosis2Id = dtoCharge.Diagnosis2.Id == 0 ? null : dtoCharge.Diagnosis2.Id;
+                diagnosis.PermittedDiagnosis3Id = dtoCharge.Diagnosis3.Id == 0 ? null : dtoCharge.Diagnosis3.Id;
+                diagnosis.PermittedDiagnosis4Id = dtoCharge.Diagnosis4.Id == 0 ? null : dtoCharge.Diagnosis4.Id;
             }
 
             // Commit all changes in bulk

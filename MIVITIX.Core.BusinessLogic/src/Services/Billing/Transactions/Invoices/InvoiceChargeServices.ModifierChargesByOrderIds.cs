@@ -92,16 +92,16 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
                 {
                     Modifier1 = item.Modifier1Id.HasValue
                         ? modifierLookup.Single(t => t.Id == item.Modifier1Id)
-                        : null as ItemDTO,
+                        : null,
                     Modifier2 = item.Modifier2Id.HasValue
                         ? modifierLookup.Single(t => t.Id == item.Modifier2Id)
-                        : null as ItemDTO,
+                        : null,
                     Modifier3 = item.Modifier3Id.HasValue
                         ? modifierLookup.Single(t => t.Id == item.Modifier3Id)
-                        : null as ItemDTO,
+                        : null,
                     Modifier4 = item.Modifier4Id.HasValue
                         ? modifierLookup.Single(t => t.Id == item.Modifier4Id)
-                        : null as ItemDTO,
+                        : null,
                     OrderId = item.OrderId,
                     Id = item.Id,
                     CptCodeId = item.CptCodeId,

@@ -618,7 +618,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             var invoicesDataIds = query.SelectMany(t => t.InvoiceData).Select(t => t.ChargeId).ToList();
             var orderIds = query.SelectMany(t => t.Orders).Select(t => t.Id).Distinct().ToList();
 
-            var chargesDiagnosticModifiers = ((IChargeServices)new InvoiceChargeServices(this._context)).GetDiagnosisModifierByCharges(invoicesDataIds);
+            var chargesDiagnosticModifiers = new InvoiceChargeServices(this._context).GetDiagnosisModifierByCharges(invoicesDataIds);
 
             IList<BasicBillingInfoDTO> billingInfo = this.GetInvoiceBillingInfo(invoiceIds);
 

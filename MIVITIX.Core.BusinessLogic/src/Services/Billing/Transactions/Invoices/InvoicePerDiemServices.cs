@@ -192,7 +192,7 @@ namespace MIVITIX.Core.BusinessLogic.Services.Billing.Transactions.Invoices
             // Deferred query over the materialized list; it is enumerated inside GetChargeType.
             var idCharges = charges.Select(t => t.ChargeId);
 
-            IList<ChargeInfoDTO> chargesType = ((IChargeServices)new InvoiceChargeServices(_context)).GetChargeType(idCharges);
+            IList<ChargeInfoDTO> chargesType = new InvoiceChargeServices(_context).GetChargeType(idCharges);
 
             // This is an inner join, so a charge that GetChargeType does not return is dropped
             // from the totals. Rows sharing patient, charge type, charge id, CPT code and

@@ -126,10 +126,10 @@ namespace LIS.Express.Controls.ExpressOrderRequisitionInvoicePreview.Utils
                 charge.DiagnosisForInsuranceCharge = new ChargeInsuranceDiagnosisDTO
                 {
                     PermittedDiagnosisRuleId = chargeInfo.PermittedDiagnosisRuleId,
-                    PermittedDiagnosis1Id = chargeInfo.Diagnosis1 == 0 ? (int?)null : chargeInfo.Diagnosis1,
-                    PermittedDiagnosis2Id = chargeInfo.Diagnosis2 == 0 ? (int?)null : chargeInfo.Diagnosis2,
-                    PermittedDiagnosis3Id = chargeInfo.Diagnosis3 == 0 ? (int?)null : chargeInfo.Diagnosis3,
-                    PermittedDiagnosis4Id = chargeInfo.Diagnosis4 == 0 ? (int?)null : chargeInfo.Diagnosis4
+                    PermittedDiagnosis1Id = chargeInfo.Diagnosis1 == 0 ? null : chargeInfo.Diagnosis1,
+                    PermittedDiagnosis2Id = chargeInfo.Diagnosis2 == 0 ? null : chargeInfo.Diagnosis2,
+                    PermittedDiagnosis3Id = chargeInfo.Diagnosis3 == 0 ? null : chargeInfo.Diagnosis3,
+                    PermittedDiagnosis4Id = chargeInfo.Diagnosis4 == 0 ? null : chargeInfo.Diagnosis4
                 };
             }
 

@@ -597,7 +597,7 @@ namespace LIS.Express.Controls.Order.TabPatientHistory
             // 
             // rdgStatus
             // 
-            this.rdgStatus.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.rdgStatus.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.rdgStatus.Location = new System.Drawing.Point(670, 4);
             this.rdgStatus.MenuManager = this.barManager;
             this.rdgStatus.Name = "rdgStatus";

@@ -29,7 +29,7 @@ namespace LIS.Express.Forms.Results.Microbiology
 
             // activePageName must be set before RaiseRefreshRequested, since the refresh runs with
             // whatever page name is current.
-            activePageName = ((Control)e.Page).Name;
+            activePageName = e.Page.Name;
             RaiseRefreshRequested();
         }
 

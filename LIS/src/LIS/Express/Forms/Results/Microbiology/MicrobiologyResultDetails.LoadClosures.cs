@@ -101,19 +101,19 @@ namespace LIS.Express.Forms.Results.Microbiology
             internal void OnCultureEditorChanged(object sender, System.EventArgs e)
             {
                 DevExpress.XtraEditors.LookUpEdit lookUpEdit = sender as DevExpress.XtraEditors.LookUpEdit;
-                if ((object)lookUpEdit != null)
+                if (lookUpEdit != null)
                 {
-                    ((DevExpress.XtraGrid.Views.Base.BaseView)view).CloseEditor();
-                    ((DevExpress.XtraGrid.Views.Base.BaseView)view).UpdateCurrentRow();
+                    view.CloseEditor();
+                    view.UpdateCurrentRow();
                     // SingleOrDefault throws if more than one button passes the test, so the
                     // editor may have at most one button of that kind. A missing button gives
                     // null, and that case is skipped.
-                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault((System.Collections.Generic.IEnumerable<DevExpress.XtraEditors.Controls.EditorButton>)((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)editor).Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearButton)));
-                    if ((object)clearButton != null)
+                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault(editor.Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonSecondaryTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearButton)));
+                    if (clearButton != null)
                     {
                         // The clear button is shown only while the lookup has a value, so clearing
                         // it hides the button again.
-                        clearButton.Visible = ((DevExpress.XtraEditors.BaseEdit)lookUpEdit).EditValue != null;
+                        clearButton.Visible = lookUpEdit.EditValue != null;
                     }
                 }
             }
@@ -130,7 +130,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             {
                 // The antibiotics are those linked to this organism's Id. organismResult.Organism
                 // must not be null.
-                System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics.AntibioticDTO> antibiotics = organismServices.GetAntibiotics(((MIVITIX.Core.DataTransferObjects.LISDTO)organismResult.Organism).Id);
+                System.Collections.Generic.IEnumerable<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics.AntibioticDTO> antibiotics = organismServices.GetAntibiotics(organismResult.Organism.Id);
                 System.Func<MIVITIX.Core.DataTransferObjects.Results.Microbiology.Antibiotics.AntibioticDTO, bool> filter = MicrobiologyResultDetails.DelegateCache.AntibioticFilter;
                 if (filter == null)
                 {
@@ -404,7 +404,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             {
                 // Antibiotics are compared by Id, not by reference. Both item.Antibiotic and
                 // antibiotic must be set.
-                return ((MIVITIX.Core.DataTransferObjects.LISDTO)item.Antibiotic).Id == ((MIVITIX.Core.DataTransferObjects.LISDTO)antibiotic).Id;
+                return item.Antibiotic.Id == antibiotic.Id;
             }
         }
 
@@ -419,17 +419,17 @@ namespace LIS.Express.Forms.Results.Microbiology
             internal void OnLookupEditorChanged(object sender, System.EventArgs e)
             {
                 DevExpress.XtraEditors.LookUpEdit lookUpEdit = sender as DevExpress.XtraEditors.LookUpEdit;
-                if ((object)lookUpEdit != null)
+                if (lookUpEdit != null)
                 {
-                    ((DevExpress.XtraGrid.Views.Base.BaseView)view).CloseEditor();
-                    ((DevExpress.XtraGrid.Views.Base.BaseView)view).UpdateCurrentRow();
+                    view.CloseEditor();
+                    view.UpdateCurrentRow();
                     // Same rule as the culture editor: at most one matching button or
                     // SingleOrDefault throws, and its visibility follows whether EditValue is
                     // null.
-                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault((System.Collections.Generic.IEnumerable<DevExpress.XtraEditors.Controls.EditorButton>)((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)editor).Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonEnabledTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonEnabledTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearButton)));
-                    if ((object)clearButton != null)
+                    DevExpress.XtraEditors.Controls.EditorButton clearButton = System.Linq.Enumerable.SingleOrDefault(editor.Buttons, MicrobiologyResultDetails.DelegateCache.EditorButtonEnabledTest ?? (MicrobiologyResultDetails.DelegateCache.EditorButtonEnabledTest = new System.Func<DevExpress.XtraEditors.Controls.EditorButton, bool>(MicrobiologyResultDetails.DelegateCache.Instance.IsClearButton)));
+                    if (clearButton != null)
                     {
-                        clearButton.Visible = ((DevExpress.XtraEditors.BaseEdit)lookUpEdit).EditValue != null;
+                        clearButton.Visible = lookUpEdit.EditValue != null;
                     }
                 }
             }

@@ -94,7 +94,7 @@ namespace LIS.Express.Forms.Results.Microbiology
                         int id = finding2;
                         // Removes only the first entry with that id. Ids absent from the list are
                         // skipped.
-                        FindingPreliminaryResultDetails? findingPreliminaryResultDetails = findingPreliminaryResults.FirstOrDefault((FindingPreliminaryResultDetails c) => (int)c.Finding.Id! == id);
+                        FindingPreliminaryResultDetails? findingPreliminaryResultDetails = findingPreliminaryResults.FirstOrDefault((FindingPreliminaryResultDetails c) => c.Finding.Id! == id);
                         if (findingPreliminaryResultDetails != null)
                         {
                             findingPreliminaryResults.Remove(findingPreliminaryResultDetails);

@@ -45,7 +45,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             {
                 // The id is read through DTO.LISDTO, so the organism must be that type or the cast
                 // throws. A null organism throws before any id is returned.
-                return ((DTO.LISDTO)result.Organism).Id;
+                return result.Organism.Id;
             }
 
             internal int GetOrganismGlassId(OrganismGlassDTO glass)
@@ -66,7 +66,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             {
                 // This has the same cast rule as the organism helper. A procedure that is not a
                 // DTO.LISDTO throws.
-                return ((DTO.LISDTO)action.Procedure).Id;
+                return action.Procedure.Id;
             }
 
             internal void OrderProceduresByCode(GridColumnConfigurator<ProcedureGlassDTO> configurator)
@@ -103,7 +103,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             /// </summary>
             internal int GetResultProcedureKey(ProcedureAction action)
             {
-                return ((DTO.LISDTO)action.Procedure).Id;
+                return action.Procedure.Id;
             }
 
             internal int GetProcedureGlassId(ProcedureGlassDTO glass)
@@ -120,7 +120,7 @@ namespace LIS.Express.Forms.Results.Microbiology
             {
                 // The source is read through the DTO.LISDTO base so its Id is used as the
                 // selection key.
-                return ((DTO.LISDTO)source).Id;
+                return source.Id;
             }
 
             internal void OrderSourcesByCode(GridColumnConfigurator<SourceGlassDTO> configurator)

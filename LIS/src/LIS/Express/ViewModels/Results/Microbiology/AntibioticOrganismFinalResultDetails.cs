@@ -153,7 +153,7 @@ namespace LIS.Express.ViewModels.Results.Microbiology
                 InterpretationType = this.InterpretationType,
                 Comments = this.Comments,
                 Active = this.Active
-            } as object;
+            };
         }
     }
 }

@@ -87,7 +87,7 @@ namespace LIS.Express.ViewModels.Results.Microbiology
                 CultureQuantityId = this.CultureQuantityId,
                 Finding = this.Finding,
                 Active = this.Active
-            } as object;
+            };
         }
         #endregion
     }

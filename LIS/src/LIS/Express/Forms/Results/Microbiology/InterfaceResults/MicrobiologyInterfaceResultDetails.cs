@@ -71,7 +71,7 @@ namespace LIS.Express.Forms.Results.Microbiology.InterfaceResults
         }
 
         public DetailsTabSelectedPage? GetCurrentDetailsTabPage() =>
-            tabs.SelectedTabPageIndex < 0 ? (DetailsTabSelectedPage?)null : (DetailsTabSelectedPage)tabs.SelectedTabPageIndex;
+            tabs.SelectedTabPageIndex < 0 ? null : (DetailsTabSelectedPage)tabs.SelectedTabPageIndex;
 
         public IEnumerable<OrderTestProcedureDTO> GetSelectedProcedures() => Selected<OrderTestProcedureDTO>(procedures);
 

@@ -178,7 +178,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence
                 case RecurrenceType.Monthly:
                     return info.MonthlyRegenType == MonthlyRegenType.OnCustomDateFormat
                         ? new MonthlyCustomDateEnumerator(info.StartDate, info.MonthlySpecificDatePartOne, info.MonthlySpecificDatePartTwo, info.MonthlyRegenEveryXMonths)
-                        : (IRecurrenceEnumerator)new MonthlyDateEnumerator(info.StartDate, info.MonthlyRegenerateOnSpecificDateDayValue, info.MonthlyRegenEveryXMonths);
+                        : new MonthlyDateEnumerator(info.StartDate, info.MonthlyRegenerateOnSpecificDateDayValue, info.MonthlyRegenEveryXMonths);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(info));
             }

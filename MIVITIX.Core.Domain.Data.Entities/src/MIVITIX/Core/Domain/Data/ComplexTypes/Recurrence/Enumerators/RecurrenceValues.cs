@@ -183,7 +183,7 @@ namespace MIVITIX.Core.Domain.Data.ComplexTypes.Recurrence.Enumerators
         public DateTime? NextDate()
         {
             var next = Next();
-            return next != null ? next.Date : (DateTime?) null;
+            return next != null ? next.Date : null;
         }
 
         /// <summary>
